@@ -1,0 +1,26 @@
+using pritatix.lang;
+using pritatix.util;
+
+namespace BrimeVex.bali.util.empties
+{
+    /// <summary>
+    /// List with no elements; get throws for every index, including 0.
+    /// </summary>
+    internal class EmptyList : AbstractList
+    {
+        public override bool contains(object o)
+        {
+            return false;
+        }
+
+        public override object get(int index)
+        {
+            throw new IndexOutOfBoundsException("index: " + index);
+        }
+
+        public override int size()
+        {
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using IKVM.Attributes;
+
+namespace BrimeVex.bali.util.unmodifiables
+{
+    /// <summary>
+    /// Wraps a sorted map so the base class handles the plain map calls; this subclass adds only
+    /// the sorted-map calls, each passed straight to the wrapped map.
+    /// </summary>
+    [Implements(new string[] { "bali.util.SortedMap" })]
+    internal class UnmodifiableSortedMap : UnmodifiableMap, global::pritatix.util.SortedMap
+    {
+        private global::pritatix.util.SortedMap map;
+
+        public UnmodifiableSortedMap(global::pritatix.util.SortedMap m)
+            : base(m)
+        {
+            map = m;
+        }
+
+        public global::pritatix.util.Comparator comparator()
+        {
+            return map.comparator();
+        }
+
+        public object firstKey()
+        {
+            return map.firstKey();
+        }
+
+        // The returned view comes from the wrapped map as is, so it is not wrapped in an
+        // unmodifiable layer here.
+        public global::pritatix.util.SortedMap headMap(object toKey)
+        {
+            return map.headMap(toKey);
+        }
+
+        public object lastKey()
+        {
+            return map.lastKey();
+        }
+
+        public global::pritatix.util.SortedMap subMap(object fromKey, object toKey)
+        {
+            return map.subMap(fromKey, toKey);
+        }
+
+        public global::pritatix.util.SortedMap tailMap(object fromKey)
+        {
+            return map.tailMap(fromKey);
+        }
+    }
+}

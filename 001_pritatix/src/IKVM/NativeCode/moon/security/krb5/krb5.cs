@@ -1,0 +1,22 @@
+using System;
+using pritatix.lang;
+
+namespace IKVM.NativeCode.moon.security.krb5
+{
+	public sealed class Credentials
+	{
+		public static object acquireDefaultNativeCreds()
+		{
+			// Always null: no default native credentials are offered.
+			return null;
+		}
+	}
+	public sealed class Config
+	{
+		public static String getWindowsDirectory()
+		{
+			// Null when SystemRoot is not set.
+			return Environment.GetEnvironmentVariable("SystemRoot");
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+using pritatix.lang;
+
+namespace org.apache.log4j
+{
+    public class Level : pritatix.lang.Object
+    {
+         /// <summary>
+         /// The single shared level exposed; it holds no state of its own.
+         /// </summary>
+         public static Level OFF = new Level();
+    }
+}

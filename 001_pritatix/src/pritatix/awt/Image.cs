@@ -1,0 +1,12 @@
+namespace pritatix.awt
+{
+    /// <summary>
+    /// Lives in namespace bali.awt despite its folder; holds no image data.
+    /// </summary>
+    public abstract class Image : lang.Object
+    {
+        protected Image()
+        {
+        }
+    }
+}

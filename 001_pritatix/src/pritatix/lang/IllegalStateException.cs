@@ -1,0 +1,23 @@
+namespace pritatix.lang {
+
+// Referenced classes of package pritatix.lang:
+//            RuntimeException
+
+public class IllegalStateException : RuntimeException
+{
+
+    /// <summary>
+    /// Without a message; the base constructor supplies any default.
+    /// </summary>
+    public IllegalStateException()
+    {
+    }
+
+    /// <summary>
+    /// Passes the message unchanged to RuntimeException.
+    /// </summary>
+    public IllegalStateException(string s) : base(s)
+    {
+    }
+}
+}

@@ -1,0 +1,110 @@
+namespace pritatix.math
+{
+
+	using NameSigAttribute = IKVM.Attributes.NameSigAttribute;
+
+    public class BigDecimal : pritatix.lang.Object
+	{
+		public BigDecimal(double doubleValue)
+		{
+			// Values beyond the range a decimal can hold are kept as a double instead;
+			// doubleisused records which field holds the value.
+			if (doubleValue > 79228162514264337593543950335.0 || doubleValue < -79228162514264337593543950335.0)
+			{
+				ldoubleValue = doubleValue;
+				doubleisused = true;
+				return;
+			}
+			decimalValue = new decimal(doubleValue);
+			doubleisused = false;
+		}
+
+		private BigDecimal(decimal decimalValue)
+		{
+			this.decimalValue = decimalValue;
+			doubleisused = false;
+		}
+
+		public BigDecimal(int intValue)
+		{
+			if (intValue > System.Decimal.MaxValue)
+			{
+				ldoubleValue = intValue;
+				doubleisused = true;
+				return;
+			}
+			decimalValue = new decimal(intValue);
+			doubleisused = false;
+		}
+
+		public double doubleValue()
+		{
+			if (!doubleisused)
+			{
+				return decimal.ToDouble(decimalValue);
+			}
+			else
+			{
+				return ldoubleValue;
+			}
+		}
+
+		public int intValue()
+		{
+			if (!doubleisused)
+			{
+				// decimal.ToInt32 drops the fraction toward zero and throws OverflowException
+				// outside the int range.
+				return System.Decimal.ToInt32(decimalValue);
+			}
+			else
+			{
+				return (int)ldoubleValue;
+			}
+		}
+
+		public static int ROUND_UP = 0;
+		public static int ROUND_DOWN = 1;
+		public static int ROUND_CEILING = 2;
+		public static int ROUND_FLOOR = 3;
+		public static int ROUND_HALF_UP = 4;
+		public static int ROUND_HALF_DOWN = 5;
+		public static int ROUND_HALF_EVEN = 6;
+		public static int ROUND_UNNECESSARY = 7;
+
+		public BigDecimal setScale(int newScale, int roundingMode)
+		{
+			// Math.Round on a double accepts at most 15 digits and decimal.Round at most 28, so
+			// newScale is clamped to those limits. Both round midpoints to even, so 2.345m at
+			// scale 2 gives 2.34.
+			if (doubleisused)
+			{
+				//at the moment only a local mode is used
+				if (newScale > 15)
+				{
+					newScale = 15;
+				}
+				// The rounded value goes back through the double constructor, so it is stored as a
+				// decimal again if it now fits.
+				return new BigDecimal(System.Math.Round(ldoubleValue, newScale));
+			}
+			else
+			{
+				if (newScale > 28)
+				{
+					newScale = 28;
+				}
+				return new BigDecimal(decimal.Round(decimalValue, newScale));
+			}
+		}
+
+		public static BigDecimal valueOf(double val)
+		{
+			return new BigDecimal(val);
+		}
+
+		private decimal decimalValue;
+		private double ldoubleValue;
+		private bool doubleisused;
+	}
+}

@@ -1,0 +1,19 @@
+namespace pritatix.net
+{
+    using pritatix.lang;
+    using pritatix.text;
+
+	/// <summary>
+	/// A SocketException subtype, so it is also an IOException for catch purposes.
+	/// </summary>
+	public class BindException : SocketException
+	{
+        public BindException() : base()
+        {
+        }
+
+        public BindException(string msg) : base(msg)
+		{
+		}
+    }
+}

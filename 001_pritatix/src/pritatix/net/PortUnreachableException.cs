@@ -1,0 +1,19 @@
+namespace pritatix.net
+{
+    using pritatix.lang;
+    using pritatix.text;
+
+	/// <summary>
+	/// Catch it as SocketException or IOException to handle it with other socket errors.
+	/// </summary>
+	public class PortUnreachableException : SocketException
+    {
+        public PortUnreachableException() : base()
+        {
+        }
+
+        public PortUnreachableException(string msg) : base(msg)
+        {
+        }
+    }
+}

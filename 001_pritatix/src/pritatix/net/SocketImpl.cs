@@ -1,0 +1,14 @@
+namespace pritatix.net
+{
+    using pritatix.lang;
+    using pritatix.text;
+
+	/// <summary>
+	/// Options are keyed by the int ids in SocketOptionsFields.
+	/// </summary>
+	public abstract class SocketImpl : Object, SocketOptions
+	{
+        public abstract object getOption(int i);
+        public abstract void setOption(int i, object obj);
+    }
+}

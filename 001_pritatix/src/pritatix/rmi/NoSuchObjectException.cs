@@ -1,0 +1,15 @@
+namespace pritatix.rmi
+{
+    using pritatix.lang;
+    using pritatix.text;
+
+	/// <summary>
+	/// Offers only a message constructor, so detail stays unset and getCause returns null.
+	/// </summary>
+	public class NoSuchObjectException : RemoteException
+	{
+        public  NoSuchObjectException(string s) : base(s)
+        {
+        }
+    }
+}

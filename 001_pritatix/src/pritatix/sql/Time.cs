@@ -1,0 +1,78 @@
+using System;
+
+namespace pritatix.sql
+{
+	/// <summary>
+	/// A time-only SQL value stored as milliseconds in the base Date.
+	/// </summary>
+	public class Time : pritatix.util.Date, pritatix.io.Serializable, pritatix.lang.Comparable, IComparable
+	{
+		[Obsolete("Use the constructor that takes a milliseconds value in place of this constructor")]
+		public Time (int hour, int minute, int second)
+		{
+			throw new Pritatix.runtime.MethodNotImplementedException();
+		}
+
+		/// <summary>
+		/// The implicit base constructor runs first, and the value is then set through setTime.
+		/// </summary>
+		public Time (long time)
+		{
+			setTime (time);
+		}
+
+		public override void setTime (long time)
+		{
+			base.setTime (time);
+		}
+		
+		public static Time valueOf (string s)
+		{
+			throw new Pritatix.runtime.MethodNotImplementedException();
+		}
+
+		public override string ToString( )
+		{
+			throw new Pritatix.runtime.MethodNotImplementedException();
+		}
+
+		/// <summary>
+		/// All date accessors throw, because an SQL time has no date part.
+		/// </summary>
+		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a year component.")]
+		public override int getYear( )
+		{
+			throw new Pritatix.runtime.MethodNotImplementedException();
+		}
+
+		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a month component. ")]
+		public override int getMonth( )
+		{
+			throw new Pritatix.runtime.MethodNotImplementedException();
+		}
+
+		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a date component. ")]
+		public override int getDay( )
+		{
+			throw new Pritatix.runtime.MethodNotImplementedException();
+		}
+
+		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a year component. ")]
+		public override void setYear (int year)
+		{
+			throw new Pritatix.runtime.MethodNotImplementedException();
+		}
+
+		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a month component. ")]
+		public override void setMonth (int month)
+		{
+			throw new Pritatix.runtime.MethodNotImplementedException();
+		}
+
+		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a date component.")]
+		public override void setDate (int date)
+		{
+			throw new Pritatix.runtime.MethodNotImplementedException();
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System;
+
+using Pritatix.runtime;
+
+using IKVM.Internal;
+
+namespace pritatix.util.zip
+{
+
+    /// <summary>
+    /// This class is used to read entries from a zip file.
+    /// 
+    /// <p>Unless otherwise noted, passing a null argument to a constructor
+    /// or method in this class will cause a {@link NullPointerException} to be
+    /// thrown.
+    /// </summary>
+    public class ZipFile : pritatix.lang.Object 
+    {
+        /// <summary>
+        /// Construction succeeds without touching the file system. Every operation below throws
+        /// MethodNotImplementedException.
+        /// </summary>
+        public ZipFile()
+        {
+        }
+
+        public ZipFile(System.String filename)
+        {
+
+        }
+
+        public void close()
+        {
+            throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.zip.ZipFile", "close");
+        }
+
+        public ZipEntry getEntry(string name)
+        {
+            throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.zip.ZipFile", "getEntry(string)");
+        }
+
+        public pritatix.io.InputStream getInputStream(ZipEntry entry)
+        {
+            throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.zip.ZipFile", "getInputStream(ZipEntry)");
+        }
+
+        public pritatix.util.Enumeration entries()
+        {
+            throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.zip.ZipFile", "entries");
+        }
+    }
+}

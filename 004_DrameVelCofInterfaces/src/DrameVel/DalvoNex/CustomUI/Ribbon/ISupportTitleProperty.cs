@@ -1,0 +1,11 @@
+namespace DrameVel.DalvoNex.CustomUI.Ribbon {
+    /// <summary>
+    /// Ribbon elements with a title implement this; no rule is set on null or empty titles.
+    /// </summary>
+    public interface ISupportTitleProperty {
+        string Title {
+            get;
+            set;
+        }
+    }
+}

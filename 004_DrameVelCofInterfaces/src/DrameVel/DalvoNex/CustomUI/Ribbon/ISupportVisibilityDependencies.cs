@@ -1,0 +1,11 @@
+namespace DrameVel.DalvoNex.CustomUI.Ribbon {
+    public interface ISupportVisibilityDependencies {
+        /// <summary>
+        /// When true, the element's visibility is meant to follow whether it is enabled.
+        /// </summary>
+        bool VisibilityDependsOnEnablement {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using DrameVel.DalvoNex.CustomUI;
+namespace DrameVel.DalvoNex.CustomUI.Ribbon {
+    public interface ISupportVisibleProperty : ISupportApiVisibleProperty, ISupportApiProperties {
+        bool Visible {
+            get;
+            set;
+        }
+        /// <summary>
+        /// Visible and Hide are separate settable flags; this contract does not keep them
+        /// consistent.
+        /// </summary>
+        bool Hide {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using DrameVel.Cof.Interfaces.Logging;
+
+namespace DrameVel.Cof.Interfaces.Internal
+{
+    public class LoggingInjections
+    {
+        public static IInternalTraceLogService TraceLogBaseService { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace DrameVel.Cof.Interfaces.Office
+{
+    // As in CoF1
+    public enum OfficeThemeEnum
+    {
+        /// <summary>
+        /// No explicit values, so inserting a member renumbers every member after it.
+        /// </summary>
+        None,
+        Office2007_blue,
+        Office2007_silver,
+        Office2007_black,
+        Office2013_white,
+        Office2013_lightGray,
+        Office2013_darkGray,
+        Office2016_darkGray,
+        Office2016_black,
+        Office2016_white,
+        Office2016_systemSettings,
+        Office2016_colorful
+    }
+}

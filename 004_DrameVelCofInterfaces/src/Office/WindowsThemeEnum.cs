@@ -1,0 +1,19 @@
+namespace DrameVel.Cof.Interfaces.Office
+{
+    // As in CoF1
+    public enum WindowsThemeEnum
+    {
+        /// <summary>
+        /// Values follow the member order; append new members at the end.
+        /// </summary>
+        None,
+        WindowsClassic,
+        XPBlue,
+        XPGreen,
+        XPSilver,
+        HighContrastBlack,
+        HighContrastWhite,
+        HighContrast_1,
+        HighContrast_2
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Interactivity;
+
+namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
+{
+    /// <summary>
+    /// A non-generic list type, so trigger collections can be declared in XAML, which cannot create
+    /// List&lt;TriggerBase&gt; directly.
+    /// </summary>
+    public class Triggers : List<TriggerBase>
+    {
+        public Triggers()
+        {
+        }
+    }
+}

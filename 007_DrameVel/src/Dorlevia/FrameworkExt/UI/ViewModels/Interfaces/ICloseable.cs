@@ -1,0 +1,12 @@
+using System;
+
+namespace DrameVel.Dorlevia.FrameworkExt.UI.ViewModels.Interfaces
+{
+    public interface ICloseable
+    {
+        /// <summary>
+        /// Raised by a view model to ask its view to close.
+        /// </summary>
+        event EventHandler<EventArgs> RequestClose;
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows.Input;
+
+namespace DrameVel.Dorlevia.FrameworkExt.UI.ViewModels.Interfaces
+{
+    /// <summary>
+    /// A ViewModel should implement this interface if the It views are inside a Popup.
+    /// </summary>
+    public interface IPopUpViewModel
+    {
+        /// <summary>
+        /// Bound two-way to the popup's open state.
+        /// </summary>
+        bool IsPopupOpen { get; set; }
+        /// <summary>
+        /// Command that toggles IsPopupOpen.
+        /// </summary>
+        ICommand ShowOrHidePopup { get; }
+    }
+}

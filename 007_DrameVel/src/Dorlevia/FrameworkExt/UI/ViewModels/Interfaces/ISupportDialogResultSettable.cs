@@ -1,0 +1,10 @@
+namespace DrameVel.Dorlevia.FrameworkExt.UI.ViewModels.Interfaces
+{
+    public interface ISupportDialogResultSettable : ISupportDialogResult
+    {
+        /// <summary>
+        /// Lets a view push its result back into the view model.
+        /// </summary>
+        void SetDialogResult(bool? dialogResult);
+    }
+}

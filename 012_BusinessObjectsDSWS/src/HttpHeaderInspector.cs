@@ -1,0 +1,89 @@
+using System;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
+using System.Collections.Specialized;
+using System.Net;
+
+namespace BusinessObjects.DSWS
+{
+    /// <summary>
+    /// Adds the configured headers and cookies to each outgoing request and keeps cookies from
+    /// replies for later requests. Null or empty collections are skipped.
+    /// </summary>
+    public sealed class HttpHeaderInspector : IClientMessageInspector
+    {
+        private NameValueCollection m_httpHeaders;
+        private CookieCollection m_cookies;
+
+        internal HttpHeaderInspector(NameValueCollection headers, CookieCollection cookies)
+        {
+            this.m_httpHeaders = headers;
+            this.m_cookies = cookies;
+        }
+
+        public object BeforeSendRequest(ref Message request, IClientChannel channel)
+        {
+            if ((m_httpHeaders != null) && (m_httpHeaders.Count > 0))
+            {
+                MessageUtil.addHttpRequestHeaders(ref request, m_httpHeaders);
+            }
+
+            if ((m_cookies != null) && (m_cookies.Count > 0))
+            {
+                MessageUtil.addHttpCookies(ref request, m_cookies);
+            }
+            // The channel address comes back as correlationState, so reply cookies are parsed
+            // against the address actually called.
+            return channel.Via;
+        }
+
+        public void AfterReceiveReply(ref Message reply, object correlationState)
+        {
+            HttpResponseMessageProperty rspProp = MessageUtil.getHttpResponseMessageProperty(ref reply);
+
+            // Several Set-Cookie headers come back joined with commas, a form
+            // CookieContainer.SetCookies accepts.
+            String setCookie = rspProp.Headers.Get("Set-Cookie");
+            if (!String.IsNullOrEmpty(setCookie))
+            {
+                Uri uri = correlationState as Uri;
+                CookieContainer container = new CookieContainer();
+                container.SetCookies(uri, setCookie);
+                // Only the first cookie held before this reply is carried over and appended to the
+                // new ones; any others are dropped.
+                Cookie cookie = null;
+
+                if((m_cookies != null) && (m_cookies.Count > 0))
+                {
+                    cookie = m_cookies[0];
+                }
+                // This replaces the collection rather than adding to it; the configured headers
+                // never change.
+                this.m_cookies = container.GetCookies(uri);
+                if(cookie != null)
+                {
+                    this.m_cookies.Add(cookie);
+                }
+            }
+        }
+
+        internal CookieCollection cookies
+        {
+            get
+            {
+                return this.m_cookies;
+            }
+        }
+
+        internal NameValueCollection httpHeaders
+        {
+            get
+            {                
+                return m_httpHeaders;
+            }
+        }
+
+    }
+}

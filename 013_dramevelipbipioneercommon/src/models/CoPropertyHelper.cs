@@ -1,0 +1,32 @@
+using System.Reflection;
+
+namespace dramevel.ip.bi.pioneer.common.models
+{
+    #region CoPropertyHelper
+
+    public class CoPropertyHelper
+    {
+        /// <summary>
+        /// Reads an instance property by name, whether public or non-public, through reflection.
+        /// Returns null when the member is missing or is not a CoPropertyBase.
+        /// </summary>
+        public CoPropertyBase GetProperty(object iPropertySource, string iPropertyName)
+        {
+            var val = iPropertySource.GetType();
+            object obj = null;
+            var bindFlags = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty;
+            if (val.GetMember(iPropertyName, bindFlags).Length != 0)
+            {
+                // Throws if the member exists but is a field or method rather than a property,
+                // because only GetProperty is requested.
+                obj = val.InvokeMember(iPropertyName, bindFlags, null, iPropertySource, null);
+            }
+            if (obj as CoPropertyBase != null)
+            {
+                return (CoPropertyBase)obj;
+            }
+            return null;
+        }
+    }
+    #endregion
+}

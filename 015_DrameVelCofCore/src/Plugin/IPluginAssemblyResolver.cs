@@ -1,0 +1,20 @@
+using DrameVel.Cof.Core.Plugin;
+using DrameVel.Cof.Interfaces.Files;
+using DrameVel.Cof.Interfaces.License;
+
+namespace DrameVel.Cof.Core.Plugin
+{
+    /// <summary>
+    /// A resolver to resolve plugin assemblies located in 
+    /// additional folders.
+    /// </summary>
+    public interface IPluginAssemblyResolver
+    {
+
+        /// <summary>
+        /// Add additional assembly resolution folder.
+        /// </summary>
+        /// <param name="iFolder">folder to add</param>
+        void AddFolder(string iFolder);
+    }
+}

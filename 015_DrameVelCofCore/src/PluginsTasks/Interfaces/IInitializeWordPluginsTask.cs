@@ -1,0 +1,14 @@
+namespace DrameVel.Cof.Core.PluginsTasks.Interfaces
+{
+    /// <summary>
+    /// InitializeWordPluginsTask
+    /// </summary>
+    public interface IInitializeWordPluginsTask
+    {
+        /// <summary>
+        /// InitializePlugins
+        /// </summary>
+        void InitializePlugins();
+
+    }
+}

@@ -1,0 +1,13 @@
+namespace DrameVel.Cof.Core.UI.Services
+{
+    /// <summary>
+    /// AboutBoxService
+    /// </summary>
+    public interface IAboutBoxService
+    {
+        /// <summary>
+        /// Show AboutBox
+        /// </summary>
+        void ShowDialog();
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace dramevel.ip.bi.@base { namespace service { namespace localization {
+/// <summary>
+/// Exception type for the localization service, with no message or cause.
+/// </summary>
+public class LocalizationException : global::pritatix.lang.Exception {
+
+  private const long serialVersionUID = -148250998774595419L;
+
+    public LocalizationException() {
+}
+} } } }

@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.@base
+{
+	public interface IInputEnabled
+	{
+		bool supportsStringInput();
+
+		bool hasInputString();
+
+		string getInputString();
+
+		bool setInputString(string s);
+
+		bool setInputString(string s, bool b);
+
+		bool validateInputString(string s);
+	}
+}

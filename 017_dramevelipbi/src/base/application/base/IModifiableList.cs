@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+using dramevel.ip.bi.@base.@event;
+
+namespace dramevel.ip.bi.@base.application.@base
+{
+	/// <summary>
+	/// The Signature attribute declares the element type E. Every object parameter or result that
+	/// maps to TE must be an E, although the C# surface only says object.
+	/// </summary>
+	[Signature("<E:Ljava/lang/Object;>Ljava/lang/Object;Ljava/util/List<TE;>;Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<TE;>;")]
+	[Implements(new string[] {
+		"bali.util.List",
+		"dramevel.ip.bi.base.application.base.IUnmodifiableList"})]
+	public interface IModifiableList : global::pritatix.util.List, global::pritatix.util.Collection, global::pritatix.lang.Iterable, IUnmodifiableList, IEventSource
+	{
+		void clear();
+
+		// Follows the Java Collection contract: the result tells whether the list changed.
+		[Signature("(TE;)Z")]
+		bool add(object o);
+
+		bool isLocked();
+
+		// A string argument binds to the remove(string) overload at compile time. Cast it to
+		// object to remove a string element through this overload.
+		bool remove(object o);
+
+		bool remove(string s);
+
+		[Signature("(ITE;)TE;")]
+		object set(int i, object o);
+
+		[Signature("(ITE;)V")]
+		void add(int i, object o);
+
+		// An int argument binds here and removes by index. A boxed int passed as object binds to
+		// remove(object) instead.
+		[Signature("(I)TE;")]
+		object remove(int i);
+
+		// Removes a range given by two indices.
+		void remove(int i1, int i2);
+	}
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.@base
+{
+	public interface IObject
+	{
+		string getName();
+
+		bool hasAlternativeName();
+
+		string getAlternativeName();
+
+		string getText();
+	}
+}

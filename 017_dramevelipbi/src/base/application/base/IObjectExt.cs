@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.@base
+{
+	[Implements(new string[] {
+		"dramevel.ip.bi.base.application.base.IObject"})]
+	public interface IObjectExt : IObject
+	{
+		int getId();
+	}
+}

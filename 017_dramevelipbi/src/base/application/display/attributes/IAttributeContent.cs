@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+using dramevel.ip.bi.@base.application.display.element;
+
+namespace dramevel.ip.bi.@base.application.display.attributes
+{
+	public interface IAttributeContent
+	{
+		IDisplayElement getContent();
+
+		void setContent(IDisplayElement ide);
+	}
+}

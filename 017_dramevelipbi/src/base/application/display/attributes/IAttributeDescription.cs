@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.display.attributes
+{
+	public interface IAttributeDescription
+	{
+		void setDescription(string s);
+
+		string getDescription();
+	}
+}

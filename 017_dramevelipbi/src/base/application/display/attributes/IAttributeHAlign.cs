@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.display.attributes
+{
+	public interface IAttributeHAlign
+	{
+		void setHAlign(GenericAlignment ga);
+
+		GenericAlignment getHAlign();
+
+		/// <summary>
+		/// Returns the alignment after normalisation. It can differ from the raw value set through
+		/// setHAlign.
+		/// </summary>
+		GenericAlignment getHAlignNormalized();
+	}
+}

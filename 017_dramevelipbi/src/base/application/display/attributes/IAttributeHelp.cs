@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+using dramevel.ip.bi.@base.parameter;
+
+namespace dramevel.ip.bi.@base.application.display.attributes
+{
+	public interface IAttributeHelp
+	{
+		void setShowHelp(bool b);
+
+		bool getShowHelp();
+
+		void setHelpAction(IAction ia);
+	}
+}

@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+using dramevel.ip.bi.util;
+
+namespace dramevel.ip.bi.@base.application.display.attributes
+{
+	public interface IAttributeTriState
+	{
+		TriStateBool getTriStateChecked();
+
+		bool setTriStateChecked(TriStateBool tsb);
+	}
+}

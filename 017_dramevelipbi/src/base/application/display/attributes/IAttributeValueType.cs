@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+using dramevel.ip.bi.@base.application.@base;
+
+namespace dramevel.ip.bi.@base.application.display.attributes
+{
+	public interface IAttributeValueType
+	{
+		dramevel.ip.bi.@base.application.@base.ValueType getValueType();
+
+		void setValueType(dramevel.ip.bi.@base.application.@base.ValueType vt);
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+using dramevel.ip.bi.@base.application.@base;
+
+namespace dramevel.ip.bi.@base.application.display.attributes
+{
+	public interface IXlsInput
+	{
+		dramevel.ip.bi.@base.application.@base.ValueType getValueType();
+
+		string getValue();
+
+		bool isValueException();
+	}
+}

@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+using dramevel.ip.bi.@base.parameter;
+
+namespace dramevel.ip.bi.@base.application.display.contextmenu
+{
+	[Implements(new string[] {
+		"dramevel.ip.bi.base.parameter.IAction"})]
+	public interface IContextMenuAction : IAction
+	{
+		void setAdditionalParameterList(IParameterList ipl);
+	}
+}

@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.display.control
+{
+	[Implements(new string[] {
+		"dramevel.ip.bi.base.application.display.control.IUniqueId"})]
+	public interface ILocalId : IUniqueId
+	{
+		string getLocalId();
+	}
+}

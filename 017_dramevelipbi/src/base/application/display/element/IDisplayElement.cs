@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.display.element
+{
+	public interface IDisplayElement
+	{
+		void iterateOverChildren(IDisplayProcessor idp);
+
+		void setAttachedObject(object o);
+
+		object getAttachedObject();
+
+		void setRoot(IDisplayElement ide);
+	}
+}

@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.display.matrix
+{
+	public interface IMxMatrixErrorMsg
+	{
+		bool displayError();
+
+		string getErrorTitle();
+
+		string getErrorText();
+	}
+}

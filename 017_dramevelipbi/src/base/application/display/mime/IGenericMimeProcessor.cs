@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.display.mime
+{
+	public interface IGenericMimeProcessor
+	{
+		string generateMimeUrlFromUri(string s);
+	}
+}

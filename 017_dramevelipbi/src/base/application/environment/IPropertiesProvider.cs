@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.environment
+{
+	public interface IPropertiesProvider
+	{
+		object getProperty(string s);
+
+		global::pritatix.util.Properties getCachedProperties();
+
+		/// <summary>
+		/// The bool argument selects a variant of the full property set, unlike
+		/// getCachedProperties, which takes no argument.
+		/// </summary>
+		global::pritatix.util.Properties getAllProperties(bool b);
+	}
+}

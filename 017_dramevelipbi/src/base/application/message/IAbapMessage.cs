@@ -1,0 +1,22 @@
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+
+namespace dramevel.ip.bi.@base.application.message
+{
+	[Implements(new string[] {
+		"dramevel.ip.bi.base.application.message.IMessage"})]
+	public interface IAbapMessage : IMessage
+	{
+		string getSystemAlias();
+
+		string getMessageClass();
+
+		string getMessageKey();
+
+		// Returns a message variable selected by an int index.
+		string getMessageVariable(int i);
+	}
+}

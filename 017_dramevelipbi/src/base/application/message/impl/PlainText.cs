@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.CompilerServices;
+
+using IKVM.Attributes;
+
+using pritatix;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.text;
+using pritatix.util;
+using bali.interop;
+
+namespace dramevel.ip.bi.@base.application.message.impl
+{
+
+    /// <summary>
+    /// A message whose text is the same for every locale.
+    /// </summary>
+    public class PlainText : AbstractShortLongText
+    {
+
+        [LineNumberTable(new byte[] { 159, 158, 104, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
+        public PlainText(string shortText)
+            : base()
+        {
+            this.shortText = shortText;
+        }
+        /// <summary>
+        /// The locale is ignored; the text is returned as it was given.
+        /// </summary>
+        public override string getText(Locale locale)
+        {
+            return shortText;
+        }
+
+        [NameSig("toString", "()Lbali.lang.String;")]
+        public override string ToString()
+        {
+            return shortText;
+        }
+        [Modifiers(Modifiers.Private | Modifiers.Final)]
+        private string shortText;
+    }
+}

@@ -1,0 +1,213 @@
+#if !BALI_NO_REFLECTION
+using System;
+using System.Runtime.CompilerServices;
+using dramevel.ip.bi.@base.service.connection;
+using ikvm.@internal;
+using ikvm.lang;
+using dramevel.ip.bi.exceptions;
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection {
+	
+	public class JcoSystem : pritatix.lang.Object
+    {
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private string systemAlias;
+		
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private pritatix.util.Properties jcoProperties;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private pritatix.util.Properties sourceProperties;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private bool validationCheckEnabled;
+
+		[LineNumberTable(new byte[] { 77, 102, 103, 140, 146, 145, 140, 103, 105, 139, 114, 115, 101, 223, 1, 98, 131, 101, 145, 104,
+		                             227, 60, 229, 72, 103, 170, 147, 139, 206, 131, 104, 108, 109, 100, 133, 100, 167, 138, 115, 115,
+		                             147, 103, 243, 70})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static pritatix.util.Properties convertExternalRouterString(pritatix.util.Properties parameters) {
+			pritatix.util.Properties copiedParameters = new pritatix.util.Properties();
+			copiedParameters.putAll(parameters);
+			string text = ConnectionParameter.SAP_ROUTER_EXTERNAL.getValue(parameters);
+			if (text != null && pritatix.lang.String.instancehelper_length(text) > 0) {
+				if (pritatix.lang.String.instancehelper_indexOf(text, "/H/") == -1) {
+					int num = pritatix.lang.String.instancehelper_indexOf(text, "/");
+					if (num >= 0) {
+						string name = pritatix.lang.String.instancehelper_substring(text, 0, num);
+						string value = pritatix.lang.String.instancehelper_substring(text, num + 1);
+						copiedParameters.put(ConnectionParameter.APPLICATION_SERVER.getName(), name);
+						copiedParameters.put(ConnectionParameter.SYSTEM_NUMBER.getName(), value);
+					} else {
+						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("External router string is not supported (no '/' splitpoint): " + text));
+					}
+				} else {
+					int num2 = 0;
+					int num3 = 0;
+					while (num3 >= 0) {
+						num3 = pritatix.lang.String.instancehelper_indexOf(text, "/H/", num3 + 1);
+						if (num3 >= 0) {
+							num2 = num3;
+						}
+					}
+					if (num2 > 0) {
+						string value = pritatix.lang.String.instancehelper_substring(text, 0, num2);
+						copiedParameters.put(ConnectionParameter.SAP_ROUTER.getName(), value);
+						string text2 = pritatix.lang.String.instancehelper_substring(text, num2 + 3);
+						num3 = pritatix.lang.String.instancehelper_indexOf(text2, "/S/33");
+						string text3 = null;
+						string name;
+						string text4;
+						if (num3 != -1) {
+							name = pritatix.lang.String.instancehelper_substring(text2, 0, num3);
+							text4 = pritatix.lang.String.instancehelper_substring(text2, num3 + 3);
+							text3 = name;
+						} else {
+							name = text2;
+							text4 = "3300";
+						}
+						string value2 = pritatix.lang.String.instancehelper_substring(text4, 2);
+						copiedParameters.put(ConnectionParameter.APPLICATION_SERVER.getName(), name);
+						copiedParameters.put(ConnectionParameter.SYSTEM_NUMBER.getName(), value2);
+						copiedParameters.put(ConnectionParameter.GATEWAY_PORT.getName(), text4);
+						if (text3 != null) {
+							copiedParameters.put(ConnectionParameter.GATEWAY_HOST.getName(), text3);
+						}
+					}
+				}
+			}
+			return copiedParameters;
+		}
+
+		[LineNumberTable(new byte[] { 160, 142, 141, 102, 110, 101, 142})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void setParameter(ConnectionParameter cp, string jcoPropertyName, string defaultValue) {
+			string value = cp.getValue(sourceProperties);
+			if (value != null)
+			{
+				jcoProperties.put(jcoPropertyName, value);
+			}
+			else
+			{
+				jcoProperties.put(jcoPropertyName, defaultValue);
+			}
+		}
+		
+		[LineNumberTable(new byte[] { 160, 107, 141, 102, 142})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void setOptionalParameter(ConnectionParameter cp, string jcoPropertyName) {
+			string value = cp.getValue(sourceProperties);
+			if (value != null)
+			{
+				jcoProperties.put(jcoPropertyName, value);
+			}
+		}
+
+		[LineNumberTable(266)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private bool existsParameter(ConnectionParameter cp) {
+			return cp.getValue(sourceProperties) != null;
+		}
+
+		[LineNumberTable(new byte[] { 160, 115, 110})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void setParameter(string jcoPropertyName, string value) {
+			jcoProperties.put(jcoPropertyName, value);
+		}
+
+		[LineNumberTable(new byte[] { 160, 127, 109, 110})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void setParameter(ConnectionParameter cp, string jcoPropertyName) {
+			string value = cp.getValueNotNull(sourceProperties);
+			jcoProperties.put(jcoPropertyName, value);
+		}
+
+		[LineNumberTable(new byte[] { 159, 171, 136, 135, 103, 107, 167, 151, 117, 176, 117, 117, 149, 144, 112, 144, 
+			112, 112, 112, 144, 112, 140, 112, 112, 117, 240, 71, 176, 144, 112, 112, 101, 112, 112, 112, 
+			208, 176, 144, 112, 144, 112, 176, 112, 112, 112, 112, 144, 112, 112, 112, 144, 112, 112, 112, 
+			144, 112, 112, 112, 176, 108, 112, 112})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public JcoSystem(string alias, pritatix.util.Properties parameters) : base() {
+			pritatix.util.Properties propertiesWithConvertedExternalRouterString = convertExternalRouterString(parameters);
+			systemAlias = alias;
+			jcoProperties = new pritatix.util.Properties();
+			sourceProperties = propertiesWithConvertedExternalRouterString;
+			validationCheckEnabled = ConnectionParameter.DO_VALIDATE_AFTER_CREATION.getBooleanValue(sourceProperties, 
+				false);
+			setParameter(ConnectionParameter.POOL_CAPACITY, "jco.destination.pool_capacity", "0");
+			setOptionalParameter(ConnectionParameter.PEAK_LIMIT, "jco.destination.peak_limit");
+			setParameter(ConnectionParameter.EXPIRATION_TIME, "jco.destination.expiration_time", "6000");
+			setParameter(ConnectionParameter.EXPIRATION_PERIOD, "jco.destination.expiration_check_period", "60000");
+			setParameter(ConnectionParameter.MAX_GET_TIME, "jco.destination.max_get_client_time", "30000");
+			setOptionalParameter(ConnectionParameter.USER_NAME, "jco.client.user");
+			setOptionalParameter(ConnectionParameter.ALIAS_USER, "jco.client.alias_user");
+			setOptionalParameter(ConnectionParameter.LANGUAGE, "jco.client.lang");
+			setOptionalParameter(ConnectionParameter.PASSWORD, "jco.client.passwd");
+			setOptionalParameter(ConnectionParameter.MYSAPSSO2, "jco.client.mysapsso2");
+			setOptionalParameter(ConnectionParameter.GETSSO2, "jco.client.getsso2");
+			setOptionalParameter(ConnectionParameter.X509CERT, "jco.client.x509cert");
+			if (existsParameter(ConnectionParameter.AUTH_TYPE)) {
+				string value = ConnectionParameter.AUTH_TYPE.getValue(parameters);
+				if (pritatix.lang.String.instancehelper_equals("CONFIGURED_USER", value)) {
+					setParameter("jco.destination.auth_type", "CONFIGURED_USER");
+				} else if (pritatix.lang.String.instancehelper_equals("CURRENT_USER", value)) {
+					setParameter("jco.destination.auth_type", "CURRENT_USER");
+				}
+			}
+			setParameter(ConnectionParameter.CLIENT, "jco.client.client");
+			if (existsParameter(ConnectionParameter.APPLICATION_SERVER)) {
+				setParameter(ConnectionParameter.APPLICATION_SERVER, "jco.client.ashost");
+				setParameter(ConnectionParameter.SYSTEM_NUMBER, "jco.client.sysnr");
+			} else {
+				setParameter(ConnectionParameter.MESSAGE_SERVER, "jco.client.mshost");
+				setOptionalParameter(ConnectionParameter.MESSAGE_SERVER_PORT, "jco.client.msserv");
+				setParameter(ConnectionParameter.R3NAME, "jco.client.r3name");
+				setParameter(ConnectionParameter.SERVER_GROUP, "jco.client.group");
+			}
+			setOptionalParameter(ConnectionParameter.SAP_ROUTER, "jco.client.saprouter");
+			if (existsParameter(ConnectionParameter.GATEWAY_HOST)) {
+				setParameter(ConnectionParameter.GATEWAY_HOST, "jco.client.gwhost");
+				setOptionalParameter(ConnectionParameter.GATEWAY_PORT, "jco.client.gwserv");
+				setParameter(ConnectionParameter.GATEWAY_HOST, "jco.server.gwhost");
+				setOptionalParameter(ConnectionParameter.GATEWAY_PORT, "jco.server.gwserv");
+			}
+			setOptionalParameter(ConnectionParameter.SNC_PARTNERNAME, "jco.client.snc_partnername");
+			setOptionalParameter(ConnectionParameter.SNC_QOP, "jco.client.snc_qop");
+			setOptionalParameter(ConnectionParameter.SNC_MYNAME, "jco.client.snc_myname");
+			setOptionalParameter(ConnectionParameter.SNC_MODE, "jco.client.snc_mode");
+			setOptionalParameter(ConnectionParameter.SNC_LIBRARY, "jco.client.snc_lib");
+			setOptionalParameter(ConnectionParameter.SNC_QOP, "jco.server.snc_qop");
+			setOptionalParameter(ConnectionParameter.SNC_MYNAME, "jco.server.snc_myname");
+			setOptionalParameter(ConnectionParameter.SNC_MODE, "jco.server.snc_mode");
+			setOptionalParameter(ConnectionParameter.SNC_LIBRARY, "jco.server.snc_lib");
+			setOptionalParameter(ConnectionParameter.REPOSITORY_DESTINATION, "jco.destination.repository_destination");
+			setOptionalParameter(ConnectionParameter.REPOSITORY_USER, "jco.destination.repository.user");
+			setOptionalParameter(ConnectionParameter.REPOSITORY_PASSWORD, "jco.destination.repository.passwd");
+			setOptionalParameter(ConnectionParameter.REPOSITORY_SNC, "jco.destination.repository.snc_mode");
+			setOptionalParameter(ConnectionParameter.CODEPAGE, "jco.client.codepage");
+			setOptionalParameter(ConnectionParameter.LCHECK, "jco.client.lcheck");
+			setOptionalParameter(ConnectionParameter.CPIC_TRACE, "jco.client.cpic_trace");
+			setOptionalParameter(ConnectionParameter.TRACE, "jco.client.trace");
+			setParameter("jco.server.repository_destination", alias);
+			setOptionalParameter(ConnectionParameter.JCO_SERVER_PROG_ID, "jco.server.progid");
+			setOptionalParameter(ConnectionParameter.JCO_SERVER_CONNECTION_COUNT, "jco.server.connection_count");
+		}
+
+		public virtual pritatix.util.Properties getDestinationProperties()
+		{
+			return this.jcoProperties;
+		}
+
+		public virtual string getAlias()
+		{
+			return this.systemAlias;
+		}
+
+		public virtual bool isValidationEnabled()
+		{
+			return this.validationCheckEnabled;
+		}
+	}
+}
+#endif

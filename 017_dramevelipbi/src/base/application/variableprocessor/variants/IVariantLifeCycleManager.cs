@@ -1,0 +1,21 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+using dramevel.ip.bi.@base.request;
+using dramevel.ip.bi.@base.service.xml;
+namespace dramevel.ip.bi.@base.application.variableprocessor.variants {
+    /// <summary>
+    /// Saves, deletes and reads the stored content of variants.
+    /// </summary>
+    public interface IVariantLifeCycleManager {
+        /// <summary>
+        /// Returns false when the variant was not saved.
+        /// </summary>
+        bool saveVariant(IVariant iv, string s);
+        bool deleteVariant(IVariant iv);
+        string getVariantContent(IVariant iv);
+    }
+}

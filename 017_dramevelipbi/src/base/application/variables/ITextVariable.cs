@@ -1,0 +1,25 @@
+using System;
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+using dramevel.ip.bi.@base.application.@base;
+using dramevel.ip.bi.@base.interfaces;
+namespace dramevel.ip.bi.@base.application.variables {
+    /// <summary>
+    /// Text variable that can hold one value or, when supportsMultipleValues is true, a list of
+    /// values.
+    /// </summary>
+    public interface ITextVariable : IVariable, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.application.@base.IInputEnabled {
+        string getValue();
+        void setValue(string s);
+        int getMaxLength();
+        bool supportsMultipleValues();
+        /// <summary>
+        /// The returned list is modifiable, so changes to it alter the variable's values.
+        /// </summary>
+        IModifiableList/*<String>*/ getValues();
+    }
+}

@@ -1,0 +1,12 @@
+using pritatix;
+using bali.interop;
+using pritatix.util;
+namespace dramevel.ip.bi.@base.bundle {
+    /// <summary>
+    /// Initializes itself and exposes its properties.
+    /// </summary>
+    public interface IRegistratorBase {
+        void initialize();
+        Properties getProperties();
+    }
+}

@@ -1,0 +1,11 @@
+using pritatix;
+using bali.interop;
+namespace dramevel.ip.bi.@base.bundle {
+    /// <summary>
+    /// Maps an alias to the resource name it stands for.
+    /// </summary>
+    public interface IResourceMapping {
+        string getAlias();
+        string getResourceName();
+    }
+}

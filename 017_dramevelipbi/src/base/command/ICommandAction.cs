@@ -1,0 +1,15 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+using dramevel.ip.bi.@base.parameter;
+namespace dramevel.ip.bi.@base.command {
+    /// <summary>
+    /// Action whose link is built from a parameter list.
+    /// </summary>
+    public interface ICommandAction : dramevel.ip.bi.@base.parameter.IAction {
+        IParameterList getParameterList();
+    }
+}

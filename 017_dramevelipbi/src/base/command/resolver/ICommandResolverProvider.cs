@@ -1,0 +1,16 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+using dramevel.ip.bi.@base.command.interpreter;
+namespace dramevel.ip.bi.@base.command.resolver {
+    /// <summary>
+    /// Lists the resolvers available to an interpreter, by name or as an enumeration.
+    /// </summary>
+    public interface ICommandResolverProvider {
+        string[] getCommandResolverNames(ICommandInterpreterService icis);
+        CommandResolverEnumeration geCommandResolvers(ICommandInterpreterService icis);
+    }
+}

@@ -1,0 +1,23 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+namespace dramevel.ip.bi.@base.@event {
+    /// <summary>
+    /// Enumeration and collection view over event registrations.
+    /// </summary>
+    public interface IEventRegistrationEnumeration {
+        int size();
+        bool isEmpty();
+        bool contains(IEventRegistration ier);
+        IEventRegistration[] toArray();
+        IEventRegistration[] toArray(IEventRegistration[] ierarr);
+        /// <summary>
+        /// Use this with nextElement for one-pass iteration.
+        /// </summary>
+        bool hasMoreElements();
+        IEventRegistration nextElement();
+    }
+}

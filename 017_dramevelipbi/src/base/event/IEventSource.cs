@@ -1,0 +1,19 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+namespace dramevel.ip.bi.@base.@event {
+    /// <summary>
+    /// Source where listeners register for each event type.
+    /// </summary>
+    public interface IEventSource {
+        /// <summary>
+        /// Register and unregister per event type, keeping them matched.
+        /// </summary>
+        void unregisterEventListener(EventType et, IEventListener iel);
+        void registerEventListener(EventType et, IEventListener iel);
+        EventRegistrationEnumeration getEventRegistrations();
+    }
+}

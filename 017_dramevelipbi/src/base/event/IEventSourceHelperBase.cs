@@ -1,0 +1,33 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+using dramevel.ip.bi.@base.@event;
+using dramevel.ip.bi.@base.service.clientruntime.exceptions;
+using dramevel.ip.bi.@base.service.connection;
+using dramevel.ip.bi.@base.service.logging;
+using dramevel.ip.bi.@base.service.serverruntime.exceptions;
+using dramevel.ip.bi.@base.service.session;
+using dramevel.ip.bi.@base.service.timer;
+using dramevel.ip.bi.util;
+using dramevel.ip.bi.util.logging;
+using dramevel.ip.bi.util.sort;
+using dramevel.ip.bi.util.@internal;
+namespace dramevel.ip.bi.@base.@event {
+    /// <summary>
+    /// Helper that raises events on behalf of another object and can queue them.
+    /// </summary>
+    public interface IEventSourceHelperBase : IEventSourceHelper {
+        /// <summary>
+        /// When queuing is on, events are held back instead of being delivered at once.
+        /// </summary>
+        void setQueueEvents(bool b);
+        /// <summary>
+        /// The object that appears as the source of the events.
+        /// </summary>
+        void setEventSource(object o);
+        object getEventSource();
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+namespace dramevel.ip.bi.@base.exception {
+    /// <summary>
+    /// Exception that exposes a nested cause.
+    /// </summary>
+    public interface INestableException {
+        pritatix.lang.Exception getCause();
+    }
+}

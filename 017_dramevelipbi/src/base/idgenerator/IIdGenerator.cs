@@ -1,0 +1,19 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+namespace dramevel.ip.bi.@base.idgenerator {
+    /// <summary>
+    /// Creates unique ids from counters that can be reset.
+    /// </summary>
+    public interface IIdGenerator {
+        string createUniqueId();
+        void addHolder(dramevel.ip.bi.@base.idgenerator.impl.IdGeneratorHolder igh);
+        /// <summary>
+        /// Resetting may allow earlier ids to be produced again.
+        /// </summary>
+        void resetCounters();
+    }
+}

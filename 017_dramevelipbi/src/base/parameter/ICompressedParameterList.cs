@@ -1,0 +1,14 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+namespace dramevel.ip.bi.@base.parameter {
+    /// <summary>
+    /// Compressed form that expands to a parameter list.
+    /// </summary>
+    public interface ICompressedParameterList {
+        IParameterList getParameterList();
+    }
+}

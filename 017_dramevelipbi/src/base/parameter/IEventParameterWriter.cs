@@ -1,0 +1,21 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+using dramevel.ip.bi.util.sort;
+using dramevel.ip.bi.util.writers;
+using dramevel.ip.bi.util.@internal;
+namespace dramevel.ip.bi.@base.parameter {
+    /// <summary>
+    /// Writes parameter lists as JavaScript arrays of arrays.
+    /// </summary>
+    public interface IEventParameterWriter {
+        void writeParameterListAsJsArrayOfArray(BiStringWriter bsw, IParameterList ipl) /* throws IOException */;
+        /// <summary>
+        /// Also writes the event parameter, unlike the plain variant.
+        /// </summary>
+        void writeParameterListAndEventParameterAsJsArrayOfArray(BiStringWriter bsw, IParameterList ipl) /* throws IOException */;
+    }
+}

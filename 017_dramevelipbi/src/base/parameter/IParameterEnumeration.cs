@@ -1,0 +1,20 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+namespace dramevel.ip.bi.@base.parameter {
+    /// <summary>
+    /// Enumeration and collection view over parameters.
+    /// </summary>
+    public interface IParameterEnumeration {
+        int size();
+        bool isEmpty();
+        bool contains(IParameter ip);
+        IParameter[] toArray();
+        IParameter[] toArray(IParameter[] iparr);
+        bool hasMoreElements();
+        IParameter nextElement();
+    }
+}

@@ -1,0 +1,20 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+namespace dramevel.ip.bi.@base.parameter {
+    /// <summary>
+    /// Entry that groups the parameters sharing a name, with their indices.
+    /// </summary>
+    public interface IParamterListEntry {
+        Collection/*<IParameter>*/ getParameters();
+        IParameter get(int i);
+        int[] getIndexes();
+        /// <summary>
+        /// Returns an entry, which may be a new instance, so use the return value.
+        /// </summary>
+        IParamterListEntry set(IParameter ip, int i);
+    }
+}

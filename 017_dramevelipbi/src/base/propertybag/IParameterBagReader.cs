@@ -1,0 +1,23 @@
+using pritatix;
+using bali.interop;
+using pritatix.io;
+using pritatix.lang;
+using pritatix.net;
+using pritatix.util;
+using dramevel.ip.bi.@base.parameter;
+namespace dramevel.ip.bi.@base.propertybag {
+    /// <summary>
+    /// Looks up parameters by name.
+    /// </summary>
+    public interface IParameterBagReader {
+        /// <summary>
+        /// Answers a broader question than existsParameter. How it differs is up to the
+        /// implementation.
+        /// </summary>
+        bool existsAnyParameter(string s);
+        bool existsParameter(string s);
+        dramevel.ip.bi.@base.parameter.IParameter getParameter(string s);
+        string[] getParameterNames();
+        IParameterList getParameters();
+    }
+}

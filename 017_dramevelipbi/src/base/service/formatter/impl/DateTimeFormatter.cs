@@ -1,0 +1,73 @@
+using System;
+
+using pritatix;
+
+using dramevel.ip.bi.@base.service.formatter;
+using dramevel.ip.bi.@base.service.session;
+
+namespace dramevel.ip.bi.@base.service.formatter.impl
+{
+    /// <summary>
+    /// Wraps a SimpleDateFormat fixed to one mask, locale and time zone.
+    /// </summary>
+    internal sealed class DateTimeFormatter : pritatix.lang.Object, IDateTimeFormatter
+    {
+        /// <summary>
+        ///     * Date format mask
+        /// </summary>
+        private System.String dateFormatMask = null;
+
+        /// <summary>
+        ///     * The format
+        /// </summary>
+        private pritatix.text.SimpleDateFormat formatter = null;
+
+        private System.String emptyDateTime;
+
+        public System.String format(pritatix.util.Date date)
+        {
+            return this.formatter.format(date);
+        }
+
+        public pritatix.util.Date parse(System.String date)
+        {
+            try
+            {
+                // Use the parse method that does not take a parse position in input
+                // and throws a ParseException if errrors are found
+                return this.formatter.parse(date);
+            }
+            catch (pritatix.text.ParseException ex)
+            {
+                // The library parse error is replaced by the formatter's own ParseException, and
+                // the original cause is not kept.
+                throw new dramevel.ip.bi.@base.service.formatter.ParseException();
+            }
+        }
+
+        /// <summary>
+        ///     * Constructor
+        /// </summary>
+        public DateTimeFormatter(System.String dateFormatMask, pritatix.util.Locale locale, pritatix.util.TimeZone timeZone)
+        {
+            this.dateFormatMask = dateFormatMask;
+            this.formatter = new AnonymousClass1(this, dateFormatMask, locale);
+
+            // Dates are read and written in the given time zone, not the default one.
+            formatter.setCalendar(pritatix.util.Calendar.getInstance(timeZone));
+            // accept date values like (19-1-2005 or 29-2-2005, in the
+            // later case 29-2-2005 the date is corrected to 1-3-2005)
+            formatter.setLenient(true);
+        }
+
+        public String formatObject(Object obj)
+        {
+            return format((pritatix.util.Date) obj);
+        }
+
+        public Object parseObject(String date)
+        {
+            return parse(date);
+        }
+    }
+}

@@ -1,0 +1,138 @@
+using System;
+using System.Runtime.CompilerServices;
+
+
+namespace dramevel.ip.bi.bics.dataaccess.@base.impl
+{
+	using IModifiableList = dramevel.ip.bi.@base.application.@base.IModifiableList;
+	using IModifiableListBase = dramevel.ip.bi.@base.application.@base.IModifiableListBase;
+	using IUnmodifiableList = dramevel.ip.bi.@base.application.@base.IUnmodifiableList;
+	using IDestructible = dramevel.ip.bi.@base.application.@base.impl.IDestructible;
+	using IEventListener = dramevel.ip.bi.@base.@event.IEventListener;
+	using IEventSource = dramevel.ip.bi.@base.@event.IEventSource;
+	using IEventSourceBase = dramevel.ip.bi.@base.@event.IEventSourceBase;
+	using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
+	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
+
+	/// <summary>
+	/// Unique list whose explicit interface members route each call to the base list
+	/// implementation.
+	/// </summary>
+	public class RestrictedModifiableList : UniqueModifiableList, IRestrictedModifiableListBase, IModifiableListBase, IModifiableList, global::pritatix.util.List, global::pritatix.util.Collection, global::pritatix.lang.Iterable, IUnmodifiableList, IEventSource, IEventSourceBase, IEventListener, IDestructible, ISessionBoundObject, IRestrictedModifiableList
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RestrictedModifiableList(ISessionAnchor sessionAnchor) : base()
+		{
+			// Sets up the list against the session anchor with an initial value of 0.
+			setup(sessionAnchor, 0);
+		}
+
+		/// <summary>
+		/// Returns null here, so callers must handle having no supported-object list.
+		/// </summary>
+		public virtual IUnmodifiableList getSupportedObjects()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// The explicit interface members forward to this class's public methods or to the base, so
+		/// every interface path behaves like a direct call.
+		/// </summary>
+		bool global::pritatix.util.List.addAll(int index, global::pritatix.util.Collection collection)
+		{
+			return addAll(index, collection);
+		}
+
+		bool global::pritatix.util.List.containsAll(global::pritatix.util.Collection collection)
+		{
+			return base.containsAll(collection);
+		}
+
+		/// <summary>
+		/// Equality through the list interface is not supported and always throws.
+		/// </summary>
+		bool global::pritatix.util.List.Equals(object @object)
+		{
+			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.RestrictedModifiableList.Equals(Lbali.lang.Object;)Z");
+		}
+
+		/// <summary>
+		/// Hash codes through the list interface are not supported and always throw.
+		/// </summary>
+		int global::pritatix.util.List.GetHashCode()
+		{
+			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.RestrictedModifiableList.GetHashCode()I");
+		}
+
+		global::pritatix.util.ListIterator global::pritatix.util.List.listIterator(int index)
+		{
+			return listIterator(index);
+		}
+
+		bool global::pritatix.util.List.removeAll(global::pritatix.util.Collection collection)
+		{
+			return base.removeAll(collection);
+		}
+
+		bool global::pritatix.util.List.retainAll(global::pritatix.util.Collection collection)
+		{
+			return base.retainAll(collection);
+		}
+
+		global::pritatix.util.List global::pritatix.util.List.subList(int fromIndex, int toIndex)
+		{
+			return subList(fromIndex, toIndex);
+		}
+
+		object[] global::pritatix.util.List.toArray(object[] typeArray)
+		{
+			return base.toArray(typeArray);
+		}
+
+		bool global::pritatix.util.Collection.containsAll(global::pritatix.util.Collection collection)
+		{
+			return base.containsAll(collection);
+		}
+
+		/// <summary>
+		/// Equality through the collection interface always throws, as it does through the list
+		/// interface.
+		/// </summary>
+		bool global::pritatix.util.Collection.Equals(object @object)
+		{
+			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.RestrictedModifiableList.Equals(Lbali.lang.Object;)Z");
+		}
+
+		int global::pritatix.util.Collection.GetHashCode()
+		{
+			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.RestrictedModifiableList.GetHashCode()I");
+		}
+
+		bool global::pritatix.util.Collection.removeAll(global::pritatix.util.Collection collection)
+		{
+			return base.removeAll(collection);
+		}
+
+		bool global::pritatix.util.Collection.retainAll(global::pritatix.util.Collection collection)
+		{
+			return base.retainAll(collection);
+		}
+
+		object[] global::pritatix.util.Collection.toArray(object[] typeArray)
+		{
+			return base.toArray(typeArray);
+		}
+
+		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::pritatix.util.Collection collection)
+		{
+			return base.containsAll(collection);
+		}
+
+		object[] global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] typeArray)
+		{
+			return base.toArray(typeArray);
+		}
+	}
+
+}

@@ -1,0 +1,26 @@
+using pritatix;
+using System.Collections.Generic;
+
+namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
+{
+    using List = pritatix.util.List;
+    using Properties = pritatix.util.Properties;
+    using Hashtable = pritatix.util.Hashtable;
+    
+	using IJobId = dramevel.ip.bi.@base.application.bag.IJobId;
+	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;
+	using IServiceBase = dramevel.ip.bi.@base.application.service.IServiceBase;
+	using IService = dramevel.ip.bi.@base.application.service.IService;
+	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
+	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
+	using IObject = dramevel.ip.bi.@base.application.@base.IObject;
+
+	/// <seealso cref="IDataAreaOperation"/>
+	public interface IProcessChain : ISystemService, IDataAreaOperation
+	{
+		/// <summary>
+		/// Registry key that pairs the process chain description with this service.
+		/// </summary>
+		static readonly ServiceType SERVICE_TYPE = new dramevel.ip.bi.@base.application.service.ServiceType<IProcessChainServiceDescription, IProcessChain>();
+	}
+}

@@ -1,0 +1,13 @@
+using Map = pritatix.util.Map;
+
+namespace dramevel.ip.bi.bics.dataaccess.consumer.documents
+{
+	public interface IDocumentApplicationInternal : IDocumentApplication {
+
+		/// <summary>
+		/// The map associates documents with the data cells they are attached to.
+		/// </summary>
+		void updateDataCellsWithDocuments(Map dataCellsByDocument);
+
+	}
+}

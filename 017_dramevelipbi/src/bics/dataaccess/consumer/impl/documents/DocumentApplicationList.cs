@@ -1,0 +1,149 @@
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
+{
+
+    /// <summary>
+    /// Modifiable list of document applications. The members below only send the List, Collection
+    /// and unmodifiable-list interface calls on to the base list, with equality and hashing as the
+    /// exceptions.
+    /// </summary>
+    [Signature("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplication;>;")]
+    [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
+    internal sealed class DocumentApplicationList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable((ushort) 11)]
+        internal DocumentApplicationList()
+        {
+        }
+
+        /// <summary>
+        /// Hidden from Java and exists only to satisfy the interface mapping; the work happens in
+        /// the class's public members.
+        /// </summary>
+        [IKVM.Attributes.HideFromJava]
+        bool pritatix.util.List.addAll(int a, pritatix.util.Collection b)
+        {
+            return addAll(a, b);
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        bool pritatix.util.List.containsAll(pritatix.util.Collection a)
+        {
+            return base.containsAll(a);
+        }
+
+        /// <summary>
+        /// Equality called through the List interface always throws an AbstractMethodError instead
+        /// of comparing elements, so such lists must not be compared or used as hash keys through
+        /// this interface.
+        /// </summary>
+        [IKVM.Attributes.HideFromJava]
+        bool pritatix.util.List.Equals(object a)
+        {
+            throw new pritatix.lang.AbstractMethodError(
+                "dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationList.Equals(Lbali.lang.Object;)Z");
+        }
+
+        /// <summary>
+        /// Like Equals, hashing through the List interface always throws.
+        /// </summary>
+        [IKVM.Attributes.HideFromJava]
+        int pritatix.util.List.GetHashCode()
+        {
+            throw new pritatix.lang.AbstractMethodError(
+                "dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationList.GetHashCode()I");
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        pritatix.util.ListIterator pritatix.util.List.listIterator(int a)
+        {
+            return listIterator(a);
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        bool pritatix.util.List.removeAll(pritatix.util.Collection a)
+        {
+            return base.removeAll(a);
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        bool pritatix.util.List.retainAll(pritatix.util.Collection a)
+        {
+            return base.retainAll(a);
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        pritatix.util.List pritatix.util.List.subList(int a, int b)
+        {
+            return subList(a, b);
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        object[] pritatix.util.List.toArray(object[] a)
+        {
+            return base.toArray(a);
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        bool pritatix.util.Collection.containsAll(pritatix.util.Collection a)
+        {
+            return base.containsAll(a);
+        }
+
+        /// <summary>
+        /// The Collection interface view behaves the same way: equality always throws here.
+        /// </summary>
+        [IKVM.Attributes.HideFromJava]
+        bool pritatix.util.Collection.Equals(object a)
+        {
+            throw new pritatix.lang.AbstractMethodError(
+                "dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationList.Equals(Lbali.lang.Object;)Z");
+        }
+
+        /// <summary>
+        /// Hashing through the Collection interface always throws too.
+        /// </summary>
+        [IKVM.Attributes.HideFromJava]
+        int pritatix.util.Collection.GetHashCode()
+        {
+            throw new pritatix.lang.AbstractMethodError(
+                "dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationList.GetHashCode()I");
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        bool pritatix.util.Collection.removeAll(pritatix.util.Collection a)
+        {
+            return base.removeAll(a);
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        bool pritatix.util.Collection.retainAll(pritatix.util.Collection a)
+        {
+            return base.retainAll(a);
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        object[] pritatix.util.Collection.toArray(object[] a)
+        {
+            return base.toArray(a);
+        }
+
+        /// <summary>
+        /// The unmodifiable-list view shares the same base implementation, so read-only callers see
+        /// the same elements.
+        /// </summary>
+        [IKVM.Attributes.HideFromJava]
+        bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(pritatix.util.Collection a)
+        {
+            return base.containsAll(a);
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        object[] dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] a)
+        {
+            return base.toArray(a);
+        }
+    }
+}

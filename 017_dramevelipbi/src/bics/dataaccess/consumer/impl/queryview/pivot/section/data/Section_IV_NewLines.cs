@@ -1,0 +1,35 @@
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.axis;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.cell;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.model;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.impl;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.utils;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.model;
+using dramevel.ip.bi.bics.dataaccess.provider.queryview.context;
+using dramevel.ip.bi.bics.store.@decimal;
+using dramevel.ip.bi.@base.application.display.matrix;
+using dramevel.ip.bi.hyperbase.client;
+using dramevel.ip.bi.sx.util.math.@decimal;
+using IKVM.Attributes;
+using System;
+using System.Runtime.CompilerServices;
+
+namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.data
+{
+    /// <summary>
+    /// Section for new lines in the pivot. Their cells are never readable, so any getCell call
+    /// throws, whatever the coordinates.
+    /// </summary>
+    public class Section_IV_NewLines : dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.data.Section_IV
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable(34)]
+        public override dramevel.ip.bi.@base.application.display.matrix.IMxGridCell getCell(int x, int y)
+        {
+            // This throws for every x and y, with no bounds check first, so callers must avoid
+            // this section when reading cells.
+            throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException());
+        }
+    }
+}

@@ -1,0 +1,365 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.validation
+{
+	using IKVM.Attributes;
+	using System;
+	using System.Runtime.CompilerServices;
+	using pritatix;
+	using pritatix.io;
+	using dramevel.ip.bi.@base.application.service;
+	using dramevel.ip.bi.bics.dataaccess.@base.constants;
+	using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
+	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation;
+	/// <summary>
+	/// Writes a result set from the grid model into a validation writer: a header block, then a
+	/// numbered table of cells. setup must be called before fillGrid, since model is otherwise
+	/// null.
+	/// </summary>
+	public class RsValidationDataGrid : global::pritatix.lang.Object, IRsValidationDataGrid, IRsValidationGrid
+	{
+		private IRsValidationGridModel model;
+		[LineNumberTable(new byte[]
+		{
+			92, 107, 103, 121, 112, 135, 149, 110,
+			159, 6, 145, 112, 124, 103, 131, 107,
+			104, 168, 120, 119, 113, 119, 109, 118,
+			101, 143, 133, 143, 133, 142, 101, 142
+		})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void writeObject(IValidationDataWriter writer, object o, string itemValue)
+		{
+			// Data cells carry their type and their highest alert priority; axis members may be
+			// written as hierarchy nodes or leaves.
+			bool flag = o is IRsDataCell;
+			if (flag)
+			{
+				IRsDataCell rsDataCell = (IRsDataCell)o;
+				writer.addElement(itemValue, this.getType(o), ((IRsAlertContext)rsDataCell).getMaxAlertLevel().getAbsolutePriority());
+			}
+			else
+			{
+				bool flag2 = o is AxisObjectMember;
+				if (flag2)
+				{
+					AxisObjectMember axisObjectMember = (AxisObjectMember)o;
+					// Scaling factor members are written without an alert priority.
+					bool scalingFactor = ((AxisObjectMember)o).getAxisObject().getScalingFactor();
+					if (scalingFactor)
+					{
+						writer.addElement(itemValue, this.getType(o));
+					}
+					else
+					{
+						// Only characteristic members that belong to a tuple have an alert level;
+						// attribute members and members with no tuple fall through to a plain
+						// element.
+						bool flag3 = ((AxisObjectMember)o).getAxisObject().getInfoObject() is IQvCharacteristic && axisObjectMember.getTuple() != null;
+						if (flag3)
+						{
+							int absolutePriority = ((IRsAlertContext)axisObjectMember.getTuple()).getMaxAlertLevel().getAbsolutePriority();
+							// Hierarchy indentation is written only for the axis object at
+							// presentation position 0.
+							bool flag4 = axisObjectMember.getAxisObject().getPresentationPosition() == 0;
+							if (flag4)
+							{
+								IRsAxisTupleElement element = axisObjectMember.getTuple().getElement((IQvCharacteristic)axisObjectMember.getAxisObject().getInfoObject());
+								Hierarchy.DrillState drillState = Hierarchy.DrillState.LEAF;
+								int displayLevel = 0;
+								// Members with data entry enabled keep the LEAF state and level 0,
+								// so they end up as plain elements whatever their real drill
+								// state.
+								bool flag5 = !element.isDataEntryEnabled();
+								if (flag5)
+								{
+									drillState = element.getDrillState();
+									displayLevel = element.getDisplayLevel();
+								}
+								bool flag6 = drillState == Hierarchy.DrillState.EXPANDED || drillState == Hierarchy.DrillState.DRILL_DOWN;
+								if (flag6)
+								{
+									writer.addNodeElement(global::pritatix.lang.String.instancehelper_trim(itemValue), displayLevel, true, this.getType(o), absolutePriority);
+								}
+								else
+								{
+									bool flag7 = drillState == Hierarchy.DrillState.COLLAPSED;
+									if (flag7)
+									{
+										writer.addNodeElement(global::pritatix.lang.String.instancehelper_trim(itemValue), displayLevel, false, this.getType(o), absolutePriority);
+									}
+									else
+									{
+										// A leaf at level 0 is written as a plain element with its
+										// value untrimmed; deeper leaves are trimmed and indented.
+										bool flag8 = displayLevel > 0;
+										if (flag8)
+										{
+											writer.addLeafElement(global::pritatix.lang.String.instancehelper_trim(itemValue), displayLevel, this.getType(o), absolutePriority);
+										}
+										else
+										{
+											writer.addElement(itemValue, this.getType(o), absolutePriority);
+										}
+									}
+								}
+							}
+							else
+							{
+								writer.addElement(itemValue, this.getType(o), absolutePriority);
+							}
+						}
+						else
+						{
+							writer.addElement(itemValue, this.getType(o));
+						}
+					}
+				}
+				else
+				{
+					writer.addElement(itemValue, this.getType(o));
+				}
+			}
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			160, 76, 107, 135, 107, 162, 107, 162,
+			130, 139, 167, 117, 162, 117, 113, 98,
+			101, 112, 162, 123, 162, 112, 107, 133,
+			148, 120, 226, 57, 236, 75, 98, 107,
+			162
+		})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private int getType(object o)
+		{
+			// Type codes written to the grid: 1 input-ready cell, 2 detail cell, 3 other cell, 4
+			// scaling factor, 5 characteristic member, 6 attribute member, 7 member within a
+			// result row, 8 caption, 0 anything else.
+			bool flag = o is IRsDataCell;
+			int result;
+			if (flag)
+			{
+				IRsDataCell rsDataCell = (IRsDataCell)o;
+				bool flag2 = ((IRsDataEntry)rsDataCell).isDataEntryEnabled();
+				if (flag2)
+				{
+					result = 1;
+				}
+				else
+				{
+					bool flag3 = rsDataCell.isDetail();
+					if (flag3)
+					{
+						result = 2;
+					}
+					else
+					{
+						result = 3;
+					}
+				}
+			}
+			else
+			{
+				bool flag4 = o is AxisObjectMember;
+				if (flag4)
+				{
+					AxisObjectMember axisObjectMember = (AxisObjectMember)o;
+					bool scalingFactor = ((AxisObjectMember)o).getAxisObject().getScalingFactor();
+					if (scalingFactor)
+					{
+						result = 4;
+					}
+					else
+					{
+						IQvCharacteristic qvCharacteristic;
+						int num;
+						bool flag5 = ((AxisObjectMember)o).getAxisObject().getInfoObject() is IQvCharacteristic;
+						if (flag5)
+						{
+							qvCharacteristic = (IQvCharacteristic)((AxisObjectMember)o).getAxisObject().getInfoObject();
+							num = 5;
+						}
+						else
+						{
+							bool flag6 = ((AxisObjectMember)o).getAxisObject().getInfoObject() == null;
+							if (flag6)
+							{
+								result = 0;
+								return result;
+							}
+							// An info object that is neither a characteristic nor null is cast as
+							// an attribute, and its container characteristic gives the index to
+							// scan up to.
+							qvCharacteristic = (IQvCharacteristic)((IQvAttribute)((AxisObjectMember)o).getAxisObject().getInfoObject()).getAttributeContainer();
+							num = 6;
+						}
+						// Scans tuple elements 0 to the characteristic's index inclusive; if any
+						// is a result member the type becomes 7. For example, with index 2 and a
+						// result at element 1, the type is 7 even for a characteristic. A missing
+						// tuple stops the scan and keeps 5 or 6.
+						int i = 0;
+						int index = qvCharacteristic.getIndex();
+						while (i <= index)
+						{
+							bool flag7 = axisObjectMember.getTuple() == null;
+							if (flag7)
+							{
+								break;
+							}
+							IQvCharacteristicMember characteristicMember = axisObjectMember.getTuple().getElement(i).getCharacteristicMember();
+							bool flag8 = characteristicMember != null && characteristicMember.getType() == MemberType.RESULT;
+							if (flag8)
+							{
+								result = 7;
+								return result;
+							}
+							i++;
+						}
+						result = num;
+					}
+				}
+				else
+				{
+					bool flag9 = o is Caption;
+					if (flag9)
+					{
+						result = 8;
+					}
+					else
+					{
+						result = 0;
+					}
+				}
+			}
+			return result;
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			159, 175, 102
+		})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RsValidationDataGrid()
+		{
+		}
+
+		public virtual void setup(IRsValidationGridModel model)
+		{
+			this.model = model;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(47)]
+		[ThrowsAttribute(new string[]
+		{
+			"bali.io.IOException"
+		})]
+		public virtual string getGrid()
+		{
+			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+		}
+
+		[LineNumberTable(52)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[ThrowsAttribute(new string[]
+		{
+			"bali.io.IOException"
+		})]
+		public virtual void getGrid(Writer writer)
+		{
+			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			12, 108, 172, 108, 107, 118, 118, 102,
+			107, 113, 113, 102, 166, 107, 113, 102,
+			107, 127, 1, 102, 107, 127, 1, 102,
+			166, 140, 102, 107, 113, 166, 136, 103,
+			108, 167, 137, 120, 107, 104, 198, 166,
+			139, 104, 57, 235, 69, 104, 134, 185,
+			104, 145, 113, 235, 60, 235, 58, 235,
+			78
+		})]
+		public virtual void fillGrid(IValidationDataWriter writer)
+		{
+			// Header rows come first, with a blank row after the query and after the axis sizes;
+			// then a column-number row whose first cell is empty, then one row per model row led
+			// by its one-based number.
+			int columnCount = this.model.getColumnCount();
+			int rowCount = this.model.getRowCount();
+			IResultSet resultSet = this.model.getResultSet();
+			writer.addElement("Info Provider");
+			writer.addElement(resultSet.getQueryView().getInfoProvider().getText());
+			writer.addElement(resultSet.getQueryView().getInfoProvider().getName());
+			writer.startNewRow();
+			writer.addElement("Query");
+			writer.addElement(resultSet.getQueryView().getText());
+			writer.addElement(((global::dramevel.ip.bi.@base.application.@base.IObject)resultSet.getQueryView()).getName());
+			writer.startNewRow();
+			writer.startNewRow();
+			writer.addElement("Result set state");
+			writer.addElement(resultSet.getState().getName());
+			writer.startNewRow();
+			writer.addElement("Data columns");
+			writer.addElement(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(resultSet.getColumnsAxis().size())).ToString());
+			writer.startNewRow();
+			writer.addElement("Data rows");
+			writer.addElement(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(resultSet.getRowsAxis().size())).ToString());
+			writer.startNewRow();
+			writer.startNewRow();
+			IQvAxis formatAxis = resultSet.getQueryView().getFormatAxis();
+			bool flag = formatAxis != null;
+			if (flag)
+			{
+				writer.addElement("Format axis");
+				writer.addElement(formatAxis.getAxisName().getName());
+				writer.startNewRow();
+			}
+			IRsAxisTupleDataCellDetails dataCellDetails = resultSet.getDataCellDetails();
+			bool flag2 = dataCellDetails != null;
+			if (flag2)
+			{
+				// Details are validated before the uniform scaling is read, so the value reflects
+				// the current state; a null or empty scaling adds no row.
+				bool flag3 = !dataCellDetails.isValid();
+				if (flag3)
+				{
+					dataCellDetails.validate();
+				}
+				string formattedUniformCurrencyUnitScaling = dataCellDetails.getFormattedUniformCurrencyUnitScaling();
+				bool flag4 = formattedUniformCurrencyUnitScaling != null && !formattedUniformCurrencyUnitScaling.Equals("");
+				if (flag4)
+				{
+					writer.addElement("Unique currency unit scaling");
+					writer.addElement(formattedUniformCurrencyUnitScaling);
+					writer.startNewRow();
+				}
+			}
+			writer.startNewRow();
+			writer.addElement("");
+			int num = 0;
+			while (num < columnCount)
+			{
+				writer.addElement(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(num + 1)).ToString());
+				num++;
+			}
+			num = 0;
+			while (num < rowCount)
+			{
+				writer.startNewRow();
+				writer.addElement(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(num + 1)).ToString());
+				int num2 = 0;
+				while (num2 < columnCount)
+				{
+					// The model is indexed column first, then row.
+					object valueAt = this.model.getValueAt(num2, num);
+					string stringAt = this.model.getStringAt(num2, num);
+					this.writeObject(writer, valueAt, stringAt);
+					num2++;
+				}
+				num++;
+			}
+		}
+	}
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Security.Permissions;
+using IKVM.Attributes;
+
+#pragma warning disable 109
+
+
+namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
+{
+    /// <summary>
+    /// Raised by the selection-expression lexer; errorCode holds one of the four reason constants
+    /// below.
+    /// </summary>
+    public class TokenMgrError : global::pritatix.lang.Error
+    {
+        internal int errorCode;
+
+        private const long serialVersionUID = 1L;
+
+        internal const int LEXICAL_ERROR = 0;
+
+        internal const int STATIC_LEXER_ERROR = 1;
+
+        internal const int INVALID_LEXICAL_STATE = 2;
+
+        internal const int LOOP_DETECTED = 3;
+
+        [Modifiers(Modifiers.Protected | Modifiers.Static | Modifiers.Final)]
+        [LineNumberTable(new byte[]
+        {
+            0, 134, 103, 159, 79, 133, 108, 133,
+            108, 133, 108, 133, 108, 133, 108, 133,
+            108, 133, 108, 133, 108, 133, 108, 133,
+            120, 125, 127, 16, 101, 232, 31, 240,
+            102
+        })]
+        protected internal static string addEscapes(string str)
+        {
+            global::pritatix.lang.StringBuffer stringBuffer = new global::pritatix.lang.StringBuffer();
+            for (int i = 0; i < global::pritatix.lang.String.instancehelper_length(str); i++)
+            {
+                switch (global::pritatix.lang.String.instancehelper_charAt(str, i))
+                {
+                case '\0':
+                    break;
+                case '\b':
+                    stringBuffer.append("\\b");
+                    break;
+                case '\t':
+                    stringBuffer.append("\\t");
+                    break;
+                case '\n':
+                    stringBuffer.append("\\n");
+                    break;
+                case '\f':
+                    stringBuffer.append("\\f");
+                    break;
+                case '\r':
+                    stringBuffer.append("\\r");
+                    break;
+                case '"':
+                    stringBuffer.append("\\\"");
+                    break;
+                case '\'':
+                    stringBuffer.append("\\'");
+                    break;
+                case '\\':
+                    stringBuffer.append("\\\\");
+                    break;
+                default:
+                    char c = global::pritatix.lang.String.instancehelper_charAt(str, i);
+                    if (c < ' ' || c > 126)
+                    {
+                        string text = new global::pritatix.lang.StringBuilder("0000").append(global::pritatix.lang.Integer.ToString(c, 16)).ToString();
+                        stringBuffer.append(new global::pritatix.lang.StringBuilder("\\u").append(global::pritatix.lang.String.instancehelper_substring(text, global::pritatix.lang.String.instancehelper_length(text) - 4, global::pritatix.lang.String.instancehelper_length(text))).ToString());
+                    }
+                    else
+                    {
+                        stringBuffer.append(c);
+                    }
+                    break;
+                }
+            }
+            return stringBuffer.ToString();
+        }
+
+        /// <summary>
+        /// Message text gives position, the offending char both escaped and as its number, or
+        /// &lt;EOF&gt;, plus the text read before it. lexState is not used in the message.
+        /// </summary>
+        [LineNumberTable(106)]
+        protected internal static string LexicalError(bool EOFSeen, int lexState, int errorLine, int errorColumn, string errorAfter, char curChar)
+        {
+            int num = curChar;
+            return new global::pritatix.lang.StringBuilder("Lexical error at line ").append(errorLine).append(", column ").append(errorColumn).append(".  Encountered: ").append(EOFSeen ? "<EOF> " : new global::pritatix.lang.StringBuilder("\"").append(addEscapes(global::pritatix.lang.String.valueOf(curChar))).append("\"").append(" (").append(num).append("), ").ToString()).append("after : \"").append(addEscapes(errorAfter)).append("\"").ToString();
+        }
+
+        [LineNumberTable(new byte[]
+        {
+            82, 105, 103
+        })]
+        public TokenMgrError(string message, int reason)
+            : base(message)
+        {
+            errorCode = reason;
+        }
+
+        [LineNumberTable(119)]
+        public override string getMessage()
+        {
+            return base.getMessage();
+        }
+
+        [LineNumberTable(new byte[]
+        {
+            77, 102
+        })]
+        public TokenMgrError()
+        {
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
+{
+  using Externalizable = pritatix.io.@object.Externalizable;
+
+  using IComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
+
+  using IIntersect = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.IIntersect;
+
+  using IInputEnabled = dramevel.ip.bi.@base.application.@base.IInputEnabled;
+
+  using IOException = pritatix.io.IOException;
+
+  using IProviderIntervalBase = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderIntervalBase;
+
+  using IProviderIntersect = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderIntersect;
+
+  using IProviderSelectionComponent = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent;
+
+  using ISelectionComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelectionComponent;
+
+  using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
+
+  using OutputStream = pritatix.io.OutputStream;
+
+  using XmlReaderException = dramevel.ip.bi.@base.service.xml.exception.XmlReaderException;
+
+
+  /// <summary>
+  /// IntersectBase
+  /// </summary>
+  [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.IIntersect" })]
+  public interface IIntersectBase : IIntersect, IComponent
+  {
+    /// <summary>
+    /// setupIntersect </summary>
+    void setupIntersect(ISessionAnchor isa, IInfoObjectBase iiob, IProviderIntersect ipi);
+  }
+}

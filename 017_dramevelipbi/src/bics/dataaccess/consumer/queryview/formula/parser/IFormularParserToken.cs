@@ -1,0 +1,25 @@
+using System;
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser
+{
+	/// <summary>
+	/// Lexical token. Tokens form a linked chain through getNext, and the begin line and column
+	/// locate the token in the source text.
+	/// </summary>
+	[Implements(new string[] { "bali.io.Serializable" })]
+	public interface IFormularParserToken : global::pritatix.io.Serializable
+	{
+		object getValue();
+
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.IFormularParserToken getNext();
+
+		int getKind();
+
+		string getImage();
+
+		int getBeginLine();
+
+		int getBeginColumn();
+	}
+}

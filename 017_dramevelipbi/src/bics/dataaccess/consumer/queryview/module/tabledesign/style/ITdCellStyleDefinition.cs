@@ -1,0 +1,60 @@
+using System;
+using dramevel.bi.cppbridge.csharp.binding.slice;
+using ikvm.runtime;
+using pritatix;
+using pritatix.lang;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.model;
+namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style {
+/// <summary>
+/// Lets a table layout replace the look of a predefined cell style.
+/// </summary>
+public interface ITdCellStyleDefinition {
+/// <summary>
+/// Returns the replacement style to use for the given predefined style.
+/// </summary>
+ITdCellStyleDefinition.TdStyleRedefinition getRedefinition(TdCellStylePredefined predefined);
+
+[IKVM.Attributes.SourceFile("ITdCellStyleDefinition.java")]
+[IKVM.Attributes.InnerClass(null, IKVM.Attributes.Modifiers.Public|IKVM.Attributes.Modifiers.Static)]
+public class TdStyleRedefinition:pritatix.lang.Object {
+[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
+pritatix.awt.Color cellColor=null;
+[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
+bool bold=false;
+[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
+pritatix.awt.Color fontcolor=null;
+[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
+bool italic=false;
+[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
+int fontSize=0;
+internal virtual pritatix.awt.Color getCellColor() { return cellColor; }
+internal virtual pritatix.awt.Color getFontColor() { return fontcolor; }
+internal virtual bool isBold() { return bold; }
+internal virtual bool isItalic() { return italic; }
+internal virtual int getFontSize() { return fontSize; }
+/// <summary>
+/// The colours may be null. A font size of zero is stored as given. This class gives no meaning to
+/// null or zero.
+/// </summary>
+[IKVM.Attributes.LineNumberTable(new byte[] { 159, 132, 134, 104, 103, 103, 103, 103, 104 })]
+public TdStyleRedefinition(pritatix.awt.Color cellColor, pritatix.awt.Color fontcolor, bool bold, bool italic, int fontSize){
+    // The bold and italic flags go through ints and back to bools unchanged, so true stays true.
+    int obj;
+    if (bold)
+        obj = 1;
+    else
+        obj = 0;
+    int obj2;
+    if (italic)
+        obj2 = 1;
+    else
+        obj2 = 0;
+    this.cellColor = cellColor;
+    this.bold = obj != 0;
+    this.fontcolor = fontcolor;
+    this.italic = obj2 != 0;
+    this.fontSize = fontSize;
+}
+}
+}
+}

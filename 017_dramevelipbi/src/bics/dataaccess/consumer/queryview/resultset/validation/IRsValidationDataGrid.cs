@@ -1,0 +1,25 @@
+using pritatix;
+
+namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation
+{
+	using IValidationDataWriter = dramevel.ip.bi.@base.application.service.IValidationDataWriter;
+	using CustomObjectFactory = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory;
+
+	/// <summary>
+	/// IRsValidationDataGrid
+	/// 
+	/// Interface of a validation grid.
+	/// </summary>
+	public interface IRsValidationDataGrid : IRsValidationGrid
+	{
+
+		/// <summary>
+		/// Factory through which implementations of this grid are created, so they can be
+		/// substituted.
+		/// </summary>
+		static readonly CustomObjectFactory FACTORY = new dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory<IRsValidationDataGrid>();
+
+		/// <param name="ivdw"> Writer used for the validation data. </param>
+		void fillGrid(IValidationDataWriter ivdw);
+	}
+}

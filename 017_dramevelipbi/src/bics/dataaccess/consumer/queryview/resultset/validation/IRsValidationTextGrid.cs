@@ -1,0 +1,18 @@
+using pritatix;
+
+namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation
+{
+	using CustomObjectFactory = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory;
+
+	/// <summary>
+	/// IRsValidationTextGrid
+	/// </summary>
+	public interface IRsValidationTextGrid : IRsValidationGrid
+	{
+		/// <summary>
+		/// Factory through which text validation grids are created, so they can be substituted.
+		/// </summary>
+		static readonly CustomObjectFactory FACTORY = new dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory<IRsValidationTextGrid>();
+
+	}
+}

@@ -1,0 +1,29 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
+{
+    /// <summary>
+    /// Table of selection-option lines built from parsed input.
+    /// </summary>
+    public interface ISelOptTable
+    {
+        public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY;
+        void add(dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLine isol);
+        string getInputString();
+        global::pritatix.util.Iterator iterator();
+        /// <summary>
+        /// Parameterless overload creates and appends a new line and returns it for filling, unlike
+        /// the one taking a line.
+        /// </summary>
+        dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLine add();
+
+        public sealed class __Fields
+        {
+            public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY;
+            private __Fields() { }
+            static __Fields()
+            {
+                // Mirrors the interface factory so both names give the same factory instance.
+                FACTORY = ISelOptTable.FACTORY;
+            }
+        }
+    }
+}

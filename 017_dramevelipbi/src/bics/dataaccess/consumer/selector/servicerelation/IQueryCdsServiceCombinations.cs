@@ -1,0 +1,14 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation
+{
+	/// <summary>
+	/// One query and CDS view with several service names; one combination is looked up by a string.
+	/// </summary>
+	public interface IQueryCdsServiceCombinations
+	{
+		string getQueryName();
+		[IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;")]
+		pritatix.util.List getServiceNames();
+		string getCdsviewName();
+		dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation.IQueryCdsServiceCombination getQueryCdsServiceCombination(string s);
+	}
+}

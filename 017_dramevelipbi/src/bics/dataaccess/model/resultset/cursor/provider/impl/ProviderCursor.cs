@@ -1,0 +1,30 @@
+namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl {
+	using System;
+	using System.Runtime.CompilerServices;
+	
+	using IKVM.Attributes;
+	
+	using pritatix;
+	
+	
+	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.base.IRsCursorMx" })]
+	public class ProviderCursor : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx {
+
+		[LineNumberTable(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ProviderCursor() {
+		}
+
+		public virtual void refreshData() {
+		}
+
+		public virtual void destroy() {
+		}
+
+		public virtual void prepareCursorChange() {
+		}
+
+		public virtual void postprocessCursorChange() {
+		}
+	}
+}

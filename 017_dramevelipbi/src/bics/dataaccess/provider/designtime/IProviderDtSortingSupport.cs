@@ -1,0 +1,12 @@
+namespace dramevel.ip.bi.bics.dataaccess.provider.designtime
+{
+    /// <summary>
+    /// Separates the designed sorting from the one in effect at runtime.
+    /// </summary>
+    public interface IProviderDtSortingSupport
+    {
+        IProviderDtSorting getSorting();
+
+        IProviderDtSorting getRuntimeSorting();
+    }
+}

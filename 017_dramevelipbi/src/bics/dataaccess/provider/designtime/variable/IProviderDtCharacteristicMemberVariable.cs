@@ -1,0 +1,20 @@
+using dramevel.ip.bi.bics.dataaccess.provider.designtime.variable;
+using dramevel.ip.bi.bics.dataaccess.provider.designtime.selection;
+using dramevel.ip.bi.@base.application.@base;
+using IKVM.Attributes;
+
+
+
+namespace dramevel.ip.bi.bics.dataaccess.provider.designtime.variable
+{
+	/// <summary>
+	/// Variable whose default value is a selection component.
+	/// </summary>
+	[Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable"})]
+	public interface IProviderDtCharacteristicMemberVariable : IProviderDtVariable, IProviderDtVariableDependingOn, dramevel.ip.bi.@base.application.@base.IObject
+	{
+		IProviderDtVariableCharacteristic getReferenceCharacteristic();
+
+		IProviderDtComponent getDefaultValue();
+	}
+}

@@ -1,0 +1,17 @@
+using dramevel.ip.bi.bics.dataaccess.provider.designtime.variable;
+using dramevel.ip.bi.@base.application.@base;
+using IKVM.Attributes;
+
+
+namespace dramevel.ip.bi.bics.dataaccess.provider.designtime.variable
+{
+	/// <summary>
+	/// Variable holding a number.
+	/// </summary>
+	[Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable"})]
+	public interface IProviderDtNumberVariable : IProviderDtVariable, IProviderDtVariableDependingOn, dramevel.ip.bi.@base.application.@base.IObject
+	{
+		double getDefaultValue();
+	}
+
+}

@@ -1,0 +1,17 @@
+using dramevel.ip.bi.bics.dataaccess.provider.designtime.variable;
+using dramevel.ip.bi.@base.application.@base;
+using IKVM.Attributes;
+
+
+namespace dramevel.ip.bi.bics.dataaccess.provider.designtime.variable
+{
+	/// <summary>
+	/// Variable holding text.
+	/// </summary>
+	[Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable"})]
+	public interface IProviderDtTextVariable : IProviderDtVariable, IProviderDtVariableDependingOn, dramevel.ip.bi.@base.application.@base.IObject
+	{
+		string getDefaultValue();
+	}
+
+}

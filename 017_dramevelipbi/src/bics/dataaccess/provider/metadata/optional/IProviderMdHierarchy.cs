@@ -1,0 +1,23 @@
+using dramevel.ip.bi.bics.dataaccess.provider.@base;
+
+namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional
+{
+	/// <summary>
+	/// Hierarchy metadata, also usable as a provider capability.
+	/// </summary>
+	public interface IProviderMdHierarchy : dramevel.ip.bi.@base.application.@base.IObject, IProviderCapability
+	{
+		string getHierarchyName();
+		
+		string getVersion();
+		
+		global::pritatix.util.Date getValidFrom();
+		
+		global::pritatix.util.Date getValidTo();
+		
+		/// <summary>
+		/// Drill level a hierarchy opens at when no other level is set.
+		/// </summary>
+		int getDefaultDrillLevel();
+	}
+}

@@ -1,0 +1,10 @@
+namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
+{
+	public interface IProviderQvAxisResultAlignmentSupport
+	{
+		/// <summary>
+		/// Whether result alignment can be set.
+		/// </summary>
+		bool supportsResultAlignment();
+	}
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
+{
+	public interface IProviderQvConditionSupport
+	{
+		/// <summary>
+		/// Conditions on this query view.
+		/// </summary>
+		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/condition/IProviderQvCondition;>;")]
+		global::pritatix.util.List getConditions();
+		
+		dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition createCondition();
+	}
+}

@@ -1,0 +1,15 @@
+namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional {
+    /// <summary>
+    /// Currency and unit information for a result cell; the arrays describe the single or mixed
+    /// currencies and units.
+    /// </summary>
+    public interface IProviderRsCurrencyUnit {
+        bool isEmpty();
+        bool hasCurrency();
+        bool hasUnit();
+        bool isMixedUnit();
+        bool isMixedCurrency();
+        IProviderRsUnitElement[] getUnits();
+        IProviderRsCurrencyElement[] getCurrencies();
+    }
+}

@@ -1,0 +1,26 @@
+namespace dramevel.ip.bi.bics.dataaccess.provider.relational
+{
+    /// <summary>
+    /// System service for a relational query over an info provider.
+    /// </summary>
+    public interface IRelationalQuery : dramevel.ip.bi.@base.application.service.ISystemService, dramevel.ip.bi.@base.application.service.IServiceBase, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+    {
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        /// <summary>
+        /// Fields describe the columns of the result set returned below.
+        /// </summary>
+        global::pritatix.util.Collection getFields();
+        dramevel.ip.bi.bics.dataaccess.provider.relational.IResultSet getResultSet();
+        dramevel.ip.bi.@base.application.@base.IObject getInfoProvider();
+
+        public sealed class __Fields
+        {
+            public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+            private __Fields() { }
+            static __Fields()
+            {
+                SERVICE_TYPE = IRelationalQuery.SERVICE_TYPE;
+            }
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset
+{
+	[ModifiersAttribute(Modifiers.Super), Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit" })]
+	internal sealed class RelRsCurrencyUnitMixed : pritatix.lang.Object, 
+        dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit
+	{
+		[ModifiersAttribute(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
+		private static RelRsMixedCurrencyUnitElement mixedElement;
+
+		[ModifiersAttribute(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
+		private static RelRsMixedCurrencyUnitElement[] UNIT_ELEMENTS;
+
+		[ModifiersAttribute(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
+		private static RelRsMixedCurrencyUnitElement[] CURRENCY_ELEMENTS;
+
+		[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
+		private bool isCurrency;
+
+		[MethodImpl(MethodImplOptions.NoInlining), SpecialName]
+		public static void dpg()
+		{
+		}
+
+		[LineNumberTable(new byte[] { 159, 157, 138, 147 })]
+		static RelRsCurrencyUnitMixed()
+		{
+			RelRsCurrencyUnitMixed.mixedElement = new RelRsMixedCurrencyUnitElement();
+			RelRsCurrencyUnitMixed.UNIT_ELEMENTS = new RelRsMixedCurrencyUnitElement[]
+			{
+				RelRsCurrencyUnitMixed.mixedElement
+			};
+			RelRsCurrencyUnitMixed.CURRENCY_ELEMENTS = new RelRsMixedCurrencyUnitElement[]
+			{
+				RelRsCurrencyUnitMixed.mixedElement
+			};
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 137, 99, 104, 103 })]
+		internal RelRsCurrencyUnitMixed(bool a)
+		{
+			int num = a ? 1 : 0;
+			this.isCurrency = (num != 0);
+		}
+
+        public bool isEmpty()
+		{
+			return false;
+		}
+
+		public bool hasCurrency()
+		{
+			return this.isCurrency;
+		}
+
+		public bool hasUnit()
+		{
+			int num;
+			if (this.isCurrency)
+			{
+				num = 0;
+			}
+			else
+			{
+				num = 1;
+			}
+			return num != 0;
+		}
+
+		public bool isMixedCurrency()
+		{
+			return this.isCurrency;
+		}
+
+		public bool isMixedUnit()
+		{
+			int num;
+			if (this.isCurrency)
+			{
+				num = 0;
+			}
+			else
+			{
+				num = 1;
+			}
+			return num != 0;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(70)]
+		public dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsUnitElement[] getUnits()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsUnitElement[])pritatix.lang.Object.instancehelper_clone(RelRsCurrencyUnitMixed.UNIT_ELEMENTS);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(78)]
+		public dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement[] getCurrencies()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement[])pritatix.lang.Object.instancehelper_clone(RelRsCurrencyUnitMixed.CURRENCY_ELEMENTS);
+		}
+	}
+}

@@ -1,0 +1,139 @@
+using dramevel.ip.bi.@base.service.logging.logger;
+using dramevel.ip.bi.bics.dataaccess.@base.impl.rel2queryview;
+using dramevel.ip.bi.bics.dataaccess.@base.impl.rel2queryview.iqSpecification;
+using dramevel.ip.bi.bics.dataaccess.provider.@base.dataaccess;
+using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using dramevel.ip.bi.bics.dataaccess.@base.service;
+using dramevel.ip.bi.bics.dataaccess.util;
+using dramevel.ip.bi.bics.dataaccess.biscollection;
+using dramevel.ip.bi.bics.dataaccess.tablespec;
+using dramevel.ip.bi.bics.dataaccess.biscollection.db;
+using dramevel.ip.bi.bics.dataaccess.biscollection.db.constants;
+using dramevel.ip.bi.bics.dataaccess.biscollection.db.executable;
+using dramevel.ip.bi.bics.dataaccess.biscollection.db.connector;
+using dramevel.ip.bi.bics.dataaccess.biscollection.configuration;
+using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview;
+using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.structures;
+using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.constants;
+using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.executable;
+using dramevel.ip.bi.bics.dataaccess.util.executable;
+using dramevel.ip.bi.bics.dataaccess.util.profile;
+using dramevel.ip.bi.bics.dataaccess.util.profile.aspect;
+using dramevel.ip.bi.@base.service.xml;
+using dramevel.ip.bi.@base.service.session;
+using dramevel.ip.bi.@base.service.logging.layout;
+using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
+
+using pritatix.io;
+using pritatix.lang;
+using pritatix.text;
+using pritatix.util;
+
+
+
+namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset{
+    /// <summary>
+    /// Result cell holding a date value. A null date is reported through ValueException.NULL rather
+    /// than a separate flag.
+    /// </summary>
+    public class RelRsDataCellDate : RelRsDataCell 
+    {
+        
+        private Date value;
+
+public RelRsDataCellDate()
+{
+}
+
+protected internal override void copyContent(RelRsDataCell masterDataCell)
+{
+    base.copyContent(masterDataCell);
+    // The cast assumes the master cell is also a date cell; any other cell type throws
+    // InvalidCastException.
+    this.value = ((RelRsDataCellDate)masterDataCell).value;
+}
+
+protected internal override void setRecord(IRecords @record, RelRsCurrencyUnitContainer currencyUnitContainer)
+{
+    base.setRecord(@record, currencyUnitContainer);
+    // The date is read only when the base class left the cell NORMAL, so earlier exception states
+    // are kept as they are.
+    if (this.getValueException() == ValueException.NORMAL)
+    {
+        this.value = @record.getDate(this.dataCell.getProviderKeyFigure().getValueField());
+        // A missing date in the record turns the cell into a NULL exception instead of leaving a
+        // NORMAL cell without a value.
+        if (this.value == null)
+        {
+            this.valueException = ValueException.NULL;
+        }
+    }
+}
+
+        public override Date getDate() {
+            return value;
+        }
+
+protected internal override void maximum(Set detailDataCells)
+{
+    // The flag marks that a candidate has been copied. Before that, this.value is not compared, so
+    // the first accepted cell always wins.
+    bool flag = false;
+    Iterator iterator = detailDataCells.iterator();
+    while (iterator.hasNext())
+    {
+        RelRsDataCell relRsDataCell = (RelRsDataCell)iterator.next();
+        // Strictly before: on equal dates the earlier-iterated cell stays, and the order depends
+        // on the Set's iteration.
+        if (this.checkDataCellForAggregation(relRsDataCell) && (!flag || this.value.before(relRsDataCell.getDate())))
+        {
+            this.copyContent(relRsDataCell);
+            flag = true;
+        }
+    }
+    // An empty set, or one where no cell passes the aggregation check, yields a NULL cell with no
+    // date.
+    if (!flag)
+    {
+        this.value = null;
+        this.valueException = ValueException.NULL;
+    }
+}
+
+/// <summary>
+/// Mirror of maximum: strictly after keeps the first cell among equal dates, and no accepted cell
+/// means NULL.
+/// </summary>
+protected internal override void minimum(Set detailDataCells)
+{
+    bool flag = false;
+    Iterator iterator = detailDataCells.iterator();
+    while (iterator.hasNext())
+    {
+        RelRsDataCell relRsDataCell = (RelRsDataCell)iterator.next();
+        if (this.checkDataCellForAggregation(relRsDataCell) && (!flag || this.value.after(relRsDataCell.getDate())))
+        {
+            this.copyContent(relRsDataCell);
+            flag = true;
+        }
+    }
+    if (!flag)
+    {
+        this.value = null;
+        this.valueException = ValueException.NULL;
+    }
+}
+
+public override string ToString()
+{
+    // Throws when the value is null, which is the case after an empty aggregation or a null record
+    // date.
+    return this.value.ToString();
+}
+
+        public override bool getBoolean() {
+            return false;
+        }
+        
+    }
+}

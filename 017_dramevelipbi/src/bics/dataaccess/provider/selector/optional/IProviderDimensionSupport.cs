@@ -1,0 +1,11 @@
+namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
+{
+	/// <summary>
+	/// Metadata dimensions of the provider.
+	/// </summary>
+	public interface IProviderDimensionSupport
+	{
+		[global::IKVM.Attributes.Signature("()Ljava/util/Collection<+Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderMdDimension;>;")]
+		global::pritatix.util.Collection getMdDimensions();
+	}
+}

@@ -1,0 +1,9 @@
+namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional {
+    /// <summary>
+    /// Gives the business object contexts and the operation name for a receiver call.
+    /// </summary>
+    public interface IProviderOBNReceiverParameters {
+        pritatix.util.List getBOContexts();
+        string getOBNOperation();
+    }
+}

@@ -1,0 +1,9 @@
+namespace dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members {
+    /// <summary>
+    /// A component made of a list of sub components.
+    /// </summary>
+    [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent" })]
+    public interface IProviderComponentList : IProviderComponent, IProviderSelectionComponent {
+        pritatix.util.List getComponents();
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
+{
+	using dramevel.ip.bi.bics.dataaccess.provider.queryview;
+	using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
+	using IKVM.Attributes;
+	using global::pritatix.lang;
+	using Object = pritatix.lang.Object;
+	using String = System.String;
+
+	[ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement", "dramevel.ip.bi.base.application.base.impl.IDestructible" })]
+	abstract public class ProviderRsAxisTupleElementBase : Object, IProviderRsAxisTupleElement, dramevel.ip.bi.@base.application.@base.impl.IDestructible
+	{
+		[LineNumberTable(9)]
+		public ProviderRsAxisTupleElementBase() : base()
+		{
+		}
+
+		// Does nothing here, so calling it on any element that does not override it is harmless
+		// and may be repeated.
+		public virtual void destroy()
+		{
+		}
+
+		[HideFromReflection]
+		public abstract IProviderQvCharacteristicMemberBase getCharacteristicMember();
+	}
+}

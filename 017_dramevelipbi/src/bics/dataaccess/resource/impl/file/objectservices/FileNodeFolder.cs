@@ -1,0 +1,34 @@
+using pritatix;
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
+{
+    public class FileNodeFolder : FileNodeBase
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        [LineNumberTable((ushort)1)]
+        public override bool isFolder()
+        {
+            // Bridge override that only forwards to the base implementation, so folder behaviour
+            // is decided entirely in FileNodeBase.
+            return base.isFolder();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
+        [LineNumberTable((ushort)1)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public override String getTechnicalName()
+        {
+            // Forwards to the base class unchanged; the technical name is never altered for
+            // folders.
+            return base.getTechnicalName();
+        }
+
+    }
+}

@@ -1,0 +1,27 @@
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using ikvm.@internal;
+using ikvm.runtime;
+
+namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions
+{
+    /// <summary>
+    /// Thrown when processing is cancelled; the message key is always PROCESSING_CANCELLED.
+    /// </summary>
+    public class INAProcessingCancelledException : INARuntimeException
+    {
+        /// <summary>
+        /// The class object is passed with the key so the base can resolve the message for this
+        /// exception type.
+        /// </summary>
+        [LineNumberTable(new byte[] { 159, 159, 117 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public INAProcessingCancelledException()
+            : base(Util.getClassFromTypeHandle(typeof(INAProcessingCancelledException).TypeHandle), "PROCESSING_CANCELLED")
+        {
+        }
+
+        private const long serialVersionUID = -2645718373991072177L;
+    }
+}

@@ -1,0 +1,543 @@
+using pritatix.lang;
+using pritatix.util;
+using pritatix.text;
+using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using dramevel.ip.bi.bics.dataaccess.provider.queryview;
+using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
+using dramevel.ip.bi.bics.dataaccess.provider.selector;
+using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
+using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
+using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection;
+using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util;
+using dramevel.ip.bi.bics.exceptions;
+using dramevel.ip.bi.bics.json.api;
+using dramevel.ip.bi.bics.service.model.impl.request;
+using dramevel.ip.bi.@base.application.@base;
+
+using System.Runtime.CompilerServices;
+namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
+{
+    public partial class INAQvCharacteristicMember : global::pritatix.lang.Object, IProviderQvCharacteristicMember, IProviderCharacteristicMember, IProviderInfoObjectMember, IObject, IProviderInfoObjectMemberBase, IProviderQvCharacteristicMemberBase, IProviderPresentationMemberSupport, IProviderAttributeContainerMember, IProviderMemberKeyTypeSupport
+    {
+        protected internal global::pritatix.util.Map attributeMembers;
+        protected internal global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType type;
+        private readonly string name;
+        private string text;
+        private string displayKeyValue;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void setDisplayKeyValue(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAInfoObject infoObject, global::dramevel.ip.bi.@base.application.@base.ValueType memValuType)
+        {
+            // Calendar-day keys always arrive as yyyy-MM-dd and are reformatted into the info
+            // object's current date format, with no time zone shift.
+            if (infoObject.getMemberValueType() == global::dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY)
+            {
+                displayKeyValue = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.transformDate(name, "yyyy-MM-dd", infoObject.getCurrentDateFormat(), false);
+            }
+            else
+            {
+                bool flag = memValuType == global::dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME;
+                string s;
+                if (flag)
+                {
+                    // The server may send fractional seconds with more than three digits; only
+                    // names matching this pattern are cut to millisecond precision before parsing.
+                    flag = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d\\d\\d-\\d\\d-\\d\\d \\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
+                    if (flag)
+                    {
+                        int beginIndex = 0;
+                        // The cut length is the pattern's own length, 23 characters, so
+                        // "2020-01-02 03:04:05.123456" becomes "2020-01-02 03:04:05.123".
+                        int num = global::pritatix.lang.String.instancehelper_length("yyyy-MM-dd HH:mm:ss.SSS");
+                        s = global::pritatix.lang.String.instancehelper_substring(name, beginIndex, num);
+                        displayKeyValue = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.transformDate(s, "yyyy-MM-dd HH:mm:ss.SSS", infoObject.getCurrentDateTimeFormat(), infoObject.getQueryView().convertToLocalTimezone());
+                    }
+                    else
+                    {
+                        displayKeyValue = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.transformDate(name, "yyyy-MM-dd HH:mm:ss", infoObject.getCurrentDateTimeFormat(), infoObject.getQueryView().convertToLocalTimezone());
+                    }
+                }
+                else
+                {
+                    flag = (memValuType == global::dramevel.ip.bi.@base.application.@base.ValueType.TIME);
+                    if (flag)
+                    {
+                        // If the name matches neither time pattern, the source format stays the
+                        // empty string and is still passed to transformDate.
+                        s = "";
+                        flag = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d");
+                        if (flag)
+                        {
+                            s = "HH:mm:ss";
+                        }
+                        else
+                        {
+                            flag = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
+                            if (flag)
+                            {
+                                s = "HH:mm:ss.SSS";
+                            }
+                        }
+                        // Appending to a fresh StringBuilder turns a null time format into the
+                        // text "null" rather than passing null on.
+                        displayKeyValue = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.transformDate(name, s, new global::pritatix.lang.StringBuilder().append(infoObject.getCurrentTimeFormat()).ToString(), false);
+                    }
+                }
+            }
+            // An empty key is shown as "##"; this runs only when no date conversion above produced
+            // a display key.
+            bool flag2 = displayKeyValue == null && "".Equals(name);
+            if (flag2)
+            {
+                displayKeyValue = "##";
+                // When the dimension has texts, an empty or null text becomes a single space so
+                // that getText does not fall back to the "##" display key.
+                flag2 = characteristic.haveMembersText();
+                if (flag2)
+                {
+                    flag2 = (text == null || global::pritatix.lang.String.instancehelper_isEmpty(text));
+                    if (flag2)
+                    {
+                        text = " ";
+                    }
+                }
+            }
+            // Names of the form "$$/...xx" have the three-character prefix and the last two
+            // characters stripped, e.g. "$$/ABC$$" gives "ABC"; a name shorter than five
+            // characters would make the substring bounds invalid.
+            flag2 = (displayKeyValue == null && global::pritatix.lang.String.instancehelper_startsWith(name, "$$/"));
+            if (flag2)
+            {
+                int beginIndex = 3;
+                int num = global::pritatix.lang.String.instancehelper_length(name);
+                int endIndex = num - 2;
+                displayKeyValue = global::pritatix.lang.String.instancehelper_substring(name, beginIndex, endIndex);
+                // Without a TEXT presentation the stripped key also serves as the text.
+                bool flag3 = !getInfoObject().getPresentations().contains(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
+                if (flag3)
+                {
+                    text = displayKeyValue;
+                }
+            }
+        }
+        /// <summary>
+        /// The characteristic, name and text must be assigned before setDisplayKeyValue runs,
+        /// because it reads all three and may overwrite text.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected internal INAQvCharacteristicMember(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic infoObject, string memberName, string text)
+        {
+            type = null;
+            characteristic = infoObject;
+            name = memberName;
+            this.text = text;
+            setDisplayKeyValue(characteristic, characteristic.getMemberValueType());
+        }
+        public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic getInfoObject()
+        {
+            return characteristic;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected internal virtual global::dramevel.ip.bi.@base.application.@base.ValueType getMemberValueType()
+        {
+            return getInfoObject().getMemberValueType();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType getKeyType()
+        {
+            return global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string getTrimmedValue()
+        {
+            string @string = global::pritatix.lang.String.instancehelper_trim(getName());
+            int num = global::pritatix.lang.String.instancehelper_indexOf(@string, 32);
+            if (num != -1)
+            {
+                @string = global::pritatix.lang.String.instancehelper_substring(@string, num + 1);
+            }
+            return @string;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual int getInt()
+        {
+            // Only regular keys of INTEGER type can be read as numbers; a malformed value still
+            // throws from parseInt.
+            bool flag = getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY;
+            if (flag)
+            {
+                throw new global::pritatix.lang.UnsupportedOperationException();
+            }
+            string trimmedValue = getTrimmedValue();
+            return global::pritatix.lang.Integer.parseInt(trimmedValue);
+        }
+        public virtual string getName()
+        {
+            return name;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual string getText()
+        {
+            string text = this.text;
+            string result;
+            if (text != null)
+            {
+                result = this.text;
+            }
+            else
+            {
+                string text2 = this.displayKeyValue;
+                if (text2 != null)
+                {
+                    result = this.displayKeyValue;
+                }
+                else
+                {
+                    result = getName();
+                }
+            }
+            return result;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual string getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation memberPresentationKey)
+        {
+            global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = memberPresentationKey;
+            bool flag = presentation == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY;
+            string result;
+            if (flag)
+            {
+                string text = this.displayKeyValue;
+                if (text != null)
+                {
+                    result = this.displayKeyValue;
+                    return result;
+                }
+                result = getName();
+            }
+            else
+            {
+                presentation = memberPresentationKey;
+                flag = (presentation == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
+                if (flag)
+                {
+                    result = getText();
+                }
+                else
+                {
+                    result = getName();
+                }
+            }
+            return result;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private global::pritatix.util.Map getAttributeMemberMap()
+        {
+            bool flag = attributeMembers == null;
+            if (flag)
+            {
+                attributeMembers = new global::pritatix.util.HashMap();
+            }
+            return attributeMembers;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void populateAttributeMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute attribute)
+        {
+            INAQvAttribute inaqvAttribute = (INAQvAttribute)attribute;
+            INARange inarange = (INARange)characteristic.createSelectionComponent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER);
+            inarange.set(this);
+            MembersRequest.dfi();
+            MembersRequest membersRequest = new MembersRequest(characteristic, (IProviderComponent)inarange, inaqvAttribute);
+            IJsonObject members = membersRequest.getMembers();
+            bool flag = members == null;
+            if (!flag)
+            {
+                IJsonArray jsonarray = members.getJSONArray("Attributes");
+                flag = (jsonarray == null);
+                if (!flag)
+                {
+                    // The key attribute entry is assumed present; if it is missing, the following
+                    // getJSONArray call is made on null.
+                    IJsonObject jsonObjectWithEntry = JSONUtil.getExistingJSONObjectWithEntry(jsonarray, "Name", inaqvAttribute.getKeyAttribute());
+                    IJsonObject jsonObjectWithEntry2 = null;
+                    flag = attribute.haveMembersText();
+                    if (flag)
+                    {
+                        jsonObjectWithEntry2 = JSONUtil.getExistingJSONObjectWithEntry(jsonarray, "Name", inaqvAttribute.getTextAttribute());
+                    }
+                    IJsonArray jsonarray2 = jsonObjectWithEntry.getJSONArray("Values");
+                    // ValuesException is read per index in step with Values; a 1 marks a null
+                    // attribute value.
+                    IJsonArray jsonarray3 = JSONUtil.getExistingJSONObjectWithEntry(jsonarray, "Name", inaqvAttribute.getKeyAttribute()).getJSONArray("ValuesException");
+                    int num = 0;
+                    while (num < jsonarray2.length())
+                    {
+                        string text = jsonarray2.getString(num);
+                        string text2;
+                        if (jsonObjectWithEntry2 == null)
+                        {
+                            text2 = text;
+                        }
+                        else
+                        {
+                            // Text values are expected at the same index as the key values.
+                            text2 = jsonObjectWithEntry2.getJSONArray("Values").getString(num);
+                        }
+                        flag = (jsonarray3.getInt(num) == 1);
+                        if (flag)
+                        {
+                            addAttributeNullMember(inaqvAttribute, text2);
+                        }
+                        else
+                        {
+                            flag = (text == null);
+                            if (flag)
+                            {
+                                BicsProgrammErrorException.fly();
+                                throw new BicsProgrammErrorException(new global::pritatix.lang.StringBuilder("Attribute ").append(attribute.getName()).append(" of dimension ").append(((INAQvAbstractCharacteristic)characteristic).getName()).append(" not found").ToString());
+                            }
+                            addAttributeMember(inaqvAttribute, text, text2);
+                        }
+                        num += 1;
+                    }
+                }
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void addAttributeNullMember(INAQvAttribute attribute, string attributeText)
+        {
+            global::pritatix.util.List attributes = characteristic.getAttributes();
+            bool flag = !attributes.contains(attribute);
+            if (flag)
+            {
+                throw new global::pritatix.lang.UnsupportedOperationException("Unknown attribute");
+            }
+            // The attribute's shared null member is stored, so setting its text here changes it
+            // for every member that refers to it.
+            INAQvCharacteristicMember member = attribute.getNullMember();
+            bool flag2 = attributeText != null;
+            if (flag2)
+            {
+                member.setText(attributeText);
+            }
+            getAttributeMemberMap().put(attribute, (INAQvAttributeMember)member);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void addAttributeMember(INAQvAttribute attribute, string attributeValue, string attributeText)
+        {
+            global::pritatix.util.List attributes = characteristic.getAttributes();
+            bool flag = !attributes.contains(attribute);
+            if (flag)
+            {
+                throw new global::pritatix.lang.UnsupportedOperationException("Unknown attribute");
+            }
+            INAQvAttributeMember inaqvAttributeMember;
+            // Empty, non-null values map to the attribute's shared empty member, whose text is
+            // overwritten as well; all other values get a new member.
+            if (attributeValue != null && global::pritatix.lang.String.instancehelper_isEmpty(attributeValue))
+            {
+                inaqvAttributeMember = (INAQvAttributeMember)attribute.getEmptyMember();
+                inaqvAttributeMember.setText(attributeText);
+            }
+            else
+            {
+                inaqvAttributeMember = attribute.createMember(attributeValue, attributeText, 0);
+            }
+            // A repeated call for the same attribute replaces the earlier entry.
+            getAttributeMemberMap().put(attribute, inaqvAttributeMember);
+        }
+        public virtual void setText(string newText)
+        {
+            text = newText;
+        }
+        /// <summary>
+        /// Only member type 0 is mapped; any other value leaves type null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public INAQvCharacteristicMember(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic infoObject, string memberName, string text, int memberType) : this(infoObject, memberName, text)
+        {
+            bool flag = memberType == 0;
+            if (flag)
+            {
+                type = global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.MEMBER;
+            }
+        }
+        public virtual global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType getType()
+        {
+            return type;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual long getLong()
+        {
+            bool flag = getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY;
+            if (flag)
+            {
+                throw new global::pritatix.lang.UnsupportedOperationException();
+            }
+            string trimmedValue = getTrimmedValue();
+            return global::pritatix.lang.Long.parseLong(trimmedValue);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual double getDouble()
+        {
+            bool flag = getMemberValueType() == global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER;
+            double result;
+            if (flag)
+            {
+                // INTEGER members are parsed through getInt, which strips the leading token up to
+                // the first space.
+                result = getInt();
+            }
+            else
+            {
+                flag = ((getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE && getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.PERCENT) || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY);
+                if (flag)
+                {
+                    throw new global::pritatix.lang.UnsupportedOperationException();
+                }
+                // Doubles are parsed from the text field, not from the name, and a null text makes
+                // parseDouble throw.
+                result = global::pritatix.lang.Double.parseDouble(text);
+            }
+            return result;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual global::pritatix.util.Date getDate()
+        {
+            global::dramevel.ip.bi.@base.application.@base.ValueType memberValueType = getMemberValueType();
+            string text;
+            if (memberValueType != global::dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY)
+            {
+                if (memberValueType != global::dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME)
+                {
+                    throw new global::pritatix.lang.UnsupportedOperationException();
+                }
+                // The date-time pattern is chosen from the shape of the name itself.
+                text = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateTimeFormatString(name);
+            }
+            else
+            {
+                text = "yyyy-MM-dd";
+            }
+            global::pritatix.util.Date result;
+            try
+            {
+                // English locale keeps parsing independent of the default locale; parse failures
+                // are rethrown as UnsupportedOperationException.
+                result = new global::pritatix.text.SimpleDateFormat(text, global::pritatix.util.Locale.ENGLISH).parse(name);
+            }
+            catch (global::pritatix.text.ParseException ex)
+            {
+                throw new global::pritatix.lang.UnsupportedOperationException(ex.getMessage());
+            }
+            return result;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual long getTimeSpan()
+        {
+            bool flag = getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN;
+            if (flag)
+            {
+                throw new global::pritatix.lang.UnsupportedOperationException();
+            }
+            return global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getTimespanForString(getName());
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual bool getBoolean()
+        {
+            bool flag = getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN;
+            if (flag)
+            {
+                throw new global::pritatix.lang.UnsupportedOperationException();
+            }
+            bool result = false;
+            bool flag2 = getMemberValueType() == global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN;
+            if (flag2)
+            {
+                // parseBoolean yields true only for "true" regardless of case; any other name
+                // yields false.
+                result = global::pritatix.lang.Boolean.parseBoolean(name);
+            }
+            return result;
+        }
+        public virtual bool hasAlternativeName()
+        {
+            return false;
+        }
+        public virtual string getAlternativeName()
+        {
+            return null;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual string getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation, global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType presentationType)
+        {
+            return getValue(presentation);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual IProviderAttributeMember getAttributeMember(IProviderAttribute attribute)
+        {
+            // Attributes that the characteristic does not know are never loaded, so the result for
+            // them is null unless they were added earlier.
+            bool flag = (!getAttributeMemberMap().containsKey(attribute) && characteristic.getAttributes().contains(attribute));
+            if (flag)
+            {
+                // A server round trip happens on the first access per attribute; later calls read
+                // the cache.
+                populateAttributeMembers(attribute);
+            }
+            return (IProviderAttributeMember)getAttributeMemberMap().get(attribute);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void addAttributes(global::pritatix.util.List relevantAttributes, IJsonArray attributesJSON, int keyMemberIndex)
+        {
+            int num = 0;
+            while (num < relevantAttributes.size())
+            {
+                INAQvAttribute inaqvAttribute = (INAQvAttribute)relevantAttributes.get(num);
+                IJsonObject jsonObjectWithEntry = attributesJSON.getJSONObjectWithEntry("Name", inaqvAttribute.getKeyAttribute());
+                if (jsonObjectWithEntry != null)
+                {
+                    string @string = jsonObjectWithEntry.getJSONArray("Values").getString(keyMemberIndex);
+                    string text = null;
+                    bool flag = inaqvAttribute.haveMembersText();
+                    if (flag)
+                    {
+                        string textAttribute = inaqvAttribute.getTextAttribute();
+                        IJsonObject jsonObjectWithEntry2 = attributesJSON.getJSONObjectWithEntry("Name", textAttribute);
+                        bool flag2 = jsonObjectWithEntry2 != null;
+                        if (flag2)
+                        {
+                            text = jsonObjectWithEntry2.getJSONArray("Values").getString(keyMemberIndex);
+                        }
+                    }
+                    bool flag3 = jsonObjectWithEntry.getJSONArray("ValuesException").getInt(keyMemberIndex) == 1;
+                    if (flag3)
+                    {
+                        addAttributeNullMember(inaqvAttribute, text);
+                    }
+                    else
+                    {
+                        string attributeText;
+                        if (text == null)
+                        {
+                            attributeText = @string;
+                        }
+                        else
+                        {
+                            attributeText = text;
+                        }
+                        addAttributeMember(inaqvAttribute, @string, attributeText);
+                    }
+                }
+                num += 1;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override string ToString()
+        {
+            return new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object)getName())).append("[").append(getText()).append("]").ToString();
+        }
+        IProviderInfoObject IProviderInfoObjectMemberBase.getInfoObject()
+        {
+            return getInfoObject();
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using dramevel.ip.bi.@base.annotations;
+using dramevel.ip.bi.@base.application.@internal;
+using dramevel.ip.bi.bics.dataaccess.provider.info;
+using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath;
+using dramevel.ip.bi.bics.dataaccess.provider.selector;
+namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.drillpath {
+  using System.Runtime.CompilerServices;
+  using @bali;
+  using @bali.lang;
+  using @base.exceptions;
+  using @base.resource;
+  using IKVM.Attributes;
+  using dramevel.ip.bi.@base.application.aop.crm;
+  using dramevel.ip.bi.@base.application.@internal.monitoring;
+  using dramevel.ip.bi.@base.exceptions;
+  using dramevel.ip.bi.@base.resource;
+  using dramevel.ip.bi.util.exceptions;
+  
+  
+  [Implements(new String[] {
+    "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPathLevel"})]
+  public partial class INAQvDrillPathLevel : Object, IProviderQvDrillPathLevel {
+    
+    // Fixed at construction and never range-checked. Any int, including zero or a negative, is
+    // stored as given.
+    [Modifiers(Modifiers.Private | Modifiers.Final)]
+    private int levelNumber;
+    
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    [LineNumberTable(new byte[] { 
+          159, 165, 104, 103, 103
+        })]
+    public INAQvDrillPathLevel(int levelNumber, INAQvCharacteristic characteristic) : base() {
+      this.levelNumber = levelNumber;
+      this.characteristic = characteristic;
+    }
+    
+    public virtual int getLevelNumber() {
+      return levelNumber;
+    }
+    
+    // This returns the stored INAQvCharacteristic through the provider interface type, so callers
+    // see only IProviderCharacteristic members.
+    public virtual IProviderCharacteristic getCharacteristic() {
+      return characteristic;
+    }
+  }
+}

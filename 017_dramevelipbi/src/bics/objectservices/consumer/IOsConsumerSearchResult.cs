@@ -1,0 +1,7 @@
+namespace dramevel.ip.bi.bics.objectservices.consumer
+{
+    public interface IOsConsumerSearchResult
+    {
+        IOsConsumerNode[] getResult();
+    }
+}

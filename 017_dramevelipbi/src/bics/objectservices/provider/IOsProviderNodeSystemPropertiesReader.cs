@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using pritatix.util;
+
+namespace dramevel.ip.bi.bics.objectservices.provider
+{
+    public interface IOsProviderNodeSystemPropertiesReader
+    {
+        /// <summary>
+        /// Reads properties for a whole list of nodes; check support first.
+        /// </summary>
+        bool readProperties(List l);
+        bool isReadPropertiesSupported();
+    }
+}

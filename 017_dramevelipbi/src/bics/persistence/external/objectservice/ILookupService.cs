@@ -1,0 +1,68 @@
+namespace dramevel.ip.bi.bics.persistence.external.objectservice
+{
+	
+	using CacheComplexity = dramevel.ip.bi.@base.application.service.CacheComplexity;
+	using CacheScope = dramevel.ip.bi.@base.application.service.CacheScope;
+	using PersistenceComplexity = dramevel.ip.bi.@base.application.service.PersistenceComplexity;
+	using PersistenceStorageMechanism = dramevel.ip.bi.@base.application.service.PersistenceStorageMechanism;
+	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
+	using ServiceMethod = dramevel.ip.bi.@base.application.service.ServiceMethod;
+	using ServiceMethodCallType = dramevel.ip.bi.@base.application.service.ServiceMethodCallType;
+	using ServiceVisualizationType = dramevel.ip.bi.@base.application.service.ServiceVisualizationType;
+	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;
+	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
+	using Properties = pritatix.util.Properties;
+	using List = pritatix.util.List;
+	using Implements = IKVM.Attributes.ImplementsAttribute;
+	using Signature = IKVM.Attributes.SignatureAttribute;
+	
+	/// <summary>
+	/// System service for lookup records: it creates records, resolves object ids and fetches
+	/// details.
+	/// </summary>
+	[Implements(new string[] { "dramevel.ip.bi.base.application.service.ISystemService" })]
+	public interface ILookupService : ISystemService
+	{
+		
+		// new hides the inherited SERVICE_TYPE, typed through Signature to the lookup service
+		// description.
+		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/persistence/external/objectservice/ILookupServiceDescription;Lcom/sap/ip/bi/bics/persistence/external/objectservice/ILookupService;>;")]
+		new static readonly ServiceType SERVICE_TYPE;
+		
+		/// <exception cref="dramevel.ip.bi.base.application.service.ServiceException">generic unspecified exception that 
+		///            is thrown when the service encounters a problem that is not the clients fault.  For example, if an
+		///            errors happens on the server that could not be avoided by the client.
+		/// </exception>
+		ILookupRecord createLookupRecord();
+		
+		/// <exception cref="dramevel.ip.bi.base.application.service.ServiceException">generic unspecified exception that 
+		///            is thrown when the service encounters a problem that is not the clients fault.  For example, if an
+		///            errors happens on the server that could not be avoided by the client.
+		/// </exception>
+        void getObjectIds(ILookupRecord[] ilrarr);
+
+		/// <exception cref="dramevel.ip.bi.base.application.service.ServiceException">generic unspecified exception that 
+		///            is thrown when the service encounters a problem that is not the clients fault.  For example, if an
+		///            errors happens on the server that could not be avoided by the client.
+		/// </exception>
+		ILookupRecord getDetails(string s);
+		
+		// Returns a raw List with no Signature, so its element type is not declared and callers
+		// must cast.
+		List getLookupRecords(string s, Properties p);
+        // Java-side mirror of SERVICE_TYPE, copied once on first access.
+        [IKVM.Attributes.HideFromJava]
+        public sealed class __Fields
+        {
+            public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+            private __Fields()
+            {
+            }
+            static __Fields()
+            {
+                SERVICE_TYPE = ILookupService.SERVICE_TYPE;
+            }
+        }
+	}
+	
+}

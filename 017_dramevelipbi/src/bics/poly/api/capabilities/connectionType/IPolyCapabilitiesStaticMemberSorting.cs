@@ -1,0 +1,7 @@
+namespace dramevel.ip.bi.bics.poly.api.capabilities.connectionType
+{
+    public interface IPolyCapabilitiesStaticMemberSorting
+    {
+        bool supportsResultSetSorting();
+    }
+}

@@ -1,0 +1,10 @@
+namespace dramevel.ip.bi.bics.poly.api.connection.resource
+{
+	/// <summary>
+	/// Resource variant exposing an HTTP object, typed only as object.
+	/// </summary>
+	public interface IPolyConnectionResourceBOC : IPolyConnectionResource
+	{
+		object getHttp();
+	}
+}

@@ -1,0 +1,27 @@
+namespace dramevel.ip.bi.bics.poly.boc.sac.api
+{
+	using System.Runtime.CompilerServices;
+	using IKVM.Attributes;
+
+	[Implements(new string[]{"dramevel.ip.bi.bics.poly.boc.sac.api.ISacModelMetadata"})]
+	public interface ISacModelDetail : dramevel.ip.bi.bics.poly.boc.sac.api.ISacModelMetadata
+	{
+		// The Java signature makes this a set, so each SacCategory appears at most once.
+		[Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacCategory;>;")]
+		pritatix.util.Set getCategories();
+
+		// Plain string names of technical query variables.
+		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
+		pritatix.util.List getTechnicalQueryVariables();
+
+		dramevel.ip.bi.bics.poly.boc.sac.api.SacType getType();
+
+		// Creation and modification times use the Java date type.
+		pritatix.util.Date getCreatedTime();
+
+		pritatix.util.Date getModifiedTime();
+
+		string getOwner();
+	}
+
+}

@@ -1,0 +1,52 @@
+namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
+
+using global::System.Runtime.CompilerServices;
+
+using global::IKVM.Attributes;
+
+/// <summary>
+/// Operation that publishes an existing version as a new one, sending its settings as a JSON body.
+/// </summary>
+public class SacVersionOperationPublishToNew : AbstractSacVersionOperationWithPayload {
+
+  [LineNumberTable(new byte[] { 159, 137, 163, 107, 104, 108, 144, 104, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
+  public SacVersionOperationPublishToNew(global::dramevel.ip.bi.bics.poly.boc.sac.impl.conn.IHttpUrlModifier http, string model, string version, string description, global::dramevel.ip.bi.bics.poly.boc.sac.api.SacCategory category, bool filterOutReadOnlyFacts)
+    : base(http, model, version)
+  {
+    this.description = description;
+    // ACTUALS is rejected here, so such an operation is never built with that category.
+    if (category == global::dramevel.ip.bi.bics.poly.boc.sac.api.SacCategory.ACTUALS)
+      throw global::pritatix.lang.Throwable.__unmap((global::System.Exception) new global::pritatix.lang.IllegalArgumentException("Category Actuals is not valid for this operation; public Actuals version already exists"));
+    this.category = category;
+    this.filterOutReadOnlyFacts = filterOutReadOnlyFacts;
+  }
+
+  protected internal override string getUrlSpecifier()
+  {
+    return AbstractSacVersionOperationWithPayload.PUBLISH_TO_NEW;
+  }
+
+  /// <summary>
+  /// Builds the JSON body; category is sent only when set and not UNKNOWN, and
+  /// filterOutReadOnlyFacts only when true, so false leaves the field out.
+  /// </summary>
+  [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 181, 134, 114, 114, 123, 156, 107, 178 })]
+  protected internal override string makePayload()
+  {
+    global::dramevel.ip.bi.bics.json.api.IJsonObject obj = global::dramevel.ip.bi.bics.poly.boc.sac.impl.conn.SacConnectionJsonServiceFactory.newJsonObject();
+    obj.put("sourceVersionId", this.version);
+    obj.put("description", this.description);
+    if (this.category != null && this.category != global::dramevel.ip.bi.bics.poly.boc.sac.api.SacCategory.UNKNOWN)
+      obj.put("category", global::dramevel.ip.bi.bics.poly.boc.sac.impl.types.ModelCategory.@from(this.category).ToString());
+    if (this.filterOutReadOnlyFacts)
+      obj.put("filterOutReadOnlyFacts", this.filterOutReadOnlyFacts);
+    return ((global::pritatix.lang.Object) obj).ToString();
+  }
+
+  protected internal override string getPurpose()
+  {
+    return AbstractSacVersionOperationWithPayload.PURPOSE;
+  }
+}
+
+}

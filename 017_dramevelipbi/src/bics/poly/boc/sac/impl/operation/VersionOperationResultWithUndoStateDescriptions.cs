@@ -1,0 +1,22 @@
+using IKVM.Attributes;
+using pritatix;
+
+using pritatix.util;
+using dramevel.ip.bi.bics.poly.boc.sac.api;
+
+namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
+{
+	[Implements(new string[]{"dramevel.ip.bi.bics.poly.boc.sac.api.IVersionOperationResultWithUndoStateDescriptions"})]
+	public class VersionOperationResultWithUndoStateDescriptions : VersionOperationResult, IVersionOperationResultWithUndoStateDescriptions, IVersionOperationResult
+	{
+		[Signature("Ljava/util/List<Ljava/lang/String;>;")]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private List undoStateDescriptions;
+		
+		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
+		public virtual List getUndoStateDescriptions()
+		{
+			return this.undoStateDescriptions;
+		}
+	}
+}

@@ -1,0 +1,17 @@
+namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection {
+    using System;
+    using pritatix;
+    using ikvm.lang;
+
+
+    /// <summary>
+    /// Has no members beyond the default constructor.
+    /// </summary>
+    public class BocJsDispatcher : pritatix.lang.Object {
+        
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable((ushort)3)]
+        
+        public BocJsDispatcher() {
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using pritatix;
+using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
+using dramevel.ip.bi.bics.poly.api.request.@base;
+using dramevel.ip.bi.bics.poly.impl.@base.request.hierarchy;
+using dramevel.ip.bi.bics.poly.impl.bw.capabilities;
+
+namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
+{
+	/// <summary>
+	/// Single-value enum acting as a singleton that gives the BW request objects for hierarchy ID
+	/// and text.
+	/// </summary>
+	[Modifiers((Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum))]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticRequestObjectHierarchy" })]
+	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/capabilities/BwlyCapabilitiesStaticRequestObjectHierarchy;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStaticRequestObjectHierarchy;")]
+	public sealed class BwlyCapabilitiesStaticRequestObjectHierarchy : pritatix.lang.Enum, IPolyCapabilitiesStaticRequestObjectHierarchy
+	{
+		#region _INNERCLASSINFO_
+
+		[Serializable, HideFromJava]
+		public enum __Enum:
+		int
+		{
+			INSTANCE=0
+		}
+
+		#endregion
+
+		internal static BwlyCapabilitiesStaticRequestObjectHierarchy INSTANCE_BackingField;
+		public static BwlyCapabilitiesStaticRequestObjectHierarchy INSTANCE { [Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum), HideFromJava] get { return INSTANCE_BackingField; } }
+
+		[Modifiers((Modifiers.Private | Modifiers.Final | Modifiers.Static | Modifiers.Synthetic))]
+		private static BwlyCapabilitiesStaticRequestObjectHierarchy[] VALUES;
+
+		// VALUES must be filled after INSTANCE is created, or it would hold null.
+		[LineNumberTable(new byte[] { 159, 149, 48 })]
+		static BwlyCapabilitiesStaticRequestObjectHierarchy()
+		{
+			INSTANCE_BackingField = new BwlyCapabilitiesStaticRequestObjectHierarchy("INSTANCE", 0);
+			VALUES = new BwlyCapabilitiesStaticRequestObjectHierarchy[]{INSTANCE};
+		}
+
+		#region Constructors
+
+		// The name and ordinal go to the enum base class, and valueOf matches on that name, so
+		// "INSTANCE" must match the constant.
+		[LineNumberTable(6), MethodImpl(MethodImplOptions.NoInlining)]
+		private BwlyCapabilitiesStaticRequestObjectHierarchy(string a, int b) : base(a, b) 
+		{
+			GC.KeepAlive(this);
+		}
+
+		#endregion
+
+		#region IPolyCapabilitiesStaticRequestObjectHierarchy Methods
+
+		[LineNumberTable(11), MethodImpl(MethodImplOptions.NoInlining)]
+		public IPolyRequestObject getIdHierarchyRequestObject()
+		{
+			return BwlyRequestObjectHierarchyId.INSTANCE;
+		}
+
+		[LineNumberTable(16), MethodImpl(MethodImplOptions.NoInlining)]
+		public IPolyRequestObject getTextHierarchyRequestObject()
+		{
+			return BwlyRequestObjectHierarchyText.INSTANCE;
+		}
+
+		#endregion
+
+		// Returns a fresh copy each call, so callers cannot change the shared VALUES array.
+		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
+		public static BwlyCapabilitiesStaticRequestObjectHierarchy[] values()
+		{
+			BwlyCapabilitiesStaticRequestObjectHierarchy[] allValues = VALUES;
+			int num = 0;
+			int num2;
+			BwlyCapabilitiesStaticRequestObjectHierarchy[] array = new BwlyCapabilitiesStaticRequestObjectHierarchy[num2 = allValues.Length];
+			BwlyCapabilitiesStaticRequestObjectHierarchy[] result = array;
+			pritatix.lang.System2.arraycopy(allValues, num, array, 0, num2);
+			return result;
+		}
+
+		// Throws for any name other than "INSTANCE", following enum valueOf rules.
+		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
+		public static BwlyCapabilitiesStaticRequestObjectHierarchy valueOf(string text)
+		{
+			return (BwlyCapabilitiesStaticRequestObjectHierarchy)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStaticRequestObjectHierarchy).TypeHandle), text);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace dramevel.ip.bi.bics.poly.ina.api {
+	public interface IInaLayoutCapability{
+	
+		/// <summary>
+		/// When true, measures are laid out on no axis.
+		/// </summary>
+		bool forceMeasuresToAxisNone();
+	
+	}
+}

@@ -1,0 +1,10 @@
+namespace dramevel.ip.bi.bics.poly.ina.req.impl.api.variable
+{
+	/// <summary>
+	/// A request variable addressed by id.
+	/// </summary>
+	public interface IInaVariable {
+		 
+		string getId();
+	}
+}

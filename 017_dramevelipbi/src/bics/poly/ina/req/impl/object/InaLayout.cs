@@ -1,0 +1,748 @@
+using dramevel.ip.bi.bics.poly.api.query.infoObject;
+using dramevel.ip.bi.bics.poly.api.query.member.measure;
+using dramevel.ip.bi.bics.poly.api.request.@base;
+using dramevel.ip.bi.bics.poly.api.request.resultSet;
+using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.compare;
+using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.list;
+using dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill;
+using dramevel.ip.bi.bics.poly.api.request.resultSet.planning;
+using dramevel.ip.bi.bics.poly.api.types;
+using dramevel.ip.bi.bics.poly.api.util;
+using dramevel.ip.bi.bics.poly.ina.api;
+using dramevel.ip.bi.bics.poly.ina.req.api;
+using dramevel.ip.bi.bics.poly.ina.req.impl.api;
+using dramevel.ip.bi.bics.poly.ina.req.impl.api.filter;
+using dramevel.ip.bi.bics.poly.ina.req.impl.api.sorting;
+using dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic;
+using dramevel.ip.bi.bics.poly.ina.req.impl.sort;
+using dramevel.ip.bi.bics.poly.ina.req.impl.type;
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
+{
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaLayout" })]
+	[Modifiers(Modifiers.Super)]
+	internal sealed class InaLayout : AbstractInaCapabilityProvider, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaLayout, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaBaseRequest
+	{
+		private IPolyMeasureStructure measureStructureOfMeasureMember;
+
+		private IPolyResultSetRequest resultRequest;
+
+		private IInaCapability inaCapability;
+
+		private IAxisMapList drillables;
+
+		private InaMeasureStructureDerived measureStructure;
+
+		private IInaCondition condition;
+
+		private pritatix.util.Map allDrillables;
+
+		private pritatix.util.List measureFilters;
+
+		private pritatix.util.List fixedFilters;
+
+		private pritatix.util.List dataCellSortings;
+
+		private pritatix.util.List memberSortings;
+
+		private pritatix.util.List variables;
+
+		private pritatix.util.List deltaDrillFilters;
+
+		private pritatix.util.List dynamicFilters;
+
+		[LineNumberTable(new byte[]
+		{
+			33, 105, 104, 103, 104, 109, 107, 109, 108, 107,
+			119, 107, 111, 124, 53, 233, 61, 235, 71, 108,
+			104, 108, 108, 104, 108, 121, 105, 110, 104
+		})]
+		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyResultSetRequest;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/variable/IInaVariable;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyMeasureStructure;Lcom/sap/ip/bi/bics/poly/ina/req/api/IInaCapability;)V")]
+		public InaLayout(pritatix.util.Set capabilityTypes, IPolyResultSetRequest resultRequest, pritatix.util.List dynamicFilters, pritatix.util.List fixedFilters, pritatix.util.List variables, IPolyMeasureStructure measureStructureOfMeasureMember, IInaCapability inaCapability)
+			: base(capabilityTypes)
+		{
+			this.measureStructureOfMeasureMember = measureStructureOfMeasureMember;
+			this.resultRequest = resultRequest;
+			this.inaCapability = inaCapability;
+			// Built first because both the measure structure and every axis dimension are flagged
+			// by whether their drillable appears in this set.
+			pritatix.util.Set set = this.newDrillableSet(resultRequest.getDeltaDrills());
+			this.drillables = new PolyAxisMapList();
+			this.measureStructure = this.newMeasureStructure(set);
+			// The condition must exist before the axis loop below, because newDimensions reads
+			// this.condition to give context dimensions the ranking value.
+			this.condition = this.newCondition();
+			this.allDrillables = new pritatix.util.HashMap();
+			// Fills drillables per axis and the id-keyed allDrillables map; the data cell sortings
+			// (through hasResult) and the delta drill filters read these, so they must be built
+			// after this loop. If two axes share a dimension id, the later axis wins in
+			// allDrillables.
+			PolyAxis[] array = PolyAxis.values();
+			int i = 0;
+			int num = array.Length;
+			while (i < num)
+			{
+				PolyAxis polyAxis = array[i];
+				pritatix.util.List list = this.newDimensions(polyAxis, set);
+				this.drillables.put(polyAxis, list);
+				pritatix.util.Iterator iterator = list.iterator();
+				while (iterator.hasNext())
+				{
+					IInaDimension inaDimension = (IInaDimension)iterator.next();
+					this.allDrillables.put(inaDimension.getId(), inaDimension);
+				}
+				i++;
+			}
+			// Needs the measure structure built above, since the measure filter store is keyed by
+			// its presentation and hierarchy.
+			this.measureFilters = this.createMeasureFilters();
+			this.fixedFilters = fixedFilters;
+			this.dataCellSortings = this.newDataCellSortings();
+			this.memberSortings = this.newMemberSortings();
+			this.variables = variables;
+			this.deltaDrillFilters = this.newDeltaDrillFilters();
+			// A new list, so the caller's dynamicFilters list is never changed. The caller's
+			// filters come first and the delta drill filters follow; for example, 2 dynamic and 3
+			// delta filters give 5 entries in that order.
+			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(dynamicFilters.size() + this.deltaDrillFilters.size());
+			arrayList.addAll(dynamicFilters);
+			arrayList.addAll(this.deltaDrillFilters);
+			this.dynamicFilters = arrayList;
+		}
+
+		// Collects the distinct drillables targeted by the delta drills. A null or empty list
+		// gives the shared immutable empty set, so callers must only read the result.
+		[LineNumberTable(new byte[]
+		{
+			160, 149, 113, 136, 108, 120, 50, 168
+		})]
+		[Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/hierarchyDrill/IPolyDeltaDrill;>;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;>;")]
+		private pritatix.util.Set newDrillableSet(pritatix.util.List deltaDrills)
+		{
+			bool flag = deltaDrills == null || deltaDrills.isEmpty();
+			bool flag2 = flag;
+			pritatix.util.Set result;
+			if (flag2)
+			{
+				result = pritatix.util.Collections.emptySet();
+			}
+			else
+			{
+				pritatix.util.HashSet hashSet = new pritatix.util.HashSet(deltaDrills.size());
+				pritatix.util.Iterator iterator = deltaDrills.iterator();
+				while (iterator.hasNext())
+				{
+					IPolyDeltaDrill polyDeltaDrill = (IPolyDeltaDrill)iterator.next();
+					hashSet.add(polyDeltaDrill.getMember().getDrillable());
+				}
+				result = hashSet;
+			}
+			return result;
+		}
+
+		// Finds the measure structure placed on any axis, else falls back to the one passed in for
+		// the measure member. Returns null when neither exists, and dependants check for that.
+		[LineNumberTable(new byte[]
+		{
+			160, 80, 108, 130, 119, 106, 124, 108, 104, 229,
+			61, 9, 235, 74, 113, 167, 102, 130, 110, 105
+		})]
+		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;>;)Lcom/sap/ip/bi/bics/poly/ina/req/impl/object/InaMeasureStructureDerived;")]
+		private InaMeasureStructureDerived newMeasureStructure(pritatix.util.Set deltaDrillables)
+		{
+			IPolyLayoutSection layout = this.resultRequest.getLayout();
+			IPolyMeasureStructure polyMeasureStructure = null;
+			PolyAxis[] array = PolyAxis.values();
+			int i = 0;
+			int num = array.Length;
+			while (i < num)
+			{
+				PolyAxis axis = array[i];
+				pritatix.util.List drillables = layout.getDrillables(axis);
+				pritatix.util.Iterator iterator = drillables.iterator();
+				while (iterator.hasNext())
+				{
+					IPolyDrillable polyDrillable = (IPolyDrillable)iterator.next();
+					bool flag = polyDrillable is IPolyMeasureStructure;
+					bool flag2 = flag;
+					if (flag2)
+					{
+						polyMeasureStructure = (IPolyMeasureStructure)polyDrillable;
+						// This break leaves only the inner loop, so the outer loop goes on to
+						// later axes and the last axis holding a measure structure wins.
+						break;
+					}
+				}
+				i++;
+			}
+			bool flag3 = polyMeasureStructure == null && this.measureStructureOfMeasureMember != null;
+			bool flag4 = flag3;
+			if (flag4)
+			{
+				polyMeasureStructure = this.measureStructureOfMeasureMember;
+			}
+			bool flag5 = polyMeasureStructure == null;
+			InaMeasureStructureDerived result;
+			if (flag5)
+			{
+				result = null;
+			}
+			else
+			{
+				IPolyDrillableProperties assignedProperties = this.resultRequest.getAssignedProperties(polyMeasureStructure);
+				int num2 = (assignedProperties.isConditionalAggregationVisibility() ? 1 : 0);
+				bool flag6 = num2 != 0;
+				// This is a separate instance from the one newDimensions builds for the same
+				// structure on its axis, so state set on one is not seen on the other.
+				result = new InaMeasureStructureDerived(polyMeasureStructure, layout.getMeasures(), assignedProperties, this.resultRequest.getExceptionAggregations(), this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyMeasureStructure), this.inaCapability, flag6);
+			}
+			return result;
+		}
+
+		// Only the first condition in the request is used. It must be a measure filter whose
+		// function is a compare and whose value is a number; other shapes fail with a cast
+		// exception.
+		[LineNumberTable(new byte[]
+		{
+			160, 106, 108, 107, 130, 109, 145, 113, 127, 1,
+			46, 201, 141
+		})]
+		private IInaCondition newCondition()
+		{
+			pritatix.util.List conditions = this.resultRequest.getConditions();
+			bool flag = conditions.isEmpty();
+			IInaCondition result;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				IPolyMeasureFilter polyMeasureFilter = (IPolyMeasureFilter)conditions.get(0);
+				IPolyFilterCompare polyFilterCompare = (IPolyFilterCompare)polyMeasureFilter.getFilter().getFilterFunction();
+				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(polyMeasureFilter.getDrillContextDimensions().size());
+				pritatix.util.Iterator iterator = polyMeasureFilter.getDrillContextDimensions().iterator();
+				while (iterator.hasNext())
+				{
+					IPolyDimension polyDimension = (IPolyDimension)iterator.next();
+					arrayList.add(polyDimension.getId());
+				}
+				IInaMeasure inaMeasure = InaDerivedMeasureFactory.newMeasure(polyMeasureFilter.getMeasure());
+				// The compare value is narrowed with intValue, so a value of 10.7 becomes 10.
+				result = new InaCondition(arrayList, inaMeasure, polyFilterCompare.getOperator(), ((pritatix.lang.Number)polyFilterCompare.getValue()).intValue());
+			}
+			return result;
+		}
+
+		// Wraps each drillable on the axis in its derived form, in layout order. Any drillable
+		// that is neither a measure structure nor a dimension throws.
+		[LineNumberTable(new byte[]
+		{
+			160, 124, 108, 102, 126, 142, 105, 107, 127, 27,
+			112, 99, 107, 119, 178, 127, 6, 101, 144, 233,
+			47, 235, 83
+		})]
+		[Signature("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDimension;>;")]
+		private pritatix.util.List newDimensions(PolyAxis axis, pritatix.util.Set deltaDrillables)
+		{
+			IPolyLayoutSection layout = this.resultRequest.getLayout();
+			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+			pritatix.util.Iterator iterator = layout.getDrillables(axis).iterator();
+			while (iterator.hasNext())
+			{
+				IPolyDrillable polyDrillable = (IPolyDrillable)iterator.next();
+				IPolyDrillableProperties assignedProperties = this.resultRequest.getAssignedProperties(polyDrillable);
+				int num = (assignedProperties.isConditionalAggregationVisibility() ? 1 : 0);
+				bool flag = polyDrillable is IPolyMeasureStructure;
+				AbstractInaDrillableDerived value;
+				if (flag)
+				{
+					value = new InaMeasureStructureDerived((IPolyMeasureStructure)polyDrillable, layout.getMeasures(), assignedProperties, this.resultRequest.getExceptionAggregations(), this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyDrillable), this.inaCapability, num != 0);
+				}
+				else
+				{
+					bool flag2 = polyDrillable is IPolyDimension;
+					if (!flag2)
+					{
+						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Drillable Type Unknown!"));
+					}
+					pritatix.lang.Integer integer = null;
+					// A dimension gets the condition value only when it is in the condition's
+					// drill context; an empty context counts every dimension as in it.
+					bool flag3 = this.condition != null && this.isDimensionInContext(this.condition, polyDrillable.getId());
+					if (flag3)
+					{
+						integer = new pritatix.lang.Integer(this.condition.getValue());
+					}
+					value = new InaDimensionDerived((IPolyDimension)polyDrillable, assignedProperties, integer, this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyDrillable), num != 0);
+				}
+				arrayList.add(value);
+			}
+			return arrayList;
+		}
+
+		// Yields at most one filter store, and only when the layout has measures and reports
+		// measure filters. It filters on the measure structure's presentation, using its hierarchy
+		// id when one exists.
+		[LineNumberTable(new byte[]
+		{
+			160, 255, 102, 113, 113, 113, 108, 127, 9, 107,
+			111, 137
+		})]
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
+		private pritatix.util.List createMeasureFilters()
+		{
+			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+			pritatix.util.List measures = this.resultRequest.getLayout().getMeasures();
+			bool flag = this.resultRequest.getLayout().hasMeasureFilters();
+			bool flag2 = !measures.isEmpty() && flag;
+			if (flag2)
+			{
+				string identifiablePresentation = this.getMeasureStructure().getIdentifiablePresentation();
+				string id = (this.getMeasureStructure().getHierarchy() != null) ? this.getMeasureStructure().getHierarchy().getId() : null;
+				pritatix.util.List inaFilters = this.getInaFilters(measures, id);
+				InaPresentationFilterStore value = new InaPresentationFilterStore(identifiablePresentation, PolyValueType.STRING, inaFilters);
+				arrayList.add(value);
+			}
+			return arrayList;
+		}
+
+		// Returns null when there is no measure structure, or when there is neither a condition
+		// nor any data cell sorting. A condition overrides the requested sortings and becomes a
+		// single grouped sorting on the condition's measure.
+		[LineNumberTable(new byte[]
+		{
+			160, 178, 107, 162, 108, 124, 162, 108, 191, 12,
+			107, 191, 18, 148, 109, 123, 127, 5, 31, 11,
+			201
+		})]
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingDataCell;>;")]
+		private pritatix.util.List newDataCellSortings()
+		{
+			bool flag = this.getMeasureStructure() == null;
+			pritatix.util.List result;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				pritatix.util.List dataCellSortings = this.resultRequest.getDataCellSortings();
+				bool flag2 = this.condition == null;
+				if (flag2)
+				{
+					bool flag3 = dataCellSortings == null || dataCellSortings.isEmpty();
+					if (flag3)
+					{
+						return null;
+					}
+				}
+				string identifiablePresentation = this.getMeasureStructure().getIdentifiablePresentation();
+				// An empty string, not null, stands for a missing hierarchy here, unlike
+				// createMeasureFilters, which passes null.
+				string text = (this.getMeasureStructure().getHierarchy() == null) ? "" : this.getMeasureStructure().getHierarchy().getId();
+				bool flag4 = this.condition != null;
+				if (flag4)
+				{
+					result = pritatix.util.Collections.singletonList(new InaSortDataCell(InaDirection.of(this.condition.getOperator()), true, this.condition.getMeasure().getId(), identifiablePresentation, text, null));
+				}
+				else
+				{
+					// The grouping flag on every entry is the inverse of breakGrouping. For
+					// example, two ascending sortings on the same measure over dimensions without
+					// results break grouping, so each entry is sent with grouping false.
+					bool flag5 = this.breakGrouping(dataCellSortings);
+					bool flag6 = !flag5;
+					int num = (flag6 ? 1 : 0);
+					pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(dataCellSortings.size());
+					pritatix.util.Iterator iterator = dataCellSortings.iterator();
+					while (iterator.hasNext())
+					{
+						IPolySortingSectionDataCell polySortingSectionDataCell = (IPolySortingSectionDataCell)iterator.next();
+						// A sorting without a dimension is sent with an empty dimension id.
+						string text2 = (polySortingSectionDataCell.getDimension() == null) ? "" : polySortingSectionDataCell.getDimension().getId();
+						arrayList.add(new InaSortDataCell(InaDirection.of(polySortingSectionDataCell.getDirection()), num != 0, polySortingSectionDataCell.getMeasure().getId(), identifiablePresentation, text, text2));
+					}
+					result = arrayList;
+				}
+			}
+			return result;
+		}
+
+		// Returns null rather than an empty list when there are no member sortings. A missing
+		// direction stays null instead of defaulting.
+		[LineNumberTable(new byte[]
+		{
+			160, 161, 108, 113, 162, 108, 120, 109, 31, 18,
+			200
+		})]
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingMember;>;")]
+		private pritatix.util.List newMemberSortings()
+		{
+			pritatix.util.List memberSortings = this.resultRequest.getMemberSortings();
+			bool flag = memberSortings == null || memberSortings.isEmpty();
+			bool flag2 = flag;
+			pritatix.util.List result;
+			if (flag2)
+			{
+				result = null;
+			}
+			else
+			{
+				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(memberSortings.size());
+				pritatix.util.Iterator iterator = memberSortings.iterator();
+				while (iterator.hasNext())
+				{
+					IPolySortingSectionMember polySortingSectionMember = (IPolySortingSectionMember)iterator.next();
+					string id = polySortingSectionMember.getDimension().getId();
+					arrayList.add(new InaSortMember((polySortingSectionMember.getDirection() != null) ? InaDirection.of(polySortingSectionMember.getDirection()) : null, true, id, polySortingSectionMember.getPresentation()));
+				}
+				result = arrayList;
+			}
+			return result;
+		}
+
+		// Only delta drills that have context members, on a dimension whose hierarchy is in delta
+		// navigation mode, produce filters. Each such drill yields one presentation filter store
+		// per context member plus one for the drilled member.
+		[LineNumberTable(new byte[]
+		{
+			161, 48, 108, 107, 136, 98, 107, 140, 102, 121,
+			105, 108, 137, 142, 127, 7, 197, 111, 124, 116,
+			99, 127, 5, 147, 232, 84, 232, 44, 231, 85,
+			127, 0, 233, 36, 236, 51, 235, 109
+		})]
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
+		private pritatix.util.List newDeltaDrillFilters()
+		{
+			pritatix.util.List deltaDrills = this.resultRequest.getDeltaDrills();
+			bool flag = deltaDrills.isEmpty();
+			pritatix.util.List result;
+			if (flag)
+			{
+				result = pritatix.util.Collections.emptyList();
+			}
+			else
+			{
+				IInaSelectionCapability selectionCapability = null;
+				bool flag2 = this.inaCapability != null;
+				if (flag2)
+				{
+					selectionCapability = this.inaCapability.getSelectionCapability();
+				}
+				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+				pritatix.util.Iterator iterator = deltaDrills.iterator();
+				while (iterator.hasNext())
+				{
+					IPolyDeltaDrill polyDeltaDrill = (IPolyDeltaDrill)iterator.next();
+					pritatix.util.List contextMembers = polyDeltaDrill.getContextMembers();
+					bool flag3 = !contextMembers.isEmpty();
+					if (flag3)
+					{
+						// Copied so that adding the drilled member does not alter the request's
+						// own context member list.
+						pritatix.util.ArrayList arrayList2 = new pritatix.util.ArrayList(contextMembers);
+						IPolyDrillable drillable = polyDeltaDrill.getMember().getDrillable();
+						// The drillable is looked up by id among the axis dimensions and cast to a
+						// dimension, so the drilled drillable must sit on an axis as a dimension.
+						bool flag4 = !((IInaDimension)this.allDrillables.get(drillable.getId())).getHierarchy().isHierarchyNavigationDeltaMode();
+						if (!flag4)
+						{
+							arrayList2.add(polyDeltaDrill.getMember());
+							pritatix.util.Iterator iterator2 = arrayList2.iterator();
+							while (iterator2.hasNext())
+							{
+								IPolyDeltaDrillMember polyDeltaDrillMember = (IPolyDeltaDrillMember)iterator2.next();
+								IPolyDrillableProperties assignedProperties = this.resultRequest.getAssignedProperties(polyDeltaDrillMember.getDrillable());
+								string text = null;
+								// A missing hierarchy on any level leaves the filter without a
+								// hierarchy id instead of failing.
+								bool flag5 = assignedProperties != null && assignedProperties.getHierarchyProperties() != null && assignedProperties.getHierarchyProperties().getHierarchy() != null;
+								if (flag5)
+								{
+									text = assignedProperties.getHierarchyProperties().getHierarchy().getId();
+								}
+								InaFilterCompare inaFilterCompare = new InaFilterCompare(new DeltaDrillMemberFilterValue(this, polyDeltaDrillMember), text, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS, selectionCapability);
+								InaPresentationFilterStore value = new InaPresentationFilterStore(polyDeltaDrillMember.getPresentation().getId(), PolyValueType.STRING, pritatix.util.Collections.singletonList(inaFilterCompare));
+								arrayList.add(value);
+							}
+						}
+					}
+				}
+				result = arrayList;
+			}
+			return result;
+		}
+
+		// An empty drill context means the condition applies to every dimension, so this returns
+		// true.
+		[LineNumberTable(new byte[]
+		{
+			160, 242, 112, 162, 125, 108, 2, 232, 69
+		})]
+		private bool isDimensionInContext(IInaCondition condition, string id)
+		{
+			bool flag = condition.getDrillContextIds().isEmpty();
+			bool result;
+			if (flag)
+			{
+				result = true;
+			}
+			else
+			{
+				pritatix.util.Iterator iterator = condition.getDrillContextIds().iterator();
+				while (iterator.hasNext())
+				{
+					string contextId = (string)iterator.next();
+					bool flag2 = pritatix.lang.String.instancehelper_equals(contextId, id);
+					if (flag2)
+					{
+						result = true;
+						return result;
+					}
+				}
+				result = false;
+			}
+			return result;
+		}
+
+		public InaMeasureStructureDerived getMeasureStructure()
+		{
+			return this.measureStructure;
+		}
+
+		// True only when there are two or more sortings, all with the first one's direction and
+		// measure, and none on a dimension that has results. One sorting, or any mismatch, keeps
+		// grouping.
+		[LineNumberTable(new byte[]
+		{
+			160, 211, 108, 162, 119, 119, 119, 162, 103, 109,
+			127, 25, 226, 61, 237, 70
+		})]
+		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSectionDataCell;>;)Z")]
+		private bool breakGrouping(pritatix.util.List dataCellSortings)
+		{
+			bool flag = dataCellSortings.size() == 1;
+			bool result;
+			if (flag)
+			{
+				result = false;
+			}
+			else
+			{
+				InaDirection asc = InaDirection.of(((IPolySortingSectionDataCell)dataCellSortings.get(0)).getDirection());
+				string text = ((IPolySortingSectionDataCell)dataCellSortings.get(0)).getMeasure().getId();
+				bool flag2 = this.hasResult((IPolySortingSectionDataCell)dataCellSortings.get(0));
+				if (flag2)
+				{
+					result = false;
+				}
+				else
+				{
+					int i = 1;
+					while (i < dataCellSortings.size())
+					{
+						IPolySortingSectionDataCell polySortingSectionDataCell = (IPolySortingSectionDataCell)dataCellSortings.get(i);
+						bool flag3 = this.hasResult(polySortingSectionDataCell);
+						if (flag3)
+						{
+							result = false;
+							return result;
+						}
+						bool flag4 = !asc.Equals(InaDirection.of(polySortingSectionDataCell.getDirection()));
+						if (flag4)
+						{
+							result = false;
+							return result;
+						}
+						bool flag5 = !pritatix.lang.String.instancehelper_equals(text, polySortingSectionDataCell.getMeasure().getId());
+						if (flag5)
+						{
+							result = false;
+							return result;
+						}
+						i++;
+					}
+					result = true;
+				}
+			}
+			return result;
+		}
+
+		// Reports whether the axis dimension with the sorting's dimension id has results. It
+		// throws when that id is on no axis, so every data cell sorting here must point at a
+		// dimension in the layout.
+		[LineNumberTable(new byte[]
+		{
+			160, 231, 116, 127, 12, 124, 10, 41, 232, 71
+		})]
+		private bool hasResult(IPolySortingSectionDataCell dataCellSorting)
+		{
+			PolyAxis[] array = PolyAxis.values();
+			int i = 0;
+			int num = array.Length;
+			while (i < num)
+			{
+				PolyAxis polyAxis = array[i];
+				pritatix.util.Iterator iterator = ((pritatix.util.List)this.drillables.get(polyAxis)).iterator();
+				while (iterator.hasNext())
+				{
+					IInaDimension inaDimension = (IInaDimension)iterator.next();
+					bool flag = pritatix.lang.String.instancehelper_equals(inaDimension.getId(), dataCellSorting.getDimension().getId());
+					if (flag)
+					{
+						return inaDimension.hasResults();
+					}
+				}
+				i++;
+			}
+			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("The sorting is on an illegal dimension."));
+		}
+
+		// Builds one compare filter per measure id, in the order of the measure list, each
+		// matching the node and all its descendants in the given hierarchy; hierarchyId may be
+		// null.
+		[LineNumberTable(new byte[]
+		{
+			161, 13, 98, 107, 140, 108, 120, 104, 232, 85,
+			231, 43, 231, 86, 233, 40, 232, 90
+		})]
+		[Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;>;Ljava/lang/String;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilter;>;")]
+		private pritatix.util.List getInaFilters(pritatix.util.List measures, string hierarchyId)
+		{
+			IInaSelectionCapability selectionCapability = null;
+			bool flag = this.inaCapability != null;
+			if (flag)
+			{
+				selectionCapability = this.inaCapability.getSelectionCapability();
+			}
+			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(measures.size());
+			pritatix.util.Iterator iterator = measures.iterator();
+			while (iterator.hasNext())
+			{
+				IPolyMeasure polyMeasure = (IPolyMeasure)iterator.next();
+				string memberId = polyMeasure.getId();
+				InaFilterCompare value = new InaFilterCompare(new MeasureIdFilterValue(this, memberId), hierarchyId, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS, selectionCapability);
+				arrayList.add(value);
+			}
+			return arrayList;
+		}
+
+		[LineNumberTable((ushort)113)]
+		[Signature("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDimension;>;")]
+		public pritatix.util.List getDimensions(PolyAxis axis)
+		{
+			return (pritatix.util.List)this.drillables.get(axis);
+		}
+
+		public IInaCondition getCondition()
+		{
+			return this.condition;
+		}
+
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
+		public pritatix.util.List getDynamicFilters()
+		{
+			return this.dynamicFilters;
+		}
+
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
+		public pritatix.util.List getMeasureFilters()
+		{
+			return this.measureFilters;
+		}
+
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
+		public pritatix.util.List getFixedFilters()
+		{
+			return this.fixedFilters;
+		}
+
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/variable/IInaVariable;>;")]
+		public pritatix.util.List getVariables()
+		{
+			return this.variables;
+		}
+
+		[LineNumberTable((ushort)148)]
+		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/planning/IPolyPlannedValue;>;")]
+		public pritatix.util.List getPlannedValues()
+		{
+			return this.resultRequest.getPlannedValues();
+		}
+
+		[LineNumberTable(153)]
+		public bool showDataEntrySupportInformation()
+		{
+			return this.resultRequest.showDataEntrySupportInformation();
+		}
+
+		[LineNumberTable(158)]
+		public pritatix.lang.Integer getMaxDataCells()
+		{
+			return this.resultRequest.getMaxDataCells();
+		}
+
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingDataCell;>;")]
+		public pritatix.util.List getDataCellSortings()
+		{
+			return this.dataCellSortings;
+		}
+
+		// Unlike the other uses of the capability, this one has no null check, so it needs a
+		// non-null capability.
+		[LineNumberTable(168)]
+		public bool forceMeasuresToAxisNone()
+		{
+			return this.inaCapability.getLayoutCapability().forceMeasuresToAxisNone();
+		}
+
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingMember;>;")]
+		public pritatix.util.List getMemberSortings()
+		{
+			return this.memberSortings;
+		}
+
+		// Builds a fresh list of delta drills on each call from the request, keeping the order of
+		// the drills and of each drill's context members.
+		[LineNumberTable(new byte[]
+		{
+			160, 64, 102, 108, 120, 109, 104, 110, 124, 47,
+			169, 246, 57, 235, 74
+		})]
+		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrill;>;")]
+		public pritatix.util.List newDeltaDrills()
+		{
+			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+			pritatix.util.List deltaDrills = this.resultRequest.getDeltaDrills();
+			pritatix.util.Iterator iterator = deltaDrills.iterator();
+			while (iterator.hasNext())
+			{
+				IPolyDeltaDrill polyDeltaDrill = (IPolyDeltaDrill)iterator.next();
+				InaDeltaDrillMember inaDeltaDrillMember = InaDeltaDrillMember.newInstance(polyDeltaDrill.getMember());
+				pritatix.util.List contextMembers = polyDeltaDrill.getContextMembers();
+				pritatix.util.ArrayList arrayList2 = new pritatix.util.ArrayList(contextMembers.size());
+				pritatix.util.Iterator iterator2 = contextMembers.iterator();
+				while (iterator2.hasNext())
+				{
+					IPolyDeltaDrillMember polyDeltaDrillMember = (IPolyDeltaDrillMember)iterator2.next();
+					arrayList2.add(InaDeltaDrillMember.newInstance(polyDeltaDrillMember));
+				}
+				arrayList.add(new InaDeltaDrill(inaDeltaDrillMember, arrayList2, polyDeltaDrill.getDrillLevel()));
+			}
+			return arrayList;
+		}
+
+		[LineNumberTable(1)]
+		[Signature("()Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaMeasureStructure;")]
+		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		IInaMeasureStructure dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaLayout.getMeasureStructure()
+		{
+			return this.getMeasureStructure();
+		}
+	}
+}

@@ -1,0 +1,41 @@
+namespace dramevel.ip.bi.bics.poly.ina.req.impl.sort
+{
+
+	using dramevel.ip.bi.bics.poly.ina.req.impl.api.sorting;
+	using IKVM.Attributes;
+
+	/// <summary>
+	/// A sort on data cells, identified by a measure, the structure holding that measure and an
+	/// optional hierarchy. All three identifiers are final and read-only.
+	/// </summary>
+	[Implements(new string[]
+	{
+		"dramevel.ip.bi.bics.poly.ina.req.impl.api.sorting.IInaSortingDataCell"
+	})]
+	public class InaSortDataCell : AbstractInaSort, IInaSortingDataCell, IInaSorting
+	{
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private string measureId;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private string measureStructureId;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private string hierarchyId;
+
+		public virtual string getMeasureId()
+		{
+			return measureId;
+		}
+
+		public virtual string getMeasureStructureId()
+		{
+			return measureStructureId;
+		}
+
+		public virtual string getHierarchyId()
+		{
+			return hierarchyId;
+		}
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+
+namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
+{
+	using IPolyDrillableMember = dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember;
+	using IPolyDrillableMemberNode = dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMemberNode;
+	using IConnRsDrillableMemberContainer = dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillableMemberContainer;
+	using IConnRsDrillableMemberFactory = dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillableMemberFactory;
+
+	/// <summary>
+	/// Member Factory.
+	/// </summary>
+	public abstract class AbstractInaRsMemberFactory : pritatix.lang.Object, IInaRsMemberFactory, IConnRsDrillableMemberFactory
+	{
+
+		/// <summary>
+		/// Member Value Factory.
+		/// </summary>
+		internal InaRsMemberValueFactory memberValueFactoryField;
+
+		protected internal InaRsMemberValueFactory memberValueFactory
+		{
+			get
+			{
+				return memberValueFactoryField;
+			}
+			internal set
+			{
+				memberValueFactoryField = value;
+			}
+		}
+
+		protected internal abstract IPolyDrillableMember newMember(int pos, pritatix.util.List orderedMembers);
+
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		/// <param name="memberValueFactory">
+		///            Member Value Factory </param>
+		public AbstractInaRsMemberFactory(InaRsMemberValueFactory memberValueFactory)
+		{
+			memberValueFactoryField = memberValueFactory;
+		}
+
+		/// <summary>
+		/// Builds every member in position order, keeping two lists: all members, and only the root
+		/// nodes, which become the ordered top level.
+		/// </summary>
+		public virtual IConnRsDrillableMemberContainer newMemberContainer()
+		{
+			pritatix.util.List orderedMembers = new pritatix.util.ArrayList();
+			// Sized in advance to the member count because one member is appended for each
+			// position.
+			pritatix.util.List memberValues = new pritatix.util.ArrayList(memberValueFactory.getMemberSize());
+			for (int i = 0, size = memberValueFactory.getMemberSize(); i < size; i++)
+			{
+				// The list passed in holds only the members already built at lower positions, so
+				// newMember may look back at earlier members but never ahead.
+				IPolyDrillableMember member = newMember(i, memberValues);
+				memberValues.add(member);
+				// Only drillable nodes that report themselves as roots are added to the ordered
+				// list; leaves and non-node members appear only in the full list.
+				if (member is IPolyDrillableMemberNode && ((IPolyDrillableMemberNode) member).isRootNode())
+				{
+					orderedMembers.add(member);
+				}
+			}
+			return new InaRsMemberContainer(memberValues, orderedMembers);
+		}
+	}
+}

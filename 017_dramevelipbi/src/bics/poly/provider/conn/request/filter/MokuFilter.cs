@@ -1,0 +1,100 @@
+using System;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using ikvm.@internal;
+using pritatix;
+using pritatix.math;
+using pritatix.text;
+using bali.@interface;
+using pritatix.lang;
+using pritatix.io;
+using pritatix.util;
+using pritatix.util.regex;
+using pritatix.util.zip;
+using pritatix.util.concurrent;
+using pritatix.util.concurrent.atomic;
+using pritatix.util.concurrent.locks;
+using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function;
+using dramevel.ip.bi.bics.poly.api.request.resultSet.filter;
+namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
+{
+	[Implements(new string[] {
+		"dramevel.ip.bi.bics.poly.api.request.resultSet.filter.IPolyFilter"
+	})]
+	public class MokuFilter : bali.lang.Object, IPolyFilter
+	{
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private IPolyFilterFunction filterFunction;
+
+		// The filter function is required, so a null argument fails here and every instance holds
+		// a non-null function.
+		[LineNumberTable(new byte[] {
+			159, 151, 104, 102, 139,
+			103
+		})]
+		public MokuFilter(IPolyFilterFunction filterFunction)
+		{
+			if (filterFunction == null)
+			{
+				throw new NullPointerException();
+			}
+			this.filterFunction = filterFunction;
+		}
+
+		public virtual IPolyFilterFunction getFilterFunction()
+		{
+			return filterFunction;
+		}
+
+		[LineNumberTable(new byte[] {
+			159, 166, 98, 127, 3
+		})]
+		public virtual int hashCode()
+		{
+			// The prime-31 pattern yields 31 plus the function's hash; a function hash of 5 gives
+			// 36. Filters that are equal always get the same hash, because both methods depend
+			// only on the function.
+			int num = 1;
+			num = 31 * num + ((filterFunction == null) ? 0 : filterFunction.GetHashCode());
+			return num;
+		}
+
+		[LineNumberTable(new byte[] {
+			159, 173, 103, 130, 102,
+			130, 107, 130, 103, 107,
+			107, 130, 118, 130
+		})]
+		public virtual bool equals(object obj)
+		{
+			if (this == obj)
+			{
+				return true;
+			}
+			if (obj == null)
+			{
+				return false;
+			}
+			// The type check uses "is", so an instance of a subclass can compare equal to a plain
+			// MokuFilter with the same function.
+			if (!(obj is MokuFilter))
+			{
+				return false;
+			}
+			MokuFilter mokuFilter = (MokuFilter) obj;
+			if (filterFunction == null)
+			{
+				if (mokuFilter.filterFunction != null)
+				{
+					return false;
+				}
+			}
+			else if (!filterFunction.Equals(mokuFilter.filterFunction))
+			{
+				return false;
+			}
+			return true;
+		}
+	}
+}

@@ -1,0 +1,73 @@
+using System.Linq.Expressions;
+
+using dramevel.ip.bi.bics.poly.provider.obj.hierarchy;
+using dramevel.ip.bi.bics.poly.provider.obj.hsa.model;
+using dramevel.ip.bi.bics.poly.provider.obj.hsa.request;
+using dramevel.ip.bi.bics.poly.provider.obj.hsa.response;
+using dramevel.ip.bi.bics.poly.provider.obj.hsa.request.data;
+using dramevel.ip.bi.bics.poly.provider.obj.infoObj.cube;
+using dramevel.ip.bi.bics.poly.provider.obj.infoObj.cube.element;
+using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimlist;
+using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimlist.element;
+using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
+using dramevel.ip.bi.bics.poly.provider.obj.member.@base;
+using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node;
+using dramevel.ip.bi.bics.poly.provider.obj.member.model;
+using dramevel.ip.bi.bics.poly.provider.obj.member.resultant;
+using dramevel.ip.bi.bics.poly.provider.obj.query.filter.element;
+using dramevel.ip.bi.bics.poly.provider.obj.query.operational;
+using dramevel.ip.bi.bics.poly.provider.obj.query.representation;
+using dramevel.ip.bi.bics.poly.provider.obj.query.operational.fetch;
+using dramevel.ip.bi.util;
+using dramevel.ip.bi.commons.log;
+
+
+namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
+{
+    /// <summary>
+    /// Member whose node type is already known: a level node type supplies both the level and the
+    /// top-level rule, and other node types fall back to the base lookups.
+    /// </summary>
+    public class MokuNodeCommonForDimensionMemberLazyHasNodeType : MokuNodeCommonForDimensionMemberLazyHasLeaf
+    {
+
+        public override IMokuDimensionMemberNode getParent()
+        {
+            // A level-typed member on level 0 is at the top of the hierarchy, so it gets no parent
+            // without asking the base lookup.
+            if (nodeType is IMokuLevel && ((IMokuLevel)nodeType).getLevelNumber() == 0)
+            {
+                return null;
+            }
+
+            return base.getParent();
+        }
+
+        public override IMokuNodeType getNodeType()
+        {
+            return nodeType;
+        }
+
+        public override IMokuLevel getLevel()
+        {
+            if (nodeType is IMokuLevel)
+            {
+                // The level comes from the node type when that is a level, before the base lookup
+                // is tried.
+                return (IMokuLevel)nodeType;
+            }
+            return base.getLevel();
+        }
+
+        public override bool hasParent()
+        {
+            // Goes through getParent, so a level-0 member reports no parent even if the base
+            // lookup would find one.
+            if (getParent() != null)
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+
+using pritatix;
+
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
+using dramevel.ip.bi.bics.dataaccess.consumer.selector;
+
+namespace dramevel.ip.bi.bicsmodules.export.impl {
+    /// <summary>
+    /// CSV settings for a query view export, with the state XML off by default, hierarchies to
+    /// export per characteristic, and characteristics to leave out.
+    /// </summary>
+    public sealed class CSVQueryViewExportConfiguration : CSVExportConfiguration, ICSVQueryViewExportConfiguration {
+
+        private bool withStateXml;
+
+        private readonly global::pritatix.util.Map exportedHierarchies;
+
+        private global::pritatix.util.List excludedCharacteristics;
+
+        internal CSVQueryViewExportConfiguration() {
+            withStateXml = false;
+            exportedHierarchies = new global::pritatix.util.HashMap();
+        }
+
+        public void setWithStateXml(bool withState) {
+            withStateXml = withState;
+        }
+
+        public bool isWithStateXml() {
+            return withStateXml;
+        }
+
+        /// <summary>
+        /// Created on first request and returned as the live list, so callers add exclusions by
+        /// changing it directly.
+        /// </summary>
+        public global::pritatix.util.List getExcludedCharacteristics() {
+            if (excludedCharacteristics == null) {
+                excludedCharacteristics = new global::pritatix.util.ArrayList();
+            }
+            return excludedCharacteristics;
+        }
+
+        internal global::pritatix.util.Map getExportedHierarchies() {
+            return exportedHierarchies;
+        }
+
+        /// <summary>
+        /// Returns the live list for the characteristic, creating and storing an empty one on first
+        /// ask, so even a plain lookup adds a key to the map. Keys are matched by the
+        /// characteristic's own equality.
+        /// </summary>
+        public global::pritatix.util.List getExportedHierarchies(dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic chara) {
+            if (exportedHierarchies.containsKey(chara)) {
+                return (global::pritatix.util.List)exportedHierarchies.get(chara);
+            }
+             else {
+                global::pritatix.util.ArrayList ehs = new global::pritatix.util.ArrayList();
+                exportedHierarchies.put(chara, ehs);
+                return ehs;
+            }
+        }
+    }
+}

@@ -1,0 +1,162 @@
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
+{
+	[SignatureAttribute("<T::Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/base/AbstractTdOperationCollectionBase<TT;>;")]
+	[ModifiersAttribute(Modifiers.Super)]
+	internal sealed class TdCollectionModifierNoDuplicates : 
+        dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.AbstractTdOperationCollectionBase
+	{
+		[MethodImpl(MethodImplOptions.NoInlining), SignatureAttribute("(Ljava/util/Collection<*>;)Z"), LineNumberTable(new byte[] { 12, 102, 139, 107, 130, 103, 98, 115, 108, 26, 232, 70 })
+		]
+		public override bool removeAll(pritatix.util.Collection a)
+		{
+			// A null argument is rejected up front, while an empty one returns false without
+			// touching the collection.
+			bool flag = a == null;
+			if (flag)
+			{
+				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
+			}
+			bool flag2 = a.isEmpty();
+			bool result;
+			if (flag2)
+			{
+				result = false;
+			}
+			else
+			{
+				// Iterates over a snapshot because removing an operation also removes its
+				// children, which may be the same collection passed in.
+				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(a);
+				int num = 0;
+				pritatix.util.Iterator iterator = arrayList.iterator();
+				while (iterator.hasNext())
+				{
+					object a2 = iterator.next();
+					// Elements already gone, for example children removed along with an earlier
+					// parent, are skipped instead of counted.
+					bool flag3 = this.contains(a2);
+					if (flag3)
+					{
+						int num2;
+						// Once any removal succeeds the result stays true; a later failed removal
+						// does not reset it.
+						if (!this.@remove(a2) && num == 0)
+						{
+							num2 = 0;
+						}
+						else
+						{
+							num2 = 1;
+						}
+						num = num2;
+					}
+				}
+				result = (num != 0);
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 191, 98, 140, 103, 103, 122, 159, 0 })]
+		public override bool @remove(object a)
+        {
+            TdCollectionModifierNoDuplicates local = this;
+            int num = 0;
+            bool flag = local.contains(a);
+            if (flag)
+            {
+                dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation tableDesignOperation = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)((object)a);
+                // Children are removed through removeAll, so nested children are removed
+                // recursively through this same method.
+                pritatix.util.List childrenOperations = tableDesignOperation.getChildrenOperations();
+                int num2;
+                if (!local.removeAll(childrenOperations) && num == 0)
+                {
+                    num2 = 0;
+                }
+                else
+                {
+                    num2 = 1;
+                }
+                num = num2;
+                int num3;
+                if (!local.operationCollection.@remove(tableDesignOperation) && num == 0)
+                {
+                    num3 = 0;
+                }
+                else
+                {
+                    num3 = 1;
+                }
+                num = num3;
+            }
+            return num != 0;
+        }
+
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 159, 102 })]
+		public TdCollectionModifierNoDuplicates()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining), SignatureAttribute("(Ljava/util/Collection<TT;>;)V"), LineNumberTable(new byte[] { 159, 163, 103 })]
+		public TdCollectionModifierNoDuplicates(pritatix.util.Collection a) : base(a)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(26), NameSig("toString", "()Lbali.lang.String;")]
+		public override string ToString()
+		{
+			TdCollectionModifierNoDuplicates local = this;
+			return local.operationCollection.ToString();
+		}
+
+		[SignatureAttribute("(TT;)Z"), LineNumberTable(new byte[] { 159, 173, 113, 143 }), MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool @add(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation a)
+		{
+			TdCollectionModifierNoDuplicates local = this;
+			// An operation already present is rejected and false is returned, so the collection
+			// never holds the same operation twice.
+			return !local.operationCollection.contains(a) && local.operationCollection.@add(a);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 181, 120, 113, 2, 232, 69 }), SignatureAttribute("(Ljava/util/Collection<+TT;>;)Z")]
+		public override bool addAll(pritatix.util.Collection a)
+		{
+			TdCollectionModifierNoDuplicates local = this;
+			pritatix.util.Iterator iterator = a.iterator();
+			while (iterator.hasNext())
+			{
+				dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation item = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)(object)iterator.next();
+				bool flag3 = local.operationCollection.contains(item);
+				if (flag3)
+				{
+					return false;
+				}
+			}
+			// Duplicates within the argument itself are not checked here, only against existing
+			// contents.
+			return local.operationCollection.addAll(a);
+		}
+
+		[LineNumberTable(82), SignatureAttribute("(Ljava/util/Collection<*>;)Z"), MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool retainAll(pritatix.util.Collection a)
+		{
+			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+		}
+
+		[HideFromJava]
+		public override bool Equals(object a)
+		{
+			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.AbstractTdOperationCollectionBase.Equals(Lbali.lang.Object;)Z");
+		}
+
+		[HideFromJava]
+		public override int GetHashCode()
+		{
+			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.AbstractTdOperationCollectionBase.GetHashCode()I");
+		}
+	}
+}

@@ -1,0 +1,85 @@
+using System;
+using pritatix;
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural
+{
+    [ImplementsAttribute(new string[]
+    {
+        "dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.tuple.element.natural.ITdTupleElementNaturalNodeType"})]
+    public class TdTupleElementNaturalNodeType : pritatix.lang.Object, ITdTupleElementNaturalNodeType
+    {
+        private string nodeTypeName;
+
+        // A null node type stands for a leaf and yields the shared leaf instance. Any other node
+        // type is wrapped by its name.
+        internal static ITdTupleElementNaturalNodeType getInstance(dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INodeType impl)
+        {
+            if (impl == null)
+            {
+                return TdTupleElementNaturalNodeTypeLeaf.INSTANCE;
+            }
+            return new TdTupleElementNaturalNodeType(impl.getName());
+        }
+
+        // The name must not be null, so equals and hashCode compare only real names. Their null
+        // branches cannot be reached.
+        public TdTupleElementNaturalNodeType(string nodeTypeName)
+        {
+            if (nodeTypeName == null)
+            {
+                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
+            }
+            this.nodeTypeName = nodeTypeName;
+        }
+
+        public virtual string getNodeTypeName()
+        {
+            return this.nodeTypeName;
+        }
+
+        public virtual bool isLeaf()
+        {
+            return false;
+        }
+
+        // Equal names give equal hashes, which matches equals.
+        public virtual int hashCode()
+        {
+            int num = 1;
+            num = 31 * num + ((this.nodeTypeName == null) ? 0 : ((object)this.nodeTypeName).GetHashCode());
+            return num;
+        }
+
+        public virtual bool equals(object obj)
+        {
+            if (this == obj)
+            {
+                return true;
+            }
+            if (obj == null)
+            {
+                return false;
+            }
+            // Exact class match is required. A subclass instance, such as the leaf type, never
+            // equals this one even when the names match.
+            if ((object)this.getClass() != (object)pritatix.lang.Object.instancehelper_getClass(obj))
+            {
+                return false;
+            }
+            TdTupleElementNaturalNodeType td_TupleElementNaturalNodeType = (TdTupleElementNaturalNodeType)obj;
+            if (this.nodeTypeName == null)
+            {
+                if (td_TupleElementNaturalNodeType.nodeTypeName != null)
+                {
+                    return false;
+                }
+            }
+            else if (!pritatix.lang.String.instancehelper_equals(this.nodeTypeName, (object)td_TupleElementNaturalNodeType.nodeTypeName))
+            {
+                return false;
+            }
+            return true;
+        }
+    }
+}

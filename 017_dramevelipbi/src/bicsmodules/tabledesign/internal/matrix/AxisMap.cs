@@ -1,0 +1,308 @@
+namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
+{
+
+	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
+	using IKVM.Attributes;
+	using System;
+	using System.ComponentModel;
+	using Serializable = System.SerializableAttribute;
+
+	/// <summary>
+	/// A map with exactly two possible keys, TdAxis.ROWS and TdAxis.COLUMNS, each stored in its own
+	/// field instead of a hash table.
+	/// </summary>
+	[Implements(new string[]
+	{
+		"bali.util.Map"
+	})]
+	public class AxisMap : pritatix.util.AbstractMap, pritatix.util.Map
+	{
+		private object rowsObject;
+
+		private object columnsObject;
+
+		// Built lazily on the first entrySet call and then reused; it is excluded from
+		// serialization.
+		[NonSerialized]
+		private global::pritatix.util.Set entrySetCache;
+
+		[LineNumberTable(new byte[] {
+			159, 157, 136, 135,
+			231, 103, 231, 21
+		})]
+		public AxisMap()
+		{
+			rowsObject = null;
+			columnsObject = null;
+			entrySetCache = null;
+		}
+
+		// Stores the value for one axis and returns the previous one, which is null if the slot
+		// was empty. Any key other than ROWS or COLUMNS throws IllegalArgumentException, so this
+		// map never grows a third key.
+		[LineNumberTable(new byte[] {
+			159, 176, 107, 103,
+			103, 112, 103, 103,
+			101, 139
+		})]
+		public virtual object put(TdAxis axis, object @object)
+		{
+			object result;
+			if (axis == TdAxis.ROWS)
+			{
+				result = rowsObject;
+				// Storing null clears the slot, and size() then stops counting it.
+				rowsObject = @object;
+			}
+			else
+			{
+				if (axis != TdAxis.COLUMNS)
+				{
+					throw new global::pritatix.lang.IllegalArgumentException();
+				}
+				result = columnsObject;
+				columnsObject = @object;
+			}
+			return result;
+		}
+
+		[LineNumberTable(new byte[] {
+			15, 103
+		})]
+		private global::pritatix.util.Set entrySet0()
+		{
+			global::pritatix.util.Set set = entrySetCache;
+			object obj;
+			if (set != null)
+			{
+				obj = set;
+			}
+			else
+			{
+				global::pritatix.util.Set set2;
+				entrySetCache = (((set2 = new AxisMap.EntrySet(this, null)) is global::pritatix.util.Set) ? ((global::pritatix.util.Set)set2) : null);
+				obj = set2;
+			}
+			object obj2 = obj;
+			return (!(obj2 is global::pritatix.util.Set) && obj2 != null) ? null : ((global::pritatix.util.Set)obj2);
+		}
+
+		// Keys are compared by reference against the two axis constants; an unknown key or null
+		// returns null rather than throwing.
+		[LineNumberTable(new byte[]
+		{
+			159, 165, 107, 103,
+			107, 135
+		})]
+		public override object get(object axis)
+		{
+			if (axis == TdAxis.ROWS)
+			{
+				return rowsObject;
+			}
+			return (axis != TdAxis.COLUMNS) ? null : columnsObject;
+		}
+
+		// Counts only non-null slots, so the result is 0, 1 or 2. For example, with only rows set
+		// the size is 1.
+		public override int size()
+		{
+			int num = 0;
+			if (rowsObject != null)
+			{
+				num++;
+			}
+			if (columnsObject != null)
+			{
+				num++;
+			}
+			return num;
+		}
+
+		[LineNumberTable(61)]
+		public override global::pritatix.util.Set entrySet()
+		{
+			return entrySet0();
+		}
+
+		[LineNumberTable(149)]
+		internal virtual global::pritatix.util.MapEntry getEntry(TdAxis td)
+		{
+			return new ah(this, td);
+		}
+
+		// The untyped Map.put casts its key to TdAxis, so a key of another type throws an invalid
+		// cast before the axis check runs.
+		[LineNumberTable(1)]
+		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
+		public override object put(object o1, object o2)
+		{
+			return put((TdAxis)o1, o2);
+		}
+
+		[LineNumberTable(17), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
+		internal static object getRowsObject(AxisMap map)
+		{
+			return map.rowsObject;
+		}
+
+		[LineNumberTable(19), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
+		internal static object getColumnsObject(AxisMap map)
+		{
+			return map.columnsObject;
+		}
+
+		[LineNumberTable(17), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
+		internal static void setRowsObject(AxisMap map, object value)
+		{
+			map.rowsObject = value;
+		}
+
+		[LineNumberTable(19), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
+		internal static void setColumnsObject(AxisMap map, object value)
+		{
+			map.columnsObject = value;
+		}
+
+		[HideFromJava]
+		void pritatix.util.Map.clear()
+		{
+			this.clear();
+		}
+
+		[HideFromJava]
+		bool pritatix.util.Map.containsKey(object key)
+		{
+			return this.containsKey(key);
+		}
+
+		[HideFromJava]
+		bool pritatix.util.Map.containsValue(object value)
+		{
+			return this.containsValue(value);
+		}
+
+		[HideFromJava]
+		bool pritatix.util.Map.Equals(object other)
+		{
+			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.AxisMap.Equals(Lbali.lang.Object;)Z");
+		}
+
+		[HideFromJava]
+		int pritatix.util.Map.GetHashCode()
+		{
+			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.AxisMap.GetHashCode()I");
+		}
+
+		[HideFromJava]
+		bool pritatix.util.Map.isEmpty()
+		{
+			return this.isEmpty();
+		}
+
+		[HideFromJava]
+		global::pritatix.util.Set pritatix.util.Map.keySet()
+		{
+			return this.keySet();
+		}
+
+		[HideFromJava]
+		void pritatix.util.Map.putAll(global::pritatix.util.Map map)
+		{
+			this.putAll(map);
+		}
+
+		[HideFromJava]
+		object pritatix.util.Map.remove(object key)
+		{
+			return this.remove(key);
+		}
+
+		[HideFromJava]
+		global::pritatix.util.Collection pritatix.util.Map.values()
+		{
+			return this.values();
+		}
+
+		// A view over the two slots, not a copy: clear and remove write straight through to the
+		// owning map.
+		[InnerClass(null, Modifiers.Private | Modifiers.Final)]
+		[SourceFile("AxisMap.java")]
+		internal sealed class EntrySet : global::pritatix.util.AbstractSet
+		{
+			[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
+			internal AxisMap map;
+
+			[LineNumberTable(69), Modifiers(Modifiers.Synthetic)]
+			internal EntrySet(AxisMap map, EntrySet ignored)
+				: this(map)
+			{
+			}
+
+			[LineNumberTable(69)]
+			private EntrySet(AxisMap map)
+			{
+				this.map = map;
+			}
+
+			[LineNumberTable(71)]
+			public override global::pritatix.util.Iterator iterator()
+			{
+				return new en(this);
+			}
+
+			/// <summary>
+			/// The key of the given entry is cast to TdAxis, so an entry with a key of another type
+			/// throws instead of returning false.
+			/// </summary>
+			[LineNumberTable(new byte[] { 70, 107, 130, 103, 119 })]
+			public override bool contains(object o)
+			{
+				if (!(o is global::pritatix.util.MapEntry))
+				{
+					return false;
+				}
+				global::pritatix.util.MapEntry me = (global::pritatix.util.MapEntry)o;
+				global::pritatix.util.MapEntry entry = map.getEntry((TdAxis)me.getKey());
+				return entry != null && entry.Equals(me);
+			}
+
+			/// <summary>
+			/// Removing only nulls the slot for the entry's key and always reports true, even when
+			/// the stored value differs from the entry's value.
+			/// </summary>
+			[LineNumberTable(new byte[] { 79, 107, 130, 103, 108, 110 })]
+			public override bool remove(object o)
+			{
+				if (!(o is global::pritatix.util.MapEntry))
+				{
+					return false;
+				}
+				TdAxis key = (TdAxis)((global::pritatix.util.MapEntry)o).getKey();
+				map.put(key, null);
+				return true;
+			}
+
+			/// <summary>
+			/// Always reports 2, even when slots are null, so it can differ from AxisMap.size().
+			/// </summary>
+			public override int size()
+			{
+				return 2;
+			}
+
+			[LineNumberTable(new byte[] { 93, 108, 108 })]
+			public override void clear()
+			{
+				AxisMap.setRowsObject(map, null);
+				AxisMap.setColumnsObject(map, null);
+			}
+
+			[LineNumberTable(69), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
+			internal static AxisMap getMap(EntrySet entrySet)
+			{
+				return entrySet.map;
+			}
+		}
+	}
+}

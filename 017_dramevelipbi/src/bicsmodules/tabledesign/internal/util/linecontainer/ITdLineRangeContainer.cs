@@ -1,0 +1,14 @@
+using IKVM.Attributes;
+
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
+
+namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
+{
+
+	[Implements(new[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.ITdIntegerIterable" })]
+	public interface ITdLineRangeContainer : ITdIntegerIterable, pritatix.lang.Iterable
+	{
+		TdAxis getAxis();
+		int[] toArray();
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using pritatix;
+using pritatix.lang;
+
+namespace dramevel.ip.bi.km.@base
+{
+    /// <summary>
+    /// Raised for operations that are not supported. Every constructor only forwards to the base
+    /// exception.
+    /// </summary>
+    public class NotSupportedException : BIKmBaseException
+    {
+        public NotSupportedException(String text)
+            : base(text)
+        {
+        }
+
+        /// <summary>
+        /// The class and key select a localized message, and the arguments fill its placeholders.
+        /// </summary>
+        public NotSupportedException(Class classForExceptionAndLocalization, String key, object[] arguments, pritatix.lang.Exception rootCause)
+            : base(classForExceptionAndLocalization, key, arguments, rootCause)
+        {
+        }
+
+        public NotSupportedException(Class classForExceptionAndLocalization, String key, object[] arguments)
+            : base(classForExceptionAndLocalization, key, arguments)
+        {
+        }
+
+        public NotSupportedException(Class classForExceptionAndLocalization, String key, pritatix.lang.Exception rootCause)
+            : base(classForExceptionAndLocalization, key, rootCause)
+        {
+        }
+
+        public NotSupportedException(Class classForExceptionAndLocalization, String key)
+            : base(classForExceptionAndLocalization, key)
+        {
+        }
+
+        public NotSupportedException(String text, pritatix.lang.Exception throwable)
+            : base(text, throwable)
+        {
+        }
+
+        public NotSupportedException(pritatix.lang.Exception throwable)
+            : base(throwable)
+        {
+        }
+
+        /// <summary>
+        /// Kept unchanged so that serialized instances stay compatible.
+        /// </summary>
+        private const long serialVersionUID = 6447350029279923787L;
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using ikvm.@internal;
+using dramevel.ip.bi.util.builder.bi;
+//package dramevel.ip.bi.metadata.impl.design;
+namespace dramevel.ip.bi.metadata.impl.design
+{
+	/// <summary>
+	/// Reference from a design object to a parameter, adding a mandatory flag on top of the shared
+	/// visibility setting.
+	/// </summary>
+	[Implements(new string[]{
+		"dramevel.ip.bi.metadata.IMdParameterReference"
+	})]
+	public class MdDesignParameterReference : AbstractMetadataObject, IMdParameterReference
+	{
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private IMdParameter parameter;
+		private bool mandatory;
+
+		public virtual bool isMandatory()
+		{
+			return mandatory;
+		}
+
+		[LineNumberTable(new byte[]{ 159, 191, 112, 159, 7, 123, 156, 123, 156})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[NameSig("toString", "()Lbali.lang.String;")]
+		public override string ToString()
+		{
+			BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MdDesignParameterReference).TypeHandle));
+			// Requires a parameter to be set; a null parameter would fail here.
+			nextAvailable.append("[Name] = '").append(parameter.getName()).append("'");
+			// Flags print as X when set and empty otherwise.
+			string text = ((!isVisible()) ? "" : "X");
+			nextAvailable.append(", [IsVisible] = '").append(text).append("'");
+			string text2 = ((!isMandatory()) ? "" : "X");
+			nextAvailable.append(", [IsMandatory] = '").append(text2).append("'");
+			return nextAvailable.resolveAndRelease();
+		}
+
+		public virtual IMdParameter getParameter()
+		{
+			return parameter;
+		}
+
+		// Re-exposes the base delivery check publicly with unchanged behaviour.
+		[LineNumberTable(37)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public new virtual bool isDelivered(int version)
+		{
+			return base.isDelivered(version);
+		}
+
+		public virtual void setMandatory(bool isMandatory)
+		{
+			mandatory = isMandatory;
+		}
+	}
+}

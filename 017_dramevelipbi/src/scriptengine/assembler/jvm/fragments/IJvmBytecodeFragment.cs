@@ -1,0 +1,11 @@
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.scriptengine.assembler.jvm.fragments
+{
+	public interface IJvmBytecodeFragment
+	{
+
+		byte[] getBytecode();
+		int size();
+	}
+}

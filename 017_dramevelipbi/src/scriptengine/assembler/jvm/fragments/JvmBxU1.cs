@@ -1,0 +1,42 @@
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using ikvm.@internal;
+using pritatix;
+using pritatix.math;
+using pritatix.text;
+using bali.@interface;
+using pritatix.lang;
+using pritatix.io;
+using pritatix.util;
+using pritatix.util.regex;
+using pritatix.util.zip;
+using pritatix.util.concurrent;
+using pritatix.util.concurrent.atomic;
+using pritatix.util.concurrent.locks;
+using dramevel.ip.bi.@base.scriptengine.bytecode_ext;
+using dramevel.ip.bi.scriptengine.assembler.jvm;
+namespace dramevel.ip.bi.scriptengine.assembler.jvm.fragments
+{
+	public class JvmBxU1 : JvmBxRaw
+	{
+		[LineNumberTable(new byte[]
+		{
+			159,
+			154,
+			104,
+			103,
+			101,
+			103
+		})]
+		public JvmBxU1(int value)
+		{
+			// Emits a single-byte operand. The sbyte-then-byte cast keeps only the low eight bits,
+			// so 200 becomes 0xC8, -1 becomes 0xFF and 256 becomes 0.
+			byte[] array = new byte[1];
+			array[0] = (byte)((sbyte) value);
+			base.setBytecode(array);
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using IKVM.Attributes;
+
+using dramevel.ip.bi.scriptengine.parser;
+
+namespace dramevel.ip.bi.scriptengine.interpreter
+{
+	public interface IEcsAtomicValue
+	{
+
+		EcsAtomicType getType();
+		/// <summary>
+		/// Returns an IEcsAtomicValue; IEcsAtomicValueStore adds a void overload that takes no
+		/// operand.
+		/// </summary>
+		IEcsAtomicValue runOperator(EcsOperatorType eot, object o);
+		IEcsAtomicValue cloneValue();
+		bool getBooleanValue();
+		int getIntValue();
+		long getLongValue();
+		float getFloatValue();
+		double getDoubleValue();
+		/// <summary>
+		/// The convertTo methods return bali.lang box objects, next to the primitive getters above.
+		/// </summary>
+		pritatix.lang.Integer convertToIntegerObject();
+		pritatix.lang.Long convertToLongObject();
+		pritatix.lang.Float convertToFloatObject();
+		pritatix.lang.Double convertToDoubleObject();
+		pritatix.lang.Boolean convertToBooleanObject();
+	}
+}

@@ -1,0 +1,17 @@
+using IKVM.Attributes;
+
+using pritatix.util;
+
+namespace dramevel.ip.bi.scriptengine.interpreter
+{
+	public interface IEcsStepState
+	{
+
+		/// <summary>
+		/// Push and pop work on HashMap frames, and empty reports whether any frames are left.
+		/// </summary>
+		void push(HashMap hm);
+		HashMap pop();
+		bool empty();
+	}
+}

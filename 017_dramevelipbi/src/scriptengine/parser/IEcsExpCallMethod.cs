@@ -1,0 +1,11 @@
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.scriptengine.parser
+{
+
+	[Implements(new[] { "dramevel.ip.bi.scriptengine.parser.IEcsExpName" })]
+	public interface IEcsExpCallMethod : IEcsExpName, IEcsExpression
+	{
+		IEcsExpression[] getParameters();
+	}
+}

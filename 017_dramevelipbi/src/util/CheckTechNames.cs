@@ -1,0 +1,62 @@
+using System;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using pritatix;
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.util
+{
+	public class CheckTechNames : pritatix.lang.Object
+	{
+		/// <summary>
+		/// The check method uses the literal 30 instead of this constant, so both must be changed
+		/// together.
+		/// </summary>
+		public const int MAX_TECHNAME_LENGTH = 30;
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[] {159, 156, 134})]
+		private CheckTechNames()
+		{
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			159, 167, 135, 112, 162, 113, 114,
+			101, 114, 101, 114, 133, 226, 56, 232, 76
+		})]
+		[Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final)]
+		public static bool check(string techName)
+		{
+			// A null techName is not guarded here.
+			char[] array = pritatix.lang.String.instancehelper_toCharArray(techName);
+			// An empty name fails the check, and so does any name longer than 30 characters.
+			if (array.Length == 0 || array.Length > 30)
+			{
+				return false;
+			}
+			char[] array2 = array;
+			int num = array2.Length;
+			for (int i = 0; i < num; i++)
+			{
+				// Accepted characters are 'A'-'Z' (65-90), '0'-'9' (48-57), '_' (95) and '/' (47),
+				// so for example "0SALES/X_1" passes while lowercase "sales" fails.
+				int num2 = (int)array2[i];
+				if (num2 < 65 || num2 > 90)
+				{
+					if (num2 < 48 || num2 > 57)
+					{
+						if (num2 != 95)
+						{
+							if (num2 == 47)
+							{
+								continue;
+							}
+							return false;
+						}
+					}
+				}
+			}
+			return true;
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using pritatix;
+using pritatix.lang;
+using ikvm.runtime;
+using IKVM.Attributes;
+
+namespace dramevel.ip.bi.util
+{
+	[Signature("Ljava/lang/Object;Ljava/util/Comparator<Ljava/lang/Integer;>;")]
+	[Implements(new string[] { "bali.util.Comparator" })]
+	public class IntComparator : pritatix.lang.Object, pritatix.util.Comparator
+	{
+		internal bool m_isAscending;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[] { 159, 158, 107, 138 })]
+		public virtual int compare(pritatix.lang.Integer o1, pritatix.lang.Integer o2)
+		{
+			if (m_isAscending)
+			{
+				// Ascending uses natural order; descending swaps the operands rather than negating
+				// the result.
+				return o1.CompareTo(o2);
+			}
+			return o2.CompareTo(o1);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[] { 159, 140, 99, 104, 103 })]
+		public IntComparator(bool isAscending)
+		{
+			int num = (isAscending ? 1 : 0);
+			m_isAscending = num != 0;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[LineNumberTable(1)]
+		public virtual int compare(object o1, object o2)
+		{
+			// Casts throw when either argument is not an Integer.
+			return compare((pritatix.lang.Integer)o1, (pritatix.lang.Integer)o2);
+		}
+
+		[HideFromJava]
+		bool pritatix.util.Comparator.Equals(object other)
+		{
+			throw new AbstractMethodError("dramevel.ip.bi.util.IntComparator.Equals(Lbali.lang.Object;)Z");
+		}
+	}
+}

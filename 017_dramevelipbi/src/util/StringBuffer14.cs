@@ -1,0 +1,222 @@
+namespace dramevel.ip.bi.util
+{
+    using pritatix;
+    using System.Runtime.CompilerServices;
+    using IKVM.Attributes;
+    using dramevel.ip.bi.@base.exception;
+    
+    
+    /// <summary>
+    /// Wraps a runtime StringBuffer that is looked up and driven only through reflection, so no
+    /// compile-time reference to that type is needed.
+    /// </summary>
+    public class StringBuffer14 : pritatix.lang.Object
+    {
+        
+        [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
+        private static pritatix.lang.Class[] CONSTRUCTOR_SIGNATURE;
+        
+        [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
+        private static pritatix.lang.Class[] APPEND_SIGNATURE;
+        
+        [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
+        private static pritatix.lang.Class[] REPLACE_SIGNATURE;
+        
+        [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
+        private static pritatix.lang.Class[] INDEX_OF_SIGNATUR;
+        
+        private static pritatix.lang.Class CLASS;
+        
+        private static pritatix.lang.reflect.Constructor CONSTRUCTOR;
+        
+        private object o;
+        
+        private static pritatix.lang.reflect.Method APPEND_METHOD;
+        
+        private static pritatix.lang.reflect.Method REPLACE_METHOD;
+        
+        private static pritatix.lang.reflect.Method INDEX_OF_METHOD;
+        
+        [LineNumberTable(new byte[] {
+                159, 155, 147, 152, 159, 9, 248, 74})]
+        static StringBuffer14()
+        {
+            // Parameter type lists used to resolve the reflected members; each must match the
+            // target method's signature exactly or the lookup fails.
+            CONSTRUCTOR_SIGNATURE = new pritatix.lang.Class[] {
+                    pritatix.lang.Integer.TYPE};
+            APPEND_SIGNATURE = new pritatix.lang.Class[] {
+                    ikvm.runtime.Util.getClassFromTypeHandle(typeof(pritatix.lang.String).TypeHandle)};
+            REPLACE_SIGNATURE = new pritatix.lang.Class[] {
+                    pritatix.lang.Integer.TYPE,
+                    pritatix.lang.Integer.TYPE,
+                    ikvm.runtime.Util.getClassFromTypeHandle(typeof(pritatix.lang.String).TypeHandle)};
+            INDEX_OF_SIGNATUR = new pritatix.lang.Class[] {
+                    ikvm.runtime.Util.getClassFromTypeHandle(typeof(pritatix.lang.String).TypeHandle)};
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable(new byte[] {
+                159, 178, 168, 106, 175, 106, 180, 127, 61, 102, 
+                150})]
+        public StringBuffer14(int size)
+        {
+            {
+                try
+                {
+                    {
+                        // The class and constructor are cached lazily in statics and shared by all
+                        // instances; nothing here synchronizes the first lookup.
+                        if (CLASS == null)
+                        {
+                            CLASS = pritatix.lang.Class.forName("java.lang.StringBuffer");
+                        }
+                        if (CONSTRUCTOR == null)
+                        {
+                            CONSTRUCTOR = CLASS.getConstructor(CONSTRUCTOR_SIGNATURE);
+                        }
+                        // The size is boxed because reflective construction takes its arguments as
+                        // an object array.
+                        o = CONSTRUCTOR.newInstance(new pritatix.lang.Integer[] {
+                                    new pritatix.lang.Integer(size)});
+                        return;
+                    }
+                }
+                catch (System.Exception e)
+                {
+                    // Checked exceptions thrown by the reflective calls are mapped and rewrapped
+                    // as an unchecked internal error; anything that does not map is rethrown as it
+                    // is.
+                    pritatix.lang.Exception t = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(e, typeof(pritatix.lang.Exception), true)));
+                    if (t == null)
+                    {
+                        throw;
+                    }
+                    throw new BIBaseRuntimeException("Internal error", t);
+                }
+            }
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable(new byte[] {
+                8, 106, 185, 107, 127, 48, 102, 150})]
+        public virtual void append(string s)
+        {
+            {
+                try
+                {
+                    object[] arguments;
+                    {
+                        // CLASS is set only by the constructor, so this lookup relies on at least
+                        // one instance having been created, which holds for any instance method
+                        // call.
+                        if (APPEND_METHOD == null)
+                        {
+                            APPEND_METHOD = CLASS.getMethod("append", APPEND_SIGNATURE);
+                        }
+                        arguments = new object[] {
+                                s};
+                        APPEND_METHOD.invoke(o, arguments);
+                        return;
+                    }
+                }
+                catch (System.Exception e)
+                {
+                    pritatix.lang.Exception t = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(e, typeof(pritatix.lang.Exception), true)));
+                    if (t == null)
+                    {
+                        throw;
+                    }
+                    throw new BIBaseRuntimeException("Internal error", t);
+                }
+            }
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable(new byte[] {
+                26, 106, 185, 125, 127, 48, 102, 150})]
+        public virtual void replace(int start, int end, string r)
+        {
+            {
+                try
+                {
+                    object[] arguments;
+                    {
+                        if (REPLACE_METHOD == null)
+                        {
+                            // Replace takes start and end first, then the replacement text,
+                            // matching REPLACE_SIGNATURE.
+                            REPLACE_METHOD = CLASS.getMethod("replace", REPLACE_SIGNATURE);
+                        }
+                        arguments = new object[] {
+                                new pritatix.lang.Integer(start),
+                                new pritatix.lang.Integer(end),
+                                r};
+                        REPLACE_METHOD.invoke(o, arguments);
+                        return;
+                    }
+                }
+                catch (System.Exception e)
+                {
+                    pritatix.lang.Exception t = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(e, typeof(pritatix.lang.Exception), true)));
+                    if (t == null)
+                    {
+                        throw;
+                    }
+                    throw new BIBaseRuntimeException("Internal error", t);
+                }
+            }
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable(new byte[] {
+                43, 106, 185, 107, 114, 103, 103, 127, 45, 98})]
+        public virtual int indexOf(string s)
+        {
+            {
+                try
+                {
+                    object[] arguments;
+                    object result;
+                    pritatix.lang.Integer integerValue;
+                    int idx;
+                    {
+                        if (INDEX_OF_METHOD == null)
+                        {
+                            INDEX_OF_METHOD = CLASS.getMethod("indexOf", INDEX_OF_SIGNATUR);
+                        }
+                        arguments = new object[] {
+                                s};
+                        // The reflective call returns the index boxed; it is unboxed before
+                        // returning, so a missing match comes back as whatever negative value the
+                        // buffer reports.
+                        result = INDEX_OF_METHOD.invoke(o, arguments);
+                        integerValue = ((pritatix.lang.Integer)(result));
+                        int value = integerValue.intValue();
+                        idx = value;
+                        return ((int)(idx));
+                    }
+                }
+                catch (System.Exception e)
+                {
+                    pritatix.lang.Exception t = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(e, typeof(pritatix.lang.Exception), true)));
+                    if (t == null)
+                    {
+                        throw;
+                    }
+                    throw new BIBaseRuntimeException("Internal error", t);
+                }
+            }
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable(112)]
+        [NameSig("toString", "()Lbali.lang.String;")]
+        public override string ToString()
+        {
+            // Delegates to the wrapped buffer, so the text built so far is returned, not this
+            // wrapper's identity.
+            return pritatix.lang.Object.instancehelper_toString(this.o);
+        }
+    }
+}

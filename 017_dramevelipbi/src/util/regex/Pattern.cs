@@ -1,0 +1,162 @@
+namespace dramevel.ip.bi.util.regex
+{
+	
+	
+	/// <summary>
+	/// Regular-expression helpers that call the runtime's java.util.regex and java.lang.String
+	/// methods through reflection.
+	/// </summary>
+	[global::System.Obsolete()]
+	public class Pattern : pritatix.lang.Object
+	{
+		[global::IKVM.Attributes.LineNumberTable(12)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public Pattern()
+		{
+		}
+		
+		/// <summary>
+		/// Returns true only if the whole input matches the regex, not just a part of it.
+		/// </summary>
+		[global::IKVM.Attributes.LineNumberTable(new byte[] {
+			159, 163, 194, 107, 107, 171, 122, 124, 
+			137, 127, 46, 98
+		})]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static bool matches(string regex, string input)
+		{
+			// The classes and the method are looked up again on every call. Nothing is cached
+			// between calls.
+			try
+			{
+				global::pritatix.lang.Class patternClass = global::pritatix.lang.Class.forName("java.util.regex.Pattern");
+				global::pritatix.lang.Class stringClass = global::pritatix.lang.Class.forName("java.lang.String");
+				global::pritatix.lang.Class charSequenceClass = global::pritatix.lang.Class.forName("java.lang.CharSequence");
+				global::pritatix.lang.reflect.Method matchesMethod = patternClass.getMethod("matches", new global::pritatix.lang.Class[]
+				{
+					stringClass,
+					charSequenceClass
+				});
+				// Null is passed as the target because Pattern.matches is static.
+				object obj = matchesMethod.invoke(null, new object[]
+				{
+					regex,
+					input
+				});
+				bool flag = ((global::pritatix.lang.Boolean)obj).booleanValue();
+				return flag;
+			}
+			catch (global::System.Exception exception)
+			{
+				// A Java exception, including a bad pattern reported through reflection, is
+				// wrapped in BIBaseRuntimeException with key "Pattern_0001". Any other exception
+				// is rethrown unchanged.
+				global::pritatix.lang.Exception cause;
+				if ((cause = (global::pritatix.lang.Exception)global::pritatix.lang.Throwable.__map(exception, typeof(global::pritatix.lang.Exception), true)) == null)
+				{
+					throw;
+				}
+			
+				global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
+				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.util.regex.Pattern).TypeHandle), "Pattern_0001", cause));
+			}
+		}
+		
+		/// <summary>
+		/// Splits the string around matches of the regex. As with Pattern.split, trailing empty
+		/// strings are left out; for example, "a,b,," split on "," gives two elements.
+		/// </summary>
+		[global::IKVM.Attributes.LineNumberTable(new byte[] {
+			0, 107, 107, 171, 118, 179, 119, 154, 
+			127, 46, 98
+		})]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static string[] split(string stringToSplit, string regex)
+		{
+			try
+			{
+				global::pritatix.lang.Class patternClass = global::pritatix.lang.Class.forName("java.util.regex.Pattern");
+				global::pritatix.lang.Class stringClass = global::pritatix.lang.Class.forName("java.lang.String");
+				global::pritatix.lang.Class charSequenceClass = global::pritatix.lang.Class.forName("java.lang.CharSequence");
+				global::pritatix.lang.reflect.Method compileMethod = patternClass.getMethod("compile", new global::pritatix.lang.Class[]
+				{
+					stringClass
+				});
+				// compile is static, so it is invoked with a null target. The result is the
+				// Pattern that split is then called on.
+				object obj = compileMethod.invoke(null, new object[]
+				{
+					regex
+				});
+				global::pritatix.lang.reflect.Method splitMethod = patternClass.getMethod("split", new global::pritatix.lang.Class[]
+				{
+					charSequenceClass
+				});
+				object obj2 = splitMethod.invoke(obj, new object[]
+				{
+					stringToSplit
+				});
+				string[] array = (string[])obj2;
+				return array;
+			}
+			catch (global::System.Exception exception)
+			{
+				global::pritatix.lang.Exception cause;
+				if ((cause = (global::pritatix.lang.Exception)global::pritatix.lang.Throwable.__map(exception, typeof(global::pritatix.lang.Exception), true)) == null)
+				{
+					throw;
+				}
+			
+				global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
+				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.util.regex.Pattern).TypeHandle), "Pattern_0001", cause));
+			}
+		}
+		
+		/// <summary>
+		/// Replaces every match of the regex in inputString. In the replacement, "$" and "\" keep
+		/// their String.replaceAll meaning, such as $1 for group 1.
+		/// </summary>
+		[global::IKVM.Attributes.LineNumberTable(new byte[] {
+			27, 102, 194, 127, 22, 143, 127, 52, 
+			98
+		})]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static string replaceAll(string inputString, string regex, string replacement)
+		{
+			// A null input returns null without touching the regex, so a bad pattern goes
+			// unnoticed in that case.
+			if (inputString == null)
+			{
+				return null;
+			}
+			try
+			{
+				global::pritatix.lang.reflect.Method replaceAllMethod = global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::pritatix.lang.String).TypeHandle).getMethod("replaceAll", new global::pritatix.lang.Class[]
+				{
+					global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::pritatix.lang.String).TypeHandle),
+					global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::pritatix.lang.String).TypeHandle)
+				});
+				object[] arguments = new object[2];
+				arguments[0] = regex;
+				arguments[1] = replacement;
+				// The instance method is invoked on inputString itself.
+				string text = (string)replaceAllMethod.invoke(inputString, arguments);
+				return text;
+			}
+			catch (global::System.Exception exception)
+			{
+				// Same wrapping as the other helpers: Java exceptions become
+				// BIBaseRuntimeException "Pattern_0001", and other exceptions are rethrown
+				// unchanged.
+				global::pritatix.lang.Exception cause;
+				if ((cause = (global::pritatix.lang.Exception)global::pritatix.lang.Throwable.__map(exception, typeof(global::pritatix.lang.Exception), true)) == null)
+				{
+					throw;
+				}
+		
+				global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
+				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.util.regex.Pattern).TypeHandle), "Pattern_0001", cause));
+			}
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace dramevel.ip.bi.pioneer.core.Annotations
+{
+    /// <summary>
+    /// ASP.NET attribute. Indicates that a parameter or a method is a valid value for the
+    /// <see cref="P:System.Web.UI.WebControls.BoundField.DataField"/> paramete,r which
+    /// is set either from a binding syntax in the .aspx file, or directly as a property
+    /// of a <see cref="T:System.Web.UI.WebControls.BoundField"/> instance.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Property)]
+    public sealed class AspDataFieldAttribute : Attribute
+    {
+    }
+}

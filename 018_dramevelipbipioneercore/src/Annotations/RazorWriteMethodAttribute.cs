@@ -1,0 +1,16 @@
+using System;
+
+namespace dramevel.ip.bi.pioneer.core.Annotations
+{
+    /// <summary>
+    /// ASP.NET MVC attribute. Indicates that a method writes contents (which can be formatted) to the current Razor writer.
+    /// 
+    /// <para>Use this attribute for custom wrappers similar to
+    /// <c>System.Web.WebPages.WebPageBase.Write(System.Object)</c>.
+    /// </para>
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class RazorWriteMethodAttribute : Attribute
+    {
+    }
+}

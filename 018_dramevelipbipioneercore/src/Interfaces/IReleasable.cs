@@ -1,0 +1,10 @@
+namespace dramevel.ip.bi.pioneer.core.Interfaces
+{
+    /// <summary>
+    /// Releases what the implementer holds.
+    /// </summary>
+    public interface IReleasable
+    {
+        void Release();
+    }
+}

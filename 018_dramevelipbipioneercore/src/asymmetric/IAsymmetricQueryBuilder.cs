@@ -1,0 +1,8 @@
+namespace dramevel.ip.bi.pioneer.core.asymmetric {
+    /// <summary>
+    /// Builds a query view from a given query view.
+    /// </summary>
+    internal interface IAsymmetricQueryBuilder {
+        IAsymmetricQueryView BuildQueryView(IAsymmetricQueryView queryView);
+    }
+}

@@ -1,0 +1,8 @@
+namespace dramevel.ip.bi.pioneer.core.asymmetric {
+    /// <summary>
+    /// Reports whether resolution has completed.
+    /// </summary>
+    public interface IResolvable {
+        bool IsResolved { get; }
+    }
+}

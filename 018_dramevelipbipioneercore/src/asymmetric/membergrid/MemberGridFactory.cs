@@ -1,0 +1,34 @@
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+using dramevel.ip.bi.bics.dataaccess.consumer.selector;
+using dramevel.ip.bi.bics.dataaccess.@base.constants;
+
+namespace dramevel.ip.bi.pioneer.core.asymmetric.membergrid
+{
+	/// <summary>
+	/// Creates data grid headers and lines for member grid resolving; the query view is held but
+	/// not used by these two methods.
+	/// </summary>
+	internal class MemberGridFactory : IMemberGridFactory
+	{
+		private IQueryView _queryView;
+
+		public MemberGridFactory(IQueryView queryView)
+		{
+			_queryView = queryView;
+		}
+
+		public IDataGridHeader CreateDataGridHeader(IDataGrid dataGrid,
+			IQvCharacteristic qvCharacteristic, Presentation presentation)
+		{
+			return new DataGridHeader(dataGrid, qvCharacteristic, presentation);
+		}
+
+		public IDataGridLine CreateDataGridLine(IDataGrid dataGrid,
+			string[] rowValues)
+		{
+			return new DataGridLine(dataGrid, rowValues);
+		}
+	}
+}

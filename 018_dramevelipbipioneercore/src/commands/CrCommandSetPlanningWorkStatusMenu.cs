@@ -1,0 +1,64 @@
+using System;
+using rtl;
+using base_rtl;
+using pritatix;
+using bali_ext;
+using Framework;
+//BaliPackageImportsBegin - Do not remove this line!
+
+using BiCommon;
+using BiConsumerServices;
+
+using BiApi;
+using dramevel.ip.bi.framework.util;
+using dramevel.ip.bi.pioneer.common.model;
+
+
+//BaliPackageImportsEnd - Do not remove this line!
+
+namespace dramevel.ip.bi.pioneer.core.commands
+{
+    using global::dramevel.ip.bi.pioneer.common.commands;
+
+    /// <summary>
+    /// A container entry for the work-status menu. It is not context dependent and does not change
+    /// data, so it is always enabled.
+    /// </summary>
+    [Serializable()]
+
+    public class CrCommandSetPlanningWorkStatusMenu : CoCommandBase
+    {
+
+        public CrCommandSetPlanningWorkStatusMenu(CoCommandProcessor iCommandProcessor)
+            : base(iCommandProcessor)
+        {
+        }
+
+        /// <summary>
+        /// initializes the command
+        /// </summary>
+        protected override void Init()
+        {
+            // This text is fixed and not localized, unlike the texts of the other work-status
+            // commands.
+            string iText = "Set Work Status";
+
+            Init("dramevel.ip.bi.pioneer.core.command.setPlanningWorkStatusMenu", -1, iText);
+
+        }
+
+        /// <summary>
+        /// initializes the command
+        /// </summary>
+        protected override void Init(string iName, int iIconId, string iText)
+        {
+            base.Init(iName, iIconId, iText);
+            IsContextDependent = false;
+            IsChanging = false;
+            IsUndoable = false;
+            Visible = true;
+
+            
+        }
+    }
+}

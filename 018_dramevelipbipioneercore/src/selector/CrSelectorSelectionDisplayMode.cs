@@ -1,0 +1,11 @@
+namespace dramevel.ip.bi.pioneer.core.selector
+{
+	/// <summary>
+	/// Whether the selector shows the selection as held or after mapping.
+	/// </summary>
+	public enum CrSelectorSelectionDisplayMode
+	{
+		ActualSelection,
+		MappedSelection
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+
+using dramevel.ip.bi.pioneer.excel.constants;
+
+namespace dramevel.ip.bi.pioneer.excel.utils.DateTimeFormatConverter
+{
+    /// <summary>
+    /// French letters for number-format codes; Month 'M' and Minute 'm' differ only by case, and
+    /// both hour kinds return 'h'.
+    /// </summary>
+    internal class EaDateTimeFormatConverter_FR : EaDateTimeFormatConverterBase
+    {
+        protected override char Day
+        {
+            get { return 'j'; }
+        }
+
+        protected override char Month
+        {
+            get { return 'M'; }
+        }
+
+        protected override char Year
+        {
+            get { return 'a'; }
+        }
+
+        protected override char Hour12
+        {
+            get { return 'h'; }
+        }
+
+        protected override char Hour24
+        {
+            get { return 'h'; }
+        }
+
+        protected override char Minute
+        {
+            get { return 'm'; }
+        }
+
+        protected override char Second
+        {
+            get { return 's'; }
+        }
+
+        protected override String AM_PM
+        {
+            get { return "AM/PM"; }
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+
+using dramevel.ip.bi.pioneer.excel.constants;
+
+namespace dramevel.ip.bi.pioneer.excel.utils.DateTimeFormatConverter
+{
+    /// <summary>
+    /// Bokmål letters for number-format codes, identical to the Nynorsk and Danish sets; Month and
+    /// Minute both return 'm', and both hour kinds return 't'.
+    /// </summary>
+    internal class EaDateTimeFormatConverter_NB : EaDateTimeFormatConverterBase
+    {
+        protected override char Day
+        {
+            get { return 'd'; }
+        }
+
+        protected override char Month
+        {
+            get { return 'm'; }
+        }
+
+        protected override char Year
+        {
+            get { return 'å'; }
+        }
+
+        protected override char Hour12
+        {
+            get { return 't'; }
+        }
+
+        protected override char Hour24
+        {
+            get { return 't'; }
+        }
+
+        protected override char Minute
+        {
+            get { return 'm'; }
+        }
+
+        protected override char Second
+        {
+            get { return 's'; }
+        }
+
+        protected override String AM_PM
+        {
+            get { return "AM/PM"; }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace BiControls.SystemReplacement.ViewModel
+{
+    public enum SystemOwnerTypes
+    {
+        /// <summary>
+        /// All is the first member and therefore the default owner type.
+        /// </summary>
+        All,
+        DataSource,
+        Planning
+    }
+}

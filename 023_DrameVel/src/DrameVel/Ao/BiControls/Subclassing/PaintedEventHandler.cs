@@ -1,0 +1,8 @@
+namespace DrameVel.Ao.BiControls.Subclassing
+{
+    /// <summary>
+    /// Represents the method that will handle the Painted event of a SubclassedWindowMessageListener.
+    /// </summary>
+    /// <param name="sender">The sender of the event, e.g. the Modal Window Manager.</param>
+    public delegate void PaintedEventHandler(object sender);
+}

@@ -1,0 +1,22 @@
+using dramevel.ip.bi.pioneer.common.logging;
+using dramevel.ip.bi.pioneer.controls.UIFramework;
+using System.Windows.Forms;
+using dramevel.ip.bi.pioneer.core;
+using dramevel.ip.bi.pioneer.common.assert;
+using System.ComponentModel.Design;
+using System.Windows.Forms.Design;
+
+namespace dramevel.ip.bi.pioneer.controls.CommonControls
+{
+    /// <summary>
+    /// Kept as its own type so forms refer to this control rather than the Syncfusion type
+    /// directly.
+    /// </summary>
+    public class CnDateTimePicker : Syncfusion.Windows.Forms.Tools.DateTimePickerAdv
+    {
+        public CnDateTimePicker()
+        {
+                 
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace dramevel.ip.bi.pioneer.controls.UIFramework
+{
+    public enum CnCallbackErrorSeverity
+    {
+        /// <summary>
+        /// Critical is the first member and therefore the default severity.
+        /// </summary>
+        Critical,
+        Error
+    }
+}

@@ -1,0 +1,8 @@
+namespace dramevel.ip.bi.pioneer.controls.connections
+{
+    /// <summary>
+    /// Declared in this namespace, so it is a different type from
+    /// System.ComponentModel.DoWorkEventHandler and the two cannot be assigned to each other.
+    /// </summary>
+    public delegate void DoWorkEventHandler(object sender, DoWorkEventArgs e);
+}

@@ -1,0 +1,17 @@
+namespace BusinessObjects.DSWS.BIPlatform.Auth {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/secwinad")]
+    public enum WinAD_SSOVendorEnum {
+        
+        /// <remarks/>
+        NO_SSO,
+        
+        /// <remarks/>
+        SITE_MINDER,
+    }
+}

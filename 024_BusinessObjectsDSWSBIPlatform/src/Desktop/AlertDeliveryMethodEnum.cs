@@ -1,0 +1,17 @@
+namespace BusinessObjects.DSWS.BIPlatform.Desktop {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/event")]
+    public enum AlertDeliveryMethodEnum {
+        
+        /// <remarks/>
+        inbox,
+        
+        /// <remarks/>
+        email,
+    }
+}

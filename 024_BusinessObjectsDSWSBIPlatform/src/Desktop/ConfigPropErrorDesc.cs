@@ -1,0 +1,19 @@
+namespace BusinessObjects.DSWS.BIPlatform.Desktop {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/server")]
+    public partial class ConfigPropErrorDesc {
+        
+        public VoidProperty ErrorValue;
+        
+        public int ErrorDescription;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ErrorDescriptionSpecified;
+    }
+}

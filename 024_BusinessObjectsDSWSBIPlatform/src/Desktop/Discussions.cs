@@ -1,0 +1,13 @@
+namespace BusinessObjects.DSWS.BIPlatform.Desktop {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/discussions")]
+    public partial class Discussions : InfoObject {
+        public string Path;
+
+        public CustomProperties CustomProperties;
+    }
+}

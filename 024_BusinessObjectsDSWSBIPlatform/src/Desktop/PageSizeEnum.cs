@@ -1,0 +1,29 @@
+namespace BusinessObjects.DSWS.BIPlatform.Desktop {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/crystalreport")]
+    public enum PageSizeEnum {
+        
+        /// <remarks/>
+        CUSTOM,
+        
+        /// <remarks/>
+        LETTER,
+        
+        /// <remarks/>
+        LEGAL,
+        
+        /// <remarks/>
+        A4,
+        
+        /// <remarks/>
+        A5,
+        
+        /// <remarks/>
+        B5,
+    }
+}

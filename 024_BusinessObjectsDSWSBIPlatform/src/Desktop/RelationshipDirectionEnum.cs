@@ -1,0 +1,20 @@
+namespace BusinessObjects.DSWS.BIPlatform.Desktop {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/manifest")]
+    public enum RelationshipDirectionEnum {
+        
+        /// <remarks/>
+        INVALID,
+        
+        /// <remarks/>
+        PARENT_CHILDREN,
+        
+        /// <remarks/>
+        CHILD_PARENTS,
+    }
+}

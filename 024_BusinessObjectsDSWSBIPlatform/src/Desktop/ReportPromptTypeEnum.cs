@@ -1,0 +1,38 @@
+namespace BusinessObjects.DSWS.BIPlatform.Desktop {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/crystalreport")]
+    public enum ReportPromptTypeEnum {
+        
+        /// <remarks/>
+        NUMBER,
+        
+        /// <remarks/>
+        CURRENCY,
+        
+        /// <remarks/>
+        BOOLEAN,
+        
+        /// <remarks/>
+        DATE,
+        
+        /// <remarks/>
+        STRING,
+        
+        /// <remarks/>
+        NATIVE_STRING,
+        
+        /// <remarks/>
+        TIME,
+        
+        /// <remarks/>
+        DATE_TIME,
+        
+        /// <remarks/>
+        MEMBER,
+    }
+}

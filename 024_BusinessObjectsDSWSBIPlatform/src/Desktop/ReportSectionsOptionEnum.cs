@@ -1,0 +1,20 @@
+namespace BusinessObjects.DSWS.BIPlatform.Desktop {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/crystalreport")]
+    public enum ReportSectionsOptionEnum {
+        
+        /// <remarks/>
+        SECTIONS_EXPORT,
+        
+        /// <remarks/>
+        SECTIONS_EXPORT_ISOLATED,
+        
+        /// <remarks/>
+        SECTIONS_NO_EXPORT,
+    }
+}

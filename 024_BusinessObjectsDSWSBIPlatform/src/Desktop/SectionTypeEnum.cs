@@ -1,0 +1,35 @@
+namespace BusinessObjects.DSWS.BIPlatform.Desktop {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/crystalreport")]
+    public enum SectionTypeEnum {
+        
+        /// <remarks/>
+        REPORT_HEADER,
+        
+        /// <remarks/>
+        PAGE_HEADER,
+        
+        /// <remarks/>
+        GROUP_HEADER,
+        
+        /// <remarks/>
+        DETAIL,
+        
+        /// <remarks/>
+        GROUP_FOOTER,
+        
+        /// <remarks/>
+        PAGE_FOOTER,
+        
+        /// <remarks/>
+        REPORT_FOOTER,
+        
+        /// <remarks/>
+        WHOLE_REPORT,
+    }
+}

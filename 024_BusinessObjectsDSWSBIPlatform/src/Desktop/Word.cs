@@ -1,0 +1,50 @@
+using System.Xml.Serialization;
+
+namespace BusinessObjects.DSWS.BIPlatform.Desktop {
+
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/word")]
+[System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+public class Word : InfoObject {
+    
+    public string MimeType;
+    
+    public SchedulingInfo SchedulingInfo;
+    
+    public FileProperties FileProperties;
+    
+    [System.Xml.Serialization.XmlArrayItemAttribute("CorporateCategory", Namespace="http://enterprise.businessobjects.com/4.0/infoobject", IsNullable=false)]
+    public string[] CorporateCategories;
+    
+    [System.Xml.Serialization.XmlArrayItemAttribute("PersonalCategory", Namespace="http://enterprise.businessobjects.com/4.0/infoobject", IsNullable=false)]
+    public string[] PersonalCategories;
+    
+    [System.Xml.Serialization.XmlArrayItemAttribute("EncyclopediaTopic", Namespace="http://enterprise.businessobjects.com/4.0/infoobject", IsNullable=false)]
+    public string[] EncyclopediaTopics;
+    
+    [System.Xml.Serialization.XmlArrayItemAttribute("AnalyticActivity", Namespace="http://enterprise.businessobjects.com/4.0/infoobject", IsNullable=false)]
+    public string[] AnalyticActivities;
+    
+    [System.Xml.Serialization.XmlArrayItemAttribute("Application", Namespace="http://enterprise.businessobjects.com/4.0/infoobject", IsNullable=false)]
+    public string[] ApplicationsWithDiscussion;
+    
+    public string ViewerURL;
+    
+    public string E65Cuid;
+    
+    public string UpdateObject;
+    
+    public string E65Id;
+    
+    [System.Xml.Serialization.XmlArrayItemAttribute("EpmDocumentIDs", IsNullable=false)]
+    public string[] EpmDocuments;
+    
+    public DocumentProcessingInfo PluginProcessingInterface;
+    
+    public string ProcessingProgID;
+    
+    public CustomProperties CustomProperties;
+}
+}

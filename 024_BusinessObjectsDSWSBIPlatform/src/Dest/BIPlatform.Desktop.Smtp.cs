@@ -1,0 +1,16 @@
+namespace BusinessObjects.DSWS.BIPlatform.Dest {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WsdlToCS", "1.0.7053.18109")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://enterprise.businessobjects.com/4.0/smtp")]
+    public partial class Smtp : BusinessObjects.DSWS.BIPlatform.Desktop.InfoObject {
+        
+        public SMTPScheduleOptions SMTPScheduleOptions;
+        
+        public BusinessObjects.DSWS.BIPlatform.Desktop.CustomProperties CustomProperties;
+    }
+}

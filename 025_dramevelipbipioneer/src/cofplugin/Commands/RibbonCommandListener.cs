@@ -1,0 +1,451 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BiCommon.commands;
+using dramevel.ip.bi.pioneer.cofloaderplugin;
+using dramevel.ip.bi.pioneer.common.commands;
+using dramevel.ip.bi.pioneer.common.Logging;
+using dramevel.ip.bi.pioneer.common.main;
+using dramevel.ip.bi.pioneer.controls.main;
+using dramevel.ip.bi.pioneer.core.main;
+using DrameVel.Cof.Framework.Extensions.Excel;
+using DrameVel.Cof.Interfaces;
+using DrameVel.Cof.Interfaces.CustomUI.ContextMenu;
+using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
+
+namespace dramevel.ip.bi.pioneer.cofplugin.Commands
+{
+    public partial class RibbonCommandListener
+    {
+        private bool _commandsAttached;
+
+
+        private Dictionary<string, List<RibbonEntry>> _commandsToControls;
+
+
+        public RibbonCommandListener()
+
+        {
+
+            // Subscribed at construction, before AttachEvents, so a disable that fires before
+            // attaching finds an empty or null map and does nothing. The handler also stays
+            // subscribed in that case.
+            CnSession.Instance.DisableAddin += CnSession_DisableAddin;
+        }
+
+        public void AttachEvents()
+        {
+            // Guards against subscribing twice, which would run every command twice per click. The
+            // flag is set only when controls were found, so a call with no controls can be retried
+            // later.
+            if (_commandsAttached)
+            {
+
+                return;
+            }
+
+
+            // The map is taken by reference from OfficePlugin, so later changes to it are seen
+            // here.
+            _commandsToControls = OfficePlugin.Controls;
+
+            if (_commandsToControls != null && _commandsToControls.Count > 0)
+            {
+                AttachToControlEvents();
+
+                AttachToCommandEvents();
+
+                _commandsAttached = true;
+            }
+        }
+
+        private void AttachToCommandEvents()
+        {
+            if (_commandsToControls == null || _commandsToControls.Count <= 0) return;
+
+
+
+            // Iterates over a copy of the keys, so the dictionary can change during the initial
+            // change calls without breaking the loop.
+            foreach (string key in _commandsToControls.Keys.ToArray())
+            {
+                CoCommandBase command = CnSession.Instance.CommandManager.MainCommandProcessor.GetCommand(key);
+
+                if (command != null)
+                {
+                    // Pushes the full current state to the controls once before subscribing, so
+                    // they show the right state without waiting for the first change event.
+                    CommandOnCommandChanged(command, new CoCommandChangedEventArgs(CoeCommandChangedFlags.All));
+
+                    command.CommandChanged += CommandOnCommandChanged;
+                }
+            }
+        }
+
+
+        private void DetachCommandsEvents()
+        {
+            if (_commandsToControls == null || _commandsToControls.Count <= 0) return;
+
+
+            // Enumerates the live key collection, so the map must not change during detaching.
+            foreach (string commandName in _commandsToControls.Keys)
+            {
+
+                CoCommandBase command = CnSession.Instance.CommandManager.MainCommandProcessor.GetCommand(commandName);
+
+                if (command != null)
+                {
+                    command.CommandChanged -= CommandOnCommandChanged;
+                }
+            }
+        }
+
+        private void SetToolTip(string toolTip, ISupportTipProperties itemControl)
+        {
+            if (toolTip != null && toolTip.Contains(Environment.NewLine))
+            {
+                // take the text up to the line break as screentip, and the rest as supertip
+                int idxCrLf = toolTip.IndexOf(Environment.NewLine);
+
+                itemControl.Screentip = toolTip.Substring(0, idxCrLf);
+                // Skips the two characters of the line break, which assumes Environment.NewLine is
+                // "\r\n" as on Windows. If toolTip has no line break, only Screentip is set and
+                // any earlier Supertip stays.
+                itemControl.Supertip = toolTip.Substring(idxCrLf + 2);
+            }
+            else
+            {
+                itemControl.Screentip = toolTip;
+            }
+        }
+
+        private void AttachToControlEvents()
+        {
+            if (_commandsToControls != null && _commandsToControls.Count > 0)
+            {
+
+                foreach (List<RibbonEntry> ribbonEntries in _commandsToControls.Values)
+                {
+                    foreach (RibbonEntry ribbonEntry in ribbonEntries)
+                    {
+                        ICustomUiElement customUIElement = ribbonEntry.Control;
+
+                        if (customUIElement is ISupportOnButtonActionEvent)
+                        {
+                            ((ISupportOnButtonActionEvent)customUIElement).OnButtonAction +=
+                                RibbonCommandListener_OnButtonAction;
+                        }
+
+                        if (customUIElement is ISupportOnPressedActionEvent)
+                        {
+                            ((ISupportOnPressedActionEvent)customUIElement).OnPressedAction +=
+                                RibbonCommandListener_OnPressedAction;
+                        }
+
+
+                        if (customUIElement is ISupportOnIndexChangedActionEvent)
+                        {
+                            ((ISupportOnIndexChangedActionEvent)customUIElement).OnIndexChangedAction +=
+                                RibbonCommandListener_OnIndexChangedAction;
+                        }
+
+                        if (customUIElement is ISupportGetContentCallback)
+                        {
+                            ((ISupportGetContentCallback)customUIElement).GetContentCallback +=
+                                RibbonCommandListener_GetContentCallback;
+                        }
+                    }
+                }
+            }
+            // attach to all context menus
+            foreach (IContextMenu menu in LoaderGlobals.CofApplication.ContextMenuFactory.ContextMenus)
+            {
+                menu.OnContextMenuOpening += OnOnContextMenuOpening;
+            }
+        }
+
+        private void CnSession_DisableAddin(CoEventArgs iEventArgs)
+        {
+            // On disable, controls are switched off, command subscriptions dropped, and this
+            // handler unsubscribed so it runs only once. Control event handlers stay attached; the
+            // disabled controls are what stop further actions.
+            if (_commandsToControls != null && _commandsToControls.Count >= 1)
+            {
+                foreach (KeyValuePair<string, List<RibbonEntry>> keyValuePair in _commandsToControls)
+                {
+                    foreach (RibbonEntry ribbonEntry in keyValuePair.Value)
+                    {
+                        DisableControlAndParents(ribbonEntry.Control);
+                    }
+                }
+                DetachCommandsEvents();
+
+                CnSession.Instance.DisableAddin -= CnSession_DisableAddin;
+
+            }
+        }
+
+        private void DisableControlAndParents(ICustomUiElement iControl)
+        {
+            if (iControl == null)
+            {
+                return;
+            }
+
+            // Clears the dependency on children first, so the container's enablement does not come
+            // back from its children's state.
+            if (iControl is ISupportContainerToChildDependencies)
+            {
+                ((ISupportContainerToChildDependencies)(iControl)).EnablementDependsOnChildren = false;
+            }
+
+            if (iControl is ISupportEnableProperty)
+            {
+                ((ISupportEnableProperty)iControl).Enabled = false;
+            }
+
+            // Context menu entries are hidden as well as disabled. Visibility is first unlinked
+            // from enablement so hiding sticks. This assumes every IContextMenuControl also
+            // supports both visibility interfaces.
+            if (iControl is IContextMenuControl)
+            {
+                ((ISupportVisibilityDependencies)(iControl)).VisibilityDependsOnEnablement = false;
+                ((ISupportVisibleProperty)iControl).Visible = false;
+            }
+            // Walks up to the root so enclosing groups and menus are disabled too. Shared parents
+            // are visited once for each child below them.
+            ICustomUiElement parent = iControl.GetParent();
+            if (parent != null)
+            {
+                DisableControlAndParents(parent);
+            }
+        }
+
+        private void RibbonCommandListener_OnIndexChangedAction(ICustomUiElement iControl, string iSelectedId, int iSelectedIndex)
+        {
+            try
+            {
+                // Every callback begins with the same start and end pair. The end sits in finally,
+                // so even the edit-mode early return and failed commands close the callback.
+                CnSession.Instance.EnsureCallbackNr(0);
+                CrSession.Instance.CallbackStart();
+
+                if (IsExcelInEditMode())
+                {
+                    return;
+                }
+
+                CoCommandBase command = GetCommand(iControl);
+                if (command != null)
+                {
+                    // Only value-list commands use the selected index; any other command bound to
+                    // a drop-down is left alone.
+                    if (command is CoCommandValueListBase)
+                    {
+                        CoCommandParameters commandParameters =
+                            new CoCommandValueListBaseParameters(iSelectedIndex);
+                        CnSession.Instance.CommandManager.MainCommandProcessor.DoExecuteCommand(command,
+                            commandParameters);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                CrSession.Instance.ProcessUnhandledException(e);
+            }
+            finally
+            {
+                CrSession.Instance.CallbackEnd(nameof(RibbonCommandListener_OnIndexChangedAction));
+            }
+        }
+
+        private void RibbonCommandListener_OnPressedAction(ICustomUiElement iControl, bool iPressed)
+        {
+            try
+            {
+                CnSession.Instance.EnsureCallbackNr(0);
+                CrSession.Instance.CallbackStart();
+
+                if (IsExcelInEditMode())
+                {
+                    return;
+                }
+
+                CoCommandBase command = GetCommand(iControl);
+                if (command != null)
+                {
+                    if (command is CoCommandValueListBase)
+                    {
+                        // Value-list items carry their list index in Tag. The cast throws if Tag
+                        // is not a boxed int, or if the control lacks ISupportTagProperty.
+                        CoCommandValueListBase command1 = command as CoCommandValueListBase;
+                        CoCommandValueListBaseParameters commandParameters =
+                            new CoCommandValueListBaseParameters(
+                                (int)((ISupportTagProperty)(iControl)).Tag);
+                        CnSession.Instance.CommandManager.MainCommandProcessor.DoExecuteCommand(command1, commandParameters);
+
+                        // The check reaches three levels up, but GetCommand reads the grandparent.
+                        // This refreshes the value of the command that owns the list holding this
+                        // item. With a parent but no grandparent, the middle call throws, and the
+                        // catch below handles it.
+                        if (iControl.GetParent() != null && iControl.GetParent().GetParent().GetParent() != null &&
+                            GetCommand(iControl.GetParent().GetParent()) != null)
+                        {
+                            CommandOnCommandChanged(GetCommand(iControl.GetParent().GetParent()),
+                                new CoCommandChangedEventArgs(CoeCommandChangedFlags.Value));
+                        }
+                    }
+                    else
+                    {
+                        CnSession.Instance.CommandManager.MainCommandProcessor.DoExecuteCommand(command);
+                    }
+
+                    // Syncs the toggle with the command's state after it runs, so a press the
+                    // command refused or changed does not leave the control out of step.
+                    if (iControl is ISupportPressedProperty)
+                        ((ISupportPressedProperty)iControl).Pressed = command.ToggleState;
+                }
+            }
+            catch (Exception e)
+            {
+                CrSession.Instance.ProcessUnhandledException(e);
+            }
+            finally
+            {
+                CrSession.Instance.CallbackEnd(nameof(RibbonCommandListener_OnPressedAction));
+            }
+        }
+
+        private void RibbonCommandListener_OnButtonAction(ICustomUiElement iControl)
+        {
+            try
+            {
+                CnSession.Instance.EnsureCallbackNr(0);
+                CrSession.Instance.CallbackStart();
+
+                if (IsExcelInEditMode())
+                {
+                    return;
+                }
+
+                CoCommandBase command = GetCommand(iControl);
+                if (command != null)
+                {
+
+                    if (command is CoCommandValueListBase)
+                    {
+                        CoCommandValueListBase command1 = command as CoCommandValueListBase;
+                        CoCommandValueListBaseParameters commandParameters =
+                            new CoCommandValueListBaseParameters(
+                                (int)((ISupportTagProperty)(iControl)).Tag);
+                        CnSession.Instance.CommandManager.MainCommandProcessor.DoExecuteCommand(command1, commandParameters);
+
+                        if (iControl.GetParent() != null && iControl.GetParent().GetParent().GetParent() != null &&
+                            GetCommand(iControl.GetParent().GetParent()) != null)
+                        {
+                            CommandOnCommandChanged(GetCommand(iControl.GetParent().GetParent()),
+                                new CoCommandChangedEventArgs(CoeCommandChangedFlags.Value));
+                        }
+                    }
+                    else
+                    {
+                        CnSession.Instance.CommandManager.MainCommandProcessor.DoExecuteCommand(command);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                CrSession.Instance.ProcessUnhandledException(e);
+            }
+            finally
+            {
+                CrSession.Instance.CallbackEnd(nameof(RibbonCommandListener_OnButtonAction));
+            }
+        }
+
+        private void RibbonCommandListener_GetContentCallback(ICustomUiElement iControl)
+        {
+            try
+            {
+                CnSession.Instance.EnsureCallbackNr(0);
+                CrSession.Instance.CallbackStart();
+
+                CoCommandBase command = GetCommand(iControl);
+                // Refreshes the control's own list, then each direct child's list, before the
+                // content is built. Children without a command, or whose command has no value
+                // list, are skipped.
+                if (command is ISupportCoCommandRefreshValueList)
+                {
+                    ((ISupportCoCommandRefreshValueList)(command)).RefreshValueList();
+                }
+
+                if (iControl is ISupportControlsProperty)
+                {
+                    foreach (KeyValuePair<string, ICustomUiElement> keyValuePair in ((ISupportControlsProperty)(iControl)).Controls)
+                    {
+                        CoCommandBase command1 = GetCommand(keyValuePair.Value);
+                        if (command1 is ISupportCoCommandRefreshValueList)
+                        {
+                            ((ISupportCoCommandRefreshValueList)(command1)).RefreshValueList();
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                CrSession.Instance.ProcessUnhandledException(e);
+            }
+            finally
+            {
+                CrSession.Instance.CallbackEnd(nameof(RibbonCommandListener_GetContentCallback));
+            }
+        }
+
+        private bool IsExcelInEditMode()
+        {
+            // A missing Excel application counts as not in edit mode, so actions go ahead.
+            if (!(LoaderGlobals.ExcelApplication?.IsExcelInEditMode() ?? false))
+            {
+                return false;
+            }
+
+            CoLogger.Write("AO is ignoring action because Excel is in edit mode", CoLogger.Severity.Info);
+            // Warns the user with a toast as well as a log entry, so the ignored click is not
+            // silent.
+            BiControls.UiServices.MessagePresenterServiceAdapter.Instance.ShowToast(112010,
+                        CoeMessageType.WarningMessage);
+
+
+            return true;
+        }
+
+        private CoCommandBase GetCommand(ICustomUiElement iControl)
+        {
+            // Linear search by reference across all entries; the first match wins if a control is
+            // listed under more than one command. This throws if called before AttachEvents has
+            // set the map.
+            foreach (KeyValuePair<string, List<RibbonEntry>> controlListPair in _commandsToControls)
+            {
+                foreach (RibbonEntry ribbonEntry in controlListPair.Value)
+                {
+                    if (ribbonEntry.Control == iControl)
+                    {
+                        return CnSession.Instance.CommandManager.MainCommandProcessor
+                            .GetCommand(controlListPair.Key);
+                    }
+                }
+            }
+
+            return null;
+        }
+
+
+        /// <summary>
+        /// Subscribed for every context menu, but opening a menu currently does nothing here.
+        /// </summary>
+        private void OnOnContextMenuOpening(ICustomUiElement iControl)
+        {
+        }
+    }
+}
