@@ -52,7 +52,7 @@ namespace DrameVel.Cof.Interfaces.Configuration
         /// </summary>
         public static ITypedSetting<string> ToEncryptedSetting(this string name, string defaultValue, string configPrefix)
         {
-            return Factory?.CreateEncryptedSetting(name, defaultValue, configPrefix, ConfigurationLevel.UserLocal, true, false);
+            return Factory?.CreateEncryptedSetting(name, defaultValue, configPrefix, ConfigurationLevel.Local, true, false);
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace DrameVel.Cof.Interfaces.Configuration
         /// </summary>
         public static ITypedSetting<T> ToHiddenUserSetting<T>(this string name, T defaultValue, string configPrefix, bool publish = true)
         {
-            return name.ToSetting(defaultValue, configPrefix, publish, ConfigurationLevel.UserRoaming, false, false);
+            return name.ToSetting(defaultValue, configPrefix, publish, ConfigurationLevel.Roaming, false, false);
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace DrameVel.Cof.Interfaces.Configuration
         /// </summary>
         public static ITypedSetting<T> ToPublicUserSetting<T>(this string name, T defaultValue, string configPrefix, bool publish = true)
         {
-            return name.ToSetting(defaultValue, configPrefix, publish, ConfigurationLevel.UserRoaming, false, true);
+            return name.ToSetting(defaultValue, configPrefix, publish, ConfigurationLevel.Roaming, false, true);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace DrameVel.Cof.Interfaces.Configuration
         public static ITypedSetting<T> ToPublicAdminSetting<T>(this string name, T defaultValue, string configPrefix, bool publish = true, bool isVisibleInUi = true,
             bool isComplex = false)
         {
-            return name.ToSetting(defaultValue, configPrefix, publish, ConfigurationLevel.PerMachine, isComplex, isVisibleInUi);
+            return name.ToSetting(defaultValue, configPrefix, publish, ConfigurationLevel.Machine, isComplex, isVisibleInUi);
         }
     }
 }

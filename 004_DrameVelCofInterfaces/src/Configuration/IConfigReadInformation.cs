@@ -5,9 +5,10 @@ namespace DrameVel.Cof.Interfaces.Configuration
     /// </summary>
     public enum ConfigurationLevel
     {
-        UserLocal,
-        UserRoaming,
-        PerMachine
+        Local,
+        Roaming,
+        Machine,
+        Database
     }
 
     /// <summary>

@@ -14,6 +14,7 @@ namespace DrameVel.Cof.Interfaces.Logging
         Warn = 60000,
         Info = 40000,
         Debug = 30000,
+        Trace = 20000,
         Verbose = 10000,
     }
 }

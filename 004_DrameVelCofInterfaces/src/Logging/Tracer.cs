@@ -41,7 +41,7 @@ namespace DrameVel.Cof.Interfaces.Logging
             }
 
             // !!! Synchronous call to ensure that messages are logged in original order !!!
-            LogPusher = AsyncLogPusher<Type, LogLevel, ILogCategory, Exception, string, object[]>.Create(LoggingInjections.TraceLogBaseService.Trace, async:false);
+            LogPusher = AsyncLogPusher<Type, LogLevel, ILogCategory, Exception, string, object[]>.Create(LoggingInjections.TraceLogBaseService.Trace, isAsync:false);
         }
 
         // Perf: This method should run in the caller's thread for performance reasons. So do not inline!

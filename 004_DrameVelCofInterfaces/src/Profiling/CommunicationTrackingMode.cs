@@ -3,11 +3,12 @@ using DrameVel.Cof.Interfaces.Configuration;
 namespace DrameVel.Cof.Interfaces.Profiling
 {
     /// <summary>
-    /// Off disables communication tracking.
+    /// None disables communication tracking.
     /// </summary>
     public enum CommunicationTrackingMode
     {
-        Off,
-        WebService
+        None,
+        WebService,
+        Error
     }
 }

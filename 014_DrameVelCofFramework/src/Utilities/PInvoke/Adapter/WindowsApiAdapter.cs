@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using DrameVel.Cof.Framework.Logging;
-using DrameVel.Cof.Framework.Utilities.Exceptions;
 using DrameVel.Cof.Framework.Utilities.PInvoke.Enums;
 using DrameVel.Cof.Framework.Utilities.PInvoke.UnsafeNativeMethods;
 using DrameVel.Cof.Interfaces.Logging;

@@ -1,4 +1,4 @@
-namespace DrameVel.DalvoNex.CustomUI.Ribbon {
+namespace DrameVel.Cof.Interfaces.CustomUI.Ribbon {
     /// <summary>
     /// Ribbon elements with a title implement this; no rule is set on null or empty titles.
     /// </summary>

@@ -1,4 +1,4 @@
-namespace DrameVel.DalvoNex.CustomUI.Ribbon {
+namespace DrameVel.Cof.Interfaces.CustomUI.Ribbon {
     public interface ISupportVisibilityDependencies {
         /// <summary>
         /// When true, the element's visibility is meant to follow whether it is enabled.

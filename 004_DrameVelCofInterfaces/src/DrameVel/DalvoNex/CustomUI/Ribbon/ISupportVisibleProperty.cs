@@ -1,5 +1,5 @@
-using DrameVel.DalvoNex.CustomUI;
-namespace DrameVel.DalvoNex.CustomUI.Ribbon {
+using DrameVel.Cof.Interfaces.CustomUI;
+namespace DrameVel.Cof.Interfaces.CustomUI.Ribbon {
     public interface ISupportVisibleProperty : ISupportApiVisibleProperty, ISupportApiProperties {
         bool Visible {
             get;

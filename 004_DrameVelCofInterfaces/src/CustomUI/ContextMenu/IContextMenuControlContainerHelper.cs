@@ -1,0 +1,6 @@
+namespace DrameVel.Cof.Interfaces.CustomUI.ContextMenu
+{
+    public interface IContextMenuControlContainerHelper : IContextMenuControl, IContextMenuControlContainer
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
+
+namespace DrameVel.Cof.Interfaces.CustomUI.ContextMenu
+{
+    public interface IContextMenuDynamicMenu : IContextMenuControl, IContextMenuControlContainer, ISupportLabelProperty
+        , ISupportImageProperties, ISupportShowImageProperty, ISupportShowLabelProperty, ISupportTipProperties
+        , ISupportDescriptionProperty, ISupportGetContentCallback
+    {
+    }
+}

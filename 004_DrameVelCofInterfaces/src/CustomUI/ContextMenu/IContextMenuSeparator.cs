@@ -1,0 +1,8 @@
+using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
+
+namespace DrameVel.Cof.Interfaces.CustomUI.ContextMenu
+{
+    public interface IContextMenuSeparator : ICustomUiElement, ISupportInsertPositionProperty, ISupportTagProperty
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DrameVel.Cof.Interfaces.CustomUI.Ribbon
+{
+    public interface IRibbonMenuSeparatorControl : IRibbonSeparatorControl, ISupportTitleProperty
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DrameVel.Cof.Interfaces.CustomUI.Ribbon
+{
+    public interface IRibbonSeparatorControl : ICustomUiElement, ISupportInsertPositionProperty, ISupportVisibleProperty
+        , ISupportApiVisibleProperty, ISupportApiProperties
+    {
+    }
+}
