@@ -16,8 +16,9 @@ namespace BusinessObjects.DSWS
      **/
     [Serializable,
     XmlRoot(ElementName="DSWS_EXCEPTION", Namespace="http://dsws.businessobjects.com/2007/06/01", IsNullable=false),
-    XmlType(Namespace="http://dsws.businessobjects.com/2007/06/01")]
-	public class DSWSException : Exception
+    XmlType(Namespace="http://dsws.businessobjects.com/2007/06/01"),
+    XmlSchemaProvider("ExportSchema")]
+	public class DSWSException : Exception, IXmlSerializable
     {
         #region Constants
 
@@ -40,6 +41,13 @@ namespace BusinessObjects.DSWS
          * SOAP standard (see http://www.w3.org/TR/SOAP/#_Toc478383507)
          **/
         private DSWSSerialized m_objDSWSSerialized;
+
+        /**
+         * The nodes of a DSWSException fault detail as the server sent them; the web service
+         * stubs read the fault into this form and the consumers build the thrown exception from
+         * them.
+         **/
+        private XmlNode[] m_aobjNodes;
 
         #region Getters / Setters
 
@@ -121,7 +129,43 @@ namespace BusinessObjects.DSWS
             get { return m_objDSWSSerialized.CauseException; }
         }
 
+        public XmlNode[] Nodes
+        {
+            get { return m_aobjNodes; }
+            set { m_aobjNodes = value; }
+        }
+
         #endregion
+
+        /**
+         * Constructor used when a fault detail is read (see ReadXml).
+         **/
+        private DSWSException()
+        {
+            m_objDSWSSerialized = new DSWSSerialized();
+        }
+
+        public System.Xml.Schema.XmlSchema GetSchema()
+        {
+            return null;
+        }
+
+        public void ReadXml(XmlReader reader)
+        {
+            m_aobjNodes = System.Runtime.Serialization.XmlSerializableServices.ReadNodes(reader);
+        }
+
+        public void WriteXml(XmlWriter writer)
+        {
+            System.Runtime.Serialization.XmlSerializableServices.WriteNodes(writer, m_aobjNodes);
+        }
+
+        public static XmlQualifiedName ExportSchema(System.Xml.Schema.XmlSchemaSet schemas)
+        {
+            XmlQualifiedName objTypeName = new XmlQualifiedName("DSWSException", "http://dsws.businessobjects.com/2007/06/01");
+            System.Runtime.Serialization.XmlSerializableServices.AddDefaultSchema(schemas, objTypeName);
+            return objTypeName;
+        }
 
         /**
          * Constructor using an internal exception, message, exception to be wrapped, etc.

@@ -7,13 +7,13 @@ namespace BusinessObjects.DSWS.BIPlatform
     {
         [System.Xml.Serialization.XmlElementAttribute("result")]
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://biplatform.dsws.businessobjects.com/2007/06/01", Order=0)]
-        public RightInfo[] result;
+        public Desktop.RightInfo[] result;
         
         public GetKnownRightsResponse()
         {
         }
         
-        public GetKnownRightsResponse(RightInfo[] result)
+        public GetKnownRightsResponse(Desktop.RightInfo[] result)
         {
             this.result = result;
         }
@@ -391,7 +391,7 @@ namespace BusinessObjects.DSWS.BIPlatform
             return base.Channel.GetKnownRights(request);
         }
         
-        public BusinessObjects.DSWS.BIPlatform.RightInfo[] GetKnownRights(string SessionID, string ObjectCUID)
+        public BusinessObjects.DSWS.BIPlatform.Desktop.RightInfo[] GetKnownRights(string SessionID, string ObjectCUID)
         {
             BusinessObjects.DSWS.BIPlatform.GetKnownRightsRequest inValue = new BusinessObjects.DSWS.BIPlatform.GetKnownRightsRequest();
             inValue.SessionID = SessionID;

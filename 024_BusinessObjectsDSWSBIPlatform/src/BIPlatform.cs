@@ -974,7 +974,7 @@ namespace BusinessObjects.DSWS.BIPlatform
             }
         }
 
-        public RightInfo[] GetKnownRights(string objectCUID)
+        public Desktop.RightInfo[] GetKnownRights(string objectCUID)
         {
             string actionURI = "http://biplatform.dsws.businessobjects.com/2007/06/01/GetKnownRights";
             try
@@ -982,11 +982,11 @@ namespace BusinessObjects.DSWS.BIPlatform
                 Trace.WriteLineIf(s_objTraceSwitch.TraceInfo, "Enter " + actionURI, SessionID);
                 CheckConnectionState();
 
-                RightInfo[] ret = m_stub.GetKnownRights(SessionID, objectCUID);
+                Desktop.RightInfo[] ret = m_stub.GetKnownRights(SessionID, objectCUID);
 
                 Trace.WriteLineIf(s_objTraceSwitch.TraceInfo, "Leave " + actionURI, SessionID);
                 
-                ret = (RightInfo[])FixAxisNullTableBug(ret);
+                ret = (Desktop.RightInfo[])FixAxisNullTableBug(ret);
                 
                 return ret;
             }

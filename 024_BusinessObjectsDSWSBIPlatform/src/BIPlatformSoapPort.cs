@@ -9,13 +9,13 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GenerateCuids", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GenerateCuids", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GenerateCuids", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="cuid")]
         BusinessObjects.DSWS.BIPlatform.GenerateCuidsResponse GenerateCuids(BusinessObjects.DSWS.BIPlatform.GenerateCuidsRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Get", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Get", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Get", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="responseObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertDeliveryConfiguration))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
@@ -26,7 +26,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Create", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Create", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Create", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualMap))]
@@ -36,7 +36,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Update", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Update", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Update", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualMap))]
@@ -46,7 +46,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Delete", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Delete", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Delete", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="result")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -57,7 +57,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Copy", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Copy", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Copy", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualMap))]
@@ -67,7 +67,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Move", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Move", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Move", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualMap))]
@@ -77,7 +77,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Schedule", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Schedule", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/Schedule", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="ResponseObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -88,7 +88,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SendTo", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SendTo", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SendTo", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="ResponseObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -99,7 +99,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/StartSingleDownload", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/StartSingleDownload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/StartSingleDownload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="DownloadID")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -110,7 +110,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/StartExport", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/StartExport", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/StartExport", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="DownloadID")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -121,7 +121,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/DownloadFile", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/DownloadFile", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/DownloadFile", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="DownloadStatus")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -132,7 +132,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishDownload", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishDownload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishDownload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualMap))]
@@ -142,7 +142,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/StartUpload", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/StartUpload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/StartUpload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="UploadID")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -153,7 +153,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/UploadFile", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/UploadFile", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/UploadFile", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="UploadStatus")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -164,7 +164,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishSingleUpload", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishSingleUpload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishSingleUpload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="UploadStatus")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -175,7 +175,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishUploadWithObject", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishUploadWithObject", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishUploadWithObject", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="UploadStatus")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -186,7 +186,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishImportUpload", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishImportUpload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/FinishImportUpload", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="UploadStatus")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -197,7 +197,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetTopFolders", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetTopFolders", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetTopFolders", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="responseObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -208,7 +208,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetFolders", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetFolders", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetFolders", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="responseObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -219,7 +219,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetMyFavoritesFolder", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetMyFavoritesFolder", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetMyFavoritesFolder", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="InfoObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -230,7 +230,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetTopCategories", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetTopCategories", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetTopCategories", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="responseObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -241,7 +241,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetCategories", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetCategories", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetCategories", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="responseObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -252,7 +252,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetMyPersonalCategory", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetMyPersonalCategory", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetMyPersonalCategory", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="InfoObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -263,7 +263,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetMyInbox", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetMyInbox", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetMyInbox", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="InfoObjects")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -274,7 +274,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetPluginInfo", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetPluginInfo", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetPluginInfo", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="PluginInfos")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -285,7 +285,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SubscribePub", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SubscribePub", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SubscribePub", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualMap))]
@@ -295,7 +295,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/UnSubscribePub", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/UnSubscribePub", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/UnSubscribePub", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualMap))]
@@ -305,7 +305,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/IsSubscribed", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/IsSubscribed", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/IsSubscribed", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="status")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -316,7 +316,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetNoProfileUsers", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetNoProfileUsers", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetNoProfileUsers", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="userID")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -327,7 +327,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/ManageServer", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/ManageServer", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/ManageServer", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="result")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -338,7 +338,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetServerMetrics", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetServerMetrics", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetServerMetrics", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="result")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -349,7 +349,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/ChangeUserPassword", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/ChangeUserPassword", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/ChangeUserPassword", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="success")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -360,7 +360,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/CheckRights", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/CheckRights", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/CheckRights", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="values")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -371,7 +371,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/BatchCheckRights", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/BatchCheckRights", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/BatchCheckRights", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="RightsResponses")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -382,7 +382,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SetRights", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SetRights", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SetRights", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualMap))]
@@ -392,7 +392,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/CheckLimits", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/CheckLimits", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/CheckLimits", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="results")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -403,7 +403,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SetLimits", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SetLimits", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/SetLimits", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualMap))]
@@ -413,7 +413,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetKnownRights", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetKnownRights", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetKnownRights", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="result")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -424,7 +424,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/CleanInstances", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/CleanInstances", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/CleanInstances", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="result")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -435,7 +435,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetSystemInfoProperties", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetSystemInfoProperties", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetSystemInfoProperties", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="result")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -446,7 +446,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/TriggerEvent", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/TriggerEvent", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/TriggerEvent", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="result")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]
@@ -457,7 +457,7 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetResourceBundleString", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
-        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.BIPlatform.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetResourceBundleString", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BusinessObjects.DSWS.DSWSException), Action="http://biplatform.dsws.businessobjects.com/2007/06/01/GetResourceBundleString", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="Resource")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.AlertSubscription[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.BIPlatform.Desktop.MultilingualEntry))]

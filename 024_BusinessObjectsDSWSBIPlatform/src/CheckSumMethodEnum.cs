@@ -19,5 +19,8 @@ namespace BusinessObjects.DSWS.BIPlatform {
         
         /// <remarks/>
         MD5,
+        
+        /// <remarks/>
+        Fletcher16,
     }
 }
