@@ -9,6 +9,7 @@ namespace DrameVel.Cof.Interfaces.Configuration
         NoFile,
         PerMachine,
         UserRoaming,
-        UserLocal
+        UserLocal,
+        Manual
     }
 }

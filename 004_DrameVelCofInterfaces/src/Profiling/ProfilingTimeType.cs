@@ -22,6 +22,13 @@ namespace DrameVel.Cof.Interfaces.Profiling
         AsyncTaskRoot,
         AsyncBracket,
         EPM_ServerCall,
-        Bpc_Http
+        Bpc_Http,
+        NetCpuTime,
+        WaitFor,
+        Measurable,
+        NestedMeasurable,
+        Performance,
+        NetworkCommunication,
+        UserCode
     }
 }

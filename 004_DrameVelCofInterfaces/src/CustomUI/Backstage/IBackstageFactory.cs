@@ -37,20 +37,12 @@ namespace DrameVel.Cof.Interfaces.CustomUI.Backstage
         /// InvalidateControl then use.
         /// </summary>
         IBackstageGroup CreateGroup(string id);
-        IBackstageTaskFormGroup CreateTaskFormGroup(string id);
-        IBackstageTaskFormGroupCategory CreateTaskFormGroupCategory(string id);
-        IBackstageTaskFormGroupCategoryTask CreateTaskFormGroupCategoryTask(string id);
-
-        IBackstageTaskGroup CreateTaskGroup(string id);
-        IBackstageTaskGroupCategory CreateTaskGroupCategory(string id);
-        IBackstageTaskGroupCategoryTask CreateTaskGroupCategoryTask(string id);
 
         IBackstageMenu CreateMenu(string id);
         IBackstageMenuGroup CreateMenuGroup(string id);
 
         IBackstageButton CreateButton(string id);
         IBackstageToggleButton CreateToggleButton(string id);
-        IBackstageCheckBox CreateCheckBox(string id);
 
         /// <summary>
         /// Returns the backstage markup built from the created elements.

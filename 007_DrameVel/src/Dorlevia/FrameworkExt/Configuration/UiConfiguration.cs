@@ -1,6 +1,6 @@
-using DrameVel.Dorlevia.Interfaces.Configuration;
+using DrameVel.Cof.Interfaces.Configuration;
 
-namespace DrameVel.Dorlevia.FrameworkExt.Configuration
+namespace DrameVel.Cof.FrameworkExt.Configuration
 {
     [Configuration]
     public class UiConfiguration
@@ -13,6 +13,6 @@ namespace DrameVel.Dorlevia.FrameworkExt.Configuration
         /// <summary>
         /// User setting that defaults to on. The setting object is rebuilt on each access.
         /// </summary>
-        public ITypedSetting<bool> EnablePerMonitorDpiAwareness => ConfigurationGlobals.ToPublicUserSetting("EnablePerMonitorDpiAwareness", defaultValue: true, groupName: "Dorlevia", clientRelevant: true);
+        public ITypedSetting<bool> EnablePerMonitorDpiAwareness => ConfigurationGlobals.ToPublicUserSetting("EnablePerMonitorDpiAwareness", defaultValue: true, configPrefix: "Dorlevia", publish: true);
     }
 }

@@ -8,7 +8,7 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using Newtonsoft.Json.Linq;
 
-namespace DrameVel.Dorlevia.FrameworkExt.Extensions
+namespace DrameVel.Cof.FrameworkExt.Extensions
 {
     /// <summary>
     /// Hides sensitive values in text, query strings and XML so they can be logged. Every public

@@ -1,6 +1,6 @@
 using System;
 
-namespace DrameVel.Dorlevia.FrameworkExt.Extensions
+namespace DrameVel.Cof.FrameworkExt.Extensions
 {
     /// <summary>
     /// Web URL checks limited to absolute http and https addresses.

@@ -2,12 +2,12 @@ using System;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Interop;
-using DrameVel.Dorlevia.Framework.Logging;
-using DrameVel.Dorlevia.Framework.Utilities;
-using DrameVel.Dorlevia.Interfaces.Logging;
-using DrameVel.Dorlevia.Interfaces.Office;
+using DrameVel.Cof.Framework.Logging;
+using DrameVel.Cof.Framework.Utilities;
+using DrameVel.Cof.Interfaces.Logging;
+using DrameVel.Cof.Interfaces.Office;
 
-namespace DrameVel.Dorlevia.FrameworkExt.Extensions
+namespace DrameVel.Cof.FrameworkExt.Extensions
 {
     /// <summary>
     ///   Windows Integration Helper Class.
@@ -110,7 +110,8 @@ namespace DrameVel.Dorlevia.FrameworkExt.Extensions
                 return false;
             }
 
-            if(!WindowsApi.GetWindowRect(interopHelper.Owner, out WindowsApi.RECT ownerRect))
+            var ownerRect = new WindowsApi.RECT();
+            if(!WindowsApi.GetWindowRect(interopHelper.Owner, ref ownerRect))
             {
                 return false;
             }

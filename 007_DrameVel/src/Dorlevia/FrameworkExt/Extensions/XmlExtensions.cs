@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Linq;
-using DrameVel.Dorlevia.Framework.Logging;
-using DrameVel.Dorlevia.Interfaces.Logging;
+using DrameVel.Cof.Framework.Logging;
+using DrameVel.Cof.Interfaces.Logging;
 
-namespace DrameVel.Dorlevia.FrameworkExt.Extensions
+namespace DrameVel.Cof.FrameworkExt.Extensions
 {
     /// <summary>
     ///   Static XML Helper Member.

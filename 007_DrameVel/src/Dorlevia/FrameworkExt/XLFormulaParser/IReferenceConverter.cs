@@ -1,4 +1,4 @@
-namespace DrameVel.Dorlevia.FrameworkExt.XLFormulaParser
+namespace DrameVel.Cof.FrameworkExt.XLFormulaParser
 {
     /// <summary>
     /// Provides an interface for implementing multiple different reference converters.

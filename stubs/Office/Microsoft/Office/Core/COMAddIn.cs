@@ -11,7 +11,7 @@ namespace Microsoft.Office.Core
     [System.Reflection.DefaultMemberAttribute("Description")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("000C033A-0000-0000-C000-000000000046")]
-    public interface COMAddIn : Microsoft.Office.Core._IMsoDispObj {
+    public partial interface COMAddIn : Microsoft.Office.Core._IMsoDispObj {
         
         [System.Runtime.InteropServices.DispIdAttribute(0)]
         string Description {

@@ -12,7 +12,7 @@ namespace Microsoft.Office.Core
     [System.Reflection.DefaultMemberAttribute("Item")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("000C0339-0000-0000-C000-000000000046")]
-    public interface COMAddIns : Microsoft.Office.Core._IMsoDispObj, IEnumerable {
+    public partial interface COMAddIns : Microsoft.Office.Core._IMsoDispObj, IEnumerable {
         
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
         [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -9,7 +9,7 @@ namespace Microsoft.Office.Core
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("000C0395-0000-0000-C000-000000000046")]
-    public interface IRibbonControl {
+    public partial interface IRibbonControl {
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         string Id {

@@ -292,7 +292,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
 #pragma warning restore S1075
                             window.Icon = BitmapFrame.Create(wordUri);
                             break;
-                        case OfficeApplicationEnum.Powerpoint:
+                        case OfficeApplicationEnum.PowerPoint:
 #pragma warning disable S1075
                             var powerpointUri = new Uri("pack://application:,,,/FrameworkExt;component/UI/Icons/AaoPpt32.ico");
 #pragma warning restore S1075

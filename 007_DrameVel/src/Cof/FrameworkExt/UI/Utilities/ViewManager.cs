@@ -2,9 +2,7 @@ using DrameVel.Cof.Framework;
 using DrameVel.Cof.Framework.Logging;
 using DrameVel.Cof.Framework.Utilities;
 using DrameVel.Cof.FrameworkExt.Extensions;
-using DrameVel.Cof.FrameworkExt.Localisation.Controls;
 using DrameVel.Cof.FrameworkExt.UI.ViewModels.Interfaces;
-using DrameVel.Cof.FrameworkExt.UI.Views;
 using DrameVel.Cof.Interfaces.Logging;
 using System.Windows;
 

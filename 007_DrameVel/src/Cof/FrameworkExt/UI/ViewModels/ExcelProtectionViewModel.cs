@@ -128,16 +128,16 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
                 // With no configuration, the default is no protection with EditObjects, Contents
                 // and Scenarios set. These three flags are inverted by
                 // ProtectionOptionsIsSelected, so all checkboxes start unticked.
-                _protectionConfiguration = _protectionService.BuildProtectionConfiguration(ProtectionTypeEnum.None, String.Empty, SheetProtectionOption.EditObjects | SheetProtectionOption.Contents | SheetProtectionOption.Scenarios);
+                _protectionConfiguration = _protectionService.BuildProtectionConfiguration(ProtectionTypeEnum.NoProtection, String.Empty, SheetProtectionOption.DrawingObjects | SheetProtectionOption.Contents | SheetProtectionOption.Scenarios);
             }
 
             _targetedProtectionType = targetedProtectionType;
             // A saved protection type takes priority over the targeted one
-            if (_protectionConfiguration.ProtectionType != ProtectionTypeEnum.None)
+            if (_protectionConfiguration.ProtectionType != ProtectionTypeEnum.NoProtection)
             {
                 // Once the targeted type is cleared, the type list is built from the saved
                 // configuration and the user may switch between types.
-                _targetedProtectionType = ProtectionTypeEnum.None;
+                _targetedProtectionType = ProtectionTypeEnum.NoProtection;
             }
 
             // Options must be built before the commands exist, because a wrapper's Selected setter
@@ -166,10 +166,10 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
             // below and when the list is filled.
             _protectionService.GetProtectionPossibilities(out var isWorksheetProtected, out var isWorkbookProtected);
 
-            if (_targetedProtectionType != ProtectionTypeEnum.None)
+            if (_targetedProtectionType != ProtectionTypeEnum.NoProtection)
             {
-                if ((_targetedProtectionType == ProtectionTypeEnum.Workbook && !isWorkbookProtected)
-                    || (_targetedProtectionType == ProtectionTypeEnum.Worksheet && !isWorksheetProtected))
+                if ((_targetedProtectionType == ProtectionTypeEnum.WorkbookProtection && !isWorkbookProtected)
+                    || (_targetedProtectionType == ProtectionTypeEnum.WorksheetProtection && !isWorksheetProtected))
                 {
                     // Thrown from the constructor, so the dialog is never shown for a target that
                     // cannot be applied.
@@ -181,53 +181,53 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
             // thus so far, it is mandatory to act on the same protection type or no protection desired
 
             // No Protection
-            if (_targetedProtectionType == ProtectionTypeEnum.None)
+            if (_targetedProtectionType == ProtectionTypeEnum.NoProtection)
             {
                 // "No Protection" is offered only when no single type is targeted. A targeted
                 // dialog can therefore only apply that type.
                 var item = new ProtectionTypeWrapper
                 {
-                    ProtectionType = ProtectionTypeEnum.None,
+                    ProtectionType = ProtectionTypeEnum.NoProtection,
                     Caption = LocalisationGlobals.CofTexts.GetLocalizedText("lbl.NoProtection", "No Protection")
                 };
                 _protectionTypes.Add(item);
-                _protectionTypeDictionary[ProtectionTypeEnum.None] = item;
+                _protectionTypeDictionary[ProtectionTypeEnum.NoProtection] = item;
             }
             // Worksheet Protection
-            if ((_protectionConfiguration.ProtectionType == ProtectionTypeEnum.Worksheet) || isWorksheetProtected)
+            if ((_protectionConfiguration.ProtectionType == ProtectionTypeEnum.WorksheetProtection) || isWorksheetProtected)
             {
-                if ((_targetedProtectionType == ProtectionTypeEnum.None || _targetedProtectionType == ProtectionTypeEnum.Worksheet))
+                if ((_targetedProtectionType == ProtectionTypeEnum.NoProtection || _targetedProtectionType == ProtectionTypeEnum.WorksheetProtection))
                 {
                     var item = new ProtectionTypeWrapper
                     {
-                        ProtectionType = ProtectionTypeEnum.Worksheet,
+                        ProtectionType = ProtectionTypeEnum.WorksheetProtection,
                         Caption = LocalisationGlobals.CofTexts.GetLocalizedText("lbl.WorksheetProtection", "Worksheet Protection")
                     };
                     _protectionTypes.Add(item);
-                    _protectionTypeDictionary[ProtectionTypeEnum.Worksheet] = item;
+                    _protectionTypeDictionary[ProtectionTypeEnum.WorksheetProtection] = item;
 
                 }
             }
 
             // Workbook protection
-            if ((_protectionConfiguration.ProtectionType == ProtectionTypeEnum.Workbook) || isWorkbookProtected)
+            if ((_protectionConfiguration.ProtectionType == ProtectionTypeEnum.WorkbookProtection) || isWorkbookProtected)
             {
-                if ((_targetedProtectionType == ProtectionTypeEnum.None || _targetedProtectionType == ProtectionTypeEnum.Workbook))
+                if ((_targetedProtectionType == ProtectionTypeEnum.NoProtection || _targetedProtectionType == ProtectionTypeEnum.WorkbookProtection))
                 {
                     var item = new ProtectionTypeWrapper
                     {
-                        ProtectionType = ProtectionTypeEnum.Workbook,
+                        ProtectionType = ProtectionTypeEnum.WorkbookProtection,
                         Caption = LocalisationGlobals.CofTexts.GetLocalizedText("lbl.WorkbookProtection", "Workbook Protection")
                     };
                     _protectionTypes.Add(item);
-                    _protectionTypeDictionary[ProtectionTypeEnum.Workbook] = item;
+                    _protectionTypeDictionary[ProtectionTypeEnum.WorkbookProtection] = item;
                 }
             }
 
             // The selected type must be a key added above. The saved type is always added because
             // of the "already saved" rule, and a targeted type was checked as possible. If that
             // did not hold, the dictionary lookup would throw KeyNotFoundException.
-            if (_targetedProtectionType != ProtectionTypeEnum.None && _protectionConfiguration.ProtectionType == ProtectionTypeEnum.None)
+            if (_targetedProtectionType != ProtectionTypeEnum.NoProtection && _protectionConfiguration.ProtectionType == ProtectionTypeEnum.NoProtection)
             {
                 _protectionType = _protectionTypeDictionary[_targetedProtectionType];
             }
@@ -243,18 +243,18 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
 
             _protectionOptions.AddRange(new[]
             {
-                BuildProtectionOptionWrapper(SheetProtectionOption.FormatCells, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_FormatCells", "Format Cells")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.FormatColumns, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_FormatColumns", "Format Columns")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.FormatRows, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_FormatRows", "Format Rows")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.InsertColumns, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_InsertColumns", "Insert Columns")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.InsertRows, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_InsertRows", "Insert Rows")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.InsertHyperLinks, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_InsertHyperlinks", "Insert Hyperlinks")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.DeleteColumns, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_DeleteColumns", "Delete Columns")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.DeleteRows, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_DeleteRows", "Delete Rows")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.Sort, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_Sort", "Sort")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.AutoFilter, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_Filter", "Use AutoFilter")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.PivotTables, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_PivotTables", "Use PivotTable Reports")),
-                BuildProtectionOptionWrapper(SheetProtectionOption.EditObjects, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_EditObjects", "Edit Objects")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowFormatCells, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_FormatCells", "Format Cells")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowFormatColumns, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_FormatColumns", "Format Columns")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowFormatRows, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_FormatRows", "Format Rows")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowColumnInsert, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_InsertColumns", "Insert Columns")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowRowInsert, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_InsertRows", "Insert Rows")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowHyperlinkInsert, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_InsertHyperlinks", "Insert Hyperlinks")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowColumnDelete, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_DeleteColumns", "Delete Columns")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowRowDelete, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_DeleteRows", "Delete Rows")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowSorting, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_Sort", "Sort")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowFiltering, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_Filter", "Use AutoFilter")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.AllowUsingPivotTables, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_PivotTables", "Use PivotTable Reports")),
+                BuildProtectionOptionWrapper(SheetProtectionOption.DrawingObjects, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_EditObjects", "Edit Objects")),
                 BuildProtectionOptionWrapper(SheetProtectionOption.Scenarios, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PO_Scenarios", "Scenarios"))
             });
 
@@ -323,7 +323,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
 
             switch (sheetProtectionOption)
             {
-                case SheetProtectionOption.EditObjects:
+                case SheetProtectionOption.DrawingObjects:
                 case SheetProtectionOption.Contents:
                 case SheetProtectionOption.Scenarios:
                     // For these three flags, a set bit means the action is blocked, while the
@@ -374,9 +374,9 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
         {
             get
             {
-                if ((_targetedProtectionType != ProtectionTypeEnum.None) && (_protectionConfiguration.ProtectionType == ProtectionTypeEnum.None))
+                if ((_targetedProtectionType != ProtectionTypeEnum.NoProtection) && (_protectionConfiguration.ProtectionType == ProtectionTypeEnum.NoProtection))
                 {
-                    if (_targetedProtectionType == ProtectionTypeEnum.Worksheet)
+                    if (_targetedProtectionType == ProtectionTypeEnum.WorksheetProtection)
                     {
                         return LocalisationGlobals.CofTexts.GetLocalizedText("lbl.WorksheetProtection", "Worksheet Protection");
                     }
@@ -437,14 +437,14 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
 
         public bool IsProtected
         {
-            get { return (_protectionType.ProtectionType != ProtectionTypeEnum.None); }
+            get { return (_protectionType.ProtectionType != ProtectionTypeEnum.NoProtection); }
         }
 
         public bool CanSelectProtectionType
         {
             // Type selection is locked only for a targeted dialog on an unprotected sheet, where
             // the list holds just the targeted type.
-            get { return (_targetedProtectionType == ProtectionTypeEnum.None) || (_protectionConfiguration.ProtectionType != ProtectionTypeEnum.None); }
+            get { return (_targetedProtectionType == ProtectionTypeEnum.NoProtection) || (_protectionConfiguration.ProtectionType != ProtectionTypeEnum.NoProtection); }
         }
 
         public ProtectionTypeWrapper ProtectionType
@@ -535,14 +535,14 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
         private ICofProtectionConfiguration GetNewProtectionConfiguration(string password)
         {
             // No protection
-            if (_protectionType.ProtectionType == ProtectionTypeEnum.None)
+            if (_protectionType.ProtectionType == ProtectionTypeEnum.NoProtection)
             {
                 return null;
             }
 
             // Start with the three inverted flags set, meaning blocked, and clear each one whose
             // checkbox is ticked. All other flags start cleared and are set when ticked.
-            var protectionOptions = SheetProtectionOption.EditObjects | SheetProtectionOption.Contents | SheetProtectionOption.Scenarios;
+            var protectionOptions = SheetProtectionOption.DrawingObjects | SheetProtectionOption.Contents | SheetProtectionOption.Scenarios;
             var customProtectionOptions = new Dictionary<string, string>();
 
             foreach (var protectionOption in ProtectionOptions)
@@ -572,7 +572,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
 
                 switch (protectionOption.Option)
                 {
-                    case SheetProtectionOption.EditObjects:
+                    case SheetProtectionOption.DrawingObjects:
                     case SheetProtectionOption.Contents:
                     case SheetProtectionOption.Scenarios:
                     {

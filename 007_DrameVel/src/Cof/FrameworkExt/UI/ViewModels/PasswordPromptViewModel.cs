@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.CommandWpf;
-using DrameVel.Cof.FrameworkExt.UI.Commands;
-using DrameVel.Cof.FrameworkExt.UI.Services;
 using DrameVel.Cof.FrameworkExt.UI.ViewModels.Interfaces;
 
 namespace DrameVel.Cof.FrameworkExt.UI.ViewModels

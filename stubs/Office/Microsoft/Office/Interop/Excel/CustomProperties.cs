@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
 	[global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[global::System.Reflection.DefaultMember("_Default")]
 	[global::System.Runtime.InteropServices.ComImport]
-	public interface CustomProperties : global::System.Collections.IEnumerable
+	public partial interface CustomProperties : global::System.Collections.IEnumerable
 	{
 		/// <summary>
 		/// DispId -4 is the standard enumerator member, and the marshaler turns it into a .NET

@@ -7,7 +7,7 @@ namespace Microsoft.Office.Interop.Excel
 	[global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	[global::System.Reflection.DefaultMember("_Default")]
 	[global::System.Runtime.InteropServices.ComImport]
-	public interface CustomProperty
+	public partial interface CustomProperty
 	{
 		/// <summary>
 		/// Both accessors use the same DispId, since IDispatch tells get and put apart by the call

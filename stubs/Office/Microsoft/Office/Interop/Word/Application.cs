@@ -1,7 +1,7 @@
 // Stand-in for the office host's type of this name: only the members the program calls.
 namespace Microsoft.Office.Interop.Word
 {
-    public interface Application
+    public partial interface Application
     {
     }
 }

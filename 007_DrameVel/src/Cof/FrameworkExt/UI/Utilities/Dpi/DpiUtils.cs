@@ -135,12 +135,12 @@ namespace DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi
         /// <summary>
         /// Retrieves the DPI awareness level of the current process.
         /// </summary>
-        /// <returns>The DPI awareness level of the current process. If there was a problem, either <see cref="ProcessDpiAwareness.DpiUnaware"/>, a critical error or <see cref="ProcessDpiAwareness.Unknown"/> is returned.</returns>
+        /// <returns>The DPI awareness level of the current process. If there was a problem, either <see cref="ProcessDpiAwareness.DPI_AWARENESS_UNAWARE"/>, a critical error or <see cref="ProcessDpiAwareness.DPI_AWARENESS_INVALID"/> is returned.</returns>
         private ProcessDpiAwareness GetProcessDpiAwareness()
         {
-            // Unknown is returned when the native function is missing, and it stays Unknown if the
+            // DPI_AWARENESS_INVALID is returned when the native function is missing, and it stays so if the
             // call throws before the out value is written.
-            ProcessDpiAwareness dpiAwareness = ProcessDpiAwareness.Unknown;
+            ProcessDpiAwareness dpiAwareness = ProcessDpiAwareness.DPI_AWARENESS_INVALID;
             if (!_isNativeFunctionGetProcessDpiAwarenessAvailable)
             {
                 return dpiAwareness;
@@ -349,8 +349,8 @@ namespace DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi
 
                 // Logpixelsx/-y: Logical pixels per logical inch on the device in the horizontal/vertical
                 // https://msdn.microsoft.com/de-de/library/windows/desktop/dd144877(v=vs.85).aspx
-                var horizontalPixelsPerInch = _nativeMethods.GetDeviceCaps(hdc, DeviceParameter.Logpixelsx);
-                var verticalPixelsPerInch = _nativeMethods.GetDeviceCaps(hdc, DeviceParameter.Logpixelsy);
+                var horizontalPixelsPerInch = _nativeMethods.GetDeviceCaps(hdc, DeviceParameter.LOGPIXELSX);
+                var verticalPixelsPerInch = _nativeMethods.GetDeviceCaps(hdc, DeviceParameter.LOGPIXELSY);
                 // X and Y are read separately; for example, LOGPIXELSX of 144 gives a scale of
                 // 1.5.
                 return CreateDpiScaleFromPixelsPerInch(horizontalPixelsPerInch, verticalPixelsPerInch);
@@ -395,7 +395,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi
 
             // NEAREST means a window placed off-screen still maps to a monitor, so the handle is
             // normally non-zero.
-            IntPtr monitorMaybe = _nativeMethods.MonitorFromWindow(presentationSource.Handle, MonitorDefaultTo.MONITOR_DEFAULTTONEAREST);
+            IntPtr monitorMaybe = _nativeMethods.MonitorFromWindow(presentationSource.Handle, MonitorDefaultTo.MonitorDefaultToNearest);
             return TryGetDpiForMonitor(monitorMaybe, out dpiScale);
         }
 
@@ -412,7 +412,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi
         /// </returns>
         public bool TryGetDpiForWindow(IntPtr windowHandle, out DpiScale dpiScale)
         {
-            IntPtr monitorMaybe = _nativeMethods.MonitorFromWindow(windowHandle, MonitorDefaultTo.MONITOR_DEFAULTTONEAREST);
+            IntPtr monitorMaybe = _nativeMethods.MonitorFromWindow(windowHandle, MonitorDefaultTo.MonitorDefaultToNearest);
             return TryGetDpiForMonitor(monitorMaybe, out dpiScale);
         }
 
@@ -446,7 +446,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi
             }
 
             // MDT_Default selects the effective DPI, which is the value scaling is based on.
-            var getDpiForMonitorResult = _nativeMethods.GetDpiForMonitor(monitorHandle, MonitorDpiType.MDT_Default, out uint dpiX, out uint dpiY);
+            var getDpiForMonitorResult = _nativeMethods.GetDpiForMonitor(monitorHandle, MonitorDpiType.Default, out uint dpiX, out uint dpiY);
             // Any HRESULT other than S_OK, including other success codes, is treated as a failure
             // and falls back to the system DPI.
             if (getDpiForMonitorResult != HResult.S_OK)

@@ -41,7 +41,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels.Common
             // token.
             Messenger.Default.Unregister(this);
         }
-        protected override void RaisePropertyChanged<T>(Expression <Func<T>> property)
+        public override void RaisePropertyChanged<T>(Expression <Func<T>> property)
         {
             // The lambda must be of the form () => Property. Anything that is not a property
             // throws ArgumentException.
@@ -49,7 +49,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels.Common
             base.RaisePropertyChanged(propertyName);
         }
 
-        protected override void RaisePropertyChanged<T>(Expression<Func<T>> property, T oldValue, T newValue,
+        public override void RaisePropertyChanged<T>(Expression<Func<T>> property, T oldValue, T newValue,
             bool broadcast)
         {
             string propertyName = PropertyHelper.GetPropertyName(property);

@@ -28,7 +28,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.Views.Dialogs
         private IOfficeWindowHelper OfficeWindowHelper { get; }
         public bool SetOfficeWindowAsOwner { get; set; }
 
-        public BaseDialog() : base(DpiUtils.Instance)
+        public BaseDialog() : base(UI.Utilities.Dpi.DpiUtils.Instance)
         {
             // A WPF Application is created if none exists, and with explicit shutdown so closing
             // this dialog does not end it, because the add-in runs inside a non-WPF host process.

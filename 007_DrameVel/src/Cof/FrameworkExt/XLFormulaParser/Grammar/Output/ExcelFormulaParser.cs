@@ -131,7 +131,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_excelExpression_in_formula65);
             	compilationResult = excelExpression();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
             	Match(input, EOF, FOLLOW_EOF_in_formula67); 
 
@@ -169,7 +169,7 @@ public class ExcelFormulaParser : Parser
                     	Match(input, 29, FOLLOW_29_in_excelExpression88); 
                     	PushFollow(FOLLOW_primaryExpression_in_excelExpression92);
                     	e = primaryExpression(DEFAULT_SEPARATOR);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		value = GenerateFinalExpression(e);
@@ -182,7 +182,7 @@ public class ExcelFormulaParser : Parser
                     	Match(input, 30, FOLLOW_30_in_excelExpression102); 
                     	PushFollow(FOLLOW_primaryExpression_in_excelExpression106);
                     	e = primaryExpression(DEFAULT_SEPARATOR);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 31, FOLLOW_31_in_excelExpression109); 
 
@@ -215,7 +215,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_logicalExpression_in_primaryExpression129);
             	e = logicalExpression(argOperator);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = e;
@@ -247,7 +247,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_concatExpression_in_logicalExpression151);
             	e = concatExpression(argOperator);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = e;
@@ -301,7 +301,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 29, FOLLOW_29_in_logicalExpression161); 
             			    	PushFollow(FOLLOW_concatExpression_in_logicalExpression165);
             			    	e = concatExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
             			    		st = string.Format("{0}={1}", st, e);
 
@@ -312,7 +312,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 32, FOLLOW_32_in_logicalExpression174); 
             			    	PushFollow(FOLLOW_concatExpression_in_logicalExpression178);
             			    	e = concatExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
             			    		st = string.Format("{0}<{1}", st, e);
 
@@ -323,7 +323,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 33, FOLLOW_33_in_logicalExpression187); 
             			    	PushFollow(FOLLOW_concatExpression_in_logicalExpression191);
             			    	e = concatExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
             			    		st = string.Format("{0}<={1}", st, e);
 
@@ -334,7 +334,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 34, FOLLOW_34_in_logicalExpression200); 
             			    	PushFollow(FOLLOW_concatExpression_in_logicalExpression204);
             			    	e = concatExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
             			    		st = string.Format("{0}>{1}", st, e);
 
@@ -345,7 +345,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 35, FOLLOW_35_in_logicalExpression213); 
             			    	PushFollow(FOLLOW_concatExpression_in_logicalExpression217);
             			    	e = concatExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
             			    		st = string.Format("{0}>={1}", st, e);
 
@@ -356,7 +356,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 36, FOLLOW_36_in_logicalExpression226); 
             			    	PushFollow(FOLLOW_concatExpression_in_logicalExpression230);
             			    	e = concatExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
             			    		st = string.Format("{0}<>{1}", st, e);
 
@@ -367,7 +367,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 37, FOLLOW_37_in_logicalExpression239); 
             			    	PushFollow(FOLLOW_concatExpression_in_logicalExpression243);
             			    	e = concatExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
             			    		st = string.Format("{0}!={1}", st, e);
 
@@ -408,7 +408,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_additiveExpression_in_concatExpression270);
             	e = additiveExpression(argOperator);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = e;
@@ -430,7 +430,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 38, FOLLOW_38_in_concatExpression280); 
             			    	PushFollow(FOLLOW_additiveExpression_in_concatExpression284);
             			    	e = additiveExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
 
             			    		st = string.Format("{0}&{1}", st, e);
@@ -471,7 +471,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_multiplicativeExpression_in_additiveExpression311);
             	e = multiplicativeExpression(argOperator);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = e;
@@ -500,7 +500,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 39, FOLLOW_39_in_additiveExpression321); 
             			    	PushFollow(FOLLOW_multiplicativeExpression_in_additiveExpression325);
             			    	e = multiplicativeExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
 
             			    		st = string.Format("{0}+{1}", st, e);
@@ -512,7 +512,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 40, FOLLOW_40_in_additiveExpression335); 
             			    	PushFollow(FOLLOW_multiplicativeExpression_in_additiveExpression339);
             			    	e = multiplicativeExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
 
             			    		st = string.Format("{0}-{1}", st, e);
@@ -553,7 +553,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_exponentiationExpression_in_multiplicativeExpression366);
             	e = exponentiationExpression(argOperator);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = e;
@@ -583,7 +583,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 41, FOLLOW_41_in_multiplicativeExpression376); 
             			    	PushFollow(FOLLOW_exponentiationExpression_in_multiplicativeExpression380);
             			    	e = exponentiationExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
 
             			    		st = string.Format("{0}*{1}", st, e);
@@ -595,7 +595,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 42, FOLLOW_42_in_multiplicativeExpression389); 
             			    	PushFollow(FOLLOW_exponentiationExpression_in_multiplicativeExpression393);
             			    	e = exponentiationExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
 
             			    		st = string.Format("{0}/{1}", st, e);
@@ -637,7 +637,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_percentExpression_in_exponentiationExpression420);
             	e = percentExpression(argOperator);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = e;
@@ -659,7 +659,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 43, FOLLOW_43_in_exponentiationExpression430); 
             			    	PushFollow(FOLLOW_percentExpression_in_exponentiationExpression434);
             			    	e = percentExpression(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
 
             			    		st = string.Format("{0}^{1}", st, e);
@@ -701,7 +701,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_unaryExpression_in_percentExpression461);
             	e = unaryExpression(argOperator);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = e;
@@ -786,11 +786,11 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_unaryOperator_in_unaryExpression490);
                     	uo = unaryOperator();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	PushFollow(FOLLOW_unaryExpression_in_unaryExpression494);
                     	ue = unaryExpression(argOperator);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = uo + ue;
@@ -801,7 +801,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_referenceExpression_in_unaryExpression504);
                     	r = referenceExpression(argOperator);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = r;
@@ -848,7 +848,7 @@ public class ExcelFormulaParser : Parser
                     	Match(input, 45, FOLLOW_45_in_referenceExpression525); 
                     	PushFollow(FOLLOW_primaryExpression_in_referenceExpression529);
                     	e = primaryExpression(argOperator);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_referenceExpression532); 
 
@@ -860,7 +860,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_primitive_in_referenceExpression541);
                     	p = primitive();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = p;
@@ -871,7 +871,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_constArray_in_referenceExpression550);
                     	a = constArray();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = a;
@@ -882,7 +882,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_reference_in_referenceExpression559);
                     	r = reference();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = ConvertReference(r, argOperator);
@@ -893,7 +893,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_functionCall_in_referenceExpression568);
                     	f = functionCall();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		UnstackFunctionCall();
@@ -961,7 +961,7 @@ public class ExcelFormulaParser : Parser
                     	Match(input, 30, FOLLOW_30_in_constArray586); 
                     	PushFollow(FOLLOW_arrayElementList_in_constArray590);
                     	a = arrayElementList();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 31, FOLLOW_31_in_constArray592); 
 
@@ -1005,7 +1005,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_arrayElement_in_arrayElementList621);
             	e = arrayElement();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		value = e;
@@ -1034,7 +1034,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 47, FOLLOW_47_in_arrayElementList631); 
             			    	PushFollow(FOLLOW_arrayElement_in_arrayElementList635);
             			    	e = arrayElement();
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
 
             			    		value = string.Format("{0},{1}", value, e);
@@ -1046,7 +1046,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 48, FOLLOW_48_in_arrayElementList644); 
             			    	PushFollow(FOLLOW_arrayElement_in_arrayElementList648);
             			    	e = arrayElement();
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
 
             			    		value = string.Format("{0};{1}", value, e);
@@ -1088,7 +1088,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_primitive_in_arrayElement672);
             	e = primitive();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = e;
@@ -1142,11 +1142,11 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_referencePrefix_in_reference693);
                     	refPrefix = referencePrefix();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	PushFollow(FOLLOW_areaReference_in_reference697);
                     	a = areaReference();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = refPrefix + a;
@@ -1157,7 +1157,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_areaReference_in_reference706);
                     	a = areaReference();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = a;
@@ -1213,7 +1213,7 @@ public class ExcelFormulaParser : Parser
                     	wb=(IToken)Match(input, WORKBOOKNAME, FOLLOW_WORKBOOKNAME_in_referencePrefix725); 
                     	PushFollow(FOLLOW_sheet_in_referencePrefix729);
                     	sh = sheet();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = (wb == null ? null : wb.Text) + sh;
@@ -1224,7 +1224,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_sheet_in_referencePrefix738);
                     	sh = sheet();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = sh;
@@ -1292,7 +1292,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_sheetName_in_sheet757);
                     	name = sheetName();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 49, FOLLOW_49_in_sheet759); 
 
@@ -1304,12 +1304,12 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_sheetName_in_sheet768);
                     	start = sheetName();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 50, FOLLOW_50_in_sheet770); 
                     	PushFollow(FOLLOW_sheetName_in_sheet774);
                     	end = sheetName();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 49, FOLLOW_49_in_sheet776); 
 
@@ -1332,7 +1332,7 @@ public class ExcelFormulaParser : Parser
     }
     // $ANTLR end "sheet"
 
-    public class sheetName_return : ParserRuleReturnScope
+    public class sheetName_return : ParserRuleReturnScope<IToken>
     {
     };
 
@@ -1384,7 +1384,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_simpleAreaReference_in_areaReference823);
             	a = simpleAreaReference();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = a;
@@ -1456,7 +1456,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_range_in_simpleAreaReference846);
                     	r = range();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = r;
@@ -1467,7 +1467,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_vector_in_simpleAreaReference855);
                     	v = vector();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = v;
@@ -1478,7 +1478,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_cell_in_simpleAreaReference865);
                     	c = cell();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = c;
@@ -1534,7 +1534,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_columnRange_in_vector884);
                     	cr = columnRange();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = cr;
@@ -1545,7 +1545,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_rowRange_in_vector893);
                     	r = rowRange();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = r;
@@ -1577,12 +1577,12 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_column_in_columnRange912);
             	start = column();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
             	Match(input, 50, FOLLOW_50_in_columnRange914); 
             	PushFollow(FOLLOW_column_in_columnRange918);
             	end = column();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = string.Format("{0}:{1}", start, end);
@@ -1612,12 +1612,12 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_row_in_rowRange937);
             	start = row();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
             	Match(input, 50, FOLLOW_50_in_rowRange939); 
             	PushFollow(FOLLOW_row_in_rowRange943);
             	end = row();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = string.Format("{0}:{1}", start, end);
@@ -1647,12 +1647,12 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_cell_in_range962);
             	start = cell();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
             	Match(input, 50, FOLLOW_50_in_range964); 
             	PushFollow(FOLLOW_cell_in_range968);
             	end = cell();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		st = string.Format("{0}:{1}", start, end);
@@ -1740,7 +1740,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_stringLitteral_in_primitive1005);
                     	s = stringLitteral();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		st = s;
@@ -2005,7 +2005,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_genericFunctionCall_in_functionCall1145);
                     	func = genericFunctionCall();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		return func;
@@ -2015,7 +2015,7 @@ public class ExcelFormulaParser : Parser
                     {
                     	PushFollow(FOLLOW_mdxCompatibleFunctionCall_in_functionCall1154);
                     	func = mdxCompatibleFunctionCall();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
 
                     		return func;
@@ -2050,7 +2050,7 @@ public class ExcelFormulaParser : Parser
             		StackFunctionCall(FUNCTION_CALL4 == null ? null : FUNCTION_CALL4.Text);
             	PushFollow(FOLLOW_argumentList_in_genericFunctionCall1179);
             	args = argumentList();
-            	state.followingStackPointer--;
+            	state._fsp--;
 
             	do 
             	{
@@ -2193,7 +2193,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_SUM5 == null ? null : FUNCTION_SUM5.Text);
                     	PushFollow(FOLLOW_operatorArgumentList_in_mdxCompatibleFunctionCall1212);
                     	args = operatorArgumentList(GetSeparator(ExcelFunction.XL_SUM));
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1215); 
 
@@ -2208,7 +2208,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_AVERAGE6 == null ? null : FUNCTION_AVERAGE6.Text);
                     	PushFollow(FOLLOW_argumentList_in_mdxCompatibleFunctionCall1234);
                     	args = argumentList();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1236); 
 
@@ -2223,7 +2223,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_ABS7 == null ? null : FUNCTION_ABS7.Text);
                     	PushFollow(FOLLOW_argumentList_in_mdxCompatibleFunctionCall1255);
                     	args = argumentList();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1257); 
 
@@ -2238,7 +2238,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_ISBLANK8 == null ? null : FUNCTION_ISBLANK8.Text);
                     	PushFollow(FOLLOW_argumentList_in_mdxCompatibleFunctionCall1276);
                     	args = argumentList();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1278); 
 
@@ -2253,7 +2253,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_AND9 == null ? null : FUNCTION_AND9.Text);
                     	PushFollow(FOLLOW_operatorArgumentList_in_mdxCompatibleFunctionCall1297);
                     	args = operatorArgumentList(GetSeparator(ExcelFunction.XL_AND));
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1300); 
 
@@ -2268,7 +2268,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_OR10 == null ? null : FUNCTION_OR10.Text);
                     	PushFollow(FOLLOW_operatorArgumentList_in_mdxCompatibleFunctionCall1318);
                     	args = operatorArgumentList(GetSeparator(ExcelFunction.XL_OR));
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1321); 
 
@@ -2283,7 +2283,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_IF11 == null ? null : FUNCTION_IF11.Text);
                     	PushFollow(FOLLOW_argumentList_in_mdxCompatibleFunctionCall1339);
                     	args = argumentList();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1341); 
 
@@ -2298,7 +2298,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_MAX12 == null ? null : FUNCTION_MAX12.Text);
                     	PushFollow(FOLLOW_argumentList_in_mdxCompatibleFunctionCall1359);
                     	args = argumentList();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1361); 
 
@@ -2313,7 +2313,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_MIN13 == null ? null : FUNCTION_MIN13.Text);
                     	PushFollow(FOLLOW_argumentList_in_mdxCompatibleFunctionCall1379);
                     	args = argumentList();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1381); 
 
@@ -2328,7 +2328,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_MEDIAN14 == null ? null : FUNCTION_MEDIAN14.Text);
                     	PushFollow(FOLLOW_argumentList_in_mdxCompatibleFunctionCall1399);
                     	args = argumentList();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1401); 
 
@@ -2343,7 +2343,7 @@ public class ExcelFormulaParser : Parser
                     		StackFunctionCall(FUNCTION_COUNT15 == null ? null : FUNCTION_COUNT15.Text);
                     	PushFollow(FOLLOW_argumentList_in_mdxCompatibleFunctionCall1419);
                     	args = argumentList();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
 
                     	Match(input, 46, FOLLOW_46_in_mdxCompatibleFunctionCall1421); 
 
@@ -2377,7 +2377,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_operatorArgumentList_in_argumentList1444);
             	args = operatorArgumentList(DEFAULT_SEPARATOR);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		value = args;
@@ -2410,7 +2410,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_argument_in_operatorArgumentList1468);
             	a1 = argument(argOperator);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		value = a1;
@@ -2432,7 +2432,7 @@ public class ExcelFormulaParser : Parser
             			    	Match(input, 47, FOLLOW_47_in_operatorArgumentList1478); 
             			    	PushFollow(FOLLOW_argument_in_operatorArgumentList1482);
             			    	a2 = argument(argOperator);
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
 
 
             			    		value = string.Format("{0}{1}{2}", value, argOperator, a2);
@@ -2474,7 +2474,7 @@ public class ExcelFormulaParser : Parser
             {
             	PushFollow(FOLLOW_primaryExpression_in_argument1508);
             	a = primaryExpression(argOperator);
-            	state.followingStackPointer--;
+            	state._fsp--;
 
 
             		value = a;
@@ -2493,7 +2493,7 @@ public class ExcelFormulaParser : Parser
     // $ANTLR end "argument"
 
     private string GetSeparator(ExcelFunction function) {
-        if (_converter.Type != ReferenceConverterType.MDX) {
+        if (_converter.Type != RefConverterType.MDXConverter) {
             return DEFAULT_SEPARATOR;
         }
 
@@ -2519,7 +2519,7 @@ public class ExcelFormulaParser : Parser
     }
 
     private string GenerateFinalExpression(string formula) {
-        if (_converter.Type == ReferenceConverterType.MDX) {
+        if (_converter.Type == RefConverterType.MDXConverter) {
             return formula;
         }
         return string.Format("={0}", formula);
@@ -2527,7 +2527,7 @@ public class ExcelFormulaParser : Parser
 
     private string GenerateGenericFunction(string function, string arguments) {
         string result = string.Empty;
-        if (_converter.Type == ReferenceConverterType.MDX) {
+        if (_converter.Type == RefConverterType.MDXConverter) {
             throw new UnwantedTokenException(0, input);
         }
         result = string.Format("{0}{1})", function, arguments);
@@ -2536,7 +2536,7 @@ public class ExcelFormulaParser : Parser
 
     private string GenerateMDXCompatibleFunction(ExcelFunction functionType, string function, string arguments) {
         string result = string.Empty;
-        if (_converter.Type == ReferenceConverterType.MDX) {
+        if (_converter.Type == RefConverterType.MDXConverter) {
             switch (functionType) {
                 case ExcelFunction.XL_ABS:
                     result = string.Format("ABS({0})", arguments);
@@ -2685,7 +2685,7 @@ public class ExcelFormulaParser : Parser
     private static readonly short[] DFA1_special =
         DFA.UnpackEncodedString(DFA1_specialS);
     private static readonly short[][] DFA1_transition =
-        DFA.UnpackEncodedStringArray(DFA1_transitionS);
+        Array.ConvertAll(DFA1_transitionS, DFA.UnpackEncodedString);
 
     protected class DFA9 : DFA
     {
@@ -2742,7 +2742,7 @@ public class ExcelFormulaParser : Parser
     private static readonly short[] DFA9_special =
         DFA.UnpackEncodedString(DFA9_specialS);
     private static readonly short[][] DFA9_transition =
-        DFA.UnpackEncodedStringArray(DFA9_transitionS);
+        Array.ConvertAll(DFA9_transitionS, DFA.UnpackEncodedString);
 
     #endregion
 

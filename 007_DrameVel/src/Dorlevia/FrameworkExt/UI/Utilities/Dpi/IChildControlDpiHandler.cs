@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 
-namespace DrameVel.Dorlevia.FrameworkExt.UI.Utilities.Dpi
+namespace DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi
 {
     /// <summary>
     /// Handler to update the WPF User Controls when the DPI of the user changes their remote desktop screen

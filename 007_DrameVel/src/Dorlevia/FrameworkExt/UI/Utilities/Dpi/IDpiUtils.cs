@@ -1,9 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Media;
-using DrameVel.Dorlevia.Framework.Utilities.PInvoke.Enums;
+using DrameVel.Cof.Framework.Utilities.PInvoke.Enums;
 
-namespace DrameVel.Dorlevia.FrameworkExt.UI.Utilities.Dpi
+namespace DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi
 {
     public interface IDpiUtils
     {

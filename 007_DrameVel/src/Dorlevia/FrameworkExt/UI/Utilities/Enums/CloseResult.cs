@@ -1,4 +1,4 @@
-namespace DrameVel.Dorlevia.FrameworkExt.UI.Utilities.Enums
+namespace DrameVel.Cof.FrameworkExt.UI.Utilities.Enums
 {
     /// <summary>
     /// How a dialog was closed. Cross means the window close button.

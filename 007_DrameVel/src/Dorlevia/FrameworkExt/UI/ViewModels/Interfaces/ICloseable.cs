@@ -1,6 +1,6 @@
 using System;
 
-namespace DrameVel.Dorlevia.FrameworkExt.UI.ViewModels.Interfaces
+namespace DrameVel.Cof.FrameworkExt.UI.ViewModels.Interfaces
 {
     public interface ICloseable
     {

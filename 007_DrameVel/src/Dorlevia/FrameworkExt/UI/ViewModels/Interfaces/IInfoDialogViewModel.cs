@@ -1,6 +1,6 @@
 using System.Windows.Input;
 
-namespace DrameVel.Dorlevia.FrameworkExt.UI.ViewModels.Interfaces
+namespace DrameVel.Cof.FrameworkExt.UI.ViewModels.Interfaces
 {
     /// <summary>
     /// A View model used by InputBox, MsgBox, RtfInfoDailog

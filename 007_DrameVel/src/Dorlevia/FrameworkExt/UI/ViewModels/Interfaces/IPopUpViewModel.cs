@@ -1,6 +1,6 @@
 using System.Windows.Input;
 
-namespace DrameVel.Dorlevia.FrameworkExt.UI.ViewModels.Interfaces
+namespace DrameVel.Cof.FrameworkExt.UI.ViewModels.Interfaces
 {
     /// <summary>
     /// A ViewModel should implement this interface if the It views are inside a Popup.

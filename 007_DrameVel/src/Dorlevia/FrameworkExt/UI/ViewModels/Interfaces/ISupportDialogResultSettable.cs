@@ -1,4 +1,4 @@
-namespace DrameVel.Dorlevia.FrameworkExt.UI.ViewModels.Interfaces
+namespace DrameVel.Cof.FrameworkExt.UI.ViewModels.Interfaces
 {
     public interface ISupportDialogResultSettable : ISupportDialogResult
     {

@@ -1,0 +1,9 @@
+// Stand-in for the office host's CustomXMLPart type: only the members the program calls.
+namespace Microsoft.Office.Core
+{
+    public interface CustomXMLPart
+    {
+        string XML { get; }
+        void Delete();
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the office host's LanguageSettings type: only the members the program calls.
+namespace Microsoft.Office.Core
+{
+    public interface LanguageSettings
+    {
+        int this[MsoAppLanguageID Id] { get; }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for the office host's AppEvents_SheetActivateEventHandler type: the application event the program handles.
+namespace Microsoft.Office.Interop.Excel
+{
+    public delegate void AppEvents_SheetActivateEventHandler(object Sh);
+}

@@ -1,0 +1,5 @@
+// Stand-in for the office host's EApplication_AfterNewPresentationEventHandler type: the application event the program handles.
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    public delegate void EApplication_AfterNewPresentationEventHandler(Presentation Pres);
+}
