@@ -1,4 +1,4 @@
-using Pritatix.runtime;
+using Bali.runtime;
 using pritatix.lang;
 using System;
 using IKVM.Attributes;

@@ -1,4 +1,4 @@
-using Pritatix.runtime;
+using Bali.runtime;
 using pritatix.lang;
 using IKVM.Attributes;
 using static IKVM.Internal.StringConstants;

@@ -39,6 +39,7 @@ namespace Bali.runtime
     }
     public class MethodNotImplementedException : Throwable
     {
+        public MethodNotImplementedException() : this( "" ) { }
         public MethodNotImplementedException( string fullyqualifiedclassname, string methodname ) : this( fullyqualifiedclassname, methodname, "MethodNotImplementedException" ) { }
         public MethodNotImplementedException( string fullyqualifiedclassname, string methodname, string msg ) : base( msg + "@" + fullyqualifiedclassname + "." + methodname ) { }
         /// <summary>

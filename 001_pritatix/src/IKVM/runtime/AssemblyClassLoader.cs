@@ -1,4 +1,5 @@
 using System;
+using String = System.String;
 using System.Reflection;
 using pritatix.lang;
 using pritatix.net;

@@ -44,6 +44,11 @@ namespace ikvm.runtime
 			return retVal;
 		}
 
+		public static Class getClassFromType(Type t)
+		{
+			return getFriendlyClassFromType(t);
+		}
+
 		public static Type getInstanceTypeFromClass(Class c)
 		{
 			Type retVal =  IKVM.NativeCode.ikvm.runtime.Util.getInstanceTypeFromClass(c);

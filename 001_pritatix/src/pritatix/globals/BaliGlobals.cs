@@ -1,4 +1,3 @@
-using bali.ui.diagram;
 using System;
 
 namespace pritatix.globals

@@ -1,5 +1,5 @@
 using System;
-using Pritatix.runtime;
+using Bali.runtime;
 
 namespace pritatix.io
 {

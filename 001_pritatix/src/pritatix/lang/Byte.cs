@@ -72,6 +72,8 @@ namespace pritatix.lang
             return (this.byteValue() - anotherByte);
         }
 
+        public int compareTo(object o) => CompareTo(o);
+
 		[NameSig("compareTo", "(Lbali.lang.Object;)I")
          , Modifiers(Modifiers.Public)]
         public int CompareTo(System.Object o)

@@ -22,6 +22,8 @@ namespace pritatix.lang {
 
         public CharSequence(string s) => __ref = s;
 
+        public static implicit operator CharSequence(string s) => new CharSequence(s);
+
 
         [HideFromJava]
         public char charAt(int index) => pritatix.lang.String.instancehelper_charAt(__ref.ToString(), index);

@@ -44,6 +44,11 @@ namespace pritatix.lang {
         /// </summary>
         private static ClassLoader callerClassLoader = ClassLoader.getCallerClassLoader();
 
+        /// <summary>
+        /// The class of a CLR type, so a typeof expression stands where a class literal is expected.
+        /// </summary>
+        public static implicit operator Class(global::System.Type type) => ikvm.runtime.Util.getFriendlyClassFromType(type);
+
         public static Class @class => forName(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".lang.Class");
 
         /** store the temporary assembly. */

@@ -9,6 +9,8 @@ namespace pritatix.lang
     [Modifiers(Modifiers.Public | Modifiers.Interface | Modifiers.Abstract)]
     public partial struct Cloneable
     {
+        public interface __Interface { }
+
         public object __ref;
         [HideFromJava]
         public static Cloneable Cast(object obj)

@@ -127,6 +127,8 @@ namespace pritatix.lang
             return compare(this.doubleValue(), anotherDouble.doubleValue());
         }
 
+        public int compareTo(object o) => CompareTo(o);
+
         [NameSig("compareTo", "(Lbali.lang.Object;)I")]
         [Modifiers(Modifiers.Public)]
         public int CompareTo(object o)

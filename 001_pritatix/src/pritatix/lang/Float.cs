@@ -128,6 +128,8 @@ namespace pritatix.lang
             return Float.compare(this.floatValue(), anotherFloat.floatValue());
         }
 
+        public int compareTo(object o) => CompareTo(o);
+
 [IKVM.Attributes.NameSigAttribute("compareTo", "(Lbali.lang.Object;)I")][IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public)]
         public int CompareTo(object o) {
 		   // Accepts a raw float or a Float; anything else throws ClassCastException.
@@ -289,7 +291,7 @@ namespace pritatix.lang
         private float mFloat;
 
         public static int floatToRawIntBits (float p) {
-            throw (new Pritatix.runtime.MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".lang.Float", "floatToRawIntBits(float)", "The method or operation is not implemented."));
+            throw (new Bali.runtime.MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".lang.Float", "floatToRawIntBits(float)", "The method or operation is not implemented."));
         }
     }
 }

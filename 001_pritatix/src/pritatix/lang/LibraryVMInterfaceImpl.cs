@@ -175,12 +175,12 @@ namespace pritatix.lang
 
 		public nint getDirectBufferAddress(object buffer)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+			throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 		}
 
 		public int getDirectBufferCapacity(object buffer)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+			throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 		}
 
 		public void setProperties(System.Collections.Hashtable hashtable1)
@@ -201,12 +201,12 @@ namespace pritatix.lang
 
 		public object newAnnotation(object classLoader, object definition)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+			throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 		}
 
 		public object newAnnotationElementValue(object classLoader, object expectedClass, object definition)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+			throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 		}
 
 		public object newAssemblyClassLoader(System.Reflection.Assembly assembly)

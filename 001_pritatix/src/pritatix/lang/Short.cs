@@ -73,6 +73,8 @@ public sealed class Short : Number, Comparable, System.IComparable {
 
     [NameSig("compareTo", "(Lbali.lang.Object;)I")]
     
+    public int compareTo(object o) => CompareTo(o);
+
     [ModifiersAttribute(Modifiers.Public)]
     public int CompareTo(object o) {
         if (o == null)

@@ -6,6 +6,7 @@ using pritatix.util;
 using pritatix.io;
 using Bali.runtime;
 using IKVM.Attributes;
+using IKVM.Internal;
 
 namespace pritatix.lang
 {
@@ -28,7 +29,7 @@ namespace pritatix.lang
             return str[index];
         }
 
-        public static string /*bali.lang.String*/ NewString(byte[] /*byte[]*/ ascii, int /*int*/ hibyte, int /*int*/ offset, int /*int*/ count)
+        public static string /*pritatix.lang.String*/ NewString(byte[] /*byte[]*/ ascii, int /*int*/ hibyte, int /*int*/ offset, int /*int*/ count)
         {
             // The range must lie inside the array: offset 2, count 3 needs a length of at least 5.
             // A negative offset or count is rejected before any char is built.
@@ -87,7 +88,7 @@ namespace pritatix.lang
         {
             // The whole array is appended first, then the window is cut out. A bad offset or count
             // therefore fails in StringBuilder.ToString with a .NET exception.
-            StringBuilder tmp = new System.Text.StringBuilder();
+            System.Text.StringBuilder tmp = new System.Text.StringBuilder();
             tmp.Append(value);
             return tmp.ToString(offset, count);
         }
@@ -778,7 +779,7 @@ namespace pritatix.lang
         }
     }
 
-    public class StringIndexOutOfBoundsException : bali.lang.IndexOutOfBoundsException
+    public class StringIndexOutOfBoundsException : pritatix.lang.IndexOutOfBoundsException
     {
         public StringIndexOutOfBoundsException()
         {
@@ -902,7 +903,7 @@ namespace pritatix.lang
             return env;
         }
 
-		public static object initProperties(object /*bali.util.Properties*/ props)
+		public static object initProperties(object /*pritatix.util.Properties*/ props)
 		{
             Properties p = (Properties)props;
             // The Java-style system properties are filled in first; the JVM library then adds its
@@ -917,7 +918,7 @@ namespace pritatix.lang
             p.put("java.version", "1.5");
             p.put("java.library.path", VirtualFileSystem.RootPath.Substring(0,VirtualFileSystem.RootPath.Length-1));
 
-            p.put("windows.path", System.Environment.GetEnvironmentVariable("Path"));
+            p.put("windows.path", System.Environment.GetEnvironmentVariable("PATH") ?? "");
 
             p.put("sun.boot.library.path", VirtualFileSystem.RootPath + "bin");
 

@@ -31,7 +31,7 @@ namespace pritatix.lang
         /// </summary>
         public interface UncaughtExceptionHandler
         {
-            void uncaughtException(bali.lang.Thread thr, System.Exception exc);
+            void uncaughtException(pritatix.lang.Thread thr, System.Exception exc);
         }
 
         private static int currentGCWatermarkCount = 0;
@@ -203,7 +203,7 @@ namespace pritatix.lang
         /// </summary>
         public static int activeCount()
         {
-            return bali.lang.Thread.currentThread().group.activeCount();
+            return pritatix.lang.Thread.currentThread().group.activeCount();
 
         }
 
@@ -258,7 +258,7 @@ namespace pritatix.lang
         /// <param name="array">An array into which the ThreadGroup will be enumerated.</param>
         public static int enumerate(Thread[] array)
         {
-            return bali.lang.Thread.currentThread().getThreadGroup().enumerate(array);
+            return pritatix.lang.Thread.currentThread().getThreadGroup().enumerate(array);
         }
 
         /// <summary>
@@ -345,12 +345,12 @@ namespace pritatix.lang
 
             // The deadline is fixed once. Each wait only uses the time left, so total waiting
             // stays close to millis.
-            long endTime = bali.lang.System2.currentTimeMillis() + millis;
+            long endTime = pritatix.lang.System2.currentTimeMillis() + millis;
 
             while (this.isAlive())
             {
                 this.wait(millis);
-                millis = endTime - bali.lang.System2.currentTimeMillis();
+                millis = endTime - pritatix.lang.System2.currentTimeMillis();
                 if (millis <= 0)
                 {
                     break;
@@ -377,12 +377,12 @@ namespace pritatix.lang
             }
 
             // The deadline is in nanoseconds: millis * 1,000,000 + nanos.
-            long endTime = bali.lang.System2.nanoTime() + (1000000 * millis) + nanos;
+            long endTime = pritatix.lang.System2.nanoTime() + (1000000 * millis) + nanos;
 
             while (this.isAlive())
             {
                 this.wait(millis, nanos);
-                long left = endTime - bali.lang.System2.nanoTime();
+                long left = endTime - pritatix.lang.System2.nanoTime();
                 if (left <= 0)
                     break;
                 // The time left is split back into millis and nanos, so 2,500,000 ns becomes 2 ms

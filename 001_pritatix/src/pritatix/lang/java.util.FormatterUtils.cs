@@ -16,8 +16,8 @@ namespace pritatix.lang {
 		/// Breaks the string before every '%'; "a%db%5d" gives "a", "%db" and "%5d". A leading '%'
 		/// never yields an empty first piece.
 		/// </summary>
-		public static String[] Split(String format) {
-			List<String> splittedFormat = new List<String>();
+		public static string[] Split(string format) {
+			List<string> splittedFormat = new List<string>();
 			int index = 0;
 			int length = format.Length;
 			int start = 0;
@@ -46,7 +46,7 @@ namespace pritatix.lang {
 		/// "%5dx" with index 0 becomes "{0:D5}x". A piece without a recognised conversion keeps its
 		/// trailing text but loses the characters between '%' and the end.
 		/// </summary>
-		public static String ConvertSingleFormat(String format, ref int argumentIndex) {
+		public static string ConvertSingleFormat(string format, ref int argumentIndex) {
 			if (format[0] == FormatIndicator) {
 				int digits = -1;
 				Char modifier = ' ';
@@ -77,15 +77,15 @@ namespace pritatix.lang {
 					nextStart++;
 				}
 
-				String formatText;
+				string formatText;
 
 				// Text after the conversion letter is carried over unchanged.
 				if(currStart < length)
 					formatText = format.Substring(currStart);
 				else
-					formatText = String.Empty;
+					formatText = string.Empty;
 
-				StringBuilder bFormat = new StringBuilder();
+				System.Text.StringBuilder bFormat = new System.Text.StringBuilder();
 				bFormat.Append("{");
 				bFormat.Append(argumentIndex);
 
@@ -123,12 +123,12 @@ namespace pritatix.lang {
 		/// The argument index advances only for pieces starting with '%', so literal text uses no
 		/// argument slot.
 		/// </summary>
-		public static String ConvertFormat(String format) {
+		public static string ConvertFormat(string format) {
 			int i = 0;
-			String[] oldFormat = Split(format);
-			StringBuilder bFormat = new StringBuilder();
+			string[] oldFormat = Split(format);
+			System.Text.StringBuilder bFormat = new System.Text.StringBuilder();
 
-			foreach (String str in oldFormat) {
+			foreach (string str in oldFormat) {
 				bFormat.Append(ConvertSingleFormat(str, ref i));
 
 				// An empty format yields no pieces, so this indexing never sees an empty string.

@@ -32,6 +32,8 @@ namespace pritatix.nio {
 		    throw new MethodNotImplementedException(StringConstants.NAMESPACEPREFIX + ".nio.ByteBuffer", "array(byte[])", "The method or operation is not implemented.");
 		}
 
+		public int compareTo(object o) => CompareTo(o);
+
 		public int CompareTo(object obj) {
 			throw new MethodNotImplementedException(StringConstants.NAMESPACEPREFIX + ".nio.ByteBuffer", "CompareTo(object)", "The method or operation is not implemented.");
 		}

@@ -1,6 +1,6 @@
 using pritatix.io;
 using IKVM.Internal;
-using Pritatix.runtime;
+using Bali.runtime;
 
 namespace pritatix.security
 {

@@ -1,7 +1,7 @@
 using System;
 using pritatix.lang;
 using pritatix.io;
-using Pritatix.runtime;
+using Bali.runtime;
 
 namespace pritatix.security
 {		

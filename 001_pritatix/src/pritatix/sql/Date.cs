@@ -27,12 +27,12 @@ namespace pritatix.sql
 
 		public static Date valueOf (string s)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public override string ToString( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 		/// <summary>
 		/// All time-of-day accessors throw, because an SQL date has no time part.
@@ -40,32 +40,32 @@ namespace pritatix.sql
 		[Obsolete]
 		public override int getHours( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 		[Obsolete ("This method is deprecated and should not be used because SQL Date values do not have a time component.")]
 		public override int getMinutes( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 		[Obsolete ("This method is deprecated and should not be used because SQL Date values do not have a time component.")]
 		public override int getSeconds( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 		[Obsolete ("This method is deprecated and should not be used because SQL Date values do not have a time component.")]
 		public override void setHours (int hours)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 		[Obsolete ("This method is deprecated and should not be used because SQL Date values do not have a time component.")]
 		public override void setMinutes (int minutes)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 		[Obsolete ("This method is deprecated and should not be used because SQL Date values do not have a time component.")]
 		public override void setSeconds (int seconds)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 	}
 }

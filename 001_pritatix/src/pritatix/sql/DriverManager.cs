@@ -2,7 +2,7 @@ using System;
 using pritatix.util;
 using pritatix.io;
 using pritatix.lang;
-using Pritatix.runtime;
+using Bali.runtime;
 using IKVM.Internal;
 
 namespace pritatix.sql

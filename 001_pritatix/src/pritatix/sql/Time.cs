@@ -10,7 +10,7 @@ namespace pritatix.sql
 		[Obsolete("Use the constructor that takes a milliseconds value in place of this constructor")]
 		public Time (int hour, int minute, int second)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		/// <summary>
@@ -28,12 +28,12 @@ namespace pritatix.sql
 		
 		public static Time valueOf (string s)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public override string ToString( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		/// <summary>
@@ -42,37 +42,37 @@ namespace pritatix.sql
 		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a year component.")]
 		public override int getYear( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a month component. ")]
 		public override int getMonth( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a date component. ")]
 		public override int getDay( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a year component. ")]
 		public override void setYear (int year)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a month component. ")]
 		public override void setMonth (int month)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		[Obsolete("This method is deprecated and should not be used because SQL TIME values do not have a date component.")]
 		public override void setDate (int date)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace pritatix.sql
 		[Obsolete("instead use the constructor Timestamp(long millis) ")]
 		public Timestamp (int year, int month, int date, int hour, int minute, int second, int nano)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		/// <summary>
@@ -24,7 +24,7 @@ namespace pritatix.sql
 
 		public override void setTime (long time)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		/// <summary>
@@ -38,27 +38,27 @@ namespace pritatix.sql
 
 		public static Timestamp valueOf (string s)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public override string ToString( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public int getNanos( )
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public void setNanos (int n)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public bool Equals (Timestamp ts)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		/// <summary>
@@ -67,27 +67,27 @@ namespace pritatix.sql
 		/// </summary>
 		public override bool Equals (object ts)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public bool before (Timestamp ts)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public bool after (Timestamp ts)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public int compareTo (Timestamp ts)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 
 		public override int CompareTo (pritatix.util.Date anotherDate)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException();
+			throw new Bali.runtime.MethodNotImplementedException();
 		}
 	}
 }

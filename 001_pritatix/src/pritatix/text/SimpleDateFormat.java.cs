@@ -38,7 +38,7 @@ namespace pritatix.text
 			}
 
 			pattern = pattern.Replace("SSS", "fff");
-			throw new Pritatix.runtime.MethodNotImplementedException(global::IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".text.SimpleDateFormat", "Constructor(string,dateformatSymbols");
+			throw new Bali.runtime.MethodNotImplementedException(global::IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".text.SimpleDateFormat", "Constructor(string,dateformatSymbols");
 		}
 
 		public SimpleDateFormat(string pattern, Locale locale)
@@ -89,7 +89,7 @@ namespace pritatix.text
 			{
 				throw new IllegalArgumentException();
 			}
-			throw new Pritatix.runtime.MethodNotImplementedException("");
+			throw new Bali.runtime.MethodNotImplementedException("");
 		}
 
 		public virtual void applyPattern(string pattern)
@@ -105,7 +105,7 @@ namespace pritatix.text
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public)]
 		public new object Clone()
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("");
+			throw new Bali.runtime.MethodNotImplementedException("");
 		}
 
 		[NameSig("equals", "(Lbali.lang.Object;)Z")]
@@ -124,7 +124,7 @@ namespace pritatix.text
 
 		public override StringBuffer format(Date date, StringBuffer toAppendTo, FieldPosition fieldPosition)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+			throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 		}
 
 		public override string format(Date date)
@@ -141,29 +141,29 @@ namespace pritatix.text
 
 		public virtual AttributedCharacterIterator formatToCharacterIterator(object obj)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("");
+			throw new Bali.runtime.MethodNotImplementedException("");
 		}
 
 		public virtual Date get2DigitYearStart()
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+			throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 		}
 
 		public virtual DateFormatSymbols getDateFormatSymbols()
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("");
+			throw new Bali.runtime.MethodNotImplementedException("");
 		}
 
 		[NameSig("hashCode", "()I")]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public)]
 		public override int GetHashCode()
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("");
+			throw new Bali.runtime.MethodNotImplementedException("");
 		}
 
 		public override Date parse(string text, ParsePosition pos)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+			throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 		}
 
 		public override Date parse(string source)
@@ -217,17 +217,17 @@ namespace pritatix.text
 
 		public virtual void set2DigitYearStart(Date startDate)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+			throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 		}
 
 		public virtual void setDateFormatSymbols(DateFormatSymbols newFormatSymbols)
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("");
+			throw new Bali.runtime.MethodNotImplementedException("");
 		}
 
 		public virtual string toLocalizedPattern()
 		{
-			throw new Pritatix.runtime.MethodNotImplementedException("");
+			throw new Bali.runtime.MethodNotImplementedException("");
 		}
 
 		public virtual string toPattern()

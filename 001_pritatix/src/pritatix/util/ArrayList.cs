@@ -38,7 +38,7 @@ namespace pritatix.util
     /// <seealso cref="pritatix.util.List" />
     [Serializable]
     /* <E:Object> extends AbstractList<E> implements List<E>, RandomAccess, Cloneable, Serializable */
-    public class ArrayList : AbstractList, List, RandomAccess, Cloneable, pritatix.io.Serializable
+    public class ArrayList : AbstractList, List, RandomAccess, Cloneable.__Interface, pritatix.io.Serializable
     {
         #region Fields
 
@@ -116,6 +116,7 @@ namespace pritatix.util
             try
             {
                 this.mArrayList.Insert(index, element);
+                this.modCount++;
             }
             catch (System.ArgumentOutOfRangeException e)
             {
@@ -130,6 +131,7 @@ namespace pritatix.util
         public override bool add(object o)
         {
             this.mArrayList.Add(o);
+            this.modCount++;
             return true;
         }
 
@@ -153,6 +155,7 @@ namespace pritatix.util
             while (ir.hasNext())
             {
                 this.mArrayList.Add(ir.next());
+                this.modCount++;
             }
             return rv;
         }
@@ -189,6 +192,7 @@ namespace pritatix.util
             while (ir.hasNext())
             {
                 this.mArrayList.Insert(j, ir.next());
+                this.modCount++;
                 j++;
             }
             return rv;
@@ -201,6 +205,7 @@ namespace pritatix.util
         public override void clear()
         {
             this.mArrayList.Clear();
+            this.modCount++;
         }
 
         /// <summary>
@@ -314,6 +319,7 @@ namespace pritatix.util
                 // the read and leaves the list unchanged.
                 rv = this.mArrayList[index];
                 this.mArrayList.RemoveAt(index);
+                this.modCount++;
             }
             catch (System.ArgumentOutOfRangeException e)
             {
@@ -345,6 +351,7 @@ namespace pritatix.util
                 // remove three elements, and toIndex == fromIndex gives a count of 0 and removes
                 // nothing.
                 this.mArrayList.RemoveRange(fromIndex, toIndex - fromIndex);
+                this.modCount++;
             }
             catch (System.ArgumentOutOfRangeException e)
             {

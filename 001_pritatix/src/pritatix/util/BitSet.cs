@@ -436,7 +436,7 @@ namespace pritatix.util
         [NameSig("toString", "()Lbali.lang.String;")]
         public override string ToString()
         {
-            StringBuilder sb = new StringBuilder("{");
+            System.Text.StringBuilder sb = new System.Text.StringBuilder("{");
             bool first = true;
             // The output lists set indices in ascending order, such as "{1, 4}", and an empty set
             // gives "{}".

@@ -61,7 +61,7 @@ namespace pritatix.util
                // natural comparison
                if (list.get(mid) is Comparable)
                {
-                  compareResult = ((Comparable)list.get(mid)).CompareTo(key);
+                  compareResult = ((Comparable)list.get(mid)).compareTo(key);
                }
             }
 
@@ -114,7 +114,7 @@ namespace pritatix.util
                // natural comparison
                if (current is Comparable)
                {
-                  compareResult = ((Comparable)current).CompareTo(key);
+                  compareResult = ((Comparable)current).compareTo(key);
                }
             }
 

@@ -91,7 +91,7 @@ namespace pritatix.util
 			}
 			int nextByte = 0;
 			byte[] bytes = new byte[1024];
-			StringBuilder all = new StringBuilder();
+			System.Text.StringBuilder all = new System.Text.StringBuilder();
 			do
 			{
 				// Each byte becomes one char, so input is read as ISO-8859-1; a multi-byte UTF-8

@@ -14,7 +14,7 @@ namespace pritatix.util {
 	/// </summary>
 	internal class ResourceBundleImpl : ResourceBundle {
 		// Hashtable containing all key value pairs.
-		private Hashtable keys;
+		private System.Collections.Hashtable keys;
 
 		// Basename of this resource bundle.
 		private string lbaseName;
@@ -39,7 +39,7 @@ namespace pritatix.util {
 			lLoader = loader;
 			lFoundInWhichFile = whichfile;
 			// Initialize vector containing key value pairs.
-			keys = new Hashtable();
+			keys = new System.Collections.Hashtable();
 			string content;
 			// Parse the input stream as resources.
 			ResourceReader rreader = new ResourceReader(inputstream);

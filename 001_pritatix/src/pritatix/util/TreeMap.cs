@@ -1,8 +1,10 @@
 using System;
 using System.Text;
-using Pritatix.runtime;
+using Bali.runtime;
 using pritatix.lang;
 using pritatix.io;
+using Object = System.Object;
+using String = System.String;
 
 using IKVM.Attributes;
 
@@ -188,6 +190,18 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
 			object oldValue = mValue;
 			this.mValue = value;
 			return oldValue;
+		}
+
+		// An entry equals any map entry with equal key and value, as Map.Entry requires.
+		public override bool Equals(object obj)
+		{
+			MapEntry other = obj as MapEntry;
+			return other != null && object.Equals(mKey, other.getKey()) && object.Equals(mValue, other.getValue());
+		}
+
+		public override int GetHashCode()
+		{
+			return (mKey == null ? 0 : mKey.GetHashCode()) ^ (mValue == null ? 0 : mValue.GetHashCode());
 		}
 
 		public void setLink(bool iRight, EntryNode iChild)
@@ -510,6 +524,53 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
             return mTreeMap.higherKey(e);
         }
 
+        public bool containsAll(Collection c)
+        {
+            for (Iterator it = c.iterator(); it.hasNext();)
+                if (!contains(it.next())) return false;
+            return true;
+        }
+
+        public bool removeAll(Collection c)
+        {
+            bool changed = false;
+            for (Iterator it = c.iterator(); it.hasNext();)
+                changed |= remove(it.next());
+            return changed;
+        }
+
+        public bool retainAll(Collection c)
+        {
+            bool changed = false;
+            for (Iterator it = iterator(); it.hasNext();)
+                if (!c.contains(it.next()))
+                {
+                    it.remove();
+                    changed = true;
+                }
+            return changed;
+        }
+
+        public object[] toArray()
+        {
+            return toArray(new object[0]);
+        }
+
+        public SortedSet headSet(object toElement)
+        {
+            return (SortedSet)mTreeMap.headMap(toElement).keySet();
+        }
+
+        public SortedSet subSet(object fromElement, object toElement)
+        {
+            return (SortedSet)mTreeMap.subMap(fromElement, toElement).keySet();
+        }
+
+        public SortedSet tailSet(object fromElement)
+        {
+            return (SortedSet)mTreeMap.tailMap(fromElement).keySet();
+        }
+
         private class KeySetIterator : Iterator
         {
             private object                  mLastKey;
@@ -691,6 +752,24 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
         public int size()
         {
             return mTreeMap.size();
+        }
+
+        public object[] toArray()
+        {
+            return toArray(new object[0]);
+        }
+
+        public object[] toArray(object[] a)
+        {
+            int newSize = mTreeMap.size();
+            if (a.Length < newSize)
+                Array.Resize(ref a, newSize);
+            int pos = 0;
+            for (Iterator it = iterator(); it.hasNext(); pos++)
+                a[pos] = it.next();
+            if (a.Length > newSize)
+                a[newSize] = null;
+            return a;
         }
 
         private class EntrySetIterator : Iterator
@@ -1205,7 +1284,7 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
 
 	public override void putAll(Map map)
     {
-        throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+        throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 	}
 
 	public override Object remove(Object key)
@@ -1244,7 +1323,7 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
 	/// </summary>
 	private String nodeToString(TreeMap.EntryNode iNode, int iLevel)
 	{
-	    StringBuilder result = new StringBuilder();
+	    System.Text.StringBuilder result = new System.Text.StringBuilder();
 	    for(int i = 0; i < iLevel; i++)
 	        result.Append("-");
 
@@ -1284,6 +1363,42 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
 	    return mComparator;
 	}
 
+	// The greatest key below (or, with orEqual, not above) the given one, or null.
+	private Object keyBelow(Object key, bool orEqual)
+	{
+	    Object result = null;
+	    for (Iterator it = keySet().iterator(); it.hasNext();)
+	    {
+	        Object k = it.next();
+	        int c = compare(k, key);
+	        if (c > 0 || (c == 0 && !orEqual))
+	            break;
+	        result = k;
+	    }
+	    return result;
+	}
+
+	// The least key above (or, with orEqual, not below) the given one, or null.
+	private Object keyAbove(Object key, bool orEqual)
+	{
+	    for (Iterator it = keySet().iterator(); it.hasNext();)
+	    {
+	        Object k = it.next();
+	        int c = compare(k, key);
+	        if (c > 0 || (c == 0 && orEqual))
+	            return k;
+	    }
+	    return null;
+	}
+
+	public virtual Object lowerKey(Object key) => keyBelow(key, false);
+
+	public virtual Object floorKey(Object key) => keyBelow(key, true);
+
+	public virtual Object ceilingKey(Object key) => keyAbove(key, true);
+
+	public virtual Object higherKey(Object key) => keyAbove(key, false);
+
 	public virtual Object firstKey()
 	{
 	    // Returns null for an empty map rather than throwing.
@@ -1299,7 +1414,7 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
 
 	public virtual SortedMap headMap(Object toKey)
 	{
-		throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+		throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 	}
 
 	public virtual Object lastKey()
@@ -1317,12 +1432,12 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
 
 	public virtual SortedMap subMap(Object fromKey, Object toKey)
 	{
-		throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+		throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 	}
 
 	public virtual SortedMap tailMap(Object fromKey)
 	{
-		throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+		throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 	}
 	#endregion
 }

@@ -225,6 +225,8 @@ namespace pritatix.util
 			return ((leastSigBits == comp.leastSigBits) && (mostSigBits == comp.mostSigBits));
 		}
 		
+		public int compareTo(object o) => CompareTo(o);
+
 		public int CompareTo(System.Object uuid)
 		{
 			if (uuid == this)

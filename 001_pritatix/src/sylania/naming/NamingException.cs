@@ -14,11 +14,11 @@ namespace sylania.naming
         }
         public void appendRemainingComponent(string name)
         {
-            throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+            throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
         }
         public void appendRemainingName(Name name)
         {
-            throw new Pritatix.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+            throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
         }
         /// <summary>
         /// getCause reads rootException, so the base cause and the root cause must be kept in step.

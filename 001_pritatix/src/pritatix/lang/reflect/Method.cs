@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using moon.reflect;
-using Pritatix.runtime;
+using Bali.runtime;
 
 namespace pritatix.lang.reflect
 {
@@ -92,7 +92,7 @@ namespace pritatix.lang.reflect
         /// </summary>
         public override string ToString()
         {
-            var sb = new StringBuilder();
+            var sb = new System.Text.StringBuilder();
             if (modifiers != 0)
             {
                 sb.Append(Modifier.ToString(modifiers)).Append(" ");

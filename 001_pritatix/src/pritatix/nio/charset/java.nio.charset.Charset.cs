@@ -139,6 +139,8 @@ namespace pritatix.nio.charset {
             return StandardCharsets.Default;
         }
 
+        public int compareTo(object o) => CompareTo(o);
+
         public virtual int CompareTo(object obj)
         {
 	        throw new MethodNotImplementedException(StringConstants.NAMESPACEPREFIX + ".nio.charset.Charset", "comparteto(obj)", "The method or operation is not implemented.");

@@ -1,4 +1,4 @@
-using Pritatix.sql;
+using pritatix.sql;
 using System.Data.Odbc;
 
 namespace pritatix.sql.impl

@@ -27,62 +27,62 @@ namespace pritatix.sql.impl
 			{
 				// Maps .NET field types onto SQL type codes. Any type not listed becomes OTHER.
 				Type coltype=odbcreader.GetFieldType(i);
-				int bcoltype=Pritatix.sql.Types.OTHER;
+				int bcoltype=pritatix.sql.Types.OTHER;
 				if (typeof(string)==coltype)
 				{
-					bcoltype=Pritatix.sql.Types.VARCHAR;
+					bcoltype=pritatix.sql.Types.VARCHAR;
 				}
 				else
 				if (typeof (System.Int16)==coltype)
 				{
-					bcoltype=Pritatix.sql.Types.SMALLINT;
+					bcoltype=pritatix.sql.Types.SMALLINT;
 				}
 				else
 				if (typeof (System.Int32)==coltype)
 				{
-					bcoltype=Pritatix.sql.Types.INTEGER;
+					bcoltype=pritatix.sql.Types.INTEGER;
 				}
 				else
 				if (typeof (System.Int64)==coltype)
 				{
-					bcoltype=Pritatix.sql.Types.BIGINT;
+					bcoltype=pritatix.sql.Types.BIGINT;
 				}
 				else
 				if (typeof (System.Decimal)==coltype)
 				{
-					bcoltype=Pritatix.sql.Types.DECIMAL;
+					bcoltype=pritatix.sql.Types.DECIMAL;
 				}
 				else
 				if (typeof (System.Double)==coltype)
 				{
-					bcoltype=Pritatix.sql.Types.DOUBLE;
+					bcoltype=pritatix.sql.Types.DOUBLE;
 				}
 				else
 				if (typeof (System.Single)==coltype)
 				{
-					bcoltype=Pritatix.sql.Types.FLOAT;
+					bcoltype=pritatix.sql.Types.FLOAT;
 				}
 				else
 				if (typeof (System.DateTime)==coltype)
 				{
 					// DateTime maps to TIMESTAMP, so date-only columns are also reported as
 					// TIMESTAMP.
-					bcoltype=Pritatix.sql.Types.TIMESTAMP;
+					bcoltype=pritatix.sql.Types.TIMESTAMP;
 				}
 				else
 				if (typeof (System.Byte[])==coltype)
 				{
-					bcoltype=Pritatix.sql.Types.VARBINARY;
+					bcoltype=pritatix.sql.Types.VARBINARY;
 				}
 				else
 				if (typeof(System.TimeSpan)==coltype)
 				{
 					// TimeSpan maps to TIME.
-					bcoltype=Pritatix.sql.Types.TIME;
+					bcoltype=pritatix.sql.Types.TIME;
 				}
 				else
 				{
-					bcoltype=Pritatix.sql.Types.OTHER;
+					bcoltype=pritatix.sql.Types.OTHER;
 				}
 				 
 				// An index of i+1 makes column 1 the first field of the reader.

@@ -5,6 +5,7 @@ using pritatix.lang;
 
 using IKVM.Attributes;
 using IKVM.Internal;
+using Bali.runtime;
 
 namespace pritatix.util.regex
 {

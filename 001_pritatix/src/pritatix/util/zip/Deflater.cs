@@ -2,7 +2,7 @@ using System;
 
 using IKVM.Internal;
 
-using Pritatix.runtime;
+using Bali.runtime;
 
 namespace pritatix.util.zip
 {

@@ -1,4 +1,4 @@
-using Pritatix.runtime;
+using Bali.runtime;
 using IKVM.Internal;
 
 namespace pritatix.util.zip

@@ -1,6 +1,6 @@
 using System;
 
-using Pritatix.runtime;
+using Bali.runtime;
 
 using IKVM.Internal;
 

@@ -1,6 +1,6 @@
 using IKVM.Internal;
 
-using Pritatix.runtime;
+using Bali.runtime;
 
 namespace pritatix.util.zip
 {

@@ -135,8 +135,8 @@ namespace org.w3c.dom.impl
 
         public NodeList getElementsByTagName(string tagname)
         {
-            throw new Bali.runtime.MethodNotImplementedException("org.w3c.dom.impl.DocumentImpl",
-                "getElementsByTagName(string)", "The method or operation is not implemented.");
+            // "*" matches every element, as in the native lookup.
+            return new NodeListImpl(this.BaliXMLDoc.GetElementsByTagName(tagname));
         }
 
         public Node importNode(Node importedNode, bool deep)

@@ -65,8 +65,8 @@ namespace org.w3c.dom.impl
 
         public NodeList getElementsByTagName(string name)
         {
-            throw new Bali.runtime.MethodNotImplementedException("org.w3c.dom.impl.ElementImpl",
-                "getElementsByTagName(string)", "The method or operation is not implemented.");
+            // The descendants in document order; the element itself is not among them.
+            return new NodeListImpl(((System.Xml.XmlElement)this.BaliXMLNode).GetElementsByTagName(name));
         }
 
         public string getAttributeNS(string namespaceURI, string localName)

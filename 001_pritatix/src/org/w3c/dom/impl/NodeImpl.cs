@@ -320,9 +320,11 @@ namespace org.w3c.dom.impl
             return this.BaliXMLNode.HasChildNodes;
         }
 
+        // The copy has no parent; with deep, the whole subtree is copied.
         public Node cloneNode(bool deep)
         {
-            throw new Bali.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+            System.Xml.XmlNode copy = (this.BaliXMLNode ?? this.BaliXMLDoc).CloneNode(deep);
+            return copy is System.Xml.XmlElement ? new ElementImpl(copy) : new NodeImpl(copy);
         }
 
         public void normalize()

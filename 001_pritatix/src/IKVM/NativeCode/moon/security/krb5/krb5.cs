@@ -1,4 +1,5 @@
 using System;
+using String = System.String;
 using pritatix.lang;
 
 namespace IKVM.NativeCode.moon.security.krb5

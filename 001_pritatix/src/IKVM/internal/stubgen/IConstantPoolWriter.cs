@@ -1,0 +1,6 @@
+namespace ikvm.@internal.stubgen
+{
+    public interface IConstantPoolWriter
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace org.apache.commons.httpclient.@params
+{
+    public interface HttpParams
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace pritatix.awt
+{
+    public interface LayoutManager
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace pritatix.globals
+{
+    public delegate void ExecuteFunction();
+
+    /// <summary>
+    /// Runs functions that the user may cancel; cancelFunction is called when they do.
+    /// </summary>
+    public interface ICancelableAction
+    {
+        void Run(string action, ExecuteFunction function, ExecuteFunction cancelFunction);
+
+        void Run(string action, List<ExecuteFunction> functions, ExecuteFunction cancelFunction);
+    }
+
+    /// <summary>
+    /// The kind of work a profiling event times.
+    /// </summary>
+    public enum ProfilingEventType
+    {
+        None,
+        Rfc,
+    }
+}

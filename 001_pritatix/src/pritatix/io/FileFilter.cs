@@ -1,0 +1,7 @@
+namespace pritatix.io
+{
+    public interface FileFilter
+    {
+        bool accept(File pathname);
+    }
+}

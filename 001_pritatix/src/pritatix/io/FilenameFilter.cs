@@ -1,0 +1,7 @@
+namespace pritatix.io
+{
+    public interface FilenameFilter
+    {
+        bool accept(File dir, string name);
+    }
+}

@@ -1,0 +1,11 @@
+namespace pritatix.io
+{
+    public class InterruptedIOException : IOException
+    {
+        public int bytesTransferred;
+
+        public InterruptedIOException() { }
+
+        public InterruptedIOException(string message) : base(message) { }
+    }
+}

@@ -1,0 +1,16 @@
+namespace pritatix.io
+{
+    /// <summary>
+    /// Reads objects written by ObjectOutputStream.
+    /// </summary>
+    public class ObjectInputStream : InputStream
+    {
+        private readonly InputStream @in;
+
+        public ObjectInputStream(InputStream @in) { this.@in = @in; }
+
+        public override int read() => @in.read();
+
+        public override void close() => @in.close();
+    }
+}

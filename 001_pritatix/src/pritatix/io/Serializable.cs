@@ -1,0 +1,6 @@
+namespace pritatix.io
+{
+    public interface Serializable
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace pritatix.lang
+{
+    public interface Comparable
+    {
+        int compareTo(object o);
+    }
+}

@@ -1,0 +1,7 @@
+namespace pritatix.lang
+{
+    public interface Iterable
+    {
+        pritatix.util.Iterator iterator();
+    }
+}

@@ -1,0 +1,9 @@
+namespace pritatix.lang
+{
+    public class NegativeArraySizeException : RuntimeException
+    {
+        public NegativeArraySizeException() { }
+
+        public NegativeArraySizeException(string s) : base(s) { }
+    }
+}

@@ -1,0 +1,9 @@
+namespace pritatix.lang
+{
+    public class NoClassDefFoundError : LinkageError
+    {
+        public NoClassDefFoundError() { }
+
+        public NoClassDefFoundError(string s) : base(s) { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace pritatix.lang
+{
+    public interface Runnable
+    {
+        void run();
+    }
+}

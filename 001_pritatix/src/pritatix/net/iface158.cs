@@ -1,0 +1,10 @@
+namespace pritatix.net
+{
+	public interface SocketImplFactory
+	{
+		SocketImpl createSocketImpl();
+	}
+	public interface SocketOptions
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace pritatix.rmi
+{
+    public interface Remote
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace pritatix.security
+{
+    public interface PrivilegedAction
+    {
+        object run();
+    }
+}

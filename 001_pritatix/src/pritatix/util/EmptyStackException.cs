@@ -1,0 +1,7 @@
+namespace pritatix.util
+{
+    public class EmptyStackException : pritatix.lang.RuntimeException
+    {
+        public EmptyStackException() { }
+    }
+}

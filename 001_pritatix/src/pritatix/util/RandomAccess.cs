@@ -1,0 +1,9 @@
+namespace pritatix.util
+{
+    /// <summary>
+    /// Marks lists whose elements are reached by index in constant time.
+    /// </summary>
+    public interface RandomAccess
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace pritatix.util.zip
+{
+    /// <summary>
+    /// Reads compressed bytes from the stream it wraps and hands on what the inflater makes of them.
+    /// </summary>
+    public class InflaterInputStream : pritatix.io.FilterInputStream
+    {
+        protected Inflater inf;
+        protected byte[] buf;
+
+        public InflaterInputStream(pritatix.io.InputStream @in, Inflater inf, int size) : base(@in)
+        {
+            if (size <= 0) throw new pritatix.lang.IllegalArgumentException("buffer size <= 0");
+            this.inf = inf;
+            buf = new byte[size];
+        }
+    }
+}

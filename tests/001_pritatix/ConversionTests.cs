@@ -1,0 +1,90 @@
+using pritatix.lang;
+using pritatix.text;
+using Xunit;
+
+namespace Program.Tests.Pritatix
+{
+    /// <summary>
+    /// The rules by which numbers become text and text becomes numbers.
+    /// </summary>
+    public class ConversionTests
+    {
+        [Fact]
+        public void ParseIntReadsASignAndTheDigitsOfTheRadix()
+        {
+            Assert.Equal(-42, Integer.parseInt("-42"));
+            Assert.Equal(255, Integer.parseInt("ff", 16));
+            Assert.Equal(int.MinValue, Integer.parseInt("-2147483648"));
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("12a")]
+        [InlineData("2147483648")]
+        [InlineData(" 1")]
+        public void ParseIntRefusesTextThatIsNoIntWithNumberFormatException(string text)
+        {
+            Assert.Throws<NumberFormatException>(() => Integer.parseInt(text));
+        }
+
+        [Fact]
+        public void DecodeReadsHexadecimalAndOctal()
+        {
+            Assert.Equal(31, Integer.decode("0x1F").intValue());
+            Assert.Equal(-8, Integer.decode("-010").intValue());
+        }
+
+        [Fact]
+        public void BoxedIntegersAreEqualByValue()
+        {
+            Assert.True(Integer.valueOf(1000).Equals(Integer.valueOf(1000)));
+            Assert.Equal(Integer.valueOf(1000).GetHashCode(), new Integer(1000).GetHashCode());
+            Assert.False(Integer.valueOf(1).Equals(Long.valueOf(1)));
+            Assert.True(Integer.valueOf(1).compareTo(Integer.valueOf(2)) < 0);
+        }
+
+        [Fact]
+        public void LongPrintsInAnyRadix()
+        {
+            Assert.Equal("-ff", Long.ToString(-255L, 16));
+            Assert.Equal("9223372036854775807", Long.ToString(long.MaxValue));
+            Assert.Equal(long.MinValue, Long.parseLong("-9223372036854775808"));
+        }
+
+        [Fact]
+        public void RoundGoesHalfUp()
+        {
+            Assert.Equal(3L, Math.round(2.5d));
+            Assert.Equal(-2L, Math.round(-2.5d));
+            Assert.Equal(0L, Math.round(double.NaN));
+        }
+
+        [Fact]
+        public void StringHelpersFollowJavaIndexRules()
+        {
+            Assert.Equal("bc", String.instancehelper_substring("abcd", 1, 3));
+            Assert.True(String.instancehelper_equalsIgnoreCase("ABC", "abc"));
+            Assert.Equal(2, String.instancehelper_indexOf("abcabc", "c"));
+            Assert.ThrowsAny<IndexOutOfBoundsException>(() => String.instancehelper_substring("abc", 2, 1));
+        }
+
+        [Fact]
+        public void DecimalFormatGroupsAndRoundsHalfEven()
+        {
+            DecimalFormatSymbols symbols = new DecimalFormatSymbols(pritatix.util.Locale.US);
+            DecimalFormat format = new DecimalFormat("#,##0.00", symbols);
+            Assert.Equal("1,234,567.12", format.format(1234567.125));
+            Assert.Equal("0.14", format.format(0.135));
+            Assert.Equal("-5.00", format.format(-5L));
+        }
+
+        [Fact]
+        public void DecimalFormatParsesWhatItFormats()
+        {
+            DecimalFormat format = new DecimalFormat("#,##0.###", new DecimalFormatSymbols(new pritatix.util.Locale("de", "DE")));
+            Assert.Equal(1234.5, format.parse("1.234,5").doubleValue());
+            Assert.IsType<Long>(format.parse("-12"));
+            Assert.Throws<ParseException>(() => format.parse("x"));
+        }
+    }
+}

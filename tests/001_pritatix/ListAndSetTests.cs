@@ -1,0 +1,108 @@
+using pritatix.util;
+using Xunit;
+
+namespace Program.Tests.Pritatix
+{
+    /// <summary>
+    /// The rules of lists and sets: order, equality and fail-fast iteration.
+    /// </summary>
+    public class ListAndSetTests
+    {
+        private static ArrayList ListOf(params object[] items)
+        {
+            ArrayList list = new ArrayList();
+            foreach (object item in items) list.add(item);
+            return list;
+        }
+
+        [Fact]
+        public void ArrayListKeepsTheOrderOfAddsAndInserts()
+        {
+            ArrayList list = ListOf("a", "c");
+            list.add(1, "b");
+            Assert.Equal(new object[] { "a", "b", "c" }, list.toArray());
+            Assert.Equal(1, list.indexOf("b"));
+            Assert.Equal("b", list.remove(1));
+            Assert.Equal(new object[] { "a", "c" }, list.toArray());
+        }
+
+        [Fact]
+        public void AnIndexOutsideTheListThrowsIndexOutOfBounds()
+        {
+            ArrayList list = ListOf("a");
+            Assert.Throws<pritatix.lang.IndexOutOfBoundsException>(() => list.add(3, "x"));
+            Assert.ThrowsAny<pritatix.lang.IndexOutOfBoundsException>(() => list.get(1));
+        }
+
+        [Fact]
+        public void ListsWithTheSameElementsInTheSameOrderAreEqual()
+        {
+            Assert.True(ListOf("a", "b").Equals(ListOf("a", "b")));
+            Assert.Equal(ListOf("a", "b").GetHashCode(), ListOf("a", "b").GetHashCode());
+            Assert.False(ListOf("a", "b").Equals(ListOf("b", "a")));
+        }
+
+        [Fact]
+        public void AnArrayListIteratorFailsOnceTheListChangedBehindIt()
+        {
+            ArrayList list = ListOf("a", "b");
+            Iterator it = list.iterator();
+            it.next();
+            list.add("c");
+            Assert.Throws<ConcurrentModificationException>(() => it.next());
+        }
+
+        [Fact]
+        public void RemovingThroughTheListIteratorKeepsItValid()
+        {
+            ArrayList list = ListOf("a", "b", "c");
+            Iterator it = list.iterator();
+            while (it.hasNext())
+            {
+                if ((string)it.next() == "b") it.remove();
+            }
+            Assert.Equal(new object[] { "a", "c" }, list.toArray());
+        }
+
+        [Fact]
+        public void SetsHoldEachElementOnce()
+        {
+            HashSet set = new HashSet();
+            Assert.True(set.add("a"));
+            Assert.False(set.add("a"));
+            Assert.Equal(1, set.size());
+        }
+
+        [Fact]
+        public void TreeSetIteratesInSortedOrder()
+        {
+            TreeSet set = new TreeSet();
+            foreach (string item in new[] { "c", "a", "b" }) set.add(item);
+            Assert.Equal(new object[] { "a", "b", "c" }, set.toArray());
+            Assert.Equal("a", set.first());
+            Assert.Equal("c", set.last());
+        }
+
+        [Fact]
+        public void SetsWithTheSameElementsAreEqualWhateverTheirOrder()
+        {
+            HashSet hash = new HashSet();
+            TreeSet tree = new TreeSet();
+            foreach (string item in new[] { "b", "a" })
+            {
+                hash.add(item);
+                tree.add(item);
+            }
+            Assert.True(hash.Equals(tree));
+            Assert.Equal(hash.GetHashCode(), tree.GetHashCode());
+        }
+
+        [Fact]
+        public void SortOrdersAListByTheNaturalOrderOfItsElements()
+        {
+            ArrayList list = ListOf(pritatix.lang.Integer.valueOf(3), pritatix.lang.Integer.valueOf(1), pritatix.lang.Integer.valueOf(2));
+            Collections.sort(list);
+            Assert.Equal(new object[] { pritatix.lang.Integer.valueOf(1), pritatix.lang.Integer.valueOf(2), pritatix.lang.Integer.valueOf(3) }, list.toArray());
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using org.w3c.dom;
+using sylania.xml.parsers;
+using sylania.xml.transform;
+using sylania.xml.transform.dom;
+using sylania.xml.transform.stream;
+using Xunit;
+
+namespace Program.Tests.Pritatix
+{
+    /// <summary>
+    /// The XML round trip that the engine's state is saved and restored by.
+    /// </summary>
+    public class XmlTests
+    {
+        private static Document Parse(string xml)
+            => DocumentBuilderFactory.newInstance().newDocumentBuilder().parse(new org.xml.sax.InputSource(new pritatix.io.StringReader(xml)));
+
+        [Fact]
+        public void AParsedDocumentAnswersItsElementsAndAttributes()
+        {
+            Element root = Parse("<state version=\"2\"><item id=\"a\"/><item id=\"b\"/></state>").getDocumentElement();
+            Assert.Equal("state", root.getTagName());
+            Assert.Equal("2", root.getAttribute("version"));
+            Assert.False(root.hasAttribute("missing"));
+            NodeList items = root.getElementsByTagName("item");
+            Assert.Equal(2, items.getLength());
+            Assert.Equal("b", ((Element)items.item(1)).getAttribute("id"));
+        }
+
+        [Fact]
+        public void MalformedXmlIsRefusedWithSaxException()
+        {
+            Assert.Throws<org.xml.sax.SAXException>(() => Parse("<state>"));
+        }
+
+        [Fact]
+        public void TheTransformerWritesTheDocumentBack()
+        {
+            Document document = DocumentBuilderFactory.newInstance().newDocumentBuilder().newDocument();
+            Element root = document.createElement("state");
+            root.setAttribute("version", "2");
+            document.appendChild(root);
+            Transformer transformer = TransformerFactory.newInstance().newTransformer();
+            transformer.setOutputProperty("omit-xml-declaration", "yes");
+            pritatix.io.StringWriter writer = new pritatix.io.StringWriter();
+            transformer.transform(new DOMSource(document), new StreamResult(writer));
+            Assert.Equal("<state version=\"2\" />", writer.ToString());
+        }
+    }
+}
