@@ -64,7 +64,7 @@ namespace DrameVel.Cof.Core.Command
             OnProcessingUnhandledExceptionStarted(ex);
 
             // Per Standard liefert Commanding immer Abort ohne Dialog zurueck.
-            return UnhandledExceptionDialogResult.Abort;
+            return UnhandledExceptionDialogResult.Ok;
         }
 
         public virtual void CheckThrowException()
@@ -84,7 +84,7 @@ namespace DrameVel.Cof.Core.Command
             CallbackCount++;
             try
             {
-                Start(CommandingType.UserAction);
+                Start(CommandingType.Default);
 
                 iDelegate();
 
@@ -106,7 +106,7 @@ namespace DrameVel.Cof.Core.Command
                 // Runs in finally so the count and the end notification stay balanced even when
                 // the action throws.
                 CallbackCount--;
-                End(CommandingType.UserAction);
+                End(CommandingType.Default);
             }
 
         }

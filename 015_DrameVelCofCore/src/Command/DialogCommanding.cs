@@ -35,7 +35,7 @@ namespace DrameVel.Cof.Core.Command
 
             OnProcessingUnhandledExceptionStarted(ex);
 
-            return UnhandledExceptionDialogResult.Abort;
+            return UnhandledExceptionDialogResult.Ok;
         }
 
         public override void DoCommanding(UserActionDelegate iDelegate)
@@ -44,7 +44,7 @@ namespace DrameVel.Cof.Core.Command
             CallbackCount++;
             try
             {
-                Start(CommandingType.UserAction);
+                Start(CommandingType.Default);
 
                 iDelegate();
             }
@@ -62,7 +62,7 @@ namespace DrameVel.Cof.Core.Command
                 CallbackCount--;
                 if (!hasAborted)
                 {
-                    End(CommandingType.UserAction);
+                    End(CommandingType.Default);
                 }
             }
         }
@@ -73,7 +73,7 @@ namespace DrameVel.Cof.Core.Command
             CallbackCount++;
             try
             {
-                Start(CommandingType.Open);
+                Start(CommandingType.OpenDialog);
 
                 iDelegate();
             }
@@ -93,7 +93,7 @@ namespace DrameVel.Cof.Core.Command
                 CallbackCount--;
                 if (!hasAborted)
                 {
-                    End(CommandingType.Open);
+                    End(CommandingType.OpenDialog);
                 }
 
             }
@@ -107,7 +107,7 @@ namespace DrameVel.Cof.Core.Command
         {
             try
             {
-                Start(CommandingType.Close);
+                Start(CommandingType.CloseDialog);
 
                 DialogResult result = iDelegate();
 

@@ -60,7 +60,7 @@ namespace DrameVel.Cof.Core.Configuration
     /// <summary>Name of the profile which will be loaded by default when CanCustomizeUserInterface == true.</summary>
     public static ITypedSetting<string> AppBuilderDefaultProfilePath
     {
-      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderDefaultProfilePath", String.Empty, "Cof", true, ConfigurationLevel.User); }
+      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderDefaultProfilePath", String.Empty, "Cof", true, ConfigurationLevel.Roaming); }
     }
 
     /// <summary>
@@ -74,7 +74,7 @@ namespace DrameVel.Cof.Core.Configuration
     /// <summary>Name of the profile which will be loaded by default when CanCustomizeUserInterface == true.</summary>
     public static ITypedSetting<string> AppBuilderPptDefaultProfilePath
     {
-      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderPptDefaultProfilePath", String.Empty, "Cof", true, ConfigurationLevel.User); }
+      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderPptDefaultProfilePath", String.Empty, "Cof", true, ConfigurationLevel.Roaming); }
     }
 
     /// <summary>
@@ -82,14 +82,14 @@ namespace DrameVel.Cof.Core.Configuration
     /// </summary>
     public static ITypedSetting<string> AppBuilderWrdDefaultProfilePath
     {
-      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderWrdDefaultProfilePath", String.Empty, "Cof", true, ConfigurationLevel.User); }
+      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderWrdDefaultProfilePath", String.Empty, "Cof", true, ConfigurationLevel.Roaming); }
     }
     /// <summary>
     /// Points at the directory used as user profile directory.
     /// </summary>
     public static ITypedSetting<string> AppBuilderUserProfileDirectory
     {
-      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderUserProfileDirectory", String.Empty, "Cof", true, ConfigurationLevel.User); }
+      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderUserProfileDirectory", String.Empty, "Cof", true, ConfigurationLevel.Roaming); }
     }
     /// <summary>
     /// Points at the directory used as company profile directory.
@@ -123,7 +123,7 @@ namespace DrameVel.Cof.Core.Configuration
     /// </summary>
     public static ITypedSetting<string> AppBuilderReadOnlyProfileDirectories
     {
-      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderReadOnlyProfileDirectories", DefaultReadOnlyProfileDirectories, "Cof", true, ConfigurationLevel.User); }
+      get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderReadOnlyProfileDirectories", DefaultReadOnlyProfileDirectories, "Cof", true, ConfigurationLevel.Roaming); }
     }
 
     /// <summary>Default directory used as company profile directory.</summary>
@@ -144,16 +144,16 @@ namespace DrameVel.Cof.Core.Configuration
     /// the rest of the process.
     /// </summary>
     private static readonly Lazy<ITypedSetting<string>> _appBuilderDefaultInterfaceArea =
-      new Lazy<ITypedSetting<string>>(() => ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderDefaultInterfaceArea", String.Empty, "Cof", true, ConfigurationLevel.User));
+      new Lazy<ITypedSetting<string>>(() => ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderDefaultInterfaceArea", String.Empty, "Cof", true, ConfigurationLevel.Roaming));
 
     private static readonly Lazy<ITypedSetting<int>> _appBuilderWindowWidth =
-     new Lazy<ITypedSetting<int>>(() => ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderWindowWidth", 900, "Cof", true, ConfigurationLevel.User));
+     new Lazy<ITypedSetting<int>>(() => ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderWindowWidth", 900, "Cof", true, ConfigurationLevel.Roaming));
 
     /// <summary>
     /// The height defaults to -1, while the width defaults to 900.
     /// </summary>
     private static readonly Lazy<ITypedSetting<int>> _appBuilderWindowHeight =
-     new Lazy<ITypedSetting<int>>(() => ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderWindowHeight", -1, "Cof", true, ConfigurationLevel.User));
+     new Lazy<ITypedSetting<int>>(() => ConfigurationGlobals.Factory.CreateConfigurationSetting("AppBuilderWindowHeight", -1, "Cof", true, ConfigurationLevel.Roaming));
     /// <summary>
     /// Width of the AppBuilder window.
     /// </summary>

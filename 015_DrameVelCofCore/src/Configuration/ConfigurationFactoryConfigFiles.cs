@@ -525,8 +525,8 @@ namespace DrameVel.Cof.Core.Configuration
         }
 
         /// <summary>
-        /// For ConfigurationLevel.ApplicationData, allows to overwrite the file path (passing already the resolved value for env variables)
-        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.ApplicationData is reused
+        /// For ConfigurationLevel.Machine, allows to overwrite the file path (passing already the resolved value for env variables)
+        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.Machine is reused
         /// </summary>
         /// <param name="folderPath">The folder path.</param>
         public void SetProgramDataConfigFolderPath(string folderPath)
@@ -537,8 +537,8 @@ namespace DrameVel.Cof.Core.Configuration
         }
 
         /// <summary>
-        /// For ConfigurationLevel.AppDomain, allows to overwrite the file path (passing already the resolved value for env variables)
-        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.AppDomain is reused
+        /// For ConfigurationLevel.Roaming, allows to overwrite the file path (passing already the resolved value for env variables)
+        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.Roaming is reused
         /// </summary>
         /// <param name="folderPath">The folder path.</param>
         public void SetAppDataConfigFolderPath(string folderPath)
@@ -548,8 +548,8 @@ namespace DrameVel.Cof.Core.Configuration
         }
 
         /// <summary>
-        /// For ConfigurationLevel.AccountData, allows to overwrite the file path (passing already the resolved value for env variables)
-        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.AccountData is reused
+        /// For ConfigurationLevel.Local, allows to overwrite the file path (passing already the resolved value for env variables)
+        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.Local is reused
         /// </summary>
         /// <param name="folderPath">The folder path.</param>
         public void SetLocalAppDataConfigFolderPath(string folderPath)
@@ -559,8 +559,8 @@ namespace DrameVel.Cof.Core.Configuration
         }
 
         /// <summary>
-        /// For ConfigurationLevel.ApplicationData, allows to overwrite the file name part itself
-        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.ApplicationData is reused
+        /// For ConfigurationLevel.Machine, allows to overwrite the file name part itself
+        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.Machine is reused
         /// Note: The file name overrule is part after "_" because the actual configuration file prefix handling requires always '{configuration-file-prefix}_{customer-specific-part}'.
         /// </summary>
         /// <param name="fileNamePart">The file name.</param>
@@ -572,8 +572,8 @@ namespace DrameVel.Cof.Core.Configuration
         }
 
         /// <summary>
-        /// For ConfigurationLevel.AppDomain, allows to overwrite the file name part itself
-        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.AppDomain is reused
+        /// For ConfigurationLevel.Roaming, allows to overwrite the file name part itself
+        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.Roaming is reused
         /// Note: The file name overrule is part after "_" because the actual configuration file prefix handling requires always '{configuration-file-prefix}_{customer-specific-part}'.
         /// </summary>
         /// <param name="fileNamePart">The file name.</param>
@@ -584,8 +584,8 @@ namespace DrameVel.Cof.Core.Configuration
         }
 
         /// <summary>
-        /// For ConfigurationLevel.AccountData, allows to overwrite the file name itself
-        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.AccountData is reused
+        /// For ConfigurationLevel.Local, allows to overwrite the file name itself
+        /// Needs to be called before TraceLog.Info, otherwise ConfigurationLevel.Local is reused
         /// Note: The file name overrule is part after "_" because the actual configuration file prefix handling requires always '{configuration-file-prefix}_{customer-specific-part}'.
         /// </summary>
         /// <param name="fileNamePart">The file name.</param>

@@ -86,11 +86,11 @@ namespace DrameVel.Cof.Core.Configuration
             // AccountData the local user file.
             switch (level)
             {
-                case ConfigurationLevel.ApplicationData:
+                case ConfigurationLevel.Machine:
                     return ExeConfigFilename;
-                case ConfigurationLevel.AppDomain:
+                case ConfigurationLevel.Roaming:
                     return RoamingUserConfigFilename;
-                case ConfigurationLevel.AccountData:
+                case ConfigurationLevel.Local:
                     return LocalUserConfigFilename;
                 default:
                     // Any other level is rejected rather than mapped to a default file.

@@ -10,7 +10,7 @@ namespace DrameVel.Cof.Core.Configuration
     {
         /// <summary>
         /// Calculates the list of configuration levels that have to be checked.
-        /// E.g. if <see cref="ConfigurationLevel.ApplicationData"/> is specified, the user-specific levels are omitted. 
+        /// E.g. if <see cref="ConfigurationLevel.Machine"/> is specified, the user-specific levels are omitted. 
         /// </summary>
         /// <param name="configurationLevel">The configuration level.</param>
         /// <returns>A list containing the configuration levels to check; the configuration level passed as argument is the first element of the list.</returns>

@@ -22,7 +22,7 @@ namespace DrameVel.Cof.Core.Configuration
             {
                 // Builds the setting on every get from the factory, using prefix "Cof" at the
                 // roaming user level.
-                var setting = ConfigurationGlobals.Factory.CreateConfigurationSetting("KeepLaunchFile", false, "Cof", false, ConfigurationLevel.AppDomain);
+                var setting = ConfigurationGlobals.Factory.CreateConfigurationSetting("KeepLaunchFile", false, "Cof", false, ConfigurationLevel.Roaming);
                 return setting;
             }
         }

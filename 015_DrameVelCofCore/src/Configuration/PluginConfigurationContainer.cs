@@ -93,7 +93,7 @@ namespace DrameVel.Cof.Core.Configuration
                 OnSettingRequested(
                     new ConfigurationRequestedEventArgs(
                         returnObject.ReadInformation,
-                        RequestedTime.AtRuntime));
+                        RequestedTime.Subsequent));
                 return returnObject;
             }
 
@@ -173,7 +173,7 @@ namespace DrameVel.Cof.Core.Configuration
             // reflects where the value was read.
             returnObject.ReadInformation.RegistrationMode = MapRegistrationInfoForAnalyze<T>(metaInfoAvailable, configLevelToUse);
             returnObject.ReadInformation.ConfigurationLevelRequested = configurationLevelRequested;
-            OnSettingRequested(new ConfigurationRequestedEventArgs(returnObject.ReadInformation, RequestedTime.OnDemand));
+            OnSettingRequested(new ConfigurationRequestedEventArgs(returnObject.ReadInformation, RequestedTime.Firstly));
             return returnObject;
         }
 
@@ -194,21 +194,21 @@ namespace DrameVel.Cof.Core.Configuration
                 {
                     case ConfigurationLevel.Machine:
                     {
-                        return Registration.AllowedMachine;
+                        return Registration.PerMachine;
                     }
                     case ConfigurationLevel.Roaming:
                     {
-                        return Registration.AllowedRoaming;
+                        return Registration.UserRoaming;
                     }
                     default:
                     {
-                        return Registration.AllowedLocal;
+                        return Registration.UserLocal;
                     }
                 }
             }
             else
             {
-                return Registration.Unregistered;
+                return Registration.NoFile;
             }
         }
 
@@ -229,7 +229,7 @@ namespace DrameVel.Cof.Core.Configuration
             TypedSetting<T> tmpTypedSetting = new TypedSetting<T>(name, defaultValue, defaultValue, configLevelToUse, publish, configPrefix, this, isComplex, isEncrypted);
             tmpTypedSetting.ReadInformation.IsCreatedFromDefault = true;
             tmpTypedSetting.ReadInformation.LocationLoadedFromPath = "";
-            tmpTypedSetting.ReadInformation.LocationLoadedFrom = Registration.Unregistered;
+            tmpTypedSetting.ReadInformation.LocationLoadedFrom = Registration.NoFile;
             tmpTypedSetting.ReadInformation.IsSettingVisibleInConfigurationUi = isVisibleInConfigurationUi;
 
             _settingsByLevels.AddSettingByLevel<T>(tmpTypedSetting, configLevelToUse);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using DrameVel.Cof.Core.Management;
 using DrameVel.Cof.Interfaces.Configuration;
 
 namespace DrameVel.Cof.Core.Configuration

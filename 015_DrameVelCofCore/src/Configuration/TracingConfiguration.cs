@@ -1,6 +1,5 @@
 using System.Configuration;
 using DrameVel.Cof.Interfaces.Configuration;
-using DrameVel.Cof.Interfaces.Configuration.Ui;
 
 namespace DrameVel.Cof.Core.Configuration
 {
@@ -12,6 +11,6 @@ namespace DrameVel.Cof.Core.Configuration
     public class TracingConfiguration
     {
         public ITypedSetting<string> SettingsFolderLocation => ConfigurationGlobals.Factory.CreateConfigurationSetting("SettingsFolderLocation", "", "Cof", false,
-            ConfigurationLevel.Application);
+            ConfigurationLevel.Machine);
     }
 }

@@ -151,7 +151,7 @@ namespace DrameVel.Cof.Core.Configuration
             UseDefault = false;
         }
 
-        public bool AllowUserChange => ConfigurationLevel != ConfigurationLevel.Tenant;
+        public bool AllowUserChange => ConfigurationLevel != ConfigurationLevel.Database;
 
         public ConfigurationLevel ConfigurationLevel { get; private set; }
 

@@ -11,7 +11,7 @@ namespace DrameVel.Cof.Core.Configuration
         private T _defaultValue;
         private string _configPrefix = string.Empty;
         private bool _publish = true;
-        private ConfigurationLevel _configurationLevel = ConfigurationLevel.Application;
+        private ConfigurationLevel _configurationLevel = ConfigurationLevel.Machine;
         
         private bool _isComplex;
         private bool _isVisibleInConfigurationUi = true;

@@ -24,6 +24,11 @@ namespace DrameVel.Cof.Core.CustomUI
 		/// </summary>
 		internal const string CustomUiTypePropName = "CustomUiType";
 
+		/// <summary>
+		/// The build of this program, written as the revision of the documents it saves.
+		/// </summary>
+		internal static string CurrentIteration => AssemblyInfoVersion.VersionString;
+
 		private static XlFileFormat[] _allowedFileFormats;
 
 		/// <summary>
@@ -254,7 +259,7 @@ namespace DrameVel.Cof.Core.CustomUI
 			}
 		}
 
-		internal static CustomUiStatusEnum GetCustomUiStatusFromProperties(Office.Workbook workbook, out bool hasCustUiProp)
+		internal static CustomUiStatusEnum GetCustomUiStatusFromProperties(Workbook workbook, out bool hasCustUiProp)
 		{
 			hasCustUiProp = false;
 

@@ -239,7 +239,7 @@ namespace DrameVel.Cof.Core.ErrorDialogs
 
             // Reads the list view's GWL_STYLE bits and tests WS_VSCROLL; touching Handle creates
             // the native window if it does not exist yet.
-            return (Utilities.WindowsApi.GetWindowLong(this.mErrorsListView.Handle, (int)Utilities.ExtendedWindowStyle.GWL_STYLE).ToInt32() & (int)Utilities.WindowStyles.WS_VSCROLL) != 0;
+            return (Framework.Utilities.WindowsApi.GetWindowLong(this.mErrorsListView.Handle, (int)Framework.Utilities.ExtendedWindowStyle.GWL_STYLE).ToInt32() & (int)Framework.Utilities.WindowStyles.WS_VSCROLL) != 0;
         }
 
 

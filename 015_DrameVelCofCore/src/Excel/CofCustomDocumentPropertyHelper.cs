@@ -31,11 +31,11 @@ namespace DrameVel.Cof.Core.Excel
             {
                 if (bookOrSheet is ICofWorkbook book)
                 {
-                    InternalSaveProperty(propertyKey, propertyValue, book);
+                    InternalSaveProperty(propertyKey, propertyValue, book.SaveWorkbookProperty);
                 }
                 else if (bookOrSheet is ICofWorksheet sheet)
                 {
-                    InternalSaveProperty(propertyKey, propertyValue, sheet);
+                    InternalSaveProperty(propertyKey, propertyValue, sheet.SaveSheetProperty);
                 }
             }
             catch (ArgumentOutOfRangeException exc)
@@ -50,6 +50,37 @@ namespace DrameVel.Cof.Core.Excel
                     // below the old chunk length.
                     SaveProperty(propertyKey, propertyValue, bookOrSheet);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Reads a value saved in chunks by SaveProperty; null for values of other types.
+        /// </summary>
+        public static string ReadProperty(object bookOrSheet, string propertyKey)
+        {
+            if (bookOrSheet is ICofWorkbook book)
+            {
+                return InternalReadProperty(propertyKey, book.ReadWorkbookProperty);
+            }
+            if (bookOrSheet is ICofWorksheet sheet)
+            {
+                return InternalReadProperty(propertyKey, sheet.ReadSheetProperty);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Deletes all chunks of a value saved by SaveProperty; values of other types are ignored.
+        /// </summary>
+        public static void DeleteProperty(object bookOrSheet, string propertyKey)
+        {
+            if (bookOrSheet is ICofWorkbook book)
+            {
+                InternalDeleteProperty(propertyKey, book.DeleteWorkbookProperty);
+            }
+            else if (bookOrSheet is ICofWorksheet sheet)
+            {
+                InternalDeleteProperty(propertyKey, sheet.DeleteSheetProperty);
             }
         }
 

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using DrameVel.Cof.Interfaces.Excel;
 
 namespace DrameVel.Cof.Core.Excel
@@ -76,6 +77,15 @@ namespace DrameVel.Cof.Core.Excel
                 return new CofCustomProperty(office);
             }
             return null;
+        }
+
+        /// <summary>
+        /// Counts from 1, as the host does; an index out of range gives null, like an unknown name.
+        /// </summary>
+        public ICofCustomProperty GetItem(int index)
+        {
+            var office = _customProperties.Cast<Microsoft.Office.Interop.Excel.CustomProperty>().ElementAtOrDefault(index - 1);
+            return office != null ? new CofCustomProperty(office) : null;
         }
 
         /// <summary>

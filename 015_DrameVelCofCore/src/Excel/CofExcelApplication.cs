@@ -1,5 +1,4 @@
 using System;
-using DrameVel.Cof.Core.ExcelEvents;
 using DrameVel.Cof.Core.Excel.Protection;
 using DrameVel.Cof.Core.Main;
 using DrameVel.Cof.Core.Main.Interfaces;
@@ -62,7 +61,7 @@ namespace DrameVel.Cof.Core.Excel
             IProfilingService iProfilingService)
             : base(iPluginsTaskFactory, iCommandFactory, iRibbonFactory, iContextMenuFactory, iBackstageFactory, iCofTaskPaneManager, iReleaseInfo, iProfilingService)
         {
-            _officeApplication = OfficeApplicationEnum.OfficeExcel;
+            _officeApplication = OfficeApplicationEnum.Excel;
 
             WorkbookFactory = iWorkbookFactory;
             EventsDispatcher = iExcelEventsDispatcher;
@@ -101,7 +100,7 @@ namespace DrameVel.Cof.Core.Excel
                     if (iWorkbook.AutomaticRefreshAfterOpening && (!iWorkbook.AutomaticRefreshAfterOpeningDone))
                     {
                         iWorkbook.AutomaticRefreshAfterOpeningDone = true;
-                        iWorkbook.RefreshAll();
+                        iWorkbook.RefreshAll(false, "COF");
                     }
                 }
             }
@@ -163,7 +162,7 @@ namespace DrameVel.Cof.Core.Excel
                 if (iWorkbook.AutomaticRefreshAfterOpening && (!iWorkbook.AutomaticRefreshAfterOpeningDone))
                 {
                     iWorkbook.AutomaticRefreshAfterOpeningDone = true;
-                    iWorkbook.RefreshAll();
+                    iWorkbook.RefreshAll(false, "COF");
                 }
             }
             catch (Exception exc)
@@ -256,9 +255,9 @@ namespace DrameVel.Cof.Core.Excel
 
             foreach (var plugin in plugins)
             {
-                if (plugin.Value.Mode == Interfaces.Plugin.PluginModeEnum.AnalysisWorkspace)
+                if (plugin.Value.Mode == Cof.Interfaces.Plugin.PluginModeEnum.Active)
                 {
-                    var supportsAutosave = plugin.Value.GetImplementation<Interfaces.Plugin.Excel.IPluginExcelAutoSave>()?.SupportsExcelAutoSave(cofWb);
+                    var supportsAutosave = plugin.Value.GetImplementation<Cof.Interfaces.Plugin.Excel.IPluginExcelAutoSave>()?.SupportsExcelAutoSave(cofWb);
                     // Relies on cofWb.Workbook being set; during WorkbookOpen it is attached only
                     // for that call.
                     if (supportsAutosave == false && cofWb.Workbook.GetAutoSaveOn())

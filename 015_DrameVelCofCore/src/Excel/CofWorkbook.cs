@@ -7,7 +7,6 @@ using DrameVel.Cof.Framework.Excel;
 using DrameVel.Cof.Interfaces.Excel;
 using DrameVel.Cof.Interfaces.Excel.Protection;
 using DrameVel.Cof.Interfaces.Logging;
-using DrameVel.Cof.Offline.Framework;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -251,7 +250,7 @@ namespace DrameVel.Cof.Core.Excel
         {
             // Worksheets.Add inserts the sheet before the active sheet, and Excel raises an error
             // if the name is already taken or invalid.
-            ExcelInterop.Worksheet worksheet = this.Workbook.Worksheets.Add();
+            ExcelInterop.Worksheet worksheet = (ExcelInterop.Worksheet)this.Workbook.Worksheets.Add();
             worksheet.Name = iName;
             worksheet.Visible = ExcelInterop.XlSheetVisibility.xlSheetHidden;
 
@@ -303,7 +302,7 @@ namespace DrameVel.Cof.Core.Excel
         {
             // if configuration at workbook level exists && it has protection mode != protection mode none
 
-            if(_configuration != null && _configuration.ProtectionConfiguration != null && _configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.ProtectionNone)
+            if(_configuration != null && _configuration.ProtectionConfiguration != null && _configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.NoProtection)
             {
                 return 3;
             }
@@ -316,7 +315,7 @@ namespace DrameVel.Cof.Core.Excel
                 // Reading each sheet's Configuration loads it from the document and caches a
                 // wrapper for every sheet.
                 var worksheet = this.GetSheet(xlSheet);
-                if(worksheet.Configuration != null && worksheet.Configuration.ProtectionConfiguration != null && worksheet.Configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.ProtectionNone)
+                if(worksheet.Configuration != null && worksheet.Configuration.ProtectionConfiguration != null && worksheet.Configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.NoProtection)
                 {
                     return 3;
                 }

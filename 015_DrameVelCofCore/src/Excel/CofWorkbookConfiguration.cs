@@ -80,7 +80,7 @@ namespace DrameVel.Cof.Core.Excel
             catch (Exception e)
             {
                 // Any failure returns an empty string instead of throwing.
-                Sap.Cof.Interfaces.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, e, "An error occurred while trying to serialize the Workbook Configuration");
+                Cof.Interfaces.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, e, "An error occurred while trying to serialize the Workbook Configuration");
             }
 
             return String.Empty;
@@ -118,7 +118,7 @@ namespace DrameVel.Cof.Core.Excel
             catch (Exception e)
             {
                 // Malformed XML, including null or empty input, is logged and returns null.
-                Sap.Cof.Interfaces.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, e, "An error occurred while trying to deserialize the Workbook Configuration");
+                Cof.Interfaces.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, e, "An error occurred while trying to deserialize the Workbook Configuration");
             }
 
             return null;

@@ -1,7 +1,6 @@
 using DrameVel.Cof.Core.Excel.Protection;
 using DrameVel.Cof.Interfaces.Excel;
 using DrameVel.Cof.Interfaces.Logging;
-using DrameVel.Cof.Offline.Framework.ExRefControl;
 using System;
 using System.Collections.Generic;
 using FwkCoreFrameworkLogCategory = DrameVel.Cof.Framework.Logging.FrameworkLogCategory;
@@ -29,6 +28,7 @@ namespace DrameVel.Cof.Core.Excel
         ICofWorksheetConfiguration _configuration = null;
         readonly CofWorksheetTypeManager _worksheetTypeManager;
         readonly IExcelEventsDispatcher _eventsDispatcher;
+        readonly ICofWorkbook _cofWorkbook;
         #endregion class members
 
 
@@ -88,7 +88,7 @@ namespace DrameVel.Cof.Core.Excel
                 if (_worksheetTypeManager != null)
                     InitializeWorksheetType();
                 else
-                    return Sap.Cof.Interfaces.Excel.CofWorksheetTypeGlobals.UnknownWorksheetType;
+                    return Cof.Interfaces.Excel.CofWorksheetTypeGlobals.UnknownWorksheetType;
 
                 return _worksheetType;
             }

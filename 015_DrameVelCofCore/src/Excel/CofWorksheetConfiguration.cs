@@ -77,7 +77,7 @@ namespace DrameVel.Cof.Core.Excel
             {
                 // Errors are logged and produce an empty string, which Deserialize later reads
                 // back as null.
-                Sap.Cof.Interfaces.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, e, "An error occurred while trying to serialize the Worksheet Configuration");
+                Cof.Interfaces.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, e, "An error occurred while trying to serialize the Worksheet Configuration");
             }
 
             return String.Empty;
@@ -90,7 +90,7 @@ namespace DrameVel.Cof.Core.Excel
                 // Null or empty input is logged as a warning rather than as a parse error.
                 if (String.IsNullOrEmpty(serializedConfigurarion))
                 {
-                    Sap.Cof.Interfaces.Logging.TraceLog.Warn(Framework.Logging.FrameworkLogCategory.Default, "provided xml content is null or an empty string");
+                    Cof.Interfaces.Logging.TraceLog.Warn(Framework.Logging.FrameworkLogCategory.Default, "provided xml content is null or an empty string");
                     return null;
                 }
 
@@ -117,7 +117,7 @@ namespace DrameVel.Cof.Core.Excel
             catch (Exception e)
             {
                 // Invalid XML is logged and returns null instead of throwing.
-                Sap.Cof.Interfaces.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, e, "An error occurred while trying to deserialize the Worksheet Configuration");
+                Cof.Interfaces.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, e, "An error occurred while trying to deserialize the Worksheet Configuration");
             }
 
             return null;

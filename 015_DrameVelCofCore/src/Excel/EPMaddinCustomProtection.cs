@@ -23,7 +23,7 @@ namespace DrameVel.Cof.Core.Excel
             {
                 // Uses the partner add-in's fixed sheet password so that add-in can still
                 // unprotect its own sheets; returns true even when there is no worksheet.
-                ws?.Worksheet.Protect(FORMATSHEET_PWD);
+                ((dynamic)ws.Worksheet).Protect(FORMATSHEET_PWD);
             }
             return true;
         }
@@ -35,7 +35,7 @@ namespace DrameVel.Cof.Core.Excel
                 // A sheet counts as managed when a name made of this prefix plus the sheet name
                 // exists. A missing name can throw through COM, and the catch turns that into
                 // false.
-                if (ws?.Worksheet?.Names[EMPFORMATINGSHEETNAME + ws?.Worksheet?.Name] != null)
+                if (((dynamic)ws?.Worksheet)?.Names[EMPFORMATINGSHEETNAME + ((dynamic)ws?.Worksheet)?.Name] != null)
                 {
                     return true;
                 }
@@ -49,7 +49,7 @@ namespace DrameVel.Cof.Core.Excel
         {
             if (ws?.Worksheet != null)
             {
-                ws?.Worksheet.Unprotect(FORMATSHEET_PWD);
+                ((dynamic)ws.Worksheet).Unprotect(FORMATSHEET_PWD);
             }
             return true;
         }

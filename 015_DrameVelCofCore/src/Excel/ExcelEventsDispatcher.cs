@@ -7,6 +7,7 @@ using DrameVel.Cof.Core.UI.Services;
 using DrameVel.Cof.Framework;
 using DrameVel.Cof.Framework.Extensions.Excel;
 using DrameVel.Cof.Framework.Logging;
+using DrameVel.Cof.Framework.Office.Hooks;
 using DrameVel.Cof.Framework.Office.Hooks.EventArgs;
 using DrameVel.Cof.Framework.Utilities;
 using DrameVel.Cof.Interfaces.Excel;
@@ -37,6 +38,7 @@ namespace DrameVel.Cof.Core.Excel
 
         private ICofWorksheetType _previousWorksheetType;
         private bool _sheetEventsRegistered;
+        private bool _eventsRegistered;
         private string _workbookID;
         private bool _isExcelInEditMode;
         private bool _isAtLeastOnePluginActivated;
@@ -102,7 +104,7 @@ namespace DrameVel.Cof.Core.Excel
         {
             get
             {
-                return PluginDictionary.Plugins.Values.Where(plugin => plugin.Mode == PluginModeEnum.Activated);
+                return PluginDictionary.Plugins.Values.Where(plugin => plugin.Mode == PluginModeEnum.Active);
             }
         }
 
@@ -212,6 +214,102 @@ namespace DrameVel.Cof.Core.Excel
             // run.
             _previousWorksheetType = worksheetType;
         }
+
+        #region Registration
+        /// <summary>
+        /// Workbook, window and calculation events and the edit mode watch are registered at once.
+        /// Sheet events follow once a module is activated, since before that no one hears them.
+        /// </summary>
+        public void Initialize(IInternalCofExcelApplication iCofExcelApplication, bool iDoRegisterEvents = true)
+        {
+            CofExcelApplication = iCofExcelApplication;
+            WorkbookClosedMonitor.WorkbookClosed += WorkbookClosed;
+            if (!iDoRegisterEvents)
+                return;
+
+            var application = CofExcelApplication.ExcelApplication;
+            application.WorkbookBeforeSave += WorkbookBeforeSave;
+            application.WorkbookAfterSave += WorkbookAfterSave;
+            application.WorkbookBeforeClose += WorkbookBeforeClose;
+            application.WorkbookBeforePrint += WorkbookBeforePrint;
+            application.WorkbookActivate += WorkbookActivate;
+            application.WorkbookDeactivate += WorkbookDeactivate;
+            application.WorkbookOpen += WorkbookOpen;
+            application.WorkbookNewSheet += WorkbookNewSheet;
+            application.NewWorkbook += NewWorkbook;
+            application.WindowActivate += WindowActivate;
+            application.WindowDeactivate += WindowDeactivate;
+            application.AfterCalculate += AfterCalculate;
+            OfficeHooksManager.Instance.WindowMessageHookHandler.RegisterEventHandler(EditBoxWindowMessageHandler, CanExecuteEditBoxWindowMessageHandler);
+            _eventsRegistered = true;
+            RegisterSheetEvents();
+        }
+
+        public void PluginActivate(string pluginId)
+        {
+            _isAtLeastOnePluginActivated = true;
+            RegisterSheetEvents();
+        }
+
+        private void RegisterSheetEvents()
+        {
+            if (!_eventsRegistered || !_isAtLeastOnePluginActivated || _sheetEventsRegistered)
+                return;
+
+            var application = CofExcelApplication.ExcelApplication;
+            application.SheetChange += SheetChange;
+            application.SheetActivate += SheetActivate;
+            application.SheetDeactivate += SheetDeactivate;
+            application.SheetBeforeDelete += SheetBeforeDelete;
+            application.SheetBeforeDoubleClick += SheetBeforeDoubleClick;
+            application.SheetBeforeRightClick += SheetBeforeRightClick;
+            application.SheetCalculate += SheetCalculate;
+            application.SheetSelectionChange += SheetSelectionChange;
+            _sheetEventsRegistered = true;
+        }
+
+        /// <summary>
+        /// Removes every handler that Initialize and PluginActivate added.
+        /// </summary>
+        public void ShutDown()
+        {
+            WorkbookClosedMonitor.WorkbookClosed -= WorkbookClosed;
+            var application = CofExcelApplication?.ExcelApplication;
+            if (application == null)
+                return;
+
+            if (_sheetEventsRegistered)
+            {
+                application.SheetChange -= SheetChange;
+                application.SheetActivate -= SheetActivate;
+                application.SheetDeactivate -= SheetDeactivate;
+                application.SheetBeforeDelete -= SheetBeforeDelete;
+                application.SheetBeforeDoubleClick -= SheetBeforeDoubleClick;
+                application.SheetBeforeRightClick -= SheetBeforeRightClick;
+                application.SheetCalculate -= SheetCalculate;
+                application.SheetSelectionChange -= SheetSelectionChange;
+                _sheetEventsRegistered = false;
+            }
+
+            if (_eventsRegistered)
+            {
+                application.WorkbookBeforeSave -= WorkbookBeforeSave;
+                application.WorkbookAfterSave -= WorkbookAfterSave;
+                application.WorkbookBeforeClose -= WorkbookBeforeClose;
+                application.WorkbookBeforePrint -= WorkbookBeforePrint;
+                application.WorkbookActivate -= WorkbookActivate;
+                application.WorkbookDeactivate -= WorkbookDeactivate;
+                application.WorkbookOpen -= WorkbookOpen;
+                application.WorkbookNewSheet -= WorkbookNewSheet;
+                application.NewWorkbook -= NewWorkbook;
+                application.WindowActivate -= WindowActivate;
+                application.WindowDeactivate -= WindowDeactivate;
+                application.AfterCalculate -= AfterCalculate;
+                OfficeHooksManager.Instance.WindowMessageHookHandler.DeregisterEventHandler(EditBoxWindowMessageHandler);
+                _eventsRegistered = false;
+            }
+        }
+        #endregion
 
         #region Sheet events
         /// <summary>

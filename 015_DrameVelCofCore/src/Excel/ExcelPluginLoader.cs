@@ -1,6 +1,5 @@
 using DrameVel.Cof.Core.Plugin;
 using DrameVel.Cof.Framework.Logging;
-using DrameVel.Cof.Interfaces.Dispatching;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Plugin;
 using DrameVel.Cof.Interfaces.Plugin.Excel;

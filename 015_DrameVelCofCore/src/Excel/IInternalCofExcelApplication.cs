@@ -6,7 +6,7 @@ namespace DrameVel.Cof.Core.Excel
     /// <summary>
     /// InternalCofExcelApplication
     /// </summary>
-    public interface IInternalCofExcelApplication : ICofApplication    {
+    public interface IInternalCofExcelApplication : DrameVel.Cof.Interfaces.Excel.ICofExcelApplication    {
 
         /// <summary>
         /// ShutDown

@@ -7,7 +7,7 @@ namespace DrameVel.Cof.Core.Excel
     /// <summary>
     /// Internal Interface of CoreWorkbook
     /// </summary>
-    internal interface IInternalCofWorkbook : DrameVel.Cof.Interfaces.Office.ICofDocument, IInternalCofDocument    {
+    internal interface IInternalCofWorkbook : ICofWorkbook, IInternalCofDocument    {
 
         /// <summary>
         /// Gets the <see cref="CustomUiStatusEnum"/>.

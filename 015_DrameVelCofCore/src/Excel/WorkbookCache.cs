@@ -91,6 +91,19 @@ namespace DrameVel.Cof.Core.Excel
             FrameworkGlobals.CofOfficeApplication.ApplicationBuilderService?.RemoveDocument(workbookId);
         }
 
+        /// <summary>
+        /// Removes, by id, every entry whose workbook is no longer among the open workbooks.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+        public static void RemoveClosedWorkbooks(Workbooks openWorkbooks)
+        {
+            var openNames = openWorkbooks.Cast<Workbook>().Select(workbook => workbook.FullName).ToList();
+            foreach (var closed in _cachedWorkbooks.Where(wb => !openNames.Any(name => AreWorkbookNamesEqual(name, wb.WorkbookName))).ToList())
+            {
+                RemoveWorkbookFromCacheById(closed.WorkbookId);
+            }
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static void RemoveWorkbookFromCacheByFullName(
             string workbookFullName)
@@ -364,6 +377,22 @@ namespace DrameVel.Cof.Core.Excel
         /// Full names compare ordinally without case, so "C:\A.xlsx" matches "c:\a.xlsx". Two nulls
         /// are equal, while null never equals a non-null name.
         /// </summary>
+        /// <summary>
+        /// The open workbook of the spreadsheet program whose full name is cached under this id,
+        /// or null.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+        private static Workbook GetXlWorkbookById(string workbookId)
+        {
+            var wb = _cachedWorkbooks.FirstOrDefault(cached => cached.WorkbookId == workbookId);
+            xlApp application = (FrameworkGlobals.CofOfficeApplication as ICofExcelApplication)?.ExcelApplication;
+            if (wb == null || application == null)
+            {
+                return null;
+            }
+            return application.Workbooks.Cast<Workbook>().FirstOrDefault(workbook => AreWorkbookNamesEqual(workbook.FullName, wb.WorkbookName));
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private static bool AreWorkbookNamesEqual(
             string workbook1,
@@ -390,9 +419,9 @@ namespace DrameVel.Cof.Core.Excel
 
             CofWorkbookCacheObject wb =
                 new CofWorkbookCacheObject(
-                        workbookId: id,
+                        id: id,
                         cofWorkbook: cofWorkbook,
-                        workbookName: workbookFullName);
+                        fullName: workbookFullName);
 
             // Appended without a duplicate check, so callers look up first.
             _cachedWorkbooks.Add(wb);

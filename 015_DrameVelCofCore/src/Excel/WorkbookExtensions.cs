@@ -14,7 +14,7 @@ namespace DrameVel.Cof.Core.Excel
         public static bool GetAutoSaveOn(this Workbook workbook)
         {
             // Earlier Excel versions have no AutoSaveOn, so false is reported without asking.
-            if (FrameworkGlobals.CofOfficeApplication.OfficeVersion < Interfaces.Office.OfficeVersionEnum.OfficeExcel_2016_32)
+            if (FrameworkGlobals.CofOfficeApplication.OfficeVersion < Cof.Interfaces.Office.OfficeVersionEnum.Office2016)
             {
                 return false;
             }
@@ -47,7 +47,7 @@ namespace DrameVel.Cof.Core.Excel
         public static void SetAutoSaveOn(this Workbook workbook, bool value)
         {
             // Earlier versions have no AutoSaveOn, so this does nothing there.
-            if (FrameworkGlobals.CofOfficeApplication.OfficeVersion < Interfaces.Office.OfficeVersionEnum.OfficeExcel_2016_32)
+            if (FrameworkGlobals.CofOfficeApplication.OfficeVersion < Cof.Interfaces.Office.OfficeVersionEnum.Office2016)
             {
                 return;
             }

@@ -16,6 +16,7 @@ using log4net.Layout;
 using log4net.Repository.Hierarchy;
 using ILogger = log4net.Core.ILogger;
 using Level = log4net.Core.Level;
+using Logger = log4net.Repository.Hierarchy.Logger;
 
 namespace DrameVel.Cof.Core.Logging
 {
@@ -36,11 +37,11 @@ namespace DrameVel.Cof.Core.Logging
 		{
 			CofToLog4NetLevelMap = new SortedDictionary<LogLevel, Level>
 			{
-				{ LogLevel.NoLogging, Level.Off },
-				{ LogLevel.FatalError, Level.Fatal },
+				{ LogLevel.Off, Level.Off },
+				{ LogLevel.Fatal, Level.Fatal },
 				{ LogLevel.Error, Level.Error },
-				{ LogLevel.Warning, Level.Warn },
-				{ LogLevel.Information, Level.Info },
+				{ LogLevel.Warn, Level.Warn },
+				{ LogLevel.Info, Level.Info },
 				{ LogLevel.Debug, Level.Debug },
 				{ LogLevel.Verbose, Level.Verbose },
 			};
@@ -564,7 +565,7 @@ namespace DrameVel.Cof.Core.Logging
 		{
 			// Each logger is recorded once, and all of its repository's appenders are then marked
 			// as having content.
-			if (_deleteEmptyLogs && level != LogLevel.NoLogging && !_usedLoggers.ContainsKey(logger.Name))
+			if (_deleteEmptyLogs && level != LogLevel.Off && !_usedLoggers.ContainsKey(logger.Name))
 			{
 				_usedLoggers[logger.Name] = logger;
 

@@ -1,5 +1,5 @@
 using System.Collections.Concurrent;
-using DrameVel.Cof.Interfaces.Internal.LoggingInjections;
+using static DrameVel.Cof.Interfaces.Internal.LoggingInjections;
 using DrameVel.Cof.Interfaces.Logging;
 
 namespace DrameVel.Cof.Core.Logging
@@ -92,14 +92,14 @@ namespace DrameVel.Cof.Core.Logging
 				return LogLevel.Info;
 			}
 
-			if (isEnabledDelegate(this, LogLevel.Warning))
+			if (isEnabledDelegate(this, LogLevel.Warn))
 			{
-				return LogLevel.Warning;
+				return LogLevel.Warn;
 			}
 
-			if (isEnabledDelegate(this, LogLevel.Exception))
+			if (isEnabledDelegate(this, LogLevel.Error))
 			{
-				return LogLevel.Exception;
+				return LogLevel.Error;
 			}
 
 			if (isEnabledDelegate(this, LogLevel.Fatal))
@@ -107,7 +107,7 @@ namespace DrameVel.Cof.Core.Logging
 				return LogLevel.Fatal;
 			}
 
-			return LogLevel.OFF;
+			return LogLevel.Off;
 		}
 	}
 }

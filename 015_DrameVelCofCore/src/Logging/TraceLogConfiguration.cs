@@ -36,11 +36,11 @@ namespace DrameVel.Cof.Core.Logging
 			get
 			{
 				var setting = ConfigurationGlobals.Factory.CreateConfigurationSetting(
-					settingKey: "TraceLogLevel",
-					defaultSettingValue: Interfaces.Logging.LogLevel.Debug,
-					configurationPackage: "Cof",
-					isInternal: true,
-					configurationLevel: ConfigurationLevel.UserSettings);
+					name: "TraceLogLevel",
+					defaultValue: Cof.Interfaces.Logging.LogLevel.Debug,
+					configPrefix: "Cof",
+					publish: false,
+					configurationLevel: ConfigurationLevel.Roaming);
 				// The level from the support service, when present, takes precedence over the
 				// stored setting; any failure falls back to the stored value.
 				setting.OverwriteValueAtRuntime(
@@ -67,11 +67,11 @@ namespace DrameVel.Cof.Core.Logging
 		/// </summary>
 		/// <remarks>The activation activate is needed because the log cleaning is running at any time</remarks>
 		public ITypedSetting<int> LogFileAgeForCleaningInHours => ConfigurationGlobals.Factory?.CreateConfigurationSetting(
-			settingKey: "LogFileAgeForCleaningInHours",
-			defaultSettingValue: 48,
-			configurationPackage: "Cof",
-			isInternal: false,
-			configurationLevel: ConfigurationLevel.UserSettings);
+			name: "LogFileAgeForCleaningInHours",
+			defaultValue: 48,
+			configPrefix: "Cof",
+			publish: true,
+			configurationLevel: ConfigurationLevel.Roaming);
 
 		public ITypedSetting<bool> EnableAsyncHttpTrace => ConfigurationGlobals.ToPublicUserSetting("EnableAsyncHttpTrace", true, "Cof", true);
 		#endregion

@@ -6,51 +6,28 @@ using System.Windows.Forms;
 using Microsoft.Office.Core;
 using DrameVel.Cof.Interfaces.Office;
 using DrameVel.Cof.Interfaces.Logging;
-using DrameVel.Cof.Interfaces.Commanding;
 using DrameVel.Cof.Interfaces.Localisation;
 using DrameVel.Cof.Interfaces.Profiling;
 using DrameVel.Cof.Interfaces.COM;
-using DrameVel.Cof.Interfaces.Documents;
 using DrameVel.Cof.Interfaces.Messaging;
 using DrameVel.Cof.Interfaces.Utils;
-using DrameVel.Cof.Core.Commanding;
 using DrameVel.Cof.Core.Configuration;
 using DrameVel.Cof.Core.CustomUI.Backstage;
 using DrameVel.Cof.Core.CustomUI.Commands;
 using DrameVel.Cof.Core.CustomUI.ContextMenu;
-using DrameVel.Cof.Core.CustomUI.Control;
 using DrameVel.Cof.Core.CustomUI.Ribbon;
-using DrameVel.Cof.Core.EventNotification;
 using DrameVel.Cof.Core.Logging;
 using DrameVel.Cof.Core.Main;
 using DrameVel.Cof.Core.Messaging;
-using DrameVel.Cof.Core.Messaging.VSTO;
 using DrameVel.Cof.Core.Plugin;
-using DrameVel.Cof.Core.ScriptingDotNet;
-using DrameVel.Cof.Core.Task;
-using DrameVel.Cof.Core.Utils;
 using DrameVel.Cof.Core.ServiceAdapter;
-using DrameVel.Cof.Core.NetSecurity;
 using DrameVel.Cof.Core.Profiling;
-using DrameVel.Cof.Core.Services;
-using DrameVel.Cof.Core.BWAdministration;
-using DrameVel.Cof.Core.UtilityFunctions;
-using DrameVel.Cof.Core.CustomUI.TaskPanes;
-using DrameVel.Cof.Core.CustomUI.DetailsDialogs;
-using DrameVel.Cof.Core.ServiceAdapter.IOMDetection;
-using DrameVel.Cof.Core.CustomUI.Misc;
-using DrameVel.Cof.Core.CustomUI.Resources.Analysis.Strings;
 using DrameVel.Cof.Framework.Logging;
 using DrameVel.Cof.Framework.Utilities;
 using DrameVel.Cof.Interfaces;
-using DrameVel.Cof.Interfaces.NetSecurity;
-using DrameVel.Cof.Interfaces.SCO;
-using DrameVel.Cof.Core.SCO;
-using DrameVel.Cof.Core.CustomUI.Mechanism;
 using DrameVel.Cof.Core.Main.Factories;
 using DrameVel.Cof.Core.Main.Interfaces;
 using DrameVel.Cof.Core.Main.Services;
-using DrameVel.Cof.Core.UI.Dialogs.Runtime;
 
 namespace DrameVel.Cof.Core.Main
 {
@@ -110,7 +87,7 @@ namespace DrameVel.Cof.Core.Main
 
             // The WMI query is slow, so it runs only when DEBUG logging is on. Failures are
             // swallowed so a missing WMI does not stop startup.
-            if (TraceLog.IsLogEnabled(FrameworkLogCategory.Default, LogLevel.DEBUG))
+            if (TraceLog.IsLogEnabled(FrameworkLogCategory.Default, LogLevel.Debug))
             {
                 try
                 {
@@ -223,7 +200,7 @@ namespace DrameVel.Cof.Core.Main
         /// </summary>
         public static void CheckOfficeVersion(OfficeVersionEnum iOfficeVersionEnum)
         {
-            if (iOfficeVersionEnum < OfficeVersionEnum.OFFICE_2010)
+            if (iOfficeVersionEnum < OfficeVersionEnum.Office2010)
             {
                 TraceLog.Error(FrameworkLogCategory.Default, "Office version not supported: {0}.", iOfficeVersionEnum);
                 MessageBox.Show(LocalisationGlobals.CofTexts.GetLocalizedText("msg.OfficeVersionNotSupported", "This Office version is not supported by SAP Business Objects Analysis 2.0. Only Office 2010 and newer are supported."));

@@ -16,7 +16,6 @@ using DrameVel.Cof.Interfaces.CustomUI.Backstage;
 using DrameVel.Cof.Interfaces.CustomUI.Commands;
 using DrameVel.Cof.Interfaces.CustomUI.ContextMenu;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
-using DrameVel.Cof.Interfaces.Exceptions;
 using DrameVel.Cof.Interfaces.Localisation;
 using DrameVel.Cof.Interfaces.Messaging;
 using DrameVel.Cof.Interfaces.Office;
@@ -375,7 +374,7 @@ namespace DrameVel.Cof.Core.Main
                 var service = Framework.FrameworkGlobals.CofOfficeApplication.ServiceContainer.GetService<IInfoDialogService>() as IInfoDialogService;
                 var DPPText = LocalisationGlobals.CofTexts.GetLocalizedText("msl.DPPText", "SAP Analysis for Microsoft Office contains free text fields.These text fields are not intended to store personal data without additional technical or organizational measures to safeguard data protection and privacy.");
                 // The dialog is told whether the host is Word.
-                var fromWord = OfficeApplication == OfficeApplicationEnum.WindowsWordInt;
+                var fromWord = OfficeApplication == OfficeApplicationEnum.Word;
                 var userSwitchedOff = service.ShowHideableInfoDialog(DPPText, null, fromWord);
                 // Set even when the user keeps the notice, so it returns next session but not
                 // again in this one.

@@ -5,9 +5,7 @@ using DrameVel.Cof.Interfaces.ApplicationBuilder;
 using DrameVel.Cof.Interfaces.Messaging;
 using DrameVel.Cof.Core.UI.Services;
 using DrameVel.Cof.Core.Messaging;
-using DrameVel.Cof.Core.Connection;
 using DrameVel.Cof.Interfaces.Support;
-using DrameVel.Cof.Interfaces.Protection;
 using System.Reflection;
 using System.IO;
 using System;
@@ -17,7 +15,6 @@ using System.Linq;
 using DrameVel.Cof.Interfaces.Profiling;
 using DrameVel.Cof.Core.Support;
 using DrameVel.Cof.Core.Configuration.Tools;
-using DrameVel.Cof.Interfaces.Export;
 
 namespace DrameVel.Cof.Core.Main
 {

@@ -1,12 +1,8 @@
 using DrameVel.Cof.Core.Configuration;
 using DrameVel.Cof.Core.Configuration.Tools;
-using DrameVel.Cof.Core.Configuration.TraceSettingsRelated;
 using DrameVel.Cof.Interfaces.Configuration;
-using DrameVel.Cof.Interfaces.Exceptions;
-using DrameVel.Cof.Interfaces.Notification;
 using DrameVel.Cof.Framework.Logging;
 using DrameVel.Cof.Interfaces.Logging;
-using DrameVel.Cof.Interfaces.Utils.datatypes;
 using System;
 using System.IO;
 

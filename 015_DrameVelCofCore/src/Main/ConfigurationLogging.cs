@@ -1,13 +1,9 @@
 using DrameVel.Cof.Core.Configuration;
 using DrameVel.Cof.Core.Configuration.Tools;
-using DrameVel.Cof.Core.Configuration.TraceSettingsRelated;
 using DrameVel.Cof.Interfaces.Configuration;
 using DrameVel.Cof.Interfaces.Configuration.Tools;
-using DrameVel.Cof.Interfaces.Exceptions;
-using DrameVel.Cof.Interfaces.Notification;
 using DrameVel.Cof.Framework.Logging;
 using DrameVel.Cof.Interfaces.Logging;
-using DrameVel.Cof.Interfaces.Utils.datatypes;
 using System;
 using System.Diagnostics;
 using System.Linq;
@@ -52,7 +48,7 @@ namespace DrameVel.Cof.Core.Main
         {
             // Only the first read of each setting is logged, to keep repeated reads out of the
             // log.
-            if (e.RequestedTime != RequestedTime.AtInitialReading)
+            if (e.RequestedTime != RequestedTime.Firstly)
             {
                 return;
             }
@@ -88,7 +84,7 @@ namespace DrameVel.Cof.Core.Main
             metaInfoService.ReadAllSettings(SettingPublicity.All, true, SettingUiVisibility.All);
             // Lazy query: it is filtered while the loop below runs, so that time falls in the
             // second measurement.
-            var settingsNonDefaultValues = metaInfoService.ReadAllSettings(SettingPublicity.Public, true, SettingUiVisibility.All).ConvertAll<ISettingGenericValueIndependentData>(x => x).Where(x => !x.ReadInformation.IsCreatedFromDefault);
+            var settingsNonDefaultValues = metaInfoService.ReadAllSettings(SettingPublicity.RegisteredOrPublishedOnly, true, SettingUiVisibility.All).ConvertAll<ISettingGenericValueIndependentData>(x => x).Where(x => !x.ReadInformation.IsCreatedFromDefault);
 
             watch.Stop();
             TraceLog.Debug(FrameworkLogCategory.Default, "== Finished reading settings, milliseconds spent: {0}  .. == ", Math.Round(watch.Elapsed.TotalMilliseconds, 0));

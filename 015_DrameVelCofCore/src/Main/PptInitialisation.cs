@@ -19,7 +19,6 @@ using DrameVel.Cof.Core.PluginsTasks;
 using DrameVel.Cof.Core.Localisation;
 using DrameVel.Cof.Interfaces.Localisation;
 using DrameVel.Cof.Framework.Logging;
-using DrameVel.Cof.Core.Commands.Factories;
 
 namespace DrameVel.Cof.Core.Main
 {

@@ -284,7 +284,7 @@ namespace DrameVel.Cof.Core.Messaging
 
         //// private fields -------------------------------------------------------
 
-        private MessagingGlobals.MessageType mSeverity = MessagingGlobals.MessageType.NONE;
+        private MessagingGlobals.MessageType mSeverity = MessagingGlobals.MessageType.Nil;
         private string mText = "";
         private string mDetailText = "";
         /// <summary>

@@ -151,15 +151,15 @@ namespace DrameVel.Cof.Core.Messaging
         {
             //// set some defaults -----------------------------------------------
 
-            if (iMessageConfig.Severity == MessagingGlobals.MessageType.NONE)
+            if (iMessageConfig.Severity == MessagingGlobals.MessageType.Nil)
             {
                 if (iMessageConfig.Exception != null)
                 {
-                    iMessageConfig.Severity = MessagingGlobals.MessageType.ERROR;
+                    iMessageConfig.Severity = MessagingGlobals.MessageType.Error;
                 }
                 else
                 {
-                    iMessageConfig.Severity = MessagingGlobals.MessageType.INFO;
+                    iMessageConfig.Severity = MessagingGlobals.MessageType.Success;
                 }
             }
 

@@ -128,7 +128,7 @@ namespace DrameVel.Cof.Core.Office
         {
             const int loopCount = 10;
             object connectValue = "FPMXLClient.Connect";
-            if (_officeApplication is Excel._Application application1)
+            if (_officeApplication is Microsoft.Office.Interop.Excel._Application application1)
             {
 	            // Item throws if no add-in is registered under this ProgID. The exception reaches
 	            // the caller.
@@ -159,7 +159,7 @@ namespace DrameVel.Cof.Core.Office
 	            
 	            return returnObject;
             }
-            else if (_officeApplication is Word._Application application2)
+            else if (_officeApplication is Microsoft.Office.Interop.Word._Application application2)
             {
 	            COMAddIn addIn0 = application2.COMAddIns.Item(ref connectValue);
 	            object returnObject;
@@ -431,16 +431,16 @@ namespace DrameVel.Cof.Core.Office
                 if (!File.Exists(fileName))
                 {
                     TraceLog.Debug(FrameworkLogCategory.Default, "LaunchFile does not exist!");
-                    return (int) LaunchResult.ErrorGeneric;
+                    return (int) LaunchResult.Failure;
                 }
 
                 if (_pluginDictionary == null)
                 {
                     TraceLog.Debug(FrameworkLogCategory.Default, "PluginDictionary not set");
-                    return (int) LaunchResult.ErrorGeneric;
+                    return (int) LaunchResult.Failure;
                 }
 
-                LaunchResult result = LaunchResult.Launched;
+                LaunchResult result = LaunchResult.Success;
                 XDocument launchFile;
                 using (XmlReader reader = FortifiedXmlReaderFactory.Create(fileName))
                 {
@@ -513,13 +513,13 @@ namespace DrameVel.Cof.Core.Office
                             
 			                if (PushActionsToEpmAddin(epmPluginRedirectionToEpmAddin, currentPluginElement) == false)
 			                {
-				                result = LaunchResult.ErrorGeneric;
+				                result = LaunchResult.Failure;
 			                }
 		                }
 		                catch (Exception ex)
 		                {
 			                TraceLog.Error(FrameworkLogCategory.Default, "EPM plugin redirection to EPM add-in failed.\n" + ex.Message);
-			                result = LaunchResult.ErrorGeneric;
+			                result = LaunchResult.Failure;
 		                }
 		                
 		                continue;
@@ -549,7 +549,7 @@ namespace DrameVel.Cof.Core.Office
                                 "Calling Launch method of plugin " + id);
                             if (!pluginLaunch.Launch(currentPluginElement))
                             {
-                                result = LaunchResult.ErrorGeneric;
+                                result = LaunchResult.Failure;
                             }
                         }
                     }
@@ -571,7 +571,7 @@ namespace DrameVel.Cof.Core.Office
                             "Calling Launch method of Analysis");
                         if (!pluginLaunch1.Launch(launchFile.Root))
                         {
-                            result = LaunchResult.ErrorGeneric;
+                            result = LaunchResult.Failure;
                         }
                     }
                 }

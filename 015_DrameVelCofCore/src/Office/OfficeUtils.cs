@@ -113,20 +113,20 @@ namespace DrameVel.Cof.Core.Office
                 // else, such as "11.0", is logged and falls back to Office14. A null argument
                 // throws inside the try and also ends as Office14.
                 if (iApplicationVersion.StartsWith("12"))
-                    return OfficeVersionEnum.Office12;
+                    return OfficeVersionEnum.Office2007;
                 else if (iApplicationVersion.StartsWith("14"))
-                    return OfficeVersionEnum.Office14;
+                    return OfficeVersionEnum.Office2010;
                 else if (iApplicationVersion.StartsWith("15"))
-                    return OfficeVersionEnum.Office15;
+                    return OfficeVersionEnum.Office2013;
                 else if (iApplicationVersion.StartsWith("16"))
-                    return OfficeVersionEnum.Office16;
+                    return OfficeVersionEnum.Office2016;
                 else
                 {
                     string message = string.Format("Unknown Office Version: '{0}'", iApplicationVersion);
                     TraceLog.Error(logCategory, message);
 
                     // Set office 2010 by default
-                    return OfficeVersionEnum.Office14;
+                    return OfficeVersionEnum.Office2010;
                 }
             }
             catch (Exception ex)
@@ -135,7 +135,7 @@ namespace DrameVel.Cof.Core.Office
             }
 
             // Set office 2010 by default
-            return OfficeVersionEnum.Office14;
+            return OfficeVersionEnum.Office2010;
         }
 
         /// <summary>
@@ -146,10 +146,10 @@ namespace DrameVel.Cof.Core.Office
         public OfficeThemeEnum GetActiveOfficeTheme(OfficeVersionEnum iOfficeVersion)
         {
             // Default status
-            OfficeThemeEnum officeTheme = OfficeThemeEnum.noTheme;
+            OfficeThemeEnum officeTheme = OfficeThemeEnum.None;
 
             // Only office 2007 and above
-            if (iOfficeVersion > OfficeVersionEnum.Office11)
+            if (iOfficeVersion > OfficeVersionEnum.Office2003)
             {
                 int iDefaultThemeColor;
 
@@ -160,19 +160,19 @@ namespace DrameVel.Cof.Core.Office
 
                 // Every version above Office15 reads the 16.0 key and uses the "UI Theme" value
                 // name. Office 12 and 14 use "Theme".
-                if (iOfficeVersion > OfficeVersionEnum.Office15)
+                if (iOfficeVersion > OfficeVersionEnum.Office2013)
                 {
                     versionPath = "\\16.0";
                     iDefaultThemeColor = 0; // Colourful
                     stValueName = "UI Theme";
                 }
-                else if (iOfficeVersion > OfficeVersionEnum.Office14)
+                else if (iOfficeVersion > OfficeVersionEnum.Office2010)
                 {
                     versionPath = "\\15.0";
                     iDefaultThemeColor = 0; // Colourful
                     stValueName = "UI Theme";
                 }
-                else if (iOfficeVersion > OfficeVersionEnum.Office12)
+                else if (iOfficeVersion > OfficeVersionEnum.Office2007)
                 {
                     versionPath = "\\14.0";
                     iDefaultThemeColor = 2; // Silver
@@ -195,11 +195,11 @@ namespace DrameVel.Cof.Core.Office
 
                     // The same registry number means different themes per version. For example, 3
                     // is black for Office 12/14 and office16Colorful for Office16.
-                    if (iOfficeVersion > OfficeVersionEnum.Office15)
+                    if (iOfficeVersion > OfficeVersionEnum.Office2013)
                     {
                         officeTheme = GetOffice16ThemeFromRegistryValue(iValue);
                     }
-                    else if (iOfficeVersion > OfficeVersionEnum.Office14)
+                    else if (iOfficeVersion > OfficeVersionEnum.Office2010)
                     {
                         officeTheme = GetOffice15ThemeFromRegistryValue(iValue);
                     }
@@ -223,7 +223,7 @@ namespace DrameVel.Cof.Core.Office
         public WindowsThemeEnum GetActiveWindowsTheme()
         {
             // Default status
-            WindowsThemeEnum activeWindowsTheme = WindowsThemeEnum.noTheme;
+            WindowsThemeEnum activeWindowsTheme = WindowsThemeEnum.None;
 
             // The key is opened read-only. A missing key leaves noTheme.
             RegistryKey usedRegistryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\ThemeManager", false);
@@ -243,23 +243,23 @@ namespace DrameVel.Cof.Core.Office
 
                         case "NormalColor":
 
-                            activeWindowsTheme = WindowsThemeEnum.blue;
+                            activeWindowsTheme = WindowsThemeEnum.XPBlue;
                             break;
 
                         case "HomeStead":
 
-                            activeWindowsTheme = WindowsThemeEnum.olive;
+                            activeWindowsTheme = WindowsThemeEnum.XPGreen;
                             break;
 
                         case "Metallic":
 
-                            activeWindowsTheme = WindowsThemeEnum.silver;
+                            activeWindowsTheme = WindowsThemeEnum.XPSilver;
                             break;
 
                         default:
 
                             // if ColorName is in blacklist - must be set to regularTheme
-                            activeWindowsTheme = WindowsThemeEnum.regularTheme;
+                            activeWindowsTheme = WindowsThemeEnum.WindowsClassic;
                             break;
                     }
                 }
@@ -277,22 +277,22 @@ namespace DrameVel.Cof.Core.Office
                         {
                             case "High Contrast Black":
 
-                                activeWindowsTheme = WindowsThemeEnum.blackHighContrast;
+                                activeWindowsTheme = WindowsThemeEnum.HighContrastBlack;
                                 break;
 
                             case "High Contrast White":
 
-                                activeWindowsTheme = WindowsThemeEnum.whiteHighContrast;
+                                activeWindowsTheme = WindowsThemeEnum.HighContrastWhite;
                                 break;
 
                             case "High Contrast #1":
 
-                                activeWindowsTheme = WindowsThemeEnum.highContrast1;
+                                activeWindowsTheme = WindowsThemeEnum.HighContrast_1;
                                 break;
 
                             case "High Contrast #2":
 
-                                activeWindowsTheme = WindowsThemeEnum.highContrast2;
+                                activeWindowsTheme = WindowsThemeEnum.HighContrast_2;
                                 break;
 
                             // An unknown high-contrast scheme name is reported as noTheme, not as
@@ -300,7 +300,7 @@ namespace DrameVel.Cof.Core.Office
                             default:
 
                                 // Accessibility style not supported, reset it
-                                activeWindowsTheme = WindowsThemeEnum.noTheme;
+                                activeWindowsTheme = WindowsThemeEnum.None;
                                 break;
                         }
                     }
@@ -353,25 +353,25 @@ namespace DrameVel.Cof.Core.Office
         /// <returns></returns>
         private OfficeThemeEnum GetOfficeThemeFromRegistryValue(int iValue)
         {
-            OfficeThemeEnum activeOfficeTheme = OfficeThemeEnum.noTheme;
+            OfficeThemeEnum activeOfficeTheme = OfficeThemeEnum.None;
 
             // Values for blue, silver, black
             switch (iValue)
             {
                 case 1:
-                    activeOfficeTheme = OfficeThemeEnum.blue;
+                    activeOfficeTheme = OfficeThemeEnum.Office2007_blue;
                     break;
 
                 case 2:
-                    activeOfficeTheme = OfficeThemeEnum.silver;
+                    activeOfficeTheme = OfficeThemeEnum.Office2007_silver;
                     break;
 
                 case 3:
-                    activeOfficeTheme = OfficeThemeEnum.black;
+                    activeOfficeTheme = OfficeThemeEnum.Office2007_black;
                     break;
 
                 default:
-                    activeOfficeTheme = OfficeThemeEnum.noTheme;
+                    activeOfficeTheme = OfficeThemeEnum.None;
                     break;
             }
 
@@ -389,18 +389,18 @@ namespace DrameVel.Cof.Core.Office
             {
                 case 0:
 
-                    return OfficeThemeEnum.colorful;
+                    return OfficeThemeEnum.Office2013_lightGray;
 
                 case 1:
 
-                    return OfficeThemeEnum.darkGray;
+                    return OfficeThemeEnum.Office2013_darkGray;
 
                 case 2:
 
-                    return OfficeThemeEnum.white;
+                    return OfficeThemeEnum.Office2013_white;
             }
 
-            return OfficeThemeEnum.noTheme;
+            return OfficeThemeEnum.None;
         }
 
         /// <summary>
@@ -414,22 +414,22 @@ namespace DrameVel.Cof.Core.Office
             {
                 case 3:
 
-                    return OfficeThemeEnum.office16Colorful;                               
+                    return OfficeThemeEnum.Office2016_colorful;                               
                 case 4:
 
-                    return OfficeThemeEnum.office16DarkGray;
+                    return OfficeThemeEnum.Office2016_darkGray;
                 case 5:
 
-                    return OfficeThemeEnum.office16GrayWhite;
+                    return OfficeThemeEnum.Office2016_black;
                 case 6:
 
-                    return OfficeThemeEnum.office16White;
+                    return OfficeThemeEnum.Office2016_white;
                 case 7:
 
-                    return OfficeThemeEnum.office16Blue;
+                    return OfficeThemeEnum.Office2016_systemSettings;
             }
 
-            return OfficeThemeEnum.noTheme;
+            return OfficeThemeEnum.None;
         }
 
         #endregion GetOfficeThemeFromRegistry

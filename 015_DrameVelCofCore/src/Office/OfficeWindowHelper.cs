@@ -86,7 +86,7 @@ namespace DrameVel.Cof.Core.Office
                             }
 
                             break;
-                        case OfficeApplicationEnum.Powerpoint:
+                        case OfficeApplicationEnum.PowerPoint:
 
                             if (_cofApplication is ICofPptApplication pptApp)
                             {
@@ -213,7 +213,7 @@ namespace DrameVel.Cof.Core.Office
                             }
 
                             break;
-                        case OfficeApplicationEnum.Powerpoint:
+                        case OfficeApplicationEnum.PowerPoint:
 
                             if (_cofApplication is ICofPptApplication pptApp)
                             {
@@ -304,7 +304,7 @@ namespace DrameVel.Cof.Core.Office
                             }
 
                             break;
-                        case OfficeApplicationEnum.Powerpoint:
+                        case OfficeApplicationEnum.PowerPoint:
 
                             if (_cofApplication is ICofPptApplication pptApp)
                             {

@@ -1,6 +1,4 @@
 using DrameVel.Cof.Core.Plugin;
-using DrameVel.Cof.Interfaces.Files;
-using DrameVel.Cof.Interfaces.License;
 
 namespace DrameVel.Cof.Core.Plugin
 {

@@ -16,13 +16,11 @@ using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
 using DrameVel.Cof.Interfaces.Localisation;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Plugin;
-using DrameVel.Cof.Interfaces.Profiling.Profiler;
 using DrameVel.Cof.Interfaces.Support;
 
 using DrameVel.Cof.Core.PluginsTasks.Interfaces;
 
 using DrameVel.Cof.Core.Localisation;
-using DrameVel.Cof.Core.UI.Views.Profiler;
 using DrameVel.Cof.Interfaces.Profiling;
 using DrameVel.Cof.Core.CustomUI.Backstage.Controls;
 
@@ -341,7 +339,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
         private void ConfigureCofBackstage()
         {
             // Create Backstage tab
-            var _loCofTab = CofApplication.BackstageFactory.CreateTab("AoTab", new InsertPosition(InsertPosition.InsertPositionEnum.BeforeMso,"TabInfo"));
+            var _loCofTab = CofApplication.BackstageFactory.CreateTab("AoTab", new InsertPosition(InsertPosition.InsertPositionEnum.InsertBeforeMso,"TabInfo"));
 
             // COF 
             _loCofTab.Title = COF_APPLICATION_NAME_SHORT;
@@ -560,9 +558,9 @@ namespace DrameVel.Cof.Core.PluginsTasks
             _deactivateAdvancedSupportButton.Enabled = true;
             ((BackstageButton)_deactivateAdvancedSupportButton).ShowTips = true;
             _groupSupport.TopItems.AddButton(_deactivateAdvancedSupportButton);
-            // Small style is the state with no active mode. The update method switches it to
-            // normal while a mode is active.
-            _groupSupport.Style = Style.small;
+            // Normal style is the state with no active mode. The update method switches it to
+            // warning while a mode is active.
+            _groupSupport.Style = Style.Normal;
 
             // add menu
             IBackstageMenu _supportButton = factory.CreateMenu(
@@ -775,7 +773,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
             switch (supportMode)
             {
                 case SupportMode.Profiling:
-                    newMode = SupportMode.Default;
+                    newMode = SupportMode.None;
                     break;
                 case SupportMode.SupportAndProfiling:
                     newMode = SupportMode.Support;
@@ -816,7 +814,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
             switch (supportMode)
             {
                 case SupportMode.Support:
-                    newMode = SupportMode.Default;
+                    newMode = SupportMode.None;
                     break;
                 case SupportMode.SupportAndProfiling:
                     newMode = SupportMode.Profiling;
@@ -852,7 +850,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
             var oldMode = service.GetSupportFileMode();
             // Resets the mode from any state, advanced included, to Default. The file mode is
             // captured first so that the restart notice can be decided.
-            service.SetSupportMode(SupportMode.Default);
+            service.SetSupportMode(SupportMode.None);
             ShowRestartMessageAfterChangingSupportMode(oldMode);
             UpdateAdvancedSupportButtonPressedStatus();
         }
@@ -870,7 +868,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
             // Starts from the inactive state: nothing pressed, the deactivate button hidden, small
             // style. The checks below then switch on only what the current mode calls for.
             _deactivateAdvancedSupportButton.Visible = false;
-            _groupSupport.Style = Style.small;
+            _groupSupport.Style = Style.Normal;
 
             var service = FrameworkGlobals.CofOfficeApplication.ServiceContainer.GetService<ISupportService>();
             // Read from the service each time, so the buttons always show the stored mode rather
@@ -890,7 +888,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
 
                 _loDescription += "\r\n" + LocalisationGlobals.CofTexts.GetLocalizedText("btn.xl.rbn.support.sup", "Support Mode is active.");
                 _deactivateAdvancedSupportButton.Visible = true;
-                _groupSupport.Style = Style.normal;
+                _groupSupport.Style = Style.Warning;
             }
 
             // check profiling mode
@@ -900,11 +898,11 @@ namespace DrameVel.Cof.Core.PluginsTasks
 
                 _loDescription += "\r\n" + LocalisationGlobals.CofTexts.GetLocalizedText("btn.xl.rbn.support.prof", "Profiling Mode is active.");
                 _deactivateAdvancedSupportButton.Visible = true;
-                _groupSupport.Style = Style.normal;
+                _groupSupport.Style = Style.Warning;
             }
 
             //  advanced mode is on if none of the other modes is set
-            if (_loSupportMode != SupportMode.Default && _loSupportMode != SupportMode.Profiling
+            if (_loSupportMode != SupportMode.None && _loSupportMode != SupportMode.Profiling
                 && _loSupportMode != SupportMode.Support && _loSupportMode != SupportMode.SupportAndProfiling)
             {
                 // Any mode value other than the four named ones counts as advanced. Adding a new
@@ -913,7 +911,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
 
                 _loDescription += "\r\n" + LocalisationGlobals.CofTexts.GetLocalizedText("btn.xl.rbn.support.advanced", "Advanced Mode is active.");
                 _deactivateAdvancedSupportButton.Visible = true;
-                _groupSupport.Style = Style.normal;
+                _groupSupport.Style = Style.Warning;
             }
 
             // Assigned once, after all three checks have added their lines.

@@ -13,6 +13,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
     public partial class InitializeExcelPluginsTask : IInitializeExcelPluginsTask
     {
         private IPluginDictionary PluginDictionary { get; set; }
+        private ICofExcelApplication CofExcelApplication { get; set; }
         private CofWorksheetTypeManager WorksheetTypeManager { get; set; }
 
         public InitializeExcelPluginsTask(IPluginDictionary pluginDictionary,

@@ -8,6 +8,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
     public partial class InitializePptPluginsTask : IInitializePptPluginsTask
     {
         private IPluginDictionary PluginDictionary { get; set; }
+        private ICofPptApplication CofPptApplication { get; set; }
 
         public InitializePptPluginsTask(IPluginDictionary pluginDictionary,
             ICofPptApplication cofPptApplication)

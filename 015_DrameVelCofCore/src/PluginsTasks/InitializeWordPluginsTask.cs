@@ -8,6 +8,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
     public partial class InitializeWordPluginsTask : IInitializeWordPluginsTask
     {
         private IPluginDictionary PluginDictionary { get; set; }
+        private ICofWordApplication CofWordApplication { get; set; }
 
         public InitializeWordPluginsTask(IPluginDictionary pluginDictionary,
             ICofWordApplication cofWordApplication)

@@ -43,7 +43,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
             // activated plugins still refresh.
             try
             {
-                if (iPlugin.Mode == PluginModeEnum.plugin_mode_activated)
+                if (iPlugin.Mode == PluginModeEnum.Active)
                 {
                     IPluginRefresh pluginRefresh =
                         iPlugin.GetImplementation<IPluginRefresh>();

@@ -23,7 +23,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
         /// </summary>
         public void SetCofApplicationToPlugins()
         {
-            PluginModeEnum initialMode = PluginModeEnum.plugin_mode_selected;
+            PluginModeEnum initialMode = PluginModeEnum.Inactive;
 
             foreach (var kvp in PluginDictionary.Plugins)
             {
@@ -42,7 +42,7 @@ namespace DrameVel.Cof.Core.PluginsTasks
             }
             catch (System.Exception ex)
             {
-                Framework.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, ex, "Error during call of SetCofApplicationToPlugins in plugin {0}", iPlugin.Id);
+                Cof.Interfaces.Logging.TraceLog.Error(Framework.Logging.FrameworkLogCategory.Default, ex, "Error during call of SetCofApplicationToPlugins in plugin {0}", iPlugin.Id);
             }
         }
     }

@@ -18,8 +18,10 @@ using Microsoft.Office.Interop.PowerPoint;
 
 namespace DrameVel.Cof.Core.Ppt
 {
-    public class CofPptApplication : CofApplication, ICofApplication
+    public class CofPptApplication : CofApplication, ICofPptApplication
     {
+        private readonly Dictionary<Microsoft.Office.Interop.PowerPoint.Presentation, ICofPresentation> _presentationDictionary;
+
         public Microsoft.Office.Interop.PowerPoint.Application PptApplication
         {
             get;
@@ -45,6 +47,18 @@ namespace DrameVel.Cof.Core.Ppt
         {
             get;
             set;
+        }
+
+        /// <summary>
+        /// Reads the version of the host and listens to its presentation events.
+        /// </summary>
+        public void Initialize()
+        {
+            HandleExceptionService = new ServiceAdapter.HandleExceptionService();
+            _officeVersion = new Office.OfficeUtils().GetVersionFromApplicationVersion(PptApplication.Version);
+            PptApplication.PresentationBeforeSave += PptApplication_PresentationBeforeSave;
+            PptApplication.AfterPresentationOpen += PptApplication_AfterPresentationOpen;
+            PptApplication.AfterNewPresentation += PptApplication_AfterNewPresentation;
         }
 
         /// <summary>

@@ -8,7 +8,6 @@ using DrameVel.Cof.Core.Main.Interfaces;
 using DrameVel.Cof.Core.Office;
 using DrameVel.Cof.Core.Serializing;
 using DrameVel.Cof.Framework.Logging;
-using DrameVel.Cof.Interfaces.Csv;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Ppt;
 namespace DrameVel.Cof.Core.Ppt

@@ -116,7 +116,7 @@ namespace DrameVel.Cof.Core.Profiling
             {
                 return this._listOfSubProfilingTimeTypes.ToList()[0];
             }
-            return ProfilingTimeType.Default;
+            return ProfilingTimeType.NONE;
         }
         
         /// <summary>
@@ -288,16 +288,16 @@ namespace DrameVel.Cof.Core.Profiling
                 return;
             }
             // Only task root nodes may be children here; any other type throws.
-            if (childNode.ProfilingTimeType != ProfilingTimeType.asyncTaskRoot)
+            if (childNode.ProfilingTimeType != ProfilingTimeType.AsyncTaskRoot)
             {
                 throw new System.ArgumentException(@"iChildNode is NOT of type AsyncTaskRoot");
             }
             foreach (ProfilingTimeType value in Enum.GetValues(typeof(ProfilingTimeType)))
             {
                 //only the real 'root types' are interesting, everything else is summed-up within these ones
-                if ((value != ProfilingTimeType.asyncTaskRoot)
+                if ((value != ProfilingTimeType.AsyncTaskRoot)
                     && (value != ProfilingTimeType.NetCpuTime)
-                    && (value != ProfilingTimeType.Default))
+                    && (value != ProfilingTimeType.NONE))
                 {
                     INodeValueElement nodeValueElement = childNodeInternals.GetElementForKey(value);
                     // Only types with a positive time are recorded, so zero-time children do not
@@ -342,7 +342,7 @@ namespace DrameVel.Cof.Core.Profiling
         public virtual TimeSpan GetElapsedTotalTime()
         {
             TimeSpan total = _stopWatchTotal.Elapsed;
-            TimeSpan wait = GetTimeSpanForKeyRecursive(ProfilingTimeType.waitFor);
+            TimeSpan wait = GetTimeSpanForKeyRecursive(ProfilingTimeType.WaitFor);
             // Waiting time of the children is taken out, e.g. a total of 10 s with 3 s waitFor
             // gives 7 s.
             return total.Subtract(wait);

@@ -138,7 +138,7 @@ namespace DrameVel.Cof.Core.Profiling
 
 				// Ending a Bracket drops the task's outer-id mapping, so the next start on that
 				// task picks its outer id afresh.
-				if (currentNode.ProfilingTimeType == ProfilingTimeType.Bracket)
+				if (currentNode.ProfilingTimeType == ProfilingTimeType.AsyncBracket)
 				{
 					_asyncIdForTaskIds.Remove(taskIdNormalized);
 				}
@@ -176,7 +176,7 @@ namespace DrameVel.Cof.Core.Profiling
 				IListenerNode currentListenerNode;
 				// A Bracket start opens no new node; it pushes the existing parent so the matching
 				// end has something to pop.
-				if (args.EventType == ProfilingTimeType.Bracket)
+				if (args.EventType == ProfilingTimeType.AsyncBracket)
 				{
 					currentListenerNode = parentListenerNode;
 				}
@@ -256,7 +256,7 @@ namespace DrameVel.Cof.Core.Profiling
 				if (root == null)
 				{
 					var message2 = string.Format("AsyncTaskRoot_taskID_{0}_asyncID_{1}", taskId, asyncIdNew);
-					root = CreateListenerNode(listenerNodeAsync, message2, ProfilingTimeType.Bracket, taskId, default(DateTime));
+					root = CreateListenerNode(listenerNodeAsync, message2, ProfilingTimeType.AsyncBracket, taskId, default(DateTime));
 					listenerNodeAsync.AddChild(root);
 					_rootNodesByAsyncId[asyncIdNew].Add(root);
 				}
@@ -264,7 +264,7 @@ namespace DrameVel.Cof.Core.Profiling
 			else
 			{
 				var message2 = string.Format("MainRoot_taskID_{0}_asyncID_{1}", taskId, asyncIdNew);
-				root = CreateListenerNode(null, message2, ProfilingTimeType.MainThread, taskId, default(DateTime));
+				root = CreateListenerNode(null, message2, ProfilingTimeType.Root, taskId, default(DateTime));
 				_rootNodesByAsyncId[asyncIdNew].Add(root);
 			}
 
@@ -359,7 +359,7 @@ namespace DrameVel.Cof.Core.Profiling
 		/// </summary>
 		private static void LogStart(IProfilingEventArgs args)
 		{
-			if (!TraceLog.IsLogEnabled(FrameworkLogCategory.Default, LogLevel.CONFIG))
+			if (!TraceLog.IsLogEnabled(FrameworkLogCategory.Default, LogLevel.Debug))
 			{
 				return;
 			}
@@ -370,7 +370,7 @@ namespace DrameVel.Cof.Core.Profiling
 
 		private static void LogEnd(IProfilingEventArgs args, IListenerNode currentNode)
 		{
-			if (!TraceLog.IsLogEnabled(FrameworkLogCategory.Default, LogLevel.CONFIG))
+			if (!TraceLog.IsLogEnabled(FrameworkLogCategory.Default, LogLevel.Debug))
 			{
 				return;
 			}

@@ -158,7 +158,7 @@ namespace DrameVel.Cof.Core.Profiling
                 var thisAsyncId = asyncId ?? _currentAsyncId.Value;
                 var thisId = TaskCurrentId();
 
-                OnProfilingMeasurementStarted(new ProfilingEventArgs(originalSource, message, ProfilingTimeType.NetAsync, thisId, thisAsyncId));
+                OnProfilingMeasurementStarted(new ProfilingEventArgs(originalSource, message, ProfilingTimeType.AsyncMixed, thisId, thisAsyncId));
 
                 return new ProfilingEntry(this, originalSource, message);
             }
@@ -170,14 +170,14 @@ namespace DrameVel.Cof.Core.Profiling
         }
 
         /// <summary>
-        /// The end event carries ProfilingTimeType.Unknown, so listeners have to pair it with its
+        /// The end event carries ProfilingTimeType.NONE, so listeners have to pair it with its
         /// start by source, message and ids, not by type.
         /// </summary>
         internal void End(object originalSource, string message, int? asyncId = null)
         {
             var id = TaskCurrentId();
 
-            OnProfilingMeasurementEnded(new ProfilingEventArgs(originalSource, message, ProfilingTimeType.Unknown, id, asyncId));
+            OnProfilingMeasurementEnded(new ProfilingEventArgs(originalSource, message, ProfilingTimeType.NONE, id, asyncId));
         }
 
         public event ProfilingMeasurementAsyncIdCreatedDelegate AsyncIdCreated;
@@ -331,7 +331,7 @@ namespace DrameVel.Cof.Core.Profiling
         private void StartProfilingMeasurement(object originalSource, ProfilingTimeType profilingType, string message, string messageExtended, DateTime historyDate = new DateTime(), bool isNetTime = true)
         {
             var id = TaskCurrentId();
-            OnProfilingMeasurementStarted(new ProfilingEventArgs(originalSource, message, profilingType, id, messageExtended: messageExtended, historyDate:historyDate, isNetTime: isNetTime));
+            OnProfilingMeasurementStarted(new ProfilingEventArgs(originalSource, message, profilingType, id, asyncId: -1, messageExtended: messageExtended, historyDate:historyDate, isNetTime: isNetTime));
         }
 
         private void StartProfilingMeasurement(object originalSource, ProfilingTimeType profilingType, string message, DateTime historyDate = new DateTime(), bool isNetTime = true)

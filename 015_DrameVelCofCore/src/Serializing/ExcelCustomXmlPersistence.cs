@@ -10,6 +10,8 @@ namespace DrameVel.Cof.Core.Serializing
   {
     private string _namespace;
 
+    public Excel.CofWorkbook Workbook { get; set; }
+
     public ExcelCustomXmlPersistence()
     {
       _namespace = SerializingConstants.COF_XML_EXCEL_APPLICATION_NAMESPACE;

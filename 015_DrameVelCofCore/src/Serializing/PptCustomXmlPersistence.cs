@@ -9,6 +9,8 @@ namespace DrameVel.Cof.Core.Serializing
 
     public static string CustomXmlNamespace = SerializingConstants.COF_XML_PPT_APPLICATION_NAMESPACE;
 
+    public Ppt.CofPresentation Presentation { get; set; }
+
     public PptCustomXmlPersistence()
     {
     }

@@ -2,8 +2,6 @@ using DrameVel.Cof.Framework.Utilities;
 using DrameVel.Cof.Interfaces.Command;
 using DrameVel.Cof.Interfaces.Localisation;
 using DrameVel.Cof.Interfaces.Logging;
-using DrameVel.Cof.Interfaces.Serializing;
-using DrameVel.Cof.Interfaces.Utilities;
 using Microsoft.Office.Interop.Excel;
 
 namespace DrameVel.Cof.Core.Serializing

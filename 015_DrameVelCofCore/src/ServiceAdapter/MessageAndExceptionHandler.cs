@@ -135,7 +135,7 @@ namespace DrameVel.Cof.Core.ServiceAdapter
     {
       // Dialog commands keep the existing messages, so messages collected by the surrounding
       // command still reach the log when it ends.
-      if (Messaging != null && iEventArgs != null && iEventArgs.CommandingType != CommandGlobals.CommandingType.Dialog)
+      if (Messaging != null && iEventArgs != null && iEventArgs.CommandingType != CommandGlobals.CommandingType.OpenDialog)
       {
         Messaging.ClearMessagesPOC();
       };

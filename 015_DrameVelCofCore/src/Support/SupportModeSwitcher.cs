@@ -106,10 +106,10 @@ namespace DrameVel.Cof.Core.Support
         {
             switch (capables)
             {
-                case AdvancedSupportCapables.Epm:
+                case AdvancedSupportCapables.EpmPlugin:
                     return GetSupportSettingsByPluginOrCof(EPM_PLUGIN_ID);
 
-                case AdvancedSupportCapables.Ao:
+                case AdvancedSupportCapables.AnalysisOfficePlugin:
                     return GetSupportSettingsByPluginOrCof(AO_PLUGIN_ID);
 
                 case AdvancedSupportCapables.Cof:
@@ -131,10 +131,10 @@ namespace DrameVel.Cof.Core.Support
 
             switch (capable)
             {
-                case AdvancedSupportCapables.Epm:
+                case AdvancedSupportCapables.EpmPlugin:
                     return settingsWithTargetValuesById[EPM_PLUGIN_ID];
 
-                case AdvancedSupportCapables.Ao:
+                case AdvancedSupportCapables.AnalysisOfficePlugin:
                     return settingsWithTargetValuesById[AO_PLUGIN_ID];
 
                 case AdvancedSupportCapables.Cof:
@@ -154,100 +154,100 @@ namespace DrameVel.Cof.Core.Support
         {
             SupportMode modeByFile = GetSupportModeByActiveFile();
             SupportMode modeBySettings = GetSupportModeBySettingWraps();
-            SupportMode result = SupportMode.SupportOffProfilingOff;
+            SupportMode result = SupportMode.None;
 
-            if (modeByFile == SupportMode.SupportOffProfilingOff)
+            if (modeByFile == SupportMode.None)
             {
                 // Default file plus profiling-like settings is read as the Btp variant.
                 // SetSupportFalseSimpleProfilingTrue writes exactly that: the default template
                 // with profiling switched on through settings.
-                if (modeBySettings.HasFlag(SupportMode.SupportOffProfilingOn))
+                if (modeBySettings.HasFlag(SupportMode.Profiling))
                 {
-                    result = result | SupportMode.SupportOnBtp;
+                    result = result | SupportMode.SimpleProfiling;
                 }
-                else if (modeBySettings.HasFlag(SupportMode.Undefined))
+                else if (modeBySettings.HasFlag(SupportMode.Advanced))
                 {
-                    result = SupportMode.Undefined;
+                    result = SupportMode.Advanced;
                 }
-                else if (!modeBySettings.HasFlag(SupportMode.SupportOffProfilingOff))
+                else if (!modeBySettings.HasFlag(SupportMode.None))
                 {
-                    result = SupportMode.Undefined;
+                    result = SupportMode.Advanced;
                 }
             }
-            else if (modeByFile == SupportMode.SupportOnProfilingOff)
+            else if (modeByFile == SupportMode.Support)
             {
                 // The support file with all settings on is the Btp variant that also has support
                 // on. SetSupportTrueSimpleProfilingTrue writes it with the support template.
-                if (modeBySettings.HasFlag(SupportMode.SupportOnPlusProfilingOn))
+                if (modeBySettings.HasFlag(SupportMode.SupportAndProfiling))
                 {
-                    result = SupportMode.SupportOnPlusSimpleProfilingOn;
+                    result = SupportMode.SupportAndSimpleProfiling;
                 }
-                else if (modeBySettings.HasFlag(SupportMode.SupportOffProfilingOn))
+                else if (modeBySettings.HasFlag(SupportMode.Profiling))
                 {
-                    result = SupportMode.Undefined;
+                    result = SupportMode.Advanced;
                 }
-                else if (modeBySettings.HasFlag(SupportMode.SupportOnProfilingOff))
+                else if (modeBySettings.HasFlag(SupportMode.Support))
                 {
-                    result = SupportMode.SupportOnProfilingOff;
+                    result = SupportMode.Support;
                 }
-                else if (modeBySettings.HasFlag(SupportMode.Undefined))
+                else if (modeBySettings.HasFlag(SupportMode.Advanced))
                 {
-                    result = SupportMode.Undefined;
+                    result = SupportMode.Advanced;
                 }
-                else if (modeBySettings.HasFlag(SupportMode.SupportOffProfilingOff))
+                else if (modeBySettings.HasFlag(SupportMode.None))
                 {
-                    result = SupportMode.Undefined;
-                }
-            }
-            else if (modeByFile == SupportMode.SupportOffProfilingOn)
-            {
-                if (modeBySettings.HasFlag(SupportMode.SupportOnPlusProfilingOn))
-                {
-                    result = SupportMode.Undefined;
-                }
-                else if (modeBySettings.HasFlag(SupportMode.SupportOffProfilingOn))
-                {
-                    result = SupportMode.SupportOffProfilingOn;
-                }
-                else if (modeBySettings.HasFlag(SupportMode.SupportOnProfilingOff))
-                {
-                    result = SupportMode.Undefined;
-                }
-                else if (modeBySettings.HasFlag(SupportMode.Undefined))
-                {
-                    result = SupportMode.Undefined;
-                }
-                else if (modeBySettings.HasFlag(SupportMode.SupportOffProfilingOff))
-                {
-                    result = SupportMode.Undefined;
+                    result = SupportMode.Advanced;
                 }
             }
-            else if (modeByFile == SupportMode.SupportOnPlusProfilingOn)
+            else if (modeByFile == SupportMode.Profiling)
             {
-                if (modeBySettings.HasFlag(SupportMode.SupportOnPlusProfilingOn))
+                if (modeBySettings.HasFlag(SupportMode.SupportAndProfiling))
                 {
-                    result = SupportMode.SupportOnPlusProfilingOn;
+                    result = SupportMode.Advanced;
                 }
-                else if (modeBySettings.HasFlag(SupportMode.SupportOffProfilingOn))
+                else if (modeBySettings.HasFlag(SupportMode.Profiling))
                 {
-                    result = SupportMode.Undefined;
+                    result = SupportMode.Profiling;
                 }
-                else if (modeBySettings.HasFlag(SupportMode.SupportOnProfilingOff))
+                else if (modeBySettings.HasFlag(SupportMode.Support))
                 {
-                    result = SupportMode.Undefined;
+                    result = SupportMode.Advanced;
                 }
-                else if (modeBySettings.HasFlag(SupportMode.Undefined))
+                else if (modeBySettings.HasFlag(SupportMode.Advanced))
                 {
-                    result = SupportMode.Undefined;
+                    result = SupportMode.Advanced;
                 }
-                else if (modeBySettings.HasFlag(SupportMode.SupportOffProfilingOff))
+                else if (modeBySettings.HasFlag(SupportMode.None))
                 {
-                    result = SupportMode.Undefined;
+                    result = SupportMode.Advanced;
+                }
+            }
+            else if (modeByFile == SupportMode.SupportAndProfiling)
+            {
+                if (modeBySettings.HasFlag(SupportMode.SupportAndProfiling))
+                {
+                    result = SupportMode.SupportAndProfiling;
+                }
+                else if (modeBySettings.HasFlag(SupportMode.Profiling))
+                {
+                    result = SupportMode.Advanced;
+                }
+                else if (modeBySettings.HasFlag(SupportMode.Support))
+                {
+                    result = SupportMode.Advanced;
+                }
+                else if (modeBySettings.HasFlag(SupportMode.Advanced))
+                {
+                    result = SupportMode.Advanced;
+                }
+                else if (modeBySettings.HasFlag(SupportMode.None))
+                {
+                    result = SupportMode.Advanced;
                 }
             }
             else
             {
-                result = SupportMode.OtherMode;
+                result = SupportMode.Custom;
             }
 
             return result;
@@ -260,9 +260,9 @@ namespace DrameVel.Cof.Core.Support
         /// </summary>
         public void SetSupportMode(SupportMode mode)
         {
-            if (mode.HasFlag(SupportMode.SupportOnBtp))
+            if (mode.HasFlag(SupportMode.SimpleProfiling))
             {
-                if (mode.HasFlag(SupportMode.SupportOnPlusSimpleProfilingOn))
+                if (mode.HasFlag(SupportMode.SupportAndSimpleProfiling))
                 {
                     SetSupportTrueSimpleProfilingTrue();
                     return;
@@ -271,25 +271,25 @@ namespace DrameVel.Cof.Core.Support
                 return;
             }
 
-            if (mode.HasFlag(SupportMode.SupportOnPlusProfilingOn))
+            if (mode.HasFlag(SupportMode.SupportAndProfiling))
             {
                 SetSupportTrueProfilingTrue();
                 return;
             }
 
-            if (mode.HasFlag(SupportMode.SupportOffProfilingOn))
+            if (mode.HasFlag(SupportMode.Profiling))
             {
                 SetSupportFalseProfilingTrue();
                 return;
             }
 
-            if (mode.HasFlag(SupportMode.SupportOnProfilingOff))
+            if (mode.HasFlag(SupportMode.Support))
             {
                 SetSupportTrueProfilingFalse();
                 return;
             }
 
-            if (mode.HasFlag(SupportMode.SupportOffProfilingOff))
+            if (mode.HasFlag(SupportMode.None))
             {
                 SetSupportFalseProfilingFalse();
             }
@@ -303,23 +303,23 @@ namespace DrameVel.Cof.Core.Support
         {
             switch (fileMode)
             {
-                case SupportFileMode.SupportOffProfilingOff:
+                case SupportFileMode.None:
                     CopyOverSupportLogFile(SUPPORT_FALSE__PROFILING_FALSE);
                     return;
 
-                case SupportFileMode.SupportOnProfilingOff:
+                case SupportFileMode.Support:
                     CopyOverSupportLogFile(SUPPORT_TRUE__PROFILING_FALSE);
                     return;
 
-                case SupportFileMode.SupportOffProfilingOn:
+                case SupportFileMode.Profiling:
                     CopyOverSupportLogFile(SUPPORT_FALSE__PROFILING_TRUE);
                     return;
 
-                case SupportFileMode.SupportOnPlusProfilingOn:
+                case SupportFileMode.SupportAndProfiling:
                     CopyOverSupportLogFile(SUPPORT_TRUE__PROFILING_TRUE);
                     return;
 
-                case SupportFileMode.OtherMode:
+                case SupportFileMode.Custom:
                     return;
 
                 default:
@@ -335,19 +335,19 @@ namespace DrameVel.Cof.Core.Support
         {
             switch (GetSupportModeByActiveFile())
             {
-                case SupportMode.SupportOffProfilingOff:
-                    return SupportFileMode.SupportOffProfilingOff;
+                case SupportMode.None:
+                    return SupportFileMode.None;
 
-                case SupportMode.SupportOnProfilingOff:
-                    return SupportFileMode.SupportOnProfilingOff;
-                case SupportMode.SupportOffProfilingOn:
-                    return SupportFileMode.SupportOffProfilingOn;
+                case SupportMode.Support:
+                    return SupportFileMode.Support;
+                case SupportMode.Profiling:
+                    return SupportFileMode.Profiling;
 
-                case SupportMode.SupportOnPlusProfilingOn:
-                    return SupportFileMode.SupportOnPlusProfilingOn;
+                case SupportMode.SupportAndProfiling:
+                    return SupportFileMode.SupportAndProfiling;
 
-                case SupportMode.OtherMode:
-                    return SupportFileMode.OtherMode;
+                case SupportMode.Custom:
+                    return SupportFileMode.Custom;
 
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -487,7 +487,7 @@ namespace DrameVel.Cof.Core.Support
 
             if (!File.Exists(activeConfigFile))
             {
-                return SupportMode.SupportOffProfilingOff;
+                return SupportMode.None;
             }
 
             if (TryGetSupportMode(activeConfigFile, out var supportMode))
@@ -499,17 +499,17 @@ namespace DrameVel.Cof.Core.Support
             {
                 var testFiles = new List<Tuple<string, SupportMode>>
                 {
-                    Tuple.Create(SUPPORT_FALSE__PROFILING_FALSE, SupportMode.SupportOffProfilingOff),
-                    Tuple.Create(SUPPORT_TRUE__PROFILING_FALSE, SupportMode.SupportOnProfilingOff),
-                    Tuple.Create(SUPPORT_FALSE__PROFILING_TRUE, SupportMode.SupportOffProfilingOn),
-                    Tuple.Create(SUPPORT_TRUE__PROFILING_TRUE, SupportMode.SupportOnPlusProfilingOn)
+                    Tuple.Create(SUPPORT_FALSE__PROFILING_FALSE, SupportMode.None),
+                    Tuple.Create(SUPPORT_TRUE__PROFILING_FALSE, SupportMode.Support),
+                    Tuple.Create(SUPPORT_FALSE__PROFILING_TRUE, SupportMode.Profiling),
+                    Tuple.Create(SUPPORT_TRUE__PROFILING_TRUE, SupportMode.SupportAndProfiling)
                 };
 
                 try
                 {
                     var activeContent = GetActiveFileContent(activeConfigFile);
 
-                    var resultMode = SupportMode.OtherMode;
+                    var resultMode = SupportMode.Custom;
                     // The first template whose content matches wins, so the list order decides
                     // between templates that are identical. No match gives OtherMode.
                     foreach (var tuple in testFiles)
@@ -545,25 +545,25 @@ namespace DrameVel.Cof.Core.Support
         private void SetSupportFalseProfilingFalse()
         {
             CopyOverSupportLogFile(SUPPORT_FALSE__PROFILING_FALSE);
-            UpdateAllSettingsByMode(SupportMode.SupportOffProfilingOff);
+            UpdateAllSettingsByMode(SupportMode.None);
         }
 
         private void SetSupportTrueProfilingFalse()
         {
             CopyOverSupportLogFile(SUPPORT_TRUE__PROFILING_FALSE);
-            UpdateAllSettingsByMode(SupportMode.SupportOnProfilingOff);
+            UpdateAllSettingsByMode(SupportMode.Support);
         }
 
         private void SetSupportFalseProfilingTrue()
         {
             CopyOverSupportLogFile(SUPPORT_FALSE__PROFILING_TRUE);
-            UpdateAllSettingsByMode(SupportMode.SupportOffProfilingOn);
+            UpdateAllSettingsByMode(SupportMode.Profiling);
         }
 
         private void SetSupportTrueProfilingTrue()
         {
             CopyOverSupportLogFile(SUPPORT_TRUE__PROFILING_TRUE);
-            UpdateAllSettingsByMode(SupportMode.SupportOnPlusProfilingOn);
+            UpdateAllSettingsByMode(SupportMode.SupportAndProfiling);
         }
 
         /// <summary>
@@ -573,13 +573,13 @@ namespace DrameVel.Cof.Core.Support
         private void SetSupportFalseSimpleProfilingTrue()
         {
             CopyOverSupportLogFile(SUPPORT_FALSE__PROFILING_FALSE);
-            UpdateAllSettingsByMode(SupportMode.SupportOnBtp);
+            UpdateAllSettingsByMode(SupportMode.SimpleProfiling);
         }
 
         private void SetSupportTrueSimpleProfilingTrue()
         {
             CopyOverSupportLogFile(SUPPORT_TRUE__PROFILING_FALSE);
-            UpdateAllSettingsByMode(SupportMode.SupportOnPlusSimpleProfilingOn);
+            UpdateAllSettingsByMode(SupportMode.SupportAndSimpleProfiling);
         }
 
         #endregion
@@ -605,21 +605,21 @@ namespace DrameVel.Cof.Core.Support
             AddTargetSettingNameValue(AO_PLUGIN_ID, NAME_NCO_TRACE_LEVEL, NCO_TRACE_LEVEL_OFF, ref result);
             AddTargetSettingNameValue(AO_PLUGIN_ID, NAME_SHOW_SUPPRESSED_MESSAGES, false, ref result);
 
-            if (iMode.HasFlag(SupportMode.SupportOffProfilingOn))
+            if (iMode.HasFlag(SupportMode.Profiling))
             {
                 AddTargetSettingNameValue(COF_ID, NAME_CLIENT_PROFILING, true, ref result);
                 AddTargetSettingNameValue(COF_ID, HttpSessionTracingEnabled, true, ref result);
                 AddTargetSettingNameValue(AO_PLUGIN_ID, NAME_ABAP_TRACE, ABAP_RSTT_ON, ref result);
             }
 
-            if (iMode.HasFlag(SupportMode.SupportOnProfilingOff))
+            if (iMode.HasFlag(SupportMode.Support))
             {
                 AddTargetSettingNameValue(AO_PLUGIN_ID, NAME_ABAP_TRACE, ABAP_RSTT_ON, ref result);
                 AddTargetSettingNameValue(COF_ID, HttpSessionTracingEnabled, true, ref result);
                 AddTargetSettingNameValue(AO_PLUGIN_ID, NAME_SHOW_SUPPRESSED_MESSAGES, true, ref result);
             }
 
-            if (iMode.HasFlag(SupportMode.SupportOnBtp))
+            if (iMode.HasFlag(SupportMode.SimpleProfiling))
             {
                 AddTargetSettingNameValue(COF_ID, NAME_CLIENT_PROFILING, true, ref result);
                 AddTargetSettingNameValue(COF_ID, HttpSessionTracingEnabled, true, ref result);
@@ -628,7 +628,7 @@ namespace DrameVel.Cof.Core.Support
 
             // Undefined and OtherMode have no target values, so applying them changes nothing and
             // checking for them matches vacuously.
-            if (iMode.HasFlag(SupportMode.Undefined) || iMode.HasFlag(SupportMode.OtherMode))
+            if (iMode.HasFlag(SupportMode.Advanced) || iMode.HasFlag(SupportMode.Custom))
             {
                 result = new Dictionary<string, Dictionary<string, object>>();
             }
@@ -941,7 +941,7 @@ namespace DrameVel.Cof.Core.Support
         /// </summary>
         private static bool TryGetSupportMode(string configFilePath, out SupportMode supportMode)
         {
-            supportMode = SupportMode.SupportOffProfilingOff;
+            supportMode = SupportMode.None;
 
             lock (_fileLock)
             {
@@ -1041,27 +1041,27 @@ namespace DrameVel.Cof.Core.Support
                 NAME_PROFILING,
                 ref settingWrapsById);
 
-            if (CheckForMode(SupportMode.SupportOffProfilingOff, settingWrapsById))
+            if (CheckForMode(SupportMode.None, settingWrapsById))
             {
-                return SupportMode.SupportOffProfilingOff;
+                return SupportMode.None;
             }
 
-            if (CheckForMode(SupportMode.SupportOnPlusProfilingOn, settingWrapsById))
+            if (CheckForMode(SupportMode.SupportAndProfiling, settingWrapsById))
             {
-                return SupportMode.SupportOnPlusProfilingOn;
+                return SupportMode.SupportAndProfiling;
             }
 
-            if (CheckForMode(SupportMode.SupportOffProfilingOn, settingWrapsById))
+            if (CheckForMode(SupportMode.Profiling, settingWrapsById))
             {
-                return SupportMode.SupportOffProfilingOn;
+                return SupportMode.Profiling;
             }
 
-            if (CheckForMode(SupportMode.SupportOnProfilingOff, settingWrapsById))
+            if (CheckForMode(SupportMode.Support, settingWrapsById))
             {
-                return SupportMode.SupportOnProfilingOff;
+                return SupportMode.Support;
             }
 
-            return SupportMode.Undefined;
+            return SupportMode.Advanced;
         }
 
         #endregion

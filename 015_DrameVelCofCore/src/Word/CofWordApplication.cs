@@ -17,7 +17,7 @@ using Microsoft.Office.Interop.Word;
 
 namespace DrameVel.Cof.Core.Word
 {
-    public class CofWordApplication : CofApplication, ICofApplication
+    public class CofWordApplication : CofApplication, ICofWordApplication
     {
         public CofWordApplication(ICofWordDocumentFactory iDocumentFactory,
                                        IPluginsTaskFactory iPluginsTaskFactory,
@@ -40,6 +40,15 @@ namespace DrameVel.Cof.Core.Word
         private bool _initialized;
 
         private ICofWordDocumentFactory DocumentFactory { get; set; }
+
+        /// <summary>
+        /// Reads the version of the host and listens to its document events.
+        /// </summary>
+        public void Initialize()
+        {
+            _officeVersion = new Office.OfficeUtils().GetVersionFromApplicationVersion(WordApplication.Version);
+            WordApplication.DocumentOpen += WordApplication_DocumentOpen;
+        }
 
         private Dictionary<Document, ICofWordDocument> _documentDictionary = new Dictionary<Document, ICofWordDocument>();
 

@@ -8,8 +8,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading.Tasks;
-using DrameVel.Cof.Core.Configuration.ComponenstToSearchFor;
-using DrameVel.Cof.Core.Configuration.ConfigurationFiles;
 using DrameVel.Cof.Core.Main;
 using DrameVel.Cof.Interfaces.Configuration;
 using DrameVel.Cof.Interfaces.Configuration.Tools;
@@ -122,7 +120,7 @@ namespace DrameVel.Cof.Core.Configuration.Tools
         {
             // Uses PrivateIncluded with isLazy false, so this overload always rescans rather than
             // reading the cache.
-            return ReadAllSettings(SettingPublicity.PrivateIncluded, false);
+            return ReadAllSettings(SettingPublicity.All, false);
         }
 
 
@@ -131,7 +129,7 @@ namespace DrameVel.Cof.Core.Configuration.Tools
         /// returns objects representing settings with their values in strings
         /// </summary>
         /// <returns>List of objects representing settings</returns>
-        public List<ISettingGenericValueIndependentData> ReadAllSettings(SettingPublicity settingPublicity, bool isLazy, SettingUiVisibility uiVisibility = SettingUiVisibility.None)
+        public List<ISettingGenericValueIndependentData> ReadAllSettings(SettingPublicity settingPublicity, bool isLazy, SettingUiVisibility uiVisibility = SettingUiVisibility.All)
         {
             // A non-lazy call drops the cached entry for this publicity so the scan below runs
             // again. A lazy call reuses it. Each publicity value has its own cache entry and its
@@ -149,7 +147,7 @@ namespace DrameVel.Cof.Core.Configuration.Tools
 
                 settings = LoadSettings(allTypes, settingPublicity);
                 // The cache holds the unfiltered list, so one entry serves every uiVisibility.
-                // With None the cached instance itself is returned, so changes a caller makes to
+                // With All the cached instance itself is returned, so changes a caller makes to
                 // it stay in the cache.
                 mCachedSettings[settingPublicity] = settings;
             }
@@ -158,10 +156,10 @@ namespace DrameVel.Cof.Core.Configuration.Tools
                 settings = mCachedSettings[settingPublicity];
             }
 
-            if (uiVisibility != SettingUiVisibility.None)
+            if (uiVisibility != SettingUiVisibility.All)
             {
-                // OnlyVisibleInUi keeps the visible settings and OnlyNonVisibleInUi keeps the
-                // invisible ones. For any value other than these and None, the predicate is false
+                // VisiblesOnly keeps the visible settings and InvisiblesOnly keeps the
+                // invisible ones. For any value other than these and All, the predicate is false
                 // for every setting.
                 settings = settings.Select(setting => new
                 {
@@ -170,11 +168,11 @@ namespace DrameVel.Cof.Core.Configuration.Tools
                 })
                 .Where(a =>
                 {
-                    if (uiVisibility != SettingUiVisibility.None)
+                    if (uiVisibility != SettingUiVisibility.All)
                     {
-                        if (a.settingVisibleInUi || uiVisibility != SettingUiVisibility.OnlyNonVisibleInUi)
+                        if (a.settingVisibleInUi || uiVisibility != SettingUiVisibility.InvisiblesOnly)
                         {
-                            return a.settingVisibleInUi && uiVisibility == SettingUiVisibility.OnlyVisibleInUi;
+                            return a.settingVisibleInUi && uiVisibility == SettingUiVisibility.VisiblesOnly;
                         }
                     }
                     return true;
@@ -202,9 +200,9 @@ namespace DrameVel.Cof.Core.Configuration.Tools
             // not present and must  be set here.
             if (!mUseCofInfrastructureToInitialize)
             {
-                // This assigns a process-wide static, so every reader of ConfigurationGlobals sees
-                // the config-files factory after any read call.
-                ConfigurationGlobals.Factory = ConfigurationFactoryConfigFiles.Instance;
+                // A factory already set up by the start of the program stays; otherwise the
+                // config-files factory is assigned to the process-wide static.
+                ConfigurationGlobals.Factory = ConfigurationGlobals.Factory ?? ConfigurationFactoryConfigFiles.Instance;
             }
         }
         #endregion
@@ -514,7 +512,7 @@ namespace DrameVel.Cof.Core.Configuration.Tools
             {
                 // Always PrivateIncluded. Unpublished settings are filtered later by DoPrivate in
                 // PopulateSettingMetaInfo.
-                List<ISettingGenericValueIndependentData> settingObjects = this.GetSettingObjectsFromType(type, SettingPublicity.PrivateIncluded);
+                List<ISettingGenericValueIndependentData> settingObjects = this.GetSettingObjectsFromType(type, SettingPublicity.All);
                 PopulateSettingMetaInfo(type, settingObjects, allICoTraceSerializerXML);
             }
             return allICoTraceSerializerXML;
@@ -561,25 +559,25 @@ namespace DrameVel.Cof.Core.Configuration.Tools
                     switch (settingPublicity)
                     {
                         // Keeps a setting unless it is both unpublished and registered manually.
-                        case SettingPublicity.PublishedOnly:
+                        case SettingPublicity.RegisteredOrPublishedOnly:
                             info = newSetting.ReadInformation;
                             if (!info.Publish && (info.RegistrationMode == Registration.Manual))
                             {
                                 continue;
                             }
 
-                            goto case SettingPublicity.PrivateIncluded;
+                            goto case SettingPublicity.All;
                         // Only a setting whose registration mode is not Manual reaches the add
                         // step.
-                        case SettingPublicity.PublishOrRegisteredManually:
+                        case SettingPublicity.RegisteredOnly:
                             info = newSetting.ReadInformation;
                             if (info.RegistrationMode != Registration.Manual)
                             {
-                                goto case SettingPublicity.PrivateIncluded;
+                                goto case SettingPublicity.All;
                             }
 
                             continue;
-                        case SettingPublicity.PrivateIncluded:
+                        case SettingPublicity.All:
                             string lcName = newSetting.Name;
                             // Names compare case-insensitively, so "Timeout" after "timeout" makes
                             // Add throw. The exception is logged and only the first of the two is

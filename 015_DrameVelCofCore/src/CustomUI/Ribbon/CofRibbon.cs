@@ -768,9 +768,9 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon
             {
                 if (RibbonFactory.GetControl(iRibbonControl.Id) is ISupportSizeProperty fControl)
                 {
-                    // Only SizePropertyEnum.Large maps to the large ribbon size; every other
+                    // Only SizePropertyEnum.large maps to the large ribbon size; every other
                     // value, and any failure, gives the regular size.
-                    if (fControl.Size == SizePropertyEnum.Large)
+                    if (fControl.Size == SizePropertyEnum.large)
                     {
                         cRibbonControlSize = RibbonControlSize.RibbonControlSizeLarge;
                     }

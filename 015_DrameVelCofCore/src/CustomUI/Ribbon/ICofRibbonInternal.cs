@@ -1,16 +1,10 @@
-using DrameVel.Cof.Application.Core.CustomUi.Ribbon;
 using DrameVel.Cof.Core.Configuration;
 using DrameVel.Cof.Core.Serializing;
 using DrameVel.Cof.Interfaces;
 using DrameVel.Cof.Interfaces.Command;
-using DrameVel.Cof.Interfaces.ControlOrdering.Backstage;
-using DrameVel.Cof.Interfaces.ControlOrdering.Ribbon;
 using DrameVel.Cof.Interfaces.CustomUI.Backstage;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
-using DrameVel.Cof.Interfaces.CustomUI.Ribbon.SectionTypes;
-using DrameVel.Cof.Interfaces.CustomUI.TaskPane;
 using DrameVel.Cof.Interfaces.Plugin;
-using DrameVel.Cof.Interfaces.Utilities;
 using Microsoft.Office.Core;
 using System.Resources;
 using System.Runtime.InteropServices;

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Text;
 using DrameVel.Cof.Core.CustomUI.Ribbon.Controls;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
-using DrameVel.Cof.Interfaces.Customization;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Office;
 

@@ -23,6 +23,8 @@ namespace DrameVel.Cof.Core.Excel.Protection
         /// </summary>
         public event EventHandler ProtectionConfigurationChanged;
 
+        private readonly ICofExcelApplication _cofExcelApp;
+
         /// <summary>
         /// Default constructor
         /// </summary>
@@ -252,7 +254,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
             // A stored configuration of type None does not count as defined, and the check then
             // falls through to the legacy plugins.
             if (sheet.Configuration.ProtectionConfiguration != null
-                && sheet.Configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.None)
+                && sheet.Configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.NoProtection)
             {
                 return true; //we have a protection defined in our current implementation
             }
@@ -283,7 +285,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
 
 
             if (book.Configuration.ProtectionConfiguration != null
-                && book.Configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.None)
+                && book.Configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.NoProtection)
             {
                 //we have a protection defined
                 return true;
@@ -345,10 +347,10 @@ namespace DrameVel.Cof.Core.Excel.Protection
                 // Sheet skips the clear and just overwrites.
                 switch (previousProtectionType)
                 {
-                    case ProtectionTypeEnum.None:
+                    case ProtectionTypeEnum.NoProtection:
                         break;
 
-                    case ProtectionTypeEnum.Sheet:
+                    case ProtectionTypeEnum.WorksheetProtection:
                         if (newConfiguration == null || newConfiguration.ProtectionType != previousProtectionType)
                         {
                             // Sheet entries always belong to the active sheet of the active
@@ -359,7 +361,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
                         }
                         break;
 
-                    case ProtectionTypeEnum.Workbook:
+                    case ProtectionTypeEnum.WorkbookProtection:
                         if (newConfiguration == null || newConfiguration.ProtectionType != previousProtectionType)
                         {
                             workbook.Configuration.ProtectionConfiguration = null;
@@ -375,16 +377,16 @@ namespace DrameVel.Cof.Core.Excel.Protection
                 {
                     switch (newConfiguration.ProtectionType)
                     {
-                        case ProtectionTypeEnum.None:
+                        case ProtectionTypeEnum.NoProtection:
                             break;
 
-                        case ProtectionTypeEnum.Sheet:
+                        case ProtectionTypeEnum.WorksheetProtection:
                             ICofWorksheet sheet = workbook.ActiveSheet;
                             sheet.Configuration.ProtectionConfiguration = newConfiguration;
                             sheet.SaveConfiguration();
                             break;
 
-                        case ProtectionTypeEnum.Workbook:
+                        case ProtectionTypeEnum.WorkbookProtection:
                             workbook.Configuration.ProtectionConfiguration = newConfiguration;
                             workbook.SaveConfiguration();
                             break;
@@ -436,7 +438,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
         /// <returns>true if protection configuration was saved, false otherwise</returns>
         public bool ShowProtectionDialog()
         {
-            return ShowProtectionDialog(ProtectionTypeEnum.None);
+            return ShowProtectionDialog(ProtectionTypeEnum.NoProtection);
         }
 
         /// <summary>
@@ -456,7 +458,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
         /// <returns>true if protection configuration was saved, false otherwise</returns>
         public bool ShowProtectionDialog(bool deferUpdate, out ICofProtectionConfiguration newProtectionConfiguration)
         {
-            return ShowProtectionDialog(deferUpdate, ProtectionTypeEnum.None, out newProtectionConfiguration);
+            return ShowProtectionDialog(deferUpdate, ProtectionTypeEnum.NoProtection, out newProtectionConfiguration);
         }
 
         /// <summary>
@@ -517,7 +519,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
         public bool PromptToUnprotect()
         {
             ICofProtectionConfiguration currentProtectionConfiguration = GetProtectionConfiguration();
-            if (currentProtectionConfiguration == null || currentProtectionConfiguration.ProtectionType == ProtectionTypeEnum.None)
+            if (currentProtectionConfiguration == null || currentProtectionConfiguration.ProtectionType == ProtectionTypeEnum.NoProtection)
                 return true;
             if (CheckProtectionPassword(currentProtectionConfiguration) == false)
                 return false;
@@ -614,20 +616,20 @@ namespace DrameVel.Cof.Core.Excel.Protection
             return Protect(
                 sheet,
                 protectionConfig.Decrypt(protectionConfig.EncryptedPassword),
-                options.IsEnabled(SheetProtectionOption.AllowEditingObjects),
-                options.IsEnabled(SheetProtectionOption.ProtectContents),
-                options.IsEnabled(SheetProtectionOption.AllowEditingScenarios),
+                options.IsEnabled(SheetProtectionOption.DrawingObjects),
+                options.IsEnabled(SheetProtectionOption.Contents),
+                options.IsEnabled(SheetProtectionOption.Scenarios),
                 options.IsEnabled(SheetProtectionOption.UserInterfaceOnly),
-                options.IsEnabled(SheetProtectionOption.AllowFormattingCells),
-                options.IsEnabled(SheetProtectionOption.AllowFormattingColumns),
-                options.IsEnabled(SheetProtectionOption.AllowFormattingRows),
-                options.IsEnabled(SheetProtectionOption.AllowInsertingColumns),
-                options.IsEnabled(SheetProtectionOption.AllowInsertingRows),
-                options.IsEnabled(SheetProtectionOption.AllowInsertingHyperlinks),
-                options.IsEnabled(SheetProtectionOption.AllowDeletingColumns),
-                options.IsEnabled(SheetProtectionOption.AllowDeletingRows),
+                options.IsEnabled(SheetProtectionOption.AllowFormatCells),
+                options.IsEnabled(SheetProtectionOption.AllowFormatColumns),
+                options.IsEnabled(SheetProtectionOption.AllowFormatRows),
+                options.IsEnabled(SheetProtectionOption.AllowColumnInsert),
+                options.IsEnabled(SheetProtectionOption.AllowRowInsert),
+                options.IsEnabled(SheetProtectionOption.AllowHyperlinkInsert),
+                options.IsEnabled(SheetProtectionOption.AllowColumnDelete),
+                options.IsEnabled(SheetProtectionOption.AllowRowDelete),
                 options.IsEnabled(SheetProtectionOption.AllowSorting),
-                options.IsEnabled(SheetProtectionOption.AllowUsingAutoFilter),
+                options.IsEnabled(SheetProtectionOption.AllowFiltering),
                 options.IsEnabled(SheetProtectionOption.AllowUsingPivotTables));
         }
 
@@ -684,7 +686,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
             // Legacy plugins receive a None configuration instead of null, so every plugin gets an
             // explicit "no protection" record it can store.
             if (newConfiguration == null)
-                newConfiguration = BuildProtectionConfiguration(ProtectionTypeEnum.None, null, SheetProtectionOption.None);
+                newConfiguration = BuildProtectionConfiguration(ProtectionTypeEnum.NoProtection, null, SheetProtectionOption.None);
 
             foreach (var plugin in legacyCoreProtectionPluginList)
             {
@@ -708,10 +710,10 @@ namespace DrameVel.Cof.Core.Excel.Protection
             // The prompt appears only when the stored type matches protection that is actually
             // active in Excel. A configuration whose workbook or sheet is currently unprotected
             // passes without asking.
-            if ((protectionConfig.ProtectionType == ProtectionTypeEnum.Workbook && ActiveWorkbookIsProtected())
-                || (protectionConfig.ProtectionType == ProtectionTypeEnum.Sheet && ActiveWorksheetIsProtected()))
+            if ((protectionConfig.ProtectionType == ProtectionTypeEnum.WorkbookProtection && ActiveWorkbookIsProtected())
+                || (protectionConfig.ProtectionType == ProtectionTypeEnum.WorksheetProtection && ActiveWorksheetIsProtected()))
             {
-                string infoText = (protectionConfig.ProtectionType == ProtectionTypeEnum.Workbook ? LocalisationGlobals.CofTexts.GetLocalizedText("lbl.WorkbookProtected", "The current workbook is protected.") : LocalisationGlobals.CofTexts.GetLocalizedText("lbl.WorksheetProtected", "The current worksheet is protected."));
+                string infoText = (protectionConfig.ProtectionType == ProtectionTypeEnum.WorkbookProtection ? LocalisationGlobals.CofTexts.GetLocalizedText("lbl.WorkbookProtected", "The current workbook is protected.") : LocalisationGlobals.CofTexts.GetLocalizedText("lbl.WorksheetProtected", "The current worksheet is protected."));
                 infoText += Environment.NewLine;
                 infoText += LocalisationGlobals.CofTexts.GetLocalizedText("lbl.EnterProtectionPwd", "To unprotect it, enter the protection password.");
 

@@ -46,11 +46,11 @@ namespace DrameVel.Cof.Core.Main.Factories
             // passed to the constructor.
             switch (CofApplication.OfficeApplication)
             {
-                case OfficeApplicationEnum.EXCEL:
+                case OfficeApplicationEnum.Excel:
                     return new AskPluginsForMenuConfigurationTaskForExcel(CofApplication, this.PluginDictionary);
-                case OfficeApplicationEnum.POWERPOINT:
+                case OfficeApplicationEnum.PowerPoint:
                     return new AskPluginsForMenuConfigurationTaskForPpt(CofApplication, this.PluginDictionary);
-                case OfficeApplicationEnum.WORD:
+                case OfficeApplicationEnum.Word:
                     return new AskPluginsForMenuConfigurationTaskForWord(CofApplication, this.PluginDictionary);
                 // Any other host value falls through to the Excel task below rather than throwing.
                 default:

@@ -19,6 +19,7 @@ namespace DrameVel.Cof.Core.Main.Factories
 		/// partial class.
 		/// </summary>
 		private IPluginDictionary PluginDictionary { get; set; }
+		private ICofExcelApplication CofExcelApplication { get; set; }
 		private CofWorksheetTypeManager WorksheetTypeManager { get; set; }
 
 		/// ********************************************************************

@@ -18,6 +18,7 @@ namespace DrameVel.Cof.Core.Main.Factories
 		/// declared here.
 		/// </summary>
 		private IPluginDictionary PluginDictionary { get; set; }
+		private ICofPptApplication CofPptApplication { get; set; }
 
 		/// ********************************************************************
 		/// <summary>

@@ -18,6 +18,7 @@ namespace DrameVel.Cof.Core.Main.Factories
 		/// declared here.
 		/// </summary>
 		private IPluginDictionary PluginDictionary { get; set; }
+		private ICofWordApplication CofWordApplication { get; set; }
 
 		/// ********************************************************************
 		/// <summary>

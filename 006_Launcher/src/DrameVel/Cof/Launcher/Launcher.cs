@@ -56,10 +56,10 @@ namespace DrameVel.Cof.Launcher
                 // Every type other than PowerPoint and Word falls back to the spreadsheet helper.
                 switch (launcher.ApplicationType)
                 {
-                    case Constants.MSOfficeApplication.MicrosoftPowerPoint:
+                    case Officewrap.Constants.MSOfficeApplication.MSPowerpoint:
                         getter = new PaApplHelper();
                         break;
-                    case Constants.MSOfficeApplication.MicrosoftWord:
+                    case Officewrap.Constants.MSOfficeApplication.MSWinWord:
                         getter = new WaApplHelper();
                         break;
 
@@ -81,6 +81,13 @@ namespace DrameVel.Cof.Launcher
             {
                 TraceLog.Error(LauncherLogCategory.Default, ex);
                 if (_enableErrorDialog)
+                {
+                    ShowErrorDialog();
+                }
+
+                // A method of its own, so that the dialog's window library is loaded only when the
+                // dialog is shown.
+                void ShowErrorDialog()
                 {
                     // Newlines become '\r' first, then every '\r' becomes a space, so the message
                     // shows on one line.

@@ -96,6 +96,51 @@ namespace DrameVel.Cof.Core.CustomUI.Backstage.Controls
 			_controls.Add(iCheckBox.Id, iCheckBox);
 		}
 
+		public void AddComboBox(ICustomUiElement iComboBox)
+		{
+			_controls.Add(iComboBox.Id, (IBackstageControl)iComboBox);
+		}
+
+		public void AddDropDown(ICustomUiElement iDropDown)
+		{
+			_controls.Add(iDropDown.Id, (IBackstageControl)iDropDown);
+		}
+
+		public void AddEditBox(ICustomUiElement iEditBox)
+		{
+			_controls.Add(iEditBox.Id, (IBackstageControl)iEditBox);
+		}
+
+		public void AddGroupBox(ICustomUiElement iGroupBox)
+		{
+			_controls.Add(iGroupBox.Id, (IBackstageControl)iGroupBox);
+		}
+
+		public void AddHyperlink(ICustomUiElement iHyperlink)
+		{
+			_controls.Add(iHyperlink.Id, (IBackstageControl)iHyperlink);
+		}
+
+		public void AddImageControl(ICustomUiElement iImageControl)
+		{
+			_controls.Add(iImageControl.Id, (IBackstageControl)iImageControl);
+		}
+
+		public void AddLabelControl(ICustomUiElement iLabelControl)
+		{
+			_controls.Add(iLabelControl.Id, (IBackstageControl)iLabelControl);
+		}
+
+		public void AddLayoutContainer(ICustomUiElement iLayoutContainer)
+		{
+			_controls.Add(iLayoutContainer.Id, (IBackstageControl)iLayoutContainer);
+		}
+
+		public void AddRadioGroup(ICustomUiElement iRadioGroup)
+		{
+			_controls.Add(iRadioGroup.Id, (IBackstageControl)iRadioGroup);
+		}
+
 		public string GetXML()
 		{
 			// An empty collection writes nothing, not even the wrapping element, which lets the

@@ -58,13 +58,13 @@ namespace DrameVel.Cof.Core.CustomUI.Backstage.Controls
                     case InsertPosition.InsertPositionEnum.InsertAfterMso:
                         lRetval.Add("insertAfterMso", InsertPosition.Id);
                         break;
-                    case InsertPosition.InsertPositionEnum.InsertAfterQuery:
+                    case InsertPosition.InsertPositionEnum.InsertAfterQ:
                         lRetval.Add("insertAfterQ", InsertPosition.Id);
                         break;
                     case InsertPosition.InsertPositionEnum.InsertBeforeMso:
                         lRetval.Add("insertBeforeMso", InsertPosition.Id);
                         break;
-                    case InsertPosition.InsertPositionEnum.InsertBeforeQuery:
+                    case InsertPosition.InsertPositionEnum.InsertBeforeQ:
                         lRetval.Add("insertBeforeQ", InsertPosition.Id);
                         break;
                 }

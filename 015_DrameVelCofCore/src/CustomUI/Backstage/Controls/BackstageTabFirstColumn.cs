@@ -14,5 +14,10 @@ namespace DrameVel.Cof.Core.CustomUI.Backstage.Controls
         }
 
         #endregion
+
+        public void AddTaskFormGroup(IBackstageTaskGroup iTaskFormGroup)
+        {
+            AddTaskGroup(iTaskFormGroup);
+        }
     }
 }

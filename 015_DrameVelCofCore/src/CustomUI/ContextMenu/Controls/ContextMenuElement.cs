@@ -1,7 +1,6 @@
 using DrameVel.Cof.Core.CustomUI.Ribbon.Controls;
 using DrameVel.Cof.Interfaces.CustomUI.ContextMenu;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
-using DrameVel.Cof.Interfaces.CustomUI.Ribbon.Callbacks;
 using System;
 using System.Collections.Generic;
 
@@ -37,8 +36,8 @@ namespace DrameVel.Cof.Core.CustomUI.ContextMenu.Controls
                 // Ids relative to built-in controls get the "x:" prefix unless they already have
                 // one. For example, "Cut" becomes "x:Cut", while "x:Cut" is left unchanged. A null
                 // id is passed through as null.
-                if (positionType == InsertPosition.InsertPositionEnum.BeforeMso ||
-                    positionType == InsertPosition.InsertPositionEnum.AfterMso)
+                if (positionType == InsertPosition.InsertPositionEnum.InsertBeforeMso ||
+                    positionType == InsertPosition.InsertPositionEnum.InsertAfterMso)
                 {
                     string id = InsertPosition.Id;
                     if (InsertPosition.Id != null && !InsertPosition.Id.StartsWith("x:"))

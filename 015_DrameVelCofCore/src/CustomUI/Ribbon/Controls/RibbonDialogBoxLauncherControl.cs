@@ -13,7 +13,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
         public RibbonDialogBoxLauncherControl(string id) : base(id) {
         }
 
-        public RibbonDialogBoxLauncherControl(Interfaces.CustomUI.Ribbon.IdMsoEnum id) : base(id) {
+        public RibbonDialogBoxLauncherControl(Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum id) : base(id) {
         }
 
         public RibbonDialogBoxLauncherControl(string id, RibbonId.IdTypeEnum iType) : base(id, iType) {

@@ -121,7 +121,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
         public RibbonDropDownControl(string id) : base(id) {
         }
 
-        public RibbonDropDownControl(Interfaces.CustomUI.Ribbon.IdMsoEnum id) : base(id) {
+        public RibbonDropDownControl(Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum id) : base(id) {
         }
 
         public RibbonDropDownControl(string id, RibbonId.IdTypeEnum iType) : base(id, iType) {

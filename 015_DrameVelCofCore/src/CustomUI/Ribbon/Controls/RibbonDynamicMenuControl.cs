@@ -76,7 +76,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
         public RibbonDynamicMenuControl(string id) : base(id) {
         }
 
-        public RibbonDynamicMenuControl(Interfaces.CustomUI.Ribbon.IdMsoEnum id) : base(id) {
+        public RibbonDynamicMenuControl(Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum id) : base(id) {
         }
 
         public RibbonDynamicMenuControl(string id, RibbonId.IdTypeEnum iType) : base(id, iType) {
@@ -219,7 +219,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
             // PowerPoint or Word gets the Excel value.
             lBuilder.Append("<menu xmlns=\"http://schemas.microsoft.com/office/2009/07/customui\" ");
             lBuilder.Append("xmlns:x=\"");
-            if (iOfficeApplicationEnum == OfficeApplicationEnum.Powerpoint) {
+            if (iOfficeApplicationEnum == OfficeApplicationEnum.PowerPoint) {
                 lBuilder.Append("SapPptAddIn");
             }else if (iOfficeApplicationEnum == OfficeApplicationEnum.Word) {
                 lBuilder.Append("SapWordAddIn");

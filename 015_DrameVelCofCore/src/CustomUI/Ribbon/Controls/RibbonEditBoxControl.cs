@@ -46,7 +46,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
         /// <param name="id">
         /// The id.
         /// </param>
-        public RibbonEditBoxControl(Interfaces.CustomUI.Ribbon.IdMsoEnum id)
+        public RibbonEditBoxControl(Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum id)
             : base(id)
         {
         }

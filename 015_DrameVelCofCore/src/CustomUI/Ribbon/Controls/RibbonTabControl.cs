@@ -86,16 +86,16 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
         // is replaced here. Positions other than these four write nothing.
         switch (InsertPosition.Position)
         {
-          case InsertPosition.InsertPositionEnum.AfterMso:
+          case InsertPosition.InsertPositionEnum.InsertAfterMso:
             lProperties["insertAfterMso"] = InsertPosition.Id;
             break;
-          case InsertPosition.InsertPositionEnum.AfterQ:
+          case InsertPosition.InsertPositionEnum.InsertAfterQ:
             lProperties["insertAfterQ"] = InsertPosition.Id;
             break;
-          case InsertPosition.InsertPositionEnum.BeforeMso:
+          case InsertPosition.InsertPositionEnum.InsertBeforeMso:
             lProperties["insertBeforeMso"] = InsertPosition.Id;
             break;
-          case InsertPosition.InsertPositionEnum.BeforeQ:
+          case InsertPosition.InsertPositionEnum.InsertBeforeQ:
             lProperties["insertBeforeQ"] = InsertPosition.Id;
             break;
         }

@@ -45,7 +45,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
         // Casting this to the interface requires the object to implement
         // ISupportApiVisibleProperty; otherwise the cast throws.
         if (((ISupportApiVisibleProperty)this).ApiEnabled && !((ISupportApiVisibleProperty)this).VisibleByApi) return false;
-        if (((ISupportApiVisibleProperty)this).Hide == true) return false;
+        if (this.Hide == true) return false;
         return _visible;
       }
       set
@@ -101,8 +101,8 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
       {
         // After and Before refer to qualified ids, so they get the "x:" prefix; "Btn" becomes
         // "x:Btn", and an id already starting with "x:" is kept.
-        if (this.InsertPosition.Position == InsertPosition.InsertPositionEnum.After ||
-            this.InsertPosition.Position == InsertPosition.InsertPositionEnum.Before)
+        if (this.InsertPosition.Position == InsertPosition.InsertPositionEnum.InsertAfter ||
+            this.InsertPosition.Position == InsertPosition.InsertPositionEnum.InsertBefore)
         {
           string lId = this.InsertPosition.Id;
           // A null id is left null rather than turned into "x:".

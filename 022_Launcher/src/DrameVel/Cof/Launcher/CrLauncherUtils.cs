@@ -112,7 +112,7 @@ namespace DrameVel.Cof.Launcher {
 
                     // The display name is resolved only for the debug log. The bind context exists
                     // only for that call.
-                    if (TraceLog.IsLogEnabled(LauncherLogCategory.Default, LogLevel.DEBUG)) {
+                    if (TraceLog.IsLogEnabled(LauncherLogCategory.Default, LogLevel.Debug)) {
                         var lBindCtx = (IBindCtx)null;
                         WindowsApi.CreateBindCtx(0, ref lBindCtx);//Reserved must be 0.
                         lMonikers[0].GetDisplayName(lBindCtx, null, out var ldisplayName);
@@ -406,7 +406,7 @@ namespace DrameVel.Cof.Launcher {
         public static IOfficeApplication StartNewExcelApplication(OfficeGetterHelper iOfficeGetterHelper, bool iTryToUseRunningProcess, bool iCreateNewProcess, bool iStartExcelEmpty, bool iAutomation, out bool oOfficeIsReused) {
             var lConnectionTries = 10;
 
-            if (TraceLog.IsLogEnabled(LauncherLogCategory.Default, LogLevel.DEBUG)) {
+            if (TraceLog.IsLogEnabled(LauncherLogCategory.Default, LogLevel.Debug)) {
                 var lProcesses = Process.GetProcessesByName("EXCEL");
                 TraceLog.Debug(LauncherLogCategory.Default,
                     "Found " + lProcesses.GetLength(0).ToString() + " Excel processes");

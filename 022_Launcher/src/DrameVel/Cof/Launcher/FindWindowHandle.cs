@@ -42,7 +42,7 @@ namespace DrameVel.Cof.Launcher{
 			WindowsApi.GetWindowThreadProcessId(iHwnd, ref aProcessId);
             // The class name is read here only for Finer logging, which costs a second
             // GetClassName call per window.
-            if(TraceLog.IsLogEnabled(LauncherLogCategory.Default, LogLevel.Finer)){
+            if(TraceLog.IsLogEnabled(LauncherLogCategory.Default, LogLevel.Trace)){
                 StringBuilder aClassNameBuilder = new StringBuilder(keMaxLength);
 				WindowsApi.GetClassName(new IntPtr(iHwnd), aClassNameBuilder, aClassNameBuilder.Capacity);
                 mLogText += "    Found hwnd=" + iHwnd + " ProcessId=" + aProcessId + " ClassName=" + aClassNameBuilder + System.Environment.NewLine;

@@ -547,6 +547,22 @@ namespace DrameVel.Cof.Launcher
             }
         }
 
+        /// <summary>
+        /// Traces the server that the registry names for the program's automation class, for
+        /// example "Excel" gives the LocalServer32 entry of the class of "Excel.Application".
+        /// </summary>
+        protected static void TraceServer(string applicationName)
+        {
+            using (var clsidKey = GetClassesRootRegistryKey(applicationName + ".Application\\CLSID"))
+            {
+                var clsid = clsidKey == null ? null : GetRegistryValue(clsidKey, null);
+                if (clsid != null)
+                {
+                    TraceRegistryEntry("CLSID\\" + clsid + "\\LocalServer32", applicationName + " executable", false);
+                }
+            }
+        }
+
         protected static void TraceDirectoryInformation(string directoryName, string comment)
         {
             if (string.IsNullOrWhiteSpace(directoryName))

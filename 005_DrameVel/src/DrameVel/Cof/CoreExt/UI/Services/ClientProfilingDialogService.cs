@@ -6,7 +6,6 @@ using DrameVel.Cof.Framework.Logging;
 using DrameVel.Cof.Interfaces;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Profiling;
-using DrameVel.Cof.Interfaces.Services;
 
 namespace DrameVel.Cof.CoreExt.UI.Services
 {
@@ -43,7 +42,7 @@ namespace DrameVel.Cof.CoreExt.UI.Services
             clientProfilingListControl.SetOfficeWindowAsOwner = true;
             // Measures how long the dialog stays open; the null-conditional lets this run with no
             // profiling service, since using accepts null.
-            using (currentCofApplication.ProfilingService?.Start(this, message: "Show Profiling Results Dialog", timeType: ProfilingTimeType.Overall))
+            using (currentCofApplication.ProfilingService?.Start(this, message: "Show Profiling Results Dialog", profilingType: ProfilingTimeType.AtDialog))
             {
                clientProfilingListControl.ShowDialog();
             }

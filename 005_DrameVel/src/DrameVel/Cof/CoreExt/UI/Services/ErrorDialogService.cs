@@ -1,5 +1,4 @@
 using DrameVel.Cof.Core.UI.Services;
-using DrameVel.Cof.FrameworkExt.UI.Services;
 
 namespace DrameVel.Cof.CoreExt.UI.Services
 {

@@ -1,5 +1,4 @@
 using DrameVel.Cof.Core.UI.Services;
-using DrameVel.Cof.FrameworkExt.UI.Services;
 using DrameVel.Cof.Interfaces.Localisation;
 
 namespace DrameVel.Cof.CoreExt.UI.Services

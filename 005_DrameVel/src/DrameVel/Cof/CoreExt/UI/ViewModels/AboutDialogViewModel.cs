@@ -11,7 +11,6 @@ namespace DrameVel.Cof.CoreExt.UI.ViewModels
     using DrameVel.Cof.Interfaces.Localisation;
     using DrameVel.Cof.Interfaces.Logging;
     using DrameVel.Cof.CoreExt.UI.Dialogs;
-    using DrameVel.Xml;
     using GalaSoft.MvvmLight.CommandWpf;
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace DrameVel.Cof.CoreExt.UI.ClientProfiling.Models
     /// Initializes a new instance of the <see cref="NodeWrapper"/> class.
     /// </summary>
     /// <param name="text">Profiling step message.</param>
-    public NodeWrapper(string text) : this(text, ProfilingTimeType.Simple)
+    public NodeWrapper(string text) : this(text, ProfilingTimeType.NONE)
     {
     }
 

@@ -17,15 +17,10 @@ using System.Xml.Xsl;
 using dramevel.ip.bi.pioneer.controls.Statistics.ResultToRepresentationConverters;
 using DrameVel.Cof.CoreExt.Properties;
 using DrameVel.Cof.CoreExt.UI.ClientProfiling.Models;
-using DrameVel.Cof.CoreExt.UI.Factories;
 using DrameVel.Cof.Framework.Configuration;
-using DrameVel.Cof.Framework.ExtensionMethods;
 using DrameVel.Cof.Framework.Logging;
-using DrameVel.Cof.Framework.Profiling;
 using DrameVel.Cof.Framework.Utilities;
 using DrameVel.Cof.FrameworkExt.UI.ViewModels;
-using DrameVel.Cof.Interfaces.CommandLines;
-using DrameVel.Cof.Interfaces.Exceptions;
 using DrameVel.Cof.Interfaces.Localisation;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Profiling;
@@ -116,21 +111,21 @@ namespace DrameVel.Cof.CoreExt.UI.ClientProfiling.ViewModels
         private void CreateOverviewLabels(IListenerNode iRootNode)
         {
 
-            double localTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.Local).TotalMilliseconds, 0);
-            double clientApiTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.ClientApi).TotalMilliseconds, 0);
-            double rfcTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.RfcSynchronous).TotalMilliseconds, 0);
+            double localTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.CommandExecution).TotalMilliseconds, 0);
+            double clientApiTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.ClientMarker).TotalMilliseconds, 0);
+            double rfcTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.Rfc).TotalMilliseconds, 0);
             double webserviceTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.WebService).TotalMilliseconds, 0);
             double httpInaTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.HttpIna).TotalMilliseconds, 0);
             double inAtDialog = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.AtDialog).TotalMilliseconds, 0);
-            double excelTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.Excel).TotalMilliseconds, 0);
-            double extensionUsageTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.ExtensionUsage).TotalMilliseconds, 0);
-            double epmServerTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.EpmServer).TotalMilliseconds, 0);
+            double excelTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.Rendering).TotalMilliseconds, 0);
+            double extensionUsageTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.CallingVBA).TotalMilliseconds, 0);
+            double epmServerTime = Math.Round(((IProfilingTimeTypeAccumulatable) iRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.EPM_ServerCall).TotalMilliseconds, 0);
 
-            double rfcCount = ((IProfilingTimeTypeAccumulatable) iRootNode).GetCountForKeyRecursive(ProfilingTimeType.RfcSynchronous);
+            double rfcCount = ((IProfilingTimeTypeAccumulatable) iRootNode).GetCountForKeyRecursive(ProfilingTimeType.Rfc);
             double webserviceCount = ((IProfilingTimeTypeAccumulatable) iRootNode).GetCountForKeyRecursive(ProfilingTimeType.WebService);
             double httpInaCount = ((IProfilingTimeTypeAccumulatable) iRootNode).GetCountForKeyRecursive(ProfilingTimeType.HttpIna);
-            double extensionUsageCount = ((IProfilingTimeTypeAccumulatable) iRootNode).GetCountForKeyRecursive(ProfilingTimeType.ExtensionUsage);
-            double epmServerCount = ((IProfilingTimeTypeAccumulatable) iRootNode).GetCountForKeyRecursive(ProfilingTimeType.EpmServer);
+            double extensionUsageCount = ((IProfilingTimeTypeAccumulatable) iRootNode).GetCountForKeyRecursive(ProfilingTimeType.CallingVBA);
+            double epmServerCount = ((IProfilingTimeTypeAccumulatable) iRootNode).GetCountForKeyRecursive(ProfilingTimeType.EPM_ServerCall);
 
             // The summary's Client figure is the sum of the client API, local and Excel times.
             // This is unlike the per-node Client value, which is netto time minus server times.
@@ -184,7 +179,7 @@ namespace DrameVel.Cof.CoreExt.UI.ClientProfiling.ViewModels
             //Node is actually there and will be used as grouping node for the sub elements.
             // DPBugFix #480263 does not allow new nodes for RelatedTillRootSteps
             bool relatedTillRootSteps =
-                iListenerNode.ProfilingTimeType == ProfilingTimeType.RelatedTillRootSteps &&
+                iListenerNode.ProfilingTimeType == ProfilingTimeType.AsyncTaskRoot &&
                 iListenerNode.Children.Count == 1;
 
             ObservableCollection<NodeWrapper> newCollection;
@@ -225,21 +220,21 @@ namespace DrameVel.Cof.CoreExt.UI.ClientProfiling.ViewModels
             // For a RelatedTillRootSteps node the RFC, Http Ina and EPM times are summed over the
             // whole subtree, because its children are not shown as nodes of their own. Other nodes
             // use only their own time.
-            double rfcTime = iListenerRootNode.ProfilingTimeType == ProfilingTimeType.RelatedTillRootSteps ?
-                    Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.RfcSynchronous).TotalMilliseconds, 0) :
-                    Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.RfcSynchronous).TotalMilliseconds, 0);
-            double httpInaTime = iListenerRootNode.ProfilingTimeType == ProfilingTimeType.RelatedTillRootSteps ?
+            double rfcTime = iListenerRootNode.ProfilingTimeType == ProfilingTimeType.AsyncTaskRoot ?
+                    Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.Rfc).TotalMilliseconds, 0) :
+                    Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.Rfc).TotalMilliseconds, 0);
+            double httpInaTime = iListenerRootNode.ProfilingTimeType == ProfilingTimeType.AsyncTaskRoot ?
                     Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.HttpIna).TotalMilliseconds, 0) :
                     Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.HttpIna).TotalMilliseconds, 0);
-            double epmServerTime = iListenerRootNode.ProfilingTimeType == ProfilingTimeType.RelatedTillRootSteps ?
-                    Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.EpmServer).TotalMilliseconds, 0) :
-                    Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.EpmServer).TotalMilliseconds, 0);
+            double epmServerTime = iListenerRootNode.ProfilingTimeType == ProfilingTimeType.AsyncTaskRoot ?
+                    Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.EPM_ServerCall).TotalMilliseconds, 0) :
+                    Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.EPM_ServerCall).TotalMilliseconds, 0);
             double inAtDialog = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.AtDialog).TotalMilliseconds, 0);
-            double rfcCount = ((IProfilingTimeTypeAccumulatable) iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.RfcSynchronous);
+            double rfcCount = ((IProfilingTimeTypeAccumulatable) iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.Rfc);
             double webserviceCount = ((IProfilingTimeTypeAccumulatable) iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.WebService);
             double nettoTime = Math.Round(iListenerRootNode.GetElapsedTotalTime().TotalMilliseconds, 0);
             double httpInaCount = ((IProfilingTimeTypeAccumulatable) iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.HttpIna);
-            double epmServerCount = ((IProfilingTimeTypeAccumulatable) iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.EpmServer);
+            double epmServerCount = ((IProfilingTimeTypeAccumulatable) iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.EPM_ServerCall);
 
             // Client time is what remains of the netto time after server calls. Example: netto
             // 500, RFC 200, Http Ina 100, no web service or EPM time gives Client 300. The result
@@ -327,7 +322,7 @@ namespace DrameVel.Cof.CoreExt.UI.ClientProfiling.ViewModels
                 messageText = "Overview";
             }
             else if (iListenerNode.ParentNode.IsRootNode ||
-                     (iListenerNode.ParentNode.ProfilingTimeType == ProfilingTimeType.Other &&
+                     (iListenerNode.ParentNode.ProfilingTimeType == ProfilingTimeType.NONE &&
                       iListenerNode.ParentNode.ParentNode.Children.Count == 1 && 
                       iListenerNode.ParentNode.ParentNode.ParentNode.IsRootNode))
             {

@@ -41,13 +41,13 @@ namespace DrameVel.Cof.CoreExt.UI.ClientProfiling.ViewModels
 
       // Two roots are added so the designer shows the tree as a list of several top-level steps,
       // not a single one.
-      Nodes.Add(new NodeWrapper("rootNode", ProfilingTimeType.Elapsed));
-      Nodes.Add(new NodeWrapper("rootNode2", ProfilingTimeType.Elapsed));
+      Nodes.Add(new NodeWrapper("rootNode", ProfilingTimeType.NONE));
+      Nodes.Add(new NodeWrapper("rootNode2", ProfilingTimeType.NONE));
 
       // Both children deliberately use the same text, because AddChild accepts duplicates and the
       // design view shows sibling nodes under one root.
-      Nodes[0].AddChild(new NodeWrapper("Child1", ProfilingTimeType.Elapsed));
-      Nodes[0].AddChild(new NodeWrapper("Child1", ProfilingTimeType.Elapsed));
+      Nodes[0].AddChild(new NodeWrapper("Child1", ProfilingTimeType.NONE));
+      Nodes[0].AddChild(new NodeWrapper("Child1", ProfilingTimeType.NONE));
 
       // The dictionary keys are the enum values and the values are the display texts, so a
       // drop-down bound here shows the text and yields a CopyOptions value.

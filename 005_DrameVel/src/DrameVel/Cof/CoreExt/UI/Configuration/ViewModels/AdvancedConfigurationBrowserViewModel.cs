@@ -118,7 +118,7 @@ namespace DrameVel.Cof.CoreExt.UI.Configuration.ViewModels
                  mtis.UseCofInfrastructureToInitialize = true;
                  // The first read registers every visible setting, regardless of publicity, with
                  // the typed factory. The list actually displayed is read again further down.
-                 List<ISettingGenericValueIndependentData> allSettingsRegisteredToBeListed = mtis.ReadAllSettings(SettingPublicity.Undefined, true, SettingUiVisibility.Visible);
+                 List<ISettingGenericValueIndependentData> allSettingsRegisteredToBeListed = mtis.ReadAllSettings(SettingPublicity.All, true, SettingUiVisibility.VisiblesOnly);
 
                  var typedFactory = ConfigurationGlobals.Factory as IListOfTypedSettingsSettable;
                  if (typedFactory != null)
@@ -143,11 +143,11 @@ namespace DrameVel.Cof.CoreExt.UI.Configuration.ViewModels
                  // ones.
                  if (isAdmin)
                  {
-                     allSettingsRegisteredToBeListedWithoutAdvancedConfigurationCreation = mtis.ReadAllSettings(SettingPublicity.All, true, SettingUiVisibility.Visible);
+                     allSettingsRegisteredToBeListedWithoutAdvancedConfigurationCreation = mtis.ReadAllSettings(SettingPublicity.All, true, SettingUiVisibility.VisiblesOnly);
                  }
                  else
                  {
-                     allSettingsRegisteredToBeListedWithoutAdvancedConfigurationCreation = mtis.ReadAllSettings(SettingPublicity.OnlyPublic, true, SettingUiVisibility.Visible);
+                     allSettingsRegisteredToBeListedWithoutAdvancedConfigurationCreation = mtis.ReadAllSettings(SettingPublicity.RegisteredOrPublishedOnly, true, SettingUiVisibility.VisiblesOnly);
                  }
 
                  this.ListPropertySetupForBinding(allSettingsRegisteredToBeListedWithoutAdvancedConfigurationCreation);
@@ -215,7 +215,7 @@ namespace DrameVel.Cof.CoreExt.UI.Configuration.ViewModels
             {
 
                 AllConfigPrefixes = advancedFilters;
-                this.TypedSettingsAll.AddRange(settingsWrapBaseList, notifyInitialized: false);
+                this.TypedSettingsAll.AddRange(settingsWrapBaseList, clear: false);
             });
         }
 
@@ -226,7 +226,7 @@ namespace DrameVel.Cof.CoreExt.UI.Configuration.ViewModels
         {
             // A setting is shown when the filter is unchecked, or when its value was loaded from
             // somewhere other than the built-in default.
-            return x.ReadInformation.LocationLoadedFrom != Registration.BuiltInDefault || !isChecked;
+            return x.ReadInformation.LocationLoadedFrom != Registration.NoFile || !isChecked;
         }
 
         /// <summary>

@@ -22,14 +22,14 @@ namespace DrameVel.Cof.CoreExt.UI.Configuration.ViewModels
 			// Every sample wrap is built with this flag as allowAdminChanges and no visibility
 			// view model.
 			var displayOnly = true;
-			var stringSetting = new SettingStringWrap(new TypedSettingDesign<string>("stringSetting", "a string", ConfigurationLevel.COMMON, true, "prefix_"), displayOnly, null);
-			var intSetting = new SettingIntWrap(new TypedSettingDesign<int>("intSetting", 5, ConfigurationLevel.GROUP, true, "prefix_"), displayOnly, null);
-			var boolSetting = new SettingBoolWrap(new TypedSettingDesign<bool>("boolSetting", true, ConfigurationLevel.COMMON, true, "prefix_"), displayOnly, null);
+			var stringSetting = new SettingStringWrap(new TypedSettingDesign<string>("stringSetting", "a string", ConfigurationLevel.Machine, true, "prefix_"), displayOnly, null);
+			var intSetting = new SettingIntWrap(new TypedSettingDesign<int>("intSetting", 5, ConfigurationLevel.Roaming, true, "prefix_"), displayOnly, null);
+			var boolSetting = new SettingBoolWrap(new TypedSettingDesign<bool>("boolSetting", true, ConfigurationLevel.Machine, true, "prefix_"), displayOnly, null);
 			// The only sample with publish set to false, so the designer shows a mix of published
 			// and unpublished settings.
-			var boolSettingNotPublished = new SettingBoolWrap(new TypedSettingDesign<bool>("boolSettingNotPublished", true, ConfigurationLevel.COMMON, false, "prefix_"), displayOnly, null);
+			var boolSettingNotPublished = new SettingBoolWrap(new TypedSettingDesign<bool>("boolSettingNotPublished", true, ConfigurationLevel.Machine, false, "prefix_"), displayOnly, null);
 			// Long name exercises column width and wrapping in the designer.
-			var settingWithLongName = new SettingBoolWrap(new TypedSettingDesign<bool>("settingWithLongNamesettingWithLongNameLongName", true, ConfigurationLevel.COMMON, true, "prefix_"), displayOnly, null);
+			var settingWithLongName = new SettingBoolWrap(new TypedSettingDesign<bool>("settingWithLongNamesettingWithLongNameLongName", true, ConfigurationLevel.Machine, true, "prefix_"), displayOnly, null);
 
 			TypedSettingsAll = new ObservableCollectionWithRanges<SettingWrapBase>
 			{

@@ -429,14 +429,14 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
         private void InitializeGeneral()
         {
             SupportFileMode mode = _supportService.GetSupportFileMode();
-            if (mode == SupportFileMode.Unsupported)
+            if (mode == SupportFileMode.Custom)
             {
                 CustomizedLogSeverity = true;
                 CustomizedChecked = true;
             }
             else
             {
-                var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.Framework);
+                var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.Cof);
 
                 bool clientProfiling = false;
                 if (settings != null)
@@ -463,7 +463,7 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
                 }
 
                 StandardChecked = true;
-                SupportChecked = (mode == SupportFileMode.StandardSupport || mode == SupportFileMode.ModifiedSupport);
+                SupportChecked = (mode == SupportFileMode.Support || mode == SupportFileMode.SupportAndProfiling);
 
                 ProfilingChecked = clientProfiling;
                 // StandardProfiling and ModifiedSupport are the two modes that GetSupportFileMode
@@ -472,7 +472,7 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
                 // is preselected so that a later check of Profiling starts from a defined radio
                 // state.
                 if (ProfilingChecked)
-                    StandardProfilingChecked = (mode == SupportFileMode.StandardProfiling || mode == SupportFileMode.ModifiedSupport);
+                    StandardProfilingChecked = (mode == SupportFileMode.Profiling || mode == SupportFileMode.SupportAndProfiling);
                 else
                     StandardProfilingChecked = true;
                 // The two profiling radios are kept mutually exclusive by deriving one from the
@@ -568,7 +568,7 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
         /// </summary>
         private void InitializeAnalysis()
         {
-            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.Analysis);
+            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.AnalysisOfficePlugin);
             if (settings == null)
             {
                 AnalysisVisible = false;
@@ -663,7 +663,7 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
         /// </summary>
         private void InitializeEpm()
         {
-            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.ExcelAdd);
+            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.EpmPlugin);
             if (settings == null)
             {
                 EpmVisible = false;
@@ -695,20 +695,20 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
         private SupportFileMode GetSupportFileMode()
         {
             if (CustomizedChecked)
-                return SupportFileMode.Unsupported;
+                return SupportFileMode.Custom;
 
             bool support = SupportChecked;
             bool profiling = ProfilingChecked && StandardProfilingChecked;
 
-            SupportFileMode supportFileMode = SupportFileMode.CleanUpOnly;
+            SupportFileMode supportFileMode = SupportFileMode.None;
 
             if (support)
             {
-                supportFileMode = profiling ? SupportFileMode.ModifiedSupport : SupportFileMode.StandardSupport;
+                supportFileMode = profiling ? SupportFileMode.SupportAndProfiling : SupportFileMode.Support;
             }
             else
             {
-                supportFileMode = profiling ? SupportFileMode.StandardProfiling : SupportFileMode.CleanUpOnly;
+                supportFileMode = profiling ? SupportFileMode.Profiling : SupportFileMode.None;
             }
             return supportFileMode;
         }
@@ -723,7 +723,7 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
             // change support file mode
             _supportService.SetSupportFileMode(GetSupportFileMode());
 
-            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.Framework);
+            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.Cof);
             if (settings != null)
             {
                 foreach (var item in settings)
@@ -749,7 +749,7 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
         /// </summary>
         private void ChangeAnalysisSettings()
         {
-            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.Analysis);
+            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.AnalysisOfficePlugin);
             if (settings == null)
                 return;
 
@@ -801,7 +801,7 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
         #region EPM
         private void ChangeEpmSettings()
         {
-            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.ExcelAdd);
+            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.EpmPlugin);
             if (settings == null)
                 return;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
-using DrameVel.Cof.CoreExt.UI.Support.ViewModels.Interfaces;
 
 namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
 {

@@ -2,7 +2,6 @@ namespace DrameVel.Cof.CoreExt.UI.Support.Views
 {
     using System.Windows.Controls;
     using DrameVel.Cof.CoreExt.UI.Support.ViewModels;
-    using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ViewHierarchy;
     using DrameVel.Cof.FrameworkExt.UI.Views.Dialogs;
     using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
     using System.Windows;

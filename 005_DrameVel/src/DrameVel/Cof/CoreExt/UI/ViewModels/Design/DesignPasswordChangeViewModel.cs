@@ -1,9 +1,7 @@
 namespace DrameVel.Cof.CoreExt.UI.ViewModels.Design {
   using System;
   using System.Windows.Input;
-  using DrameVel.Cof.FrameworkExt.UI.Resources.Brushes;
   using DrameVel.Cof.FrameworkExt.UI.ViewModels;
-  using DrameVel.Cof.FrameworkExt.UI.ViewModels.PositionAwareness;
   using DrameVel.Cof.Framework;
   using DrameVel.Cof.FrameworkExt.UI.Utilities;
   using DrameVel.Cof.CoreExt.UI.ViewModels.Interfaces;

@@ -92,14 +92,14 @@ namespace dramevel.ip.bi.pioneer.controls.Statistics.ResultToRepresentationConve
         {
             // All times are rounded to whole milliseconds before summing, so client time can
             // differ by a few milliseconds from an unrounded calculation.
-            double timeTotal = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.Default).TotalMilliseconds, 0);
-            double timeOdbc = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.Odbc).TotalMilliseconds, 0);
-            double timeCallback = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.Callback).TotalMilliseconds, 0);
+            double timeTotal = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.NONE).TotalMilliseconds, 0);
+            double timeOdbc = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.NONE).TotalMilliseconds, 0);
+            double timeCallback = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.CallingVBA).TotalMilliseconds, 0);
             double timeWebService = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.WebService).TotalMilliseconds, 0);
             double timeRfc;
             // Async parents take Rfc, HttpNetwork and EpmServerCall time from their whole subtree;
             // other nodes take only their own keyed time.
-            if (iListenerRootNode.ProfilingTimeType == ProfilingTimeType.AsyncParent)
+            if (iListenerRootNode.ProfilingTimeType == ProfilingTimeType.AsyncBracket)
             {
                 timeRfc = Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.Rfc).TotalMilliseconds, 0);
             }
@@ -108,29 +108,29 @@ namespace dramevel.ip.bi.pioneer.controls.Statistics.ResultToRepresentationConve
                 timeRfc = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.Rfc).TotalMilliseconds, 0);
             }
             double timeHttpNetwork;
-            if (iListenerRootNode.ProfilingTimeType == ProfilingTimeType.AsyncParent)
+            if (iListenerRootNode.ProfilingTimeType == ProfilingTimeType.AsyncBracket)
             {
-                timeHttpNetwork = Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.HttpNetwork).TotalMilliseconds, 0);
+                timeHttpNetwork = Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.HttpIna).TotalMilliseconds, 0);
             }
             else
             {
-                timeHttpNetwork = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.HttpNetwork).TotalMilliseconds, 0);
+                timeHttpNetwork = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.HttpIna).TotalMilliseconds, 0);
             }
             double timeEpmServerCall;
-            if (iListenerRootNode.ProfilingTimeType == ProfilingTimeType.AsyncParent)
+            if (iListenerRootNode.ProfilingTimeType == ProfilingTimeType.AsyncBracket)
             {
-                timeEpmServerCall = Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.EpmServerCall).TotalMilliseconds, 0);
+                timeEpmServerCall = Math.Round(((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetTimeSpanForKeyRecursive(ProfilingTimeType.EPM_ServerCall).TotalMilliseconds, 0);
             }
             else
             {
-                timeEpmServerCall = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.EpmServerCall).TotalMilliseconds, 0);
+                timeEpmServerCall = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.EPM_ServerCall).TotalMilliseconds, 0);
             }
             double timeAtDialog = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.AtDialog).TotalMilliseconds, 0);
-            double timeAsync = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.AsyncParent).TotalMilliseconds, 0);
+            double timeAsync = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.AsyncBracket).TotalMilliseconds, 0);
 
-            double timeOnCalledByVbaApi = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.CalledByVbaApi).TotalMilliseconds, 0);
-            double timeVbaCallback = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.VbaCallback).TotalMilliseconds, 0);
-            double timeOnDefault = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.Default).TotalMilliseconds, 0);
+            double timeOnCalledByVbaApi = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.CalledByVBA).TotalMilliseconds, 0);
+            double timeVbaCallback = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.CallingVBA).TotalMilliseconds, 0);
+            double timeOnDefault = Math.Round(iListenerRootNode.GetTimeSpanForKey(ProfilingTimeType.NONE).TotalMilliseconds, 0);
 
             // Counts always use the recursive accessor, so every node must implement
             // IProfilingTimeTypeAccumulatable or this cast throws.
@@ -139,11 +139,11 @@ namespace dramevel.ip.bi.pioneer.controls.Statistics.ResultToRepresentationConve
             // Despite its name, this is elapsed total time in milliseconds, and it is written out
             // as the total time.
             double countTotal = Math.Round(iListenerRootNode.GetElapsedTotalTime().TotalMilliseconds, 0);
-            double countHttpInaService = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.HttpNetwork);
-            double countAsync = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.AsyncParent);
-            double countVbaCallback = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.VbaCallback);
-            double countVbaApi = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.CalledByVbaApi);
-            double countEpmServerCall = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.EpmServerCall);
+            double countHttpInaService = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.HttpIna);
+            double countAsync = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.AsyncBracket);
+            double countVbaCallback = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.CallingVBA);
+            double countVbaApi = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.CalledByVBA);
+            double countEpmServerCall = ((IProfilingTimeTypeAccumulatable)iListenerRootNode).GetCountForKeyRecursive(ProfilingTimeType.EPM_ServerCall);
 
             // Client time is the remainder after server-side time. For example, 1000 total minus
             // 300 rfc, 200 http and 100 web service gives 400. It can go negative, and then no
@@ -366,14 +366,10 @@ namespace dramevel.ip.bi.pioneer.controls.Statistics.ResultToRepresentationConve
 
         private XmlElement MapInformationCreatingDescriptionAttribute(IListenerNode iListenerNode)
         {
-            // The returned text is discarded; the call exists for its side effect of advancing
-            // mOuterNodeCounter for top-level steps.
-            GetNodeText(iListenerNode);
-
             var cElementStep = mRootDocument.CreateElement("step");
 
-            // The stepNo read here is the value after GetNodeText has already incremented the
-            // counter, so the first step is numbered 2.
+            // The stepNo is read before GetNodeText advances the counter, so the first step is
+            // numbered 1.
             if ((iListenerNode.ParentNode != null) && (iListenerNode.ParentNode.IsRootNode))
             {
                 var cElementStepNo = mRootDocument.CreateAttribute("stepNo");
@@ -384,6 +380,10 @@ namespace dramevel.ip.bi.pioneer.controls.Statistics.ResultToRepresentationConve
                 // always shows 0.
                 mRootStepStartTime = iListenerNode.StartTime;
             }
+
+            // The returned text is discarded; the call exists for its side effect of advancing
+            // mOuterNodeCounter for top-level steps.
+            GetNodeText(iListenerNode);
 
             var cElementType = mRootDocument.CreateAttribute("type");
             cElementType.Value = iListenerNode.ProfilingTimeType.ToString();

@@ -1,0 +1,14 @@
+namespace DrameVel.Cof.Framework.Office.Hooks
+{
+    /// <summary>
+    /// The hooks on the thread of the office host, one of each kind for the whole program.
+    /// </summary>
+    public class OfficeHooksManager
+    {
+        private static readonly OfficeHooksManager _instance = new OfficeHooksManager();
+
+        public static OfficeHooksManager Instance => _instance;
+
+        public WindowMessageHookHandler WindowMessageHookHandler { get; } = new WindowMessageHookHandler();
+    }
+}
