@@ -15,6 +15,11 @@ namespace Program.Tests.CoreExt
 {
     public class ClientProfilingReportTests
     {
+        public ClientProfilingReportTests()
+        {
+            CoreStart.Run();
+        }
+
         /// <summary>
         /// Records one command with an RFC call inside it, as the profiling service and its
         /// default listener do while the add-in runs.
