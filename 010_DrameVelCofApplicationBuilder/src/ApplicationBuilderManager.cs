@@ -8,7 +8,6 @@ using DrameVel.Cof.ApplicationBuilder.Model.Cof;
 using DrameVel.Cof.ApplicationBuilder.Model.Custom;
 using DrameVel.Cof.ApplicationBuilder.Model.Enum;
 using DrameVel.Cof.ApplicationBuilder.Model.Interfaces;
-using DrameVel.Cof.ApplicationBuilder.Properties;
 using DrameVel.Cof.ApplicationBuilder.Utilities;
 using DrameVel.Cof.ApplicationBuilder.Utilities.Bridge;
 using DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles;
@@ -347,11 +346,11 @@ namespace DrameVel.Cof.ApplicationBuilder
         {
             switch (FrameworkGlobals.CofOfficeApplication.OfficeApplication)
             {
-                case OfficeApplicationEnum.Cof_Excel:
+                case OfficeApplicationEnum.Excel:
                     return "ContextMenuCell";
-                case OfficeApplicationEnum.Cof_PowerPoint:
+                case OfficeApplicationEnum.PowerPoint:
                     return "ContextMenuTable";
-                case OfficeApplicationEnum.Cof_Word:
+                case OfficeApplicationEnum.Word:
                     return string.Empty;
                 default:
                     return string.Empty;
@@ -938,7 +937,7 @@ namespace DrameVel.Cof.ApplicationBuilder
             {
                 // Only Excel has workbook ids. Every other host yields null, which selects the
                 // default callback.
-                if (FrameworkGlobals.CofOfficeApplication.OfficeApplication != OfficeApplicationEnum.Cof_Excel)
+                if (FrameworkGlobals.CofOfficeApplication.OfficeApplication != OfficeApplicationEnum.Excel)
                 {
                     return null;
                 }

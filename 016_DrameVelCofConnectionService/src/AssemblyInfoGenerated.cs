@@ -5,7 +5,7 @@ using System.Reflection;
 
 // Information about this assembly
 internal class AssemblyInfoConstants {
-	private const string BuildType = "";
+	public const string BuildType = "";
 	public const string AssemblyInfoRelease = "2";
 	public const string AssemblyInfoPatchLevel = "8";
 	public const string AssemblyInfoServicePackNumber = "23";

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrameVel.Cof.Configuration.Api;
 using DrameVel.Cof.ConnectionService.BusinessWarehouse;
 using DrameVel.Cof.ConnectionService.Http.Nw;
 using DrameVel.Cof.Interfaces.Connection;
@@ -37,7 +36,10 @@ namespace DrameVel.Cof.ConnectionService
             //Init destinations
             _destinationProviders = new List<IDestinationProvider> {
                 new BusinessWarehouse.Rfc.SapLogonDestinationProvider(),
-                new BusinessWarehouse.Rfc.SapUiLandscapeDestinationProvider(),
+                new BusinessWarehouse.Rfc.SapUiLandscapeDestinationProvider {
+                    SapUiLandscapeLocalFileName = SAPUILandscape.V2.SAPUILandscapeHelper.SapUiLandscapeLocalFullPath,
+                    SapUiLandscapeServerFileName = SAPUILandscape.V2.SAPUILandscapeHelper.SapUiLandscapeServerFullPath
+                },
                 new Http.Nw.NwHttpDestinationProvider()
             };
 

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Text;
-using DrameVel.Cof.Configuration.Api;
 using DrameVel.Cof.Framework.Logging;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Configuration;
@@ -36,15 +35,15 @@ namespace DrameVel.Cof.ConnectionService
 		    }
 	    }
 
-        public ITypedSetting<string> SapWebGuiPath => ConfigurationGlobals.Factory.CreateConfigurationSetting("SapWebGuiPath", "/sap/bc/gui/sap/its/webgui", "Cof", true, ConfigurationLevel.Admin);
+        public ITypedSetting<string> SapWebGuiPath => ConfigurationGlobals.Factory.CreateConfigurationSetting("SapWebGuiPath", "/sap/bc/gui/sap/its/webgui", "Cof", true, ConfigurationLevel.Machine);
 
-        public ITypedSetting<string> NwbcTicketIssuerPath => ConfigurationGlobals.Factory.CreateConfigurationSetting("NwbcTicketIssuerPath", "/sap/bc/nwbc/TicketIssuer", "Cof", true, ConfigurationLevel.Admin);
+        public ITypedSetting<string> NwbcTicketIssuerPath => ConfigurationGlobals.Factory.CreateConfigurationSetting("NwbcTicketIssuerPath", "/sap/bc/nwbc/TicketIssuer", "Cof", true, ConfigurationLevel.Machine);
 
         public ITypedSetting<int> CpicTraceLevel => ConfigurationGlobals.Factory.CreateConfigurationSetting("CpicTraceLevel", 0);
 
         public ITypedSetting<bool> EnableIncludesInSapUiLandscapeXml => ConfigurationGlobals.Factory.CreateConfigurationSetting("EnableIncludesInSapUiLandscapeXml", false);
 
-        public ITypedSetting<bool> SetUserForBwTicketBasedAuthentication => ConfigurationGlobals.Factory.CreateConfigurationSetting("SetUserForBwTicketBasedAuthentication", false, "Cof", false, ConfigurationLevel.Admin);
+        public ITypedSetting<bool> SetUserForBwTicketBasedAuthentication => ConfigurationGlobals.Factory.CreateConfigurationSetting("SetUserForBwTicketBasedAuthentication", false, "Cof", false, ConfigurationLevel.Machine);
 		
         /// <summary>
         /// Returns the configured code page if the system has it installed. Otherwise it returns

@@ -32,7 +32,7 @@ namespace DrameVel.Cof.ConnectionService {
             var startDirectory = Path.GetDirectoryName((new Uri(Assembly.GetExecutingAssembly().CodeBase)).LocalPath);
 
             if (startDirectory == null) {
-                Sap.Cof.Interfaces.Logging.TraceLog.Info(DrameVel.Cof.Framework.Logging.FrameworkLogCategory.Default,
+                DrameVel.Cof.Interfaces.Logging.TraceLog.Info(DrameVel.Cof.Framework.Logging.FrameworkLogCategory.Default,
                     "Failed to retrieve directory of pluginwrapper.dll");
                 _doInitialization = false;
                 return;
@@ -51,11 +51,11 @@ namespace DrameVel.Cof.ConnectionService {
                 var lAssembly = Assembly.LoadFile(fullPathToPluginWrapperDll);
                 _runtimeType = lAssembly.GetTypes()
                     .FirstOrDefault(x => x.Name == "PluginWrapper" && x.Namespace == "pluginwrapper");
-                Sap.Cof.Interfaces.Logging.TraceLog.Info(DrameVel.Cof.Framework.Logging.FrameworkLogCategory.Default,
+                DrameVel.Cof.Interfaces.Logging.TraceLog.Info(DrameVel.Cof.Framework.Logging.FrameworkLogCategory.Default,
                     "Loaded pluginwrapper.dll successfully from " + fullPathToPluginWrapperDll);
             }
             catch (Exception) {
-                Sap.Cof.Interfaces.Logging.TraceLog.Info(DrameVel.Cof.Framework.Logging.FrameworkLogCategory.Default,
+                DrameVel.Cof.Interfaces.Logging.TraceLog.Info(DrameVel.Cof.Framework.Logging.FrameworkLogCategory.Default,
                     "Failed to load pluginwrapper.dll from " + fullPathToPluginWrapperDll);
                 _runtimeType = null;
             }

@@ -11,7 +11,7 @@ namespace DrameVel.Cof.Interfaces.Configuration
         /// <summary>
         /// Shorter overload without the complex, UI visibility and encryption options.
         /// </summary>
-        ITypedSetting<T> CreateConfigurationSetting<T>(string name, T defaultValue, string configPrefix, bool publish, ConfigurationLevel configurationLevel);
+        ITypedSetting<T> CreateConfigurationSetting<T>(string name, T defaultValue, string configPrefix = "Cof", bool publish = false, ConfigurationLevel configurationLevel = ConfigurationLevel.Local);
         ITypedSetting<T> CreateConfigurationSetting<T>(string name, T defaultValue, string configPrefix, bool publish, ConfigurationLevel configurationLevel, bool isComplex,
             bool isVisibleInConfigurationUi = true, bool isEncrypted = false);
         /// <summary>

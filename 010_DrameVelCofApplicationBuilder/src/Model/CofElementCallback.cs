@@ -244,7 +244,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model
                 }
 
                 // An element of a plugin that is not enabled renders as disabled.
-                if (plugin.Mode != PluginModeEnum.Enabled)
+                if (plugin.Mode != PluginModeEnum.Active)
                 {
                     return false;
                 }
@@ -429,7 +429,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model
                 // Application.Run takes the macro plus 30 optional arguments. Type.Missing fills
                 // the unused slots, so the macro receives only the ribbon control and, when given,
                 // the parameter.
-                result = cofApplication.ExcelApplication.Run(cofCallbackMacro, new NativeRibbonControl(customUiElementId), parameter ?? Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                result = cofApplication.ExcelApplication.Run(cofCallbackMacro, new NativeRibbonControl(customUiElementId), parameter ?? Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
             }
 
             return result;

@@ -49,7 +49,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model
     {
       _name = $"{CofWorkbook.Workbook.Name} {LocalisationGlobals.CofTexts.GetLocalizedText("lbl.EndOfEmbProfileName", "(Embedded Profile)", new object[0])}";
       DocumentId = CofWorkbook.Id;
-      _serializedprofile = serializedProfile.Replace("http://www.vendor.example/cof/customui/profile", string.Empty);
+      _serializedprofile = serializedProfile.Replace(ApplicationBuilderConstants.ProfileNamespace, string.Empty);
     }
 
     /// <summary>
@@ -149,7 +149,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model
 
       // OneDrive workbooks are read from their local copy, because FullName may not be a file
       // path.
-      var path = OneDrivePathConverter.TryGetLocalPath(excelApp.ActiveWorkbook, ref oneDriveLocalPath, true)
+      var path = OneDrivePathConverter.TryGetLocalPath(excelApp.ActiveWorkbook, out oneDriveLocalPath, true)
                   ? oneDriveLocalPath
                   : excelApp.ActiveWorkbook.Workbook?.FullName;
 

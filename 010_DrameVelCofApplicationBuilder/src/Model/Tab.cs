@@ -5,7 +5,6 @@ using DrameVel.Cof.ApplicationBuilder.Model.Custom;
 using DrameVel.Cof.ApplicationBuilder.Model.Interfaces;
 using DrameVel.Cof.ApplicationBuilder.Utilities;
 using DrameVel.Cof.Framework.Utils;
-using DrameVel.Cof.Interfaces.ActivationState;
 using DrameVel.Cof.Interfaces.Plugin;
 
 namespace DrameVel.Cof.ApplicationBuilder.Model

@@ -4,7 +4,7 @@ using Microsoft.Office.Core;
 using DrameVel.Cof.Core.Excel;
 using DrameVel.Cof.Framework;
 using DrameVel.Cof.Interfaces;
-using DrameVel.Cof.Core.Excel.WorkbookClosedMonitor;
+using static DrameVel.Cof.Core.Excel.WorkbookClosedMonitor;
 
 namespace DrameVel.Cof.ApplicationBuilder.Utilities
 {

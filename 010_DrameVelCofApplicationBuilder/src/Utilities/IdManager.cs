@@ -9,7 +9,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities
     /// Creates and inspects control identifiers that match one of the identifier formats
     /// (cui-{guid} and f{guid})
     /// </summary>
-    internal class IdManager
+    internal static class IdManager
     {
         /// <summary>
         /// Cached results of <see cref="GetEmbeddedProfileArtefactPrefix"/>
@@ -150,7 +150,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities
         /// <param name="controlId"></param>
         /// <param name="artefact"></param>
         /// <returns></returns>
-        public static string GetEmbeddedProfileControlId(string controlId, CofArtefact artefact)
+        public static string GetEmbeddedProfileControlId(this string controlId, CofArtefact artefact)
         {
             return GetEmbeddedProfileArtefactPrefix(artefact) + controlId;
         }

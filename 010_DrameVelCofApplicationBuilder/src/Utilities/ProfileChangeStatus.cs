@@ -1,5 +1,4 @@
 using System.Windows;
-using DrameVel.Cof.ApplicationBuilder.Model.CofElements;
 
 namespace DrameVel.Cof.ApplicationBuilder.Utilities
 {

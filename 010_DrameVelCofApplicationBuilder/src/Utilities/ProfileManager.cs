@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DrameVel.Cof.ApplicationBuilder.Model;
-using DrameVel.Cof.ApplicationBuilder.Model.RibbonModels;
 using DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles;
 using DrameVel.Cof.Core.Configuration;
 using DrameVel.Cof.Framework;

@@ -3,7 +3,7 @@ using System.Xml.Linq;
 
 namespace DrameVel.Cof.ApplicationBuilder.Utilities
 {
-    internal class XElementHelper
+    internal static class XElementHelper
     {
         private const string ID = "id";
         private const string ID_Q = "idQ";
@@ -28,7 +28,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities
             return idMsoAttribute.Value; // here we expect no namespace in ids
         }
 
-        public static string GetXmlElementIdQOrId(XElement xmlElement)
+        public static string GetXmlElementIdQOrId(this XElement xmlElement)
         {
             if (xmlElement == null)
             {
@@ -49,7 +49,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities
             return GetNonQualifiedName(idAttribute.Value);
         }
 
-        public static string GetNonQualifiedName(string elementId)
+        public static string GetNonQualifiedName(this string elementId)
         {
             var index = elementId.IndexOf(':');
             // Only a colon after the first character counts as a prefix; "ns:btn" gives "btn",

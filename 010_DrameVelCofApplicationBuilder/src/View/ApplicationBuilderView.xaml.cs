@@ -350,7 +350,7 @@ namespace DrameVel.Cof.ApplicationBuilder.View
         /// <returns></returns>
         private TreeView GetTreeview()
         {
-            return MainTabControl.FindChild<TreeView>();
+            return WpfVisualTreeHelper.FindChild<TreeView>(MainTabControl);
         }
         /// <inheritdoc />
         public override void Dispose()

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using DrameVel.Cof.ApplicationBuilder.Model.Interfaces;
 using DrameVel.Cof.ApplicationBuilder.ViewModel;
 using DrameVel.Cof.FrameworkExt.UI.Views.Dialogs;
-using DrameVel.Cof.ApplicationBuilder.Resources;
 using DrameVel.Cof.ApplicationBuilder.Model;
 
 namespace DrameVel.Cof.ApplicationBuilder.View

@@ -4,13 +4,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using DrameVel.Cof.ApplicationBuilder.Framework.Util;
 using DrameVel.Cof.ApplicationBuilder.Model;
 using DrameVel.Cof.ApplicationBuilder.Model.Enum;
 using DrameVel.Cof.ApplicationBuilder.Model.Interfaces;
 using DrameVel.Cof.ApplicationBuilder.Model.Properties;
-using DrameVel.Cof.ApplicationBuilder.Model.Util;
-using DrameVel.Cof.ApplicationBuilder.Resources;
 using DrameVel.Cof.ApplicationBuilder.ViewModel;
 
 namespace DrameVel.Cof.ApplicationBuilder.View

@@ -14,7 +14,6 @@ using DrameVel.Cof.ApplicationBuilder.Utilities;
 using DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles;
 using DrameVel.Cof.ApplicationBuilder.View;
 using DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces;
-using DrameVel.Cof.ApplicationBuilder.ViewModel.Ribbon;
 using DrameVel.Cof.Core.Configuration;
 using DrameVel.Cof.Core.Excel;
 using DrameVel.Cof.Core.Help;
@@ -121,6 +120,17 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
     {
       get { return _profiles; }
       set { SetProperty(() => Profiles, ref _profiles, value); }
+    }
+
+    public ICofArtefactTabControlViewModel RibbonArtefactControlViewModel => GetArtefactControlViewModel(CofArtefact.RibbonArtefact);
+
+    public ICofArtefactTabControlViewModel ContextMenuArtefactControlViewModel => GetArtefactControlViewModel(CofArtefact.ContextMenuArtefact);
+
+    public ICofArtefactTabControlViewModel BackstageArtefactControlViewModel => GetArtefactControlViewModel(CofArtefact.BackstageArtefact);
+
+    private ICofArtefactTabControlViewModel GetArtefactControlViewModel(CofArtefact artefact)
+    {
+      return CurrentProfile != null && CurrentProfile.TryGetArtefactControlViewModel(artefact, out var viewModel) ? viewModel : null;
     }
 
     public ProfileViewModel CurrentProfile
@@ -303,7 +313,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
         {
           case OfficeApplicationEnum.Excel:
             return CofTexts.GetLocalizedText("mnh.ApplyProfileToXl", "Embed '{0}' in one or more Workbooks...",CurrentProfileName);
-          case OfficeApplicationEnum.Ppt:
+          case OfficeApplicationEnum.PowerPoint:
             return CofTexts.GetLocalizedText("mnh.ApplyProfileToPpt", "Embed '{0}' in one or more Presentations...",CurrentProfileName);
           case OfficeApplicationEnum.Word:
             return CofTexts.GetLocalizedText("mnh.ApplyProfileToWord", "Embed '{0}' in one or more Documents...",CurrentProfileName);
@@ -406,7 +416,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
               name = excelApplication.ActiveWorkbook.Workbook.Name;
             }
             break;
-          case OfficeApplicationEnum.Ppt:
+          case OfficeApplicationEnum.PowerPoint:
             var pptApplication = FrameworkGlobals.CofOfficeApplication as CofPptApplication;
             if (pptApplication != null && pptApplication.ActivePresentation != null)
             {
@@ -431,7 +441,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
         {
           case OfficeApplicationEnum.Excel:
             return CofTexts.GetLocalizedText("mnh.RemoveProfileFromExcel", "Remove Profile from Workbooks...");
-          case OfficeApplicationEnum.Ppt:
+          case OfficeApplicationEnum.PowerPoint:
             return CofTexts.GetLocalizedText("mnh.RemoveProfileFromPpt", "Remove Profile from Presentations...");
           case OfficeApplicationEnum.Word:
             return CofTexts.GetLocalizedText("mnh.RemoveProfileFromWord", "Remove Profile from Documents...");
@@ -867,7 +877,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
     {
       get
       {
-        if (_inlinePublicationStatus == ProfilePublicationStatusEnum.None)
+        if (_inlinePublicationStatus == ProfilePublicationStatusEnum.NotInitialized)
         {
           _inlinePublicationStatus = ProfilePublicationManagerFactory.PublicationManager.GetInlinePublicationStatus();
         }

@@ -11,7 +11,6 @@ using DrameVel.Cof.ApplicationBuilder.Model.Enum;
 using DrameVel.Cof.ApplicationBuilder.Model.Interfaces;
 using DrameVel.Cof.ApplicationBuilder.Model.Properties;
 using DrameVel.Cof.ApplicationBuilder.Utilities;
-using DrameVel.Cof.ApplicationBuilder.ViewModel.Resources;
 using DrameVel.Cof.ApplicationBuilder.ViewModel.Utils;
 using DrameVel.Cof.Interfaces.Localisation;
 using OnTheFlyAttribute = DrameVel.Cof.ApplicationBuilder.ViewModel.Utils.OnTheFlyAttribute;

@@ -1,4 +1,3 @@
-using DrameVel.Cof.ApplicationBuilder.ImportExport;
 using DrameVel.Cof.ApplicationBuilder.Model;
 using DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces;
 

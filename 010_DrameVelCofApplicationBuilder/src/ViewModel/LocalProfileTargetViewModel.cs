@@ -13,7 +13,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
     {
         private readonly FileInfo _fileInfo;
 
-        public LocalProfileTargetViewModel(string fileFullName, EmbeddedProfiles.PublicationType actionType, Utils.ProtectionPasswordStorage protectionPasswordStorage)
+        public LocalProfileTargetViewModel(string fileFullName, Utilities.EmbeddedProfiles.PublicationType actionType, Utils.ProtectionPasswordStorage protectionPasswordStorage)
             : base(actionType, protectionPasswordStorage)
         {
             this._fileInfo = new FileInfo(fileFullName);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using DrameVel.Cof.ApplicationBuilder.Model.Cof;
 using DrameVel.Cof.ApplicationBuilder.Model;
 using DrameVel.Cof.ApplicationBuilder.Utilities;
 using DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces;
@@ -43,7 +44,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                     IsChanged = true;
                     // A rename only promotes NoChange to OnTheFly. It never overrides a
                     // RestartNeeded status that is already recorded.
-                    if (_changeStatus == ProfileChangeStatus.NoChange)
+                    if (_changeStatus == ProfileChangeStatus.None)
                         _changeStatus = ProfileChangeStatus.OnTheFly;
                 }
 

@@ -85,13 +85,13 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
 
         public List<SizeViewModel> SizeCollection { get; } = new List<SizeViewModel>
         {
-            new SizeViewModel(SizePropertyEnum.Small),
-            new SizeViewModel(SizePropertyEnum.Large)
+            new SizeViewModel(SizePropertyEnum.normal),
+            new SizeViewModel(SizePropertyEnum.large)
         };
 
         public List<TabPositionItemViewModel> PositionCollection { get; } = new List<TabPositionItemViewModel>
         {
-            new TabPositionItemViewModel(),
+            new TabPositionItemViewModel(null),
             new TabPositionItemViewModel(TabPositionItemViewModel.PositionEnum.InsertAfter),
             new TabPositionItemViewModel(TabPositionItemViewModel.PositionEnum.InsertBefore)
         };
@@ -405,7 +405,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
             {
                 InitializeCustomControlProperties(_cofElement as CofElementBase, _cofElement as CofElementBase, _cofElementVm?.RootElement);
             }
-            else if (_displayMode == PropertyMode.Edit)
+            else if (_displayMode == PropertyMode.Edition)
             {
                 InitializeCustomControlProperties(_cofElement as CofElementBase, _cofElementVm?.Parent?.CofElement as CofElementBase, _cofElementVm?.RootElement);
             }
@@ -435,7 +435,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                 {
                     // Both After and InsertAfter are shown as InsertAfter. Any other stored
                     // position is shown as InsertBefore.
-                    var position = insertPosition.Position == InsertPosition.InsertPositionEnum.After ||
+                    var position = insertPosition.Position == InsertPosition.InsertPositionEnum.InsertAfter ||
                                    insertPosition.Position == InsertPosition.InsertPositionEnum.InsertAfter
                         ? TabPositionItemViewModel.PositionEnum.InsertAfter
                         : TabPositionItemViewModel.PositionEnum.InsertBefore;
@@ -513,7 +513,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
         {
             var iPropertyContainers = new List<IPropertiesContainer>();
 
-            if (_displayMode == PropertyMode.Edit)
+            if (_displayMode == PropertyMode.Edition)
             {
                 switch (_cofElement.Type)
                 {
@@ -688,7 +688,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                 {
                     InitializeCustomControlProperties(propertyContainer as CofElementBase, this._cofElement as CofElementBase, _cofElementVm?.RootElement);
                 }
-                else if (_displayMode == PropertyMode.Edit)
+                else if (_displayMode == PropertyMode.Edition)
                 {
                     InitializeCustomControlProperties(propertyContainer as CofElementBase, _cofElementVm?.Parent?.CofElement as CofElementBase, _cofElementVm?.RootElement);
                 }
@@ -793,7 +793,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                     var displayedText = Path.GetFileName(fileName);
                     // Edit mode shows only the file name; Creation keeps the full path. For
                     // C:\img\a.png, the display is "a.png" in Edit and "C:\img\a.png" in Creation.
-                    imagePropertyViewModel.DisplayValue = this._displayMode == PropertyMode.Edit ? displayedText : fileName;
+                    imagePropertyViewModel.DisplayValue = this._displayMode == PropertyMode.Edition ? displayedText : fileName;
                     CofElementPropertyChanged?.Invoke(imageProperty, null);
                     // The unique image id is created after listeners are notified of the Image
                     // change.

@@ -132,7 +132,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                     {
                         case OfficeApplicationEnum.Excel:
                             return LocalisationGlobals.CofTexts.GetLocalizedText("tit.ApplyProfileToXl", "Embed '{0}' in one or more Workbooks", _profile.Name);
-                        case OfficeApplicationEnum.Powerpoint:
+                        case OfficeApplicationEnum.PowerPoint:
                             return LocalisationGlobals.CofTexts.GetLocalizedText("tit.ApplyProfileToPpt", "Embed '{0}' in one or more Presentations", _profile.Name);
                         case OfficeApplicationEnum.Word:
                             return LocalisationGlobals.CofTexts.GetLocalizedText("tit.ApplyProfileToWord", "Embed '{0}' in one or more Documents", _profile.Name);
@@ -145,7 +145,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                     {
                         case OfficeApplicationEnum.Excel:
                             return LocalisationGlobals.CofTexts.GetLocalizedText("tit.RemoveProfileFromExcel", "Remove Profile from Workbooks");
-                        case OfficeApplicationEnum.Powerpoint:
+                        case OfficeApplicationEnum.PowerPoint:
                             return LocalisationGlobals.CofTexts.GetLocalizedText("tit.RemoveProfileFromPpt", "Remove Profile from Presentations");
                         case OfficeApplicationEnum.Word:
                             return LocalisationGlobals.CofTexts.GetLocalizedText("tit.RemoveProfileFromWord", "Remove Profile from Documents");
@@ -240,7 +240,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                                 // the "description | patterns" shape that the file dialog expects.
                                 openFileDlg.Filter = LocalisationGlobals.CofTexts.GetLocalizedText("lbl.XlWorkbookFilter", "Microsoft Excel Workbooks (*.xl?x, *.xl?m) | *.xl?x; *.xl?m");
                                 break;
-                            case OfficeApplicationEnum.Powerpoint:
+                            case OfficeApplicationEnum.PowerPoint:
                                 openFileDlg.Filter = LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PptPresentationFilter", "Microsoft PowerPoint Presentations (*.pp?x, *.pp?m, *.potx, *.potm, *.thmx) | *.pp?x; *.pp?m; *.potx; *.potm; *.thmx");
                                 break;
                             case OfficeApplicationEnum.Word:
@@ -628,7 +628,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                 {
                     case OfficeApplicationEnum.Excel:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("lbl.SelectDeletionTargetsXl", "Select the workbook(s) for which you want to remove the profile");
-                    case OfficeApplicationEnum.Powerpoint:
+                    case OfficeApplicationEnum.PowerPoint:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("lbl.SelectDeletionTargetsPpt", "Select the presentation(s) for which you want to remove the profile");
                     case OfficeApplicationEnum.Word:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("lbl.SelectDeletionTargetsWord", "Select the document(s) for which you want to remove the profile");
@@ -650,7 +650,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                 {
                     case OfficeApplicationEnum.Excel:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("lbl.SelectXlPubTargets", "Select the workbook(s) in which you want to embed the profile");
-                    case OfficeApplicationEnum.Powerpoint:
+                    case OfficeApplicationEnum.PowerPoint:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("lbl.SelectPptPubTargets", "Select the presentation(s) in which you want to embed the profile");
                     case OfficeApplicationEnum.Word:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("lbl.SelectWordPubTargets", "Select the document(s) in which you want to embed the profile");
@@ -671,7 +671,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                 {
                     case OfficeApplicationEnum.Excel:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.PubSucceededXl", "The profile has been successfully embedded in the specified workbook(s).");
-                    case OfficeApplicationEnum.Powerpoint:
+                    case OfficeApplicationEnum.PowerPoint:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.PubSucceededPpt", "The profile has been successfully embedded in the specified presentation(s).");
                     case OfficeApplicationEnum.Word:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.PubSucceededWord", "The profile has been successfully embedded in the specified document(s).");
@@ -694,7 +694,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                 {
                     case OfficeApplicationEnum.Excel:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.PubWithErrorXl", "The profile has been embedded only in some of the specified workbook(s).");
-                    case OfficeApplicationEnum.Powerpoint:
+                    case OfficeApplicationEnum.PowerPoint:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.PubWithErrorPpt", "The profile has been embedded only in some of the specified presentation(s).");
                     case OfficeApplicationEnum.Word:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.PubWithErrorWord", "The profile has been embedded only in some of the specified document(s).");
@@ -715,7 +715,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                 {
                     case OfficeApplicationEnum.Excel:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.DeletionSuccessXl", "The profile has been successfully removed from the specified workbook(s).");
-                    case OfficeApplicationEnum.Powerpoint:
+                    case OfficeApplicationEnum.PowerPoint:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.DeletionSuccessPpt", "The profile has been successfully removed from the specified presentation(s).");
                     case OfficeApplicationEnum.Word:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.DeletionSuccessWord", "The profile has been successfully removed from the specified document(s).");
@@ -736,7 +736,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                 {
                     case OfficeApplicationEnum.Excel:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.DeletionErrorXl", "The profile has been removed only in some of the specified workbook(s).");
-                    case OfficeApplicationEnum.Powerpoint:
+                    case OfficeApplicationEnum.PowerPoint:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.DeletionErrorPpt", "The profile has been removed only in some of the specified presentation(s).");
                     case OfficeApplicationEnum.Word:
                         return LocalisationGlobals.CofTexts.GetLocalizedText("msg.DeletionErrorWord", "The profile has been removed only in some of the specified document(s).");

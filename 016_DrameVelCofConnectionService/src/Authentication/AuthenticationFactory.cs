@@ -1,4 +1,3 @@
-using DrameVel.Cof.Framework.Exceptions;
 using DrameVel.Cof.Interfaces.Connection.Authentication;
 using DrameVel.Cof.Interfaces.Connection.Destination;
 

@@ -8,7 +8,7 @@ namespace DrameVel.Cof.ConnectionService.Authentication
     /// </summary>
     class PasswordAuthentication : IPasswordAuthentication
     {
-        public IAuthenticationType AuthenticationType => Interfaces.Connection.Authentication.AuthenticationType.UserPassword;
+        public IAuthenticationType AuthenticationType => DrameVel.Cof.Interfaces.Connection.Authentication.AuthenticationType.UserPassword;
 
         public string User { get; set; }
 

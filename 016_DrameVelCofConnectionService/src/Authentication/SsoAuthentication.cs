@@ -7,7 +7,7 @@ namespace DrameVel.Cof.ConnectionService.Authentication
     /// </summary>
     class SsoAuthentication : IAuthentication
     {
-        public IAuthenticationType AuthenticationType => Interfaces.Connection.Authentication.AuthenticationType.Sso;
+        public IAuthenticationType AuthenticationType => DrameVel.Cof.Interfaces.Connection.Authentication.AuthenticationType.Sso;
 
     }
 }

@@ -50,7 +50,7 @@ namespace DrameVel.Cof.ConnectionService.Boe
             // yields an empty PasswordChangeResult.
             if (result == true && dlg.DialogResult.HasValue && (bool)dlg.DialogResult)
             {
-                return new PasswordChangeResult(viewModel.OldPassword, viewModel.New1Password);
+                return new PasswordChangeResult(viewModel.OldPassword, viewModel.New1Password, false);
             }
 
             return new PasswordChangeResult();

@@ -126,7 +126,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
         private static ProfilingTimeType GetProfilingTimeType(string systemId)
         {
             //ClientBackend to track BW time
-            return ProfilingTimeType.ClientBackend;
+            return ProfilingTimeType.Rfc;
         }
 
         /// <summary>

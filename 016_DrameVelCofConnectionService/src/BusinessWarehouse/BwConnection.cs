@@ -10,7 +10,7 @@ using DrameVel.Cof.Framework.Logging;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.ConnectionService.BusinessWarehouse.ErrorHandling;
 using DrameVel.Cof.ConnectionService.BusinessWarehouse.Interfaces;
-using DrameVel.Cof.Interfaces.Connection.ConnectionGlobals;
+using static DrameVel.Cof.Interfaces.Connection.ConnectionGlobals;
 
 namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
 {

@@ -25,7 +25,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
     {
         bool _passwordChangeCanceled;
         protected IBwPasswordChange BwPasswordChange;
-        protected readonly Interfaces.Connection.ConnectionGlobals.ConnectedEventHandler _connectedEventHandler;
+        protected readonly DrameVel.Cof.Interfaces.Connection.ConnectionGlobals.ConnectedEventHandler _connectedEventHandler;
         protected readonly DestinationConfigurationManager _destConfigManager;
         protected readonly IBwSessionProvider _bwSessionProvider;
         protected RfcDestination _ncoRfcDestination;
@@ -43,7 +43,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
             DestinationConfigurationManager destConfigManager,
             IBwSessionProvider sessionProvider,
             IBwSession rfcSession,
-            Interfaces.Connection.ConnectionGlobals.ConnectedEventHandler connectedEventHandler)
+            DrameVel.Cof.Interfaces.Connection.ConnectionGlobals.ConnectedEventHandler connectedEventHandler)
         {
             _destConfigManager = destConfigManager;
             _bwSessionProvider = sessionProvider;
@@ -424,7 +424,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
         {
             try
             {
-                var ncoLogFolderPath = TraceLog.GetDefaultLogFolderPath(FrameworkLogCategory.Default, ensureFolderExists: true);
+                var ncoLogFolderPath = TraceLog.GetDefaultLogFolderPath(FrameworkLogCategory.Default, true);
                 // Without a log folder, no NCo trace settings are changed at all.
                 if (string.IsNullOrEmpty(ncoLogFolderPath))
                 {
@@ -544,7 +544,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
 
         #region Closing
 
-        public event Interfaces.Connection.ConnectionGlobals.ClosedEventHandler Closed;
+        public event DrameVel.Cof.Interfaces.Connection.ConnectionGlobals.ClosedEventHandler Closed;
 
         protected virtual void OnClosed(ClosedEventArgs iEventArgs) => Closed?.Invoke(this, iEventArgs);
 

@@ -5,7 +5,7 @@ using DrameVel.Cof.Interfaces.Connection;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse.Rfc;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse.WebSocket;
-using DrameVel.Cof.Interfaces.Connection.ConnectionGlobals;
+using static DrameVel.Cof.Interfaces.Connection.ConnectionGlobals;
 using DrameVel.Cof.Interfaces.Connection.Destination;
 using System;
 

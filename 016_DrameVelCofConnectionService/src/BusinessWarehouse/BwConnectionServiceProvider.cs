@@ -23,7 +23,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
         /// <summary>
         /// Must be set before Initialize; the factory captures the handler value at that point.
         /// </summary>
-        internal ConnectedEventHandler ConnectedEventHandler { private get; set; }
+        internal ConnectionGlobals.ConnectedEventHandler ConnectedEventHandler { private get; set; }
 
         /// <summary>
         /// Initializes some parts of the connection service provider.

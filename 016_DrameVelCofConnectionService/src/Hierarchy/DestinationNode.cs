@@ -94,7 +94,7 @@ namespace DrameVel.Cof.ConnectionService.Hierarchy
                         return _id;
                     // The prefix keeps a shortcut's key apart from the node it points to when both
                     // share an id, e.g. "A1" becomes "Shortcut_A1".
-                    if (Type == DestinationNodeType.Shortcut)
+                    if (Type == DestinationNodeType.ShortcutNode)
                         return "Shortcut_" + _id;
                     return _id;
                 }

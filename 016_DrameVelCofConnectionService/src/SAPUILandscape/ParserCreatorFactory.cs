@@ -1,4 +1,3 @@
-using DrameVel.Cof.ConnectionService.Configuration;
 using DrameVel.Cof.ConnectionService.SAPUILandscape.Interfaces;
 
 namespace DrameVel.Cof.ConnectionService.SAPUILandscape

@@ -216,15 +216,15 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape
             }
 
             // root node: "root *", Id="Nodes"
-            DestinationNode rootNode = new DestinationNode("Nodes", DestinationNodeType.Folder, "");
+            DestinationNode rootNode = new DestinationNode("Nodes", DestinationNodeType.HierarchyNode, "");
 
             // "no open tree node": Id="Connections"
-            DestinationNode systemsRootNode = new DestinationNode("Connections", DestinationNodeType.Folder, "")
+            DestinationNode systemsRootNode = new DestinationNode("Connections", DestinationNodeType.HierarchyNode, "")
             {
                 Name = connectionText
             };
 
-            DestinationNode favoritesRootNode = new DestinationNode("Favorites", DestinationNodeType.Folder, "")
+            DestinationNode favoritesRootNode = new DestinationNode("Favorites", DestinationNodeType.HierarchyNode, "")
             {
                 Name = favoriteText
             };
@@ -336,7 +336,7 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape
             string wsUuid = workspaceNode.Attribute("uuid").Value;
 
             // create the root element
-            DestinationNode wsNode = new DestinationNode(wsName, DestinationNodeType.Folder, wsUuid)
+            DestinationNode wsNode = new DestinationNode(wsName, DestinationNodeType.HierarchyNode, wsUuid)
             {
                 Name = wsName
             };
@@ -439,7 +439,7 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape
             string folderName = name;
             string folderDescription = string.Empty;
 
-            DestinationNode tempParentNode = CreateTreeNode(parentNode, uuid, name, DestinationNodeType.Folder);
+            DestinationNode tempParentNode = CreateTreeNode(parentNode, uuid, name, DestinationNodeType.HierarchyNode);
             tempParentNode.Name = folderName;
             tempParentNode.Description = folderDescription;
 
@@ -483,7 +483,7 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape
             string messageServerId = serviceDto.MsId;
             string systemDescription = serviceDto.Name;
             string uuid = serviceDto.UuId;
-            DestinationNode treeNode = CreateTreeNode(parentNode, uuid, systemDescription, DestinationNodeType.System);
+            DestinationNode treeNode = CreateTreeNode(parentNode, uuid, systemDescription, DestinationNodeType.DestinationNode);
 
             MessageServerDto messageServerDto = GetMessageServerDtoFromDictionary(messageServerId);
 

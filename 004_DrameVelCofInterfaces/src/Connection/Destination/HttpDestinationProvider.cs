@@ -11,7 +11,9 @@ namespace DrameVel.Cof.Interfaces.Connection.Destination
     {
         SAP_NW_HTTP,
         SAP_HANA,
-        BIP
+        BIP,
+        SAPUI5,
+        CORS
     }
 
     /// <summary>

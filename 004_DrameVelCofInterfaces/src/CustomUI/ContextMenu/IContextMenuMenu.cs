@@ -4,7 +4,7 @@ namespace DrameVel.Cof.Interfaces.CustomUI.ContextMenu
 {
     public interface IContextMenuMenu : IContextMenuControl, IContextMenuControlContainer, ISupportSizeProperty
         , ISupportDescriptionProperty, ISupportShowImageProperty, ISupportShowLabelProperty, ISupportImageProperties
-        , ISupportLabelProperty, ISupportTipProperties
+        , ISupportLabelProperty, ISupportTipProperties, DrameVel.Cof.Interfaces.CustomUI.Ribbon.ISupportContainerToChildDependencies
     {
     }
 }

@@ -40,7 +40,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Custom
         public SizePropertyEnum Size
         {
             // An unset or non-enum value falls back to Normal.
-            get => GetProperty<SizeProperty>().Value as SizePropertyEnum? ?? SizePropertyEnum.Normal;
+            get => GetProperty<SizeProperty>().Value as SizePropertyEnum? ?? SizePropertyEnum.normal;
             set => SetPropertyValue<SizeProperty>(value);
         }
 
@@ -83,7 +83,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Custom
                         // backstage controls.
                         backstageFactory.CurrentOwner = pluginId;
                         // Size becomes the item size of the menu group; an unset size is Normal.
-                        uiElement = new Core.CustomUI.Backstage.Controls.BackstageMenuGroup(new RibbonId(Id)) {ItemSize = Size};
+                        uiElement = new Core.CustomUI.Backstage.Controls.BackstageMenuGroup(new RibbonId(Id, RibbonId.IdTypeEnum.Addin)) {ItemSize = Size};
                     }
                     else
                     {

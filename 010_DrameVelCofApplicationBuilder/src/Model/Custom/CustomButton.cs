@@ -67,7 +67,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Custom
         public SizePropertyEnum Size
         {
             // Defaults to Normal when there is no size property or no enum value is stored.
-            get => (GetProperty<SizeProperty>()?.Value as SizePropertyEnum?) ?? SizePropertyEnum.Normal;
+            get => (GetProperty<SizeProperty>()?.Value as SizePropertyEnum?) ?? SizePropertyEnum.normal;
             set => SetPropertyValue<SizeProperty>(value);
         }
 

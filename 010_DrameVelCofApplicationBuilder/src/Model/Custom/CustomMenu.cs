@@ -86,7 +86,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Custom
         {
             // Falls back to Normal when there is no size property or its value is not a
             // SizePropertyEnum.
-            get => (GetProperty<SizeProperty>()?.Value as SizePropertyEnum?) ?? SizePropertyEnum.Normal;
+            get => (GetProperty<SizeProperty>()?.Value as SizePropertyEnum?) ?? SizePropertyEnum.normal;
             set => SetPropertyValue<SizeProperty>(value);
         }
 

@@ -10,11 +10,18 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Enum
 	[Flags, OnTheFly]
 	public enum ControlType
 	{
+		/// <summary>
+		/// Element kinds in a layout tree; None is the default value zero.
+		/// </summary>
+		None = 0,
 		BackstageGroup = 1,
 		BackstageGroupButton,
 		Button,
 		CheckBox,
-		Command,
+		/// <summary>
+		/// Command is used only for gallery items.
+		/// </summary>
+		Command, // only for gallery items
 		CommandGroup,
 		ContextMenu,
 		ContextMenuSeparator,
@@ -26,7 +33,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Enum
 		LabelControl,
 		Menu,
 		MenuSeparator,
-		PrimaryItem,
+		PrimaryItem, // for TabSets
 		Tab,
 		Separator,
 		SidePanel,
@@ -34,7 +41,33 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Enum
 		Panel,
 		CustomPanel,
         FileEditor,
-        MultiSelect
+        MultiSelect,
+		BackstageTab,
+		Box,
+		ButtonGroup,
+		ComboBox,
+		Commands,
+		ContextualTabs,
+		Control,
+		CustomUi,
+		DialogBoxLauncher,
+		DocumentControls,
+		DropDown,
+		/// <summary>
+		/// FirstColumn and PrimaryItem are used only inside TabSets.
+		/// </summary>
+		FirstColumn, // for TabSets
+		Gallery,
+		BackstageGroupMenu,
+		MenuGroup,
+		OfficeMenu,
+		Qat,
+		Ribbon,
+		SecondColumn,
+		SharedControls,
+		SplitButton,
+		Tabs,
+		TabSet
     }
 
 	public static class ControlTypeExtension

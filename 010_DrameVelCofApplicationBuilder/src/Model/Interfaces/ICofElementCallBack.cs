@@ -21,7 +21,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Interfaces
 
         void RegisterCustomActionMacro(string cofElementId, string macroName);
         void RegisterCustomGetPressedMacro(string cofElementId, string macroName);
-        void RegisterCustomUiControl(string id, ICofElement customUiProfileElement, string pluginId);
+        void RegisterCustomUiControl(string id, ICofElement customUiProfileElement, string pluginId = null);
 
         bool IsCustomUiControlVisible(string controlId);
         bool IsCustomUiElementEnabled(string controlId);

@@ -250,7 +250,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Properties
                 if(string.IsNullOrEmpty(stringValue))
                 {
                     // An empty id is allowed only in Creation mode.
-                    if(mode == PropertyMode.Edit || mode == PropertyMode.Validation)
+                    if(mode == PropertyMode.Edition || mode == PropertyMode.Validation)
                     {
                         status = PropertyValidationStatus.EmptyMandatoryValue;
                         return HandleValidationError(mode, LocalisationGlobals.CofTexts.GetLocalizedText("lbl.PropertyEmpty", "The {0} property value cannot be empty.", Name));
@@ -277,7 +277,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Properties
                 {
                     requestCheck = true;
                 }
-                else if(mode == PropertyMode.Edit)
+                else if(mode == PropertyMode.Edition)
                 {
                     // In Edit mode an unchanged id is not checked, so it does not clash with its
                     // own registration.
@@ -289,7 +289,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Properties
                 {
                     // In Edit mode a unique new id replaces the old registration here, so the
                     // registry is updated during validation.
-                    if(mode == PropertyMode.Edit)
+                    if(mode == PropertyMode.Edition)
                     {
                         ProfileManager.CurrentProfile.CofCustomUi.UnregisterIdentifier(currentValue as string, artefact);
                         ProfileManager.CurrentProfile.CofCustomUi.RegisterIdentifier(stringValue, artefact);

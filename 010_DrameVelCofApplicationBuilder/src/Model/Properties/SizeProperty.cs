@@ -20,7 +20,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Properties
             base.Type = PropertyType.Size;
             base.Name = LocalisationGlobals.CofTexts.GetLocalizedText("lbl.Size", "Size");
             // New sizes default to NORMAL.
-            base.Value = SizePropertyEnum.NORMAL;
+            base.Value = SizePropertyEnum.normal;
         }
 
         /// <inheritdoc />
@@ -33,11 +33,11 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Properties
                 // branch, unless 0 is one of the named members.
                 switch (this.Value is SizePropertyEnum ? ((SizePropertyEnum)Value) : 0)
                 {
-                    case SizePropertyEnum.NORMAL:
+                    case SizePropertyEnum.normal:
                         return LocalisationGlobals.
                             CofTexts.
                             GetLocalizedText("lbl.NormalButtonSize", "Normal");
-                    case SizePropertyEnum.LARGE:
+                    case SizePropertyEnum.large:
                         return LocalisationGlobals.
                             CofTexts.
                             GetLocalizedText("lbl.LargeButtonSize", "Large");

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using DrameVel.Cof.ApplicationBuilder.COM;
-using DrameVel.Cof.ApplicationBuilder.Properties;
 using DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles;
 using DrameVel.Cof.Core.CustomUI;
 using DrameVel.Cof.Core.Excel;
@@ -40,7 +39,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.Bridge
             }
 
             // The bridge is only needed for workbooks that keep their Excel CustomUI.
-            if (CustomUiStatusEnum.KeepExcelCustomUi != workbook.CustomUiStatus || BridgeIsRegistered)
+            if (CustomUiStatusEnum.AppBuilderCustomUi != workbook.CustomUiStatus || BridgeIsRegistered)
             {
                 // either the Excel custom UI is not kept, or the bridge is already registered.
                 return;

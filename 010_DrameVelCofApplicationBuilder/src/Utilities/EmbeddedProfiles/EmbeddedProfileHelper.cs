@@ -146,7 +146,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
             // if profile does not exist in the cache or cache is disabled, then load it from the file!
             // This can be quite expensive, as the whole file needs to be loaded from the disk. (if never loaded before)
 
-            var persistence = new ExcelCustomXmlPersistence(@"http://www.sap.com/cof/customui/profile") { Workbook = internalCofWorkbook };
+            var persistence = new ExcelCustomXmlPersistence(@"http://www.sap.com/cof/customui/profile") { Workbook = internalCofWorkbook as CofWorkbook };
             var profileBase64 = persistence.Read();
             // A missing or empty custom XML part means there is no profile, and nothing is cached,
             // so the next call reads the file again.
@@ -156,11 +156,11 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
             }
             var profile = new EmbeddedProfile(profileBase64);
             // Mark the workbook to keep its Excel CustomUI, which the embedded profile relies on.
-            if (internalCofWorkbook != null && internalCofWorkbook.CustomUiStatus != CustomUiStatusEnum.KeepExcelCustomUi)
+            if (internalCofWorkbook != null && internalCofWorkbook.CustomUiStatus != CustomUiStatusEnum.AppBuilderCustomUi)
             {
                 // SetCustomUiStatus is called without the workbook and is expected to act on the
                 // active one, which this workbook was taken from.
-                CustomUiHelper.SetCustomUiStatus(CustomUiStatusEnum.KeepExcelCustomUi);
+                CustomUiHelper.SetCustomUiStatus(CustomUiStatusEnum.AppBuilderCustomUi);
             }
             
             // enter profile into cache, if we have an Id for the WorkbookId
@@ -221,10 +221,10 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
                 bool customUiStatusSet = false;
                 // Reading document properties is cheaper than opening the package, so a stored
                 // status is checked first.
-                var status = CustomUiHelper.GetCustomUiStatusFromProperties(workbook.Workbook, ref customUiStatusSet); // Faster: Only reads document properties from file, not including CUSTOM UI.
+                var status = CustomUiHelper.GetCustomUiStatusFromProperties(workbook.Workbook, out customUiStatusSet); // Faster: Only reads document properties from file, not including CUSTOM UI.
                 if (customUiStatusSet)
                 {
-                    result = status == CustomUiStatusEnum.KeepExcelCustomUi;
+                    result = status == CustomUiStatusEnum.AppBuilderCustomUi;
                     CustomUiInfoCache[workbookId] = result;
                     return result;
                 }
@@ -233,7 +233,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
                 string file = null;
                 // The workbook may be on OneDrive; the package can only be opened from a local
                 // file path.
-                if (!OneDrivePathConverter.TryGetLocalPath(workbook, ref file, true))
+                if (!OneDrivePathConverter.TryGetLocalPath(workbook, out file, true))
                 {
                     return false;
                 }

@@ -105,10 +105,10 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
             IInternalCofWorkbook internalActiveWorkbook = app.ActiveWorkbook as IInternalCofWorkbook;
             // Corrupted custom UI is replaced without asking, the same as a workbook with none.
             if (internalActiveWorkbook != null && internalActiveWorkbook.CustomUiStatus != CustomUiStatusEnum.NoCustomUi
-                && internalActiveWorkbook.CustomUiStatus != CustomUiStatusEnum.Corrupted)
+                && internalActiveWorkbook.CustomUiStatus != CustomUiStatusEnum.UnknownStatus)
             {
                 string messageText;
-                if (internalActiveWorkbook.CustomUiStatus == CustomUiStatusEnum.ContainsEmbeddedProfile)
+                if (internalActiveWorkbook.CustomUiStatus == CustomUiStatusEnum.AppBuilderCustomUi)
                 {
                     messageText = LocalisationGlobals.CofTexts.GetLocalizedText("msg.ContainsEmbeddedprofile", "'{0}' already contains an embedded profile.", app.ActiveWorkbook.Workbook.Name);
                 }
@@ -235,7 +235,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
             {
                 // Applied only on success; the ribbon is invalidated in either case so it reflects
                 // the current state.
-                CustomUiHelper.SetCustomUiStatus(CustomUiStatusEnum.ContainsEmbeddedProfile, true);
+                CustomUiHelper.SetCustomUiStatus(CustomUiStatusEnum.AppBuilderCustomUi, true);
                 if (updatedWorkbook != null)
                 {
                     FrameworkGlobals.CofOfficeApplication.ApplicationBuilderService.EnsureEmbeddedProfileBridgeIsLoaded(updatedWorkbook);
@@ -307,11 +307,11 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
                 this.GenerateProfileWorkbookXmlPart(serializedProfile, document.WorkbookPart);
 
                 // Set the CustomUi status
-                SetCustomUiStatusProperty(document, CustomUiStatusEnum.ContainsEmbeddedProfile);
+                SetCustomUiStatusProperty(document, CustomUiStatusEnum.AppBuilderCustomUi);
 
                 // Flushed and closed explicitly before the builder is told the workbook now holds
                 // a profile, so the package is complete on disk first.
-                document.Package.Flush();
+                document.Save();
                 document.Close();
 
                 if ((FrameworkGlobals.CofOfficeApplication.ApplicationBuilderService as IInternalApplicationBuilder) is IInternalApplicationBuilder appBuilder)
@@ -440,7 +440,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
                 // Set the CustomUi status
                 SetCustomUiStatusProperty(document, CustomUiStatusEnum.NoCustomUi);
 
-                document.Package.Flush();
+                document.Save();
                 document.Close();
             }
         }
@@ -603,7 +603,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
             ICofProtectionConfiguration protectionConfig = conf.ProtectionConfiguration;
             // Only embedded-password protection needs passwords; other protection types pass
             // through unchanged.
-            if (protectionConfig.ProtectionType != ProtectionTypeEnum.EmbeddedPassword)
+            if (protectionConfig.ProtectionType != ProtectionTypeEnum.WorkbookProtection)
             {
                 return;
             }

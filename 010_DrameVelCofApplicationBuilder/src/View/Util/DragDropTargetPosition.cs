@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using DrameVel.Cof.ApplicationBuilder.Model.CofElements;
 using DrameVel.Cof.ApplicationBuilder.ViewModel;
 using DrameVel.Cof.ApplicationBuilder.ViewModel.Utils;
 

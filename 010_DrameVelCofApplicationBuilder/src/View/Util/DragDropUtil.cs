@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using DrameVel.Cof.ApplicationBuilder.Utilities;
-using DrameVel.Cof.Interfaces.Core;
 using DrameVel.Cof.Interfaces.Logging;
 
 namespace DrameVel.Cof.ApplicationBuilder.View.Util

@@ -15,7 +15,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.DesignTime
         {
             // Sample data used only by the designer.
             this.Title = "New Custom Group";
-            this.NewControl = new CustomGroup(isRootElement: true);
+            this.NewControl = new CustomGroup(true);
             CofElementThreeStateViewModel control = new CofElementThreeStateViewModel(this.NewControl, CofArtefact.RibbonArtefact);
             this.CustomPropertiesPanelViewModel = new PropertiesPanelViewModel(this.NewControl, control, CofArtefact.RibbonArtefact);
         }

@@ -37,10 +37,4 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
         Running,
         Completed
     }
-    internal enum ProfileTargetType
-    {
-        Local,
-        NetWeaver,
-        Bpc
-    }
 }

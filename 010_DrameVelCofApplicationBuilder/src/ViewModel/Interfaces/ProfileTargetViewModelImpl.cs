@@ -10,7 +10,6 @@ using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.ApplicationBuilder.Utilities;
 using DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles;
 using DrameVel.Cof.ApplicationBuilder.ViewModel.Utils;
-using DrameVel.Cof.Runtime.ModelGeneration.Common;
 
 namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
 {
@@ -78,7 +77,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
             get
             {
                 // Deleting from a workbook with no custom UI is skipped.
-                return _actionType == PublicationType.Deletion && InitialCustomUiStatus == CustomUiStatusEnum.NoCofCustomUi;
+                return _actionType == PublicationType.Deletion && InitialCustomUiStatus == CustomUiStatusEnum.NoCustomUi;
             }
         }
 
@@ -114,12 +113,12 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
                 {
                     case ProfilePublicationStatus.NotStarted:
                         // Conflict shows no image and no message before a run.
-                        if (InitialCustomUiStatus == CustomUiStatusEnum.Conflict)
+                        if (InitialCustomUiStatus == CustomUiStatusEnum.SapAddInCustomui)
                         {
                             return null;
                         }
 
-                        if (_actionType == PublicationType.Publication && InitialCustomUiStatus == CustomUiStatusEnum.NoCofCustomUi)
+                        if (_actionType == PublicationType.Publication && InitialCustomUiStatus == CustomUiStatusEnum.NoCustomUi)
                         {
                             //Can be published, no need of a status image.
                             return null;
@@ -128,13 +127,13 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
                         if (_actionType == PublicationType.Publication)
                         {
                             //Warn user about possible embedded profile or Custom UI replacement.
-                            ErrorMessage = InitialCustomUiStatus == CustomUiStatusEnum.CofModelEmbedded
+                            ErrorMessage = InitialCustomUiStatus == CustomUiStatusEnum.AppBuilderCustomUi
                                 ? LocalisationGlobals.CofTexts.GetLocalizedText("ttp.ContainsEmbeddedprofile", "'{0}' already contains an embedded profile, which will be replaced by the profile you are about to embed.", this.TargetName)
                                 : LocalisationGlobals.CofTexts.GetLocalizedText("ttp.ContainsCustomUi", "'{0}' already contains a Custom UI, which will be replaced by the profile you are about to embed.", this.TargetName);
                             return "/Framework;component/Images/Icons/Warning.png";
                         }
 
-                        if (InitialCustomUiStatus == CustomUiStatusEnum.NoCofCustomUi)
+                        if (InitialCustomUiStatus == CustomUiStatusEnum.NoCustomUi)
                         {
                             //Warn that target does not contains Custom UI and will be ignored.
                             ErrorMessage = LocalisationGlobals.CofTexts.GetLocalizedText("ttp.NoCustomUi", "'{0}' does not contain any Custom UI. It will be ignored.", this.TargetName);
@@ -143,7 +142,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
 
                         // Deletion with an embedded profile shows no warning; any other custom UI
                         // is flagged as third-party.
-                        if (InitialCustomUiStatus != CustomUiStatusEnum.CofModelEmbedded)
+                        if (InitialCustomUiStatus != CustomUiStatusEnum.AppBuilderCustomUi)
                         {
                             //Warn user about a third-party Custom UI. Can be deleted.
                             ErrorMessage = LocalisationGlobals.CofTexts.GetLocalizedText("ttp.OtherCustomUi", "'{0}' contains a third-party Custom UI.", this.TargetName);

@@ -7,7 +7,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Utils
     /// This attribute can be applied to properties and classes
     /// <c>true</c> if OnTheFly mode is activated.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Enum, AllowMultiple = false)]
     internal class OnTheFlyAttribute : Attribute
     {
         private readonly string[] _compatibleArtefcats;

@@ -70,7 +70,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.ErrorHandling
                             // No dialog can be shown without an Office application, or in the
                             // InterCom UI.
                             bool isInIntercom = Framework.FrameworkGlobals.CofOfficeApplication == null ||
-                                Framework.FrameworkGlobals.CofOfficeApplication.OfficeApplication == OfficeApplicationEnum.InterComUI;
+                                Framework.FrameworkGlobals.CofOfficeApplication.OfficeApplication == OfficeApplicationEnum.None;
 
                             // SSO, or having no UI, turns a language error into a
                             // LogonLanguageException instead of a prompt.

@@ -1,10 +1,8 @@
 using DrameVel.Cof.ConnectionService.BusinessWarehouse.Interfaces;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse.Rfc;
-using DrameVel.Cof.Interfaces.Connection.ConnectionGlobals;
+using static DrameVel.Cof.Interfaces.Connection.ConnectionGlobals;
 using DrameVel.Cof.Interfaces.Connection.Destination;
-using DrameVel.Cof.Interfaces.Exceptions;
-using DrameVel.Cof.Interfaces.KeyValueStore;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Framework.Logging;
 using SAP.Middleware.Connector;

@@ -1,7 +1,6 @@
 using DrameVel.Cof.ConnectionService.Authentication;
 using DrameVel.Cof.Interfaces.Connection.Authentication;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse.Rfc;
-using DrameVel.Cof.Interfaces.KeyValueStore;
 
 namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.Rfc
 {

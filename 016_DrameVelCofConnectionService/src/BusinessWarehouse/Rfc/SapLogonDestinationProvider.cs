@@ -75,7 +75,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.Rfc
 
             // A synthetic root node is created so callers always get a single node, even when the
             // tree file gives no top-level nodes.
-            var result = new DestinationNode("root", DestinationNodeType.Distributor, "");
+            var result = new DestinationNode("root", DestinationNodeType.HierarchyNode, "");
             result.Nodes.AddRange(topLevelNodes);
 
             return result;

@@ -3,7 +3,6 @@ using DrameVel.Cof.ConnectionService.SAPUILandscape;
 using DrameVel.Cof.ConnectionService.SAPUILandscape.ComApiUsage;
 using DrameVel.Cof.ConnectionService.SAPUILandscape.Interfaces;
 using DrameVel.Cof.Framework.Logging;
-using DrameVel.Cof.Interfaces.Helper;
 using DrameVel.Cof.Interfaces.Connection.Destination;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Localisation;
@@ -136,7 +135,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.Rfc
 
             // Wraps the hierarchical nodes under a synthetic root, the same shape as the saplogon
             // tree provider returns.
-            var result = new DestinationNode("root", DestinationNodeType.Distributor, "");
+            var result = new DestinationNode("root", DestinationNodeType.HierarchyNode, "");
             result.Nodes.AddRange(_nodesHierarchical);
 
             return result;

@@ -136,7 +136,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.SapLogonIniParsing
         {
             // The description becomes the display text. For ini entries Name equals Description,
             // so both show the same text.
-            var result = new DestinationNode(lSysInfo.Description, DestinationNodeType.Entry, "")
+            var result = new DestinationNode(lSysInfo.Description, DestinationNodeType.DestinationNode, "")
             {
                 Destination = lSysInfo,
                 Name = lSysInfo.Name,
@@ -224,14 +224,14 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.SapLogonIniParsing
                 lName = lXmlNode.Attributes["name"].Value;
             }
 
-            var lNodeType = DestinationNodeType.Folder;
+            var lNodeType = DestinationNodeType.HierarchyNode;
 
             RfcDestination lSysInfo = null;
             // Only "Item" elements are entries. Every other element, including "Nodes" and
             // "Connections", becomes a folder.
             if (lXmlNode.Name == "Item")
             {
-                lNodeType = DestinationNodeType.Entry;
+                lNodeType = DestinationNodeType.DestinationNode;
 
                 lSysInfo = GetSystemInfo(lXmlNode);
                 if (lSysInfo != null)
@@ -247,7 +247,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.SapLogonIniParsing
             }
 
             var lTreeNode = new DestinationNode(lName, lNodeType, "");
-            if (lNodeType == DestinationNodeType.Folder)
+            if (lNodeType == DestinationNodeType.HierarchyNode)
             {
                 // Folders keep their XmlNode so LoadChildren can expand them later. Entries carry
                 // the destination instead.
@@ -270,7 +270,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.SapLogonIniParsing
             // Clearing first means calling this again rebuilds the children rather than
             // duplicating them.
             cTreeNode.Nodes.Clear();
-            if (cTreeNode.Type != DestinationNodeType.Folder)
+            if (cTreeNode.Type != DestinationNodeType.HierarchyNode)
             {
                 return;
             }

@@ -2,7 +2,7 @@ using System;
 using DrameVel.Cof.ConnectionService.BusinessWarehouse.Interfaces;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse.WebSocket;
-using DrameVel.Cof.Interfaces.Connection.ConnectionGlobals;
+using static DrameVel.Cof.Interfaces.Connection.ConnectionGlobals;
 
 namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.WebSocket
 {

@@ -15,7 +15,7 @@ namespace DrameVel.Cof.ConnectionService.Http.Nw
     {
     }
 
-    public override HttpServerTypes ServerTypes => HttpServerTypes.Default;
+    public override HttpServerTypes ServerTypes => HttpServerTypes.SAP_NW_HTTP;
     public override IProtocol Protocol => DrameVel.Cof.Interfaces.Connection.Protocol.NwHttp;
     public override IAuthenticationType AuthenticationType => DrameVel.Cof.Interfaces.Connection.Authentication.AuthenticationType.Ticket;
   }

@@ -37,7 +37,7 @@ namespace DrameVel.Cof.ConnectionService.Http.Nw
         {
           foreach (Service service in SAPUILandscapeHelper.LocalLandscape.Services)
           {
-            if (SAPUILandscapeHelper.IsAoService(service, HttpServerTypes.Default))
+            if (SAPUILandscapeHelper.IsAoService(service, HttpServerTypes.SAP_NW_HTTP))
             {
               httpDestinationList.Add(this.CreateDestination(service));
             }
@@ -49,7 +49,7 @@ namespace DrameVel.Cof.ConnectionService.Http.Nw
         {
           foreach (Service service in SAPUILandscapeHelper.ServerLandscape.Services)
           {
-            if (SAPUILandscapeHelper.IsAoService(service, HttpServerTypes.Default) && httpDestinationList.All(dest => dest.Uuid != service.uuid))
+            if (SAPUILandscapeHelper.IsAoService(service, HttpServerTypes.SAP_NW_HTTP) && httpDestinationList.All(dest => dest.Uuid != service.uuid))
             {
               httpDestinationList.Add(this.CreateDestination(service));
             }

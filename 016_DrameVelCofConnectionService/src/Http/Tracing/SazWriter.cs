@@ -5,6 +5,7 @@ namespace DrameVel.Cof.ConnectionService.Http.Tracing
   using System.Diagnostics;
   using System.IO;
   using System.Linq;
+  using System.Net;
   using System.Runtime.CompilerServices;
   using System.Threading;
   using System.Threading.Tasks;
@@ -12,7 +13,7 @@ namespace DrameVel.Cof.ConnectionService.Http.Tracing
   using Framework.Logging;
   using Ionic.Zip;
   using Core.Logging;
-  using Interfaces.Logging;
+  using DrameVel.Cof.Interfaces.Logging;
 
   /// <inheritdoc cref="IHttpTraceWriter" />
   /// <summary>

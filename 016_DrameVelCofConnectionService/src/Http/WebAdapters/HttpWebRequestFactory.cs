@@ -4,8 +4,8 @@ namespace DrameVel.Cof.ConnectionService.Http.WebAdapters
   using System.Net;
   using System.Windows;
   using Framework.Configuration;
-  using Interfaces.Configuration;
-  using Interfaces.Logging;
+  using DrameVel.Cof.Interfaces.Configuration;
+  using DrameVel.Cof.Interfaces.Logging;
   using Logging = Framework.Logging;
   using Tracing;
 

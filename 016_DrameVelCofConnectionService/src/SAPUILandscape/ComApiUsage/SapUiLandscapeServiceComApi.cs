@@ -111,13 +111,13 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.ComApiUsage
       IWorkspaces lWorkspaces = (IWorkspaces) lLandscape.Workspaces ;
 
       TraceLog.Debug(FrameworkLogCategory.Default, "lWorkspaces.Count "+lWorkspaces.Count);
-      DestinationNode lConnectionRootNode = new DestinationNode("Nodes", DestinationNodeType.ObjectGroup);
+      DestinationNode lConnectionRootNode = new DestinationNode("Nodes", DestinationNodeType.HierarchyNode);
       // The ids stay fixed at "Connections" and "Favorites" while only the display names are
       // localised.
-      DestinationNode lConnectionFN = new DestinationNode("Connections", DestinationNodeType.ObjectGroup);
+      DestinationNode lConnectionFN = new DestinationNode("Connections", DestinationNodeType.HierarchyNode);
 
       lConnectionFN.Name = lConnectionsText;
-      DestinationNode lFavoriteFN = new DestinationNode("Favorites", DestinationNodeType.ObjectGroup);
+      DestinationNode lFavoriteFN = new DestinationNode("Favorites", DestinationNodeType.HierarchyNode);
       lFavoriteFN.Name = lFavortiesText;
       foreach (IWorkspace workspace in lWorkspaces)
       {
@@ -142,7 +142,7 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.ComApiUsage
     {
       // An empty group is removed, and its parent is checked again because that removal can leave
       // the parent empty too.
-      if (iNodeToCheck.Type == DestinationNodeType.ObjectGroup && iNodeToCheck.Nodes.Count == 0)
+      if (iNodeToCheck.Type == DestinationNodeType.HierarchyNode && iNodeToCheck.Nodes.Count == 0)
       {
         IDestinationNode lParent = iNodeToCheck.Parent;
         if (null == lParent)
@@ -195,7 +195,7 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.ComApiUsage
     {
       string lName = workspaceNode.Name;
       string lUuuid = workspaceNode.Uuid;
-      DestinationNode lDestinationNode = new DestinationNode(lName, DestinationNodeType.ObjectGroup, lUuuid);
+      DestinationNode lDestinationNode = new DestinationNode(lName, DestinationNodeType.HierarchyNode, lUuuid);
       lDestinationNode.Name = lName;
       this.CreateHierarchy(lDestinationNode, workspaceNode, serviceType);
       // A workspace is attached only when it produced children, so workspaces without matching
@@ -302,7 +302,7 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.ComApiUsage
     private void CreateHierarchyForNode(IDestinationNode iParentNode, SapUiLandscapeServiceCommonFieldsBase.ServiceType iServiceTypeToProcess, INode singleNode)
     {
       // Custom node/folder created in the landscape.
-      DestinationNode lTreeNodeCustom = this.CreateTreeNode(iParentNode, singleNode.Uuid, singleNode.Name, DestinationNodeType.ObjectGroup);
+      DestinationNode lTreeNodeCustom = this.CreateTreeNode(iParentNode, singleNode.Uuid, singleNode.Name, DestinationNodeType.HierarchyNode);
       lTreeNodeCustom.Name = singleNode.Name;
 
       // Process Child Nodes
@@ -410,7 +410,7 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.ComApiUsage
       // from the linked service.
       string lUuid = iService.Uuid;
       // Create treeNode for CIC.
-      DestinationNode lTreeNodeCIC = this.CreateTreeNode(iParentNode, lUuid, lServiceName, DestinationNodeType.SingleObject);
+      DestinationNode lTreeNodeCIC = this.CreateTreeNode(iParentNode, lUuid, lServiceName, DestinationNodeType.DestinationNode);
 
       // Get information related to CIC.
       IMessageServer iMessageServer = lService.MessageServer;

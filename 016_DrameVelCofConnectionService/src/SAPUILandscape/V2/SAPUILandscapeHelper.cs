@@ -214,7 +214,7 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.V2
             return null;
         }
 
-        private static String SapUiLandscapeLocalFullPath
+        internal static String SapUiLandscapeLocalFullPath
         {
             get
             {
@@ -432,7 +432,7 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.V2
             return null;
         }
 
-        private static String SapUiLandscapeServerFullPath
+        internal static String SapUiLandscapeServerFullPath
         {
             get
             {

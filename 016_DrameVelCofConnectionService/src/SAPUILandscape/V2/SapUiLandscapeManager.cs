@@ -7,7 +7,6 @@ using DrameVel.Cof.Interfaces.Configuration;
 using DrameVel.Cof.Interfaces.Connection;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Framework.Logging;
-using DrameVel.Cof.Framework.Connection.Authentication;
 
 namespace DrameVel.Cof.ConnectionService.SAPUILandscape.V2
 {
@@ -24,13 +23,13 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.V2
                 // The setting defaults to true, so the COM API is used whenever the COM landscape
                 // is enabled unless the setting turns it off.
                 bool defaultValue = true;
-                IConfigurationSetting<bool> useSapUILandscapeComApiSetting =
+                ITypedSetting<bool> useSapUILandscapeComApiSetting =
                     ConfigurationGlobals.Factory.CreateConfigurationSetting<bool>(
                         "UseSapUILandscapeComApi",
                         defaultValue,
                         "Ao",
                         true,
-                        ConfigurationLevel.System);
+                        ConfigurationLevel.Machine);
 
                 return useSapUILandscapeComApiSetting.Value;
             }

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using DrameVel.Cof.ConnectionService.Interfaces;
 using DrameVel.Cof.ConnectionService.Utils;
 using DrameVel.Cof.Framework.Extensions;
-using DrameVel.Cof.Framework.FrameworkExtensions;
 using DrameVel.Cof.FrameworkExt.UI.Views.Dialogs;
 using DrameVel.Cof.Interfaces.Localisation;
 using DrameVel.Cof.Interfaces.Logging;

@@ -10,6 +10,10 @@ namespace Microsoft.Office.Interop.Excel
         xlExcel12 = 50,
         xlOpenXMLWorkbook = 51,
         xlOpenXMLWorkbookMacroEnabled = 52,
-        xlExcel8 = 56
+        xlExcel8 = 56,
+        xlOpenXMLTemplateMacroEnabled = 53,
+        xlOpenXMLTemplate = 54,
+        xlOpenXMLAddIn = 55,
+        xlOpenXMLStrictWorkbook = 61
     }
 }

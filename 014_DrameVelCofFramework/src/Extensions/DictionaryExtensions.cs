@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+
+namespace DrameVel.Cof.Framework.Extensions
+{
+    public static class DictionaryExtensions
+    {
+        /// <summary>
+        /// Adds the entries of <paramref name="items"/>; a key already present is replaced only when
+        /// <paramref name="overwrite"/> is set, and otherwise keeps its value.
+        /// </summary>
+        public static void AddRange<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IDictionary<TKey, TValue> items, bool overwrite)
+        {
+            foreach (var item in items)
+            {
+                if (overwrite || !dictionary.ContainsKey(item.Key))
+                {
+                    dictionary[item.Key] = item.Value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Like ToDictionary, but a repeated key keeps its first value instead of throwing.
+        /// </summary>
+        public static Dictionary<TKey, TValue> ToDictionaryAvoidDuplicateKeyUseFirst<TSource, TKey, TValue>(this IEnumerable<TSource> source,
+            Func<TSource, TKey> keySelector, Func<TSource, TValue> valueSelector)
+        {
+            return source.ToDictionaryAvoidDuplicateKeyUseFirst(keySelector, valueSelector, out _);
+        }
+
+        /// <summary>
+        /// Like ToDictionary, but a repeated key keeps its first value and is listed in <paramref name="duplicateKeys"/>.
+        /// </summary>
+        public static Dictionary<TKey, TValue> ToDictionaryAvoidDuplicateKeyUseFirst<TSource, TKey, TValue>(this IEnumerable<TSource> source,
+            Func<TSource, TKey> keySelector, Func<TSource, TValue> valueSelector, out HashSet<TKey> duplicateKeys)
+        {
+            var result = new Dictionary<TKey, TValue>();
+            duplicateKeys = new HashSet<TKey>();
+            foreach (var element in source)
+            {
+                var key = keySelector(element);
+                if (result.ContainsKey(key))
+                {
+                    duplicateKeys.Add(key);
+                }
+                else
+                {
+                    result.Add(key, valueSelector(element));
+                }
+            }
+            return result;
+        }
+    }
+}
