@@ -10,5 +10,13 @@ namespace DrameVel.Cof.Framework.Office.Hooks
         public static OfficeHooksManager Instance => _instance;
 
         public WindowMessageHookHandler WindowMessageHookHandler { get; } = new WindowMessageHookHandler();
+
+        /// <summary>
+        /// Removes every hook, when the add-in shuts down.
+        /// </summary>
+        public void StopAllHooks()
+        {
+            WindowMessageHookHandler.StopHook();
+        }
     }
 }

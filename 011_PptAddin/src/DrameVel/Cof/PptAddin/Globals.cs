@@ -5,6 +5,10 @@ namespace DrameVel.Cof.PptAddin {
         
         private static Microsoft.Office.Tools.Factory _factory;
         
+        private static ThisAddIn _ThisAddIn;
+        
+        private static ThisRibbonCollection _ThisRibbonCollection;
+        
         private Globals() {
         }
         
@@ -43,6 +47,12 @@ namespace DrameVel.Cof.PptAddin {
                 }
                 return DrameVel.Cof.PptAddin.Globals._ThisRibbonCollection;
             }
+        }
+    }
+    
+    internal sealed class ThisRibbonCollection {
+        
+        internal ThisRibbonCollection(Microsoft.Office.Tools.Ribbon.RibbonFactory factory) {
         }
     }
 }

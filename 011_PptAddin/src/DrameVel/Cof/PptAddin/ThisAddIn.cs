@@ -4,6 +4,18 @@ namespace DrameVel.Cof.PptAddin {
     [global::System.Security.Permissions.PermissionSetAttribute(global::System.Security.Permissions.SecurityAction.Demand, Name="FullTrust")]
     public sealed partial class ThisAddIn : Microsoft.Office.Tools.AddInBase {
         
+        internal Microsoft.Office.Tools.CustomTaskPaneCollection CustomTaskPanes;
+        
+        private global::System.Object missing;
+        
+        internal Microsoft.Office.Interop.PowerPoint.Application Application;
+        
+        private DrameVel.Cof.Core.Main.PptInitialisation _pptInitialisation;
+        
+        private DrameVel.Cof.Core.Office.CofComObject _cofComObject;
+        
+        private bool _startupCancelled;
+        
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         public ThisAddIn(global::Microsoft.Office.Tools.Factory factory, global::System.IServiceProvider serviceProvider) : 
@@ -225,6 +237,7 @@ global::DrameVel.Cof.Interfaces.Logging.TraceLog.Error(global::DrameVel.Cof.Fram
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "11.0.0.0")]
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         protected override void OnShutdown() {
+            this.BeforeTaskpaneDispose();
             this.CustomTaskPanes.Dispose();
             base.OnShutdown();
         }

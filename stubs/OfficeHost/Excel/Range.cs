@@ -1,0 +1,89 @@
+// Stand-in office host: a rectangle of cells of a worksheet. The values are kept as given; nothing is calculated.
+using System;
+using System.Linq;
+
+namespace OfficeHost.Excel
+{
+    public class Range : HostItem
+    {
+        private readonly Worksheet _sheet;
+
+        internal Range(Worksheet sheet, int row, int column, int rows, int columns) : base(typeof(Microsoft.Office.Interop.Excel.Range))
+        {
+            _sheet = sheet;
+            Row = row;
+            Column = column;
+            RowCount = rows;
+            ColumnCount = columns;
+        }
+
+        internal int Row { get; }
+
+        internal int Column { get; }
+
+        internal int RowCount { get; }
+
+        internal int ColumnCount { get; }
+
+        public int Count => RowCount * ColumnCount;
+
+        /// <summary>A cell's value, or for more cells an array by row and column, both from 1.</summary>
+        public object get_Value(object valueType)
+        {
+            if (Count == 1)
+            {
+                return _sheet.Values.TryGetValue((Row, Column), out object value) ? value : null;
+            }
+            var values = Array.CreateInstance(typeof(object), new[] { RowCount, ColumnCount }, new[] { 1, 1 });
+            foreach (var cell in _sheet.Values.Where(c => Holds(c.Key.Row, c.Key.Column)))
+            {
+                values.SetValue(cell.Value, cell.Key.Row - Row + 1, cell.Key.Column - Column + 1);
+            }
+            return values;
+        }
+
+        /// <summary>An array by row and column fills the cells from the first; any other value goes into every cell.</summary>
+        public void set_Value(object valueType, object value)
+        {
+            for (int row = Row; row < Row + RowCount; row++)
+            {
+                for (int column = Column; column < Column + ColumnCount; column++)
+                {
+                    object cell = value is Array values
+                        ? values.GetValue(values.GetLowerBound(0) + row - Row, values.GetLowerBound(1) + column - Column)
+                        : value;
+                    if (cell == null)
+                    {
+                        _sheet.Values.Remove((row, column));
+                    }
+                    else
+                    {
+                        _sheet.Values[(row, column)] = cell;
+                    }
+                }
+            }
+        }
+
+        /// <summary>The cell at a row and column counted from this range's first cell, from 1.</summary>
+        public Range get_Item(object row, object column) =>
+            new Range(_sheet, Row + Convert.ToInt32(row) - 1, Column + Convert.ToInt32(column) - 1, 1, 1);
+
+        private bool Holds(int row, int column) =>
+            row >= Row && row < Row + RowCount && column >= Column && column < Column + ColumnCount;
+
+        /// <summary>An address such as "B2" or "A1:C3".</summary>
+        internal static Range Parse(Worksheet sheet, string address)
+        {
+            var cells = address.Replace("$", "").Split(':').Select(ParseCell).ToArray();
+            var last = cells[cells.Length - 1];
+            return new Range(sheet, cells[0].Row, cells[0].Column, last.Row - cells[0].Row + 1, last.Column - cells[0].Column + 1);
+        }
+
+        private static (int Row, int Column) ParseCell(string cell)
+        {
+            int letters = cell.TakeWhile(char.IsLetter).Count();
+            int column = cell.Substring(0, letters).ToUpperInvariant().Aggregate(0, (sum, c) => sum * 26 + c - 'A' + 1);
+            return (int.Parse(cell.Substring(letters)), column);
+        }
+    }
+}

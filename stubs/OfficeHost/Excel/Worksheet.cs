@@ -1,0 +1,33 @@
+// Stand-in office host: a worksheet, whose cells hold values in memory.
+using System.Collections.Generic;
+
+namespace OfficeHost.Excel
+{
+    public class Worksheet : HostItem
+    {
+        internal Worksheet(Workbook workbook, string name) : base(typeof(Microsoft.Office.Interop.Excel.Worksheet))
+        {
+            Parent = workbook;
+            Name = name;
+        }
+
+        /// <summary>The values of the cells that hold one, by row and column from 1.</summary>
+        internal Dictionary<(int Row, int Column), object> Values { get; } = new Dictionary<(int Row, int Column), object>();
+
+        public Workbook Parent { get; }
+
+        public string Name { get; set; }
+
+        public int Index => Parent.Worksheets.IndexOf(this);
+
+        public Range Cells => new Range(this, 1, 1, 1048576, 16384);
+
+        /// <summary>The cells of an address such as "B2" or "A1:C3", or from one cell to another.</summary>
+        public Range get_Range(object cell1, object cell2)
+        {
+            var first = cell1 as Range ?? Range.Parse(this, (string)cell1);
+            var last = cell2 == null || cell2 == System.Type.Missing ? first : cell2 as Range ?? Range.Parse(this, (string)cell2);
+            return new Range(this, first.Row, first.Column, last.Row + last.RowCount - first.Row, last.Column + last.ColumnCount - first.Column);
+        }
+    }
+}
