@@ -2,19 +2,10 @@ using System;using pritatix.lang.annotation;using IKVM.Attributes;namespace dram
 {
 
 
-using IInaSelection = dramevel.ip.bi.bics.poly.ina.api.IInaSelection;
 using IInaSelectionCapability = dramevel.ip.bi.bics.poly.ina.api.IInaSelectionCapability;
-using IInaVariable = dramevel.ip.bi.bics.poly.ina.api.IInaVariable;
-using FilterValue = dramevel.ip.bi.bics.poly.ina.req.impl.factory.filter.builder.FilterValue;
-using InaSource = dramevel.ip.bi.bics.poly.ina.req.impl.factory.source.InaSource;
-using ApplicationBase = dramevel.ip.bi.@base.application.ApplicationBase;
 
-using ExceptionSupport = dramevel.ip.bi.util.sys.ExceptionSupport;
 
-using IMember = dramevel.ip.bi.poly.metadata.member.IMember;
-using Dimension = dramevel.ip.bi.poly.query.Dimension;
 
-using StringUtils = dramevel.ip.bi.util.sys.StringUtils;
 
 
 /// <summary>

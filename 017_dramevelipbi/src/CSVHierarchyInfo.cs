@@ -7,7 +7,6 @@ using FileProviderLevelHierarchy = dramevel.ip.bi.bics.dataaccess.resource.impl.
 
 using BicsResourceFileRuntimeException = dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException;
 
-using ApplicationBase = dramevel.ip.bi.@base.application.ApplicationBase;
 using IMessageManager = dramevel.ip.bi.@base.application.message.IMessageManager;
 using Level = dramevel.ip.bi.@base.application.message.Level;
 using IResource = dramevel.ip.bi.@base.application.service.connection.file.IResource;

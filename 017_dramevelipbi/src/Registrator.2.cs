@@ -3,6 +3,11 @@ using System;using IKVM.Attributes;using pritatix.lang.annotation;namespace dram
 
 public class Registrator : dramevel.ip.bi.@base.bundle.impl.RegistratorBase
 {
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+	public static void hxr()
+	{
+	}
+
 	/// <summary>
 	/// Each parameter pairs a switch name with a number and a description; it only has effect once
 	/// collectRsAdminParameters reports it.

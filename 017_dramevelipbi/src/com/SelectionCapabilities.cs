@@ -1,13 +1,10 @@
+using IKVM.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Bali.Utility;
-using BiConsumerServices;
 
-namespace com
+namespace dramevel
 {
-    namespace sap
-    {
         namespace ip
         {
             namespace bi
@@ -294,5 +291,3 @@ namespace com
         }
 
     }
-
-}

@@ -76,6 +76,15 @@ namespace dramevel.ip.bi.util
 			return calculateHashMapSize(size, DEFAULT_LOAD_FACTOR);
 		}
 
+		/// <summary>
+		/// The capacity a hash map needs to hold size entries without growing at the given load
+		/// factor.
+		/// </summary>
+		public static int calculateHashMapSize(int size, float loadFactor)
+		{
+			return (int)(size / loadFactor) + 1;
+		}
+
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(3)]
 		public CollectionUtils()

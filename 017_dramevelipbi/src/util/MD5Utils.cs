@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using pritatix.security;
 using pritatix.util;
 using dramevel.ip.bi.@base.exception;
-using dramevel.ip.bi.util.builder.bi.api;
 using dramevel.ip.bi.util.builder.bi;
 
 namespace dramevel.ip.bi.util

@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.util
 			}
 			catch (InvocationTargetException invocationException) {
 				Throwable.__map(invocationException, true);
-				pritatix.lang.Exception cause = invocationException.getTargetException();
+				pritatix.lang.Exception cause = (pritatix.lang.Exception)invocationException.getTargetException();
 				if (cause is RuntimeException) {
 					throw Throwable.__unmap((RuntimeException) cause);
 				}

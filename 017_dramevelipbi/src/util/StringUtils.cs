@@ -4,7 +4,6 @@ using pritatix.util;
 using pritatix.util.zip;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util.builder.bi;
-using dramevel.ip.bi.util.external.Codecs;
 using ikvm.runtime;
 namespace dramevel.ip.bi.util
 {

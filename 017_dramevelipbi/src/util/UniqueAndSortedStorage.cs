@@ -67,7 +67,7 @@ public class UniqueAndSortedStorage : pritatix.lang.Object
 
 private   Map map;
 
-  internal sealed class PositionedValue : pritatix.lang.Object, Comparable
+  internal sealed class PositionedValue : pritatix.lang.Object, Comparable, System.IComparable
   {
   [MethodImpl(MethodImplOptions.NoInlining)]
     public PositionedValue(UniqueAndSortedStorage outer, int position, int ordinalNumber, string value) 

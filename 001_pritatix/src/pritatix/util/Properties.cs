@@ -104,9 +104,33 @@ namespace pritatix.util
 				}
 			}
 			while (nextByte > -1);
+			loadText(all.ToString());
+		}
+
+		/// <summary>
+		/// Reads the properties from a character stream, in the same line format as load(InputStream).
+		/// </summary>
+		public virtual void load(pritatix.io.Reader reader)
+		{
+			if (reader == null)
+			{
+				throw new NullPointerException("The specified Reader is null.");
+			}
+			char[] chars = new char[1024];
+			System.Text.StringBuilder all = new System.Text.StringBuilder();
+			int count;
+			while ((count = reader.read(chars)) > -1)
+			{
+				all.Append(chars, 0, count);
+			}
+			loadText(all.ToString());
+		}
+
+		private void loadText(string all)
+		{
 			// Splitting on both CR and LF leaves an empty entry between CRLF pairs; the length
 			// check below skips it. No escapes or line continuations are handled.
-			foreach (string line in all.ToString().Split(new char[] {'\r', '\n'}))
+			foreach (string line in all.Split(new char[] {'\r', '\n'}))
 			{
 				string trimmedLine = line.Trim();
 				string key, value;
@@ -185,6 +209,19 @@ namespace pritatix.util
 			}
 			// Written as ISO-8859-1 ("8859_1"), matching the byte-per-char reading in load.
 			BufferedWriter stringWriter = new BufferedWriter(new OutputStreamWriter(@out, "8859_1"));
+			store(stringWriter, header);
+		}
+
+		/// <summary>
+		/// Writes the properties to a character stream, in the line format load reads.
+		/// </summary>
+		public virtual void store(pritatix.io.Writer writer, string header)
+		{
+			if (writer == null)
+			{
+				throw new NullPointerException("The specified Writer is null.");
+			}
+			BufferedWriter stringWriter = writer as BufferedWriter ?? new BufferedWriter(writer);
 			if (header != null)
 			{
 				stringWriter.write("#" + header);

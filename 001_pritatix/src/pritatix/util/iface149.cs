@@ -38,6 +38,10 @@ namespace pritatix.util
 		[global::IKVM.Attributes.Signature("<T:Lbali/lang/Object;>([TT;)[TT;")]
 		object[] toArray(object[] a);
 
+		bool Equals(object o);
+
+		int GetHashCode();
+
 	}
 	public interface Comparator
 	{
@@ -115,6 +119,10 @@ namespace pritatix.util
 		new bool retainAll(Collection c);
 
 		object set(int index, object element);
+
+		new bool Equals(object o);
+
+		new int GetHashCode();
 
 		new int size();
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.constants;
-using ikvm.lang;
 using pritatix;
 using pritatix.lang;
 using pritatix.util;

@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.@base.application
 		/// Registry key that pairs the application's service description type with IApplication;
 		/// lookups by this type resolve the application service.
 		/// </summary>
-		static readonly ServiceType SERVICE_TYPE = new dramevel.ip.bi.@base.application.service.ServiceType<IApplicationServiceDescription, IApplication>();
+		static readonly ServiceType SERVICE_TYPE = ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IApplication).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IApplicationServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.application.impl.ApplicationServiceDescription).TypeHandle));
 
 		/// <summary>
 		/// The trace-mode values below are distinct powers of two (0, 1, 2, 4, 8), so they can be

@@ -9,7 +9,6 @@ namespace dramevel.ip.bi.@base.application
 	using StatisticManagerBase = dramevel.ip.bi.@base.application.statistic.IStatisticManagerBase;
 	using IMasterSystemSettingsService = dramevel.ip.bi.@base.application.environment.IMasterSystemSettingsService;
 	using RSAdminParameter = dramevel.ip.bi.@base.rsadmin.RSAdminParameter;
-	using RsAdminParameterType = dramevel.ip.bi.@base.rsadmin.RsAdminParameterType;
 
 	/// <summary>
 	/// Derives from {@link IApplication} and implements {@link IServiceManagement}, {@link IServiceBaseSetup}, {@link IPropertiesProvider}.
@@ -21,10 +20,10 @@ namespace dramevel.ip.bi.@base.application
 	{
 
 	  /// 
-	  /// @deprecated Use {@link RsAdminParameterType#PROPERTY_DATA_VALIDATION} instead
+	  /// @deprecated Use {@link ApplicationProperties#PROPERTY_DATA_VALIDATION} instead
 	  ///  
 	  [Obsolete]
-	  static readonly RSAdminParameter PROPERTY_DATA_VALIDATION = RsAdminParameterType.PROPERTY_DATA_VALIDATION;
+	  static readonly RSAdminParameter PROPERTY_DATA_VALIDATION = ApplicationProperties.PROPERTY_DATA_VALIDATION;
 
 	  /// <returns> the newly instantiated StatisticManager where clients can register new categories and defaults </returns>
 	  StatisticManagerBase getStatisticManagerBase();

@@ -4,8 +4,6 @@ using IKVM.Attributes;
 
 using pritatix;
 
-using dramevel.ip.bi.@base.application.jellyview;
-using dramevel.ip.bi.framework.view;
 
 namespace dramevel.ip.bi.@base.application
 {

@@ -48,5 +48,7 @@ namespace dramevel.ip.bi.@base.application
 		global::pritatix.util.Set getRSAdminParameters();
 
 		void setRfcLanguage(string s);
+
+		string getRfcLanguage();
 	}
 }

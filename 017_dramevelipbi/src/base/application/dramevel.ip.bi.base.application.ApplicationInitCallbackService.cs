@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.application {
 	/// Abstract hook told when an application opens and closes; one process-wide instance is held
 	/// by a shared singleton and swapped through the static members below.
 	/// </summary>
-	[global::IKVM.Attributes.ImplementsAttribute("dramevel.ip.bi.base.application.IApplicationInitCallbackService")]
+	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.application.IApplicationInitCallbackService" })]
 	public abstract class ApplicationInitCallbackService : dramevel.ip.bi.@base.service.CoreService, dramevel.ip.bi.@base.application.IApplicationInitCallbackService, dramevel.ip.bi.@base.service.ICoreService {
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
 		[global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/service/impl/ServiceSingleton<Lcom/sap/ip/bi/base/application/IApplicationInitCallbackService;>;")]

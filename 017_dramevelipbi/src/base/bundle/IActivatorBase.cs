@@ -1,11 +1,8 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
-using dramevel.ip.bi.util.parameters.fqn;
-using dramevel.ip.bi.util.sdl;
 namespace dramevel.ip.bi.@base.bundle {
     /// <summary>
     /// Bundle activator providing build information, resources, a life cycle and a link to the

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;

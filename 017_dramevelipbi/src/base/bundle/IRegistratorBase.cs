@@ -1,5 +1,4 @@
 using pritatix;
-using bali.interop;
 using pritatix.util;
 namespace dramevel.ip.bi.@base.bundle {
     /// <summary>

@@ -1,5 +1,4 @@
 using pritatix;
-using bali.interop;
 namespace dramevel.ip.bi.@base.bundle {
     /// <summary>
     /// Maps an alias to the resource name it stands for.

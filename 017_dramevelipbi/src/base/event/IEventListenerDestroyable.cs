@@ -1,10 +1,8 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
-using dramevel.ip.bi.@base.datep;
 namespace dramevel.ip.bi.@base.@event {
     /// <summary>
     /// Listener that tracks its sources, so it can detach from them when destroyed.

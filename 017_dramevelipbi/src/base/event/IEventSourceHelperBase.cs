@@ -1,20 +1,13 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
 using dramevel.ip.bi.@base.@event;
-using dramevel.ip.bi.@base.service.clientruntime.exceptions;
 using dramevel.ip.bi.@base.service.connection;
 using dramevel.ip.bi.@base.service.logging;
-using dramevel.ip.bi.@base.service.serverruntime.exceptions;
 using dramevel.ip.bi.@base.service.session;
-using dramevel.ip.bi.@base.service.timer;
 using dramevel.ip.bi.util;
-using dramevel.ip.bi.util.logging;
-using dramevel.ip.bi.util.sort;
-using dramevel.ip.bi.util.@internal;
 namespace dramevel.ip.bi.@base.@event {
     /// <summary>
     /// Helper that raises events on behalf of another object and can queue them.

@@ -2,7 +2,6 @@ namespace dramevel.ip.bi.@base.@event
 {
 	using dramevel.ip.bi.@base.@event.impl;
 	using dramevel.ip.bi.util;
-	using dramevel.ip.bi.util.common;
 	using System.Runtime.CompilerServices;
 	using pritatix.util;
 	using ikvm.runtime;

@@ -12,9 +12,14 @@ namespace dramevel.ip.bi.@base.exception
 	/// Runtime exception whose message is localized from a class and key and XML-escaped; unless
 	/// doNotLog is set, creating it logs a throwing record and an error entry.
 	/// </summary>
-	[Implements("dramevel.ip.bi.base.exception.INestableException")]
+	[Implements(new string[] { "dramevel.ip.bi.base.exception.INestableException" })]
 	public class BIBaseRuntimeException : global::pritatix.lang.RuntimeException, INestableException
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void ne()
+		{
+		}
+
 		[LineNumberTable(65)]
 		
 		public BIBaseRuntimeException(string text, global::pritatix.lang.Exception @throwable)
@@ -306,7 +311,12 @@ namespace dramevel.ip.bi.@base.exception
 			return getLocalizedMessage(null);
 		}
 
-		public override global::pritatix.lang.Exception getCause()
+		public override System.Exception getCause()
+		{
+			return rootCause;
+		}
+
+		global::pritatix.lang.Exception INestableException.getCause()
 		{
 			return rootCause;
 		}

@@ -28,6 +28,11 @@ namespace dramevel.ip.bi.@base.exception
     [Implements(new string[] { "dramevel.ip.bi.base.exception.INestableException" })]
     public class BIBaseException : Exception, INestableException
     {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+        public static void ggb()
+        {
+        }
+
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
         private static Severity SEVERITY = Severity.INFO;
         internal static CategoryName categoryBaseApplicationBi = CategoryName.CATEGORY_BASE_APPLICATION_BI;
@@ -309,7 +314,12 @@ namespace dramevel.ip.bi.@base.exception
             return this.getLocalizedMessage(null);
         }
 
-        public override Exception getCause()
+        public override System.Exception getCause()
+        {
+            return this.rootCause;
+        }
+
+        global::pritatix.lang.Exception INestableException.getCause()
         {
             return this.rootCause;
         }

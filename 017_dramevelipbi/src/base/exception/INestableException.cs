@@ -1,6 +1,5 @@
 using System;
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.exception {
         /// Base exception static setup runs first. The shared counter starts at 0.
         /// </summary>
         static NotEnoughMemoryException() {
-            global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.initializeClass();
+            global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
             global::dramevel.ip.bi.@base.exception.NotEnoughMemoryException.counter = 0;
         }
         

@@ -90,6 +90,16 @@ namespace dramevel.ip.bi.@base.parameter
             return new Parameter(name, value, modificationType);
         }
 
+        public virtual IParameter createParameter(string name, double value)
+        {
+            return new Parameter(name, value);
+        }
+
+        public virtual IParameter createParameter(string name, double value, ModificationType modificationType)
+        {
+            return new Parameter(name, value, modificationType);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(106)]
         public virtual IParameterList createParameterList(ISessionAnchor sessionAnchor)

@@ -1,12 +1,9 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
-using dramevel.ip.bi.util.sort;
 using dramevel.ip.bi.util.writers;
-using dramevel.ip.bi.util.@internal;
 namespace dramevel.ip.bi.@base.parameter {
     /// <summary>
     /// Writes parameter lists as JavaScript arrays of arrays.

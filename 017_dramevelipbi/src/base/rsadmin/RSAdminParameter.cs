@@ -24,6 +24,19 @@ namespace dramevel.ip.bi.@base.rsadmin
         public virtual string getName() {
             return name;
         }
+
+        /// <summary>
+        /// A setting known by its name alone, with no description and note number 0.
+        /// </summary>
+        public RSAdminParameter(string name) {
+            this.name = name;
+        }
+
+        /// <summary>
+        /// The flag is accepted for the settings declared with it; the parameter keeps only its name.
+        /// </summary>
+        public RSAdminParameter(string name, bool flag) : this(name) {
+        }
         
         /// <summary>
         /// Leaves noteNumber at 0, so callers cannot tell this from an explicit note number of 0.

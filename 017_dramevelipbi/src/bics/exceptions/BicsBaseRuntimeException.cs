@@ -13,6 +13,11 @@ namespace dramevel.ip.bi.bics.exceptions
     /// </summary>
     public class BicsBaseRuntimeException : BIBaseRuntimeException
     {
+        // Has no body; calling it runs this class's static initialization first.
+        internal static void dky()
+        {
+        }
+
         /// <summary>
         /// Set once by the static constructor and read through CATEGORY_BICS; null until that
         /// constructor has run.

@@ -14,6 +14,11 @@ namespace dramevel.ip.bi.bics.exceptions
     /// </summary>
     public class BicsDtNotAuthorizedException : BicsBaseRuntimeException
     {
+        // Has no body; calling it runs this class's static initialization first.
+        internal static void hrq()
+        {
+        }
+
         [LineNumberTable(new byte[] { 159, 160, 103 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BicsDtNotAuthorizedException(Exception rootCause)

@@ -10,6 +10,11 @@ namespace dramevel.ip.bi.bics.exceptions
 	/// </summary>
 	public class BicsDtObjectNotFoundException : BicsBaseRuntimeException
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void flx()
+		{
+		}
+
 		private const long serialVersionUID = -3073262325004863414L;
 
 		[LineNumberTable(new byte[]

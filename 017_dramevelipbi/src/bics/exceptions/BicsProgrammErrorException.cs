@@ -10,6 +10,11 @@ namespace dramevel.ip.bi.bics.exceptions
 	/// </summary>
 	public class BicsProgrammErrorException : BicsBaseRuntimeException
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void fly()
+		{
+		}
+
 		private const long serialVersionUID = -8712689453203964959L;
 
 		[LineNumberTable(new byte[]

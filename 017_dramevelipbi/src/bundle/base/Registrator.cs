@@ -1,15 +1,8 @@
 using pritatix;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.bundle.impl;
-using dramevel.ip.bi.beyond.platform.impl;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.command;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.parameters;
-using dramevel.ip.bi.bics.@base;
 using dramevel.ip.bi.@base.bundle;
-using dramevel.ip.bi.query;
-using dramevel.ip.bi.services.impl;
-using dramevel.ip.bi.services.registry;
 
 namespace dramevel.ip.bi.bundle.@base
 {

@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bundle.metadata
 		{
 			// The registrator must be registered and initialized before its properties are read,
 			// since initialize is what fills them.
-			dramevel.ip.bi.@base.bundle.IRegistratorBase registratorBase = registerOwnRegistrator((dramevel.ip.bi.@base.bundle.IRegistratorBase)new dramevel.ip.bi.bundle.metadata.Registrator((dramevel.ip.bi.@base.bundle.IActivatorBase)this));
+			dramevel.ip.bi.@base.bundle.IRegistratorBase registratorBase = registerOwnRegistrator(new dramevel.ip.bi.bundle.metadata.Registrator((dramevel.ip.bi.@base.bundle.IActivatorBase)this));
 			registratorBase.initialize();
 			return registratorBase.getProperties();
 		}

@@ -11,6 +11,11 @@ namespace dramevel.ip.bi.km.@base
 	/// </summary>
 	public class BIKmBaseException : global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void cwu()
+		{
+		}
+
 		private static CategoryName CATEGORY;
 		private const long serialVersionUID = 4723437894184634890L;
 		[LineNumberTable(20)]

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.km.@base
 	/// A fixed set of MIME types. Each one registers itself under its file suffix when it is
 	/// constructed.
 	/// </summary>
-	public class Mimetype : dramevel.ip.bi.@base.util.EnumerationWithName
+	public class Mimetype : dramevel.ip.bi.km.@base.EnumerationWithName
 	{
 		
 		/// <summary>

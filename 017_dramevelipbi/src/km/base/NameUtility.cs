@@ -10,7 +10,6 @@ using pritatix.lang;
 using pritatix.net;
 using pritatix.text;
 using pritatix.util;
-using bali.interop;
 
 namespace dramevel.ip.bi.km.@base
 {

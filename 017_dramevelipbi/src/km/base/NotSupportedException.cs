@@ -1,6 +1,7 @@
 using System;
 using pritatix;
 using pritatix.lang;
+using String = System.String;
 
 namespace dramevel.ip.bi.km.@base
 {

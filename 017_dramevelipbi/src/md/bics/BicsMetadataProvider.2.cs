@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.md.bics
 				// The getter returns the field reference as is, with no copy and no lazy creation.
 				// Two reads therefore give the same object as long as the field has not been
 				// reassigned, and identity comparisons between reads hold.
-				return detailsOnRows;
+				return iin;
 			}
 		}
 
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return direction;
+				return iiq;
 			}
 		}
 
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return displaySingleFilterEntry;
+				return iis;
 			}
 		}
 
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return drillAxis;
+				return iit;
 			}
 		}
 
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return drillContext;
+				return iiu;
 			}
 		}
 
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return drillLevel;
+				return iiw;
 			}
 		}
 
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return drillState;
+				return iix;
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return emphasized;
+				return iiy;
 			}
 		}
 
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return equalSelection;
+				return iiz;
 			}
 		}
 
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return evaluationAfterCalculation;
+				return ijb;
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return exception;
+				return ijc;
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return exceptionThresholdList;
+				return ijd;
 			}
 		}
 
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return exitAlias;
+				return ije;
 			}
 		}
 
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return firstCharacteristic;
+				return ijf;
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return firstStrucMember;
+				return ijg;
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return formulaVariable;
+				return ijh;
 			}
 		}
 
@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return genericTextBinding;
+				return iji;
 			}
 		}
 
@@ -177,7 +177,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return genericProperty;
+				return ijj;
 			}
 		}
 
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return genericPropertyList;
+				return ijk;
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return greaterEqualSelection;
+				return ijl;
 			}
 		}
 
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return greaterThanSelection;
+				return ijm;
 			}
 		}
 
@@ -213,7 +213,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyDate;
+				return ijn;
 			}
 		}
 
@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyExpandToLevel;
+				return ijp;
 			}
 		}
 
@@ -231,7 +231,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyId;
+				return ijq;
 			}
 		}
 
@@ -240,7 +240,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyInformationList;
+				return ijr;
 			}
 		}
 
@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyLevelSelection;
+				return ijt;
 			}
 		}
 
@@ -263,7 +263,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return structureContext;
+				return iju;
 			}
 		}
 
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return structureContextMember;
+				return ijv;
 			}
 		}
 
@@ -281,7 +281,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return structureContextTarget;
+				return ijw;
 			}
 		}
 
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyName;
+				return ijx;
 			}
 		}
 
@@ -299,7 +299,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyNode;
+				return ijy;
 			}
 		}
 
@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyNodeType;
+				return ijz;
 			}
 		}
 
@@ -317,7 +317,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyRestrictToLevel;
+				return ika;
 			}
 		}
 
@@ -326,7 +326,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyVariable;
+				return ikb;
 			}
 		}
 
@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return hierarchyVersion;
+				return ikc;
 			}
 		}
 
@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return includeColumnChars;
+				return ikd;
 			}
 		}
 
@@ -353,7 +353,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return includeFreeChars;
+				return ike;
 			}
 		}
 
@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return includeRowChars;
+				return ikf;
 			}
 		}
 
@@ -371,7 +371,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return independent;
+				return ikg;
 			}
 		}
 
@@ -380,7 +380,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return infoObject;
+				return ikh;
 			}
 		}
 
@@ -389,7 +389,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return infoObjectAttribute;
+				return iki;
 			}
 		}
 
@@ -398,7 +398,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return infoObjectAttributeMember;
+				return ikj;
 			}
 		}
 
@@ -407,7 +407,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return infoObjectMemberVariable;
+				return ikk;
 			}
 		}
 
@@ -416,7 +416,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return initialDrillLevel;
+				return ikl;
 			}
 		}
 
@@ -425,7 +425,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return intervalSelection;
+				return ikm;
 			}
 		}
 
@@ -439,7 +439,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return intervalSelectionHighMember;
+				return ikn;
 			}
 		}
 
@@ -452,7 +452,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return intervalSelectionLowMember;
+				return iko;
 			}
 		}
 
@@ -461,7 +461,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return itemCharacteristic;
+				return ikp;
 			}
 		}
 
@@ -470,7 +470,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return itemInput;
+				return ikq;
 			}
 		}
 
@@ -479,7 +479,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return itemRef;
+				return ikr;
 			}
 		}
 
@@ -488,7 +488,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return javaClassName;
+				return iks;
 			}
 		}
 
@@ -497,7 +497,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return labelVisible;
+				return ikt;
 			}
 		}
 
@@ -506,7 +506,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return lessEqualSelection;
+				return iku;
 			}
 		}
 
@@ -515,7 +515,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return lessThanSelection;
+				return ikv;
 			}
 		}
 
@@ -524,7 +524,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return level;
+				return ikw;
 			}
 		}
 
@@ -537,7 +537,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return linkedDataProviderRef;
+				return ikx;
 			}
 		}
 
@@ -546,7 +546,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return linkedDataProviderRefList;
+				return iky;
 			}
 		}
 
@@ -555,7 +555,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return literal;
+				return ikz;
 			}
 		}
 
@@ -564,7 +564,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return literalMember;
+				return ila;
 			}
 		}
 
@@ -573,7 +573,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return memberAccessProperties;
+				return ilb;
 			}
 		}
 
@@ -582,7 +582,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return memberName;
+				return ilc;
 			}
 		}
 
@@ -591,7 +591,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return memberPresentation;
+				return ild;
 			}
 		}
 
@@ -600,7 +600,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return memberPresentationList;
+				return ile;
 			}
 		}
 
@@ -609,7 +609,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return membersExit;
+				return ilf;
 			}
 		}
 
@@ -618,7 +618,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return navigationalState;
+				return ilg;
 			}
 		}
 
@@ -627,7 +627,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return objectState;
+				return ilh;
 			}
 		}
 
@@ -636,7 +636,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return patternSelection;
+				return ili;
 			}
 		}
 
@@ -645,7 +645,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return precalculatedSet;
+				return ilj;
 			}
 		}
 
@@ -654,7 +654,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return presentationArea;
+				return ilk;
 			}
 		}
 
@@ -663,7 +663,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return range;
+				return ill;
 			}
 		}
 
@@ -672,7 +672,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return rangeSelection;
+				return ilm;
 			}
 		}
 
@@ -685,7 +685,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return rangeSelectionOperator;
+				return iln;
 			}
 		}
 
@@ -694,7 +694,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return rangeSelectionSign;
+				return ilo;
 			}
 		}
 
@@ -703,7 +703,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return result;
+				return ilp;
 			}
 		}
 
@@ -712,7 +712,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return resultAlignment;
+				return ilq;
 			}
 		}
 
@@ -721,7 +721,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return resultCalcBasedCalcValues;
+				return ilr;
 			}
 		}
 
@@ -730,7 +730,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return resultCalculation;
+				return ils;
 			}
 		}
 
@@ -739,7 +739,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return resultSet;
+				return ilu;
 			}
 		}
 
@@ -748,7 +748,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return resultVisibility;
+				return ilv;
 			}
 		}
 
@@ -757,7 +757,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return rriReceiver;
+				return ilw;
 			}
 		}
 
@@ -766,7 +766,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return saveVariableValues;
+				return ilx;
 			}
 		}
 
@@ -775,7 +775,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return scalingFactor;
+				return ily;
 			}
 		}
 
@@ -784,7 +784,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return secondCharacteristic;
+				return ilz;
 			}
 		}
 
@@ -793,7 +793,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return secondStrucMember;
+				return imb;
 			}
 		}
 
@@ -802,7 +802,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selectOption;
+				return ime;
 			}
 		}
 
@@ -811,7 +811,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selectOptionList;
+				return imf;
 			}
 		}
 
@@ -820,7 +820,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selection;
+				return img;
 			}
 		}
 
@@ -829,7 +829,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selectionValidateAutocorrect;
+				return imj;
 			}
 		}
 
@@ -838,7 +838,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selectionBinding;
+				return imk;
 			}
 		}
 
@@ -847,7 +847,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selectionBindingType;
+				return imn;
 			}
 		}
 
@@ -856,7 +856,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selectionBindings;
+				return imq;
 			}
 		}
 
@@ -865,7 +865,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selectionInputString;
+				return imr;
 			}
 		}
 
@@ -874,7 +874,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selections;
+				return ims;
 			}
 		}
 
@@ -883,7 +883,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return selectorInitialState;
+				return imt;
 			}
 		}
 
@@ -892,7 +892,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return signPresentation;
+				return imu;
 			}
 		}
 
@@ -901,7 +901,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return singleMember;
+				return imw;
 			}
 		}
 
@@ -910,7 +910,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return singleMemberExit;
+				return imx;
 			}
 		}
 
@@ -919,7 +919,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return singleMemberSelection;
+				return imy;
 			}
 		}
 
@@ -928,7 +928,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return sortByAttributeMember;
+				return imz;
 			}
 		}
 
@@ -937,7 +937,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return sortByCharacteristicMember;
+				return inb;
 			}
 		}
 
@@ -946,7 +946,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return sortByDefault;
+				return inc;
 			}
 		}
 
@@ -955,7 +955,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return sortByHierarchy;
+				return ind;
 			}
 		}
 
@@ -964,7 +964,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return sortBySelection;
+				return ine;
 			}
 		}
 
@@ -973,7 +973,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return sortByValue;
+				return ing;
 			}
 		}
 
@@ -982,7 +982,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return sortTarget;
+				return inh;
 			}
 		}
 
@@ -991,7 +991,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return sortedAlphabetically;
+				return ini;
 			}
 		}
 
@@ -1000,7 +1000,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return sortingType;
+				return inj;
 			}
 		}
 
@@ -1009,7 +1009,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return structureContextList;
+				return ink;
 			}
 		}
 
@@ -1018,7 +1018,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return targetCurrency;
+				return inl;
 			}
 		}
 
@@ -1031,7 +1031,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return targetDataProviderRef;
+				return inm;
 			}
 		}
 
@@ -1040,7 +1040,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return targetDataProviderRefList;
+				return inn;
 			}
 		}
 
@@ -1049,7 +1049,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return textVariable;
+				return ino;
 			}
 		}
 
@@ -1058,7 +1058,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return translationMode;
+				return inp;
 			}
 		}
 
@@ -1067,7 +1067,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return valueSetVariable;
+				return inq;
 			}
 		}
 
@@ -1081,7 +1081,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return varOperator;
+				return inr;
 			}
 		}
 
@@ -1090,7 +1090,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return varSign;
+				return ins;
 			}
 		}
 
@@ -1099,7 +1099,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return varType;
+				return inu;
 			}
 		}
 
@@ -1108,7 +1108,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return varValue;
+				return inv;
 			}
 		}
 
@@ -1121,7 +1121,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return varValueHighExt;
+				return inw;
 			}
 		}
 
@@ -1130,7 +1130,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return varValueLowExt;
+				return inx;
 			}
 		}
 
@@ -1139,7 +1139,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return variable;
+				return iny;
 			}
 		}
 
@@ -1148,7 +1148,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return variableInputString;
+				return inz;
 			}
 		}
 
@@ -1157,7 +1157,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return variableScreen;
+				return ioa;
 			}
 		}
 
@@ -1166,7 +1166,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return variableSubmitTarget;
+				return iob;
 			}
 		}
 
@@ -1179,7 +1179,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return variableType;
+				return ioc;
 			}
 		}
 
@@ -1188,7 +1188,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return variableValue;
+				return ioe;
 			}
 		}
 
@@ -1197,7 +1197,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return variableValues;
+				return iog;
 			}
 		}
 
@@ -1206,7 +1206,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return variableVariant;
+				return ioh;
 			}
 		}
 
@@ -1215,7 +1215,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return zeroPresentation;
+				return ioi;
 			}
 		}
 
@@ -1228,7 +1228,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return zeroPresentationString;
+				return ioj;
 			}
 		}
 
@@ -1237,7 +1237,7 @@ namespace dramevel.ip.bi.md.bics
 			[HideFromJava]
 			get
 			{
-				return redirectUrl;
+				return iok;
 			}
 		}
 	}

@@ -1,7 +1,6 @@
 using dramevel.ip.bi.metadata;
 using dramevel.ip.bi.metadata.impl;
 using dramevel.ip.bi.metadata.impl.design;
-using dramevel.ip.bi.metadata.@base;
 using dramevel.ip.bi.md.bics;
 using dramevel.ip.bi.md.@base;
 using dramevel.ip.bi.web.metadata.definition;
@@ -9,8 +8,6 @@ using pritatix;
 using pritatix.util;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using bali.reflection;
-using dramevel.ip.bi.web.channels;
 
 namespace dramevel.ip.bi.md.bics
 {

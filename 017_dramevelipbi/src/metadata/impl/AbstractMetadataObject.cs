@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.metadata.impl
 		/// Delivered once the object's delivery version is at or below the given one, e.g. version
 		/// 3 is delivered for 3 and 5, not for 2.
 		/// </summary>
-		protected internal virtual bool isDelivered(int version)
+		public virtual bool isDelivered(int version)
 		{
 			if (deliveryVersion <= version)
 			{

@@ -5,12 +5,7 @@ using pritatix;
 using dramevel.ip.bi.util.builder;
 using dramevel.ip.bi.util.builder.bi;
 using dramevel.ip.bi.web.metadata.definition;
-using dramevel.ip.bi.xml;
 using ikvm.@internal;
-using ikvm.lang;
-using dramevel.ip.bi.exceptions;
-using dramevel.ip.bi.exceptions.resources;
-using dramevel.ip.bi.bali.backend.cofi.metadata;
 using dramevel.ip.bi.metadata;
 using IKVM.Attributes;
 

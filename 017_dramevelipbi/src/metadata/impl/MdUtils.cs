@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.metadata.impl
 					return true;
 				}
 			}
-			ParameterEnumeration parameters = parameterList.getParameters();
+			dramevel.ip.bi.@base.parameter.ParameterEnumeration parameters = parameterList.getParameters();
 			while (parameters.hasMoreElements())
 			{
 				IParameter parameter = parameters.nextElement();
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.metadata.impl
 				IMdParameter childMdParameter = parameterReference.getParameter();
 				childMdParameters[i] = childMdParameter;
 			}
-			ParameterEnumeration parameters = childList.getParameters();
+			dramevel.ip.bi.@base.parameter.ParameterEnumeration parameters = childList.getParameters();
 			while (parameters.hasMoreElements())
 			{
 				IParameter child = parameters.nextElement();
@@ -420,7 +420,7 @@ namespace dramevel.ip.bi.metadata.impl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void setModificationTypesRecursive(IMdModel mdModel, IParameterList parameterList)
 		{
-			ParameterEnumeration parameters = parameterList.getParameters();
+			dramevel.ip.bi.@base.parameter.ParameterEnumeration parameters = parameterList.getParameters();
 			while (parameters.hasMoreElements())
 			{
 				IParameter parameter = parameters.nextElement();

@@ -346,7 +346,7 @@ namespace dramevel.ip.bi.util.memory
 					{
 						MemoryCheck.activeCheckRun();
 						MemoryCheck.printMemory();
-						NotEnoughMemoryException.dfg();
+						NotEnoughMemoryException.initializeClass();
 						throw new NotEnoughMemoryException(chekpoint, alertLevel);
 					}
 					break;
@@ -355,7 +355,7 @@ namespace dramevel.ip.bi.util.memory
 					{
 						MemoryCheck.activeCheckRun();
 						MemoryCheck.printMemory();
-						NotEnoughMemoryException.dfg();
+						NotEnoughMemoryException.initializeClass();
 						throw new NotEnoughMemoryException(chekpoint, alertLevel);
 					}
 					break;
@@ -364,7 +364,7 @@ namespace dramevel.ip.bi.util.memory
 					{
 						MemoryCheck.activeCheckRun();
 						MemoryCheck.printMemory();
-						NotEnoughMemoryException.dfg();
+						NotEnoughMemoryException.initializeClass();
 						throw new NotEnoughMemoryException(chekpoint, alertLevel);
 					}
 					break;
@@ -380,7 +380,7 @@ namespace dramevel.ip.bi.util.memory
 					{
 						MemoryCheck.activeCheckRun();
 						MemoryCheck.printMemory();
-						NotEnoughMemoryException.dfg();
+						NotEnoughMemoryException.initializeClass();
 						throw new NotEnoughMemoryException(chekpoint, alertLevel);
 					}
 					try
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.util.memory
 					{
 						MemoryCheck.activeCheckRun();
 						MemoryCheck.printMemory();
-						NotEnoughMemoryException.dfg();
+						NotEnoughMemoryException.initializeClass();
 						throw new NotEnoughMemoryException(chekpoint, alertLevel);
 					}
 					MemoryCheck.assureCheckPoint(chekpoint, currentTry + 1);
@@ -400,7 +400,7 @@ namespace dramevel.ip.bi.util.memory
 				{
 					MemoryCheck.activeCheckRun();
 					MemoryCheck.printMemory();
-					NotEnoughMemoryException.dfg();
+					NotEnoughMemoryException.initializeClass();
 					throw new NotEnoughMemoryException(chekpoint, alertLevel);
 				}
 			}
@@ -454,7 +454,7 @@ namespace dramevel.ip.bi.util.memory
 			{
 				MemoryCheck.activeCheckRun();
 				MemoryCheck.printMemory();
-				NotEnoughMemoryException.dfg();
+				NotEnoughMemoryException.initializeClass();
 				throw new NotEnoughMemoryException(checkPoint, MemoryCheck.getAlertLevel());
 			}
 			return leftAfter;

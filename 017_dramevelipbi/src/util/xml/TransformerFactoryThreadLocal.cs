@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.util.xml {
     internal sealed class TransformerFactoryThreadLocal : ThreadLocal {
         [MethodImpl( MethodImplOptions.NoInlining )]
         [LineNumberTable( new byte[] { 11, 134, 127, 12, 166 } )]
-        protected internal override object initialValue() {
+        protected override object initialValue() {
             TransformerFactory _factory = TransformerFactory.newInstance();
             try {
                 // Secure processing is turned on where the factory supports it; if not, the

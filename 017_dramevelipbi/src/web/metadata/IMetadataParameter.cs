@@ -1,9 +1,7 @@
 namespace dramevel.ip.bi.web.metadata
 {
-	using MdParameter = dramevel.ip.bi.metadata.MdParameter;
 	using MdParameterExistence = dramevel.ip.bi.metadata.MdParameterExistence;
 	using MdParameterF4Type = dramevel.ip.bi.metadata.MdParameterF4Type;
-	using ImmutabilityException = dramevel.ip.bi.@base.lang.ImmutabilityException;
 
 	/// <summary>
 	/// Metadata representing a parameters available for webcomands.

@@ -8,6 +8,10 @@ namespace pritatix.util.zip
         protected Inflater inf;
         protected byte[] buf;
 
+        public InflaterInputStream(pritatix.io.InputStream @in) : this(@in, new Inflater(), 512)
+        {
+        }
+
         public InflaterInputStream(pritatix.io.InputStream @in, Inflater inf, int size) : base(@in)
         {
             if (size <= 0) throw new pritatix.lang.IllegalArgumentException("buffer size <= 0");

@@ -29,6 +29,10 @@ namespace pritatix.util.zip
 
         }
 
+        public ZipFile(pritatix.io.File file) : this(file.getPath())
+        {
+        }
+
         public void close()
         {
             throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.zip.ZipFile", "close");

@@ -1,6 +1,7 @@
 using System;
 using pritatix;
 using pritatix.lang;
+using String = System.String;
 using pritatix.util;
 using dramevel.ip.bi.@base.constants;
 

@@ -12,6 +12,11 @@ namespace dramevel.ip.bi.@base.application.exceptions
 	/// </summary>
 	public class ApplicationProgramErrorException : BIBaseRuntimeException
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void cvh()
+		{
+		}
+
 		[LineNumberTable(new byte[]
 		{
 			159,

@@ -23,11 +23,9 @@ namespace dramevel.ip.bi.@base.application.impl {
     using dramevel.ip.bi.@base.service.logging;
     using dramevel.ip.bi.@base.service.memory;
     using dramevel.ip.bi.@base.service.objectfactory;
-    using dramevel.ip.bi.@base.service.profiling;
     using dramevel.ip.bi.@base.service.session;
     using dramevel.ip.bi.@base.service.xml;
     using dramevel.ip.bi.@base.rsadmin;
-    using dramevel.ip.bi.@base.table;
     using dramevel.ip.bi.util;
     using dramevel.ip.bi.util.memory;
 
@@ -837,8 +835,12 @@ namespace dramevel.ip.bi.@base.application.impl {
             return this.cacheBag;
         }
         
-        public override cg.IServiceManagement getServiceManager() {
+        protected internal override cg.IServiceManagement getServiceManager() {
             return this.serviceManagement;
+        }
+
+        cg.IServiceManagement IApplication.getServiceManager() {
+            return getServiceManager();
         }
         
         [global::IKVM.Attributes.LineNumberTable(new byte[] {164, 35, 107, 139, 109})]

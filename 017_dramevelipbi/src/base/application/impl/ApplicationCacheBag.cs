@@ -4,7 +4,6 @@ using ikvm.@internal;
 using ikvm.runtime;
 
 using pritatix;
-using bali.collection;
 using pritatix.lang;
 using pritatix.io;
 using pritatix.nio;
@@ -13,7 +12,6 @@ using pritatix.util;
 using dramevel.ip.bi.@base.propertybag.impl;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.@base.service.xml.impl;
-using dramevel.ip.bi.@base.xml.impl;
 using IKVM.Attributes;
 
 

@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.@base.application.impl {
             if (getUserContext() == null) {
                 // Set first because the locale fallback below reads getUserContext().getLocale()
                 // and would fail on a null user context.
-                setUserContext(new fq(this));
+                setUserContext(new SettingsApplicationUser(this));
             }
             if (getLoggingService() == null) {
                 var loggingService = dramevel.ip.bi.@base.service.logging.impl.DefaultLoggingService.getInstanceWithDefault(pritatix.util.Locale.ENGLISH, getDebugLevel());
@@ -124,19 +124,19 @@ namespace dramevel.ip.bi.@base.application.impl {
             if (getFormatterFactory() == null) {
                 dramevel.ip.bi.@base.application.environment.IPropertiesAccess propertiesAccess = application.getProperties();
                 dramevel.ip.bi.@base.service.formatter.IFormatterFactoryObjectDescription description = (dramevel.ip.bi.@base.service.formatter.IFormatterFactoryObjectDescription)dramevel.ip.bi.@base.service.formatter.IFormatterFactory.OBJECT_FACTORY_OBJECT_TYPE.createServiceDescription(getSessionAnchor());
-                description.setDateFormatMask(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.impl.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK));
+                description.setDateFormatMask(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK));
                 // The date-time mask is the date mask, a space, then the time mask. For example,
                 // "dd.MM.yyyy" and "HH:mm" give "dd.MM.yyyy HH:mm".
-                description.setDateTimeFormatMask(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.impl.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK))).append(" ").append(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.impl.ApplicationProperties.PROPERTY_TIME_FORMAT_MASK, (string)null)).ToString());
+                description.setDateTimeFormatMask(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK))).append(" ").append(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_TIME_FORMAT_MASK, (string)null)).ToString());
                 description.setLocale(getLocale());
-                description.setNumberDecimalSymbol(propertiesAccess.getCharacterValue(dramevel.ip.bi.@base.application.impl.ApplicationProperties.PROPERTY_NUMBER_DECIMAL_SEPARATOR_SYMBOL));
-                description.setNumberGroupingSymbol(propertiesAccess.getCharacterValue(dramevel.ip.bi.@base.application.impl.ApplicationProperties.PROPERTY_NUMBER_GROUP_SEPARATOR_SYMBOL));
-                description.setTimeFormatMask(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.impl.ApplicationProperties.PROPERTY_TIME_FORMAT_MASK));
+                description.setNumberDecimalSymbol(propertiesAccess.getCharacterValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_NUMBER_DECIMAL_SEPARATOR_SYMBOL));
+                description.setNumberGroupingSymbol(propertiesAccess.getCharacterValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_NUMBER_GROUP_SEPARATOR_SYMBOL));
+                description.setTimeFormatMask(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_TIME_FORMAT_MASK));
                 description.setTimeZone(getTimeZone());
                 // Only the extended description takes a time span mask; other descriptions skip
                 // it.
                 if (description is dramevel.ip.bi.@base.service.formatter.IFormatterFactoryObjectDescriptionExt) {
-                    ((dramevel.ip.bi.@base.service.formatter.IFormatterFactoryObjectDescriptionExt)description).setTimeSpanFormatMask(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.impl.ApplicationProperties.PROPERTY_TIMESPAN_FORMAT_MASK));
+                    ((dramevel.ip.bi.@base.service.formatter.IFormatterFactoryObjectDescriptionExt)description).setTimeSpanFormatMask(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_TIMESPAN_FORMAT_MASK));
                 }
                 dramevel.ip.bi.@base.service.formatter.IFormatterFactory formatterFactory = (dramevel.ip.bi.@base.service.formatter.IFormatterFactory)dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(getSessionAnchor(), description, true);
                 setFormatterFactory(formatterFactory);
@@ -158,14 +158,14 @@ namespace dramevel.ip.bi.@base.application.impl {
             // Zero means unset, both here and from the properties; the decimal symbol then
             // defaults to '.'.
             if (getNumberDecimalChar() == 0) {
-                int decimalChar = application.getProperties().getCharacterValue(dramevel.ip.bi.@base.application.impl.ApplicationProperties.PROPERTY_NUMBER_DECIMAL_SEPARATOR_SYMBOL);
+                int decimalChar = application.getProperties().getCharacterValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_NUMBER_DECIMAL_SEPARATOR_SYMBOL);
                 if (decimalChar == 0) {
                     decimalChar = '.';
                 }
                 setNumberDecimalChar((char)decimalChar);
             }
             if (getNumberGroupingChar() == 0) {
-                int groupingChar = application.getProperties().getCharacterValue(dramevel.ip.bi.@base.application.impl.ApplicationProperties.PROPERTY_NUMBER_GROUP_SEPARATOR_SYMBOL);
+                int groupingChar = application.getProperties().getCharacterValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_NUMBER_GROUP_SEPARATOR_SYMBOL);
                 if (groupingChar == 0) {
                     // The grouping symbol defaults to character 39, the apostrophe, when neither
                     // the settings nor the properties give one.
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.@base.application.impl {
                     getConnectionPool().close();
                 }
             } catch (Exception ex) {
-                pritatix.lang.Exception exception = pritatix.lang.Throwable.__map(ex, true);
+                pritatix.lang.Exception exception = (pritatix.lang.Exception)pritatix.lang.Throwable.__map(ex, true);
                 if (getLoggingLocation() != null) {
                     getLoggingLocation().catching(exception);
                 }

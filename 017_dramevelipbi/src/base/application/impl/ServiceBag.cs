@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.exception;
-using dramevel.ip.bi.@base.propertybag.api;
 using dramevel.ip.bi.@base.propertybag.impl;
 using IKVM.Attributes;
 using pritatix;

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.application.impl
         private service.ServiceType m_serviceType;
         private string m_text;
         private util.builder.bi.BiStringBuilder m_log;
-        private @base.service.connection.impl.ConnectionException m_connectionException;
+        private global::dramevel.ip.bi.@base.service.connection.impl.ConnectionException m_connectionException;
         private string m_systemAlias;
         private const string CRLF = "\r\n";
 
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.@base.application.impl
             return result;
         }
 
-        public virtual @base.service.connection.impl.ConnectionException getConnectionException()
+        public virtual global::dramevel.ip.bi.@base.service.connection.impl.ConnectionException getConnectionException()
         {
             return this.m_connectionException;
         }
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.@base.application.impl
         // A connection exception always makes the error FATAL and overwrites any text with the
         // root cause message.
         [LineNumberTable(new byte[] { 100, 107, 103, 113 })]
-        internal virtual void setConnectionException(@base.service.connection.impl.ConnectionException connectionException)
+        internal virtual void setConnectionException(global::dramevel.ip.bi.@base.service.connection.impl.ConnectionException connectionException)
         {
             this.m_errorType = service.IServiceCreationError.ErrorType.FATAL;
             this.m_connectionException = connectionException;

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.application.impl
     public class ServiceManagement : pritatix.lang.Object, IServiceManagementInternal, global::dramevel.ip.bi.@base.application.service.IServiceManagement, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible
     {
         private global::dramevel.ip.bi.@base.service.session.ISessionAnchor m_sessionAnchor;
-        private global::dramevel.ip.bi.@base.application.impl.IApplicationBase m_application;
+        private global::dramevel.ip.bi.@base.application.IApplicationBase m_application;
         private bool m_gracefulDefault;
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/base/application/service/IServiceBase;>;")]
         private global::pritatix.util.List m_services;
@@ -838,13 +838,13 @@ namespace dramevel.ip.bi.@base.application.impl
                     error.setErrorText(dramevel.ip.bi.@base.application.service.IServiceCreationError.ErrorType.FATAL, "Resource description is null: not allowed for ISystemServiceDescription");
                     return null;
                 }
-                sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::pritatix.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceResourceDescription),typeof(dramevel.ip.bi.@base.application.service.ISystemServiceDescription),typeof(global::dramevel.ip.bi.@base.application.impl.IApplicationBase)}, new object[]{resource,serviceDescriptor,m_application});
+                sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::pritatix.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceResourceDescription),typeof(dramevel.ip.bi.@base.application.service.ISystemServiceDescription),typeof(global::dramevel.ip.bi.@base.application.IApplicationBase)}, new object[]{resource,serviceDescriptor,m_application});
             }
             else
             {
                 if (m_application != null)
                 {
-                    sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::pritatix.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceDescription),typeof(global::dramevel.ip.bi.@base.application.impl.IApplicationBase)}, new object[]{serviceDescriptor,m_application});
+                    sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::pritatix.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceDescription),typeof(global::dramevel.ip.bi.@base.application.IApplicationBase)}, new object[]{serviceDescriptor,m_application});
                 }
                 else
                 {
@@ -1166,7 +1166,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {159, 118, 131, 123, 137})]
-        public static global::dramevel.ip.bi.@base.application.impl.IServiceManagementInternal createServiceManagement(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::dramevel.ip.bi.@base.application.impl.IApplicationBase application, bool gracefulDefault)
+        public static global::dramevel.ip.bi.@base.application.impl.IServiceManagementInternal createServiceManagement(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::dramevel.ip.bi.@base.application.IApplicationBase application, bool gracefulDefault)
         {
             // The instance comes from the object factory, so a configured subclass can replace
             // this class. setupServiceManagement must run before any other use.
@@ -1180,7 +1180,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {159, 116, 131, 103, 103, 103, 205, 107, 103})]
-        public virtual void setupServiceManagement(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::dramevel.ip.bi.@base.application.impl.IApplicationBase application, bool gracefulDefault)
+        public virtual void setupServiceManagement(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::dramevel.ip.bi.@base.application.IApplicationBase application, bool gracefulDefault)
         {
             int defaultValue = (gracefulDefault ? 1 : 0);
             m_sessionAnchor = sessionAnchor;

@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.@base.application.message
 	{
 		"bali.lang.Comparable"
 	})]
-	public sealed class Level : Object, Comparable
+	public sealed class Level : Object, Comparable, System.IComparable
 	{
 		internal static Level abendLevel;
 

@@ -1,6 +1,5 @@
 namespace dramevel.ip.bi.@base.application.message
 {
-	using IEnumeration = pritatix.lang.IEnumeration;
 	using Collection = pritatix.util.Collection;
 	using Iterator = pritatix.util.Iterator;
 

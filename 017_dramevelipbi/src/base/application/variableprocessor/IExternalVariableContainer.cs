@@ -1,13 +1,7 @@
 namespace dramevel.ip.bi.@base.application.variableprocessor
 {
 	
-	using CacheComplexity = dramevel.ip.bi.@base.application.service.CacheComplexity;
-	using CacheScope = dramevel.ip.bi.@base.application.service.CacheScope;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
-	using ServiceMethod = dramevel.ip.bi.@base.application.service.ServiceMethod;
-	using ServiceMethodCallType = dramevel.ip.bi.@base.application.service.ServiceMethodCallType;
-	using ServiceVisualizationType = dramevel.ip.bi.@base.application.service.ServiceVisualizationType;
-	using ConditionalMethod = dramevel.ip.bi.@base.application.service.ConditionalMethod;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
 	using IEventSource = dramevel.ip.bi.@base.@event.IEventSource;

@@ -1,12 +1,10 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.variables;
-using dramevel.ip.bi.@base.interfaces;
 namespace dramevel.ip.bi.@base.application.variableprocessor {
     /// <summary>
     /// A variable as seen through the processor that owns it. getVariable returns the wrapped

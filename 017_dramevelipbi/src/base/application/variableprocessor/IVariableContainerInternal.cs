@@ -1,5 +1,4 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
@@ -12,7 +11,6 @@ using dramevel.ip.bi.@base.command;
 using dramevel.ip.bi.@base.customobject;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.exception;
-using dramevel.ip.bi.@base.interfaces;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.propertybag;
 using dramevel.ip.bi.@base.service.session;

@@ -1,12 +1,10 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
-using dramevel.ip.bi.@base.configuration;
 using dramevel.ip.bi.@base.service.session;
 namespace dramevel.ip.bi.@base.application.variableprocessor {
     /// <summary>

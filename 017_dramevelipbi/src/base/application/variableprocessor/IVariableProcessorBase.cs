@@ -1,5 +1,4 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
@@ -9,11 +8,8 @@ using dramevel.ip.bi.@base.application.variableprocessor.variants;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.command;
 using dramevel.ip.bi.@base.@event;
-using dramevel.ip.bi.@base.interfaces;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.propertybag;
-using dramevel.ip.bi.@base.providers;
-using dramevel.ip.bi.@base.request;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.xml;
 namespace dramevel.ip.bi.@base.application.variableprocessor {

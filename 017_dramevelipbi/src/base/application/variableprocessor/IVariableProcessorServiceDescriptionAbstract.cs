@@ -1,5 +1,4 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
@@ -7,8 +6,6 @@ using pritatix.util;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.impl;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
-using dramevel.ip.bi.@base.configuration;
-using dramevel.ip.bi.@base.exceptions;
 using dramevel.ip.bi.@base.service.session;
 namespace dramevel.ip.bi.@base.application.variableprocessor {
     /// <summary>

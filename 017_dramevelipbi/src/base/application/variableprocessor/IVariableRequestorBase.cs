@@ -2,8 +2,6 @@ using pritatix;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
-using dramevel.ip.bi.@base.application.service.rfcproxy.predefined;
-using dramevel.ip.bi.@base.application.service.rfcproxy.predefined.model;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;

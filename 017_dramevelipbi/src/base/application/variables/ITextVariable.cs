@@ -1,12 +1,10 @@
 using System;
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.interfaces;
 namespace dramevel.ip.bi.@base.application.variables {
     /// <summary>
     /// Text variable that can hold one value or, when supportsMultipleValues is true, a list of

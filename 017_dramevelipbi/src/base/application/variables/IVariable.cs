@@ -1,6 +1,5 @@
 using System;
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
@@ -9,7 +8,6 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.propertybag;
-using dramevel.ip.bi.@base.request;
 namespace dramevel.ip.bi.@base.application.variables {
     /// <summary>
     /// Core variable contract covering type, value checks, personalization, processing priority and

@@ -1,16 +1,13 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.application.time;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.parameter;
-using dramevel.ip.bi.@base.request;
 using dramevel.ip.bi.@base.service.xml;
 namespace dramevel.ip.bi.@base.application.variables {
     /// <summary>

@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.@base.bundle.impl
 		// activator is never called.
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 59, 135, 102, 135 })]
-		public virtual void registerRsAdmins(dramevel.ip.bi.@base.bundle.impl.IRegistrationActivator baseActivator)
+		public virtual void registerRsAdmins(dramevel.ip.bi.@base.bundle.IRegistrationActivator baseActivator)
 		{
 			global::pritatix.util.List list = collectRsAdminParameters();
 			if (list != null)
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.@base.bundle.impl
 		// override must return matching parameters both times.
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 67, 135, 102, 135 })]
-		public virtual void unregisterRsAdmins(dramevel.ip.bi.@base.bundle.impl.IRegistrationActivator baseActivator)
+		public virtual void unregisterRsAdmins(dramevel.ip.bi.@base.bundle.IRegistrationActivator baseActivator)
 		{
 			global::pritatix.util.List list = collectRsAdminParameters();
 			if (list != null)

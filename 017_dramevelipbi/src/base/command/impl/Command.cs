@@ -1,5 +1,10 @@
 namespace dramevel.ip.bi.@base.command.impl {
-    public class Command : dramevel.ip.bi.@base.parameter.impl.ParameterList, dramevel.ip.bi.@base.command.impl.ICommandBase, dramevel.ip.bi.@base.command.impl.ICommand, dramevel.ip.bi.@base.command.impl.ICommandParameterList, dramevel.ip.bi.@base.parameter.IParameterList, dramevel.ip.bi.@base.parameter.impl.IParameterListBase {
+    public class Command : dramevel.ip.bi.@base.parameter.impl.ParameterList, dramevel.ip.bi.@base.command.impl.ICommandBase, dramevel.ip.bi.@base.command.ICommand, dramevel.ip.bi.@base.command.ICommandParameterList, dramevel.ip.bi.@base.parameter.IParameterList, dramevel.ip.bi.@base.parameter.impl.IParameterListBase {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+        public static void euu()
+        {
+        }
+
 
         private bool mixedWithDefaults;
 
@@ -11,12 +16,12 @@ namespace dramevel.ip.bi.@base.command.impl {
             this.set("BI_COMMAND_TYPE", type);
         }
 
-        public static dramevel.ip.bi.@base.command.impl.ICommand createWithoutCopying(dramevel.ip.bi.@base.parameter.IParameterList parameterList) {
-            dramevel.ip.bi.@base.command.impl.ICommand command;
+        public static dramevel.ip.bi.@base.command.ICommand createWithoutCopying(dramevel.ip.bi.@base.parameter.IParameterList parameterList) {
+            dramevel.ip.bi.@base.command.ICommand command;
             // An existing ICommand is returned as the same object; changes made through the result
             // reach the caller's list.
-            if (parameterList is dramevel.ip.bi.@base.command.impl.ICommand) {
-                command = (dramevel.ip.bi.@base.command.impl.ICommand) parameterList;
+            if (parameterList is dramevel.ip.bi.@base.command.ICommand) {
+                command = (dramevel.ip.bi.@base.command.ICommand) parameterList;
                 return command;
             }
             dramevel.ip.bi.@base.command.impl.Command command1 = new dramevel.ip.bi.@base.command.impl.Command(parameterList);
@@ -55,7 +60,7 @@ namespace dramevel.ip.bi.@base.command.impl {
             this.mixedWithDefaults = true;
         }
 
-        public static dramevel.ip.bi.@base.command.impl.ICommand create(dramevel.ip.bi.@base.parameter.IParameterList parameterList) {
+        public static dramevel.ip.bi.@base.command.ICommand create(dramevel.ip.bi.@base.parameter.IParameterList parameterList) {
             // Modifiable lists are copied so the command does not share later edits; unmodifiable
             // lists are reused directly.
             dramevel.ip.bi.@base.parameter.IParameterList parameterList1 = !parameterList.isUnmodifiable() ? parameterList.copy() : parameterList;
@@ -63,7 +68,7 @@ namespace dramevel.ip.bi.@base.command.impl {
             return command;
         }
 
-        public static dramevel.ip.bi.@base.command.impl.ICommand create(dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, dramevel.ip.bi.@base.parameter.IParameterList parameterList) {
+        public static dramevel.ip.bi.@base.command.ICommand create(dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, dramevel.ip.bi.@base.parameter.IParameterList parameterList) {
             // This overload always copies and builds the command through the object factory for
             // the session, so the result is not always a plain Command.
             dramevel.ip.bi.@base.parameter.IParameterList parameterList1 = parameterList.copy();
@@ -114,7 +119,7 @@ namespace dramevel.ip.bi.@base.command.impl {
             this.interpreterService = null;
         }
 
-        public virtual dramevel.ip.bi.@base.command.impl.ICommandResult interprete(dramevel.ip.bi.@base.command.impl.ICommandResult resultFromLastExecution) {
+        public virtual dramevel.ip.bi.@base.command.ICommandResult interprete(dramevel.ip.bi.@base.command.ICommandResult resultFromLastExecution) {
             // Unlike the other interpreter methods, this does not check requiresInterpreter; it
             // only needs an initialized service.
             if (this.interpreterService == null) {

@@ -14,10 +14,10 @@ namespace dramevel.ip.bi.@base.command.interpreter
 	/// Service description for the command interpreter service, carrying the command to run and the
 	/// provider that resolves it.
 	/// </summary>
-	[ImplementsAttribute("dramevel.ip.bi.base.command.interpreter.ICommandInterpreterServiceDescription"), SignatureAttribute("Lcom/sap/ip/bi/base/application/service/base/BaseServiceDescription<Lcom/sap/ip/bi/base/command/interpreter/ICommandInterpreterService;>;Lcom/sap/ip/bi/base/command/interpreter/ICommandInterpreterServiceDescription;")]
+	[ImplementsAttribute(new string[] { "dramevel.ip.bi.base.command.interpreter.ICommandInterpreterServiceDescription" }), SignatureAttribute("Lcom/sap/ip/bi/base/application/service/base/BaseServiceDescription<Lcom/sap/ip/bi/base/command/interpreter/ICommandInterpreterService;>;Lcom/sap/ip/bi/base/command/interpreter/ICommandInterpreterServiceDescription;")]
 	public class CommandInterpreterServiceDescription : global::dramevel.ip.bi.@base.application.service.@base.BaseServiceDescription, global::dramevel.ip.bi.@base.command.interpreter.ICommandInterpreterServiceDescription, global::dramevel.ip.bi.@base.application.service.IServiceDescription, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
-		private global::dramevel.ip.bi.@base.command.interpreter.ICommand m_command;
+		private global::dramevel.ip.bi.@base.command.ICommand m_command;
 		private global::dramevel.ip.bi.@base.command.resolver.ICommandResolverProvider m_commandResolverProvider;
 		/// <summary>
 		/// Registers under the interpreter's SERVICE_TYPE so the base description is always typed
@@ -27,14 +27,14 @@ namespace dramevel.ip.bi.@base.command.interpreter
 		public CommandInterpreterServiceDescription() : base(global::dramevel.ip.bi.@base.command.interpreter.ICommandInterpreterService.SERVICE_TYPE)
 		{
 		}
-		public virtual global::dramevel.ip.bi.@base.command.interpreter.ICommand getCommand()
+		public virtual global::dramevel.ip.bi.@base.command.ICommand getCommand()
 		{
 			return this.m_command;
 		}
 		/// <summary>
 		/// No validation; null is stored as is, and both properties stay null until they are set.
 		/// </summary>
-		public virtual void setCommand(global::dramevel.ip.bi.@base.command.interpreter.ICommand command)
+		public virtual void setCommand(global::dramevel.ip.bi.@base.command.ICommand command)
 		{
 			this.m_command = command;
 		}

@@ -7,22 +7,19 @@ using ikvm.@internal;
 using pritatix;
 using pritatix.math;
 using pritatix.text;
-using bali.@interface;
 using pritatix.lang;
 using pritatix.io;
 using pritatix.util;
 using pritatix.util.regex;
 using pritatix.util.zip;
 using pritatix.util.concurrent;
-using pritatix.util.concurrent.atomic;
-using pritatix.util.concurrent.locks;
 namespace dramevel.ip.bi.@base.command.resolver
 {
 	/// <summary>
 	/// Wraps a resolver collection with enumeration-style access. The iterator is made once, so the
 	/// enumeration can be walked only once.
 	/// </summary>
-	public class CommandResolverEnumeration : bali.lang.Object
+	public class CommandResolverEnumeration : pritatix.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/Collection<Lcom/sap/ip/bi/base/command/resolver/ICommandResolver;>;")]

@@ -1,11 +1,9 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
 using dramevel.ip.bi.@base.command.interpreter;
-using dramevel.ip.bi.@base.interfaces;
 namespace dramevel.ip.bi.@base.command.resolver {
     /// <summary>
     /// Owner that supplies a resolver only for interpreters it supports.

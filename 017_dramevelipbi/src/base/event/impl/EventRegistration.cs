@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using pritatix;
 using IKVM.Attributes;
-using ikvm.lang;
 namespace dramevel.ip.bi.@base.@event.impl
 {
 	[Implements(new string[] { "dramevel.ip.bi.base.event.IEventRegistration" })]

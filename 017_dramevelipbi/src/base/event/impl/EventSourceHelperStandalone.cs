@@ -1,4 +1,3 @@
-using ikvm.lang;
 using ikvm.runtime;
 using pritatix.lang;
 using pritatix.util;

@@ -69,6 +69,15 @@ namespace dramevel.ip.bi.@base.parameter.impl
             return this.set(name, value, 0);
         }
 
+        public virtual IParameter set(string name, double value)
+        {
+            if (this.unmodifiable)
+            {
+                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            }
+            return this.set(name, value, 0);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] {
             0xa4, 0x45, 0x8b, 0xab, 0x68
          })]
@@ -695,6 +704,21 @@ namespace dramevel.ip.bi.@base.parameter.impl
             return parameter.getDoubleValue();
         }
 
+        public virtual double getDoubleValueWithDefault(string name, int index, double defaultValue)
+        {
+            string str = dramevel.ip.bi.util.StringUtils.toUpperCase(name);
+            if (this.existsWithUpperCaseName(str, index))
+            {
+                return this.getParameterWithUpperCaseName(str, index).getDoubleValueWithDefault(defaultValue);
+            }
+            return defaultValue;
+        }
+
+        public virtual double getDoubleValueWithDefault(string name, double defaultValue)
+        {
+            return this.getDoubleValueWithDefault(name, 0, defaultValue);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] {
             0xa1, 0x23, 0x6b, 0xa2, 0x67, 0x88, 0x73, 0x8b,
             0x68, 0xe3, 60, 0xeb, 0x48
@@ -835,6 +859,17 @@ namespace dramevel.ip.bi.@base.parameter.impl
             0xa4, 0xab, 0x8b, 0xab, 0x88, 0x88
          })]
         public virtual IParameter set(string name, int value, int index)
+        {
+            if (this.unmodifiable)
+            {
+                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            }
+            Parameter param = new Parameter(name, value);
+            this.set(param, index);
+            return param;
+        }
+
+        public virtual IParameter set(string name, double value, int index)
         {
             if (this.unmodifiable)
             {

@@ -7,7 +7,6 @@ namespace dramevel.ip.bi.@base.parameter.impl {
 
     using IKVM.Attributes;
 
-    using ikvm.lang;
 
     /// <summary>
     /// Immutable holder of one extraction entry: its name, how it modifies the target, and whether

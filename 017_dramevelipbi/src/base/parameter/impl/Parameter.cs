@@ -4,7 +4,6 @@ using dramevel.ip.bi.util;
 using pritatix;
 using pritatix.io;
 using pritatix.lang;
-using bali.reflection;
 using pritatix.text;
 using pritatix.util;
 using ikvm.@internal;
@@ -190,6 +189,26 @@ namespace dramevel.ip.bi.@base.parameter.impl
 		[LineNumberTable(new byte[] { 160, 237, 111 })]
 		public Parameter(string name, int value, ModificationType modificationType)
 			: this(name, intToString(value), modificationType, false)
+		{
+		}
+
+		public Parameter(string name, bool value)
+			: this(name, value, ModificationType.MERGE)
+		{
+		}
+
+		public Parameter(string name, bool value, ModificationType modificationType)
+			: this(name, booleanToString(value), modificationType, false)
+		{
+		}
+
+		public Parameter(string name, double value)
+			: this(name, value, ModificationType.MERGE)
+		{
+		}
+
+		public Parameter(string name, double value, ModificationType modificationType)
+			: this(name, Double.ToString(value), modificationType, false)
 		{
 		}
 
@@ -677,6 +696,20 @@ namespace dramevel.ip.bi.@base.parameter.impl
 			return stringToDouble(name, value);
 		}
 
+		public virtual double getDoubleValueWithDefault(double defaultValue)
+		{
+			double result;
+			if (hasDoubleValue())
+			{
+				result = stringToDouble(name, value);
+			}
+			else
+			{
+				result = defaultValue;
+			}
+			return result;
+		}
+
 		[LineNumberTable((ushort)769)]
 		public virtual bool getBooleanValue()
 		{
@@ -732,6 +765,15 @@ namespace dramevel.ip.bi.@base.parameter.impl
 				throw Throwable.__unmap(new UnsupportedOperationException());
 			}
 			this.value = intToString(value);
+		}
+
+		public virtual void setValue(double value)
+		{
+			if (unmodifiable)
+			{
+				throw Throwable.__unmap(new UnsupportedOperationException());
+			}
+			this.value = Double.ToString(value);
 		}
 
 		[LineNumberTable(new byte[] { 158, 185, 163, 139, 171, 108 })]

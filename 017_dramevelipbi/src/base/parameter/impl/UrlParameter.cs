@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.parameter.impl{
   private string value;
 
   [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-  private dramevel.ip.bi.@base.parameter.impl.ModificationType modificationType;
+  private dramevel.ip.bi.@base.parameter.ModificationType modificationType;
 
   [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
   private bool pathValue;
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.@base.parameter.impl{
     return this.value;
   }
 
-  public virtual  dramevel.ip.bi.@base.parameter.impl.ModificationType getModificationType()
+  public virtual  dramevel.ip.bi.@base.parameter.ModificationType getModificationType()
   {
     return this.modificationType;
   }
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.@base.parameter.impl{
 
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [IKVM.Attributes.LineNumberTable(new byte[]{159, 127, 99, 232, 47, 231, 82, 103, 103, 103, 167, 139, 113, 137, 101, 103, 12, 232, 70, 111, 115, 110, 133, 199, 143, 104, 191, 2, 108, 108, 190})]
-  public  UrlParameter(string fullName, string value, dramevel.ip.bi.@base.parameter.impl.ModificationType modificationType, bool isPathValue, string childSeparator, string indexSeparator)
+  public  UrlParameter(string fullName, string value, dramevel.ip.bi.@base.parameter.ModificationType modificationType, bool isPathValue, string childSeparator, string indexSeparator)
   {
     this.index = 0;
     this.fullName = fullName;
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.@base.parameter.impl{
       text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(text)).append(" - ").append(this.index).ToString();
     }
 
-    if ((object)this.modificationType != (object)dramevel.ip.bi.@base.parameter.impl.ModificationType.MERGE)
+    if ((object)this.modificationType != (object)dramevel.ip.bi.@base.parameter.ModificationType.MERGE)
     {
       text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(text)).append(" - ").append(this.modificationType.ToString()).ToString();
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.service.impl;
-using ikvm.lang;
 using ikvm.runtime;
 using IKVM.Attributes;
 

@@ -5,6 +5,11 @@ namespace dramevel.ip.bi.@base.service.cache {
     /// here delegates to it.
     /// </summary>
     public abstract class CacheService : dramevel.ip.bi.@base.service.CoreService {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+        public static void triggerStaticInit()
+        {
+        }
+
         
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)26)]
         [IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/service/impl/ServiceSingleton<Lcom/sap/ip/bi/bas" +

@@ -1,5 +1,4 @@
 using pritatix;
-using bali.interop;
 namespace dramevel.ip.bi.@base.service.connection {
     public interface ICallListener {
         /// <summary>

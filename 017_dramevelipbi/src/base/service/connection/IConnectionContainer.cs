@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
-using dramevel.ip.bi.util.adapterforsapsystem;
 namespace dramevel.ip.bi.@base.service.connection {
     /// <summary>
     /// Tracks one backend connection, its calls and its liveness.

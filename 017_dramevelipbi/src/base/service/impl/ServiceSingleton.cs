@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.@base.service.impl
 					}
 					catch (System.Exception ex)
 					{
-						Exception mapped = Throwable.__map(ex, true);
+						Exception mapped = (Exception)Throwable.__map(ex, true);
 						((Throwable)mapped).printStackTrace();
 					}
 				}

@@ -4,6 +4,11 @@ namespace dramevel.ip.bi.@base.service.localization
 {
 	public abstract class LocalizationService : CoreService, global::dramevel.ip.bi.@base.service.localization.ILocalization
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void mm()
+		{
+		}
+
 		private static dramevel.ip.bi.@base.service.platform.IPlatform platform;
 
 		[global::IKVM.Attributes.Signature("Lcom/sap/ip/bi/base/service/impl/ServiceSingleton<Lcom/sap/ip/bi/base/service/localization/ILocalizationServiceFactory;>;")]

@@ -5,7 +5,6 @@ namespace dramevel.ip.bi.@base.service.logging {
     using dramevel.ip.bi.@base.exception;
     using pritatix.lang;
     using IKVM.Attributes;
-    using ikvm.lang;
     
     
     /// <summary>

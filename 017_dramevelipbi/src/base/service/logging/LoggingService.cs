@@ -1,9 +1,6 @@
 using System;
-using dramevel.ip.bi.@base.lang;
 using dramevel.ip.bi.@base.service.impl;
-using dramevel.ip.bi.@base.service.logging.areas;
 
-using ikvm.lang;
 
 namespace dramevel.ip.bi.@base.service.logging {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.service.logging.ILogging" })]

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 using ikvm.@internal;
-using ikvm.lang;
 using Debug = System.Diagnostics.Debug;
 
 namespace dramevel.ip.bi.@base.service.logging

@@ -2,17 +2,11 @@ using System;
 using System.Collections.Generic;
 using pritatix;
 using pritatix.lang;
-using bali.nat;
 using pritatix.util;
-using dramevel.ip.bi.@base.application.service.recording;
-using dramevel.ip.bi.@base.application.service.recording.portal;
-using dramevel.ip.bi.@base.conf;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.parameter;
-using dramevel.ip.bi.@base.service.log;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
 using dramevel.ip.bi.@base.service.session;
-using dramevel.ip.bi.@base.valuesetting;
 
 namespace dramevel.ip.bi.@base.service.objectfactory
 {

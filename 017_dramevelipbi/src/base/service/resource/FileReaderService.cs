@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.service.resource
 	/// Shared file, folder and mime resource reader, reached through a service singleton keyed by
 	/// the IFileReader class.
 	/// </summary>
-	[Implements("dramevel.ip.bi.base.service.resource.IFileReader")]
+	[Implements(new string[] { "dramevel.ip.bi.base.service.resource.IFileReader" })]
 	public abstract class FileReaderService : CoreService, IFileReader
 	{
 		[HideFromReflection]
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.@base.service.resource
 		static FileReaderService()
 		{
 			// The singleton must exist before its monitor lock is read on the next line.
-			SINGLETON = new ea(ikvm.runtime.Util.getClassFromTypeHandle(typeof(IFileReader).TypeHandle));
+			SINGLETON = new FileReaderService_FIELD4(ikvm.runtime.Util.getClassFromTypeHandle(typeof(IFileReader).TypeHandle));
 			monitorLock = SINGLETON.getMonitorLock();
 		}
 		

@@ -1,6 +1,5 @@
 namespace dramevel.ip.bi.@base.service.resource {
     using pritatix;
-    using ikvm.lang;
 
 
     /// <summary>
@@ -25,7 +24,7 @@ namespace dramevel.ip.bi.@base.service.resource {
                 // The extra registration only happens when the base call returns non-null, which
                 // is taken as meaning the instance was accepted.
                 if (result != null && instance is IResourceReader) {
-                    FileReaderService.dam((IResourceReader)instance);
+                    FileReaderService.setResourceSingleton((IResourceReader)instance);
                     dramevel.ip.bi.@base.service.impl.ServiceRegistry.setServiceInstance(ikvm.runtime.Util.getClassFromTypeHandle(typeof(IResourceReader).TypeHandle), instance);
                 }
                 return result;

@@ -11,6 +11,11 @@ namespace dramevel.ip.bi.@base.service.resource
 	/// </summary>
 	public class ResourceException : BIBaseRuntimeException
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void ng()
+		{
+		}
+
 		public static CategoryName CATEGORY_RESOURCE
 		{
 			[HideFromJava]

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.service.urlgenerator
     /// ServiceSingleton that is keyed on IUrlGenerator.
     /// </summary>
     [IKVM.Attributes.Implements(new string[] {"dramevel.ip.bi.base.service.urlgenerator.IUrlGenerator"})]
-    public abstract class UrlGeneratorService : dramevel.ip.bi.@base.service.urlgenerator.CoreService, dramevel.ip.bi.@base.service.urlgenerator.IUrlGenerator, dramevel.ip.bi.@base.service.urlgenerator.ICoreService
+    public abstract class UrlGeneratorService : dramevel.ip.bi.@base.service.CoreService, dramevel.ip.bi.@base.service.urlgenerator.IUrlGenerator, dramevel.ip.bi.@base.service.ICoreService
     {
         [IKVM.Attributes.Signature("Lcom/sap/ip/bi/base/service/impl/ServiceSingleton<Lcom/sap/ip/bi/base/service/urlgenerator/IUrlGenerator;>;")]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]

@@ -7,7 +7,6 @@ using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.session;
-using dramevel.ip.bi.@base.service.session.exportimport;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using pritatix.lang;
+using String = System.String;
+using Object = System.Object;
 using pritatix.util;
 using pritatix.io;
 

@@ -2,6 +2,8 @@ using System;
 using pritatix.util;
 using pritatix.io;
 using pritatix.lang;
+using String = System.String;
+using Object = System.Object;
 
 namespace dramevel.ip.bi.bics.json.api
 {
@@ -34,6 +36,7 @@ namespace dramevel.ip.bi.bics.json.api
         IJsonObject put(string s, Collection c);
         IJsonObject put(string s, long l);
         IJsonObject put(string s, Map m);
+        IJsonObject put(object key, object value);
         /// <summary>
         /// Builds an array from the values of the keys listed in the given array.
         /// </summary>

@@ -1,7 +1,5 @@
 namespace dramevel.ip.bi.bics.objectservices.generic
 {
-	using IProperty = dramevel.ip.bi.@base.ui.commands.IProperty;
-	using IViewSwitchCommand = dramevel.ip.bi.@base.ui.commands.IViewSwitchCommand;
 
 	/// <summary>
 	/// Lists the possible values of the mandatory request parameter "selectmaster" for

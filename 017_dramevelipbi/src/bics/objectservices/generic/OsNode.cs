@@ -2,10 +2,6 @@
 namespace dramevel.ip.bi.bics.objectservices.generic
 {
 	using IParameterList = dramevel.ip.bi.@base.parameter.IParameterList;
-	using IOsNode = dramevel.ip.bi.bics.objectservices.generic.IOsNode;
-	using IOsPropertiesRawValueSupport = dramevel.ip.bi.bics.objectservices.generic.IOsPropertiesRawValueSupport;
-	using OsAttributeType = dramevel.ip.bi.bics.objectservices.generic.OsAttributeType;
-	using OsNodeType = dramevel.ip.bi.bics.objectservices.generic.OsNodeType;
 	using IOsSearch = dramevel.ip.bi.bics.objectservices.search.IOsSearch;
 	using IOsSearchCriteria = dramevel.ip.bi.bics.objectservices.search.IOsSearchCriteria;
 	using OsSearchCriteria = dramevel.ip.bi.bics.objectservices.search.impl.OsSearchCriteria;

@@ -4,12 +4,8 @@ namespace dramevel.ip.bi.bics.persistence.views
 	using IOException = pritatix.io.IOException;
 	using InputStream = pritatix.io.InputStream;
 	using OutputStream = pritatix.io.OutputStream;
-	using IAccessControlEntry = dramevel.ip.bi.@base.application.acl.IAccessControlEntry;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
-	using ServiceMethod = dramevel.ip.bi.@base.application.service.ServiceMethod;
-	using ServiceMethodCallType = dramevel.ip.bi.@base.application.service.ServiceMethodCallType;
-	using ServiceVisualizationType = dramevel.ip.bi.@base.application.service.ServiceVisualizationType;
 	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
 	using ISelector = dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector;

@@ -5,7 +5,6 @@ using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor;
 using dramevel.ip.bi.@base.application.variableprocessor;
-using dramevel.ip.bi.@base.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.environment;

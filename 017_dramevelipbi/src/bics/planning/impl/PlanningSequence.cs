@@ -12,7 +12,6 @@ using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.@event.impl;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.dataarea;
-using dramevel.ip.bi.bics.dataaccess.resource.bi.dataarea;
 using dramevel.ip.bi.bics.dataaccess.resource.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor;
@@ -468,7 +467,7 @@ namespace dramevel.ip.bi.bics.planning.impl
         [IKVM.Attributes.HideFromJava]
         IApplication IService.getApplication()
         {
-            return __n1756ead56718482edca34106();
+            return (global::dramevel.ip.bi.@base.application.IApplication)getApplication();
         }
     }
 }

@@ -2,10 +2,7 @@ using pritatix;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.@base;
-using dramevel.ip.bi.@base.bics.application.storage;
-using dramevel.ip.bi.@base.bics.application.storage.filter;
 using dramevel.ip.bi.@base.exception;
-using dramevel.ip.bi.@base.service.log;
 using dramevel.ip.bi.@base.service.session;
 
 namespace dramevel.ip.bi.bics.service.model

@@ -1,4 +1,3 @@
-using dramevel.bi.cppbridge.csharp.binding.slice;
 using ikvm.runtime;
 using pritatix;
 using pritatix.lang;

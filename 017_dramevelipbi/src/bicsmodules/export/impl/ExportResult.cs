@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 	/// <summary>
 	/// Result of an export: a success flag, the exported files and an optional volume.
 	/// </summary>
-	[Modifiers(Modifiers.Super), ImplementsAttribute("dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.IExportResult")]
+	[Modifiers(Modifiers.Super), ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.IExportResult" })]
 	public sealed class ExportResult : pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.IExportResult
 	{
 		private ExportVolume volume;

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bundle.bics.modules
     using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
     using dramevel.ip.bi.@base.bundle;
     using dramevel.ip.bi.@base.bundle.impl;
-    using IKVM.Runtime;
+    using ikvm.runtime;
 
     /// <summary>
     /// Bundle registrator for the export, table-design and module-manager services.

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bundle.bics.os
 {
 	using ActivatorBase = dramevel.ip.bi.@base.bundle.impl.ActivatorBase;
 
-	using IActivator = dramevel.ip.bi.@base.bundle.IActivator;
+	using IActivator = dramevel.ip.bi.@base.bundle.IActivatorBase;
 
 	using IRegistratorBase = dramevel.ip.bi.@base.bundle.IRegistratorBase;
 

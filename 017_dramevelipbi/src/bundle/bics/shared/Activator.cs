@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bundle.bics.shared
 		{
 			// The registrator has to be registered and initialized before its properties are read,
 			// because the properties come from that initialization.
-			dramevel.ip.bi.@base.bundle.IRegistratorBase registrator = registerOwnRegistrator((dramevel.ip.bi.@base.bundle.IRegistratorBase) new dramevel.ip.bi.bundle.bics.shared.Registrator(this));
+			dramevel.ip.bi.@base.bundle.IRegistratorBase registrator = registerOwnRegistrator(new dramevel.ip.bi.bundle.bics.shared.Registrator(this));
 			registrator.initialize();
 			return registrator.getProperties();
 		}

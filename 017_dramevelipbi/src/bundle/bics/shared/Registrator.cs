@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bundle.bics.shared
 			addBicsImplemenation("SEL_OPT_CHAR_STREAM", Util.getClassFromTypeHandle(typeof(SelOptCountingCharStream).TypeHandle));
 			addBicsImplemenation("VALIDATION_HTML_GRID", Util.getClassFromTypeHandle(typeof(RsValidationHtmlGrid).TypeHandle));
 			addBicsImplemenation("VALIDATION_TEXT_GRID", Util.getClassFromTypeHandle(typeof(RsValidationTextGrid).TypeHandle));
-			addBicsImplemenation("FORMULA_PARSER_CALCULATOR_VISITOR", Util.getClassFromTypeHandle(typeof(CalculatorVisitor).TypeHandle));
+			addBicsImplemenation("FORMULA_PARSER_CALCULATOR_VISITOR", Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.visitor.CalculatorVisitor).TypeHandle));
 			addBicsImplemenation("PIVOT_TABLE_UICONVERTER", Util.getClassFromTypeHandle(typeof(VirtualMatrixUiConverter).TypeHandle));
 			addBicsImplemenation("FORMULA_PARSER_CALCULATOR", Util.getClassFromTypeHandle(typeof(Calculator).TypeHandle));
 			addBicsImplemenation("VALIDATION_DATA_GRID", Util.getClassFromTypeHandle(typeof(RsValidationDataGrid).TypeHandle));

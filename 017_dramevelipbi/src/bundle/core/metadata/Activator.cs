@@ -4,16 +4,13 @@ using ikvm.@internal;
 using ikvm.runtime;
 
 using pritatix;
-using bali.collection;
 using pritatix.lang;
 using pritatix.io;
 using pritatix.nio;
 using pritatix.util;
 
-using dramevel.ip.bi.@base.application.properties;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;
-using dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.mda4;
 using IKVM.Attributes;
 
 

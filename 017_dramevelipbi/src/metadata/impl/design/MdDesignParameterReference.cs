@@ -19,6 +19,16 @@ namespace dramevel.ip.bi.metadata.impl.design
 		private IMdParameter parameter;
 		private bool mandatory;
 
+		/// <summary>
+		/// The reference takes its provider, model, name and texts from the parameter it points to.
+		/// </summary>
+		public MdDesignParameterReference(IMdParameter parameter, bool mandatory, bool isVisible, int deliveryVersion)
+			: base(parameter.getMdProvider(), parameter.getMdModel(), parameter.getName(), parameter.getCaption(), parameter.getDescription(), null, null, deliveryVersion, isVisible, null)
+		{
+			this.parameter = parameter;
+			this.mandatory = mandatory;
+		}
+
 		public virtual bool isMandatory()
 		{
 			return mandatory;

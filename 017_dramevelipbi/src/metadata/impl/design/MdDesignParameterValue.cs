@@ -6,6 +6,21 @@ namespace dramevel.ip.bi.metadata.impl.design
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private IMdParameter parameter;
 
+		public MdDesignParameterValue(IMdParameter parameter, string name, string caption, string description, bool isVisible, int deliveryVersion)
+			: this(parameter, name, caption, description, isVisible, deliveryVersion, null, null)
+		{
+		}
+
+		/// <summary>
+		/// A value of the parameter, shown with its own caption and description; the keys name the
+		/// localized texts.
+		/// </summary>
+		public MdDesignParameterValue(IMdParameter parameter, string name, string caption, string description, bool isVisible, int deliveryVersion, string captionKey, string descriptionKey)
+			: base(parameter.getMdProvider(), parameter.getMdModel(), name, caption, description, captionKey, descriptionKey, deliveryVersion, isVisible, null)
+		{
+			this.parameter = parameter;
+		}
+
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(52)]
 		public override bool isDelivered(int version)

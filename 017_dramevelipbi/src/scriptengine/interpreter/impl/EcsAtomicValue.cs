@@ -86,6 +86,18 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
             return obj;
         }
 
+        internal static IEcsAtomicValue createDouble(double value) {
+            EcsAtomicValue obj = new EcsAtomicValue(EcsAtomicType.DOUBLE);
+            obj.m_doubleValue = value;
+            return obj;
+        }
+
+        internal static IEcsAtomicValue createFloat(float value) {
+            EcsAtomicValue obj = new EcsAtomicValue(EcsAtomicType.FLOAT);
+            obj.m_floatValue = value;
+            return obj;
+        }
+
         [LineNumberTable(new byte[] { 122, 107, 103 }), Modifiers(Modifiers.Static | Modifiers.Final), MethodImpl(MethodImplOptions.NoInlining)]
         internal static IEcsAtomicValue createInt(int value) {
             EcsAtomicValue obj = new EcsAtomicValue(EcsAtomicType.INT);

@@ -9,6 +9,11 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
 
 	[Implements(new string[] { "dramevel.ip.bi.scriptengine.interpreter.impl.IEcsAtomicValueStore" })]
     public partial class EcsAtomicValueStore : EcsAtomicValue, IEcsAtomicValueStore {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+        public static void bqy()
+        {
+        }
+
         
         #region Methods
 
@@ -42,6 +47,22 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
 
             m_longValue = value;
         }
+
+        public virtual void setFloatValue(float value) {
+            if (m_type != EcsAtomicType.FLOAT) {
+                throw new IllegalStateException("Assertion: Float value required");
+            }
+
+            m_floatValue = value;
+        }
+
+        public virtual void setDoubleValue(double value) {
+            if (m_type != EcsAtomicType.DOUBLE) {
+                throw new IllegalStateException("Assertion: Double value required");
+            }
+
+            m_doubleValue = value;
+        }
         #endregion Methods
 
         #region Constructors
@@ -74,7 +95,6 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
             }
 
             if (m_type == EcsAtomicType.FLOAT) {
-                // setFloatValue and setDoubleValue belong to this partial class.
                 setFloatValue(source.getFloatValue());
                 return;
             }

@@ -5,12 +5,8 @@ using dramevel.ip.bi;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess;
 using dramevel.ip.bi.scriptengine.parser;
-using dramevel.ip.bi.bics.dataaccess.lib;
 using dramevel.ip.bi.bics;
-using dramevel.ip.bi.services;
-using dramevel.ip.bi.components;
 using dramevel.ip.bi.scriptengine;
-using dramevel.ip.bi.services.helper;
 
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
 {
@@ -147,7 +143,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				return EcsAtomicValue.FALSE;
 			}
-			else if (b.Equals(EcsOperatorType.GREATER_THAN_OR_EQUAL))
+			else if (b.Equals(EcsOperatorType.GREATER_EQUAL))
 			{
 				if (ti1 >= ti2)
 				{
@@ -155,7 +151,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				return EcsAtomicValue.FALSE;
 			}
-			else if (b.Equals(EcsOperatorType.LESS))
+			else if (b.Equals(EcsOperatorType.SMALLER))
 			{
 				if (ti1 < ti2)
 				{
@@ -163,7 +159,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				return EcsAtomicValue.FALSE;
 			}
-			else if (b.Equals(EcsOperatorType.LESS_THAN_OR_EQUAL))
+			else if (b.Equals(EcsOperatorType.SMALLER_EQUAL))
 			{
 				if (ti1 <= ti2)
 				{
@@ -197,11 +193,11 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			{
 				return EcsAtomicValue.createInt(ti1 - ti2);
 			}
-			else if (b.Equals(EcsOperatorType.MULTIPLY))
+			else if (b.Equals(EcsOperatorType.MULT))
 			{
 				return EcsAtomicValue.createInt(ti1 * ti2);
 			}
-			else if (b.Equals(EcsOperatorType.DIVIDE))
+			else if (b.Equals(EcsOperatorType.DIV))
 			{
 				int num1 = ti1;
 				int num2 = ti2;
@@ -235,7 +231,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				return EcsAtomicValue.FALSE;
 			}
-			else if (b.Equals(EcsOperatorType.GREATER_THAN_OR_EQUAL))
+			else if (b.Equals(EcsOperatorType.GREATER_EQUAL))
 			{
 				if (ti1 >= ti2)
 				{
@@ -243,7 +239,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				return EcsAtomicValue.FALSE;
 			}
-			else if (b.Equals(EcsOperatorType.LESS))
+			else if (b.Equals(EcsOperatorType.SMALLER))
 			{
 				if (ti1 < ti2)
 				{
@@ -251,7 +247,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				return EcsAtomicValue.FALSE;
 			}
-			else if (b.Equals(EcsOperatorType.LESS_THAN_OR_EQUAL))
+			else if (b.Equals(EcsOperatorType.SMALLER_EQUAL))
 			{
 				if (ti1 <= ti2)
 				{
@@ -283,11 +279,11 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			{
 				return EcsAtomicValue.createLong(ti1 - ti2);
 			}
-			else if (b.Equals(EcsOperatorType.MULTIPLY))
+			else if (b.Equals(EcsOperatorType.MULT))
 			{
 				return EcsAtomicValue.createLong(ti1 * ti2);
 			}
-			else if (b.Equals(EcsOperatorType.DIVIDE))
+			else if (b.Equals(EcsOperatorType.DIV))
 			{
 				long num1 = ti1;
 				long num2 = ti2;
@@ -300,6 +296,85 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			{
 				// The message says Integer even though this is the long path.
 				throw new RuntimeException("Integer does not support operator " + b.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Runs the operator when the source is a double and the parameter is a variable holding a
+		/// double, a float or an int.
+		/// </summary>
+		private static IEcsAtomicValue runOperatorAgainstDouble(IEcsAtomicValue a, EcsOperatorType b, object c)
+		{
+			double ti1 = a.getDoubleValue();
+			double ti2;
+			if (c is IEcsVariable)
+			{
+				IEcsAtomicValue parameterValue = ((IEcsVariable) c).getValueByRegister();
+				if (parameterValue.getType().Equals(EcsAtomicType.DOUBLE))
+				{
+					ti2 = parameterValue.getDoubleValue();
+				}
+				else if (parameterValue.getType().Equals(EcsAtomicType.FLOAT))
+				{
+					ti2 = parameterValue.getFloatValue();
+				}
+				else if (parameterValue.getType().Equals(EcsAtomicType.INT))
+				{
+					ti2 = parameterValue.getLongValue();
+				}
+				else
+				{
+					throw new RuntimeException("Cannot cast to double");
+				}
+			}
+			else
+			{
+				throw new RuntimeException("Cannot cast to double");
+			}
+
+			if (b.Equals(EcsOperatorType.GREATER))
+			{
+				return ti1 > ti2 ? EcsAtomicValue.TRUE : EcsAtomicValue.FALSE;
+			}
+			else if (b.Equals(EcsOperatorType.GREATER_EQUAL))
+			{
+				return ti1 >= ti2 ? EcsAtomicValue.TRUE : EcsAtomicValue.FALSE;
+			}
+			else if (b.Equals(EcsOperatorType.SMALLER))
+			{
+				return ti1 < ti2 ? EcsAtomicValue.TRUE : EcsAtomicValue.FALSE;
+			}
+			else if (b.Equals(EcsOperatorType.SMALLER_EQUAL))
+			{
+				return ti1 <= ti2 ? EcsAtomicValue.TRUE : EcsAtomicValue.FALSE;
+			}
+			else if (b.Equals(EcsOperatorType.EQUAL))
+			{
+				return ti1 == ti2 ? EcsAtomicValue.TRUE : EcsAtomicValue.FALSE;
+			}
+			else if (b.Equals(EcsOperatorType.NOT_EQUAL))
+			{
+				return ti1 != ti2 ? EcsAtomicValue.TRUE : EcsAtomicValue.FALSE;
+			}
+			else if (b.Equals(EcsOperatorType.PLUS))
+			{
+				return EcsAtomicValue.createDouble(ti1 + ti2);
+			}
+			else if (b.Equals(EcsOperatorType.MINUS))
+			{
+				return EcsAtomicValue.createDouble(ti1 - ti2);
+			}
+			else if (b.Equals(EcsOperatorType.MULT))
+			{
+				return EcsAtomicValue.createDouble(ti1 * ti2);
+			}
+			else if (b.Equals(EcsOperatorType.DIV))
+			{
+				return EcsAtomicValue.createDouble(ti1 / ti2);
+			}
+			else
+			{
+				throw new RuntimeException("Double does not support operator " + b.ToString());
 			}
 		}
 
@@ -346,7 +421,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				return EcsAtomicValue.FALSE;
 			}
-			else if (b.Equals(EcsOperatorType.GREATER_THAN_OR_EQUAL))
+			else if (b.Equals(EcsOperatorType.GREATER_EQUAL))
 			{
 				if (ti1 >= ti2)
 				{
@@ -354,7 +429,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				return EcsAtomicValue.FALSE;
 			}
-			else if (b.Equals(EcsOperatorType.LESS))
+			else if (b.Equals(EcsOperatorType.SMALLER))
 			{
 				if (ti1 < ti2)
 				{
@@ -362,7 +437,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				return EcsAtomicValue.FALSE;
 			}
-			else if (b.Equals(EcsOperatorType.LESS_THAN_OR_EQUAL))
+			else if (b.Equals(EcsOperatorType.SMALLER_EQUAL))
 			{
 				if (ti1 <= ti2)
 				{
@@ -398,11 +473,11 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			{
 				return EcsAtomicValue.createDouble(ti1 - ti2);
 			}
-			else if (b.Equals(EcsOperatorType.MULTIPLY))
+			else if (b.Equals(EcsOperatorType.MULT))
 			{
 				return EcsAtomicValue.createDouble(ti1 * ti2);
 			}
-			else if (b.Equals(EcsOperatorType.DIVIDE))
+			else if (b.Equals(EcsOperatorType.DIV))
 			{
 				return EcsAtomicValue.createDouble(ti1 / ti2);
 			}

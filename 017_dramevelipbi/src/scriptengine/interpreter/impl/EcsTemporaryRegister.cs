@@ -20,11 +20,11 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		
 		private dramevel.ip.bi.scriptengine.interpreter.impl.EcsTemporaryRegisterType m_type;
 		
-		private dramevel.ip.bi.scriptengine.interpreter.impl.IEcsContext m_context;
+		private dramevel.ip.bi.scriptengine.interpreter.IEcsContext m_context;
 		
 		private string m_name;
 		
-		private dramevel.ip.bi.scriptengine.interpreter.impl.IEcsArray m_array;
+		private dramevel.ip.bi.scriptengine.interpreter.IEcsArray m_array;
 		
 		private int m_position;
 		
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		{
 			if (  this.m_type == dramevel.ip.bi.scriptengine.interpreter.impl.EcsTemporaryRegisterType.CONTEXT  )
 			{
-				dramevel.ip.bi.scriptengine.interpreter.impl.IEcsVariable variable = m_context.getMemberVariable(m_name);
+				dramevel.ip.bi.scriptengine.interpreter.IEcsVariable variable = m_context.getMemberVariable(m_name);
 				
 				// Mode 1 snapshots a clone of the value before the operator runs, giving postfix
 				// semantics (e.g. x++ yields the old value). The clone keeps the snapshot from
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		{
 			// Registers hold values, never variables; storing a variable here would make later
 			// reads depend on a live variable.
-			if (value is dramevel.ip.bi.scriptengine.interpreter.impl.IEcsVariable)
+			if (value is dramevel.ip.bi.scriptengine.interpreter.IEcsVariable)
 			{
 				
 				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException($"Assertion: Variable is not allowed to be set, only values are allowed"));
@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 118, 107, 103, 135, 103, 103 })]
-		internal void initializeWithContextMember(dramevel.ip.bi.scriptengine.interpreter.impl.IEcsContext context, string name)
+		internal void initializeWithContextMember(dramevel.ip.bi.scriptengine.interpreter.IEcsContext context, string name)
 		{
 			m_type = dramevel.ip.bi.scriptengine.interpreter.impl.EcsTemporaryRegisterType.CONTEXT;
 			m_context = context;
@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 127, 107, 103, 135, 103, 103 })]
-		internal void initializeWithArrayMember(dramevel.ip.bi.scriptengine.interpreter.impl.IEcsArray array, int position)
+		internal void initializeWithArrayMember(dramevel.ip.bi.scriptengine.interpreter.IEcsArray array, int position)
 		{
 			m_type = dramevel.ip.bi.scriptengine.interpreter.impl.EcsTemporaryRegisterType.ARRAY_ACCESS;
 			m_array = array;

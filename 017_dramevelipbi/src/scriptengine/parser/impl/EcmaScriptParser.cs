@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.scriptengine.parser.impl
 {
 	using global::System.Runtime.CompilerServices;
-	using EcsExpressionAssembler = global::dramevel.ip.bi.scriptengine.parser.impl.expression.EcsExpressionAssembler;
+	using EcsExpressionAssembler = global::dramevel.ip.bi.scriptengine.parser.impl.EcsExpressionAssembler;
 	public class EcmaScriptParser : global::pritatix.lang.Object
 	{
 		/// <summary>
@@ -10,27 +10,27 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 172, 103, 103, 135, 135, 103, 103, 135, 118, 113, 106, 118, 106, 101, 234, 58, 236, 74, 116, 116, 180, 141 })]
-		public static global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpDeclareContext parseFlat(string script) {
+		public static global::dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareContext parseFlat(string script) {
 			// Comments are stripped before tokenizing, so the tokenizer never sees them.
-			string str2 = global::dramevel.ip.bi.scriptengine.parser.impl.expression.EcsComments.@remove(script);
-			global::dramevel.ip.bi.scriptengine.parser.impl.token.EcsToken[] ecsTokenArr = global::dramevel.ip.bi.scriptengine.parser.impl.token.EcsToken.parse(str2);
-			global::dramevel.ip.bi.scriptengine.parser.impl.token.EcsTokenCursor ecsTokenCursor = new global::dramevel.ip.bi.scriptengine.parser.impl.token.EcsTokenCursor(ecsTokenArr);
-			global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpression[] ecsExpressionArr = global::dramevel.ip.bi.scriptengine.parser.impl.expression.EcsExpressionAssembler.parse(ecsTokenCursor);
+			string str2 = global::dramevel.ip.bi.scriptengine.parser.impl.EcsComments.@remove(script);
+			global::dramevel.ip.bi.scriptengine.parser.impl.EcsToken[] ecsTokenArr = global::dramevel.ip.bi.scriptengine.parser.impl.EcsToken.parse(str2);
+			global::dramevel.ip.bi.scriptengine.parser.impl.EcsTokenCursor ecsTokenCursor = new global::dramevel.ip.bi.scriptengine.parser.impl.EcsTokenCursor(ecsTokenArr);
+			global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[] ecsExpressionArr = global::dramevel.ip.bi.scriptengine.parser.impl.EcsExpressionAssembler.parse(ecsTokenCursor);
 			global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
 			global::pritatix.util.ArrayList arrayList2 = new global::pritatix.util.ArrayList();
 			global::pritatix.util.ArrayList arrayList3 = new global::pritatix.util.ArrayList();
-			global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpression[] ecsExpressionArr2 = ecsExpressionArr;
+			global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[] ecsExpressionArr2 = ecsExpressionArr;
 			int i3 = ecsExpressionArr2.Length;
 			// Each expression goes into exactly one group, and source order is kept within each
 			// group. An empty script gives three empty arrays.
 			for (int i4 = 0; i4 < i3; i4++) {
-				global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpression ecsExpression = ecsExpressionArr2[i4];
+				global::dramevel.ip.bi.scriptengine.parser.IEcsExpression ecsExpression = ecsExpressionArr2[i4];
 				// Types are compared by reference. Any type other than DECLARE_METHOD or
 				// DECLARE_CLASS lands in the plain group.
-				if ((object)ecsExpression.getType() == (object)global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpression.Type.DECLARE_METHOD) {
+				if ((object)ecsExpression.getType() == (object)global::dramevel.ip.bi.scriptengine.parser.IEcsExpression.Type.DECLARE_METHOD) {
 					arrayList2.@add(ecsExpression);
 				}
-				else if ((object)ecsExpression.getType() == (object)global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpression.Type.DECLARE_CLASS) {
+				else if ((object)ecsExpression.getType() == (object)global::dramevel.ip.bi.scriptengine.parser.IEcsExpression.Type.DECLARE_CLASS) {
 					arrayList3.@add(ecsExpression);
 				}
 				else {
@@ -40,10 +40,10 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			// The casts rely on every DECLARE_METHOD expression implementing IEcsExpDeclareMethod
 			// and every DECLARE_CLASS expression implementing IEcsExpDeclareClass. Otherwise
 			// toArray fails when it stores an element.
-			return new global::dramevel.ip.bi.scriptengine.parser.impl.expression.EcsExpDeclareContext(
-				(global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpression[])(object)(object[])arrayList.toArray(new global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpression[0]),
-				(global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpDeclareMethod[])(object)(object[])arrayList2.toArray(new global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpDeclareMethod[0]),
-				(global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpDeclareClass[])(object)(object[])arrayList3.toArray(new global::dramevel.ip.bi.scriptengine.parser.impl.IEcsExpDeclareClass[0]));
+			return new global::dramevel.ip.bi.scriptengine.parser.impl.EcsExpDeclareContext(
+				(global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[])(object)(object[])arrayList.toArray(new global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[0]),
+				(global::dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareMethod[])(object)(object[])arrayList2.toArray(new global::dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareMethod[0]),
+				(global::dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareClass[])(object)(object[])arrayList3.toArray(new global::dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareClass[0]));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,9 +1,7 @@
 using System;
-using dramevel.bi.cppbridge.csharp.binding.slice;
 using ikvm.runtime;
 using pritatix;
 using pritatix.lang;
-using dramevel.ip.bi.scriptengine.interpreter.stack;
 using dramevel.ip.bi.util.builder.bi;
 namespace dramevel.ip.bi.scriptengine.parser.impl {
 /// <summary>

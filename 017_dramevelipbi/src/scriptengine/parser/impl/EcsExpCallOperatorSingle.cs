@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using pritatix;
 using pritatix.lang;
+using String = System.String;
 using dramevel.ip.bi.scriptengine.parser;
 using IKVM.Attributes;
 using ikvm.@internal;

@@ -3,11 +3,9 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.scriptengine.parser.impl;
 using pritatix;
-using logging;
 using ikvm;
 using dramevel.ip.bi.util.builder.bi;
 using pritatix.lang;
-using bali.logging;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.scriptengine.parser.impl

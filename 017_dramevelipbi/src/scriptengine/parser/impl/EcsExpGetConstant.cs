@@ -1,6 +1,5 @@
 using System;
 using ikvm.@internal;
-using ikvm.lang;
 using ikvm.runtime;
 using dramevel.ip.bi.scriptengine.parser;
 namespace dramevel.ip.bi.scriptengine.parser.impl{sealed class EcsExpGetConstant:EcsExpName, IEcsExpGetConstant

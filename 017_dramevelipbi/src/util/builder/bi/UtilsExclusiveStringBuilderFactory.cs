@@ -2,13 +2,11 @@ using System;
 
 namespace dramevel.ip.bi.util.builder.bi
 {
-	using dramevel.ip.bi.@base.application.backend;
 	using dramevel.ip.bi.util.builder;
 	using IKVM.Attributes;
 	using global::pritatix.lang;
 	using Class = pritatix.lang.Class;
 	using Object = pritatix.lang.Object;
-	using dramevel.ip.bi.bics.protocol;
 
 	public class UtilsExclusiveStringBuilderFactory : Object
 	{

@@ -9,6 +9,11 @@ namespace dramevel.ip.bi.web.metadata.impl
 	/// </summary>
 	public abstract class MetadataCaption : dramevel.ip.bi.metadata.impl.MdName
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void ensureInitialized()
+		{
+		}
+
 		/// <summary>
 		/// Cuts text to at most 26 characters; "ABCDEFGHIJKLMNOPQRSTUVWXYZ0" becomes its first 26.
 		/// </summary>

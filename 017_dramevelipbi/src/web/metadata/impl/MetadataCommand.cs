@@ -101,6 +101,11 @@ namespace dramevel.ip.bi.web.metadata.impl
     /// </summary>
     public class MetadataCommand : MetadataGroupBoundedElement, IMetadataCommand, IMdName, IMetadataGroupBoundedElement
     {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+        public static void epv()
+        {
+        }
+
         [LineNumberTable(21)]
         static MetadataCommand()
         {

@@ -5,6 +5,11 @@ namespace dramevel.ip.bi.web.metadata.impl
 	/// </summary>
 	public class MetadataF4 : dramevel.ip.bi.web.metadata.impl.MetadataCaption, dramevel.ip.bi.web.metadata.IMetadataF4, dramevel.ip.bi.metadata.IMdName
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void wo()
+		{
+		}
+
 		public MetadataF4(string name, pritatix.lang.Class localizationClass, string caption, string description)
 			: base(name, localizationClass, caption, description)
 		{

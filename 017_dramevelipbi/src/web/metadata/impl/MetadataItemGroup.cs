@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		[LineNumberTable(18)]
 		static MetadataItemGroup()
 		{
-			MetadataGroup.cno();
+			MetadataGroup.ensureInitialized();
 			MetadataItemGroup.s_allGroupMetadata = new pritatix.util.HashMap();
 		}
 

@@ -1,6 +1,5 @@
 using System;
 using pritatix;
-using bali.collection;
 
 namespace dramevel.ip.bi.web.metadata.v070
 {

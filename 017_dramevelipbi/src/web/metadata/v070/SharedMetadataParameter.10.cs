@@ -17,8 +17,8 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// Registration order matters only for the map; each value's key is its name
 				// exactly as written here, so keys must stay upper case or get can never find
 				// them.
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value.hck = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value("TOP", "top_cap", "top_cap");
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value.hcl = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value("BOTTOM", "bottom_cap", "bottom_cap");
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value.s_top = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value("TOP", "top_cap", "top_cap");
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value.s_bottom = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value("BOTTOM", "bottom_cap", "bottom_cap");
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -63,9 +63,9 @@ namespace dramevel.ip.bi.web.metadata.v070
 				SharedMetadataParameter.RESULT_VISIBILITY_Value.s_collection = new global::pritatix.util.HashMap();
 				// The caption and description are resource keys resolved against Localization,
 				// passed to the base constructor. They are not display text.
-				SharedMetadataParameter.RESULT_VISIBILITY_Value.isx = new SharedMetadataParameter.RESULT_VISIBILITY_Value("VISIBLE", "result_visib_visible_cap", "result_visib_visible_desc");
-				SharedMetadataParameter.RESULT_VISIBILITY_Value.isy = new SharedMetadataParameter.RESULT_VISIBILITY_Value("HIDDEN", "result_visib_hidden_cap", "result_visib_hidden_desc");
-				SharedMetadataParameter.RESULT_VISIBILITY_Value.isz = new SharedMetadataParameter.RESULT_VISIBILITY_Value("CONDITIONAL", "result_visibility_cond_cap", "result_visib_cond_desc");
+				SharedMetadataParameter.RESULT_VISIBILITY_Value.s_visible = new SharedMetadataParameter.RESULT_VISIBILITY_Value("VISIBLE", "result_visib_visible_cap", "result_visib_visible_desc");
+				SharedMetadataParameter.RESULT_VISIBILITY_Value.s_hidden = new SharedMetadataParameter.RESULT_VISIBILITY_Value("HIDDEN", "result_visib_hidden_cap", "result_visib_hidden_desc");
+				SharedMetadataParameter.RESULT_VISIBILITY_Value.s_conditional = new SharedMetadataParameter.RESULT_VISIBILITY_Value("CONDITIONAL", "result_visibility_cond_cap", "result_visib_cond_desc");
 			}
 		}
 		

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // callers cannot reach it through this property. The property has no setter, so every
             // caller shares the same parameter object.
             [HideFromJava]get {
-                return maxSummaryCharacters;
+                return _parameter070;
             }
         }
 
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter AUTOMATIC_APPLY {
             [HideFromJava]get {
-                return automaticApply;
+                return _parameter071;
             }
         }
 
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter HAS_BUTTON_ROW {
             [HideFromJava]get {
-                return hasButtonRow;
+                return _parameter072;
             }
         }
 
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ICON {
             [HideFromJava]get {
-                return icon;
+                return _parameter073;
             }
         }
 
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RESULTS_VISIBLE {
             [HideFromJava]get {
-                return resultsVisible;
+                return _parameter074;
             }
         }
 
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TITLE {
             [HideFromJava]get {
-                return title;
+                return _parameter075;
             }
         }
 
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ACTION {
             [HideFromJava]get {
-                return action;
+                return _parameter076;
             }
         }
 
@@ -88,13 +88,13 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ACTIVATION_ACTION {
             [HideFromJava]get {
-                return activationAction;
+                return _parameter077;
             }
         }
 
         public static IMetadataParameter DEACTIVATION_ACTION {
             [HideFromJava]get {
-                return deactivationAction;
+                return _parameter078;
             }
         }
 
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ACTION_TYPE {
             [HideFromJava]get {
-                return actionType;
+                return _parameter079;
             }
         }
 
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DISPLAY_STYLE {
             [HideFromJava]get {
-                return displayStyle;
+                return _parameter080;
             }
         }
 
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DISTRIBUTION_TYPE {
             [HideFromJava]get {
-                return distributionType;
+                return _parameter081;
             }
         }
 
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TRANSPARENT {
             [HideFromJava]get {
-                return transparent;
+                return _parameter082;
             }
         }
 
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter INTERACTION_ALLOWED {
             [HideFromJava]get {
-                return interactionAllowed;
+                return _parameter083;
             }
         }
 
@@ -151,7 +151,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ONLY_HIERARCHY_NAVIGATION {
             [HideFromJava]get {
-                return onlyHierarchyNavigation;
+                return _parameter084;
             }
         }
 
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter WINDOW_MODE {
             [HideFromJava]get {
-                return windowMode;
+                return _parameter085;
             }
         }
 
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TARGET_DIALOG_REF {
             [HideFromJava]get {
-                return targetDialogRef;
+                return _parameter086;
             }
         }
 
@@ -182,7 +182,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TARGET_ITEM_REF {
             [HideFromJava]get {
-                return targetItemRef;
+                return _parameter087;
             }
         }
 
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ITEM_REF {
             [HideFromJava]get {
-                return itemRef;
+                return _parameter088;
             }
         }
 
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter CHILD_ITEM_REF {
             [HideFromJava]get {
-                return childItemRef;
+                return _parameter089;
             }
         }
 
@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter FIRST_CHILD_ITEM_REF {
             [HideFromJava]get {
-                return firstChildItemRef;
+                return _parameter090;
             }
         }
 
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SECOND_CHILD_ITEM_REF {
             [HideFromJava]get {
-                return secondChildItemRef;
+                return _parameter091;
             }
         }
 
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SYSTEM {
             [HideFromJava]get {
-                return system;
+                return _parameter092;
             }
         }
 
@@ -237,7 +237,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter EMPTY {
             [HideFromJava]get {
-                return empty;
+                return _parameter093;
             }
         }
 
@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter NAME {
             [HideFromJava]get {
-                return name;
+                return _parameter094;
             }
         }
 
@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter VALUE {
             [HideFromJava]get {
-                return value;
+                return _parameter095;
             }
         }
 
@@ -266,7 +266,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // NAMED_PROPERTY and NAMED_PROPERTY_LIST are distinct parameters. The list one is
             // exposed separately rather than derived from the single one.
             [HideFromJava]get {
-                return namedProperty;
+                return _parameter096;
             }
         }
 
@@ -275,7 +275,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter NAMED_PROPERTY_LIST {
             [HideFromJava]get {
-                return namedPropertyList;
+                return _parameter097;
             }
         }
 
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter INFOPROVIDER {
             [HideFromJava]get {
-                return infoprovider;
+                return _parameter098;
             }
         }
 
@@ -293,7 +293,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter QUERY {
             [HideFromJava]get {
-                return query;
+                return _parameter099;
             }
         }
 
@@ -302,7 +302,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter QUERY_DATA_SOURCE {
             [HideFromJava]get {
-                return queryDataSource;
+                return _parameter100;
             }
         }
 
@@ -311,7 +311,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter QUERY_VIEW {
             [HideFromJava]get {
-                return queryView;
+                return _parameter101;
             }
         }
 
@@ -322,7 +322,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // VIEW, QUERY_VIEW and SELECTOR_VIEW each return a separate parameter, so code
             // matching on one will not match the others.
             [HideFromJava]get {
-                return view;
+                return _parameter102;
             }
         }
 
@@ -331,7 +331,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SELECTOR_VIEW {
             [HideFromJava]get {
-                return selectorView;
+                return _parameter103;
             }
         }
 
@@ -340,7 +340,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DATA_SOURCE {
             [HideFromJava]get {
-                return dataSource;
+                return _parameter104;
             }
         }
 
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SELECTION_OBJECT {
             [HideFromJava]get {
-                return selectionObject;
+                return _parameter105;
             }
         }
 
@@ -360,7 +360,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter INITIAL_STATE {
             [HideFromJava]get {
-                return initialState;
+                return _parameter106;
             }
         }
 
@@ -371,7 +371,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // SELECTOR_INITIAL_STATE is separate from INITIAL_STATE, although both describe state
             // information.
             [HideFromJava]get {
-                return selectorInitialState;
+                return _parameter107;
             }
         }
 
@@ -380,7 +380,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter KEYFIGURE {
             [HideFromJava]get {
-                return keyfigure;
+                return _parameter108;
             }
         }
 
@@ -389,7 +389,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter STRUCTURE {
             [HideFromJava]get {
-                return structure;
+                return _parameter109;
             }
         }
 
@@ -416,7 +416,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter STRUCTURE_MEMBER {
             [HideFromJava]get {
-                return structureMember;
+                return _parameter110;
             }
         }
 
@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter FIRST_STRUC_MEMBER {
             [HideFromJava]get {
-                return firstStrucMember;
+                return _parameter112;
             }
         }
 
@@ -446,7 +446,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SECOND_STRUC_MEMBER {
             [HideFromJava]get {
-                return secondStrucMember;
+                return _parameter113;
             }
         }
 
@@ -455,7 +455,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ATTRIBUTE {
             [HideFromJava]get {
-                return attribute;
+                return _parameter114;
             }
         }
 
@@ -464,7 +464,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TEMPLATE {
             [HideFromJava]get {
-                return template;
+                return _parameter115;
             }
         }
 
@@ -473,7 +473,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter WORKBOOK {
             [HideFromJava]get {
-                return workbook;
+                return _parameter116;
             }
         }
 
@@ -486,7 +486,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DATA_PROVIDER_REF {
             [HideFromJava]get {
-                return dataProviderRef;
+                return _parameter117;
             }
         }
 
@@ -495,7 +495,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SELECTOR_DATA_PROVIDER_REF {
             [HideFromJava]get {
-                return selectorDataProviderRef;
+                return _parameter118;
             }
         }
 
@@ -505,7 +505,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter QUERY_VIEW_DATA_PROVIDER_REF {
             [HideFromJava]get {
-                return queryViewDataProviderRef;
+                return _parameter119;
             }
         }
 
@@ -515,7 +515,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TARGET_DATA_PROVIDER_REF {
             [HideFromJava]get {
-                return targetDataProviderRef;
+                return _parameter120;
             }
         }
 
@@ -524,7 +524,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TARGET_DATA_PROVIDER_REF_LIST {
             [HideFromJava]get {
-                return targetDataProviderRefList;
+                return _parameter121;
             }
         }
 
@@ -534,7 +534,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter LINKED_DATA_PROVIDER_REF {
             [HideFromJava]get {
-                return linkedDataProviderRef;
+                return _parameter122;
             }
         }
 
@@ -543,7 +543,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter LINKED_DATA_PROVIDER_REF_LIST {
             [HideFromJava]get {
-                return linkedDataProviderRefList;
+                return _parameter123;
             }
         }
 
@@ -552,7 +552,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter NAVIGATIONAL_STATE {
             [HideFromJava]get {
-                return navigationalState;
+                return _parameter124;
             }
         }
 
@@ -561,7 +561,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RESULT_SET {
             [HideFromJava]get {
-                return resultSet;
+                return _parameter125;
             }
         }
 
@@ -571,7 +571,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter START_OBJECT_TYPE {
             [HideFromJava]get {
-                return startObjectType;
+                return _parameter126;
             }
         }
 
@@ -580,7 +580,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter START_WIZARD {
             [HideFromJava]get {
-                return startWizard;
+                return _parameter127;
             }
         }
 
@@ -589,7 +589,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter GENERIC_KEY {
             [HideFromJava]get {
-                return genericKey;
+                return _parameter128;
             }
         }
 
@@ -598,7 +598,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter EXIT_ALIAS {
             [HideFromJava]get {
-                return exitAlias;
+                return _parameter129;
             }
         }
 
@@ -608,7 +608,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter JAVA_CLASS_NAME {
             [HideFromJava]get {
-                return javaClassName;
+                return _parameter130;
             }
         }
 
@@ -618,7 +618,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ABAP_CLASS_NAME {
             [HideFromJava]get {
-                return abapClassName;
+                return _parameter131;
             }
         }
 
@@ -627,7 +627,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter CUSTOMER_EXIT_TYPE {
             [HideFromJava]get {
-                return customerExitType;
+                return _parameter132;
             }
         }
 
@@ -636,7 +636,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter CUSTOMER_EXIT {
             [HideFromJava]get {
-                return customerExit;
+                return _parameter133;
             }
         }
 
@@ -645,7 +645,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter CUSTOMER_EXIT_LIST {
             [HideFromJava]get {
-                return customerExitList;
+                return _parameter134;
             }
         }
 
@@ -654,7 +654,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RRI_PROPERTY_LIST {
             [HideFromJava]get {
-                return rriPropertyList;
+                return _parameter135;
             }
         }
 
@@ -663,7 +663,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RRI_RECEIVER {
             [HideFromJava]get {
-                return rriReceiver;
+                return _parameter136;
             }
         }
 
@@ -672,7 +672,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_NAME {
             [HideFromJava]get {
-                return boName;
+                return _parameter137;
             }
         }
 
@@ -681,7 +681,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_NAMESPACE {
             [HideFromJava]get {
-                return boNamespace;
+                return _parameter138;
             }
         }
 
@@ -690,7 +690,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_NODE_NAME {
             [HideFromJava]get {
-                return boNodeName;
+                return _parameter139;
             }
         }
 
@@ -699,7 +699,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_NODE_NAMESPACE {
             [HideFromJava]get {
-                return boNodeNamespace;
+                return _parameter140;
             }
         }
 
@@ -708,7 +708,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_SYSTEM_ALIAS {
             [HideFromJava]get {
-                return boSystemAlias;
+                return _parameter141;
             }
         }
 
@@ -717,7 +717,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_CCTS_NAME {
             [HideFromJava]get {
-                return boCctsName;
+                return _parameter142;
             }
         }
 
@@ -726,7 +726,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_CCTS_NAMESPACE {
             [HideFromJava]get {
-                return boCctsNamespace;
+                return _parameter143;
             }
         }
 
@@ -735,7 +735,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BON_IDENTIFIER {
             [HideFromJava]get {
-                return bonIdentifier;
+                return _parameter144;
             }
         }
 
@@ -744,7 +744,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_SELECTION {
             [HideFromJava]get {
-                return boSelection;
+                return _parameter145;
             }
         }
 
@@ -753,7 +753,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_SELECTIONS {
             [HideFromJava]get {
-                return boSelections;
+                return _parameter146;
             }
         }
 
@@ -765,7 +765,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // BO_SELECTIONS, but they return different parameters. Keep them apart when reading
             // metadata.
             [HideFromJava]get {
-                return boContext;
+                return _parameter147;
             }
         }
 
@@ -774,7 +774,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter BO_CONTEXTS {
             [HideFromJava]get {
-                return boContexts;
+                return _parameter148;
             }
         }
 
@@ -783,7 +783,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter OBN_OPERATION {
             [HideFromJava]get {
-                return obnOperation;
+                return _parameter149;
             }
         }
 
@@ -792,7 +792,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter OBN_PARAMETERS {
             [HideFromJava]get {
-                return obnParameters;
+                return _parameter150;
             }
         }
 
@@ -801,7 +801,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PERCENTAGE {
             [HideFromJava]get {
-                return percentage;
+                return _parameter151;
             }
         }
 
@@ -811,7 +811,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TOOLBAR_ITEM_POSITION {
             [HideFromJava]get {
-                return toolbarItemPosition;
+                return _parameter152;
             }
         }
 
@@ -821,7 +821,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter MENU_HAS_SEPARATOR_ABOVE {
             [HideFromJava]get {
-                return menuHasSeparatorAbove;
+                return _parameter153;
             }
         }
 
@@ -831,7 +831,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TOOLBAR_ITEM_HAS_SEPARATOR_BEFORE {
             [HideFromJava]get {
-                return toolbarItemHasSeparatorBefore;
+                return _parameter154;
             }
         }
 
@@ -840,7 +840,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter VISIBLE_IN_MENU_AND_TOOLBAR {
             [HideFromJava]get {
-                return visibleInMenuAndToolbar;
+                return _parameter155;
             }
         }
 
@@ -849,7 +849,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter VISIBLE_ONLY_IN_TOOLBAR {
             [HideFromJava]get {
-                return visibleOnlyInToolbar;
+                return _parameter156;
             }
         }
 
@@ -859,7 +859,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter HIDDEN_DUMMY {
             [HideFromJava]get {
-                return hiddenDummy;
+                return _parameter157;
             }
         }
 
@@ -868,7 +868,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter VISIBLE_ONLY_IN_MENU {
             [HideFromJava]get {
-                return visibleOnlyInMenu;
+                return _parameter158;
             }
         }
 
@@ -877,7 +877,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter MENU_ELEMENT_DISPLAY {
             [HideFromJava]get {
-                return menuElementDisplay;
+                return _parameter159;
             }
         }
 
@@ -888,7 +888,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter MENU_HAS_ELLIPSIS {
             [HideFromJava]get {
-                return menuHasEllipsis;
+                return _parameter160;
             }
         }
 
@@ -903,7 +903,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter MENU_ELEMENT_ACTION {
             [HideFromJava]get {
-                return menuElementAction;
+                return _parameter161;
             }
         }
 
@@ -978,7 +978,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter INITIAL_TAB {
             [HideFromJava]get {
-                return initialTab;
+                return _parameter169;
             }
         }
 
@@ -987,7 +987,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TABPANEL {
             [HideFromJava]get {
-                return tabpanel;
+                return _parameter170;
             }
         }
 
@@ -996,7 +996,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TABPANEL_LIST {
             [HideFromJava]get {
-                return tabpanelList;
+                return _parameter171;
             }
         }
 
@@ -1005,7 +1005,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter VALIGN {
             [HideFromJava]get {
-                return valign;
+                return _parameter172;
             }
         }
 
@@ -1014,7 +1014,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter HALIGN {
             [HideFromJava]get {
-                return halign;
+                return _parameter173;
             }
         }
 
@@ -1024,13 +1024,13 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ROWSPAN {
             [HideFromJava]get {
-                return rowspan;
+                return _parameter174;
             }
         }
 
         public static IMetadataParameter COLSPAN {
             [HideFromJava]get {
-                return colspan;
+                return _parameter175;
             }
         }
 
@@ -1039,7 +1039,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter COLUMN {
             [HideFromJava]get {
-                return column;
+                return _parameter176;
             }
         }
 
@@ -1048,7 +1048,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ROW {
             [HideFromJava]get {
-                return row;
+                return _parameter177;
             }
         }
 
@@ -1057,7 +1057,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ROW_LIST {
             [HideFromJava]get {
-                return rowList;
+                return _parameter178;
             }
         }
 
@@ -1067,7 +1067,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter LAYOUT_TYPE {
             [HideFromJava]get {
-                return layoutType;
+                return _parameter179;
             }
         }
 
@@ -1076,7 +1076,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter FLOATING_CELL {
             [HideFromJava]get {
-                return floatingCell;
+                return _parameter180;
             }
         }
 
@@ -1086,7 +1086,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter FLOATING_ROW {
             [HideFromJava]get {
-                return floatingRow;
+                return _parameter181;
             }
         }
 
@@ -1095,7 +1095,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter FLOATING_ROW_LIST {
             [HideFromJava]get {
-                return floatingRowList;
+                return _parameter182;
             }
         }
 
@@ -1105,7 +1105,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter OBJECT_TYPE {
             [HideFromJava]get {
-                return objectType;
+                return _parameter183;
             }
         }
 
@@ -1114,7 +1114,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter OBJECT_NAME {
             [HideFromJava]get {
-                return objectName;
+                return _parameter184;
             }
         }
 
@@ -1123,7 +1123,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DOCUMENTS_META {
             [HideFromJava]get {
-                return documentsMeta;
+                return _parameter185;
             }
         }
 
@@ -1133,7 +1133,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter HIERARCHY {
             [HideFromJava]get {
-                return hierarchy;
+                return _parameter186;
             }
         }
 
@@ -1143,7 +1143,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter MEMBER {
             [HideFromJava]get {
-                return member;
+                return _parameter187;
             }
         }
 
@@ -1152,7 +1152,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DOCUMENTS_MASTER {
             [HideFromJava]get {
-                return documentsMaster;
+                return _parameter188;
             }
         }
 
@@ -1162,7 +1162,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RESULT_ROW {
             [HideFromJava]get {
-                return resultRow;
+                return _parameter189;
             }
         }
 
@@ -1172,7 +1172,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RESULT_COLUMN {
             [HideFromJava]get {
-                return resultColumn;
+                return _parameter190;
             }
         }
 
@@ -1181,7 +1181,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DOCUMENTS_MULTI {
             [HideFromJava]get {
-                return documentsMulti;
+                return _parameter191;
             }
         }
 
@@ -1190,7 +1190,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DOCUMENT_CLASS {
             [HideFromJava]get {
-                return documentClass;
+                return _parameter192;
             }
         }
 
@@ -1199,7 +1199,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TECH_NAME {
             [HideFromJava]get {
-                return techName;
+                return _parameter193;
             }
         }
 
@@ -1208,7 +1208,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DESCRIPTION {
             [HideFromJava]get {
-                return description;
+                return _parameter194;
             }
         }
 
@@ -1218,7 +1218,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter OVERWRITE {
             [HideFromJava]get {
-                return overwrite;
+                return _parameter195;
             }
         }
 
@@ -1227,7 +1227,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter INDEX {
             [HideFromJava]get {
-                return index;
+                return _parameter196;
             }
         }
 
@@ -1237,7 +1237,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DRILL_STATE {
             [HideFromJava]get {
-                return drillState;
+                return _parameter197;
             }
         }
 
@@ -1246,7 +1246,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DATA_ROW {
             [HideFromJava]get {
-                return dataRow;
+                return _parameter198;
             }
         }
 
@@ -1255,7 +1255,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DATA_COLUMN {
             [HideFromJava]get {
-                return dataColumn;
+                return _parameter199;
             }
         }
 
@@ -1264,7 +1264,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DIRECTION {
             [HideFromJava]get {
-                return direction;
+                return _parameter200;
             }
         }
 
@@ -1273,7 +1273,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DRILL_LEVEL {
             [HideFromJava]get {
-                return drillLevel;
+                return _parameter201;
             }
         }
 
@@ -1282,7 +1282,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter AXIS {
             [HideFromJava]get {
-                return axis;
+                return _parameter202;
             }
         }
 
@@ -1291,7 +1291,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DRILL_AXIS {
             [HideFromJava]get {
-                return drillAxis;
+                return _parameter203;
             }
         }
 
@@ -1300,7 +1300,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter AXIS_POSITION {
             [HideFromJava]get {
-                return axisPosition;
+                return _parameter204;
             }
         }
 
@@ -1309,7 +1309,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter FIRST_CHARACTERISTIC {
             [HideFromJava]get {
-                return firstCharacteristic;
+                return _parameter205;
             }
         }
 
@@ -1318,7 +1318,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SECOND_CHARACTERISTIC {
             [HideFromJava]get {
-                return secondCharacteristic;
+                return _parameter206;
             }
         }
 
@@ -1327,7 +1327,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter LITERAL {
             [HideFromJava]get {
-                return literal;
+                return _parameter207;
             }
         }
 
@@ -1336,7 +1336,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter MEMBER_PRESENTATION {
             [HideFromJava]get {
-                return memberPresentation;
+                return _parameter208;
             }
         }
 
@@ -1345,7 +1345,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter LITERAL_MEMBER {
             [HideFromJava]get {
-                return literalMember;
+                return _parameter209;
             }
         }
 
@@ -1354,7 +1354,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SINGLE_MEMBER_EXIT {
             [HideFromJava]get {
-                return singleMemberExit;
+                return _parameter210;
             }
         }
 
@@ -1363,7 +1363,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter MEMBERS_EXIT {
             [HideFromJava]get {
-                return membersExit;
+                return _parameter211;
             }
         }
 
@@ -1372,7 +1372,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ALLOW_LITERAL {
             [HideFromJava]get {
-                return allowLiteral;
+                return _parameter212;
             }
         }
 
@@ -1381,7 +1381,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter HIERARCHY_NODE {
             [HideFromJava]get {
-                return hierarchyNode;
+                return _parameter213;
             }
         }
 
@@ -1390,7 +1390,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter HIERARCHY_NODE_TYPE {
             [HideFromJava]get {
-                return hierarchyNodeType;
+                return _parameter214;
             }
         }
 
@@ -1399,7 +1399,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter HIERARCHY_LEVEL_SELECTION {
             [HideFromJava]get {
-                return hierarchyLevelSelection;
+                return _parameter215;
             }
         }
 
@@ -1408,7 +1408,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ATTRIBUTE_MEMBER {
             [HideFromJava]get {
-                return attributeMember;
+                return _parameter216;
             }
         }
 
@@ -1417,7 +1417,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ATTRIBUTE_MEMBER_SELECTION {
             [HideFromJava]get {
-                return attributeMemberSelection;
+                return _parameter217;
             }
         }
 
@@ -1426,7 +1426,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SINGLE_MEMBER_SELECTION {
             [HideFromJava]get {
-                return singleMemberSelection;
+                return _parameter218;
             }
         }
 
@@ -1435,7 +1435,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RANGE_SELECTION_MEMBER {
             [HideFromJava]get {
-                return rangeSelectionMember;
+                return _parameter219;
             }
         }
 
@@ -1444,7 +1444,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter INTERVAL_SELECTION_LOW_MEMBER {
             [HideFromJava]get {
-                return intervalSelectionLowMember;
+                return _parameter220;
             }
         }
 
@@ -1453,7 +1453,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter INTERVAL_SELECTION_HIGH_MEMBER {
             [HideFromJava]get {
-                return intervalSelectionHighMember;
+                return _parameter221;
             }
         }
 
@@ -1462,7 +1462,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter INTERVAL_SELECTION {
             [HideFromJava]get {
-                return intervalSelection;
+                return _parameter222;
             }
         }
 
@@ -1471,7 +1471,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter EQUAL_SELECTION {
             [HideFromJava]get {
-                return equalSelection;
+                return _parameter223;
             }
         }
 
@@ -1480,7 +1480,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter LESS_THAN_SELECTION {
             [HideFromJava]get {
-                return lessThanSelection;
+                return _parameter224;
             }
         }
 
@@ -1489,7 +1489,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter LESS_EQUAL_SELECTION {
             [HideFromJava]get {
-                return lessEqualSelection;
+                return _parameter225;
             }
         }
 
@@ -1498,7 +1498,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter GREATER_THAN_SELECTION {
             [HideFromJava]get {
-                return greaterThanSelection;
+                return _parameter226;
             }
         }
 
@@ -1507,7 +1507,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter GREATER_EQUAL_SELECTION {
             [HideFromJava]get {
-                return greaterEqualSelection;
+                return _parameter227;
             }
         }
 
@@ -1516,7 +1516,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RANGE_SELECTION_SIGN {
             [HideFromJava]get {
-                return rangeSelectionSign;
+                return _parameter228;
             }
         }
 
@@ -1525,7 +1525,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PATTERN_SELECTION {
             [HideFromJava]get {
-                return patternSelection;
+                return _parameter229;
             }
         }
 
@@ -1534,7 +1534,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RANGE_SELECTION_OPERATOR {
             [HideFromJava]get {
-                return rangeSelectionOperator;
+                return _parameter230;
             }
         }
 
@@ -1543,7 +1543,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter RANGE_SELECTION {
             [HideFromJava]get {
-                return rangeSelection;
+                return _parameter231;
             }
         }
 
@@ -1552,7 +1552,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SELECTION_INPUT_STRING {
             [HideFromJava]get {
-                return selectionInputString;
+                return _parameter232;
             }
         }
 
@@ -1561,7 +1561,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SELECTION_VALIDATE_AUTOCORRECT {
             [HideFromJava]get {
-                return selectionValidateAutocorrect;
+                return _parameter233;
             }
         }
 
@@ -1570,7 +1570,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SELECTION {
             [HideFromJava]get {
-                return selection;
+                return _parameter234;
             }
         }
 
@@ -1579,7 +1579,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter SELECTIONS {
             [HideFromJava]get {
-                return selections;
+                return _parameter235;
             }
         }
 
@@ -1588,7 +1588,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter CHARACTERISTIC_SELECTIONS {
             [HideFromJava]get {
-                return characteristicSelections;
+                return _parameter236;
             }
         }
 
@@ -1600,7 +1600,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // CHARACTERISTIC_SELECTIONS just above. The names differ by one letter, so take care
             // when choosing between them.
             [HideFromJava]get {
-                return characteristicsSelections;
+                return _parameter237;
             }
         }
 
@@ -1609,7 +1609,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ITEM_PROPERTIES {
             [HideFromJava]get {
-                return itemProperties;
+                return _parameter238;
             }
         }
 
@@ -1618,7 +1618,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DATAPROVIDER_PROPERTIES {
             [HideFromJava]get {
-                return dataproviderProperties;
+                return _parameter239;
             }
         }
 
@@ -1627,7 +1627,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter QUERYVIEW_PROPERTIES {
             [HideFromJava]get {
-                return queryviewProperties;
+                return _parameter240;
             }
         }
 
@@ -1636,7 +1636,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ATTRIBUTE_PROPERTIES {
             [HideFromJava]get {
-                return attributeProperties;
+                return _parameter241;
             }
         }
 
@@ -1645,7 +1645,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter CHARACTERISTIC_PROPERTIES {
             [HideFromJava]get {
-                return characteristicProperties;
+                return _parameter242;
             }
         }
 
@@ -1654,7 +1654,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter MEMBER_ACCESS_PROPERTIES {
             [HideFromJava]get {
-                return memberAccessProperties;
+                return _parameter243;
             }
         }
 
@@ -1663,7 +1663,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter FILTER_PRESENTATION_PROPERTIES {
             [HideFromJava]get {
-                return filterPresentationProperties;
+                return _parameter244;
             }
         }
 
@@ -1672,7 +1672,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter AXIS_PROPERTIES {
             [HideFromJava]get {
-                return axisProperties;
+                return _parameter245;
             }
         }
 
@@ -1681,7 +1681,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter CURRENCY_PROPERTIES {
             [HideFromJava]get {
-                return currencyProperties;
+                return _parameter246;
             }
         }
 
@@ -1690,7 +1690,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter ALL_DATA_CELLS_PROPERTIES {
             [HideFromJava]get {
-                return allDataCellsProperties;
+                return _parameter247;
             }
         }
 
@@ -1699,7 +1699,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter DATA_CELL_PROPERTIES {
             [HideFromJava]get {
-                return dataCellProperties;
+                return _parameter248;
             }
         }
 
@@ -1708,7 +1708,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter MULTI_DATA_CELLS_PROPERTIES {
             [HideFromJava]get {
-                return multiDataCellsProperties;
+                return _parameter249;
             }
         }
 
@@ -1719,7 +1719,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // ALL_STRUCT_MEMBERS_PROPERTIES and STRUCTURE_MEMBER_PROPERTIES share a description
             // but return different parameters.
             [HideFromJava]get {
-                return allStructMembersProperties;
+                return _parameter250;
             }
         }
 
@@ -1728,7 +1728,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter STRUCTURE_MEMBER_PROPERTIES {
             [HideFromJava]get {
-                return structureMemberProperties;
+                return _parameter251;
             }
         }
 
@@ -1737,7 +1737,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter EXCEPTIONS_PROPERTIES {
             [HideFromJava]get {
-                return exceptionsProperties;
+                return _parameter252;
             }
         }
 
@@ -1746,7 +1746,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter CONDITIONS_PROPERTIES {
             [HideFromJava]get {
-                return conditionsProperties;
+                return _parameter253;
             }
         }
 
@@ -1755,7 +1755,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter TEMPLATE_PROPERTIES {
             [HideFromJava]get {
-                return templateProperties;
+                return _parameter254;
             }
         }
 
@@ -1764,7 +1764,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PROPERTIES_SOURCE {
             [HideFromJava]get {
-                return propertiesSource;
+                return _parameter255;
             }
         }
 
@@ -1774,7 +1774,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PROP_SET_ALL {
             [HideFromJava]get {
-                return propSetAll;
+                return _parameter256;
             }
         }
 
@@ -1784,7 +1784,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PROP_SET_PREDEFINED {
             [HideFromJava]get {
-                return propSetPredefined;
+                return _parameter257;
             }
         }
 
@@ -1793,7 +1793,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PROPERTY_NAME {
             [HideFromJava]get {
-                return propertyName;
+                return _parameter258;
             }
         }
 
@@ -1802,7 +1802,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PROPERTY_CAPTION {
             [HideFromJava]get {
-                return propertyCaption;
+                return _parameter259;
             }
         }
 
@@ -1812,7 +1812,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PROPERTY_PARENT {
             [HideFromJava]get {
-                return propertyParent;
+                return _parameter260;
             }
         }
 
@@ -1822,7 +1822,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PROP_SET_SINGLE_VALUE {
             [HideFromJava]get {
-                return propSetSingleValue;
+                return _parameter261;
             }
         }
 
@@ -1832,7 +1832,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter GROUP_NAME {
             [HideFromJava]get {
-                return groupName;
+                return _parameter262;
             }
         }
 
@@ -1842,7 +1842,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter GROUP_CAPTION {
             [HideFromJava]get {
-                return groupCaption;
+                return _parameter263;
             }
         }
 
@@ -1852,7 +1852,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static IMetadataParameter PROP_SET_SINGLE_GROUP {
             [HideFromJava]get {
-                return propSetSingleGroup;
+                return _parameter264;
             }
         }
 
@@ -1864,7 +1864,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // the same pattern: a static, getter-only property marked HideFromJava that returns
             // its shared backing object.
             [HideFromJava]get {
-                return advProperty;
+                return _parameter265;
             }
         }
     }

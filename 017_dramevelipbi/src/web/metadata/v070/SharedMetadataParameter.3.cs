@@ -1,9 +1,6 @@
 using System;
 using pritatix;
 using pritatix.lang;
-using bali.collection;
-using bali.framework;
-using BaliType = bali.type.Type;
 using BaliObject = pritatix.lang.Object;
 
 namespace dramevel.ip.bi.web.metadata.v070
@@ -21,70 +18,70 @@ namespace dramevel.ip.bi.web.metadata.v070
 			get {
 				// Reading this property has no side effects and allocates nothing, so it may be
 				// read repeatedly or from several threads without any per-call cost.
-				return advPropertiesList;
+				return _parameter266;
 			}
 		}
     
         public static IMetadataParameter GROUP_DESC
 		{
 			get {
-				return groupDesc;
+				return _parameter267;
 			}
 		}
     
         public static IMetadataParameter GROUP_CONTAINER
 		{
 			get {
-				return groupContainer;
+				return _parameter268;
 			}
 		}
     
         public static IMetadataParameter PROP_SET_MATRIX
 		{
 			get {
-				return propSetMatrix;
+				return _parameter269;
 			}
 		}
     
         public static IMetadataParameter PROPERTIES_SET
 		{
 			get {
-				return propertiesSet;
+				return _parameter270;
 			}
 		}
     
         public static IMetadataParameter PROPERTIES_GROUP_DISPLAY
 		{
 			get {
-				return propertiesGroupDisplay;
+				return _parameter271;
 			}
 		}
     
         public static IMetadataParameter PROPERTIES_INITIAL_TAB
 		{
 			get {
-				return propertiesInitialTab;
+				return _parameter272;
 			}
 		}
     
         public static IMetadataParameter TITLE_STANDARD
 		{
 			get {
-				return titleStandard;
+				return _parameter273;
 			}
 		}
     
         public static IMetadataParameter PROP_TITLE
 		{
 			get {
-				return propTitle;
+				return _parameter274;
 			}
 		}
     
         public static IMetadataParameter RESULT_VISIBILITY
 		{
 			get {
-				return resultVisibility;
+				return _parameter275;
 			}
 		}
     
@@ -95,7 +92,7 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter CONDITION
 		{
 			get {
-				return condition;
+				return _parameter276;
 			}
 		}
     
@@ -106,21 +103,21 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter EXCEPTION
 		{
 			get {
-				return exception;
+				return _parameter277;
 			}
 		}
     
         public static IMetadataParameter OBJECT_STATE
 		{
 			get {
-				return objectState;
+				return _parameter278;
 			}
 		}
     
         public static IMetadataParameter PRESENTATION_AREA
 		{
 			get {
-				return presentationArea;
+				return _parameter279;
 			}
 		}
     
@@ -131,147 +128,147 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter SORT_BY_DEFAULT
 		{
 			get {
-				return sortByDefault;
+				return _parameter280;
 			}
 		}
     
         public static IMetadataParameter SORT_BY_CHARACTERISTIC_MEMBER
 		{
 			get {
-				return sortByCharacteristicMember;
+				return _parameter281;
 			}
 		}
     
         public static IMetadataParameter SORT_BY_ATTRIBUTE_MEMBER
 		{
 			get {
-				return sortByAttributeMember;
+				return _parameter282;
 			}
 		}
     
         public static IMetadataParameter SORT_BY_VALUE
 		{
 			get {
-				return sortByValue;
+				return _parameter283;
 			}
 		}
     
         public static IMetadataParameter SORT_BY_SELECTION
 		{
 			get {
-				return sortBySelection;
+				return _parameter284;
 			}
 		}
     
         public static IMetadataParameter SORT_BY_HIERARCHY
 		{
 			get {
-				return sortByHierarchy;
+				return _parameter285;
 			}
 		}
     
         public static IMetadataParameter SORTING_TYPE
 		{
 			get {
-				return sortingType;
+				return _parameter286;
 			}
 		}
     
         public static IMetadataParameter DECIMAL_PLACES
 		{
 			get {
-				return decimalPlaces;
+				return _parameter287;
 			}
 		}
     
         public static IMetadataParameter SCALING_FACTOR
 		{
 			get {
-				return scalingFactor;
+				return _parameter288;
 			}
 		}
     
         public static IMetadataParameter EMPHASIZED
 		{
 			get {
-				return emphasized;
+				return _parameter289;
 			}
 		}
     
         public static IMetadataParameter CUMULATION
 		{
 			get {
-				return cumulation;
+				return _parameter290;
 			}
 		}
     
         public static IMetadataParameter DETAIL_CALCULATION
 		{
 			get {
-				return detailCalculation;
+				return _parameter291;
 			}
 		}
     
         public static IMetadataParameter DETAIL_CALCULATION_DIRECTION
 		{
 			get {
-				return detailCalculationDirection;
+				return _parameter292;
 			}
 		}
     
         public static IMetadataParameter APPLY_DETAIL_CALC_TO_RESULTS
 		{
 			get {
-				return applyDetailCalcToResults;
+				return _parameter293;
 			}
 		}
     
         public static IMetadataParameter RESULT_CALCULATION
 		{
 			get {
-				return resultCalculation;
+				return _parameter294;
 			}
 		}
     
         public static IMetadataParameter RESULT_CALC_BASED_CALC_VALUES
 		{
 			get {
-				return resultCalcBasedCalcValues;
+				return _parameter295;
 			}
 		}
     
         public static IMetadataParameter DRILL_CONTEXT_INDEPENDENT
 		{
 			get {
-				return drillContextIndependent;
+				return _parameter296;
 			}
 		}
     
         public static IMetadataParameter DRILL_CONTEXT_DETAILS_ON_ROWS
 		{
 			get {
-				return drillContextDetailsOnRows;
+				return _parameter297;
 			}
 		}
     
         public static IMetadataParameter DRILL_CONTEXT_DETAILS_ON_COLUMNS
 		{
 			get {
-				return drillContextDetailsOnColumns;
+				return _parameter298;
 			}
 		}
     
         public static IMetadataParameter DRILL_CONTEXT_CHARACTERISTICS
 		{
 			get {
-				return drillContextCharacteristics;
+				return _parameter299;
 			}
 		}
     
         public static IMetadataParameter DRILL_CONTEXT_ALL_COMBINED
 		{
 			get {
-				return drillContextAllCombined;
+				return _parameter300;
 			}
 		}
     
@@ -282,14 +279,14 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter DRILL_CONTEXT
 		{
 			get {
-				return drillContext;
+				return _parameter301;
 			}
 		}
     
         public static IMetadataParameter CONDITION_STATE
 		{
 			get {
-				return conditionState;
+				return _parameter302;
 			}
 		}
     
@@ -300,84 +297,84 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter OPERATOR_EQUAL
 		{
 			get {
-				return operatorEqual;
+				return _parameter303;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_NOT_EQUAL
 		{
 			get {
-				return operatorNotEqual;
+				return _parameter304;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_GREATER_THAN
 		{
 			get {
-				return operatorGreaterThan;
+				return _parameter305;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_GREATER_EQUAL
 		{
 			get {
-				return operatorGreaterEqual;
+				return _parameter306;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_LESS_THAN
 		{
 			get {
-				return operatorLessThan;
+				return _parameter307;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_LESS_EQUAL
 		{
 			get {
-				return operatorLessEqual;
+				return _parameter308;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_TOP_COUNT
 		{
 			get {
-				return operatorTopCount;
+				return _parameter309;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_BOTTOM_COUNT
 		{
 			get {
-				return operatorBottomCount;
+				return _parameter310;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_TOP_SUM
 		{
 			get {
-				return operatorTopSum;
+				return _parameter311;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_BOTTOM_SUM
 		{
 			get {
-				return operatorBottomSum;
+				return _parameter312;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_TOP_PERCENTAGE
 		{
 			get {
-				return operatorTopPercentage;
+				return _parameter313;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_BOTTOM_PERCENTAGE
 		{
 			get {
-				return operatorBottomPercentage;
+				return _parameter314;
 			}
 		}
     
@@ -388,490 +385,490 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter LOW_VALUE
 		{
 			get {
-				return lowValue;
+				return _parameter315;
 			}
 		}
     
         public static IMetadataParameter HIGH_VALUE
 		{
 			get {
-				return highValue;
+				return _parameter316;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_BETWEEN
 		{
 			get {
-				return operatorBetween;
+				return _parameter317;
 			}
 		}
     
         public static IMetadataParameter OPERATOR_NOT_BETWEEN
 		{
 			get {
-				return operatorNotBetween;
+				return _parameter318;
 			}
 		}
     
         public static IMetadataParameter DATA_CELL_CONDITION_OPERATION
 		{
 			get {
-				return dataCellConditionOperation;
+				return _parameter319;
 			}
 		}
     
         public static IMetadataParameter DATA_CELL_CONDITION
 		{
 			get {
-				return dataCellCondition;
+				return _parameter320;
 			}
 		}
     
         public static IMetadataParameter DATA_CELL_CONDITIONS
 		{
 			get {
-				return dataCellConditions;
+				return _parameter321;
 			}
 		}
     
         public static IMetadataParameter EVALUATION_AFTER_CALCULATION
 		{
 			get {
-				return evaluationAfterCalculation;
+				return _parameter322;
 			}
 		}
     
         public static IMetadataParameter APPLY_ALERT_LVL_TO_DATA_CELLS
 		{
 			get {
-				return applyAlertLvlToDataCells;
+				return _parameter323;
 			}
 		}
     
         public static IMetadataParameter AXIS_TO_APPLY_ALERT_LEVELS
 		{
 			get {
-				return axisToApplyAlertLevels;
+				return _parameter324;
 			}
 		}
     
         public static IMetadataParameter ALERT_LEVEL
 		{
 			get {
-				return alertLevel;
+				return _parameter325;
 			}
 		}
     
         public static IMetadataParameter CHARACTERISTIC_CONTEXT_SINGLE_MEMBER
 		{
 			get {
-				return characteristicContextSingleMember;
+				return _parameter326;
 			}
 		}
     
         public static IMetadataParameter CHARACTERISTIC_CONTEXT_RESULT
 		{
 			get {
-				return characteristicContextResult;
+				return _parameter327;
 			}
 		}
     
         public static IMetadataParameter CHARACTERISTIC_CONTEXT_LEVEL
 		{
 			get {
-				return characteristicContextLevel;
+				return _parameter328;
 			}
 		}
     
         public static IMetadataParameter CHARACTERISTIC_CONTEXT_ANY
 		{
 			get {
-				return characteristicContextAny;
+				return _parameter329;
 			}
 		}
     
         public static IMetadataParameter CHARACTERISTIC_CONTEXT_OPT
 		{
 			get {
-				return characteristicContextOpt;
+				return _parameter330;
 			}
 		}
     
         public static IMetadataParameter CHARACTERISTIC_CONTEXT_TYPE
 		{
 			get {
-				return characteristicContextType;
+				return _parameter331;
 			}
 		}
     
         public static IMetadataParameter CHARACTERISTIC_CONTEXT
 		{
 			get {
-				return characteristicContext;
+				return _parameter332;
 			}
 		}
     
         public static IMetadataParameter CHARACTERISTIC_CONTEXT_LIST
 		{
 			get {
-				return characteristicContextList;
+				return _parameter333;
 			}
 		}
     
         public static IMetadataParameter COMPARISON_OPERATION
 		{
 			get {
-				return comparisonOperation;
+				return _parameter334;
 			}
 		}
     
         public static IMetadataParameter EXCEPTION_THRESHOLD
 		{
 			get {
-				return exceptionThreshold;
+				return _parameter335;
 			}
 		}
     
         public static IMetadataParameter EXCEPTION_THRESHOLD_LIST
 		{
 			get {
-				return exceptionThresholdList;
+				return _parameter336;
 			}
 		}
     
         public static IMetadataParameter ALL_MEMBERS
 		{
 			get {
-				return allMembers;
+				return _parameter337;
 			}
 		}
     
         public static IMetadataParameter STRUCTURE_CONTEXT_MEMBER
 		{
 			get {
-				return structureContextMember;
+				return _parameter338;
 			}
 		}
     
         public static IMetadataParameter STRUCTURE_CONTEXT_TARGET
 		{
 			get {
-				return structureContextTarget;
+				return _parameter339;
 			}
 		}
     
         public static IMetadataParameter STRUCTURE_CONTEXT
 		{
 			get {
-				return structureContext;
+				return _parameter340;
 			}
 		}
     
         public static IMetadataParameter STRUCTURE_CONTEXT_LIST
 		{
 			get {
-				return structureContextList;
+				return _parameter341;
 			}
 		}
     
         public static IMetadataParameter MEMBER_PRESENTATION_LIST
 		{
 			get {
-				return memberPresentationList;
+				return _parameter342;
 			}
 		}
     
         public static IMetadataParameter ATTRIBUTE_LIST
 		{
 			get {
-				return attributeList;
+				return _parameter343;
 			}
 		}
     
         public static IMetadataParameter EXPORT_FORMAT
 		{
 			get {
-				return exportFormat;
+				return _parameter344;
 			}
 		}
     
         public static IMetadataParameter REDIRECT_URL
 		{
 			get {
-				return redirectUrl;
+				return _parameter345;
 			}
 		}
     
         public static IMetadataParameter SHOW_SELECTION_PROPERTIES
 		{
 			get {
-				return showSelectionProperties;
+				return _parameter346;
 			}
 		}
     
         public static IMetadataParameter SIGN_PRESENTATION
 		{
 			get {
-				return signPresentation;
+				return _parameter347;
 			}
 		}
     
         public static IMetadataParameter ZERO_PRESENTATION
 		{
 			get {
-				return zeroPresentation;
+				return _parameter348;
 			}
 		}
     
         public static IMetadataParameter ZERO_PRESENTATION_STRING
 		{
 			get {
-				return zeroPresentationString;
+				return _parameter349;
 			}
 		}
     
         public static IMetadataParameter TARGET_DATA_AREA_REF
 		{
 			get {
-				return targetDataAreaRef;
+				return _parameter350;
 			}
 		}
     
         public static IMetadataParameter TARGET_VARIABLE_CONTAINER_REF
 		{
 			get {
-				return targetVariableContainerRef;
+				return _parameter351;
 			}
 		}
     
         public static IMetadataParameter PLANNING_FUNCTION
 		{
 			get {
-				return planningFunction;
+				return _parameter352;
 			}
 		}
     
         public static IMetadataParameter PLANNING_SEQUENCE
 		{
 			get {
-				return planningSequence;
+				return _parameter353;
 			}
 		}
     
         public static IMetadataParameter DATA_PROVIDER_CHARACTERISTIC
 		{
 			get {
-				return dataProviderCharacteristic;
+				return _parameter354;
 			}
 		}
     
         public static IMetadataParameter DATA_PROVIDER_RESULT_SET
 		{
 			get {
-				return dataProviderResultSet;
+				return _parameter355;
 			}
 		}
     
         public static IMetadataParameter ITEM_CHARACTERISTIC
 		{
 			get {
-				return itemCharacteristic;
+				return _parameter356;
 			}
 		}
     
         public static IMetadataParameter ITEM_INPUT
 		{
 			get {
-				return itemInput;
+				return _parameter357;
 			}
 		}
     
         public static IMetadataParameter INFO_OBJECT_MEMBER_VARIABLE
 		{
 			get {
-				return infoObjectMemberVariable;
+				return _parameter358;
 			}
 		}
     
         public static IMetadataParameter FORMULA_VARIABLE
 		{
 			get {
-				return formulaVariable;
+				return _parameter359;
 			}
 		}
     
         public static IMetadataParameter VARIABLE_INPUT_STRING
 		{
 			get {
-				return variableInputString;
+				return _parameter360;
 			}
 		}
     
         public static IMetadataParameter TEXT_VARIABLE
 		{
 			get {
-				return textVariable;
+				return _parameter361;
 			}
 		}
     
         public static IMetadataParameter HIERARCHY_VARIABLE
 		{
 			get {
-				return hierarchyVariable;
+				return _parameter362;
 			}
 		}
     
         public static IMetadataParameter VALUE_SET_VARIABLE
 		{
 			get {
-				return valueSetVariable;
+				return _parameter363;
 			}
 		}
     
         public static IMetadataParameter VARIABLE
 		{
 			get {
-				return variable;
+				return _parameter364;
 			}
 		}
     
         public static IMetadataParameter VARIABLE_SCREEN
 		{
 			get {
-				return variableScreen;
+				return _parameter365;
 			}
 		}
     
         public static IMetadataParameter SELECTION_BINDING_TYPE
 		{
 			get {
-				return selectionBindingType;
+				return _parameter366;
 			}
 		}
     
         public static IMetadataParameter SELECTION_BINDING
 		{
 			get {
-				return selectionBinding;
+				return _parameter367;
 			}
 		}
     
         public static IMetadataParameter SELECTION_BINDINGS
 		{
 			get {
-				return selectionBindings;
+				return _parameter368;
 			}
 		}
     
         public static IMetadataParameter VARIABLE_VARIANT
 		{
 			get {
-				return variableVariant;
+				return _parameter369;
 			}
 		}
     
         public static IMetadataParameter VARIABLE_TYPE
 		{
 			get {
-				return variableType;
+				return _parameter370;
 			}
 		}
     
         public static IMetadataParameter VARIABLE_VALUE
 		{
 			get {
-				return variableValue;
+				return _parameter371;
 			}
 		}
     
         public static IMetadataParameter VARIABLE_VALUES
 		{
 			get {
-				return variableValues;
+				return _parameter372;
 			}
 		}
     
         public static IMetadataParameter PROCESS_CHAIN
 		{
 			get {
-				return processChain;
+				return _parameter373;
 			}
 		}
     
         public static IMetadataParameter SYNCHRONOUS
 		{
 			get {
-				return synchronous;
+				return _parameter374;
 			}
 		}
     
         public static IMetadataParameter TRANSLATION_MODE
 		{
 			get {
-				return translationMode;
+				return _parameter375;
 			}
 		}
     
         public static IMetadataParameter TARGET_CURRENCY
 		{
 			get {
-				return targetCurrency;
+				return _parameter376;
 			}
 		}
     
         public static IMetadataParameter APPLY_DEFAULT_TRANSLATION
 		{
 			get {
-				return applyDefaultTranslation;
+				return _parameter377;
 			}
 		}
     
         public static IMetadataParameter DISPLAY_SINGLE_FILTER_ENTRY
 		{
 			get {
-				return displaySingleFilterEntry;
+				return _parameter378;
 			}
 		}
     
         public static IMetadataParameter FULL
 		{
 			get {
-				return full;
+				return _parameter379;
 			}
 		}
     
         public static IMetadataParameter TEMPLATE_PERSISTENCY
 		{
 			get {
-				return templatePersistency;
+				return _parameter380;
 			}
 		}
     
         public static IMetadataParameter DATAPROVIDER_PERSISTENCY
 		{
 			get {
-				return dataProviderPersistency;
+				return _parameter381;
 			}
 		}
     
         public static IMetadataParameter OPEN_SAVE_DIALOG_LAYOUT
 		{
 			get {
-				return openSaveDialogLayout;
+				return _parameter382;
 			}
 		}
     
         public static IMetadataParameter DROP_TYPE
 		{
 			get {
-				return dropType;
+				return _parameter383;
 			}
 		}
     
         public static IMetadataParameter DROP_TAG
 		{
 			get {
-				return dropTag;
+				return _parameter384;
 			}
 		}
     
@@ -883,42 +880,42 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter DROPOBJECTID
 		{
 			get {
-				return dropObjectId;
+				return _parameter385;
 			}
 		}
     
         public static IMetadataParameter DROPOBJECTITEMID
 		{
 			get {
-				return dropObjectItemId;
+				return _parameter386;
 			}
 		}
     
         public static IMetadataParameter DRAGOBJECTID
 		{
 			get {
-				return dragObjectId;
+				return _parameter387;
 			}
 		}
     
         public static IMetadataParameter DRAGOBJECTITEMID
 		{
 			get {
-				return dragObjectItemId;
+				return _parameter388;
 			}
 		}
     
         public static IMetadataParameter NODEID
 		{
 			get {
-				return nodeId;
+				return _parameter389;
 			}
 		}
     
         public static IMetadataParameter TREEID
 		{
 			get {
-				return treeId;
+				return _parameter390;
 			}
 		}
     
@@ -928,35 +925,35 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter KEY
 		{
 			get {
-				return key;
+				return _parameter391;
 			}
 		}
     
         public static IMetadataParameter CONTROLID
 		{
 			get {
-				return controlId;
+				return _parameter392;
 			}
 		}
     
         public static IMetadataParameter TABSTRIPID
 		{
 			get {
-				return tabstripId;
+				return _parameter393;
 			}
 		}
     
         public static IMetadataParameter CURRENTINDEX
 		{
 			get {
-				return currentIndex;
+				return _parameter394;
 			}
 		}
     
         public static IMetadataParameter NEWACTIVEINDEX
 		{
 			get {
-				return newActiveIndex;
+				return _parameter395;
 			}
 		}
     
@@ -967,133 +964,133 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter DATA_COLUMN_FROM
 		{
 			get {
-				return dataColumnFrom;
+				return _parameter396;
 			}
 		}
     
         public static IMetadataParameter DATA_COLUMN_TO
 		{
 			get {
-				return dataColumnTo;
+				return _parameter397;
 			}
 		}
     
         public static IMetadataParameter DATA_ROW_FROM
 		{
 			get {
-				return dataRowFrom;
+				return _parameter398;
 			}
 		}
     
         public static IMetadataParameter DATA_ROW_TO
 		{
 			get {
-				return dataRowTo;
+				return _parameter399;
 			}
 		}
     
         public static IMetadataParameter NEW_ACTIVE_STATE
 		{
 			get {
-				return newActiveState;
+				return _parameter400;
 			}
 		}
     
         public static IMetadataParameter PAGING_TYPE_COLUMNS
 		{
 			get {
-				return pagingTypeColumns;
+				return _parameter401;
 			}
 		}
     
         public static IMetadataParameter PAGING_TYPE_ROWS
 		{
 			get {
-				return pagingTypeRows;
+				return _parameter402;
 			}
 		}
     
         public static IMetadataParameter USE_SCROLLBARS
 		{
 			get {
-				return useScrollbars;
+				return _parameter403;
 			}
 		}
     
         public static IMetadataParameter PAGING_AREA_TOP_VISIBLE
 		{
 			get {
-				return pagingAreaTopVisible;
+				return _parameter404;
 			}
 		}
     
         public static IMetadataParameter PAGING_AREA_BOTTOM_VISIBLE
 		{
 			get {
-				return pagingAreaBottomVisible;
+				return _parameter405;
 			}
 		}
     
         public static IMetadataParameter BLOCK_COLUMNS_SIZE
 		{
 			get {
-				return blockColumnsSize;
+				return _parameter406;
 			}
 		}
     
         public static IMetadataParameter BLOCK_COLUMNS_STEP_SIZE
 		{
 			get {
-				return blockColumnsStepSize;
+				return _parameter407;
 			}
 		}
     
         public static IMetadataParameter BLOCK_ROWS_SIZE
 		{
 			get {
-				return blockRowsSize;
+				return _parameter408;
 			}
 		}
     
         public static IMetadataParameter BLOCK_ROWS_STEP_SIZE
 		{
 			get {
-				return blockRowsStepSize;
+				return _parameter409;
 			}
 		}
     
         public static IMetadataParameter AIM_AUTOMATIC
 		{
 			get {
-				return aimAutomatic;
+				return _parameter410;
 			}
 		}
     
         public static IMetadataParameter AIM_STANDARD_GRID
 		{
 			get {
-				return aimStandardGrid;
+				return _parameter411;
 			}
 		}
     
         public static IMetadataParameter AIM_PLAIN_HTML
 		{
 			get {
-				return aimPlainHtml;
+				return _parameter412;
 			}
 		}
     
         public static IMetadataParameter ANALYSIS_ITEM_MODE
 		{
 			get {
-				return analysisItemMode;
+				return _parameter413;
 			}
 		}
     
         public static IMetadataParameter IMAGE
 		{
 			get {
-				return image;
+				return _parameter414;
 			}
 		}
     
@@ -1104,7 +1101,7 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter STRING
 		{
 			get {
-				return stringParameter;
+				return _parameter415;
 			}
 		}
     
@@ -1115,14 +1112,14 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter INTEGER
 		{
 			get {
-				return integer;
+				return _parameter416;
 			}
 		}
     
         public static IMetadataParameter BOOLEAN
 		{
 			get {
-				return boolean;
+				return _parameter417;
 			}
 		}
     
@@ -1133,84 +1130,84 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter MOD_PARAM_INNER_VALUE
 		{
 			get {
-				return modParamInnerValue;
+				return _parameter418;
 			}
 		}
     
         public static IMetadataParameter MOD_VALUE_ARRAY
 		{
 			get {
-				return modValueArray;
+				return _parameter419;
 			}
 		}
     
         public static IMetadataParameter MOD_PARAM_VALUE
 		{
 			get {
-				return modParamValue;
+				return _parameter420;
 			}
 		}
     
         public static IMetadataParameter MOD_PLACEHOLDER_LIST
 		{
 			get {
-				return modPlaceholderList;
+				return _parameter421;
 			}
 		}
     
         public static IMetadataParameter MOD_PARAM_NAME
 		{
 			get {
-				return modParamName;
+				return _parameter422;
 			}
 		}
     
         public static IMetadataParameter MOD_PARAMETER
 		{
 			get {
-				return modParameter;
+				return _parameter423;
 			}
 		}
     
         public static IMetadataParameter MOD_PARAMETER_LIST
 		{
 			get {
-				return modParameterList;
+				return _parameter424;
 			}
 		}
     
         public static IMetadataParameter MOD_REFERENCE
 		{
 			get {
-				return modReference;
+				return _parameter425;
 			}
 		}
     
         public static IMetadataParameter MOD_GENERIC_MODULE
 		{
 			get {
-				return modGenericModule;
+				return _parameter426;
 			}
 		}
     
         public static IMetadataParameter MOD_SELECT
 		{
 			get {
-				return modSelect;
+				return _parameter427;
 			}
 		}
     
         public static IMetadataParameter MOD_ALIAS
 		{
 			get {
-				return modAlias;
+				return _parameter428;
 			}
 		}
     
         public static IMetadataParameter MOD_INCLUDE_GENERIC
 		{
 			get {
-				return modIncludeGeneric;
+				return _parameter429;
 			}
 		}
     
@@ -1221,28 +1218,28 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter MOD_INCLUDE_CSV
 		{
 			get {
-				return modIncludeCsv;
+				return _parameter430;
 			}
 		}
     
         public static IMetadataParameter MOD_INCLUDE_POSTSCRIPT
 		{
 			get {
-				return modIncludePostscript;
+				return _parameter431;
 			}
 		}
     
         public static IMetadataParameter MOD_INCLUDE_PCL
 		{
 			get {
-				return modIncludePcl;
+				return _parameter432;
 			}
 		}
     
         public static IMetadataParameter MOD_INCLUDE_PDF
 		{
 			get {
-				return modIncludePdf;
+				return _parameter433;
 			}
 		}
     
@@ -1253,147 +1250,147 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter MOD_INCLUDE_EXCEL_2K
 		{
 			get {
-				return modIncludeExcel2k;
+				return _parameter434;
 			}
 		}
     
         public static IMetadataParameter MOD_INCLUDE_EXCEL
 		{
 			get {
-				return modIncludeExcel;
+				return _parameter435;
 			}
 		}
     
         public static IMetadataParameter MOD_INCLUDE_HTML
 		{
 			get {
-				return modIncludeHtml;
+				return _parameter436;
 			}
 		}
     
         public static IMetadataParameter MOD_CLIENT_SELECTIONS
 		{
 			get {
-				return modClientSelections;
+				return _parameter437;
 			}
 		}
     
         public static IMetadataParameter MOD_TARGETS
 		{
 			get {
-				return modTargets;
+				return _parameter438;
 			}
 		}
     
         public static IMetadataParameter MOD_SINGLE_MODULE
 		{
 			get {
-				return modSingleModule;
+				return _parameter439;
 			}
 		}
     
         public static IMetadataParameter MOD_MODULE_LIST
 		{
 			get {
-				return modModuleList;
+				return _parameter440;
 			}
 		}
     
         public static IMetadataParameter MODIFICATION
 		{
 			get {
-				return modification;
+				return _parameter441;
 			}
 		}
     
         public static IMetadataParameter EXCEPTION_RENDERING
 		{
 			get {
-				return exceptionRendering;
+				return _parameter442;
 			}
 		}
     
         public static IMetadataParameter ALTERNATE_STYLES
 		{
 			get {
-				return alternateStyles;
+				return _parameter443;
 			}
 		}
     
         public static IMetadataParameter REPEATED_TEXTS_DISPLAYED
 		{
 			get {
-				return repeatedTextsDisplayed;
+				return _parameter444;
 			}
 		}
     
         public static IMetadataParameter ROW_HEADER_VISIBLE
 		{
 			get {
-				return rowHeaderVisible;
+				return _parameter445;
 			}
 		}
     
         public static IMetadataParameter COLUMN_HEADER_VISIBLE
 		{
 			get {
-				return columnHeaderVisible;
+				return _parameter446;
 			}
 		}
     
         public static IMetadataParameter DATA_CELLS_VISIBLE
 		{
 			get {
-				return dataCellsVisible;
+				return _parameter447;
 			}
 		}
     
         public static IMetadataParameter SCALING_FACTORS_VISIBLE
 		{
 			get {
-				return scalingFactorsVisible;
+				return _parameter448;
 			}
 		}
     
         public static IMetadataParameter PLANNING_ENABLED
 		{
 			get {
-				return planningEnabled;
+				return _parameter449;
 			}
 		}
     
         public static IMetadataParameter DOCUMENT_ICONS_METADATA
 		{
 			get {
-				return documentIconsMetadata;
+				return _parameter450;
 			}
 		}
     
         public static IMetadataParameter DOCUMENT_ICONS_MASTERDATA
 		{
 			get {
-				return documentIconsMasterdata;
+				return _parameter451;
 			}
 		}
     
         public static IMetadataParameter DOCUMENT_ICONS_DATA
 		{
 			get {
-				return documentIconsData;
+				return _parameter452;
 			}
 		}
     
         public static IMetadataParameter NEW_LINES_COUNT
 		{
 			get {
-				return newLinesCount;
+				return _parameter453;
 			}
 		}
     
         public static IMetadataParameter NEW_LINES_POSITION
 		{
 			get {
-				return newLinesPosition;
+				return _parameter454;
 			}
 		}
     
@@ -1404,35 +1401,35 @@ namespace dramevel.ip.bi.web.metadata.v070
         public static IMetadataParameter MULTIPLE
 		{
 			get {
-				return multiple;
+				return _parameter455;
 			}
 		}
     
         public static IMetadataParameter SINGLE
 		{
 			get {
-				return single;
+				return _parameter456;
 			}
 		}
     
         public static IMetadataParameter SINGLE_WITH_COMMAND
 		{
 			get {
-				return singleWithCommand;
+				return _parameter457;
 			}
 		}
     
         public static IMetadataParameter SELECT_ROWS
 		{
 			get {
-				return selectRows;
+				return _parameter458;
 			}
 		}
     
         public static IMetadataParameter SELECT_COLUMNS
 		{
 			get {
-				return selectColumns;
+				return _parameter459;
 			}
 		}
     

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// or null check, so a caller sees whatever the field holds at the moment of the call.
 		/// Every read returns the same reference, so callers can compare parameters by identity.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter INPUT_CELL_STYLE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter INPUT_CELL_STYLE
 		{
 			// HideFromJava keeps this getter out of the Java view of the type, so .NET callers use
 			// the property while Java code reaches the value another way. Keep the attribute on
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aok;
+				return _parameter460;
 			}
 		}
 
@@ -26,48 +26,48 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// The returned reference is shared by all callers. Changing any state it exposes affects
 		/// every user of the catalogue.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter SORT_TARGET
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter SORT_TARGET
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aol;
+				return _parameter461;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter TUPLE_AXIS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter TUPLE_AXIS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aom;
+				return _parameter462;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter TUPLE_INDEX
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter TUPLE_INDEX
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aon;
+				return _parameter463;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter TUPLE_ELEMENT_INDEX
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter TUPLE_ELEMENT_INDEX
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aoo;
+				return _parameter464;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter INPUT_CELL_ID
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter INPUT_CELL_ID
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aop;
+				return _parameter465;
 			}
 		}
 
@@ -75,39 +75,39 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// The legend settings LEGEND_POSITION, LEGEND_ONLY and LEGEND_TYPE are separate
 		/// parameters. Setting one does not imply a value for the others.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter LEGEND_POSITION
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter LEGEND_POSITION
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aoq;
+				return _parameter466;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter DATATABLE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter DATATABLE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aor;
+				return _parameter467;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter LEGEND_ONLY
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter LEGEND_ONLY
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aos;
+				return _parameter468;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter LEGEND_TYPE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter LEGEND_TYPE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aot;
+				return _parameter469;
 			}
 		}
 
@@ -115,39 +115,39 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// Axis titles come in primary and secondary pairs for both the category axis and the value
 		/// axis. Keep the four properties in step when adding or renaming one.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter TITLE_CATEGORY_AXIS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter TITLE_CATEGORY_AXIS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aou;
+				return _parameter470;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter TITLE_SEC_CATEGORY_AXIS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter TITLE_SEC_CATEGORY_AXIS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aov;
+				return _parameter471;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter TITLE_VALUE_AXIS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter TITLE_VALUE_AXIS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aow;
+				return _parameter472;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter TITLE_SEC_VALUE_AXIS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter TITLE_SEC_VALUE_AXIS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aox;
+				return _parameter473;
 			}
 		}
 
@@ -155,21 +155,21 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// CONT_AXIS_DESC and OVERRIDE_AXIS_DESC are two distinct parameters, as are
 		/// CONT_AXIS_LABEL and OVERRIDE_AXIS_LABEL further down. Each returns its own field.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter CONT_AXIS_DESC
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter CONT_AXIS_DESC
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aoy;
+				return _parameter474;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter OVERRIDE_AXIS_DESC
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter OVERRIDE_AXIS_DESC
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aoz;
+				return _parameter475;
 			}
 		}
 
@@ -177,57 +177,57 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// The unit parameters mirror the axis title pairs: primary and secondary, for both value
 		/// and category axes.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter UNIT_VALUE_AXIS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter UNIT_VALUE_AXIS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apa;
+				return _parameter476;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter UNIT_SEC_VALUE_AXIS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter UNIT_SEC_VALUE_AXIS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apb;
+				return _parameter477;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter UNIT_CATEGORY_AXIS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter UNIT_CATEGORY_AXIS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apc;
+				return _parameter478;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter UNIT_SEC_CATEGORY_AXIS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter UNIT_SEC_CATEGORY_AXIS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apd;
+				return _parameter479;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter CONT_AXIS_LABEL
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter CONT_AXIS_LABEL
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return ape;
+				return _parameter480;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter OVERRIDE_AXIS_LABEL
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter OVERRIDE_AXIS_LABEL
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apf;
+				return _parameter481;
 			}
 		}
 
@@ -235,12 +235,12 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// FILTERING_ENABLED is a parameter of its own and is not derived from the navigation or
 		/// filter visibility settings below.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter FILTERING_ENABLED
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter FILTERING_ENABLED
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apg;
+				return _parameter482;
 			}
 		}
 
@@ -248,57 +248,57 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// The navigation block parameters follow. Their values come from the backing fields alone;
 		/// nothing here filters or orders them.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter NAVIGATION_BLOCK_CONTENT
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter NAVIGATION_BLOCK_CONTENT
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aph;
+				return _parameter483;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter CHARACTERISTIC_LIST
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter CHARACTERISTIC_LIST
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apj;
+				return _parameter484;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter HIERARCHY_INFORMATION_LIST
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter HIERARCHY_INFORMATION_LIST
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apk;
+				return _parameter485;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter NAV_CHARACTERISTIC_SEL
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter NAV_CHARACTERISTIC_SEL
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apl;
+				return _parameter486;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter NAV_FREE_CHAR_SORTING
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter NAV_FREE_CHAR_SORTING
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apm;
+				return _parameter487;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter CHARACTERISTIC_SET
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter CHARACTERISTIC_SET
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apn;
+				return _parameter488;
 			}
 		}
 
@@ -306,39 +306,39 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// Row, column and free characteristics each have their own include parameter. A
 		/// combination of them has to be read as three separate lookups.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter INCLUDE_ROW_CHARS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter INCLUDE_ROW_CHARS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apo;
+				return _parameter489;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter INCLUDE_COLUMN_CHARS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter INCLUDE_COLUMN_CHARS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apq;
+				return _parameter490;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter INCLUDE_FREE_CHARS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter INCLUDE_FREE_CHARS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apr;
+				return _parameter491;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter AXES_SELECTIONS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter AXES_SELECTIONS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aps;
+				return _parameter492;
 			}
 		}
 
@@ -346,30 +346,30 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// INITIAL_CHARACTERISTIC_SET is a different parameter from CHARACTERISTIC_SET above. Do
 		/// not substitute one for the other.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter INITIAL_CHARACTERISTIC_SET
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter INITIAL_CHARACTERISTIC_SET
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apt;
+				return _parameter493;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter INITIAL_ONLY_FILTERED
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter INITIAL_ONLY_FILTERED
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apu;
+				return _parameter494;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter SORTED_ALPHABETICALLY
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter SORTED_ALPHABETICALLY
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apv;
+				return _parameter495;
 			}
 		}
 
@@ -377,84 +377,84 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// Each part of the information display has its own visibility parameter: general
 		/// information, headers, static filters, dynamic filters and variables.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter GENERAL_INFORMATION_VISIBLE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter GENERAL_INFORMATION_VISIBLE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apw;
+				return _parameter496;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter HEADERS_VISIBLE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter HEADERS_VISIBLE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apx;
+				return _parameter497;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter STATIC_FILTERS_VISIBLE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter STATIC_FILTERS_VISIBLE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apy;
+				return _parameter498;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter DYNAMIC_FILTERS_VISIBLE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter DYNAMIC_FILTERS_VISIBLE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return apz;
+				return _parameter499;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter VARIABLES_VISIBLE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter VARIABLES_VISIBLE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqa;
+				return _parameter500;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter GENERIC_TEXT_ELEMENT
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter GENERIC_TEXT_ELEMENT
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqb;
+				return _parameter501;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter STATIC_CHARACTERISTIC_LIST
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter STATIC_CHARACTERISTIC_LIST
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqc;
+				return _parameter502;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter INFORMATION_TYPE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter INFORMATION_TYPE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqd;
+				return _parameter503;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter INFORMATION_ELEMENT_LIST
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter INFORMATION_ELEMENT_LIST
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqe;
+				return _parameter504;
 			}
 		}
 
@@ -462,39 +462,39 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// GROUP_DESIGN and FANCY_GROUP_DESIGN return different fields. The FGD_ properties between
 		/// them are separate parameters as well.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter GROUP_DESIGN
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter GROUP_DESIGN
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqf;
+				return _parameter505;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter FGD_ROUND_BORDERS
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter FGD_ROUND_BORDERS
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqg;
+				return _parameter506;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter FGD_BACKGROUND_MIAMI
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter FGD_BACKGROUND_MIAMI
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqh;
+				return _parameter507;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter FANCY_GROUP_DESIGN
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter FANCY_GROUP_DESIGN
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqi;
+				return _parameter508;
 			}
 		}
 
@@ -502,48 +502,48 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// PADDING and the caption and toolbar settings that follow describe group layout. Each
 		/// returns its own field.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter PADDING
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter PADDING
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqj;
+				return _parameter509;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter CAPTION_TYPE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter CAPTION_TYPE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqk;
+				return _parameter510;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter WITH_CAPTION
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter WITH_CAPTION
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aql;
+				return _parameter511;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter WITH_TOOLBAR
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter WITH_TOOLBAR
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqm;
+				return _parameter512;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter CMS_CMD
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter CMS_CMD
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqn;
+				return _parameter513;
 			}
 		}
 
@@ -551,48 +551,48 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// STARTUP_APP and STARTUP_APP_LIST are separate parameters. Reading one tells nothing
 		/// about the other.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter STARTUP_APP
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter STARTUP_APP
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqo;
+				return _parameter514;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter STARTUP_APP_LIST
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter STARTUP_APP_LIST
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqp;
+				return _parameter515;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter DESKTOP_MODE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter DESKTOP_MODE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqq;
+				return _parameter516;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter PAGE_MODE
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter PAGE_MODE
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqr;
+				return _parameter517;
 			}
 		}
 
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter ITEM_FOCUS_AREA
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter ITEM_FOCUS_AREA
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqs;
+				return _parameter518;
 			}
 		}
 
@@ -600,12 +600,12 @@ namespace dramevel.ip.bi.web.metadata.v070
 		/// APPLY_CHANGES is read like every other parameter here. The getter only returns the
 		/// stored reference and applies nothing itself.
 		/// </summary>
-		public static dramevel.ip.bi.web.metadata.v070.IMetadataParameter APPLY_CHANGES
+		public static dramevel.ip.bi.web.metadata.IMetadataParameter APPLY_CHANGES
 		{
 			[IKVM.Attributes.HideFromJava()]
 			get
 			{
-				return aqt;
+				return _parameter519;
 			}
 		}
 	}

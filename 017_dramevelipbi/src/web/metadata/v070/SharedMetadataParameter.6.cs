@@ -1,6 +1,5 @@
 using System;
 using pritatix.util;
-using dramevel.ip.bi.web.@interface;
 
 namespace dramevel.ip.bi.web.metadata.v070
 {

@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             static GENERIC_TEXT_ELEMENT_Value() {
                 // The base type is initialized first so its static state exists before the base
                 // constructor runs for each value below.
-                dramevel.ip.bi.web.metadata.impl.MetadataF4.EnsureStaticInit();
+                dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
                 s_collection = new HashMap();
                 // All generic text elements share the same caption and description keys, so they
                 // differ only by name.
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             /// constructor puts itself into it.
             /// </summary>
             static PRESENTATION_AREA_Value() {
-                dramevel.ip.bi.web.metadata.impl.MetadataF4.EnsureStaticInit();
+                dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
                 s_collection = new HashMap();
                 // The registered name differs from the property name. Lookups must use
                 // "MEMBER_ACCESS", not "CHARACTERISTIC"; likewise RESULT_SET backs F4_PA_RESULT
@@ -277,7 +277,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             /// Creating the map first is required, because both constructor calls below add to it.
             /// </summary>
             static VISIBILITY_Value() {
-                dramevel.ip.bi.web.metadata.impl.MetadataF4.EnsureStaticInit();
+                dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
                 s_collection = new HashMap();
                 s_visible = new VISIBILITY_Value("VISIBLE", "visible_cap", "visible_desc");
                 s_hidden = new VISIBILITY_Value("HIDDEN", "hidden_cap", "hidden_desc");
@@ -318,7 +318,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             /// creates the map before any value is added. Keep that order inside the block.
             /// </summary>
             static ZERO_PRESENTATION_Value() {
-                dramevel.ip.bi.web.metadata.impl.MetadataF4.EnsureStaticInit();
+                dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
                 s_collection = new HashMap();
                 s_normal = new ZERO_PRESENTATION_Value("NORMAL", "zero_format_cap", "zero_normal_desc");
                 // Each zero-display mode has its own caption key except NORMAL, whose caption key
@@ -368,7 +368,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
                 s_collection.put(name, this);
             }
             static DETAIL_CALCULATION_DIRECTION_Value() {
-                dramevel.ip.bi.web.metadata.impl.MetadataF4.EnsureStaticInit();
+                dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
                 s_collection = new HashMap();
                 // The DEFAULT entry uses the caption and description keys of the setting itself
                 // rather than its own.
@@ -406,7 +406,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
                 s_collection.put(name, this);
             }
             static UPDATE_TYPE_Value() {
-                dramevel.ip.bi.web.metadata.impl.MetadataF4.EnsureStaticInit();
+                dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
                 // The map must be created before the two values, since each constructor registers
                 // itself in it.
                 s_collection = new HashMap();

@@ -1,24 +1,22 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using BrimeVex;
-using BrimeVex.Exceptions;
-using BiConsumerApi.BiNetFields;
-using BiConsumerApi.tabledesign.bimini.publics;
-using BiConsumerApi.tabledesign.@internal.addressing;
-using BiConsumerApi.tabledesign.@internal.formulas;
-using BiConsumerApi.tabledesign.@internal.formulas.parser;
-using BiConsumerApi.tabledesign.@internal.formulas.variable;
-using BiConsumerApi.tabledesign.@internal.matrix.engine.core;
-using BiConsumerApi.tabledesign.tabledefinitiondata;
+using pritatix.lang;
+using pritatix.math;
+using pritatix.util;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
+using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 
-namespace BiConsumerServices.tabledesign.@internal.formulas
+namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 {
     /// <summary>
     /// Computes the result of one table-design formula from the values of its variables, and scales
     /// that result by the factor the address manager gives for a point.
     /// </summary>
-    public class TdFormulaComputer : Object
+    public class TdFormulaComputer : pritatix.lang.Object
     {
         private TdFormulaDescription formulaDescription;
         private TableDesignManager tdm;

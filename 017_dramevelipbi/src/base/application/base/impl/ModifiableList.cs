@@ -123,12 +123,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		{
 			if (m_objectSorter != null)
 			{
-				m_objectSorter.unregisterEventListener(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED, this);
+				m_objectSorter.unregisterEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
 			}
 			m_objectSorter = sorter;
 			if (m_objectSorter != null)
 			{
-				m_objectSorter.registerEventListener(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED, this);
+				m_objectSorter.registerEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
 			}
 			m_objectSortRequired = true;
 		}
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				m_unmodifiableList = null;
 				if (m_objectSorter != null)
 				{
-					m_objectSorter.unregisterEventListener(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED, this);
+					m_objectSorter.unregisterEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
 				}
 				m_objectSorter = null;
 			}
@@ -636,7 +636,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				return;
 			}
 			dramevel.ip.bi.@base.@event.EventType type = @event.getType();
-			if (type == dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED || type.isDescendant(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED))
+			if (type == dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED || type.isDescendant(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED))
 			{
 				dramevel.ip.bi.@base.@event.EventRegistrationEnumeration eventRegistrations = getEventRegistrations();
 				while (eventRegistrations.hasMoreElements())
@@ -680,7 +680,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				object obj = get(i);
 				if (obj is dramevel.ip.bi.@base.@event.IEventSource)
 				{
-					((dramevel.ip.bi.@base.@event.IEventSource)obj).unregisterEventListener(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED, this);
+					((dramevel.ip.bi.@base.@event.IEventSource)obj).unregisterEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
 				}
 				if (obj is IModifiableList)
 				{
@@ -699,7 +699,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 			}
 			if (o is dramevel.ip.bi.@base.@event.IEventSource)
 			{
-				((dramevel.ip.bi.@base.@event.IEventSource)o).unregisterEventListener(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED, this);
+				((dramevel.ip.bi.@base.@event.IEventSource)o).unregisterEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
 			}
 			if (o is IModifiableList)
 			{
@@ -721,7 +721,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 			}
 			else if (o is dramevel.ip.bi.@base.@event.IEventSource)
 			{
-				((dramevel.ip.bi.@base.@event.IEventSource)o).registerEventListener(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED, this);
+				((dramevel.ip.bi.@base.@event.IEventSource)o).registerEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
 			}
 		}
 
@@ -744,7 +744,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				{
 					if (obj is dramevel.ip.bi.@base.@event.IEventSource)
 					{
-						((dramevel.ip.bi.@base.@event.IEventSource)obj).registerEventListener(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED, this);
+						((dramevel.ip.bi.@base.@event.IEventSource)obj).registerEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
 					}
 				}
 			}
@@ -825,7 +825,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 					{
 						elementUnregisterStateChanged();
 					}
-					m_eventSourceHelper.unregisterEventListener(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED, listener);
+					m_eventSourceHelper.unregisterEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, listener);
 					if (m_stateChangedListeners == 1)
 					{
 						elementUnregisterStateChanged();
@@ -863,7 +863,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				return;
 			}
 			dramevel.ip.bi.@base.@event.IEventSourceHelper eventSourceHelperNotNull = getEventSourceHelperNotNull();
-			eventSourceHelperNotNull.registerEventListener(dramevel.ip.bi.@base.@event.EventTypes.STATE_CHANGED, listener);
+			eventSourceHelperNotNull.registerEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, listener);
 			m_stateChangedListeners++;
 			if (m_stateChangedListeners == 1)
 			{

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.@base.application.@base.impl
 {
-    public class NonSortingModifiableList : pritatix.util.AbstractList, IModifiableListBase, IModifiableList, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable, IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+    public class NonSortingModifiableList : pritatix.util.AbstractList, IModifiableListBase, IModifiableList, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable, IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
         private int m_hashCode;
         private int m_stateChangedListeners;
@@ -158,9 +158,9 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             for (; i < count; i++)
             {
                 var element = this.m_list.get(i);
-                if (element is dramevel.ip.bi.@base.IObject)
+                if (element is dramevel.ip.bi.@base.application.@base.IObject)
                 {
-                    var namedObject = (dramevel.ip.bi.@base.IObject)element;
+                    var namedObject = (dramevel.ip.bi.@base.application.@base.IObject)element;
                     if (pritatix.lang.String.instancehelper_equals(name, (object)namedObject.getName()))
                     {
                         return element;
@@ -195,9 +195,9 @@ namespace dramevel.ip.bi.@base.application.@base.impl
                 for (; i < count; i++)
                 {
                     var element = this.m_list.get(i);
-                    if (element is dramevel.ip.bi.@base.IObject)
+                    if (element is dramevel.ip.bi.@base.application.@base.IObject)
                     {
-                        var namedObject = (dramevel.ip.bi.@base.IObject)element;
+                        var namedObject = (dramevel.ip.bi.@base.application.@base.IObject)element;
                         if (pritatix.lang.String.instancehelper_equalsIgnoreCase(name, namedObject.getName()))
                         {
                             return element;
@@ -350,9 +350,9 @@ namespace dramevel.ip.bi.@base.application.@base.impl
                 for (int i = 0, count = this.m_list.size(); i < count; i++)
                 {
                     var element = this.m_list.get(i);
-                    if (element is dramevel.ip.bi.@base.IDestructible)
+                    if (element is dramevel.ip.bi.@base.application.@base.impl.IDestructible)
                     {
-                        ((dramevel.ip.bi.@base.IDestructible)element).destroy();
+                        ((dramevel.ip.bi.@base.application.@base.impl.IDestructible)element).destroy();
                     }
                 }
                 this.m_list = null;

@@ -8,10 +8,8 @@ using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.@base.parameter;
-using dramevel.ip.bi.@base.service.exit.impl;
 using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.service.session;
-using dramevel.ip.bi.@base.str;
 
 using pritatix.lang;
 
@@ -94,7 +92,7 @@ namespace dramevel.ip.bi.@base.application.customerexits.impl
 									// the exit is fully configured once it becomes visible.
 									if (newInstance is IServiceBaseSetup)
 									{
-										((IServiceBaseSetup)newInstance).setupService(exitServiceDescription, this.getApplication().getServiceManager(), this.getApplication(), this.getSystemDescription());
+										((IServiceBaseSetup)newInstance).setupService(exitServiceDescription, this.getApplication().getServiceManager(), this.getApplicationBase(), this.getSystemDescription());
 									}
 									this.exit = (IExitBase)newInstance;
 								}

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using pritatix;
 using pritatix.lang;
 using pritatix.util;
-using ikvm.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.display.attributes

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using dramevel.ip.bi.@base.display;
 using ikvm.runtime;
 using pritatix.lang;
 using pritatix.util;
@@ -10,7 +9,6 @@ using IKVM.Attributes;
 using StringBuilder = pritatix.lang.StringBuilder;
 using Object = pritatix.lang.Object;
 using System.Runtime.CompilerServices;
-using dramevel.ip.bi.commons.util;
 
 
 

@@ -1,6 +1,5 @@
 namespace dramevel.ip.bi.@base.application.display.matrix
 {
-	using Attribute = dramevel.ip.bi.@base.application.display.attributes.Attribute;
 	using IAttributeAllBorderStyles = dramevel.ip.bi.@base.application.display.attributes.IAttributeAllBorderStyles;
 	using IAttributeBackgroundColorByRgb = dramevel.ip.bi.@base.application.display.attributes.IAttributeBackgroundColorByRgb;
 	using IAttributeContent = dramevel.ip.bi.@base.application.display.attributes.IAttributeContent;

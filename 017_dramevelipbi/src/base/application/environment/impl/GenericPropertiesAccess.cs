@@ -9,7 +9,6 @@ using pritatix.lang;
 using pritatix.net;
 using pritatix.text;
 using pritatix.util;
-using bali.interop;
 
 using dramevel.ip.bi.@base.application.environment;
 using dramevel.ip.bi.@base.rsadmin;
@@ -256,6 +255,29 @@ namespace dramevel.ip.bi.@base.application.environment.impl
             return getDoubleValue(propertyName, 0.0);
         }
 
+        // Reads a decimal number: a Number gives its double value and text is parsed. Text that
+        // doesn't parse and values of other types give defaultValue instead of an error.
+        public virtual double getDoubleValue(string propertyName, double defaultValue)
+        {
+            object property = getProperty(propertyName);
+            if (property is pritatix.lang.Number)
+            {
+                return ((pritatix.lang.Number)property).doubleValue();
+            }
+            if (property is string)
+            {
+                try
+                {
+                    return pritatix.lang.Double.parseDouble((string)property);
+                }
+                catch (NumberFormatException)
+                {
+                    return defaultValue;
+                }
+            }
+            return defaultValue;
+        }
+
         [LineNumberTable((ushort)42), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool getBooleanValue(string propertyName)
         {
@@ -328,6 +350,11 @@ namespace dramevel.ip.bi.@base.application.environment.impl
         public virtual double getDoubleValue(RSAdminParameter property)
         {
             return getDoubleValue(property.getName());
+        }
+
+        public virtual double getDoubleValue(RSAdminParameter property, double defaultValue)
+        {
+            return getDoubleValue(property.getName(), defaultValue);
         }
 
         [LineNumberTable((ushort)311), MethodImpl(MethodImplOptions.NoInlining)]

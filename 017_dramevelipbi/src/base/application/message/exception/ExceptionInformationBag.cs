@@ -6,13 +6,13 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 	/// Carries everything an error page needs: the message or cause, the user, locale, browser
 	/// string, web root and the snippet and stack-trace options.
 	/// </summary>
-	[System.Serializable, ImplementsInterface(typeof(pritatix.io.Serializable))]
+	[System.Serializable]
 	public class ExceptionInformationBag : pritatix.lang.Object , pritatix.io.Serializable {
 		private bool _fRenderSnippets;
 		private bool _fDisplayStackTrace;
 		private dramevel.ip.bi.@base.exception.BIBaseRuntimeException _exceptionCause;
-		private global::dramevel.ip.bi.@base.application.message.exception.IMessage _exceptionMessage;
-		private global::dramevel.ip.bi.@base.application.message.exception.IMessage[] _messages;
+		private global::dramevel.ip.bi.@base.application.message.IMessage _exceptionMessage;
+		private global::dramevel.ip.bi.@base.application.message.IMessage[] _messages;
 		private global::pritatix.util.Properties _exceptionContext;
 		private string _userId;
 		private bool _isAdministratorUser;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 		/// Message-based bag: the cause stays null, so getMessage falls back to the message's short
 		/// text.
 		/// </summary>
-		public ExceptionInformationBag(dramevel.ip.bi.@base.application.message.exception.IMessage exceptionMessage, bool renderSnippets, bool displayStackTrace, dramevel.ip.bi.@base.application.message.exception.IMessage[] messages, global::pritatix.util.Properties exceptionContext, global::dramevel.ip.bi.@base.application.IApplicationUser user, global::pritatix.util.Locale locale, string initialBrowserString, string contextRoot) {
+		public ExceptionInformationBag(dramevel.ip.bi.@base.application.message.IMessage exceptionMessage, bool renderSnippets, bool displayStackTrace, dramevel.ip.bi.@base.application.message.IMessage[] messages, global::pritatix.util.Properties exceptionContext, global::dramevel.ip.bi.@base.application.IApplicationUser user, global::pritatix.util.Locale locale, string initialBrowserString, string contextRoot) {
 			this._fRenderSnippets = renderSnippets;
 			this._fDisplayStackTrace = displayStackTrace;
 			this._exceptionCause = null;
@@ -69,10 +69,10 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 			return _exceptionCause;
 		}
 
-		public virtual global::dramevel.ip.bi.@base.application.message.exception.IMessage[] getMessages() {
+		public virtual global::dramevel.ip.bi.@base.application.message.IMessage[] getMessages() {
 			// Returns a copy of the array, so callers cannot swap entries in the bag; this throws
 			// if the bag was built with a null message array.
-			return (global::dramevel.ip.bi.@base.application.message.exception.IMessage[])_messages.Clone();
+			return (global::dramevel.ip.bi.@base.application.message.IMessage[])_messages.Clone();
 		}
 
 		public virtual global::pritatix.util.Properties getExceptionContext() {
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 				// When the cause wraps another base runtime exception, the inner one's text is
 				// shown instead of the wrapper's.
 				if (getCause().getCause() is dramevel.ip.bi.@base.exception.BIBaseRuntimeException) {
-					return getCause().getCause().getMessage();
+					return ((dramevel.ip.bi.@base.exception.BIBaseRuntimeException)getCause().getCause()).getMessage();
 				}
 				else {
 					return getCause().getMessage();
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 		/// Unlike the message constructor, a missing user gets an empty user id rather than
 		/// "UNKNOWN", and the web root is normalised.
 		/// </summary>
-		public ExceptionInformationBag(dramevel.ip.bi.@base.exception.BIBaseRuntimeException baseRuntimeException, bool renderSnippets, bool displayStackTrace, dramevel.ip.bi.@base.application.message.exception.IMessage[] messages, global::pritatix.util.Properties exceptionContext, global::dramevel.ip.bi.@base.application.IApplicationUser user, global::pritatix.util.Locale locale, string initialBrowserString, string contextRoot) {
+		public ExceptionInformationBag(dramevel.ip.bi.@base.exception.BIBaseRuntimeException baseRuntimeException, bool renderSnippets, bool displayStackTrace, dramevel.ip.bi.@base.application.message.IMessage[] messages, global::pritatix.util.Properties exceptionContext, global::dramevel.ip.bi.@base.application.IApplicationUser user, global::pritatix.util.Locale locale, string initialBrowserString, string contextRoot) {
 			this._fRenderSnippets = renderSnippets;
 			this._fDisplayStackTrace = displayStackTrace;
 			this._exceptionCause = baseRuntimeException;

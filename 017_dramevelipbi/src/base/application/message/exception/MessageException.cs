@@ -78,7 +78,12 @@ namespace dramevel.ip.bi.@base.application.message.exception
 			return informationBag.displayStackTrace();
 		}
 
-		public override Exception getCause()
+		public override System.Exception getCause()
+		{
+			return informationBag.getCause();
+		}
+
+		global::pritatix.lang.Exception INestableException.getCause()
 		{
 			return informationBag.getCause();
 		}

@@ -6,7 +6,6 @@ using pritatix.util;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
-using ikvm.lang;
 using System;
 using System.Runtime.CompilerServices;
 

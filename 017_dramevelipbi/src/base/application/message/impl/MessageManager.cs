@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 
 
 	using dramevel.ip.bi.@base.application.exceptions;
-	using IApplication = dramevel.ip.bi.@base.IApplication;
+	using IApplication = dramevel.ip.bi.@base.application.IApplication;
 	using dramevel.ip.bi.@base.application.message;
 	using dramevel.ip.bi.@base.application.message.service;
 	using dramevel.ip.bi.@base.application.service;

@@ -9,7 +9,6 @@ using pritatix.lang;
 using pritatix.net;
 using pritatix.text;
 using pritatix.util;
-using bali.interop;
 
 namespace dramevel.ip.bi.@base.application.message.impl
 {

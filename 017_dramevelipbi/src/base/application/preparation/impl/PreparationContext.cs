@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.@base.application.preparation.impl
 			// getPreparationExecutorsOfSteps lists distinct executors in the order they first
 			// appeared.
 			bool added = preparationSteps.@add((object) step);
-			if (added && !preparationExecutors.contains((object) step.getPreparationExecutor()))
+			if (added && !((pritatix.util.List)preparationExecutors).contains((object) step.getPreparationExecutor()))
 			{
 				preparationExecutors.@add((object) step.getPreparationExecutor());
 			}

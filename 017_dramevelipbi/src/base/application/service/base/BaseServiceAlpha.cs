@@ -394,6 +394,14 @@ namespace dramevel.ip.bi.@base.application.service.@base
 			return systemDescription;
 		}
 
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
+		[NameSig("getApplication", "()Ldramevel.ip.bi.base.application.IApplication;")]
+		public virtual IApplication __n1756ead56718482edca34106()
+		{
+			return getApplication();
+		}
+
 		[HideFromJava]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		IApplication IService.getApplication()

@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 		{
 			int result;
 			result = 7;
-			result = 31*result+((m_subTypeName != null) ? ((pritatix.lang.Object)m_subTypeName).GetHashCode() : 0);
+			result = 31*result+((m_subTypeName != null) ? m_subTypeName.GetHashCode() : 0);
 			result = 31*result+(((object)m_properties != null) ? ((pritatix.lang.Object)m_properties).GetHashCode() : 0);
 			return result;
 		}

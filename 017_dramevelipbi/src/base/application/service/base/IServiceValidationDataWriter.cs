@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 		/// <summary>
 		/// Registry key that pairs the writer's description with this service.
 		/// </summary>
-		static readonly ServiceType SERVICE_TYPE = new ServiceType<IServiceValidationDataWriterServiceDescription, IServiceValidationDataWriter>();
+		static readonly ServiceType SERVICE_TYPE = ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IServiceValidationDataWriter).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IServiceValidationDataWriterServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.application.service.@base.impl.ServiceDescriptionValidationDataWriter).TypeHandle));
 
 		/// <summary>
 		/// Legacy alias that is the same instance as SERVICE_TYPE.

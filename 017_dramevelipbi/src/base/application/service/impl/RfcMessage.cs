@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.message;
 using IKVM.Attributes;
 using ikvm.@internal;
-using ikvm.lang;
 using Debug = System.Diagnostics.Debug;
 
 namespace dramevel.ip.bi.@base.application.service.impl

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
 		/// Legacy service type that pairs this description with the function listener.
 		/// </summary>
 		[Obsolete]
-		static readonly ServiceType RFC_FUNCTION_MODULE = new ServiceType<IRfcFunctionServerServiceDescription, IRfcServerFunctionListener>();
+		static readonly ServiceType RFC_FUNCTION_MODULE = ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcServerFunctionListener).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcFunctionServerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.application.service.rfcproxy.@base.RfcFunctionModuleServiceDescription).TypeHandle));
 
 		void setFunctionName(string functionName);
 	}

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
 		/// @dramevel.ip.bi.dc       $DateTime: 2009/01/14 14:35:50 $
 		/// </summary>
 		[SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/application/service/rfcproxy/IRfcFunctionServerServiceDescription;Lcom/sap/ip/bi/base/application/service/rfcproxy/IRfcServerFunctionListener;>;")]
-		public static readonly ServiceType SERVICE_TYPE = new ServiceType(typeof(IRfcFunctionServerServiceDescription), typeof(IRfcServerFunctionListener));
+		public static readonly ServiceType SERVICE_TYPE = ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcServerFunctionListener).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcFunctionServerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.application.service.rfcproxy.@base.RfcFunctionModuleServiceDescription).TypeHandle));
 
 		/// <param name="irf"> function for which to call back </param>
 		void handleRequest(IRfcFunction irf);

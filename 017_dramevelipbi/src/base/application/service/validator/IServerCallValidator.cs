@@ -11,17 +11,17 @@ namespace dramevel.ip.bi.@base.application.service.validator
         /// </summary>
         public const int POINT_BEFORE = 0;
         public const int POINT_AFTER = 1;
-        void increaseServerCallNumber(dramevel.ip.bi.@base.application.service.IServerCallProxy iscp);
-        void serializeServerCall(dramevel.ip.bi.@base.application.service.IServerCallProxy iscp);
+        void increaseServerCallNumber(dramevel.ip.bi.@base.application.service.validator.IServerCallProxy iscp);
+        void serializeServerCall(dramevel.ip.bi.@base.application.service.validator.IServerCallProxy iscp);
         /// <summary>
         /// Result is an int code rather than a bool, so more than pass or fail can be reported.
         /// </summary>
-        int validateServerCall(dramevel.ip.bi.@base.application.service.IServerCallProxy iscp);
-        void deserializeServerCall(dramevel.ip.bi.@base.application.service.IServerCallProxy iscp);
+        int validateServerCall(dramevel.ip.bi.@base.application.service.validator.IServerCallProxy iscp);
+        void deserializeServerCall(dramevel.ip.bi.@base.application.service.validator.IServerCallProxy iscp);
         void setSessionId(string s);
         string getSessionId();
         void confirmServerCall();
-        bool hasSerialization(dramevel.ip.bi.@base.application.service.IServerCallProxy iscp, int i, bool b);
+        bool hasSerialization(dramevel.ip.bi.@base.application.service.validator.IServerCallProxy iscp, int i, bool b);
         bool isRfcAbstraction();
 
         public sealed class __Fields

@@ -13,6 +13,11 @@ namespace dramevel.ip.bi.@base.application.service.validator
 	/// </summary>
 	public abstract class ServerCallListenerService : CoreService, IServerCallListenerService
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void initializeClass()
+		{
+		}
+
 		protected internal ServerCallListenerService() : base()
 		{
 		}

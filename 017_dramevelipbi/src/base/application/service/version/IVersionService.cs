@@ -18,6 +18,6 @@ namespace dramevel.ip.bi.@base.application.service.version
 		/// <summary>
 		/// Registry key that pairs the version description with this service.
 		/// </summary>
-		static readonly ServiceType SERVICE_TYPE = new ServiceType<IVersionServiceDescription, IVersionService>();
+		static readonly ServiceType SERVICE_TYPE = ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVersionService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVersionServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(VersionServiceDescription).TypeHandle));
 	}
 }

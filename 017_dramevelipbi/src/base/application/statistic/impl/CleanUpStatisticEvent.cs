@@ -1,4 +1,3 @@
-using dramevel.ip.bi.@base.application.statistic.service;
 
 namespace dramevel.ip.bi.@base.application.statistic.impl
 {

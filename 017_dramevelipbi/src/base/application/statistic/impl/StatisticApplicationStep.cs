@@ -170,10 +170,10 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 					// Every open event above the requested one is closed, recorded as finished and
 					// added to remote time. The loop stops only when the requested event is on
 					// top, so that event must be on the stack.
-					dramevel.ip.bi.@base.application.statistic.impl.IStatisticEventBase eventBase;
+					dramevel.ip.bi.@base.application.statistic.IStatisticEventBase eventBase;
 					do
 					{
-						eventBase = (dramevel.ip.bi.@base.application.statistic.impl.IStatisticEventBase)eventStack.pop();
+						eventBase = (dramevel.ip.bi.@base.application.statistic.IStatisticEventBase)eventStack.pop();
 						eventBase.endEvent();
 						finishedEvents.add(eventBase);
 						if (eventBase.getEventType().isRemoteEvent())
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 
 			}
 
-			((dramevel.ip.bi.@base.application.statistic.impl.IStatisticEventBase)statisticEvent).endEvent();
+			((dramevel.ip.bi.@base.application.statistic.IStatisticEventBase)statisticEvent).endEvent();
 
 			// Events started on other threads were never pushed onto the main stack, so the pop
 			// happens only when this event is really on top.
@@ -227,10 +227,10 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			{
 				throw new pritatix.lang.UnsupportedOperationException("Application step already finished!");
 			}
-			dramevel.ip.bi.@base.application.statistic.impl.IStatisticEventBase eventBase = null;
+			dramevel.ip.bi.@base.application.statistic.IStatisticEventBase eventBase = null;
 			if (!eventStack.empty())
 			{
-				eventBase = (dramevel.ip.bi.@base.application.statistic.impl.IStatisticEventBase)eventStack.peek();
+				eventBase = (dramevel.ip.bi.@base.application.statistic.IStatisticEventBase)eventStack.peek();
 			}
 			if (eventBase != null)
 			{

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[]{
 		"dramevel.ip.bi.base.application.statistic.IStatisticEventBase", "bali.lang.Comparable"})]
-	public class StatisticEvent : global::pritatix.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticEventBase, dramevel.ip.bi.@base.application.statistic.IStatisticEvent, global::pritatix.lang.Comparable
+	public class StatisticEvent : global::pritatix.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticEventBase, dramevel.ip.bi.@base.application.statistic.IStatisticEvent, global::pritatix.lang.Comparable, System.IComparable
 	{
 		private bool completed = false;
 		
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		private dramevel.ip.bi.@base.application.statistic.IStatisticEventBase parent;
 		
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private dramevel.ip.bi.@base.application.statistic.impl.StatisticEventType eventType;
+		private dramevel.ip.bi.@base.application.statistic.StatisticEventType eventType;
 		
 		private long lastFlush;
 		
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		
 		private dramevel.ip.bi.@base.application.statistic.IStatisticHandle handle;
 		
-		public virtual dramevel.ip.bi.@base.application.statistic.impl.StatisticEventType getEventType()
+		public virtual dramevel.ip.bi.@base.application.statistic.StatisticEventType getEventType()
 		{
 			return this.eventType;
 		}
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		
 		[global::IKVM.Attributes.LineNumberTable(new byte[] {5, 232, 35, 231, 78, 135, 231, 78, 114, 103, 108, 104, 103, 104, 108})]
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal StatisticEvent(dramevel.ip.bi.@base.application.statistic.IStatisticApplicationStep step, dramevel.ip.bi.@base.application.statistic.IStatisticEvent parentEvent, int eventStackLevel, int eventNumber, dramevel.ip.bi.@base.application.statistic.impl.StatisticEventType eventType)
+		internal StatisticEvent(dramevel.ip.bi.@base.application.statistic.IStatisticApplicationStep step, dramevel.ip.bi.@base.application.statistic.IStatisticEvent parentEvent, int eventStackLevel, int eventNumber, dramevel.ip.bi.@base.application.statistic.StatisticEventType eventType)
 		{
 			this.completed = false;
 			this.eventStackLevel = 0;
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			this.start = pritatix.lang.System2.nanoTime() / 1000000L;
 			this.step = (dramevel.ip.bi.@base.application.statistic.IStatisticApplicationStep)step;
 			this.parent = (dramevel.ip.bi.@base.application.statistic.IStatisticEventBase)(object)parentEvent;
-			this.eventType = (dramevel.ip.bi.@base.application.statistic.impl.StatisticEventType)eventType;
+			this.eventType = (dramevel.ip.bi.@base.application.statistic.StatisticEventType)eventType;
 			this.eventStackLevel = eventStackLevel;
 			this.eventNumber = eventNumber;
 			// The first fragment is measured from the start of the event.
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		{
 			// Under parallel execution, child times overlap the parent's own time, so they are not
 			// subtracted and the parent's net time stays its wall time.
-			if ((object)this.eventType.getHandleType() != (object)dramevel.ip.bi.@base.application.statistic.impl.StatisticHandleType.PARALLEL_EXECUTION)
+			if ((object)this.eventType.getHandleType() != (object)dramevel.ip.bi.@base.application.statistic.StatisticHandleType.PARALLEL_EXECUTION)
 			{
 				this.completedChildNetTimesSinceLastFlush += time;
 			}

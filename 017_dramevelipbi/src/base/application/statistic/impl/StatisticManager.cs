@@ -19,6 +19,11 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
         "dramevel.ip.bi.base.application.statistic.IStatisticManagerBase"})]
     public sealed class StatisticManager : pritatix.lang.Object, IStatisticManagerBase, IStatisticManager
     {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+        public static void gfb()
+        {
+        }
+
         // One shared marker event is handed out during clean-up; endEvent ignores it.
         private static IStatisticEvent cleanUpEvent;
         private bool profilingActive;

@@ -1,5 +1,4 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
@@ -9,14 +8,9 @@ using dramevel.ip.bi.@base.application.exceptions;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.variables;
-using dramevel.ip.bi.@base.builtins.function;
 using dramevel.ip.bi.@base.customobject;
 using dramevel.ip.bi.@base.@event;
-using dramevel.ip.bi.@base.forms;
-using dramevel.ip.bi.@base.interfaces;
-using dramevel.ip.bi.@base.interpreter;
 using dramevel.ip.bi.@base.parameter;
-using dramevel.ip.bi.@base.request;
 using dramevel.ip.bi.@base.service.logging;
 using dramevel.ip.bi.@base.service.xml;
 namespace dramevel.ip.bi.@base.application.variableprocessor.impl {

@@ -3,7 +3,6 @@ using pritatix;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.variables;
-using dramevel.ip.bi.@base.exceptions;
 using dramevel.ip.bi.@base.service.session;
 namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
     /// <summary>

@@ -1,3 +1,4 @@
+using IKVM.Attributes;
 using pritatix;
 using pritatix.lang;
 using pritatix.util;

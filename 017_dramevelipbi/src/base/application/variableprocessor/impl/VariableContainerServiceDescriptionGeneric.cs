@@ -1,5 +1,6 @@
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service.@base;
+using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
 

@@ -1,12 +1,9 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.software.buildinfo;
-using dramevel.ip.bi.util.failfast;
 namespace dramevel.ip.bi.@base.application.variableprocessor.variants {
     /// <summary>
     /// Catalog of saved variants for one context, split into user variants and public variants.

@@ -5,10 +5,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using IServiceBase = dramevel.ip.bi.@base.application.service.IServiceBase;
 	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;
-	using ServiceMethod = dramevel.ip.bi.@base.application.service.ServiceMethod;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
-	using ServiceMethodCallType = dramevel.ip.bi.@base.application.service.ServiceMethodCallType;
-	using ServiceVisualizationType = dramevel.ip.bi.@base.application.service.ServiceVisualizationType;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
 	using Implements = IKVM.Attributes.ImplementsAttribute;
 	using Signature = IKVM.Attributes.SignatureAttribute;

@@ -1,10 +1,8 @@
 using pritatix;
-using bali.interop;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.net;
 using pritatix.util;
-using dramevel.ip.bi.@base.request;
 using dramevel.ip.bi.@base.service.xml;
 namespace dramevel.ip.bi.@base.application.variableprocessor.variants {
     /// <summary>

@@ -250,6 +250,35 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 			return true;
 		}
 
+		public virtual void setValue(double value)
+		{
+			// Changing from empty to a value raises a change even when the stored number already
+			// matches.
+			if (this.value != value || this.hasNullValue())
+			{
+				this.nullValue = false;
+				this.value = value;
+				this.raiseChanged();
+			}
+		}
+
+		public override bool readStateFromDom(IDomReader domReader, bool defaultState)
+		{
+			// "NULL" is the marker that writeStateIntoDomContent writes for an empty variable.
+			if (pritatix.lang.String.instancehelper_equals("NULL", domReader.getAttributeString("value")))
+			{
+				this.setNullValue();
+				return true;
+			}
+			double attributeValue = domReader.getAttributeDouble("value");
+			if (this.hasNullValue() || attributeValue != this.getValue())
+			{
+				this.setValue(attributeValue);
+				return true;
+			}
+			return false;
+		}
+
 		private bool nullValue;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]

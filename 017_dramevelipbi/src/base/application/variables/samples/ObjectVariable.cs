@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 			else
 			{
 				// Must run before the exception is constructed so its class is set up.
-				ApplicationProgramErrorException.EnsureInitialized();
+				ApplicationProgramErrorException.cvh();
 				throw new ApplicationProgramErrorException("Incompatible Variables");
 			}
 		}

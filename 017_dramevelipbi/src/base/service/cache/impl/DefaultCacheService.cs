@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.@base.service.cache.impl
             // The base class is initialized first so that grantInstance is usable before FACTORY
             // is set.
             CacheService.triggerStaticInit();
-            FACTORY = new DefaultCacheServiceFactory();
+            FACTORY = new DefaultCacheFactory();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

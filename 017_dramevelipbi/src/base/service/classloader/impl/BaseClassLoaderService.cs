@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.@base.service.classloader.impl
         {
             // Forces the base class's static setup to run before the factory is created.
             ClassLoaderService.hi();
-            FACTORY = new fe();
+            FACTORY = new PageObjectClassLoaderFactory();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]{159, 166, 134})]

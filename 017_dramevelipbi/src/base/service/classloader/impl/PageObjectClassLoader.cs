@@ -1,7 +1,6 @@
 namespace dramevel.ip.bi.@base.service.classloader.impl {
     using System;
     using pritatix;
-    using ikvm.lang;
 
 
     /// <summary>
@@ -228,7 +227,7 @@ namespace dramevel.ip.bi.@base.service.classloader.impl {
         // is consulted.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(new byte[] {159, 73, 67, 136, 102, 191, 11, 102, 167}), IKVM.Attributes.Throws(new string[]{"bali.lang.ClassNotFoundException"})]
         
-        protected internal override pritatix.lang.Class loadClass(string name, bool resolve) {
+        protected override pritatix.lang.Class loadClass(string name, bool resolve) {
             pritatix.lang.Class foundClass = this.findClassForName(name);
             if (foundClass == null) {
                 throw new pritatix.lang.ClassNotFoundException(new pritatix.lang.StringBuilder("Class ").append(name).append(" not found.").ToString());

@@ -20,6 +20,11 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 
 	public class ConnectionException : BIBaseRuntimeException
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void dio()
+		{
+		}
+
 		/// <summary>
 		/// Created once in the static constructor and shared by every instance. It is exposed
 		/// through CATEGORY_CONNECTION, which the public message-key constructors pass to the base

@@ -15,6 +15,11 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 	/// </summary>
 	public abstract class ConnectorLandscapeService : AbstractSessionBoundObject
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void chr()
+		{
+		}
+
 		private static readonly ServiceSingleton SINGLETON;
 
 		internal static object monitorLock;

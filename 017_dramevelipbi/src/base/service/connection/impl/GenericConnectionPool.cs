@@ -5,7 +5,6 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 	
 	using ConnectionParameter = dramevel.ip.bi.@base.service.connection.ConnectionParameter;
 	using ISystemDescription = dramevel.ip.bi.@base.service.connection.ISystemDescription;
-	using SystemDescription = dramevel.ip.bi.@base.service.connection.SystemDescription;
 	using IConnectionPoolBase = dramevel.ip.bi.@base.service.connection.IConnectionPoolBase;
 	using dramevel.ip.bi.@base.service.connection;
 	using dramevel.ip.bi.@base.service.logging;
@@ -180,7 +179,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			}
 			else
 			{
-				conn = getConnectionInternal(systemAlias, createIfMissing, failGracefully);
+				conn = (IConnectionContainerBase) getConnectionInternal(systemAlias, createIfMissing, failGracefully);
 			}
 			// failedSystems only changes when creation was requested. Lookups that must not create
 			// a connection (hasActiveConnection) never mark or clear a failure.

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using ikvm.lang;
 using pritatix.lang;
 using pritatix.util;
 using IKVM.Attributes;

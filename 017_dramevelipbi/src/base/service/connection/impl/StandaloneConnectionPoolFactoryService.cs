@@ -1,7 +1,5 @@
 using System;
 
-using dramevel.ip.bi.framework.clientserver.comm;
-using dramevel.ip.bi.framework.connection;
 
 namespace dramevel.ip.bi.@base.service.connection.impl {
 	/// <summary>
@@ -10,6 +8,11 @@ namespace dramevel.ip.bi.@base.service.connection.impl {
 	/// connection is managed in the ConnectionPool in the standalone scenario.
 	/// </summary>
 	sealed public class StandaloneConnectionPoolFactoryService : ConnectionPoolFactoryService, IConnectionPoolFactory {
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void evl()
+		{
+		}
+
 		/// <summary>
 		/// The constructor is public so that init can create the instance passed to setInstance.
 		/// </summary>

@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 				throw new IllegalArgumentException();
 			}
 			this.dateFormatMask = dateFormatMask;
-			formatter = new CalendarDayDateFormat(this, dateFormatMask, locale);
+			formatter = new CalendarDayFormatter_1(this, dateFormatMask, locale);
 			// Using GMT keeps a date from moving to the neighbouring day because of the local time
 			// zone offset.
 			formatter.setCalendar(Calendar.getInstance(FormatterFactory.gmtTimeZone));

@@ -15,14 +15,14 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
         /// <summary>
         ///     * Date format mask
         /// </summary>
-        private System.String dateFormatMask = null;
+        internal System.String dateFormatMask = null;
 
         /// <summary>
         ///     * The format
         /// </summary>
         private pritatix.text.SimpleDateFormat formatter = null;
 
-        private System.String emptyDateTime;
+        internal System.String emptyDateTime;
 
         public System.String format(pritatix.util.Date date)
         {
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
         public DateTimeFormatter(System.String dateFormatMask, pritatix.util.Locale locale, pritatix.util.TimeZone timeZone)
         {
             this.dateFormatMask = dateFormatMask;
-            this.formatter = new AnonymousClass1(this, dateFormatMask, locale);
+            this.formatter = new ZeroAwareDateFormat(this, dateFormatMask, locale);
 
             // Dates are read and written in the given time zone, not the default one.
             formatter.setCalendar(pritatix.util.Calendar.getInstance(timeZone));

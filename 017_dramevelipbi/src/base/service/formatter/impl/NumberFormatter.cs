@@ -3,11 +3,9 @@ using System;
 
 namespace dramevel.ip.bi.@base.service.formatter.impl
 {
-	using Base = dramevel.ip.bi.@base.application.@base.Base;
 
 	using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
 
-	using StrictNumberFormatter = dramevel.ip.bi.@base.application.impl.maths.StrictNumberFormatter;
 
 	using DecimalFormat = pritatix.text.DecimalFormat;
 
@@ -56,6 +54,11 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 		// ////////////////////////////////////////////////////////////////////
 
 		public string format(long number)
+		{
+			return decimalFormatter.format(number);
+		}
+
+		public string format(double number)
 		{
 			return decimalFormatter.format(number);
 		}

@@ -17,6 +17,11 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 	/// </summary>
 	internal sealed class TimespanFormatter : ITimeSpanFormatter
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void euz()
+		{
+		}
+
 		internal string emptyDateTime;
 
 		internal string timeMask;

@@ -108,13 +108,13 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			{
 				// The empty text is built once and cached on the shared formatter. For example,
 				// the pattern "dd.MM.yyyy" gives "00.00.0000".
-				if (this.dateTimeFormatter.emptyValueString == null)
+				if (this.dateTimeFormatter.emptyDateTime == null)
 				{
-					this.dateTimeFormatter.emptyValueString = this.dateTimeFormatter.validPeriodFormat;
-					this.dateTimeFormatter.emptyValueString = pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(this.dateTimeFormatter.emptyValueString, 'd', '0'), 'M', '0'), 'y', '0'), 's', '0'), 'm', '0'), 'h', '0');
+					this.dateTimeFormatter.emptyDateTime = this.dateTimeFormatter.dateFormatMask;
+					this.dateTimeFormatter.emptyDateTime = pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(this.dateTimeFormatter.emptyDateTime, 'd', '0'), 'M', '0'), 'y', '0'), 's', '0'), 'm', '0'), 'h', '0');
 				}
 				// This returns a new buffer and ignores toAppendTo and fieldPosition.
-				return new StringBuffer(this.dateTimeFormatter.emptyValueString);
+				return new StringBuffer(this.dateTimeFormatter.emptyDateTime);
 			}
 			return base.format(date, toAppendTo, fieldPosition);
 		}

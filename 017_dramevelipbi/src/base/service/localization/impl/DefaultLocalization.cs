@@ -1,6 +1,5 @@
 using pritatix.util;
 using ikvm.@internal;
-using ikvm.lang;
 using ikvm.runtime;
 namespace dramevel.ip.bi.@base.service.localization.impl{public class DefaultLocalization:LocalizationService, ILocalization
 {

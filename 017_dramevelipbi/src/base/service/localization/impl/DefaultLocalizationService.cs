@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.@base.service.localization.impl {
 		    // This runs before the factory is assigned, so the base class's static setup comes
 		    // first.
 		    LocalizationService.mm();
-		    DefaultLocalizationService.FACTORY = (ServiceSingleton.Factory) new ep();
+		    DefaultLocalizationService.FACTORY = (ServiceSingleton.Factory) new LocalizationServiceSingletonFactory();
 	    }
 
 	    [MethodImpl(MethodImplOptions.NoInlining)]

@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.@base.service.logging.impl
             this.debugLevel = debugLevel;
             // Category and location are created once here and shared by every caller, whatever
             // name or class is passed.
-            this.category = new cj(this);
+            this.category = new DefaultLoggingCategory(this);
             this.location = new br(this);
         }
 

@@ -608,7 +608,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 			{
 				// The constructor's own exception is reported as the cause. The wrapper is used
 				// only when no target exception is present.
-				Exception cause = ex.getTargetException();
+				Exception cause = (Exception)ex.getTargetException();
 				if (cause == null)
 				{
 					cause = ex;

@@ -5,7 +5,6 @@ using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.impl;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.util;
-using dramevel.ip.bi.web.mapping;
 using IKVM.Attributes;
 using ikvm.runtime;
 

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.service.platform.impl
 
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.base.service.platform.IPlatform" })]
 	public class DefaultPlatformService
-		: global::dramevel.ip.bi.@base.service.platform.impl.PlatformService
+		: global::dramevel.ip.bi.@base.service.platform.PlatformService
 		, global::dramevel.ip.bi.@base.service.platform.IPlatform
 		, ICoreService
 	{
@@ -35,8 +35,8 @@ namespace dramevel.ip.bi.@base.service.platform.impl
 		static DefaultPlatformService()
 		{
 			// The base class's static setup runs before the factory is created.
-			PlatformService.fhp();
-			FACTORY = new dramevel.ip.bi.@base.service.platform.impl.eb();
+			PlatformService.staticInit();
+			FACTORY = new dramevel.ip.bi.@base.service.platform.impl.PlatformServiceFactory();
 		}
 		
 		public override string getLocalizationKeySuffix()

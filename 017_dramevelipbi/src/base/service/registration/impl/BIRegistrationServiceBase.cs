@@ -147,7 +147,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
             this.addClassNamesFromJar(((Set)classNameSet), ((string)privateLib));
             // A set is used so class names found twice are registered only once.
             string[] classNames = new string[((Set)classNameSet).size()];
-            classNames = (string [])((Set)classNameSet).toArray((Object[])classNames);
+            classNames = (string [])((Set)classNameSet).toArray((object[])classNames);
             this.getBaseActivator().registerClasses(((ClassLoader)
                 this.m_classLoader), ((string[])(classNames)));
             // Subclass hook runs only after registration succeeds.
@@ -155,7 +155,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
         } catch(Exception ee) {
             // Any failure is logged as FATAL, with logging errors swallowed, then rethrown wrapped
             // with the service key.
-            pritatix.lang.Exception cause = Throwable.__map(ee, true);
+            pritatix.lang.Exception cause = (pritatix.lang.Exception)Throwable.__map(ee, true);
             try {
                 this.getBaseActivator().log(Severity.FATAL, cause);
             } catch(Exception) {
@@ -198,7 +198,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
                     this.m_classLoader = null;
                 }
             } catch(Exception ee) {
-                pritatix.lang.Exception error = Throwable.__map(ee, true);
+                pritatix.lang.Exception error = (pritatix.lang.Exception)Throwable.__map(ee, true);
                 destroyError = error;
                 try {
                     this.getBaseActivator().log(
@@ -215,7 +215,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
                 cache.invalidate();
             }
         } catch(Exception ee) {
-            pritatix.lang.Exception error = Throwable.__map(ee, true);
+            pritatix.lang.Exception error = (pritatix.lang.Exception)Throwable.__map(ee, true);
             // Only the first error is kept; later ones are logged but not recorded.
             if(destroyError==null) {
                 destroyError = error;

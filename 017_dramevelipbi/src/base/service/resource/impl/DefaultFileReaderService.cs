@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.@base.service.resource.impl
     }
 
     static DefaultFileReaderService() {
-      FILE_READER_SERVICE = new MyServiceFactory();
+      FILE_READER_SERVICE = new DefaultFileReaderFactory();
     }
 
     /// <summary>

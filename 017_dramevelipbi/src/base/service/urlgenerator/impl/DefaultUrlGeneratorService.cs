@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.@base.service.urlgenerator.impl
 		})]
 		static DefaultUrlGeneratorService()
 		{
-			DefaultUrlGeneratorService.FACTORY = new DefaultUrlGeneratorServiceFactory();
+			DefaultUrlGeneratorService.FACTORY = new UrlGeneratorFactory();
 		}
 
 		[LineNumberTable(new byte[]

@@ -286,6 +286,11 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 		addNodeAttribute(name, pritatix.lang.Long.ToString(value));
 	}
 
+	public void addNodeAttribute(String name, double value)
+	{
+		addNodeAttribute(name, pritatix.lang.Double.ToString(value));
+	}
+
 	/// <summary>
 	/// Add a provider specific node attribute including its value, resolved as a date string.
 	/// 
@@ -357,6 +362,11 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	public void setNodeValue(long value)
 	{
 		setNodeValue(pritatix.lang.Long.ToString(value));
+	}
+
+	public void setNodeValue(double value)
+	{
+		setNodeValue(pritatix.lang.Double.ToString(value));
 	}
 
 	/// <summary>
@@ -439,6 +449,11 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	public void addElement(String name, long value)
 	{
 		addElement(name, pritatix.lang.Long.ToString(value));
+	}
+
+	public void addElement(String name, double value)
+	{
+		addElement(name, pritatix.lang.Double.ToString(value));
 	}
 
 	/// <summary>

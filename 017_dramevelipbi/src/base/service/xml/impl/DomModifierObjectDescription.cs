@@ -1,7 +1,6 @@
 using System;
 using pritatix.util;
 using ikvm.@internal;
-using ikvm.lang;
 using ikvm.runtime;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;

@@ -626,6 +626,18 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             [Modifiers(Modifiers.Private | Modifiers.Final)]
             private bool supportsScalingAndDecimals;
 
+            // The text is the localization key of the shared texts.
+            private ResultCalculation(string name, bool supportsScalingAndDecimals, string key)
+              : base(name, ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.shared.SharedText).TypeHandle), key)
+            {
+                this.supportsScalingAndDecimals = supportsScalingAndDecimals;
+                if (instances == null)
+                {
+                    instances = new TreeMap();
+                }
+                instances.put(name, this);
+            }
+
             internal static ResultCalculation none;
 
             internal static ResultCalculation hide;
@@ -1384,6 +1396,21 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 
             [Modifiers(Modifiers.Private | Modifiers.Final)]
             private bool requiresUnrestrictedData;
+
+            private DetailCalculation(string name, bool cumulationSupport, bool directionAware, bool supportsScalingAndDecimals, bool requiresOverallResultTuples, bool requiresUnrestrictedData, string key)
+              : base(name, ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.shared.SharedText).TypeHandle), key)
+            {
+                this.cumulationSupport = cumulationSupport;
+                this.directionAware = directionAware;
+                this.supportsScalingAndDecimals = supportsScalingAndDecimals;
+                this.requiresOverallResultTuples = requiresOverallResultTuples;
+                this.requiresUnrestrictedData = requiresUnrestrictedData;
+                if (instances == null)
+                {
+                    instances = new TreeMap();
+                }
+                instances.put(name, this);
+            }
 
             /// <summary>
             /// Each entry passes a name, five flags and a further string. The flag patterns group

@@ -151,6 +151,13 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
         /// Each constant registers under its own name, and those names are the strings get()
         /// accepts.
         /// </summary>
+        // Runs the static initializer of this class before a subclass uses its constants.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [SpecialName]
+        public static void classStaticInitializer()
+        {
+        }
+
         [LineNumberTable(new byte[] { 159, 163, 177, 177, 177, 177, 177, 177, 177, 177, 177, 145 })]
         static NumberOperator()
         {

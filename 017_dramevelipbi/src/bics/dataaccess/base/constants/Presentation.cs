@@ -335,5 +335,37 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants {
         
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private readonly bool _forDisplay;
+
+        private Presentation(string name, int index, bool key, bool isText, bool forDisplay, bool forCompoundmentOnly, string localizationKey)
+            : base(name, ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.shared.SharedText).TypeHandle), localizationKey) {
+            _index = index;
+            _key = key;
+            _isText = isText;
+            _forDisplay = forDisplay;
+            _forCompoundmentOnly = forCompoundmentOnly;
+            register(name);
+        }
+
+        // A custom presentation has no index of the fixed set and brings its own text.
+        private Presentation(string name, string text, int maxLength, bool key, bool isText, bool forDisplay, bool treatAsAttribute, int customId)
+            : base(name) {
+            _index = -1;
+            _key = key;
+            _isText = isText;
+            _forDisplay = forDisplay;
+            _customPresentation = true;
+            _customPresentationText = text;
+            _customMaxLength = maxLength;
+            _customTreatAsAttribute = treatAsAttribute;
+            _customId = customId;
+            register(name);
+        }
+
+        private void register(string name) {
+            if (instances == null) {
+                instances = new pritatix.util.HashMap();
+            }
+            instances.put(name, this);
+        }
     }
 }

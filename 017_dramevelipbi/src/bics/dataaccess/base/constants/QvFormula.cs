@@ -1116,6 +1116,12 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             [MethodImpl(MethodImplOptions.NoInlining)]
             [LineNumberTable(new byte[] { 158, 70, 134, 203, 103, 103, 109, 103, 104, 104, 103, 
             104, 104, 104, 102 })]
+            // The operators of the product itself are not custom operators.
+            private FormulaOperator(string name, string shortCut, int identifier, FormulaDefinition formulaDefinition, bool bracketPresentation, FormulaFunctionType functionType, string shortDescription, string longDescription, string syntax) :
+                    this(name, shortCut, identifier, bracketPresentation, functionType, formulaDefinition, shortDescription, longDescription, false, syntax)
+            {
+            }
+
             private FormulaOperator(string name, string shortCut, int identifier, bool bracketPresentation, FormulaFunctionType functionType, FormulaDefinition formulaDefinition, string shortDescription, string longDescription, bool isCustom, string syntax) : 
                     base(name, (global::pritatix.lang.Class)null, (string)null)
             {
@@ -1901,7 +1907,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
         [Implements(new[] { "bali.lang.Comparable" })]
         [SourceFile("QvFormula.java")]
         [InnerClass(null, Modifiers.Public | Modifiers.Final | Modifiers.Static)]
-        public sealed class FormulaFunctionType : dramevel.ip.bi.@base.constants.Constant, global::pritatix.lang.Comparable
+        public sealed class FormulaFunctionType : dramevel.ip.bi.@base.constants.Constant, global::pritatix.lang.Comparable, System.IComparable
         {
             internal static FormulaFunctionType mathematicalFunctions;
 

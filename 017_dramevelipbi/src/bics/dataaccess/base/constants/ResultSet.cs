@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			"bali.lang.Comparable"})]
 		[global::IKVM.Attributes.SourceFile("ResultSet.java")]
 		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-		public sealed class ValueException : global::dramevel.ip.bi.@base.constants.Constant, global::pritatix.lang.Comparable
+		public sealed class ValueException : global::dramevel.ip.bi.@base.constants.Constant, global::pritatix.lang.Comparable, global::System.IComparable
 		{
 			
 			internal static global::dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException nullValue;
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			/// </summary>
 			public bool hasData()
 			{
-				if (ValueType.ReferenceEquals(this, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.State.dataAvailable))
+				if (object.ReferenceEquals(this, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.State.dataAvailable))
 				{
 					return true;
 				}

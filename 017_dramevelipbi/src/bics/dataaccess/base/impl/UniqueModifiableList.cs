@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 	/// present moves it instead of duplicating it.
 	/// </summary>
 	[Signature("<E:Ljava/lang/Object;>Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<TE;>;")]
-	public class UniqueModifiableList : ModifiableList
+	public class UniqueModifiableList : ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]

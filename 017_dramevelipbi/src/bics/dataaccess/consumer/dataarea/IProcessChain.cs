@@ -7,7 +7,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
     using Properties = pritatix.util.Properties;
     using Hashtable = pritatix.util.Hashtable;
     
-	using IJobId = dramevel.ip.bi.@base.application.bag.IJobId;
 	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;
 	using IServiceBase = dramevel.ip.bi.@base.application.service.IServiceBase;
 	using IService = dramevel.ip.bi.@base.application.service.IService;

@@ -1,11 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime
 {
 	
-	using IDocumentDescription = dramevel.ip.bi.@base.application.km.IDocumentDescription;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
-	using ServiceMethod = dramevel.ip.bi.@base.application.service.ServiceMethod;
-	using ServiceMethodCallType = dramevel.ip.bi.@base.application.service.ServiceMethodCallType;
-	using ServiceVisualizationType = dramevel.ip.bi.@base.application.service.ServiceVisualizationType;
 	using IDtQuery = dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtQuery;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using IServiceBase = dramevel.ip.bi.@base.application.service.IServiceBase;

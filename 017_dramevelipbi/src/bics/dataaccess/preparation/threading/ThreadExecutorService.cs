@@ -1,14 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using ikvm.lang;
 using ikvm.runtime;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.bics.dataaccess.preparation.threading;
+using dramevel.ip.bi.bics.service.threading;
 using dramevel.ip.bi.bics.exceptions;
-using dramevel.ip.bi.bics.session;
-using dramevel.ip.@cdk.commons.util;
 using pritatix;
 using pritatix.lang;
 using pritatix.util;

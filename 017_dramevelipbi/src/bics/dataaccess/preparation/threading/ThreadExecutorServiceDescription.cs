@@ -11,14 +11,14 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 		"m/sap/ip/bi/bics/dataaccess/preparation/threading/IThreadExecutorService;>;Lcom/" +
 		"sap/ip/bi/bics/dataaccess/preparation/threading/IThreadExecutorServiceDescriptio" +
 		"n;")]
-	public class ThreadExecutorServiceDescription : global::dramevel.ip.bi.@base.application.service.@base.BaseServiceDescription, global::dramevel.ip.bi.bics.dataaccess.preparation.threading.IThreadExecutorServiceDescription
+	public class ThreadExecutorServiceDescription : global::dramevel.ip.bi.@base.application.service.@base.BaseServiceDescription, global::dramevel.ip.bi.bics.service.threading.IThreadExecutorServiceDescription
 	{
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] {
 				159, 157, 107})]
 		public ThreadExecutorServiceDescription()
-		: 		base(global::dramevel.ip.bi.bics.dataaccess.preparation.threading.IThreadExecutorService.SERVICE_TYPE)
+		: 		base(global::dramevel.ip.bi.bics.service.threading.IThreadExecutorService.SERVICE_TYPE)
 		{
 		}
 		

@@ -3,7 +3,6 @@ using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.service.session;
 
-using dramevel.ip.bi.@base.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational

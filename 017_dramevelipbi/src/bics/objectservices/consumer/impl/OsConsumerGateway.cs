@@ -359,7 +359,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 		[global::IKVM.Attributes.HideFromJava]
 		global::dramevel.ip.bi.@base.application.IApplication global::dramevel.ip.bi.@base.application.service.IService.getApplication()
 		{
-			return __n1756ead56718482edca34106();
+			return (global::dramevel.ip.bi.@base.application.IApplication)getApplication();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]

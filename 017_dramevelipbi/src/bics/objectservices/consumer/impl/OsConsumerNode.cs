@@ -9,6 +9,28 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 {
 	public class OsConsumerNode : OsNode, IOsConsumerNode, IOsNode, IOsSearch, IOsConsumerSearch
 	{
+		private OsNodeType m_objectType;
+
+		private bool m_IsFolder;
+
+		private string m_nativePath;
+
+		private string m_name;
+
+		private string m_description;
+
+		private string m_fileName;
+
+		private IOsConsumerNode m_parent;
+
+		private string m_system;
+
+		private string m_objectServicesPath;
+
+		private OsNodeTypeTopLevel m_topLevelType;
+
+		private IOsConsumerNode[] m_children;
+
 		public OsConsumerNode()
 		{
 		}
@@ -75,12 +97,12 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 			return null;
 		}
 
-		public virtual IOsConsumerNode[] getChildren(OsNodeType[] leafTypes)
+		public override IOsNode[] getChildren(OsNodeType[] leafTypes)
 		{
 			return m_children;
 		}
 
-		public IOsConsumerNode[] getChildren()
+		public override IOsNode[] getChildren()
 		{
 			return getChildren(null);
 		}
@@ -312,14 +334,14 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 			return false;
 		}
 
-		IOsNode[] IOsNode.getChildren(OsNodeType[] leafTypes)
+		IOsConsumerNode[] IOsConsumerNode.getChildren(OsNodeType[] leafTypes)
 		{
-			return getChildren(leafTypes);
+			return (IOsConsumerNode[])getChildren(leafTypes);
 		}
 
-		IOsNode[] IOsNode.getChildren()
+		IOsConsumerNode[] IOsConsumerNode.getChildren()
 		{
-			return getChildren();
+			return (IOsConsumerNode[])getChildren();
 		}
 	}
 }

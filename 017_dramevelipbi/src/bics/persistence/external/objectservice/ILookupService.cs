@@ -1,14 +1,7 @@
 namespace dramevel.ip.bi.bics.persistence.external.objectservice
 {
 	
-	using CacheComplexity = dramevel.ip.bi.@base.application.service.CacheComplexity;
-	using CacheScope = dramevel.ip.bi.@base.application.service.CacheScope;
-	using PersistenceComplexity = dramevel.ip.bi.@base.application.service.PersistenceComplexity;
-	using PersistenceStorageMechanism = dramevel.ip.bi.@base.application.service.PersistenceStorageMechanism;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
-	using ServiceMethod = dramevel.ip.bi.@base.application.service.ServiceMethod;
-	using ServiceMethodCallType = dramevel.ip.bi.@base.application.service.ServiceMethodCallType;
-	using ServiceVisualizationType = dramevel.ip.bi.@base.application.service.ServiceVisualizationType;
 	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
 	using Properties = pritatix.util.Properties;

@@ -1,6 +1,5 @@
 using System;
 using ikvm.@internal;
-using ikvm.lang;
 
 
 namespace dramevel.ip.bi.bics.persistence.views.impl
@@ -118,7 +117,7 @@ namespace dramevel.ip.bi.bics.persistence.views.impl
 		[global::IKVM.Attributes.HideFromJava]
 		dramevel.ip.bi.@base.application.IApplication dramevel.ip.bi.@base.application.service.IService.getApplication()
 		{
-			return base.__n1756ead56718482edca34106();
+			return (global::dramevel.ip.bi.@base.application.IApplication)base.getApplication();
 		}
 	}
 }

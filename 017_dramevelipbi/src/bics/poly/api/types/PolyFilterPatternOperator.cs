@@ -1,8 +1,7 @@
 using System;
 namespace dramevel.ip.bi.bics.poly.api.types
 {
-	using Modifiers = IKVM.Attributes.Modifiers;
-	using Signature = IKVM.Attributes.SignatureAttribute;
+	using IKVM.Attributes;
 	
 	/// <summary>
 	/// Pattern filter operators: PATTERN keeps matching members and EXCLUDE_PATTERN leaves them

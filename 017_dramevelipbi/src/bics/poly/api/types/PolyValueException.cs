@@ -1,5 +1,4 @@
 using IKVM.Attributes;
-using ikvm.extensions;
 using System;
 using System.Runtime.CompilerServices;
 

@@ -1,10 +1,9 @@
 using System;
+using IKVM.Attributes;
 using System.ComponentModel;
 using pritatix;
-using bali.annotation;
 using pritatix.io;
 using pritatix.lang;
-using bali.reflect;
 using pritatix.text;
 using pritatix.util;
 namespace dramevel.ip.bi.bics.poly.provider.factory

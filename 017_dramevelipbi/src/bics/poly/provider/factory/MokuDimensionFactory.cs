@@ -8,6 +8,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
     [Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/api/factory/IPolyDimensionFactory<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/MokuDimension;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/MokuAttribute;>;")]
     public partial class MokuDimensionFactory : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.factory.IPolyDimensionFactory
     {
+        private dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
+
         // Set once in the constructor and shared by every presentation this factory creates, so
         // all of them are built against the same query view.
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]

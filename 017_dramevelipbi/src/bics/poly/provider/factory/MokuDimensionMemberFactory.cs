@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
             // differs, is wrapped so the wrapper carries this call's collapsed flag and display
             // level. For example, a leaf at level 2 asked for at level 2 comes back unchanged, but
             // asked for at level 3 it is wrapped.
-            if (mokuMeasureNode.isLeaf() && ((dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)mokuMeasureNode).getDisplayLevel() == displayLevel)
+            if (mokuMeasureNode.isLeaf() && mokuMeasureNode.getDisplayLevel() == displayLevel)
                 return measure;
             else
                 return (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)new dramevel.ip.bi.bics.poly.provider.obj.measure.MokuMeasureNodeWrapped(mokuMeasureNode, (bool)(num != 0), displayLevel);

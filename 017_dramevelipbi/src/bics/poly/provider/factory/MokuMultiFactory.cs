@@ -18,6 +18,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 	[Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/api/factory/IPolyMultiFactory<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/MokuDimension;Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/MokuAttribute;Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;Lcom/sap/ip/bi/bics/poly/provider/rs/MokuRsAxisTuple;Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/IMokuRsDataCell;>;")]
 	public partial class MokuMultiFactory : Object, IPolyMultiFactory
 	{
+		private MokuMeasureFactory measureFactory;
+
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private MokuDimensionFactory dimensionFactory;
 

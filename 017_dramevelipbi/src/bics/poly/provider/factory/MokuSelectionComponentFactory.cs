@@ -17,6 +17,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
     [Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/api/factory/IPolySelectionComponentFactory<Lcom/sap/ip/bi/bics/poly/provider/feat/selection/IMokuComponent;>;")]
     public partial class MokuSelectionComponentFactory : Object, IPolySelectionComponentFactory
     {
+        private dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
+
         // Builds selection components, meaning filter values with a low and high bound, for one
         // query view, and delegates all the work to the shared MokuComponentFactory.
         [LineNumberTable(new byte[]

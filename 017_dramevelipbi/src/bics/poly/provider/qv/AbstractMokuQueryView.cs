@@ -65,6 +65,12 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 
         private List suppportedFormulaOperators;
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void dou()
+        {
+        }
+
         static AbstractMokuQueryView()
         {
             TZ_UTC = TimeZone.getTimeZone("UTC");

@@ -49,6 +49,44 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
         "provider/qv/axis/MokuAxis;>;")]
     public partial class MokuQueryView : AbstractMokuQueryView
     {
+        private IPolyConnectionResource connectionResource;
+
+        private AbstractMokuQueryViewServiceWithVariables service;
+
+        private IPolyConnection connection;
+
+        // False when the query setup gave no response; the other fields are then null.
+        private bool applicable;
+
+        private List dimensions;
+
+        private MokuMetaObject metaObject;
+
+        private List drillPaths;
+
+        private IMokuMeasureStructureNotBlended measureStructure;
+
+        private IMokuVariableManager variableManager;
+
+        // Slot 0 is FREE, 1 is ROWS and 2 is COLUMNS.
+        private MokuAxis[] axis;
+
+        private List infoObjectsForDrillDown;
+
+        private MokuSelection selectionState;
+
+        private MokuSelection selectionSpace;
+
+        private MokuTestFeatures testFeatures;
+
+        // Data entry enabled; can be changed through setDataEntryEnabled.
+        private bool hsq;
+
+        // Planning supported by the query; fixed after setup.
+        private bool hsr;
+
+        private IMokuResultSet lastResultSet;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
         public static void hss()
@@ -127,7 +165,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
             return hsq;
         }
         
-        public virtual IMokuMeasureStructureNotBlended getMeasureStructure()
+        public override IMokuMeasureStructure getMeasureStructure()
         {
             return measureStructure;
         }
@@ -459,7 +497,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
         }
         
         [LineNumberTable(288)]
-        protected internal virtual MokuAxis getAxis(int index)
+        protected internal override IMokuAxis getAxis(int index)
         {
             // The index follows the fixed layout: 0 FREE, 1 ROWS, 2 COLUMNS. Any other value
             // throws, and the axis array is null when the view is not applicable.

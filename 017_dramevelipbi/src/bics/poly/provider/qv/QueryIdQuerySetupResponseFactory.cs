@@ -7,7 +7,6 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
     using dramevel.ip.bi.bics.poly.api.connection.callback;
     using dramevel.ip.bi.bics.poly.api.response.querySetup;
     using dramevel.ip.bi.bics.poly.provider.factory.additionalObjects;
-    using dramevel.ip.bi.bics.poly.provider.qv.query.impl;
     using dramevel.ip.bi.bics.poly.api.types;
     using ikvm.@internal;
     using pritatix;

@@ -151,8 +151,8 @@ public abstract class AbstractMokuResultSet : pritatix.lang.Object, IMokuResultS
     this.currentRequest = request;
     this.polyResultSet = resultSetData;
     this.axes = new PolyAxisMap();
-    this.axes.put((object) PolyAxis.ROWS, (object) new MokuRsAxis(resultSetData.getTuples(PolyAxis.ROWS)));
-    this.axes.put((object) PolyAxis.COLUMNS, (object) new MokuRsAxis(resultSetData.getTuples(PolyAxis.COLUMNS)));
+    this.axes.put(PolyAxis.ROWS, (object) new MokuRsAxis(resultSetData.getTuples(PolyAxis.ROWS)));
+    this.axes.put(PolyAxis.COLUMNS, (object) new MokuRsAxis(resultSetData.getTuples(PolyAxis.COLUMNS)));
     this.dataCells = resultSetData.getDataCells();
     // A column axis with no tuples counts as one column, so colSize is never zero and the division
     // in getY and the index arithmetic in getDataCell always have a nonzero divisor.

@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
         
         [IKVM.Attributes.HideFromJavaAttribute()]
         static MokuDateTimeValueType() {
-            MokuValueType.cxj();
+            MokuValueType.ensureClassInitialized();
         }
     }
 }

@@ -3,6 +3,7 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.poly.api.types;
 using pritatix;
 using pritatix.lang;
+using String = System.String;
 
 namespace dramevel.ip.bi.bics.poly.provider.type
 {

@@ -5,7 +5,7 @@ using bali = global::pritatix;
 namespace dramevel.ip.bi.bics.poly.provider.type
 {
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuFormulaOperatorType;>;")]
-	public sealed class MokuFormulaOperatorType : global::bali.lang.Enum
+	public sealed class MokuFormulaOperatorType : global::pritatix.lang.Enum
 	{
 		[Serializable]
 		[HideFromJava]
@@ -1847,7 +1847,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[LineNumberTable(1)]
 		public static MokuFormulaOperatorType valueOf(string s)
 		{
-			return (MokuFormulaOperatorType)global::bali.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFormulaOperatorType).TypeHandle), s);
+			return (MokuFormulaOperatorType)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFormulaOperatorType).TypeHandle), s);
 		}
 	}
 }

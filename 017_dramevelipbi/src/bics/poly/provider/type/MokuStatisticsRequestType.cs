@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using pritatix;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.@base.application.statistic;
-using ikvm.extensions;
 using ikvm.@internal;
 using IKVM.Attributes;
 using ikvm.runtime;

@@ -320,21 +320,14 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		static MokuValueType()
 		{
 			// Each subclass initializer runs before its constant is built.
-			bh.dif();
-			booleanType = new bh("BOOLEAN", 0, ValueType.BOOLEAN, PolyValueType.BOOLEAN);
-			bk.dih();
-			longType = new bk("LONG", 1, ValueType.LONG, PolyValueType.LONG);
-			bj.dig();
-			doubleType = new bj("DOUBLE", 2, ValueType.DOUBLE, PolyValueType.DOUBLE);
-			bl.dij();
+			booleanType = new MokuValueTypeBoolean("BOOLEAN", 0, ValueType.BOOLEAN, PolyValueType.BOOLEAN);
+			longType = new MokuValueTypeLong("LONG", 1, ValueType.LONG, PolyValueType.LONG);
+			doubleType = new MokuValueTypeDouble("DOUBLE", 2, ValueType.DOUBLE, PolyValueType.DOUBLE);
 			// The Poly DATE maps to the BICS CALENDAR_DAY, and TIME to TIMESPAN.
-			dateType = new bl("DATE", 3, ValueType.CALENDAR_DAY, PolyValueType.DATE);
-			dr.gmg();
-			dateAndTimeType = new dr("DATE_AND_TIME", 4, ValueType.DATE_TIME, PolyValueType.DATE_AND_TIME);
-			bm.dik();
-			timeType = new bm("TIME", 5, ValueType.TIMESPAN, PolyValueType.TIME);
-			cz.fjh();
-			stringType = new cz("STRING", 6, ValueType.STRING, PolyValueType.STRING);
+			dateType = new MokuValueTypeDate("DATE", 3, ValueType.CALENDAR_DAY, PolyValueType.DATE);
+			dateAndTimeType = new MokuDateTimeValueType("DATE_AND_TIME", 4, ValueType.DATE_TIME, PolyValueType.DATE_AND_TIME);
+			timeType = new MokuTimeValueType("TIME", 5, ValueType.TIMESPAN, PolyValueType.TIME);
+			stringType = new MokuStringValueType("STRING", 6, ValueType.STRING, PolyValueType.STRING);
 			// Array order must match the ordinals 0 to 6 passed above and the __Enum order.
 			allValues = new MokuValueType[]
 			{

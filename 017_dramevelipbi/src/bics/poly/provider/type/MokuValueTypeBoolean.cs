@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
         [HideFromJava]
         static MokuValueTypeBoolean()
         {
-            MokuValueType.cxj();
+            MokuValueType.ensureClassInitialized();
         }
     }
 }

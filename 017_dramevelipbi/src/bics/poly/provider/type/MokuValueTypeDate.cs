@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[HideFromJava]
 		static MokuValueTypeDate()
 		{
-			MokuValueType.cxj();
+			MokuValueType.ensureClassInitialized();
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[HideFromJava]
 		static MokuValueTypeDouble()
 		{
-			MokuValueType.cxj();
+			MokuValueType.ensureClassInitialized();
 		}
 	}
 }

@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[HideFromJava]
 		static MokuValueTypeLong()
 		{
-			MokuValueType.cxj();
+			MokuValueType.ensureClassInitialized();
 		}
 	}
 }

@@ -503,7 +503,7 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 		[HideFromJava]
 		dramevel.ip.bi.@base.application.IApplication dramevel.ip.bi.@base.application.service.IService.getApplication()
 		{
-			return __n1756ead56718482edca34106();
+			return (global::dramevel.ip.bi.@base.application.IApplication)getApplication();
 		}
 	}
 }

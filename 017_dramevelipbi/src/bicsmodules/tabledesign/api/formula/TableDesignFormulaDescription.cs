@@ -5,7 +5,8 @@ using pritatix.io;
 using pritatix.lang;
 using pritatix.math;
 using pritatix.net;
-using bali.org.w3c.dom;
+using String = System.String;
+using ArrayList = pritatix.util.ArrayList;
 using pritatix.security;
 using pritatix.util;
 using dramevel.ip.bi.@base.service.xml;
@@ -25,7 +26,6 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.plotinfo;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.formula
 {

@@ -6,7 +6,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using pritatix.lang;
 using pritatix.util;
 using IKVM.Attributes;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.state.characteristic;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 {

@@ -500,6 +500,21 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			return this.tableDesignManager;
 		}
 
+		// A point of the result set area reads the value of its result set cell: the displayed
+		// text, or the unformatted value string.
+		private string getDataCellValueForRsDataCell(TdPoint point, pritatix.lang.Boolean getValueAsDisplayedValue)
+		{
+			var resultSetView = this.tableDesignManager.getEngine().getResultSetView();
+			int column = resultSetView.toTdRsTupleIndex(TdAxis.COLUMNS, point.getX());
+			int row = resultSetView.toTdRsTupleIndex(TdAxis.ROWS, point.getY());
+			var dataCell = this.tableDesignManager.getQueryView().getTdResultSet().getDataCell(column, row);
+			if (dataCell == null)
+			{
+				return string.Empty;
+			}
+			return getValueAsDisplayedValue.booleanValue() ? dataCell.getFormattedValue() : dataCell.getValueString();
+		}
+
 		private string getDataCellValueForVirtualTdPoint(TableDesignSemanticPointModifiable point, bool getValueAsDisplayedValue)
 		{
 			ITableDesignPropertyFormula formulaProperties = point.getFormulaProperties();

@@ -26,6 +26,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 	using TableDesignSemanticTupleType = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TableDesignSemanticTupleType;
 
 	using List = pritatix.util.List;
+	using ObsoleteAttribute = System.ObsoleteAttribute;
 
 	using Collection = pritatix.util.Collection;
 

@@ -4,10 +4,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 	using global::System.ComponentModel;
 	using global::System.Runtime.CompilerServices;
 	using global::pritatix;
-	using global::bali.annotation;
-	using global::bali.interop;
 	using global::pritatix.lang;
-	using global::bali.reflect;
 	using global::pritatix.text;
 	using global::pritatix.util;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -140,7 +137,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual TdPosition getValue()
+		public override object getValue()
 		{
 			return ((ITdOperationAddLine)getOperation()).getPosition();
 		}

@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[HideFromJava]
 		object ITableDesignOperationLine.getValue()
 		{
-			return this.__nb129fa9544914a1db8f5f131();
+			return this.getValue();
 		}
 
 		[HideFromJava]
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[HideFromJava]
 		object ITdValue.getValue()
 		{
-			return this.__nb129fa9544914a1db8f5f131();
+			return this.getValue();
 		}
 
 		// Returns a line operation rather than changing this one in place; what is returned is
@@ -68,25 +68,25 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[HideFromJava]
 		ITableDesignOperationLine ITableDesignSemanticLine.setExtent(int i)
 		{
-			return this.__n82f88f3929be60201ce5e13c(i);
+			return this.setExtent(i);
 		}
 
 		[HideFromJava]
 		ITableDesignOperationAddLine ITableDesignSemanticLine.addLine(TdPosition position)
 		{
-			return this.__n139e1118646db54596900ddc(position);
+			return this.addLine(position);
 		}
 
 		[HideFromJava]
 		ITableDesignSemanticPoint ITableDesignSemanticLine.toPoint()
 		{
-			return this.__n322857b6b9bc56ef16734c3e();
+			return this.toPoint();
 		}
 
 		[HideFromJava]
 		ITableDesignContext ITableDesignSemanticAddress.getContext()
 		{
-			return this.__nd86f2c3a14f8abcff0431c24();
+			return this.getContext();
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		{
 			// Both getValue interface methods route to the same bridge and so return the same
 			// value.
-			return this.__nb129fa9544914a1db8f5f131();
+			return this.getValue();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		object global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue.getValue()
 		{
-			return this.__nb129fa9544914a1db8f5f131();
+			return this.getValue();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
@@ -70,25 +70,25 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		{
 			// setExtent, addLine and toPoint go to bridges in the base chain, so overriding the
 			// bridge changes every interface path.
-			return this.__n82f88f3929be60201ce5e13c(extent);
+			return this.setExtent(extent);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationAddLine global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLine.addLine(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position)
 		{
-			return this.__n139e1118646db54596900ddc(position);
+			return this.addLine(position);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLine.toPoint()
 		{
-			return this.__n322857b6b9bc56ef16734c3e();
+			return this.toPoint();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticAddress.getContext()
 		{
-			return this.__nd86f2c3a14f8abcff0431c24();
+			return this.getContext();
 		}
 	}
 }

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using BaliLangObject=pritatix.lang.Object;
 using BaliString=pritatix.lang.String;
-using BaliUtilContainers=pritatix.util.containers;
-using BaliUtilMap_Entry=pritatix.util.Map.Entry;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;

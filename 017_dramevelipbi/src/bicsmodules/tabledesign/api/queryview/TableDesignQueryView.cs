@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using pritatix.io;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;

@@ -19,7 +19,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	using IRsAxisTupleElement = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement;
 	using IRsContext = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext;
 	using IRsDataEntry = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry;
-	using IProvider = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.hierarchyview.IProvider;
 	using TableDesignQueryView = dramevel.ip.bi.bicsmodules.tabledesign.api.queryview.TableDesignQueryView;
 	using TableDesignManager = dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager;
 	using ITableDesignManager = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignManager;
@@ -57,7 +56,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	/// return neutral answers (no alerts, no data entry, no report jump, leaf drill state) instead
 	/// of delegating to the base tuple.
 	/// </summary>
-	public abstract class AbstractTableDesignRsAxisTuple : TdTupleView, ITdRsAxisTuple, IRsAxisHierarchyTupleInfo
+	public abstract class AbstractTableDesignRsAxisTuple : TdTupleView, ITdRsAxisTuple, IRsAxisHierarchyTupleInfo, System.IComparable
 	{
 		private readonly TableDesignRsAxis axis;
 
@@ -1103,6 +1102,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		/// A non-tuple argument fails on the cast.
 		/// </summary>
 		int System.IComparable.CompareTo(object o)
+		{
+			return compareTo((IRsAxisTuple) o);
+		}
+
+		int pritatix.lang.Comparable.compareTo(object o)
 		{
 			return compareTo((IRsAxisTuple) o);
 		}

@@ -164,6 +164,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 
 		internal abstract TableDesignManager getTableDesignManager();
 
+		public abstract ITableDesignRsAxisTupleElement getParent();
+
+		public abstract ITableDesignRsAxisTupleElement getFirstChild();
+
+		public abstract ITableDesignRsAxisTupleElement getLastChild();
+
+		public abstract ITableDesignRsAxisTupleElement getPreviousObjectElement();
+
+		public abstract ITableDesignRsAxisTupleElement getPermaObject();
+
 		public virtual TableDesignQueryView getQueryView()
 		{
 			return getTableDesignManager().getQueryView();
@@ -452,6 +462,36 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement.getLastDescendant()
 		{
 			return getLastDescendant();
+		}
+
+		[IKVM.Attributes.HideFromJava]
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement.getParent()
+		{
+			return getParent();
+		}
+
+		[IKVM.Attributes.HideFromJava]
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement.getFirstChild()
+		{
+			return getFirstChild();
+		}
+
+		[IKVM.Attributes.HideFromJava]
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement.getLastChild()
+		{
+			return getLastChild();
+		}
+
+		[IKVM.Attributes.HideFromJava]
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement.getPreviousObjectElement()
+		{
+			return getPreviousObjectElement();
+		}
+
+		[IKVM.Attributes.HideFromJava]
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement.getPermaObject()
+		{
+			return getPermaObject();
 		}
 
 		[IKVM.Attributes.HideFromJava]

@@ -92,6 +92,18 @@ public abstract bool hasListCalculationValue();
 public abstract bool isPermaObject();
 public abstract IRsDataCell getPermaObject();
 public abstract bool isValueExceptionValidValue(ResultSet.ValueException p0);
+public abstract IQueryView getSelector();
+public abstract int CompareTo(object p0);
+[HideFromJava]
+ISelector IContext.getSelector()
+{
+return getSelector();
+}
+[HideFromJava]
+int pritatix.lang.Comparable.compareTo(object p0)
+{
+return CompareTo(p0);
+}
 internal TableDesignManager tableDesignManager;
 // Exposes the manager given to the constructor. getSemanticPoint dereferences it once both axis
 // tuples exist, so it has to be non-null by then.

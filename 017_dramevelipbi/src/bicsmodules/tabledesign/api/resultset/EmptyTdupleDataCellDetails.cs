@@ -2,7 +2,6 @@ using System;
 using pritatix;
 using pritatix.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.resource.api.public_.consumer.queryview.resultset;
 using dramevel.ip.bi.@base.application.@base;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset

@@ -3,12 +3,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 
 
 using ICharacteristicMemberBase = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicMemberBase;
-using Context = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.Context;
 using ITableDesignOperationAddLineTuple = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationAddLineTuple;
 using ITableDesignProperty = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty;
 using ITableDesignQvCharacteristicMemberVirtual = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignQvCharacteristicMemberVirtual;
 using ITableDesignSemanticPoint = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint;
-using TableDesignSemanticLine = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.TableDesignSemanticLine;
 using IObjectProviderAccess = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess;
 using TdPoint = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint;
 using IQueryView = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView;
@@ -20,11 +18,6 @@ using IQvCharacteristicMemberVirtual = dramevel.ip.bi.bics.dataaccess.consumer.q
 using IQvAttributeMember = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember;
 using IQvContext = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext;
 using IQvNode = dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode;
-using AbstractNodeParent = dramevel.ip.bi.bics.dataaccess.consumer.queryview.queryviewchannel.AbstractNodeParent;
-using QvCharacteristic = dramevel.ip.bi.bics.dataaccess.consumer.queryview.queryviewchannel.QvCharacteristic;
-using QvCharacteristicMember = dramevel.ip.bi.bics.dataaccess.consumer.queryview.queryviewchannel.QvCharacteristicMember;
-using QvCharacteristicMemberVirtual = dramevel.ip.bi.bics.dataaccess.consumer.queryview.queryviewchannel.QvCharacteristicMemberVirtual;
-using QvInfoObject = dramevel.ip.bi.bics.dataaccess.consumer.queryview.queryviewchannel.QvInfoObject;
 using IProviderInfoObjectMember = dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;
 using Date = global::pritatix.util.Date;
 using List = global::pritatix.util.List;
@@ -560,6 +553,62 @@ public class TableDesignQvCharacteristicMemberVirtual : Object, ITableDesignQvCh
     public virtual MemberKeyType getKeyType()
     {
         return MemberKeyType.REGULAR_KEY;
+    }
+
+    // The interfaces declare the more general return types; these hand on to the typed methods.
+    global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getCharacteristic()
+    {
+        return getCharacteristic();
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getNode()
+    {
+        return getNode();
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getPermaObject()
+    {
+        return getPermaObject();
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.retrievePermaObject()
+    {
+        return retrievePermaObject();
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector()
+    {
+        return getSelector();
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeMember global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember.getAttributeMember(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute attribute)
+    {
+        return getAttributeMember(attribute);
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember.getInfoObject()
+    {
+        return getInfoObject();
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember.getPermaObject()
+    {
+        return getPermaObject();
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember.retrievePermaObject()
+    {
+        return retrievePermaObject();
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationAddLineTuple global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignQvCharacteristicMemberVirtual.getOperation()
+    {
+        return getOperation();
+    }
+
+    global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignQvCharacteristicMemberVirtual.getSemanticPoint()
+    {
+        return getSemanticPoint();
     }
 } // end of class TableDesignQvCharacteristicMemberVirtual
 } // end of namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset

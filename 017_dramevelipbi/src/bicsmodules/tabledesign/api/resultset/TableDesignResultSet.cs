@@ -592,5 +592,61 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 				return outerInstance.dataCellSize();
 			}
 		}
+
+		// The interfaces declare the more general return types; these hand on to the typed methods.
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxis ITableDesignResultSet.getAxis(Axis axis)
+		{
+			return getAxis(axis);
+		}
+
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxis ITableDesignResultSet.getColumnsAxis()
+		{
+			return getColumnsAxis();
+		}
+
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxis ITableDesignResultSet.getRowsAxis()
+		{
+			return getRowsAxis();
+		}
+
+		IRsAxis global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet.getAxis(Axis axis)
+		{
+			return getAxis(axis);
+		}
+
+		IRsAxis global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet.getColumnsAxis()
+		{
+			return getColumnsAxis();
+		}
+
+		IRsAxis global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet.getRowsAxis()
+		{
+			return getRowsAxis();
+		}
+
+		IRsDataCell global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet.getDataCell(int index)
+		{
+			return getDataCell(index);
+		}
+
+		IRsDataCell global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet.getDataCell(int column, int row)
+		{
+			return getDataCell(column, row);
+		}
+
+		IRsDataCell global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet.getDataCell(IRsAxisTuple columnTuple, IRsAxisTuple rowTuple)
+		{
+			return getDataCell(columnTuple, rowTuple);
+		}
+
+		IQueryView global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getQueryView()
+		{
+			return getQueryView();
+		}
+
+		global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector()
+		{
+			return getSelector();
+		}
 	} // TableDesignResultSet
 } // namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset

@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 			// 5. A reversed range gives less than 1 and fails at once.
 			int num = toIndex - fromIndex + 1;
 			if (num < 1) {
-				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
+				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.triggerStaticInitialization();
 				throw bali.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException((new bali.lang.StringBuilder("Invalid from / to indixes: ")).append(fromIndex).append(" / ").append(toIndex).ToString()));
 			}
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement tempElement;

@@ -294,7 +294,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return null;
 		}
 
-		public virtual TableDesignRsAxisTupleElement getPermaObject()
+		public override ITableDesignRsAxisTupleElement getPermaObject()
 		{
 			return this;
 		}
@@ -670,7 +670,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[LineNumberTable(1)]
-		public override IRsAxisTuple __n80c1bb92f4aae7657211d21d() => this.getFirstTuple();
+		public virtual IRsAxisTuple __n80c1bb92f4aae7657211d21d() => this.getFirstTuple();
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
@@ -685,7 +685,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[LineNumberTable(1)]
-		public override IRsAxisTuple __n67b65755d2a141554daec24a() => this.getLastTuple();
+		public virtual IRsAxisTuple __n67b65755d2a141554daec24a() => this.getLastTuple();
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]

@@ -4,6 +4,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	[global::IKVM.Attributes.ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElementSpan"})]
 	public class TableDesignRsAxisTupleElementVirtual:AbstractTableDesignRsAxisTupleElement, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElementSpan, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, global::dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, global::dramevel.ip.bi.@base.application.@base.IInputEnabled, global::dramevel.ip.bi.@base.application.rri.ISender
 	{
+		private readonly global::dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.AbstractTableDesignRsAxisTuple baseTuple;
+
+		private readonly int index;
+
+		private global::dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.TableDesignQvCharacteristicMemberVirtual characteristicMember;
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[]{23, 104, 103, 103})]
 		public TableDesignRsAxisTupleElementVirtual(global::dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.AbstractTableDesignRsAxisTuple baseTuple, int index):base()
@@ -283,7 +289,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[]{159, 190, 107, 159, 8})]
-		public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.TableDesignQvCharacteristicMemberVirtual getCharacteristicMember()
+		public override global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember getCharacteristicMember()
 		{
 			// The member is created on first use and cached. Later calls return the same instance
 			// for the lifetime of this element.
@@ -315,7 +321,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return getParent();
 		}
 		
-		public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.TableDesignRsAxisTupleElement getPermaObject()
+		public override global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTupleElement getPermaObject()
 		{
 			return null;
 		}

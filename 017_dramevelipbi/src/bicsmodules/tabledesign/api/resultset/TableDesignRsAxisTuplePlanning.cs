@@ -17,7 +17,6 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.rri;
 using pritatix;
-using bali.interop;
 using pritatix.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using pritatix.util;
@@ -25,7 +24,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 {
     [IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.ITdRsAxisTuple" })]
-    public partial class TableDesignRsAxisTuplePlanning : pritatix.lang.Object, ITdRsAxisTuple, ITableDesignRsAxisTuple, IRsAxisTuple, IRsContext, IQvContext, IContext, Comparable, IRsAlertContext, IRsDataEntry, ISender, ITdTupleView, IObjectProviderAccess
+    public partial class TableDesignRsAxisTuplePlanning : pritatix.lang.Object, ITdRsAxisTuple, ITableDesignRsAxisTuple, IRsAxisTuple, IRsContext, IQvContext, IContext, Comparable, System.IComparable, IRsAlertContext, IRsDataEntry, ISender, ITdTupleView, IObjectProviderAccess
     {
         // The explicit interface members below only forward to the public methods of the same
         // name. Those methods return the more specific table-design types.
@@ -144,6 +143,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
         internal IRsAxisTuple baseTupleElement;
 
         private readonly List naturalElements;
+
+        private readonly TdTupleLine tupleLine;
 
         // Stores the arguments as given. The ordered list is kept by reference, not copied, so
         // later changes to it show through getNaturalTupleElement(int) and

@@ -59,9 +59,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
     public class TableDesignRsDataCell : AbstractTableDesignRsDataCell,
             ITableDesignRsDataCell, IRsDataCell, IRsContext, IQvContext, IContext,
             IDocumentsEnabled, IRsAlertContext, IRsDataEntry, IInputEnabled, ISender,
-            Comparable, IRsDataCellFormattingSource, IRsDataCellCoreValues,
+            Comparable, System.IComparable, IRsDataCellFormattingSource, IRsDataCellCoreValues,
             IRsDataCellBaseValues, IObjectProviderAccess
     {
+        private readonly IRsDataCell dataCell;
+
+        private readonly InternalAxisMap tuples;
+
         // Wraps a result cell built for the plain data model so that it can be reached through its
         // table-layout row and column tuples. Value, formatting, alert, document, jump-target and
         // data-entry calls all pass straight through to the wrapped cell, so those answers always
@@ -137,7 +141,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
         [LineNumberTable(new byte[] {
         38, 119, 102, 130
     })]
-        public virtual ITableDesignRsAxisTuple getAxisTuple(Axis axis)
+        public override IRsAxisTuple getAxisTuple(Axis axis)
         {
             ITableDesignRsAxisTuple tuple = (ITableDesignRsAxisTuple)this.tuples
                     .get(TdAxis.getAxis(axis));
@@ -149,7 +153,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
         }
 
         [LineNumberTable(83)]
-        public virtual ITableDesignResultSet getResultSet()
+        public override IResultSet getResultSet()
         {
             // The result set is fetched from the query view on every call and is not cached in
             // this cell, so it follows whatever the view currently holds.
@@ -551,6 +555,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
         [LineNumberTable(new byte[] {
         160, 222, 108
     })]
+        public override void setValue(double newValue)
+        {
+            this.dataCell.setValue(newValue);
+        }
+
         public override void setValue(Date newValue)
         {
             this.dataCell.setValue(newValue);

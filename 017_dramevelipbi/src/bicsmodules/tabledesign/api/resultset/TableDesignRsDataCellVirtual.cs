@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 {
-	using Attribute = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.Attribute;
 	using Axis = dramevel.ip.bi.bics.dataaccess.@base.constants.Axis;
 	using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
 	using IBIResourceList = dramevel.ip.bi.bics.dataaccess.consumer.km.IBIResourceList;
@@ -22,8 +21,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	using ISelector = dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector;
 	using IContext = dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext;
 	using TableDesignManager = dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager;
-	using TdException = dramevel.ip.bi.bicsmodules.tabledesign.exception.TdException;
-	using TdRsAxisTupleVirtual = dramevel.ip.bi.bicsmodules.tabledesign.@internal.queryview.resultset.@virtual.TdRsAxisTupleVirtual;
 	using TdBaseGridCell = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable.TdBaseGridCell;
 	using TdDataCellSingle = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdDataCellSingle;
 	using TdResultSetView = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdResultSetView;
@@ -41,8 +38,25 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	/// a cell which exists only when the axis tuples of its row and column are calculated.
 	/// It holds no value of its own and does not support data entry.
 	/// </summary>
-	public class TableDesignRsDataCellVirtual : AbstractTableDesignRsDataCell, ITableDesignRsDataCellVirtual, IObjectProviderAccess
+	public class TableDesignRsDataCellVirtual : AbstractTableDesignRsDataCell, ITableDesignRsDataCellVirtual, IObjectProviderAccess, System.IComparable
 	{
+		private readonly ITdRsAxisTuple tupleRow;
+
+		private readonly ITdRsAxisTuple tupleCol;
+
+		private pritatix.lang.Double value;
+
+		// Rounds half away from zero to the given number of decimal places.
+		private static double round(double value, int decimalPlaces)
+		{
+			return System.Math.Round(value, System.Math.Max(0, System.Math.Min(15, decimalPlaces)), System.MidpointRounding.AwayFromZero);
+		}
+
+		// Cells are ordered by their numerical value.
+		public virtual int compareTo(IRsDataCell o)
+		{
+			return pritatix.lang.Double.compare(getValue(), o.getValue());
+		}
 
 		/// <summary>
 		/// Looks up the overlay cell of the engine matrix that sits at the given result set
@@ -256,7 +270,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return getBaseValueType().getDefaultDecimalPlaces();
 		}
 
-		public virtual ITdRsAxisTuple getAxisTuple(Axis axis)
+		public override IRsAxisTuple getAxisTuple(Axis axis)
 		{
 			// Any axis other than COLUMNS or ROWS gives null.
 			if (axis == Axis.COLUMNS)

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.@base.logging;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;

@@ -182,17 +182,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 			return this.containsValue(value);
 		}
 
-		[HideFromJava]
-		bool pritatix.util.Map.Equals(object other)
-		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.AxisMap.Equals(Lbali.lang.Object;)Z");
-		}
-
-		[HideFromJava]
-		int pritatix.util.Map.GetHashCode()
-		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.AxisMap.GetHashCode()I");
-		}
 
 		[HideFromJava]
 		bool pritatix.util.Map.isEmpty()

@@ -1,11 +1,9 @@
 using System;
 
-
 using pritatix.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 {
-
 
 	/// <summary>
 	/// Map entry that holds no value of its own: it keeps the owning map and the axis key, and
@@ -66,20 +64,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 		{
 			// Bridge for the untyped interface method; it returns the same axis.
 			return getKey();
-		}
-
-		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.MapEntry.Equals(object obj)
-		{
-			// Equality and hashing through the entry interface are not implemented and throw, so
-			// these entries must not be compared or used as keys in hashed collections.
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.AxisMap$1.Equals(Lbali.lang.Object;)Z");
-		}
-
-		[IKVM.Attributes.HideFromJava]
-		int pritatix.util.MapEntry.GetHashCode()
-		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.AxisMap$1.GetHashCode()I");
 		}
 	}
 }

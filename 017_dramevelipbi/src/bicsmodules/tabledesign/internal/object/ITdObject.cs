@@ -2,7 +2,6 @@ using global::System;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.action;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object
 {

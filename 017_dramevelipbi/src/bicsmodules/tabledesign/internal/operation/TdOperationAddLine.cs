@@ -17,8 +17,6 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characterist
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.api.manager;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.domain.line;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
@@ -34,7 +32,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
     /// <seealso cref= TdAddressNatural </seealso>
     /// <seealso cref= TdAddressTupleNatural </seealso>
     /// @param <T> type of address element </param>
-    public abstract class TdOperationAddLine<T> : TdOperation<T>, ITdOperationAddLine<T> where T : dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdElementNatural {
+    public abstract class TdOperationAddLine : TdOperation, ITdOperationAddLine {
         private readonly int priority = 1;
         private readonly TdPosition position;
         private TdContext context;
@@ -42,7 +40,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
         public abstract TdLineAddressType getLineAddressType();
 
         /// <returns> Returns a immutable {@link dramevel.ip.bi.bicsmodules.tabledesign.api.TableDesignOperationAddLine} for this operation. </returns>
-        public abstract TableDesignOperationAddLine toTableDesignOperation(TableDesignManager tdm);
+        TableDesignOperationAddLine ITdOperationAddLine.toTableDesignOperation(TableDesignManager tdm) {
+            return (TableDesignOperationAddLine) toTableDesignOperation(tdm);
+        }
 
         /// <summary>
         /// Checks whether it is allowed or not to calculate an corresponding (result) point address of this axis address.
@@ -61,8 +61,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
         public abstract LocationOfVirtualObjects activateLocation(TdEngineVirtualBase engine);
 
         /// <returns> Returns the address of this operation. </returns>
-        public virtual T getAddress() {
-            return (T) base.getAddress();
+        public virtual ITdElementNatural getAddress() {
+            return (ITdElementNatural) base.getAddress();
         }
 
         public virtual TdPosition getPosition() {
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
         /// <param name="uuid">     used for user management </param>
         /// <param name="address">  describes which element shall be added </param>
         /// <param name="position"> where the element shall be inserted </param>
-        protected internal TdOperationAddLine(UUID uuid, T address, TdPosition position) : base(uuid, address) {
+        protected internal TdOperationAddLine(UUID uuid, ITdElementNatural address, TdPosition position) : base(uuid, address) {
             if (address == null || position == null) {
                 throw new pritatix.lang.IllegalArgumentException();
             }
@@ -87,9 +87,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
             return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(getPosition().ToString())).append(" ").append(getAddress().ToString()).ToString();
         }
 
-        public virtual TdContext getContext(TableDesignManager tableDesignManager) {
+        public virtual ITableDesignContext getContext(TableDesignManager tableDesignManager) {
             if (context == null) {
-                TdContextElement @base = new TdContextElement(ToString(), null, null, toTableDesignOperation(tableDesignManager), TdContextType.ADD_LINE_OPERATION);
+                TdContextElement @base = new TdContextElement(ToString(), null, null, ((ITdOperationAddLine)this).toTableDesignOperation(tableDesignManager), TdContextType.ADD_LINE_OPERATION);
                 ArrayList elements = new ArrayList();
                 elements.add(@base);
                 context = new TdContext(elements);
@@ -99,14 +99,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
 
         /// <param name="address">  describes which element shall be added </param>
         /// <param name="position"> where the element shall be inserted </param>
-        internal TdOperationAddLine(T address, TdPosition position) : this(UUID.randomUUID(), address, position) {
+        internal TdOperationAddLine(ITdElementNatural address, TdPosition position) : this(UUID.randomUUID(), address, position) {
         }
 
         protected internal override bool isVisible(TdMxGridMatrixEngine engine) {
             return engine.isVisible(this);
         }
 
-        public virtual TdOperationAddLine<T> getOperation() {
+        public virtual TdOperationAddLine getOperation() {
             return this;
         }
 

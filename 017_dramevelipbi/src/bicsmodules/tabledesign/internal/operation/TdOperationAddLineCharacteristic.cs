@@ -15,6 +15,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 	})]
 	public partial class TdOperationAddLineCharacteristic : global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationAddLine, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristic, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicRelated, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAxisSupport, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineLocatable, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLinePoint, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdSingleLineInCharacteristicArea
 	{
+		// Address type ordinal to case number, built on first use.
+		private static int[] hoz;
+
 		// Rebuilds an add-characteristic-line operation from its stored XML children. The result
 		// is registered in addLineOperationsMap under the given uuid. Later entries can then refer
 		// to this operation through that map. Returns null and registers nothing when the address
@@ -407,7 +410,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)75)]
-		public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLineCharacteristic toTableDesignOperation(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
+		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation toTableDesignOperation(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
 		{
 			return new global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLineCharacteristic(this, tableDesignManager);
 		}
@@ -530,19 +533,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLine __n6ce017fbb397339cfe6cd217(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tdm)
 		{
-			return this.toTableDesignOperation(tdm);
-		}
-		
-		// Same forwarding for callers typed against the most general TableDesignOperation.
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)1)]
-		[global::IKVM.Attributes.NameSig("toTableDesignOperation", "(Ldramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager;)Lcom.s" +
-			"ap.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation;")]
-		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation __n6ce017fbb397339cfe6cd217(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tdm)
-		{
-			return this.toTableDesignOperation(tdm);
+			return (global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLine)this.toTableDesignOperation(tdm);
 		}
 		
 		// Both interface views of getContext share one implementation, so they cannot return
@@ -550,13 +541,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 		[global::IKVM.Attributes.HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress.getContext(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
 		{
-			return __nd86f2c3a14f8abcff0431c24(tableDesignManager);
+			return getContext(tableDesignManager);
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress.getContext(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
 		{
-			return __nd86f2c3a14f8abcff0431c24(tableDesignManager);
+			return getContext(tableDesignManager);
 		}
 	}
 }

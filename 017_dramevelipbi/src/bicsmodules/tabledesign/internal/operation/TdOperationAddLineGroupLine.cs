@@ -80,7 +80,7 @@ public class TdOperationAddLineGroupLine : TdOperationAddLineTuple
 	{
 	}
 
-	public override TableDesignOperationAddLineTuple toTableDesignOperation(TableDesignManager tableDesignManager)
+	public override TableDesignOperation toTableDesignOperation(TableDesignManager tableDesignManager)
 	{
 		return new TableDesignOperationAddLineTuple( this, tableDesignManager );
 	}

@@ -1,5 +1,4 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using dramevel.ip.bi.bics.service.model.api;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
@@ -62,7 +61,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
 			return ((TdHeaderLine) getAddress()).getAxis(matrixInformation);
 		}
 		
-		public override TableDesignOperationAddLineTuple toTableDesignOperation(TableDesignManager tableDesignManager) {
+		public override TableDesignOperation toTableDesignOperation(TableDesignManager tableDesignManager) {
 			return new TableDesignOperationAddLineTuple((ITdVirtualTupleElement) this, tableDesignManager);
 		}
 		

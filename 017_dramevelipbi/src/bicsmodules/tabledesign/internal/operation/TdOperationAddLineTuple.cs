@@ -11,7 +11,6 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characterist
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.domain.line;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util;
@@ -22,17 +21,17 @@ using Boolean = System.Boolean;
 
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
-    public abstract class TdOperationAddLineTuple<T> : TdOperationAddLine<T>, ITdVirtualTupleElement<T> where T : ITdVirtualisableTuple {
+    public abstract class TdOperationAddLineTuple : TdOperationAddLine, ITdVirtualTupleElement {
         public abstract ITdCharacteristicNatural getCharacteristic(IMatrixInformation matrixInformation);
 
         public abstract Set getRequiredCharacteristics();
 
-        protected internal TdOperationAddLineTuple(UUID uuid, T address, TdPosition position) : base(uuid, address, position) {
+        protected internal TdOperationAddLineTuple(UUID uuid, ITdVirtualisableTuple address, TdPosition position) : base(uuid, address, position) {
         }
 
         /// <param name="address">  describes which element shall be added </param>
         /// <param name="position"> where the element shall be inserted </param>
-        public TdOperationAddLineTuple(T address, TdPosition position) : base(address, position) {
+        public TdOperationAddLineTuple(ITdVirtualisableTuple address, TdPosition position) : base(address, position) {
         }
 
         public virtual TdLineRangeContainer adjustLineLocation(ITdLineAddress lineAddress, TdLineRangeContainer otherLineContainer, TdMxGridMatrixEngine engine) {
@@ -53,7 +52,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
             return Collections.emptyMap();
         }
 
-        public virtual ITdVirtualTupleElement<T> getVirtualElement() {
+        public virtual ITdVirtualTupleElement getVirtualElement() {
             return this;
         }
     }

@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 		{
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLineTuple toTableDesignOperation(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
+		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation toTableDesignOperation(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
 		{
 			return ((global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLineTuple)(new global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLineTuple(this, tableDesignManager)));
 		}

@@ -9,6 +9,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
         "ementNatural;>;")]
     public partial class TdOperationAddLineTupleElement : global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationAddLineTuple
     {
+        // Address type ordinal to case number, built on first use.
+        private static int[] jek;
+
         
         /// <summary>
         /// Public entry point for building the operation from an address and a position; the
@@ -388,7 +391,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(56)]
-        public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLineTuple toTableDesignOperation(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
+        public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation toTableDesignOperation(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
         {
             return new global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLineTuple(this, tableDesignManager);
         }

@@ -560,7 +560,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 		[LineNumberTable(192)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/TableDesignManager;)Lcom/s" +
 		 "ap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperationPoint<**>;")]
-		public virtual TableDesignOperationPoint toTableDesignOperation(TableDesignManager tableDesignManager)
+		public override dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation toTableDesignOperation(TableDesignManager tableDesignManager)
 		{
 			// The object builds the public operation. This class only passes itself and the
 			// manager to it.

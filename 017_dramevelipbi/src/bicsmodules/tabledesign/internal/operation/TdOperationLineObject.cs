@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 		{
 		}
 
-		public virtual dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationLine toTableDesignOperation(TableDesignManager tableDesignManager)
+		public override dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation toTableDesignOperation(TableDesignManager tableDesignManager)
 		{
 			return ((ITdLineObject) getObject()).createTableDesignOperation(this, tableDesignManager);
 		}

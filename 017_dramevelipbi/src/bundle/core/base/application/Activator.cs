@@ -1,8 +1,6 @@
 using System;
 using dramevel.ip.bi.@base.bundle.impl;
-using dramevel.ip.bi.@base.bundle.impl.exception;
 using dramevel.ip.bi.@base.bundle;
-using dramevel.ip.bi.@base.logging;
 using pritatix.util;
 
 namespace dramevel.ip.bi.bundle.core.@base.application { 

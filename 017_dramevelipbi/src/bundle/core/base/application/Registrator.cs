@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using dramevel.ip.@base;
 using dramevel.ip.bi.@base;
-using dramevel.ip.bi.@base.application.bundle;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;
 using dramevel.ip.bi.util;

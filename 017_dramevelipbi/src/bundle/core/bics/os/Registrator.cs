@@ -1,7 +1,6 @@
 namespace dramevel.ip.bi.bundle.core.bics.os
 {
 	
-	using BridgingHelper = dramevel.ip.bi.@base.bundle.impl.BridgingHelper;
 	using RegistratorBase = dramevel.ip.bi.@base.bundle.impl.RegistratorBase;
 	/// <summary>
 	/// Plug-in registrator that adds nothing beyond its base; all wiring comes from RegistratorBase

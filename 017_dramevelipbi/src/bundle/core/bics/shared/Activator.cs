@@ -4,18 +4,12 @@ using pritatix.io;
 using pritatix.lang;
 using pritatix.text;
 using pritatix.util;
-using pritatix.util.logging;
 using dramevel.ip.bi.bundle;
 using dramevel.ip.bi.bundle.core.bics.shared;
-using dramevel.ip.bi.sdk.agent;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;
-using dramevel.ip.bi.@base.dac;
-using dramevel.ip.bi.@base.management;
-using dramevel.ip.bi.@base.platform;
-using dramevel.ip.bi.@base.platform.message;
 
 namespace dramevel.ip.bi.bundle.core.bics.shared
 {

@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bundle.core.km.@base {
         protected internal override global::pritatix.util.Properties readGeneratedProperties() {
             // The registrator must be registered before initialize runs, and the properties are
             // read only after initialization.
-            global::dramevel.ip.bi.@base.bundle.IRegistratorBase registrator = this.registerOwnRegistrator(new dramevel.ip.bi.bundle.core.km.@base.Activator.Registrator(this));
+            global::dramevel.ip.bi.@base.bundle.IRegistratorBase registrator = this.registerOwnRegistrator(new dramevel.ip.bi.bundle.core.km.@base.Registrator(this));
             registrator.initialize();
             return registrator.getProperties();
         }

@@ -1,15 +1,5 @@
 using System.Runtime.CompilerServices;
 
-using dramevel.ip.bi.bics.dataaccess.consumer.engine.service.metadataaccess.datasource;
-using dramevel.ip.bi.bics.dataaccess.consumer.engine.service.metadataaccess.datasource.customlogic;
-using dramevel.ip.bi.bics.dataaccess.consumer.engine.service.metadataaccess.datasource.sequenceimpl;
-using dramevel.ip.bi.bics.dataaccess.consumer.engine.service.metadataaccess.element;
-using dramevel.ip.bi.bics.dataaccess.consumer.engine.service.metadataaccess.group;
-using dramevel.ip.bi.bics.dataaccess.consumer.engine.service.metadataaccess.hierarchy;
-using dramevel.ip.bi.bics.dataaccess.consumer.engine.service.metadataaccess.impl;
-using dramevel.ip.bi.bics.dataaccess.consumer.factory;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.factory;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.unififactory;
 using dramevel.ip.bi.bundle.core.service;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;

@@ -5,7 +5,6 @@ using dramevel.ip.bi;
 using dramevel.ip.bi.scriptengine.assembler.jvm;
 using dramevel.ip.bi.scriptengine.assembler.jvm.constantpool;
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
-using dramevel.ip.bi.scriptengine.constantPool;
 
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.constantpool
 {

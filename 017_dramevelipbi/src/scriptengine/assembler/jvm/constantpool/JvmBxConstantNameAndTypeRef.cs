@@ -1,13 +1,10 @@
 using IKVM.Attributes;
 
 using ikvm.@internal;
-using ikvm.lang;
 
 using pritatix;
 using pritatix.lang;
-using pritatix.lang.extension;
 using pritatix.util;
-using pritatix.util.menhir;
 
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
 

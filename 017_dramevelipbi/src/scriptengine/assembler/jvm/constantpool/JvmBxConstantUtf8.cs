@@ -7,14 +7,13 @@ using pritatix.util;
 using pritatix.io;
 using IKVM.Attributes;
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
-using dramevel.ip.bi.@base.util;
 
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.constantpool
 {
 	/// <summary>
 	/// UTF-8 entry of a JVM class file constant pool: tag byte 1, two-byte length, then the bytes.
 	/// </summary>
-	[Implements("dramevel.ip.bi.scriptengine.assembler.jvm.constantpool.IJvmBxConstant")]
+	[Implements(new string[] { "dramevel.ip.bi.scriptengine.assembler.jvm.constantpool.IJvmBxConstant" })]
 	public class JvmBxConstantUtf8 : JvmBxContainer, IJvmBxConstant, IJvmBytecodeFragment
 	{
 		[LineNumberTable(new byte[]

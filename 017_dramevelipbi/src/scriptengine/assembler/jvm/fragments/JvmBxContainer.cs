@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using IKVM.Attributes;
 
 using ikvm.@internal;
-using ikvm.lang;
 
 using pritatix;
 using pritatix.lang;
-using pritatix.lang.extension;
 using pritatix.util;
-using pritatix.util.menhir;
 
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.fragments
 {

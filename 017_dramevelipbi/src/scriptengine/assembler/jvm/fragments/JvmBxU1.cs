@@ -6,16 +6,12 @@ using ikvm.@internal;
 using pritatix;
 using pritatix.math;
 using pritatix.text;
-using bali.@interface;
 using pritatix.lang;
 using pritatix.io;
 using pritatix.util;
 using pritatix.util.regex;
 using pritatix.util.zip;
 using pritatix.util.concurrent;
-using pritatix.util.concurrent.atomic;
-using pritatix.util.concurrent.locks;
-using dramevel.ip.bi.@base.scriptengine.bytecode_ext;
 using dramevel.ip.bi.scriptengine.assembler.jvm;
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.fragments
 {

@@ -2,10 +2,8 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
 using pritatix;
-using logging;
 using ikvm;
 using dramevel.ip.bi.util.builder.bi;
-using bali.logging;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.fragments

@@ -4,7 +4,6 @@ using pritatix.util;
 
 using org.w3c.dom;
 
-using dramevel.ip.bi.@base.exceptions;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.service.localization;
 using dramevel.ip.bi.@base.service.logging;

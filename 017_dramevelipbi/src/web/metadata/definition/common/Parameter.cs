@@ -6,9 +6,6 @@ using dramevel.ip.bi.metadata.impl.design;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util.builder;
 using dramevel.ip.bi.util.builder.bi;
-using dramevel.ip.bi.@base.log;
-using dramevel.ip.bi.platform.tools;
-using dramevel.ip.bi.language;
 
 namespace dramevel.ip.bi.web.metadata.definition.common {
 

@@ -7,7 +7,7 @@ using dramevel.ip.bi.web.metadata.definition.common;
 
 namespace dramevel.ip.bi.web.metadata.definition.tools
 {
-    using IMetadataProvider = dramevel.ip.bi.metadata.IMetadataProvider;
+    using IMetadataProvider = dramevel.ip.bi.web.metadata.definition.IMetadataProvider;
     using IMdGroup = dramevel.ip.bi.metadata.IMdGroup;
     using OrderedUniqueMdGroupStorage = dramevel.ip.bi.metadata.impl.OrderedUniqueMdGroupStorage;
     using MdItemClass = dramevel.ip.bi.metadata.MdItemClass;

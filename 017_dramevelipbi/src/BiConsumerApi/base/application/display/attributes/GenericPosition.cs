@@ -1,8 +1,7 @@
 using BrimeVex;
-using BiConsumerApi.BiNetFields;
-using BiConsumerApi.@base.constants;
+using dramevel.ip.bi.@base.constants;
 
-namespace BiConsumerApi.@base.application.display.attributes
+namespace dramevel.ip.bi.@base.application.display.attributes
 {
     /// <summary>
     /// Named position constants: top, bottom, lead and trail.

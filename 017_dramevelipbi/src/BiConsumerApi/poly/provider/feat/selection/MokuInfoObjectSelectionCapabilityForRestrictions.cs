@@ -1,14 +1,9 @@
 using BrimeVex;
-using BiConsumerApi.BiNetFields;
-using BiConsumerApi.dataaccess.@internal.query.mxdescriptors.querycommands;
-using BiConsumerApi.dataaccess.provider.cbdescriptor.restrictedreporting;
-using BiConsumerApi.dataaccess.provider.obj.infoObj;
-using BiConsumerApi.dataaccess.provider.selector.selection;
-using BiConsumerApi.dataaccess.provider.selector.selection.members;
-using BiConsumerApi.poly.provider.feat.restricteddatasource;
-using BiConsumerApi.poly.provider.obj.infoObj.drillable;
+using dramevel.ip.bi.bics.dataaccess.provider.selector.selection;
+using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
+using dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable;
 
-namespace BiConsumerApi.poly.provider.feat.selection
+namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 {
     /// <summary>
     /// Selection capabilities for an info object used as a restriction on a restricted data source.

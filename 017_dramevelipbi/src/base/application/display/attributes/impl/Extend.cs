@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.@base.application.display.attributes.impl {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.application.display.attributes.IExtend" })]
     public class Extend : pritatix.lang.Object, dramevel.ip.bi.@base.application.display.attributes.IExtend {
-        private dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType m_type;
-        private dramevel.ip.bi.@base.application.display.attributes.impl.GenericSizeUnit m_unit;
+        private dramevel.ip.bi.@base.application.display.attributes.GenericExtendType m_type;
+        private dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit m_unit;
         private int m_value;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute((ushort)13)]
@@ -10,12 +10,12 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)109, (byte)103, (byte)103, (byte)107 })]
-        public virtual void @set(dramevel.ip.bi.@base.application.display.attributes.impl.GenericSizeUnit unit, int extend) {
+        public virtual void @set(dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit unit, int extend) {
             m_unit = unit;
             m_value = extend;
-            setType(dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType.EXACT);
+            setType(dramevel.ip.bi.@base.application.display.attributes.GenericExtendType.EXACT);
         }
-        public virtual void setType(dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType extendType) {
+        public virtual void setType(dramevel.ip.bi.@base.application.display.attributes.GenericExtendType extendType) {
             m_type = extendType;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
         public virtual string htmlValue() {
             // An autodetected size writes no attribute value at all, so the client decides the
             // size.
-            if ((object)m_type == (object)dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType.CLIENT_AUTODETECT) {
+            if ((object)m_type == (object)dramevel.ip.bi.@base.application.display.attributes.GenericExtendType.CLIENT_AUTODETECT) {
                 return "";
             }
             // Produces text such as "100px", with the value followed by the unit name and no space
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)159, (byte)178, (byte)102, (byte)107 })]
         public static dramevel.ip.bi.@base.application.display.attributes.IExtend create() {
             dramevel.ip.bi.@base.application.display.attributes.impl.Extend extend = new Extend();
-            extend.setType(dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType.CLIENT_AUTODETECT);
+            extend.setType(dramevel.ip.bi.@base.application.display.attributes.GenericExtendType.CLIENT_AUTODETECT);
             return extend;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -48,20 +48,20 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)10, (byte)102, (byte)108 })]
         public static dramevel.ip.bi.@base.application.display.attributes.IExtend createWithPixel(int pixel) {
             dramevel.ip.bi.@base.application.display.attributes.impl.Extend extend = new Extend();
-            extend.@set(dramevel.ip.bi.@base.application.display.attributes.impl.GenericSizeUnit.PX, pixel);
+            extend.@set(dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit.PX, pixel);
             return extend;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)17, (byte)107, (byte)103, (byte)103 })]
         public virtual void reset() {
-            m_type = dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType.CLIENT_AUTODETECT;
+            m_type = dramevel.ip.bi.@base.application.display.attributes.GenericExtendType.CLIENT_AUTODETECT;
             m_unit = null;
             m_value = 0;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)24, (byte)112, (byte)176 })]
-        public virtual dramevel.ip.bi.@base.application.display.attributes.impl.GenericSizeUnit getUnit() {
-            if ((object)m_type == (object)dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType.CLIENT_AUTODETECT) {
+        public virtual dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit getUnit() {
+            if ((object)m_type == (object)dramevel.ip.bi.@base.application.display.attributes.GenericExtendType.CLIENT_AUTODETECT) {
                 // Reading the unit of an autodetected size is treated as a programming error and
                 // throws.
                 throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.IllegalAccessError("Assertion: Extend is autodetect, no unit available"));
@@ -71,12 +71,12 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)33, (byte)112, (byte)176 })]
         public virtual int intValue() {
-            if ((object)m_type == (object)dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType.CLIENT_AUTODETECT) {
+            if ((object)m_type == (object)dramevel.ip.bi.@base.application.display.attributes.GenericExtendType.CLIENT_AUTODETECT) {
                 throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.IllegalAccessError("Assertion: Extend is autodetect, no integer value available"));
             }
             return m_value;
         }
-        public virtual dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType getType() {
+        public virtual dramevel.ip.bi.@base.application.display.attributes.GenericExtendType getType() {
             return m_type;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
             // For autodetect only the type is copied, so the old unit and value stay but cannot be
             // read through getUnit or intValue.
             m_type = extend.getType();
-            if ((object)m_type != (object)dramevel.ip.bi.@base.application.display.attributes.impl.GenericExtendType.CLIENT_AUTODETECT) {
+            if ((object)m_type != (object)dramevel.ip.bi.@base.application.display.attributes.GenericExtendType.CLIENT_AUTODETECT) {
                 m_unit = extend.getUnit();
                 m_value = extend.intValue();
             }
@@ -106,26 +106,26 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
                 break;
             }
             int value;
-            dramevel.ip.bi.@base.application.display.attributes.impl.GenericSizeUnit unit;
+            dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit unit;
             // An input with no non-digit character is parsed as a whole. For an empty string this
             // call throws NumberFormatException.
             if (unitStart == -1) {
                 value = pritatix.lang.Integer.parseInt(htmlValue);
-                unit = dramevel.ip.bi.@base.application.display.attributes.impl.GenericSizeUnit.PX;
+                unit = dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit.PX;
             } else {
                 string numberText = pritatix.lang.String.instancehelper_substring(htmlValue, 0, unitStart);
                 value = pritatix.lang.Integer.parseInt(numberText);
                 string unitText = pritatix.lang.String.instancehelper_substring(htmlValue, unitStart);
                 // The unit text is looked up as it stands, including any leading space, e.g. "10
                 // px" looks up " px".
-                unit = dramevel.ip.bi.@base.application.display.attributes.impl.GenericSizeUnit.@get(unitText);
+                unit = dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit.@get(unitText);
             }
             @set(unit, value);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)104, (byte)108 })]
         public virtual void @set(int pixelExtend) {
-            @set(dramevel.ip.bi.@base.application.display.attributes.impl.GenericSizeUnit.PX, pixelExtend);
+            @set(dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit.PX, pixelExtend);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]

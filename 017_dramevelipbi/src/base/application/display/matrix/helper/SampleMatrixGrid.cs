@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {159, 160, 8, 168, 103})]
-		public SampleMatrixGrid(dramevel.ip.bi.@base.application.display.matrix.helper.IMxGridMatrix matrix)
+		public SampleMatrixGrid(dramevel.ip.bi.@base.application.display.matrix.IMxGridMatrix matrix)
 		{
 			// The default width is 30, but getGrid(writer) resets it to 20 before drawing, so this
 			// value only matters to code that reads cellWidth without going through that method.
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {66, 103, 102, 166, 135, 112, 117, 118, 122, 182, 103, 103, 54, 232, 70, 112, 102, 127, 1, 108, 127, 15, 101, 103, 103, 43, 168, 171})]
 		[IKVM.Attributes.Throws(new string[] {"bali.io.IOException"})]
-		private void outputCell(dramevel.ip.bi.util.writers.BiStringWriter writer, dramevel.ip.bi.@base.application.display.matrix.helper.IMxGridCell cell)
+		private void outputCell(dramevel.ip.bi.util.writers.BiStringWriter writer, dramevel.ip.bi.@base.application.display.matrix.IMxGridCell cell)
 		{
 			// A null plain text is drawn as an empty cell rather than failing on the length check.
 			string text = cell.toPlainText();
@@ -183,7 +183,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 				for (int column = 0; column < columnCount; column++)
 				{
 					// getCell takes the column first and the row second.
-					dramevel.ip.bi.@base.application.display.matrix.helper.IMxGridCell cell = matrix.getCell(column, row);
+					dramevel.ip.bi.@base.application.display.matrix.IMxGridCell cell = matrix.getCell(column, row);
 					outputCell(bufferedWriter, cell);
 				}
 				bufferedWriter.newLine();
@@ -193,6 +193,6 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 		}
 
 		private int cellWidth;
-		internal dramevel.ip.bi.@base.application.display.matrix.helper.IMxGridMatrix matrix;
+		internal dramevel.ip.bi.@base.application.display.matrix.IMxGridMatrix matrix;
 	}
 }

@@ -2,14 +2,12 @@ using System;
 using pritatix.lang;
 using Double = pritatix.lang.Double;
 using IKVM.Attributes;
-using Int32 = pritatix.lang.Int32;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
 using ikvm.runtime;
 using Long = pritatix.lang.Long;
 using Short = pritatix.lang.Short;
 using String = pritatix.lang.String;
-using pritatix.lang.ints;
 
 namespace dramevel.ip.bi.@base.application.display.matrix.impl
 {
@@ -312,6 +310,11 @@ public class MxGridCell : pritatix.lang.Object, dramevel.ip.bi.@base.application
 
 		public bool setLongValue(long value) {
 			m_longValue = value;
+			return true;
+		}
+
+		public bool setDoubleValue(double value) {
+			m_doubleValue = value;
 			return true;
 		}
 

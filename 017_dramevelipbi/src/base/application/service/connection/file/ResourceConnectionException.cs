@@ -13,6 +13,11 @@ namespace dramevel.ip.bi.@base.application.service.connection.file
 	/// </summary>
 	public class ResourceConnectionException : global::dramevel.ip.bi.@base.service.connection.impl.ConnectionException
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void epg()
+		{
+		}
+
 		[LineNumberTable(new byte[] {6, 104})]
 		[Signature("(Ljava/lang/Class<*>;Ljava/lang/String;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -7,7 +7,6 @@ using dramevel.ip.bi.@base.application.variables;
 using IKVM.Attributes;
 using Exception = System.Exception;
 using IndexOutOfRangeException = System.IndexOutOfRangeException;
-using NullPointerException = System.NullPointerException;
 using StringBuilder = System.Text.StringBuilder;
 using Thread = System.Threading.Thread;
 

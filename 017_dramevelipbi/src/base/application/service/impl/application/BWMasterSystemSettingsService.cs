@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
                 }
                 catch (System.Exception e)
                 {
-                    Exception result = Throwable.__map(e, true);
+                    Exception result = (Exception)Throwable.__map(e, true);
                 }
                 if (this.getServiceDescription().getUseStaticCache())
                 {
@@ -588,7 +588,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
             }
             catch (System.Exception e)
             {
-                Exception result = Throwable.__map(e, true);
+                Exception result = (Exception)Throwable.__map(e, true);
             }
         }
 
@@ -883,7 +883,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
             }
             catch (System.Exception e)
             {
-                Exception result = Throwable.__map(e, true);
+                Exception result = (Exception)Throwable.__map(e, true);
             }
             Properties properties = new Properties();
             Iterator iterator = ((Map)hashMap).keySet().iterator();

@@ -1,6 +1,6 @@
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
-using bali = dramevel.ip.bi.bali;
+using bali = pritatix;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 
 namespace dramevel.ip.bi.@base.application.service.impl.statistic

@@ -1,9 +1,8 @@
+using IKVM.Attributes;
 using System;
 using pritatix;
-using bali.annotation;
 using pritatix.io;
 using pritatix.lang;
-using bali.reflect;
 using pritatix.text;
 using pritatix.util;
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base

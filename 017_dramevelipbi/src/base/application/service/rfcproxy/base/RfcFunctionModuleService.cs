@@ -1,6 +1,5 @@
 using System;
 using ikvm.@internal;
-using ikvm.lang;
 
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base

@@ -2,7 +2,6 @@ using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 
 
-using bali = dramevel.ip.bi.bali;
 
 
 

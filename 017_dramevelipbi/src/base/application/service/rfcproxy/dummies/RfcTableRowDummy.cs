@@ -1,13 +1,12 @@
 using System;
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
   using System.Runtime.CompilerServices;
-  using @bali;
-  using @bali.lang;
-  using @bali.io;
-  using @bali.util;
+  using pritatix;
+  using pritatix.lang;
+  using String = System.String;
+  using pritatix.io;
+  using pritatix.util;
   using IKVM.Attributes;
-  using dramevel.ip.bi.@base.application.aop.crm;
-  using dramevel.ip.bi.@base.application.service.nls;
   using dramevel.ip.bi.@base.service.xml;
   using dramevel.ip.bi.@base.testing;
   

@@ -11,6 +11,11 @@ namespace dramevel.ip.bi.@base.application.service.validator.impl
 	/// </summary>
 	public class DefaultServerCallListenerService : ServerCallListenerService
 	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
+		public static void asf()
+		{
+		}
+
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
 		[Signature("Lcom/sap/ip/bi/base/service/impl/ServiceSingleton$Factory<Lcom/sap/ip/bi/base/application/service/validator/IServerCallListenerService;>;")]
 		private static ServiceSingleton.Factory FACTORY;

@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 			// Ensures the base class and its singleton are initialized before the factory is
 			// created here.
 			VersionService.cvd();
-			FACTORY = new ap();
+			FACTORY = new VersionServiceFactory();
 		}
 
 		[LineNumberTable(11)]

@@ -152,9 +152,9 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 				global::dramevel.ip.bi.@base.application.IApplicationBase application = dramevel.ip.bi.@base.application.ApplicationFactory.createApplication(serviceDescr);
 				try
 				{
-					dramevel.ip.bi.@base.application.service.version.IVersionService versionService = (dramevel.ip.bi.@base.application.service.version.IVersionService) dramevel.ip.bi.@base.application.service.version.IVersionService.SERVICE_TYPE.createService((global::dramevel.ip.bi.@base.service.IServiceManagement) application, this);
+					dramevel.ip.bi.@base.application.service.version.IVersionService versionService = (dramevel.ip.bi.@base.application.service.version.IVersionService) dramevel.ip.bi.@base.application.service.version.IVersionService.SERVICE_TYPE.createService((global::dramevel.ip.bi.@base.application.service.IServiceManagement) application, this);
 					global::dramevel.ip.bi.@base.application.service.version.impl.Version.abapVersion = versionService;
-					((global::dramevel.ip.bi.@base.service.IServiceManagement) application).releaseService((global::dramevel.ip.bi.@base.service.IService) versionService, this);
+					((global::dramevel.ip.bi.@base.application.service.IServiceManagement) application).releaseService((global::dramevel.ip.bi.@base.application.service.IService) versionService, this);
 				}
 				finally
 				{

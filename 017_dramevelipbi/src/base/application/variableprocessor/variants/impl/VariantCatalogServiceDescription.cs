@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants.impl
 			// fields add 0, and the variable processor is left out, which matches equals ignoring
 			// it when it is null.
 			result = 31 * result + (contextType != null ? contextType.GetHashCode() : 0);
-			result = 31 * result + (contextName != null ? ((pritatix.lang.Object)contextName).GetHashCode() : 0);
+			result = 31 * result + (contextName != null ? contextName.GetHashCode() : 0);
 			return result;
 		}
 

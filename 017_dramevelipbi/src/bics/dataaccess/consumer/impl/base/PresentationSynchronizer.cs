@@ -9,9 +9,7 @@ using pritatix.io;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.@base;
-using dramevel.ip.bi.bics.dataaccess.util;
 using IKVM.Attributes;
-using dramevel.ip.bi.@base.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
@@ -19,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	/// Keeps the consumer's presentation list and the provider's requested list in step in both
 	/// directions.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.dataaccess.consumer.base.ISynchronizer")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.base.ISynchronizer" })]
 	public class PresentationSynchronizer : pritatix.lang.Object, ISynchronizer
 	{
 		[LineNumberTable(new byte[]

@@ -6,7 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	
 	using DataCell = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell;
 	using ICustomParameterContainerBase = dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainerBase;
-	using ICustomParameterContainer = dramevel.ip.bi.bics.dataaccess.@base.parameters.ICustomParameterContainer;
 	using BicsProgrammErrorException = dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException;
 	using IProviderTransientHierarchySupport = dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchySupport;
 	using ICharacteristic = dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic;

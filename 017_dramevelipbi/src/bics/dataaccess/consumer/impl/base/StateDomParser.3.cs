@@ -17,13 +17,14 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.variableprocessor;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.exceptions;
+using Selection = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomParser"})]
-	public class StateDomParser : Object, IStateDomParser
+	public partial class StateDomParser : Object, IStateDomParser
 	{
 		[LineNumberTable(new byte[] {
 			158, 187, 67, 130, 107, 113, 107, 130, 101, 166, 135, 176, 167, 191, 1, 117, 

@@ -3,40 +3,27 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
     using pritatix;
     using pritatix.lang;
     using pritatix.util;
-    using dramevel.ip.bi.@base.adt;
     using dramevel.ip.bi.@base.application.@base;
-    using dramevel.ip.bi.@base.exceptions;
-    using dramevel.ip.bi.@base.reflection;
     using dramevel.ip.bi.@base.service.xml;
-    using dramevel.ip.bi.@base.url;
     using dramevel.ip.bi.bics.dataaccess.@base;
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
-    using dramevel.ip.bi.bics.dataaccess.@base.state;
     using dramevel.ip.bi.bics.dataaccess.consumer;
-    using dramevel.ip.bi.bics.dataaccess.consumer.impl.dataprovider;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
     using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.bapidocument;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.filter;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.variables;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata;
-    using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.bapidocument;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.drillpath;
-    using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.filter;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula;
-    using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.variables;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
-    using dramevel.ip.bi.bics.dataaccess.@internal;
     using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
-    using dramevel.ip.bi.bics.dataaccess.consumer.metadata.variables;
     using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies;
+    using QvFormula = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula;
     public partial class StateDomParser : pritatix.lang.Object, IStateDomParser
     {
         /// <summary>

@@ -669,5 +669,171 @@ public partial class StateDomParser : pritatix.lang.Object, IStateDomParser {
         }
         return changed != 0;
     }
+
+    // Brings the target list in line with the entries read: entries missing from the document
+    // are removed and new ones are appended, while the entries that stay keep their place.
+    private static void performDelta(pritatix.util.List entries, pritatix.util.Collection target)
+    {
+        object[] current = target.toArray();
+        for (int i = 0; i < current.Length; i++)
+        {
+            if (!entries.contains(current[i]))
+            {
+                target.remove(current[i]);
+            }
+        }
+        for (int i = 0; i < entries.size(); i++)
+        {
+            object entry = entries.get(i);
+            if (!target.contains(entry))
+            {
+                target.add(entry);
+            }
+        }
+    }
+
+    public virtual bool parseDoubleVariable(IDoubleVariable variable, IDomReader domReader, bool defaultState)
+    {
+        // The literal NULL in the value attribute clears the variable and always reports a
+        // change, as for integer variables.
+        if ("NULL".Equals(domReader.getAttributeString("value")))
+        {
+            variable.setNullValue();
+            return true;
+        }
+        double value = domReader.getAttributeDouble("value");
+        if (variable.hasNullValue() || value != variable.getValue())
+        {
+            variable.setValue(value);
+            return true;
+        }
+        return false;
+    }
+
+    // Reads what serializeQvDataCellCondition writes: the operator in the type attribute, the
+    // DATA_CELL reference and the base values, VALUE or LOW_VALUE and HIGH_VALUE.
+    public virtual bool parseQvDataCellCondition(dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition.IQvDataCellCondition dataCellCondition, IDomReader domReader, bool defaultState)
+    {
+        bool changed = parseBaseOperator(dataCellCondition.getBaseOperator(), domReader, dataCellCondition.setBaseOperator);
+        if (!domReader.hasChildren())
+        {
+            return changed;
+        }
+        double lowValue = 0.0;
+        double highValue = 0.0;
+        bool hasValue = false;
+        bool hasInterval = false;
+        domReader.firstChild();
+        do
+        {
+            string name = domReader.getName();
+            if ("DATA_CELL".Equals(name))
+            {
+                IQvDataCell dataCell = getDataCell(dataCellCondition.getQueryView(), domReader);
+                if (dataCell != null && dataCell != dataCellCondition.getDataCell())
+                {
+                    dataCellCondition.setDataCell(dataCell);
+                    changed = true;
+                }
+            }
+            else
+            {
+                readBaseValue(domReader, ref lowValue, ref highValue, ref hasValue, ref hasInterval);
+            }
+        }
+        while (domReader.next());
+        domReader.childrenCompleted();
+        return applyBaseValues(lowValue, highValue, hasValue, hasInterval, dataCellCondition.getBaseOperator(), dataCellCondition.getBaseValue, dataCellCondition.getBaseLowValue, dataCellCondition.getBaseHighValue, dataCellCondition.setBaseValue, dataCellCondition.setBaseIntervall) || changed;
+    }
+
+    // Reads what serializeQvThreshold writes: the operator in the type attribute, ALERT_LEVEL and
+    // the base values, VALUE or LOW_VALUE and HIGH_VALUE.
+    public virtual bool parseQvThreshold(dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvThreshold threshold, IDomReader domReader, bool defaultState)
+    {
+        bool changed = parseBaseOperator(threshold.getBaseOperator(), domReader, threshold.setBaseOperator);
+        if (!domReader.hasChildren())
+        {
+            return changed;
+        }
+        double lowValue = 0.0;
+        double highValue = 0.0;
+        bool hasValue = false;
+        bool hasInterval = false;
+        domReader.firstChild();
+        do
+        {
+            if ("ALERT_LEVEL".Equals(domReader.getName()))
+            {
+                dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel alertLevel = dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel.get(domReader.getString());
+                if (alertLevel != null && alertLevel != threshold.getAlertLevel())
+                {
+                    threshold.setAlertLevel(alertLevel);
+                    changed = true;
+                }
+            }
+            else
+            {
+                readBaseValue(domReader, ref lowValue, ref highValue, ref hasValue, ref hasInterval);
+            }
+        }
+        while (domReader.next());
+        domReader.childrenCompleted();
+        return applyBaseValues(lowValue, highValue, hasValue, hasInterval, threshold.getBaseOperator(), threshold.getBaseValue, threshold.getBaseLowValue, threshold.getBaseHighValue, threshold.setBaseValue, threshold.setBaseIntervall) || changed;
+    }
+
+    private static bool parseBaseOperator(dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator current, IDomReader domReader, System.Action<dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator> setBaseOperator)
+    {
+        dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator numberOperator = dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator.get(domReader.getAttributeString("type"));
+        if (numberOperator == null || numberOperator == current)
+        {
+            return false;
+        }
+        setBaseOperator(numberOperator);
+        return true;
+    }
+
+    private static bool readBaseValue(IDomReader domReader, ref double lowValue, ref double highValue, ref bool hasValue, ref bool hasInterval)
+    {
+        string name = domReader.getName();
+        if ("VALUE".Equals(name))
+        {
+            lowValue = domReader.getDouble();
+            hasValue = true;
+        }
+        else if ("LOW_VALUE".Equals(name))
+        {
+            lowValue = domReader.getDouble();
+            hasInterval = true;
+        }
+        else if ("HIGH_VALUE".Equals(name))
+        {
+            highValue = domReader.getDouble();
+            hasInterval = true;
+        }
+        else
+        {
+            return false;
+        }
+        return true;
+    }
+
+    // The values are set only where the operator takes them, as the serializer writes them.
+    private static bool applyBaseValues(double lowValue, double highValue, bool hasValue, bool hasInterval, dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator numberOperator, System.Func<double> getBaseValue, System.Func<double> getBaseLowValue, System.Func<double> getBaseHighValue, System.Action<double> setBaseValue, System.Action<double, double> setBaseIntervall)
+    {
+        if (hasInterval && numberOperator.getNumberOfParameters() == 2)
+        {
+            if (lowValue != getBaseLowValue() || highValue != getBaseHighValue())
+            {
+                setBaseIntervall(lowValue, highValue);
+                return true;
+            }
+        }
+        else if (hasValue && numberOperator.getNumberOfParameters() == 1 && lowValue != getBaseValue())
+        {
+            setBaseValue(lowValue);
+            return true;
+        }
+        return false;
+    }
 }
 }

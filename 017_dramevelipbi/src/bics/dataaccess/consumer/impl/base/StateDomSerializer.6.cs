@@ -24,6 +24,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.variableprocessor;
+using ResultSet = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
     /// </summary>
     [Signature("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplication;>;")]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
-    internal sealed class DocumentApplicationList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList
+    internal sealed class DocumentApplicationList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort) 11)]

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata
 {
     /// <summary>A data container class holding all needed information about an info provider.
     /// </summary>
-    [Implements("dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdInfoProvider")]
+    [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdInfoProvider" })]
     public class MdInfoProvider : Object, IMdInfoProvider, IMetaObject, IObject, ILifeCycleInformation, IDocumentsEnabled, ICustomTextModifiable
     {
         

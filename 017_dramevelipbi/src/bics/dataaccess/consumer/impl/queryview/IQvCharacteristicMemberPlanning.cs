@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		/// <returns> the <code>List</code> of new line access modes </returns>
 		/// <seealso cref= #setNewLineAccessMode(IMemberAccessMode)
 		/// @since 5.0 </seealso>
-		[Signature("()Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IMemberAccessMode;>;")]
+		[SignatureAttribute("()Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IMemberAccessMode;>;")]
 		IUnmodifiableList getNewLineAccessModes();
 
 		/// <summary>

@@ -386,23 +386,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return getQueryView();
 		}
 
-		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never), global::IKVM.Attributes.LineNumberTable(1), global::IKVM.Attributes.NameSig("getSelector", "()Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView;"), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView __ndb273c5063fb5e91609ed8f4()
-		{
-			return getSelector();
-		}
 
-		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never), global::IKVM.Attributes.LineNumberTable(1), global::IKVM.Attributes.NameSig("getSelector", "()Ldramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase;"), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase __ndb273c5063fb5e91609ed8f4()
-		{
-			return getSelector();
-		}
 
-		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never), global::IKVM.Attributes.LineNumberTable(1), global::IKVM.Attributes.NameSig("getSelector", "()Ldramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector;"), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), MethodImpl(MethodImplOptions.NoInlining)]
-		public override global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector __ndb273c5063fb5e91609ed8f4()
-		{
-			return getSelector();
-		}
 
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never), global::IKVM.Attributes.LineNumberTable(1), global::IKVM.Attributes.NameSig("createAttribute", "(Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute;"), Modifiers(Modifiers.Protected | Modifiers.Bridge | Modifiers.Synthetic), MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute __ndbbdfca820ed1f5126fa1bf3(global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute ipa)
@@ -425,13 +410,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		// Explicit interface implementation
 
 		[global::IKVM.Attributes.HideFromJava]
-		global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector() { return __ndb273c5063fb5e91609ed8f4(); }
+		global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector() { return getSelector(); }
 
 		[global::IKVM.Attributes.HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getQueryView() { return __n40fb72fefdee8020586f395e(); }
 
 		[global::IKVM.Attributes.HideFromJava]
-		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector() { return __ndb273c5063fb5e91609ed8f4(); }
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector() { return getSelector(); }
 
 		[global::IKVM.Attributes.HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IContextBase.getSelectorBase() { return __nd16bd3850614b9979d8096c7(); }

@@ -1,6 +1,4 @@
-using dramevel.ip.bi.bics.dataaccess.@base.application;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.module.tabledesign;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;

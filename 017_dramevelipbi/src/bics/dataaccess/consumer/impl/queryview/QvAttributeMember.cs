@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 	/// that getQueryView and getSelector can return query-view types.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember" })]
-	public class QvAttributeMember : AttributeMember, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember
+	public class QvAttributeMember : AttributeMember, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext
 	{
 		private IQvAttributeInternal attribute;
 		

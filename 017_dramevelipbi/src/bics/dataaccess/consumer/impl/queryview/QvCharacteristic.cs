@@ -2068,7 +2068,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return this.getSelectorBase();
 		}
 		
-		public override ISelector __ndb273c5063fb5e91609ed8f4()
+		public virtual ISelector __ndb273c5063fb5e91609ed8f4()
 		{
 			return this.getSelector();
 		}

@@ -1,5 +1,4 @@
 using pritatix;
-using dramevel.ip.bi.@base.application.service.session;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;

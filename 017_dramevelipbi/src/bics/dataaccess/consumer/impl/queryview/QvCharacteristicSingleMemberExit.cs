@@ -1,4 +1,3 @@
-using BaseObject = dramevel.ip.bi.@base.application.@base.BaseObject;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
@@ -15,7 +14,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 	using IInfoObject = dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject;
 	using ISelector = dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector;
 	using IDocumentsEnabled = dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled;
-	using IProviderChanges = dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderChanges;
 	using IProviderInfoObjectMember = dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;
 	using IProviderSingleMemberExit = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSingleMemberExit;
 	using IAttributeMember = dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeMember;

@@ -14,7 +14,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 	using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.axis;
 	using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 	using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 	using dramevel.ip.bi.bics.dataaccess.@base;
@@ -29,6 +28,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 	using dramevel.ip.bi.@base.@event;
 	using dramevel.ip.bi.@base.parameter;
 	using dramevel.ip.bi.@base.service.session;
+	using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
+	using Selection = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Selection;
+	using Sorting = dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
 
 	public class QvDataCell : EventSource, IEventListener, IQvDataCellInternal, IQvDataCell, IObject, IQvContext, IContext, IEventSource, ICustomParameterContainer, IObjectProviderAccess, ICustomParameterContainerBase
 	{

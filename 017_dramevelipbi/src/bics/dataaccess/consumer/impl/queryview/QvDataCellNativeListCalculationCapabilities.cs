@@ -7,8 +7,6 @@ using pritatix.util;
 
 using IKVM.Attributes;
 
-using dramevel.ip.bi.bics.dataaccess.codemodel.generator;
-using dramevel.ip.bi.bics.dataaccess.gen.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {

@@ -17,7 +17,6 @@ using global::dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using global::dramevel.ip.bi.bics.dataaccess.provider.selector;
 using global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
-using global::dramevel.ip.bi.scriptengine.interpreter.impl.holder;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 {
     /// <summary>

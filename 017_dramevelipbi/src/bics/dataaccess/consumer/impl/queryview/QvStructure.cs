@@ -82,6 +82,10 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
     }
 
     //@Description: get the restriction handling for this structure
+    dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestrictionCapabilities dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure.getRestrictionCapabilities() {
+        return getRestrictionCapabilities();
+    }
+
     public virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction.QvRestrictionCapabilities getRestrictionCapabilities() {
         // The restriction handling is created lazily on first access and shared by every later
         // caller, including the id recalculation.

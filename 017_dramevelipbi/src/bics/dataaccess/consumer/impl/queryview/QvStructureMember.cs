@@ -3,7 +3,6 @@ using System;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.rri;
-using dramevel.ip.bi.@base.application.tracing;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.@base.service.xml.impl;
@@ -23,8 +22,9 @@ using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
-using dramevel.ip.bi.cna.util;
 using System.Runtime.CompilerServices;
+using Selection = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Selection;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview{
     /// <summary>

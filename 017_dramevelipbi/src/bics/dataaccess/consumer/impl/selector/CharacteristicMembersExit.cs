@@ -6,7 +6,6 @@ using pritatix.lang;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.bics.dataaccess.@base.component;
 using dramevel.ip.bi.@base.application.rri;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;

@@ -470,7 +470,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector{
 		
 		protected internal abstract void prepareMembersForMemberAccess(Collection members);
 		
-		protected internal abstract IInfoObjectMember getMember(IProviderInfoObjectMember providerMember);
+		public abstract IInfoObjectMember getMember(IProviderInfoObjectMember providerMember);
 		
 		protected internal abstract IInfoObjectBase getMemberAccessorInfoObject();
 		

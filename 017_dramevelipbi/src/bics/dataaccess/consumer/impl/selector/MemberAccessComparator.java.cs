@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private ISortingInternal sorting;
         protected internal PresentationType presentationType;
-        protected internal Sorting.Type type;
+        protected internal dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type type;
         private IAttribute attribute;
         private Presentation presentation;
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]

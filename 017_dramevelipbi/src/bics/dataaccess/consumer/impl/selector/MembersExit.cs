@@ -16,6 +16,7 @@ using dramevel.ip.bi.@base.application.rri;
 using ikvm.@internal;
 using IKVM.Attributes;
 using ikvm.runtime;
+using Selection = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 {

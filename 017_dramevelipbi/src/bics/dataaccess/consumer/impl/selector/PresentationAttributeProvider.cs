@@ -4,15 +4,12 @@ using ikvm.@internal;
 using ikvm.runtime;
 
 using pritatix;
-using bali.collection;
 using pritatix.lang;
 using pritatix.io;
 using pritatix.nio;
 using pritatix.util;
 
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.logging.location;
-using dramevel.ip.bi.@base.logging.severity;
 using dramevel.ip.bi.@base.service.localization;
 using dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
@@ -20,7 +17,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata;
-using dramevel.ip.bi.bics.dataaccess.provider.metadata.exit;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;

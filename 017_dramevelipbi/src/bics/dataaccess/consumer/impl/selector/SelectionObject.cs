@@ -9,7 +9,6 @@ using dramevel.ip.bi.@base.application.customerexits;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.preparation;
 using dramevel.ip.bi.@base.application.preparation.impl;
-using dramevel.ip.bi.@base.application.properties;
 using dramevel.ip.bi.@base.application.rri;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.@base;
@@ -73,6 +72,10 @@ using Integer = pritatix.lang.Integer;
 using OutputStream = pritatix.io.OutputStream;
 using Selection = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Selection;
 using String = pritatix.lang.String;
+using ISelection = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection;
+using Level = dramevel.ip.bi.@base.application.message.Level;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
+using IComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
 
 #pragma warning disable 109
 
@@ -983,7 +986,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			171, 122, 108, 133, 205, 107, 140, 103, 199, 167,
 			103, 167, 231, 70, 166, 167, 103, 107
 		})]
-		protected internal virtual void initializeState()
+		public virtual void initializeState()
 		{
 		    // This runs before the dpm guard, so any caller that reaches initializeState while
 		    // variables are unsubmitted triggers a submit. The submit in turn may re-enter through

@@ -23,6 +23,7 @@ using PredefinedSortingType = dramevel.ip.bi.bics.dataaccess.@base.constants.Sor
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 using System.Runtime.CompilerServices;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
     /// <summary>
     /// Sort settings of one dimension that mirror themselves onto the provider sorting, when there

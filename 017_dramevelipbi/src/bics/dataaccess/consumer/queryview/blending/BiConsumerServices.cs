@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
     /// </summary>
     [Implements(new string[] {
             "dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.ITdLineRange"})]
-    public abstract class AbstractTdLineRange : global::pritatix.lang.Object, ITdLineRange, Comparable, ITdIntegerIterable, Iterable {
+    public abstract class AbstractTdLineRange : global::pritatix.lang.Object, ITdLineRange, Comparable, ITdIntegerIterable, Iterable, global::System.IComparable {
         
         // Subclasses provide the axis and an inclusive first and last line. The shared methods
         // below assume first is not greater than last whenever a non-empty range is meant.
@@ -493,17 +493,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
                 return ((AbstractCollection)(this)).containsAll(a);
             }
             
-            [HideFromJava()]
-            bool global::pritatix.util.Set.Equals(object a) {
-                throw new AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.AbstractTdLin" +
-                            "eRange$RangeSet.Equals(Lbali.lang.Object;)Z");
-            }
             
-            [HideFromJava()]
-            int global::pritatix.util.Set.GetHashCode() {
-                throw new AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.AbstractTdLin" +
-                            "eRange$RangeSet.GetHashCode()I");
-            }
             
             [HideFromJava()]
             bool global::pritatix.util.Set.isEmpty() {

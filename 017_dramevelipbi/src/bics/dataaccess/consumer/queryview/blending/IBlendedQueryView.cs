@@ -4,19 +4,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending
 	using Int64 = System.Int64;
 
 	using Properties = pritatix.util.Properties;
-	using IUnmodifiableBaseList = dramevel.ip.bi.@base.application.@base.IUnmodifiableBaseList;
 	using IUnmodifiableList = dramevel.ip.bi.@base.application.@base.IUnmodifiableList;
-	using NoServiceSessionAffinity = dramevel.ip.bi.@base.application.service.NoServiceSessionAffinity;
-	using RriServiceNotAvailableException = dramevel.ip.bi.@base.application.rri.RriServiceNotAvailableException;
-	using CacheComplexity = dramevel.ip.bi.@base.application.service.CacheComplexity;
-	using CacheScope = dramevel.ip.bi.@base.application.service.CacheScope;
-	using PersistenceComplexity = dramevel.ip.bi.@base.application.service.PersistenceComplexity;
-	using PersistenceStorageMechanism = dramevel.ip.bi.@base.application.service.PersistenceStorageMechanism;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
-	using ServiceMethod = dramevel.ip.bi.@base.application.service.ServiceMethod;
-	using ServiceMethodCallType = dramevel.ip.bi.@base.application.service.ServiceMethodCallType;
-	using ServiceVisualizationType = dramevel.ip.bi.@base.application.service.ServiceVisualizationType;
-	using ConditionalMethod = dramevel.ip.bi.@base.application.service.ConditionalMethod;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using IServiceBase = dramevel.ip.bi.@base.application.service.IServiceBase;
 	using ISupportInfoWriter = dramevel.ip.bi.@base.application.service.ISupportInfoWriter;
@@ -35,12 +24,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending
 	using ICustomParameterContainer = dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainer;
 	using IMetaObject = dramevel.ip.bi.bics.dataaccess.consumer.km.metadata.IMetaObject;
 	using IDocumentsEnabled = dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled;
-	using ExecutionResult = dramevel.ip.bi.bics.dataaccess.consumer.queryview.ExecutionResult;
 	using IQueryView = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView;
 	using IChangeHistory = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IChangeHistory;
-	using ExceptionInformation = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.ExceptionInformation;
 	using IRsResultSetManagerSimple = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple;
-	using TimeDataResult = dramevel.ip.bi.bics.dataaccess.consumer.queryview.results.common.TimeDataResult;
 	using ISelector = dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector;
 	using IStructureContainer = dramevel.ip.bi.bics.dataaccess.consumer.selector.IStructureContainer;
 	using Implements = IKVM.Attributes.ImplementsAttribute;

@@ -63,6 +63,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception
 		// Resets the settings to the ones defined in the query design.
 		void setFromQueryDesign();
 
-		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvDataCell getUniqueValueTypeDataCellContext();
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell getUniqueValueTypeDataCellContext();
 	}
 }

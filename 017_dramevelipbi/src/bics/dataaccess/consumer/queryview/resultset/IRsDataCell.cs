@@ -24,6 +24,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset {
         public static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException VALUE_EXCEPTION_UNDEFINED;
         public static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException VALUE_EXCEPTION_DIFF0;
         IQvDataCell getDataCell();
+        // Declared in more than one base interface; named here once so that calls on a data
+        // cell are not ambiguous.
+        dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException getValueException();
+        IRsCurrencyUnit getCurrencyUnit();
+        dramevel.ip.bi.@base.application.@base.ValueType getValueType();
+        bool isDataEntryEnabled();
         string getFormattedValue();
         bool hasListCalculationValue();
         string getBaseFormattedValue();

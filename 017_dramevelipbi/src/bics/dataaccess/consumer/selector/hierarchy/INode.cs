@@ -1,4 +1,3 @@
-using bali.type;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;

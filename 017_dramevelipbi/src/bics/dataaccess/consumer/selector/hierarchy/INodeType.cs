@@ -1,4 +1,3 @@
-using bali.type;
 using dramevel.ip.bi.@base.application.@base;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;

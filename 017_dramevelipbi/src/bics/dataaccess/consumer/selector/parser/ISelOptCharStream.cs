@@ -1,5 +1,4 @@
 using dramevel.ip.bi.@base.service.objectfactory;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.impl;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
 {
 	

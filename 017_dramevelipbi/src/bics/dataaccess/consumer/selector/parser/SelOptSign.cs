@@ -7,6 +7,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using pritatix;
 using pritatix.lang;
 using pritatix.util;
+using String = System.String;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
 {

@@ -21,6 +21,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.selection
 
         global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList getMemberSelection(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject iio);
 
-        global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelector getSelector();
+        global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector getSelector();
     }
 }

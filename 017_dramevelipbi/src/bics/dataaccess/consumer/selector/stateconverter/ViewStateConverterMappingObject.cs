@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using pritatix.lang;
 using pritatix.util;
 
-using dramevel.ip.bi.@base.str;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 {

@@ -6,10 +6,7 @@ using pritatix.util;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.session;
-using dramevel.ip.bi.@base.service.session.exportimport;
-using dramevel.ip.bi.@base.util;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
-using dramevel.ip.bi.@internal.km.dp.document.provider.api.core;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.documents
 {

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional
 	{
 		global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IGroupBySupport getGroupBySupport();
 
-		global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IRelationalQuery getRelationalQuery();
+		global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRelationalQuery getRelationalQuery();
 
 		global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.ISelectionSupport getSelectionSupport();
 

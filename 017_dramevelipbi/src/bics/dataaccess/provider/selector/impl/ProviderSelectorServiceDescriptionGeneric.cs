@@ -35,10 +35,21 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.impl {
         private IProviderOBNReceiverParameters obnParameters;
         private IProviderSelection preSelectionSpace;
 
+        // The due date of the query execution; null means today.
+        private pritatix.util.Date dueDate;
+
         [LineNumberTable(new byte[] {
             159, 188, 233, 50, 135, 139, 139, 235, 
             73}), MethodImpl(MethodImplOptions.NoInlining)]
         protected internal ProviderSelectorServiceDescriptionGeneric(ServiceType serviceType) : base(serviceType) {
+        }
+
+        public virtual pritatix.util.Date getDueDate() {
+            return dueDate;
+        }
+
+        public virtual void setDueDate(pritatix.util.Date dueDate) {
+            this.dueDate = dueDate;
         }
 
         public virtual IVariableContainerBase getVariableContainer() {

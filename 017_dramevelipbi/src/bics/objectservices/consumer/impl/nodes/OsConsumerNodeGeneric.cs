@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 
 		[IKVM.Attributes.LineNumberTable(94)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual IOsConsumerNode[] getChildren(dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] leafTypes)
+		public override dramevel.ip.bi.bics.objectservices.generic.IOsNode[] getChildren(dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] leafTypes)
 		{
 			return getConsumerChildren(leafTypes);
 		}
@@ -93,10 +93,20 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 
 		[IKVM.Attributes.LineNumberTable(89)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual IOsConsumerNode[] getChildren()
+		public override dramevel.ip.bi.bics.objectservices.generic.IOsNode[] getChildren()
 		{
 			// Null leaf types take part in cache matching like any other value.
 			return getChildren(null);
+		}
+
+		IOsConsumerNode[] IOsConsumerNode.getChildren(dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] leafTypes)
+		{
+			return (IOsConsumerNode[])getChildren(leafTypes);
+		}
+
+		IOsConsumerNode[] IOsConsumerNode.getChildren()
+		{
+			return (IOsConsumerNode[])getChildren();
 		}
 
 		[IKVM.Attributes.LineNumberTable(new byte[]

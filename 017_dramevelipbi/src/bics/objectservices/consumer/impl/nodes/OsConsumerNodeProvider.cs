@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
         [LineNumberTable(1)]
         public virtual IOsConsumerNode[] __n0ebd1e50be9ff5fbd16c8de4(OsNodeType[] ontarr)
         {
-            return base.getChildren(ontarr);
+            return (IOsConsumerNode[])base.getChildren(ontarr);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
         [LineNumberTable(1)]
         public virtual IOsConsumerNode[] __n0ebd1e50be9ff5fbd16c8de4()
         {
-            return base.getChildren();
+            return (IOsConsumerNode[])base.getChildren();
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

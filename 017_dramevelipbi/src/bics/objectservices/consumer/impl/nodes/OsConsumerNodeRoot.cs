@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		public virtual IOsConsumerNode[] getChildrenAsConsumerNodes(global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] ontarr)
 		{
-			return base.getChildren(ontarr);
+			return (IOsConsumerNode[])base.getChildren(ontarr);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
 		public virtual IOsConsumerNode[] getChildrenAsConsumerNodes()
 		{
-			return base.getChildren();
+			return (IOsConsumerNode[])base.getChildren();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -711,13 +711,13 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		[MethodImpl(MethodImplOptions.NoInlining), NameSig("getChildren", "([Ldramevel.ip.bi.bics.objectservices.generic.OsNodeType;)[Ldramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode;"), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), EditorBrowsable(EditorBrowsableState.Never), LineNumberTable(1)]
 		public virtual IOsConsumerNode[] __n0ebd1e50be9ff5fbd16c8de4(OsNodeType[] ontarr)
 		{
-			return base.getChildren(ontarr);
+			return (IOsConsumerNode[])base.getChildren(ontarr);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), NameSig("getChildren", "()[Ldramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode;"), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), EditorBrowsable(EditorBrowsableState.Never), LineNumberTable(1)]
 		public virtual IOsConsumerNode[] __n0ebd1e50be9ff5fbd16c8de4()
 		{
-			return base.getChildren();
+			return (IOsConsumerNode[])base.getChildren();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), EditorBrowsable(EditorBrowsableState.Never), LineNumberTable(1)]

@@ -313,7 +313,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		[LineNumberTable(1)]
 		public virtual IOsConsumerNode[] __n0ebd1e50be9ff5fbd16c8de4(OsNodeType[] ontarr)
 		{
-			return base.getChildren(ontarr);
+			return (IOsConsumerNode[])base.getChildren(ontarr);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -323,7 +323,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual IOsConsumerNode[] __n0ebd1e50be9ff5fbd16c8de4()
 		{
-			return base.getChildren();
+			return (IOsConsumerNode[])base.getChildren();
 		}
 
 		[LineNumberTable(1)]

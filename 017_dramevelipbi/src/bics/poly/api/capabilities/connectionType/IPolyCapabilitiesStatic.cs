@@ -1,4 +1,3 @@
-using dramevel.ip.bi.bics.poly.api.member.source;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime;

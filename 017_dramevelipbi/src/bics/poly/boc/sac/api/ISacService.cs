@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using dramevel.ip.bi.@base.cluster;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.poly.api.service;
 using dramevel.ip.bi.bics.poly.util;

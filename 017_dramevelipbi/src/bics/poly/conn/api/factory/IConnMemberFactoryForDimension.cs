@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.conn.api.factory {
 	/// Members are built by this factory and returned as the bound member type named in the
 	/// Signature attribute. Callers can cast results to that type and rely on it.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.poly.conn.api.factory.IConnPresentationFactory")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.factory.IConnPresentationFactory" })]
 	[Signature("<MemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnPresentationFactory;")]
 	public interface IConnMemberFactoryForDimension : IConnPresentationFactory {
 

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.conn.api.factory {
 	/// Measures and the artificial result measure are handed out as the bound member type.
 	/// </summary>
 	[Signature("<MemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnPresentationFactory;")]
-	[Implements("dramevel.ip.bi.bics.poly.conn.api.factory.IConnPresentationFactory")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.factory.IConnPresentationFactory" })]
 	public interface IConnMemberFactoryForMeasures : IConnPresentationFactory {
 
 		[Signature("()TMemberT;")]

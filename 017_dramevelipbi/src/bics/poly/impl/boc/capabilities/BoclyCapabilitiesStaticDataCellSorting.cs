@@ -3,16 +3,12 @@ using System.Runtime.CompilerServices;
 using pritatix;
 using pritatix.io;
 using pritatix.lang;
-using dramevel.ip.bi.bics.json.impl;
 using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
-using dramevel.ip.bi.bics.poly.impl.boc.encoding;
 using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 using dramevel.ip.bi.bics.json.api;
-using dramevel.ip.bi.bics.json.api.formatter;
-using dramevel.ip.bi.bics.json.api.impl;
-using dramevel.ip.bi.log;
+using String = System.String;
 
 namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 {

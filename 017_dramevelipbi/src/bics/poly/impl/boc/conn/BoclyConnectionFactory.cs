@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
 
         public global::dramevel.ip.bi.bics.poly.api.connection.IPolyTestFeatures getTestFeatures()
         {
-            return new dt(this);
+            return new BoclyTestFeatures(this);
         }
 
         public static global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory[] values()

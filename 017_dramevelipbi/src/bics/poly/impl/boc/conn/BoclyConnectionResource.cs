@@ -20,6 +20,11 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
         private IBocConnection connection;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [LineNumberTable(36)]
+        object IPolyConnectionResourceBOC.getHttp()
+        {
+            return getHttp();
+        }
+
         public IHttp getHttp()
         {
             return connection.getHttp();

@@ -9,7 +9,6 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.service
     using global::dramevel.ip.bi.bics.poly.api.connection;
     using global::dramevel.ip.bi.bics.poly.api.service;
     using global::dramevel.ip.bi.bics.poly.impl.boc.conn;
-    using global::ikvm.lang;
     using global::ikvm.runtime;
     
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.api.service.IPolyServiceGateway" })]

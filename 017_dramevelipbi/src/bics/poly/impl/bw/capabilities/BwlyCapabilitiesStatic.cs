@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using global::dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
-using global::dramevel.ip.bi.bics.poly.ina.@base.impl.capabilities;
 using global::pritatix.lang;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
@@ -56,21 +55,21 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 		{
 			// A fresh variable-capability object is built on every call, tied to this instance;
 			// callers should not rely on reference equality between calls.
-			return new ao(this);
+			return new BwlyCapabilitiesStaticVariable(this);
 		}
 
 		[LineNumberTable(47)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IPolyCapabilitiesStaticCondition getConditionCapabilities()
 		{
-			return new cq(this);
+			return new BwlyCapabilitiesStatic_IPolyCapabilitiesStaticCondition(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(108)]
 		public IPolyCapabilitiesStaticExceptionAggregation getExceptionAggregationCapabilities()
 		{
-			return new cr(this);
+			return new BwlyCapabilitiesStatic_IPolyCapabilitiesStaticExceptionAggregation(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -100,7 +99,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 		{
 			// Formula support is taken from the generic InA capabilities rather than a BW-specific
 			// type.
-			return InaCapabilitiesStaticFormula.INSTANCE;
+			return dramevel.ip.bi.bics.poly.ina.@base.impl.capabilities.InaCapabilitiesStaticFormula.INSTANCE;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -114,14 +113,14 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 		[LineNumberTable(150)]
 		public IPolyCapabilitiesStaticDataCellSorting getDataCellSortingCapabilities()
 		{
-			return new ed(this);
+			return new DataCellSortingCapabilities(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(166)]
 		public IPolyCapabilitiesStaticMemberSorting getMemberSortingCapabilities()
 		{
-			return new cp(this);
+			return new BwlyMemberSortingCapabilities(this);
 		}
 
 		public bool supportsResultAlignment()

@@ -4,7 +4,6 @@ using IKVM.Attributes;
 using pritatix;
 using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 using dramevel.ip.bi.bics.poly.api.request.@base;
-using dramevel.ip.bi.bics.poly.impl.@base.request.hierarchy;
 using dramevel.ip.bi.bics.poly.impl.bw.capabilities;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities

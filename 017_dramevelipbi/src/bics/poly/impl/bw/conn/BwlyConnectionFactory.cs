@@ -13,21 +13,14 @@ using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 using dramevel.ip.bi.bics.poly.api.query.member.measure;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.resultSet;
-using dramevel.ip.bi.bics.poly.api.variable ;
-using dramevel.ip.bi.bics.poly.api.introspectQuery;
-using dramevel.ip.bi.bics.poly.api.session;
 using dramevel.ip.bi.bics.poly.api.connection.resource;
 using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.api.service;
-using dramevel.ip.bi.bics.poly.api.variable.constants;
-using dramevel.ip.bi.bics.poly.api.query.constants;
 using dramevel.ip.bi.bics.poly.pipe.api.response;
-using dramevel.ip.bi.bics.poly.pipe.impl.service;
 using dramevel.ip.bi.bics.poly.ina.req.impl.service;
 using dramevel.ip.bi.bics.poly.impl.bw.conn.js;
 using dramevel.ip.bi.bics.poly.impl.bw.capabilities;
-using dramevel.ip.bi.bics.poly.pipe.api.connection.resource;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 {
@@ -88,7 +81,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 			};
 			// Read once when the class loads; every connection this factory creates uses this same
 			// container.
-			BwlyConnectionFactory.PIPE_FACTORY_CONTAINER = PipeServiceGateway.INSTANCE.getService();
+			BwlyConnectionFactory.PIPE_FACTORY_CONTAINER = dramevel.ip.bi.bics.poly.pipe.impl.service.PipeServiceGateway.INSTANCE.getService();
 		}
 
 		[LineNumberTable(new byte[]

@@ -8,6 +8,10 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn {
 		[IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)0x0012)]
 		private dramevel.ip.bi.bics.poly.impl.bw.conn.js.BwJsConnection connection;
 
+		object dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResourceBw.getHttp() {
+			return getHttp();
+		}
+
 		[IKVM.Attributes.LineNumberTableAttribute(35)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public dramevel.ip.bi.bics.http.api.IHttp getHttp() {

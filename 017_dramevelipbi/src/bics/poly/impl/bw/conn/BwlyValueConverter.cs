@@ -3,18 +3,13 @@ using System.Runtime.CompilerServices;
 using pritatix;
 using pritatix.io;
 using pritatix.lang;
-using bali.time;
 using pritatix.util.regex;
 using IKVM.Attributes;
-using ikvm.lang;
 using ikvm.@internal;
 using ikvm.runtime;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime;
 using dramevel.ip.bi.bics.poly.api.types;
-using dramevel.ip.bi.bics.poly.api.types.runtime;
-using dramevel.ip.bi.err;
-using dramevel.ip.bi.log;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 {

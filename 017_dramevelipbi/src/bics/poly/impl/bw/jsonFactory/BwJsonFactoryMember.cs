@@ -18,7 +18,6 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory {
 
     using IKVM.Attributes;
 
-    using ikvm.lang;
     using ikvm.runtime;
 
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]

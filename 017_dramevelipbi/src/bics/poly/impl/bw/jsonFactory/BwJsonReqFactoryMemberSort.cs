@@ -9,7 +9,6 @@ using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.service;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api.sorting;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory;
-using dramevel.ip.bi.bics.poly.impl.bw.@base;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
@@ -102,7 +101,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 					// A Filter entry has no direction, so Direction is written as null.
 					iJsonObject.put("Direction", (object)((iInaSortingMember.getDirection() != null) ? iInaSortingMember.getDirection().getJsonName() : null));
 					iJsonObject.put("Dimension", (object)iInaSortingMember.getDimensionId());
-					iJsonArray.put((object)iJsonObject);
+					iJsonArray.put(iJsonObject);
 				}
 			}
 			return iJsonArray;

@@ -3,7 +3,6 @@ using System.Runtime;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.api
 {
-	using dramevel.ip.bi.bics.poly.api.resource.result;
 	using dramevel.ip.bi.bics.poly.api.types;
 	using IKVM.Attributes;
 	using global::pritatix.lang;

@@ -8,7 +8,6 @@ using dramevel.ip.bi.bics.poly.api.factory;
 
 using dramevel.ip.bi.bics.poly.api.connection.callback;
 using dramevel.ip.bi.bics.poly.api.types;
-using dramevel.ip.bi.bics.poly.pipe.impl.callbacks;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
 using dramevel.ip.bi.bics.poly.api.response.resultSet;
 using dramevel.ip.bi.bics.poly.api.response.member;

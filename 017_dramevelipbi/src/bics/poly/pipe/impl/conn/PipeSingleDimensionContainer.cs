@@ -7,8 +7,6 @@ using pritatix.lang;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.pipe.api.response;
 using dramevel.ip.bi.@base.@event;
-using dramevel.ip.bi.@base.exceptions;
-using dramevel.ip.bi.@base.str;
 
 namespace dramevel.ip.bi.bics.poly.pipe.impl.conn
 {

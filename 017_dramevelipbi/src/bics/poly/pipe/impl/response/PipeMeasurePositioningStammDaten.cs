@@ -1,7 +1,6 @@
 using System;
 using ikvm.@internal;
 using IKVM.Attributes;
-using ikvm.lang;
 using ikvm.runtime;
 using dramevel.ip.bi.bics.poly.pipe.api.response;
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response{public sealed class PipeMeasurePositioningStammDaten:pritatix.lang.Enum, IPipeMeasurePositioning

@@ -40,6 +40,18 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 		}
 
 		/// <summary>
+		/// Main constructor: all parts except the planned values and the data entry flag are handed
+		/// to the base request; both of those are kept here as passed.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public MokuResultSetRequest(dramevel.ip.bi.bics.poly.api.query.IPolyQueryComposite queryComposition, pritatix.util.Map drillableProperties, pritatix.util.List dynamicFilters, pritatix.util.List fixedFilters, pritatix.util.List deltaDrills, dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, pritatix.util.List measureAggregations, dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyLayoutSection layout, pritatix.util.List dataCellSortings, pritatix.util.List memberSortings, int maxDataCells, bool showMultipleMatchingMembers, pritatix.util.List conditions, pritatix.util.List plannedValues, bool dataEntrySupport, pritatix.util.List exceptionAggregations, pritatix.util.List variables, pritatix.util.Set globalFlags)
+			: base(queryComposition, drillableProperties, dynamicFilters, fixedFilters, deltaDrills, qv, measureAggregations, layout, dataCellSortings, memberSortings, maxDataCells, showMultipleMatchingMembers, conditions, exceptionAggregations, variables, globalFlags)
+		{
+			this.plannedValuesValue = plannedValues;
+			this.dataEntrySupportValue = dataEntrySupport;
+		}
+
+		/// <summary>
 		/// Copy constructor that passes every part of the source request on. maxDataCells is
 		/// unboxed with intValue, so the source must have a non-null maxDataCells.
 		/// </summary>

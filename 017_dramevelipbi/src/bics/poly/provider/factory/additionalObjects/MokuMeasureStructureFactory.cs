@@ -24,6 +24,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
     [Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/api/factory/additionalObjects/IPolyMeasureStructureFactory<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/structure/IMokuMeasureStructureNotBlended;>;")]
     public partial class MokuMeasureStructureFactory : Object, IPolyMeasureStructureFactory
     {
+        private dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
+
         // Returns a plain measure structure unless both a default hierarchy and a non-empty
         // hierarchy list are given.
         [LineNumberTable(new byte[] { 159, 134, 131, 98, 98, 124, 115, 159, 12 })]

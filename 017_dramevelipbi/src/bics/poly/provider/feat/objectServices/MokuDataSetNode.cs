@@ -16,6 +16,13 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
     [Implements(new string[] { "dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode", "dramevel.ip.bi.bics.poly.api.response.querySetup.IPolyQueryMetaData" })]
     public class MokuDataSetNode : OsProviderNode, IOsProviderNode, IPolyQueryMetaData
     {
+        // Class-initialisation hook; calling it makes the static setup of this class run first.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void gnu()
+        {
+        }
+
         [Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
         private static MokuDataSetNode[] EMPTY_ARRAY;
 

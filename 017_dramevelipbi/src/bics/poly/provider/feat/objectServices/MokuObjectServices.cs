@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
 	using IApplication = dramevel.ip.bi.@base.application.IApplication;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using IPolyConnectionResource = dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResource;
-	using MokuConnectionBase = dramevel.ip.bi.bics.poly.provider.conn.MokuConnectionBase;
+	using MokuConnectionBase = dramevel.ip.bi.bics.poly.api.connection.IPolyConnectionBase;
 	using MokuConnectionFactory = dramevel.ip.bi.bics.poly.provider.conn.MokuConnectionFactory;
 	using MokuSystemService = dramevel.ip.bi.bics.poly.provider.conn.MokuSystemService;
 

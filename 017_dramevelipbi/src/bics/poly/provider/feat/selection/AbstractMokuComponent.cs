@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [LineNumberTable(1)]
         [Modifiers(IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Public)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject getProviderInfoObject() {
+        public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject __n39dcf82789b5465d2b75d667() {
             return this.getInfoObject();
         }
         
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         // both paths return the same info object.
         [HideFromJava()]
         dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent.getInfoObject() {
-            return this.getProviderInfoObject();
+            return this.__n39dcf82789b5465d2b75d667();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MokuRange(dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable infoObject) : 
-				base((dramevel.ip.bi.bics.poly.provider.obj.IMokuInfoObject)(object)infoObject)
+				base(infoObject)
 		{
 			sign = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.INCLUDING;
 			// Operator support is fixed from the query view's static selection capabilities when
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 		// same operator support object; only the range itself is new.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private MokuRange(dramevel.ip.bi.bics.poly.provider.feat.selection.MokuRange other) : 
-				base((dramevel.ip.bi.bics.poly.provider.obj.IMokuInfoObject)other.infoObject)
+				base(other.infoObject)
 		{
 			// This default is immediately overwritten by other.sign on the next assignment.
 			sign = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.INCLUDING;

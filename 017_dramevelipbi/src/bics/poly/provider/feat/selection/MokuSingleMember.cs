@@ -11,7 +11,6 @@ using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal;
 using dramevel.ip.bi.bics.poly.provider.obj.member.literal;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.bics.dataaccess.@base;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
 using dramevel.ip.bi.bics.poly.api.types;
 
 namespace dramevel.ip.bi.bics.poly.provider.feat.selection
@@ -96,9 +95,9 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 				{
 					if ( raiseMessages )
 					{
-						IMessageManagerBase messageManager = this.infoObject.getQueryView ().getApplication ().getMessageManager ();
+						IMessageProducer messageManager = (IMessageProducer) this.infoObject.getQueryView ().getApplication ().getMessageManager ();
 
-						messageManager.addMessage ( Level.ERROR, typeof ( MokuMessage ), global::dramevel.ip.bi.bics.poly.provider.feat.logging.MokuMessage.EMPTY_MEMBER_INVALID_USAGE.getName (), this.infoObject.getName () );
+						messageManager.addMessage ( Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle ( typeof ( MokuMessage ).TypeHandle ), global::dramevel.ip.bi.bics.poly.provider.feat.logging.MokuMessage.EMPTY_MEMBER_INVALID_USAGE.getName (), new object[] { this.infoObject.getName () } );
 					}
 					return false;
 				}
@@ -117,9 +116,9 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 			return new MokuSingleMember ( this );
 		}
 
-		public override ComponentType getType ()
+		public override dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType getType ()
 		{
-			return ComponentType.SINGLE_MEMBER;
+			return dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER;
 		}
 
 		/// <summary>
@@ -131,7 +130,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 
 			PolySelectionType filterType = ( this.member.getType () == global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.VARIABLE_MEMBER ) ? PolySelectionType.VARIABLE : PolySelectionType.VALUE;
 
-			return global::dramevel.ip.bi.bics.poly.provider.conn.request.filter.MokuFilterFactory.INSTANCE.newFilterWithPresentation ( MokuFilterOperator.of ( RangeOperator.EQUAL ), this.member.getStoredObject (), filterType, null, null, this.isExclude (), this.member.getDefaultSelectionPresentation (), hierarchyOption, this.member.getHierarchy () );
+			return global::dramevel.ip.bi.bics.poly.provider.conn.request.filter.MokuFilterFactory.INSTANCE.newFilterWithPresentation ( MokuFilterOperator.of ( Selection.RangeOperator.EQUAL ), this.member.getStoredObject (), filterType, null, null, this.isExclude (), this.member.getDefaultSelectionPresentation (), hierarchyOption, this.member.getHierarchy () );
 		}
 
 		public override bool isValid ()
@@ -203,7 +202,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 			int prime = 31;
 			int result = 1;
 			result = ( prime * result ) + focusLevel;
-			result = ( prime * result ) + ( ( member == null ) ? 0 : member.hashCode () );
+			result = ( prime * result ) + ( ( member == null ) ? 0 : member.GetHashCode () );
 			result = ( prime * result ) + shift;
 			return result;
 		}

@@ -29,7 +29,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         private global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable presentable;
 
-        public abstract global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember getDirectMember(string s, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy imh);
+        // The member lookups below are bridges: subclasses narrow the public methods to their
+        // own member types and override these.
+        public abstract global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember __n598282c6fe49b8ef9926f803(string s, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy imh);
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
         public abstract string getName();
@@ -65,13 +67,28 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         public abstract global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent createSelectionComponent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType p0);
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
-        public abstract global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList createSelectionComponentList();
+        public abstract global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList __n483697d0bc6e995ff2bb84d9();
+
+        global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport.createSelectionComponentList()
+        {
+            return this.__n483697d0bc6e995ff2bb84d9();
+        }
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
-        public abstract global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember createPresentationLiteralMember();
+        public abstract global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember __nfd8df682f42d3816ab092b51();
+
+        global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport.createPresentationLiteralMember()
+        {
+            return this.__nfd8df682f42d3816ab092b51();
+        }
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
-        public abstract global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember getCachedMember(string p0, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p1);
+        public abstract global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember __n6354441e874d2fee7a56a6f7(string p0, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p1);
+
+        global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessCacheSupport.getCachedMember(string p0, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p1)
+        {
+            return this.__n6354441e874d2fee7a56a6f7(p0, p1);
+        }
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
         public abstract string getText();
@@ -269,7 +286,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
             67, 105, 113, 141})]
         public virtual global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember getMember(string name, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy)
         {
-            global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember a = this.getDirectMember(name, hierarchy);
+            global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember a = this.__n598282c6fe49b8ef9926f803(name, hierarchy);
             // The direct lookup runs first. The special keys are tried only when it returns null,
             // and only for subclasses that implement the accessor interface. A real member whose
             // name equals a special key therefore wins over the special member.

@@ -6,26 +6,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure {
     using dramevel.ip.bi.bics.dataaccess.provider.selector;
     using dramevel.ip.bi.@base.application.@base;
     using dramevel.ip.bi.bics.dataaccess.provider.queryview;
-    using dramevel.ip.bi.bics.bdoc.semanticgeneral.api.d;
-    using dramevel.ip.bi.bics.bdoc.semanticgeneral.api.d.constants;
-    using dramevel.ip.bi.bics.bdoc.semanticgeneral.api.d.proxy;
     using dramevel.ip.bi.bics.poly.api;
-    using dramevel.ip.bi.bics.poly.api.constants;
-    using dramevel.ip.bi.bics.poly.api.exceptions;
     using dramevel.ip.bi.bics.poly.api.id;
     using dramevel.ip.bi.bics.poly.api.query;
-    using dramevel.ip.bi.bics.poly.api.query.cell;
     using dramevel.ip.bi.bics.poly.api.query.infoObject;
     using dramevel.ip.bi.bics.poly.api.query.member;
-    using dramevel.ip.bi.bics.poly.api.query.member.calculated;
     using dramevel.ip.bi.bics.poly.api.query.member.drillable;
-    using dramevel.ip.bi.bics.poly.api.query.member.level;
     using dramevel.ip.bi.bics.poly.api.query.member.measure;
     using dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting;
-    using dramevel.ip.bi.bics.poly.api.query.result;
-    using dramevel.ip.bi.bics.poly.api.query.sort;
-    using dramevel.ip.bi.bics.poly.api.query.structure;
-    using dramevel.ip.bi.bics.poly.api.query.view;
     using dramevel.ip.bi.bics.poly.api.types;
     using dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable;
     using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
@@ -115,6 +103,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure {
         [LineNumberTable((ushort)101)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual IMokuMeasureStructure getPolyInfoObject() => getQueryView().getMeasureStructure();
+
+        // Bridge for getPolyInfoObject under the wider info object types of the member interfaces.
+        public virtual IMokuMeasureStructure __nbd289438a8db7efa1be1cec8() => getPolyInfoObject();
         [LineNumberTable((ushort)96)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual IMokuMeasureStructure getInfoObject() => getQueryView().getMeasureStructure();
@@ -192,7 +183,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure {
         // The interface methods below differ only in return type. They all return the same measure
         // structure of the query view, so every view of the member reaches one object.
         [HideFromJava]
-        IProviderInfoObject dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase.getInfoObject() => getInfoObject();
+        IProviderInfoObject dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase.getInfoObject() => __n39dcf82789b5465d2b75d667();
+        // Bridge for getInfoObject under the provider info object type; subclasses that list
+        // IProviderInfoObjectMemberBase again route their explicit implementation through it.
+        [IKVM.Attributes.NameSig("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject;")]
+        [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
+        public virtual IProviderInfoObject __n39dcf82789b5465d2b75d667() => getInfoObject();
         [HideFromJava]
         IMokuDrillable dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember.getPolyInfoObject() => getPolyInfoObject();
         [HideFromJava]

@@ -24,7 +24,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 
         public abstract dramevel.ip.bi.bics.poly.api.types.PolyValueType getPolyValueType();
 
-        public abstract qvDataCell.IMokuDataCell getDataCell();
+        // Bridge for getDataCell, which subclasses narrow to their own data cell type.
+        public abstract qvDataCell.IMokuDataCell __n0d71e9d7e5d4f9cd50745a16();
+
+        qvDataCell.IMokuDataCell IMokuMeasure.getDataCell()
+        {
+            return __n0d71e9d7e5d4f9cd50745a16();
+        }
 
         public abstract dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure getPolyMeasure();
 
@@ -66,6 +72,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
         public virtual structure.IMokuMeasureStructure getPolyInfoObject()
         {
             return getQueryView().getMeasureStructure();
+        }
+
+        // Bridge for getPolyInfoObject under the wider info object types of the member interfaces.
+        public virtual structure.IMokuMeasureStructure __nbd289438a8db7efa1be1cec8()
+        {
+            return getPolyInfoObject();
         }
 
         public AbstractMokuMeasureRuntime(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
@@ -149,7 +161,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
         {
             int result;
             result = 1;
-            result = 31*result+((name != null) ? ((Object)name).GetHashCode() : 0);
+            result = 31*result+((name != null) ? ((object)name).GetHashCode() : 0);
             result = 31*result+((getInfoObject() != null) ? ((Object)getInfoObject()).GetHashCode() : 0);
             return result;
         }

@@ -26,6 +26,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 		}
 
 		/// <summary>
+		/// Literal without a hierarchy, as used for presentation literals of the measure
+		/// structure.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public MokuMeasureLiteralMember(IMokuMeasureStructure infoObject) : this(infoObject, null)
+		{
+		}
+
+		/// <summary>
 		/// The name is the inherited literal value field.
 		/// </summary>
 		public override string getName()

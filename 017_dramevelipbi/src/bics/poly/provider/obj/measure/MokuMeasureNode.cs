@@ -29,6 +29,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode" })]
 	public class MokuMeasureNode : MokuMeasureNotBlended, IMokuMeasureNode
 	{
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.MokuNodeCommonForMeasure common;
+
 		
 		[LineNumberTable(new byte[]
 		{

@@ -133,9 +133,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 		
 		[LineNumberTable(89)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject getInfoObject()
+		public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject getInfoObject()
 		{
 			return ((IMokuMeasureNode) this.node).getInfoObject();
+		}
+
+		[IKVM.Attributes.HideFromJava]
+		public override dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject __n39dcf82789b5465d2b75d667()
+		{
+			return getInfoObject();
 		}
 
 		[LineNumberTable(94)]
@@ -223,36 +229,6 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 			return getPolyInfoObject();
 		}
 		
-		[LineNumberTable(1)]
-		[NameSigAttribute("getPolyInfoObject", "()Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable;")]
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable __nbd289438a8db7efa1be1cec8()
-		{
-			return getPolyInfoObject();
-		}
-		
-		[LineNumberTable(1)]
-		[NameSigAttribute("getPolyInfoObject", "()Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable;")]
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		public virtual dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable __nbd289438a8db7efa1be1cec8()
-		{
-			return getPolyInfoObject();
-		}
-		
-		[LineNumberTable(1)]
-		[NameSigAttribute("getPolyInfoObject", "()Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure;")]
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		public virtual dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure __nbd289438a8db7efa1be1cec8()
-		{
-			return getPolyInfoObject();
-		}
-
 		// Same approach for getParent: one overload per declared return type, all leading to the
 		// one typed getParent.
 		[LineNumberTable(1)]
@@ -265,23 +241,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 			return getParent();
 		}
 		
-		[LineNumberTable(1)]
-		[NameSigAttribute("getParent", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode;")]
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		public override dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode __nc97262c1fea81f9005de3606()
-		{
-			return getParent();
-		}
-		
 		// Explicit interface implementations route calls made through IProviderNode, INode and the
 		// member interfaces to the shared overloads. Callers get the same answer whichever
 		// interface they hold.
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode.getParent()
 		{
-			return __nc97262c1fea81f9005de3606();
+			return getParent();
 		}
 		
 		// The node type is not overridden here. It is resolved by the inherited member.
@@ -294,31 +260,31 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.INode.getParent()
 		{
-			return __nc97262c1fea81f9005de3606();
+			return getParent();
 		}
 		
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember.getPolyInfoObject()
 		{
-			return __nbd289438a8db7efa1be1cec8();
+			return getPolyInfoObject();
 		}
 		
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyInfoObject dramevel.ip.bi.bics.poly.api.query.member.IPolyMember.getPolyInfoObject()
 		{
-			return __nbd289438a8db7efa1be1cec8();
+			return getPolyInfoObject();
 		}
 		
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember.getPolyInfoObject()
 		{
-			return __nbd289438a8db7efa1be1cec8();
+			return getPolyInfoObject();
 		}
 		
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure.getPolyInfoObject()
 		{
-			return __nbd289438a8db7efa1be1cec8();
+			return getPolyInfoObject();
 		}
 
 		// Set once in the constructor and never changed, so a wrapper's collapse state is fixed

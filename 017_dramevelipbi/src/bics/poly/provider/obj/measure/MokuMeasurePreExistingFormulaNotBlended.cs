@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure {
         // Each call builds a new data cell tied to this measure; nothing here caches it.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(24)]
-        protected internal virtual dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell.MokuDataCellForPreExistingMeasure createDataCell() {
+        protected internal override dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell.IMokuDataCell createDataCell() {
             return new dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell.MokuDataCellForPreExistingMeasure(this);
         }
         

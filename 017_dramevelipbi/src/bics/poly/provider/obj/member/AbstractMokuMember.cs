@@ -20,7 +20,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member
 		/// </returns>
 		protected internal abstract dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension getDimension();
 		
-		[global::IKVM.Attributes.HideFromReflection]		public abstract dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject getInfoObject();
+		[global::IKVM.Attributes.HideFromReflection]		public abstract dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject __n39dcf82789b5465d2b75d667();
+
+		// Bridge for getInfoObject, which subclasses narrow to their own info object type.
+		dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase.getInfoObject()
+		{
+			return __n39dcf82789b5465d2b75d667();
+		}
 		
 		/// <summary>
 		/// <para>Gets the member key type.</para>
@@ -79,7 +85,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member
 			}
 			else
 			{
-				return getInfoObject().getMemberValueType();
+				return __n39dcf82789b5465d2b75d667().getMemberValueType();
 			}
 		}
 		
@@ -209,7 +215,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member
 			int result = 1;
 			// Standard 31-multiplier hash over info object, name and key type. For example, with
 			// all three null the result is ((1*31+0)*31+0)*31+0 = 29791.
-			result = prime * result + (getInfoObject() == null ? 0 : getInfoObject().GetHashCode());
+			result = prime * result + (__n39dcf82789b5465d2b75d667() == null ? 0 : __n39dcf82789b5465d2b75d667().GetHashCode());
 			result = prime * result + (getName() == null ? 0 : getName().GetHashCode());
 			result = prime * result + (getKeyType() == null ? 0 : getKeyType().GetHashCode());
 			return result;
@@ -230,14 +236,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member
 				return false;
 			}
 			AbstractMokuMember other = (AbstractMokuMember)obj;
-			if (getInfoObject() == null)
+			if (__n39dcf82789b5465d2b75d667() == null)
 			{
-				if (other.getInfoObject() != null)
+				if (other.__n39dcf82789b5465d2b75d667() != null)
 				{
 					return false;
 				}
 			}
-			else if (!getInfoObject().Equals(other.getInfoObject()))
+			else if (!__n39dcf82789b5465d2b75d667().Equals(other.__n39dcf82789b5465d2b75d667()))
 			{
 				return false;
 			}

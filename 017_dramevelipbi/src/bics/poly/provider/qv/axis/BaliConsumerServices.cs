@@ -380,6 +380,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
         dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager getTableDesignManager();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis getTdAxis();
         TableDesignRsAxis getAxis();
+        dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleLine getTupleLine();
     }
 }
 
@@ -522,7 +523,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple
     using IKVM.Attributes;
 
     [Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress" })]
-    public interface ITdTuple : ITdLineAddress, ITdAddress, address.ITdAxisSupport, line.ITdLineLocatable
+    public interface ITdTuple : ITdLineAddress, ITdAddress, address.ITdAxisSupport, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineLocatable
     {
         // The wildcard in the Signature means the virtual element's type argument is not known
         // here.

@@ -20,7 +20,7 @@ using dramevel.ip.bi.bics.poly.provider.feat.logging;
 namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 {
     [Implements(new string[]{"dramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariable"})]
-    public abstract class AbstractMokuVariable : EventSource, IMokuVariable, IProcessorVariable, IVariable, IObject, IInputEnabled, IProcessorVariableBase, IVariableBase, IEventSourceBase, IEventSource, IStateDomReader, IStateDomWriter, IPolyVariable, IPolyIdentifiable, Comparable
+    public abstract class AbstractMokuVariable : EventSource, IMokuVariable, IProcessorVariable, IVariable, IObject, IInputEnabled, IProcessorVariableBase, IVariableBase, IEventSourceBase, IEventSource, IStateDomReader, IStateDomWriter, IPolyVariable, IPolyIdentifiable, Comparable, System.IComparable
     {
 	
         internal AbstractMokuQueryViewServiceWithVariables m_service;
@@ -67,8 +67,16 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
         [HideFromReflection]
         public abstract bool isEmpty();
 	
+        // Bridge for newDeepCopy: subclasses narrow the return type of newDeepCopy, so the
+        // IMokuVariable view of the copy goes through this method.
         [HideFromReflection]
-        public abstract IMokuVariable newDeepCopy();
+        [NameSig("newDeepCopy", "()Ldramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariable;")]
+        public abstract IMokuVariable __nda336626742e23692452c326();
+
+        IMokuVariable IMokuVariable.newDeepCopy()
+        {
+            return this.__nda336626742e23692452c326();
+        }
 	
         [HideFromReflection]
         public abstract void update(IMokuVariable other);

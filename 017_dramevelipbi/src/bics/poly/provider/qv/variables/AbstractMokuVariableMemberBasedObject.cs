@@ -37,25 +37,6 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IMokuComponentList selection;
 
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("newDeepCopy", "()Ldramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariable;")]
-		public virtual IMokuVariable newDeepCopyBridge()
-		{
-			return newDeepCopy();
-		}
-
-		IMokuVariable IMokuVariable.newDeepCopy()
-		{
-			return newDeepCopyBridge();
-		}
-
-		int System.IComparable.CompareTo(object o)
-		{
-			return compareTo(o);
-		}
-
 		// A null or empty component list both count as no value.
 		protected internal override bool hasNoAssignedValue()
 		{
@@ -140,6 +121,40 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 			this.dimensionField = variable.dimension;
 			this.valueType = variable.valueType;
 			this.selection = variable.selection.newDeepCopy();
+		}
+
+		/// <summary>
+		/// Creates the variable on the given dimension. Each default value becomes one component of
+		/// the selection, built by MokuComponentFactory with the given presentation; when no
+		/// presentation is given, the dimension's default selection presentation is used. Values the
+		/// factory cannot turn into a component are skipped.
+		/// </summary>
+		[Signature("(Lcom/sap/ip/bi/bics/poly/provider/qv/AbstractMokuQueryViewServiceWithVariables<+Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;>;Ljava/lang/String;Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/provider/type/MokuValueType;ZZIILcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimension;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariableValue;>;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;Ljava/lang/String;)V")]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal AbstractMokuVariableMemberBasedObject(dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryViewServiceWithVariables service, string id, string text, MokuValueType valueType, bool isMandatory, bool isInputEnabled, int processingPriority, int displayPosition, IMokuDimension dimension, List defaultValues, dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation presentation, string prerequisiteVariable) : base(service, id, text, isMandatory, isInputEnabled, processingPriority, displayPosition, prerequisiteVariable)
+		{
+			this.dimensionField = dimension;
+			this.valueType = valueType;
+			this.selection = new MokuComponentList((dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable)dimension);
+			if (defaultValues != null && !defaultValues.isEmpty())
+			{
+				dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation valuePresentation = presentation;
+				if (valuePresentation == null)
+				{
+					valuePresentation = ((dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable)dimension).getDefaultSelectionPresentation();
+				}
+				List components = this.selection.getComponents();
+				Iterator iterator = defaultValues.iterator();
+				while (iterator.hasNext())
+				{
+					IPolyVariableValue value = (IPolyVariableValue)iterator.next();
+					IMokuComponent component = dramevel.ip.bi.bics.poly.provider.factory.MokuComponentFactory.INSTANCE.newComponent((dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension)dimension, value.getLowValue(), null, value.getHighValue(), null, value.getComparisonOperator(), value.isExcluding(), (dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation)valuePresentation);
+					if (component != null)
+					{
+						components.add(component);
+					}
+				}
+			}
 		}
 
 		protected internal IMokuDimension dimension
@@ -334,7 +349,5 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 			}
 			return true;
 		}
-
-		public abstract AbstractMokuVariableMemberBasedObject newDeepCopy();
 	}
 }

@@ -10,6 +10,9 @@ using dramevel.ip.bi.@base.application.variables;
 namespace dramevel.ip.bi.bics.poly.provider.qv.variables {
 	
 	public class MokuVariableDimensionMember : AbstractMokuVariableMemberBasedObject, IProviderCharacteristicMemberVariable, IPolyVariableInfoObjectMember {
+		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
+		private PolyVariableSubType subType;
+
 		/// <summary>
 		/// Copy constructor; subType is copied here because the base copy does not set it, and
 		/// newDeepCopy depends on it.
@@ -18,8 +21,33 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables {
 			subType = dimensionMember.subType;
 		}
 
+		/// <summary>
+		/// Creates a dimension member variable; the default values become the initial selection
+		/// (see the base constructor) and subType decides how updateState treats values.
+		/// </summary>
+		public MokuVariableDimensionMember(dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryViewServiceWithVariables service, string id, string text, MokuValueType valueType, bool isMandatory, bool isInputEnabled, int processingPriority, int displayPosition, dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, pritatix.util.List defaultValues, dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation presentation, PolyVariableSubType subType, string prerequisiteVariable) : base(service, id, text, valueType, isMandatory, isInputEnabled, processingPriority, displayPosition, dimension, defaultValues, presentation, prerequisiteVariable) {
+			this.subType = subType;
+		}
+
 		public virtual MokuVariableDimensionMember newDeepCopy() {
 			return new MokuVariableDimensionMember(this);
+		}
+
+		// Bridge so the IMokuVariable view of newDeepCopy returns this class's copy.
+		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
+		[IKVM.Attributes.NameSig("newDeepCopy", "()Ldramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariable;")]
+		public override IMokuVariable __nda336626742e23692452c326() {
+			return this.newDeepCopy();
+		}
+
+		// Interface views of the characteristic and the selection; both return the objects held
+		// by the base class.
+		dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic IProviderCharacteristicMemberVariable.getCharacteristic() {
+			return this.getCharacteristic();
+		}
+
+		dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent IProviderCharacteristicMemberVariable.getSelection() {
+			return this.getSelection();
 		}
 
 		public override VariableType getVariableType() {

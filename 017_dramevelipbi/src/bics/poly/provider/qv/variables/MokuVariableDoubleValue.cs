@@ -12,7 +12,6 @@ using dramevel.ip.bi.bics.poly.api.types;
 using IKVM.Attributes;
 using Exception = System.Exception;
 using IndexOutOfRangeException = System.IndexOutOfRangeException;
-using NullPointerException = System.NullPointerException;
 using StringBuilder = System.Text.StringBuilder;
 using Thread = System.Threading.Thread;
 
@@ -44,6 +43,24 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 			this.subType = subType;
 		}
 	
+		/// <summary>
+		/// Creates the variable with defaultValue as its assigned value; a null default leaves the
+		/// variable without a value. The value type is always DOUBLE (see getValueType), so the
+		/// passed value type is not kept.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public MokuVariableDoubleValue(dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryViewServiceWithVariables service, string id, string text, dramevel.ip.bi.bics.poly.provider.type.MokuValueType valueType, bool isMandatory, bool isInputEnabled, int processingPriority, int displayPosition, pritatix.lang.Double defaultValue, dramevel.ip.bi.bics.poly.api.types.PolyVariableSubType subType, string prerequisiteVariable) : base(service, id, text, isMandatory, isInputEnabled, processingPriority, displayPosition, prerequisiteVariable)
+		{
+			this.value = defaultValue;
+			this.subType = subType;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual void setValue(double value)
+		{
+			this.setValueInternal(pritatix.lang.Double.valueOf(value));
+		}
+
 		[LineNumberTable(new byte[]
 		{
 			159, 191, 103, 107
@@ -69,8 +86,16 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 			return dramevel.ip.bi.bics.poly.provider.type.MokuVariableSubType.@from(this.subType).getBicsSubType();
 		}
 	
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
+		[NameSig("newDeepCopy", "()Ldramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariable;")]
+		public override dramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariable __nda336626742e23692452c326()
+		{
+			return this.newDeepCopy();
+		}
+
 		[LineNumberTable(40), MethodImpl(MethodImplOptions.NoInlining)]
-		public override dramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariable newDeepCopy()
+		public virtual dramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariable newDeepCopy()
 		{
 			// The copy keeps this variable's subtype and its current value.
 			return new dramevel.ip.bi.bics.poly.provider.qv.variables.MokuVariableDoubleValue(this, this.subType);

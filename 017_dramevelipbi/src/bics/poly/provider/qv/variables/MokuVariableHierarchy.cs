@@ -23,6 +23,10 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables {
         "dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariableInfoObjectMember"
     })]
     public class MokuVariableHierarchy : AbstractMokuVariableMemberBasedObject, IProviderHierarchyVariable, IPolyVariableInfoObjectMember {
+        [Modifiers(Modifiers.Private | Modifiers.Final)]
+        private string referenceDimensionId;
+
+
         [LineNumberTable(new byte[] {
             159, 177, 105, 108
         }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -30,6 +34,15 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables {
             // The reference dimension id is copied here as well, since the base copy constructor
             // only handles what the base class holds.
             this.referenceDimensionId = variableHierarchy.referenceDimensionId;
+        }
+
+        /// <summary>
+        /// Creates a hierarchy variable; the default values become the initial selection (see the
+        /// base constructor), and referenceDimensionId is reported by getCharacteristicName.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MokuVariableHierarchy(dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryViewServiceWithVariables service, string id, string text, dramevel.ip.bi.bics.poly.provider.type.MokuValueType valueType, bool isMandatory, bool isInputEnabled, int processingPriority, int displayPosition, dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, List defaultValues, dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation presentation, string referenceDimensionId, string prerequisiteVariable) : base(service, id, text, valueType, isMandatory, isInputEnabled, processingPriority, displayPosition, dimension, defaultValues, presentation, prerequisiteVariable) {
+            this.referenceDimensionId = referenceDimensionId;
         }
 
         [LineNumberTable((ushort)68), MethodImpl(MethodImplOptions.NoInlining)]

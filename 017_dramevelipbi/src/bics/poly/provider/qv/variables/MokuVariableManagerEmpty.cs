@@ -6,7 +6,6 @@ using ikvm.runtime;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.@internal;
-using ikvm.lang;
 
 namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using pritatix;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 using dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value;
 using ikvm.runtime;
@@ -11,6 +10,38 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 	[Signature("Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/AbstractMokuRsDataCellNumericFractional<Ljava/lang/Double;>;")]
 	public partial class MokuRsDataCellDouble : AbstractMokuRsDataCellNumericFractional
 	{
+		/// <summary>
+		/// Stores the value boxed as a Double, which is the type getValue expects.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public MokuRsDataCellDouble(double value, IMokuMeasure measure) : base(pritatix.lang.Double.valueOf(value), measure)
+		{
+		}
+
+		/// <summary>
+		/// Value exception of a double cell: NaN is UNDEFINED and an infinite value is OVERFLOW;
+		/// every other value keeps the numeric rule of the base class (ZERO for 0.0, else NORMAL).
+		/// Shared with the planning variant, which passes its current value and its base result.
+		/// </summary>
+		internal static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException getDoubleValueException(double value, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException numericException)
+		{
+			if (double.IsNaN(value))
+			{
+				return dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.UNDEFINED;
+			}
+			if (double.IsInfinity(value))
+			{
+				return dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.OVERFLOW;
+			}
+			return numericException;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected internal virtual dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException getDoubleValueException()
+		{
+			return getDoubleValueException(getValue(), base.getValueException());
+		}
+
 		/// <summary>
 		/// Both branches convert the number to a double, so an Integer or Long value is stored as a
 		/// double, e.g. 3 becomes 3.0.
@@ -49,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 
 		[LineNumberTable(30)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override ValueException getValueException()
+		public override dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException getValueException()
 		{
 			return getDoubleValueException();
 		}

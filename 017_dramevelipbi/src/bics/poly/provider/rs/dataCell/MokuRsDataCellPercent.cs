@@ -18,6 +18,10 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 			return supportsPlanning ? new dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value.MokuRsDataCellPercentPlanning(value.doubleValue(), measure) : new MokuRsDataCellPercent(value.doubleValue(), measure);
 		}
 
+		public MokuRsDataCellPercent(double value, Unit measure) : base(value, measure)
+		{
+		}
+
 		public override dramevel.ip.bi.@base.application.@base.ValueType getValueType()
 		{
 			return dramevel.ip.bi.@base.application.@base.ValueType.PERCENT;

@@ -20,8 +20,11 @@ namespace dramevel.ip.bi.bics.poly.service.@base.service
 	[Signature("<T::Lcom/sap/ip/bi/bics/poly/api/service/IPolyService;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/api/service/IPolyServiceGateway<TT;>;"), global::IKVM.Attributes.Implements(new System.String[]{"dramevel.ip.bi.bics.poly.api.service.IPolyServiceGateway"})]
 	public abstract class AbstractProvisionedServiceGateway:Object, IPolyServiceGateway
 	{
+		// Bridge under the erased return type; subclasses declare a typed instantiateService and
+		// route this method to it.
 		[Signature("()TT;")]
-		protected internal abstract IPolyService instantiateService();
+		[global::IKVM.Attributes.NameSig("instantiateService", "()Ldramevel.ip.bi.bics.poly.api.service.IPolyService;")]
+		protected internal abstract IPolyService __nf614c51e9f7f91dbd66685c1();
 		
 		[global::IKVM.Attributes.LineNumberTable(new byte[]{159, 168, 139, 118, 102, 113, 110, 145, 127, 21, 134, 172, 139, 119, 103, 113, 111, 146, 127, 24, 134, 172, 139, 119, 103, 113, 111, 146, 109, 127, 21, 134, 172}), Signature("(Lcom/sap/ip/bi/base/service/objectfactory/IObjectFactory;TT;Lcom/sap/ip/bi/bics/poly/service/base/service/ServiceMap;)V"), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal virtual void  findServices(IObjectFactory objectFactory, IPolyService service, ServiceMap serviceMap)
@@ -120,7 +123,7 @@ namespace dramevel.ip.bi.bics.poly.service.@base.service
 		[global::IKVM.Attributes.LineNumberTable(new byte[]{25, 103, 103}), Signature("()TT;"), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual IPolyService getService()
 		{
-			IPolyService service = instantiateService();
+			IPolyService service = __nf614c51e9f7f91dbd66685c1();
 			prepareServices(service);
 			return service;
 		}

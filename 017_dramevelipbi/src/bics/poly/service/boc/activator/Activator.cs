@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.service.boc.activator {
 		protected internal override Properties readGeneratedProperties() {
 			// Registers this bundle's Registrator with the activator and initializes it before its
 			// properties are read, so the properties come from an initialized registrator.
-			IRegistratorBase registratorBase = this.registerOwnRegistrator((IRegistratorBase)new Registrator(this));
+			IRegistratorBase registratorBase = this.registerOwnRegistrator(new Registrator(this));
 			registratorBase.initialize();
 			return registratorBase.getProperties();
 		}

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.poly.service.boc.service
 		[LineNumberTable(1)]
 		[NameSig("instantiateService", "()Ldramevel.ip.bi.bics.poly.api.service.IPolyService;")]
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		public virtual global::dramevel.ip.bi.bics.poly.api.service.IPolyService __nf614c51e9f7f91dbd66685c1() {
+		protected internal override global::dramevel.ip.bi.bics.poly.api.service.IPolyService __nf614c51e9f7f91dbd66685c1() {
 			return this.instantiateService();
 		}
 	}

@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.poly.service.bw.service
 		[LineNumberTable(1)]
 		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IPolyService instantiatePolyService()
+		protected internal override IPolyService __nf614c51e9f7f91dbd66685c1()
 		{
 			// Bridge to the typed method above, so callers holding the general IPolyService
 			// contract get the same factory.

@@ -1,9 +1,6 @@
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending;
 using dramevel.ip.bi.bics.json.api;
-using dramevel.ip.bi.bics.service.actionlog.impl;
-using dramevel.ip.bi.bics.util;
-using dramevel.ip.bi.@base.service.helper;
 using dramevel.ip.bi.@base.service.xml;
 using pritatix.lang;
 using pritatix.util;
@@ -14,6 +11,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
 	
 	public class BlendedMembersRequest : MembersRequest {
 		
+		public BlendedMembersRequest(INAQvCharacteristic characteristic, int maxMembers, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode accessMode, bool useVariableRestrictions)
+			: base(characteristic, maxMembers, selection, accessMode, useVariableRestrictions)
+		{
+		}
+
 		/// <summary>
 		/// Adds the dimensions that a blended members request needs on top of those of a plain
 		/// members request.

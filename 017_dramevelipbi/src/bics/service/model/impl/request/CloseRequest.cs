@@ -15,6 +15,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 	/// </summary>
 	public class CloseRequest : INARequest
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void ehj()
+		{
+		}
+
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/ArrayList<Ljava/lang/String;>;")]
 		private ArrayList instanceIds;

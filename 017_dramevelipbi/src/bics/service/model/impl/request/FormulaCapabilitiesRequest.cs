@@ -7,6 +7,13 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 {
 	public class FormulaCapabilitiesRequest : INARequest
 	{
+		private readonly IJsonObject dataSource;
+
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void gdn()
+		{
+		}
+
 		public FormulaCapabilitiesRequest(INAQvStructure structure)
 			: base(structure.getQueryView().getConnection(), structure.getQueryView().getApplication())
 		{

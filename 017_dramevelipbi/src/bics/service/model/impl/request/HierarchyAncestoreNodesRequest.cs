@@ -7,6 +7,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 	/// </summary>
 	public class HierarchyAncestoreNodesRequest : HierarchyMembersRequest
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void dox()
+		{
+		}
+
 	}
 
 }

@@ -13,6 +13,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 	/// </summary>
 	public class HierarchyLevelRequest : INARequest
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void geh()
+		{
+		}
+
 
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 	private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView queryView;

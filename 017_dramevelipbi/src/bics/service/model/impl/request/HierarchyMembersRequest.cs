@@ -10,6 +10,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 	/// </summary>
 	public class HierarchyMembersRequest : MembersRequest
 	{
+		public HierarchyMembersRequest(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic characteristic, int maxMembers, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode accessMode, bool useVariableRestrictions)
+			: base(characteristic, maxMembers, selection, accessMode, useVariableRestrictions)
+		{
+		}
+
 		private dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy;
 
 		private int drillLevel;

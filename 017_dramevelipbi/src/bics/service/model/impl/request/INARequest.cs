@@ -3,6 +3,11 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.service.model.impl.request {
     public abstract class INARequest : pritatix.lang.Object {
+        // Has no body; calling it runs this class's static initialization first.
+        internal static void pb()
+        {
+        }
+
         private static pritatix.util.Map REQUEST_PURPOSE;
         internal pritatix.util.List capabilities;
         internal INARequest.ExecutionState executionState;

@@ -3,6 +3,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 	using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 	using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 	using dramevel.ip.bi.bics.dataaccess.@base.constants;
+	using Sorting = dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
 	using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
 	using dramevel.ip.bi.bics.dataaccess.provider.selector;
 	using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
@@ -26,6 +27,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 	/// </summary>
 	public partial class MembersRequest : INARequest
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void dfi()
+		{
+		}
+
         private pritatix.util.List attributes = new pritatix.util.ArrayList();
         private bool attributesOnly;
         private readonly int maxMembers;
@@ -47,6 +53,20 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
         /// Reads the values of a single attribute from master data with no row limit and no
         /// variable restrictions.
         /// </summary>
+        /// <summary>
+        /// Reads the members of the characteristic, at most maxMembers of them (no limit if not
+        /// positive), restricted by the selection and read in the given access mode.
+        /// </summary>
+        public MembersRequest(INAQvCharacteristic characteristic, int maxMembers, IProviderComponent selection, IMemberAccessMode accessMode, bool useVariableRestrictions)
+            : base(characteristic.getQueryView().getConnection(), characteristic.getQueryView().getApplication())
+        {
+            this.characteristic = characteristic;
+            this.maxMembers = maxMembers;
+            this.selection = selection;
+            this.accessMode = accessMode;
+            this.useVariableRestrictions = useVariableRestrictions;
+        }
+
         public MembersRequest(INAQvCharacteristic characteristic, IProviderComponent selection, INAQvAttribute attribute)
             : this(characteristic, -1, selection, AccessMode.MODE_MASTER_DATA, false)
         {

@@ -15,6 +15,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 	[SourceFile("ObjectServiceRequest.java")]
 	public class ObjectServiceRequest : INARequest
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void cvp()
+		{
+		}
+
 
         [ModifiersAttribute(Modifiers.Public | Modifiers.Static | Modifiers.Final)]
         [ConstantValueAttribute("DataCategory")]

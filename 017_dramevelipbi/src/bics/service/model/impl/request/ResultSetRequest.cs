@@ -14,6 +14,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 {
 	public class ResultSetRequest : INARequest
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void gon()
+		{
+		}
+
 		internal INAQueryView queryViewValue;
 
 		internal INARsDetailAccess contextValue;

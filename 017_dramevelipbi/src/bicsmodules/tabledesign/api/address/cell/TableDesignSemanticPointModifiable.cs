@@ -430,39 +430,39 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 		}
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationPoint dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint.setText(string @string)
 		{
-			return __ne0d8a51860ca30977567415a(@string);
+			return setText(@string);
 		}
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationPoint dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint.setStyle(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle tdCellStyle)
 		{
-			return __n9d8729886f3f5e4523e8aab2(tdCellStyle);
+			return setStyle(tdCellStyle);
 		}
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationPoint dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint.setComment(string @string)
 		{
-			return __n9e1e1d42f0585d1f8d10dfcd(@string);
+			return setComment(@string);
 		}
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLine dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint.getLine(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis)
 		{
-			return __n2857976973103b40ae41eebf(axis);
+			return getLine(axis);
 		}
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLine dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint.getPrimaryLine()
 		{
-			return __nfd80df0ed196a511d11c56a4();
+			return getPrimaryLine();
 		}
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLine dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint.getSecondaryLine()
 		{
-			return __ne4c4bef504760f891d443f40();
+			return getSecondaryLine();
 		}
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationPoint dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint.setStyleRange(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle tdCellStyle, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea area, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis)
 		{
-			return __n7e40463e517ffd48c1c35726(tdCellStyle, area, axis);
+			return setStyleRange(tdCellStyle, area, axis);
 		}
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationPoint dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticPoint.setStyleRange(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle tdCellStyle, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea area, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdGenericAxis axis)
 		{
-			return __n7e40463e517ffd48c1c35726(tdCellStyle, area, axis);
+			return setStyleRange(tdCellStyle, area, axis);
 		}
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticAddress.getContext()
 		{
-			return __nd86f2c3a14f8abcff0431c24();
+			return getContext();
 		}
 		/// <summary>
 		/// <code>EmptyTableDesignFormulaProperty</code>

@@ -17,6 +17,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.line
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLineModifiable" })]
 	public class TableDesignSemanticLineModifiable : TableDesignSemanticLine, ITableDesignSemanticLineModifiable, ITableDesignMatrixLine, ITableDesignSemanticLine, ITableDesignSemanticAddress
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void ss()
+		{
+		}
+
 		// Live view of one property of the overlay line: every read goes to the tracker's
 		// OverlayLineProperty, so it reflects changes made after this wrapper was created.
 		[SourceFile("TableDesignSemanticLineModifiable.java")]
@@ -283,25 +288,25 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.line
 		[HideFromJava]
 		ITableDesignOperationAddLine dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrixLine.getCreatorOperation()
 		{
-			return this.__ndaf845ee360e4e8a6c9a49f7();
+			return this.getCreatorOperation();
 		}
 
 		[HideFromJava]
 		ITableDesignOperationLine dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLine.setExtent(int i)
 		{
-			return this.__n82f88f3929be60201ce5e13c(i);
+			return this.setExtent(i);
 		}
 
 		[HideFromJava]
 		ITableDesignOperationAddLine dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLine.addLine(TdPosition position)
 		{
-			return this.__n139e1118646db54596900ddc(position);
+			return this.addLine(position);
 		}
 
 		[HideFromJava]
 		ITableDesignSemanticPoint dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLine.toPoint()
 		{
-			return this.__n322857b6b9bc56ef16734c3e();
+			return this.toPoint();
 		}
 
 		[LineNumberTable(58)]

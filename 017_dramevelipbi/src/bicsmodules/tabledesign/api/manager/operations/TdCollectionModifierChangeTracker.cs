@@ -129,5 +129,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations {
                 new TableDesignOperationSubListChangeTracker(subList, this);
             return subListTracker;
         }
+
+        // Equality and hash follow the inner collection, as equals and hashCode of the base do.
+        public override bool Equals(object obj) {
+            return equals(obj);
+        }
+
+        public override int GetHashCode() {
+            return hashCode();
+        }
     }
 }

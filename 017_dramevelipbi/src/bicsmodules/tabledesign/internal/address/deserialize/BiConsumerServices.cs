@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
         [Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
         [NameSig("execute", "()Lbali.lang.Object;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual object executeAsObject()
+        public override object __nd6a42f9bd5d97a2945157804()
         {
             return this.execute();
         }
@@ -212,6 +212,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
         dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvStructureLimitedCapacity,
         dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuInfoObjectNotBlended
     {
+        private dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchyManager hierarchyManager;
+
         [HideFromJava]
         static MokuMeasureStructureWithHierarchy() { dramevel.ip.bi.bics.poly.provider.obj.measure.structure.AbstractMokuMeasureStructure.fon(); }
 
@@ -237,7 +239,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
         public MokuMeasureStructureWithHierarchy(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, string id, pritatix.util.List members, dramevel.ip.bi.bics.poly.provider.obj.measure.calculation.IMokuCalculationFactory calculationFactory, pritatix.util.List presentations, pritatix.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy, pritatix.util.List hierarchies, bool isMandatoryHierarchy, dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis) : base(qv, id, members, calculationFactory, presentations, resultSetPresentations, defaultTextPresentationType, defaultAxis)
         {
             bool isMandatory = isMandatoryHierarchy;
-            this.hierarchyManager = new dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuHierarchyManagementForDrillables((dramevel.ip.bi.bics.poly.provider.obj.measure.structure.MokuMeasureStructureWithHierarchy)qv.getMeasureStructure(), defaultHierarchy, hierarchies, isMandatory);
+            this.hierarchyManager = new dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuHierarchyManagementForDrillables((dramevel.ip.bi.bics.poly.provider.obj.measure.structure.MokuMeasureStructureWithHierarchy)qv.getMeasureStructure(), hierarchies, defaultHierarchy, isMandatory);
         }
 
         [LineNumberTable(new byte[]

@@ -4,15 +4,7 @@ using pritatix;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.request.member;
-using dramevel.ip.bi.bics.dataaccess.request.@base;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.axis;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.axis.member;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.axis.value;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.axis.value.hierarch;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.axis.value.measure;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.axis.value.measure.calced;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using dramevel.ip.bi.@base.service.xml;
@@ -52,7 +44,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
 			/// axis, and OPPOSITE is then ignored. Any other ADDRESS is resolved as a line address.
 			/// If an element repeats, the last one wins.
 			/// </summary>
-			public TdHeaderLine deserialize(IDomReader reader, Map addLineOperations) {
+			public override object deserialize(IDomReader reader, Map addLineOperations) {
 				TdHeaderLine tdHeaderLine = null;
 				ITdLineAddress lineAddress = null;
 				int opposite = 0;

@@ -36,6 +36,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
 namespace dramevel.ip.bi.bics.poly.provider.factory {
     [global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/bics/poly/provider/factory/AbstractMokuMeasureFactory<Lcom/sap/ip/bi/bics/poly/provider/qv/MokuQueryView;>;")]
     public class MokuMeasureFactory : global::dramevel.ip.bi.bics.poly.provider.factory.AbstractMokuMeasureFactory {
+        private readonly global::dramevel.ip.bi.bics.poly.provider.obj.measure.MokuMeasureArtificalResult artificalMeasure;
+
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             159, 163, 105, 108
@@ -47,7 +49,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute((ushort)27)]
-        public virtual global::dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure newClassicMeasure(string key, string displayKey, string text, string internalId, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType dataCellValueType, global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType measureAggregationType, global::dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition unit) {
+        public override global::dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure newClassicMeasure(string key, string displayKey, string text, string internalId, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType dataCellValueType, global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType measureAggregationType, global::dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition unit) {
             return new global::dramevel.ip.bi.bics.poly.provider.obj.measure.MokuMeasureNotBlended((global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView)(object)this.getQueryView(), key, displayKey, text, internalId, global::dramevel.ip.bi.bics.poly.provider.type.MokuValueType.of(dataCellValueType), global::dramevel.ip.bi.bics.poly.provider.type.MokuAggregationType.of(measureAggregationType), global::dramevel.ip.bi.bics.poly.provider.obj.measure.unit.MokuUnitDefinitionDerived.newInstance(unit));
         }
         
@@ -70,7 +72,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute((ushort)32)]
-        public virtual global::dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure newPreExistingFormula(string key, string displayKey, string text, string internalId, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType dataCellValueType, global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType measureAggregationType, global::dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition unit) {
+        public override global::dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure newPreExistingFormula(string key, string displayKey, string text, string internalId, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType dataCellValueType, global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType measureAggregationType, global::dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition unit) {
             return new global::dramevel.ip.bi.bics.poly.provider.obj.measure.MokuMeasurePreExistingFormulaNotBlended((global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView)(object)this.getQueryView(), key, displayKey, text, internalId, global::dramevel.ip.bi.bics.poly.provider.type.MokuValueType.of(dataCellValueType), global::dramevel.ip.bi.bics.poly.provider.type.MokuAggregationType.of(measureAggregationType), (global::dramevel.ip.bi.bics.poly.provider.obj.measure.unit.IMokuUnitDefinition)global::dramevel.ip.bi.bics.poly.provider.obj.measure.unit.MokuUnitDefinitionDerived.newInstance(unit));
         }
         
@@ -150,8 +152,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line {
     public class TdTupleLine : global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.AbstractTdTupleLine {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute((ushort)48)]
-        public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.tuple.TdTupleCombination toTupleCombination() {
-            return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.tuple.TdTupleCombination(this.getNaturalElements(), this.getVirtualElement());
+        public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleCombination toTupleCombination() {
+            return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleCombination(this.getNaturalElements(), this.getVirtualElement());
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {

@@ -18,7 +18,7 @@ using dramevel.ip.bi.@base.service.xml;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 {
-    public abstract class TdAddressDeserializer : pritatix.lang.Enum, ITdDeserialize
+    public abstract partial class TdAddressDeserializer : pritatix.lang.Enum, ITdDeserialize
     {
         internal static TdAddressDeserializer characteristic;
         internal static TdAddressDeserializer tupleLine;
@@ -54,6 +54,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		private static int[] pointAddressTypeMap;
 
 		public abstract object deserialize(IDomReader p0, pritatix.util.Map p1);
+
+		/// <summary>
+		/// Has no body; the deserializer constants call it from their static constructors so that
+		/// this class is initialized before them.
+		/// </summary>
+		internal static void kj()
+		{
+		}
 
 		/// <summary>
 		/// Reads the children of the current element, taking each MAP_ELEMENT as one pair of a
@@ -581,10 +589,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			tupleLine = new di("TUPLE_LINE", 0, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleLine).TypeHandle));
 			ax.cte();
 			tupleLineVirtual = new ax("TUPLE_LINE_VIRTUAL", 1, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineTupleCombination).TypeHandle));
-			h.kn();
-			groupLine = new h("GROUP_LINE", 2, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdGroupLine).TypeHandle));
-			fj.iqw();
-			groupLineVirtual = new fj("GROUP_LINE_VIRTUAL", 3, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineGroupLine).TypeHandle));
+			groupLine = new TdAddressDeserializer_NATURAL_TUPLE_ELEMENT("GROUP_LINE", 2, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdGroupLine).TypeHandle));
+			TableRowDeserializer.initializeClass();
+			groupLineVirtual = new TableRowDeserializer("GROUP_LINE_VIRTUAL", 3, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineGroupLine).TypeHandle));
 			dy.gqc();
 			tupleCombination = new dy("TUPLE_COMBINATION", 4, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleCombination).TypeHandle));
 			dz.gqk();
@@ -595,39 +602,36 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			characteristicPresentation = new dx("CHARACTERISTIC_PRESENTATION", 7, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicPresentation).TypeHandle));
 			ew.hqd();
 			naturalTupleElement = new ew("NATURAL_TUPLE_ELEMENT", 8, ikvm.runtime.Util.getClassFromTypeHandle(typeof(AbstractTdTupleElementNatural).TypeHandle));
-			eu.hie();
-			characteristic = new eu("CHARACTERISTIC", 9, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicNatural).TypeHandle));
+			TdCharacteristicNaturalAddressDeserializer.ensureInitialized();
+			characteristic = new TdCharacteristicNaturalAddressDeserializer("CHARACTERISTIC", 9, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicNatural).TypeHandle));
 			dv.gmr();
 			characteristicVirtual = new dv("CHARACTERISTIC_VIRTUAL", 10, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineCharacteristic).TypeHandle));
-			ca.ehs();
-			tupleVirtual = new ca("TUPLE_VIRTUAL", 11, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineTupleElement).TypeHandle));
-			ck.evr();
-			tupleResult = new ck("TUPLE_RESULT", 12, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleElementResult).TypeHandle));
+			tupleVirtual = new TupleElementDeserializer("TUPLE_VIRTUAL", 11, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineTupleElement).TypeHandle));
+			tupleResult = new TdTupleResultDeserializer("TUPLE_RESULT", 12, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleElementResult).TypeHandle));
 			dl.gar();
 			headerLine = new dl("HEADER_LINE", 13, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdHeaderLine).TypeHandle));
 			dq.glw();
 			headerlineVirtual = new dq("HEADERLINE_VIRTUAL", 14, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineHeaderLine).TypeHandle));
 			ec.gse();
 			lineRange = new ec("LINE_RANGE", 15, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdStaticLineRangeAddress).TypeHandle));
-			ek.haj();
+			PointAddressDeserializer.initializeClass();
 			// This and the point address entries below, apart from the static row and column, are
 			// reached through getPointAddress. The class lookup in deserialize casts its result to
 			// ITdLineAddress.
-			genericPointAddress = new ek("GENERIC_POINT_ADDRESS", 16, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdPointAddress).TypeHandle));
+			genericPointAddress = new PointAddressDeserializer("GENERIC_POINT_ADDRESS", 16, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdPointAddress).TypeHandle));
 			fn.jcp();
 			staticPointAddress = new fn("STATIC_POINT_ADDRESS", 17, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdStaticPointAddress).TypeHandle));
 			k.mu();
 			dataCellPointAddressExpanding = new k("DATA_CELL_POINT_ADDRESS_EXPANDING", 18, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDataCellExpanding).TypeHandle));
-			fl.iub();
-			dataCellPointAddress = new fl("DATA_CELL_POINT_ADDRESS", 19, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDataCellSingle).TypeHandle));
-			fs.jfk();
-			dynamicLineRangePoint = new fs("DYNAMIC_LINE_RANGE_POINT", 20, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDynamicLineRangePoint).TypeHandle));
-			z.va();
-			staticRow = new z("STATIC_ROW", 21, ikvm.runtime.Util.getClassFromTypeHandle(typeof(RowStaticLineAddress).TypeHandle));
-			eg.gyp();
-			staticColumn = new eg("STATIC_COLUMN", 22, ikvm.runtime.Util.getClassFromTypeHandle(typeof(ColumnStaticLineAddress).TypeHandle));
-			bf.dcd();
-			dynamicVirtualTupleElementPoint = new bf("DYNAMIC_VIRTUAL_TUPLE_ELEMENT_POINT", 23, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDynamicVirtualTupleElementPoint).TypeHandle));
+			TupleDeserializer.initializeClass();
+			dataCellPointAddress = new TupleDeserializer("DATA_CELL_POINT_ADDRESS", 19, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDataCellSingle).TypeHandle));
+			TdAddressDeserializer_0024TdLineRangePointDeserializer.jfk();
+			dynamicLineRangePoint = new TdAddressDeserializer_0024TdLineRangePointDeserializer("DYNAMIC_LINE_RANGE_POINT", 20, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDynamicLineRangePoint).TypeHandle));
+			TdAddressDeserializer1.ClassInit();
+			staticRow = new TdAddressDeserializer1("STATIC_ROW", 21, ikvm.runtime.Util.getClassFromTypeHandle(typeof(RowStaticLineAddress).TypeHandle));
+			ColumnStaticLineAddressDeserializer.initializeClass();
+			staticColumn = new ColumnStaticLineAddressDeserializer("STATIC_COLUMN", 22, ikvm.runtime.Util.getClassFromTypeHandle(typeof(ColumnStaticLineAddress).TypeHandle));
+			dynamicVirtualTupleElementPoint = new DynamicVirtualTupleElementPointDeserializer("DYNAMIC_VIRTUAL_TUPLE_ELEMENT_POINT", 23, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDynamicVirtualTupleElementPoint).TypeHandle));
 			enumValues = new TdAddressDeserializer[24]
 			{
 				TUPLE_LINE,

@@ -2,13 +2,11 @@ using pritatix;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.selection.members;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using dramevel.ip.bi.@base.service.xml;
-using dramevel.ip.bi.@base.xml;
 using String = System.String;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize

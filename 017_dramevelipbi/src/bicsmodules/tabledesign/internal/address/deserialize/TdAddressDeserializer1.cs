@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		
 		[HideFromJava]
 		static TdAddressDeserializer1() {
-			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.ClassInit();
+			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.kj();
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(665)]

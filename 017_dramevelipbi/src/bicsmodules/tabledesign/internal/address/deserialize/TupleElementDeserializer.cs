@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
 		/// returns null if the id is not yet in the map, so the referenced operation must be read
 		/// first.
 		/// </summary>
-		public TdOperationAddLineTupleElement deserialize(IDomReader paramIDomReader, Map paramMap) {
+		public override object deserialize(IDomReader paramIDomReader, Map paramMap) {
 			UUID operationId = UUID.fromString(paramIDomReader.getAttributeString(TdAddressDeserializer.TdDomAttributes.operation_id.ToString()));
 			TdOperationAddLineTupleElement tdOperationAddLineTupleElement = (TdOperationAddLineTupleElement)(paramMap.@get(operationId));
 			if (ReferenceEquals(tdOperationAddLineTupleElement, null)) {

@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [IKVM.Attributes.LineNumberTable(1)]
         public override object deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map mapOfOperations) {
-            return this.deserialize(domReader, mapOfOperations);
+            return this.deserializedCharacteristicAttributePresentation(domReader, mapOfOperations);
         }
         
         /// <summary>
@@ -75,14 +75,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
                 return null;
             }
             return new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation.TdCharacteristicAttributePresentation(tdCharacteristicNatural, text, presentation);
-        }
-        
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.LineNumberTable(new byte[] { 160, 121, 105 })]
-        [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/presentation/TdCharacteristicAttributePresentation;")]
-        public dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation.TdCharacteristicAttributePresentation deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map mapOfOperations) {
-            dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation.TdCharacteristicAttributePresentation result = this.deserializedCharacteristicAttributePresentation(domReader, mapOfOperations);
-            return result;
         }
         
         [IKVM.Attributes.HideFromJava]

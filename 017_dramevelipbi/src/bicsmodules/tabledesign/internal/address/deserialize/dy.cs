@@ -19,6 +19,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
     [InnerClass((string)null, Modifiers.Enum)]
     internal sealed partial class dy : TdAddressDeserializer
     {
+        // Line address type ordinal to case number, built on first use.
+        private static int[] gqb;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
         public static void gqc()

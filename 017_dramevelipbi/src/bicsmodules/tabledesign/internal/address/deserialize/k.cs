@@ -12,6 +12,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 	/// </summary>
 	internal sealed class k : TdAddressDeserializer
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void mu()
+		{
+		}
+
 		internal k(string name, int ordinal, pritatix.lang.Class declaringClass) : base(name, ordinal, declaringClass, null)
 		{
 			GC.KeepAlive(this);

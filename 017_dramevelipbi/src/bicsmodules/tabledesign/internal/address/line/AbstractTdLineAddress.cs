@@ -5,7 +5,6 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
 using pritatix.lang;
 using pritatix.util;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.core.operations;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.@base.service.xml;
 using System.Runtime.CompilerServices;

@@ -2,7 +2,6 @@ using ikvm.@internal;
 using ikvm.runtime;
 
 using pritatix;
-using bali.collection;
 using pritatix.lang;
 using pritatix.io;
 using pritatix.nio;

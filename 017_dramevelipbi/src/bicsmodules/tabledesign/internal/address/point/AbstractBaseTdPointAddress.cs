@@ -141,12 +141,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			7, 102, 104, 127, 9, 127, 9
 		})]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdContextPoint getContext(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
+		public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint getContext(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
 		{
 			// Primary context elements come first, then secondary ones; a null primary or
 			// secondary line throws here rather than yielding a partial context.
 			global::pritatix.util.ArrayList contextElements = new global::pritatix.util.ArrayList();
-			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdContextPoint tdContextPoint = new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdContextPoint(contextElements, false);
+			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint tdContextPoint = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint(contextElements, false);
 			tdContextPoint.getContextElements().addAll(getPrimaryLine(tableDesignManager.getEngine().getMatrixInformation()).getContext(tableDesignManager).getContextElements());
 			tdContextPoint.getContextElements().addAll(getSecondaryLine(tableDesignManager.getEngine().getMatrixInformation()).getContext(tableDesignManager).getContextElements());
 			return tdContextPoint;

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
     using System.Runtime.CompilerServices;
     using System.Text;
 
-    public abstract partial class AbstractTdDataCell : bali.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdDataCell, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdAddress, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdAxisSupport
+    public abstract partial class AbstractTdDataCell : bali.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdDataCell, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAxisSupport
     {
         /// <summary>
         /// A shared, fixed-size empty list returned when a cell has no position; adding to it
@@ -498,7 +498,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
             return this.getContext(tableDesignManager);
         }
 
-        dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdAddress.getContext(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
+        dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress.getContext(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
         {
             return this.getContext(tableDesignManager);
         }

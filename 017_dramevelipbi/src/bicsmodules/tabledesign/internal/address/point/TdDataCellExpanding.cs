@@ -10,6 +10,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 	/// </summary>
 	public class TdDataCellExpanding : AbstractTdDataCell
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void gxx()
+		{
+		}
+
 
 	public TdDataCellExpanding(java.util.Map naturalElements, java.util.List virtualElements) : base(naturalElements, virtualElements)
 	{

@@ -28,6 +28,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 	/// </summary>
 	public class TdDataCellSingle : AbstractTdDataCell
 	{
+		// Has no body; calling it runs this class's static initialization first.
+		internal static void egl()
+		{
+		}
+
 		/// <param name="tupleLine1"> tupleLine1. </param>
 		/// <param name="tupleLine2"> tupleLine2. </param>
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,6 +5,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
     /// </summary>
     [IKVM.Attributes.Signature("Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/AbstractBaseTdPointAddress<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/ITdLineAddress;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/range/TdStaticLineRangeAddress;>;")]
     public class TdDynamicLineRangePoint : dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.AbstractBaseTdPointAddress {
+        private readonly dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress primaryLine;
+
+        private readonly dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea area;
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] { 159, 169, 104, 103, 103 })]
         public TdDynamicLineRangePoint(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress primaryLine, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea area) {
@@ -28,7 +32,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] { 159, 181, 109, 102, 130 })]
-        public virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range.TdStaticLineRangeAddress getSecondaryLine(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation) {
+        public override dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress getSecondaryLine(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation) {
             dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis primaryAxis = this.primaryLine.getAxis(matrixInformation);
             if (primaryAxis == null) {
                 return null;
@@ -41,9 +45,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] { 30, 102, 104, 127, 9 })]
-        public override dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.TdContextPoint getContext(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager) {
+        public override dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint getContext(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager) {
             pritatix.util.ArrayList contextElements = new pritatix.util.ArrayList();
-            dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.TdContextPoint result = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.TdContextPoint(contextElements, false);
+            dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint result = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint(contextElements, false);
             result.getContextElements().addAll((pritatix.util.Collection)this.getPrimaryLine(tableDesignManager.getEngine().getMatrixInformation()).getContext(tableDesignManager).getContextElements());
             return result;
         }
@@ -100,24 +104,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
         [IKVM.Attributes.LineNumberTable(1)]
         public virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress __ne4c4bef504760f891d443f40(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation imi) {
             return this.getSecondaryLine(imi);
-        }
-        
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.NameSig("getContext", "(Ldramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext;")]
-        [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        [IKVM.Attributes.LineNumberTable(1)]
-        public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext __nd86f2c3a14f8abcff0431c24(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tdm) {
-            return this.getContext(tdm);
-        }
-        
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.NameSig("getContext", "(Ldramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextPoint;")]
-        [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        [IKVM.Attributes.LineNumberTable(1)]
-        public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextPoint __nd86f2c3a14f8abcff0431c24(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tdm) {
-            return this.getContext(tdm);
         }
     }
 }

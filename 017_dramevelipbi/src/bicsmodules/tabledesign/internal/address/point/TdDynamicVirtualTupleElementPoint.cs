@@ -22,6 +22,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 	[Signature("Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/AbstractBaseTdPointAddress<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement<*>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;")]
 	public class TdDynamicVirtualTupleElementPoint : AbstractBaseTdPointAddress
 	{
+		private readonly ITdVirtualTupleElement virtualElement;
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
 		{
@@ -49,13 +51,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(58)]
-		public virtual ITdCharacteristicNatural getSecondaryLine(IMatrixInformation matrixInformation)
+		public override ITdLineAddress getSecondaryLine(IMatrixInformation matrixInformation)
 		{
 			return this.virtualElement.getCharacteristic(matrixInformation);
 		}
 
 		[Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/common/IMatrixInformation;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement<*>;")]
-		public virtual ITdVirtualTupleElement getPrimaryLine(IMatrixInformation matrixInformation)
+		public override ITdLineAddress getPrimaryLine(IMatrixInformation matrixInformation)
 		{
 			return this.virtualElement;
 		}

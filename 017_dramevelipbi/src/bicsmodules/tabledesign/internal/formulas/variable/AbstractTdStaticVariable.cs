@@ -10,16 +10,9 @@ using IXmlFragment = dramevel.ip.bi.@base.service.xml.@base.IXmlFragment;
 using IXmlNode = dramevel.ip.bi.@base.service.xml.@base.IXmlNode;
 using IXmlWritable = dramevel.ip.bi.@base.service.xml.@base.IXmlWritable;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.visitor.bi;
 using TdVariableRangeCopyBehaviour = dramevel.ip.bi.bicsmodules.tabledesign.@internal.variable.range.copy.TdVariableRangeCopyBehaviour;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.variable.@static.type;
 using ITdString = dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.traits.@string.ITdString;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formula.compiler;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.csvparser.formulas;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.variable.formula;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.csvparser.formulas.token;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.message;
 
 
 

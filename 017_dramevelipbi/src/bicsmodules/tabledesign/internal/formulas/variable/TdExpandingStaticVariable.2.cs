@@ -8,10 +8,8 @@ using IXmlFragment = dramevel.ip.bi.@base.service.xml.@base.IXmlFragment;
 using IDomReader = dramevel.ip.bi.@base.service.xml.IDomReader;
 using IXmlWritable = dramevel.ip.bi.@base.service.xml.@base.IXmlWritable;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.variable.range.copy;
 using ValueRepresenterType = dramevel.ip.bi.bicsmodules.tabledesign.@internal.variable.@static.type.ValueRepresenterType;
 using TdStaticPointAddress = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdStaticPointAddress;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.variable;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;
 
 /// <summary>

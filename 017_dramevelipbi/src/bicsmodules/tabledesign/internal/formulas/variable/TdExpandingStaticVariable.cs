@@ -4,7 +4,6 @@ using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.formula;

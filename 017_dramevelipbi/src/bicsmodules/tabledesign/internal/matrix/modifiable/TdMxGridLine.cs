@@ -29,15 +29,15 @@ public class TdMxGridLine : Object {
 		return lineRetriever.getLine();
 	}
 
-	public virtual List<TdOperationObject<ITdLineAddress, TdLineExtent>> getAppliedOperations() {
+	public virtual List getAppliedOperations() {
 		return overlayLine.getAppliedOperations();
 	}
 
-	public virtual List<TdOperationObject<ITdLineAddress, TdLineExtent>> getEffectiveOperations() {
+	public virtual List getEffectiveOperations() {
 		return overlayLine.getEffectiveOperations();
 	}
 
-	public virtual TdMxGridMatrixModificationTracker.TdOverlayLine.OverlayLineProperty<Integer, TdLineExtent> getLineExtentProperties() {
+	public virtual TdMxGridMatrixModificationTracker.TdOverlayLine.OverlayLineProperty getLineExtentProperties() {
 		return overlayLine.getLineExtentProperties();
 	}
 

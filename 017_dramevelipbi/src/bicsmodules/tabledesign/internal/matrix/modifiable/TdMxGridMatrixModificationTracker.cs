@@ -1,6 +1,5 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.display;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
@@ -214,7 +213,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				}
 				// Casts the stored object to the requested class type. This throws if the stored
 				// object is not of that type.
-				return (ITdObject)classType.cast(operation.getObject());
+				return (ITdObject)classType.cast((pritatix.lang.Object)(object)operation.getObject());
 			}
 
 			public virtual pritatix.util.List getEffectiveOperations()

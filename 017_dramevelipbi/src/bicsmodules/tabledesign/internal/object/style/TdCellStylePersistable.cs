@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 					string name = domReader.getName();
 					if (pritatix.lang.String.instancehelper_equals(name, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.COLOR.ToString())) {
 						// The colour is taken as a single integer from the element.
-						color = new pritatix.awt.Color(domReader.getInt());
+						color = new pritatix.awt.Color((int)domReader.getInt());
 					}
 					if (pritatix.lang.String.instancehelper_equals(name, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.NO_STYLE_DEFINITION.ToString())) {
 						// The element's content is not read: its presence alone marks the style as

@@ -10,6 +10,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text
     [Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdCellObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/text/TdCellComment;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdValue<Ljava/lang/String;>;")]
     public class TdCellComment : pritatix.lang.Object, ITdCellObject, ITdObject, bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
     {
+        // Has no body; calling it runs this class's static initialization first.
+        internal static void esm()
+        {
+        }
+
         private static TdObjectType TYPE;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]

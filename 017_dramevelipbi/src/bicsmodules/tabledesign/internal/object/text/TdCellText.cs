@@ -15,6 +15,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text {
     /// back unchanged as the cell value.
     /// </summary>
     public class TdCellText : pritatix.lang.Object, ITdCellObject, ITdObject, ITdValue {
+        // Has no body; calling it runs this class's static initialization first.
+        internal static void bsm()
+        {
+        }
+
         /// <summary>
         /// Shared by every instance, so all text cells report the same object type.
         /// </summary>

@@ -6,25 +6,15 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
 using dramevel.ip.bi.bicsmodules.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.range;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.range.bounded;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.deserialize;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.deserialize.definition.celladdress;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.deserialize.definition.celladdress.line;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.deserialize.definition.celladdress.point;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.deserialize.definition.celladdress.range;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.deserialize.definition.celladdress.tuple;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.deserialize.definition.celladdress.zee;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.deserialize.definition.definitionsheet;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.deserialize.definition.detail.generaloperation.operationgeneral;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.general;
 using dramevel.ip.bi.@base.service.xml;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
 {
 	[Signature("<T::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdCellObject<TT;>;>Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationCellObject<TT;>;")]
 	public partial class TdOperationCellObjectRange : global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationCellObject
 	{
+		private readonly global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range.TdBoundedRange range;
+
 		/// <summary>
 		/// Copy constructor: the range object is shared with the source operation rather than
 		/// duplicated.

@@ -1,8 +1,4 @@
 using dramevel.ip.bi.scriptengine.assembler.jvm.attribute.opcodes;
-using dramevel.ip.bi.scriptengine.assembler.jvm.attribute.opcodes.impl;
-using dramevel.ip.bi.scriptengine.assembler.jvm.attribute.opcodes.parameters;
-using dramevel.ip.bi.scriptengine.assembler.jvm.consts;
-using dramevel.ip.bi.scriptengine.assembler.jvm.consts.impl;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 

@@ -1,10 +1,9 @@
 using BrimeVex;
-using BiConsumerApi.BiNetFields;
-using BiConsumerApi.http.api;
-using BiConsumerApi.poly.boc.sac.api;
-using BiConsumerApi.poly.boc.sac.impl.conn;
+using dramevel.ip.bi.bics.http.api;
+using dramevel.ip.bi.bics.poly.boc.sac.api;
+using dramevel.ip.bi.bics.poly.boc.sac.impl.conn;
 
-namespace BiConsumerApi.poly.boc.sac.impl.operation
+namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 {
     /// <summary>
     /// Base class for version actions sent by POST to the cloud planning service; subclasses give
@@ -25,7 +24,7 @@ namespace BiConsumerApi.poly.boc.sac.impl.operation
                 // result with no version, not an exception.
                 return new VersionOperationResult(newVersion(fetch()), true, null);
             }
-            catch (RuntimeException)
+            catch (pritatix.lang.RuntimeException)
             {
             }
 

@@ -1,10 +1,9 @@
 using System;
+using IKVM.Attributes;
 using BrimeVex;
-using BiConsumerApi.BiNetFields;
-using BiConsumerApi.poly.api.capabilities.connection;
-using BiConsumerApi.poly.bsp.json.connection;
+using dramevel.ip.bi.bics.poly.api.capabilities.connection;
 
-namespace BiConsumerApi.poly.conn.boc.json.connection
+namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
 {
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connection.IPolyCapabilitiesConnection" })]
     public class BocJsCapabilitiesConnection : Object, IPolyCapabilitiesConnection

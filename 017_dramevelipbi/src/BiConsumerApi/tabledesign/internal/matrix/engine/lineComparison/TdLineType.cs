@@ -1,23 +1,15 @@
 using System;
 using BrimeVex;
-using BiConsumerApi.BiNetFields;
-using BiConsumerApi.dataaccess.consumer.queryview.module.tabledesign;
-using BiConsumerApi.tabledesign.bimini.@internal;
-using BiConsumerApi.tabledesign.bimini.@internal.customlayout;
-using BiConsumerApi.tabledesign.@internal;
-using BiConsumerApi.tabledesign.@internal.addressing;
-using BiConsumerApi.tabledesign.@internal.matrix.definition.metadata;
-using BiConsumerApi.tabledesign.@internal.matrix.engine.core.condition;
-using BiConsumerApi.tabledesign.@internal.matrix.serialization;
-using BiConsumerApi.tabledesign.tabledefinitiondata;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal;
 
-namespace BiConsumerApi.tabledesign.@internal.matrix.engine.lineComparison
+namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison
 {
     /// <summary>
     /// Line kinds used in line comparison, each with its own priority, separate from the ordinal:
     /// characteristic 1, anchor 2, tuple 3.
     /// </summary>
-    public sealed class TdLineType : Enum
+    public sealed class TdLineType : pritatix.lang.Enum
     {
         public static TdLineType CHARACTERISTIC = new TdLineType("CHARACTERISTIC", 0, 1);
         public static TdLineType ANCHOR = new TdLineType("ANCHOR", 1, 2);
@@ -47,7 +39,7 @@ namespace BiConsumerApi.tabledesign.@internal.matrix.engine.lineComparison
 
         public static TdLineType valueOf(string name)
         {
-            return (TdLineType)Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdLineType).TypeHandle), name);
+            return (TdLineType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdLineType).TypeHandle), name);
         }
     }
 }

@@ -1,30 +1,29 @@
 using System;
+using IKVM.Attributes;
 using BrimeVex;
-using BrimeVex.Exceptions;
-using BiConsumerApi.BiNetFields;
-using BiConsumerApi.@base.application.@base;
-using BiConsumerApi.@base.application.@base.impl;
-using BiConsumerApi.dataaccess.consumer;
-using BiConsumerApi.dataaccess.consumer.impl;
-using BiConsumerApi.dataaccess.consumer.impl.metadata.transienthierarchies;
-using BiConsumerApi.dataaccess.consumer.metadata.transienthierarchies;
-using BiConsumerApi.dataaccess.provider.metadata.optional.transienthierarchies;
+using dramevel.ip.bi.@base.application.@base;
+using dramevel.ip.bi.@base.application.@base.impl;
+using dramevel.ip.bi.bics.dataaccess.consumer;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies;
+using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
+using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies;
 
-namespace BiConsumerServices.dataaccess.consumer.impl.metadata.transienthierarchies
+namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies
 {
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchySelectionOperator" })]
     public class TransientHierarchySelectionOperator : Object, ITransientHierarchySelectionOperator
     {
         private IProviderTransientHierarchySelectionOperator providerOperator;
         private MultiTransientHierarchySelectionOperator @operator;
-        private IModifiableList<ITransientHierarchySelectionElement> operands;
+        private IModifiableList operands;
 
         // The list is created on first access, so this never returns null.
-        public virtual IModifiableList<ITransientHierarchySelectionElement> getOperands()
+        public virtual IModifiableList getOperands()
         {
             if (operands == null)
             {
-                operands = new ModifiableList<ITransientHierarchySelectionElement>();
+                operands = new ModifiableList();
             }
 
             return operands;
@@ -35,8 +34,10 @@ namespace BiConsumerServices.dataaccess.consumer.impl.metadata.transienthierarch
         // nor definitions are skipped.
         public virtual IProviderTransientHierarchySelectionOperator getProviderOperator()
         {
-            foreach (var operand in getOperands())
+            pritatix.util.Iterator iterator = getOperands().iterator();
+            while (iterator.hasNext())
             {
+                object operand = iterator.next();
                 if (operand is TransientHierarchySelectionOperator)
                 {
                     var op = ((TransientHierarchySelectionOperator)operand).getProviderOperator();
@@ -68,14 +69,16 @@ namespace BiConsumerServices.dataaccess.consumer.impl.metadata.transienthierarch
         public virtual bool validate()
         {
             // A selection needs both an operator and at least one operand to be valid.
-            if ((getOperator() == null) || getOperands().isEmpty())
+            if ((getOperator() == null) || ((pritatix.util.List)getOperands()).isEmpty())
             {
                 return false;
             }
 
             bool valid = true;
-            foreach (ITransientHierarchySelectionElement operand in getOperands())
+            pritatix.util.Iterator iterator = getOperands().iterator();
+            while (iterator.hasNext())
             {
+                ITransientHierarchySelectionElement operand = (ITransientHierarchySelectionElement)iterator.next();
                 // Stops at the first operand that fails validation.
                 valid &= operand.validate();
                 if (!valid)

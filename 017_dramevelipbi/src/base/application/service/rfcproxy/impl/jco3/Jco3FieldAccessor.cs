@@ -5,7 +5,6 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 {
 
 	using IRfcFieldAccessor = dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFieldAccessor;
-	using JCoRecord = dramevel.conn.jco.JCoRecord;
 
 	/// <summary>
 	/// acts as a holder for a <seealso cref="JCoRecord"/>. Stores information about the last accessed <i>field name</i> and it's

@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			}
 		}
 
-		public virtual IRfcProxyObjectDescription getObjectDescription()
+		public override IObjectDescription getObjectDescription()
 		{
 			return m_proxyDescription;
 		}

@@ -23,6 +23,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 
 		private int componentId;
 
+		internal Jco3Proxy rfcProxy;
+
 		/// <summary>
 		/// Boolean fields are stored as the single character "X" for true and a blank for false.
 		/// </summary>
@@ -107,6 +109,15 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		}
 
 		private void @set(int index, int value)
+		{
+			if(supportsFocus)
+			{
+				setFocus();
+			}
+			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+		}
+
+		private void @set(int index, double value)
 		{
 			if(supportsFocus)
 			{
@@ -671,6 +682,11 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		}
 
 		public virtual void @set(IRfcFieldAccessor accessor, int value)
+		{
+			@set(((Jco3FieldAccessor) accessor).getIndex(this), value);
+		}
+
+		public virtual void @set(IRfcFieldAccessor accessor, double value)
 		{
 			@set(((Jco3FieldAccessor) accessor).getIndex(this), value);
 		}

@@ -1,5 +1,4 @@
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
-    using rfcProxy = dramevel.ip.bi.@base.framework.jco.rfcProxy;
     using RfcTableRowHandler = dramevel.ip.bi.@base.application.service.rfcproxy.@base.RfcTableRowHandler;
     using IRfcTableRowBase = dramevel.ip.bi.@base.application.service.rfcproxy.@base.IRfcTableRowBase;
     

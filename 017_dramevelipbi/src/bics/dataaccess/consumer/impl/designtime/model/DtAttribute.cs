@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model{
         [LineNumberTable(new byte[] {159, 189, 112, 143})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMember;)Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/designtime/model/DtInfoObjectMember<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMember;>;")]
-        protected internal virtual DtInfoObjectMember createMember(IProviderDtInfoObjectMember providerMember)
+        protected internal override IDtInfoObjectMember createMember(IProviderDtInfoObjectMember providerMember)
         {
             // Literal members get their own wrapper type; any other member type is cast to
             // IProviderDtAttributeMember, so a provider member of another kind fails that cast
@@ -417,17 +417,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model{
 
         // The members from here on are the typed counterparts of the bridges above and also only
         // forward to the base class.
-        [HideFromReflection]
-        public override IRestrictedModifiableList getMemberAccessPresentations()
-        {
-            return base.getMemberAccessPresentations();
-        }
 
-        [HideFromReflection]
-        public override IDtMemberAccessSorting getMemberAccessSorting()
-        {
-            return base.getMemberAccessSorting();
-        }
 
         [HideFromReflection]
         public override IDtSorting getRuntimeSorting()
@@ -435,17 +425,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model{
             return base.getRuntimeSorting();
         }
 
-        [HideFromReflection]
-        public override IDtLiteralMember createPresentationLiteralMember()
-        {
-            return base.createPresentationLiteralMember();
-        }
 
-        [HideFromReflection]
-        public override IProviderDtInfoObject getProviderObject()
-        {
-            return base.getProviderObject();
-        }
 
         [HideFromReflection]
         protected internal override IModifiableListBase createMemberList(int i)
@@ -453,11 +433,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model{
             return base.createMemberList(i);
         }
 
-        [HideFromReflection]
-        public override IDtSelectionCapabilities getMemberAccessSelectionCapabilities()
-        {
-            return base.getMemberAccessSelectionCapabilities();
-        }
 
         [HideFromReflection]
         protected internal DtCube cube{

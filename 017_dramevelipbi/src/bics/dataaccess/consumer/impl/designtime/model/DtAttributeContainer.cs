@@ -501,17 +501,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			return base.getCapabilities();
 		}
 
-		[HideFromReflection]
-		public override IRestrictedModifiableList getMemberAccessPresentations()
-		{
-			return base.getMemberAccessPresentations();
-		}
 
-		[HideFromReflection]
-		public override IDtMemberAccessSorting getMemberAccessSorting()
-		{
-			return base.getMemberAccessSorting();
-		}
 
 		[HideFromReflection]
 		public override IDtSorting getRuntimeSorting()
@@ -519,17 +509,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			return base.getRuntimeSorting();
 		}
 
-		[HideFromReflection]
-		public override IDtLiteralMember createPresentationLiteralMember()
-		{
-			return base.createPresentationLiteralMember();
-		}
 
-		[HideFromReflection]
-		public override IProviderDtInfoObject getProviderObject()
-		{
-			return base.getProviderObject();
-		}
 
 		[HideFromReflection]
 		protected internal override IModifiableListBase createMemberList(int a)
@@ -537,11 +517,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			return base.createMemberList(a);
 		}
 
-		[HideFromReflection]
-		public override IDtSelectionCapabilities getMemberAccessSelectionCapabilities()
-		{
-			return base.getMemberAccessSelectionCapabilities();
-		}
 
 		[HideFromReflection]
 		protected internal new Map members

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using BaliLangObject=pritatix.lang.Object;
 using BaliString=pritatix.lang.String;
-using BaliUtilContainers=pritatix.util.containers;
-using BaliUtilMap_Entry=pritatix.util.Map.Entry;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -29,6 +27,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         "eMember;")]
     public partial class DtAttributeMember : DtInfoObjectMember
     {
+        private DtAttribute attribute;
+
         // Returns the attribute passed to the constructor, typed as the concrete DtAttribute;
         // every interface view of the info object resolves to this one field.
         public virtual DtAttribute
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             | Modifiers.Bridge)]
         [LineNumberTable(1)]
         [NameSigAttribute("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal;")]
-        public virtual IDtInfoObjectInternal
+        public override IDtInfoObjectInternal
             getInternalInfoObject()
         {
             // Bridge for internal callers that expect IDtInfoObjectInternal; it returns the same
@@ -118,7 +118,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             | Modifiers.Bridge)]
         [LineNumberTable(1)]
         [NameSigAttribute("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject;")]
-        public override dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject
+        public virtual dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject
             __n39dcf82789b5465d2b75d667()
         {
             // Overrides the base class's info-object accessor so that, through the base type, the

@@ -15,6 +15,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 	{
 		private DtCharacteristic characteristic;
 
+		// The attribute members of this member, by attribute; filled on first use.
+		private pritatix.util.Hashtable attributeMembers;
+
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 175, 105, 103 })]
 		public DtCharacteristicMember(DtCharacteristic characteristic, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember providerMember) : base(providerMember)
 		{
@@ -129,13 +132,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), NameSig("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal;"), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IDtInfoObjectInternal getInternalInfoObject()
+		public override IDtInfoObjectInternal getInternalInfoObject()
 		{
 			return getInfoObject();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), NameSig("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject;"), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), EditorBrowsable(EditorBrowsableState.Never), LineNumberTable(1)]
-		public override dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject __n39dcf82789b5465d2b75d667()
+		public virtual dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject __n39dcf82789b5465d2b75d667()
 		{
 			return getInfoObject();
 		}

@@ -329,7 +329,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         /// Same lazy caching as getMemberAccessSorting, but it wraps the provider's runtime
         /// sorting.
         /// </summary>
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtSorting getRuntimeSorting()
+        public override dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtSorting getRuntimeSorting()
         {
             if (this.runtimeSorting == null && this.providerObject is dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSortingSupport)
             {
@@ -338,6 +338,26 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             }
             return this.runtimeSorting;
         }
+        dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtLiteralMember dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject.createPresentationLiteralMember()
+        {
+            return this.createPresentationLiteralMember();
+        }
+
+        dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject.getMemberAccessPresentations()
+        {
+            return this.getMemberAccessPresentations();
+        }
+
+        dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtMemberAccessSorting dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject.getMemberAccessSorting()
+        {
+            return this.getMemberAccessSorting();
+        }
+
+        dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal.getProviderObject()
+        {
+            return (dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject)this.getProviderObject();
+        }
+
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/designtime/model/cube/DtCube;TT;)V")]
         internal DtInfoObject(dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.cube.DtCube cube, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject providerObject)
             : base(providerObject)

@@ -56,7 +56,14 @@ public abstract class DtInfoObjectMember : DtObject, IDtInfoObjectMember
         return this.globalIdentifier;
     }
 
-    public abstract IDtInfoObjectInternal getInfoObject();
+    // Subclasses name their info object with its own type under getInfoObject; through this
+    // class it is reached by way of getInternalInfoObject.
+    public virtual IDtInfoObjectInternal getInfoObject()
+    {
+        return getInternalInfoObject();
+    }
+
+    public abstract IDtInfoObjectInternal getInternalInfoObject();
 
     [LineNumberTable(55)]
     public virtual string getDisplayString()

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
     /// Implementation of the design time literal member. Capsules 
     /// all calls to the provider object.
     /// </summary>
-    public class DtLiteralMember : DtInfoObjectMember<IProviderDtLiteralMember>, IDtLiteralMember
+    public class DtLiteralMember : DtInfoObjectMember, IDtLiteralMember
     {
         /// <summary>
         /// Kept separately from the provider member so key casing can be applied before values
@@ -22,6 +22,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         /// Gets the corresponding info object. </summary>
         /// <returns> the corresponding design time info object. </returns>
         public override IDtInfoObjectInternal getInfoObject()
+        {
+            return infoObject;
+        }
+
+        public override IDtInfoObjectInternal getInternalInfoObject()
         {
             return infoObject;
         }

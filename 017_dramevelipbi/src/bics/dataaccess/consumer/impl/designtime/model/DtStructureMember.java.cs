@@ -5,10 +5,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 {
     public class DtStructureMember : DtCharacteristicMember, IDtStructureMemberInternal
     {
+        private DtKeyFigure keyFigure;
+
+        private int internalId;
+
         /// <summary>
         /// Built once and cached; while the provider member has no key figure this returns null and
         /// asks the provider again on every call.
         /// </summary>
+        dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtKeyFigure dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtStructureMember.getKeyFigure()
+        {
+            return getKeyFigure();
+        }
+
         public virtual DtKeyFigure getKeyFigure()
         {
             if (keyFigure == null)

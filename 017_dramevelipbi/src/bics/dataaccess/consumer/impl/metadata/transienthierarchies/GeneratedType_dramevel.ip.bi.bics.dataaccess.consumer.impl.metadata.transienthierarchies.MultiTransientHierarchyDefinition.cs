@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 	/// A temporary hierarchy built from a tree of selection elements. The root is either an
 	/// operator or another hierarchy definition.
 	/// </summary>
-	[global::IKVM.Attributes.ImplementsAttribute("dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IMultiTransientHierarchyDefinition")]
+	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IMultiTransientHierarchyDefinition" })]
 	public class MultiTransientHierarchyDefinition : dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.TransientHierarchyDefinition, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IMultiTransientHierarchyDefinition, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchyDefinition, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchySelectionElement
 	{
 		

@@ -66,6 +66,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 			return this.providerCondition.getOperator();
 		}
 
+		public virtual void setValue(double value)
+		{
+			this.providerCondition.setValue(value);
+		}
+
+		public virtual void setInterval(double lowValue, double highValue)
+		{
+			this.providerCondition.setInterval(lowValue, highValue);
+		}
+
 		[LineNumberTable(60)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual double getValue()

@@ -808,15 +808,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			return this.getResultSet();
 		}
 
-		[LineNumberTable(1)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getProviderObject", "()Ldramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView;")]
-		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
-		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public virtual dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView __nc20b234f0110dca289c14e27()
-		{
-			return this.getProviderObject();
-		}
 
 		[LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -828,15 +819,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			return this.getProviderObject();
 		}
 
-		[LineNumberTable(1)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getProviderObject", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector;")]
-		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
-		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public override dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector __nc20b234f0110dca289c14e27()
-		{
-			return this.getProviderObject();
-		}
 
 		[LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -848,25 +830,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			return this.getServiceDescription();
 		}
 
-		[LineNumberTable(1)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getCharacteristic", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvCharacteristic;")]
-		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
-		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvCharacteristic __n1d275685effbbb7fb822d93e(string name)
-		{
-			return this.getCharacteristic(name);
-		}
 
-		[LineNumberTable(1)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getCharacteristic", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal;")]
-		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
-		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal __n1d275685effbbb7fb822d93e(string name)
-		{
-			return this.getCharacteristic(name);
-		}
 
 		[LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -878,30 +842,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			return this.getCharacteristic(name);
 		}
 
-		[LineNumberTable(1)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getCharacteristic", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic;")]
-		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
-		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic __n1d275685effbbb7fb822d93e(string characteristicName)
-		{
-			return this.getCharacteristic(characteristicName);
-		}
 
-		[LineNumberTable(1)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getCharacteristic", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase;")]
-		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
-		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase __n1d275685effbbb7fb822d93e(string s)
-		{
-			return this.getCharacteristic(s);
-		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQueryView.getCharacteristic(string name)
 		{
-			return this.__n1d275685effbbb7fb822d93e(name);
+			return this.getCharacteristic(name);
 		}
 
 		[HideFromJava]
@@ -925,7 +871,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getCharacteristic(string name)
 		{
-			return this.__n1d275685effbbb7fb822d93e(name);
+			return this.getCharacteristic(name);
 		}
 
 		[HideFromJava]
@@ -985,7 +931,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector.getCharacteristic(string name)
 		{
-			return this.__n1d275685effbbb7fb822d93e(name);
+			return this.getCharacteristic(name);
 		}
 
 		[HideFromJava]

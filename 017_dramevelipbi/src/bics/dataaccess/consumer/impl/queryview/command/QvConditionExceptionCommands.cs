@@ -253,6 +253,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command {
             return UNKNOWN_COMMAND;
         }
 
+        /// <summary>
+        /// Builds the operation as processComparisonOperation reads it: a parameter named after the
+        /// operator, holding the value, or LOW_VALUE and HIGH_VALUE for a range operator.
+        /// </summary>
+        private IParameter buildComaprisonOperation(NumberOperator numberOperator, double value, double lowValue, double highValue) {
+            IParameter operation = ParameterFactory.createParameter(numberOperator.getName());
+            if (numberOperator.getNumberOfParameters() == 2) {
+                operation.setChildList(ParameterFactory.createParameterList());
+                operation.getChildList().set(SharedMetadataParameter.LOW_VALUE.getName(), lowValue);
+                operation.getChildList().set(SharedMetadataParameter.HIGH_VALUE.getName(), highValue);
+            } else {
+                operation.setValue(value);
+            }
+            return operation;
+        }
+
         private IParameter buildDataCellConditionElement(IQvDataCellCondition dataCellCondition) {
             IParameter element = Tools.buildParameterElementWithChildList(SharedMetadataParameter.DATA_CELL_CONDITION, true);
             element.getChildList().set(Tools.buildDataCellElement(dataCellCondition.getDataCell()));
@@ -699,6 +715,51 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command {
             internal OperationParser(IApplication application) {
                 this.numberFormat = application.getNumberFormatter();
             }
+
+            /// <summary>
+            /// Reads the operation the element holds under the given parameter: one child named
+            /// after the operator, with a value, or with LOW_VALUE and HIGH_VALUE for a range.
+            /// Returns false when no known operator or no readable number is found.
+            /// </summary>
+            internal virtual bool processComparisonOperation(object target, IParameter element, IMetadataParameter operationParameter) {
+                if (!element.hasChildren() || !element.getChildList().exists(operationParameter.getName())) {
+                    return false;
+                }
+                IParameter operation = element.getChildList().getParameter(operationParameter.getName());
+                if (!operation.hasChildren()) {
+                    return false;
+                }
+                ParameterEnumeration choices = operation.getChildList().getParameters();
+                while (choices.hasMoreElements()) {
+                    IParameter choice = choices.nextElement();
+                    NumberOperator numberOperator = NumberOperator.get(choice.getName());
+                    if (numberOperator == null) {
+                        continue;
+                    }
+                    try {
+                        if (numberOperator.getNumberOfParameters() == 2) {
+                            if (!choice.hasChildren()) {
+                                return false;
+                            }
+                            IParameterList bounds = choice.getChildList();
+                            this.setInterval(target, numberOperator, this.toDouble(bounds.getParameter(SharedMetadataParameter.LOW_VALUE.getName())), this.toDouble(bounds.getParameter(SharedMetadataParameter.HIGH_VALUE.getName())));
+                        } else {
+                            this.setValue(target, numberOperator, this.toDouble(choice));
+                        }
+                    } catch (ParseException) {
+                        return false;
+                    }
+                    return true;
+                }
+                return false;
+            }
+
+            private double toDouble(IParameter parameter) {
+                if (parameter == null) {
+                    throw new ParseException("Missing value");
+                }
+                return parameter.hasDoubleValue() ? parameter.getDoubleValue() : this.numberFormat.parseDouble(parameter.getValue());
+            }
         }
 
         [SourceFile("QvConditionExceptionCommands.java")]
@@ -706,12 +767,36 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command {
         internal sealed partial class DataCellConditionOperationParser : OperationParser {
             internal DataCellConditionOperationParser(IApplication application) : base(application) {
             }
+
+            internal override void setInterval(object target, NumberOperator numberOperator, double lowValue, double highValue) {
+                IQvDataCellCondition condition = (IQvDataCellCondition)target;
+                condition.setOperator(numberOperator);
+                condition.setIntervall(lowValue, highValue);
+            }
+
+            internal override void setValue(object target, NumberOperator numberOperator, double value) {
+                IQvDataCellCondition condition = (IQvDataCellCondition)target;
+                condition.setOperator(numberOperator);
+                condition.setValue(value);
+            }
         }
 
         [SourceFile("QvConditionExceptionCommands.java")]
         [InnerClass(null, Modifiers.Static)]
         internal sealed partial class ThresholdOperationParser : OperationParser {
             internal ThresholdOperationParser(IApplication application) : base(application) {
+            }
+
+            internal override void setInterval(object target, NumberOperator numberOperator, double lowValue, double highValue) {
+                IQvThreshold threshold = (IQvThreshold)target;
+                threshold.setOperator(numberOperator);
+                threshold.setIntervall(lowValue, highValue);
+            }
+
+            internal override void setValue(object target, NumberOperator numberOperator, double value) {
+                IQvThreshold threshold = (IQvThreshold)target;
+                threshold.setOperator(numberOperator);
+                threshold.setValue(value);
             }
         }
     }

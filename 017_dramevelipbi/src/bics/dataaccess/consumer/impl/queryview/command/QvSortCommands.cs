@@ -8,6 +8,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.command;
+    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
+    using dramevel.ip.bi.bics.dataaccess.consumer.selector.command;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -18,6 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
     using dramevel.ip.bi.web.metadata.v070;
     using IKVM.Attributes;
     using IKVM.Runtime;
+    using ikvm.runtime;
 
     /// <summary>
     /// Sorting command processor for a query view. It extends the shared sort commands with

@@ -10,9 +10,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 	/// the saved state no longer lists.
 	/// </summary>
 	[global::IKVM.Attributes.Signature(@"Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/condition/IQvDataCellCondition;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/base/IStateDomListExtension;")]
-	[global::IKVM.Attributes.ImplementsAttribute("dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomListExtension")]
+	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomListExtension" })]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
-	internal sealed class QvDataCellConditionList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension
+	internal sealed class QvDataCellConditionList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::pritatix.util.Collection, global::pritatix.util.List
 	{
 		
 		/// <summary>

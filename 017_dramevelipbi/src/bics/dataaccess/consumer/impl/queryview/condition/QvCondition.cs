@@ -6,12 +6,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 	using ikvm.runtime;
 	using global::dramevel.ip.bi.bics.dataaccess.@base;
 	using global::dramevel.ip.bi.bics.dataaccess.@base.constants;
-	using global::dramevel.ip.bi.bics.dataaccess.@base.constants.Condition;
-	using global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
+	using static global::dramevel.ip.bi.bics.dataaccess.@base.constants.Condition;
+	using static global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
 	using global::dramevel.ip.bi.bics.dataaccess.@base.impl;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
-	using global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.result;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -28,6 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 	using global::dramevel.ip.bi.@base.service.session;
 	using global::dramevel.ip.bi.@base.service.xml;
 	using Throwable = pritatix.lang.Throwable;
+	using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 	/// <summary>
 	/// Implementation of <code>IQvCondition</code>.

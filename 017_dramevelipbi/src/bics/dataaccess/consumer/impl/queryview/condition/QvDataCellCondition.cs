@@ -188,6 +188,41 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
             return this.getLowValue();
         }
 
+        public  virtual void setBaseValue(double value) {
+            setBaseIntervall(value, high);
+        }
+
+        public  virtual void setBaseIntervall(double lowValue, double highValue) {
+            if (!this.condition.isChangeable()) {
+                throw new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation");
+            }
+            if (lowValue != low || highValue != high) {
+                low = lowValue;
+                high = highValue;
+                raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
+            }
+        }
+
+        public  virtual void setValue(double value) {
+            setBaseValue(baseValueToValue(value));
+        }
+
+        // Mirror of getLowValue and getHighValue: under sign reversal the bounds of BETWEEN are
+        // stored swapped.
+        public  virtual void setIntervall(double lowValue, double highValue) {
+            if (dataCell != null && dataCell.hasSignReversal() && getBaseOperator() == dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator.BETWEEN) {
+                setBaseIntervall(baseValueToValue(highValue), baseValueToValue(lowValue));
+            } else {
+                setBaseIntervall(baseValueToValue(lowValue), baseValueToValue(highValue));
+            }
+        }
+
+        // Sign reversal negates the value; applied twice it gives the value back, so it maps in
+        // both directions.
+        private double baseValueToValue(double value) {
+            return dataCell != null && dataCell.hasSignReversal() ? -value : value;
+        }
+
         public  virtual double getHighValue() {
             if (dataCell != null && dataCell.hasSignReversal()) {
                 // Mirror of getLowValue: for BETWEEN with sign reversal the visible high comes

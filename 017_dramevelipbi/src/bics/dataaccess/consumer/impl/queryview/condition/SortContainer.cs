@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
     [IKVM.Attributes.Implements(new string[] {
         "bali.lang.Comparable"})]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
-    sealed class SortContainer : pritatix.lang.Object, pritatix.lang.Comparable
+    sealed class SortContainer : pritatix.lang.Object, pritatix.lang.Comparable, System.IComparable
     {
         internal int m_sortNumber;
         internal IQvConditionInternal m_condition;

@@ -12,6 +12,7 @@ using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using IKVM.Attributes;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.currencytranslation
@@ -27,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.currencytransla
 		"dramevel.ip.bi.base.application.base.impl.IDestructible",
 		"dramevel.ip.bi.base.event.IEventListener"
 	})]
-	public class QvCurrencyTranslationSetting : EventSource, IQvCurrencyTranslationSetting, IQvContext, IContext, IEventSource, IDestructible, IEventListener
+	public class QvCurrencyTranslationSetting : EventSource, IQvCurrencyTranslationSetting, IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, IEventSource, IDestructible, IEventListener
 	{
 		private IQueryView queryView;
 

@@ -102,20 +102,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
 		/// <summary>
 		/// The Signature attribute records that the list holds IDataGridHeader entries.
 		/// </summary>
-		[Signature("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridHeader;>;")]
+		[SignatureAttribute("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridHeader;>;")]
 		ArrayList getSiblings();
 
 		/// <summary>
 		/// Also returns other headers, next to getSiblings; how the two sets differ is not fixed by
 		/// this interface.
 		/// </summary>
-		[Signature("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridHeader;>;")]
+		[SignatureAttribute("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridHeader;>;")]
 		ArrayList getBrothersAndSisters();
 
 		/// <summary>
 		/// Returns the grid cells that belong to this header.
 		/// </summary>
-		[Signature("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridCell;>;")]
+		[SignatureAttribute("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridCell;>;")]
 		ArrayList getCells();
 
 		/// <summary>
@@ -265,7 +265,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
 		/// Messages collected for this header; hasMessages checks for them without fetching the
 		/// list.
 		/// </summary>
-		[Signature("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridMessage;>;")]
+		[SignatureAttribute("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridMessage;>;")]
 		 ArrayList getMessages();
 	}
 

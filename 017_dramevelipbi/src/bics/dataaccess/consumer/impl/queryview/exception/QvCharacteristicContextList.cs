@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 	/// defaults, and checkListGeometry fills the per-axis lookup tables that checkTuple reads.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomListExtension" })]
-	public class QvCharacteristicContextList : UniqueModifiableList, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension
+	public class QvCharacteristicContextList : UniqueModifiableList, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::pritatix.util.Collection, global::pritatix.util.List
 	{
 		private int defaultCharacteristicContextSize;
 

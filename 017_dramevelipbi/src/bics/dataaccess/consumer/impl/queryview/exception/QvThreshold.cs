@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 	using Map = pritatix.util.Map;
 	using TimeZone = pritatix.util.TimeZone;
 
-	public partial class QvThreshold : Object, IQvThreshold, IStateDomWriter
+	public partial class QvThreshold : Object, IQvThreshold, IStateDomWriter, IComparable
 	{
 		/// <summary>
 		/// For BETWEEN and NOT_BETWEEN this is the lower bound; for every other operator it holds
@@ -242,6 +242,54 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 				throw new BicsBaseRuntimeException("UnsupportedOperation");
 			}
 			return low;
+		}
+
+		public virtual void setBaseValue(double value)
+		{
+			setBaseIntervall(value, high);
+		}
+
+		public virtual void setBaseIntervall(double lowValue, double highValue)
+		{
+			if (!exception.isChangeable())
+			{
+				throw new BicsBaseRuntimeException("UnsupportedOperation");
+			}
+			if (low != lowValue || high != highValue)
+			{
+				low = lowValue;
+				high = highValue;
+				exception.setChanged();
+			}
+		}
+
+		public virtual void setValue(double value)
+		{
+			setBaseValue(exception.isEvaluatedAfterCalculations() ? value : baseValueToValue(value));
+		}
+
+		/// <summary>
+		/// Mirrors getLowValue and getHighValue: under sign reversal the bounds are stored swapped
+		/// and negated.
+		/// </summary>
+		public virtual void setIntervall(double lowValue, double highValue)
+		{
+			if (!exception.isEvaluatedAfterCalculations() && exception.getUniqueSignDataCellContext() != null && exception.getUniqueSignDataCellContext().hasSignReversal())
+			{
+				setBaseIntervall(baseValueToValue(highValue), baseValueToValue(lowValue));
+			}
+			else
+			{
+				setBaseIntervall(lowValue, highValue);
+			}
+		}
+
+		// Sign reversal negates the value; applied twice it gives the value back, so it maps in
+		// both directions.
+		private double baseValueToValue(double value)
+		{
+			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell signContext = exception.getUniqueSignDataCellContext();
+			return signContext != null && signContext.hasSignReversal() ? -value : value;
 		}
 
 		public virtual IQvException getException()

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.message;
-using dramevel.ip.bi.@base.platform;
-using dramevel.ip.bi.@base.platform.message;
 using pritatix;
 using pritatix.lang;
 using pritatix.util;
@@ -21,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
     /// every insert or replace re-sorts at once, and readers re-sort when the flag is clear.
     /// </summary>
     [Modifiers(Modifiers.Super)]
-    internal sealed class QvThresholdList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList /* <IQvThreshold> */
+    internal sealed class QvThresholdList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList /* <IQvThreshold> */, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
     {
         private bool sorted;
         private bool blockSorting;

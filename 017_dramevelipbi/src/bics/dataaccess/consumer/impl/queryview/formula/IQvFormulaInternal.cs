@@ -4,7 +4,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 {
 
 	using IKVM.Attributes;
-	using QvFormula = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula;
 	using IQvFormula = dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula;
 	using IQvCharacteristicMemberInternal = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicMemberInternal;
 	using IInfoObjectMember = dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember;
@@ -36,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		new void setName(string s);
 
 		// Creates a formula element of the given element type.
-		IQvFormulaElementInternal createFormulaElement(QvFormula.FormulaElementType qffet);
+		IQvFormulaElementInternal createFormulaElement(dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaElementType qffet);
 	}
 
 }

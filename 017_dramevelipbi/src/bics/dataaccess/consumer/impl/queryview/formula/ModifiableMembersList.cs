@@ -5,7 +5,6 @@ using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
-using ikvm.lang;
 using ikvm.runtime;
 using IKVM.Attributes;
 
@@ -17,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
     /// </summary>
     [Signature("Lcom/sap/ip/bi/bics/dataaccess/consumer/ObjectListWithProviderObjects<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/base/IStateDomListExtension;")]
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomListExtension" })]
-    public class ModifiableMembersList : ObjectListWithProviderObjects, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension
+    public class ModifiableMembersList : ObjectListWithProviderObjects, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, Collection, IUnmodifiableList, List
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic;

@@ -27,6 +27,7 @@ using DetailCalculation = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCel
 using ResultCalculation = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation;
 using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
 using NumberFormatException = pritatix.lang.NumberFormatException;
+using ParseException = dramevel.ip.bi.@base.service.formatter.ParseException;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula

@@ -9,6 +9,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 {
@@ -90,9 +91,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(83)]
-		public override QvFormula.FormulaElementType getType()
+		public override dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaElementType getType()
 		{
-			return QvFormula.FormulaElementType.CHARACTERISTIC_MEMBER;
+			return dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaElementType.CHARACTERISTIC_MEMBER;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,6 +9,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.service.formatter;
 using dramevel.ip.bi.@base.service.session;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 {

@@ -1,9 +1,6 @@
+using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.bacompiler;
-using dramevel.ip.bi.@base.exceptions;
 using dramevel.ip.bi.@base.@event;
-using dramevel.ip.bi.@base.logging;
-using dramevel.ip.bi.@base.objectmodel;
 using dramevel.ip.bi.@base.service.logging;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy;

@@ -1,8 +1,8 @@
+using IKVM.Attributes;
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.bacompiler;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy;
@@ -13,6 +13,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
 using FormulaDefinition = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaDefinition;
 using FormulaElementType = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaElementType;
 using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 {
@@ -22,13 +23,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 	/// </summary>
 	public class QvFormulaObject : QvFormulaElement, IQvFormulaObject, IQvFormulaElement, IObject
 	{
-		[Modifiers(Modifiers.PrivateFinal)]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IQvFormula formula;
 
-		[Modifiers(Modifiers.PrivateFinal)]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IProviderQvFormulaObject providerElement;
 
-		[Modifiers(Modifiers.PrivateFinal)]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private ISessionAnchor m_application;
 
 		private object @object;

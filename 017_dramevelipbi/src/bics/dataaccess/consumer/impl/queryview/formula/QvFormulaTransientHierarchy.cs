@@ -36,9 +36,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(37)]
-		public override QvFormula.FormulaElementType getType()
+		public override dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaElementType getType()
 		{
-			return QvFormula.FormulaElementType.TRANSIENT_HIERARCHY;
+			return dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaElementType.TRANSIENT_HIERARCHY;
 		}
 
 		public override object getProviderObject()

@@ -15,13 +15,14 @@ using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.exceptions;
 using Object=System.Object;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 {
 
 	
 	public class QvDrillOperation
-         : dramevel.ip.bi.@base.@event.EventSource, IQvDrillOperationInternal, IQvDrillOperation, pritatix.lang.Comparable
+         : dramevel.ip.bi.@base.@event.EventSource, IQvDrillOperationInternal, IQvDrillOperation, pritatix.lang.Comparable, IComparable
 	{
 	
 		private int drillLevel;

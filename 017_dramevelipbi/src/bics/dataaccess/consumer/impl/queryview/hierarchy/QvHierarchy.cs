@@ -28,6 +28,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.exceptions;
 using pritatix.lang;
 using ResultSetSelectionMode = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.ResultSetSelectionMode;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 {
@@ -120,7 +121,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
 		[LineNumberTable(1)]
 		[NameSig("getNodeType", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INodeType;")]
-		public override INodeType __n874e40f1dde533ea75099b91(string name)
+		public virtual INodeType __n874e40f1dde533ea75099b91(string name)
 		{
 			return getNodeType(name);
 		}
@@ -547,7 +548,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
 		[LineNumberTable(1)]
 		[NameSig("getCharacteristic", "()Ldramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic;")]
-		public override ICharacteristic __n1d275685effbbb7fb822d93e()
+		public virtual ICharacteristic __n1d275685effbbb7fb822d93e()
 		{
 			return getCharacteristic();
 		}
@@ -557,7 +558,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
 		[LineNumberTable(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public override ISelector __ndb273c5063fb5e91609ed8f4()
+		public virtual ISelector __ndb273c5063fb5e91609ed8f4()
 		{
 			return getSelector();
 		}

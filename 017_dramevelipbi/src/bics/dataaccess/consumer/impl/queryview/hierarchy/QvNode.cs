@@ -6,9 +6,8 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
-using dramevel.ip.bi.bics.utils;
 using dramevel.ip.bi.util;
-using java.util;
+using pritatix.util;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
@@ -190,12 +189,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			return getQvCharacteristic();
 		}
 
-		[LineNumberTable(1), EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getPermaObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember;"), MethodImpl(MethodImplOptions.NoInlining), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
-		public virtual ICharacteristicMember __nc2b85fe8da57f81c63840122()
-		{
-			return getPermaObject();
-		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), LineNumberTable(1), NameSig("getPermaObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember;"), MethodImpl(MethodImplOptions.NoInlining)]
@@ -210,23 +203,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			return getAttributeMember(ia);
 		}
 
-		[EditorBrowsable(EditorBrowsableState.Never), LineNumberTable(1), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), NameSig("getCharacteristic", "()Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic;"), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvCharacteristic __n1d275685effbbb7fb822d93e()
-		{
-			return getCharacteristic();
-		}
 
-		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), NameSig("getCharacteristic", "()Ldramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic;")]
-		public virtual ICharacteristic __n1d275685effbbb7fb822d93e()
-		{
-			return getCharacteristic();
-		}
 
-		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), EditorBrowsable(EditorBrowsableState.Never), LineNumberTable(1), NameSig("retrievePermaObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember;"), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual ICharacteristicMember __n9fd0a8c7a845795706f16514()
-		{
-			return retrievePermaObject();
-		}
 
 		/// <summary>
 		/// Same pattern as the getPermaObject pair. The IInfoObjectMember variant overrides the
@@ -238,17 +216,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			return retrievePermaObject();
 		}
 
-		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), MethodImpl(MethodImplOptions.NoInlining), NameSig("getSelector", "()Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView;"), LineNumberTable(1)]
-		public virtual IQueryView __ndb273c5063fb5e91609ed8f4()
-		{
-			return getSelector();
-		}
 
-		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), MethodImpl(MethodImplOptions.NoInlining), NameSig("getSelector", "()Ldramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase;"), LineNumberTable(1), EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase __ndb273c5063fb5e91609ed8f4()
-		{
-			return getSelector();
-		}
 
 		/// <summary>
 		/// getSelector is bridged three times, once each for IQueryView, ISelectorBase and
@@ -287,7 +255,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		ICharacteristic ICharacteristicMember.getCharacteristic()
 		{
-			return __n1d275685effbbb7fb822d93e();
+			return getCharacteristic();
 		}
 
 		[HideFromJava]
@@ -299,13 +267,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		ICharacteristicMember ICharacteristicMember.getPermaObject()
 		{
-			return __nc2b85fe8da57f81c63840122();
+			return getPermaObject();
 		}
 
 		[HideFromJava]
 		ICharacteristicMember ICharacteristicMember.retrievePermaObject()
 		{
-			return __n9fd0a8c7a845795706f16514();
+			return retrievePermaObject();
 		}
 
 		[HideFromJava]
@@ -324,19 +292,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		IInfoObjectMember IInfoObjectMember.retrievePermaObject()
 		{
 			// Both retrievePermaObject and getPermaObject of IInfoObjectMember end at this node.
-			return __n9fd0a8c7a845795706f16514();
+			return retrievePermaObject();
 		}
 
 		[HideFromJava]
 		IInfoObjectMember IInfoObjectMember.getPermaObject()
 		{
-			return __nc2b85fe8da57f81c63840122();
+			return getPermaObject();
 		}
 
 		[HideFromJava]
 		ISelector IContext.getSelector()
 		{
-			return __ndb273c5063fb5e91609ed8f4();
+			return getSelector();
 		}
 
 		[HideFromJava]
@@ -348,7 +316,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		IQvCharacteristic IQvCharacteristicMember.getCharacteristic()
 		{
-			return __n1d275685effbbb7fb822d93e();
+			return getCharacteristic();
 		}
 
 		[HideFromJava]
@@ -364,7 +332,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		IQueryView IQvContext.getSelector()
 		{
-			return __ndb273c5063fb5e91609ed8f4();
+			return getSelector();
 		}
 	}
 }

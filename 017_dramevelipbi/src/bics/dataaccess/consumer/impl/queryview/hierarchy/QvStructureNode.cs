@@ -16,9 +16,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
 	using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
-	using dramevel.ip.bi.bics.dataaccess.provider.member;
-	using dramevel.ip.bi.bics.dataaccess.provider.queryview.member;
-	using dramevel.ip.bi.bics.dataaccess.provider.queryview.state;
 	using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 	using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 	using IAttributeMember = dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeMember;
@@ -30,12 +27,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 	using INodeType = dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INodeType;
 	using ISelector = dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector;
 	using QvFormula = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula;
+	using Selection = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Selection;
+	using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 	/// <summary>
 	/// The structure node.
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvStructureNode", "dramevel.ip.bi.base.event.IEventListener"})]
-	public class QvStructureNode : QvNode, IQvStructureNode, IEventListener
+	public class QvStructureNode : QvNode, IQvStructureNode, IEventListener, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember, dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode
 	{
 
 		// Built lazily by getDataCells and reset to null by onEvent when the query view's data

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 	/// members, consumer map, selection state and sorting.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomListExtension" }), Signature("Lcom/sap/ip/bi/bics/dataaccess/consumer/ObjectListWithProviderObjects<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/restriction/IQvRestriction;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/base/IStateDomListExtension;")]
-	public class ModifiableRestrictionsList : ObjectListWithProviderObjects, IStateDomListExtension
+	public class ModifiableRestrictionsList : ObjectListWithProviderObjects, IStateDomListExtension, Collection, List, dramevel.ip.bi.@base.application.@base.IUnmodifiableList
 
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]

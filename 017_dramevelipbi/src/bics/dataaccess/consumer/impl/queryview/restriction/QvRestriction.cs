@@ -3,7 +3,6 @@ using System.ComponentModel;
 using pritatix;
 using IKVM.Attributes;
 using ikvm.@internal;
-using ikvm.lang;
 using ikvm.runtime;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
@@ -12,10 +11,6 @@ using dramevel.ip.bi.@base.application.rri;
 using dramevel.ip.bi.@base.constants;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.@event.impl;
-using dramevel.ip.bi.@base.exceptions;
-using dramevel.ip.bi.@base.interfaces;
-using dramevel.ip.bi.@base.loggertags;
-using dramevel.ip.bi.@base.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection;
@@ -33,6 +28,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
 using dramevel.ip.bi.util.builder.bi;
 using Exception = System.Exception;
+using IComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 {
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction", "dramevel.ip.bi.base.event.IEventSourceBase"})]

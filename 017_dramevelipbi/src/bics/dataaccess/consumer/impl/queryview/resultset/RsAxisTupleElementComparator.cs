@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 {
     
-    public class RsAxisTupleElementComparator : dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.MemberAccessComparator
+    public class RsAxisTupleElementComparator : dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.MemberAccessComparator, pritatix.util.Comparator
     {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private IQvSortingInternal sorting;

@@ -30,14 +30,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 
         public virtual IResultSetBase __nfdaa8715d30c5e1c06232623(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType iqvrst) => this.getResultSet(iqvrst);
 
-        /// <summary>
-        /// Both base overloads forward to the blended getResultSet, so callers of the base type
-        /// also get the blended result set.
-        /// </summary>
-        public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet __nfdaa8715d30c5e1c06232623(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType iqvrst) => this.getResultSet(iqvrst);
 
         public virtual IResultSetBase __nfdaa8715d30c5e1c06232623() => this.getResultSet();
 
-        public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet __nfdaa8715d30c5e1c06232623() => this.getResultSet();
     }
 }

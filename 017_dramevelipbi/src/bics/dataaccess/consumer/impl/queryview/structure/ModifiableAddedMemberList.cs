@@ -9,11 +9,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomListExtension" })]
 	[global::IKVM.Attributes.Signature("Lcom/sap/ip/bi/bics/dataaccess/consumer/ObjectListWithProviderObjects<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvStructureMember;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/base/IStateDomListExtension;")]
-	public class ModifiableAddedMemberList : ObjectListWithProviderObjects, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension
+	public class ModifiableAddedMemberList : ObjectListWithProviderObjects, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::pritatix.util.Collection, global::pritatix.util.List
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private
 			| global::IKVM.Attributes.Modifiers.Final)]
-		private dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure.QvStructure structure;
+		private dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.QvStructure structure;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;Ljava/lang/Class<+Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/IObjectProviderAccess;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvStructure;)V")]

@@ -10,7 +10,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 	using IQvStructureAddKeyfigureCapability = dramevel.ip.bi.bics.dataaccess.consumer.queryview.structure.IQvStructureAddKeyfigureCapability;
 	using IQvStructureMember = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember;
 	using IQvStructureMemberCandidate = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMemberCandidate;
-	using ModifiableAddedMemberList = dramevel.ip.bi.@base.application.@base.impl.ModifiableAddedMemberList;
 	using EventTypes = dramevel.ip.bi.@base.application.@base.EventTypes;
 	using IModifiableList = dramevel.ip.bi.@base.application.@base.IModifiableList;
 	using IEvent = dramevel.ip.bi.@base.@event.IEvent;

@@ -13,7 +13,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
-using dramevel.ip.bi.cna.util;
 using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure{

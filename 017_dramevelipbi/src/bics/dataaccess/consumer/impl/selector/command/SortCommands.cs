@@ -1,3 +1,4 @@
+using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;
 using pritatix;

@@ -313,7 +313,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
         [IKVM.Attributes.LineNumberTable(
             new byte[] {
                     161, 129, 134, 115, 255, 22, 70, 115, 146, 140, 106, 133, 234, 56, 232, 76})]
-        public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManagerNode get(int index) {
+        public override object get(int index) {
             this.setup();
             // Valid indices are 0 to listSize-1. Anything outside throws, with the requested index
             // and the size in the message.

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     {
         internal IDrillManagerNodeInternal node;
 
-        internal Hierarchy.DrillState drillState;
+        internal dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState;
 
         internal int levels;
 
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
             return node;
         }
 
-        public Hierarchy.DrillState getDrillState()
+        public dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState getDrillState()
         {
             return drillState;
         }
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
             this.node = node;
         }
 
-        public void setDrillState(Hierarchy.DrillState drillState)
+        public void setDrillState(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState)
         {
             this.drillState = drillState;
         }

@@ -23,6 +23,7 @@ using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.bundle.bics.classic;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 {

@@ -6,7 +6,6 @@ using pritatix;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.application.@base.collections;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl;
@@ -18,6 +17,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 {
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 	/// STATE_CHANGED when that changes.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.ILevelInternal" })]
-	public class Level : EventSource, ILevelInternal, ILevel, Comparable, IObjectProviderAccess
+	public class Level : EventSource, ILevelInternal, ILevel, Comparable, IObjectProviderAccess, IComparable
 	{
 		private bool visible;
 

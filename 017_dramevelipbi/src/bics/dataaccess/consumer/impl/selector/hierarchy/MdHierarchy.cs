@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		
 		private global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy providerMdHierarchy;
 		
-		private global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.ICharacteristicBase characteristic;
+		private global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase characteristic;
 		
 		private global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchyDetailsSupport providerDetailSupport;
 		
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		{
 		}
 		
-		public static IMdHierarchyBase createMdHierarchy(global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.ICharacteristicBase characteristic, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy providerHierarchy)
+		public static IMdHierarchyBase createMdHierarchy(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase characteristic, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy providerHierarchy)
 		{
 			dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor = characteristic.getSessionAnchor();
 			// Created through the object factory bound to the characteristic's session anchor, so
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			return result;
 		}
 		
-		public virtual void setupMdHierarchy(global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.ICharacteristicBase characteristic, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy providerHierarchy)
+		public virtual void setupMdHierarchy(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase characteristic, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy providerHierarchy)
 		{
 			this.providerMdHierarchy = providerHierarchy;
 			this.characteristic = characteristic;

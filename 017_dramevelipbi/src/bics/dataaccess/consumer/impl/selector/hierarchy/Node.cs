@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		public virtual global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getChildren(
 			int drillLevel)
 		{
-			global::dramevel.ip.bi.bali.util.List children = this.providerNode.getChildren(drillLevel);
+			global::pritatix.util.List children = this.providerNode.getChildren(drillLevel);
 			// Null or empty provider results are replaced by an empty list bound to this session,
 			// so callers never receive null.
 			if (children == null || children.size() == 0)
@@ -202,10 +202,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			return -1;
 		}
 
-		public virtual global::dramevel.ip.bi.bali.util.List getChildren(int fromIndex, int
+		public virtual global::pritatix.util.List getChildren(int fromIndex, int
 			 toIndex)
 		{
-			global::dramevel.ip.bi.bali.util.List children;
+			global::pritatix.util.List children;
 			if (this.providerNode is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeSubListChildrenAccessSupport)
 			{
 				children = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeSubListChildrenAccessSupport
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			// getChildren(int) does.
 			if (children == null || children.size() == 0)
 			{
-				return new global::dramevel.ip.bi.bali.util.ArrayList(0);
+				return new global::pritatix.util.ArrayList(0);
 			}
 			return this.hierarchy.getNodesFromProviderNodes(children);
 		}
@@ -250,7 +250,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 				result = null;
 				global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList children = this.getChildren
 					();
-				global::dramevel.ip.bi.bali.util.Iterator iterator = children.iterator();
+				global::pritatix.util.Iterator iterator = children.iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember characteristicMember
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 				result = null;
 				global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList children = this.getChildren
 					();
-				global::dramevel.ip.bi.bali.util.Iterator iterator = children.iterator();
+				global::pritatix.util.Iterator iterator = children.iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember characteristicMember

@@ -16,6 +16,7 @@ using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.xml;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 {

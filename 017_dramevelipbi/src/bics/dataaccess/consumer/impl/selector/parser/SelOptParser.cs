@@ -7,7 +7,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions;
 using dramevel.ip.bi.@base.service.session;
 using IKVM.Attributes;
-using ikvm.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 {

@@ -18,6 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
     using dramevel.ip.bi.util.builder.bi;
     using ikvm.runtime;
+    using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
     public class CartesianProduct : ModifiableList, ICartesianProductBase
     {
@@ -123,7 +124,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
             return instance.resolveAndRelease();
         }
 
-        public virtual Selection.ComponentType getType()
+        public virtual dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType getType()
         {
             return Selection.ComponentType.CARTESIAN_PRODUCT;
         }

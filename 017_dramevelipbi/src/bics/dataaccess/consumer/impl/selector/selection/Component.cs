@@ -1,6 +1,5 @@
 using System;
 using IKVM.Attributes;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -20,6 +19,7 @@ using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.bics.exceptions;
+using Level = dramevel.ip.bi.@base.application.message.Level;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 {

@@ -32,6 +32,8 @@ using dramevel.ip.bi.util.builder.bi;
 using ComponentType = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType;
 using RangeOperator = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator;
 using RangeSign = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign;
+using IComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 {

@@ -15,7 +15,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using IEventSourceBase = dramevel.ip.bi.@base.@event.IEventSourceBase;
 
-  using IException = bali.IException;
 
   using IModifiableListBase = dramevel.ip.bi.@base.application.@base.IModifiableListBase;
 
@@ -37,13 +36,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using IStateDomWriter = dramevel.ip.bi.@base.service.xml.IStateDomWriter;
 
-  using MessageClass = dramevel.ip.bi.@base.@event.MessageClass;
 
-  using MessageSeverity = dramevel.ip.bi.@base.@event.MessageSeverity;
 
   using OutputStream = pritatix.io.OutputStream;
 
-  using XmlReaderException = dramevel.ip.bi.@base.service.xml.exception.XmlReaderException;
 
 
   /// <summary>

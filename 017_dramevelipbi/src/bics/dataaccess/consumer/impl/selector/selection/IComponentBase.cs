@@ -3,7 +3,6 @@ using System;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 {
-  using Externalizable = pritatix.io.@object.Externalizable;
 
   using IComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
 
@@ -27,13 +26,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using ISelectionComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelectionComponent;
 
-  using MessageSeverity = dramevel.ip.bi.@base.@event.MessageSeverity;
 
   using OutputStream = pritatix.io.OutputStream;
 
-  using Version = pritatix.util.Version;
 
-  using XmlReaderException = dramevel.ip.bi.@base.service.xml.exception.XmlReaderException;
 
 
   /// <summary>

@@ -3,7 +3,6 @@ using System;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 {
-  using Element = pritatix.io.dom.Element;
 
   using IComponentList = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList;
 
@@ -17,7 +16,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using IEventSourceBase = dramevel.ip.bi.@base.@event.IEventSourceBase;
 
-  using IException = bali.IException;
 
   using IInputEnabled = dramevel.ip.bi.@base.application.@base.IInputEnabled;
 
@@ -47,11 +45,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using IStateDomWriter = dramevel.ip.bi.@base.service.xml.IStateDomWriter;
 
-  using MessageSeverity = dramevel.ip.bi.@base.@event.MessageSeverity;
 
   using OutputStream = pritatix.io.OutputStream;
 
-  using XmlWriterException = dramevel.ip.bi.@base.service.xml.exception.XmlWriterException;
 
 
   /// <summary>

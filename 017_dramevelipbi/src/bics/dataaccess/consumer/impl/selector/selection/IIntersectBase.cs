@@ -2,7 +2,6 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 {
-  using Externalizable = pritatix.io.@object.Externalizable;
 
   using IComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
 
@@ -12,7 +11,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using IOException = pritatix.io.IOException;
 
-  using IProviderIntervalBase = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderIntervalBase;
 
   using IProviderIntersect = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderIntersect;
 
@@ -24,7 +22,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using OutputStream = pritatix.io.OutputStream;
 
-  using XmlReaderException = dramevel.ip.bi.@base.service.xml.exception.XmlReaderException;
 
 
   /// <summary>

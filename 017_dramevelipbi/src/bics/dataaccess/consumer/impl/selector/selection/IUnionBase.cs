@@ -20,7 +20,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using OutputStream = pritatix.io.OutputStream;
 
-  using XmlReaderException = dramevel.ip.bi.@base.service.xml.exception.XmlReaderException;
 
 
   /// <summary>

@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		{
 		}
 
-		public static global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.IIntervalBase createInterval(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.@base.IInfoObjectBase infoObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderInterval providerComponent)
+		public static global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.IIntervalBase createInterval(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IInfoObjectBase infoObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderInterval providerComponent)
 		{
 			global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor = infoObject.getSessionAnchor();
 			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.IIntervalBase interval = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.IIntervalBase)global::dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Interval).TypeHandle));
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 			return interval;
 		}
 
-		public virtual void setupInterval(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.@base.IInfoObjectBase infoObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderInterval providerComponent)
+		public virtual void setupInterval(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IInfoObjectBase infoObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderInterval providerComponent)
 		{
 			base.setupComponent(infoObject);
 			this.providerComponent = providerComponent;

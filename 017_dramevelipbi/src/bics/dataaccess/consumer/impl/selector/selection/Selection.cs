@@ -19,11 +19,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection;
 [Implements(new[] { "dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection", "dramevel.ip.bi.base.event.IEventListener", "dramevel.ip.bi.base.service.xml.IStateDomWriter", "dramevel.ip.bi.base.service.xml.IStateDomReader", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess" })]
 public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection, global::dramevel.ip.bi.@base.@event.IEventSource, global::dramevel.ip.bi.@base.service.xml.IStateSerializer, global::dramevel.ip.bi.@base.service.xml.IStateDomReader, global::dramevel.ip.bi.@base.service.xml.IStateDomWriter, global::dramevel.ip.bi.@base.@event.IEventListener, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess
 {
-	protected internal global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelectorBase selector;
+	protected internal global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase selector;
 
 	protected internal global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection providerSelection;
 
-	protected internal global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProductBase root;
+	protected internal global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.ICartesianProductBase root;
 
 	private bool semanticallyChangeable;
 
@@ -36,7 +36,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 		159, 127, 131, 104, 103, 135, 145, 102, 114, 113,
 		204, 145, 177, 103
 	})]
-	public Selection(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelectorBase selector, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection providerSelection, bool bottomUpNotification)
+	public Selection(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase selector, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection providerSelection, bool bottomUpNotification)
 	{
 		int num = bottomUpNotification ? 1 : 0;
 		this.selector = selector;

@@ -38,14 +38,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
     using INode = dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode;
     using INodeType = dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INodeType;
     using VariableCharacteristic = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.VariableCharacteristic;
-    using IResultData = dramevel.ip.bi.bics.dataaccess.provider.resultdata.IResultData;
     using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
     using MemberKeyType = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType;
     using MemberType = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType;
     using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
     using PresentationType = dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType;
-    using Selection = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
-    using IComponentListBase = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentListBase;
+    using IComponentListBase = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.IComponentListBase;
     using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
     using ObjectFactoryService = dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService;
     using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
@@ -269,9 +267,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override Selection.ComponentType getType()
+        public override dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType getType()
         {
-            return Selection.ComponentType.SINGLE_MEMBER;
+            return dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
 		[LineNumberTable(40)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override Selection.ComponentType getType()
+		public override dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType getType()
 		{
 			return Selection.ComponentType.UNION;
 		}

@@ -5,7 +5,6 @@ using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation;
-using dramevel.ip.bi.bics.dataaccess.vocabulary.consumer.query;
 using IKVM.Attributes;
 using ikvm.runtime;
 

@@ -69,6 +69,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 			providerDoubleVariable.setNullValue();
 		}
 
+		public virtual void setValue(double value)
+		{
+			providerDoubleVariable.setValue(value);
+		}
+
 		public override bool supportsStringInput()
 		{
 			return true;

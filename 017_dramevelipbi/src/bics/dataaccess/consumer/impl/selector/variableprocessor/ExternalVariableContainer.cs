@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
     /// which must implement IExternalVariableContainer or the casts throw.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.IExternalVariableContainerInt" })]
-    public class ExternalVariableContainer : VariableProcessor, IExternalVariableContainerInt, IExternalVariableContainer
+    public class ExternalVariableContainer : VariableProcessor, IExternalVariableContainerInt, IExternalVariableContainer, IService
     {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         [HideFromJava]
         IApplication IService.getApplication()
         {
-            return getApplicationInternal();
+            return getApplication();
         }
     }
 }

@@ -2,7 +2,6 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor
 {
-  using Element = pritatix.io.dom.Element;
 
   using IEventSource = dramevel.ip.bi.@base.@event.IEventSource;
 
@@ -24,7 +23,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 
   using OutputStream = pritatix.io.OutputStream;
 
-  using XmlReaderException = dramevel.ip.bi.@base.service.xml.exception.XmlReaderException;
 
 
   /// <summary>

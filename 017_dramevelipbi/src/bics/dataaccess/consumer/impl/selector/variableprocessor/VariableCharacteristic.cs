@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 		// Bridge that hands back the hierarchy under the public IHierarchy type. It goes through
 		// getHierarchy, so the selector registration happens here as well.
 		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), NameSig("getHierarchy", "()Ldramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IHierarchy;"), LineNumberTable(1)]
-		public override global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IHierarchy getHierarchyBridge()
+		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IHierarchy getHierarchyBridge()
 		{
 			return this.getHierarchy();
 		}

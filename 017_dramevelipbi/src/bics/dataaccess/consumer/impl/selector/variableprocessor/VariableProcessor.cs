@@ -46,11 +46,15 @@ using dramevel.ip.bi.util.builder.bi;
 using dramevel.ip.bi.web.metadata.v070;
 using ikvm.runtime;
 using System;
+using ISelection = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
+using Level = dramevel.ip.bi.@base.application.message.Level;
+using Selection = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor {
 	/// <summary> <p>Title:      VariableProcessor </p>
 	/// </summary>
-	public class VariableProcessor:BaseService, IHierarchyLiteralPriorities, IVariableProcessorBaseSelector, IEventListener, IStateDomWriter, IStateDomReader {
+	public class VariableProcessor:BaseService, IHierarchyLiteralPriorities, IVariableProcessorBaseSelector, IEventListener, IStateDomWriter, IStateDomReader, ISelector, IService, IStructureContainer {
 		/// <summary> {@inheritDoc}
 		/// 
 		/// </summary>

@@ -2,7 +2,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 {
     using System;
     using dramevel.ip.bi.@base.application.service;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.@base;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 
     using System.Runtime.CompilerServices;

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
+using ikvm.runtime;
 using pritatix;
 using pritatix.io;
 using pritatix.lang;

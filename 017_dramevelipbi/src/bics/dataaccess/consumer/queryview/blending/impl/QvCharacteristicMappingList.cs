@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
 	[Signature("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/blending/IQvCharacteristicMapping;>;")]
-	internal sealed class QvCharacteristicMappingList : ModifiableList, IUnmodifiableList
+	internal sealed class QvCharacteristicMappingList : ModifiableList, IUnmodifiableList, Collection, List
 	{
 		
 		

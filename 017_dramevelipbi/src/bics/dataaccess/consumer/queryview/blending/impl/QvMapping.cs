@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 	internal sealed class QvMapping : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.QvBlendSpecification specification;
+		private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvBlendSpecification specification;
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView secondaryQueryView;
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 162, 104, 103, 103, 103, 108 })]
-		internal QvMapping(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.QvBlendSpecification specification, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView secondaryQueryView, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.QvMappingType type)
+		internal QvMapping(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvBlendSpecification specification, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView secondaryQueryView, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.QvMappingType type)
 		{
 			this.specification = specification;
 			this.secondaryQueryView = secondaryQueryView;
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 			characteristicMappings = new global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvCharacteristicMappingList(this);
 		}
 		
-		internal global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.QvBlendSpecification getSpecification()
+		internal global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvBlendSpecification getSpecification()
 		{
 			return specification;
 		}

@@ -1,15 +1,8 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.navigation;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.obsolete;
-using dramevel.ip.bi.bics.dataaccess.provider.@base.response;
-using dramevel.ip.bi.bics.dataaccess.provider.@base.semantics;
-using dramevel.ip.bi.bics.dataaccess.provider.@base.transform;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.structure;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.service.xml;
-using dramevel.ip.bi.hyperbase.client;
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;
@@ -23,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
     [Signature("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataacce" +
         "ss/consumer/queryview/blending/IQvMapping;>;")]
     [Modifiers(IKVM.Attributes.Modifiers.Super)]
-    internal sealed class QvMappingList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList
+    internal sealed class QvMappingList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.@internal;
-using ikvm.lang;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.@base.command;
-using dramevel.ip.bi.@base.model.dependency.state;
 using IKVM.Attributes;
 using ikvm.runtime;
 

@@ -8,7 +8,6 @@ using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.@base.application.display.mime;
 using dramevel.ip.bi.@base.application.display.text;
 using dramevel.ip.bi.@base.command;
-using dramevel.ip.bi.@base.defaults;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 

@@ -8,6 +8,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional {
         bool hasCurrency();
         bool hasUnit();
         bool isMixedUnit();
+        /// <summary>
+        /// Mixed means the cell aggregates values in more than one currency.
+        /// </summary>
         bool isMixedCurrency();
         IProviderRsUnitElement[] getUnits();
         IProviderRsCurrencyElement[] getCurrencies();

@@ -1,6 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 {
 	using dramevel.ip.bi.bics.dataaccess.@base.constants;
+	using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 	using dramevel.ip.bi.@base.application.@base;

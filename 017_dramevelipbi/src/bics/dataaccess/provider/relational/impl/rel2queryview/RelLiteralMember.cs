@@ -1,13 +1,10 @@
 using pritatix;
 using pritatix.lang;
 using pritatix.util;
-using dramevel.ip.bi.@base.exceptions;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.formatter;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.resulttype;
-using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2provider;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;

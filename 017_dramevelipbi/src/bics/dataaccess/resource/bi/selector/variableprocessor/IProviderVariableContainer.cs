@@ -4,13 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.bi.selector.variableprocessor
 	using IExternalVariableContainer = dramevel.ip.bi.@base.application.variableprocessor.IExternalVariableContainer;
 	using IVariableContainerBase = dramevel.ip.bi.@base.application.variableprocessor.IVariableContainerBase;
 	using IVariableProcessor = dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor;
-	using CacheComplexity = dramevel.ip.bi.@base.application.service.CacheComplexity;
-	using CacheScope = dramevel.ip.bi.@base.application.service.CacheScope;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
-	using ServiceMethod = dramevel.ip.bi.@base.application.service.ServiceMethod;
-	using ServiceMethodCallType = dramevel.ip.bi.@base.application.service.ServiceMethodCallType;
-	using ServiceVisualizationType = dramevel.ip.bi.@base.application.service.ServiceVisualizationType;
-	using ConditionalMethod = dramevel.ip.bi.@base.application.service.ConditionalMethod;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using IServiceBase = dramevel.ip.bi.@base.application.service.IServiceBase;
 	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 	/// </summary>
 	[IKVM.Attributes.Signature("<E:Ljava/lang/Object;>Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<TE;>;"
 		)]
-	public class RfcTableBackedList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList
+	public class RfcTableBackedList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcTable;

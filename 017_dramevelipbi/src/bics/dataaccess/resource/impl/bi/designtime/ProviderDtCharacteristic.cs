@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		 * Returns the hierarchy assigned to this characteristic. Returns {@code null} if no hierarchy is
 		 * assigned.
 		 */
-		public virtual ProviderDtHierarchyBase getHierarchy() {
+		public new virtual ProviderDtHierarchyBase getHierarchy() {
 			// Only the first call resolves the hierarchy; later calls reuse the cached object but
 			// still re-apply the active flag and runtime sorting from the metadata.
 			if (hierarchy == null) {
@@ -151,6 +151,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 				}
 			}
 			return hierarchy;
+		}
+
+		public override dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase getHierarchyBase() {
+			return getHierarchy();
 		}
 
 		protected internal ProviderDtCharacteristic(
@@ -311,7 +315,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		 *
 		 * @return dimension of this characteristic.
 		 */
-		public virtual ProviderDtQueryDimension getDimension() {
+		public override dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtDimension getDimension() {
 			return getQuery().getDimension(metaData.getString("DIMENSION"));
 		}
 

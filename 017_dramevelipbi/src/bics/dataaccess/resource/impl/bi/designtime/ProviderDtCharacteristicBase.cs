@@ -23,7 +23,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 
         public abstract dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtDimension getDimension();
 
-        public abstract dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase getHierarchy();
+        public dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase getHierarchy() {
+            return getHierarchyBase();
+        }
+
+        // Subclasses give the hierarchy with their own type through getHierarchy and implement
+        // this bridge with the interface type.
+        public abstract dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase getHierarchyBase();
 
         public abstract pritatix.util.List getHierarchies();
 

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 /// Sort settings for one info object, read from and written to an RFC structure whose TYPE and
 /// DIRECTION fields hold one-letter codes.
 /// </summary>
-[Implements( "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSorting" )]
+[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSorting" })]
 public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSorting, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
 	[Modifiers(Modifiers.Private|Modifiers.Static|Modifiers.Final)]
 	[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]

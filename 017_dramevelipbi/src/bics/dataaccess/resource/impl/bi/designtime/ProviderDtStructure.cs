@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			return Collections.emptyList();
 		}
 
-		public virtual ProviderDtStructureHierarchy getHierarchy()
+		public new virtual ProviderDtStructureHierarchy getHierarchy()
 		{
 			return hierarchy;
 		}
@@ -457,7 +457,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[NameSig("getHierarchy", "()Ldramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase;")]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		public virtual IProviderDtHierarchyBase getHierarchyBase()
+		public override IProviderDtHierarchyBase getHierarchyBase()
 		{
 			return getHierarchy();
 		}
@@ -540,13 +540,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		}
 
 		[HideFromReflection]
-		public override IProviderDtComponentList getSelectionState()
+		public override ProviderDtComponentList getSelectionState()
 		{
 			return base.getSelectionState();
 		}
 
 		[HideFromReflection]
-		public override IProviderDtComponentList getSelectionSpace()
+		public override ProviderDtComponentList getSelectionSpace()
 		{
 			return base.getSelectionSpace();
 		}

@@ -10,7 +10,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
 
-    using dramevel.ip.bi.bics.dataaccess.provider.designtime.varcust;
 
     using dramevel.ip.bi.bics.dataaccess.provider.designtime.variable;
 

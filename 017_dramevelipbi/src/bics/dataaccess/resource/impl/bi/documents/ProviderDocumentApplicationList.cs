@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 	[global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/data" +
 		"access/provider/queryview/documents/IProviderDocumentApplication;>;")]
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Super)]
-	internal sealed class ProviderDocumentApplicationList : global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList
+	internal sealed class ProviderDocumentApplicationList : global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::pritatix.util.Collection, global::pritatix.util.List
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)11)]

@@ -1,10 +1,7 @@
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector;
 using dramevel.ip.bi.@base.parameter;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.di;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata;
-using dramevel.ip.bi.@base.entity;
-using dramevel.ip.bi.metadata.ina;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy;
@@ -12,7 +9,6 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.@base;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 {

@@ -7,6 +7,7 @@ using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;

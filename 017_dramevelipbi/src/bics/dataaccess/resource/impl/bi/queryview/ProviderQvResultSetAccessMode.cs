@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 	/// Result set access mode that turns the short codes "0", "1" and "2" and the empty string into
 	/// readable names.
 	/// </summary>
-	[ImplementsAttribute("dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode")]
+	[ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode" })]
 	public class ProviderQvResultSetAccessMode : pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode, global::dramevel.ip.bi.@base.application.@base.IObject
 	{
 		private string name;

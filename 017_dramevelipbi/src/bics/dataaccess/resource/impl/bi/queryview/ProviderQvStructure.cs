@@ -4,14 +4,11 @@ using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.characteristic;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
-using dramevel.ip.bi.bics.dataaccess.provider.selector.characteristic.member;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
-using dramevel.ip.bi.@base.reflect.bali.data;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy;
@@ -23,12 +20,10 @@ using dramevel.ip.bi.bics.dataaccess.resource.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction;
 using pritatix.util;
-using dramevel.ip.bi.bics.dataaccess.@base.value;
-using dramevel.ip.bi.bics.dataaccess.provider.selector.member;
 using dramevel.ip.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.formula;
-using dramevel.ip.bi.bics.dataaccess.provider.selector.characteristic;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
@@ -49,7 +44,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         IProviderQvPresentationSupport,
         IProviderQvFormulaSupport,
         IProviderQvRestrictionSupport,
-        IProviderQvStructureAddKeyfigure
+        IProviderQvStructureAddKeyfigure,
+        IProviderMemberAccessSupport
     {
 
         /// <summary>
@@ -991,7 +987,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         /// Creates a new literal member for this structure.
         /// </summary>
         /// <returns>a newly created literal member</returns>
-        IProviderLiteralMember IProviderPresentationSupport.createPresentationLiteralMember()
+        IProviderLiteralMember IProviderMemberAccessSupport.createPresentationLiteralMember()
         {
             return this.createPresentationLiteralMember();
         }

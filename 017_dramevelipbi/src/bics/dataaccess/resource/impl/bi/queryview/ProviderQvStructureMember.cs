@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using dramevel.ip.bi.@base.application;
-using dramevel.ip.bi.bics.application.service.impl.bics;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
-using dramevel.ip.bi.bics.dataaccess.provider.selector.selectiondata;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector;
 

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using pritatix;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.designtimeinfo;
 using dramevel.ip.bi.@base.application.@base;

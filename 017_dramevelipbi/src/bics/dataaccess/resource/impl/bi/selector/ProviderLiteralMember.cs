@@ -10,6 +10,7 @@ using global::dramevel.ip.bi.@base.application.@base;
 using global::dramevel.ip.bi.@base.@event;
 using global::dramevel.ip.bi.@base.service.session;
 using global::dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using global::dramevel.ip.bi.bics.dataaccess.provider.selector;
 using global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 

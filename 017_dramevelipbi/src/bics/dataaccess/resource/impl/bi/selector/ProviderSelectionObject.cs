@@ -1110,7 +1110,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				// once.
 				if (preparationStep != null && preparationStep.isExecuted() && String.instancehelper_equals(preparationStep.getPrepareFunction().getName(), "BICS_PROV_GET_INITIAL_STATE"))
 				{
-					rfcFunction = preparationStep.getStepResult();
+					rfcFunction = (IRfcFunction)preparationStep.getStepResult();
 					preparationStep = null;
 				}
 				else
@@ -1669,7 +1669,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			IRfcFunction rfcFunction;
 			if (preparationStep != null && preparationStep.isExecuted() && String.instancehelper_equals(preparationStep.getPrepareFunction().getName(), "BICS_PROV_SET_STATE"))
 			{
-				rfcFunction = preparationStep.getStepResult();
+				rfcFunction = (IRfcFunction)preparationStep.getStepResult();
 				preparationStep = null;
 			}
 			else
@@ -2351,7 +2351,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					string rfcException;
 					if (preparationStep != null && preparationStep.isExecuted() && String.instancehelper_equals(preparationStep.getPrepareFunction().getName(), "BICS_PROV_OPEN"))
 					{
-						rfcFunction = preparationStep.getStepResult();
+						rfcFunction = (IRfcFunction)preparationStep.getStepResult();
 						setHierarchyNodeVariableFlatModeSetting(rfcFunction);
 						setQueryServiceRelation(rfcFunction);
 						rfcException = preparationStep.getRfcException();

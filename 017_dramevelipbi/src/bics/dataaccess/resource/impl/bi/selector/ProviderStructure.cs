@@ -21,6 +21,7 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;

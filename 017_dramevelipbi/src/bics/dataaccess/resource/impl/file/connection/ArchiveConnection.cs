@@ -4,7 +4,6 @@ using dramevel.ip.bi.bics.dataaccess;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection;
 using dramevel.ip.bi.@base.application.service.connection.file;
 using dramevel.ip.bi.@base.service.objectfactory;
-using dramevel.ip.bi.bics.util.i18n;
 using pritatix.io;
 using pritatix.lang;
 using pritatix.util;

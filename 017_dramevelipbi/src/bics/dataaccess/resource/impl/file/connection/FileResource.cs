@@ -3,7 +3,6 @@ using pritatix;
 using dramevel.ip.bi.@base.application.service.connection.@file;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
-using ikvm.lang;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.connection
 {
 	internal sealed class FileResource : ResourceBase

@@ -6,7 +6,6 @@ using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
-using ikvm.lang;
 using System;
 using System.Runtime.CompilerServices;
 

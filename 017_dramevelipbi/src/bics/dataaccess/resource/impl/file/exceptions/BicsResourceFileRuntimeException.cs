@@ -1,7 +1,6 @@
 using pritatix.lang;
 
 using dramevel.ip.bi.bics.exceptions;
-using dramevel.ip.bi.@base.log;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.exceptions {
 	public class BicsResourceFileRuntimeException : BicsBaseRuntimeException {

@@ -11,6 +11,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode" })]
 	public abstract class FileNodeBase : FileNodeGeneric, global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode, global::dramevel.ip.bi.bics.objectservices.generic.IOsNode, global::dramevel.ip.bi.bics.objectservices.search.IOsSearch, global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderSearch
 	{
+		protected internal FileNodeBase(global::dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices.FileSystemObjectServices providerGateway, FileNodeBase parentNode, global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType nodeType, string name, bool isFolder)
+			: base(providerGateway, nodeType, name, name, isFolder)
+		{
+			this.parentNodeValue = parentNode;
+		}
+
 		internal FileNodeBase parentNodeValue;
 
 		[global::IKVM.Attributes.LineNumberTable(135)]

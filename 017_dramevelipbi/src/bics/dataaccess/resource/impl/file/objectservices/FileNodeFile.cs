@@ -5,6 +5,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 {
 	public class FileNodeFile : FileNodeBase
 	{
+		public FileNodeFile(global::dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices.FileSystemObjectServices providerGateway, FileNodeBase parentNode, global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType nodeType, string name, bool isFolder)
+			: base(providerGateway, parentNode, nodeType, name, isFolder)
+		{
+		}
+
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 173, 117, 159, 19 })]
 		public override string getTechnicalName()

@@ -8,6 +8,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 {
     public class FileNodeFolder : FileNodeBase
     {
+        public FileNodeFolder(global::dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices.FileSystemObjectServices providerGateway, FileNodeBase parentNode, global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType nodeType, bool isFolder, string name)
+        	: base(providerGateway, parentNode, nodeType, name, isFolder)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -4,6 +4,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.objectservices
 	// BICS_FILE_OS.
 	public class FileOsInfoProvider:FileNodeBase
 	{
+		public FileOsInfoProvider(global::dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices.FileSystemObjectServices providerGateway, FileNodeBase parentNode, global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType nodeType, string name, bool isFolder)
+			: base(providerGateway, parentNode, nodeType, name, isFolder)
+		{
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute((ushort) 1)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]

@@ -4,7 +4,6 @@ using pritatix.io;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.service.connection.@file;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.provider.repository;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;

@@ -1,6 +1,5 @@
 using System;
 using dramevel.ip.bi.@base.application.service.connection.@file;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.@base.objectservices;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.@file.types;
 using dramevel.ip.bi.bics.objectservices.generic;

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities
 	/// Immutable field descriptor for file-based providers; it has no length and no alternative
 	/// name.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.dataaccess.provider.relational.IField")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.relational.IField" })]
 	public sealed class FileProviderField : global::pritatix.lang.Object, IField, IObject
 	{
 		public ValueType getValueType()

@@ -1,5 +1,4 @@
 using System;
-using dramevel.bi.cppbridge.csharp.binding.slice;
 using ikvm.runtime;
 using pritatix;
 using pritatix.lang;

@@ -5,7 +5,6 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation;
 using dramevel.ip.bi.bics.service.generic;
 using dramevel.ip.bi.bics.service.model.impl.request;
 using pritatix;
-using bali.interop;
 using pritatix.lang;
 using pritatix.util;
 using pritatix.util.concurrent;

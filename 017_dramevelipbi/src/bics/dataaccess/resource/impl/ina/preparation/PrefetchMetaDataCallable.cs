@@ -7,34 +7,17 @@ using ikvm.@internal;
 using pritatix;
 using pritatix.math;
 using pritatix.text;
-using bali.@interface;
 using pritatix.lang;
 using pritatix.io;
 using pritatix.util;
 using pritatix.util.regex;
 using pritatix.util.zip;
 using pritatix.util.concurrent;
-using pritatix.util.concurrent.atomic;
-using pritatix.util.concurrent.locks;
 using dramevel.ip.bi.bics.dataaccess.provider;
-using dramevel.ip.bi.@base.exceptions;
 using dramevel.ip.bi.bics.exceptions;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.main;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview;
-using dramevel.ip.bi.@base.service.generic;
 using dramevel.ip.bi.bics.service.generic;
-using dramevel.ip.bi.bics.sqldbc;
-using dramevel.ip.bi.bics.service.tracing.generic;
-using dramevel.ip.bi.bics.dataaccess.resource.caching.@base;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.@base;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.@base.log;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.@base.metadata;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.calcengine;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.info;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.optimization.recommendation;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.Qv004targetpanel;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util;
-using dramevel.ip.bi.bics.service.log.assertion;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 {
 	/// <summary>
@@ -49,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 		"bali.util.concurrent.Callable"
 	})]
 	[Modifiers(Modifiers.Super)]
-	internal sealed class PrefetchMetaDataCallable : bali.lang.Object, Callable
+	internal sealed class PrefetchMetaDataCallable : pritatix.lang.Object, Callable
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal PreparationRequestExecutor executor;
@@ -68,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			102,
 			139
 		})]
-		public bali.lang.Boolean call()
+		public pritatix.lang.Boolean call()
 		{
 			// Applicability is checked with the cancellation handler first. Initialization runs
 			// only for applicable views, so inapplicable ones are skipped without cost.
@@ -78,7 +61,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				this.queryView.initialization();
 			}
 			// The result tells the caller whether initialization actually ran.
-			return bali.lang.Boolean.valueOf(flag);
+			return pritatix.lang.Boolean.valueOf(flag);
 		}
 
 		[LineNumberTable(239)]

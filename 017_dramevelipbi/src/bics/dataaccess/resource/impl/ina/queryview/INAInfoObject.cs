@@ -10,6 +10,7 @@ using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata;
@@ -491,14 +492,28 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [LineNumberTable(264)]
-  public virtual IProviderInfoObjectMember getNullMember()
+  public IProviderInfoObjectMember getNullMember()
+  {
+   return __ne67d20c0ad4e2a0b8d61a64d();
+  }
+
+  // Subclasses give the null member with their own type through getNullMember and implement
+  // this bridge with the interface type.
+  [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
+  public virtual IProviderInfoObjectMember __ne67d20c0ad4e2a0b8d61a64d()
   {
    throw new UnsupportedOperationException();
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [LineNumberTable(268)]
-  public virtual IProviderInfoObjectMember getEmptyMember()
+  public IProviderInfoObjectMember getEmptyMember()
+  {
+   return __n4ea42f658bb8558701993f92();
+  }
+
+  [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
+  public virtual IProviderInfoObjectMember __n4ea42f658bb8558701993f92()
   {
    throw new UnsupportedOperationException();
   }

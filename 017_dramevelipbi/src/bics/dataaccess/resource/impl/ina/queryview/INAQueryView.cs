@@ -843,6 +843,22 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return selectionSpace;
 		}
 
+		// Bridges with the interface types; the interface calls go through them, so a subclass
+		// that returns its own types overrides these.
+		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
+		[global::IKVM.Attributes.NameSig("getResultSet", "()Ldramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet;")]
+		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet __nfdaa8715d30c5e1c06232623()
+		{
+			return getResultSet();
+		}
+
+		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
+		[global::IKVM.Attributes.NameSig("getSelectionSpace", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection;")]
+		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection __n3a0d57537a5de4549b8f07a9()
+		{
+			return getSelectionSpace();
+		}
+
 		public virtual dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection createSelection()
 		{
 			return new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection(getSessionAnchor(), this, true);
@@ -1625,7 +1641,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView.getResultSet()
 		{
-			return getResultSet();
+			return __nfdaa8715d30c5e1c06232623();
 		}
 
 		global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMetaObject global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector.getInfoProvider()
@@ -1655,7 +1671,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSelectorSelectionSpaceSupport.getSelectionSpace()
 		{
-			return getSelectionSpace();
+			return __n3a0d57537a5de4549b8f07a9();
 		}
 
 		public sealed class DataSourceRequestPurpose : pritatix.lang.Enum

@@ -27,6 +27,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 {
@@ -68,7 +69,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		
 		private Visibility consumerVisibility;
 		
-		protected internal abstract IProviderQvHierarchy getHierarchy();
+		public abstract IProviderQvHierarchy getHierarchy();
 
 		[HideFromReflection]
 		public abstract IProviderQvSorting getResultSetSorting();

@@ -658,18 +658,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return false;
 		}
 		
-		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvStructureHierarchy getHierarchy()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvHierarchy getHierarchy()
 		{
 			return this.hierarchy;
 		}
 		
-		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvSorting getResultSetSorting()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvSorting getResultSetSorting()
 		{
 			// Structures have no result set sorting; callers receive null.
 			return null;
 		}
 		
-		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAStructureSelectionCapabilities getSelectionStateCapabilities()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getSelectionStateCapabilities()
 		{
 			return this.SELECTION_STATE_CAPABILITIES;
 		}
@@ -680,7 +680,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return new global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.restriction.INAQvRestriction(this);
 		}
 		
-		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAStructureSelectionCapabilities getMemberAccessSelectionCapabilities()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getMemberAccessSelectionCapabilities()
 		{
 			return this.MEMBER_ACCESS_SELECTION_CAPABILITIES;
 		}

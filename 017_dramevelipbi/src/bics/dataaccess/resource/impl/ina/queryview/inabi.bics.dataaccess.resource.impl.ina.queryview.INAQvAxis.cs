@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using pritatix;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.@base.application.@base;
@@ -15,7 +16,7 @@ using pritatix.util;
 /// Axis of a query view that is itself its own characteristic list, so getCharacteristics returns
 /// this instance and every list change acts on the axis.
 /// </summary>
-public class INAQvAxis : ModifiableList, IProviderQvAxis, IProviderQvAxisResultAlignmentSupport, IProviderQvAxisAggregationSupport
+public class INAQvAxis : ModifiableList, IProviderQvAxis, IProviderQvAxisResultAlignmentSupport, IProviderQvAxisAggregationSupport, Collection, IUnmodifiableList, List
 {
 	private INAQueryView queryView;
 	

@@ -1,5 +1,4 @@
 using IKVM.Attributes;
-using bali.runtime;
 using pritatix.lang.reflect;
 using System;
 using System.Runtime.CompilerServices;

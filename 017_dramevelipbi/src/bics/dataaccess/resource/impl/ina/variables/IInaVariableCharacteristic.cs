@@ -1,4 +1,5 @@
 using dramevel.ip.bi.bics.dataaccess.provider.metadata;
+using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;

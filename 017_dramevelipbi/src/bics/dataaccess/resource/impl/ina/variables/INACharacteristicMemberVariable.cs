@@ -16,14 +16,11 @@ using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.xml;
-using dramevel.ip.bi.bics.@base.request;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.variableprocessor;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
-using dramevel.ip.bi.bics.dataaccess.provider.selector.values;
-using dramevel.ip.bi.bics.dataaccess.provider.selector.values.literal;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview;
@@ -911,7 +908,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
         }
 
         [HideFromReflection]
-        public override IVariableProcessor getProcessor()
+        public override INAVariableProcessor getProcessor()
         {
             return base.getProcessor();
         }
@@ -924,7 +921,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
         }
 
         [HideFromReflection]
-        public override IVariable getVariable()
+        public override INAVariable getVariable()
         {
             return base.getVariable();
         }

@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
         [LineNumberTable(1)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
-        IVariableProcessor IProcessorVariableBase.getProcessor() {
+        IVariableProcessor IProcessorVariable.getProcessor() {
             // Explicit interface bridge that exposes the INA-specific processor through the
             // generic interface type.
             return
@@ -345,7 +345,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
         [LineNumberTable(1)]
         [Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        IVariable IProcessorVariableBase.getVariable() {
+        IVariable IProcessorVariable.getVariable() {
             return getVariable();
         }
     }

@@ -5,7 +5,6 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.@base;
 using pritatix;
-using bali.interop;
 using pritatix.lang;
 using pritatix.util;
 

@@ -2,7 +2,6 @@ using dramevel.ip.bi.bics.objectservices.provider;
 using dramevel.ip.bi.bics.objectservices.search;
 using dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes;
 using dramevel.ip.bi.bics.objectservices.generic;
-using dramevel.ip.bi.bics.objectservices.impl.factory;
 
 
 using dramevel.ip.bi.@base.application;

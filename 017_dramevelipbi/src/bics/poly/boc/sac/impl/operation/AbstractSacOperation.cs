@@ -97,8 +97,13 @@ public AbstractSacOperation(IHttpUrlModifier http, string model)
 		return http.encode(urlComponent);
 	}
 
-	[HideFromReflection]
-	public abstract object execute();
+	// Bridge for execute, which subclasses narrow to their own result type.
+	public abstract object __nd6a42f9bd5d97a2945157804();
+
+	object ISacOperation.execute()
+	{
+		return __nd6a42f9bd5d97a2945157804();
+	}
 }
 
 }

@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
         }
 
         [LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), NameSig("execute", "()Lbali.lang.Object;"), EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-        public virtual object __execute()
+        public override object __nd6a42f9bd5d97a2945157804()
         {
             return this.execute();
         }

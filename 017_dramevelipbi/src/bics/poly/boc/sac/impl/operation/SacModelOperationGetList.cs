@@ -1,6 +1,5 @@
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.json.api;
-using dramevel.ip.bi.bics.log.api;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.conn;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.model;
@@ -17,11 +16,17 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
 		/// Model lists are not scoped to a single model, so no model name is passed to the base
 		/// class.
 		/// </summary>
+		private const string PURPOSE = "SAC_MODEL_GET_LIST";
+
 		public SacModelOperationGetList(IHttpUrlModifier http) : base(http, (string)null) {
 		}
 		
 		public virtual List execute() {
 			return newModelMetadataList(fetch());
+		}
+
+		public override object __nd6a42f9bd5d97a2945157804() {
+			return execute();
 		}
 		
 		private List newModelMetadataList(IHttpResponse response) {

@@ -9,6 +9,13 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 {
     public class SacVersionOperationCopyToPrivate : AbstractSacVersionOperationWithPayload
     {
+        private const string COPY_TO_PRIVATE = "copy-to-private";
+        private const string PURPOSE = "SAC_VERSION_COPY_TO_PRIVATE";
+
+        private readonly String description;
+
+        private readonly SacCategory category;
+
         public SacVersionOperationCopyToPrivate(IHttpUrlModifier http, String model, String version, String description, SacCategory category)
             : base(http, model, version)
         {
@@ -41,6 +48,11 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
         protected internal override String getPurpose()
         {
             return PURPOSE;
+        }
+
+        public override object __nd6a42f9bd5d97a2945157804()
+        {
+            return execute();
         }
     }
 }

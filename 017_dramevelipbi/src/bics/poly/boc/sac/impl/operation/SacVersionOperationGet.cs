@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
         }
 	
         [LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), NameSig("execute", "()Lbali.lang.Object;"), EditorBrowsable(EditorBrowsableState.Never)]
-        public override object __execute()
+        public override object __nd6a42f9bd5d97a2945157804()
         {
             return this.execute();
         }

@@ -1,6 +1,5 @@
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.json.api;
-using dramevel.ip.bi.bics.log.api;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.conn;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.version;
@@ -13,6 +12,8 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
 	
 	public class SacVersionOperationGetList : AbstractSacOperation {
 		
+		private const string PURPOSE = "SAC_VERSION_GET_LIST";
+
 		public SacVersionOperationGetList(IHttpUrlModifier http, string model) : base(http, model) {
 		}
 		
@@ -40,6 +41,10 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
 		
 		public virtual List execute() {
 			return newVersionList(fetch());
+		}
+
+		public override object __nd6a42f9bd5d97a2945157804() {
+			return execute();
 		}
 		
 		/// <summary>

@@ -11,6 +11,8 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
     #endregion
 
     public class SacVersionOperationGetUndoStates : AbstractSacOperation {
+        private const string PURPOSE = "SAC_VERSION_GET_UNDO_STATES";
+
         public SacVersionOperationGetUndoStates(IHttpUrlModifier http, string model, string version) : base(http, model) {
             this.version = version;
         }
@@ -30,7 +32,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
             // encoding once would send a path the service reads differently. Example: a space
             // becomes %20, then %2520.
             return new StringBuilder("/").append(encode(encode(model))).append("/versions/").
-                append(encode(encode(version))).append("/").append(UNDO_STATES).append(http.newUrlParameters("?")).
+                append(encode(encode(version))).append("/").append(dramevel.ip.bi.bics.poly.boc.sac.impl.version.VersionConstants.UNDO_STATES).append(http.newUrlParameters("?")).
                 ToString();
         }
 
@@ -69,6 +71,10 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
                 return new VersionOperationResultWithUndoStateDescriptions(null, false, null,
                     Collections.emptyList());
             }
+        }
+
+        public override object __nd6a42f9bd5d97a2945157804() {
+            return execute();
         }
     }
 }

@@ -9,6 +9,15 @@ using global::IKVM.Attributes;
 /// </summary>
 public class SacVersionOperationPublishToNew : AbstractSacVersionOperationWithPayload {
 
+  private const string PUBLISH_TO_NEW = "publish-to-new";
+  private const string PURPOSE = "SAC_VERSION_PUBLISH_TO_NEW";
+
+  private readonly string description;
+
+  private readonly global::dramevel.ip.bi.bics.poly.boc.sac.api.SacCategory category;
+
+  private readonly bool filterOutReadOnlyFacts;
+
   [LineNumberTable(new byte[] { 159, 137, 163, 107, 104, 108, 144, 104, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
   public SacVersionOperationPublishToNew(global::dramevel.ip.bi.bics.poly.boc.sac.impl.conn.IHttpUrlModifier http, string model, string version, string description, global::dramevel.ip.bi.bics.poly.boc.sac.api.SacCategory category, bool filterOutReadOnlyFacts)
     : base(http, model, version)
@@ -23,7 +32,7 @@ public class SacVersionOperationPublishToNew : AbstractSacVersionOperationWithPa
 
   protected internal override string getUrlSpecifier()
   {
-    return AbstractSacVersionOperationWithPayload.PUBLISH_TO_NEW;
+    return PUBLISH_TO_NEW;
   }
 
   /// <summary>
@@ -45,7 +54,12 @@ public class SacVersionOperationPublishToNew : AbstractSacVersionOperationWithPa
 
   protected internal override string getPurpose()
   {
-    return AbstractSacVersionOperationWithPayload.PURPOSE;
+    return PURPOSE;
+  }
+
+  public override object __nd6a42f9bd5d97a2945157804()
+  {
+    return execute();
   }
 }
 

@@ -6,20 +6,19 @@ using IKVM.Attributes;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.conn;
-using dramevel.ip.bi.bics.poly.runtime.@internal.impl;
 
 namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 {
     /// <summary>
-    /// Its purpose name says save, but it posts to the discard-public-edit endpoint with the
-    /// version id.
+    /// Saves the public edit of a version: posts to the save-public-edit endpoint with the version
+    /// id.
     /// </summary>
     public class SacVersionOperationSavePublicEdit : AbstractSacVersionOperationWithPayload
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private bool filterOutReadOnlyFacts;
 
-        private const string DISCARD_PUBLIC_EDIT = "discard-public-edit";
+        private const string SAVE_PUBLIC_EDIT = "save-public-edit";
         private const string PURPOSE = "SAC_VERSION_SAVE_PUBLIC_EDIT";
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -67,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 
         protected internal override string getUrlSpecifier()
         {
-            return "discard-public-edit";
+            return SAVE_PUBLIC_EDIT;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -96,6 +95,11 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
         protected internal override string getPurpose()
         {
             return "SAC_VERSION_SAVE_PUBLIC_EDIT";
+        }
+
+        public override object __nd6a42f9bd5d97a2945157804()
+        {
+            return execute();
         }
     }
 }

@@ -34,5 +34,9 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
         protected internal override string getPurpose() {
             return PURPOSE;
         }
+    
+        public override object __nd6a42f9bd5d97a2945157804() {
+            return execute();
+        }
     }
 }

@@ -12,6 +12,12 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 		[Signature("Ljava/util/List<Ljava/lang/String;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private List undoStateDescriptions;
+
+		[Signature("(Lcom/sap/ip/bi/bics/poly/boc/sac/api/IVersion;ZLjava/lang/String;Ljava/util/List<Ljava/lang/String;>;)V")]
+		public VersionOperationResultWithUndoStateDescriptions(IVersion version, bool wasSuccessful, string errorMessage, List undoStateDescriptions) : base(version, wasSuccessful, errorMessage)
+		{
+			this.undoStateDescriptions = undoStateDescriptions;
+		}
 		
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
 		public virtual List getUndoStateDescriptions()

@@ -1,4 +1,3 @@
-using ikvm.lang;
 
 using System;
 

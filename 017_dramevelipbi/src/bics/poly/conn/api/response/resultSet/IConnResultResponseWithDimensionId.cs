@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.conn.api.response.resultSet {
 	/// <summary>
 	/// Result response that also carries the id of one dimension.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnResultResponse")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnResultResponse" })]
 	public interface IConnResultResponseWithDimensionId : IConnResultResponse {
 
 		String getDimensionId();

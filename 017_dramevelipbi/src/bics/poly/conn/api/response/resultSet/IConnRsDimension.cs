@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.conn.api.response.resultSet {
 	/// Dimension in a result set, with attributes. It builds members through the given dimension
 	/// and attribute factories.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillable")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillable" })]
 	public interface IConnRsDimension : IConnRsDrillable, IPolyIdentifiable {
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/conn/api/response/resultSet/IConnRsAttribute;>;")]

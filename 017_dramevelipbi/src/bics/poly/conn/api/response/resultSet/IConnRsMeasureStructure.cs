@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.conn.api.response.resultSet {
 	/// <summary>
 	/// Measure structure in a result set. Its members come from the measure member factory.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillable")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillable" })]
 	public interface IConnRsMeasureStructure : IConnRsDrillable, IPolyIdentifiable {
 
 		/// <summary>

@@ -3,7 +3,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.conn.api.response.resultSet {
 	
-	[Implements("dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsMember")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsMember" })]
 	public interface IConnRsMemberValue : IConnRsMember {
 
 		/// <summary>

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.api.conn {
 	/// <summary>
 	/// Connection for result set and member requests, built on an HTTP client and a cloud session.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.poly.conn.api.conn.IConnection", "dramevel.ip.bi.bics.poly.api.connection.resource.IPolyCloseable")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.conn.IConnection", "dramevel.ip.bi.bics.poly.api.connection.resource.IPolyCloseable" })]
 	[Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/conn/api/conn/IConnection<Lcom/sap/ip/bi/bics/poly/conn/boc/api/request/resultset/IBocResultSetRequest;Lcom/sap/ip/bi/bics/poly/conn/boc/api/request/member/IBocMemberRequest;Lcom/sap/ip/bi/bics/poly/conn/api/response/resultSet/IConnResultResponse;>;Lcom/sap/ip/bi/bics/poly/api/connection/resource/IPolyCloseable;")]
 	public interface IBocConnection : IConnection, IPolyCloseable {
 

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.api.conn {
 	/// <summary>
 	/// Service that opens connections per session with a logger factory.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.poly.api.service.IPolyService")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.service.IPolyService" })]
 	public interface IBocConnectionFactory : IPolyService {
 
 		/// <summary>

@@ -6,7 +6,6 @@ using ikvm.runtime;
 using global::pritatix.lang;
 using global::dramevel.ip.bi.bics.poly.conn.boc.json.connection;
 using global::dramevel.ip.bi.bics.poly.ina.@base.impl.connection;
-using global::dramevel.ip.bi.bics.poly.ina.impl.request;
 using global::dramevel.ip.bi.bics.json.api;
 namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
 {

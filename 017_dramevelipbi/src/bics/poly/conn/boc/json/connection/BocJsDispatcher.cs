@@ -1,7 +1,6 @@
 namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection {
     using System;
     using pritatix;
-    using ikvm.lang;
 
 
     /// <summary>

@@ -29,7 +29,7 @@ internal BocJsInaCapability(dramevel.ip.bi.bics.poly.conn.boc.json.connection.Bo
 [IKVM.Attributes.LineNumberTableAttribute((ushort) 145)]
 public  dramevel.ip.bi.bics.poly.ina.api.IInaSelectionCapability getSelectionCapability() 
 {
-    return new dramevel.ip.bi.bics.poly.conn.boc.json.connection.fc(this);
+    return new dramevel.ip.bi.bics.poly.conn.boc.json.connection.BocJsSelectionCapability(this.connection);
 }
 
 
@@ -39,7 +39,7 @@ public  dramevel.ip.bi.bics.poly.ina.api.IInaSelectionCapability getSelectionCap
 [IKVM.Attributes.LineNumberTableAttribute((ushort) 159)]
 public  dramevel.ip.bi.bics.poly.ina.api.IInaLayoutCapability getLayoutCapability()
 {
-    return new dramevel.ip.bi.bics.poly.conn.boc.json.connection.cv(this);
+    return new dramevel.ip.bi.bics.poly.conn.boc.json.connection.BocJsLayoutCapability(this.connection);
 }
 
 #if (!COMPACT_FRAMEWORK)

@@ -21,10 +21,10 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
 	internal sealed class BocJsLayoutCapability : pritatix.lang.Object, IInaLayoutCapability
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
-		internal cf outerInstance;
+		internal BocJsConnection outerInstance;
 		
 		[LineNumberTable(159), MethodImpl(MethodImplOptions.NoInlining)]
-		internal BocJsLayoutCapability(cf outer)
+		internal BocJsLayoutCapability(BocJsConnection outer)
 		{
 			this.outerInstance = outer;
 		}

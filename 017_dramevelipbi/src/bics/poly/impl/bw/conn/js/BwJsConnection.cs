@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 
 		public virtual IPolyCapabilitiesConnection getConnectionCapabilities()
 		{
-			return new BwJsCapabilitiesConnection(this);
+			return new BwJsConnectionCapabilities(this);
 		}
 
 		public virtual IHttp getHttp()

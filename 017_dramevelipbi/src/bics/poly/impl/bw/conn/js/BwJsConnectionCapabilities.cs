@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js {
 
 		public IPolyCapabilitiesConnectionFormula getFormulaCapabilities() {
 			// A new formula-capabilities object is created on every call; it is not cached.
-			return new BwJsConnectionFormulaCapabilities(this);
+			return new ci(this.connection);
 		}
 
 	}

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js {
 /// Builds measures and the measure structure for a web-based connection from the query setup
 /// response.
 /// </summary>
-[Implements( "dramevel.ip.bi.bics.poly.conn.api.querySetup.IConnMeasureSetup" )]
+[Implements( new string[] { "dramevel.ip.bi.bics.poly.conn.api.querySetup.IConnMeasureSetup" } )]
 public class BwJsConnectionMeasureSetup : pritatix.lang.Object, dramevel.ip.bi.bics.poly.conn.api.querySetup.IConnMeasureSetup {
 	[Modifiers(Modifiers.Private|Modifiers.Final)]
 	private BwJsConnection connection;

@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
         {
             // Builds the close request through ee from this and the connection; queryId is not
             // passed on here.
-            this.dispatch(connection, new ee(this, connection));
+            this.dispatch(connection, new BwJsCloseRequest(this, connection));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
         public virtual IJsonObject getQuerySetup(IInaConnection connection, string queryName, string schemaName)
         {
             // The query and schema names reach the setup request only through dn.
-            BwJsRequestQuerySetup request = new BwJsRequestQuerySetup(new dn(this, queryName, schemaName), connection.getCapabilities(), connection.getInaCapability(), connection.getClientInfo());
+            BwJsRequestQuerySetup request = new BwJsRequestQuerySetup(new QuerySetupQueryId(this, queryName, schemaName), connection.getCapabilities(), connection.getInaCapability(), connection.getClientInfo());
             return dispatch(connection, request);
         }
     }

@@ -37,14 +37,14 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 		public IInaSelectionCapability getSelectionCapability()
 		{
 			// A new selection capability object is built on each call.
-			return new q(this);
+			return new BwJsSelectionCapability(this.connection);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(169)]
 		public IInaLayoutCapability getLayoutCapability()
 		{
-			return new ev(this);
+			return new JsConnection(this.connection);
 		}
 	}
 }

@@ -16,11 +16,11 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
     internal sealed class BwJsSelectionCapability : pritatix.lang.Object, IInaSelectionCapability
     {
         [Modifiers(Modifiers.Final | Modifiers.Synthetic)]
-        internal bv enclosing;
+        internal BwJsConnection enclosing;
 
         [LineNumberTable(158)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal BwJsSelectionCapability(bv enclosingInstance)
+        internal BwJsSelectionCapability(BwJsConnection enclosingInstance)
         {
             enclosing = enclosingInstance;
         }

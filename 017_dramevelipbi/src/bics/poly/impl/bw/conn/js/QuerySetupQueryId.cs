@@ -4,15 +4,7 @@ using pritatix.lang;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.resource;
 using dramevel.ip.bi.bics.json.api;
-using dramevel.ip.bi.bics.poly.api.info;
 using dramevel.ip.bi.bics.poly.api.query;
-using dramevel.ip.bi.bics.poly.api.query.limits;
-using dramevel.ip.bi.bics.poly.api.query.view;
-using dramevel.ip.bi.bics.poly.api.query.view.selection;
-using dramevel.ip.bi.bics.poly.api.query.view.values;
-using dramevel.ip.bi.bics.poly.api.resultset;
-using dramevel.ip.bi.bics.poly.impl.bw.conn.rfc.converter;
-using dramevel.ip.bi.bics.poly.impl.bw.util;
 using dramevel.ip.bi.bics.poly.ina.@base.impl.connection;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js

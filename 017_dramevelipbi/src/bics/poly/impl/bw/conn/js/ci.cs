@@ -19,10 +19,10 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 	internal sealed class ci : Object, IPolyCapabilitiesConnectionFormula
 	{
 		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
-		internal eh outer;
+		internal BwJsConnection outer;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(131)]
-		internal ci(eh outer)
+		internal ci(BwJsConnection outer)
 		{
 			this.outer = outer;
 		}

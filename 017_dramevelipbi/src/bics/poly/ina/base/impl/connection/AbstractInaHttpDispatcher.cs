@@ -11,7 +11,6 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
     using dramevel.ip.bi.bics.poly.api.factory;
     using dramevel.ip.bi.bics.poly.api.logging;
     using dramevel.ip.bi.bics.poly.api.types;
-    using dramevel.ip.bi.bics.poly.ina.@base.api;
     using dramevel.ip.bi.bics.poly.ina.req.api;
     using dramevel.ip.bi.bics.poly.ina.req.impl.service;
     using dramevel.ip.bi.bics.poly.ina.res.impl.service;

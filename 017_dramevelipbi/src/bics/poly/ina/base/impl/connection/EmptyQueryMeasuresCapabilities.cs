@@ -2,14 +2,7 @@ using System.Runtime.CompilerServices;
 using pritatix;
 using pritatix.lang;
 using dramevel.ip.bi.bics.poly.api.capabilities.query;
-using dramevel.ip.bi.bics.poly.api.capabilities.query.currency;
-using dramevel.ip.bi.bics.poly.api.capabilities.query.datatype;
-using dramevel.ip.bi.bics.poly.api.capabilities.query.filter;
-using dramevel.ip.bi.bics.poly.api.capabilities.query.formatting;
-using dramevel.ip.bi.bics.poly.api.capabilities.query.member;
-using dramevel.ip.bi.bics.poly.api.capabilities.query.type;
 using dramevel.ip.bi.bics.poly.api.query.member;
-using dramevel.ip.bi.bics.poly.api.query.type;
 using pritatix.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection

@@ -1,6 +1,5 @@
 using System;
 using dramevel.ip.bi.bics.poly.ina.res.api;
-using dramevel.ip.bi.bics.poly.ina.res.connection;
 using IKVM.Attributes;
 using pritatix;
 using pritatix.lang;

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public InaMeasuresAndCapabilitiesEmpty()
 		{
-			this.capabilities = new cs(this);
+			this.capabilities = new EmptyQueryMeasuresCapabilities(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -3,13 +3,10 @@ using System;
 using IKVM.Attributes;
 
 using ikvm.@internal;
-using ikvm.lang;
 
 using pritatix;
 using pritatix.lang;
-using pritatix.lang.extension;
 using pritatix.util;
-using pritatix.util.menhir;
 
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator;
 

@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager {
         public IInaRequestExtended newQuerySetupRequest(pritatix.util.Set capabilities, string queryName, string schemaName, IPolyClientInfo clientInfo) {
             // Query name and schema name are wrapped in an aq payload that is passed where other
             // generic requests pass a query id.
-            aq querySetup = new aq(this, queryName, schemaName);
+            QuerySetupQueryId querySetup = new QuerySetupQueryId(this, queryName, schemaName);
             return InaRequestExtendedFactory.INSTANCE.newGenericRequest(capabilities, querySetup, InaJsRequestType.QUERY_SETUP, clientInfo);
         }
 
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager {
             }
             // The builder is passed on, not converted to a string, so its text is read later by
             // ex.
-            return new ex(this, list, purposeBuilder);
+            return new BatchRequest(this, list, purposeBuilder);
         }
 
         public IInaRequest newLevelsRequest(pritatix.util.Set capabilities, IPolyLevelRequest polyRequest, IPolyQueryId queryId, IPolyClientInfo clientInfo) {

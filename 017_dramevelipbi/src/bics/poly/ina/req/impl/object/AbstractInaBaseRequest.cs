@@ -7,7 +7,6 @@ using pritatix.util;
 
 using IKVM.Attributes;
 
-using dramevel.ip.bi.bics.dataaccess.gen.constants;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.query;

@@ -197,6 +197,15 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;>;")]
 		private pritatix.util.List measures;
+
+		// A measure structure has no member limit.
+		public InaMeasureStructureDerived(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure measureStructure, pritatix.util.List measures, dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties, pritatix.util.List exceptionAggregations, pritatix.util.Set globalFlags, bool isInDeltaDrill, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, bool isConditionalAggregationVisibility) : base(measureStructure, properties, null, globalFlags, isInDeltaDrill, isConditionalAggregationVisibility)
+		{
+			this.measures = measures;
+			this.exceptionAggregations = exceptionAggregations;
+			this.inaCapabilityField = inaCapability;
+		}
+
 		internal dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapabilityField;
 		protected internal dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability
 		{

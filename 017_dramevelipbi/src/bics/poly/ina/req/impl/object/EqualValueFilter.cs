@@ -4,6 +4,7 @@ using pritatix.lang;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.compare;
+using String = System.String;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 {

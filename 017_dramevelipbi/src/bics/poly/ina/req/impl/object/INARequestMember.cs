@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			InaDrillableFilterResultFactory factory = new InaDrillableFilterResultFactory(dynamicPolyFilters, inaCapability.getSelectionCapability());
 			pritatix.util.List dynamicFilters = factory.getFilters();
 
-			return new IInaLayoutAnonymousInnerClass(this, dynamicFilters, variables);
+			return new InaMemberLayout(this, dynamicFilters, variables);
 		}
 
 		protected internal override pritatix.util.List getPolyVariables()

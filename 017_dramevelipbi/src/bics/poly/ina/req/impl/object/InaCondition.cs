@@ -1,9 +1,8 @@
 using System;
+using IKVM.Attributes;
 using pritatix;
-using bali.annotation;
 using pritatix.io;
 using pritatix.lang;
-using bali.reflect;
 using pritatix.text;
 using pritatix.util;
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object

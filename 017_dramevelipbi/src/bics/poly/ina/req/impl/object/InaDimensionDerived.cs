@@ -2,6 +2,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 {
     public class InaDimensionDerived : AbstractInaDrillableDerived
     {
+        public InaDimensionDerived(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties, pritatix.lang.Integer maxMembers, pritatix.util.Set globalFlags, bool isInDeltaDrill, bool isConditionalAggregationVisibility) : base(dimension, properties, maxMembers, globalFlags, isInDeltaDrill, isConditionalAggregationVisibility)
+        {
+        }
+
         override public bool hasResults()
         {
             // Results exist only when at least one aggregation type is defined.

@@ -465,7 +465,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 								{
 									text = assignedProperties.getHierarchyProperties().getHierarchy().getId();
 								}
-								InaFilterCompare inaFilterCompare = new InaFilterCompare(new DeltaDrillMemberFilterValue(this, polyDeltaDrillMember), text, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS, selectionCapability);
+								InaFilterCompare inaFilterCompare = new InaFilterCompare(new DeltaDrillMemberFilter(this, polyDeltaDrillMember), text, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS, selectionCapability);
 								InaPresentationFilterStore value = new InaPresentationFilterStore(polyDeltaDrillMember.getPresentation().getId(), PolyValueType.STRING, pritatix.util.Collections.singletonList(inaFilterCompare));
 								arrayList.add(value);
 							}
@@ -625,7 +625,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			{
 				IPolyMeasure polyMeasure = (IPolyMeasure)iterator.next();
 				string memberId = polyMeasure.getId();
-				InaFilterCompare value = new InaFilterCompare(new MeasureIdFilterValue(this, memberId), hierarchyId, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS, selectionCapability);
+				InaFilterCompare value = new InaFilterCompare(new EqualValueFilter(this, memberId), hierarchyId, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS, selectionCapability);
 				arrayList.add(value);
 			}
 			return arrayList;

@@ -1,14 +1,12 @@
 using System;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.query;
-using dramevel.ip.bi.bics.poly.api.query.attribute;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.request.@base;
 using dramevel.ip.bi.bics.poly.api.request.member;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
 using dramevel.ip.bi.bics.poly.ina.req.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
-using dramevel.ip.bi.bics.poly.ina.req.impl.@object.measure;
 using dramevel.ip.bi.bics.poly.ina.req.impl.sort;
 using dramevel.ip.bi.bics.poly.ina.req.impl.type;
 

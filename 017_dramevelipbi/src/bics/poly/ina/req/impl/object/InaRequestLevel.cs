@@ -4,19 +4,18 @@ using System.Collections.Generic;
 using pritatix.util;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.query;
-using dramevel.ip.bi.bics.poly.api.query.result;
 using dramevel.ip.bi.bics.poly.api.query.variable;
 using dramevel.ip.bi.bics.poly.api.request;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
-using dramevel.ip.bi.bics.poly.api.service.impl;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
-using dramevel.ip.bi.bics.poly.ina.req.impl.bind;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.hierarchy;
 using dramevel.ip.bi.bics.poly.ina.req.impl.type;
 using dramevel.ip.bi.bics.json.api;
 
 sealed partial class InaRequestLevel : AbstractInaBaseRequest
 {
+	private readonly IPolyLevelRequest levelRequest;
+
 	public InaRequestLevel(
 					Set/*<InaCapabilityType>*/ capabilities,
 					IPolyLevelRequest levelRequest,
@@ -27,7 +26,7 @@ sealed partial class InaRequestLevel : AbstractInaBaseRequest
 		this.levelRequest = levelRequest;
 	} 
 
-	public IInaLevelRequest newLayout()
+	public override IInaLayout newLayout()
 	{
 		// The layout gets a fresh query id, not this request's own id, but shares the same
 		// capabilities and level request.

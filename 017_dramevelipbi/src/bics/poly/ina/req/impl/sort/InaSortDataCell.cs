@@ -2,6 +2,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.sort
 {
 
 	using dramevel.ip.bi.bics.poly.ina.req.impl.api.sorting;
+	using dramevel.ip.bi.bics.poly.ina.req.impl.type;
 	using IKVM.Attributes;
 
 	/// <summary>
@@ -22,6 +23,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.sort
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string hierarchyId;
+
+		// The dimension is optional; an empty id stands for none.
+		public InaSortDataCell(InaDirection direction, bool preserveGrouping, string measureId, string measureStructureId, string hierarchyId, string dimensionId) : base(direction, preserveGrouping, dimensionId)
+		{
+			this.measureId = measureId;
+			this.measureStructureId = measureStructureId;
+			this.hierarchyId = hierarchyId;
+		}
 
 		public virtual string getMeasureId()
 		{

@@ -7,6 +7,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.sort {
     public partial class InaSortMember : AbstractInaSort, IInaSortingMember {
         private readonly IPolyPresentation presentation;
 
+        public InaSortMember(InaDirection direction, bool preserveGrouping, string dimensionId, IPolyPresentation presentation) : base(direction, preserveGrouping, dimensionId) {
+            this.presentation = presentation;
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static InaSortMember newInstance(IPolySortingSectionMember memberSorting) {
             InaDirection direction = InaDirection.of(memberSorting.getDirection());

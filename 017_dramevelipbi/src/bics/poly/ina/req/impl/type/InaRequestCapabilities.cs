@@ -39,6 +39,13 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 	/// </summary>
 	public abstract class InaRequestCapabilities : global::pritatix.lang.Enum
 	{
+		// Class-initialisation hook; calling it makes the static setup of this class run first.
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void aru()
+		{
+		}
+
 		
 		internal static InaRequestCapabilities member;
 		
@@ -78,13 +85,13 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 
 		static InaRequestCapabilities()
 		{
-			InaRequestCapabilities.member = new MemberCapabilities("MEMBER", 0);
+			InaRequestCapabilities.member = new bc("MEMBER", 0);
 			InaRequestCapabilities.measureProperties = new MeasurePropertiesCapabilities("MEASURE_PROPERTIES", 1);
-			InaRequestCapabilities.querySetup = new QuerySetupCapabilities("QUERY_SETUP", 2);
-			InaRequestCapabilities.resultset = new ResultsetCapabilities("RESULTSET", 3);
-			InaRequestCapabilities.formulaFunctions = new FormulaFunctionsCapabilities("FORMULA_FUNCTIONS", 4);
-			InaRequestCapabilities.close = new CloseCapabilities("CLOSE", 5);
-			InaRequestCapabilities.hierarchyLevel = new HierarchyLevelCapabilities("HIERARCHY_LEVEL", 6);
+			InaRequestCapabilities.querySetup = new EpmInaRequestCapabilities("QUERY_SETUP", 2);
+			InaRequestCapabilities.resultset = new StandardInaRequestCapabilities("RESULTSET", 3);
+			InaRequestCapabilities.formulaFunctions = new TmpSp9Capabilities("FORMULA_FUNCTIONS", 4);
+			InaRequestCapabilities.close = new NoConditionalCapabilities("CLOSE", 5);
+			InaRequestCapabilities.hierarchyLevel = new EmptyConditionalCapabilities("HIERARCHY_LEVEL", 6);
 			// Order here must match the ordinals passed above and the __Enum values. values() and
 			// ordinal lookups rely on it.
 			InaRequestCapabilities.allValues = new InaRequestCapabilities[]

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using Bali=pritatix.util;
 using dramevel.ip.bi.bics.poly.ina.req.api.type;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
@@ -51,10 +50,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-        protected internal override Bali.Set newConditionalCapabilities(Bali.Set set)
+        protected internal override pritatix.util.Set newConditionalCapabilities(pritatix.util.Set set)
         {
-            Bali.HashSet hashSet;
-            hashSet=new Bali.HashSet();
+            pritatix.util.HashSet hashSet;
+            hashSet=new pritatix.util.HashSet();
 
             // Requesting the trapezoid filter also turns on data-exclusion filtering and unique
             // attribute names.

@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.factory
 			IJsonArray jsonarray = jsonObject.getJSONArray("Services");
 			// Only the capabilities of the service whose "Service" entry equals the analytics
 			// request key are collected; other services in the "Services" array are not read.
-			IJsonObject jsonObject2 = jsonarray.getJSONObjectWithEntry("Service", InaRequestType.ANALYTICS.getKey());
+			IJsonObject jsonObject2 = jsonarray.getJSONObjectWithEntry("Service", dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention.InaRequestType.ANALYTICS.getKey());
 			addAvailableCapabilities(hashSet, jsonObject2.getJSONArray(InaConventionsCapabilities.getJsonName()));
 			// A fresh set is returned on each call, so callers may change it without affecting
 			// later results.

@@ -7,7 +7,6 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 	using pritatix;
 	using ikvm.runtime;
 	using IKVM.Attributes;
-	using dramevel.ip.bi.bics.poly.conn.api.response.resultSet.impl;
 
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsAttribute" })]
 	public class InaRsAttribute : global::pritatix.lang.Object, IConnRsAttribute

@@ -1,9 +1,6 @@
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet {
-    using dramevel.ip.bi.bics.dataaccess.@base.util;
     using dramevel.ip.bi.bics.json.api;
     using dramevel.ip.bi.bics.poly.api.query.member.drillable;
-    using dramevel.ip.bi.bics.poly.api.query.member.drillable.hierarchy;
-    using dramevel.ip.bi.bics.poly.api.query.member.flat;
     using dramevel.ip.bi.bics.poly.conn.api.factory;
     using dramevel.ip.bi.bics.poly.conn.api.response.resultSet;
     using ikvm.@internal;

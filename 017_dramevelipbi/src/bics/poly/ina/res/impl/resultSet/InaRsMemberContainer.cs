@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using pritatix;
 using pritatix.util;
-using dramevel.ip.bi.bics.dataaccess.scp.query.member;
 using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 using dramevel.ip.bi.bics.poly.conn.api.response.resultSet;
 

@@ -24,7 +24,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(new byte[] { 41, 106, 102, 130, 109, 109, 120, 127, 29, 104 })]
     [Signature("(ILjava/lang/String;Ljava/lang/String;Ljava/util/List<TT;>;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, string key, string displayKey, global::pritatix.util.List baked, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, string internalId)
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, string key, string displayKey, global::pritatix.util.List baked, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, string internalId)
     {
         InaRsMemberFactoryForDimensionHierarchies _this = this;
         global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember member = getMemberFromCache(memberId, baked);
@@ -50,7 +50,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(72)]
     [Signature("(ILjava/lang/String;Ljava/lang/String;Ljava/util/List<TT;>;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int n, string s, string s2, global::pritatix.util.List list, string s3, string s4, string s5, string s6, string s7) 
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int n, string s, string s2, global::pritatix.util.List list, string s3, string s4, string s5, string s6, string s7) 
         => newMember(n, s, s2, list, s3, s4, s5, s6, s7, null);
 
     /// <summary>
@@ -59,7 +59,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(new byte[] { 27, 106, 102, 130, 109, 109, 120, 127, 21, 104 })]
     [Signature("(ILjava/lang/String;Ljava/lang/String;Ljava/util/List<TT;>;Ljava/lang/String;Ljava/lang/String;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, string key, string displayKey, global::pritatix.util.List baked, string text, string internalId)
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, string key, string displayKey, global::pritatix.util.List baked, string text, string internalId)
     {
         InaRsMemberFactoryForDimensionHierarchies _this = this;
         global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember member = getMemberFromCache(memberId, baked);
@@ -81,7 +81,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(67)]
     [Signature("(ILjava/lang/String;Ljava/lang/String;Ljava/util/List<TT;>;Ljava/lang/String;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int n, string s, string s2, global::pritatix.util.List list, string s3) 
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int n, string s, string s2, global::pritatix.util.List list, string s3) 
         => newMember(n, s, s2, list, s3, null);
 
     /// <summary>
@@ -148,7 +148,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(new byte[] { 159, 171, 109, 113, 147, 98, 114, 118, 114, 108, 162, 114, 115, 115, 115, 115, 115, 147, 113, 163, 127, 3, 103, 152, 150, 103, 145 })]
     [Signature("(ILjava/util/List<TT;>;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, global::pritatix.util.List baked)
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, global::pritatix.util.List baked)
     {
         InaRsMemberFactoryForDimensionHierarchies thiz = this;
         int memberIndex;

@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(ILjava/util/List<TT;>;)TT;")]
-		internal override IPolyDrillableMember newMember(int row, List first)
+		protected internal override IPolyDrillableMember newMember(int row, List first)
 		{
 			// Set only when the row is collapsed, so any other drill state counts as not
 			// collapsed.

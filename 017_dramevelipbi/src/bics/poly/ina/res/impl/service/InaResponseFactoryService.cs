@@ -77,7 +77,7 @@ public sealed class InaResponseFactoryService : Enum
 	public static InaResponseFactoryService valueOf(string name)
 	{
 		// Only "INSTANCE" resolves; any other name makes the enum lookup throw.
-		return (InaResponseFactoryService)Enum.valueOf(ClassLiteral<InaResponseFactoryService>.Value, name);
+		return (InaResponseFactoryService)Enum.valueOf(ikvm.runtime.ClassLiteral<InaResponseFactoryService>.Value, name);
 	}
 }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.poly.api.util;
 using dramevel.ip.bi.bics.poly.ina.res.impl.type;
-using dramevel.ip.bi.bics.util.@base;
 using pritatix.lang;
 using IKVM.Attributes;
 using ikvm.runtime;

@@ -221,24 +221,16 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		{
 			// Each subclass is set up before its constant is made; the ordinals 0 to 7 must match
 			// the order of valuesArray and of __Enum.
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.BooleanValueType.ensureInitialized();
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.booleanConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.BooleanValueType("BOOLEAN", 0, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.BOOLEAN);
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.IntegerValueType.ensureInitialized();
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.booleanConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType_4("BOOLEAN", 0, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.BOOLEAN);
 			// INTEGER maps to the LONG poly type, the same as LONG, so getPolyValueType cannot
 			// tell the two apart.
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.integerConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.IntegerValueType("INTEGER", 1, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.LONG);
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.LongValueType.ensureInitialized();
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.longConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.LongValueType("LONG", 2, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.LONG);
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.DoubleValueType.ensureInitialized();
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.doubleConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.DoubleValueType("DOUBLE", 3, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.DOUBLE);
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.DateValueType.ensureInitialized();
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.dateConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.DateValueType("DATE", 4, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.DATE);
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.TimeValueType.ensureInitialized();
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.integerConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaIntegerValueType("INTEGER", 1, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.LONG);
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.longConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.dd("LONG", 2, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.LONG);
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.doubleConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaFloatingPointValueType("DOUBLE", 3, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.DOUBLE);
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.dateConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueTypeTime("DATE", 4, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.DATE);
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.timeConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.TimeValueType("TIME", 5, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.TIME);
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.DateAndTimeValueType.ensureInitialized();
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.dateAndTimeConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.DateAndTimeValueType("DATE_AND_TIME", 6, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.DATE_AND_TIME);
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.StringValueType.ensureInitialized();
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.stringConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.StringValueType("STRING", 7, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.STRING);
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.dateAndTimeConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.TimestampInaValueType("DATE_AND_TIME", 6, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.DATE_AND_TIME);
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.stringConstant = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaStringValueType("STRING", 7, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.STRING);
 			// This order fixes the search order used by of().
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.valuesArray = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[]
 			{

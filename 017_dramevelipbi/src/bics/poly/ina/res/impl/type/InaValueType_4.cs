@@ -7,8 +7,6 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 
 	using IKVM.Attributes;
 	using PolyValueType = dramevel.ip.bi.bics.poly.api.types.PolyValueType;
-	using Modifiers = IKVM.Attributes.Modifiers;
-	using SourceFile = IKVM.Attributes.SourceFileAttribute;
 
 	/// <summary>
 	/// Enum constant for the boolean value type; its accepted type names are filled in by
@@ -42,7 +40,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		[HideFromJava]
 		static InaValueType_4()
 		{
-			InaValueType.ceh();
+			InaValueType.ensureInitialized();
 		}
 	}
 

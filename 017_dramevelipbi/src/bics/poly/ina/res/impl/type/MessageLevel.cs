@@ -2,7 +2,6 @@ using System;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 {
-	using ClassLiteral = ikvm.runtime.ClassLiteral;
 	using Enum = pritatix.lang.Enum;
 	using IllegalArgumentException = pritatix.lang.IllegalArgumentException;
 	using System2 = pritatix.lang.System2;

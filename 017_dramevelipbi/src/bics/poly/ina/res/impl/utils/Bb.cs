@@ -15,6 +15,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 	[Signature("Lcom/sap/ip/bi/bics/poly/ina/res/impl/utils/JsonUtils$IJsonArrayIterable<Ljava/lang/String;>;")]
 	internal sealed partial class bb : JsonUtils.IJsonArrayIterable
 	{
+		private IJsonArray dao;
+
 		/// <summary>
 		/// Iterates a JSON array as strings; the base keeps the array for iteration and this keeps
 		/// it for element reads.

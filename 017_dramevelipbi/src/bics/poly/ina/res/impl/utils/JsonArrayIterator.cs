@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 		[LineNumberTable(67)]
 		public bool hasNext()
 		{
-			return this.index < JsonUtils.IJsonArrayIterable.dan(this.iterable).length();
+			return this.index < JsonUtils.IJsonArrayIterable.getArr(this.iterable).length();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -10,6 +10,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 	[InnerClass(null, 0)]
 	internal sealed partial class JsonObjectIterable : global::dramevel.ip.bi.bics.poly.ina.res.impl.utils.JsonUtils.IJsonArrayIterable
 	{
+		private IJsonArray ioq;
+
 		[LineNumberTable(20)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IJsonObject getJsonObject(int index)

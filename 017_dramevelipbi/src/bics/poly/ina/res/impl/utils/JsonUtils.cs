@@ -7,7 +7,6 @@ using pritatix.util;
 using pritatix.io;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.json.api;
-using dramevel.ip.bi.bics.json.impl;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 {
@@ -23,7 +22,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 		{
 			// Lets a JSON array be traversed as objects in a foreach-style loop; a null array
 			// yields no elements.
-			return new ff(arr, arr);
+			return new JsonObjectIterable(arr, arr);
 		}
 		
 		[LineNumberTable(27)]
@@ -69,7 +68,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 		
 		[SourceFile("JsonUtils.java")]
 		[InnerClass(null, Modifiers.Private | Modifiers.Static | Modifiers.Abstract)]
-		[Implements("bali.lang.Iterable")]
+		[Implements(new string[] { "bali.lang.Iterable" })]
 		[Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;Ljava/lang/Iterable<TT;>;")]
 		internal abstract class IJsonArrayIterable : pritatix.lang.Object, Iterable
 		{
@@ -96,7 +95,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 				{
 					return Collections.emptySet().iterator();
 				}
-				return new bd(this);
+				return new JsonArrayIterator(this);
 			}
 
 			[Signature("(I)TT;")]

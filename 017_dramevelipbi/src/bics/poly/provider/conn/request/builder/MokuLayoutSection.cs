@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 	using IMokuDrillable = dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable;
 	using IMokuMeasure = dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure;
 	using IMokuMeasureRuntime = dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureRuntime;
-	using IMokuMeasureStructure = dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureStructure;
+	using IMokuMeasureStructure = dramevel.ip.bi.bics.poly.provider.obj.measure.structure.IMokuMeasureStructure;
 	using IMokuQueryView = dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView;
 
 	using NullPointerException = pritatix.lang.NullPointerException;

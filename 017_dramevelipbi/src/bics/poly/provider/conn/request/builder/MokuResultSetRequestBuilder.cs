@@ -24,12 +24,12 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(52)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.conn.request.resultset.MokuResultSetRequest build()
+		public virtual global::dramevel.ip.bi.bics.poly.provider.conn.request.MokuResultSetRequest build()
 		{
 			// The argument order must match the request constructor exactly, since many parameters
 			// share list or flag types and a swap would still compile. maxDataCells is unboxed
 			// here, so it must be set before build is called.
-			return new global::dramevel.ip.bi.bics.poly.provider.conn.request.resultset.MokuResultSetRequest(this.queryComposition, this.drillableProperties, this.dynamicFilters, this.fixedFilters, this.deltaDrills, this.qv, this.measureAggregations, this.layout, this.dataCellSortings, this.memberSortings, this.maxDataCells.intValue(), this.showMultipleMatchingMembers, this.conditions, this.plannedValues, this.showDataEntrySupportInformation, this.exceptionAggregations, this.variables, this.globalFlags);
+			return new global::dramevel.ip.bi.bics.poly.provider.conn.request.MokuResultSetRequest(this.queryComposition, this.drillableProperties, this.dynamicFilters, this.fixedFilters, this.deltaDrills, this.qv, this.measureAggregations, this.layout, this.dataCellSortings, this.memberSortings, this.maxDataCells.intValue(), this.showMultipleMatchingMembers, this.conditions, this.plannedValues, this.showDataEntrySupportInformation, this.exceptionAggregations, this.variables, this.globalFlags);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			// Only a concrete MokuResultSetRequest carries delta drills to copy. Planned values
 			// are never copied from the source request, so a rebuilt request starts with none
 			// unless they are added again.
-			if (request is global::dramevel.ip.bi.bics.poly.provider.conn.request.resultset.MokuResultSetRequest)
+			if (request is global::dramevel.ip.bi.bics.poly.provider.conn.request.MokuResultSetRequest)
 			{
 				// Replaces the empty list with a fresh copy, so drills added later do not change
 				// the source request.

@@ -7,15 +7,12 @@ using ikvm.@internal;
 using pritatix;
 using pritatix.math;
 using pritatix.text;
-using bali.@interface;
 using pritatix.lang;
 using pritatix.io;
 using pritatix.util;
 using pritatix.util.regex;
 using pritatix.util.zip;
 using pritatix.util.concurrent;
-using pritatix.util.concurrent.atomic;
-using pritatix.util.concurrent.locks;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter;
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
@@ -23,7 +20,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.poly.api.request.resultSet.filter.IPolyFilter"
 	})]
-	public class MokuFilter : bali.lang.Object, IPolyFilter
+	public class MokuFilter : pritatix.lang.Object, IPolyFilter
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IPolyFilterFunction filterFunction;

@@ -6,7 +6,6 @@ using pritatix.lang;
 using pritatix.util;
 using pritatix.util.regex;
 
-using global::dramevel.ip.bi.@base.lang;
 using global::dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern;
 using global::dramevel.ip.bi.bics.poly.api.types;
 using global::dramevel.ip.bi.bics.poly.provider.conn.request.filter.function;
@@ -147,15 +146,15 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 		[LineNumberTable((ushort)75)]
 		internal IPolyFilterStringPattern.StringSnippet newStringSnippet(string snippet)
 		{
-			return (IPolyFilterStringPattern.StringSnippet)new er(this, snippet);
+			return (IPolyFilterStringPattern.StringSnippet)new MokuStringSnippet(this, snippet);
 		}
 		
 		[LineNumberTable(new byte[] { 159, 155, 170, 172, 236, 58 })]
 		private MokuFilterPatternFactory(string s, int i)
 			: base(s, i)
 		{
-			plus = new be(this);
-			star = new aj(this);
+			plus = new MatchOneAnyCharacterSnippet(this);
+			star = new MatchZeroPlusAnyCharactersSnippet(this);
 			System.GC.KeepAlive(this);
 		}
 		

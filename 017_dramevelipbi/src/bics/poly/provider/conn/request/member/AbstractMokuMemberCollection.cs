@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 		{
 				// The returned list is a view object over the given members at one attribute
 				// position, e.g. index 2 selects the third assigned attribute for each member.
-				return (List)new cy(this, members, attributeIndex, dimension);
+				return (List)new AttributeMemberList(this, members, attributeIndex, dimension);
 		}
 
 		[LineNumberTable(75)]

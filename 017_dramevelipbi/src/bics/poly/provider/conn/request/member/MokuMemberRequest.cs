@@ -200,7 +200,7 @@ public class MokuMemberRequest : AbstractMokuRequest, IPolyMemberRequest
     [HideFromJava]
     IPolyDrillableProperties IPolyDrillablePropertiesContainer.getAssignedProperties(IPolyDrillable drillable)
     {
-        return __n5e5b9945b1f765431f38395c(drillable);
+        return getAssignedProperties(drillable);
     }
 }
 }

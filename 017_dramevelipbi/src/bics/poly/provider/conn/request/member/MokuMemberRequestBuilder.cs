@@ -181,7 +181,7 @@ public class MokuMemberRequestBuilder : java.lang.Object
 
 		IMokuPresentation filterPresentation = column.getMokuPresentation(presentation);
 
-		this.dynamicFilters = new MokuDimensionFilterList(dimension, java.util.Arrays.asList(MokuFilterFactory.INSTANCE.newFilterWithPresentation(MokuFilterOperator.EQUAL, value, null, null, null, false, filterPresentation, hierarchyFilteringOption, hierarchy)), hierarchy);
+		this.dynamicFilters = new MokuDimensionFilterList(dimension, java.util.Arrays.asList(new object[] { MokuFilterFactory.INSTANCE.newFilterWithPresentation(MokuFilterOperator.EQUAL, value, null, null, null, false, filterPresentation, hierarchyFilteringOption, hierarchy) }), hierarchy);
 
 		return this;
 	}
@@ -261,7 +261,7 @@ public class MokuMemberRequestBuilder : java.lang.Object
 		{
 			return MokuMemberRequest.newInstance(dimension, accessMode, selection, fixedFilters, attribute, hierarchyProperties, memberLimit, variables, variableOfValueHelp);
 		}
-		return MokuMemberRequest.newInstance(dimension, accessMode, java.util.Arrays.asList(this.dynamicFilters), fixedFilters, attribute, hierarchyProperties, memberLimit, variables, variableOfValueHelp);
+		return MokuMemberRequest.newInstance(dimension, accessMode, java.util.Arrays.asList(new object[] { this.dynamicFilters }), fixedFilters, attribute, hierarchyProperties, memberLimit, variables, variableOfValueHelp);
 	}
 
 	private MokuMemberCollection submitWithoutCache(MokuMemberRequest request)

@@ -57,6 +57,18 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
             this.@operator = @operator;
         }
 
+        // The single-value form writes only the low value; the high value is left as it is.
+        public virtual void setValue(double value)
+        {
+            this.lowValue = value;
+        }
+
+        public virtual void setIntervall(double lowValue, double highValue)
+        {
+            this.lowValue = lowValue;
+            this.highValue = highValue;
+        }
+
         // The single-value form returns the low value.
         [LineNumberTable((ushort)53), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual double getValue()

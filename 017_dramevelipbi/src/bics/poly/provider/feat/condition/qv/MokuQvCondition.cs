@@ -1,6 +1,4 @@
-using dramevel.ip.bi.bics.@base.exception;
 using dramevel.ip.bi.bics.poly.provider.qv;
-using dramevel.ip.bi.bics.poly.util.measure;
 using pritatix;
 
 namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv

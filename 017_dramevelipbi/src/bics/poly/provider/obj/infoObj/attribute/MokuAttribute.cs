@@ -38,6 +38,24 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 	[Signature("Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/AbstractMokuInfoObject<Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;Lcom/sap/ip/bi/bics/poly/provider/qv/MokuQueryView;>;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;")]
 	public class MokuAttribute : AbstractMokuInfoObject, IMokuAttribute, IMokuInfoObject, IProviderMemberAccessSupport, IProviderMdMemberAccessSupport, IProviderCapability, IProviderInfoObjectAdvancedLiteralSupport, IProviderMemberAccessCacheSupport, IProviderInfoObject, IProviderMdInfoObject, IObject, ISessionBoundObject, IEventListener, IPolyInfoObject, IPolyValueContainer, IPolyIdentifiable, IMokuPresentable, IProviderQvAttribute, IProviderAttribute, IProviderMdAttribute, IProviderQvInfoObject, IProviderInfoObjectSemanticalTypeSupport, IMokuSpecialKeyMembersAccessor, IProviderSpecialKeyMembersAccessor, IPolyAttribute, IProviderQvPresentationSupport, IProviderPresentationSupport, IProviderMdPresentationSupport
 	{
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private string id;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private string text;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private MokuQueryView qv;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private MokuValueType valueType;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private MokuSemanticType semanticType;
+
+		// Position in the dimension's attribute list; -1 until getIndex computes it.
+		private int index;
+
 		[LineNumberTable(new byte[]
 		{
 			159, 188, 239, 61, 199, 103, 139, 103, 103, 103,
@@ -123,13 +141,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		{
 			// Every getNullMember entry point routes to the same method, so each interface sees
 			// the same lookup and fallback.
-			return __ne67d20c0ad4e2a0b8d61a64d();
+			return getNullMember();
 		}
 
 		[HideFromJava]
 		IProviderInfoObjectMember IProviderSpecialKeyMembersAccessor.getNullMember()
 		{
-			return __ne67d20c0ad4e2a0b8d61a64d();
+			return getNullMember();
 		}
 
 		[HideFromJava]
@@ -161,19 +179,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		IMokuMember IMokuSpecialKeyMembersAccessor.getEmptyMember()
 		{
 			// Both accessor interfaces share getEmptyMember and so can both return null.
-			return __n4ea42f658bb8558701993f92();
+			return getEmptyMember();
 		}
 
 		[HideFromJava]
 		IProviderInfoObjectMember IProviderSpecialKeyMembersAccessor.getEmptyMember()
 		{
-			return __n4ea42f658bb8558701993f92();
+			return getEmptyMember();
 		}
 
 		[HideFromJava]
 		IProviderInfoObjectMember IProviderSpecialKeyMembersAccessor.getSpecialKeyMember(string name)
 		{
-			return __n62bf89d24f2ef8dda3746405(name);
+			return getSpecialKeyMember(name);
 		}
 
 		[LineNumberTable(173)]
@@ -256,7 +274,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		[HideFromJava]
 		IMokuMember IMokuSpecialKeyMembersAccessor.getSpecialKeyMember(string name)
 		{
-			return __n62bf89d24f2ef8dda3746405(name);
+			return getSpecialKeyMember(name);
 		}
 
 		public override string getName() => id;
@@ -331,9 +349,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		}
 
 		[LineNumberTable(219)]
-		public override IProviderComponentList createSelectionComponentList()
+		public virtual IProviderComponentList createSelectionComponentList()
 		{
 			throw Throwable.__unmap(new UnsupportedOperationException("Filtering on attribute members is not supported in this provider"));
+		}
+
+		public override IProviderComponentList __n483697d0bc6e995ff2bb84d9()
+		{
+			return createSelectionComponentList();
 		}
 
 		[LineNumberTable(new byte[]
@@ -402,15 +425,6 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		}
 
 		[LineNumberTable(1)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
-		[NameSig("getNullMember", "()Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
-		public virtual IMokuMember __ne67d20c0ad4e2a0b8d61a64d()
-		{
-			return getNullMember();
-		}
-
-		[LineNumberTable(1)]
 		[NameSig("getDimension", "()Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimensionNotBlended;")]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
@@ -423,7 +437,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		[NameSig("getCachedMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
-		public virtual IProviderInfoObjectMember __n6354441e874d2fee7a56a6f7(string s, Presentation p)
+		public override IProviderInfoObjectMember __n6354441e874d2fee7a56a6f7(string s, Presentation p)
 		{
 			return getCachedMember(s, p);
 		}
@@ -432,7 +446,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[NameSig("createPresentationLiteralMember", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember;")]
-		public virtual IProviderLiteralMember __nfd8df682f42d3816ab092b51()
+		public override IProviderLiteralMember __nfd8df682f42d3816ab092b51()
 		{
 			return createPresentationLiteralMember();
 		}
@@ -442,15 +456,6 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[NameSig("getEmptyMember", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
 		public virtual IProviderInfoObjectMember __n4ea42f658bb8558701993f92()
-		{
-			return getEmptyMember();
-		}
-
-		[LineNumberTable(1)]
-		[NameSig("getEmptyMember", "()Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
-		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IMokuMember __n4ea42f658bb8558701993f92()
 		{
 			return getEmptyMember();
 		}
@@ -465,19 +470,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		}
 
 		[LineNumberTable(1)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getSpecialKeyMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
-		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
-		public virtual IMokuMember __n62bf89d24f2ef8dda3746405(string s)
-		{
-			return getSpecialKeyMember(s);
-		}
-
-		[LineNumberTable(1)]
 		[NameSig("getDirectMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IMokuMember __n598282c6fe49b8ef9926f803(string s, IMokuHierarchy imh)
+		public override IMokuMember __n598282c6fe49b8ef9926f803(string s, IMokuHierarchy imh)
 		{
 			return getDirectMember(s, imh);
 		}

@@ -23,7 +23,6 @@ using dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties;
 using dramevel.ip.bi.bics.poly.provider.conn.request.member;
 using dramevel.ip.bi.bics.poly.provider.feat.selection;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute;
-using dramevel.ip.bi.bics.poly.provider.obj.infoObj.domain;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation;
@@ -42,7 +41,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 {
 	[Signature("<T:Lcom/sap/ip/bi/bics/poly/provider/qv/AbstractMokuQueryView<*>;>Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/drillable/AbstractMokuDrillable<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMember;TT;>;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimension;")]
 	[Implements(new string[]{"dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension"})]
-	public abstract partial class AbstractMokuDimension : AbstractMokuDrillable, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension, global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension, global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable, global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyInfoObject, global::dramevel.ip.bi.bics.poly.api.query.IPolyValueContainer, global::dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable, global::dramevel.ip.bi.bics.poly.api.id.IPolyBlendSourceAssignable, global::dramevel.ip.bi.bics.poly.api.id.IPolyMergeableObject, IMokuMemberAccessor, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderInfoObjectAdvancedLiteralSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdMemberAccessSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttributeContainer, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdAttributeContainer, global::dramevel.ip.bi.@base.@event.IEventListener, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessCacheSupport, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuInfoObject, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSelectionStateSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvResultSetAccessModesProvider, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvCharacteristicExtendedAggregationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderInfoObjectSemanticalTypeSupport, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuSpecialKeyMembersAccessor, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor
+	public abstract partial class AbstractMokuDimension : AbstractMokuDrillable, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension, global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension, global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable, global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyInfoObject, global::dramevel.ip.bi.bics.poly.api.query.IPolyValueContainer, global::dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable, global::dramevel.ip.bi.bics.poly.api.id.IPolyBlendSourceAssignable, global::dramevel.ip.bi.bics.poly.api.id.IPolyMergeableObject, IMokuMemberAccessor, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderInfoObjectAdvancedLiteralSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdMemberAccessSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttributeContainer, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdAttributeContainer, global::dramevel.ip.bi.@base.@event.IEventListener, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessCacheSupport, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuInfoObject, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSelectionStateSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvResultSetAccessModesProvider, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvCharacteristicExtendedAggregationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderInfoObjectSemanticalTypeSupport, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuSpecialKeyMembersAccessor, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor
 	{
 		private string id;
 		private string text;
@@ -62,7 +61,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		private global::pritatix.util.List attributes;
 		[Signature("Lcom/sap/ip/bi/bics/dataaccess/base/IRestrictedModifiableList<Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvCharacteristicResultAggregationType;>;")]
 		private global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList aggregationTypes;
-		private global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultSetSortingOfDimension resultSetSorting;
+		private global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.MokuResultSetSortingOfDimension resultSetSorting;
 		
 		[HideFromReflection]
 		public abstract dramevel.ip.bi.bics.poly.api.query.IPolyQueryId getQueryId();
@@ -363,10 +362,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(547)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberAccessFactory newMemberAccessFactory()
+		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.MokuMemberAccessFactory newMemberAccessFactory()
 		{
 			// Each member access gets its own factory over a new request builder.
-			return new global::dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberAccessFactory(this.newRequest());
+			return new global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.MokuMemberAccessFactory(this.newRequest());
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -437,13 +436,20 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			return this.newLiteralMember(name, hierarchy, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY);
 		}
 		
-		public virtual global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultSetSortingOfDimension getResultSetSorting()
+		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.MokuResultSetSortingOfDimension getResultSetSorting()
 		{
 			return this.resultSetSorting;
 		}
 		
 		[Signature("(TT;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/AbstractMokuDimension<+Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;>;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/MokuAttribute;>;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimensionResultAggregationDefaultSupport;Ljava/lang/Boolean;)V")]
 		[LineNumberTable(new byte[]{55, 127, 43})]
+		// The result aggregations come from the shared default support, and the result-set
+		// visibility is worked out from the visible aggregations and the semantic type.
+		protected internal AbstractMokuDimension(global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView queryView, string id, string text, global::dramevel.ip.bi.bics.poly.provider.type.MokuValueType memberValueType, global::dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType, global::pritatix.util.List attributes, global::pritatix.util.List presentations, global::pritatix.util.List defaultPresentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType textPresentationType, global::dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, global::pritatix.util.List variableSelectionCapabilities, global::pritatix.util.List visibleAggregations, bool isConditionalAggregationVisibility, global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeManager accessModeManager)
+			: this(queryView, id, text, memberValueType, semanticType, attributes, presentations, defaultPresentations, textPresentationType, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.MokuDimensionSupportedFunctionalities.INSTANCE, defaultAxis, variableSelectionCapabilities, calculateResultVisibility(visibleAggregations, isConditionalAggregationVisibility, semanticType), accessModeManager)
+		{
+		}
+
 		public AbstractMokuDimension(global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView qv, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.AbstractMokuDimension dimension, global::pritatix.util.List attributes, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimensionResultAggregationDefaultSupport aggregationSupport, global::pritatix.lang.Boolean supportSelectionSorting)
 			: this(qv, dimension.id, dimension.text, dimension.memberValueType, dimension.semanticType, attributes, dimension.getMokuPresentations(), global::pritatix.util.Collections.emptyList(), dimension.getDefaultTextPresentationType(), aggregationSupport, dimension.defaultAxis, global::pritatix.util.Collections.emptyList(), dimension.resultSetVisibility, dimension.accessModeManager)
 		{
@@ -647,28 +653,28 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[LineNumberTable(395)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode getDefaultMemberAccessMode()
 		{
-			return this.accessModeManager.getDefaultMemberAccessMode().getAccessMode();
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode)this.accessModeManager.getDefaultMemberAccessMode().getAccessMode();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(400)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode getDefaultResultSetAccessMode()
 		{
-			return this.accessModeManager.getDefaultResultSetAccessMode().getAccessMode();
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode)this.accessModeManager.getDefaultResultSetAccessMode().getAccessMode();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(405)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode getMemberAccessMode()
 		{
-			return this.accessModeManager.getMokuMemberAccessMode().getAccessMode();
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode)this.accessModeManager.getMokuMemberAccessMode().getAccessMode();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(410)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode getResultSetAccessMode()
 		{
-			return this.accessModeManager.getMokuResultSetAccessMode().getAccessMode();
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode)this.accessModeManager.getMokuResultSetAccessMode().getAccessMode();
 		}
 		
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IAccessMode;>;")]
@@ -914,26 +920,6 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			return this.getMember(s, imh);
 		}
 		
-		[NameSig("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
-		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[LineNumberTable(1)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember __n839df2e714f61d88f0e438f7(string s)
-		{
-			return this.getMember(s);
-		}
-		
-		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
-		[NameSig("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[LineNumberTable(1)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember __n839df2e714f61d88f0e438f7(string s)
-		{
-			return this.getMember(s);
-		}
-		
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[NameSig("getNullMember", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -944,22 +930,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			return this.getNullMember();
 		}
 		
-		[NameSig("getNullMember", "()Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
-		[LineNumberTable(1)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember __ne67d20c0ad4e2a0b8d61a64d()
-		{
-			return this.getNullMember();
-		}
-		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[NameSig("getCachedMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[LineNumberTable(1)]
-		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember __n6354441e874d2fee7a56a6f7(string s, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p)
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember __n6354441e874d2fee7a56a6f7(string s, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p)
 		{
 			return this.getCachedMember(s, p);
 		}
@@ -969,7 +945,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[NameSig("createPresentationLiteralMember", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember __nfd8df682f42d3816ab092b51()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember __nfd8df682f42d3816ab092b51()
 		{
 			return this.createPresentationLiteralMember();
 		}
@@ -984,32 +960,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			return this.getEmptyMember();
 		}
 		
-		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
-		[LineNumberTable(1)]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getEmptyMember", "()Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember __n4ea42f658bb8558701993f92()
-		{
-			return this.getEmptyMember();
-		}
-		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[LineNumberTable(1)]
 		[NameSig("getSpecialKeyMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember __n62bf89d24f2ef8dda3746405(string s)
-		{
-			return this.getSpecialKeyMember(s);
-		}
-		
-		[LineNumberTable(1)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
-		[NameSig("getSpecialKeyMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember __n62bf89d24f2ef8dda3746405(string s)
 		{
 			return this.getSpecialKeyMember(s);
 		}
@@ -1024,22 +980,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			return this.getAttribute(s);
 		}
 		
-		[NameSig("getAttribute", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute;")]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[LineNumberTable(1)]
-		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute __nad62fb96b6cd0f83462a24af(string s)
-		{
-			return this.getAttribute(s);
-		}
-		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[LineNumberTable(1)]
 		[NameSig("getDirectMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember __n598282c6fe49b8ef9926f803(string s, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy imh)
+		public override global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember __n598282c6fe49b8ef9926f803(string s, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy imh)
 		{
 			return this.getDirectMember(s, imh);
 		}
@@ -1057,7 +1003,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension.getAttribute(string a)
 		{
-			return this.__nad62fb96b6cd0f83462a24af(a);
+			return getAttribute(a);
 		}
 		
 		[HideFromJava]
@@ -1069,7 +1015,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport.getMember(string a)
 		{
-			return this.__n839df2e714f61d88f0e438f7(a);
+			return getMember(a);
 		}
 		
 		[HideFromJava]
@@ -1087,7 +1033,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer.getAttribute(string a)
 		{
-			return this.__nad62fb96b6cd0f83462a24af(a);
+			return getAttribute(a);
 		}
 		
 		[HideFromJava]
@@ -1099,43 +1045,43 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuInfoObject.getMember(string a)
 		{
-			return this.__n839df2e714f61d88f0e438f7(a);
+			return getMember(a);
 		}
 		
 		[HideFromJava]
-		global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuSpecialKeyMembersAccessor.getNullMember()
+		global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuSpecialKeyMembersAccessor.getNullMember()
 		{
-			return this.__ne67d20c0ad4e2a0b8d61a64d();
+			return getNullMember();
 		}
 		
 		[HideFromJava]
-		global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuSpecialKeyMembersAccessor.getEmptyMember()
+		global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuSpecialKeyMembersAccessor.getEmptyMember()
 		{
-			return this.__n4ea42f658bb8558701993f92();
+			return getEmptyMember();
 		}
 		
 		[HideFromJava]
-		global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuSpecialKeyMembersAccessor.getSpecialKeyMember(string a)
+		global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuSpecialKeyMembersAccessor.getSpecialKeyMember(string a)
 		{
-			return this.__n62bf89d24f2ef8dda3746405(a);
+			return getSpecialKeyMember(a);
 		}
 		
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor.getNullMember()
 		{
-			return this.__ne67d20c0ad4e2a0b8d61a64d();
+			return getNullMember();
 		}
 		
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor.getEmptyMember()
 		{
-			return this.__n4ea42f658bb8558701993f92();
+			return getEmptyMember();
 		}
 		
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor.getSpecialKeyMember(string a)
 		{
-			return this.__n62bf89d24f2ef8dda3746405(a);
+			return getSpecialKeyMember(a);
 		}
 	}
 }

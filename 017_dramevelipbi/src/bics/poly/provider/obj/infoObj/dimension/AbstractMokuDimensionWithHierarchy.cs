@@ -9,6 +9,24 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 	[IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimensionWithHierarchy" })]
 	public abstract class AbstractMokuDimensionWithHierarchy : AbstractMokuDimension, IMokuDimensionWithHierarchy, dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillableWithHierarchy, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderHierarchySupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable, IMokuInfoObject, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderInfoObjectAdvancedLiteralSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessCacheSupport, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyInfoObject, dramevel.ip.bi.bics.poly.api.query.IPolyValueContainer, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable, dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable, dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSelectionStateSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, IMokuDimension, dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension, dramevel.ip.bi.bics.poly.api.id.IPolyBlendSourceAssignable, dramevel.ip.bi.bics.poly.api.id.IPolyMergeableObject, IMokuMemberAccessor, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttributeContainer, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdAttributeContainer, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvResultSetAccessModesProvider, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvCharacteristicExtendedAggregationSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderInfoObjectSemanticalTypeSupport, IMokuSpecialKeyMembersAccessor, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor
 	{
+		// Holds all hierarchy state of this dimension.
+		private dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchyManager hierarchyManager;
+
+		// Connections that read hierarchies lazily get a manager that requests them on first use;
+		// the others keep the hierarchies given here.
+		protected internal AbstractMokuDimensionWithHierarchy(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, string id, string text, dramevel.ip.bi.bics.poly.provider.type.MokuValueType valueType, dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType, pritatix.util.List presentations, pritatix.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentation, pritatix.util.List attributes, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy, pritatix.util.List hierarchies, pritatix.util.List hierarchiesPresentations, bool isHierarchyMandatory, dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, pritatix.util.List capabilities, pritatix.util.List visibleAggregations, bool isConditionalAggregationVisibility, dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeManager accessModeManager)
+			: base(qv, id, text, valueType, semanticType, attributes, presentations, resultSetPresentations, defaultTextPresentation, defaultAxis, capabilities, visibleAggregations, isConditionalAggregationVisibility, accessModeManager)
+		{
+			if (qv.getStaticCapabilities().supportsLazyHierarchyRetrieval())
+			{
+				this.hierarchyManager = new dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.LazyMokuHierarchyManagementForDrillables(qv, this, hierarchiesPresentations, defaultHierarchy);
+			}
+			else
+			{
+				this.hierarchyManager = new dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuHierarchyManagementForDrillables(this, hierarchies, defaultHierarchy, isHierarchyMandatory);
+			}
+		}
+
 		// True when the manager holds an assigned hierarchy; getMembers relies on this to choose
 		// between the hierarchy and the base dimension.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -233,7 +251,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport.getMember(string memberName)
 		{
-			return ((AbstractMokuDimension)this).__n839df2e714f61d88f0e438f7(memberName);
+			return getMember(memberName);
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
@@ -251,7 +269,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember IMokuInfoObject.getMember(string memberName)
 		{
-			return ((AbstractMokuDimension)this).__n839df2e714f61d88f0e438f7(memberName);
+			return getMember(memberName);
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
@@ -269,49 +287,49 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension.getAttribute(string attributeName)
 		{
-			return ((AbstractMokuDimension)this).__nad62fb96b6cd0f83462a24af(attributeName);
+			return getAttribute(attributeName);
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer.getAttribute(string attributeName)
 		{
-			return ((AbstractMokuDimension)this).__nad62fb96b6cd0f83462a24af(attributeName);
+			return getAttribute(attributeName);
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember IMokuSpecialKeyMembersAccessor.getNullMember()
 		{
-			return ((AbstractMokuDimension)this).__ne67d20c0ad4e2a0b8d61a64d();
+			return getNullMember();
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember IMokuSpecialKeyMembersAccessor.getEmptyMember()
 		{
-			return ((AbstractMokuDimension)this).__n4ea42f658bb8558701993f92();
+			return getEmptyMember();
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember IMokuSpecialKeyMembersAccessor.getSpecialKeyMember(string specialKey)
 		{
-			return ((AbstractMokuDimension)this).__n62bf89d24f2ef8dda3746405(specialKey);
+			return getSpecialKeyMember(specialKey);
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor.getNullMember()
 		{
-			return ((AbstractMokuDimension)this).__ne67d20c0ad4e2a0b8d61a64d();
+			return getNullMember();
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor.getEmptyMember()
 		{
-			return ((AbstractMokuDimension)this).__n4ea42f658bb8558701993f92();
+			return getEmptyMember();
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor.getSpecialKeyMember(string specialKey)
 		{
-			return ((AbstractMokuDimension)this).__n62bf89d24f2ef8dda3746405(specialKey);
+			return getSpecialKeyMember(specialKey);
 		}
 	}
 }

@@ -12,8 +12,6 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy;
 using dramevel.ip.bi.bics.poly.api.query;
-using dramevel.ip.bi.bics.poly.@base.density;
-using dramevel.ip.bi.bics.poly.provider.obj.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension;
 using dramevel.ip.bi.bics.poly.provider.obj.member;
 using dramevel.ip.bi.bics.poly.provider.qv;
@@ -30,6 +28,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 	})]
 	public class MokuDimension : AbstractMokuDimensionWithHierarchy, IMokuDimensionNotBlended, IMokuDimension, dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension, dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable, dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyInfoObject, dramevel.ip.bi.bics.poly.api.query.IPolyValueContainer, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable, dramevel.ip.bi.bics.poly.api.id.IPolyBlendSourceAssignable, dramevel.ip.bi.bics.poly.api.id.IPolyMergeableObject, IMokuMemberAccessor, dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderInfoObjectAdvancedLiteralSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, IProviderMdInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, IProviderMdMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttributeContainer, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer, IProviderMdAttributeContainer, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessCacheSupport, dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable, IMokuInfoObject, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSelectionStateSupport, IProviderPresentationSupport, IProviderMdPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvResultSetAccessModesProvider, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvCharacteristicExtendedAggregationSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderInfoObjectSemanticalTypeSupport, IMokuSpecialKeyMembersAccessor, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor, IMokuInfoObjectNotBlended, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvNodeType, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType
 	{
+		public MokuDimension(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, string id, string text, dramevel.ip.bi.bics.poly.provider.type.MokuValueType valueType, dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType, pritatix.util.List presentations, pritatix.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentation, pritatix.util.List attributes, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy, pritatix.util.List hierarchies, pritatix.util.List hierarchiesPresentations, bool isHierarchyMandatory, dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, pritatix.util.List capabilities, pritatix.util.List visibleAggregations, bool isConditionalAggregationVisibility, dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeManager accessModeManager)
+			: base(qv, id, text, valueType, semanticType, presentations, resultSetPresentations, defaultTextPresentation, attributes, defaultHierarchy, hierarchies, hierarchiesPresentations, isHierarchyMandatory, defaultAxis, capabilities, visibleAggregations, isConditionalAggregationVisibility, accessModeManager)
+		{
+		}
+
 		// The query id is the info provider of this dimension's query view, so the view must be a
 		// MokuQueryView or the cast throws.
 		[LineNumberTable(28), MethodImpl(MethodImplOptions.NoInlining)]
@@ -58,7 +61,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension.getAttribute(string name)
 		{
-			return ((AbstractMokuDimension)this).__nad62fb96b6cd0f83462a24af(name);
+			return getAttribute(name);
 		}
 
 		[HideFromJava]
@@ -72,7 +75,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		IProviderInfoObjectMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport.getMember(string key)
 		{
-			return ((AbstractMokuDimension)this).__n839df2e714f61d88f0e438f7(key);
+			return getMember(key);
 		}
 
 		[HideFromJava]
@@ -90,7 +93,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		IProviderAttribute dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer.getAttribute(string name)
 		{
-			return ((AbstractMokuDimension)this).__nad62fb96b6cd0f83462a24af(name);
+			return getAttribute(name);
 		}
 
 		// Cached member lookup, keyed by both the member key and the requested presentation.
@@ -103,7 +106,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		IMokuMember IMokuInfoObject.getMember(string key)
 		{
-			return __n839df2e714f61d88f0e438f7(key);
+			return getMember(key);
 		}
 
 		// The Moku interface and the provider interface both expose the null, empty and
@@ -111,37 +114,37 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		IMokuMember IMokuSpecialKeyMembersAccessor.getNullMember()
 		{
-			return ((AbstractMokuDimension)this).__ne67d20c0ad4e2a0b8d61a64d();
+			return getNullMember();
 		}
 
 		[HideFromJava]
 		IMokuMember IMokuSpecialKeyMembersAccessor.getEmptyMember()
 		{
-			return ((AbstractMokuDimension)this).__n4ea42f658bb8558701993f92();
+			return getEmptyMember();
 		}
 
 		[HideFromJava]
 		IMokuMember IMokuSpecialKeyMembersAccessor.getSpecialKeyMember(string key)
 		{
-			return ((AbstractMokuDimension)this).__n62bf89d24f2ef8dda3746405(key);
+			return getSpecialKeyMember(key);
 		}
 
 		[HideFromJava]
 		IProviderInfoObjectMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor.getNullMember()
 		{
-			return ((AbstractMokuDimension)this).__ne67d20c0ad4e2a0b8d61a64d();
+			return getNullMember();
 		}
 
 		[HideFromJava]
 		IProviderInfoObjectMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor.getEmptyMember()
 		{
-			return ((AbstractMokuDimension)this).__n4ea42f658bb8558701993f92();
+			return getEmptyMember();
 		}
 
 		[HideFromJava]
 		IProviderInfoObjectMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor.getSpecialKeyMember(string key)
 		{
-			return ((AbstractMokuDimension)this).__n62bf89d24f2ef8dda3746405(key);
+			return getSpecialKeyMember(key);
 		}
 
 		// The hierarchy for the node-type interface comes from the same inherited accessor used by
@@ -149,7 +152,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchy dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType.getHierarchy()
 		{
-			return __ne23368ef237622a8f58a7d22();
+			return getHierarchy();
 		}
 	}
 }

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.poly.provider.conn.request.sorting;
-using dramevel.ip.bi.bics.poly.provider.global;
 using dramevel.ip.bi.bics.poly.provider.type;
 using IKVM.Runtime;
 using pritatix;

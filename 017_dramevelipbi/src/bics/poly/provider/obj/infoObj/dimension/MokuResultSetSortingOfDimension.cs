@@ -1,34 +1,24 @@
 using System;
+using IKVM.Attributes;
 using System.Collections.Generic;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.bacompiler;
-using dramevel.ip.bi.@base.exceptions;
-using dramevel.ip.bi.@base.objectmodel;
-using dramevel.ip.bi.@base.resource.resources;
 using dramevel.ip.bi.@base.service.logging;
-using dramevel.ip.bi.@base.service.reporting;
-using dramevel.ip.bi.@base.service.serialization;
 using dramevel.ip.bi.@base.service.session;
-using dramevel.ip.bi.@base.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
 using dramevel.ip.bi.bics.poly.api.types;
-using dramevel.ip.bi.bics.poly.common.log;
 using dramevel.ip.bi.bics.poly.provider.conn.request.sorting;
-using dramevel.ip.bi.bics.poly.provider.fe3.interfaces;
 using dramevel.ip.bi.bics.poly.provider.feat.logging;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 using dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell;
 using dramevel.ip.bi.bics.poly.provider.qv;
 using dramevel.ip.bi.bics.poly.provider.type;
-using dramevel.ip.bi.bics.poly.provider.type.interfaces;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 {

@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable {
             // Both cached capabilities come from this one factory and differ only in the
             // member-access flag: false builds the selection-state capability, true builds the one
             // used for member access.
-            return new dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.MokuSelectionCapabilitesWithDefaultPresentation(this, memberAccess != 0);
+            return new dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.HierarchyDependentSelectionCapability(this, memberAccess != 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable {
         [LineNumberTable((ushort)1)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList __n483697d0bc6e995ff2bb84d9() {
+        public override dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList __n483697d0bc6e995ff2bb84d9() {
             // Bridge that returns the same list under the provider component-list interface type,
             // so both signatures share one creation path and one listener registration.
             return createSelectionComponentList();

@@ -78,7 +78,7 @@ IMokuNode mokuMember = (IMokuNode) member;
 // A node with no parent object set is replaced by its fetched parent, and that parent's own
 // ancestors are then added. The fetched parent therefore never appears in the returned list
 // itself.
-if (mokuMember.getParent() == null)
+if (((INode) mokuMember).getParent() == null)
 {
 if (!(member is IMokuDimensionMemberNode))
 {
@@ -102,7 +102,7 @@ return res;
 /// </summary>
 private void addAncestors(IMokuNode node, List res)
 {
-IMokuNode parent = node.getParent();
+IMokuNode parent = ((INode) node).getParent();
 if (parent != null)
 {
 res.add(parent);
@@ -188,7 +188,7 @@ if (!node.hasParent())
 {
 return null;
 }
-IMokuNode parent = node.getParent();
+IMokuNode parent = ((INode) node).getParent();
 if (parent != null)
 {
 return parent;
@@ -508,13 +508,22 @@ return false;
 return true;
 }
 
+// Bridge for getLevel(int) under the provider return type; subclasses that list
+// IProviderHierarchy again route their explicit implementation through it.
+[IKVM.Attributes.NameSig("getLevel", "(I)Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel;")]
+[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
+public virtual IProviderLevel __nb354d1d44e4c676c33199c62(int number)
+{
+return getLevel(number);
+}
+
 /// <summary>
 /// Explicit implementation that forwards to getLevel and returns the IMokuLevel as an
 /// IProviderLevel.
 /// </summary>
 IProviderLevel IProviderHierarchy.getLevel(int level)
 {
-return getLevel(level);
+return __nb354d1d44e4c676c33199c62(level);
 }
 }
 }

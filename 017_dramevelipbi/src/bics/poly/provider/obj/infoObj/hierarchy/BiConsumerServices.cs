@@ -284,7 +284,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
             {
                 // Incompatible variables, meaning any whose type is not TEXT, end in a
                 // programming-error exception.
-                dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
                 throw global::ikvm.runtime.Util.mapException((global::System.Exception)new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid variable types"));
             }
         }

@@ -6,6 +6,18 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
     
     public partial class LazyMokuHierarchyManagementForDrillables : global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.AbstractMokuHierarchyManager
     {
+        private global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
+
+        private global::pritatix.util.List presentations;
+
+        private global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType;
+
+        // Loaded on first use; a restriction to one hierarchy replaces it.
+
+        private global::pritatix.util.List hierarchies;
+
+        private global::pritatix.util.List cachedHierarchies;
+
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/provider/qv/MokuQueryView;Lcom/sap/ip/bi/bics/poly/provid" +

@@ -10,6 +10,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevelManager" })]
 	public partial class LazyMokuLevelsManager : Object, IMokuLevelManager
 	{
+		private dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
+
 		// Levels and node types start as null and are fetched only on first access, so building
 		// the manager sends no request.
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[]

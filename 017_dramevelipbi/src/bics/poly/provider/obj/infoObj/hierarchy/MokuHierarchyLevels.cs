@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
-using dramevel.ip.bi.bics.poly.provider.global;
 using dramevel.ip.bi.bics.poly.provider.qv;
 using dramevel.ip.bi.bics.poly.provider.type;
 using pritatix.util;

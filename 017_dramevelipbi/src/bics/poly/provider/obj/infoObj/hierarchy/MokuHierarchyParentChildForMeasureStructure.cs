@@ -1,33 +1,13 @@
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.impl;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.impl.navigation;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.impl.request.navigation;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.impl.request.obsolete;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.impl.request.selector;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.impl.response.navigation;
-using dramevel.ip.bi.bics.dataaccess.provider.@base.exceptions;
-using dramevel.ip.bi.bics.dataaccess.provider.@base.semantics;
-using dramevel.ip.bi.bics.dataaccess.provider.config;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.operation;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.operation.context;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.operation.navigation;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.operation.navigation.request;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.request;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.request.definition;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.response.structure;
-using dramevel.ip.bi.bics.dataaccess.provider.query.result;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
-using dramevel.ip.bi.bics.poly.api.layout.axis;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.conn.request.member;
-using dramevel.ip.bi.bics.poly.provider.dim.node.structure;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable;
 using dramevel.ip.bi.bics.poly.provider.obj.measure.structure;
 using dramevel.ip.bi.bics.poly.provider.qv;
 using dramevel.ip.bi.bics.poly.provider.type;
-using dramevel.ip.bi.hyperbase.client;
 using IKVM.Attributes;
 using System;
 using System.Collections;
@@ -203,7 +183,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(117)]
-        public virtual dramevel.ip.bi.bics.poly.provider.type.IMokuNodeType getNodeType()
+        public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType getNodeType()
         {
             return this.common.getNodeType();
         }

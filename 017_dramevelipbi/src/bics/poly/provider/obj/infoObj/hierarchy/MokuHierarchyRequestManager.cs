@@ -19,6 +19,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 	public partial class MokuHierarchyRequestManager : pritatix.lang.Object
 	{
+		private dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
+
 		private IPolyRequestObject idRequestObject;
 
 		private IPolyRequestObject textRequestObject;

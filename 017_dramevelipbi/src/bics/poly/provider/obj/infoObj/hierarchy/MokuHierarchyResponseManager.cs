@@ -31,4 +31,36 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 			return new HierarchyObjectList(this);
 		}
 	}
+
+	/// <summary> Returns a list of hierarchy objects, one for each member.
+	/// The hierarchy objects are created when they are accessed.
+	/// </summary>
+	internal sealed class HierarchyObjectList : AbstractList
+	{
+		private readonly MokuHierarchyResponseManager outer;
+
+		public HierarchyObjectList(MokuHierarchyResponseManager outer)
+		{
+			this.outer = outer;
+		}
+
+		internal static MokuHierarchyResponseManager getManager(HierarchyObjectList list)
+		{
+			return list.outer;
+		}
+
+		public override int size()
+		{
+			// The size tracks idMembers at call time, so members added later become visible
+			// through an existing list.
+			return outer.idMembers.size();
+		}
+
+		public override object get(int index)
+		{
+			// A new object is built on every get, so two calls with the same index return
+			// distinct instances; the index is not range-checked here.
+			return new HierarchyMemberObject(this, index);
+		}
+	}
 }

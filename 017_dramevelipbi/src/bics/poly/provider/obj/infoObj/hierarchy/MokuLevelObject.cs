@@ -26,12 +26,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 		public string getText()
 		{
-			return MokuLevelResponseManager.etk(fa.hsw(owner)).getLevelText(levelIndex);
+			return MokuLevelResponseManager.accessResponseObject(fa.hsw(owner)).getLevelText(levelIndex);
 		}
 
 		public string getName()
 		{
-			return MokuLevelResponseManager.etk(fa.hsw(owner)).getLevelName(levelIndex);
+			return MokuLevelResponseManager.accessResponseObject(fa.hsw(owner)).getLevelName(levelIndex);
 		}
 
 		public string getAlternativeName()

@@ -9,6 +9,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	using dramevel.ip.bi.bics.poly.provider.qv;
 	public partial class MokuLevelRequestManager : global::pritatix.lang.Object
 	{
+		private dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
+
 		/// <summary>
 		/// Builds and sends a level request for one hierarchy of a query view.
 		/// </summary>

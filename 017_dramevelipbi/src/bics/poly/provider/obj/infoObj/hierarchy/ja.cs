@@ -171,6 +171,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuHierarchy;>;")]
 		private global::pritatix.util.List hierarchies;
 
+		public MokuHierarchyManagementForDrillables(IMokuDrillableWithHierarchy drillable, global::pritatix.util.List hierarchies, IPolyHierarchy defaultHierarchy, bool isMandatoryHierarchy) : base(drillable, defaultHierarchy, isMandatoryHierarchy)
+		{
+			this.hierarchies = hierarchies;
+		}
+
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuHierarchy;>;")]
 		protected internal override global::pritatix.util.List getMokuHierarchies()
 		{

@@ -40,6 +40,17 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula
 		public abstract void setRootElement(IProviderQvFormulaElement p0);
 		[HideFromReflection]
 		public abstract string getDefaultPrefix();
+		[HideFromReflection]
+		public abstract dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure getPolyInfoObject();
+		// Interface views of the info object all report the measure structure of the subclass.
+		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember.getPolyInfoObject()
+		{
+			return this.getPolyInfoObject();
+		}
+		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyInfoObject dramevel.ip.bi.bics.poly.api.query.member.IPolyMember.getPolyInfoObject()
+		{
+			return this.getPolyInfoObject();
+		}
 		protected internal virtual IMokuQueryView getQueryView()
 		{
 			return this.formulaContainer.getQueryView();

@@ -22,6 +22,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula
 {
 	public partial class MokuFormula : AbstractMokuMeasureRuntime, IMokuFormula, IMokuFormulaBase, IProviderQvFormulaCustomUnitCurrencyPercentSupport
 	{
+		private IMokuUnitDefinition unit;
+
+		private readonly MokuDataCellForFormula dataCell;
+
+		// The custom formula, kept while a counter is active so switchToFormula can return to it.
+		private readonly MokuFormulaCustom sourceFormula;
+
+		private IMokuFormulaModule activeFormula;
+
 		/// <summary>
 		/// The formula starts in custom-formula mode: sourceFormula is kept so switchToFormula can
 		/// return to it after a switch to a counter.
@@ -300,6 +309,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula
 		}
 
 		IMokuDataCell IMokuMeasure.getDataCell()
+		{
+			return getDataCell();
+		}
+
+		public override IMokuDataCell __n0d71e9d7e5d4f9cd50745a16()
 		{
 			return getDataCell();
 		}

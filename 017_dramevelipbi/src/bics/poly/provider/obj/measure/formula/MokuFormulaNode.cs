@@ -26,6 +26,9 @@ using pritatix;
 	[Implements(new string[]{"dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode"})]
 	public class MokuFormulaNode : MokuFormula, IMokuMeasureNode
 	{
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.MokuNodeCommonForMeasure common;
+
 		[LineNumberTable(new byte[] {159, 162, 105, 112})]
 		protected internal MokuFormulaNode(IMokuQueryView qv) : base(qv)
 		{

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 		dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDataCellBaseValueDetails,
 		dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDataCellDetails
 	{
-		dramevel.ip.bi.bics.poly.provider.obj.measure.MokuCurrencyUnit getCurrencyUnit();
+		dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell.MokuCurrencyUnit getCurrencyUnit();
 		dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure getMeasure();
 		/// <summary>
 		/// Adjusts a number according to the cell's negative scaling setting.

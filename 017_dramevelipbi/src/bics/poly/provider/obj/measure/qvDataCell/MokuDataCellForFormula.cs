@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using ikvm.lang;
 using ikvm.runtime;
 using IKVM.Attributes;
 using java = pritatix;
@@ -27,6 +26,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 		private bool supportsCounters;
 
 		private dramevel.ip.bi.bics.poly.provider.type.MokuExceptionAggregationType aggregationType;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private dramevel.ip.bi.bics.poly.provider.obj.measure.formula.MokuFormula formula;
 
 		[LineNumberTable(new byte[]
 		{

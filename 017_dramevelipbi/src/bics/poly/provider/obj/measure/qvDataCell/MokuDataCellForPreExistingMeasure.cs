@@ -9,6 +9,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
         "ryEnabled" })]
     public partial class MokuDataCellForPreExistingMeasure : AbstractMokuDataCell, IProviderQvDataCellEntryEnabled
     {
+        [Modifiers(Modifiers.Private | Modifiers.Final)]
+        private IMokuMeasurePreExisting measure;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 154, 104, 103 })]
         public MokuDataCellForPreExistingMeasure(IMokuMeasurePreExisting measure)
@@ -16,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
             this.measure = measure;
         }
 
-        public virtual IMokuMeasurePreExisting getMeasure()
+        public override IMokuMeasure getMeasure()
         {
             return measure;
         }
@@ -34,7 +37,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
             {
                 return DataCell.AggregationMode.FORMULA;
             }
-            return getMeasure().getMeasureAggregationType().getBicsAggregation();
+            return measure.getMeasureAggregationType().getBicsAggregation();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -42,6 +42,21 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.restriction
 	})]
 	public partial class MokuRestriction : AbstractMokuMeasureRuntime, IMokuRestriction, IProviderQvRestriction, IProviderQvCharacteristicMember, IProviderCharacteristicMember, IProviderInfoObjectMember, IObject, IProviderInfoObjectMemberBase, IProviderQvCharacteristicMemberBase, IMokuMeasureRuntime, IMokuMeasure, IProviderQvStructureMember, IProviderStructureMember, IMokuFilterableMember, IMokuMember, IMokuMemberRs, IPolyMember, IProviderMemberKeyTypeSupport, IProviderPresentationMemberSupport, IMokuDrillableMember, IPolyDrillableMember, IPolyMeasure, IPolyIdentifiable, IPolyValueContainer, IPolyMeasureRuntime, IPolyRestrictionRuntime
 	{
+		private const string RESTRICTION_PREFIX = "RESTRICTION:";
+
+		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/MemberType;>;")]
+		private static readonly List SUPPORTED_MEMBER_TYPES;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private MokuSelection selection;
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private MokuDataCellForRestriction dataCell;
+
+		private IMokuMeasure measure;
+
+		private IMokuMeasure previousMember;
+
 		// The restriction's own selection starts over the query view's drill-down info objects,
 		// and its data cell is bound to this instance.
 		[LineNumberTable(new byte[] { 159, 187, 105, 114, 118, 108 })]
@@ -164,7 +179,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.restriction
 			// Uses the current measure, which may still be null if none was set.
 			mokuSingleMember.set(this.measure);
 			cartesianProductForDrillDown.add(mokuSingleMember);
-			return MokuDrillableFilterList.getInstance((Collection)cartesianProductForDrillDown, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS);
+			return MokuDrillableFilterList.getInstance(cartesianProductForDrillDown, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS);
 		}
 
 		[LineNumberTable(new byte[] { 66, 108 })]
@@ -255,7 +270,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.restriction
 		[NameSig("getDataCell", "()Ldramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell.IMokuDataCell;")]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IMokuDataCell __n0d71e9d7e5d4f9cd50745a16()
+		public override IMokuDataCell __n0d71e9d7e5d4f9cd50745a16()
 		{
 			return this.getDataCell();
 		}

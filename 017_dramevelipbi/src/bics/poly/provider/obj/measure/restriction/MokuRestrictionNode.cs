@@ -30,6 +30,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.restriction
   [Implements(new string[] {"dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode"})]
   public class MokuRestrictionNode : MokuRestriction, IMokuMeasureNode, IMokuNode, IProviderNode, IProviderCharacteristicMember, IProviderInfoObjectMember, IObject, IProviderInfoObjectMemberBase, INode, IPolyDrillableMemberNode, IMokuMeasure, IProviderQvStructureMember, IProviderStructureMember, IProviderQvCharacteristicMember, IProviderQvCharacteristicMemberBase, IMokuFilterableMember, IMokuMember, IMokuMemberRs, IPolyMember, IProviderMemberKeyTypeSupport, IProviderPresentationMemberSupport, IMokuDrillableMember, IPolyDrillableMember, IPolyMeasure, IPolyIdentifiable, IPolyValueContainer
   {
+    [Modifiers(Modifiers.Private | Modifiers.Final)]
+    private dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.MokuNodeCommonForMeasure common;
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    [System.Runtime.CompilerServices.SpecialName]
+    public static void dbw()
+    {
+    }
+
     protected internal MokuRestrictionNode(IMokuQueryView qv)
       : base(qv)
     {

@@ -38,6 +38,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
     /// <seealso cref= IMokuMeasureStructure </seealso>
     public abstract class AbstractMokuMeasureStructure : AbstractMokuDrillable, IMokuMeasureStructure
     {
+        // Class-initialisation hook; calling it makes the static setup of this class run first.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void fon()
+        {
+        }
+
         protected internal IMokuCalculationFactory calculationFactory { get; internal set; }
 
         private static readonly Pattern SPECIAL_REGEX_CHARS_PATTERN = Pattern.compile("[{}()\\[\\].+?^$\\\\|]");
@@ -65,9 +72,24 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             return id;
         }
 
-        public override IProviderLiteralMember createPresentationLiteralMember()
+        public virtual IProviderLiteralMember createPresentationLiteralMember()
         {
             return new MokuMeasureLiteralMember(this);
+        }
+
+        public override IProviderLiteralMember __nfd8df682f42d3816ab092b51()
+        {
+            return createPresentationLiteralMember();
+        }
+
+        public override IProviderInfoObjectMember __n6354441e874d2fee7a56a6f7(string s, Presentation p)
+        {
+            return getCachedMember(s, p);
+        }
+
+        public override IMokuMember __n598282c6fe49b8ef9926f803(string s, IMokuHierarchy imh)
+        {
+            return getDirectMember(s, imh);
         }
 
         public override dramevel.ip.bi.bics.poly.api.types.PolyValueType getPolyValueType()
@@ -540,7 +562,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             List validFormulas = new ArrayList();
             foreach (IMokuFormula formula in getFormulaMembers())
             {
-                if (formula.isValid())
+                if (((IMokuMeasureRuntime)formula).isValid())
                 {
                     validFormulas.add(formula);
                 }
@@ -558,7 +580,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             List validRestrictions = new ArrayList();
             foreach (IMokuRestriction restriction in getMokuRestrictions())
             {
-                if (restriction.isValid())
+                if (((IMokuMeasureRuntime)restriction).isValid())
                 {
                     validRestrictions.add(restriction);
                 }
@@ -799,14 +821,28 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             return getCachedMember(value, presentation);
         }
 
-        IProviderQvFormula IProviderQvFormulaSupport.createFormula()
+        // Bridges for createFormula and createRestriction under the provider return types;
+        // subclasses that list the support interfaces again route through them.
+        [IKVM.Attributes.NameSig("createFormula", "()Ldramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormula;")]
+        public virtual IProviderQvFormula __n4138e7ca844d89ed4d069fa3()
         {
             return createFormula();
         }
 
-        IProviderQvRestriction IProviderQvRestrictionSupport.createRestriction()
+        [IKVM.Attributes.NameSig("createRestriction", "()Ldramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction.IProviderQvRestriction;")]
+        public virtual IProviderQvRestriction __ne3457040d34d54118feb0fad()
         {
             return createRestriction();
+        }
+
+        IProviderQvFormula IProviderQvFormulaSupport.createFormula()
+        {
+            return __n4138e7ca844d89ed4d069fa3();
+        }
+
+        IProviderQvRestriction IProviderQvRestrictionSupport.createRestriction()
+        {
+            return __ne3457040d34d54118feb0fad();
         }
 
     }

@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.unit
 			// Standard 31-based combination over the same three fields equals compares, so equal
 			// objects hash alike.
 			num = 31 * num + (((object)position != null) ? ((object)position).GetHashCode() : 0);
-			num = 31 * num + ((text != null) ? ((pritatix.lang.Object)text).GetHashCode() : 0);
+			num = 31 * num + ((text != null) ? ((object)text).GetHashCode() : 0);
 			num = 31 * num + (((object)type != null) ? ((object)type).GetHashCode() : 0);
 			return num;
 		}

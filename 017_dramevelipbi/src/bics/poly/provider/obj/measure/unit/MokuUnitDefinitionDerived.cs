@@ -66,6 +66,29 @@ public partial class MokuUnitDefinitionDerived : dramevel.ip.bi.bics.poly.provid
     }
 
 
+    /// <summary>
+    /// Takes type, position and text from the source unit; currency flag, scaling factor and
+    /// decimal places are given separately (newInstance with a measure takes them from the
+    /// measure's unit).
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public MokuUnitDefinitionDerived(dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition sourceUnit, bool isCurrency, int scalingFactor, int decimalPlaces)
+      : base(sourceUnit.getType(), sourceUnit.getPosition(), sourceUnit.getText(), isCurrency)
+    {
+        this.scalingFactor = scalingFactor;
+        this.decimalPlaces = decimalPlaces;
+    }
+
+    /// <summary>
+    /// Copies the source unit completely except for the currency flag; scaling factor and decimal
+    /// places are the source unit's own defaults.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public MokuUnitDefinitionDerived(dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition sourceUnit, bool isCurrency)
+      : this(sourceUnit, isCurrency, sourceUnit.getDefaultScalingFactor(), sourceUnit.getDefaultDecimalPlaces())
+    {
+    }
+
     public override int getDefaultScalingFactor()
       {
         return this.scalingFactor;

@@ -13,6 +13,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.unit
 
 		public const int DEFAULT_DECIMAL_PLACES = 2;
 
+		public MokuUnitDefinitionSimple(PolyUnitType type, PolyUnitPosition position, string text, bool isCurrency) : base(type, position, text, isCurrency)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
 		{

@@ -12,6 +12,9 @@ using global::System.ComponentModel;
 [Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.member.attribute.IMokuAttributeMember", "dramevel.ip.bi.bics.poly.api.query.member.attribute.IPolyAttributeMember" })]
 public class MokuAttributeMember : AbstractMokuMember, IMokuAttributeMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeMember, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, IMokuMember, IMokuMemberRs, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, global::dramevel.ip.bi.bics.poly.api.query.member.IPolyMember, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderMemberKeyTypeSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport, global::dramevel.ip.bi.bics.poly.api.query.member.attribute.IPolyAttributeMember {
 
+  [Modifiers(Modifiers.Private | Modifiers.Final)]
+  private global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute.IMokuAttribute attribute;
+
   [LineNumberTable(new byte[] { 159, 162, 105, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
   public MokuAttributeMember(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute.IMokuAttribute attribute, global::dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue)
     : base(memberValue)
@@ -53,7 +56,7 @@ public class MokuAttributeMember : AbstractMokuMember, IMokuAttributeMember, glo
   }
 
   [EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable((ushort) 1), NameSig("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject;")]
-  public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject __n39dcf82789b5465d2b75d667()
+  public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject __n39dcf82789b5465d2b75d667()
   {
     return this.getInfoObject();
   }

@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension {
         [IKVM.Attributes.LineNumberTableAttribute(1)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)4161)]
-        public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeMember getProviderAttributeMember(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute ipa) {
+        public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeMember __nfe4edaa5ec7c963f44d48251(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute ipa) {
             return getAttributeMember(ipa);
         }
         
@@ -159,13 +159,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension {
         [IKVM.Attributes.NameSigAttribute("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject;")]
         [IKVM.Attributes.LineNumberTableAttribute(1)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject getProviderInfoObject() {
+        public override dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject __n39dcf82789b5465d2b75d667() {
             return getInfoObject();
         }
         
         [IKVM.Attributes.HideFromJavaAttribute()]
         dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase.getInfoObject() {
-            return this.getProviderInfoObject();
+            return this.__n39dcf82789b5465d2b75d667();
         }
         
         [IKVM.Attributes.HideFromJavaAttribute()]
@@ -190,7 +190,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension {
         
         [IKVM.Attributes.HideFromJavaAttribute()]
         dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainerMember.getAttributeMember(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute a) {
-            return this.getProviderAttributeMember(a);
+            return this.__nfe4edaa5ec7c963f44d48251(a);
         }
     }
 }

@@ -10,6 +10,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 {
 	public partial class MokuDimensionMember : AbstractMokuDimensionMember
 	{
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private IMokuDimension dimension;
+
 		/// <summary>
 		/// A member with no attribute values, tied to the dimension it belongs to.
 		/// </summary>

@@ -6,7 +6,6 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.poly.api.query.@base;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.query.member;
 using dramevel.ip.bi.bics.poly.api.query.member.drillable;
@@ -24,7 +23,6 @@ using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal;
 using dramevel.ip.bi.bics.poly.provider.obj.member.literal;
 using dramevel.ip.bi.@base.application.@base;
 using pritatix;
-using bali.interop;
 using pritatix.lang;
 using pritatix.util;
 

@@ -22,6 +22,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 	})]
 	public partial class MokuDimensionMemberWithAttributes : MokuDimensionMember, IMokuDimensionMember, IMokuDimensionMemberRs, IMokuDrillableMember, IMokuMemberRs, IProviderQvCharacteristicMemberBase, IProviderInfoObjectMemberBase, IPolyMember, IPolyDrillableMember, IPolyDimensionMember, IProviderQvCharacteristicMember, IProviderCharacteristicMember, IProviderInfoObjectMember, IObject, IMokuMember, IProviderMemberKeyTypeSupport, IProviderPresentationMemberSupport, IMokuFilterableMember, IProviderAttributeContainerMember
 	{
+		// The attribute members as given to the constructor; the list is not copied.
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;>;")]
+		private List attributeMembers;
+
 		// The explicit interface members forward to the shared inherited implementations, so every
 		// interface view of this member reports the same info object.
 		IProviderInfoObject IProviderInfoObjectMemberBase.getInfoObject()
@@ -36,17 +41,17 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 
 		IPolyDrillable IPolyDrillableMember.getPolyInfoObject()
 		{
-			return this.__nbd289438a8db7efa1be1cec8();
+			return this.getPolyDrillableInfoObject();
 		}
 
 		IPolyDimension IPolyDimensionMember.getPolyInfoObject()
 		{
-			return this.__nbd289438a8db7efa1be1cec8();
+			return this.getPolyDimensionInfoObject();
 		}
 
 		IMokuDrillable IMokuFilterableMember.getPolyInfoObject()
 		{
-			return this.__nbd289438a8db7efa1be1cec8();
+			return this.getMokuDrillableInfoObject();
 		}
 
 		// Attribute lookup goes through the shared implementation, which reads the list held by

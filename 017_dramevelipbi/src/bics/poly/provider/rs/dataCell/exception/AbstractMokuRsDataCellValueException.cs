@@ -2,7 +2,6 @@ using pritatix;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 
 namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.exception

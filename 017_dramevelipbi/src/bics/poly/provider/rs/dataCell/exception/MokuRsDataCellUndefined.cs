@@ -1,6 +1,5 @@
 using pritatix;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 
 namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.exception
@@ -15,9 +14,9 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.exception
         {
         }
 
-        public override ValueException getValueException()
+        public override dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException getValueException()
         {
-            return ValueException.UNDEFINED;
+            return dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.UNDEFINED;
         }
     }
 }

@@ -55,7 +55,7 @@ public virtual long getOriginalTimeSpan()
 			return ((IMokuRsDataCellPlanning) this.baseCell).getOriginalTimeSpan();
 		}
 
-		// Date, string and long entry all go to the base cell's data-entry support; the unit held
+		// Date, string, long and double entry all go to the base cell's data-entry support; the unit held
 		// here is not applied to the entered value.
 		[LineNumberTable(new byte[]{159, 186, 113})]
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -74,6 +74,12 @@ public virtual void setValue(string newValue)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{4, 113})]
 public virtual void setValue(long newValue)
+		{
+			((IProviderRsDataCellDataEntrySupport) (IMokuRsDataCellPlanning) this.baseCell).setValue(newValue);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+public virtual void setValue(double newValue)
 		{
 			((IProviderRsDataCellDataEntrySupport) (IMokuRsDataCellPlanning) this.baseCell).setValue(newValue);
 		}

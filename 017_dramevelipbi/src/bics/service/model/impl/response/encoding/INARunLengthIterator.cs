@@ -3,10 +3,10 @@ using System.Runtime.CompilerServices;
 using pritatix;
 using pritatix.io;
 using pritatix.lang;
+using String = System.String;
 using pritatix.util;
 using dramevel.ip.bi.bics.json.api;
 using IKVM.Attributes;
-using ikvm.lang;
 using ikvm.@internal;
 using ikvm.runtime;
 

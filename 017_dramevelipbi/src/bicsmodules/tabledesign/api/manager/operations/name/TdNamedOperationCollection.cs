@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			// name to the same operation therefore also throws.
 			if (this.stringToOpMap.containsKey(name))
 			{
-				global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
+				global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.triggerStaticInitialization();
 				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("The operation name already exists"));
 			}
 			if (name == null)

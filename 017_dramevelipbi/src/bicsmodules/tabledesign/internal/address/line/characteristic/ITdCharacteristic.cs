@@ -1,4 +1,3 @@
-using dramevel.ip.bi.@base.logging;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
@@ -6,7 +5,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.padding.designitems;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic
 {

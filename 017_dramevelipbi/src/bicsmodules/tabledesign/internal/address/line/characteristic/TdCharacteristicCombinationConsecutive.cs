@@ -6,7 +6,6 @@ using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
-using dramevel.ip.bi.bicsmodules.tabledesign.api.resource;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;

@@ -20,6 +20,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 	/// serialization all depend on that key alone.
 	/// </summary>
 	public class TdCharacteristicNatural : AbstractTdLineAddress, ITdCharacteristicNatural {
+	  private readonly TdCharacteristicNaturalBase baseFunctionality;
+
+	  private readonly string key;
+
+	  private int hashCodeCache;
+
+	  private TdContext context;
+
 	  /// <summary>
 	  /// Structures holding key figures map to one shared special instance, other structures get
 	  /// the structure subtype, and plain characteristics get this class.
@@ -76,7 +84,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 	  /// The context is built once and cached, so later calls return it even if a different manager
 	  /// or query view is passed.
 	  /// </summary>
-	  public virtual TdContext getContext(TableDesignManager tableDesignManager) {
+	  public override ITableDesignContext getContext(TableDesignManager tableDesignManager) {
 		if (context == null) {
 		  TdContextElement element = new TdContextElement(key, getQvCharacteristic(tableDesignManager.getQueryView()), null, null, TdContextType.CHARACTERISTIC);
 
@@ -179,6 +187,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 
 	  public override string ToString() {
 		return key;
+	  }
+
+	  ITdOperationAddLine ITdElementNatural.createAddLineOperation(TdPosition position) {
+		return createAddLineOperation(position);
+	  }
+
+	  ITdPointAddress ITdLinePoint.toPoint(IMatrixInformation matrixInformation) {
+		return toPoint(matrixInformation);
 	  }
 	}
 

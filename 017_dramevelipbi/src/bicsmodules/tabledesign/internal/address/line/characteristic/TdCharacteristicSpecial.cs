@@ -44,6 +44,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 /// </summary>
 public abstract class TdCharacteristicSpecial : pritatix.lang.Enum, ITdCharacteristicNatural, ITdLinePoint, ITdCharacteristic, ITdCharacteristicRelated, ITdLineAddress, ITdAddress, ITdAxisSupport, ITdLineLocatable, ITdVirtualisableCharacteristic, ITdElementNatural
 {
+	// Has no body; calling it runs this class's static initialization first.
+	internal static void asu()
+	{
+	}
+
 
     public abstract TdLineAddressType getLineAddressType();
 

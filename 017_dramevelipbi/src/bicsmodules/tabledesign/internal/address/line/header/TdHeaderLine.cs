@@ -22,6 +22,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
     [global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress", "dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdVirtualisableTuple" })]
     public class TdHeaderLine : AbstractTdLineAddress, ITdLineAddress, ITdAddress, ITdAxisSupport, ITdLineLocatable, ITdVirtualisableTuple, ITdElementNatural
 	{
+		private readonly ITdAxisSupport lineElement;
+
+		private readonly bool opposite;
+
+		private TdContext context;
+
 		// Wrapping a line address this way always flips to the opposite axis; use the two-argument
 		// constructor to keep the same axis.
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -93,7 +99,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
 															   	{
 															   		66, 107, 122, 102, 104, 140
 															   	})]
-		public virtual TdContext getContext(TableDesignManager tableDesignManager)
+		public override ITableDesignContext getContext(TableDesignManager tableDesignManager)
 		{
 			// The context is built once and cached; later calls return the same instance whatever
 			// manager is passed.
@@ -214,16 +220,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[Modifiers((Modifiers) 4161)]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("createAddLineOperation", "(Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition;)Ldramevel.ip.bi.bicsmodules.tabledesign.internal.operation.ITdVirtualTupleElement;")]
-		[LineNumberTable(1)]
-		public virtual ITdVirtualTupleElement __n1ebfc47f254c07a873afd5ab(TdPosition tp)
-		{
-			return this.createAddLineOperation(tp);
-		}
-		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers((Modifiers) 4161)]
@@ -248,7 +244,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
 		[HideFromJava]
 		ITdVirtualTupleElement ITdVirtualisableTuple.createAddLineOperation(TdPosition a)
 		{
-			return this.__n1ebfc47f254c07a873afd5ab(a);
+			return this.createAddLineOperation(a);
 		}
 		
 		[HideFromJava]

@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range
 		public abstract override TdAxis getAxis(IMatrixInformation imi);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual TdContext getContext(TableDesignManager tableDesignManager)
+		public override ITableDesignContext getContext(TableDesignManager tableDesignManager)
 		{
 			AbstractLineRangeAddress abstractLineRangeAddress = this;
 			// The table design manager is not consulted; every call after the first returns the

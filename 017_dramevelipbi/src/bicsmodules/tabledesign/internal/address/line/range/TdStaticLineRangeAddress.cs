@@ -13,6 +13,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range {
 	/// matrix.
 	/// </summary>
 	public class TdStaticLineRangeAddress : AbstractLineRangeAddress {
+		private readonly TdAxis axis;
+
 		
 		public TdStaticLineRangeAddress(TdSeperatedArea area, TdAxis axis) : base(area) {
 			this.axis = axis;

@@ -5,8 +5,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 {
 	
 	using TdAxis = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis;
-	using TdEngineBaseException = dramevel.ip.bi.bicsmodules.tabledesign.@internal.exception.TdEngineBaseException;
-	using TdEngineException = dramevel.ip.bi.bicsmodules.tabledesign.@internal.exception.TdEngineException;
 	using IAddressLocations = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations.IAddressLocations;
 	using ICharacteristicCollection = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations.ICharacteristicCollection;
 	using ITupleCollection = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations.ITupleCollection;

@@ -5,7 +5,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 	using System.Runtime.CompilerServices;
 
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-	using dramevel.ip.bi.bicsmodules.tabledesign.api.@internal;
 	using dramevel.ip.bi.bicsmodules.tabledesign.api.resultset;
 	using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
 	using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison;

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 	[NonNestedInnerClass("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.engine.lineComparison.ITdLineComparableTuple$GroupPosition")]
 	public interface ITdLineComparableTuple
 	{
-		dm getGroupPosition();
+		GroupPosition getGroupPosition();
 		int getParentLineNumber();
 	}
 }

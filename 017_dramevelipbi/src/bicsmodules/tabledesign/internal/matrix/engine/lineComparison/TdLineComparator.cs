@@ -57,11 +57,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
                 TdNaturalPriorityLineTuple tdNaturalPriorityLineTuple = (TdNaturalPriorityLineTuple)naturalLine;
                 if (tdNaturalPriorityLineTuple.getParentLineNumber() < ((TdVirtualLinePositionTuple.VirtualPriorityLineTuple)virtualLine).getParentLineNumber())
                 {
-                    if (tdNaturalPriorityLineTuple.getGroupPosition() == TdGroupPosition.START)
+                    if (tdNaturalPriorityLineTuple.getGroupPosition() == GroupPosition.START)
                     {
                         return -1;
                     }
-                    if (tdNaturalPriorityLineTuple.getGroupPosition() == TdGroupPosition.END)
+                    if (tdNaturalPriorityLineTuple.getGroupPosition() == GroupPosition.END)
                     {
                         return 1;
                     }
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
             if (first is ITdLineComparableVirtual && second is ITdLineComparableVirtual)
             {
                 // When both lines are inserted, the tie is settled by their own ordering.
-                return ((ITdLineComparableVirtual)first).CompareTo(second);
+                return ((ITdLineComparableVirtual)first).compareTo(second);
             }
             if (first is TdNaturalPriorityLine && second is ITdLineComparableVirtual)
             {

@@ -12,14 +12,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		private int parentLineNumber;
 
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private dm groupPosition;
+		private GroupPosition groupPosition;
 
 		public int getParentLineNumber()
 		{
 			return parentLineNumber;
 		}
 
-		public dm getGroupPosition()
+		public GroupPosition getGroupPosition()
 		{
 			return groupPosition;
 		}
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		// The line type is set to TUPLE here, so callers pass no type.
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 151, 110, 103, 103 })]
-		internal TdNaturalPriorityLineTuple(int lineNumber, dm groupPosition, int parentLineNumber) : 
+		internal TdNaturalPriorityLineTuple(int lineNumber, GroupPosition groupPosition, int parentLineNumber) : 
 				base(lineNumber, dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdLineType.TUPLE)
 		{
 			this.parentLineNumber = parentLineNumber;

@@ -3,11 +3,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 	using pritatix.util;
 	using TdAxis = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis;
 	using TdPosition = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition;
-	using TdNaturalPriorityLine = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdNaturalPriorityLine;
-	using TdNaturalPriorityLineTuple = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdNaturalPriorityLineTuple;
-	using TdTupleLineType = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdTupleLineType;
-	using TdVirtualLinePosition = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdVirtualLinePosition;
-	using TdVirtualLinePositionTuple = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdVirtualLinePositionTuple;
 	using SubSetSumBinaryTree = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.binaryTree.SubSetSumBinaryTree;
 	using ITdElementNatural = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdElementNatural;
 	using ITdLineRange = dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.ITdLineRange;
@@ -227,8 +222,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			TdAxis axis = range.getAxis();
 			// Start and end use different tuple boundaries, so virtual tuple lines at the same
 			// natural line can sort inside or outside the range, depending on the comparator.
-			int firstLine = adjustNaturalLine(axis, new TdNaturalPriorityLineTuple(range.getFirstLine(), TdTupleBoundary.START, parentCharacteristicLinenumber));
-			int lastLine = adjustNaturalLine(axis, new TdNaturalPriorityLineTuple(range.getLastLine(), TdTupleBoundary.END, parentCharacteristicLinenumber));
+			int firstLine = adjustNaturalLine(axis, new TdNaturalPriorityLineTuple(range.getFirstLine(), GroupPosition.START, parentCharacteristicLinenumber));
+			int lastLine = adjustNaturalLine(axis, new TdNaturalPriorityLineTuple(range.getLastLine(), GroupPosition.END, parentCharacteristicLinenumber));
 			return new TdLineRange(firstLine, lastLine, axis);
 		}
 

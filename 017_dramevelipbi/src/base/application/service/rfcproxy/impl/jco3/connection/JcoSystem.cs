@@ -3,8 +3,6 @@ using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.service.connection;
 using ikvm.@internal;
-using ikvm.lang;
-using dramevel.ip.bi.exceptions;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection {

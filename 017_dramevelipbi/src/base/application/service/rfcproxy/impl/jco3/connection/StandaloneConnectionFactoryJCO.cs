@@ -2,10 +2,6 @@ using System.Runtime.CompilerServices;
 using pritatix.lang;
 using pritatix.lang.reflect;
 using pritatix.util;
-using dramevel.conn.jco;
-using dramevel.conn.jco.ext;
-using dramevel.conn.jco.server;
-using dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.configuration;
 using dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.destination;
 using dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.server;
 using dramevel.ip.bi.@base.service.connection;
@@ -111,7 +107,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public virtual object createConnection(string alias, Properties systemParameters)
+		public override object createConnection(string alias, Properties systemParameters)
 		{
 			// Any connection type other than "JCO" returns null without touching the cached
 			// connections.

@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.server
 			// Ensures the base class's singleton holder is initialised before FACTORY is created
 			// and later granted.
 			Jco3ServerFunctionHandlerFactoryService.ensureClassInitialized();
-			FACTORY = new bo();
+			FACTORY = new ServerFunctionHandlerFactoryServiceFactory();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

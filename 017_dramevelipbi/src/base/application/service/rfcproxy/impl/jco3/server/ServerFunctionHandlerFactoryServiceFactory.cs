@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.server
         {
             // Called before construction so the class's static hook runs before any instance
             // exists.
-            DefaultJco3ServerFunctionHandlerFactoryService.fhk();
+            DefaultJco3ServerFunctionHandlerFactoryService.ensureClassInitialized();
             return new DefaultJco3ServerFunctionHandlerFactoryService();
         }
 

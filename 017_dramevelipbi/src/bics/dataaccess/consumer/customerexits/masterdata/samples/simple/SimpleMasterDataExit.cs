@@ -1,17 +1,5 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.samples.simple {
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.attribute;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.attribute.core;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.attribute.core.restriction;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.attribute.member;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.member;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.member.dimensional;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.member.dimensional.attribute;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.member.hierarchy;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.member.hierarchy.attribute;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.characteristic.text;
-    using dramevel.ip.bi.bics.dataaccess.request.query.characteristic.attribute.unbounded;
     using dramevel.ip.bi.@base.application;
     using dramevel.ip.bi.@base.application.customerexits;
     using dramevel.ip.bi.@base.application.environment;

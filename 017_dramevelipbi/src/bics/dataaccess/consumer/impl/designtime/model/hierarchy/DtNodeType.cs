@@ -420,7 +420,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-		virtual public dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarchy.DtLiteralMember createPresentationLiteralMember()
+		virtual public dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtLiteralMember createPresentationLiteralMember()
 		{
 			return base.createPresentationLiteralMemberInternal();
 		}

@@ -74,6 +74,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 			return this.nodeType;
 		}
 
+		public override IDtInfoObjectInternal getInternalInfoObject()
+		{
+			return this.nodeType;
+		}
+
 		[LineNumberTable(new byte[]
 		{
 			159,
@@ -142,7 +147,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[NameSig("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override IDtInfoObject __n39dcf82789b5465d2b75d667()
+		public virtual IDtInfoObject __n39dcf82789b5465d2b75d667()
 		{
 			return this.getInfoObject();
 		}

@@ -9,6 +9,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
     [IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.hierarchy.IDtStructureNode", "dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtStructureMemberInternal" })]
     public partial class DtStructureNode : DtNode, dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.hierarchy.IDtStructureNode, IDtStructureMemberInternal
     {
+        private DtKeyFigure keyFigure;
+
+        private int internalId;
+
         // The key figure is optional and stays null when the provider member has none. A new
         // internal id is drawn from the structure on every construction, so two instances of the
         // same provider node get different ids.

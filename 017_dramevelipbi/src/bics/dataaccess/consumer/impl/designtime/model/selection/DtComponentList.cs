@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 	"ion/IDtComponentList;Lcom/sap/ip/bi/base/application/base/IObject;")]
 	public class DtComponentList : global::pritatix.util.AbstractList, global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponentList, global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::pritatix.lang.Iterable, global::dramevel.ip.bi.@base.application.@base.IObject {
         
-global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.IDtInfoObjectInternal infoObject;
+global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal infoObject;
 
 global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponentList providerList;
         
@@ -28,7 +28,7 @@ public virtual global::dramevel.ip.bi.bics.dataaccess.provider.designtime.select
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 6, 104, 103, 103, 108, 103, 102})]
-public DtComponentList(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.IDtInfoObjectInternal infoObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponentList providerList) {
+public DtComponentList(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal infoObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponentList providerList) {
 	this.infoObject = infoObject;
 	
 	this.providerList = providerList;
@@ -322,7 +322,7 @@ public override void clear() {
 	this.providerList.clear();
 }
 
-public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.IDtInfoObjectInternal getInfoObject() {
+public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal getInfoObject() {
 	return this.infoObject;
 }
 
@@ -349,7 +349,11 @@ public static void readAheadMembers(global::dramevel.ip.bi.bics.dataaccess.consu
 
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 [global::IKVM.Attributes.LineNumberTableAttribute(355)]
-public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent get(global::System.Int32 index) {
+global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponentList.get(global::System.Int32 index) {
+	return (global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(index);
+}
+
+public override global::System.Object get(global::System.Int32 index) {
 	return (global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)((global::System.Object)this.list.get(index));
 }
 

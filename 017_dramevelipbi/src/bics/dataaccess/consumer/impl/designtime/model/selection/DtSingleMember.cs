@@ -3,12 +3,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 	using IKVM.Attributes;
 	using dramevel.ip.bi.@base.application.@base;
 	using dramevel.ip.bi.@base.application.@base.impl;
-	using dramevel.ip.bi.@base.application.@base.util;
 	using dramevel.ip.bi.@base.application.message;
-	using dramevel.ip.bi.@base.certified.@internal.util;
 	using dramevel.ip.bi.@base.service.session;
 	using dramevel.ip.bi.bics.dataaccess.@base.constants;
-	using dramevel.ip.bi.bics.dataaccess.consumer.designtime.exceptions;
 	using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model;
 	using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.hierarchy;
 	using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection;
@@ -17,8 +14,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 	using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser;
 	using dramevel.ip.bi.bics.dataaccess.provider.designtime;
 	using dramevel.ip.bi.bics.dataaccess.provider.designtime.selection;
-	using dramevel.ip.bi.bics.dataaccess.@base.utils;
-	using dramevel.ip.bi.bics.dataaccess.@base.types;
 	using pritatix;
 	using pritatix.lang;
 	using pritatix.util;

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
 	using IProviderDtVariableCharacteristic = dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariableCharacteristic;
 	using DtCube = dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.cube.DtCube;
 
-	internal sealed class DtHierarchyVariable : DtObjectVariable<IProviderDtHierarchyVariable>, IDtHierarchyVariable
+	internal sealed class DtHierarchyVariable : DtObjectVariable, IDtHierarchyVariable
 	{
 
 		private DtVariableCharacteristic characteristic;

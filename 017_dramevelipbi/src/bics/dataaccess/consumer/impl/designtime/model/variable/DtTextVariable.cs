@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
 	/// <summary>
 	/// Variable of data type text.
 	/// </summary>
-	internal sealed class DtTextVariable : DtVariable<IProviderDtTextVariable>, IDtTextVariable
+	internal sealed class DtTextVariable : DtVariable, IDtTextVariable
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal DtTextVariable(DtCube dtCube, IProviderDtTextVariable provider) : base(dtCube, provider)

@@ -6,6 +6,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
 {
     public class DtVariableMember : DtInfoObjectMember, IDtVariableMember
     {
+        private DtCharacteristic characteristic;
+
         public DtVariableMember(DtCharacteristic characteristic, IProviderDtVariableMember providerMember)
             : base(providerMember)
         {
@@ -13,6 +15,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
         }
 
         public virtual DtCharacteristic getInfoObject()
+        {
+            return characteristic;
+        }
+
+        public override IDtInfoObjectInternal getInternalInfoObject()
         {
             return characteristic;
         }

@@ -5,11 +5,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
     using pritatix;
     using pritatix.util;
     using dramevel.ip.bi.@base.application;
-    using dramevel.ip.@base.trace;
     using dramevel.ip.bi.@base.application.message;
-    using dramevel.ip.bi.@base.application.@internal.trace;
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
-    using dramevel.ip.bi.bics.dataaccess.@base.@internal;
     using dramevel.ip.bi.bics.dataaccess.consumer;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
@@ -17,11 +14,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-    using dramevel.ip.bi.bics.dataaccess.result.consumer;
-    using dramevel.ip.bi.bics.dataaccess.result.consumer.impl;
-    using dramevel.ip.bi.bics.dataaccess.result.consumer.impl.random;
-    using dramevel.ip.bi.bics.dataaccess.result.consumer.random;
-    using dramevel.ip.bi.bics.dataaccess.result.consumer.random.cube;
     /// <summary>
     /// Resolves typed input values in a member grid to characteristic members. Results are written
     /// into the cells and failures into the grid's processing status; the grid passed to the

@@ -3,6 +3,7 @@ using pritatix;
 using pritatix.io;
 using pritatix.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 {

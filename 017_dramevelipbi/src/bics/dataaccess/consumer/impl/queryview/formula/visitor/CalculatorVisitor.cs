@@ -9,13 +9,10 @@ using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.visitor;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.formula;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.message;
 
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.@base;
 
 using FormulaDefinition = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaDefinition;
 using FormulaElementType = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaElementType;

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
         /// Cell (x, y) here is cell (y, x) of the origin.
         /// </summary>
         [LineNumberTable(new byte[] { 159, 168, 115, 103 })]
-        public override @base.application.display.matrix.IMxGridCell getCell(int x, int y)
+        public override dramevel.ip.bi.@base.application.display.matrix.IMxGridCell getCell(int x, int y)
         {
             bics.dataaccess.consumer.queryview.pivot.cell.IPivotCell pivotCell = (bics.dataaccess.consumer.queryview.pivot.cell.IPivotCell)m_origin.getCell(y, x);
             // Marks the origin's cell as pivoted before returning it, so the flag is set on the
@@ -28,13 +28,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
         }
 
         [LineNumberTable(33)]
-        public override @base.application.display.matrix.IMxGridLine getColumn(int x)
+        public override dramevel.ip.bi.@base.application.display.matrix.IMxGridLine getColumn(int x)
         {
             return m_origin.getRow(x);
         }
 
         [LineNumberTable(38)]
-        public override @base.application.display.matrix.IMxGridLine getRow(int y)
+        public override dramevel.ip.bi.@base.application.display.matrix.IMxGridLine getRow(int y)
         {
             return m_origin.getColumn(y);
         }

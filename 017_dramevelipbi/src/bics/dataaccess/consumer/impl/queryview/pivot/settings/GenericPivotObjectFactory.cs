@@ -19,6 +19,7 @@ using dramevel.ip.bi.@base.application.display.text.impl;
 using dramevel.ip.bi.@base.parameter;
 using IKVM.Attributes;
 using ikvm.@internal;
+using String = System.String;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.settings

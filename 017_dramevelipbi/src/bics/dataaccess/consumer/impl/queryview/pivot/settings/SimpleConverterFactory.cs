@@ -6,7 +6,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.manager;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings;
 using dramevel.ip.bi.@base.application.display.matrix;
-using dramevel.ip.bi.@base.application.display.proxy;
 using dramevel.ip.bi.@base.service.session;
 using IKVM.Attributes;
 

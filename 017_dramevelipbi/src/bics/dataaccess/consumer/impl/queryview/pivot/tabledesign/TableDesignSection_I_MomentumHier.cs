@@ -10,11 +10,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 	using IRestrictedModifiableList = dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList;
 	using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
 	using IModifiableList = dramevel.ip.bi.@base.application.@base.IModifiableList;
-	using ModifiableRootList = dramevel.ip.bi.@base.application.preparation.impl.ModifiableRootList;
-	using IIndexedSearchHits = dramevel.ip.bi.@base.search.IIndexedSearchHits;
-	using ISearchHit = dramevel.ip.bi.@base.search.ISearchHit;
-	using IKeyWithLevel = dramevel.ip.bi.@base.search.hierarchy.IKeyWithLevel;
-	using ITransientHierarchyService = dramevel.ip.bi.@base.search.hierarchy.generic.ITransientHierarchyService;
 	using ArrayList = pritatix.util.ArrayList;
 	using HashMap = pritatix.util.HashMap;
 	using Iterator = pritatix.util.Iterator;

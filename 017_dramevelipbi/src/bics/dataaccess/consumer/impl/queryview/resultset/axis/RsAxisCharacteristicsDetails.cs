@@ -14,6 +14,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		/// </summary>
 		internal IResultSetBaseInt resultSet;
 
+		private dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement element;
+
 		public IQvAxisInternal axis;
 
 		/// <summary>

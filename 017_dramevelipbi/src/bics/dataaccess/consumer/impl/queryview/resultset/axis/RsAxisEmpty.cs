@@ -8,8 +8,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.@base.constants;
-using dramevel.ip.bi.@base.exceptions;
-using dramevel.ip.bi.@base.str;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 {
@@ -19,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 	/// </summary>
 	public class RsAxisEmpty : RsAxisGeneric
 	{
-		public virtual RsAxisTuple getTuple(int index)
+		public override RsAxisTupleBase getTuple(int index)
 		{
 			// Returns null, not a tuple, for every index; callers must check for null.
 			return null;

@@ -3,7 +3,6 @@ using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.axis;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.exceptions;
@@ -14,8 +13,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 	
 	public abstract partial class RsAxisGeneric : Object, IRsAxisCommon, IRsAxisBase, IRsAxis, IRsContext, IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, IRsDataEntry, dramevel.ip.bi.@base.application.@base.impl.IDestructible, ISessionBoundObject
 	{
-		public abstract Iterator getTuplesIterator(int i);
-		
 		public List getChildElementList(IRsAxisTupleElement parent, int elementIndex, int fromIndex, int toIndex)
 		{
 			int count = toIndex - fromIndex + 1;

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis{
 #region RsAxisGeneric.java
-public abstract partial class RsAxisGeneric : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisCommon, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject{
+public abstract partial class RsAxisGeneric : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisCommon, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject{
 [SourceFileAttribute("RsAxisGeneric.java")]
 [InnerClassAttribute(null, Modifiers.Public)]
 public class GroupLevel : pritatix.lang.Object{
@@ -223,6 +223,10 @@ public abstract class AbstractMokuRsDataCellNumericPlanning : dramevel.ip.bi.bic
 	public override pritatix.util.Date getDate() {
 		return function().getDate();
 	}
+	public virtual void setValue(double newValue) {
+		function().setValue(newValue);
+	}
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTableAttribute(new byte[] {5, 108})]
 	public virtual void setValue(long newValue) {

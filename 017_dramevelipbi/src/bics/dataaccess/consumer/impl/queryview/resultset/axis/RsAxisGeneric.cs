@@ -93,6 +93,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		public abstract int getTuplesCount();
 		
 		public abstract Iterator getTuplesIterator(int i);
+
+		public abstract dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase getTuple(int index);
+
+		protected internal abstract void setTuple(int position, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple tuple);
+
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisTupleBase dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisBase.getTuple(int index)
+		{
+		    return getTuple(index);
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis.getTuple(int index)
+		{
+		    return getTuple(index);
+		}
 		
 		protected internal abstract void performShift(int[] iarr);
 		

@@ -8,7 +8,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
     using IKVM.Attributes;
 
-    using ikvm.lang;
 
     [Modifiers(Modifiers.Super)]
     [Signature("Ljava/lang/Object;Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]

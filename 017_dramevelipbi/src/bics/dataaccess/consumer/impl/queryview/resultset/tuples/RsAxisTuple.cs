@@ -9,7 +9,6 @@ using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy.imp;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells;
@@ -17,8 +16,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.el
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.datacells;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.tuples.elements;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
@@ -26,12 +23,35 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 using dramevel.ip.bi.bics.exceptions;
-using dramevel.ip.bi.termination;
 using DrillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState;
+using IComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples
 {
 	public class RsAxisTuple : RsAxisTupleBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisHierarchyTupleInfo, IObjectProviderAccess 
 	{
+		private IModifiableListBase m_elements;
+
+		private int m_indexOnAxis;
+
+		private int m_hashCode;
+
+		private bool m_overallResult;
+
+		private bool m_hasOnlyBaseMembers;
+
+		// The levels and the drill state are kept in bytes; -1 marks a value not worked out yet.
+		private byte m_drillLevel;
+
+		private byte m_groupLevel;
+
+		private byte m_groupLevelWithStructure;
+
+		private byte m_axisHierarchyDisplayLevel;
+
+		private byte m_axisHierarchyDrillState;
+
+		private RsAxisTupleElement m_axisHierarchyFocusElement;
+
 		public override int getAxisIndex()
 		{
 			return m_indexOnAxis;
@@ -409,7 +429,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		}
 		private bool isSameAsPrevious(int index, IQvCharacteristicMember currentMember)
 		{
-			RsAxisTupleBase prevTuple = previousTuple();
+			RsAxisTupleBase prevTuple = (RsAxisTupleBase)previousTuple();
 			if (prevTuple == null)
 			{
 				return false;
@@ -425,7 +445,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			return (isSame != 0);
 		}
 
-		public virtual RsAxisTupleBase previousTuple()
+		public override IRsAxisTuple previousTuple()
 		{
 			if (!isValid() || m_indexOnAxis == 0)
 			{
@@ -479,7 +499,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			return view.getDataCell(structures[0], structures[1]);
 		}
 
-		public virtual RsAxisTupleBase nextTuple()
+		public override IRsAxisTuple nextTuple()
 		{
 			IRsAxisCommon myAxis = getAxis();
 			if (!isValid() || m_indexOnAxis + 1 >= myAxis.size())

@@ -14,6 +14,7 @@ using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.util.builder.bi;
 using dramevel.ip.bi.@base.application.rri;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using QvException = dramevel.ip.bi.bics.dataaccess.@base.constants.QvException;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples {
     [global::IKVM.Attributes.ImplementsAttribute(new string[] {
@@ -521,6 +522,27 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
             return false;
         }
         
+        [HideFromReflection()]
+        public abstract global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisTupleBase getPermaObject();
+
+        public virtual int CompareTo(object o) {
+            return this.compareTo((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple)o);
+        }
+
+        public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement getElement_BRIDGE(int i) {
+            return this.getElement(i);
+        }
+
+        [HideFromJava()]
+        int global::pritatix.lang.Comparable.compareTo(object o) {
+            return this.CompareTo(o);
+        }
+
+        [HideFromJava()]
+        global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple.getPermaObject() {
+            return this.getPermaObject();
+        }
+
         // The explicit interface members below pass the calls on to the public methods, which
         // return more specific types.
         [HideFromJava()]

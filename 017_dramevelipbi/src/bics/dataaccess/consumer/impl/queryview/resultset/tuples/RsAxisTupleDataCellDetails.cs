@@ -5,7 +5,7 @@ using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matrix;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.rsadmin;
 

@@ -450,7 +450,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         }
 
         [global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
-        public override IRsAxisTupleElement __n8becf4b2f0d0fb0c25876336 (int i)
+        public virtual IRsAxisTupleElement __n8becf4b2f0d0fb0c25876336 (int i)
         {
             return getElement (i);
         }

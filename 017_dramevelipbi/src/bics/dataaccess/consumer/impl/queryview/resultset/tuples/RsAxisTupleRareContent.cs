@@ -10,6 +10,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
+using QvException = dramevel.ip.bi.bics.dataaccess.@base.constants.QvException;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples
 {

@@ -1,9 +1,7 @@
 using System;
-using dramevel.bi.cppbridge.csharp.binding.slice;
 using ikvm.runtime;
 using pritatix;
 using pritatix.lang;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.model;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style {
 /// <summary>
 /// Lets a table layout replace the look of a predefined cell style.

@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		public ITdCellStyle.ITdCellStyleFont getFontStyle(){
 			// A new font object is built on every call from this style's current fields, so
 			// callers never share one font instance.
-			return new du(this, fontBold, fontColor, fontItalic, fontSize);
+			return new PredefinedCellStyleFont(this, fontBold, fontColor, fontItalic, fontSize);
 		}
 
         public Color getCellColor() {

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 	{
 		// The enclosing instance is kept here, but none of the getters read it.
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]
-		internal da owner;
+		internal PredefinedCellStyle owner;
 
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]
 		private bool bold;
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(335)]
-		internal PredefinedCellStyleFont(da owner, bool bool2, pritatix.awt.Color color, bool bool3, int i)
+		internal PredefinedCellStyleFont(PredefinedCellStyle owner, bool bool2, pritatix.awt.Color color, bool bool3, int i)
 		{
 			// The flags pass through an int and back to bool, which leaves each value unchanged.
 			// For example, true becomes 1 and then true again.

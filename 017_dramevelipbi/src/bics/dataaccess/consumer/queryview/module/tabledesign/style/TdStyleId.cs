@@ -1,4 +1,3 @@
-using dramevel.ip.bi.bicsmodules.tabledesign.api.cellstyle;
 using pritatix;
 using IKVM.Attributes;
 

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.u
     [Signature("Ljava/lang/Object;Ljava/lang/Comparable<Lcom/sap/ip/" +
                "bi/bics/dataaccess/consumer/queryview/module/tabledesig" +
                "n/util/TdPoint;>;")]
-    public class TdPoint : pritatix.lang.Object, Comparable {
+    public class TdPoint : pritatix.lang.Object, Comparable, IComparable {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private int x;
 

@@ -1,6 +1,5 @@
 using IKVM.Attributes;
 using IKVM.Runtime;
-using ikvm.lang;
 using ikvm.runtime;
 using System.Runtime.CompilerServices;
 

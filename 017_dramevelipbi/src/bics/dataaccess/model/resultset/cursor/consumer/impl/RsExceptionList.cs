@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             38, 108, 120, 103, 116, 103, 113, 135, 
             112, 122, 105, 101, 233, 53, 235, 80
         })]
-        internal void checkExceptions(global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisTupleMx tuple)
+        internal void checkExceptions(global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleMx tuple)
         {
             // Each entry's bits carry over from earlier tuples. A check either sets or clears its
             // own bit, or leaves it alone when the check does not apply.
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             104, 111, 106, 115, 98, 110, 239, 58, 
             245, 60, 240, 79, 102, 130
         })]
-        private bool checkStructureContextForTupleElement(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException exception, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisTupleMx tuple, bool hasValidity)
+        private bool checkStructureContextForTupleElement(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException exception, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleMx tuple, bool hasValidity)
         {
             // The result starts from the previous validity. The last matching structure element
             // overrides it.
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             105, 115, 107, 226, 60, 233, 61, 237, 
             75, 102, 102, 103, 113, 167
         })]
-        private void checkCharacteristicContextForTupleElement(global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsExceptionList.ExceptionEntry entry, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisTupleMx tuple, int flag)
+        private void checkCharacteristicContextForTupleElement(global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsExceptionList.ExceptionEntry entry, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleMx tuple, int flag)
         {
             // This is the AND of every member check on the matching characteristics. A single
             // failure makes the result invalid.

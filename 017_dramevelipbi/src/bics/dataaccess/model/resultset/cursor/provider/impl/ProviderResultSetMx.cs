@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using pritatix;
-using bali.runtime;
 using dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer;
 using dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider;
 using IKVM.Attributes;

@@ -1,7 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl
 {
 	using IRsAxisMx = dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx;
-	using IRsCursor = dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursor;
 	using IRsCursorMx = dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx;
 	/// <summary>
 	/// <seealso cref= IRsAxisMx </seealso>
@@ -19,8 +18,15 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl
 		{
 		}
 
+		public IProviderRsAxisTupleMx createTupleProvider()
+		{
+			return __n4a95dce148af1a012425d63f();
+		}
+
+		// Subclasses create the tuple provider with their own type through createTupleProvider
+		// and implement this bridge with the interface type.
 		[IKVM.Attributes.HideFromReflection]
-		public abstract IProviderRsAxisTupleMx createTupleProvider();
+		public abstract IProviderRsAxisTupleMx __n4a95dce148af1a012425d63f();
 
 		public virtual void setAxis(IRsAxisMx axis)
 		{

@@ -6,7 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using IProviderLevel = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel;
 	using IProviderNode = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode;
 	using IProviderNodeType = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType;
-	using IRelHierarchyMember = dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.IRelHierarchyMember;
 	using IRelationalLevel = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalLevel;
 	using IRelationalMember = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember;
 	using IRelationalNode = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNode;
@@ -22,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	/// A hierarchy node member that wraps a relational provider node and resolves its parent,
 	/// children and level through its node type's hierarchy.
 	/// </summary>
-	public class RelNode : RelCharacteristicMember, IProviderNode, IRelHierarchyMember
+	public class RelNode : RelCharacteristicMember, IProviderNode, IRelHierarchyMember, IRelCharacteristicMemberBase
 	{
 		private RelNode parentNode = null;
 

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using IRelationalNodeType = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNodeType;
 	using IRelationalMember = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember;
 	using IRelationalNode = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNode;
-	using RelAttributeContainer = dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.attribute.RelAttributeContainer;
+	using RelAttributeContainer = dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelAttributeContainer;
 	using RelSelectionComponent = dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent;
 	using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
 	using Map = pritatix.util.Map;

@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using Axis = dramevel.ip.bi.bics.dataaccess.@base.constants.Axis;
 	using Hierarchy = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy;
 	using ResultSet = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
-	using IResultSet = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IResultSet;
+	using IResultSet = dramevel.ip.bi.bics.dataaccess.provider.relational.IResultSet;
 	using IProviderResultSet = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet;
 	using IProviderRsAxis = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxis;
 	using IProviderRsAxisTuple = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple;
@@ -50,8 +50,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using IVariableRequestor = dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor;
 	using IVariableRequestorBase = dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestorBase;
 	using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
-	using IRecords = dramevel.ip.bi.basis.io.xie.records.IRecords;
-	using IRecordsRefreshable = dramevel.ip.bi.basis.io.xie.records.IRecordsRefreshable;
+	using IRecords = dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords;
+	using IRecordsRefreshable = dramevel.ip.bi.bics.dataaccess.provider.relational.IRecordsRefreshable;
 
 	/// <summary>
 	/// This is the central class for the creation of the <seealso cref="IProviderResultSet result

@@ -7,8 +7,6 @@ using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.datacell.impl;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.ravs;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset
 {

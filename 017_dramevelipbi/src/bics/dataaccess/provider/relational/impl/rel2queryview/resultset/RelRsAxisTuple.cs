@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 using pritatix;
+using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
@@ -20,14 +21,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	})]
 	public class RelRsAxisTuple : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple 
 	{
-		[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsAxisTupleElementBase;>;")] 
 		private pritatix.util.List elements;
 
-		[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)] 
+		[Modifiers(Modifiers.Private | Modifiers.Final)] 
 		private int index;
 
-		[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)] 
+		[Modifiers(Modifiers.Private | Modifiers.Final)] 
 		private int structurePosition;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

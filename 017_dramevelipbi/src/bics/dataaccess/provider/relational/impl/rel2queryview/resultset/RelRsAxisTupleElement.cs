@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			return member.getLevelNumber();
 		}
 
-		public virtual IRelCharacteristicMemberBase getCharacteristicMember()
+		public new virtual IRelCharacteristicMemberBase getCharacteristicMember()
 		{
 			return member;
 		}
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		}
 
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), LineNumberTable(1), NameSig("getCharacteristicMember", "()Ldramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase;"), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IProviderQvCharacteristicMemberBase __n5738ca5aa7f7c93cb380d1c3()
+		public override IProviderQvCharacteristicMemberBase __n5738ca5aa7f7c93cb380d1c3()
 		{
 			return getCharacteristicMember();
 		}

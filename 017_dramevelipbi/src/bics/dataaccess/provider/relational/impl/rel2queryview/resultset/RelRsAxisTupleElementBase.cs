@@ -29,8 +29,15 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			previousObjectElement = previousBaseCharacteristicMemberResultElementBase;
 			this.id = id;
 		}
+		public IProviderQvCharacteristicMemberBase getCharacteristicMember()
+		{
+			return __n5738ca5aa7f7c93cb380d1c3();
+		}
+
+		// Subclasses give the member with their own type through getCharacteristicMember and
+		// implement this bridge with the base type.
 		[HideFromReflection]
-		public abstract IProviderQvCharacteristicMemberBase getCharacteristicMember();
+		public abstract IProviderQvCharacteristicMemberBase __n5738ca5aa7f7c93cb380d1c3();
 		
 		internal virtual int getId()
 		{

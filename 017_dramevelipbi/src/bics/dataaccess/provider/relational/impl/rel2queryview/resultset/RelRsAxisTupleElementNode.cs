@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		{
 		}
 
-		public override global::System.Boolean isResult()
+		internal override global::System.Boolean isResult()
 		{
 			return true;
 		}

@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)1)]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
-		public override dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase getCharacteristicMember()
+		public override dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase __n5738ca5aa7f7c93cb380d1c3()
 		{
 			return this.getCharacteristicResultMember();
 		}

@@ -1,27 +1,7 @@
-using dramevel.ip.bi.@base.service.logging.logger;
-using dramevel.ip.bi.bics.dataaccess.@base.impl.rel2queryview;
-using dramevel.ip.bi.bics.dataaccess.@base.impl.rel2queryview.iqSpecification;
-using dramevel.ip.bi.bics.dataaccess.provider.@base.dataaccess;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.@base.service;
-using dramevel.ip.bi.bics.dataaccess.util;
-using dramevel.ip.bi.bics.dataaccess.biscollection;
-using dramevel.ip.bi.bics.dataaccess.tablespec;
-using dramevel.ip.bi.bics.dataaccess.biscollection.db;
-using dramevel.ip.bi.bics.dataaccess.biscollection.db.constants;
-using dramevel.ip.bi.bics.dataaccess.biscollection.db.executable;
-using dramevel.ip.bi.bics.dataaccess.biscollection.db.connector;
-using dramevel.ip.bi.bics.dataaccess.biscollection.configuration;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview;
-using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.structures;
-using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.constants;
-using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.executable;
-using dramevel.ip.bi.bics.dataaccess.util.executable;
-using dramevel.ip.bi.bics.dataaccess.util.profile;
-using dramevel.ip.bi.bics.dataaccess.util.profile.aspect;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.@base.service.session;
-using dramevel.ip.bi.@base.service.logging.layout;
 using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
 
 using pritatix.io;

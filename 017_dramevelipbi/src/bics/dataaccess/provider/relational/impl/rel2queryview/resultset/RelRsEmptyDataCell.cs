@@ -1,9 +1,7 @@
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.util;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.exceptions;
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;

@@ -9,6 +9,7 @@ using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection

@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.optional.selections;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;

@@ -649,7 +649,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)1)]
         [Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
-        IRelationalNode IRelationalMember.getParent()
+        IRelationalNode IRelationalNode.getParent()
         {
             return base.getParent();
         }

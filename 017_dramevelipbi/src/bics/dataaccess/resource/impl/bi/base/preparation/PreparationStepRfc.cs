@@ -16,7 +16,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.preparation
 			return this.prepareFunction;
 		}
 
-		public virtual IRfcFunction getStepResult()
+		// The result is the executed function.
+		public override object getStepResult()
 		{
 			return this.executedFunction;
 		}

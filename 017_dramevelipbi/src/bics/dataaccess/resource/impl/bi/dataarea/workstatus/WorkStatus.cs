@@ -3,7 +3,6 @@ using System;
 using pritatix;
 using pritatix.lang;
 
-using dramevel.ip.@base;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.service.session;

@@ -10,6 +10,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			this.active = active;
 		}
 
+		public abstract bool isVariableHierarchy();
+
+		public abstract global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy getFixHierarchy();
+
+		public abstract global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtVariableHierarchy getVariableHierarchy();
+
 		// Setting null is allowed: the next getRuntimeSorting call then rebuilds a fresh default
 		// hierarchy sorting in place of it.
 		public virtual void setRuntimeSorting(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtSorting sorting)

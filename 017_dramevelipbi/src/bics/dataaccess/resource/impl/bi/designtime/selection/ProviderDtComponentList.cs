@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(149)]
-        public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtRange get(int index)
+        public override object get(int index)
         {
             // This does not call setup. Before the first iteration, the list may be empty even
             // though the table has rows.
@@ -375,7 +375,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
         public virtual global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent getComponent(int i)
         {
-            return this.get(i);
+            return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtRange)this.get(i);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

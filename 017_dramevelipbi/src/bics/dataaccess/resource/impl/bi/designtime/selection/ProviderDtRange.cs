@@ -3,7 +3,6 @@ using System.Text;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.@internal;
-using ikvm.lang;
 
 #pragma warning disable 109, 1591
 

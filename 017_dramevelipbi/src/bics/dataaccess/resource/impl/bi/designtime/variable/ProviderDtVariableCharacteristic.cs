@@ -8,12 +8,10 @@ using dramevel.ip.bi.bics.dataaccess.provider.designtime;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.cube;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.selection;
-using dramevel.ip.bi.bics.dataaccess.provider.designtime.tree;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.variable;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
-using dramevel.ip.bi.@base.application.service.session;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 {
 	[Implements(new string[]
@@ -94,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 			103,
 			123
 		}), MethodImpl(MethodImplOptions.NoInlining)]
-		public override void configureGetMemberPresentations(IRfcFunction function)
+		protected internal override void configureGetMemberPresentations(IRfcFunction function)
 		{
 			IRfcStructure importingParameters = function.getImportingParameters();
 			importingParameters.@set("I_IOBJ_NAME", metaData.getString("NAME"));

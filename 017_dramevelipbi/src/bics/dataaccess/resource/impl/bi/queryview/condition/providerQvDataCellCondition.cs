@@ -232,6 +232,26 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.condition
             return rfcContainer.getDouble("LOW");
         }
 
+        public virtual void setValue(double value)
+        {
+            // Only a changed value is written and announced.
+            if (getValue() != value)
+            {
+                rfcContainer.@set("LOW", value);
+                raiseEvent(EventTypes.STATE_CHANGED);
+            }
+        }
+
+        public virtual void setIntervall(double lowValue, double highValue)
+        {
+            if (getLowValue() != lowValue || getHighValue() != highValue)
+            {
+                rfcContainer.@set("LOW", lowValue);
+                rfcContainer.@set("HIGH", highValue);
+                raiseEvent(EventTypes.STATE_CHANGED);
+            }
+        }
+
         public virtual double getHighValue()
         {
             // HIGH is only meaningful together with LOW for BETWEEN and NOT_BETWEEN style

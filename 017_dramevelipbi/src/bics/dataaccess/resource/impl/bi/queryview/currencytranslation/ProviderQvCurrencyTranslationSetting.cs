@@ -10,6 +10,7 @@ using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using pritatix.util;
 
 /// <summary>

@@ -3,15 +3,9 @@ using pritatix;
 using pritatix.lang;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.exception;
-using dramevel.ip.bi.bics.dataaccess.resource.api.@internal.bi.cursor;
-using dramevel.ip.bi.bics.dataaccess.resource.api.@internal.bi.queryview.exceptionaggregation;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.dataaccess;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.impl.exception;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.impl.state;
 using dramevel.ip.bi.@base.application.variableprocessor;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation

@@ -1,8 +1,8 @@
 using pritatix;
 using pritatix.lang;
-using bali.reflect;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation;
@@ -18,7 +18,6 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
-using dramevel.ip.bi.@base.application.service.viewer;
 using dramevel.ip.bi.@base.application.environment;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector;
 using dramevel.ip.bi.@base.application.@base.impl;

@@ -8,7 +8,6 @@ using pritatix.lang;
 using pritatix.net;
 using pritatix.text;
 using pritatix.util;
-using bali.interop;
 
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
 using dramevel.ip.bi.@base.@event;

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.hierarchy
 
 		protected internal global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.hierarchy.ProviderQvHierarchySorting resultSetSorting;
 
-		protected internal global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.query.ProviderQueryView queryView;
+		protected internal global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView queryView;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 183, 245, 46, 231, 83, 109 })]
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.hierarchy
 			this.resultSetSorting = null;
 			// The selection object must be a ProviderQueryView; any other type makes the
 			// constructor throw InvalidCastException, while null is accepted and stored.
-			this.queryView = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.query.ProviderQueryView) selectionObject);
+			this.queryView = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView) selectionObject);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -9,7 +9,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
     using pritatix.lang;
     using pritatix.text;
     using pritatix.util;
-    using bali.time;
 
     using dramevel.ip.bi.@base.application.@base.impl;
     using dramevel.ip.bi.@base.application.service.rfcproxy;
@@ -183,7 +182,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
     using pritatix.lang;
     using pritatix.text;
     using pritatix.util;
-    using bali.time;
 
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
 
@@ -342,7 +340,6 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention {
     using pritatix.lang;
     using pritatix.text;
     using pritatix.util;
-    using bali.time;
 
     /// <summary>
     /// The two request kinds. Each carries a key in mixed case, for example "Analytics", which
@@ -446,7 +443,6 @@ namespace dramevel.ip.bi.metadata {
     using pritatix.lang;
     using pritatix.text;
     using pritatix.util;
-    using bali.time;
 
     /// <summary>
     /// Interned categories keyed by short code. create() returns the existing instance for a known
@@ -611,7 +607,6 @@ namespace dramevel.ip.bi.bundle.service.generic {
     using pritatix.lang;
     using pritatix.text;
     using pritatix.util;
-    using bali.time;
 
     using dramevel.ip.bi.@base.bundle;
     using dramevel.ip.bi.@base.bundle.impl;

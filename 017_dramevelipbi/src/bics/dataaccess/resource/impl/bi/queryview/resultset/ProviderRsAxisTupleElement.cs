@@ -4,9 +4,6 @@ using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fieldaccessors;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.datachange;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.datachange;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.datachange;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -67,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
    parentElement = parentElem;
   }
 
-  public virtual IProviderQvCharacteristicMember getCharacteristicMember()
+  public new virtual IProviderQvCharacteristicMember getCharacteristicMember()
   {
    return member;
   }
@@ -151,7 +148,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
   [IKVM.Attributes.NameSig("getCharacteristicMember", "()Ldramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicM" +
    "emberBase;")]
   [EditorBrowsable(EditorBrowsableState.Never)]
-  public virtual IProviderQvCharacteristicMemberBase __n5738ca5aa7f7c93cb380d1c3()
+  public override IProviderQvCharacteristicMemberBase __n5738ca5aa7f7c93cb380d1c3()
   {
    return this.getCharacteristicMember();
   }

@@ -23,7 +23,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		{
 		}
 
+		public IProviderQvCharacteristicMemberBase getCharacteristicMember()
+		{
+			return __n5738ca5aa7f7c93cb380d1c3();
+		}
+
+		// Subclasses give the member with their own type through getCharacteristicMember and
+		// implement this bridge with the base type.
 		[HideFromReflection]
-		public abstract IProviderQvCharacteristicMemberBase getCharacteristicMember();
+		public abstract IProviderQvCharacteristicMemberBase __n5738ca5aa7f7c93cb380d1c3();
 	}
 }

@@ -83,9 +83,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			return false;
 		}
 
-		public virtual IProviderQvCharacteristicMember getCharacteristicMember()
+		public new virtual IProviderQvCharacteristicMember getCharacteristicMember()
 		{
 			return characteristicMember;
+		}
+
+		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
+		[IKVM.Attributes.NameSig("getCharacteristicMember", "()Ldramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase;")]
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase __n5738ca5aa7f7c93cb380d1c3()
+		{
+			return this.getCharacteristicMember();
 		}
 
 		public override void destroy()

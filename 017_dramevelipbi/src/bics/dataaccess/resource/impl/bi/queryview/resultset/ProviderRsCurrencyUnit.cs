@@ -1,7 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 {
 	using ArrayList = pritatix.util.ArrayList;
-	using IEnumeration = pritatix.lang.IEnumeration;
 	using IRfcStructure = dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure;
 	using IRfcTable = dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable;
 	using IProviderRsCurrencyElement = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement;

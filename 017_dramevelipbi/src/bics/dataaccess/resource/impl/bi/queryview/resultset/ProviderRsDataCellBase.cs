@@ -484,6 +484,22 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			}
 		}
 
+		public virtual void setValue(double newValue)
+		{
+			if (!isDataEntryEnabled())
+			{
+				throw UnsupportedOperationException.__unmap(new UnsupportedOperationException());
+			}
+			ProviderRsDataCellRareContent providerRsDataCellRareContent = initRareContent();
+			if (!providerRsDataCellRareContent.hasNewValue() || providerRsDataCellRareContent.getPlanningValue() != newValue)
+			{
+				providerRsDataCellRareContent.clearInvalidMessage();
+				providerRsDataCellRareContent.setHasNewValue(true);
+				providerRsDataCellRareContent.setPlanningValue(newValue);
+				getProviderDataCells().notifyNewValue(this);
+			}
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
 		{

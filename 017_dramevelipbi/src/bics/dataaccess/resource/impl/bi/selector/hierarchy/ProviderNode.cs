@@ -6,7 +6,6 @@ using global::dramevel.ip.bi.bics.dataaccess.provider.selector;
 using global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using global::dramevel.ip.bi.bics.exceptions;
-using global::dramevel.ip.bi.bics.helpers;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 {

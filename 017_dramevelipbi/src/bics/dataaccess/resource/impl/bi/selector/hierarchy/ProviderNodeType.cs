@@ -4,6 +4,7 @@ using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
@@ -23,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 {
     /// <summary>Allows to get members (nodes) of attribute BW hierarchies (nodetype)
     /// </summary>
-    [Implements("dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType", "dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.IBIProviderObject", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport")]
+    [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType", "dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.IBIProviderObject", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport" })]
     public class ProviderNodeType : ProviderAttributeContainer, IProviderNodeType, IProviderInfoObject, IProviderMdInfoObject, IObject, IBIProviderObject, IObjectExt, IProviderMemberAccessSupport, IProviderMdMemberAccessSupport, IProviderCapability
     {
         

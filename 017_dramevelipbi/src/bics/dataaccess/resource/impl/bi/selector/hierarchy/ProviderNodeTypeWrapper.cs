@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 {
 	using CapabilityBase = dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase;
-	using IProviderCapabilities = dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapabilities;
+	using IProviderCapabilities = dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability;
 	using IProviderMdBusinessObjectContext = dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdBusinessObjectContext;
 	using IProviderMdBusinessObjectContextSupport = dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdBusinessObjectContextSupport;
 	using IProviderMdInfoObject = dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject;

@@ -3,9 +3,7 @@ using pritatix.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy;
 using pritatix;
-using logging;
 using ikvm;
-using bali.logging;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy

@@ -25,11 +25,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
         private string text;
 
         [Modifiers(Modifiers.Final | Modifiers.Protected)]
-        private dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderSelectionObject selectionObject;
+        private dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderSelectionObject selectionObject;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 5, 104, 107, 107, 103 })]
-        public ProviderRRIReceiver(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderSelectionObject selectionObject)
+        public ProviderRRIReceiver(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderSelectionObject selectionObject)
         {
             // Generic receiver with an empty name; the backend gets this empty name as
             // I_RECEIVER_NAME.
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
         [LineNumberTable(new byte[] { 16, 127, 35, 130 })]
         public virtual bool isApplicable(dramevel.ip.bi.@base.application.rri.ISender sender)
         {
-            if (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderSelectionObject || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderCharacteristicMember || (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleBase || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleElement) || (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCell || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCellNull))
+            if (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderSelectionObject || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderCharacteristicMember || (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleBase || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleElement) || (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCell || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCellNull))
                 return true;
             return false;
         }
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
         // Builds a named receiver from a backend row with NAME and TEXT fields.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 186, 104, 113, 113, 103 })]
-        public ProviderRRIReceiver(IRfcStructure receiver, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderSelectionObject selectionObject)
+        public ProviderRRIReceiver(IRfcStructure receiver, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderSelectionObject selectionObject)
         {
             this.name = receiver.getString("NAME");
             this.text = receiver.getString("TEXT");

@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 	/// The components are all part of the same hierarchy.
 	/// </summary>
 	[ImplementsAttribute(new string[] {"dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderCartesianProduct"})]
-	public class ProviderCartesianProduct : ModifiableList, IProviderCartesianProduct, IProviderSelectionComponent
+	public class ProviderCartesianProduct : ModifiableList, IProviderCartesianProduct, IProviderSelectionComponent, Collection, List, dramevel.ip.bi.@base.application.@base.IUnmodifiableList
 	{
 		///
 		///*

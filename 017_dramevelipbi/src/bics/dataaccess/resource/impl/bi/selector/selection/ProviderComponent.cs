@@ -1,7 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
     using System;
     using pritatix;
-    using ikvm.lang;
 
 
     /// <summary>

@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		"dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentListExt",
 		"dramevel.ip.bi.base.application.base.IObject"
 	})]
-	public class ProviderComponentList : ModifiableList, IProviderComponentListExt, IProviderComponentList, IProviderComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent, IObject
+	public class ProviderComponentList : ModifiableList, IProviderComponentListExt, IProviderComponentList, IProviderComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent, IObject, IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
 	{
 		private bool membersSetup;
 

@@ -54,6 +54,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				raiseEvent(IVariableProcessor.VARIABLE_VALUE_CHANGE);
 			}
 		}
+
+		public virtual void setValue(double value)
+		{
+			// No change event is raised when the value is already set.
+			if (hasNullValue() || getValue() != value)
+			{
+				state.set("VALUE_NAME", "");
+				state.set("VALUE_NUMBER", value);
+				raiseEvent(IVariableProcessor.VARIABLE_VALUE_CHANGE);
+			}
+		}
 		
 		public virtual int getDecimalPlaces()
 		{

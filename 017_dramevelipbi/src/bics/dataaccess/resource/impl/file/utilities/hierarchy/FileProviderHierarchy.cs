@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy" })]
     public abstract class FileProviderHierarchy : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy, dramevel.ip.bi.@base.application.@base.IObject
     {
-        internal dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderCharacteristic characteristicValue;
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.FileProviderCharacteristic characteristicValue;
 
         [Modifiers(Modifiers.Final | Modifiers.Protected)]
         private string name;
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
         // existing afterwards.
         public abstract void buildStructure(dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv.CSVHierarchicalRecords csvhr);
 
-        protected internal dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderCharacteristic characteristic
+        protected internal dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.FileProviderCharacteristic characteristic
         {
             [HideFromJava]
             get
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 176, 104, 103, 103, 107, 107 })]
-        protected internal FileProviderHierarchy(dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderCharacteristic characteristic, string name)
+        protected internal FileProviderHierarchy(dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.FileProviderCharacteristic characteristic, string name)
         {
             // Levels and node types start empty and are only filled by the subclass, so the lists
             // are live and shared with callers of the getters.

@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 			113,
 			141
 		})]
-		public override void removeMemberFromCache(IProviderInfoObjectMember member)
+		protected internal override void removeMemberFromCache(IProviderInfoObjectMember member)
 		{
 			INAQvStructureMember inaqvstructureMember = (INAQvStructureMember)member;
 			// Checks for the qualified name but removes by getName(), so the entry removed is

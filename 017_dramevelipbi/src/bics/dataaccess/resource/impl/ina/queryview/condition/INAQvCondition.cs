@@ -4,6 +4,7 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;

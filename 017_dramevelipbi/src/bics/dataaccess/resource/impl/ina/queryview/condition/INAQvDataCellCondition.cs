@@ -80,6 +80,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.condition
 		{
 			return this.value;
 		}
+
+		public virtual void setValue(double value)
+		{
+			if (this.value != value)
+			{
+				this.value = value;
+				base.raiseEvent(EventTypes.STATE_CHANGED);
+			}
+		}
 		
 		// Both bounds are rejected; callers must not use interval conditions here.
 		[LineNumberTable(81)]

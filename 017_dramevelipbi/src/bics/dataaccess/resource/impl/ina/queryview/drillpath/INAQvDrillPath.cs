@@ -5,7 +5,6 @@ using IKVM.Attributes;
 using System.ComponentModel;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.pdo;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy;

@@ -1,24 +1,14 @@
 using System;
-using dramevel.ip.bi.@base.annotations;
-using dramevel.ip.bi.@base.application.@internal;
-using dramevel.ip.bi.bics.dataaccess.provider.info;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.drillpath {
   using System.Runtime.CompilerServices;
-  using @bali;
-  using @bali.lang;
-  using @base.exceptions;
-  using @base.resource;
+  using pritatix;
+  using pritatix.lang;
   using IKVM.Attributes;
-  using dramevel.ip.bi.@base.application.aop.crm;
-  using dramevel.ip.bi.@base.application.@internal.monitoring;
-  using dramevel.ip.bi.@base.exceptions;
-  using dramevel.ip.bi.@base.resource;
-  using dramevel.ip.bi.util.exceptions;
   
   
-  [Implements(new String[] {
+  [Implements(new string[] {
     "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPathLevel"})]
   public partial class INAQvDrillPathLevel : Object, IProviderQvDrillPathLevel {
     

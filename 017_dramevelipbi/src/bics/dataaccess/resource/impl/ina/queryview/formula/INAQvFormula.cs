@@ -5,6 +5,7 @@ using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;

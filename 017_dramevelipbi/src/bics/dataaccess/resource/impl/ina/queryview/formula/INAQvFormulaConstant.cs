@@ -7,7 +7,6 @@ using pritatix.util;
 using pritatix.io;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.json.api;
-using dramevel.ip.bi.bics.json.api.chain;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.service.connection.ina.impl;
 
@@ -17,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 	/// Numeric constant inside a query view formula, serialized as a Constant object whose value
 	/// type is always Number.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaConstant")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaConstant" })]
 	public class INAQvFormulaConstant : INAQvFormulaElement, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaConstant
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]

@@ -2,6 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula {
     using pritatix;
     using pritatix.lang;
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
+    using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
     using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
     using dramevel.ip.bi.bics.json.api;
     using dramevel.ip.bi.bics.service.connection.ina.impl;

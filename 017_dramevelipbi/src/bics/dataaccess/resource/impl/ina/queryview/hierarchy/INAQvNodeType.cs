@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 
         // Replaces the cached null node. Passing null makes the next getNullMember call build a
         // fresh INAQvNullNode.
-        public virtual void setNullMember(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvNode node)
+        public virtual void setNullMember(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode node)
         {
             nullMember = node;
         }
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         // Stores the empty node directly. getEmptyMember returns this value only after its
         // one-time resolution has run, or when that resolution builds nothing; a literal empty
         // node built there replaces it.
-        public virtual void setEmptyMember(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvNode node)
+        public virtual void setEmptyMember(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode node)
         {
             emptyMember = node;
         }
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             160, 68, 107, 124, 103,
             135
         })]
-        public virtual dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvNode getNullMember()
+        public new virtual dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode getNullMember()
         {
             if (nullMember == null)
             {
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             160, 78, 107, 103, 112,
             107, 114, 101, 246, 69
         })]
-        public virtual dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvNode getEmptyMember()
+        public new virtual dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode getEmptyMember()
         {
             if (!emptyMemberRead)
             {
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             pritatix.util.Iterator iterator = members.iterator();
             while (iterator.hasNext())
             {
-                dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvNode node = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvNode)iterator.next();
+                dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode node = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode)iterator.next();
                 // The back end can return several nodes for one name, for example a leaf with the
                 // same key; only a non-leaf node of this exact type counts.
                 if (((pritatix.lang.Object)node.getNodeType()).Equals(this) && !node.isLeaf())
@@ -527,16 +527,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [global::IKVM.Attributes.LineNumberTableAttribute(1)]
-        [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Bridge)]
-        [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-        [global::IKVM.Attributes.NameSigAttribute("getEmptyMember", "()Ldramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteris" + "ticMember;")]
-        public virtual dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMember __n4ea42f658bb8558701993f92()
-        {
-            return getEmptyMember();
-        }
-
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Bridge)]
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]
@@ -544,16 +534,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         public override dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember __n4ea42f658bb8558701993f92()
         {
             return getEmptyMember();
-        }
-
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Bridge)]
-        [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-        [global::IKVM.Attributes.NameSigAttribute("getNullMember", "()Ldramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteris" + "ticMember;")]
-        [global::IKVM.Attributes.LineNumberTableAttribute(1)]
-        public virtual dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMember __ne67d20c0ad4e2a0b8d61a64d()
-        {
-            return getNullMember();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

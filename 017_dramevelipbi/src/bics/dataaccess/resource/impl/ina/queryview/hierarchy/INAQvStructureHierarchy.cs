@@ -9,22 +9,13 @@ using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.service.session;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.enumeration;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.metadata;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.metadata.enumeration;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.detail.msgpipe;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.maintenance.info.state;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selector;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selector.enumeration;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selector.hier;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.selector.enumeration;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.selector.hier.msgpipe;
 using dramevel.ip.bi.bics.json.api;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy

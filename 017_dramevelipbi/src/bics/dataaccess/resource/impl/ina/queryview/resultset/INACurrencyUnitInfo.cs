@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 	public class INACurrencyUnitInfo : global::pritatix.lang.Object
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INAQvStructureMember inaStructureMember;
+		private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember inaStructureMember;
 
 		/// <summary>
 		/// Not final: setSemanticTypeFromCurrencyUnitType may replace the constructor value.
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 			103,
 			103
 		})]
-		public INACurrencyUnitInfo(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INAQvStructureMember inaStructureMember, global::System.String semanticType)
+		public INACurrencyUnitInfo(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember inaStructureMember, global::System.String semanticType)
 		{
 			this.inaStructureMember = inaStructureMember;
 			this.semanticType = semanticType;

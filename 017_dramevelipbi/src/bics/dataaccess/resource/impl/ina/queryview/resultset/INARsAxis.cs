@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess;
-using dramevel.ip.bi.bics.dataaccess.@base.ang.queryview.exception;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
@@ -11,10 +10,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.bics.json.api;
-using dramevel.ip.bi.bics.jsonabstraction;
 using dramevel.ip.bi.bics.service.model.impl.response.encoding;
-using dramevel.ip.bi.bics.util;
-using dramevel.ip.bi.bics.util.log;
 using pritatix.lang;
 using pritatix.util;
 using IKVM.Attributes;

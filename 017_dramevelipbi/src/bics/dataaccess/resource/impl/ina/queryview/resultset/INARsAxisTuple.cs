@@ -17,7 +17,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 {
 
-	[Implements(new String[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple"})]
+	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple"})]
 	internal sealed class INARsAxisTuple : pritatix.lang.Object, IProviderRsAxisTuple
 	{
 		[LineNumberTable(new byte[]{159, 160, 104, 108})]

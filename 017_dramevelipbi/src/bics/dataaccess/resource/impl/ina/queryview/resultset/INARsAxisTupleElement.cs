@@ -1,5 +1,4 @@
 using System;
-using dramevel.ip.bi.bics.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.@base.constants;
 using dramevel.ip.bi.@base;
@@ -7,7 +6,6 @@ using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.result;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset;
 using dramevel.ip.bi.bics.exceptions;

@@ -14,6 +14,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 		/// </summary>
 		private static IProviderRsUnitElement[] unitElements = new IProviderRsUnitElement[0];
 		private static IProviderRsCurrencyElement[] currencyElements = new IProviderRsCurrencyElement[0];
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void geb()
+		{
+		}
 		
 		public virtual bool isEmpty()
 		{

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 152, 108 })]
-		public INANullMemberRange(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAInfoObject infoObject) : 
+		public INANullMemberRange(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAInfoObject infoObject) : 
 				base(infoObject, dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER)
 		{
 		}

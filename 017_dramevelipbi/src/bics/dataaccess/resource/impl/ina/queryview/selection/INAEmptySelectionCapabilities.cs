@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 	/// Single-valued enum that reports no selection capabilities at all.
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAEmptySelectionCapabilities;>;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderSelectionCapabilities;")]
-	[Implements("dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities" })]
 	public sealed class INAEmptySelectionCapabilities : pritatix.lang.Enum, IProviderSelectionCapabilities
 	{
 		internal static INAEmptySelectionCapabilities instance;

@@ -8,7 +8,6 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy;
-using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util;

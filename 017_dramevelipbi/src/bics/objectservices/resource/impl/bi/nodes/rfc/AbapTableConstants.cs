@@ -1,6 +1,5 @@
 using ikvm.@internal;
 using IKVM.Attributes;
-using ikvm.lang;
 using ikvm.runtime;
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc{public class AbapTableConstants{public const string OBJ_KEY="OBJ_KEY";
 public const string OBJ_TEXT="OBJ_TEXT";

@@ -12,7 +12,6 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc {
     using dramevel.ip.bi.@base.application;
     using dramevel.ip.bi.@base.application.environment;
     using dramevel.ip.bi.@base.application.service.rfcproxy;
-    using dramevel.ip.bi.@base.exceptions;
 
     /// <summary>
     /// Base node for the object browser that forwards listing, searching, properties, history and

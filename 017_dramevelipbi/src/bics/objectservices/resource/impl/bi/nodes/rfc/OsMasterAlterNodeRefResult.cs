@@ -7,22 +7,18 @@ using ikvm.@internal;
 using pritatix;
 using pritatix.math;
 using pritatix.text;
-using bali.@interface;
 using pritatix.lang;
 using pritatix.io;
 using pritatix.util;
 using pritatix.util.regex;
 using pritatix.util.zip;
 using pritatix.util.concurrent;
-using pritatix.util.concurrent.atomic;
-using pritatix.util.concurrent.locks;
-using dramevel.ip.bi.bics.objectservices.resource.impl.bi.database.rfc;
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 {
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterAlterNodeRefResult"
 	})]
-	public class OsMasterAlterNodeRefResult : bali.lang.Object, IOsMasterAlterNodeRefResult
+	public class OsMasterAlterNodeRefResult : pritatix.lang.Object, IOsMasterAlterNodeRefResult
 	{
 		internal IOsMasterNodeStructure newNode;
 

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.api.request.member {
 	/// <summary>
 	/// Member request that exposes the poly member request it wraps.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.poly.conn.boc.api.request.IBocRequest")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.boc.api.request.IBocRequest" })]
 	public interface IBocMemberRequest : IBocRequest, IConnRequest{
 
 		IPolyMemberRequest getPolyRequest();

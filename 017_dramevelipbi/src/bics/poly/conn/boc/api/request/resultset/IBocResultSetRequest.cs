@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset {
 	/// <summary>
 	/// Narrows getPolyRequest to the result set request type.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset.IBocResultSetRequestBase")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset.IBocResultSetRequestBase" })]
 	public interface IBocResultSetRequest : IBocResultSetRequestBase, IBocRequest, IConnRequest{
 
 		IPolyResultSetRequest getPolyRequest();

@@ -3,7 +3,7 @@ using dramevel.ip.bi.bics.poly.api.request.@base;
 using dramevel.ip.bi.bics.poly.conn.api.request.resultSet;
 
 namespace dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset {
-	[Implements("dramevel.ip.bi.bics.poly.conn.boc.api.request.IBocRequest")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.boc.api.request.IBocRequest" })]
 	public interface IBocResultSetRequestBase : IBocRequest, IConnRequest{
 
 		/// <summary>

@@ -5,6 +5,13 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
 	public class InaFormulaOperatorTypeMapper : global::pritatix.lang.Enum
 	{
+		// Class-initialisation hook; calling it makes the static setup of this class run first.
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void gda()
+		{
+		}
+
 		internal static global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper summationMapper;
 		internal static global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper subtractionMapper;
 		internal static global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper multiplicationMapper;
@@ -469,7 +476,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 			// argument table: three positions, the first accepting BOOLEAN only and the other two
 			// accepting BOOLEAN or NUMBER. It passes a null return type, so the base
 			// getInaValueType(List) would yield null even for a valid list.
-			global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper.ifThenElseMapper = new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaIfThenElseOperatorTypeMapper("IF_THEN_ELSE", 24, global::dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.PolyFormulaOperatorType.IF_THEN_ELSE, new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[][]{new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[]{global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.BOOLEAN}, new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[]{global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.BOOLEAN, global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.NUMBER}, new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[]{global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.BOOLEAN, global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.NUMBER}}, null);
+			global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper.ifThenElseMapper = new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.ConditionalOperatorTypeMapper("IF_THEN_ELSE", 24, global::dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.PolyFormulaOperatorType.IF_THEN_ELSE, new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[][]{new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[]{global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.BOOLEAN}, new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[]{global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.BOOLEAN, global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.NUMBER}, new global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[]{global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.BOOLEAN, global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.NUMBER}}, null);
 			// The array must be filled before valueTypeRef is built, because the loop below reads
 			// it through values(); building the map first would hit a null array while the type is
 			// still initialising.

@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch
                     }
                     jsonObject3.remove("ClientInfo");
                 }
-                jsonArray.put((object)jsonObject3);
+                jsonArray.put(jsonObject3);
             }
             // The top-level ClientInfo is left out when no request carried one. An empty list
             // gives {"Batch":[]}.

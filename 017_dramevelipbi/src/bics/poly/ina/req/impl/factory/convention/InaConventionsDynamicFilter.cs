@@ -1,6 +1,5 @@
 using pritatix;
 using ikvm.@internal;
-using ikvm.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention

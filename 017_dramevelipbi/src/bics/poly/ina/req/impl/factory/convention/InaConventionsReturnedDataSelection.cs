@@ -2,7 +2,6 @@ using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention;
 using ikvm.runtime;
-using bali.logging;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention {
     /// <summary>

@@ -1,4 +1,3 @@
-using dramevel.bi.cppbridge.csharp.binding.slice;
 using ikvm.runtime;
 using pritatix;
 using pritatix.lang;
@@ -20,7 +19,7 @@ static InaConventionsSetOperand() {
     elements = InaConventionsElements.getInstance();
     INSTANCE = new InaConventionsSetOperand("SetOperand");
 }
-public static dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.InaConventionsElements ELEMENTS { [IKVM.Attributes.HideFromJava] get { return elements; } }
+internal static dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.InaConventionsElements ELEMENTS { [IKVM.Attributes.HideFromJava] get { return elements; } }
 [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Static|IKVM.Attributes.Modifiers.Final)]
 static dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.InaConventionsSetOperand INSTANCE=null;
 public static InaConventionsSetOperand getInstance() {

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using IKVM.Attributes;
 
 using pritatix;
 
@@ -9,15 +10,9 @@ using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
 using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 using dramevel.ip.bi.bics.poly.api.query.member.measure;
-using dramevel.ip.bi.bics.poly.api.query.member.measure.virt;
 using dramevel.ip.bi.bics.poly.api.request;
-using dramevel.ip.bi.bics.poly.api.request.exception;
-using dramevel.ip.bi.bics.poly.api.request.filter;
-using dramevel.ip.bi.bics.poly.api.request.sorting;
 using dramevel.ip.bi.bics.poly.api.resultSet;
 using dramevel.ip.bi.bics.poly.api.request.@base;
-using dramevel.ip.bi.bics.poly.api.resultSet.exceptions;
-using dramevel.ip.bi.bics.poly.api.error;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
 {	
@@ -29,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
 	{
 		internal static  InaConventionsSetOperand setOperand;
 
-		[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final | Modifiers.Fields.Static)] 
+		[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Static)] 
 		private static  InaConventionsSubSelections INSTANCE;
 
 		public const string CODE = "Code";

@@ -12,7 +12,6 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.formula
 	using InaReqJsonServiceFactory = dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory;
 	using IJsonArray = dramevel.ip.bi.bics.json.api.IJsonArray;
 	using IJsonObject = dramevel.ip.bi.bics.json.api.IJsonObject;
-	using ClassLiteral = ikvm.runtime.ClassLiteral;
 	using Enum = pritatix.lang.Enum;
 	using System2 = pritatix.lang.System2;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
@@ -78,6 +77,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.formula
 			request.put(InaConventionsDimensions.getInstance().getJsonName(), newDimensionsJson());
 
 			return request;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public object newJson(object o)
+		{
+			return newJson((IInaQueryId)o);
 		}
 
 		static InaReqFormulaFunctionsFactoryDefinition()

@@ -1,6 +1,5 @@
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic {
     using pritatix;
-    using ikvm.lang;
 
 
     /// <summary>

@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         /// </summary>
         public static InaFilterFactory valueOf(string name)
         {
-            return (InaFilterFactory)pritatix.lang.Enum.valueOf(ClassLiteral<InaFilterFactory>.Value, name);
+            return (InaFilterFactory)pritatix.lang.Enum.valueOf(ikvm.runtime.ClassLiteral<InaFilterFactory>.Value, name);
         }
     }
 }

@@ -15,6 +15,7 @@ using dramevel.ip.bi.bics.poly.ina.req.impl.factory;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic;
 using dramevel.ip.bi.bics.poly.ina.req.impl.service;
+using String = System.String;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.state.characteristic;
 using pritatix;
 using pritatix.lang;
 using pritatix.util;
 using IKVM.Attributes;
-using ikvm.lang;
 using ikvm.runtime;
 
 using InaReqJsonServiceFactory = dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory;

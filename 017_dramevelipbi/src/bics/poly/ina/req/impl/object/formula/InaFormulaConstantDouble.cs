@@ -28,11 +28,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 	}
 
 	/// <summary>
-	/// Has no constructor of its own, so the base value is never set here and getValue returns
-	/// null.
+	/// A double constant; the value is kept boxed.
 	/// </summary>
 	internal sealed class InaFormulaConstantDouble : AbstractInaFormulaConstant
 	{
+		internal InaFormulaConstantDouble(double value) : base(pritatix.lang.Double.valueOf(value))
+		{
+		}
+
 		public override InaFormulaConstantType getType()
 		{
 			return InaFormulaConstantType.DOUBLE;

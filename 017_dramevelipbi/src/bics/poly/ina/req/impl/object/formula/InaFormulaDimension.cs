@@ -12,15 +12,13 @@ using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.ina.req.impl;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api.formula;
-using dramevel.ip.bi.bics.poly.ina.req.impl.criteria;
-using dramevel.ip.bi.bics.poly.ina.req.impl.utils;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 {
 	/// <summary>
 	/// Formula operand that refers to a dimension by id only.
 	/// </summary>
-	[Implements("dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaQueryObject")]
+	[Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaQueryObject" })]
 	public class InaFormulaDimension : pritatix.lang.Object, IInaFormulaQueryObject, IInaFormulaObject, IInaIdentifiable
 	{
 		[LineNumberTable(new byte[]

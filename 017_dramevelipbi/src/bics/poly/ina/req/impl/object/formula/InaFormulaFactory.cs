@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
                 dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure polyValue2 = 
                     ((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperandMeasure)(object)polyFormulaOperand).getPolyValue();
                 
-                dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaMeasure inaMeasure = dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaDerivedMeasureFactory.newMeasure(polyValue2);
+                dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaMeasure inaMeasure = dramevel.ip.bi.bics.poly.ina.req.impl.@object.InaDerivedMeasureFactory.newMeasure(polyValue2);
                 
                 // Same for a measure that InaDerivedMeasureFactory cannot build.
                 return ((inaMeasure == null) ? null : new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaMeasure(inaMeasure));

@@ -15,6 +15,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.variable
 		[Modifiers((Modifiers.Private | Modifiers.Final))]
 		private double value;
 
+		public InaVariableSimpleNumeric(string id, double value) : base(id)
+		{
+			this.value = value;
+		}
+
 		#region IInaVariableSimpleNumeric Members
 
 		[LineNumberTable(16), MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,6 @@ using dramevel.ip.bi.bics.poly.api.query.member.measure;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting;
 using dramevel.ip.bi.bics.poly.api.response.querySetup;
 using dramevel.ip.bi.bics.poly.api.types;
-using dramevel.ip.bi.bics.poly.api.types.poly;
 using dramevel.ip.bi.bics.poly.conn.api.factory;
 using dramevel.ip.bi.bics.poly.conn.api.querySetup;
 using dramevel.ip.bi.bics.poly.ina.res.api;

@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 		internal InaMeasuresAndCapabilities(List measures, List measureNames)
 		{
 			this.measures = measures;
-			this.capabilities = new MeasureCapabilities(this, measureNames);
+			this.capabilities = new QueryMeasuresCapabilities(this, measureNames);
 		}
 
 		/// <summary>

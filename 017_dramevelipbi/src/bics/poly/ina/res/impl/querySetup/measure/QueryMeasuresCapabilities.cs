@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using dramevel.bi.cppbridge.csharp.binding.slice;
 using ikvm.runtime;
 using pritatix;
 using pritatix.lang;

@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.cube
 		}
 		
 		[LineNumberTable(new byte[] { 159, 169, 105, 103 })]
-		public DtCube(dramevel.ip.bi.@base.application.IApplicationBase application, dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtCube providerCube) : base((pritatix.lang.Object)(pritatix.lang.Object)providerCube)
+		public DtCube(dramevel.ip.bi.@base.application.IApplicationBase application, dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtCube providerCube) : base((dramevel.ip.bi.@base.application.@base.IObject)providerCube)
 		{
 			this.application = application;
 		}

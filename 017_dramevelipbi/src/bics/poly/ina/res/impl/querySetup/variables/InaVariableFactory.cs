@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 			bool isExcluding, string comparison, pritatix.util.List supplementaryKeyIds
 			)
 		{
-			return new global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables.InaVariableFactory.el
+			return new global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables.InaVariableFactory_1
 				(this, lowValue, supplementaryKeyValues, highValue, isExcluding, comparison, supplementaryKeyIds
 				);
 		}

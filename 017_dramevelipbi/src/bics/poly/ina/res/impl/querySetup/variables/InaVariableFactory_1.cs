@@ -5,8 +5,6 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 	using System.Runtime.CompilerServices;
 
 	using IKVM.Attributes;
-	using Modifiers = IKVM.Attributes.Modifiers;
-	using SourceFile = IKVM.Attributes.SourceFileAttribute;
 
 	/// <summary>
 	/// Immutable variable value handed out by the factory; every field is fixed at construction and

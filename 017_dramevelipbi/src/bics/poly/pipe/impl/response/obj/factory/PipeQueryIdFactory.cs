@@ -38,14 +38,14 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
 			while (iterator.hasNext())
 			{
 				IPolyQueryId next = (IPolyQueryId)iterator.next();
-				this.queryIds.put((Object)simplePipeFactory.getInternalId(next), (Object)next);
+				this.queryIds.put((object)simplePipeFactory.getInternalId(next), (object)next);
 			}
 		}
 
 		[LineNumberTable(30)]
 		public virtual IPolyQueryId getId(string internalId)
 		{
-			return (IPolyQueryId)this.queryIds.get((Object)internalId);
+			return (IPolyQueryId)this.queryIds.get((object)internalId);
 		}
 	}
 }

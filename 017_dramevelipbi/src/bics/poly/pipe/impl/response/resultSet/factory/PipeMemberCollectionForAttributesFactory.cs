@@ -1,4 +1,5 @@
 using System;
+using IKVM.Attributes;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
@@ -17,7 +18,6 @@ using dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.api.resultSet;
 using dramevel.ip.bi.bics.poly.api.query;
-using dramevel.ip.bi.bics.poly.api.error;
 
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 {
@@ -40,18 +40,18 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 		internal sealed class MemberBuilder : pritatix.lang.Object
 		{
 			[Signature("Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnMemberFactoryForAttributes<TAttributeMemberT;>;")] 
-			[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)]
+			[Modifiers(Modifiers.Private | Modifiers.Final)]
 			private dramevel.ip.bi.bics.poly.conn.api.factory.IConnMemberFactoryForAttributes attributeMemberFactory;
 
 			[Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;Ljava/lang/Object;>;")] 
-			[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)]
+			[Modifiers(Modifiers.Private | Modifiers.Final)]
 			private pritatix.util.Map presentationToAttributeMemberValue;
 
-			[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)] 
+			[Modifiers(Modifiers.Private | Modifiers.Final)] 
 			private int memberIndex;
 
 			[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;>;")] 
-			[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)]
+			[Modifiers(Modifiers.Private | Modifiers.Final)]
 			private pritatix.util.Map idToPolyPresentation;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -110,25 +110,25 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 		}
 
 		// Attribute presentations are resolved through this dimension first by column name.
-		[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension;
 
-		[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/conn/api/response/resultSet/IConnRsAttribute;>;")] 
 		private pritatix.util.List attributesOrPresentations;
 
-		[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Lcom/sap/ip/bi/bics/poly/pipe/api/response/obj/factory/IPipeObjectFactory<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;TDimensionT;+Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;TAttributeT;TAttributeMemberT;+Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyTuple;+Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyDataCell;>;")] 
 		private dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory.IPipeObjectFactory factory;
 
 		[Signature("Ljava/util/Map<Ljava/lang/String;TAttributeT;>;")] 
-		[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private pritatix.util.Map presentationIdToAttribute;
 
 		// Presentation id to presentation type, filled once in the constructor and shared by every
 		// builder.
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;>;")] 
-		[Modifiers(Modifiers.Fields.Private | Modifiers.Fields.Final)]
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private pritatix.util.Map presentationIdToType;
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

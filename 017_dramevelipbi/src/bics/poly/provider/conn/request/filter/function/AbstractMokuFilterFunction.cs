@@ -13,7 +13,12 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function {
 			excluding = a;
 		}
 
-		public abstract IPolyFilterOperator getOperator();
+		// Bridge for the operator, which subclasses narrow to their own operator type.
+		public abstract IPolyFilterOperator __nc5f5a278774ebb48d6a83b20();
+
+		IPolyFilterOperator IPolyFilterFunction.getOperator() {
+			return __nc5f5a278774ebb48d6a83b20();
+		}
 
 		public virtual bool isExcluding() {
 			return excluding;

@@ -18,6 +18,25 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 	[Implements(new string[]{"dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.IPolyFilterBetween"})]
 	public class MokuFilterFunctionBetween : AbstractMokuFilterFunction, IPolyFilterBetween, IPolyFilterFunction
 	{
+		private readonly object start;
+
+		private readonly PolySelectionType startSelectionType;
+
+		private readonly object end;
+
+		private readonly PolySelectionType endSelectionType;
+
+		private readonly PolyFilterRangeOperator polyOperator;
+
+		internal MokuFilterFunctionBetween(object start, PolySelectionType startSelectionType, object end, PolySelectionType endSelectionType, dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator.MokuFilterOperator filterOperator, bool excluding) : base(excluding)
+		{
+			this.start = start;
+			this.startSelectionType = startSelectionType;
+			this.end = end;
+			this.endSelectionType = endSelectionType;
+			this.polyOperator = (PolyFilterRangeOperator)filterOperator.getPolyFilterOperator();
+		}
+
 		public virtual PolyFilterRangeOperator getOperator()
 		{
 			return this.polyOperator;
@@ -142,7 +161,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 		}
 
 		[LineNumberTable(1), NameSig("getOperator", "()Ldramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator;"), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IPolyFilterOperator __nc5f5a278774ebb48d6a83b20()
+		public override IPolyFilterOperator __nc5f5a278774ebb48d6a83b20()
 		{
 			return this.getOperator();
 		}

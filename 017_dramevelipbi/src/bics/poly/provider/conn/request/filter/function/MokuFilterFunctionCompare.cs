@@ -8,7 +8,19 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
         "dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.compare.IPolyFilterCompare"})]
     public partial class MokuFilterFunctionCompare : global::dramevel.ip.bi.bics.poly.provider.conn.request.filter.function.AbstractMokuFilterFunction, dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.compare.IPolyFilterCompare, dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.IPolyFilterFunction
     {
-        
+        private readonly object value;
+
+        private readonly global::dramevel.ip.bi.bics.poly.api.types.PolySelectionType selectionType;
+
+        private readonly global::dramevel.ip.bi.bics.poly.api.types.PolyFilterCompareOperator polyOperator;
+
+        internal MokuFilterFunctionCompare(object value, global::dramevel.ip.bi.bics.poly.api.types.PolySelectionType selectionType, global::dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator.MokuFilterOperator filterOperator, bool excluding) : base(excluding)
+        {
+            this.value = value;
+            this.selectionType = selectionType;
+            this.polyOperator = (global::dramevel.ip.bi.bics.poly.api.types.PolyFilterCompareOperator)filterOperator.getPolyFilterOperator();
+        }
+
         public virtual global::dramevel.ip.bi.bics.poly.api.types.PolyFilterCompareOperator getOperator()
         {
             return this.polyOperator;
@@ -108,7 +120,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
         [global::IKVM.Attributes.NameSig("getOperator", "()Ldramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator;")]
         [global::System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        public virtual global::dramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator __nc5f5a278774ebb48d6a83b20()
+        public override global::dramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator __nc5f5a278774ebb48d6a83b20()
         {
             // Bridge that returns the specific operator under the more general operator interface.
             return this.getOperator();

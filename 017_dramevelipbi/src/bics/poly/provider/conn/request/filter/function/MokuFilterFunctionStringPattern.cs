@@ -16,6 +16,20 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 	})]
 	public partial class MokuFilterFunctionStringPattern : AbstractMokuFilterFunction, IPolyFilterStringPattern, IPolyFilterFunction
 	{
+		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/function/pattern/IPolyFilterStringPattern$Snippet;>;")]
+		private readonly List patternSequence;
+
+		private readonly PolySelectionType lowSelectionType;
+
+		private readonly PolyFilterPatternOperator polyOperator;
+
+		internal MokuFilterFunctionStringPattern(List patternSequence, PolySelectionType lowSelectionType, dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator.MokuFilterOperator filterOperator, bool excluding) : base(excluding)
+		{
+			this.patternSequence = patternSequence;
+			this.lowSelectionType = lowSelectionType;
+			this.polyOperator = (PolyFilterPatternOperator)filterOperator.getPolyFilterOperator();
+		}
+
 		// Compares snippet lists position by position by kind and by text. Lists of different
 		// length are unequal, and a null list never equals anything, including another null list.
 		[LineNumberTable(new byte[]
@@ -204,7 +218,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 		}
 
 		[NameSig("getOperator", "()Ldramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator;"), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IPolyFilterOperator getPolyFilterOperator()
+		public override IPolyFilterOperator __nc5f5a278774ebb48d6a83b20()
 		{
 			return this.getOperator();
 		}
@@ -212,7 +226,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 		[HideFromJava]
 		IPolyFilterOperator IPolyFilterFunction.getOperator()
 		{
-			return this.getPolyFilterOperator();
+			return this.__nc5f5a278774ebb48d6a83b20();
 		}
 	}
 }

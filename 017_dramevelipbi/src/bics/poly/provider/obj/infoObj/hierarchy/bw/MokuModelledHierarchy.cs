@@ -11,6 +11,11 @@ using global::System.ComponentModel;
 /// the server on first use.
 /// </summary>
 public class MokuModelledHierarchy : AbstractMokuHierarchyForDimension {
+  private global::pritatix.util.List hierarchyLevels;
+
+  // Fetched from the server on first use, then cached.
+  private global::pritatix.util.List nodeTypes;
+
 
   /// <summary>
   /// Node types are fetched once and cached, so later calls make no server request.
@@ -75,7 +80,7 @@ public class MokuModelledHierarchy : AbstractMokuHierarchyForDimension {
   /// when no node type matches.
   /// </summary>
   [LineNumberTable(new byte[] { 159, 172, 125, 113, 2, 232, 69 }), MethodImpl(MethodImplOptions.NoInlining)]
-  public virtual MokuModelledNodeType getNodeType(string name)
+  public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType getNodeType(string name)
   {
     global::pritatix.util.Iterator iterator = this.getNodeTypes().iterator();
     while (iterator.hasNext())

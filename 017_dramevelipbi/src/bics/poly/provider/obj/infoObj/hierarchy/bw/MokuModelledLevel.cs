@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using ikvm.lang;
 using ikvm.runtime;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.id;
@@ -13,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 {
 	/// <summary>Standard level during tree building process that doesn't directly correspond to a node type.</summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchyLevel" })]
-	public class MokuModelledLevel : dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.AbstractMokuLevel, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchyLevel, IPolyIdentifiable
+	public class MokuModelledLevel : dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.AbstractMokuLevel, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchyLevel, IPolyIdentifiable
 	{
 		#region Constructors
 
@@ -21,7 +20,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			159, 156, 105
 		})]
-		public MokuModelledLevel(string id, string text, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.IMokuHierarchy hierarchy)
+		public MokuModelledLevel(string id, string text, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy)
 			: base(id, text, hierarchy)
 		{
 		}
@@ -39,7 +38,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 
 		/// <summary>Not supported for modelled levels</summary>
 		[LineNumberTable(25)]
-		public override dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.IMokuNodeType getNodeType()
+		public override dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType getNodeType()
 		{
 			// Callers must not ask a modelled level for its node type. This always throws
 			// UnsupportedOperationException.

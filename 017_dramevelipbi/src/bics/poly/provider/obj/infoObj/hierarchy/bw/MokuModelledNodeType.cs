@@ -23,6 +23,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport"})]
 	public partial class MokuModelledNodeType : global::pritatix.lang.Object, IMokuNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport
 	{
+		private dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy hierarchy;
+
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private global::System.String id;
 
@@ -43,7 +45,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			159, 178, 104, 103, 103, 103})]
-		public MokuModelledNodeType(global::System.String id, global::System.String text, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy hierarchy) : 
+		public MokuModelledNodeType(global::System.String id, global::System.String text, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy hierarchy) : 
 			base()
 		{
 			this.id = id;
@@ -51,9 +53,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 			this.hierarchy = hierarchy;
 		}
 
-		public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy getHierarchy()
+		public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy getHierarchy()
 		{
-			return (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)hierarchy;
+			return (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)hierarchy;
 		}
 
 		public virtual global::System.String getId()
@@ -67,7 +69,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// The member value type belongs to the hierarchy's drillable, not to the node type.
 			// Changing the drillable changes this value and getPolyValueType with it.
-			return (dramevel.ip.bi.@base.application.@base.ValueType)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getMemberValueType();
+			return (dramevel.ip.bi.@base.application.@base.ValueType)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getMemberValueType();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -77,7 +79,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 			// Builds a new literal member on every call instead of looking one up. The name is not
 			// checked against existing members, so an unknown name still yields a member bound to
 			// this node type.
-			return (IProviderInfoObjectMember)new dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal.MokuDimensionMemberNodeLiteralUpgradable((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)(object)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable(), (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)this.getHierarchy(), name, (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType)this);
+			return (IProviderInfoObjectMember)new dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal.MokuDimensionMemberNodeLiteralUpgradable((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)(object)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable(), (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)this.getHierarchy(), name, (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType)this);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -142,7 +144,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// True exactly when the hierarchy has a TEXT presentation. The node type's own text
 			// field plays no part.
-			if(((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMokuPresentation(dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType.TEXT) != null)
+			if(((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMokuPresentation(dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType.TEXT) != null)
 			{
 				return (bool)true;
 			}
@@ -154,7 +156,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		public virtual global::System.String getBaseInfoObjectName()
 		{
 			// Reports the drillable's name as the base info object, not this node type's id.
-			return (global::System.String)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getName();
+			return (global::System.String)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getName();
 		}
 
 		// Node types never carry an alternative name, so getAlternativeName always returns null.
@@ -193,28 +195,28 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// Compatibility, capabilities and the default selector presentation are all answered
 			// by the hierarchy, so this node type never differs from it on these.
-			return (bool)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).isCompatible((IProviderInfoObject)other);
+			return (bool)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).isCompatible((IProviderInfoObject)other);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(108)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.SelectionPresentationType getDefaultSelectorPresentation()
 		{
-			return (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.SelectionPresentationType)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDefaultSelectorPresentation();
+			return (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.SelectionPresentationType)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDefaultSelectorPresentation();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(113)]
 		public virtual bool supports(global::dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase capability)
 		{
-			return (bool)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).supports((dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase)capability);
+			return (bool)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).supports((dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase)capability);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(118)]
 		public virtual global::pritatix.util.List getSupportedCapabilities()
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getSupportedCapabilities();
+			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getSupportedCapabilities();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -223,7 +225,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// Uses a null name to get a member that carries only the presentation context of this
 			// node type and its hierarchy.
-			dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy hierarchy = (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy();
+			dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy hierarchy = (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy();
 			IProviderLiteralMember presentationLiteralMember = (IProviderLiteralMember)new dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal.MokuDimensionMemberNodeLiteralUpgradable((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)(object)hierarchy.getDrillable(), (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)hierarchy, (global::System.String)null, (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType)this);
 			return (IProviderLiteralMember)presentationLiteralMember;
 		}
@@ -232,21 +234,21 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		[global::IKVM.Attributes.LineNumberTableAttribute(133)]
 		public virtual global::pritatix.util.List getMembers(global::pritatix.util.List names)
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMembers((global::pritatix.util.List)names);
+			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((global::pritatix.util.List)names);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(138)]
 		public virtual global::pritatix.util.List getMembers()
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMembers();
+			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(143)]
 		public virtual global::pritatix.util.List getMembers(int maxMembers)
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMembers((int)maxMembers);
+			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((int)maxMembers);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -257,7 +259,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 			// The literal member is upgraded first so that the hierarchy receives a member bound
 			// to this node type. Swapping the order would pass the raw literal through.
 			this.upscaleLiteralMemberSelection((IProviderComponent)selection);
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderComponent)selection);
+			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderComponent)selection);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -267,7 +269,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// Same ordering rule as the single-argument selection overload.
 			this.upscaleLiteralMemberSelection((IProviderComponent)selection);
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderComponent)selection, (int)maxMembers);
+			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderComponent)selection, (int)maxMembers);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -276,42 +278,42 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// Neither the space restriction nor the search selection is upgraded here. Literal
 			// members in them reach the hierarchy unchanged.
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderSelection)spaceRestriction, (IProviderComponent)searchSelection);
+			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderSelection)spaceRestriction, (IProviderComponent)searchSelection);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(175)]
 		public virtual global::pritatix.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection, int maxMembers)
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderSelection)spaceRestriction, (IProviderComponent)searchSelection, (int)maxMembers);
+			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderSelection)spaceRestriction, (IProviderComponent)searchSelection, (int)maxMembers);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(180)]
 		public virtual IProviderSorting getMemberAccessSorting()
 		{
-			return (IProviderSorting)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMemberAccessSorting();
+			return (IProviderSorting)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMemberAccessSorting();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(185)]
 		public virtual IProviderSelectionCapabilities getMemberAccessSelectionCapabilities()
 		{
-			return (IProviderSelectionCapabilities)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getMemberAccessSelectionCapabilities();
+			return (IProviderSelectionCapabilities)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMemberAccessSelectionCapabilities();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(190)]
 		public virtual IProviderComponent createSelectionComponent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType componentType)
 		{
-			return (IProviderComponent)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).createSelectionComponent((dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType)componentType);
+			return (IProviderComponent)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).createSelectionComponent((dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType)componentType);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(195)]
 		public virtual IProviderComponentList createSelectionComponentList()
 		{
-			return (IProviderComponentList)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).createSelectionComponentList();
+			return (IProviderComponentList)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).createSelectionComponentList();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -321,7 +323,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// Member access offers only the key and text presentations that the drillable also
 			// offers.
-			global::pritatix.util.List memberAccessPresentations = (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getMemberAccessPresentations();
+			global::pritatix.util.List memberAccessPresentations = (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getMemberAccessPresentations();
 			global::pritatix.util.List filteredList = (global::pritatix.util.List)this.filterSupportedPresentations((global::pritatix.util.List)memberAccessPresentations);
 			return (global::pritatix.util.List)filteredList;
 		}
@@ -335,7 +337,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 			160, 93, 113})]
 		public virtual void retrievePresentations(global::pritatix.util.Collection presentations)
 		{
-			((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable()).retrievePresentations((global::pritatix.util.Collection)presentations);
+			((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable()).retrievePresentations((global::pritatix.util.Collection)presentations);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -346,7 +348,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 			160, 98, 114})]
 		public virtual void retrievePresentations(global::pritatix.util.Collection presentations, global::pritatix.util.Collection members)
 		{
-			((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable()).retrievePresentations((global::pritatix.util.Collection)presentations, (global::pritatix.util.Collection)members);
+			((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable()).retrievePresentations((global::pritatix.util.Collection)presentations, (global::pritatix.util.Collection)members);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -356,7 +358,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// Same filter as member access. For example, a drillable list of KEY, a text
 			// presentation and one other presentation yields KEY and the text presentation.
-			return (global::pritatix.util.List)this.filterSupportedPresentations((global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getPresentations());
+			return (global::pritatix.util.List)this.filterSupportedPresentations((global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getPresentations());
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -365,7 +367,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// The length comes from the drillable unfiltered, so a presentation absent from
 			// getPresentations still returns a value.
-			return (int)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getPresentationLength((dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)presentation);
+			return (int)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getPresentationLength((dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)presentation);
 		}
 
 		public virtual bool isCompound()
@@ -377,7 +379,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		[global::IKVM.Attributes.LineNumberTableAttribute(232)]
 		public virtual bool isDocumentRelevant()
 		{
-			return (bool)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable().isDocumentRelevant();
+			return (bool)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().isDocumentRelevant();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -388,7 +390,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// An empty list from the drillable is returned as it is, not as a copy, so no TEXT
 			// fallback applies to it.
-			global::pritatix.util.List resultSetPresentations = (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getResultSetPresentations();
+			global::pritatix.util.List resultSetPresentations = (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getResultSetPresentations();
 			if(resultSetPresentations.isEmpty())
 			{
 				return (global::pritatix.util.List)resultSetPresentations;

@@ -1,40 +1,41 @@
-using System.Collections.Generic;
-
-
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 {
-    using System.Runtime.CompilerServices;
+	using System.Runtime.CompilerServices;
 
-	using IMokuDimensionMember = dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMember;
-	using BiStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilder;
-	using BiStringBuilderFactory = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory;
+	using List = pritatix.util.List;
+	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 
 	/// <summary>
 	/// @since  7.5.7 The request managers serve as an easy to use accessor to the response.
 	/// </summary>
-	public class MokuNodeTypeResponseManager
+	public class MokuNodeTypeResponseManager : pritatix.lang.Object
 	{
 		/// <summary>
 		/// The list is kept as passed in, not copied, so changes to the response's member list show
 		/// through this manager.
 		/// </summary>
-		internal readonly IList<IMokuDimensionMember> members;
+		[SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMember;>;")]
+		internal readonly List members;
 
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static MokuNodeTypeResponseManager newInstance(MokuNodeTypeFetchResponseObject mokuNodeTypeFetchResponseObject)
 		{
-			return new MokuNodeTypeResponseManager(mokuNodeTypeFetchResponseObject.Members);
+			return new MokuNodeTypeResponseManager(mokuNodeTypeFetchResponseObject.getMembers());
 		}
 
 		/// <summary>
-		/// Each call wraps the same member list in a new TransformingList that maps every member to
-		/// its node type compound id.
+		/// Each call wraps the same member list in a new live view that maps every member to its
+		/// node type compound id (see NodeTypeCompoundIdList).
 		/// </summary>
-		public virtual IList<string> newNodeTypeCompoundIds()
+		[SignatureAttribute("()Ljava/util/List<Ljava/lang/String;>;")]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual List newNodeTypeCompoundIds()
 		{
-			return new TransformingList<IMokuDimensionMember, string>(members, MokuNodeTypeResponseManager_NodeTypeCompoundIdTransformer.INSTANCE);
+			return new NodeTypeCompoundIdList(this);
 		}
 
-		private MokuNodeTypeResponseManager(IList<IMokuDimensionMember> members)
+		[SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMember;>;)V")]
+		private MokuNodeTypeResponseManager(List members)
 		{
 			this.members = members;
 		}

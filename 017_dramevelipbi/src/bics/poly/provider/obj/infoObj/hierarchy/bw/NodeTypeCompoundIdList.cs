@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 
-using dramevel.ip.bi.bics.poly.provider.obj.@base;
-using dramevel.ip.bi.bics.poly.provider.obj.member.@base;
 using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node;
 using pritatix;
 using pritatix.lang;

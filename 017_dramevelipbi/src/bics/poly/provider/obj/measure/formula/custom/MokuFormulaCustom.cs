@@ -6,7 +6,6 @@ using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element;
-using dramevel.ip.bi.bics.poly.provider.obj.measure.formula.runtime;
 using pritatix.lang;
 using pritatix.util;
 using IKVM.Attributes;

@@ -32,8 +32,17 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		[HideFromReflection]
 		public abstract string getText();
 
+		// getInfoObject under the provider return type; subclasses declare getInfoObject with their
+		// own (narrower) type and route this bridge to it.
 		[HideFromReflection]
-		public abstract IProviderInfoObject getInfoObject();
+		[NameSig("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject;")]
+		public abstract IProviderInfoObject __n39dcf82789b5465d2b75d667();
+
+		[HideFromJava]
+		IProviderInfoObject IProviderInfoObjectMemberBase.getInfoObject()
+		{
+			return __n39dcf82789b5465d2b75d667();
+		}
 
 		[HideFromReflection]
 		public abstract List getChildren();
@@ -178,7 +187,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IProviderNodeType getProviderNodeType()
+		public virtual IProviderNodeType __n874e40f1dde533ea75099b91()
 		{
 			return getNodeType();
 		}
@@ -212,7 +221,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		[HideFromJava]
 		IProviderNodeType IProviderNode.getNodeType()
 		{
-			return getProviderNodeType();
+			return __n874e40f1dde533ea75099b91();
 		}
 	}
 }

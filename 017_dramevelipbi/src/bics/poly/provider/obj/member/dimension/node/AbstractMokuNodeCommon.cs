@@ -32,8 +32,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
         }
 
         [IKVM.Attributes.Signature("()TT;")]
-        public override dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode getParent() {
+        public virtual dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode getParent() {
             return parent;
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        public override dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode __nc97262c1fea81f9005de3606() {
+            return getParent();
         }
 
         [IKVM.Attributes.Signature("()Ljava/util/List<TT;>;")]

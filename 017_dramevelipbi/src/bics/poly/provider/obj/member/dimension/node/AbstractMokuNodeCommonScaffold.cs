@@ -11,8 +11,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
     {
         public abstract int getLevelNumber();
         
+        // Erased form of getParent. Subclasses that bind T declare getParent with the narrower
+        // node type and route this bridge to it.
         [IKVM.Attributes.Signature("()TT;")]
-        public abstract dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode getParent();
+        [IKVM.Attributes.NameSig("getParent", "()Ldramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode;")]
+        public abstract dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode __nc97262c1fea81f9005de3606();
         
         public abstract dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel getLevel();
 
@@ -35,7 +38,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
         public virtual bool isRootNode() {
             // A node counts as the root only when it has no parent object, even if its level
             // number is above zero.
-            if (getParent() == null)
+            if (__nc97262c1fea81f9005de3606() == null)
             {
                 return true;
             }
@@ -66,7 +69,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
             // A node reports a parent when it has a parent object or when its level number is
             // greater than zero. This means a detached node at level 2 with a null parent still
             // returns true, although isRootNode also returns true for it.
-            if (getParent() != null || getLevelNumber() > 0)
+            if (__nc97262c1fea81f9005de3606() != null || getLevelNumber() > 0)
             {
                 return true;
             }

@@ -9,6 +9,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuDimensionMemberNode" })]
 	public partial class MokuDimensionMemberNode : AbstractMokuDimensionMember, IMokuDimensionMemberNode, IMokuDimensionMember, IMokuDimensionMemberRs, IMokuDrillableMember, IMokuMemberRs, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, dramevel.ip.bi.bics.poly.api.query.member.IPolyMember, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember, dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, dramevel.ip.bi.@base.application.@base.IObject, IMokuMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderMemberKeyTypeSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport, IMokuFilterableMember, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainerMember, IMokuNode, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode, INode, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMemberNode
 	{
+		// Node state helper created by the constructor; never null afterwards.
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private MokuNodeCommonForDimensionMember common;
+
 		// Hierarchy node state such as parent, level and leaf flag is held in the shared common
 		// helper, and most accessors below delegate to it.
 		[LineNumberTable(new byte[] { 159, 137, 163, 105, 116 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -220,19 +224,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember.getPolyInfoObject()
 		{
-			return ((AbstractMokuDimensionMember)this).__nbd289438a8db7efa1be1cec8();
+			return getPolyDrillableInfoObject();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMember.getPolyInfoObject()
 		{
-			return ((AbstractMokuDimensionMember)this).__nbd289438a8db7efa1be1cec8();
+			return getPolyDimensionInfoObject();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable IMokuFilterableMember.getPolyInfoObject()
 		{
-			return ((AbstractMokuDimensionMember)this).__nbd289438a8db7efa1be1cec8();
+			return getMokuDrillableInfoObject();
 		}
 
 		[HideFromJava]

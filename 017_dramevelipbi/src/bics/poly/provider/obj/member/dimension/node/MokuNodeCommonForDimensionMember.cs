@@ -126,9 +126,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 			if (hierarchy.isModelled())
 			{
 				dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy mokuModelledHierarchy = (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)hierarchy;
-				return mokuModelledHierarchy.getNodeType(mokuModelledHierarchy.newNodeTypeIdFrom(moku.internalId));
+				return (IMokuNodeType)mokuModelledHierarchy.getNodeType(mokuModelledHierarchy.newNodeTypeIdFrom(moku.internalId));
 			}
-			return getLevel().getNodeType();
+			return (IMokuNodeType)getLevel().getNodeType();
 		}
 
 		public override bool isLeaf()

@@ -10,6 +10,18 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMember" })]
 	public partial class MokuNodeWithAttributes : MokuDimensionMemberNode, IMokuDimensionMember, IMokuDimensionMemberRs, IMokuDrillableMember, IMokuMemberRs, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, dramevel.ip.bi.bics.poly.api.query.member.IPolyMember, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember, dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, dramevel.ip.bi.@base.application.@base.IObject, IMokuMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderMemberKeyTypeSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport, IMokuFilterableMember, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainerMember
 	{
+		// The attribute members as given to the constructor; the list is not copied.
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;>;")]
+		private pritatix.util.List attributeMembers;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[Signature("(Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuHierarchy;Lcom/sap/ip/bi/bics/poly/provider/obj/member/value/IMokuMemberValue;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;>;Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimensionMemberNode;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuLevel;IZ)V")]
+		protected internal MokuNodeWithAttributes(dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue, string internalId, pritatix.util.List attributeMembers, IMokuDimensionMemberNode parent, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel level, int displayLevel, bool isLeaf) : base(hierarchy, memberValue, internalId, parent, level, displayLevel, isLeaf)
+		{
+			this.attributeMembers = attributeMembers;
+		}
+
 		#pragma warning disable 109
 		// Returns the first attribute member whose info object equals the given attribute,
 		// compared with that info object's Equals. Returns null when the list is empty or nothing
@@ -70,19 +82,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember.getPolyInfoObject()
 		{
-			return ((AbstractMokuDimensionMember)this).__nbd289438a8db7efa1be1cec8();
+			return getPolyDrillableInfoObject();
 		}
 		
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMember.getPolyInfoObject()
 		{
-			return ((AbstractMokuDimensionMember)this).__nbd289438a8db7efa1be1cec8();
+			return getPolyDimensionInfoObject();
 		}
 		
 		[HideFromJava]
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable IMokuFilterableMember.getPolyInfoObject()
 		{
-			return ((AbstractMokuDimensionMember)this).__nbd289438a8db7efa1be1cec8();
+			return getMokuDrillableInfoObject();
 		}
 		
 		// The explicit interface implementation goes through the bridge. Both interface views

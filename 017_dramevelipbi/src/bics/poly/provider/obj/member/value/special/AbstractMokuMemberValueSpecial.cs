@@ -3,7 +3,6 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.poly.api.query.member;
 using dramevel.ip.bi.bics.poly.provider.obj.member.value;
 using dramevel.ip.bi.bics.poly.provider.obj.member.value.special;
-using dramevel.ip.bi.bics.util.@base;
 using pritatix.lang;
 using pritatix.util;
 using IKVM.Attributes;

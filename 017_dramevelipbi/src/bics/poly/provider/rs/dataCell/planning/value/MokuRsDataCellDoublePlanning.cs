@@ -12,6 +12,17 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value{public cl
 /// Cells of this type always report DOUBLE, and precision always comes from the DOUBLE default
 /// rather than from the measure.
 /// </summary>
+public MokuRsDataCellDoublePlanning(double value, dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure measure) : base(pritatix.lang.Double.valueOf(value), measure)
+{
+}
+/// <summary>
+/// Same rule as MokuRsDataCellDouble: NaN is UNDEFINED, infinity is OVERFLOW, otherwise the
+/// numeric rule of the base class on the current (possibly entered) value.
+/// </summary>
+protected internal virtual ValueException getDoubleValueException()
+{
+return dramevel.ip.bi.bics.poly.provider.rs.dataCell.MokuRsDataCellDouble.getDoubleValueException(getValue(), base.getValueException());
+}
 public override ValueType getValueType()
 {
 return ValueType.DOUBLE;

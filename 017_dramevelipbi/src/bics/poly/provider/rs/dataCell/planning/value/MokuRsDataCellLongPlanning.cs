@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 		[IKVM.Attributes.HideFromJava]
 		IProviderRsCurrencyUnit IProviderRsDataCellCurrencyUnitSupport.getCurrencyUnit()
 		{
-			return __ne05bb3144470e6f46e671a7c();
+			return getProviderCurrencyUnit();
 		}
 	}
 }

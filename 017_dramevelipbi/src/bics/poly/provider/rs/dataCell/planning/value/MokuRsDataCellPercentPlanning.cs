@@ -22,6 +22,11 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 	[Signature("Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/planning/value/MokuRsDataCellDoublePlanning;Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/planning/IMokuRsDataCellPlanning<Ljava/lang/Double;>;")]
 	public class MokuRsDataCellPercentPlanning : MokuRsDataCellDoublePlanning, IMokuRsDataCellPlanning, IMokuRsDataCell, IProviderRsDataCell, IProviderRsDataCellCurrencyUnitSupport, IPolyDataCell, IProviderRsDataCellDataEntrySupport, IProviderRsDataEntrySupport
 	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public MokuRsDataCellPercentPlanning(double value, dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure measure) : base(value, measure)
+		{
+		}
+
 		[LineNumberTable(15), MethodImpl(MethodImplOptions.NoInlining)]
 		public override ValueType getValueType()
 		{

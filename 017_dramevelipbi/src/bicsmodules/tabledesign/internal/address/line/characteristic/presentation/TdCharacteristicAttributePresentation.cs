@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 			int num = base.hashCode();
 			// Standard 31-multiplier combine, with a null key adding 0; it stays consistent with
 			// equals, which compares the same key after the base fields.
-			num = 31 * num + ((attributeKey != null) ? ((Object)attributeKey).GetHashCode() : 0);
+			num = 31 * num + ((attributeKey != null) ? ((object)attributeKey).GetHashCode() : 0);
 			return num;
 		}
 

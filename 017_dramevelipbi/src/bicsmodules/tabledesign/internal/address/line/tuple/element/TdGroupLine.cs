@@ -9,7 +9,6 @@ using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.factory;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;

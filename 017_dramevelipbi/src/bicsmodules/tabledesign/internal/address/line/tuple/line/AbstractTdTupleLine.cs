@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 			return null;
 		}
 
-		public virtual TdContext getContext(TableDesignManager tableDesignManager)
+		public override ITableDesignContext getContext(TableDesignManager tableDesignManager)
 		{
 			// The context is built once and cached, so later changes to the elements' contexts are
 			// not reflected.
@@ -376,7 +376,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 			}
 			// Exact runtime type must match, so lines of different subclasses never compare equal
 			// even with identical elements.
-			if (!System.ReferenceEquals(this.GetType(), obj.GetType()))
+			if (!System.Object.ReferenceEquals(this.GetType(), obj.GetType()))
 			{
 				return false;
 			}

@@ -6,17 +6,12 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
-using dramevel.ip.bi.bics.exception;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.exception;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.serialize;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.utils;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.utils.generic;
 using dramevel.ip.bi.@base.service.xml;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line
 {

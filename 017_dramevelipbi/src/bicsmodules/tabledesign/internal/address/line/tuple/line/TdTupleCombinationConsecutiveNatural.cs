@@ -177,13 +177,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 		[HideFromJava]
 		ITableDesignContext ITdLineAddress.getContext(TableDesignManager manager)
 		{
-			return this.__nd86f2c3a14f8abcff0431c24(manager);
+			return this.getContext(manager);
 		}
 
 		[HideFromJava]
 		ITableDesignContext ITdAddress.getContext(TableDesignManager manager)
 		{
-			return this.__nd86f2c3a14f8abcff0431c24(manager);
+			return this.getContext(manager);
 		}
 
 		[HideFromJava]

@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 						// takes it into account.
 						if (index >= tdTupleView.getNaturalElementCount() && tdTupleView.getVirtualElement() != null)
 						{
-								global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer tdLineRangeContainer2 = ((global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdLineLocatable)tdTupleView.getVirtualElement()).getLineLocation(tdTupleView.getMatrixInformation().getEngine());
+								global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer tdLineRangeContainer2 = ((global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineLocatable)tdTupleView.getVirtualElement()).getLineLocation(tdTupleView.getMatrixInformation().getEngine());
 								if (tdLineRangeContainer2 == null)
 								{
 										return null;

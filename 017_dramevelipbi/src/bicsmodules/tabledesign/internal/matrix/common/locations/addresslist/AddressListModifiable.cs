@@ -317,7 +317,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		
         [LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		IAddressListModifiable IAddressListModifiable.createModifiableList()
+		IAddressListModifiable IAddressList.createModifiableList()
         {
             return createModifiableList();
         }

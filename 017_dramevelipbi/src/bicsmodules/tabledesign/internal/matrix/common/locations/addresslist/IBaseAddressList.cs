@@ -3,15 +3,10 @@ using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
-using dramevel.ip.bi.bicsmodules.tabledesign.api.@internal.controller;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.controller.axis;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.hierarchy;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.modelAdapter;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.properties.cell.frozen;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations.addresslist
 {

@@ -3,15 +3,12 @@ using pritatix.util;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using dramevel.ip.bi.bicsmodules.tabledesign.api.@internal.controller;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.resultset;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.controller.axis;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable;
-using dramevel.ip.bi.bicsmodules.tabledesign.@internal.modelAdapter;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations.addresslist
 {

@@ -1,16 +1,8 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.axis;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.cell;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.model;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.impl;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.utils;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.model;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.context;
-using dramevel.ip.bi.bics.store.@decimal;
 using dramevel.ip.bi.@base.application.display.matrix;
-using dramevel.ip.bi.hyperbase.client;
-using dramevel.ip.bi.sx.util.math.@decimal;
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;

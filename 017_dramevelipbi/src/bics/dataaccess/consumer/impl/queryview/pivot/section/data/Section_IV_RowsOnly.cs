@@ -5,7 +5,6 @@ using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using Section_IV = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.data.Section_IV;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.line;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.data
 {

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 	/// list so a new result can be compared against it.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisCommon", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.legacy.IRsAxisDeltaUpdate" })]
-	public class RsAxis : global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisCommon, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisBase, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.legacy.IRsAxisDeltaUpdate
+	public class RsAxis : global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisCommon, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisBase, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.legacy.IRsAxisDeltaUpdate
 	{
 		// When true, destroyData moves the current tuples into axisTuples_OLD instead of
 		// destroying them.
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 0, 103, 123, 136 })]
-		public static global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.legacy.RsAxis createRsAxis(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.ResultSet resultSet, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxisInternal qvAxis)
+		public static global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.legacy.RsAxis createRsAxis(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.ResultSet resultSet, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvAxisInternal qvAxis)
 		{
 			global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor = resultSet.getSessionAnchor();
 
@@ -118,7 +118,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 8, 104 })]
-		internal virtual void setupRsAxis(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.ResultSet resultSet, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxisInternal qvAxis)
+		internal virtual void setupRsAxis(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.ResultSet resultSet, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvAxisInternal qvAxis)
 		{
 			setupRsAxisGeneric(resultSet, qvAxis);
 		}
@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge)]
 		[global::IKVM.Attributes.NameSigAttribute("getTuple", "(I)Ldramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisTupleBase" +
 			";")]
-		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisTupleBase getTupleAsRsAxisTupleBase(int index)
+		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisTupleBase getTupleAsRsAxisTupleBase(int index)
 		{
 			return getTuple(index);
 		}
@@ -446,13 +446,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBaseInt
 			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisCommon.getResultSet()
 		{
-				return ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric) this).__pub_transient_og_getResultSet();
+				return this.getResultSet();
 		}
 
 
 		[global::IKVM.Attributes.HideFromJavaAttribute()]
-		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisTupleBase
-			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisBase.getTuple(int index)
+		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisTupleBase
+			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisBase.getTuple(int index)
 		{
 				return getTupleAsRsAxisTupleBase(index);
 		}
@@ -469,49 +469,49 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis.getAxis()
 		{
-				return __pub_transient_og_getAxis();
+				return getAxis();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute()]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis.getOtherRsAxis()
 		{
-				return __pub_transient_og_getOtherRsAxis();
+				return getOtherRsAxis();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute()]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext.getQueryView()
 		{
-				return __pub_transient_og_getQueryView();
+				return getQueryView();
 		}		
 
 		[global::IKVM.Attributes.HideFromJavaAttribute()]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext.getResultSet()
 		{
-				return ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric) this).__pub_transient_og_getResultSet();
+				return this.getResultSet();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute()]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getQueryView()
 		{
-				return __pub_transient_og_getQueryView();
+				return getQueryView();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute()]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
 		{
-				return ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric) this).__pub_transient_og_getSelector();
+				return this.getSelector();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute()]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector
 			global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector()
 		{
-				return ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric) this).__pub_transient_og_getSelector();
+				return this.getSelector();
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             return new ListCalculationValue((ListCalculator)null, value, measureIsNegative);
         }
 
-        public ListCalculationValue createValue(ResultSet.ValueException exception, bool measureIsNegative)
+        public ListCalculationValue createValue(dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException exception, bool measureIsNegative)
         {
             return new ListCalculationValue((ListCalculator)null, exception, measureIsNegative);
         }

@@ -1,5 +1,5 @@
 using pritatix;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using IKVM.Attributes;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using ikvm.@internal;
-using ikvm.lang;
 
 
 
@@ -72,7 +71,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 
 
 		[global::IKVM.Attributes.HideFromReflection]
-		protected internal override void compute(int columns, int rows, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IRsDataCellBase[][] dataCells, int numberOfNotNullDataCells)
+		protected internal override void compute(int columns, int rows, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase[][] dataCells, int numberOfNotNullDataCells)
 		{
 			base.compute(columns, rows, dataCells, numberOfNotNullDataCells);
 		}
@@ -93,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 183, 127, 1, 215, 123, 162, 112, 156 })]
-		public override bool addDataCell(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IRsDataCellBase dataCell)
+		public override bool addDataCell(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase dataCell)
 		{
 			// A NULL-state value is replaced by a fresh integer value. This makes the result 0,
 			// not null, once any cell has been seen, even when no cell gets counted.
@@ -144,7 +143,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 23, 108 })]
-		public override void compute(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IRsDataCellBase referenceDataCell, int columns, int rows, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IRsDataCellBase[][] dataCells, int numberOfNotNullDataCells)
+		public override void compute(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase referenceDataCell, int columns, int rows, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase[][] dataCells, int numberOfNotNullDataCells)
 		{
 			compute(columns, rows, dataCells, numberOfNotNullDataCells);
 		}

@@ -1,12 +1,12 @@
 using pritatix;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator
 {
-    [Implements("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IResultValueCalculator", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IDetailValueCalculator")]
+    [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IResultValueCalculator", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IDetailValueCalculator" })]
     public abstract class DetailCalculatorSiblingsOnly : BaseCalculator, IResultValueCalculator, IDetailValueCalculator
     {
         protected internal ListCalculationValue value;

@@ -1,4 +1,5 @@
 using pritatix.lang;
+using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator
@@ -29,6 +30,84 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		{
 			this.nonZero = nonZero;
 			this.variance = variance;
+		}
+
+		/// <summary>
+		/// Adds a cell to the running sums. Dates count in days or milliseconds and time spans in
+		/// seconds, as in SumCalculator. In nonZero mode only NORMAL cells count; otherwise every
+		/// valid cell does, zeros included.
+		/// </summary>
+		public override bool addDataCell(IRsDataCellBase dataCell)
+		{
+			if (dataCell.getBaseValueType().isString())
+			{
+				value = valueFactory.getUndefinedValue();
+				return true;
+			}
+			dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException valueException = dataCell.getValueException();
+			if ((value == null || value.getValueException() == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL) && valueException != dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL && valueException.isValidValue())
+			{
+				value = valueFactory.createValue(dataCell, true);
+			}
+			if (value == null || !valueException.isValidValue() || (nonZero && valueException != dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NORMAL))
+			{
+				return false;
+			}
+			double x;
+			if (value.getValueType() == ValueType.CALENDAR_DAY)
+			{
+				x = dataCell.getDate().getTime() / MILLISECONDS_PER_DAY;
+			}
+			else if (value.getValueType() == ValueType.DATE_TIME)
+			{
+				x = dataCell.getDate().getTime();
+			}
+			else if (value.getValueType() == ValueType.TIMESPAN)
+			{
+				x = dataCell.getTimeSpan() / 1000;
+			}
+			else
+			{
+				x = dataCell.getValue();
+			}
+			sum += x;
+			square += x * x;
+			counter++;
+			return true;
+		}
+
+		/// <summary>
+		/// The sample variance, (sum of squares - sum * sum / n) / (n - 1), or its square root for
+		/// the deviation. One value alone varies by 0.
+		/// </summary>
+		public override ListCalculationValue compute()
+		{
+			if (value == null || value.getValueException() == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL || counter == 0)
+			{
+				return valueFactory.getNullValue();
+			}
+			if (!value.getValueException().isValidValue())
+			{
+				return value;
+			}
+			double result = counter > 1 ? System.Math.Max(0.0, (square - sum * sum / counter) / (counter - 1)) : 0.0;
+			if (!variance)
+			{
+				result = System.Math.Sqrt(result);
+			}
+			if (value.getValueType() == ValueType.TIMESPAN)
+			{
+				if (result > MAX_SECONDS)
+				{
+					return null;
+				}
+				value.setTimeSpan((long)System.Math.Round(result * 1000.0));
+			}
+			else
+			{
+				value.setValue(result);
+			}
+			return value;
 		}
 
 		protected internal override void compute(int columns, int rows, IRsDataCellBase[][] dataCells, int numberOfNotNullDataCells)
@@ -96,6 +175,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			internal double sum;
 			internal double square;
 			internal int counter;
+
+			internal StateContainer(double sum, double square, int counter)
+			{
+				this.sum = sum;
+				this.square = square;
+				this.counter = counter;
+			}
 		}
 	}
 }

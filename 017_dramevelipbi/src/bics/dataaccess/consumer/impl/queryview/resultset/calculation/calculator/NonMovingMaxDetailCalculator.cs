@@ -10,6 +10,7 @@ using pritatix.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
+using String = System.String;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator
 {

@@ -3,7 +3,7 @@ using pritatix;
 using pritatix.lang;
 using pritatix.math;
 using pritatix.util;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.@base.application.@base;
@@ -11,7 +11,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator
 {
-    [Implements("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IResultValueCalculator", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IDetailValueCalculator")]
+    [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IResultValueCalculator", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IDetailValueCalculator" })]
     public class SumCalculator : DetailCalculatorSiblingsOnly, IResultValueCalculator, IDetailValueCalculator
     {
         /// <summary>

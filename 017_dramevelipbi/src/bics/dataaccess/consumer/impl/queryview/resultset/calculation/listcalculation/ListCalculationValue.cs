@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation {
     using System.Runtime.CompilerServices;
     using pritatix.util;
-    using dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
+    using static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
     using pritatix;
     using dramevel.ip.bi.@base.application.@base;
@@ -108,6 +108,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
         
         public virtual double getValue() {
             return this.calculatedValue;
+        }
+        
+        // The long view of the value, read by getLong, follows every numeric value set here.
+        public virtual void setValue(double value) {
+            this.calculatedValue = value;
+            this.calculatedLong = (long)value;
         }
         
         public virtual void setDefaultDecimalPlaces(int decimalPlaces) {

@@ -15,13 +15,58 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 using IKVM.Attributes;
 using IKVM.Runtime;
 using ikvm.@internal;
-using ikvm.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell
 {
     [Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellDeltaUpdate"})]
     public partial class RsDataCell : RsDataCellBase, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellDeltaUpdate
     {
+        private HashMap currencyUnitContainer;
+
+        private global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell providerCell;
+
+        private IProviderRsDataCellDataEntrySupport providerDataEntrySupport;
+
+        private IProviderRsDataCellDetailsSupport providerDataCellDetailSupport;
+
+        private Sender rriSender;
+
+        // Values worked out by setInitialValues, and the formatted text built from them.
+        private double calculatedValue;
+
+        private global::pritatix.util.Date calculatedDate;
+
+        private long calculatedTimeSpan;
+
+        private int calculatedPrecision;
+
+        private string formattedValue;
+
+        // The rejected input text, kept so that the user sees what was typed.
+        private string invalidValue;
+
+        private ListCalculationValue listCalculationValue;
+
+        private bool hasVirtualEntry;
+
+        // Whether the cell came with a delta update.
+        private bool czl;
+
+        // Whether the cell holds a list calculation result.
+        private bool czm;
+
+        // The provider's value as text: numbers without scaling or sign reversal, other values
+        // as the cell shows them.
+        public override string getBaseValueString()
+        {
+            ValueType valueType = getBaseValueType();
+            if (valueType == null || !valueType.isNumber())
+            {
+                return getValueString();
+            }
+            return ((INumberFormatter)resultSet.getNumberFormatter()).format(getBaseValue());
+        }
+
         // Empty static method, kept as it stands; the class's static state is set up through the
         // base type's hook in the static constructor.
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -548,6 +593,50 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             getResultSet().notifyHasNewData();
         }
 
+        public override double getValue()
+        {
+            return calculatedValue;
+        }
+
+        // The value as the provider holds it, without sign reversal, scaling or rounding.
+        public override double getBaseValue()
+        {
+            if (providerCell.getValueType() == ValueType.INTEGER)
+            {
+                return providerCell.getInt();
+            }
+            return providerCell.getValue();
+        }
+
+        // Numeric input, the reverse of setInitialValues: the value as shown is scaled back and
+        // sign-reversed before the provider receives it.
+        public override void setValue(double newValue)
+        {
+            if (!isDataEntryEnabled() || getValueType() == null || !getValueType().isNumber())
+            {
+                throw Throwable.__unmap(new UnsupportedOperationException());
+            }
+            if (hasInvalidValue()) getInvalidValueMessages().clear();
+            double baseValue = newValue;
+            if (getDataCell() != null)
+            {
+                int scalingFactor = getScalingFactor();
+                if (scalingFactor > 0)
+                {
+                    baseValue = baseValue * powerOf10(scalingFactor);
+                }
+                if (getDataCell().hasSignReversal())
+                {
+                    baseValue = -baseValue;
+                }
+            }
+            providerDataEntrySupport.setValue(baseValue);
+            calculatedValue = newValue;
+            invalidValue = null;
+            formattedValue = null;
+            getResultSet().notifyHasNewData();
+        }
+
         // Time-span input. The value is negated once under sign reversal and stored negated in
         // both places; getBaseTimeSpan negates it back.
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -750,8 +839,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             return providerCell;
         }
 
-        public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.
-            listcalculation.ListCalculationValue getListCalculationValue()
+        public override global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.
+            listcalculation.IListCalculationValue getListCalculationValue()
         {
             return listCalculationValue;
         }

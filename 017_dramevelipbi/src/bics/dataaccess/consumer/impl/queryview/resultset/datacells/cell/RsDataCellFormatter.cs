@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell
 {
-	using IResultSetBase = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.@base.IResultSetBase;
+	using IResultSetBase = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBase;
 	using IRsCurrencyUnit = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit;
 	using IRsDataCellFormatter = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormatter;
 	using IRsDataCellFormattingSource = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource;
@@ -132,6 +132,35 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 				return global::pritatix.lang.Math.pow(10d, power);
 			}
 		}
+		/// <summary>
+		/// The number of a cell, rounded to its decimal places, with the sign as the query view
+		/// presents it. Dates and strings keep their value string.
+		/// </summary>
+		private string getValueStringInternal(IRsDataCellFormattingSource dataCell)
+		{
+			ValueType valueType = dataCell.getValueType();
+			if (valueType == null || valueType.isDateTime() || valueType.isString())
+			{
+				return dataCell.getValueString();
+			}
+			setDecimalFormat(dataCell);
+			global::dramevel.ip.bi.@base.service.formatter.INumberFormatter numberFormatter = (global::dramevel.ip.bi.@base.service.formatter.INumberFormatter)resultSet.getNumberFormatter();
+			double value = dataCell.getRoundedValue();
+			if (value < 0.0)
+			{
+				global::dramevel.ip.bi.@base.application.@base.SignPresentation signPresentation = resultSet.getQueryView().getSignPresentation();
+				if (signPresentation == global::dramevel.ip.bi.@base.application.@base.SignPresentation.BRACKETS)
+				{
+					return (new global::pritatix.lang.StringBuilder("(")).append(numberFormatter.format(-value)).append(")").ToString();
+				}
+				if (signPresentation == global::dramevel.ip.bi.@base.application.@base.SignPresentation.AFTER_NUMBER)
+				{
+					return (new global::pritatix.lang.StringBuilder(numberFormatter.format(-value))).append("-").ToString();
+				}
+			}
+			return numberFormatter.format(value);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public RsDataCellFormatter(IResultSetBase resultSet) : base()
 		{

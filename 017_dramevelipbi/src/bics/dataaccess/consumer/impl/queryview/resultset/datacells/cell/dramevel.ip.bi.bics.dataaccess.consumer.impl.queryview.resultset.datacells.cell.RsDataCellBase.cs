@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
     {
         "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal"
     })]
-    public abstract partial class RsDataCellBase : pritatix.lang.Object, IRsDataCellInternal, IRsDataCellBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, pritatix.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues, dramevel.ip.bi.@base.application.@base.impl.IDestructible, IObjectProviderAccess
+    public abstract partial class RsDataCellBase : pritatix.lang.Object, IRsDataCellInternal, IRsDataCellBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, pritatix.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues, dramevel.ip.bi.@base.application.@base.impl.IDestructible, IObjectProviderAccess, System.IComparable
     {
         [HideFromReflection]
         public abstract bool hasDocuments();
@@ -137,6 +137,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         [HideFromReflection]
         public abstract void setValue(double p0);
 
+        public abstract dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell getProviderObject();
+
+        object dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess.getProviderObject() {
+            return this.getProviderObject();
+        }
+
         [HideFromReflection]
         public abstract void setValue(pritatix.util.Date p0);
 
@@ -198,6 +204,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         public virtual bool supportsStringInput()
         {
             return this.isDataEntryEnabled();
+        }
+
+        // Rounds half away from zero to the given number of decimals.
+        protected internal static double round(double value, int precision)
+        {
+            if (precision < 0 || precision > 15)
+            {
+                return value;
+            }
+            return global::System.Math.Round(value, precision, global::System.MidpointRounding.AwayFromZero);
+        }
+
+        public virtual string getBaseValueString()
+        {
+            return getValueString();
         }
 
         // Exponents 0 to 9 are answered from a table of exact doubles; any other value, including

@@ -27,6 +27,7 @@ using dramevel.ip.bi.util.memory;
 using Arrays = pritatix.util.Arrays;
 using Boolean = pritatix.lang.Boolean;
 using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.legacy
 {

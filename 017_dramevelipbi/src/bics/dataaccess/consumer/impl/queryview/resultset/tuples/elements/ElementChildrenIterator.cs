@@ -27,6 +27,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
 		private IRsAxisCommon axis;
 
+		private RsAxisTupleElement parent;
+
 		[LineNumberTable(new byte[] { 159, 178, 232, 51, 135, 135, 135, 231, 72, 103, 103 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ElementChildrenIterator()

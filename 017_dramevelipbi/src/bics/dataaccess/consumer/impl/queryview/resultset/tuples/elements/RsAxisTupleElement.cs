@@ -17,7 +17,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.values;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
@@ -28,6 +27,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.bics.dataaccess.consumer.km.selection;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.km.@base;
+using IComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements
 {
@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         public override Iterator getNextObjectRoots()
         {
             // The next-object roots are the elements one position deeper in this cell's row span.
-            return new ElementChildrenIterator((sbyte)m_position + 1, getFirstTuple(), getLastTuple());
+            return new ElementChildrenIterator((sbyte)m_position + 1, getFirstTuple(), (RsAxisTupleBase)getLastTuple());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -334,7 +334,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
             }
         }
         
-        public virtual RsAxisTupleBase getLastTuple()
+        public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple getLastTuple()
         {
             return lastTuple;
         }
@@ -989,7 +989,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void addParentElement(RsAxisTupleElement element)
+        internal override void addParentElement(RsAxisTupleElement element)
         {
             if (element == this)
             {

@@ -54,6 +54,17 @@ public abstract partial class RsAxisTupleElementParentChildDetection : pritatix.
     [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/tuples/elements/RsAxisTupleElement;>;")]
     private pritatix.util.List resultElements;
 
+    private RsAxisTupleElement previousElement;
+
+    private RsAxisTupleElement conditionResultElement;
+
+    private RsAxisTupleElement othersConditionResultElement;
+
+    // The first and the last element on display level 0.
+    private RsAxisTupleElement firstLevel0Element;
+
+    private RsAxisTupleElement lastLevel0Element;
+
     // Result-type members never reach addNormalElement; they are parked until flushGroup assigns
     // them a child range. A repeated call with the same element is ignored.
     public virtual void addElement(RsAxisTupleElement newElement)

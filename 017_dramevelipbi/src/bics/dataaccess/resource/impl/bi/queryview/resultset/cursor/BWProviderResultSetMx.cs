@@ -8,14 +8,12 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fielda
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using pritatix;
-using bali.runtime;
 using pritatix.util;
 using pritatix.lang.reflect;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.provider.queryview.optimization;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 using dramevel.ip.bi.@base.application;
 using IKVM.Attributes;

@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(48)]
-		public virtual ProviderRsAxisTupleMx createTupleProvider()
+		public new virtual ProviderRsAxisTupleMx createTupleProvider()
 		{
 			return new BWProviderRsAxisTupleMx(this);
 		}
@@ -118,7 +118,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[NameSig("createTupleProvider", "()Ldramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderRsAxisTupleMx;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IProviderRsAxisTupleMx __n4a95dce148af1a012425d63f()
+		public override IProviderRsAxisTupleMx __n4a95dce148af1a012425d63f()
 		{
 			return this.createTupleProvider();
 		}

@@ -24,6 +24,25 @@ namespace dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern
 		{
 			string getValue();
 		}
+
+		// One piece of a pattern sequence: literal text, or a wildcard for one character or for
+		// any number of characters.
+		[SourceFile("IPolyFilterStringPattern.java"), InnerClass(null, (IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Abstract | IKVM.Attributes.Modifiers.Interface))]
+		public interface Snippet
+		{
+		}
+
+		[Implements(new string[]{"dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern.IPolyFilterStringPattern$Snippet"})]
+		[SourceFile("IPolyFilterStringPattern.java"), InnerClass(null, (IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Abstract | IKVM.Attributes.Modifiers.Interface))]
+		public interface MatchOneAnyCharacter : dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern.IPolyFilterStringPattern.Snippet
+		{
+		}
+
+		[Implements(new string[]{"dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern.IPolyFilterStringPattern$Snippet"})]
+		[SourceFile("IPolyFilterStringPattern.java"), InnerClass(null, (IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Abstract | IKVM.Attributes.Modifiers.Interface))]
+		public interface MatchZeroPlusAnyCharacters : dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern.IPolyFilterStringPattern.Snippet
+		{
+		}
 	}
 
 }

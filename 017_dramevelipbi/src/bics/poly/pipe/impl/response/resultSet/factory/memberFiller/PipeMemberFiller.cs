@@ -4,7 +4,6 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.memberFi
     using System.Runtime.CompilerServices;
     using dramevel.ip.bi.bics.poly.api.response.member;
     using dramevel.ip.bi.bics.poly.api.response.resultSet;
-    using dramevel.ip.bi.bics.poly.pipe.api.response.member;
     using dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory;
     using dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.collection;
     

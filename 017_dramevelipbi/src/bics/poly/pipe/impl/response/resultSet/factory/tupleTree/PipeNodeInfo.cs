@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using ikvm.lang;
 using ikvm.runtime;
 using IKVM.Attributes;
 using IKVM.Internal;

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using ikvm.lang;
 using ikvm.runtime;
 using IKVM.Attributes;
 

@@ -16,6 +16,7 @@ using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 using System.ComponentModel;
+using String = System.String;
 
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element

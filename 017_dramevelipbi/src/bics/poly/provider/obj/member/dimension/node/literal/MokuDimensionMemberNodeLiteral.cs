@@ -15,9 +15,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal {
 /// Literal hierarchy node whose tree navigation (parent, children, level, leaf, drill state) is
 /// delegated to a shared lazy helper chosen by the constructor.
 /// </summary>
-public class MokuDimensionMemberNodeLiteral : AbstractMokuLiteralMember<IMokuDimension>, IMokuDimensionMemberNode, IMokuDimensionMemberLiteral {
+[IKVM.Attributes.Signature("Lcom/sap/ip/bi/bics/poly/provider/obj/member/literal/AbstractMokuLiteralMember<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimension;>;Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimensionMemberNode;Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMemberLiteral;")]
+public class MokuDimensionMemberNodeLiteral : AbstractMokuLiteralMember, IMokuDimensionMemberNode, IMokuDimensionMemberLiteral {
 
-	private IMokuNodeCommonForDimensionMemberLazy common;
+	private MokuNodeCommonForDimensionMemberLazyHasLeaf common;
 	
 
 	/// <summary>
@@ -70,7 +71,8 @@ public class MokuDimensionMemberNodeLiteral : AbstractMokuLiteralMember<IMokuDim
 	}
 
 	
-	public virtual List<IMokuAttributeMember> getAttributeMembers() {
+	[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;>;")]
+	public virtual List getAttributeMembers() {
 		return Collections.emptyList();
 	}
 
@@ -93,7 +95,8 @@ public class MokuDimensionMemberNodeLiteral : AbstractMokuLiteralMember<IMokuDim
 	}
 
 	
-	public virtual List<IMokuDimensionMemberNode> getChildren(int drillLevel) {
+	[IKVM.Attributes.Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimensionMemberNode;>;")]
+	public virtual List getChildren(int drillLevel) {
 		return common.getChildren(drillLevel);
 	}
 
@@ -103,7 +106,8 @@ public class MokuDimensionMemberNodeLiteral : AbstractMokuLiteralMember<IMokuDim
 	}
 
 	
-	public virtual List<IMokuDimensionMemberNode> getChildren() {
+	[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimensionMemberNode;>;")]
+	public virtual List getChildren() {
 		return common.getChildren();
 	}
 
@@ -120,6 +124,73 @@ public class MokuDimensionMemberNodeLiteral : AbstractMokuLiteralMember<IMokuDim
 	
 	public override MemberType getType() {
 		return common.getType();
+	}
+
+	// The info object is always the dimension passed to the constructors.
+	public virtual IMokuDimension getPolyInfoObject() {
+		return (IMokuDimension)base.getInfoObject();
+	}
+
+	public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuInfoObject getInfoObject() {
+		return base.getInfoObject();
+	}
+
+	// Bridges and explicit interface entries: every view of the info object, parent, level,
+	// node type and attribute member maps onto the public methods above.
+	[IKVM.Attributes.NameSig("getPolyInfoObject", "()Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyInfoObject;")]
+	[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
+	public override dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyInfoObject __nbd289438a8db7efa1be1cec8() {
+		return getPolyInfoObject();
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase.getInfoObject() {
+		return __n39dcf82789b5465d2b75d667();
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyInfoObject dramevel.ip.bi.bics.poly.api.query.member.IPolyMember.getPolyInfoObject() {
+		return __nbd289438a8db7efa1be1cec8();
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember.getPolyInfoObject() {
+		return getPolyInfoObject();
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMember.getPolyInfoObject() {
+		return getPolyInfoObject();
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember.getPolyInfoObject() {
+		return getPolyInfoObject();
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	IProviderAttributeMember IProviderAttributeContainerMember.getAttributeMember(IProviderAttribute attribute) {
+		return getAttributeMember(attribute);
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	IMokuNode INode.getParent() {
+		return getParent();
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode.getParent() {
+		return getParent();
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode.getLevel() {
+		return getLevel();
+	}
+
+	[IKVM.Attributes.HideFromJava]
+	dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode.getNodeType() {
+		return getNodeType();
 	}
 
 }

@@ -52,6 +52,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal {
 		/// </summary>
 		/// 
 		internal IMokuDimensionMemberNode node;
+
+		// Set once tryToUpgrade has looked the member up; setValue clears it again.
+		private bool triedToUpgrade;
 		
 		//Could be a dimension member, or an IMokuDimensionMemberNode
 		/// 
@@ -436,6 +439,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal {
 		
 		[HideFromJava]
 		IProviderInfoObject IProviderInfoObjectMemberBase.getInfoObject() {
+			return getInfoObject();
+		}
+
+		[HideFromJava]
+		public override IProviderInfoObject __n39dcf82789b5465d2b75d667() {
 			return getInfoObject();
 		}
 		

@@ -2,15 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using pritatix.lang;
-using dramevel.ip.bi.bics.@base.exception;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.provider.obj.member.util;
-using dramevel.ip.bi.bics.poly.provider.directory;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node;
 using dramevel.ip.bi.bics.poly.provider.obj.member.literal;
-using dramevel.ip.bi.bics.poly.provider.qv.hier.md.node;
-using dramevel.ip.bi.bics.poly.provider.@base.timeout;
 using pritatix;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
@@ -24,6 +19,17 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
   "de;>;")]
  public class MokuNodeCommonForDimensionMemberLazyHasLeaf : AbstractMokuNodeCommonScaffold
  {
+  // The node that owns this helper; tree questions are answered by upgrading it.
+  [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Protected | IKVM.Attributes.Modifiers.Final)]
+  protected internal IMokuUpgradableNode upgradableNode;
+
+  [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Protected | IKVM.Attributes.Modifiers.Final)]
+  protected internal IMokuHierarchy hierarchy;
+
+  // Leaf flag given at construction.
+  [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
+  private bool fuu;
+
 
   [IKVM.Attributes.LineNumberTable(new byte[] {159, 186, 108, 107, 130})]
   [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimension" +
@@ -91,7 +97,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
    {
     return this.getChildren();
    }
-   throw Throwable.__unmap((Exception) new pritatix.lang.UnsupportedOperationException("Not yet implemented!"));
+   throw Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException("Not yet implemented!"));
   }
 
   [IKVM.Attributes.LineNumberTable(new byte[] {2, 107, 134})]
@@ -155,7 +161,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
   [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
   [IKVM.Attributes.NameSig("getParent", "()Ldramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode;")]
   [EditorBrowsable(EditorBrowsableState.Never)]
-  public virtual IMokuNode __nc97262c1fea81f9005de3606()
+  public override IMokuNode __nc97262c1fea81f9005de3606()
   {
    return (IMokuNode) this.getParent();
   }

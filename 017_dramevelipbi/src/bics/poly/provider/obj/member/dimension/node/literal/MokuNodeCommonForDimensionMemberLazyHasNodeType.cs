@@ -1,25 +1,8 @@
 using System.Linq.Expressions;
 
-using dramevel.ip.bi.bics.poly.provider.obj.hierarchy;
-using dramevel.ip.bi.bics.poly.provider.obj.hsa.model;
-using dramevel.ip.bi.bics.poly.provider.obj.hsa.request;
-using dramevel.ip.bi.bics.poly.provider.obj.hsa.response;
-using dramevel.ip.bi.bics.poly.provider.obj.hsa.request.data;
-using dramevel.ip.bi.bics.poly.provider.obj.infoObj.cube;
-using dramevel.ip.bi.bics.poly.provider.obj.infoObj.cube.element;
-using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimlist;
-using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimlist.element;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
-using dramevel.ip.bi.bics.poly.provider.obj.member.@base;
 using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node;
-using dramevel.ip.bi.bics.poly.provider.obj.member.model;
-using dramevel.ip.bi.bics.poly.provider.obj.member.resultant;
-using dramevel.ip.bi.bics.poly.provider.obj.query.filter.element;
-using dramevel.ip.bi.bics.poly.provider.obj.query.operational;
-using dramevel.ip.bi.bics.poly.provider.obj.query.representation;
-using dramevel.ip.bi.bics.poly.provider.obj.query.operational.fetch;
 using dramevel.ip.bi.util;
-using dramevel.ip.bi.commons.log;
 
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
@@ -30,6 +13,17 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
     /// </summary>
     public class MokuNodeCommonForDimensionMemberLazyHasNodeType : MokuNodeCommonForDimensionMemberLazyHasLeaf
     {
+        [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
+        private IMokuNodeType nodeType;
+
+        /// <summary>
+        /// The hierarchy is taken from the node type, so nodeType must not be null.
+        /// </summary>
+        public MokuNodeCommonForDimensionMemberLazyHasNodeType(dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal.IMokuUpgradableNode upgradableNode, bool isLeaf, IMokuNodeType nodeType) : base(upgradableNode, isLeaf, nodeType.getHierarchy())
+        {
+            this.nodeType = nodeType;
+        }
+
 
         public override IMokuDimensionMemberNode getParent()
         {

@@ -10,7 +10,6 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.bics.poly.api.types;
-using dramevel.ip.bi.bics.poly.api.types.selection;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.obj.member.literal;
 using dramevel.ip.bi.@base.application.@base;

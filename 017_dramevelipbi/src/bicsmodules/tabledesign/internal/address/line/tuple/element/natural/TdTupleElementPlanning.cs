@@ -3,10 +3,9 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using BaliLangObject=pritatix.lang.Object;
 using BaliString=pritatix.lang.String;
-using BaliUtilContainers=pritatix.util.containers;
-using BaliUtilMap_Entry=pritatix.util.Map.Entry;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
+using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
@@ -44,6 +43,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         ITdTupleElement, ITdTuple, ITdLineAddress, ITdAddress, ITdAxisSupport, ITdLineLocatable,
         ITdLinePoint, ITdVirtualisableTuple, ITdElementNatural, ITdLineAddingDissallowed
     {
+        private TdTupleElementNaturalBaseDelegatable baseFunctionality;
+
         // Constructors
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 177, 104, 102, 139, 109})]
@@ -102,7 +103,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {4, 122, 102, 104})]
-        public virtual TdContext getContext(TableDesignManager tableDesignManager)
+        public override ITableDesignContext getContext(TableDesignManager tableDesignManager)
         {
             TdContextElement a = new TdContextElement(ToString(), null, null, null, getLineAddressType
                 ().getContextType());

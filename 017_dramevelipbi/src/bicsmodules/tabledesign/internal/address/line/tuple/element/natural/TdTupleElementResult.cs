@@ -31,6 +31,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 	[Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.tuple.element.ITdTupleElementNatural", "dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.tuple.element.ITdSpanAddress" })]
 	public class TdTupleElementResult : AbstractTdLineAddress, ITdTupleElementNatural, ITdTupleElement, ITdTuple, ITdLineAddress, ITdAddress, ITdAxisSupport, ITdLineLocatable, ITdLinePoint, ITdVirtualisableTuple, ITdElementNatural, ITdSpanAddress
 	{
+		private TdContext context;
+
 
 
 		internal TdTupleElementNaturalBaseDelegatable baseFunctionality;
@@ -108,7 +110,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		}
 
 		[LineNumberTable(new byte[] { 160, 70, 139, 127, 21, 116, 101, 159, 0, 102, 104, 140 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual TdContext getContext(TableDesignManager tableDesignManager)
+		public override ITableDesignContext getContext(TableDesignManager tableDesignManager)
 		{
 			// The context is built once and cached; later calls ignore the manager passed in, so a
 			// different query view will not refresh it.

@@ -1,0 +1,16 @@
+namespace dramevel.ip.bi.@base.service.connection
+{
+	/// <summary>
+	/// The connections of a session, one per system alias.
+	/// </summary>
+	public interface IConnectionPool
+	{
+		IConnectionContainer getConnection(string alias, bool gracefullFailure);
+
+		ISystemDescription getSystemDescription(string alias);
+
+		string[] getAliases();
+
+		string getMasterSystemAlias();
+	}
+}

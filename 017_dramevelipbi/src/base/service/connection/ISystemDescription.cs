@@ -1,0 +1,16 @@
+namespace dramevel.ip.bi.@base.service.connection
+{
+	/// <summary>
+	/// One system of the landscape: its alias, text and connection parameters.
+	/// </summary>
+	public interface ISystemDescription
+	{
+		string getSystemAlias();
+
+		string getSystemText();
+
+		pritatix.util.Properties getParameters();
+
+		bool isMasterSystem();
+	}
+}

@@ -1,0 +1,46 @@
+using dramevel.ip.bi.@base.service.formatter;
+using dramevel.ip.bi.@base.service.localization;
+
+namespace dramevel.ip.bi.@base.service.session
+{
+	/// <summary>
+	/// The locale settings of a session: its locales, texts, time zone and the formatters built
+	/// for them.
+	/// </summary>
+	public interface ISessionLocale
+	{
+		pritatix.util.Locale getLocale();
+
+		pritatix.util.Locale getDataLocale();
+
+		pritatix.util.Locale getUiLocale();
+
+		ILocalization getLocalizationService();
+
+		ILocalization getDataLocalizationService();
+
+		ILocalization getUiLocalizationService();
+
+		pritatix.util.TimeZone getTimeZone();
+
+		char getNumberDecimalChar();
+
+		char getNumberGroupingChar();
+
+		IFormatterFactory getFormatterFactory();
+
+		IBooleanFormatter getBooleanFormatter();
+
+		ICalendarDayFormatter getCalendarDayFormatter();
+
+		IDateTimeFormatter getDateTimeFormatter();
+
+		ITimeSpanFormatter getTimeSpanFormatter();
+
+		INumberFormatter getNumberFormatter();
+
+		INumberFormatter getIntegerFormatter();
+
+		INumberFormatter getLongFormatter();
+	}
+}

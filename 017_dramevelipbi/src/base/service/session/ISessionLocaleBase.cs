@@ -1,0 +1,16 @@
+using dramevel.ip.bi.@base.service.formatter;
+
+namespace dramevel.ip.bi.@base.service.session
+{
+	/// <summary>
+	/// The changeable side of the session locale settings.
+	/// </summary>
+	public interface ISessionLocaleBase : ISessionLocale
+	{
+		void setLocale(pritatix.util.Locale locale);
+
+		void setTimeZone(pritatix.util.TimeZone timeZone);
+
+		void setDateTimeFormatter(IDateTimeFormatter formatter);
+	}
+}

@@ -1,0 +1,12 @@
+namespace dramevel.ip.bi.@base.service.session
+{
+	/// <summary>
+	/// The changeable side of the session settings.
+	/// </summary>
+	public interface ISessionSettingsBase : ISessionSettings
+	{
+		void setUseMasterSystem(bool useMasterSystem);
+
+		void setMasterSystemAlias(string alias);
+	}
+}

@@ -1,0 +1,12 @@
+namespace dramevel.ip.bi.bics.dataaccess.@base
+{
+	/// <summary>
+	/// Internal side of a custom parameter container.
+	/// </summary>
+	public interface ICustomParameterContainerBase : ICustomParameterContainer
+	{
+		ICustomParameterContainerBase getCustomParameterContainer();
+
+		pritatix.util.Map getCustomParameters();
+	}
+}

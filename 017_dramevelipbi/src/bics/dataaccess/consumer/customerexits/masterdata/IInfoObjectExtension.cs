@@ -1,0 +1,12 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata
+{
+    /// <summary>
+    /// An extension that a master data exit adds to an info object.
+    /// </summary>
+    public interface IInfoObjectExtension
+    {
+        pritatix.util.Collection getExitPresentations();
+        string getMemberValue(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation);
+        void prepareForMasterDataAccess(pritatix.util.Collection infoObjectMembers, pritatix.util.Collection presentations);
+    }
+}

@@ -1,0 +1,35 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
+{
+    /// <summary>
+    /// A data grid of the members of an axis.
+    /// </summary>
+    public interface IMemberGrid : IDataGrid
+    {
+        /// <summary>
+        /// How the grid resolves the members of its cells.
+        /// </summary>
+        public enum ResolveMode
+        {
+            Unknown,
+            Basic,
+            BasicMemberCache,
+            AdvancedMemberByCharacteristic,
+            AdvancedWithDependencies
+        }
+        pritatix.util.ArrayList getHeaders();
+        pritatix.util.ArrayList getLines();
+        dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView getQueryView();
+        IMemberGrid.ResolveMode getRuntimeResolveMode();
+        bool isAllowMixedCompounded();
+        bool isAllowNotCompounded();
+        bool isConsiderMemberDependencies();
+        bool isForceCaseInsensitiveMember();
+        bool isForceDeriveEmpty();
+        bool isForceFallbackPresentation();
+        bool isForceFillUnassignedEmpty();
+        bool isForceIgnoreEmpty();
+        bool isForceMemberTrim();
+        bool isIgnoreCompoundLimiter();
+        bool isNewMembersAllowed();
+    }
+}

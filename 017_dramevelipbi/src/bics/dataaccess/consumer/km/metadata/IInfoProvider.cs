@@ -1,0 +1,9 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.km.metadata
+{
+    /// <summary>
+    /// The metadata of an info provider.
+    /// </summary>
+    public interface IInfoProvider
+    {
+    }
+}

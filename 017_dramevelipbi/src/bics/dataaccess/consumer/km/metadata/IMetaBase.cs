@@ -1,0 +1,9 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.km.metadata
+{
+    /// <summary>
+    /// The base of metadata objects.
+    /// </summary>
+    public interface IMetaBase
+    {
+    }
+}

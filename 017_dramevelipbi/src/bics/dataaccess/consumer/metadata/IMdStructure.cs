@@ -1,0 +1,9 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata
+{
+    /// <summary>
+    /// The metadata of a structure.
+    /// </summary>
+    public interface IMdStructure : dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdCharacteristic
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy
+{
+    /// <summary>
+    /// A node of a structure hierarchy.
+    /// </summary>
+    public interface IQvStructureNode
+    {
+    }
+}

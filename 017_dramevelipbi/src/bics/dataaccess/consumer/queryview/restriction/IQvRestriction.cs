@@ -1,0 +1,13 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction
+{
+    /// <summary>
+    /// A restriction of a structure member.
+    /// </summary>
+    public interface IQvRestriction : dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember, dramevel.ip.bi.@base.@event.IEventSource
+    {
+        dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection getSelection();
+        dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember getRestrictedMember();
+        bool hasRestrictionContraints();
+        void refresh();
+    }
+}

@@ -1,0 +1,17 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
+{
+    /// <summary>
+    /// The hierarchy information of an axis tuple.
+    /// </summary>
+    public interface IRsAxisHierarchyTupleInfo
+    {
+        IRsAxisTupleElement getFocusElement();
+        IRsAxisTuple getFirstChild();
+        IRsAxisTuple getLastChild();
+        IRsAxisTuple getParent();
+        int getDisplayLevel();
+        dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState getDrillState();
+        pritatix.util.Collection getSupportedDrillStates();
+        void setDrillState(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState);
+    }
+}

@@ -1,0 +1,12 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.structure
+{
+    /// <summary>
+    /// Adds key figures to a structure.
+    /// </summary>
+    public interface IQvStructureAddKeyfigureCapability
+    {
+        dramevel.ip.bi.@base.application.@base.IModifiableList getAddedStructureMembers();
+        pritatix.util.List getStructureMemberCandidates();
+        bool supportsAddStructureMember();
+    }
+}

@@ -1,0 +1,9 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
+{
+    /// <summary>
+    /// An object whose custom text can be set.
+    /// </summary>
+    public interface ICustomTextModifiable
+    {
+    }
+}

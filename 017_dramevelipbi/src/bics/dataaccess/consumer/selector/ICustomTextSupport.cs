@@ -1,0 +1,11 @@
+namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
+{
+    /// <summary>
+    /// An object whose text can be replaced by a custom text.
+    /// </summary>
+    public interface ICustomTextSupport
+    {
+        bool hasCustomText();
+        bool setCustomText(string newCustomText);
+    }
+}

@@ -1,0 +1,9 @@
+namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional
+{
+	/// <summary>
+	/// Metadata of the query of a relational provider.
+	/// </summary>
+	public interface IQueryMetaDataSupport
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
+{
+	/// <summary>
+	/// Creates literal members of an info object.
+	/// </summary>
+	public interface IProviderInfoObjectAdvancedLiteralSupport
+	{
+	}
+}

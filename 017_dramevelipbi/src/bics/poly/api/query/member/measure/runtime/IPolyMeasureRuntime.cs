@@ -1,0 +1,7 @@
+namespace dramevel.ip.bi.bics.poly.api.query.member.measure.runtime
+{
+	public interface IPolyMeasureRuntime :
+		dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure
+	{
+	}
+}

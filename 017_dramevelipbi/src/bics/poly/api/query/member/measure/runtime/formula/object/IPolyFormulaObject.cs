@@ -1,0 +1,6 @@
+namespace dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object
+{
+	public interface IPolyFormulaObject
+	{
+	}
+}

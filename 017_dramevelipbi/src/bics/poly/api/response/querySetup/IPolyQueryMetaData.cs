@@ -1,0 +1,6 @@
+namespace dramevel.ip.bi.bics.poly.api.response.querySetup
+{
+	public interface IPolyQueryMetaData
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace dramevel.ip.bi.bics.poly.api.types
+{
+	public interface IPolyFilterOperator
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace dramevel.ip.bi.bics.poly.api.util
+{
+	public interface IAxisMapList :
+		dramevel.ip.bi.bics.poly.api.util.IAxisMap
+	{
+	}
+}

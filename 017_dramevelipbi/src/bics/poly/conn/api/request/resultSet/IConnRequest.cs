@@ -1,0 +1,6 @@
+namespace dramevel.ip.bi.bics.poly.conn.api.request.resultSet
+{
+	public interface IConnRequest
+	{
+	}
+}

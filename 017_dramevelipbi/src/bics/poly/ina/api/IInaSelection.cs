@@ -1,0 +1,6 @@
+namespace dramevel.ip.bi.bics.poly.ina.api
+{
+	public interface IInaSelection
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace dramevel.ip.bi.bics.poly.ina.req.impl.api.variable
+{
+	public interface IInaVariableEmpty :
+		dramevel.ip.bi.bics.poly.ina.req.impl.api.variable.IInaVariable
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory
+{
+	public interface IInaReqTemplateBase
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace dramevel.ip.bi.bics.poly.pipe.api.response
+{
+	public interface IPipeMeasurePositioning
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using IKVM.Attributes;
+namespace dramevel.ip.bi.scriptengine.parser
+{
+	[Implements(new[] { "dramevel.ip.bi.scriptengine.parser.IEcsExpName" })]
+	public interface IEcsExpGetMember : IEcsExpName, IEcsExpression
+	{
+	}
+}
