@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.web.metadata.definition
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Protected | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
 		protected internal static dramevel.ip.bi.metadata.IMdItem addNewItem(dramevel.ip.bi.web.metadata.definition.AbstractMetadataProvider mdDefProvider, string name, string caption, string description, string caption_key, string description_key, int deliveryVersion, bool isVisible, dramevel.ip.bi.metadata.IMdGroup mdGroup, dramevel.ip.bi.metadata.MdItemClass mdItemClass, dramevel.ip.bi.metadata.IMdParameterReference[] parameterReferences) {
 			int visibleFlag = (int) (isVisible ? 1 : 0);
-			dramevel.ip.bi.web.metadata.definition.common.Item newItem = new dramevel.ip.bi.web.metadata.definition.common.Item(mdDefProvider, (dramevel.ip.bi.web.metadata.definition.IMetadataProvider) null, name, caption, description, caption_key, description_key, deliveryVersion, visibleFlag != 0, mdGroup, mdItemClass, parameterReferences);
+			dramevel.ip.bi.web.metadata.definition.common.Item newItem = new dramevel.ip.bi.web.metadata.definition.common.Item(mdDefProvider, (dramevel.ip.bi.metadata.IMdModel) null, name, caption, description, caption_key, description_key, deliveryVersion, visibleFlag != 0, mdGroup, mdItemClass, parameterReferences);
 			mdDefProvider.itemStorage.addItem(newItem);
 			return (dramevel.ip.bi.metadata.IMdItem) newItem;
 		}

@@ -153,6 +153,12 @@ namespace dramevel.ip.bi.web.metadata.impl
 			return (IMetadataParameter)MetadataParameterDefinition.s_allMetadata.get(name);
 		}
 		
+		// Base definitions made by the create methods are root nodes and optional.
+		private MetadataParameterDefinition(string name, global::pritatix.lang.Class localizationClass, string localizationName, string localizationDescriptionName, MdParameterCategory type, MdParameterType parameterType, MdParameterF4Type f4type, IMetadataF4[] f4Values, string defaultValue, IMetadataParameterGroup group, IMetadataParameter[] children, bool isReuseable)
+			: this(name, localizationClass, localizationName, localizationDescriptionName, type, parameterType, f4type, f4Values, defaultValue, group, children, isReuseable, MdParameterNodeType.ROOT, MdParameterExistence.OPTIONAL)
+		{
+		}
+
 		// Main constructor for base definitions; only this constructor registers the new instance
 		// in the static registry. Category, parameter type, F4 type and group must be non-null,
 		// and the checks below reject inconsistent combinations before any field is assigned, so a

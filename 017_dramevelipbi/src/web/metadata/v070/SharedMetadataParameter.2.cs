@@ -428,7 +428,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // than IMetadataParameter. Changing the type to the interface would break callers that
             // rely on the concrete type.
             [HideFromJava]get {
-                return structureMemberList;
+                return (MetadataParameterDefinition)_parameter111;
             }
         }
 
@@ -915,7 +915,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             // are typed as MetadataParameterDefinition, not IMetadataParameter. Callers may depend
             // on that concrete type.
             [HideFromJava]get {
-                return menuContainerL3;
+                return (MetadataParameterDefinition)_parameter162;
             }
         }
 
@@ -924,7 +924,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static MetadataParameterDefinition MENU_ELEMENT_FOLDER_L2 {
             [HideFromJava]get {
-                return menuElementFolderL2;
+                return (MetadataParameterDefinition)_parameter163;
             }
         }
 
@@ -933,7 +933,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static MetadataParameterDefinition MENU_ELEMENT_L2 {
             [HideFromJava]get {
-                return menuElementL2;
+                return (MetadataParameterDefinition)_parameter164;
             }
         }
 
@@ -942,7 +942,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static MetadataParameterDefinition MENU_CONTAINER_L2 {
             [HideFromJava]get {
-                return menuContainerL2;
+                return (MetadataParameterDefinition)_parameter165;
             }
         }
 
@@ -951,7 +951,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static MetadataParameterDefinition MENU_ELEMENT_FOLDER_L1 {
             [HideFromJava]get {
-                return menuElementFolderL1;
+                return (MetadataParameterDefinition)_parameter166;
             }
         }
 
@@ -960,7 +960,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static MetadataParameterDefinition MENU_ELEMENT_L1 {
             [HideFromJava]get {
-                return menuElementL1;
+                return (MetadataParameterDefinition)_parameter167;
             }
         }
 
@@ -969,7 +969,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
         /// </summary>
         public static MetadataParameterDefinition MENU_CONTAINER_L1 {
             [HideFromJava]get {
-                return menuContainerL1;
+                return (MetadataParameterDefinition)_parameter168;
             }
         }
 

@@ -459,7 +459,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		    /// <summary>
 		    /// Registers the instance by name in this class's own map.
 		    /// </summary>
-		    public PAGING_TYPE_Value(string name, string caption, string description) : base(name, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.web.@interface.Localization).TypeHandle), caption, description)
+		    public PAGING_TYPE_Value(string name, string caption, string description) : base(name, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.web.metadata.v070.Localization).TypeHandle), caption, description)
 		    {
 		        s_collection.put(name, this);
 		    }

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				[HideFromJava]
 				get
 				{
-					return cwo;
+					return s_additionalValue;
 				}
 			}
 
@@ -66,16 +66,16 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// Alert levels run from "0" (normal) through good 1 to 3 as "1" to "3", critical 1
 				// to 3 as "4" to "6", and bad 1 to 3 as "7" to "9"; a value's key is its position
 				// in this scale.
-				cwo = new ALERT_LEVEL_Value("0", "allev_normal_value_cap", "allev_normal_value_desc");
-				cwf = new ALERT_LEVEL_Value("1", "allev_good_value_1_cap", "allev_good_value_1_desc");
-				cwg = new ALERT_LEVEL_Value("2", "allev_good_value_2_cap", "allev_good_value_2_desc");
-				cwh = new ALERT_LEVEL_Value("3", "allev_good_value_3_cap", "allev_good_value_3_desc");
-				cwi = new ALERT_LEVEL_Value("4", "allev_crit_value_1_cap", "allev_crit_value_1_desc");
-				cwj = new ALERT_LEVEL_Value("5", "allev_crit_value_2_cap", "allev_crit_value_2_desc");
-				cwk = new ALERT_LEVEL_Value("6", "allev_crit_value_3_cap", "allev_crit_value_3_desc");
-				cwl = new ALERT_LEVEL_Value("7", "allev_bad_value_1_cap", "allev_bad_value_1_desc");
-				cwm = new ALERT_LEVEL_Value("8", "allev_bad_value_2_cap", "allev_bad_value_2_desc");
-				cwn = new ALERT_LEVEL_Value("9", "allev_bad_value_3_cap", "allev_bad_value_3_desc");
+				s_additionalValue = new ALERT_LEVEL_Value("0", "allev_normal_value_cap", "allev_normal_value_desc");
+				s_good1 = new ALERT_LEVEL_Value("1", "allev_good_value_1_cap", "allev_good_value_1_desc");
+				s_good2 = new ALERT_LEVEL_Value("2", "allev_good_value_2_cap", "allev_good_value_2_desc");
+				s_good3 = new ALERT_LEVEL_Value("3", "allev_good_value_3_cap", "allev_good_value_3_desc");
+				s_critical1 = new ALERT_LEVEL_Value("4", "allev_crit_value_1_cap", "allev_crit_value_1_desc");
+				s_critical2 = new ALERT_LEVEL_Value("5", "allev_crit_value_2_cap", "allev_crit_value_2_desc");
+				s_critical3 = new ALERT_LEVEL_Value("6", "allev_crit_value_3_cap", "allev_crit_value_3_desc");
+				s_bad1 = new ALERT_LEVEL_Value("7", "allev_bad_value_1_cap", "allev_bad_value_1_desc");
+				s_bad2 = new ALERT_LEVEL_Value("8", "allev_bad_value_2_cap", "allev_bad_value_2_desc");
+				s_bad3 = new ALERT_LEVEL_Value("9", "allev_bad_value_3_cap", "allev_bad_value_3_desc");
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,6 +8,19 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 		/// </summary>
 		private dramevel.ip.bi.metadata.impl.OrderedUniqueMdParameterReferenceStorage childParameterReferences;
 
+		public GeneralLayoutContainerItem(IMetadataProvider mdProvider, dramevel.ip.bi.metadata.IMdModel model, string name, string caption, string description, string caption_key, string description_key, int deliveryVersion, bool isVisible, dramevel.ip.bi.metadata.IMdGroup mdGroup, dramevel.ip.bi.metadata.MdItemClass mdItemClass, dramevel.ip.bi.metadata.IMdParameterReference[] parameterReferences, dramevel.ip.bi.metadata.IMdParameterReference[] childParameterReferences)
+			: base(mdProvider, model, name, caption, description, caption_key, description_key, deliveryVersion, isVisible, mdGroup, mdItemClass, parameterReferences)
+		{
+			this.childParameterReferences = new dramevel.ip.bi.metadata.impl.OrderedUniqueMdParameterReferenceStorage();
+			if (childParameterReferences != null)
+			{
+				for (int i = 0; i < childParameterReferences.Length; i++)
+				{
+					addChildParameterReference(childParameterReferences[i]);
+				}
+			}
+		}
+
 		protected internal void  addChildParameterReference(dramevel.ip.bi.metadata.IMdParameterReference parameterReference)
 		{
 			// Without a model there is no version to check against, so every reference is accepted

@@ -12,6 +12,12 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 	{
 		internal MdItemClass itemClass;
 
+		public Group(IMetadataProvider mdProvider, IMdModel model, string name, string caption, string description, string caption_key, string description_key, int deliveryVersion, bool isVisible, IMdGroup mdGroup, MdItemClass itemClass)
+			: base(mdProvider, model, name, caption, description, caption_key, description_key, deliveryVersion, isVisible, mdGroup)
+		{
+			this.itemClass = itemClass;
+		}
+
 		protected internal MdItemClass mdItemClass
 		{
 			[HideFromJava]

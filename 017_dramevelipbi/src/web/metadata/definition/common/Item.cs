@@ -46,6 +46,25 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 		private string implClass;
 
 		/// <summary>
+		/// An item of the model with its texts, delivery, group and class; the references are added
+		/// as addParameterReference adds them.
+		/// </summary>
+		public Item(IMetadataProvider mdProvider, IMdModel model, string name, string caption, string description, string caption_key, string description_key, int deliveryVersion, bool isVisible, IMdGroup mdGroup, MdItemClass mdItemClass, IMdParameterReference[] parameterReferences)
+			: base(mdProvider, model, name, caption, description, caption_key, description_key, deliveryVersion, isVisible, mdGroup)
+		{
+			custom = new HashMap();
+			this.parameterReferences = new OrderedUniqueMdParameterReferenceStorage();
+			this.mdItemClass = mdItemClass;
+			if (parameterReferences != null)
+			{
+				for (int i = 0; i < parameterReferences.Length; i++)
+				{
+					addParameterReference(parameterReferences[i]);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Adds the reference under its parameter's name; with a model, only references whose own
 		/// delivery version and parameter's delivery version both count as delivered for the
 		/// model's version are kept.

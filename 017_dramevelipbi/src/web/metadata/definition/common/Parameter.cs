@@ -260,6 +260,30 @@ namespace dramevel.ip.bi.web.metadata.definition.common {
             return sb.resolveAndRelease();
         }
 
+        public Parameter(IMetadataProvider mdProvider, IMdModel model, string name, string caption, string description, string caption_key, string description_key, int deliveryVersion, bool isVisible, IMdGroup mdGroup, MdParameterCategory category, string defaultValue, MdParameterF4Type f4Name, MdParameterType parameterType)
+            : base(mdProvider, model, name, caption, description, caption_key, description_key, deliveryVersion, isVisible, mdGroup) {
+            this.parameterReferences = new OrderedUniqueMdParameterReferenceStorage();
+            this.parameterValues = new OrderedUniqueMdParameterValueStorage();
+            this.category = category;
+            this.defaultValue = defaultValue;
+            this.f4Name = f4Name;
+            this.parameterType = parameterType;
+        }
+
+        /// <summary>
+        /// A copy of a parameter with its references and values, bound to the given provider and
+        /// model.
+        /// </summary>
+        public Parameter(IMetadataProvider mdProvider, IMdModel model, string name, string caption, string description, string caption_key, string description_key, int deliveryVersion, bool isVisible, IMdGroup mdGroup, MdParameterCategory category, string defaultValue, MdParameterF4Type f4Name, MdParameterType parameterType, IMdParameterReference[] parameterReferences, IMdParameterValue[] parameterValues)
+            : this(mdProvider, model, name, caption, description, caption_key, description_key, deliveryVersion, isVisible, mdGroup, category, defaultValue, f4Name, parameterType) {
+            for (int i = 0; i < parameterReferences.Length; i++) {
+                addParameterReference(mdProvider, parameterReferences[i]);
+            }
+            for (int i = 0; i < parameterValues.Length; i++) {
+                addParameterValue(mdProvider, parameterValues[i]);
+            }
+        }
+
         private readonly OrderedUniqueMdParameterReferenceStorage parameterReferences;
 
         private readonly OrderedUniqueMdParameterValueStorage parameterValues;

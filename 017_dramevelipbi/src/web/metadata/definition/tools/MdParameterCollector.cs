@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.web.metadata.definition.tools
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void addParameter(global::dramevel.ip.bi.metadata.IMdParameter parameter)
 		{
-			((global::dramevel.ip.bi.web.metadata.definition.tools.MdParameterCollector)this).parameterStorage.addElement(parameter.getName(), (object)parameter);
+			((global::dramevel.ip.bi.web.metadata.definition.tools.MdParameterCollector)this).parameterStorage.addElement(parameter.getName(), parameter);
 		}
 
 		[LineNumberTable(new byte[] { 159, 154, 136, 11 })]

@@ -166,6 +166,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 	/// </summary>
 	public class QueryView : SelectionObject, IQueryViewInternal, IQueryView, ISelector, IStateSerializer, IStateDomReader, IStateDomWriter, ISystemService, IServiceBase, IService, ISessionBoundObject, IMetaObject, IObject, ILifeCycleInformation, IDocumentsEnabled, IEventSource, IVariableRequestor, ICommandProcessor, ICommandProcessorIdentifier, ISender, ICustomParameterContainer, ISupportInfoWriter, IStructureContainer, IRsResultSetManagerSimple, IQvCharacteristicContainer, IEventListener, ISelectorBase, ISystemServiceWithVariablesBase, ISystemServiceWithVariables, IServiceWithVariables, IVariableRequestorBase, IEventSourceBase, IServiceWithVariablesBase, IDestructible, IObjectProviderAccess, IPreparationSupport, ICustomParameterContainerBase
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void dpo()
+		{
+		}
+
 
 		/// <summary>
 		/// Fixed order: 0 is the free axis, 1 is columns, 2 is rows. Each slot stays null until its

@@ -17,6 +17,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
 	public abstract class AttributeContainer : InfoObject, IAttributeContainerBase, IAttributeContainer
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void hf()
+		{
+		}
+
 		private IProviderAttributeContainer providerContainer = null;
 		protected internal PresentationTypeBindingController presentationTypeAttributeBindingController;
 		private IRequestedAttributesBase memberAccessAttributes = null; // IAttributes used for member access, null until initialized

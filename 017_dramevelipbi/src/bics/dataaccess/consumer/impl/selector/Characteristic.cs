@@ -11,6 +11,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         "dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase",
         "dramevel.ip.bi.base.service.session.ISessionBoundObject"})]
     public class Characteristic : dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AttributeContainer, dramevel.ip.bi.bics.dataaccess.consumer.selector.designtimeinfo.IDesignTimeCharacteristic, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase, dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectAttributeContainer, dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeContainer, dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdAttributeContainer, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdInfoObject, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.km.metadata.IMetaObject, dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor, dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainer, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdCharacteristic, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchyManager, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IInfoObjectBase, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IInfoObjectMemberAccessorBase, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IContextBase, dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainerBase, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeContainerBase, dramevel.ip.bi.@base.application.@base.impl.IDestructible {
+        // Calling it runs the static initialization of the class first.
+        public static void ckk()
+        {
+        }
+
+        // Calling it runs the static initialization of the class first.
+        public static void initializeClass()
+        {
+        }
+
         /*<signature>Lcom/sap/ip/bi/base/application/base/IModifiableListBase<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/IMdHierarchy;>;</signature><modifiers>11010</modifiers>*/
         private static dramevel.ip.bi.@base.application.@base.IModifiableListBase EMPTY_UNMODIFIABLE_LIST;
         private dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic providerCharacteristic;
@@ -978,7 +988,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
         [IKVM.Attributes.HideFromJava]
         dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector() {
-            return this.__ndb273c5063fb5e91609ed8f4();
+            return this.getSelector();
         }
         [IKVM.Attributes.HideFromJava]
         dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor.getMember(string text, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation) {

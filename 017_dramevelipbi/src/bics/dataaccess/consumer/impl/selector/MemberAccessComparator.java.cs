@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
             // With default sorting and no presentation there is nothing to compare by, so all
             // remaining members are treated as equal.
-            if (this.type == Sorting.Type.DEFAULT && this.presentation == null)
+            if (this.type == dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.DEFAULT && this.presentation == null)
             {
                 return 0;
             }
@@ -466,7 +466,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             {
                 this.predefinedMembersOrder = null;
             }
-            if (this.type == Sorting.Type.MEMBERS)
+            if (this.type == dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS)
             {
                 this.presentation = this.sorting.getPresentation();
                 IInfoObject infoObject2 = this.sorting.getInfoObject();
@@ -482,7 +482,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 this.presentation = this.sorting.getPresentation();
                 // The selection state is preferred. The selection space is used only when the
                 // state is missing or not made purely of single members.
-                if (this.type == Sorting.Type.SELECTION && infoObject is ICharacteristic)
+                if (this.type == dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.SELECTION && infoObject is ICharacteristic)
                 {
                     ICharacteristic characteristic = (ICharacteristic)infoObject;
                     IComponentList selectionState = characteristic.getSelectionState();
@@ -510,7 +510,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             }
             // 1 for ascending or any non-descending direction, -1 for descending. It multiplies
             // results to reverse order.
-            this.directionFactor = ((this.sorting.getDirection() != Sorting.Direction.DESCENDING) ? 1 : -1);
+            this.directionFactor = ((this.sorting.getDirection() != dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.DESCENDING) ? 1 : -1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

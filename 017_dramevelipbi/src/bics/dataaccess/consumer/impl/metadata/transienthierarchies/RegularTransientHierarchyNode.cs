@@ -7,6 +7,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
     [Implements(new string[] {
         "dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode"})]
     public class RegularTransientHierarchyNode : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode {
+        // Calling it runs the static initialization of the class first.
+        public static void fxn()
+        {
+        }
+
         internal static RegularTransientHierarchyNode rootNode;
         private int parentId;
         

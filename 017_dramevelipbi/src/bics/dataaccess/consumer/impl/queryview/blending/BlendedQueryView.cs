@@ -853,19 +853,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getRowsAxis()
 		{
-			return this.__n225b9e9b6533f8d1545f26f5();
+			return this.getRowsAxis();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getColumnsAxis()
 		{
-			return this.__n3da7414b2c19665498b35c4b();
+			return this.getColumnsAxis();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getFreeAxis()
 		{
-			return this.__n1b1740d46221b39e01886d37();
+			return this.getFreeAxis();
 		}
 
 		[HideFromJava]
@@ -883,49 +883,49 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getDataCell()
 		{
-			return ((QueryView)this).__n0d71e9d7e5d4f9cd50745a16();
+			return this.getDataCell();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getDataCell(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember firstMember, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember secondMember)
 		{
-			return this.__n0d71e9d7e5d4f9cd50745a16(firstMember, secondMember);
+			return this.getDataCell(firstMember, secondMember);
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.@base.application.@base.IModifiableList dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getConditions()
 		{
-			return this.__na55fe27a2d7ebf793751ad99();
+			return this.getConditions();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition.IQvCondition dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.createCondition()
 		{
-			return this.__n3b38398db0239e57050d3cf0();
+			return this.createCondition();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.@base.application.@base.IModifiableList dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getExceptions()
 		{
-			return this.__n208317e291b78e7f86a68b6e();
+			return this.getExceptions();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvException dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.createException()
 		{
-			return this.__n1a7b51221dd79da4475532bc();
+			return this.createException();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.@base.application.@base.IModifiableList dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getDrillOperations()
 		{
-			return ((QueryView)this).__n957b835a80e91d485191271b();
+			return this.getDrillOperations();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManager dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getResultSetManager()
 		{
-			return this.__ne60d820bce2e1ee1e048ffaf();
+			return this.getResultSetManager();
 		}
 
 		[HideFromJava]
@@ -955,13 +955,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.command.ICommandFactory dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector.getCommandFactory()
 		{
-			return this.__n955340f4a9de0d65ee8b7dc0();
+			return this.getCommandFactory();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.IDesignTimeInfo dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector.getDesignTimeInfo()
 		{
-			return this.__n09dfc4f8370fa4f4a722eb3f();
+			return this.getDesignTimeInfo();
 		}
 
 		[HideFromJava]

@@ -17,6 +17,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 	/// </summary>
 	internal sealed class BlendedQvCharacteristic : QvCharacteristic, IBlendedQvCharacteristicInternal
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void few()
+		{
+		}
+
 		private IModifiableListBase sources;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

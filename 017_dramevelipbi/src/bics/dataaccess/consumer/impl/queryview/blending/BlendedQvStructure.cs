@@ -15,6 +15,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 {
   internal sealed class BlendedQvStructure : QvStructure, IBlendedQvCharacteristicInternal
   {
+   // Calling it runs the static initialization of the class first.
+   public static void cko()
+   {
+   }
+
    
     /// <summary>
     /// creates a new BliendedQvStructure. 

@@ -98,79 +98,79 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		IRsDataCellInternal IResultSetBaseInt.allocateRsDataCell()
 		{
-			return __n6b178a62fb7b602c50078a63();
+			return this.allocateRsDataCell();
 		}
 
 		[HideFromJava]
 		IRsDataCellBase IResultSetBase.getDataCell(int index1, int index2)
 		{
-			return __n0d71e9d7e5d4f9cd50745a16(index1, index2);
+			return this.getDataCell(index1, index2);
 		}
 
 		[HideFromJava]
 		IRsAxisBase IResultSetBase.getRowsAxis()
 		{
-			return __n225b9e9b6533f8d1545f26f5();
+			return this.getRowsAxis();
 		}
 
 		[HideFromJava]
 		IRsAxisBase IResultSetBase.getColumnsAxis()
 		{
-			return __n3da7414b2c19665498b35c4b();
+			return this.getColumnsAxis();
 		}
 
 		[HideFromJava]
 		IRsAxis IResultSet.getRowsAxis()
 		{
-			return __n225b9e9b6533f8d1545f26f5();
+			return this.getRowsAxis();
 		}
 
 		[HideFromJava]
 		IRsAxis IResultSet.getColumnsAxis()
 		{
-			return __n3da7414b2c19665498b35c4b();
+			return this.getColumnsAxis();
 		}
 
 		[HideFromJava]
 		IRsAxis IResultSet.getAxis(Axis axis)
 		{
-			return __n9452012cd54fc96680d67a52(axis);
+			return this.getAxis(axis);
 		}
 
 		[HideFromJava]
 		IRsDataCell IResultSet.getDataCell(int index)
 		{
-			return __n0d71e9d7e5d4f9cd50745a16(index);
+			return this.getDataCell(index);
 		}
 
 		[HideFromJava]
 		IRsDataCell IResultSet.getDataCell(int index1, int index2)
 		{
-			return __n0d71e9d7e5d4f9cd50745a16(index1, index2);
+			return this.getDataCell(index1, index2);
 		}
 
 		[HideFromJava]
 		IRsDataCell IResultSet.getDataCell(IRsAxisTuple tuple1, IRsAxisTuple tuple2)
 		{
-			return __n0d71e9d7e5d4f9cd50745a16(tuple1, tuple2);
+			return this.getDataCell(tuple1, tuple2);
 		}
 
 		[HideFromJava]
 		IQueryView IQvContext.getQueryView()
 		{
-			return __n40fb72fefdee8020586f395e();
+			return this.getQueryView();
 		}
 
 		[HideFromJava]
 		IQueryView IQvContext.getSelector()
 		{
-			return __ndb273c5063fb5e91609ed8f4();
+			return this.getSelector();
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector()
 		{
-			return __ndb273c5063fb5e91609ed8f4();
+			return this.getSelector();
 		}
 	}
 }

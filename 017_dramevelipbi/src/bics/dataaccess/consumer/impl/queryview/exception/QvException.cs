@@ -28,6 +28,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 {
 	public class QvException : EventSource, dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvException, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainer, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.service.xml.IStateDomWriter, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainerBase
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void gxw()
+		{
+		}
+
 		internal const int CHECK_STATE_INITIAL = 0;
 
 		internal const int CHECK_STATE_SELECTION_STATE = 1;

@@ -39,6 +39,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 	/// </summary>
 	public class QvFormula : QvCharacteristicMember, IQvFormulaInternal, dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula, ISessionBoundObject
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void arb()
+		{
+		}
+
 		private static readonly IModifiableListBase EMPTY_UNMODIFIABLE_LIST;
 
 		private readonly IProviderQvFormula providerFormula;

@@ -2,6 +2,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 {
     public class RsResultSetManagerBlended : RsResultSetManager
     {
+        // Calling it runs the static initialization of the class first.
+        public static void gsq()
+        {
+        }
+
         public RsResultSetManagerBlended(IQueryViewInternal blendedQueryView) : base(blendedQueryView)
         { }
 

@@ -37,22 +37,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure{
         // this class lists again still resolves to the inherited implementations.
         [HideFromJava]
         IQvCharacteristic IQvCharacteristicMember.getQvCharacteristic() {
-            return this.__nbcc8c9f5bdb5fecc3b1bae69();
+            return this.getQvCharacteristic();
         }
         
         [HideFromJava]
         IQvCharacteristic IQvCharacteristicMember.getCharacteristic() {
-            return ((QvCharacteristicMember)this).__n1d275685effbbb7fb822d93e();
+            return this.getCharacteristic();
         }
         
         [HideFromJava]
         ICharacteristic ICharacteristicMember.getCharacteristic() {
-            return ((QvCharacteristicMember)this).__n1d275685effbbb7fb822d93e();
+            return this.getCharacteristic();
         }
         
         [HideFromJava]
         INode ICharacteristicMember.getNode() {
-            return this.__ne44d2f208235baf49a86028e();
+            return this.getNode();
         }
         
         [HideFromJava]
@@ -67,12 +67,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure{
         
         [HideFromJava]
         IAttributeMember IInfoObjectMember.getAttributeMember(IAttribute a) {
-            return this.__nfe4edaa5ec7c963f44d48251(a);
+            return this.getAttributeMember(a);
         }
         
         [HideFromJava]
         IInfoObject IInfoObjectMember.getInfoObject() {
-            return this.__n39dcf82789b5465d2b75d667();
+            return this.getInfoObject();
         }
         
         [HideFromJava]
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure{
         
         [HideFromJava]
         IQueryView IQvContext.getQueryView() {
-            return this.__n40fb72fefdee8020586f395e();
+            return this.getQueryView();
         }
         
         // Like the base class, this member of IQvContext forwards to the selector accessor, not to

@@ -19,6 +19,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.selector.command.ISortCommandFactory", "dramevel.ip.bi.base.command.ICommandProcessor" })]
 	public class SortCommands : global::pritatix.lang.Object, ISortCommandFactory, global::dramevel.ip.bi.@base.command.ICommandProcessor, global::dramevel.ip.bi.@base.command.ICommandProcessorIdentifier
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void gkt()
+		{
+		}
+
 		private static string EMPTY;
 
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Final)]
@@ -303,7 +308,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 				// Selection sorting is applied only when this sorting lists SELECTION among its
 				// types. Otherwise a warning naming the characteristic text is raised and the
 				// result is NOT_PROCESSED.
-				if (sorting.getTypes().contains(Sorting.Type.SELECTION))
+				if (sorting.getTypes().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.SELECTION))
 				{
 					sorting.setSortBySelection();
 					sorting.setDirection(direction);
@@ -332,7 +337,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 			{
 				// Default sorting is applied only when DEFAULT is among the sorting's types.
 				// Otherwise a warning is raised and the sorting is left unchanged.
-				if (sorting.getTypes().contains(Sorting.Type.DEFAULT))
+				if (sorting.getTypes().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.DEFAULT))
 				{
 					sorting.setSortByDefault();
 					sorting.setDirection(direction);

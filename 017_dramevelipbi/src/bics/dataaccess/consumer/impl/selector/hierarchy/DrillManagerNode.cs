@@ -12,6 +12,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     sealed class DrillManagerNode : pritatix.util.AbstractList
     , IDrillManagerNodeInternal
     {
+        // Calling it runs the static initialization of the class first.
+        public static void hij()
+        {
+        }
+
         [Signature("Lcom/sap/ip/bi/base/application/base/IModifiableListBase<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarchy/IDrillManagerNode;>;")]
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
         private static dramevel.ip.bi.@base.application.@base.IModifiableListBase EMPTY_UNMODIFIABLE_LIST;
@@ -119,7 +124,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
                         // The parent is told before the children are built, so its
                         // expandedChildrenCount already includes this node while the subtree is
                         // counted.
-                        drillState = Hierarchy.DrillState.EXPANDED;
+                        drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED;
                         if (parentNode != null)
                         {
                             parentNode.notifyChildDrill(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED);
@@ -148,28 +153,28 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
                         children.setLocked(true);
                         if (children.size() == 0)
                         {
-                            drillState = Hierarchy.DrillState.LEAF;
+                            drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.LEAF;
                         }
                         else
                         {
-                            drillState = Hierarchy.DrillState.EXPANDED;
+                            drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED;
                         }
                     }
                     else
                     {
-                        drillState = Hierarchy.DrillState.LEAF;
+                        drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.LEAF;
                     }
                 }
                 else
                 {
-                    drillState = Hierarchy.DrillState.COLLAPSED;
+                    drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.COLLAPSED;
                 }
             }
             else
             {
                 // Member leaves are always LEAF and their hidden flag is fixed here from the
                 // hierarchy's leaf visibility.
-                drillState = Hierarchy.DrillState.LEAF;
+                drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.LEAF;
                 bool hideLeaf;
                 if (drillManager.hierarchy.areLeavesVisible())
                 {
@@ -420,7 +425,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
                         i++;
                     }
                     children = null;
-                    drillState = Hierarchy.DrillState.COLLAPSED;
+                    drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.COLLAPSED;
                     // Removing the old subtree subtracts all its rows before the new children are
                     // counted, so countChange ends as the net difference sent upwards.
                     countChange -= descendantCount;
@@ -436,7 +441,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
                     int childCount = childMembers.size();
                     if (childCount == 0)
                     {
-                        drillState = Hierarchy.DrillState.LEAF;
+                        drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.LEAF;
                     }
                     else
                     {
@@ -455,11 +460,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
                         this.children.setLocked(true);
                         if (this.children.size() == 0)
                         {
-                            drillState = Hierarchy.DrillState.LEAF;
+                            drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.LEAF;
                         }
                         else
                         {
-                            drillState = Hierarchy.DrillState.EXPANDED;
+                            drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED;
                         }
                         countChange += descendantCount;
                     }
@@ -479,7 +484,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
                 // is 0 or the node ended up a leaf.
                 DrillManagerOperation drillManagerOperation = new DrillManagerOperation();
                 drillManagerOperation.node = this;
-                drillManagerOperation.drillState = Hierarchy.DrillState.EXPANDED;
+                drillManagerOperation.drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED;
                 drillManagerOperation.levels = levels;
                 lastDrillOperation = drillManagerOperation;
                 manager.addDrillOperation(drillManagerOperation);
@@ -632,7 +637,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
             // Collapsing invalidates the whole old subtree and removes its rows from every
             // ancestor before descendantCount is cleared; the order matters because the negative
             // delta reads descendantCount.
-            if (state == Hierarchy.DrillState.COLLAPSED)
+            if (state == dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.COLLAPSED)
             {
                 if (children != null)
                 {
@@ -644,7 +649,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
                         i++;
                     }
                     children = null;
-                    drillState = Hierarchy.DrillState.COLLAPSED;
+                    drillState = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.COLLAPSED;
                     allChildrenLeavesOrCollapsed = true;
                     expandedChildrenCount = 0;
                     if (parentNode != null)

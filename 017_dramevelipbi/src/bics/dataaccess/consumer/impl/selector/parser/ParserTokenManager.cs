@@ -5,6 +5,11 @@ using pritatix;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
   .generated {
   public class ParserTokenManager : pritatix.lang.Object, ParserConstants {
+    // Calling it runs the static initialization of the class first.
+    public static void etu()
+    {
+    }
+
     internal static long[] jjbitVec0;
     internal static long[] jjbitVec2;
 

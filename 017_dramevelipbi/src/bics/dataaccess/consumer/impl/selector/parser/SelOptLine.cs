@@ -5,6 +5,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 {
 	public class SelOptLine : global::pritatix.lang.Object, ISelOptLine
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void bgv()
+		{
+		}
+
 		/// <summary>
 		/// Characters that get a preceding backslash in input text; a space is escaped only at
 		/// either end of the value.

@@ -147,11 +147,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 				return null;
 			}
 			string unionIntersectSign = null;
-			if (getType().Equals(Selection.ComponentType.UNION))
+			if (getType().Equals(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.UNION))
 			{
 				unionIntersectSign = " OR ";
 			}
-			else if (getType().Equals(Selection.ComponentType.INTERSECT))
+			else if (getType().Equals(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.INTERSECT))
 			{
 				unionIntersectSign = " AND ";
 			}
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 				IInfoObjectMember low = range.getLow();
 				Selection.RangeSign rSign = range.getSign();
 				string sign = "";
-				if (rSign == Selection.RangeSign.EXCLUDING)
+				if (rSign == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING)
 				{
 					sign = "!";
 				}

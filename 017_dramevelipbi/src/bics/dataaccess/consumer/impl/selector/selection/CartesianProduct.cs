@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
         public virtual dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType getType()
         {
-            return Selection.ComponentType.CARTESIAN_PRODUCT;
+            return dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.CARTESIAN_PRODUCT;
         }
 
         public override void clear()

@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		[LineNumberTable(41), MethodImpl(MethodImplOptions.NoInlining)]
 		public override dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType getType()
 		{
-			return Selection.ComponentType.INTERSECT;
+			return dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.INTERSECT;
 		}
 
 	    // An intersect places no lower bound on the level.

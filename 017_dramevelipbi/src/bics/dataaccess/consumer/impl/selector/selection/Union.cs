@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType getType()
 		{
-			return Selection.ComponentType.UNION;
+			return dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.UNION;
 		}
 
 		// Unions are allowed at the top level of the selection tree.

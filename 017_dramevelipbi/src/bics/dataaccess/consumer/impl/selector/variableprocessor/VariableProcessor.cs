@@ -55,6 +55,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 	/// <summary> <p>Title:      VariableProcessor </p>
 	/// </summary>
 	public class VariableProcessor:BaseService, IHierarchyLiteralPriorities, IVariableProcessorBaseSelector, IEventListener, IStateDomWriter, IStateDomReader, ISelector, IService, IStructureContainer {
+		// Calling it runs the static initialization of the class first.
+		public static void EnsureInitialized()
+		{
+		}
+
 		/// <summary> {@inheritDoc}
 		/// 
 		/// </summary>

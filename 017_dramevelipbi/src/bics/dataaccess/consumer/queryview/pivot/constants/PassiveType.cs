@@ -10,6 +10,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.constants
 	/// </summary>
 	public abstract class PassiveType : pritatix.lang.Object
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void nm()
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining), SpecialName]
 		protected internal static void staticInit()
 		{

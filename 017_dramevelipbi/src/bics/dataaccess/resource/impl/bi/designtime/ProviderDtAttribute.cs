@@ -23,6 +23,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	"Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtAttribute;")]
 	public class ProviderDtAttribute : ProviderDtInfoObject, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttribute, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject container;
+
 		// NoInlining keeps each Java method as its own frame, so stack traces and line tables
 		// still match.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

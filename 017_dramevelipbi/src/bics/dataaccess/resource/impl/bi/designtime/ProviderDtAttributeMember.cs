@@ -6,6 +6,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	[global::IKVM.Attributes.ModifiersAttribute((global::IKVM.Attributes.Modifiers)32)]
 	public sealed partial class ProviderDtAttributeMember : global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObjectMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttributeMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicMember characteristicMember;
+
+		internal int sid;
+
 		internal global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicMember getCharacteristicMember()
 		{
 			return this.characteristicMember;

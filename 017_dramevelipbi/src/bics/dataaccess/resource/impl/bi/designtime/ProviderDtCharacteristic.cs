@@ -13,6 +13,25 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 
 	public partial class ProviderDtCharacteristic : ProviderDtCharacteristicBase, IProviderMemberAccessModeSupport,
 			IProviderDtSortingSupport, IProviderDtAttributeContainerInternal {
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchyBase hierarchy;
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtAttributeContainer attributeContainer;
+
+		internal pritatix.util.List hierarchies;
+
+		internal bool hierarchiesRead;
+
+		internal dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable hierarchiesTable;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtMemberAccessModeSupport memberAccessModeSupport;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtSorting memberAccessSortingToApply;
+
+		internal dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable nodeTypes;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtSorting runtimeSorting;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtSorting sorting;
+
 		private ProviderDtAttributeContainer getAttributeContainer() {
 			if (attributeContainer == null) {
 				attributeContainer = new ProviderDtAttributeContainer(this);

@@ -20,6 +20,10 @@ using RsbolConverter = dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsb
 [Modifiers(Modifiers.Super)]
 internal sealed partial class ProviderDtDataCell : pritatix.lang.Object, IProviderDtDataCell
 {
+	internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructureMember structureMember1;
+
+	internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructureMember structureMember2;
+
 
 
     // Row read on every getter call; the values are not cached, so they follow whatever the row

@@ -14,6 +14,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 {
     public partial class ProviderDtQuery : Object, IProviderDtQuery, ILifeCycleObject, IObject, ILifeCycleInformation, IDestructible
     {
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructure structure1;
+
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructure structure2;
+
         private string name;
         private IRfcProxy rfcProxy;
         private bool readHierarchies;

@@ -24,6 +24,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	[Implements(new[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructure", "dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNodeType" })]
 	public class ProviderDtStructure : ProviderDtCharacteristicBase, IProviderDtStructure, IProviderDtCharacteristic, IProviderDtInfoObjectAttributeContainer, IProviderDtAttributeContainer, IProviderDtInfoObject, IObject, IProviderDtInfoObjectMemberAccessor, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, IProviderDtNodeType
 	{
+		internal pritatix.util.List members;
+
 		[LineNumberTable(new byte[]
 		{
 			159, 186, 111, 102

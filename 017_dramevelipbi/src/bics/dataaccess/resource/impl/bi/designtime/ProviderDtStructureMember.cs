@@ -5,6 +5,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructureMember", "dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode", "dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.IBIProviderObject" })]
 	public partial class ProviderDtStructureMember : ProviderDtObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructureMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject, global::dramevel.ip.bi.@base.application.@base.IObjectExt
 	{
+		internal pritatix.util.List children;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtKeyFigure keyFigure;
+
+		internal int levelNumber;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructure structure;
+
 		public virtual bool hasParent()
 		{
 			if ((object)getParent() != null)

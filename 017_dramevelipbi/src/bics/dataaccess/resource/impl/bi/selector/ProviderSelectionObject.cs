@@ -57,6 +57,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 {
 	public class ProviderSelectionObject : RfcServiceWithVariables, IProviderSelector, ISystemService, IServiceBase, IService, ISessionBoundObject, IObject, IProviderSelectorDarkMembers, ISystemServiceWithVariablesBase, ISystemServiceWithVariables, IServiceWithVariables, IVariableRequestorBase, IVariableRequestor, IEventSource, IEventSourceBase, IServiceWithVariablesBase, IProviderCapability, IEventListener, IDataAreaAwareness, IProviderDesignTimeInfoProvider, ISender, IProviderSelectorSelectionSpaceSupport, IProviderSelectorSelectionStateSupport, IProviderServerSynchronizationSupport, IProviderDefaultSelectorStateSupport, ILifeCycleInformation, IProviderBaseInfoProviderSupport, IProviderStateVariableSynchronization, IProviderSelectorSelectionStateModeSupport, IPreparationSupport, IProviderSelectorDrillOperationChangeSupport, IProviderDimensionSupport, IProviderDocumentSupport
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.preparation.PreparationStepRfc preparationStep;
+
 		public const int JAVA_VERSION = 3;
 
 		protected internal const int ABAP_VERSION_MINIMUM = 2;

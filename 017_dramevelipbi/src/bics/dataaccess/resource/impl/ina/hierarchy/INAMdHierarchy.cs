@@ -12,6 +12,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 	})]
 	public partial class INAMdHierarchy : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchyMemberAccessSupport
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvHierarchyCharacteristic characteristic;
+
 		// Set only in the constructor, from the JSON "Structure" field.
 		private bool levelBased;
 

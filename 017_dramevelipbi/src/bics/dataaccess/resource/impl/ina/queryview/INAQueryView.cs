@@ -3,6 +3,8 @@ using System;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 {
 	public class INAQueryView : global::dramevel.ip.bi.bics.service.connection.ina.impl.INASystemService, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector, global::dramevel.ip.bi.@base.application.service.ISystemService, global::dramevel.ip.bi.@base.application.service.IServiceBase, global::dramevel.ip.bi.@base.application.service.IService, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, global::dramevel.ip.bi.@base.application.service.IServiceWithVariablesBase, global::dramevel.ip.bi.@base.application.service.IServiceWithVariables, global::dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestorBase, global::dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor, global::dramevel.ip.bi.@base.@event.IEventSource, global::dramevel.ip.bi.@base.@event.IEventSourceBase, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSelectorSelectionStateSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderDimensionSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSelectorSelectionSpaceSupport, global::dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation, global::dramevel.ip.bi.@base.@event.IEventListener, global::dramevel.ip.bi.@base.application.preparation.IPreparationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDrillPathSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetSizeLimitSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvConsumerCapabilityExclusion, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvConditionSupportWithChecking, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvConditionSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvBlendingSource, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderDefaultSelectorStateSupport {
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure keyFigureStructure;
+
 		private static pritatix.util.List capabilities;
 		private pritatix.util.HashMap dataCellsMap;
 		private INAQvAxis[] axes;
@@ -1070,6 +1072,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList freeCharacteristics = getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.FREE).getCharacteristics();
 			global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition condition = getCondition();
 			pritatix.util.List conditionDrillContextCharacteristics = getConditionDrillContextCharacteristics();
+			// The measure structure is added to the free axis only when it stands on no axis.
+			INAQvStructure measures = getKeyFigureStructure();
+			if (measures != null && (rowCharacteristics.contains(measures) || columnCharacteristics.contains(measures) || freeCharacteristics.contains(measures)))
+				measures = null;
 			bool raiseEvents = freeCharacteristics.getRaiseEvents();
 			// Events on the free axis are muted while the measure structure is added and removed
 			// again, so this temporary change does not reach listeners and mark the result set out

@@ -19,6 +19,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
     /// </summary>
     public class INAQvAttribute : INAQvCharacteristic, IProviderQvAttribute
     {
+        internal dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities memberAccessCapabilities;
+
         private static readonly List PRESENTATIONS_DISPLAY_KEY;
 
         private static readonly List PRESENTATIONS_WITH_TEXT;

@@ -19,6 +19,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 {
     public partial class INAQvCharacteristicMember : global::pritatix.lang.Object, IProviderQvCharacteristicMember, IProviderCharacteristicMember, IProviderInfoObjectMember, IObject, IProviderInfoObjectMemberBase, IProviderQvCharacteristicMemberBase, IProviderPresentationMemberSupport, IProviderAttributeContainerMember, IProviderMemberKeyTypeSupport
     {
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic characteristic;
+
         protected internal global::pritatix.util.Map attributeMembers;
         protected internal global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType type;
         private readonly string name;

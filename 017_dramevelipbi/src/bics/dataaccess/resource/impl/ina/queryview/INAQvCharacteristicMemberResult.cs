@@ -12,6 +12,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 	[Modifiers(Modifiers.Final)]
 	public sealed partial class INAQvCharacteristicMemberResult : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberResult
 	{
+		internal dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject;
+
 		// Fixed at construction; it is the only state that tells a subtotal row from a grand-total
 		// row.
 		[Modifiers(Modifiers.Private | Modifiers.Final)]

@@ -5,6 +5,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic", "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttributeContainer", "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderHierarchySupport" })]
 	public partial class INAQvHierarchyCharacteristic : global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttributeContainer, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdAttributeContainer, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderHierarchySupport, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy assignedHierarchy;
+
+		internal bool fixHierarchy;
+
+		internal pritatix.util.List mdHierarchies;
+
 		public static void dla()
 		{
 		}

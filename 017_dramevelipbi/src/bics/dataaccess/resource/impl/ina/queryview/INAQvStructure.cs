@@ -3,6 +3,39 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 	[global::IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvStructureDisplayFolderSupport", "dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructure", "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport", "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaSupport", "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction.IProviderQvRestrictionSupport", "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQvStructure", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderHierarchySupport", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType"})]
 	public partial class INAQvStructure : global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvStructureDisplayFolderSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructure, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructure, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdStructure, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction.IProviderQvRestrictionSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQvStructure, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQvCharacteristic, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedObjectSourceAccess, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderHierarchySupport, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType
 	{
+		internal dramevel.ip.bi.@base.application.@base.IModifiableListBase activeFormulas;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INAQvBlendedStructure blendedStructure;
+
+		// The fixed name under which the measure structure is known outside the query.
+		internal const string EXTERNAL_NAME = "Measures";
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula.INAFormulaCapabilities formulaCapabilities;
+
+		internal dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvHierarchy hierarchy;
+
+		internal string inaName;
+
+		internal pritatix.util.List mdHierarchies;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAStructureSelectionCapabilities MEMBER_ACCESS_SELECTION_CAPABILITIES;
+
+		internal pritatix.util.List members;
+
+		internal dramevel.ip.bi.@base.application.@base.IModifiableListBase restrictions;
+
+		internal string RESULTSET_ACCESS_MODES_NOT_SUPPORTED;
+
+		internal pritatix.util.List rootDisplayFolders;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAStructureSelectionCapabilities SELECTION_STATE_CAPABILITIES;
+
+		internal static pritatix.util.List formulaValueTypes;
+
+		internal static pritatix.util.regex.Pattern SPECIAL_REGEX_CHARS_PATTERN;
+
+		internal static pritatix.util.regex.Pattern SPECIAL_REGEX_CHARS;
+
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::System.Runtime.CompilerServices.SpecialName]
 		public static void ask()

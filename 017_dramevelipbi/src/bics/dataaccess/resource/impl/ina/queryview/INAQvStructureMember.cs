@@ -33,6 +33,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 	/// </remarks>
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember", "dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.IINAQvStructureMemberDetails", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport", "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedObjectSourceAccess", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode"})]
 	public partial class INAQvStructureMember : EventSource, IProviderQvStructureMember, IINAQvStructureMemberDetails, IProviderPresentationMemberSupport, IProviderBlendedObjectSourceAccess, IProviderNode {
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure structure;
+
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private readonly int scalingFactor = 0;

@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
         object dramevel.ip.bi.@base.application.display.matrix.IMxGridMatrix.getPivotCell(int i, int j) {
             // Explicit interface implementation that forwards to the protected accessor with the
             // same row and column arguments.
-            return this.__n0be3d4f10572852bb76f413b(i, j);
+            return this.getPivotCell(i, j);
         }
         
         // One row of the insert view: either a reference to an origin row by index (m_isOrigin

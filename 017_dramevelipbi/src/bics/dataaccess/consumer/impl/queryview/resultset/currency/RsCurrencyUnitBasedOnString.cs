@@ -11,6 +11,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
     /// </summary>
     public class RsCurrencyUnitBasedOnString : Object, IRsCurrencyUnit
     {
+        // Calling it runs the static initialization of the class first.
+        public static void bfw()
+        {
+        }
+
         private static RsUnitElement[] EMPTY_UNIT_ELEMENTS;
         private static RsCurrencyElement[] EMPTY_CURRENCY_ELEMENTS;
         private readonly string providerCurrencyUnit;

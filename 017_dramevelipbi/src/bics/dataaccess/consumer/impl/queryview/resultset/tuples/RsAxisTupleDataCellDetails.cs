@@ -14,6 +14,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleDataCellDetails" })]
 	public class RsAxisTupleDataCellDetails : Object, IRsAxisTupleDataCellDetails
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void dle()
+		{
+		}
+
 		// When the value is "X", a blank header currency is replaced by the currency of an
 		// input-ready cell in the tuple.
 		internal static RSAdminParameter propertyCurrencyInHeaderInPlanMode = new RSAdminParameter("BICS_CURR_IN_PLAN_MODE", 3113441, "In planning mode display the currencies in the header once there is a plan value in the tuple.");

@@ -460,7 +460,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         /// </summary>
         Object IObjectProviderAccess.getProviderObject ()
         {
-            return __nc20b234f0110dca289c14e27();
+            return this.getProviderObject();
         }
     }
 }

@@ -11,6 +11,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 	/// </summary>
 	public class Parser : pritatix.lang.Object, ParserConstants
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void doa()
+		{
+		}
+
 		private dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLineBuilder selOptLineBuilder;
 		private int jj_la;
 

@@ -1565,6 +1565,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			/// </summary>
 			internal sealed partial class Key : pritatix.lang.Object
 			{
+				internal dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement columnElement;
+
+				internal dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement rowElement;
+
 				/// <summary>
 				/// Initializes an empty <seealso cref="Key"/> object.
 				/// </summary>

@@ -16,6 +16,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	})]
 	public partial class RelRsAxisTupleElement : RelRsAxisTupleElementBase, IProviderRsAxisTupleElement
 	{
+		internal dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState;
+
+		internal dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRelCharacteristicMemberBase member;
+
 		// A tuple element for one characteristic member at the given position under the parent
 		// element.
 		[LineNumberTable(new byte[]

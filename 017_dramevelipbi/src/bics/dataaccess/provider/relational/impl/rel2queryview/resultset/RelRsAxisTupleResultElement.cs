@@ -5,6 +5,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	[IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement" })]
 	internal sealed class RelRsAxisTupleResultElement : RelRsAxisTupleElementBase, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement
 	{
+		internal dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelCharacteristicResultMember member;
+
 		
 		// Creates an element that holds one characteristic member at the given index. A null
 		// parent marks the first element, which has nothing to link to.

@@ -1,6 +1,10 @@
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset {
     [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)32)]
     internal sealed partial class RelRsRecordTupleContextContainer : pritatix.lang.Object {
+        internal dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement axisTupleElementContext;
+
+        internal dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement[] axisTupleElementContextForStructureMembers;
+
         /// <summary>
         /// -1 means no structure focus; 0 or above is a member index into the per-member array.
         /// </summary>

@@ -11,6 +11,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.preparation
 {
 	public partial class PreparationStepRfc : PreparationStep
 	{
+		internal dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction executedFunction;
+
+		internal dramevel.ip.bi.@base.application.preparation.IPreparationExecutor executor;
+
+		internal dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction prepareFunction;
+
+		internal string rfcException;
+
 		public virtual IRfcFunction getPrepareFunction()
 		{
 			return this.prepareFunction;

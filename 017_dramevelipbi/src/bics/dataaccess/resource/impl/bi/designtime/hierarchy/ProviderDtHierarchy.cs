@@ -17,6 +17,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 	})]
 	public partial class ProviderDtHierarchy : global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchyBase, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchy, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport
 	{
+		internal pritatix.util.List capabilities;
+
+		internal pritatix.util.List levels;
+
+		internal dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode memberAccessMode;
+
+		internal string name;
+
+		internal pritatix.util.List nodeTypes;
+
+		internal dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable nodeTypesTable;
+
+		internal pritatix.util.List roots;
+
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 10, 234, 54, 236, 75, 135, 
 		117, 145, 113, 113, 144, 113, 101, 118, 134, 127, 

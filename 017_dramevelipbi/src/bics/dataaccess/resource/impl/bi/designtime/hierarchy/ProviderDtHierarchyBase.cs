@@ -3,6 +3,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase", "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSortingSupport" })]
 	public abstract partial class ProviderDtHierarchyBase : global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSortingSupport
 	{
+		internal bool active;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristic cvz;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtSorting runtimeSorting;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtSorting sorting;
+
 		// Only stores the flag; the shown code applies no checks or side effects when activation
 		// changes.
 		public virtual void setActive(bool active)

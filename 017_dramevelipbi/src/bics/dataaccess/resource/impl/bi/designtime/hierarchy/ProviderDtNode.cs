@@ -12,6 +12,20 @@ using global::System.ComponentModel;
 /// </summary>
 [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode" })]
 public class ProviderDtNode : ProviderDtCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject {
+	internal pritatix.util.List children;
+
+	internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy hierarchy;
+
+	internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtLevel level;
+
+	internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType nodeType;
+
+	internal int numberOfChildren;
+
+	internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNode parent;
+
+	internal int parentId;
+
 
   [LineNumberTable(new byte[] { 159, 186, 111, 103, 115, 103, 115, 107, 159, 7, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
   public ProviderDtNode(int sid, ProviderDtHierarchy hierarchy, int parentId, int nodeTypeId, int level)

@@ -18,6 +18,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy {
         "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor"
     }), Signature("Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtObject;Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/hierarchy/IProviderDtHierarchy;Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMemberAccessor<Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtCharacteristicMember;>;")]
     public partial class ProviderDtStructureHierarchy : ProviderDtObject, IProviderDtHierarchy, IProviderDtInfoObjectMemberAccessor {
+        internal pritatix.util.List levels;
+
+        internal pritatix.util.List roots;
+
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructure structure;
+
         // Roots are the structure members without a parent, in the structure's member order.
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtStructureMember;>;"), LineNumberTable(new byte[] {
             50, 107, 109, 127, 3, 107, 

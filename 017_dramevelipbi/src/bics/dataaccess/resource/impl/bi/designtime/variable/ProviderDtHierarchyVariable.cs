@@ -6,6 +6,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 {
 	internal sealed class ProviderDtHierarchyVariable : ProviderDtObjectVariable,
 	IProviderDtHierarchyVariable {
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable.ProviderDtVariableCharacteristic referenceCharacteristic;
+
 
 		/// <summary>
 		/// The reference characteristic is looked up through the query by this row's REFERENCE_CHAR

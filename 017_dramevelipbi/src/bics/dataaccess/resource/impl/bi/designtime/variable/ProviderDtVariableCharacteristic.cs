@@ -20,6 +20,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 	})]
 	public partial class ProviderDtVariableCharacteristic : ProviderDtCharacteristic, IProviderDtVariableCharacteristic, IProviderDtCharacteristic, IProviderDtInfoObjectAttributeContainer, IProviderDtAttributeContainer, IProviderDtInfoObject, dramevel.ip.bi.@base.application.@base.IObject, IProviderDtInfoObjectMemberAccessor, IProviderCapability
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable.ProviderDtVariable variable;
+
 		// Before the base class reads attributes, the cursor is moved to the first row whose
 		// CHAR_ID equals this characteristic's id.
 		[LineNumberTable(new byte[]

@@ -21,6 +21,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
    "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisTupleElementHierarchySupport"})]
  public class ProviderRsAxisTupleElement : ProviderRsAxisTupleElementBase, IProviderRRISender, dramevel.ip.bi.@base.application.rri.ISender, IProviderRsAxisTupleElementHierarchySupport
  {
+     internal dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState;
+
+     internal int level;
+
+     internal dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember member;
+
+     internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleElement parentElement;
+
+     internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView queryView;
+
 
   [IKVM.Attributes.LineNumberTable(new byte[] {159, 187, 102})]
   public ProviderRsAxisTupleElement()

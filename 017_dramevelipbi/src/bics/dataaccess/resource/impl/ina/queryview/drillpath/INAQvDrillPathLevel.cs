@@ -11,6 +11,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.drillpath {
   [Implements(new string[] {
     "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPathLevel"})]
   public partial class INAQvDrillPathLevel : Object, IProviderQvDrillPathLevel {
+      internal dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic characteristic;
+
     
     // Fixed at construction and never range-checked. Any int, including zero or a negative, is
     // stored as given.

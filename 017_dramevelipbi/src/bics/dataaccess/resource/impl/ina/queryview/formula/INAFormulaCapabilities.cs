@@ -12,6 +12,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 
 	public partial class INAFormulaCapabilities : pritatix.lang.Object
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure structure;
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public INAFormulaCapabilities(INAQvStructure structure)
 		{

@@ -13,6 +13,26 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 {
     public partial class INAQvNode : INAQvCharacteristicMember, IProviderNode
     {
+        internal bool ancestorNodesRead;
+
+        internal pritatix.util.List children;
+
+        internal int childrenLevelRead;
+
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy ks;
+
+        internal dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel level;
+
+        internal int maxDrillDepth;
+
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNodeType nodeType;
+
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode parent;
+
+        internal string parentKey;
+
+        internal string uniqueKeyInHierarchy;
+
         protected internal INAQvHierarchy hierarchy
         {
             [HideFromJava]
@@ -353,6 +373,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 
     public partial class INAQvLiteralNode : INAQvNode
     {
+        internal bool readLevelInProgress;
+
 
         /// <summary>
         /// The key has the form "&lt;hierarchy&gt;.[&lt;type&gt;].[&lt;name&gt;]", e.g. type

@@ -6,6 +6,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
     })]
     public partial class INAQvNodeType : dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport
     {
+        internal bool emptyMemberRead;
+
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic etl;
+
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy;
+
+        internal dramevel.ip.bi.@base.application.@base.IModifiableListBase presentations;
+
+        internal string RESULTSET_ACCESS_MODES_NOT_SUPPORTED;
+
         // Empty static hook; the static constructor of INAQvTextNodeType calls it so that this
         // class's static initialization runs before the subclass's own.
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

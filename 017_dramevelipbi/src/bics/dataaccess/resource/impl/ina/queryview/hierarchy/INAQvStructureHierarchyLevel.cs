@@ -13,6 +13,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 	})]
 	public partial class INAQvStructureHierarchyLevel : pritatix.lang.Object, IProviderLevel
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure structure;
+
 		// A structure-backed hierarchy level whose nodes are the structure members carrying the
 		// same level number.
 		public virtual int getLevelNumber()

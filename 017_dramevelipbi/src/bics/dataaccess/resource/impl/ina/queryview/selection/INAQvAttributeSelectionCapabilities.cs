@@ -3,6 +3,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities" })]
 	public partial class INAQvAttributeSelectionCapabilities : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAttribute attribute;
+
 		// Options every attribute supports. It is shared by all instances and filled once in the
 		// static constructor. Instances copy it, so adding to one instance's list never changes
 		// this default.

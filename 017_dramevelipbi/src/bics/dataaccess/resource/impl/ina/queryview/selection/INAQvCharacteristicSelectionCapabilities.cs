@@ -26,6 +26,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 	/// </summary>
 	public partial class INAQvCharacteristicSelectionCapabilities : BaliObject, IProviderSelectionCapabilities
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic infoObject;
+
 		public static void InitStaticAnonymousInnerClasses()
 		{
 		}

@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			{
 				if (this.valueType == null)
 				{
-					if (!ReferenceEquals(valueException, ResultSet.ValueException.NULL))
+					if (!ReferenceEquals(valueException, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL))
 					{
 						this.valueType = ((IRsDataCellCoreValues)dataCell).getValueType();
 					}

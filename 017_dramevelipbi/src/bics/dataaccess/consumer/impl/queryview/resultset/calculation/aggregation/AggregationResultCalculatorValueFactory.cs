@@ -23,12 +23,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
         // values, which take the flag from the caller.
         public ListCalculationValue getUndefinedValue()
         {
-            return new ListCalculationValue((ListCalculator)null, ResultSet.ValueException.UNDEFINED, true);
+            return new ListCalculationValue((ListCalculator)null, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.UNDEFINED, true);
         }
 
         public ListCalculationValue getNullValue()
         {
-            return new ListCalculationValue((ListCalculator)null, ResultSet.ValueException.NULL, true);
+            return new ListCalculationValue((ListCalculator)null, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL, true);
         }
 
         public ListCalculationValue createValue(IRsDataCellBase dataCell, bool measureIsNegative)

@@ -8,6 +8,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 {
     public partial class AverageCalculator : SumCalculator
     {
+        // Calling it runs the static initialization of the class first.
+        public static void cho()
+        {
+        }
+
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private bool nonZero;
 

@@ -67,12 +67,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			}
 			// With nonZero set, any cell whose value exception is not NORMAL is rejected before
 			// the NULL check below.
-			if (nonZero && (object)((IRsDataCellCoreValues)dataCell).getValueException() != (object)ResultSet.ValueException.NORMAL) {
+			if (nonZero && (object)((IRsDataCellCoreValues)dataCell).getValueException() != (object)dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NORMAL) {
 				return false;
 			}
 			// NULL cells are always rejected, so the first non-null cell decides the result even
 			// when nonZero is false.
-			if ((object)((IRsDataCellCoreValues)dataCell).getValueException() == (object)ResultSet.ValueException.NULL) {
+			if ((object)((IRsDataCellCoreValues)dataCell).getValueException() == (object)dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL) {
 				return false;
 			}
 			// Only the first accepted cell is stored, so an undefined value set by a string cell

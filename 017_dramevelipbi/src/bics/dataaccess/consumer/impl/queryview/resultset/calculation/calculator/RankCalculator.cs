@@ -18,6 +18,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 	})]
 	public class RankCalculator : BaseCalculator, IDetailValueCalculator
 	{
+		// Calling it runs the static initialization of the class first.
+		public static void nt()
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining), SpecialName]
 		public static void staticInit()
 		{
@@ -103,7 +108,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				{
 					// Cells that are missing or hold a NULL value get no rank and keep whatever
 					// list value they had before.
-					if (dataCells[i][j] != null && (object)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues)dataCells[i][j]).getValueException() != (object)ResultSet.ValueException.NULL)
+					if (dataCells[i][j] != null && (object)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues)dataCells[i][j]).getValueException() != (object)dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL)
 					{
 						this.valuesList.add(dataCells[i][j]);
 						num++;

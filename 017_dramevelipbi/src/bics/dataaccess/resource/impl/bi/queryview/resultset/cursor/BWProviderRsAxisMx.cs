@@ -18,6 +18,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
 	/// </summary>
 	public class BWProviderRsAxisMx : ProviderRsAxisMx
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView providerQueryView;
+		internal dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axisName;
+
+		internal dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvAxis providerAxis;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cursor.BWProviderResultSetMx providerResultSet;
+
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fieldaccessors.TupleElementAccessor tupleElementAccessor;
+
 		internal virtual BWProviderResultSetMx getResultSet()
 		{
 			return this.providerResultSet;

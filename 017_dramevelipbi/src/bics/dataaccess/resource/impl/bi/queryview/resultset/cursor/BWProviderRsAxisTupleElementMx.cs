@@ -5,6 +5,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
     /// on for the current axis row.
     /// </summary>
     public class BWProviderRsAxisTupleElementMx : dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl.ProviderRsAxisTupleElementMx {
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cursor.BWProviderRsAxisMx m_providerAxis;
+
         
         private int m_memberIndex;
         

@@ -14,6 +14,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
 {
 	public partial class BWProviderRsAxisTupleMx : ProviderRsAxisTupleMx
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cursor.BWProviderRsAxisMx m_providerAxisMx;
+
 		/// <summary>
 		/// Tracks which accessor row holds each element of the current tuple while the axis cursor
 		/// moves forward.

@@ -1,0 +1,7 @@
+namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
+{
+	public interface IMokuInfoObjectNotBlended :
+		dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuInfoObject
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace dramevel.ip.bi.bics.poly.provider.obj.measure
+{
+	public interface IMokuMeasurePreExistingFormula :
+		dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasurePreExisting,
+		dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyFormulaPreExisting
+	{
+	}
+}
