@@ -98,6 +98,45 @@ namespace pritatix.math
 			}
 		}
 
+		/// <summary>
+		/// Reads a decimal number such as "2.5" or "-1e3"; any other text throws
+		/// NumberFormatException.
+		/// </summary>
+		public BigDecimal(string val)
+		{
+			if (val != null && decimal.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out decimalValue))
+			{
+				doubleisused = false;
+				return;
+			}
+			if (val != null && double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out ldoubleValue))
+			{
+				doubleisused = true;
+				return;
+			}
+			throw new pritatix.lang.NumberFormatException(val);
+		}
+
+		public BigDecimal multiply(BigDecimal multiplicand)
+		{
+			if (!doubleisused && !multiplicand.doubleisused)
+			{
+				try
+				{
+					return new BigDecimal(decimalValue * multiplicand.decimalValue);
+				}
+				catch (System.OverflowException)
+				{
+				}
+			}
+			return new BigDecimal(doubleValue() * multiplicand.doubleValue());
+		}
+
+		public override string ToString()
+		{
+			return doubleisused ? ldoubleValue.ToString("R", System.Globalization.CultureInfo.InvariantCulture) : decimalValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		}
+
 		public static BigDecimal valueOf(double val)
 		{
 			return new BigDecimal(val);

@@ -77,6 +77,9 @@ namespace pritatix.util
         public void FromUtcDateTime(DateTime dateTime)
             => setTime((long)(DateTime.SpecifyKind(dateTime, DateTimeKind.Utc) - Epoch).TotalMilliseconds);
 
+        /// <summary>Sets the instant to the date and time, an unspecified kind read as local time.</summary>
+        public void FromDateTime(DateTime dateTime) => FromUtcDateTime(dateTime.ToUniversalTime());
+
         // The fields of the instant in the default time zone, as a DateTime.
         private DateTime Local() => Epoch.AddMilliseconds(fastTime + TimeZone.getDefault().getOffset(fastTime));
 

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.scriptengine.compiler
 		public virtual byte[] compile(string sourceCode, string className) {
 			EcmaScriptParser.parseFlat(sourceCode);
 
-			JvmBxClassDefinitionBase classdef = new JvmBxClassDefinition();
+			JvmBxClassDefinition classdef = new JvmBxClassDefinition();
 			// Called for its side effect of creating the constant container before other settings
 			// are applied.
 			classdef.getConstantContainer(); // create container

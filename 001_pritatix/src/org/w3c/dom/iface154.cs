@@ -12,6 +12,14 @@ namespace org.w3c.dom
 
 		NodeList getChildNodes();
 
+		Node getFirstChild();
+
+		Node getPreviousSibling();
+
+		Node getNextSibling();
+
+		Node removeChild(Node oldChild);
+
 		NamedNodeMap getAttributes();
 
 		bool hasAttributes();
@@ -62,6 +70,8 @@ namespace org.w3c.dom
 		bool hasAttribute(string name);
 
 		void setAttribute(string name, string value);
+
+		void removeAttribute(string name);
 
 		NodeList getElementsByTagName(string name);
 	}

@@ -19,6 +19,26 @@ namespace dramevel.ip.bi.@base.application.@base
 		"dramevel.ip.bi.base.application.base.IUnmodifiableList"})]
 	public interface IModifiableList : global::pritatix.util.List, global::pritatix.util.Collection, global::pritatix.lang.Iterable, IUnmodifiableList, IEventSource
 	{
+		// The Java list and the unmodifiable list both declare the members below; declaring them
+		// once more here keeps calls through this interface unambiguous.
+		new object get(int i);
+
+		new int size();
+
+		new bool isEmpty();
+
+		new bool contains(object o);
+
+		new bool containsAll(global::pritatix.util.Collection c);
+
+		new int indexOf(object o);
+
+		new int lastIndexOf(object o);
+
+		new object[] toArray();
+
+		new object[] toArray(object[] a);
+
 		void clear();
 
 		// Follows the Java Collection contract: the result tells whether the list changed.

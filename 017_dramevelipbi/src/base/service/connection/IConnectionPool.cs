@@ -12,5 +12,7 @@ namespace dramevel.ip.bi.@base.service.connection
 		string[] getAliases();
 
 		string getMasterSystemAlias();
+
+		dramevel.ip.bi.@base.service.session.ISessionSettings getSessionSettings();
 	}
 }

@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bics.planning.impl
             }
             // The data area was registered as a function listener in initialization. It is removed
             // here so that later RFC calls on the shared proxy no longer reach it.
-            getRfcProxy().removeFunctionListener(dataArea);
+            getRfcProxy().removeFunctionListener((dramevel.ip.bi.bics.dataaccess.resource.bi.dataarea.IDataAreaBase)dataArea);
             // BICS_PROV_CLOSE is only sent for reusable functions, because only those keep a
             // back-end object alive beyond a single execution.
             if (reusable)
@@ -244,7 +244,7 @@ namespace dramevel.ip.bi.bics.planning.impl
             dataAreaSD.setName(daName);
             dataArea = (IDataArea)dataAreaSD.createService(getApplication(), this);
 
-            getRfcProxy().addFunctionListener(dataArea);
+            getRfcProxy().addFunctionListener((dramevel.ip.bi.bics.dataaccess.resource.bi.dataarea.IDataAreaBase)dataArea);
             
             String pciD = (String)sd.getPropertiesExt().get("PROCESS_CHANGED_DATA");
 
@@ -288,8 +288,8 @@ namespace dramevel.ip.bi.bics.planning.impl
                     containerServiceDescription.setProviderVariableProcessor(vp);
                     containerServiceDescription.setVariableContainer(sd.getVariableContainer());
                     containerServiceDescription.setVariableRequestor(this);
-                    containerServiceDescription.setVariantContextType(this.getDefaultVariableVariantContextType());
-                    containerServiceDescription.setVariantContextName(this.getDefaultVariableVariantContextName());
+                    ((IVariableContainerServiceDescriptionGeneric)containerServiceDescription).setVariantContextType(this.getDefaultVariableVariantContextType());
+                    ((IVariableContainerServiceDescriptionGeneric)containerServiceDescription).setVariantContextName(this.getDefaultVariableVariantContextName());
                     internalVariableProcessor =
                             (IExternalVariableContainer)
                             containerServiceDescription.createService(getApplication(), this);

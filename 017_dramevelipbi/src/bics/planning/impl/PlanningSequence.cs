@@ -12,6 +12,7 @@ using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.@event.impl;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.dataarea;
+using dramevel.ip.bi.bics.dataaccess.resource.bi.dataarea;
 using dramevel.ip.bi.bics.dataaccess.resource.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor;
@@ -190,8 +191,8 @@ namespace dramevel.ip.bi.bics.planning.impl
                     containerServiceDescription.setProviderVariableProcessor(variableProcessorInternal);
                     containerServiceDescription.setVariableContainer(planSeqDescr.getVariableContainer());
                     containerServiceDescription.setVariableRequestor((IVariableRequestor)this);
-                    containerServiceDescription.setVariantContextType(getDefaultVariableVariantContextType());
-                    containerServiceDescription.setVariantContextName(getDefaultVariableVariantContextName());
+                    ((IVariableContainerServiceDescriptionGeneric)containerServiceDescription).setVariantContextType(getDefaultVariableVariantContextType());
+                    ((IVariableContainerServiceDescriptionGeneric)containerServiceDescription).setVariantContextName(getDefaultVariableVariantContextName());
                     internalVariableProcessor = (IExternalVariableContainer)containerServiceDescription.createService((IServiceManagement)getApplication(), this);
                 }
                 else
@@ -228,7 +229,7 @@ namespace dramevel.ip.bi.bics.planning.impl
                     {
                         variableString = getVariableProcessor().getDisplayString();
                     }
-                    getMessageManagerBase().addMessage(Level.INFO, getClass(), "DebugPlanningSequence", (object)serviceDescription.getName(), (object)variableString);
+                    getMessageManagerBase().addMessage(Level.INFO, getClass(), "DebugPlanningSequence", new object[] { serviceDescription.getName(), variableString });
                 }
                 IRfcFunction executeSequenceFunction = getRfcProxy().createFunctionWithoutGracefulFailure(FUNCTION_EXECUTE_PLANNING_SEQUENCE_1);
                 IRfcStructure importingParameter = executeSequenceFunction.getImportingParameters();

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 
         private void log(string message)
         {
-            ILocalizableText localizableText = this.getApplication().getLocalizationService().getLocalizableText(typeof(CSVExporterService), "EMPTY_MESSAGE", (object)message);
+            ILocalizableText localizableText = this.getApplication().getLocalizationService().getLocalizableText(typeof(CSVExporterService), "EMPTY_MESSAGE", new object[] { message });
             this.getApplication().getLoggingLocation().log(dramevel.ip.bi.@base.service.logging.Severity.DEBUG, localizableText);
         }
         private string getValidFileName(string fileName)
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             {
                 if (!queryView.getVariableProcessor().checkValues() || !queryView.getVariableProcessor().submitVariables())
                 {
-                    if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "VARIABLE_INPUT_REQUIRED", (object)queryView.getName());
+                    if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "VARIABLE_INPUT_REQUIRED", new object[] { queryView.getName() });
                     return false;
                 }
             }
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 }
                 if (hasDrillStructure == 0)
                 {
-                    if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "TWO_STRUCTURES", (object)queryView.getName());
+                    if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "TWO_STRUCTURES", new object[] { queryView.getName() });
                     return false;
                 }
             }
@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 IQvCharacteristic qvc = (IQvCharacteristic)it.next();
                 if (qvc.getHierarchy() != null && qvc.getHierarchy().isActive() && !qvc.supportsFlatMode())
                 {
-                    if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "HIERARCHY_ACTIVE", (object)queryView.getName(), qvc.getText() + " (" + qvc.getName() + ")");
+                    if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "HIERARCHY_ACTIVE", new object[] { queryView.getName(), qvc.getText() + " (" + qvc.getName() + ")" });
                     return false;
                 }
             }
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 IQvAxis qva = (IQvAxis)it.next();
                 if (qva.isHierarchyActive())
                 {
-                    if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "AXIS_HIERARCHY_ACTIVE", (object)queryView.getName());
+                    if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "AXIS_HIERARCHY_ACTIVE", new object[] { queryView.getName() });
                     return false;
                 }
             }
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 
             if (hasDrillStructure == 1)
             {
-                if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "EMPTY_DRILL_DOWN", (object)queryView.getName());
+                if (withMessage) this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(CSVExporterService), "EMPTY_DRILL_DOWN", new object[] { queryView.getName() });
                 return false;
             }
 
@@ -377,8 +377,8 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 }
                 else
                 {
-                    message = this.getApplication().getLocalizationService().getLocalizedString(typeof(SharedText), "too_much_data_selected3", pritatix.lang.Long.ToString(resultSetSize), pritatix.lang.Long.ToString(resultSetSizeLimitResolved));
-                    this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(SharedText), "too_much_data_selected3", pritatix.lang.Long.ToString(resultSetSize), pritatix.lang.Long.ToString(resultSetSizeLimitResolved));
+                    message = this.getApplication().getLocalizationService().getLocalizedString(typeof(SharedText), "too_much_data_selected3", new object[] { pritatix.lang.Long.ToString(resultSetSize), pritatix.lang.Long.ToString(resultSetSizeLimitResolved) });
+                    this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(SharedText), "too_much_data_selected3", new object[] { pritatix.lang.Long.ToString(resultSetSize), pritatix.lang.Long.ToString(resultSetSizeLimitResolved) });
                 }
                 this.log(message);
                 return false;
@@ -443,7 +443,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                     characteristic.setHierarchy(exportedHierarchy);
                     if (!characteristic.isHierarchyAssigned())
                     {
-                        this.getApplication().getMessageManagerBase().addMessage(Level.WARNING, typeof(CSVExporterService), "HIERARCHY_NOT_FOUND", (object)characteristic.getName(), (object)exportedHierarchy.getName());
+                        this.getApplication().getMessageManagerBase().addMessage(Level.WARNING, typeof(CSVExporterService), "HIERARCHY_NOT_FOUND", new object[] { characteristic.getName(), exportedHierarchy.getName() });
                         continue;
                     }
                     ExportResult hierarchyExportResult = this.exportHierarchy(characteristic.getHierarchy(), configuration);

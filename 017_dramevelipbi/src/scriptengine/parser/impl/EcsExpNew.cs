@@ -81,6 +81,13 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			return biStringBuilder.resolveAndRelease();
 		}
 
+		private EcsExpNew(string name, global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[] parameters, bool isArrayAllocation)
+			: base(global::dramevel.ip.bi.scriptengine.parser.IEcsExpression.Type.NEW, name)
+		{
+			m_parameters = parameters;
+			m_isArrayAllocation = isArrayAllocation;
+		}
+
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[] m_parameters;
 

@@ -32,23 +32,17 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 
 		/// <returns> <c>true</c> if this parseHelper has not reached the end of the provided script;
 		///         otherwise returns <c>false</c> </returns>
-		internal virtual bool Valid
+		internal virtual bool isValid()
 		{
-			get
-			{
-				// Also false for an empty script, so CurrentChar must only be read while this is
-				// true.
-				return index < scriptArray.Length;
-			}
+			// Also false for an empty script, so CurrentChar must only be read while this is
+			// true.
+			return index < scriptArray.Length;
 		}
 
 		/// <returns> the current character. </returns>
-		internal virtual char CurrentChar
+		internal virtual char getCurrentChar()
 		{
-			get
-			{
-				return scriptArray[index];
-			}
+			return scriptArray[index];
 		}
 
 		/// <summary>
@@ -111,42 +105,30 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		}
 
 		/// <returns> the previously marked column. </returns>
-		internal virtual int MarkedColumn
+		internal virtual int getMarkedColumn()
 		{
-			get
-			{
-				return markedColumn;
-			}
+			return markedColumn;
 		}
 
 		/// <returns> the previously marked line. </returns>
-		internal virtual int MarkedLine
+		internal virtual int getMarkedLine()
 		{
-			get
-			{
-				return markedLine;
-			}
+			return markedLine;
 		}
 
 		/// <returns> all the previously added tokens. </returns>
-		internal virtual EcsToken[] Tokens
+		internal virtual EcsToken[] getTokens()
 		{
-			get
-			{
-				return tokenList.ToArray();
-			}
+			return tokenList.ToArray();
 		}
 
 		/// <returns> the substring of the script script starting from the previously marked index till the current index. </returns>
-		internal virtual string MarkedString
+		internal virtual string getMarkedString()
 		{
-			get
-			{
-				// Length is index minus markedIndex; with a mark at 4 and index at 9 this returns
-				// the five characters at offsets 4 to 8.
-				string markedString = new string(scriptArray, markedIndex, index - markedIndex);
-				return markedString;
-			}
+			// Length is index minus markedIndex; with a mark at 4 and index at 9 this returns
+			// the five characters at offsets 4 to 8.
+			string markedString = new string(scriptArray, markedIndex, index - markedIndex);
+			return markedString;
 		}
 
 		/// <summary>
@@ -158,14 +140,14 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			BiStringBuilder biStringBuilder = BiStringBuilderFactory.getNextAvailable(typeof(EcsTokenParseHelper));
 			biStringBuilder.append(index);
 			biStringBuilder.append(": ");
-			if (!Valid)
+			if (!isValid())
 			{
 				biStringBuilder.append("Invalid position");
 			}
 			else
 			{
 				biStringBuilder.append("'");
-				biStringBuilder.append(CurrentChar);
+				biStringBuilder.append(getCurrentChar());
 				biStringBuilder.append("'");
 			}
 			biStringBuilder.append("\nLine: ");

@@ -69,6 +69,10 @@ namespace SAP.Middleware.Connector
 
         public RfcStructureMetadata LineType { get; }
 
+        public int FieldCount => LineType.FieldCount;
+
+        public RfcFieldMetadata this[int index] => LineType[index];
+
         public IRfcTable CreateTable() => new RfcTableData(this);
     }
 

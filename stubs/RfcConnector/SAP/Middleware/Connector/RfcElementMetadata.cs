@@ -22,6 +22,8 @@ namespace SAP.Middleware.Connector
 
         public int UcLength { get; }
 
+        public string Documentation { get; set; }
+
         public RfcStructureMetadata ValueMetadataAsStructureMetadata => _valueMetadata as RfcStructureMetadata;
 
         public RfcTableMetadata ValueMetadataAsTableMetadata => _valueMetadata as RfcTableMetadata;

@@ -41,8 +41,7 @@ namespace org.w3c.dom.impl
 
         public void removeAttribute(string name)
         {
-            throw new Bali.runtime.MethodNotImplementedException("org.w3c.dom.impl.ElementImpl", "removeAttribute(string)",
-                "The method or operation is not implemented.");
+            ((System.Xml.XmlElement) this.BaliXMLNode).RemoveAttribute(name);
         }
 
         public Attr getAttributeNode(string name)

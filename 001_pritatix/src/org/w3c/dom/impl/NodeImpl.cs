@@ -14,8 +14,8 @@ namespace org.w3c.dom.impl
     {
         internal System.Xml.XmlNode BaliXMLNode;
         internal System.Xml.XmlDocument BaliXMLDoc;
-        // The relative caches below are filled on first use and never cleared, so later changes to
-        // the native tree are not reflected in them.
+        // The relative caches below are filled on first use; appendChild and removeChild clear the
+        // child caches, other changes to the native tree are not reflected in them.
         private Node localparent;
         private Node locallastChild;
         private Node localfirstChild;
@@ -284,6 +284,7 @@ namespace org.w3c.dom.impl
             try
             {
                 this.BaliXMLNode.RemoveChild(((NodeImpl) oldChild).BaliXMLNode);
+                this.clearChildCaches();
                 return oldChild;
             }
             catch (System.Exception)
@@ -311,8 +312,17 @@ namespace org.w3c.dom.impl
             }
 
             ((NodeImpl) newChild).BaliXMLDoc = this.BaliXMLDoc;
+            this.clearChildCaches();
 
             return newChild;
+        }
+
+        // The child caches are dropped whenever the children change, so reads after the change see it.
+        private void clearChildCaches()
+        {
+            localfirstChild = null;
+            locallastChild = null;
+            localnodelist = null;
         }
 
         public bool hasChildNodes()

@@ -20,6 +20,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
 		/// <summary>
 		/// Registry key that pairs the process chain description with this service.
 		/// </summary>
-		static readonly ServiceType SERVICE_TYPE = new dramevel.ip.bi.@base.application.service.ServiceType<IProcessChainServiceDescription, IProcessChain>();
+		static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProcessChain).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProcessChainServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ProcessChainServiceDescription).TypeHandle));
 	}
 }

@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.manager
         /// Custom object factory that produces IPivotTableManager instances.
         /// </summary>
         [IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/pivot/manager/IPivotTableManager;>;")]
-        public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY;
+        public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "PIVOT_TABLE_MANAGER");
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings.IPivotTableSettings getSettings();
         void setSettings(dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings.IPivotTableSettings ipts);
         bool validateRendering();

@@ -59,6 +59,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		// The overloads take zero, one or two structure members, one per structure that identifies
 		// the cell.
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell getDataCell();
+		// Declared by both IObject and ICommandProcessorIdentifier; named here once so that calls
+		// on a query view are not ambiguous.
+		string getName();
 		
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell getDataCell(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember iqsm);
 		

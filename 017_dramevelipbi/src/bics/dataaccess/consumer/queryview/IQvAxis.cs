@@ -27,11 +27,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		static readonly Axis FREE = Axis.FREE;
 
 		/// <summary>
-		/// The top result position maps to LEFT alignment and the bottom to RIGHT, so top and
-		/// bottom are expressed through horizontal alignment values.
+		/// The top and bottom result positions map to the TOP and BOTTOM alignment constants.
 		/// </summary>
-		static readonly Alignment RESULT_POSITION_TOP = Alignment.LEFT;
-		static readonly  Alignment RESULT_POSITION_BOTTOM = Alignment.RIGHT;
+		static readonly global::dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment RESULT_POSITION_TOP = global::dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment.TOP;
+		static readonly global::dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment RESULT_POSITION_BOTTOM = global::dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment.BOTTOM;
 
 		Axis getAxisName();
 

@@ -6,6 +6,5 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
     public interface ICustomTextSupport
     {
         bool hasCustomText();
-        bool setCustomText(string newCustomText);
     }
 }

@@ -5,5 +5,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
     /// </summary>
     public interface ICustomTextSupportability
     {
+        bool supportsCustomText();
     }
 }

@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector {
 				return false;
 			// The structure attribute must be 0 or 1. Any other value makes
 			// getStructureMemberNames throw IllegalArgumentException once a MEMBER child is met.
-			int index = domReader.getAttributeInt("structure");
+			int index = (int)domReader.getAttributeInt("structure");
 			if (domReader.hasChildren()) {
 				domReader.firstChild();
 				do {

@@ -286,11 +286,11 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.impl
 			{
 
 				IQueryView qv = (IQueryView) iter.next();
-				QueryViewTask task = new QueryViewTask(this, qv);
+				ResultSetFetchCallable task = new ResultSetFetchCallable(this, qv);
 				set.add(task);
 			}
 
-			ThreadExceptionLogger logger = new ThreadExceptionLogger(this);
+			ParallelFetchCallable logger = new ParallelFetchCallable(this);
 
 			try
 			{

@@ -9,6 +9,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector
 	/// </summary>
 	public class ProviderSelectorCapability : global::dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void brz()
+		{
+		}
+
 		public static ProviderSelectorCapability TEXT_WITHOUT_INITIALIZING
 		{
 			[HideFromJava]

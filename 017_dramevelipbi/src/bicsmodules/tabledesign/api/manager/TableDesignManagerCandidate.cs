@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.NullPointerException());
 			}
 			// The manager class is forced to run its static setup before its constructor is used.
-			global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager.ensureInitialized();
+			global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager.initializeStatics();
 			return new global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager(this.queryView, this.pivotTableSettings);
 		}
 	}

@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[HideFromJava]
 		ITableDesignSemanticLine ITableDesignOperationLine.getAddress()
 		{
-			return this.__nf926b1d26caa2a61b21c9c5b();
+			return this.getAddress();
 		}
 
 		[HideFromJava]

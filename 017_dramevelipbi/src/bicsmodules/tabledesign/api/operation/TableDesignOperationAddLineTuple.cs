@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		{
 			// Both getAddress interface methods share one bridge in TableDesignOperationAddLine,
 			// so they return the same address.
-			return ((global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLine)this).__nf926b1d26caa2a61b21c9c5b();
+			return ((global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLine)this).getAddress();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]

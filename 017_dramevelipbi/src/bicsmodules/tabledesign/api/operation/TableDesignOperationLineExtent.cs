@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation {
 		private static TdLineExtent createExtent(int pixel) {
 			// The static call on TdLineExtent runs before the constructor in every extent this
 			// operation creates.
-			TdLineExtent.eht();
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TdLineExtent).TypeHandle);
 			return new TdLineExtent(pixel);
 		}
 

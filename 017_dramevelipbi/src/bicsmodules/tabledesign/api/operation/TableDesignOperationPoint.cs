@@ -34,6 +34,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		{
 		}
 
+		// When addOperations is false, the operation is not registered with the manager.
+		protected internal TableDesignOperationPoint(TdOperationCellObject baseOperation, TableDesignManager tableDesignManager, bool addOperations) : base((ITdOperationInternal)baseOperation, tableDesignManager, addOperations)
+		{
+		}
+
 		// Factory that always passes false as the third constructor argument. The protected
 		// two-argument constructor below goes through a different overload.
 		[Signature("<T:Ljava/lang/Object;S::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdCellObject<TS;>;:Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdValue<+TT;>;>(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationCellObject<TS;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/TableDesignManager;)Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperationPoint<TT;TS;>;"), LineNumberTable(24), MethodImpl(MethodImplOptions.NoInlining)]

@@ -566,7 +566,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.queryview
 
         [LineNumberTable(new byte[] { 161, 123, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void releaseService(Object owner) {
-            ((ISessionBoundObject)this.getBaseQueryView()).releaseService(owner);
+            ((IServiceBase)this.getBaseQueryView()).releaseService(owner);
         }
 
         [LineNumberTable(498), MethodImpl(MethodImplOptions.NoInlining)]
@@ -576,32 +576,32 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.queryview
 
         [LineNumberTable(503), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual Boolean isShareable() {
-            return ((ISessionBoundObject)this.getBaseQueryView()).isShareable();
+            return ((IServiceBase)this.getBaseQueryView()).isShareable();
         }
 
         [LineNumberTable(new byte[] { 161, 138, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void registerOwner(Object owner) {
-            ((ISessionBoundObject)this.getBaseQueryView()).registerOwner(owner);
+            ((IServiceBase)this.getBaseQueryView()).registerOwner(owner);
         }
 
         [LineNumberTable(new byte[] { 161, 143, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void unregisterOwner(Object owner) {
-            ((ISessionBoundObject)this.getBaseQueryView()).unregisterOwner(owner);
+            ((IServiceBase)this.getBaseQueryView()).unregisterOwner(owner);
         }
 
         [LineNumberTable(518), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual Boolean isOwner(Object owner) {
-            return ((ISessionBoundObject)this.getBaseQueryView()).isOwner(owner);
+            return ((IServiceBase)this.getBaseQueryView()).isOwner(owner);
         }
 
         [LineNumberTable(523), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual Int32 countRegisteredOwners() {
-            return ((ISessionBoundObject)this.getBaseQueryView()).countRegisteredOwners();
+            return ((IServiceBase)this.getBaseQueryView()).countRegisteredOwners();
         }
 
         [LineNumberTable(528), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual Object getOwner(Int32 index) {
-            return ((ISessionBoundObject)this.getBaseQueryView()).getOwner(index);
+            return ((IServiceBase)this.getBaseQueryView()).getOwner(index);
         }
 
         [LineNumberTable(533), MethodImpl(MethodImplOptions.NoInlining)]

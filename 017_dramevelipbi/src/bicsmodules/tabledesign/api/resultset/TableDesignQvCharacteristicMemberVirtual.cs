@@ -115,7 +115,7 @@ public class TableDesignQvCharacteristicMemberVirtual : Object, ITableDesignQvCh
 
     public virtual TableDesignOperationAddLineTuple getOperation()
     {
-        return getVirtualElement().toTableDesignOperation(tdm);
+        return (TableDesignOperationAddLineTuple)getVirtualElement().toTableDesignOperation(tdm);
     }
 
     public virtual string getName()

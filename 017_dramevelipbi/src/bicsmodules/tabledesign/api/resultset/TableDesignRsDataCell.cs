@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
         {
             // Ordering is entirely that of the wrapped cell. The argument is passed on as is, even
             // when it is another wrapper.
-            return this.dataCell.CompareTo(o);
+            return this.dataCell.compareTo(o);
         }
 
         // Builds a wrapper by asking the cell for a tuple on every TdAxis value and converting

@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 		[LineNumberTable(149)]
 		internal virtual global::pritatix.util.MapEntry getEntry(TdAxis td)
 		{
-			return new ah(this, td);
+			return new AxisMapEntry(this, td);
 		}
 
 		// The untyped Map.put casts its key to TdAxis, so a key of another type throws an invalid
@@ -237,7 +237,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 			[LineNumberTable(71)]
 			public override global::pritatix.util.Iterator iterator()
 			{
-				return new en(this);
+				return new EntrySetIterator(this);
 			}
 
 			/// <summary>

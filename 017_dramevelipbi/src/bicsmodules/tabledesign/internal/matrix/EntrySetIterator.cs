@@ -15,10 +15,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
          this.entrySet = entrySet;
          // Starts at the first axis that has a non-null value, so an empty map gives an iterator
          // whose hasNext is false at once.
-         if (AxisMap.accessRowsValue(AxisMap.EntrySet.accessMap(entrySet)) != null) {
+         if (AxisMap.getRowsObject(AxisMap.EntrySet.getMap(entrySet)) != null) {
             this.index = TdAxis.ROWS;
          } else {
-            if (AxisMap.accessColumnsValue(AxisMap.EntrySet.accessMap(entrySet)) != null) {
+            if (AxisMap.getColumnsObject(AxisMap.EntrySet.getMap(entrySet)) != null) {
                this.index = TdAxis.COLUMNS;
                return;
             }
@@ -35,16 +35,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
             if (this.index == TdAxis.ROWS) {
                // Moves the index on before returning the current entry, so a null columns value
                // ends the iteration right after rows.
-               if (AxisMap.accessColumnsValue(AxisMap.EntrySet.accessMap(this.entrySet)) != null) {
+               if (AxisMap.getColumnsObject(AxisMap.EntrySet.getMap(this.entrySet)) != null) {
                   this.index = TdAxis.COLUMNS;
                } else {
                   this.index = null;
                }
 
-               return AxisMap.EntrySet.accessMap(this.entrySet).getEntry(TdAxis.ROWS);
+               return AxisMap.EntrySet.getMap(this.entrySet).getEntry(TdAxis.ROWS);
             } else {
                this.index = null;
-               return AxisMap.EntrySet.accessMap(this.entrySet).getEntry(TdAxis.COLUMNS);
+               return AxisMap.EntrySet.getMap(this.entrySet).getEntry(TdAxis.COLUMNS);
             }
          }
       }

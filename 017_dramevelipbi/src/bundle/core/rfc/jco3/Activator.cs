@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bundle.core.rfc.jco3 {
         protected internal override Properties readGeneratedProperties() {
             // The registrator must be registered and initialized before its properties are read,
             // because initialize is what adds the object types.
-            IRegistratorBase registratorBase = registerOwnRegistrator(new Registrator(this));
+            IRegistratorBase registratorBase = registerOwnRegistrator(new dramevel.ip.bi.bundle.rfc.jco3.Registrator(this));
             registratorBase.initialize();
 
             return registratorBase.getProperties();

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
         
         [Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/bics" +
             "/dataaccess/consumer/impl/base/IStateDomParser;>;")]
-        public static readonly CustomObjectFactory FACTORY;
+        public static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "STATE_DOM_PARSER");
         
         bool parseQvCharacteristicContext(dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvCharacteristicContext iqcc, IDomReader idr, bool b);
         

@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
         /// </summary>
         [Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/bics/dataaccess" +
             "/consumer/impl/base/IStateDomSerializer;>;")]
-        public static readonly CustomObjectFactory FACTORY;
+        public static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "STATE_DOM_SERIALIZER");
         
         /// <summary>
         /// Unlike the other serialize methods this one returns an int array, so callers receive

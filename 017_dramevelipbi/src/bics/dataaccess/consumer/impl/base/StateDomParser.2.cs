@@ -425,11 +425,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				string childName = reader.getName();
 				if (pritatix.lang.String.instancehelper_equals(childName, "DECIMALS"))
 				{
-					queryViewDataCell.setDecimalPlaces(reader.getInt());
+					queryViewDataCell.setDecimalPlaces((int)reader.getInt());
 				}
 				else if (pritatix.lang.String.instancehelper_equals(childName, "SCALING_FACTOR"))
 				{
-					int scalingFactor = reader.getInt();
+					int scalingFactor = (int)reader.getInt();
 					// Inputs from 10 up are bucketed by magnitude, so a non-power such as 2500
 					// becomes 3, as 1000 would. Any value of 1000000000 or more is capped at 9.
 					if (9 < scalingFactor)
@@ -496,7 +496,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				else if (pritatix.lang.String.instancehelper_equals(childName, "DISAGGR_KID") && !pritatix.lang.String.instancehelper_isEmpty("DISAGGR_KID"))
 				{
-					int datacellId = reader.getInt();
+					int datacellId = (int)reader.getInt();
 					// Zero or a negative id means no reference is restored.
 					if (0 < datacellId)
 					{
@@ -505,7 +505,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 							// The stored id is 1-based into the members of structure 0. Any
 							// failure here (no structure, id out of range, failed cast) is
 							// swallowed, and the disaggregation reference stays unset.
-							IQvStructureMember mem = (IQvStructureMember)((IInfoObjectMemberAccessor)queryViewDataCell.getQueryView().getStructure(0)).getMembers().get(reader.getInt() - 1);
+							IQvStructureMember mem = (IQvStructureMember)((IInfoObjectMemberAccessor)queryViewDataCell.getQueryView().getStructure(0)).getMembers().get((int)reader.getInt() - 1);
 							int noOfDataCells = queryViewDataCell.getQueryView().getDataCells().size();
 							// The match is on the case-insensitive string form of the cell and the
 							// member. If several cells match, the last one wins.

@@ -598,7 +598,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						}
 						else
 						{
-							((IMessageProducer)((IComponent)componentList).getInfoObject().getSelector().getMessageManagerBase()).addMessage(Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(BicsBaseRuntimeException).TypeHandle), "InvalidSelection", ((IComponent)componentList).getInfoObject().getName());
+							((IMessageProducer)((IComponent)componentList).getInfoObject().getSelector().getMessageManagerBase()).addMessage(Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(BicsBaseRuntimeException).TypeHandle), "InvalidSelection", new object[] { ((IComponent)componentList).getInfoObject().getName() });
 						}
 					}
 					// When a nested level runs out of siblings, the reader climbs back up before

@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
         // A missing customText attribute gives null rather than an empty string, so the setter can
         // tell "not stored" apart from "stored empty".
         string cTextStr = !domReader.hasAttribute("customText") ? null : domReader.getAttributeString("customText");
-        changed = ((ICustomTextSupport)attribute).setCustomText(cTextStr) ? 1 : 0;
+        changed = ((ICustomTextModifiable)attribute).setCustomText(cTextStr) ? 1 : 0;
       }
       if (!domReader.hasChildren())
       {
@@ -530,7 +530,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
       // The level drill and the visibility setting are applied before the per-node operations, so
       // individual nodes override the global level.
       if (domReader.hasAttribute("DRILL_LEVEL")) {
-        drillManager.drillToLevel(domReader.getAttributeInt("DRILL_LEVEL"));
+        drillManager.drillToLevel((int)domReader.getAttributeInt("DRILL_LEVEL"));
       }
       if (domReader.hasAttribute("useHierarchySettings")) {
         drillManager.setApplyNodeVisibilitySettings(domReader.getAttributeBoolean("useHierarchySettings"));
@@ -570,7 +570,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
                     }
                     else if ("DRILL_LEVEL".Equals(domReader.getName()))
                     {
-                      operation.setLevels(domReader.getInt());
+                      operation.setLevels((int)domReader.getInt());
                     }
                   } while (domReader.next());
                   domReader.childrenCompleted();

@@ -384,7 +384,7 @@ public partial class StateDomParser : Object, IStateDomParser
 				// A missing "customText" attribute resets the text to null rather than keeping the
 				// old one. changed reflects only whether setCustomText reported a change.
 				string customText = (!domReader.hasAttribute("customText")) ? null : domReader.getAttributeString("customText");
-				changed = ((ICustomTextSupport)characteristic).setCustomText(customText);
+				changed = ((ICustomTextModifiable)characteristic).setCustomText(customText);
 			}
 			if (!domReader.hasChildren())
 			{

@@ -327,13 +327,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			// The result set is read again on each pass rather than once; this assumes the data
 			// cell count stays valid while the loop runs.
 			IRsResultSetManagerSimple iRsResultSetManagerSimple = this.queryView;
-			IRsResultSet resultSet = iRsResultSetManagerSimple.getResultSet();
+			IResultSet resultSet = iRsResultSetManagerSimple.getResultSet();
 			int num = resultSet.getAvailableDataCellCount();
 			int num2 = 0;
 			while (num2 < num)
 			{
 				IRsResultSetManagerSimple iRsResultSetManagerSimple2 = this.queryView;
-				IRsResultSet resultSet2 = iRsResultSetManagerSimple2.getResultSet();
+				IResultSet resultSet2 = iRsResultSetManagerSimple2.getResultSet();
 				IRsDataCell dataCell = resultSet2.getDataCell(num2);
 				// Cells already collected are skipped, so each cell appears once even if the
 				// result set returns the same instance at two indices.
@@ -351,7 +351,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		[LineNumberTable((ushort)207)]
 		public override ISessionAnchor getSessionAnchor()
 		{
-			IServiceDescription serviceDescription = this.queryView.getServiceDescription();
+			global::dramevel.ip.bi.@base.application.service.IServiceDescription serviceDescription = this.queryView.getServiceDescription();
 			return serviceDescription.getSessionAnchor();
 		}
 

@@ -420,8 +420,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				{
 					if (axis2 != null && (axis2.getAxisName() == Axis.ROWS || axis2.getAxisName() == Axis.COLUMNS))
 					{
-						List dim = qvStruct1.getMembers(qvStruct1.getSelectionState());
-						List meas = qvStruct2.getMembers(qvStruct2.getSelectionState());
+						List dim = qvStruct1.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)qvStruct1.getSelectionState());
+						List meas = qvStruct2.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)qvStruct2.getSelectionState());
 						bool qvstruct1Def = checkScalingFactors(queryView, dim, meas);
 						bool qvstruct2Def = checkScalingFactors(queryView, meas, dim);
 						if (!qvstruct1Def && !qvstruct2Def)

@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[HideFromJava]
 		IInfoObject IInfoObjectMember.getInfoObject()
 		{
-			 return base.__n39dcf82789b5465d2b75d667();
+			 return base.getInfoObject();
 		}
 	}
 }

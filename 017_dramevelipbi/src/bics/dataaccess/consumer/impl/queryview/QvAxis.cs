@@ -534,7 +534,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		public virtual void writeStateIntoDom(global::dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode)
 		{
 			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer ss = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer.FACTORY.instantiateObject(getSessionAnchor());
-			ss.serializeQvAxis(this, domWriter, mode, (global::pritatix.util.List)null);
+			ss.serializeQvAxis(this, domWriter, mode, (global::pritatix.util.Map)null);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -268,7 +268,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor = baseObject.getSessionAnchor();
 			// The instance is created through the object factory with the session anchor rather
 			// than with new, and then set up.
-			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvSortingInternal iQvSortingInternal = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvSortingInternal)global::dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, global::ikvm.@internal.ClassLiteral<global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.QvSorting>.Value);
+			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvSortingInternal iQvSortingInternal = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvSortingInternal)global::dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, global::ikvm.runtime.ClassLiteral<global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.QvSorting>.Value);
 			iQvSortingInternal.setupQvSorting(baseObject, presentationType, providerSorting, queryView);
 			return iQvSortingInternal;
 		}
@@ -496,7 +496,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				if (providerSorting.getTypes().contains(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.DATA_CELL_VALUE))
 				{
-					((global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvSorting)providerSorting).set((global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvDataCell)((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.IObjectProviderAccess)this.currentDataCell).getProviderObject());
+					((global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvSorting)providerSorting).set((global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvDataCell)((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess)this.currentDataCell).getProviderObject());
 					// Passes the displayed direction, which is the stored direction reversed when
 					// sign reversal is active.
 					providerSorting.setDirection(this.getDirection());

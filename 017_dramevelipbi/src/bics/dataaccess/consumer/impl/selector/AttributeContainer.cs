@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 				this.providerContainer = (IProviderAttributeContainer)providerInfoObject;
 			}
 
-			this.presentationTypeAttributeBindingController = new PresentationTypeBindingController(this);
+			this.presentationTypeAttributeBindingController = new PresentationTypeBindingController((IAttributeContainer)this);
 		}
 
 		public override void destroy()

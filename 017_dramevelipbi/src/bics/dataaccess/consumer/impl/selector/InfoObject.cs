@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 					}
 					// Listeners registered here forward state changes through onEvent and keep
 					// bound presentation types aligned in the binding controller.
-					this.requestedPresentation = global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, this.getPresentations(), false, ((global::pritatix.util.Collection)(list)));
+					this.requestedPresentation = global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, this.getPresentations(), false, ((global::pritatix.util.List)(list)));
 				}
 				((global::dramevel.ip.bi.@base.@event.IEventSource)(this.requestedPresentation)).registerEventListener(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
 				((global::dramevel.ip.bi.@base.@event.IEventSource)(this.requestedPresentation)).registerEventListener(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this.presentationTypeBindingController);

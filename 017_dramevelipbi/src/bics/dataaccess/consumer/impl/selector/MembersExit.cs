@@ -365,7 +365,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			// The info object must return an ISingleMember for SINGLE_MEMBER, or the cast throws
 			// InvalidCastException.
 			ISingleMember singleMember = (ISingleMember)infoObject.createSelectionComponent(Selection.ComponentType.SINGLE_MEMBER);
-			singleMember.set((IObjectProviderAccess)this);
+			singleMember.set((IInfoObjectMember)this);
 			return singleMember;
 		}
 

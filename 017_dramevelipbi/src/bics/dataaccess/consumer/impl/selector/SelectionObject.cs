@@ -654,7 +654,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 					IExternalVariableContainer externalVariableContainer = ((IVariableContainer)variableContainer).getExternalVariableContainer(systemAlias);
 					if (this.providerSelector == null && externalVariableContainer is IExternalVariableContainerInt)
 					{
-						providerServiceDescriptionLocal.setVariableContainer(((IExternalVariableContainerInt)externalVariableContainer).getProviderVariableProcessor());
+						providerServiceDescriptionLocal.setVariableContainer((global::dramevel.ip.bi.@base.application.variableprocessor.IVariableContainerBase)((IExternalVariableContainerInt)externalVariableContainer).getProviderVariableProcessor());
 					}
 					this.internalVariableProcessor = externalVariableContainer;
 				}

@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		[IKVM.Attributes.HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector()
 		{
-			return base.__ndb273c5063fb5e91609ed8f4();
+			return base.getSelector();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(60)]
 		public new dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember createCharacteristicMember(IProviderCharacteristicMember providerMember)

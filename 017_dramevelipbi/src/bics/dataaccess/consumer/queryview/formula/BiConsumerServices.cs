@@ -127,6 +127,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 {
     public interface ISelector : dramevel.ip.bi.@base.service.xml.IStateSerializer, dramevel.ip.bi.@base.application.service.ISystemService, dramevel.ip.bi.bics.dataaccess.consumer.km.metadata.IMetaObject, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor, dramevel.ip.bi.@base.command.ICommandProcessor, dramevel.ip.bi.@base.application.rri.ISender, dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainer, dramevel.ip.bi.@base.application.service.ISupportInfoWriter, IStructureContainer
     {
+        // Declared by both IObject and ICommandProcessorIdentifier; named here once so that calls
+        // on a selector are not ambiguous.
+        string getName();
         public static readonly dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE;
         public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_SELECTOR2;
         public static readonly dramevel.ip.bi.@base.@event.EventType STATE_CHANGED;
@@ -417,7 +420,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser
         /// <summary>
         /// Factory for creating visitor instances; copied into the holder class below.
         /// </summary>
-        public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY;
+        public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "FORMULA_PARSER_CALCULATOR_VISITOR");
         void setFormula(IQvFormula iqf);
         /// <summary>
         /// Reflects only the nodes visited since the last reset.

@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
 		/// Shared static factory; every stream is created through it, so the implementing type can
 		/// be swapped in one place.
 		/// </summary>
-		public static readonly CustomObjectFactory FACTORY = new SelOptCharStreamOFin();
+		public static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "SEL_OPT_CHAR_STREAM");
 		
 		/// <summary> Initializes the character stream, i.e. set the object where the
 		/// characters are read from.

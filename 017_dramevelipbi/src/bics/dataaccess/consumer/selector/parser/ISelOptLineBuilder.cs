@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
         /// Shared factory for the builder; the nested holder copies this same reference.
         /// </summary>
         [Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/parser/ISelOptLineBuilder;>;")]
-        public static readonly CustomObjectFactory FACTORY;
+        public static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "SEL_OPT_LINE_BUILDER");
 
         ISelOptLine createSelOptLine(SelOptSign sos, SelOptOperator soo, string s1, string s2);
 

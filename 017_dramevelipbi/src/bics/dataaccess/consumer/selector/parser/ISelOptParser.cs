@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
     /// </summary>
     public interface ISelOptParser
     {
-        public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY;
+        public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "SEL_OPT_PARSER");
         /// <summary>
         /// Setup must come first; the string form and the stream form are alternative sources.
         /// </summary>

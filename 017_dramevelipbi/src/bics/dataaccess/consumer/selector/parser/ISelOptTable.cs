@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
     /// </summary>
     public interface ISelOptTable
     {
-        public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY;
+        public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "SEL_OPT_TABLE");
         void add(dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLine isol);
         string getInputString();
         global::pritatix.util.Iterator iterator();

@@ -4,6 +4,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.designtime.exceptions
 
 	public class BicsDtResourceRuntimeException : dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void dov()
+		{
+		}
+
 
 		/// <summary>
 		/// Serialized form version; changing it breaks deserialization of earlier instances.

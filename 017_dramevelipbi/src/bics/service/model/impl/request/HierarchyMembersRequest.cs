@@ -15,6 +15,15 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 		{
 		}
 
+		/// <summary>
+		/// Reads the members of the hierarchy's characteristic down to the given drill level.
+		/// </summary>
+		public HierarchyMembersRequest(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy, int maxMembers, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode accessMode, int drillLevel, bool useVariableRestrictions)
+			: base(hierarchy.getCharacteristic(), maxMembers, selection, accessMode, useVariableRestrictions)
+		{
+			initialize(hierarchy, drillLevel, false);
+		}
+
 		private dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy;
 
 		private int drillLevel;

@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
             if (!jsonResponse.has("Messages"))
                 return;
             dramevel.ip.bi.bics.json.api.IJsonArray jsonMessages = (dramevel.ip.bi.bics.json.api.IJsonArray)jsonResponse.get("Messages");
-            dramevel.ip.bi.@base.application.message.IMessageManagerBase messageManager = application.getMessageManager();
+            dramevel.ip.bi.@base.application.message.IMessageManagerBase messageManager = (dramevel.ip.bi.@base.application.message.IMessageManagerBase)application.getMessageManager();
             dramevel.ip.bi.bics.service.model.impl.response.messages.InaMessage firstError = (dramevel.ip.bi.bics.service.model.impl.response.messages.InaMessage)null;
 
             pritatix.util.Iterator messages = jsonMessages.iterator();
@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private pritatix.util.concurrent.Callable getCancelCallable(dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler cancellationHandler) {
             pritatix.util.List idList = getCancellableInstanceIds();
-            pritatix.util.concurrent.Callable callable = new au(this, idList, cancellationHandler);
+            pritatix.util.concurrent.Callable callable = new CancelCallable(this, idList, cancellationHandler);
             return callable;
         }
 

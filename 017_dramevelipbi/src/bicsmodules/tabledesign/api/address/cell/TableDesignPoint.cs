@@ -8,6 +8,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 
 		private global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable.TdMxGridCell cell;
 
+		public TableDesignPoint(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, IMxGridMatrixRetriever matrixRetriever, int x, int y, bool useTwinCellMeaning, bool withPresentation) : base(tableDesignManager, x, y, useTwinCellMeaning, withPresentation)
+		{
+			this.matrixRetriever = matrixRetriever;
+		}
+
 		public virtual global::dramevel.ip.bi.@base.application.display.matrix.IMxGridCell getBaseCell()
 		{
 			return getCell().getBaseCell();

@@ -101,6 +101,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 			return new dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell.TableDesignSemanticPointModifiable(tableDesignManager, x, y, useTwinCellMeaning, withPresentation);
 		}
 		/// <summary>
+		/// Constructs a point at (x, y); its address is looked up in the matrix on first use.
+		/// </summary>
+		protected internal TableDesignSemanticPointModifiable(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, int x, int y, bool useTwinCellMeaning, bool withPresentation) : base(tableDesignManager, new PointAddressRetriever(tableDesignManager, x, y, useTwinCellMeaning, withPresentation))
+		{
+			this.tableDesignManager = tableDesignManager;
+			this.x = x;
+			this.y = y;
+			this.twinCellMeaning = useTwinCellMeaning;
+			this.presentationEnabled = withPresentation;
+		}
+		/// <summary>
 		/// This property gets and sets the same field as presentationEnabled. getTwin reads it to
 		/// hand the flag on.
 		/// </summary>

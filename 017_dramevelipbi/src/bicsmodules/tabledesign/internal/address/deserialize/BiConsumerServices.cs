@@ -99,6 +99,8 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 {
     public class SacModelOperationGetMetadata : dramevel.ip.bi.bics.poly.boc.sac.impl.operation.AbstractSacOperation
     {
+        private const string PURPOSE = "SAC_MODEL_GET_METADATA";
+
         [LineNumberTable(new byte[]
         {
             159, 157, 104

@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable {
         public static TdNonExpandingStaticVariable deserialize(IDomReader domReader, Map addLineOperationsMap) {
             // The factory object passed in decides the concrete type, so the cast holds only while
             // it builds this class; the map links UUIDs to add-line operations during reading.
-            return ((TdNonExpandingStaticVariable)(AbstractTdStaticVariable.internalDeserialize(new dk(), domReader, addLineOperationsMap)));
+            return ((TdNonExpandingStaticVariable)(AbstractTdStaticVariable.internalDeserialize(new TdNonExpandingStaticVariableFactory(), domReader, addLineOperationsMap)));
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

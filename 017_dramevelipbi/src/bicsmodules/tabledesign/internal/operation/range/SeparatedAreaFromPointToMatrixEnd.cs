@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
 		public override int getLowerbound(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine matrix, ITdPointAddress point, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis)
 		{
 			// The lower bound depends on the point and the axis. The matrix alone does not fix it.
-			return (int)global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range.TdSeparatedAreaHelper.TdSeperatedAreaInternal.crc(matrix, (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis)axis, (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress)point);
+			return (int)global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range.TdSeparatedAreaHelper.TdSeperatedAreaInternal.accessSelectionStart(matrix, (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis)axis, (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress)point);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		static SeparatedAreaFromPointToMatrixEnd()
 		{
-			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range.TdSeparatedAreaHelper.TdSeperatedAreaInternal.cra();
+			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range.TdSeparatedAreaHelper.TdSeperatedAreaInternal.__clinit();
 		}
 	}
 }

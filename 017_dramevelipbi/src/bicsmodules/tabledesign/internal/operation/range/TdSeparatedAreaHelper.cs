@@ -230,10 +230,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
 			{
 				FirstAreaInternal.__clinit();
 				FIRST_AREA = new FirstAreaInternal("FIRST_AREA", 0);
-				LastAreaInternal.__clinit();
-				LAST_AREA = new LastAreaInternal("LAST_AREA", 1);
-				BothAreasInternal.__clinit();
-				BOTH_AREAS = new BothAreasInternal("BOTH_AREAS", 2);
+				TdSeperatedAreaAfterSeparator.__clinit();
+				LAST_AREA = new TdSeperatedAreaAfterSeparator("LAST_AREA", 1);
+				SeparatedAreaFromPointToMatrixEnd.__clinit();
+				BOTH_AREAS = new SeparatedAreaFromPointToMatrixEnd("BOTH_AREAS", 2);
 				allValues = new TdSeparatedAreaHelper.TdSeperatedAreaInternal[3] { FIRST_AREA, LAST_AREA, BOTH_AREAS };
 			}
 

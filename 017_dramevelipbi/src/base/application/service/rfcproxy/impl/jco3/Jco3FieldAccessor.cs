@@ -33,11 +33,11 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		// by name alone; otherwise the lookup is scoped to the component.
 		if (structure.getComponentId() == -1 || structure.rfcProxy == null)
 		{
-			index = structure.jcoRecord.getRecordMetaData().indexOf(this.structureDdicName);
+			index = ((dramevel.conn.jco.JCoRecord)structure.jcoRecord).getRecordMetaData().indexOf(this.structureDdicName);
 		}
 		else
 		{
-			index = structure.jcoRecord.getRecordMetaData().getIndexOf(structure.getComponentId(), this.structureDdicName);
+			index = ((dramevel.conn.jco.JCoRecord)structure.jcoRecord).getRecordMetaData().getIndexOf(structure.getComponentId(), this.structureDdicName);
 		}
 		// A field that is not present fails at construction rather than on first access.
 		if (index == -1)
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		// Base structures are always looked up again by name, so no cached value is used for them.
 		if (structure.getComponentId() == -1 || structure.rfcProxy == null)
 		{
-			return structure.jcoRecord.getRecordMetaData().indexOf(this.structureDdicName);
+			return ((dramevel.conn.jco.JCoRecord)structure.jcoRecord).getRecordMetaData().indexOf(this.structureDdicName);
 		}
 		// The cached index is reused only while both the component id and the proxy match.
 		if (structure.getComponentId() == lastComponentId && this.rfcProxy == structure.rfcProxy)
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		// Only the proxy is remembered here; the index returned below is not stored back.
 		this.rfcProxy = structure.rfcProxy;
 
-		return structure.jcoRecord.getRecordMetaData().getIndexOf(structure.getComponentId(),this.structureDdicName);
+		return ((dramevel.conn.jco.JCoRecord)structure.jcoRecord).getRecordMetaData().getIndexOf(structure.getComponentId(),this.structureDdicName);
 	}
 
 		public virtual string getStructureDDicName()

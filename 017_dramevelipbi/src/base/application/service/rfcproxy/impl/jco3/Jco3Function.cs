@@ -9,6 +9,18 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 	public partial class Jco3Function : dramevel.ip.bi.@base.application.service.rfcproxy.@base.RfcFunction, IRfcFunction, dramevel.ip.bi.@base.application.service.validator.IServerCallProxy, dramevel.ip.bi.@base.application.service.validator.IServerCallInformationProvider, dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer, dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
 		
+		private object cvx;
+
+		private string exception;
+
+		private string throughtPutString;
+
+		private IRfcStructure importing;
+
+		private IRfcStructure exporting;
+
+		private IRfcStructure tables;
+
 		// A null function is rejected before it is stored, so cvx is never null once construction
 		// succeeds. The exception and the throughput text start out null, meaning no failure and
 		// no statistics yet.

@@ -133,6 +133,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 
 		public override void initialization(IObjectDescription objectDescription)
 		{
+			m_proxyDescription = (IRfcProxyObjectDescription)objectDescription;
 		}
 
 		// Pre-increments the counter, so the first id handed out is one more than the counter's
@@ -227,6 +228,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoDestination");
 			}
 		}
+
+		private IRfcProxyObjectDescription m_proxyDescription;
+
+		private int m_componentCounter;
+
+		private string m_lastThroughputString;
 
 		internal virtual string getLastThroughputString()
 		{

@@ -10,6 +10,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 {
 	public partial class Jco3ServerFunction : pritatix.lang.Object, IRfcServerFunction
 	{
+		internal Jco3Function function;
+
 		/// <summary>
 		/// Stays null until initialization runs, so getSessionAnchor throws before then.
 		/// </summary>

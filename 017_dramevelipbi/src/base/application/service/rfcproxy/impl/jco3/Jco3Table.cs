@@ -9,6 +9,10 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
         /// </summary>
         private int perf; // -1 if has to be determined, size() otherwise
         internal object impl;
+
+        internal Jco3Table(object jcoTable, Jco3Proxy rfcProxy) : base(jcoTable, rfcProxy) {
+            impl = jcoTable;
+        }
         private int currentRow;
         private RfcTableRowHandler rowHandler;
         
@@ -699,6 +703,11 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             internal Jco3Table table;
             
             internal int index;
+
+            internal Row(Jco3Table table, int index) : base(table.impl, table.rfcProxy) {
+                this.table = table;
+                this.index = index;
+            }
             
             public bool isValid() {
                 if (index >= 0)

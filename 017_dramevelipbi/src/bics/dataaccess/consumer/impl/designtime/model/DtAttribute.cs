@@ -25,6 +25,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model{
     [Signature("Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/designtime/model/DtInfoObject<Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtAttribute;Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtAttributeMember;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtAttribute;")]
     [Implements(new String[] {"dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtAttribute"})]
     public class DtAttribute : DtInfoObject, IDtAttribute {
+        private IDtAttributeContainer container;
+
 
         [LineNumberTable(new byte[] {159, 163, 106, 103})]
         [MethodImpl(MethodImplOptions.NoInlining)]

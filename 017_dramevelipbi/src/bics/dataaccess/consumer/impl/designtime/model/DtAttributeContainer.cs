@@ -443,7 +443,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		public virtual DtSorting __n3cdaba231a12853af5d89bf3()
 		{
-			return base.getRuntimeSorting();
+			return (DtSorting)base.getRuntimeSorting();
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
@@ -506,7 +506,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		[HideFromReflection]
 		public override IDtSorting getRuntimeSorting()
 		{
-			return base.getRuntimeSorting();
+			return (DtSorting)base.getRuntimeSorting();
 		}
 
 

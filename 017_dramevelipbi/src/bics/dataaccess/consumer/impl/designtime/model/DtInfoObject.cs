@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
     {
         protected internal readonly dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.cube.DtCube cube;
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/DesignTime$DesignTimeCapability;>;")]
-        protected internal readonly pritatix.util.List capabilities;
+        protected internal pritatix.util.List capabilities;
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtSorting sorting;
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtSorting runtimeSorting;
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.DtSingleMember inputStringFormatter;

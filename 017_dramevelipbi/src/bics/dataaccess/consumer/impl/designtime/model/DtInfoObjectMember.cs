@@ -22,7 +22,7 @@ using IKVM.Attributes;
                                                             "<E::Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMember;>Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/designtime/DtObject<TE;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtInfoObjectMember;")]
 public abstract class DtInfoObjectMember : DtObject, IDtInfoObjectMember
 {
-    private string globalIdentifier;
+    protected internal string globalIdentifier;
 
     [LineNumberTable(45)]
     public virtual MemberType getType()

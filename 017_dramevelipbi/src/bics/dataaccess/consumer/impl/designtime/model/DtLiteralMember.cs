@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                 value = infoObject.applyMemberKeyCasing(value);
             }
 
-            providerObject.setValue(presentation, value);
+            ((IProviderDtLiteralMember)providerObject).setValue(presentation, value);
         }
 
         /// <summary>

@@ -719,8 +719,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             // false, the result is 31 * 31 * 31 * (31 + 1237) = 37,776,596.
             int result = 1;
             result = 31 * result + (!this.noRestNodes ? 1237 : 1231);
-            result = 31 * result + (this.name != null ? ((pritatix.lang.Object)this.name).GetHashCode() : 0);
-            result = 31 * result + (this.text != null ? ((pritatix.lang.Object)this.text).GetHashCode() : 0);
+            result = 31 * result + (this.name != null ? ((object)this.name).GetHashCode() : 0);
+            result = 31 * result + (this.text != null ? ((object)this.text).GetHashCode() : 0);
             result = 31 * result + ((object)this.nodes != null ? ((pritatix.lang.Object)this.nodes).GetHashCode() : 0);
             return result;
         }

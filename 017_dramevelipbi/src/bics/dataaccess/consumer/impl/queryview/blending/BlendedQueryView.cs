@@ -839,7 +839,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		public override dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic __n1d275685effbbb7fb822d93e(string name)
 		{
-			return this.getCharacteristic(name);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic)this.getCharacteristic(name);
 		}
 
 
@@ -847,7 +847,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQueryView.getCharacteristic(string name)
 		{
-			return this.getCharacteristic(name);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvCharacteristic)this.getCharacteristic(name);
 		}
 
 		[HideFromJava]
@@ -871,13 +871,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getCharacteristic(string name)
 		{
-			return this.getCharacteristic(name);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)this.getCharacteristic(name);
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getStructure(int index)
 		{
-			return ((QueryView)this).__n147e3c85fb9b1e5c6549a2ba(index);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure)((QueryView)this).__n147e3c85fb9b1e5c6549a2ba(index);
 		}
 
 		[HideFromJava]
@@ -931,13 +931,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector.getCharacteristic(string name)
 		{
-			return this.getCharacteristic(name);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic)this.getCharacteristic(name);
 		}
 
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.IStructure dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector.getStructure(int index)
 		{
-			return ((QueryView)this).__n147e3c85fb9b1e5c6549a2ba(index);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IStructure)((QueryView)this).__n147e3c85fb9b1e5c6549a2ba(index);
 		}
 
 		[HideFromJava]
@@ -997,7 +997,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMemberAccessor dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicContainer.getStructure(int index)
 		{
-			return ((QueryView)this).__n147e3c85fb9b1e5c6549a2ba(index);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMemberAccessor)((QueryView)this).__n147e3c85fb9b1e5c6549a2ba(index);
 		}
 	}
 }

@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			{
 				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IndexOutOfBoundsException());
 			}
-			return new StructureAccessor(this);
+			return new QvBlendingStructureAccessor(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

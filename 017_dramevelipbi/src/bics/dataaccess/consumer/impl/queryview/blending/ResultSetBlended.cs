@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[HideFromJava]
 		static ResultSetBlended()
 		{
-			ResultSet.iaa();
+			dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.ResultSet.iaa();
 		}
 
 		[HideFromJava]

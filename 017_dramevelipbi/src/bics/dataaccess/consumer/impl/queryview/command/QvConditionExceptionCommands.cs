@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command {
                                 // sorting. Toggling off and DEACTIVATE do not touch sorting.
                                 condition.setDefaultResultSetSorting();
                             } else {
-                                queryView.getMessageManagerBase().addMessage(Level.WARNING, Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "condition_invalid_disabled", new object[] { condition.getText() });
+                                queryView.getMessageManagerBase().addMessage(Level.WARNING, Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.Localization).TypeHandle), "condition_invalid_disabled", new object[] { condition.getText() });
                             }
                         } else if (stateCommandType == TOGGLE) {
                             condition.setActive(false);

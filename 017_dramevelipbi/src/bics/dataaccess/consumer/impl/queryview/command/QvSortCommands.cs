@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
             {
                 if (this.getSessionAnchor().isDebugMode())
                 {
-                    this.queryView.getMessageManagerBase().addMessage(Level.WARNING, ClassLiteral<QvFormula>.Value, "no_drilldown_support", new object[] { str });
+                    this.queryView.getMessageManagerBase().addMessage(Level.WARNING, ClassLiteral<dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.QvFormula>.Value, "no_drilldown_support", new object[] { str });
                 }
                 return CommandFactory.createCommandResult(ICommandResult.NOT_PROCESSED);
             }
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
                 {
                     if (this.getSessionAnchor().isDebugMode())
                     {
-                        this.queryView.getMessageManagerBase().addMessage(Level.WARNING, ClassLiteral<QvFormula>.Value, "no_sorting_support", new object[] { str });
+                        this.queryView.getMessageManagerBase().addMessage(Level.WARNING, ClassLiteral<dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.QvFormula>.Value, "no_sorting_support", new object[] { str });
                     }
                     return CommandFactory.createCommandResult(ICommandResult.NOT_PROCESSED);
                 }
@@ -100,13 +100,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
             {
                 if (!qvCharacteristic.isHierarchyAssigned())
                 {
-                    this.queryView.getMessageManagerBase().addMessage(Level.WARNING, ClassLiteral<QvFormula>.Value, "no_hierarchy_assigned", new object[] { str });
+                    this.queryView.getMessageManagerBase().addMessage(Level.WARNING, ClassLiteral<dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.QvFormula>.Value, "no_hierarchy_assigned", new object[] { str });
                     return CommandFactory.createCommandResult(ICommandResult.NOT_PROCESSED);
                 }
                 IHierarchy hierarchy = ((ICharacteristic)qvCharacteristic).getHierarchy();
                 if (!hierarchy.isActive())
                 {
-                    this.queryView.getMessageManagerBase().addMessage(Level.WARNING, ClassLiteral<QvFormula>.Value, "no_hierarchy_active", new object[] { str });
+                    this.queryView.getMessageManagerBase().addMessage(Level.WARNING, ClassLiteral<dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.QvFormula>.Value, "no_hierarchy_active", new object[] { str });
                     return CommandFactory.createCommandResult(ICommandResult.NOT_PROCESSED);
                 }
             }

@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 	/// </summary>
 	/// <seealso cref= dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition.IQvCondition </seealso>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition.IQvConditionInternal", "dramevel.ip.bi.base.service.xml.IStateDomWriter" })]
-	public class QvCondition : EventSource, IQvConditionInternal
+	public class QvCondition : EventSource, IQvConditionInternal, dramevel.ip.bi.@base.service.xml.IStateDomWriter
 	{
 		private bool active;
 

@@ -296,6 +296,81 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 		}
 
 		
+		/// <summary>
+		/// Creates one provider condition for the given condition and characteristics, copies the
+		/// data cell terms and hierarchy restrictions into it, binds it to the condition and adds it
+		/// to the provider's condition list. The characteristics are copied, so the caller may
+		/// reuse the list afterwards. Nothing happens when the provider does not support conditions
+		/// or returns no condition.
+		/// </summary>
+		private void  fillProviderConditions(IQvConditionInternal cond, pritatix.util.List characteristics) {
+			if (providerConditions == null || !(providerQueryView is IProviderQvConditionSupport))
+				return;
+			IProviderQvCondition providerCondition = ((IProviderQvConditionSupport) providerQueryView).createCondition();
+			if (providerCondition == null)
+				return;
+			// Drill context: the provider characteristics behind the consumer characteristics.
+			pritatix.util.List providerChars = providerCondition.getDrillContextCharacteristics();
+			if (characteristics != null && providerChars != null) {
+				for (int i = 0, n = characteristics.size(); i < n; i++) {
+					object chr = characteristics.get(i);
+					if (chr is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess)
+						providerChars.add(((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess) chr).getProviderObject());
+				}
+			}
+			// Data cell terms: the provider works on base values, so the base operator and base
+			// bounds are handed over (sign reversal is applied on the consumer side only).
+			dramevel.ip.bi.@base.application.@base.IModifiableList terms = cond.getDataCellConditions();
+			if (terms != null) {
+				for (int i = 0, n = terms.size(); i < n; i++) {
+					dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition.IQvDataCellCondition term = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition.IQvDataCellCondition) terms.get(i);
+					dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvDataCellCondition providerTerm = providerCondition.createDataCellCondition();
+					if (providerTerm == null)
+						continue;
+					dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell dataCell = term.getDataCell();
+					if (dataCell is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess)
+						providerTerm.setDataCell((dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvDataCell) ((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess) dataCell).getProviderObject());
+					dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator op = term.getBaseOperator();
+					providerTerm.setOperator(op);
+					if (op == dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator.BETWEEN || op == dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator.NOT_BETWEEN)
+						providerTerm.setIntervall(term.getBaseLowValue(), term.getBaseHighValue());
+					else
+						providerTerm.setValue(term.getBaseLowValue());
+					pritatix.util.List providerTerms = providerCondition.getDataCellConditions();
+					if (providerTerms != null && !providerTerms.contains(providerTerm))
+						providerTerms.add(providerTerm);
+				}
+			}
+			// Hierarchy level and leaf restrictions, when the provider condition supports them.
+			if (providerCondition is dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvConditionLevelRestrictionSupport) {
+				dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvConditionLevelRestrictionSupport levelSupport = (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvConditionLevelRestrictionSupport) providerCondition;
+				pritatix.util.Map levels = cond.getCharacteristicLevelRestriction();
+				if (levels != null) {
+					pritatix.util.Iterator it = levels.keySet().iterator();
+					while (it.hasNext()) {
+						IQvCharacteristic chr = (IQvCharacteristic) it.next();
+						if (!chr.isHierarchyAssigned() || !(chr is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess))
+							continue;
+						dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic providerChr = (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic) ((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess) chr).getProviderObject();
+						if (!levelSupport.supportsHierarchyLevelRestriction(providerChr))
+							continue;
+						object level = chr.getHierarchy().getLevel(((pritatix.lang.Integer) levels.get(chr)).intValue());
+						if (level is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess)
+							levelSupport.setHierarchyLevelRestriction(providerChr, (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel) ((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess) level).getProviderObject());
+					}
+				}
+				pritatix.util.List leafs = cond.getCharacteristicLeafRestriction();
+				if (leafs != null) {
+					for (int i = 0, n = leafs.size(); i < n; i++) {
+						IQvCharacteristic chr = (IQvCharacteristic) leafs.get(i);
+						if (chr.isHierarchyAssigned() && chr is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess)
+							levelSupport.setHierarchyLeafRestriction((dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic) ((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess) chr).getProviderObject(), true);
+					}
+				}
+			}
+			cond.bindProviderCondition(providerCondition);
+			providerConditions.add(providerCondition);
+		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			88, 124, 107, 108, 107, 171, 162})]

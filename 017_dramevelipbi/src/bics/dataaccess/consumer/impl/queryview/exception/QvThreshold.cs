@@ -244,6 +244,58 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			return low;
 		}
 
+		/// <summary>
+		/// Whether the value of the cell meets this threshold. Thresholds evaluated after the
+		/// calculations compare the value as calculated, the others the provider's value, as the
+		/// stored bounds are kept in the same terms.
+		/// </summary>
+		internal virtual bool check(IRsDataCell dataCell)
+		{
+			dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException valueException = dataCell.getValueException();
+			if (@operator == NumberOperator.IS_NULL)
+			{
+				return valueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL;
+			}
+			if (@operator == null || !valueException.isValidValue())
+			{
+				return false;
+			}
+			double value = exception.isEvaluatedAfterCalculations() ? dataCell.getValue() : dataCell.getBaseValue();
+			if (@operator == NumberOperator.EQUAL)
+			{
+				return value == low;
+			}
+			if (@operator == NumberOperator.NOT_EQUAL)
+			{
+				return value != low;
+			}
+			if (@operator == NumberOperator.LESS_THAN)
+			{
+				return value < low;
+			}
+			if (@operator == NumberOperator.LESS_EQUAL)
+			{
+				return value <= low;
+			}
+			if (@operator == NumberOperator.GREATER_THAN)
+			{
+				return value > low;
+			}
+			if (@operator == NumberOperator.GREATER_EQUAL)
+			{
+				return value >= low;
+			}
+			if (@operator == NumberOperator.BETWEEN)
+			{
+				return low <= value && value <= high;
+			}
+			if (@operator == NumberOperator.NOT_BETWEEN)
+			{
+				return value < low || high < value;
+			}
+			return false;
+		}
+
 		public virtual void setBaseValue(double value)
 		{
 			setBaseIntervall(value, high);

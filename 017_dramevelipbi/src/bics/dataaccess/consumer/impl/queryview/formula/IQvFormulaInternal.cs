@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 	/// @exclude
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula", "dramevel.ip.bi.base.event.IEventListener", "dramevel.ip.bi.base.event.IEventSourceBase", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicMemberInternal" })]
-	public interface IQvFormulaInternal : IQvFormula, IEventListener, IEventSourceBase, IQvCharacteristicMemberInternal
+	public interface IQvFormulaInternal : IQvFormula, IEventListener, IEventSourceBase, IQvCharacteristicMemberInternal, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.@base.application.@base.impl.IDestructible
 	{
 
 		// Parent and previous member of the formula as info object members.

@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
             if (noMessagesFlag == 0 && formulaString.Length > 0)
             {
-                formula.getQueryView().getMessageManager().addMessage(
+                formula.getQueryView().getMessageManagerBase().addMessage(
                     dramevel.ip.bi.@base.application.message.Level.ERROR, Util.getClassFromTypeHandle(typeof(QvFormula).TypeHandle),
                     "formula_has_dependencies", new object[]
                         {

@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttribute qvAttribute = (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttribute)providerAttribute;
 				return QvAttribute.createQvAttribute((IQvNodeTypeInternal)this, qvAttribute);
 			}
-			return dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.Attribute.createAttribute((dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.INodeTypeBase)this, providerAttribute);
+			return dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.Attribute.createAttribute((dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeContainerBase)this, providerAttribute);
 		}
 
 		public override global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList/*<dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation>*/ getPresentationsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType type)
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		{
 			// A serializer is created per call from the factory for this session anchor.
 			dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer serializer = (dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer)dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer.FACTORY.instantiateObject((global::dramevel.ip.bi.@base.service.session.ISessionAnchor)base.getSessionAnchor());
-			serializer.serializeQvNodeType((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.INodeTypeBase)this, domWriter, mode);
+			serializer.serializeQvNodeType((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType)this, domWriter, mode);
 		}
 
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember createMember(global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)

@@ -200,5 +200,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
 			return (DataCellRoundingMode)Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(DataCellRoundingMode).TypeHandle), name);
 		}
 	}
-}
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement allocateRsAxisTupleElement();
+	}
 }

@@ -2,6 +2,11 @@ using System;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
     public partial class ResultSet : dramevel.ip.bi.@base.@event.EventSource, IResultSetBaseInt, IResultSetBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet, dramevel.ip.bi.@base.service.xml.IStateSerializer, dramevel.ip.bi.@base.service.xml.IStateDomReader, dramevel.ip.bi.@base.service.xml.IStateDomWriter, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestorBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSetDeltaUpdate {
+        // Calling it runs the static initialization of the class first.
+        public static void iaa()
+        {
+        }
+
         private static pritatix.util.List emptyUnmodifiableThresholdList;
         private IResultSetBaseInt.DataCellRoundingMode dataCellRoundingMode;
         private IResultSetBaseInt.ListCalculationCompatibilityMode listCalculationCompatibilityMode;

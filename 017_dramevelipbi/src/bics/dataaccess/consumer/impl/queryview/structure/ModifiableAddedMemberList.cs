@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 		{
 			// The constructor accepts the interface but casts at once, so any IQvStructure other
 			// than QvStructure fails here with an invalid cast.
-			this.structure = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure.QvStructure)structure;
+			this.structure = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.QvStructure)structure;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

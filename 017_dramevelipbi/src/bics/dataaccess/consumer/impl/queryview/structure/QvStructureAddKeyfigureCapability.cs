@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 			candidates.remove(o);
 
 			//Create new member
-			QvStructureMemberCandidate newCandidate = new QvStructureMemberCandidate(structure, provCandidate);
+			QvStructureMemberCandidate newCandidate = new QvStructureMemberCandidate(structure, (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember)provCandidate);
 			// The new candidate goes back at the old position so the list order stays the same.
 			candidates.add(index, newCandidate);
 

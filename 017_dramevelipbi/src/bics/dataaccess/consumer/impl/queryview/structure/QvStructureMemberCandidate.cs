@@ -57,12 +57,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure{
         
         [HideFromJava]
         ICharacteristicMember ICharacteristicMember.getPermaObject() {
-            return this.__nc2b85fe8da57f81c63840122();
+            return (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember)this.__nc2b85fe8da57f81c63840122();
         }
         
         [HideFromJava]
         ICharacteristicMember ICharacteristicMember.retrievePermaObject() {
-            return this.__n9fd0a8c7a845795706f16514();
+            return (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember)this.__n9fd0a8c7a845795706f16514();
         }
         
         [HideFromJava]
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure{
         // the query view accessor.
         [HideFromJava]
         IQueryView IQvContext.getSelector() {
-            return ((QvCharacteristicMember)this).__ndb273c5063fb5e91609ed8f4();
+            return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView)((QvCharacteristicMember)this).__ndb273c5063fb5e91609ed8f4();
         }
     }
 }

@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 				// A fresh characteristic is built from the same selector and provider
 				// characteristic, so the member access hierarchy does not share the original
 				// characteristic instance.
-				global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.ICharacteristicBase characteristicBase = Characteristic.createCharacteristic(this.characteristic.getSelectorBase(), this.characteristic.getProviderCharacteristic());
+				global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase characteristicBase = Characteristic.createCharacteristic(this.characteristic.getSelectorBase(), this.characteristic.getProviderCharacteristic());
 				// Built lazily on first request and cached. Later calls return the same instance.
 				this.memberAccessHierarchy = Hierarchy.createHierarchy(characteristicBase.getSelector(), characteristicBase, this, ((IProviderMdHierarchyMemberAccessSupport)this.providerMdHierarchy).getMemberAccessHierarchy());
 			}

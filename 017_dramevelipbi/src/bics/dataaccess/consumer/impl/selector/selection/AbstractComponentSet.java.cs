@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 				// throws here.
 				IRange range = (IRange) comp;
 				IInfoObjectMember low = range.getLow();
-				Selection.RangeSign rSign = range.getSign();
+				dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign rSign = range.getSign();
 				string sign = "";
 				if (rSign == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING)
 				{

@@ -104,12 +104,12 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 		// Only cartesian products are accepted. Any other component throws InvalidSelectionType,
 		// and because the old root was already unregistered above, it stays unregistered
 		// afterwards.
-		if (selectionMember is global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProductBase)
+		if (selectionMember is global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.ICartesianProductBase)
 		{
 			// The provider is updated before the consumer root, so root always wraps the
 			// provider's current root component.
-			providerSelection.setRootComponent(((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProductBase)selectionMember).getProviderComponent());
-			root = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProductBase)selectionMember;
+			providerSelection.setRootComponent(((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.ICartesianProductBase)selectionMember).getProviderComponent());
+			root = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.ICartesianProductBase)selectionMember;
 			((global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList)root).registerListObjectStateChangedListener(this);
 			// Only when this object is the selector's selection state, each characteristic's
 			// selection state is fetched. The results are discarded, so the call is made only for
@@ -295,8 +295,8 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 	[LineNumberTable(new byte[] { 160, 123, 107, 142 })]
 	public override string ToString()
 	{
-		global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProductBase iCartesianProductBase = root;
-		global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProductBase iCartesianProductBase2 = iCartesianProductBase;
+		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.ICartesianProductBase iCartesianProductBase = root;
+		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.ICartesianProductBase iCartesianProductBase2 = iCartesianProductBase;
 		if (iCartesianProductBase2 != null)
 		{
 			return iCartesianProductBase2.ToString();

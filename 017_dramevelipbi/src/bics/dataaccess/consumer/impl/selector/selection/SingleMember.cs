@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
                 literalMember.setValue(Presentation.DISPLAY_KEY_NOT_COMPOUND, selOptLine.getLow());
                 IComponentList compoundSelection = infoObject.createSelectionComponentList();
                 compoundSelection.addMember(literalMember);
-                pritatix.util.List compoundMembers = ((IInfoObjectMemberAccessor) infoObject).getMembers(compoundSelection);
+                pritatix.util.List compoundMembers = ((IInfoObjectMemberAccessor) infoObject).getMembers((IComponent)compoundSelection);
                 if (compoundMembers.size() > 0)
                 {
                     member = (IInfoObjectMember) compoundMembers.get(0);
@@ -664,7 +664,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
                                 {
                                     IInfoObjectMember member = null;
                                     // special nodes: use special key members in advance
-                                    IProviderInfoObject providerInfoObject = nodeType.getProviderObject();
+                                    IProviderInfoObject providerInfoObject = (IProviderInfoObject)nodeType.getProviderObject();
                                     // Special-node input (SN) is first resolved through the
                                     // provider's special key members; only if that fails is the
                                     // low value looked up as a display key.

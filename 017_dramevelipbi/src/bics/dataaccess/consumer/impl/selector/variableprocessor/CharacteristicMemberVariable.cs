@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                 global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList mdHierarchies = this.characteristic.getMdHierarchies();
                 global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdHierarchy1 = (global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy)null;
                 if (hierarchy.getMdHierarchy() != null)
-                    mdHierarchy1 = ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.ICharacteristicBase)this.characteristic).getMdHierarchy(mdHierarchies.unmodifiableList(), hierarchy.getHierarchyName(), hierarchy.getVersion());
+                    mdHierarchy1 = ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase)this.characteristic).getMdHierarchy(mdHierarchies.unmodifiableList(), hierarchy.getHierarchyName(), hierarchy.getVersion());
                 int num = 0;
                 // The hierarchy is reassigned when the metadata version has a validity span that
                 // the current hierarchy lacks or that differs in from or to date.

@@ -106,8 +106,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 			{
 				decimalPlaces = 8;
 			}
-			((INumberFormatter)numberFormatter).setMaximumFractionDigits(decimalPlaces);
-			((INumberFormatter)numberFormatter).setMinimumFractionDigits(0);
+			numberFormatter.setMaximumFractionDigits(decimalPlaces);
+			numberFormatter.setMinimumFractionDigits(0);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
     {
         protected internal IVariableProcessorBaseSelector processor;
 
-        private IProcessorVariableBase providerProcessorVariable;
+        protected internal IProcessorVariableBase providerProcessorVariable;
 
         public virtual void setup(IVariableProcessorBaseSelector processor, IProcessorVariableBase providerProcessorVariable)
         {

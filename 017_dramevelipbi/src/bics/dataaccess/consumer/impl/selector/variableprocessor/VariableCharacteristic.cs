@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector()
 		{
-			return ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AttributeContainer)this).getSelectorBridge();
+			return ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AttributeContainer)this).getSelector();
 		}
 
 		[HideFromJava]

@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 					}
 					// setup must run before the priority and flag queries below, because those are
 					// read from the wrapper.
-					processorVariable.setup(this, var);
+					processorVariable.setup(this, (IProcessorVariableBase)var);
 					int priority = processorVariable.getProcessingPriority();
 					// A priority of 0 means "not set" and is replaced by the type's default, the
 					// same rule writeStateIntoDom applies.

@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping obj = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)iterator.next();
                 writer.addNode("MAPPING");
                 writer.addNodeAttribute("type", ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)obj).getType().name());
-                dramevel.ip.bi.bics.dataaccess.consumer.queryview.obsolete.IQueryView queryView = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)obj).getSecondaryQueryView();
+                dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)obj).getSecondaryQueryView();
                 writer.addNode("TARGET", ((dramevel.ip.bi.@base.application.@base.IObject)queryView).getName());
                 // A target that is itself a blended query view is written as BLENDED_QUERY, and
                 // any other target as QUERY.

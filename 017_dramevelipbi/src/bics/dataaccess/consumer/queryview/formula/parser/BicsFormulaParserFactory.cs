@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser
 		{
 			// The visitor is created in the characteristic's session, so a null characteristic or
 			// selector fails here before anything is built.
-			ISessionAnchor sessionAnchor = qvCharacteristic.Selector.SessionAnchor;
+			ISessionAnchor sessionAnchor = qvCharacteristic.getSelector().getSessionAnchor();
 			// Instances come from the interface's factory for this session and are set up right
 			// after, before they are returned.
 			ICalculatorVisitor visitor = (ICalculatorVisitor) ICalculatorVisitor.FACTORY.instantiateObject(sessionAnchor);

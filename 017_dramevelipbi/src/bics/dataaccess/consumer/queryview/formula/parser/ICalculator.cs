@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser {
         
         [Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/b" +
             "ics/dataaccess/consumer/queryview/formula/parser/ICalculator;>;")]
-        public static readonly CustomObjectFactory FACTORY;
+        public static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "FORMULA_PARSER_CALCULATOR");
         
         /// <summary>
         /// Input that cannot be parsed raises ParseException in place of returning a node.

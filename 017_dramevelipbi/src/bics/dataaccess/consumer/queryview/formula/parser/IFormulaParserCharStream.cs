@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser
         
         [Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/b" +
             "ics/dataaccess/consumer/queryview/formula/parser/IFormulaParserCharStream;>;")]
-        static readonly CustomObjectFactory FACTORY;
+        static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "FORMULA_PARSER_CHAR_STREAM");
 
         /// <summary>
         /// Sets the formula text to read; call this before readChar or BeginToken.

@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell
 		/// <summary>
 		/// Factory through which the pivot cell factory is created, so it can be substituted.
 		/// </summary>
-		static readonly CustomObjectFactory FACTORY = new dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory<IPivotCellFactory>();
+		static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "PIVOT_CELL_FACTORY");
 
 		IDataPivotCell createDataCell();
 

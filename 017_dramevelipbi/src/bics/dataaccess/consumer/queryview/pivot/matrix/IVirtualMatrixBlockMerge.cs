@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix
         // Factory through which implementations of this interface are created.
         [Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/b" +
             "ics/dataaccess/consumer/queryview/pivot/matrix/IVirtualMatrixBlockMerge;>;")]
-        static readonly CustomObjectFactory FACTORY;
+        static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "PIVOT_MATRIX_BLOCK_MERGE");
 
         // Call this first, before any sections are assigned; it supplies the client type and the
         // cell factory used for the merged cells.

@@ -17,9 +17,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix
 		// One factory produces matrices that insert rows and the other matrices that insert
 		// columns; both create IVirtualMatrixInsert instances.
 		[Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/pivot/matrix/IVirtualMatrixInsert;>;")]
-		static readonly CustomObjectFactory FACTORY_INSERT_ROWS;
+		static readonly CustomObjectFactory FACTORY_INSERT_ROWS = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "PIVOT_MATRIX_INSERT_ROWS");
 		[Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/pivot/matrix/IVirtualMatrixInsert;>;")]
-		static readonly CustomObjectFactory FACTORY_INSERT_COLUMNS;
+		static readonly CustomObjectFactory FACTORY_INSERT_COLUMNS = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "PIVOT_MATRIX_INSERT_COLUMNS");
 
 		// Insert places the cells at a given position, while add appends them and returns the
 		// index where they went.

@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix
     public interface IVirtualMatrixUiConverter : IMxGridMatrix
     {
         [Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/pivot/matrix/IVirtualMatrixUiConverter;>;")]
-        public static readonly CustomObjectFactory FACTORY;
+        public static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "PIVOT_TABLE_UICONVERTER");
 
         IPivotObjectFactory getConverterFactory();
 

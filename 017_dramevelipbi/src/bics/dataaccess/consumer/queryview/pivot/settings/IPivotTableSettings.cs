@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings {
         /// <summary>
         /// Factory used to create settings instances; it is also exposed through __Fields.
         /// </summary>
-        public static readonly CustomObjectFactory FACTORY;
+        public static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "PIVOT_TABLE_SETTINGS");
 
         public const int FIRST = 0;
         /// <summary>

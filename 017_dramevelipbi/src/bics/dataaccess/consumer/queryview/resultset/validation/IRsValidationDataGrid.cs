@@ -17,9 +17,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation
 		/// Factory through which implementations of this grid are created, so they can be
 		/// substituted.
 		/// </summary>
-		static readonly CustomObjectFactory FACTORY = new dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory<IRsValidationDataGrid>();
+		static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "VALIDATION_DATA_GRID");
 
 		/// <param name="ivdw"> Writer used for the validation data. </param>
 		void fillGrid(IValidationDataWriter ivdw);
+		void setup(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation.IRsValidationGridModel model);
 	}
 }

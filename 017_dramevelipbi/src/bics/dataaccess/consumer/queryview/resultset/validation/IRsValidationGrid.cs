@@ -5,5 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation
     /// </summary>
     public interface IRsValidationGrid
     {
+        string getGrid();
+        void getGrid(pritatix.io.Writer writer);
     }
 }

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation
 	public interface IRsValidationGridModel
 	{
 		/// <summary> <p> Setups instance of  <tt>IRsValidationGridModel</tt>.  </p> <p>Not allow to change <tt>IResultSet</tt> representation </p> </summary>
-		public static readonly CustomObjectFactory FACTORY = new RsValidationGridModelOFin();
+		public static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "VALIDATION_GRID_MODEL");
 		
 		/// <summary> Configurate
 		/// 

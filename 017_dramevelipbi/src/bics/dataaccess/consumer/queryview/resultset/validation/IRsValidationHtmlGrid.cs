@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation
 		// CustomObjectFactory typed by Signature for IRsValidationHtmlGrid; it is not declared new
 		// because no base member of the same name is hidden.
 		[Signature("Lcom/sap/ip/bi/base/service/objectfactory/CustomObjectFactory<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/validation/IRsValidationHtmlGrid;>;")]
-		static readonly CustomObjectFactory FACTORY;
+		static readonly CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "VALIDATION_HTML_GRID");
 
         // Java-side mirror of FACTORY, holding the same factory instance once __Fields is
         // initialized.
@@ -31,6 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation
                 FACTORY = IRsValidationHtmlGrid.FACTORY;
             }
         }
+		void setup(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation.IRsValidationGridModel model);
 	}
 	
 }

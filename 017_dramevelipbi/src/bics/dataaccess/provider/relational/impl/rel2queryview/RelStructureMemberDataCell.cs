@@ -281,7 +281,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         // has the form "text (name)", for example "Revenue (REV)".
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ToString() {
-            return new global::pritatix.lang.StringBuilder().append(global::pritatix.lang.String.valueOf((global::pritatix.lang.Object)this.getText())).append(" (").append(this.getName()).append(")").ToString();
+            return new global::pritatix.lang.StringBuilder().append(global::pritatix.lang.String.valueOf((object)this.getText())).append(" (").append(this.getName()).append(")").ToString();
         }
         
         // The typed overloads only narrow the record type and forward to the IRecords version, so

@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata
 		public virtual dramevel.ip.bi.@base.application.@base.IObject getInfoProvider()
 		{
 			// A fresh info provider object is created on each call.
-			return (dramevel.ip.bi.@base.application.@base.IObject)new fp(this);
+			return (dramevel.ip.bi.@base.application.@base.IObject)new SampleInfoProviderObject(this);
 		}
 
 		[Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/samples/randomdata/SampleRelationalProviderField;>;")]

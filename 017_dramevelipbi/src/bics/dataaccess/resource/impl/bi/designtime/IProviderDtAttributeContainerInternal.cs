@@ -5,5 +5,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	/// </summary>
 	public interface IProviderDtAttributeContainerInternal
 	{
+		ProviderDtAttribute getAttributeById(int attributeId);
 	}
 }

@@ -23,7 +23,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	"Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtAttribute;")]
 	public class ProviderDtAttribute : ProviderDtInfoObject, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttribute, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor
 	{
-		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject container;
 
 		// NoInlining keeps each Java method as its own frame, so stack traces and line tables
 		// still match.
@@ -71,7 +70,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	"tHierarchy;IIII)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfo" +
 	"ObjectMember;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected internal virtual dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember __n6ca609e0eb7e92b01bb7fa29(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy pdh, int i1, int i2, int i3, int i4)
+		protected internal override dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember __n6ca609e0eb7e92b01bb7fa29(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy pdh, int i1, int i2, int i3, int i4)
 		{
 			// Delegates with unchanged arguments, so overriding createMember also changes what
 			// this bridge returns.

@@ -338,6 +338,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 			return getQuery().getDimension(metaData.getString("DIMENSION"));
 		}
 
+		[global::IKVM.Attributes.NameSig("createMember", "(Ldramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy;IIII)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
+		protected internal override dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember __n6ca609e0eb7e92b01bb7fa29(ProviderDtHierarchy hierarchy, int sid, int parentId, int nodeTypeId, int level) {
+			return createMember(hierarchy, sid, parentId, nodeTypeId, level);
+		}
+
 		public virtual ProviderDtCharacteristicMember createMember(ProviderDtHierarchy hierarchy,
 		        int sid,
 		        int parentId,

@@ -10,6 +10,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         "/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObject<TT;>;")]
     public abstract partial class ProviderDtInfoObject : global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor
     {
+        // Subclasses create their members with their own types through createMember and implement
+        // this bridge with the interface type.
+        [global::IKVM.Attributes.NameSig("createMember", "(Ldramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy;IIII)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
+        protected internal abstract global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember __n6ca609e0eb7e92b01bb7fa29(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy hierarchy, int sid, int parentId, int nodeTypeId, int level);
+
+        // The info object an attribute belongs to.
+        internal global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject container;
+
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         private global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube.ProviderDtCube cube;
         private global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtQuery query;
@@ -43,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             // instance, and its hierarchy, parent, node type and level are not re-read.
             global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember temp_IProviderDtInfoObjectMember0 = this.getMember(id0);
             if (temp_IProviderDtInfoObjectMember0 == null) {
-                temp_IProviderDtInfoObjectMember0 = this.createMember(hierarchy, id0, memberAccessor.getParentMemberId(member), memberAccessor.getNodeTypeId(member), memberAccessor.getLevel(member));
+                temp_IProviderDtInfoObjectMember0 = this.__n6ca609e0eb7e92b01bb7fa29(hierarchy, id0, memberAccessor.getParentMemberId(member), memberAccessor.getNodeTypeId(member), memberAccessor.getLevel(member));
                 this.getMembersMap().put(global::pritatix.lang.Integer.valueOf(id0), temp_IProviderDtInfoObjectMember0);
             }
             global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember result = temp_IProviderDtInfoObjectMember0;

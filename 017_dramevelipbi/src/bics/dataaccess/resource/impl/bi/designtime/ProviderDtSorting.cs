@@ -16,6 +16,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 /// </summary>
 [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSorting" })]
 public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSorting, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
+	// Runs the static initializer of this class.
+	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	[global::System.Runtime.CompilerServices.SpecialName]
+	public static void eww()
+	{
+	}
+
 	[Modifiers(Modifiers.Private|Modifiers.Static|Modifiers.Final)]
 	[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 	private static pritatix.util.List PRESENTATIONS_KEY;

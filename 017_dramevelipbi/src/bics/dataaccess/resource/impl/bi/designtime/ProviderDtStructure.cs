@@ -24,6 +24,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	[Implements(new[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructure", "dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNodeType" })]
 	public class ProviderDtStructure : ProviderDtCharacteristicBase, IProviderDtStructure, IProviderDtCharacteristic, IProviderDtInfoObjectAttributeContainer, IProviderDtAttributeContainer, IProviderDtInfoObject, IObject, IProviderDtInfoObjectMemberAccessor, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, IProviderDtNodeType
 	{
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtStructureHierarchy hierarchy;
+
 		internal pritatix.util.List members;
 
 		[LineNumberTable(new byte[]
@@ -508,7 +510,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		[NameSig("createMember", "(Ldramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy;IIII)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual IProviderDtInfoObjectMember createInfoObjectMember(ProviderDtHierarchy pdh, int i1, int i2, int i3, int i4)
+		protected internal override IProviderDtInfoObjectMember __n6ca609e0eb7e92b01bb7fa29(ProviderDtHierarchy pdh, int i1, int i2, int i3, int i4)
 		{
 			return createMember(pdh, i1, i2, i3, i4);
 		}

@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.functionmodule {
                     this.fields.add(new FunctionModuleRelationalProviderField(column, this.dataTableStructure.getFieldDescription(fieldAccessor), type, fieldAccessor));
                 }
             }
-            this.infoProvider = new FunctionModuleInfoProvider(this);
+            this.infoProvider = new ef(this);
         }
 
         public virtual dramevel.ip.bi.@base.application.@base.IObject getInfoProvider() {

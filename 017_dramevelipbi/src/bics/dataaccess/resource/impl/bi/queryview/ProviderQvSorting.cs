@@ -8,6 +8,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvSorting" })]
 	public class ProviderQvSorting : global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderSorting, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvSorting, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSorting, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void EnsureInitialized()
+		{
+		}
+
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
 		private static global::pritatix.util.List supportedTypes;
 

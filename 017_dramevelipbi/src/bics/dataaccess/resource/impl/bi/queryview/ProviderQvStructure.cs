@@ -47,6 +47,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         IProviderQvStructureAddKeyfigure,
         IProviderMemberAccessSupport
     {
+        // Runs the static initializer of this class.
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.SpecialName]
+        public static void bgz()
+        {
+        }
+
 
         /// <summary>
         /// Member name mapped to the result member; getMember(string) turns this name into

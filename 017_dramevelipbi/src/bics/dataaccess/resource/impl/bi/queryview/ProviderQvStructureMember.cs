@@ -26,14 +26,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             ProviderQvDataCell dataCell = providerSQ.getDataCellByKid(getId());
             if (dataCell == null)
             {
-                IList<ProviderQvDataCell> dataCells = providerSQ.getDataCells();
+                pritatix.util.List dataCells = providerSQ.getDataCells();
                 int i = 0;
-                int size = dataCells.Count;
+                int size = dataCells.size();
                 while (i < size)
                 {
                     // Each cell is compared by reference against this member within the owning
                     // structure; the first match wins.
-                    dataCell = dataCells[i];
+                    dataCell = (ProviderQvDataCell)dataCells.get(i);
                     if (dataCell.getStructureMember((IProviderQvStructure) getInfoObject()) == this)
                     {
                         break;
@@ -60,12 +60,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             ProviderQvDataCell dataCell = providerSQ.getDataCellByKid(getId());
             if (dataCell == null)
             {
-                IList<ProviderQvDataCell> dataCells = providerSQ.getDataCells();
+                pritatix.util.List dataCells = providerSQ.getDataCells();
                 int i = 0;
-                int size = dataCells.Count;
+                int size = dataCells.size();
                 while (i < size)
                 {
-                    dataCell = dataCells[i];
+                    dataCell = (ProviderQvDataCell)dataCells.get(i);
                     if (dataCell.getStructureMember((IProviderQvStructure) getInfoObject()) == this)
                     {
                         break;

@@ -6,6 +6,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSorting" })]
 	public class ProviderSorting : global::dramevel.ip.bi.@base.@event.EventSource, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSorting, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void vb()
+		{
+		}
+
 		[Modifiers(Modifiers.Static | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 		internal static global::pritatix.util.List PRESENTATIONS_TEXT;

@@ -1,6 +1,5 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.connection
 {
-	using LocalizationKeys = dramevel.ip.bi.bics.dataaccess.resource.impl.@file.connection.LocalizationKeys;
 	using ResourceConnectionException = dramevel.ip.bi.@base.application.service.connection.@file.ResourceConnectionException;
 	using StreamUtils = dramevel.ip.bi.util.StreamUtils;
 

@@ -6,7 +6,14 @@ using IResourceConnection=dramevel.ip.bi.@base.application.service.connection.fi
 /// <summary>
 /// Resolves resource names through an optional mapping before handing them to the concrete lookup.
 /// </summary>
-internal abstract class ResourceConnection:pritatix.lang.Object,IResourceConnection{static readonly string[] EMPTY;
+internal abstract class ResourceConnection:pritatix.lang.Object,IResourceConnection{
+	// Runs the static initializer of this class.
+	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	[global::System.Runtime.CompilerServices.SpecialName]
+	public static void arx()
+	{
+	}
+static readonly string[] EMPTY;
 readonly Map m_resourceNameMapping;
 
 protected internal abstract IResource getLowLevelResource(string resourceName,string mappedName);

@@ -4,6 +4,13 @@ using dramevel.ip.bi.bics.exceptions;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.exceptions {
 	public class BicsResourceFileRuntimeException : BicsBaseRuntimeException {
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void evm()
+		{
+		}
+
 		private const long serialVersionUID = -2788790015864919134L;
 
 		/// <summary>

@@ -11,6 +11,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions
     /// </summary>
     public class INAProcessingCancelledException : INARuntimeException
     {
+        // Runs the static initializer of this class.
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.SpecialName]
+        public static void hrr()
+        {
+        }
+
         /// <summary>
         /// The class object is passed with the key so the base can resolve the message for this
         /// exception type.

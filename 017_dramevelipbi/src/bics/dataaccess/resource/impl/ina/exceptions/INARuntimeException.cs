@@ -11,6 +11,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions
 	/// </summary>
 	public class INARuntimeException : dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void fnc()
+		{
+		}
+
 		private const long serialVersionUID = 1L;
 
 		/// <summary>

@@ -117,8 +117,7 @@ public class INALevel
         {
 			int
 				index2 = 31 * result;
-			result = index2 + (levelUniqueName == null ? 0 : ((pritatix.lang.Object)
-				levelUniqueName).GetHashCode());
+			result = index2 + (levelUniqueName == null ? 0 : levelUniqueName.GetHashCode());
         }
         {
 			int

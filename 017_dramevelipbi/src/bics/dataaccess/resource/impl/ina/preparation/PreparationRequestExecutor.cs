@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				// The selector is initialized here, on the calling thread, before its task is
 				// queued.
 				selector.initialization();
-				ResultSetPrefetchCallable task = new ResultSetPrefetchCallable(this, selector, executionCancellationHandler);
+				PreparationRequestExecutor_1 task = new PreparationRequestExecutor_1(this, selector, executionCancellationHandler);
 				hashSet.add(task);
 			}
 			pritatix.util.concurrent.Callable cancelCallable = this.getCancelCallable(requestSteps, executionCancellationHandler);
@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			{
 				PreparationStepRequest preparationStepRequest = (PreparationStepRequest) iterator.next();
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView selector = preparationStepRequest.getSelector();
-				MetaDataPrefetchCallable task = new MetaDataPrefetchCallable(this, selector, executionCancellationHandler);
+				PrefetchMetaDataCallable task = new PrefetchMetaDataCallable(this, selector, executionCancellationHandler);
 				hashSet.add(task);
 			}
 			pritatix.util.concurrent.Callable cancelCallable = this.getCancelCallable(requestSteps, executionCancellationHandler);

@@ -33,6 +33,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
  [ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport", "dramevel.ip.bi.base.event.IEventListener", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessCacheSupport", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSelectionStateSupport"})]
  public abstract class INAInfoObject : EventSource, IProviderInfoObject, IProviderMdInfoObject, IObject, IProviderPresentationSupport, IProviderMdPresentationSupport, IEventListener, IProviderMemberAccessSupport, IProviderMdMemberAccessSupport, IProviderCapability, IProviderMemberAccessCacheSupport, IProviderSelectionStateSupport
  {
+     // Runs the static initializer of this class.
+     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+     [global::System.Runtime.CompilerServices.SpecialName]
+     public static void ud()
+     {
+     }
+
   private static List PRESENTATIONS_KEY;    
 
   public static List PRESENTATIONS_KEY_TEXT;    

@@ -28,6 +28,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
+using Sorting = dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 {

@@ -5,6 +5,7 @@ using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
+using Sorting = dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;

@@ -508,13 +508,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvSorting global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic.getResultSetSorting()
 		{
-			return __n9030530e0e9c40149e25642e();
+			return getResultSetSorting();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer.getAttribute(global::System.String name)
 		{
-			return __nad62fb96b6cd0f83462a24af(name);
+			return getAttribute(name);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]

@@ -3,6 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 	using System.Runtime.CompilerServices;
 	using global::IKVM.Attributes;
 	using global::IKVM.Runtime;
+	using global::ikvm.runtime;
 	using global::pritatix.lang;
 	using global::pritatix.text;
 	using global::pritatix.util;

@@ -30,6 +30,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
     public class INAQvSorting : EventSource, IProviderQvSorting, IProviderSorting, IProviderCapability,
         IProviderQvHierarchySorting
     {
+        // Runs the static initializer of this class.
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.SpecialName]
+        public static void isw()
+        {
+        }
+
         [Modifiers(Modifiers.Static | Modifiers.Final)]
         internal static List PRESENTATIONS_TEXT;
         [Modifiers(Modifiers.Static | Modifiers.Final)]

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula.INAFormulaCapabilities formulaCapabilities;
 
-		internal dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvHierarchy hierarchy;
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvStructureHierarchy hierarchy;
 
 		internal string inaName;
 

@@ -281,7 +281,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 		public virtual void setHierarchyLevel(int level) {
 			// The level object is obtained from the structure's hierarchy, so the structure must
 			// already have a hierarchy when this is called.
-			this.level = this.structure.getHierarchy().getNewLevel(level);
+			this.level = ((dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvStructureHierarchy)this.structure.getHierarchy()).getNewLevel(level);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

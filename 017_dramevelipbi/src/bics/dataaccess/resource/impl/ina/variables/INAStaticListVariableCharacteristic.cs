@@ -380,13 +380,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		[IKVM.Attributes.HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport.createSelectionComponentList()
 		{
-			return this.__n483697d0bc6e995ff2bb84d9();
+			return this.createSelectionComponentList();
 		}
 
 		[IKVM.Attributes.HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport.createPresentationLiteralMember()
 		{
-			return this.__nfd8df682f42d3816ab092b51();
+			return this.createPresentationLiteralMember();
 		}
 	}
 }

@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		[HideFromJava]
 		IProviderComponentList IProviderMemberAccessSupport.createSelectionComponentList()
 		{
-			return this.__n483697d0bc6e995ff2bb84d9();
+			return this.createSelectionComponentList();
 		}
 
 		[LineNumberTable(new byte[]
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		[HideFromJava]
 		IProviderLiteralMember IProviderMemberAccessSupport.createPresentationLiteralMember()
 		{
-			return this.__nfd8df682f42d3816ab092b51();
+			return this.createPresentationLiteralMember();
 		}
 
 		[HideFromJava]

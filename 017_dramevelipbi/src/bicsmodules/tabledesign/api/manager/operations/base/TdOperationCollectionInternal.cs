@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [Signature("()Ljava/util/Iterator<TT;>;")]
         public virtual pritatix.util.Iterator iterator()
         {
-            return new OperationIterator(this);
+            return new TdOperationCollectionInternal_Iterator(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

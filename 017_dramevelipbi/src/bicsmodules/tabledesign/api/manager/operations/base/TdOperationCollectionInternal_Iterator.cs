@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
 		internal TdOperationCollectionInternal_Iterator(TdOperationCollectionInternal outer_)
 			: base()
 		{
-			pritatix.util.Map/*<java.lang.String, bali.util.List<? extends dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>>*/ _list = TdOperationCollectionInternal.csg(outer_);
+			pritatix.util.Map/*<java.lang.String, bali.util.List<? extends dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>>*/ _list = TdOperationCollectionInternal.accessOperations(outer_);
 			this.masterIterator = _list.values().iterator();
 		}
 

@@ -161,8 +161,8 @@ public abstract class TdCharacteristicSpecial : pritatix.lang.Enum, ITdCharacter
     /// </summary>
     static TdCharacteristicSpecial()
     {
-        keyFigureStructure = new TdCharacteristicSpecialKeyfigureStructure("KEY_FIGURE_STRUCTURE", 0);
-        empty = new TdCharacteristicSpecialEmptyLine("EMPTY", 1);
+        keyFigureStructure = new TdCharacteristicSpecialKeyFigureStructure("KEY_FIGURE_STRUCTURE", 0);
+        empty = new TdCharacteristicSpecialEmpty("EMPTY", 1);
         emptyAlternativeAxis = new TdCharacteristicSpecialEmptyAlternativeAxis("EMPTY_ALTERNATIVE_AXIS", 2);
         scalingFactor = new TdCharacteristicSpecialScalingFactor("SCALING_FACTOR", 3);
         // Built from the properties, which read the fields assigned just above, so this line must

@@ -174,7 +174,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 					}
 				}
 				IList associatedOps = engine.getAssociatedOperations(resultCharacteristic, TdPosition.AFTER);
-				foreach(ITdOperationAddLine addedOp in associatedOps) {
+				for (pritatix.util.Iterator iter = associatedOps.iterator(); iter.hasNext(); ) {
+					ITdOperationAddLine addedOp = (ITdOperationAddLine) iter.next();
 					TdLineRangeContainer opLocation = addedOp.getLineLocation(engine);
 					if (opLocation != null) {
 						if (merger == null) {

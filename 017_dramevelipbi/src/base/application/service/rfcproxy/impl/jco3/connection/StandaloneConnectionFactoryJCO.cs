@@ -1,4 +1,6 @@
 using System.Runtime.CompilerServices;
+using dramevel.conn.jco;
+using dramevel.conn.jco.server;
 using pritatix.lang;
 using pritatix.lang.reflect;
 using pritatix.util;
@@ -12,6 +14,22 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 {
 	public partial class StandaloneConnectionFactoryJCO : StandaloneConnectionFactory
 	{
+		private static object GLOBAL_LOCK;
+
+		private static JcoDataProviderSingleton dataProvider;
+
+		private static JcoSessionReferenceProvider sessionReferenceProvider;
+
+		private Map connections;
+
+		private Map jcoServerMap;
+
+		private Map jco3ServerThrowableListenerMap;
+
+		private Map jco3ServerChangeStateListenerMap;
+
+		private object passport;
+
 		/// <summary>
 		/// The lock is static because the destination data provider is registered once per process,
 		/// so every factory instance must serialize on the same object.
@@ -27,7 +45,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 			this.jcoServerMap = new HashMap();
 			this.jco3ServerThrowableListenerMap = new HashMap();
 			this.jco3ServerChangeStateListenerMap = new HashMap();
-			Jco3ServerFunctionHandlerFactoryService service = Jco3ServerFunctionHandlerFactoryService.getInstance();
+			IJco3ServerFunctionHandlerFactoryService service = Jco3ServerFunctionHandlerFactoryService.getInstance();
 			// The default handler factory is installed only when none exists, so one registered
 			// earlier is kept.
 			if (service == null)
@@ -185,6 +203,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 						}
 					}
 					while (retry);
+					this.connections.put(alias, jcoDestination);
 				}
 				return jcoDestination;
 			}

@@ -72,6 +72,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 
         // The characteristic is taken from the hierarchy, so a node always belongs to the same
         // characteristic as its hierarchy.
+        private DtHierarchy hierarchy;
+
         internal DtNode(DtHierarchy pHierarchy, IProviderDtNode providerNode)
             : base(pHierarchy.getCharacteristic(), providerNode)
         {
@@ -197,7 +199,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 
         dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristicMember.getInfoObject()
         {
-            return ((DtCharacteristicMember)this).__n39dcf82789b5465d2b75d667();
+            return (global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristic)((DtCharacteristicMember)this).__n39dcf82789b5465d2b75d667();
         }
 
 

@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 			// here.
 			if ((object) providerMember.getType() == (object) dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER)
 			{
-				return new dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarchy.DtLiteralMember(this, (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtLiteralMember) providerMember);
+				return new dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtLiteralMember(this, (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtLiteralMember) providerMember);
 			}
 			// Fallback for all remaining types. The cast throws if the provider member is not a
 			// characteristic member.
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 			}
 			// The result is typed as a characteristic member, so only members the characteristic
 			// holds can come back from this step.
-			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarchy.DtCharacteristicMember dtCharacteristicMember = this.hierarchy.getCharacteristic().lookupMember(providerMember);
+			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtCharacteristicMember dtCharacteristicMember = this.hierarchy.getCharacteristic().lookupMember(providerMember);
 			if ((object) dtCharacteristicMember != null)
 			{
 				return dtCharacteristicMember;
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		virtual public global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase getMemberAccessPresentations()
 		{
-			return base.getMemberAccessPresentationsInternal();
+			return base.getMemberAccessPresentations();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		virtual public DtSelectionCapabilities getMemberAccessSelectionCapabilities()
 		{
-			return base.getMemberAccessSelectionCapabilitiesInternal();
+			return base.getMemberAccessSelectionCapabilities();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		virtual public DtSorting getMemberAccessSorting()
 		{
-			return base.getMemberAccessSortingInternal();
+			return base.getMemberAccessSorting();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -366,7 +366,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		virtual public DtSorting getRuntimeSorting()
 		{
-			return base.getRuntimeSortingInternal();
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtSorting)base.getRuntimeSorting();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -422,7 +422,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		virtual public dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtLiteralMember createPresentationLiteralMember()
 		{
-			return base.createPresentationLiteralMemberInternal();
+			return base.createPresentationLiteralMember();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -446,7 +446,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtAttributeContainer.getMemberAccessAttributes()
 		{
-			return this.getMemberAccessAttributesInternal();
+			return this.getMemberAccessAttributes();
 		}
 	}
 }

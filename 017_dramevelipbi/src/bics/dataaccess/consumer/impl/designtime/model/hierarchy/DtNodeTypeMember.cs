@@ -86,6 +86,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 			105,
 			103
 		})]
+		private DtNodeType nodeType;
+
+		// The attribute members of this member, by attribute; filled on first use.
+		private pritatix.util.Hashtable attributeMembers;
+
 		public DtNodeTypeMember(DtNodeType nodeType, IProviderDtCharacteristicMember providerMember) : base(providerMember)
 		{
 			this.nodeType = nodeType;

@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 
         dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristicMember.getInfoObject()
         {
-            return ((DtCharacteristicMember)this).__n39dcf82789b5465d2b75d667();
+            return (global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristic)((DtCharacteristicMember)this).__n39dcf82789b5465d2b75d667();
         }
 
 

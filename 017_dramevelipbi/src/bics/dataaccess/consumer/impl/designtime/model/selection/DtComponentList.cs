@@ -56,7 +56,7 @@ public virtual void destroy() {
 	// After destroy the fields are null, and every later call that uses them fails.
 	this.list = null;
 	this.providerList = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponentList)null);
-	this.infoObject = ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.IDtInfoObjectInternal)null);
+	this.infoObject = ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal)null);
 }
 
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -375,7 +375,7 @@ public virtual global::System.Boolean isOnlySingleMembersSelection(global::Syste
 	global::System.Int32 n = 0;
 	
 	while (isOnlySmc != 0 && n < this.size()) {
-		global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent comp = this.get(n);
+		global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent comp = ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(n));
 		
 		isOnlySmc &= comp.isOnlySingleMembersSelection(allowNodes) ? 1 : 0;
 		n++;
@@ -389,7 +389,7 @@ public virtual global::System.Boolean isOnlySingleMembersSelection(global::Syste
 159, 60, 163, 126, 162})]
 public virtual global::System.Boolean isSingleMemberSelection(global::System.Boolean allowNode) {
 	// This holds only when there is exactly one component that is itself a single member.
-	if (this.size() == 1 && this.get(0).isSingleMemberSelection(allowNode)) {
+	if (this.size() == 1 && ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(0)).isSingleMemberSelection(allowNode)) {
 		return true;
 	}
 	
@@ -469,9 +469,9 @@ public virtual global::System.String getDisplayString(global::System.Boolean omi
 		// Components with a null or empty display string are skipped, and the rest are joined with
 		// "; ". For example, "A", "" and "B" give "A; B". An empty list gives "".
 		if (displayString == ((global::System.Object)null) || global::pritatix.lang.String.instancehelper_length(displayString) == 0) {
-			displayString = this.get(i).getDisplayString(omitAttributes);
+			displayString = ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(i)).getDisplayString(omitAttributes);
 		} else {
-			global::System.String curCompDisplayString = this.get(i).getDisplayString(omitAttributes);
+			global::System.String curCompDisplayString = ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(i)).getDisplayString(omitAttributes);
 			
 			if (curCompDisplayString != ((global::System.Object)null) && global::pritatix.lang.String.instancehelper_length(curCompDisplayString) > 0) {
 				displayString = "" + ((global::System.Object)displayString) + "; " + ((global::System.Object)curCompDisplayString);
@@ -557,7 +557,7 @@ public virtual global::System.Boolean setInputString(global::System.String @stri
 public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember getSingleMember() {
 	// This needs exactly one component. Any other size throws.
 	if (this.size() == 1) {
-		return this.get(0).getSingleMember();
+		return ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(0)).getSingleMember();
 	} else {
 		throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException());
 	}
@@ -575,7 +575,7 @@ public virtual global::pritatix.util.List getSingleMembers() {
 		global::System.Int32 size = this.size();
 		global::pritatix.util.ArrayList members = new global::pritatix.util.ArrayList(size);
 		for (global::System.Int32 i = 0; i < size; i++) {
-			global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent dtComponent = this.get(i);
+			global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent dtComponent = ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(i));
 			
 			// The no-argument check delegates with allowNode false, so node components fall
 			// through to getSingleMembers.

@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
 		{
 			if (characteristic == null)
 			{
-				IProviderDtVariableCharacteristic pDtCharacteristic = providerObject.getReferenceCharacteristic();
+				IProviderDtVariableCharacteristic pDtCharacteristic = ((IProviderDtHierarchyVariable)providerObject).getReferenceCharacteristic();
 				if (pDtCharacteristic != null)
 				{
 					characteristic = new DtVariableCharacteristic(cube, pDtCharacteristic);

@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string getDefaultValue()
 		{
-			return providerObject.getDefaultValue();
+			return ((IProviderDtTextVariable)providerObject).getDefaultValue();
 		}
 
 		/// <summary>
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
 		{
 			// Gives an empty string instead of null when the provider has no default, so callers
 			// always get a string.
-			return (!providerObject.hasDefaultValue() ? "" : providerObject.getDefaultValue());
+			return (!((IProviderDtTextVariable)providerObject).hasDefaultValue() ? "" : ((IProviderDtTextVariable)providerObject).getDefaultValue());
 		}
 	}
 }

@@ -177,7 +177,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.visitor
 			}
 			// Catches a direct two-way cycle only. If the referenced member is itself a formula
 			// that uses this formula's name or alternative name, the formula is rejected.
-			IQvFormula memberFormula = (IQvFormula)qvCharacteristic.getCharacteristic().getFormulaCapabilities().getFormulaMembers().get(result.getName());
+			IQvFormula memberFormula = (IQvFormula)qvCharacteristic.getFormulaCapabilities().getFormulaMembers().get(result.getName());
 			if (memberFormula != null)
 			{
 				formulaIsSemanticallyCorrect = !(memberFormula.getUsedCharacteristicMembers().get(formula.getName()) != null || memberFormula.getUsedCharacteristicMembers().get(formula.getAlternativeName()) != null);

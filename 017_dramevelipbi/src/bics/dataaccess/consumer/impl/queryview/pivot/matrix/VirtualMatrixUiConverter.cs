@@ -1115,8 +1115,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
                 m_recycleCell.setBorderStyleLead(noBorder);
                 m_recycleCell.setBorderStyleTrail(noBorder);
                 IMxGridCell gridCell = m_recycleCell;
-                Rgb.ixp();
-                gridCell.setBackgroundColor(new Rgb("white"));
+                Rgb white = new Rgb();
+                white.setColor(255, 255, 255);
+                gridCell.setBackgroundColor(white);
                 m_recycleCell.setUseBackgroundColor(true);
             }
 

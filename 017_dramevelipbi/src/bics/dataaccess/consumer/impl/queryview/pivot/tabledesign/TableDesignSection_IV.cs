@@ -8,6 +8,9 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.@base.application.display.attributes;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesign {
 public class TableDesignSection_IV:dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.data.Section_IV {
+protected TableDesignSection_IV(dramevel.ip.bi.@base.application.display.attributes.GenericClientType client, dramevel.ip.bi.@base.application.IApplication app, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III rowInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III columnInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet rs, bool hasDocuments, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCellFactory cellFactory) : base(client, app, rowInfo, columnInfo, rs, hasDocuments, cellFactory) {
+}
+
 /// <summary>
 /// A result set with any available data cells gets a full data section. A result set with zero
 /// cells gets a section of new lines instead.

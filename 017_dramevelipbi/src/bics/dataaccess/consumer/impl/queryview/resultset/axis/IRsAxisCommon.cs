@@ -100,5 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		/// <returns> the axis fingerprint
 		/// </returns>
 		long createFingerprint();
+		pritatix.util.List addDrillTuples(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement drillElement, pritatix.util.List providerTuples);
+		void addToParentChildDetectors(int elementPosition, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement element);
 	}
 }

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		/// </summary>
 		internal IResultSetBaseInt resultSet;
 
-		private dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement element;
+		internal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement element;
 
 		public IQvAxisInternal axis;
 

@@ -453,6 +453,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			
 			public static ResultVisibilityMode ADDITIONAL;
 			
+			public static ResultVisibilityMode APPLY_HIDDEN_AGGREGATION;
+			
+			public static ResultVisibilityMode REMOVE_NOT_INTENDED_TYPES;
+			
+			public static ResultVisibilityMode KEEP_ONLY_INTENDED_TYPES;
+			
 			private static ResultVisibilityMode[] allValues;
 			
 			static ResultVisibilityMode()
@@ -460,7 +466,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 				ALL = new ResultVisibilityMode("ALL", 0);
 				DEFAULT = new ResultVisibilityMode("DEFAULT", 1);
 				ADDITIONAL = new ResultVisibilityMode("ADDITIONAL", 2);
-				allValues = new ResultVisibilityMode[]{ ALL, DEFAULT, ADDITIONAL};
+				APPLY_HIDDEN_AGGREGATION = new ResultVisibilityMode("APPLY_HIDDEN_AGGREGATION", 3);
+				REMOVE_NOT_INTENDED_TYPES = new ResultVisibilityMode("REMOVE_NOT_INTENDED_TYPES", 4);
+				KEEP_ONLY_INTENDED_TYPES = new ResultVisibilityMode("KEEP_ONLY_INTENDED_TYPES", 5);
+				allValues = new ResultVisibilityMode[]{ ALL, DEFAULT, ADDITIONAL, APPLY_HIDDEN_AGGREGATION, REMOVE_NOT_INTENDED_TYPES, KEEP_ONLY_INTENDED_TYPES};
 			}
 			
 			private ResultVisibilityMode(string name, int ordinal):base(name, ordinal)

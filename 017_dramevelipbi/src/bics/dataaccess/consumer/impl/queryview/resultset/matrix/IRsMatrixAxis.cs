@@ -7,5 +7,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 	{
 		int size();
 		void init(RsAxisInitConstant raic);
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple getTuple(int index);
 	}
 }

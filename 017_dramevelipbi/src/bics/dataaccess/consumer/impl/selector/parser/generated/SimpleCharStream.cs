@@ -51,6 +51,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
         {
         }
 
+        public virtual void ReInit(pritatix.io.InputStream stream, string encoding, int startLine, int startColumn)
+        {
+            ReInit(encoding == null ? new pritatix.io.InputStreamReader(stream) : new pritatix.io.InputStreamReader(stream, encoding), startLine, startColumn, 4096);
+        }
+
         public virtual void ReInit(pritatix.io.Reader stream)
         {
             ReInit(stream, 1, 1, 4096);

@@ -96,6 +96,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
             return new global::pritatix.lang.StringBuilder("Lexical error at line ").append(errorLine).append(", column ").append(errorColumn).append(".  Encountered: ").append(EOFSeen ? "<EOF> " : new global::pritatix.lang.StringBuilder("\"").append(addEscapes(global::pritatix.lang.String.valueOf(curChar))).append("\"").append(" (").append(num).append("), ").ToString()).append("after : \"").append(addEscapes(errorAfter)).append("\"").ToString();
         }
 
+        // Builds the message from the state of the token manager at the lexical error.
+        public TokenMgrError(bool EOFSeen, int lexState, int errorLine, int errorColumn, string errorAfter, char curChar, int reason) : this(LexicalError(EOFSeen, lexState, errorLine, errorColumn, errorAfter, curChar), reason)
+        {
+        }
+
         [LineNumberTable(new byte[]
         {
             82, 105, 103

@@ -16,6 +16,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.excep
         internal const int LOOP_DETECTED = 3;
         private const long serialVersionUID = 1L;
 
+        // Builds the message from the state of the token manager at the lexical error.
+        public TokenMgrError(bool EOFSeen, int lexState, int errorLine, int errorColumn, string errorAfter, char curChar, int reason) : this(LexicalError(EOFSeen, lexState, errorLine, errorColumn, errorAfter, curChar), reason)
+        {
+        }
+
         public TokenMgrError(string message, int reason) :
             base(message)
         {

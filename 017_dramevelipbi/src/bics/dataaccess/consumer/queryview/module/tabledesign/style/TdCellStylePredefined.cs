@@ -1496,7 +1496,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			// The id is typed PREDEFINED, which is what lets valueOf(ITdStyleIdentifiable) turn a
 			// style's id back into its constant.
 			TdStyleId styleId = new TdStyleId(name, TdStyleType.PREDEFINED);
-			return new da(cellColor, styleId, bold, fontColor, italic, fontSize);
+			return new PredefinedCellStyle(cellColor, styleId, bold, fontColor, italic, fontSize);
 		}
 
 		[LineNumberTable(new byte[]

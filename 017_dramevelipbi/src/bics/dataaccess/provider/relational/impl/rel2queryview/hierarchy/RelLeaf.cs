@@ -64,13 +64,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[HideFromJava]
 		IRelCharacteristic IRelCharacteristicMemberBase.getInfoObject()
 		{
-			return ((RelCharacteristicMember)this).__n39dcf82789b5465d2b75d667();
+			return ((RelCharacteristicMember)this).getInfoObject();
 		}
 
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase.getInfoObject()
 		{
-			return ((RelCharacteristicMember)this).__n39dcf82789b5465d2b75d667();
+			return ((RelCharacteristicMember)this).getInfoObject();
 		}
 
 		[LineNumberTable(new byte[] { 159, 186, 107, 142 }), MethodImpl(MethodImplOptions.NoInlining)]

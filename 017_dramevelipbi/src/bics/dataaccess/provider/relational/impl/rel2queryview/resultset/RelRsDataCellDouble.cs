@@ -13,6 +13,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	/// </summary>
 	public class RelRsDataCellDouble : RelRsDataCell
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void hum()
+		{
+		}
+
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
 		private static IProviderRsCurrencyUnit MIXED_CURRENCY;
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]

@@ -198,10 +198,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				// restricts it ends up unfiltered rather than keeping a stale selection.
 				global::pritatix.util.List selectableFields = this.providerSelectionSupport.getSelectableFields();
 				global::pritatix.util.Iterator iterator = selectableFields.iterator();
-				global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IField field;
+				global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField field;
 				while (iterator.hasNext())
 				{
-					field = (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IField) iterator.next();
+					field = (global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField) iterator.next();
 					this.providerSelectionSupport.removeSelection(field);
 				}
 				iterator = this.cartesianProduct.getComponents().iterator();

@@ -23,6 +23,34 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	})]
 	public abstract class RelSelectionComponent : dramevel.ip.bi.@base.@event.EventSource, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent, dramevel.ip.bi.@base.@event.IEventListener
 	{
+		/// <summary>
+		/// Compares the first member with the second: GREATER_THAN when the first is larger,
+		/// LESS_THAN when it is smaller, else EQUAL. Numbers compare by value, other members by
+		/// their key.
+		/// </summary>
+		internal virtual dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator compareMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember member1, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember member2)
+		{
+			int result;
+			dramevel.ip.bi.@base.application.@base.ValueType valueType = member1.getInfoObject().getMemberValueType();
+			if (valueType != null && valueType.isNumber())
+			{
+				result = pritatix.lang.Double.compare(member1.getDouble(), member2.getDouble());
+			}
+			else
+			{
+				result = pritatix.lang.String.instancehelper_compareTo(member1.getName(), member2.getName());
+			}
+			if (result > 0)
+			{
+				return dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_THAN;
+			}
+			if (result < 0)
+			{
+				return dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_THAN;
+			}
+			return dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL;
+		}
+
 		[DebuggerNonUserCode]
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent.getInfoObject()

@@ -49,13 +49,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus
       }
       // The selection must belong to this exact characteristic object; identity is compared, not
       // equality.
-      if (!System.ReferenceEquals(selection.getInfoObject(), characteristic))
+      if (!object.ReferenceEquals(selection.getInfoObject(), characteristic))
       {
         throw new UnsupportedOperationException();
       }
       // Only the manager's driver characteristic or one of its lock characteristics may carry a
       // selection.
-      if (!System.ReferenceEquals(manager.getDriverCharacteristic(), characteristic) && !manager.getLockCharacteristics().contains(characteristic))
+      if (!object.ReferenceEquals(manager.getDriverCharacteristic(), characteristic) && !manager.getLockCharacteristics().contains(characteristic))
       {
         throw new UnsupportedOperationException();
       }

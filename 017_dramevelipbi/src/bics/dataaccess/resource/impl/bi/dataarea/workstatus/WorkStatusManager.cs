@@ -27,6 +27,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus {
                                    , IWorkStatusManager 
                                    , IDestructible
     {
+        // Runs the static initializer of this class.
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.SpecialName]
+        public static void jer()
+        {
+        }
+
         private static /*final*/ string RFC_FUNCTION_GET;
         private static /*final*/ string RFC_FUNCTION_SET;
         private static /*final*/ string RFC_FUNCTION_CANCEL;

@@ -230,7 +230,7 @@ public class ProviderDtNode : ProviderDtCharacteristicMember, global::dramevel.i
   [HideFromJava]
   global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttributeMember global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember.getAttributeMember(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttribute attr)
   {
-    return this.__nfe4edaa5ec7c963f44d48251(attr);
+    return this.getAttributeMember(attr);
   }
 }
 

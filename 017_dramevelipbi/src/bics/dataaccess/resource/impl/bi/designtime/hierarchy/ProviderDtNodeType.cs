@@ -494,7 +494,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[Modifiers(Modifiers.Protected | Modifiers.Bridge | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[NameSig("createMember", "(Ldramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy;IIII)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
-		protected internal virtual IProviderDtInfoObjectMember __n6ca609e0eb7e92b01bb7fa29(ProviderDtHierarchy hierarchy, int sid, int parentId, int nodeTypeId, int level)
+		protected internal override IProviderDtInfoObjectMember __n6ca609e0eb7e92b01bb7fa29(ProviderDtHierarchy hierarchy, int sid, int parentId, int nodeTypeId, int level)
 		{
 			return createMember(hierarchy, sid, parentId, nodeTypeId, level);
 		}

@@ -327,7 +327,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 					// holds the node value, HIGH holds the node type name, and the hierarchy name
 					// and version are kept so getLow can find the node again. Structure members
 					// are kept out of this branch even when their type is a node.
-					if (@operator == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL && getSign() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.INCLUDING && member.getType().isNode() && !(member is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtStructureMember))
+					if (@operator == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL && getSign() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.INCLUDING && member.getType().isNode() && !(member is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructureMember))
 					{
 						// A node selection stores presentation 0 rather than the presentation of
 						// the member.
@@ -719,7 +719,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent.getInfoObject()
 		{
-			return __n39dcf82789b5465d2b75d667();
+			return getInfoObject();
 		}
 	}
 }

@@ -17,7 +17,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 	/// </summary>
 	public class ProviderDtCharacteristicMemberVariable : ProviderDtVariable, IProviderDtCharacteristicMemberVariable
 	{
-		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable.ProviderDtVariableCharacteristic referenceCharacteristic;
 
 		private ProviderDtComponentList defaultValue;
 

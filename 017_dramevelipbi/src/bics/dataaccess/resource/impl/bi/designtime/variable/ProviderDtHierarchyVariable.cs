@@ -6,7 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 {
 	internal sealed class ProviderDtHierarchyVariable : ProviderDtObjectVariable,
 	IProviderDtHierarchyVariable {
-		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable.ProviderDtVariableCharacteristic referenceCharacteristic;
 
 
 		/// <summary>

@@ -1,5 +1,8 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable {
     public abstract class ProviderDtVariable : ProviderDtObject, dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable, dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariableDependingOn, dramevel.ip.bi.@base.application.@base.IObject {
+		// The characteristic whose members the variable takes.
+		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable.ProviderDtVariableCharacteristic referenceCharacteristic;
+
         private int processingPriority;
         protected internal ProviderDtVariableEnhancement providerDtVariableDependency;
         protected internal ProviderDtVariableExternalDependency externalVariableDependency;

@@ -156,13 +156,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(1)]
 		public virtual ProviderDtComponentList getSelectionState()
 		{
-			return base.__n75197ca0c158a8f1aca04ecf();
+			return base.getSelectionState();
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual ProviderDtComponentList getSelectionSpace()
 		{
-			return base.__n3a0d57537a5de4549b8f07a9();
+			return base.getSelectionSpace();
 		}
 
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(1)]
@@ -181,13 +181,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 		[HideFromJava]
 		IProviderDtDimension IProviderDtCharacteristic.getDimension()
 		{
-			return __nd3e4554087ca17c9352215b6();
+			return getDimension();
 		}
 
 		[HideFromJava]
 		IProviderDtHierarchyBase IProviderDtCharacteristic.getHierarchy()
 		{
-			return __ne23368ef237622a8f58a7d22();
+			return getHierarchy();
 		}
 
 		[HideFromJava]
@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 		[HideFromJava]
 		IProviderDtLiteralMember IProviderDtInfoObject.createPresentationLiteralMember()
 		{
-			return __nfd8df682f42d3816ab092b51();
+			return createPresentationLiteralMember();
 		}
 	}
 }

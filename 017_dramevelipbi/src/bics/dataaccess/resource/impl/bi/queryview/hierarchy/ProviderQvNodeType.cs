@@ -98,6 +98,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.hierarchy
 			return new ProviderQvAttribute(service, metaData, state, this, abapVersion);
 		}
 
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void ces()
+		{
+		}
+
 		static ProviderQvNodeType()
 		{
 			ces();
@@ -106,7 +112,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.hierarchy
 		[HideFromJava]
 		IProviderHierarchy? dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType.getHierarchy()
 		{
-			return __ne23368ef237622a8f58a7d22();
+			return getHierarchy();
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             113, 123, 118
         })]
         public virtual void setRfcValues(dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure rfcStructure) {
-            rfcStructure.set("I_STRUCTURE_ID", ((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructure)providerStructure).getId());
+            rfcStructure.set("I_STRUCTURE_ID", ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject)providerStructure).getId());
             rfcStructure.set("I_MEMBER_ID", id);
             rfcStructure.set("I_FORMULA_NAME", name);
             rfcStructure.set("I_ORG_ELTUID", ((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)member).getName());
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         public virtual bool removeRestriction() {
             // BICS_PROV_REM_STRUCTURE_MEMBER
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction iRfcFunction = rfcProxy.createFunctionWithGracefulFailure("BICS_PROV_REM_STRUCTURE_MEMBER");
-            iRfcFunction.getImportingParameters().set("I_STRUCTURE_ID", ((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructure)providerStructure).getId());
+            iRfcFunction.getImportingParameters().set("I_STRUCTURE_ID", ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject)providerStructure).getId());
             iRfcFunction.getImportingParameters().set("I_MEMBER_ID", id);
             // A non-null result from execute is treated as an error text; the local cells and
             // members are left untouched when it throws.
@@ -98,11 +98,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             // after a removal is not examined in this pass.
             for (int i = 0; i < ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView)selector).getDataCells().size(); i++) {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCell providerQvDataCell = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCell)((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView)selector).getDataCells().get(i);
-                dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderStructure structureById = getStructureById(((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructure)providerStructure).getId());
+                dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderStructure structureById = getStructureById(((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject)providerStructure).getId());
                 // Cells are matched against the restricted member's id, not this restriction's id;
                 // the structure lookup is repeated per cell and a structure outside slots 0 and 1
                 // disables removal entirely.
-                if (structureById != null && providerQvDataCell.getId() == ((dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember)member).getId()) {
+                if (structureById != null && providerQvDataCell.getId() == ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject)member).getId()) {
                     ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView)selector).getDataCells().remove(i);
                     structureById.getMembers().remove(providerQvDataCell.getStructureMember((dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructure)(object)structureById));
                 }
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             }
             function = rfcProxy.createFunctionWithoutGracefulFailure("BICS_PROV_ADD_STRUCTURE_MEMBER");
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure importingParameters = function.getImportingParameters();
-            importingParameters.set("I_STRUCTURE_ID", ((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructure)providerStructure).getId());
+            importingParameters.set("I_STRUCTURE_ID", ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject)providerStructure).getId());
             importingParameters.set("I_MEMBER_ID", id);
             importingParameters.set("I_CHECK", num != 0);
             importingParameters.set("I_FORMULA_NAME", name);
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         public ProviderQvRestriction(dramevel.ip.bi.@base.application.service.rfcproxy.IRfcProxy rfcProxy, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderStructure structure) {
             providerStructure = structure;
             this.rfcProxy = rfcProxy;
-            selector = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderSelectionObject)((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructure)structure).getServiceBase();
+            selector = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderSelectionObject)((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderInfoObject)structure).getServiceBase();
             // Called for its side effect of creating the selection before its components are used
             // below.
             getSelection();
@@ -404,7 +404,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         })]
         public virtual void setDeleteRfcValues(dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure rfcStructure) {
             rfcStructure.set("I_DATA_PROVIDER_HANDLE", selector.getHandle());
-            rfcStructure.set("I_STRUCTURE_ID", ((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructure)providerStructure).getId());
+            rfcStructure.set("I_STRUCTURE_ID", ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject)providerStructure).getId());
             rfcStructure.set("I_MEMBER_ID", getId());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -457,7 +457,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         public virtual int hashCode() {
             // Hash is taken from the exact name while equals ignores case, so names differing only
             // in case compare equal yet may hash differently.
-            return ((pritatix.lang.Object)getName()).GetHashCode();
+            return getName().GetHashCode();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {

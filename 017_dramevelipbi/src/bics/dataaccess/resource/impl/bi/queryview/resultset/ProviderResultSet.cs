@@ -510,7 +510,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                     return true;
                 }
             }
-            dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderQvDataCellLockMap map = this.queryView.getDataCellLockMap();
+            dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCellLockMap map = this.queryView.getDataCellLockMap();
             int isMapModified = 0;
             pritatix.util.Set tmpDataCellLocks;
             // The working set is a copy whenever locks are merged in, so the caller's set is not
@@ -530,7 +530,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                 pritatix.util.Iterator lockIterator = map.entrySet().iterator();
                 for (; lockIterator.hasNext(); ) {
                     pritatix.util.MapEntry cellLockEntry = ((pritatix.util.MapEntry)(object)lockIterator.next());
-                    dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderQvDataCellLock dataCellLock = ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderQvDataCellLock)(object)cellLockEntry.getKey());
+                    dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCellLock dataCellLock = ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCellLock)(object)cellLockEntry.getKey());
                     // With backend locking active, every cell in the lock map is sent. Without it,
                     // only cells whose value is locked are sent.
                     if ((backendValueLocking != 0) 

@@ -12,6 +12,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	[Implements(new System.String[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit"})]
 	public class ProviderRsCurrencyUnitEmpty:pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void gbm()
+		{
+		}
+
 		// Zero-length arrays shared by every instance, so callers can iterate without a null
 		// check.
 		[Modifiers(Modifiers.Static)]

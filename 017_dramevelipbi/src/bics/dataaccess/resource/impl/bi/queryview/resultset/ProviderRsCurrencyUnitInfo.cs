@@ -1,6 +1,13 @@
 using System;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 	public class ProviderRsCurrencyUnitInfo:pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject, dramevel.ip.bi.@base.application.@base.IObjectExt, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsUnitElement, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement {
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void fxo()
+		{
+		}
+
 		private static dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement[] empty;
 		
 		static ProviderRsCurrencyUnitInfo() {

@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
                 }
                 else
                 {
-                    dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.common.ProviderQvDataCellLockMap dataCellLockMap = resultSet.getQueryView().getDataCellLockMap();
+                    dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCellLockMap dataCellLockMap = resultSet.getQueryView().getDataCellLockMap();
                     // The return value is discarded; the call is made only for its effect, and
                     // skipped when the client-side lock map is empty.
                     if (dataCellLockMap.size() > 0)

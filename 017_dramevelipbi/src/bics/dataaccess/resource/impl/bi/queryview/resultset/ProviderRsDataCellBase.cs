@@ -69,6 +69,34 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			return providerRsDataCellRareContent;
 		}
 
+		/// <summary>
+		/// Sets the value and the tuples of the cell. The content holds the column tuple, which
+		/// leads to the result set, or the result set itself when there is no column tuple; a cell
+		/// that takes entries keeps both in its rare content.
+		/// </summary>
+		internal virtual void setup(ProviderResultSet resultSet, double value, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple rowsTuple, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple columnsTuple, bool inputEnabled, bool virtualEntry)
+		{
+			this.value = value;
+			this.rowTuple = (ProviderRsAxisTupleBase)rowsTuple;
+			if (inputEnabled || virtualEntry)
+			{
+				ProviderRsDataCellRareContent rareContent = new ProviderRsDataCellRareContent();
+				rareContent.setResultSet(resultSet);
+				rareContent.setColumnTuple((ProviderRsAxisTupleBase)columnsTuple);
+				rareContent.setIsEntryEnabled(inputEnabled);
+				rareContent.HasVirtualEntry = virtualEntry;
+				multiplexedContent = rareContent;
+			}
+			else if (columnsTuple != null)
+			{
+				multiplexedContent = columnsTuple;
+			}
+			else
+			{
+				multiplexedContent = resultSet;
+			}
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(105)]
 		protected internal virtual ProviderQueryView getQueryView()

@@ -17,6 +17,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell", "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport", "dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.IProviderRRISender" })]
 	public class ProviderRsDataCellNull : ProviderRsDataCellBase, IProviderRsDataCell, IProviderRsDataCellCurrencyUnitSupport, IProviderRRISender, dramevel.ip.bi.@base.application.rri.ISender
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void ensureInitialized()
+		{
+		}
+
 		private static ProviderRsCurrencyUnitEmpty s_currencyUnit;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -29,11 +29,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		/// </summary>
 		private ProviderResultSet resultSet;
 		private ProviderRsAxisTupleBase columnTuple;
-		private DateTime? planningDate;
+		private pritatix.util.Date planningDate;
 		private long planningTimeSpan;
 		private double planningValue;
 		private bool planningHasNewValue;
-		private List<object> planningInvalidMessages;
+		private pritatix.util.List planningInvalidMessages;
 		private ProviderQvDataCellLock planningLock;
 		private bool planningLockChecked;
 		private bool planningEnabled;
@@ -96,8 +96,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		}
 
 		/// <summary>
-		/// No setter exists here, so the value stays 0 unless revertPlanningValue or destroy has
-		/// run after some other path set the field.
+		/// The planning value set through setPlanningValue; revertPlanningValue and destroy reset
+		/// it to 0.
 		/// </summary>
 		internal virtual double PlanningValue
 		{
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			// InvalidMessages see the cleared state; a null list stays null.
 			if(planningInvalidMessages != null)
 			{
-				planningInvalidMessages.Clear();
+				planningInvalidMessages.clear();
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		/// Gets planning date value.
 		/// </summary>
 		/// <returns> Planning date value. </returns>
-		internal virtual DateTime? PlanningDateValue
+		internal virtual pritatix.util.Date PlanningDateValue
 		{
 			get
 			{
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		internal virtual bool hasInvalidMessages()
 		{
 			// Both a null list and an empty list count as having no invalid messages.
-			if(planningInvalidMessages != null && planningInvalidMessages.Count > 0)
+			if(planningInvalidMessages != null && planningInvalidMessages.size() > 0)
 			{
 				return true;
 			}
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		/// The getter can return null when no list was ever set or after destroy, so callers should
 		/// use hasInvalidMessages for a null-safe check.
 		/// </summary>
-		internal virtual List<object> InvalidMessages
+		internal virtual pritatix.util.List InvalidMessages
 		{
 			get
 			{
@@ -261,6 +261,31 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 				return planningLockChecked;
 			}
 		}
+
+
+		// The data cells use the accessors below; they read and write the same fields as the
+		// properties above.
+		internal virtual void setIsEntryEnabled(bool enabled) { this.planningEnabled = enabled; }
+		internal virtual bool isEntryEnabled() { return this.planningEnabled; }
+		internal virtual void setResultSet(ProviderResultSet resultSet) { this.resultSet = resultSet; }
+		internal virtual ProviderResultSet getResultSet() { return this.resultSet; }
+		internal virtual void setColumnTuple(ProviderRsAxisTupleBase columnTuple) { this.columnTuple = columnTuple; }
+		internal virtual ProviderRsAxisTupleBase getColumnTuple() { return this.columnTuple; }
+		internal virtual void setHasNewValue(bool hasNewValue) { this.planningHasNewValue = hasNewValue; }
+		internal virtual void setPlanningValue(double value) { this.planningValue = value; }
+		internal virtual double getPlanningValue() { return this.planningValue; }
+		internal virtual void setPlanningStringValue(string value) { this.planningString = value; }
+		internal virtual string getPlanningStringValue() { return this.planningString; }
+		internal virtual void setPlanningDateValue(pritatix.util.Date value) { this.planningDate = value; }
+		internal virtual pritatix.util.Date getPlanningDateValue() { return this.planningDate; }
+		internal virtual void setPlanningTimeSpan(long value) { this.planningTimeSpan = value; }
+		internal virtual long getPlanningTimeSpan() { return this.planningTimeSpan; }
+		internal virtual void setInvalidMessages(pritatix.util.List messages) { this.planningInvalidMessages = messages; }
+		internal virtual pritatix.util.List getInvalidMessages() { return this.planningInvalidMessages; }
+		internal virtual void setLock(ProviderQvDataCellLock dataCellLock) { this.planningLock = dataCellLock; }
+		internal virtual ProviderQvDataCellLock getLock() { return this.planningLock; }
+		internal virtual void setIsPlanningLockChecked(bool isChecked) { this.planningLockChecked = isChecked; }
+		internal virtual bool isLockChecked() { return this.planningLockChecked; }
 
         private String planningString;
 

@@ -18,6 +18,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service;
+using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
@@ -290,7 +291,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
                 // Sorting is built from the MEMBER_ACCESS_SORTING state, and this object listens
                 // for state changes on it. The listener is registered only on first creation, so
                 // it is never added twice.
-                memberAccessSorting = (IProviderSorting)new ProviderSorting((ProviderAttributeContainer)this, state.getStructure("MEMBER_ACCESS_SORTING"));
+                memberAccessSorting = new ProviderSorting((ProviderAttributeContainer)this, state.getStructure("MEMBER_ACCESS_SORTING"));
                 memberAccessSorting.registerEventListener(EventTypes.STATE_CHANGED, (IEventListener)this);
             }
             return memberAccessSorting;

@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
         [LineNumberTable(new byte[] { 16, 127, 35, 130 })]
         public virtual bool isApplicable(dramevel.ip.bi.@base.application.rri.ISender sender)
         {
-            if (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderSelectionObject || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderCharacteristicMember || (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleBase || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleElement) || (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCell || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCellNull))
+            if (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderSelectionObject || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderCharacteristicMember || (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleBase || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleElement) || (sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCell || sender is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCellNull))
                 return true;
             return false;
         }

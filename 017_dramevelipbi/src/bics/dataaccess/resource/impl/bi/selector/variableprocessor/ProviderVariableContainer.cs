@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				supportedReadModes.beforeFirstRow();
 				while (supportedReadModes.nextRow())
 				{
-					arrayList.add(new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderMemberAccessMode(supportedReadModes.getString("READ_MODE"), supportedReadModes.getString("TEXT")));
+					arrayList.add(new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderMemberAccessMode(supportedReadModes.getString("READ_MODE"), supportedReadModes.getString("TEXT")));
 				}
 			}
 			// Recomputed on every rebuild; only a type "5" row sets it again.
@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 					{
 						if (readModeIndexCatalog.getInt(fieldAccessor) == @int)
 						{
-							((dramevel.ip.bi.@base.application.@base.IModifiableList)modifiableListBase).add((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderMemberAccessMode)arrayList.get(readModeIndexCatalog.getInt(fieldAccessor2) - 1));
+							((dramevel.ip.bi.@base.application.@base.IModifiableList)modifiableListBase).add((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderMemberAccessMode)arrayList.get(readModeIndexCatalog.getInt(fieldAccessor2) - 1));
 						}
 					}
 					// Locked so the variable cannot alter the read modes assigned from the

@@ -754,7 +754,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending {
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
 		global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvAxis dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView.getAxis(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a)
 		{
-			return this.__n9452012cd54fc96680d67a52(a);
+			return this.getAxis(a);
 		}
 
 		[global::System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -768,7 +768,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending {
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
 		global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMetaObject dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector.getInfoProvider()
 		{
-			return this.__ndc775d8f1f0cf8c4eeffaace();
+			return this.getInfoProvider();
 		}
 
 		[global::System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -4,6 +4,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 {
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQvCharacteristic" })]
 	public partial class INAQvBlendedCharacteristic : INAQvCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQvCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedObjectSourceAccess {
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void ug()
+		{
+		}
+
 		internal string RESULTSET_ACCESS_MODES_NOT_SUPPORTED;
 
 		internal pritatix.util.LinkedHashMap sourceCharacteristics;
@@ -187,7 +194,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 		
 		[HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvSorting dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic.getResultSetSorting() {
-			return this.__n9030530e0e9c40149e25642e();
+			return this.getResultSetSorting();
 		}
 	}
 }

@@ -16,6 +16,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 	/// </summary>
 	public class INAQvBlendedStructure : INAQvStructure
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void fbn()
+		{
+		}
+
 		[LineNumberTable(new byte[]
 		{
 			159,

@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
         {
             // Explicit interface bridge that hands back the info object through the inherited
             // accessor.
-            return __n39dcf82789b5465d2b75d667();
+            return getInfoObject();
         }
     }
 }

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 
         internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy ks;
 
-        internal dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel level;
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevel level;
 
         internal int maxDrillDepth;
 

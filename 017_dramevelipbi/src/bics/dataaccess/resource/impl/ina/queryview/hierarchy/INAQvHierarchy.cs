@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             if (cachedNode != null) {
                 return cachedNode;
             }
-            bq names = new bq(this, name);
+            AnonymousClassArrayListT392String names = new AnonymousClassArrayListT392String(this, name);
             pritatix.util.List nodes = getMembers((pritatix.util.List)names);
             if (nodes.size() > 0) {
                 return (INAQvNode)nodes.get(0);

@@ -63,13 +63,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             {
                 // The empty string is the null node's key here; hierarchy.getCharacteristic() must
                 // already be non-null at this point.
-                dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvNullNode INAQvNullNodeMember = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvNullNode(this.hierarchy.getCharacteristic(), this.hierarchy, "");
+                dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNullNode INAQvNullNodeMember = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNullNode(this.hierarchy.getCharacteristic(), this.hierarchy, "");
                 // The node type is set before caching so that callers never see a null node
                 // without its type.
                 INAQvNullNodeMember.setNodeType(this);
                 nullMember = INAQvNullNodeMember;
             }
-            return nullMember;
+            return (INAQvNode)nullMember;
         }
 
         protected internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic infoObject
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
                     }
                 }
             }
-            return emptyMember;
+            return (INAQvNode)emptyMember;
         }
 
         // Literal nodes need both literal support on the characteristic and the application
@@ -438,7 +438,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             result = 31 * result + ((pritatix.lang.Object)this.capabilities).GetHashCode();
             result = 31 * result + ((this.hierarchy == null) ? 0 : this.hierarchy.GetHashCode());
             result = 31 * result + ((self.infoObject == null) ? 0 : self.infoObject.GetHashCode());
-            result = 31 * result + ((presentations != null) ? presentations.hashCode() : 0);
+            result = 31 * result + ((presentations != null) ? presentations.GetHashCode() : 0);
             return result;
         }
 
@@ -516,7 +516,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             }
             else
             {
-                if (!presentations.equals(other.presentations))
+                if (!presentations.Equals(other.presentations))
                 {
                     return false;
                 }

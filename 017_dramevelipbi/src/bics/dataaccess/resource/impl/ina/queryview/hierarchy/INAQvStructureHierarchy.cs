@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
     /// <seealso cref= dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchyNode </seealso>
     public partial class INAQvStructureHierarchy : EventSource, IProviderQvHierarchy
     {
-        internal dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType structure;
+        internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure structure;
 
         /// <summary>
         /// Alignment starts as TOP and can be changed only through setNodeAlignment, which raises

@@ -19,6 +19,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.restriction
 	/// </summary>
 	public class INAQvRestrictedKeyFigureSelectionCapabilities : CharacteristicSelectionCapabilitiesBase
 	{
+		// Runs the static initializer of this class.
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public static void cgq()
+		{
+		}
+
 		/// <summary>
 		/// Built in SELECTION mode, so UNION and INTERSECT are never added.
 		/// </summary>

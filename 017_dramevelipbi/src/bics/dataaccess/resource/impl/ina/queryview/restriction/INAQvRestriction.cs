@@ -265,7 +265,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.restriction
 		}
 		dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase.getInfoObject()
 		{
-			return __n39dcf82789b5465d2b75d667();
+			return getInfoObject();
 		}
 		private readonly INARestrictionSelection restriction;
 		

@@ -58,8 +58,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 			this.dataCells = (null);
 			this.queryView = queryView;
 			string strMixedValue = this.queryView.getApplication().getProperties().getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DISPLAY_VALUE_MIXED_VALUE);
-			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INACurrencyUnitContainer.ctr();
-			this.currencyUnitContainer = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INACurrencyUnitContainer(strMixedValue);
+			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INACurrencyUnitContainer.ctr();
+			this.currencyUnitContainer = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INACurrencyUnitContainer(strMixedValue);
 		}
 		
 		// Asks the server for the result set and maps its state to a ResultSet.State. Tuples and

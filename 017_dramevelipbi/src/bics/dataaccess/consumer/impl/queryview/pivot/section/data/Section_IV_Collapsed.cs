@@ -10,6 +10,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
     /// Data section whose cells are all kept in one two-dimensional matrix indexed by row first.
     /// </summary>
     public class Section_IV_Collapsed : Section_IV {
+        // Neither axis is filled: the section is the single overall data cell, built once here
+        // as its own cell object (not the shared recycle cell).
+        public Section_IV_Collapsed(dramevel.ip.bi.@base.application.display.attributes.GenericClientType client, dramevel.ip.bi.@base.application.IApplication app, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III rowInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III columnInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet rs, bool hasDocuments, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCellFactory cellFactory) : base(client, app, rowInfo, columnInfo, rs, hasDocuments, cellFactory)
+        {
+            this.m_rowCount = 1;
+            this.m_columnCount = 1;
+            dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.data.IDataPivotCell cell = cellFactory.createDataCell();
+            cell.set(app, rs.getDataCell(0), dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.constants.CellType.PV_DATACELL, 0, 0, true, false, hasDocuments, false);
+            this.m_dataMatrix = new IPivotCell[][] { new IPivotCell[] { cell } };
+        }
+
         protected internal IPivotCell[][] m_dataMatrix;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -12,6 +12,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 {
 	public partial class Section_IV_ColumnsOnly : Section_IV
 	{
+		// Only the column axis is filled, so the section is one row high.
+		public Section_IV_ColumnsOnly(dramevel.ip.bi.@base.application.display.attributes.GenericClientType client, dramevel.ip.bi.@base.application.IApplication app, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III rowInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III columnInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet rs, bool hasDocuments, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCellFactory cellFactory) : base(client, app, rowInfo, columnInfo, rs, hasDocuments, cellFactory)
+		{
+			this.m_rowCount = 1;
+			this.m_columnCount = (columnInfo.getDataset() == null || columnInfo.getDataset().getResultsetAxis() == null ? 0 : columnInfo.getDataset().getResultsetAxis().size());
+		}
+
 		[LineNumberTable(new byte[]
 		{
 			159, 183, 178, 135, 167, 141, 159, 8

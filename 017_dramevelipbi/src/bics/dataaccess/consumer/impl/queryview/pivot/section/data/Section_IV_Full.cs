@@ -11,6 +11,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 	/// </summary>
 	public class Section_IV_Full : Section_IV
 	{
+		// Rows come from the row header lines and columns from the column header lines.
+		public Section_IV_Full(dramevel.ip.bi.@base.application.display.attributes.GenericClientType client, dramevel.ip.bi.@base.application.IApplication app, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III rowInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III columnInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet rs, bool hasDocuments, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCellFactory cellFactory) : base(client, app, rowInfo, columnInfo, rs, hasDocuments, cellFactory)
+		{
+			this.m_rowCount = (rowInfo.getDataset() == null || rowInfo.getDataset().getResultsetAxis() == null ? 0 : rowInfo.getDataset().getResultsetAxis().size());
+			this.m_columnCount = (columnInfo.getDataset() == null || columnInfo.getDataset().getResultsetAxis() == null ? 0 : columnInfo.getDataset().getResultsetAxis().size());
+		}
+
         /// <param name="x"> </param>
         /// <param name="y"> </param>
         /// <returns> The cell at the given position. </returns>

@@ -15,6 +15,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
     /// </summary>
     public class Section_IV_NewLines : dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.data.Section_IV
     {
+        // The result set has no data cells, so the section starts empty (zero rows and columns).
+        public Section_IV_NewLines(dramevel.ip.bi.@base.application.display.attributes.GenericClientType client, dramevel.ip.bi.@base.application.IApplication app, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III rowInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III columnInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet rs, bool hasDocuments, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCellFactory cellFactory) : base(client, app, rowInfo, columnInfo, rs, hasDocuments, cellFactory)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(34)]
         public override dramevel.ip.bi.@base.application.display.matrix.IMxGridCell getCell(int x, int y)

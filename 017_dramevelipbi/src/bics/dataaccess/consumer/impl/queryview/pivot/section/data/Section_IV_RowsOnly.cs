@@ -10,6 +10,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 {
 	public class Section_IV_RowsOnly : Section_IV
 	{
+		// Only the row axis is filled, so the section is one column wide.
+		public Section_IV_RowsOnly(dramevel.ip.bi.@base.application.display.attributes.GenericClientType client, dramevel.ip.bi.@base.application.IApplication app, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III rowInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.ISection_II_III columnInfo, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet rs, bool hasDocuments, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCellFactory cellFactory) : base(client, app, rowInfo, columnInfo, rs, hasDocuments, cellFactory)
+		{
+			this.m_rowCount = (rowInfo.getDataset() == null || rowInfo.getDataset().getResultsetAxis() == null ? 0 : rowInfo.getDataset().getResultsetAxis().size());
+			this.m_columnCount = 1;
+		}
+
 		/// <summary>
 		/// Use caching for performance inproving!
 		/// <br /> Do not create a new object!

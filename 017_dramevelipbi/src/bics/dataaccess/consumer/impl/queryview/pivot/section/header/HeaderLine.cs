@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
 				}
 				else
 				{
-					cell.setColSpanOrigin ( colSpan );
+					cell.setColSpanOrigin ( colSpan, false );
 				}
 				// Decrements after every cell, anchors included, so the counter tracks the columns
 				// left inside the current span.

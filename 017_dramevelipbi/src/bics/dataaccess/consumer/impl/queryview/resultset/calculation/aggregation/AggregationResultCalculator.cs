@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			{
 				return false;
 			}
-			ResultSet.ValueException valueException = ((IRsDataCellCoreValues)dataCell).getValueException();
+			dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException valueException = ((IRsDataCellCoreValues)dataCell).getValueException();
 			if (valueException.isValidValue())
 			{
 				if (this.valueType == null)
@@ -238,7 +238,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		})]
 		static AggregationResultCalculator()
 		{
-			factory = new ay();
+			factory = new AggregationResultCalculatorValueFactory();
 		}
 
 		// DEFAULT_AGGREGATION and unmapped types leave calculator null, and reset then throws, so

@@ -110,6 +110,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             internal double sum;
 
             internal int counter;
+
+            internal StateContainer(double sum, int counter)
+            {
+                this.sum = sum;
+                this.counter = counter;
+            }
         }
     }
 }

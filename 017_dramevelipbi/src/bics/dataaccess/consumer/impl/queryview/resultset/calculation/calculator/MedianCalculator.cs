@@ -1,7 +1,6 @@
 using System;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator
 {
-	using DataCellComparator = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.DataCellComparator;
 	using IRsDataCellBase = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase;
 	using IListCalculationValueFactory = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.IListCalculationValueFactory;
 	using ListCalculationValue = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.ListCalculationValue;

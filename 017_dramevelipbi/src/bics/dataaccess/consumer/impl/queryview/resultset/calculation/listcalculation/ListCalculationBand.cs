@@ -10,6 +10,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
     /// </summary>
     public class ListCalculationBand : global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand
     {
+        // Calling it runs the static initialization of the class first.
+        public static void fileFormatVersion()
+        {
+        }
+
         private bool useForDetailsCalculation;
         
         private bool useForResultCalculation;

@@ -11,7 +11,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 	using DataCell = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell;
 	using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
 	using IRsDataCellCoreValues = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues;
-	using ListCalculationValue = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.ListCalculationValue;
 	using IResultSetBase = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBase;
 	using IRsDataCellBase = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase;
 

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
     [Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellDeltaUpdate"})]
     public partial class RsDataCell : RsDataCellBase, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellDeltaUpdate
     {
-        private HashMap currencyUnitContainer;
+        private Map currencyUnitContainer;
 
         private global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell providerCell;
 

@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         }
 
         // Rounds half away from zero to the given number of decimals.
-        protected internal static double round(double value, int precision)
+        protected internal double round(double value, int precision)
         {
             if (precision < 0 || precision > 15)
             {

@@ -32,12 +32,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
             // available count and the required count, startX + sizeX.
             if (columns < this.startX + this.sizeX)
             {
-                BicsBaseRuntimeException.ensureInitialized();
+                BicsBaseRuntimeException.triggerStaticInitialization();
                 throw new BicsBaseRuntimeException("InvalidDataCellWindow", new object[] { pritatix.lang.Integer.valueOf(columns), pritatix.lang.Integer.valueOf(this.startX + this.sizeX) });
             }
             if (rows < this.startY + this.sizeY)
             {
-                BicsBaseRuntimeException.ensureInitialized();
+                BicsBaseRuntimeException.triggerStaticInitialization();
                 throw new BicsBaseRuntimeException("InvalidDataCellWindowHeight", new object[] { pritatix.lang.Integer.valueOf(rows), pritatix.lang.Integer.valueOf(this.startY + this.sizeY) });
             }
         }

@@ -12,5 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		bool hasGroupLevelResults();
 		// Closes the current group.
 		void flushGroup();
+		void initialize(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement element);
+		void addElement(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement newElement);
 	}
 }

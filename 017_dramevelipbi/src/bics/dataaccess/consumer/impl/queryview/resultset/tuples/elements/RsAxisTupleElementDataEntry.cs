@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		{
 			// Undeclared members are allowed only for planning characteristics that opt in. All
 			// other characteristics report false.
-			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicInternal characteristic = base.getCharacteristic();
+			dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal characteristic = base.getCharacteristic();
 			return characteristic is IQvCharacteristicMemberPlanning && ((IQvCharacteristicMemberPlanning)characteristic).isUndeclaredMemberAllowed();
 		}
 
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				if (member != characteristicMember && member is IQvCharacteristicMemberInternal)
 				{
 					this.m_dataEntryMember = member;
-					dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember characteristicMember2 = ((IQvCharacteristicMemberInternal)member).getProviderMember();
+					dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember characteristicMember2 = (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember)((IQvCharacteristicMemberInternal)member).getProviderMember();
 					this.providerDataEntrySupport.setCharacteristicMember(characteristicMember2);
 					// Listeners are told only when the member actually changed.
 					this.startEventing();
@@ -727,7 +727,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				// changed.
 				if (!((pritatix.lang.Object)literalMember).Equals(characteristicMember))
 				{
-					this.setCharacteristicMember(literalMember);
+					this.setCharacteristicMember((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)literalMember);
 					return true;
 				}
 				return false;
@@ -803,7 +803,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				if (member != characteristicMember && member is IQvCharacteristicMemberInternal)
 				{
 					this.m_dataEntryMember = member;
-					dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember characteristicMember2 = ((IQvCharacteristicMemberInternal)member).getProviderMember();
+					dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember characteristicMember2 = (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember)((IQvCharacteristicMemberInternal)member).getProviderMember();
 					this.providerDataEntrySupport.setCharacteristicMember(characteristicMember2);
 					this.startEventing();
 				}

@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
             }
             else
             {
-                string nodeTypeId = m_memberAccessor.getNodeTypeId();
+                int nodeTypeId = m_memberAccessor.getNodeTypeId();
                 characteristicMember.setNodeTypeId(nodeTypeId);
                 dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType memberType = extractMemberType(m_sid);
                 characteristicMember.setType(memberType);

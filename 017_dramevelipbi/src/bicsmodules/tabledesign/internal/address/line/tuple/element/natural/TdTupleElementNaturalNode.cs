@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		{
 			// The key is the member's name as worked out by extractName, taken from the member
 			// given at construction.
-			return TdTupleElementNaturalNode.extractName(characteristicMember);
+			return extractName(characteristicMember);
 		}
 
 		/// <summary>

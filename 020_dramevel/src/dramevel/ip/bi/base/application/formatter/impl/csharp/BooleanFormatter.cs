@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
     {
         public string formatObject(object o)
         {
-            throw new NotImplementedException();
+            return this.format((bool)o);
         }
 
         public object parseObject(string s)

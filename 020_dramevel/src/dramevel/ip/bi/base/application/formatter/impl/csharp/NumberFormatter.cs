@@ -229,6 +229,22 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
             this.positiveSuffix = s;
         }
 
+        /// <summary>
+        /// Formats the boxed numbers parseObject gives back; other types give null.
+        /// </summary>
+        public string formatObject(object o)
+        {
+            if (o is pritatix.lang.Long || o is pritatix.lang.Integer)
+            {
+                return this.format(((pritatix.lang.Number)o).longValue());
+            }
+            if (o is pritatix.lang.Double)
+            {
+                return this.format(((pritatix.lang.Double)o).doubleValue());
+            }
+            return null;
+        }
+
         public object parseObject(string source)
         {
             if (this.valueType == @base.ValueType.INTEGER)

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Text;
+using StringBuilder = System.Text.StringBuilder;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.@base.service.formatter;

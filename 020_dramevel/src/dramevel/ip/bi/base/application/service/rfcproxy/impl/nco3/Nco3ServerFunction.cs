@@ -8,7 +8,6 @@ using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.application.service.validator;
 using pritatix.io;
-using dramevel.ip.bi.currentconsumer.os.service;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
 {

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
 
     using pritatix;
 
-    using SAP.Common.Bali;
+    using pritatix.globals;
 
     using dramevel.ip.bi.@base.application.service.rfcproxy.@base;
     using dramevel.ip.bi.@base.application.service.validator;

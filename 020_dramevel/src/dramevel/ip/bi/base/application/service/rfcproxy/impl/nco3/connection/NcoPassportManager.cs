@@ -1,4 +1,4 @@
-using SAP.Common.Bali;
+using pritatix.globals;
 using SAP.Middleware.Connector;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3.connection
