@@ -86,5 +86,16 @@ namespace Program.Tests.Pritatix
             Assert.IsType<Long>(format.parse("-12"));
             Assert.Throws<ParseException>(() => format.parse("x"));
         }
+
+        [Fact]
+        public void OutputStreamWriterEncodesTextWithItsCharset()
+        {
+            var bytes = new pritatix.io.ByteArrayOutputStream();
+            var writer = new pritatix.io.OutputStreamWriter(bytes, "UTF-8");
+            writer.write(0xFEFF);
+            writer.write("xé;", 1, 1);
+
+            Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF, 0xC3, 0xA9 }, bytes.toByteArray());
+        }
     }
 }

@@ -65,11 +65,8 @@ return charset.name();
 
 public override void write(char[] cbuf, int off, int len)
 {
-byte[] bytes;
-
-bytes = charset.Encoding.GetBytes(cbuf);
-localin.write(bytes,off,len);
-cbuf = charset.Encoding.GetChars(bytes);
+byte[] bytes = charset.Encoding.GetBytes(cbuf, off, len);
+localin.write(bytes, 0, bytes.Length);
 
 }
 
@@ -78,12 +75,12 @@ cbuf = charset.Encoding.GetChars(bytes);
 /// </summary>
 public override void write(int c)
 {
-localin.write(c);
+write(new char[] { (char)c }, 0, 1);
 }
 
 public override void write(string str, int off, int len)
 {
-localin.write((classesToRemove.Runtime.StringConvertCharArrayToByteArray(str.ToCharArray())), off,len);
+write(str.ToCharArray(), off, len);
 }
 	}
 }

@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation
 		/// Identifier of the service
 		/// </summary>
 		[SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/preparation/IPreparationServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/preparation/IPreparationService;>;")]
-		public static readonly ServiceType SERVICE_TYPE = new ServiceType(typeof(IPreparationServiceDescription), typeof(IPreparationService));
+		public static readonly ServiceType SERVICE_TYPE = ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IPreparationService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IPreparationServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(PreparationServiceDescription).TypeHandle));
 
 		/// <summary>
 		/// Creates the <code>IQueryView</code>s represented by the selectors and prepares

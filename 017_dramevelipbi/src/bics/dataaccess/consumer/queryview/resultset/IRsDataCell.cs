@@ -28,6 +28,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset {
         // cell are not ambiguous.
         dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException getValueException();
         IRsCurrencyUnit getCurrencyUnit();
+
+        IRsCurrencyUnit getBaseCurrencyUnit();
         dramevel.ip.bi.@base.application.@base.ValueType getValueType();
         bool isDataEntryEnabled();
         string getFormattedValue();

@@ -17,6 +17,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         [System.Runtime.CompilerServices.SpecialName]
         public static void initialize() {
         }
+        // Calling it runs the static initialization of the class first.
+        public static void oe()
+        {
+        }
         public static pritatix.lang.Integer HIERARCHY_BASE_LEVEL {
             [IKVM.Attributes.HideFromJavaAttribute]
             get {

@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		{
 			// Clearing empties both the list and every row of the table.
 			base.clear();
-			rfcTable.removeAllRows();
+			rfcTable.removeRows(0, rfcTable.size());
 		}
 
 		[IKVM.Attributes.HideFromJava]

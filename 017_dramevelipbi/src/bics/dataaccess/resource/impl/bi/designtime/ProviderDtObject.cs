@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	{
 		"dramevel.ip.bi.base.application.base.IObject"
 	})]
-	public abstract class ProviderDtObject : Object, IObject
+	public abstract class ProviderDtObject : Object, IObject, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtObject
 	{
 		protected internal IRfcStructure metaData;
 

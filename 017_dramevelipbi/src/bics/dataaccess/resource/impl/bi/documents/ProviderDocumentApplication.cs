@@ -77,6 +77,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		this.documents.put(pritatix.lang.Integer.valueOf(((IProviderRsDataCellDocuments) providerDataCell).getDocumentId()), doc);
 	  }
 
+	  // A document application read from the server row.
+	  public ProviderDocumentApplication(IRfcStructure rfcDocumentApplication, ProviderQueryView providerQueryView, IRfcProxy rfcProxy, bool isApplied, IProviderDocumentApplicationManagerService providerDocumentApplicationManagerService) : this(providerQueryView, rfcProxy, isApplied, providerDocumentApplicationManagerService)
+	  {
+		this.rfcDocumentApplication = rfcDocumentApplication;
+		setup();
+	  }
+
 	  private ProviderDocumentApplication(ProviderQueryView providerQueryView, IRfcProxy rfcProxy, bool isApplied, IProviderDocumentApplicationManagerService providerDocumentApplicationManagerService)
 	  {
 		this.providerQueryView = providerQueryView;

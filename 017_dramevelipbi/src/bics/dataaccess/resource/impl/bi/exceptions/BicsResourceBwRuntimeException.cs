@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTableAttribute(new byte[] { 159, 171, 114 })]
-		public BicsResourceBwRuntimeException(string key, object[] arguments) : base(Util.getClassFromTypeHandle(typeof(BicsResourceBwRuntimeException).TypeHandle), key, arguments)
+		public BicsResourceBwRuntimeException(string key, params object[] arguments) : base(Util.getClassFromTypeHandle(typeof(BicsResourceBwRuntimeException).TypeHandle), key, arguments)
 		{
 		}
 

@@ -599,7 +599,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         [LineNumberTable(245)]
         protected internal override dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderAttributeContainer createCharacteristic(dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure metaData, dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure state)
         {
-            return new ProviderQvCharacteristic(this, getSelectionState(), metaData, state, this, getAbapVersion());
+            return new ProviderQvCharacteristic(this, (dramevel.ip.bi.@base.@event.IEventSource)getSelectionState(), metaData, state, this, getAbapVersion());
         }
 
         [LineNumberTable(257)]
@@ -1180,7 +1180,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         [HideFromJava]
         dramevel.ip.bi.@base.application.IApplication dramevel.ip.bi.@base.application.service.IService.getApplication()
         {
-            return application;
+            return (dramevel.ip.bi.@base.application.IApplication)getApplication();
         }
 
         [NameSig("getAxis", "(Ldramevel.ip.bi.bics.dataaccess.base.constants.Axis;)Ldramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvAxis;")]

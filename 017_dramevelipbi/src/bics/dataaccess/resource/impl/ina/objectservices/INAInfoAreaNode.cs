@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices {
                         // Parents are always added before children because segments are walked
                         // left to right, so a missing parent only happens for the top segment,
                         // whose parent path is empty.
-                        INAGenericFolderNode parentNode = (INAGenericFolderNode)((IUnmodifiableList)allFolders).get((object)parentPath);
+                        INAGenericFolderNode parentNode = (INAGenericFolderNode)((IUnmodifiableList)allFolders).get(parentPath);
                         if (parentNode == null) {
                             infoAreaNodes.add(folderNode);
                         } else {

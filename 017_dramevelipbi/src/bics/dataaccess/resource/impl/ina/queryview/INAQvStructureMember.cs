@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 				string name = this.getName(true);
 				this.structure = newStructure;
 				string name2 = this.getName(true);
-				newStructure.getBlendedStructure().updateMemberCache(name, name2, (object)this);
+				newStructure.getBlendedStructure().updateMemberCache(name, name2, this);
 			}
 		}
 		

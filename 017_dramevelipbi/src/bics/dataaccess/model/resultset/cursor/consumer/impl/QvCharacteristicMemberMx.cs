@@ -371,6 +371,10 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		{
 			m_presentationStorage.setInt(value);
 		}
+		public void setDouble(double value)
+		{
+			m_presentationStorage.setDouble(value);
+		}
 		public long getTimeSpan()
 		{
 			return m_presentationStorage.getTimeSpan();

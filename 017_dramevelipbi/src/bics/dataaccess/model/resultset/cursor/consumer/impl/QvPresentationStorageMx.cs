@@ -375,6 +375,11 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 			m_intValue = value;
 		}
 
+		internal void setDouble(double value)
+		{
+			m_doubleValue = value;
+		}
+
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 186, 112, 171 })]
 		internal long getTimeSpan()

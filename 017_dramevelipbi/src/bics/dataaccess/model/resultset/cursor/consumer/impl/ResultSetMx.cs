@@ -236,9 +236,9 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             // Each axis receives its own axis provider. The provider is asked once for columns and
             // once for rows.
             dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderRsAxisMx providerColsAxisModel = this.provider.createAxisProvider();
-            this.columnAxis = new RsAxisMx((IResultSetMx)this, dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS, providerColsAxisModel);
+            this.columnAxis = new RsAxisMx(this, dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS, providerColsAxisModel);
             dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderRsAxisMx providerRowsAxisModel = this.provider.createAxisProvider();
-            this.rowAxis = new RsAxisMx((IResultSetMx)this, dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS, providerRowsAxisModel);
+            this.rowAxis = new RsAxisMx(this, dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS, providerRowsAxisModel);
             dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderRsDataCellMx providerDataCell = this.provider.createDataCellProvider();
             this.dataCell = new RsDataCellMx((IResultSetMx)this, providerDataCell);
             // The provider is linked back to this result set only after the axes and the data cell
@@ -410,14 +410,14 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         public pritatix.util.Iterator getDataCellsIterator()
         {
             // The iterator starts at flat index 0 over the whole result set.
-            return (pritatix.util.Iterator)new RsDataCellIteratorMx((IResultSetMx)this, 0);
+            return (pritatix.util.Iterator)new RsDataCellIteratorMx(this, 0);
         }
 
         public pritatix.util.Iterator getDataCellsIterator(int columnFrom, int rowFrom, int columnTo, int rowTo)
         {
             // The inclusive "to" bounds become counts. Columns 2 to 4 give a width of 4 - 2 + 1 =
             // 3.
-            return (pritatix.util.Iterator)new RsDataCellIteratorWindowMx((IResultSetMx)this, columnFrom, rowFrom, columnTo - columnFrom + 1, rowTo - rowFrom + 1);
+            return (pritatix.util.Iterator)new RsDataCellIteratorWindowMx(this, columnFrom, rowFrom, columnTo - columnFrom + 1, rowTo - rowFrom + 1);
         }
 
         public dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell getDataCell(int index)

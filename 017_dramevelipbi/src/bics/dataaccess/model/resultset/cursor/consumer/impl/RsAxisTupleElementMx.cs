@@ -46,6 +46,12 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleElementMx", "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisCursorMx" })]
     public sealed class RsAxisTupleElementMx : pritatix.lang.Object, IRsAxisTupleElementMx, IRsAxisTupleElement, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, IRsAxisCursorMx, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx
     {
+        // Runs the static initializer of this class.
+        [global::System.Runtime.CompilerServices.SpecialName]
+        public static void fzo()
+        {
+        }
+
         [SignatureAttribute("Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Hierarchy$DrillState;>;")]
         private static Collection DRILL_STATE_LEAF;
         [SignatureAttribute("Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Hierarchy$DrillState;>;")]

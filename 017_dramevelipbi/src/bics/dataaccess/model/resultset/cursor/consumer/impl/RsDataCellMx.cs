@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsDataCellMx", "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.base.IRsCursorMx" })]
-    public sealed partial class RsDataCellMx : pritatix.lang.Object, IRsDataCellMx, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, pritatix.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx {
+    public sealed partial class RsDataCellMx : pritatix.lang.Object, IRsDataCellMx, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, pritatix.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx, global::System.IComparable {
         // One shared, read-only empty list, returned by getAlertThresholds for every cell that has
         // no threshold, so no list is created for cells without alerts.
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
@@ -48,6 +48,8 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
         pritatix.util.List unmodifiableAlertThreshold;
         double m_providerValueDouble;
+
+        double m_value;
         int m_providerValueInt;
         long m_providerValueLong;
         dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit m_providerCurrencyUnit;
@@ -614,6 +616,31 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         [LineNumberTable(598)]
         public void setValue(long newValue) {
             throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        }
+
+
+        // Rounds half away from zero to the given number of decimals.
+        private double round(double value, int precision) {
+            if (precision < 0 || precision > 15) {
+                return value;
+            }
+            return global::System.Math.Round(value, precision, global::System.MidpointRounding.AwayFromZero);
+        }
+
+
+        public void setValue(double newValue) {
+            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        }
+
+
+        public double getValue() {
+            return this.m_value;
+        }
+
+
+        // The value read from the result set.
+        public void setValueDouble(double value) {
+            this.m_value = value;
         }
 		
 		

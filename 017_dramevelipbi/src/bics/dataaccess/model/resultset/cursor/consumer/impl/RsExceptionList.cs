@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             int hasExceptionContext = 0;
             for (int i = 0; i < ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple)tuple).size(); i++)
             {
-                global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisTupleElementMx tupleElement = tuple.getElement(i);
+                global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleElementMx tupleElement = tuple.getElement(i);
                 global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal tupleCharacteristic = tupleElement.getCharacteristic();
                 global::pritatix.util.Iterator j = ((global::pritatix.util.List)entry.getException().getCharacteristicContext()).iterator();
                 while (j.hasNext())

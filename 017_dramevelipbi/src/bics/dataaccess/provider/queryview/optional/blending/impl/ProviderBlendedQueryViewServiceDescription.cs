@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.im
 		{
 			// Passes this before construction ends, so the specification must not rely on state
 			// set up later.
-			this.blendSpecification = new ProviderQvBlendSpecification((IProviderSelectorServiceDescriptionGeneric)this);
+			this.blendSpecification = new ProviderQvBlendSpecification(this);
 		}
 
 		public virtual IProviderQvBlendSpecification getBlendSpecification()

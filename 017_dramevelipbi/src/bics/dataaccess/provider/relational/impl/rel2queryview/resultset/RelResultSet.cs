@@ -941,7 +941,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		public RelResultSet(Rel2QueryView queryView, IRelationalQuery relationalQuery)
 		{
 			this.queryView = queryView;
-			ApplicationContext applicationContext = queryView.getApplication();
+			dramevel.ip.bi.@base.application.IApplicationBase applicationContext = queryView.getApplication();
 			this.statisticsManager = applicationContext.getStatisticManagerBase();
 
 			this.relationalQuery = relationalQuery;

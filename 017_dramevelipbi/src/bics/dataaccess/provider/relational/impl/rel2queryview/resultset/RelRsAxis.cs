@@ -625,8 +625,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			foreach (IProviderRsAxisTuple tuple in tuples)
 			{
 				bool isIncluded = false;
-				foreach (global::pritatix.util.MapEntry hierarchy in hierarchyMap.entrySet())
+				global::pritatix.util.Iterator hierarchyIterator = hierarchyMap.entrySet().iterator();
+				while (hierarchyIterator.hasNext())
 				{
+					global::pritatix.util.MapEntry hierarchy = (global::pritatix.util.MapEntry)hierarchyIterator.next();
 					RelRsAxisTupleElementBase element = (RelRsAxisTupleElementBase) tuple.getElements().get(((global::pritatix.lang.Integer) hierarchy.getKey()).intValue());
 
 					if (element is RelRsAxisTupleElement)

@@ -120,17 +120,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
             // surfaces as an error here instead of a null function.
             IRfcFunction function = metaData.getRfcProxy().createFunctionWithoutGracefulFailure("BICS_PROV_GET_HRY_NODES");
             IRfcStructure structure1 = function.getImportingParameters();
-            structure1.set("I_CHARACTERISTIC_NAME", (object)hierarchy.characteristic.getName());
-            structure1.set("I_NODE_NAME", (object)name);
-            structure1.set("I_NODE_TYPE", (object)getName());
+            structure1.set("I_CHARACTERISTIC_NAME", hierarchy.characteristic.getName());
+            structure1.set("I_NODE_NAME", name);
+            structure1.set("I_NODE_TYPE", getName());
             // Optional import fields are set only when the server's function interface has them,
             // so older servers still accept the call.
             if (structure1.hasField("I_NODE_NAME_PRESENTATION"))
-                structure1.set("I_NODE_NAME_PRESENTATION", (object)RsbolConverter.PresentationBicsToRsbol(presentation));
+                structure1.set("I_NODE_NAME_PRESENTATION", RsbolConverter.PresentationBicsToRsbol(presentation));
             // A handle of zero or less means no loaded hierarchy, and the field is then left
             // unset.
             if (hierarchy.getHierarchyHandle() > 0 && structure1.hasField("I_MD_HIERARCHY_HANDLE"))
-                structure1.set("I_MD_HIERARCHY_HANDLE", (object)hierarchy.getHierarchyHandle());
+                structure1.set("I_MD_HIERARCHY_HANDLE", hierarchy.getHierarchyHandle());
             function.execute();
             IRfcStructure structure2 = function.getTablesParameters();
             // Returned rows are registered on the characteristic; when several come back, only the

@@ -72,6 +72,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			return infoObject;
 		}
 
+		// The selection of an info object of a selection object, with the default single value
+		// handling.
+		public ProviderComponentList(Selection.SelectionType selectionType, ProviderInfoObject infoObject, IRfcTable membersSelections, bool fix)
+			: this(selectionType, infoObject, infoObject.getServiceBase() as ProviderSelectionObject, membersSelections, fix, dramevel.ip.bi.util.TriStateBool.DEFAULT)
+		{
+		}
+
 		[LineNumberTable(new byte[]
 		{
 			159, 125, 99, 232, 34, 231, 95, 141, 103, 103,

@@ -659,6 +659,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			}
 		}
 		
+		// A range read from a row of the selection: the operator and the bounds come from the row.
+		public ProviderRange(ProviderInfoObject infoObject, IRfcStructure selectionState, bool fix, java.util.List readAheadMembers) : base(infoObject, selectionState, fix)
+		{
+			this.readAheadMembers = readAheadMembers;
+		}
+
 		/// <summary> 
 		/// Constructs a new <code>ProviderRange</code>,<br> 
 		/// containing a list of read ahead members.

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
             characteristic.registerEventListener( dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, ( IEventListener ) this );
             dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.SelectionType selectionType = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.SelectionType.SELECTION_STATE;
             ProviderVariableCharacteristic infoObject = characteristic;
-            dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable selectionTable = selectionAccessor.getSelection( ( IProviderCharacteristic ) characteristic );
+            dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable selectionTable = selectionAccessor.getSelection( characteristic );
             int readOnly;
 
             // When input is disabled the selection list is built read-only.
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
             selection.registerEventListener( dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, ( IEventListener ) this );
             // Filling the member cache before reading the components lets the selection resolve
             // its members against the cache.
-            selectionAccessor.fillMemberCache( ( IProviderCharacteristic ) characteristic );
+            selectionAccessor.fillMemberCache( characteristic );
             selection.getComponents();
         }
 
@@ -183,7 +183,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
         } )]
         protected internal override void notifyNewState( dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure simpleState, dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure characteristicState, SelectionAccessor selectionAccessor, bool forVariableCancel ) {
             int cancel = forVariableCancel ? 1 : 0;
-            int hasSelection = selectionAccessor.hasSelection( ( IProviderCharacteristic ) characteristic ) ? 1 : 0;
+            int hasSelection = selectionAccessor.hasSelection( characteristic ) ? 1 : 0;
 
             // Nothing changes when there is neither a new characteristic state nor a selection for
             // this characteristic.
@@ -193,11 +193,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
                 characteristic.resetMembersCache( false );
 
                 if ( hasSelection != 0 )
-                    selection.setStateContainer( selectionAccessor.getSelection( ( IProviderCharacteristic ) characteristic ) );
+                    selection.setStateContainer( selectionAccessor.getSelection( characteristic ) );
                 else
                     selection.clear();
 
-                selectionAccessor.fillMemberCache( ( IProviderCharacteristic ) characteristic );
+                selectionAccessor.fillMemberCache( characteristic );
                 selection.getComponents();
                 characteristic.resetHierarchyCache();
 

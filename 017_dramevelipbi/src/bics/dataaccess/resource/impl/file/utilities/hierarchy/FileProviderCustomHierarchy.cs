@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 					// key field.
 					if (fileProviderCharacteristic == null || !pritatix.lang.String.instancehelper_equals(fileProviderCharacteristic.getName(), array[0]))
 					{
-						fileProviderCharacteristic = new FileProviderCharacteristic(null, array[0], array[1]);
+						fileProviderCharacteristic = new FileProviderCharacteristic((string)null, array[0], array[1]);
 						getNodeTypes().add(new FileProviderNodeType(this, fileProviderCharacteristic));
 						FileProviderField fileProviderField = new FileProviderField(fileProviderCharacteristic.getName(), fileProviderCharacteristic.getText(), dramevel.ip.bi.@base.application.@base.ValueType.STRING);
 						fileProviderCharacteristic.addField(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY, fileProviderField);

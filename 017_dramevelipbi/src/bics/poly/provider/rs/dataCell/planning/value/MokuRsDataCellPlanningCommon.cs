@@ -69,6 +69,11 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 			setValueInternal(pritatix.lang.Long.valueOf(newValue));
 		}
 
+	public virtual void setValue(double newValue)
+		{
+			setValueInternal(pritatix.lang.Double.valueOf(newValue));
+		}
+
 			[LineNumberTable(new byte[] { 55, 103})]
 	public virtual void setValue(string newValue)
 		{
