@@ -40,8 +40,8 @@ namespace Program.Tests.Dramevelipbi017
             IEcsInterpreter interpreter = EcsInterpreter2.create(new EcsFactory(), context);
             interpreter.runStaticCode();
 
-            Assert.Equal(10, EcsObjectConversion.convertScriptObjectToInteger(interpreter.runStaticScriptMethod("sum", new object[] { pritatix.lang.Integer.valueOf(4) }), "sum"));
-            Assert.Equal(-1, EcsObjectConversion.convertScriptObjectToInteger(interpreter.runStaticScriptMethod("sign", new object[] { pritatix.lang.Integer.valueOf(-3) }), "sign"));
+            Assert.Equal(10, EcsObjectConversion.convertScriptObjectToInteger(interpreter.runStaticScriptMethod("sum", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Integer.valueOf(4)) }), "sum"));
+            Assert.Equal(-1, EcsObjectConversion.convertScriptObjectToInteger(interpreter.runStaticScriptMethod("sign", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Integer.valueOf(-3)) }), "sign"));
             Assert.False(interpreter.existsStaticMethod("product", new object[0]));
             Assert.Throws<pritatix.lang.RuntimeException>(() => interpreter.runStaticScriptMethod("product", new object[0]));
         }

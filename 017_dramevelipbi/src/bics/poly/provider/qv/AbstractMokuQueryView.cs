@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
         /// </summary>
         protected internal virtual void updateApplicationDateTimeFormatter()
         {
-            this.getApplication().getSettings().setTimeZone(TZ_UTC);
+            ((dramevel.ip.bi.@base.service.session.ISessionLocaleBase)(object)this.getApplication().getSettings()).setTimeZone(TZ_UTC);
             IPropertiesAccess properties = this.getApplication().getProperties();
             IFormatterFactoryObjectDescription iFormatterFactoryObjectDescription = (IFormatterFactoryObjectDescription)(object)IFormatterFactory.OBJECT_FACTORY_OBJECT_TYPE.createServiceDescription(this.getSessionAnchor());
             // The mask is the date mask, one space, then the time mask. String.valueOf turns a
@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
             }
             IFormatterFactory iFormatterFactory = (IFormatterFactory)(object)ObjectFactoryService.getInstance().instantiateObject(this.getSessionAnchor(), (IObjectDescription)(object)iFormatterFactoryObjectDescription, true);
             IDateTimeFormatter dateTimeFormatter = iFormatterFactory.createDateTimeFormatter();
-            this.getApplication().getSettings().setDateTimeFormatter(dateTimeFormatter);
+            ((dramevel.ip.bi.@base.service.session.ISessionLocaleBase)(object)this.getApplication().getSettings()).setDateTimeFormatter(dateTimeFormatter);
         }
 
         public abstract bool showMultipleMatchingMembers();

@@ -68,6 +68,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 		{
 			return this.formulaAddress;
 		}
+		/// <summary>
+		/// A formula that divides; its result is a ratio, which is not scaled.
+		/// </summary>
+		public virtual bool isDivisionFormula()
+		{
+			return formulaString != null && formulaString.IndexOf('/') >= 0;
+		}
+
 		public virtual string getFormulaString()
 		{
 			return this.formulaString;

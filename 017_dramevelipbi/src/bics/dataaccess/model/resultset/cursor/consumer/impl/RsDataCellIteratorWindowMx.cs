@@ -33,14 +33,14 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             // sizeX 3, the window needs 11 columns, so the constructor throws.
             if (columns < this.startX + this.sizeX)
             {
-                // ensureInitialized is called before the exception is constructed, in every throw
+                // triggerStaticInitialization is called before the exception is constructed, in every throw
                 // path of this class.
-                BicsBaseRuntimeException.ensureInitialized();
+                BicsBaseRuntimeException.triggerStaticInitialization();
                 throw new BicsBaseRuntimeException("InvalidDataCellWindow", new object[] { pritatix.lang.Integer.valueOf(columns), pritatix.lang.Integer.valueOf(this.startX + this.sizeX) });
             }
             if (rows < this.startY + this.sizeY)
             {
-                BicsBaseRuntimeException.ensureInitialized();
+                BicsBaseRuntimeException.triggerStaticInitialization();
                 throw new BicsBaseRuntimeException("InvalidDataCellWindowHeight", new object[] { pritatix.lang.Integer.valueOf(rows), pritatix.lang.Integer.valueOf(this.startY + this.sizeY) });
             }
         }
