@@ -20,7 +20,7 @@ namespace sylania.xml.transform
             stream.StreamResult result = (stream.StreamResult)outputTarget;
             XmlWriterSettings settings = new XmlWriterSettings
             {
-                Encoding = System.Text.Encoding.GetEncoding(getOutputProperty("encoding") ?? "UTF-8"),
+                Encoding = getOutputProperty("encoding") is string name && !name.Equals("UTF-8", System.StringComparison.OrdinalIgnoreCase) ? System.Text.Encoding.GetEncoding(name) : new System.Text.UTF8Encoding(false),
                 Indent = getOutputProperty("indent") == "yes",
                 OmitXmlDeclaration = getOutputProperty("omit-xml-declaration") == "yes",
                 ConformanceLevel = ConformanceLevel.Auto,
