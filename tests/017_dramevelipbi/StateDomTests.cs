@@ -1,35 +1,26 @@
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.xml;
-using dramevel.ip.bi.@base.service.xml.impl;
-using dramevel.ip.bi.util.xml.impl;
+using dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter;
 using Xunit;
 
 namespace Program.Tests.Dramevelipbi017
 {
     /// <summary>
     /// A state document written by the DOM writer and read back by the DOM reader that the
-    /// state serializer and parser stand on, each set up from its description as the object
-    /// factory does.
+    /// state serializer and parser stand on, and a view state converted through the DOM
+    /// modifier; the object factory creates all three once the XML bundle has registered them.
     /// </summary>
     public class StateDomTests
     {
-        private static IDomReader Reader(string xml, string rootTagName)
+        static StateDomTests()
         {
-            var description = new DomReaderObjectDescription();
-            description.addRootTagName(rootTagName);
-            description.setInput(xml);
-            var reader = new DomReader();
-            reader.initialization(description);
-            return reader;
+            new dramevel.ip.bi.bundle.@base.xml.Activator().activate();
         }
 
         [Fact]
         public void AWrittenStateDocumentReadsBackWithItsValues()
         {
-            var description = new DomWriterObjectDescription();
-            description.setRootTagName("STATE");
-            IDomWriter writer = new DomWriter();
-            writer.initialization(description);
+            IDomWriter writer = DomReaderWriterFactory.createDomWriter("STATE");
             writer.addNode("VARIABLE", "V1");
             writer.addNodeAttribute("value", 2.5);
             writer.addElement("TEXT", "a < b & c");
@@ -40,7 +31,7 @@ namespace Program.Tests.Dramevelipbi017
             var output = new pritatix.io.ByteArrayOutputStream();
             writer.writeXml(output, 3);
 
-            IDomReader reader = Reader(output.ToString("UTF-8"), "STATE");
+            IDomReader reader = DomReaderWriterFactory.createDomReader(output.ToString("UTF-8"), "STATE");
             Assert.Equal("STATE", reader.getName());
             reader.firstChild();
             Assert.Equal("V1", reader.getAttributeString("name"));
@@ -56,9 +47,37 @@ namespace Program.Tests.Dramevelipbi017
         }
 
         [Fact]
+        public void AConvertedViewStateHasItsNamesMappedAndNoServiceDescription()
+        {
+            var converter = new ViewStateConverterService();
+            IViewStateConverterMappingObject mapping = converter.createMappingObject();
+            mapping.setSourceXML("<BICS_VIEW><SERVICE_DESCRIPTION/><CHARACTERISTICS>"
+                + "<CHARACTERISTIC name=\"OLD_CHAR\"><MEMBER name=\"OLD_MEMBER\"/><MEMBER name=\"KEPT\"/></CHARACTERISTIC>"
+                + "<CHARACTERISTIC name=\"OTHER\"/></CHARACTERISTICS></BICS_VIEW>");
+            mapping.getCharacteristicMapping().put("OLD_CHAR", "NEW_CHAR");
+            mapping.getStructureMemberMapping().put("OLD_MEMBER", "NEW_MEMBER");
+
+            IDomReader reader = DomReaderWriterFactory.createDomReader(converter.convertXml(mapping), "BICS_VIEW");
+            reader.firstChild();
+            Assert.Equal("CHARACTERISTICS", reader.getName());
+            Assert.False(reader.next());
+            reader.childrenCompleted();
+            reader.firstChild();
+            reader.firstChild();
+            Assert.Equal("NEW_CHAR", reader.getAttributeString("name"));
+            reader.firstChild();
+            Assert.Equal("NEW_MEMBER", reader.getAttributeString("name"));
+            Assert.True(reader.next());
+            Assert.Equal("KEPT", reader.getAttributeString("name"));
+            reader.childrenCompleted();
+            Assert.True(reader.next());
+            Assert.Equal("OTHER", reader.getAttributeString("name"));
+        }
+
+        [Fact]
         public void AStateDocumentWithAnotherRootIsRejected()
         {
-            Assert.Throws<BIBaseRuntimeException>(() => Reader("<OTHER/>", "STATE"));
+            Assert.Throws<BIBaseRuntimeException>(() => DomReaderWriterFactory.createDomReader("<OTHER/>", "STATE"));
         }
     }
 }

@@ -105,7 +105,19 @@ namespace IKVM.NativeCode.bali.lang
 
         public static object getEnclosingMethod0(object c) => null;
 
-        public static object getClassLoader0(object c) => null;
+        private static readonly Dictionary<Assembly, global::ikvm.runtime.AssemblyClassLoader> loaders = new Dictionary<Assembly, global::ikvm.runtime.AssemblyClassLoader>();
+
+        /// <summary>The class library's own classes have the boot loader (null); every other assembly has one loader of its own.</summary>
+        public static object getClassLoader0(object c)
+        {
+            Assembly assembly = TypeOf(c).Assembly;
+            if (assembly == ikvm.runtime.AssemblyClassLoader.GetBootClassLoaderAssembly()) return null;
+            lock (loaders)
+            {
+                if (!loaders.TryGetValue(assembly, out var loader)) loaders[assembly] = loader = new global::ikvm.runtime.AssemblyClassLoader(assembly);
+                return loader;
+            }
+        }
 
         private static int ModifiersOf(bool isPublic, bool isPrivate, bool isFamily, bool isStatic, bool isFinal, bool isAbstract)
             => (isPublic ? 1 : 0) | (isPrivate ? 2 : 0) | (isFamily ? 4 : 0) | (isStatic ? 8 : 0) | (isFinal ? 0x10 : 0) | (isAbstract ? 0x400 : 0);

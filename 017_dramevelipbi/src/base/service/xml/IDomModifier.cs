@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.@base.service.xml
     /// </summary>
     public interface IDomModifier : IObjectTypeSupport
     {
-        public static readonly ObjectType OBJECT_FACTORY_OBJECT_TYPE;
+        public static readonly ObjectType OBJECT_FACTORY_OBJECT_TYPE = ObjectType.create("DOM_MODIFIER", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDomModifier).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.DomModifierObjectDescription).TypeHandle));
 
         void childrenCompleted();
 

@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.@base.service.xml
     {
         
         // Object type under which readers are created through the object factory.
-        static readonly ObjectType OBJECT_FACTORY_OBJECT_TYPE;
+        static readonly ObjectType OBJECT_FACTORY_OBJECT_TYPE = ObjectType.create("DOM_READER", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDomReader).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.DomReaderObjectDescription).TypeHandle));
 
         // Moves back to the start of the document; callers should check supportsRestart first.
         void restart();

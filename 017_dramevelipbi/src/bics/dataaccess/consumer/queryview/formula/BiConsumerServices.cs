@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.@base.service.xml
 {
     public interface IDomWriter : dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectTypeSupport
     {
-        public static readonly dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType OBJECT_FACTORY_OBJECT_TYPE;
+        public static readonly dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType OBJECT_FACTORY_OBJECT_TYPE = dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType.create("DOM_WRITER", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDomWriter).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.DomWriterObjectDescription).TypeHandle));
         void addNode(string s);
         /// <summary>
         /// Closes the node most recently opened with addNode. Calls must be balanced, with one
