@@ -428,7 +428,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             // Natural elements are allowed to be null here; inserted elements are always set by
             // the field initializer.
@@ -440,7 +440,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (this == obj)
             {

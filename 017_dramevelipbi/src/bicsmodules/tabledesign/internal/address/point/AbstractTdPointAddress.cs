@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			27, 98, 127, 3, 127, 3
 		})]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Standard 31-based combination over both lines, matching equals, so equal points hash
 			// alike; for line hashes 5 and 7 the result is (31 * (31 + 5)) + 7 = 1123.
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			118, 130
 		})]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if(this == obj)
 			{

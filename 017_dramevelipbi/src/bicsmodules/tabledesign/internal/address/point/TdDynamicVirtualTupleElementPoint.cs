@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			3
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Follows the usual 31-based pattern, giving 31 + element hash, or 31 when there is no
 			// element, so it agrees with equals.
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			130
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 	  /// The cached hash is valid because the key is assigned once in the constructor and never
 	  /// changed afterwards.
 	  /// </summary>
-	  public virtual int hashCode() {
+	  public override int hashCode() {
 		if (hashCodeCache == -1) {
 		  const int prime = 31;
 		  int result = 1;
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 		return hashCodeCache;
 	  }
 
-	  public virtual bool equals(object obj) {
+	  public override bool equals(object obj) {
 		if (this == obj) {
 		  return true;
 		}

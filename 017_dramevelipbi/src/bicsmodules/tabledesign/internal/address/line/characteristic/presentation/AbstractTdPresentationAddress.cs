@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
         // Kept in line with equals: the hash uses only naturalCharacteristic, and null gives 31.
         [LineNumberTable(new byte[] { 6, 98, 127, 3 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             int result = 1;
             result = 31 * result + ((naturalCharacteristic != null) ? ((object)naturalCharacteristic).GetHashCode() : 0);
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 		130, 118, 130
 	})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if ((object)this == obj)
             {

@@ -20,7 +20,7 @@ public class TdTupleElementKey : pritatix.lang.Object
   /// equals always share a hash; a null element contributes 0.
   /// </summary>
   [MethodImpl(MethodImplOptions.NoInlining)]
-public virtual int hashCode()
+public override int hashCode()
   {
     int result = 1;
     result = (int)(31 * result) + (this.element != null ? ((pritatix.lang.Object) this.element).GetHashCode() : 0);
@@ -29,7 +29,7 @@ public virtual int hashCode()
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-public virtual bool equals(object obj)
+public override bool equals(object obj)
   {
     if ((object) this == obj)
       return true;

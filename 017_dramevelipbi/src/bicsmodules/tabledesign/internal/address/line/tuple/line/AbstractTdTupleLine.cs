@@ -353,7 +353,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 			return repr.ToString();
 		}
 
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int prime = 31;
 			int result = 1;
@@ -364,7 +364,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 			return result;
 		}
 
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 				{
 						113, 98, 127, 3, 127, 3
 				})]
-				public virtual int hashCode()
+				public override int hashCode()
 				{
 						int num = 1;
 						// Combines the two parts with the usual 31-multiplier scheme, starting
@@ -325,7 +325,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 						107, 107, 130, 118, 130, 107, 107, 130,
 						118, 130
 				})]
-				public virtual bool equals(object obj)
+				public override bool equals(object obj)
 				{
 						if (this == obj)
 						{

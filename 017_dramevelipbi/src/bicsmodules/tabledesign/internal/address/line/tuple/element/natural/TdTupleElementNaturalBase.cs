@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 			return new TdPointAddress(getElement(), getElement().getCharacteristic());
 		}
 
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// The cache is never reset, which relies on the characteristic never changing after
 			// construction.
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 			return hashCodeCache;
 		}
 
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

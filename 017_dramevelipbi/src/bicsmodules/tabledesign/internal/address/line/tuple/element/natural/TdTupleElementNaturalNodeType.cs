@@ -44,14 +44,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         }
 
         // Equal names give equal hashes, which matches equals.
-        public virtual int hashCode()
+        public override int hashCode()
         {
             int num = 1;
             num = 31 * num + ((this.nodeTypeName == null) ? 0 : ((object)this.nodeTypeName).GetHashCode());
             return num;
         }
 
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (this == obj)
             {

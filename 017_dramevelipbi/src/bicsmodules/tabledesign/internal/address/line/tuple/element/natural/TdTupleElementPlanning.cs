@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {61, 98, 127, 3})]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             // The null check below covers instances whose delegate was never set; the public
             // constructor always sets it.
@@ -214,7 +214,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {68, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130})]
-        public virtual bool equals(object
+        public override bool equals(object
                                        obj)
         {
             if ((object)this == obj)

@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		// Hashes only the delegate, while equals also compares type; two results differing only in
 		// aggregation share a hash, which is consistent but collides.
 		[LineNumberTable(new byte[] { 160, 87, 98, 127, 3 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			num = 31 * num + ((this.baseFunctionality != null) ? this.baseFunctionality.hashCode() : 0);
@@ -275,7 +275,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		}
 
 		[LineNumberTable(new byte[] { 160, 94, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130, 113, 130 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			bool result;
 			bool flag = this == obj;
