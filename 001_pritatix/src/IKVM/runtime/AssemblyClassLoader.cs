@@ -219,7 +219,7 @@ namespace ikvm.runtime
 			return base.getPackages();
 		}
 
-		public String toString()
+		public override String toString()
 		{
 			// A loader backed by an assembly is named by the assembly's full name.
 			if (assembly != null)

@@ -322,7 +322,7 @@ namespace dramevel.ip.bi.@base.@event
 				return;
 			}
 
-			public bool equals(object o)
+			public override bool equals(object o)
 			{
 				if (!(o is EventListenerHelper.SourceRegistration))
 				{
@@ -338,7 +338,7 @@ namespace dramevel.ip.bi.@base.@event
 				return false;
 			}
 
-			public int hashCode()
+			public override int hashCode()
 			{
 				int result = 17;
 				result = 37 * result + ((pritatix.lang.Object)this.eventSource).GetHashCode();

@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.@base.rsadmin
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] {
                 26, 107, 111, 107, 153})]
-        public virtual bool equals(object obj) {
+        public override bool equals(object obj) {
             // A plain string compares equal when it matches the name, but string.Equals(this)
             // never returns true, so the relation is not symmetric.
             if (obj is string) {
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.@base.rsadmin
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(86)]
-        public virtual int hashCode() {
+        public override int hashCode() {
             return getName().GetHashCode();
         }
     }

@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.km.@base {
             return id;
         }
         
-        public bool equals(object other) {
+        public override bool equals(object other) {
             // Equality is identity only, while hashCode returns id; equal instances therefore
             // always share a hash.
             if ((this == other)) {
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.km.@base {
             return getDescription(localization);
         }
         
-        public virtual int hashCode() {
+        public override int hashCode() {
             return id;
         }
         

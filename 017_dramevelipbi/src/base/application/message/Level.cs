@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.@base.application.message
 			return priority - o.priority;
 		}
 
-		public bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Identity equality holds because instances are only created in the static
 			// initializer.
@@ -157,9 +157,9 @@ namespace dramevel.ip.bi.@base.application.message
 		}
 
 		[LineNumberTable(112)]
-		public int hashCode()
+		public override int hashCode()
 		{
-			return base.GetHashCode();
+			return base.hashCode();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.@base.application.statistic
 			}
 		}
 
-		public int hashCode()
+		public override int hashCode()
 		{
 			return hashCodeValue;
 		}
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.@base.application.statistic
 		/// <summary>
 		/// Identity equality, which matches the one-instance-per-name registry.
 		/// </summary>
-		public bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if ((object) this == obj) {
 				return true;

@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.@base.@event.impl
 		{
 			24, 107, 162, 135
 		})]
-		public bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// A null argument is not an IEventRegistration, so it yields false.
 			if (!(obj is IEventRegistration))
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.@base.@event.impl
 			38, 99, 113, 145
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int hashCode()
+		public override int hashCode()
 		{
 			// Combines listener and type hashes with 17 and 37; a null listener or type throws
 			// here, unlike equals.

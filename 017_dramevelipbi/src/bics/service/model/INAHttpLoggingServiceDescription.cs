@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.service.model
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (this.equalsOfBaseService(obj) && (obj is INAHttpLoggingServiceDescription))
             {
@@ -29,9 +29,9 @@ namespace dramevel.ip.bi.bics.service.model
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual int hashCode()
+        public override int hashCode()
         {
-            return base.GetHashCode();
+            return base.hashCode();
         }
     }
 }

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.service.threading
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Equality relies on the base service check and the concrete type, not on any own
 			// state, since this class adds no fields.
@@ -19,10 +19,10 @@ namespace dramevel.ip.bi.bics.service.threading
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Kept consistent with equals, which adds no fields beyond the base.
-			return base.GetHashCode();
+			return base.hashCode();
 		}
 
 	}

@@ -595,7 +595,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 			return base.listIterator();
 		}
 
-		public virtual bool equals(object o)
+		public override bool equals(object o)
 		{
 			if (this == o)
 			{
@@ -604,7 +604,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 			return false;
 		}
 
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// The hash code is taken from a shared counter the first time it is asked for, then
 			// kept for the object's lifetime. After the counter passes 65536 it starts again at 1,

@@ -543,12 +543,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             return base.listIterator();
         }
 
-        public virtual bool equals(object o)
+        public override bool equals(object o)
         {
             return (object)this == o;
         }
 
-        public virtual int hashCode()
+        public override int hashCode()
         {
             if (this.m_hashCode == -1)
             {

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.application.environment.impl
 		{
 		}
 
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (obj == null || !(obj is ICapabilityServiceDescription))
 			{
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.@base.application.environment.impl
 			return false;
 		}
 
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			if (getSystemAlias() != null)
 			{

@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.@base.application.environment.impl
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] {
             159, 174, 113, 130, 107, 153, 112, 130})]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             // Accepts any implementation of the interface, not only this class, so equality rests
             // on getSystemAlias alone.
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.@base.application.environment.impl
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] {
             159, 191, 107, 142})]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             // A null alias hashes to 0, matching equals treating all null-alias descriptions as
             // equal; hashing on the alias alone keeps equal descriptions in the same bucket.

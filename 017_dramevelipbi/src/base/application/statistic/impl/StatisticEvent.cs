@@ -328,7 +328,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			}
 		}
 		
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Equality is identity only, which matches hashCode using the base hash.
 			if (this == (object)obj)
@@ -341,9 +341,9 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		
 		[global::IKVM.Attributes.LineNumberTable(320)]
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
-			return base.GetHashCode();
+			return base.hashCode();
 		}
 		
 		public virtual void setStatisticHandle(dramevel.ip.bi.@base.application.statistic.IStatisticHandle statisticHandle)

@@ -21,7 +21,7 @@ public class StatisticHandleKey: pritatix.lang.Object
         this.type = type;
     }
 
-    public virtual bool equals(object obj)
+    public override bool equals(object obj)
 	{
         if (obj is StatisticHandleKey)
 		{
@@ -40,7 +40,7 @@ public class StatisticHandleKey: pritatix.lang.Object
         return false;
     }
 
-    public virtual int hashCode()
+    public override int hashCode()
 	{
         // The type hash is shifted 12 bits before the number is added, e.g. hash 3 and number 5
         // give 3 * 4096 + 5 = 12293. Throws if set was never called, because type is still null.

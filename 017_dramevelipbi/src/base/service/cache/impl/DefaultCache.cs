@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 				this.combinedKey = null;
 			}
 			
-			public int hashCode()
+			public override int hashCode()
 			{
 				if (this.keyList != null)
 				{
@@ -347,7 +347,7 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 				return this.combinedKey.GetHashCode();
 			}
 			
-			public bool equals(object obj)
+			public override bool equals(object obj)
 			{
 				if (this.keyList != null)
 				{

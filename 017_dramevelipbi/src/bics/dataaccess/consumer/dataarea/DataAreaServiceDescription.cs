@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
             this.name = name;
         }
 
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (obj is IDataAreaServiceDescription)
             {
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
         /// Uses only the name, which stays consistent with equals because equal objects share a
         /// name; a null name hashes to -1.
         /// </summary>
-        public virtual int hashCode()
+        public override int hashCode()
         {
             if (name == null)
             {

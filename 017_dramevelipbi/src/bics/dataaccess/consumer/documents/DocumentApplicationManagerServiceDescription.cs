@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.documents
 		/// <seealso cref= java.lang.Object#hashCode() </seealso>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTableAttribute(25)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// The hash depends only on the session anchor. The name takes no part in it.
 			return ((Object)getSessionAnchor()).GetHashCode();
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.documents
 		/// <seealso cref= dramevel.ip.bi.base.service.session.SessionBoundObject#equals(java.lang.Object) </seealso>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTableAttribute(new byte[] { 159, 177, 107, 149 })]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Equality holds only for the same interface and an equal hash. The name and type are
 			// not compared, so two descriptions on one session anchor are equal.

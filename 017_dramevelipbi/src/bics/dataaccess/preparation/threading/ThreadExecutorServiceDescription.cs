@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 		// derived from it.
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(20)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (base.equalsOfBaseService(obj) && obj is global::dramevel.ip.bi.bics.dataaccess.preparation.threading.ThreadExecutorServiceDescription)
 			{
@@ -39,9 +39,9 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 		// hash agrees with equalsOfBaseService.
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(26)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
-			return base.GetHashCode();
+			return base.hashCode();
 		}
 	}
 }

@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.poly.api.util
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// Hash starts at 1 and folds cols before rows with factor 31; a null value adds 0, so
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.poly.api.util
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -283,12 +283,12 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 		/// The hash depends only on the query view, matching equals. For example, a view hash of 2
 		/// gives 78; larger hashes wrap around in an unchecked context.
 		/// </summary>
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			return 39 * getQueryview().GetHashCode();
 		}
 		
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if ((object)this == obj)
 			{

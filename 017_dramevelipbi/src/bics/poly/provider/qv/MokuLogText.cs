@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 			159, 170, 98, 127,
 			3
 		}), MethodImpl(MethodImplOptions.NoInlining)]
-		public int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// A null text hashes to 31, and two texts that are equal hash alike, which keeps
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 			103, 107, 107, 130,
 			118, 130
 		}), MethodImpl(MethodImplOptions.NoInlining)]
-		public bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -650,7 +650,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
         [LineNumberTable(new byte[] {
             161, 85, 98, 108, 120})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             // The hash uses only the info provider id, matching equals. A null id hashes to 0;
             // with result starting at 1, the value is 37 for that case.
@@ -666,7 +666,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
             161, 93, 103, 130, 102, 130, 107, 130, 135, 127,
             1, 162})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if ((object)this == obj)
             {

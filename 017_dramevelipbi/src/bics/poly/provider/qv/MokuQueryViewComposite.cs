@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 
 		[LineNumberTable(new byte[] { 159, 180, 98, 127, 3 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// With one field this gives 31 + queryId.hashCode(), or 31 when queryId is null, so it
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 187, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130 })]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

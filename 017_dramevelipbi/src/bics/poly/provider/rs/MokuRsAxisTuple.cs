@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.provider.obj.member.dimension.MokuDimensionResultMember resultMember;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(new byte[] { 19, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130 })]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if ((object)this == obj)
 			{
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(new byte[] { 12, 98, 127, 3 })]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// This is the prime-31 fold over the list hash. With a null list the result is 31 * 1

@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 2, 98, 127, 3 })]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int result = 1;
 			// Starts from 1 and multiplies by 31, in the usual pattern. With member hash h the
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 9, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130 })]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == (object)obj)
 			{

@@ -105,14 +105,14 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 				return base.getServiceType();
 			}
 
-			public virtual int hashCode()
+			public override int hashCode()
 			{
 				// Hash and equality come from the base service description, plus a check that the
 				// other object is of this exact description type.
 				return base.hashCodeOfBaseService();
 			}
 
-			public virtual bool equals(object obj)
+			public override bool equals(object obj)
 			{
 				if (base.equalsOfBaseService(obj))
 				{

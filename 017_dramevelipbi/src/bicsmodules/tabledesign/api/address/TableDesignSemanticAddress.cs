@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 			return getAddress().getAddressType();
 		}
 
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int prime = 31;
 			int result = 1;
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 		/// 
 		/// @param obj the obj
 		/// @return true, if successful </seealso>
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -320,7 +320,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		{
 			160, 110, 98, 127, 3
 		})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Hash uses only the wrapped operation, in step with equals. For example, a null
 			// wrapped operation gives 31 * 1 + 0 = 31.
@@ -337,7 +337,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 			160, 117, 103, 130, 102, 130, 107, 130, 103, 107, 
 			107, 130, 118, 130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Equality is by wrapped operation only. The manager and the registered name take no
 			// part, and any subclass instance can equal another subclass instance.

@@ -1144,7 +1144,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.queryview
         }
 
         [LineNumberTable(1089), MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual Int32 hashCode() {
+        public override Int32 hashCode() {
             // The hash is the base view's, which matches equals comparing non-table-design objects
             // through the base view.
             return this.getBaseQueryView().GetHashCode();
@@ -1153,7 +1153,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.queryview
         // Equality with another table-design view is identity only. Any other object is compared
         // by the base view's own equality.
         [LineNumberTable(new byte[] { 163, 212, 107, 139 }), MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual Boolean equals(Object obj) {
+        public override Boolean equals(Object obj) {
             if (obj is ITableDesignQueryView) {
                 if (obj == this)
                     return true;

@@ -471,7 +471,7 @@ public class TableDesignQvCharacteristicMemberVirtual : Object, ITableDesignQvCh
     /// With both fields null it returns 31 * (31 * 1 + 0) + 0 = 961. The characteristic field is
     /// left out, so two instances that differ only in characteristic are equal and hash alike.
     /// </summary>
-    public virtual int hashCode()
+    public override int hashCode()
     {
         int prime = 31;
         int result = 1;
@@ -484,7 +484,7 @@ public class TableDesignQvCharacteristicMemberVirtual : Object, ITableDesignQvCh
     /// Two instances are equal when they share the same manager and an equal virtual element; null
     /// fields match only null fields.
     /// </summary>
-    public virtual bool equals(object obj)
+    public override bool equals(object obj)
     {
         if (this == obj)
             return true;

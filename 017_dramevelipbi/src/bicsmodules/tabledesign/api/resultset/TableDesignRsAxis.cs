@@ -718,7 +718,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 
 		[LineNumberTable(new byte[] { 161, 106, 98, 127, 3 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode() {
+		public override int hashCode() {
 			int result = 1;
 			// The hash uses only tdAxis, which matches equals for instances of this class.
 			result = 31 * result + ((this.tdAxis != null) ? this.tdAxis.GetHashCode() : 0);
@@ -727,7 +727,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 
 		[LineNumberTable(new byte[] { 161, 113, 103, 130, 102, 130, 107, 103, 113, 130, 130 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj) {
+		public override bool equals(object obj) {
 			if (this == obj) {
 				return true;
 			}

@@ -604,7 +604,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		}
 
 		[LineNumberTable(new byte[] {161, 76, 98, 127, 3})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// The hash depends only on the base element. A null base gives 31 * 1 + 0 = 31,
@@ -615,7 +615,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 
 		[LineNumberTable(new byte[] {161, 83, 103, 130, 102, 130, 107, 130, 103, 113, 130, 107, 107, 
 			130, 118, 130})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Two wrappers are equal when their base elements are the same object, both null, or
 			// equal by Equals. The owning tuple and the index are compared only through the base

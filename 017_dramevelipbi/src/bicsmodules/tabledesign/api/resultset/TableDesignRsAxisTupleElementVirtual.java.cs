@@ -599,7 +599,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[]{161, 63, 98, 127, 3})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// The hash uses only the virtual element, matching equals. Two lines with the same
 			// virtual element but different base tuples or indexes therefore hash alike.
@@ -611,7 +611,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[]{161, 70, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -663,7 +663,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
         [LineNumberTable(new byte[] {
         161, 20, 98, 127, 3
     })]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             int result = 1;
             result = 31 * result + ((this.dataCell == null) ? 0 : this.dataCell.GetHashCode());
@@ -679,7 +679,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
         130, 107, 130, 103, 107,
         107, 130, 118, 130
     })]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (this == obj)
                 return true;

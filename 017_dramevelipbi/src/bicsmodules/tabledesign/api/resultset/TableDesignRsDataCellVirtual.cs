@@ -566,7 +566,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		/// equals compares, so equal cells hash alike. A null tuple contributes 0. For example, two
 		/// null tuples give 31 * (31 * 1 + 0) + 0 = 961.
 		/// </summary>
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int prime = 31;
 			int result = 1;
@@ -579,7 +579,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		/// Two virtual cells are equal when their column and row tuples match, with null matching
 		/// only null. The manager and the value play no part.
 		/// </summary>
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

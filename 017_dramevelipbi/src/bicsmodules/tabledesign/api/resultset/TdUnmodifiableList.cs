@@ -100,14 +100,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			list.clear();
 		}
 
-		public virtual bool equals(object o)
+		public override bool equals(object o)
 		{
 			// Equality and hash code follow the wrapped list, so this wrapper compares like the
 			// list it holds.
 			return list.Equals(o);
 		}
 
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			return list.GetHashCode();
 		}

@@ -334,7 +334,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 		// equal whatever their address, description or flag.
 		[LineNumberTable(new byte[] { 160, 85, 98, 127, 3 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int prime = 31;
 			int result = 1;
@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 
 		[LineNumberTable(new byte[] { 160, 92, 103, 130, 102, 130, 113, 130, 103, 107, 107, 130, 118, 130 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

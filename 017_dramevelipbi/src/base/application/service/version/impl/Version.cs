@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 		[global::IKVM.Attributes.LineNumberTable(new byte[] {
 			59, 107, 162, 103, 103, 
 			167, 127, 3, 162})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Equality looks only at release and patch level, and accepts any IVersion
 			// implementation. Description, additional info and production mode are ignored.
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 		[global::IKVM.Attributes.LineNumberTable(new byte[] {
 			81, 99, 113, 113, 113, 
 			145})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// This uses the usual 17/37 scheme, and null fields add 0. For example, with all four
 			// fields null the result is 17·37⁴ = 31,860,737.

@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants.impl
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 30, 135, 127, 3, 159, 3 })]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int result = base.hashCodeOfBaseService();
 			// Standard 31-based hash over the base hash, context type and context name. Null
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants.impl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 40, 108, 107, 162, 135, 118, 162, 118, 162, 127
 			, 13, 162, 107, 116, 107, 162, 162 })]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// The base service comparison runs first, and a mismatch there ends the check at once.
 			if (base.equalsOfBaseService(obj))

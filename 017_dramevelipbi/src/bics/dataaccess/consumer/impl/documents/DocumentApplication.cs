@@ -183,7 +183,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 
 		/// <exception cref="Throwable" />
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Hashes by provider name while equals uses reference identity. Two distinct instances
 			// with the same name share a hash code but are never equal, which still meets the
@@ -193,9 +193,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 
 		/// <exception cref="Throwable" />
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(Object obj)
+		public override bool equals(Object obj)
 		{
-			return base.Equals(obj);
+			return base.equals(obj);
 		}
 
 		/// <exception cref="Throwable" />

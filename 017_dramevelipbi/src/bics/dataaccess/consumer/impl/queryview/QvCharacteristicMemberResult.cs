@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			159, 178, 103, 130, 102, 130, 107, 130,
 			103, 107, 107, 130, 118, 130, 113, 130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			12, 98, 127, 3, 127, 3
 		})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Uses the same two fields as equals, combined with the usual 31-multiplier, so equal
 			// members hash alike.

@@ -629,7 +629,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if ((object)this == obj)
             {
@@ -660,7 +660,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             // The hash comes from the provider member so that it agrees with equals, which also
             // compares provider members.

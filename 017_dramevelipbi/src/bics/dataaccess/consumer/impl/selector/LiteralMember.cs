@@ -186,13 +186,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		// differently; keep this in mind before using them as hash keys.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(231)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
-			return base.GetHashCode();
+			return base.hashCode();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 125, 127, 1, 223, 16, 107, 103, 249, 69, 107, 135, 113, 162, 118, 162, 107, 162, 159, 0 })]
-		public virtual bool equals(object other)
+		public override bool equals(object other)
 		{
 			// With dark member creation or single-member literal support, a literal matches any
 			// info object member whose KEY value equals this literal's text, even a non-literal

@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			185
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object arg0)
+		public override bool equals(object arg0)
 		{
 			bool result;
 			// Equality needs the same info object instance, compared by reference, and an equal
@@ -343,7 +343,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			162
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 				// Hashes only the provider name, which stays consistent with equals, since equal
 				// objects share a non-null name. Null names hash to 0.

@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.source
 		}
 
 		[LineNumberTable(new byte[] { 159, 186, 107, 154 })]
-		public virtual bool equals(object o)
+		public override bool equals(object o)
 		{
 			// Any non-SourceCapability, null included, is never equal.
 			if (o is SourceCapability)
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.source
 			return false;
 		}
 
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			return id;
 		}

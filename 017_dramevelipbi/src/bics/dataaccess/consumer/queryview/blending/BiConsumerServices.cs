@@ -329,7 +329,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
         [LineNumberTable(new byte[] {
                 21, 103, 127, 3, 108, 108})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode() {
+        public override int hashCode() {
             // Standard 31-multiplier hash over axis, first line and last line, with a null axis
             // counting as 0. Example: axis null, lines 2 to 5 give 31, then 31*31+2 = 963, then
             // 963*31+5 = 29858.
@@ -347,7 +347,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
                 30, 103, 130, 108, 130, 113, 130, 103, 
                 113, 130, 113, 130, 113, 130})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj) {
+        public override bool equals(object obj) {
             if ((this == obj)) {
                 return true;
             }

@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             3, 127, 3, 127, 3,
             127, 3, 127, 3, 127, 3
         })]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             AbstractMokuRequest abstractMokuRequest = this;
             // Worked example: if every field is null the result is 0 after each step; if only
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             130, 118, 130, 107, 107,
             130, 118, 130
         })]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             AbstractMokuRequest abstractMokuRequest = this;
             // Identity short-circuit avoids comparing the collections when an object is compared

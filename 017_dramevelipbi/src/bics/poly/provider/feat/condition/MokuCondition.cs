@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 				3,
 				127,
 				3})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Start 1 and factor 31 per field; with all three fields null the result is
 			// ((1*31+0)*31+0)*31+0 = 29791.
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 				130,
 				118,
 				130})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if ((object)this == obj)
 			{

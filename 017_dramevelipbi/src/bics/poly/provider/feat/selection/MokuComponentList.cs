@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {
             116, 98, 127, 8, 127, 3})]
-        public virtual int hashCode() {
+        public override int hashCode() {
             int prime = 31;
             int result = 1;
             result = prime * result + ((this.components == null) ? 0 : ((pritatix.lang.Object)this.components.getList()).GetHashCode());
@@ -238,7 +238,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
             124, 103, 130, 102, 130, 107, 130, 103, 
             107, 107, 130, 127, 1, 130, 107, 107, 
             130, 118, 130})]
-        public virtual bool equals(object obj) {
+        public override bool equals(object obj) {
             // Two lists are equal when their inner component lists are equal element by element in
             // order and their fields are equal; listeners and session are ignored.
             if ((this == obj)) {

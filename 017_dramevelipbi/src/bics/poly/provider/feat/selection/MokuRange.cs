@@ -452,7 +452,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 		// for null. With all four null the result is 1, then 31, 961, 29791, 923521. The
 		// infoObject field is not part of the hash.
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int h = 1;
 			h = 31 * h + (high != null?((pritatix.lang.Object)high).GetHashCode():0);
@@ -465,7 +465,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 		// Compares the same four fields as hashCode, so equal ranges hash alike. Two ranges on
 		// different info objects compare equal if these fields match.
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if ((object)this == obj)
 			{

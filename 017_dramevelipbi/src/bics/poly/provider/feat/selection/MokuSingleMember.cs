@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 		/// Uses the same three fields as equals (focus level, member, shift), keeping the two
 		/// consistent.
 		/// </summary>
-		public virtual int hashCode ()
+		public override int hashCode ()
 		{
 			int prime = 31;
 			int result = 1;
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 			return result;
 		}
 
-		public virtual bool equals ( Object obj )
+		public override bool equals ( Object obj )
 		{
 			if ( this == obj ) return true;
 			if ( obj == null ) return false;

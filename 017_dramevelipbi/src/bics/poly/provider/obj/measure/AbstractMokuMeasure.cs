@@ -153,14 +153,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure {
         // gives 31 * 1 + 0 = 31, and any other name gives 31 plus its string hash.
         [LineNumberTable(new byte[] { 160, 70, 98, 127, 3 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode() {
+        public override int hashCode() {
             int result = 1;
             result = 31 * result + ((getName() != null) ? ((object)getName()).GetHashCode() : 0);
             return result;
         }
         [LineNumberTable(new byte[] { 160, 77, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj) {
+        public override bool equals(object obj) {
             if (this == obj) {
                 return true;
             }

@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
         /// <summary>
         /// Uses the same fields as equals (name and info object), so equal objects share a hash.
         /// </summary>
-        public virtual int hashCode()
+        public override int hashCode()
         {
             int result;
             result = 1;
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
             return result;
         }
 
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if ((object)this == obj)
             {

@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 		
 		[LineNumberTable(46)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// The hash comes from the wrapped node so that it agrees with equals, which also
 			// compares wrapped nodes. Wrappers around the same node land in the same bucket as
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 			1, 107, 158
 		})]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Two wrappers are compared by the nodes they wrap, so wrappers around equal nodes
 			// count as equal even when their display level or collapsed flag differ.

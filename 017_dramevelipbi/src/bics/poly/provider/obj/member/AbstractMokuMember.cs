@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 73, 98, 127, 3, 127, 3, 127, 3 })]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int prime = 31;
 			int result = 1;
@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 82, 103, 130, 113, 130, 103, 107, 107, 130, 118, 130, 107, 107, 130, 118, 130, 118, 130 })]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (object.ReferenceEquals(this, obj))
 			{

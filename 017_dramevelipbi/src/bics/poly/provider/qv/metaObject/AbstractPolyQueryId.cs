@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.metaObject
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 169, 98, 127, 3, 127, 3, 127, 3 })]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int i = 1;
 			// Each field folds in as 31 * previous + field hash, with null counting as 0; the
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.metaObject
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 178, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130, 107, 107, 130, 118, 130, 107, 107, 130, 118, 130 })]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if ((object) this == obj)
 				return true;

@@ -481,7 +481,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
         
         [LineNumberTable(new byte[]{160, 190, 98, 127, 3})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             // Only the name feeds the hash, matching equals below. A null name hashes to 31.
             int num = 1;
@@ -491,7 +491,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
         
         [LineNumberTable(new byte[]{160, 197, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             // Two prompts are equal when their technical names are equal, including both null.
             // Service, flags and positions are ignored, so prompts with the same name from

@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 			159, 164, 98, 127,
 			3
 		})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int a = 1;
 			// Same formula as a one-field Java hash: 31 * 1 + inner hash, so a null inner
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 			103, 107, 107, 130,
 			118, 130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

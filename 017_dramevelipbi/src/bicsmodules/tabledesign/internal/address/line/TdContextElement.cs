@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line
 		// the same fields as equals.
 		[LineNumberTable(new byte[]{83, 98, 127, 3, 127, 3, 127, 3, 127, 3, 127, 3, 127, 3, 127, 3})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int result = 1;
 			result = 31 * result + (attribute != null ? ((Object)attribute).GetHashCode() : 0);
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line
 
 		[LineNumberTable(new byte[]{96, 103, 130, 102, 130, 113, 130, 103})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -65,13 +65,13 @@ public class TdVariableState : global::pritatix.lang.Object {
     /// Hash and equality depend only on the variable list, so two states holding equal lists count
     /// as equal.
     /// </summary>
-    public virtual int hashCode() {
+    public override int hashCode() {
     int result = 1;
     result = 31 * result + (this.variableList == null ? 0 : this.variableList.GetHashCode());
     return result;
   }
 
-    public virtual bool equals(object obj) {
+    public override bool equals(object obj) {
     if ((object)this == obj) {
       return true;
     }

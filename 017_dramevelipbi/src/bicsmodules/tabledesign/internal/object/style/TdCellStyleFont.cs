@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 	    	LineNumberTable(new byte[] { 27, 98, 127, 3, 108, 127, 1, 127, 1 }),
 	    	MethodImpl(MethodImplOptions.NoInlining)
 	    ]
-	    public int hashCode()
+	    public override int hashCode()
 	    {
 		    int num = 1;
 		    // Same scheme as equals: color, size, bold, italic, with 1231 and 1237 standing for
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 	    	LineNumberTable(new byte[] { 37, 103, 130, 102, 130, 113, 130, 103, 107, 107, 130, 118, 130, 113, 130, 113, 130, 113, 130 }),
 	    	MethodImpl(MethodImplOptions.NoInlining)
 	    ]
-	    public bool equals(object obj)
+	    public override bool equals(object obj)
 	    {
 		    bool result;
 		    if (this == obj)

@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 	    }
 
 	    [LineNumberTable(new byte[] { 159, 171, 107, 154 })]
-	    public virtual bool equals(object obj)
+	    public override bool equals(object obj)
 	    {
 		    bool result;
 		    if (obj is Jco3ComplexTypeWrapper)
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 	    	LineNumberTable(40), 
 	    	MethodImpl(MethodImplOptions.NoInlining)
 	    ]
-	    public virtual int hashCode()
+	    public override int hashCode()
 	    {
 		    // Throws when the wrapped object is null.
 		    return this.@object.GetHashCode();

@@ -717,7 +717,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)162, (byte)57, (byte)98, (byte)127, (byte)1, (byte)127, (byte)3, (byte)127, (byte)3, (byte)127, (byte)3 })]
-        public virtual int hashCode() {
+        public override int hashCode() {
             // Combines the same four fields that `equals` compares, using the 31 multiplier, with
             // 1231 for true and 1237 for false. Example: with all fields null and noRestNodes
             // false, the result is 31 * 31 * 31 * (31 + 1237) = 37,776,596.
@@ -730,7 +730,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)162, (byte)67, (byte)103, (byte)130, (byte)102, (byte)130, (byte)113, (byte)162, (byte)135, (byte)113, (byte)162, (byte)107, (byte)107, (byte)130, (byte)118, (byte)162, (byte)107, (byte)107, (byte)130, (byte)118, (byte)162, (byte)107, (byte)107, (byte)130, (byte)118, (byte)162 })]
-        public virtual bool equals(object obj) {
+        public override bool equals(object obj) {
             if ((object)this == obj) {
                 return true;
             }

@@ -616,7 +616,7 @@ public virtual pritatix.util.List getChildren() {
             161, 80, 98, 125, 63, 18, 168, 108, 127, 3, 
             113, 127, 3, 127, 3})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode() {
+        public override int hashCode() {
             int prime = 1;
             pritatix.util.Iterator iterator = this.children.iterator();
             while (iterator.hasNext()) {
@@ -642,7 +642,7 @@ public virtual pritatix.util.List getChildren() {
             130, 118, 162, 123, 162, 103, 127, 18, 162, 123, 
             127, 23, 162, 127, 33, 226, 53, 245, 80})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj) {
+        public override bool equals(object obj) {
             bool flag = (object)this == obj;
             bool result;
             if (flag) {

@@ -478,7 +478,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 
 		// Equality depends only on the same exception and characteristic instances, so the
 		// operator, selection and level are ignored.
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (!(obj is IQvCharacteristicContext))
 			{
@@ -494,7 +494,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 
 		// This hash is consistent with equals, because contexts that are equal share the
 		// characteristic.
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			return characteristic.GetHashCode();
 		}

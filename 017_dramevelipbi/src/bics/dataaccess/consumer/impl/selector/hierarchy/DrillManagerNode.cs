@@ -870,12 +870,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 
         // Identity equality with the id as hash keeps nodes distinct even when two wrap the same
         // member.
-        public int hashCode()
+        public override int hashCode()
         {
             return id;
         }
 
-        public bool equals(object @object)
+        public override bool equals(object @object)
         {
             if (@object == this)
             {

@@ -113,15 +113,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		}
 
 		// Identity equality; hashCode matches it by using the object hash.
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			return this == obj;
 		}
 
 		[LineNumberTable(125), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
-			return base.GetHashCode();
+			return base.hashCode();
 		}
 
 		public virtual bool isVisible()

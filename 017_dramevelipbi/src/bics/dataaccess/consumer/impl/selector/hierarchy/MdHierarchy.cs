@@ -95,14 +95,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			return this.memberAccessHierarchy;
 		}
 		
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Equality compares names only, against any IObject and not just other hierarchies.
 			// Two hierarchies with the same name are equal even on different characteristics.
 			return obj is global::dramevel.ip.bi.@base.application.@base.IObject && global::pritatix.lang.@String.instancehelper_equals(this.getName(), (object)((global::dramevel.ip.bi.@base.application.@base.IObject)obj).getName());
 		}
 		
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Kept consistent with equals by hashing the name alone. A null name throws here.
 			return this.getName().GetHashCode();

@@ -549,7 +549,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
         // A non-characteristic selection compared with a characteristic selection hands the
         // comparison to the characteristic side, so both orders give the same answer.
-        public bool equals(object paramObject)
+        public override bool equals(object paramObject)
         {
             if (paramObject == this)
             {
@@ -578,7 +578,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
         // The constant hash keeps hashing consistent with equals, which compares content through
         // subclasses.
-        public virtual int hashCode()
+        public override int hashCode()
         {
             return 1;
         }

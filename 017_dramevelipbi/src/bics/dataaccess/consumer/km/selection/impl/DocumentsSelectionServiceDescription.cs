@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection.impl
 		// string-equal to this alias.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 172, 107, 103, 159, 45 })]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (obj is dramevel.ip.bi.bics.dataaccess.consumer.km.selection.IDocumentsSelectionServiceDescription)
 			{
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection.impl
 		// is hashed.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(39)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			return getSystemAlias().GetHashCode() + this.selector.GetHashCode();
 		}

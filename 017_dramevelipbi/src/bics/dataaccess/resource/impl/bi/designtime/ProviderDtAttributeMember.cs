@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 187, 118, 142 })]
-		public int hashCode()
+		public override int hashCode()
 		{
 			// Hash follows the name whenever one exists, so equal names on the same info object
 			// hash equally; otherwise the id serves.
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 6, 113, 130, 103, 113, 130, 118, 130 })]
-		public bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Equality accepts any implementation of the interface, not only this sealed class.
 			if (obj == null || !(obj is global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttributeMember))

@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		/// Equality depends only on id, and hashCode returns that same id, so the two stay
 		/// consistent.
 		/// </summary>
-		public bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (obj == null)
 			{
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			}
 		}
 	
-		public int hashCode()
+		public override int hashCode()
 		{
 			return id;
 		}

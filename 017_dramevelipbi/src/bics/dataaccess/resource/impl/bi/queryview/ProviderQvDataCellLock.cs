@@ -123,13 +123,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 		/// Equal locks have the same members and so the same sum, which keeps this consistent with
 		/// equals.
 		/// </summary>
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			return this.glc;
 		}
 		
 		[IKVM.Attributes.LineNumberTable(new byte[]{64, 107, 103, 118, 130, 115, 130, 111, 117, 2, 232, 69, 130})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Members are compared by reference, position by position. A lock with no attached
 			// cell equals nothing, including itself.

@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		/// Kept consistent with getId: without a characteristic member the SID is used, otherwise
 		/// the name when present.
 		/// </summary>
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			if (characteristicMember == null)
 			{
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			return getId();
 		}
 
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			IProviderInfoObjectMember member = obj as IProviderInfoObjectMember;
 			if (member == null || object.ReferenceEquals(member.getInfoObject(), getInfoObject()) == false)

@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
         /// Equality needs the same sid and the same info-object id, so equal sids on different
         /// characteristics stay distinct. A map retriever is asked to compare itself instead.
         /// </summary>
-        public bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (obj == (object)this)
                 return true;
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
         /// Only the sid is hashed. That is consistent with equals, but members of different
         /// characteristics that share a sid will collide.
         /// </summary>
-        public int hashCode()
+        public override int hashCode()
         {
             return sid;
         }

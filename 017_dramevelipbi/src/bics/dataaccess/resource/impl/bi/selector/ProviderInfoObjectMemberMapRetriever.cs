@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 160, 107, 154 })]
-        public bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (obj is IBIProviderObject)
             {
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
         /// <summary>
         /// Uses the sid itself, so it is consistent with equals for ids that match.
         /// </summary>
-        public int hashCode()
+        public override int hashCode()
         {
             return sid;
         }

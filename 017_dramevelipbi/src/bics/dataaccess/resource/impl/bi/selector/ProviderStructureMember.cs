@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		/// The hash is the sid, so it changes when setSid or setRfcValues runs; re-key any hash
 		/// container holding the member after that.
 		/// </summary>
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			return sid;
 		}
@@ -333,7 +333,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		/// Equality beyond identity is delegated to the map retriever's own Equals; any other
 		/// object is unequal.
 		/// </summary>
-		public bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (obj == (object)this)
 			{

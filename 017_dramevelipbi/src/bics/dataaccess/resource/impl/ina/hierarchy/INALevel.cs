@@ -97,7 +97,7 @@ public class INALevel
     [IKVM.Attributes.LineNumberTableAttribute(new byte[] {(byte) 28, (byte) 98, (byte) 108, (byte) 127, 
         (byte) 3, (byte) 127, (byte) 3, (byte) 127, (byte) 3
         })]
-    public virtual int hashCode()
+    public override int hashCode()
     {
 		// Standard 31-multiplier hash over level, type, unique name and nodes. For example, level
 		// 2 with all other fields at 0 gives 31 * (31 * (31 * (31 + 2))) = 984,063. Because nodes
@@ -134,7 +134,7 @@ public class INALevel
         (byte) 107, (byte) 107, (byte) 130, (byte) 118, (byte) 130, (byte) 107, (byte) 107, (byte) 130, 
         (byte) 118, (byte) 130
         })]
-    public virtual bool equals(object obj)
+    public override bool equals(object obj)
     {
         if (this == obj)
         {

@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			/// <summary>
 			/// With member 3 and parent 5: 31*(31*1+3)+5 = 1059.
 			/// </summary>
-			public int hashCode()
+			public override int hashCode()
 			{
 				int num = 1;
 				num = 31 * num + this.memberIndex;
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			}
 
 			[LineNumberTable(new byte[] { 72, 103, 130, 102, 130, 113, 130, 103, 113, 130, 113, 130 })]
-			public bool equals(object obj)
+			public override bool equals(object obj)
 			{
 				if (this == obj)
 				{

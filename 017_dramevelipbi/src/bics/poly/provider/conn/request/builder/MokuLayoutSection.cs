@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 		/// The 1231 and 1237 constants match the values Java's Boolean.hashCode uses. Equal layouts
 		/// must hash alike, so any field added to equals must be added here too.
 		/// </summary>
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int prime = 31;
 			int result = 1;
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			return result;
 		}
 
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{159, 191, 98, 127, 3, 127, 3})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Standard 31-based combination, e.g. aggregation hash 5 and measure hash 7 give
 			// (31*1+5)*31+7 = 1123; a null field contributes 0.
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{7, 103, 130, 102, 130, 107, 130, 103, 113, 130, 107, 107, 130, 118, 130})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

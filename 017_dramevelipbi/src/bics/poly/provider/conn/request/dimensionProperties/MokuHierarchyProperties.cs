@@ -73,7 +73,7 @@ public virtual int getInitialDrillLevel()
 		// alignment. For a null hierarchy and level 2 the result is 31 * 31 + 2 = 963.
 		[LineNumberTable(new byte[]{159, 182, 98, 127, 3, 108})]
 [MethodImpl(MethodImplOptions.NoInlining)]
-public virtual int hashCode()
+public override int hashCode()
 		{
 			int result = 1;
 			result = 31 * result + (this.hierarchy != null ? this.hierarchy.GetHashCode() : 0);
@@ -85,7 +85,7 @@ public virtual int hashCode()
 		// alignment is not compared.
 		[LineNumberTable(new byte[]{159, 190, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130, 113, 130})]
 [MethodImpl(MethodImplOptions.NoInlining)]
-public virtual bool equals(object obj)
+public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -77,7 +77,7 @@ public class MokuInfoObjectProperties : global::pritatix.lang.Object, IPolyInfoO
 	[LineNumberTable(new byte[] {
 		1, 98, 127, 3
 	})]
-	public virtual int hashCode() {
+	public override int hashCode() {
 		// With a list hash h this returns 31 + h, and 31 when the list is null.
 		int result = 1;
 		result = 31 * result + ((this.presentations != null) ? this.presentations.GetHashCode() : 0);
@@ -88,7 +88,7 @@ public class MokuInfoObjectProperties : global::pritatix.lang.Object, IPolyInfoO
 		8, 103, 130, 102, 130, 107, 130, 103, 107, 107, 
 		130, 118, 130
 	})]
-	public virtual bool equals(
+	public override bool equals(
 		object obj) {
 		if ((object) this == obj) {
 			return true;

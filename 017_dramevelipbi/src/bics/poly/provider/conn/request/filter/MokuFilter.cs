@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 		[LineNumberTable(new byte[] {
 			159, 166, 98, 127, 3
 		})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// The prime-31 pattern yields 31 plus the function's hash; a function hash of 5 gives
 			// 36. Filters that are equal always get the same hash, because both methods depend
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 			130, 107, 130, 103, 107,
 			107, 130, 118, 130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -187,7 +187,7 @@ public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  public virtual int hashCode()
+  public override int hashCode()
   {
     int result = 1;
     result = (int)(31 * result) + (this.dynamicFilterList != null ? ((pritatix.lang.Object) this.dynamicFilterList).GetHashCode() : 0);
@@ -198,7 +198,7 @@ public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
-  public virtual bool equals(object obj)
+  public override bool equals(object obj)
   {
     if ((object) this == obj)
       return true;

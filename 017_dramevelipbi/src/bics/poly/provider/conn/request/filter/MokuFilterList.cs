@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
         }
 
         [LineNumberTable(new byte[] { 159, 166, 98, 127, 3 }), MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             // The hash is 31 for a null list and 31 plus the list's hash otherwise, which keeps it
             // consistent with equals.
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
             159, 173, 103, 130, 102, 130, 107, 130,
             103, 107, 107, 130, 118, 130
         }), MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (this == obj)
             {

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.sorting
 		private readonly PolySortingDirection direction;
 		private readonly IMokuDimension dimension;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]public virtual int hashCode()
+		[MethodImpl(MethodImplOptions.NoInlining)]public override int hashCode()
 		{
 			int hash = 1;
 			// Hash mixes dimension then direction with factor 31, starting from 1; a null part
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.sorting
 			return hash;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]public virtual bool equals(object obj)
+		[MethodImpl(MethodImplOptions.NoInlining)]public override bool equals(object obj)
 		{
 			if ((object)this == obj)
 				return true;

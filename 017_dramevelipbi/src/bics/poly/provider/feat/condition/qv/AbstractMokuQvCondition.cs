@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
         /// <summary>
         /// Built from the same three parts as equals, so equal conditions get equal hashes.
         /// </summary>
-        public virtual int hashCode() {
+        public override int hashCode() {
             int prime = 31;
             int result = 1;
             result = prime * result + ((this.getMeasure() == null) ? 0 : this.getMeasure().GetHashCode());
@@ -232,7 +232,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
             return result;
         }
 
-        public virtual bool equals(object obj) {
+        public override bool equals(object obj) {
             if ((object)this == obj)
             {
                 return true;

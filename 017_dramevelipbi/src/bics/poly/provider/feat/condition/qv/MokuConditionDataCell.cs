@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
         // Each step converts back to int with d2i, which truncates fractions and saturates on
         // overflow, so values differing only in fraction, such as 1.2 and 1.7, can hash the same.
         [LineNumberTable(new byte[] { 25, 98, 127, 3, 114, 114, 127, 3 }), MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             int result = 1;
             result = (int)(31 * result + ((this.dataCell != null) ? this.dataCell.GetHashCode() : 0));
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
         }
 
         [LineNumberTable(new byte[] { 35, 103, 130, 113, 130, 103, 107, 107, 130, 127, 1, 162, 116, 162, 116, 130, 113, 130 }), MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (this == obj)
             {

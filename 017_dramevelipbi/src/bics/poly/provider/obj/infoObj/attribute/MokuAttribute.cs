@@ -363,7 +363,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		{
 			160, 111, 98, 127, 3
 		})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// A null id contributes 0, so such an attribute hashes to 31 * 1 + 0 = 31.
@@ -376,7 +376,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 			160, 118, 103, 130, 102, 130, 113, 130, 103, 107,
 			107, 130, 118, 130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

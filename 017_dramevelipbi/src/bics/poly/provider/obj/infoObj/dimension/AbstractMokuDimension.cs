@@ -794,7 +794,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		// whatever their query view. A null id hashes to 31.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{161, 147, 98, 127, 3})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// 31 * 1 + idHash, so an id with hash 7 gives 38.
 			int prime = 31;
@@ -807,7 +807,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		// with the same id are equal, and two null ids compare equal.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{161, 154, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -455,7 +455,7 @@ return base.getMokuPresentationsForRequest(presentations);
 /// Uses the same two fields as equals, drillable and id, so equal hierarchies hash alike. For
 /// example, with both fields null the result is 31 * (31 * 1 + 0) + 0 = 961.
 /// </summary>
-public virtual int hashCode()
+public override int hashCode()
 {
 int prime = 31;
 int result = 1;
@@ -468,7 +468,7 @@ return result;
 /// Any AbstractMokuHierarchy subclass can compare equal to another subclass if drillable and id
 /// match; nulls only match nulls.
 /// </summary>
-public virtual bool equals(object obj)
+public override bool equals(object obj)
 {
 if (this == obj)
 {

@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 		                 3
 		                 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int result = 1;
 			// Only id takes part, matching equals; a null id hashes as 31.
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 		                 130
 		                 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// The type field is ignored, so two presentations with equal ids but different types
 			// are equal.

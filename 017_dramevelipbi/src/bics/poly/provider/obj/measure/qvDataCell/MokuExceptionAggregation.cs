@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
         /// Uses the same three fields as equals, so equal instances always get the same hash. A
         /// null field adds 0.
         /// </summary>
-        public virtual int hashCode()
+        public override int hashCode()
         {
             int num1 = 1;
             int num2 = 31 * num1 + ((object)contextDimensions == null ? 0 : contextDimensions.GetHashCode());
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
             return num4;
         }
 
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (this == obj)
             {

@@ -769,7 +769,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
         /// <summary>
         /// Identity is based only on the id together with the concrete type, matching equals below.
         /// </summary>
-        public virtual int hashCode()
+        public override int hashCode()
         {
             int prime = 31;
             int result = 1;
@@ -777,7 +777,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             return result;
         }
 
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if ((object)this == obj)
             {

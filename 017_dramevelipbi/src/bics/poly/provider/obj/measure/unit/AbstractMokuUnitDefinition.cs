@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.unit
 			113,
 			130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if ((object)this == obj)
 			{
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.unit
 			127,
 			3
 		})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// Standard 31-based combination over the same three fields equals compares, so equal

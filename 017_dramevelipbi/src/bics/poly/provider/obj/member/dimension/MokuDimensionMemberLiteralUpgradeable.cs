@@ -316,7 +316,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 		}
 
 		[LineNumberTable(new byte[] { 160, 102, 98, 127, 3 })]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			// Hash and equality depend only on the wrapped member. Both change when an upgrade
 			// swaps it, so avoid hashed collections that span an upgrade.
@@ -343,7 +343,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 			118,
 			130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

@@ -78,7 +78,7 @@ public class MokuDimensionResultMember : global::pritatix.lang.Object, global::d
     12, 98, 127, 3, 127, 
     3
     })]
-    public virtual int hashCode() {
+    public override int hashCode() {
         // Combines dimension and type with the usual 31-multiplier; null parts count as 0, so two
         // members with null dimension and the same type hash alike.
         int PRIME = 31;
@@ -94,7 +94,7 @@ public class MokuDimensionResultMember : global::pritatix.lang.Object, global::d
     107, 130, 103, 107, 107, 
     130, 118, 130, 113, 130
     })]
-    public virtual bool equals(object obj) {
+    public override bool equals(object obj) {
         // Equality matches hashCode: same dimension by value and same type by reference.
         if ((object)this == obj) {
             return true;

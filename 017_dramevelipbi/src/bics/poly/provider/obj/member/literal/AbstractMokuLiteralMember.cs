@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			160, 157, 98, 127, 3, 127, 3, 127, 3, 127, 
 			3})]
-		public  virtual int hashCode() {
+		public  override int hashCode() {
 			// Combines hierarchy, info object, presentation and value with the usual 31-multiplier
 			// scheme; null fields add 0. Int arithmetic wraps on overflow, which is harmless for a
 			// hash.
@@ -341,7 +341,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 			160, 167, 103, 130, 102, 130, 107, 130, 103, 103, 
 			98, 112, 103, 127, 6, 135, 107, 102, 130, 113, 
 			130, 107, 102, 130, 113, 130})]
-		public  virtual bool equals(object obj) {
+		public  override bool equals(object obj) {
 			if ((this == obj)) {
 				return true;
 			}

@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.value
 			127,
 			13
 		}), HideFromReflection]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// Hashes only the key, in line with equals, so values with equal keys land in the same
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.value
 			1,
 			130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (this == obj)
 			{

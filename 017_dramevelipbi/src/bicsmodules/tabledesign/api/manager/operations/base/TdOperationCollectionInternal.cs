@@ -302,7 +302,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         // Based on the grouped map only, in line with equals.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 160, 94, 98, 127, 3 })]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             int num = 1;
             num = 31 * num + ((this.operations != null) ? this.operations.GetHashCode() : 0);
@@ -327,7 +327,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
 			118,
 			130
 		})]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (this == obj)
             {

@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] {
                 76, 98, 127, 3})]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             AbstractTdOperationCollectionBase _this = this;
             int result = 1;
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [IKVM.Attributes.LineNumberTable(new byte[] {
                 83, 103, 130, 102, 130, 107, 130, 103, 107, 107,
                 130, 118, 130})]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             AbstractTdOperationCollectionBase _this = this;
             if ((object)this == obj)

@@ -598,7 +598,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			127,
 			3
 		})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// The hash uses the name maps and the inner collection but not the new-lines map,
@@ -636,7 +636,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			118,
 			130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			// Two instances are equal when their inner collections and both name maps are equal;
 			// the new-lines map is not compared.

@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.sublist
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(38)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			return sublist.GetHashCode();
 		}
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.sublist
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(46)]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			return sublist.Equals(obj);
 		}

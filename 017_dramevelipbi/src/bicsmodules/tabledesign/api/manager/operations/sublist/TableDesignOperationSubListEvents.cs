@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.sublist 
         /// hashCode and equals use the wrapped sublist, so this wrapper compares like the list it
         /// wraps.
         /// </summary>
-        public virtual int hashCode() {
+        public override int hashCode() {
             return sublist.GetHashCode();
         }
 
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.sublist 
             return sublist.indexOf(operation);
         }
 
-        public virtual bool equals(object obj) {
+        public override bool equals(object obj) {
             return sublist.Equals(obj);
         }
 

@@ -41,14 +41,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 		/// Equality and hash both come from the wrapped provider element, so two wrappers around
 		/// equal provider elements match.
 		/// </summary>
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (!(obj is RsUnitElement))
 				return false;
 			return ((RsUnitElement) obj).providerElement.Equals(providerElement);
 		}
 
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			return providerElement.GetHashCode();
 		}

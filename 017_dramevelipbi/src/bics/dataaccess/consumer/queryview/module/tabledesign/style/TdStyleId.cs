@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			127,
 			3
 		})]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
 			int num = 1;
 			// Standard 31-based combination; for example name hash 5 and type hash 7 give
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			113,
 			130
 		})]
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if ((object)this == obj)
 			{

@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.u
         [LineNumberTable(new byte[]
                   {58, 103, 130, 102, 130, 113, 130, 103, 113, 130, 113, 130})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj) {
+        public override bool equals(object obj) {
             if (this == obj)
                 return true;
             if (obj == null)
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.u
             return isWithinBounds(matrix.getColumnCount(), matrix.getRowCount());
         }
 
-        public virtual int hashCode() {
+        public override int hashCode() {
             int j = 1;
             // Standard 31-based combination, consistent with equals. For example, (2, 3) gives (31
             // + 2) * 31 + 3 = 1026.

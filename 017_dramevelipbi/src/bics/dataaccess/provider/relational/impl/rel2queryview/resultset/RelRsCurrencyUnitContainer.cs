@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)26, (byte)107, (byte)142 })]
-            public int hashCode() {
+            public override int hashCode() {
                 if (currencyUnit != null) {
                     return currencyUnit.GetHashCode();
                 }
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)37, (byte)113, (byte)103, (byte)107, (byte)159, (byte)1, (byte)159, (byte)12 })]
-            public bool equals(object other) {
+            public override bool equals(object other) {
                 // Two keys are equal when both the flag and the code match. Two null codes count
                 // as equal.
                 if (other != null && other is dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsCurrencyUnitContainer.CurrencyUnitMapKey) {

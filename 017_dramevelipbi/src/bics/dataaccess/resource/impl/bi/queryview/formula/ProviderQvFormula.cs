@@ -437,12 +437,12 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 	/// The hash depends on the name, so it changes after setName, and getName must not be null.
 	/// Equality is by reference only.
 	/// </summary>
-	public virtual int hashCode()
+	public override int hashCode()
 	{
 		return getName().GetHashCode();
 	}
 
-	public virtual bool equals(object obj)
+	public override bool equals(object obj)
 	{
 		if (this == obj)
 		{

@@ -454,7 +454,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(498)]
-        public virtual int hashCode() {
+        public override int hashCode() {
             // Hash is taken from the exact name while equals ignores case, so names differing only
             // in case compare equal yet may hash differently.
             return getName().GetHashCode();
@@ -463,7 +463,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         [LineNumberTable(new byte[] {
             161, 136, 103, 130, 107, 153
         })]
-        public bool equals(object obj) {
+        public override bool equals(object obj) {
             if (ReferenceEquals(obj, this)) {
                 return true;
             }

@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         
         [LineNumberTable(new byte[] {59, 107, 103, 145, 31, 59, 196})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             if (!(obj is ProviderRsDataCellSettings))
             {
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         
         [LineNumberTable(new byte[] {71, 107, 150, 118, 118, 187})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             // The hash is computed once and cached in m_hash. A result of 0 is indistinguishable
             // from "not yet computed", so that case is recomputed on every call. Calling setup()

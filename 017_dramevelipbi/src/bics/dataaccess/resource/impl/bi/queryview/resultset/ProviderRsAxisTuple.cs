@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		}
 
 		// Equality is by identity only, which is consistent with hashCode.
-		public virtual bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (obj == this)
 			{
@@ -71,9 +71,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
         }
 
 		[LineNumberTable(59)]
-		public virtual int hashCode()
+		public override int hashCode()
 		{
-			return base.GetHashCode();
+			return base.hashCode();
 		}
 
 		[LineNumberTable(86)]

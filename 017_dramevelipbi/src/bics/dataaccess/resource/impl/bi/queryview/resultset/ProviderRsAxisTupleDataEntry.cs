@@ -147,7 +147,7 @@ public class ProviderRsAxisTupleDataEntry : global::dramevel.ip.bi.bics.dataacce
     
     // Equality is by identity only, and hashCode uses the identity hash, so the two stay
     // consistent.
-    public bool equals(object o) {
+    public override bool equals(object o) {
         if (o == this) {
             return true;
         }
@@ -156,8 +156,8 @@ public class ProviderRsAxisTupleDataEntry : global::dramevel.ip.bi.bics.dataacce
     
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::IKVM.Attributes.LineNumberTable(163)]
-    public int hashCode() {
-        return base.GetHashCode();
+    public override int hashCode() {
+        return base.hashCode();
     }
 }
 

@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 			return !this.isCurrency;
 		}
 		
-		public virtual int hashCode() {
+		public override int hashCode() {
 			return this.sid;
 		}
 		
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 			return null;
 		}
 		
-		public bool equals(object obj) {
+		public override bool equals(object obj) {
 			if (obj == (object)this) {
 				return true;
 			}

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		/// Equal to any provider object whose id equals sid, so equality here is not symmetric with
 		/// IBIProviderObject's own equals.
 		/// </summary>
-		public bool equals(object obj)
+		public override bool equals(object obj)
 		{
 			if (obj is IBIProviderObject)
 			{
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		/// <summary>
 		/// Hash is the sid itself, matching the id compared in equals.
 		/// </summary>
-		public int hashCode()
+		public override int hashCode()
 		{
 			return sid;
 		}

@@ -498,7 +498,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			/// The hash sums the two tuples' hash codes, with a null tuple counting as 0, which
 			/// fits equals because equal keys hold the same two objects.
 			/// </summary>
-			public int hashCode()
+			public override int hashCode()
 			{
 				int ret = 0;
 				if (this.columnTuple != null)
@@ -512,7 +512,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 				return ret;
 			}
 
-			public bool equals(object other)
+			public override bool equals(object other)
 			{
 				if (other is ProviderRsDataCells.NewDataCellKey)
 				{

@@ -340,12 +340,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
         /// Equality uses only getName, so it follows the serialized name, version and end date
         /// rather than the object's identity.
         /// </summary>
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             return obj is IObject && this.getName().Equals(((IObject)obj).getName());
         }
 
-        public virtual int hashCode()
+        public override int hashCode()
         {
             return this.getName().GetHashCode();
         }

@@ -431,7 +431,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             160, 167, 98, 113, 127,
             3, 127, 3, 127, 3
         })]
-        public virtual int hashCode()
+        public override int hashCode()
         {
             dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNodeType self = this;
             int result = 1;
@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             130, 118, 130, 107, 107,
             130, 118, 130
         })]
-        public virtual bool equals(object obj)
+        public override bool equals(object obj)
         {
             dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNodeType self = this;
             if (this == obj)

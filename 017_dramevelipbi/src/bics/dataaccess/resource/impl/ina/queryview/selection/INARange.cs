@@ -835,7 +835,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
     }
 
     /// <seealso cref="Object#hashCode()"/>
-    public virtual int hashCode() {
+    public override int hashCode() {
       // Members are compared by name only, as in equals; shifts, descendant level and member types
       // are left out of both.
       int result = 1;
@@ -849,7 +849,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
     }
 
     /// <seealso cref="Object#equals(Object)"/>
-    public virtual bool equals(object o) {
+    public override bool equals(object o) {
       if (!(o is INARange))
         return false;
       INARange tmpRange = (INARange) o;

@@ -28,13 +28,13 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function {
 		/// Hashes only the excluding flag, so subclasses with more state should override both this
 		/// and equals.
 		/// </summary>
-		public virtual int hashCode() {
+		public override int hashCode() {
 			int result = 1;
 			result = 31 * result + (!excluding ? 0 : 1);
 			return result;
 		}
 
-		public virtual bool equals(object obj) {
+		public override bool equals(object obj) {
 			if (this == obj) {
 				return true;
 			}

@@ -400,7 +400,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal {
 		
 		[IKVM.Attributes.LineNumberTable(new byte[]{160, 122, 98, 127, 8})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual int hashCode() {
+		public override int hashCode() {
 			int num = 1;
 			// The hash depends on the current node, so it changes when tryToUpgrade replaces node.
 			// Sets or maps keyed by this object can lose it after an upgrade.
@@ -410,7 +410,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal {
 		
 		[IKVM.Attributes.LineNumberTable(new byte[]{160, 129, 103, 130, 102, 130, 107, 107, 130, 148, 103, 107, 107, 130, 123, 130})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual boolean equals(object obj) {
+		public override boolean equals(object obj) {
 			if ((object)this == obj) {
 				return true;
 			}
