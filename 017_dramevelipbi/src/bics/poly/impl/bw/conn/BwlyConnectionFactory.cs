@@ -90,9 +90,10 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 		})]
 		public void setJsonService(IJsonService service)
 		{
-			// Sets the service through a static setter, so it applies to all request building, not
-			// just this factory.
+			// Sets the service through static setters, so it applies to all request building and
+			// response reading, not just this factory.
 			InaReqJsonServiceFactory.setService(service);
+			dramevel.ip.bi.bics.poly.ina.@base.impl.connection.InaJsonServiceFactory.setService(service);
 		}
 
 		[LineNumberTable(new byte[]
