@@ -9,15 +9,15 @@ namespace dramevel.ip.bi.bics.dataaccess
     /// </summary>
     public interface IStatisticEventTypes
     {
-        public static readonly StatisticEventType GET_MEMBERS;
+        public static readonly StatisticEventType GET_MEMBERS = StatisticEventType.create(13001, "Get members", StatisticHandleType.DATA_PROVIDER);
 
-        public static readonly StatisticEventType SETUP_INITIAL_STATE;
+        public static readonly StatisticEventType SETUP_INITIAL_STATE = StatisticEventType.create(13002, "Setup initial state", StatisticHandleType.DATA_PROVIDER);
 
-        public static readonly StatisticEventType GET_RESULT_SET;
+        public static readonly StatisticEventType GET_RESULT_SET = StatisticEventType.create(13003, "Get result set", StatisticHandleType.DATA_PROVIDER);
 
-        public static readonly StatisticEventType LOAD_STATE;
+        public static readonly StatisticEventType LOAD_STATE = StatisticEventType.create(13004, "Load state", StatisticHandleType.DATA_PROVIDER);
 
-        public static readonly StatisticEventType GET_PROVIDER_RESULT_SET;
+        public static readonly StatisticEventType GET_PROVIDER_RESULT_SET = StatisticEventType.create(13005, "Get provider result set", StatisticHandleType.DATA_PROVIDER);
 
         [HideFromJava]
         sealed class __Fields

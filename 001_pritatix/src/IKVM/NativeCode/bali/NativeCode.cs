@@ -412,7 +412,7 @@ namespace IKVM.NativeCode.moon.reflect
             => new Accessor(TypeWrapper.FromClass(m.getDeclaringClass()).Type.GetMethod(m.getName(), All, null, TypesOf(m.getParameterTypes()), null));
 
         public static object newConstructorAccessor0(object factory, global::pritatix.lang.reflect.Constructor c)
-            => new Accessor(TypeWrapper.FromClass(c.getDeclaringClass()).Type.GetConstructor(All, null, TypesOf(c.getParameterTypes()), null));
+            => new Accessor(TypeWrapper.FromClass(c.getDeclaringClass()).Type.GetConstructor(All & ~BindingFlags.Static, null, TypesOf(c.getParameterTypes()), null));
 
         /// <summary>Calls the CLR member; an exception thrown by it comes out as InvocationTargetException.</summary>
         private sealed class Accessor : global::moon.reflect.MethodAccessor, global::moon.reflect.ConstructorAccessor

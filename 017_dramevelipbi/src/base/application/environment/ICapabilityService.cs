@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.environment {
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/applicat" +
             "ion/environment/ICapabilityServiceDescription;Lcom/sap/ip/bi/base/application/e" +
             "nvironment/ICapabilityService;>;")]
-        public static readonly ServiceType SERVICE_TYPE;
+        public static readonly ServiceType SERVICE_TYPE = ServiceType.create("SYSTEM_CAPABILITIES", ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICapabilityService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICapabilityServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.CapabilityServiceDescription).TypeHandle));
         
         bool isSupported(SystemCapability sc);
         

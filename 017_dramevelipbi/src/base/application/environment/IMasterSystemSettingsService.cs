@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.@base.application.environment
 		/// 
 		/// </summary>
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/application/environment/IMasterSystemSettingsServiceDescription;Lcom/sap/ip/bi/base/application/environment/IMasterSystemSettingsService;>;")]
-		new static readonly ServiceType SERVICE_TYPE;
+		new static readonly ServiceType SERVICE_TYPE = ServiceType.create("MASTER_SYSTEM_SETTINGS", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IMasterSystemSettingsService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IMasterSystemSettingsServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.MasterSystemSettingsServiceDescription).TypeHandle));
 		
 		/// <exception cref="dramevel.ip.bi.base.application.service.ServiceException">generic unspecified exception that 
 		///            is thrown when the service encounters a problem that is not the clients fault.  For example, if an

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.service.connection
 		/// <summary>
 		/// Object type under which a standalone connection factory is registered.
 		/// </summary>
-		static readonly ObjectType STANDALONE_CONNECTION_FACTORY_OBJECT_TYPE;
+		static readonly ObjectType STANDALONE_CONNECTION_FACTORY_OBJECT_TYPE = ObjectType.create("STANDALONE_CONNECTION_FACTORY", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IStandaloneConnectionFactory).TypeHandle), null);
 
 		void setPool(IConnectionPool icp);
 

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.@base.service.formatter
     /// </summary>
     public interface IFormatterFactory : IObjectTypeSupport
     {
-        public static readonly ObjectType OBJECT_FACTORY_OBJECT_TYPE;
+        public static readonly ObjectType OBJECT_FACTORY_OBJECT_TYPE = ObjectType.create("FORMATTER_FACTORY", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IFormatterFactory).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.FormatterFactoryObjectDescriptionExt).TypeHandle));
 
         IDateTimeFormatter createDateTimeFormatter();
 

@@ -8,5 +8,7 @@ namespace dramevel.ip.bi.@base.service.session
 		void setUseMasterSystem(bool useMasterSystem);
 
 		void setMasterSystemAlias(string alias);
+
+		void setConnectorLandscape(dramevel.ip.bi.@base.service.connection.IConnectorLandscape landscape);
 	}
 }

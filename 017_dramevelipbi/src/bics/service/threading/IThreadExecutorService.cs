@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.service.threading
 		/// </summary>
 		[SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/service/threading/IThreadExecutorServiceDescription;Lcom/sap/ip/bi/bics/service/threading/IThreadExecutorService;>;"
 		)]
-		public static readonly ServiceType SERVICE_TYPE = ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IThreadExecutorService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IThreadExecutorServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ThreadExecutorServiceDescription).TypeHandle));
+		public static readonly ServiceType SERVICE_TYPE = ServiceType.create("THREAD_EXECUTOR_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IThreadExecutorService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IThreadExecutorServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ThreadExecutorServiceDescription).TypeHandle));
 
 		/// <summary>
 		/// Submit task as single task </summary>

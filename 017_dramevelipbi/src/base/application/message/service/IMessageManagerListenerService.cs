@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.@base.application.message.service
 		/// 
 		/// </summary>
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/application/message/service/IMessageManagerListenerServiceDescription;Lcom/sap/ip/bi/base/application/message/service/IMessageManagerListenerService;>;")]
-		new static readonly ServiceType SERVICE_TYPE;
+		new static readonly ServiceType SERVICE_TYPE = ServiceType.create("MESSAGE_MANAGER_LISTENER_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IMessageManagerListenerService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IMessageManagerListenerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(MessageManagerListenerServiceDescription).TypeHandle));
 		
 		/// <param name="im">The source message.</param>
 		IMessage processMessage(IMessage im);

@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
         public static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.State NO_DATA_AVAILABLE;
         public static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.State USER_NOT_AUTHORIZED;
         public static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.State INVALID_VARIABLE_VALUES;
-        public static readonly dramevel.ip.bi.@base.@event.EventType RESULT_SET_CHANGED;
+        public static readonly dramevel.ip.bi.@base.@event.EventType RESULT_SET_CHANGED = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.RESULT_SET_CHANGED;
 
         // Nested copy of the interface constants and static fields, hidden from Java through the
         // IKVM HideFromJava attribute. Each entry points to, or repeats, the interface member of
@@ -442,7 +442,7 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
     public interface IThreadExecutorService : dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
         [IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/preparation/threading/IThreadExecutorServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/preparation/threading/IThreadExecutorService;>;")]
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.bics.service.threading.IThreadExecutorService.SERVICE_TYPE;
         // Generic over T. The returned Future yields the Callable's result of type T.
         [IKVM.Attributes.SignatureAttribute("<T:Ljava/lang/Object;>(Ljava/util/concurrent/Callable<TT;>;)Ljava/util/concurrent/Future<TT;>;")]
         pritatix.util.concurrent.Future submitTask(pritatix.util.concurrent.Callable c);

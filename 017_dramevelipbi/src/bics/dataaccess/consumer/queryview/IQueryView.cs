@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		[global::IKVM.Attributes.Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/data" +
 			"access/consumer/queryview/IQvServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/" +
 			"consumer/queryview/IQueryView;>;")]
-		public static readonly global::dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_QUERY_VIEW;
+		public static readonly global::dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_QUERY_VIEW = global::dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_QUERY_VIEW", global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(IQueryView).TypeHandle), global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(IQvServiceDescription).TypeHandle), "BICS_QUERY_VIEW", "SERVICE_TYPE_QUERY_VIEW");
 		
 		public static readonly global::dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE;
 		

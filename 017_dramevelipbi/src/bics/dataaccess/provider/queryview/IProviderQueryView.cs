@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
     public interface IProviderQueryView : dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
     {
         [global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/provide" + "r/queryview/IProviderQueryViewServiceDescription;Lcom/sap/ip/bi/bics/dataaccess" + "/provider/queryview/IProviderQueryView;>;")]
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_QUERY_VIEW;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_QUERY_VIEW = ServiceType.create("BICS_PROVIDER_QUERY_VIEW", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderQueryView).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderQueryViewServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.ProviderQvServiceDescription).TypeHandle));
 
         dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvAxis getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a);
 

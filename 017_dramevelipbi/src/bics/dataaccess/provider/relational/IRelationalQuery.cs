@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational
     /// </summary>
     public interface IRelationalQuery : dramevel.ip.bi.@base.application.service.ISystemService, dramevel.ip.bi.@base.application.service.IServiceBase, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PROVIDER_RELATIONAL_SOURCE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRelationalQuery).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRelationalServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.rel2queryview.RelServiceDescription).TypeHandle));
         /// <summary>
         /// Fields describe the columns of the result set returned below.
         /// </summary>

@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         string getName();
         public static readonly dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE;
         public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_SELECTOR2;
-        public static readonly dramevel.ip.bi.@base.@event.EventType STATE_CHANGED;
+        public static readonly dramevel.ip.bi.@base.@event.EventType STATE_CHANGED = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED;
         public const string SELECTOR_SERVICE_RELATION_NAME = "selector_service_relation_name";
         /// <summary>
         /// The XML mode values are bit flags, each a distinct power of two, so they can be combined
@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
         /// statistic manager set below.
         /// </summary>
         public static readonly dramevel.ip.bi.@base.application.statistic.StatisticEventType STATISTIC_EVENT_RFC_CALL;
-        public static readonly dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType OBJECT_FACTORY_OBJECT_TYPE;
+        public static readonly dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType OBJECT_FACTORY_OBJECT_TYPE = dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType.create("RFC_PROXY", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcProxy).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(@base.impl.RfcProxyObjectDescription).TypeHandle));
         void setSessionAnchor(dramevel.ip.bi.@base.service.session.ISessionAnchor isa);
         void addFunctionListener(IRfcFunctionListener irfl);
         /// <summary>
