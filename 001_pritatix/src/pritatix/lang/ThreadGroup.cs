@@ -599,10 +599,11 @@ namespace pritatix.lang
             return ExceptionHelper.MapExceptionFast(exception1, flag1);
         }
 
-        // Returns the exception unchanged and ignores the type and flag.
+        // Maps the exception and returns it when it is of the given type, otherwise null.
         public static System.Exception __map(System.Exception exception1, System.Type type1, bool flag1)
         {
-            return exception1;
+            System.Exception mapped = __map(exception1, flag1);
+            return type1.IsInstanceOfType(mapped) ? mapped : null;
         }
 
         public static void __suppressFillInStackTrace()
