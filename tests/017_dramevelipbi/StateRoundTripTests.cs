@@ -6,15 +6,17 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+using dramevel.ip.bi.bics.dataaccess.consumer.selector;
+using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using Xunit;
 
 namespace Program.Tests.Dramevelipbi017
 {
     /// <summary>
-    /// A characteristic's state written by the state serializer and read back by the state
-    /// parser, on query views that an application opens over the relational sample source, as
-    /// the hosting program starts the engine: the office layer, a landscape with a file system,
-    /// and the application built from its description.
+    /// A characteristic's state and a query view's member selection written by the state
+    /// serializer and read back by the state parser, on query views that an application opens
+    /// over the relational sample source, as the hosting program starts the engine: the office
+    /// layer, a landscape with a file system, and the application built from its description.
     /// </summary>
     public class StateRoundTripTests
     {
@@ -74,6 +76,68 @@ namespace Program.Tests.Dramevelipbi017
 
             Assert.Null(target.getPresentationTypeBinding(PresentationType.RESULT_SET));
             Assert.Equal(new object[] { Presentation.KEY }, target.getResultSetPresentations().unmodifiableList().toArray());
+        }
+
+        private static IInfoObjectMember SelectedMember(IQueryView queryView, int characteristic)
+        {
+            var selection = ((ICharacteristic)queryView.getCharacteristics().get(characteristic)).getSelectionState().getComponents();
+            Assert.Equal(1, selection.size());
+            return ((ISingleMember)selection.get(0)).get();
+        }
+
+        [Fact]
+        public void AFilterOnAMemberReadBackIntoAnotherQueryViewSelectsThatViewsMember()
+        {
+            IApplicationBase application = CreateApplication();
+            IQueryView source = OpenSampleQueryView(application), target = OpenSampleQueryView(application);
+            var uppercase = (ICharacteristic)source.getCharacteristics().get(5);
+            uppercase.getSelectionState().addMember(((IInfoObjectMemberAccessor)uppercase).getMember("UPPER3"));
+            var keyfigures = (ICharacteristic)source.getCharacteristics().get(7);
+            keyfigures.getSelectionState().addMember(((IInfoObjectMemberAccessor)keyfigures).getMember("INTEGER"));
+
+            IDomWriter writer = DomReaderWriterFactory.createDomWriter("SELECTION_STATE");
+            ((IStateDomSerializer)IStateDomSerializer.FACTORY.instantiateObject(uppercase.getSessionAnchor())).serializeSelection(source.getSelectionState(), writer, 0L, null);
+            IDomReader reader = writer.getReader();
+            reader.firstChild();
+            Assert.True(((IStateDomParser)IStateDomParser.FACTORY.instantiateObject(uppercase.getSessionAnchor())).parseSelection(target.getSelectionState(), reader, false));
+
+            Assert.Same(((IInfoObjectMemberAccessor)target.getCharacteristics().get(5)).getMember("UPPER3"), SelectedMember(target, 5));
+            Assert.Same(((IInfoObjectMemberAccessor)target.getCharacteristics().get(7)).getMember("INTEGER"), SelectedMember(target, 7));
+            Assert.IsAssignableFrom<IQvStructureMember>(SelectedMember(target, 7));
+            Assert.Empty(((ICharacteristic)target.getCharacteristics().get(4)).getSelectionState().getComponents().toArray());
+        }
+
+        [Fact]
+        public void AStoredFilterOnAMemberTheCharacteristicLacksIsKeptAsAKeyLiteral()
+        {
+            IQueryView target = OpenSampleQueryView(CreateApplication());
+            IDomReader reader = DomReaderWriterFactory.createDomReader("<SELECTION type=\"CARTESIAN_PRODUCT\"><CHARACTERISTICS>"
+                + "<CHARACTERISTIC name=\"UPPERCASE\"><SELECTIONS><SELECTION type=\"SINGLE_MEMBER\">"
+                + "<MEMBER name=\"UPPER99\" type=\"MEMBER\" /></SELECTION></SELECTIONS></CHARACTERISTIC>"
+                + "</CHARACTERISTICS></SELECTION>", "SELECTION");
+
+            ((IStateDomParser)IStateDomParser.FACTORY.instantiateObject(((ICharacteristic)target.getCharacteristics().get(5)).getSessionAnchor())).parseSelection(target.getSelectionState(), reader, false);
+
+            var literal = (ILiteralMember)SelectedMember(target, 5);
+            Assert.Equal(Presentation.KEY, literal.getPresentation());
+            Assert.Equal("UPPER99", ((IInfoObjectMember)literal).getValue(Presentation.KEY));
+        }
+
+        [Fact]
+        public void AMemberTheCharacteristicLacksIsKeptAsAKeyLiteralOnlyWhereMissingValuesAreAllowed()
+        {
+            var uppercase = (ICharacteristic)OpenSampleQueryView(CreateApplication()).getCharacteristics().get(5);
+            var parser = (IStateDomParser)IStateDomParser.FACTORY.instantiateObject(uppercase.getSessionAnchor());
+            var strict = (ISingleMember)uppercase.createSelectionComponent(Selection.ComponentType.SINGLE_MEMBER);
+            var lenient = (ISingleMember)uppercase.createSelectionComponent(Selection.ComponentType.SINGLE_MEMBER);
+            const string stored = "<SELECTION type=\"SINGLE_MEMBER\"><MEMBER name=\"UPPER99\" type=\"MEMBER\" /></SELECTION>";
+
+            Assert.False(parser.parseSingleMember(strict, DomReaderWriterFactory.createDomReader(stored, "SELECTION"), false, null, false));
+            Assert.True(parser.parseSingleMember(lenient, DomReaderWriterFactory.createDomReader(stored, "SELECTION"), false, null, true));
+
+            Assert.Null(strict.get());
+            Assert.Equal(Presentation.KEY, ((ILiteralMember)lenient.get()).getPresentation());
+            Assert.Equal("UPPER99", lenient.get().getValue(Presentation.KEY));
         }
     }
 }

@@ -934,7 +934,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy.QvHierarchy.createQvHierarchy(this.service, this, mdHierarchy, providerHierarchy);
 		}
 		
-		public virtual IQvCharacteristicMember createMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
+		public override IInfoObjectMember createMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
 		{
 			// Only characteristic members are created here. Any other provider member gives null.
 			if (!(providerMember is dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember))

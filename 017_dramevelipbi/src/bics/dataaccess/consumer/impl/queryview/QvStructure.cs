@@ -181,7 +181,7 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
     }
 
     //@Description: helper method to instantiate a new member for this characteristic
-    public virtual IQvStructureMemberInternal createMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember) {
+    public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember createMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember) {
         QvStructureMember result = new QvStructureMember(this, (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember)providerMember);
         registerNewMember(result);
         return result;
