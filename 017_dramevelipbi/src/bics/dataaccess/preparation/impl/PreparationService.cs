@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.impl
 	using IQueryView = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView;
 	using IRsResultSetManagerSimple = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple;
 	using ProviderQvConsumerCapabilities = dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.ProviderQvConsumerCapabilities;
-	using IThreadExecutorService = dramevel.ip.bi.bics.service.threading.IThreadExecutorService;
+	using IThreadExecutorService = dramevel.ip.bi.bics.dataaccess.preparation.threading.IThreadExecutorService;
 	using IProviderBundleService = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.bundle.IProviderBundleService;
 	using IProviderBundleServiceServiceDescription = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.bundle.IProviderBundleServiceServiceDescription;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
