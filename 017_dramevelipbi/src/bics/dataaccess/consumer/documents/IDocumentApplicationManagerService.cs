@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.documents {
         // runs.
         public static readonly object documentApplicationTagValue;
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplicationManagerServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplicationManagerService;>;")]
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_DOCUMENT_MANAGER_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDocumentApplicationManagerService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDocumentApplicationManagerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(DocumentApplicationManagerServiceDescription).TypeHandle));
         // A fixed key string, repeated in __Fields. Both copies must stay identical.
         public const string useDocumentService = "bics0.documentEnabled";
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQueryView;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplication;>;")]

@@ -12,11 +12,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		
 		public static readonly global::dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE;
 		
-		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_RESULT_SET_SIZE_LIMIT_DEFAULT;
+		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_RESULT_SET_SIZE_LIMIT_DEFAULT = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_RESULT_SET_SIZE_LIMIT_DEFAULT");
 		
 		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_BICS_LIST_CALC_GROUP_LEVEL_OLD;
 		
-		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_RESULT_SET_SIZE_LIMIT_MAX;
+		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_RESULT_SET_SIZE_LIMIT_MAX = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_RESULT_SET_SIZE_LIMIT_MAX");
 		
 		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_MEMBER_SIZE_LIMIT_MAX;
 		

@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection
         // and this service type for Java callers; the C# field itself is the non-generic
         // ServiceType.
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/consumer/km/selection/IDocumentsSelectionServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/consumer/km/selection/IDocumentsSelectionService;>;")]
-        new static readonly ServiceType SERVICE_TYPE;
+        new static readonly ServiceType SERVICE_TYPE = ServiceType.create("DOCUMENTS_SELECTION_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDocumentsSelectionService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDocumentsSelectionServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.DocumentsSelectionServiceDescription).TypeHandle));
 
         /**
          *  The event type for event DOCUMENTS_CHANGED.<p>

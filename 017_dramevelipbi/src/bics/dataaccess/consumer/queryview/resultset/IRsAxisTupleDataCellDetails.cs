@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
         /// <summary>
         /// Admin switch read from settings that governs zero currency or unit handling.
         /// </summary>
-        public static readonly dramevel.ip.bi.@base.rsadmin.RSAdminParameter BICS_ZERO_CURRENCY_UNIT_ENABLE;
+        public static readonly dramevel.ip.bi.@base.rsadmin.RSAdminParameter BICS_ZERO_CURRENCY_UNIT_ENABLE = new dramevel.ip.bi.@base.rsadmin.RSAdminParameter("BICS_ZERO_CURRENCY_UNIT_ENABLE");
         bool hasUniformCurrencyUnit();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit getUniformCurrencyUnit();
         int getUniformScalingFactor();

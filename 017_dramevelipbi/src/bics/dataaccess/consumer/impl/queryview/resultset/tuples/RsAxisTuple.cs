@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 					if (isCopyTupleElement_Int != 0)
 					{
 						// try to copy element from reference tuple
-						RsAxisTupleElement referenceElement = referenceTuple.getElement(i);
+						RsAxisTupleElement referenceElement = (RsAxisTupleElement)referenceTuple.getElement(i);
 						// copy the element, if the member and the other attributes are equal
 						IProviderRsAxisTupleElement currentReferenceProvider = referenceElement.getProviderObject();
 						// An element is copied only while every element before it was copied too;
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				if ((sbyte) m_drillLevel == - 1)
 				{
 					m_drillLevel = 0;
-					m_axisHierarchyFocusElement = getElement(0);
+					m_axisHierarchyFocusElement = (RsAxisTupleElement)getElement(0);
 				}
 				// The provider must deliver exactly elementSize elements, otherwise the axis is
 				// inconsistent.
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			m_axisHierarchyDrillState = unchecked((byte) (- 1));
 		}
 
-		public virtual RsAxisTupleElement getElement(int index)
+		public override RsAxisTupleElementBase getElement(int index)
 		{
 			RsAxisTupleElement retValue = (RsAxisTupleElement)m_elements.get(index);
 			return retValue;
@@ -846,7 +846,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				{
 					for (int i = 0; i <= m_axisHierarchyFocusElement.m_position; i++)
 					{
-						RsAxisTupleElement current = getElement(i);
+						RsAxisTupleElement current = (RsAxisTupleElement)getElement(i);
 						if (i == 0)
 						{
 							m_axisHierarchyDisplayLevel = (byte)((IRsAxisTupleElement)current).getDisplayLevel();
@@ -990,7 +990,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			}
 			else
 			{
-				RsAxisTupleElement predec = getElement(m_axisHierarchyFocusElement.m_position-1);
+				RsAxisTupleElement predec = (RsAxisTupleElement)getElement(m_axisHierarchyFocusElement.m_position-1);
 				IRsAxisTupleElement element = ((IRsAxisTupleElement)predec).getParent();
 				if (element == null)
 				{

@@ -1,0 +1,171 @@
+using dramevel.ip.bi.@base.application;
+using dramevel.ip.bi.@base.service.connection.impl;
+using dramevel.ip.bi.@base.service.session;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.manager;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
+using dramevel.ip.bi.bics.dataaccess.consumer.selector;
+using dramevel.ip.bi.bicsmodules.tabledesign.api.formula;
+using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable;
+using Xunit;
+
+namespace Program.Tests.Dramevelipbi017
+{
+    /// <summary>
+    /// Table design formulas on a query view over the relational sample source (key figures
+    /// Double, Integer and Percent in columns, one result row): the table design manager that the
+    /// query view's module manager creates, a formula made by its formula manager, the variable
+    /// results that the engine reads from the result cells, and the grid that the table design
+    /// matrix writes for the formula cell, without a parser factory and with the caller's.
+    /// </summary>
+    public class TableDesignQueryViewTests
+    {
+        private static IApplicationBase CreateApplication()
+        {
+            ApplicationFactory.initializeOfficeLayer();
+            IApplicationServiceDescription description = ApplicationFactory.createApplicationServiceDescription();
+            var landscape = new StandaloneConnectorLandscape(((ISessionBoundObject)description).getSessionAnchor());
+            var system = new pritatix.util.Properties();
+            system.put("CONNECTION_TYPE", "FILE");
+            system.put("PATH", System.IO.Path.GetTempPath());
+            landscape.setSystem("FILES", system);
+            description.setConnectorLandscape(landscape);
+            description.setLocale(pritatix.util.Locale.ENGLISH);
+            return ApplicationFactory.createApplication(description);
+        }
+
+        private static IQueryView OpenSampleQueryView(IApplicationBase application)
+        {
+            var description = (IQvServiceDescription)IQueryView.SERVICE_TYPE_QUERY_VIEW.createServiceDescription((ISessionBoundObject)application);
+            description.setSystemAlias("FILES");
+            description.getPropertiesExt().put("SAMPLE_DATA", "X");
+            return (IQueryView)application.createService(description, application);
+        }
+
+        private static ITableDesignManager TableDesignOf(IQueryView queryView) => ((IModuleManager)queryView.getModuleManager()).getTableDesignManager();
+
+        private static IQvCharacteristicMember KeyFigure(IQueryView queryView, string name) =>
+            (IQvCharacteristicMember)((IInfoObjectMemberAccessor)queryView.getCharacteristics().get(7)).getMember(name);
+
+        // Integer's result cell (column 1, row 1) doubled in Percent's result cell (column 2).
+        private static ITableDesignManager DoubleTheIntegerInThePercentCell()
+        {
+            IQueryView queryView = OpenSampleQueryView(CreateApplication());
+            ITableDesignManager tdm = TableDesignOf(queryView);
+            ITableDesignMatrix matrix = tdm.getMatrix();
+            ITableDesignFormulaVariable integer = matrix.getDataCell(KeyFigure(queryView, "INTEGER")).toFormulaVariable();
+            var location = (ITableDesignSemanticPoint)matrix.getPoint(2, 1);
+            tdm.getFormulaManager().createNonExpandingFormula(location, "|<0>|*2", pritatix.util.Arrays.asList(new object[] { integer }));
+            return tdm;
+        }
+
+        private static ITableDesignFormula FormulaAt(ITableDesignMatrix matrix, int x, int y) => (ITableDesignFormula)matrix.getPoint(x, y).getFormulaProperties().getValue();
+
+        private static string CellText(ITableDesignMatrix matrix, int x, int y)
+        {
+            string grid = matrix.ToString();
+            string[] rows = grid.Replace("\r", "").Split('\n');
+            foreach (string row in rows)
+            {
+                string[] cells = row.Split('|');
+                if (cells.Length > x + 1 && cells[0].Trim() == y.ToString())
+                {
+                    return cells[x + 1].Trim();
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The caller's parser factory: its variable parser puts the values in place of the
+        /// placeholders, and its formula parser answers with the formula it was given.
+        /// </summary>
+        private sealed class CallerParserFactory : pritatix.lang.Object, ITdParserFactory
+        {
+            private sealed class Parsed : pritatix.lang.Object, ITdParser
+            {
+                private readonly string result;
+                public Parsed(string result) { this.result = result; }
+                public string getResult() => result;
+                public string getErrorLog() => null;
+                public string getFormula() => result;
+                public bool isValid() => result != null;
+            }
+
+            public ITdParser getFormulaParser(string formula) => new Parsed("=" + formula);
+
+            public ITdParser getVariableParser(string formula, pritatix.util.List values)
+            {
+                for (int i = 0; i < values.size(); i++)
+                {
+                    formula = formula.Replace("|<" + i + ">|", (string)values.get(i));
+                }
+                return new Parsed(formula.Contains("|<") ? null : formula);
+            }
+        }
+
+        [Fact]
+        public void AFormulaOnAResultCellReadsItsVariableFromTheCellItNames()
+        {
+            ITableDesignMatrix matrix = DoubleTheIntegerInThePercentCell().getMatrix();
+            ITableDesignFormula formula = FormulaAt(matrix, 2, 1);
+            Assert.True(formula.isResolvable());
+            var result = (ITableDesignFormulaVariableResult)formula.getVariableResults().get(0);
+            Assert.Equal("[[1, 1]]", result.getPointLocations().ToString());
+            Assert.Equal(new object[] { "2,450" }, result.getValuesAsString().toArray());
+        }
+
+        [Fact]
+        public void WithoutAParserFactoryTheFormulaCellShowsWhereItsVariablesAre()
+        {
+            ITableDesignMatrix matrix = DoubleTheIntegerInThePercentCell().getMatrix();
+            Assert.Equal("2,450", CellText(matrix, 1, 1));
+            Assert.Equal("[[[1, 1]]]", CellText(matrix, 2, 1));
+        }
+
+        [Fact]
+        public void WithTheCallersParserFactoryTheFormulaCellShowsTheParsedResult()
+        {
+            ITableDesignManager tdm = DoubleTheIntegerInThePercentCell();
+            ((TableDesignFormulaManager)tdm.getFormulaManager()).setParserFactory(new CallerParserFactory());
+            ITableDesignMatrix matrix = tdm.getMatrix();
+            Assert.Equal("=2,450*2", FormulaAt(matrix, 2, 1).getResultAsString());
+            Assert.Equal("=2,450*2", CellText(matrix, 2, 1));
+            Assert.Equal("0.00", CellText(matrix, 0, 1));
+        }
+
+        [Fact]
+        public void AFormulaOnAResultCellTakesNoRangeVariable()
+        {
+            IQueryView queryView = OpenSampleQueryView(CreateApplication());
+            ITableDesignManager tdm = TableDesignOf(queryView);
+            ITableDesignFormulaVariable range = tdm.getFormulaManager().createRangeVariable((IQvCharacteristic)queryView.getCharacteristics().get(7), new IQvCharacteristicMember[0]);
+            var location = (ITableDesignSemanticPoint)tdm.getMatrix().getPoint(2, 1);
+            Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => tdm.getFormulaManager().createNonExpandingFormula(location, "SUM(|<0>|)", pritatix.util.Arrays.asList(new object[] { range })));
+            Assert.Equal("0.000", CellText(tdm.getMatrix(), 2, 1));
+        }
+
+        [Fact]
+        public void ARangeVariableInParenthesesIsExpandedIntoOnePlaceholderPerValue()
+        {
+            IQueryView queryView = OpenSampleQueryView(CreateApplication());
+            var tdm = (TableDesignManager)TableDesignOf(queryView);
+            tdm.getFormulaManager().setParserFactory(new CallerParserFactory());
+            var range = (TableDesignFormulaVariable)tdm.getFormulaManager().createRangeVariable((IQvCharacteristic)queryView.getCharacteristics().get(7), new IQvCharacteristicMember[0]);
+            var variables = new pritatix.util.ArrayList();
+            variables.add(range.getVariable());
+            var sum = new TdFormulaDescription(null, "SUM(|<0>|)", new TdVariableState(variables));
+            var product = new TdFormulaDescription(null, "|<0>|*2", new TdVariableState(variables));
+            tdm.getMatrix();
+            sum.emptyCache(tdm.getEngine());
+            product.emptyCache(tdm.getEngine());
+            var values = pritatix.util.Arrays.asList(new object[] { "1", "2", "3" });
+
+            Assert.Equal("=SUM(1,2,3)", sum.getFormulaComputer().refreshFormulaResultUnscaled(values));
+            Assert.Equal("=1*2", product.getFormulaComputer().refreshFormulaResultUnscaled(values));
+        }
+    }
+}
