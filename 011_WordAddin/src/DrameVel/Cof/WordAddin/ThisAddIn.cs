@@ -84,7 +84,7 @@ global::DrameVel.Cof.Interfaces.Logging.TraceLog.Error(global::DrameVel.Cof.Fram
                 if (_wordInitialisation != null) {
                     _startupCancelled = _wordInitialisation.StartUpCancelled;
                 }
-global::DrameVel.Cof.Interfaces.Logging.TraceLog.Info(global::DrameVel.Cof.Framework.Logging.FrameworkLogCategory.@Default, $"@@@@ SAP Common Office Foundation start up finished @@@@" + global::System.Environment.NewLine);
+global::DrameVel.Cof.Interfaces.Logging.TraceLog.Info(global::DrameVel.Cof.Framework.Logging.FrameworkLogCategory.@Default, $"@@@@ Common Office Foundation start up finished @@@@" + global::System.Environment.NewLine);
             }
         }
         
