@@ -21,12 +21,12 @@ namespace Program.Tests.Core
         public void TheProtectionOfASheetIsSavedInItsPropertiesAndReadBackWithItsPassword()
         {
             var sheet = new Sheet(int.MaxValue);
-            var saved = new CofWorksheet(sheet, null, null, null);
+            var saved = new CofWorksheet(sheet.Worksheet, null, null, null);
             saved.Configuration.ProtectionConfiguration = new CofProtectionConfiguration(ProtectionTypeEnum.WorksheetProtection, "secret", SheetProtectionOption.AllowSorting | SheetProtectionOption.Contents);
             saved.Configuration.ProtectionConfiguration.AddCustomProtectionOptions("plugin", "<x/>");
 
             saved.SaveConfiguration();
-            var read = new CofWorksheet(sheet, null, null, null).Configuration.ProtectionConfiguration;
+            var read = new CofWorksheet(sheet.Worksheet, null, null, null).Configuration.ProtectionConfiguration;
 
             Assert.Equal(ProtectionTypeEnum.WorksheetProtection, read.ProtectionType);
             Assert.Equal(SheetProtectionOption.AllowSorting | SheetProtectionOption.Contents, read.Options);
@@ -40,27 +40,27 @@ namespace Program.Tests.Core
         public void AValueTheHostCutsShortIsSavedAgainInSmallerChunks()
         {
             var sheet = new Sheet(40);
-            var saved = new CofWorksheet(sheet, null, null, null);
+            var saved = new CofWorksheet(sheet.Worksheet, null, null, null);
             saved.Configuration.ProtectionConfiguration = new CofProtectionConfiguration(ProtectionTypeEnum.WorksheetProtection, "a longer password", SheetProtectionOption.None);
 
             saved.SaveConfiguration();
 
             Assert.True(sheet.Properties.Count > 2);
             Assert.All(sheet.Properties.Values, value => Assert.True(((string)value).Length <= 40));
-            Assert.True(new CofWorksheet(sheet, null, null, null).Configuration.ProtectionConfiguration.CheckPasword("a longer password"));
+            Assert.True(new CofWorksheet(sheet.Worksheet, null, null, null).Configuration.ProtectionConfiguration.CheckPasword("a longer password"));
         }
 
         [Fact]
         public void ASheetWithoutSavedProtectionHasAnEmptyConfiguration()
         {
-            Assert.Null(new CofWorksheet(new Sheet(255), null, null, null).Configuration.ProtectionConfiguration);
+            Assert.Null(new CofWorksheet(new Sheet(255).Worksheet, null, null, null).Configuration.ProtectionConfiguration);
         }
 
         /// <summary>
         /// A sheet of the spreadsheet host whose custom properties keep at most the given length
         /// of a value, as the host does.
         /// </summary>
-        private class Sheet : Worksheet, CustomProperties
+        private class Sheet
         {
             private readonly int _maxLength;
 
@@ -71,10 +71,12 @@ namespace Program.Tests.Core
 
             public Dictionary<string, object> Properties { get; } = new Dictionary<string, object>();
 
+            public Worksheet Worksheet => InterfaceFake<Worksheet>.Of(this);
+
             public string Name { get; set; }
             public object Parent => null;
             public XlSheetVisibility Visible { get; set; }
-            public CustomProperties CustomProperties => this;
+            public CustomProperties CustomProperties => InterfaceFake<CustomProperties>.Of(this);
             public bool ProtectContents => false;
 
             public int Count => Properties.Count;
@@ -83,12 +85,12 @@ namespace Program.Tests.Core
             {
                 var text = (string)Value;
                 Properties[Name] = text.Length > _maxLength ? text.Substring(0, _maxLength) : text;
-                return new Property(this, Name);
+                return InterfaceFake<CustomProperty>.Of(new Property(this, Name));
             }
 
-            public IEnumerator GetEnumerator() => Properties.Keys.ToList().Select(name => new Property(this, name)).GetEnumerator();
+            public IEnumerator GetEnumerator() => Properties.Keys.ToList().Select(name => InterfaceFake<CustomProperty>.Of(new Property(this, name))).GetEnumerator();
 
-            private class Property : CustomProperty
+            private class Property
             {
                 private readonly Sheet _sheet;
 

@@ -17,6 +17,24 @@ namespace DrameVel.Cof.Interfaces.Office
         Office2016_black,
         Office2016_white,
         Office2016_systemSettings,
-        Office2016_colorful
+        Office2016_colorful,
+        OfficeWindows,
+        Office2007Blue2,
+        Office12,
+        Office12BlueOfficeXP,
+        Office15,
+        Office15WhiteOfficeXP,
+        Office16,
+        Office16LightGray,
+        Office16DarkGrayText,
+        Office16WhiteOfficeXP,
+        Office16BlackOfficeXP,
+        MODERN_BLUE_THEME,
+        MODERN_GREEN_THEME,
+        Metallic,
+        Metro,
+        Ocean,
+        Gray,
+        Effice
     }
 }

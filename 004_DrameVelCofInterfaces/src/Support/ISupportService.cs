@@ -41,7 +41,9 @@ namespace DrameVel.Cof.Interfaces.Support
         Support,
         Profiling,
         SupportAndProfiling,
-        Custom
+        Custom,
+        /// <summary>The mode could not be determined.</summary>
+        Unknown
     }
 
     /// <summary>

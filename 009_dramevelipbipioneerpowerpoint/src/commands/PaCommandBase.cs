@@ -12,15 +12,11 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 	using dramevel.ip.bi.pioneer.common.utils;
 	using dramevel.ip.bi.pioneer.core.models;
 	using dramevel.ip.bi.pioneer.core.models.items;
-	using dramevel.ip.bi.pioneer.core.models.items.data;
-	using dramevel.ip.bi.pioneer.core.serializing.proto;
 	using dramevel.ip.bi.pioneer.powerpoint.utils;
 	using dramevel.ip.bi.pioneer.powerpoint.main;
 	using dramevel.ip.bi.pioneer.powerpoint.items;
 	using dramevel.ip.bi.pioneer.powerpoint.models;
-	using dramevel.ip.bi.pioneer.controls.singleSelectionField.model.genericData;
 	using System.Xml.Serialization;
-	using dramevel.ip.bi.pioneer.powerpoint.controls.singleSelectionField.model.responseDataProvider;
 
 	[Serializable]
 	public abstract class PaCommandBase : CoCommandBase

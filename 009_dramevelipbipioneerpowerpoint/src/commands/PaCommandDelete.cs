@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 						}
 						catch (XmlException exc)
 						{
-							CoLogger.Write(exc, CoLogger.Severity.ERROR);
+							CoLogger.Write(exc, CoLogger.Severity.Error);
 						}
 						// Deletes even if serializing failed with an XmlException; that item then
 						// cannot be undone.
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 					}
 					catch (XmlException exc)
 					{
-						CoLogger.Write(exc, CoLogger.Severity.ERROR);
+						CoLogger.Write(exc, CoLogger.Severity.Error);
 					}
 				}
 			}
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 					}
 					catch (XmlException exc)
 					{
-						CoLogger.Write(exc, CoLogger.Severity.ERROR);
+						CoLogger.Write(exc, CoLogger.Severity.Error);
 					}
 				}
 			}

@@ -1,6 +1,4 @@
 using System;
-using DrameVel.Cof.Interfaces.DataSourceChooser;
-using DrameVel.Cof.Interfaces.DataSourceChooser.DataModel;
 using DrameVel.Cof.Interfaces.Plugin;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;

@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                         }
                         // The exception is written to the log, and the user sees only the numbered
                         // error message.
-                        CoLogger.Write("Chart can't be inserted! " + e.ToString(), CoLogger.Severity.Info, (ILogCategory)null);
+                        CoLogger.Write("Chart can't be inserted! " + e.ToString(), CoLogger.Severity.Information, (ILogCategory)null);
                         int errorCode = 111004;
                         CoMessengerConfig Myconfig = new CoMessengerConfig(CoeMessageType.Error, errorCode);
                         PaSession.Instance.Messenger.Add(Myconfig, null);

@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 
                 PaSession.Instance.ActiveModelApplication.ItemManager.DeleteItem(tableItem, true);
                 CoLogger.Write(string.Format("Exported table can't be inserted! {0}", iEx), CoLogger.Severity.Warning, null);
-                var message = new CoMessengerConfig(CoeMessageType.WARNING, 111004);
+                var message = new CoMessengerConfig(CoeMessageType.Warning, 111004);
                 PaSession.Instance.Messenger.Add(message);
                 PaSession.Instance.PptCallbackHandler.SetPaSlideContextEntry(PaHelper.GetActiveSlide());
                 return false;

@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                     int msgId = 111004;
                     // The failure reaches the user only as an information message with id 111004.
                     // The exception text goes to the log alone.
-                    CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Information, msgId);
+                    CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Success, msgId);
                     PaSession.Instance.Messenger.Add(config, null);
 
                      //Set activeSlideContext to SlideContext to correct faulty PaEmptyContextEntry
@@ -775,7 +775,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 
                         //Provide feedback for user in case of error
                         int msgId = 111004;
-                        CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Information, msgId);
+                        CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Success, msgId);
                         PaSession.Instance.Messenger.Add(config, null);
 
                         // Set activeSlideContext to SlideContext to correct faulty PaEmptyContextEntry

@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 				{
 					CoCommandValue commandValue;
 					// UNX platforms use the alternate display name and tooltip form.
-					if (preferredPlatform == PlatformTypes.UNX)
+					if (preferredPlatform == PlatformTypes.BIP)
 					{
 						commandValue = new CoCommandValue(currentDataSourceInfo.GetDisplayName(true));
 						commandValue.ToolTip = currentDataSourceInfo.GetTooltipForRecentList(true);

@@ -72,13 +72,13 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 
         if (pres == null)
         {
-          CoLogger.Write("Create new presentation", CoLogger.Severity.Debug, null);
+          CoLogger.Write("Create new presentation", CoLogger.Severity.Verbose, null);
           pres = PaSession.Instance.PptApplication.Documents.Add() as IPaPptPresentation;
         }
 
         if (pres != null)
         {
-          CoLogger.Write("Create new slide", CoLogger.Severity.Debug, null);
+          CoLogger.Write("Create new slide", CoLogger.Severity.Verbose, null);
           // Adds a slide and selects it so the insert has a target; the open callback is then run
           // by hand for the new presentation.
           int sldNr = pres.Slides.Count;
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
         if (n < pptApp.Presentations.Count)
         {
           // close only if new one was opened
-          CoLogger.Write("Close empty presentation", CoLogger.Severity.Debug, null);
+          CoLogger.Write("Close empty presentation", CoLogger.Severity.Verbose, null);
           ((ICrOfficeDocument)pptPresentation).Close();
         }
       }

@@ -4,23 +4,16 @@ using System.Windows.Forms;
 
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.commands.finder;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.managers.finder;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.helpViewer.contextentries;
-using dramevel.ip.bi.pioneer.customization.version;
-using dramevel.ip.bi.pioneer.core.visualstates.finder;
 using dramevel.ip.bi.pioneer.powerpoint.commands;
 using dramevel.ip.bi.pioneer.powerpoint.contextEntries;
 using dramevel.ip.bi.pioneer.powerpoint.controls;
 using dramevel.ip.bi.pioneer.powerpoint.items;
 using dramevel.ip.bi.pioneer.powerpoint.main;
 using dramevel.ip.bi.pioneer.powerpoint.models;
-using dramevel.ip.bi.pioneer.powerpoint.presentation;
-using dramevel.ip.bi.pioneer.powerpoint.slides;
-using dramevel.ip.bi.pioneer.powerpoint.support;
 using dramevel.ip.bi.pioneer.powerpoint.utils;
+using dramevel.ip.bi.pioneer.powerpoint.ppt;
 using dramevel.ip.bi.pioneer.common.Logging;
 using DrameVel.Cof.Framework.Utilities;
 

@@ -9,8 +9,6 @@ using dramevel.ip.bi.pioneer.powerpoint.main;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.powerpoint.models;
 
-using dramevel.ip.bi.pioneer.common.events;
-using dramevel.ip.bi.pioneer.common.resource;
 
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
 

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.analysis.api.main;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -9,6 +8,8 @@ using dramevel.ip.bi.pioneer.core.documents;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.powerpoint.models;
+using dramevel.ip.bi.pioneer.powerpoint.main;
+using dramevel.ip.bi.pioneer.common.commands;
 using System;
 using System.Linq;
 using DrameVel.Cof.Framework.Utilities;

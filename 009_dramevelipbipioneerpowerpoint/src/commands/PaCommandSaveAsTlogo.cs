@@ -6,10 +6,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 	using dramevel.ip.bi.pioneer.common.Logging;
 
 	using dramevel.ip.bi.pioneer.controls.commands;
-	using dramevel.ip.bi.pioneer.controls.controls;
-	using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.model;
 	using dramevel.ip.bi.pioneer.core.boe;
-	using dramevel.ip.bi.pioneer.core.data;
 	using dramevel.ip.bi.pioneer.core.main;
 	using dramevel.ip.bi.pioneer.core.models;
 	using dramevel.ip.bi.pioneer.core.models.items;
@@ -17,7 +14,6 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 	using dramevel.ip.bi.pioneer.core.serializing;
 	using dramevel.ip.bi.pioneer.common.models;
 
-	using dramevel.ip.bi.pioneer.powerpoint.controls.opendialogs.browsingModel.views;
 	using dramevel.ip.bi.pioneer.powerpoint.items;
 	using dramevel.ip.bi.pioneer.powerpoint.main;
 	using dramevel.ip.bi.pioneer.powerpoint.models;
@@ -87,7 +83,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write(ex.ToString(), CoLogger.Severity.ERROR);
+				CoLogger.Write(ex.ToString(), CoLogger.Severity.Error);
 			}
 			return wAny;
 		}

@@ -14,22 +14,14 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
     using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
 
     using dramevel.ip.bi.pioneer.core.boe;
-	using dramevel.ip.bi.pioneer.core.bomain;
-    using dramevel.ip.bi.pioneer.core.data;
     using dramevel.ip.bi.pioneer.core.documents;
-    using dramevel.ip.bi.pioneer.core.interfaces;
     using dramevel.ip.bi.pioneer.core.main;
     using dramevel.ip.bi.pioneer.core.models;
     using dramevel.ip.bi.pioneer.core.models.items;
-    using dramevel.ip.bi.pioneer.core.models.parameter;
     using dramevel.ip.bi.pioneer.core.models.properties;
-    using dramevel.ip.bi.pioneer.core.models.variables;
     using dramevel.ip.bi.pioneer.core.office;
-    using dramevel.ip.bi.pioneer.core.office.templates;
     using dramevel.ip.bi.pioneer.core.serializing;
-    using dramevel.ip.bi.pioneer.core.serializing.proto;
 
-    using dramevel.ip.bi.pioneer.powerpoint.controls.opendialogs.browsingModel.views;
     using dramevel.ip.bi.pioneer.powerpoint.items;
     using dramevel.ip.bi.pioneer.powerpoint.main;
     using dramevel.ip.bi.pioneer.powerpoint.models;
@@ -89,14 +81,14 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 			}
 			catch (CrBoeException ex)
 			{
-				CoLogger.Write(ex.ToString(), CoLogger.Severity.ERROR);
+				CoLogger.Write(ex.ToString(), CoLogger.Severity.Error);
 				// Server errors are also shown to the user as a control message; other exceptions
 				// are only logged.
 				PaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.CONTROLMESSAGE, ex));
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write(ex.ToString(), CoLogger.Severity.ERROR);
+				CoLogger.Write(ex.ToString(), CoLogger.Severity.Error);
 			}
 			return wAny;
 		}

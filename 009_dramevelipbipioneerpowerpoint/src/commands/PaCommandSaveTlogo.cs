@@ -1,11 +1,9 @@
 using System;
 
-using DrameVel.Cof.Interfaces.DataSourceChooser.DataModel;
 
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.interfaces;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 
 using dramevel.ip.bi.pioneer.core.models;

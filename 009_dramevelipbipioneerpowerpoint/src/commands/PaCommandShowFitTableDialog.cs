@@ -5,13 +5,8 @@ using dramevel.ip.bi.pioneer.powerpoint.controls.FitTable;
 using dramevel.ip.bi.pioneer.powerpoint.controls.FitTable.ViewModels;
 using dramevel.ip.bi.pioneer.powerpoint.utils;
 using dramevel.ip.bi.pioneer.powerpoint.items;
-using dramevel.ip.bi.pioneer.powerpoint.presentation;
-using dramevel.ip.bi.pioneer.powerpoint.slides;
-using dramevel.ip.bi.pioneer.resources;
-using dramevel.ip.bi.pioneer.powerpoint.support;
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
 using dramevel.ip.bi.pioneer.powerpoint.commands;
-using dramevel.ip.bi.pioneer.powerpoint.ppt.template;
 using Bichart = dramevel.ip.bi.pioneer.powerpoint.items.PaDpChartItem;
 
 using Bitable = dramevel.ip.bi.pioneer.powerpoint.items.PaDpTableItem;

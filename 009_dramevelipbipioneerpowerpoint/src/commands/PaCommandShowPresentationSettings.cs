@@ -3,7 +3,6 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 	using System;
 	using Microsoft.Office.Interop.PowerPoint;
 	using DrameVel.Cof.FrameworkExt.UI.Views.Dialogs;
-	using DrameVel.Cof.FrameworkExt.UI.Controls.Visual.Base;
 
 	using dramevel.ip.bi.pioneer.common.commands;
 	using dramevel.ip.bi.pioneer.common.utils;
@@ -12,7 +11,6 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 	using dramevel.ip.bi.pioneer.controls.commands;
 	using dramevel.ip.bi.pioneer.core.main;
 	using dramevel.ip.bi.pioneer.core.models;
-	using dramevel.ip.bi.pioneer.core.models.variables;
 
 	using dramevel.ip.bi.pioneer.powerpoint.contextEntries;
 	using dramevel.ip.bi.pioneer.powerpoint.controls.PresentationSettings;

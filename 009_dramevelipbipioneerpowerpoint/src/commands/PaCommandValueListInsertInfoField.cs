@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                         iFieldItem.GetShape().Delete();
 
                     CoLogger.Write("Exported chart can't be inserted! " + iEx.ToString(), CoLogger.Severity.Warning, null);
-                    CoMessengerConfig message = new CoMessengerConfig(CoeMessageType.WARNING, 111004);
+                    CoMessengerConfig message = new CoMessengerConfig(CoeMessageType.Warning, 111004);
                     PaSession.Instance.Messenger.Add(message);
                     return false;
                 }
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                     if (!(iCommandContext.FirstView is PaEmptyContextEntry))
                     {
                         // Enabled only when the selection resolves to a query view.
-                        ICrQueryView crQueryView = CrTypes.Instance.TryGetCrQueryView(iCommandContext.FirstView.ModelObject);
+                        CrQueryView crQueryView = CrTypes.Instance.TryGetCrQueryView(iCommandContext.FirstView.ModelObject);
                         if (crQueryView != null)
                         {
                             blnSetEnabled = true;

@@ -55,9 +55,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
     {
       // Only the BusinessObjects platforms listed here show the open dropdown; all others hide it
       // completely.
-      if (PaSession.Instance.PreferredPlatform == PlatformTypes.BoEnterprise
-        || PaSession.Instance.PreferredPlatform == PlatformTypes.BoOnPremise
-        || PaSession.Instance.PreferredPlatform == PlatformTypes.BoEnterpriseCloud)
+      if (PaSession.Instance.PreferredPlatform == PlatformTypes.BIP
+        || PaSession.Instance.PreferredPlatform == PlatformTypes.BIP
+        || PaSession.Instance.PreferredPlatform == PlatformTypes.BIP)
       {
         Enabled = true;
         Visible = true;

@@ -1,7 +1,6 @@
 using System;
 
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri;
-using dramevel.ip.bi.bics.utilities;
 
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;

@@ -62,8 +62,8 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
           // Because && binds before ||, any non-online model, or a preferred BoOnPremise or
           // BoOnPremise2 platform, enables the entry even with no active application.
           if (PaSession.Instance.ActiveApplication != null && PaSession.Instance.ActiveApplication.WorkingMode != WorkingModes.Online
-            || PaSession.Instance.PreferredPlatform == PlatformTypes.BoOnPremise2
-            || PaSession.Instance.PreferredPlatform == PlatformTypes.BoOnPremise)
+            || PaSession.Instance.PreferredPlatform == PlatformTypes.BIP
+            || PaSession.Instance.PreferredPlatform == PlatformTypes.BIP)
           {
               Enabled = true;
               Visible = true;

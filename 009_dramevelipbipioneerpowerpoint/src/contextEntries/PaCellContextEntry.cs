@@ -70,6 +70,21 @@ namespace dramevel.ip.bi.pioneer.powerpoint.contextEntries
         }
 
         /// <summary>
+        /// Gets / sets the key of the instance: the key of the table item the cell lies in.
+        /// </summary>
+        /// <remarks>Implements the <see cref="ICoSelectable"/> interface.</remarks>
+        public string Key
+        {
+            get
+            {
+                return mTableItem?.Key;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
         /// Gets or sets the item in the underlying Command Pattern that this instance sees its parent.
         /// </summary>
         /// <remarks>Implements the <see cref="ICoSelectable"/> interface.</remarks>

@@ -6,9 +6,7 @@ using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.framework;
 using dramevel.ip.bi.pioneer.powerpoint.main;
-using dramevel.ip.bi.pioneer.common.support;
 
 namespace dramevel.ip.bi.pioneer.powerpoint.controls
 {

@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                     }
                     catch (Exception ex)
                     {
-                        CoLogger.Write(ex.ToString(), CoLogger.Severity.ERROR);
+                        CoLogger.Write(ex.ToString(), CoLogger.Severity.Error);
                     }
                 }
             }
@@ -412,7 +412,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Unknown Slide ID in CustomXML: " + ex.ToString(), CoLogger.Severity.WARNING);
+                CoLogger.Write("Unknown Slide ID in CustomXML: " + ex.ToString(), CoLogger.Severity.Warning);
                throw;
             }
 
@@ -463,10 +463,10 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                         int colsOffset = this.Grid.getFixedColumnsCount();
                         int rowsOffset = this.Grid.getFixedRowsCount();
 
-                        CoLogger.Write(string.Format("Grid RowCount {0}", rowCount), CoLogger.Severity.INFO);
-                        CoLogger.Write(string.Format("Grid ColCount {0}", colCount), CoLogger.Severity.INFO);
-                        CoLogger.Write(string.Format("Grid ColsOffset {0}", colsOffset), CoLogger.Severity.INFO);
-                        CoLogger.Write(string.Format("Grid RowsOffset {0}", rowsOffset), CoLogger.Severity.INFO);
+                        CoLogger.Write(string.Format("Grid RowCount {0}", rowCount), CoLogger.Severity.Information);
+                        CoLogger.Write(string.Format("Grid ColCount {0}", colCount), CoLogger.Severity.Information);
+                        CoLogger.Write(string.Format("Grid ColsOffset {0}", colsOffset), CoLogger.Severity.Information);
+                        CoLogger.Write(string.Format("Grid RowsOffset {0}", rowsOffset), CoLogger.Severity.Information);
 
                         List<object[]> newDataCellList = new List<object[]>();
                         List<string[]> numberFormatList = new List<string[]>();
@@ -487,7 +487,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                             // The cell values are read for every row, but a row is added only when
                             // it is not excluded. rowMapping keeps the grid index of each kept
                             // row, so the column exclusion check can look at just those rows.
-                            if (!CrChartHelper.IsRowToBeExcluded(this.Grid, colsOffset, i, ref eExType))
+                            if (!CrChartHelper.IsRowToBeExcluded(this.Grid, colsOffset, i, out eExType))
                             {
                                 newDataCellList.Add(rowValues);
                                 rowMapping.Add(i);
@@ -565,7 +565,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                         }
                         catch (Exception ex)
                         {
-                            CoLogger.Write("PPT chart SetDataCells failed", ex, CoLogger.Severity.WARNING, null, false);
+                            CoLogger.Write("PPT chart SetDataCells failed", ex, CoLogger.Severity.Warning, null, false);
                         }
                     }
                 }
@@ -584,7 +584,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Can't redisplay Chart: " + ex.ToString(), CoLogger.Severity.WARNING);
+                CoLogger.Write("Can't redisplay Chart: " + ex.ToString(), CoLogger.Severity.Warning);
             }
         }
 
@@ -608,7 +608,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                         isUnitVisible = crDataCell2.IsUnitVisible;
                     }
 
-                    numberFormat = CrBicsResultSetHelper.GetCellFormat(dataCell.RsDataCell, isUnitVisible);
+                    numberFormat = CrBicsResultSetHelper.GetCellFormat(dataCell.RsDataCell, isUnitVisible, null);
                 }
                 else if (gridCell.IsVirtual)
                 {
@@ -652,7 +652,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Cell value convert issue while creating chart data: " + ex.Message, CoLogger.Severity.ERROR);
+                CoLogger.Write("Cell value convert issue while creating chart data: " + ex.Message, CoLogger.Severity.Error);
                 return "";
             }
             

@@ -16,6 +16,7 @@ using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.common.utils;
+using Microsoft.Office.Core;
 
 
 
@@ -201,7 +202,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
         private void Init(CreInfoFieldType iInfoFieldType)
         {
             mInfoFieldType = iInfoFieldType;
-            mCrInfoField = new CrDpInfoField(mInfoFieldType, ModelObject);
+            mCrInfoField = new CrDpInfoField(mInfoFieldType, DataProvider);
         }
 
         public bool LabelChangedByUser
@@ -342,7 +343,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
         {
             // A cleaned data provider shows its in-place message instead of a value, and no
             // blinking starts.
-            if (ModelObject.Cleaned.BoolValue)
+            if (DataProvider.Cleaned.BoolValue)
             {
                 try
                 {
@@ -354,7 +355,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                 return;
             }
 
-            mCrInfoField = new CrDpInfoField(mInfoFieldType, ModelObject);
+            mCrInfoField = new CrDpInfoField(mInfoFieldType, DataProvider);
             try
             {
                 if (mCrInfoField != null && mCrInfoField.Value != null)

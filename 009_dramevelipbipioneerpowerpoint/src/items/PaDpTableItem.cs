@@ -9,8 +9,6 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.matrix;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIII;
-using dramevel.ip.bi.pioneer.core.models.overlay;
-using dramevel.ip.bi.pioneer.core.models.parameterBinding;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.Configuration;
 using dramevel.ip.bi.pioneer.powerpoint.commands;
@@ -136,7 +134,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items {
             }
 
             if (this.TableFormatsChanged != null) {
-                CoLogger.Write("TableFormats have changed!", CoLogger.Severity.Debug);
+                CoLogger.Write("TableFormats have changed!", CoLogger.Severity.Verbose);
                 TableFormatsChanged(sender, new PaTableFormatsChangedEventArgs(this.mTableFormats));
             }
         }

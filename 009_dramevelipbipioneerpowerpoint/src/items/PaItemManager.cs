@@ -8,7 +8,6 @@ using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.core.commands;
 using pritatix.util;
 using dramevel.ip.bi.pioneer.common.Logging;
-using bali.xml;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.exceptions;
@@ -18,8 +17,6 @@ using dramevel.ip.bi.pioneer.powerpoint.contextEntries;
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
 using dramevel.ip.bi.pioneer.powerpoint.utils;
 using dramevel.ip.bi.pioneer.powerpoint.main;
-using dramevel.ip.bi.pioneer.powerpoint.view.gui;
-using dramevel.ip.bi.pioneer.powerpoint.log;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.bics.dataaccess.preparation;
 
@@ -110,7 +107,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
             }
 
             CoLogger.Write("Added item '" + iView.Key + "' and PowerPoint Shape '" + iView.KeyPpt + "'",
-                CoLogger.Severity.DEBUG);
+                CoLogger.Severity.Verbose);
 
             // Chart items and additions made while events are suppressed skip the immediate sync.
             // Every other addition re-checks all items against the current slides.
@@ -132,7 +129,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                 mViewsTemp.Add(lNewKey, lView);
                 mViewsTemp.Remove(lOldKey);
 
-                CoLogger.Write("Updated item '" + lView.Key + "' and PowerPoint Shape '" + lView.KeyPpt + "'", CoLogger.Severity.DEBUG);
+                CoLogger.Write("Updated item '" + lView.Key + "' and PowerPoint Shape '" + lView.KeyPpt + "'", CoLogger.Severity.Verbose);
             }
         }
 
@@ -155,7 +152,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                 }
             }
 
-            CoLogger.Write("Replaced item '" + iView.Key + "' for PowerPoint Shape '" + iView.KeyPpt + "'", CoLogger.Severity.DEBUG);
+            CoLogger.Write("Replaced item '" + iView.Key + "' for PowerPoint Shape '" + iView.KeyPpt + "'", CoLogger.Severity.Verbose);
         }
 
 
@@ -198,7 +195,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                     ICrDataProvider lDataProvider = iItem.ModelObject as ICrDataProvider;
                     if (lDataProvider != null)
                     {
-                        CoLogger.Write("Removing DataProvider " + iItem.ModelObject.Key.StringValue + " from DataProviderManager and add it to DeletedDataProvider collection", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Removing DataProvider " + iItem.ModelObject.Key.StringValue + " from DataProviderManager and add it to DeletedDataProvider collection", CoLogger.Severity.Verbose);
                         // Only one parked provider is kept per shape key. A later deletion for the
                         // same KeyPpt replaces the earlier entry instead of throwing on a
                         // duplicate key.
@@ -218,7 +215,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
             else if (lRemoveDP && !iDeleteDP)
             {
                 CoLogger.Write("Last reference to DP: " + iItem.ModelObject.Key.StringValue + " deleted but DP was kept alive for further actions.", 
-                    CoLogger.Severity.DEBUG);
+                    CoLogger.Severity.Verbose);
             }
             iItem.Delete();
 
@@ -232,7 +229,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
             }
 
             CoLogger.Write("Removed item '" + iItem.Key + "' and PowerPoint Shape '" + iItem.KeyPpt + "'",
-                  CoLogger.Severity.DEBUG);
+                  CoLogger.Severity.Verbose);
         }
 
         /// <summary>Copy a PaDpItem</summary>
@@ -397,7 +394,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
             }
             catch (Exception e)
             {
-                CoLogger.Write("PaItemManager.PasteItem(): " + e.ToString(), CoLogger.Severity.ERROR);
+                CoLogger.Write("PaItemManager.PasteItem(): " + e.ToString(), CoLogger.Severity.Error);
             }
             finally
             {
@@ -446,7 +443,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
             }
             catch (Exception e)
             {
-                CoLogger.Write("PaItemManager.CutItem(): " + e.ToString(), CoLogger.Severity.ERROR);
+                CoLogger.Write("PaItemManager.CutItem(): " + e.ToString(), CoLogger.Severity.Error);
             }
             finally
             {
@@ -555,7 +552,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                             "dramevel.ip.bi.pioneer.core.command.refresh"));
 
                         CoLogger.Write("Recreated DataProvider connection for PowerPoint Shape '" + lKeyPpt + "'",
-                            CoLogger.Severity.DEBUG);
+                            CoLogger.Severity.Verbose);
 
                         // The key leaves the deleted list only after a reconnect. Keys without a
                         // parked provider stay in the list for later passes.
@@ -619,7 +616,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                         lShapeName = lShape.ShapeId;
                         lShape.Delete();
 
-                        CoLogger.Write("Deleted orphaned PowerPoint Shape '" + lShapeName + "'.", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Deleted orphaned PowerPoint Shape '" + lShapeName + "'.", CoLogger.Severity.Verbose);
                     }
                 }
             }
@@ -772,7 +769,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                     }
                     else
                     {
-                        CoLogger.Write("Slide: " + lSlideId + " seems to be deleted", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Slide: " + lSlideId + " seems to be deleted", CoLogger.Severity.Verbose);
                         //1.1 First check the existences of he table split
                         if (lShape == null)
                         {
@@ -791,7 +788,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                     CoCommandContext lContext = PaSession.Instance.CommandProcessor.CommandContext;
 
                     CoLogger.Write("User has deleted PowerPoint Shape '" + lItem.KeyPpt + "' ==> Executing Delete commando...",
-                        CoLogger.Severity.DEBUG);
+                        CoLogger.Severity.Verbose);
 
                     // only add item to list once otherwise in case of multiple shapes (InfoFieldItem, PaDpTableItem) one item
                     // would be deleted multiple times
@@ -1064,7 +1061,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                 }
                 catch (Exception e)
                 {
-                    CoLogger.Write("Redisplay of item '" + lView.Key + "' (PowerPoint Shape " + lView.KeyPpt + ") throws an exception", CoLogger.Severity.ERROR);
+                    CoLogger.Write("Redisplay of item '" + lView.Key + "' (PowerPoint Shape " + lView.KeyPpt + ") throws an exception", CoLogger.Severity.Error);
                     exception = e;
                 }
             }
@@ -1269,7 +1266,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                     }
                     catch (Exception e)
                     {
-                        CoLogger.Write("Context can't be recreated: " + e.ToString(), CoLogger.Severity.WARNING);
+                        CoLogger.Write("Context can't be recreated: " + e.ToString(), CoLogger.Severity.Warning);
                         // we cannot expect to find the items, find other way to recreate the context
                         mCommandContext = null;
                     }

@@ -19,7 +19,6 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.items;
-using dramevel.ip.bi.pioneer.core.office.events;
 using dramevel.ip.bi.pioneer.core.serializing;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.powerpoint.commands;
@@ -130,7 +129,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         /// </summary>
         public PaCallbackHandler()
         {
-            dramevel.ip.bi.pioneer.common.Logging.CoLogger.Write("PaCallbackHandler constructor called...", CoLogger.Severity.Info);
+            dramevel.ip.bi.pioneer.common.Logging.CoLogger.Write("PaCallbackHandler constructor called...", CoLogger.Severity.Information);
 			try
             {
                 IPaPptApplication app = PaSession.Instance.PptApplication;
@@ -149,7 +148,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 
                 this.AttachToOfficeEvents();
 
-                CoLogger.Write("PaCallbackHandler constructor exit", CoLogger.Severity.Info);
+                CoLogger.Write("PaCallbackHandler constructor exit", CoLogger.Severity.Information);
             }
             catch (Exception exc)
             {
@@ -315,7 +314,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
             // show unseen messages
             CrSession.Instance.MessageUi.Show();
 
-            dramevel.ip.bi.pioneer.common.Logging.CoLogger.Write("PPT AddIn initialization complete (means the addIn should be loaded successfully and you should see ribbons and stuff)", CoLogger.Severity.Info);
+            dramevel.ip.bi.pioneer.common.Logging.CoLogger.Write("PPT AddIn initialization complete (means the addIn should be loaded successfully and you should see ribbons and stuff)", CoLogger.Severity.Information);
         }
 
 
@@ -341,7 +340,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                     PaModelApplication app = PaSession.Instance.ActiveModelApplication;
                     if (app != null)
                     {
-						CoLogger.Write(" PaSession.Instance.ActiveModelApplication WorkingMode: " + app.WorkingMode, CoLogger.Severity.Info);
+						CoLogger.Write(" PaSession.Instance.ActiveModelApplication WorkingMode: " + app.WorkingMode, CoLogger.Severity.Information);
 
 						if (app.WorkingMode == WorkingModes.Document)
 						{
@@ -359,7 +358,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                     }
                     else
                     {
-                        CoLogger.Write("PaSession.Instance.ActiveModelApplication is NULL", CoLogger.Severity.Info);
+                        CoLogger.Write("PaSession.Instance.ActiveModelApplication is NULL", CoLogger.Severity.Information);
                     }
                 }
                 catch (Exception exc)
@@ -435,7 +434,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         /// </summary>
         public void InvokeMouseHook()
         {
-            CoLogger.Write("Invoking MouseHook", CoLogger.Severity.Info);
+            CoLogger.Write("Invoking MouseHook", CoLogger.Severity.Information);
 
             if (!this.mMouseHookStarted)
             {
@@ -480,7 +479,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 }
                 this.mMouseHookStarted = true;
 
-                CoLogger.Write("MouseHook invoked", CoLogger.Severity.Info);
+                CoLogger.Write("MouseHook invoked", CoLogger.Severity.Information);
             }
         }
         /// <summary>
@@ -489,7 +488,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         /// </summary>
         public void ReleaseMouseHook()
         {
-            CoLogger.Write("Releasing MouseHook", CoLogger.Severity.Info);
+            CoLogger.Write("Releasing MouseHook", CoLogger.Severity.Information);
             // Remove the hook.
             if (this.mMouseHook != 0)
             {
@@ -499,14 +498,14 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 }
                 catch (Exception exc)
                 {
-                    CoLogger.Write("Exception calling UnhookWindowsHookEx", exc, CoLogger.Severity.Warn);
+                    CoLogger.Write("Exception calling UnhookWindowsHookEx", exc, CoLogger.Severity.Warning);
                 }
                 this.mMouseHook = 0;
                 this.mMouseHookProcedurePointer = null;
             }
             this.mMouseHookStarted = false;
 
-            CoLogger.Write("MouseHook released", CoLogger.Severity.Info);
+            CoLogger.Write("MouseHook released", CoLogger.Severity.Information);
         }
 
         // Mouse Hook
@@ -542,7 +541,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 
         public void InvokeKeyboardHook()
         {
-            CoLogger.Write("Invoking KeyboardHook", CoLogger.Severity.Info);
+            CoLogger.Write("Invoking KeyboardHook", CoLogger.Severity.Information);
 
             if (!this.mKeyboardHookStarted)
             {
@@ -585,13 +584,13 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 }
                 this.mKeyboardHookStarted = true;
 
-                CoLogger.Write("KeyboardHook invoked", CoLogger.Severity.Info);
+                CoLogger.Write("KeyboardHook invoked", CoLogger.Severity.Information);
             }
         }
 
         public void ReleaseKeyboardHook()
         {
-            CoLogger.Write("Releasing KeyboardHook", CoLogger.Severity.Info);
+            CoLogger.Write("Releasing KeyboardHook", CoLogger.Severity.Information);
             // Remove the hook.
             if (this.mKeyboardHook != 0)
             {
@@ -601,14 +600,14 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 }
                 catch (Exception exc)
                 {
-                    CoLogger.Write("Exception calling UnhookWindowsHookEx", exc, CoLogger.Severity.Warn);
+                    CoLogger.Write("Exception calling UnhookWindowsHookEx", exc, CoLogger.Severity.Warning);
                 }
                 this.mKeyboardHook = 0;
                 this.mKeyboardHookPrecedurePointer = null;
             }
             this.mKeyboardHookStarted = false;
 
-            CoLogger.Write("KeyboardHook released", CoLogger.Severity.Info);
+            CoLogger.Write("KeyboardHook released", CoLogger.Severity.Information);
         }
 
         // Keyboard Hook
@@ -684,7 +683,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                         // if nothing is done - the press of delete only effects text of 0/0 within table
                         if (this.mCursor.Equals(iBeamCursor))
                         {
-                            CoLogger.Write("Mousecursor positioned within text of cell 0/0 of table " + aSelectedCell.Key, CoLogger.Severity.Info);
+                            CoLogger.Write("Mousecursor positioned within text of cell 0/0 of table " + aSelectedCell.Key, CoLogger.Severity.Information);
 
                             // DO NOT DO ANYTHING
                             return false;
@@ -696,8 +695,8 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 
                         if (this.mCursor.Equals(resizeTableSize))
                         {
-                            CoLogger.Write("User has resized table " + aSelectedCell.Key + " and pressed Deletekey", CoLogger.Severity.Info);
-                            CoLogger.Write("Executing Delete commando...", CoLogger.Severity.Info);
+                            CoLogger.Write("User has resized table " + aSelectedCell.Key + " and pressed Deletekey", CoLogger.Severity.Information);
+                            CoLogger.Write("Executing Delete commando...", CoLogger.Severity.Information);
                             //delete table query from model and execute table model delete command							
                             deleteList.Add(((PaCellContextEntry)context.FirstView).TableItem);
                             this.DeleteUsingCommand(deleteList, true);
@@ -710,7 +709,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                         {
                             if (this.mCursor.HotSpot.Y == 11)
                             {
-                                CoLogger.Write("User has slected a row or cell of table " + aSelectedCell.Key + " and pressed DeleteKey", CoLogger.Severity.Info);
+                                CoLogger.Write("User has slected a row or cell of table " + aSelectedCell.Key + " and pressed DeleteKey", CoLogger.Severity.Information);
                                 return false;
                             }
                         }
@@ -718,8 +717,8 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                         iBeamCursor = Cursors.SizeNWSE;
                         if (this.mCursor.Equals(iBeamCursor))
                         {
-                            CoLogger.Write("User has resized table " + aSelectedCell.Key + " and pressed Deletekey", CoLogger.Severity.Info);
-                            CoLogger.Write("Executing Delete commando...", CoLogger.Severity.Info);
+                            CoLogger.Write("User has resized table " + aSelectedCell.Key + " and pressed Deletekey", CoLogger.Severity.Information);
+                            CoLogger.Write("Executing Delete commando...", CoLogger.Severity.Information);
                             //delete table query from model and execute table model delete command						
                             deleteList.Add(((PaCellContextEntry)context.FirstView).TableItem);
                             this.DeleteUsingCommand(deleteList, true);
@@ -732,8 +731,8 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                         {
                             if (this.mCursor.HotSpot.Y == 9)
                             {
-                                CoLogger.Write("User has moved table " + aSelectedCell.Key + " (" + aSelectedCell.ParentShapeId + ") and pressed Deletekey", CoLogger.Severity.Info);
-                                CoLogger.Write("Executing Delete commando...", CoLogger.Severity.Info);
+                                CoLogger.Write("User has moved table " + aSelectedCell.Key + " (" + aSelectedCell.ParentShapeId + ") and pressed Deletekey", CoLogger.Severity.Information);
+                                CoLogger.Write("Executing Delete commando...", CoLogger.Severity.Information);
                                 //delete table query from model and execute table model delete command						
                                 deleteList.Add(((PaCellContextEntry)context.FirstView).TableItem);
                                 this.DeleteUsingCommand(deleteList, true);
@@ -803,16 +802,16 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 
         private void PptApplication_WindowActivate(IPaPptPresentation iPresentation, IPaPptDocumentWindow iDocumentWindow)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write("PptApplication_WindowActivate Start", CoLogger.Severity.Info);
+                CoLogger.Write("PptApplication_WindowActivate Start", CoLogger.Severity.Information);
             }
 
             PaSession.Instance.ActivatePresentation(iPresentation);
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write("PptApplication_WindowActivate End", CoLogger.Severity.Info);
+                CoLogger.Write("PptApplication_WindowActivate End", CoLogger.Severity.Information);
             }
         }
 
@@ -831,7 +830,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 if (PaSession.Instance.PptApplication.ActivePresentation != null)
                 {
                     if (iSlideRange.Count > 0)
-                        CoLogger.Write("Slide " + iSlideRange[0].SlideIndex + " of " + PaSession.Instance.PptApplication.ActivePresentation.Slides.Count, CoLogger.Severity.Debug);
+                        CoLogger.Write("Slide " + iSlideRange[0].SlideIndex + " of " + PaSession.Instance.PptApplication.ActivePresentation.Slides.Count, CoLogger.Severity.Verbose);
 
 					this.SyncModelApplication();
                 }
@@ -863,7 +862,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
             }
             catch (Exception)
             {
-                CoLogger.Write("PaSession.Instance.PptApplication.ActiveWindow.Selection wasn't present", CoLogger.Severity.Debug);
+                CoLogger.Write("PaSession.Instance.PptApplication.ActiveWindow.Selection wasn't present", CoLogger.Severity.Verbose);
             }
         }
 
@@ -875,7 +874,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         {
             if (PaSession.Instance.IgnoreEvents)
             {
-                CoLogger.Write("Ignore Events", CoLogger.Severity.Info);
+                CoLogger.Write("Ignore Events", CoLogger.Severity.Information);
                 return;
             }
 
@@ -886,15 +885,15 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 // The active model application must match the active presentation before its data
                 // providers or items are read.
                 this.RefreshActiveApplication();
-                CoLogger.Write("No. of DPs: " + PaSession.Instance.ActiveModelApplication.DataProviderManager.Count, CoLogger.Severity.Debug);
+                CoLogger.Write("No. of DPs: " + PaSession.Instance.ActiveModelApplication.DataProviderManager.Count, CoLogger.Severity.Verbose);
 
                 if (iSelection == null)
                 {
-                    CoLogger.Write("IPaPptSelection is NULL", CoLogger.Severity.Debug);
+                    CoLogger.Write("IPaPptSelection is NULL", CoLogger.Severity.Verbose);
                     return;
                 }
                 PaPpSelectionType selectionType = iSelection.Type;
-                CoLogger.Write(selectionType.ToString(), CoLogger.Severity.Debug);
+                CoLogger.Write(selectionType.ToString(), CoLogger.Severity.Verbose);
 
                 switch (iSelection.Type)
                 {
@@ -944,7 +943,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 // goes to the unhandled-exception path.
                 if (comException.ErrorCode == -2147467259)
                 {
-                    CoLogger.Write("COMException occured by processing selection: " + comException.ToString(), CoLogger.Severity.Warn);
+                    CoLogger.Write("COMException occured by processing selection: " + comException.ToString(), CoLogger.Severity.Warning);
                 }
                 else
                 {
@@ -957,7 +956,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
             }
             finally
             {
-                CoLogger.Write("PptApplication_WindowSelectionChange ok", CoLogger.Severity.Info);
+                CoLogger.Write("PptApplication_WindowSelectionChange ok", CoLogger.Severity.Information);
                 PaSession.Instance.CallbackEnd("PptApplication_WindowSelectionChange");
             }
         }
@@ -987,7 +986,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         public void PptApplication_AfterPresentationOpen(IPaPptPresentation cNewPresentation)
         {
             PaSession session = PaSession.Instance;
-            CoModelApplicationBase oldModelApp = session.ActiveApplication;
+            ModelApplicationBase oldModelApp = session.ActiveApplication;
             session.CallbackStart();		   
             ((PaSession)session).ActivatePresentation(cNewPresentation);
 
@@ -1017,22 +1016,22 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 
         private void PptApplication_PresentationOpen(IPaPptPresentation iPresentation)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write("PaCallbackHandler.PptApplication_PresentationOpen Start", CoLogger.Severity.Info);
+                CoLogger.Write("PaCallbackHandler.PptApplication_PresentationOpen Start", CoLogger.Severity.Information);
             }
 
             PaSession session = PaSession.Instance;
-            CoModelApplicationBase oldModelApp = session.ActiveApplication;
+            ModelApplicationBase oldModelApp = session.ActiveApplication;
             session.CallbackStart();
 
             try
             {
                 PaSession.Instance.ActivatePresentation(iPresentation);
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write("PaCallbackHandler.PptApplication_PresentationOpen End", CoLogger.Severity.Info);
+                    CoLogger.Write("PaCallbackHandler.PptApplication_PresentationOpen End", CoLogger.Severity.Information);
                 }
             }
             catch (Exception exc)
@@ -1374,13 +1373,13 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                     break;
                 case PaPpSelectionType.ppSelectionText:
                     {
-                        CoLogger.Write("PaPpSelectionType.ppSelectionText", CoLogger.Severity.Info);
+                        CoLogger.Write("PaPpSelectionType.ppSelectionText", CoLogger.Severity.Information);
                         newViews.Add(new PaEmptyContextEntry());
                         break;
                     }
                 default:
                     {
-                        CoLogger.Write("Undefined selection", CoLogger.Severity.Info);
+                        CoLogger.Write("Undefined selection", CoLogger.Severity.Information);
                         newViews.Add(new PaEmptyContextEntry());
                         break;
                     }
@@ -1453,7 +1452,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         {
             if (iContext.SelectedCell == null || iContext.SelectedCell.Key == "")
             {
-                CoLogger.Write("SelectedCell isn't set!", CoLogger.Severity.Info);
+                CoLogger.Write("SelectedCell isn't set!", CoLogger.Severity.Information);
                 return;
             }
             PaSelectedCell aSelectedCell = iContext.SelectedCell;
@@ -1529,7 +1528,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         {
             if (OfficePlugin.OfficeCommands == null || OfficePlugin.OfficeCommands.Count == 0)
             {
-                CoLogger.Write("Couldn't attach to any Office CustomUI event - no commands found.", CoLogger.Severity.Debug);
+                CoLogger.Write("Couldn't attach to any Office CustomUI event - no commands found.", CoLogger.Severity.Verbose);
                 return;
             }
 
@@ -1548,17 +1547,17 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAs:
 							el.CommandAction += OfficeButton_FileSaveAs;
 							break;
-						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAs97:
+						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPowerPoint97_2003:
 							el.CommandAction += OfficeButton_FileSaveAs97;
 							break;
-						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPptx:
+						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPowerPointPptx:
 							el.CommandAction += OfficeButton_FileSaveAsPptx;
 							break;
-						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPpsx:
+						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPowerPointPpsx:
 							el.CommandAction += OfficeButton_FileSaveAsPpsx;
 							break;
 						default:
-							CoLogger.Write("Unknown command found: \"" + el.Id + "\". Command is not getting attached by ExcelCallBackHandler.", CoLogger.Severity.Warn);
+							CoLogger.Write("Unknown command found: \"" + el.Id + "\". Command is not getting attached by ExcelCallBackHandler.", CoLogger.Severity.Warning);
 							break;
 					}
 				}
@@ -1589,17 +1588,17 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAs:
 							el.CommandAction -= OfficeButton_FileSaveAs;
 							break;
-						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAs97:
+						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPowerPoint97_2003:
 							el.CommandAction -= OfficeButton_FileSaveAs97;
 							break;
-						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPptx:
+						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPowerPointPptx:
 							el.CommandAction -= OfficeButton_FileSaveAsPptx;
 							break;
-						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPpsx:
+						case DrameVel.Cof.Interfaces.CustomUI.Ribbon.IdMsoEnum.FileSaveAsPowerPointPpsx:
 							el.CommandAction -= OfficeButton_FileSaveAsPpsx;
 							break;
 						default:
-							CoLogger.Write("Unknown command found: \"" + el.Id + "\". Command is not getting detached by ExcelCallBackHandler.", CoLogger.Severity.Warn);
+							CoLogger.Write("Unknown command found: \"" + el.Id + "\". Command is not getting detached by ExcelCallBackHandler.", CoLogger.Severity.Warning);
 							break;
 					}
 				}

@@ -64,12 +64,12 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 					paPptSession.OfficeApplication = mPptApplication;
 
 					LanguageConfiguration languageConfiguration = new LanguageConfiguration();
-					CoLogger.Write("Office Version: " + CrCofGlobals.CofApplication.OfficeVersion, CoLogger.Severity.Info);
+					CoLogger.Write("Office Version: " + CrCofGlobals.CofApplication.OfficeVersion, CoLogger.Severity.Information);
 				}
 
 				paPptSession.Initialize();
 
-				CoLogger.Write("PaSession initialized successfully", CoLogger.Severity.Info);
+				CoLogger.Write("PaSession initialized successfully", CoLogger.Severity.Information);
 			}
 			catch (Exception e)
 			{

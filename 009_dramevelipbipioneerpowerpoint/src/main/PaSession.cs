@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.controls;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.messagehandling;
@@ -18,13 +17,9 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.serializing;
 using dramevel.ip.bi.pioneer.core.utils;
 
-using dramevel.ip.bi.pioneer.controls.command;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.opendialogs.command;
-using dramevel.ip.bi.pioneer.controls.Connections;
-using dramevel.ip.bi.pioneer.controls.helplaunch;
-using dramevel.ip.bi.pioneer.controls.Utils;
 using dramevel.ip.bi.pioneer.powerpoint.commands;
 using dramevel.ip.bi.pioneer.powerpoint.contextEntries;
 using dramevel.ip.bi.pioneer.powerpoint.models;
@@ -36,6 +31,9 @@ using BiControls.Connections.BrowserBasedLogon;
 
 using dramevel.ip.bi.pioneer.common.views;
 
+
+using dramevel.ip.bi.pioneer.core.ui;
+using dramevel.ip.bi.pioneer.powerpoint.controls.uiservices;
 
 namespace dramevel.ip.bi.pioneer.powerpoint.main
 {
@@ -207,10 +205,10 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         /// </summary>
         public void Initialize()
         {
-            CoLogger.Write("PaSession initialize", CoLogger.Severity.Info);
+            CoLogger.Write("PaSession initialize", CoLogger.Severity.Information);
             Init1();
 
-            BicsApplicationProperties = Utils.ApplicationProperties.BicsDefaultProperties;
+            BicsApplicationProperties = dramevel.ip.bi.pioneer.core.main.Utils.ApplicationProperties.BicsDefaultProperties;
 
             // get OCS context and import to BICSuite
             GetOpenServicesConnectivityContext();
@@ -247,7 +245,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
             // on use browser-based session cookies.
             HttpConnection.DefaultSessionCookiesProvider = new BrowserBasedSessionCookieProvider();
 
-            CoLogger.Write("PaSession initialize finished", CoLogger.Severity.Info);
+            CoLogger.Write("PaSession initialize finished", CoLogger.Severity.Information);
         }
 
 		/// <summary>
@@ -329,7 +327,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
             // This assumes the calculated context always holds at least one view, since Views[0]
             // is indexed without a count check.
             if(CommandManager.MainCommandProcessor.CommandContext.Views[0] != null)
-                CoLogger.Write("Set initial CommandContext to: " + CommandManager.MainCommandProcessor.CommandContext.Views[0].ToString(), CoLogger.Severity.Debug);
+                CoLogger.Write("Set initial CommandContext to: " + CommandManager.MainCommandProcessor.CommandContext.Views[0].ToString(), CoLogger.Severity.Verbose);
 
         }
 
@@ -359,6 +357,8 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         {
             return new PaInteropSerializing(compressBicsStateXml, includePrompts);
         }
+
+        public override IShowClosingDialog ShowClosingDialog => _showClosingDialog ?? (_showClosingDialog = new PaShowClosingDialogService());
 
         /// <summary>
         /// The application the process is hosted in.
@@ -576,9 +576,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 FormatHelper.DecimalSeparator = DecimalSeparator;
                 FormatHelper.ThousandsSeparator = ThousandsSeparator;
 
-                CoLogger.Write(aActualExcelCulture.ThreeLetterISOLanguageName + ": Decimal Separator set: " + FormatHelper.DecimalSeparator, CoLogger.Severity.Debug);
-                CoLogger.Write(aActualExcelCulture.ThreeLetterISOLanguageName + ": Thousands Separator set: " + FormatHelper.ThousandsSeparator, CoLogger.Severity.Debug);
-                CoLogger.Write(aActualExcelCulture.ThreeLetterISOLanguageName + ": List Separator set: " + FormatHelper.ListSeparator, CoLogger.Severity.Debug);
+                CoLogger.Write(aActualExcelCulture.ThreeLetterISOLanguageName + ": Decimal Separator set: " + FormatHelper.DecimalSeparator, CoLogger.Severity.Verbose);
+                CoLogger.Write(aActualExcelCulture.ThreeLetterISOLanguageName + ": Thousands Separator set: " + FormatHelper.ThousandsSeparator, CoLogger.Severity.Verbose);
+                CoLogger.Write(aActualExcelCulture.ThreeLetterISOLanguageName + ": List Separator set: " + FormatHelper.ListSeparator, CoLogger.Severity.Verbose);
 
                 // Init runs only after all three separators are assigned, so it sees the culture's
                 // values.
@@ -632,7 +632,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 // Only documents that did not come from the local file system leave copies in the
                 // upload and download cache folders. Those copies, named after the document, are
                 // deleted here. A failed delete is only logged.
-                if (closingmodel.WorkingMode != WorkingModes.LOCAL)
+                if (closingmodel.WorkingMode != WorkingModes.Local)
                 {
                     string aCachePath = Path.Combine(CnOpenSaveCommandsHelper.GetUploadFolder(), closingmodel.DocumentName.StringValue);
                     try
@@ -741,12 +741,12 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 if (ActiveModelApplication != null)
                 {
                     bool isCacheFolderPath = CnOpenSaveCommandsHelper.IsCacheFolderPath("download", iPres.Path);
-                    CoLogger.Write(String.Format("isCacheFolderPath: {0}", isCacheFolderPath), CoLogger.Severity.Info);
+                    CoLogger.Write(String.Format("isCacheFolderPath: {0}", isCacheFolderPath), CoLogger.Severity.Information);
 
                     if (!isCacheFolderPath)
                     {
-                        CoLogger.Write("Change the WorkingMode to 'Local'", CoLogger.Severity.Info);
-                        ActiveModelApplication.WorkingMode = WorkingModes.LOCAL;
+                        CoLogger.Write("Change the WorkingMode to 'Local'", CoLogger.Severity.Information);
+                        ActiveModelApplication.WorkingMode = WorkingModes.Local;
                     }
                 }
             }

@@ -6,8 +6,6 @@ using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.serializing;
 using dramevel.ip.bi.pioneer.core.services;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.utils.worker;
-using dramevel.ip.bi.pioneer.core.version;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.powerpoint.items;

@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.ppt
         /// <param name="iWidth">Width</param>
         /// <param name="iHeight">Height</param>
         /// <returns>The Attribute IPaPppShape.</returns>
-        IPaPptChart AddChart(PaConstants.PaChartType iChartType, float iLeft, float iTop, float iWidth, float iHeight);
+        IPaPptChart AddChart(PaConstants.PaChartType iChartType, float iLeft = float.NaN, float iTop = float.NaN, float iWidth = float.NaN, float iHeight = float.NaN);
 
         /// <summary>
         /// Paste Chart <see cref="IPaPptChart"/> from clipboard.

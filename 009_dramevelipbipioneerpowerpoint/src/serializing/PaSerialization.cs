@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
                 // Loading still continues with the same steps.
                 if (mApplication.LoadDocumentVersion > mApplication.GetDocVersionMax())
                 {
-                    CoLogger.Write("LoadDocumentVersion: " + mApplication.LoadDocumentVersion, CoLogger.Severity.Info, null);
+                    CoLogger.Write("LoadDocumentVersion: " + mApplication.LoadDocumentVersion, CoLogger.Severity.Information, null);
                     int iMessageId = 107010;
                     var msgConfig = new CoMessengerConfig(dramevel.ip.bi.pioneer.common.commands.CoeMessageType.Warning, iMessageId);
                     CoSession.Instance.Messenger.Add(msgConfig, null);
@@ -493,9 +493,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
                 }
                 catch (Exception ex2)
                 {
-                    if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
-                        CoLogger.Write("DisplayRepeatedTexts xml:" + iItemNode.InnerText, CoLogger.Severity.Debug, null);
+                        CoLogger.Write("DisplayRepeatedTexts xml:" + iItemNode.InnerText, CoLogger.Severity.Verbose, null);
                     }
 
                     CoLogger.Write("Could not read DisplayRepeatedTexts property", ex2, CoLogger.Severity.Error, null);
@@ -520,9 +520,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
                 }
                 catch (Exception ex2)
                 {
-                    if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
-                        CoLogger.Write("NumberOfNewLines xml:" + iItemNode.InnerText, CoLogger.Severity.Debug, null);
+                        CoLogger.Write("NumberOfNewLines xml:" + iItemNode.InnerText, CoLogger.Severity.Verbose, null);
                     }
 
                     CoLogger.Write("Could not read NumberOfNewLines property", ex2, CoLogger.Severity.Error, null);
@@ -538,9 +538,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
                 }
                 catch (Exception ex2)
                 {
-                    if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
-                        CoLogger.Write("DisplayScalingUnitsInHeader xml:" + iItemNode.InnerText, CoLogger.Severity.Debug, null);
+                        CoLogger.Write("DisplayScalingUnitsInHeader xml:" + iItemNode.InnerText, CoLogger.Severity.Verbose, null);
                     }
 
                     CoLogger.Write("Could not read DisplayScalingUnitsInHeader property", ex2, CoLogger.Severity.Error, null);
@@ -548,9 +548,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
             }
             catch (Exception ex)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write("xml:" + iItemNode.InnerText, CoLogger.Severity.Debug, null);
+                    CoLogger.Write("xml:" + iItemNode.InnerText, CoLogger.Severity.Verbose, null);
                 }
                 CoLogger.Write("Could not read grid properties", ex, CoLogger.Severity.Error, null);
             }

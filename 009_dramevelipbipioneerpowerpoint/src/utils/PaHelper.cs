@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.core.logging;
-using dramevel.ip.bi.pioneer.core.models.layout;
 using dramevel.ip.bi.pioneer.powerpoint.main;
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
 using dramevel.ip.bi.pioneer.core.utils;

@@ -2,8 +2,6 @@ using System;
 using dramevel.ip.bi.pioneer.core.logging;
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
 
-//every generated file needs CoTrace, so we add this to all files
-using CoTrace = dramevel.ip.bi.pioneer.core.utils.CoLogging;
 
 
 namespace dramevel.ip.bi.pioneer.powerpoint.utils

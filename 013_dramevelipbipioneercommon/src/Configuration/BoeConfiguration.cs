@@ -1,7 +1,6 @@
 using DrameVel.Cof.ConnectionService;
 using DrameVel.Cof.Interfaces.Configuration;
 using DrameVel.Cof.Interfaces.Logging;
-using dramevel.ip.bi.pioneer.common.Connectivity.Forms;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Logging;
 using System.Collections.Generic;
@@ -176,7 +175,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
             {
                 // Only this setting uses the longer factory overload. The three extra flags are
                 // passed as true, true, false.
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("BOESystems", string.Empty, "Ao", true, ConfigurationLevel.Business, true, true, false);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("BOESystems", string.Empty, "Ao", true, ConfigurationLevel.Machine, true, true, false);
             }
         }
 
@@ -189,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
             get
             {
                 // The unit is seconds, per the summary.
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("BOEConnectionTimeout", 60, "Ao", false, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("BOEConnectionTimeout", 60, "Ao", false, ConfigurationLevel.Machine);
             }
         }
 
@@ -205,7 +204,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
             {
                 // Both -1 and -2 are sentinels, not durations. Any code reading this setting must
                 // check for them before using the value as minutes.
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("BOESessionRefreshTime", -1, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("BOESessionRefreshTime", -1, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -217,7 +216,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
             get
             {
                 // -1 is the default here, a sentinel rather than a size.
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("BOEPageSize", -1, "Ao", false, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("BOEPageSize", -1, "Ao", false, ConfigurationLevel.Machine);
             }
         }
 
@@ -228,7 +227,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("RetrieveMultilingualTexts", true, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("RetrieveMultilingualTexts", true, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -240,7 +239,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("DefaultLauncherScheme", string.Empty, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("DefaultLauncherScheme", string.Empty, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -251,7 +250,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ExplicitColumnSelection", true, "Ao", false, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ExplicitColumnSelection", true, "Ao", false, ConfigurationLevel.Machine);
             }
         }
 
@@ -262,7 +261,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("PqueryEnabled", true, "Ao", false, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("PqueryEnabled", true, "Ao", false, ConfigurationLevel.Machine);
             }
         }
 
@@ -273,7 +272,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("TwoFactorAuthenticationUrl", string.Empty, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("TwoFactorAuthenticationUrl", string.Empty, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -284,7 +283,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("TwoFactorAuthenticationCertificate", string.Empty, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("TwoFactorAuthenticationCertificate", string.Empty, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -295,7 +294,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ForceWriteOlapConnectionInformationDuringWorkbookSave", false, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ForceWriteOlapConnectionInformationDuringWorkbookSave", false, "Ao", true, ConfigurationLevel.Machine);
             }
         
         }
@@ -307,7 +306,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("TwoFactorAuthenticationDisabled", false, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("TwoFactorAuthenticationDisabled", false, "Ao", true, ConfigurationLevel.Machine);
             }
 
         }
@@ -332,7 +331,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("IncludeInstancesInInfoObjectSearchResult", false, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("IncludeInstancesInInfoObjectSearchResult", false, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -345,7 +344,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ReadOnlyBoeSystemsList", false, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ReadOnlyBoeSystemsList", false, "Ao", true, ConfigurationLevel.Machine);
             }
         
         }
@@ -357,7 +356,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("AllowDirectOlapConnectionLogon", false, "Ao", false, DrameVel.Cof.Interfaces.Configuration.ConfigurationLevel.Technical);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("AllowDirectOlapConnectionLogon", false, "Ao", false, DrameVel.Cof.Interfaces.Configuration.ConfigurationLevel.Machine);
             }
         }
 
@@ -365,7 +364,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         /// Enable or disable of feature: UseServerTypeParameterForOlapConnections
         /// </summary>
         public ITypedSetting<bool> UseServerTypeParamForOlapConnections { get; } = 
-        ConfigurationGlobals.Factory.CreateConfigurationSetting("UseServerTypeParamForOlapConnections", false, "Ao", true, ConfigurationLevel.Business);
+        ConfigurationGlobals.Factory.CreateConfigurationSetting("UseServerTypeParamForOlapConnections", false, "Ao", true, ConfigurationLevel.Machine);
 #endregion
     }
 }

@@ -187,7 +187,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                 // The handler below is attached to this one cached instance, so the setting is
                 // created here once rather than on every read as the expression-bodied settings
                 // are.
-                _allowInsecureConnections = ConfigurationGlobals.Factory.CreateConfigurationSetting("AllowInsecureConnections", CoeAllowInsecureConnectionsMode.AllowBwDataStreamPort, "Ao", true);
+                _allowInsecureConnections = ConfigurationGlobals.Factory.CreateConfigurationSetting("AllowInsecureConnections", CoeAllowInsecureConnectionsMode.Prompt, "Ao", true);
                 // Cancels any new value with more than one bit set, so exactly one mode (or none)
                 // can be stored. Clearing the lowest set bit leaves zero only for a single bit: 4
                 // & 3 = 0 is accepted, 6 & 5 = 4 is rejected, and 0 & -1 = 0 lets zero through.
@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         }
 
         // show a warning when no Cof-Level SNC library is available
-        public ITypedSetting<bool> EnableWarningForFailedSnc => ConfigurationGlobals.Factory.CreateConfigurationSetting("EnableWarningForFailedSnc", true, "Ao", true, ConfigurationLevel.Group);
+        public ITypedSetting<bool> EnableWarningForFailedSnc => ConfigurationGlobals.Factory.CreateConfigurationSetting("EnableWarningForFailedSnc", true, "Ao", true, ConfigurationLevel.Roaming);
 
         // control usage of advanced hierarchy settings
         public ITypedSetting<bool> UseAdvancedHierarchySettings => ConfigurationGlobals.Factory.CreateConfigurationSetting("UseAdvancedHierarchySettings", false, "Ao", true);

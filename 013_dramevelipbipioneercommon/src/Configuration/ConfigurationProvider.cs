@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         /// this class.
         /// </summary>
         public ITypedSetting<bool> UsePlatformAsDefaultTransportTarget =>
-            ConfigurationGlobals.ToPublicAdminSetting("UsePlatformAsDefaultTransportTarget", true);
+            ConfigurationGlobals.ToPublicAdminSetting("UsePlatformAsDefaultTransportTarget", true, "Ao");
 
         public ITypedSetting<string> DefaultWorkbookPath =>
             ConfigurationGlobals.Factory.CreateConfigurationSetting("DefaultWorkbookPath", "");
@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         /// Uses an auto-property initializer, so the factory runs once, when the instance is
         /// constructed. Every read returns that same object.
         /// </summary>
-        public ITypedSetting<bool> ApplyTransportToExternalSystems { get; } = ConfigurationGlobals.Factory.CreateConfigurationSetting("ApplyTransportToExternalSystems", false, "Ao", false, ConfigurationLevel.Advanced1);
+        public ITypedSetting<bool> ApplyTransportToExternalSystems { get; } = ConfigurationGlobals.Factory.CreateConfigurationSetting("ApplyTransportToExternalSystems", false, "Ao", false, ConfigurationLevel.Machine);
     }
 
     [Configuration]
@@ -223,6 +223,27 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
     [Configuration]
     public class WorkbookConversionConfiguration
     {
+        /// <summary>
+        /// The values of <see cref="ConversionType"/>: what a workbook conversion converts.
+        /// </summary>
+        public static class ConversionTypes
+        {
+            public const int AllHybrid = 0;
+            public const int DsHybrid = 1;
+            public const int DsOnly = 2;
+        }
+
+        /// <summary>
+        /// The values of <see cref="LogType"/>: whether the conversion writes its log sheet, and how
+        /// the sheet is shown.
+        /// </summary>
+        public static class LogTypes
+        {
+            public const int Disabled = 0;
+            public const int Visible = 1;
+            public const int VeryHidden = 2;
+        }
+
         public ITypedSetting<bool> ShowSaveDialog => ConfigurationGlobals.Factory.CreateConfigurationSetting("ShowSaveDialog", false);
 
         public ITypedSetting<int> ConversionType => ConfigurationGlobals.Factory.CreateConfigurationSetting("ConversionType", 0);
@@ -243,6 +264,6 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         /// Unlike most settings here, this one passes true as the fourth argument and sets its
         /// level explicitly to Standard.
         /// </summary>
-        public ITypedSetting<bool> EnableWorkspaces => ConfigurationGlobals.Factory.CreateConfigurationSetting("EnableWorkspaces", true, "Ao", true, ConfigurationLevel.Standard);
+        public ITypedSetting<bool> EnableWorkspaces => ConfigurationGlobals.Factory.CreateConfigurationSetting("EnableWorkspaces", true, "Ao", true, ConfigurationLevel.Machine);
     }
 }

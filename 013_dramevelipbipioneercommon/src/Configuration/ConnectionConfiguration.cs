@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("DefaultConnectionLimit", 10, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("DefaultConnectionLimit", 10, "Ao", true, ConfigurationLevel.Machine);
             }
         }
     
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UseLocalSncInfoForRemoteConnections", true, "Ao", true, ConfigurationLevel.Technical);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UseLocalSncInfoForRemoteConnections", true, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UseServerGroupInSystemInfoComparison", true, "Ao", false, ConfigurationLevel.Technical);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UseServerGroupInSystemInfoComparison", true, "Ao", false, ConfigurationLevel.Machine);
             }
         }
 
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
             {
                 // A new setting object and a new handler are created on every read. The handler
                 // only guards the object returned by this call.
-                var setting = ConfigurationGlobals.Factory.CreateConfigurationSetting("RouterStringCopyOption", RouterStringCopyOptions.None, "Ao", true, ConfigurationLevel.Technical);
+                var setting = ConfigurationGlobals.Factory.CreateConfigurationSetting("RouterStringCopyOption", RouterStringCopyOptions.None, "Ao", true, ConfigurationLevel.Machine);
                 setting.ValueChanging += (s, e) =>
                 {
                     // Any change to Overwrite is cancelled on this object, so that value can never
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("DefaultSncQuality", string.Empty, "Ao", false, ConfigurationLevel.Technical);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("DefaultSncQuality", string.Empty, "Ao", false, ConfigurationLevel.Machine);
             }
         }
 
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UseSacLiveHostnameInBwConnection", false, "Ao", true, ConfigurationLevel.Technical);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UseSacLiveHostnameInBwConnection", false, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UseLegacyConnectionMerging", false, "Ao", false, ConfigurationLevel.Technical);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UseLegacyConnectionMerging", false, "Ao", false, ConfigurationLevel.Machine);
             }
         }
 
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                 // Lazily created and cached. Reset sets the field to null so the next read builds
                 // a fresh setting from the factory.
                 return _useSingleConnectionPerDestination
-                ?? (_useSingleConnectionPerDestination = ConfigurationGlobals.Factory.CreateConfigurationSetting("UseSingleConnectionPerDestination", false, "Ao", true, ConfigurationLevel.Technical));
+                ?? (_useSingleConnectionPerDestination = ConfigurationGlobals.Factory.CreateConfigurationSetting("UseSingleConnectionPerDestination", false, "Ao", true, ConfigurationLevel.Machine));
             }
         }
 
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UserIndependentSsoStatus", false, "Ao", false, ConfigurationLevel.Technical);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("UserIndependentSsoStatus", false, "Ao", false, ConfigurationLevel.Machine);
             }
         }
 
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting ("PreferDirectAssertionTickets", true, "Ao", true, ConfigurationLevel.Technical);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting ("PreferDirectAssertionTickets", true, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
             get
             {
                 // The default is 10; the unit is not stated here.
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ReentranceTicketRetrievalTimeout", 10, "Ao", false, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ReentranceTicketRetrievalTimeout", 10, "Ao", false, ConfigurationLevel.Machine);
             }
         }
 
@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         {
             get
             {
-                return ConfigurationGlobals.ToPublicAdminSetting("InsecureConnectionWarningSuppressStatus", ConnectionSecurityStatus.Unknown, "Ao", true, true, false);
+                return ConfigurationGlobals.ToPublicAdminSetting("InsecureConnectionWarningSuppressStatus", ConnectionSecurityStatus.Undefined, "Ao", true, true, false);
             }
         }
 

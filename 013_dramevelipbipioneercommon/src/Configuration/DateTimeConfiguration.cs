@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
             // UTC.
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ShowUtcTimeStampsInDataCells", false, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("ShowUtcTimeStampsInDataCells", false, "Ao", true, ConfigurationLevel.Machine);
             }
         }
 
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
             // and time formatting.
             get
             {
-                return ConfigurationGlobals.Factory.CreateConfigurationSetting("EnableNativeFormatting", false, "Ao", true, ConfigurationLevel.Business);
+                return ConfigurationGlobals.Factory.CreateConfigurationSetting("EnableNativeFormatting", false, "Ao", true, ConfigurationLevel.Machine);
             }
         }
         #endregion

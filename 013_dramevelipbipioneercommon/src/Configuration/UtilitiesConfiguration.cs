@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     persist,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
       }
     }
 
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     persist,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
       }
     }
 
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// To support COM interface for automated office
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Indicates if the planning toolbar should be shown on the ribbon
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Switch to step ABAP trace level
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     0,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Switch to step undo stack size
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     10,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Switch that allows changing of the UiAccessThreadingBehaviour while executing UI code. Possible values are "STA" and "MTA". default is "STA"
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                defaultValue,
                ScopeOfResponsibility_AUTOMATED_OFFICE,
                persist,
-               ConfigurationLevel.ConfigurationUserLevel);
+               ConfigurationLevel.Roaming);
       }
     }
 
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     true,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Shows context menu entry to convert current document to a xlc web application.
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Shows dialog at logon when deactivating SSO at logon.
@@ -175,7 +175,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Shows dialog at logon to BIP Server when 
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Skips the logon dialog during logging on to the BIP Server.
@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Enables debug messages for the mouse events for the driver communication.
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     false,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Turns off the windows hooking for the com wrapper
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     false,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// improves compatibility to other add ins without revising existing add ins.
@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Turns off the last line heteRogenous
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     false,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Use the RfcMetaDataCache in case of OSS
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     false,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     false,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
     
     #region TimerPopup
 
@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     5,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// The timer dialog display time
@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     60,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     true,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     /// <summary>
     /// The Timeout Action Idle Time Until Retry
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                     20,
                     ScopeOfResponsibility_AUTOMATED_OFFICE,
                     false,
-                    ConfigurationLevel.ConfigurationUserLevel);
+                    ConfigurationLevel.Roaming);
 
     #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using DrameVel.Cof.Framework;
-using DrameVel.Cof.Interfaces.Framework;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Support;
 using dramevel.ip.bi.pioneer.common.main;
@@ -30,6 +29,7 @@ namespace dramevel.ip.bi.pioneer.common.Logging
             Warning = 4,
             Information = 8,
             Verbose = 16,
+            Performance = 32,
             Path = 256,
         }
 
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.pioneer.common.Logging
         /// <param name="severity">The severity.</param>
         [System.Runtime.CompilerServices.MethodImpl(
              System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void Write(String message, Severity severity, ILogCategory logCategory = null)
+        public static void Write(String message, Severity severity = Severity.Information, ILogCategory logCategory = null)
         {
             Write(message, null, severity, logCategory);
         }

@@ -19,11 +19,11 @@ namespace dramevel.ip.bi.pioneer.common.Logging
         private static readonly IDictionary<CoLogger.Severity, LogLevel> LogLevelMap =
             new SortedDictionary<CoLogger.Severity, LogLevel>
             {
-                { CoLogger.Severity.Nil, LogLevel.Disabled },
-                { CoLogger.Severity.Critical, LogLevel.Critical },
+                { CoLogger.Severity.Nil, LogLevel.Off },
+                { CoLogger.Severity.Critical, LogLevel.Fatal },
                 { CoLogger.Severity.Error, LogLevel.Error },
                 { CoLogger.Severity.Warning, LogLevel.Warn },
-                { CoLogger.Severity.Information, LogLevel.Information },
+                { CoLogger.Severity.Information, LogLevel.Info },
                 { CoLogger.Severity.Verbose, LogLevel.Verbose }
             };
 
@@ -107,9 +107,9 @@ namespace dramevel.ip.bi.pioneer.common.Logging
                 if(exception != null)
                     logMessage += session.ExceptionHelper.GetExceptionDetails(exception);
 
-                // Forced messages go out at the Disabled level, the same level that Nil maps to.
+                // Forced messages go out at the Off level, the same level that Nil maps to.
                 if(force)
-                    Tracer.Log(type, LogLevel.Disabled, logCategory, null, logMessage);
+                    Tracer.Log(type, LogLevel.Off, logCategory, null, logMessage);
                 else
                     Tracer.Log(type, logLevel, logCategory, null, logMessage, null);
             }

@@ -18,8 +18,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
     /// <summary>
     /// COMMAND - BASE ---
     /// Specifies the processor state.
-    /// <i><b>NOTE -</b></i> currently the below listed states are not used i.e. this enumeration serves only the BW adapter commands.
-    /// Thus, we explicitly express the integer values to have no unexpected changes later on.
+    /// <i><b>NOTE -</b></i> we explicitly express the integer values to have no unexpected changes later on.
     /// </summary>
     public enum CoeCommandProcessorState
     {
@@ -27,7 +26,17 @@ namespace dramevel.ip.bi.pioneer.common.commands
         /// Explicit integers keep stored values stable if the members are reordered.
         /// </summary>
         Initialize = 0,
-        Execute = 1
+        Execute = 1,
+
+        /// <summary>
+        /// A new command processor: its commands are being added until EndInit.
+        /// </summary>
+        Uninitialized = Initialize,
+
+        /// <summary>
+        /// The command processor after EndInit: it executes commands.
+        /// </summary>
+        Ready = Execute
     }
     #endregion
 }

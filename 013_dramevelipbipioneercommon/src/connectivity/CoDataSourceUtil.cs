@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
             var result = new RecentList<IDataSourceInfo>(dataSourceInfoList.MaxElements, RecentListEqualityPredicate);
             // The copy is reversed before AddRange, on the reading that adding pushes each entry
             // to the front, so the filtered list keeps the original order.
-            var filteredList = dataSourceInfoList.ToArray().Reverse().Where(x => predicate(x));
+            var filteredList = dataSourceInfoList.ToArray().AsEnumerable().Reverse().Where(x => predicate(x));
             result.AddRange(filteredList);
             return result;
         }

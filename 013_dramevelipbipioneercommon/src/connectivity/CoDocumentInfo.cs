@@ -4,8 +4,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
-using DrameVel.Cof.Interfaces.Connection.BusinessSuite;
-using static dramevel.ip.bi.pioneer.common.connectivity.utils.CoObjectServiceUtils;
 
 namespace dramevel.ip.bi.pioneer.common.connectivity
 {

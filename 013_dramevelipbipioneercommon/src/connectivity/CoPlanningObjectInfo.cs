@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.common.utils;
 using DrameVel.Cof.FrameworkExt.Extensions;
 using System;
 using System.Xml;
-using static dramevel.ip.bi.pioneer.common.connectivity.utils.CoObjectServiceUtils;
 
 namespace dramevel.ip.bi.pioneer.common.connectivity
 {

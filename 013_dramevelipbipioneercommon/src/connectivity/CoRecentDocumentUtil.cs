@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
             // The list is reversed before it is added, presumably because AddRange puts items at
             // the front, so the original order is kept; the result has the same MaxElements as the
             // source.
-            List<CoRecentDocumentInfo> preferredList = documentInfoList.ToArray().Reverse().Where(x => predicate(x)).ToList();
+            List<CoRecentDocumentInfo> preferredList = documentInfoList.ToArray().AsEnumerable().Reverse().Where(x => predicate(x)).ToList();
             preferredList.ForEach(x =>
             {
                 // A null or empty alias enables every entry; otherwise only entries whose system

@@ -56,8 +56,8 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
             {
                 // This is only reached again if preparation has already run. Because _isPrepared
                 // is then true, the inner call just returns the stored value and will not
-                // recompute a None mode.
-                if (_sapLogonMode == SapLogonMode.None)
+                // recompute an Initial mode.
+                if (_sapLogonMode == SapLogonMode.Initial)
                 {
                     _sapLogonMode = GetSapLogonModeAndPreparePaths();
                     CoLogger.Write($"INI: SapLogonMode now is set to {_sapLogonMode}", CoLogger.Severity.Verbose);
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
         {
             // The flag is set in the finally block on every exit path, including exceptions. A
             // failed preparation is not retried, and later calls return whatever _sapLogonMode
-            // holds then, which can still be None.
+            // holds then, which can still be Initial.
             if (_isPrepared)
             {
                 return _sapLogonMode;
@@ -87,13 +87,13 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
                     var lSAPUILandscapeComEnablementChecker = new SAPUILandscapeComEnablementChecker();
                     if (lSAPUILandscapeComEnablementChecker.IsEnabledForCom())
                     {
-                        return SapLogonMode.COMApi;
+                        return SapLogonMode.UseSapUiLandscapeComApi;
                     }
                 }
                 if (IsLandscapeModeInRegistryEnabled())
                 {
                     CoLogger.Write("INI: Using SapUiLandscape fallback mode", CoLogger.Severity.Verbose);
-                    var lSAPLogonMode = SapLogonMode.SapUiLandscapeFileParsing;
+                    var lSAPLogonMode = SapLogonMode.UseSapUiLandscapeFallback;
                     var lSkipServerFiles = false;
                     if (string.IsNullOrEmpty(SapUiLandscapeLocalFileName))
                     {
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
                     CoLogger.Write("INI: sapmsg.ini file: " + _msgIniFileName, CoLogger.Severity.Verbose);
                 }
 
-                return SapLogonMode.SapLogonIni;
+                return SapLogonMode.UseSapLogonIni;
             }
             finally
             {
@@ -708,25 +708,25 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
             // here means preparation failed, and it throws.
             switch (_sapLogonMode)
             {
-                case SapLogonMode.COMApi:
-                case SapLogonMode.SapUiLandscapeFileParsing:
+                case SapLogonMode.UseSapUiLandscapeComApi:
+                case SapLogonMode.UseSapUiLandscapeFallback:
                     GetSystemEntriesFromLandscapeFormat();
                     // A null result from the landscape service would make _systemEntries null.
                     // PushSystemEntries prevents that by substituting an empty array.
-                    CoLogger.Write($"INI: System entries count from landscape format (ini format file(s) is/are ignored, use mode {SapLogonMode.SapLogonIni}): {_systemEntries.Length}", CoLogger.Severity.Information);
+                    CoLogger.Write($"INI: System entries count from landscape format (ini format file(s) is/are ignored, use mode {SapLogonMode.UseSapLogonIni}): {_systemEntries.Length}", CoLogger.Severity.Information);
                     break;
-                case SapLogonMode.SapLogonIni:
+                case SapLogonMode.UseSapLogonIni:
                     GetSystemEntriesFromSapLogonIni();
-                    CoLogger.Write($"INI: System entries count from ini format (landscape format file(s) is/are ignored, use mode {SapLogonMode.SapUiLandscapeFileParsing}): {_systemEntries.Length}", CoLogger.Severity.Information);
+                    CoLogger.Write($"INI: System entries count from ini format (landscape format file(s) is/are ignored, use mode {SapLogonMode.UseSapUiLandscapeFallback}): {_systemEntries.Length}", CoLogger.Severity.Information);
                     break;
-                case SapLogonMode.None:
+                case SapLogonMode.Initial:
                 default:
-                    throw new ArgumentOutOfRangeException($"{SapLogonMode.None} is not supported for loading system entries!");
+                    throw new ArgumentOutOfRangeException($"{SapLogonMode.Initial} is not supported for loading system entries!");
             }
         }
         private void GetSystemEntriesFromLandscapeFormat()
         {
-            if (_sapLogonMode == SapLogonMode.COMApi)
+            if (_sapLogonMode == SapLogonMode.UseSapUiLandscapeComApi)
             {
                 CoLogger.Write("INI: The setting UseSapUILandscapeComApi is active, but recommended not to use it. Please change it in 'Technical Configuration'.", CoLogger.Severity.Warning);
             }
@@ -821,12 +821,12 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
             // None still throws.
             switch (SapLogonMode)
             {
-                case SapLogonMode.COMApi:
-                case SapLogonMode.SapUiLandscapeFileParsing:
+                case SapLogonMode.UseSapUiLandscapeComApi:
+                case SapLogonMode.UseSapUiLandscapeFallback:
                     LogBwSystemEntries("--- SAPUILandscape Mode: ---"); break;
-                case SapLogonMode.SapLogonIni:
+                case SapLogonMode.UseSapLogonIni:
                     LogBwSystemEntries("--- saplogon.ini Mode: ---"); break;
-                case SapLogonMode.None: default: throw new ArgumentOutOfRangeException();
+                case SapLogonMode.Initial: default: throw new ArgumentOutOfRangeException();
             }
         }
 
@@ -868,7 +868,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
             DataSourceConfiguration lDataSourceConfiguration = lIsComEnabled ? DataSourceConfiguration.Instance : null;
             // COM parsing needs all three: COM available, the setting on, and COMApi chosen at
             // preparation. Anything else uses file parsing.
-            if (lIsComEnabled && lDataSourceConfiguration.UseSapUILandscapeComApi.Value && _sapLogonMode == SapLogonMode.COMApi)
+            if (lIsComEnabled && lDataSourceConfiguration.UseSapUILandscapeComApi.Value && _sapLogonMode == SapLogonMode.UseSapUiLandscapeComApi)
             {
                 _sapUiLandscapeServices = CreateSapUiLandscapeServiceComApiParsing();
             }

@@ -1,4 +1,3 @@
-using DrameVel.Cof.ConnectionService.BusinessWarehouse.Connecting;
 using DrameVel.Cof.FrameworkExt.Extensions;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;

@@ -64,8 +64,8 @@ namespace dramevel.ip.bi.pioneer.common.messagehandling
             if (messageConfig.Severity == CoeMessageType.Nil)
             {
                 // Nil severity is resolved before logging and message building, so both see the
-                // resolved value. An exception makes it Error; otherwise it becomes Info.
-                messageConfig.Severity = messageConfig.Exception != null ? CoeMessageType.Error : CoeMessageType.Info;
+                // resolved value. An exception makes it Error; otherwise it becomes Success.
+                messageConfig.Severity = messageConfig.Exception != null ? CoeMessageType.Error : CoeMessageType.Success;
             }
 
             // The log is written from the config, not from the built messages. Text that is

@@ -3,13 +3,9 @@ namespace dramevel.ip.bi.pioneer.common.models
     using dramevel.ip.bi.pioneer.common.commands;
     using dramevel.ip.bi.pioneer.common.connectivity;
     using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-    using dramevel.ip.bi.pioneer.common.eventsystem;
-    using dramevel.ip.bi.pioneer.common.properties;
-    using dramevel.ip.bi.pioneer.common.session;
     using dramevel.ip.bi.pioneer.common.utils;
     using dramevel.ip.bi.pioneer.common.utils.debug;
     using dramevel.ip.bi.pioneer.common.utils.display;
-    using dramevel.ip.bi.pioneer.common.utils.logging;
     using dramevel.ip.bi.pioneer.common.utils.services;
     using dramevel.ip.bi.pioneer.common.Logging;
 

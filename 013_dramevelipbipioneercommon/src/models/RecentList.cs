@@ -192,12 +192,12 @@ namespace dramevel.ip.bi.pioneer.common.models
         /// The generic and the non-generic enumerators both read the live list, so changing it
         /// during a loop throws.
         /// </summary>
-        IEnumerator<T> IEnumerable<T>.GetEnumerator()
+        public IEnumerator<T> GetEnumerator()
         {
             return _values.GetEnumerator();
         }
 
-        public IEnumerator GetEnumerator()
+        IEnumerator IEnumerable.GetEnumerator()
         {
             return _values.GetEnumerator();
         }

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.common.jsonstrings;
 
 namespace dramevel.ip.bi.pioneer.common.utils
 {
@@ -14,6 +13,11 @@ namespace dramevel.ip.bi.pioneer.common.utils
     //###################################################################################
 
     public const string cSettingsRegKeyAAO = @"SOFTWARE\SAP\AdvancedAnalysis";
+
+    /// <summary>
+    /// Marks an integer that has no value, such as the icon id of a command without an icon.
+    /// </summary>
+    public const int UNDEFINED_INT = -1;
 
     /// <summary>
     /// Program identifier string.

@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.pioneer.common.utils
         {
           int messageCode = 104006;
 
-          CoSession.Instance?.Messenger?.Add(new CoMessengerConfig(CoeMessageType.Warning, messageCode));
+          CoSession.Instance?.Messenger?.Add(new CoMessengerConfig(dramevel.ip.bi.pioneer.common.commands.CoeMessageType.Warning, messageCode));
         }
         else
         {

@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.pioneer.common.utils
       // Null values are rejected with a logged exception.
       if (value == null)
       {
-        CoAssertionException e = new CoArgumentNullException(105012, "[value]");
+        CoException e = new CoArgumentNullException(105012, "[value]");
         CoLogger.Write(e, CoLogger.Severity.Error);
         throw e;
       }

@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.pioneer.common.utils
          return lReturn;
       }
 
-      public static XmlNode XMLSelectSingleNode(XmlNode iXmlNode, string iNodeName)
+      public static XmlNode XMLSelectSingleNode(this XmlNode iXmlNode, string iNodeName)
       {
          XmlNamespaceManager namespaceManager = CoSession.Instance?.XmlNamespaceManager;
          XmlNode singleNode;

@@ -21,6 +21,32 @@ namespace DrameVel.Cof.Framework.Extensions
         }
 
         /// <summary>
+        /// Adds an entry for each item of <paramref name="source"/>. A key already present throws when
+        /// <paramref name="throwOnExistingKey"/> is set; otherwise it is replaced only when
+        /// <paramref name="overwriteExistingValue"/> is set.
+        /// </summary>
+        public static void AddRange<TSource, TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IEnumerable<TSource> source,
+            Func<TSource, TKey> keySelector, Func<TSource, TValue> valueSelector, bool throwOnExistingKey, bool overwriteExistingValue)
+        {
+            foreach (var element in source)
+            {
+                var key = keySelector(element);
+                if (dictionary.ContainsKey(key))
+                {
+                    if (throwOnExistingKey)
+                    {
+                        throw new ArgumentException("An item with the same key has already been added: " + key);
+                    }
+                    if (!overwriteExistingValue)
+                    {
+                        continue;
+                    }
+                }
+                dictionary[key] = valueSelector(element);
+            }
+        }
+
+        /// <summary>
         /// Like ToDictionary, but a repeated key keeps its first value instead of throwing.
         /// </summary>
         public static Dictionary<TKey, TValue> ToDictionaryAvoidDuplicateKeyUseFirst<TSource, TKey, TValue>(this IEnumerable<TSource> source,

@@ -1,4 +1,5 @@
 using System;
+using JetBrains.Annotations;
 
 namespace dramevel.ip.bi.pioneer.core.Annotations
 {

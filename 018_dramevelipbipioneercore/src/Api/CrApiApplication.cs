@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using dramevel.ip.bi.analysis.api.document;
-using dramevel.ip.bi.analysis.api.main;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.exceptions;
@@ -10,6 +8,8 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi;
+using dramevel.ip.bi.analysis.api.document;
+using dramevel.ip.bi.analysis.api.main;
 
 namespace dramevel.ip.bi.pioneer.core.api
 {

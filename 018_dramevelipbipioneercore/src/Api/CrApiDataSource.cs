@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using dramevel.ip.bi.analysis.api.document;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -10,6 +9,7 @@ using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.common.utils;
+using dramevel.ip.bi.analysis.api.document;
 
 namespace dramevel.ip.bi.pioneer.core.api
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using dramevel.ip.bi.analysis.api.document;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -11,6 +10,7 @@ using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
+using dramevel.ip.bi.analysis.api.document;
 
 namespace dramevel.ip.bi.pioneer.core.api
 {
@@ -565,7 +565,7 @@ namespace dramevel.ip.bi.pioneer.core.api
             else if (peventargs != null)
             {
 
-                if (peventargs.Type == CoPropertyBase.EventType.VALUE_CHANGED)
+                if (peventargs.Type == CoPropertyBase.EventType.PropertyValueChanged)
                 {
                     // A key rename moves the cached wrapper to the new key so GetDataSource keeps
                     // finding the same instance; Add throws if the new key is already cached.

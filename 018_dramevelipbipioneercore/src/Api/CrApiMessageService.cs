@@ -1,5 +1,4 @@
 using System;
-using dramevel.ip.bi.analysis.api.main;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.Logging;
@@ -10,6 +9,7 @@ using dramevel.ip.bi.pioneer.common.commands;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using dramevel.ip.bi.analysis.api.main;
 
 namespace dramevel.ip.bi.pioneer.core.api
 {
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.pioneer.core.api
             // unlisted type becomes INFORMATION.
             switch (coMessage.Severity)
             {
-                case CoeMessageType.Fatal:
+                case CoeMessageType.Critical:
                     Severity = "CRITICAL";
                     break;
                 case CoeMessageType.Error:
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.core.api
 
             try
             {
-                CoeMessageType type = CoeMessageType.Info;
+                CoeMessageType type = CoeMessageType.Success;
                 // Severity is matched case-insensitively; any text other than WARNING, ERROR or
                 // CRITICAL falls back to Info, and a null severity throws and is only logged.
                 if (severity.ToUpperInvariant().Equals("WARNING"))
@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.pioneer.core.api
                 }
                 else if (severity.ToUpperInvariant().Equals("CRITICAL"))
                 {
-                    type = CoeMessageType.Fatal;
+                    type = CoeMessageType.Critical;
                 }
 
                 if (CrSession.Instance.Messenger.CurrentlyInBeforeMessageDisplayEvent)
@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.pioneer.core.api
             {
                 // Uses the same severity strings as AddMessageAtIndex, with unknown values logged
                 // as Info.
-                CoLogger.Severity severity1 = CoLogger.Severity.Info;
+                CoLogger.Severity severity1 = CoLogger.Severity.Information;
                 if (severity.ToUpperInvariant().Equals("WARNING"))
                 {
                     severity1 = CoLogger.Severity.Warning;

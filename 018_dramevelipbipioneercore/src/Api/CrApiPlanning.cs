@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using dramevel.ip.bi.analysis.api.document;
-using dramevel.ip.bi.analysis.api.document.planning;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.models;
@@ -9,6 +7,8 @@ using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using DrameVel.Cof.Interfaces.Logging;
+using dramevel.ip.bi.analysis.api.document;
+using dramevel.ip.bi.analysis.api.document.planning;
 
 namespace dramevel.ip.bi.pioneer.core.api
 {

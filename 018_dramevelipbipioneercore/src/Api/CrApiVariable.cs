@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using dramevel.ip.bi.analysis.api.document;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.variableprocessor;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.main;
+using dramevel.ip.bi.analysis.api.document;
 
 namespace dramevel.ip.bi.pioneer.core.api
 {

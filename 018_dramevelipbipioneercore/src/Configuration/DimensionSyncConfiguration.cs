@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
 				false,
 				"Ao",
 				true,
-				ConfigurationLevel.UserOverridable);
+				ConfigurationLevel.Roaming);
 			}
 		}
 
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
     }

@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 true,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
 
         /// <summary>
         /// When the connectionview is trying to open a url for a tool (ex sap/bw/modeler) in a browser,
@@ -61,6 +61,6 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 true,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
     }
 }

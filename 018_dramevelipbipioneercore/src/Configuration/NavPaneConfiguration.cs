@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 true,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 true,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 true,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 10,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 true,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 }

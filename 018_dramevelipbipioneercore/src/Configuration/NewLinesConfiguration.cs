@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }        
     }

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     1000,
                     "Ao",
                     true,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     10000,
                     "Ao",
                     true,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 true,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 DateVariableDisplayType.DatePicker,
                 "Ao",
                 false,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     false,
                     "Ao",
                     true,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     false,
                     "Ao",
                     true,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     true,
                     "Ao",
                     false,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     false,
                     "Ao",
                     false,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     false,
                     "Ao",
                     true,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 core.pasting.CrClipBoardParsingOptions.All,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     true,
                     "Ao",
                     true,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -251,7 +251,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     false,
                     "Ao",
                     true,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 true,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
 

@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                     false,
                     "Ao",
                     isHiddenForEndUsers,
-                    ConfigurationLevel.UserOverridable);
+                    ConfigurationLevel.Roaming);
             }
         }
 
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.pioneer.core.Configuration
                 false,
                 "Ao",
                 true,
-                ConfigurationLevel.UserOverridable);
+                ConfigurationLevel.Roaming);
             }
         }
     }

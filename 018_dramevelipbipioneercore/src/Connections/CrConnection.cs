@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                     // the connection is marked closed.
                     if (!Task.Run(() =>
                     {
-                        using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.CpuAndGpu, $"Close Connection '{_systemInfo?.Alias}'"))
+                        using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.Measurable, $"Close Connection '{_systemInfo?.Alias}'"))
                         {
                             closeAction.Invoke();
                         }
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                 IsConnected = false;
                 IsClosed = true;
 
-                CoLogger.Write($"Connection CLOSED (Errors: {errors}). Alias: {_systemInfo?.Alias}, User: {CurrentUser}", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write($"Connection CLOSED (Errors: {errors}). Alias: {_systemInfo?.Alias}, User: {CurrentUser}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             }
         }
     }

@@ -164,11 +164,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections
         {
             switch (systemType)
             {
-                case SystemType.SAC:
+                case SystemType.BOC:
                     return GetSystemProvider<ISacSystemInfo>().GetSystemInfos();
                 case SystemType.DWC:
                     return GetSystemProvider<IDwcSystemInfo>().GetSystemInfos();
-                case SystemType.BWWS:
+                case SystemType.BW_SYSTEM:
                     return GetSystemProvider<IBwWsSystemInfo>().GetSystemInfos();
                 default:
                     throw new ArgumentException($"Invalid system type: {systemType}", nameof(systemType));
@@ -310,7 +310,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             {
                 string txtMsg = CoLanguageOptions.GetLocalizedText("msg.sac.https.upgrade.warn", "SAC system connections are possible over HTTPS only. Therefore, {0} system(s) have been converted to HTTPS.", numHttpsConnsForced);
 
-                var msgConfig = new CoMessengerConfig(common.commands.CoeMessageType.Information, txtMsg);
+                var msgConfig = new CoMessengerConfig(common.commands.CoeMessageType.Success, txtMsg);
                 CrSession.Instance?.Messenger?.Add(msgConfig);
             }
 
@@ -337,7 +337,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                     string isolatedStorageFile = Path.Combine(CoSettingsService.GetIsolatedSettingsPath(), InaSystemsFileName);
                     // Saving requires that the file already exists. GetInaSystemsFromAppData
                     // creates it empty on first read, and every save path reads first.
-                    if (!File.Exists(isolatedStorageFile))
+                    if (!System.IO.File.Exists(isolatedStorageFile))
                     {
                         CoLogger.Write("Could not save Ina systems to local non-existing file " + isolatedStorageFile, CoLogger.Severity.Error);
                         return false;
@@ -348,7 +348,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                         // The file is cleared of read-only and deleted so that OpenOrCreate below
                         // starts from zero length. Otherwise a shorter payload would leave stale
                         // bytes at the end. If the delete fails, the write still goes ahead.
-                        if (File.Exists(isolatedStorageFile))
+                        if (System.IO.File.Exists(isolatedStorageFile))
                         {
                             var file = new FileInfo(isolatedStorageFile);
                             try
@@ -388,12 +388,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             // A missing file is created empty, and an empty list is returned without reading it.
             lock (_fileLock)
             {
-                if (!File.Exists(absIsolatedStoragePath))
+                if (!System.IO.File.Exists(absIsolatedStoragePath))
                 {
                     CoLogger.Write("INA systems definition " + inaSystemsFileName + " file does not exist. Try to create a new one");
                     try
                     {
-                        using (var sw = new StreamWriter(File.Open(absIsolatedStoragePath, FileMode.CreateNew), Encoding.UTF8))
+                        using (var sw = new StreamWriter(System.IO.File.Open(absIsolatedStoragePath, FileMode.CreateNew), Encoding.UTF8))
                         {
                         }
                     }
@@ -411,7 +411,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             // caller.
             lock (_fileLock)
             {
-                using (var fileStream = File.OpenRead(absIsolatedStoragePath))
+                using (var fileStream = System.IO.File.OpenRead(absIsolatedStoragePath))
                 using (var bufferedStream = new BufferedStream(fileStream))
                 using (var sr = new StreamReader(bufferedStream, Encoding.UTF8))
                 {

@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
         public CrObjectServicesHelper(ISystemInfo systemInfo, IOsConsumerGateway osConsumerGateway)
         {
             SystemInfo = systemInfo;
-            CoLogger.Write("Created CrObjectServicesHelper with System " + (SystemInfo?.Alias ?? "<none>") + ". " + $"IOsConsumerGateway: {osConsumerGateway != null}", CoLogger.Severity.DEBUG, null);
+            CoLogger.Write("Created CrObjectServicesHelper with System " + (SystemInfo?.Alias ?? "<none>") + ". " + $"IOsConsumerGateway: {osConsumerGateway != null}", CoLogger.Severity.Verbose, null);
             _osConsumerGateway = osConsumerGateway;
         }
 
@@ -154,25 +154,25 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                                 serviceInfo = new CoDataSourceInfo(aoCatalogObject.Name);
                                 break;
                             case "PlanningDeltaALVL":
-                                serviceInfo = new CoPlanningObjectInfo(CoePlanningObjectType.PLANNING_DELTA_ALV_LEVEL)
+                                serviceInfo = new CoPlanningObjectInfo(CoePlanningObjectType.ALVL)
                                               {
                                                   Id = aoCatalogObject.Name
                                               };
                                 break;
                             case "PlanningFunction":
-                                serviceInfo = new CoPlanningObjectInfo(CoePlanningObjectType.PLANNING_FUNCTION)
+                                serviceInfo = new CoPlanningObjectInfo(CoePlanningObjectType.Function)
                                               {
                                                   Id = aoCatalogObject.Name
                                               };
                                 break;
                             case "PlanningSequence":
-                                serviceInfo = new CoPlanningObjectInfo(CoePlanningObjectType.PLANNING_SEQUENCE)
+                                serviceInfo = new CoPlanningObjectInfo(CoePlanningObjectType.Sequence)
                                               {
                                                   Id = aoCatalogObject.Name
                                               };
                                 break;
                             case "Filter":
-                                serviceInfo = new CoPlanningObjectInfo(CoePlanningObjectType.SELECTION_OBJECT)
+                                serviceInfo = new CoPlanningObjectInfo(CoePlanningObjectType.Filter)
                                               {
                                                   Id = aoCatalogObject.Name
                                               };
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                                 $" Search description : {searchInDescriptions}";
             if (UseBwDirectSearch())
             {
-                CoLogger.Write($"{debugInfoText}. Using BW DirectSearch for search functionality...", CoLogger.Severity.DEBUG, null);
+                CoLogger.Write($"{debugInfoText}. Using BW DirectSearch for search functionality...", CoLogger.Severity.Verbose, null);
                 var result = BwDirectSearch(searchString, leafTypes, searchInNames, searchInDescriptions);
                 // Direct search results with an empty name show their id instead. BwDirectSearch
                 // can return null when the call fails, and this loop does not handle a null list.
@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                 return result;
             }
 
-            CoLogger.Write($"{debugInfoText}. Using Classic search for search functionality...", CoLogger.Severity.DEBUG, null);
+            CoLogger.Write($"{debugInfoText}. Using Classic search for search functionality...", CoLogger.Severity.Verbose, null);
             return ClassicSearch(searchString, leafTypes, searchInNames, searchInDescriptions);
         }
 
@@ -296,25 +296,24 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             var systemType = SystemInfo.SystemType;
             switch (systemType)
             {
-                case SystemType.BPC_CLASSIC:
+                case SystemType.Unknown:
                     // Search strings for BPC classic systems must not contain single quotes, and
                     // HANA systems reject "§". The user gets a localized error and the method
                     // returns null.
                     if (searchString.Contains("'"))
                     {
                         var searchError = CoLanguageOptions.GetLocalizedText("msg.SingleQuoteNotAllowed", "Search string must not contain single quote characters");
-                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.ERROR, searchError));
+                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, searchError));
                         return null;
                     }
 
                     break;
 
-                case SystemType.HANA_XSA:
-                case SystemType.HANA_CLASSIC:
+                case SystemType.HANA_SYSTEM:
                     if (searchString.Contains("§"))
                     {
                         var searchError = CoLanguageOptions.GetLocalizedText("msg.ParagraphSignNotAllowed", "Search string must not contain paragraph signs");
-                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.ERROR, searchError));
+                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, searchError));
                         return null;
                     }
 
@@ -379,11 +378,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                 // searched only in its first child folder.
                 if (searchStringsForPlanningModel == null)
                 {
-                    if (SystemInfo != null && SystemInfo.SystemType == SystemType.HANA_XSA)
+                    if (SystemInfo != null && SystemInfo.SystemType == SystemType.HANA_SYSTEM)
                     {
                         views = SearchInTechnicalNamesAndDescriptionsOptimized(systemNode, leafType, currentSearchStrings, wantedSearchOptions, searchInNames, searchInDescriptions);
                     }
-                    else if (SystemInfo.SystemType == SystemType.HANA_CLASSIC)
+                    else if (SystemInfo.SystemType == SystemType.HANA_SYSTEM)
                     {
                         // execute search in relevant subfolder only
                         views = SearchInTechnicalNamesAndDescriptionsOptimized(systemNode.getChildren()[0], leafType, currentSearchStrings, wantedSearchOptions, searchInNames, searchInDescriptions);
@@ -574,7 +573,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             }
             catch (NullReferenceException ex)
             {
-                CoLogger.Write($"Error while getting query view nodes: {ex}", CoLogger.Severity.WARNING, null);
+                CoLogger.Write($"Error while getting query view nodes: {ex}", CoLogger.Severity.Warning, null);
             }
 
             if (childNodes == null)
@@ -650,7 +649,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             var systemNode = GetSystemNode(SystemInfo);
             if (systemNode == null)
             {
-                CoLogger.Write("ObjectServices: no System found", CoLogger.Severity.ERROR, null);
+                CoLogger.Write("ObjectServices: no System found", CoLogger.Severity.Error, null);
                 return null;
             }
 
@@ -679,7 +678,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                 }
                 catch (NullReferenceException e)
                 {
-                    CoLogger.Write(e, CoLogger.Severity.DEBUG, null);
+                    CoLogger.Write(e, CoLogger.Severity.Verbose, null);
                 }
 
                 if (infoAreaNodes == null)
@@ -822,7 +821,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             {
                 // HANA systems ignore the requested object types and offer everything the system
                 // supports except attribute views.
-                if (SystemInfo.SystemType == SystemType.HANA_XSA || SystemInfo.SystemType == SystemType.HANA_CLASSIC)
+                if (SystemInfo.SystemType == SystemType.HANA_SYSTEM || SystemInfo.SystemType == SystemType.HANA_SYSTEM)
                 {
                     var systemNode = GetSystemNode(SystemInfo);
                     if (systemNode != null)
@@ -980,27 +979,27 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             }
             else if (type.isTypeOf(OsNodeTypeLeaf.PLANNING_FUNCTION))
             {
-                planningObjectType = CoePlanningObjectType.PLANNING_FUNCTION;
+                planningObjectType = CoePlanningObjectType.Function;
                 typeString = "PlanningFunction";
             }
             else if (type.isTypeOf(OsNodeTypeLeaf.PLANNING_SEQUENCE))
             {
-                planningObjectType = CoePlanningObjectType.PLANNING_SEQUENCE;
+                planningObjectType = CoePlanningObjectType.Sequence;
                 typeString = "PlanningSequence";
             }
             else if (type.isTypeOf(OsNodeTypeLeaf.SELECTION_OBJECT))
             {
-                planningObjectType = CoePlanningObjectType.SELECTION_OBJECT;
+                planningObjectType = CoePlanningObjectType.Filter;
                 typeString = "Filter";
             }
             else if (type.isTypeOf(OsNodeTypeLeaf.AGGR))
             {
-                planningObjectType = CoePlanningObjectType.PLANNING_DELTA_ALV_LEVEL;
+                planningObjectType = CoePlanningObjectType.ALVL;
                 typeString = "PlanningDeltaALVL";
             }
             else if (type.isTypeOf(OsNodeTypeLeaf.MODEL))
             {
-                planningObjectType = CoePlanningObjectType.PLANNING_MODEL;
+                planningObjectType = CoePlanningObjectType.Model;
                 typeString = "PlanningModel";
             }
             else if (type.isTypeOf(OsNodeTypeLeaf.ENVIRONMENT))
@@ -1137,9 +1136,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             info.Name = consumerNode.getText();
             info.SystemInfo = SystemInfo;
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG) && !string.IsNullOrEmpty(info.Id))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose) && !string.IsNullOrEmpty(info.Id))
             {
-                CoLogger.Write(string.IsNullOrEmpty(info.BrowsingType) ? "Successfully retrieved InfoObject " + info.Id + " of unknown type " : "Successfully retrieved InfoObject " + info.Id + " of type " + info.BrowsingType, CoLogger.Severity.DEBUG, null);
+                CoLogger.Write(string.IsNullOrEmpty(info.BrowsingType) ? "Successfully retrieved InfoObject " + info.Id + " of unknown type " : "Successfully retrieved InfoObject " + info.Id + " of type " + info.BrowsingType, CoLogger.Severity.Verbose, null);
             }
 
             return info;
@@ -1332,7 +1331,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
 
                 if (systemNode == null)
                 {
-                    CoLogger.Write("No system node found for alias " + alias + ".", CoLogger.Severity.WARNING, null);
+                    CoLogger.Write("No system node found for alias " + alias + ".", CoLogger.Severity.Warning, null);
                 }
             }
 
@@ -1343,13 +1342,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections
 
             if (systemNode == null)
             {
-                CoLogger.Write("No valid system node found for '" + SystemInfo?.Alias + "', so we opt for master system '" + ((ISessionSettings)Gateway?.getApplication())?.getMasterSystemAlias() + "'", CoLogger.Severity.WARNING, null);
+                CoLogger.Write("No valid system node found for '" + SystemInfo?.Alias + "', so we opt for master system '" + ((ISessionSettings)Gateway?.getApplication())?.getMasterSystemAlias() + "'", CoLogger.Severity.Warning, null);
                 systemNode = GetSystemNode();
             }
 
             if (systemNode == null)
             {
-                CoLogger.Write($"No system node found for alias {sysInfo.Alias}. Use connectivity context: {_usingConnectivityContextForOpenServices}", CoLogger.Severity.WARNING, null);
+                CoLogger.Write($"No system node found for alias {sysInfo.Alias}. Use connectivity context: {_usingConnectivityContextForOpenServices}", CoLogger.Severity.Warning, null);
             }
 
             return systemNode;
@@ -1378,7 +1377,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             catch (ConnectionException e)
             {
                 var connectionMessage = e.getCause().Message;
-                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.INFO, connectionMessage));
+                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, connectionMessage));
             }
 
             return systemNode;
@@ -1509,7 +1508,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
 
         private void InitConsumerGateway()
         {
-            CoLogger.Write("Initializing ConsumerGateway (SystemInfo: " + SystemInfo?.Alias + "). ConnectivityContext: " + SystemInfo?.ContextId, CoLogger.Severity.DEBUG, null);
+            CoLogger.Write("Initializing ConsumerGateway (SystemInfo: " + SystemInfo?.Alias + "). ConnectivityContext: " + SystemInfo?.ContextId, CoLogger.Severity.Verbose, null);
 
             // OpenServices uses a different context for legacy reasons
             var application = CrSession.Instance.GetOpenServicesConnectivityContext().BicsApplication;
@@ -1531,14 +1530,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             // Gateway returns null and a later access tries the setup again.
             if (bicsApplication == null)
             {
-                CoLogger.Write("Could not find a valid BICS application for systemInfo " + SystemInfo?.Alias, CoLogger.Severity.WARNING, null);
+                CoLogger.Write("Could not find a valid BICS application for systemInfo " + SystemInfo?.Alias, CoLogger.Severity.Warning, null);
                 return;
             }
 
-            var serviceDescription = (IOsConsumerGatewayDescription) IOsConsumerGateway.__Fields.SERVICE_TYPE.createServiceDescription(bicsApplication);
+            var serviceDescription = (IOsConsumerGatewayDescription) IOsConsumerGateway.SERVICE_TYPE.createServiceDescription(bicsApplication);
             _osConsumerGateway = (IOsConsumerGateway)((IServiceManagement)bicsApplication).createService(serviceDescription, bicsApplication);
 
-            CoLogger.Write("Created IOsConsumerGateway successfully", CoLogger.Severity.DEBUG, null);
+            CoLogger.Write("Created IOsConsumerGateway successfully", CoLogger.Severity.Verbose, null);
 
             // The relation service is created together with the gateway, so classic service-name
             // lookups return null until Gateway has been read once.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using dramevel.ip.bi.pioneer.common.clientinfo;
 using dramevel.ip.bi.pioneer.core.Connections.File.Csv;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.pioneer.core.main;
@@ -8,7 +7,6 @@ using dramevel.ip.bi.@base.service.connection.impl;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.pioneer.common.connectivity;
-using dramevel.ip.bi.pioneer.core.api.connectivity;
 
 /// <summary>
 /// This class is a connection factory implementation that creates HTTP connections for

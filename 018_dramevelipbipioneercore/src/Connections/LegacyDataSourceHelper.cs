@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
 
             // An installed driver needs a named ODBCINST.INI entry, a "Driver" string value, and
             // that file present on disk; a missing or non-string value counts as not installed.
-            if (!string.IsNullOrEmpty(hanaDriverName) && !string.IsNullOrEmpty(hanaDriverFilePath) && File.Exists(hanaDriverFilePath))
+            if (!string.IsNullOrEmpty(hanaDriverName) && !string.IsNullOrEmpty(hanaDriverFilePath) && System.IO.File.Exists(hanaDriverFilePath))
             {
                 result = true;
             }
@@ -262,13 +262,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections
         public bool GetFileNodeEnablement()
         {
             string configFilePath = Path.Combine(CoSettingsService.GetIsolatedSettingsPath(), FILE_SYSTEMS_FILE_NAME);
-            return File.Exists(configFilePath);
+            return System.IO.File.Exists(configFilePath);
         }
 
         private string GetXmlContentFromDefinitionFile(string iConfigFileFullName)
         {
             string xmlData = "";
-            using (StreamReader sr = File.OpenText(iConfigFileFullName))
+            using (StreamReader sr = System.IO.File.OpenText(iConfigFileFullName))
             {
                 xmlData = sr.ReadToEnd();
             }

@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher {
 
       // The tabular dump is built only when debug logging is on, so the flattening is not paid for
       // otherwise.
-      if (_variables.Any() && CoLogger.IsLogged(CoLogger.Severity.Debug))
+      if (_variables.Any() && CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
         CoLogger.Write("VAR: Launcher variables:\r\n\r\n" +
                        Variables

@@ -220,7 +220,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
       // subclass. A missing or unparsable version falls back to this class.
       if (!String.IsNullOrEmpty(versionValue) && valueConverted && doubleValue >= 2)
       {
-        CoLogger.Write($"Initialize schemed launcher: xml document version {doubleValue}.", CoLogger.Severity.Debug);
+        CoLogger.Write($"Initialize schemed launcher: xml document version {doubleValue}.", CoLogger.Severity.Verbose);
         CrSchemedLauncherFile crSchemedLauncherFile = new CrSchemedLauncherFile(document, doubleValue);
         crSchemedLauncherFile.InitializeLauncher();
         return crSchemedLauncherFile;
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
     /// </summary>
     private void ParsePlanningProps(XmlDocument document)
     {
-      CoLogger.Write("ParsePlanningProps", CoLogger.Severity.Debug);
+      CoLogger.Write("ParsePlanningProps", CoLogger.Severity.Verbose);
       XmlNodeList modelNodeList = document.GetElementsByTagName("Model");
       if (modelNodeList.Count == 0)
         return;
@@ -323,7 +323,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
     /// </summary>
     private void ParseDebugMode(XmlDocument document)
     {
-      CoLogger.Write("ParseDebugMode", CoLogger.Severity.Debug);
+      CoLogger.Write("ParseDebugMode", CoLogger.Severity.Verbose);
       XmlAttribute value = null;
 
       // Get XMLAttribute
@@ -346,7 +346,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
 
     protected virtual void ParseConnection(XmlDocument document)
     {
-      CoLogger.Write("ParseConnection", CoLogger.Severity.Debug);
+      CoLogger.Write("ParseConnection", CoLogger.Severity.Verbose);
       // DataConnections must be parsed before the platform connection: SetCommonProperties reads
       // _hasDataConnectionsElement to decide whether SystemName falls back to the System value.
       _hasDataConnectionsElement = ParseDataConnections(document);
@@ -453,15 +453,15 @@ namespace dramevel.ip.bi.pioneer.core.launcher
         Scheme = CoUtils.GetNodeValueAsString(node, "Scheme")
       };
       var defaultScheme = new BoeConfiguration().DefaultLauncherScheme.Value;
-      if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
-        CoLogger.Write($"Active {infoSys.Active}", CoLogger.Severity.Debug);
-        CoLogger.Write($"Hostname {infoSys.Hostname}", CoLogger.Severity.Debug);
-        CoLogger.Write($"SessionServiceUrl {infoSys.SessionServiceUrl}", CoLogger.Severity.Debug);
-        CoLogger.Write($"Port {infoSys.Port}", CoLogger.Severity.Debug);
-        CoLogger.Write($"LastUsedAuthentication {infoSys.LastUsedAuthentication}", CoLogger.Severity.Debug);
-        CoLogger.Write($"Scheme {infoSys.Scheme}", CoLogger.Severity.Debug);
-        CoLogger.Write($"DefaultLauncherScheme {defaultScheme}", CoLogger.Severity.Debug);
+        CoLogger.Write($"Active {infoSys.Active}", CoLogger.Severity.Verbose);
+        CoLogger.Write($"Hostname {infoSys.Hostname}", CoLogger.Severity.Verbose);
+        CoLogger.Write($"SessionServiceUrl {infoSys.SessionServiceUrl}", CoLogger.Severity.Verbose);
+        CoLogger.Write($"Port {infoSys.Port}", CoLogger.Severity.Verbose);
+        CoLogger.Write($"LastUsedAuthentication {infoSys.LastUsedAuthentication}", CoLogger.Severity.Verbose);
+        CoLogger.Write($"Scheme {infoSys.Scheme}", CoLogger.Severity.Verbose);
+        CoLogger.Write($"DefaultLauncherScheme {defaultScheme}", CoLogger.Severity.Verbose);
       }
       // Only a missing Scheme element takes the configured default. An element that is present but
       // empty is kept as it is.
@@ -548,7 +548,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
           return SupportedInaAuthTypes.Kerberos;
         case "SAML_BIP":
           ssoEnabled = true;
-          return SupportedInaAuthTypes.SamlBip;
+          return SupportedInaAuthTypes.Saml;
         case "AUTOMATIC":
           ssoEnabled = false;
           return SupportedInaAuthTypes.Automatic;
@@ -559,7 +559,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
         // input has already been upper-cased, so matching ignores case.
         default:
           ssoEnabled = true;
-          return SupportedInaAuthTypes.SamlBip;
+          return SupportedInaAuthTypes.Saml;
       }
     }
 
@@ -711,7 +711,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
       // Language
       systemInfo.Language = CoUtils.GetNodeValueAsString(xmlNode, "Language");
 
-      if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
         LogBwSystemEntries(systemInfo);
       }
@@ -726,7 +726,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
       {
         return;
       }
-      CoLogger.Write($"Parsing router string '{routerString}'", CoLogger.Severity.Debug,
+      CoLogger.Write($"Parsing router string '{routerString}'", CoLogger.Severity.Verbose,
         AoPluginLogCategory.Connection);
 
       // A message server name takes priority over a server group. When neither is present the
@@ -790,7 +790,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
         // value is always replaced by the configured level, "9" or "3". SNC needs both quality and
         // name to be non-empty.
         sncQuality = ConnectionConfiguration.Instance.UseMaximumSncQuality.Value ? "9" : "3";
-        CoLogger.Write($"Launcher File: SNC is enabled with SNC quality '{sncQuality}'", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+        CoLogger.Write($"Launcher File: SNC is enabled with SNC quality '{sncQuality}'", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
       }
 
       return enabled;
@@ -801,12 +801,12 @@ namespace dramevel.ip.bi.pioneer.core.launcher
       var rfcProps = new[] { bwSystemInfo }.ToTabularString(CoBwRfcSystemInfo.ConnectionProperties);
 
       CoLogger.Write($"+++ Property values from {nameof(ParseNetWeaverConnection)}(..)\r\n\r\n" +
-                     $"{rfcProps}", CoLogger.Severity.Debug);
+                     $"{rfcProps}", CoLogger.Severity.Verbose);
     }
 
     private void ParseUser(XmlNode element)
     {
-      CoLogger.Write("ParseUser", CoLogger.Severity.Debug);
+      CoLogger.Write("ParseUser", CoLogger.Severity.Verbose);
 
       // An empty document returns early, before any XPath lookup on the root is attempted.
       if (element.ChildNodes.Count == 0) //DERecord does not have any childs in <User>
@@ -842,7 +842,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
 
     private void ParseOpenObject(XmlDocument document)
     {
-      CoLogger.Write("ParseOpenObject", CoLogger.Severity.Debug);
+      CoLogger.Write("ParseOpenObject", CoLogger.Severity.Verbose);
       XmlNodeList nodes = document.GetElementsByTagName("Open");
 
       if (nodes == null || nodes.Count < 1)
@@ -989,9 +989,9 @@ namespace dramevel.ip.bi.pioneer.core.launcher
         return null;
       };
 
-      if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
-        CoLogger.Write("GetViewStateXml", CoLogger.Severity.Debug);
+        CoLogger.Write("GetViewStateXml", CoLogger.Severity.Verbose);
       }
 
       if (parentNode == null)
@@ -1002,9 +1002,9 @@ namespace dramevel.ip.bi.pioneer.core.launcher
       if (node == null)
         return null;
       
-      if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
-        CoLogger.Write("ViewStateXml provided", CoLogger.Severity.Debug);
+        CoLogger.Write("ViewStateXml provided", CoLogger.Severity.Verbose);
       }
 
       // Attributes are not available

@@ -16,7 +16,6 @@ using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.launcher;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.Properties;
 
 using DrameVel.Cof.Interfaces.Logging;
 
@@ -85,6 +84,7 @@ namespace dramevel.ip.bi.pioneer.core.Launcher
         public string DocumentLastChangedAt { get; private set; }
         public string PlanningEnvironment => null;
         public string PlanningModel => null;
+        public string Variant => null;
 
         /// <summary>
         /// Returns a two-level copy, so callers changing the result do not alter the parsed
@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.pioneer.core.Launcher
 
             switch (item.DataSourceType)
             {
-                case DataSourceType.CUBE:
+                case DataSourceType.INFO_PROVIDER:
                     IsCube = true;
                     break;
                 case DataSourceType.QUERY_VIEW:
@@ -384,7 +384,7 @@ namespace dramevel.ip.bi.pioneer.core.Launcher
                     connectionInfo.SystemInfo.SsoEnabled = false;
                     if (connectionInfo.SystemInfo is IHttpSystemInfo httpSystemInfo)
                     {
-                        httpSystemInfo.AuthenticationType = SupportedInaAuthTypes.BasicAuth;
+                        httpSystemInfo.AuthenticationType = SupportedInaAuthTypes.Basic;
                     }
                     break;
 
@@ -398,7 +398,7 @@ namespace dramevel.ip.bi.pioneer.core.Launcher
                     connectionInfo.SystemInfo.SsoEnabled = true;
                     if (connectionInfo.SystemInfo is IHttpSystemInfo httpSystemInfo1)
                     {
-                        httpSystemInfo1.AuthenticationType = SupportedInaAuthTypes.SAML;
+                        httpSystemInfo1.AuthenticationType = SupportedInaAuthTypes.Saml;
                     }
                     break;
 
@@ -428,7 +428,7 @@ namespace dramevel.ip.bi.pioneer.core.Launcher
                     if (connectionInfo.SystemInfo is IHttpSystemInfo httpSystemInfo3)
                     {
                         CoLogger.Write("this is a reentrance ticket provided by the XS engine");
-                        httpSystemInfo3.AuthenticationType = SupportedInaAuthTypes.MigrationTicket;
+                        httpSystemInfo3.AuthenticationType = SupportedInaAuthTypes.ReentranceTicket;
                     }
                     break;
             }

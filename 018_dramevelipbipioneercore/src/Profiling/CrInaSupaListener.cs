@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.pioneer.core.Profiling
 		{
 			// Only internet measurements start a timing entry. Other measurement types are ignored
 			// here.
-			if (args.EventType != ProfilingTimeType.Internet)
+			if (args.EventType != ProfilingTimeType.HttpIna)
 			{
 				return;
 			}

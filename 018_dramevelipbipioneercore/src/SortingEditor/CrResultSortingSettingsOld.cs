@@ -1,5 +1,5 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.command;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.command;

@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
                 // Without a configured map path the method quits, even when transport is enforced.
                 if (string.IsNullOrWhiteSpace(ConnectionConfiguration.Instance.SystemTransportMap.Value))
                 {
-                    CoLogger.Write("TRANS: No transport map is set at setting SystemTransportMap, so we quit.", CoLogger.Severity.Info);
+                    CoLogger.Write("TRANS: No transport map is set at setting SystemTransportMap, so we quit.", CoLogger.Severity.Information);
                     return;
                 }
 
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
                 var subMessage = MessageHelper.CreateError(
                     "Applying system transport is mandatory (Setting: EnforceSystemTransport) for cloud systems, " +
                     "but could not access mapping file '" + ConnectionConfiguration.Instance.SystemTransportMap.Value + "'.", 114227, new object[] { ConnectionConfiguration.Instance.SystemTransportMap.Value })
-                    .WithSubMessage(explanation, "\r\n" + invalidatedSources.ToTabularString(), CoeMessageType.WARNING);
+                    .WithSubMessage(explanation, "\r\n" + invalidatedSources.ToTabularString(), CoeMessageType.Warning);
                 // The warning is dropped quietly when no session or messenger exists.
                 CrSession.Instance?.Messenger?.Add(subMessage);
                 return;
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
 
             if (map == null)
             {
-                CoLogger.Write("TRANS: No transport map accessible.", CoLogger.Severity.Info);
+                CoLogger.Write("TRANS: No transport map accessible.", CoLogger.Severity.Information);
                 return;
             }
 
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
                 .Select(holder => new { Holder = holder, SysInfo = holder.SystemInfo })
                 .ToDictionary(o => o.Holder, o => o.SysInfo);
 
-            CoLogger.Write(string.Format("TRANS: Count of cloud systems to be transported: {0}", holderSysInfoDic.Count), CoLogger.Severity.Info);
+            CoLogger.Write(string.Format("TRANS: Count of cloud systems to be transported: {0}", holderSysInfoDic.Count), CoLogger.Severity.Information);
             // Having no cloud systems means nothing is transportable, and the caller then returns
             // silently.
             return holderSysInfoDic?.Any() == true;
@@ -268,7 +268,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
                 // port of the scheme.
                 var port = int.TryParse(platform.Port, out var parsedPortInt) ? parsedPortInt : -1;
                 platformUrl = new UriBuilder(platform.Scheme, platform.HostName, port).Uri.AbsoluteUri;
-                CoLogger.Write("Using platform system is required as per mapping file, so all targets will be replaced with " + platformUrl, CoLogger.Severity.Info);
+                CoLogger.Write("Using platform system is required as per mapping file, so all targets will be replaced with " + platformUrl, CoLogger.Severity.Information);
             }
 
             foreach (var ds in dsSysInfo)
@@ -315,7 +315,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
                     targetProvider = ds.Value.Clone() as ISystemInfo
                         ?? throw new InvalidOperationException($"Failed to clone systemInfo {ds.Value}");
 
-                    CoLogger.Write($"TRANS: {targetProvider.RuntimeId} ({targetProvider.SystemIdOnSystemInfoProvider}) is provided by {targetProvider.SystemInfoProviderId}, thus the provider will be replaced.", CoLogger.Severity.Info);
+                    CoLogger.Write($"TRANS: {targetProvider.RuntimeId} ({targetProvider.SystemIdOnSystemInfoProvider}) is provided by {targetProvider.SystemInfoProviderId}, thus the provider will be replaced.", CoLogger.Severity.Information);
                     targetProvider.SystemInfoProvider = targetSystem;
                     targetProvider.SystemInfoProviderId = targetSystem.SystemId;
                     targetProvider.SystemName = $"{targetProvider.SystemIdOnSystemInfoProvider}@{targetSystem.HostName}";

@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
                 foreach (models.ICrDataProvider dp in app.DataProviderManager)
                 {
                     string sacAliasInTransport;
-                    if (dataSourceAliasToBeChecked.TryGetValue(dp.Key.StringValue, out sacAliasInTransport) && dp.DataSourceInfo.SystemInfo.IsLocal && dp.DataSourceInfo.SystemInfo.SystemType == SystemType.BW)
+                    if (dataSourceAliasToBeChecked.TryGetValue(dp.Key.StringValue, out sacAliasInTransport) && dp.DataSourceInfo.SystemInfo.IsLocal && dp.DataSourceInfo.SystemInfo.SystemType == SystemType.BW_SYSTEM)
                     {
                         //Check first if alias is assigned to another BW system design time, so replace in that case only system info
                         var systemInfoForSacAlias = CrTlogoTransportHelper.GetTargetSystemInfo(sacAliasInTransport, connectionContextId);
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
                 foreach (var po in app.PlanningObjectManager)
                 {
                     string sacAliasInTransport;
-                    if (dataSourceAliasToBeCheckedAndObjectAlias.TryGetValue(po.Key.StringValue, out sacAliasInTransport) && po.ObjectInfo.SystemInfo.IsLocal && po.ObjectInfo.SystemInfo.SystemType == SystemType.BW)
+                    if (dataSourceAliasToBeCheckedAndObjectAlias.TryGetValue(po.Key.StringValue, out sacAliasInTransport) && po.ObjectInfo.SystemInfo.IsLocal && po.ObjectInfo.SystemInfo.SystemType == SystemType.BW_SYSTEM)
                     {
                         //Check first if alias is assigned to another BW system design time, so replace in that case only system info
                         var systemInfoForSacAlias = CrTlogoTransportHelper.GetTargetSystemInfo(sacAliasInTransport, connectionContextId);
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
             {
                 // The planning model is changed only when its system is a local BW system. The log
                 // line below is written even when it is not changed.
-                if (app.PlanningModel.SystemInfo.IsLocal && app.PlanningModel.SystemInfo.SystemType == SystemType.BW)
+                if (app.PlanningModel.SystemInfo.IsLocal && app.PlanningModel.SystemInfo.SystemType == SystemType.BW_SYSTEM)
                 {
                     app.PlanningModel.SystemInfo = (ISystemInfo)((ICloneable)newSystem).Clone();
                 }

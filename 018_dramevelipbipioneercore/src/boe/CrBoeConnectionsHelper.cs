@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             if (string.IsNullOrEmpty(dataSourceInfo.BoeCuid))
             {
                 CoLogger.Write("BOE: BoeCuid in the DataSourceInfo " + dataSourceInfo.Id + " is empty, so we do not try to connect to the system " + dataSourceInfo.SystemInfo?.SystemId,
-                    severityId: CoLogger.Severity.INFO, category: AoPluginLogCategory.Connection);
+                    severityId: CoLogger.Severity.Information, category: AoPluginLogCategory.Connection);
                 return dataSourceInfo;
             }
 
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // When logon was not skipped, null is returned.
             if (!CrSession.Instance.ConnectionManager.Connect(tempBoeConnInfo, null))
             {
-                CoLogger.Write(string.Format("BOE: Failed to connect to BOE {0}.", tempBoeConnInfo.SystemInfo), category: AoPluginLogCategory.Connection, severityId: CoLogger.Severity.WARNING);
+                CoLogger.Write(string.Format("BOE: Failed to connect to BOE {0}.", tempBoeConnInfo.SystemInfo), category: AoPluginLogCategory.Connection, severityId: CoLogger.Severity.Warning);
                 // if logon skipped -> we keep the system as local data source
                 if (!CrSession.Instance.BoeHandler.LogonSkipped)
                 {
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
             else
             {
-                CoLogger.Write("BOE: Failed to retrieved Olap info object " + dataSourceInfo.BoeCuid + " for data source from Boe " + this._boeSystemInfo.GetUrl(), severityId: CoLogger.Severity.WARNING);
+                CoLogger.Write("BOE: Failed to retrieved Olap info object " + dataSourceInfo.BoeCuid + " for data source from Boe " + this._boeSystemInfo.GetUrl(), severityId: CoLogger.Severity.Warning);
 
                 // An unknown CUID is reported as error 108010 instead of keeping data that has
                 // become outdated.
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             var tempBoeConnInfo = new CoConnectionInfo(this._boeSystemInfo);
             if (!CrSession.Instance.ConnectionManager.Connect(tempBoeConnInfo, null))
             {
-                CoLogger.Write("BOE: Failed to connect to BOE " + this._boeSystemInfo.Hostname + " to get OLAP Connection " + systemInfo.BoeCuid, severityId: CoLogger.Severity.WARNING,
+                CoLogger.Write("BOE: Failed to connect to BOE " + this._boeSystemInfo.Hostname + " to get OLAP Connection " + systemInfo.BoeCuid, severityId: CoLogger.Severity.Warning,
                     category: AoPluginLogCategory.Connection);
                 // if logon skipped -> we keep the system as local data source
                 if (!CrSession.Instance.BoeHandler.LogonSkipped)
@@ -242,7 +242,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             if (infoObject.ConnectionType == CrConnectionTypes.Unsupported)
             {
-                CoLogger.Write("BOE: Unsupported connection type for InfoObject " + infoObject.Cuid + " (" + infoObject.Name + ")", severityId: CoLogger.Severity.INFO,
+                CoLogger.Write("BOE: Unsupported connection type for InfoObject " + infoObject.Cuid + " (" + infoObject.Name + ")", severityId: CoLogger.Severity.Information,
                     category: AoPluginLogCategory.Connection);
                 return null;
             }
@@ -338,7 +338,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             if (sysInfo == null)
             {
-                CoLogger.Write("BOE: Could not retrieve a valid systemInfo for InfoObject " + infoObject.Cuid + " (Name: " + infoObject.Name + ")", severityId: CoLogger.Severity.INFO,
+                CoLogger.Write("BOE: Could not retrieve a valid systemInfo for InfoObject " + infoObject.Cuid + " (Name: " + infoObject.Name + ")", severityId: CoLogger.Severity.Information,
                     category: AoPluginLogCategory.Connection);
                 return null;
             }
@@ -971,7 +971,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             SystemType systemType;
             if (Enum.TryParse(connectionProvider, true, out systemType))
             {
-                if (SystemInfoCreator.IsCloudSystem(systemType) || systemType == SystemType.OlapBic)
+                if (SystemInfoCreator.IsCloudSystem(systemType) || systemType == SystemType.BOC)
                 {
                     ICloudSystemInfo cloudSystemInfo = SystemInfoCreator.GetSystemInfoByType(connectionProvider) as ICloudSystemInfo;
                     if (cloudSystemInfo == null)
@@ -1075,7 +1075,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 }
                 else
                 {
-                    CoLogger.Write("BOE: The connection parameters for system " + infoObject.Name + " have an unexpected format", severityId: CoLogger.Severity.WARNING);
+                    CoLogger.Write("BOE: The connection parameters for system " + infoObject.Name + " have an unexpected format", severityId: CoLogger.Severity.Warning);
                 }
 
                 if (connectionParams.ContainsKey("SYSNAME"))
@@ -1230,7 +1230,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // uses the description of the info object instead.
             sysInfo.SystemDescription = useLiveDataConnection ? connectionParams["SYSTEM_DESC"] : infoObject.Description;
 
-            CoLogger.Write($"BOE: BwSystemInfo from OLAP: {sysInfo}", severityId: CoLogger.Severity.DEBUG, category: AoPluginLogCategory.Connection);
+            CoLogger.Write($"BOE: BwSystemInfo from OLAP: {sysInfo}", severityId: CoLogger.Severity.Verbose, category: AoPluginLogCategory.Connection);
             return sysInfo;
         }
 

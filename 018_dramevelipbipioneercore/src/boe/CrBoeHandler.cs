@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using dramevel.ip.bi.pioneer.common.interfaces.models;
-using dramevel.ip.bi.pioneer.common.interfaces.ProductMarketing;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.models;
 using System.Linq;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.Cache;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using DrameVel.Cof.Interfaces.Logging;
@@ -183,7 +180,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 _boeSystems.AddRange(BoeConfiguration.Instance.DeserializeBoeSystems());
 
-                CoLogger.Write($"BOE: Added {_boeSystems.Count} to the list of BOE systems.", CoLogger.Severity.Debug, AoPluginLogCategory.Connection); // see PCE-17173
+                CoLogger.Write($"BOE: Added {_boeSystems.Count} to the list of BOE systems.", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection); // see PCE-17173
             }
             catch (Exception e)
             {
@@ -279,16 +276,16 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 // Only an entry marked active that also has a non-empty SystemId qualifies; an
                 // active entry without a SystemId leaves the active system null.
                 _activeBoe = boeSystems.FirstOrDefault(b => b.Active && !string.IsNullOrEmpty(b.SystemId));
-                CoLogger.Write($"BOE: Found active BOE system: {_activeBoe != null}. Url: {_activeBoe?.GetUrl()}", CoLogger.Severity.Info, AoPluginLogCategory.Connection); // see PCE-17173
+                CoLogger.Write($"BOE: Found active BOE system: {_activeBoe != null}. Url: {_activeBoe?.GetUrl()}", CoLogger.Severity.Information, AoPluginLogCategory.Connection); // see PCE-17173
             }
 
-            CoLogger.Write($"BOE: Force: {force}, Active BOE system: {_activeBoe?.GetUrl() ?? "<none>"}", CoLogger.Severity.Info, AoPluginLogCategory.Connection); // see PCE-17173
+            CoLogger.Write($"BOE: Force: {force}, Active BOE system: {_activeBoe?.GetUrl() ?? "<none>"}", CoLogger.Severity.Information, AoPluginLogCategory.Connection); // see PCE-17173
             // With force, callers always get a non-null object, an empty CoBoeSystemInfo when none
             // is active. It is cached, so later unforced calls also return this empty instance.
             if (force && _activeBoe == null)
             {
                 _activeBoe = new CoBoeSystemInfo();
-                CoLogger.Write("BOE: Assigned an empty BoeSystemInfo to the active BOE.", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write("BOE: Assigned an empty BoeSystemInfo to the active BOE.", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             }
 
             _activeBoe?.Log("BOE: ----- Active BOE System -----"); // Logging BoeSystems for debugging purpose only. Documented in PCE-7336  
@@ -411,7 +408,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             var helper = new CrBoeConnectionsHelper(boeSystem);
             CoLogger.Write("BOE: Found a valid connection helper for '" + boeSystem.GetUrl() +
-                        "' and try to update system info " + systemInfo.SystemId, CoLogger.Severity.Debug, AoPluginLogCategory.Connection); // see PCE-17173
+                        "' and try to update system info " + systemInfo.SystemId, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection); // see PCE-17173
             return helper.UpdateSystemInfo(systemInfo);
         }
 
@@ -487,7 +484,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 return sessionService;
             }
 
-            CoLogger.Write("BOE: Creating and adding a new BoeSessionService at GetOrAddSessionService for " + systemInfo.SystemId + " (" + systemInfo.Alias + ").", CoLogger.Severity.Info, AoPluginLogCategory.Connection); // see PCE-17173
+            CoLogger.Write("BOE: Creating and adding a new BoeSessionService at GetOrAddSessionService for " + systemInfo.SystemId + " (" + systemInfo.Alias + ").", CoLogger.Severity.Information, AoPluginLogCategory.Connection); // see PCE-17173
 
             sessionService = CrBoeService.Instance.GetSessionService(systemInfo);
             _boeSessionServices.Add(systemInfo, sessionService);
@@ -610,7 +607,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
 
             var lastTicketTimeDifference = DateTime.Now - boeTicket.TimeStamp;
-            CoLogger.Write($"BOE: Time Since Last Ticket: {lastTicketTimeDifference}", CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+            CoLogger.Write($"BOE: Time Since Last Ticket: {lastTicketTimeDifference}", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
 
             var timeout = TimeSpan.FromSeconds(30); // duration in new ticket is valid - see PCE-7540
             if (!string.IsNullOrEmpty(boeTicket.Ticket) && lastTicketTimeDifference <= timeout)
@@ -623,12 +620,12 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 // When nothing was cached, the ticket here is null, so Mask is called on a null
                 // string; the result then returns null.
-                CoLogger.Write($"BOE: Return existing ticket {boeTicket.Ticket.Mask()} in PreCalc mode.", CoLogger.Severity.Debug);
+                CoLogger.Write($"BOE: Return existing ticket {boeTicket.Ticket.Mask()} in PreCalc mode.", CoLogger.Severity.Verbose);
 
                 return boeTicket.Ticket;
             }
 
-            CoLogger.Write($"BOE: Ticket to old or null -> get new one for '{bwSystemId}'", CoLogger.Severity.Info, AoPluginLogCategory.Connection); // see PCE-17173
+            CoLogger.Write($"BOE: Ticket to old or null -> get new one for '{bwSystemId}'", CoLogger.Severity.Information, AoPluginLogCategory.Connection); // see PCE-17173
             try
             {
                 var handler = CrSession.Instance.BoeHandler;
@@ -638,7 +635,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                     CoLogger.Write("BOE: Did not find an active BOE system to retrieve ticket.", CoLogger.Severity.Error);
                     return boeTicket.Ticket;
                 }
-                CoLogger.Write($"BOE: Found active BOE system to retrieve ticket {activeBoeSystem.Hostname}", CoLogger.Severity.Info, AoPluginLogCategory.Connection); // see PCE-17173
+                CoLogger.Write($"BOE: Found active BOE system to retrieve ticket {activeBoeSystem.Hostname}", CoLogger.Severity.Information, AoPluginLogCategory.Connection); // see PCE-17173
 
                 var _platformService = handler.GetExistingPlatformService(activeBoeSystem);
                 var newTicket = _platformService.GetSamlAssertionTicket(host, port);

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using DrameVel.Cof.Framework.Utils.Collections;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.lts.dto;
 using dramevel.ip.bi.pioneer.common;
 
 namespace dramevel.ip.bi.pioneer.core.boe

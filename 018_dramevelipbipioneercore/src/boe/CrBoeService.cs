@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // throwing.
             if (string.IsNullOrWhiteSpace(boeSystemInfo?.Hostname))
             {
-                CoLogger.Write($"Provided empty host name to get the service url for BOE system '{boeSystemInfo?.Alias}'.", CoLogger.Severity.Warn, AoPluginLogCategory.Connection);
+                CoLogger.Write($"Provided empty host name to get the service url for BOE system '{boeSystemInfo?.Alias}'.", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
                 return null;
             }
 
@@ -151,7 +151,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 var portParsingSuccess = int.TryParse(port, out portNr);
                 if (!portParsingSuccess)
                 {
-                    CoLogger.Write($"Provided an invalid port number '{boeSystemInfo.Port}', so we use the default {boeSystemInfo.Scheme} port.", CoLogger.Severity.Warn);
+                    CoLogger.Write($"Provided an invalid port number '{boeSystemInfo.Port}', so we use the default {boeSystemInfo.Scheme} port.", CoLogger.Severity.Warning);
                 }
 
                 // Zero or negative ports fall back to the scheme's default port. For example, a
@@ -279,18 +279,18 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 return null;
             }
 
-            CoLogger.Write("Looking for " + args.Name + " in path '" + _assemblyBasePath + "'", CoLogger.Severity.Debug);
+            CoLogger.Write("Looking for " + args.Name + " in path '" + _assemblyBasePath + "'", CoLogger.Severity.Verbose);
             try
             {
                 if (!File.Exists(path))
                 {
-                    CoLogger.Write("Assembly '" + Path.GetFileName(path) + "' could not be loaded.", CoLogger.Severity.Warn);
+                    CoLogger.Write("Assembly '" + Path.GetFileName(path) + "' could not be loaded.", CoLogger.Severity.Warning);
                     return null;
                 }
 
                 // LoadFrom is used because the file lives outside the application's probing paths.
                 returnAsm = Assembly.LoadFrom(path);
-                CoLogger.Write("Successfully loaded assembly '" + path + "'", CoLogger.Severity.Info);
+                CoLogger.Write("Successfully loaded assembly '" + path + "'", CoLogger.Severity.Information);
             }
             catch (Exception e)
             {

@@ -4,7 +4,6 @@ using System.Security;
 using DrameVel.Cof.Framework.Utils.Collections;
 using dramevel.ip.bi.pioneer.common;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.lts.dto;
 using dramevel.ip.bi.pioneer.core.services;
 
 namespace dramevel.ip.bi.pioneer.core.boe

@@ -18,7 +18,8 @@ namespace dramevel.ip.bi.pioneer.core.boe
             AOWorkbook = 9,
             AOPresentation = 10,
             Shortcut = 11,
-            BIVariant = 12
+            BIVariant = 12,
+            Unknown = -1
         }
 
         /// <summary>

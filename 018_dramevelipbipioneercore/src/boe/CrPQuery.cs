@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.serializing;
-using dramevel.ip.bi.pioneer.core.save;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using System.Linq;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula;
-using dramevel.ip.bi.common.services.log;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.commands.serialization;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.models;
@@ -485,7 +483,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 			}
 
 			//Toggle state of values changed, let application know
-			OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.OnChanged));
+			OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
 		}
 
 		private bool AtLeastOneDetailCalculationSupported(List<IQvDataCell> iDataCells)

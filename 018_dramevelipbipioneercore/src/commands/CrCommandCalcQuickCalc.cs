@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.commands.events;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.design;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 
@@ -15,7 +13,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.helper;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.main;
 
@@ -547,7 +544,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             this.Values.Add(new CoCommandValue(mTextPERCENT_A, QvFormula.FormulaOperator.PERCENT_A,
                 (lSupportedOperations.contains(QvFormula.FormulaOperator.PERCENT_A) & lAreCompatible)));
 
-            this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VALUES));
+            this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
         }
 
         private Boolean AreCompatible(List<IQvStructureMember> iStructureMembers)
@@ -920,7 +917,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             {
                 lKeyId = 107009;
             }
-            CoMessengerConfig lMessengerConfig = new CoMessengerConfig(CoeMessageType.WARNING, lKeyId);
+            CoMessengerConfig lMessengerConfig = new CoMessengerConfig(CoeMessageType.Warning, lKeyId);
             CoSession.Instance.Messenger.Add(lMessengerConfig);
         }
 

@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         if (bwConnection == null ||
             bwConnection.SupportsBackendCellLockingPerDataArea ||
             !queryView.QueryView.getApplication().getProperties().getBooleanValue(
-                @base.application.ApplicationProperties.__Fields.PROPERTY_BACKEND_CELL_LOCKING))
+                @base.application.ApplicationProperties.PROPERTY_BACKEND_CELL_LOCKING))
         {
           CheckCellState(iCommandContext);
 

@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.connectivity;
 using dramevel.ip.bi.pioneer.core.utils;
 
 namespace dramevel.ip.bi.pioneer.core.commands
@@ -167,7 +166,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                         // when a data source is inserted.
                         CreWithVariablePrompt prompt = CreWithVariablePrompt.No;
                         if (dataProvider.ModelApplication.VariableContainer.ForcePromptOnInitialRefresh.BoolValue
-                            || Configuration.VariableConfiguration.Instance.PromptWhenInsertingDataSource.Value)
+                            || common.Configuration.VariableConfiguration.Instance.PromptWhenInsertingDataSource.Value)
                         {
                             prompt = CreWithVariablePrompt.Yes;
                         }

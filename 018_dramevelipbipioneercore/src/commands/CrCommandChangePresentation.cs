@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             Enabled = true;
             VisibleInContextMenu = true;
 
-            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VisibleState));
+            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         /// </summary>
         protected override void OnCommandChanged(CoCommandChangedEventArgs eventArgs)
         {
-            if (eventArgs.ChangedProperty == CoeCommandChangedFlags.EnabledState)
+            if (eventArgs.ChangedProperty == CoeCommandChangedFlags.Enabled)
             {
                 var updateMenu = false;
                 foreach (var commandValue in Values)
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
                 if (updateMenu)
                 {
-                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VisibleState));
+                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
                 }
             }
 
@@ -482,7 +482,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // to rebuild it.
             Values = null;
 
-            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VisibleState));
+            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
         }
 
         private List<ICrPresentable> GetPresentables(CoCommandContext commandContext)

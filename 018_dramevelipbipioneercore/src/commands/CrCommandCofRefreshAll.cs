@@ -3,7 +3,6 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using DrameVel.Cof.Interfaces.Office;
-using DrameVel.Cof.Tracing;
 using System;
 
 namespace dramevel.ip.bi.pioneer.core.commands
@@ -83,7 +82,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 return true;
             }
 
-            if (CrCofGlobals.CofApplication.OfficeApplication == OfficeApplicationEnum.Powerpoint)
+            if (CrCofGlobals.CofApplication.OfficeApplication == OfficeApplicationEnum.PowerPoint)
             {
                 if (CrCofGlobals.CofPptApplication.ActivePresentation == null)
                 {
@@ -113,7 +112,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     isEnabled = ((ICofDocument)CrCofGlobals.CofExcelApplication.ActiveWorkbook).HasContent();
                 }
             }
-            else if (CrCofGlobals.CofApplication.OfficeApplication == OfficeApplicationEnum.Powerpoint)
+            else if (CrCofGlobals.CofApplication.OfficeApplication == OfficeApplicationEnum.PowerPoint)
             {
                 if (CrCofGlobals.CofPptApplication.ActivePresentation != null)
                 {

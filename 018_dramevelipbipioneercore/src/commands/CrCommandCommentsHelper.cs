@@ -6,10 +6,8 @@ using dramevel.ip.bi.pioneer.core.utils;
 using System.Collections.Generic;
 using dramevel.ip.bi.bics.dataaccess.consumer.documents;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.controls.commands.pioneerCommands;
 using dramevel.ip.bi.pioneer.core.boe;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos.@base;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
 
@@ -30,11 +28,11 @@ namespace dramevel.ip.bi.pioneer.core.commands
     /// <returns></returns>
     public static bool IsCommentSupported(ICrDataProvider dataProvider)
     {
-      if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.Bw)
+      if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.BW)
       {
         return BwEnabled(dataProvider);
       }
-      if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.InBip)
+      if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.BIP)
       {
         return BipEnabled(dataProvider.ModelApplication);
       }
@@ -50,7 +48,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
     /// <returns></returns>
     public static bool IsCommentSupported(ICrDataProvider dataProvider, ICrGridCell gridCell)
     {      
-      if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.Bw)
+      if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.BW)
       {
         // Both the global and the per-provider BW document checks must pass.
         if (!(CrDocumentApplicationService.IsBwDocumentsSupported() && CrDocumentApplicationService.IsBwDocumentsSupported(dataProvider)))
@@ -140,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
     {
       // Returns true, not false, when BIP comments do not apply, since only a failed load counts
       // as an error.
-      if (CrSession.Instance.PreferredDocumentStorage != CommentStorage.InBip)
+      if (CrSession.Instance.PreferredDocumentStorage != CommentStorage.BIP)
       {
         return true;
       }

@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     // The CryptoString is cast to string here, so the token ends up in the
                     // clipboard as plain text that other applications can read.
                     Forms.Clipboard.SetText((string)refreshToken);
-                    CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Information, $"Refresh Token of SAC Data Source {sacSystemInfo.LogonUrl} successfully copied to clipboard."));
+                    CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, $"Refresh Token of SAC Data Source {sacSystemInfo.LogonUrl} successfully copied to clipboard."));
 
                     commandExecutedSuccessfully = true;
                 }

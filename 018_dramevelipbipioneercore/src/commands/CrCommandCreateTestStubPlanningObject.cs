@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
         private void ShowMessage(string message)
         {
-            CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Information, message));
+            CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, message));
             CrSession.Instance.MessageUi.Show();
         }
 

@@ -277,7 +277,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                                 string localizedText = CoLanguageOptions.GetLocalizedText("msg.AxisSharing.Delete",
                                     "The data provider &quot;{0}&quot; contains linked dimensions. Please refresh the workbook before deleting.",
                                     lDpName);
-                                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Info,
+                                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Success,
                                     localizedText);
                                 CrSession.Instance.Messenger.Add(messengerConfig);
                                 return false;

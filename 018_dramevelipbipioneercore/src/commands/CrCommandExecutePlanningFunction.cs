@@ -7,21 +7,11 @@ using System.Text;
 using System.Windows;
 using System.Windows.Forms;
 using DrameVel.Cof.Interfaces;
-using dramevel.ip.bi.@base.application.application;
-using dramevel.ip.bi.@base.application.menu;
-using dramevel.ip.bi.@base.application.xml;
-using dramevel.ip.bi.bics.datatype.value;
 using dramevel.ip.bi.bics.dataaccess.consumer;
-using dramevel.ip.bi.bics.dataaccess.consumer.cube;
-using dramevel.ip.bi.bics.dataaccess.consumer.query;
-using dramevel.ip.bi.bics.dataaccess.consumer.query.cellset;
-using dramevel.ip.bi.bics.dataaccess.consumer.query.data;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-using dramevel.ip.bi.bics.planning.@base;
 using dramevel.ip.bi.bics.planning.impl;
-using dramevel.ip.bi.bics.planning.support;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -29,20 +19,18 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.Logging.Tracing;
-using dramevel.ip.bi.pioneer.north.models;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.models.SAC;
 using dramevel.ip.bi.pioneer.core.models.SAC.Versions;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.@event;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.@base.application.service.@base;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.bics.planning;
-using dramevel.ip.bi.pioneer.north;
+using String = System.String;
+using Exception = System.Exception;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {
@@ -154,7 +142,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 {
                     // Collecting the trace output walks every variable and filter component, so it
                     // happens only when trace logging is active.
-                    if (CoLogger.IsLogged(CoLogger.Severity.Trace))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
                         LogVariableValues(tempPlanningFunction.PlanningObject.Name, processor);
                         LogFilterValues(tempPlanningFunction.PlanningObject as CrPlanningFunction);
@@ -270,7 +258,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
         private void LogVariableValues(string poName, IVariableProcessor variableProcessor)
         {
-            CoLogger.Write("List of planning function processorVariables:", CoLogger.Severity.Trace);
+            CoLogger.Write("List of planning function processorVariables:", CoLogger.Severity.Verbose);
 
             List variables = variableProcessor.getInputVariables();
             for (int i = 0; i < variables.size(); ++i)
@@ -282,7 +270,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     // every processor variable also implements IVariable and IInputEnabled.
                     CoLogger.Write(
                         poName + "@@" + ((IVariable)processorVariable).getTechnicalName() + "&&" +
-                                 ((IInputEnabled)processorVariable).getInputString() + "&&", CoLogger.Severity.Trace);
+                                 ((IInputEnabled)processorVariable).getInputString() + "&&", CoLogger.Severity.Verbose);
                 }
             }
         }
@@ -299,7 +287,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 return;
             }
 
-            CoLogger.Write("List of planning function filter dimensions:", CoLogger.Severity.Trace);
+            CoLogger.Write("List of planning function filter dimensions:", CoLogger.Severity.Verbose);
 
             IModifiableList components = iMRUSelector.getEffectiveSelection().getCartesianProduct().getComponents();
 
@@ -319,7 +307,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                         {
                             CoLogger.Write(
                                 iPlanningFunction.Name + "@@" + characteristic.getName() + "&&" + component.getInputString() + "&&",
-                                CoLogger.Severity.Trace);
+                                CoLogger.Severity.Verbose);
                             break;
                         }
                     }

@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                   CoLogger.Severity.Information);
               return result;
             }
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
               LogVariableValues(planningSequenceUsage.PlanningObject.Name, variableProcessor);
             }
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
     private void LogVariableValues(string poName, IVariableProcessor variableProcessor)
     {
-      CoLogger.Write("List of planning sequence processorVariables:", CoLogger.Severity.Debug);
+      CoLogger.Write("List of planning sequence processorVariables:", CoLogger.Severity.Verbose);
       List processorVariables = variableProcessor.getInputVariables();
       for (int i = 0; i < processorVariables.size(); i++)
       {
@@ -203,7 +203,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
           // Each line has the form "name@@technicalName&&input&&", so values stay separable even
           // when they are empty.
           CoLogger.Write(poName + "@@" + processorVariable.getTechnicalName() + "&&" + processorVariable.getInputString() + "&&",
-            CoLogger.Severity.Debug);
+            CoLogger.Severity.Verbose);
         }
       }
     }

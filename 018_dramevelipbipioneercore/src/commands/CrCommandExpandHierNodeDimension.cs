@@ -1,5 +1,4 @@
 using System;
-using dramevel.ip.bi.bics.dataaccess.consumer.msrcontainer;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;

@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
             if (dataProvider != null)
             {
-                CoLogger.Write("BOE: SmartCopied SystemInfo of DS " + dataProvider.DataSourceInfo.GetName() + ":\r\n\r\n" + dataProvider.DataSourceInfo.SystemInfo.ToTable(), CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write("BOE: SmartCopied SystemInfo of DS " + dataProvider.DataSourceInfo.GetName() + ":\r\n\r\n" + dataProvider.DataSourceInfo.SystemInfo.ToTable(), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             }
 
             return executed;
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                         // get the same ID.
                         var newCopyTransientHierarchyID = "_COPY_" + DateTime.Now.Ticks / 10000;
 
-                        CoLogger.Write("Replace transient hierarchy ID " + transientHierarchyID + " by " + newCopyTransientHierarchyID, CoLogger.Severity.Debug);
+                        CoLogger.Write("Replace transient hierarchy ID " + transientHierarchyID + " by " + newCopyTransientHierarchyID, CoLogger.Severity.Verbose);
                         iXml = iXml.Replace(transientHierarchyID, newCopyTransientHierarchyID);
                     }
                 }

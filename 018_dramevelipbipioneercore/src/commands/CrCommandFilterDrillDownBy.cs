@@ -513,7 +513,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 }
                 // Raised even when the free axis has no characteristics, so the menu refreshes to
                 // an empty list.
-                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VISIBLE_STATE));
+                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
             }
         }
     }

@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 		protected override void Init()
 		{
 			string text = CoLanguageOptions.GetLocalizedText("cmd.FilterKeepAxis", "Filter Members", new object[0]);
-			Init("dramevel.ip.bi.pioneer.core.command.FilterKeepAxis", eIcon.NoIcon, text);
+			Init("dramevel.ip.bi.pioneer.core.command.FilterKeepAxis", -1, text);
 		}
 
 		/// <summary>
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 		/// <param name="iName">internal unique name</param>
 		/// <param name="iIconId">Icon identifier</param>
 		/// <param name="iText">display text</param>
-		protected override void Init(string iName, eIcon iIconId, string iText)
+		protected override void Init(string iName, int iIconId, string iText)
 		{
 			base.Init(iName, iIconId, iText);
 			IsContextDependent = true;

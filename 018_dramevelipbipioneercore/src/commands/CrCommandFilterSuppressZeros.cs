@@ -11,8 +11,7 @@ using dramevel.ip.bi.pioneer.common.main;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.constants;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.dimensions;
+using dramevel.ip.bi.bics.dataaccess.@base.constants;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {
@@ -168,7 +167,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 		/// </summary>
 		public static void InformUser()
 		{
-			CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.ERROR, 107024);
+			CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Error, 107024);
 			CoSession.Instance.Messenger.Add(messengerConfig);
 		}
 

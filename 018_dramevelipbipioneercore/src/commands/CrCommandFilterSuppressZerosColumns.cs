@@ -1,6 +1,5 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.resultset;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.models;

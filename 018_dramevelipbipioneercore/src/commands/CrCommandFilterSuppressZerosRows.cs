@@ -4,7 +4,6 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.constants;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {

@@ -1,9 +1,7 @@
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition;
-using dramevel.ip.bi.pioneer.common.application;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.log;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;

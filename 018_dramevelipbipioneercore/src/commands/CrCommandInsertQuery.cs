@@ -7,7 +7,6 @@ using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.statistic;
-using dramevel.ip.bi.pioneer.core.messaging;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -447,7 +446,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // A new planning model is created only when no planning data area exists yet;
             // otherwise a warning is shown and null is returned, clearing the model.
             if (isFirstPlanObject)
-                return new CoPlanningObjectInfo(CoePlanningObjectType.Query)
+                return new CoPlanningObjectInfo(CoePlanningObjectType.Model)
                 {
                     SystemInfo = dsInfo.SystemInfo,
                     Id = dsInfo.BpcModel,

@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         /// </summary>
         private void processBOEComment(ICrCommentBoe comment)
         {
-            CoLogger.Write("Process comment " + comment.ID, CoLogger.Severity.Debug);
+            CoLogger.Write("Process comment " + comment.ID, CoLogger.Severity.Verbose);
             ICrCommentLocal localSameSpecificComment = comment.DataProvider.Comments.ConvertAll(x => (ICrCommentLocal) x).Find(c => c.HasSameSelection(comment));
             if (localSameSpecificComment != null)
             {
@@ -142,12 +142,12 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 if (localText.Equals(boeText))
                 {
                     // if the texts are the same, just overwrite
-                    CoLogger.Write("Local comment found with same text", CoLogger.Severity.Debug);
+                    CoLogger.Write("Local comment found with same text", CoLogger.Severity.Verbose);
                     comment.DataProvider.Comments.Remove(localSameSpecificComment);
                 }
                 else if (localSameSpecificComment is ICrCommentBoe)
                 {
-                    CoLogger.Write("BOE comment found with different text", CoLogger.Severity.Debug);
+                    CoLogger.Write("BOE comment found with different text", CoLogger.Severity.Verbose);
                     // there is already a boe comment, but the text has changed, we remove the one we found first, if it is not modified
                     ICrCommentBoe localBoeComment = localSameSpecificComment as ICrCommentBoe;
                     // A modified local BOE comment wins over the server version, since saving will
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     if (localBoeComment.Modified)
                     {
                         // local comment is modified and will be uploaded when saving the comments -> so keep that one
-                        CoLogger.Write("BOE comment modified locally", CoLogger.Severity.Debug);
+                        CoLogger.Write("BOE comment modified locally", CoLogger.Severity.Verbose);
                         return;
                     }
                     else
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 }
                 else
                 {
-                    CoLogger.Write("Local comment found with different text", CoLogger.Severity.Debug);
+                    CoLogger.Write("Local comment found with different text", CoLogger.Severity.Verbose);
                     // there is a local comment -> possibly a comment has been deleted on the server and re-created with a new ID
                     comment.DataProvider.Comments.Remove(localSameSpecificComment);
                 }

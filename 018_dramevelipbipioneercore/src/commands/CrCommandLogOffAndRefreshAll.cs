@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 if ((planningDataArea != null && ModelApplication.DataProviderManager.HasNewValuesAtClient())
                     || (planningDataArea?.BicsDataArea != null && planningDataArea.BicsDataArea.hasChangedData()))
                 {
-                    CoLogger.Write("SAPLogOff: unsaved planning data exists", CoLogger.Severity.Info, null);
+                    CoLogger.Write("SAPLogOff: unsaved planning data exists", CoLogger.Severity.Information, null);
                     IShowClosingDialog closingDialog = CrSession.Instance.ShowClosingDialog;
                     closingDialog.Show();
 
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     // before the command returns false.
                     if (closingDialog.IsCancelSelected())
                     {
-                        CoLogger.Write("SAPLogOff: user selected to cancel saving planning data", CoLogger.Severity.Info, null);
+                        CoLogger.Write("SAPLogOff: user selected to cancel saving planning data", CoLogger.Severity.Information, null);
                         proceedCommand = false;
                     }
                     else if (closingDialog.IsSaveSelected())
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     }
                     else
                     {
-                        CoLogger.Write("SAPLogOff: user selected not to save planning data", CoLogger.Severity.Info, null);
+                        CoLogger.Write("SAPLogOff: user selected not to save planning data", CoLogger.Severity.Information, null);
                     }
                 }
             }
@@ -173,14 +173,14 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // check whether there are unsaved comments
             if (ModelApplication.HasChangedComments(null))
             {
-                CoLogger.Write("SAPLogOff: unsaved comments exist", CoLogger.Severity.Info, null);
+                CoLogger.Write("SAPLogOff: unsaved comments exist", CoLogger.Severity.Information, null);
                 string saveCommentsMsg = CoLanguageOptions.GetLocalizedText("msg.UnsavedComments", "Comments not saved. Do you want to save all comments?");
                 IShowClosingDialog closingDialog = CrSession.Instance.ShowClosingDialog;
                 closingDialog.Show(saveCommentsMsg, null, null, true);
 
                 if (closingDialog.IsCancelSelected())
                 {
-                    CoLogger.Write("SAPLogOff: user selected to cancel saving comments", CoLogger.Severity.Info, null);
+                    CoLogger.Write("SAPLogOff: user selected to cancel saving comments", CoLogger.Severity.Information, null);
                     proceedCommand = false;
                 }
                 else if (closingDialog.IsSaveSelected())
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 }
                 else
                 {
-                    CoLogger.Write("SAPLogOff: user selected not to save comments", CoLogger.Severity.Info, null);
+                    CoLogger.Write("SAPLogOff: user selected not to save comments", CoLogger.Severity.Information, null);
                 }
             }
 

@@ -5,7 +5,6 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.models.profilecharacteristic;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {

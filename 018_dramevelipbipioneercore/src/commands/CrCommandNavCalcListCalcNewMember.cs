@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 Enabled = false;
                 this.VisibleInContextMenu = false;
                 // Explicit notification keeps UI bindings in line with the hidden state.
-                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visibility));
+                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
             }
         }
     }

@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 this.VisibleInContextMenu = false;
                 // Listeners are notified explicitly when hidden; the base update that runs in the
                 // visible case takes care of its own state.
-                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visibility));
+                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
             }
         }
     }

@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 Enabled = false;
                 this.VisibleInContextMenu = false;
                 // Raises a visibility change so that menus drop the entry they showed earlier.
-                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visibility));
+                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
             }
         }
     }

@@ -1,3 +1,5 @@
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
+using dramevel.ip.bi.pioneer.core.utils;
 namespace dramevel.ip.bi.pioneer.core.commands
 {
     using System;

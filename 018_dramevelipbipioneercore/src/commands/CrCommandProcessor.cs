@@ -10,6 +10,7 @@ using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.main;
 using DrameVel.Cof.Interfaces.Profiling;
 using dramevel.ip.bi.pioneer.common.messagehandling;
+using dramevel.ip.bi.pioneer.core.models;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {
@@ -82,9 +83,9 @@ namespace dramevel.ip.bi.pioneer.core.commands
         {
             // Commands arriving before the processor is Ready are dropped silently, with only a
             // debug log entry.
-            if (State != CoeCommandProcessorState.Ready)
+            if (State != CoeCommandProcessorState.Execute)
             {
-                CoLogger.Write("command processor is still initializing - command execution not possible", CoLogger.Severity.DEBUG);
+                CoLogger.Write("command processor is still initializing - command execution not possible", CoLogger.Severity.Verbose);
                 return;
             }
 
@@ -97,7 +98,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (command.IsChanging && (CrSession.Instance.ActiveApplication != null) && (!CrSession.Instance.ActiveApplication.IsChangingAllowed()))
             {
                 int iCPtextId = 107011;
-                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.ERROR, iCPtextId);
+                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Error, iCPtextId);
                 CoSession.Instance.Messenger.Add(messengerConfig);
                 return;
             }
@@ -176,17 +177,17 @@ namespace dramevel.ip.bi.pioneer.core.commands
         {
             #region
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("Processing STARTED command: " + command.GetType().Name, CoLogger.Severity.DEBUG);
+                CoLogger.Write("Processing STARTED command: " + command.GetType().Name, CoLogger.Severity.Verbose);
             }
 
             if (command.IsStatisticsApplicationStep)
             {
                 // Two entries start together: one ends after execution, the other after the UI
                 // update, giving execution and overall timings.
-                _executionProfEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Total, string.Empty);
-                _overallProfEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Total, string.Empty);
+                _executionProfEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CommandExecution, string.Empty);
+                _overallProfEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CommandExecution, string.Empty);
             }
 
             #endregion
@@ -210,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             }
 
             // Unlike the other calls, this assumes CofApplication is non-null.
-            using (CrCofGlobals.CofApplication.ProfilingService?.Start(this, ProfilingTimeType.Ui, " Update UI"))
+            using (CrCofGlobals.CofApplication.ProfilingService?.Start(this, ProfilingTimeType.Rendering, " Update UI"))
             {
                 base.OnProcessingFinished(eventArgs);
             }
@@ -222,11 +223,11 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
             #endregion
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("Command Processing FINISHED command: " + command.GetType().Name, CoLogger.Severity.DEBUG);
+                CoLogger.Write("Command Processing FINISHED command: " + command.GetType().Name, CoLogger.Severity.Verbose);
                 string logFileContent = GetDocumentationFileContent(command);
-                CoLogger.Write("  with arguments:  " + logFileContent, CoLogger.Severity.DEBUG);
+                CoLogger.Write("  with arguments:  " + logFileContent, CoLogger.Severity.Verbose);
             }
         }
 

@@ -4,10 +4,8 @@ using System.Linq;
 using dramevel.ip.bi.@base;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics;
-using dramevel.ip.bi.bics.bicsbase.constants;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using dramevel.ip.bi.common;
 using dramevel.ip.bi.pioneer.common;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
@@ -112,7 +110,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         /// </summary>
         protected override void Init()
         {
-            Init("dramevel.ip.bi.pioneer.core.command.refresh", eIcon.NoIcon, CoLanguageOptions.GetLocalizedText("btn.xl.rb.dc.ref.lbl", "Refresh All"));
+            Init("dramevel.ip.bi.pioneer.core.command.refresh", -1, CoLanguageOptions.GetLocalizedText("btn.xl.rb.dc.ref.lbl", "Refresh All"));
         }
 
         /// <summary>
@@ -123,7 +121,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         /// <param name="name">internal unique name</param>
         /// <param name="iconId">Icon identifier</param>
         /// <param name="text">display text</param>
-        protected override void Init(string name, eIcon iconId, string text)
+        protected override void Init(string name, int iconId, string text)
         {
             base.Init(name, iconId, text);
             IsUndoable = false;
@@ -186,7 +184,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             {
                 // Cancellation is reported as an info message, and the flags set so far are
                 // cleared. Other exceptions propagate with the flags left set.
-                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Info, ex));
+                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, ex));
                 ResetSyncRequested();
             }
             // The list is valid only during one execution. SetSyncRequested must not be called
@@ -657,7 +655,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                         // Other planning object types are ignored.
                         if (pou.SyncRequested)
                         {
-                            if (pou.ObjectInfo.PlanningObjectType == CoePlanningObjectType.PlanningFunction)
+                            if (pou.ObjectInfo.PlanningObjectType == CoePlanningObjectType.Function)
                             {
                                 var pf = pou as CrPlanningFunctionUsage;
                                 if (pf != null && !pf.IsPlanningFunctionReady())
@@ -665,7 +663,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                                     pf.Assign();
                                 }
                             }
-                            else if (pou.ObjectInfo.PlanningObjectType == CoePlanningObjectType.PlanningSequence)
+                            else if (pou.ObjectInfo.PlanningObjectType == CoePlanningObjectType.Sequence)
                             {
                                 var ps = pou as CrPlanningSequenceUsage;
                                 if (ps != null && !ps.IsPlanningSequenceReady())

@@ -1,35 +1,22 @@
-using dramevel.ip.bi.@base.log;
 using dramevel.ip.bi.bics.dataaccess;
-using dramevel.ip.bi.bics.dataaccess.consumer.enums;
-using dramevel.ip.bi.bics.dataaccess.consumer.exception;
-using dramevel.ip.bi.bics.dataaccess.consumer.facade;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.variable;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.pioneer.common.log;
-using dramevel.ip.bi.pioneer.common.app;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.models.planning;
-using dramevel.ip.bi.pioneer.common.planning;
-using dramevel.ip.bi.pioneer.common.state;
 using dramevel.ip.bi.pioneer.common.statistic;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.infoaccess;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;
 using dramevel.ip.bi.pioneer.core.models.grid;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIII;
-using dramevel.ip.bi.pioneer.core.models.navigationstates;
-using dramevel.ip.bi.pioneer.core.readmembers;
 using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.utils;
 using System;
@@ -96,7 +83,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       /// </summary>
       protected override void Init()
       {
-         Init("dramevel.ip.bi.pioneer.core.command.refreshSingleDp", (int)CrResourceIcon.REFRESH, CoLanguageOptions.GetLocalizedText("btn.xl.rb.dc.refsingle.lbl", "Refresh"));
+         Init("dramevel.ip.bi.pioneer.core.command.refreshSingleDp", -1, CoLanguageOptions.GetLocalizedText("btn.xl.rb.dc.refsingle.lbl", "Refresh"));
       }
 
       /// <summary>
@@ -272,7 +259,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
          catch (OperationCanceledException e)
          {
             // Cancellation is reported as a message and returns false instead of propagating.
-            CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.CANCEL, e), null);
+            CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, e), null);
             return false;
          }
 

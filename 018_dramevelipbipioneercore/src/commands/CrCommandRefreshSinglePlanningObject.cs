@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.bics.datasource.impl;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {

@@ -5,7 +5,6 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
-using DrameVel.Cof.Tracing;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

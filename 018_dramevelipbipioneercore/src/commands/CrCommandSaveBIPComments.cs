@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     var deletedComments = dataProvider.Comments.DeletedComments;
                     if(deletedComments != null)
                     {
-                        CoLogger.Write("Delete " + deletedComments.Count + " comments from BIP that were deleted locally", CoLogger.Severity.Debug);
+                        CoLogger.Write("Delete " + deletedComments.Count + " comments from BIP that were deleted locally", CoLogger.Severity.Verbose);
 
                         commentaryService.DeleteComments(deletedComments.ToList(), documentInfo);
 
@@ -124,12 +124,12 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
                     // comments with a different DocumentID need to be created again (i.e. comments were copied from a different document)
                     var docIDWrongCommentsBoe = allComments.OfType<ICrCommentBoe>().Where(c => !c.DocumentID.Equals(documentInfo.Guid)).ToList();
-                    CoLogger.Write("Found " + docIDWrongCommentsBoe.Count + " with different workbook GUID -> create them again", CoLogger.Severity.Debug);
+                    CoLogger.Write("Found " + docIDWrongCommentsBoe.Count + " with different workbook GUID -> create them again", CoLogger.Severity.Verbose);
 
                     var commentsToCreate = allComments
                         .Where(c => !(c is ICrCommentBoe) && !boeComments.Exists(boeComment => boeComment.HasSameSelection(c)))
                         .ToList();
-                    CoLogger.Write("Found " + commentsToCreate.Count + " local comments to create", CoLogger.Severity.Debug);
+                    CoLogger.Write("Found " + commentsToCreate.Count + " local comments to create", CoLogger.Severity.Verbose);
                     // BOE comments carrying another document's GUID were copied from a different
                     // workbook, so they are created again under this document.
                     commentsToCreate.AddRange(docIDWrongCommentsBoe);
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
                     // only new comments are processed on the backend, the existing ones have to be taken care of by the application
                     List<ICrCommentBoe> commentsToUpdate = allComments.OfType<ICrCommentBoe>().ToList().Where(c => c.Modified && c.DocumentID.Equals(documentInfo.Guid)).ToList();
-                    CoLogger.Write("Found " + commentsToUpdate.Count + " local comments to update", CoLogger.Severity.Debug);
+                    CoLogger.Write("Found " + commentsToUpdate.Count + " local comments to update", CoLogger.Severity.Verbose);
                     commentaryService.UpdateComments(commentsToUpdate, documentInfo);
 
                     if (commentsToUpdate.Count > 0)
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 // only created comments are returned by the backend system, so we have to make up for it
                 if (createdComments.Count > 0)
                 {
-                    CoLogger.Write("Workaround: read all comments of document to assign the IDs of newly created comments", CoLogger.Severity.Debug);
+                    CoLogger.Write("Workaround: read all comments of document to assign the IDs of newly created comments", CoLogger.Severity.Verbose);
                     List<ICrCommentBoe> remoteBOEComments = commentaryService.ReadComments(documentInfo, dataProviderManager);
 
                     foreach (ICrCommentLocal comment in createdComments)

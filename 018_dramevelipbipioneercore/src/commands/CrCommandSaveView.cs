@@ -1,6 +1,5 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
-using DrameVel.Cof.Tracing;
 using System;
 
 namespace dramevel.ip.bi.pioneer.core.commands

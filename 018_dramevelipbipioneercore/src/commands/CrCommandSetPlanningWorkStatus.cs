@@ -1,18 +1,10 @@
 using System;
-using rtl;
-using base_rtl;
 using pritatix;
 using System.Collections.Generic;
-using bali_ext;
-using Framework;
 //BaliPackageImportsBegin - Do not remove this line!
 
 using BiCommon;
-using BiConsumerServices;
 
-using BiApi;
-using dramevel.ip.bi.framework.util;
-using dramevel.ip.bi.pioneer.common.model;
 
 
 //BaliPackageImportsEnd - Do not remove this line!
@@ -22,12 +14,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
     using global::dramevel.ip.bi.bics.dataaccess.consumer.dataarea.workstatus;
     using global::dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using global::dramevel.ip.bi.pioneer.common.commands;
-    using dramevel.ip.bi.pioneer.common.commands.dummies;
     using dramevel.ip.bi.pioneer.common.models;
     using dramevel.ip.bi.pioneer.common.Logging;
     using dramevel.ip.bi.pioneer.core.main;
     using dramevel.ip.bi.pioneer.core.models;
-    using dramevel.ip.bi.pioneer.core.models.grid.section;
     using dramevel.ip.bi.pioneer.core.models.workstatus;
     using dramevel.ip.bi.pioneer.core.utils;
 
@@ -138,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                             if (mWbApp.CheckNewValues(true, false, false) == false)
                             {
                                 int recalcMessage = 114006;
-                                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.DIALOG, recalcMessage), null);
+                                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, recalcMessage), null);
                                 return false;
                             }
                         }
@@ -155,12 +145,12 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     if (mWorkStatusManager.TransferWorkStatus() == false)
                     {
                         int transferMessage = 114007;
-                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.DIALOG, transferMessage), null);
+                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, transferMessage), null);
                         return false;
                     }
 
                     int successMessage = 114005;
-                    CoMessengerConfig successConfig = new CoMessengerConfig(CoeMessageType.STATUSBAR, successMessage);
+                    CoMessengerConfig successConfig = new CoMessengerConfig(CoeMessageType.Success, successMessage);
                     successConfig.Var1 = wsSelected.getText();
                     CrSession.Instance.Messenger.Add(successConfig, null);
                 }
@@ -173,8 +163,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 // rethrown, and the command reports failure.
                 CrSession.Instance.ExceptionHelper.TrySuppressException(
                     ex,
-                    new CoMessengerConfig(CoeMessageType.DIALOG, ex, exceptionmessage),
-                    CoLogger.Severity.ERROR,
+                    new CoMessengerConfig(CoeMessageType.Error, ex, exceptionmessage),
+                    CoLogger.Severity.Error,
                     true);
                 return false;
             }
@@ -198,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (this.Values != null && Values.Count > 0)
             {
                 Values.Clear();
-                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VALUES));
+                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
             }
 
 
@@ -222,7 +212,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 {
                     Values.Clear();
                     int noWorkStatusMessage = 114008;
-                    CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.NOTIFICATION, noWorkStatusMessage), null);
+                    CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, noWorkStatusMessage), null);
                     return;
                 }
 
@@ -248,13 +238,13 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 int exceptionmessage = 114009;
                 CrSession.Instance.ExceptionHelper.TrySuppressException(
                     ex,
-                    new CoMessengerConfig(CoeMessageType.DIALOG, ex, exceptionmessage),
-                    CoLogger.Severity.ERROR,
+                    new CoMessengerConfig(CoeMessageType.Error, ex, exceptionmessage),
+                    CoLogger.Severity.Error,
                     true);
             }
             finally
             {
-                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VALUES));
+                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
             }
         }
 
@@ -349,7 +339,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // No lock characteristics means there is nothing to lock, so the status cannot be set.
             if (lockCharacteristics == null || lockCharacteristics.size() == 0)
             {
-                CoLogger.Write("No LockCharacteristics found. Can't set WorkStatus.", CoLogger.Severity.DEBUG, null);
+                CoLogger.Write("No LockCharacteristics found. Can't set WorkStatus.", CoLogger.Severity.Verbose, null);
                 return false;
             }
 
@@ -364,7 +354,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     // Entries in the list that are not ICharacteristic are ignored.
                     if (iCellContext.ContainsKey(lockCharName) == false || iCellContext[lockCharName].Valid == false)
                     {
-                        CoLogger.Write("Setting a WS is not available. Characteristic " + lockCharName + " is not part of context or invalid.", CoLogger.Severity.DEBUG, null);
+                        CoLogger.Write("Setting a WS is not available. Characteristic " + lockCharName + " is not part of context or invalid.", CoLogger.Severity.Verbose, null);
                         return false;
 
                     }

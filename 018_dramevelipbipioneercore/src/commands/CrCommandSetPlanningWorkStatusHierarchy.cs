@@ -1,21 +1,12 @@
 using System;
-using rtl;
-using base_rtl;
 using pritatix;
-using bali_ext;
-using Framework;
 //BaliPackageImportsBegin - Do not remove this line!
 
 using BiCommon;
-using BiConsumerServices;
 
-using BiApi;
-using dramevel.ip.bi.framework.util;
-using dramevel.ip.bi.pioneer.common.model;
 using DrameVel.Cof.Interfaces;
 
 using DrameVel.Cof.Interfaces.Logging;
-using DrameVel.Cof.Interfaces.Menu;
 
 
 
@@ -30,26 +21,18 @@ namespace dramevel.ip.bi.pioneer.core.commands
     using global::dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 
-    using dramevel.ip.bi.forms.mailform.connectivity;
-    using dramevel.ip.bi.modeling.consumer.modelingcontext;
-    using dramevel.ip.bi.modeling.consumer.sac;
     using dramevel.ip.bi.pioneer.common.commands;
     using dramevel.ip.bi.pioneer.common.models;
     using dramevel.ip.bi.pioneer.common.utils;
-    using dramevel.ip.bi.pioneer.core.common.utils;
     using dramevel.ip.bi.pioneer.core.models;
     using dramevel.ip.bi.pioneer.core.models.grid;
-    using dramevel.ip.bi.pioneer.core.models.grid.section;
     using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
     using dramevel.ip.bi.pioneer.core.models.workstatus;
     using dramevel.ip.bi.pioneer.core.utils;
 
 
-    using system;
     using dramevel.ip.bi.pioneer.common.messagehandling;
     using global::dramevel.ip.bi.pioneer.core.main;
-    using global::dramevel.ip.bi.bics.dataaccess.@base.client;
-    using system.collections;
 
     /// <summary>
     /// Sets the work-status hierarchy on the work-status driver characteristic of the current query

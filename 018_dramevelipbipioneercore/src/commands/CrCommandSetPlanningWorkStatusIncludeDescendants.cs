@@ -1,17 +1,9 @@
 using System;
-using rtl;
-using base_rtl;
 using pritatix;
-using bali_ext;
-using Framework;
 //BaliPackageImportsBegin - Do not remove this line!
 
 using BiCommon;
-using BiConsumerServices;
 
-using BiApi;
-using dramevel.ip.bi.framework.util;
-using dramevel.ip.bi.pioneer.common.model;
 
 
 //BaliPackageImportsEnd - Do not remove this line!
@@ -24,7 +16,6 @@ namespace dramevel.ip.bi.pioneer.core.commands
     using dramevel.ip.bi.pioneer.common.models;
     using dramevel.ip.bi.pioneer.core.main;
     using dramevel.ip.bi.pioneer.core.models;
-    using dramevel.ip.bi.pioneer.core.models.grid.section;
     using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
     using dramevel.ip.bi.pioneer.core.models.workstatus;
     using dramevel.ip.bi.pioneer.core.utils;

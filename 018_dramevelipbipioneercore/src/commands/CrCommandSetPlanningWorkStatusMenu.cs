@@ -1,17 +1,9 @@
 using System;
-using rtl;
-using base_rtl;
 using pritatix;
-using bali_ext;
-using Framework;
 //BaliPackageImportsBegin - Do not remove this line!
 
 using BiCommon;
-using BiConsumerServices;
 
-using BiApi;
-using dramevel.ip.bi.framework.util;
-using dramevel.ip.bi.pioneer.common.model;
 
 
 //BaliPackageImportsEnd - Do not remove this line!

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
     {
         protected override void Init()
         {
-            Init("dramevel.ip.bi.pioneer.core.command.showMessages", GetIconId(CoeMessageType.WARNING), "btn.xl.rbn.messagesShort".GetLocalizedText("Messages"));
+            Init("dramevel.ip.bi.pioneer.core.command.showMessages", GetIconId(CoeMessageType.Warning), "btn.xl.rbn.messagesShort".GetLocalizedText("Messages"));
         }
         
         protected override void Init(string iName, int iIconId, string iText)
@@ -101,14 +101,14 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
             switch (severity)
             {
-                case CoeMessageType.ABORT:
-                case CoeMessageType.ERROR:
+                case CoeMessageType.Critical:
+                case CoeMessageType.Error:
                     iconName = "Message_error";
                     break;
-                case CoeMessageType.WARNING:
+                case CoeMessageType.Warning:
                     iconName = "Message_warning";
                     break;
-                case CoeMessageType.INFO:
+                case CoeMessageType.Success:
                     iconName = "Message_info";
                     break;
             }

@@ -24,6 +24,7 @@ namespace dramevel.ip.bi.pioneer.core.commands {
     using dramevel.ip.bi.@base.constants;
     using pritatix.util;
     using Sorting = bics.dataaccess.@base.constants.Sorting;
+    using ArrayList = System.Collections.ArrayList;
 
     [Serializable]
     public class CrCommandSortAscending : CoCommandBase, ICrUndoByQueryViewStateXML {
@@ -380,7 +381,7 @@ namespace dramevel.ip.bi.pioneer.core.commands {
                                 // (totals) position in this tuple; a regular member there means
                                 // the structure pair does not identify one data cell, so
                                 // mSelectedMember is cleared and measure sorting is dropped.
-                                if (lCharacteristicIndexList.Contains(i) || lTupleCell.Tuple.getElement(i).getCharacteristicMember().getType() == IQvCharacteristicMember.__Fields.TYPE_RESULT) { continue; }
+                                if (lCharacteristicIndexList.Contains(i) || lTupleCell.Tuple.getElement(i).getCharacteristicMember().getType() == IQvCharacteristicMember.TYPE_RESULT) { continue; }
                                 // No restricted key figure found -> member of other structure is invalid -> sorting is not possible
                                 lResult.mSelectedMember = null;
                                 break;

@@ -1,21 +1,10 @@
 using System;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.interfaces;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.events;
-using dramevel.ip.bi.pioneer.common.interfaces;
-using dramevel.ip.bi.pioneer.common.properties;
-using dramevel.ip.bi.pioneer.common.resources;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
-using dramevel.ip.bi.pioneer.constants.descriptions;
-using dramevel.ip.bi.pioneer.constants.objects;
-using dramevel.ip.bi.pioneer.constants.properties;
-using dramevel.ip.bi.pioneer.core.common;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.platform;
 using dramevel.ip.bi.pioneer.core.services;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.util.exceptions;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {

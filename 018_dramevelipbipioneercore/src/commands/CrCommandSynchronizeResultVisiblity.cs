@@ -1,9 +1,5 @@
 using System;
-using rtl;
-using base_rtl;
 using pritatix;
-using bali_ext;
-using Framework;
 //BaliPackageImportsBegin - Do not remove this line!
 
 using dramevel.ip.bi.pioneer.common.utils;

@@ -1,10 +1,8 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.pioneer.common.application;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
-using dramevel.ip.bi.pioneer.core.infoaccess;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;

@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 using ComBase = dramevel.ip.bi.bics.dataaccess.@base;
 using ComConsumer = dramevel.ip.bi.bics.dataaccess.consumer;
-using DrameVel.Cof.Tracing;
 using System;
 
 namespace dramevel.ip.bi.pioneer.core.commands
@@ -108,7 +107,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 if (qView.QueryView != null && qView.QueryView.isDataEntryEnabled())
                 {
                     int messageID = 119003;
-                    CoMessengerConfig messageConfig = new CoMessengerConfig(CoeMessageType.NOTE, messageID);
+                    CoMessengerConfig messageConfig = new CoMessengerConfig(CoeMessageType.Success, messageID);
                     CrSession.Instance.Messenger.Add(messageConfig, null);
                     CrSession.Instance.MessageUi.Show();
                 }

@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.core.utils;
 using ComBase = dramevel.ip.bi.bics.dataaccess.@base;
 using ComConsumer = dramevel.ip.bi.bics.dataaccess.consumer;
 
-using DrameVel.Cof.Tracing;
 using System;
 
 namespace dramevel.ip.bi.pioneer.core.commands

@@ -2,7 +2,6 @@ using System;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.events;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.models;

@@ -1,9 +1,6 @@
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.config;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.pioneer.core.models.data_area;
-using dramevel.ip.bi.bics.query_view_dataserver;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {

@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                                                 // A name match counts only for a hierarchy node
                                                 // member or when the axis hierarchy is active.
                                                 if (characteristicMember.getType()
-                                                        .Equals(ICharacteristicMember.__Fields.TYPE_HIERARCHY_NODE)
+                                                        .Equals(ICharacteristicMember.TYPE_HIERARCHY_NODE)
                                                     || iAxis.isHierarchyActive())
                                                 {
                                                     tupleFound = true;

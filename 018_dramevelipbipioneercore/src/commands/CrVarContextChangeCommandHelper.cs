@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write("Exception during creation of CrDimensionSyncStateUndoRedoHelper", ex, CoLogger.Severity.ERROR);
+				CoLogger.Write("Exception during creation of CrDimensionSyncStateUndoRedoHelper", ex, CoLogger.Severity.Error);
 			}
 		}
 
@@ -689,12 +689,12 @@ namespace dramevel.ip.bi.pioneer.core.commands
 				}
 
 				TimeSpan syncTime = (DateTime.Now - syncStart);
-				CoLogger.Write(string.Format("Synchronization of Linked Dimensions in Undo / Redo of command needed: {0}", syncTime), CoLogger.Severity.DEBUG);
+				CoLogger.Write(string.Format("Synchronization of Linked Dimensions in Undo / Redo of command needed: {0}", syncTime), CoLogger.Severity.Verbose);
 
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write("Exception during Synchronization of Linked Dimensions in Undo / Redo of command", ex, CoLogger.Severity.ERROR);
+				CoLogger.Write("Exception during Synchronization of Linked Dimensions in Undo / Redo of command", ex, CoLogger.Severity.Error);
 			}
 		}
 
@@ -755,7 +755,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write("Exception occured during DimensionSync Redo Handling", ex, CoLogger.Severity.ERROR);
+				CoLogger.Write("Exception occured during DimensionSync Redo Handling", ex, CoLogger.Severity.Error);
 			}
 		}
 
@@ -782,7 +782,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write("Exception occured during DimensionSync Undo Handling", ex, CoLogger.Severity.ERROR);
+				CoLogger.Write("Exception occured during DimensionSync Undo Handling", ex, CoLogger.Severity.Error);
 			}
 		}
 

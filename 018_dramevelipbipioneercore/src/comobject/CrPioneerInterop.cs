@@ -3,17 +3,14 @@ using System.Xml.Linq;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.launcher;
-using dramevel.ip.bi.pioneer.core.launcher.type;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.common.utils;
 using System.Windows;
 using dramevel.ip.bi.pioneer.core.boe;
-using DrameVel.Cof.Interfaces.Cms;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.common.exceptions;
 using DrameVel.Cof.Interfaces.Plugin;
 using System.Threading;
-using CrGuiUtil = dramevel.ip.bi.pioneer.common.utils.CrGuiUtil;
 
 namespace dramevel.ip.bi.pioneer.core.comobject
 {
@@ -34,13 +31,13 @@ namespace dramevel.ip.bi.pioneer.core.comobject
 
     public LaunchResult Launch(XElement iRoot)
     {
-      LaunchResult lResult = LaunchResult.FAILURE;
+      LaunchResult lResult = LaunchResult.Failure;
 
       try
       {
-        if (CoLogger.IsLogged(CoLogger.Severity.INFO))
+        if (CoLogger.IsLogged(CoLogger.Severity.Information))
         {
-          CoLogger.Write("Start Launch with file", CoLogger.Severity.INFO); 
+          CoLogger.Write("Start Launch with file", CoLogger.Severity.Information); 
         }
 
         // Send runs the command synchronously on the UI thread, so lResult is final when Send
@@ -59,18 +56,18 @@ namespace dramevel.ip.bi.pioneer.core.comobject
             {
               //it means different connection. 
               //rely on parent (Out Of Process Handler) to give the correct CMS and start the command again
-              lResult = LaunchResult.LAUNCHCANCELLED;
+              lResult = LaunchResult.Failure;
               // Leaves only the lambda; the end-of-launch log still runs and LAUNCHCANCELLED is
               // returned.
               return;
             }
-            lResult = lCommandClone.ExecutionResult ? LaunchResult.SUCCESS : LaunchResult.FAILURE;
+            lResult = lCommandClone.ExecutionResult ? LaunchResult.Success : LaunchResult.Failure;
           }
         }, null);
 
-        if (CoLogger.IsLogged(CoLogger.Severity.INFO))
+        if (CoLogger.IsLogged(CoLogger.Severity.Information))
         {
-          CoLogger.Write("End Launch with file", CoLogger.Severity.INFO); 
+          CoLogger.Write("End Launch with file", CoLogger.Severity.Information); 
         }
       }
       catch (Exception exception)

@@ -1,6 +1,5 @@
 using pritatix.util;
 using pritatix.util.concurrent;
-using DrameVel.Cof.Framework.Error;
 using dramevel.ip.bi.pioneer.common.Logging;
 using System;
 using System.Threading;

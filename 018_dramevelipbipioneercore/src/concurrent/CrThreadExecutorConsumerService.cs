@@ -1,13 +1,12 @@
-using bali.runtime;
 using pritatix.util;
 using pritatix.util.concurrent;
 using dramevel.ip.bi.bics.dataaccess.preparation.threading;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.@base.exception;
-using dramevel.ip.bi.pioneer.common.GlobalMessageContainer;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.main;
+using dramevel.ip.bi.bics.service.threading;
 
 namespace dramevel.ip.bi.pioneer.core.concurrent
 {
@@ -15,7 +14,7 @@ namespace dramevel.ip.bi.pioneer.core.concurrent
     /// Consumer-side service; applicable only when its description is an
     /// IThreadExecutorServiceDescription, which is also cached on success.
     /// </summary>
-    internal class CrThreadExecutorConsumerService : CrThreadExecutorServiceBase, IThreadExecutorService
+    internal class CrThreadExecutorConsumerService : CrThreadExecutorServiceBase, dramevel.ip.bi.bics.dataaccess.preparation.threading.IThreadExecutorService
     {
         private IThreadExecutorServiceDescription serviceDescription;
 

@@ -1,4 +1,3 @@
-using bali.runtime;
 using pritatix.util;
 using pritatix.util.concurrent;
 using dramevel.ip.bi.@base.application.service;
@@ -12,7 +11,7 @@ namespace dramevel.ip.bi.pioneer.core.concurrent
     /// Same applicability rule as the consumer service, bound to the service-layer
     /// IThreadExecutorServiceDescription interface.
     /// </summary>
-    internal class CrThreadExecutorService : CrThreadExecutorServiceBase, IThreadExecutorService
+    internal class CrThreadExecutorService : CrThreadExecutorServiceBase, IThreadExecutorService, dramevel.ip.bi.bics.dataaccess.preparation.threading.IThreadExecutorService
     {
         private IThreadExecutorServiceDescription serviceDescription;
 

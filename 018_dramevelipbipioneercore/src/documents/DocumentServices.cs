@@ -315,7 +315,7 @@ namespace dramevel.ip.bi.pioneer.core.documents
                     if (String.IsNullOrWhiteSpace(currentParent) || "ROOT".Equals(currentParent, StringComparison.OrdinalIgnoreCase))
                     {
                         currentParent = ContentApiHelper.GetUserRootFolder(_connection.EpmUser);
-                        CoLogger.Write("Changed owner for " + fileName + " from " + _documentInfo.Owner + " to " + currentParent, CoLogger.Severity.Debug);
+                        CoLogger.Write("Changed owner for " + fileName + " from " + _documentInfo.Owner + " to " + currentParent, CoLogger.Severity.Verbose);
                     }
                     
                     var uploadRes = ContentApiHelper.UploadResource(_connection, currentParent, _documentInfo.Id, fileName,

@@ -30,7 +30,10 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
             ErrCTOutOfSync = 38, ErrPoNotReady = 39, ErrInvalidSheetRef = 40, ErrInvalidCellRef = 41,
             ErrGeneralUncritical = 50, ErrLogonFailed = 51, ErrSingleSelectionNotPossible = 60,
             ErrMultipleSelectionNotPossible = 61, ErrRangeSelectionNotPossible = 62, ErrMaxStrLenExceeded = 70,
-            ErrRequestedMemberAccessModeNotSupported = 80, ErrMemberAccessModesNotSupported = 81
+            ErrRequestedMemberAccessModeNotSupported = 80, ErrMemberAccessModesNotSupported = 81,
+            PlanningObjectNotFound = 82, PlanningFunctionUsageNotFound = 83, PlanningContainerNotFoundOnSheet = 84,
+            PromptNotFoundInPlanningContainer = 85, ConnectionNotFound = 86, NoConsolidatedRuntime = 87,
+            NoCellFound = 88, ValueNotFoundInResultSet = 89, SelectionInvalid = 90, ApiSignalWasNotCalled = 91
         };
 
         [System.Runtime.InteropServices.ComVisible(false)]
@@ -106,7 +109,7 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
 
         public override void ThrowRestartException(Exception exception)
         {
-            CoLogger.Write(String.Format("Throwing restart exception due to original exception: {0}",exception),CoLogger.Severity.Debug,null);
+            CoLogger.Write(String.Format("Throwing restart exception due to original exception: {0}",exception),CoLogger.Severity.Verbose,null);
             // Records whether the cause was a cancel, so handlers further up can tell a cancel
             // from a failure after wrapping.
             CrExceptionTag lExceptionTag = new CrExceptionTag         

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.bics.application.utilities;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;

@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.pioneer.core.logging
 
             // Gets exit message informations afterwards
             _currentMethod = methodName;
-            CoLogger.Write(message, CoLogger.Severity.PATH, AoPluginLogCategory.Bics);
+            CoLogger.Write(message, CoLogger.Severity.Path, AoPluginLogCategory.Bics);
         }
 
         public void entering(ICategory category, string methodName)
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.pioneer.core.logging
 
             // Reset method
             _currentMethod = null;
-            CoLogger.Write(message, CoLogger.Severity.PATH, AoPluginLogCategory.Bics);
+            CoLogger.Write(message, CoLogger.Severity.Path, AoPluginLogCategory.Bics);
         }
 
         public void exiting()
@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.pioneer.core.logging
             }
             catch (Exception e)
             {
-                CoLogger.Write("Exception during BICS logging ", e, CoLogger.Severity.ERROR, AoPluginLogCategory.Bics, false);
+                CoLogger.Write("Exception during BICS logging ", e, CoLogger.Severity.Error, AoPluginLogCategory.Bics, false);
             }
         }
 
@@ -196,12 +196,12 @@ namespace dramevel.ip.bi.pioneer.core.logging
 
         private static readonly System.Collections.Generic.IDictionary<Severity, CoLogger.Severity> Severities = new System.Collections.Generic.Dictionary<Severity, CoLogger.Severity>
         {
-            {Severity.DEBUG, CoLogger.Severity.DEBUG},
-            {Severity.INFO, CoLogger.Severity.INFO},
-            {Severity.WARNING, CoLogger.Severity.WARNING},
-            {Severity.ERROR, CoLogger.Severity.ERROR},
-            {Severity.FATAL, CoLogger.Severity.FATAL},
-            {Severity.PATH, CoLogger.Severity.PATH}
+            {Severity.DEBUG, CoLogger.Severity.Verbose},
+            {Severity.INFO, CoLogger.Severity.Information},
+            {Severity.WARNING, CoLogger.Severity.Warning},
+            {Severity.ERROR, CoLogger.Severity.Error},
+            {Severity.FATAL, CoLogger.Severity.Critical},
+            {Severity.PATH, CoLogger.Severity.Path}
         };
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.pioneer.core.logging
         {
             if (!Severities.TryGetValue(bicsSeverity, out var severity))
             {
-                return CoLogger.Severity.NONE;
+                return CoLogger.Severity.Nil;
             }
 
             return severity;

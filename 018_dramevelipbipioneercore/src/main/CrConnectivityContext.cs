@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.pioneer.core.main
                 // logged below.
                 if (!Task.Run(() =>
                     {
-                        using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.BICSAPPLICATION_UNLOADING, "Unloading BICS")) 
+                        using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.Measurable, "Unloading BICS")) 
                             BicsApplication.destroy();
                     })
                     .Wait(3000)) throw new TimeoutException("Waiting for BICS Application release timed-out.");
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.pioneer.core.main
             }
             catch (Exception e)
             {
-                CoLogger.Write($"Exception while releasing the connectivity context {ContextId}: {e}", CoLogger.Severity.Severe, AoPluginLogCategory.Connection);
+                CoLogger.Write($"Exception while releasing the connectivity context {ContextId}: {e}", CoLogger.Severity.Error, AoPluginLogCategory.Connection);
             }
             finally
             {
@@ -316,7 +316,7 @@ namespace dramevel.ip.bi.pioneer.core.main
             var bicsVersion = new dramevel.ip.bi.bundle.bics.Activator().getVersionFull();
             // The full version string has its '|' characters replaced by '@' before it is logged.
             bicsVersion = bicsVersion.Replace('|', '@');
-            CoLogger.Write("Creating BICS Application. BICS Version: " + bicsVersion, CoLogger.Severity.Info);
+            CoLogger.Write("Creating BICS Application. BICS Version: " + bicsVersion, CoLogger.Severity.Information);
 
             var appDescription = CrSession.Instance.GetBicsAppDescription(_bicsLandscape,_doWithoutMasterSystem);
 

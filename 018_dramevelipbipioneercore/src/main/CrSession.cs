@@ -17,19 +17,13 @@ using pritatix.globals;
 using pritatix.util;
 
 using dramevel.ip.bi.@base.application;
-using dramevel.ip.bi.@base.application.errorhandling.type;
-using dramevel.ip.bi.@base.application.@event;
 using dramevel.ip.bi.@base.application.service;
-using dramevel.ip.bi.@base.exceptions;
-using dramevel.ip.bi.@base.service.application;
 using dramevel.ip.bi.@base.service.connection;
 using dramevel.ip.bi.@base.service.connection.impl;
 using dramevel.ip.bi.@base.service.logging;
 using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.session.impl;
-using dramevel.ip.bi.@base.messages;
-using dramevel.ip.bi.@base.impl.utils;
 
 using BaliBicsImpl.dramevel.ip.bi.@base.application.service.rfcproxy;
 
@@ -39,12 +33,10 @@ using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.exceptions;
-using dramevel.ip.bi.pioneer.common.ipc;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.serializing;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.ui;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -68,12 +60,7 @@ using dramevel.ip.bi.pioneer.core.boe;
 using dramevel.ip.bi.pioneer.core.Profiling;
 using dramevel.ip.bi.pioneer.core.profiling.adapters;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse;
-using dramevel.ip.bi.pioneer.core.State.LowLevelState;
 
-using dramevel.ip.bi.analysis.api;
-using dramevel.ip.bi.analysis.api.main;
-using dramevel.ip.bi.analysis.api.main.errorhandling;
-using dramevel.ip.bi.analysis.api.util;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 
@@ -81,8 +68,6 @@ using dramevel.ip.bi.bundle.bics.classic;
 
 using dramevel.ip.bi.pioneer.core.Connections.Interfaces;
 
-using dramevel.ip.bi.pioneer.common.Logging.Tracing;
-using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Nco3SupportObjects;
 
 
 using DrameVel.Cof.Interfaces.Connection;
@@ -93,6 +78,8 @@ using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Profiling;
 
 using Microsoft.Win32;
+using IConnectionManager = dramevel.ip.bi.pioneer.core.Connections.Interfaces.IConnectionManager;
+using dramevel.ip.bi.analysis.api.main;
 
 namespace dramevel.ip.bi.pioneer.core.main
 {
@@ -410,7 +397,7 @@ namespace dramevel.ip.bi.pioneer.core.main
     
             // Values written into this map after the description is created go to the application
             // that is built from it. Only the keys set below are overridden.
-            Map properties = Map.cast(appServDesc.getPropertiesExt());
+            Map properties = (Map)appServDesc.getPropertiesExt();
 
 
             var variableConfig = VariableConfiguration.Instance;
@@ -420,8 +407,8 @@ namespace dramevel.ip.bi.pioneer.core.main
             // reset PROPERTY_NUMBER_DECIMAL_SEPARATOR_SYMBOL and
             // PROPERTY_NUMBER_GROUP_SEPARATOR_SYMBOL, thus these properties
             // are synchronized with cli and toolbar
-            properties.put(ApplicationProperties.__Fields.PROPERTY_NUMBER_DECIMAL_SEPARATOR_SYMBOL, FormatHelper.DecimalSeparator);
-            properties.put(ApplicationProperties.__Fields.PROPERTY_NUMBER_GROUP_SEPARATOR_SYMBOL, FormatHelper.ThousandsSeparator);
+            properties.put(ApplicationProperties.PROPERTY_NUMBER_DECIMAL_SEPARATOR_SYMBOL, FormatHelper.DecimalSeparator);
+            properties.put(ApplicationProperties.PROPERTY_NUMBER_GROUP_SEPARATOR_SYMBOL, FormatHelper.ThousandsSeparator);
 
             // Without a master system the date mask is taken from the client's short date pattern.
             // With a master system only the time mask is set, and the date format is left to the
@@ -429,12 +416,12 @@ namespace dramevel.ip.bi.pioneer.core.main
             if (ignoreMasterSystem)
             {
                 string dateFormat = CrFormatHelper.GetShortDatePatternOfClient();
-                properties.put(ApplicationProperties.__Fields.PROPERTY_DATE_FORMAT_MASK, dateFormat);
+                properties.put(ApplicationProperties.PROPERTY_DATE_FORMAT_MASK, dateFormat);
             }
             else
             {
                 // prevent BICS processing from reading it from the server
-                properties.put(ApplicationProperties.__Fields.PROPERTY_TIME_FORMAT_MASK, FormatHelper.GetBicsTimeSpanFormat());
+                properties.put(ApplicationProperties.PROPERTY_TIME_FORMAT_MASK, FormatHelper.GetBicsTimeSpanFormat());
             }
             // DATA12510 - BICS made an application property out of the request "semantik calculate list-values"
             if (new DataSourceConfiguration().DoNotCumulateListCalculationNullValues.Value)
@@ -457,29 +444,29 @@ namespace dramevel.ip.bi.pioneer.core.main
             // BICS default applies and no "False" value is written.
             if (commonUiConfig.DisplayMixedValues.Value)
             {
-                properties.put(ApplicationProperties.__Fields.PROPERTY_DISPLAY_MIXED_VALUES, commonUiConfig.DisplayMixedValues.Value.ToString());
+                properties.put(ApplicationProperties.PROPERTY_DISPLAY_MIXED_VALUES, commonUiConfig.DisplayMixedValues.Value.ToString());
             }
             // Each display text is written only when configured. A null setting leaves the BICS
             // default placeholder text in place.
             if (commonUiConfig.DisplayValueDiff0.Value != null)
             {
-                properties.put(ApplicationProperties.__Fields.PROPERTY_DISPLAY_VALUE_DIFF0, commonUiConfig.DisplayValueDiff0.Value);
+                properties.put(ApplicationProperties.PROPERTY_DISPLAY_VALUE_DIFF0, commonUiConfig.DisplayValueDiff0.Value);
             }
             if (commonUiConfig.DisplayValueMixedValue.Value != null)
             {
-                properties.put(ApplicationProperties.__Fields.PROPERTY_DISPLAY_VALUE_MIXED_VALUE, commonUiConfig.DisplayValueMixedValue.Value);
+                properties.put(ApplicationProperties.PROPERTY_DISPLAY_VALUE_MIXED_VALUE, commonUiConfig.DisplayValueMixedValue.Value);
             }
             if (commonUiConfig.DisplayValueNoAuthorization.Value != null)
             {
-                properties.put(ApplicationProperties.__Fields.PROPERTY_DISPLAY_VALUE_NO_AUTHORIZATION, commonUiConfig.DisplayValueNoAuthorization.Value);
+                properties.put(ApplicationProperties.PROPERTY_DISPLAY_VALUE_NO_AUTHORIZATION, commonUiConfig.DisplayValueNoAuthorization.Value);
             }
             if (commonUiConfig.DisplayValueNotExist.Value != null)
             {
-                properties.put(ApplicationProperties.__Fields.PROPERTY_DISPLAY_VALUE_NOT_EXIST, commonUiConfig.DisplayValueNotExist.Value);
+                properties.put(ApplicationProperties.PROPERTY_DISPLAY_VALUE_NOT_EXIST, commonUiConfig.DisplayValueNotExist.Value);
             }
             if (commonUiConfig.DisplayValueOverflow.Value != null)
             {
-                properties.put(ApplicationProperties.__Fields.PROPERTY_DISPLAY_VALUE_OVERFLOW, commonUiConfig.DisplayValueOverflow.Value);
+                properties.put(ApplicationProperties.PROPERTY_DISPLAY_VALUE_OVERFLOW, commonUiConfig.DisplayValueOverflow.Value);
             }
 
             ITypedSetting<bool> allowLiteralMemberSelectionsInVariablesHanaSetting = variableConfig.AllowLiteralMemberSelectionsInVariablesHana;
@@ -523,14 +510,14 @@ namespace dramevel.ip.bi.pioneer.core.main
             // values applies.
             if (variableConfig.AllowInvalidVariableValues.Value >= 0)
             {
-                properties.put(ApplicationProperties.__Fields.PROPERTY_ALLOW_INVALID_VARIABLE_VALUES, variableConfig.AllowInvalidVariableValues.Value.ToString());
+                properties.put(ApplicationProperties.PROPERTY_ALLOW_INVALID_VARIABLE_VALUES, variableConfig.AllowInvalidVariableValues.Value.ToString());
             }
 
             properties.put("PROPERTY_REVERSE_VARIABLE_PROCESSING_ORDER_FOR_HANA_FROM_OLD_XML", variableConfig.ReverseVariableProcessingOrderForHanaFromOldXml.Value.ToString());
 
             // force multi-threaded processing: normally, multi-threaded processing is only activated for big amount of data. 
             // Setting this property, will deactivate that behavior
-            properties.put(ApplicationProperties.__Fields.PROPERTY_MAX_NUMBER_OF_ADDITIONAL_THREADS, "10");
+            properties.put(ApplicationProperties.PROPERTY_MAX_NUMBER_OF_ADDITIONAL_THREADS, "10");
 
             // activate parallel processing of requests over separate data sources during refresh all invokation
             properties.put("ENABLE_PARALLEL_RESULTSET_FETCH_ACROSS_QUERYVIEWS", "X");
@@ -542,7 +529,7 @@ namespace dramevel.ip.bi.pioneer.core.main
                 properties.put(IQueryView.__Fields.PROPERTY_INPUT_STRING_WITH_LEAF, "X");
             }
 
-            if (PreferredDocumentStorage == CommentStorage.CommentStorageDocument)
+            if (PreferredDocumentStorage == CommentStorage.BW)
             {
                 properties.put("bics0.documentEnabled", "X");
             }
@@ -779,13 +766,13 @@ namespace dramevel.ip.bi.pioneer.core.main
             base.Init1();
             try
             {
-                CoLogger.Write("Calling SetupClientProfilingAdditionalListeners()...", CoLogger.Severity.DebugMed);
+                CoLogger.Write("Calling SetupClientProfilingAdditionalListeners()...", CoLogger.Severity.Verbose);
                 SetupClientProfilingAdditionalListeners();
-                CoLogger.Write("Finished SetupClientProfilingAdditionalListeners()...", CoLogger.Severity.DebugMed);
+                CoLogger.Write("Finished SetupClientProfilingAdditionalListeners()...", CoLogger.Severity.Verbose);
 
-                CoLogger.Write("Creating CrStatisticAdaptor()...", CoLogger.Severity.DebugMed);
+                CoLogger.Write("Creating CrStatisticAdaptor()...", CoLogger.Severity.Verbose);
                 _statisticAdaptor = new CrStatisticAdaptor();
-                CoLogger.Write("Created CrStatisticAdaptor()...", CoLogger.Severity.DebugMed);
+                CoLogger.Write("Created CrStatisticAdaptor()...", CoLogger.Severity.Verbose);
             }
             catch (Exception ex)
             {
@@ -1025,7 +1012,7 @@ namespace dramevel.ip.bi.pioneer.core.main
 
         public virtual object GetInternalComObject(string key)
         {
-            CoLogger.Write("start GetInternalComObject with key: " + key, CoLogger.Severity.DebugLow);
+            CoLogger.Write("start GetInternalComObject with key: " + key, CoLogger.Severity.Verbose);
             object internalObject = null;
             try
             {
@@ -1040,7 +1027,7 @@ namespace dramevel.ip.bi.pioneer.core.main
                     }
                 }
 
-                CoLogger.Write("return internal object: " + (internalObject != null ? internalObject.ToString() : " null"), CoLogger.Severity.DebugLow);
+                CoLogger.Write("return internal object: " + (internalObject != null ? internalObject.ToString() : " null"), CoLogger.Severity.Verbose);
             }
             catch (Exception ex)
             {
@@ -1090,7 +1077,7 @@ namespace dramevel.ip.bi.pioneer.core.main
         /// </summary>
         private void SetupClientProfilingAdditionalListeners()
         {
-            CoLogger.Write("Calling SetupClientProfilingAdditionalListeners()...", CoLogger.Severity.DebugMed);
+            CoLogger.Write("Calling SetupClientProfilingAdditionalListeners()...", CoLogger.Severity.Verbose);
 
             IProfilingService profilingService = CrCofGlobals.CofApplication?.ProfilingService;
 
@@ -1146,7 +1133,7 @@ namespace dramevel.ip.bi.pioneer.core.main
 
             RegisterListeners(profilingService);
 
-            CoLogger.Write("Finished SetupClientProfilingAdditionalListeners()...", CoLogger.Severity.DebugMed);
+            CoLogger.Write("Finished SetupClientProfilingAdditionalListeners()...", CoLogger.Severity.Verbose);
         }
 
 

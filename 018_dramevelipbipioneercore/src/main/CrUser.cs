@@ -1,10 +1,10 @@
 using System;
 
-using bali.application;
 using pritatix.util;
 
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.service.session.impl;
+using TimeZone = pritatix.util.TimeZone;
 
 namespace dramevel.ip.bi.pioneer.core.main
 {

@@ -2,7 +2,6 @@ namespace dramevel.ip.bi.pioneer.core.main
 {
     using System.Runtime.CompilerServices;
     using dramevel.ip.bi.pioneer.common.main;
-    using tConfigEx = dramevel.ip.bi.pioneer.core.utils.CrConfigSystem;
 
     /// <summary>
     /// Session that tracks the start and end of callbacks and rethrows exceptions stored along the

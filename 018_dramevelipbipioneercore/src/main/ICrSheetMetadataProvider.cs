@@ -3,7 +3,6 @@ using System.Drawing;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.common;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIII;
 
 namespace dramevel.ip.bi.pioneer.core.main

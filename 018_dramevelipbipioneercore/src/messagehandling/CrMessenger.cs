@@ -9,12 +9,9 @@ using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.impl;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.transaction;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.views.viewserializer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -215,7 +212,7 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
             else
             {
                 CoLogger.Write("SuppressMessages: Messages are not suppressed as ShowSuppressedMessages is set to true.",
-                    CoLogger.Severity.Trace, null);
+                    CoLogger.Severity.Verbose, null);
             }
             return suppressedSomething;
         }
@@ -328,7 +325,7 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
             CoMessage displayMessage = null;
             // Lower CoeMessageType values count as more severe in this class: sorting ascending
             // puts the most severe first, and Abend stops the search.
-            CoeMessageType minSeverity = CoeMessageType.Exception;
+            CoeMessageType minSeverity = CoeMessageType.Nil;
 
             // Copying to a list means the loops below never iterate the live set that other
             // synchronized members modify.
@@ -369,7 +366,7 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
             int messagesCount = messages.Count;
 
             // Abend is the most severe level, so once one is found, nothing later can replace it.
-            for (int i = 0; i < messagesCount && minSeverity != CoeMessageType.Abend; i++)
+            for (int i = 0; i < messagesCount && minSeverity != CoeMessageType.Critical; i++)
             {
                 CoMessage message = messages[i];
 
@@ -668,7 +665,7 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
             }
             if (Equals(level, dramevel.ip.bi.@base.application.message.Level.INFO) || Equals(level, dramevel.ip.bi.@base.application.message.Level.SUCCESS))
             {
-                return CoeMessageType.Information;
+                return CoeMessageType.Success;
             }
             if (Equals(level, dramevel.ip.bi.@base.application.message.Level.WARNING))
             {
@@ -676,11 +673,11 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
             }
             if (Equals(level, dramevel.ip.bi.@base.application.message.Level.ABEND))
             {
-                return CoeMessageType.Abend;
+                return CoeMessageType.Critical;
             }
             // Any level not matched above maps to Exception, which FindMostSevereMessageForDisplay
             // also uses as its starting, least-preferred value.
-            return CoeMessageType.Exception; // Invalid
+            return CoeMessageType.Nil; // Invalid
         }
         #endregion
     }

@@ -11,7 +11,7 @@ using System.Security.Principal;
 using DrameVel.Cof.ConnectionService.Security;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Framework.Utils;
-using DrameVel.Cof.Interfaces.BwBics;
+using dramevel.ip.bi.pioneer.core.Connections;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         public static bool? CanConnectSecurely(this CrConnection connection, out ConnectionSecurityStatus status)
         {
             // set default value
-            status = ConnectionSecurityStatus.UNKNOWN;
+            status = ConnectionSecurityStatus.Undefined;
             // Precalculation and active OSS always return true with status UNKNOWN, so no dialog
             // is ever shown there.
             if (CrSession.Instance.PrecalculationMode || OssHelper.IsOssActive)
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             // With YES the status stays UNKNOWN and the connection security is never checked.
             var insecureConnectionsMode = UiCommonConfiguration.Instance.AllowInsecureConnections.Value;
             // quick return ...
-            if (insecureConnectionsMode == CoeAllowInsecureConnectionsMode.YES)
+            if (insecureConnectionsMode == CoeAllowInsecureConnectionsMode.Yes)
             {
                 CoLogger.Write("Logon to system '" + connection.SystemInfo?.SystemId + "' (" + connection.SystemInfo?.SystemDescription + ") could be insecure. No Warning Dialog is displayed because setting AllowInsecureConnections = 'Yes'.", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
                 return true;  // so that we allow insecure connectivity if configuration is specified so - because OSS in most cases constructs instances that are seem to be insecure
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
             // determine if the connection is secure (focus is not on OSS systems)
             status = connection.CheckIsSecure();
-            CoLogger.Write($"Connection security status for '{connection.SystemInfo?.SystemId}': {status}", CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+            CoLogger.Write($"Connection security status for '{connection.SystemInfo?.SystemId}': {status}", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
 
             // check the user's permission in more detail
             return IsSecure(insecureConnectionsMode, status);
@@ -84,24 +84,24 @@ namespace dramevel.ip.bi.pioneer.core.models
             CoeAllowInsecureConnectionsMode mode,
             ConnectionSecurityStatus status)
         {
-            static bool StatusIsNegotiated(ConnectionSecurityStatus status) => status == ConnectionSecurityStatus.SECURE_SNC_NEGOTIATED;
+            static bool StatusIsNegotiated(ConnectionSecurityStatus status) => status == ConnectionSecurityStatus.Insecure;
 
-            if (status == ConnectionSecurityStatus.SECURE_PASSED)
+            if (status == ConnectionSecurityStatus.Secure)
             {
                 return true;
             }
 
             switch (mode)
             {
-                case CoeAllowInsecureConnectionsMode.NO:
+                case CoeAllowInsecureConnectionsMode.No:
                     return false;
-                case CoeAllowInsecureConnectionsMode.INTERACTIVE_WITH_SNC:
+                case CoeAllowInsecureConnectionsMode.PromptInsecure:
                     // With INTERACTIVE_WITH_SNC, a negotiated SNC status gives false and every
                     // other status gives true.
                     return !StatusIsNegotiated(status);
-                case CoeAllowInsecureConnectionsMode.INTERACTIVE:
+                case CoeAllowInsecureConnectionsMode.Prompt:
                     return default;
-                case CoeAllowInsecureConnectionsMode.INTERACTIVE_NO_SNC:
+                case CoeAllowInsecureConnectionsMode.NoInsecure:
                     // With INTERACTIVE_NO_SNC, only a negotiated SNC status leads to asking the
                     // user. Everything else is refused.
                     if (!StatusIsNegotiated(status))
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
             // Reached only for combined flag values that match none of the cases above. HasFlag
             // needs both bits to be set.
-            if (mode.HasFlag(CoeAllowInsecureConnectionsMode.INTERACTIVE | CoeAllowInsecureConnectionsMode.INTERACTIVE_WITH_SNC))
+            if (mode.HasFlag(CoeAllowInsecureConnectionsMode.Prompt | CoeAllowInsecureConnectionsMode.PromptInsecure))
             {
                 if (!StatusIsNegotiated(status))
                 {
@@ -122,9 +122,9 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                 return false;
             }
-            if (mode.HasFlag(CoeAllowInsecureConnectionsMode.YES | CoeAllowInsecureConnectionsMode.NO))
+            if (mode.HasFlag(CoeAllowInsecureConnectionsMode.Yes | CoeAllowInsecureConnectionsMode.No))
             {
-                return status == ConnectionSecurityStatus.SECURE_SNC_NEGOTIATED;
+                return status == ConnectionSecurityStatus.Insecure;
             }
 
             CoLogger.Write($"Unknown connection mode '{mode}' and status '{status}'", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);

@@ -1,6 +1,7 @@
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.utils;
+using dramevel.ip.bi.pioneer.common.utils;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {
@@ -59,7 +60,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 case CreInfoFieldType.Name:
                 case CreInfoFieldType.WorkbookName:
                     _valueType = CreValueType.String;
-                    if (_appl.WorkingMode == WorkingModes.Biw)
+                    if (_appl.WorkingMode == WorkingModes.Server)
                     {
                         _value = _appl.Document.Name;
                     }

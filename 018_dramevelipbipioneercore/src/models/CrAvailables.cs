@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.frameworkimpl.service.serialize;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Extentions;
 using dramevel.ip.bi.pioneer.common.models;
@@ -12,15 +11,12 @@ using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
-using dramevel.ip.bi.pioneer.core.models.grid.members;
-using dramevel.ip.bi.pioneer.core.queryview;
 using dramevel.ip.bi.pioneer.core.models.properties;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-using dramevel.ip.bi.frameworkimpl.service.utils;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {

@@ -5,7 +5,6 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.pioneer.core.models.shared;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.xml;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {

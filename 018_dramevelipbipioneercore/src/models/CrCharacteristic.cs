@@ -18,8 +18,6 @@ using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.serialization;
-using dramevel.ip.bi.pioneer.core.shared.serialization.attributes;
 using dramevel.ip.bi.pioneer.core.models.shared;
 using dramevel.ip.bi.pioneer.core.pasting;
 using dramevel.ip.bi.pioneer.core.main;
@@ -93,7 +91,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 }
                 catch (Exception exception)
                 {
-                    CrSession.Instance.ExceptionHelper.TrySuppressException(exception, new CoMessengerConfig(CoeMessageType.INTERNAL_ERROR, exception));
+                    CrSession.Instance.ExceptionHelper.TrySuppressException(exception, new CoMessengerConfig(CoeMessageType.Error, exception));
                     return false;
                 }
             }
@@ -135,7 +133,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                         newComponentList.addMember(literalMember);
                     }
 
-                    convertedListToUse = Characteristic.getMembers(newComponentList);
+                    convertedListToUse = Characteristic.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)newComponentList);
                 }
                 else
                 {
@@ -205,7 +203,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     }
                     else
                     {
-                        convertedListToUse = Characteristic.getMembers(newComponentList);
+                        convertedListToUse = Characteristic.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)newComponentList);
                     }
                 }
             }

@@ -4,12 +4,9 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.@base.resultset;
-using dramevel.ip.bi.pioneer.core.constants;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.xml;
 using Newtonsoft.Json.Linq;
 
 namespace dramevel.ip.bi.pioneer.core.models

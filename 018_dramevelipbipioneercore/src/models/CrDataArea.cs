@@ -1,6 +1,5 @@
 using System;
 using dramevel.ip.bi.bics.dataaccess.consumer.dataarea;
-using dramevel.ip.bi.bics.dataaccess.consumer.dataarea.constants;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
@@ -91,7 +90,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 {
                     properties.setValueLocking(DataAreaConstants.ValueLocking.valueOf(app.CellLocking.StringValue));
                 }
-                else if (app.BicsApplication.getProperties().getBooleanValue(ApplicationProperties.__Fields.PROPERTY_BACKEND_CELL_LOCKING))
+                else if (app.BicsApplication.getProperties().getBooleanValue(ApplicationProperties.PROPERTY_BACKEND_CELL_LOCKING))
                 {
                     app.CellLocking.StringValue = DataAreaConstants.ValueLocking.BackendAllQueries.ToString();
 
@@ -125,7 +124,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             PlanningLicenseTypes licenseType = PlanningLicenseHelper.GetPlanningLicenseType();
             
             // An undefined license leaves the property unset.
-            if (licenseType == PlanningLicenseTypes.Undefined)
+            if (licenseType == PlanningLicenseTypes.Unknown)
             {
                 return;
             }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Xml;
-using bali.servicelayer;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -25,7 +24,6 @@ using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
-using dramevel.ip.bi.pioneer.common.applicationinterface;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity;
@@ -368,7 +366,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                         Owner = this,
                         BoolValue = value
                     };
-                    EhPropertyChangedEvent(new CoPropertyBase.EventArgs(CoPropertyBase.EventType.VALUE_CHANGED,
+                    EhPropertyChangedEvent(new CoPropertyBase.EventArgs(CoPropertyBase.EventType.PropertyValueChanged,
                                                                                   crPropertyBool,
                                                                                   oldValue));
                 }
@@ -993,17 +991,17 @@ namespace dramevel.ip.bi.pioneer.core.models
             if (copySystemInfo.BoeId == 0)
             {
                 mDataSourceInfo.SystemInfo.BoeId = boeId;
-                CoLogger.Write("Keep original BoeId: " + boeId, CoLogger.Severity.DEBUG);
+                CoLogger.Write("Keep original BoeId: " + boeId, CoLogger.Severity.Verbose);
             }
             if (string.IsNullOrEmpty(copySystemInfo.SystemName))
             {
                 mDataSourceInfo.SystemInfo.SystemName = systemName;
-                CoLogger.Write("Keep original SystemName: " + systemName, CoLogger.Severity.DEBUG);
+                CoLogger.Write("Keep original SystemName: " + systemName, CoLogger.Severity.Verbose);
             }
             if (string.IsNullOrEmpty(copySystemInfo.SystemDescription))
             {
                 mDataSourceInfo.SystemInfo.SystemDescription = systemDescription;
-                CoLogger.Write("Keep original SystemDescription: " + systemDescription, CoLogger.Severity.DEBUG);
+                CoLogger.Write("Keep original SystemDescription: " + systemDescription, CoLogger.Severity.Verbose);
             }
         }
 
@@ -1146,10 +1144,10 @@ namespace dramevel.ip.bi.pioneer.core.models
                 throw new CoArgumentNullException(103015);
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.INFO))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 CoLogger.Write("Assign DataSource:\r\n\r\n" +
-                               new { DpKey = Key.Value, DataSourceInfoId = DataSourceInfo.Id, DataSourceInfoName = DataSourceInfo.Name, SystemInfoSystemId = DataSourceInfo.SystemInfo.SystemId, DataSourceInfoType = DataSourceInfo.Type, IboeInfoBoeCuid = DataSourceInfo.BoeCuid, SystemInfoSystemName = DataSourceInfo.SystemInfo.SystemName, BoeCuid = DataSourceInfo.SystemInfo.BoeCuid }.ToTable(), CoLogger.Severity.INFO);
+                               new { DpKey = Key.Value, DataSourceInfoId = DataSourceInfo.Id, DataSourceInfoName = DataSourceInfo.Name, SystemInfoSystemId = DataSourceInfo.SystemInfo.SystemId, DataSourceInfoType = DataSourceInfo.Type, IboeInfoBoeCuid = DataSourceInfo.BoeCuid, SystemInfoSystemName = DataSourceInfo.SystemInfo.SystemName, BoeCuid = DataSourceInfo.SystemInfo.BoeCuid }.ToTable(), CoLogger.Severity.Information);
             }
 
             // UnAssignQueryView clears the restart XML and the reapply flag. They are saved here
@@ -1222,8 +1220,8 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                 switch (mDataSourceInfo.SystemInfo.SystemType)
                 {
-                    case SystemType.BW:
-                    case SystemType.BWonINA:
+                    case SystemType.BW_SYSTEM:
+                    case SystemType.BW_INA_SYSTEM:
                         mQvServiceDescription.setSystemAlias(mDataSourceInfo.SystemInfo.Alias);
 
                         activeDataArea = ModelApplication.GetCreateDataArea(mDataSourceInfo.SystemInfo);
@@ -1280,23 +1278,21 @@ namespace dramevel.ip.bi.pioneer.core.models
                             throw new CoArgumentException(103014);
                         }
                         break;
-                    case SystemType.BOE:
-                    case SystemType.HANA:
-                    case SystemType.HANAnGE:
-                    case SystemType.HANAFP:
+                    case SystemType.BOE_SERVER:
+                    case SystemType.HANA_SYSTEM:
                     case SystemType.HTTP:
                         mQvServiceDescription.setSystemAlias(mDataSourceInfo.SystemInfo.Alias);
 
                         // Only plain HANA creates its data area here. The other systems in this
                         // group get no DATA_AREA property.
-                        if (mDataSourceInfo.SystemInfo.SystemType == SystemType.HANA)
+                        if (mDataSourceInfo.SystemInfo.SystemType == SystemType.HANA_SYSTEM)
                         {
                             ModelApplication.GetCreateDataArea(mDataSourceInfo.SystemInfo);
                         }
 
                         mQvServiceDescription.getPropertiesExt().put("INFO_PROVIDER", mDataSourceInfo.Id);
                         break;
-                    case SystemType.RqlService:
+                    case SystemType.FILE_CSV:
                         mQvServiceDescription.setSystemAlias(mDataSourceInfo.SystemInfo.Alias);
 
                         var extProperties = (IServiceDescription) mQvServiceDescription;
@@ -1351,10 +1347,8 @@ namespace dramevel.ip.bi.pioneer.core.models
                 // All other types create it through the BICS application.
                 switch (mDataSourceInfo.SystemInfo.SystemType)
                 {
-                    case SystemType.BOE:
-                    case SystemType.HANA:
-                    case SystemType.HANAnGE:
-                    case SystemType.HANAFP:
+                    case SystemType.BOE_SERVER:
+                    case SystemType.HANA_SYSTEM:
                     case SystemType.HTTP:
                         // With skipCreation the description is prepared but no service is created.
                         // The service is expected to come in later through
@@ -1505,11 +1499,11 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                 //Reset the navigation state on refresh, except when the userflag to overwrite the manual settings has be set during prompt
                 if (mInRestartReapplyNavStateAfterSubmit && !string.IsNullOrEmpty(mQvNavStateXmlRestart)
-                    && lPromptShown == CrePromptShown.NO_PROMPT)
+                    && lPromptShown == CrePromptShown.No)
                 {
                     // The restart state is reapplied only when no variable prompt was shown. With
                     // a prompt, the user's new variable input wins.
-                    selector.setStateByXml(mQvNavStateXmlRestart, Convert.ToInt64(IStateSerializer.__Fields.TYPE_STATE));
+                    selector.setStateByXml(mQvNavStateXmlRestart, Convert.ToInt64(IStateSerializer.TYPE_STATE));
                 }
 
                 success = true;
@@ -1525,11 +1519,11 @@ namespace dramevel.ip.bi.pioneer.core.models
                 {
                     //Reset the navigation state on refresh, except when the userflag to overwrite the manual settings has be set during prompt
                     if (mInRestartReapplyNavStateAfterSubmit && !string.IsNullOrEmpty(mQvNavStateXmlRestart)
-                        && lPromptShown == CrePromptShown.NO_PROMPT && !DataSourceConfiguration.Instance.KeepVariableValuesOnRefresh.Value)
+                        && lPromptShown == CrePromptShown.No && !DataSourceConfiguration.Instance.KeepVariableValuesOnRefresh.Value)
                     {
                         // For query views, KeepVariableValuesOnRefresh also suppresses reapplying
                         // the restart state.
-                        queryView.setStateByXml(mQvNavStateXmlRestart, Convert.ToInt64(IStateSerializer.__Fields.TYPE_STATE));
+                        queryView.setStateByXml(mQvNavStateXmlRestart, Convert.ToInt64(IStateSerializer.TYPE_STATE));
                     }
                     // The result set size limit is raised to the maximum the query view allows.
                     queryView.setResultSetSizeLimit(queryView.getResultSetSizeLimitMaximum());
@@ -1539,7 +1533,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                         if (queryView is IQueryViewInternal queryViewModule)
                         {
                             bool deltaEnabled = queryViewModule.setDeltaUpdateEnabled(true);
-                            CoLogger.Write("DeltaUpdate enabled: " + deltaEnabled, CoLogger.Severity.INFO);
+                            CoLogger.Write("DeltaUpdate enabled: " + deltaEnabled, CoLogger.Severity.Information);
                         }
                     }
 
@@ -1677,13 +1671,13 @@ namespace dramevel.ip.bi.pioneer.core.models
 	            {
 		            // The restart state holds variables, hide state and scaling factor and unit.
 		            // The three serializer flags are added to form one type mask.
-		            string restartXml = CrQueryView.QueryView.getStateXml(Convert.ToInt64(IStateSerializer.__Fields.TYPE_VARIABLES + IStateSerializer.__Fields.TYPE_HIDE_STATE + IStateSerializer.__Fields.TYPE_SCALING_FACTOR_AND_UNIT));
+		            string restartXml = CrQueryView.QueryView.getStateXml(Convert.ToInt64(IStateSerializer.TYPE_VARIABLES + IStateSerializer.TYPE_HIDE_STATE + IStateSerializer.TYPE_SCALING_FACTOR_AND_UNIT));
 		            QvNavStateXmlRestart = restartXml;
 	            }
             }
             else if (IsSelectorReady())
             {
-	            string restartXml = CrSelector.BicsSelector.getStateXml(Convert.ToInt64(IStateSerializer.__Fields.TYPE_VARIABLES + IStateSerializer.__Fields.TYPE_HIDE_STATE + IStateSerializer.__Fields.TYPE_SCALING_FACTOR_AND_UNIT));
+	            string restartXml = CrSelector.BicsSelector.getStateXml(Convert.ToInt64(IStateSerializer.TYPE_VARIABLES + IStateSerializer.TYPE_HIDE_STATE + IStateSerializer.TYPE_SCALING_FACTOR_AND_UNIT));
 	            QvNavStateXmlRestart = restartXml;
             }
         }
@@ -1832,22 +1826,22 @@ namespace dramevel.ip.bi.pioneer.core.models
             // The state type is a bit mask built by addition. It always contains TYPE_BIWS_CLIENT
             // and TYPE_SCALING_FACTOR_AND_UNIT plus the flags of the requested kind. A kind
             // without a case adds nothing further.
-            long typeProperties = Convert.ToInt64(IStateSerializer.__Fields.TYPE_BIWS_CLIENT);
+            long typeProperties = Convert.ToInt64(IStateSerializer.TYPE_BIWS_CLIENT);
             switch (type)
             {
                 case StateXmlType.WithVariables:
-                    typeProperties += Convert.ToInt64(IStateSerializer.__Fields.TYPE_VARIABLES);
+                    typeProperties += Convert.ToInt64(IStateSerializer.TYPE_VARIABLES);
                     break;
                 case StateXmlType.WithVariablesOmitState:
-                    typeProperties += Convert.ToInt64(IStateSerializer.__Fields.TYPE_VARIABLES);
-                    typeProperties += Convert.ToInt64(IStateSerializer.__Fields.TYPE_HIDE_STATE);
+                    typeProperties += Convert.ToInt64(IStateSerializer.TYPE_VARIABLES);
+                    typeProperties += Convert.ToInt64(IStateSerializer.TYPE_HIDE_STATE);
                     break;
                 case StateXmlType.WithoutVariables:
-                    typeProperties += Convert.ToInt64(IStateSerializer.__Fields.TYPE_STATE);
+                    typeProperties += Convert.ToInt64(IStateSerializer.TYPE_STATE);
                     break;
             }
 
-            long scalingFactorAndUnitType = Convert.ToInt64(IStateSerializer.__Fields.TYPE_SCALING_FACTOR_AND_UNIT);
+            long scalingFactorAndUnitType = Convert.ToInt64(IStateSerializer.TYPE_SCALING_FACTOR_AND_UNIT);
             typeProperties += scalingFactorAndUnitType;
 
             if (CrQueryView?.QueryView != null)
@@ -2009,7 +2003,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 {
                     string what = lDataSourceValue == null ? "NULL" : "String.Empty";
 
-                    CoLogger.Write("Deserialize: 'lDataSourceValue' is " + what, CoLogger.Severity.WARNING);
+                    CoLogger.Write("Deserialize: 'lDataSourceValue' is " + what, CoLogger.Severity.Warning);
                 }
             }
 
@@ -2185,7 +2179,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 message = CrQueryView.GetResultSetState().GetInplaceMessage();
             }
 
-            CoLogger.Write(message, CoLogger.Severity.DEBUG, AoPluginLogCategory.Default);
+            CoLogger.Write(message, CoLogger.Severity.Verbose, AoPluginLogCategory.Default);
 
             return message;
         }
@@ -2239,7 +2233,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             String lText = CoDisplayUtils.GetText(CoDisplayUtils.CurrentKeyTextDisplay, this);
             if (string.IsNullOrEmpty(lText))
             {
-                lText = CoDisplayUtils.GetText(CoeKeyTextDisplay.KEY_DATASOURCE, CrQueryView);
+                lText = CoDisplayUtils.GetText(CoeKeyTextDisplay.Key, CrQueryView);
             }
             if (!string.IsNullOrEmpty(lText))
             {
@@ -2258,10 +2252,10 @@ namespace dramevel.ip.bi.pioneer.core.models
         public string GetDataSourceText(string iDefaultText = "")
         {
             string returnText = iDefaultText;
-            String lText = CoDisplayUtils.GetText(CoeKeyTextDisplay.KEY_DATASOURCE_TEXT, this);
+            String lText = CoDisplayUtils.GetText(CoeKeyTextDisplay.Text, this);
             if (string.IsNullOrEmpty(lText))
             {
-                lText = CoDisplayUtils.GetText(CoeKeyTextDisplay.KEY_DATASOURCE, CrQueryView);
+                lText = CoDisplayUtils.GetText(CoeKeyTextDisplay.Key, CrQueryView);
             }
             if (!string.IsNullOrEmpty(lText))
             {
@@ -2512,10 +2506,10 @@ namespace dramevel.ip.bi.pioneer.core.models
                 return;
             }
 
-            if (DataSourceInfo.SystemInfo.SystemType != SystemType.HANAnGE
-                && DataSourceInfo.SystemInfo.SystemType != SystemType.HANA
+            if (DataSourceInfo.SystemInfo.SystemType != SystemType.HANA_SYSTEM
+                && DataSourceInfo.SystemInfo.SystemType != SystemType.HANA_SYSTEM
                 && DataSourceInfo.SystemInfo.SystemType != SystemType.HTTP
-                && DataSourceInfo.SystemInfo.SystemType != SystemType.HANAFP)
+                && DataSourceInfo.SystemInfo.SystemType != SystemType.HANA_SYSTEM)
             {
                 return;
             }
@@ -2680,7 +2674,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 {
                     string viewData = GetCurrentStateXml(iIncludePrompts
                         ? StateXmlType.WithVariables
-                        : StateXmlType.OmitVariables);
+                        : StateXmlType.WithoutVariables);
                     if (!string.IsNullOrEmpty(viewData))
                     {
                         // Compression can be requested by the caller or by the application, and

@@ -1,8 +1,6 @@
 using pritatix.util;
-using dramevel.ip.bi.bics.crbase.interfaces;
 using dramevel.ip.bi.bics.dataaccess.consumer.dataarea;
 using dramevel.ip.bi.bics.dataaccess.preparation;
-using dramevel.ip.bi.bics.runtime.client.dataaccess;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
@@ -17,7 +15,6 @@ using dramevel.ip.bi.pioneer.core.Interfaces;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.ui;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.sdk.@internal.core.dataprovider.queryview;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -410,7 +407,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     //Still bundling release RFC calls helps to reduce wait times from user interaction to starting the next relevant query
                     if (BicsApplication != null)
                     {
-                        var service = (IPreparationServiceDescription)IPreparationService.__Fields.SERVICE_TYPE.createServiceDescription(BicsApplication);
+                        var service = (IPreparationServiceDescription)IPreparationService.SERVICE_TYPE.createServiceDescription(BicsApplication);
                         preparationService = (IPreparationService)BicsApplication.createService(service, BicsApplication);
                     }
                     else
@@ -972,7 +969,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
             else if (eventArgs is CoPropertyBase.EventArgs args)
             {
-                if (args.Type == CoPropertyBase.EventType.ValueChanged &&
+                if (args.Type == CoPropertyBase.EventType.PropertyValueChanged &&
                     args.Property.Owner is ICrDataProvider &&
                     args.Property.Text == "Formula Alias")
                 {

@@ -6,6 +6,7 @@ using dramevel.ip.bi.pioneer.core.models.conditions;
 using dramevel.ip.bi.pioneer.core.utils;
 using System;
 using System.Collections.Generic;
+using dramevel.ip.bi.pioneer.core.main;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {

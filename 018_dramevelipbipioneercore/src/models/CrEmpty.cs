@@ -40,8 +40,8 @@ namespace dramevel.ip.bi.pioneer.core.models
             var mChSourceQv = CrTypes.Instance.TryGetCrQvCharacteristic(iPasteInfo.SourceContext.FirstView.ModelObject);
             if (checkPasteCharacteristic(mChSourceQv))
             {
-                results.AllowedPositions.Add(CoePastePosition.Into);
-                results.DefaultPosition = CoePastePosition.Into;
+                results.AllowedPositions.Add(CoePastePosition.OnElement);
+                results.DefaultPosition = CoePastePosition.OnElement;
             }
 
             return results;            
@@ -65,6 +65,19 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Paste writes no undo buffer, so there is nothing to undo or redo.
+        /// </summary>
+        public virtual bool Undo(string iUndoBuffer, ref string iRedoBuffer)
+        {
+            return false;
+        }
+
+        public virtual bool Redo(ref string iUndoBuffer, string iRedoBuffer)
+        {
+            return false;
         }
 
         /// <summary>

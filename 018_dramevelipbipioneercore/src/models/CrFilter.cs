@@ -13,7 +13,6 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.@base.service.xml;
-using dramevel.ip.bi.bics.dataaccess.shared.metadata;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.application.@base;
@@ -216,9 +215,9 @@ namespace dramevel.ip.bi.pioneer.core.models
                                 {
                                     if (lCharacteristic.getAxis().getAxisName() == Axis.FREE)
                                     {
-                                        if (!lPastePositions.AllowedPositions.Contains(CoePastePosition.Free))
+                                        if (!lPastePositions.AllowedPositions.Contains(CoePastePosition.OnElement))
                                         {
-                                            lPastePositions.AllowedPositions.Add(CoePastePosition.Free);
+                                            lPastePositions.AllowedPositions.Add(CoePastePosition.OnElement);
                                         }
                                     }
 
@@ -245,9 +244,9 @@ namespace dramevel.ip.bi.pioneer.core.models
                                     break;
                                 }
 
-                                if (!lPastePositions.AllowedPositions.Contains(CoePastePosition.Free))
+                                if (!lPastePositions.AllowedPositions.Contains(CoePastePosition.OnElement))
                                 {
-                                    lPastePositions.AllowedPositions.Add(CoePastePosition.Free);
+                                    lPastePositions.AllowedPositions.Add(CoePastePosition.OnElement);
                                 }
 
                                 // Without aggregation the free axis can only hold it if exactly

@@ -1,6 +1,5 @@
 using System;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.gui;
 using dramevel.ip.bi.pioneer.common.utils;
 
 namespace dramevel.ip.bi.pioneer.core.models

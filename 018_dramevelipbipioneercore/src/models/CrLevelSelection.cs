@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.common.collections;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;

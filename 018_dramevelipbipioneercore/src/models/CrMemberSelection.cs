@@ -7,16 +7,13 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.Interfaces;
 using dramevel.ip.bi.pioneer.core.selector.context;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.models.threading;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.collections;
 using dramevel.ip.bi.pioneer.core.selector;
 
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
-using dramevel.ip.bi.@base.application.@base.general;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {

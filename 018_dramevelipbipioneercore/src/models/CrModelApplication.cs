@@ -5,9 +5,6 @@ using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.bics.dataaccess.consumer.documents;
-using dramevel.ip.bi.pioneer.common.cre;
-using dramevel.ip.bi.pioneer.common.dataprovider;
-using dramevel.ip.bi.pioneer.common.extension;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
@@ -27,8 +24,6 @@ using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.core.Interfaces;
 using dramevel.ip.bi.bics.dataaccess.consumer.dataarea;
 using dramevel.ip.bi.pioneer.core.Connections.SystemInfoProvider;
-using CrCrossWbHelper = dramevel.ip.bi.pioneer.core.utils.CrCrossWbHelper;
-using dramevel.ip.bi.pioneer.core.startup;
 
 #endregion
 
@@ -131,7 +126,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             set
             {
                 _workingMode = value;
-                CoLogger.Write($"WorkingMode has been set to '{_workingMode}'", CoLogger.Severity.DEBUG);
+                CoLogger.Write($"WorkingMode has been set to '{_workingMode}'", CoLogger.Severity.Verbose);
             }
         }
         public ISystemInfo PlatformSystem
@@ -151,13 +146,13 @@ namespace dramevel.ip.bi.pioneer.core.models
                 if (_platformSystem != null)
                 {
                     CoLogger.Write(
-                        $"PlatformSystem of workbook {DocumentName} is already set to {_platformSystem?.Alias} and cannot be set to {value?.Alias}", CoLogger.Severity.WARNING);
+                        $"PlatformSystem of workbook {DocumentName} is already set to {_platformSystem?.Alias} and cannot be set to {value?.Alias}", CoLogger.Severity.Warning);
                     return;
                 }
 
                 _platformSystem = value;
                 CoLogger.Write(
-                    $"PlatformSystem of workbook {DocumentName} has been set to '{_platformSystem?.Alias}'", CoLogger.Severity.DEBUG);
+                    $"PlatformSystem of workbook {DocumentName} has been set to '{_platformSystem?.Alias}'", CoLogger.Severity.Verbose);
 
             }
         }
@@ -421,7 +416,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             {
                 //Already has a connectivity context
                 CoLogger.Write($"Workbook '{RuntimeId}' already has a valid connectivity context with id '{ConnectivityContext.ContextId}'",
-                    CoLogger.Severity.DEBUG);
+                    CoLogger.Severity.Verbose);
                 return;
             }
 
@@ -437,7 +432,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
 
             CoLogger.Write($"AssignConnectivityContext '{connectivityContext.ContextId}' to WbApp. Existing: {ConnectivityContext?.ContextId ?? "<none>"}",
-                CoLogger.Severity.DEBUG);
+                CoLogger.Severity.Verbose);
 
             // Assign connectivity context of current workbook
             ConnectivityContext = connectivityContext;
@@ -448,7 +443,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             CrSession.Instance.GetConnectionManager().AddContext(ConnectivityContext);
             if (CrSession.Instance.ActiveApplication != this)
             {
-                CoLogger.Write($"Changing active workbook application from '{CrSession.Instance.ActiveApplication?.RuntimeId}' to '{RuntimeId}'", CoLogger.Severity.DEBUG);
+                CoLogger.Write($"Changing active workbook application from '{CrSession.Instance.ActiveApplication?.RuntimeId}' to '{RuntimeId}'", CoLogger.Severity.Verbose);
                 CrSession.Instance.ActiveApplication = this;
             }
 
@@ -502,7 +497,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     // `GetDataProvider` may return null for an unknown name, and that null is
                     // added to the list as-is.
                     completeDataRequestPossible.Add(DataProviderManager.GetDataProvider(dpName));
-                    CoLogger.Write($"Added data provider: {dpName}", CoLogger.Severity.DEBUG);
+                    CoLogger.Write($"Added data provider: {dpName}", CoLogger.Severity.Verbose);
                 }
             }
 
@@ -519,7 +514,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             {
                 foreach (string dpName in completeDpList)
                 {
-                    CoLogger.Write($"Getting data provider {dpName}", CoLogger.Severity.DEBUG);
+                    CoLogger.Write($"Getting data provider {dpName}", CoLogger.Severity.Verbose);
                     ICrDataProvider dp = DataProviderManager.GetDataProvider(dpName);
 
                     // Providers that are missing, not marked for sync, or already failed are
@@ -559,7 +554,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                         // suppressed or reported and the loop continues.
                         dp.InstantiationFailed = true;
                         CrSession.Instance.ExceptionHelper.TrySuppressException(ex,
-                            new CoMessengerConfig(CoeMessageType.ERROR, ex));
+                            new CoMessengerConfig(CoeMessageType.Error, ex));
                     }
                 }
             }
@@ -611,13 +606,13 @@ namespace dramevel.ip.bi.pioneer.core.models
                     {
                         dp.InstantiationFailed = true;
                         CrSession.Instance.ExceptionHelper.TrySuppressException(ex,
-                            new CoMessengerConfig(CoeMessageType.ERROR, ex));
+                            new CoMessengerConfig(CoeMessageType.Error, ex));
                     }
                 }
 
                 pritatix.util.List preparedQvList = null;
                 {
-                    IPreparationServiceDescription psd = (IPreparationServiceDescription)IPreparationService.__Fields.SERVICE_TYPE.createServiceDescription(BicsApplication);
+                    IPreparationServiceDescription psd = (IPreparationServiceDescription)IPreparationService.SERVICE_TYPE.createServiceDescription(BicsApplication);
                     preparedQvList =
                         ((IPreparationService)BicsApplication.createService(psd, this))
                         .createAndPrepareQueryViews(qvDescriptions, BicsApplication);
@@ -659,7 +654,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                         {
                             dp.InstantiationFailed = true;
                             CrSession.Instance.ExceptionHelper.TrySuppressException(ex,
-                                new CoMessengerConfig(CoeMessageType.ERROR, ex));
+                                new CoMessengerConfig(CoeMessageType.Error, ex));
                         }
                     }
 
@@ -704,11 +699,11 @@ namespace dramevel.ip.bi.pioneer.core.models
             bool submittedSuccessful = true;
             if (CrSession.Instance.LauncherParameters != null)
             {
-                CoLogger.Write($"Launcher query mode: {CrSession.Instance.LauncherParameters.QueryMode}", CoLogger.Severity.DEBUG);
+                CoLogger.Write($"Launcher query mode: {CrSession.Instance.LauncherParameters.QueryMode}", CoLogger.Severity.Verbose);
 
                 IEnumerable<string> kvpStrings = CrSession.Instance.LauncherParameters.Variables
                     .Select(v => $"{v.Key}: {v.Value}");
-                CoLogger.Write("All available Launcher variables: " + String.Join("; ", kvpStrings), CoLogger.Severity.DEBUG);
+                CoLogger.Write("All available Launcher variables: " + String.Join("; ", kvpStrings), CoLogger.Severity.Verbose);
 
                 // In query mode all launcher values are applied and the parameters are then
                 // cleared unconditionally. With an unmerged runtime, only the variables of the
@@ -724,9 +719,9 @@ namespace dramevel.ip.bi.pioneer.core.models
                         {
                             dramevel.ip.bi.@base.application.variables.IVariable biVar = pair.Key;
                             string var2Val = pair.Value;
-                            CoLogger.Write("Setting value of variable " + biVar.getTechnicalName() + " (" + biVar.getText() + ") -> " + var2Val, CoLogger.Severity.DEBUG);
+                            CoLogger.Write("Setting value of variable " + biVar.getTechnicalName() + " (" + biVar.getText() + ") -> " + var2Val, CoLogger.Severity.Verbose);
                             bool res = biVar.setInputString(var2Val);
-                            CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}' value: {res}", CoLogger.Severity.DEBUG);
+                            CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}' value: {res}", CoLogger.Severity.Verbose);
 
                             if (res)
                             {
@@ -756,28 +751,28 @@ namespace dramevel.ip.bi.pioneer.core.models
                             && ServerDocumentId != null
                             && ServerDocumentId.Equals(CrSession.Instance.LauncherParameters.DocumentTechName)))
                 {
-                    CoLogger.Write($"Are variables merged: {VariableContainer.MergedRuntime}", CoLogger.Severity.DEBUG);
+                    CoLogger.Write($"Are variables merged: {VariableContainer.MergedRuntime}", CoLogger.Severity.Verbose);
                     // All variables are available in a merged version - set the value of the variables after they have been initialized by the server.
                     if (VariableContainer.MergedRuntime)
                     {
                         List<CrVariable> allVariables = VariableContainer.GetVariables(true);
-                        CoLogger.Write("Merged Variables: " + string.Join("; ", allVariables.Select(v => v.GetName() + ": " + v.GetInputString())), CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Merged Variables: " + string.Join("; ", allVariables.Select(v => v.GetName() + ": " + v.GetInputString())), CoLogger.Severity.Verbose);
 
                         List<KeyValuePair<dramevel.ip.bi.@base.application.variables.IVariable, string>> launcherSetVariables =
                             CrSession.Instance.LauncherParameters.GetVariables(allVariables);
 
                         CoLogger.Write($"Variable count matching to launcher: {launcherSetVariables?.Count ?? 0}", launcherSetVariables?.Any() == true
-                            ? CoLogger.Severity.DEBUG
-                            : CoLogger.Severity.WARNING);
+                            ? CoLogger.Severity.Verbose
+                            : CoLogger.Severity.Warning);
                         if (launcherSetVariables != null)
                         {
                             foreach (KeyValuePair<dramevel.ip.bi.@base.application.variables.IVariable, string> pair in launcherSetVariables)
                             {
                                 dramevel.ip.bi.@base.application.variables.IVariable biVar = pair.Key;
                                 string var2Val = pair.Value;
-                                CoLogger.Write("Setting value of variable " + biVar.getTechnicalName() + " (" + biVar.getText() + ") -> " + var2Val, CoLogger.Severity.DEBUG);
+                                CoLogger.Write("Setting value of variable " + biVar.getTechnicalName() + " (" + biVar.getText() + ") -> " + var2Val, CoLogger.Severity.Verbose);
                                 bool res = biVar.setInputString(var2Val);
-                                CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}': {res}, Value: {biVar.getInputString()}", CoLogger.Severity.DEBUG);
+                                CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}': {res}, Value: {biVar.getInputString()}", CoLogger.Severity.Verbose);
                                 if (res)
                                 {
                                     promptShown = CrePromptShown.Launcher;
@@ -786,14 +781,14 @@ namespace dramevel.ip.bi.pioneer.core.models
                                 {
                                     // Initialization by PP may have occured while the variables were still displayed
                                     // so the setting of the value is incorrect - reset and try again.
-                                    CoLogger.Write("Setting the variable value was not valid. For this reason, the variables are synchronized and the setting of the value is repeated.", CoLogger.Severity.DEBUG);
+                                    CoLogger.Write("Setting the variable value was not valid. For this reason, the variables are synchronized and the setting of the value is repeated.", CoLogger.Severity.Verbose);
                                     // This resyncs the variables with the server and retries once.
                                     // Only the retry result updates `submittedSuccessful`, so a
                                     // single failed retry can later block submitting when messages
                                     // are queued.
                                     VariableContainer.CheckValues();
                                     res = submittedSuccessful = biVar.setInputString(var2Val);
-                                    CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}': {res}, Value: {biVar.getInputString()}", CoLogger.Severity.DEBUG);
+                                    CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}': {res}, Value: {biVar.getInputString()}", CoLogger.Severity.Verbose);
                                 }
 
                                 // Each applied variable is removed from the launcher parameters,
@@ -808,31 +803,31 @@ namespace dramevel.ip.bi.pioneer.core.models
                     // otherwise gui users might set the variables of the wrong/no corresponding data source.
                     else
                     {
-                        CoLogger.Write($"VAR: Unmerged list contains {completeDataRequestPassed.Count} data providers: " + string.Join(", ", completeDataRequestPassed.Select(d => d.Key.StringValue)), CoLogger.Severity.DEBUG);
+                        CoLogger.Write($"VAR: Unmerged list contains {completeDataRequestPassed.Count} data providers: " + string.Join(", ", completeDataRequestPassed.Select(d => d.Key.StringValue)), CoLogger.Severity.Verbose);
                         foreach (ICrDataProvider crDataProvider in completeDataRequestPassed)
                         {
                             List<CrVariable> variables = VariableContainer.GetVariables(crDataProvider, includeParameterOnlyVariables: true);
 
-                            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+                            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                             {
-                                CoLogger.Write("VAR: Container variables for '" + crDataProvider.Key.StringValue + "': " + string.Join(", ", variables.Select(v => v.Variable.getTechnicalName())), CoLogger.Severity.DEBUG);
+                                CoLogger.Write("VAR: Container variables for '" + crDataProvider.Key.StringValue + "': " + string.Join(", ", variables.Select(v => v.Variable.getTechnicalName())), CoLogger.Severity.Verbose);
                             }
                             List<KeyValuePair<dramevel.ip.bi.@base.application.variables.IVariable, string>> launcherSetVariables =
                                 CrSession.Instance.LauncherParameters.GetVariables(variables, crDataProvider.Key.StringValue);
 
                             CoLogger.Write($"Variable count of data source {crDataProvider.Key.StringValue} matching to launcher: {launcherSetVariables?.Count ?? 0}",
                                 launcherSetVariables?.Any() == true
-                                    ? CoLogger.Severity.DEBUG
-                                    : CoLogger.Severity.WARNING);
+                                    ? CoLogger.Severity.Verbose
+                                    : CoLogger.Severity.Warning);
                             if (launcherSetVariables != null)
                             {
                                 foreach (KeyValuePair<dramevel.ip.bi.@base.application.variables.IVariable, string> pair in launcherSetVariables)
                                 {
                                     dramevel.ip.bi.@base.application.variables.IVariable biVar = pair.Key;
                                     string var2Val = pair.Value;
-                                    CoLogger.Write("Setting value of variable " + biVar.getTechnicalName() + " (" + biVar.getText() + ") -> " + var2Val, CoLogger.Severity.DEBUG);
+                                    CoLogger.Write("Setting value of variable " + biVar.getTechnicalName() + " (" + biVar.getText() + ") -> " + var2Val, CoLogger.Severity.Verbose);
                                     bool res = biVar.setInputString(var2Val);
-                                    CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}' value: {res}", CoLogger.Severity.DEBUG);
+                                    CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}' value: {res}", CoLogger.Severity.Verbose);
                                     if (res)
                                     {
                                         promptShown = CrePromptShown.Launcher;
@@ -841,10 +836,10 @@ namespace dramevel.ip.bi.pioneer.core.models
                                     {
                                         // Initialization by PP may have occured while the variables were still displayed
                                         // so the setting of the value is incorrect - reset and try again.
-                                        CoLogger.Write("Setting the variable value was not valid. For this reason, the variables are synchronized and the setting of the value is repeated.", CoLogger.Severity.DEBUG);
+                                        CoLogger.Write("Setting the variable value was not valid. For this reason, the variables are synchronized and the setting of the value is repeated.", CoLogger.Severity.Verbose);
                                         VariableContainer.CheckValues(crDataProvider, false);
                                         res = submittedSuccessful = biVar.setInputString(var2Val);
-                                        CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}': {res}, Value: {biVar.getInputString()}", CoLogger.Severity.DEBUG);
+                                        CoLogger.Write($"Result of setting variable '{biVar.getTechnicalName()}': {res}, Value: {biVar.getInputString()}", CoLogger.Severity.Verbose);
                                     }
                                 }
                                 // The removal happens per data source and only when a non-null
@@ -907,7 +902,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                 if (!BeforeFirstPromptDisplayVba(dpKeys.ToArray()))
                 {
-                    CoLogger.Write($"BeforeFirstPromptDisplayVba returned false\n", CoLogger.Severity.WARNING);
+                    CoLogger.Write($"BeforeFirstPromptDisplayVba returned false\n", CoLogger.Severity.Warning);
                 }
                 else
                 {
@@ -952,7 +947,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                             VariableContainer.AddMessageNoVariables();
                         }
                         canRefresh = VariableContainer.SubmitVariables(completeDataRequestPassed[0]);
-                        CoLogger.Write($"Result of submitting variables: {canRefresh}", CoLogger.Severity.DEBUG);
+                        CoLogger.Write($"Result of submitting variables: {canRefresh}", CoLogger.Severity.Verbose);
                     }
                 }
                 //
@@ -977,9 +972,9 @@ namespace dramevel.ip.bi.pioneer.core.models
                         {
                             return false;
                         }
-                        CoLogger.Write($"Submitting variables for data provider {completeDataRequestPassed[0]?.GetName()}", CoLogger.Severity.DEBUG);
+                        CoLogger.Write($"Submitting variables for data provider {completeDataRequestPassed[0]?.GetName()}", CoLogger.Severity.Verbose);
                         bool res = VariableContainer.SubmitVariables(completeDataRequestPassed[0]);
-                        CoLogger.Write($"Result of submitting variables: {res}", CoLogger.Severity.DEBUG);
+                        CoLogger.Write($"Result of submitting variables: {res}", CoLogger.Severity.Verbose);
                     }
 
                     // Variables that are still unsubmitted after the check fall back to showing
@@ -1019,9 +1014,9 @@ namespace dramevel.ip.bi.pioneer.core.models
                         {
                             VariableContainer.AddMessageNoVariables();
                         }
-                        CoLogger.Write("Submitting variable though no variables available.", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Submitting variable though no variables available.", CoLogger.Severity.Verbose);
                         bool res = VariableContainer.SubmitVariables();
-                        CoLogger.Write($"Result of submitting variables: {res}", CoLogger.Severity.DEBUG);
+                        CoLogger.Write($"Result of submitting variables: {res}", CoLogger.Severity.Verbose);
                     }
                 }
                 else // no prompt
@@ -1038,7 +1033,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                             return false;
                         }
                         bool res = VariableContainer.SubmitVariables();
-                        CoLogger.Write($"Result of submitting variables: {res}", CoLogger.Severity.DEBUG);
+                        CoLogger.Write($"Result of submitting variables: {res}", CoLogger.Severity.Verbose);
                     }
 
                     if (!VariableContainer.IsSubmitted())
@@ -1064,7 +1059,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     catch (Exception ex)
                     {
                         dp.InstantiationFailed = true;
-                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.ERROR, ex),
+                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, ex),
                                                          null);
                     }
                 }
@@ -1298,7 +1293,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 return;
             }
 
-            CoLogger.Write($"Releasing model application for {DocumentName?.StringValue} with closeConnections={closeConnections}", CoLogger.Severity.DEBUG);
+            CoLogger.Write($"Releasing model application for {DocumentName?.StringValue} with closeConnections={closeConnections}", CoLogger.Severity.Verbose);
             bool releaseConnectionContext = false;
 
             try
@@ -1337,7 +1332,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
             catch (Exception ex)
             {
-                CoLogger.Write($"Exception during Release of Application: {ex}", CoLogger.Severity.ERROR);
+                CoLogger.Write($"Exception during Release of Application: {ex}", CoLogger.Severity.Error);
             }
             finally
             {

@@ -1,10 +1,8 @@
 namespace dramevel.ip.bi.pioneer.core.models
 {
     // Import classes
-    using bali.interfaces;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl;
-    using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.identifier;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
     using dramevel.ip.bi.pioneer.common.models;
     using dramevel.ip.bi.pioneer.common.utils;
@@ -14,7 +12,6 @@ namespace dramevel.ip.bi.pioneer.core.models
     using dramevel.ip.bi.pioneer.core.models.items;
     using DrameVel.Cof.Interfaces.Logging;
     using dramevel.ip.bi.@base.application.message; 
-    using dramevel.ip.bi.pioneer.common.intercom; 
     using dramevel.ip.bi.pioneer.common.Logging;
 
     using dramevel.ip.bi.pioneer.common.messagehandling;  
@@ -22,8 +19,6 @@ namespace dramevel.ip.bi.pioneer.core.models
     using dramevel.ip.bi.pioneer.core.Configuration; 
     using dramevel.ip.bi.pioneer.common.Configuration; 
     using dramevel.ip.bi.pioneer.core.messagehandling;
-    using dramevel.ip.bi.bics.common;
-    using dramevel.ip.bi.bics.common.constants;
     /// <summary>
     /// Model item grid is the main class for tables and charts
     /// </summary>
@@ -212,7 +207,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             bool useNewLinesLegacyMode = new NewLinesConfiguration().UseNewLinesLegacyMode.Value;
             if (maxNumberOfNewLinesProfile > MAX_NUMBER_OF_NEW_LINES && useNewLinesLegacyMode)
             {
-                CoLogger.Write("NewLinesLegacyMode: NumberOfNewLines setting was " + maxNumberOfNewLinesProfile + " which is above MAX_NUMBER_OF_NEW_LINES of " + MAX_NUMBER_OF_NEW_LINES, CoLogger.Severity.WARNING);
+                CoLogger.Write("NewLinesLegacyMode: NumberOfNewLines setting was " + maxNumberOfNewLinesProfile + " which is above MAX_NUMBER_OF_NEW_LINES of " + MAX_NUMBER_OF_NEW_LINES, CoLogger.Severity.Warning);
                 maxNumberOfNewLinesProfile = MAX_NUMBER_OF_NEW_LINES;
             }
 

@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 components = this.Characteristic.createSelectionComponentList();
                 if (!components.supportsStringInput())
                 {
-                    CoLogger.Write(this.Characteristic.getName() + " does not support direct input!", CoLogger.Severity.ERROR);
+                    CoLogger.Write(this.Characteristic.getName() + " does not support direct input!", CoLogger.Severity.Error);
                 }
                 // Parsing is still attempted after the error log, so an unsupported list gives a
                 // null return only through the result of setInputString.

@@ -1,18 +1,15 @@
 using System;
 using System.Collections.Generic;
 
-using dramevel.ip.bi.@base.application.types;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.serialization;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.IpPlanner;
 using dramevel.ip.bi.pioneer.core.Interfaces;
 
 namespace dramevel.ip.bi.pioneer.core.models
@@ -139,7 +136,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
             int maxProcessingPriority = 0;
 
-            CoLogger.Write("List of planning object processorVariables:", CoLogger.Severity.INFO);
+            CoLogger.Write("List of planning object processorVariables:", CoLogger.Severity.Information);
 
             for (int i = 0; i < javaList.size(); i++)
             {
@@ -149,7 +146,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 {
                     IVariable processorIVar = processorVar.getVariable();
                     inputVarsList.Add(processorIVar);
-                    CoLogger.Write(string.Format("{0} {1}", processorVar.getTechnicalName(), processorVar.getProcessingPriority()), CoLogger.Severity.INFO);
+                    CoLogger.Write(string.Format("{0} {1}", processorVar.getTechnicalName(), processorVar.getProcessingPriority()), CoLogger.Severity.Information);
 
                     int processingPriority = processorIVar.getProcessingPriority();
                     if (processingPriority > maxProcessingPriority)   // remember max value
@@ -167,12 +164,12 @@ namespace dramevel.ip.bi.pioneer.core.models
                 inputVarsList.Sort(new CrVariable.IVariableProcessingPriorityComparer());
                 // The sorted names are only written when INFO logging is enabled, which avoids the
                 // loop otherwise.
-                if (CoLogger.IsLogged(CoLogger.Severity.INFO))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write("Sorted by processingPriority:", CoLogger.Severity.INFO);
+                    CoLogger.Write("Sorted by processingPriority:", CoLogger.Severity.Information);
                     foreach (IVariable pv in inputVarsList)
                     {
-                        CoLogger.Write(pv.getTechnicalName(), CoLogger.Severity.INFO);
+                        CoLogger.Write(pv.getTechnicalName(), CoLogger.Severity.Information);
                     }
                 }
                 return inputVarsList;

@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                     if (withMessage)
                     {
-                        CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.WARN, 103041);
+                        CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, 103041);
                         config.Var1 = pfu.Key.StringValue;
                         CrSession.Instance.Messenger.Add(config);
                     }
@@ -311,10 +311,10 @@ namespace dramevel.ip.bi.pioneer.core.models
             {
                 switch (pops.ObjectInfo.PlanningObjectType)
                 {
-                    case CoePlanningObjectType.PF:
+                    case CoePlanningObjectType.Function:
                         ((CrPlanningFunctionUsage)pops).Serialize(writer, forceCompressBicsStateXml);
                         break;
-                    case CoePlanningObjectType.PS:
+                    case CoePlanningObjectType.Sequence:
                         ((CrPlanningSequenceUsage)pops).Serialize(writer, forceCompressBicsStateXml);
                         break;
                     default:

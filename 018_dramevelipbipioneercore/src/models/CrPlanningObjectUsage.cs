@@ -31,6 +31,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
+using ArrayList = System.Collections.ArrayList;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {
@@ -842,7 +843,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                 // The cell address is resolved by the model application at call
                                 // time, so the value reflects the current sheet content.
                                 string resolveCell = ModelApplication.ResolveAddress(planningConfigEntry.CellReference);
-                                CoLogger.Write("Cell reference '" + planningConfigEntry.CellReference + "' with value '" + resolveCell + "'", CoLogger.Severity.Debug);
+                                CoLogger.Write("Cell reference '" + planningConfigEntry.CellReference + "' with value '" + resolveCell + "'", CoLogger.Severity.Verbose);
                                 result = result && SetPlanVariableValue(planningConfigEntry, resolveCell);
                             }
                         }
@@ -888,7 +889,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             // A null input is set as an empty string; the log line still shows the original null.
             bool result = planVariable.setInputString(inputString ?? "");
-            CoLogger.Write("Setting variable '" + planVariable.getTechnicalName() + "' with value '" + inputString + "' " + (result ? "succeeded" : "failed"), CoLogger.Severity.Debug);
+            CoLogger.Write("Setting variable '" + planVariable.getTechnicalName() + "' with value '" + inputString + "' " + (result ? "succeeded" : "failed"), CoLogger.Severity.Verbose);
             if (result)
             {
                 // checkValue runs only when setInputString succeeded, so the result is true only
@@ -1071,7 +1072,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             var planObjectInfo = new CoPlanningObjectInfo(CoePlanningObjectType.ALVL);
             // Only ALVL info that deserializes and points to a BackEnd system is accepted;
             // otherwise ObjectInfo keeps its previous value and false is returned.
-            bool validPlanObject = planObjectInfo.Deserialize(planningObjectNode) && (planObjectInfo.SystemInfo?.SystemType == SystemType.BackEnd);
+            bool validPlanObject = planObjectInfo.Deserialize(planningObjectNode) && (planObjectInfo.SystemInfo?.SystemType == SystemType.BW_SYSTEM);
             if (validPlanObject)
             {
                 ObjectInfo = planObjectInfo;
@@ -1082,7 +1083,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
             else
             {
-                CoLogger.Write(String.Format("PLAN: Failed to deserialize planning object. XML: {0}", planningObjectNode), CoLogger.Severity.Info);
+                CoLogger.Write(String.Format("PLAN: Failed to deserialize planning object. XML: {0}", planningObjectNode), CoLogger.Severity.Information);
             }
 
             //DeltaMode
@@ -1101,7 +1102,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 deltaModeNode = changedDataNode.XMLSelectSingleNode(XmlAlvlName);
                 if (deltaModeNode != null)
                 {
-                    CoPlanningObjectInfo info = new CoPlanningObjectInfo(CoePlanningObjectType.DeltaALVL)
+                    CoPlanningObjectInfo info = new CoPlanningObjectInfo(CoePlanningObjectType.ALVL)
                     {
                         Id = deltaModeNode.InnerText,
                         SystemInfo = ObjectInfo.SystemInfo,

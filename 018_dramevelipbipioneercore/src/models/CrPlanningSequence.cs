@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     // The listener is attached to the new object's processor, so changes to
                     // variable values reach onEvent. A missing processor is skipped.
                     BicsPlanningSequence.getVariableProcessor()
-                        ?.registerEventListener(IVariableProcessor.__Fields.VARIABLE_VALUE_CHANGE, this);
+                        ?.registerEventListener(IVariableProcessor.VARIABLE_VALUE_CHANGE, this);
                 }
             }
         }
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             if (this.BicsObject != null)
             {
                 BicsPlanningSequence.getVariableProcessor()
-                    ?.unregisterEventListener(IVariableProcessor.__Fields.VARIABLE_VALUE_CHANGE, this);
+                    ?.unregisterEventListener(IVariableProcessor.VARIABLE_VALUE_CHANGE, this);
             }
         }
 

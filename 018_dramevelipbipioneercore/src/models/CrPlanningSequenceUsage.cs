@@ -59,12 +59,12 @@ namespace dramevel.ip.bi.pioneer.core.models
                 throw new CoArgumentNullException(103036);
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 var text = string.Format("PLAN: Assign Planning Sequence {0} \n" +
                                          " System: {1}\n Id: {2}\n Name: {3}\n",
                     Key.Value, ObjectInfo.SystemInfo.SystemId, ObjectInfo.Id, ObjectInfo.Name);
-                CoLogger.Write(text, CoLogger.Severity.Debug);
+                CoLogger.Write(text, CoLogger.Severity.Verbose);
             }
 
             // UnAssign clears the saved variable state, so it is kept here and restored
@@ -200,11 +200,11 @@ namespace dramevel.ip.bi.pioneer.core.models
                         var value = inputField.getInputString();
                         inputFields.Add(techName, value);
                         CoLogger.Write("Save value '" + value + "' of variable " + techName + ".",
-                            CoLogger.Severity.Info);
+                            CoLogger.Severity.Information);
                     }
                 }
 
-                CoLogger.Write("synchronizeStateVariables", CoLogger.Severity.Info);
+                CoLogger.Write("synchronizeStateVariables", CoLogger.Severity.Information);
                 _crPlanningSequence.VariableProcessor.synchronizeStateVariables();
                 UpdatePlanObjectReferences();
             }
@@ -233,7 +233,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                         varValue = ModelApplication.ResolveAddress(config.CellReference);
                         CoLogger.Write("Variable " + techName + " uses cell reference " +
                                        config.CellReference + " with value '" + varValue + "'.",
-                            CoLogger.Severity.Info);
+                            CoLogger.Severity.Information);
                     }
                 }
                 else if (_valueConfiguration.TryGetValue(techName, out config) && config != null &&

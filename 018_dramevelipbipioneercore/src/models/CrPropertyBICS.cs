@@ -1,16 +1,12 @@
 using System;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.bics.dataaccess.consumer.dataarea;
-using dramevel.ip.bi.bics.dataaccess.consumer.navigation;
-using dramevel.ip.bi.@base.enumerator;
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.result;
-using dramevel.ip.bi.@base.query;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -242,10 +238,10 @@ namespace dramevel.ip.bi.pioneer.core.models
                 (eventArgs is CrSelector.EventArgs selectorArgs &&
                  selectorArgs.Type == CrSelector.EventType.Changed) ||
                 (pfPropertyChangedEventArgs != null &&
-                 pfPropertyChangedEventArgs.Type == CoPropertyBase.EventType.Changed &&
+                 pfPropertyChangedEventArgs.Type == CoPropertyBase.EventType.PropertyValueChanged &&
                  pfPropertyChangedEventArgs.Property.Name == "PlanFunctionFilter") ||
                 (pfPropertyChangedEventArgs != null &&
-                 pfPropertyChangedEventArgs.Type == CoPropertyBase.EventType.Changed &&
+                 pfPropertyChangedEventArgs.Type == CoPropertyBase.EventType.PropertyValueChanged &&
                  pfPropertyChangedEventArgs.Property.Name == "PropertyPlanConfigEntry" &&
                  pfPropertyChangedEventArgs.Property.Value is CrPlanningConfigEntry entry &&
                  entry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Filter)
@@ -367,7 +363,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             bool result = VariableProcessor.checkValues(true);
             if (! result)
             {
-                CoLogger.Write("VariableProcessor.checkValues = false --> updateVariableValuesDelegate", CoLogger.Severity.PATH);
+                CoLogger.Write("VariableProcessor.checkValues = false --> updateVariableValuesDelegate", CoLogger.Severity.Path);
                 // The caller refreshes the variable values before the mandatory check, so the
                 // check sees current input.
                 updateVariableValuesDelegate();
@@ -385,7 +381,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     }
                 }
 
-                CoLogger.Write("VariableProcessor.checkValues = false --> applySampleValues", CoLogger.Severity.PATH);
+                CoLogger.Write("VariableProcessor.checkValues = false --> applySampleValues", CoLogger.Severity.Path);
                 // if there are some non-mandatory variables, check only non-mandatory ones and apply sample values
                 result = VariableProcessor.applySampleValues(true);
 
@@ -411,7 +407,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 if (!VariableProcessor.isSubmitted())
                 {
                     int errorCode = 109001;
-                    CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Info, errorCode);
+                    CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Success, errorCode);
                     config.InsertAtPosition = 0;
                     CrSession.Instance.Messenger.Add(config, null);
                 }
@@ -478,7 +474,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                     }
                                     else
                                     {
-                                        CoLogger.Write("Filter value could not be assigned: " + filterString + " to characteristic: " + selectorCharacteristic.getName(), CoLogger.Severity.ERROR);
+                                        CoLogger.Write("Filter value could not be assigned: " + filterString + " to characteristic: " + selectorCharacteristic.getName(), CoLogger.Severity.Error);
                                     }
                                 }
                             }

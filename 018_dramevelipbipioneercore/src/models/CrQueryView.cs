@@ -23,6 +23,7 @@ using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse;
 using dramevel.ip.bi.pioneer.core.Connections.Interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {
@@ -222,7 +223,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     iQueryView.registerEventListener(EventTypes.RESULT_SET_CHANGED, this);
                     if (iQueryView.hasVariables())
                     {
-                        iQueryView.getVariableProcessor().registerEventListener(IVariableProcessor.__Fields.VARIABLES_SUBMITTED, this);
+                        iQueryView.getVariableProcessor().registerEventListener(IVariableProcessor.VARIABLES_SUBMITTED, this);
                     }
                 }
             }
@@ -1051,7 +1052,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 iQueryView.unregisterEventListener(EventTypes.RESULT_SET_CHANGED, this);
                 if (iQueryView.hasVariables())
                 {
-                    iQueryView.getVariableProcessor().unregisterEventListener(IVariableProcessor.__Fields.VARIABLES_SUBMITTED, this);
+                    iQueryView.getVariableProcessor().unregisterEventListener(IVariableProcessor.VARIABLES_SUBMITTED, this);
                 }
                 // Clearing the object goes back through the BicsObject setter, where the null
                 // guard stops any further unregistering. After this, QueryView returns null, and
@@ -1081,7 +1082,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 // Characteristic wrappers are dropped only after variables are submitted, because
                 // that can change the set of characteristics. An ordinary result set change keeps
                 // them, together with any state held on them.
-                if (eventArgs.BicsEvent != null && eventArgs.BicsEvent.getType().Equals(IVariableProcessor.__Fields.VARIABLES_SUBMITTED))
+                if (eventArgs.BicsEvent != null && eventArgs.BicsEvent.getType().Equals(IVariableProcessor.VARIABLES_SUBMITTED))
                 {
                     mCharDic = new Dictionary<string, CrQvCharacteristic>();
                 }

@@ -11,7 +11,6 @@ using dramevel.ip.bi.pioneer.common.models;
 using System;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.util;
 using dramevel.ip.bi.@base.service.xml;
 
 namespace dramevel.ip.bi.pioneer.core.models
@@ -95,17 +94,17 @@ namespace dramevel.ip.bi.pioneer.core.models
 		{
 			if (iCommand is CoCommandCut)
 			{
-				cResult = CoeCommandAllowed.Allowed;
+				cResult = CoeCommandAllowed.Yes;
 			}
 			else
 			if (iCommand is CoCommandCopy)
 			{
-				cResult = CoeCommandAllowed.Allowed;
+				cResult = CoeCommandAllowed.Yes;
 			}
 			else
 			if (iCommand is CoCommandPaste)
 			{
-				cResult = CoeCommandAllowed.Allowed;
+				cResult = CoeCommandAllowed.Yes;
 			}
 		}
 		
@@ -138,7 +137,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 						{
 							lPastePositions.AllowedPositions.Add(CoePastePosition.Before);
 							lPastePositions.AllowedPositions.Add(CoePastePosition.After);
-							lPastePositions.AllowedPositions.Add(CoePastePosition.Exchange);
+							lPastePositions.AllowedPositions.Add(CoePastePosition.OnElement);
 							lPastePositions.DefaultPosition = CoePastePosition.After;
 						}
 					}
@@ -212,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                             lResult = lQvCharacteristic.InsertAttributeBefore(iSourceAttribute, iTargetAttribute);
                         }
                         break;
-                    case CoePastePosition.Exchange:
+                    case CoePastePosition.OnElement:
                         {
                             lResult = lQvCharacteristic.ExchangeAttributes(iSourceAttribute, iTargetAttribute);
                             // After an exchange the remaining sources are placed after the

@@ -20,6 +20,8 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.Configuration;
+using dramevel.ip.bi.@base.application.@base;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {
@@ -181,7 +183,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                             // pasted INTO, whatever this axis is.
                             if (lChar.getAxis().getAxisName() == dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.FREE)
                             {
-                                result.AllowedPositions.Add(CoePastePosition.INTO);
+                                result.AllowedPositions.Add(CoePastePosition.OnElement);
                                 break;
                             }
                             dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList characteristics = Axis.getCharacteristics();
@@ -204,7 +206,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                 if (lMaChar.Equals(lChar))
                                 {
                                     iPasteInfo.DropTarget = (ICoModelPasteable)CrQueryView.GetCharacteristic(lMaChar.getName());
-                                    result.AllowedPositions.Add(CoePastePosition.INTO);
+                                    result.AllowedPositions.Add(CoePastePosition.OnElement);
                                 }
                             }
                             break;
@@ -238,9 +240,9 @@ namespace dramevel.ip.bi.pioneer.core.models
                                     // alone; the list then holds a duplicate entry.
                                     if ((lChar is IQvStructure) && !lChar.isHierarchyAssigned() && iPasteInfo.SourceContext.Views.Count == 1)
                                     {
-                                        result.AllowedPositions.Add(CoePastePosition.INTO);
+                                        result.AllowedPositions.Add(CoePastePosition.OnElement);
                                     }
-                                    result.AllowedPositions.Add(CoePastePosition.INTO);
+                                    result.AllowedPositions.Add(CoePastePosition.OnElement);
                                     break;
                                 }
                                 dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList characteristics = Axis.getCharacteristics();
@@ -259,7 +261,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                     if (lMaChar.Equals(lChar))
                                     {
                                         iPasteInfo.DropTarget = (ICoModelPasteable)CrQueryView.GetCharacteristic(lMaChar.getName());
-                                        result.AllowedPositions.Add(CoePastePosition.INTO);
+                                        result.AllowedPositions.Add(CoePastePosition.OnElement);
                                         // A member of a structure with a hierarchy assigned clears
                                         // all positions, so such a paste is refused.
                                         if ((lChar is IQvStructure) && lChar.isHierarchyAssigned())
@@ -310,8 +312,8 @@ namespace dramevel.ip.bi.pioneer.core.models
                                         break;
                                     }
 
-                                    result.AllowedPositions.Add(CoePastePosition.INTO);
-                                    result.DefaultPosition = CoePastePosition.INTO;
+                                    result.AllowedPositions.Add(CoePastePosition.OnElement);
+                                    result.DefaultPosition = CoePastePosition.OnElement;
                                     break;
                                 }
                                 else
@@ -342,8 +344,8 @@ namespace dramevel.ip.bi.pioneer.core.models
                                                 {
                                                     break;
                                                 }
-                                                result.AllowedPositions.Add(CoePastePosition.INTO);
-                                                result.DefaultPosition = CoePastePosition.INTO;
+                                                result.AllowedPositions.Add(CoePastePosition.OnElement);
+                                                result.DefaultPosition = CoePastePosition.OnElement;
                                                 break;
                                             }
                                             else if (Axis.getAxisName() == dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.FREE && CrQvCharacteristic.checkRemoveDrilldownAllowed(lCharacteristic) == false)
@@ -352,8 +354,8 @@ namespace dramevel.ip.bi.pioneer.core.models
                                             }
                                             else
                                             {
-                                                result.AllowedPositions.Add(CoePastePosition.INTO);
-                                                result.DefaultPosition = CoePastePosition.INTO;
+                                                result.AllowedPositions.Add(CoePastePosition.OnElement);
+                                                result.DefaultPosition = CoePastePosition.OnElement;
                                                 break;
                                             }
                                         }

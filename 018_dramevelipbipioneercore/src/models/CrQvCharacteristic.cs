@@ -26,17 +26,17 @@ namespace dramevel.ip.bi.pioneer.core.models
     using dramevel.ip.bi.pioneer.common.commands;
     using dramevel.ip.bi.pioneer.common.Configuration;
     using dramevel.ip.bi.pioneer.common.models;
-    using dramevel.ip.bi.pioneer.common.newmessage;
     using dramevel.ip.bi.pioneer.common.utils;
     using dramevel.ip.bi.pioneer.common.views;
     using dramevel.ip.bi.pioneer.core.commands;
     using dramevel.ip.bi.pioneer.core.Configuration;
     using dramevel.ip.bi.pioneer.core.main;
     using dramevel.ip.bi.pioneer.core.utils;
-    using dramevel.ip.bi.pioneer.core.models.datasources;
     using dramevel.ip.bi.pioneer.core.models.properties;
 	using dramevel.ip.bi.pioneer.core.pasting;
-	using dramevel.ip.bi.pioneer.common.Extensions;
+	using String = System.String;
+	using Exception = System.Exception;
+	using Object = System.Object;
 
 	/// <summary>
 	/// Model adapter for one query-view characteristic. It listens to state changes of the bound
@@ -326,15 +326,15 @@ namespace dramevel.ip.bi.pioneer.core.models
 			// For any other command cResult stays as passed in.
 			if (iCommand is CoCommandCut)
 			{
-				cResult = CoeCommandAllowed.ALLOWED;
+				cResult = CoeCommandAllowed.Yes;
 			}
 			else if (iCommand is CoCommandCopy)
 			{
-				cResult = CoeCommandAllowed.ALLOWED;
+				cResult = CoeCommandAllowed.Yes;
 			}
 			else if (iCommand is CoCommandPaste)
 			{
-				cResult = CoeCommandAllowed.ALLOWED;
+				cResult = CoeCommandAllowed.Yes;
 			}
 		}
 
@@ -435,7 +435,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 			else if (lSourceModel is CrClipboardElements)
 			{
 				// any characteristic or measure from a different model can be pasted, so also in Filter allowed
-				lResult.AllowedPositions.Add(CoePastePosition.INSIDE);
+				lResult.AllowedPositions.Add(CoePastePosition.OnElement);
 			}
 
 			return lResult;
@@ -453,13 +453,13 @@ namespace dramevel.ip.bi.pioneer.core.models
 			{
 				if (iPositions != null)
 				{
-					if (iPositions.AllowedPositions.Contains(CoePastePosition.BEFORE))
+					if (iPositions.AllowedPositions.Contains(CoePastePosition.Before))
 					{
-						iPositions.AllowedPositions.Remove(CoePastePosition.BEFORE);
+						iPositions.AllowedPositions.Remove(CoePastePosition.Before);
 					}
-					if (iPositions.AllowedPositions.Contains(CoePastePosition.AFTER))
+					if (iPositions.AllowedPositions.Contains(CoePastePosition.After))
 					{
-						iPositions.AllowedPositions.Remove(CoePastePosition.AFTER);
+						iPositions.AllowedPositions.Remove(CoePastePosition.After);
 					}
 				}
 			}
@@ -548,10 +548,10 @@ namespace dramevel.ip.bi.pioneer.core.models
 		/// <param name="iPastePositions">Paste Target</param>
 		private void PasteCharacteristicAllowedFromRowsOrColumnsToRowsOrColumnsAxis(CoPastePositions iPastePositions)
 		{
-			iPastePositions.AllowedPositions.Add(CoePastePosition.BEFORE);
-			iPastePositions.AllowedPositions.Add(CoePastePosition.AFTER);
-			iPastePositions.AllowedPositions.Add(CoePastePosition.INSIDE);
-			iPastePositions.DefaultPosition = CoePastePosition.AFTER;
+			iPastePositions.AllowedPositions.Add(CoePastePosition.Before);
+			iPastePositions.AllowedPositions.Add(CoePastePosition.After);
+			iPastePositions.AllowedPositions.Add(CoePastePosition.OnElement);
+			iPastePositions.DefaultPosition = CoePastePosition.After;
 		}
 
 		/// <summary>
@@ -563,10 +563,10 @@ namespace dramevel.ip.bi.pioneer.core.models
 			// Only paste if removing the drilldown of the source is allowed
 			if (checkRemoveDrilldownAllowed(iSourceCharacteristic))
 			{
-				iPastePositions.AllowedPositions.Add(CoePastePosition.BEFORE);
-				iPastePositions.AllowedPositions.Add(CoePastePosition.INSIDE);
-				iPastePositions.AllowedPositions.Add(CoePastePosition.AFTER);
-				iPastePositions.DefaultPosition = CoePastePosition.AFTER;
+				iPastePositions.AllowedPositions.Add(CoePastePosition.Before);
+				iPastePositions.AllowedPositions.Add(CoePastePosition.OnElement);
+				iPastePositions.AllowedPositions.Add(CoePastePosition.After);
+				iPastePositions.DefaultPosition = CoePastePosition.After;
 			}
 		}
 
@@ -583,14 +583,14 @@ namespace dramevel.ip.bi.pioneer.core.models
 				return;
 			}
 
-			iPastePositions.AllowedPositions.Add(CoePastePosition.BEFORE);
-			iPastePositions.AllowedPositions.Add(CoePastePosition.AFTER);
-			iPastePositions.DefaultPosition = CoePastePosition.AFTER;
+			iPastePositions.AllowedPositions.Add(CoePastePosition.Before);
+			iPastePositions.AllowedPositions.Add(CoePastePosition.After);
+			iPastePositions.DefaultPosition = CoePastePosition.After;
 
 			// Remove Drilldown if we have a single selection on the free characteristic
 			if (checkRemoveDrilldownAllowed(this.Characteristic))
 			{
-				iPastePositions.AllowedPositions.Add(CoePastePosition.INSIDE);
+				iPastePositions.AllowedPositions.Add(CoePastePosition.OnElement);
 			}
 		}
 
@@ -617,13 +617,13 @@ namespace dramevel.ip.bi.pioneer.core.models
 							// positions with BEFORE and AFTER, while the same characteristic only
 							// adds INSIDE.
 							lPositions.AllowedPositions.Clear();
-							lPositions.AllowedPositions.Add(CoePastePosition.BEFORE);
-							lPositions.AllowedPositions.Add(CoePastePosition.AFTER);
+							lPositions.AllowedPositions.Add(CoePastePosition.Before);
+							lPositions.AllowedPositions.Add(CoePastePosition.After);
 						}
 						// in the same characteristic, so we can paste it via drag and drop on the section - simplified
 						else
 						{
-							lPositions.AllowedPositions.Add(CoePastePosition.INSIDE);
+							lPositions.AllowedPositions.Add(CoePastePosition.OnElement);
 						}
 					}
 				}
@@ -650,13 +650,13 @@ namespace dramevel.ip.bi.pioneer.core.models
 			if (this.Characteristic.getName() != lSourceCharacteristic.getName())
 			{
 				lPositions.AllowedPositions.Clear();
-				lPositions.AllowedPositions.Add(CoePastePosition.BEFORE);
-				lPositions.AllowedPositions.Add(CoePastePosition.AFTER);
+				lPositions.AllowedPositions.Add(CoePastePosition.Before);
+				lPositions.AllowedPositions.Add(CoePastePosition.After);
 			}
 			// in the same characteristic, so we can paste it via drag and drop on the section - simplified
 			else
 			{
-				lPositions.AllowedPositions.Add(CoePastePosition.INSIDE);
+				lPositions.AllowedPositions.Add(CoePastePosition.OnElement);
 			}
 		}
 
@@ -682,13 +682,13 @@ namespace dramevel.ip.bi.pioneer.core.models
 						if (this.Characteristic.getName() != lSourceCharacteristic.getName())
 						{
 							lPositions.AllowedPositions.Clear();
-							lPositions.AllowedPositions.Add(CoePastePosition.BEFORE);
-							lPositions.AllowedPositions.Add(CoePastePosition.AFTER);
+							lPositions.AllowedPositions.Add(CoePastePosition.Before);
+							lPositions.AllowedPositions.Add(CoePastePosition.After);
 						}
 						// in the same characteristic, so we can paste it via drag and drop on the section - simplified
 						else
 						{
-							lPositions.AllowedPositions.Add(CoePastePosition.INSIDE);
+							lPositions.AllowedPositions.Add(CoePastePosition.OnElement);
 						}
 					}
 				}
@@ -717,13 +717,13 @@ namespace dramevel.ip.bi.pioneer.core.models
 						if (this.Characteristic.getName() != lSourceCharacteristic.getName())
 						{
 							lPositions.AllowedPositions.Clear();
-							lPositions.AllowedPositions.Add(CoePastePosition.BEFORE);
-							lPositions.AllowedPositions.Add(CoePastePosition.AFTER);
+							lPositions.AllowedPositions.Add(CoePastePosition.Before);
+							lPositions.AllowedPositions.Add(CoePastePosition.After);
 						}
 						// in the same characteristic, so we can paste it via drag and drop on the section - simplified
 						else
 						{
-							lPositions.AllowedPositions.Add(CoePastePosition.INSIDE);
+							lPositions.AllowedPositions.Add(CoePastePosition.OnElement);
 						}
 					}
 				}
@@ -754,7 +754,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 							// Result members never get INSIDE.
 							if (lSourceCharacteristicMember.getType() != MemberType.RESULT)
 							{
-								lPositions.AllowedPositions.Add(CoePastePosition.INSIDE);
+								lPositions.AllowedPositions.Add(CoePastePosition.OnElement);
 							}
 
 							if (this.Characteristic is IQvStructure)
@@ -764,7 +764,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 								if (lStructure.isHierarchyAssigned())
 								{
 									// Structures with a hierarchy never get INSIDE.
-									lPositions.AllowedPositions.Remove(CoePastePosition.INSIDE);
+									lPositions.AllowedPositions.Remove(CoePastePosition.OnElement);
 									return;
 								}
 
@@ -773,7 +773,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 								{
 									// Key-figure structures on the free axis do not get INSIDE
 									// either.
-									lPositions.AllowedPositions.Remove(CoePastePosition.INSIDE);
+									lPositions.AllowedPositions.Remove(CoePastePosition.OnElement);
 									return;
 								}
 
@@ -786,8 +786,8 @@ namespace dramevel.ip.bi.pioneer.core.models
 							// Members of another characteristic replace whatever was collected
 							// with BEFORE and AFTER.
 							lPositions.AllowedPositions.Clear();
-							lPositions.AllowedPositions.Add(CoePastePosition.BEFORE);
-							lPositions.AllowedPositions.Add(CoePastePosition.AFTER);
+							lPositions.AllowedPositions.Add(CoePastePosition.Before);
+							lPositions.AllowedPositions.Add(CoePastePosition.After);
 						}
 					}
 				}
@@ -1280,7 +1280,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 			List lSortedFilteredMembers = null;
             
             IComponentList lFilterComponentList = iCharacteristic.getSelectionState();
-            lFilteredMembers = iCharacteristic.getMembers(lFilterComponentList);
+            lFilteredMembers = iCharacteristic.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)lFilterComponentList);
 			ISorting lSorting = iCharacteristic.getResultSetSorting();
 
 			// Check if predefined sorting exists for the characteristic
@@ -1644,18 +1644,18 @@ namespace dramevel.ip.bi.pioneer.core.models
                 // later items follow it.
                 switch (iPastePosition)
                 {
-                    case CoePastePosition.BEFORE:        // Add on the left side and new characteristic is visible, exchange otherwise
+                    case CoePastePosition.Before:        // Add on the left side and new characteristic is visible, exchange otherwise
                         lResult = lCrQvAxis.InsertCharacteristicBefore(iSourceCharacteristic, iTargetCharacteristic);
                         break;
-                    case CoePastePosition.INSIDE:             // drill down if possible, if not: Add on the right side and new characteristic is visible, exchange otherwise
+                    case CoePastePosition.OnElement:             // drill down if possible, if not: Add on the right side and new characteristic is visible, exchange otherwise
                         lResult = lCrQvAxis.ExchangeCharacteristics(iSourceCharacteristic, iTargetCharacteristic);
                         if (lResult == true)
                         {
                             iTargetCharacteristic = iSourceCharacteristic;
-                            iPastePosition = CoePastePosition.AFTER;
+                            iPastePosition = CoePastePosition.After;
                         }
                         break;
-                    case CoePastePosition.AFTER:      // Add to the end of the selected row/column, if allowed
+                    case CoePastePosition.After:      // Add to the end of the selected row/column, if allowed
                         lResult = lCrQvAxis.InsertCharacteristicAfter(iSourceCharacteristic, iTargetCharacteristic);
                         if (lResult == true)
                         {
@@ -2752,7 +2752,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 			{
 				// Move the dependent members to dependent list
 				// Reduce database pressure
-				_dependentMembers = this.Characteristic.getMembers(coordinatedSelection);
+				_dependentMembers = this.Characteristic.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)coordinatedSelection);
 			}
 
 			// Loop through the dependent members

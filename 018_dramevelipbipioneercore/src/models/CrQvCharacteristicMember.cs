@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.command.impl;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models.properties;
 using dramevel.ip.bi.@base.application.@base;
@@ -108,13 +107,13 @@ namespace dramevel.ip.bi.pioneer.core.models
                         //SDK-17809
                         if ((!charactristic.isHierarchyAssigned() || !charactristic.getHierarchy().isActive()))
                         {
-                            cResult = CoeCommandAllowed.PERFORMABLE;
+                            cResult = CoeCommandAllowed.Yes;
                         }
                         else
                         {
                             if (((IMdHierarchy)charactristic.getHierarchy()).isTransient())
                             {
-                                cResult = CoeCommandAllowed.PERFORMABLE;
+                                cResult = CoeCommandAllowed.Yes;
                             }
                         }
                     }
@@ -236,16 +235,16 @@ namespace dramevel.ip.bi.pioneer.core.models
                 return;
             }
 
-            positions.AllowedPositions.Add(CoePastePosition.BEFORE);
-            positions.AllowedPositions.Add(CoePastePosition.AFTER);
-            positions.DefaultPosition = CoePastePosition.AFTER;
+            positions.AllowedPositions.Add(CoePastePosition.Before);
+            positions.AllowedPositions.Add(CoePastePosition.After);
+            positions.DefaultPosition = CoePastePosition.After;
         }
 
         internal void PasteAllowedCharacteristicMember(CoPasteInfo iPasteInfo, CoPastePositions lPositions)
         {
-            lPositions.AllowedPositions.Add(CoePastePosition.BEFORE);
-            lPositions.AllowedPositions.Add(CoePastePosition.AFTER);
-            lPositions.DefaultPosition = CoePastePosition.AFTER;
+            lPositions.AllowedPositions.Add(CoePastePosition.Before);
+            lPositions.AllowedPositions.Add(CoePastePosition.After);
+            lPositions.DefaultPosition = CoePastePosition.After;
 
             ICharacteristic target = CharacteristicMember.getCharacteristic();
 
@@ -260,10 +259,10 @@ namespace dramevel.ip.bi.pioneer.core.models
                 {
                     if (iPasteInfo.SourceContext.Views.Count == 1)
                     {
-                        lPositions.AllowedPositions.Remove(CoePastePosition.BEFORE);
-                        lPositions.AllowedPositions.Remove(CoePastePosition.AFTER);
-                        lPositions.AllowedPositions.Add(CoePastePosition.ON);
-                        lPositions.DefaultPosition = CoePastePosition.ON;
+                        lPositions.AllowedPositions.Remove(CoePastePosition.Before);
+                        lPositions.AllowedPositions.Remove(CoePastePosition.After);
+                        lPositions.AllowedPositions.Add(CoePastePosition.OnElement);
+                        lPositions.DefaultPosition = CoePastePosition.OnElement;
                     }
                     else
                     {
@@ -360,7 +359,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                         if (!iQVChar.getSelectionState().containsMember(iBICSSourceMember))
                                         {
                                             iQVChar.getSelectionState().addMember(iBICSSourceMember);
-                                            if (lPastePosition == CoePastePosition.ON)
+                                            if (lPastePosition == CoePastePosition.OnElement)
                                             {
                                                 removeMem = mTarget;
                                             }
@@ -390,7 +389,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                             predefinedMembersOrder.remove(iBICSSourceMember);
                                         }
 
-                                        if (lPastePosition == CoePastePosition.ON && list.contains(mTarget.CharacteristicMember))
+                                        if (lPastePosition == CoePastePosition.OnElement && list.contains(mTarget.CharacteristicMember))
                                         {
                                             predefinedMembersOrder.remove(mTarget.CharacteristicMember);
                                         }
@@ -405,12 +404,12 @@ namespace dramevel.ip.bi.pioneer.core.models
                                         // for ON also the source, already appears in the
                                         // predefined order. Otherwise the order is rebuilt below
                                         // from the members as they are currently displayed.
-                                        if ((lPastePosition == CoePastePosition.BEFORE || lPastePosition == CoePastePosition.AFTER) && targetIndex >= 0 ||
-                                            lPastePosition == CoePastePosition.ON && targetIndex >= 0 && sourceIndex >= 0)
+                                        if ((lPastePosition == CoePastePosition.Before || lPastePosition == CoePastePosition.After) && targetIndex >= 0 ||
+                                            lPastePosition == CoePastePosition.OnElement && targetIndex >= 0 && sourceIndex >= 0)
                                         {
                                             switch (lPastePosition)
                                             {
-                                                case CoePastePosition.AFTER:
+                                                case CoePastePosition.After:
                                                     {
                                                         if (!list.contains(iBICSSourceMember))
                                                         {
@@ -424,7 +423,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                                         fResult = true;
                                                         break;
                                                     }
-                                                case CoePastePosition.BEFORE:
+                                                case CoePastePosition.Before:
                                                     {
                                                         if (!list.contains(iBICSSourceMember))
                                                         {
@@ -437,7 +436,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                                         fResult = true;
                                                         break;
                                                     }
-                                                case CoePastePosition.ON:
+                                                case CoePastePosition.OnElement:
                                                     {
                                                         //Normalize
                                                         if (sourceIndex < targetIndex)
@@ -474,7 +473,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                                         // paste anchored on the source, so any further
                                                         // selected members are placed behind the one just
                                                         // moved.
-                                                        lPastePosition = CoePastePosition.AFTER;
+                                                        lPastePosition = CoePastePosition.After;
                                                         fResult = true;
                                                         break;
                                                     }
@@ -529,7 +528,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                                     oldPredefinedMembers.add(orderIterator.next());
                                                 }
 
-                                                orderIterator = iQVChar.getMembers(iQVChar.getSelectionState()).iterator();
+                                                orderIterator = iQVChar.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)iQVChar.getSelectionState()).iterator();
                                                 while (orderIterator.hasNext())
                                                 {
                                                     var item2 = orderIterator.next();
@@ -549,7 +548,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                                             switch (lPastePosition)
                                             {
-                                                case CoePastePosition.BEFORE:
+                                                case CoePastePosition.Before:
                                                     {
                                                         while (notPastedRemainingIterator.hasNext())
                                                         {
@@ -579,7 +578,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                                         fResult = true;
                                                         break;
                                                     }
-                                                case CoePastePosition.AFTER:
+                                                case CoePastePosition.After:
                                                     {
                                                         while (notPastedRemainingIterator.hasNext())
                                                         {
@@ -608,7 +607,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                                         fResult = true;
                                                         break;
                                                     }
-                                                case CoePastePosition.ON:
+                                                case CoePastePosition.OnElement:
                                                     {
                                                         // Swap while rebuilding: whichever of source and
                                                         // target is met first is held back and its slot
@@ -677,7 +676,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                                             }
                                                         }
                                                         mTarget = source;
-                                                        lPastePosition = CoePastePosition.AFTER;
+                                                        lPastePosition = CoePastePosition.After;
                                                         fResult = true;
                                                         break;
                                                     }
@@ -895,7 +894,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                     // The selected members are read before the selection is cleared, then every
                     // member except this one is added back.
-                    fRMMembers = iQVChar.getMembers(iQVChar.getSelectionState());
+                    fRMMembers = iQVChar.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)iQVChar.getSelectionState());
                     iQVChar.getSelectionState().getComponents().clear();
 
                     if (fRMMembers != null)

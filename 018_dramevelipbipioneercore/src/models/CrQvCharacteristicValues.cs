@@ -1,6 +1,7 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
+using dramevel.ip.bi.pioneer.core.models.properties;
 namespace dramevel.ip.bi.pioneer.core.models
 {
 	public class CrQvCharacteristicValues : ICoModel

@@ -1,5 +1,4 @@
 using dramevel.ip.bi.pioneer.core.Interfaces;
-using dramevel.ip.bi.pioneer.common.collections;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.core.selector;

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.pioneer.core.models
     /// Defines a single selector in UI for pioneer.
     /// </summary>
     [Serializable]
-    public class CrSelector : CrBicsBase, dramevel.ip.bi.bics.@base.@event.IEventListener, IReleasable
+    public class CrSelector : CrBicsBase, dramevel.ip.bi.@base.@event.IEventListener, IReleasable
     {
         #region EventArgs
 
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             private EventType mType;
             private CrSelector mCrSelector;
-            private dramevel.ip.bi.bics.@base.@event.IEvent mBicsEvent;
+            private dramevel.ip.bi.@base.@event.IEvent mBicsEvent;
 
             public EventType Type
             {
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 set { mCrSelector = value; }
             }
 
-            public dramevel.ip.bi.bics.@base.@event.IEvent BicsEvent
+            public dramevel.ip.bi.@base.@event.IEvent BicsEvent
             {
                 get { return this.mBicsEvent; }
                 set { mBicsEvent = value; }
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 this.mCrSelector = iCrSelector;
             }
 
-            public EventArgs(EventType iType, CrSelector iCrSelector, dramevel.ip.bi.bics.@base.@event.IEvent iBicsEvent)
+            public EventArgs(EventType iType, CrSelector iCrSelector, dramevel.ip.bi.@base.@event.IEvent iBicsEvent)
             { 
                 this.mType = iType;
                 this.mCrSelector = iCrSelector;
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     // checks the same condition again.
                     if (selector.hasVariables())
                     {
-                        selector.getVariableProcessor().registerEventListener(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.__Fields.VARIABLES_SUBMITTED, this);
+                        selector.getVariableProcessor().registerEventListener(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLES_SUBMITTED, this);
                     }                       
                 }
             }
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// Callback method for events from Gui Layer.
         /// Propagates endusers modfications to lower levels.
         /// </summary>
-        public override void onEvent(dramevel.ip.bi.bics.@base.@event.IEvent iEvent)
+        public override void onEvent(dramevel.ip.bi.@base.@event.IEvent iEvent)
         {
             // State changes and variable submissions both arrive here and are raised as
             // SelectorChanged.
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 selector.unregisterEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
                 if (selector.hasVariables())
                 {
-                    selector.getVariableProcessor().unregisterEventListener(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.__Fields.VARIABLES_SUBMITTED, this);
+                    selector.getVariableProcessor().unregisterEventListener(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLES_SUBMITTED, this);
                 }
             }
         }

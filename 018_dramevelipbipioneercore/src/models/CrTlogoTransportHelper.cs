@@ -47,12 +47,12 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// </summary>
         public static IEnumerable<(string ds, string syscon)> GetDsToBeTransported(IDictionary<string, string> dsQueryPairs, bool takeMissingEntries = false)
         {
-            CoLogger.Write("TLOGO: Alias to be checked for transport:\r\n\r\n" + dsQueryPairs.OrderBy(kvp => kvp.Key).ToTabularString(), CoLogger.Severity.DevTrace, AoPluginLogCategory.Connection);
+            CoLogger.Write("TLOGO: Alias to be checked for transport:\r\n\r\n" + dsQueryPairs.OrderBy(kvp => kvp.Key).ToTabularString(), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             // Distinct drops repeated rows first, so a duplicate row does not count as two
             // candidates and make a match ambiguous.
             var backendTable = CrSession.Instance.TlogoXrefList.Distinct().ToList();
-            if (CoLogger.IsLogged(CoLogger.Severity.DevTrace))
-                CoLogger.Write("TLOGO: Content of RSAOOBJXREF table:\r\n\r\n" + backendTable.OrderBy(e => e.SystemAlias).ToTabularString(), CoLogger.Severity.DevTrace, AoPluginLogCategory.Connection);
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
+                CoLogger.Write("TLOGO: Content of RSAOOBJXREF table:\r\n\r\n" + backendTable.OrderBy(e => e.SystemAlias).ToTabularString(), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
             // The full alias match is tried first; the prefix match is used only when that fails.
             // Sorting by key keeps the log output and the result order stable.
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 .OrderBy(a => a.kvp.Key)
                 .Select(a => new TransportResult(a.kvp.Key, a.match.syscon, a.match.success))
                 .ToList();
-            CoLogger.Write("TLOGO: Transport match results:\r\n\r\n" + matchingResults.ToTabularString(), CoLogger.Severity.DevTrace, AoPluginLogCategory.Connection);
+            CoLogger.Write("TLOGO: Transport match results:\r\n\r\n" + matchingResults.ToTabularString(), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             
             // To display warnings in the end of transport operation
             var partialDsFullObjNameMatches = (from t in matchingResults 
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                 target.SetClientAndContext(client, context);
 
-                CoLogger.Write($"TLOGO: SystemInfo found for search by {sysIdAndClient}: {target}", CoLogger.Severity.DevTrace, AoPluginLogCategory.Connection);
+                CoLogger.Write($"TLOGO: SystemInfo found for search by {sysIdAndClient}: {target}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
                 return target;
             }
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 // is taken. The clone keeps the stored entry unchanged.
                 var target = localSystemsWithSysIdAndClient.OrderBySncSso().First().Clone() as IBwRfcSystemInfo;
                 
-                CoLogger.Write($"TLOGO: Auto selected SystemInfo for {sysId}: {target}", CoLogger.Severity.DevTrace, AoPluginLogCategory.Connection);
+                CoLogger.Write($"TLOGO: Auto selected SystemInfo for {sysId}: {target}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 target.SetClientAndContext(client, context);
 
                 return target;

@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             get
             {
-                var lKeyTextDisplay = CoeKeyTextDisplay.None;
+                var lKeyTextDisplay = CoeKeyTextDisplay.Default;
 
                 // Any failure reading the setting falls back to None, so prompts still show a
                 // display mode.

@@ -8,12 +8,7 @@ using System.Diagnostics.CodeAnalysis;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.MemberDisplay;
-using dramevel.ip.bi.bics.dataaccess.resultset;
-using dramevel.ip.bi.bics.infraobjects.consumer.resultset;
-using dramevel.ip.bi.bics.infraobjects.process.element;
 using dramevel.ip.bi.pioneer.common;
-using dramevel.ip.bi.pioneer.common.Base.Interfaces;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
@@ -23,8 +18,6 @@ using dramevel.ip.bi.pioneer.core;
 using dramevel.ip.bi.pioneer.core.Interfaces;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.variables;
-using dramevel.ip.bi.pioneer.core.models.variables.values;
 
 using dramevel.ip.bi.bics.dataaccess.preparation;
 using dramevel.ip.bi.@base.application.service;
@@ -101,7 +94,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             mMergeVariables.Name = PROPERTY_MERGE_VARIABLES;
             // The initial merge mode comes from the global variable configuration, so each new
             // workbook follows that setting until it is changed.
-            mMergeVariables.BoolValue = Configuration.VariableConfiguration.Instance.MergeVariables.Value;
+            mMergeVariables.BoolValue = common.Configuration.VariableConfiguration.Instance.MergeVariables.Value;
             mMergeVariables.Text = CoLanguageOptions.GetLocalizedText("chk.wbSet.mergeVars", "Merge Variables");
             mMergeVariables.PropertyChangedEvent += EhPropertyChangedEvent;
         }
@@ -112,14 +105,14 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// </summary>
         public bool ShowVariablePromptIfPossible()
         {
-            CoLogger.Write("Showing variable prompt if possible...", CoLogger.Severity.Debug);
+            CoLogger.Write("Showing variable prompt if possible...", CoLogger.Severity.Verbose);
             var result = true;
             if (VariableScreenPossible())
             {
                 result = CrSession.Instance.VariablePromptService.LaunchVariablePrompt(ModelApplication, null);
                 if (!result)
                 {
-                    CoLogger.Write("User canceled Variable Prompt.", CoLogger.Severity.Debug);
+                    CoLogger.Write("User canceled Variable Prompt.", CoLogger.Severity.Verbose);
                 }
             }
             return result;
@@ -127,14 +120,14 @@ namespace dramevel.ip.bi.pioneer.core.models
 
         public bool ShowVariablePromptIfPossible(ICrDataProvider iDataProvider)
         {
-            CoLogger.Write("Showing variable prompt if possible...", CoLogger.Severity.Debug);
+            CoLogger.Write("Showing variable prompt if possible...", CoLogger.Severity.Verbose);
             var result = true;
             if (VariableScreenPossible(iDataProvider))
             {
                 result = CrSession.Instance.VariablePromptService.LaunchVariablePrompt(ModelApplication, iDataProvider);
                 if (!result)
                 {
-                    CoLogger.Write("User canceled Variable Prompt.", CoLogger.Severity.Debug);
+                    CoLogger.Write("User canceled Variable Prompt.", CoLogger.Severity.Verbose);
                 }
             }
             return result;
@@ -247,12 +240,12 @@ namespace dramevel.ip.bi.pioneer.core.models
                     if (sortedByPriority && maxProcPriority > 0)
                     {
                         list.Sort(new CrVariable.CrVariableProcessingPriorityComparer());
-                        if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                        if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                         {
-                            CoLogger.Write("Sorted by processingPriority:", CoLogger.Severity.Debug);
+                            CoLogger.Write("Sorted by processingPriority:", CoLogger.Severity.Verbose);
                             foreach (var crVar in list)
                             {
-                                CoLogger.Write(crVar.Variable.getTechnicalName(), CoLogger.Severity.Debug);
+                                CoLogger.Write(crVar.Variable.getTechnicalName(), CoLogger.Severity.Verbose);
                             }
                         }
 
@@ -301,9 +294,9 @@ namespace dramevel.ip.bi.pioneer.core.models
                         {
                             var crVariable = CrSession.Instance.BicsFactory.createModelAdapter(bicsVariable, dataProvider) as CrVariable;
                             list.Add(crVariable);
-                            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                             {
-                                CoLogger.Write(bicsVariable.getTechnicalName() + " " + bicsVariable.getProcessingPriority(), CoLogger.Severity.Debug);
+                                CoLogger.Write(bicsVariable.getTechnicalName() + " " + bicsVariable.getProcessingPriority(), CoLogger.Severity.Verbose);
                             }
                             var procPriority = bicsVariable.getProcessingPriority();
                             if (procPriority > maxProcPriority)
@@ -316,12 +309,12 @@ namespace dramevel.ip.bi.pioneer.core.models
                     if (sortedByPriority && maxProcPriority > 0)
                     {
                         list.Sort(new CrVariable.CrVariableProcessingPriorityComparer());
-                        if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                        if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                         {
-                            CoLogger.Write("Sorted by processingPriority:", CoLogger.Severity.Debug);
+                            CoLogger.Write("Sorted by processingPriority:", CoLogger.Severity.Verbose);
                             foreach (var crVar in list)
                             {
-                                CoLogger.Write(crVar.Variable.getTechnicalName(), CoLogger.Severity.Debug);
+                                CoLogger.Write(crVar.Variable.getTechnicalName(), CoLogger.Severity.Verbose);
                             }
                         }
                     }
@@ -438,7 +431,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             {
                 if (this.mVariableContainer != null)
                 {
-                    var dsConfig = new Configuration.DataSourceConfiguration();
+                    var dsConfig = new common.Configuration.DataSourceConfiguration();
                     // With RFC bundling on, preparation and submission go through the preparation
                     // service in one step. That call returns nothing, so result stays true.
                     if (!dsConfig.RfcBundling.Value)
@@ -448,7 +441,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     else
                     {
                         IPreparationServiceDescription serviceDescription =
-                            (IPreparationServiceDescription)IPreparationService.__Fields.SERVICE_TYPE.createServiceDescription(BicsApplication);
+                            (IPreparationServiceDescription)IPreparationService.SERVICE_TYPE.createServiceDescription(BicsApplication);
                         IPreparationService preparationService =
                             (IPreparationService)BicsApplication.createService(serviceDescription, this);
                         preparationService.prepareAndSubmitVariableProcessor(VariableContainer);
@@ -620,7 +613,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         public bool SupportsCancel(List<string> iListofActiveDps)
         {
 
-            var dsConfig = new Configuration.DocumentConfiguration();
+            var dsConfig = new common.Configuration.DocumentConfiguration();
 
             if (!dsConfig.SupportCancelVariable.Value)
                 return false;
@@ -690,7 +683,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     CrVariantContext variantContext = variantsManager.GetVariantContext();
                     varconServiceDescription.setVariantContextName(variantContext.Name);
                     varconServiceDescription.setVariantContextType(variantContext.Type);
-                    CoLogger.Write($"Creating VariableContainer for VariantContext: {variantsManager.VariantContextName}/{variantsManager.VariantContextType}", CoLogger.Severity.Debug);
+                    CoLogger.Write($"Creating VariableContainer for VariantContext: {variantsManager.VariantContextName}/{variantsManager.VariantContextType}", CoLogger.Severity.Verbose);
                 }
 
                 // With the given context, we create a VariableContainer class

@@ -1,3 +1,4 @@
+using dramevel.ip.bi.pioneer.core.commands;
 namespace dramevel.ip.bi.pioneer.core.models
 {
     using dramevel.ip.bi.pioneer.common.commands;
@@ -17,8 +18,6 @@ namespace dramevel.ip.bi.pioneer.core.models
     using dramevel.ip.bi.pioneer.core;
     using dramevel.ip.bi.pioneer.core.selector;
     using dramevel.ip.bi.pioneer.common.utils;
-    using dramevel.ip.bi.pioneer.core.convert;
-    using dramevel.ip.bi.pioneer.core.models.api;
     using dramevel.ip.bi.pioneer.core.models.SAC;
 
     /// <summary>

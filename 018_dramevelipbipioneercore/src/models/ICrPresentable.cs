@@ -1,11 +1,8 @@
 namespace dramevel.ip.bi.pioneer.core.models
 {
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-    using dramevel.ip.bi.pioneer.common.@base.service;
-    using dramevel.ip.bi.pioneer.core.models.behaviors;
     using dramevel.ip.bi.pioneer.core.models.shared;
     using dramevel.ip.bi.pioneer.core.selector;
-    using sapseem = dramevel.ip.bi.seem;
     using bics_constants = dramevel.ip.bi.bics.dataaccess.@base.constants;
     using System.Collections.Generic;
 

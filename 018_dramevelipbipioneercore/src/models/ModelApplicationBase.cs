@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         internal void LogDataProvidersAndPlanningObjects()
         {
             // Returns early below Trace level, which also skips building the tables.
-            if (!CoLogger.IsLogged(CoLogger.Severity.Trace))
+            if (!CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 return;
 
             var firstMessage = @"Data providers contained in workbook: ";
@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             else
                 firstMessage += "none";
 
-            CoLogger.Write(firstMessage, CoLogger.Severity.Trace);
+            CoLogger.Write(firstMessage, CoLogger.Severity.Verbose);
 
             var secondMessage = @"Planning objects contained in workbook: ";
             if (PlanningObjectManager != null && PlanningObjectManager.Count > 0)
@@ -297,7 +297,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             else
                 secondMessage += "none";
 
-            CoLogger.Write(secondMessage, CoLogger.Severity.Trace);
+            CoLogger.Write(secondMessage, CoLogger.Severity.Verbose);
         }
 
         public virtual void OnDocumentPrepareForChange()
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             // added twice. In other cases the subscription below adds the handler again.
             // SystemInfo must be non-null here.
             if (this.PlanningSystemDesignTime.SystemInfo.IsLocal
-                && PlanningSystemDesignTime.SystemInfo.SystemType == SystemType.UNI)
+                && PlanningSystemDesignTime.SystemInfo.SystemType == SystemType.Unknown)
                 this.PlanningSystemDesignTime.PropertyChangedEvent -= EhPropertyChangedEvent;
 
             this.PlanningSystemDesignTime.SystemInfo = systemInfo;

@@ -164,9 +164,9 @@ namespace dramevel.ip.bi.pioneer.core.models
 				InstantiationFailed = true;
 				throw new CoArgumentNullException(103036);
 			}
-			if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+			if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
 			{
-				CoLogger.Write(string.Format("PLAN: Assign Planning Function {0} \n System: {1}\n Id: {2}\n Name: {3}\n", Key.Value, ObjectInfo.SystemInfo.SystemId, ObjectInfo.Id, ObjectInfo.Name), CoLogger.Severity.Debug);
+				CoLogger.Write(string.Format("PLAN: Assign Planning Function {0} \n System: {1}\n Id: {2}\n Name: {3}\n", Key.Value, ObjectInfo.SystemInfo.SystemId, ObjectInfo.Id, ObjectInfo.Name), CoLogger.Severity.Verbose);
 			}
 			// UnAssign clears both restart states, so they are saved first and put back
 			// afterwards. The new service is then created from the previous variable and filter
@@ -486,7 +486,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 						}
 						else
 						{
-							CoLogger.Write(string.Format("Invalid Characteristic behaviour. supportsSelectionState = {0}", characteristic.supportsSelectionState()), CoLogger.Severity.Info);
+							CoLogger.Write(string.Format("Invalid Characteristic behaviour. supportsSelectionState = {0}", characteristic.supportsSelectionState()), CoLogger.Severity.Information);
 							// Unsupported input makes the whole check fail, but the loop continues
 							// with the remaining entries.
 							result = false;
@@ -593,7 +593,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 						value.Characteristic = iCharacteristic;
 						continue;
 					}
-					CoLogger.Write("Reference Configuration: dimension" + key + "not in ALVL Filters", CoLogger.Severity.Info);
+					CoLogger.Write("Reference Configuration: dimension" + key + "not in ALVL Filters", CoLogger.Severity.Information);
 					num = false;
 				}
 			}
@@ -637,7 +637,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 				}
 				else
 				{
-					CoLogger.Write("invalid Input for Filter Characteristic: " + characteristic.getName(), CoLogger.Severity.Info);
+					CoLogger.Write("invalid Input for Filter Characteristic: " + characteristic.getName(), CoLogger.Severity.Information);
 				}
 			}
 			string name = planConfigEntry.Characteristic.getName();

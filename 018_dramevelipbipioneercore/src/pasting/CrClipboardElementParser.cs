@@ -1,5 +1,5 @@
 using System;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
 using dramevel.ip.bi.pioneer.common.utils;
 
 namespace dramevel.ip.bi.pioneer.core.pasting

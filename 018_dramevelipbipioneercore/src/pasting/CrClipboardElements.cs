@@ -71,14 +71,14 @@ namespace dramevel.ip.bi.pioneer.core.pasting
         /// </summary>
         public string GetPasteFailedInfoText(out CoeMessageType oMessageType)
         {
-            oMessageType = CoeMessageType.eInformationMsg;
+            oMessageType = CoeMessageType.Success;
             string infoMsg = "";
 
             switch (GetPasteResultMode())
             {
                 case PasteResultMode.FullMatch:
                     infoMsg = CoLanguageOptions.GetLocalizedText("msg.Selector.PasteSuccessful", "Members were pasted");
-                    oMessageType = CoeMessageType.eSuccessMsg;
+                    oMessageType = CoeMessageType.Success;
                     break;
                 case PasteResultMode.PartialMatch:
                     string textKey;
@@ -130,12 +130,12 @@ namespace dramevel.ip.bi.pioneer.core.pasting
                 case PasteResultMode.NoValidStringPasted:
                     infoMsg = CoLanguageOptions.GetLocalizedText("msg.Selector.PasteNoText",
                         "No Members were pasted. Only texts can be pasted.");
-                    oMessageType = CoeMessageType.eInformationMsg;
+                    oMessageType = CoeMessageType.Success;
                     break;
                 case PasteResultMode.Inconclusive:
                     infoMsg = CoLanguageOptions.GetLocalizedText("msg.Selector.PasteInconclusive",
                         "Filter is set for all valid matches.");
-                    oMessageType = CoeMessageType.eSuccessMsg;
+                    oMessageType = CoeMessageType.Success;
                     break;
             }
 

@@ -1,4 +1,4 @@
-using dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
 
 namespace dramevel.ip.bi.pioneer.core.pasting
 {

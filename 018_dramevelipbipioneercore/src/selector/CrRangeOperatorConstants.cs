@@ -1,9 +1,6 @@
 namespace dramevel.ip.bi.pioneer.core.selector {
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.member;
     using static dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.initialization;
-    using dramevel.ip.bi.@base.io.@base;
     
     /// <summary>
     /// Shared range operator instances, each created lazily on first access and reused afterwards,

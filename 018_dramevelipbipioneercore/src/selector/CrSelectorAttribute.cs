@@ -1,8 +1,6 @@
 namespace dramevel.ip.bi.pioneer.core.selector {
     using System;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-    using dramevel.ip.bi.@base.io.@base;
-    using dramevel.ip.bics.dataaccess.dom.enums;
     using dramevel.ip.bi.pioneer.core.models;
 
     /// <summary>

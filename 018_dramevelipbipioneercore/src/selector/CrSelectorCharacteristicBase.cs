@@ -1914,14 +1914,14 @@ namespace dramevel.ip.bi.pioneer.core.selector
                     cTargetList.Add(iNode);
                     if (cTargetList.Count == FetchMemberLimit)
                     {
-                        CoLogger.Write("Show Leaves: Reached fetch member limit", CoLogger.Severity.Trace, null);
+                        CoLogger.Write("Show Leaves: Reached fetch member limit", CoLogger.Severity.Verbose, null);
 
                         return;
                     }
                 }
                 else
                 {
-                    CoLogger.Write("Show Leaves: Read children of subnode " + iNode.Name, CoLogger.Severity.Trace, null);
+                    CoLogger.Write("Show Leaves: Read children of subnode " + iNode.Name, CoLogger.Severity.Verbose, null);
 
                     // Reading the children of a node may load them from the backend, which is why
                     // the walk keeps checking the limit between siblings.
@@ -1982,7 +1982,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
                     // is linear, so large result sets cost quadratic time here.
                     if (sortingBlacklist.Contains(lBicsMember))
                     {
-                        CoLogger.Write("Filter Search - Skipped duplicate selector member " + lBicsMember.getName(), CoLogger.Severity.Trace, null);
+                        CoLogger.Write("Filter Search - Skipped duplicate selector member " + lBicsMember.getName(), CoLogger.Severity.Verbose, null);
                         continue;
                     }
                     else
@@ -2385,9 +2385,9 @@ namespace dramevel.ip.bi.pioneer.core.selector
                 if (iMember.CheckState == CrSelectorCheckState.Checked)
                 {
                     Check(iMember);
-                    if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
-                        CoTicker.StaticNextEntry(iMember.ToString(), CoLogger.Severity.Debug);
+                        CoTicker.StaticNextEntry(iMember.ToString(), CoLogger.Severity.Verbose);
                     }
                     changes = true;
                 }

@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
             // Outside single-level and search modes, with no select-all node and no explicit
             // selection, an empty list also means "all". One exception: a single-value selection
             // over exactly one member is kept.
-            if (this.MemberDisplayMode != CrSelectorMemberDisplayMode.SingleLevel && this.MemberDisplayMode != CrSelectorMemberDisplayMode.Search && this.mSelectAllNodeState == CrSelectorSelectAllNodeState.Hidden && !this.ExplicitSelection && (!this.SingleValueSelection || memberList.Count != 1))
+            if (this.MemberDisplayMode != CrSelectorMemberDisplayMode.SingleLevel && this.MemberDisplayMode != CrSelectorMemberDisplayMode.Search && this.mSelectAllNodeState == CrSelectorCheckState.Undetermined && !this.ExplicitSelection && (!this.SingleValueSelection || memberList.Count != 1))
             {
                 this.mComponentList.getComponents().clear();
             }

@@ -1,7 +1,6 @@
 namespace dramevel.ip.bi.pioneer.core.selector {
     using System;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
-    using dramevel.ip.bi.@base.io.@base;
     using dramevel.ip.bi.pioneer.common.utils;
 
     /// <summary>

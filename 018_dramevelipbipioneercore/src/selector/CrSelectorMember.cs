@@ -1,16 +1,13 @@
-using bali.rt;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.utils;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.threading;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using System;
@@ -378,7 +375,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
             {
                 int messageID = 104001;
 
-                CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.eMSGTYPE_SYSTEM_NOTIFICATION, messageID);                
+                CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Success, messageID);                
                 config.Exception = ex;
                 CrSession.Instance.ExceptionHelper.TrySuppressException(ex, config, CoLogger.Severity.Error, true);
             }
@@ -637,7 +634,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
         {
             // Only non-leaf hierarchy nodes report children; the INode cast relies on the type
             // check before it.
-            return mMember.CharacteristicMember.getType() == ICharacteristicMember.__Fields.TYPE_HIERARCHY_NODE &&
+            return mMember.CharacteristicMember.getType() == ICharacteristicMember.TYPE_HIERARCHY_NODE &&
             !((INode)mMember.CharacteristicMember).isLeaf();
         }
 
@@ -685,6 +682,29 @@ namespace dramevel.ip.bi.pioneer.core.selector
                 {
                     mCharacteristic.Members.Add(iSelectorMember.Member.CharacteristicMember, iSelectorMember);                    
                 }
+            }
+        }
+
+        /// <summary>
+        /// Fills the children from the BICS node. Children found in iExistingChildren are reused
+        /// and replace equal cached entries; other children are created and read their state from
+        /// the selection.
+        /// </summary>
+        public void CacheChildrenMembers(Dictionary<ICharacteristicMember, ICrSelectorMember> iExistingChildren)
+        {
+            IUnmodifiableList children = ((INode)mMember.CharacteristicMember).getChildren();
+            for (int i = 0; i < children.size(); i++)
+            {
+                ICharacteristicMember child = (ICharacteristicMember)children.get(i);
+                ICrSelectorMember selectorMember = null;
+                iExistingChildren?.TryGetValue(child, out selectorMember);
+                bool isAlreadyCached = selectorMember != null;
+                if (!isAlreadyCached)
+                {
+                    selectorMember = mCharacteristic.CreateSelectorMember(child);
+                    selectorMember.InitializeInternalCheckState();
+                }
+                AddChild(selectorMember, isAlreadyCached);
             }
         }
 
@@ -966,7 +986,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
         /// <param name="cResult">Result</param>
         public void CommandAllowed(CoCommandBase iCommand, CoCommandContext iCommandContext, ref CoeCommandAllowed cResult)
         {
-            cResult = CoeCommandAllowed.Allowed;
+            cResult = CoeCommandAllowed.Yes;
         }
 
         public void Delete()

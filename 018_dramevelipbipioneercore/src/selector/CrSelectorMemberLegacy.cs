@@ -6,7 +6,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.@base.constants; 
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata; 
 using dramevel.ip.bi.pioneer.core.main; 
-using dramevel.ip.bi.pioneer.backend.connection; 
 using dramevel.ip.bi.pioneer.common; 
 using dramevel.ip.bi.pioneer.common.models; 
 using dramevel.ip.bi.pioneer.core.models; 
@@ -14,6 +13,7 @@ using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.commands; 
 using dramevel.ip.bi.pioneer.common.messagehandling; 
 using dramevel.ip.bi.pioneer.core.commands; 
+using dramevel.ip.bi.@base.application.@base;
 
 namespace dramevel.ip.bi.pioneer.core.selector
 { 
@@ -320,11 +320,11 @@ namespace dramevel.ip.bi.pioneer.core.selector
             { 
                 int lActivityId = 104001;
                 
-                CoMessengerConfig lMessengerConfig = new CoMessengerConfig (CoeMessageType.Open, lActivityId);
+                CoMessengerConfig lMessengerConfig = new CoMessengerConfig (CoeMessageType.Success, lActivityId);
                 
                 lMessengerConfig.Exception = lException;
                 
-                CrSession.Instance.ExceptionHelper.TrySuppressException (lException, lMessengerConfig, CoLogger.Severity.PATH, true);
+                CrSession.Instance.ExceptionHelper.TrySuppressException (lException, lMessengerConfig, CoLogger.Severity.Path, true);
             }
             
             if (lIntersectionType.Equals (Selection.IntersectionType.CONTAINED))
@@ -348,7 +348,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
         /// </summary>
         public bool HasChildren ()
         { 
-            if (mMember.CharacteristicMember.getType () == ICharacteristicMember.__Fields.TYPE_HIERARCHY_NODE && !((INode )mMember.CharacteristicMember).isLeaf ())
+            if (mMember.CharacteristicMember.getType () == ICharacteristicMember.TYPE_HIERARCHY_NODE && !((INode )mMember.CharacteristicMember).isLeaf ())
             { 
                 return true;
             } 
@@ -372,7 +372,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
         /// equal entry is replaced in the same position. A new child is also registered in the
         /// characteristic's Members map unless its key is already there.
         /// </summary>
-        private void AddMember (ICrSelectorMember iSelectorMember, bool iOverwrite)
+        public void AddChild (ICrSelectorMember iSelectorMember, bool iOverwrite)
         { 
             if (mCachedChildMembers == null)
             { 
@@ -428,7 +428,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
                     lSelectorMember.InitializeInternalCheckState ();
                 } 
                 
-                AddMember (lSelectorMember, lIsAlreadyCached);
+                AddChild (lSelectorMember, lIsAlreadyCached);
             }
         }
         

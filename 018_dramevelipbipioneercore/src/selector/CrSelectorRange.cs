@@ -5,7 +5,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.pioneer.core.models.shared; 
 using dramevel.ip.bi.pioneer.core.ui.smartscrolling; 
 using dramevel.ip.bi.pioneer.common.models; 
-using dramevel.bi.tools.logging; 
 using dramevel.ip.bi.@base.constants; 
 
 namespace dramevel.ip.bi.pioneer.core.selector

@@ -2,18 +2,8 @@ namespace dramevel.ip.bi.pioneer.core.selector {
     using System;
     
     using dramevel.ip.bi.pioneer.core.models;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.currentmember;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.currency;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.display;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.initialization;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.navigation;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.options;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.unit;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.variable;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchylock;
-    using dramevel.ip.bi.bics.dataaccess.consumer.selector.restriction;
 
     public partial interface ICrSelectorDataSource : IDisposable {
         /// <summary>

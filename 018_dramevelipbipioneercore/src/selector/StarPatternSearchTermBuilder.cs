@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
                 return false;
             }
 
-            return systemInfo.SystemType == SystemType.HANA;
+            return systemInfo.SystemType == SystemType.HANA_SYSTEM;
         }
     }
 }

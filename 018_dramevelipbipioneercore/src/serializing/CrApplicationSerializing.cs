@@ -11,8 +11,6 @@ using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.Properties;
-using dramevel.ip.bi.pioneer.common.resources;
 using dramevel.ip.bi.pioneer.core.openxml;
 
 namespace dramevel.ip.bi.pioneer.core.serializing
@@ -227,7 +225,7 @@ namespace dramevel.ip.bi.pioneer.core.serializing
 			var removeDataBeforeSaving = (ISettingGenericValueIndependentData)new DataSourceConfiguration().RemoveDataBeforeSaving;
 			// The saved Cleaned flag is ignored when RemoveDataBeforeSaving is configured at
 			// document level.
-			if (!removeDataBeforeSaving.ConfigurationLevel.Equals(ConfigurationLevel.Document))
+			if (!removeDataBeforeSaving.ConfigurationLevel.Equals(ConfigurationLevel.Database))
 			{
 				val = CoUtils.GetNodeValueAsString(iApplicationNode, "Cleaned");
 				if (!String.IsNullOrEmpty(val) && bool.TryParse(val, out bool cleaned))

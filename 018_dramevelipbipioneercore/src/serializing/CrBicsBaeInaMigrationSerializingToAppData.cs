@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.pioneer.core.serializing
             catch (Exception ex)
             {
                 mapping = null;
-                CoLogger.Write("Error while reading BAE Ina systems mapping from local dir", ex, CoLogger.Severity.ERROR);
+                CoLogger.Write("Error while reading BAE Ina systems mapping from local dir", ex, CoLogger.Severity.Error);
             }
 
             return mapping;
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.pioneer.core.serializing
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Error while saving BAE to Ina systems mapping to local file", ex, CoLogger.Severity.ERROR);
+                CoLogger.Write("Error while saving BAE to Ina systems mapping to local file", ex, CoLogger.Severity.Error);
             }
 
             // Returns true even when the write threw; false only reports that there was nothing to
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.pioneer.core.serializing
              }
             catch (Exception ex)
             {
-                CoLogger.Write("Error while serializing BAE to Ina systems mapping to local file", ex, CoLogger.Severity.ERROR);
+                CoLogger.Write("Error while serializing BAE to Ina systems mapping to local file", ex, CoLogger.Severity.Error);
             }
 
             return fileContent;

@@ -1192,7 +1192,7 @@ namespace dramevel.ip.bi.pioneer.core.serializing
             // mIncludePrompts chooses between the workbook state with prompts and the workbook
             // state without them. It is fixed in the constructor and cannot change between writes.
             String bicsStateXml = iDataProvider.GetCurrentStateXml(mIncludePrompts
-                ? StateXmlType.WORKBOOK_INCLUDING_PROMPTS : StateXmlType.WORKBOOK_WITHOUT_PROMPTS);
+                ? StateXmlType.WithVariables : StateXmlType.WithoutVariables);
             // For a null or empty state, the String element with nameID SI_VALUE is still written,
             // but it has no content.
             if (!string.IsNullOrEmpty(bicsStateXml))

@@ -122,9 +122,9 @@ namespace dramevel.ip.bi.pioneer.core.services
                 // The platform lists connections according to the UseIna flag, so it is switched
                 // off only around this call to get the ODBC-based connections and restored to true
                 // afterwards; an exception from GetOlapConnections leaves it false.
-                new Configuration.HanaConfiguration().UseIna.Value = false;
+                new common.Configuration.HanaConfiguration().UseIna.Value = false;
                 var olapConnections = mBoeService.GetOlapConnections();
-                new Configuration.HanaConfiguration().UseIna.Value = true;
+                new common.Configuration.HanaConfiguration().UseIna.Value = true;
 
                 mOdbcOlapConnections = new ObservableCollection<ICrOlapConnectionInfoObjectWrap>();
                 foreach (ICrOlapConnectionInfoObjectWrap olapConnection in olapConnections)
@@ -234,10 +234,10 @@ namespace dramevel.ip.bi.pioneer.core.services
 
             // The referenced connection is ODBC-based, so UseIna is switched off while reading it
             // and set back to true; a failed read or cast leaves the flag false.
-            new Configuration.HanaConfiguration().UseIna.Value = false;
+            new common.Configuration.HanaConfiguration().UseIna.Value = false;
             LogEvent("Read referenced connection of Analysis View from BIP...", LogMessageLevel.Info);
             ICrOlapConnectionInfoObjectWrap lLRefConnection = (ICrOlapConnectionInfoObjectWrap)mBoeService.GetInfoObject(lRefConnectionCUID, true);
-            new Configuration.HanaConfiguration().UseIna.Value = true;
+            new common.Configuration.HanaConfiguration().UseIna.Value = true;
 
             if (lLRefConnection == null)
             {

@@ -11,8 +11,6 @@ using dramevel.ip.bi.pioneer.core.Connections;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.serializing;
-using dramevel.ip.bi.pioneer.core.view_manager;
-using dramevel.ip.bi.pioneer.design.services.navigation;
 using DrameVel.Cof.Framework.Extensions;
 using System;
 using System.Collections.Generic;
@@ -111,9 +109,9 @@ namespace dramevel.ip.bi.pioneer.core.services
             if (!new common.Configuration.HanaConfiguration().UseIna.Value) { return false; }
             foreach (ICrDataProvider provider in mApplication.DataProviderManager)
             {
-                if (provider.DataSourceInfo.SystemInfo.SystemType == SystemType.OdbcSystem)
+                if (provider.DataSourceInfo.SystemInfo.SystemType == SystemType.HANA_SYSTEM)
                 {
-                    CoLogger.Write("BAE-INA migration is needed", CoLogger.Severity.Debug);
+                    CoLogger.Write("BAE-INA migration is needed", CoLogger.Severity.Verbose);
                     return true;
                 }
             }
@@ -125,7 +123,7 @@ namespace dramevel.ip.bi.pioneer.core.services
         /// </summary>
         public void Migrate()
         {
-            CoLogger.Write("Start of BAE-INA migration", CoLogger.Severity.Debug);
+            CoLogger.Write("Start of BAE-INA migration", CoLogger.Severity.Verbose);
             try
             {
                 // The system infos are replaced first because migrateViewXMLs only visits data
@@ -152,7 +150,7 @@ namespace dramevel.ip.bi.pioneer.core.services
             }
             catch (Exception e)
             {
-                CoLogger.Write("Exception during migration: " + e.StackTrace, CoLogger.Severity.Debug);
+                CoLogger.Write("Exception during migration: " + e.StackTrace, CoLogger.Severity.Verbose);
                 // Rollback and the error message happen before the exception is rethrown to the
                 // caller.
                 handleMigrationFailed();
@@ -161,7 +159,7 @@ namespace dramevel.ip.bi.pioneer.core.services
                 throw e;
                 
             }
-            CoLogger.Write("End of BAE-INA migration", CoLogger.Severity.Debug);
+            CoLogger.Write("End of BAE-INA migration", CoLogger.Severity.Verbose);
         }
 
         private void GetExistingMappings()
@@ -325,7 +323,7 @@ namespace dramevel.ip.bi.pioneer.core.services
                 {
                     // Re-read after EnsureLogon in case the logon replaced the system info.
                     systemInfo = (IHttpSystemInfo)dataprovider.DataSourceInfo.SystemInfo;
-                    CoLogger.Write("Migrate dataprovider " + dataprovider.GetName(), CoLogger.Severity.Debug);
+                    CoLogger.Write("Migrate dataprovider " + dataprovider.GetName(), CoLogger.Severity.Verbose);
                     string viewxml = dataprovider.QvNavStateXmlInitial;
                     IBAEMigrationService service = getMigrationService(systemInfo.Alias);
                     if (service == null)
@@ -366,7 +364,7 @@ namespace dramevel.ip.bi.pioneer.core.services
                 IDeprecatedHanaOdbcSystemInfo odbcSystemInfo = pair.Key;
                 List<ICrDataProvider> odbcDataproviders = pair.Value;
                 var httpSystemInfo = HanaSystemMappings[odbcSystemInfo];
-                CoLogger.Write("Migrate system " + odbcSystemInfo.SystemId + " to " + httpSystemInfo.SystemId, CoLogger.Severity.Debug);
+                CoLogger.Write("Migrate system " + odbcSystemInfo.SystemId + " to " + httpSystemInfo.SystemId, CoLogger.Severity.Verbose);
                 foreach (ICrDataProvider dataprovider in odbcDataproviders)
                 {
                     // The old system info is recorded before it is replaced so rollback can
@@ -386,7 +384,7 @@ namespace dramevel.ip.bi.pioneer.core.services
             {
                 // Every provider of SystemType OdbcSystem is assumed to implement
                 // IDeprecatedHanaOdbcSystemInfo; otherwise the cast throws.
-                if (provider.DataSourceInfo.SystemInfo.SystemType == SystemType.OdbcSystem)
+                if (provider.DataSourceInfo.SystemInfo.SystemType == SystemType.HANA_SYSTEM)
                 {
                     var odbcSystem = (IDeprecatedHanaOdbcSystemInfo)provider.DataSourceInfo.SystemInfo;
                     if (!dictionary.ContainsKey(odbcSystem))
@@ -460,17 +458,17 @@ namespace dramevel.ip.bi.pioneer.core.services
 
         private void rollback()
         {
-            CoLogger.Write("Rollback BAE-INA migration", CoLogger.Severity.Debug);
+            CoLogger.Write("Rollback BAE-INA migration", CoLogger.Severity.Verbose);
             // System infos are restored for every provider that was switched, and view xmls only
             // for those already converted, so a partial run is fully undone.
             foreach (var pair in mMigratedOdbcDataProviders)
             {
-                CoLogger.Write("Rollback system info for " + pair.Key.DisplayDescription, CoLogger.Severity.Debug);
+                CoLogger.Write("Rollback system info for " + pair.Key.DisplayDescription, CoLogger.Severity.Verbose);
                 pair.Key.DataSourceInfo.SystemInfo = pair.Value;
             }
             foreach (var pair in mMigratedViewXMLs)
             {
-                CoLogger.Write("Rollback view xml info for " + pair.Key.DisplayDescription, CoLogger.Severity.Debug);
+                CoLogger.Write("Rollback view xml info for " + pair.Key.DisplayDescription, CoLogger.Severity.Verbose);
                 pair.Key.QvNavStateXmlRestart = pair.Value;
                 pair.Key.QvNavStateXmlInitial = pair.Value;
             }
@@ -478,7 +476,7 @@ namespace dramevel.ip.bi.pioneer.core.services
 
         private void handleMigrationSucceeded()
         {
-            CoMessengerConfig messageConfig = new CoMessengerConfig(CoeMessageType.Info, 116001);
+            CoMessengerConfig messageConfig = new CoMessengerConfig(CoeMessageType.Success, 116001);
             CrSession.Instance.Messenger.Add(messageConfig);
         }
 
@@ -489,7 +487,7 @@ namespace dramevel.ip.bi.pioneer.core.services
             rollback();
             CoMessengerConfig messageConfig = new CoMessengerConfig(CoeMessageType.Error, 116002);
             CrSession.Instance.Messenger.Add(messageConfig);
-            CoLogger.Write("BAE-INA migration failed", CoLogger.Severity.Debug);
+            CoLogger.Write("BAE-INA migration failed", CoLogger.Severity.Verbose);
         }
     }
 }

@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.pioneer.core.sorting
 
 			// Get the command factory
 			IQvSortCommandFactory lCommandFactory =
-				(IQvSortCommandFactory)((bics.command.ICommandFactory)lTargetQVC.getQueryView()
+				(IQvSortCommandFactory)((dramevel.ip.bi.bics.dataaccess.consumer.selector.command.ICommandFactory)lTargetQVC.getQueryView()
 				.getCommandFactory()).sortCommands();
 
 			if (mSortingTypeProperty.SortingType == CrSortingType.Constants.MEMBERS)

@@ -6,81 +6,27 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.statistic;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using CoBase = dramevel.ip.bi.pioneer.common.commands.CoBase;
-using bobActionMeta=dramevel.ip.bi.pioneer.core.bob.CrBobActionMeta;
-using bobAction=dramevel.ip.bi.pioneer.core.bob.CrBobAction;
-using BICSModel = dramevel.ip.bi.pioneer.core.models.BICSModel;
 
-using CrBobBridge = dramevel.ip.bi.pioneer.core.bob.CrBobBridge;
-using dramevel.ip.bi.bics.coreservice.common.util;
-using bali.workspace.impl.transaction;
-using DataSource = dramevel.ip.bi.pioneer.common.dataview.DataSource;
-using DocDataSource = dramevel.ip.bi.pioneer.common.doc.DataSource;
-using bali.workspace.infoaccess;
-using bali.workspace.impl;
 using pritatix.lang;
 using pritatix.util;
-using dramevel.ip.bi.interfac.bobrule;
-using dramevel.ip.bi.pioneer.core.rules;
-using dramevel.ip.bi.pioneer.common.Interfac.Rules;
-using dramevel.ip.bi.pioneer.common.dataview.model;
-using dramevel.ip.bi.bics.init;
             
-using dramevel.ip.bi.pioneer.js.command.data;
-using dramevel.ip.bi.pioneer.common.enums;
-using dramevel.ip.bi.api.service.@internal;
-using dramevel.ip.bi.api.service.constants;
 using dramevel.ip.bi.pioneer.core.SortingEditor;
-using dramevel.ip.bi.pioneer.core.styling;
-using dramevel.ip.bi.pioneer.core.dataview.bics;
-using dramevel.ip.bi.pioneer.core.dataview.cmd;
-using dramevel.ip.bi.pioneer.js.command.view;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
-using dramevel.ip.bi.bics.dataaccess.consumer.connectivity;
-using dramevel.ip.bi.bics.dataaccess.consumer.document;
-using dramevel.ip.bi.bics.dataaccess.consumer.info.locale;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.command;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.command;
-using dramevel.ip.bi.bics.dataaccess.consumer.sorting;
-using dramevel.ip.bi.bics.dataaccess.format;
-using dramevel.ip.bi.bics.dataaccess.util;
-using bugdbStatisticEventType = dramevel.ip.bi.bics_bobbe.iappl_core.js_model.dataview.bugdb.StatisticEventType;
-using bugdb = dramevel.ip.bi.bics_bobbe.iappl_core.js_model.dataview.bugdb;
-using cmdStatisticEventType = dramevel.ip.bi.bics_bobbe.iappl_core.js_model.dataview.cmd.StatisticEventType;
-using cmd = dramevel.ip.bi.bics_bobbe.iappl_core.js_model.dataview.cmd;
-using dramevel.ip.bi.bics.dataaccess.interfac.bugdb;
-using dramevel.ip.bi.bics_bobbe.iappl_core.js_model.dataview.cmd;
-using dramevel.ip.bi.bics_bobbe.iappl_core.js_model.dataview.bugdb;
-using NET_Statistic = dramevel.ip.bi.bics_bobbe.iappl_core.js_model.dataview.statistic;
-using dramevel.ip.bi.bics.dataaccess.consumer.querycommands;
-using dramevel.ip.bi.bics.dataaccess.consumer.service.authentication;
-using ServiceRef = dramevel.ip.bi.bics_bobbe.iappl_core.js_model.dataview.bugdb.ServiceRef;
-using ServiceRefType = dramevel.ip.bi.bics_bobbe.iappl_core.js_model.dataview.bugdb.ServiceRefType;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.pioneer.js.command.system;
-using dramevel.ip.bi.bics_bobbe.iappl_core.js_model.bob;
 
 
 
-using dramevel.ip.bi.pioneer.common.Profiling;
-using dramevel.ip.bi.pioneer.common.resources;
-using dramevel.ip.bi.pioneer.statistic;
-using dramevel.ip.bi.pioneer.connectionservice.Parameters;
-using dramevel.ip.bi.pioneer.core.main.ResultSet;
-using dramevel.ip.bi.pioneer.core.ConnectionParameter;
-using dramevel.ip.bi.pioneer.connectionservice.Key;
-using dramevel.ip.bi.pioneer.core.connectionservice;
-using dramevel.ip.bi.pioneer.core.Preferences;
-using dramevel.ip.bi.pioneer.core.resources;
 using dramevel.ip.bi.pioneer.core.views;
 using System.Runtime.CompilerServices;
-using dramevel.ip.bi.pioneer.core.Services;
 
-using Convert = pritatix.util.Convert;
 using app=dramevel.ip.bi.@base.application;
 using application=dramevel.ip.bi.@base.application.statistic;
+using String = System.String;
+using Exception = System.Exception;
 
 
 namespace dramevel.ip.bi.pioneer.core.statistic

@@ -61,10 +61,10 @@ namespace dramevel.ip.bi.pioneer.core.utils
         return new NameValueCollection();
       }
       NameValueCollection queryParams = HttpUtility.ParseQueryString(url.Query);
-      if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
         string parameters = string.Join("\r\n", queryParams.AllKeys.Select(p => p + " - " + queryParams[p]));
-        CoLogger.Write("CrAoUrlLauncher: Url Query Elements\r\n" + parameters, CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+        CoLogger.Write("CrAoUrlLauncher: Url Query Elements\r\n" + parameters, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
       }
       return queryParams;
     }
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
       if (proc.Start())
       {
         proc.Refresh();
-        CoLogger.Write($"Browser Process started with Id: {proc.Id}", CoLogger.Severity.DEBUG);
+        CoLogger.Write($"Browser Process started with Id: {proc.Id}", CoLogger.Severity.Verbose);
       }
       // Gives the browser a second to read the file before the cleanup task is allowed to run; the
       // handle is set even when Start returns false.
@@ -279,7 +279,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
       }
       catch
       {
-        CoLogger.Write("CrAoUrlLauncher: Could not create launch file", CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+        CoLogger.Write("CrAoUrlLauncher: Could not create launch file", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
       }
 
       return fileName;

@@ -1,6 +1,5 @@
 using System;
 using dramevel.ip.bi.pioneer.common;
-using dramevel.ip.bi.pioneer.core.resources;
 
 namespace dramevel.ip.bi.pioneer.core.utils
 {

@@ -10,7 +10,7 @@ using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.formatter.impl.csharp;
 using System.Collections.Generic;
-using dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.messagehandling;
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                 if (currencyUnit.isMixedCurrency() || currencyUnit.isMixedUnit())
                 {
                     if (!iDataCell.getQueryView().getApplication().getProperties()
-                        .getBooleanValue(ApplicationProperties.__Fields.PROPERTY_DISPLAY_MIXED_VALUES))
+                        .getBooleanValue(ApplicationProperties.PROPERTY_DISPLAY_MIXED_VALUES))
                     {
                         ret = "";
 
@@ -388,10 +388,10 @@ namespace dramevel.ip.bi.pioneer.core.utils
                 if (currencyUnit.isMixedCurrency() || currencyUnit.isMixedUnit())
                 {
                     if (!iDataCell.getQueryView().getApplication().getProperties()
-                        .getBooleanValue(ApplicationProperties.__Fields.PROPERTY_DISPLAY_MIXED_VALUES))
+                        .getBooleanValue(ApplicationProperties.PROPERTY_DISPLAY_MIXED_VALUES))
                     {
                         objRet = iDataCell.getQueryView().getApplication().getProperties()
-                            .getStringValue(ApplicationProperties.__Fields.PROPERTY_DISPLAY_VALUE_MIXED_VALUE);
+                            .getStringValue(ApplicationProperties.PROPERTY_DISPLAY_VALUE_MIXED_VALUE);
                         return objRet;
                     }
                 }
@@ -649,7 +649,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                     if (currencyUnit.isMixedCurrency() || currencyUnit.isMixedUnit())
                     {
                         if (!iDataCell.getQueryView().getApplication().getProperties()
-                            .getBooleanValue(ApplicationProperties.__Fields.PROPERTY_DISPLAY_MIXED_VALUES))
+                            .getBooleanValue(ApplicationProperties.PROPERTY_DISPLAY_MIXED_VALUES))
                         {
                             // Mixed currency or unit cells that are not displayed refuse input,
                             // and the method returns immediately without any messages.
@@ -724,7 +724,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                             // rejected with a warning that names the key figure and the entered
                             // value.
                             int msgNumber = 103031;
-                            var msg = new CoMessengerConfig(CoeMessageType.W, msgNumber);
+                            var msg = new CoMessengerConfig(CoeMessageType.Warning, msgNumber);
                             msg.Var1 = CoDisplayUtils.GetText(iCrQv.GetBicsWrapper(structureMember));
                             msg.Var2 = iValue;
                             CrSession.Instance.Messenger.Add(msg);
@@ -768,7 +768,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                             // A cell that does not accept string input turns text into a warning
                             // instead of a change.
                             int msgNumber = 103032;
-                            var msg = new CoMessengerConfig(CoeMessageType.W, msgNumber);
+                            var msg = new CoMessengerConfig(CoeMessageType.Warning, msgNumber);
                             msg.Var1 = CoDisplayUtils.GetText(iCrQv.GetBicsWrapper(structureMember));
                             msg.Var2 = iValue;
                             CrSession.Instance.Messenger.Add(msg);
@@ -825,7 +825,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                     else
                     {
                         int msgNumber = 103034;
-                        var msg = new CoMessengerConfig(CoeMessageType.W, msgNumber);
+                        var msg = new CoMessengerConfig(CoeMessageType.Warning, msgNumber);
                         msg.Var1 = CoDisplayUtils.GetText(iCrQv.GetBicsWrapper(structureMember));
                         msg.Var3 = iValue;
 
@@ -870,7 +870,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                         if(valueType == ValueType.TIMESPAN || valueType == ValueType.CALENDAR_DAY)
                         {
                             int msgNumber = 103034;
-                            var msg = new CoMessengerConfig(CoeMessageType.W, msgNumber);
+                            var msg = new CoMessengerConfig(CoeMessageType.Warning, msgNumber);
                             msg.Var1 = CoDisplayUtils.GetText(iCrQv.GetBicsWrapper(structureMember));
                             msg.Var3 = iValue;
 
@@ -917,7 +917,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
 
                             foreach (var msg in messengerConfig.MessageList)
                             {
-                                CoLogger.Write(msg.MessageText, CoLogger.Severity.WARNING);
+                                CoLogger.Write(msg.MessageText, CoLogger.Severity.Warning);
                             }
 
                         }

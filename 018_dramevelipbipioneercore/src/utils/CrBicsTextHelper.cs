@@ -3,7 +3,6 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.exceptions;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.@base.exceptions;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.pioneer.common.utils.display;
@@ -79,11 +78,11 @@ namespace dramevel.ip.bi.pioneer.core.utils
                 // alone.
                 switch (iTextKeyDisplay)
                 {
-                    case CoeKeyTextDisplay.KEY_ONLY:
+                    case CoeKeyTextDisplay.Key:
                         result = GetKey(iObject, iShowTechName);
                         break;
 
-                    case CoeKeyTextDisplay.TEXT_KEY:
+                    case CoeKeyTextDisplay.TextKey:
                         // A null text gives an empty builder here, so the result is just the
                         // bracketed key.
                         StringBuilder textKey = new StringBuilder(iObject.getText());
@@ -98,7 +97,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                         result = textKey.ToString();
                         break;
 
-                    case CoeKeyTextDisplay.KEY_TEXT:
+                    case CoeKeyTextDisplay.KeyText:
                         StringBuilder keyText = new StringBuilder("[" + GetKey(iObject, iShowTechName) + "]");
                         // Mirrors TEXT_KEY with the key first, e.g. "[0SALES] Sales".
                         if (!string.IsNullOrEmpty(iObject.getText()))
@@ -126,11 +125,11 @@ namespace dramevel.ip.bi.pioneer.core.utils
             {
                 switch (iTextKeyDisplay)
                 {
-                    case CoeKeyTextDisplay.KEY_ONLY:
+                    case CoeKeyTextDisplay.Key:
                         result = GetKey(iObject, iShowTechName);
                         break;
 
-                    case CoeKeyTextDisplay.TEXT_KEY:
+                    case CoeKeyTextDisplay.TextKey:
                         // The length check below sees the decorated text, so a version or date
                         // suffix alone still earns a separating space.
                         StringBuilder textKey = new StringBuilder(GetText(iObject, iShowVersion, iShowValidTo));
@@ -144,7 +143,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                         result = textKey.ToString();
                         break;
 
-                    case CoeKeyTextDisplay.KEY_TEXT:
+                    case CoeKeyTextDisplay.KeyText:
                         StringBuilder keyText = new StringBuilder("[" + GetKey(iObject, iShowTechName) + "]");
                         // The separator here depends on the raw hierarchy text alone, not on the
                         // version or date suffixes appended after it.

@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
       IDocumentApplicationTagHandler tagHandler = service.getAssignedDocumentApplication(queryView).getDocumentApplicationTagHandler();
       if (tagHandler == null)
       {
-        CoLogger.Write( "getDocumentApplicationTagHandler returns null", CoLogger.Severity.DEBUG);
+        CoLogger.Write( "getDocumentApplicationTagHandler returns null", CoLogger.Severity.Verbose);
         return false;
       }
 
@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
         return true;
       }
 
-      CoLogger.Write( "tagHandler.setDocumentTag returns null", CoLogger.Severity.DEBUG);
+      CoLogger.Write( "tagHandler.setDocumentTag returns null", CoLogger.Severity.Verbose);
       return false;
     }
 
@@ -433,7 +433,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
       if (mime == MimeType.UNKNOWN)
       {
         CoLogger.Write(
-          "Received unknown MIME type " + type + ". BW comment is ignored.", CoLogger.Severity.WARNING);
+          "Received unknown MIME type " + type + ". BW comment is ignored.", CoLogger.Severity.Warning);
         return false;
       }
 
@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
       }
 
         CoLogger.Write(
-        "Cannot extract plain text from HTML. BW comment is ignored.", CoLogger.Severity.WARNING);
+        "Cannot extract plain text from HTML. BW comment is ignored.", CoLogger.Severity.Warning);
       return false;
     }
   }

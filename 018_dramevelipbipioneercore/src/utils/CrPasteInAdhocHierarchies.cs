@@ -14,6 +14,8 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.models;
+using String = System.String;
+using Exception = System.Exception;
 
 namespace dramevel.ip.bi.pioneer.core.utils {
 
@@ -71,7 +73,7 @@ namespace dramevel.ip.bi.pioneer.core.utils {
             if (!IsNotAssignedNode(lTargetMember)) {
                 // DirectOnNode is always allowed here even if a source is already a direct child;
                 // only After is blocked in that case.
-                lAllowedPositions.AllowedPositions.Add(CoePastePosition.DirectOnNode);
+                lAllowedPositions.AllowedPositions.Add(CoePastePosition.OnElement);
                 if (!lNeighbourMember)
                     lAllowedPositions.AllowedPositions.Add(CoePastePosition.Before);
             }
@@ -80,7 +82,7 @@ namespace dramevel.ip.bi.pioneer.core.utils {
             if (lTargetMember.getType() == MemberType.HIERARCHY_NODE && !lIsDirectChildOfTarget)
                 lAllowedPositions.AllowedPositions.Add(CoePastePosition.After);
 
-            lAllowedPositions.DefaultPosition = CoePastePosition.DirectOnNode;
+            lAllowedPositions.DefaultPosition = CoePastePosition.OnElement;
 
             return lAllowedPositions;
         }
@@ -145,7 +147,7 @@ namespace dramevel.ip.bi.pioneer.core.utils {
                         new Integer(0));
                 }
 
-                if (iPastePosition.Equals(CoePastePosition.DirectOnNode)) {
+                if (iPastePosition.Equals(CoePastePosition.OnElement)) {
                     lDefinition.moveElement((IInfoObjectMember)lSourceMember,
                         (IInfoObjectMember)lTargetTupleElement.getCharacteristicMember(),
                         (Integer)null);

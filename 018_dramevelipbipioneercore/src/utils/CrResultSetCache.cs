@@ -2,20 +2,12 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.axis;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.char_;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.cube.conditions;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.cube.exceptionaggregation;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.manager;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.structure;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.char_;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.conditions;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.exceptionaggregation;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.@struct;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using System;
@@ -231,7 +223,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
 
             _manualLookupMembersCache = new Dictionary<string, Dictionary<string, ICharacteristicMember>>();
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Trace))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 CoTicker.StartTime("UpdateResultCache");
             _membersCacheByText.Clear();
             _membersCacheByExternalKey.Clear();
@@ -329,7 +321,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                 }
                 catch (Exception e)
                 {
-                    CoLogger.Write($"Exception calling getEffectiveSelection() for characteristic {characteristic.getName()}", e, CoLogger.Severity.Trace);
+                    CoLogger.Write($"Exception calling getEffectiveSelection() for characteristic {characteristic.getName()}", e, CoLogger.Severity.Verbose);
                 }
                 if (characteristicSelection != null && characteristicSelection.isSingleMemberSelection())
                 {
@@ -340,8 +332,8 @@ namespace dramevel.ip.bi.pioneer.core.utils
             // The flag is cleared only after a full rebuild. If an exception is thrown earlier,
             // the next access tries again.
             _rebuildOfResultCacheNecessary = false;
-            if (CoLogger.IsLogged(CoLogger.Severity.Trace))
-                CoLogger.Write(string.Format("{0}: {1}", CoTicker.EndTime("UpdateResultCache"), "UpdateResultCache"), CoLogger.Severity.Trace);
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
+                CoLogger.Write(string.Format("{0}: {1}", CoTicker.EndTime("UpdateResultCache"), "UpdateResultCache"), CoLogger.Severity.Verbose);
         }
 
         private void EnsureSingleSelectionCache()
@@ -369,7 +361,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                     }
                     catch (Exception e)
                     {
-                        CoLogger.Write($"Exception calling getEffectiveSelection() for dimension {dimension.getName()}", e, CoLogger.Severity.Trace);
+                        CoLogger.Write($"Exception calling getEffectiveSelection() for dimension {dimension.getName()}", e, CoLogger.Severity.Verbose);
                     }
 
                     if (dimensionSelection != null && dimensionSelection.isSingleMemberSelection())

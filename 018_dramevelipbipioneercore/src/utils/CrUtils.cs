@@ -1,22 +1,12 @@
 using System;
 using dramevel.ip.bi.@base.parameter;
-using dramevel.ip.bi.bics.common.model;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.bics.datatype;
-using dramevel.ip.bi.@base.logging.location;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.services;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.view;
-using dramevel.ip.bi.pioneer.core.enumerations;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.models.dataaccess.rts;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIII;
 using dramevel.ip.bi.pioneer.core.views;
-using dramevel.ip.bi.pioneer.core.views.grid.form;
-using dramevel.ip.bi.pioneer.core.views.grid.form.cells;
-using dramevel.ip.bi.pioneer.core.views.workarea;
 using Microsoft.Win32;
 using System.Globalization;
 using System.Security.Cryptography;
@@ -26,19 +16,8 @@ using WpfButton = System.Windows.Controls.Button;
 using WpfApplication = System.Windows.Application;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
 using dramevel.ip.bi.pioneer.core.models.grid;
-using dramevel.ip.bi.bics.datatype.rsdataprovider;
-using dramevel.ip.bi.bics.olapstructures;
-using dramevel.ip.bi.@base.exceptions;
-using dramevel.ip.bi.bics.common.model.axis.temp;
-using dramevel.ip.bi.bics.account;
-using dramevel.ip.bi.bics.memberstate;
-using dramevel.ip.bi.bics.common.model.axis;
-using dramevel.ip.bi.pioneer.core.action;
-using dramevel.ip.bi.pioneer.core.models.travelpilot;
-using dramevel.ip.bi.@base.ma;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application;
-using dramevel.ip.bi.pioneer.core.models.@base.preference;
 
 namespace dramevel.ip.bi.pioneer.core.utils
 {
@@ -214,7 +193,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                 {
                     // The display mask comes from the active application's properties, so the same
                     // stored number can print differently per application.
-                    String dateFormat = CrSession.Instance.ActiveApplication.BicsApplication.getProperties().getStringValue(ApplicationProperties.__Fields.PROPERTY_DATE_FORMAT_MASK);
+                    String dateFormat = CrSession.Instance.ActiveApplication.BicsApplication.getProperties().getStringValue(ApplicationProperties.PROPERTY_DATE_FORMAT_MASK);
                     return (dateTime.ToString(dateFormat));
                 }
             }

@@ -7,7 +7,6 @@ using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.main.helpers;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
 using System;
@@ -513,7 +512,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                 {
                     // DCI message if the application has no planning system, but a planning function was executed
                     CoMessengerConfig config = new CoMessengerConfig(
-                        CoeMessageType.W_APPLICATION_COMMAND,
+                        CoeMessageType.Warning,
                         103038) { Var1 = "NULL" };
                     // Var1 keeps the literal "NULL" when no runtime planning system info exists.
                     if (app.PlanningSystemRuntime.SystemInfo != null)
@@ -533,8 +532,8 @@ namespace dramevel.ip.bi.pioneer.core.utils
         /// <returns></returns>
         public static bool IsPlanningSystemInfo(this CrModelApplication app, ISystemInfo systemInfo, bool withMessage)
         {
-            CoLogger.Write("PLAN: IsPlanningSystemInfo: SystemInfo alias is: " + systemInfo?.Alias, CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
-            CoLogger.Write("PLAN: IsPlanningSystemInfo: PlanningSystemInfo alias is: " + app.PlanningSystemRuntime.SystemInfo?.Alias, CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+            CoLogger.Write("PLAN: IsPlanningSystemInfo: SystemInfo alias is: " + systemInfo?.Alias, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
+            CoLogger.Write("PLAN: IsPlanningSystemInfo: PlanningSystemInfo alias is: " + app.PlanningSystemRuntime.SystemInfo?.Alias, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             //RFC
             if (BwSystemInfoComparer.IsEqual(systemInfo as IBwRfcSystemInfo, app.PlanningSystemRuntime.SystemInfo as IBwRfcSystemInfo))
             {
@@ -554,7 +553,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                 {
                     // DCI message
                     CoMessengerConfig config = new CoMessengerConfig(
-                        CoeMessageType.W_APPLICATION_COMMAND,
+                        CoeMessageType.Warning,
                         103037) { Var1 = "NULL" };
 
                     if (app.PlanningSystemRuntime.SystemInfo != null)
@@ -637,7 +636,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
             // unknown keys are skipped silently.
             if (bundling && !releasableQueryViews.isEmpty())
             {
-                var prepDescription = (dramevel.ip.bi.bics.dataaccess.preparation.IPreparationServiceDescription)dramevel.ip.bi.bics.dataaccess.preparation.IPreparationService.__Fields.SERVICE_TYPE.createServiceDescription(app.BicsApplication);
+                var prepDescription = (dramevel.ip.bi.bics.dataaccess.preparation.IPreparationServiceDescription)dramevel.ip.bi.bics.dataaccess.preparation.IPreparationService.SERVICE_TYPE.createServiceDescription(app.BicsApplication);
                 var preparationService = (dramevel.ip.bi.bics.dataaccess.preparation.IPreparationService)app.BicsApplication.createService(prepDescription, app);
                 preparationService.releaseAndPrepareQueryViews(releasableQueryViews, app.BicsApplication);
             }

@@ -17,8 +17,6 @@ using dramevel.ip.bi.pioneer.core.Interfaces;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.grid.matrix;
-using dramevel.ip.bi.pioneer.core.models.queryexecution;
-using DrameVel.Cof.Interfaces.Connectivity;
 using DrameVel.Cof.Interfaces.Logging;
 using static dramevel.ip.bi.pioneer.common.connectivity.sytemInfos.SystemType;
 using context = dramevel.ip.bi.pioneer.core.main.CrConnectivityContext;
@@ -233,7 +231,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                                                              "Data source {0} was not found on system {1}",
                                                              dataProvider.DataSourceInfo?.DisplayName,
                                                              ((ISystemInfoHolder)dataProvider.DataSourceInfo)?.SystemInfo?.SystemId);
-                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.cMsg_Error, msg), null);
+                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, msg), null);
             }
         }
 

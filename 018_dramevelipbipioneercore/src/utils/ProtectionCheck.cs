@@ -1,10 +1,6 @@
-using DrameVel.BO.Ave.Core.ClientModel.Command;
-using DrameVel.BO.Ave.Core.ClientModel.Execution;
-using DrameVel.BO.Ave.Excel.Client.Interfaces;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
-using dramevel.ip.bi.pioneer.common.services.protection;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;

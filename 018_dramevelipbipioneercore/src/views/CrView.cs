@@ -1,31 +1,14 @@
 using System;
 using pritatix.lang;
 using pritatix.util;
-using dramevel.ip.bi.bics.dataaccess.consumer.connectivity;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.@base.exceptions;
-using dramevel.ip.bi.bics.dataaccess.exceptions;
 using dramevel.ip.bi.pioneer.common;
-using dramevel.ip.bi.pioneer.common.approute;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.enums;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.models.InfoArea;
-using dramevel.ip.bi.pioneer.common.uiservice;
 using dramevel.ip.bi.pioneer.common.views;
-using dramevel.ip.bi.pioneer.core.command.viewfactory.view;
-using dramevel.ip.bi.pioneer.core.enums;
 using dramevel.ip.bi.pioneer.core.logging;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.InfoArea;
-using dramevel.ip.bi.pioneer.core.rules;
-using dramevel.ip.bi.pioneer.core.session;
-using dramevel.ip.bi.pioneer.core.uiservice;
-using dramevel.ip.bi.pioneer.core.util;
-using dramevel.ip.bi.pioneer.core.Workbook;
-using dramevel.ip.bi.pioneer.js.command.system;
-using SystemModel = dramevel.ip.bi.pioneer.core.models.SystemModel;
 
 namespace dramevel.ip.bi.pioneer.core.views
 {
@@ -68,12 +51,12 @@ namespace dramevel.ip.bi.pioneer.core.views
         {
             bool bAllowed = false;
 
-            CoeCommandAllowed commandAllowed = CoeCommandAllowed.NOT_ALLOWED;
+            CoeCommandAllowed commandAllowed = CoeCommandAllowed.No;
 
             if (mModelObject != null)
             {
                 mModelObject.CommandAllowed(iCommand, iCommandContext, out commandAllowed);
-                bAllowed = (commandAllowed == CoeCommandAllowed.ALLOWED);
+                bAllowed = (commandAllowed == CoeCommandAllowed.Yes);
             }
 
             return bAllowed;

@@ -132,7 +132,7 @@ namespace BiDSWS_41
                 logonToken = GetOpenIdAuthenticationLogonToken(getOpenIdLogonTokenUrl, sessionPrivateKey);
                 if (!string.IsNullOrWhiteSpace(logonToken))
                 {
-                    CoLogger.Write("External browser logon authentication by OpenID was successful.", CoLogger.Severity.Success);
+                    CoLogger.Write("External browser logon authentication by OpenID was successful.", CoLogger.Severity.Information);
                     break;
                 }
                 else if (DateTime.Now - timeNow > timeout)

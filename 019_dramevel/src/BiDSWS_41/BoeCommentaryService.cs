@@ -8,10 +8,7 @@ using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.resources.Values;
 using dramevel.ip.bi.pioneer.core.boe;
-using dramevel.ip.bi.pioneer.core.common;
-using dramevel.ip.bi.pioneer.core.common.transformable;
 using dramevel.ip.bi.pioneer.core.documents;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
@@ -50,7 +47,7 @@ namespace BiDSWS_41
             _logonToken = sessionService.GetDefaultToken();
             _restBaseUrl = platformService.GetRestBaseUrl();
 
-            CoLogger.Write("Rest based URL " + _restBaseUrl, dramevel.ip.bi.pioneer.common.Logging.CoLogger.Severity.Info);
+            CoLogger.Write("Rest based URL " + _restBaseUrl, dramevel.ip.bi.pioneer.common.Logging.CoLogger.Severity.Information);
             // Runs once per construction; a failed ping is only reported to the user as a message
             // and never stops construction, so the service can still be used afterwards.
             PingBaseUrl();
@@ -412,7 +409,7 @@ namespace BiDSWS_41
             {
                 // The exception text is shown as an additional message, so reaching the server is
                 // reported to the user without being treated as fatal.
-                var coMessengerConfig = new CoMessengerConfig(CoeMessageType.Additional, MsgNum.CommentsResponseNotSuccessful) { Var1 = e.Message };
+                var coMessengerConfig = new CoMessengerConfig(CoeMessageType.Warning, MsgNum.CommentsResponseNotSuccessful) { Var1 = e.Message };
                 CrSession.Instance.Messenger.Add(coMessengerConfig);
             }
         }

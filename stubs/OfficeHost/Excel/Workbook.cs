@@ -25,6 +25,12 @@ namespace OfficeHost.Excel
 
         public bool Saved { get; set; }
 
+        /// <summary>Marked as final by its author: read-only until unmarked.</summary>
+        public bool Final { get; set; }
+
+        /// <summary>Opened for writing.</summary>
+        public bool ReadOnly => false;
+
         public Sheets Worksheets { get; }
 
         public Worksheet ActiveSheet { get; internal set; }

@@ -12,6 +12,13 @@ namespace pritatix.globals
         void Run(string action, ExecuteFunction function, ExecuteFunction cancelFunction);
 
         void Run(string action, List<ExecuteFunction> functions, ExecuteFunction cancelFunction);
+
+        /// <summary>
+        /// Raised when the action starts to wait for its tasks, and when the wait ends.
+        /// </summary>
+        event System.EventHandler StartWaitForTasksEvent;
+
+        event System.EventHandler EndWaitForTasksEvent;
     }
 
     /// <summary>

@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.common.Credentials.Sac
                             var cookie = (Cookie)formatter.Deserialize(inStream);
                             // Cookie values are stored encrypted and are decrypted here, so
                             // cookies held in memory have plain values.
-                            cookie.Value = DrameVel.Cof.Framework.Cryptography.CofStringEncryption.Decrypt(cookie.Value);
+                            cookie.Value = new CryptoString(cookie.Value, false, true).Value;
 
                             // Add throws on a duplicate name, which aborts reading the whole
                             // credential.
@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.pioneer.common.Credentials.Sac
                     // The live cookie is encrypted only for the duration of serialization. The
                     // finally block puts the plain value back even if writing fails, so callers
                     // never see ciphertext.
-                    c.Value.Value = DrameVel.Cof.Framework.Cryptography.CofStringEncryption.Encrypt(plainValue);
+                    c.Value.Value = new CryptoString(plainValue).GetEncryptedValue();
                     try
                     {
                         using (var outStream = new MemoryStream())

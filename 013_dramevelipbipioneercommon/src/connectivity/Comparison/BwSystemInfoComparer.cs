@@ -7,12 +7,9 @@ namespace dramevel.ip.bi.pioneer.common.Connectivity.Comparison
     using System.Runtime.CompilerServices;
     using DrameVel.Cof.Framework.Extensions;
     using DrameVel.Cof.FrameworkExt.Extensions;
-    using DrameVel.Cof.FrameworkExt.Logging;
-    using DrameVel.Cof.FrameworkExt.Util;
     using DrameVel.Cof.Interfaces.Logging;
     using dramevel.ip.bi.pioneer.common.Configuration;
     using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-    using dramevel.ip.bi.pioneer.common.connectivity.session;
     using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
     using dramevel.ip.bi.pioneer.common.Logging;
     using dramevel.ip.bi.pioneer.common.main;

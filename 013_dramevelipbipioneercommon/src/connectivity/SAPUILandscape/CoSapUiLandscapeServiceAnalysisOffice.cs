@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
             {
                 var servicesData = xParser.GetServicesData();
 
-                var servicesSystemDictPerParser = converter.SetupServicesSystemDict(servicesData, ref duplicateUuidsFromAll);
+                var servicesSystemDictPerParser = converter.SetupServicesSystemDict(servicesData, out duplicateUuidsFromAll);
                 // Later parsers overwrite earlier entries with the same key.
                 _commonFields.DictServicesSystem.AddRange(servicesSystemDictPerParser, true);
 
@@ -190,7 +190,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
                     ConcatenateDuplicateUuidsForMessage(duplicateUuidsFromAll);
                 }
 
-                var servicesReferenceFavoritesDictPerParser = converter.SetupServicesReferenceFavoriteDict(servicesData, ref duplicateUuidsFromAll);
+                var servicesReferenceFavoritesDictPerParser = converter.SetupServicesReferenceFavoriteDict(servicesData, out duplicateUuidsFromAll);
                 _commonFields.DictServicesReferenceFavorite.AddRange(servicesReferenceFavoritesDictPerParser, true);
 
                 if (duplicateUuidsFromAll.Count > 0)
@@ -203,7 +203,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
                 }
 
                 var messageServerData = xParser.GetMessageServerData();
-                var messageServerDictPerParser = converter.SetupMessageServersDict(messageServerData, ref duplicateUuidsFromAll);
+                var messageServerDictPerParser = converter.SetupMessageServersDict(messageServerData, out duplicateUuidsFromAll);
                 _commonFields.DictMessageServers.AddRange(messageServerDictPerParser, true);
 
                 if (duplicateUuidsFromAll.Count > 0)
@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
                 }
 
                 var routersData = xParser.GetRoutersData();
-                var routerDictPerParser = converter.SetupRoutersDict(routersData, ref duplicateUuidsFromAll);
+                var routerDictPerParser = converter.SetupRoutersDict(routersData, out duplicateUuidsFromAll);
                 _commonFields.DictRouters.AddRange(routerDictPerParser, true);
 
                 if (duplicateUuidsFromAll.Count > 0)
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
                 {
                     CreateNodes(workspace, connectionNode, SapUiLandscapeServiceCommonFieldsBase.ServiceType.System);
 
-                    CreateNodes(workspace, favoriteNode, SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference);
+                    CreateNodes(workspace, favoriteNode, SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite);
                 }
 
                 // When only one workspace yielded entries, its folder level is removed again and
@@ -271,7 +271,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
                 var nodesOrItems = listWorkspaces[0].Elements();
 
                 this.CreateHierarchy(connectionNode, nodesOrItems, SapUiLandscapeServiceCommonFieldsBase.ServiceType.System);
-                this.CreateHierarchy(favoriteNode, nodesOrItems, SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference);
+                this.CreateHierarchy(favoriteNode, nodesOrItems, SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite);
             }
 
             rootNode.Children.Add(connectionNode);
@@ -432,8 +432,8 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
                 _commonFields.AllSystemInfos.Add(sysInfo);
             }
 
-            if (serviceTypeToProcess == SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference
-                && serviceTypeSelected == SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference)
+            if (serviceTypeToProcess == SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite
+                && serviceTypeSelected == SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite)
             {
                 // A reference whose link is missing or unknown is dropped from Favorites rather
                 // than shown without connection data.
@@ -482,7 +482,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
                     _commonFields.OpenTreeNodesFlatFolders.Add(treeNode.Uuid, treeNode);
                 }
             }
-            else if (serviceTypeToProcess == SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference && treeNode.Children.Count > 0)
+            else if (serviceTypeToProcess == SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite && treeNode.Children.Count > 0)
             {
                 parentNode.Children.Add(treeNode);
                 parentNode.ChildrenLoaded = true;
@@ -768,7 +768,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
 
         private SapUiLandscapeServiceCommonFieldsBase.ServiceType GetServciceDtoFromDictionaries(string serviceId, out ServiceDto serviceDto)
         {
-            var serviceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.Unsupported;
+            var serviceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.Undefined;
 
             // System entries are checked first, so an id present in both dictionaries is always
             // treated as a system.
@@ -780,7 +780,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape
             else if (DictServicesReferenceFavorite.ContainsKey(serviceId))
             {
                 serviceDto = DictServicesReferenceFavorite[serviceId];
-                serviceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference;
+                serviceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite;
             }
             else
             {

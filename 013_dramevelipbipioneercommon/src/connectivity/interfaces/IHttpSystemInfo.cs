@@ -1,5 +1,4 @@
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.data;
 
 
 namespace dramevel.ip.bi.pioneer.common.connectivity.interfaces

@@ -277,7 +277,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
             isHttps = true;
             // Trims the URL, converts it to https through ToHttps, and removes trailing slashes;
             // isHttps reports whether the input was already secure.
-            return string.IsNullOrWhiteSpace(url) ? string.Empty : url.Trim().ToHttps(ref isHttps).TrimEnd('/');
+            return string.IsNullOrWhiteSpace(url) ? string.Empty : url.Trim().ToHttps(out isHttps).TrimEnd('/');
         }
 
         private void SetLogonUrl(string url)

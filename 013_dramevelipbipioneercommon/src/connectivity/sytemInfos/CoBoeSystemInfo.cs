@@ -1,5 +1,4 @@
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.connectivity.urls;
 using dramevel.ip.bi.pioneer.common.Connectivity;
 using dramevel.ip.bi.pioneer.common.Logging;
 using System;

@@ -257,9 +257,9 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
 
             // (MIG760) add AuthenticationType parameter to HTTP system type
             var inaAuthType = systemInfoNode.XMLSelectSingleNodeAndReturnInnerText("AuthenticationType");
-            // A missing element maps to None, so files saved without AuthenticationType still
+            // A missing element maps to Unknown, so files saved without AuthenticationType still
             // load.
-            AuthenticationType = string.IsNullOrEmpty(inaAuthType) ? SupportedInaAuthTypes.None : InaAuthenticationType.GetInaAuthenticationTypeFromString(inaAuthType);
+            AuthenticationType = string.IsNullOrEmpty(inaAuthType) ? SupportedInaAuthTypes.Unknown : InaAuthenticationType.GetInaAuthenticationTypeFromString(inaAuthType);
 
             // When base members are skipped, this always reports success.
             return !deserializeBaseMembers || DeserializeBaseMembers(systemInfoNode);

@@ -1,7 +1,5 @@
 namespace dramevel.ip.bi.pioneer.common.utils.debug
 {
-    using dramevel.ip.bi.pioneer.common.session;
-    using dramevel.ip.bi.pioneer.common.utils.logging;
 
     public interface ICoDebugSupport
     {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using DrameVel.Cof.Framework;
-using dramevel.ip.bi.pioneer.common.utils.extensions;
 using dramevel.ip.bi.pioneer.common.Configuration;
 
 namespace dramevel.ip.bi.pioneer.common.utils.display

@@ -5,7 +5,6 @@ namespace dramevel.ip.bi.pioneer.common.utils.markupExtensions
     using DrameVel.Cof.FrameworkExt.UI.MarkupExtensions;
     using DrameVel.Cof.Interfaces.Localisation;
 
-    using dramevel.ip.bi.pioneer.common.localization;
 
     /// <summary>
     /// Markup extension returning a localized text.

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using DrameVel.Cof.Interfaces.Framework;
 using DrameVel.Cof.Interfaces.Logging;
-using dramevel.ip.bi.pioneer.common.utils.extensions;
 
 namespace dramevel.ip.bi.pioneer.common.utils.services
 {

@@ -70,9 +70,25 @@ namespace DrameVel.Cof.Framework.Office.Hooks
 
         protected abstract TEventArgs CreateEventArgs(IntPtr wParam, IntPtr lParam);
 
+        /// <summary>
+        /// Whether the handlers see this message at all; every message by default.
+        /// </summary>
+        protected virtual bool IsDispatched(IntPtr wParam, IntPtr lParam)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Whether a handler has taken the message, so that the host does not see it; never by default.
+        /// </summary>
+        protected virtual bool IsHandled(TEventArgs args)
+        {
+            return false;
+        }
+
         private IntPtr HookCallback(int nCode, IntPtr wParam, IntPtr lParam)
         {
-            if (nCode >= 0)
+            if (nCode >= 0 && IsDispatched(wParam, lParam))
             {
                 var args = CreateEventArgs(wParam, lParam);
                 foreach (var handler in _handlers.ToList())
@@ -81,6 +97,10 @@ namespace DrameVel.Cof.Framework.Office.Hooks
                     {
                         handler.Key(args);
                     }
+                }
+                if (IsHandled(args))
+                {
+                    return new IntPtr(1);
                 }
             }
             return HookNativeMethods.CallNextHookEx(_hook, nCode, wParam, lParam);

@@ -11,12 +11,18 @@ namespace DrameVel.Cof.Framework.Office.Hooks
 
         public WindowMessageHookHandler WindowMessageHookHandler { get; } = new WindowMessageHookHandler();
 
+        public KeyboardHookHandler KeyboardHookHandler => KeyboardHookHandler.Instance;
+
+        public GetMessageHookHandler GetMessageHookHandler { get; } = new GetMessageHookHandler();
+
         /// <summary>
         /// Removes every hook, when the add-in shuts down.
         /// </summary>
         public void StopAllHooks()
         {
             WindowMessageHookHandler.StopHook();
+            KeyboardHookHandler.StopHook();
+            GetMessageHookHandler.StopHook();
         }
     }
 }

@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
             var result = false;
 
             string location = GetCacheFileName();
-            var isFileExisting = File.Exists(location);
+            var isFileExisting = System.IO.File.Exists(location);
             CoLogger.Write($"Cache file path of '{_owner?.Session?.Alias}': {location}, File exists: {isFileExisting}");
             
             // An existing connection to this system means its repository is already populated, so
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
 
             try
             {
-                string xmlContent = File.ReadAllText(location);
+                string xmlContent = System.IO.File.ReadAllText(location);
                 // Throws ArgumentOutOfRangeException for content shorter than 14 characters, which
                 // the SystemException handler below logs as a warning.
                 _fileTimestamp = xmlContent.Substring(0, 14);
@@ -184,11 +184,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
 
                 if (!string.IsNullOrEmpty(ServerTimestamp))
                 {
-                    string allText = File.ReadAllText(location);
+                    string allText = System.IO.File.ReadAllText(location);
                     // The timestamp is prepended after saving, for example "20240101120000"
                     // followed by the XML, matching the 14-character prefix FillRepository reads.
                     allText = ServerTimestamp + allText;
-                    File.WriteAllText(location, allText);
+                    System.IO.File.WriteAllText(location, allText);
                 }
             }
             catch (Exception ex)

@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
             // InitServerProperties never fills it from the server.
             if (isBasic)
             {
-                CoLogger.Write($"Creating a BASIC BW connection for '{systemInfo?.Alias}' (no metadata or server properties)", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write($"Creating a BASIC BW connection for '{systemInfo?.Alias}' (no metadata or server properties)", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 _serverPropertiesForWorkbookRead = true;
                 _serverProperties = new Dictionary<string, string>();
             }
@@ -383,7 +383,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
                 // values of zero or below are raised to one second, so a setting of 0 still waits
                 // 1s.
                 var delay = Math.Max(1, ReentranceTicketRetrievalTimeout.Value);
-                CoLogger.Write($"TICKET: Create new ticket ({createWhenNotConnectedWithTicket}) with timeout {delay}s for connection '{SystemInfo.Alias}'.", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write($"TICKET: Create new ticket ({createWhenNotConnectedWithTicket}) with timeout {delay}s for connection '{SystemInfo.Alias}'.", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 // The ticket call must run under this system's session; the using block restores
                 // the previous session when it ends, including on return or exception.
                 using (CrCofGlobals.BwConnectionManager?.SessionProvider.SwitchSession(SystemInfo.Alias))
@@ -544,7 +544,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
             }
 
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 CoLogger.Write($"Calling RSAO_BICS_SESSION_INITIALIZE with {clientProperties.Count} client properties\r\n\r\n" +
                     $"{clientProperties.ToTabularString()}" + "\r\n");
@@ -572,7 +572,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
                 if (serverPropertiesLocal != null)
                 {
                     _serverProperties = serverPropertiesLocal;
-                    if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
                         CoLogger.Write($"Successfully retrieved {serverPropertiesLocal.Count} server properties via RFC RSAO_BICS_SESSION_INITIALIZE\r\n\r\n" +
                             $"{serverPropertiesLocal.AggregateValuesByKey(ServerPropertyGroupBy, (s1, s2) => s1 + s2).ToTabularString()}" + "\r\n");
@@ -593,7 +593,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
                     if (serverPropertiesLocal != null)
                     {
                         _serverProperties.AddRange(serverPropertiesLocal, true);
-                        if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                        if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                         {
                             CoLogger.Write($"Successfully retrieved {serverPropertiesLocal.Count} workbook local server properties via RFC RSAO_BICS_SESSION_INITIALIZE\r\n\r\n" +
                                 $"{serverPropertiesLocal.AggregateValuesByKey(ServerPropertyGroupBy, (s1, s2) => s1 + s2).ToTabularString()}" + "\r\n");
@@ -871,7 +871,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
                     break;
             }
 
-            if (message != null && CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (message != null && CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 CoLogger.Write(message);
             }

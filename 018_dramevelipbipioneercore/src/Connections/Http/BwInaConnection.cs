@@ -7,7 +7,6 @@ using dramevel.ip.bi.@base.service.connection.impl;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Credentials.Sac;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Bics;
-using dramevel.ip.bi.pioneer.core.Connections.Impl;
 using DrameVel.Cof.ConnectionService;
 using DrameVel.Cof.ConnectionService.Extensions;
 using dramevel.ip.bi.pioneer.core.Connections.Interfaces;
@@ -20,12 +19,10 @@ using System.IO;
 using DrameVel.Cof.Framework.Utilities;
 using dramevel.ip.bi.pioneer.common.Logging;
 using DrameVel.Cof.ConnectionService.ViewModel.Implementation;
-using dramevel.ip.bi.pioneer.core.Connections.Json.Hana;
-using dramevel.ip.bi.pioneer.core.Connections.Json.Capabilities;
 using Newtonsoft.Json;
 using DrameVel.Cof.ConnectionService.Http.WebAdapters;
 using DrameVel.Cof.ConnectionService.Security;
-using DrameVel.Cof.ConnectionService.Security.Utilities;
+using pritatix.util;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Http
 {
@@ -188,7 +185,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
       }
       catch (Exception ex)
       {
-        CoLogger.Write(ex, CoLogger.Severity.ERROR);
+        CoLogger.Write(ex, CoLogger.Severity.Error);
       }
     }
 

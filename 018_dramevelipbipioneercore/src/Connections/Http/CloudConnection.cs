@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
 
                 // Only OpenIDConnect logons keep their access token in the credential store; every
                 // other logon type keeps the token in memory only.
-                if (SystemInfo is ISacSystemInfo systemInfo && !systemInfo.LogonType.HasFlag(CloudLogonTypes.OpenIDConnect))
+                if (SystemInfo is ISacSystemInfo systemInfo && !systemInfo.LogonType.HasFlag(CloudLogonTypes.UserCredentials))
                 {
                     CoLogger.Write($"Saving the new access token to Credential Store is not done due to the LogonType {systemInfo.LogonType} specified by the user.", CoLogger.Severity.Warning, null);
                     return;
@@ -182,7 +182,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             }
 
             //Verify authentication
-            if(HttpSystemInfo.AuthenticationType != SupportedInaAuthTypes.AUTOMATIC)
+            if(HttpSystemInfo.AuthenticationType != SupportedInaAuthTypes.Automatic)
             {
                 throw new InvalidOperationException($"SAC Systems only support authentication type AUTOMATIC. Current type: {HttpSystemInfo.AuthenticationType}");
             }

@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             CoLogger.Write(
                 $"Trying to connect to {this.BoeSystemInfo.Hostname} with User: {user}, Password: {password.MaskPassword()}, " + 
                 $"Token: {logonTokenText ?? "<none>"}, Supports SSO: {this.BoeSystemInfo.SupportsSso}, Use SSO: {this.BoeSystemInfo.UseSso}",
-                CoLogger.Severity.Info,
+                CoLogger.Severity.Information,
                 AoPluginLogCategory.Connection);
 
             // This only warns; the logon is still attempted without credentials.

@@ -9,7 +9,6 @@ using dramevel.ip.bi.bics.service.generic;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants;
 
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.core.Connections.Http.Internal;
 using dramevel.ip.bi.pioneer.core.Profiling;
 using dramevel.ip.bi.pioneer.core.Connections.Json.Bics;
 using dramevel.ip.bi.pioneer.core.main;
@@ -17,6 +16,8 @@ using dramevel.ip.bi.pioneer.core.main;
 using RequestUrl = dramevel.ip.bi.bics.service.generic.RequestUrl;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
+using String = System.String;
+using Exception = System.Exception;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Http
 {
@@ -53,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         {
             try
             {
-                Result r = HttpConnection.PostJson("/sap/bc/ina/service/v2/GetResponse", json, null);
+                CrHttpResponseParts<string> r = HttpConnection.PostJson("/sap/bc/ina/service/v2/GetResponse", json, null);
 
                 return r.ToString();
             }
@@ -71,7 +72,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             try
             {
                 
-                Result r = HttpConnection.PostJson("/sap/bc/ina/service/v2/GetResponse", json, purpose);
+                CrHttpResponseParts<string> r = HttpConnection.PostJson("/sap/bc/ina/service/v2/GetResponse", json, purpose);
 
                 return r.ToString();
             }
@@ -96,12 +97,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
                 // built for each tenant.
                 if (object.Equals(requestUrl.getMethod(), IHttpConnection.HttpMethod.GET))
                 {
-                    Result r = HttpConnection.Get(requestUrl.getUrl(GetTenant()), purpose);
+                    CrHttpResponseParts<string> r = HttpConnection.Get(requestUrl.getUrl(GetTenant()), purpose);
 
                     return r.ToString();
                 }
 
-                Result result = HttpConnection.PostJson(requestUrl.getUrl(GetTenant()), json, purpose);
+                CrHttpResponseParts<string> result = HttpConnection.PostJson(requestUrl.getUrl(GetTenant()), json, purpose);
                 string resultstring = result.ToString();
 
 
@@ -140,7 +141,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
 
             try
             {
-                Result r = HttpConnection.Get("/sap/bc/ina/service/v2/GetServerInfo", "GET_SERVER_INFO");
+                CrHttpResponseParts<string> r = HttpConnection.Get("/sap/bc/ina/service/v2/GetServerInfo", "GET_SERVER_INFO");
 
                 _serverInfoResponse = r.ToString();
             }
@@ -196,7 +197,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
 
         private void HandleException(System.Exception ex)
         {
-            CoLogger.Write(ex, CoLogger.Severity.ERROR);
+            CoLogger.Write(ex, CoLogger.Severity.Error);
 
             // The error is logged and thrown again as a bali.lang.Exception that carries only the
             // message, so the original exception type and stack are lost.

@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             // Ticket logon without user and password uses the automatic logon instead of an
             // explicit request. The CSRF token is fetched separately only when that logon did not
             // already provide one.
-            if (!hasUserAndPassword && this.HttpSystemInfo.AuthenticationType == SupportedInaAuthTypes.INA_SAP_LOGON_TICKET)
+            if (!hasUserAndPassword && this.HttpSystemInfo.AuthenticationType == SupportedInaAuthTypes.ReentranceTicket)
             {
                 HandleAutomaticLogon();
                 if (string.IsNullOrWhiteSpace(this.CsrfToken))
@@ -133,15 +133,15 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
                 // The order of the branches sets precedence. Certificates and SSO ignore any user
                 // and password, and SAML applies only with a non-empty ticket; otherwise basic
                 // auth is used when credentials exist.
-                if (this.HttpSystemInfo.AuthenticationType == SupportedInaAuthTypes.INA_SSL_CLIENT_CERTIFICATES)
+                if (this.HttpSystemInfo.AuthenticationType == SupportedInaAuthTypes.ClientCertificates)
                 {
                     PrepareConnectionRequestWithClientCertificates(request);
                 }
-                else if (this.HttpSystemInfo.AuthenticationType == SupportedInaAuthTypes.INA_SSO)
+                else if (this.HttpSystemInfo.AuthenticationType == SupportedInaAuthTypes.Kerberos)
                 {
                     PrepareConnectionRequestWithKerberos(request);
                 }
-                else if (this.HttpSystemInfo.AuthenticationType == SupportedInaAuthTypes.INA_SAML &&
+                else if (this.HttpSystemInfo.AuthenticationType == SupportedInaAuthTypes.Saml &&
                          !string.IsNullOrEmpty(ticket))
                 {
                     PrepareConnectionRequestWithSAML(ticket, request);
@@ -285,7 +285,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         /// </returns>
         public static async Task CheckAuthentication(Uri restAddress, CookieContainer cookieContainer)
         {
-            CoLogger.Write($"Checking HANA authentication for {restAddress}", CoLogger.Severity.Debug);
+            CoLogger.Write($"Checking HANA authentication for {restAddress}", CoLogger.Severity.Verbose);
 
             var authRequest = HttpWebRequestFactory.Instance.CreateHttp(restAddress);
             // Redirects are not followed, so a 302 to a SAML login page shows up as a failed check
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
                     {
                         CoLogger.Write(
                             "Authentication check status: " + (int) httpStatus,
-                            CoLogger.Severity.Info);
+                            CoLogger.Severity.Information);
                     }
                 }
             }
@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             // unsupported value throws.
             if (!IsLanguageSupported(mappedLanguage))
             {
-                CoLogger.Write($"The provided language '{Language}' is not valid. So we ask the user to enter a new language key.", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write($"The provided language '{Language}' is not valid. So we ask the user to enter a new language key.", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 if (!TryGetLanguageCode(out var newLanguage))
                 {
                     throw new InvalidOperationException($"Logon language {Language} is not supported or the user failed to provide a valid one.");

@@ -15,30 +15,20 @@ using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Credentials.Sac;
-using dramevel.ip.bi.pioneer.common.Credentials.Sso;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.core.Connections.Http.Hints;
-using dramevel.ip.bi.pioneer.core.Connections.JsonConverter;
 using dramevel.ip.bi.pioneer.core.Connections.Messages;
-using dramevel.ip.bi.pioneer.core.Connections.Messages.v4;
 using dramevel.ip.bi.pioneer.core.Connections.Utilities;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.Model.v4;
 using dramevel.ip.bi.pioneer.core.Profiling;
-using dramevel.ip.bi.pioneer.core.ui.v40.forms.SsoForm;
-using dramevel.ip.bi.pioneer.core.ui.v40.forms.StatusForm;
 using DrameVel.Cof.ConnectionService.Extensions;
 using DrameVel.Cof.ConnectionService.Http.WebAdapters;
 using DrameVel.Cof.FrameworkExt.Extensions;
-using DrameVel.Cof.FrameworkExt.Operations;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Profiling;
 using Newtonsoft.Json;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Interfaces;
-using DrameVel.Cof.Interfaces.Connectivity;
 using DrameVel.Cof.ConnectionService.Security;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.core.Connections.Cts.Sac;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Http
 {
@@ -54,7 +44,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         {
             SessionCookiesProvider = sessionCookiesProvider ?? DefaultSessionCookiesProvider;
             if (sessionCookiesProvider != null)
-                CoLogger.Write("Got session cookie provider of type " + sessionCookiesProvider.GetType().Name, CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write("Got session cookie provider of type " + sessionCookiesProvider.GetType().Name, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
         }
 
         protected HttpConnection(IHttpSystemInfo systemInfo, HttpConnection friend, ISessionCookiesProvider sessionCookiesProvider = null) : base(systemInfo)
@@ -148,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             }
             finally
             {
-                CoLogger.Write($"Logon process completed. IsConnected: {IsConnected}", CoLogger.Severity.Info);
+                CoLogger.Write($"Logon process completed. IsConnected: {IsConnected}", CoLogger.Severity.Information);
             }
         }
 
@@ -197,10 +187,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
 
         protected void GetRequestStream(string json, IHttpWebRequest request, string purpose = "")
         {
-            CoLogger.Write(String.Format("HANA request timeout value: {0}", request.Timeout), CoLogger.Severity.Info);
-            CoLogger.Write(String.Format("HANA request read write timeout value: {0}", request.ReadWriteTimeout), CoLogger.Severity.Info);
+            CoLogger.Write(String.Format("HANA request timeout value: {0}", request.Timeout), CoLogger.Severity.Information);
+            CoLogger.Write(String.Format("HANA request read write timeout value: {0}", request.ReadWriteTimeout), CoLogger.Severity.Information);
 
-            using (CrCofGlobals.ProfilingService?.Start(request, ProfilingTimeType.Pure, () => $"HTTP: {request.RequestUri} {purpose}"))
+            using (CrCofGlobals.ProfilingService?.Start(request, ProfilingTimeType.HttpIna, () => $"HTTP: {request.RequestUri} {purpose}"))
                 request.SetContent(json);
         }
 
@@ -234,7 +224,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         {
             tokenUrl = tokenUrl ?? HanaServerInfoUrl;
             var tokenUri = new Uri(rootUrl, tokenUrl);
-            CoLogger.Write($"Request X-CSRF token from {tokenUri}", CoLogger.Severity.Debug);
+            CoLogger.Write($"Request X-CSRF token from {tokenUri}", CoLogger.Severity.Verbose);
 
             var request = CreateAuthorizedWebRequest(tokenUri, WebRequestMethods.Http.Get);
             request.Headers.Set("X-CSRF-Token", "Fetch");
@@ -253,7 +243,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             try
             {
                 var isPost = request.Method.ToUpper() == "POST";
-                using (isPost ? null : CrCofGlobals.ProfilingService?.Start(request, ProfilingTimeType.Pure, () => $"HTTP: {request.RequestUri} {purpose}"))
+                using (isPost ? null : CrCofGlobals.ProfilingService?.Start(request, ProfilingTimeType.HttpIna, () => $"HTTP: {request.RequestUri} {purpose}"))
                 {
                     httpResponse = await request.GetResponseAsync().ConfigureAwait(false);
                     SetResponseCookies(httpResponse, request.Host);
@@ -336,7 +326,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             {
                 SessionPing?.Stop();
 
-                using (CrCofGlobals.ProfilingService?.Start(client, ProfilingTimeType.Pure, () => $"HTTP: {client.BaseAddress} UploadBytes"))
+                using (CrCofGlobals.ProfilingService?.Start(client, ProfilingTimeType.HttpIna, () => $"HTTP: {client.BaseAddress} UploadBytes"))
                 {
                     var response = client.GetResponse(requestMessage, out statusCode);
                     return response;
@@ -401,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             try
             {
                 var isPost = "POST".Equals(request.Method, StringComparison.OrdinalIgnoreCase);
-                using (isPost ? null : CrCofGlobals.ProfilingService?.Start(request, ProfilingTimeType.Pure, $"HTTP: {request.RequestUri} {purpose}"))
+                using (isPost ? null : CrCofGlobals.ProfilingService?.Start(request, ProfilingTimeType.HttpIna, $"HTTP: {request.RequestUri} {purpose}"))
                 {
                     response = request.GetResponse();
                     CrHanaSAPPassportHandler.HandleResponse(request, response);
@@ -608,7 +598,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
                     // event handlers are not available in precalc mode
                     var details = we.GetResponseStreamContent();
                     CoLogger.Write("PRECALC: Ignoring logout error '" + we.Message + "'. Response: " + details,
-                        CoLogger.Severity.Debug, null);
+                        CoLogger.Severity.Verbose, null);
                 }
                 else
                 {

@@ -14,16 +14,16 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         {
             // When the user allows insecure connections, every URL counts as INSECURE and the URL
             // check is skipped.
-            if (UiCommonConfiguration.Instance.AllowInsecureConnections.Value == CoeAllowInsecureConnectionsMode.YES)
+            if (UiCommonConfiguration.Instance.AllowInsecureConnections.Value == CoeAllowInsecureConnectionsMode.Yes)
             {
                 // The flag is static, so the warning is logged once for all validators while the
                 // setting stays YES.
                 if (!_isWarningLogged)
                 {
                     _isWarningLogged = true;
-                    CoLogger.Write("User explicitly allows to use insecure connections (Setting: AllowInsecureConnections -> Yes), so no further warning is displayed.", CoLogger.Severity.WARNING, AoPluginLogCategory.Connection);
+                    CoLogger.Write("User explicitly allows to use insecure connections (Setting: AllowInsecureConnections -> Yes), so no further warning is displayed.", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
                 }
-                return ConnectionSecurityStatus.INSECURE;
+                return ConnectionSecurityStatus.Insecure;
             }
 
             // Clearing the flag makes the warning appear again if the setting is switched back to

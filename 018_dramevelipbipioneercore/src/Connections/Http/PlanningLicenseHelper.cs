@@ -22,9 +22,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             if (!planningLicense.HasValue || _licenseType == PlanningLicenseTypes.AoPla)
                 return;
 
-            // true maps to StoryPla and false to BiPla, and a later call can switch between these
-            // two.
-            _licenseType = planningLicense.Value ? PlanningLicenseTypes.StoryPla : PlanningLicenseTypes.BiPla;
+            // true maps to AoPla and false to AoBi; AoBi can still be raised to AoPla later.
+            _licenseType = planningLicense.Value ? PlanningLicenseTypes.AoPla : PlanningLicenseTypes.AoBi;
             CoLogger.Write($"License type = {_licenseType}");
         }
         public static PlanningLicenseTypes GetPlanningLicenseType()

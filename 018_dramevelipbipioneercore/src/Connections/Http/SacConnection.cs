@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
                         {
                             httpSi.HostName = remoteSystem.Host;
                             httpSi.Port = remoteSystem.Port.Value.ToString();
-                            httpSi.AuthenticationType = dramevel.ip.bi.pioneer.common.connectivity.sytemInfos.SupportedInaAuthTypes.Cloud;
+                            httpSi.AuthenticationType = dramevel.ip.bi.pioneer.common.connectivity.sytemInfos.SupportedInaAuthTypes.Saml;
                             httpSi.Language =
                                 string.IsNullOrWhiteSpace(remoteSystem.Language)
                                     ? logonLanguage
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
                             coBwInaSystemInfo.SystemName = coBwInaSystemInfo.HttpDestination.Name + " (" + systemTye + ")";
                         }
 
-                        coBwInaSystemInfo.AuthenticationType = dramevel.ip.bi.pioneer.common.connectivity.sytemInfos.SupportedInaAuthTypes.Cloud;
+                        coBwInaSystemInfo.AuthenticationType = dramevel.ip.bi.pioneer.common.connectivity.sytemInfos.SupportedInaAuthTypes.Saml;
                         coBwInaSystemInfo.BwInaRelativeLogonUrl = "/sap/bw/analysis";
 
                         // Wrapped so that the BW entry is listed as a BW RFC-style system that
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             }
             catch (Exception exc)
             {
-                CoLogger.Write("Couldn't get SAC Remote Systems", exc, CoLogger.Severity.ERROR);
+                CoLogger.Write("Couldn't get SAC Remote Systems", exc, CoLogger.Severity.Error);
             }
         }
 
@@ -303,7 +303,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             }
             catch (Exception exc)
             {
-                CoLogger.Write("Couldn't get SAC Remote Systems", exc, CoLogger.Severity.ERROR);
+                CoLogger.Write("Couldn't get SAC Remote Systems", exc, CoLogger.Severity.Error);
             }
         }
 

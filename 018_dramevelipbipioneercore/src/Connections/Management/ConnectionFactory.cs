@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
                 : new ConnectionManager();
 
             CoLogger.Write($"Connection Manager was initialized (SAC Edition: {isSacEdition}). Type: {result.GetType().Name}",
-                           CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+                           CoLogger.Severity.Information, AoPluginLogCategory.Connection);
             return result;
         }
     }

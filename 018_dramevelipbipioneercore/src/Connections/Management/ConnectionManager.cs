@@ -8,19 +8,14 @@ using dramevel.ip.bi.pioneer.common.Connectivity;
 using dramevel.ip.bi.pioneer.common.Connectivity.Comparison;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.Connectivity.Utils;
 using dramevel.ip.bi.pioneer.common.exceptions;
-using dramevel.ip.bi.pioneer.common.globalization.Resources;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.common.Utilities;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authentication;
-using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Interfaces;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.pioneer.core.Connections.Interfaces;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.main.status;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -110,7 +105,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
                 CoLogger.Write(
                     $@"IsPooled for ALTERNATIVE Alias returns {isPooled}",
-                    CoLogger.Severity.Debug,
+                    CoLogger.Severity.Verbose,
                     AoPluginLogCategory.Connection);
             }
 
@@ -193,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
             CoLogger.Write(
                 $@"Getting connection for ALTERNATIVE Alias: {connection != null}",
-                CoLogger.Severity.Debug,
+                CoLogger.Severity.Verbose,
                 AoPluginLogCategory.Connection);
 
             return connection;
@@ -222,7 +217,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
             {
                 CoLogger.Write(
                     "Found default connection with Alias '" + cnn.SystemInfo?.Alias + "'",
-                    CoLogger.Severity.Debug,
+                    CoLogger.Severity.Verbose,
                     AoPluginLogCategory.Connection);
 
                 return cnn;
@@ -323,7 +318,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
             {
                 CoLogger.Write(
                     "Connection '" + connection.SystemInfo?.Alias + "' is already in context '" + contextId + "'",
-                    CoLogger.Severity.Debug,
+                    CoLogger.Severity.Verbose,
                     AoPluginLogCategory.Connection);
 
                 return;
@@ -340,7 +335,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
                 CoLogger.Write(
                     "No cloning for context '" + targetContext + "' for connection alias: '"
                     + connection?.SystemInfo?.Alias + "'",
-                    CoLogger.Severity.Debug,
+                    CoLogger.Severity.Verbose,
                     AoPluginLogCategory.Connection);
 
                 return;
@@ -432,7 +427,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
             CoLogger.Write(
                 $@"Entering ConnectionManager.TryConnectionClone for {systemInfo?.Alias}. " +
                 $@"Ticket: {ticket?.Mask(-1, -1, '*') ?? "<none>"}, ReplaceExisting: {replaceExisting}",
-                CoLogger.Severity.Debug);
+                CoLogger.Severity.Verbose);
 
             if (string.IsNullOrWhiteSpace(systemInfo?.Alias))
             {
@@ -450,7 +445,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
                 CoLogger.Write(
                     "Could not find any existing template in connection manager to clone system "
                     + systemInfo.SystemId + " (" + systemInfo.SystemName + ").",
-                    CoLogger.Severity.Info);
+                    CoLogger.Severity.Information);
 
                 return false;
             }
@@ -458,7 +453,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
             CoLogger.Write(
                 $"Found a matching template to clone. Alias: {existingConnection.SystemInfo.Alias}, " +
                 $"RuntimeId: {existingConnection.SystemInfo.RuntimeId}, IsConnected: {existingConnection.IsConnected}",
-                CoLogger.Severity.Info);
+                CoLogger.Severity.Information);
 
             CrConnection newConnection = null;
 
@@ -523,7 +518,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
             {
                 CoLogger.Write(
                     "Leaving ConnectionManager.TryConnectionClone for " + systemInfo.Alias,
-                    CoLogger.Severity.Debug);
+                    CoLogger.Severity.Verbose);
             }
 
             return false;
@@ -541,7 +536,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
             CoLogger.Write(
                 "Try to make a clone for " + systemInfo.RuntimeId + " from an existing cloneable connection.",
-                CoLogger.Severity.Debug);
+                CoLogger.Severity.Verbose);
 
             // The clone must be a CrConnection, otherwise cloning fails with an exception.
             if (!(cloneableConnection.CloneAndReplaceSystemInfo(systemInfo) is CrConnection newConnection))
@@ -571,7 +566,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
             CoLogger.Write(
                 "Try to create a new BW connection to " + systemInfo.RuntimeId + " by cloning existing connection " +
                 originalConnection.BwSystemInfo.Alias,
-                CoLogger.Severity.Debug,
+                CoLogger.Severity.Verbose,
                 AoPluginLogCategory.Connection);
 
             if (getNewTicket)
@@ -736,7 +731,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
             {
                 CoLogger.Write(
                     "Got RUNTIME ID " + runtimeId + " using properties for " + systemInfo.SystemId,
-                    CoLogger.Severity.Debug,
+                    CoLogger.Severity.Verbose,
                     AoPluginLogCategory.Connection);
 
                 return runtimeId;

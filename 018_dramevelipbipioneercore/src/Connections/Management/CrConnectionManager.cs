@@ -9,17 +9,13 @@ using System.Security;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using dramevel.ip.bi.@base.exception;
-using dramevel.ip.bi.intf.datamgmt;
-using DrameVel.Cof.Framework.Connection;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.DataSourceCatalog;
 using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.Extentions;
-using dramevel.ip.bi.pioneer.common.LegacyDataManagement;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.core.boe;
@@ -33,19 +29,18 @@ using dramevel.ip.bi.pioneer.core.Connections.Utilities;
 using dramevel.ip.bi.pioneer.core.Exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.common.interfaces;
 using dramevel.ip.bi.pioneer.common.utils;
 using SAP.Middleware.Connector;
-using SYSTEM_INFO;
 using DrameVel.Cof.Interfaces.Connection;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.FrameworkExt.Extensions;
 using dramevel.ip.bi.pioneer.common.Connectivity;
-using dramevel.ip.bi.pioneer.common.Connectivity.Ina;
-using DrameVel.Cof.Framework.Base;
 using DrameVel.Cof.Framework.Extensions;
 using DrameVel.Cof.Framework.Utils;
+using dramevel.ip.bi.pioneer.core.messagehandling;
+using IConnectionManager = dramevel.ip.bi.pioneer.core.Connections.Interfaces.IConnectionManager;
+using CoeMessageType = dramevel.ip.bi.pioneer.common.commands.CoeMessageType;
 namespace dramevel.ip.bi.pioneer.core.Connections.Management
 {
 	internal abstract class CrConnectionManager : IConnectionManager
@@ -64,7 +59,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				ServicePointManager.DefaultConnectionLimit = value;
 				return value;
 			}).ConsiderExceptions<int>();
-			CoLogger.Write("Connection manager is initialized. Type: " + base.GetType().Name + ", HTTP Security Protocol: " + ServicePointManager.SecurityProtocol.ToString(), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write("Connection manager is initialized. Type: " + base.GetType().Name + ", HTTP Security Protocol: " + ServicePointManager.SecurityProtocol.ToString(), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 		}
 
 		public abstract bool HasConnection(ISystemInfo systemInfo);
@@ -84,7 +79,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		public void Reset(string contextId = null, params string[] runtimeIds)
 		{
 			bool flag = runtimeIds?.Any<string>() ?? false;
-			CoLogger.Write("Resetting Connection Manager for Context '" + contextId + "' and RuntimeIds: " + (flag ? ("[" + string.Join(", ", runtimeIds) + "]") : "<none>"), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write("Resetting Connection Manager for Context '" + contextId + "' and RuntimeIds: " + (flag ? ("[" + string.Join(", ", runtimeIds) + "]") : "<none>"), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			// A blank context id forgets every registered context. A non-blank one forgets only
 			// that context.
 			if (string.IsNullOrWhiteSpace(contextId))
@@ -112,7 +107,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				{
 					if (this._connectionDic.Remove(alias))
 					{
-						CoLogger.Write("Removed alias '" + alias + "' from ConnectionManager", CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+						CoLogger.Write("Removed alias '" + alias + "' from ConnectionManager", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 					}
 				}
 			}
@@ -121,7 +116,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				this._connectionDic.Clear();
 				this._cloneDic.Clear();
 			}
-			CoLogger.Write("Connection manager has been reset!", CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write("Connection manager has been reset!", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 		}
 
 		public void AddContext(CrConnectivityContext context)
@@ -137,24 +132,24 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			{
 				if (crConnectivityContext != context)
 				{
-					CoLogger.Write(string.Format("Already existing another context for id '{0}' in ConnectionManager. BicsApp: {1}", context.ContextId, crConnectivityContext.BicsApplication != null), CoLogger.Severity.WARN, AoPluginLogCategory.Connection);
+					CoLogger.Write(string.Format("Already existing another context for id '{0}' in ConnectionManager. BicsApp: {1}", context.ContextId, crConnectivityContext.BicsApplication != null), CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
 				}
 				return;
 			}
 			this._idToContext[context.ContextId] = context;
-			CoLogger.Write(string.Format("Added context '{0}' to connection manager. BicsApp: {1}", context.ContextId, context.BicsApplication != null), CoLogger.Severity.DEBUG, null);
+			CoLogger.Write(string.Format("Added context '{0}' to connection manager. BicsApp: {1}", context.ContextId, context.BicsApplication != null), CoLogger.Severity.Verbose, null);
 		}
 
 		public void ReleaseContext(CrConnectivityContext context, bool closeConnections)
 		{
 			if (context == null)
 			{
-				CoLogger.Write("Cannot release a null context.", CoLogger.Severity.WARN, AoPluginLogCategory.Connection);
+				CoLogger.Write("Cannot release a null context.", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
 				return;
 			}
-			CoLogger.Write("Releasing connectivity context '" + context.ContextId + "'. OpenServices Context: " + CrSession.Instance.ConnectivityContextForOpenServices?.ContextId, CoLogger.Severity.DEBUG, null);
+			CoLogger.Write("Releasing connectivity context '" + context.ContextId + "'. OpenServices Context: " + CrSession.Instance.ConnectivityContextForOpenServices?.ContextId, CoLogger.Severity.Verbose, null);
 			context.Release();
-			CoLogger.Write(string.Format("Try to close {0} connection(s) in context '{1}'", context.ConnectionList.Count, context.ContextId), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write(string.Format("Try to close {0} connection(s) in context '{1}'", context.ConnectionList.Count, context.ContextId), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			// Iterates over a snapshot because closing a connection can change the context's
 			// connection list.
 			foreach (CrConnection crConnection in context.ConnectionList.ToArray<CrConnection>())
@@ -192,7 +187,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
 		public virtual bool Connect(CoConnectionInfo connectionInfo, CrModelApplication modelApplication)
 		{
-			CoLogger.Write("Connecting to SystemInfo (type " + connectionInfo?.SystemInfo?.GetType().Name + "):\r\n\r\n" + ((connectionInfo != null) ? connectionInfo.SystemInfo.ToTable(Array.Empty<string>()) : null), CoLogger.Severity.INFO, AoPluginLogCategory.Connection);
+			CoLogger.Write("Connecting to SystemInfo (type " + connectionInfo?.SystemInfo?.GetType().Name + "):\r\n\r\n" + ((connectionInfo != null) ? connectionInfo.SystemInfo.ToTable(Array.Empty<string>()) : null), CoLogger.Severity.Information, AoPluginLogCategory.Connection);
 			bool flag = false;
 			try
 			{
@@ -203,7 +198,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			catch (LogonCancelledException arg)
 			{
-				CoLogger.Write(string.Format("Exception while connecting: {0}", arg), CoLogger.Severity.ERROR, AoPluginLogCategory.Connection);
+				CoLogger.Write(string.Format("Exception while connecting: {0}", arg), CoLogger.Severity.Error, AoPluginLogCategory.Connection);
 			}
 			catch (LogonSwitchToInsecureException) when (connectionInfo?.SystemInfo is IBwRfcSystemInfo)
 			{
@@ -221,14 +216,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			catch (Exception exception)
 			{
-				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.INFORMATION, exception), null);
+				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, exception), null);
 			}
 			finally
 			{
 				// Tickets used for this attempt are cleared in every case, success or failure, so
 				// that they are not used again.
 				connectionInfo?.ClearUsedTickets(BwTicketProvider.Empty);
-				CoLogger.Write((flag ? "Success" : "Failed") + " connection to " + ((connectionInfo != null) ? connectionInfo.SystemInfo.SystemId : null) + " (Name: " + ((connectionInfo != null) ? connectionInfo.SystemInfo.SystemName : null) + ").", flag ? CoLogger.Severity.INFO : CoLogger.Severity.ERROR, AoPluginLogCategory.Connection);
+				CoLogger.Write((flag ? "Success" : "Failed") + " connection to " + ((connectionInfo != null) ? connectionInfo.SystemInfo.SystemId : null) + " (Name: " + ((connectionInfo != null) ? connectionInfo.SystemInfo.SystemName : null) + ").", flag ? CoLogger.Severity.Information : CoLogger.Severity.Error, AoPluginLogCategory.Connection);
 			}
 			return flag;
 		}
@@ -242,7 +237,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write(string.Format("Logon to {0} failed: ", systemInfo) + ex.Message + ((ex.InnerException?.Message != null) ? (" [Inner Exception: " + ex.InnerException.Message + "]") : string.Empty), CoLogger.Severity.ERROR, AoPluginLogCategory.Connection);
+				CoLogger.Write(string.Format("Logon to {0} failed: ", systemInfo) + ex.Message + ((ex.InnerException?.Message != null) ? (" [Inner Exception: " + ex.InnerException.Message + "]") : string.Empty), CoLogger.Severity.Error, AoPluginLogCategory.Connection);
 				throw;
 			}
 			return result;
@@ -256,7 +251,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		{
 			string alias = systemInfo.Alias;
 			string runtimeId = systemInfo.RuntimeId;
-			CoLogger.Write(string.Format("Try removing connection '{0}' from connection manager. Connection count: {1}", alias, this._connectionDic.Count), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write(string.Format("Try removing connection '{0}' from connection manager. Connection count: {1}", alias, this._connectionDic.Count), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			if (this._connectionDic.ContainsKey(alias))
 			{
 				this._connectionDic.Remove(alias);
@@ -269,13 +264,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			dictionary.Remove(alias);
 			Dictionary<string, CrConnection> dictionary2;
 			this._cloneDic.TryRemove(runtimeId, out dictionary2);
-			CoLogger.Write(string.Format("Connection count after removal: {0}", this._connectionDic.Count), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write(string.Format("Connection count after removal: {0}", this._connectionDic.Count), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 		}
 
 		public virtual bool IsPooled(string systemAlias)
 		{
 			bool flag = this._connectionDic.ContainsKey(systemAlias);
-			CoLogger.Write(string.Format("IsPooled for Alias {0} returns {1}", systemAlias, flag), CoLogger.Severity.DEBUG, null);
+			CoLogger.Write(string.Format("IsPooled for Alias {0} returns {1}", systemAlias, flag), CoLogger.Severity.Verbose, null);
 			return flag;
 		}
 
@@ -292,7 +287,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		{
 			if (string.IsNullOrEmpty(systemAlias))
 			{
-				CoLogger.Write("Provided an empty Alias to get the connection.", CoLogger.Severity.WARN, null);
+				CoLogger.Write("Provided an empty Alias to get the connection.", CoLogger.Severity.Warning, null);
 				return null;
 			}
 			CrConnection result;
@@ -332,7 +327,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			if (crConnection2 != null)
 			{
 				ISystemInfo systemInfo = crConnection2.SystemInfo;
-				CoLogger.Write("Found the default connection with SystemId '" + ((systemInfo != null) ? systemInfo.SystemId : null) + "' and Alias '" + ((systemInfo != null) ? systemInfo.Alias : null) + "'", CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+				CoLogger.Write("Found the default connection with SystemId '" + ((systemInfo != null) ? systemInfo.SystemId : null) + "' and Alias '" + ((systemInfo != null) ? systemInfo.Alias : null) + "'", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 				result = crConnection2;
 			}
 			else
@@ -356,19 +351,17 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			ISystemInfo result = null;
 			switch (basicInfo.SystemType)
 			{
-			case SystemType.BW_RFC:
+			case SystemType.BW_SYSTEM:
 				result = SystemInfoMerger.Merge(basicInfo, true, username);
 				break;
-			case SystemType.BW_INA:
+			case SystemType.BW_INA_SYSTEM:
 				result = this.GetBwInaSystemInfoDetail(basicInfo);
 				break;
-			case SystemType.HANA_ODBC:
-			case SystemType.HANA_INA:
+			case SystemType.HANA_SYSTEM:
 				result = this.GetHanaSystemInfoDetail(basicInfo);
 				break;
-			case SystemType.SAC:
+			case SystemType.BOC:
 			case SystemType.DWC:
-			case SystemType.CLD:
 				result = this.GetHanaSystemInfoDetail(basicInfo);
 				break;
 			}
@@ -377,7 +370,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
 		public ISystemInfo GetSystemInfoDetail(ISystemInfo basicInfo)
 		{
-			CoLogger.Write(string.Format("Try to get a detailed system information out of {0}", basicInfo), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write(string.Format("Try to get a detailed system information out of {0}", basicInfo), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			return this.GetSystemInfoDetail(basicInfo, string.Empty);
 		}
 
@@ -414,12 +407,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			{
 				if (!httpSystemInfo.SsoEnabled)
 				{
-					string text = (httpSystemInfo.AuthenticationType != SupportedInaAuthTypes.BASIC) ? string.Format("trying to connect with authentication type {0}", httpSystemInfo.AuthenticationType) : "BASIC authentication, skipping SSO";
-					CoLogger.Write("Local HANA connection: " + text, CoLogger.Severity.INFO, AoPluginLogCategory.Connection);
-					if (httpSystemInfo.AuthenticationType != SupportedInaAuthTypes.BASIC)
+					string text = (httpSystemInfo.AuthenticationType != SupportedInaAuthTypes.Basic) ? string.Format("trying to connect with authentication type {0}", httpSystemInfo.AuthenticationType) : "BASIC authentication, skipping SSO";
+					CoLogger.Write("Local HANA connection: " + text, CoLogger.Severity.Information, AoPluginLogCategory.Connection);
+					if (httpSystemInfo.AuthenticationType != SupportedInaAuthTypes.Basic)
 					{
 						result = CrConnectionManager.LogonIna(httpSystemInfo, string.Empty, string.Empty);
-						CoLogger.Write("Local HANA connection: " + (result ? "created successfully via SSO" : "failed trying to connect via SSO"), CoLogger.Severity.INFO, null);
+						CoLogger.Write("Local HANA connection: " + (result ? "created successfully via SSO" : "failed trying to connect via SSO"), CoLogger.Severity.Information, null);
 					}
 				}
 				else
@@ -438,10 +431,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 						// int.Parse throw, which the general catch turns into a warning.
 						int port = string.IsNullOrEmpty(httpSystemInfo.Port) ? 0 : int.Parse(httpSystemInfo.Port);
 						string samlAssertionTicket = CrSession.Instance.BoeHandler.GetSamlAssertionTicket(hostName, port);
-						CoLogger.Write("Got re-entrance ticket " + samlAssertionTicket.Mask(-1, -1, '*'), CoLogger.Severity.INFO, AoPluginLogCategory.Connection);
+						CoLogger.Write("Got re-entrance ticket " + samlAssertionTicket.Mask(-1, -1, '*'), CoLogger.Severity.Information, AoPluginLogCategory.Connection);
 						// The authentication type is changed permanently on the system info, so
 						// later logons with it also use JWT.
-						httpSystemInfo.AuthenticationType = SupportedInaAuthTypes.JWT;
+						httpSystemInfo.AuthenticationType = SupportedInaAuthTypes.Automatic;
 						result = CrConnectionManager.LogonIna(httpSystemInfo, samlAssertionTicket);
 					}
 				}
@@ -463,14 +456,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				}
 				else
 				{
-					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.WARNING, 108014), null);
-					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.WARNING, ex), null);
+					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, 108014), null);
+					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, ex), null);
 				}
 			}
 			catch (Exception ex3)
 			{
-				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.WARNING, 108014), null);
-				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.WARNING, ex3), null);
+				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, 108014), null);
+				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, ex3), null);
 			}
 			return result;
 		}
@@ -483,13 +476,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		/// </summary>
 		public bool TrySsoLogon(IBwRfcSystemInfo bwSystemInfo, bool isSsoAllowClientAndLanguageChangeCase)
 		{
-			CoLogger.Write(string.Format("Enter {0} for system '{1}'. Allow change case: {2}", "TrySsoLogon", ((bwSystemInfo != null) ? bwSystemInfo.SystemId : null), isSsoAllowClientAndLanguageChangeCase), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write(string.Format("Enter {0} for system '{1}'. Allow change case: {2}", "TrySsoLogon", ((bwSystemInfo != null) ? bwSystemInfo.SystemId : null), isSsoAllowClientAndLanguageChangeCase), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			if (bwSystemInfo == null)
 			{
-				CoLogger.Write("IBwSystemInfo is null, so we abort TrySsoLogon", CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+				CoLogger.Write("IBwSystemInfo is null, so we abort TrySsoLogon", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 				return false;
 			}
-			CoLogger.Write(string.Format("{0} -> IsLocal: {1}, SsoEnabled: {2}", bwSystemInfo.SystemId, bwSystemInfo.IsLocal, bwSystemInfo.SsoEnabled), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write(string.Format("{0} -> IsLocal: {1}, SsoEnabled: {2}", bwSystemInfo.SystemId, bwSystemInfo.IsLocal, bwSystemInfo.SsoEnabled), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			bool result = false;
 			string client = null;
 			string sapBwLanguage = null;
@@ -543,16 +536,16 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 							" using ticket '",
 							sapAssertionTicket.Mask(-1, -1, '*'),
 							"'"
-						}), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+						}), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 						result = this.LogonSapBw(bwSystemInfo, null, null, sapAssertionTicket, null);
-						CoLogger.Write("Successfully connected to system " + bwSystemInfo.Alias, CoLogger.Severity.DEBUG, null);
+						CoLogger.Write("Successfully connected to system " + bwSystemInfo.Alias, CoLogger.Severity.Verbose, null);
 					}
 					else
 					{
 						// This failure is counted here and once more in the finally block, so a
 						// missing ticket adds two to the counter.
 						bwSystemInfo.IncreaseNoOfSncConnectFailures();
-						IBoeSystem activeBoeSystem = CrSession.Instance.BoeHandler?.GetActiveBoeSystem();
+						CoBoeSystemInfo activeBoeSystem = CrSession.Instance.BoeHandler?.GetActiveBoeSystem();
 						string str = (activeBoeSystem != null) ? activeBoeSystem.GetUrl() : null;
 						throw new InvalidOperationException(string.Concat(new string[]
 						{
@@ -572,13 +565,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				if (isSsoAllowClientAndLanguageChangeCase)
 				{
 					string localizedText = CoLanguageOptions.GetLocalizedText("msg.LogonSsoError2", "Single Sign On failed. Please change client and/or language or cancel dialog and log on manually.", Array.Empty<object>());
-					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.WARNING, localizedText), null);
-					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.INFORMATION, exception.Message + "\r\n\r\nDetails:\r\n" + exception.ToString().Truncate(500, 0, "…")), null);
+					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, localizedText), null);
+					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, exception.Message + "\r\n\r\nDetails:\r\n" + exception.ToString().Truncate(500, 0, "…")), null);
 				}
 				else
 				{
-					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.WARNING, 108014), null);
-					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.INFORMATION, exception.Message + "\r\n\r\nDetails:\r\n" + exception.ToString().Truncate(500, 0, "…")), null);
+					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, 108014), null);
+					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, exception.Message + "\r\n\r\nDetails:\r\n" + exception.ToString().Truncate(500, 0, "…")), null);
 				}
 			}
 			finally
@@ -600,7 +593,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		{
 			if (connection.SystemInfo == null)
 			{
-				CoLogger.Write("SystemInfo is null", CoLogger.Severity.ERROR, null);
+				CoLogger.Write("SystemInfo is null", CoLogger.Severity.Error, null);
 				return;
 			}
 			string alias = connection.SystemInfo.Alias;
@@ -647,7 +640,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			isPooled = default(bool?);
 			if (connectionInfo == null)
 			{
-				CoLogger.Write("Provided null connection information to ConnectInternal", CoLogger.Severity.WARN, AoPluginLogCategory.Connection);
+				CoLogger.Write("Provided null connection information to ConnectInternal", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
 				return false;
 			}
 			IBwRfcSystemInfo iBwRfcSystemInfo = connectionInfo.SystemInfo as IBwRfcSystemInfo;
@@ -666,7 +659,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				}
 				if (!string.IsNullOrEmpty(text))
 				{
-					CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.WARNING, text);
+					CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, text);
 					CrSession.Instance.Messenger.Add(config, null);
 				}
 				if (!CrSession.Instance.PrecalculationMode && !iBwRfcSystemInfo.IsMergedWithExternalDetails)
@@ -705,21 +698,21 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				}
 				catch (LogonException ex)
 				{
-					CoLogger.Write("Logon Exception because of logon attempt without success with user " + connectionInfo.User + ", launch logon dialog ", CoLogger.Severity.WARN, null);
-					CoLogger.Write(ex, CoLogger.Severity.WARN, null);
-					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.INFORMATION, ex), null);
+					CoLogger.Write("Logon Exception because of logon attempt without success with user " + connectionInfo.User + ", launch logon dialog ", CoLogger.Severity.Warning, null);
+					CoLogger.Write(ex, CoLogger.Severity.Warning, null);
+					CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, ex), null);
 				}
 			}
 			if (connectionInfo.LogonCanceled)
 			{
-				CoLogger.Write("Logon has been canceled, so we do not continue to AutoLogon.", CoLogger.Severity.WARN, AoPluginLogCategory.Connection);
+				CoLogger.Write("Logon has been canceled, so we do not continue to AutoLogon.", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
 				return false;
 			}
 			bool flag;
 			if (this.AutoLogon(connectionInfo, out flag))
 			{
 				isPooled = new bool?(flag);
-				CoLogger.Write(string.Format("AutoLogon was successful. Is pooled: {0}", flag), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+				CoLogger.Write(string.Format("AutoLogon was successful. Is pooled: {0}", flag), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 				this.FlagConnectionAsRedefined(connectionInfo);
 				// Workbook properties are set only when the connection was already pooled. For a
 				// new connection they are not set here.
@@ -730,7 +723,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				return true;
 			}
 			string message = string.Format("Failed to AutoLogon to system '{0}'", connectionInfo.SystemInfo);
-			CoLogger.Write(message, CoLogger.Severity.WARN, AoPluginLogCategory.Connection);
+			CoLogger.Write(message, CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
 			return false;
 		}
 
@@ -755,8 +748,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write(string.Format("Exception when trying to set workbook properties: {0}", ex), CoLogger.Severity.ERROR, null);
-				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.INFORMATION, ex), null);
+				CoLogger.Write(string.Format("Exception when trying to set workbook properties: {0}", ex), CoLogger.Severity.Error, null);
+				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, ex), null);
 			}
 		}
 
@@ -778,32 +771,32 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
 		private bool ConnectWithTicketProvided(CoConnectionInfo connectionInfo)
 		{
-			CoLogger.Write("Entering ConnectWithTicketProvided", CoLogger.Severity.INFO, null);
+			CoLogger.Write("Entering ConnectWithTicketProvided", CoLogger.Severity.Information, null);
 			if (connectionInfo == null)
 			{
-				CoLogger.Write("Provided a null ConnectionInfo to connection with ticket.", CoLogger.Severity.WARN, null);
+				CoLogger.Write("Provided a null ConnectionInfo to connection with ticket.", CoLogger.Severity.Warning, null);
 				return false;
 			}
-			CoLogger.Write("ConnectionInfo SystemId: " + connectionInfo.SystemInfo.SystemId + ", " + connectionInfo.SystemInfo.RuntimeId, CoLogger.Severity.DEBUG, null);
+			CoLogger.Write("ConnectionInfo SystemId: " + connectionInfo.SystemInfo.SystemId + ", " + connectionInfo.SystemInfo.RuntimeId, CoLogger.Severity.Verbose, null);
 			if (string.IsNullOrEmpty(connectionInfo.SsoTicket))
 			{
-				CoLogger.Write("The connection has no valid SSO ticket, so we quit ConnectWithTicketProvided.", CoLogger.Severity.WARN, null);
+				CoLogger.Write("The connection has no valid SSO ticket, so we quit ConnectWithTicketProvided.", CoLogger.Severity.Warning, null);
 				return false;
 			}
 			// An alias that is already pooled counts as connected, and the ticket is not used.
 			if (this.IsPooled(connectionInfo.SystemInfo.Alias))
 			{
-				CoLogger.Write("Do not connect with ticket as connection " + connectionInfo.SystemInfo.Alias + " is already pooled", CoLogger.Severity.INFO, null);
+				CoLogger.Write("Do not connect with ticket as connection " + connectionInfo.SystemInfo.Alias + " is already pooled", CoLogger.Severity.Information, null);
 				return true;
 			}
 			if (this.TryConnectionClone(connectionInfo.SystemInfo, connectionInfo.SsoTicket, false, false, false))
 			{
-				CoLogger.Write("Do not connect with ticket as connection " + connectionInfo.SystemInfo.Alias + " could be cloned", CoLogger.Severity.INFO, null);
+				CoLogger.Write("Do not connect with ticket as connection " + connectionInfo.SystemInfo.Alias + " could be cloned", CoLogger.Severity.Information, null);
 				return true;
 			}
 			if (CrSession.Instance.PrecalculationMode)
 			{
-				CoLogger.Write("We are in Precalc, so connecting with ticket is continued.", CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("We are in Precalc, so connecting with ticket is continued.", CoLogger.Severity.Verbose, null);
 				return this.ConnectWithTicketProvidedPrecalc(connectionInfo);
 			}
 			bool flag = false;
@@ -834,12 +827,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			catch (CoLogonException ex)
 			{
-				CoLogger.Write("Tried to log on with SSO ticket provided by launcher", ex, CoLogger.Severity.INFO, null, false);
+				CoLogger.Write("Tried to log on with SSO ticket provided by launcher", ex, CoLogger.Severity.Information, null, false);
 				result = false;
 			}
 			catch (LogonException ex2)
 			{
-				CoLogger.Write("tried to log on with SSO ticket provided by launcher", ex2, CoLogger.Severity.INFO, null, false);
+				CoLogger.Write("tried to log on with SSO ticket provided by launcher", ex2, CoLogger.Severity.Information, null, false);
 				result = false;
 			}
 			return result;
@@ -892,7 +885,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		/// </summary>
 		private void TryRefreshConnectionInfoSystem(CoConnectionInfo connectionInfo)
 		{
-			CoLogger.Write(string.Format("Is connection redefined: {0}", connectionInfo.IsRedefined), CoLogger.Severity.DEBUG, null);
+			CoLogger.Write(string.Format("Is connection redefined: {0}", connectionInfo.IsRedefined), CoLogger.Severity.Verbose, null);
 			bool flag = false;
 			IBwRfcSystemInfo iBwRfcSystemInfo = connectionInfo.SystemInfo as IBwRfcSystemInfo;
 			if (iBwRfcSystemInfo != null)
@@ -943,7 +936,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			catch (Exception arg)
 			{
-				CoLogger.Write(string.Format("Exception while getting the existing connection by alias '{0}': {1}", alias, arg), CoLogger.Severity.WARN, null);
+				CoLogger.Write(string.Format("Exception while getting the existing connection by alias '{0}': {1}", alias, arg), CoLogger.Severity.Warning, null);
 			}
 			return result;
 		}
@@ -955,14 +948,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		/// </summary>
 		private bool AutoLogon(CoConnectionInfo connectionInfo, out bool wasAlreadyPooled)
 		{
-			CoLogger.Write("Try AUTO LOGON to " + connectionInfo.SystemInfo.SystemId + " (Alias: " + connectionInfo.SystemInfo.Alias + ", BoeCuid: " + connectionInfo.SystemInfo.BoeCuid + ") " + string.Format("with user '{0}' and ticket {1} (T2: {2})", connectionInfo.User, connectionInfo.SsoTicket.Mask(-1, -1, '*') ?? "<none>", !string.IsNullOrWhiteSpace(connectionInfo.SsoTicketForMetaData)), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write("Try AUTO LOGON to " + connectionInfo.SystemInfo.SystemId + " (Alias: " + connectionInfo.SystemInfo.Alias + ", BoeCuid: " + connectionInfo.SystemInfo.BoeCuid + ") " + string.Format("with user '{0}' and ticket {1} (T2: {2})", connectionInfo.User, connectionInfo.SsoTicket.Mask(-1, -1, '*') ?? "<none>", !string.IsNullOrWhiteSpace(connectionInfo.SsoTicketForMetaData)), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			bool flag = false;
 			connectionInfo.LogonCanceled = false;
 			bool flag2 = this.IsPooled(connectionInfo.SystemInfo.Alias) || this.IsBoeAndConnected(connectionInfo);
 			wasAlreadyPooled = flag2;
 			CloudConnection cloudConnection = null;
 			ICloudSystemInfo cloudSystemInfo;
-			if ((cloudSystemInfo = (connectionInfo.SystemInfo as ICloudSystemInfo)) != null && cloudSystemInfo.LogonType == CloudLogonTypes.BROWSER)
+			if ((cloudSystemInfo = (connectionInfo.SystemInfo as ICloudSystemInfo)) != null && cloudSystemInfo.LogonType == CloudLogonTypes.UserCredentials)
 			{
 				string alias = cloudSystemInfo.Alias;
 				cloudConnection = this.GetConnection<CloudConnection>(alias, true);
@@ -1003,7 +996,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			CrConnectionManager.TryGetBoeSsoInfo(connectionInfo.SystemInfo);
 			// Records each system info that is not BOE once. Contains checks reference or Equals
 			// equality, not alias equality.
-			if (!this._newConnectionSystemInfo.Contains(connectionInfo.SystemInfo) && connectionInfo.SystemInfo.SystemType != SystemType.BOE)
+			if (!this._newConnectionSystemInfo.Contains(connectionInfo.SystemInfo) && connectionInfo.SystemInfo.SystemType != SystemType.BOE_SERVER)
 			{
 				this._newConnectionSystemInfo.Add(connectionInfo.SystemInfo);
 			}
@@ -1033,7 +1026,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			// This assumes the alias is pooled. The caller reaches this point only when IsPooled
 			// was true, and otherwise the later Clone call would throw on null.
 			CrConnection connection = this.GetConnection(connectionInfo.SystemInfo.Alias);
-			CoLogger.Write("Retrieved connection from connection cache: " + connectionInfo.SystemInfo.RuntimeId, CoLogger.Severity.DEBUG, null);
+			CoLogger.Write("Retrieved connection from connection cache: " + connectionInfo.SystemInfo.RuntimeId, CoLogger.Severity.Verbose, null);
 			connectionInfo.SystemInfo.Log("Original (cached) system info");
 			string boeCuid = connectionInfo.SystemInfo.BoeCuid;
 			int boeId = connectionInfo.SystemInfo.BoeId;
@@ -1097,7 +1090,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			else if (systemInfo is IDeprecatedHanaOdbcSystemInfo && HanaConfiguration.Instance.UseIna.Value)
 			{
-				CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.WARNING, 107027);
+				CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, 107027);
 				CrSession.Instance.Messenger.Add(config, null);
 			}
 			return false;
@@ -1128,7 +1121,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				// This reads the global CoConnectionInfo.Instance and not the connectionInfo
 				// parameter.
 				ICloudSystemInfo cloudSystemInfo = CoConnectionInfo.Instance.SystemInfo as ICloudSystemInfo;
-				if (!(((cloudSystemInfo != null) ? new CloudLogonTypes?(cloudSystemInfo.LogonType) : null) == CloudLogonTypes.BROWSER))
+				if (!(((cloudSystemInfo != null) ? new CloudLogonTypes?(cloudSystemInfo.LogonType) : null) == CloudLogonTypes.UserCredentials))
 				{
 					// Cloud systems first created from an HTTP URL get a warning that HTTPS is
 					// used, and the stored system is updated in the background without being
@@ -1140,7 +1133,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 							cloudSystemInfo.SystemDescription,
 							cloudSystemInfo.LogonUrl
 						});
-						CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.WARNING, text2);
+						CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, text2);
 						CrSession crSession = CrSession.Instance;
 						if (crSession != null)
 						{
@@ -1165,7 +1158,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 					{
 						// Local INA systems use SSO unless they are set to BASIC authentication.
 						// Remote ones follow their SsoEnabled flag.
-						flag = (httpSystemInfo.AuthenticationType != SupportedInaAuthTypes.BASIC);
+						flag = (httpSystemInfo.AuthenticationType != SupportedInaAuthTypes.Basic);
 					}
 					else
 					{
@@ -1222,7 +1215,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		private void HandleConnectionBoeSystemInfoDoesNotExist(CoConnectionInfo connectionInfo, ref bool connectionExists)
 		{
 			CoBoeSystemInfo coBoeSystemInfo = (connectionInfo.SystemInfo as CoBoeSystemInfo) ?? throw new InvalidOperationException("CoConnectionInfo.SystemInfo does not contain a valid CoBoeSystemInfo");
-			CoLogger.Write("BOE LastUsedAuthentication: " + coBoeSystemInfo.LastUsedAuthentication + ", " + string.Format("SupportsSso: {0}, Use SSO: {1}", coBoeSystemInfo.SupportsSso, coBoeSystemInfo.UseSso), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write("BOE LastUsedAuthentication: " + coBoeSystemInfo.LastUsedAuthentication + ", " + string.Format("SupportsSso: {0}, Use SSO: {1}", coBoeSystemInfo.SupportsSso, coBoeSystemInfo.UseSso), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			// With two-factor authentication, an empty logon opens the platform's own flow. If it
 			// fails, this counts as a cancellation and no other method is tried.
 			if (!connectionExists && BoeConfiguration.Instance.TwoFactorAuthenticationActivated())
@@ -1236,23 +1229,23 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			if (!connectionExists)
 			{
-				CoLogger.Write("BOE LastUsedAuthentication: " + coBoeSystemInfo.LastUsedAuthentication + ", " + string.Format("SupportsSso: {0}, Use SSO: {1}", coBoeSystemInfo.SupportsSso, coBoeSystemInfo.UseSso), CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("BOE LastUsedAuthentication: " + coBoeSystemInfo.LastUsedAuthentication + ", " + string.Format("SupportsSso: {0}, Use SSO: {1}", coBoeSystemInfo.SupportsSso, coBoeSystemInfo.UseSso), CoLogger.Severity.Verbose, null);
 				// Windows AD SSO is tried only when it was last used, is supported and is enabled,
 				// and the SSO dialog is switched off. On failure SSO is turned off for the later
 				// attempts.
 				if (!UtilitiesConfiguration.Instance.ShowSsoLogonDialogBip.Value && coBoeSystemInfo.LastUsedAuthentication == CrAuthItem.WINAD_AUTHENTICATION_NAME && coBoeSystemInfo.SupportsSso && coBoeSystemInfo.UseSso)
 				{
-					CoLogger.Write("Try to connect via SSO to BOE server '" + coBoeSystemInfo.GetUrl() + "'", CoLogger.Severity.DEBUG, null);
+					CoLogger.Write("Try to connect via SSO to BOE server '" + coBoeSystemInfo.GetUrl() + "'", CoLogger.Severity.Verbose, null);
 					connectionExists = this.Logon(coBoeSystemInfo, string.Empty, string.Empty, null, null);
 					if (connectionExists)
 					{
-						CoLogger.Write("Successfully connected via SSO to BOE server.", CoLogger.Severity.DEBUG, null);
+						CoLogger.Write("Successfully connected via SSO to BOE server.", CoLogger.Severity.Verbose, null);
 						CrSession.Instance.BoeHandler.SetBoeUserToWindowsUser();
 					}
 					else
 					{
 						string localizedText = CoLanguageOptions.GetLocalizedText("msg.BoeLogonErrorSsoFailed ", "Failed to connect via SSO to BI Platform, try logon without SSO", Array.Empty<object>());
-						CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.WARNING, localizedText);
+						CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, localizedText);
 						CrSession.Instance.Messenger.Add(config, null);
 						coBoeSystemInfo.UseSso = false;
 					}
@@ -1260,15 +1253,15 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			if (!connectionExists && coBoeSystemInfo.ReentranceTicket != null)
 			{
-				CoLogger.Write("Try to connect via re-entrance ticket to BOE server '" + coBoeSystemInfo.GetUrl() + "'", CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("Try to connect via re-entrance ticket to BOE server '" + coBoeSystemInfo.GetUrl() + "'", CoLogger.Severity.Verbose, null);
 				connectionExists = this.Logon(coBoeSystemInfo, string.Empty, string.Empty, coBoeSystemInfo.ReentranceTicket, null);
-				CoLogger.Write(connectionExists ? ("Successfully connected via re-entrance ticket to BOE server '" + coBoeSystemInfo.GetUrl() + "'") : ("Failed to connect via re-entrance ticket to BOE server '" + coBoeSystemInfo.GetUrl() + "', try with user/password"), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+				CoLogger.Write(connectionExists ? ("Successfully connected via re-entrance ticket to BOE server '" + coBoeSystemInfo.GetUrl() + "'") : ("Failed to connect via re-entrance ticket to BOE server '" + coBoeSystemInfo.GetUrl() + "', try with user/password"), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			}
 			// The user and password dialog is the last step and never runs in precalculation mode.
 			// The user name is prefilled only for file-launched systems.
 			if (!connectionExists && !CrSession.Instance.PrecalculationMode)
 			{
-				CoLogger.Write("Try to connect via user and password to BOE server '" + coBoeSystemInfo.GetUrl() + "'", CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("Try to connect via user and password to BOE server '" + coBoeSystemInfo.GetUrl() + "'", CoLogger.Severity.Verbose, null);
 				ISystemInfo systemInfo = connectionInfo.SystemInfo;
 				string user = systemInfo.IsLaunchedFromFile ? connectionInfo.User : null;
 				bool flag;
@@ -1322,13 +1315,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				}
 				if (CrSession.Instance.BoeHandler.LogonCanceled)
 				{
-					CoLogger.Write("BIP Logon dialog was canceled.", CoLogger.Severity.INFO, null);
+					CoLogger.Write("BIP Logon dialog was canceled.", CoLogger.Severity.Information, null);
 					connectionInfo.LogonCanceled = true;
 					return;
 				}
 				if (systemInfo == null)
 				{
-					CoLogger.Write("The BW SystemInfo with the SystemID " + connectionInfo.SystemInfo.SystemId + " has not been found. Use the original one.", CoLogger.Severity.WARN, AoPluginLogCategory.Connection);
+					CoLogger.Write("The BW SystemInfo with the SystemID " + connectionInfo.SystemInfo.SystemId + " has not been found. Use the original one.", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
 					systemInfo = connectionInfo.SystemInfo;
 				}
 			}
@@ -1336,7 +1329,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			// run with the original info.
 			if (!(systemInfo is IBwRfcSystemInfo) || iBwRfcSystemInfo == null)
 			{
-				CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.WARNING, 103043)
+				CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, 103043)
 				{
 					Var1 = connectionInfo.SystemInfo.SystemName
 				};
@@ -1360,13 +1353,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				// Local systems count as SSO when they are secure and not marked as SNC without
 				// SSO. Remote systems follow their SsoEnabled flag.
 				bool flag = iBwRfcSystemInfo3.IsLocal ? (iBwRfcSystemInfo3.IsSecure && !sncNoSso) : iBwRfcSystemInfo3.SsoEnabled;
-				CoLogger.Write(string.Format("IsSso = {0}", flag), CoLogger.Severity.DEBUG, null);
+				CoLogger.Write(string.Format("IsSso = {0}", flag), CoLogger.Severity.Verbose, null);
 				if (!connectionExists && flag)
 				{
-					CoLogger.Write(string.Format("ShowSsoLogonDialog setting value is '{0}' ", UtilitiesConfiguration.Instance.ShowSsoLogonDialog.Value), CoLogger.Severity.DEBUG, null);
+					CoLogger.Write(string.Format("ShowSsoLogonDialog setting value is '{0}' ", UtilitiesConfiguration.Instance.ShowSsoLogonDialog.Value), CoLogger.Severity.Verbose, null);
 					if (UtilitiesConfiguration.Instance.ShowSsoLogonDialog.Value && !CrSession.Instance.PrecalculationMode && !(connectionInfo.SystemInfo is ICloudSystemInfo))
 					{
-						CoLogger.Write("Showing BW SSO Logon Dialog", CoLogger.Severity.DEBUG, null);
+						CoLogger.Write("Showing BW SSO Logon Dialog", CoLogger.Severity.Verbose, null);
 						ISystemInfo isInfo = connectionInfo.SystemInfo;
 						bool flag2 = false;
 						connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo, out flag2, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null);
@@ -1375,22 +1368,22 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 					}
 					else
 					{
-						CoLogger.Write("Calling TrySsoLogon", CoLogger.Severity.DEBUG, null);
+						CoLogger.Write("Calling TrySsoLogon", CoLogger.Severity.Verbose, null);
 						try
 						{
 							connectionExists = this.TrySsoLogon((IBwRfcSystemInfo)connectionInfo.SystemInfo, false);
 						}
 						catch (LogonSwitchToInsecureException exception)
 						{
-							CoLogger.Write("Caught and ignored LogonSwitchToInsecureException. User chose to switch to insecure connection.", exception, CoLogger.Severity.DEBUG, null, false);
+							CoLogger.Write("Caught and ignored LogonSwitchToInsecureException. User chose to switch to insecure connection.", exception, CoLogger.Severity.Verbose, null, false);
 						}
 						if (CrSession.Instance.PrecalculationMode)
 						{
-							CoLogger.Write(connectionExists ? "Calling TrySsoLogon succeeded" : "Calling TrySsoLogon failed", CoLogger.Severity.DEBUG, null);
+							CoLogger.Write(connectionExists ? "Calling TrySsoLogon succeeded" : "Calling TrySsoLogon failed", CoLogger.Severity.Verbose, null);
 						}
 						else if (!connectionExists && string.IsNullOrEmpty(iBwRfcSystemInfo3.Client) && string.IsNullOrEmpty(iBwRfcSystemInfo3.Language))
 						{
-							CoLogger.Write("Calling TrySsoLogon failed. Showing BW SSO Logon Dialog", CoLogger.Severity.DEBUG, null);
+							CoLogger.Write("Calling TrySsoLogon failed. Showing BW SSO Logon Dialog", CoLogger.Severity.Verbose, null);
 							ISystemInfo isInfo2 = connectionInfo.SystemInfo;
 							bool flag3 = false;
 							connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo2, out flag3, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null);
@@ -1399,7 +1392,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 						}
 						else
 						{
-							CoLogger.Write("Calling TrySsoLogon succeeded", CoLogger.Severity.DEBUG, null);
+							CoLogger.Write("Calling TrySsoLogon succeeded", CoLogger.Severity.Verbose, null);
 						}
 					}
 				}
@@ -1410,7 +1403,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				}
 				if (!connectionExists && !CrSession.Instance.PrecalculationMode && !CrSession.Instance.BoeHandler.LogonCanceled)
 				{
-					CoLogger.Write("Connection could not be established automatically. Must show user/pw dialog", CoLogger.Severity.DEBUG, null);
+					CoLogger.Write("Connection could not be established automatically. Must show user/pw dialog", CoLogger.Severity.Verbose, null);
 					ISystemInfo isInfo3 = connectionInfo.SystemInfo;
 					bool flag4 = false;
 					connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo3, out flag4, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null);
@@ -1421,7 +1414,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			catch (Exception exception2)
 			{
 				infoHasError = true;
-				CoLogger.Write(exception2, CoLogger.Severity.ERROR, null);
+				CoLogger.Write(exception2, CoLogger.Severity.Error, null);
 			}
 		}
 
@@ -1474,18 +1467,18 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
 		private bool TryConnectWithTicketFromFriendConnection(CoConnectionInfo connectionInfo)
 		{
-			CoLogger.Write("Entering TryConnectWithTicketFromFriendConnection for connection " + connectionInfo?.SystemInfo?.SystemId, CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+			CoLogger.Write("Entering TryConnectWithTicketFromFriendConnection for connection " + connectionInfo?.SystemInfo?.SystemId, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			if (connectionInfo?.SystemInfo == null)
 			{
 				throw new InvalidOperationException("Could not use null system info from CoConnectionInfo");
 			}
-			CoLogger.Write("Searching friend connection with same systemId " + connectionInfo.SystemInfo.SystemId, CoLogger.Severity.DEBUG, null);
+			CoLogger.Write("Searching friend connection with same systemId " + connectionInfo.SystemInfo.SystemId, CoLogger.Severity.Verbose, null);
 			CrBwConnection crBwConnection = null;
 			// The first BW connection in any clone bucket with the same system id, compared
 			// without regard to case, provides a fresh re-entrance ticket.
 			foreach (CrBwConnection crBwConnection2 in this._cloneDic.Values.SelectMany((Dictionary<string, CrConnection> x) => x.Values).OfType<CrBwConnection>())
 			{
-				CoLogger.Write("Check connection with Alias " + crBwConnection2.SystemInfo.Alias, CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("Check connection with Alias " + crBwConnection2.SystemInfo.Alias, CoLogger.Severity.Verbose, null);
 				IBwSystemInfo bwSystemInfo = crBwConnection2.BwSystemInfo;
 				string systemId = ((bwSystemInfo != null) ? bwSystemInfo.SystemId : null);
 				if (string.Equals(systemId, connectionInfo.SystemInfo.SystemId, StringComparison.OrdinalIgnoreCase))
@@ -1498,13 +1491,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 						"' matches SystemId ",
 						systemId,
 						" as friend connection for cloning."
-					}), CoLogger.Severity.DEBUG, AoPluginLogCategory.Connection);
+					}), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 					break;
 				}
 			}
 			if (crBwConnection != null)
 			{
-				CoLogger.Write("Calling CreateReentranceTicket on friendConnection " + connectionInfo.SystemInfo.Alias, CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("Calling CreateReentranceTicket on friendConnection " + connectionInfo.SystemInfo.Alias, CoLogger.Severity.Verbose, null);
 				string ssoTicket = crBwConnection.CreateReentranceTicket(true);
 				// Overwrites any ticket that was already provided. When no friend is found, an
 				// existing ticket is kept and still tried.
@@ -1512,12 +1505,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			if (!string.IsNullOrEmpty(connectionInfo.SsoTicket))
 			{
-				CoLogger.Write("Calling ConnectWithTicketProvided", CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("Calling ConnectWithTicketProvided", CoLogger.Severity.Verbose, null);
 				bool flag = this.ConnectWithTicketProvided(connectionInfo);
-				CoLogger.Write(string.Format("Leaving TryConnectWithTicketFromFriendConnection, ConnectWithTicketProvided returned {0}", flag), CoLogger.Severity.DEBUG, null);
+				CoLogger.Write(string.Format("Leaving TryConnectWithTicketFromFriendConnection, ConnectWithTicketProvided returned {0}", flag), CoLogger.Severity.Verbose, null);
 				return flag;
 			}
-			CoLogger.Write("Leaving TryConnectWithTicketFromFriendConnection, no ticket retrieved by friend", CoLogger.Severity.DEBUG, null);
+			CoLogger.Write("Leaving TryConnectWithTicketFromFriendConnection, no ticket retrieved by friend", CoLogger.Severity.Verbose, null);
 			return false;
 		}
 
@@ -1610,7 +1603,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				systemInfo.SystemName,
 				", RuntimeId: ",
 				systemInfo.RuntimeId
-			}), CoLogger.Severity.DEBUG, null);
+			}), CoLogger.Severity.Verbose, null);
 			ISystemInfo systemInfo2;
 			if (systemInfo.IsLocal)
 			{
@@ -1652,7 +1645,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
 		protected virtual bool TryConnectionClone(ISystemInfo systemInfo, string reentranceTicket = null, bool getNewTicket = false, bool replaceExisting = false, bool isBasicConnection = false)
 		{
-			CoLogger.Write("Entering CrConnectionManager.TryConnectionClone for " + systemInfo.Alias + ". Ticket: " + ((reentranceTicket != null) ? reentranceTicket.Mask(-1, -1, '*') : null), CoLogger.Severity.DEBUG, null);
+			CoLogger.Write("Entering CrConnectionManager.TryConnectionClone for " + systemInfo.Alias + ". Ticket: " + ((reentranceTicket != null) ? reentranceTicket.Mask(-1, -1, '*') : null), CoLogger.Severity.Verbose, null);
 			IBwConnectionManager bwConnectionManager = CrCofGlobals.BwConnectionManager;
 			bool result = false;
 			CrConnection crConnection = null;
@@ -1671,9 +1664,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				{
 					if (crConnection2.SystemInfo is IBwSystemInfo)
 					{
-						CoLogger.Write("Try to create a new BW connection", CoLogger.Severity.DEBUG, null);
+						CoLogger.Write("Try to create a new BW connection", CoLogger.Severity.Verbose, null);
 						crConnection = ConnectionFactory.CreateBwConnection(systemInfo, crConnection2 as CrBwConnection, reentranceTicket, isBasicConnection);
-						CoLogger.Write("Got BW connection", CoLogger.Severity.DEBUG, null);
+						CoLogger.Write("Got BW connection", CoLogger.Severity.Verbose, null);
 						// The ping runs inside the new alias's session, so a bad ticket or a dead
 						// channel fails here, before the clone is pooled.
 						using (bwConnectionManager.SessionProvider.SwitchSession(systemInfo.Alias))
@@ -1735,7 +1728,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			catch (Exception ex)
 			{
-				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.ERROR, ex), null);
+				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, ex), null);
 				if (crConnection != null)
 				{
 					this.RemoveConnection(crConnection.SystemInfo);
@@ -1743,7 +1736,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			finally
 			{
-				CoLogger.Write("Leaving CrConnectionManager.TryConnectionClone for " + systemInfo.Alias, CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("Leaving CrConnectionManager.TryConnectionClone for " + systemInfo.Alias, CoLogger.Severity.Verbose, null);
 			}
 			return result;
 		}
@@ -1777,13 +1770,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			{
 				return CrConnectionManager.LogonFileCsv(fileCsvSystemInfo);
 			}
-			CoLogger.Write(string.Format("Unknown CoSystemInfo Type {0}", systemInfo2.GetType()), CoLogger.Severity.WARN, null);
+			CoLogger.Write(string.Format("Unknown CoSystemInfo Type {0}", systemInfo2.GetType()), CoLogger.Severity.Warning, null);
 			return false;
 		}
 
 		private bool LogonSapBw(IBwSystemInfo systemInfo, string user, string password, string ticket, string ticketForMetaData)
 		{
-			CoLogger.Write("Try to logon to BW " + systemInfo.SystemId + " with user " + user + " (Password: " + ((password != null) ? password.MaskPassword(null) : null) + "). Ticket: " + ((ticket != null) ? ticket.Mask(-1, -1, '*') : null) + ", Metadata Ticket: " + ((ticketForMetaData != null) ? ticketForMetaData.Mask(-1, -1, '*') : null), CoLogger.Severity.DEBUG, null);
+			CoLogger.Write("Try to logon to BW " + systemInfo.SystemId + " with user " + user + " (Password: " + ((password != null) ? password.MaskPassword(null) : null) + "). Ticket: " + ((ticket != null) ? ticket.Mask(-1, -1, '*') : null) + ", Metadata Ticket: " + ((ticketForMetaData != null) ? ticketForMetaData.Mask(-1, -1, '*') : null), CoLogger.Severity.Verbose, null);
 			CrBwConnection crBwConnection = ConnectionFactory.CreateBwConnection(systemInfo);
 			RfcBaseException rfcBaseException = null;
 			RfcLogonException rfcLogonException = null;
@@ -1830,7 +1823,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 						" (",
 						systemInfo.SystemName,
 						")"
-					}), ex4, CoLogger.Severity.ERROR, null, false);
+					}), ex4, CoLogger.Severity.Error, null, false);
 					return this.LogonWithAlteredSncStatus(systemInfo as IBwRfcSystemInfo, user, password, ticket, ticketForMetaData, ex4);
 				}
 				this.Add(crBwConnection, false);
@@ -1871,28 +1864,28 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			FailedSecureConnectionOption secureConnectionOption = CrConnectionManager.GetSecureConnectionOptionFromUser(systemInfo);
 			switch (secureConnectionOption)
 			{
-			case FailedSecureConnectionOption.TryAsIs:
+			case FailedSecureConnectionOption.RetrySecurely:
 				return this.LogonSapBw(systemInfo, user, password, ticket, ticketForMetaData);
 			case FailedSecureConnectionOption.Cancel:
 			{
 				LogonCancelledException ex = new LogonCancelledException(systemInfo, realException);
-				CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.DEBUG, ex, 114207);
+				CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.CustomerDebug, ex, 114207);
 				CrSession.Instance.Messenger.Add(config, null);
 				throw ex;
 			}
-			case FailedSecureConnectionOption.TryInsecureAndWarn:
+			case FailedSecureConnectionOption.TryInsecure:
 			{
 				// SNC is switched off on the system info itself, so later logons with this info
 				// are insecure too.
 				systemInfo.DisableSnc();
 				LogonSwitchToInsecureException ex2 = new LogonSwitchToInsecureException(systemInfo, realException);
-				if (!UiCommonConfiguration.Instance.EnableWarningForFailedSnc.Value && UiCommonConfiguration.Instance.AllowInsecureConnections.Value == CoeAllowInsecureConnectionsMode.INSECURE)
+				if (!UiCommonConfiguration.Instance.EnableWarningForFailedSnc.Value && UiCommonConfiguration.Instance.AllowInsecureConnections.Value == CoeAllowInsecureConnectionsMode.Yes)
 				{
-					CoLogger.Write("Secure Logon using SNC failed. Silently retrying without SNC because of configuration EnableWarningForFailedSnc = False and AllowInsecureConnections = Yes", ex2, CoLogger.Severity.WARN, null, false);
+					CoLogger.Write("Secure Logon using SNC failed. Silently retrying without SNC because of configuration EnableWarningForFailedSnc = False and AllowInsecureConnections = Yes", ex2, CoLogger.Severity.Warning, null, false);
 				}
 				else
 				{
-					CoMessengerConfig config2 = new CoMessengerConfig(CoeMessageType.WARNING, ex2, 114208);
+					CoMessengerConfig config2 = new CoMessengerConfig(CoeMessageType.Warning, ex2, 114208);
 					CrSession.Instance.Messenger.Add(config2, null);
 				}
 				// With a ticket, the insecure retry is made once. A failure is wrapped so that
@@ -1920,9 +1913,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			default:
 			{
-				CoLogger.Write(string.Format("Unknown User Decision: {0}. Cancelling logon.", secureConnectionOption), CoLogger.Severity.ERROR, null);
+				CoLogger.Write(string.Format("Unknown User Decision: {0}. Cancelling logon.", secureConnectionOption), CoLogger.Severity.Error, null);
 				LogonCancelledException ex4 = new LogonCancelledException(systemInfo, realException);
-				CoMessengerConfig config3 = new CoMessengerConfig(CoeMessageType.DEBUG, ex4, 114207);
+				CoMessengerConfig config3 = new CoMessengerConfig(CoeMessageType.CustomerDebug, ex4, 114207);
 				CrSession.Instance.Messenger.Add(config3, null);
 				throw ex4;
 			}
@@ -1935,7 +1928,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		/// </summary>
 		private bool MissingRfcMetaDataAuthorizationHandler(IBwSystemInfo systemInfo, string user, string password, string ticket, string ticketForMetaData, CrBwConnection connection)
 		{
-			CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.WARNING, 108012);
+			CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, 108012);
 			CrSession.Instance.Messenger.Add(config, null);
 			connection.Close();
 			this.RemoveConnection(systemInfo);
@@ -2021,7 +2014,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			catch (Exception exception)
 			{
-				CoLogger.Write("Problem while trying to get SSO Configuration from BOE", exception, CoLogger.Severity.INFO, null, false);
+				CoLogger.Write("Problem while trying to get SSO Configuration from BOE", exception, CoLogger.Severity.Information, null, false);
 			}
 		}
 
@@ -2064,8 +2057,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			// automatically.
 			if (!instance.EnableWarningForFailedSnc.Value)
 			{
-				CoLogger.Write("Establishing secure connection with SNC failed and setting EnableWarningForFailedSnc " + string.Format("is set to {0}. Automatically using TryInsecure", instance.EnableWarningForFailedSnc.Value), CoLogger.Severity.DEBUG, null);
-				result = FailedSecureConnectionOption.TryInsecureAndWarn;
+				CoLogger.Write("Establishing secure connection with SNC failed and setting EnableWarningForFailedSnc " + string.Format("is set to {0}. Automatically using TryInsecure", instance.EnableWarningForFailedSnc.Value), CoLogger.Severity.Verbose, null);
+				result = FailedSecureConnectionOption.TryInsecure;
 			}
 			else
 			{
@@ -2099,7 +2092,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		{
 			if (string.IsNullOrEmpty(systemInfo.HostName))
 			{
-				CoLogger.Write("Could not logon to INA system. HostName and Port must not be empty", CoLogger.Severity.WARN, null);
+				CoLogger.Write("Could not logon to INA system. HostName and Port must not be empty", CoLogger.Severity.Warning, null);
 				return false;
 			}
 			HttpConnection httpConnection;

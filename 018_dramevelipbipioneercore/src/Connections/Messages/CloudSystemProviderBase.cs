@@ -8,7 +8,6 @@ using dramevel.ip.bi.pioneer.core.Connections.Interfaces;
 using dramevel.ip.bi.pioneer.core.main;
 using DrameVel.Cof.ConnectionService.Extensions;
 using DrameVel.Cof.Framework.Utilities;
-using DrameVel.Cof.Interfaces.ClientInfo;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -74,7 +73,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Messages
             catch (Exception e)
             {
                 CoLogger.Write("Error while saving systems to local file", e,
-                    CoLogger.Severity.ERROR);
+                    CoLogger.Severity.Error);
                 return false;
             }
             finally
@@ -109,7 +108,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Messages
                 {
                     CoLogger.Write("Systems definition " + _filePath +
                                    " file does not exist. Try to create a new one",
-                        CoLogger.Severity.WARNING);
+                        CoLogger.Severity.Warning);
                     try
                     {
                         // CreateNew fails if the file appeared since the existence check; that
@@ -123,7 +122,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Messages
                     {
                         CoLogger.Write(
                             "Exception when trying to create systems definition file " + _filePath,
-                            e, CoLogger.Severity.ERROR);
+                            e, CoLogger.Severity.Error);
                     }
 
                     // A missing file always yields an empty string and is never cached.
@@ -170,7 +169,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Messages
             var systemXml = await ReadSystemXmlAsync();
             if (String.IsNullOrWhiteSpace(systemXml))
             {
-                CoLogger.Write("Could not read any system from file " + _filePath, CoLogger.Severity.ERROR);
+                CoLogger.Write("Could not read any system from file " + _filePath, CoLogger.Severity.Error);
                 return false;
             }
 
@@ -244,7 +243,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Messages
             catch (Exception e)
             {
                 CoLogger.Write("Error while serializing BOC systems to local file", e,
-                    CoLogger.Severity.ERROR);
+                    CoLogger.Severity.Error);
             }
 
             // Null means serialization failed; the error has already been logged.
@@ -287,7 +286,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Messages
             {
                 result = null;
                 CoLogger.Write("Error while reading Cloud systems from local trace dir", e,
-                    CoLogger.Severity.ERROR);
+                    CoLogger.Severity.Error);
             }
             return result;
         }
@@ -330,7 +329,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Messages
             }
             catch (Exception e)
             {
-                CoLogger.Write($"Error when attempting to set attributes to file {Path.GetFileName(_filePath)}: {e}", CoLogger.Severity.FATAL);
+                CoLogger.Write($"Error when attempting to set attributes to file {Path.GetFileName(_filePath)}: {e}", CoLogger.Severity.Critical);
             }
             return false;
         }

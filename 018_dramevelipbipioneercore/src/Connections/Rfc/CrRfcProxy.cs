@@ -6,12 +6,10 @@ using System.Linq;
 using pritatix.globals;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.constants;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.services;
-using dramevel.ip.bi.pioneer.core.session;
 using SAP.Middleware.Connector;
 
 #endregion
@@ -566,11 +564,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Rfc
             // MetadataBatchQuery returns a list of errors, where malformed (but existing) function metadata (e.g.
             // if it contains a reserved ABAP datatype like >>PROCEEDING<<) will appear.
             // Calling FU is still possible (e.g. RSWAD_URL_GET), the log will only show if any other malformed FU exist.
-            if (errorList != null && CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (errorList != null && CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 CoLogger.Write("RFC Lookup error list: " +
                     (errorList.Count < 1 ? "<none>" : String.Join("\r\n", errorList.Select(e => e.Name + ": " + e.Message))),
-                    CoLogger.Severity.Debug, null);
+                    CoLogger.Severity.Verbose, null);
             }
         }
 
@@ -587,7 +585,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Rfc
         {
             // Nothing is written unless debug logging is enabled, even though the entry is written
             // with Error severity.
-            if (!CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (!CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 return;
             }

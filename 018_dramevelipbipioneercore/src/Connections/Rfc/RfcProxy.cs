@@ -177,15 +177,15 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Rfc
                 // information, and any other code, including null, becomes unknown.
                 case TlogoProxyHelper.ErrorMessage:
                 case TlogoProxyHelper.AbortMessage:
-                    return CoeMessageType.ERROR;
+                    return CoeMessageType.Error;
                 case TlogoProxyHelper.WarnMessage:
-                    return CoeMessageType.WARNING;
+                    return CoeMessageType.Warning;
                 case TlogoProxyHelper.SuccessMessage:
                 case TlogoProxyHelper.InfoMessage:
                 case TlogoProxyHelper.SystemMessage:
-                    return CoeMessageType.INFORMATION;
+                    return CoeMessageType.Success;
                 default:
-                    return CoeMessageType.UNKNOWN;
+                    return CoeMessageType.Nil;
             }
         }
     }

@@ -1,4 +1,5 @@
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
+using dramevel.ip.bi.pioneer.core.Connections.Messages;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.SystemInfoProvider
 {

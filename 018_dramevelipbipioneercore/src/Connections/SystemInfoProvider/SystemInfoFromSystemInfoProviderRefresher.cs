@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.SystemInfoProvider
                 var freshSystemInfo = dataSourceInfo.SystemInfo.GetUpdatedDataProviderFromSystemInfoProvider(modelApplication);
                 if (freshSystemInfo == null) { throw new InvalidOperationException("Updated SystemInfo is null"); }
                 dataSourceInfo.SystemInfo = freshSystemInfo;
-                CoLogger.Write("System Info of DataProvider " + dataSourceInfo.Id + " was replaced by with SystemInfo of SystemInfoProvider.", CoLogger.Severity.Debug);                
+                CoLogger.Write("System Info of DataProvider " + dataSourceInfo.Id + " was replaced by with SystemInfo of SystemInfoProvider.", CoLogger.Severity.Verbose);                
             }
 
             catch (ConnectingToSystemInfoProviderFailedException ex)
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.SystemInfoProvider
             {
                 // Reads SystemInfo again here; it was not replaced because the failure happened
                 // before the assignment.
-                var exc = new CoMessengerConfig(CoeMessageType.Exception, e, errorNumber: 114204)
+                var exc = new CoMessengerConfig(CoeMessageType.Error, e, errorNumber: 114204)
                 {
                     Var1 = identifier ?? dataSourceInfo.Id,
                     Var2 = dataSourceInfo.SystemInfo.SystemInfoProviderId
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.SystemInfoProvider
             if (remoteSysInfo == null) { throw new SystemNotFoundOnSystemInfoProviderException(systemInfo, systemInfo.SystemInfoProvider); }
 
             CoLogger.Write(string.Format("Got up-to-date {0} from SystemInfoProvider.", systemInfo),
-                                     CoLogger.Severity.Debug);
+                                     CoLogger.Severity.Verbose);
 
             // Clone new from SIP
             var result = (ISystemInfo)remoteSysInfo.Clone();

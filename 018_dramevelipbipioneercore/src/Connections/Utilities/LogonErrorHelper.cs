@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
                         error);
                     // Cancelling is reported as information, not as an error, and the error
                     // message is not attached.
-                    CrSession.Instance?.Messenger?.Add(new CoMessengerConfig(CoeMessageType.INFORMATION, cancelMsg), null);
+                    CrSession.Instance?.Messenger?.Add(new CoMessengerConfig(CoeMessageType.Success, cancelMsg), null);
                     break;
                 case LogonErrorType.AUTHENTICATION_FAILED:
                 case LogonErrorType.SESSION_METADATA_MISSING:
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
                         "msg.errorDuringLogon",
                         "Error during logon ({0})",
                         error);
-                    CrSession.Instance?.Messenger?.Add(new CoMessengerConfig(CoeMessageType.ERROR, generalMsg, errorMessage), null);
+                    CrSession.Instance?.Messenger?.Add(new CoMessengerConfig(CoeMessageType.Error, generalMsg, errorMessage), null);
                     break;
                 case LogonErrorType.NO_RESPONSE:
                 case LogonErrorType.NOT_REACHED:
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
                     string trans = CoLanguageOptions.GetLocalizedText(
                         "msg.HttpConnectionFailed",
                         "Analysis Office currently is not able to establish a connection.");
-                    CrSession.Instance?.Messenger?.Add(new CoMessengerConfig(CoeMessageType.ERROR, trans, errorMessage), null);
+                    CrSession.Instance?.Messenger?.Add(new CoMessengerConfig(CoeMessageType.Error, trans, errorMessage), null);
                     break;
             }
         }

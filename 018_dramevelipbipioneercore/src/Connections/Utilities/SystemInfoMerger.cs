@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using DrameVel.Cof.Framework.Asm.Configuration;
-using DrameVel.Cof.Framework.Asm.Matching.String;
 using DrameVel.Cof.Framework.Extensions;
 using DrameVel.Cof.Interfaces.Logging;
 using dramevel.ip.bi.pioneer.common;
@@ -13,7 +11,6 @@ using dramevel.ip.bi.pioneer.common.Connectivity;
 using dramevel.ip.bi.pioneer.common.Connectivity.Comparison;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.Extensions;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.main;
 using static dramevel.ip.bi.pioneer.common.Logging.CoLogger;
@@ -36,7 +33,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
             // Only this system info type carries the merged properties, so other types give null.
             if(!(sysInfo is IBwRfcSystemInfo bwSys)) return null;
             Write($"MERGE: Start merging for {sysInfo.Alias} (user: {username}, clone: {clone}) with IsForcedOrSysIdOnly: {IsForcedOrSysIdOnly()}",
-                Severity.DIAGNOSTIC, AoPluginLogCategory.Connection);
+                Severity.Verbose, AoPluginLogCategory.Connection);
             // A clone keeps the caller's shared object unchanged while the merge writes to the
             // copy.
             IBwRfcSystemInfo mergedInfo = clone ? bwSys.Clone<IBwRfcSystemInfo>() : bwSys;
@@ -57,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
         {
             if (!sysInfo.CanMerge(out var bwSys))
             {
-                Write($"MERGE: SystemInfo {sysInfo.SystemId} cannot or need not to be merged. IsMerged: {bwSys?.IsMergedWithExternalDetails}", Severity.WARNING, AoPluginLogCategory.Connection);
+                Write($"MERGE: SystemInfo {sysInfo.SystemId} cannot or need not to be merged. IsMerged: {bwSys?.IsMergedWithExternalDetails}", Severity.Warning, AoPluginLogCategory.Connection);
                 return false;
             }
             /* mostly AfO-CoRE connection, even though we're within OLAP dispatch -> omit setting this property indicator to be able to carefully handle copy of snc status/quality */
@@ -79,7 +76,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
 
             if (!propertyMatches.Any() && !idMatches.Any())
             {
-                Write($"MERGE: There are no matches to merge for {sysInfo?.Alias}.", Severity.WARNING, AoPluginLogCategory.Connection);
+                Write($"MERGE: There are no matches to merge for {sysInfo?.Alias}.", Severity.Warning, AoPluginLogCategory.Connection);
                 return false;
             }
 
@@ -101,7 +98,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
                     bool? overwrite = _forceMergeWithLocalSysInfo.Value ? true : (bool?)null;
                     if (forceOverwrite)
                     {
-                        Write($"MERGE: OLAP SystemInfo {bwSys.SystemName} is being replaced with local info: {oldInfo}", Severity.INFO, AoPluginLogCategory.Connection);
+                        Write($"MERGE: OLAP SystemInfo {bwSys.SystemName} is being replaced with local info: {oldInfo}", Severity.Information, AoPluginLogCategory.Connection);
                         // When forced, the local values replace everything except the
                         // connection-specific properties listed in CopyExceptOlapInfo.
                         bwSys.CopyExceptOlapInfo(oldInfo, true, copyEmptyValues: overwrite);
@@ -113,10 +110,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
                     }
 
                     Write($"MERGE: Repaired invalid or forced ({overwrite}) system Info " +
-                          $"{bwSys.SystemId} from local landscape. IsValid: {BwSystemInfoHelper.IsValid(bwSys)}", Severity.INFO, AoPluginLogCategory.Connection);
+                          $"{bwSys.SystemId} from local landscape. IsValid: {BwSystemInfoHelper.IsValid(bwSys)}", Severity.Information, AoPluginLogCategory.Connection);
                 }
 
-                Write($"MERGE: SystemInfo {sysInfo.Alias} IsLocal: {sysInfo.IsLocal}", Severity.WARNING, AoPluginLogCategory.Connection);
+                Write($"MERGE: SystemInfo {sysInfo.Alias} IsLocal: {sysInfo.IsLocal}", Severity.Warning, AoPluginLogCategory.Connection);
                 if (sysInfo.IsLocal)
                 {
                     /* local: pick matching local system, only one, all details from local system info. */
@@ -131,13 +128,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
                     {
                         if (IsForcedOrSysIdOnly())
                         {
-                            Write("MERGE: IsForcedOrSysIdOnly is true, so we match only by SystemId " + bwSys.SystemId, Severity.INFO, AoPluginLogCategory.Connection);
+                            Write("MERGE: IsForcedOrSysIdOnly is true, so we match only by SystemId " + bwSys.SystemId, Severity.Information, AoPluginLogCategory.Connection);
                             sameSystems = BwSystemInfoHelper.OrderBySncSso(idMatches).ToList();
                         }
                     }
                     // Set before copying, so the connection counts as merged even if nothing is
                     // copied below.
-                    Write($"MERGE: Matches for copying SNC/SSO Info:\r\n\r\n{sameSystems.ToTabularString()}", Severity.WARNING, AoPluginLogCategory.Connection);
+                    Write($"MERGE: Matches for copying SNC/SSO Info:\r\n\r\n{sameSystems.ToTabularString()}", Severity.Warning, AoPluginLogCategory.Connection);
                     bwSys.IsMergedWithExternalDetails = true;
                     
                     if (sameSystems.Any())
@@ -151,7 +148,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
                 else
                 {
                     /* remote: pick only those with same snc and user - provide user specific details */
-                    Write($"MERGE: Setting only SNC status. Current: {bwSys.IsSecure}", Severity.WARNING, AoPluginLogCategory.Connection);
+                    Write($"MERGE: Setting only SNC status. Current: {bwSys.IsSecure}", Severity.Warning, AoPluginLogCategory.Connection);
                     // Remote connections receive only SNC and SSO status, not the other local
                     // details.
                     SetSncStatus(bwSys, propertyMatches, idMatches);
@@ -165,7 +162,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
                 // solve routerstring mechanism for OLAP connections, in case the system was inactive at the time
                 if (ConnectionConfiguration.Instance.RouterStringCopyOption.Value != RouterStringCopyMode.None)
                 {
-                    Write($"MERGE: Router string copy option is {ConnectionConfiguration.Instance.RouterStringCopyOption.Value}, and will continue with {nameof(RouterStringCopier)}.", Severity.WARNING);
+                    Write($"MERGE: Router string copy option is {ConnectionConfiguration.Instance.RouterStringCopyOption.Value}, and will continue with {nameof(RouterStringCopier)}.", Severity.Warning);
                     RouterStringCopier.Instance.Copy(bwSys, idMatches);
                 }
                 // Set last, so CanMerge rejects further merges once this call has finished without
@@ -176,7 +173,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
             {
                 // Errors are logged and swallowed. The method still returns true, and the merged
                 // flag stays unset when the exception came before the assignment.
-                Write($"MERGE: Exception while merging with local landscape: {e}", Severity.ERROR, AoPluginLogCategory.Connection);
+                Write($"MERGE: Exception while merging with local landscape: {e}", Severity.Error, AoPluginLogCategory.Connection);
             }
             finally
             {
@@ -311,7 +308,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
             if (sysInfo.IsLocal && idMatches.Count > 0 && idMatches.All(m=>m.SncNoSso))
             {
                 sysInfo.SsoEnabled = false;
-                Write("MERGE: SSO for '" + sysInfo.SystemId + "' has been disabled in SAP GUI.", Severity.INFO, AoPluginLogCategory.Connection);
+                Write("MERGE: SSO for '" + sysInfo.SystemId + "' has been disabled in SAP GUI.", Severity.Information, AoPluginLogCategory.Connection);
             }
             // if the merged SNC is still active (CoSystemInfo has set it if needed from snc_partnerid, we have a secnure system), we also need to check the matches
             else if (sysInfo.IsSecure)
@@ -337,7 +334,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
         private static void CopySncAndSSoStatusFrom(this IBwRfcSystemInfo target, IBwRfcSystemInfo source)
         {
             Write("MERGE: Copying SNC and SSO info from source to target:\r\n\r\n" + 
-                  new[]{source, target}.ToTabularString(CoBwRfcSystemInfo.ConnectionProperties), Severity.WARNING, AoPluginLogCategory.Connection);
+                  new[]{source, target}.ToTabularString(CoBwRfcSystemInfo.ConnectionProperties), Severity.Warning, AoPluginLogCategory.Connection);
 
             // The SNC state follows the source in both directions. A secure source enables SNC,
             // and an insecure source disables it on the target.
@@ -368,11 +365,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
             }
             else
             {
-                Write("MERGE: Not setting target " + target.SystemId + " / " + target.SystemName + " SSO Status as SNC is disabled.", Severity.INFO, AoPluginLogCategory.Connection);
+                Write("MERGE: Not setting target " + target.SystemId + " / " + target.SystemName + " SSO Status as SNC is disabled.", Severity.Information, AoPluginLogCategory.Connection);
             }
 
             Write($"MERGE: {target.SystemId} / {target.SystemName} has SNC {target.IsSecure} " +
-                  $"and SSO {target.SsoEnabled}", Severity.WARNING, AoPluginLogCategory.Connection);
+                  $"and SSO {target.SsoEnabled}", Severity.Warning, AoPluginLogCategory.Connection);
         }
 
         private static void SetSncStatus(this IBwRfcSystemInfo sysInfo, IEnumerable<IBwRfcSystemInfo> propertyMatches, ICollection<IBwRfcSystemInfo> idMatches)
@@ -385,7 +382,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
             // it.
             if (syncedMatch != null && (sysInfo.IsLocal || ConnectionConfiguration.Instance.UseLocalSncInfoForRemoteConnections.Value))
             {
-                Write($"MERGE: Enabling SNC (only) from SystemInfo: {syncedMatch}", Severity.WARNING, AoPluginLogCategory.Connection);
+                Write($"MERGE: Enabling SNC (only) from SystemInfo: {syncedMatch}", Severity.Warning, AoPluginLogCategory.Connection);
                 sysInfo.EnableSnc(syncedMatch);
             }
             // if no SNC in any match and the merged system is still enabled -> disable for local systems only
@@ -393,7 +390,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
             else if(sysInfo.IsLocal && idMatches.Count>0 && !idMatches.Any(s => s.IsSecure) )
             {
                 Write("Disabling SNC on " + sysInfo.SystemId + " (" + sysInfo.SystemDescription + ") as it has been disabled in SAP GUI",
-                    Severity.INFO, AoPluginLogCategory.Connection);
+                    Severity.Information, AoPluginLogCategory.Connection);
                 // A quality of "0" is the value this code uses to mark SNC as off.
                 sysInfo.SncQuality = "0";
             }
@@ -411,7 +408,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
             // A null manager does not stop it here.
             if (string.IsNullOrWhiteSpace(boe?.GetUrl()) || false == CrSession.Instance.GetConnectionManager()?.IsPooled(boe.Alias))
             {
-                Write("MERGE: There is no active BOE system, so we do not refresh from BOE.", Severity.WARNING);
+                Write("MERGE: There is no active BOE system, so we do not refresh from BOE.", Severity.Warning);
                 return false;
             }
 

@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
 			_errorUpdateCallback = errorUpdateCallback;
 			// Profiling is only started when there is a definition to name; a using statement on
 			// null does nothing.
-			using (AsymmetricQueryDefinitions.Count > 0 ? CrCofGlobals.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.COF, "Asymmetric: execute query plan for " + AsymmetricQueryDefinitions[0].SourceDataProviderKey) : null)
+			using (AsymmetricQueryDefinitions.Count > 0 ? CrCofGlobals.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.Measurable, "Asymmetric: execute query plan for " + AsymmetricQueryDefinitions[0].SourceDataProviderKey) : null)
 			{
 				// The state is captured before anything changes, so that every definition starts
 				// from it and the view is put back to it afterwards.
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
                         // The view is reset before each definition so that one drilldown does not
                         // affect the next.
                         queryViewStateCapture.RestoreState();
-                        if (asymmetricQueryDefinition.Type == CrAsymmetricQueryType.DRILLDOWN)
+                        if (asymmetricQueryDefinition.Type == CrAsymmetricQueryType.DrillDown)
                         {
                             _drillDownQueryBuilder.CreateQuery(_sourceQueryView, asymmetricQueryDefinition);
                         }

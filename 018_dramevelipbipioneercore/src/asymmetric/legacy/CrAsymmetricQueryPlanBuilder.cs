@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
             CrAsymmetricQueryPlan queryPlan;
             // The profiling service may be absent, in which case the null-conditional yields null
             // and the using block simply skips disposal.
-            using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.Vda, "Asymmetric: create query plan for " + queryViewKey))
+            using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.Measurable, "Asymmetric: create query plan for " + queryViewKey))
             {
                 queryPlan = new CrAsymmetricQueryPlan(this._sourceQueryView);
                 // One query definition is produced per cluster, in the order the clusters were

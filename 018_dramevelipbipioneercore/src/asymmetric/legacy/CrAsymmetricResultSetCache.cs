@@ -3,8 +3,6 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
     using System;
     using System.Collections.Generic;
 
-    using dramevel.ip.bi.api.dataprovider;
-    using dramevel.ip.bi.api.dataprovider.ovsconnector;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;

@@ -1,12 +1,10 @@
+using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
 {
     using System.Collections.Generic;
     using System.Linq;
-    using dramevel.ip.bi.bics.connectivity.rad.metadata;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.constrainings;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.measurebased;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
@@ -27,7 +25,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
         /// <returns>The created asymmetric query</returns>
         public CrQueryView CreateQuery(CrQueryView queryView, CrAsymmetricQueryDefinition definition)
         {
-            using (CrCofGlobals.ProfilingService?.Start(definition, ProfilingTimeType.Vda, "Asymmetric: create drill down based target query for " + definition.SourceDataProviderKey))
+            using (CrCofGlobals.ProfilingService?.Start(definition, ProfilingTimeType.Measurable, "Asymmetric: create drill down based target query for " + definition.SourceDataProviderKey))
             {
                 // The view passed in is changed in place and returned, so the caller must supply a
                 // view it is allowed to modify.
@@ -68,7 +66,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
                         var measureMember = GetStructureMember(keyfigureStructure, measureName);
                         if (measureMember == null)
                         {
-                            CoLogger.Write($"Unknown measure {measureName}", CoLogger.Severity.ERROR, AoPluginLogCategory.AsyR);
+                            CoLogger.Write($"Unknown measure {measureName}", CoLogger.Severity.Error, AoPluginLogCategory.AsyR);
                             continue;
                         }
 
@@ -89,7 +87,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
 
                     if (characteristic == null)
                     {
-                        CoLogger.Write($"Unknown characteristic {dimension.Name}", CoLogger.Severity.ERROR, AoPluginLogCategory.AsyR);
+                        CoLogger.Write($"Unknown characteristic {dimension.Name}", CoLogger.Severity.Error, AoPluginLogCategory.AsyR);
                         continue;
                     }
 

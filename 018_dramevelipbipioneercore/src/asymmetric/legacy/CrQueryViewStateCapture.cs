@@ -2,13 +2,8 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
 {
     using System.Collections.Generic;
     using System.Text;
-    using dramevel.ip.bi.api.datasource;
-    using dramevel.ip.bi.api.dataprovider;
-    using dramevel.ip.bi.api.dataprovider.ovsconnector;
-    using dramevel.ip.bi.bics.connectivity.rad.metadata;
     using dramevel.ip.bi.bics.dataaccess.consumer;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.relational;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;

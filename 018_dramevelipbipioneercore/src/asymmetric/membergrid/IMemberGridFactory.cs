@@ -2,7 +2,6 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.paramlist;
 
 namespace dramevel.ip.bi.pioneer.core.asymmetric.membergrid {
     /// <summary>

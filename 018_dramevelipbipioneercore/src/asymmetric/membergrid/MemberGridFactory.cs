@@ -7,8 +7,8 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 namespace dramevel.ip.bi.pioneer.core.asymmetric.membergrid
 {
 	/// <summary>
-	/// Creates data grid headers and lines for member grid resolving; the query view is held but
-	/// not used by these two methods.
+	/// Creates data grid headers and lines for member grid resolving; the member grid is built
+	/// over the query view it holds.
 	/// </summary>
 	internal class MemberGridFactory : IMemberGridFactory
 	{
@@ -17,6 +17,11 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.membergrid
 		public MemberGridFactory(IQueryView queryView)
 		{
 			_queryView = queryView;
+		}
+
+		public IMemberGrid CreateMemberGrid()
+		{
+			return new MemberGrid(_queryView);
 		}
 
 		public IDataGridHeader CreateDataGridHeader(IDataGrid dataGrid,

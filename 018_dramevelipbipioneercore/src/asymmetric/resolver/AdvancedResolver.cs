@@ -5,7 +5,6 @@ using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.Member;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -16,6 +15,7 @@ using dramevel.ip.bi.pioneer.core.asymmetric.errors;
 using dramevel.ip.bi.pioneer.core.asymmetric.impl;
 using dramevel.ip.bi.pioneer.core.messagehandling;
 using dramevel.ip.bi.pioneer.core.utils.InputStringParsing;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
 
 namespace dramevel.ip.bi.pioneer.core.asymmetric.resolver
 {
@@ -366,7 +366,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.resolver
                 // values stay unresolved.
                 try
                 {
-                    Iterator iterator = accessor.getMembers(componentList).iterator();
+                    Iterator iterator = accessor.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)componentList).iterator();
                     while (iterator.hasNext())
                     {
                         members.Add(iterator.next() as IInfoObjectMember);
@@ -434,7 +434,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.resolver
                 componentList.getComponents().add(range);
                 try
                 {
-                    Iterator iterator = accessor.getMembers(componentList).iterator();
+                    Iterator iterator = accessor.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)componentList).iterator();
                     members = new System.Collections.Generic.List<IInfoObjectMember>();
                     while (iterator.hasNext())
                     {

@@ -1,26 +1,19 @@
-using bali.ext.bi.bics.dataaccess.consumer;
 using pritatix.util;
 using System.Collections.Generic;
 using dramevel.ip.bi.@base.application;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.result;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.query;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.metadata;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.@base.messages;
 using dramevel.ip.bi.pioneer.core.messagehandling;
 using dramevel.ip.bi.pioneer.core.asymmetric.impl;
-using dramevel.ip.bi.bics.dataaccess.consumer.impl.Member;
 using dramevel.ip.bi.pioneer.core.asymmetric.membergrid;
 using dramevel.ip.bi.pioneer.core.utils.InputStringParsing;
 

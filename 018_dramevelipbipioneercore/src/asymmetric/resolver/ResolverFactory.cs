@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.resolver
 
 		private static bool IsHANA(SystemType systemType)
 		{
-			return systemType == SystemType.hana;
+			return systemType == SystemType.HANA_SYSTEM;
 		}
 	}
 }

@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.pioneer.core.commands.LaunchQD
             {
                 Visible = false;
                 Enabled = false;
-                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ValueListChanged));
+                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
 
                 return;
             }
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.pioneer.core.commands.LaunchQD
             Visible = commandStaysVisible;
             Enabled = commandStaysVisible;
 
-            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ValueListChanged));
+            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.pioneer.core.commands.LaunchQD
                        
             // Only BW uses the configured default; other system types always fall back to the
             // first entry.
-            if (iSystemType == SystemType.BW && _defaultLauncherConfigurationDictionary.ContainsKey(iSystemType) && _defaultLauncherConfigurationDictionary[iSystemType].ContainsKey(_defaultBWQueryDesigner))
+            if (iSystemType == SystemType.BW_SYSTEM && _defaultLauncherConfigurationDictionary.ContainsKey(iSystemType) && _defaultLauncherConfigurationDictionary[iSystemType].ContainsKey(_defaultBWQueryDesigner))
             {
                 IQueryDesignerLauncher launcher = _defaultLauncherConfigurationDictionary[iSystemType][_defaultBWQueryDesigner];
                 foreach (CoCommandValue val in Values)

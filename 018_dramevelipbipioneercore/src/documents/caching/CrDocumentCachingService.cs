@@ -10,7 +10,6 @@ using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.common.metadata;
 using dramevel.ip.bi.pioneer.common.settingsService;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
@@ -32,8 +31,8 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
         public static string GetCacheFolderPath()
         {
             string cachedPath = dramevel.ip.bi.pioneer.common.settingsService.CoSettingsService.GetIsolatedSettingsPath();
-            CoLogger.Write("CoRootSettingsSpace.GetIsolatedSettingsPath(): " + cachedPath, CoLogger.Severity.Debug);
-            CoLogger.Write("Path Combine: " + cachedPath + ", " + CACHE_FOLDER_NAME, CoLogger.Severity.Debug);
+            CoLogger.Write("CoRootSettingsSpace.GetIsolatedSettingsPath(): " + cachedPath, CoLogger.Severity.Verbose);
+            CoLogger.Write("Path Combine: " + cachedPath + ", " + CACHE_FOLDER_NAME, CoLogger.Severity.Verbose);
             cachedPath = Path.Combine(cachedPath, CACHE_FOLDER_NAME);
             return cachedPath;
         }
@@ -170,7 +169,7 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
             {
                 // 107022 – Failed to retrieve the cached document from the local metadata cache
                 int messageNumber = 107022;
-                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.MError, messageNumber);
+                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Error, messageNumber);
                 messengerConfig.Var1 = CacheId;
                 CrSession.Instance.Messenger.Add(messengerConfig);
                 // Clearing the timestamp makes IsCacheUpToDate return false, so the document is
@@ -234,7 +233,7 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
             }
 
             string cachedPath = GetCacheFolderPath();
-            CoLogger.Write("Path Combine: " + cachedPath + ", " + SystemId, CoLogger.Severity.Debug);
+            CoLogger.Write("Path Combine: " + cachedPath + ", " + SystemId, CoLogger.Severity.Verbose);
 
             // Create Path Subfolder for CachedDocuments/system-alias
             cachedPath = Path.Combine(cachedPath, SystemId);
@@ -260,24 +259,24 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
             // either.
             if (documentInfo.Document == null || documentInfo.Document.Length == 0)
             {
-                CoLogger.Write("Skipped caching copy of document.", CoLogger.Severity.Debug);
+                CoLogger.Write("Skipped caching copy of document.", CoLogger.Severity.Verbose);
                 return false;
             }
 
-            CoLogger.Write("Start caching copy of document.", CoLogger.Severity.Debug);
+            CoLogger.Write("Start caching copy of document.", CoLogger.Severity.Verbose);
 
             string cachedPath = CacheFolderPath;
 
             if (!Directory.Exists(cachedPath))
             {
-                CoLogger.Write("Create Directory: " + cachedPath, CoLogger.Severity.Debug);
+                CoLogger.Write("Create Directory: " + cachedPath, CoLogger.Severity.Verbose);
                 Directory.CreateDirectory(cachedPath);
             }
 
             // The file name is the cache id plus the extension with dots removed, for example
             // ".xlsx" gives ABC.xlsx.
             mDocumentFullPath = Path.Combine(cachedPath, CacheId + "." + documentInfo.Extension.Replace(".", ""));
-            CoLogger.Write("Cache copy of office document to: " + mDocumentFullPath, CoLogger.Severity.Debug);
+            CoLogger.Write("Cache copy of office document to: " + mDocumentFullPath, CoLogger.Severity.Verbose);
 
             Byte[] content = documentInfo.Document;
 
@@ -302,7 +301,7 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
                 return false;
             }
 
-            CoLogger.Write("Finished caching copy of document.", CoLogger.Severity.Debug);
+            CoLogger.Write("Finished caching copy of document.", CoLogger.Severity.Verbose);
             return true;
         }
 
@@ -320,9 +319,9 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
                 return string.Empty;
             }
 
-            CoLogger.Write("Get DirectoryInfo: " + cachedPath, CoLogger.Severity.Debug);
+            CoLogger.Write("Get DirectoryInfo: " + cachedPath, CoLogger.Severity.Verbose);
             DirectoryInfo folderInfo = new DirectoryInfo(cachedPath);
-            CoLogger.Write("Get files " + CacheId + ".* from: " + folderInfo, CoLogger.Severity.Debug);
+            CoLogger.Write("Get files " + CacheId + ".* from: " + folderInfo, CoLogger.Severity.Verbose);
             FileInfo[] files = folderInfo.GetFiles(CacheId + ".*");
 
             // Returns the first file with the cache id name that is not the .cache metadata; if
@@ -332,7 +331,7 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
                 if (files[i].Extension.ToLower() != ".cache")
                 {
                     string fullName = files[i].FullName;
-                    CoLogger.Write("Found cached file with FullName: " + fullName, CoLogger.Severity.Debug);
+                    CoLogger.Write("Found cached file with FullName: " + fullName, CoLogger.Severity.Verbose);
                     return fullName;
                 }
             }

@@ -1,4 +1,3 @@
-using bali.application;
 using pritatix.util;
 
 using dramevel.ip.bi.@base.service.impl;

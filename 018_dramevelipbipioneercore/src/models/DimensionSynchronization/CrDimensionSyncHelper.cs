@@ -133,14 +133,14 @@ namespace dramevel.ip.bi.pioneer.core.models.DimensionSynchronization
             switch (firstSystem.SystemType)
             {
                 // HANA shares the BW path, so both system infos must implement IBwSystemInfo.
-                case SystemType.HANA:
-                case SystemType.BW:
+                case SystemType.BW_INA_SYSTEM:
+                case SystemType.BW_SYSTEM:
                     return IsCrossSystemBwConnection(
                         (IBwSystemInfo) firstSystem, (IBwSystemInfo) secondSystem);
-                case SystemType.BICS_WEB_SERVICES:
+                case SystemType.HANA_SYSTEM:
                     return IsCrossSystemHanaConnection(
                         (IHttpSystemInfo) firstSystem, (IHttpSystemInfo) secondSystem);
-                case SystemType.SAC:
+                case SystemType.BOC:
                     return IsCrossSystemSacConnection
                         ((ISacSystemInfo) firstSystem, (ISacSystemInfo) secondSystem);
                 // Unknown system types count as cross-system, so when linking is disabled they are

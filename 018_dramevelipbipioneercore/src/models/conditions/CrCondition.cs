@@ -869,7 +869,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
 
         public void CommandAllowed(CoCommandBase iCommand, CoCommandContext iCommandContext, ref CoeCommandAllowed cResult)
         {
-            cResult = CoeCommandAllowed.Enabled;
+            cResult = CoeCommandAllowed.Yes;
         }
 
         public void Delete()

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.@base.query.@base.operators;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition;
 using dramevel.ip.bi.pioneer.common.utils;

@@ -1,18 +1,11 @@
 #region Using Directives
 using System.Collections.Generic;
-using dramevel.ip.bi.pioneer.core.models.variables;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.@base.query.@base.operators;
-using dramevel.ip.bi.@base.query.members;
-using dramevel.ip.bi.bics.dataaccess.consumer.functional;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition;
-using dramevel.ip.bi.pioneer.core.balictrl;
-using dramevel.ip.bi.@base.probelayer;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.@base.application.@base;
 using bics = dramevel.ip.bi.bics.dataaccess.consumer;
-using coreCollections = dramevel.ip.bi.pioneer.core.models.collections;
 using dramevel.ip.bi.pioneer.core.selector.context;
 using dramevel.ip.bi.pioneer.core.selector;
 #endregion Using Directives

@@ -1,7 +1,6 @@
 using System;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.bics.dataaccess.@base.collections;
 using dramevel.ip.bi.@base.application.@base;
 
 namespace dramevel.ip.bi.pioneer.core.models.conditions

@@ -1,6 +1,4 @@
 using DrameVel.Cof.Interfaces.Logging;
-using dramevel.ip.bi.bics.application.filter.impl;
-using dramevel.ip.bi.bics.dataaccess.consumer.connection;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition;
 using dramevel.ip.bi.pioneer.common.Logging;

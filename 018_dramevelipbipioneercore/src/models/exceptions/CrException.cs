@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.boe;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.structureAccess.dataCell;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.pioneer.core.selector;
@@ -1198,7 +1197,7 @@ namespace dramevel.ip.bi.pioneer.core.models.exceptions
         /// </summary>
         public void CommandAllowed(CoCommandBase iCommand, CoCommandContext iCommandContext, ref CoeCommandAllowed cResult)
         {
-            cResult = CoeCommandAllowed.eYes;
+            cResult = CoeCommandAllowed.Yes;
         }
 
         public void Delete()

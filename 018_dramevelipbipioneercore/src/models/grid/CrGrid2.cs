@@ -29,7 +29,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using System;
 using dramevel.ip.bi.@base.command;
-using dramevel.ip.bi.pioneer.core.models.grid.interfaces;
 using dramevel.ip.bi.@base.command.impl;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.parameter;
@@ -37,11 +36,11 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.matrix;
-using dramevel.ip.bi.bics.service.plan.newlines;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
 using dramevel.ip.bi.pioneer.core.utils;
 using System.Linq;
 using pritatix.util;
+using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.pioneer.core.models.grid
 {
@@ -127,7 +126,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
                 long lTimeInMs = (mPerformanceFrequencyAccu * 1000) / mQueryPerformanceFrequency;
                 string lLogLine = string.Format("Performance getting Rows {0}-{1} ({2} cells) from BICS tooks {3} ms",
                     mLastPerformanceStartLine, iRow, mAccumulatedCells, lTimeInMs);
-                CoLogger.Write(lLogLine, CoLogger.Severity.Debug);
+                CoLogger.Write(lLogLine, CoLogger.Severity.Verbose);
             }
         }
 
@@ -234,7 +233,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
 
         public CrMatrixState initMatrix()
         {
-            using (var ctx = CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.FEATURE_DATA_PREPARATION, "Matrix Initialization"))
+            using (var ctx = CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.Measurable, "Matrix Initialization"))
             {
                 InitMatrixInternal();
                 return CrMatrixState.INITIALIZED;
@@ -399,7 +398,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
             }
             catch (Exception e)
             {
-                CoMessengerConfig lMsgConfigNew = new CoMessengerConfig(CoeMessageType.LOGICAL_ERROR, e);
+                CoMessengerConfig lMsgConfigNew = new CoMessengerConfig(CoeMessageType.Error, e);
                 lMsgConfigNew.Exception = e;
                 CoSession.Instance.Messenger.Add(lMsgConfigNew);
                 // Rethrowing with "throw e" restarts the stack trace at this line.
@@ -519,7 +518,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
             else
             {
                 CoLogger.Write("PivotTableSettings == null, can't set PivotTableSettings",
-                    CoLogger.Severity.Info);
+                    CoLogger.Severity.Information);
                 return false;
             }
             return true;
@@ -564,14 +563,14 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
                 else
                 {
                     CoLogger.Write("Can't set PivotTableSettings for TableDesignManager",
-                        CoLogger.Severity.Info);
+                        CoLogger.Severity.Information);
                     return false;
                 }
             }
             else
             {
                 CoLogger.Write("PivotTableManager == null, can't set PivotTableSettings",
-                    CoLogger.Severity.Info);
+                    CoLogger.Severity.Information);
                 return false;
             }
             return true;
@@ -587,7 +586,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
             }
             catch (Exception e)
             {
-                CoMessengerConfig lMsgConfigNew = new CoMessengerConfig(CoeMessageType.LOGICAL_ERROR, e);
+                CoMessengerConfig lMsgConfigNew = new CoMessengerConfig(CoeMessageType.Error, e);
                 CoSession.Instance.Messenger.Add(lMsgConfigNew);
                 throw e;
             }
@@ -664,7 +663,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
 
             if (mSettings == null)
             {
-                CoLogger.Write("mSettings == null, can't retrieve NewLineCounts, HasScalingFactors, HasRepetitionTexts, HasRepetitionTitles", CoLogger.Severity.Info);
+                CoLogger.Write("mSettings == null, can't retrieve NewLineCounts, HasScalingFactors, HasRepetitionTexts, HasRepetitionTitles", CoLogger.Severity.Information);
             }
             else
             {
@@ -674,11 +673,11 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
                 lRepetitionTitles   = mSettings.HasRepetitionTitles;
             }
 
-            CoLogger.Write("NewLinesCount: " + lNoOfData1NewLines, CoLogger.Severity.Debug);
-            CoLogger.Write("HasScalingFactors: " + lScalingFactors, CoLogger.Severity.Debug);
-            CoLogger.Write("HasRepetitionTexts: " + lRepetitionTexts, CoLogger.Severity.Debug);
-            CoLogger.Write("HasRepetitionTitles: " + lRepetitionTitles, CoLogger.Severity.Debug);
-            CoLogger.Write("lNewLinesEnabled: " + IsNewLinesEnabled, CoLogger.Severity.Debug);
+            CoLogger.Write("NewLinesCount: " + lNoOfData1NewLines, CoLogger.Severity.Verbose);
+            CoLogger.Write("HasScalingFactors: " + lScalingFactors, CoLogger.Severity.Verbose);
+            CoLogger.Write("HasRepetitionTexts: " + lRepetitionTexts, CoLogger.Severity.Verbose);
+            CoLogger.Write("HasRepetitionTitles: " + lRepetitionTitles, CoLogger.Severity.Verbose);
+            CoLogger.Write("lNewLinesEnabled: " + IsNewLinesEnabled, CoLogger.Severity.Verbose);
 
             // The requested count applies only while new lines are enabled on the data provider
             // and not disabled by axis sharing.
@@ -739,7 +738,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
                 }
                 catch (Exception exception)
                 {
-                    CoLogger.Write("Exception thrown while checking scaling factors for newlines:" + exception.Message, CoLogger.Severity.Debug);
+                    CoLogger.Write("Exception thrown while checking scaling factors for newlines:" + exception.Message, CoLogger.Severity.Verbose);
                 }
             }
 
@@ -792,19 +791,19 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
             CrAxisDynamicAttributesInfo lRowsAttsInfo = new CrAxisDynamicAttributesInfo(Axis.ROWS, Settings);
             lRowsAttsInfo.refresh();
             mHasScalingUnitsInRowHeader = lRowsAttsInfo.HasScalingUnitInHeader;
-            CoLogger.Write("HasScalingUnitsInRowHeader: " + mHasScalingUnitsInRowHeader, CoLogger.Severity.Debug);
+            CoLogger.Write("HasScalingUnitsInRowHeader: " + mHasScalingUnitsInRowHeader, CoLogger.Severity.Verbose);
 
             CrAxisDynamicAttributesInfo lColsAttsInfo = new CrAxisDynamicAttributesInfo(Axis.COLUMNS, Settings);
             lColsAttsInfo.refresh();
             mHasScalingUnitsInColHeader = lColsAttsInfo.HasScalingUnitInHeader;
-            CoLogger.Write("HasScalingUnitsInColHeader: " + mHasScalingUnitsInColHeader, CoLogger.Severity.Debug);
+            CoLogger.Write("HasScalingUnitsInColHeader: " + mHasScalingUnitsInColHeader, CoLogger.Severity.Verbose);
 
             // Caps are cleared so the counts reflect the full new matrix until a caller sets them
             // again.
             mMaxRequestedIndexRows = -1;
             mMaxRequestedIndexColumns = -1;
 
-            mVerboseLog = TraceLog.IsLogEnabled(AoPluginLogCategory.Default, LogLevel.INFO) && mPerformanceLineResolution > 0;
+            mVerboseLog = TraceLog.IsLogEnabled(AoPluginLogCategory.Default, LogLevel.Info) && mPerformanceLineResolution > 0;
 
             // From here on, table design operations are no longer toggled for new-line crosstabs
             // during later initialisations.
@@ -825,7 +824,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
         {
             if (tableDesignMatrix == null)
             {
-                CoLogger.Write("TableDesignMatrix is null in CheckForScalingFactorsInNewLineCrosstabs", CoLogger.Severity.Debug);
+                CoLogger.Write("TableDesignMatrix is null in CheckForScalingFactorsInNewLineCrosstabs", CoLogger.Severity.Verbose);
                 return;
             }
 
@@ -942,7 +941,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
 
                 if (newLineGrid.getDummyDataEntryTuple() == null)
                 {
-                    CoLogger.Write("CrGrid2: NNL active and getDummyDataEntryTuple() returned null", CoLogger.Severity.Info);
+                    CoLogger.Write("CrGrid2: NNL active and getDummyDataEntryTuple() returned null", CoLogger.Severity.Information);
                 }
             }
         }
@@ -1071,21 +1070,21 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
         {
             if (GetTableDesignManager() == null)
             {
-                CoLogger.Write("Aborting CrGrid2.IsVirtualLine. TableDesignManager is null.", CoLogger.Severity.Info);
+                CoLogger.Write("Aborting CrGrid2.IsVirtualLine. TableDesignManager is null.", CoLogger.Severity.Information);
                 return false;
             }
 
             ITableDesignMatrix matrix = GetTableDesignManager().getMatrix();
             if (matrix == null)
             {
-                CoLogger.Write("Aborting CrGrid2.IsVirtualLine. TableDesignMatrix is null.", CoLogger.Severity.Info);
+                CoLogger.Write("Aborting CrGrid2.IsVirtualLine. TableDesignMatrix is null.", CoLogger.Severity.Information);
                 return false;
             }
 
             ITableDesignLine lineForProperties = matrix.getLine(iLineType, iIndex);
             if (lineForProperties == null)
             {
-                CoLogger.Write("Aborting CrGrid2.IsVirtualLine. TableDesignLine is null.", CoLogger.Severity.Info);
+                CoLogger.Write("Aborting CrGrid2.IsVirtualLine. TableDesignLine is null.", CoLogger.Severity.Information);
                 return false;
             }
 
@@ -1133,6 +1132,29 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
         public int getMatrixRowsCount()
         {
             return mMatrix?.getRowCount() ?? 0;
+        }
+
+        /// <summary>
+        /// The grid keeps its cells, not line objects, so it has no row or column line to hand out.
+        /// </summary>
+        public ICrLine getRow(int row)
+        {
+            return null;
+        }
+
+        public ICrLine getColumn(int col)
+        {
+            return null;
+        }
+
+        public string _Debug
+        {
+            get { return GetDebugString(); }
+        }
+
+        public string GetDebugString()
+        {
+            return string.Format("Grid {0}: {1} rows, {2} columns", mModelItem?.Key, getRowsCount(), getColumnsCount());
         }
 
         public int getRowsCount()
@@ -1577,14 +1599,14 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
                 ITableDesignMatrix lMatrix = mTableDesignManager.getMatrix();
                 if (lMatrix == null)
                 {
-                    CoLogger.Write("Aborting CrGrid2.getRowExtent. TableDesignMatrix is null.", CoLogger.Severity.Info);
+                    CoLogger.Write("Aborting CrGrid2.getRowExtent. TableDesignMatrix is null.", CoLogger.Severity.Information);
                     return null;
                 }
 
                 ITableDesignLine lLine = lMatrix.getLine(TdAxis.ROWS, row);
                 if (lLine == null)
                 {
-                    CoLogger.Write("Aborting CrGrid2.getRowExtent. TableDesignLine is null.", CoLogger.Severity.Info);
+                    CoLogger.Write("Aborting CrGrid2.getRowExtent. TableDesignLine is null.", CoLogger.Severity.Information);
                     return null;
                 }
 
@@ -1598,7 +1620,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
             }
             else
             {
-                CoLogger.Write("Aborting CrGrid2.getRowExtent. TableDesignManager is null.", CoLogger.Severity.Info);
+                CoLogger.Write("Aborting CrGrid2.getRowExtent. TableDesignManager is null.", CoLogger.Severity.Information);
             }
 
             return null;
@@ -1611,14 +1633,14 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
                 ITableDesignMatrix lMatrix = mTableDesignManager.getMatrix();
                 if (lMatrix == null)
                 {
-                    CoLogger.Write("Aborting CrGrid2.getColumnExtent. TableDesignMatrix is null.", CoLogger.Severity.Info);
+                    CoLogger.Write("Aborting CrGrid2.getColumnExtent. TableDesignMatrix is null.", CoLogger.Severity.Information);
                     return null;
                 }
 
                 ITableDesignLine lLine = lMatrix.getLine(TdAxis.COLUMNS, col);
                 if (lLine == null)
                 {
-                    CoLogger.Write("Aborting CrGrid2.getColumnExtent. TableDesignMatrix is null.", CoLogger.Severity.Info);
+                    CoLogger.Write("Aborting CrGrid2.getColumnExtent. TableDesignMatrix is null.", CoLogger.Severity.Information);
                     return null;
                 }
 
@@ -1631,7 +1653,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
             }
             else
             {
-                CoLogger.Write("Aborting CrGrid2.getColumnExtent. TableDesignManager is null.", CoLogger.Severity.Info);
+                CoLogger.Write("Aborting CrGrid2.getColumnExtent. TableDesignManager is null.", CoLogger.Severity.Information);
             }
 
             return null;

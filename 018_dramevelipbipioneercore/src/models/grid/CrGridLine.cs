@@ -3,8 +3,6 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
     using System;
     using pioneer.common.models;
     using pioneer.core.models.grid.axis;
-    using bics.dataaccess.consumer.queryview.module.foldable;
-    using bics.dataaccess.license.@internal;
 	using bics.dataaccess.consumer.queryview.pivot;
     using pioneer.core.utils;
     using bics.dataaccess.consumer.queryview.pivot.cell;
@@ -14,26 +12,12 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using dramevel.ip.bi.@base.application.display.attributes;
     using bics.dataaccess.@base.constants;
-    using bics.dataaccess.license;
     using bics.dataaccess.consumer.queryview.resultset;
     using bics.dataaccess.consumer.queryview;
     using pioneer.common.commands;
     using pioneer.common.utils.debug;
     using pioneer.core.models.grid.cell;
-    using dramevel.ip.bi.@base.structures.memberadapter;
     using dramevel.ip.bi.pioneer.core.models.tabledesign;
-    using pioneer.core.utils.newline;
-    using Infrastructure.Model;
-    using dramevel.ip.bi.frameworkext.sdk.exceptions;
-	using dramevel.ip.bi.bics.dataaccess.consumer.localquery.member;
-    using dramevel.ip.bi.bics.dataaccess.consumer.localquery.member.metadata;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.dimension.structure;
-    using dramevel.ip.bi.pioneer.core.actions.basEditNewLine;
-    using dramevel.ip.bi.@base.display.temp.api;
-    using dramevel.ip.bi.pioneer.core.model.mdf;
-    using dramevel.ip.bi.common.program.xcelsius;
-    using dramevel.ip.bi.bics.dataaccess.consumer.@extern.variableVals;
-    using static dramevel.ip.bi.pioneer.core.@internal.CrConst;
 
     /// <summary>
     /// Plain serializable holder for one grid line. Setters do no validation, so index values and

@@ -8,23 +8,10 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
     using bics.dataaccess.@base;
     using bics.dataaccess.consumer.queryview.resultset;
     using bics.dataaccess.@base.constants;
-    using bics.dataaccess.consumer.queryview.dimension.structure;
     using pioneer.common.utils.debug;
-    using dramevel.ip.bi.@base.structures.memberadapter;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-    using dramevel.ip.bi.pioneer.core.actions.basEditNewLine;
-    using Infrastructure.Utils;
-    using bics.dataaccess.consumer.localquery.member;
-    using bics.dataaccess.consumer.localquery.member.metadata;
-    using bics.dataaccess.license;
-    using pioneer.core.utils.newline;
     using bics.dataaccess.consumer.queryview.pivot.cell;
-    using bics.dataaccess.consumer.queryview.module.structureMetadata;
-    using pioneer.core.@internal;
-    using pioneer.common.utils.@internal;
-    using bics.dataaccess.consumer.queryview.module.structureMetadata.@internal;
     using pioneer.common.models;
-    using Collective.Manipulation;
 
     /// <summary>
     /// Display settings for one grid. Only the axis settings and the flags are serialized; the

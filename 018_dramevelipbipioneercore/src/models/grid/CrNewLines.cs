@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Framework.Client.Layout;
-using Framework.Client.Layout.Controls;
 using DrameVel.Cof.Interfaces.Logging;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
@@ -18,7 +16,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.core.commands.newlinescheckservice;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models.grid.matrix;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -214,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid{
                     {
                         string lMeasureName = GetDataCellMeasureName(iCol, iRow);
                         Exception lMessageException = new Exception(CoLanguageOptions.GetLocalizedText("msg.xl.NL.InvalidDataVal", "Invalid value for measure {0}", new object [] { lMeasureName }));      //$NON-NLS-1$
-                        CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.UI_INFORMATION, lMessageException);
+                        CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.Success, lMessageException);
                         CrSession.Instance.Messenger.Add(lMessageConfig);
                         CrSession.Instance.MessageUi.Show();
                     }
@@ -1137,7 +1134,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid{
 
                 //Message Manager
                 Exception lMessageException = new Exception(lErrorLine);
-                CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.UI_INFORMATION, lMessageException);
+                CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.Success, lMessageException);
                 CrSession.Instance.Messenger.Add(lMessageConfig);
                 CrSession.Instance.MessageUi.Show();
             }
@@ -1154,7 +1151,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid{
 
                 //Message Manager
                 Exception lMessageException = new Exception(lErrorLine);
-                CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.UI_INFORMATION, lMessageException);
+                CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.Success, lMessageException);
                 CrSession.Instance.Messenger.Add(lMessageConfig);
                 CrSession.Instance.MessageUi.Show();
             }
@@ -1170,7 +1167,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid{
 
                 //Message Manager
                 Exception lMessageException = new Exception(lErrorLine);
-                CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.UI_INFORMATION, lMessageException);
+                CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.Success, lMessageException);
                 CrSession.Instance.Messenger.Add(lMessageConfig);
                 CrSession.Instance.MessageUi.Show();
             }
@@ -1263,7 +1260,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid{
             // line, in the same order, so row indexes still line up with mNewLines when it is
             // restored.
             mInvalidNewLinesBackup =
-                (IVirtualMatrixInsert)IVirtualMatrixInsert.__Fields.FACTORY_INSERT_ROWS.instantiateObject(
+                (IVirtualMatrixInsert)IVirtualMatrixInsert.FACTORY_INSERT_ROWS.instantiateObject(
                     CrSession.Instance.GetCreateGlobalBicsSessionAnchor());
             mInvalidNewLinesBackup.setup(lPartialMatrix, mNewLines.getCellFactory());
             mInvalidNewLinesBackup.initMatrix();
@@ -1450,7 +1447,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid{
 
                     //Message Manager
                     Exception lMessageException = new Exception(lErrorTranferring);
-                    CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.UI_INFORMATION, lMessageException);
+                    CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.Success, lMessageException);
                     CrSession.Instance.Messenger.Add(lMessageConfig);
                     CrSession.Instance.MessageUi.Show();
                 }
@@ -1713,7 +1710,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid{
                 lPartialMatrix.setup(null, lNewMatrix.getCellFactory());
 
                 mNewLines =
-                    (IVirtualMatrixInsert)IVirtualMatrixInsert.__Fields.FACTORY_INSERT_ROWS.instantiateObject(
+                    (IVirtualMatrixInsert)IVirtualMatrixInsert.FACTORY_INSERT_ROWS.instantiateObject(
                         CrSession.Instance.GetCreateGlobalBicsSessionAnchor());
                 mNewLines.setup(lPartialMatrix, lNewMatrix.getCellFactory());
                 mNewLines.initMatrix();
@@ -1723,7 +1720,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid{
                 if (linesForOriginMatrix != null && newLinesForBackupMatrix != null && linesForOriginMatrix.Count > 0)
                 {
                     IVirtualMatrixInsert lPartialMatrixForInvalidLinesBackup =
-                        (IVirtualMatrixInsert)IVirtualMatrixInsert.__Fields.FACTORY_INSERT_ROWS.instantiateObject(
+                        (IVirtualMatrixInsert)IVirtualMatrixInsert.FACTORY_INSERT_ROWS.instantiateObject(
                             CrSession.Instance.GetCreateGlobalBicsSessionAnchor());
                     lPartialMatrixForInvalidLinesBackup.setup(lNewMatrix, lNewMatrix.getCellFactory());
                     lPartialMatrixForInvalidLinesBackup.initMatrix();

@@ -1,24 +1,13 @@
 using System.Collections.Generic;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.datacell;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.datacell.exceptions;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exceptions;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-using dramevel.ip.bi.bics.dataaccess.consumer.tabledesign;
-using dramevel.ip.bi.core.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.member;
-using dramevel.ip.bi.pioneer.core.models.querybuilder;
-using dramevel.ip.bi.pioneer.common.Serialization;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.selector.context;
-using dramevel.ip.bi.pioneer.extension.presentation.main;
-using dramevel.ip.bi.pioneer.presentation.dialog;
-using Framework.Diagnostics;
 
 namespace dramevel.ip.bi.pioneer.core.models.grid
 {

@@ -2,28 +2,18 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
 {
     using dramevel.ip.bi.pioneer.core.exceptions;
     using dramevel.ip.bi.pioneer.core.Interfaces;
-    using dramevel.ip.bi.pioneer.common.debug;
     using dramevel.ip.bi.pioneer.common.main;
     using dramevel.ip.bi.pioneer.common.models;
     using dramevel.ip.bi.pioneer.common.utils.debug;
-    using dramevel.ip.bi.pioneer.core.utils.debug;
-    using dramevel.ip.bi.@base.coordinates;
-    using dramevel.ip.bi.@base.enums;
     using dramevel.ip.bi.pioneer.core.main;
     using dramevel.ip.bi.pioneer.core.models;
-    using dramevel.ip.bi.pioneer.core.models.common;
     using dramevel.ip.bi.pioneer.core.models.grid.matrix;
     using dramevel.ip.bi.pioneer.core.models.items;
-    using dramevel.ip.bi.pioneer.core.models.SessionServer;
-    using sapseem = dramevel.ip.bi.seem;
-    using dramevel.ip.bi.bics.infobjects;
     using dramevel.ip.bi.@base.application.display;
     using dramevel.ip.bi.@base.application.display.matrix;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style;
     using constants = dramevel.ip.bi.bics.dataaccess.@base.constants;
-    using dramevel.ip.bi.pioneer.core.layers;
-    using dramevel.ip.bi.pioneer.core.events;
 
     /// <summary>
     /// A grid is a representation of type IMatrix which additionally contains the grid specific properties needed for displaying the matrix in the UI.

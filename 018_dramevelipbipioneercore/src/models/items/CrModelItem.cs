@@ -1,6 +1,5 @@
 using System;
 
-using dramevel.ip.bi.bics.@base.commands;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;

@@ -1,10 +1,6 @@
-using dramevel.ip.bi.bics.dataaccess.consumer.restriction;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.commands;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.core.managers;
-using dramevel.ip.bi.pioneer.common.log;
 using dramevel.ip.bi.pioneer.common.utils.display;
 using System;
 using System.Linq;

@@ -1,9 +1,6 @@
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.exceptions;
-using dramevel.ip.bi.pioneer.common.log;
 using dramevel.ip.bi.pioneer.common.utils.display;
-using dramevel.ip.bi.pioneer.core.config;
-using CoLog = dramevel.ip.bi.pioneer.common.logger.CoLog;
 
 using System;
 using System.Collections.Generic;

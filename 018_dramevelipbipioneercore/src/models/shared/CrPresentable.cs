@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.@base;
-using dramevel.ip.bi.consmd;
-using dramevel.ip.bi.session;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

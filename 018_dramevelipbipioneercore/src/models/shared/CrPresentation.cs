@@ -2,7 +2,6 @@ using pritatix;
 using pritatix.lang;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.query;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.constants;
 using dramevel.ip.bi.@base.service.session;

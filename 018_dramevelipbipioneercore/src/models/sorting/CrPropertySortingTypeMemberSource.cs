@@ -1,7 +1,6 @@
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.views.edit.component.type;
 using rsc = dramevel.ip.bi.pioneer.common.utils;
 using System;
 

@@ -1,7 +1,6 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
 using dramevel.ip.bi.pioneer.core.exceptions;
-using dramevel.ip.bi.pioneer.core.search.dataaccess;
 using System;
 
 namespace dramevel.ip.bi.pioneer.core.models.tabledesign

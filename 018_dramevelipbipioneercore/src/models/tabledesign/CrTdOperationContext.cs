@@ -5,7 +5,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using System;
-using DrameVel.Cof.Interfaces.Common;
 using DrameVel.Cof.Interfaces.Logging;
 using dramevel.ip.bi.pioneer.core.exceptions;
 
@@ -183,7 +182,7 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
             }
             catch (Exception e)
             {
-                CoLogger.Write(e, CoLogger.Severity.ERROR, null);
+                CoLogger.Write(e, CoLogger.Severity.Error, null);
                 node = null;
             }
             if (node == null)

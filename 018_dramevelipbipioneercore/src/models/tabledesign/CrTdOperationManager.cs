@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.densitymatrix;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.display.table;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header;
-using dramevel.ip.bi.bics.dataaccess.consumer.scope;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.bicsmodules.formula.@internal;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.configuration.consumer.plugin;
-using  dramevel.ip.bi.pioneer.core.models.selector;
 using DrameVel.Cof.Interfaces.Logging;
 
 namespace dramevel.ip.bi.pioneer.core.models.tabledesign
@@ -127,7 +121,7 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
         public static bool HasLineOperation(CrTdCellType cellType)
         {
             bool hasLineOperation = false;
-            if(cellType == CrTdCellType.TEXT || cellType == CrTdCellType.DIMENSION_HEADER)
+            if(cellType == CrTdCellType.MEMBER || cellType == CrTdCellType.DIMENSION_HEADER)
             {
                 hasLineOperation = true;
             }

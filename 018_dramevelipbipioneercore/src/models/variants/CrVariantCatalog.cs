@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
-using dramevel.ip.bi.@base.service.factory;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.@base.application.@base;
-using bali.Collections;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 

@@ -1,14 +1,11 @@
 using System;
-using dramevel.ip.bi.@base.types;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.@base.service.session;
-using dramevel.ip.bi.@base.service.factory;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
 using dramevel.ip.bi.pioneer.core.boe;
-using bali.Collections;
 using pritatix.util;
 using dramevel.ip.bi.@base.application.@base;
 

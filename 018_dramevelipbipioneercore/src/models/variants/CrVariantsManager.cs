@@ -4,7 +4,6 @@ using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.bics.datatypes;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
@@ -115,20 +114,20 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
         // Initialize the variant catalog when the variable processors or processor change:
         if (value == null)
         {
-          CoLogger.Write("VARIANTS: VariableProcessor set to NULL", CoLogger.Severity.DEBUG, null);
+          CoLogger.Write("VARIANTS: VariableProcessor set to NULL", CoLogger.Severity.Verbose, null);
           return;
         }
         // The context type must be set before this assignment, because support and the catalog are
         // worked out from the current type and name.
         if (_variableProcessor.supportsVariantContextType(_variantContextType))
         {
-          CoLogger.Write(string.Format("VARIANTS: {0} supports variants of type {1}", "VariableProcessor", _variantContextType), CoLogger.Severity.DEBUG, null);
+          CoLogger.Write(string.Format("VARIANTS: {0} supports variants of type {1}", "VariableProcessor", _variantContextType), CoLogger.Severity.Verbose, null);
           _supportsVariants = true;
           _variantCatalog = CreateVariantCatalog(_variantContextName, _variantContextType);
         }
         else
         {
-          CoLogger.Write(string.Format("VARIANTS: {0} does not support variants of type {1}", "VariableProcessor", _variantContextType), CoLogger.Severity.DEBUG, null);
+          CoLogger.Write(string.Format("VARIANTS: {0} does not support variants of type {1}", "VariableProcessor", _variantContextType), CoLogger.Severity.Verbose, null);
           _supportsVariants = false;
           _variantCatalog = null;
         }
@@ -172,7 +171,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     /// </summary>
     private void Reset()
     {
-      CoLogger.Write("VARIANTS: Reset", CoLogger.Severity.DEBUG, null);
+      CoLogger.Write("VARIANTS: Reset", CoLogger.Severity.Verbose, null);
       _statusMessage = "";
       _supportsVariants = false;
       _globalVariantsEnabled = true;
@@ -191,14 +190,14 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       // status message set.
       if (ModelApplication.DataProviderManager.Count < 1 || string.IsNullOrEmpty(_dataProviderContext))
       {
-        CoLogger.Write(string.Format("VARIANTS: {0} failed: dpCount={1} {2}={3}", "SetupDataSourceMode", ModelApplication.DataProviderManager.Count, "_dataProviderContext", _dataProviderContext), CoLogger.Severity.DEBUG, null);
+        CoLogger.Write(string.Format("VARIANTS: {0} failed: dpCount={1} {2}={3}", "SetupDataSourceMode", ModelApplication.DataProviderManager.Count, "_dataProviderContext", _dataProviderContext), CoLogger.Severity.Verbose, null);
       }
       else
       {
         ICrDataProvider dataProvider = ModelApplication.DataProviderManager.GetDataProvider(_dataProviderContext);
         if (dataProvider == null)
         {
-          CoLogger.Write(string.Format("VARIANTS: {0} failed: {1} not found: {2}={3}", "SetupDataSourceMode", "dataProvider", "_dataProviderContext", _dataProviderContext), CoLogger.Severity.DEBUG, null);
+          CoLogger.Write(string.Format("VARIANTS: {0} failed: {1} not found: {2}={3}", "SetupDataSourceMode", "dataProvider", "_dataProviderContext", _dataProviderContext), CoLogger.Severity.Verbose, null);
         }
         else
         {
@@ -226,7 +225,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
               this._statusMessage = CoLanguageOptions.GetLocalizedText("msg.VariantsHeader.NotSupp", "This variant mode is not supported by the backend");
             }
           }
-          CoLogger.Write(string.Format("VARIANTS: {0} done: {1}={2}, context: {3}/{4} from mastersystem: {5}", "SetupDataSourceMode", "_supportsVariants", _supportsVariants, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.DEBUG, null);
+          CoLogger.Write(string.Format("VARIANTS: {0} done: {1}={2}, context: {3}/{4} from mastersystem: {5}", "SetupDataSourceMode", "_supportsVariants", _supportsVariants, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.Verbose, null);
         }
       }
     }
@@ -279,7 +278,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
               {
                 _statusMessage = CoLanguageOptions.GetLocalizedText("msg.VariantsHeader.NotEnabled", "This variant mode is not enabled by the backend");
               }
-              CoLogger.Write("VARIANTS: SetupDocumentMode failed: BIP Id=" + this.ModelApplication.ServerDocumentId + ", " + _statusMessage, CoLogger.Severity.DEBUG, null);
+              CoLogger.Write("VARIANTS: SetupDocumentMode failed: BIP Id=" + this.ModelApplication.ServerDocumentId + ", " + _statusMessage, CoLogger.Severity.Verbose, null);
               return;
             }
           }
@@ -291,7 +290,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       {
         _statusMessage = CoLanguageOptions.GetLocalizedText("msg.VariantsHeader.DocNotSaved", "Save the document on the server to enable the use of variants");
         _supportsVariants = false;
-        CoLogger.Write(string.Format("VARIANTS: {0} failed: context: {1}/{2} from mastersystem: {3}, {4}", "SetupDocumentMode", _variantContextName, _variantContextType, _masterSystemAlias, _statusMessage), CoLogger.Severity.DEBUG, null);
+        CoLogger.Write(string.Format("VARIANTS: {0} failed: context: {1}/{2} from mastersystem: {3}, {4}", "SetupDocumentMode", _variantContextName, _variantContextType, _masterSystemAlias, _statusMessage), CoLogger.Severity.Verbose, null);
       }
       else
       {
@@ -303,7 +302,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
           this.VariableProcessor = ModelApplication.VariableContainer.VariableContainer.getExternalVariableContainer(this._masterSystemAlias);
           if (this._variableProcessor == null)
           {
-            CoLogger.Write("VARIANTS: using rootVariableProcessor as fallback", CoLogger.Severity.DEBUG, null);
+            CoLogger.Write("VARIANTS: using rootVariableProcessor as fallback", CoLogger.Severity.Verbose, null);
             this.VariableProcessor = ModelApplication.VariableContainer.VariableContainer.getRootVariableProcessor();
           }
           // The setter has already checked support; this repeats the check on whichever processor
@@ -326,7 +325,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
         }
         // The local result overrides whatever the setters left in the flag.
         _supportsVariants = supported;
-        CoLogger.Write(string.Format("VARIANTS: {0} done: {1}={2}, context: {3}/{4} from mastersystem: {5}", "SetupDocumentMode", "_supportsVariants", _supportsVariants, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.DEBUG, null);
+        CoLogger.Write(string.Format("VARIANTS: {0} done: {1}={2}, context: {3}/{4} from mastersystem: {5}", "SetupDocumentMode", "_supportsVariants", _supportsVariants, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.Verbose, null);
       }
     }
 
@@ -492,11 +491,11 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       {
         return false;
       }
-      CoLogger.Write(string.Format("VARIANTS: Creating user variant: {0} for context: {1}/{2} in mastersystem: {3}", description, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.DEBUG, null);
+      CoLogger.Write(string.Format("VARIANTS: Creating user variant: {0} for context: {1}/{2} in mastersystem: {3}", description, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.Verbose, null);
       oVariant = _variantCatalog.CreateUserVariant(description);
       if (oVariant == null)
       {
-        CoLogger.Write("VARIANTS: Created User Variant is null", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: Created User Variant is null", CoLogger.Severity.Error, null);
         return false;
       }
       // The variant is returned through oVariant even when saving fails, so callers get the
@@ -515,7 +514,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       oVariant = null;
       if (!_globalVariantsEnabled)
       {
-        CoLogger.Write("VARIANTS: Public Variants are not supported", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: Public Variants are not supported", CoLogger.Severity.Error, null);
         return false;
       }
       // The name is made valid before it is checked and stored, so "a b" and "AB" count as the
@@ -525,11 +524,11 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       {
         return false;
       }
-      CoLogger.Write(string.Format("VARIANTS: Creating global variant: {0} for context: {1}/{2} in mastersystem: {3}", validTechnicalName, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.DEBUG, null);
+      CoLogger.Write(string.Format("VARIANTS: Creating global variant: {0} for context: {1}/{2} in mastersystem: {3}", validTechnicalName, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.Verbose, null);
       oVariant = _variantCatalog.CreatePublicVariant(description, validTechnicalName);
       if (oVariant == null)
       {
-        CoLogger.Write("VARIANTS: Created Public Variant is null", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: Created Public Variant is null", CoLogger.Severity.Error, null);
         return false;
       }
       return SaveVariant(oVariant);
@@ -540,7 +539,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     /// </summary>
     public bool SaveVariant(CrVariant variant)
     {
-      CoLogger.Write(string.Format("VARIANTS: Saving variant: {0} for context: {1}/{2} in mastersystem: {3}", variant.TechnicalName, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.DEBUG, null);
+      CoLogger.Write(string.Format("VARIANTS: Saving variant: {0} for context: {1}/{2} in mastersystem: {3}", variant.TechnicalName, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.Verbose, null);
       // A single processor means a merged document or a data provider; otherwise the variant is
       // saved against the per-provider map.
       if (_variableProcessor != null)
@@ -559,7 +558,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       {
         return false;
       }
-      CoLogger.Write(string.Format("VARIANTS: Deleting variant: {0} for context: {1}/{2} in mastersystem: {3}", variant.TechnicalName, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.DEBUG, null);
+      CoLogger.Write(string.Format("VARIANTS: Deleting variant: {0} for context: {1}/{2} in mastersystem: {3}", variant.TechnicalName, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.Verbose, null);
       return variant.Remove();
     }
 
@@ -573,7 +572,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       {
         return false;
       }
-      CoLogger.Write(string.Format("VARIANTS: Applying variant: {0} for context: {1}/{2} for mastersystem: {3}", variant.TechnicalName, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.DEBUG, null);
+      CoLogger.Write(string.Format("VARIANTS: Applying variant: {0} for context: {1}/{2} for mastersystem: {3}", variant.TechnicalName, _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.Verbose, null);
       bool result;
       if (_variableProcessor != null)
       {
@@ -591,10 +590,10 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     /// </summary>
     public List<CrVariant> GetUserVariants()
     {
-      CoLogger.Write(string.Format("VARIANTS: Fetching user variants for context: {0}/{1} from mastersystem: {2}", _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.DEBUG, null);
+      CoLogger.Write(string.Format("VARIANTS: Fetching user variants for context: {0}/{1} from mastersystem: {2}", _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.Verbose, null);
       if (_variantCatalog == null)
       {
-        CoLogger.Write("_variantCatalog is null", CoLogger.Severity.WARNING, null);
+        CoLogger.Write("_variantCatalog is null", CoLogger.Severity.Warning, null);
         return new List<CrVariant>();
       }
       return _variantCatalog.GetUserVariants();
@@ -607,13 +606,13 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     {
       if (!_globalVariantsEnabled)
       {
-        CoLogger.Write("VARIANTS: Public Variants are not supported", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: Public Variants are not supported", CoLogger.Severity.Error, null);
         return new List<CrVariant>();
       }
-      CoLogger.Write(string.Format("VARIANTS: Fetching global variants for context: {0}/{1} from mastersystem: {2}", _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.DEBUG, null);
+      CoLogger.Write(string.Format("VARIANTS: Fetching global variants for context: {0}/{1} from mastersystem: {2}", _variantContextName, _variantContextType, _masterSystemAlias), CoLogger.Severity.Verbose, null);
       if (_variantCatalog == null)
       {
-        CoLogger.Write("VARIANTS: _variantCatalog is null", CoLogger.Severity.WARNING, null);
+        CoLogger.Write("VARIANTS: _variantCatalog is null", CoLogger.Severity.Warning, null);
         return new List<CrVariant>();
       }
       return _variantCatalog.GetPublicVariants();
@@ -650,12 +649,12 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     {
       if (variant == null)
       {
-        CoLogger.Write("VARIANTS: No Variant given!", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: No Variant given!", CoLogger.Severity.Error, null);
         return false;
       }
       if (string.IsNullOrEmpty(description))
       {
-        CoLogger.Write("VARIANTS: No Variant description given!", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: No Variant description given!", CoLogger.Severity.Error, null);
         return false;
       }
       if (variant.UserVariant && !IsDescriptionUnique(description))
@@ -682,7 +681,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     {
       if (variant == null)
       {
-        CoLogger.Write("VARIANTS: No Variant given!", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: No Variant given!", CoLogger.Severity.Error, null);
         return false;
       }
       // Only public variants have a technical name that can be changed; for user variants this
@@ -695,7 +694,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       // Uniqueness is not checked here, unlike in CreatePublicVariant.
       if (string.IsNullOrEmpty(validTechnicalName))
       {
-        CoLogger.Write("VARIANTS: No technical name given!", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: No technical name given!", CoLogger.Severity.Error, null);
         return false;
       }
       string variantXml = variant.VariantXml;
@@ -722,7 +721,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     {
       if (variant == null)
       {
-        CoLogger.Write("VARIANTS: No Variant given!", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: No Variant given!", CoLogger.Severity.Error, null);
         return false;
       }
       bool defaultVariant = variant.DefaultVariant;
@@ -743,7 +742,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       bool flag = false;
       if (variant == null)
       {
-        CoLogger.Write("VARIANTS: Variant is undefined!", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: Variant is undefined!", CoLogger.Severity.Error, null);
         return false;
       }
       string variantXml = variant.VariantXml;
@@ -791,7 +790,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       bool flag = false;
       if (variant == null)
       {
-        CoLogger.Write("VARIANTS: Variant is undefined!", CoLogger.Severity.ERROR, null);
+        CoLogger.Write("VARIANTS: Variant is undefined!", CoLogger.Severity.Error, null);
         return false;
       }
       string variantXml = variant.VariantXml;

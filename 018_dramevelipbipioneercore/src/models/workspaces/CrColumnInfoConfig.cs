@@ -1,10 +1,8 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.Connections.BusinessWarehouse.Expression;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
-using dramevel.ip.bi.pioneer.Queries.Resulttable;
 using System;
 
 namespace dramevel.ip.bi.pioneer.core.models.workspaces

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using static dramevel.ip.bi.pioneer.common.constants.CsConstants;
 
 namespace dramevel.ip.bi.pioneer.core.models.workspaces
 {

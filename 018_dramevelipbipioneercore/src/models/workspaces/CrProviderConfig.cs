@@ -1,13 +1,10 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.tracing;
-using dramevel.ip.bi.pioneer.Connections.BusinessWarehouse.Rfc;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
 using dramevel.ip.bi.pioneer.core.main;
 using System;
 using System.Collections.Generic;
 
-using static dramevel.ip.bi.pioneer.common.constants.CsConstants;
 
 namespace dramevel.ip.bi.pioneer.core.models.workspaces
 {

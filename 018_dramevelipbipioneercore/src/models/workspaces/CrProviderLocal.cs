@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.common.tracing;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
 using System.Collections.Generic;
 
@@ -28,6 +27,14 @@ namespace dramevel.ip.bi.pioneer.core.models.workspaces
         public List<ICrColumnInfo> ColumnInfos
         {
             get { return mColumnInfos; }
+        }
+
+        /// <summary>
+        /// A provider read from the server is usable once it has a name.
+        /// </summary>
+        public bool IsValid()
+        {
+            return !string.IsNullOrWhiteSpace(Name);
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.common.tracing;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
 using dramevel.ip.bi.pioneer.core.main;
 using System;

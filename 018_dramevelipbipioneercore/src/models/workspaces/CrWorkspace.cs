@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.pioneer.core.models.workspaces
             bool wspCheckSucessful = CrWorkspacesRfcProxy.CheckQueryName(provCompConfig, ignoreMessages,
                                                                             out nameProposal);
             CoLogger.Write(
-                $"WSP: CheckQueryName returned: {wspCheckSucessful}. Proposed Name = {nameProposal}", CoLogger.Severity.Info);
+                $"WSP: CheckQueryName returned: {wspCheckSucessful}. Proposed Name = {nameProposal}", CoLogger.Severity.Information);
             return nameProposal;
         }
     }

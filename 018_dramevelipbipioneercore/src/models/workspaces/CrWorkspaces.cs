@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.core.models.workspaces
         /// <returns>True if the deletion was successful.</returns>
         public bool DeleteProvider(string provName)
         {
-            CoLogger.Write("Attempting to delete provider '" + provName + "'", CoLogger.Severity.Info);
+            CoLogger.Write("Attempting to delete provider '" + provName + "'", CoLogger.Severity.Information);
             bool wrongProvTypeForDeletion;
             bool provNotFound;
             string maxMessageType;
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.pioneer.core.models.workspaces
 
             CoLogger.Write(string.Format("Delete output:\r\nE_WRONG_PROV_TYPE_FOR_DELETION '{0}'\r\n E_PROV_NOT_FOUND ", wrongProvTypeForDeletion) +
                                           string.Format("'{0}'\r\n E_MAX_MESSAGE_TYPE '{1}'\r\n E_USER_IS_NOT_CREATOR '{2}'", provNotFound,
-                                                          maxMessageType, userIsNotCreator),CoLogger.Severity.Info);
+                                                          maxMessageType, userIsNotCreator),CoLogger.Severity.Information);
 
             // The max message type is logged only; success depends on the three flags alone, so an
             // error message type with all flags false still returns true.

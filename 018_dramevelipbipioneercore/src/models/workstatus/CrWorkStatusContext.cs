@@ -15,8 +15,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.@base.element;
-using dramevel.ip.bi.bics.dataaccess.@base.element.iterator;
 
 using System;
 using System.Collections.Generic;

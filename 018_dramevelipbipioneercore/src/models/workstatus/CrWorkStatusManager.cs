@@ -13,11 +13,8 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 
-using dramevel.ip.bi.@base.messaging;
-using dramevel.ip.bi.@base.transaction;
 using dramevel.ip.bi.@base.application.@base;
 
-using dramevel.ip.bi.@base.trace;
 
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 

@@ -91,6 +91,22 @@ namespace dramevel.ip.bi.pioneer.core.selector.context
         }
 
         /// <summary>
+        /// Not overridable; returns null when there is no source.
+        /// </summary>
+        public dramevel.ip.bi.@base.application.@base.IUnmodifiableList getSupportedLiteralPresentations()
+        {
+            return mSourceCapabilities?.getSupportedLiteralPresentations();
+        }
+
+        /// <summary>
+        /// Not overridable; returns null when there is no source.
+        /// </summary>
+        public dramevel.ip.bi.@base.application.@base.IUnmodifiableList getAttributesForSelection()
+        {
+            return mSourceCapabilities?.getAttributesForSelection();
+        }
+
+        /// <summary>
         /// Not overridable; false when there is no source.
         /// </summary>
         public bool supportsHierarchyNodeVariableUsingFlatMode()

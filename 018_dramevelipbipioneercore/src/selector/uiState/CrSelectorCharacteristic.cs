@@ -1,9 +1,7 @@
-using dramevel.ip.bi.@base.truth;
 using dramevel.ip.bi.pioneer.core.Annotations;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-using dramevel.ip.bi.genui;
 
 namespace dramevel.ip.bi.pioneer.core.selector.uiState
 {

@@ -12,7 +12,6 @@ using SAP.Middleware.Connector;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.@base.application;
-using dramevel.ip.bi.cof.configuration;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.settingsService;
@@ -20,7 +19,6 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.Connections;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse;
-using dramevel.ip.bi.pioneer.core.ConnectionService;
 using dramevel.ip.bi.pioneer.core.Configuration;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
@@ -46,7 +44,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
         public BExQueryDesignerLauncher()
         {
             Text = CoLanguageOptions.GetLocalizedText("lbl.LaunchQueryDesigner.BEx", "BEx Query Designer");
-            RelevantSystemType = SystemType.BW;
+            RelevantSystemType = SystemType.BW_SYSTEM;
         }
 
         public string Text { get; private set; }
@@ -106,11 +104,11 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             fileContentForLauncher += GetLauncherFileDataSourcePart(dp, bwSysInfo, destination.SAPRouter);
             // The content is masked only for logging. The file that is written still holds the
             // unmasked ticket.
-            if (CoLogger.IsLogged(CoLogger.Severity.Admin))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 // mask password information (login)
                 var maskedContextForLogging = fileContentForLauncher.MaskXml();
-                CoLogger.Write("Launch Query Designer - LauncherFileContent:\r\n" + maskedContextForLogging, CoLogger.Severity.Admin);
+                CoLogger.Write("Launch Query Designer - LauncherFileContent:\r\n" + maskedContextForLogging, CoLogger.Severity.Information);
             }
 
             // start QD with launcher file
@@ -130,34 +128,34 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
 
             try
             {
-                CoLogger.Write($"Launch Query Designer - Writing launcher file to {filePath}", CoLogger.Severity.Admin);
+                CoLogger.Write($"Launch Query Designer - Writing launcher file to {filePath}", CoLogger.Severity.Information);
                 // Failures are logged and then rethrown, so Launch never reports success when the
                 // file could not be written.
                 File.WriteAllText(filePath, launcherContent);
-                CoLogger.Write($"Launch Query Designer - launcher file written successfully", CoLogger.Severity.Admin);
+                CoLogger.Write($"Launch Query Designer - launcher file written successfully", CoLogger.Severity.Information);
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Launch Query Designer - Exception occurred during file creation: ", ex, CoLogger.Severity.Admin, doLogException: false);
+                CoLogger.Write("Launch Query Designer - Exception occurred during file creation: ", ex, CoLogger.Severity.Information, doLogException: false);
                 throw;
             }
 
             try
             {
-                CoLogger.Write("Launch Query Designer - Starting the Process using file: " + filePath, CoLogger.Severity.Admin);
+                CoLogger.Write("Launch Query Designer - Starting the Process using file: " + filePath, CoLogger.Severity.Information);
                 // Process.Start is given the file path, not an executable, so the OS file
                 // association decides which program runs. It can return null when an already
                 // running host handles the file.
                 var processInfo = GetProcessInfo(Process.Start(filePath));
                 CoLogger.Write($"Launch Query Designer - Process started. Id: {processInfo.iProcessId}, " +
                         $"StartTime: {processInfo.iStartTime:HH:mm:ss.fff}{Environment.NewLine}" +
-                        $"{new string(' ', 30)}Executable: {processInfo.iPath}{Environment.NewLine}", CoLogger.Severity.Admin);
+                        $"{new string(' ', 30)}Executable: {processInfo.iPath}{Environment.NewLine}", CoLogger.Severity.Information);
             }
             catch (Exception ex)
             {
                 // The exception is rethrown after logging, so a failed start reaches the caller of
                 // Launch.
-                CoLogger.Write("Launch Query Designer - Exception during process start occurred", ex, CoLogger.Severity.Admin, doLogException: false);
+                CoLogger.Write("Launch Query Designer - Exception during process start occurred", ex, CoLogger.Severity.Information, doLogException: false);
                 throw;
             }
         }
@@ -259,7 +257,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             }
 
             // Set WITH_GUI to true if QD launch must generate new transport
-            if (application.getProperties().getBooleanValue(ApplicationProperties.__Fields.PROPERTY_MASTER_SYSTEM_STANDARD_TRANSPORT_SYSTEM))
+            if (application.getProperties().getBooleanValue(ApplicationProperties.PROPERTY_MASTER_SYSTEM_STANDARD_TRANSPORT_SYSTEM))
             {
                 return $"<WITH_GUI>true</WITH_GUI>\r\n";
             }
@@ -306,7 +304,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                 // the system name.
                 if (!bwSysInfo.IsLocal)
                 {
-                    CoLogger.Write("iBwSystemInfo.IsLocal: False, GetSapAssertionTicket(" + bwSysInfo.SystemId + ") called ", CoLogger.Severity.Admin);
+                    CoLogger.Write("iBwSystemInfo.IsLocal: False, GetSapAssertionTicket(" + bwSysInfo.SystemId + ") called ", CoLogger.Severity.Information);
                     sapTicket = CrSession.Instance.BoeHandler.GetSapAssertionTicket(bwSysInfo.SystemId);
                 }
                 else //we need the reentranceTicket
@@ -314,13 +312,13 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                     //USE Name from %SAPLOGON_INI%/saplogon.ini and NOT what is returned by getSystemName()
                     string destinationName = iRfcDestination.Parameters["NAME"];
 
-                    CoLogger.Write("iBwSystemInfo.IsLocal: True, call_CREATE_RFC_REENTRANCE_TICKET(" + destinationName + ", " + bwSysInfo.Alias + ") called ", CoLogger.Severity.Admin);
+                    CoLogger.Write("iBwSystemInfo.IsLocal: True, call_CREATE_RFC_REENTRANCE_TICKET(" + destinationName + ", " + bwSysInfo.Alias + ") called ", CoLogger.Severity.Information);
                     if (!CrTlogoRfcProxy.Call_RSAO_GET_REENTRY_TICKET(destinationName,
                                                                        bwSysInfo.Alias,
                                                                       out sapTicket)
                                                                       || string.IsNullOrEmpty(sapTicket))
                     {
-                        CoLogger.Write("Reentrance ticket NOT received! ", CoLogger.Severity.Admin);
+                        CoLogger.Write("Reentrance ticket NOT received! ", CoLogger.Severity.Information);
                     }
                 }
             }
@@ -358,7 +356,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                 reentranceTicket =
                     (CrSession.Instance.ConnectionManager?.GetConnection(bwSystemInfo.Alias) as CrBwConnection)
                     ?.CreateReentranceTicket(storeTicketInConnection: true);
-                CoLogger.Write($"Re-entrance ticket for destination {destinationName}: {reentranceTicket?.Mask()}", CoLogger.Severity.Admin);
+                CoLogger.Write($"Re-entrance ticket for destination {destinationName}: {reentranceTicket?.Mask()}", CoLogger.Severity.Information);
             }
 
             return sncPart + (!string.IsNullOrEmpty(reentranceTicket) ? $"<TICKET>{reentranceTicket}</TICKET>\n" : "<TICKET />\n");
@@ -384,7 +382,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             #region TSO#18124104 Launching Query Desinger with a Server Group
             // Use partner host as server name to connect to launch query designer.
             var server = attributes.PartnerHost;
-            CoLogger.Write($"Server to which Query Designer will connect to {server}", CoLogger.Severity.Admin);
+            CoLogger.Write($"Server to which Query Designer will connect to {server}", CoLogger.Severity.Information);
 
             // Query RFC with hostname for IP_ADDR and IPV6_ADDR
             var preferServerIpAddressOverHostName = !ModelingToolConfiguration.Instance.SkipPreferringSystemIpAddressOverHostName.Value;
@@ -393,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             // from the RFC destination name.
             if (preferServerIpAddressOverHostName && TryGetServerInfoViaRfc(bwSystemInfo, attributes, out server, out systemNr, out serverNameWithDomainOrIpAddress))
             {
-                CoLogger.Write($"Server info from RFC - Server: {server}, SysNo: {systemNr}, ServerWithDomainOrIp: {serverNameWithDomainOrIpAddress}", CoLogger.Severity.Admin);
+                CoLogger.Write($"Server info from RFC - Server: {server}, SysNo: {systemNr}, ServerWithDomainOrIp: {serverNameWithDomainOrIpAddress}", CoLogger.Severity.Information);
             }
 
             // try to use the DNS domain name setting of the operating system running the SAP Analysis for Microsoft Excel / PowerPoint add-in.
@@ -421,7 +419,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                 // The domain keeps its leading dot. For example, server "bw01" plus ".corp.local"
                 // gives "bw01.corp.local".
                 serverNameWithDomainOrIpAddress = domain != null ? server + domain : server;
-                CoLogger.Write($"ServerWithDomain (via AppServerHost or MessageServerHost) to which Query Designer will connect to {serverNameWithDomainOrIpAddress}", CoLogger.Severity.Admin);
+                CoLogger.Write($"ServerWithDomain (via AppServerHost or MessageServerHost) to which Query Designer will connect to {serverNameWithDomainOrIpAddress}", CoLogger.Severity.Information);
             }
 
             // None of the workarrounds to find a correct server parameter value worked out.
@@ -448,7 +446,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
 
             var indexOfDot = serverAddress.IndexOf(".", StringComparison.Ordinal);
             domain = serverAddress.Substring(indexOfDot);
-            CoLogger.Write("Retrieved domain part from server address: " + domain, CoLogger.Severity.Admin);
+            CoLogger.Write("Retrieved domain part from server address: " + domain, CoLogger.Severity.Information);
             return !string.IsNullOrWhiteSpace(domain);
         }
 
@@ -470,7 +468,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                 // HostName is the name DNS reports for the entry, which usually includes the
                 // domain.
                 dnsEntry = System.Net.Dns.GetHostEntry(server).HostName;
-                CoLogger.Write($"ServerWithDomain (via Dns.GetHostEntry) to which Query Designer will connect to '{server}' -> '{dnsEntry}'", CoLogger.Severity.Admin);
+                CoLogger.Write($"ServerWithDomain (via Dns.GetHostEntry) to which Query Designer will connect to '{server}' -> '{dnsEntry}'", CoLogger.Severity.Information);
                 return true;
             }
             catch (Exception e)
@@ -505,7 +503,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             }
 
             // retrieval of additional parameter sucessful
-            CoLogger.Write("RFC RFC_SYSTEM_INFO returned system information for rfc destination: " + localConnection.mRfcDestination, CoLogger.Severity.Admin);
+            CoLogger.Write("RFC RFC_SYSTEM_INFO returned system information for rfc destination: " + localConnection.mRfcDestination, CoLogger.Severity.Information);
 
             // Check Server name
             if (!string.IsNullOrEmpty(localConnection.mRfcDestination) && localConnection.mRfcDestination.Contains("_"))
@@ -538,12 +536,12 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             // Get IP address, prefer IPv6 over IPv4
             if (localConnection.mIpv6Address != null)
             {
-                CoLogger.Write($"Successfully retrieved IP6 address for server {localConnection.mIpv6Address}", CoLogger.Severity.Admin);
+                CoLogger.Write($"Successfully retrieved IP6 address for server {localConnection.mIpv6Address}", CoLogger.Severity.Information);
                 serverDomainOrIp = localConnection.mIpv6Address;
             }
             else if (localConnection.mIpAddress != null)
             {
-                CoLogger.Write($"Successfully retrieved IP4 address for server {localConnection.mIpAddress}", CoLogger.Severity.Admin);
+                CoLogger.Write($"Successfully retrieved IP4 address for server {localConnection.mIpAddress}", CoLogger.Severity.Information);
                 serverDomainOrIp = localConnection.mIpAddress;
             }
             else
@@ -566,11 +564,11 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
         {
             // All detail logging is skipped unless admin-level logging is on, so nothing is built
             // for nothing.
-            if (!CoLogger.IsLogged(CoLogger.Severity.Admin)) { return; }
+            if (!CoLogger.IsLogged(CoLogger.Severity.Information)) { return; }
 
             if (connection?.NcoClient == null) { return; }
 
-            CoLogger.Write($"Launch Query Designer - iConnection.NcoClient: {connection.NcoClient}", CoLogger.Severity.Admin);
+            CoLogger.Write($"Launch Query Designer - iConnection.NcoClient: {connection.NcoClient}", CoLogger.Severity.Information);
 
             var systemInfo = connection.BwSystemInfo;
 
@@ -587,11 +585,11 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
         {
             if (rfcDestination == null) { return; }
 
-            CoLogger.Write($"Launch Query Designer - iRfcDestination: {rfcDestination}", CoLogger.Severity.Admin);
+            CoLogger.Write($"Launch Query Designer - iRfcDestination: {rfcDestination}", CoLogger.Severity.Information);
 
             if (rfcDestination.SystemAttributes != null)
             {
-                CoLogger.Write($"Launch Query Designer - iRfcDestination.SystemAttributes: {rfcDestination.SystemAttributes}", CoLogger.Severity.Admin);
+                CoLogger.Write($"Launch Query Designer - iRfcDestination.SystemAttributes: {rfcDestination.SystemAttributes}", CoLogger.Severity.Information);
             }
         }
 
@@ -612,7 +610,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             debugMsg += " SystemNumber:";
             debugMsg += systemInfo.SystemNumber ?? "null";
 
-            CoLogger.Write("Launch Query Designer - iConnection.BwSystemInfo: " + debugMsg, CoLogger.Severity.Admin);
+            CoLogger.Write("Launch Query Designer - iConnection.BwSystemInfo: " + debugMsg, CoLogger.Severity.Information);
         }
         #endregion
 
@@ -626,7 +624,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             if (_minimumAnalyzerVersionExists.HasValue)
                 return;
 
-            CoLogger.Write("Checking if BEx Query Designer is installed", CoLogger.Severity.Admin);
+            CoLogger.Write("Checking if BEx Query Designer is installed", CoLogger.Severity.Information);
             // The field is set to false before any check, so every early return below leaves the
             // cached answer as false.
             _minimumAnalyzerVersionExists = false;
@@ -635,7 +633,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             // launcher is treated as available.
             if (new DataSourceConfiguration().IgnoreQueryDesignerVersionCheck.Value)
             {
-                CoLogger.Write("IgnoreQueryDesignerVersionCheck setting is true", CoLogger.Severity.Admin);
+                CoLogger.Write("IgnoreQueryDesignerVersionCheck setting is true", CoLogger.Severity.Information);
                 _minimumAnalyzerVersionExists = true;
                 return;
             }
@@ -651,7 +649,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             {
                 if (registryKey == null)
                 {
-                    CoLogger.Write($"Registry Key {path} does not exist", CoLogger.Severity.Admin);
+                    CoLogger.Write($"Registry Key {path} does not exist", CoLogger.Severity.Information);
                     return;
                 }
                 pathToBex = (string)registryKey.GetValue("SAPDestDir");
@@ -659,7 +657,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
 
             if (string.IsNullOrEmpty(pathToBex))
             {
-                CoLogger.Write("Registry Value SAPDestDir does not exist", CoLogger.Severity.Admin);
+                CoLogger.Write("Registry Value SAPDestDir does not exist", CoLogger.Severity.Information);
                 return;
             }
 
@@ -668,9 +666,9 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
 
             if (File.Exists(pathToBexExe))
             {
-                CoLogger.Write($"Checking file version of {pathToBexExe}", CoLogger.Severity.Admin);
+                CoLogger.Write($"Checking file version of {pathToBexExe}", CoLogger.Severity.Information);
                 var versionInfo = FileVersionInfo.GetVersionInfo(pathToBexExe);
-                CoLogger.Write($"Installed BEx File Version: {versionInfo.ProductMajorPart}.{versionInfo.ProductBuildPart}", CoLogger.Severity.Info);
+                CoLogger.Write($"Installed BEx File Version: {versionInfo.ProductMajorPart}.{versionInfo.ProductBuildPart}", CoLogger.Severity.Information);
                 // The minimum is met when the major part is at least 7400, or when it is 7300 with
                 // build at least 300, or 7200 with build at least 1000. Other major parts below
                 // 7400 never qualify.
@@ -679,7 +677,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                     (versionInfo.ProductMajorPart == 7200 && versionInfo.ProductBuildPart >= 1000))
                     _minimumAnalyzerVersionExists = true;
             }
-            CoLogger.Write($"Minimum BEx Version exists: {_minimumAnalyzerVersionExists.Value}", CoLogger.Severity.Info);
+            CoLogger.Write($"Minimum BEx Version exists: {_minimumAnalyzerVersionExists.Value}", CoLogger.Severity.Information);
         }
         #endregion
     }

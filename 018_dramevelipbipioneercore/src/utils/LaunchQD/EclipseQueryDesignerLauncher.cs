@@ -8,7 +8,6 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
     using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse;
     using dramevel.ip.bi.pioneer.core.main;
     using dramevel.ip.bi.pioneer.core.models;
-    using dramevel.ip.bi.pioneer.core.ui.browser.interfaces;
     using dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization;
     using DrameVel.Cof.FrameworkExt.Extensions;
     using Microsoft.Win32;
@@ -74,7 +73,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
         public EclipseQueryDesignerLauncher()
         {
             Text = Text = CoLanguageOptions.GetLocalizedText("lbl.LaunchQueryDesigner.BWMT", "BW Modeling Tools");
-            RelevantSystemType = SystemType.BW;
+            RelevantSystemType = SystemType.BW_SYSTEM;
         }
 
         public bool IsEnabled(ICrDataProvider dp)
@@ -113,12 +112,12 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             // executable is started directly with the link as a VM argument.
             if (openedViaLink || IsEclipseQueryDesignerRunning())
             {
-                CoLogger.Write($"Opening Bwmt link: \"{fullBwmtLink}\"", CoLogger.Severity.Notice);
+                CoLogger.Write($"Opening Bwmt link: \"{fullBwmtLink}\"", CoLogger.Severity.Information);
                 Process.Start(fullBwmtLink); // open "link", perhaps a new tab will filled
             }
             else if (!string.IsNullOrEmpty(msExecutable) && File.Exists(msExecutable))
             {
-                CoLogger.Write($"Opening Bwmt link via executable: \"{msExecutable}-vmargs -Dbwmt.link={fullBwmtLink}\"", CoLogger.Severity.Notice);
+                CoLogger.Write($"Opening Bwmt link via executable: \"{msExecutable}-vmargs -Dbwmt.link={fullBwmtLink}\"", CoLogger.Severity.Information);
                 Process.Start(msExecutable, $"-vmargs -Dbwmt.link={fullBwmtLink}"); // process exe and thus make sure the last generated link will be used
             }
             else
@@ -165,11 +164,11 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                     // running, so the link is not used.
                     if (executablePath == null)
                     {
-                        CoLogger.Write("Could not determine whether Eclipse Query Designer is running, executablePath is null.", CoLogger.Severity.Notice);
+                        CoLogger.Write("Could not determine whether Eclipse Query Designer is running, executablePath is null.", CoLogger.Severity.Information);
                         break;
                     }
 
-                    CoLogger.Write("ExecutablePath is : " + executablePath, CoLogger.Severity.Notice);
+                    CoLogger.Write("ExecutablePath is : " + executablePath, CoLogger.Severity.Information);
                     // Matching on the name alone is not enough; the full path must be the
                     // registered executable, compared without case.
                     if (executablePath.Equals(msExecutable, StringComparison.InvariantCultureIgnoreCase))
@@ -181,7 +180,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             }
             else
             {
-                CoLogger.Write(string.Format("Could not determine whether Eclipse Query Designer is running, objectCollection.Count: {0}", managementCollection.Count), CoLogger.Severity.Notice);
+                CoLogger.Write(string.Format("Could not determine whether Eclipse Query Designer is running, objectCollection.Count: {0}", managementCollection.Count), CoLogger.Severity.Information);
             }
             return eclipseRunning;
         }
@@ -194,7 +193,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                 return;
             }
 
-            CoLogger.Write("Checking if bwmt link can be handled", CoLogger.Severity.Notice);
+            CoLogger.Write("Checking if bwmt link can be handled", CoLogger.Severity.Information);
             // Set to false before anything else, so a missing key still caches a definite answer.
             msBwmtLinkCanBeHandled = false;
 
@@ -209,29 +208,29 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                 {
                     // this is the only implicit value needed to make sure a command withor without vm arguments (-vmargs) can be triggered
                     msBwmtLinkCanBeHandled = true;
-                    CoLogger.Write($"Registy Key {registerKey} exists, default value is \"{key}\"", CoLogger.Severity.Notice);
+                    CoLogger.Write($"Registy Key {registerKey} exists, default value is \"{key}\"", CoLogger.Severity.Information);
 
                     // get the executable whenever possible, but not mandatory
                     msExecutable = (string)classesRegKey.GetValue("Executable"); // know, this is not set our filled in all environments
                     if (!string.IsNullOrEmpty(msExecutable) && File.Exists(msExecutable))
                     {
-                        CoLogger.Write("Executable value is \"" + msExecutable + "\"", CoLogger.Severity.Notice);
+                        CoLogger.Write("Executable value is \"" + msExecutable + "\"", CoLogger.Severity.Information);
                     }
                     else
                     {
-                        CoLogger.Write("Executable value is null or invalid", CoLogger.Severity.Notice);
+                        CoLogger.Write("Executable value is null or invalid", CoLogger.Severity.Information);
                     }
                 }
                 else
                 {
-                    CoLogger.Write($"Registy Key {registerKey} exists but default value is empty", CoLogger.Severity.Notice);
+                    CoLogger.Write($"Registy Key {registerKey} exists but default value is empty", CoLogger.Severity.Information);
                 }
             }
             else
             {
-                CoLogger.Write($"Registy Key {registerKey} does not exist", CoLogger.Severity.Notice);
+                CoLogger.Write($"Registy Key {registerKey} does not exist", CoLogger.Severity.Information);
             }
-            CoLogger.Write("Bwmt link can be handled: " + msBwmtLinkCanBeHandled.ToString(), CoLogger.Severity.Debug);
+            CoLogger.Write("Bwmt link can be handled: " + msBwmtLinkCanBeHandled.ToString(), CoLogger.Severity.Verbose);
        }
         #endregion
     }

@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
         public HanaQueryDesignerLauncher()
         {
             Text = CoLanguageOptions.GetLocalizedText("lbl.LaunchQueryDesigner.HANA", "SAP HANA Editor");
-            RelevantSystemType = SystemType.HANA;
+            RelevantSystemType = SystemType.HANA_SYSTEM;
         }
 
         public bool IsEnabled(ICrDataProvider dp)

@@ -7,7 +7,6 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
     using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
     using dramevel.ip.bi.pioneer.core.main;
     using dramevel.ip.bi.pioneer.core.models;
-    using dramevel.ip.bi.pioneer.core.ui.browser.interfaces;
     using System;
     using System.Diagnostics;
 
@@ -40,7 +39,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
         public WorkspaceQueryDesignerLauncher()
         {
             Text = CoLanguageOptions.GetLocalizedText("lbl.LaunchQueryDesigner.WSP", "Workspace Query Designer");
-            RelevantSystemType = SystemType.BW;
+            RelevantSystemType = SystemType.BW_SYSTEM;
         }
 
         public bool IsEnabled(ICrDataProvider dp)

@@ -30,7 +30,7 @@ namespace BiExcelBase.Configuration
                                                                                false,
                                                                                "Ao",
                                                                                true,
-                                                                               ConfigurationLevel.Application);
+                                                                               ConfigurationLevel.Machine);
             }
         }
 
@@ -44,7 +44,7 @@ namespace BiExcelBase.Configuration
                                                                            ";",
                                                                            "Ao",
                                                                            false,
-                                                                           ConfigurationLevel.Application);
+                                                                           ConfigurationLevel.Machine);
             }
         }
 
@@ -56,7 +56,7 @@ namespace BiExcelBase.Configuration
                                                                                true,
                                                                                "Ao",
                                                                                true,
-                                                                               ConfigurationLevel.Application);
+                                                                               ConfigurationLevel.Machine);
             }
         }
 
@@ -68,7 +68,7 @@ namespace BiExcelBase.Configuration
                                                                                false,
                                                                                "Ao",
                                                                                true,
-                                                                               ConfigurationLevel.Application);
+                                                                               ConfigurationLevel.Machine);
             }
         }
 

@@ -8,6 +8,6 @@ namespace BiExcelBase.Configuration
         /// <summary>
         /// Setting whether SheetId is always called using xlIntl
         /// </summary>
-        public ITypedSetting<bool> AlwaysCallSheetIdUsingXlIntl { get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AlwaysCallSheetIdUsingXlIntl", false, "Ao", true, ConfigurationLevel.Application); } }
+        public ITypedSetting<bool> AlwaysCallSheetIdUsingXlIntl { get { return ConfigurationGlobals.Factory.CreateConfigurationSetting("AlwaysCallSheetIdUsingXlIntl", false, "Ao", true, ConfigurationLevel.Machine); } }
     }
 }

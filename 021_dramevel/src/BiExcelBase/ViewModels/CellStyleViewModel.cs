@@ -101,7 +101,7 @@ namespace BiExcelBase.ViewModels
 
         void ExecuteScopeChangedCommand()
         {
-            CnSession.Instance.DoAmodalUserAction(ChangeStyle, CoUseWaitCursorEnum.Always);
+            CnSession.Instance.DoAmodalUserAction(ChangeStyle, CoUseWaitCursorEnum.Yes);
         }
 
         bool CanExecuteScopeChangedCommand()
@@ -113,7 +113,7 @@ namespace BiExcelBase.ViewModels
 
         void ExecuteStyleChangedCommand()
         {
-            CnSession.Instance.DoAmodalUserAction(ChangeStyle, CoUseWaitCursorEnum.Always);
+            CnSession.Instance.DoAmodalUserAction(ChangeStyle, CoUseWaitCursorEnum.Yes);
         }
 
         bool CanExecuteStyleChangedCommand()
@@ -153,7 +153,7 @@ namespace BiExcelBase.ViewModels
         private string GetNewStyleName()
         {
             // Compares localized names because ObservableStyles holds NameLocal values.
-            foreach (var style in EaSession.Instance.ActiveWbApplication.Workbook.Styles)
+            foreach (dramevel.ip.bi.pioneer.excel.xl.IStyle style in EaSession.Instance.ActiveWbApplication.Workbook.Styles)
             {
                 if (!ObservableStyles.Contains(style.NameLocal))
                 {
@@ -188,7 +188,7 @@ namespace BiExcelBase.ViewModels
 
             // The style list is a snapshot of the workbook's styles taken at construction;
             // GetNewStyleName relies on it to spot additions.
-            foreach (var style in EaSession.Instance.ActiveWbApplication.Workbook.Styles)
+            foreach (dramevel.ip.bi.pioneer.excel.xl.IStyle style in EaSession.Instance.ActiveWbApplication.Workbook.Styles)
             {
                 ObservableStyles.Add(style.NameLocal);
             }

@@ -182,7 +182,7 @@ namespace BiExcelBase.ViewModels
                        "grp.comments.history",
                        "History");
             // On Office 2013 the section titles are shown in upper case.
-            if (CrCofGlobals.CofApplication.OfficeVersion == OfficeVersionEnum.OV_2013)
+            if (CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
             {
                 HistorySectionTitleText = HistorySectionTitleText.ToUpper();
             }
@@ -191,7 +191,7 @@ namespace BiExcelBase.ViewModels
             ContextSectionTitleText = CoLanguageOptions.GetLocalizedText(
                        "grp.comments.context",
                        "Context");
-            if (CrCofGlobals.CofApplication.OfficeVersion == OfficeVersionEnum.OV_2013)
+            if (CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
             {
                 ContextSectionTitleText = ContextSectionTitleText.ToUpper();
             }

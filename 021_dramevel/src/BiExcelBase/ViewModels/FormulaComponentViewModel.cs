@@ -282,7 +282,7 @@ namespace BiExcelBase.ViewModels
                         ControlCommandProcessor.DoExecuteCommand(lEaCommandTdRuleFilterChange);
                     }
                 },
-                CoUseWaitCursorEnum.ALL_CURSOR,
+                CoUseWaitCursorEnum.Yes,
                 null);
         }
 
@@ -339,7 +339,7 @@ namespace BiExcelBase.ViewModels
         {
             // OK goes through the traceable dialog service so that closing is recorded like any
             // other step. The service then calls OKHandler.
-            CnSession.Instance.DoAmodalUserAction(delegate { _traceableDialogService.CallOkHandler(); }, CoUseWaitCursorEnum.EXCEL_CURSOR);
+            CnSession.Instance.DoAmodalUserAction(delegate { _traceableDialogService.CallOkHandler(); }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         public ICommand CancelCommand => new RelayCommand(ExecuteCancelCommand);
@@ -428,7 +428,7 @@ namespace BiExcelBase.ViewModels
                         ControlCommandProcessor.DoExecuteCommand(lEaCommandTdRuleFilterChange);
                     }
                 },
-                CoUseWaitCursorEnum.ALL_CURSOR,
+                CoUseWaitCursorEnum.Yes,
                 null);
         }
 
@@ -539,7 +539,7 @@ namespace BiExcelBase.ViewModels
             catch (Exception ex)
             {
                 //Notifies the user of the error
-                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.EXCEPTION, ex), null);
+                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, ex), null);
             }
             finally
             {

@@ -1,13 +1,9 @@
-using BiControls.Enums;
 using BiControls.Models;
 using BiExcelBase.commands.RuleEditor;
 using BiExcelBase.ViewModels.Interfaces;
-using dramevel.ip.bi.bics.dataaccess.utils.queryview.tabledesigntrans.ctxtrans;
-using dramevel.ip.bi.libs.controls.common;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.exceptions;
-using dramevel.ip.bi.pioneer.common.models.dimensions;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.models;
@@ -95,7 +91,7 @@ namespace BiExcelBase.ViewModels
                     return;
                 }
                 ControlCommandProcessor.DoExecuteCommand(commandClone);
-            }, CoUseWaitCursorEnum.Always);
+            }, CoUseWaitCursorEnum.Yes);
         }
         public ICommand ChangeVariableCommand => new RelayCommand<FormulaVariable>(ExecuteChangeVariableCommand, CanExecuteChangeVariableCommand);
 
@@ -132,7 +128,7 @@ namespace BiExcelBase.ViewModels
                 // is found again by index in CommandDeserializedHandler.
                 commandClone.FormulaVariable = formulaVariable;
                 ControlCommandProcessor.DoExecuteCommand(commandClone);
-            }, CoUseWaitCursorEnum.Always);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         public ICommand ToggleFormulaViewCommand => new RelayCommand(ExceuteToggleFormulaView, CanExceuteToggleFormulaView);

@@ -1,4 +1,3 @@
-using BiControls.Enums;
 using BiControls.Models;
 using BiExcelBase.commands.RuleEditor;
 using BiExcelBase.ViewModels.Interfaces;

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
+using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
@@ -34,12 +35,10 @@ using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.utils;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
-using BaliLog;
 using BiControls.Views.Controls;
 using BiExcelBase.ViewModels.Interfaces;
 using BiExcelBase.ViewModels.Models;
 using ICommand = System.Windows.Input.ICommand;
-using log = BiConsumerServices.log;
 
 #endregion
 
@@ -419,7 +418,7 @@ namespace BiExcelBase.ViewModels
             // is left empty and only a warning is logged.
             if (!planningFunction.VariableProcessor.isSubmitted())
             {
-                BiConsumerServices.log.Write("Cannot display filter of PF " + planningFunction.RefKey + " as variables are not submitted", BaliLog.LogSeverity.Warning);
+                CoLogger.Write("Cannot display filter of PF " + planningFunction.RefKey + " as variables are not submitted", CoLogger.Severity.Warning);
                 return;
             }
             // Any failure while reading the selector's characteristics is logged and reported to
@@ -466,8 +465,8 @@ namespace BiExcelBase.ViewModels
             }
             catch (Exception e)
             {
-                BiConsumerServices.log.Write(e);
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.CoMessageTypeError, CrExcelPlanningConstants.CoErrorReadFilterCharacteristics));
+                CoLogger.Write(e);
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, CrExcelPlanningConstants.CoErrorReadFilterCharacteristics));
             }
 
         }

@@ -6,9 +6,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using System.Windows.Threading;
 using BiControls.Models;
-using bali.interop;
 using pritatix.util;
-using dramevel.ip.bi.base_.file;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.formula;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
@@ -579,7 +577,7 @@ namespace BiExcelBase.ViewModels
             PropertiesText = CoLanguageOptions.GetLocalizedText("lbl.Properties", "Properties", null);
 
             // In xtab-wizard activate-Text is corrupted for Office 15
-            if (CrCofGlobals.CofApplication.OfficeVersion == OfficeVersionEnum.Office15)
+            if (CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
             {
                 PropertiesText = PropertiesText.ToUpperInvariant();
             }
@@ -1340,6 +1338,16 @@ namespace BiExcelBase.ViewModels
             }
 
             return operation;
+        }
+
+        /// <summary>
+        /// The value the rule list shows for an operation: the operation's own value as text, an
+        /// empty text when it has none.
+        /// </summary>
+        private static string GetOperationValue(ITableDesignOperation operation)
+        {
+            object value = (operation as ITdValue)?.getValue();
+            return value?.ToString() ?? string.Empty;
         }
 
         private static string CreateDescription(ITableDesignOperation operation)

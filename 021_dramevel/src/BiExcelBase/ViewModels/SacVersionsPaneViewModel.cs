@@ -1,3 +1,4 @@
+using DrameVel.Cof.Framework.Properties;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,10 +14,8 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using BiControls.WarningPrompt.ViewModels;
 using BiControls.WarningPrompt.Views;
-using BiExcelBase.Properties;
 using BiExcelBase.ViewModels.Interfaces;
 using BiExcelBase.ViewModels.SAC;
-using BiExcelBase.Views.Dialogs.SAC;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Extentions;
@@ -1330,7 +1329,7 @@ namespace BiExcelBase.ViewModels
 
             IconFontFamily = "/Framework;Component/Resources/Fonts/#SAP-icons";
 
-            if (CrCofGlobals.CofApplication.OfficeVersion == OfficeVersionEnum.MsOffice2013)
+            if (CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
             {
                 PropertiesText = PropertiesText.ToUpperInvariant();
             }

@@ -35,7 +35,7 @@ namespace BiExcelBase.charts
 
         private void PrintInformation(string message)
         {
-            CoLogger.Write(message, CoLogger.Severity.Debug, null);
+            CoLogger.Write(message, CoLogger.Severity.Verbose, null);
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace BiExcelBase.charts
         {
             if (xmlNode == null)
             {
-                CoLogger.Write("No ChartGridMapping information contained in Workbook", CoLogger.Severity.Debug, null);
+                CoLogger.Write("No ChartGridMapping information contained in Workbook", CoLogger.Severity.Verbose, null);
                 return;
             }
 

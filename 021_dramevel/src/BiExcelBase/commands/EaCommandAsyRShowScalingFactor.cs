@@ -5,11 +5,7 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
 using System;
-using dramevel.ip.bi.pioneer.excel.formula.models.Data;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.controls.Taskpane.StructurePane.Models;
-using dramevel.ip.bi.pioneer.excel.controls.DynamicFilterPane;
-using dramevel.ip.bi.pioneer.excel.controls.DynamicFilterPane.Models;
 
 namespace BiExcelBase.commands
 {

@@ -70,7 +70,7 @@ namespace BiExcelBase.formulas
 
             // Each case only changes the capabilities when the check passes, so a failed call
             // leaves the earlier settings as they were.
-            CrExceptionHelper.ApiErrorNumber returnValue = CrExceptionHelper.ApiErrorNumber.Ok;
+            CrExceptionHelper.ApiErrorNumber returnValue = CrExceptionHelper.ApiErrorNumber.ErrNone;
             switch (selectionType)
             {
                 case EaUdfSetFilterByDropDownBox.SelectionTypeEnum.Single:
@@ -81,14 +81,14 @@ namespace BiExcelBase.formulas
                         var components = _characteristic.Characteristic.getSelectionState().getComponents();
                         if (components.size() > 1)
                         {
-                            returnValue = CrExceptionHelper.ApiErrorNumber.SelectorNotSupported;
+                            returnValue = CrExceptionHelper.ApiErrorNumber.ErrSingleSelectionNotPossible;
                         }
                         else if (components.size() == 1 )//If the current Selection is not single member then we cannot set it to single selection
                         {
                             if(!(components.get(0) is ISingleMember))  
-                                returnValue = CrExceptionHelper.ApiErrorNumber.SelectorNotSupported;
+                                returnValue = CrExceptionHelper.ApiErrorNumber.ErrSingleSelectionNotPossible;
                         }
-                        if (returnValue == CrExceptionHelper.ApiErrorNumber.Ok)
+                        if (returnValue == CrExceptionHelper.ApiErrorNumber.ErrNone)
                         {
                             // Single selection turns off range, interval and multiple components
                             // together, leaving one member only.
@@ -109,14 +109,14 @@ namespace BiExcelBase.formulas
                             IQvStructure qvStructure = structure;
                             if (qvStructure != null && qvStructure.getAxis().Equals(qvStructure.getQueryView().getFreeAxis()))
                             {
-                                returnValue = CrExceptionHelper.ApiErrorNumber.MultipleSelectionNotSupported;
+                                returnValue = CrExceptionHelper.ApiErrorNumber.ErrMultipleSelectionNotPossible;
                             }
                         }
                         else
                         {
-                            returnValue = CrExceptionHelper.ApiErrorNumber.MultipleSelectionNotSupported;
+                            returnValue = CrExceptionHelper.ApiErrorNumber.ErrMultipleSelectionNotPossible;
                         }
-                        if (returnValue == CrExceptionHelper.ApiErrorNumber.Ok)
+                        if (returnValue == CrExceptionHelper.ApiErrorNumber.ErrNone)
                         {
                             _selectionCapabilities.setSupportsRange(true);
                             _selectionCapabilities.setSupportsInterval(true);
@@ -135,14 +135,14 @@ namespace BiExcelBase.formulas
                             IQvStructure qvStructure = structure;
                             if (qvStructure != null && qvStructure.getAxis().Equals(qvStructure.getQueryView().getFreeAxis()))
                             {
-                                returnValue = CrExceptionHelper.ApiErrorNumber.SelectorRangeNotSupported;
+                                returnValue = CrExceptionHelper.ApiErrorNumber.ErrRangeSelectionNotPossible;
                             }
                         }
                         else
                         {
-                            returnValue = CrExceptionHelper.ApiErrorNumber.SelectorRangeNotSupported;
+                            returnValue = CrExceptionHelper.ApiErrorNumber.ErrRangeSelectionNotPossible;
                         }
-                        if (returnValue == CrExceptionHelper.ApiErrorNumber.Ok)
+                        if (returnValue == CrExceptionHelper.ApiErrorNumber.ErrNone)
                         {
                             _selectionCapabilities.setSupportsRange(true);
                             _selectionCapabilities.setSupportsInterval(true);
@@ -169,19 +169,19 @@ namespace BiExcelBase.formulas
             // access mode, or an unknown mode name.
             ICharacteristic icharacteristic = Characteristic?.Characteristic;
             if (icharacteristic == null)
-                return CrExceptionHelper.ApiErrorNumber.ErrorGeneric;
+                return CrExceptionHelper.ApiErrorNumber.ErrGeneral;
             if (Characteristic.Characteristic.getMemberAccessMode() == null)
-                return CrExceptionHelper.ApiErrorNumber.MemberModeNotSupported;
+                return CrExceptionHelper.ApiErrorNumber.ErrMemberAccessModesNotSupported;
             IMemberAccessMode Imode = (IMemberAccessMode)Characteristic.Characteristic.getMemberAccessModes().get(memberAccessModeType);
             if (Imode == null)
-                return CrExceptionHelper.ApiErrorNumber.InvalidMemberMode;
+                return CrExceptionHelper.ApiErrorNumber.ErrRequestedMemberAccessModeNotSupported;
             // Modes are compared by name, so asking for the mode already in use changes nothing
             // and still returns Ok.
             if (!icharacteristic.getMemberAccessMode().getName().Equals(Imode.getName()))
             {
                 Characteristic.Characteristic.setMemberAccessMode(Imode);
             }
-            return CrExceptionHelper.ApiErrorNumber.Ok;
+            return CrExceptionHelper.ApiErrorNumber.ErrNone;
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using dramevel.ip.bi.excel.formulas.eng;
 using dramevel.ip.bi.formulas;
 using dramevel.ip.bi.pioneer.core.asymmetric;
 using dramevel.ip.bi.pioneer.core.exceptions;
@@ -55,7 +54,7 @@ namespace BiExcelBase.formulas
                         }
                         else
                         {
-                            SetLastError(CrExceptionHelper.ApiErrorNumber.NULL_VALUE_EX);
+                            SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                         }
                     }
@@ -63,7 +62,7 @@ namespace BiExcelBase.formulas
             }
             catch (Exception)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.NULL_VALUE_EX);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
             }
         }

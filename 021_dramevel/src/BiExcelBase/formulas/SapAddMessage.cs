@@ -21,7 +21,7 @@ namespace BiExcelBase.formulas
             // needs no CallbackEnd.
             if (string.IsNullOrEmpty(text))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.BAD_VALUE_MISSING_BUT_REQUIRED, "Text");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Text");
                 return false;
             }
 
@@ -57,18 +57,18 @@ namespace BiExcelBase.formulas
                     }
                     else if (severity.Equals("INFORMATION", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        messageType = CoeMessageType.Information;
+                        messageType = CoeMessageType.Success;
                     }
                     else
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.BAD_VALUE_INCORRECT, "Severity",
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Severity",
                                      severity);
                         return false;
                     }
                 }
                 else
                 {
-                    messageType = CoeMessageType.Information;
+                    messageType = CoeMessageType.Success;
                 }
 
                 var message = new CoMessengerConfig(messageType, text, details);

@@ -60,7 +60,7 @@ namespace BiExcelBase.formulas
             {
                 SetLastError(
                     commandName,
-                    CrExceptionHelper.ApiErrorNumber.EA_UDF_41, // "Not in proper context to execute this function. This formula can only be executed on values located on same sheet on which it is executed.";
+                    CrExceptionHelper.ApiErrorNumber.ErrActionCurrentlyNotAllowed, // "Not in proper context to execute this function. This formula can only be executed on values located on same sheet on which it is executed.";
                     "",
                     "",
                     "");
@@ -121,7 +121,7 @@ namespace BiExcelBase.formulas
                         {
                             SetLastError(
                                 commandName,
-                                CrExceptionHelper.ApiErrorNumber.EA_UDF_62, // "Selection by range cannot be done in this context. No range or position available.";
+                                CrExceptionHelper.ApiErrorNumber.ErrRangeSelectionNotPossible, // "Selection by range cannot be done in this context. No range or position available.";
                                 "",
                                 "",
                                 "");
@@ -195,7 +195,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_20, 
+                                    CrExceptionHelper.ApiErrorNumber.ErrMissingParam, 
                                     "Name",
                                     "",
                                     "");
@@ -204,7 +204,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_21, 
+                                    CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, 
                                     "Name",
                                     name,
                                     "");
@@ -228,7 +228,7 @@ namespace BiExcelBase.formulas
                         {
                             var selectTypeAPIError = compList.SetSelectionType(selectType);
 
-                            if (selectTypeAPIError != CrExceptionHelper.ApiErrorNumber.NO_ERROR)
+                            if (selectTypeAPIError != CrExceptionHelper.ApiErrorNumber.ErrNone)
                             {
                                 SetLastError(
                                     commandName,
@@ -259,7 +259,7 @@ namespace BiExcelBase.formulas
                         {
                             SetLastError(
                                 commandName,
-                                CrExceptionHelper.ApiErrorNumber.EA_UDF_32, // "Data Provider {0} has not been found."; this is not the proper error code !
+                                CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, // "Data Provider {0} has not been found."; this is not the proper error code !
                                 dpKey,
                                 "",
                                 "");
@@ -271,7 +271,7 @@ namespace BiExcelBase.formulas
                         {
                             SetLastError(
                                 commandName,
-                                CrExceptionHelper.ApiErrorNumber.EA_UDF_39, // "Data Provider {0} cannot be accessed, since no associated Planning Function has been executed yet.";
+                                CrExceptionHelper.ApiErrorNumber.ErrNoResultAvailable, // "Data Provider {0} cannot be accessed, since no associated Planning Function has been executed yet.";
                                 dpKey,
                                 "",
                                 "");
@@ -305,7 +305,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_20,
+                                    CrExceptionHelper.ApiErrorNumber.ErrMissingParam,
                                     "Name",
                                     "",
                                     "");
@@ -314,7 +314,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_21,
+                                    CrExceptionHelper.ApiErrorNumber.ErrInvalidParam,
                                     "Name",
                                     name,
                                     "");
@@ -336,7 +336,7 @@ namespace BiExcelBase.formulas
                         {
                             var selectTypeAPIError = compList.SetSelectionType(selectType);
 
-                            if (selectTypeAPIError != CrExceptionHelper.ApiErrorNumber.NO_ERROR)
+                            if (selectTypeAPIError != CrExceptionHelper.ApiErrorNumber.ErrNone)
                             {
                                 SetLastError(
                                     commandName,
@@ -360,7 +360,7 @@ namespace BiExcelBase.formulas
                             var maAPIError = compList.SetAccessMode(
                                 "MASTER_DATA");
 
-                            if (maAPIError != CrExceptionHelper.ApiErrorNumber.NO_ERROR)
+                            if (maAPIError != CrExceptionHelper.ApiErrorNumber.ErrNone)
                             {
                                 SetLastError(
                                     commandName,
@@ -405,7 +405,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_32, // "Data Provider {0} has not been found."; this is not the proper error code !
+                                    CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, // "Data Provider {0} has not been found."; this is not the proper error code !
                                     dpKey,
                                     "",
                                     "");
@@ -416,7 +416,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_39, // "Data Provider {0} cannot be accessed, since no associated Planning Function has been executed yet.";
+                                    CrExceptionHelper.ApiErrorNumber.ErrNoResultAvailable, // "Data Provider {0} cannot be accessed, since no associated Planning Function has been executed yet.";
                                     dpKey,
                                     "",
                                     "");
@@ -453,7 +453,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_31,
+                                    CrExceptionHelper.ApiErrorNumber.ErrDSInvalid,
                                     dpKey,
                                     "",
                                     "");
@@ -462,7 +462,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_20, 
+                                    CrExceptionHelper.ApiErrorNumber.ErrMissingParam, 
                                     "Name",
                                     "",
                                     "");
@@ -471,7 +471,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_21, 
+                                    CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, 
                                     "Name",
                                     name,
                                     "");
@@ -597,7 +597,7 @@ namespace BiExcelBase.formulas
                         {
                             var selectTypeAPIError = compList.SetSelectionType(selectType);
 
-                            if (selectTypeAPIError != CrExceptionHelper.ApiErrorNumber.NO_ERROR)
+                            if (selectTypeAPIError != CrExceptionHelper.ApiErrorNumber.ErrNone)
                             {
                                 SetLastError(
                                     commandName,
@@ -618,7 +618,7 @@ namespace BiExcelBase.formulas
                         {
                             SetLastError(
                                 commandName,
-                                CrExceptionHelper.ApiErrorNumber.EA_UDF_20,
+                                CrExceptionHelper.ApiErrorNumber.ErrMissingParam,
                                 "Selector Type",
                                 "",
                                 "");
@@ -627,7 +627,7 @@ namespace BiExcelBase.formulas
                         {
                             SetLastError(
                                 commandName,
-                                CrExceptionHelper.ApiErrorNumber.EA_UDF_21, 
+                                CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, 
                                 "Selector Type",
                                 selectorType,
                                 "");
@@ -666,7 +666,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                     commandName,
-                                    CrExceptionHelper.ApiErrorNumber.EA_UDF_41, // "Not in proper context to execute this function. This formula can only be executed on values located on same sheet on which it is executed.";
+                                    CrExceptionHelper.ApiErrorNumber.ErrActionCurrentlyNotAllowed, // "Not in proper context to execute this function. This formula can only be executed on values located on same sheet on which it is executed.";
                                     "",
                                     "",
                                     "");
@@ -687,7 +687,7 @@ namespace BiExcelBase.formulas
                             {
                                 SetLastError(
                                 commandName,
-                                CrExceptionHelper.ApiErrorNumber.EA_UDF_41, // "Not in proper context to execute this function. This formula can only be executed on values located on same sheet on which it is executed.";
+                                CrExceptionHelper.ApiErrorNumber.ErrActionCurrentlyNotAllowed, // "Not in proper context to execute this function. This formula can only be executed on values located on same sheet on which it is executed.";
                                 "",
                                 "",
                                 "");
@@ -806,7 +806,7 @@ namespace BiExcelBase.formulas
                     // restart exception helper is handed the exception.
                     SetLastError(
                         commandName,
-                        CrExceptionHelper.ApiErrorNumber.EA_UDF_2,
+                        CrExceptionHelper.ApiErrorNumber.ErrGeneral,
                         "",
                         "",
                         "");

@@ -31,11 +31,11 @@ namespace BiExcelBase.formulas
                 // no valid datasource, report an error
                 if (string.IsNullOrEmpty(dpKey))
                 {
-                    SetLastError(commandName, dramevel.ip.bi.pioneer.core.exceptions.CrExceptionHelper.ApiErrorNumber.ParameterTypeMissing, "Data Source Alias", "", "");
+                    SetLastError(commandName, dramevel.ip.bi.pioneer.core.exceptions.CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Data Source Alias", "", "");
                 }
                 else
                 {
-                    SetLastError(commandName, dramevel.ip.bi.pioneer.core.exceptions.CrExceptionHelper.ApiErrorNumber.InvalidDataProviderKey, dpKey, "", "");
+                    SetLastError(commandName, dramevel.ip.bi.pioneer.core.exceptions.CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, dpKey, "", "");
                 }
                 return false;
             }

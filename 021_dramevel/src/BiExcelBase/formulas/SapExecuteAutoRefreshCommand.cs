@@ -1,6 +1,5 @@
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.excel.formula;
 using dramevel.ip.bi.pioneer.excel.main;
 using System;
 using System.Collections.Generic;
@@ -24,7 +23,7 @@ namespace BiExcelBase.formulas
             // param 1: on/off
             if (String.IsNullOrEmpty(param1))
             {
-                SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.MissingParameter, "On/Off", "", "");
+                SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "On/Off", "", "");
                 result = false;
             }
             else
@@ -38,7 +37,7 @@ namespace BiExcelBase.formulas
                         onOff = false;
                         break;
                     default:
-                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "On/Off", param1, "");
+                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "On/Off", param1, "");
                         result = false;
                         break;
                 }
@@ -49,7 +48,7 @@ namespace BiExcelBase.formulas
             {
                 if (String.IsNullOrEmpty(param2))
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.MissingParameter, "List of Data Sources", "", "");
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "List of Data Sources", "", "");
                     result = false;
                 }
                 else
@@ -75,7 +74,7 @@ namespace BiExcelBase.formulas
                     // still succeeds for the known entries.
                     if (aliases.Count == 0)
                     {
-                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidList, param2, "", "");
+                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, param2, "", "");
                         result = false;
                     }
                 }

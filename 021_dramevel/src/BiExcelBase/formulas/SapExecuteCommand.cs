@@ -1,7 +1,6 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.excel.formula;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using System;
@@ -27,7 +26,7 @@ namespace BiExcelBase.formulas
             {
                 // Execution goes on with a null application after the error is recorded. The
                 // handlers guard against null in different ways.
-                SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.NoWorkbookWithThisPath, "", "", "");
+                SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrNoActiveApp, "", "", "");
             }
 
             // refresh the work book before executing the command
@@ -111,7 +110,7 @@ namespace BiExcelBase.formulas
             }
             else
             {
-                SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Command", commandNameParam, "");        
+                SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Command", commandNameParam, "");        
                 result = false;
             }
 
@@ -143,7 +142,7 @@ namespace BiExcelBase.formulas
                 // commandNameParam instead.
                 if (command?.Enabled == false)
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.CommandIsNotEnabled, commandNameParam, "", "");        
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrCommandNotEnabled, commandNameParam, "", "");        
                     executionResult = false;
                 }
             }

@@ -1,5 +1,4 @@
 using dramevel.ip.bi.pioneer.core.exceptions;
-using dramevel.ip.bi.pioneer.excel.formula;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using System;
@@ -20,7 +19,7 @@ namespace BiExcelBase.formulas
             Boolean result = true;
             if (String.IsNullOrEmpty(param1))
             {
-                SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.MissingParameter, "Type", "", "");
+                SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Type", "", "");
                 result = false;
                 return result;
             }
@@ -31,7 +30,7 @@ namespace BiExcelBase.formulas
                 case "contextmenu":
                     if (String.IsNullOrEmpty(param2))
                     {
-                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.MissingParameter, "ID", "", "");
+                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "ID", "", "");
                         result = false;
                         return result;
                     }
@@ -47,7 +46,7 @@ namespace BiExcelBase.formulas
                     }
                     else
                     {
-                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "ID", param2, "");
+                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "ID", param2, "");
                         result = false;
                         return result;
                     }
@@ -55,7 +54,7 @@ namespace BiExcelBase.formulas
                 case "ribbon":
                     if (String.IsNullOrEmpty(param2))
                     {
-                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.MissingParameter, "ID", "", "");
+                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "ID", "", "");
                         result = false;
                         return result;
                     }
@@ -70,7 +69,7 @@ namespace BiExcelBase.formulas
                     }
                     else
                     {
-                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "ID", param2, "");
+                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "ID", param2, "");
                         result = false;
                         return result;
                     }
@@ -78,7 +77,7 @@ namespace BiExcelBase.formulas
                 case "taskpane":
                     if (String.IsNullOrEmpty(param2))
                     {
-                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.MissingParameter, "ID", "", "");
+                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "ID", "", "");
                         result = false;
                         return result;
                     }
@@ -109,13 +108,13 @@ namespace BiExcelBase.formulas
                             AddToTaskPaneHideList(modelApplication, "TASKPANE_ALL");
                             break;
                         default:
-                            SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "ID", param2, "");
+                            SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "ID", param2, "");
                             result = false;
                             return result;
                     }
                     return result;
                 default:
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Type", param1, "");
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Type", param1, "");
                     result = false;
                     return result;
             }

@@ -21,7 +21,7 @@ namespace BiExcelBase.formulas
             // param1 is required and accepts "on" or "off" in any letter case.
             if (string.IsNullOrEmpty(param1))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.BAD_VALUE_MISSING_BUT_REQUIRED, "On/Off");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "On/Off");
                 return false;
             }
 
@@ -36,7 +36,7 @@ namespace BiExcelBase.formulas
                 trackingStart = false;
                 break;
             default:
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.BAD_VALUE_INCORRECT, "On/Off", param1);
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "On/Off", param1);
                 return false;
             }
 
@@ -44,7 +44,7 @@ namespace BiExcelBase.formulas
             // below.
             if (string.IsNullOrEmpty(param2))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.BAD_VALUE_MISSING_BUT_REQUIRED,
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam,
                              "Type of Tracking");
             }
 

@@ -32,12 +32,12 @@ namespace BiExcelBase.formulas
                 // alias empty?
                 if (string.IsNullOrEmpty(param1))
                 {
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ParameterTypeMissing, "Crosstab Alias", "", "");
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Crosstab Alias", "", "");
                 }
                 else
                 {
                     // Report: Item with specified gridAlias does not exist.
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Crosstab Alias", param1, "");
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Crosstab Alias", param1, "");
                 }
                 errorOccurred = false;
             }
@@ -46,7 +46,7 @@ namespace BiExcelBase.formulas
                 // Verify number of new lines
                 if (string.IsNullOrEmpty(param2))
                 {
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ParameterTypeMissing,
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam,
                         "Number Of New Lines",
                         "", "");
                     errorOccurred = false;
@@ -91,20 +91,20 @@ namespace BiExcelBase.formulas
                             }
                             else
                             {
-                                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidCommandType, commandNameParam, "", "");
+                                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, commandNameParam, "", "");
                                 errorOccurred = false;
                             }
                         }
                         else
                         {
                             // Wrong number of new lines.
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Number Of New Lines", param2, "");
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Number Of New Lines", param2, "");
                             errorOccurred = false;
                         }
                     }
                     else
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Number Of New Lines", param2, "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Number Of New Lines", param2, "");
                         errorOccurred = false;
                     }
                 }
@@ -113,7 +113,7 @@ namespace BiExcelBase.formulas
             {
                 // This is reached when the data source is online and new lines are not enabled on
                 // it.
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidCommandType, commandNameParam, "", "");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, commandNameParam, "", "");
                 errorOccurred = false;
             }
 

@@ -2,7 +2,6 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.excel.formula;
 using dramevel.ip.bi.pioneer.excel.main;
 using System;
 
@@ -39,11 +38,11 @@ namespace BiExcelBase.formulas
                 // InvalidParameter. Both reuse errorText as the parameter label.
                 if (String.IsNullOrEmpty(alias))
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.MissingParameter, errorText, "", "");               
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, errorText, "", "");               
                 }
                 else
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, errorText, alias, "");               
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, errorText, alias, "");               
                 }
                 result = false;
             }

@@ -49,7 +49,7 @@ namespace BiExcelBase.formulas
                         }
                         else
                         {
-                            SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.NoDataProviderWithThisAlias, param1, "", "");
+                            SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, param1, "", "");
                             result = false;
                         }
                     }
@@ -88,7 +88,7 @@ namespace BiExcelBase.formulas
                     }
                     else
                     {
-                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidList, param1, "", "");
+                        SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, param1, "", "");
                         result = false;
                     }
                 }

@@ -36,11 +36,11 @@ namespace BiExcelBase.formulas
                     // report missing params
                     if (string.IsNullOrEmpty(param1))
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ParameterTypeMissing, "Event", "", "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Event", "", "");
                     }
                     else if (string.IsNullOrEmpty(param2))
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ParameterTypeMissing, "Name", "", "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Name", "", "");
                     }
                     retValue = false;
                 }
@@ -56,7 +56,7 @@ namespace BiExcelBase.formulas
                 }
                 else
                 {
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ParameterTypeMissing, "Event", "", "");
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Event", "", "");
                     retValue = false;
                 }
             }

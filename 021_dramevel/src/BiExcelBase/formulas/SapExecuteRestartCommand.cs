@@ -46,7 +46,7 @@ namespace BiExcelBase.formulas
                 }
                 else
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidList, param, "", "");
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, param, "", "");
                     result = false;
                 }
             }

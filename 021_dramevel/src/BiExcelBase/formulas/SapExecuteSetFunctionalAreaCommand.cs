@@ -21,7 +21,7 @@ namespace BiExcelBase.formulas
             }
             else
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ParameterTypeMissing, "FunctionalArea", "", "");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "FunctionalArea", "", "");
                 errorOccurred = false;
             }
 

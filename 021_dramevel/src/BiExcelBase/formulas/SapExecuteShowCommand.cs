@@ -20,14 +20,14 @@ namespace BiExcelBase.formulas
             if (string.IsNullOrEmpty(param1))
             {
                 // Type is missing!
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ParameterTypeMissing, "Type", "", "");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Type", "", "");
                 return false;
             }
 
             if (string.IsNullOrEmpty(param2))
             {
                 // Id is missing!
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ParameterTypeMissing,"ID", "", "");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam,"ID", "", "");
                 return false;
             }
 
@@ -42,7 +42,7 @@ namespace BiExcelBase.formulas
                     {
                         if (!param2.ToLowerInvariant().Equals("default"))
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue,"ID", param2, "");
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam,"ID", param2, "");
                             returnValue = false;
                         }
                         else
@@ -59,7 +59,7 @@ namespace BiExcelBase.formulas
                     {
                         if (!param2.ToLowerInvariant().Equals("default"))
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "ID", param2, "");
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "ID", param2, "");
                             returnValue = false;
                         }
                         else
@@ -89,7 +89,7 @@ namespace BiExcelBase.formulas
             {
                 if (!param2.ToLowerInvariant().Equals("default"))
                 {
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "ID", param2, "");
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "ID", param2, "");
                     returnValue = false;
                 }
                 else
@@ -107,7 +107,7 @@ namespace BiExcelBase.formulas
             }
             else if (!param1.ToLowerInvariant().Equals("contextmenu") && !param1.ToLowerInvariant().Equals("ribbon"))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Type", param1, "");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Type", param1, "");
                 returnValue = false;
             }
 

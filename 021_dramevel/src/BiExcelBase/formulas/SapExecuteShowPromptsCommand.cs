@@ -40,12 +40,12 @@ namespace BiExcelBase.formulas
                 }
                 if (!connectedDpFound)
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.NoDataSource, "", "", "");
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, "", "", "");
                     result = false;
                 }
                 else if (!EaSession.Instance.ActiveWbApplication.VariableContainer.VariableScreenPossible())
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.NoPromptUi, "", "", "");
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrActionCurrentlyNotAllowed, "", "", "");
                     result = false;
                 }
                 else
@@ -62,22 +62,22 @@ namespace BiExcelBase.formulas
                 {
                     // CreateShowVariableDialogCommand tries to check this and will show a popup; we already check this beforehand and return an error;
                     // therefore, this check is rather a safety net to not cause stuck dialogs 
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidPromptConfiguration, "", "", "");
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "", "", "");
                     result = false;
                 }
                 else if (dp == null)
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.NoDataProviderWithThisAlias, param1, "", "");
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, param1, "", "");
                     result = false;
                 }
                 else if (!dp.IsReady())
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.NoDataSource, "", "", "");
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, "", "", "");
                     result = false;
                 }
                 else if (!EaSession.Instance.ActiveWbApplication.VariableContainer.VariableScreenPossible(dp))
                 {
-                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.NoPromptUi, "", "", "");
+                    SapVbaBase.SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrActionCurrentlyNotAllowed, "", "", "");
                     result = false;
                 }
                 else

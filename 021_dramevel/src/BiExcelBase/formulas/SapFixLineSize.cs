@@ -23,7 +23,7 @@ namespace BiExcelBase.formulas {
 			// reported even when the alias is also wrong.
 			if (size < 0 || size > 999)
 			{
-				SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.IllegalArgument, "Size", size.ToString());
+				SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Size", size.ToString());
 				return string.Empty;
 			}
 
@@ -35,9 +35,9 @@ namespace BiExcelBase.formulas {
 				// An empty alias is reported as a missing argument, and a non-empty alias that
 				// matches nothing as a missing object.
 				if (string.IsNullOrEmpty(dpKey))
-					SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.MissingMandatoryArgument, "Data Source Alias");
+					SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Data Source Alias");
 				else
-					SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Is_Missing, dpKey);
+					SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, dpKey);
 				return string.Empty;
 			}
 
@@ -47,7 +47,7 @@ namespace BiExcelBase.formulas {
 			// data source that cannot be written.
 			if (queryView == null)
 			{
-				SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ObjectNotWriteable, "Data Source");
+				SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrNoChangingAllowed, "Data Source");
 				return string.Empty;
 			}
 
@@ -58,7 +58,7 @@ namespace BiExcelBase.formulas {
 			ITableDesignOperationAddLine newline = tdsManager.getOperations().getOperationByName(virtualLineRule) as ITableDesignOperationAddLine;
 			if (newline == null)
 			{
-				SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.IllegalArgument, "NewLineId", virtualLineRule);
+				SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "NewLineId", virtualLineRule);
 				return string.Empty;
 			}
 
@@ -69,7 +69,7 @@ namespace BiExcelBase.formulas {
 				// empty name skips this check and is passed on to the command unchanged.
 				if (tdsManager.getOperations().isOperationNameAssigned(sizeRuleName))
 				{
-					SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.IllegalArgument, "SizeRuleName", sizeRuleName);
+					SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "SizeRuleName", sizeRuleName);
 					return string.Empty;
 				}
 			}
@@ -111,7 +111,7 @@ namespace BiExcelBase.formulas {
 
 			// Reached when cloning fails, execution fails or no rule name comes back; the macro
 			// gets an empty string.
-			SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ObjectNotWriteable, "Could not create operation");
+			SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrNoChangingAllowed, "Could not create operation");
 			return string.Empty;
 		}
 	}

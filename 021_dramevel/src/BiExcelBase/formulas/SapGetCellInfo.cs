@@ -95,7 +95,7 @@ namespace BiExcelBase.formulas
 
 			if (cxt == null || cxt.FirstView == null || cxt.FirstView.ModelObject is EaEmpty)
 			{
-				SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.SelectionEmpty);
+				SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidCellRef);
 				retValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrRef);
 			}
 			else
@@ -142,9 +142,9 @@ namespace BiExcelBase.formulas
 				else
 				{
 					if (string.IsNullOrEmpty(property))
-						SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.MissingMandatoryArgument, "Property");
+						SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Property");
 					else
-						SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.IllegalArgument, "Property", property);
+						SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Property", property);
 					retValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
 				}
 
@@ -152,7 +152,7 @@ namespace BiExcelBase.formulas
 				// it is reported as an empty selection.
 				if (retValue == null)
 				{
-					SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.SelectionEmpty);
+					SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidCellRef);
 					retValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrRef);
 				}
 			}

@@ -1,4 +1,4 @@
-using dramevel.ip.bi.pioneer.excel.formula;
+using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.main;
 using System.Collections.Generic;
 

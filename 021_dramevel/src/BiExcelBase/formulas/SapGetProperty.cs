@@ -2,14 +2,8 @@ using System;
 using System.Collections.Generic;
 
 using dramevel.ip.bi.bics;
-using dramevel.ip.bi.bics.analytic;
-using dramevel.ip.bi.bics.application;
-using dramevel.ip.bi.bics.application.triggers;
 using dramevel.ip.bi.formulas;
-using dramevel.ip.bi.formulas.rpn;
-using CofInterfaces.CalculationEngine;
 
-using dramevel.ip.bi.pioneer.core.datatransfer;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
@@ -19,17 +13,13 @@ using dramevel.ip.bi.pioneer.excel.commands;
 using dramevel.ip.bi.pioneer.excel.commands.tabledesign;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.services;
-using dramevel.ip.bi.pioneer.excel.datatransfer;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.datatransfer;
 using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.services;
 using dramevel.ip.bi.pioneer.common.utils;
 using crEx = dramevel.ip.bi.pioneer.core.exceptions.CrExceptionHelper.ApiErrorNumber;
 
@@ -93,11 +83,11 @@ namespace BiExcelBase.formulas
                         {
                             // An empty alias is reported as a missing parameter rather than an
                             // unknown data source, so the caller can tell the two apart.
-                            SetLastError(commandName, crEx.IncompleteParameters, "Data Source Alias");
+                            SetLastError(commandName, crEx.ErrMissingParam, "Data Source Alias");
                         }
                         else
                         {
-                            SetLastError(commandName, crEx.DataSourceNotExisting, param1);
+                            SetLastError(commandName, crEx.ErrDSInvalid, param1);
                         }
                         
                         return new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
@@ -161,7 +151,7 @@ namespace BiExcelBase.formulas
                         ICrDataProvider dp = app?.DataProviderManager.GetDataProvider(param1);
                         if (dp == null || (dp.DataSourceInfo != null && dp.DataSourceInfo.Type == "Filter"))
                         {
-                            SetLastError(commandName, crEx.DataSourceNotExisting, param1);
+                            SetLastError(commandName, crEx.ErrDSInvalid, param1);
                             return new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
                         }
                         // Per data source, auto-refresh is reported as the inverse of the
@@ -205,11 +195,11 @@ namespace BiExcelBase.formulas
                         // Set last error
                         if (string.IsNullOrEmpty(param1))
                         {
-                            SetLastError(commandName, crEx.IncompleteParameters, "Data Source Alias");
+                            SetLastError(commandName, crEx.ErrMissingParam, "Data Source Alias");
                         }
                         else
                         {
-                            SetLastError(commandName, crEx.DataSourceNotExisting, param1);
+                            SetLastError(commandName, crEx.ErrDSInvalid, param1);
                         }
 
                         return new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
@@ -325,13 +315,13 @@ namespace BiExcelBase.formulas
                     // Set last error
                     if (string.IsNullOrEmpty(param1))
                     {
-                        SetLastError(commandName, crEx.IncompleteParameters, "Crosstab Alias");
+                        SetLastError(commandName, crEx.ErrMissingParam, "Crosstab Alias");
                     }
                     else
                     {
                         // An unknown crosstab alias is reported with the same
                         // DataSourceNotExisting code that data sources use.
-                        SetLastError(commandName, crEx.DataSourceNotExisting, param1);
+                        SetLastError(commandName, crEx.ErrDSInvalid, param1);
                     }
                     return new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
                 }
@@ -343,11 +333,11 @@ namespace BiExcelBase.formulas
                     // Set last error
                     if (string.IsNullOrEmpty(propertyName))
                     {
-                        SetLastError(commandName, crEx.IncompleteParameters, "Property");
+                        SetLastError(commandName, crEx.ErrMissingParam, "Property");
                     }
                     else
                     {
-                        SetLastError(commandName, crEx.InvalidParameterValue, "Property", propertyName);
+                        SetLastError(commandName, crEx.ErrInvalidParam, "Property", propertyName);
                     }
                     // An unknown property gives #VALUE!, whereas a missing object gives #N/A.
                     result = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
@@ -357,7 +347,7 @@ namespace BiExcelBase.formulas
             {                
                 // The error is recorded before the restart exception is thrown, so LastError can
                 // still report it afterwards. Nothing after the throw assigns result.
-                SetLastError(commandName, crEx.RestartPlease);                
+                SetLastError(commandName, crEx.ErrGeneralRestart);                
                 CrSession.Instance.ExceptionHelper.ThrowRestartException(e);
             }
 

@@ -1,113 +1,31 @@
 using System.Windows;
 
 using dramevel.ip.bi.bics;
-using dramevel.ip.bi.bics.analytic;
-using dramevel.ip.bi.bics.analytic.axis;
-using dramevel.ip.bi.bics.analytic.axis.layoutitems;
-using dramevel.ip.bi.bics.analytic.cell;
-using dramevel.ip.bi.bics.analytic.chart;
-using dramevel.ip.bi.bics.analytic.chart.axis;
-using dramevel.ip.bi.bics.analytic.chart.axis.fooitem;
-using dramevel.ip.bi.bics.analytic.chart.axis.item;
-using dramevel.ip.bi.bics.analytic.chart.axis.labels;
-using dramevel.ip.bi.bics.analytic.contiditem;
-using dramevel.ip.bi.bics.analytic.dataarea;
-using dramevel.ip.bi.bics.analytic.dataarea.datacell;
-using dramevel.ip.bi.bics.analytic.dataarea.datacell.datacellitems;
-using dramevel.ip.bi.bics.containers;
-using dramevel.ip.bi.bics.databinding;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.analytic.axis;
-using dramevel.ip.bi.bics.analytic.cell;
-using dramevel.ip.bi.bics.analytic.chart;
-using dramevel.ip.bi.bics.analytic.chart.axis;
-using dramevel.ip.bi.bics.analytic.chart.axis.item;
-using dramevel.ip.bi.bics.analytic.contiditem;
-using dramevel.ip.bi.bics.analytic.dataarea;
-using dramevel.ip.bi.bics.analytic.dataarea.datacell;
-using dramevel.ip.bi.bics.analytic.dataarea.datacell.datacellitems;
-using dramevel.ip.bi.bics.analytic.structureitem;
-using dramevel.ip.bi.bics.containers;
-using dramevel.ip.bi.bics.generation;
-using dramevel.ip.bi.bics.mdd.metadata;
-using dramevel.ip.bi.bics.usersourceitem;
-using dramevel.ip.bi.common.connectivity.usersources;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
-using dramevel.ip.bi.pioneer.common.connectivity.httpconn;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.datatransfer;
 using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.services;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.datatransfer;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.cell;
-using dramevel.ip.bi.pioneer.core.models.datacommunication;
-using dramevel.ip.bi.pioneer.core.models.datacommunication.planningcommand;
-using dramevel.ip.bi.pioneer.core.models.datacommunication.workstatus;
-using dramevel.ip.bi.pioneer.core.models.documenttemplate;
 using dramevel.ip.bi.pioneer.core.models.items;
-using dramevel.ip.bi.pioneer.core.models.items.properties;
-using dramevel.ip.bi.pioneer.core.models.rma;
-using dramevel.ip.bi.pioneer.core.models.value;
-using dramevel.ip.bi.pioneer.core.models.variables;
-using dramevel.ip.bi.pioneer.core.models.variables.metadataProxy;
 using dramevel.ip.bi.pioneer.core.models.tabledesign;
-using dramevel.ip.bi.pioneer.core.models.text;
-using dramevel.ip.bi.pioneer.core.models.tks;
-using dramevel.ip.bi.pioneer.core.planning.models;
 using dramevel.ip.bi.pioneer.core.services;
-using dramevel.ip.bi.pioneer.core.services.rma;
-using dramevel.ip.bi.pioneer.core.services.rma.ac;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.trackingModel.layoutReconstruction;
 
 using dramevel.ip.bi.pioneer.excel.commands;
 using dramevel.ip.bi.pioneer.excel.commands.tabledesign;
-using dramevel.ip.bi.pioneer.excel.commandservices;
-using dramevel.ip.bi.pioneer.excel.constants;
-using dramevel.ip.bi.pioneer.excel.datatransfer;
-using dramevel.ip.bi.pioneer.excel.helper;
-using dramevel.ip.bi.pioneer.excel.IO;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.models.MQS.ConceptNodes.DataModel.ConsistencyChecker;
-using dramevel.ip.bi.pioneer.excel.services;
-using dramevel.ip.bi.pioneer.excel.ui;
-using dramevel.ip.bi.pioneer.excel.ui.utils;
-using dramevel.ip.bi.pioneer.excel.ui.views;
-using dramevel.ip.bi.pioneer.excel.ui.views.savingmanager.taskpane;
-using dramevel.ip.bi.pioneer.excel.ui.commandBinding;
-using dramevel.ip.bi.pioneer.excel.ui.models;
-using dramevel.ip.bi.pioneer.excel.ui.modes;
 using dramevel.ip.bi.pioneer.excel.utils;
-using dramevel.ip.bi.pioneer.excel.xliff.conversion.models;
-using dramevel.ip.bi.pioneer.excel.xliff.conversion.services;
-using dramevel.ip.bi.pioneer.excel.xliff.conversion.xliff;
-using dramevel.ip.bi.pioneer.excel.xliff.conversion.conversionresult;
-using dramevel.ip.bi.pioneer.excel.xliff.conversion.definitionconverter;
-using dramevel.ip.bi.pioneer.excel.xliff.conversion.exception;
 
-using dramevel.ip.bi.pioneer.common.datatransfer;
-using dramevel.ip.bi.pioneer.common.mdal.core_vocabulary;
-using dramevel.ip.bi.pioneer.common.models.mdalHelper;
-using dramevel.ip.bi.pioneer.core.datatransfer.parser;
-using dramevel.ip.bi.pioneer.core.datatransfer.utils;
-using dramevel.ip.bi.pioneer.core.models.mdal;
-using dramevel.ip.bi.pioneer.core.models.mdal.core_vocabulary;
-using dramevel.ip.bi.pioneer.core.services.mdalHelper;
-using dramevel.ip.bi.pioneer.excel.documentmodel;
-using dramevel.ip.bi.pioneer.excel.ui.views.savingmanager;
-using dramevel.ip.bi.pioneer.core.models.layoutLayers;
 using static dramevel.ip.bi.pioneer.common.Logging.CoLogger;
-using dramevel.ip.bi.pioneer.common.mdal.abap_selection_export;
 using crEx = dramevel.ip.bi.pioneer.core.exceptions.CrExceptionHelper.ApiErrorNumber;
 
 namespace BiExcelBase.formulas
@@ -128,11 +46,11 @@ namespace BiExcelBase.formulas
             {
                 if (string.IsNullOrEmpty(dpKey))
                 {
-                    SetLastError(commandName, crEx.IncompleteParameters, "Data Source Alias" );
+                    SetLastError(commandName, crEx.ErrMissingParam, "Data Source Alias" );
                 }
                 else
                 {
-                    SetLastError(commandName, crEx.DataSourceNotExisting, dpKey );
+                    SetLastError(commandName, crEx.ErrDSInvalid, dpKey );
                 }
 
                 // The method exits before any context is built, so no callback is started for a
@@ -147,7 +65,7 @@ namespace BiExcelBase.formulas
             // to refuse it, and its error would replace the one just set.
             if (bqw == null)
             {                
-                SetLastError(commandName, crEx.UnknownParameter, "Data Source");
+                SetLastError(commandName, crEx.ErrInvalidParam, "Data Source");
             }
             else
             {                
@@ -192,7 +110,7 @@ namespace BiExcelBase.formulas
                 }
                 else
                 {             
-                    SetLastError(commandName, crEx.UnknownParameter);
+                    SetLastError(commandName, crEx.ErrInvalidParam);
                 }
             }
             else

@@ -45,11 +45,11 @@ namespace BiExcelBase.formulas
                 {
                     if (string.IsNullOrEmpty(dpKey))
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Data Source Alias", "", "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Data Source Alias", "", "");
                     }
                     else
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.DataProviderNotFound, dpKey, "", "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, dpKey, "", "");
                     }
                     return false;
                 }
@@ -78,11 +78,11 @@ namespace BiExcelBase.formulas
                 {
                     if (string.IsNullOrEmpty(dimensionKey))
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Dimension Key", "", "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension Key", "", "");
                     }
                     else
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Dimension Key", dimensionKey, "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension Key", dimensionKey, "");
                     }
                     return false;
                 }
@@ -157,7 +157,7 @@ namespace BiExcelBase.formulas
             {
                 // ThrowRestartException runs after the last error is set; result is set to false
                 // only if that call returns.
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Unclassified, "", "", "");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral, "", "", "");
                 CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                 result = false;
             }
@@ -223,7 +223,7 @@ namespace BiExcelBase.formulas
             IUnmodifiableList characteristicsOnAxis = null;
 
             targetModelObject = null;
-            pastePosition = CoePastePosition.None;
+            pastePosition = CoePastePosition.No;
 
             // Check axis
             switch (targetAxis.ToUpperInvariant())
@@ -238,7 +238,7 @@ namespace BiExcelBase.formulas
                     axis = dataProvider.CrQueryView.GetAxis(CrQvAxis.AxisEnum.FILTER);
                     break;
                 default:
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Position By", targetAxis, "");
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Position By", targetAxis, "");
                     return false;
             }
 
@@ -257,17 +257,17 @@ namespace BiExcelBase.formulas
                 if (myIndex == 0)
                 {
                     targetModelObject = axis;
-                    pastePosition = CoePastePosition.Into;
+                    pastePosition = CoePastePosition.OnElement;
                 }
                 else
                 {
                     if (string.IsNullOrEmpty(index))
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Identifier", "", "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Identifier", "", "");
                     }
                     else
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Identifier", index, "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Identifier", index, "");
                     }
                     return false;
                 }
@@ -279,11 +279,11 @@ namespace BiExcelBase.formulas
                 {
                     if (string.IsNullOrEmpty(index))
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Identifier", "", "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Identifier", "", "");
                     }
                     else
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Identifier", index, "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Identifier", index, "");
                     }
                     return false;
                 }
@@ -322,15 +322,15 @@ namespace BiExcelBase.formulas
             targetModelObject = dataProvider.CrQueryView.GetCharacteristic(targetDimension);
             if (targetModelObject == null)
             {
-                pastePosition = CoePastePosition.None;
+                pastePosition = CoePastePosition.No;
 
                 if (string.IsNullOrEmpty(targetDimension))
                 {
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Identifier", "", "");
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Identifier", "", "");
                 }
                 else
                 {
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Identifier", targetDimension, "");
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Identifier", targetDimension, "");
                 }
                 return false;
             }
@@ -346,18 +346,18 @@ namespace BiExcelBase.formulas
                     break;
                 case "SWAP":
                     // SWAP is carried out as a paste into the target dimension.
-                    pastePosition = CoePastePosition.Into;
+                    pastePosition = CoePastePosition.OnElement;
                     break;
                 default:
-                    pastePosition = CoePastePosition.None;
+                    pastePosition = CoePastePosition.No;
 
                     if (string.IsNullOrEmpty(positionBy))
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Position By", "", "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Position By", "", "");
                     }
                     else
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Position By", positionBy, "");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Position By", positionBy, "");
                     }
                     return false;
             }

@@ -82,7 +82,7 @@ namespace BiExcelBase.formulas
                     result = cmdLaunch.ExecutionResult;
                     if (!result)
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.DocumentLaunchFailed);
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                     }
                 }
                 else
@@ -148,7 +148,7 @@ namespace BiExcelBase.formulas
                     {
                         case 0:
                             CoLogger.Write("EaExcelFunctions.DetermineTargetPlatformConnection: workbook does not contain connections", CoLogger.Severity.Warning);
-                            SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.DocumentLaunchFailed);
+                            SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             break;
                         case 1:
                             systemInfo = connList[0];
@@ -166,7 +166,7 @@ namespace BiExcelBase.formulas
                                         // Any local connection among several makes the choice
                                         // ambiguous, so the caller must pass an alias.
                                         systemInfo = null;
-                                        SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.InvalidParameter,
+                                        SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam,
                                             "Data Source Alias");
                                         break;
                                     }
@@ -178,7 +178,7 @@ namespace BiExcelBase.formulas
                 }
                 else
                 {
-                    SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.DocumentLaunchFailed);
+                    SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                 }
             }
 
@@ -211,11 +211,11 @@ namespace BiExcelBase.formulas
 
                     if (string.IsNullOrEmpty(connectionAlias))
                     {
-                        SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Data Source Alias");
+                        SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Data Source Alias");
                     }
                     else
                     {
-                        SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Data Source Alias", connectionAlias);
+                        SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Data Source Alias", connectionAlias);
                     }
                 }
             }
@@ -260,7 +260,7 @@ namespace BiExcelBase.formulas
                         if (splitVariable.Count > 2)
                         {
                             // since promptvalue itself may contain a ;, we can't resolve it with such a formatting
-                            SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.InvalidVariableFormat);
+                            SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                             throw new ArgumentException(datasourceAndNameAndValue);
                         }
 
@@ -330,7 +330,7 @@ namespace BiExcelBase.formulas
                 }
                 else
                 {
-                    CoLogger.Write("EaExcelFunctions.ParseVariables: odd variable arguments passed, handling last value as empty string", CoLogger.Severity.Info);
+                    CoLogger.Write("EaExcelFunctions.ParseVariables: odd variable arguments passed, handling last value as empty string", CoLogger.Severity.Information);
                 }
 
                 string dataSource, name;
@@ -368,7 +368,7 @@ namespace BiExcelBase.formulas
 
             if (string.IsNullOrEmpty(dataSourceAndName))
             {
-                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Variable Name");
+                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Variable Name");
                 return false;
             }
 
@@ -386,7 +386,7 @@ namespace BiExcelBase.formulas
                 int endIndex = dataSourceAndName.IndexOf("]", StringComparison.Ordinal);
                 if (endIndex < 0)
                 {
-                    SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.DataProviderNotFound, "Data Source", dataSourceAndName);
+                    SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, "Data Source", dataSourceAndName);
                     return false;
                 }
 
@@ -396,7 +396,7 @@ namespace BiExcelBase.formulas
 
                 if (string.IsNullOrEmpty(name))
                 {
-                    SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Variable Name");
+                    SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Variable Name");
                     return false;
                 }
             }

@@ -25,12 +25,12 @@ namespace BiExcelBase.formulas
                 if (string.IsNullOrEmpty(dpKey))
                 {
                     SetLastError(commandName,
-                        CrExceptionHelper.ApiErrorNumber.API_SYNTAX_ERROR, "Data Source Alias");
+                        CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Data Source Alias");
                 }
                 else
                 {
                     SetLastError(commandName,
-                        CrExceptionHelper.ApiErrorNumber.API_DP_DOESNT_EXIST, dpKey);
+                        CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, dpKey);
                 }
 
                 return string.Empty;
@@ -40,7 +40,7 @@ namespace BiExcelBase.formulas
             // data provider without one cannot take a formatting rule.
             if (!(dataProvider.CrQueryView.BicsObject is dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_INTERNAL_ERROR,
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral,
                     "Query View is not available ");
                 return string.Empty;
             }
@@ -50,7 +50,7 @@ namespace BiExcelBase.formulas
                 .getTableDesignManager();
             if (null == tdMan)
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_INTERNAL_ERROR,
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral,
                     "Table design manager is not available");
                 return string.Empty;
             }
@@ -63,7 +63,7 @@ namespace BiExcelBase.formulas
             }
             else if (tdMan.getOperations().isOperationNameAssigned(ruleId))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_OBJECT_DOESNT_EXIST, "RuleName",
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "RuleName",
                     ruleId);
                 return string.Empty;
             }
@@ -71,14 +71,14 @@ namespace BiExcelBase.formulas
             //parse parameters style
             if (string.IsNullOrEmpty(style))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_SYNTAX_ERROR, "Style");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Style");
                 return string.Empty;
             }
             dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle cellStyle =
                 EaCommandTdFormatNew.GetCellStyle(tdMan, style, false);
             if (cellStyle == null)
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_OBJECT_DOESNT_EXIST, "Style", style);
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Style", style);
                 return string.Empty;
             }
 
@@ -142,7 +142,7 @@ namespace BiExcelBase.formulas
 
             if (newFormatOperation == null)
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_UNKNOWN_ERROR, "Could not create operation");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral, "Could not create operation");
                 return string.Empty;
             }
 

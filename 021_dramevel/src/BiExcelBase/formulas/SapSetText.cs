@@ -10,8 +10,6 @@ using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.excel.views.viewmanager;
-using dramevel.ip.bi.pioneer.common.utils.comparer;
 
 namespace BiExcelBase.formulas
 {
@@ -30,12 +28,12 @@ namespace BiExcelBase.formulas
                 if (string.IsNullOrEmpty(dpKey))
                 {
                     SetLastError(commandName,
-                        CrExceptionHelper.ApiErrorNumber.API_SYNTAX_ERROR, "Data Source Alias");
+                        CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Data Source Alias");
                 }
                 else
                 {
                     SetLastError(commandName,
-                        CrExceptionHelper.ApiErrorNumber.API_DP_DOESNT_EXIST, dpKey);
+                        CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, dpKey);
                 }
 
                 return string.Empty;
@@ -43,7 +41,7 @@ namespace BiExcelBase.formulas
 
             if (!(dataProvider.CrQueryView.BicsObject is dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_INTERNAL_ERROR,
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral,
                     "Query View is not available ");
                 return string.Empty;
             }
@@ -53,7 +51,7 @@ namespace BiExcelBase.formulas
                 .getTableDesignManager();
             if (null == tdMan)
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_INTERNAL_ERROR,
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral,
                     "Table design manager is not available");
                 return string.Empty;
             }
@@ -61,14 +59,14 @@ namespace BiExcelBase.formulas
             //check if RuleName is provided
             if (!string.IsNullOrEmpty(ruleId) && tdMan.getOperations().isOperationNameAssigned(ruleId))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_OBJECT_DOESNT_EXIST, "RuleName",
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "RuleName",
                     ruleId);
                 return String.Empty;
             }
 
             if (string.IsNullOrEmpty(text))
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_SYNTAX_ERROR, "Text");
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Text");
                 return string.Empty;
             }
             
@@ -112,10 +110,10 @@ namespace BiExcelBase.formulas
                         return cmd.OperationName;
                     }
                     else
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_INTERNAL_ERROR, string.Empty);
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral, string.Empty);
                 }
                 else
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.API_UNKNOWN_ERROR, "Unknown command");
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral, "Unknown command");
             }
             else
                 SetLastError(commandName, context.LastErrorNumber, context.LastIncorrectParameterName,

@@ -223,7 +223,7 @@ namespace BiExcelBase.utils
                     {
                         notificationID = 103051;
                         messengerMessage = new CoMessengerConfig();
-                        messengerMessage.Severity = CoeMessageType.ERROR;
+                        messengerMessage.Severity = CoeMessageType.Error;
                         messengerMessage.NotificationID = notificationID;
                         messengerMessage.Var1 = qvCharacteristic.getText();
                         EaSession.Instance.Messenger.Add(messengerMessage, null);
@@ -232,7 +232,7 @@ namespace BiExcelBase.utils
                     { //not resolvable member
                         notificationID = 103052;
                         messengerMessage = new CoMessengerConfig();
-                        messengerMessage.Severity = CoeMessageType.ERROR;
+                        messengerMessage.Severity = CoeMessageType.Error;
                         messengerMessage.NotificationID = notificationID;
                         messengerMessage.Var1 = qvCharacteristic.getText();
                         EaSession.Instance.Messenger.Add(messengerMessage, null);

@@ -189,7 +189,7 @@ namespace BiExcelBase.xllocal
                 String lFromCell = null;
                 bool execStaticIf = false;
                 bool isTmpStLitKeep = false;
-                for (IToken lTmpToken = lLexerCells.NextToken(); lTmpToken.Type != Token.EOF; lTmpToken = lLexerCells.NextToken())
+                for (IToken lTmpToken = lLexerCells.NextToken(); lTmpToken.Type != CharStreamConstants.EndOfFile; lTmpToken = lLexerCells.NextToken())
                 {
                     // Token types 12, 13 and 9 mark a cell-like operand; it is held in lFromCell
                     // until the next token shows whether it begins a range (followed by ':') or
@@ -294,7 +294,7 @@ namespace BiExcelBase.xllocal
                                 {
                                     iContextMembers.AddRange(CreateContextMemberBlackList(
                                         lFormulaSemanticPoint,
-                                        ((TdSemanticPoint)lFormulaSemanticPoint).getContext().getContextElements(),
+                                        ((dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticPoint)lFormulaSemanticPoint).getContext().getContextElements(),
                                         mTableDesignManager.getQueryView()));
                                 }
                                 lFormula += CreateBicsPointVariable(lCurrentCell, iContextMembers);
@@ -364,7 +364,7 @@ namespace BiExcelBase.xllocal
                         {
                             iContextMembers.AddRange(CreateContextMemberBlackList(
                                 formulaDataPoint,
-                                ((TdSemanticPoint)formulaDataPoint).getContext().getContextElements(),
+                                ((dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticPoint)formulaDataPoint).getContext().getContextElements(),
                                 mTableDesignManager.getQueryView()));
                         }
                         lFormula += CreateBicsPointVariable(lCurrentCell, iContextMembers);
@@ -478,13 +478,13 @@ namespace BiExcelBase.xllocal
         private void NotifyInvalidRangeDefinition()
         {
             int lMessageId = 118001;
-            CoMessengerConfig lMessengerConfig = new CoMessengerConfig(CoeMessageType.ERROR, lMessageId);
+            CoMessengerConfig lMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, lMessageId);
             CnSession.Instance.Messenger.Add(lMessengerConfig);
         }
 
         void NotifyInvalidPlaningRangeDefinition()
         {
-            CoMessengerConfig lMessengerConfig = new CoMessengerConfig(CoeMessageType.ERROR, 
+            CoMessengerConfig lMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, 
                 CoLanguageOptions.GetLocalizedText(key: "msg.TD.Formula.PlanRange", defaultValue: "Invalid range definition. Formulas with Ranges can't be created for input-enabled data cells. A refresh will clear this formula."));
             CnSession.Instance.Messenger.Add(lMessengerConfig);
         }
@@ -585,7 +585,7 @@ namespace BiExcelBase.xllocal
                     presentation = presentations.get(tupleElementCell.GridColumn) as Presentation;
                     CoLogger.Write($"The null presentation was set to cell {tupleElementCell.Text}[{tupleElementCell.GridColumn}, {tupleElementCell.GridRow}]. Now presentation" +
                         $"is retrieved as [{presentation}] for this cell based on characteristic."
-                        , CoLogger.Severity.DEBUG);
+                        , CoLogger.Severity.Verbose);
                 }
             }
 
@@ -593,7 +593,7 @@ namespace BiExcelBase.xllocal
             {
                 CoLogger.Write($"The presentation of cell {tupleElementCell.Text}[{tupleElementCell.GridColumn}, {tupleElementCell.GridRow}] could not be obtained. " +
                     "This will result in null reference exception, during Td formula creation based on this cell value as reference."
-                    , CoLogger.Severity.ERROR);
+                    , CoLogger.Severity.Error);
             }
 
             return presentation;

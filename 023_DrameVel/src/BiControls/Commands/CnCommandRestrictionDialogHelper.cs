@@ -1,5 +1,4 @@
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.commands.infrastructure;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.common.utils;
 using System;
@@ -13,6 +12,8 @@ namespace BiControls.Commands
     [Serializable()]
     public class CnCommandRestrictionDialogHelper : CoCommandBase
     {
+        public const string CommandName = "dramevel.ip.bi.pioneer.controls.command.RestrictionEditorHelperCommand";
+
         /// <summary>
         /// Starts as Undefined, the first enum value, until a caller sets Action.
         /// </summary>
@@ -61,7 +62,7 @@ namespace BiControls.Commands
         {
             string text = "CommandRestrictionDialogHelper";
             // Icon id 0 is used here, whereas the rename command passes -1.
-            Init("dramevel.ip.bi.pioneer.controls.command.RestrictionEditorHelperCommand", 0, text);   // RestrictionEditorHelperCommand
+            Init(CommandName, 0, text);   // RestrictionEditorHelperCommand
             IsContextDependent = false;
             // Messages already queued are kept when this command runs, so running this helper does
             // not discard messages from the change it records.

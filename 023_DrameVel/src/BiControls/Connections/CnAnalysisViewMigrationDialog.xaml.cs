@@ -172,15 +172,15 @@ namespace BiControls.Connections
             // is shown in the console only and not written to the application log.
             if (iLevel == CrAnalysisViewMigration.LogMessageLevel.ERROR)
                 {
-                CoLogger.Write(iMessage, CoLogger.Severity.ERROR);
+                CoLogger.Write(iMessage, CoLogger.Severity.Error);
                 }
             else if (iLevel == CrAnalysisViewMigration.LogMessageLevel.INFO)
                 {
-                CoLogger.Write(iMessage, CoLogger.Severity.DEBUG);
+                CoLogger.Write(iMessage, CoLogger.Severity.Verbose);
                 }
             if (iLevel == CrAnalysisViewMigration.LogMessageLevel.SUCCESS)
                 {
-                CoLogger.Write(iMessage, CoLogger.Severity.DEBUG);
+                CoLogger.Write(iMessage, CoLogger.Severity.Verbose);
                 }
             }
 

@@ -6,13 +6,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
-using dramevel.ip.bi.contrib.common.uicommon.controls.menu.model;
-using dramevel.ip.bi.pioneer.bean.di;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.model.queryview;
-using ITdNdSelector = dramevel.ip.bi.bicsmodules.tabledesign.module.grid.selection.ITdNdSelector;
-using NdSelectorContext = dramevel.ip.bi.bicsmodules.tabledesign.module.grid.selection.NdSelectorContext;
-using TdResultStructureVisibility = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdResultStructureVisibility;
 using QvCharacteristic = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.QvCharacteristic;
 
 namespace BiControls.Models

@@ -52,7 +52,7 @@ namespace BiControls.SystemReplacement
         {
             // olapConnections is always assigned, so callers get an empty list rather than null
             // whenever this returns false.
-            CoLogger.Write("SYS_REP: Initialize BIP SystemInfo for system replacement.", CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+            CoLogger.Write("SYS_REP: Initialize BIP SystemInfo for system replacement.", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
             olapConnections = new List<ICrOlapConnectionInfoObjectWrap>();
 
             try
@@ -80,13 +80,13 @@ namespace BiControls.SystemReplacement
 
                 var platformService = boeHandler.GetOrAddSessionService(boeSystemInfo).GetPlatformService();
                 olapConnections = platformService.GetOlapConnections();
-                CoLogger.Write($"SYS_REP: Retrieved {olapConnections.Count} OLAP connections from {boeSystemInfo.Hostname}.", CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+                CoLogger.Write($"SYS_REP: Retrieved {olapConnections.Count} OLAP connections from {boeSystemInfo.Hostname}.", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
             }
             catch (Exception ex)
             {
                 // Any failure during logon or retrieval is logged as fatal and turned into false.
                 // Nothing is rethrown to the caller.
-                CoLogger.Write($"BIP Logon exception: {ex}", CoLogger.Severity.Fatal, null);
+                CoLogger.Write($"BIP Logon exception: {ex}", CoLogger.Severity.Critical, null);
                 return false;
             }
 
@@ -168,13 +168,13 @@ namespace BiControls.SystemReplacement
             // name, so looking it up fails.
             return _sysTypeShortNames ?? (_sysTypeShortNames = new Dictionary<SystemType, string>
             {
-                { SystemType.Sac, "SAC" },
-                { SystemType.Bip, "BIP" },
-                { SystemType.Bw,  "BW" },
-                { SystemType.BwCloud,  "DWC" },
-                { SystemType.Hana, "HANA" },
-                { SystemType.HanaO, "HANA ODBC" },
-                { SystemType.S4Hc, "S/4HANA CLOUD" }
+                { SystemType.BOC, "SAC" },
+                { SystemType.BOE_SERVER, "BIP" },
+                { SystemType.BW_SYSTEM,  "BW" },
+                { SystemType.BW_INA_SYSTEM,  "DWC" },
+                { SystemType.HANA_SYSTEM, "HANA" },
+                { SystemType.HANA_SYSTEM, "HANA ODBC" },
+                { SystemType.S4HC, "S/4HANA CLOUD" }
             });
         }
 
@@ -201,14 +201,14 @@ namespace BiControls.SystemReplacement
             // language.
             return new Dictionary<SystemType, string>
             {
-                { SystemType.All, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.all", "All Types") },
-                { SystemType.Bw, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.bw", "Business Warehouse") },
-                { SystemType.Hana, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.hana", "HANA System") },
-                { SystemType.HanaO, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.hana.o", "HANA ODBC System") },
-                { SystemType.Sac, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.sac", "SAP Analytics Cloud") },
-                { SystemType.Bip, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.bip", "BI Platform") },
-                { SystemType.BwCloud, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.dwc", "Data Warehouse Cloud") },
-                { SystemType.S4Hc, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.s4hc", "S/4HANA Cloud") }
+                { SystemType.Unknown, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.all", "All Types") },
+                { SystemType.BW_SYSTEM, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.bw", "Business Warehouse") },
+                { SystemType.HANA_SYSTEM, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.hana", "HANA System") },
+                { SystemType.HANA_SYSTEM, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.hana.o", "HANA ODBC System") },
+                { SystemType.BOC, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.sac", "SAP Analytics Cloud") },
+                { SystemType.BOE_SERVER, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.bip", "BI Platform") },
+                { SystemType.BW_INA_SYSTEM, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.dwc", "Data Warehouse Cloud") },
+                { SystemType.S4HC, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.s4hc", "S/4HANA Cloud") }
             };
         }
 
@@ -269,33 +269,33 @@ namespace BiControls.SystemReplacement
                 case LandscapeTypes.LocalBw:
                     // Local landscapes only count targets with PlatformTypes.None. For example, a
                     // BW target on BIP doesn't enable LocalBw.
-                    if (!HasTargetType(SystemType.Bw))
+                    if (!HasTargetType(SystemType.BW_SYSTEM))
                         return null;
                     return new LandscapeEntry(LandscapeTypes.LocalBw, LocalSystemInfoProvider.LocalBw);
                 case LandscapeTypes.LocalHana:
-                    if (!HasTargetType(SystemType.Hana))
+                    if (!HasTargetType(SystemType.HANA_SYSTEM))
                         return null;
                     return new LandscapeEntry(LandscapeTypes.LocalHana, LocalSystemInfoProvider.LocalHana);
                 case LandscapeTypes.LocalSac:
-                    if (!HasTargetType(SystemType.Sac))
+                    if (!HasTargetType(SystemType.BOC))
                         return null;
                     return new LandscapeEntry(LandscapeTypes.LocalSac, LocalSystemInfoProvider.LocalSac);
                 case LandscapeTypes.LocalDwc:
-                    if (!HasTargetType(SystemType.BwCloud))
+                    if (!HasTargetType(SystemType.BW_INA_SYSTEM))
                         return null;
                     return new LandscapeEntry(LandscapeTypes.LocalDwc, LocalSystemInfoProvider.LocalDwc);
                 case LandscapeTypes.LocalS4Hc:
-                    if (!HasTargetType(SystemType.S4Hc))
+                    if (!HasTargetType(SystemType.S4HC))
                         return null;
                     return new LandscapeEntry(LandscapeTypes.LocalS4Hc, LocalSystemInfoProvider.LocalS4Hc);
                 case LandscapeTypes.Bip:
                     // BIP and SAC Live are enabled by any allowed target on that platform,
                     // whatever its system type.
-                    if (!HasTargetPlatform(PlatformTypes.Bip))
+                    if (!HasTargetPlatform(PlatformTypes.BIP))
                         return null;
                     return new LandscapeEntry(LandscapeTypes.Bip, BipSystemInfoProvider.Instance);
                 case LandscapeTypes.SacLive:
-                    if (!HasTargetPlatform(PlatformTypes.Sac))
+                    if (!HasTargetPlatform(PlatformTypes.SAC))
                         return null;
                     // SAC Live entries are built from the cloud systems known at call time, not
                     // from a shared provider.
@@ -381,10 +381,10 @@ namespace BiControls.SystemReplacement
             {
                 // An info on neither platform yields None. This is also the platform the local
                 // landscapes match.
-                return !sac ? PlatformTypes.None : PlatformTypes.Sac;
+                return !sac ? PlatformTypes.None : PlatformTypes.SAC;
             }
             
-            return PlatformTypes.Bip;
+            return PlatformTypes.BIP;
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
 using dramevel.ip.bi.pioneer.core.boe;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.infrastructure.core;
 
 namespace BiControls.Utils
 {

@@ -1,5 +1,4 @@
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.dialog;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.connections;
@@ -201,12 +200,12 @@ namespace BiControls.ViewModels
                 }
                 else
                 {
-                    CoLogger.Write("Couldn't assign INA data source to BAE data source. Parameters invalid.", CoLogger.Severity.ERROR, null);
+                    CoLogger.Write("Couldn't assign INA data source to BAE data source. Parameters invalid.", CoLogger.Severity.Error, null);
                 }
             }
             else
             {
-                CoLogger.Write("Couldn't assign INA data source to BAE data source. Parameters invalid.", CoLogger.Severity.ERROR, null);
+                CoLogger.Write("Couldn't assign INA data source to BAE data source. Parameters invalid.", CoLogger.Severity.Error, null);
 
             }
         }

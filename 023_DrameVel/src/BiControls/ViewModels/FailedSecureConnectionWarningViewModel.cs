@@ -78,7 +78,7 @@ namespace BiControls.ViewModels
 
 		private void ExecuteRetryCommand()
 		{
-			Result = FailedSecureConnectionOption.Retry;
+			Result = FailedSecureConnectionOption.RetrySecurely;
 			CloseCommand.Execute(null);
 		}
 
@@ -89,7 +89,7 @@ namespace BiControls.ViewModels
 
 		private void ExecuteWithoutSncCommand()
 		{
-			Result = FailedSecureConnectionOption.Insecure;
+			Result = FailedSecureConnectionOption.TryInsecure;
 			CloseCommand.Execute(null);
 		}
 

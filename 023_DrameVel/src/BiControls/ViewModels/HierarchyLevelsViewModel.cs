@@ -19,7 +19,6 @@ using BiControls.ViewModels.Models;
 using coreModels = dramevel.ip.bi.pioneer.core.models;
 using coreCommands = dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.common.serialization;
 using dramevel.ip.bi.pioneer.controls.commands;
 
 namespace BiControls.ViewModels

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.addins.dataaccess;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
 using System;

@@ -1,10 +1,9 @@
+using DrameVel.Cof.Interfaces.Office;
 using System;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.chart;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.intes.odata.model.dramevel.ip.bi.po.vis.odata.model;
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
-using dramevel.ip.bi.pioneer.intes.odata.model.dramevel.ip.bi.po.vis.odata.format.bi.odata;
 using Microsoft.Office.Core;
 using PpChart = Microsoft.Office.Interop.PowerPoint.Chart;
 
@@ -25,7 +24,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(string.Format("Cannot get chart property HeightPercent: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot get chart property HeightPercent: {0}", ex.Message), CoLogger.Severity.Error);
                     // On failure the getter returns 100 as a full-height fallback, so callers
                     // always get a usable value.
                     return 100;
@@ -41,7 +40,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 {
                     // Setter failures are only logged and never rethrown, so the caller keeps
                     // going with the old chart value.
-                    CoLogger.Write(string.Format("Cannot set chart property HeightPercent: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot set chart property HeightPercent: {0}", ex.Message), CoLogger.Severity.Error);
                 }
             }
         }
@@ -56,7 +55,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(string.Format("Cannot get chart property PlotVisibleOnly: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot get chart property PlotVisibleOnly: {0}", ex.Message), CoLogger.Severity.Error);
                     // Fallback when the read fails is to plot visible cells only.
                     return true;
                 }
@@ -69,7 +68,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(string.Format("Cannot set chart property PlotVisibleOnly: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot set chart property PlotVisibleOnly: {0}", ex.Message), CoLogger.Severity.Error);
                }
             }
         }
@@ -84,7 +83,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(string.Format("Cannot get chart property SizeWithWindow: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot get chart property SizeWithWindow: {0}", ex.Message), CoLogger.Severity.Error);
                     // Fallback is false, meaning the chart is not sized with the window.
                     return false;
                 }
@@ -97,7 +96,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(string.Format("Cannot set chart property SizeWithWindow: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot set chart property SizeWithWindow: {0}", ex.Message), CoLogger.Severity.Error);
                 }
             }
         }
@@ -112,7 +111,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(string.Format("Cannot get chart property WallsAndGridlines2D: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot get chart property WallsAndGridlines2D: {0}", ex.Message), CoLogger.Severity.Error);
                     // Fallback is false, meaning 2D walls and gridlines are off.
                     return false;
                 }
@@ -125,7 +124,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(string.Format("Cannot set chart property WallsAndGridlines2D: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot set chart property WallsAndGridlines2D: {0}", ex.Message), CoLogger.Severity.Error);
                 }
             }
         }
@@ -143,7 +142,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(string.Format("Cannot get chart property ChartTitle: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot get chart property ChartTitle: {0}", ex.Message), CoLogger.Severity.Error);
                     return String.Empty;
                 }
             }
@@ -159,7 +158,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(string.Format("Cannot set chart property ChartTitle: {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(string.Format("Cannot set chart property ChartTitle: {0}", ex.Message), CoLogger.Severity.Error);
                 }
             }
         }
@@ -174,16 +173,16 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 					// 2013 or later, and only if the global application object exists. Otherwise
 					// the default level is returned without touching the chart, so older hosts
 					// never see the member access.
-					if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion >= PaCofGlobals.OFFICE_VERSION.OV_XL2013)
+					if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersionEnum.Office2013)
 					{
 			          return (CrChartSeriesNameLevel) ((dynamic) mChart).SeriesNameLevel;
 					}
-					return (CrChartSeriesNameLevel) CrChartSeriesNameLevel.SeriesNameLevelDefault;
+					return (CrChartSeriesNameLevel) CrChartSeriesNameLevel.xlSeriesNameLevelAllUnsuported;
 				}
 				catch (Exception ex)
 				{
-					CoLogger.Write(String.Format("Cannot get chart property SeriesNameLevel: {0}", ex.Message), CoLogger.Severity.ERROR);
-					return (CrChartSeriesNameLevel) CrChartSeriesNameLevel.SeriesNameLevelDefault;
+					CoLogger.Write(String.Format("Cannot get chart property SeriesNameLevel: {0}", ex.Message), CoLogger.Severity.Error);
+					return (CrChartSeriesNameLevel) CrChartSeriesNameLevel.xlSeriesNameLevelAllUnsuported;
 				}
             }
             set
@@ -193,14 +192,14 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 					// Same version gate as the getter. On older Office or with no application
 					// object, the assignment is silently skipped and nothing is logged, so callers
 					// cannot tell a skipped write from a successful one.
-					if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion >= PaCofGlobals.OFFICE_VERSION.OV_XL2013)
+					if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersionEnum.Office2013)
 					{
 		                    ((dynamic) mChart).SeriesNameLevel = (Microsoft.Office.Interop.Excel.XlSeriesNameLevel) value;
 					}
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(String.Format("Cannot set Chart SeriesNameLevel property. {0}", ex.Message), CoLogger.Severity.ERROR);
+                    CoLogger.Write(String.Format("Cannot set Chart SeriesNameLevel property. {0}", ex.Message), CoLogger.Severity.Error);
                 }
             }
         }

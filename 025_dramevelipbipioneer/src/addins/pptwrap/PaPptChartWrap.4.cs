@@ -1,3 +1,4 @@
+using DrameVel.Cof.Interfaces.Office;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -30,16 +31,16 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                     // Category label levels are read only on Office version 15 or later; older
                     // versions and read failures give _IGNORE.
                     if (CrCofGlobals.CofApplication != null
-                        && CrCofGlobals.CofApplication.OfficeVersion >= 15)
+                        && CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersionEnum.Office2013)
                     {
                         return (CrChartCategoryLabelLevel)mChart.CategoryLabelLevel;
                     }
-                    return CrChartCategoryLabelLevel._IGNORE;
+                    return CrChartCategoryLabelLevel.xlCategoryLabelLevelUnsuported;
                 }
                 catch (Exception exc)
                 {
                     CoLogger.Write("Cannot get chart property CategoryLabelLevel: " + exc.Message, CoLogger.Severity.Error);
-                    return CrChartCategoryLabelLevel._IGNORE;
+                    return CrChartCategoryLabelLevel.xlCategoryLabelLevelUnsuported;
                 }
             }
 
@@ -50,7 +51,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                     // On Office versions before 15 the value is silently ignored, and failures are
                     // only logged.
                     if (CrCofGlobals.CofApplication != null
-                        && CrCofGlobals.CofApplication.OfficeVersion >= 15)
+                        && CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersionEnum.Office2013)
                     {
                         mChart.CategoryLabelLevel = (Excel.XlCategoryLabelLevel)value;
                     }
@@ -209,7 +210,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 
                         Excel.Range topLeft = this.mDataSheet.Cells[1, 1];
                         Excel.Range bottomRight = this.mDataSheet.Cells[rowUser, colUser];
-                        Excel.Range target = (Excel.Range)this.mDataSheet.Range[topLeft, bottomRight];
+                        Excel.Range target = (Excel.Range)this.mDataSheet.get_Range(topLeft, bottomRight);
 
                         target.Value2 = iValues;
                         // iNumberFormats should have the same shape as iValues, since both are
@@ -233,7 +234,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                             // Office 2010: pass the source as an address string.
 
                             string sourceStr = "='" + target.Worksheet.Name + "'!" + target.get_Address(rowUser, colUser, Excel.XlReferenceStyle.xlA1);
-                            CoLogger.Write("The address for the chart is: " + sourceStr + " ", CoLogger.Severity.Trace);
+                            CoLogger.Write("The address for the chart is: " + sourceStr + " ", CoLogger.Severity.Verbose);
                             // The row and column offsets tell the chart how many leading columns
                             // and rows hold labels rather than values.
                             this.mChart.ChartWizard(sourceStr,

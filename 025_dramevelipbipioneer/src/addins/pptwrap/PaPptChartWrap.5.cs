@@ -1,7 +1,5 @@
 using System;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.GlobalObject;
-using dramevel.ip.bi.pioneer.common.Exceptions;
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
 
 namespace dramevel.ip.bi.pioneer.addins.pptwrap

@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
             {
                 // Failures are logged at Debug level only and never raised, so a partial removal
                 // is left as it is.
-                CoLogger.Write(ex.Message, CoLogger.Severity.Debug, null);
+                CoLogger.Write(ex.Message, CoLogger.Severity.Verbose, null);
             }
         }
 

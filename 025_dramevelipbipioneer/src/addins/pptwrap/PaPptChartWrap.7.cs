@@ -36,11 +36,11 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Execute actions of OLE object to activate its contents..." + ex.Message, CoLogger.Severity.INFO);
+                CoLogger.Write("Execute actions of OLE object to activate its contents..." + ex.Message, CoLogger.Severity.Information);
                 // Verb 0 is the object's primary verb; running it starts the OLE server so that
                 // OLEFormat.Object can return the workbook on the second attempt.
                 mShape.OLEFormat.DoVerb(0);
-                CoLogger.Write("Connection to OLE server established: Chart recreated." + ex.Message, CoLogger.Severity.INFO);
+                CoLogger.Write("Connection to OLE server established: Chart recreated." + ex.Message, CoLogger.Severity.Information);
             }
 
             try
@@ -51,14 +51,14 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 // Excel sheet collections are 1-based: the first sheet is taken as the chart and
                 // the second as its data.
                 mChart = dataWorkBook.Sheets[1];
-                mDataSheet = dataWorkBook.Sheets[2];
+                mDataSheet = (Worksheet)dataWorkBook.Sheets[2];
                 // Taken from the chart so the Excel instance is the one that owns this embedded
                 // workbook.
                 mExcelApplication = mChart.Application as Microsoft.Office.Interop.Excel.Application;
             }
             catch (Exception exc)
             {
-                CoLogger.Write(exc.Message, CoLogger.Severity.WARNING);
+                CoLogger.Write(exc.Message, CoLogger.Severity.Warning);
                 return false;
             }
             return true;
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex.ToString(), CoLogger.Severity.ERROR);
+                CoLogger.Write(ex.ToString(), CoLogger.Severity.Error);
             }
             finally
             {

@@ -1,8 +1,6 @@
 using Excel = Microsoft.Office.Interop.Excel;
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
 using dramevel.ip.bi.pioneer.core.office;
-using dramevel.ip.bi.pioneer.core.types;
-using dramevel.ip.bi.pioneer.core.excel;
 using dramevel.ip.bi.pioneer.common.Logging;
 using DrameVel.Cof.Interfaces.Logging;
 

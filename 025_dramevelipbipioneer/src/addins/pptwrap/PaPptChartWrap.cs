@@ -122,11 +122,11 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                     // one, is reported as column-wise.
                     if (mChart.PlotBy == XlRowCol.xlRows)
                     {
-                        return CrChartPlotByType.CR_CHART_PLOTBY_ROW;
+                        return CrChartPlotByType.xlRows;
                     }
                     else
                     {
-                        return CrChartPlotByType.CR_CHART_PLOTBY_COL;
+                        return CrChartPlotByType.xlColumns;
                     }
                 }
                 catch (Exception err)
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                     CoLogger.Write("Cannot get chart property PlotBy: " + err.Message,
                         CoLogger.Severity.Error,
                         null);
-                    return CrChartPlotByType.CR_CHART_PLOTBY_COL;
+                    return CrChartPlotByType.xlColumns;
                 }
             }
             set
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 
                     // Every value other than row, including any future enum member, maps to
                     // xlColumns.
-                    if (value == CrChartPlotByType.CR_CHART_PLOTBY_ROW)
+                    if (value == CrChartPlotByType.xlRows)
                     {
                         mChart.PlotBy = XlRowCol.xlRows;
                     }
@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                     CoLogger.Write("Cannot get chart property LegendPosition: " + err.Message,
                        CoLogger.Severity.Error,
                        null);
-                    return CrChartLegendPosition.CR_CHART_LEGEND_POSITION_RIGHT;
+                    return CrChartLegendPosition.xlLegendPositionRight;
                 }
             }
             set

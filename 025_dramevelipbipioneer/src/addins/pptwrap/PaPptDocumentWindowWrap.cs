@@ -4,7 +4,6 @@ using dramevel.ip.bi.pioneer.powerpoint.ppt;
 using dramevel.ip.bi.pioneer.core.documents;
 using dramevel.ip.bi.pioneer.core.office;
 using Microsoft.Office.Interop.PowerPoint;
-using dramevel.ip.bi.pioneer.core.types;
 using System.Runtime.InteropServices;
 using dramevel.ip.bi.pioneer.common.Logging;
 using DrameVel.Cof.Interfaces.Logging;

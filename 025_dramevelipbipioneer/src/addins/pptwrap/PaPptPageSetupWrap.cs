@@ -1,7 +1,6 @@
 using System;
 
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
-using dramevel.ip.bi.pioneer.core.excel;
 using System.Runtime.InteropServices;
 using dramevel.ip.bi.pioneer.addins.pptwrap;
 using dramevel.ip.bi.pioneer.common.Logging;

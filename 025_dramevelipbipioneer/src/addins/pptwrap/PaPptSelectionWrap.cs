@@ -35,25 +35,25 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 switch (mSelection.Type)
                 {
                     case PpSelectionType.ppSelectionNone:
-                        type = PaPpSelectionType.None;
+                        type = PaPpSelectionType.ppSelectionNone;
                         break;
 
                     case PpSelectionType.ppSelectionSlides:
-                        type = PaPpSelectionType.Slides;
+                        type = PaPpSelectionType.ppSelectionSlides;
                         break;
 
                     case PpSelectionType.ppSelectionShapes:
-                        type = PaPpSelectionType.Shapes;
+                        type = PaPpSelectionType.ppSelectionShapes;
                         break;
 
                     // A text selection counts as a shape selection, since the text lies inside a
                     // shape.
                     case PpSelectionType.ppSelectionText:
-                        type = PaPpSelectionType.Shapes;
+                        type = PaPpSelectionType.ppSelectionShapes;
                         break;
 
                     default:
-                        type = PaPpSelectionType.None;
+                        type = PaPpSelectionType.ppSelectionNone;
                         break;
                 }
                 return type;

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using dramevel.ip.bi.pioneer.core.office;
-using dramevel.ip.bi.pioneer.core.types;
 using dramevel.ip.bi.pioneer.powerpoint.ppt;
 using Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.InteropServices;
@@ -78,7 +77,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
             }
             catch (Exception ex)
             {
-                CoLogger.Write("PaPptShapeRangeWrap.Select: " + ex.ToString(), CoLogger.Severity.Exception);
+                CoLogger.Write("PaPptShapeRangeWrap.Select: " + ex.ToString(), CoLogger.Severity.Error);
             }
         }
 

@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 			}
 			catch (AccessViolationException ex)
 			{
-				CoLogger.Write("Table can't be accessed. This exception is handled. Rendering of table should be fine. Message Details: " + ex.Message, CoLogger.Severity.Debug);
+				CoLogger.Write("Table can't be accessed. This exception is handled. Rendering of table should be fine. Message Details: " + ex.Message, CoLogger.Severity.Verbose);
 			}
 		}
 
@@ -460,7 +460,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 							// set cell font, bold props from style definition
 							if ((col < iHeaderCols) && !mTableStyle.FirstColFont.Undefined && tableHasHeaderCols)
 							{
-								oCell.Shape.TextFrame.TextRange.Font.Bold = mTableStyle.FirstColFont.Bold;
+								oCell.Shape.TextFrame.TextRange.Font.Bold = (MsoTriState)mTableStyle.FirstColFont.Bold;
 
 								if (!mTableStyle.FirstColFont.Color.Undefined)
 								{
@@ -477,7 +477,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 							// set cell font, bold props from style definition
 							if ((row < iHeaderRows) && !mTableStyle.FirstRowFont.Undefined && tableHasHeaderRows)
 							{
-								oCell.Shape.TextFrame.TextRange.Font.Bold = mTableStyle.FirstRowFont.Bold;
+								oCell.Shape.TextFrame.TextRange.Font.Bold = (MsoTriState)mTableStyle.FirstRowFont.Bold;
 
 								if (!mTableStyle.FirstRowFont.Color.Undefined)
 								{
@@ -668,7 +668,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 							if (mTableStyle.TextFont != null)
 							{
 								oCell.Shape.TextFrame.TextRange.Font.Color.RGB = mTableStyle.TextFont.Color.RGB;
-								oCell.Shape.TextFrame.TextRange.Font.Bold = mTableStyle.TextFont.Bold;
+								oCell.Shape.TextFrame.TextRange.Font.Bold = (MsoTriState)mTableStyle.TextFont.Bold;
 							}
 						}
 					}
@@ -760,7 +760,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 			}
 			catch (Exception)
 			{
-				CoLogger.Write($"Table {Shape.ShapeId} can't be selected", CoLogger.Severity.Info);
+				CoLogger.Write($"Table {Shape.ShapeId} can't be selected", CoLogger.Severity.Information);
 			}
 		}
 

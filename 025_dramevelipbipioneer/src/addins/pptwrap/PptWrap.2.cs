@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap {
                         lPpPasteDataType = PpPasteDataType.ppPasteBitmap;
                     }
                     break;
-                case dramevel.ip.bi.pioneer.powerpoint.ppt.PaPpPasteDataType.ppPasteDefault:
+                case dramevel.ip.bi.pioneer.powerpoint.ppt.PaPpPasteDataType.ppPasteDefaultdefault:
                     {
                         lPpPasteDataType = PpPasteDataType.ppPasteDefault;
                     }
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap {
             }
             catch(Exception lException)
             {
-                CoLogger.Write(lException.ToString(), CoLogger.Severity.FATAL, null);
+                CoLogger.Write(lException.ToString(), CoLogger.Severity.Critical, null);
             }finally{
                 // Cleared even if the release failed, so this wrapper cannot reach the COM object
                 // again.

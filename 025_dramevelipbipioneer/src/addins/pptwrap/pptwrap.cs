@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write(e.ToString(), CoLogger.Severity.FATAL);
+				CoLogger.Write(e.ToString(), CoLogger.Severity.Critical);
 			}
 			finally
 			{
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write(e.ToString(), CoLogger.Severity.FATAL);
+				CoLogger.Write(e.ToString(), CoLogger.Severity.Critical);
 			}
 			finally
 			{
@@ -157,8 +157,26 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
         protected const string mcLoadBehavior = "LoadBehavior";
 
         /// <summary>
-        /// Chains to a constructor defined in another part of this partial class, which is expected
-        /// to set mApplication.
+        /// Wraps the presentation program and forwards its application events as this wrap's events.
+        /// </summary>
+        public PaPptApplicationWrap(Microsoft.Office.Interop.PowerPoint.Application iPowerpointApplication)
+        {
+            mApplication = iPowerpointApplication;
+            mApplication.AfterNewPresentation += mApplication_AfterNewPresentation;
+            mApplication.AfterPresentationOpen += mApplication_AfterPresentationOpen;
+            mApplication.PresentationClose += mApplication_PresentationClose;
+            mApplication.PresentationBeforeSave += mApplication_BeforePresentationSave;
+            mApplication.PresentationSave += mApplication_PresentationSave;
+            mApplication.PresentationOpen += mApplication_PresentationOpen;
+            mApplication.WindowBeforeRightClick += mApplication_WindowBeforeRightClick;
+            mApplication.SlideSelectionChanged += mApplication_SlideSelectionChanged;
+            mApplication.WindowActivate += mApplication_WindowActivate;
+            mApplication.WindowDeactivate += mApplication_WindowDeactivate;
+            mApplication.WindowSelectionChange += mApplication_WindowSelectionChange;
+        }
+
+        /// <summary>
+        /// Wraps the presentation program for the add-in of the given program id.
         /// </summary>
         public PaPptApplicationWrap(Microsoft.Office.Interop.PowerPoint.Application iPowerpointApplication, string iAddInProgId) : this (iPowerpointApplication)
         {
@@ -303,7 +321,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                     catch (Exception e)
                     {
                         // Non-COM failures are logged at INFO and also mapped to null.
-                        CoLogger.Write(e.ToString(), CoLogger.Severity.INFO);
+                        CoLogger.Write(e.ToString(), CoLogger.Severity.Information);
                         return null;
                     }
                 }
@@ -457,7 +475,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                             }
                             else
                             {
-                                CoLogger.Write("No registry key found for reading", CoLogger.Severity.INFO);
+                                CoLogger.Write("No registry key found for reading", CoLogger.Severity.Information);
                             }
                         }
 
@@ -502,13 +520,13 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 
                                 catch (Exception e)
                                 {
-                                    CoLogger.Write("Error when writing registry key", e, CoLogger.Severity.INFO, null, false);
+                                    CoLogger.Write("Error when writing registry key", e, CoLogger.Severity.Information, null, false);
                                     returnValue = false;
                                 }
                             }
                             else
                             {
-                                CoLogger.Write("No registry key found for writing", CoLogger.Severity.INFO);
+                                CoLogger.Write("No registry key found for writing", CoLogger.Severity.Information);
                                 returnValue = false;
                             }
 
@@ -519,7 +537,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                 {
                     // Logged at INFO with the exception; the loop continues with the remaining
                     // add-ins.
-                    CoLogger.Write("Error while disconnecting adding", e, CoLogger.Severity.INFO, null, false);
+                    CoLogger.Write("Error while disconnecting adding", e, CoLogger.Severity.Information, null, false);
                     returnValue = false;
 
                 }
@@ -543,14 +561,14 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 
         public dramevel.ip.bi.pioneer.core.utils.CrConstants.CreMSOfficeApplication ApplicationType
         {
-            get { return core.utils.CrConstants.CreMSOfficeApplication.CrePowerpoint; }
+            get { return core.utils.CrConstants.CreMSOfficeApplication.MSPowerpoint; }
         }
 
 		public dramevel.ip.bi.pioneer.core.office.CrMsoMousePointerEnum Cursor
 		{
-			// The cursor is not supported: the getter reports NotImplemented and the setter
+			// The cursor is not supported: the getter reports Unknown and the setter
 			// ignores the value.
-			get { return core.office.CrMsoMousePointerEnum.CrMsoMousePointerNotImplemented; }
+			get { return core.office.CrMsoMousePointerEnum.Unknown; }
 			set{}
 		}
 
@@ -609,7 +627,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
             }
             catch (Exception e)
             {
-                CoLogger.Write(e.ToString(), CoLogger.Severity.FATAL);
+                CoLogger.Write(e.ToString(), CoLogger.Severity.Critical);
             }
             finally
             {
@@ -712,7 +730,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
             }
             catch (Exception e)
             {
-                CoLogger.Write(e.ToString(), CoLogger.Severity.FATAL);
+                CoLogger.Write(e.ToString(), CoLogger.Severity.Critical);
             }
             finally
             {

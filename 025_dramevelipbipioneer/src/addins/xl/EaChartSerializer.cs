@@ -2159,11 +2159,11 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 							// When the Axis element has no Name attribute, the indexer returns
 							// null and reading Value throws. The catch then logs a generic message
 							// instead.
-							CoLogger.Write( "Axis " + _axisNode.Attributes["Name"].Value + " not found", CoLogger.Severity.INFO, null );
+							CoLogger.Write( "Axis " + _axisNode.Attributes["Name"].Value + " not found", CoLogger.Severity.Information, null );
 						}
 						catch
 						{
-							CoLogger.Write( "Axis ??? not found", CoLogger.Severity.INFO, null );
+							CoLogger.Write( "Axis ??? not found", CoLogger.Severity.Information, null );
 						}
 					}
 				}
@@ -2439,7 +2439,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 				// ArgumentException also covers Enum.Parse failures.
 				if ((ex is System.Runtime.InteropServices.COMException) || (ex is ArgumentException))
 				{
-					CoLogger.Write( "Error while reading chart property.", ex, CoLogger.Severity.INFO, null, false );
+					CoLogger.Write( "Error while reading chart property.", ex, CoLogger.Severity.Information, null, false );
 				}
 				else
 				{
@@ -2448,7 +2448,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 			}
 			else
 			{
-				CoLogger.Write( "Error while setting chart property.", ex, CoLogger.Severity.INFO, null, false );
+				CoLogger.Write( "Error while setting chart property.", ex, CoLogger.Severity.Information, null, false );
 			}
 		}
 

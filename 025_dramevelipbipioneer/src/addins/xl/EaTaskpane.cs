@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl {
          }
          set
          {
-            if (CoLogger.IsLogged(CoLogger.Severity.TESTING)) {
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose)) {
                CoTicker.StartTime("_taskpane.Visible");
             }
 
@@ -101,9 +101,9 @@ namespace dramevel.ip.bi.pioneer.addins.xl {
                   control.UpdateTabVisibilityAsync();
                }
             }
-            if (CoLogger.IsLogged(CoLogger.Severity.TESTING)) {
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose)) {
                CoLogger.Write($"EaTaskpane.setVisible: {CoTicker.EndTime("_taskpane.Visible")}",
-                              CoLogger.Severity.TESTING);
+                              CoLogger.Severity.Verbose);
             }
          }
       }
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl {
          }
          set
          {
-            if (DockPosition != DockPositions.bottom && DockPosition != DockPositions.top) {
+            if (DockPosition != DockPositions.Bottom && DockPosition != DockPositions.Top) {
                _taskpane.Width = value;
             }
          }
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl {
          }
          set
          {
-            if (DockPosition != DockPositions.left && DockPosition != DockPositions.right) {
+            if (DockPosition != DockPositions.Left && DockPosition != DockPositions.Right) {
                _taskpane.Height = value;
             }
          }
@@ -166,36 +166,36 @@ namespace dramevel.ip.bi.pioneer.addins.xl {
          get {
             switch (_taskpane.DockPosition) {
                case Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionBottom:
-                  return DockPositions.bottom;
+                  return DockPositions.Bottom;
                case Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionFloating:
-                  return DockPositions.floating;
+                  return DockPositions.Undocked;
                case Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionLeft:
-                  return DockPositions.left;
+                  return DockPositions.Left;
                case Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionRight:
-                  return DockPositions.right;
+                  return DockPositions.Right;
                case Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionTop:
-                  return DockPositions.top;
+                  return DockPositions.Top;
                // Any unknown Office dock value maps to right, and the setter falls back to right
                // as well.
                default:
-                  return DockPositions.right;
+                  return DockPositions.Right;
             }
          }
          set {
             switch (value) {
-               case DockPositions.floating:
+               case DockPositions.Undocked:
                   _taskpane.DockPosition = Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionFloating;
                   break;
-               case DockPositions.right:
+               case DockPositions.Right:
                   _taskpane.DockPosition = Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionRight;
                   break;
-               case DockPositions.left:
+               case DockPositions.Left:
                   _taskpane.DockPosition = Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionLeft;
                   break;
-               case DockPositions.top:
+               case DockPositions.Top:
                   _taskpane.DockPosition = Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionTop;
                   break;
-               case DockPositions.bottom:
+               case DockPositions.Bottom:
                   _taskpane.DockPosition = Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionBottom;
                   break;
                default:
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl {
 
 
       public override void Init() {
-         if (CoLogger.IsLogged(CoLogger.Severity.TESTING)) {
+         if (CoLogger.IsLogged(CoLogger.Severity.Verbose)) {
             CoTicker.StartTime("EaTaskpane.Init()");
          }
          // Init runs only once, and only after SetTaskpane has supplied both the pane and its
@@ -266,8 +266,8 @@ namespace dramevel.ip.bi.pioneer.addins.xl {
             }
             mInitialized = true;
          }
-         if (CoLogger.IsLogged(CoLogger.Severity.TESTING)) {
-            CoLogger.Write($"{CoTicker.EndTime("EaTaskpane.Init()")}: EaTaskpane.Init()", CoLogger.Severity.TESTING);
+         if (CoLogger.IsLogged(CoLogger.Severity.Verbose)) {
+            CoLogger.Write($"{CoTicker.EndTime("EaTaskpane.Init()")}: EaTaskpane.Init()", CoLogger.Severity.Verbose);
          }
       }
 
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl {
             EaSession.Instance.DoControlUserAction(TaskpaneControl.MasterTabControl, delegate {
                var selectedTab = TaskpaneControl.GetSelectedTab();
                UpdateControlsVisibility(selectedTab);
-            }, CoUseWaitCursorEnum.IfLayoutChange);
+            }, CoUseWaitCursorEnum.WhenCallback0);
          }
       }
 
@@ -333,7 +333,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl {
       }
 
       public override void SetUpdateNecessaryForStructurePane() {
-         if (mBaseControlsDictionary.TryGetValue(TaskpaneItems.Structure, out CnBaseControl c)) {
+         if (mBaseControlsDictionary.TryGetValue(TaskpaneItems.StructurePane, out CnBaseControl c)) {
             // The structure pane is flagged only while it is visible. A hidden one is not marked.
             if (c is EaStructurePane structurePane && structurePane.Visible) {
                structurePane.UpdateNecessary = true;

@@ -60,6 +60,15 @@ namespace dramevel.ip.bi.pioneer.addins.xl
         }
 
         /// <summary>
+        /// Sets the task pane that holds this control.
+        /// </summary>
+        /// <param name="iTaskpaneContainer">The associated Taskpane container</param>
+        public void SetTaskPaneContainer(CnAbstractTaskpaneBase iTaskpaneContainer)
+        {
+            _taskpaneContainer = iTaskpaneContainer;
+        }
+
+        /// <summary>
         /// Sets the focus for the currently selected taskpane
         /// When selected tab is analysis, focus is put to dataSourcepanel
         /// else focus is put to selected tab panel
@@ -149,24 +158,24 @@ namespace dramevel.ip.bi.pioneer.addins.xl
             switch (pane)
             {
                 // Undefined selects nothing and leaves the current tab as it is.
-                case CnAbstractTaskpaneBase.TaskpaneItems.Undefined:
+                case CnAbstractTaskpaneBase.TaskpaneItems.EmptyPane:
                     break;
-                case CnAbstractTaskpaneBase.TaskpaneItems.Analysis:
+                case CnAbstractTaskpaneBase.TaskpaneItems.PivotingPane:
                     MasterTabControl.SelectedTab = _pivotingTab;
                     break;
-                case CnAbstractTaskpaneBase.TaskpaneItems.Information:
+                case CnAbstractTaskpaneBase.TaskpaneItems.InformationPane:
                     MasterTabControl.SelectedTab = _informationTab;
                     break;
-                case CnAbstractTaskpaneBase.TaskpaneItems.Components:
+                case CnAbstractTaskpaneBase.TaskpaneItems.StructurePane:
                     MasterTabControl.SelectedTab = _structureTab;
                     break;
-                case CnAbstractTaskpaneBase.TaskpaneItems.DesignRules:
+                case CnAbstractTaskpaneBase.TaskpaneItems.DesignRulesPane:
                     MasterTabControl.SelectedTab = _designRulesTab;
                     break;
                 case CnAbstractTaskpaneBase.TaskpaneItems.SacVersionsPane:
                     MasterTabControl.SelectedTab = _sacVersionsTab;
                     break;
-                case CnAbstractTaskpaneBase.TaskpaneItems.Comments:
+                case CnAbstractTaskpaneBase.TaskpaneItems.CommentsPane:
                     MasterTabControl.SelectedTab = _commentsTab;
                     break;
                 default:
@@ -183,21 +192,21 @@ namespace dramevel.ip.bi.pioneer.addins.xl
         {
             switch (taskpane)
             {
-                case CnAbstractTaskpaneBase.TaskpaneItems.Undefined:
+                case CnAbstractTaskpaneBase.TaskpaneItems.EmptyPane:
                     // Undefined maps to the placeholder tab built in the constructor, which is
                     // never added to MasterTabControl.
                     return _emptyTab;
-                case CnAbstractTaskpaneBase.TaskpaneItems.Analysis:
+                case CnAbstractTaskpaneBase.TaskpaneItems.PivotingPane:
                     return _pivotingTab;
-                case CnAbstractTaskpaneBase.TaskpaneItems.Information:
+                case CnAbstractTaskpaneBase.TaskpaneItems.InformationPane:
                     return _informationTab;
-                case CnAbstractTaskpaneBase.TaskpaneItems.Components:
+                case CnAbstractTaskpaneBase.TaskpaneItems.StructurePane:
                     return _structureTab;
-                case CnAbstractTaskpaneBase.TaskpaneItems.DesignRules:
+                case CnAbstractTaskpaneBase.TaskpaneItems.DesignRulesPane:
                     return _designRulesTab;
                 case CnAbstractTaskpaneBase.TaskpaneItems.SacVersionsPane:
                     return _sacVersionsTab;
-                case CnAbstractTaskpaneBase.TaskpaneItems.Comments:
+                case CnAbstractTaskpaneBase.TaskpaneItems.CommentsPane:
                     return _commentsTab;
                 default:
                     throw new NullReferenceException("No TaskpanePage found!");
@@ -276,16 +285,16 @@ namespace dramevel.ip.bi.pioneer.addins.xl
             var tabColor = MasterTabControl.InactiveTabColor;
             switch (CrCofGlobals.CofApplication.OfficeTheme)
             {
-                case OfficeThemeEnum.Blue:
+                case OfficeThemeEnum.Office2007_blue:
                     mainColor = Color.FromArgb(213, 228, 242);
                     break;
-                case OfficeThemeEnum.Silver:
+                case OfficeThemeEnum.Office2007_silver:
                     mainColor = Color.FromArgb(222, 224, 224);
                     break;
                 case OfficeThemeEnum.Gray:
                     mainColor = Color.FromArgb(222, 224, 224);
                     break;
-                case OfficeThemeEnum.White:
+                case OfficeThemeEnum.Office2013_white:
                     mainColor = Color.FromArgb(255, 255, 255);
                     middlePanelColor = Color.FromArgb(247, 247, 247);
                     tabColor = Color.FromArgb(247, 247, 247);
@@ -302,14 +311,14 @@ namespace dramevel.ip.bi.pioneer.addins.xl
                     break;
                 case OfficeThemeEnum.Metallic:
                 case OfficeThemeEnum.Effice:
-                case OfficeThemeEnum.Effice2016White:
-                case OfficeThemeEnum.Effice2016DarkGray:
-                case OfficeThemeEnum.Effice2016Colorful:
+                case OfficeThemeEnum.Office2016_white:
+                case OfficeThemeEnum.Office2016_darkGray:
+                case OfficeThemeEnum.Office2016_colorful:
                     mainColor = SystemColors.Window;
                     middlePanelColor = SystemColors.Control;
                     tabColor = SystemColors.Control;
                     break;
-                case OfficeThemeEnum.Classic:
+                case OfficeThemeEnum.None:
                     break;
                 default:
                     break;
@@ -337,7 +346,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
             {
                 Dock = DockStyle.Fill,
                 Padding = Padding.Empty,
-                Tag = CnAbstractTaskpaneBase.TaskpaneItems.Analysis,
+                Tag = CnAbstractTaskpaneBase.TaskpaneItems.PivotingPane,
                 Name = CoLanguageOptions.GetLocalizedText("ttt.Analysis", "Analysis"),
                 AccessibleName = CoLanguageOptions.GetLocalizedText("ttt.Analysis", "Analysis")
             };
@@ -345,14 +354,14 @@ namespace dramevel.ip.bi.pioneer.addins.xl
             {
                 Dock = DockStyle.Fill,
                 Padding = Padding.Empty,
-                Tag = CnAbstractTaskpaneBase.TaskpaneItems.Information,
+                Tag = CnAbstractTaskpaneBase.TaskpaneItems.InformationPane,
                 Name = CoLanguageOptions.GetLocalizedText("ttt.Information", "Information"),
                 AccessibleName = CoLanguageOptions.GetLocalizedText("ttt.Information", "Information")
             };
             _structureTab = new TabPageAdv(CoLanguageOptions.GetLocalizedText("ttt.Components", "Components"))
             {
                 Dock = DockStyle.Fill,
-                Tag = CnAbstractTaskpaneBase.TaskpaneItems.Components,
+                Tag = CnAbstractTaskpaneBase.TaskpaneItems.StructurePane,
                 Padding = Padding.Empty,
                 Name = CoLanguageOptions.GetLocalizedText("ttt.Components", "Components"),
                 AccessibleName = CoLanguageOptions.GetLocalizedText("ttt.Components", "Components")
@@ -360,7 +369,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
             _designRulesTab = new TabPageAdv(CoLanguageOptions.GetLocalizedText("ttt.DesignRules", "Design Rules"))
             {
                 Dock = DockStyle.Fill,
-                Tag = CnAbstractTaskpaneBase.TaskpaneItems.DesignRules,
+                Tag = CnAbstractTaskpaneBase.TaskpaneItems.DesignRulesPane,
                 Padding = Padding.Empty,
                 Name = CoLanguageOptions.GetLocalizedText("ttt.DesignRules", "Design Rules"),
                 AccessibleName = CoLanguageOptions.GetLocalizedText("ttt.DesignRules", "Design Rules")
@@ -377,7 +386,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
             _commentsTab = new TabPageAdv(CoLanguageOptions.GetLocalizedText("ttt.Comments", "Comments"))
             {
                 Dock = DockStyle.Fill,
-                Tag = CnAbstractTaskpaneBase.TaskpaneItems.Comments,
+                Tag = CnAbstractTaskpaneBase.TaskpaneItems.CommentsPane,
                 Padding = Padding.Empty,
                 Name = CoLanguageOptions.GetLocalizedText("ttt.Comments", "Comments"),
                 AccessibleName = CoLanguageOptions.GetLocalizedText("ttt.Comments", "Comments")
@@ -434,7 +443,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
         public CnAbstractTaskpaneBase.TaskpaneItems GetSelectedTab()
         {
             // Analysis is returned when no tab is selected, including before Initialize has run.
-            var selectedTab = CnAbstractTaskpaneBase.TaskpaneItems.Analysis;
+            var selectedTab = CnAbstractTaskpaneBase.TaskpaneItems.PivotingPane;
             if (MasterTabControl.SelectedTab != null)
             {
                 selectedTab = (CnAbstractTaskpaneBase.TaskpaneItems)MasterTabControl.SelectedTab.Tag;
@@ -453,7 +462,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
             // caller have no effect.
             if (_hideList == null)
             {
-                CoLogger.Write("_hideList null. Creating new.", CoLogger.Severity.Info);
+                CoLogger.Write("_hideList null. Creating new.", CoLogger.Severity.Information);
                 _hideList = new List<string>();
             }
             _hideList.Clear();
@@ -527,7 +536,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
                     }
 
                     // Assumes EaSession.Instance is set whenever the tabs exist.
-                    if (_commentsTab != null && EaSession.Instance.PreferredDocumentStorage == CommentStorage.Opendocument)
+                    if (_commentsTab != null && EaSession.Instance.PreferredDocumentStorage == CommentStorage.BIP)
                     {
                         _commentsTab.TabVisible = true;
                     }

@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
             CustomTaskPaneCollection.Remove(pane);
           }
 
-          CoLogger.Write($"Taskpane for workbook {workbookId} was removed. Task panes count: {CustomTaskPaneCollection.Count}", CoLogger.Severity.Debug);
+          CoLogger.Write($"Taskpane for workbook {workbookId} was removed. Task panes count: {CustomTaskPaneCollection.Count}", CoLogger.Severity.Verbose);
         }
       }
       catch (Exception ex)

@@ -19,6 +19,35 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
     {
         private bool _disposed;
 
+        /// <summary>
+        /// The button itself, kept beside the base class's control, which its Dispose clears
+        /// before this class's Dispose(bool) runs.
+        /// </summary>
+        private CommandBarButton _xlCommandBarButton;
+
+        private CommandBarButtonWrap(CommandBarButton xlCommandBarButton) : base(xlCommandBarButton)
+        {
+            _xlCommandBarButton = xlCommandBarButton;
+            _xlCommandBarButton.Click += mXlCommandBarButton_Click;
+        }
+
+        /// <summary>
+        /// Stops listening to the button's clicks, once.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (_disposed)
+            {
+                return;
+            }
+            _disposed = true;
+            if (_xlCommandBarButton != null)
+            {
+                _xlCommandBarButton.Click -= mXlCommandBarButton_Click;
+                _xlCommandBarButton = null;
+            }
+        }
+
 
         /// <summary>
         /// Mirrors the base Create but checks the cached type. A plain CommandBarControlWrap cached
@@ -711,7 +740,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
             if (string.IsNullOrWhiteSpace(workbookId))
             {
                 CoLogger.Write("Received an empty workbook id for clearing control cache.",
-                    CoLogger.Severity.Warn);
+                    CoLogger.Severity.Warning);
             }
 
             // A null id is looked up as the empty string, which is the key Create uses when no
@@ -755,7 +784,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
             {
                 CoLogger.Write(
                     $"Error while clearing workbook control cache: {e}",
-                    CoLogger.Severity.Warn);
+                    CoLogger.Severity.Warning);
             }
 
             wbControlCacheDic.Clear();

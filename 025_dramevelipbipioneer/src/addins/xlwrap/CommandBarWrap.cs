@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
 			            }
 			        catch (Exception e)
 			            {
-			                CoLogger.Write(e.ToString(), CoLogger.Severity.ERROR);
+			                CoLogger.Write(e.ToString(), CoLogger.Severity.Error);
 			            }
 			        });
 		}

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap {
 	/// <summary>
 	/// Wrapper class for Excel CustomXMLPart.
 	/// </summary>
-	public class CustomXMLPartWrap : excel.ICustomXMLPart {
+	public class CustomXMLPartWrap : excel.xl.ICustomXMLPart {
 
 		#region member
 

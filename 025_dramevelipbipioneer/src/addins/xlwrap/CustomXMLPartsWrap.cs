@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap {
 	/// <summary>
 	/// Wrapper class for Excel CustomXMLParts.
 	/// </summary>
-	public class CustomXMLPartsWrap : excel.ICustomXMLParts, IEnumerable {
+	public class CustomXMLPartsWrap : excel.xl.ICustomXMLParts, IEnumerable {
 
 		#region member
 
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap {
 		/// <summary>
 		/// Gets the CustomXMLParts with the specified namespace value.
 		/// </summary>
-		public excel.ICustomXMLParts SelectByNamespace(string iNamespace) {
+		public excel.xl.ICustomXMLParts SelectByNamespace(string iNamespace) {
 			// Returns a new wrapper around the filtered collection. An unmatched namespace gives
 			// an empty collection, not null.
 			return new CustomXMLPartsWrap(mCustomXMLParts.SelectByNamespace(iNamespace));
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap {
 		/// Explicit interface implementation, so this indexer is reachable only through
 		/// ICustomXMLParts.
 		/// </summary>
-		excel.ICustomXMLPart excel.ICustomXMLParts.GetItem(int iIndex) {
+		excel.xl.ICustomXMLPart excel.xl.ICustomXMLParts.GetItem(int iIndex) {
 			return new CustomXMLPartWrap(mCustomXMLParts[iIndex]);
 		}
 

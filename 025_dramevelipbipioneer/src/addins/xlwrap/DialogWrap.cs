@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using dramevel.ip.bi.pioneer.core.enumUtils;
 using dramevel.ip.bi.pioneer.core.main;
 
 namespace dramevel.ip.bi.pioneer.addins.xlwrap {

@@ -1,6 +1,5 @@
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
-using dramevel.ip.bi.pioneer.core.enumUtils;
 
 namespace dramevel.ip.bi.pioneer.addins.xlwrap {
   using System;

@@ -1,6 +1,5 @@
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.excel.formatting;
-using dramevel.ip.bi.pioneer.core.enumUtils;
 using dramevel.ip.bi.pioneer.core.main;
 
 

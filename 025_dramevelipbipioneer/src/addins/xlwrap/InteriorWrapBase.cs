@@ -3,7 +3,6 @@ using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.excel.formatting;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.core.logging;
-using dramevel.ip.bi.pioneer.core.enumUtils;
 using dramevel.ip.bi.pioneer.core.main;
 
 

@@ -62,6 +62,8 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                     });
         }
 
+        IName INames.GetItem(string iName) => GetItem(iName);
+
         /// <summary>
         /// Implements INames interface method. Calls original <code>Item method</code> with additional wrap access.
         /// </summary>

@@ -1,9 +1,6 @@
 using System;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.common.exceptions;
-using dramevel.ip.bi.pioneer.common.interfaces.xl;
-using dramevel.ip.bi.pioneer.common.panes;
-using dramevel.ip.bi.pioneer.excel.generated.documentelements;
 using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Core;
 

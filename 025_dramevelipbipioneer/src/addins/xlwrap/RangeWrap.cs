@@ -254,12 +254,12 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                     //AutoFit does not work, if ColumnWidth is too small
                     try
                     {
-                        CoLogger.Write("Current Xl.Range.Columns.ColumnWidth see below:", CoLogger.Severity.Memo);
-                        CoLogger.Write(string.Format("ColumnWidth {0}", range.Columns.ColumnWidth),CoLogger.Severity.Memo);
+                        CoLogger.Write("Current Xl.Range.Columns.ColumnWidth see below:", CoLogger.Severity.Verbose);
+                        CoLogger.Write(string.Format("ColumnWidth {0}", range.Columns.ColumnWidth),CoLogger.Severity.Verbose);
                         // The width is set to the temporary value for all columns at once. If this
                         // fails, it is only logged and AutoFit runs on the old widths.
                         range.Columns.ColumnWidth = EXCEL_PREPARE_FOR_AUTOFIT_COLUMN_WIDTH;
-                        CoLogger.Write(string.Format("ColumnWidth after change: {0}", range.Columns.ColumnWidth), CoLogger.Severity.Memo);
+                        CoLogger.Write(string.Format("ColumnWidth after change: {0}", range.Columns.ColumnWidth), CoLogger.Severity.Verbose);
                     }
                     catch (Exception ex)
                     {
@@ -1343,7 +1343,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                             var msg = CoLanguageOptions.GetLocalizedText("msg.ReplacedOfficeLanguage",
                             "Client culture {0} is not a neutral culture. Microsoft Office language pack for client culture {0} does not exist. Client culture is replaced by parent culture {1} .",
                             clientCultureOld, _clientCulture);
-                            EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Info, msg));
+                            EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, msg));
 
                             //Try with parent culture (neutral culture)
                             this.SetNumberFormat(formatString, useClientCulture);
@@ -1415,7 +1415,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
 
         private object GetDefaultValue()
         {
-            return mXlRange.get_Value(XlRangeValueDataType.xlRangeValueDefault);
+            return mXlRange[XlRangeValueDataType.xlRangeValueDefault];
         }
 
 

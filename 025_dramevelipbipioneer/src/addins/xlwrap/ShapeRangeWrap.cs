@@ -1,7 +1,6 @@
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.excel.xl;
-using dramevel.ip.bi.pioneer.common.unmanaged.com.excel;
 
 namespace dramevel.ip.bi.pioneer.addins.xlwrap
 {

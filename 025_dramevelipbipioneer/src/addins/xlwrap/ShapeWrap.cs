@@ -1,8 +1,6 @@
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.excel.xl;
-using dramevel.ip.bi.pioneer.common.unmanaged.com.excel;
-using dramevel.ip.bi.pioneer.addins.xl2ooxml;
 
 namespace dramevel.ip.bi.pioneer.addins.xlwrap
 {

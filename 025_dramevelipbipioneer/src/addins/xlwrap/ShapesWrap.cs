@@ -2,7 +2,6 @@ using System;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.excel.xl;
-using dramevel.ip.bi.pioneer.common.unmanaged.com.excel;
 using System.Collections;
 using dramevel.ip.bi.pioneer.addins.officewrap;
 

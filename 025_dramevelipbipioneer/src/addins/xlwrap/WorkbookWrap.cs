@@ -2,9 +2,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
 {
     using System;
     using IO = System.IO;
-    using main;
     using Microsoft.Office.Interop.Excel;
-    using office;
 
     /// <summary>
     /// Workbook wrapper that adds format reporting on top of the shared base class.

@@ -1,11 +1,8 @@
 using System;
-using dramevel.ip.bi.pioneer.addins.main.customerror;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.core.idmArchitecture.dataPlugIn;
 using dramevel.ip.bi.pioneer.cofloaderplugin;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.office;
-using dramevel.ip.bi.pioneer.core.xml;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.xl;
 using DrameVel.Cof.Core.Configuration;
@@ -444,7 +441,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                     // The sheet is tagged with the loader's worksheet type, so the core library
                     // can tell it apart from user sheets.
                     var coreApplication = DrameVel.Cof.Core.Excel.WorkbookCache.GetCofWorkbook(mXlWorkbook);
-                    IWorksheetExtension worksheetExtension = (IWorksheetExtension)coreApplication.GetSheet(sheet);
+                    ICofWorksheet worksheetExtension = (ICofWorksheet)coreApplication.GetSheet(sheet);
                     worksheetExtension.WorksheetType = LoaderGlobals.AoWorksheetType; 
                     return new WorksheetWrap(sheet);
                });

@@ -119,8 +119,8 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                     }
                     catch (Exception ex)
                     {
-                        CoLogger.Write("Exception occured when _Worksheet.ProtectContents. Returns False now", CoLogger.Severity.WARNING);
-                        CoLogger.Write(ex, CoLogger.Severity.WARNING);
+                        CoLogger.Write("Exception occured when _Worksheet.ProtectContents. Returns False now", CoLogger.Severity.Warning);
+                        CoLogger.Write(ex, CoLogger.Severity.Warning);
                     }
 
                     return lContent;
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                     }
                     catch (Exception ex)
                     {
-                        CoLogger.Write(ex.ToString(), CoLogger.Severity.ERROR);
+                        CoLogger.Write(ex.ToString(), CoLogger.Severity.Error);
                     }
 
                     return shapes;
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                     {
                         if (customProperty.Name == SHEET_ID)
                         {
-                            return customProperty.Value;
+                            return (string)customProperty.Value;
                         }
                     }
 
@@ -345,7 +345,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                     {
                         // The two corners are combined by their addresses, so the resulting range
                         // spans the rectangle between them.
-                        return new RangeWrap(mXlWorksheet.Range[iTopLeft.Address, iBottomRight.Address]);
+                        return new RangeWrap(mXlWorksheet.get_Range(iTopLeft.Address, iBottomRight.Address));
                     }
                     catch (COMException)
                     {
@@ -367,7 +367,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                     {
                         // The address is resolved through Cells, so it is looked up relative to
                         // this sheet; an unparseable address gives null.
-                        return new RangeWrap(mXlWorksheet.Cells.Range[iAddress]);
+                        return new RangeWrap(mXlWorksheet.Cells.get_Range(iAddress, Type.Missing));
                     }
                     catch (COMException)
                     {
@@ -388,7 +388,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                 {
                     try
                     {
-                        return new RangeWrap(mXlWorksheet.Cells.Range[iTopLeft, iBottomRight]);
+                        return new RangeWrap(mXlWorksheet.Cells.get_Range(iTopLeft, iBottomRight));
                     }
                     catch (COMException)
                     {
@@ -471,7 +471,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                 {
                     // Dollar signs are stripped so the absolute address of the wrapped range is
                     // passed as a relative one, for example "$B$3" becomes "B3".
-                    mXlWorksheet.Hyperlinks.Add(mXlWorksheet.Range[iHyperlinkRange.Address.Replace("$", ""), Type.Missing], iAddress, iSubAddress, iScreenTip, iTextToDisplay);
+                    mXlWorksheet.Hyperlinks.Add(mXlWorksheet.get_Range(iHyperlinkRange.Address.Replace("$", ""), Type.Missing), iAddress, iSubAddress, iScreenTip, iTextToDisplay);
                 });
         }
 
@@ -578,7 +578,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                 catch (COMException cex)
                 {
                     //this may happen do to UI threading issues, so just log it, but do not throw it
-                    CoLogger.Write("COMException when deleting Worksheet", cex, CoLogger.Severity.FATAL, null, false);
+                    CoLogger.Write("COMException when deleting Worksheet", cex, CoLogger.Severity.Critical, null, false);
                 }
             });
         }
@@ -618,7 +618,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                 catch (COMException cex)
                 {
                     //this may happen do to UI threading issues, so just log it, but do not throw it
-                    CoLogger.Write("COMException when copying Worksheet", cex, CoLogger.Severity.FATAL, null, false);
+                    CoLogger.Write("COMException when copying Worksheet", cex, CoLogger.Severity.Critical, null, false);
                     // A COMException during the copy is logged without rethrowing and the caller
                     // receives null, the same result as when no new sheet is found.
                     return null;

@@ -492,7 +492,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
         {
             get
             {
-                return CrConstants.CreMSOfficeApplication.Excel;
+                return CrConstants.CreMSOfficeApplication.MSExcel;
             }
         }
 
@@ -2100,6 +2100,35 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
         }
 
         /// <summary>
+        /// The edit mode is the one the office framework follows for the spreadsheet program; a
+        /// host that is no spreadsheet program is never in it.
+        /// </summary>
+        public bool IsExcelInEditMode()
+        {
+            return (CrCofGlobals.CofApplication as DrameVel.Cof.Interfaces.Excel.ICofExcelApplication)?.IsInEditMode ?? false;
+        }
+
+        /// <summary>
+        /// The active cell's pivot table decides; a cell outside any pivot table has none, which
+        /// the spreadsheet program reports with an error.
+        /// </summary>
+        public bool HasOlapPivotTableInSelection()
+        {
+            return this.GetOfficeAccessor().AccessXlReturn<bool>(delegate
+            {
+                try
+                {
+                    Microsoft.Office.Interop.Excel.PivotTable pivotTable = this.mXlApplication.ActiveCell?.PivotTable;
+                    return pivotTable != null && pivotTable.PivotCache().OLAP;
+                }
+                catch (COMException)
+                {
+                    return false;
+                }
+            });
+        }
+
+        /// <summary>
         /// <see cref="Excel UDF">Choose how the Excel caller is shown to the function</see>
         /// </summary>
         public object GetCaller()
@@ -2141,7 +2170,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
 
         public void OnTime(DateTime iEarliestTime, string iMacroName, DateTime iLatestTime, bool iSchedule)
         {
-            CoLogger.Write("XlAppWrapBase.OnTime", CoLogger.Severity.Info);
+            CoLogger.Write("XlAppWrapBase.OnTime", CoLogger.Severity.Information);
 
             this.GetOfficeAccessor().AccessXlVoid(delegate
             {

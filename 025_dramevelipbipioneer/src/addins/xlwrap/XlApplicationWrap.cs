@@ -1,12 +1,9 @@
-using dramevel.ip.bi.pioneer.core.common;
 using dramevel.ip.bi.pioneer.core.office;
-using dramevel.ip.bi.pioneer.exceptions;
 using Microsoft.Office.Core;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using dramevel.ip.bi.pioneer.addins.xlwrap;
 using dramevel.ip.bi.pioneer.controls;
-using dramevel.ip.bi.pioneer.environment;
 
 namespace dramevel.ip.bi.pioneer.addins.xlwrap
 {
@@ -36,14 +33,14 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
         {
             get
             {
-                return mXlApplication.Cursor;
+                return (CrMsoMousePointerEnum)mXlApplication.Cursor;
             }
 
             set
             {
                 // The value goes straight to the host, so it stays in effect until something sets
                 // the cursor again.
-                mXlApplication.Cursor = value;
+                mXlApplication.Cursor = (Microsoft.Office.Interop.Excel.XlMousePointer)value;
             }
         }
 

@@ -101,6 +101,58 @@ namespace dramevel.ip.bi.pioneer.cofplugin.Commands
             }
         }
 
+        /// <summary>
+        /// Carries a command's changed properties over to the ribbon controls bound to it, each only
+        /// for the properties its entry follows.
+        /// </summary>
+        private void CommandOnCommandChanged(CoCommandBase sender, CoCommandChangedEventArgs eventArgs)
+        {
+            if (sender == null || _commandsToControls == null ||
+                !_commandsToControls.TryGetValue(sender.Name, out List<RibbonEntry> ribbonEntries))
+            {
+                return;
+            }
+
+            var changed = (RibbonEntry.UpdatePropertyFlags)(int)eventArgs.ChangedProperty;
+            foreach (RibbonEntry ribbonEntry in ribbonEntries)
+            {
+                RibbonEntry.UpdatePropertyFlags flags = changed & ribbonEntry.PropertyFlags;
+                ICustomUiElement control = ribbonEntry.Control;
+
+                if ((flags & RibbonEntry.UpdatePropertyFlags.Text) != 0 && sender.Text != null)
+                {
+                    if (control is ISupportLabelProperty labelControl)
+                    {
+                        labelControl.Label = sender.Text;
+                    }
+                    else if (control is ISupportTipProperties tipControl)
+                    {
+                        SetToolTip(sender.Text, tipControl);
+                    }
+                }
+
+                if ((flags & RibbonEntry.UpdatePropertyFlags.Enabled) != 0 && control is ISupportEnableProperty enableControl)
+                {
+                    enableControl.Enabled = sender.Enabled;
+                }
+
+                if ((flags & RibbonEntry.UpdatePropertyFlags.Visible) != 0 && control is ISupportVisibleProperty visibleControl)
+                {
+                    visibleControl.Visible = sender.Visible;
+                }
+
+                if ((flags & RibbonEntry.UpdatePropertyFlags.ToggleState) != 0 && control is ISupportPressedProperty pressedControl)
+                {
+                    pressedControl.Pressed = sender.ToggleState;
+                }
+
+                if ((flags & RibbonEntry.UpdatePropertyFlags.Values) != 0 && sender is ISupportCoCommandRefreshValueList valueListCommand)
+                {
+                    valueListCommand.RefreshValueList();
+                }
+            }
+        }
+
         private void SetToolTip(string toolTip, ISupportTipProperties itemControl)
         {
             if (toolTip != null && toolTip.Contains(Environment.NewLine))
@@ -293,7 +345,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.Commands
                             GetCommand(iControl.GetParent().GetParent()) != null)
                         {
                             CommandOnCommandChanged(GetCommand(iControl.GetParent().GetParent()),
-                                new CoCommandChangedEventArgs(CoeCommandChangedFlags.Value));
+                                new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                         }
                     }
                     else
@@ -345,7 +397,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.Commands
                             GetCommand(iControl.GetParent().GetParent()) != null)
                         {
                             CommandOnCommandChanged(GetCommand(iControl.GetParent().GetParent()),
-                                new CoCommandChangedEventArgs(CoeCommandChangedFlags.Value));
+                                new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                         }
                     }
                     else
@@ -410,11 +462,11 @@ namespace dramevel.ip.bi.pioneer.cofplugin.Commands
                 return false;
             }
 
-            CoLogger.Write("AO is ignoring action because Excel is in edit mode", CoLogger.Severity.Info);
+            CoLogger.Write("AO is ignoring action because Excel is in edit mode", CoLogger.Severity.Information);
             // Warns the user with a toast as well as a log entry, so the ignored click is not
             // silent.
             BiControls.UiServices.MessagePresenterServiceAdapter.Instance.ShowToast(112010,
-                        CoeMessageType.WarningMessage);
+                        CoeMessageType.Warning);
 
 
             return true;

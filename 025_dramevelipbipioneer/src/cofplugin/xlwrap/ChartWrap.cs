@@ -1,3 +1,4 @@
+using DrameVel.Cof.Interfaces.Office;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -77,7 +78,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                         DeActivateEvent();
                     }
                 },
-                CnCallbackErrorSeverity.ShowSilently, CoUseWaitCursorEnum.CoUseWaitCursor
+                CnCallbackErrorSeverity.ShowSilently, CoUseWaitCursorEnum.Yes
                 );
         }
 
@@ -91,7 +92,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                         ActivateEvent();
                     }
                 },
-                CnCallbackErrorSeverity.ShowSilently, CoUseWaitCursorEnum.CoUseWaitCursor
+                CnCallbackErrorSeverity.ShowSilently, CoUseWaitCursorEnum.Yes
                 );
         }
 
@@ -104,12 +105,12 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                     ICofApplication officeApplication = CrCofGlobals.CofApplication;
                     // CategoryLabelLevel exists only from Office version 15 on. Older or unknown
                     // versions report Default, and the setter does nothing there.
-                    return officeApplication?.OfficeVersion >= 15 ? (CrChartCategoryLabelLevel) _chart.CategoryLabelLevel : CrChartCategoryLabelLevel.Default;
+                    return officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013 ? (CrChartCategoryLabelLevel) _chart.CategoryLabelLevel : CrChartCategoryLabelLevel.xlCategoryLabelLevelUnsuported;
                 }
                 catch (Exception e)
                 {
                     CoLogger.Write("Cannot get chart property CategoryLabelLevel: " + e.Message, CoLogger.Severity.Error);
-                    return CrChartCategoryLabelLevel.Default;
+                    return CrChartCategoryLabelLevel.xlCategoryLabelLevelUnsuported;
                 }
             }
             set
@@ -117,7 +118,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                 try
                 {
                     ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                    if (officeApplication?.OfficeVersion >= 15)
+                    if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                     {
                         _chart.CategoryLabelLevel = (XlCategoryLabelLevel) value;
                     }
@@ -137,12 +138,12 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                 {
                     ICofApplication officeApplication = CrCofGlobals.CofApplication;
                     // This follows the same version-15 rule as CategoryLabelLevel.
-                    return officeApplication?.OfficeVersion >= 15 ? (CrChartSeriesNameLevel) _chart.SeriesNameLevel : CrChartSeriesNameLevel.Default;
+                    return officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013 ? (CrChartSeriesNameLevel) _chart.SeriesNameLevel : CrChartSeriesNameLevel.xlSeriesNameLevelAllUnsuported;
                 }
                 catch (Exception e)
                 {
                     CoLogger.Write("Cannot get chart property SeriesNameLevel: " + e.Message, CoLogger.Severity.Error);
-                    return CrChartSeriesNameLevel.Default;
+                    return CrChartSeriesNameLevel.xlSeriesNameLevelAllUnsuported;
                 }
             }
             set
@@ -150,7 +151,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                 try
                 {
                     ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                    if (officeApplication?.OfficeVersion >= 15)
+                    if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                     {
                         _chart.SeriesNameLevel = (XlSeriesNameLevel) value;
                     }
@@ -765,7 +766,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                 try
                 {
                     ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                    if (officeApplication?.OfficeVersion >= 15)
+                    if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                     {
                         FullSeriesCollection seriesCollection = (FullSeriesCollection) _chart.FullSeriesCollection();
                         if (seriesCollection != null && seriesCollection.Count > 0)
@@ -811,7 +812,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
             try
             {
                 ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                if (officeApplication?.OfficeVersion >= 15)
+                if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                 {
                     FullSeriesCollection seriesCollection = (FullSeriesCollection) _chart.FullSeriesCollection();
                     // The loop walks backwards for the same reason, so the reported indices are
@@ -885,7 +886,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                 try
                 {
                     ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                    if (officeApplication?.OfficeVersion >= 15)
+                    if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                     {
                         Chart chart = _chart;
                         // From Office version 15 on, FullSeriesCollection also lists filtered
@@ -1006,7 +1007,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                     bool isFilteredExists = false;
 
                     ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                    if (officeApplication?.OfficeVersion >= 15)
+                    if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                     {
                         Chart chart = _chart;
                         ser = chart?.FullSeriesCollection(Type.Missing)[seriesIndex];
@@ -1075,7 +1076,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
         private int GetFullSeriesCollectionIndex(string nameSheetAddress)
         {
             ICofApplication officeApplication = CrCofGlobals.CofApplication;
-            if (officeApplication?.OfficeVersion < 15) return -1;
+            if (officeApplication?.OfficeVersion < OfficeVersionEnum.Office2013) return -1;
             int fullSeriesCollectionIndex = -1;
             try
             {
@@ -1132,7 +1133,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                             string nameSheetAddress = chartSeries.NameAsSheetAddress;
                             string valuesAsSheetAddress = chartSeries.ValuesAsSheetAddress;
                             ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                            if (officeApplication?.OfficeVersion >= 15)
+                            if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                             {
                                 // On Office 15 and later, an existing series with the same name
                                 // gets only its values replaced, so the series is reused instead
@@ -1215,7 +1216,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                         // returns 4 rather than 3.
                         int num = seriesCollection.Count;
                         ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                        if (officeApplication?.OfficeVersion >= 15)
+                        if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                             num = ((FullSeriesCollection) _chart.FullSeriesCollection(Type.Missing)).Count;
 
                         return num;
@@ -1240,7 +1241,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                         // computed the same way.
                         int num = seriesCollection.Count;
                         ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                        if (officeApplication?.OfficeVersion >= 15)
+                        if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                             num = ((FullSeriesCollection) _chart.FullSeriesCollection(Type.Missing)).Count;
 
                         return num;
@@ -1322,7 +1323,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
 
                 // For horizontal waterfalls the category order is reversed, so the first category
                 // is drawn at the top.
-                if (chartType == EaeWaterfallChartType.Horizontal)
+                if (chartType == EaeWaterfallChartType.BarChart)
                 {
                     Microsoft.Office.Interop.Excel.Axis axis = GetCategoryAxis();
                     if (axis != null) axis.ReversePlotOrder = true;
@@ -1416,7 +1417,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
             try
             {
                 ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                if (officeApplication?.OfficeVersion < 15)
+                if (officeApplication?.OfficeVersion < OfficeVersionEnum.Office2013)
                     return;
 
                 if (_chart.ChartGroups(1) == null)
@@ -1502,7 +1503,7 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
             try
             {
                 ICofApplication officeApplication = CrCofGlobals.CofApplication;
-                if (officeApplication?.OfficeVersion >= 15)
+                if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
                 {
                     var col = _chart.FullSeriesCollection(Type.Missing) as FullSeriesCollection;
                     if (col != null && col.Count > 0) result = false;

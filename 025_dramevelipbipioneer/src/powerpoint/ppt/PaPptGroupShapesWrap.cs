@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.ppt
             }
             catch (System.Exception ex)
             {
-                CoLogger.Write(ex.ToString(), CoLogger.Severity.toERROR);
+                CoLogger.Write(ex.ToString(), CoLogger.Severity.Error);
             }
             finally
             {

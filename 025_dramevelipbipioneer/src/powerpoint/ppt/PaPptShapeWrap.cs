@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 using dramevel.ip.bi.pioneer.core.office;
-using dramevel.ip.bi.pioneer.powerpoint.exceptions;
 using dramevel.ip.bi.pioneer.powerpoint.main;
 using dramevel.ip.bi.pioneer.powerpoint.utils;
 using dramevel.ip.bi.pioneer.addins.pptwrap;

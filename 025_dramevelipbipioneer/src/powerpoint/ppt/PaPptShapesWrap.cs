@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using Bi.Excel;
 using dramevel.ip.bi.pioneer.addins.ppt;
 using dramevel.ip.bi.pioneer.addins.pptwrap;
 using dramevel.ip.bi.pioneer.addins.xlwrap;
@@ -264,7 +263,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.ppt
             }
             catch (System.Exception ex)
             {
-                CoLogger.Write(ex.ToString(), CoLogger.Severity.toERROR);
+                CoLogger.Write(ex.ToString(), CoLogger.Severity.Error);
             }
             finally
             {

@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.pioneer.shared.addin2007
             //start F1 event hook
             CoHelp.Instance.StartF1Hook();
 
-            CoLogger.Write( CoTicker.EndTime("OnConnection") + ": OnConnection", CoLogger.Severity.Debug, null);
+            CoLogger.Write( CoTicker.EndTime("OnConnection") + ": OnConnection", CoLogger.Severity.Verbose, null);
         }
 
         private void ConnectToPpt(Microsoft.Office.Interop.PowerPoint.Application pptApp)
@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.pioneer.shared.addin2007
                 // This logs unconditionally so that startup is always recorded, whatever the
                 // configured log level.
                 CoLogger.ForcedWrite("@@@@@ Application Start. (SharedAddIn 2007 Build 2.8.2301.1605 loaded/OnConnection method) @@@@@");
-                CoLogger.Write(pptSession.GetBicsVersionInfo(), CoLogger.Severity.Important, null);
+                CoLogger.Write(pptSession.GetBicsVersionInfo(), CoLogger.Severity.Information, null);
             }
             catch (Exception ex)
             {
@@ -190,7 +190,7 @@ namespace dramevel.ip.bi.pioneer.shared.addin2007
                 CoLogger.Write(ex, CoLogger.Severity.Error, null);
                 CrSession.Instance.ProcessUnhandledException(ex);
             }
-            CoLogger.Write( "PaSession.Instance created", CoLogger.Severity.Debug, null);
+            CoLogger.Write( "PaSession.Instance created", CoLogger.Severity.Verbose, null);
 
             // Startup has to run before the interop object and the command listener are set up,
             // because both of those depend on the PaSession state that the add-in creates.
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.pioneer.shared.addin2007
                 EaSession instance = EaSession.Instance;
 
                 CoLogger.ForcedWrite("@@@@@ Application Start. (SharedAddIn 2007 Build 2.8.2301.1605 loaded/OnConnection method) @@@@@");
-                CoLogger.Write(instance.GetBicsVersionInfo(), CoLogger.Severity.Important, null);
+                CoLogger.Write(instance.GetBicsVersionInfo(), CoLogger.Severity.Information, null);
 
                 // Menu must be assigned before Startup, and ContextMenuManager is assigned after
                 // Startup.
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.pioneer.shared.addin2007
                 _xlsAddIn.Startup();
 
                 //Init TaskpaneManager and ContextMenuManager depending on Office version:
-                if (CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersion.Office2013)
+                if (CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersionEnum.Office2013)
                 {
                     CnSession.Instance.TaskpaneManager = new EaTaskpaneManagerSDI();
                     _xlsAddIn.Menu.ContextMenuManager = new EaContextMenuManagerSDI();
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.pioneer.shared.addin2007
                     _xlsAddIn.Menu.ContextMenuManager = new EaContextMenuManagerMDI();
                 }
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
                     //performance ticker:
                     CoTicker.StartTime("OutsideInitExcelSession");
@@ -249,10 +249,10 @@ namespace dramevel.ip.bi.pioneer.shared.addin2007
 
                 InitCommandListener();
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
                     //performance ticker:
-                    CoLogger.Write(CoTicker.EndTime("OutsideInitExcelSession") + ": Outside of InitExcelSession (Connect)", CoLogger.Severity.Debug, null);
+                    CoLogger.Write(CoTicker.EndTime("OutsideInitExcelSession") + ": Outside of InitExcelSession (Connect)", CoLogger.Severity.Verbose, null);
                 }
 
                 //Provide CustomTaskPaneCollection to TaskpaneManager

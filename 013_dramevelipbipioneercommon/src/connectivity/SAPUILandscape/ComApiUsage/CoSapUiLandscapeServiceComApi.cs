@@ -121,8 +121,8 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape.ComApiUsage
             // infos.
             foreach (IWorkspace lWorkspace in lWorkspaces)
             {
-                CreateNodes(lWorkspace, lConnectionsNode, SapUiLandscapeServiceCommonFieldsBase.ServiceType.SapGui);
-                CreateNodes(lWorkspace, lFavoritesNode, SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference);
+                CreateNodes(lWorkspace, lConnectionsNode, SapUiLandscapeServiceCommonFieldsBase.ServiceType.System);
+                CreateNodes(lWorkspace, lFavoritesNode, SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite);
             }
 
             lRootNode.Children.Add(lConnectionsNode);
@@ -316,24 +316,24 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape.ComApiUsage
             IService lService = singleItem.Service;
             EServiceType lServiceType = lService.Type;
 
-            SapUiLandscapeServiceCommonFieldsBase.ServiceType lCoServiceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.None;
+            SapUiLandscapeServiceCommonFieldsBase.ServiceType lCoServiceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.Undefined;
             switch(lServiceType)
             {
                 case EServiceType.EServiceType_None:
-                    lCoServiceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.None;
+                    lCoServiceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.Undefined;
                     break;
                 case EServiceType.SAPGUI:
-                    lCoServiceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.SapGui;
+                    lCoServiceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.System;
                     break;
                 case EServiceType.Reference:
-                    lCoServiceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference;
+                    lCoServiceType = SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite;
                     break;
                 default:
                     CoLogger.Write($"CreateHierarchyForItem unknown servicetype", CoLogger.Severity.Warning);
                     break;
             }
 
-            if(iServiceTypeToProcess == SapUiLandscapeServiceCommonFieldsBase.ServiceType.SapGui && lCoServiceType == SapUiLandscapeServiceCommonFieldsBase.ServiceType.SapGui)
+            if(iServiceTypeToProcess == SapUiLandscapeServiceCommonFieldsBase.ServiceType.System && lCoServiceType == SapUiLandscapeServiceCommonFieldsBase.ServiceType.System)
             {
                 CoOpenTreeNode lTreeItemNode = CreateTreeNodeWithSystemInfo(iParentNode, lService, lCoServiceType);
                 if(lTreeItemNode != null)
@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape.ComApiUsage
                 }
             }
 
-            if(iServiceTypeToProcess == SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference && lCoServiceType == SapUiLandscapeServiceCommonFieldsBase.ServiceType.Reference)
+            if(iServiceTypeToProcess == SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite && lCoServiceType == SapUiLandscapeServiceCommonFieldsBase.ServiceType.ReferenceFavorite)
             {
                 CoOpenTreeNode lTreeRefNode = CreateTreeNodeWithSystemInfo(iParentNode, lService, lCoServiceType);
                 if(lTreeRefNode != null)
@@ -371,7 +371,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape.ComApiUsage
 
                 string lService_Name = iService.Name;
 
-                if(iServiceType == SapUiLandscapeServiceCommonFieldsBase.ServiceType.SapGui)
+                if(iServiceType == SapUiLandscapeServiceCommonFieldsBase.ServiceType.System)
                 {
                     lBestService = iService;
                 }

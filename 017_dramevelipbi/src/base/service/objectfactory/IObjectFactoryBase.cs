@@ -7,6 +7,8 @@ namespace dramevel.ip.bi.@base.service.objectfactory
 	{
 		void addMappings(pritatix.util.Properties newMappings);
 
+		void addMappings(pritatix.util.Properties newMappings, bool enforceOverwrite);
+
 		void removeMappings(pritatix.util.Properties mappings);
 
 		dramevel.ip.bi.@base.bundle.IRegistrationActivator getRegistrationActivator();

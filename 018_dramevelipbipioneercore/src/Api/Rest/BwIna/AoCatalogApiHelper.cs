@@ -4,9 +4,7 @@ using System.Threading.Tasks;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Rest;
-using dramevel.ip.bi.pioneer.core.Logging;
 using dramevel.ip.bi.pioneer.core.models.BwIna;
-using dramevel.ip.bi.pioneer.core.models.common;
 using DrameVel.Cof.Interfaces.Logging;
 
 namespace dramevel.ip.bi.pioneer.core.Api.Rest.BwIna

@@ -8,7 +8,6 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
     using dramevel.ip.bi.pioneer.common.messagehandling;
     using dramevel.ip.bi.pioneer.core.Connections.Http.Rest;
     using dramevel.ip.bi.pioneer.core.main;
-    using dramevel.ip.bi.pioneer.core.Api.Rest.SAC.Internal;
     using dramevel.ip.bi.pioneer.core.models.SAC.Systems;
     using dramevel.ip.bi.pioneer.core.utils;
 
@@ -44,14 +43,14 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                 if (wex.Response is HttpWebResponse hwr && hwr.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     CrSession.Instance.Messenger.Add(new CoMessengerConfig(
-                        CoeMessageType.ERROR,
+                        CoeMessageType.Error,
                         wex,
                         114228), null);
                 }
                 else
                 {
                     CrSession.Instance.Messenger.Add(new CoMessengerConfig(
-                        CoeMessageType.ERROR,
+                        CoeMessageType.Error,
                         wex,
                         114229), null);
                 }
@@ -59,7 +58,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
             catch (Exception ex)
             {
                 CrSession.Instance.Messenger.Add(new CoMessengerConfig(
-                    CoeMessageType.ERROR,
+                    CoeMessageType.Error,
                     ex,
                     114229), null);
             }

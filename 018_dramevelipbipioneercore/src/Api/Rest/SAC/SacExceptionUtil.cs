@@ -1,7 +1,6 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.common.Messaging;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using System;
@@ -37,7 +36,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
             // HasFlag is used so the combined mode triggers both branches below.
             if (handlingMode.HasFlag(SacExceptionUtil.HandlingMode.ExceptionToLogfile))
             {
-                CoLogger.Write(executionWrapper.Exception, CoLogger.Severity.error);
+                CoLogger.Write(executionWrapper.Exception, CoLogger.Severity.Error);
             }
 
             if (handlingMode.HasFlag(SacExceptionUtil.HandlingMode.ErrorObjectToMessagePopup))

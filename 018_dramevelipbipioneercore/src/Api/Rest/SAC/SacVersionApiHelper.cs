@@ -4,11 +4,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using dramevel.ip.bi.pioneer.common;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.core.Api.Rest.ResourceAccess;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Rest;
 using dramevel.ip.bi.pioneer.core.models.SAC.Versions;
-using dramevel.ip.bi.pioneer.resources;
 using Newtonsoft.Json;
 
 namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC

@@ -4,12 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using dramevel.ip.bi.pioneer.common.Exception;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.core.BoeUserPasswordDialog;
-using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authentication.LowLevelHttp;
-using dramevel.ip.bi.pioneer.core.Connections.Platform;
-using dramevel.ip.bi.pioneer.core.Connections.SAC2Bi;
 using dramevel.ip.bi.pioneer.core.main;
 using DrameVel.Cof.FrameworkExt.Extensions;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse;
@@ -215,7 +210,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
             {
                 CoLogger.Write(
                     $"TICKET: Prefer to get a ticket first from BW, so we try with destination {destinationName} ({systemId}). Forced: {forceTicketCreation}",
-                    CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                    CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
                 result = GetBwAssertionTicket(systemId, destinationName, forceTicketCreation);
                 if (!string.IsNullOrWhiteSpace(result))
@@ -226,12 +221,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
             result = GetAssertionTicketFromBoe(systemId);
             if (!string.IsNullOrWhiteSpace(result))
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug) &&
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose) &&
                     TryGetTicketHeader(result, out var ticketInfo))
                 {
                     CoLogger.Write(
                         "TICKET: Ticket header: " + string.Join(" | ", ticketInfo),
-                        CoLogger.Severity.Debug,
+                        CoLogger.Severity.Verbose,
                         AoPluginLogCategory.Connection);
                 }
 
@@ -239,7 +234,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
             }
 
             // If BOE does not answer, then we try NetWeaver
-            CoLogger.Write("TICKET: Got no ticket from BOE - try to retrieve ticket from NW", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+            CoLogger.Write("TICKET: Got no ticket from BOE - try to retrieve ticket from NW", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             result = GetBwAssertionTicket(systemId, destinationName, forceTicketCreation);
 
             CoLogger.Write("TICKET: Ticket retrieved from NW: " + ((result != null) ? result.Mask() : "<none>"), CoLogger.Severity.Information, AoPluginLogCategory.Connection);
@@ -249,7 +244,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
 
         private bool TryGetExistingTicket(string destination, out string ticket)
         {
-            CoLogger.Write($"TICKET: {nameof(TryGetExistingTicket)} for dest '{destination}'. Lookup count: {TicketUpdateLookup.Count}", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+            CoLogger.Write($"TICKET: {nameof(TryGetExistingTicket)} for dest '{destination}'. Lookup count: {TicketUpdateLookup.Count}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             // Of the other providers for the same destination (name compared ignoring case) that
             // still have a ticket, the last enumerated one is taken.
             var update = TicketUpdateLookup.Values.LastOrDefault(p =>
@@ -299,7 +294,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
         {
             CoLogger.Write(
                 "TICKET: Entering GetAssertionTicketFromNetWeaver for " + systemId + " and destination " +
-                destinationName, CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                destinationName, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             try
             {
                 var currentSession = CrCofGlobals.BwSessionProvider.GetCurrentSession();
@@ -326,7 +321,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
                 if (boConnection == null)
                 {
                     CoLogger.Write("TICKET: Could not find a connection for current session",
-                        CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                        CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
                     // try to construct the system name by deriving it from the destination name
                     CoLogger.Write("TICKET: DocumentSystemAliasBw connection is null, try to build the default alias from the destination name " + destinationName);
@@ -387,7 +382,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
             {
                 CoLogger.Write(
                     $"TICKET: Found a connection for destination '{destinationName}' (default: {defaultName}). Alias: '{connection.SystemInfo.Alias}'",
-                    CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                    CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             }
 
             return connection;

@@ -1,13 +1,10 @@
 using System.Diagnostics.CodeAnalysis;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.messages;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.Connections.javascript.json;
 using dramevel.ip.bi.pioneer.core.main;
 using DrameVel.Cof.ConnectionService.Security;
 using DrameVel.Cof.Interfaces.Connection;
-using DrameVel.Cof.Interfaces.RfcN;
 using SAP.Middleware.Connector;
 namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
 {
@@ -149,10 +146,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
         int sncQuality;
         int.TryParse(BwSystemInfo.SncQuality, out sncQuality);
         if (sncQuality >= (int)SncSecurityLevel.PrivacyProtection)
-          return ConnectionSecurityStatus.SecureAndValidated;
+          return ConnectionSecurityStatus.Secure;
         else
         {
-          CoLogger.Write($"Connection Insecure: SNC Level {BwSystemInfo.SncQuality} for system {BwSystemInfo.SystemId} is insufficient. At least level 3 (Privacy Protection) is required. See SAP Note 3090423.", CoLogger.Severity.Config, AoPluginLogCategory.Connection);
+          CoLogger.Write($"Connection Insecure: SNC Level {BwSystemInfo.SncQuality} for system {BwSystemInfo.SystemId} is insufficient. At least level 3 (Privacy Protection) is required. See SAP Note 3090423.", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
           return ConnectionSecurityStatus.Insecure;
         }            
       }
@@ -193,12 +190,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
       else
       {
         var destination = new CrRfcDestination(BwSystemInfo);
-        CoLogger.Write($"Created destination {destination.Name} (SysId: { destination.SystemId}) from SystemInfo {BwSystemInfo.Alias}", CoLogger.Severity.Trace, AoPluginLogCategory.Connection);
+        CoLogger.Write($"Created destination {destination.Name} (SysId: { destination.SystemId}) from SystemInfo {BwSystemInfo.Alias}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
         Destination = destination;
         BwSession = new CrRfcSession(destination, BwSystemInfo.Alias);
 
-        CoLogger.Write($"Created BW Session {BwSession.Destination?.SystemId} for alias {BwSession.Alias}", CoLogger.Severity.Trace, AoPluginLogCategory.Connection);
+        CoLogger.Write($"Created BW Session {BwSession.Destination?.SystemId} for alias {BwSession.Alias}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
       }
     }
     #endregion Protected Methods

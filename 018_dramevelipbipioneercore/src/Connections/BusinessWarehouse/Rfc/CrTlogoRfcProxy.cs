@@ -7,12 +7,10 @@ using System.IO;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.connectivity.olap.metadata.enums;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.bics.objectservices.generic;
-using dramevel.ip.bi.pioneer.core.BundleResources;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.Connections.Rfc;
 
@@ -279,7 +277,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
             // Whether the method returns true then depends on retVal and the message type.
             if (returnMessages != null && returnMessages.RowCount ==0)
             {
-                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.error,
+                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error,
                     CoLanguageOptions.GetLocalizedText("cmd.xl.os.saveTlogoUnknown", "Unknown Error - Document could not be saved!"))
                 );
             }
@@ -341,16 +339,16 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
                     result = new CoDataSourceInfo(id);
                     break;
                 case "PlanningSequence":
-                    result = new CoPlanningObjectInfo(CoePlanningObjectType.planningSequence);
+                    result = new CoPlanningObjectInfo(CoePlanningObjectType.Sequence);
                     break;
                 case "PlanningFunction":
-                    result = new CoPlanningObjectInfo(CoePlanningObjectType.planningFunction);
+                    result = new CoPlanningObjectInfo(CoePlanningObjectType.Function);
                     break;
                 case "PlanningDeltaALVL":
-                    result = new CoPlanningObjectInfo(CoePlanningObjectType.deltaAllocLevel);
+                    result = new CoPlanningObjectInfo(CoePlanningObjectType.ALVL);
                     break;
                 case "PlanningModel":
-                    result = new CoPlanningObjectInfo(CoePlanningObjectType.planningModel);
+                    result = new CoPlanningObjectInfo(CoePlanningObjectType.Model);
                     break;
                 case "Excel":
                     // Documents default to version "02". Workbooks and presentations whose icon
@@ -369,7 +367,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
                     }
                     break;
                 case "Filter":
-                    result = new CoPlanningObjectInfo(CoePlanningObjectType.filter);
+                    result = new CoPlanningObjectInfo(CoePlanningObjectType.Filter);
                     break;
                 case "Analyzer":
                     result = new CoDocumentInfo();
@@ -878,13 +876,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
                 if (!string.IsNullOrEmpty(ticketLogonDisabled) && ticketLogonDisabled.Equals("X"))
                 {
                     CoLogger.Write("FM RSAO_GET_REENTRY_TICKET failed with Error Code  E_TICKET_LOGON_DISABLED",
-                        CoLogger.Severity.ERROR, null);
+                        CoLogger.Severity.Error, null);
                 }
                 string ticketCreationFailed = rfcFunction.GetString("E_TICKET_CREATION_FAILED");
                 if (!string.IsNullOrEmpty(ticketCreationFailed) && ticketCreationFailed.Equals("X"))
                 {
                     CoLogger.Write("FM RSAO_GET_REENTRY_TICKET failed with Error Code E_TICKET_CREATION_FAILED",
-                        CoLogger.Severity.ERROR, null);
+                        CoLogger.Severity.Error, null);
                 }
             }
             else

@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.WebSocket
             {
                 // A cancellation is shown to the user and rethrown as its own exception type, so
                 // callers can tell it apart from a failure.
-                if (logonException.LogonError == LogonErrorType.LOGON_CANCELLED)
+                if (logonException.LogonError == LogonErrorType.CANCELED_BY_USER)
                 {
                     CrSession.Instance?.Messenger?.Add(new CoMessengerConfig(CoeMessageType.Error, logonException));
                     throw new LogonCancelledException(SystemInfo, logonException);

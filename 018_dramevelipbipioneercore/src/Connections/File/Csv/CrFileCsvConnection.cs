@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
 
 		public override ConnectionSecurityStatus CheckIsSecure(bool useCache)
 		{
-			return ConnectionSecurityStatus.SECURITY_NOT_IMPLEMENTED;
+			return ConnectionSecurityStatus.None;
 		}
 
 		public override void Connect(string iUser, string iPassword)

@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
 
             IResultSet resultSet = lItem.DataProvider.CrQueryView.GetResultSet();
 
-            IRsValidationGridModel model = IRsValidationGridModel.__Fields.FACTORY.instantiateObject(resultSet.getQueryView().getSessionAnchor()) as IRsValidationGridModel;
+            IRsValidationGridModel model = IRsValidationGridModel.FACTORY.instantiateObject(resultSet.getQueryView().getSessionAnchor()) as IRsValidationGridModel;
             model.setup(resultSet, false); // false -> no filling of any additional key figures
 
             int columnCount = model.getColumnCount();

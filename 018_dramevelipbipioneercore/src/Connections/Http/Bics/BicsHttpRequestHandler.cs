@@ -223,11 +223,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
             if (string.IsNullOrWhiteSpace(json))
                 return;
 
-            CoLogger.Write($"HTTP request timeout value: {request.Timeout}", CoLogger.Severity.DebugInfo);
-            CoLogger.Write($"HTTP request read write timeout value: {request.ReadWriteTimeout}", CoLogger.Severity.DebugInfo);
+            CoLogger.Write($"HTTP request timeout value: {request.Timeout}", CoLogger.Severity.Verbose);
+            CoLogger.Write($"HTTP request read write timeout value: {request.ReadWriteTimeout}", CoLogger.Severity.Verbose);
 
             var profilingService = CrCofGlobals.ProfilingService;
-            using (profilingService?.Start(request, ProfilingTimeType.Execution, () => string.Format("HTTP: {0} {1}", request.RequestUri, purpose)))
+            using (profilingService?.Start(request, ProfilingTimeType.HttpIna, () => string.Format("HTTP: {0} {1}", request.RequestUri, purpose)))
             {
                 request.SetContent(json);
             }
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
             // other methods are timed here to avoid timing one request twice.
             if (!"POST".Equals(request.Method, StringComparison.OrdinalIgnoreCase))
             {
-                profilingService = CrCofGlobals.ProfilingService?.Start(request, ProfilingTimeType.Execution,
+                profilingService = CrCofGlobals.ProfilingService?.Start(request, ProfilingTimeType.HttpIna,
                     () => string.Format("HTTP: {0} {1}", request.RequestUri, purpose));
             }
             else

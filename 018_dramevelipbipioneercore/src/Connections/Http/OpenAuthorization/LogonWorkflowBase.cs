@@ -1,14 +1,11 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.core.commands.OAuthEventCommand;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Interfaces;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.models.SAC.Internal;
 using DrameVel.Cof.FrameworkExt.UI.ViewModels;
 using DrameVel.Cof.FrameworkExt.UI.Views.Dialogs;
 using DrameVel.Cof.Interfaces.Profiling;
-using DrameVel.Cof.Interfaces.Profiling.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -101,7 +98,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             _exeCompletedWaitHandle = new AutoResetEvent(false);
             var name = GetType().Name;
             Progress?.Report($"Starting workflow {name}");
-            CoLogger.Write($"WORKFLOW {name} START.", CoLogger.Severity.DEBUG);
+            CoLogger.Write($"WORKFLOW {name} START.", CoLogger.Severity.Verbose);
 
             _currentSteps = Steps?.ToList();
             // Null or empty step lists fail fast before any background work starts.
@@ -123,7 +120,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                 }, tokenSource.Token);
                 // Success means only that no step returned or threw an exception.
                 HasValidSession = Exception == null;
-                CoLogger.Write($"{name} execution completed. Has valid session: {HasValidSession}", CoLogger.Severity.DEBUG);
+                CoLogger.Write($"{name} execution completed. Has valid session: {HasValidSession}", CoLogger.Severity.Verbose);
             }
             catch (Exception ex)
             {
@@ -145,7 +142,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                     // bound to it.
                     tokenSource.Cancel();
                 }
-                CoLogger.Write($"WORKFLOW {name} END. {(Exception == null ? string.Empty : $" Exception: {Exception}")}", CoLogger.Severity.DEBUG);
+                CoLogger.Write($"WORKFLOW {name} END. {(Exception == null ? string.Empty : $" Exception: {Exception}")}", CoLogger.Severity.Verbose);
                 Progress?.Report($"Completed workflow {name}");
                 // Raised last, after cleanup, so handlers see the final state; it closes the
                 // cancel dialog.
@@ -166,7 +163,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             // below.
             var startTime = DateTime.Now;
             var timeout = TimeSpan.FromMinutes(5);
-            CoLogger.Write($"Starting Cloud Logon workflow for '{Context.SystemUri.AbsoluteUri}'", CoLogger.Severity.DEBUG);
+            CoLogger.Write($"Starting Cloud Logon workflow for '{Context.SystemUri.AbsoluteUri}'", CoLogger.Severity.Verbose);
 
             // use a timeout from the start, to make sure the workflow terminates
             var tokenSource = new CancellationTokenSource(timeout);
@@ -183,10 +180,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                     tokenSource.Cancel();
                 }
                 Abort();
-                CoLogger.Write("Show CancelDialog resulted in false (cancelled).", CoLogger.Severity.INFO);
+                CoLogger.Write("Show CancelDialog resulted in false (cancelled).", CoLogger.Severity.Information);
             }
 
-            CoLogger.Write("Main Thread is waiting until workflow execution completed...", CoLogger.Severity.DEBUG);
+            CoLogger.Write("Main Thread is waiting until workflow execution completed...", CoLogger.Severity.Verbose);
             // Waits only for what remains of the 5 minutes; for example, after 4 minutes in the
             // dialog it waits at most 1 minute. A negative remainder makes WaitOne throw.
             _exeCompletedWaitHandle?.WaitOne(timeout - (DateTime.Now - startTime));
@@ -274,7 +271,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                         progress: Progress,
                         systemUrl: Context.SystemUri.Host))
                 {
-                    using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.ServiceOverall, "Cloud Logon Cancel Dialog"))
+                    using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.AtDialog, "Cloud Logon Cancel Dialog"))
                     using (_cancelDialog = new CancelDialog(ownerHandle ?? IntPtr.Zero, cancelViewModel))
                     {
                         // Subscribed only while the dialog is open so that completion can close
@@ -303,7 +300,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             try
             {
                 CoLogger.Write($"Received execution completed event from {sender ?? "<none>"} with result {result}. " +
-                    $"Cancel dialog result: {_cancelDialog?.GetDialogResult()}", CoLogger.Severity.DEBUG);
+                    $"Cancel dialog result: {_cancelDialog?.GetDialogResult()}", CoLogger.Severity.Verbose);
 
                 // Closes the dialog at most once; later events only signal the handle again.
                 if (_isCompleted)
@@ -318,12 +315,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             }
             catch (Exception ex)
             {
-                CoLogger.Write($"Exception while workflow ending: {ex}", CoLogger.Severity.WARNING);
+                CoLogger.Write($"Exception while workflow ending: {ex}", CoLogger.Severity.Warning);
             }
             finally
             {
                 _isCompleted = true;
-                CoLogger.Write("Releasing thread(s) waiting for completion...", CoLogger.Severity.DEBUG);
+                CoLogger.Write("Releasing thread(s) waiting for completion...", CoLogger.Severity.Verbose);
                 // Always signalled, even after errors or on a disposed dialog, so the caller
                 // waiting in ExecuteCancellableAsync cannot hang until the timeout.
                 _exeCompletedWaitHandle.Set();
@@ -346,7 +343,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             foreach (var step in steps)
             {
                 var name = step.GetType().Name;
-                CoLogger.Write($"STEP {name} START.", CoLogger.Severity.DEBUG);
+                CoLogger.Write($"STEP {name} START.", CoLogger.Severity.Verbose);
 
                 Progress?.Report($"Starting {name}");
                 try
@@ -365,7 +362,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                         // is not stored in Exception here.
                         return exception;
                     }
-                    CoLogger.Write($"STEP {name} END.", CoLogger.Severity.DEBUG);
+                    CoLogger.Write($"STEP {name} END.", CoLogger.Severity.Verbose);
                 }
                 catch (ThreadAbortException tae)
                 {
@@ -378,7 +375,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                 catch (Exception ex)
                 {
                     Exception = ex;
-                    CoLogger.Write($"Step {name} ran into exception: {ex.Message}", CoLogger.Severity.WARNING);
+                    CoLogger.Write($"Step {name} ran into exception: {ex.Message}", CoLogger.Severity.Warning);
                 }
 
                 Progress?.Report($"Completed {name}");
@@ -399,7 +396,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             // original exception as the cause.
             Exception = new CrLogonException(LogonErrorType.CANCELED_BY_USER, "Logon workflow was cancelled", ex);
             _exeCompletedWaitHandle?.Set();
-            CoLogger.Write("Logon workflow has been aborted. Release any waiting threads...", CoLogger.Severity.INFO);
+            CoLogger.Write("Logon workflow has been aborted. Release any waiting threads...", CoLogger.Severity.Information);
         }
 
     }

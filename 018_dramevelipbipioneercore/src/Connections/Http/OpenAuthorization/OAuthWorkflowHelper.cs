@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                     // The logged body is truncated so a large HTML error page does not flood the
                     // log.
                     CoLogger.Write($"Invalid JSON from {endPoint}:\r\n{jsonStr.Truncate(500, 500, "…")}",
-                        throwException ? CoLogger.Severity.ERROR : CoLogger.Severity.INFO);
+                        throwException ? CoLogger.Severity.Error : CoLogger.Severity.Information);
                     if (throwException)
                     {
                         throw new CrLogonException(LogonErrorType.SESSION_METADATA_MISSING, $"Could not read the JSON metadata from URL '{endPoint}'.", je);
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             }
             catch (Exception e)
             {
-                CoLogger.Write($"Couldn't extract value of token \"{tokenPath}\" from JSON object", e, CoLogger.Severity.ERROR);
+                CoLogger.Write($"Couldn't extract value of token \"{tokenPath}\" from JSON object", e, CoLogger.Severity.Error);
             }
 
             return default(T);
@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             }
             catch (WebException we)
             {
-                CoLogger.Write($"Failed navigating to: {url}", CoLogger.Severity.INFO);
+                CoLogger.Write($"Failed navigating to: {url}", CoLogger.Severity.Information);
                 if (logWebException)
                 {
                     we.LogWebException();
@@ -231,7 +231,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             }
             catch (Exception e)
             {
-                CoLogger.Write(e, CoLogger.Severity.ERROR);
+                CoLogger.Write(e, CoLogger.Severity.Error);
                 throw;
             }
         }
@@ -250,7 +250,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                 if (!string.IsNullOrWhiteSpace(browserExe))
                 {
                     browserExe = Environment.ExpandEnvironmentVariables(browserExe);
-                    return File.Exists(browserExe);
+                    return System.IO.File.Exists(browserExe);
                 }
             }
             catch (Exception)

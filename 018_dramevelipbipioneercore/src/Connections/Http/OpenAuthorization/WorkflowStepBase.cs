@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                 // The error response is taken from the exception so the finally block can report
                 // the server's message before the exception is rethrown.
                 connectionsResponse = ex.GetHttpWebResponse();
-                CoLogger.Write(ex, CoLogger.Severity.ERROR);
+                CoLogger.Write(ex, CoLogger.Severity.Error);
                 throw;
             }
             finally
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             }
 
             // 2.logon error
-            var logonErrorMessage = new CoMessengerConfig(CoeMessageType.MSGERROR, 116003) {Var1 = errorMessage};
+            var logonErrorMessage = new CoMessengerConfig(CoeMessageType.Error, 116003) {Var1 = errorMessage};
             CrSession.Instance.Messenger.Add(logonErrorMessage);
         }
 

@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Rest
             }
             catch (WebException wex)
             {
-                CoLogger.Write($"Exception while trying to get response from URL '{relativeAddress}': ({wex.Status}) {wex.Message}", CoLogger.Severity.WARNING);
+                CoLogger.Write($"Exception while trying to get response from URL '{relativeAddress}': ({wex.Status}) {wex.Message}", CoLogger.Severity.Warning);
                 wex.LogWebException();
                 // The original exception is rethrown after logging so callers still see the status
                 // and response.
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Rest
             }
             catch (WebException wex)
             {
-                CoLogger.Write($"Exception while trying to get response from URL '{relativeAddress}': ({wex.Status}) {wex.Message}", CoLogger.Severity.WARNING);
+                CoLogger.Write($"Exception while trying to get response from URL '{relativeAddress}': ({wex.Status}) {wex.Message}", CoLogger.Severity.Warning);
                 wex.LogWebException();
                 throw;
             }
@@ -216,8 +216,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Rest
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Error when trying to parse response to SacApiError object", CoLogger.Severity.WARNING);
-                CoLogger.Write(ex, CoLogger.Severity.WARNING);
+                CoLogger.Write("Error when trying to parse response to SacApiError object", CoLogger.Severity.Warning);
+                CoLogger.Write(ex, CoLogger.Severity.Warning);
             }
             return null;
         }

@@ -36,12 +36,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
                 return;
 
             var requestUri = context.Request?.Url;
-            CoLogger.Write($"{GetType().Name} tries to respond to '{requestUri?.GetLeftPart(UriPartial.Path)}'", CoLogger.Severity.Debug);
+            CoLogger.Write($"{GetType().Name} tries to respond to '{requestUri?.GetLeftPart(UriPartial.Path)}'", CoLogger.Severity.Verbose);
             // A subscriber returning true cancels the reply; the context is then neither queued
             // nor answered.
             if (OnResponding(requestUri))
             {
-                CoLogger.Write($"Not responding to '{requestUri?.GetLeftPart(UriPartial.Path)}' due to cancellation.", CoLogger.Severity.Debug);
+                CoLogger.Write($"Not responding to '{requestUri?.GetLeftPart(UriPartial.Path)}' due to cancellation.", CoLogger.Severity.Verbose);
                 return;
             }
 

@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
                 throw new ArgumentException("Host is empty");
             _path = uriPath;
 
-            CoLogger.Write($"Created Http server with host {_host}, port {_port} with optional path '{_path}'", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+            CoLogger.Write($"Created Http server with host {_host}, port {_port} with optional path '{_path}'", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
         }
 
         public Uri Url { get; private set; }
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
             int port = _port ?? GetNextFreePort();
 
             CoLogger.Write($"Try to start embedded server on port {port} and responder of "
-                         + $"type {_responder.GetType().Name}", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                         + $"type {_responder.GetType().Name}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
             try
             {
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
                 // supplies the form it accepts.
                 Url = new UriBuilder(Uri.UriSchemeHttp, _host, port, _path ?? string.Empty).Uri;
 
-                CoLogger.Write("Starting Embedded Server on " + Url.AbsoluteUri, CoLogger.Severity.Debug);
+                CoLogger.Write("Starting Embedded Server on " + Url.AbsoluteUri, CoLogger.Severity.Verbose);
 
                 _httpListener = new HttpListener();
 
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
                 if (!_startStopWaitHandle.WaitOne(5000) || !_httpListener.IsListening)
                     throw new InvalidOperationException($"Could not start the http server on port {port}");
 
-                CoLogger.Write($"Embedded server is ready. IsRunning: {IsRunning}", CoLogger.Severity.Debug);
+                CoLogger.Write($"Embedded server is ready. IsRunning: {IsRunning}", CoLogger.Severity.Verbose);
             }
             catch (HttpListenerException) // access denied can possibly be solved by netsh http add urlacl URL=http://+:<port>/ user=\domain\user, see: http://stackoverflow.com/questions/4019466/httplistener-access-denied
             {
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
                 return;
             }
 
-            CoLogger.Write("Stopping embedded server...", CoLogger.Severity.Debug);
+            CoLogger.Write("Stopping embedded server...", CoLogger.Severity.Verbose);
 
             _isRunning = false;
             // Cleared so no late context is handed to a responder after stop.
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
             }
             catch (ThreadAbortException)
             {
-                CoLogger.Write("Embedded server listener thread has been aborted.", CoLogger.Severity.Debug);
+                CoLogger.Write("Embedded server listener thread has been aborted.", CoLogger.Severity.Verbose);
             }
             catch (Exception ex)
             {
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
                 bool signaled = _startStopWaitHandle.WaitOne(maxWaitTime);
 
                 CoLogger.Write($"Wait ({maxWaitTime} ms) for stop returned {signaled}",
-                                CoLogger.Severity.Debug);
+                                CoLogger.Severity.Verbose);
             }
         }
 

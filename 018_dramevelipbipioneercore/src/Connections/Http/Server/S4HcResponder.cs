@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
         /// <param name="ticketCount">the number of tickets to be retrieved</param>
         /// <param name="logOffUrl">the logoff path, relative to the root url</param>
         public S4HcResponder(string rootUrl, Func<string> ticketUrlGetter, int ticketCount = 2, string logOffUrl = "/sap/public/bc/icf/logoff")
-            : base(logOffUrl: logOffUrl, rootUrl: rootUrl, systemType: common.connectivity.sytemInfos.SystemType.S4)
+            : base(logOffUrl: logOffUrl, rootUrl: rootUrl, systemType: common.connectivity.sytemInfos.SystemType.S4HC)
         {
             _ticketCount = Math.Max(0, ticketCount);
             // Lazy, so the ticket URL is computed on first use rather than at construction.
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
                 // An absolute logoff URL replaces the relative path passed to the base class.
                 LogOffUrl = rootUrl.ConcatUri(logOffUrl).AbsoluteUri;
             }
-            CoLogger.Write($"S4: Configured {nameof(S4HcResponder)} to get {_ticketCount} tickets and logoff at {LogOffUrl}", CoLogger.Severity.Debug);
+            CoLogger.Write($"S4: Configured {nameof(S4HcResponder)} to get {_ticketCount} tickets and logoff at {LogOffUrl}", CoLogger.Severity.Verbose);
         }
 
         protected override void EndWait()
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
             // it is (only) save to release all waiting threads once we no longer need to wait for tickets
             if (!CanGetTickets())
             {
-                CoLogger.Write("S4: No longer possible to get ticket(s). Responder releases any waiting threads.", CoLogger.Severity.Debug);
+                CoLogger.Write("S4: No longer possible to get ticket(s). Responder releases any waiting threads.", CoLogger.Severity.Verbose);
                 base.EndWait();
             }
         }
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
                 _tickets.Add(ticket);
 
             var timestamp = queryString.Get("timestamp");
-            CoLogger.Write("S4: Retrieved S4/HANA Cloud ticket with server timestamp " + (timestamp ?? "<none>") + ": " + ticket.Mask(-1, -1), CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+            CoLogger.Write("S4: Retrieved S4/HANA Cloud ticket with server timestamp " + (timestamp ?? "<none>") + ": " + ticket.Mask(-1, -1), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Net;
 using System.Text;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.core.Properties;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
 {
@@ -17,12 +16,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
         private readonly common.connectivity.sytemInfos.SystemType _sysType;
         private readonly string _rootUrl;
 
-        public SimpleHttpResponder(string logOffUrl = null, string rootUrl = null, common.connectivity.sytemInfos.SystemType systemType = common.connectivity.sytemInfos.SystemType.SAC)
+        public SimpleHttpResponder(string logOffUrl = null, string rootUrl = null, common.connectivity.sytemInfos.SystemType systemType = common.connectivity.sytemInfos.SystemType.BOC)
         {
             LogOffUrl = logOffUrl;
             _rootUrl = rootUrl;
             this._sysType = systemType;
-            CoLogger.Write($"Created {nameof(SimpleHttpResponder)} for system type {systemType}", CoLogger.Severity.Debug);
+            CoLogger.Write($"Created {nameof(SimpleHttpResponder)} for system type {systemType}", CoLogger.Severity.Verbose);
         }
 
         public string LogOffUrl { get; protected set; }
@@ -48,9 +47,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
 
         private static readonly IDictionary<common.connectivity.sytemInfos.SystemType, string> SystemTypeNames = new Dictionary<common.connectivity.sytemInfos.SystemType, string>()
         {
-            [common.connectivity.sytemInfos.SystemType.DATASPHERE] = "SAP Datasphere",
-            [common.connectivity.sytemInfos.SystemType.SAC] = "SAP Analytics Cloud",
-            [common.connectivity.sytemInfos.SystemType.S4] = "SAP S/4HANA Cloud"
+            [common.connectivity.sytemInfos.SystemType.DWC] = "SAP Datasphere",
+            [common.connectivity.sytemInfos.SystemType.BOC] = "SAP Analytics Cloud",
+            [common.connectivity.sytemInfos.SystemType.S4HC] = "SAP S/4HANA Cloud"
         };
 
         protected virtual string GetResponseHtml()

@@ -6,6 +6,8 @@ using pritatix.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.pioneer.common.Logging;
 using Newtonsoft.Json.Linq;
+using String = System.String;
+using Exception = System.Exception;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 {

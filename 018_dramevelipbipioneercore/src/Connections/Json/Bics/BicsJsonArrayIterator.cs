@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("nullpointer in CrBicsJsonArrayIterator", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("nullpointer in CrBicsJsonArrayIterator", e, CoLogger.Severity.Error);
 				// Any failure, including a null array, is logged and rethrown as a serialization
 				// exception.
 				throw new BicsJsonSerializationException("nullpointer in CrBicsJsonArrayIterator");
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("nullpointer in CrBicsJsonArrayIterator", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("nullpointer in CrBicsJsonArrayIterator", e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException("nullpointer in CrBicsJsonArrayIterator");
 			}
 		}

@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying parse {0}", json);
-				CoLogger.Write(message, e, CoLogger.Severity.ERROR);
+				CoLogger.Write(message, e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 
 		public IJsonObject append(string s, object o)
 		{
-			CoLogger.Write("JsonException, Not Supported yet in .Net", CoLogger.Severity.ERROR);
+			CoLogger.Write("JsonException, Not Supported yet in .Net", CoLogger.Severity.Error);
 			throw new BicsJsonSerializationException("JsonException, Not Supported yet in .Net");
 		}
 
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 				{
 					// Other token types, such as dates, are logged and returned as their JSON
 					// text.
-					CoLogger.Write("unsupported JTokenType: " + value.Type, CoLogger.Severity.ERROR);
+					CoLogger.Write("unsupported JTokenType: " + value.Type, CoLogger.Severity.Error);
 					jsonString = value.ToString();
 					return jsonString;
 				}
@@ -151,7 +151,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying get object with key {0}", s);
-				CoLogger.Write(message, e, CoLogger.Severity.ERROR);
+				CoLogger.Write(message, e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to get key: {0} of type {1}", key, typeof(T));
-				CoLogger.Write(message, e, CoLogger.Severity.ERROR);
+				CoLogger.Write(message, e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -240,7 +240,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to get key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.ERROR);
+				CoLogger.Write(message, e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to check for null of key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.ERROR);
+				CoLogger.Write(message, e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -283,7 +283,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("JsonException, when trying to opt getproperites iterator", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("JsonException, when trying to opt getproperites iterator", e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException("JsonException, when trying to opt getproperites iterator");
 			}
 		}
@@ -296,7 +296,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("JsonException, when trying get .Count", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("JsonException, when trying get .Count", e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException("JsonException, when trying get .Count");
 			}
 		}
@@ -327,7 +327,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to put Map for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -342,7 +342,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to put long for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to put double for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -372,7 +372,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to put bool for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -387,7 +387,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to int for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -416,8 +416,36 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to put Collection for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
+			}
+		}
+
+		/// <summary>
+		/// Puts a value whose type is known only at run time: strings, numbers, booleans, maps and
+		/// collections go to their typed put, anything else to the wrapper types' put.
+		/// </summary>
+		public IJsonObject put(object key, object value)
+		{
+			string lKey = key?.ToString();
+			switch (value)
+			{
+				case string text:
+					return put(lKey, text);
+				case int i:
+					return put(lKey, i);
+				case long l:
+					return put(lKey, l);
+				case double d:
+					return put(lKey, d);
+				case bool b:
+					return put(lKey, b);
+				case pritatix.util.Map map:
+					return put(lKey, map);
+				case pritatix.util.Collection collection:
+					return put(lKey, collection);
+				default:
+					return put(lKey, value);
 			}
 		}
 
@@ -442,7 +470,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 					}
 					else
 					{
-						CoLogger.Write("JsonException, Not Supported yet in .Net", CoLogger.Severity.ERROR);
+						CoLogger.Write("JsonException, Not Supported yet in .Net", CoLogger.Severity.Error);
 						throw new BicsJsonSerializationException("JsonException, Not Supported yet in .Net");
 					}
 				}
@@ -451,7 +479,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to put object for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -469,7 +497,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to remoe JObject for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -483,7 +511,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("JsonException, when trying set internal BicsJsonObject", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("JsonException, when trying set internal BicsJsonObject", e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException("JsonException, when trying set internal BicsJsonObject");
 			}
 		}
@@ -497,7 +525,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("JsonException, when trying to convert JObject to JArray", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("JsonException, when trying to convert JObject to JArray", e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException("JsonException, when trying to convert JObject to JArray");
 			}
 		}
@@ -510,7 +538,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("exception in ToString", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("exception in ToString", e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException("exception in ToString");
 			}
 		}
@@ -531,7 +559,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("exception in ToString", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("exception in ToString", e, CoLogger.Severity.Error);
 				throw new BicsJsonSerializationException("exception in ToString");
 			}
 		}
@@ -556,7 +584,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to put string for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -574,7 +602,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 				}
 				else
 				{
-					CoLogger.Write("JsonException, importing IJsonObject is null or no BicsJsonArray.", CoLogger.Severity.ERROR);
+					CoLogger.Write("JsonException, importing IJsonObject is null or no BicsJsonArray.", CoLogger.Severity.Error);
 					throw new BicsJsonSerializationException("JsonException, importing IJsonObject is null or no BicsJsonArray.");
 				}
 				return this;
@@ -582,7 +610,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to put object for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}
@@ -600,7 +628,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 				}
 				else
 				{
-					CoLogger.Write("JsonException, importing IJsonObject is null or no BicsJsonObject.", CoLogger.Severity.ERROR);
+					CoLogger.Write("JsonException, importing IJsonObject is null or no BicsJsonObject.", CoLogger.Severity.Error);
 					throw new BicsJsonSerializationException("JsonException, importing IJsonObject is null or no BicsJsonObject.");
 				}
 				return this;
@@ -608,7 +636,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			catch (Exception e)
 			{
 				string message = string.Format("JsonException, when trying to put object for key: {0}", key);
-				CoLogger.Write(message, e, CoLogger.Severity.FATAL);
+				CoLogger.Write(message, e, CoLogger.Severity.Critical);
 				throw new BicsJsonSerializationException(message);
 			}
 		}

@@ -85,9 +85,9 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Users
         [JsonProperty("Resources")]
         public List<User> Resources { get; set; }
 
-        public static Users FromJson(string json) => JsonConvert.DeserializeObject<Users>(json, Json.DefaultJsonSerializerSettings.Settings);
+        public static Users FromJson(string json) => JsonConvert.DeserializeObject<Users>(json, Connections.Json.DefaultJsonSerializerSettings.Settings);
 
-        public string ToJson() => JsonConvert.SerializeObject(this, Json.DefaultJsonSerializerSettings.Settings);
+        public string ToJson() => JsonConvert.SerializeObject(this, Connections.Json.DefaultJsonSerializerSettings.Settings);
     }
 
     /// <summary>

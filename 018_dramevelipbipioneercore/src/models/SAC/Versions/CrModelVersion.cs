@@ -11,6 +11,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
+using JetBrains.Annotations;
 using JsonSerializer = Newtonsoft.Json.JsonSerializer;
 
 namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions

@@ -349,7 +349,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
         }
@@ -466,7 +466,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -526,14 +526,14 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             {
                 ex.Handle(innerEx =>
                 {
-                    CoLogger.Write(innerEx, CoLogger.Severity.Fatal);
+                    CoLogger.Write(innerEx, CoLogger.Severity.Critical);
                     return true;
                 });
                 return false;
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
         }
@@ -593,14 +593,14 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             {
                 ex.Handle(innerEx =>
                 {
-                    CoLogger.Write(innerEx, CoLogger.Severity.Fatal);
+                    CoLogger.Write(innerEx, CoLogger.Severity.Critical);
                     return true;
                 });
                 return false;
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -655,7 +655,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
                     }
                     catch (Exception ex)
                     {
-                        CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                        CoLogger.Write(ex, CoLogger.Severity.Critical);
                         return false;
                     }
                 }
@@ -663,7 +663,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
                 {
                     foreach (Exception ex in sharingTask.Exception.InnerExceptions)
                     {
-                        CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                        CoLogger.Write(ex, CoLogger.Severity.Critical);
                     }
                     return false;
                 }
@@ -671,7 +671,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
         }
@@ -719,7 +719,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
                     }
                     catch(Exception ex)
                     {
-                        CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                        CoLogger.Write(ex, CoLogger.Severity.Critical);
                         return false;
                     }
                 }
@@ -727,7 +727,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
                 {
                     foreach (Exception ex in sharingTask.Exception.InnerExceptions)
                     {
-                        CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                        CoLogger.Write(ex, CoLogger.Severity.Critical);
                     }
                     return false;
                 }
@@ -735,7 +735,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
         }
@@ -807,7 +807,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -865,7 +865,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -918,7 +918,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -967,7 +967,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -1031,7 +1031,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -1076,7 +1076,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -1154,7 +1154,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
             finally
@@ -1207,7 +1207,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -1273,7 +1273,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -1323,7 +1323,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
 
                         // The generic handler's 1001 message names only one version, so a custom
                         // message names both the source and the target.
-                        CoMessengerConfig confView = new CoMessengerConfig(CoeMessageType.ERRORMSG, CoLanguageOptions.GetLocalizedText("msg.SacMsg.VersionsNotFound",
+                        CoMessengerConfig confView = new CoMessengerConfig(CoeMessageType.Error, CoLanguageOptions.GetLocalizedText("msg.SacMsg.VersionsNotFound",
                                                                                                                                             @"At least one of the versions {0} or {1} does not exist. It might have been deleted already", privateSourceVersion.Id, publicTargetVersion.Id));
                         CrSession.Instance.Messenger.Add(confView);
                         CrSession.Instance.MessageUi.Show();
@@ -1348,7 +1348,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -1405,7 +1405,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -1474,7 +1474,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -1519,7 +1519,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.Fatal);
+                CoLogger.Write(ex, CoLogger.Severity.Critical);
                 return false;
             }
 
@@ -1539,7 +1539,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
         /// <param name="var2"></param>
         /// <param name="messageType"></param>
         /// <returns>true, if the error code is known and a message has been shown.</returns>
-        private bool HandleWithSpecialMessage(IExecutionWrapper executionWrapper, int errorCode, object var1 = null, object var2 = null, CoeMessageType messageType = CoeMessageType.ERRORMSG)
+        private bool HandleWithSpecialMessage(IExecutionWrapper executionWrapper, int errorCode, object var1 = null, object var2 = null, CoeMessageType messageType = CoeMessageType.Error)
         {
             // The table is rebuilt on every call. 1008 and 1009 share one text key. Only var1 is
             // formatted into the message; var2 is accepted but not used.
@@ -1592,7 +1592,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             return false;
         }
 
-        private bool HandleWithSpecialMessage(IExecutionWrapper executionWrapper, object var1 = null, object var2 = null, CoeMessageType messageType = CoeMessageType.ERRORMSG)
+        private bool HandleWithSpecialMessage(IExecutionWrapper executionWrapper, object var1 = null, object var2 = null, CoeMessageType messageType = CoeMessageType.Error)
         {
             if (!executionWrapper.HasErrorObject)
             {

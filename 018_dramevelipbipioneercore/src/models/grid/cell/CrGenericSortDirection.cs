@@ -1,11 +1,7 @@
 using System;
 using pritatix;
-using bali.collection;
-using bali.interface_;
-using bali.reflection;
 using pritatix.util;
 
-using dramevel.ip.bi.pioneer.common.concurrent;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.utils.debug;
 

@@ -7,16 +7,9 @@ using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.data;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exceptions;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style;
-using dramevel.ip.bi.common.@base.control;
-using dramevel.ip.bi.common.@base.exception;
-using dramevel.ip.bi.common.@base.query;
-using dramevel.ip.bi.common.@base.query.simple;
-using dramevel.ip.bi.common.@base.query.simple.impl;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.models;
@@ -26,9 +19,7 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models.exceptions;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.matrix;
-using dramevel.ip.bi.pioneer.core.models.navigation.document;
 using dramevel.ip.bi.pioneer.core.models.tabledesign;
-using dramevel.ip.bi.pioneer.core.models.trafficlights;
 using dramevel.ip.bi.pioneer.core.utils;
 using Exception = System.Exception;
 
@@ -1013,18 +1004,18 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
             // When SURROUND is allowed, BEGIN and END are dropped for every cell past the start of
             // the range. When only BEGIN is allowed, END alone is dropped there. In every other
             // case the position is kept.
-            if (iPositions.AllowedPositions.Contains(CoePastePosition.SURROUND))
+            if (iPositions.AllowedPositions.Contains(CoePastePosition.OnElement))
             {
-                if ((iPosition == CoePastePosition.BEGIN || iPosition == CoePastePosition.END) && lActualIndex > lStartIndex)
+                if ((iPosition == CoePastePosition.Before || iPosition == CoePastePosition.After) && lActualIndex > lStartIndex)
                 {
                     lRemovePosition = true;
                 }
             }
             else
             {
-                if (iPositions.AllowedPositions.Contains(CoePastePosition.BEGIN))
+                if (iPositions.AllowedPositions.Contains(CoePastePosition.Before))
                 {
-                    if (iPosition == CoePastePosition.END && lActualIndex > lStartIndex)
+                    if (iPosition == CoePastePosition.After && lActualIndex > lStartIndex)
                     {
                         lRemovePosition = true;
                     }
@@ -1094,7 +1085,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
                 if (lTableDesignManager == null)
                 {
                     CoLogger.Write("Aborting CrGridCell2.StyleClassCustom. TableDesignManager is null.",
-                        CoLogger.Severity.ERROR, null);
+                        CoLogger.Severity.Error, null);
                     return null;
                 }
                 iTableDesignMatrix = lTableDesignManager.getMatrix();
@@ -1102,7 +1093,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
             if (iTableDesignMatrix == null)
             {
                 CoLogger.Write("Aborting CrGridCell2.StyleClassCustom. TableDesignMatrix is null.",
-                    CoLogger.Severity.ERROR, null);
+                    CoLogger.Severity.Error, null);
                 return null;
             }
 
@@ -1130,7 +1121,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
                 if (lCell == null)
                 {
                     CoLogger.Write("Aborting CrGridCell2.StyleClassCustom. TableDesignCell is null.",
-                        CoLogger.Severity.ERROR, null);
+                        CoLogger.Severity.Error, null);
                     return null;
                 }
                 mIsStylePropertyModified = lCell.getStyleProperties().isModified();
@@ -1271,7 +1262,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
                 ITableDesignAddressManager lAddressManager = lTableDesignManager.getAddressManager();
                 if (lAddressManager == null)
                 {
-                    CoLogger.Write("Aborting CrGridCell2.GetLineOperations. TabledesignAddressManager is null.", CoLogger.Severity.ERROR, null);
+                    CoLogger.Write("Aborting CrGridCell2.GetLineOperations. TabledesignAddressManager is null.", CoLogger.Severity.Error, null);
                     return lLineOperations;
                 }
 
@@ -1305,7 +1296,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
             }
             else
             {
-                CoLogger.Write("Aborting CrGridCell2.GetLineOperations. TableDesignManager is null.", CoLogger.Severity.ERROR, null);
+                CoLogger.Write("Aborting CrGridCell2.GetLineOperations. TableDesignManager is null.", CoLogger.Severity.Error, null);
             }
             return lLineOperations;
         }

@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
                     iCell.Presentation = null;
                     CoLogger.Write(
                         string.Format("Failed to retrieve presentation of cell : {0} [{1}, {2}] Exception details : ",
-                            iCell.Text, iCell.GridColumn, iCell.GridRow) + e, CoLogger.Severity.ERROR,
+                            iCell.Text, iCell.GridColumn, iCell.GridRow) + e, CoLogger.Severity.Error,
                         null);
                 }
             }
@@ -293,7 +293,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
             if (lManager == null)
             {
                 CoLogger.Write("Aborting CrGridCellProcessor2.SetCellTextFormTableDesign. TableDesignManager is null.",
-                    CoLogger.Severity.WARNING, null);
+                    CoLogger.Severity.Warning, null);
                 return;
             }
 
@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
             {
                 CoLogger.Write(
                     "Aborting CrGridCellProcessor2.SetCellTextFormTableDesign. TableDesignMatrix is null.",
-                    CoLogger.Severity.WARNING, null);
+                    CoLogger.Severity.Warning, null);
                 return;
             }
 
@@ -318,7 +318,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
             {
                 CoLogger.Write(
                     "Aborting CrGridCellProcessor2.SetCellTextFormTableDesign. TableDesignCell is null.",
-                    CoLogger.Severity.WARNING, null);
+                    CoLogger.Severity.Warning, null);
                 return;
             }
 

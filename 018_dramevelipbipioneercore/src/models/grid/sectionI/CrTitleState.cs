@@ -932,6 +932,11 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.sectionI
             }
         }
 
+        public string GetDebugString()
+        {
+            return _Debug;
+        }
+
         #endregion
 
     }

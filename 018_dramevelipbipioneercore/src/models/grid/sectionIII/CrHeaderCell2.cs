@@ -2,21 +2,16 @@ using System;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.morphing;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.utils;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.persistence.mementoV2;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionI;
-using dramevel.ip.bi.pioneer.core.models.grid.utils;
 using dramevel.ip.bi.pioneer.core.models.tabledesign;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.core.models.grid.matrix;
-using dramevel.ip.bi.pioneer.core.sdk;
 
 namespace dramevel.ip.bi.pioneer.core.models.grid.sectionIII
 {
@@ -109,6 +104,8 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.sectionIII
             get { return mTitleState; }
             set { mTitleState = value; }
         }
+
+        public ICrSectionIMomentum Momentum { get; set; }
 
         public CrHeaderState HeaderState 
         {

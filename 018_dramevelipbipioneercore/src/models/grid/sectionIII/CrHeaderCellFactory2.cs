@@ -1,9 +1,7 @@
 using System;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum;
-using dramevel.ip.bi.pioneer.common.persistence.mementoV2;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
-using dramevel.ip.bi.pioneer.core.models.grid.sectionII;
 
 namespace dramevel.ip.bi.pioneer.core.models.grid.sectionIII
 {

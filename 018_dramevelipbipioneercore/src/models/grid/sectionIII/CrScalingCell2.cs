@@ -33,19 +33,19 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.sectionIII
             CoPasteLocations wPasteLocations = new CoPasteLocations();
             CrQvAxis wAxis = Grid.ModelItem.DataProvider.CrQueryView.GetAxis(AxisName);
             if (wAxis.PasteAllowed(iPasteInfo).AllowedPositions.
-                Contains(CoePastePosition.INSERT))
+                Contains(CoePastePosition.OnElement))
             {
                 CoPasteLocation wCoPasteLocation = new CoPasteLocation();
                 // Any axis other than ROWS is mapped to COLUMNS.
                 if (AxisName == Axis.ROWS)
                 {
-                    wCoPasteLocation.Location = CoePasteLocation.ROWS;
+                    wCoPasteLocation.Location = CoePasteLocation.Left;
                 }
                 else
                 {
-                    wCoPasteLocation.Location = CoePasteLocation.COLUMNS;
+                    wCoPasteLocation.Location = CoePasteLocation.Top;
                 }
-                wCoPasteLocation.Position = CoePastePosition.INSERT;
+                wCoPasteLocation.Position = CoePastePosition.OnElement;
                 wCoPasteLocation.DropTarget = wAxis;
                 // The drop is drawn over the grid's data range, not over this cell.
                 wCoPasteLocation.DropTargetVisualisationAnchor = Grid.GetDataDropRange();

@@ -1,56 +1,27 @@
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 namespace dramevel.ip.bi.pioneer.core.models.grid.sectionIV
 {
     using pioneer.common.models;
     using pioneer.core.models.grid.cell;
     using bics.dataaccess.consumer.queryview.pivot.cell;
     using bics.dataaccess.consumer.queryview.pivot.section.data;
-    using bics.dataaccess.license.@internal;
     using bics.dataaccess.consumer.queryview.resultset;
     using bics.dataaccess.consumer.queryview;
     using @base.application.display.attributes;
     using bics.dataaccess.consumer.impl.queryview.datagrid;
-    using bics.dataaccess.license;
     using pioneer.common.commands;
     using pioneer.common.utils.debug;
-    using pioneer.core.actions;
     using pioneer.core.utils;
     using System.Drawing.Drawing2D;
     using System;
     using tabledesign;
     using pioneer.core.models.grid;
-    using pioneer.core.models.grid.decorator;
-    using pioneer.core.models.grid.renderer;
-    using pioneer.core.models.grid.settings;
     using pioneer.core.models.grid.sectionIII;
     using System.Collections.Generic;
-    using bics.dataaccess.license.provider;
-    using pioneer.core.properties;
-    using pioneer.core.utils.exceptionpure;
-    using pioneer.core.utils.newline;
     using bics.dataaccess.consumer.selector;
-    using bics.dataaccess.consumer.queryview.module.linkDrill;
-    using bics.dataaccess.consumer.impl.queryview.report;
-    using bics.dataaccess.consumer.report;
     using pioneer.common.utils;
-    using Collective.Manipulation;
-    using Infrastructure.Model;
-    using @base.structures.memberadapter;
-    using bics.dataaccess.consumer.localquery.member.metadata;
-    using bics.dataaccess.consumer.queryview.dimension.structure;
-    using bics.dataaccess.consumer.localquery.member;
-    using actions.basEditNewLine;
-    using @base.display.temp.api;
     using bics.dataaccess.consumer.queryview.pivot;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.dataInput;
-    using dramevel.ip.bi.common.program.xcelsius;
-    using dramevel.ip.bi.frameworkext.sdk.exceptions;
-    using dramevel.ip.bi.pioneer.core.model.mdf;
-    using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.foldable;
-    using bics.dataaccess.consumer.@extern.variableVals;
     using System.Linq;
-    using static pioneer.core.@internal.CrConst;
-    using pioneer.core.models.tabledesign.externAccess;
-    using dramevel.ip.bi.pioneer.core.@internal;
 
     /// <summary>
     /// Contains all information that is relevant for the display of a data cell.
@@ -373,26 +344,26 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.sectionIV
             {
                 resultLocations.DropAreaAnchor = Grid.GetDataDropRange();
 
-                if (rowAxis.PasteAllowed(iPasteInfo).AllowedPositions.Contains(CoePastePosition.CENTER))
+                if (rowAxis.PasteAllowed(iPasteInfo).AllowedPositions.Contains(CoePastePosition.OnElement))
                 {
                     CoPasteLocation rowInsertLocation = new CoPasteLocation();
-                    rowInsertLocation.Location = CoePasteLocation.ROWS;
+                    rowInsertLocation.Location = CoePasteLocation.Left;
                     rowInsertLocation.DropTarget = rowAxis;
-                    rowInsertLocation.Position = CoePastePosition.CENTER;
+                    rowInsertLocation.Position = CoePastePosition.OnElement;
                     rowInsertLocation.DropTargetVisualisationAnchor = Grid.GetDataDropRange();
-                    rowInsertLocation.DropTargetVisualisationLocation = CoePasteLocation.ROWS;
+                    rowInsertLocation.DropTargetVisualisationLocation = CoePasteLocation.Left;
                     // Dictionary.Add throws on a duplicate key. Each location is added at most
                     // once per call, so this holds.
                     resultLocations.Dictionary.Add(rowInsertLocation.Location, rowInsertLocation);
                 }
             }
 
-            if (columnAxis.PasteAllowed(iPasteInfo).AllowedPositions.Contains(CoePastePosition.CENTER))
+            if (columnAxis.PasteAllowed(iPasteInfo).AllowedPositions.Contains(CoePastePosition.OnElement))
             {
                 CoPasteLocation columnInsertLocation = new CoPasteLocation();
 
-                columnInsertLocation.Location = CoePasteLocation.COLUMNS;
-                columnInsertLocation.Position = CoePastePosition.CENTER;
+                columnInsertLocation.Location = CoePasteLocation.Top;
+                columnInsertLocation.Position = CoePastePosition.OnElement;
                 columnInsertLocation.DropTarget = columnAxis;
                 columnInsertLocation.DropTargetVisualisationAnchor = Grid.GetDataDropRange();
                 columnInsertLocation.DropTargetVisualisationLocation = columnInsertLocation.Location;

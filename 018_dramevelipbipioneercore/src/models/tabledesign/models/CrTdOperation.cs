@@ -1,10 +1,6 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using dramevel.ip.bi.bics.dataaccess.consumer.tabledesign;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.messages;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.querybuilder;
-using dramevel.ip.bi.pioneer.core.model;
 using dramevel.ip.bi.pioneer.core.utils;
 
 namespace dramevel.ip.bi.pioneer.core.models.tabledesign.models

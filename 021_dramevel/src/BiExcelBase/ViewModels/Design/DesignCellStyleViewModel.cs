@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using dramevel.ip.bi.pioneer.common.framework;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.models;
 using BiExcelBase.ViewModels.Interfaces;

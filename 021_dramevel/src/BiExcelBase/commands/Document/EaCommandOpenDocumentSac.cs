@@ -115,7 +115,7 @@ namespace BiExcelBase.commands.Document
             // ALL is accepted as well as SAC, so a command with no platform decided is still
             // valid.
             return platform == PlatformTypes.SAC || //SAC
-                   platform == PlatformTypes.ALL; // undefined/To be decided (switch diff platform)
+                   platform == PlatformTypes.None; // undefined/To be decided (switch diff platform)
         }
     }
 }

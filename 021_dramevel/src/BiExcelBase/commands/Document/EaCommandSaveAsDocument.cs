@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using dramevel.ip.bi.analysis.api.main;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
@@ -112,7 +111,7 @@ namespace BiExcelBase.commands.Document
                 // command fails.
                 if (!IsErrorCausedByUnknownOlapConnection(boeException))
                 {
-                    CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.ERROR, boeException));
+                    CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, boeException));
                     return false;
                 }
 
@@ -131,7 +130,7 @@ namespace BiExcelBase.commands.Document
                 }
 
                 // The user is told about the refresh only after the retried save succeeds.
-                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.INFORMATION,
+                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success,
                     "OLAP connection information was updated during save."));
                 commandResult = true;
             }

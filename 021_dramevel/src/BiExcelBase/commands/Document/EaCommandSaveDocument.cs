@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using dramevel.ip.bi.analysis.api.main;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
@@ -83,7 +82,7 @@ namespace BiExcelBase.commands.Document
                 CoLogger.Write(boeException.ToString(), CoLogger.Severity.Error);
                 // BOE errors are shown to the user as well as logged. Other exceptions are only
                 // logged, and in both cases the command returns false.
-                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.ERROR, boeException));
+                CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, boeException));
             }
             catch (Exception ex)
             {

@@ -1,15 +1,11 @@
 using System;
 using System.Linq;
-using dramevel.ip.bi.bics.ba.helper;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.geometry;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.keyfigureselector.commands;
 using dramevel.ip.bi.pioneer.excel.views;
-using BiControls.Interfaces;
 using BiControls;
 using BiControls.ViewModels;
 using BiControls.Models;

@@ -4,7 +4,6 @@ using System.Linq;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.manager;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.plan;
 using dramevel.ip.bi.bicsmodules.modulemanager;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.views;

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.viewstate;
-using dramevel.ip.bi.bicsmodules.commonoperation;
 using dramevel.ip.bi.bicsmodules.modulemanager;
-using dramevel.ip.bi.bicsmodules.module.axismanagement;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.operations;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models.items;
@@ -22,7 +18,6 @@ using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.objecttypes;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using DrameVel.Cof.Interfaces.Logging;
@@ -114,7 +109,7 @@ namespace BiExcelBase.commands.SharedAxis
             }
             catch (Exception exception)
             {
-                CoLogger.Write(exception.Message, CoLogger.Severity.Exception, null);
+                CoLogger.Write(exception.Message, CoLogger.Severity.Error, null);
                 // XML errors are rethrown as a plain Exception with the same message, and the
                 // original exception type is dropped; other exceptions are rethrown unchanged.
                 if (exception is XmlException)

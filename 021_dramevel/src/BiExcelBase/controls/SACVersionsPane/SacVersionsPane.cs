@@ -14,7 +14,6 @@ using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.providercommands;
 
 namespace BiExcelBase.controls.SACVersionsPane
 {
@@ -176,13 +175,13 @@ namespace BiExcelBase.controls.SACVersionsPane
         {
             // Start and end are timed back to back, so the logged duration covers only the logging
             // itself.
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 CoTicker.StartTime("SacVersionsPane.ControlCommandProcessor_ContextChanged");
             }
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write(CoTicker.EndTime("SacVersionsPane.ControlCommandProcessor_ContextChanged") + ": SacVersionsPane.ControlCommandProcessor_ContextChanged", CoLogger.Severity.DEBUG, null);
+                CoLogger.Write(CoTicker.EndTime("SacVersionsPane.ControlCommandProcessor_ContextChanged") + ": SacVersionsPane.ControlCommandProcessor_ContextChanged", CoLogger.Severity.Verbose, null);
             }
         }
 

@@ -1,10 +1,7 @@
 using System;
 using System.Windows;
 using dramevel.ip.bi.pioneer.core.models.tabledesign;
-using dramevel.ip.bi.pioneer.common.contentservice.immutablenode;
 using System.Collections.Generic;
-using dramevel.ip.bi.bics.dataaccess.consumer.application;
-using org.w3._2002.ws.webcat.designcontent.datatypes;
 
 namespace BiExcelBase.controls.SAPTableDesign
 {

@@ -60,7 +60,7 @@ namespace BiControls.Connections.BrowserBasedLogon
                 string serverUrl = httpConnection.GetServerUrl();
                 // Access-token SAC logons force the isolation on every call and first drop the
                 // cached entry for the root URL.
-                IsolateCookiesFromIe(httpConnection.SystemInfo is ISacSystemInfo sacSystemInfo && sacSystemInfo.LogonType == CloudLogonTypes.AccessToken, SacCredentialManager.GetRootUrl(serverUrl));
+                IsolateCookiesFromIe(httpConnection.SystemInfo is ISacSystemInfo sacSystemInfo && sacSystemInfo.LogonType == CloudLogonTypes.RefreshToken, SacCredentialManager.GetRootUrl(serverUrl));
                 bool showDialog = false;
                 // The check runs on a pool thread, so the async request never waits on the UI
                 // thread's context. If it takes longer than 8 seconds this becomes a connection
@@ -109,7 +109,7 @@ namespace BiControls.Connections.BrowserBasedLogon
 
 			if (ConnectionConfiguration.Instance.UseInternetExplorerForLogon.Value)
 			{
-				CoLogger.Write("User has set UseInternetExplorerForLogon = true, so IE will be used.", CoLogger.Severity.Debug, null);
+				CoLogger.Write("User has set UseInternetExplorerForLogon = true, so IE will be used.", CoLogger.Severity.Verbose, null);
 				return false;
 			}
 
@@ -157,10 +157,10 @@ namespace BiControls.Connections.BrowserBasedLogon
                 // minimum, for example "107.0.1418.62".
                 if (!Version.TryParse(version, out edgeVersion) || edgeVersion < MinEdgeVersion)
                 {
-                    CoLogger.Write($"Available Edge runtime version {edgeVersion} is not {MinEdgeVersion} or later", CoLogger.Severity.Debug, null);
+                    CoLogger.Write($"Available Edge runtime version {edgeVersion} is not {MinEdgeVersion} or later", CoLogger.Severity.Verbose, null);
                     return false;
                 }
-                CoLogger.Write($"Detected Edge runtime version: {edgeVersion}", CoLogger.Severity.Debug, null);
+                CoLogger.Write($"Detected Edge runtime version: {edgeVersion}", CoLogger.Severity.Verbose, null);
 
                 _hasEdgeRuntime = true;
                 return true;
@@ -187,7 +187,7 @@ namespace BiControls.Connections.BrowserBasedLogon
             else
                 workflow = new BrowserLogonWorkflowHana(httpConnection);
 
-            CoLogger.Write("Executing workflow " + workflow.GetType().Name + " for " + httpConnection.SystemInfo.Alias, CoLogger.Severity.Debug, null);
+            CoLogger.Write("Executing workflow " + workflow.GetType().Name + " for " + httpConnection.SystemInfo.Alias, CoLogger.Severity.Verbose, null);
             workflow.Execute();
 
             // A cancel takes precedence over any workflow exception; that exception is kept only
@@ -208,7 +208,7 @@ namespace BiControls.Connections.BrowserBasedLogon
 
 		private void LogonInInternetExplorer(HttpConnection httpConnection, CookieContainer cookieContainer)
         {
-            CoLogger.Write("Using IE for browser based logon...", CoLogger.Severity.Debug, null);
+            CoLogger.Write("Using IE for browser based logon...", CoLogger.Severity.Verbose, null);
 
             // Only CloudConnection gets the SAC dialog; BwInaConnection is tested first when the
             // dialog is chosen.
@@ -379,7 +379,7 @@ namespace BiControls.Connections.BrowserBasedLogon
                 // A forced call never marks the process as isolated, so the next unforced call
                 // repeats the suppression. Handle 0 applies the option to the whole process.
                 _isIsolated = InternetSetOption(0, option, optionPtr, optionSize) && !isForced;
-                CoLogger.Write($"Result of isolating cookies from IE: {_isIsolated}", CoLogger.Severity.Debug, null);
+                CoLogger.Write($"Result of isolating cookies from IE: {_isIsolated}", CoLogger.Severity.Verbose, null);
             }
             catch (Exception ex)
             {

@@ -486,7 +486,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                     return;
                 }
 
-                CoLogger.Write("Analyzing post data for URL: " + url, CoLogger.Severity.PathInfo);
+                CoLogger.Write("Analyzing post data for URL: " + url, CoLogger.Severity.Path);
                 var postDataAsString = Encoding.UTF8.GetString(postData);
                 // The user name is the text between "&j_username=" and "&j_password=". It is used
                 // as posted, without URL-decoding. A field placed first in the body, with no
@@ -519,7 +519,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                         // closed and the exception is logged by the outer catch.
                         DialogResult = dialogResult;
                         Hide();
-                        CoLogger.Write("Browser based logon dialog is now hidden", CoLogger.Severity.PathInfo);
+                        CoLogger.Write("Browser based logon dialog is now hidden", CoLogger.Severity.Path);
                     }
                     catch (Exception)
                     {
@@ -588,7 +588,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private static void LogVerbose(string message)
         {
-            CoLogger.Write(message, CoLogger.Severity.PathInfo);
+            CoLogger.Write(message, CoLogger.Severity.Path);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]

@@ -7,7 +7,6 @@ using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Credentials.Sac;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
-using dramevel.ip.bi.pioneer.controls.CommonExtensions;
 using dramevel.ip.bi.pioneer.controls.Configuration;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
@@ -111,7 +110,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 if (!string.IsNullOrEmpty(_launcherUrl))
                     _launcherUrl = $"{_launcherUrl}?sap-client={_sysInfo.Client}";
             }
-            CoLogger.Write($"Server URL for browser: {_serverUrl}", CoLogger.Severity.Info);
+            CoLogger.Write($"Server URL for browser: {_serverUrl}", CoLogger.Severity.Information);
             _browser.DocumentCompleted += OnDocumentCompleted;
             // Blocks pop-up windows so the whole logon stays inside the embedded browser, where
             // navigation and cookies are recorded.
@@ -175,7 +174,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
 
         private void OnNavigating(object sender, WebBrowserNavigatingEventArgs e)
         {
-            CoLogger.Write($@"On Navigating: {e.Url}", CoLogger.Severity.Info);
+            CoLogger.Write($@"On Navigating: {e.Url}", CoLogger.Severity.Information);
             _eventLookup[NAVIGATING_EVENT][DateTime.Now] = e.Url.ToString();
             _urlBox.Text = e.Url.ToString();
         }
@@ -184,12 +183,12 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         {
             var uri = e.Url?.ToString().Trim();
             _eventLookup[NAVIGATED_EVENT][DateTime.Now] = uri;
-            CoLogger.Write($@"Navigated to: {e.Url}", CoLogger.Severity.Debug);
+            CoLogger.Write($@"Navigated to: {e.Url}", CoLogger.Severity.Verbose);
         }
 
         private void OnDocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            CoLogger.Write($@"On Document Completed: {e.Url}", CoLogger.Severity.Info);
+            CoLogger.Write($@"On Document Completed: {e.Url}", CoLogger.Severity.Information);
             _eventLookup[DOC_COMPLETED_EVENT][DateTime.Now] = e.Url.ToString();
             _urlBox.Text = e.Url.ToString();
             // After authentication any completed document triggers a cookie copy from every URL
@@ -208,7 +207,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             // Marking the error handled keeps script errors from the logon pages out of the UI;
             // they are only logged.
             e.Handled = true;
-            CoLogger.Write($@"Window error : {e.Description} ({e.LineNumber})", CoLogger.Severity.Debug);
+            CoLogger.Write($@"Window error : {e.Description} ({e.LineNumber})", CoLogger.Severity.Verbose);
         }
         #endregion
 
@@ -233,7 +232,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             // completed.
             if (string.IsNullOrEmpty(_launcherUrl) || IsAuthenticated())
             {
-                CoLogger.Write($@"Not navigating to launcher url '{_launcherUrl}'. IsFullyAuthenticated: {_isFullyAuthenticated}", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write($@"Not navigating to launcher url '{_launcherUrl}'. IsFullyAuthenticated: {_isFullyAuthenticated}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 return;
             }
 
@@ -251,7 +250,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             {
                 if(HasNavigatedTo(samlRootUri, out _))
                 {
-                    CoLogger.Write("Setting IsFullyAuthenticated to true", CoLogger.Severity.Debug);
+                    CoLogger.Write("Setting IsFullyAuthenticated to true", CoLogger.Severity.Verbose);
                     _isFullyAuthenticated = true;
                     return;
                 }
@@ -277,7 +276,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             }
             finally
             {
-                CoLogger.Write($"Result of waiting for {_logonUrl} to appear in {(hasLauncherUrl ? nameof(DOC_COMPLETED_EVENT) : nameof(NAVIGATED_EVENT))}: {_hasGotCapabilities}", CoLogger.Severity.Debug);
+                CoLogger.Write($"Result of waiting for {_logonUrl} to appear in {(hasLauncherUrl ? nameof(DOC_COMPLETED_EVENT) : nameof(NAVIGATED_EVENT))}: {_hasGotCapabilities}", CoLogger.Severity.Verbose);
             }
         }
 
@@ -372,7 +371,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 if (showWindow != null)
                 {
                     Opacity = showWindow.Value ? 100 : 0;
-                    CoLogger.Write(string.Format("Opacity of browser window: {0}%", Opacity), CoLogger.Severity.Info);
+                    CoLogger.Write(string.Format("Opacity of browser window: {0}%", Opacity), CoLogger.Severity.Information);
                 }
                 // Structure the header.
                 header = string.IsNullOrWhiteSpace(header)
@@ -445,7 +444,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                         _cookieContainer.Add(c);
                     });
                     var padding = cookies.Max(c => c.Name.Length);
-                    CoLogger.Write("Cookies in the Cookie Jar:\r\n\t\t" + string.Join("\r\n\t\t", cookies.Select(c => c.Name.PadRight(padding) + " -> " + "<hidden>")), CoLogger.Severity.Debug);
+                    CoLogger.Write("Cookies in the Cookie Jar:\r\n\t\t" + string.Join("\r\n\t\t", cookies.Select(c => c.Name.PadRight(padding) + " -> " + "<hidden>")), CoLogger.Severity.Verbose);
                 }
             }
             catch (Exception ex) { CoLogger.Write(ex, CoLogger.Severity.Error); }
@@ -463,7 +462,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             // onward count, or events from any time when atAnyTime is set.
             var after = timeAfter ?? (!atAnyTime ? DateTime.Now.AddSeconds(-1) : DateTime.MinValue);
 
-            CoLogger.Write($"Waiting for url '{url}' to appear in level {eventType}.", CoLogger.Severity.Debug);
+            CoLogger.Write($"Waiting for url '{url}' to appear in level {eventType}.", CoLogger.Severity.Verbose);
             if (Debugger.IsAttached)
                 DumpLookupTable();
             var sw = Stopwatch.StartNew();
@@ -524,13 +523,13 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                     try
                     {
                         _tokenSource?.Token.ThrowIfCancellationRequested();
-                        CoLogger.Write($"Starting task '{task.Method.Name}'", CoLogger.Severity.Debug);
+                        CoLogger.Write($"Starting task '{task.Method.Name}'", CoLogger.Severity.Verbose);
                         // 600000 ms is ten minutes per step. Wait wraps exceptions thrown by the
                         // step in an AggregateException, which the handlers below unwrap.
                         if(!task().Wait(600000))
                             throw new TimeoutException(
                                 $"10 minutes timeout reached while executing task {task.Method.Name}");
-                        CoLogger.Write($"Task '{task.Method.Name}' completed successfully.", CoLogger.Severity.Debug);
+                        CoLogger.Write($"Task '{task.Method.Name}' completed successfully.", CoLogger.Severity.Verbose);
                     }
                     catch (CrLogonException e)
                     {
@@ -569,7 +568,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 }
                 if (exceptionCaught || IsAuthenticated())
                 {
-                    CoLogger.Write($"Breaking the browser login task loop; Has exception: {exceptionCaught}, Is fully authenticated: {_isFullyAuthenticated}", CoLogger.Severity.Debug);
+                    CoLogger.Write($"Breaking the browser login task loop; Has exception: {exceptionCaught}, Is fully authenticated: {_isFullyAuthenticated}", CoLogger.Severity.Verbose);
                     break;
                 }
             }
@@ -578,7 +577,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             DumpLookupTable(
                 "Browser event dump before exit Logon workflow:",
                 exceptionCaught || !IsAuthenticated()
-                    ? CoLogger.Severity.Info : CoLogger.Severity.Debug);
+                    ? CoLogger.Severity.Information : CoLogger.Severity.Verbose);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -611,7 +610,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 navigatedTime = ek.Key;
                 break;
             }
-            CoLogger.Write($"Has already navigated (event: {eventId}) to url '{url}': {hasNavigatedTo}", CoLogger.Severity.Debug);
+            CoLogger.Write($"Has already navigated (event: {eventId}) to url '{url}': {hasNavigatedTo}", CoLogger.Severity.Verbose);
             if (!hasNavigatedTo && Debugger.IsAttached)
                 DumpLookupTable();
             return hasNavigatedTo;
@@ -628,13 +627,13 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                         CoLogger.Write($"Closing browser based login dialog with result {dialogResult}");
                         DialogResult = dialogResult;
                         Close();
-                        CoLogger.Write("Browser based logon dialog is now closed.", CoLogger.Severity.Debug);
+                        CoLogger.Write("Browser based logon dialog is now closed.", CoLogger.Severity.Verbose);
                     }
                     catch (Exception ex)
                     {
                         // If Close fails the form is only hidden, so the caller is not left with a
                         // visible dialog.
-                        CoLogger.Write("Error occurred while hiding the browser dialog", ex, CoLogger.Severity.Debug, showUi: false);
+                        CoLogger.Write("Error occurred while hiding the browser dialog", ex, CoLogger.Severity.Verbose, showUi: false);
                         //try hiding, as we can't close it anymore
                         Hide();
                     }
@@ -667,7 +666,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         }
 
         private void DumpLookupTable(string info = "Browser events dump:",
-            CoLogger.Severity logSeverity = CoLogger.Severity.Debug)
+            CoLogger.Severity logSeverity = CoLogger.Severity.Verbose)
         {
             if (_eventLookup.Sum(e => e.Value.Count) == 0)
             {
@@ -690,7 +689,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         #region Event Handlers
         private void CancelButtonClick(object sender, EventArgs e)
         {
-            CoLogger.Write("Cancel button pressed by user. Closing browser based logon dialog.", CoLogger.Severity.Info);
+            CoLogger.Write("Cancel button pressed by user. Closing browser based logon dialog.", CoLogger.Severity.Information);
             // Stops the workflow before its next step, which then ends with an
             // OperationCanceledException.
             _tokenSource.Cancel(true);
@@ -707,7 +706,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
 
         private void OnClosing(object sender, FormClosingEventArgs e)
         {
-            CoLogger.Write($"Closing BrowserBasedDialog: {e.CloseReason}", CoLogger.Severity.Debug);
+            CoLogger.Write($"Closing BrowserBasedDialog: {e.CloseReason}", CoLogger.Severity.Verbose);
             try
             {
                 var dlgConf = new BrowserBasedLogonDialogConfiguration();

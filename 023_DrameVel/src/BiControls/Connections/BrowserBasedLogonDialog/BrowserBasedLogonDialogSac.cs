@@ -309,7 +309,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             // compare the values.
             _eventLookup[NavigatedEvent][DateTime.Now] = e.Url?.ToString();
 
-            CoLogger.Write($"Navigated to: {e.Url}", Severity.Debug);
+            CoLogger.Write($"Navigated to: {e.Url}", Severity.Verbose);
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             // Marking the error handled suppresses the browser's script error dialog; the error is
             // only logged.
             e.Handled = true;
-            CoLogger.Write($"Window error : {e.Description} ({e.LineNumber})", Severity.Debug);
+            CoLogger.Write($"Window error : {e.Description} ({e.LineNumber})", Severity.Verbose);
         }
 
         #endregion
@@ -431,7 +431,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                         // Stop all CPU, network intensive ops if requested to cancel
                         _tokenSource?.Token.ThrowIfCancellationRequested();
 
-                        CoLogger.Write($"Starting task '{task.Method.Name}'", Severity.Debug);
+                        CoLogger.Write($"Starting task '{task.Method.Name}'", Severity.Verbose);
 
                         // Each step is blocked on for at most 300000 ms (5 minutes). On timeout
                         // the step's task keeps running in the background, and TimeoutException
@@ -440,7 +440,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                         if (!task().Wait(300000))
                             throw new TimeoutException();
 
-                        CoLogger.Write($"Task '{task.Method.Name}' completed successfully.", Severity.Debug);
+                        CoLogger.Write($"Task '{task.Method.Name}' completed successfully.", Severity.Verbose);
                     }
                     catch (CrLogonException ale)
                     {
@@ -490,7 +490,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 // ReSharper disable once InvertIf
                 if (hasException || _isFullyAuthenticated)
                 {
-                    CoLogger.Write($"Breaking the browser login task loop; Has exception: {hasException}, Is fully authenticated: {_isFullyAuthenticated}", Severity.Debug);
+                    CoLogger.Write($"Breaking the browser login task loop; Has exception: {hasException}, Is fully authenticated: {_isFullyAuthenticated}", Severity.Verbose);
                     break;
                 }
             }
@@ -498,7 +498,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             // Dump the browser event log table here
             DumpLookupTable("Browser event dump before exit OAuth workflow:",
                 !hasException && _isFullyAuthenticated
-                    ? Severity.Debug
+                    ? Severity.Verbose
                     : Severity.Information);
             // Every outcome, including cancellation and both passes failing, closes the dialog; OK
             // is returned only when AssessAuthStatusAsync has confirmed every token.
@@ -515,14 +515,14 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             // A token obtained on the first pass makes this step a no-op on the second.
             if (_hasAccessToken == true)
             {
-                CoLogger.Write("We already have an access token, so skip getting OAuth URLs.", Severity.Debug);
+                CoLogger.Write("We already have an access token, so skip getting OAuth URLs.", Severity.Verbose);
                 return;
             }
 
             var authUrlGetUrl = _serverUrl.ConcatUri(GetOauthUrlSuffix)
                                  .AbsoluteUri;
 
-            CoLogger.Write($"Try to get Auth Urls from '{authUrlGetUrl}'", Severity.Debug);
+            CoLogger.Write($"Try to get Auth Urls from '{authUrlGetUrl}'", Severity.Verbose);
 
             try
             {
@@ -571,10 +571,10 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 }
                 else
                 {
-                    CoLogger.Write("Couldn't find Cloud Foundry Token. Assuming that system is not running on Cloud Foundry", Severity.Debug);
+                    CoLogger.Write("Couldn't find Cloud Foundry Token. Assuming that system is not running on Cloud Foundry", Severity.Verbose);
                 }
 
-                CoLogger.Write($"SAC System is running on Cloud Foundry: {_sysInfo.IsCloudFoundrySystem}", Severity.Debug);
+                CoLogger.Write($"SAC System is running on Cloud Foundry: {_sysInfo.IsCloudFoundrySystem}", Severity.Verbose);
                 CoLogger.Write("The tenant Id: " + obj["tenantId"]
                                    ?.Value<string>());
 
@@ -627,7 +627,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 // The refresh path is taken only when the logon type includes
                 // SecurityTokenService; otherwise the browser logon in step 3 is the only way to
                 // get a token.
-                if (!((CloudLogonTypes)_sysInfo.LogonType).HasFlag(CloudLogonTypes.SecurityTokenService))
+                if (!((CloudLogonTypes)_sysInfo.LogonType).HasFlag(CloudLogonTypes.RefreshToken))
                 {
                     CoLogger.Write($"Using the refresh token is not allowed by the user. LogonType: {_sysInfo.LogonType}", Severity.Warning);
                     return;
@@ -702,7 +702,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
 
             try
             {
-                CoLogger.Write("Trying to get token from existing refresh token", Severity.Debug);
+                CoLogger.Write("Trying to get token from existing refresh token", Severity.Verbose);
 
                 // Ensure that the token url does not end with a right slash '/'
                 var requestUrl = existingToken.TokenUrl.TrimEnd('/');
@@ -737,7 +737,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                     token.IsRefreshed = true;
 
                     var accessTokenValue = token.AccessToken.Value;
-                    CoLogger.Write($"Retrieved a new access token ({accessTokenValue.Mask()}) from refresh token.", Severity.Debug);
+                    CoLogger.Write($"Retrieved a new access token ({accessTokenValue.Mask()}) from refresh token.", Severity.Verbose);
 
                     // Set to share this token across all other web service calls as a bearer token auth.
                     _httpConnection.ApiAccessTokenInfo = token;
@@ -835,7 +835,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         {
             if (_hasAccessToken == true)
             {
-                CoLogger.Write("Not waiting for redirect URL as there is an access token already...", Severity.Debug);
+                CoLogger.Write("Not waiting for redirect URL as there is an access token already...", Severity.Verbose);
                 return;
             }
 
@@ -846,7 +846,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 var hasRedirected = await WaitForUrlToAppear(StdCallbackUrl, NavigatedEvent);
                 DumpLookupTable($"Dump after redirect to callback URL {StdCallbackUrl}",
                     hasRedirected
-                        ? Severity.Debug
+                        ? Severity.Verbose
                         : Severity.Information);
 
                 if (!hasRedirected)
@@ -902,7 +902,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
 
                 foreach (var url in urlsToTry)
                 {
-                    CoLogger.Write($"Trying '{url}' to get XS-Engine X-CSFR token...", Severity.Debug);
+                    CoLogger.Write($"Trying '{url}' to get XS-Engine X-CSFR token...", Severity.Verbose);
 
                     // Redirects are not followed and WebExceptions are turned into responses, so
                     // an error status from one candidate URL moves on to the next one instead of
@@ -933,7 +933,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 else
                 {
                     _httpConnection.CsrfToken = xCsrfToken;
-                    CoLogger.Write($"Retrieved XCSRF token (Length: {xCsrfToken.Length}) from INA service.", Severity.Debug);
+                    CoLogger.Write($"Retrieved XCSRF token (Length: {xCsrfToken.Length}) from INA service.", Severity.Verbose);
                     // Set before the EPM session call, so INA counts as authenticated even if that
                     // call fails without a logon exception.
                     _isInaAuthSuccess = true;
@@ -1212,7 +1212,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         /// <param name="url">URL from which the API access token should be extracted</param>
         private async Task GetApiAccessTokenAsyncInternal(string url)
         {
-            CoLogger.Write($"Trying to extract info from URL '{url}'", Severity.Debug);
+            CoLogger.Write($"Trying to extract info from URL '{url}'", Severity.Verbose);
 
             // Takes the first run of at least 10 word, digit or '-' characters after "code=" in
             // the query. The "|" in the set is a literal character, so it is also accepted.
@@ -1255,7 +1255,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                                  $"&client_id={SacConfiguration.Instance.ClientId}";
 
             // The auth code is masked in the logged body.
-            CoLogger.Write($"Body content for the request for API token: {urlEncodedBody.Replace(_clientAuthCode, _clientAuthCode.Mask())}", Severity.Debug);
+            CoLogger.Write($"Body content for the request for API token: {urlEncodedBody.Replace(_clientAuthCode, _clientAuthCode.Mask())}", Severity.Verbose);
 
             // The client credentials are sent as basic authentication, and the redirect URI must
             // be the same one used in the authorization request.
@@ -1346,7 +1346,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 return;
             }
 
-            CoLogger.Write("Trying to get XCSRF token from JAVA service.", Severity.Debug);
+            CoLogger.Write("Trying to get XCSRF token from JAVA service.", Severity.Verbose);
 
             var headers = new Dictionary<string, string>
             {
@@ -1389,7 +1389,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 _httpConnection.XCsrfJavaToken = javaXCsrfToken;
             }
 
-            CoLogger.Write($"Retrieved XCSRF token (Length: {javaXCsrfToken?.Length ?? 0}) from JAVA service.", Severity.Debug);
+            CoLogger.Write($"Retrieved XCSRF token (Length: {javaXCsrfToken?.Length ?? 0}) from JAVA service.", Severity.Verbose);
         }
 
         /// <summary>
@@ -1578,7 +1578,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                         // Log the effective cookies in the jar
                         var paddingLength = cookies.Max(c => c.Name.Length);
                         CoLogger.Write($"Cookies in the Cookie Jar:\r\n\t\t" +
-                                       $"{String.Join("\r\n\t\t", cookies.Select(c => $"{c.Name.PadRight(paddingLength)} -> {c.Value.Mask()}"))}", Severity.Debug);
+                                       $"{String.Join("\r\n\t\t", cookies.Select(c => $"{c.Name.PadRight(paddingLength)} -> {c.Value.Mask()}"))}", Severity.Verbose);
                     }
                 }
             }
@@ -1606,7 +1606,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             if (maxWaitTime < 1000)
                 throw new ArgumentOutOfRangeException(nameof(maxWaitTime));
 
-            CoLogger.Write($"Waiting for url '{url}' to appear in level {eventType}.", Severity.Debug);
+            CoLogger.Write($"Waiting for url '{url}' to appear in level {eventType}.", Severity.Verbose);
 
             if (Debugger.IsAttached)
             {
@@ -1673,7 +1673,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             var totalInit = countNavigatingInit + countNavigatedInit + countDocCompletedInit;
 
             // Wait logic starts here
-            CoLogger.Write($"Trying to wait for URL change with event level {eventLevel}", Severity.Debug);
+            CoLogger.Write($"Trying to wait for URL change with event level {eventLevel}", Severity.Verbose);
             var sw = Stopwatch.StartNew();
 
             try
@@ -1757,7 +1757,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                     ? url.ToHttps()
                     : url.Trim();
 
-                CoLogger.Write("Trying to make a web request to url '" + url + "'", Severity.Debug);
+                CoLogger.Write("Trying to make a web request to url '" + url + "'", Severity.Verbose);
 
                 var request = HttpWebRequestFactory.Instance.CreateHttp(url)
                     .WithCredentials()
@@ -1812,7 +1812,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 // Successful requests are recorded at the Navigated level, so HasNavigatedTo and
                 // AttachCookies also see requests that did not go through the browser.
                 _eventLookup[NavigatedEvent][DateTime.Now] = url;
-                CoLogger.Write($"Navigated To: {url}", Severity.Debug);
+                CoLogger.Write($"Navigated To: {url}", Severity.Verbose);
 
                 // Set the cookie if there is any
                 // Response.ResponseUri may be different from URI, so we should be very careful regarding the host to which we send the cookie.
@@ -1880,7 +1880,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                     ? string.Equals(kvp.Value.Trim().TrimEnd('/'), url, StringComparison.OrdinalIgnoreCase)
                     : kvp.Value.Trim().StartsWith(url, StringComparison.OrdinalIgnoreCase))));
 
-            CoLogger.Write($"Has already navigated (event: {eventId}) to url '{url}': {has}", Severity.Debug);
+            CoLogger.Write($"Has already navigated (event: {eventId}) to url '{url}': {has}", Severity.Verbose);
 
             if (Debugger.IsAttached && !has)
             {
@@ -1980,7 +1980,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                     {
                         // Pass the resulting string
                         var json = await response.GetResponseStreamContentAsync();
-                        CoLogger.Write($"JSON response received from EPM Session: {json}", Severity.Debug);
+                        CoLogger.Write($"JSON response received from EPM Session: {json}", Severity.Verbose);
 
                         // Parse the JSON response as a JObject
                         var jObj = JObject.Parse(json);
@@ -2117,11 +2117,11 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                         CoLogger.Write($"Closing browser based login dialog with result {dialogResult}");
                         DialogResult = dialogResult;
                         Close();
-                        CoLogger.Write("Browser based logon dialog is now closed.", Severity.Debug);
+                        CoLogger.Write("Browser based logon dialog is now closed.", Severity.Verbose);
                     }
                     catch (Exception e)
                     {
-                        CoLogger.Write("Error occurred while hiding the browser dialog", e, Severity.Debug, null, false);
+                        CoLogger.Write("Error occurred while hiding the browser dialog", e, Severity.Verbose, null, false);
                         Hide();
                     }
                 };
@@ -2186,7 +2186,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         /// <summary>
         /// Check if there are any pending browser events
         /// </summary>
-        private void DumpLookupTable(string info = "Browser events dump:", Severity logSeverity = Severity.Debug)
+        private void DumpLookupTable(string info = "Browser events dump:", Severity logSeverity = Severity.Verbose)
         {
             // The sum covers all three levels; when nothing has been recorded, a short line is
             // logged instead of an empty table.
@@ -2244,7 +2244,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         /// </summary>
         private void OnClosing(object sender, FormClosingEventArgs e)
         {
-            CoLogger.Write($"Closing BrowserBasedDialog: {e.CloseReason}", Severity.Debug);
+            CoLogger.Write($"Closing BrowserBasedDialog: {e.CloseReason}", Severity.Verbose);
         }
 
         /// <summary>
@@ -2272,7 +2272,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         private void WindowLoaded(object sender, EventArgs e)
         {
             // show the browser window right away, unless the security token service may log on without any user interaction
-            DisplayBusyMessage(null, _sysInfo.LogonType.HasFlag(CloudLogonTypes.SecurityTokenService) ? (bool?)null : true);
+            DisplayBusyMessage(null, _sysInfo.LogonType.HasFlag(CloudLogonTypes.RefreshToken) ? (bool?)null : true);
 
             KeyDown += (s, ea) =>
             {

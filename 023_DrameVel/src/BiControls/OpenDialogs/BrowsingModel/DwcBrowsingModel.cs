@@ -2,23 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using dramevel.ip.bi.common;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.data;
 using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.controls.mainView.modelServices.commands;
-using dramevel.ip.bi.pioneer.controls.mainView.modelServices.document.area.config;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
-using dramevel.ip.bi.pioneer.controls.opendialogs.viewModel;
-using dramevel.ip.bi.pioneer.core.Connections.Exceptions;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.pioneer.core.Connections.Interfaces;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.message;
 using dramevel.ip.bi.pioneer.core.models.DWC;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -45,7 +38,7 @@ namespace BiControls.OpenDialogs.BrowsingModel
         /// </summary>
         private static readonly List<string> _supportedTypes = new List<string>{ "InAModel", "tableFunction" };
         public DwcBrowsingModel(IDwcSystemInfo systemInfo)
-            : base(systemInfo, "DwcDataset", "Area", PlatformTypes.Dwc, null)
+            : base(systemInfo, "DwcDataset", "Area", PlatformTypes.SAC, null)
         {
             if (systemInfo == null)
             {

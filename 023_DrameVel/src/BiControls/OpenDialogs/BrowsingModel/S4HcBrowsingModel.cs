@@ -1,18 +1,12 @@
 using System;
-using dramevel.ip.bi.common;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.connectivity.connectionTypes;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
-using dramevel.ip.bi.pioneer.controls.opendialogs.helperClasses.decorators;
-using dramevel.ip.bi.pioneer.controls.opendialogs.viewModel;
 using dramevel.ip.bi.pioneer.core.Connections;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
-using dramevel.ip.bi.pioneer.core.message;
 using dramevel.ip.bi.pioneer.core.selector;
-using dramevel.ip.bi.pioneer.exceptions.connectivity;
 using Syncfusion.Windows.Tools.Controls;
 using Syncfusion.Windows.Tools.Infrastructure;
 

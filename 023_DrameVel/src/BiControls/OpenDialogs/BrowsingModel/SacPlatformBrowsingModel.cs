@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using BiControls.OpenDialogs.Helpers;
 using DrameVel.Cof.Interfaces.Logging;
-using DrameVel.Cof.Midgard.FileRepository.Client.Model;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
@@ -74,8 +73,8 @@ namespace BiControls.OpenDialogs.BrowsingModel
 
             TopLevelNodes = new List<CoOpenTreeNode>();
             var resourceTree = ContentApiHelper.GetRepoViewAsync(_restConnection, null).Result;
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
-                CoLogger.Write($"Content of user's ({_restConnection.EpmUser}) RepoView:\r\n{resourceTree}", CoLogger.Severity.Debug);
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
+                CoLogger.Write($"Content of user's ({_restConnection.EpmUser}) RepoView:\r\n{resourceTree}", CoLogger.Severity.Verbose);
             AddNodesFromResourceTree(resourceTree, TopLevelNodes);
             return TopLevelNodes;
         }
@@ -120,8 +119,8 @@ namespace BiControls.OpenDialogs.BrowsingModel
                 default:
                     {
                         var resourceTree = ContentApiHelper.GetRepoViewAsync(_restConnection, resource).Result;
-                        if (CoLogger.IsLogged(CoLogger.Severity.Debug))
-                            CoLogger.Write($"Content of folder {resource.Name} ({resource.ResourceId}):" + (resourceTree.Root.Children.Count > 0 ? $"\r\n{resourceTree}" : " <none>"), CoLogger.Severity.Debug);
+                        if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
+                            CoLogger.Write($"Content of folder {resource.Name} ({resource.ResourceId}):" + (resourceTree.Root.Children.Count > 0 ? $"\r\n{resourceTree}" : " <none>"), CoLogger.Severity.Verbose);
                         AddNodesFromResourceTree(resourceTree, treeNode.Children, treeNode);
                         // Marking the folder loaded makes later calls return at the top check
                         // instead of querying the repository again.
@@ -318,8 +317,8 @@ namespace BiControls.OpenDialogs.BrowsingModel
                     ? CrDocumentInfo.FromResource(resource, SystemInfo, _restConnection.EpmUser, true)
                     : (object)resource,
                 Icon = resource.IsAnalysisWorkbook || ResourceExtensions.IsValidExcelFile(resource)
-                    ? CoSharedImageList.DataSourceEnum.Workbook
-                    : CoSharedImageList.DataSourceEnum.PowerPoint,
+                    ? CoSharedImageList.DataSourceEnum.Ao_workbook
+                    : CoSharedImageList.DataSourceEnum.Powerpoint_presentation,
                 HierarchicalNode = resource.IsFolder
             };
             var newNode = treeNode;

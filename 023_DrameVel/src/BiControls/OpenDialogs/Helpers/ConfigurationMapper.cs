@@ -18,11 +18,11 @@ namespace BiControls.OpenDialogs.Helpers {
         /// </summary>
         static ConfigurationMapper() {
             ConfigMap = new Dictionary<SystemType, ITypedSetting<SearchObjectType>> {
-                {SystemType.BW, OpenDialogConfiguration.Instance.SearchObjectTypeBw},
+                {SystemType.BW_SYSTEM, OpenDialogConfiguration.Instance.SearchObjectTypeBw},
                 {SystemType.BOC, OpenDialogConfiguration.Instance.SearchObjectTypeS4Hc},
-                {SystemType.HANA, OpenDialogConfiguration.Instance.SearchObjectTypeHana},
-                {SystemType.SAC, OpenDialogConfiguration.Instance.SearchObjectTypeSac},
-                {SystemType.HANA_LEGACY, OpenDialogConfiguration.Instance.SearchObjectTypeHanaLegacy}
+                {SystemType.HANA_SYSTEM, OpenDialogConfiguration.Instance.SearchObjectTypeHana},
+                {SystemType.BOC, OpenDialogConfiguration.Instance.SearchObjectTypeSac},
+                {SystemType.HANA_SYSTEM, OpenDialogConfiguration.Instance.SearchObjectTypeHanaLegacy}
             };
         }
 

@@ -10,7 +10,6 @@ using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.resources;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.connections;
 using dramevel.ip.bi.pioneer.controls.main;
@@ -34,7 +33,7 @@ namespace BiControls.OpenDialogs.Helpers
             return CoLanguageOptions.GetLocalizedText(key ?? throw new ArgumentNullException(nameof(key)), fallback, args);
         }
 
-        public static void DoUserAction(this UserControl control, Action action, CoUseWaitCursorEnum cursor = CoUseWaitCursorEnum.WaitAllWindows)
+        public static void DoUserAction(this UserControl control, Action action, CoUseWaitCursorEnum cursor = CoUseWaitCursorEnum.Yes)
         {
             CnSession.Instance.DoControlUserAction(control, action.Invoke, cursor);
         }
@@ -45,7 +44,7 @@ namespace BiControls.OpenDialogs.Helpers
             // here with a log entry, so callers never get an exception for these cases.
             if (!(commandProcessor?.GetCommand(commandName) is CnOpenDialogsCommand command))
             {
-                CoLogger.Write($"Could not get a valid command for action {action}. Param: {commandParam}", CoLogger.Severity.LOW_SEVERITY);
+                CoLogger.Write($"Could not get a valid command for action {action}. Param: {commandParam}", CoLogger.Severity.Information);
                 return;
             }
 
@@ -99,7 +98,7 @@ namespace BiControls.OpenDialogs.Helpers
             }
             catch (Exception e)
             {
-                CoLogger.Write($"Error while getting Id for '{item?.Name}': {e}", CoLogger.Severity.HIGH_SEVERITY);
+                CoLogger.Write($"Error while getting Id for '{item?.Name}': {e}", CoLogger.Severity.Error);
             }
 
             return false;
@@ -194,7 +193,7 @@ namespace BiControls.OpenDialogs.Helpers
 
         internal static bool CanShowHanaEditDeleteMenus(this CoOpenTreeNode treeNode)
         {
-            return treeNode?.InfoObject is ISystemInfo info && info.SystemType == SystemType.HANA && info.IsLocal && !info.IsProvidedBySystemInfoProvider;
+            return treeNode?.InfoObject is ISystemInfo info && info.SystemType == SystemType.HANA_SYSTEM && info.IsLocal && !info.IsProvidedBySystemInfoProvider;
         }
 
         internal static bool CanShowSacEditDeleteMenus(this CoOpenTreeNode treeNode)

@@ -41,7 +41,7 @@ namespace BiControls.OpenDialogs.Helpers
         /// </summary>
         public static MenuInfo Setup(this SystemType type, MenuType menuType, string translationKey, string fallbackText, EventHandler clickEventHandler)
         {
-            if ((type < SystemType.NONE && menuType <= MenuType.Refresh) || (type == SystemType.NONE && menuType >= MenuType.New))
+            if ((type < SystemType.Unknown && menuType <= MenuType.Refresh) || (type == SystemType.Unknown && menuType >= MenuType.Create))
             {
                 throw new ArgumentException($"Invalid combination of {type} and {menuType}");
             }
@@ -175,12 +175,12 @@ namespace BiControls.OpenDialogs.Helpers
 
             if (MenuDefinitions.Count < 1)
             {
-                CoLogger.Write("Cannot get Refresh menu as definitions are not available.", CoLogger.Severity.LOW_SEVERITY);
+                CoLogger.Write("Cannot get Refresh menu as definitions are not available.", CoLogger.Severity.Information);
                 return refreshMenu;
             }
 
             // Throws if definitions exist but none is registered for NONE with Refresh.
-            var refresh = MenuDefinitions[SystemType.NONE][MenuType.Refresh];
+            var refresh = MenuDefinitions[SystemType.Unknown][MenuType.Refresh];
             refreshMenu.MenuItems.Add(refresh.GetMenuItem());
             return refreshMenu;
         }

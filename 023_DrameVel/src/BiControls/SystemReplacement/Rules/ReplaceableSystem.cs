@@ -21,7 +21,7 @@ namespace BiControls.SystemReplacement.Rules
         {
             // The platform is left out when it is ANY, e.g. "[X, Role: Source]" versus "[X On Y,
             // Role: Source]".
-            return $"[{Type}{(Platform == PlatformTypes.ANY ? string.Empty : $" On {Platform}")}, Role: {Role}]";
+            return $"[{Type}{(Platform == PlatformTypes.None ? string.Empty : $" On {Platform}")}, Role: {Role}]";
         }
     }
 }

@@ -1,6 +1,5 @@
 namespace BiControls.SystemReplacement.Rules
 {
-    using BiControls.Extensions;
 
     using System;
     using System.Collections.Generic;
@@ -13,7 +12,6 @@ namespace BiControls.SystemReplacement.Rules
 
     using dramevel.ip.bi.pioneer.common.commands;
     using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-    using dramevel.ip.bi.pioneer.common.SystemReplacement.Extensions;
 
     /// <summary>
     /// A rule letting a connection of the source system kind and platform be repointed to the

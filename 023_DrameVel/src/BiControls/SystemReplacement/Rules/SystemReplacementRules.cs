@@ -9,13 +9,10 @@ namespace BiControls.SystemReplacement.Rules
     using System.Xml.Linq;
     using System.Xml.Serialization;
 
-    using BiControls.Extensions;
     using BiControls.Properties;
 
     using DrameVel.Cof.Framework.Extensions;
     using DrameVel.Cof.Interfaces.Configuration;
-    using DrameVel.Cof.Interfaces.ContentManagement;
-    using DrameVel.Cof.Interfaces.DependencyInjection;
 
     using dramevel.ip.bi.pioneer.common.commands;
     using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
@@ -205,7 +202,7 @@ namespace BiControls.SystemReplacement.Rules
             }
             else
             {
-                CoLogger.Write($"Rules from setting SystemReplacementRules is empty. Default will be used.", CoLogger.Severity.Debug);
+                CoLogger.Write($"Rules from setting SystemReplacementRules is empty. Default will be used.", CoLogger.Severity.Verbose);
                 xmlRules = Resources.SystemReplacementRules ?? throw new InvalidOperationException("Resource SystemReplacementRules is null");
                 useDefaultRules = true;
             }

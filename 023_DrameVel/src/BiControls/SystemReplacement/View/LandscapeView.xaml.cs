@@ -78,7 +78,7 @@ namespace BiControls.SystemReplacement.View
 
             // Only two properties are shown; any further display properties are dropped.
             var displayProps = SystemReplacementRules.Instance
-                .GetDisplayProperties(SystemType.UNKNOWN).Take(2).ToList();
+                .GetDisplayProperties(SystemType.Unknown).Take(2).ToList();
 
             if (SystemReplacementRules.Instance.ShowSystemType)
             {

@@ -57,7 +57,7 @@ namespace BiControls.SystemReplacement.View
             var viewModel = (SystemReplacementViewModel)DataContext;
 
             viewModel.GroupedView = true;
-            viewModel.SystemTypeFilter = SystemType.UNKNOWN;
+            viewModel.SystemTypeFilter = SystemType.Unknown;
             viewModel.OwnerTypeFilter = SystemOwnerTypes.All;
         }
 

@@ -66,7 +66,7 @@ namespace BiControls.SystemReplacement.ViewModel
                 {
                     if (Owner?.FindResource("WarnAnimationSb") is System.Windows.Media.Animation.Storyboard sb)
                         sb.Begin();
-                    CoLogger.Write("Failed to apply some / all edited property values.", CoLogger.Severity.DEBUG);
+                    CoLogger.Write("Failed to apply some / all edited property values.", CoLogger.Severity.Verbose);
                     return;
                 }
                 // Target is set before EditingSystemInfo is cleared, because the cleared value

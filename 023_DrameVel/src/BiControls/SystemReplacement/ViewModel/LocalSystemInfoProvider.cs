@@ -9,7 +9,6 @@ using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.Connections;
 using dramevel.ip.bi.pioneer.core.main;
 using DrameVel.Cof.Framework.Extensions;
-using DrameVel.Cof.FrameworkExt.UI.Main;
 
 namespace BiControls.SystemReplacement.ViewModel
 {

@@ -5,7 +5,6 @@ using System.Reflection;
 using BiControls.SystemReplacement.Rules;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
-using DrameVel.Cof.FrameworkExt.SecureStorage;
 using GalaSoft.MvvmLight;
 
 namespace BiControls.SystemReplacement.ViewModel

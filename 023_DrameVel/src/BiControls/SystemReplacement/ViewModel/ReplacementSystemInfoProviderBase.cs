@@ -119,7 +119,7 @@ namespace BiControls.SystemReplacement.ViewModel
                                 // false, and HasSystemEntries is raised in finally.
                                 var systems = ProviderFunc.Invoke().OrderBy(s => s.SystemDescription).ThenBy(s => s.DisplayName);
                                 _systems.AddRange(systems.Select(SystemInfoViewModel.Create), false);
-                                CoLogger.Write($"Added {_systems.Count} systems from provider {Name}.", CoLogger.Severity.Info);
+                                CoLogger.Write($"Added {_systems.Count} systems from provider {Name}.", CoLogger.Severity.Information);
                             }
                             catch (Exception e)
                             {

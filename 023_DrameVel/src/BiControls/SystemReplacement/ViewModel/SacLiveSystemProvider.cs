@@ -55,7 +55,7 @@ namespace BiControls.SystemReplacement.ViewModel
                         return;
                     System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                     if (CnSession.Instance.ConnectionManager.Logon(_sacSysInfo) && CnSession.Instance.ConnectionManager.IsPooled(_sacSysInfo.Alias))
-                        CoLogger.Write("Successfully connected to SAC " + _sacSysInfo.HostName, CoLogger.Severity.Info);
+                        CoLogger.Write("Successfully connected to SAC " + _sacSysInfo.HostName, CoLogger.Severity.Information);
                 }
                 catch (Exception e)
                 {

@@ -7,6 +7,10 @@ namespace BiControls.SystemReplacement.ViewModel
         /// </summary>
         All,
         DataSource,
-        Planning
+        Planning,
+        /// <summary>
+        /// The owner of the system is not known.
+        /// </summary>
+        Unknown
     }
 }

@@ -9,8 +9,6 @@ using System.Windows.Input;
 using System.Windows.Navigation;
 using System.Windows.Threading;
 using BiControls.OpenDialogs.Helpers;
-using BiControls.OpenDialogs.Utilities;
-using BiControls.OpenDialogs.ViewModels;
 using DrameVel.Cof.FrameworkExt.UI.Utilities;
 using DrameVel.Cof.FrameworkExt.UI.Views.Dialogs;
 using GalaSoft.MvvmLight;
@@ -22,7 +20,6 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using BiControls.SystemReplacement.Rules;
-using Core.Extensions;
 
 namespace BiControls.SystemReplacement.ViewModel
 {

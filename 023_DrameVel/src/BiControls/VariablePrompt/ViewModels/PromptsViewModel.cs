@@ -19,7 +19,6 @@ using DrameVel.Cof.Interfaces.Configuration;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Office;
 using DrameVel.Cof.Interfaces.Profiling;
-using DrameVel.Cof.Interfaces.UI.ViewModels;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.variableprocessor;
@@ -27,7 +26,6 @@ using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.variableprocessor;
-using dramevel.ip.bi.pioneer.common.assertion;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
@@ -52,7 +50,6 @@ using dramevel.ip.bi.pioneer.core.models.variants;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.utils.Tracing;
 using dramevel.ip.bi.pioneer.excel.utils.Tracing.Interfaces;
-using FrameworkExt.UI.ViewModels;
 using GalaSoft.MvvmLight.CommandWpf;
 using WindowsForms = System.Windows.Forms;
 
@@ -508,8 +505,8 @@ namespace BiControls.VariablePrompt.ViewModels
             // only the prompts in this dialog. The variant list and each prompt's label are then
             // rebuilt so they show the new mode.
             CrVariable.CurrentKeyTextDisplay = TechnicalNameEnabled()
-                ? CoeKeyTextDisplay.TextOnly
-                : CoeKeyTextDisplay.TextAndKey;
+                ? CoeKeyTextDisplay.Text
+                : CoeKeyTextDisplay.TextKey;
 
             RefreshVariantsCollection();
 
@@ -524,9 +521,9 @@ namespace BiControls.VariablePrompt.ViewModels
         /// </summary>
         private bool TechnicalNameEnabled()
         {
-            return CrVariable.CurrentKeyTextDisplay == CoeKeyTextDisplay.TextAndKey ||
-                   CrVariable.CurrentKeyTextDisplay == CoeKeyTextDisplay.TextKeyTechnical ||
-                   CrVariable.CurrentKeyTextDisplay == CoeKeyTextDisplay.TechnicalKeyOnly;
+            return CrVariable.CurrentKeyTextDisplay == CoeKeyTextDisplay.TextKey ||
+                   CrVariable.CurrentKeyTextDisplay == CoeKeyTextDisplay.TextKey ||
+                   CrVariable.CurrentKeyTextDisplay == CoeKeyTextDisplay.Key;
         }
 
         private void FillVariablesCollection(ICrDataProvider dataProvider)
@@ -741,7 +738,7 @@ namespace BiControls.VariablePrompt.ViewModels
 
             foreach (Variable variable in VariableCollection)
             {
-                string varName = CrBicsTextHelper.GetText(CoeKeyTextDisplay.TechnicalKeyOnly, variable.CrVariable.BicsVariable, true);
+                string varName = CrBicsTextHelper.GetText(CoeKeyTextDisplay.Key, variable.CrVariable.BicsVariable, true);
 
                 string varDataProvider = null;
                 if (variable.CrVariable.DataProvider != null)
@@ -811,7 +808,7 @@ namespace BiControls.VariablePrompt.ViewModels
             {
                 PromptVisibilityState promptVisibilityState = new PromptVisibilityState();
                 promptVisibilityState.Variable =
-                    CrBicsTextHelper.GetText(CoeKeyTextDisplay.TechnicalKeyOnly, variable.CrVariable.BicsVariable, true);
+                    CrBicsTextHelper.GetText(CoeKeyTextDisplay.Key, variable.CrVariable.BicsVariable, true);
                 if (variable.CrVariable.DataProvider != null)
                 {
                     promptVisibilityState.DataProvider = variable.CrVariable.DataProvider.Key.StringValue;
@@ -898,7 +895,7 @@ namespace BiControls.VariablePrompt.ViewModels
             catch (Exception exception)
             {
                 CnSession.Instance.Messenger.Add(
-                    new CoMessengerConfig(CoeMessageType.Exception, exception));
+                    new CoMessengerConfig(CoeMessageType.Error, exception));
             }
             finally
             {
@@ -1308,10 +1305,10 @@ namespace BiControls.VariablePrompt.ViewModels
             }
             bool resultCheckValues = CheckAllVariables();
 
-            if (resultCheckValues && CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (resultCheckValues && CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 CoLogger.Write("Closing prompt dialog; logging list of variables:\r\n" + GetAllVariableValues(),
-                    CoLogger.Severity.Debug);
+                    CoLogger.Severity.Verbose);
             }
 
             CnSession.Instance.MessageUi.Show();
@@ -1573,7 +1570,7 @@ namespace BiControls.VariablePrompt.ViewModels
         /// </summary>
         private void ApplyVariant()
         {
-            new UserActionProcessor().DoUserAction(Impl, CoUseWaitCursorEnum.UseWaitCursor, this);
+            new UserActionProcessor().DoUserAction(Impl, CoUseWaitCursorEnum.Yes, this);
 
             void Impl()
             {
@@ -1779,7 +1776,7 @@ namespace BiControls.VariablePrompt.ViewModels
         {
             ExecuteCommand(() =>
             {
-                new UserActionProcessor().DoUserAction(ApproveVariantName, CoUseWaitCursorEnum.UseWaitCursor, this);
+                new UserActionProcessor().DoUserAction(ApproveVariantName, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -1806,7 +1803,7 @@ namespace BiControls.VariablePrompt.ViewModels
                         cmdCloneShowVariantManagerDlg.VariantsManager = _variantsManager;
                         ControlCommandProcessor.DoExecuteCommand(cmdCloneShowVariantManagerDlg);
                     });
-                }, CoUseWaitCursorEnum.NoWaitCursor, this);
+                }, CoUseWaitCursorEnum.No, this);
             });
         }
 
@@ -1972,7 +1969,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     cmdClone.SingleComponent = variableSingleComponent;
                     cmdClone.Parent = this;
                     ControlCommandProcessor.DoExecuteCommand(cmdClone);
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2006,7 +2003,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     cmdClone.SingleComponent = variableSingleInterval;
                     cmdClone.Parent = this;
                     ControlCommandProcessor.DoExecuteCommand(cmdClone);
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2039,7 +2036,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     cmdClone.SingleComponent = variableSingleInterval;
                     cmdClone.Parent = this;
                     ControlCommandProcessor.DoExecuteCommand(cmdClone);
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2061,7 +2058,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     CnSession.Instance.MessageUi.ClearMessages();
                     LaunchSelector(variableSingleComponent.Variable);
                     UpdateActionCheckmarks();
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2088,7 +2085,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     CnSession.Instance.MessageUi.ClearMessages();
                     LaunchRangeSelector(variableSingleComponent.Variable);
                     UpdateActionCheckmarks();
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2110,7 +2107,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     CnSession.Instance.MessageUi.ClearMessages();
                     variableSingleComponent.Variable.RemoveSingleComponent(variableSingleComponent);
                     _checkValuesResult = true;
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2130,7 +2127,7 @@ namespace BiControls.VariablePrompt.ViewModels
                 {
                     CnSession.Instance.MessageUi.ClearMessages();
                     variableSingleComponent.Variable.AppendSingleComponent();
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2169,7 +2166,7 @@ namespace BiControls.VariablePrompt.ViewModels
             {
                 new UserActionProcessor().DoUserAction(() =>
                 {
-                    CoLogger.Write("Variable " + variableSingleComponent.VariableTechnicalName + " changed to '" + variableSingleComponent.Value + "'", CoLogger.Severity.Debug);
+                    CoLogger.Write("Variable " + variableSingleComponent.VariableTechnicalName + " changed to '" + variableSingleComponent.Value + "'", CoLogger.Severity.Verbose);
 
                     CommandExecuteVariableValueChanged cmdClone =
                         ControlCommandProcessor.GetCommandClone("BiControls.VariablePrompt.Commands.CommandExecuteVariableValueChanged") as
@@ -2190,22 +2187,22 @@ namespace BiControls.VariablePrompt.ViewModels
                         {
                             if (GetDependentVariables(variable).Any())
                             {
-                                CoLogger.Write("Dependent variable found, synchronize with server", CoLogger.Severity.Debug);
+                                CoLogger.Write("Dependent variable found, synchronize with server", CoLogger.Severity.Verbose);
                                 _variableContainer.CheckValues(true);
                             }
                             else
                             {
-                                CoLogger.Write("Variable " + variableSingleComponent.VariableTechnicalName + " does not have dependents", CoLogger.Severity.Debug);
+                                CoLogger.Write("Variable " + variableSingleComponent.VariableTechnicalName + " does not have dependents", CoLogger.Severity.Verbose);
                             }
                         }
                         else
                         {
-                            CoLogger.Write("Variable " + variableSingleComponent.VariableTechnicalName + " is not a compounding father", CoLogger.Severity.Debug);
+                            CoLogger.Write("Variable " + variableSingleComponent.VariableTechnicalName + " is not a compounding father", CoLogger.Severity.Verbose);
                         }
                     }
 
                     UpdateActionCheckmarks();
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2233,7 +2230,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     cmdClone.SingleComponent = variableSingleInterval;
                     cmdClone.ActiveValue = FromTo.FromValue;
                     ControlCommandProcessor.DoExecuteCommand(cmdClone);
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2261,7 +2258,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     cmdClone.SingleComponent = variableSingleInterval;
                     cmdClone.ActiveValue = FromTo.ToValue;
                     ControlCommandProcessor.DoExecuteCommand(cmdClone);
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2316,7 +2313,7 @@ namespace BiControls.VariablePrompt.ViewModels
                              dependentVariable?.Reset();
                          }
                      }
-                 }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                 }, CoUseWaitCursorEnum.Yes, this);
              });
         }
 
@@ -2335,7 +2332,7 @@ namespace BiControls.VariablePrompt.ViewModels
                 {
                     CnSession.Instance.MessageUi.ClearMessages();
                     variableSingleRange.OperatorChanged();
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2355,7 +2352,7 @@ namespace BiControls.VariablePrompt.ViewModels
                 {
                     CnSession.Instance.MessageUi.ClearMessages();
                     variable.VariableInput_SetVariableValue();
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2381,7 +2378,7 @@ namespace BiControls.VariablePrompt.ViewModels
                 new UserActionProcessor().DoUserAction(() =>
                 {
                     _traceableDialogService.CallOkHandler();
-                }, CoUseWaitCursorEnum.UseWaitCursor, this);
+                }, CoUseWaitCursorEnum.Yes, this);
             });
         }
 
@@ -2621,7 +2618,7 @@ namespace BiControls.VariablePrompt.ViewModels
             }
             catch (Exception exception)
             {
-                CoLogger.Write("Variable Paste Check failed", exception, CoLogger.Severity.Debug);
+                CoLogger.Write("Variable Paste Check failed", exception, CoLogger.Severity.Verbose);
             }
 
             return false;

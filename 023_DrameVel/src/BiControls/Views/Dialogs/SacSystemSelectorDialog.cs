@@ -1,6 +1,4 @@
-using BiControls.Services.SystemConfiguration;
 using DrameVel.Cof.FrameworkExt.UI.Views.Dialogs;
-using DrameVel.Cof.Interfaces.Miscellaneous;
 using System.Windows;
 using System.Windows.Controls;
 

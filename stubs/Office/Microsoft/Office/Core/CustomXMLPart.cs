@@ -1,7 +1,7 @@
 // Stand-in for the office host's CustomXMLPart type: only the members the program calls.
 namespace Microsoft.Office.Core
 {
-    public interface CustomXMLPart
+    public partial interface CustomXMLPart
     {
         string XML { get; }
         void Delete();

@@ -1,7 +1,7 @@
 // Stand-in for the office host's CustomXMLParts type: only the members the program calls.
 namespace Microsoft.Office.Core
 {
-    public interface CustomXMLParts : System.Collections.IEnumerable
+    public partial interface CustomXMLParts : System.Collections.IEnumerable
     {
         int Count { get; }
         CustomXMLPart this[object Index] { get; }

@@ -7,7 +7,7 @@ namespace Microsoft.Office.Core
     /// it for calls to reach the right member.
     /// </summary>
     [ComImport, TypeLibType(0x1040), Guid("000C0304-0000-0000-C000-000000000046")]
-    public interface CommandBar : _IMsoOleAccDispObj
+    public partial interface CommandBar : _IMsoOleAccDispObj
     {
         /// <summary>
         /// All five arguments are optional and marshalled as variants, so callers can leave out any
@@ -19,7 +19,7 @@ namespace Microsoft.Office.Core
     }
 
     [ComImport, TypeLibType(0x1040), Guid("000C0308-0000-0000-C000-000000000046")]
-    public interface CommandBarControl : _IMsoOleAccDispObj
+    public partial interface CommandBarControl : _IMsoOleAccDispObj
     {
         /// <summary>
         /// Getter and setter share one dispatch id because they reach the same COM property.

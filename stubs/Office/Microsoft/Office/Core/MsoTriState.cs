@@ -6,5 +6,6 @@ namespace Microsoft.Office.Core
         msoTrue = -1,
         msoFalse = 0,
         msoCTrue = 1,
+        msoTriStateMixed = -2,
     }
 }

@@ -33,6 +33,9 @@ namespace SAP.Middleware.Connector
         string GetString(string name);
         int GetInt(string name);
         long GetLong(string name);
+        object GetObject(string name);
+        byte[] GetByteArray(string name);
+        char[] GetCharArray(string name);
         IRfcStructure GetStructure(string name);
         IRfcTable GetTable(string name);
         void SetValue(string name, object value);
@@ -50,6 +53,7 @@ namespace SAP.Middleware.Connector
     {
         RfcTableMetadata Metadata { get; }
         int RowCount { get; }
+        int Count { get; }
         int CurrentIndex { get; set; }
         IRfcStructure CurrentRow { get; }
         IRfcStructure this[int index] { get; }

@@ -76,6 +76,12 @@ namespace SAP.Middleware.Connector
 
         public long GetLong(string name) => Element(name).GetLong();
 
+        public object GetObject(string name) => Element(name).GetValue();
+
+        public byte[] GetByteArray(string name) => GetObject(name) as byte[];
+
+        public char[] GetCharArray(string name) => GetString(name)?.ToCharArray();
+
         public IRfcStructure GetStructure(string name) => Element(name).GetStructure();
 
         public IRfcTable GetTable(string name) => Element(name).GetTable();
@@ -131,6 +137,8 @@ namespace SAP.Middleware.Connector
 
         public int RowCount => _rows.Count;
 
+        public int Count => _rows.Count;
+
         public int CurrentIndex
         {
             get => _currentIndex;
@@ -174,6 +182,12 @@ namespace SAP.Middleware.Connector
         public int GetInt(string name) => CurrentRow.GetInt(name);
 
         public long GetLong(string name) => CurrentRow.GetLong(name);
+
+        public object GetObject(string name) => CurrentRow.GetObject(name);
+
+        public byte[] GetByteArray(string name) => CurrentRow.GetByteArray(name);
+
+        public char[] GetCharArray(string name) => CurrentRow.GetCharArray(name);
 
         public IRfcStructure GetStructure(string name) => CurrentRow.GetStructure(name);
 

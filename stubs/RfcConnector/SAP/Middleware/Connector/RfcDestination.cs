@@ -26,6 +26,16 @@ namespace SAP.Middleware.Connector
 
         public string Language => GetParameter("LANG");
 
+        public string AppServerHost => GetParameter("ASHOST");
+
+        public string MessageServerHost => GetParameter("MSHOST");
+
+        public string SAPRouter => GetParameter("SAPROUTER");
+
+        public string SncPartnerName => GetParameter("SNC_PARTNERNAME");
+
+        public string SncQOP => GetParameter("SNC_QOP");
+
         public string GetParameter(string name) => _parameters.TryGetValue(name, out var value) ? value : null;
 
         private RfcRepository _repository;

@@ -6,5 +6,13 @@ namespace SAP.Middleware.Connector
         public string SystemID { get; set; }
 
         public string User { get; set; }
+
+        public string Client { get; set; }
+
+        public string Language { get; set; }
+
+        public string SystemNumber { get; set; }
+
+        public string PartnerHost { get; set; }
     }
 }

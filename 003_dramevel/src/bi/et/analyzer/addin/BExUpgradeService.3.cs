@@ -6,9 +6,10 @@ using System.Xml.Serialization;
 using VB = Microsoft.VisualBasic;
 
 using dramevel.bi.et.analyzer.api;
+using dramevel.bi.et.analyzer.api.variables;
 
-using dramevel.ip.bi.pioneer.conversion_utils.BExTextElement;
-using dramevel.ip.bi.pioneer.conversion_utils.BExItemTextElement.TextElement;
+using static dramevel.ip.bi.pioneer.conversion_utils.BExTextElement;
+using static dramevel.ip.bi.pioneer.conversion_utils.BExItemTextElement.TextElement;
 
 
 namespace dramevel.bi.et.analyzer.addin
@@ -408,6 +409,278 @@ namespace dramevel.bi.et.analyzer.addin
 			Trace.WriteLine( "ATR table read Finished" );
 
 			return (BExDeSer_Atr[]) atrs.ToArray( typeof(BExDeSer_Atr) );
+		}
+
+		/// <summary>
+		/// Reads the text of one cell of a sheet.
+		/// </summary>
+		private static string ReadCell( object iSheet, int iRow, int iColumn )
+		{
+			return VB.CompilerServices.Conversions.ToString( VB.CompilerServices.NewLateBinding.LateGet( VB.CompilerServices.NewLateBinding.LateGet( iSheet, null, "cells", new object[] { iRow, iColumn }, null, null, null ), null, "value", new object[0], null, null, null ) );
+		}
+
+		/// <summary>
+		/// Gives the rows of the table that starts in column iOffset and that belong to the query of
+		/// repository row iIndex. As for the attribute table, the rows start at row 4, the table ends at
+		/// the first row whose column iOffset is empty, and column iOffset - 1 holds the row's index.
+		/// </summary>
+		private static ArrayList ReadTableRowsFromIndex( object iSheet, int iOffset, int iIndex )
+		{
+			ArrayList rows = new ArrayList();
+			for( int row = psRowOffset; ReadCell( iSheet, row, iOffset ) != ""; ++row )
+			{
+				if( ReadCell( iSheet, row, iOffset - 1 ) == VB.CompilerServices.Conversions.ToString( iIndex ) )
+				{
+					rows.Add( row );
+				}
+			}
+			return rows;
+		}
+
+		/// <summary>
+		/// Reads the query's properties (ID and value, from column psProperties). The query's unique id,
+		/// InfoCube and InfoCube text, in columns 3 to 5 of its repository row, are kept for its data
+		/// provider.
+		/// </summary>
+		private static BExDeSer_Properties[] ReadPropertiesFromIndex( object iRepositorySheet, int iIndex )
+		{
+			ArrayList properties = new ArrayList();
+			BExDeSer_Properties property = new BExDeSer_Properties();
+
+			Trace.WriteLine( "PROPERTIES table read Begin..." );
+
+			pDataProviderGenuniid = ReadCell( iRepositorySheet, iIndex, 3 );
+			pDataProviderInfocube = ReadCell( iRepositorySheet, iIndex, 4 );
+			pDataProviderInfocubeText = ReadCell( iRepositorySheet, iIndex, 5 );
+
+			foreach( int row in ReadTableRowsFromIndex( iRepositorySheet, psProperties, iIndex ) )
+			{
+				property.ID = ReadCell( iRepositorySheet, row, psProperties );
+				property.VALUE = ReadCell( iRepositorySheet, row, psProperties + 1 );
+				properties.Add( property );
+			}
+
+			Trace.WriteLine( "PROPERTIES table read Finished" );
+
+			return (BExDeSer_Properties[]) properties.ToArray( typeof(BExDeSer_Properties) );
+		}
+
+		private static BExDeSer_Dim[] ReadDimensionsFromIndex( object iRepositorySheet, int iIndex )
+		{
+			ArrayList dims = new ArrayList();
+			BExDeSer_Dim dim = new BExDeSer_Dim();
+
+			Trace.WriteLine( "DIM table read Begin..." );
+
+			foreach( int row in ReadTableRowsFromIndex( iRepositorySheet, pSDimOffset, iIndex ) )
+			{
+				dim.IOBJNM = ReadCell( iRepositorySheet, row, pSDimOffset + 0 );
+				dim.TXTLG =  ReadCell( iRepositorySheet, row, pSDimOffset + 1 );
+				dim.AXIS =   ReadCell( iRepositorySheet, row, pSDimOffset + 2 );
+				dim.POSIT =  ReadCell( iRepositorySheet, row, pSDimOffset + 3 );
+				dims.Add( dim );
+			}
+
+			Trace.WriteLine( "DIM table read Finished" );
+
+			return (BExDeSer_Dim[]) dims.ToArray( typeof(BExDeSer_Dim) );
+		}
+
+		private static BExDeSer_Mem[] ReadMemTableFromIndex( object iRepositorySheet, int iIndex )
+		{
+			ArrayList mems = new ArrayList();
+			BExDeSer_Mem mem = new BExDeSer_Mem();
+
+			Trace.WriteLine( "MEM table read Begin..." );
+
+			foreach( int row in ReadTableRowsFromIndex( iRepositorySheet, psMemOffset, iIndex ) )
+			{
+				mem.IOBJNM = ReadCell( iRepositorySheet, row, psMemOffset + 0 );
+				mem.CHAVL =  ReadCell( iRepositorySheet, row, psMemOffset + 1 );
+				mem.TXTLG =  ReadCell( iRepositorySheet, row, psMemOffset + 2 );
+				mems.Add( mem );
+			}
+
+			Trace.WriteLine( "MEM table read Finished" );
+
+			return (BExDeSer_Mem[]) mems.ToArray( typeof(BExDeSer_Mem) );
+		}
+
+		private static BExDeSer_Cel[] ReadCelTableFromIndex( object iRepositorySheet, int iIndex )
+		{
+			ArrayList cels = new ArrayList();
+			BExDeSer_Cel cel = new BExDeSer_Cel();
+
+			Trace.WriteLine( "CEL table read Begin..." );
+
+			foreach( int row in ReadTableRowsFromIndex( iRepositorySheet, psCelOffset, iIndex ) )
+			{
+				cel.CELLID = ReadCell( iRepositorySheet, row, psCelOffset + 0 );
+				cel.TXTLG =  ReadCell( iRepositorySheet, row, psCelOffset + 1 );
+				cels.Add( cel );
+			}
+
+			Trace.WriteLine( "CEL table read Finished" );
+
+			return (BExDeSer_Cel[]) cels.ToArray( typeof(BExDeSer_Cel) );
+		}
+
+		private static BExDeSer_Drill[] ReadDrillTableFromIndex( object iFilterSheet, int iIndex )
+		{
+			ArrayList drills = new ArrayList();
+			BExDeSer_Drill drill = new BExDeSer_Drill();
+
+			Trace.WriteLine( "DRILL table read Begin..." );
+
+			foreach( int row in ReadTableRowsFromIndex( iFilterSheet, psDrillOffset, iIndex ) )
+			{
+				drill.IOBJNM = ReadCell( iFilterSheet, row, psDrillOffset + 0 );
+				drill.AXIS =   ReadCell( iFilterSheet, row, psDrillOffset + 1 );
+				drill.POSIT =  ReadCell( iFilterSheet, row, psDrillOffset + 2 );
+				drills.Add( drill );
+			}
+
+			Trace.WriteLine( "DRILL table read Finished" );
+
+			return (BExDeSer_Drill[]) drills.ToArray( typeof(BExDeSer_Drill) );
+		}
+
+		/// <summary>
+		/// Reads the conditions and exceptions; column psConOffset holds the name that the query's
+		/// condition and exception areas carry, column psConOffset + 3 the type.
+		/// </summary>
+		private static BExDeSer_Con[] ReadConTableFromIndex( object iFilterSheet, int iIndex )
+		{
+			ArrayList cons = new ArrayList();
+			BExDeSer_Con con = new BExDeSer_Con();
+
+			Trace.WriteLine( "CON table read Begin..." );
+
+			foreach( int row in ReadTableRowsFromIndex( iFilterSheet, psConOffset, iIndex ) )
+			{
+				con.CONID =       ReadCell( iFilterSheet, row, psConOffset + 0 );
+				con.DESCRIPTION = ReadCell( iFilterSheet, row, psConOffset + 1 );
+				con.ACTIVE =      ReadCell( iFilterSheet, row, psConOffset + 2 );
+				con.CONTYPE =     ReadCell( iFilterSheet, row, psConOffset + 3 );
+				cons.Add( con );
+			}
+
+			Trace.WriteLine( "CON table read Finished" );
+
+			return (BExDeSer_Con[]) cons.ToArray( typeof(BExDeSer_Con) );
+		}
+
+		private static BExDeSer_Fac[] ReadFacTableFromIndex( object iFilterSheet, int iIndex )
+		{
+			ArrayList facs = new ArrayList();
+			BExDeSer_Fac fac = new BExDeSer_Fac();
+
+			Trace.WriteLine( "FAC table read Begin..." );
+
+			foreach( int row in ReadTableRowsFromIndex( iFilterSheet, psFacOffset, iIndex ) )
+			{
+				fac.IOBJNM = ReadCell( iFilterSheet, row, psFacOffset + 0 );
+				fac.FACTOR = ReadCell( iFilterSheet, row, psFacOffset + 1 );
+				fac.DECIM =  ReadCell( iFilterSheet, row, psFacOffset + 2 );
+				facs.Add( fac );
+			}
+
+			Trace.WriteLine( "FAC table read Finished" );
+
+			return (BExDeSer_Fac[]) facs.ToArray( typeof(BExDeSer_Fac) );
+		}
+
+		private static BExDeSer_Var[] ReadVarTableFromIndex( object iRepositorySheet, int iIndex )
+		{
+			ArrayList vars = new ArrayList();
+			BExDeSer_Var var = new BExDeSer_Var();
+
+			Trace.WriteLine( "VAR table read Begin..." );
+
+			foreach( int row in ReadTableRowsFromIndex( iRepositorySheet, psVarOffset, iIndex ) )
+			{
+				var.VNAM = ReadCell( iRepositorySheet, row, psVarOffset + 0 );
+				var.SIGN = ReadCell( iRepositorySheet, row, psVarOffset + 1 );
+				var.OPT =  ReadCell( iRepositorySheet, row, psVarOffset + 2 );
+				var.LOW =  ReadCell( iRepositorySheet, row, psVarOffset + 3 );
+				var.HIGH = ReadCell( iRepositorySheet, row, psVarOffset + 4 );
+				vars.Add( var );
+			}
+
+			Trace.WriteLine( "VAR table read Finished" );
+
+			return (BExDeSer_Var[]) vars.ToArray( typeof(BExDeSer_Var) );
+		}
+
+		/// <summary>
+		/// Reads the variable table for the releases that keep the variables of all queries in one
+		/// place: each variable is defined once, and every row adds one value.
+		/// </summary>
+		private static void ReadCTVariablesTableFromIndex( object iRepositorySheet, int iIndex, ref ArrayList iDefinitions, ref ArrayList iValues )
+		{
+			foreach( BExDeSer_Var var in ReadVarTableFromIndex( iRepositorySheet, iIndex ) )
+			{
+				BExDeSer_VariableDefinition definition = new BExDeSer_VariableDefinition();
+				definition.VNAM = var.VNAM;
+				if( !iDefinitions.Contains( definition ) )
+					iDefinitions.Add( definition );
+
+				BExDeSer_VariableValues value = new BExDeSer_VariableValues();
+				value.VNAM = var.VNAM;
+				value.SIGN = var.SIGN;
+				value.OPT = var.OPT;
+				value.LOW = var.LOW;
+				value.HIGH = var.HIGH;
+				iValues.Add( value );
+			}
+		}
+
+		/// <summary>
+		/// True when the query's cell in column iColumn of its repository row reads TRUE, in any case.
+		/// </summary>
+		private static bool ReadChangedQueryPropertiesFromIndex( object iRepositorySheet, int iIndex, int iColumn )
+		{
+			return VB.Strings.UCase( ReadCell( iRepositorySheet, iIndex, iColumn ) ) == "TRUE";
+		}
+
+		/// <summary>
+		/// Deletes the hierarchy and document icons (shapes named SAPBEXhier... and SAPBEXdoc...) that the
+		/// older analyzer placed on the worksheets. A shape that cannot be deleted is traced and left.
+		/// </summary>
+		private static void DeleteHierDocShapes( object iWorkbook )
+		{
+			Trace.WriteLine( "Delete hierarchy and document icons : Begin..." );
+
+			try
+			{
+				foreach( object sheet in (IEnumerable) VB.CompilerServices.NewLateBinding.LateGet( iWorkbook, null, "Worksheets", new object[0], null, null, null ) )
+				{
+					ArrayList shapes = new ArrayList();
+					foreach( object shape in (IEnumerable) VB.CompilerServices.NewLateBinding.LateGet( sheet, null, "Shapes", new object[0], null, null, null ) )
+					{
+						string name = VB.CompilerServices.Conversions.ToString( VB.CompilerServices.NewLateBinding.LateGet( shape, null, "Name", new object[0], null, null, null ) );
+						if( name.StartsWith( "SAPBEXhier", StringComparison.OrdinalIgnoreCase ) || name.StartsWith( "SAPBEXdoc", StringComparison.OrdinalIgnoreCase ) )
+							shapes.Add( shape );
+					}
+					foreach( object shape in shapes )
+					{
+						try
+						{
+							VB.CompilerServices.NewLateBinding.LateCall( shape, null, "Delete", new object[0], null, null, null, true );
+						}
+						catch( Exception err )
+						{
+							Trace.WriteLine( "Shape could not be deleted: " + err.Message );
+						}
+					}
+				}
+			}
+			catch( Exception err )
+			{
+				Trace.WriteLine( "Errors Occurred when deleting the hierarchy and document icons: " + err.Message );
+			}
+
+			Trace.WriteLine( "Delete hierarchy and document icons : Finished" );
 		}
 	}
 }

@@ -283,6 +283,7 @@ namespace dramevel.bi.et.analyzer.addin
             }
             //End VR
 
+            lActVersion = AdaptWorkbookAPIs(iWorkbook);
             lDesPage.Properties = GetWorkbookProperties(iWorkbook, lActVersion, lActVersionNull, lDpTransform);
 
 

@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.pioneer.conversion_utils {
 
         public string DeCompress(string iString)
         {
-            return dramevel.bi.et.common.BExCompression.DeCompress(iString, null);
+            return dramevel.ip.bi.pioneer.common.utils.CoCompressorUtil.Decompress(iString);
         }
 	}
 }

@@ -1,5 +1,4 @@
 using dramevel.bi.et.analyzer.addin;
-using dramevel.bi.et.common;
 
 namespace dramevel.ip.bi.pioneer.conversion_utils
 {

@@ -1,4 +1,3 @@
-using dramevel.bi.et.common;
 
 namespace dramevel.ip.bi.pioneer.conversion_utils
 {

@@ -1,6 +1,5 @@
 using System.Security;
 using System.Security.Cryptography;
-using dramevel.bi.et.common;
 using dramevel.bi.et.analyzer.addin;
 
 namespace dramevel.ip.bi.pioneer.conversion_utils

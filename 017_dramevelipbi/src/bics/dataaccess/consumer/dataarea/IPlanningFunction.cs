@@ -31,6 +31,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea {
         
         bool supportsDeltaProcessing();
         
+        string getName();
+        
+        string getText();
+        
+        bool executable();
+        
+        bool execute();
+        
         [HideFromJava()]
         public sealed class __Fields {
             public static readonly ServiceType SERVICE_TYPE;

@@ -5,5 +5,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata
     /// </summary>
     public interface IMdKeyfigure
     {
+        string getName();
+
+        string getText();
     }
 }

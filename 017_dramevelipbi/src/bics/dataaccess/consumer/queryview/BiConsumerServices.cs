@@ -477,6 +477,8 @@ namespace dramevel.ip.bi.@base.application
         // Setting name, used as an exact key string.
         public const string DISABLE_TABLEINTERFACE = "DISABLE_TABLEINTERFACE";
 
+        void setLoggingService(dramevel.ip.bi.@base.service.logging.ILogging logging);
+
         [IKVM.Attributes.HideFromJavaAttribute()]
         public sealed class __Fields
         {

@@ -19,6 +19,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 	/// </summary>
 	public interface IQvStructure : IQvCharacteristic, dramevel.ip.bi.bics.dataaccess.consumer.selector.IStructure, IQvStructureMemberAccessor
 	{
+		// The structure's members, as both the selector's accessor and the query view's accessor declare them.
+		new pritatix.util.List getMembers();
+
 		/// <summary>
 		/// Gets if result rows with the same values in the leading free characteristics shall be considered as a single member.
 		/// </summary>

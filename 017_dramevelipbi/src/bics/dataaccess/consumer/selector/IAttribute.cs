@@ -8,5 +8,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeContainer getAttributeContainer();
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList getAttributePath();
         dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeContainer getBaseContainer();
+        int getOriginalMemberAccessPosition();
     }
 }

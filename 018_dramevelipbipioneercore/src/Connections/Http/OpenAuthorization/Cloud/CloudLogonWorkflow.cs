@@ -40,15 +40,15 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud
 			}
 			catch (OperationCanceledException)
 			{
-				CoLogger.Write("[OperationCanceledException] - Workflow CloudLogonWorkflow was cancelled by user.", CoLogger.Severity.Info);
+				CoLogger.Write("[OperationCanceledException] - Workflow CloudLogonWorkflow was cancelled by user.", CoLogger.Severity.Information);
 			}
 			catch (System.Threading.ThreadAbortException)
 			{
-				CoLogger.Write("[ThreadAbortException] - Workflow CloudLogonWorkflow was cancelled by user.", CoLogger.Severity.Info);
+				CoLogger.Write("[ThreadAbortException] - Workflow CloudLogonWorkflow was cancelled by user.", CoLogger.Severity.Information);
 			}
 			catch (CrLogonException e) when (e.LogonError == LogonErrorType.CANCELED_BY_USER)
 			{
-				CoLogger.Write("[CrLogonException] - Workflow CloudLogonWorkflow was cancelled by user.", CoLogger.Severity.Info);
+				CoLogger.Write("[CrLogonException] - Workflow CloudLogonWorkflow was cancelled by user.", CoLogger.Severity.Information);
 			}
 			finally
 			{
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud
 			Context.User = httpConnection.CurrentUser;
 			Context.CookieContainer = cookieContainer;
 
-			CloudLogonTypes type = CloudLogonTypes.Unknown;
+			CloudLogonTypes type = CloudLogonTypes.None;
 			var info = httpConnection.HttpSystemInfo as ICloudSystemInfo;
 			if (info != null)
 			{

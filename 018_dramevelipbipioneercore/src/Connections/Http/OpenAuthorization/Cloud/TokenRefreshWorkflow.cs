@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud
 				var tokenInfo = Context.GetValue<AccessTokenInfo>("ApiAccessTokenInfo");
 				if (!string.IsNullOrWhiteSpace(tokenInfo.AccessToken?.Value))
 				{
-					Credential.Add(tokenInfo, Context.SystemUri.AbsoluteUri, string.Empty, Context.CookieContainer, SystemType.Sac);
+					Credential.Add(tokenInfo, Context.SystemUri.AbsoluteUri, string.Empty, Context.CookieContainer, SystemType.BOC);
 				}
 
 				// Returns the error of the last step that ran, so a later set that fails can hide

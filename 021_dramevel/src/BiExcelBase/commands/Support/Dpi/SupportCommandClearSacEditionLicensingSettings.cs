@@ -1,8 +1,7 @@
 using System;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.logging;
+using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.commands;
-using static dramevel.ip.bi.pioneer.common.PredefAppUnknown;
 using dramevel.ip.bi.pioneer.common.Configuration;
 
 

@@ -1,9 +1,8 @@
 using System;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.logging;
+using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.commands;
-using static dramevel.ip.bi.pioneer.common.PredefAppUnknown;
 
 namespace BiExcelBase.commands.Support.Dpi
 {

@@ -1,12 +1,9 @@
 using System;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.exceptions;
-using dramevel.ip.bi.pioneer.common.messages;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.services;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
-using dramevel.ip.bi.pioneer.providercommands;
 
 namespace BiExcelBase.controls.SAPTableDesign.DesignPane
 {
@@ -67,7 +64,7 @@ namespace BiExcelBase.controls.SAPTableDesign.DesignPane
 
             // Only ENABLED counts as allowed; every other state reported by the model is treated
             // as not allowed.
-            return commandIsAllowed == CoeCommandAllowed.ENABLED;
+            return commandIsAllowed == CoeCommandAllowed.Yes;
         }
 
         public CoPasteLocations PasteAllowed(CoPasteInfo iPasteInfo)
@@ -85,14 +82,14 @@ namespace BiExcelBase.controls.SAPTableDesign.DesignPane
                     // MID; any other position keeps the location's default value.
                     switch (posTemp)
                     {
-                        case CoePastePosition.AFTER:
-                            locationTemp.Location = CoePasteLocation.RIGHT;
+                        case CoePastePosition.After:
+                            locationTemp.Location = CoePasteLocation.Right;
                             break;
-                        case CoePastePosition.BEFORE:
-                            locationTemp.Location = CoePasteLocation.LEFT;
+                        case CoePastePosition.Before:
+                            locationTemp.Location = CoePasteLocation.Left;
                             break;
-                        case CoePastePosition.INSIDE:
-                            locationTemp.Location = CoePasteLocation.MID;
+                        case CoePastePosition.OnElement:
+                            locationTemp.Location = CoePasteLocation.Center;
                             break;
                     }
 

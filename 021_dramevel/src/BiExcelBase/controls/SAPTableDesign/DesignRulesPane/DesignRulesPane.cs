@@ -14,7 +14,6 @@ using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.providercommands;
 using BiExcelBase.commands.RuleEditor;
 using BiExcelBase.controls.SAPTableDesign.DesignPane;
 using BiExcelBase.ViewModels;
@@ -211,13 +210,13 @@ namespace BiExcelBase.controls.SAPTableDesign.DesignRulesPane
         {
             // Start and end are timed back to back, so the logged duration covers only the logging
             // itself.
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 CoTicker.StartTime("DesignRulesPane.ControlCommandProcessor_ContextChanged");
             }
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write(CoTicker.EndTime("DesignRulesPane.ControlCommandProcessor_ContextChanged") + ": DesignRulesPane.ControlCommandProcessor_ContextChanged", CoLogger.Severity.DEBUG, null);
+                CoLogger.Write(CoTicker.EndTime("DesignRulesPane.ControlCommandProcessor_ContextChanged") + ": DesignRulesPane.ControlCommandProcessor_ContextChanged", CoLogger.Severity.Verbose, null);
             }
         }
 

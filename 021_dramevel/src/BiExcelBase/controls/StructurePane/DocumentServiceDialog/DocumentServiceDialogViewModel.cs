@@ -4,20 +4,10 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using dramevel.ip.bi.bics.dataaccess.consumer.common;
-using Framework.Unified.Context;
-using dramevel.ip.bi.api.consumer.context;
-using dramevel.ip.bi.api.consumer.requestservice;
-using dramevel.ip.bi.api.types;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.@base.application.columns.query;
-using dramevel.ip.bi.@base.application.query.navigation;
-using dramevel.ip.bi.@base.bics.link;
-using dramevel.ip.bi.ui.dialogs.attrpickerstructure.file;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.controls.ViewModels;
 using dramevel.ip.bi.pioneer.controls.commands;
-using dramevel.ip.bi.pioneer.core.application;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.utils.Tracing;
@@ -28,23 +18,13 @@ using dramevel.ip.bi.pioneer.common.commands;
 using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight;
 using DrameVel.Cof.FrameworkExt.UI.ViewModels.Interfaces;
-using dramevel.ip.bi.commonui.util;
-using dramevel.ip.bi.uilib.properties;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.bics.dataaccess.consumer.documents;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
-using dramevel.ip.bi.sl.util.file;
-using BiExcelBase.controls.StructurePane.Commands;
 using dramevel.ip.bi.pioneer.controls.ViewModels.Interfaces;
-using dramevel.ip.bi.@base.com;
 using dramevel.ip.bi.pioneer.common.utils;
-using DrameVel.Cof.FrameworkExt.Helper;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.consumer.doa.model;
-using DrameVel.Cof.FrameworkExt.UI.ViewModels.Controls;
-using DrameVel.Cof.FrameworkExt.Command;
-using DrameVel.Cof.FrameworkExt.Helper.DispatcherHelper;
 using pritatix.io;
 using pritatix.util;
 
@@ -453,7 +433,7 @@ namespace BiExcelBase.controls.StructurePane.DocumentServiceDialog
 
         public void ActivateForNextStepExecution()
         {
-            ((ITraceableDialogService)_traceableDialogService).DoActivate();
+            _traceableDialogService.DoActivate();
         }
 
         /// <summary>

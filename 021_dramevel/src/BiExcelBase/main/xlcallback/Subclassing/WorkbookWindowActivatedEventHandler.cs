@@ -3,7 +3,6 @@ using System.IO;
 using DrameVel.Cof.Core.Excel;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.AppFunctions.COM;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.excel.Configuration;
 using DrameVel.Cof.Framework.Extensions.Excel;
@@ -33,13 +32,13 @@ namespace BiExcelBase.main.xlcallback.Subclassing
             if (workbook == null)
             {
                 CoLogger.Write($"{nameof(WorkbookWindowActivatedEventHandler)}: workbook not found for handle {windowHandle}",
-                               CoLogger.Severity.Info);
+                               CoLogger.Severity.Information);
                 return;
             }
             var (isEmbedded, isResources) = IsWorkbookEmbedded(workbook);
 
             CoLogger.Write($"{nameof(WorkbookWindowActivatedEventHandler)}: {nameof(workbook.FullName)} = {workbook.FullName} - {windowHandle}",
-                           CoLogger.Severity.Info);
+                           CoLogger.Severity.Information);
             
             if (isResources || (isEmbedded && !UtilitiesConfiguration.Instance.SupportAutomatedOffice.Value))
             {
@@ -59,7 +58,7 @@ namespace BiExcelBase.main.xlcallback.Subclassing
                 return;
             }
             CoCommandBase.DisableAllCommands = false;
-            CoLogger.Write($"{nameof(WorkbookWindowActivatedEventHandler)}: Enabling all commands.", CoLogger.Severity.Info);
+            CoLogger.Write($"{nameof(WorkbookWindowActivatedEventHandler)}: Enabling all commands.", CoLogger.Severity.Information);
         }
 
         private void DisableCommands()
@@ -69,7 +68,7 @@ namespace BiExcelBase.main.xlcallback.Subclassing
                 return;
             }
             CoCommandBase.DisableAllCommands = true;
-            CoLogger.Write($"{nameof(WorkbookWindowActivatedEventHandler)}: Disabling all commands.", CoLogger.Severity.Info);
+            CoLogger.Write($"{nameof(WorkbookWindowActivatedEventHandler)}: Disabling all commands.", CoLogger.Severity.Information);
         }
 
         /// <summary>
@@ -89,7 +88,7 @@ namespace BiExcelBase.main.xlcallback.Subclassing
                 return WorkbookCache.GetEmbeddedInfo(cofWorkbook);
             }
             var embeddedInfo = workbook.IsEmbedded();
-            WorkbookCache.SetEmbeddedInfo(workbook.FullName, embeddedInfo.isEmbedded, embeddedInfo.isResources);
+            WorkbookCache.SetEmbeddedInfo(workbook.FullName, embeddedInfo.isEmbedded, embeddedInfo.isInplace);
             return embeddedInfo;
         }
     }

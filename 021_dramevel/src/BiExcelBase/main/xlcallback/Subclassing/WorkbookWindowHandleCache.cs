@@ -49,7 +49,7 @@ namespace BiExcelBase.main.xlcallback.Subclassing
                     // Workbook may be in the process of opening
                     // We may get an orphaned entry here
                     // Remove the entry 
-                    CoLogger.Write($"{nameof(WorkbookWindowHandleCache)}: Found orphaned entry for {windowHandle} with Id {workbookId}", CoLogger.Severity.DebugInformation);
+                    CoLogger.Write($"{nameof(WorkbookWindowHandleCache)}: Found orphaned entry for {windowHandle} with Id {workbookId}", CoLogger.Severity.Verbose);
                     // The stale entry is removed so the scan below can store a fresh mapping
                     // without Add throwing on a duplicate key.
                     _windowHandleDictionary.Remove(windowHandle);
@@ -85,14 +85,14 @@ namespace BiExcelBase.main.xlcallback.Subclassing
             if (!string.IsNullOrEmpty(workbookId))
             {
                 CoLogger.Write($"{nameof(WorkbookWindowHandleCache)}: Adding entry for {windowHandle}: {workbookId}",
-                    CoLogger.Severity.DebugInformation);
+                    CoLogger.Severity.Verbose);
                 _windowHandleDictionary.Add(windowHandle, workbookId);
             }
             else
             {
                 // Was not able to match workbook id
                 CoLogger.Write($"{nameof(WorkbookWindowHandleCache)}: No match found for {windowHandle}",
-                    CoLogger.Severity.DebugInformation);
+                    CoLogger.Severity.Verbose);
             }
 
             return xlWorkbook;

@@ -6,12 +6,10 @@ using System.Text;
 
 using DrameVel.Cof.Interfaces.Logging;
 
-using dramevel.ip.bi.bics.dataaccess.consumer.contexts;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.common;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.model;
 using dramevel.ip.bi.@base.application.@base;
@@ -20,7 +18,6 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;
-using dramevel.ip.bi.pioneer.core.models.filters;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.models;
 
@@ -156,7 +153,7 @@ namespace dramevel.ip.bi.formulas
         public override void CalculateValue()
         {
             /// entering EaUdfDynGenEffectiveFilters.CalculateValue
-            CoLogger.Write("Entering EaUdfDynGenEffectiveFilters.CalculateValue", CoLogger.Severity.DEBUG);
+            CoLogger.Write("Entering EaUdfDynGenEffectiveFilters.CalculateValue", CoLogger.Severity.Verbose);
 
             /// First make sure to initialize the value and the datasource. This will also prepare for a model changed
             /// event subscription in case the datasource is resolved.
@@ -186,7 +183,7 @@ namespace dramevel.ip.bi.formulas
                 if (null == functionUsage)
                 {
                     // $dynGenEffectiveFilters$: Unknown object with key ({0}) cannot be requested
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.UdfReferenceUnknownObject, _dpKey.DpKey);
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, _dpKey.DpKey);
                     return;
                 }
 
@@ -383,12 +380,12 @@ namespace dramevel.ip.bi.formulas
                 {
                     String msg = "Filter values could not be determined for " + characteristic.getText() + " (" + characteristic.getName() + ")";
                     String text = CoLanguageOptions.GetLocalizedText("lbl.FilterValNotDetermined", "Filter values could not be determined for {0} ({1})", new object[] {characteristic.getText(), characteristic.getName()});
-                    CoLogger.Write(msg, e, CoLogger.Severity.WARNING, null, false);
+                    CoLogger.Write(msg, e, CoLogger.Severity.Warning, null, false);
                     characteristicLabels.Add(characteristic.getText());
                     characteristicValues.Add(text);
                 }
             } // characteristic in characteristicsExt
-            CoLogger.Write("Number of found filters: " + characteristicLabels.Count, CoLogger.Severity.DEBUG);
+            CoLogger.Write("Number of found filters: " + characteristicLabels.Count, CoLogger.Severity.Verbose);
             if (characteristicLabels.Count > 0)
             {
                 // Row 0 holds the labels and row 1 the values, one column per filter.
@@ -396,7 +393,7 @@ namespace dramevel.ip.bi.formulas
 
                 for (int i = 0, sizeI = characteristicLabels.Count; i < sizeI; i++)
                 {
-                    CoLogger.Write("Found filter with label '" + characteristicLabels[i] + "' and value '" + characteristicValues[i] + "'", CoLogger.Severity.DEBUG);
+                    CoLogger.Write("Found filter with label '" + characteristicLabels[i] + "' and value '" + characteristicValues[i] + "'", CoLogger.Severity.Verbose);
                     finalResult[0, i] = characteristicLabels[i];
                     finalResult[1, i] = characteristicValues[i];
                 }
@@ -409,7 +406,7 @@ namespace dramevel.ip.bi.formulas
             }
 
             /// Leaving EaUdfDynGenEffectiveFilters.CalculateValue
-            CoLogger.Write("Leaving EaUdfDynGenEffectiveFilters.CalculateValue", CoLogger.Severity.DEBUG);
+            CoLogger.Write("Leaving EaUdfDynGenEffectiveFilters.CalculateValue", CoLogger.Severity.Verbose);
         }
 
         #region CommonFunctionality
@@ -626,7 +623,7 @@ namespace dramevel.ip.bi.formulas
 			if (this.CurrentValue != null)
 			{
 				/// If there is basically an error from the beginning, obviously on bad UDF configuration, directly return.
-				this.SetLastError(CrExceptionHelper.ApiErrorNumber.UdfReferenceUnknownDataProvider, mDpKey.DpKey);
+				this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
 				return;
 			}
 
@@ -742,7 +739,7 @@ namespace dramevel.ip.bi.formulas
 			if (this.CurrentValue != null)
 			{
 				/// If there is basically an error from the beginning, obviously on bad UDF configuration, directly return.
-				this.SetLastError(CrExceptionHelper.ApiErrorNumber.UdfReferenceUnknownDataProvider, mDpKey.DpKey);
+				this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
 				return;
 			}
 

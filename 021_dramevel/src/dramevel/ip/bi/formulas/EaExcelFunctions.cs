@@ -9,11 +9,8 @@ using System.Runtime.InteropServices;
 using System.Text;
 using BiExcelBase.formulas;
 using DrameVel.Cof.Framework.Utilities;
-using dramevel.ip.bi.api;
-using dramevel.ip.bi.bics.entities;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
-using dramevel.ip.bi.@base.application.utils;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.exceptions;
@@ -21,12 +18,10 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.excel.commands;
-using dramevel.ip.bi.pioneer.excel.commands.selection;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.xl;
-using dramevel.ip.bi.pioneer.common.utils.bics;
 using dramevel.ip.bi.@base.application.exceptions;
 using dramevel.ip.bi.bics.exceptions;
 using DrameVel.Cof.Interfaces.Logging;
@@ -36,7 +31,6 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.Help;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.core.repository;
 using dramevel.ip.bi.pioneer.core.utils;
 
 namespace dramevel.ip.bi.formulas
@@ -209,7 +203,7 @@ namespace dramevel.ip.bi.formulas
         {
             // This is logged before the checks, so the save callback is traced even when it is
             // then blocked.
-            CoLogger.Write("EaExcelFunctions.CallbackAfterWorkbookSaved", CoLogger.Severity.Debug);
+            CoLogger.Write("EaExcelFunctions.CallbackAfterWorkbookSaved", CoLogger.Severity.Verbose);
 
             if (!CheckDoExecution()) { return; }
             try
@@ -1206,7 +1200,7 @@ namespace dramevel.ip.bi.formulas
 			{
 				if (excelInternalSheetId == 0)
 				{
-					SetLastError(MethodInfo.GetCurrentMethod().Name, CrExceptionHelper.ApiErrorNumber.Undefined);
+					SetLastError(MethodInfo.GetCurrentMethod().Name, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
 				}
 
 				// Returning null makes a failed call from code give an empty result, with no
@@ -1330,7 +1324,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         catch (Exception ex)
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             // The error is recorded first and then handed to the restart logic.
                             // What that call rethrows is caught by the outer handler.
                             CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
@@ -1436,11 +1430,11 @@ namespace dramevel.ip.bi.formulas
                             var tag = (ex as CoException)?.Tag as CrExceptionTag;
                             if ((tag) != null && tag.AllowRestart)
                             {
-                                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             }
                             else
                             {
-                                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InternalOperatorError);
+                                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             }
                             throw;
                         }
@@ -1505,7 +1499,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         catch (Exception ex)
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                             returnValue = false;
                         }
@@ -1626,7 +1620,7 @@ namespace dramevel.ip.bi.formulas
                     // suppressed.
                     if (String.IsNullOrEmpty(messageId))
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Message ID");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Message ID");
                         returnValue = false;
                     }
                     else
@@ -1637,7 +1631,7 @@ namespace dramevel.ip.bi.formulas
                 }
                 else
                 {
-                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.FunctionUnavailable);
+                    SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrActionCurrentlyNotAllowed);
                     returnValue = false;
                 }
             });
@@ -2035,7 +2029,7 @@ namespace dramevel.ip.bi.formulas
                     }
                     catch (Exception ex)
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                         CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                         returnValue = false;
                     }
@@ -2097,7 +2091,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         catch (Exception ex)
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                             returnValue = false;
                         }
@@ -2300,7 +2294,7 @@ namespace dramevel.ip.bi.formulas
                     }
                     catch (Exception ex)
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                         CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                         returnValue = string.Empty;
                     }
@@ -2345,7 +2339,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         catch (Exception ex)
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                             returnValue = false;
                         }
@@ -2432,7 +2426,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         catch (Exception ex)
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                             returnValue = false;
                         }
@@ -2478,7 +2472,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         catch (Exception ex)
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                         }
                         finally
@@ -2523,7 +2517,7 @@ namespace dramevel.ip.bi.formulas
                     // the Equals call below against a null name.
                     if (string.IsNullOrEmpty(commandNameParam))
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Command");
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Command");
                         return;
                     }
                     bool allowExecutionDuringPausedVariableSubmit = false;
@@ -2543,7 +2537,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         catch (Exception ex)
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                         }
                         finally
@@ -2586,7 +2580,7 @@ namespace dramevel.ip.bi.formulas
             }
             catch (Exception ex)
             {
-                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                 CoLogger.Write("SAPGetChangedMeasures: Error while getting changed Measures", ex, CoLogger.Severity.Warning);
                 // On failure this returns #VALUE! instead of null, so a cell shows an error.
                 returnValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
@@ -2624,7 +2618,7 @@ namespace dramevel.ip.bi.formulas
                     var sheet = EaSession.Instance.ActiveWbApplication.ItemManager.GetEaWorksheetByInternalId(refSheetId);
                     if (sheet == null)
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.IllegalArgument);
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                         returnValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrRef);
                     }
                     else
@@ -2649,7 +2643,7 @@ namespace dramevel.ip.bi.formulas
                     // InvalidRange error.
                     if (range == null)
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidRange);
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                         returnValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrRef);
                         return;
                     }
@@ -2659,7 +2653,7 @@ namespace dramevel.ip.bi.formulas
                     }
                     catch (Exception ex)
                     {
-                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                        SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                         CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                         returnValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                     }
@@ -2700,7 +2694,7 @@ namespace dramevel.ip.bi.formulas
                     {
                         if (string.IsNullOrEmpty(technicalName))
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Technical Name");
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Technical Name");
                             return;
                         }
                         try
@@ -2709,7 +2703,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         catch (Exception ex)
                         {
-                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.Undefined);
+                            SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             CrSession.Instance.ExceptionHelper.ThrowRestartException(ex);
                         }
                         finally
@@ -2951,17 +2945,17 @@ namespace dramevel.ip.bi.formulas
             var wbApp = wbApplication ?? EaSession.Instance.ActiveWbApplication;
             if (CrSession.Instance.Disabled)
             {
-                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.FinalError);
+                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrAddinDisabled);
                 return false;
             }
             if (!ignoreExceptionStore && CrSession.Instance.ExceptionStore != null)
             { 
-                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.Restart);
+                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrStoredExcExists);
                 return false;
             }
             if (!ignoreNoActiveApp && wbApp == null)
             { 
-                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.NoOpenSystemConnectionOrWb);
+                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrNoActiveApp);
                 return false;
             }
             // When the pause is ignored, the check passes here even if wbApp is null, as long as
@@ -2970,7 +2964,7 @@ namespace dramevel.ip.bi.formulas
 
             if (wbApp != null && wbApp.PauseVariableSubmit)
             {
-                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.VariablePromptsDisplayed);
+                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrVarSubmitPaused);
                 return false;
             }
 
@@ -2988,7 +2982,7 @@ namespace dramevel.ip.bi.formulas
 
             if (!result)
             {
-                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ChangingNotPossible);
+                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrNoChangingAllowed);
             }
 
             return result;
@@ -3007,7 +3001,7 @@ namespace dramevel.ip.bi.formulas
             {
                 // The running callback's name is taken from the active workbook, even when a
                 // different workbook was checked.
-                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.CallbackIsRunning, EaSession.Instance.ActiveWbApplication.CallbackRunning);
+                SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrCallbackRunning, EaSession.Instance.ActiveWbApplication.CallbackRunning);
             }
 
             return result;
@@ -3031,7 +3025,7 @@ namespace dramevel.ip.bi.formulas
                 // If wbApp is null, this line is reached with no workbook to compare against.
                 if (allowedCallback != wbApp.CallbackRunning)
                 {
-                    SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.CallbackIsRunning, wbApp.CallbackRunning);
+                    SetLastError(string.Empty, CrExceptionHelper.ApiErrorNumber.ErrCallbackRunning, wbApp.CallbackRunning);
                 }
                 else
                 {
@@ -3134,7 +3128,7 @@ namespace dramevel.ip.bi.formulas
         {
             // The "VBA: " prefix marks macro API calls in the profiling and debug traces.
             commandName = "VBA: " + commandName;
-            using (CallTraceEnvelope ctEnvelope = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CpuTime, commandName))
+            using (DrameVel.Cof.Interfaces.Profiling.IProfilingEntry ctEnvelope = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, commandName))
             {
                 try
                 {
@@ -3144,7 +3138,7 @@ namespace dramevel.ip.bi.formulas
                     string key = null;
                     // The timer key is built only when debug logging is on. Otherwise key stays
                     // null and neither the timer nor the parameter dump is used.
-                    if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
                         // The key carries the callback count, so timers for nested or back-to-back
                         // API calls do not overwrite each other.
@@ -3152,13 +3146,13 @@ namespace dramevel.ip.bi.formulas
                         CoTicker.StartTime(key);
                     }
                     executeCommandDelegate();
-                    if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
                         // Only the values placed in parameters reach this log line. Callers choose
                         // what goes in that array, and SAPLogon leaves the user and password out.
                         string parastring = String.Join(" | ", parameters);
-                        CoLogger.Write(">>> API - " + commandName + ": " + CoTicker.EndTime(key), CoLogger.Severity.Debug);
-                        CoLogger.Write(">>> API - Used Parameters: " + parastring, CoLogger.Severity.Debug);
+                        CoLogger.Write(">>> API - " + commandName + ": " + CoTicker.EndTime(key), CoLogger.Severity.Verbose);
+                        CoLogger.Write(">>> API - Used Parameters: " + parastring, CoLogger.Severity.Verbose);
                     }
                 }
                 finally
@@ -3279,7 +3273,7 @@ namespace dramevel.ip.bi.formulas
                 // failure becomes an error message, and the function returns null.
                 if (nonOdbcException is AbortMessageRuntimeException || nonOdbcException is BicsProgrammErrorException)
                     throw;
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.IsError, nonOdbcException));
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, nonOdbcException));
             }
             finally
             {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using DrameVel.Cof.Interfaces;
 using dramevel.ip.bi.@base.application.variableprocessor;
-using dramevel.ip.bi.onhold.datamarket.excel.bics.book;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.asymmetric;
 using dramevel.ip.bi.pioneer.core.asymmetric.impl;
@@ -46,7 +45,7 @@ namespace dramevel.ip.bi.formulas
         /// </summary>
         public void RefreshFormulas()
         {
-            using (var stopwatch = CrCofGlobals.ProfilingService?.Start(this, Profiling.ProfilingTimeType.ProfilingWithoutWarnings, "SAPData: refresh formulas"))
+            using (var stopwatch = CrCofGlobals.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.Measurable, "SAPData: refresh formulas"))
             {
                 RefreshFormulasInner();
             }
@@ -88,7 +87,7 @@ namespace dramevel.ip.bi.formulas
                         IResolver resolver = CreateResolver(dataSource);
                         if (resolver == null)
                         {
-                            CoLogger.Write("Could not create resolver for data source " + dataSourceAlias + "!", CoLogger.Severity.error, AoPluginLogCategory.AsyR);
+                            CoLogger.Write("Could not create resolver for data source " + dataSourceAlias + "!", CoLogger.Severity.Error, AoPluginLogCategory.AsyR);
                             // The source stays flagged and is tried again on the next refresh.
                             continue;
                         }
@@ -139,8 +138,8 @@ namespace dramevel.ip.bi.formulas
                             }
                             catch (Exception e)
                             {
-                                CoLogger.Write("Exception when trying to set SAPData formula", e, CoLogger.Severity.warning, AoPluginLogCategory.AsyR, false);
-                                _formulaManager.LogFormulaStringsOfRange("Corrupt formula", range, CoLogger.Severity.warning);
+                                CoLogger.Write("Exception when trying to set SAPData formula", e, CoLogger.Severity.Warning, AoPluginLogCategory.AsyR, false);
+                                _formulaManager.LogFormulaStringsOfRange("Corrupt formula", range, CoLogger.Severity.Warning);
                             }
                         }
                     }

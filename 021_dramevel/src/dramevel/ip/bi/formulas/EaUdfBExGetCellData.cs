@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.formulas
       // error.
       if (string.IsNullOrEmpty(mDpKey.DpKey))
       {
-        SetLastError(CrExceptionHelper.ApiErrorNumber.ERR_API_INVALID_DATASOURCE_ALIAS, "Data Source Alias");
+        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Data Source Alias");
         CurrentValue = "#DS_NF";
         return;
       }
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.formulas
       // cell value.
       if (string.IsNullOrEmpty(mMemberX.StringValue) && string.IsNullOrEmpty(mMemberY.StringValue))
       {
-        SetLastError(CrExceptionHelper.ApiErrorNumber.ERR_API_INVALID_DATASOURCE_ALIAS, "MemberX / MemberY");
+        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "MemberX / MemberY");
         CurrentValue = "#DS_NF";
         return;
       }
@@ -124,12 +124,12 @@ namespace dramevel.ip.bi.formulas
       CurrentValue = mDpKey.VerifyDp(out lDp);
       if (CurrentValue != null)
       {
-        SetLastError(CrExceptionHelper.ApiErrorNumber.ERR_API_DPFORMULANOTAVAILABLECNX, mDpKey.DpKey);
+        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
         return;
       }     
       if(!(lDp.IsResultSetAvailable()))
       {
-        SetLastError(CrExceptionHelper.ApiErrorNumber.ERR_API_RESULTSET_NOT_AVAILABLE, mDpKey.DpKey);
+        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoResultAvailable, mDpKey.DpKey);
         CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
         return;
       }
@@ -203,7 +203,7 @@ namespace dramevel.ip.bi.formulas
         }
         if (lMember == null)
         {
-          SetLastError(CrExceptionHelper.ApiErrorNumber.ERR_EXCEL_UDF_ERROR);
+          SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
           CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
           return;
         }

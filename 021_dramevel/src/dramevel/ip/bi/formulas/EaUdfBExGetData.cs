@@ -1,20 +1,12 @@
 using System;
 using dramevel.ip.bi.@base.@event;
-using dramevel.ip.bi.@base.fblistener;
-using dramevel.ip.bi.@base.index;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.consumer.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.pioneer.core.common;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.logging;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.excel.data;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.udf;
-using dramevel.ip.bi.pioneer.excel.udf.container;
-using dramevel.ip.bi.pioneer.excel.udf.param;
 #pragma warning disable 1591
 namespace dramevel.ip.bi.formulas
 {
@@ -90,7 +82,7 @@ namespace dramevel.ip.bi.formulas
 
             if (string.IsNullOrEmpty(_dataProviderKey.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfParameterMissing,
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam,
                     "Data Source Alias");
                 CurrentValue = "#DS_NF";
                 return;
@@ -115,7 +107,7 @@ namespace dramevel.ip.bi.formulas
             }
             if(lModelWbApplication == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.WbaNotFound);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoActiveApp);
                 CurrentValue = "#WB_NF";
                 return;
             }
@@ -123,7 +115,7 @@ namespace dramevel.ip.bi.formulas
             var lDataProvider = lModelWbApplication.DataProviderManager.GetDataProvider(lDataProviderKey);
             if (lDataProvider == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfDpNotFound, _dataProviderKey.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, _dataProviderKey.StringValue);
                 CurrentValue = "#DS_NF";
                 return;
             }
@@ -142,7 +134,7 @@ namespace dramevel.ip.bi.formulas
 
             if (!lDataProvider.IsResultSetAvailable())
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ResultSetNotAvailable, _dataProviderKey.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoResultAvailable, _dataProviderKey.StringValue);
                 var nonExistingvalueDisplay = GetNonExistingValueDisplay(lModelWbApplication);
                 if (nonExistingvalueDisplay != null)
                 {

@@ -6,7 +6,6 @@ using System.Reflection;
 using BiExcelBase.models;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.@base;
-using dramevel.ip.bi.bics.dataaccess.consumer.query;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.models;
@@ -15,7 +14,6 @@ using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.udfbase.UdfHelper;
 using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 

@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.formulas
                     CoLogger.Write("EaUdfCaller cannot create EaModelWbApplication during saving", CoLogger.Severity.Error);
                     return;
                 }
-                CoLogger.Write("EaUdfCaller is creating new EaModelWbApplication", CoLogger.Severity.Debug);
+                CoLogger.Write("EaUdfCaller is creating new EaModelWbApplication", CoLogger.Severity.Verbose);
                 var lModel = new EaModelWbApplication(lCofWorkbook, null);
                 EaSession.Instance.AddWorkbook(lCofWorkbook, lModel);
             }
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.formulas
             _wbApp = EaSession.Instance.ActiveWbApplication;
             if (GetEaWorksheet(_wbApp) == null)
             {
-                CoLogger.Write($"EaUdfCaller cannot find EaWorksheet in ActiveWbApplication {_wbApp?.Workbook?.Name}; checking remaining EaModelWbApplications", CoLogger.Severity.Debug);
+                CoLogger.Write($"EaUdfCaller cannot find EaWorksheet in ActiveWbApplication {_wbApp?.Workbook?.Name}; checking remaining EaModelWbApplications", CoLogger.Severity.Verbose);
                 // search the other workbook applications for a matching sheet (i.e. find the Workbook that calls the Udf in the "wrong" Excel instance)
                 _wbApp = EaSession.Instance.WorkbookApplications.Values.FirstOrDefault(x => GetEaWorksheet(x) != null);
                 if (_wbApp == null)
@@ -117,9 +117,9 @@ namespace dramevel.ip.bi.formulas
 
         public EaModelWbApplication GetModelWbApplication()
         {
-            if (_wbApp == null && CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (_wbApp == null && CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("EaModelWbApplication is null, using ActiveWbApplication " + EaSession.Instance.ActiveWbApplication?.Workbook?.Name + " as fallback", CoLogger.Severity.Debug);
+                CoLogger.Write("EaModelWbApplication is null, using ActiveWbApplication " + EaSession.Instance.ActiveWbApplication?.Workbook?.Name + " as fallback", CoLogger.Severity.Verbose);
             }
             // Callers always get an application as long as one is active, even when the caller's
             // own application could not be resolved.

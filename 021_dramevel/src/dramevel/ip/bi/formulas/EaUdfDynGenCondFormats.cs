@@ -3,7 +3,6 @@ namespace dramevel.ip.bi.formulas
     using System;
     using System.Collections.Generic;
     using pritatix;
-    using dramevel.ip.bi.bics.dataaccess.consumer.querydesigner.mock;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
     using dramevel.ip.bi.pioneer.core.exceptions;
     using dramevel.ip.bi.pioneer.core.models;
@@ -121,7 +120,7 @@ namespace dramevel.ip.bi.formulas
             this.CurrentValue = this.mDpKey.VerifyDp(out dataProvider);
             if (this.CurrentValue != null)
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.DataProviderIdentifiedByCaptionNotFound, this.mDpKey.DpKey);
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, this.mDpKey.DpKey);
                 return;
             }
 
@@ -130,7 +129,7 @@ namespace dramevel.ip.bi.formulas
             // value from InitValue stays.
             if (!queryView.supportsExceptions())
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.Generic);
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                 return;
             }
 
@@ -383,13 +382,13 @@ namespace dramevel.ip.bi.formulas
                 if (planningObjectUsage == null)
                 {
                     // no planning object found
-                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.PlanObjectNotFound, _dpKey.DpKey);
+                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.PlanningObjectNotFound, _dpKey.DpKey);
                     return;
                 }
                 if (planningObjectUsage.PlanningObject == null)
                 {
                     // planning object not yet existing (API calls done before all documents had been loaded)
-                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.PlanningObjectIsNull, _dpKey.DpKey);
+                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrPoNotReady, _dpKey.DpKey);
                     return;
                 }
 
@@ -443,7 +442,7 @@ namespace dramevel.ip.bi.formulas
                     }
                     if (this.CurrentValue != null)
                     {
-                        this.SetLastError(CrExceptionHelper.ApiErrorNumber.DataProviderIdentifiedByCaptionNotFound, _dpKey.DpKey);
+                        this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, _dpKey.DpKey);
                         return;
                     }
 

@@ -3,12 +3,10 @@ namespace dramevel.ip.bi.formulas
     using System;
     using System.Collections.Generic;
     using pritatix;
-    using dramevel.ip.bi.bics.dataaccess.consumer.exceptions;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.structure;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-    using dramevel.ip.bi.pioneer.configuration;
     using dramevel.ip.bi.pioneer.core.asymmetric;
     using dramevel.ip.bi.pioneer.core.exceptions;
     using dramevel.ip.bi.pioneer.core.models;
@@ -254,7 +252,7 @@ namespace dramevel.ip.bi.formulas
             this.CurrentValue = this._dataProviderKey.VerifyDp(out dataProvider);
             if (this.CurrentValue != null)
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.DataProviderIdentifiedByCaptionNotFound, this._dataProviderKey.DpKey);
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, this._dataProviderKey.DpKey);
                 return false;
             }
 
@@ -262,7 +260,7 @@ namespace dramevel.ip.bi.formulas
             // for unresolved members.
             if (!dataProvider.IsResultSetAvailable())
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.EmptyResultSet, this._dataProviderKey.DpKey);
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoResultAvailable, this._dataProviderKey.DpKey);
                 this.CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
                 return false;
             }

@@ -12,14 +12,7 @@ using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.xmlaccess;
-using dramevel.ip.bi.pioneer.excel.exceptions;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.services.macros.Resources;
-using dramevel.ip.bi.pioneer.excel.services.presentationmodel;
-using dramevel.ip.bi.pioneer.framework.apj.services;
-using dramevel.ip.bi.pioneer.framework.constants;
-using dramevel.ip.bi.pioneer.framework.controls.instructions;
 
 namespace dramevel.ip.bi.formulas
 {
@@ -136,11 +129,11 @@ namespace dramevel.ip.bi.formulas
             {
                 if (string.IsNullOrEmpty(_dimensionTechnicalName.StringValue))
                 {
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrorExcel_ParameterInvalid2, "Dimension");
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension");
                 }
                 else if (string.IsNullOrEmpty(_propertyName.StringValue))
                 {
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrorExcel_ParameterInvalid1);
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                 }
 
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
@@ -179,7 +172,7 @@ namespace dramevel.ip.bi.formulas
                 planningFunctionUsage = this.GetModelWbApplication().PlanningObjectManager.GetPlanObject(_dpKey.DpKey) as CrPlanningFunctionUsage;
                 if (planningFunctionUsage == null)
                 {
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrorExcel_NotAFunctionDataProvider, _dpKey.DpKey);
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, _dpKey.DpKey);
                     return;
                 }
             }
@@ -199,7 +192,7 @@ namespace dramevel.ip.bi.formulas
                 // reported as reverted changes.
                 if (planningFunctionUsage.PlanningObject == null)
                 {
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrorChangesReverted, _dpKey.DpKey);
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrPoNotReady, _dpKey.DpKey);
                     return;
                 }
                 var cellReferences = planningFunctionUsage.GetCellReferences();
@@ -242,7 +235,7 @@ namespace dramevel.ip.bi.formulas
 
             if (dimension == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrorExceL_DimensionNotFoundDataProvider, "Dimension", _dimensionTechnicalName.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension", _dimensionTechnicalName.StringValue);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 return;
             }

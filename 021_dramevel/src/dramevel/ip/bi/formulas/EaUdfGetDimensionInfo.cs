@@ -8,13 +8,7 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.excel.exceptions;
-using dramevel.ip.bi.pioneer.excel.services.macros.Resources;
-using dramevel.ip.bi.pioneer.framework.apj.services;
-using dramevel.ip.bi.pioneer.framework.controls.instructions;
-using dramevel.ip.bi.pioneer.framework.xmlaccess;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.metadata.stub;
 
 namespace dramevel.ip.bi.formulas
 {
@@ -134,7 +128,7 @@ namespace dramevel.ip.bi.formulas
             InitValue();
             if (string.IsNullOrEmpty(mDimensionTechnicalName.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrorExcel_ParameterInvalid2, "Dimension");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension");
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 return;
             }
@@ -146,7 +140,7 @@ namespace dramevel.ip.bi.formulas
             // verification failure is reported as "not a query data provider".
             if (CurrentValue != null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrorExcel_NotQueryDataProvider, mDpKey.DpKey);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
                 return;
             }
 
@@ -158,7 +152,7 @@ namespace dramevel.ip.bi.formulas
             var dimension = dataProvider.CrQueryView.GetCreateResultSetCache().GetDimensionByKey(mDimensionTechnicalName.StringValue.ToLower());
             if (dimension == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrorExceL_DimensionNotFoundDataProvider, "Dimension", mDimensionTechnicalName.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension", mDimensionTechnicalName.StringValue);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 return;
             }

@@ -1,5 +1,4 @@
 using System;
-using dramevel.ip.bi.pioneer.core.api.models;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.core.models;
@@ -91,7 +90,7 @@ public class EaUdfGetInfoLabel : EaUdfBase
         // invalid-enum one.
         if (String.IsNullOrEmpty(mPropertyName.StringValue))
         {
-            SetLastError(CrExceptionHelper.ApiErrorNumber.PropertyNameIsNullOrEmpty, "Property Name");
+            SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Property Name");
             CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
             ValueType = CreValueType.Error;
         }
@@ -107,7 +106,7 @@ public class EaUdfGetInfoLabel : EaUdfBase
             }
             catch (Exception)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.EnumValueInvalid, "Property Name", mPropertyName.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Property Name", mPropertyName.StringValue);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 ValueType = CreValueType.Error;
             }

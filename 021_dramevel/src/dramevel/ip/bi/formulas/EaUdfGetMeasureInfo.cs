@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.formulas
             // A missing measure name gives #VALUE! before the data provider is looked up.
             if (string.IsNullOrEmpty(mMeasureTechnicalName.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.MISSING_PARAM_VALUE, "Measure");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Measure");
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 return;
             }
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.formulas
             this.CurrentValue = mDpKey.VerifyDp(out dp);
             if (this.CurrentValue != null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.DP_NOT_FOUND, mDpKey.DpKey);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
                 return;
             }
 
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.formulas
             // WRONG_PARAM_VALUE.
             if (measure == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.WRONG_PARAM_VALUE, "Measure");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Measure");
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 return;
             }

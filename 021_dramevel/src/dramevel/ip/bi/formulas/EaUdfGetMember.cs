@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.formulas
 
             if (string.IsNullOrEmpty(mDimensionMember.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfErrorParamEmpty, "Dimension Member");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Dimension Member");
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 return;
             }
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.formulas
             // cannot be split into both parts.
             if (mDimensionMember.StringValue.IndexOf('=') == -1)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfErrorParamInvalid);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                 CurrentValue = CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 return;
             }
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.formulas
             CurrentValue = mDpKey.VerifyDp(out dp);
             if (CurrentValue != null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfErrorDataProviderKeyInvalid, mDpKey.DpKey);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
                 return;
             }
 
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.formulas
             // result set, or the formula returns #N/A.
             if (!dp.IsFormulaDriven && !dp.IsResultSetAvailable())
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfErrorDataProvidernotExecuted, mDpKey.DpKey);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoResultAvailable, mDpKey.DpKey);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
                 return;
             }
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.formulas
 
             if (characteristic == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfErrorDimensionNotFound, "Dimension Member", mDimensionMember.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension Member", mDimensionMember.StringValue);
                 // A missing dimension leaves CurrentValue null rather than an Excel error value,
                 // unlike the parameter checks above.
                 CurrentValue = null;
@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.formulas
 
             if (member == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfErrorParamInvalid);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                 // An unknown member also leaves CurrentValue null, with the last error recording
                 // the invalid parameter.
                 CurrentValue = null;
@@ -517,7 +517,7 @@ namespace dramevel.ip.bi.formulas
             //if there is no attribute with this name
             if (attr == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfErrorParamInvalid);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                 attrValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 return attrValue;
             }
@@ -528,7 +528,7 @@ namespace dramevel.ip.bi.formulas
             //attribute found, but not belonging to member
             if (attrMem == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.UdfErrorParamInvalid);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                 attrValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
             }
             else if (string.Compare(display, Presentations.Text, StringComparison.InvariantCultureIgnoreCase) == 0)

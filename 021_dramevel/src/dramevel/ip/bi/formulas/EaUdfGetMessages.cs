@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.formulas
                 }
                 else if (_severity.StringValue.Equals(SeverityInformation, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    messageType = CoeMessageType.Information;
+                    messageType = CoeMessageType.Success;
                 }
                 else
                 {
@@ -175,11 +175,11 @@ namespace dramevel.ip.bi.formulas
                     // InitParameters, because InitParameters replaces empty text with INFORMATION.
                     if (string.IsNullOrEmpty(_severity.StringValue))
                     {
-                        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrListOfDesignRulesMissingFilter, "Severity");
+                        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Severity");
                     }
                     else
                     {
-                        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrListOfDesignRulesParameterValueNotAllowed, "Severity", _severity.StringValue);
+                        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Severity", _severity.StringValue);
                     }
 
                     return;
@@ -289,8 +289,8 @@ namespace dramevel.ip.bi.formulas
             {
                 // Any failure is logged at debug level and turned into #VALUE! with a generic API
                 // error.
-                CoLogger.Write(string.Format("Exception when calculating UdfMessage value: {0}", ex), CoLogger.Severity.Debug);
-                SetLastError(CrExceptionHelper.ApiErrorNumber.Exception);
+                CoLogger.Write(string.Format("Exception when calculating UdfMessage value: {0}", ex), CoLogger.Severity.Verbose);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 ValueType = CreValueType.Error;
             }

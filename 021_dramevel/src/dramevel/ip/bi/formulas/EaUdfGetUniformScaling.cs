@@ -66,14 +66,14 @@ namespace dramevel.ip.bi.formulas
             else
             {
               // No error value is set here, so the cell keeps the value from InitValue.
-              SetLastError(CrExceptionHelper.ApiErrorNumber.ERR_EXCEL_UDF_ERROR);
+              SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
               return;
             }
           }
         }
         else
         {
-          SetLastError(CrExceptionHelper.ApiErrorNumber.ERR_EXCEL_UDF_ERROR);
+          SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
           CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
         }
       }

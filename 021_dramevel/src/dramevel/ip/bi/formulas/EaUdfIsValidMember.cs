@@ -2,12 +2,10 @@ namespace dramevel.ip.bi.formulas
 {
     using System;
     using System.Diagnostics.CodeAnalysis;
-    using bali.support;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using dramevel.ip.bi.pioneer.core.exceptions;
     using dramevel.ip.bi.pioneer.core.models;
-    using dramevel.ip.bi.pioneer.core.tables.models.tabledesign;
     using dramevel.ip.bi.pioneer.core.utils;
     using DrameVel.Cof.Interfaces.Logging;
 
@@ -94,7 +92,7 @@ namespace dramevel.ip.bi.formulas
             // the cell value and the error is recorded.
             if (CurrentValue != null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.InvalidDataProviderKey, mDpKey.DpKey);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
                 return;
             }
 

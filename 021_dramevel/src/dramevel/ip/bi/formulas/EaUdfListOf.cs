@@ -3,7 +3,6 @@ using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse;
 using dramevel.ip.bi.pioneer.core.exceptions;
-using dramevel.ip.bi.pioneer.core.extensions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
@@ -538,7 +537,7 @@ namespace dramevel.ip.bi.formulas
         {
             if (String.IsNullOrEmpty(mObjectType.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.MissingParameter, "Object Type");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Object Type");
                 return false;
             }
 
@@ -548,7 +547,7 @@ namespace dramevel.ip.bi.formulas
                 !mObjectType.StringValue.Equals(mcPlanningSequences, StringComparison.InvariantCultureIgnoreCase) &&
                 !mObjectType.StringValue.Equals(mcCustApplicationContext, StringComparison.InvariantCultureIgnoreCase))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Object Type", mObjectType.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Object Type", mObjectType.StringValue);
                 return false;
             }
 
@@ -557,7 +556,7 @@ namespace dramevel.ip.bi.formulas
                 !mSearchIn.StringValue.Equals(mcAlias, StringComparison.InvariantCultureIgnoreCase) &&
                 !mSearchIn.StringValue.Equals(mcDescription, StringComparison.InvariantCultureIgnoreCase))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.InvalidParameter, "Search in", mSearchIn.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Search in", mSearchIn.StringValue);
                 return false;
             }
 

@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.formulas
                 functionUsage =((ModelApplicationBase)GetModelWbApplication()).PlanningObjectManager.GetPlanObject(_dpKey.DpKey) as CrPlanningFunctionUsage;
                 if (functionUsage == null)
                 {
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.E_PLANNING_OBJECT_UNKNOWN, this._dpKey.DpKey);
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.PlanningObjectNotFound, this._dpKey.DpKey);
                     return;
                 }
             }
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.formulas
             {
                 if (functionUsage.PlanningObject == null)
                 {
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.E_PLANNING_OBJECT_NOT_LOADED, this._dpKey.DpKey);
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrPoNotReady, this._dpKey.DpKey);
                     return;
                 }
                 if (functionUsage.PlanningObject is CrPlanningFunction planningFunction)
@@ -232,7 +232,7 @@ namespace dramevel.ip.bi.formulas
                     default:
                         // Any axis value other than ROWS, COLUMNS, FILTER or ALL is reported as an
                         // error and returns null, which the caller turns into the initial value.
-                        SetLastError(CrExceptionHelper.ApiErrorNumber.E_INVALID_PARAMETER_VALUE, "Search In", this._searchIn.StringValue);
+                        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Search In", this._searchIn.StringValue);
                         return (object[])null;
                 }
                 if (objArray == null && dimensions != null && !dimensions.isEmpty())
@@ -321,15 +321,42 @@ namespace dramevel.ip.bi.formulas
         {
             if (string.IsNullOrEmpty(this._dpKey.DpKey))
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.E_PARAMETER_NOT_FOUND, "Data Source");
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Data Source");
                 return false;
             }
             // An empty Search In is accepted and means no search kind; TECHNICALNAME, DESCRIPTION
             // and AXIS are matched ignoring case.
             if (string.IsNullOrEmpty(this._searchIn.StringValue) || this._searchIn.StringValue.Equals(TechnicalName, StringComparison.InvariantCultureIgnoreCase) || (this._searchIn.StringValue.Equals(Description, StringComparison.InvariantCultureIgnoreCase) || this._searchIn.StringValue.Equals(Axis, StringComparison.InvariantCultureIgnoreCase)))
                 return true;
-            SetLastError(CrExceptionHelper.ApiErrorNumber.E_INVALID_PARAMETER_VALUE, "Search In", this._searchIn.StringValue);
+            SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Search In", this._searchIn.StringValue);
             return false;
+        }
+
+        /// <summary>
+        /// The dimensions whose technical name (Search In TECHNICALNAME) or description (Search In
+        /// DESCRIPTION) contains the search text, ignoring case; an empty Search In looks at both.
+        /// </summary>
+        private List<object> ContainsSearch(IUnmodifiableList dimensions)
+        {
+            var result = new List<object>();
+            if (dimensions == null)
+                return result;
+            bool searchName = string.IsNullOrEmpty(this._searchIn.StringValue) || this._searchIn.StringValue.Equals(TechnicalName, StringComparison.InvariantCultureIgnoreCase);
+            bool searchText = string.IsNullOrEmpty(this._searchIn.StringValue) || this._searchIn.StringValue.Equals(Description, StringComparison.InvariantCultureIgnoreCase);
+            string search = this._search.StringValue;
+            for (int index = 0; index < dimensions.size(); ++index)
+            {
+                if (!(dimensions.get(index) is ICharacteristic characteristic))
+                    continue;
+                string name = characteristic.getName() ?? "";
+                string text = characteristic.getText() ?? "";
+                if ((searchName && name.IndexOf(search, StringComparison.InvariantCultureIgnoreCase) >= 0) ||
+                    (searchText && text.IndexOf(search, StringComparison.InvariantCultureIgnoreCase) >= 0))
+                {
+                    result.Add(characteristic);
+                }
+            }
+            return result;
         }
 
         private bool IsInFilter(IQvCharacteristic dimension)

@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.formulas
       CurrentValue = mDpKey.VerifyDp(out lProvider);
       if (CurrentValue != null)
       {
-        SetLastError(CrExceptionHelper.ApiErrorNumber.ERR_API_DPFORMULANOTAVAILABLECNX, mDpKey.DpKey);
+        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
         return;
       }
 
@@ -177,7 +177,7 @@ namespace dramevel.ip.bi.formulas
         {
           // An unknown dimension name fails the whole formula with #VALUE!, even if MEASURE or BEX
           // was also requested.
-          SetLastError(CrExceptionHelper.ApiErrorNumber.ERR_API_DIMENSIONNOTEXISTINDP, "Dimension", mName.StringValue);
+          SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension", mName.StringValue);
           CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
           return;
         }

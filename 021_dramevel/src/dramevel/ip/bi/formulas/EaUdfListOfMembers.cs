@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.formulas
             // selector.
             if (planningObjectUsage != null && planningObjectUsage.PlanningObject == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.PlanningObjectNotFleshOut, _dpKey.DpKey);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrPoNotReady, _dpKey.DpKey);
                 return;
             }
 
@@ -321,11 +321,11 @@ namespace dramevel.ip.bi.formulas
                 {
                     if (string.IsNullOrEmpty(_name.StringValue))
                     {
-                        SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterNotFound, "Name");
+                        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Name");
                     }
                     else
                     {
-                        SetLastError(CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Name", _name.StringValue);
+                        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Name", _name.StringValue);
                     }
                     
                     CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
@@ -371,7 +371,7 @@ namespace dramevel.ip.bi.formulas
 
             if (crCharacteristic == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.InvalidCharacteristic);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                 return;
             }
 
@@ -379,7 +379,7 @@ namespace dramevel.ip.bi.formulas
             // because no flat member list is available.
             if ((!crCharacteristic.Characteristic.supportsSelectionState()) || (crCharacteristic.Characteristic.isHierarchyAssigned() && crCharacteristic.Characteristic.getHierarchy().isActive()))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.InvalidCharacteristic);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
 
                 ResultSize = new System.Drawing.Size(1, 1);
@@ -563,7 +563,7 @@ namespace dramevel.ip.bi.formulas
 
             if (string.IsNullOrEmpty(_selectorType.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterNotFound, "Source");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Source");
                 return false;
             }
 
@@ -580,7 +580,7 @@ namespace dramevel.ip.bi.formulas
             }
             else
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Source", _selectorType.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Source", _selectorType.StringValue);
             }
 
             return isTypeOk;
@@ -593,13 +593,13 @@ namespace dramevel.ip.bi.formulas
         {
             if (string.IsNullOrEmpty(_dpKey.DpKey))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterNotFound, "Data Source");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Data Source");
                 return false;
             }
 
             if (string.IsNullOrEmpty(_name.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterNotFound, "Name");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Name");
                 return false;
             }
 
@@ -615,7 +615,7 @@ namespace dramevel.ip.bi.formulas
                 return true;
             }
 
-            SetLastError(CrExceptionHelper.ApiErrorNumber.InvalidParameterValue, "Search in", _filterBy.StringValue);
+            SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Search in", _filterBy.StringValue);
             return false;
         }
 

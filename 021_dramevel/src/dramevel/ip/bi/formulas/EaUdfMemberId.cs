@@ -3,12 +3,9 @@ using System.Text;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.pioneer.common.ctm;
-using dramevel.ip.bi.pioneer.common.xml.@base;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.excel.formulas;
 using dramevel.ip.bi.pioneer.excel.models;
 
 namespace dramevel.ip.bi.formulas
@@ -249,7 +246,7 @@ namespace dramevel.ip.bi.formulas
             {
                 // SetLastError has to be outside if, so that execution is done even if for example dp not found.
                 // This will create an entry in custom error pane for xml-less.
-                SetLastError(CrExceptionHelper.ApiErrorNumber.NO_ANALYSIS_SPECIFIED, mDpKey.DpKey);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
                 return;
             }
 
@@ -266,7 +263,7 @@ namespace dramevel.ip.bi.formulas
                 {
                     //wrong presentation, stop calculation and show error
                     CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.INVALID_INPUT_PARAM, "Presentation", mPresentation.StringValue);
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Presentation", mPresentation.StringValue);
                     return;
                 }
             }

@@ -283,7 +283,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         else
                         {
-                            SetLastError(CrExceptionHelper.ApiErrorNumber.RETRIEVE_FAILED);
+                            SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                         }
                     }
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.formulas
             }
             catch (Exception)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.RETRIEVE_FAILED);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
             }
         }

@@ -1,24 +1,20 @@
+using dramevel.ip.bi.@base.application.@base;
 using System;
-using dramevel.ip.bi.bics.bicsprovider.app;
-using dramevel.ip.bi.bics.bicsprovider.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer;
-using dramevel.ip.bi.bics.dataaccess.consumer.integration;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-using dramevel.ip.bi.bics.dataaccess.consumer.variable;
+using IRange = dramevel.ip.bi.pioneer.excel.xl.IRange;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.xml.@base;
 using dramevel.ip.bi.pioneer.core.asymmetric;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.shared;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.excel.formulas;
 using dramevel.ip.bi.pioneer.excel.models;
 using PresentationConstants = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
 
@@ -235,7 +231,7 @@ namespace dramevel.ip.bi.formulas
             {
                 // SetLastError has to be outside if, so that execution is done even if for example dp not found. 
                 // This will create an entry in custom error pane for xml-less.
-                SetLastError(CrExceptionHelper.ApiErrorNumber.NO_ANALYSIS_SPECIFIED, mDpKey.DpKey);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, mDpKey.DpKey);
                 return;
             }
 
@@ -251,7 +247,7 @@ namespace dramevel.ip.bi.formulas
             {
                 // SetLastError has to be outside if, so that execution is done even if for example dp not found. 
                 // This will create an entry in custom error pane for xml-less.
-                SetLastError(CrExceptionHelper.ApiErrorNumber.INVALID_INPUT_OTHER, "Dimension Hint");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension Hint");
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrRef);
                 return;
             }
@@ -262,7 +258,7 @@ namespace dramevel.ip.bi.formulas
             IQvCharacteristic dimensionHintChar = iDataProvider.CrQueryView.QueryView.getCharacteristic(dimensionHint);
             if (dimensionHintChar == null)
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.INVALID_INPUT_PARAM, "Dimension Hint");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Dimension Hint");
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrRef);
                 return;
             }
@@ -333,7 +329,7 @@ namespace dramevel.ip.bi.formulas
             {
                 // SetLastError has to be outside if, so that execution is done even if for example dp not found. 
                 // This will create an entry in custom error pane for xml-less.
-                SetLastError(CrExceptionHelper.ApiErrorNumber.INVALID_INPUT_PARAM, "Recog Member");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Recog Member");
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrRef);
                 return;
             }

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.helper;
-using dramevel.ip.bi.bics.datacontracts.context;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.pioneer.common.application;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.exceptions;
-using dramevel.ip.bi.pioneer.core.formulas;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -159,7 +155,7 @@ namespace dramevel.ip.bi.formulas
 
             if (!this._setOnly && this._referencedRange != null && this._referencedRange.HasFormula == true)
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.CouldNotFindDataProviderCell);
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidCellRef);
                 this.CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrRef);
                 return;
             }
@@ -290,7 +286,7 @@ namespace dramevel.ip.bi.formulas
                                 // #VALUE! instead of showing a value that was not stored.
                                 if (!changeResult.SyntaxOk || !changeResult.ValueChangeAllowed)
                                 {
-                                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.GeneralException);
+                                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                                     this.CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                                 }
                                 else
@@ -351,13 +347,13 @@ namespace dramevel.ip.bi.formulas
                     else
                     {
                         // The formula's member could not be found in the result set/dataentry is not enabled.
-                        this.SetLastError(CrExceptionHelper.ApiErrorNumber.GeneralException);
+                        this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                         this.CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                     }
                 }
                 else
                 {
-                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.GeneralException);
+                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                     this.CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 }
             }

@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.formulas {
                             CoMessengerConfig vMessengerConfig = new CoMessengerConfig(pioneer.common.commands.CoeMessageType.Error, vErrorCode);
                             vMessengerConfig.Var1 = vDimensionName;
                             CoSession.Instance.Messenger.Add(vMessengerConfig);
-                            this.SetLastError(CrExceptionHelper.ApiErrorNumber.GeneralErrorMessage);
+                            this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                             return;
                         }
                     }
@@ -273,12 +273,12 @@ namespace dramevel.ip.bi.formulas {
                     }
                 }
                 else {
-                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.GeneralErrorMessage);
+                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                     return;
                 }
             }
             else {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ApplicationNotFound);
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoActiveApp);
             }
         }
         

@@ -1,26 +1,14 @@
 using pritatix.util;
 using dramevel.ip.bi.@base.@event;
-using dramevel.ip.bi.@base.exceptions;
-using dramevel.ip.bi.bics.dataaccess.consumer.constants;
-using dramevel.ip.bi.bics.dataaccess.consumer.filter;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.axis;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.axis.methods;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-using dramevel.ip.bi.bics.dataaccess.consumer.variableprovider.loading;
-using dramevel.ip.bi.pioneer.core.common;
-using dramevel.ip.bi.pioneer.core.data.filter;
 using dramevel.ip.bi.pioneer.core.logging;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.excel.data;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.udf.container;
-using dramevel.ip.bi.pioneer.excel.udf.param;
 using DrameVel.Cof.Framework.Utils.Collections;
-using dramevel.ip.bi.pioneer.excel.contract.interfaces;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -552,7 +540,7 @@ namespace dramevel.ip.bi.formulas
                 // The separator comes from the formula configuration, and each character of it is
                 // a split point. Keys without a data provider for this dimension, and duplicate
                 // keys, are skipped silently.
-                foreach (string lDpKeyCurrent in mTargetDps.StringValue.Split(Configuration.FormulaConfiguration.Instance.SapGetDataValueListSeparator.Value.ToCharArray()))
+                foreach (string lDpKeyCurrent in mTargetDps.StringValue.Split(BiExcelBase.Configuration.FormulaConfiguration.Instance.SapGetDataValueListSeparator.Value.ToCharArray()))
                 {
                     ICrDataProvider lCurrentDp;
                     if (targetDpss.TryGetValue(lDpKeyCurrent, out lCurrentDp)

@@ -4,14 +4,9 @@ using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.variableprocessor;
-using dramevel.ip.bi.pioneer.common.application;
-using dramevel.ip.bi.pioneer.common.formulas;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.planningObjects.container;
-using dramevel.ip.bi.pioneer.core.planningObjects.container.foundation;
-using dramevel.ip.bi.pioneer.core.service.container;
 
 namespace dramevel.ip.bi.formulas
 {
@@ -110,7 +105,7 @@ namespace dramevel.ip.bi.formulas
             }
             else
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.CantAccessActiveCrModelApplication);
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoActiveApp);
             }
 
             return result;
@@ -128,7 +123,7 @@ namespace dramevel.ip.bi.formulas
                 // An empty planning object alias is reported before any lookup is made.
                 if (string.IsNullOrEmpty(this._dpKey.StringValue))
                 {
-                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.MissingArgument, "Planning Object Alias");
+                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Planning Object Alias");
                     result = false;
                 }
                 else
@@ -138,7 +133,7 @@ namespace dramevel.ip.bi.formulas
                     {
                         if (!planObject.IsPlanningObjectReady())
                         {
-                            this.SetLastError(CrExceptionHelper.ApiErrorNumber.PlanningContainerIsNotLoaded, this._dpKey.StringValue);
+                            this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrPoNotReady, this._dpKey.StringValue);
                             result = false;
                         }
                     }

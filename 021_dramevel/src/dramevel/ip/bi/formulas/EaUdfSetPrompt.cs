@@ -1,4 +1,5 @@
-using dramevel.@base.application.variables;
+using dramevel.ip.bi.@base.application.variableprocessor;
+using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.exceptions;
 using dramevel.ip.bi.pioneer.core.models;
@@ -7,7 +8,6 @@ using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using System;
 using System.Collections.Generic;
-using dramevel.@base.application.variableprocessor;
 
 namespace dramevel.ip.bi.formulas
 {
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.formulas
 					}
 					else
 					{
-						SetLastError(CrExceptionHelper.ApiErrorNumber.ExceptionVariableProcessor);
+						SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
 						// In the non-merged case the rollback is narrowed to this one provider,
 						// and only if it was active.
 						if (!modelApplication.VariableContainer.MergedRuntime)
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.formulas
 			}
 			else
 			{
-				SetLastError(CrExceptionHelper.ApiErrorNumber.ExceptionModelNotInitialized);
+				SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoActiveApp);
 			}
 			return retVal;
 		}
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.formulas
 
 			if (String.IsNullOrEmpty(_dpKey.StringValue))
 			{
-				SetLastError(CrExceptionHelper.ApiErrorNumber.ExceptionParameterNotPassed);
+				SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam);
 				return false;
 			}
 			var dataProvider = EaSession.Instance.ActiveApplication.DataProviderManager.GetDataProvider(_dpKey.StringValue);
@@ -214,13 +214,13 @@ namespace dramevel.ip.bi.formulas
 				}
 				else
 				{
-					SetLastError(CrExceptionHelper.ApiErrorNumber.ExceptionDataProviderNotVisible, _dpKey.StringValue);
+					SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, _dpKey.StringValue);
 					return false;
 				}
 			}
 			else
 			{
-				SetLastError(CrExceptionHelper.ApiErrorNumber.ExceptionDataProviderNotFound, _dpKey.StringValue);
+				SetLastError(CrExceptionHelper.ApiErrorNumber.ErrDSInvalid, _dpKey.StringValue);
 				return false;
 			}
 		}

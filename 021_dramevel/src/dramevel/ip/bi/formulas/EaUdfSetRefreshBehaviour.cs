@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.formulas
 			}
 			else
 			{
-				SetLastError(CrExceptionHelper.ApiErrorNumber.ExceptionModelNotInitialized);
+				SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoActiveApp);
 			}
 		}
 		/// <summary>Mode constant</summary>

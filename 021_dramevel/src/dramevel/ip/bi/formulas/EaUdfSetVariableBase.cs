@@ -5,12 +5,10 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.common.userdata;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.variableprocessor;
-using dramevel.ip.bi.pioneer.common.application;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.core.exceptions;
@@ -214,7 +212,7 @@ namespace dramevel.ip.bi.formulas
             bool result = true;
             if (string.IsNullOrEmpty(this._promptKey.StringValue))
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.MissingArgument, "Prompt Name");
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Prompt Name");
                 result = false;
             }
 
@@ -224,11 +222,11 @@ namespace dramevel.ip.bi.formulas
             {
                 if (string.IsNullOrEmpty(this._promptInputType.StringValue))
                 {
-                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.MissingArgument, "Value Format");
+                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Value Format");
                 }
                 else
                 {
-                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.InvalidArgument,
+                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam,
                         "Value Format", this._promptInputType.StringValue);
                 }
 
@@ -349,7 +347,7 @@ namespace dramevel.ip.bi.formulas
             }
             catch (Exception ex)
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.GeneralException);
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                 CoLogger.Write(ex, CoLogger.Severity.Error);
                 result = false;
             }

@@ -21,7 +21,6 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using bali = dramevel.ip.bi.bali;
 
 
 namespace dramevel.ip.bi.formulas
@@ -122,11 +121,11 @@ namespace dramevel.ip.bi.formulas
             EaModelWbApplication modelApplication = this.GetModelWbApplication();
             if (String.IsNullOrEmpty(_varName.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterIsEmptyOrNull, "Variable Name");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Variable Name");
                 return;
             }
 
-            bali.util.List variables = null;
+            pritatix.util.List variables = null;
             // An empty key or "ALL" (any case) means the variable is searched across all data
             // providers, which is only possible when the variable container runs merged.
             if (String.IsNullOrEmpty(_dpKey.DpKey) || String.Compare(_dpKey.DpKey, "ALL", System.StringComparison.InvariantCultureIgnoreCase) == 0)
@@ -170,7 +169,7 @@ namespace dramevel.ip.bi.formulas
                 // shown code then reports it and leaves that value as the result.
                 if (CurrentValue != null)
                 {
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.CantFindResultset, _dpKey.DpKey);
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoResultAvailable, _dpKey.DpKey);
                     return;
                 }
 
@@ -335,10 +334,10 @@ namespace dramevel.ip.bi.formulas
                     // catches a name that was cleared later.
                     if (String.IsNullOrEmpty(_propertyName.StringValue))
                     {
-                        SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterIsEmptyOrNull, "Property Name");
+                        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Property Name");
                         return;
                     }
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterIsNotValid, "Property Name", _propertyName.StringValue);
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Property Name", _propertyName.StringValue);
                     return;
                 }
             }
@@ -348,10 +347,10 @@ namespace dramevel.ip.bi.formulas
                 // normally reports an unknown name.
                 if (String.IsNullOrEmpty(_varName.StringValue))
                 {
-                    SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterIsEmptyOrNull, "Variable Name");
+                    SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Variable Name");
                     return;
                 }
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterIsNotValid, "Variable Name", _varName.StringValue);
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Variable Name", _varName.StringValue);
             }
         }
 
@@ -485,12 +484,12 @@ namespace dramevel.ip.bi.formulas
             CurrentValue = mDpKey.VerifyDp(out dp);
             if (CurrentValue != null)
             {
-                this.SetLastError(CrExceptionHelper.ApiErrorNumber.CantFindResultset, mDpKey.DpKey);
+                this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrNoResultAvailable, mDpKey.DpKey);
                 return;
             }
             if (string.IsNullOrEmpty(mPropertyName.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterIsEmptyOrNull, "Property Name");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Property Name");
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 ValueType = CreValueType.String;
             }
@@ -506,7 +505,7 @@ namespace dramevel.ip.bi.formulas
                     // is reported as an invalid property name.
                     if (inf.ValueType == CreValueType.None)
                     {
-                        SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterIsNotValid, "Property Name", mPropertyName.StringValue);
+                        SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Property Name", mPropertyName.StringValue);
                         CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                         ValueType = CreValueType.String;
                     }
@@ -518,7 +517,7 @@ namespace dramevel.ip.bi.formulas
                 }
                 catch (Exception ex)
                 {
-                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.BW_STANDARD);
+                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                     CoLogger.Write(ex, CoLogger.Severity.Error, null);
                     CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                     ValueType = CreValueType.String;
@@ -588,7 +587,7 @@ namespace dramevel.ip.bi.formulas
             InitValue();
             if (string.IsNullOrEmpty(mPropertyName.StringValue))
             {
-                SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterIsEmptyOrNull, "Property Name");
+                SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Property Name");
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                 ValueType = CreValueType.String;
             }
@@ -633,7 +632,7 @@ namespace dramevel.ip.bi.formulas
                         CrApplInfoField inf = new CrApplInfoField((CreInfoFieldType)Enum.Parse(typeof(CreInfoFieldType), mPropertyName.StringValue, true), application);
                         if (inf.ValueType == CreValueType.None)
                         {
-                            SetLastError(CrExceptionHelper.ApiErrorNumber.ParameterIsNotValid, "Property Name", mPropertyName.StringValue);
+                            SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Property Name", mPropertyName.StringValue);
                             CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                             ValueType = CreValueType.String;
                         }
@@ -646,7 +645,7 @@ namespace dramevel.ip.bi.formulas
                 }
                 catch (Exception)
                 {
-                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.BW_STANDARD);
+                    this.SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                     CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
                     ValueType = CreValueType.String;
                 }
@@ -800,13 +799,13 @@ namespace dramevel.ip.bi.formulas
                     // A severity not listed here leaves the class label empty.
                     switch (iMessage.Severity)
                     {
-                        case CoeMessageType.ErrorCritical:
+                        case CoeMessageType.Critical:
                             msg = msg = CoLanguageOptions.GetLocalizedText("lbl.xl.fo.dynmsg.critic", "Critical");
                             break;
                         case CoeMessageType.Error:
                             msg = CoLanguageOptions.GetLocalizedText("lbl.xl.fo.dynmsg.err", "Error");
                             break;
-                        case CoeMessageType.Info:
+                        case CoeMessageType.Success:
                             msg = CoLanguageOptions.GetLocalizedText("lbl.xl.fo.dynmsg.info", "Info");
                             break;
                         case CoeMessageType.Warning:
@@ -821,7 +820,7 @@ namespace dramevel.ip.bi.formulas
                 return msg;
             }
 
-            public String GetMessage(bali.@base.application.message.IMessage iMessage, bali.@base.application.IApplicationBase iBicsApplication)
+            public String GetMessage(dramevel.ip.bi.@base.application.message.IMessage iMessage, dramevel.ip.bi.@base.application.IApplicationBase iBicsApplication)
             {
                 String msg = "";
                 if (String.Compare(mPresentation, Presentations.Text, StringComparison.InvariantCultureIgnoreCase) == 0)
@@ -836,24 +835,24 @@ namespace dramevel.ip.bi.formulas
                 {
                     // A level not matched here leaves the label empty; unlike the other overload,
                     // "ID" shows the short text.
-                    bali.@base.application.message.Level msgLevel = iMessage.getLevel();
-                    if (msgLevel.equals(bali.@base.application.message.Level.ERROR))
+                    dramevel.ip.bi.@base.application.message.Level msgLevel = iMessage.getLevel();
+                    if (msgLevel.equals(dramevel.ip.bi.@base.application.message.Level.ERROR))
                     {
                         msg = CoLanguageOptions.GetLocalizedText("lbl.xl.fo.dynmsg.err", "Error");
                     }
-                    else if (msgLevel.equals(bali.@base.application.message.Level.SUCCESS))
+                    else if (msgLevel.equals(dramevel.ip.bi.@base.application.message.Level.SUCCESS))
                     {
                         msg = CoLanguageOptions.GetLocalizedText("lbl.xl.fo.dynmsg.success", "Success");
                     }
-                    else if (msgLevel.equals(bali.@base.application.message.Level.INFO))
+                    else if (msgLevel.equals(dramevel.ip.bi.@base.application.message.Level.INFO))
                     {
                         msg = CoLanguageOptions.GetLocalizedText("lbl.xl.fo.dynmsg.info", "Info");
                     }
-                    else if (msgLevel.equals(bali.@base.application.message.Level.WARNING))
+                    else if (msgLevel.equals(dramevel.ip.bi.@base.application.message.Level.WARNING))
                     {
                         msg = CoLanguageOptions.GetLocalizedText("lbl.xl.fo.dynmsg.warn", "Warning");
                     }
-                    else if (msgLevel.equals(bali.@base.application.message.Level.ABEND))
+                    else if (msgLevel.equals(dramevel.ip.bi.@base.application.message.Level.ABEND))
                     {
                         msg = CoLanguageOptions.GetLocalizedText("lbl.xl.fo.dynmsg.critic", "Critical");
                     }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.utils;
-using dramevel.ip.bi.pioneer.common.xml.@base;
 
 namespace dramevel.ip.bi.formulas
 {

@@ -50,7 +50,7 @@ namespace BiControls.ErrorDialogs.ViewModels.Design
             Thread.Sleep(10);
             MessageCollection.Add(new CoMessage(
                 "And this is a very long text as a message text with lots of garbage in it and repeated again and again.",
-                null, CoeMessageType.Info));
+                null, CoeMessageType.Success));
 
             // Fixed sample values so the detail pane has content at design time.
             MessageDetailsTitle = "[96b5-2f89-2a] General .net exception:";

@@ -3,14 +3,7 @@ using System.Windows;
 using System.Windows.Media;
 
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.bics.datatype;
-using dramevel.ip.bi.pioneer.common.statethreadhandling;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.controls.impl;
-using dramevel.ip.bi.pioneer.controls.impl.input.binding;
-using dramevel.ip.bi.pioneer.controls.input.processing;
-using dramevel.ip.bi.pioneer.controls.rest.impl.dataaccess.restendpoints.variables;
-using dramevel.ip.bi.pioneer.controls.rest.impl.viewmodels.inputcontrols;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 

@@ -1,14 +1,12 @@
 using pritatix.util;
 using DrameVel.Cof.FrameworkExt.UI.Utilities;
 using Newtonsoft.Json;
-using sap.apps.common.json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using dramevel.ip.bi.bics.dataaccess;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.internalsupport.context.readaccess;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.variableprocessor;
@@ -24,7 +22,6 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.shared;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.selector.context;
-using dramevel.ip.bi.pioneer.core.selector.models;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.controls.main;
 
@@ -331,7 +328,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             // recorded as invalid.
             if (!compList.supportsStringInput())
             {
-                CoLogger.Write(Characteristic.GetName() + " does not support direct input!", CoLogger.Severity.WARNING);
+                CoLogger.Write(Characteristic.GetName() + " does not support direct input!", CoLogger.Severity.Warning);
             }
             else
             {
@@ -361,7 +358,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
                     {
                         foreach (CoMessage message in messages)
                         {
-                            if (message.Severity == CoeMessageType.WARNING || message.Severity == CoeMessageType.ERROR)
+                            if (message.Severity == CoeMessageType.Warning || message.Severity == CoeMessageType.Error)
                             {
                                 success = false;
                                 break;
@@ -458,7 +455,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             catch (Exception e)
             {
                 CoLogger.Write("Error when merging local components for variable: "
-                    + CrVariable.BicsVariable.getTechnicalName(), e, CoLogger.Severity.ERROR);
+                    + CrVariable.BicsVariable.getTechnicalName(), e, CoLogger.Severity.Error);
                 throw;
             }
         }
@@ -605,7 +602,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             {
                 tbComponents = ((ICharacteristicMemberVariable)CrVariable.BicsVariable).getSelectionState();
                 CoLogger.Write("Unsupported Operator: Variable Components should always be a list. Ask BICS why we get here.",
-                    CoLogger.Severity.WARNING);
+                    CoLogger.Severity.Warning);
             }
             // In mass mode the target can be the very same list object as _componentList. Clearing
             // it would empty the source before addAll, so it is left untouched.
@@ -638,7 +635,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             {
                 tbComponents = ((ICharacteristicMemberVariable)CrVariable.BicsVariable).getSelectionState();
                 CoLogger.Write("Unsupported Operator: Variable Components should always be a list. Ask BICS why we get here.",
-                    CoLogger.Severity.WARNING);
+                    CoLogger.Severity.Warning);
             }
             IModifiableList components = _componentList.getComponents();
 
@@ -718,7 +715,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             catch (Exception e)
             {
                 CoLogger.Write("Error when setting local components for variable: "
-                    + CrVariable.BicsVariable.getTechnicalName(), e, CoLogger.Severity.ERROR);
+                    + CrVariable.BicsVariable.getTechnicalName(), e, CoLogger.Severity.Error);
                 throw;
             }
         }
@@ -751,7 +748,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             {
                 if (CrVariable.IsCharacteristicMemberVariable)
                 {
-                    ISelectionStateCapabilities capabilities =
+                    ISelectionCapabilities capabilities =
                         ((ICharacteristicMemberVariable)CrVariable.BicsVariable).
                         getCharacteristic().getSelectionStateCapabilities();
                     return new CrSelectorSelectionCapabilities(capabilities);

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.controls.input.processing;
 using dramevel.ip.bi.pioneer.core.models;
 
 namespace BiControls.VariablePrompt.ViewModels.Models

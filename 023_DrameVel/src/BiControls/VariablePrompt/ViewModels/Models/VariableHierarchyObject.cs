@@ -6,9 +6,8 @@ using BiControls.Models;
 
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.variables;
-using dramevel.ip.bi.pioneer.common.configuration;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.statethreadhandling;
+using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.utils.display;
 using dramevel.ip.bi.pioneer.controls.main;
@@ -132,7 +131,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
                 {
                     // Sorting by text applies only when entries are shown by text; in key mode the
                     // backend order is kept.
-                    collection.Sort((s1, s2) => string.Compare(CrBicsTextHelper.GetText(CoeKeyTextDisplay.TEXT, s1), CrBicsTextHelper.GetText(CoeKeyTextDisplay.TEXT, s2)));
+                    collection.Sort((s1, s2) => string.Compare(CrBicsTextHelper.GetText(CoeKeyTextDisplay.Text, s1), CrBicsTextHelper.GetText(CoeKeyTextDisplay.Text, s2)));
                 }
 
                 ObservableCollection<DropDownEntry> valueList = new ObservableCollection<DropDownEntry>();

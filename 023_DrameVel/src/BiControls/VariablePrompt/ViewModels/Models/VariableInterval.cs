@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.controls.rest.impl.cofinterfaces.oss;
 using dramevel.ip.bi.pioneer.core.models;
 
 namespace BiControls.VariablePrompt.ViewModels.Models

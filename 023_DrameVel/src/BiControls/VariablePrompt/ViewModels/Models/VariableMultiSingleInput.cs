@@ -47,7 +47,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
                 if (singleMember == null)
                 {
                     int errorCode = 112005;
-                    CoMessengerConfig coMessengerConfig = new CoMessengerConfig(CoeMessageType.ERROR, errorCode);
+                    CoMessengerConfig coMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, errorCode);
 
                     CnSession.Instance.Messenger.Add(coMessengerConfig, null);
                     // The message is shown immediately and then cleared, so it is not reported a

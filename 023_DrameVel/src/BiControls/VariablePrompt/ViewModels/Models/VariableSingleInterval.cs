@@ -238,8 +238,8 @@ namespace BiControls.VariablePrompt.ViewModels.Models
 
         public override string GetValue()
         {
-            // FromTo.LOW picks the lower end; any other value picks the upper end.
-            return ActiveValue == FromTo.LOW ? FromValue : ToValue;
+            // FromTo.FromValue picks the lower end; any other value picks the upper end.
+            return ActiveValue == FromTo.FromValue ? FromValue : ToValue;
         }
 
         protected override void UpdateValue()
@@ -254,7 +254,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             }
             else
             {
-                if (this.ActiveValue == FromTo.LOW)
+                if (this.ActiveValue == FromTo.FromValue)
                 {
                     FromValue = GetValue(_componentListLow);
                 }
@@ -287,7 +287,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
         public override IComponentList GetComponentList()
         {
             // Returns null when the active end has never been set.
-            return ActiveValue == FromTo.LOW ? _componentListLow : _componentListHigh;
+            return ActiveValue == FromTo.FromValue ? _componentListLow : _componentListHigh;
         }
 
         public override void SetComponentList(IComponentList componentList)
@@ -308,7 +308,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             // Any other list replaces only the end being edited, and clears a pending complete
             // refresh.
             _completeUpdateRequired = false;
-            if (ActiveValue == FromTo.LOW)
+            if (ActiveValue == FromTo.FromValue)
             {
                 _componentListLow = componentList;
             }

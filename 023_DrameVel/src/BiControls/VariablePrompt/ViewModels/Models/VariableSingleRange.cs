@@ -1,10 +1,8 @@
-using DrameVel.Cof.FrameworkExt.UI.Controls.WpfControls;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-using bali.asup.mc;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.variableprocessor;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Logging;
@@ -264,7 +262,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
         protected override void UpdateValue()
         {
             base.UpdateValue();
-            if (ActiveValue is FromTo.From)
+            if (ActiveValue is FromTo.FromValue)
             {
                 FromValue = BeautifyAsterisk(FromValue);
             }
@@ -280,7 +278,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
         /// </summary>
         public override void SetComponentList(IComponentList componentList)
         {
-            if (ActiveValue is FromTo.From)
+            if (ActiveValue is FromTo.FromValue)
                 _componentListLow = componentList;
             else
                 _componentListHigh = componentList;

@@ -230,7 +230,7 @@ namespace DrameVel.Ao.BiControls.Subclassing
       // Count is read without the lock, since this only feeds a debug log at exit.
       if (_instancesInUse.Count > 0)
       {
-        CoLogger.Write($"There are still {_instancesInUse.Count} instances of {nameof(SubclassedNativeWindow)} in use", CoLogger.Severity.debug);
+        CoLogger.Write($"There are still {_instancesInUse.Count} instances of {nameof(SubclassedNativeWindow)} in use", CoLogger.Severity.Verbose);
       }
     }
 
@@ -240,7 +240,7 @@ namespace DrameVel.Ao.BiControls.Subclassing
     /// <param name="ex"> The    <c>Exception</c>. </param>
     protected virtual void OnThreadException(Exception ex)
     {
-      CoLogger.Write("Exception in SubclassedNativeWindow", ex, CoLogger.Severity.error);
+      CoLogger.Write("Exception in SubclassedNativeWindow", ex, CoLogger.Severity.Error);
     }
 
     /// <summary>

@@ -6,7 +6,6 @@ namespace DrameVel.Ao.BiControls.Subclassing
   using System.Windows.Forms;
   using dramevel.ip.bi.pioneer.common.Configuration;
   using dramevel.ip.bi.pioneer.common.Logging;
-  using dramevel.ip.bi.pioneer.controls.enums;
   using dramevel.ip.bi.pioneer.controls.main;
   using DrameVel.Cof.Framework.Utilities.PInvoke.Adapter;
   using DrameVel.Cof.Interfaces.Logging;
@@ -457,7 +456,7 @@ namespace DrameVel.Ao.BiControls.Subclassing
       }
       catch (Exception ex)
       {
-        CoLogger.Write(ex, CoLogger.Severity.error);
+        CoLogger.Write(ex, CoLogger.Severity.Error);
       }
     }
   }

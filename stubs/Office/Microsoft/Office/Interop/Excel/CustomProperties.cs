@@ -6,7 +6,6 @@ namespace Microsoft.Office.Interop.Excel
 	/// </summary>
 	[global::System.Runtime.InteropServices.Guid("00024452-0000-0000-C000-000000000046")]
 	[global::System.Runtime.InteropServices.InterfaceType(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-	[global::System.Reflection.DefaultMember("_Default")]
 	[global::System.Runtime.InteropServices.ComImport]
 	public partial interface CustomProperties : global::System.Collections.IEnumerable
 	{

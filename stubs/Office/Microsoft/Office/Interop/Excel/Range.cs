@@ -10,7 +10,7 @@ namespace Microsoft.Office.Interop.Excel
   [ComImport]
   [Guid("00020846-0000-0000-c000-000000000046")]
   [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-  public interface Range : IEnumerable
+  public partial interface Range : IEnumerable
   {
     /// <summary>
     /// PreserveSig means the HRESULT is not turned into an exception by signature rewriting, and

@@ -9,7 +9,7 @@ namespace Microsoft.Office.Interop.Excel
   /// </summary>
   [ComImport]
   [Guid("000208d7-0000-0000-c000-000000000046")]
-  public interface Sheets : IEnumerable
+  public partial interface Sheets : IEnumerable
   {
     /// <summary>
     /// LCIDConversion(4) passes the locale id as the fifth argument, after the four optional ones.

@@ -5,7 +5,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         Application Application { get; }
         string Path { get; }
-        bool Saved { get; }
+        bool Saved { get; set; }
         void Close();
     }
 }

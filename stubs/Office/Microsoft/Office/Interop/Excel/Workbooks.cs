@@ -6,9 +6,8 @@ using System.Runtime.InteropServices;
 namespace Microsoft.Office.Interop.Excel
 {
   [ComImport]
-  [DefaultMember("_Default")]
   [Guid("000208db-0000-0000-c000-000000000046")]
-  public interface Workbooks : IEnumerable
+  public partial interface Workbooks : IEnumerable
   {
     /// <summary>
     /// LCIDConversion(1) inserts the locale id after Template, and when the template is missing a

@@ -4,6 +4,8 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlFileFormat
     {
         xlWorkbookNormal = -4143,
+        xlExcel2 = 16,
+        xlExcel3 = 29,
         xlExcel5 = 39,
         xlExcel9795 = 43,
         xlXMLSpreadsheet = 46,

@@ -1,5 +1,4 @@
 using DrameVel.Cof.Core.Excel;
-using DrameVel.Cof.Core.Session;
 using DrameVel.Cof.Framework.BPF;
 using DrameVel.Cof.Framework.Extensions.Excel;
 using DrameVel.Cof.Interfaces.CustomUI.ContextMenu;
@@ -14,7 +13,7 @@ using System.Xml.Linq;
 
 namespace dramevel.ip.bi.pioneer.cofloaderplugin
 {
-    [System.ComponentModel.Composition.Export(typeof(DrameVel.Cof.Framework.BPF.IBpfExcelActionHandler))]
+    [System.ComponentModel.Composition.Export(typeof(DrameVel.Cof.Framework.BPF.IBpfActionHandler))]
     [PluginExport(typeof(IExcelPlugin), "dramevel.ip.bi.pioneer")]
     public sealed class ExcelPlugin : OfficePlugin,
                                       IExcelPlugin,
@@ -26,7 +25,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
                                       IPluginBeforeTaskPaneDispose,
                                       IPluginOwnership,
                                       IPluginWorksheetTypeChanged,
-                                      DrameVel.Cof.Framework.BPF.IBpfExcelActionHandler,
+                                      DrameVel.Cof.Framework.BPF.IBpfActionHandler,
                                       DrameVel.Cof.Interfaces.Plugin.Excel.IPluginExcelAutoSave,
                                       DrameVel.Cof.Interfaces.Plugin.Excel.IExcelPluginEditModeChangedEvent
     {
@@ -139,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
                 return;
             }
 
-            UiConfig.ExcelContextMenuConfigurator configurator = new UiConfig.ExcelContextMenuConfigurator(iFactory, this.ContextMenuLanguageUpdateService);
+            UiConfig.ExcelContextMenuConfigurator configurator = new UiConfig.ExcelContextMenuConfigurator(iFactory, ContextMenuLanguageUpdateService);
             Dictionary<string, List<RibbonEntry>> plainEntries = configurator.Init();
             foreach (var entryGroup in plainEntries)
             {
@@ -258,7 +257,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
             if (isEmbedded || (!excelApp.UserControl && !utilitiesConfiguration.SupportAutomatedOffice.Value))
             {
                 StartUpCancelled = true;
-                common.Logging.CoLogger.Write("AO Startup cancelled because Excel is running in embedded mode.", common.Logging.CoLogger.Severity.Debug, null);
+                common.Logging.CoLogger.Write("AO Startup cancelled because Excel is running in embedded mode.", common.Logging.CoLogger.Severity.Verbose, null);
             }
             else
             {
@@ -529,7 +528,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
         public void ExecuteAction(string bpfAction, string locale, BpfConnectionInfo bpfConnectionInfo)
         {
             // Switches the plugin mode before the action is parsed and launched.
-            SetMode(PluginModeEnum.ApplicationCompatible);
+            SetMode(PluginModeEnum.Active);
 
             // Both the action and the connection payload must be well-formed XML; XElement.Parse
             // throws on invalid input and no launch happens.

@@ -20,6 +20,18 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
         void SheetDeactivate(ICofWorksheet sheet);
         void SheetActivate(ICofWorksheet sheet);
         void SheetCalculate(ICofWorksheet sheet);
+        /// <summary>
+        /// Cancel is passed by ref; setting it to true stops the save, print or close.
+        /// </summary>
+        void WorkbookBeforeSave(ICofWorkbook workbook, bool saveUI, ref bool cancel);
+        void WorkbookAfterSave(ICofWorkbook workbook, bool success);
+        void WorkbookBeforePrint(ICofWorkbook workbook, ref bool cancel);
+        void WorkbookBeforeClose(ICofWorkbook workbook, ref bool cancel);
+        void WorkbookClosed(ICofWorkbook workbook);
+        void WorkbookActivate(ICofWorkbook workbook);
+        void WorkbookOpen(ICofWorkbook workbook);
+        void NewWorkbook(ICofWorkbook workbook);
+        bool SupportsExcelAutoSave(ICofWorkbook wb);
         void WindowActivate();
         void PluginSleep();
         void PluginWakeUp();

@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
                         }
                         break;
 
-                    case DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.ScreenTip:   // screenTip
+                    case DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.Screentip:   // screenTip
                         ISupportTipProperties screenTipControl = key.UiElement as ISupportTipProperties;
                         if (screenTipControl != null)
                         {
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
 
                     // Screen tip and super tip share the same tip interface but set different
                     // properties.
-                    case DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.SuperTip:   // superTip
+                    case DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.Supertip:   // superTip
                         ISupportTipProperties superTipControl = key.UiElement as ISupportTipProperties;
                         if (superTipControl != null)
                         {

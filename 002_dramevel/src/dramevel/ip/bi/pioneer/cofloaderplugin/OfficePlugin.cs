@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
             // cached, so the next read asks the connect object again.
             get
             {
-                if (_comObject == null && Mode == PluginModeEnum.AOPlugin && _aoConnect != null)
+                if (_comObject == null && Mode == PluginModeEnum.Active && _aoConnect != null)
                 {
                     _comObject = AoConnect.ComObject;
                 }
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
             // null.
             get
             {
-                if (_apiObject == null && Mode == PluginModeEnum.AOPlugin && _aoConnect != null)
+                if (_apiObject == null && Mode == PluginModeEnum.Active && _aoConnect != null)
                 {
                     _apiObject = AoConnect.ApiObject;
                 }
@@ -266,7 +266,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
                 CoSession.Instance = new CoSession();
             }
 
-            if (iMode == PluginModeEnum.AOPlugin)
+            if (iMode == PluginModeEnum.Active)
             {
                 // When start-up has to be cancelled, return before anything is unhooked or
                 // connected. The activation handlers stay attached, and the mode stays as it was.
@@ -278,9 +278,9 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
                 // Excel cannot be driven while a cell is being edited. The request is refused with
                 // a localized exception instead of connecting halfway, and the activation handlers
                 // stay attached so a later click can try again.
-                if (LoaderGlobals.CofApplication is ICofExcelApplication && ((ICofExcelApplication)LoaderGlobals.CofApplication).ExcelApplication.IsExcelInEditModeForSetActive())
+                if (LoaderGlobals.CofApplication is ICofExcelApplication && ((ICofExcelApplication)LoaderGlobals.CofApplication).ExcelApplication.IsExcelInEditMode())
                 {
-                    CoLogger.Write("AO is ignoring request to activate because Excel is in edit mode", CoLogger.Severity.Debug);
+                    CoLogger.Write("AO is ignoring request to activate because Excel is in edit mode", CoLogger.Severity.Verbose);
                     throw new InvalidOperationException(CoLanguageOptions.GetLocalizedText("msg.err.ActivateDuringEditMode", "Analysis plugin ignored request to activate because Excel is in edit mode"));
                 }
 
@@ -294,7 +294,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
                 if (!IsActivated)
                 {
                     GetCreateConnectObject();
-                    CoLogger.Write("Connected AOPlugin object to AO plugin running in process", CoLogger.Severity.Debug);
+                    CoLogger.Write("Connected AOPlugin object to AO plugin running in process", CoLogger.Severity.Verbose);
                     // The session is reset after the connect object exists but before
                     // ConnectPlugin, so the add-in starts on a fresh session.
                     CoSession.Instance.Reset();
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
         {
             if (!IsActivated)
             {
-                SetMode(PluginModeEnum.AOPlugin);
+                SetMode(PluginModeEnum.Active);
                 UnregisterPluginActivationEvents();
 
                 if (iControl is ISupportItemEvents)
@@ -411,7 +411,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
         {
             if (!IsActivated)
             {
-                SetMode(PluginModeEnum.AOPlugin);
+                SetMode(PluginModeEnum.Active);
                 UnregisterPluginActivationEvents();
 
                 if (iControl is ISupportOnIndexChangedActionEvent)
@@ -423,7 +423,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
         {
             if (!IsActivated)
             {
-                SetMode(PluginModeEnum.AOPlugin);
+                SetMode(PluginModeEnum.Active);
                 UnregisterPluginActivationEvents();
 
                 if (iControl is ISupportOnPressedActionEvent)
@@ -435,7 +435,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
         {
             if (!IsActivated)
             {
-                SetMode(PluginModeEnum.AOPlugin);
+                SetMode(PluginModeEnum.Active);
                 UnregisterPluginActivationEvents();
 
                 if (iControl is ISupportOnButtonActionEvent)
@@ -515,13 +515,13 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
         /// </summary>
         public void SetApplicationInStartup()
         {
-            if (Mode == PluginModeEnum.AOPlugin)
+            if (Mode == PluginModeEnum.Active)
             {
-                SetMode(PluginModeEnum.AOPlugin);
+                SetMode(PluginModeEnum.Active);
             }
 
             string text = CoLanguageOptions.GetLocalizedText("lbl.WspReloadDS", "Reload");
-            CoLogger.Write("Text fetched: " + text, CoLogger.Severity.Info);
+            CoLogger.Write("Text fetched: " + text, CoLogger.Severity.Information);
         }
 
         /// <summary>
@@ -772,6 +772,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin
         #endregion
 
         #region IPluginActivationState
+        /// <summary>
+        /// The plug-in defines no activation states of its own for context menu entries.
+        /// </summary>
+        public List<ICofActivationState> ContextMenuStates { get; } = new List<ICofActivationState>();
+
         public bool MatchesRequiredStates(List<String> requiredActivationStates)
         {
             // Returns false while no connect object exists, so no required state counts as met

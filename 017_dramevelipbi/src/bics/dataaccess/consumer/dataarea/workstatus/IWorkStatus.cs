@@ -6,5 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea.workstatus
     public interface IWorkStatus
     {
         string getName();
+
+        string getText();
     }
 }

@@ -105,6 +105,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
         public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
         public static readonly dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE;
         bool supportsDeltaProcessing();
+        string getName();
+        string getText();
+        bool executable();
+        bool execute();
 
         public sealed class __Fields
         {

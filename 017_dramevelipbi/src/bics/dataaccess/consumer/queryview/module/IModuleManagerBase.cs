@@ -31,5 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module
 		void notifySettingsChanged();
 
 		bool isTurboModeEnabled();
+
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignManager getTableDesignManager();
 	}
 }

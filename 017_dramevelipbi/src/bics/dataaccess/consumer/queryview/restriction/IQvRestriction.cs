@@ -9,5 +9,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember getRestrictedMember();
         bool hasRestrictionContraints();
         void refresh();
+        void setText(string text);
+        void setRestrictedMember(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember member);
+        bool validate();
+        dramevel.ip.bi.@base.application.@base.IUnmodifiableList getAllowedCharacteristicsForSelection();
+        dramevel.ip.bi.@base.application.@base.IUnmodifiableList getSupportedMembers();
     }
 }

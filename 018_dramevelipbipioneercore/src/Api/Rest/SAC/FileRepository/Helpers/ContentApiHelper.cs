@@ -16,8 +16,6 @@ using dramevel.ip.bi.pioneer.core.Api.Rest.SAC.FileRepository.Model.Request.Data
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Rest;
-using dramevel.ip.bi.pioneer.core.Logging;
-using dramevel.ip.bi.pioneer.core.models.common;
 using dramevel.ip.bi.pioneer.core.selector;
 using DrameVel.Cof.FrameworkExt.Extensions;
 using DrameVel.Cof.Interfaces.Logging;

@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC.FileRepository.Model
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("Error while getting string representation of ResourceTree: " + e.Message, CoLogger.Severity.warning);
+				CoLogger.Write("Error while getting string representation of ResourceTree: " + e.Message, CoLogger.Severity.Warning);
 				return string.Empty;
 			}
 		}

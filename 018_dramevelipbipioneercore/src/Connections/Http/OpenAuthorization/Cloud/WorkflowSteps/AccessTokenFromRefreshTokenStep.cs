@@ -1,10 +1,7 @@
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Credentials.Sac;
-using dramevel.ip.bi.pioneer.common.Credentials.Sac.Providers;
-using dramevel.ip.bi.pioneer.common.Extensions;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.Logging.Interfaces;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Interfaces;
 using DrameVel.Cof.ConnectionService.Extensions;
 using DrameVel.Cof.ConnectionService.Http.WebAdapters;
@@ -32,7 +29,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.W
                 return null;
             }
 
-            if (!Context.LogonType.HasFlag(CloudLogonTypes.TryRefreshToken))
+            if (!Context.LogonType.HasFlag(CloudLogonTypes.RefreshToken))
             {
                 CoLogger.Write($"Using the refresh token is not allowed by the user. LogonType: {Context.LogonType}", CoLogger.Severity.Warning);
                 return null;

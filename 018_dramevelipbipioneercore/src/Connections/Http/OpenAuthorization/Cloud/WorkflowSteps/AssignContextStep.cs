@@ -4,6 +4,7 @@ using dramevel.ip.bi.pioneer.common.Credentials.Sac;
 using dramevel.ip.bi.pioneer.common.Interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Interfaces;
+using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.WorkflowSteps
 {
@@ -29,7 +30,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.W
 		public override Exception Execute()
 		{
 			CoLogger.Write(
-				$"Processing results ({Context.Count}) from the context for url {Context.SystemUri?.AbsoluteUri}.", CoLogger.Severity.Info);
+				$"Processing results ({Context.Count}) from the context for url {Context.SystemUri?.AbsoluteUri}.", CoLogger.Severity.Information);
 			// A missing INA CSRF token throws; it is not returned as an error.
 			this._httpConnection.CsrfToken = Context[KeyXcsrfToken]?.ToString()
 				?? throw new InvalidOperationException("There is no valid INA x-csrf token available in the context");

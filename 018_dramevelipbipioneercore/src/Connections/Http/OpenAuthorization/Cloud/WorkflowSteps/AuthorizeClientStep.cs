@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Web;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.Connection;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Interfaces;
@@ -84,7 +83,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.W
 							var uri = uriBuilder.Uri;
 							Process process =
 								OAuthWorkflowHelper.CanUseConfiguredBrowser(out string path) ? Process.Start(path, uri.AbsoluteUri) : Process.Start(uri.AbsoluteUri);
-							CoLogger.Write($"Started external browser (Path: {path}) with process id {process?.Id}. " + "Url: " + uri.AbsoluteUri.MaskUrlQuery(), CoLogger.Severity.Info);
+							CoLogger.Write($"Started external browser (Path: {path}) with process id {process?.Id}. " + "Url: " + uri.AbsoluteUri.MaskUrlQuery(), CoLogger.Severity.Information);
 
 							Owner.Progress?.Report("Waiting for browser logon...");
 							// Allows five minutes for the browser logon and five seconds to stop
@@ -94,7 +93,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.W
 								throw new TimeoutException("Waiting on external logon process timed-out");
 							}
 
-							CoLogger.Write("Setting client Id as " + clientId.Mask(), CoLogger.Severity.Info);
+							CoLogger.Write("Setting client Id as " + clientId.Mask(), CoLogger.Severity.Information);
 							// AccessTokenStep needs the same client id and redirect URL for the
 							// code exchange.
 							Context[KeyClientId] = clientId;
@@ -152,7 +151,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.W
 			if (!string.IsNullOrWhiteSpace(code))
 			{
 				Context[KeyClientAuthCode] = code;
-				CoLogger.Write("Got a valid client authorization code: " + code.Mask(), CoLogger.Severity.Info);
+				CoLogger.Write("Got a valid client authorization code: " + code.Mask(), CoLogger.Severity.Information);
 			}
 
 			return false;

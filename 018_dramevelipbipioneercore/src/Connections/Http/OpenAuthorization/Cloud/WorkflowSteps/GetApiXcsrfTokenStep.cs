@@ -1,12 +1,9 @@
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Credentials.Sac;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.Logging.Interfaces;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Interfaces;
 using DrameVel.Cof.ConnectionService.Http.WebAdapters;
-using DrameVel.Cof.ConnectionService.Http.Wrappers;
 using DrameVel.Cof.FrameworkExt.Extensions;
-using DrameVel.Cof.Interfaces.Http.WebAdapters;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using dramevel.ip.bi.pioneer.common;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.Extensions;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.Logging.Interfaces;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Interfaces;
 using DrameVel.Cof.ConnectionService.Extensions;
 using DrameVel.Cof.FrameworkExt.Extensions;

@@ -3,7 +3,6 @@ using dramevel.ip.bi.pioneer.common.Credentials.Sac;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Interfaces;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Interfaces;
-using HttpUtils = DrameVel.Cof.ConnectionService.Http.WebAdapters.HttpUtils;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.WorkflowSteps
 {
@@ -40,7 +39,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.W
 			// The URL must contain the scheme, otherwise an Exception is thrown,
 			// we expect the root URL i.e. without the "app" code at the end
 			Context.SystemUri = _uri;
-			Context.LogonType = CloudLogonTypes.AccessToken;
+			Context.LogonType = CloudLogonTypes.RefreshToken;
 			// Clears the token URL left by a previous set so GetAuthUrlsStep resolves it again for
 			// this URI.
 			Context[KeyRestTokenUrl] = null;

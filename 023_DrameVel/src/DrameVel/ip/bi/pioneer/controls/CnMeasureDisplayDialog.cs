@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.pioneer.controls
 			this.mComboSignPresentation.Property = null;
 			this.mComboSignPresentation.Size = new System.Drawing.Size(299, 21);
 			this.mComboSignPresentation.TabIndex = 1;
-			this.mComboSignPresentation.UseWaitCursorEnum = CoUseWaitCursorEnum.None;
+			this.mComboSignPresentation.UseWaitCursorEnum = CoUseWaitCursorEnum.No;
 			// 
 			// mComboZeroPresentation
 			// 
@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.pioneer.controls
 			this.mComboZeroPresentation.Property = null;
 			this.mComboZeroPresentation.Size = new System.Drawing.Size(190, 21);
 			this.mComboZeroPresentation.TabIndex = 0;
-			this.mComboZeroPresentation.UseWaitCursorEnum = CoUseWaitCursorEnum.None;
+			this.mComboZeroPresentation.UseWaitCursorEnum = CoUseWaitCursorEnum.No;
 			this.mComboZeroPresentation.SelectedIndexChanged += new System.EventHandler(this.mZeroPresentation_SelectedIndexChanged);
 			// 
 			// mLabelSignPresentation

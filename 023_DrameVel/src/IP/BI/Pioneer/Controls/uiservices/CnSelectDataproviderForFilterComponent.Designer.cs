@@ -1,4 +1,4 @@
-namespace IP.BI.Pioneer.Controls.uiservices
+namespace dramevel.ip.bi.pioneer.controls.uiservices
 {
     partial class CnSelectDataproviderForFilterComponent
     {
@@ -33,11 +33,11 @@ namespace IP.BI.Pioneer.Controls.uiservices
         /// </summary>
         private void InitializeComponent ()
         {
-            this.mLabel = new IP.BI.Pioneer.Controls.CommonControls.CnLabel();
-            this.mBtnOk = new IP.BI.Pioneer.Controls.CommonControls.CnButton();
-            this.mBtCancel = new IP.BI.Pioneer.Controls.CommonControls.CnButton();
-            this.mCbxDataSources = new IP.BI.Pioneer.Controls.CommonControls.CnComboBox();
-            this.mChkboxApplyToAllDatasources = new IP.BI.Pioneer.Controls.CommonControls.CnCheckBox();
+            this.mLabel = new dramevel.ip.bi.pioneer.controls.CommonControls.CnLabel();
+            this.mBtnOk = new dramevel.ip.bi.pioneer.controls.CommonControls.CnButton();
+            this.mBtCancel = new dramevel.ip.bi.pioneer.controls.CommonControls.CnButton();
+            this.mCbxDataSources = new dramevel.ip.bi.pioneer.controls.CommonControls.CnComboBox();
+            this.mChkboxApplyToAllDatasources = new dramevel.ip.bi.pioneer.controls.CommonControls.CnCheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.mCbxDataSources)).BeginInit();
             this.SuspendLayout();
             // 

@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-
-using IP.BI.Pioneer.Core.Models;
-using IP.BI.Pioneer.Controls.CommonControls;
-using IP.BI.Pioneer.Controls.Commands;
-using IP.BI.Pioneer.Controls.Main;
-using IP.BI.Pioneer.Controls.UIFramework;
-using IP.BI.Pioneer.Common.Utils;
-using IP.BI.Pioneer.Common.Commands;
-using IP.BI.Pioneer.Common.Main;
+using dramevel.ip.bi.pioneer.common.commands;
+using dramevel.ip.bi.pioneer.controls.UIFramework;
+using dramevel.ip.bi.pioneer.controls.commands;
+using dramevel.ip.bi.pioneer.core.models;
 
 
-namespace IP.BI.Pioneer.Controls.uiservices
+
+namespace dramevel.ip.bi.pioneer.controls.uiservices
 {
     public partial class CnSelectDataproviderForFilterComponent : CnBaseDialog, ICnCommandEnabledDialog, ICnCommandEnabledControl
     {

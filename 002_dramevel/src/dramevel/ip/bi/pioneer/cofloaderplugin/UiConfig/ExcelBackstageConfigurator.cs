@@ -1,20 +1,14 @@
 using System;
 using System.Linq;
 using System.Windows;
-using dramevel.ip.bi.pioneer.common.commandHandler;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.controls;
-using dramevel.ip.bi.pioneer.common.dialogs;
 using dramevel.ip.bi.pioneer.common.Images;
-using dramevel.ip.bi.pioneer.common.logging;
-using dramevel.ip.bi.pioneer.common.Localization;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.utils;
 using DrameVel.Cof.Core.Localisation;
 using DrameVel.Cof.Interfaces.CustomUI.Backstage;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
-using DrameVel.Cof.Interfaces.Loader;
 
 namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 {
@@ -154,11 +148,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // The menu description depends on the preferred platform. BipMenu and Bw4Menu share
             // one text, Sac has its own, and every other value falls through to the combined
             // two-paragraph text.
-            if (CoSession.Instance.PreferredPlatform == PlatformTypes.BipMenu || CoSession.Instance.PreferredPlatform == PlatformTypes.Bw4Menu)
+            if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP || CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy)
             {
                 mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.savewb.sTip", "Save Workbook to SAP BusinessObjects BI Platform", TranslationKeyBase.TranslationTextType.Description, saveWorkbookMenu);
             }
-            else if (CoSession.Instance.PreferredPlatform == PlatformTypes.Sac)
+            else if (CoSession.Instance.PreferredPlatform == PlatformTypes.SAC)
             {
                 mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.saveSac.sTip", "Save a workbook on the SAP Analytics Cloud platform.", TranslationKeyBase.TranslationTextType.Description, saveWorkbookMenu);
             }
@@ -166,20 +160,20 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             {
                 var trKey = "lbl.saveWorkbook.DropdownDesc2";
                 var translatedText = "Save a workbook on a platform.";
-                if (CoSession.Instance.PreferredPlatform == PlatformTypes.NwMenu)
+                if (CoSession.Instance.PreferredPlatform == PlatformTypes.BW)
                 {
                     trKey = "cmd.xl.os.Wb.saveTlogo.sTip";
                     translatedText = "Save a workbook on the SAP Business Warehouse platform.";
                 }
                 // The description has two paragraphs joined by a blank line: first the platform
-                // text, then the note on which warehouse systems count. With PlatformTypes.NwMenu
+                // text, then the note on which warehouse systems count. With PlatformTypes.BW
                 // the first paragraph is the warehouse-specific key. With any other platform that
                 // reaches this branch, such as None, it is the generic "Save a workbook on a
                 // platform." text.
                 mCustomUiLanguageUpdateService.AddTranslationMultiKey("{0}\n\n{1}", new[]{trKey, "ttp.platform.bw"}, new []{translatedText, "SAP Business Warehouse comprises BW, NetWeaver BW and BW4/HANA"}, TranslationKeyBase.TranslationTextType.Description, saveWorkbookMenu);
             }
 
-            saveWorkbookMenu.Image = GetImage("save_workbook", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            saveWorkbookMenu.Image = GetImage("save_workbook", CoSharedImageList.ImageSizesEnum.Image32x32);
             saveWorkbookMenu.Visible = true;
             saveWorkbookMenu.Enabled = true;
             saveWorkbookMenu.KeyTip = "SW";
@@ -187,17 +181,17 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             // Large item size applies to every save target button in this group.
             IBackstageMenuGroup saveMenuGroup = mFactory.CreateMenuGroup(GROUP_SAVE_WORKBOOK_MENU_MENU_GROUP);
-            saveMenuGroup.ItemSize = SizePropertyEnum.Large;
+            saveMenuGroup.ItemSize = SizePropertyEnum.large;
             saveWorkbookMenu.AddMenuGroup(saveMenuGroup);
 
             IBackstageButton saveToBipButton = mFactory.CreateButton(GROUP_SAVE_WORKBOOK_SAVE_WORKBOOK_TO_BIP);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.savewb", "Save Workbook", TranslationKeyBase.TranslationTextType.Title, saveToBipButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.savewb.sTip", "Save Workbook to SAP BusinessObjects BI Platform", TranslationKeyBase.TranslationTextType.SuperTip, saveToBipButton);
-            saveToBipButton.Image = GetImage("save_to_bip", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.savewb.sTip", "Save Workbook to SAP BusinessObjects BI Platform", TranslationKeyBase.TranslationTextType.Supertip, saveToBipButton);
+            saveToBipButton.Image = GetImage("save_to_bip", CoSharedImageList.ImageSizesEnum.Image32x32);
             // Visibility by preferred platform: None shows every save target, while a specific
             // platform shows only its own. This button serves both BipMenu and Bw4Menu. The
             // Visible flag is also registered, so later updates can change this starting value.
-            saveToBipButton.Visible = preferredPlatform == PlatformTypes.None || preferredPlatform == PlatformTypes.Bw4Menu || preferredPlatform == PlatformTypes.BipMenu;
+            saveToBipButton.Visible = preferredPlatform == PlatformTypes.None || preferredPlatform == PlatformTypes.BIPLegacy || preferredPlatform == PlatformTypes.BIP;
             saveToBipButton.Enabled = true;
             saveToBipButton.IsDefinitive = true;
             saveMenuGroup.AddButton(saveToBipButton);
@@ -205,10 +199,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             saveToBipButton = mFactory.CreateButton(GROUP_SAVE_WORKBOOK_SAVE_WORKBOOK_TO_NETWEAVER);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.savewb", "Save Workbook", TranslationKeyBase.TranslationTextType.Title, saveToBipButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.saveTlogo.sTip", "Save a workbook on the SAP Business Warehouse platform.", TranslationKeyBase.TranslationTextType.SuperTip, saveToBipButton);
-            saveToBipButton.Image = GetImage("save_to_nw", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.saveTlogo.sTip", "Save a workbook on the SAP Business Warehouse platform.", TranslationKeyBase.TranslationTextType.Supertip, saveToBipButton);
+            saveToBipButton.Image = GetImage("save_to_nw", CoSharedImageList.ImageSizesEnum.Image32x32);
             // The warehouse save button shows for None and NwMenu only.
-            saveToBipButton.Visible = preferredPlatform == PlatformTypes.None || preferredPlatform == PlatformTypes.NwMenu;
+            saveToBipButton.Visible = preferredPlatform == PlatformTypes.None || preferredPlatform == PlatformTypes.BW;
             saveToBipButton.Enabled = true;
             saveToBipButton.IsDefinitive = true;
             saveMenuGroup.AddButton(saveToBipButton);
@@ -216,11 +210,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             saveToBipButton = mFactory.CreateButton(GROUP_SAVE_WORKBOOK_SAVE_WORKBOOK_TO_SAC);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.savewb", "Save Workbook", TranslationKeyBase.TranslationTextType.Title, saveToBipButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.saveSac.sTip", "Save a workbook on the SAP Analytics Cloud platform.", TranslationKeyBase.TranslationTextType.SuperTip, saveToBipButton);
-            saveToBipButton.Image = GetImage("save_to_sac", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.saveSac.sTip", "Save a workbook on the SAP Analytics Cloud platform.", TranslationKeyBase.TranslationTextType.Supertip, saveToBipButton);
+            saveToBipButton.Image = GetImage("save_to_sac", CoSharedImageList.ImageSizesEnum.Image32x32);
             // The cloud save button shows for Sac and None. Visible being true here does not put
             // it in the menu unless the repository setting is on.
-            saveToBipButton.Visible = preferredPlatform == PlatformTypes.Sac || preferredPlatform == PlatformTypes.None;
+            saveToBipButton.Visible = preferredPlatform == PlatformTypes.SAC || preferredPlatform == PlatformTypes.None;
             saveToBipButton.Enabled = true;
             saveToBipButton.IsDefinitive = true;
             // The cloud-repository button is always built and registered below, but it only joins
@@ -234,13 +228,13 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         }
 
         /// <summary>
-        /// True only for the one combination where the preferred platform is PlatformTypes.Sac and
+        /// True only for the one combination where the preferred platform is PlatformTypes.SAC and
         /// EnableSacAsRepository is false. For every other platform the setting plays no part here.
         /// The open, convert and save builders all use it to drop their whole group.
         /// </summary>
         private static bool IsSACRepositoryNotEnabled(PlatformTypes preferredPlatform)
         {
-            return preferredPlatform == PlatformTypes.Sac && !ConnectionConfiguration.Instance.EnableSacAsRepository.Value;
+            return preferredPlatform == PlatformTypes.SAC && !ConnectionConfiguration.Instance.EnableSacAsRepository.Value;
         }
 
         /// <summary>
@@ -259,7 +253,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.opensource", "Open Data Source", TranslationKeyBase.TranslationTextType.Title, openDataSourceMenu);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.opensource", "Open Data Source", TranslationKeyBase.TranslationTextType.Label, openDataSourceMenu);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.opensource.sTip", "Open a data source to insert it into the default workbook.", TranslationKeyBase.TranslationTextType.Description, openDataSourceMenu);
-            openDataSourceMenu.Image = GetImage("open_source", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            openDataSourceMenu.Image = GetImage("open_source", CoSharedImageList.ImageSizesEnum.Image32x32);
             openDataSourceMenu.Visible = true;
             openDataSourceMenu.Enabled = true;
             openDataSourceMenu.KeyTip = "OD";
@@ -312,8 +306,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             loadCockpitMenuEntriesButton = mFactory.CreateButton(GROUP_OPEN_DATA_SOURCE_OPEN_DATA_SOURCE);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.opensource", "Open Data Source", TranslationKeyBase.TranslationTextType.Title, loadCockpitMenuEntriesButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.opensource.sTip", "Open a Data Source", TranslationKeyBase.TranslationTextType.SuperTip, loadCockpitMenuEntriesButton);
-            loadCockpitMenuEntriesButton.Image = GetImage("open_source", CoSharedImageList.ImageSizesEnum.SmallIcon);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.opensource.sTip", "Open a Data Source", TranslationKeyBase.TranslationTextType.Supertip, loadCockpitMenuEntriesButton);
+            loadCockpitMenuEntriesButton.Image = GetImage("open_source", CoSharedImageList.ImageSizesEnum.Image16x16);
             loadCockpitMenuEntriesButton.Visible = true;
             loadCockpitMenuEntriesButton.Enabled = true;
             loadCockpitMenuEntriesButton.IsDefinitive = true;
@@ -346,11 +340,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.openWorkbook.DropdownDesc1", "Open Workbook", TranslationKeyBase.TranslationTextType.Label, openWorkbookMenu);
             // Description choice mirrors the save menu: BipMenu and Bw4Menu share one text, Sac
             // has its own, and the rest get the combined text.
-            if (CoSession.Instance.PreferredPlatform == PlatformTypes.BipMenu || CoSession.Instance.PreferredPlatform == PlatformTypes.Bw4Menu)
+            if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP || CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy)
             {
                 mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.openwb.sTip", "Open Workbook from SAP BusinessObjects BI Platform", TranslationKeyBase.TranslationTextType.Description, openWorkbookMenu);
             }
-            else if (CoSession.Instance.PreferredPlatform == PlatformTypes.Sac)
+            else if (CoSession.Instance.PreferredPlatform == PlatformTypes.SAC)
             {
                 mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.openSac.sTip", "Open workbook from SAP Analytics Cloud platform", TranslationKeyBase.TranslationTextType.Description, openWorkbookMenu);
             }
@@ -358,17 +352,17 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             {
                 var trKey = "lbl.openWorkbook.DropdownDesc2";
                 var translatedText = "Open a workbook from a platform.";
-                if (CoSession.Instance.PreferredPlatform == PlatformTypes.NwMenu)
+                if (CoSession.Instance.PreferredPlatform == PlatformTypes.BW)
                 {
                     trKey = "cmd.xl.os.Wb.openTlogo.sTip";
                     translatedText = "Open a workbook from the SAP Business Warehouse platform.";
                 }
                 // Same two-paragraph description as for saving. The first key is the
-                // warehouse-specific one only for PlatformTypes.NwMenu, and the generic open text
+                // warehouse-specific one only for PlatformTypes.BW, and the generic open text
                 // otherwise.
                 mCustomUiLanguageUpdateService.AddTranslationMultiKey("{0}\n\n{1}", new []{trKey, "ttp.platform.bw"}, new []{translatedText, "SAP Business Warehouse comprises BW, NetWeaver BW and BW4/HANA"}, TranslationKeyBase.TranslationTextType.Description, openWorkbookMenu);
             }
-            openWorkbookMenu.Image = GetImage("open_workbook", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            openWorkbookMenu.Image = GetImage("open_workbook", CoSharedImageList.ImageSizesEnum.Image32x32);
             openWorkbookMenu.Visible = true;
             openWorkbookMenu.Enabled = true;
             openWorkbookMenu.KeyTip = "OW";
@@ -412,32 +406,32 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             IBackstageButton openWorkbookButton = mFactory.CreateButton(GROUP_OPEN_WORKBOOK_OPEN_WORKBOOK_FROM_BIP);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.openwb.sTip", "Open a Workbook from SAP BusinessObjects BI Platform", TranslationKeyBase.TranslationTextType.Title, openWorkbookButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.openwb.sTip", "Open a Workbook from SAP BusinessObjects BI Platform", TranslationKeyBase.TranslationTextType.SuperTip, openWorkbookButton);
-            openWorkbookButton.Image = GetImage("open_from_bip", CoSharedImageList.ImageSizesEnum.SmallIcon);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.openwb.sTip", "Open a Workbook from SAP BusinessObjects BI Platform", TranslationKeyBase.TranslationTextType.Supertip, openWorkbookButton);
+            openWorkbookButton.Image = GetImage("open_from_bip", CoSharedImageList.ImageSizesEnum.Image16x16);
             openWorkbookButton.Enabled = true;
             // The open buttons follow the same platform matrix as the save buttons. This one
             // serves BipMenu, Bw4Menu and None.
-            openWorkbookButton.Visible = CoSession.Instance.PreferredPlatform == PlatformTypes.BipMenu || CoSession.Instance.PreferredPlatform == PlatformTypes.Bw4Menu || CoSession.Instance.PreferredPlatform == PlatformTypes.None;
+            openWorkbookButton.Visible = CoSession.Instance.PreferredPlatform == PlatformTypes.BIP || CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy || CoSession.Instance.PreferredPlatform == PlatformTypes.None;
             openWorkbookButton.IsDefinitive = true;
             menuGroup.AddButton(openWorkbookButton);
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.commands.openExcelDocument", new RibbonEntry(openWorkbookButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
             openWorkbookButton = mFactory.CreateButton(GROUP_OPEN_WORKBOOK_OPEN_WORKBOOK_FROM_NETWEAVER);
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.openTlogo.sTip", "Open a workbook from the SAP Business Warehouse platform", TranslationKeyBase.TranslationTextType.Title, openWorkbookButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.openTlogo.sTip", "Open a workbook from the SAP Business Warehouse platform", TranslationKeyBase.TranslationTextType.SuperTip, openWorkbookButton);
-            openWorkbookButton.Image = GetImage("open_from_nw", CoSharedImageList.ImageSizesEnum.SmallIcon);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.openTlogo.sTip", "Open a workbook from the SAP Business Warehouse platform", TranslationKeyBase.TranslationTextType.Supertip, openWorkbookButton);
+            openWorkbookButton.Image = GetImage("open_from_nw", CoSharedImageList.ImageSizesEnum.Image16x16);
             openWorkbookButton.Enabled = true;
-            openWorkbookButton.Visible = CoSession.Instance.PreferredPlatform == PlatformTypes.NwMenu || CoSession.Instance.PreferredPlatform == PlatformTypes.None;
+            openWorkbookButton.Visible = CoSession.Instance.PreferredPlatform == PlatformTypes.BW || CoSession.Instance.PreferredPlatform == PlatformTypes.None;
             openWorkbookButton.IsDefinitive = true;
             menuGroup.AddButton(openWorkbookButton);
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.commands.openExcelTlogo", new RibbonEntry(openWorkbookButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
             openWorkbookButton = mFactory.CreateButton(GROUP_OPEN_WORKBOOK_OPEN_WORKBOOK_FROM_SAC);
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.openSac.sTip", "Open workbook from SAP Analytics Cloud platform", TranslationKeyBase.TranslationTextType.Title, openWorkbookButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.openSac.sTip", "Open workbook from SAP Analytics Cloud platform", TranslationKeyBase.TranslationTextType.SuperTip, openWorkbookButton);
-            openWorkbookButton.Image = GetImage("open_from_sac", CoSharedImageList.ImageSizesEnum.SmallIcon);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.openSac.sTip", "Open workbook from SAP Analytics Cloud platform", TranslationKeyBase.TranslationTextType.Supertip, openWorkbookButton);
+            openWorkbookButton.Image = GetImage("open_from_sac", CoSharedImageList.ImageSizesEnum.Image16x16);
             openWorkbookButton.Enabled = true;
-            openWorkbookButton.Visible = CoSession.Instance.PreferredPlatform == PlatformTypes.Sac || CoSession.Instance.PreferredPlatform == PlatformTypes.None;
+            openWorkbookButton.Visible = CoSession.Instance.PreferredPlatform == PlatformTypes.SAC || CoSession.Instance.PreferredPlatform == PlatformTypes.None;
             openWorkbookButton.IsDefinitive = true;
             // As with saving, the cloud open button is registered for updates even when it is left
             // out of the menu.
@@ -473,7 +467,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.convertwb", "Convert BEx Workbook", TranslationKeyBase.TranslationTextType.Title, convertWorkbookButton);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.convertwb", "Convert BEx Workbook", TranslationKeyBase.TranslationTextType.Label, convertWorkbookButton);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.convertwb.sTip", "Convert BEx Workbook to Analysis Workbook", TranslationKeyBase.TranslationTextType.Description, convertWorkbookButton);
-            convertWorkbookButton.Image = GetImage("convert_workbook", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            convertWorkbookButton.Image = GetImage("convert_workbook", CoSharedImageList.ImageSizesEnum.Image32x32);
             convertWorkbookButton.KeyTip = "CW";
             convertWorkbookButton.Visible = true;
             convertWorkbookButton.Enabled = true;
@@ -499,20 +493,20 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.protection.menu", "Protect Workbook", TranslationKeyBase.TranslationTextType.Label, protectOverlayMenu);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.protection.desc", "Define what kind of actions the user is allowed to do", TranslationKeyBase.TranslationTextType.Description, protectOverlayMenu);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.protection.sTip2", "Define the actions that the user is allowed to do", TranslationKeyBase.TranslationTextType.HelperText, protectOverlayMenu);
-            protectOverlayMenu.Image = GetImage("protect", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            protectOverlayMenu.Image = GetImage("protect", CoSharedImageList.ImageSizesEnum.Image32x32);
             protectOverlayMenu.Visible = true;
             protectOverlayMenu.Enabled = true;
             protectOverlayMenu.KeyTip = "PW";
 
             IBackstageMenuGroup protectMenuGroup = mFactory.CreateMenuGroup(GROUP_PROTECT_WORKBOOK_MENU_MENU_GROUP);
-            protectMenuGroup.ItemSize = SizePropertyEnum.Large;
+            protectMenuGroup.ItemSize = SizePropertyEnum.large;
             protectOverlayMenu.AddMenuGroup(protectMenuGroup);
 
             IBackstageToggleButton protectWorksheetButton = mFactory.CreateToggleButton(GROUP_PROTECT_WORKBOOK_PROTECT_CURRENT_SHEET);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.SheetProtIsInActive", "Protect Current Sheet", TranslationKeyBase.TranslationTextType.Title, protectWorksheetButton);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.sheetprotection.menu", "Protect Current Sheet", TranslationKeyBase.TranslationTextType.Label, protectWorksheetButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.sheetprotection.sTip", "Define what kind of actions the user is allowed to do within the current sheet", TranslationKeyBase.TranslationTextType.SuperTip, protectWorksheetButton);
-            protectWorksheetButton.Image = GetImage("protect_worksheet", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.sheetprotection.sTip", "Define what kind of actions the user is allowed to do within the current sheet", TranslationKeyBase.TranslationTextType.Supertip, protectWorksheetButton);
+            protectWorksheetButton.Image = GetImage("protect_worksheet", CoSharedImageList.ImageSizesEnum.Image32x32);
             protectWorksheetButton.Visible = true;
             protectWorksheetButton.Enabled = true;
 
@@ -525,8 +519,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IBackstageToggleButton protectWorkbookButton = mFactory.CreateToggleButton(GROUP_PROTECT_WORKBOOK_PROTECT_WORKBOOK);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.WbProtectIsInActive", "Protect Workbook", TranslationKeyBase.TranslationTextType.Title, protectWorkbookButton);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.protection.menu", "Protect Workbook", TranslationKeyBase.TranslationTextType.Label, protectWorkbookButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.protection.sTip3", "Define what kind of actions the user is allowed to do within this workbook", TranslationKeyBase.TranslationTextType.SuperTip, protectWorkbookButton);
-            protectWorkbookButton.Image = GetImage("protect", CoSharedImageList.ImageSizesEnum.LargeIcon);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.protection.sTip3", "Define what kind of actions the user is allowed to do within this workbook", TranslationKeyBase.TranslationTextType.Supertip, protectWorkbookButton);
+            protectWorkbookButton.Image = GetImage("protect", CoSharedImageList.ImageSizesEnum.Image32x32);
             protectWorkbookButton.Visible = true;
             protectWorkbookButton.Enabled = true;
 

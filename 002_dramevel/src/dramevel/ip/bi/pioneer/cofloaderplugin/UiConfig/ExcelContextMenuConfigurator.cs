@@ -1,4 +1,5 @@
 using dramevel.ip.bi.pioneer.common;
+using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using DrameVel.Cof.Core.Localisation;
@@ -570,7 +571,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig {
 			totals.Label = CoLanguageOptions.GetLocalizedText("cmd.CrSuppressTotals", "Totals");
 			// GetImage is given the resource name "totals". The same name is used again for
 			// Calculate Totals As.
-			totals.Image = GetImage("totals");
+			totals.Image = GetImage("totals", CoSharedImageList.ImageSizesEnum.Image16x16);
 			totals.VisibilityDependsOnEnablement = true;
 			contextMenu.AddControl(totals);
 			// Totals and Calculate Totals As are dynamic menus registered with Values, so the
@@ -578,7 +579,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig {
 			AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.suppressTotals", new RibbonEntry(totals, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Values));
 			IContextMenuDynamicMenu calculate_totals_as = mFactory.CreateDynamicMenu(GROUP_CALCULATE_TOTALS_AS);
 			calculate_totals_as.Label = CoLanguageOptions.GetLocalizedText("cmd.CalcTotalsCalculation", "Calculate Totals As");
-			calculate_totals_as.Image = GetImage("totals");
+			calculate_totals_as.Image = GetImage("totals", CoSharedImageList.ImageSizesEnum.Image16x16);
 			calculate_totals_as.VisibilityDependsOnEnablement = true;
 			contextMenu.AddControl(calculate_totals_as);
 			AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.CalcTotalsCalculation", new RibbonEntry(calculate_totals_as, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Values));
@@ -611,12 +612,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig {
 			// The Work Status menu is added without a separator of its own, directly after the
 			// cell locking block.
 			IContextMenuDynamicMenu work_status = mFactory.CreateDynamicMenu(GROUP_WORK_STATUS);
-			work_status.Image = GetImage("change_workstatus");
+			work_status.Image = GetImage("change_workstatus", CoSharedImageList.ImageSizesEnum.Image16x16);
 			mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.wschange.lbl", "Work Status", TranslationKeyBase.TranslationTextType.Label, work_status);
 			// ScreenTip and SuperTip keys are registered in addition to the label so that the
 			// tooltip text is localized too.
-			mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.wschange.scTip", "Change Work Status", TranslationKeyBase.TranslationTextType.ScreenTip, work_status);
-			mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.wschange.sTip", "Change the work status of the data source respectively selected cells", TranslationKeyBase.TranslationTextType.SuperTip, work_status);
+			mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.wschange.scTip", "Change Work Status", TranslationKeyBase.TranslationTextType.Screentip, work_status);
+			mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.wschange.sTip", "Change the work status of the data source respectively selected cells", TranslationKeyBase.TranslationTextType.Supertip, work_status);
 			// The menu's visibility and enablement follow its children. That makes it appear only
 			// when at least one child, such as the helper control, the checkbox or the buttons, is
 			// enabled.
@@ -639,8 +640,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig {
 			work_status.AddControl(separator);
 			IContextMenuCheckBox mWSIncludeAllDescendantsCheckBox = mFactory.CreateCheckbox(GROUP_INCLUDE_ALL_DESCENDANTS);
 			mCustomUiLanguageUpdateService.AddTranslationKey("chk.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationKeyBase.TranslationTextType.Label, mWSIncludeAllDescendantsCheckBox);
-			mCustomUiLanguageUpdateService.AddTranslationKey("chk.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationKeyBase.TranslationTextType.ScreenTip, mWSIncludeAllDescendantsCheckBox);
-			mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationKeyBase.TranslationTextType.SuperTip, mWSIncludeAllDescendantsCheckBox);
+			mCustomUiLanguageUpdateService.AddTranslationKey("chk.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationKeyBase.TranslationTextType.Screentip, mWSIncludeAllDescendantsCheckBox);
+			mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationKeyBase.TranslationTextType.Supertip, mWSIncludeAllDescendantsCheckBox);
 			// The checkbox starts visible but disabled. It becomes usable only once the
 			// IncludeDescendants command updates Enabled through its registered flags.
 			mWSIncludeAllDescendantsCheckBox.Visible = true;
@@ -651,8 +652,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig {
 			work_status.AddControl(mWSIncludeAllDescendantsCheckBox);
 			IContextMenuButton SetWorkStatusHierarchy = mFactory.CreateButton(GROUP_SET_WORK_STATUS_HIERARCHY);
 			mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationKeyBase.TranslationTextType.Label, SetWorkStatusHierarchy);
-			mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationKeyBase.TranslationTextType.ScreenTip, SetWorkStatusHierarchy);
-			mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationKeyBase.TranslationTextType.SuperTip, SetWorkStatusHierarchy);
+			mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationKeyBase.TranslationTextType.Screentip, SetWorkStatusHierarchy);
+			mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationKeyBase.TranslationTextType.Supertip, SetWorkStatusHierarchy);
 			// Set WorkStatus Hierarchy is updated for Enabled and Visible only. Its text stays on
 			// its translation key.
 			AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.SetHierarchy", new RibbonEntry(SetWorkStatusHierarchy, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
@@ -661,8 +662,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig {
 			work_status.AddControl(separator);
 			IContextMenuButton WorkStatusCriteria = mFactory.CreateButton(GROUP_WORK_STATUS_CRITERIA);
 			mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.WsInfo.lbl", "Work Status Criteria", TranslationKeyBase.TranslationTextType.Label, WorkStatusCriteria);
-			mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.WsInfo.lbl", "Work Status Criteria", TranslationKeyBase.TranslationTextType.ScreenTip, WorkStatusCriteria);
-			mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.WsInfo.lbl", "Work Status Criteria", TranslationKeyBase.TranslationTextType.SuperTip, WorkStatusCriteria);
+			mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.WsInfo.lbl", "Work Status Criteria", TranslationKeyBase.TranslationTextType.Screentip, WorkStatusCriteria);
+			mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.WsInfo.lbl", "Work Status Criteria", TranslationKeyBase.TranslationTextType.Supertip, WorkStatusCriteria);
 			// Work Status Criteria opens the work status info dialog through this command id.
 			AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.OpenWorkStatusInfoDialog", new RibbonEntry(WorkStatusCriteria, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 			work_status.AddControl(WorkStatusCriteria);

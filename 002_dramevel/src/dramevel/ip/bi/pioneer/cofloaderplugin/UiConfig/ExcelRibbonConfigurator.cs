@@ -1,11 +1,10 @@
 using DrameVel.Cof.Core.Localisation;
+using static DrameVel.Cof.Core.Localisation.TranslationKeyBase;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
 using DrameVel.Cof.Interfaces.Logging;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.framework;
-using dramevel.ip.bi.pioneer.framework.utils;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 
@@ -246,11 +245,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             var createWorkspace = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_CREATE);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.WorkspaceCreate",     "Create",                   TranslationTextType.Label, createWorkspace);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspCreateDS",         "Create Data Source",       TranslationTextType.LabelX, createWorkspace);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspCreateDSSupertip", "Create a data source based on a selected range in the sheet", TranslationTextType.ToolTip, createWorkspace);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspCreateDS",         "Create Data Source",       TranslationTextType.Screentip, createWorkspace);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspCreateDSSupertip", "Create a data source based on a selected range in the sheet", TranslationTextType.Supertip, createWorkspace);
 
-            createWorkspace.Size = SizePropertyEnum.Normal;
-            createWorkspace.Image = GetImage("workspace_create", CoSharedImageList.ImageSizesEnum.Size16);
+            createWorkspace.Size = SizePropertyEnum.normal;
+            createWorkspace.Image = GetImage("workspace_create", CoSharedImageList.ImageSizesEnum.Image16x16);
             createWorkspace.KeyTip = "DC";
             createWorkspace.Enabled = false;
 
@@ -263,11 +262,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             var reloadWorkspace = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_RELOAD);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.WorkspaceReload",     "RibbonConfigurator_Reload",      TranslationTextType.Label, reloadWorkspace);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspReloadDS",         "Reload Data Source",             TranslationTextType.LabelX, reloadWorkspace);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspReloadDSSupertip", "Reload a data source based on a selected range in the sheet", TranslationTextType.ToolTip, reloadWorkspace);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspReloadDS",         "Reload Data Source",             TranslationTextType.Screentip, reloadWorkspace);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspReloadDSSupertip", "Reload a data source based on a selected range in the sheet", TranslationTextType.Supertip, reloadWorkspace);
 
-            reloadWorkspace.Size = SizePropertyEnum.Normal;
-            reloadWorkspace.Image = GetImage("workspace_reload", CoSharedImageList.ImageSizesEnum.Size16);
+            reloadWorkspace.Size = SizePropertyEnum.normal;
+            reloadWorkspace.Image = GetImage("workspace_reload", CoSharedImageList.ImageSizesEnum.Image16x16);
             reloadWorkspace.KeyTip = "DR";
             reloadWorkspace.Enabled = false;
 
@@ -286,10 +285,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             workspaceEnrichMenu.EnablementDependsOnChildren = true;
 
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.WorkspaceEnrichAdd", "Add", TranslationTextType.Label, workspaceEnrichMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspAddDimDataRecord", "Add Dimensions or Data Records", TranslationTextType.LabelX, workspaceEnrichMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspAddDDRSupertip", "Add dimensions or data records to an existing data source", TranslationTextType.ToolTip, workspaceEnrichMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspAddDimDataRecord", "Add Dimensions or Data Records", TranslationTextType.Screentip, workspaceEnrichMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.WspAddDDRSupertip", "Add dimensions or data records to an existing data source", TranslationTextType.Supertip, workspaceEnrichMenu);
 
-            workspaceEnrichMenu.Image = GetImage("workspace_add", CoSharedImageList.ImageSizesEnum.Size16);
+            workspaceEnrichMenu.Image = GetImage("workspace_add", CoSharedImageList.ImageSizesEnum.Image16x16);
             workspaceEnrichMenu.KeyTip = "DA";
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.controls.workspaces.commands.commandworkspaceenrich", new RibbonEntry(workspaceEnrichMenu, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text));
@@ -298,10 +297,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // each can be shown or enabled on its own.
             IRibbonButtonControl button = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_ADD_DIMENSIONS);
 
-            button.Size = SizePropertyEnum.Normal;
+            button.Size = SizePropertyEnum.normal;
 
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.WorkspaceEnrichAdd", "Add", TranslationTextType.Label, workspaceEnrichMenu);
-            button.Image = GetImage("workspace_add_dimensions", CoSharedImageList.ImageSizesEnum.Size16);
+            button.Image = GetImage("workspace_add_dimensions", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.controls.workspaces.commands.commandworkspaceenrichjoin", new RibbonEntry(button, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text));
 
@@ -309,10 +308,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             button = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_ADD_DATARECORDS);
 
-            button.Size = SizePropertyEnum.Normal;
+            button.Size = SizePropertyEnum.normal;
 
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.WorkspaceEnrichAdd", "Add", TranslationTextType.Label, workspaceEnrichMenu);
-            button.Image = GetImage("workspace_add_data_records", CoSharedImageList.ImageSizesEnum.Size16);
+            button.Image = GetImage("workspace_add_data_records", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.controls.workspaces.commands.commandworkspaceenrichunion", new RibbonEntry(button, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text));
 
@@ -330,13 +329,13 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // AppendToGroup, not added directly.
             IRibbonMenuControl calcMenu = _ribbonFactory.CreateMenu(GROUP_DATA_ANALYSIS_CALCULATION);
 
-            calcMenu.Size = SizePropertyEnum.Large;
+            calcMenu.Size = SizePropertyEnum.large;
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.calc.lbl",     "Calculations",                                                                                                                                  TranslationTextType.Label, calcMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.calc.lbl",     "Calculations",                                                                                                                                  TranslationTextType.LabelX, calcMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("msl.xl.rb.da.calc.sTip",    "Define simple calculations (+, - , *, /), dynamic calculations (such as ranking, cumulation) or free-form calculations (by using the calculation editor).", TranslationTextType.ToolTip, calcMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.calc.lbl",     "Calculations",                                                                                                                                  TranslationTextType.Screentip, calcMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("msl.xl.rb.da.calc.sTip",    "Define simple calculations (+, - , *, /), dynamic calculations (such as ranking, cumulation) or free-form calculations (by using the calculation editor).", TranslationTextType.Supertip, calcMenu);
             calcMenu.KeyTip = "CL";
-            calcMenu.Image = GetImage("calculations", CoSharedImageList.ImageSizesEnum.Size32);
+            calcMenu.Image = GetImage("calculations", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             // calcSubMenu is reused for each item. Every control is registered and added to the
             // menu before the variable is assigned again.
@@ -430,18 +429,18 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         private void FillInsertComponentGroup(IRibbonGroupControl iGroup) {
             // This group is filled through AppendToGroup on the insert-component group: first the
             // chart split button, then the info field and filter galleries.
-            iGroup.Image = GetImage("insert_chart", CoSharedImageList.ImageSizesEnum.Size32);
+            iGroup.Image = GetImage("insert_chart", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             iGroup.AddControl(CreateChartMenu());
 
             IRibbonGalleryControl dynamicChartButton = _ribbonFactory.CreateGallery(GROUP_INSERT_INFO_FIELD);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.inffld.lbl", "Info Field", TranslationTextType.Label, dynamicChartButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.inffld.scTip", "Insert Info Field", TranslationTextType.LabelX, dynamicChartButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.inffld.sTip", "Insert information about data sources such as name and last data update", TranslationTextType.ToolTip, dynamicChartButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.inffld.scTip", "Insert Info Field", TranslationTextType.Screentip, dynamicChartButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.inffld.sTip", "Insert information about data sources such as name and last data update", TranslationTextType.Supertip, dynamicChartButton);
             dynamicChartButton.KeyTip = "II";
-            dynamicChartButton.Size = SizePropertyEnum.Large;
-            dynamicChartButton.Image = GetImage("info_field", CoSharedImageList.ImageSizesEnum.Size32);
+            dynamicChartButton.Size = SizePropertyEnum.large;
+            dynamicChartButton.Image = GetImage("info_field", CoSharedImageList.ImageSizesEnum.Image32x32);
             // One column makes the gallery items list vertically. The galleries start disabled,
             // and their items come from the command through the Values flag.
             dynamicChartButton.Columns = 1;
@@ -454,11 +453,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             dynamicChartButton = _ribbonFactory.CreateGallery(GROUP_INSERT_COMPONENT_FILTER);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.filter.lbl", "Filter", TranslationTextType.Label, dynamicChartButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.filter.scTip", "Insert Filter Component", TranslationTextType.LabelX, dynamicChartButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.filter.sTip", "Insert component for simple data filtering", TranslationTextType.ToolTip, dynamicChartButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.filter.scTip", "Insert Filter Component", TranslationTextType.Screentip, dynamicChartButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rb.filter.sTip", "Insert component for simple data filtering", TranslationTextType.Supertip, dynamicChartButton);
             dynamicChartButton.KeyTip = "IF";
-            dynamicChartButton.Size = SizePropertyEnum.Large;
-            dynamicChartButton.Image = GetImage("insert_filter", CoSharedImageList.ImageSizesEnum.Size32);
+            dynamicChartButton.Size = SizePropertyEnum.large;
+            dynamicChartButton.Image = GetImage("insert_filter", CoSharedImageList.ImageSizesEnum.Image32x32);
             dynamicChartButton.Columns = 1;
             dynamicChartButton.Enabled = false;
 
@@ -473,11 +472,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonButtonControl splitButtonChartButton = _ribbonFactory.CreateButton(GROUP_INSERT_CHART_MAIN);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChartsh", "Insert Chart", TranslationTextType.Label, splitButtonChartButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChart.scTip", "Insert Chart",              TranslationTextType.LabelX,  splitButtonChartButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChart.sTip",   "Insert dynamic chart",      TranslationTextType.ToolTip, splitButtonChartButton);
-            splitButtonChartButton.Size = SizePropertyEnum.Large;
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChart.scTip", "Insert Chart",              TranslationTextType.Screentip,  splitButtonChartButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChart.sTip",   "Insert dynamic chart",      TranslationTextType.Supertip, splitButtonChartButton);
+            splitButtonChartButton.Size = SizePropertyEnum.large;
             splitButtonChartButton.KeyTip = "IC";
-            splitButtonChartButton.Image = GetImage("insert_chart", CoSharedImageList.ImageSizesEnum.Size32);
+            splitButtonChartButton.Image = GetImage("insert_chart", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             // InsertChart is registered for the split button's main button here and for the
             // "Chart" item below. Both then follow the same visible and enabled state.
@@ -488,14 +487,14 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonSplitButtonControl chartSplittButton = _ribbonFactory.CreateSplitButton(GROUP_INSERT_CHART, splitButtonChartButton);
 
             chartSplittButton.KeyTip = "IC";
-            chartSplittButton.Size = SizePropertyEnum.Large;
+            chartSplittButton.Size = SizePropertyEnum.large;
 
             // Split Button button: Dynamic chart
             splitButtonChartButton = _ribbonFactory.CreateButton(GROUP_INSERT_CHART_BTN);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChart",      "Chart",                     TranslationTextType.Label, splitButtonChartButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChart.scTip", "Insert Chart",              TranslationTextType.LabelX,  splitButtonChartButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChart.sTip",   "Insert dynamic chart",      TranslationTextType.ToolTip, splitButtonChartButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChart.scTip", "Insert Chart",              TranslationTextType.Screentip,  splitButtonChartButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertChart.sTip",   "Insert dynamic chart",      TranslationTextType.Supertip, splitButtonChartButton);
 
             AddControlToDictionary(CoSharedConstants.InsertChart, new RibbonEntry(splitButtonChartButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -506,7 +505,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             // This item has no tooltip key, only a label and a LabelX.
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertWChart",     "Insert Waterfall Chart",    TranslationTextType.Label, splitButtonChartButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertWChart",     "Insert Waterfall Chart",    TranslationTextType.LabelX,  splitButtonChartButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertWChart",     "Insert Waterfall Chart",    TranslationTextType.Screentip,  splitButtonChartButton);
 
             AddControlToDictionary(CoSharedConstants.InsertWaterfallChart, new RibbonEntry(splitButtonChartButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -529,15 +528,15 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         /// AppendToGroup for GROUP_TOOLS.
         /// </summary>
         protected virtual void FillToolsGroup(IRibbonGroupControl iGroup) {
-            iGroup.Image = GetImage("convert_to_formula", CoSharedImageList.ImageSizesEnum.Size32);
+            iGroup.Image = GetImage("convert_to_formula", CoSharedImageList.ImageSizesEnum.Image32x32);
             var toolsButton = _ribbonFactory.CreateButton(GROUP_TOOLS_CONVERT_TO_FORMULA);
 
-            toolsButton.Size = SizePropertyEnum.Large;
+            toolsButton.Size = SizePropertyEnum.large;
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rbn.ConvToformula",    "Convert to formula",                     TranslationTextType.Label, toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rbn.ConvToformula",    "Convert to formula", TranslationTextType.LabelX, toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rbn.ConvToFrm.sTip",   "Convert a crosstab into Excel formulas to retrieve the data", TranslationTextType.ToolTip, toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rbn.ConvToformula",    "Convert to formula", TranslationTextType.Screentip, toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rbn.ConvToFrm.sTip",   "Convert a crosstab into Excel formulas to retrieve the data", TranslationTextType.Supertip, toolsButton);
             toolsButton.KeyTip = "CF";
-            toolsButton.Image = GetImage("convert_to_formula", CoSharedImageList.ImageSizesEnum.Size32);
+            toolsButton.Image = GetImage("convert_to_formula", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             AddControlToDictionary(CoSharedConstants.ConvertToFormula, new RibbonEntry(toolsButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -546,12 +545,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             //Creates Button
             toolsButton = _ribbonFactory.CreateButton(GROUP_TOOLS_EXPORT_TO_ZEN);
 
-            toolsButton.Size = SizePropertyEnum.Large;
+            toolsButton.Size = SizePropertyEnum.large;
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportToZen",           "Create Web App", TranslationTextType.Label, toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportToZen",           "Create Web App",                               TranslationTextType.LabelX, toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportToZen.sTip",        "Open SAP Business Objects Design Studio with the actual workbook transferred to a corresponding Design Studio Application.", TranslationTextType.ToolTip, toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportToZen",           "Create Web App",                               TranslationTextType.Screentip, toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportToZen.sTip",        "Open SAP Business Objects Design Studio with the actual workbook transferred to a corresponding Design Studio Application.", TranslationTextType.Supertip, toolsButton);
             toolsButton.KeyTip = "CW";
-            toolsButton.Image = GetImage("export_zen", CoSharedImageList.ImageSizesEnum.Size32);
+            toolsButton.Image = GetImage("export_zen", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.command.exportToZen", new RibbonEntry(toolsButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -560,12 +559,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             //Button Query Designer
             toolsButton = _ribbonFactory.CreateButton(GROUP_TOOLS_LAUNCH_QUERY_DESIGNER_SINGLE_INSTALLATION);
 
-            toolsButton.Size = SizePropertyEnum.Large; 
+            toolsButton.Size = SizePropertyEnum.large; 
                 mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQueryDesigner",   "Call Query Designer",       TranslationTextType.Label, toolsButton);
-                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQueryDesigner",   "Call Query Designer",       TranslationTextType.LabelX,  toolsButton);
-                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQDCommon.sTip",     "Open the selected data source in Query Designer.", TranslationTextType.ToolTip, toolsButton);
+                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQueryDesigner",   "Call Query Designer",       TranslationTextType.Screentip,  toolsButton);
+                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQDCommon.sTip",     "Open the selected data source in Query Designer.", TranslationTextType.Supertip, toolsButton);
             toolsButton.KeyTip = "LQ";
-            toolsButton.Image = GetImage("launch_all_query_designer", CoSharedImageList.ImageSizesEnum.Size32);
+            toolsButton.Image = GetImage("launch_all_query_designer", CoSharedImageList.ImageSizesEnum.Image32x32);
             toolsButton.Tag = 0;
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.command.launchUniqueQueryDesigner", new RibbonEntry(toolsButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
@@ -575,12 +574,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             //SplitButton Query Designer
             IRibbonDynamicSplitButtonControl toolsSplittButton = _ribbonFactory.CreateDynamicSplitButton(GROUP_TOOLS_LAUNCH_QUERY_DESIGNER, 5);
 
-            toolsSplittButton.Size = SizePropertyEnum.Large;
+            toolsSplittButton.Size = SizePropertyEnum.large;
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQueryDesigner",   "Call Query Designer",       TranslationTextType.Label, toolsSplittButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQueryDesigner",   "Call Query Designer",       TranslationTextType.LabelX,  toolsSplittButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQDCommon.sTip",     "Open the selected data source in Query Designer.", TranslationTextType.ToolTip, toolsSplittButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQueryDesigner",   "Call Query Designer",       TranslationTextType.Screentip,  toolsSplittButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQDCommon.sTip",     "Open the selected data source in Query Designer.", TranslationTextType.Supertip, toolsSplittButton);
             toolsSplittButton.KeyTip = "LQ";
-            toolsSplittButton.Image = GetImage("launch_all_query_designer", CoSharedImageList.ImageSizesEnum.Size32);
+            toolsSplittButton.Image = GetImage("launch_all_query_designer", CoSharedImageList.ImageSizesEnum.Image32x32);
             // Starts hidden. The Visible flag in its entry lets the launchQueryDesigner command
             // show it, and the Values flag supplies its drop-down entries.
             toolsSplittButton.Visible = false;
@@ -589,12 +588,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             toolsButton = _ribbonFactory.CreateButton(GROUP_TOOLS_LAUNCH_QUERY_DESIGNER_MAIN);
 
-            toolsButton.Size = SizePropertyEnum.Large;
+            toolsButton.Size = SizePropertyEnum.large;
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQueryDesigner",   "Call Query Designer",       TranslationTextType.Label, toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQueryDesigner",   "Call Query Designer",       TranslationTextType.LabelX,  toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQDCommon.sTip",     "Open the selected data source in Query Designer.", TranslationTextType.ToolTip, toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQueryDesigner",   "Call Query Designer",       TranslationTextType.Screentip,  toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchQDCommon.sTip",     "Open the selected data source in Query Designer.", TranslationTextType.Supertip, toolsButton);
             toolsButton.KeyTip = "LQ";
-            toolsButton.Image = GetImage("launch_all_query_designer", CoSharedImageList.ImageSizesEnum.Size32);
+            toolsButton.Image = GetImage("launch_all_query_designer", CoSharedImageList.ImageSizesEnum.Image32x32);
             toolsButton.Enabled = true;
             toolsButton.Tag = -1;
 
@@ -615,12 +614,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         protected virtual void FillViewGroup(IRibbonGroupControl iGroup) {
             IRibbonButtonControl toolsButton = _ribbonFactory.CreateButton(GROUP_TOOLS_SMART_COPY);
 
-            toolsButton.Size = SizePropertyEnum.Normal;
+            toolsButton.Size = SizePropertyEnum.normal;
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportDPToClipboard",   "Smart Copy",                       TranslationTextType.Label, toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportDPToClipboard",   "Smart Copy",                       TranslationTextType.LabelX,  toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportDPToClipboard.sTip", "Copy data source to clipboard.", TranslationTextType.ToolTip, toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportDPToClipboard",   "Smart Copy",                       TranslationTextType.Screentip,  toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExportDPToClipboard.sTip", "Copy data source to clipboard.", TranslationTextType.Supertip, toolsButton);
             toolsButton.KeyTip = "SC";
-            toolsButton.Image = GetImage("smart_copy", CoSharedImageList.ImageSizesEnum.Size16);
+            toolsButton.Image = GetImage("smart_copy", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.command.fillClipboard", new RibbonEntry(toolsButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -629,10 +628,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             toolsButton = _ribbonFactory.CreateButton(GROUP_TOOLS_SMART_PASTE);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.smartPaste",            "Smart Paste",                      TranslationTextType.Label, toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.smartpaste.table.ttp",  "Smart Paste",                      TranslationTextType.LabelX,  toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.smartpaste.table.sTtp", "Paste data source from clipboard as table.", TranslationTextType.ToolTip, toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.smartpaste.table.ttp",  "Smart Paste",                      TranslationTextType.Screentip,  toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.smartpaste.table.sTtp", "Paste data source from clipboard as table.", TranslationTextType.Supertip, toolsButton);
             toolsButton.KeyTip = "SP";
-            toolsButton.Image = GetImage("smart_paste", CoSharedImageList.ImageSizesEnum.Size16);
+            toolsButton.Image = GetImage("smart_paste", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             // Smart Paste is the one button in this group that never has its Size set.
             AddControlToDictionary(CoSharedConstants.COMMAND_SMART_PASTE_TABLE, new RibbonEntry(toolsButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
@@ -641,12 +640,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             toolsButton = _ribbonFactory.CreateButton(GROUP_TOOLS_SAVE_QUERY_VIEW);
 
-            toolsButton.Size = SizePropertyEnum.Normal;
+            toolsButton.Size = SizePropertyEnum.normal;
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.saveView",             "Save View",                     TranslationTextType.Label, toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.saveView",             "Save View",                     TranslationTextType.LabelX,  toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.saveView.sTip",          "Save data source as view",     TranslationTextType.ToolTip, toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.saveView",             "Save View",                     TranslationTextType.Screentip,  toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.saveView.sTip",          "Save data source as view",     TranslationTextType.Supertip, toolsButton);
             toolsButton.KeyTip = "SV";
-            toolsButton.Image = GetImage("save_view", CoSharedImageList.ImageSizesEnum.Size16);
+            toolsButton.Image = GetImage("save_view", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.saveView", new RibbonEntry(toolsButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -661,7 +660,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonGroupControl combineGroup = _ribbonFactory.CreateGroup(GROUP_COMBINE);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.Combine", "Build", TranslationTextType.Label, combineGroup);
-            combineGroup.Image = GetImage("combine", CoSharedImageList.ImageSizesEnum.Size32);
+            combineGroup.Image = GetImage("combine", CoSharedImageList.ImageSizesEnum.Image32x32);
             combineGroup.AutoScale = true;
 
             combineGroup.AddControl(CreateCombineMenu());
@@ -679,7 +678,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonGroupControl viewGroup = _ribbonFactory.CreateGroup(GROUP_VIEW);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.rbn.View", "View", TranslationTextType.Label, viewGroup);
-            viewGroup.Image = GetImage("smart_copy", CoSharedImageList.ImageSizesEnum.Size32);
+            viewGroup.Image = GetImage("smart_copy", CoSharedImageList.ImageSizesEnum.Image32x32);
             viewGroup.AutoScale = true;
 
             // create group controls
@@ -692,18 +691,18 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonGroupControl formatGroup = _ribbonFactory.CreateGroup(GROUP_FORMAT);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.TableFormat.Title", "Format", TranslationTextType.Label, formatGroup);
-            formatGroup.Image = GetImage("conditional_formatting", CoSharedImageList.ImageSizesEnum.Size32);
+            formatGroup.Image = GetImage("conditional_formatting", CoSharedImageList.ImageSizesEnum.Image32x32);
             formatGroup.AutoScale = true;
 
             // Format Command - Dropdown
             IRibbonDynamicMenuControl cmdCondFormatting = _ribbonFactory.CreateDynamicMenu(GROUP_FORMAT_CONDITIONAL_FORMATTING);
 
             cmdCondFormatting.EnablementDependsOnChildren = true;
-            cmdCondFormatting.Size = SizePropertyEnum.Large;
-            cmdCondFormatting.Image = GetImage("conditional_formatting", CoSharedImageList.ImageSizesEnum.Size32);
+            cmdCondFormatting.Size = SizePropertyEnum.large;
+            cmdCondFormatting.Image = GetImage("conditional_formatting", CoSharedImageList.ImageSizesEnum.Image32x32);
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExceptionCommands", "Conditional Formatting", TranslationTextType.Label, cmdCondFormatting);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExceptionCommands", "Conditional Formatting",       TranslationTextType.LabelX,  cmdCondFormatting);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExceptionCommands.sTip", "Define rules for highlighting values using colors and symbols", TranslationTextType.ToolTip, cmdCondFormatting);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExceptionCommands", "Conditional Formatting",       TranslationTextType.Screentip,  cmdCondFormatting);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExceptionCommands.sTip", "Define rules for highlighting values using colors and symbols", TranslationTextType.Supertip, cmdCondFormatting);
             cmdCondFormatting.KeyTip = "O";
 
             // Format Command - Menu New
@@ -745,10 +744,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                 // disappear when all of their children are hidden.
                 cmdFormatNewCells.VisibilityDependsOnChildren = true;
                 mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.InsertNewLines", "New Lines", TranslationTextType.Label, cmdFormatNewCells);
-                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.InsertNewLines", "New Lines",       TranslationTextType.LabelX,  cmdFormatNewCells);
-                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.Insert.sTip", "Insert and delete new rows or new columns.", TranslationTextType.ToolTip, cmdFormatNewCells);
-                cmdFormatNewCells.Image = GetImage("TableDesign_Insert", CoSharedImageList.ImageSizesEnum.Size32);
-                cmdFormatNewCells.Size = SizePropertyEnum.Large;
+                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.InsertNewLines", "New Lines",       TranslationTextType.Screentip,  cmdFormatNewCells);
+                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.Insert.sTip", "Insert and delete new rows or new columns.", TranslationTextType.Supertip, cmdFormatNewCells);
+                cmdFormatNewCells.Image = GetImage("TableDesign_Insert", CoSharedImageList.ImageSizesEnum.Image32x32);
+                cmdFormatNewCells.Size = SizePropertyEnum.large;
                 cmdFormatNewCells.KeyTip = "NL";
 
                 formatGroup.AddControl(cmdFormatNewCells);
@@ -792,11 +791,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
                 cmdFormatFormatCells.EnablementDependsOnChildren = true;
                 cmdFormatFormatCells.VisibilityDependsOnChildren = true;
-                cmdFormatFormatCells.Size = SizePropertyEnum.Large;
-                cmdFormatFormatCells.Image = GetImage("TableDesign_Format", CoSharedImageList.ImageSizesEnum.Size32);
+                cmdFormatFormatCells.Size = SizePropertyEnum.large;
+                cmdFormatFormatCells.Image = GetImage("TableDesign_Format", CoSharedImageList.ImageSizesEnum.Image32x32);
                 mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.FormatCells", "Format Cells", TranslationTextType.Label, cmdFormatFormatCells);
-                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.FormatCells", "Format Cells", TranslationTextType.LabelX, cmdFormatFormatCells);
-                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.FormatCells.sTip", "Format new or existing cells.", TranslationTextType.ToolTip, cmdFormatFormatCells);
+                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.FormatCells", "Format Cells", TranslationTextType.Screentip, cmdFormatFormatCells);
+                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.TableDesign.FormatCells.sTip", "Format new or existing cells.", TranslationTextType.Supertip, cmdFormatFormatCells);
                 cmdFormatFormatCells.KeyTip = "FC";
 
                 formatGroup.AddControl(cmdFormatFormatCells);
@@ -838,19 +837,19 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonDynamicMenuControl crosstabCommand = _ribbonFactory.CreateDynamicMenu(GROUP_FORMAT_CROSSTAB);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.crosstab", "Crosstab", TranslationTextType.Label, crosstabCommand);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.crosstab", "Crosstab", TranslationTextType.LabelX, crosstabCommand);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.crosstab.sTip", "Define display options for the crosstab (for example default formats and repeated members).", TranslationTextType.ToolTip, crosstabCommand);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.crosstab", "Crosstab", TranslationTextType.Screentip, crosstabCommand);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.crosstab.sTip", "Define display options for the crosstab (for example default formats and repeated members).", TranslationTextType.Supertip, crosstabCommand);
             crosstabCommand.EnablementDependsOnChildren = true;
             // The image comes straight from CoSharedImageList by enum, not through GetImage by
             // name.
-            crosstabCommand.Image = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.RibbonCrosstabOptions, CoSharedImageList.ImageSizesEnum.Size16);
+            crosstabCommand.Image = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.Crosstab_properties, CoSharedImageList.ImageSizesEnum.Image16x16);
             crosstabCommand.KeyTip = "CR";
 
             // Format Command - Crosstab Main Options Checkbox- Apply Number Formats
             IRibbonCheckBoxControl checkboxNumformat1 = _ribbonFactory.CreateCheckBox(GROUP_FORMAT_CROSSTAB_APPLY_DEFAULT_FORMAT);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("chk.ApplyNumberFormats", "Apply Number Formats", TranslationTextType.Label, checkboxNumformat1);
-            mCustomUiLanguageUpdateService.AddTranslationKey("chk.ApplyNumberFormats", "Apply Number Formats", TranslationTextType.LabelX, checkboxNumformat1);
+            mCustomUiLanguageUpdateService.AddTranslationKey("chk.ApplyNumberFormats", "Apply Number Formats", TranslationTextType.Screentip, checkboxNumformat1);
             // The configuration only sets the starting visibility. The entry's Visible flag lets
             // the command change it later.
             checkboxNumformat1.Visible = NumberFormatConfiguration.Instance.ShowApplyNumberFormatsToggleButton.Value;
@@ -863,7 +862,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             checkboxNumformat1 = _ribbonFactory.CreateCheckBox(GROUP_FORMAT_CROSSTAB_APPLY_DEFAULT_FORMAT_1);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("chk.ApplyFormatting", "Apply Default Formats", TranslationTextType.Label, checkboxNumformat1);
-            mCustomUiLanguageUpdateService.AddTranslationKey("chk.ApplyFormatting", "Apply Default Formats", TranslationTextType.LabelX, checkboxNumformat1);
+            mCustomUiLanguageUpdateService.AddTranslationKey("chk.ApplyFormatting", "Apply Default Formats", TranslationTextType.Screentip, checkboxNumformat1);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.command.applyDefaultFormats", new RibbonEntry(checkboxNumformat1, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.ToggleState));
 
@@ -873,7 +872,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             checkboxNumformat1 = _ribbonFactory.CreateCheckBox(GROUP_FORMAT_CROSSTAB_DISPLAY_SYMBOLS);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("chk.HierarchyDisplayType", "Display Symbols for Parent Members", TranslationTextType.Label, checkboxNumformat1);
-            mCustomUiLanguageUpdateService.AddTranslationKey("chk.HierarchyDisplayType", "Display Symbols for Parent Members", TranslationTextType.LabelX, checkboxNumformat1);
+            mCustomUiLanguageUpdateService.AddTranslationKey("chk.HierarchyDisplayType", "Display Symbols for Parent Members", TranslationTextType.Screentip, checkboxNumformat1);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.command.displaySymbolsForParents", new RibbonEntry(checkboxNumformat1, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.ToggleState));
 
@@ -883,7 +882,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             checkboxNumformat1 = _ribbonFactory.CreateCheckBox(GROUP_FORMAT_CROSSTAB_OPTIMUM_CELL_SIZE);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("chk.Autofit", "Optimum Cell Width/Height", TranslationTextType.Label, checkboxNumformat1);
-            mCustomUiLanguageUpdateService.AddTranslationKey("chk.Autofit", "Optimum Cell Width/Height", TranslationTextType.LabelX, checkboxNumformat1);
+            mCustomUiLanguageUpdateService.AddTranslationKey("chk.Autofit", "Optimum Cell Width/Height", TranslationTextType.Screentip, checkboxNumformat1);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.command.applyOptimumCellWidthAndHeight", new RibbonEntry(checkboxNumformat1, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.ToggleState));
 
@@ -893,7 +892,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             checkboxNumformat1 = _ribbonFactory.CreateCheckBox(GROUP_FORMAT_CROSSTAB_REPEAT_MEMBERS);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("chk.RepeatHeaderText", "Repeat Members", TranslationTextType.Label, checkboxNumformat1);
-            mCustomUiLanguageUpdateService.AddTranslationKey("chk.RepeatHeaderText", "Repeat Members", TranslationTextType.LabelX, checkboxNumformat1);
+            mCustomUiLanguageUpdateService.AddTranslationKey("chk.RepeatHeaderText", "Repeat Members", TranslationTextType.Screentip, checkboxNumformat1);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.command.repeatMembers", new RibbonEntry(checkboxNumformat1, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.ToggleState));
 
@@ -903,7 +902,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             checkboxNumformat1 = _ribbonFactory.CreateCheckBox(GROUP_FORMAT_CROSSTAB_REPEAT_TITLES);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("chk.RepeatTitleText", "Repeat Titles", TranslationTextType.Label, checkboxNumformat1);
-            mCustomUiLanguageUpdateService.AddTranslationKey("chk.RepeatTitleText", "Repeat Titles", TranslationTextType.LabelX, checkboxNumformat1);
+            mCustomUiLanguageUpdateService.AddTranslationKey("chk.RepeatTitleText", "Repeat Titles", TranslationTextType.Screentip, checkboxNumformat1);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.excel.command.repeatTitles", new RibbonEntry(checkboxNumformat1, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.ToggleState));
 
@@ -921,16 +920,16 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             stylesDropdown.KeyTip = "ST";
             mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.styles",    "Styles", TranslationTextType.Label, stylesDropdown);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.styles",    "Styles",       TranslationTextType.LabelX,  stylesDropdown);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.styles.sTip", "Manage crosstab styles", TranslationTextType.ToolTip, stylesDropdown);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.styles",    "Styles",       TranslationTextType.Screentip,  stylesDropdown);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.rbn.styles.sTip", "Manage crosstab styles", TranslationTextType.Supertip, stylesDropdown);
             stylesDropdown.EnablementDependsOnChildren = true;
-            stylesDropdown.Image = GetImage("styles", CoSharedImageList.ImageSizesEnum.Size16);
+            stylesDropdown.Image = GetImage("styles", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             // Styles Button - Save Style Set To Excel
             IRibbonButtonControl stylesButton = _ribbonFactory.CreateButton(GROUP_FORMAT_STYLES_SAVE);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.saveStyleSet",    "Save Style Set...", TranslationTextType.Label, stylesButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.saveStyleSet",    "Save Style Set...",       TranslationTextType.LabelX,  stylesButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.saveStyleSet",    "Save Style Set...",       TranslationTextType.Screentip,  stylesButton);
             stylesButton.Enabled = true;
 
             AddControlToDictionary(CoSharedConstants.SaveStyleSetFromWorkbook, new RibbonEntry(stylesButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text));
@@ -941,7 +940,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             stylesButton = _ribbonFactory.CreateButton(GROUP_FORMAT_STYLES_APPLY);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.applyStyleSet",    "Apply Style Set...", TranslationTextType.Label, stylesButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.applyStyleSet",    "Apply Style Set...",       TranslationTextType.LabelX,  stylesButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.applyStyleSet",    "Apply Style Set...",       TranslationTextType.Screentip,  stylesButton);
             stylesButton.Enabled = true;
 
             AddControlToDictionary(CoSharedConstants.ApplyStyleSet, new RibbonEntry(stylesButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text));
@@ -952,7 +951,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             stylesButton = _ribbonFactory.CreateButton(GROUP_FORMAT_STYLES_EXPORT);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.expStyleSet",    "Export Style Set...", TranslationTextType.Label, stylesButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.expStyleSet",    "Export Style Set...",       TranslationTextType.LabelX,  stylesButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.expStyleSet",    "Export Style Set...",       TranslationTextType.Screentip,  stylesButton);
             stylesButton.Enabled = true;
 
             AddControlToDictionary(CoSharedConstants.ExportStyles, new RibbonEntry(stylesButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text));
@@ -963,7 +962,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             stylesButton = _ribbonFactory.CreateButton(GROUP_FORMAT_STYLES_IMPORT);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.impStyleSet",    "Import Style Set...", TranslationTextType.Label, stylesButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.impStyleSet",    "Import Style Set...",       TranslationTextType.LabelX,  stylesButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.impStyleSet",    "Import Style Set...",       TranslationTextType.Screentip,  stylesButton);
             stylesButton.Enabled = true;
 
             AddControlToDictionary(CoSharedConstants.ImportStyles, new RibbonEntry(stylesButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text));
@@ -974,7 +973,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             stylesButton = _ribbonFactory.CreateButton(GROUP_FORMAT_STYLES_DELETE);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.styles.delete",    "Delete User Style Set", TranslationTextType.Label, stylesButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.styles.delete",    "Delete User Style Set",       TranslationTextType.LabelX,  stylesButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("lbl.xl.styles.delete",    "Delete User Style Set",       TranslationTextType.Screentip,  stylesButton);
             stylesButton.Enabled = true;
 
             AddControlToDictionary(CoSharedConstants.DeleteStyleSet, new RibbonEntry(stylesButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Text));
@@ -988,21 +987,21 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonGroupControl group = _ribbonFactory.CreateGroup(GROUP_COMMENTS);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.grp.lbl", "Comments", TranslationTextType.Label, group);
-            group.Image = GetImage("plan_save", CoSharedImageList.ImageSizesEnum.Size32);
+            group.Image = GetImage("plan_save", CoSharedImageList.ImageSizesEnum.Image32x32);
             group.AutoScale = true;
 
             // The Save Comments button is created only when some document storage is configured.
             // With NONE, COMMAND_SAVE_COMMENTS has no ribbon entry.
-            if (DocumentConfiguration.Instance.PreferredDocumentStorage.Value != DocumentStorageType.NONE) {
+            if (DocumentConfiguration.Instance.PreferredDocumentStorage.Value != (int)dramevel.ip.bi.pioneer.common.commands.CommentStorage.None) {
                 // Save Comments
                 IRibbonButtonControl saveCommentsButton = _ribbonFactory.CreateButton(GROUP_COMMENTS_SAVE_COMMENTS);
 
                 mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.save", "Save Comments", TranslationTextType.Label, saveCommentsButton);
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.save", "Save Comments", TranslationTextType.LabelX, saveCommentsButton);
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.save.sTip", "Save Comments to Platform", TranslationTextType.ToolTip, saveCommentsButton);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.save", "Save Comments", TranslationTextType.Screentip, saveCommentsButton);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.save.sTip", "Save Comments to Platform", TranslationTextType.Supertip, saveCommentsButton);
                 saveCommentsButton.KeyTip = "CS";
-                saveCommentsButton.Size = SizePropertyEnum.Large;
-                saveCommentsButton.Image = GetImage("save_comments", CoSharedImageList.ImageSizesEnum.Size32);
+                saveCommentsButton.Size = SizePropertyEnum.large;
+                saveCommentsButton.Image = GetImage("save_comments", CoSharedImageList.ImageSizesEnum.Image32x32);
 
                 AddControlToDictionary(CoSharedConstants.COMMAND_SAVE_COMMENTS, new RibbonEntry(saveCommentsButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
@@ -1013,12 +1012,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonButtonControl editCommentButton = _ribbonFactory.CreateButton(GROUP_COMMENTS_EDIT_COMMENT);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.edit",    "Create/Edit Comment", TranslationTextType.Label, editCommentButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.edit",    "Create/Edit Comment",       TranslationTextType.LabelX,  editCommentButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.edit.sTip", "Create/Edit Comment", TranslationTextType.ToolTip, editCommentButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.edit",    "Create/Edit Comment",       TranslationTextType.Screentip,  editCommentButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.edit.sTip", "Create/Edit Comment", TranslationTextType.Supertip, editCommentButton);
             // Save, Edit, Delete and Show/Hide Comment all use the key tip "CS".
             editCommentButton.KeyTip = "CS";
-            editCommentButton.Size = SizePropertyEnum.Normal;
-            editCommentButton.Image = GetImage("Edit_Comment", CoSharedImageList.ImageSizesEnum.Size16);
+            editCommentButton.Size = SizePropertyEnum.normal;
+            editCommentButton.Image = GetImage("Edit_Comment", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             AddControlToDictionary(CoSharedConstants.COMMAND_EDIT_COMMENT, new RibbonEntry(editCommentButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
@@ -1028,11 +1027,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonButtonControl deleteCommentButton = _ribbonFactory.CreateButton(GROUP_COMMENTS_DELETE_COMMENT);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.delete",    "Delete Comment", TranslationTextType.Label, deleteCommentButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.delete",    "Delete Comment",       TranslationTextType.LabelX,  deleteCommentButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.delete.sTip", "Delete Comment", TranslationTextType.ToolTip, deleteCommentButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.delete",    "Delete Comment",       TranslationTextType.Screentip,  deleteCommentButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.delete.sTip", "Delete Comment", TranslationTextType.Supertip, deleteCommentButton);
             deleteCommentButton.KeyTip = "CS";
-            deleteCommentButton.Size = SizePropertyEnum.Normal;
-            deleteCommentButton.Image = GetImage("Delete_Comment", CoSharedImageList.ImageSizesEnum.Size16);
+            deleteCommentButton.Size = SizePropertyEnum.normal;
+            deleteCommentButton.Image = GetImage("Delete_Comment", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             AddControlToDictionary(CoSharedConstants.COMMAND_DELETE_COMMENT, new RibbonEntry(deleteCommentButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
@@ -1042,11 +1041,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonButtonControl showhideCommentButton = _ribbonFactory.CreateButton(GROUP_COMMENTS_SHOWHIDE_COMMENT);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.showhide",    "Show/Hide Comment", TranslationTextType.Label, showhideCommentButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.showhide",    "Show/Hide Comment",       TranslationTextType.LabelX,  showhideCommentButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.showhide.sTip", "Show/Hide Comment", TranslationTextType.ToolTip, showhideCommentButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.showhide",    "Show/Hide Comment",       TranslationTextType.Screentip,  showhideCommentButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.cmts.showhide.sTip", "Show/Hide Comment", TranslationTextType.Supertip, showhideCommentButton);
             showhideCommentButton.KeyTip = "CS";
-            showhideCommentButton.Size = SizePropertyEnum.Normal;
-            showhideCommentButton.Image = GetImage("Showhide_Comment", CoSharedImageList.ImageSizesEnum.Size16);
+            showhideCommentButton.Size = SizePropertyEnum.normal;
+            showhideCommentButton.Image = GetImage("Showhide_Comment", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             AddControlToDictionary(CoSharedConstants.COMMAND_SHOWHIDE_COMMENT, new RibbonEntry(showhideCommentButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
@@ -1059,7 +1058,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonGroupControl group = _ribbonFactory.CreateGroup(GROUP_PLANNING);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.planning.grp.lbl", "Planning", TranslationTextType.Label, group);
-            group.Image = GetImage("plan_save", CoSharedImageList.ImageSizesEnum.Size32);
+            group.Image = GetImage("plan_save", CoSharedImageList.ImageSizesEnum.Image32x32);
             group.AutoScale = true;
 
             // The whole planning group is registered with the Visible flag, so the
@@ -1070,11 +1069,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonButtonControl btnSaveButton = _ribbonFactory.CreateButton(GROUP_PLANNING_SAVE);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.save.lbl",    "Save", TranslationTextType.Label, btnSaveButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.save.lbl",    "Save",       TranslationTextType.LabelX,  btnSaveButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.save.sTip",     "Save Plan Values to Data Cube",    TranslationTextType.ToolTip, btnSaveButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.save.lbl",    "Save",       TranslationTextType.Screentip,  btnSaveButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.save.sTip",     "Save Plan Values to Data Cube",    TranslationTextType.Supertip, btnSaveButton);
             btnSaveButton.KeyTip = "PS";
-            btnSaveButton.Size = SizePropertyEnum.Large;
-            btnSaveButton.Image = GetImage("plan_save", CoSharedImageList.ImageSizesEnum.Size32);
+            btnSaveButton.Size = SizePropertyEnum.large;
+            btnSaveButton.Image = GetImage("plan_save", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.savePlanValues", new RibbonEntry(btnSaveButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -1084,11 +1083,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             var btnTransferButton = _ribbonFactory.CreateButton(GROUP_PLANNING_RECALC);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.transfer.lbl",    "Recalculate", TranslationTextType.Label, btnTransferButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.transfer.lbl",    "Recalculate",       TranslationTextType.LabelX,  btnTransferButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.transfer.sTip", "Recalculate Plan Values", TranslationTextType.ToolTip, btnTransferButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.transfer.lbl",    "Recalculate",       TranslationTextType.Screentip,  btnTransferButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.transfer.sTip", "Recalculate Plan Values", TranslationTextType.Supertip, btnTransferButton);
             btnTransferButton.KeyTip = "PR";
-            btnTransferButton.Size = SizePropertyEnum.Large;
-            btnTransferButton.Image = GetImage("plan_transfer", CoSharedImageList.ImageSizesEnum.Size32);
+            btnTransferButton.Size = SizePropertyEnum.large;
+            btnTransferButton.Image = GetImage("plan_transfer", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.transferPlanValues", new RibbonEntry(btnTransferButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -1098,11 +1097,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonToggleButtonControl btnLockButton = _ribbonFactory.CreateToggleButton(GROUP_PLANNING_CELLS_LOCK);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.LockCells", "Lock Cells", TranslationTextType.Label, btnLockButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.LockCells",    "Lock Cells",       TranslationTextType.LabelX,  btnLockButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.LockCells",    "Lock Cells",       TranslationTextType.ToolTip, btnLockButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.LockCells",    "Lock Cells",       TranslationTextType.Screentip,  btnLockButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.LockCells",    "Lock Cells",       TranslationTextType.Supertip, btnLockButton);
             btnLockButton.KeyTip = "PL";
-            btnLockButton.Size = SizePropertyEnum.Large;
-            btnLockButton.Image = GetImage("lock", CoSharedImageList.ImageSizesEnum.Size32);
+            btnLockButton.Size = SizePropertyEnum.large;
+            btnLockButton.Image = GetImage("lock", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             AddControlToDictionary("dramevel.ip.bi.et.excel.cmd.cell_lock", new RibbonEntry(btnLockButton, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
 
@@ -1116,11 +1115,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             btnSaveButton = _ribbonFactory.CreateButton(GROUP_PLANNING_WORKBOOK_DISPLAY);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.display.lbl", "Display", TranslationTextType.Label, btnSaveButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.display.lbl",   "Display",       TranslationTextType.LabelX,  btnSaveButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.display.sTip",     "Switch all queries to display mode",        TranslationTextType.ToolTip, btnSaveButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.display.lbl",   "Display",       TranslationTextType.Screentip,  btnSaveButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.display.sTip",     "Switch all queries to display mode",        TranslationTextType.Supertip, btnSaveButton);
             btnSaveButton.KeyTip = "PD";
-            btnSaveButton.Size = SizePropertyEnum.Normal;
-            btnSaveButton.Image = GetImage("plan_display", CoSharedImageList.ImageSizesEnum.Size16);
+            btnSaveButton.Size = SizePropertyEnum.normal;
+            btnSaveButton.Image = GetImage("plan_display", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.setPlanningDisplayMode", new RibbonEntry(btnSaveButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -1130,11 +1129,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             btnTransferButton = _ribbonFactory.CreateButton(GROUP_PLANNING_WORKBOOK_CHANGE);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.change.lbl", "Change", TranslationTextType.Label, btnTransferButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.change.lbl",    "Change",       TranslationTextType.LabelX,  btnTransferButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.change.sTip", "Switch all queries to change mode",       TranslationTextType.ToolTip, btnTransferButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.change.lbl",    "Change",       TranslationTextType.Screentip,  btnTransferButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.change.sTip", "Switch all queries to change mode",       TranslationTextType.Supertip, btnTransferButton);
             btnTransferButton.KeyTip = "PC";
-            btnTransferButton.Size = SizePropertyEnum.Normal;
-            btnTransferButton.Image = GetImage("plan_change", CoSharedImageList.ImageSizesEnum.Size16);
+            btnTransferButton.Size = SizePropertyEnum.normal;
+            btnTransferButton.Image = GetImage("plan_change", CoSharedImageList.ImageSizesEnum.Image16x16);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.setPlanningChangeMode", new RibbonEntry(btnTransferButton, RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -1156,11 +1155,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             controlsContainer.Visible = true;
             controlsContainer.EnablementDependsOnChildren = true;
-            controlsContainer.Size = SizePropertyEnum.Large;
-            controlsContainer.Image = GetImage("change_workstatus", CoSharedImageList.ImageSizesEnum.Size32);
+            controlsContainer.Size = SizePropertyEnum.large;
+            controlsContainer.Image = GetImage("change_workstatus", CoSharedImageList.ImageSizesEnum.Image32x32);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.wschange.lbl", "Work Status",         TranslationTextType.Label, controlsContainer);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.wschange.scTip", "Change Work Status", TranslationTextType.LabelX, controlsContainer);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.wschange.sTip", "Change the work status of the data source respectively selected cells", TranslationTextType.ToolTip, controlsContainer);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.wschange.scTip", "Change Work Status", TranslationTextType.Screentip, controlsContainer);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.wschange.sTip", "Change the work status of the data source respectively selected cells", TranslationTextType.Supertip, controlsContainer);
             controlsContainer.KeyTip = "PW";
             // The menu content is rebuilt each time it drops down, so the status list reflects the
             // current selection.
@@ -1184,8 +1183,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             var wsDescendentsCmdContainer = _ribbonFactory.CreateCheckBox(GROUP_PLANNING_WORKSTATUS_INCL_DESCENDENTS);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("chk.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationTextType.Label, wsDescendentsCmdContainer);
-            mCustomUiLanguageUpdateService.AddTranslationKey("chk.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationTextType.LabelX, wsDescendentsCmdContainer);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationTextType.ToolTip, wsDescendentsCmdContainer);
+            mCustomUiLanguageUpdateService.AddTranslationKey("chk.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationTextType.Screentip, wsDescendentsCmdContainer);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.WsDescendants", "Include All Descendants", TranslationTextType.Supertip, wsDescendentsCmdContainer);
             wsDescendentsCmdContainer.Visible = true;
             // Starts disabled. The IncludeDescendants command enables it and sets its checked
             // state through ToggleState.
@@ -1198,8 +1197,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             var wsHierarchyCommand = _ribbonFactory.CreateButton(GROUP_PLANNING_WORKSTATUS_SET_HIERARCHY);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationTextType.Label, wsHierarchyCommand);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationTextType.LabelX, wsHierarchyCommand);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationTextType.ToolTip, wsHierarchyCommand);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationTextType.Screentip, wsHierarchyCommand);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.plan.WsInfo.SetHierarchy", "Set WorkStatus Hierarchy", TranslationTextType.Supertip, wsHierarchyCommand);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.SetHierarchy", new RibbonEntry(wsHierarchyCommand, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
@@ -1212,8 +1211,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             var wsInfoCommand = _ribbonFactory.CreateButton(GROUP_PLANNING_WORKSTATUS_DETAILS);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.WsInfo.lbl",    "Work Status Criteria", TranslationTextType.Label, wsInfoCommand);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.WsInfo.lbl",    "Work Status Criteria",       TranslationTextType.LabelX,  wsInfoCommand);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.WsInfo.lbl",    "Work Status Criteria",       TranslationTextType.ToolTip, wsInfoCommand);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.WsInfo.lbl",    "Work Status Criteria",       TranslationTextType.Screentip,  wsInfoCommand);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.WsInfo.lbl",    "Work Status Criteria",       TranslationTextType.Supertip, wsInfoCommand);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.OpenWorkStatusInfoDialog", new RibbonEntry(wsInfoCommand, RibbonEntry.UpdatePropertyFlags.Enabled |RibbonEntry.UpdatePropertyFlags.Visible));
 
@@ -1225,11 +1224,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             var backPlanningMenu = _ribbonFactory.CreateDynamicMenu(GROUP_PLANNING_BACK);
 
             backPlanningMenu.EnablementDependsOnChildren = true;
-            backPlanningMenu.Size = SizePropertyEnum.Normal;
-            backPlanningMenu.Image = GetImage("plan_back", CoSharedImageList.ImageSizesEnum.Size16);
+            backPlanningMenu.Size = SizePropertyEnum.normal;
+            backPlanningMenu.Image = GetImage("plan_back", CoSharedImageList.ImageSizesEnum.Image16x16);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.back.lbl",    "Back", TranslationTextType.Label, backPlanningMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.back.lbl",    "Back",       TranslationTextType.LabelX,  backPlanningMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.back.sTip",     "Revert edited cells",    TranslationTextType.ToolTip, backPlanningMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.plan.back.lbl",    "Back",       TranslationTextType.Screentip,  backPlanningMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.plan.back.sTip",     "Revert edited cells",    TranslationTextType.Supertip, backPlanningMenu);
             backPlanningMenu.KeyTip = "PB";
 
             // Back to the last save point
@@ -1261,16 +1260,16 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonGroupControl controls = _ribbonFactory.CreateGroup(GROUP_HELP);
 
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.Help.grp.lbl", "Help", TranslationTextType.Label, controls);
-            controls.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.Size32);
+            controls.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             IRibbonButtonControl toolsButton = _ribbonFactory.CreateButton(GROUP_HELP_ONLINE_HELP);
 
-            toolsButton.Size = SizePropertyEnum.Large;
+            toolsButton.Size = SizePropertyEnum.large;
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.LaunchOnlineHelp",   "Help", TranslationTextType.Label, toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchOnlineHelp",       "Help",       TranslationTextType.LabelX,  toolsButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.LaunchOnlineHelp.sTip", "Get help on how to use analysis.", TranslationTextType.ToolTip, toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchOnlineHelp",       "Help",       TranslationTextType.Screentip,  toolsButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.LaunchOnlineHelp.sTip", "Get help on how to use analysis.", TranslationTextType.Supertip, toolsButton);
             toolsButton.KeyTip = "H";
-            toolsButton.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.Size32);
+            toolsButton.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.Image32x32);
             toolsButton.Enabled = true;
 
             AddControlToDictionary(commandName, new RibbonEntry(toolsButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
@@ -1286,16 +1285,16 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // options, and a separate Pause Refresh toggle sits next to it.
             IRibbonGroupControl group = _ribbonFactory.CreateGroup(GROUP_TASK_PANE);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.grp.lbl", "Design Panel", TranslationTextType.Label, group);
-            group.Image = GetImage("displaytask_panel", CoSharedImageList.ImageSizesEnum.Size32);
+            group.Image = GetImage("displaytask_panel", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             IRibbonToggleButtonControl taskPaneToggleButton = _ribbonFactory.CreateToggleButton(GROUP_TASK_PANE_DISPLAY_MAIN);
 
-            taskPaneToggleButton.Size = SizePropertyEnum.Large;
+            taskPaneToggleButton.Size = SizePropertyEnum.large;
             taskPaneToggleButton.Enabled = true;
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.lbl", "Display", TranslationTextType.Label, taskPaneToggleButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.scTip", "Display Design Panel", TranslationTextType.LabelX, taskPaneToggleButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.sTip", "Show / hide Design Panel",                  TranslationTextType.ToolTip, taskPaneToggleButton);
-            taskPaneToggleButton.Image = GetImage("displaytask_panel", CoSharedImageList.ImageSizesEnum.Size32);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.scTip", "Display Design Panel", TranslationTextType.Screentip, taskPaneToggleButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.sTip", "Show / hide Design Panel",                  TranslationTextType.Supertip, taskPaneToggleButton);
+            taskPaneToggleButton.Image = GetImage("displaytask_panel", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             // ShowTaskpane is bound both to the split button's main toggle and to the "Display
             // Design Panel" item below. Both follow the same pressed state.
@@ -1303,18 +1302,18 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             IRibbonSplitButtonControl taskPaneDisplay = _ribbonFactory.CreateSplitButton(GROUP_TASK_PANE_DISPLAY, taskPaneToggleButton);
 
-            taskPaneDisplay.Size = SizePropertyEnum.Large;
+            taskPaneDisplay.Size = SizePropertyEnum.large;
             taskPaneDisplay.KeyTip = "DP";
             group.AddControl(taskPaneDisplay);
 
             // Split Button button: Display Design Panel
             IRibbonToggleButtonControl taskPaneDisplayButton = _ribbonFactory.CreateToggleButton(GROUP_TASK_PANE_DISPLAY_BTN);
 
-            taskPaneDisplayButton.Size = SizePropertyEnum.Large;
+            taskPaneDisplayButton.Size = SizePropertyEnum.large;
             taskPaneDisplayButton.Enabled = true;
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.scTip", "Display Design Panel", TranslationTextType.Label, taskPaneDisplayButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.scTip", "Display Design Panel", TranslationTextType.LabelX, taskPaneDisplayButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.sTip", "Show / hide Design Panel",                  TranslationTextType.ToolTip, taskPaneDisplayButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.scTip", "Display Design Panel", TranslationTextType.Screentip, taskPaneDisplayButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tskpnl.dsp.sTip", "Show / hide Design Panel",                  TranslationTextType.Supertip, taskPaneDisplayButton);
 
             AddControlToDictionary(CoSharedConstants.ShowTaskpane, new RibbonEntry(taskPaneDisplayButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
 
@@ -1331,9 +1330,9 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // Split Button button: Show Properties
             taskPaneShowPropButton = _ribbonFactory.CreateToggleButton(GROUP_TASK_PANE_DISPLAY_PROPERTY_VIEW);
 
-            taskPaneShowPropButton.Size = SizePropertyEnum.Large;
+            taskPaneShowPropButton.Size = SizePropertyEnum.large;
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.NavShowProperties", "Show Property View", TranslationTextType.Label, taskPaneShowPropButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.NavShowProperties", "Show Property View", TranslationTextType.LabelX, taskPaneShowPropButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.NavShowProperties", "Show Property View", TranslationTextType.Screentip, taskPaneShowPropButton);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.controls.command.NavShowProperties", new RibbonEntry(taskPaneShowPropButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
 
@@ -1341,9 +1340,9 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             taskPaneShowPropButton = _ribbonFactory.CreateToggleButton(GROUP_TASK_PANE_DISPLAY_TECHNICAL_NAME);
 
-            taskPaneShowPropButton.Size = SizePropertyEnum.Large;
+            taskPaneShowPropButton.Size = SizePropertyEnum.large;
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.NavShowTechnialNames", "Show Technical Names", TranslationTextType.Label, taskPaneShowPropButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.NavShowTechnialNames", "Show Technical Names", TranslationTextType.LabelX, taskPaneShowPropButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.NavShowTechnialNames", "Show Technical Names", TranslationTextType.Screentip, taskPaneShowPropButton);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.controls.command.NavShowTechnicalNames", new RibbonEntry(taskPaneShowPropButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
 
@@ -1351,9 +1350,9 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             taskPaneShowPropButton = _ribbonFactory.CreateToggleButton(GROUP_TASK_PANE_DISPLAY_GROUPED_DIMENSIONS);
 
-            taskPaneShowPropButton.Size = SizePropertyEnum.Large;
+            taskPaneShowPropButton.Size = SizePropertyEnum.large;
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.NavShowGroupedDimensions", "Show Dimension Grouping", TranslationTextType.Label, taskPaneShowPropButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.NavShowGroupedDimensions", "Show Dimension Grouping", TranslationTextType.LabelX, taskPaneShowPropButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.NavShowGroupedDimensions", "Show Dimension Grouping", TranslationTextType.Screentip, taskPaneShowPropButton);
 
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.controls.command.NavShowGroupedDimensions", new RibbonEntry(taskPaneShowPropButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
@@ -1362,12 +1361,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             IRibbonToggleButtonControl taskPanePauseRefreshButton = _ribbonFactory.CreateToggleButton(GROUP_TASK_PANE_PAUSE_REFRESH);
 
-            taskPanePauseRefreshButton.Size = SizePropertyEnum.Large;
+            taskPanePauseRefreshButton.Size = SizePropertyEnum.large;
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.PauseAutorefresh", "Pause Refresh", TranslationTextType.Label, taskPanePauseRefreshButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.PauseAutorefresh", "Pause Refresh", TranslationTextType.LabelX, taskPanePauseRefreshButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.PauseAutorefresh.sTip", "Activate / deactivate automatic refresh after each navigation step in Design Panel",                  TranslationTextType.ToolTip, taskPanePauseRefreshButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.PauseAutorefresh", "Pause Refresh", TranslationTextType.Screentip, taskPanePauseRefreshButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.PauseAutorefresh.sTip", "Activate / deactivate automatic refresh after each navigation step in Design Panel",                  TranslationTextType.Supertip, taskPanePauseRefreshButton);
             taskPanePauseRefreshButton.KeyTip = "PA";
-            taskPanePauseRefreshButton.Image = GetImage("pause_auto_refresh", CoSharedImageList.ImageSizesEnum.Size32);
+            taskPanePauseRefreshButton.Image = GetImage("pause_auto_refresh", CoSharedImageList.ImageSizesEnum.Image32x32);
             taskPanePauseRefreshButton.Enabled = true;
 
             // Text is among its update flags, so the command can change the label as the pause
@@ -1386,12 +1385,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         private IRibbonMenuControl CreateCombineMenu() {
             IRibbonMenuControl combineMenu = _ribbonFactory.CreateMenu(GROUP_COMBINE_COMBINE);
 
-            combineMenu.Size = SizePropertyEnum.Large;
+            combineMenu.Size = SizePropertyEnum.large;
             combineMenu.EnablementDependsOnChildren = true;
-            combineMenu.Image = GetImage("combine", CoSharedImageList.ImageSizesEnum.Size32);
+            combineMenu.Image = GetImage("combine", CoSharedImageList.ImageSizesEnum.Image32x32);
             mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.bt.Combine",   "Combine",                                                                                                         TranslationTextType.Label, combineMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.bt.Combine",   "Combine",                                                                                                         TranslationTextType.LabelX,  combineMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.bt.Combine.sTip", "Combine",                                                                                         TranslationTextType.ToolTip, combineMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.bt.Combine",   "Combine",                                                                                                         TranslationTextType.Screentip,  combineMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mnh.xl.bt.Combine.sTip", "Combine",                                                                                         TranslationTextType.Supertip, combineMenu);
             combineMenu.KeyTip = "CO";
 
             // Button Sharing

@@ -81,8 +81,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
       if (tabAo == null)
       {
-        // afterEqual "TabInfo" places the Analysis tab after the Info tab.
-        tabAo = mFactory.CreateTab("AoTab", new InsertPosition(InsertPosition.InsertPositionEnum.afterEqual, "TabInfo"));
+        // InsertAfterMso "TabInfo" places the Analysis tab after the built-in Info tab.
+        tabAo = mFactory.CreateTab("AoTab", new InsertPosition(InsertPosition.InsertPositionEnum.InsertAfterMso, "TabInfo"));
         tabAo.Title = "Analysis";
         tabAo.Label = "Analysis";
         tabAo.Visible = true;
@@ -128,14 +128,14 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
       // The label and menu texts share one default but use separate translation keys, so each can
       // be translated on its own.
       mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.bck.statistics", "Show Workbook Profiling Statistics", TranslationKeyBase.TranslationTextType.Label, buttonWbAnalysis);
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.bck.stat.grp.lb", "Show Workbook Profiling Statistics", TranslationKeyBase.TranslationTextType.Menu, buttonWbAnalysis);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.bck.stat.grp.lb", "Show Workbook Profiling Statistics", TranslationKeyBase.TranslationTextType.Label, buttonWbAnalysis);
       // The same key feeds both the screen tip and the super tip, so the two always show the same
       // translated text.
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.bck.stat.grp.sTip2", "Show BW statistics", TranslationKeyBase.TranslationTextType.ScreenTip, buttonWbAnalysis);
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.bck.stat.grp.sTip2", "Show BW statistics", TranslationKeyBase.TranslationTextType.SuperTip, buttonWbAnalysis);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.bck.stat.grp.sTip2", "Show BW statistics", TranslationKeyBase.TranslationTextType.Screentip, buttonWbAnalysis);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.bck.stat.grp.sTip2", "Show BW statistics", TranslationKeyBase.TranslationTextType.Supertip, buttonWbAnalysis);
 
 
-      buttonWbAnalysis.Image = GetImage("Workbook_Profiling_Statistics", CoSharedImageList.ImageSizesEnum.large);
+      buttonWbAnalysis.Image = GetImage("Workbook_Profiling_Statistics", CoSharedImageList.ImageSizesEnum.Image32x32);
       buttonWbAnalysis.Visible = true;
       // This is only the initial state. The entry registered below carries the Enabled flag so the
       // command state can change it.
@@ -156,17 +156,17 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
       IBackstageButton buttonCustomize = mFactory.CreateButton(GROUP_SETTINGS_SETTINGS);
 
 
-      // The beforeEqual position puts Options ahead of the "CustomizeMode" entry inside the
+      // The InsertBeforeQ position puts Options ahead of the "CustomizeMode" entry inside the
       // customize menu group.
-      buttonCustomize.InsertPosition = new InsertPosition(InsertPosition.InsertPositionEnum.beforeEqual, "x:Backstage.Cof.CustomizeUserInterface.Menu.MenuGroup.CustomizeMode");
+      buttonCustomize.InsertPosition = new InsertPosition(InsertPosition.InsertPositionEnum.InsertBeforeQ, "x:Backstage.Cof.CustomizeUserInterface.Menu.MenuGroup.CustomizeMode");
 
       mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.setting25", "Options", TranslationKeyBase.TranslationTextType.Label, buttonCustomize);
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.lb25", "Options", TranslationKeyBase.TranslationTextType.Menu, buttonCustomize);
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.sTip25", "Change the options for the Analysis plug-in", TranslationKeyBase.TranslationTextType.ScreenTip, buttonCustomize);
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.sTip25", "Change the options for the Analysis plug-in", TranslationKeyBase.TranslationTextType.SuperTip, buttonCustomize);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.lb25", "Options", TranslationKeyBase.TranslationTextType.Label, buttonCustomize);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.sTip25", "Change the options for the Analysis plug-in", TranslationKeyBase.TranslationTextType.Screentip, buttonCustomize);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.sTip25", "Change the options for the Analysis plug-in", TranslationKeyBase.TranslationTextType.Supertip, buttonCustomize);
 
 
-      buttonCustomize.Image = GetImage("Customize_Settings", CoSharedImageList.ImageSizesEnum.large);
+      buttonCustomize.Image = GetImage("Customize_Settings", CoSharedImageList.ImageSizesEnum.Image32x32);
       buttonCustomize.Visible = true;
       buttonCustomize.Enabled = true; //will be updated later
 
@@ -194,10 +194,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
       mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.setting", "Settings", TranslationKeyBase.TranslationTextType.Label, group);
       // The Unknown type is used here for the group's descriptive text.
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.sTip2", "Customize Analysis to meet your needs", TranslationKeyBase.TranslationTextType.Unknown, group);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.sTip2", "Customize Analysis to meet your needs", TranslationKeyBase.TranslationTextType.HelperText, group);
 
 
-      group.InsertPosition = new InsertPosition(InsertPosition.InsertPositionEnum.beforeEqual, "x:Backstage.Cof.CustomizeUserInterface");
+      group.InsertPosition = new InsertPosition(InsertPosition.InsertPositionEnum.InsertBeforeQ, "x:Backstage.Cof.CustomizeUserInterface");
       iColumn.AddGroup(group);
 
 
@@ -205,11 +205,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
 
       mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.setting", "Settings", TranslationKeyBase.TranslationTextType.Label, buttonSetting);
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.lb", "Settings", TranslationKeyBase.TranslationTextType.Menu, buttonSetting);
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.sTip2", "Customize Analysis to meet your needs", TranslationKeyBase.TranslationTextType.ScreenTip, buttonSetting);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.lb", "Settings", TranslationKeyBase.TranslationTextType.Label, buttonSetting);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.set.grp.sTip2", "Customize Analysis to meet your needs", TranslationKeyBase.TranslationTextType.Screentip, buttonSetting);
 
 
-      buttonSetting.Image = GetImage("settings", CoSharedImageList.ImageSizesEnum.large);
+      buttonSetting.Image = GetImage("settings", CoSharedImageList.ImageSizesEnum.Image32x32);
       buttonSetting.Visible = true;
       buttonSetting.Enabled = true; //will be updated later
       buttonSetting.KeyTip = "SE";
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
       group.Visible = true;
 
       mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.help.menu", "Help", TranslationKeyBase.TranslationTextType.Label, group);
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.help.sTip2", "Get Help for the usage of Analysis", TranslationKeyBase.TranslationTextType.Unknown, group);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.help.sTip2", "Get Help for the usage of Analysis", TranslationKeyBase.TranslationTextType.HelperText, group);
 
 
       iSecondColumn.AddGroup(group);
@@ -238,11 +238,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
       mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.help.menu", "Help", TranslationKeyBase.TranslationTextType.Label, buttonHelp);
       // One key serves both the label and the menu text, so they always translate alike.
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.help.menu", "Help", TranslationKeyBase.TranslationTextType.Menu, buttonHelp);
-      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.help.sTip2", "Get Help for the usage of Analysis", TranslationKeyBase.TranslationTextType.ScreenTip, buttonHelp);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.help.menu", "Help", TranslationKeyBase.TranslationTextType.Label, buttonHelp);
+      mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.help.sTip2", "Get Help for the usage of Analysis", TranslationKeyBase.TranslationTextType.Screentip, buttonHelp);
 
 
-      buttonHelp.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.large);
+      buttonHelp.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.Image32x32);
       buttonHelp.Visible = true;
       buttonHelp.Enabled = true; //will be updated later
       buttonHelp.KeyTip = "H";

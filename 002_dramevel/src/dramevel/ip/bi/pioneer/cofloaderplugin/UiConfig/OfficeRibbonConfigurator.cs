@@ -252,25 +252,25 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             var iGroup = _ribbonFactory.CreateGroup(GROUP_DATA_SOURCE);
             // The group image is what the ribbon shows when the group is collapsed to a single
             // button.
-            iGroup.Image = GetImage(CoSharedImageList.CoSharedImageKey.insert_source.ToString(), CoSharedImageList.ImageSizesEnum.normal);
+            iGroup.Image = GetImage(CoSharedImageList.RibbonEnum.Insert_source.ToString(), CoSharedImageList.ImageSizesEnum.Image32x32);
 
-            mCustomUiLanguageUpdateService.AddTranslationKey("grp.xl.rbn.dc.grp.label", "Data Source", TranslationKeyBase.TranslationTextType.Plain, iGroup);
+            mCustomUiLanguageUpdateService.AddTranslationKey("grp.xl.rbn.dc.grp.label", "Data Source", TranslationKeyBase.TranslationTextType.Label, iGroup);
 
 
             var menu = _ribbonFactory.CreateGallery(GROUP_DATA_SOURCE_INSERT_DATASOURCE);
 
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rbn.dc.source.ttp", "Insert Data Source", TranslationKeyBase.TranslationTextType.Plain, menu); 
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rbn.dc.source.ttp", "Insert Data Source", TranslationKeyBase.TranslationTextType.LongText, menu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rbn.dc.source.sTtp", "Insert data from a source system into a crosstab", TranslationKeyBase.TranslationTextType.ToolTip, menu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rbn.dc.source.ttp", "Insert Data Source", TranslationKeyBase.TranslationTextType.Label, menu); 
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rbn.dc.source.ttp", "Insert Data Source", TranslationKeyBase.TranslationTextType.Screentip, menu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rbn.dc.source.sTtp", "Insert data from a source system into a crosstab", TranslationKeyBase.TranslationTextType.Supertip, menu);
 
             // "ID" is the key tip for the gallery itself, separate from the tab's key tip.
             menu.KeyTip = "ID";
-            menu.Size = SizePropertyEnum.Large;
+            menu.Size = SizePropertyEnum.large;
             menu.Columns = 1;
             // The gallery reloads its contents every time it is opened, so its item list always
             // comes from the command's current Values.
             menu.InvalidateContentOnDrop = true;
-            menu.Image = GetImage(CoSharedImageList.CoSharedImageKey.insert_source.ToString(), CoSharedImageList.ImageSizesEnum.normal);
+            menu.Image = GetImage(CoSharedImageList.RibbonEnum.Insert_source.ToString(), CoSharedImageList.ImageSizesEnum.Image32x32);
 
             // Registered with the Values flag because the command supplies the gallery items. The
             // fixed buttons added below appear alongside those items.
@@ -282,14 +282,14 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // and label. The two branches must stay in step.
             if (AddInsertFormulaDataSource)
             {
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.dc.othsrc2.lbl", "Select Data Source for Analysis...", TranslationKeyBase.TranslationTextType.Plain, xlButton);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.dc.othsrc2.lbl", "Select Data Source for Analysis...", TranslationKeyBase.TranslationTextType.Label, xlButton);
             }
             else
             {
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.dc.othsrc.lbl", "Select Data Source...", TranslationKeyBase.TranslationTextType.Plain, xlButton);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.dc.othsrc.lbl", "Select Data Source...", TranslationKeyBase.TranslationTextType.Label, xlButton);
             }
-            xlButton.Size = SizePropertyEnum.Normal;
-            xlButton.Image = GetImage(CoSharedImageList.CoSharedImageKey.insert_source.ToString(), CoSharedImageList.ImageSizesEnum.small);
+            xlButton.Size = SizePropertyEnum.normal;
+            xlButton.Image = GetImage(CoSharedImageList.RibbonEnum.Insert_source.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
             xlButton.Enabled = true;
 
             // Text is among the update flags, so the command can replace this label at run time
@@ -305,9 +305,9 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                 // The xlButton variable is reused. The earlier button is already registered and
                 // added to the gallery, so reassigning it does not affect that button.
                 xlButton = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_INSERT_FORMULA_DATASOURCE);
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.dc.formula.lbl", "Select Data Source For Defining Formulas...", TranslationKeyBase.TranslationTextType.Plain, xlButton);
-                xlButton.Size = SizePropertyEnum.Normal;
-                xlButton.Image = GetImage(CoSharedImageList.CoSharedImageKey.insert_formula.ToString(), CoSharedImageList.ImageSizesEnum.small);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.dc.formula.lbl", "Select Data Source For Defining Formulas...", TranslationKeyBase.TranslationTextType.Label, xlButton);
+                xlButton.Size = SizePropertyEnum.normal;
+                xlButton.Image = GetImage(CoSharedImageList.RibbonEnum.Insert_formula.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
                 xlButton.Enabled = true;
 
                 AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.insertFormulaDataSource", new RibbonEntry(xlButton, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
@@ -316,9 +316,9 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                 menu.AddButton(xlButton);
             }
             xlButton = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_INSERT_ANALYSISVIEW);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.ImportPQuery", "Insert Analysis View...", TranslationKeyBase.TranslationTextType.Plain, xlButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.ImportPQuery.sTip", "Choose pre-defined Analysis View from dialog and insert at the highlighted position", TranslationKeyBase.TranslationTextType.ToolTip, xlButton);
-            xlButton.Image = GetImage(CoSharedImageList.CoSharedImageKey.analysis_view.ToString(), CoSharedImageList.ImageSizesEnum.small);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.ImportPQuery", "Insert Analysis View...", TranslationKeyBase.TranslationTextType.Label, xlButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.ImportPQuery.sTip", "Choose pre-defined Analysis View from dialog and insert at the highlighted position", TranslationKeyBase.TranslationTextType.Supertip, xlButton);
+            xlButton.Image = GetImage(CoSharedImageList.RibbonEnum.Analysis_view.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
             xlButton.Enabled = true;
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.openPq", new RibbonEntry(xlButton, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
@@ -331,16 +331,16 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // This button is both the face of the split button and a registered control, so the
             // command's Enabled updates reach the visible face.
             var xlButtonRefreshAll = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_REFRESH_ALL_MAIN);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dc.ref.lbl", "Refresh All", TranslationKeyBase.TranslationTextType.Plain, xlButtonRefreshAll);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dc.ref.lbl", "Refresh All", TranslationKeyBase.TranslationTextType.LongText, xlButtonRefreshAll);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.dc.ref.sTip", "Refresh all data sources in the document", TranslationKeyBase.TranslationTextType.ToolTip, xlButtonRefreshAll);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dc.ref.lbl", "Refresh All", TranslationKeyBase.TranslationTextType.Label, xlButtonRefreshAll);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dc.ref.lbl", "Refresh All", TranslationKeyBase.TranslationTextType.Screentip, xlButtonRefreshAll);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.dc.ref.sTip", "Refresh all data sources in the document", TranslationKeyBase.TranslationTextType.Supertip, xlButtonRefreshAll);
             xlButtonRefreshAll.KeyTip = "R";
             xlButtonRefreshAll.Visible = true;
             // Starts disabled. It becomes usable only once the refresh command reports itself
             // enabled.
             xlButtonRefreshAll.Enabled = false;
-            xlButtonRefreshAll.Image = GetImage(CoSharedImageList.CoSharedImageKey.refresh.ToString(), CoSharedImageList.ImageSizesEnum.normal);
-            xlButtonRefreshAll.Size = SizePropertyEnum.Large;
+            xlButtonRefreshAll.Image = GetImage(CoSharedImageList.RibbonEnum.Refresh.ToString(), CoSharedImageList.ImageSizesEnum.Image32x32);
+            xlButtonRefreshAll.Size = SizePropertyEnum.large;
             // The refresh command is registered twice, here and for the button inside the
             // drop-down. Both entries sit under the same command id, so both are updated together.
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.cofrefresh", new RibbonEntry(xlButtonRefreshAll, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
@@ -350,12 +350,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // update service, unlike the labels of the other controls.
             xlSplitButtonRefreshAll.Label = CoLanguageOptions.GetLocalizedText("btn.xl.rb.dc.ref.lbl", "Refresh All");
             xlSplitButtonRefreshAll.KeyTip = "R";
-            xlSplitButtonRefreshAll.Size = SizePropertyEnum.Large;
+            xlSplitButtonRefreshAll.Size = SizePropertyEnum.large;
 
             // The first entry of the drop-down repeats Refresh All, so the same action is also
             // reachable from inside the menu.
             var xlButtonRefresh = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_REFRESH_ALL_BTN);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dc.ref.lbl", "Refresh All", TranslationKeyBase.TranslationTextType.Plain, xlButtonRefresh);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dc.ref.lbl", "Refresh All", TranslationKeyBase.TranslationTextType.Label, xlButtonRefresh);
             xlButtonRefresh.Visible = true;
             xlButtonRefresh.Enabled = false;
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.cofrefresh", new RibbonEntry(xlButtonRefresh, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
@@ -370,13 +370,13 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // Refresh Data Source and Reset Data Source each have their own command id. They do
             // not share the refresh-all command.
             xlButtonRefresh = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_REFRESH_DATASOURCE);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.refreshSingleDS", "Refresh Data Source", TranslationKeyBase.TranslationTextType.Plain, xlButtonRefresh);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.refreshSingleDS", "Refresh Data Source", TranslationKeyBase.TranslationTextType.Label, xlButtonRefresh);
             xlButtonRefresh.Visible = true;
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.refreshSingleDp", new RibbonEntry(xlButtonRefresh, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
             xlSplitButtonRefreshAll.AddControl(xlButtonRefresh);
 
             xlButtonRefresh = _ribbonFactory.CreateButton(GROUP_DATA_SOURCE_RESET_DATASOURCE);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mni.ResetDataSource", "Reset Data Source", TranslationKeyBase.TranslationTextType.Plain, xlButtonRefresh);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mni.ResetDataSource", "Reset Data Source", TranslationKeyBase.TranslationTextType.Label, xlButtonRefresh);
             xlButtonRefresh.Visible = true;
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.reloadDs", new RibbonEntry(xlButtonRefresh, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
             xlSplitButtonRefreshAll.AddControl(xlButtonRefresh);
@@ -391,11 +391,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         protected IRibbonGroupControl CreateActionsGroup()
         {
             var iGroup = _ribbonFactory.CreateGroup(GROUP_ACTIONS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.actions.grp.lbl", "Actions", TranslationKeyBase.TranslationTextType.Plain, iGroup);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.actions.grp.lbl", "Actions", TranslationKeyBase.TranslationTextType.Label, iGroup);
             // The label is set directly and is also registered for translation. The direct value
             // covers the time before any language update runs.
             iGroup.Label = CoLanguageOptions.GetLocalizedText("btn.xl.rb.actions.grp.lbl", "Actions");
-            iGroup.Image = GetImage(CoSharedImageList.CoSharedImageKey.back.ToString(), CoSharedImageList.ImageSizesEnum.small);
+            iGroup.Image = GetImage(CoSharedImageList.RibbonEnum.Back.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
 
             // Subclass controls come before Undo, Redo and Messages in this group.
             PrependToGroup(iGroup);
@@ -403,24 +403,24 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // A dynamic split button. Its drop-down list is filled from the Values of the
             // ValueListUndo command.
             var singleBackMenu = _ribbonFactory.CreateDynamicSplitButton(GROUP_ACTIONS_UNDO, 10);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList", "Undo", TranslationKeyBase.TranslationTextType.Plain, singleBackMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList", "Undo", TranslationKeyBase.TranslationTextType.LongText, singleBackMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList", "Undo", TranslationKeyBase.TranslationTextType.Label, singleBackMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList", "Undo", TranslationKeyBase.TranslationTextType.Screentip, singleBackMenu);
 
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList.sTip", "Undo last advanced analysis step", TranslationKeyBase.TranslationTextType.ToolTip, singleBackMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList.sTip", "Undo last advanced analysis step", TranslationKeyBase.TranslationTextType.Supertip, singleBackMenu);
 
             singleBackMenu.KeyTip = "U";
-            singleBackMenu.Size = SizePropertyEnum.Normal;
-            singleBackMenu.Image = GetImage(CoSharedImageList.CoSharedImageKey.back.ToString(), CoSharedImageList.ImageSizesEnum.small);
+            singleBackMenu.Size = SizePropertyEnum.normal;
+            singleBackMenu.Image = GetImage(CoSharedImageList.RibbonEnum.Back.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
             // The drop-down is driven by ValueListUndo, while its face button is driven by the
             // separate Undo command registered below.
             AddControlToDictionary("dramevel.ip.bi.pioneer.common.command.ValueListUndo", new RibbonEntry(singleBackMenu, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Values));
 
             var mainBackButton = _ribbonFactory.CreateButton(GROUP_ACTIONS_UNDO_MAIN);
-            mainBackButton.Image = GetImage(CoSharedImageList.CoSharedImageKey.back.ToString(), CoSharedImageList.ImageSizesEnum.small);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList", "Undo", TranslationKeyBase.TranslationTextType.Plain, mainBackButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList", "Undo", TranslationKeyBase.TranslationTextType.LongText, mainBackButton);
+            mainBackButton.Image = GetImage(CoSharedImageList.RibbonEnum.Back.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList", "Undo", TranslationKeyBase.TranslationTextType.Label, mainBackButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList", "Undo", TranslationKeyBase.TranslationTextType.Screentip, mainBackButton);
 
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList.sTip", "Undo last advanced analysis step", TranslationKeyBase.TranslationTextType.ToolTip, mainBackButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.BackList.sTip", "Undo last advanced analysis step", TranslationKeyBase.TranslationTextType.Supertip, mainBackButton);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.common.command.Undo", new RibbonEntry(mainBackButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
@@ -430,11 +430,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             iGroup.AddControl(singleBackMenu);
 
             var singleForwardMenu = _ribbonFactory.CreateDynamicSplitButton(GROUP_ACTIONS_REDO, 10);
-            singleForwardMenu.Image = GetImage(CoSharedImageList.CoSharedImageKey.forward.ToString(), CoSharedImageList.ImageSizesEnum.small);
-            singleForwardMenu.Size = SizePropertyEnum.Normal;
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList", "Redo", TranslationKeyBase.TranslationTextType.Plain, singleForwardMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList", "Redo", TranslationKeyBase.TranslationTextType.LongText, singleForwardMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList.sTip", "Redo last advanced analysis step", TranslationKeyBase.TranslationTextType.ToolTip, singleForwardMenu);
+            singleForwardMenu.Image = GetImage(CoSharedImageList.RibbonEnum.Forward.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
+            singleForwardMenu.Size = SizePropertyEnum.normal;
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList", "Redo", TranslationKeyBase.TranslationTextType.Label, singleForwardMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList", "Redo", TranslationKeyBase.TranslationTextType.Screentip, singleForwardMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList.sTip", "Redo last advanced analysis step", TranslationKeyBase.TranslationTextType.Supertip, singleForwardMenu);
 
             singleForwardMenu.KeyTip = "E";
 
@@ -442,10 +442,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
 
             var mainForwardButton = _ribbonFactory.CreateButton(GROUP_ACTIONS_REDO_MAIN);
-            mainForwardButton.Image = GetImage(CoSharedImageList.CoSharedImageKey.forward.ToString(), CoSharedImageList.ImageSizesEnum.small);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList", "Redo", TranslationKeyBase.TranslationTextType.Plain, mainForwardButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList", "Redo", TranslationKeyBase.TranslationTextType.LongText, mainForwardButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList.sTip", "Redo last advanced analysis step", TranslationKeyBase.TranslationTextType.ToolTip, mainForwardButton);
+            mainForwardButton.Image = GetImage(CoSharedImageList.RibbonEnum.Forward.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList", "Redo", TranslationKeyBase.TranslationTextType.Label, mainForwardButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList", "Redo", TranslationKeyBase.TranslationTextType.Screentip, mainForwardButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ForwardList.sTip", "Redo last advanced analysis step", TranslationKeyBase.TranslationTextType.Supertip, mainForwardButton);
             AddControlToDictionary("dramevel.ip.bi.pioneer.common.command.Redo", new RibbonEntry(mainForwardButton, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
             // Redo mirrors Undo: the list comes from ValueListRedo, and the face button runs Redo.
@@ -456,10 +456,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // This button is the face of the Messages split button when profiling is enabled.
             // Otherwise it is added to the group alone.
             var xlButtonMessages = _ribbonFactory.CreateButton(GROUP_ACTIONS_MESSAGES_MAIN);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messagesShort", "Messages", TranslationKeyBase.TranslationTextType.Plain, xlButtonMessages);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messagesShort", "Messages", TranslationKeyBase.TranslationTextType.LongText, xlButtonMessages);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages.sTip", "Show the actual error, warning or information message.", TranslationKeyBase.TranslationTextType.ToolTip, xlButtonMessages);
-            xlButtonMessages.Image = GetImage(CoSharedImageList.CoSharedImageKey.messages.ToString(), CoSharedImageList.ImageSizesEnum.small);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messagesShort", "Messages", TranslationKeyBase.TranslationTextType.Label, xlButtonMessages);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messagesShort", "Messages", TranslationKeyBase.TranslationTextType.Screentip, xlButtonMessages);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages.sTip", "Show the actual error, warning or information message.", TranslationKeyBase.TranslationTextType.Supertip, xlButtonMessages);
+            xlButtonMessages.Image = GetImage(CoSharedImageList.RibbonEnum.Messages.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
             xlButtonMessages.KeyTip = "ME";
             // Starts disabled. The showMessages command enables it, and the Image flag lets the
             // command change the icon.
@@ -479,11 +479,11 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                 // The split button uses the original xlButtonMessages as its face before the
                 // variable is reused for the drop-down entries below.
                 var xlSplitButtonMessages = _ribbonFactory.CreateSplitButton(GROUP_ACTIONS_MESSAGES, xlButtonMessages);
-                xlSplitButtonMessages.Size = SizePropertyEnum.Normal;
+                xlSplitButtonMessages.Size = SizePropertyEnum.normal;
 
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messagesShort", "Messages", TranslationKeyBase.TranslationTextType.Plain, xlSplitButtonMessages);
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messagesShort", "Messages", TranslationKeyBase.TranslationTextType.LongText, xlSplitButtonMessages);
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages.sTip", "Show the actual error, warning or information message.", TranslationKeyBase.TranslationTextType.ToolTip, xlSplitButtonMessages);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messagesShort", "Messages", TranslationKeyBase.TranslationTextType.Label, xlSplitButtonMessages);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messagesShort", "Messages", TranslationKeyBase.TranslationTextType.Screentip, xlSplitButtonMessages);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages.sTip", "Show the actual error, warning or information message.", TranslationKeyBase.TranslationTextType.Supertip, xlSplitButtonMessages);
                 xlSplitButtonMessages.KeyTip = "ME";
 
                 iGroup.AddControl(xlSplitButtonMessages);
@@ -491,10 +491,10 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                 // The Show Messages entry is registered under the same showMessages command as the
                 // face. Because Text is not in its flags, it keeps its own label.
                 xlButtonMessages = _ribbonFactory.CreateButton(GROUP_ACTIONS_MESSAGES_BTN);
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages", "Show Messages...", TranslationKeyBase.TranslationTextType.Plain, xlButtonMessages);
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages", "Show Messages...", TranslationKeyBase.TranslationTextType.LongText, xlButtonMessages);
-                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages.sTip", "Show the actual error, warning or information message.", TranslationKeyBase.TranslationTextType.ToolTip, xlButtonMessages);
-                xlButtonMessages.Image = GetImage(CoSharedImageList.CoSharedImageKey.messages.ToString(), CoSharedImageList.ImageSizesEnum.small);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages", "Show Messages...", TranslationKeyBase.TranslationTextType.Label, xlButtonMessages);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages", "Show Messages...", TranslationKeyBase.TranslationTextType.Screentip, xlButtonMessages);
+                mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.messages.sTip", "Show the actual error, warning or information message.", TranslationKeyBase.TranslationTextType.Supertip, xlButtonMessages);
+                xlButtonMessages.Image = GetImage(CoSharedImageList.RibbonEnum.Messages.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
                 xlButtonMessages.Visible = true;
                 AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.showMessages", new RibbonEntry(xlButtonMessages, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Image));
                 xlSplitButtonMessages.AddControl(xlButtonMessages);
@@ -507,8 +507,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                 if (utilitiesConfiguration.Profiling.Value)
                 {
                     xlButtonMessages = _ribbonFactory.CreateButton(GROUP_ACTIONS_WORKBOOK_PROFILING);
-                    mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.statistics", "Show Workbook Profiling Statistics...", TranslationKeyBase.TranslationTextType.Plain, xlButtonMessages);
-                    mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.statistics", "Show Workbook Profiling Statistics...", TranslationKeyBase.TranslationTextType.LongText, xlButtonMessages);
+                    mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.statistics", "Show Workbook Profiling Statistics...", TranslationKeyBase.TranslationTextType.Label, xlButtonMessages);
+                    mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.statistics", "Show Workbook Profiling Statistics...", TranslationKeyBase.TranslationTextType.Screentip, xlButtonMessages);
                     // This reads the configuration again instead of reusing
                     // utilitiesConfiguration. Inside this branch the value is true.
                     xlButtonMessages.Visible = new UtilitiesConfiguration().Profiling.Value;
@@ -518,8 +518,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                 if (supportConfiguration.ClientProfiling.Value)
                 {
                     xlButtonMessages = _ribbonFactory.CreateButton(GROUP_ACTIONS_CLIENT_PROFILING);
-                    mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.profiling", "Show Client Profiling Statistics...", TranslationKeyBase.TranslationTextType.Plain, xlButtonMessages);
-                    mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.profiling", "Show Client Profiling Statistics...", TranslationKeyBase.TranslationTextType.LongText, xlButtonMessages);
+                    mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.profiling", "Show Client Profiling Statistics...", TranslationKeyBase.TranslationTextType.Label, xlButtonMessages);
+                    mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.profiling", "Show Client Profiling Statistics...", TranslationKeyBase.TranslationTextType.Screentip, xlButtonMessages);
                     AddControlToDictionary("dramevel.ip.bi.pioneer.control.command.showProfiling", new RibbonEntry(xlButtonMessages, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
                     xlSplitButtonMessages.AddControl(xlButtonMessages);
                 }
@@ -538,9 +538,9 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         {
             var iGroup = _ribbonFactory.CreateGroup(GROUP_DATA_ANALYSIS);
 
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.grp.lbl", "Data Analysis", TranslationKeyBase.TranslationTextType.Plain, iGroup);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.grp.lbl", "Data Analysis", TranslationKeyBase.TranslationTextType.Label, iGroup);
 
-            iGroup.Image = GetImage(CoSharedImageList.CoSharedImageKey.prompts.ToString(), CoSharedImageList.ImageSizesEnum.normal);
+            iGroup.Image = GetImage(CoSharedImageList.RibbonEnum.Prompts.ToString(), CoSharedImageList.ImageSizesEnum.Image32x32);
             // AutoScale lets the ribbon shrink this group's large buttons when the window is
             // narrow.
             iGroup.AutoScale = true;
@@ -550,31 +550,31 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // The main Prompts button and the Prompts for Document entry are both registered under
             // refreshWithPrompt, so they share enablement.
             var xlButtonPrompts = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_PROMPTS_MAIN);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.pompts.lbl", "Prompts", TranslationKeyBase.TranslationTextType.Plain, xlButtonPrompts);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.pompts.lbl", "Prompts", TranslationKeyBase.TranslationTextType.Label, xlButtonPrompts);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.pompts.screentip", "Prompts", 
-TranslationKeyBase.TranslationTextType.LongText, xlButtonPrompts);
+TranslationKeyBase.TranslationTextType.Screentip, xlButtonPrompts);
             mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.da.pompts.ttp", "Enter values for query parameters and variables", 
-TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
+TranslationKeyBase.TranslationTextType.Supertip, xlButtonPrompts);
             xlButtonPrompts.KeyTip = "V";
             xlButtonPrompts.Visible = true;
-            xlButtonPrompts.Image = GetImage(CoSharedImageList.CoSharedImageKey.prompts.ToString(), CoSharedImageList.ImageSizesEnum.normal);
-            xlButtonPrompts.Size = SizePropertyEnum.Large;
+            xlButtonPrompts.Image = GetImage(CoSharedImageList.RibbonEnum.Prompts.ToString(), CoSharedImageList.ImageSizesEnum.Image32x32);
+            xlButtonPrompts.Size = SizePropertyEnum.large;
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.refreshWithPrompt", new RibbonEntry(xlButtonPrompts, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
 
             var xlSplitButtonPrompts = _ribbonFactory.CreateSplitButton(GROUP_DATA_ANALYSIS_PROMPTS, xlButtonPrompts);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.pompts.lbl", "Prompts", TranslationKeyBase.TranslationTextType.Plain,xlSplitButtonPrompts);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.pompts.lbl", "Prompts", TranslationKeyBase.TranslationTextType.Label,xlSplitButtonPrompts);
             xlSplitButtonPrompts.KeyTip = "V";
-            xlSplitButtonPrompts.Size = SizePropertyEnum.Large;
+            xlSplitButtonPrompts.Size = SizePropertyEnum.large;
 
             var xlButtonWorkbookPrompts = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_PROMPTS_FOR_WORKBOOK);
             // The key comes from the subclass; the English default is the same for every subclass.
-            mCustomUiLanguageUpdateService.AddTranslationKey(PromptsForDocumentTextKey, "Prompts for Document", TranslationKeyBase.TranslationTextType.Plain,xlButtonWorkbookPrompts);
+            mCustomUiLanguageUpdateService.AddTranslationKey(PromptsForDocumentTextKey, "Prompts for Document", TranslationKeyBase.TranslationTextType.Label,xlButtonWorkbookPrompts);
             xlButtonWorkbookPrompts.Visible = true;
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.refreshWithPrompt", new RibbonEntry(xlButtonWorkbookPrompts, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
             xlSplitButtonPrompts.AddControl(xlButtonWorkbookPrompts);
 
             xlButtonWorkbookPrompts = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_PROMPTS_FOR_DATASOURCE);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.rbn.prompts.ds", "Prompts for Data Source", TranslationKeyBase.TranslationTextType.Plain,xlButtonWorkbookPrompts);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.rbn.prompts.ds", "Prompts for Data Source", TranslationKeyBase.TranslationTextType.Label,xlButtonWorkbookPrompts);
             xlButtonWorkbookPrompts.Visible = true;
             // Prompts for Data Source uses its own command, SingleDpPrompt, separate from the
             // document-wide prompts.
@@ -587,22 +587,22 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
 
 
             var xlButtonFilter = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_MAIN);
-            xlButtonFilter.Size = SizePropertyEnum.Large;
-            xlButtonFilter.Image = GetImage(CoSharedImageList.CoSharedImageKey.filter.ToString(), CoSharedImageList.ImageSizesEnum.normal);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.lbl", "Filter", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilter);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.lbl", "Filter", TranslationKeyBase.TranslationTextType.LongText,xlButtonFilter);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.sTip", "Restrict data by filter criteria", TranslationKeyBase.TranslationTextType.ToolTip,xlButtonFilter);
+            xlButtonFilter.Size = SizePropertyEnum.large;
+            xlButtonFilter.Image = GetImage(CoSharedImageList.RibbonEnum.Filter.ToString(), CoSharedImageList.ImageSizesEnum.Image32x32);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.lbl", "Filter", TranslationKeyBase.TranslationTextType.Label,xlButtonFilter);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.lbl", "Filter", TranslationKeyBase.TranslationTextType.Screentip,xlButtonFilter);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.sTip", "Restrict data by filter criteria", TranslationKeyBase.TranslationTextType.Supertip,xlButtonFilter);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterDefault", new RibbonEntry(xlButtonFilter, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
             var xlSplitButtonFilter = _ribbonFactory.CreateSplitButton(GROUP_DATA_ANALYSIS_FILTER, xlButtonFilter);
-            xlSplitButtonFilter.Size = SizePropertyEnum.Large;
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.lbl", "Filter", TranslationKeyBase.TranslationTextType.Plain,xlSplitButtonFilter);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.lbl", "Filter", TranslationKeyBase.TranslationTextType.LongText,xlSplitButtonFilter);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.sTip", "Restrict data by filter criteria", TranslationKeyBase.TranslationTextType.ToolTip,xlSplitButtonFilter);
+            xlSplitButtonFilter.Size = SizePropertyEnum.large;
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.lbl", "Filter", TranslationKeyBase.TranslationTextType.Label,xlSplitButtonFilter);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.lbl", "Filter", TranslationKeyBase.TranslationTextType.Screentip,xlSplitButtonFilter);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.filter.sTip", "Restrict data by filter criteria", TranslationKeyBase.TranslationTextType.Supertip,xlSplitButtonFilter);
             xlSplitButtonFilter.KeyTip = "FI";
 
             var xlButtonFilterMembers = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_MEMBER);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByMember", "Filter By Member...", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterMembers);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByMember", "Filter By Member...", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterMembers);
 
             // Registered without explicit update flags, so it receives whatever updates
             // RibbonEntry applies by default.
@@ -611,14 +611,14 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
 
             var xlButtonFilterRange = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_RANGE);
             
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByRange", "Filter By Range...", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterRange);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByRange", "Filter By Range...", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterRange);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.controls.command.showRangeSelector", new RibbonEntry(xlButtonFilterRange));
             xlSplitButtonFilter.AddControl(xlButtonFilterRange);
 
             var xlButtonFilterAllMembers = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_ALL_MEMBERS);
 
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.SelectAllMembers", "Select All Members", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterAllMembers);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.SelectAllMembers", "Select All Members", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterAllMembers);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterClearFilters", new RibbonEntry(xlButtonFilterAllMembers));
             xlSplitButtonFilter.AddControl(xlButtonFilterAllMembers);
@@ -632,18 +632,18 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             xlMenuFilterMeasures.Visible = false;
             xlMenuFilterMeasures.VisibilityDependsOnChildren = true;
             
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByMeasure", "Filter by Measure", TranslationKeyBase.TranslationTextType.Plain,xlMenuFilterMeasures);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByMeasure", "Filter by Measure", TranslationKeyBase.TranslationTextType.Label,xlMenuFilterMeasures);
             
             xlSplitButtonFilter.AddControl(xlMenuFilterMeasures);
 
             var xlButtonFilterMeasureEdit = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_EDIT);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByValue", "Edit...", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterMeasureEdit);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByValue", "Edit...", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterMeasureEdit);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterByValue", new RibbonEntry(xlButtonFilterMeasureEdit));
             xlMenuFilterMeasures.AddControl(xlButtonFilterMeasureEdit);
 
             var xlButtonFilterMeasureReset = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_RESET);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterClearMeasFiltDim", "Reset", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterMeasureReset);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterClearMeasFiltDim", "Reset", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterMeasureReset);
 
             // Reset clears measure filters for the dimension, using its own command, separate from
             // the Edit command.
@@ -655,13 +655,13 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             // filtering on data cells: all dimensions, rows and columns. It follows the same
             // hidden-until-a-child-is-visible rule.
             var xlMenuFilterMeasuresCells = _ribbonFactory.CreateMenu(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByMeasure", "Filter by Measure", TranslationKeyBase.TranslationTextType.Plain,xlMenuFilterMeasuresCells);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterByMeasure", "Filter by Measure", TranslationKeyBase.TranslationTextType.Label,xlMenuFilterMeasuresCells);
             xlMenuFilterMeasuresCells.Visible = false;
             xlMenuFilterMeasuresCells.VisibilityDependsOnChildren = true;
             xlSplitButtonFilter.AddControl(xlMenuFilterMeasuresCells);
 
             var xlMenuFilterMeasuresCellsAll = _ribbonFactory.CreateMenu(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS_ALL_DIMENSIONS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mni.FilterMeasureAll", "All dimensions independently", TranslationKeyBase.TranslationTextType.Plain,xlMenuFilterMeasuresCellsAll);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mni.FilterMeasureAll", "All dimensions independently", TranslationKeyBase.TranslationTextType.Label,xlMenuFilterMeasuresCellsAll);
             xlMenuFilterMeasuresCellsAll.Visible = false;
             xlMenuFilterMeasuresCellsAll.VisibilityDependsOnChildren = true;
             xlMenuFilterMeasuresCells.AddControl(xlMenuFilterMeasuresCellsAll);
@@ -669,46 +669,46 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             // The three Edit entries share one translation key and label, but each is bound to its
             // own command.
             var xlButtonFilterMeasureEditCellsAll = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS_ALL_DIMENSIONS_EDIT);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterMeasureFilters", "Edit...", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterMeasureEditCellsAll);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterMeasureFilters", "Edit...", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterMeasureEditCellsAll);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterMeasureFilters", new RibbonEntry(xlButtonFilterMeasureEditCellsAll));
             xlMenuFilterMeasuresCellsAll.AddControl(xlButtonFilterMeasureEditCellsAll);
 
             var xlButtonFilterMeasureResetCellsAll = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS_ALL_DIMENSIONS_RESET);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterClearMeasureFilters", "Reset", TranslationKeyBase.TranslationTextType.Plain, xlButtonFilterMeasureResetCellsAll);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterClearMeasureFilters", "Reset", TranslationKeyBase.TranslationTextType.Label, xlButtonFilterMeasureResetCellsAll);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterClearMeasureFilters", new RibbonEntry(xlButtonFilterMeasureResetCellsAll));
             xlMenuFilterMeasuresCellsAll.AddControl(xlButtonFilterMeasureResetCellsAll);
 
 
             var xlMenuFilterMeasuresCellsRows = _ribbonFactory.CreateMenu(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS_ROWS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mni.FilterMeasureRows", "Most detailed on rows", TranslationKeyBase.TranslationTextType.Plain, xlMenuFilterMeasuresCellsRows);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mni.FilterMeasureRows", "Most detailed on rows", TranslationKeyBase.TranslationTextType.Label, xlMenuFilterMeasuresCellsRows);
             xlMenuFilterMeasuresCellsRows.Visible = false;
             xlMenuFilterMeasuresCellsRows.VisibilityDependsOnChildren = true;
             xlMenuFilterMeasuresCells.AddControl(xlMenuFilterMeasuresCellsRows);
 
             var xlButtonFilterMeasureEditCellsRows = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS_ROWS_EDIT);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterMeasureFilters", "Edit...", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterMeasureEditCellsRows);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterMeasureFilters", "Edit...", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterMeasureEditCellsRows);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterMeasureFiltersRows", new RibbonEntry(xlButtonFilterMeasureEditCellsRows));
             xlMenuFilterMeasuresCellsRows.AddControl(xlButtonFilterMeasureEditCellsRows);
 
             var xlButtonFilterMeasureResetCellsRows = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS_ROWS_RESET);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterClearMeasFiltRows", "Reset", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterMeasureResetCellsRows);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterClearMeasFiltRows", "Reset", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterMeasureResetCellsRows);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterClearMeasureFiltersRows", new RibbonEntry(xlButtonFilterMeasureResetCellsRows));
             xlMenuFilterMeasuresCellsRows.AddControl(xlButtonFilterMeasureResetCellsRows);
 
 
             var xlMenuFilterMeasuresCellsCols = _ribbonFactory.CreateMenu(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS_COLS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("mni.FilterMeasureCols", "Most detailed on columns", TranslationKeyBase.TranslationTextType.Plain,xlMenuFilterMeasuresCellsCols);
+            mCustomUiLanguageUpdateService.AddTranslationKey("mni.FilterMeasureCols", "Most detailed on columns", TranslationKeyBase.TranslationTextType.Label,xlMenuFilterMeasuresCellsCols);
             xlMenuFilterMeasuresCellsCols.Visible = false;
             xlMenuFilterMeasuresCellsCols.VisibilityDependsOnChildren = true;
             xlMenuFilterMeasuresCells.AddControl(xlMenuFilterMeasuresCellsCols);
 
             var xlButtonFilterMeasureEditCellsCols = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS_COLS_EDIT);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterMeasureFilters", "Edit...", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterMeasureEditCellsCols);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterMeasureFilters", "Edit...", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterMeasureEditCellsCols);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterMeasureFiltersCols", new RibbonEntry(xlButtonFilterMeasureEditCellsCols));
             xlMenuFilterMeasuresCellsCols.AddControl(xlButtonFilterMeasureEditCellsCols);
 
             var xlButtonFilterMeasureResetCellsCols = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_FILTER_BY_MEASURE_ON_DATACELLS_COLS_RESET);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterClearMeasFiltCols", "Reset", TranslationKeyBase.TranslationTextType.Plain,xlButtonFilterMeasureResetCellsCols);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterClearMeasFiltCols", "Reset", TranslationKeyBase.TranslationTextType.Label,xlButtonFilterMeasureResetCellsCols);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterClearMeasureFiltersCols", new RibbonEntry(xlButtonFilterMeasureResetCellsCols));
             xlMenuFilterMeasuresCellsCols.AddControl(xlButtonFilterMeasureResetCellsCols);
 
@@ -719,7 +719,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
 
             // A dynamic menu. Its condition entries come from the ConditionActivate command.
             var xlMenuFilterBexConditions = _ribbonFactory.CreateDynamicMenu(GROUP_DATA_ANALYSIS_BEX_CONDITIONS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ConditionActivate", "BEx Conditions", TranslationKeyBase.TranslationTextType.Plain,xlMenuFilterBexConditions);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ConditionActivate", "BEx Conditions", TranslationKeyBase.TranslationTextType.Label,xlMenuFilterBexConditions);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.ConditionActivate", new RibbonEntry(xlMenuFilterBexConditions));
             xlSplitButtonFilter.AddControl(xlMenuFilterBexConditions);
@@ -728,7 +728,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             xlSplitButtonFilter.AddControl(filterZeroSeparator);
 
             var xlToggleSuppressZeroInRows = _ribbonFactory.CreateToggleButton(GROUP_DATA_ANALYSIS_SUPPRESS_ZERO_IN_ROWS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterSuppressZerosRows", "Suppress Zeros in Rows", TranslationKeyBase.TranslationTextType.Plain,xlToggleSuppressZeroInRows);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterSuppressZerosRows", "Suppress Zeros in Rows", TranslationKeyBase.TranslationTextType.Label,xlToggleSuppressZeroInRows);
 
             // Toggle buttons register ToggleState so the command can show whether zero suppression
             // is currently on.
@@ -736,7 +736,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             xlSplitButtonFilter.AddControl(xlToggleSuppressZeroInRows);
 
             var xlToggleSuppressZeroInColumns = _ribbonFactory.CreateToggleButton(GROUP_DATA_ANALYSIS_SUPPRESS_ZERO_IN_COLUMNS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterSuppressZerosColumns", "Suppress Zeros in Columns", TranslationKeyBase.TranslationTextType.Plain,xlToggleSuppressZeroInColumns);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.FilterSuppressZerosColumns", "Suppress Zeros in Columns", TranslationKeyBase.TranslationTextType.Label,xlToggleSuppressZeroInColumns);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.FilterSuppressZerosColumns",new RibbonEntry(xlToggleSuppressZeroInColumns, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.ToggleState));
             xlSplitButtonFilter.AddControl(xlToggleSuppressZeroInColumns);
 
@@ -747,15 +747,15 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             // Despite the variable name, this is a plain menu, not a split button, so clicking it
             // only opens the list.
             var xlSplitButtonSort = _ribbonFactory.CreateMenu(GROUP_DATA_ANALYSIS_SORT);
-            xlSplitButtonSort.Size = SizePropertyEnum.Large;
-            xlSplitButtonSort.Image = GetImage(CoSharedImageList.CoSharedImageKey.sort.ToString(), CoSharedImageList.ImageSizesEnum.normal);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.sort.lbl", "Sort", TranslationKeyBase.TranslationTextType.Plain,xlSplitButtonSort);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.sort.lbl", "Sort", TranslationKeyBase.TranslationTextType.LongText,xlSplitButtonSort);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.sort.sTip", "Sort data", TranslationKeyBase.TranslationTextType.ToolTip,xlSplitButtonSort);
+            xlSplitButtonSort.Size = SizePropertyEnum.large;
+            xlSplitButtonSort.Image = GetImage(CoSharedImageList.RibbonEnum.Sort.ToString(), CoSharedImageList.ImageSizesEnum.Image32x32);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.sort.lbl", "Sort", TranslationKeyBase.TranslationTextType.Label,xlSplitButtonSort);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.sort.lbl", "Sort", TranslationKeyBase.TranslationTextType.Screentip,xlSplitButtonSort);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.sort.sTip", "Sort data", TranslationKeyBase.TranslationTextType.Supertip,xlSplitButtonSort);
             xlSplitButtonSort.KeyTip = "SO";
 
             var xlButtonSortAsc = _ribbonFactory.CreateToggleButton(GROUP_DATA_ANALYSIS_SORT_ASCENDING);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.SortAscending", "Sort Ascending", TranslationKeyBase.TranslationTextType.Plain,xlButtonSortAsc);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.SortAscending", "Sort Ascending", TranslationKeyBase.TranslationTextType.Label,xlButtonSortAsc);
 
             // Sort Ascending and Sort Descending are toggles, so the current sort direction can be
             // shown as pressed.
@@ -763,7 +763,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             xlSplitButtonSort.AddControl(xlButtonSortAsc);
 
             var xlButtonSortDsc = _ribbonFactory.CreateToggleButton(GROUP_DATA_ANALYSIS_SORT_DESCENDING);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.SortDescending", "Sort Descending", TranslationKeyBase.TranslationTextType.Plain,xlButtonSortDsc);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.SortDescending", "Sort Descending", TranslationKeyBase.TranslationTextType.Label,xlButtonSortDsc);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.sortDescending",new RibbonEntry(xlButtonSortDsc, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
             xlSplitButtonSort.AddControl(xlButtonSortDsc);
 
@@ -772,7 +772,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             xlSplitButtonSort.AddControl(sortMoreOptionsSeparator);
 
             var xlButtonSortMoreOptions = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_SORT_MORE_OPTIONS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.EditCharSorting", "More Sort Options...", TranslationKeyBase.TranslationTextType.Plain,xlButtonSortMoreOptions);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.EditCharSorting", "More Sort Options...", TranslationKeyBase.TranslationTextType.Label,xlButtonSortMoreOptions);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.changeCharacteristicSorting",new RibbonEntry(xlButtonSortMoreOptions));
             xlSplitButtonSort.AddControl(xlButtonSortMoreOptions);
@@ -781,11 +781,11 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
 
 
             var xlSplitButtonHierarchy = _ribbonFactory.CreateMenu(GROUP_DATA_ANALYSIS_HIERARCHY);
-            xlSplitButtonHierarchy.Size = SizePropertyEnum.Large;
-            xlSplitButtonHierarchy.Image = GetImage(CoSharedImageList.CoSharedImageKey.hierarchy.ToString(), CoSharedImageList.ImageSizesEnum.normal);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.hier.lbl", "Hierarchy", TranslationKeyBase.TranslationTextType.Plain,xlSplitButtonHierarchy);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.hier.lbl", "Hierarchy", TranslationKeyBase.TranslationTextType.LongText,xlSplitButtonHierarchy);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.da.hier.Stip", "Define hierarchy options such as expansion level and parent member positions", TranslationKeyBase.TranslationTextType.ToolTip,xlSplitButtonHierarchy);
+            xlSplitButtonHierarchy.Size = SizePropertyEnum.large;
+            xlSplitButtonHierarchy.Image = GetImage(CoSharedImageList.RibbonEnum.Hierarchy.ToString(), CoSharedImageList.ImageSizesEnum.Image32x32);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.hier.lbl", "Hierarchy", TranslationKeyBase.TranslationTextType.Label,xlSplitButtonHierarchy);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.da.hier.lbl", "Hierarchy", TranslationKeyBase.TranslationTextType.Screentip,xlSplitButtonHierarchy);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.da.hier.Stip", "Define hierarchy options such as expansion level and parent member positions", TranslationKeyBase.TranslationTextType.Supertip,xlSplitButtonHierarchy);
             xlSplitButtonHierarchy.KeyTip = "HI";
 
             // Subclasses opt in to the grouping entries. The following separator is added only
@@ -793,19 +793,19 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             if (AddGroupMembersEntries)
             {
                 var xlButtonGroupMember = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_HIERARCHY_GROUP_MEMBERS);
-                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.GroupMembers", "Group Members", TranslationKeyBase.TranslationTextType.Plain,xlButtonGroupMember);
+                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.GroupMembers", "Group Members", TranslationKeyBase.TranslationTextType.Label,xlButtonGroupMember);
 
                 AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.groupMembers",new RibbonEntry(xlButtonGroupMember));
                 xlSplitButtonHierarchy.AddControl(xlButtonGroupMember);
 
                 var xlButtonUngroupMember = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_HIERARCHY_UNGROUP_MEMBERS);
-                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.UngroupMembers", "Ungroup Members", TranslationKeyBase.TranslationTextType.Plain,xlButtonUngroupMember);
+                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.UngroupMembers", "Ungroup Members", TranslationKeyBase.TranslationTextType.Label,xlButtonUngroupMember);
 
                 AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.ungroupMembers",new RibbonEntry(xlButtonUngroupMember));
                 xlSplitButtonHierarchy.AddControl(xlButtonUngroupMember);
 
                 var xlButtonUngroupAll = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_HIERARCHY_UNGROUP_ALL_MEMBERS);
-                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.UngroupAllMembers", "Ungroup All Members", TranslationKeyBase.TranslationTextType.Plain,xlButtonUngroupAll);
+                mCustomUiLanguageUpdateService.AddTranslationKey("cmd.UngroupAllMembers", "Ungroup All Members", TranslationKeyBase.TranslationTextType.Label,xlButtonUngroupAll);
 
                 AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.ungroupAllMembers",new RibbonEntry(xlButtonUngroupAll));
                 xlSplitButtonHierarchy.AddControl(xlButtonUngroupAll);
@@ -815,19 +815,19 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             }
 
             var xlButtonExpand = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_HIERARCHY_EXPAND);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CrCommandExpandHierNode", "Expand", TranslationKeyBase.TranslationTextType.Plain,xlButtonExpand);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CrCommandExpandHierNode", "Expand", TranslationKeyBase.TranslationTextType.Label,xlButtonExpand);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.expandHierNode",new RibbonEntry(xlButtonExpand));
             xlSplitButtonHierarchy.AddControl(xlButtonExpand);
 
             var xlButtonExpandDimension = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_HIERARCHY_EXPAND_DIMENSION);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExpandNodeDimensionTitle", "Expand Dimension", TranslationKeyBase.TranslationTextType.Plain,xlButtonExpandDimension);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExpandNodeDimensionTitle", "Expand Dimension", TranslationKeyBase.TranslationTextType.Label,xlButtonExpandDimension);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.expandHierNodeDimension", new RibbonEntry(xlButtonExpandDimension));
             xlSplitButtonHierarchy.AddControl(xlButtonExpandDimension);
 
             var xlButtonContract = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_HIERARCHY_COLLAPSE);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CrCommandCollapseHierNode", "Collapse", TranslationKeyBase.TranslationTextType.Plain,xlButtonContract);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CrCommandCollapseHierNode", "Collapse", TranslationKeyBase.TranslationTextType.Label,xlButtonContract);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.collapseHierNode",new RibbonEntry(xlButtonContract));
             xlSplitButtonHierarchy.AddControl(xlButtonContract);
@@ -835,14 +835,14 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             // Expand To Level and Expand to Dimension start disabled. Their commands enable them
             // and fill their dynamic contents.
             var xlMenuExpandToLevel = _ribbonFactory.CreateDynamicMenu(GROUP_DATA_ANALYSIS_HIERARCHY_EXPAND_TO_LEVEL);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CrExpandToLevelHeader", "Expand To Level", TranslationKeyBase.TranslationTextType.Plain,xlMenuExpandToLevel);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CrExpandToLevelHeader", "Expand To Level", TranslationKeyBase.TranslationTextType.Label,xlMenuExpandToLevel);
             xlMenuExpandToLevel.Enabled = false;
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.expandToHierLevel", new RibbonEntry(xlMenuExpandToLevel));
             xlSplitButtonHierarchy.AddControl(xlMenuExpandToLevel);
 
             var xlMenuExpandToDimensions = _ribbonFactory.CreateDynamicMenu(GROUP_DATA_ANALYSIS_HIERARCHY_EXPAND_TO_DIMENSION);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExpandToDimensionTitle", "Expand to Dimension", TranslationKeyBase.TranslationTextType.Plain,xlMenuExpandToDimensions);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ExpandToDimensionTitle", "Expand to Dimension", TranslationKeyBase.TranslationTextType.Label,xlMenuExpandToDimensions);
             xlMenuExpandToDimensions.Enabled = false;
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.expandToDimension",new RibbonEntry(xlMenuExpandToDimensions));
@@ -850,7 +850,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
 
 
             var xlButtonShowLevels = _ribbonFactory.CreateButton(GROUP_DATA_ANALYSIS_HIERARCHY_SHOW_LEVELS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.showLevelDialog", "Show Levels...", TranslationKeyBase.TranslationTextType.Plain,xlButtonShowLevels);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.showLevelDialog", "Show Levels...", TranslationKeyBase.TranslationTextType.Label,xlButtonShowLevels);
             // This command id lives in a different namespace from the other hierarchy commands.
             AddControlToDictionary("dramevel.ip.bi.et.excel.cmd.showLevelsDialog", new RibbonEntry(xlButtonShowLevels));
             xlSplitButtonHierarchy.AddControl(xlButtonShowLevels);
@@ -860,13 +860,13 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             xlSplitButtonHierarchy.AddControl(separatorCompactDisplay);
 
             var xlToggleCompactDisplayInRows = _ribbonFactory.CreateToggleButton(GROUP_DATA_ANALYSIS_HIERARCHY_COMPACT_DISPLAY_ROWS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ToggleCompactRows", "Compact Display on Rows", TranslationKeyBase.TranslationTextType.Plain,xlToggleCompactDisplayInRows);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ToggleCompactRows", "Compact Display on Rows", TranslationKeyBase.TranslationTextType.Label,xlToggleCompactDisplayInRows);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.toggleCompactHierarchyRows", new RibbonEntry(xlToggleCompactDisplayInRows, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
             xlSplitButtonHierarchy.AddControl(xlToggleCompactDisplayInRows);
 
             var xlToggleCompactDisplayInColumns = _ribbonFactory.CreateToggleButton(GROUP_DATA_ANALYSIS_HIERARCHY_COMPACT_DISPLAY_COLS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ToggleCompactCols", "Compact Display on Columns", TranslationKeyBase.TranslationTextType.Plain,xlToggleCompactDisplayInColumns);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ToggleCompactCols", "Compact Display on Columns", TranslationKeyBase.TranslationTextType.Label,xlToggleCompactDisplayInColumns);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.toggleCompactHierarchyColumns", new RibbonEntry(xlToggleCompactDisplayInColumns, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
             xlSplitButtonHierarchy.AddControl(xlToggleCompactDisplayInColumns);
 
@@ -878,14 +878,14 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             // Expand Upwards affects rows and Expand to Left affects columns. Each toggle shows
             // the current parent-position setting for its axis.
             var xlToggleExpandUp = _ribbonFactory.CreateToggleButton(GROUP_DATA_ANALYSIS_HIERARCHY_EXPAND_UP);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CrCmdToggleParentBelowMemb", "Expand Upwards (Rows)", TranslationKeyBase.TranslationTextType.Plain,xlToggleExpandUp);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CrCmdToggleParentBelowMemb", "Expand Upwards (Rows)", TranslationKeyBase.TranslationTextType.Label,xlToggleExpandUp);
 
             AddControlToDictionary
                 ("dramevel.ip.bi.pioneer.core.command.toggleParentMembersBelow", new RibbonEntry(xlToggleExpandUp, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
             xlSplitButtonHierarchy.AddControl(xlToggleExpandUp);
 
             var xlToggleExpandLeft = _ribbonFactory.CreateToggleButton(GROUP_DATA_ANALYSIS_HIERARCHY_EXPAND_LEFT);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ToggleParentRight", "Expand to Left (Columns)", TranslationKeyBase.TranslationTextType.Plain,xlToggleExpandLeft);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ToggleParentRight", "Expand to Left (Columns)", TranslationKeyBase.TranslationTextType.Label,xlToggleExpandLeft);
             AddControlToDictionary
                 ("dramevel.ip.bi.pioneer.core.command.toggleParentRightOfDetail", new RibbonEntry(xlToggleExpandLeft, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
             xlSplitButtonHierarchy.AddControl(xlToggleExpandLeft);
@@ -899,8 +899,8 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
         protected IRibbonGroupControl CreateDisplayGroup()
         {
             var iGroup = _ribbonFactory.CreateGroup(GROUP_DISPLAY);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.grp.lbl", "Display", TranslationKeyBase.TranslationTextType.Plain,iGroup);
-            iGroup.Image = GetImage(CoSharedImageList.CoSharedImageKey.member_display.ToString(), CoSharedImageList.ImageSizesEnum.small);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.grp.lbl", "Display", TranslationKeyBase.TranslationTextType.Label,iGroup);
+            iGroup.Image = GetImage(CoSharedImageList.RibbonEnum.Member_display.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
 
             PrependToGroup(iGroup);
 
@@ -920,7 +920,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
         protected IRibbonGroupControl CreateInsertComponentGroup()
         {
             var iGroup = _ribbonFactory.CreateGroup(GROUP_INSERT_COMPONENT);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.ins.grp.lblsh", "Insert", TranslationKeyBase.TranslationTextType.Plain, iGroup);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.ins.grp.lblsh", "Insert", TranslationKeyBase.TranslationTextType.Label, iGroup);
             iGroup.AutoScale = true;
 
             PrependToGroup(iGroup);
@@ -935,7 +935,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
         protected IRibbonGroupControl CreateToolsGroup()
         {
             var iGroup = _ribbonFactory.CreateGroup(GROUP_TOOLS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tools.grp.lbl", "Tools", TranslationKeyBase.TranslationTextType.Plain, iGroup);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.tools.grp.lbl", "Tools", TranslationKeyBase.TranslationTextType.Label, iGroup);
 
             PrependToGroup(iGroup);
 
@@ -1063,11 +1063,11 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             // The menu's enablement follows its children, so it is disabled when none of them is
             // enabled.
             iMenu.EnablementDependsOnChildren = true;
-            iMenu.Image = GetImage(CoSharedImageList.CoSharedImageKey.member_display.ToString(), CoSharedImageList.ImageSizesEnum.small);
+            iMenu.Image = GetImage(CoSharedImageList.RibbonEnum.Member_display.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
             
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrdis.lbl", "Members", TranslationKeyBase.TranslationTextType.Plain,iMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrdis.lbl", "Members", TranslationKeyBase.TranslationTextType.LongText,iMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrdis.sTip", "Members", TranslationKeyBase.TranslationTextType.ToolTip,iMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrdis.lbl", "Members", TranslationKeyBase.TranslationTextType.Label,iMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrdis.lbl", "Members", TranslationKeyBase.TranslationTextType.Screentip,iMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrdis.sTip", "Members", TranslationKeyBase.TranslationTextType.Supertip,iMenu);
             iMenu.KeyTip = "MB";
 
             // A container helper whose contents come from the changePresentation command's Values.
@@ -1084,7 +1084,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
 
             var iDynAccessMode = _ribbonFactory.CreateDynamicMenu(GROUP_DISPLAY_MEMBERS_ACCESSMODE);
 
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ReadModeResultSetAcess", "Access Mode", TranslationKeyBase.TranslationTextType.Plain,iDynAccessMode);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ReadModeResultSetAcess", "Access Mode", TranslationKeyBase.TranslationTextType.Label,iDynAccessMode);
             // Access Mode starts disabled until its command enables it and supplies its entries
             // through Values.
             iDynAccessMode.Enabled = false;
@@ -1102,16 +1102,16 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             var iMenu = _ribbonFactory.CreateDynamicMenu(GROUP_DISPLAY_MEASURES);
 
             iMenu.EnablementDependsOnChildren = true;
-            iMenu.Image = GetImage(CoSharedImageList.CoSharedImageKey.number_format.ToString(), CoSharedImageList.ImageSizesEnum.small);
+            iMenu.Image = GetImage(CoSharedImageList.RibbonEnum.Number_format.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
            
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrfor.lbl", "Measures", TranslationKeyBase.TranslationTextType.Plain, iMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrfor.lbl", "Measures", TranslationKeyBase.TranslationTextType.LongText, iMenu);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.dis.msrfor.sTip", "Define display options for measures such as decimal places, scaling factors and display currency", TranslationKeyBase.TranslationTextType.ToolTip, iMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrfor.lbl", "Measures", TranslationKeyBase.TranslationTextType.Label, iMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.msrfor.lbl", "Measures", TranslationKeyBase.TranslationTextType.Screentip, iMenu);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.dis.msrfor.sTip", "Define display options for measures such as decimal places, scaling factors and display currency", TranslationKeyBase.TranslationTextType.Supertip, iMenu);
             iMenu.KeyTip = "MS";
 
             var iNumberFormat = _ribbonFactory.CreateButton(GROUP_DISPLAY_MEASURES_NUMBER_FORMAT);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.cmd.NumFt.Txt", "Number Format...", TranslationKeyBase.TranslationTextType.Plain,iNumberFormat);
-            iNumberFormat.Size = SizePropertyEnum.Normal;
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.cmd.NumFt.Txt", "Number Format...", TranslationKeyBase.TranslationTextType.Label,iNumberFormat);
+            iNumberFormat.Size = SizePropertyEnum.normal;
 
             AddControlToDictionary(
                 "dramevel.ip.bi.et.excel.cmd.showNumberFormatDialog", new RibbonEntry(iNumberFormat, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
@@ -1122,7 +1122,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             iMenu.AddControl(separatorMeasureCurrency);
 
             var iScalingFactors = _ribbonFactory.CreateToggleButton(GROUP_DISPLAY_MEASURES_SCALINGFACTOR);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ScalingFactor", "Show Scaling Factors", TranslationKeyBase.TranslationTextType.Plain,iScalingFactors);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.ScalingFactor", "Show Scaling Factors", TranslationKeyBase.TranslationTextType.Label,iScalingFactors);
 
             AddControlToDictionary(
                 "dramevel.ip.bi.pioneer.core.command.toggleScalingInHeader",
@@ -1132,14 +1132,14 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             iMenu.AddControl(iScalingFactors);
 
             var iCurrencyTranslation = _ribbonFactory.CreateButton(GROUP_DISPLAY_MEASURES_CURRENCY_TRANSLATION);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CurrencyTranslation", "Currency Conversion", TranslationKeyBase.TranslationTextType.Plain,iCurrencyTranslation);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CurrencyTranslation", "Currency Conversion", TranslationKeyBase.TranslationTextType.Label,iCurrencyTranslation);
 
             AddControlToDictionary(
                 "dramevel.ip.bi.pioneer.core.command.CurrencyTranslation", new RibbonEntry(iCurrencyTranslation, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
             iMenu.AddControl(iCurrencyTranslation);
 
             var iFormatCells = _ribbonFactory.CreateButton(GROUP_DISPLAY_MEASURES_GENERAL_FORMAT);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.MeasureDisplay", "General Format...", TranslationKeyBase.TranslationTextType.Plain,iFormatCells);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.MeasureDisplay", "General Format...", TranslationKeyBase.TranslationTextType.Label,iFormatCells);
 
             AddControlToDictionary(
                 "dramevel.ip.bi.pioneer.core.command.MeasureDisplay", new RibbonEntry(iFormatCells, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
@@ -1152,11 +1152,11 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
         {
             var xlMenuTotals = _ribbonFactory.CreateDynamicMenu(GROUP_DISPLAY_TOTALS);
             xlMenuTotals.EnablementDependsOnChildren = true;
-            xlMenuTotals.Image = GetImage(CoSharedImageList.CoSharedImageKey.totals.ToString(), CoSharedImageList.ImageSizesEnum.small);
+            xlMenuTotals.Image = GetImage(CoSharedImageList.RibbonEnum.Totals.ToString(), CoSharedImageList.ImageSizesEnum.Image16x16);
           
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.totals.lbl", "Totals", TranslationKeyBase.TranslationTextType.Plain,xlMenuTotals);
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.totals.lbl", "Totals", TranslationKeyBase.TranslationTextType.LongText,xlMenuTotals);
-            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.dis.totals.sTip", "Define display, position and calculation of totals", TranslationKeyBase.TranslationTextType.ToolTip,xlMenuTotals);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.totals.lbl", "Totals", TranslationKeyBase.TranslationTextType.Label,xlMenuTotals);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.dis.totals.lbl", "Totals", TranslationKeyBase.TranslationTextType.Screentip,xlMenuTotals);
+            mCustomUiLanguageUpdateService.AddTranslationKey("ttp.xl.rb.dis.totals.sTip", "Define display, position and calculation of totals", TranslationKeyBase.TranslationTextType.Supertip,xlMenuTotals);
             xlMenuTotals.KeyTip = "TO";
 
             // As with member presentation, the totals visibility choices come from the
@@ -1174,7 +1174,7 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             // Calculate Totals As starts disabled until its command enables it and fills its
             // entries.
             xlMenuTotalsCalculation.Enabled = false;
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CalcTotalsCalculation", "Calculate Totals As", TranslationKeyBase.TranslationTextType.Plain,xlMenuTotalsCalculation);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CalcTotalsCalculation", "Calculate Totals As", TranslationKeyBase.TranslationTextType.Label,xlMenuTotalsCalculation);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.CalcTotalsCalculation",new RibbonEntry(xlMenuTotalsCalculation, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.Values));
             xlMenuTotals.AddControl(xlMenuTotalsCalculation);
@@ -1185,13 +1185,13 @@ TranslationKeyBase.TranslationTextType.ToolTip, xlButtonPrompts);
             // The position toggles show whether totals currently appear above members (rows) or
             // left of members (columns).
             var xlButtonTotalsPositionAboveMembers = _ribbonFactory.CreateToggleButton(GROUP_DISPLAY_TOTALS_ABOVE_MEMBERS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CalcTotalsPositionTopBottom", "Total Rows above Members", TranslationKeyBase.TranslationTextType.Plain,xlButtonTotalsPositionAboveMembers);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CalcTotalsPositionTopBottom", "Total Rows above Members", TranslationKeyBase.TranslationTextType.Label,xlButtonTotalsPositionAboveMembers);
 
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.CalcTotalsPositionTopBottom",new RibbonEntry(xlButtonTotalsPositionAboveMembers, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
             xlMenuTotals.AddControl(xlButtonTotalsPositionAboveMembers);
 
             var xlButtonTotalsPositionLeftOfMembers = _ribbonFactory.CreateToggleButton(GROUP_DISPLAY_TOTALS_LEFT_OF_MEMBERS);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CalcTotalsPositionLeftRight", "Total Columns left of Members", TranslationKeyBase.TranslationTextType.Plain,xlButtonTotalsPositionLeftOfMembers);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.CalcTotalsPositionLeftRight", "Total Columns left of Members", TranslationKeyBase.TranslationTextType.Label,xlButtonTotalsPositionLeftOfMembers);
             AddControlToDictionary("dramevel.ip.bi.pioneer.core.command.CalcTotalsPositionLeftRight",new RibbonEntry(xlButtonTotalsPositionLeftOfMembers, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible | RibbonEntry.UpdatePropertyFlags.ToggleState));
             xlMenuTotals.AddControl(xlButtonTotalsPositionLeftOfMembers);
 

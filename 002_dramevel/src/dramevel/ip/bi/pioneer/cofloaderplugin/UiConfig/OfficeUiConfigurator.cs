@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using DrameVel.Cof.Interfaces.Core;
 using DrameVel.Cof.Interfaces.Office;
-using dramevel.ip.bi.pioneer.common.Exceptions;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.utils;

@@ -1,4 +1,3 @@
-using DrameVel.Cof.Interfaces.Core;
 using DrameVel.Cof.Interfaces.CustomUI.Backstage;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -102,7 +101,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // NotSelected, gets a two-paragraph tip that ends with the general Business Warehouse
             // text.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP ||
-                CoSession.Instance.PreferredPlatform == PlatformTypes.HANA)
+                CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy)
             {
                 openPresentationsMainMenu.Supertip = CoLanguageOptions.GetLocalizedText("btn.ppt.rbn.openpres.sti", "Open Presentation from SAP BusinessObjects BI Platform");
             }
@@ -126,7 +125,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                 openPresentationsMainMenu.Supertip = string.Format("{0}\n\n{1}", platformDependentSuperTip, generalText);
             }
             
-            openPresentationsMainMenu.Image = GetImage("open_presentation", CoSharedImageList.ImageSizesEnum.Size_32);
+            openPresentationsMainMenu.Image = GetImage("open_presentation", CoSharedImageList.ImageSizesEnum.Image32x32);
             openPresentationsMainMenu.Visible = true;
             openPresentationsMainMenu.Enabled = true;
             // "OP" and "SP" are the menu key tips; they must not clash with each other inside the
@@ -186,7 +185,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             openPresentationFromBip.Description = CoLanguageOptions.GetLocalizedText("btn.ppt.rbn.openpres.sti", "Open Presentation from SAP BusinessObjects BI Platform");
             openPresentationFromBip.Screentip = CoLanguageOptions.GetLocalizedText("btn.ppt.rbn.openpres.sti", "Open Presentation from SAP BusinessObjects BI Platform");
             openPresentationFromBip.Supertip = CoLanguageOptions.GetLocalizedText("btn.ppt.rbn.openpres.sti", "Open Presentation from SAP BusinessObjects BI Platform");
-            openPresentationFromBip.Image = GetImage("open_presentation_bip", CoSharedImageList.ImageSizesEnum.Size_32);
+            openPresentationFromBip.Image = GetImage("open_presentation_bip", CoSharedImageList.ImageSizesEnum.Image32x32);
             openPresentationFromBip.Enabled = true;
             openPresentationFromBip.IsDefinitive = true;
 
@@ -194,8 +193,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // default. The update service can change it later, since the entry carries the Visible
             // flag.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP ||
-                CoSession.Instance.PreferredPlatform == PlatformTypes.HANA ||
-                CoSession.Instance.PreferredPlatform == PlatformTypes.NotSelected)
+                CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy ||
+                CoSession.Instance.PreferredPlatform == PlatformTypes.None)
             {
                 openPresentationFromBip.Visible = true;
             }
@@ -213,13 +212,13 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                 "cmd.xl.os.Ppt.openTlogo.sTip", "Open a presentation from the SAP Business Warehouse platform.");
             openPresentationFromNW.Supertip = CoLanguageOptions.GetLocalizedText(
                 "cmd.xl.os.Ppt.openTlogo.sTip", "Open a presentation from the SAP Business Warehouse platform.");
-            openPresentationFromNW.Image = GetImage("open_presentation_nw", CoSharedImageList.ImageSizesEnum.Size_32);
+            openPresentationFromNW.Image = GetImage("open_presentation_nw", CoSharedImageList.ImageSizesEnum.Image32x32);
             openPresentationFromNW.Enabled = true;
             openPresentationFromNW.IsDefinitive = true;
             // NotSelected shows both the BIP and the Business Warehouse button, so a user with no
             // preferred platform sees every option.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BW ||
-                CoSession.Instance.PreferredPlatform == PlatformTypes.NotSelected)
+                CoSession.Instance.PreferredPlatform == PlatformTypes.None)
             {
                 openPresentationFromNW.Visible = true;
             }
@@ -253,7 +252,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // Same platform split as the open menu: BIP and HANA get the single BI Platform tip,
             // all others get the combined tip.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP ||
-                CoSession.Instance.PreferredPlatform == PlatformTypes.HANA)
+                CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy)
             {
                 saveLocationsMainMenu.Supertip = CoLanguageOptions.GetLocalizedText("btn.ppt.rbn.savepres.sti", "Save Presentation to SAP BusinessObjects BI Platform");
             }
@@ -275,7 +274,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
                     "SAP Business Warehouse comprises BW, NetWeaver BW and BW4/HANA");
                 saveLocationsMainMenu.Supertip = string.Format("{0}\n\n{1}", platformDependentSuperTip, generalText);
             }
-            saveLocationsMainMenu.Image = GetImage("save_presentation", CoSharedImageList.ImageSizesEnum.Size_32);
+            saveLocationsMainMenu.Image = GetImage("save_presentation", CoSharedImageList.ImageSizesEnum.Image32x32);
             saveLocationsMainMenu.Visible = true;
             saveLocationsMainMenu.Enabled = true;
             saveLocationsMainMenu.KeyTip = "SP";
@@ -286,20 +285,20 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IBackstageMenuGroup locationGroupForBip = mFactory.CreateMenuGroup(GROUP_SAVE_PRESENTATION_MENU_MENU_GROUP);
             // Both save buttons share this one group, including the Business Warehouse button, so
             // both are shown at large item size.
-            locationGroupForBip.ItemSize = SizePropertyEnum.Large;
+            locationGroupForBip.ItemSize = SizePropertyEnum.large;
             saveLocationsMainMenu.AddMenuGroup(locationGroupForBip);
 
             // button for save presentation to BIP
             IBackstageButton saveAsToBip = mFactory.CreateButton(GROUP_SAVE_PRESENTATION_SAVE_PRESENTATION_TO_BIP);
             saveAsToBip.Label = CoLanguageOptions.GetLocalizedText("btn.ppt.rbn.savepres", "Save Presentation");
             saveAsToBip.Description = CoLanguageOptions.GetLocalizedText("btn.ppt.rbn.savepres.sti", "Save Presentation to SAP BusinessObjects BI Platform");
-            saveAsToBip.Image = GetImage("save_presentation_bip", CoSharedImageList.ImageSizesEnum.Size_32);
+            saveAsToBip.Image = GetImage("save_presentation_bip", CoSharedImageList.ImageSizesEnum.Image32x32);
             saveAsToBip.Enabled = true;
             saveAsToBip.IsDefinitive = true;
 
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP ||
-                CoSession.Instance.PreferredPlatform == PlatformTypes.HANA ||
-                CoSession.Instance.PreferredPlatform == PlatformTypes.NotSelected)
+                CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy ||
+                CoSession.Instance.PreferredPlatform == PlatformTypes.None)
             {
                 saveAsToBip.Visible = true;
             }
@@ -314,13 +313,13 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             saveAsToNw.Label = CoLanguageOptions.GetLocalizedText("btn.ppt.rbn.savepres", "Save Presentation");
             saveAsToNw.Description = CoLanguageOptions.GetLocalizedText(
                 "cmd.xl.os.Ppt.saveTlogo.sTip", "Save a presentation on the SAP Business Warehouse platform.");
-            saveAsToNw.Image = GetImage("save_presentation_nw", CoSharedImageList.ImageSizesEnum.Size_32);
+            saveAsToNw.Image = GetImage("save_presentation_nw", CoSharedImageList.ImageSizesEnum.Image32x32);
             saveAsToNw.Enabled = true;
             saveAsToNw.IsDefinitive = true;
             // Mirrors the open-side rule: this button appears for BW or NotSelected, and the BIP
             // button for BIP, HANA or NotSelected.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BW ||
-                CoSession.Instance.PreferredPlatform == PlatformTypes.NotSelected)
+                CoSession.Instance.PreferredPlatform == PlatformTypes.None)
             {
                 saveAsToNw.Visible = true;
             }

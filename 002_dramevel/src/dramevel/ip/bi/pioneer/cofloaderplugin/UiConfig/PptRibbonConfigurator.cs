@@ -1,29 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrameVel.Cof.Core.CommandSystem;
-using DrameVel.Cof.Core.Utils;
-using DrameVel.Cof.Core.Utils.ObjectList;
-using DrameVel.Cof.Framework.Company.Sap.CorporateDomain;
-using DrameVel.Cof.Handler;
 using DrameVel.Cof.Interfaces;
 using DrameVel.Cof.Interfaces.Command;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
-using DrameVel.Cof.Interfaces.CustomUI.Ribbon.ContextMenu;
-using DrameVel.Cof.Interfaces.CustomUI.Ribbon.DropDown;
-using dramevel.ip.bi.pioneer.cofloaderplugin.PropertySheetDialog;
-using DrameVel.Cof.Interfaces.CustomUI.Ribbon.Group;
-using DrameVel.Cof.Interfaces.CustomUI.Ribbon.TabControl;
 using DrameVel.Cof.Interfaces.Logging;
-using dramevel.ip.bi.common;
-using dramevel.ip.bi.cube;
-using dramevel.ip.bi.pioneer.common.appdialog;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Images;
-using dramevel.ip.bi.pioneer.common.model;
-using dramevel.ip.bi.pioneer.common.ppt;
-using dramevel.ip.bi.pioneer.common.RibbonMenuEntry;
-using dramevel.ip.bi.pioneer.common.ribbonmenu;
 using dramevel.ip.bi.pioneer.common.utils;
 using Microsoft.Office.Interop.Excel;
 
@@ -185,16 +168,16 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         /// </summary>
         private void FillInsertComponentGroup(IRibbonGroupControl iGroup)
         {
-            iGroup.Image = GetImage("insert_chart", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            iGroup.Image = GetImage("insert_chart", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             //Button Insert Chart
             IRibbonButtonControl lomButtonInsertChart = this._ribbonFactory.CreateButton(CoSharedConstants.COMMAND_INSERT_CHART);
-            lomButtonInsertChart.Size = SizePropertyEnum.Normal;
+            lomButtonInsertChart.Size = SizePropertyEnum.normal;
             lomButtonInsertChart.Label = CoLanguageOptions.GetLocalizedText("btn.RibbonInsertChart", "Insert Chart");
             lomButtonInsertChart.Screentip = CoLanguageOptions.GetLocalizedText("btn.RibbonInsertChart.scTip", "Insert Chart");
             lomButtonInsertChart.Supertip = CoLanguageOptions.GetLocalizedText("btn.RibbonInsertChart.sTip", "Insert dynamic chart");
             lomButtonInsertChart.KeyTip = "IC";
-            lomButtonInsertChart.Image = GetImage("insert_chart", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            lomButtonInsertChart.Image = GetImage("insert_chart", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             // The flags choose which properties are refreshed later for this control; here text,
             // enabled state and visibility.
@@ -208,8 +191,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             galInfoField.Screentip = CoLanguageOptions.GetLocalizedText("lbl.xl.rb.inffld.scTip", "Insert Info Field");
             galInfoField.Supertip = CoLanguageOptions.GetLocalizedText("lbl.xl.rb.inffld.sTip", "Insert information about data sources such as name and last data update");
             galInfoField.KeyTip = "II";
-            galInfoField.Size = SizePropertyEnum.Normal;
-            galInfoField.Image = GetImage("info_field", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            galInfoField.Size = SizePropertyEnum.normal;
+            galInfoField.Image = GetImage("info_field", CoSharedImageList.ImageSizesEnum.Image32x32);
             galInfoField.Columns = 1;
             // The gallery starts disabled; the Enabled flag registered below lets it be enabled
             // later.
@@ -226,27 +209,27 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         /// <param name="iGroup">The i group.</param>
         private void FillToolsGroup(IRibbonGroupControl iGroup)
         {
-            iGroup.Image = GetImage("split_table", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            iGroup.Image = GetImage("split_table", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             //Button split Table
             IRibbonButtonControl lomButtonSplitTable = this._ribbonFactory.CreateButton(CoSharedConstants.COMMAND_SPLIT_TABLE);
-            lomButtonSplitTable.Size = SizePropertyEnum.Normal;
+            lomButtonSplitTable.Size = SizePropertyEnum.normal;
             lomButtonSplitTable.Label = CoLanguageOptions.GetLocalizedText("btn.RibbonSplitTable", "Fit Table");
             lomButtonSplitTable.Screentip = CoLanguageOptions.GetLocalizedText("ttp.ppt.rb.fs.splitTable.ttp", "Fit Table to Slide");
             lomButtonSplitTable.Supertip = CoLanguageOptions.GetLocalizedText("ttp.ppt.rb.fs.splitTable.sTtp", "Abbreviate a table to fit within a slide, or split it across multiple slides");
             lomButtonSplitTable.KeyTip = "FT";
-            lomButtonSplitTable.Image = GetImage("split_table", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            lomButtonSplitTable.Image = GetImage("split_table", CoSharedImageList.ImageSizesEnum.Image32x32);
             this.AddControlToDictionary(CoSharedConstants.COMMAND_SPLIT_TABLE, new RibbonEntry(lomButtonSplitTable, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
             iGroup.AddControl(lomButtonSplitTable);
 
             //Button Synchronoize Table Styles
             IRibbonButtonControl lomButtonSyncTableStyles = this._ribbonFactory.CreateButton(CoSharedConstants.COMMAND_SYNCHRONIZE_TABLE_STYLES);
-            lomButtonSyncTableStyles.Size = SizePropertyEnum.Normal;
+            lomButtonSyncTableStyles.Size = SizePropertyEnum.normal;
             lomButtonSyncTableStyles.Label = CoLanguageOptions.GetLocalizedText("btn.RibbonSyncTableStyles", "Apply Table Style");
             lomButtonSyncTableStyles.Screentip = CoLanguageOptions.GetLocalizedText("ttp.RibbonSyncTableStyles.scTip", "Apply Table Style");
             lomButtonSyncTableStyles.Supertip = CoLanguageOptions.GetLocalizedText("ttp.RibbonSyncTableStyles.sTip", "Apply the Powerpoint Table Style to all tables belonging to the selected data source");
             lomButtonSyncTableStyles.KeyTip = "AT";
-            lomButtonSyncTableStyles.Image = GetImage("Synchronize_Table_Styles", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            lomButtonSyncTableStyles.Image = GetImage("Synchronize_Table_Styles", CoSharedImageList.ImageSizesEnum.Image32x32);
             // Text is left out of the flags, so only the enabled state and visibility of this
             // button are updated later, not its label.
             this.AddControlToDictionary(CoSharedConstants.COMMAND_SYNCHRONIZE_TABLE_STYLES, new RibbonEntry(lomButtonSyncTableStyles, RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
@@ -254,12 +237,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
 
             //Button for move to
             IRibbonButtonControl lomButtonMoveAOto = this._ribbonFactory.CreateButton(CoSharedConstants.COMMAND_MOVE_TO);
-            lomButtonMoveAOto.Size = SizePropertyEnum.Normal;
+            lomButtonMoveAOto.Size = SizePropertyEnum.normal;
             lomButtonMoveAOto.Label = CoLanguageOptions.GetLocalizedText("cmd.MoveItemsTo", "Move To");
             lomButtonMoveAOto.Screentip = CoLanguageOptions.GetLocalizedText("ttp.ppt.rb.loc.moveto.ttp", "Move Advanced Analysis Object to another Slide");
             lomButtonMoveAOto.Supertip = CoLanguageOptions.GetLocalizedText("ttp.ppt.rb.loc.moveto.sTtp", "Move the currently selected Advanced Analysis object (table, chart or info field) from its current location to another slide in the presentation");
             lomButtonMoveAOto.KeyTip = "MT";
-            lomButtonMoveAOto.Image = GetImage("create_table_of_content", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            lomButtonMoveAOto.Image = GetImage("create_table_of_content", CoSharedImageList.ImageSizesEnum.Image32x32);
             this.AddControlToDictionary(CoSharedConstants.COMMAND_MOVE_TO, new RibbonEntry(lomButtonMoveAOto, RibbonEntry.UpdatePropertyFlags.Text | RibbonEntry.UpdatePropertyFlags.Enabled | RibbonEntry.UpdatePropertyFlags.Visible));
             iGroup.AddControl(lomButtonMoveAOto);
 
@@ -274,8 +257,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         private IRibbonMenuControl CreateSmartPasteMenu()
         {
             var menu_SmartPaste = _ribbonFactory.CreateMenu("dramevel.ip.bi.newpioneer.ppt.SmartPaste");
-            menu_SmartPaste.Size = DrameVel.Cof.Interfaces.CustomUI.Ribbon.SizePropertyEnum.Normal;
-            menu_SmartPaste.Image = GetImage("smart_paste", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            menu_SmartPaste.Size = DrameVel.Cof.Interfaces.CustomUI.Ribbon.SizePropertyEnum.normal;
+            menu_SmartPaste.Image = GetImage("smart_paste", CoSharedImageList.ImageSizesEnum.Image32x32);
             menu_SmartPaste.Label = CoLanguageOptions.GetLocalizedText("btn.smartPaste", "Smart Paste");
             menu_SmartPaste.Screentip = CoLanguageOptions.GetLocalizedText("btn.smartPaste", "Smart paste");
             menu_SmartPaste.Supertip = CoLanguageOptions.GetLocalizedText("btn.smartPaste.sTip", "Paste data source from clipboard");
@@ -310,7 +293,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
         {
             var grpPresentation = this._ribbonFactory.CreateGroup("dramevel.ip.bi.newpioneer.excel.presentation");
             grpPresentation.Label = CoLanguageOptions.GetLocalizedText("btn.xl.rb.presentation.grp.lbl", "Presentation");
-            grpPresentation.Image = GetImage("settings", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            grpPresentation.Image = GetImage("settings", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             // PP Settings / Properties Button
             IRibbonButtonControl lomButtonShowDocPref = this._ribbonFactory.CreateButton(CoSharedConstants.COMMAND_SHOW_PRESENTATION_PREFERENCES);
@@ -318,12 +301,12 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             lomButtonShowDocPref.Screentip = CoLanguageOptions.GetLocalizedText("btn.showPresProps.sct", "Presentation Properties");
             lomButtonShowDocPref.Supertip = CoLanguageOptions.GetLocalizedText("btn.showPresProps.sut", "Configure the properties of this presentation (for example the behavior for Refresh and Prompts)");
             lomButtonShowDocPref.KeyTip = "P";
-            lomButtonShowDocPref.Image = GetImage("presentation_properties", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            lomButtonShowDocPref.Image = GetImage("presentation_properties", CoSharedImageList.ImageSizesEnum.Image32x32);
             lomButtonShowDocPref.Visible = true;
             // The button starts disabled; only its enabled state is registered for later updates,
             // so its visibility stays fixed.
             lomButtonShowDocPref.Enabled = false;
-            lomButtonShowDocPref.Size = SizePropertyEnum.Normal;
+            lomButtonShowDocPref.Size = SizePropertyEnum.normal;
             grpPresentation.AddControl(lomButtonShowDocPref);
             AddControlToDictionary(CoSharedConstants.COMMAND_SHOW_PRESENTATION_PREFERENCES, new RibbonEntry(lomButtonShowDocPref, RibbonEntry.UpdatePropertyFlags.Enabled));
 
@@ -339,16 +322,16 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IRibbonGroupControl helpGroup = _ribbonFactory.CreateGroup(GROUP_HELP);
             // Texts are registered with the language update service instead of being set directly,
             // so they are refreshed when the UI language changes.
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.Help.grp.lbl", "Help", DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.Normal, helpGroup);
-            helpGroup.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rb.Help.grp.lbl", "Help", DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.Label, helpGroup);
+            helpGroup.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.Image32x32);
 
             IRibbonButtonControl helpActionButton = _ribbonFactory.CreateButton(GROUP_HELP_ONLINE_HELP);
-            helpActionButton.Size = SizePropertyEnum.Normal;
-            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.LaunchOnlineHelp", "Help", DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.Normal, helpActionButton);
-            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchOnlineHelp", "Help", DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.ScreenTip, helpActionButton);
+            helpActionButton.Size = SizePropertyEnum.normal;
+            mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.LaunchOnlineHelp", "Help", DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.Label, helpActionButton);
+            mCustomUiLanguageUpdateService.AddTranslationKey("cmd.LaunchOnlineHelp", "Help", DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.Screentip, helpActionButton);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.LaunchOnlineHelp.sTip", "Get help on how to use analysis.", DrameVel.Cof.Core.Localisation.TranslationKeyBase.TranslationTextType.Supertip, helpActionButton);
             helpActionButton.KeyTip = "H";
-            helpActionButton.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.ExtraLargeIcon1);
+            helpActionButton.Image = GetImage("help", CoSharedImageList.ImageSizesEnum.Image32x32);
             helpActionButton.Enabled = true;
             // Registered under commandName, not GROUP_HELP_ONLINE_HELP, so state updates for that
             // command reach this button.

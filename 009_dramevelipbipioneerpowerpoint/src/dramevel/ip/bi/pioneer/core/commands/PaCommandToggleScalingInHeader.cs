@@ -12,8 +12,6 @@ using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.powerpoint.contextEntries;
 using dramevel.ip.bi.pioneer.powerpoint.items;
 
-//every generated file needs CoTrace, so we add this to all files
-using CoTrace = dramevel.ip.bi.pioneer.core.utils.CoLogging;
 
 
 namespace dramevel.ip.bi.pioneer.core.commands

@@ -1,11 +1,7 @@
 using dramevel.ip.bi.pioneer.core.logging;
 using DrameVel.Cof.Interfaces.Configuration;
-using CofLoaderPlugin.CofLoader;
-using dramevel.ip.bi.pioneer.core.configuration;
 using dramevel.ip.bi.pioneer.core.utils;
 
-// every generated file needs CoTrace, so we add this to all files
-using CoTrace = dramevel.ip.bi.pioneer.core.utils.CoLogging;
 
 
 namespace dramevel.ip.bi.pioneer.excel.Configuration
@@ -29,7 +25,7 @@ namespace dramevel.ip.bi.pioneer.excel.Configuration
                     12,
                     "Ao",
                     true,
-                    ConfigurationLevel.Application
+                    ConfigurationLevel.Machine
                 );
             }
         }
@@ -40,7 +36,7 @@ namespace dramevel.ip.bi.pioneer.excel.Configuration
         public ITypedSetting<int> ColumnsOfData
         {
             // Default of 12 columns, at application level like LinesOfData.
-            get { return ConfigurationGlobals.Factory.CreateConfigurationSetting<int>("ColumnsOfData", 12, "Ao", true, ConfigurationLevel.Application); }
+            get { return ConfigurationGlobals.Factory.CreateConfigurationSetting<int>("ColumnsOfData", 12, "Ao", true, ConfigurationLevel.Machine); }
         }
 
         /// <summary>
@@ -58,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.excel.Configuration
                     5000,
                     "Ao",
                     false,
-                    ConfigurationLevel.Addin
+                    ConfigurationLevel.Machine
                 );
             }
         }

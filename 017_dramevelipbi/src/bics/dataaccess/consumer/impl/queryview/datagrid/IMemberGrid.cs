@@ -31,5 +31,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
         bool isForceMemberTrim();
         bool isIgnoreCompoundLimiter();
         bool isNewMembersAllowed();
+        bool resolveMembers();
+        void setForceMemberTrim(bool forceMemberTrim);
+        void setForceFallbackPresentation(bool forceUseFallbackPresentation);
     }
 }

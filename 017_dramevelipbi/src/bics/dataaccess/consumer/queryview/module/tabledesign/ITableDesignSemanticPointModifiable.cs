@@ -8,6 +8,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
     /// </summary>
     public interface ITableDesignSemanticPointModifiable : ITableDesignCell, ITableDesignSemanticPoint {
 
+        // The point's style properties, as both the cell and the style provider declare them.
+        new ITableDesignProperty getStyleProperties();
+
         /// <summary>
         /// Check this before calling getTwin.
         /// </summary>

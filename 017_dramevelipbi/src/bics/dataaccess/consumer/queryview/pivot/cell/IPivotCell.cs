@@ -11,6 +11,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell
 	[Implements(new[] { "dramevel.ip.bi.base.application.display.matrix.IMxGridCell" })]
 	public interface IPivotCell : IMxGridCell, IAttributeVAlign, IAttributeHAlign, IAttributeSemanticCellStyle, IAttributeCustomCellStyle, IAttributeHierarchyType, IAttributeHierarchyLevel, IAttributeSortDirection, IAttributeDrillState, IAttributeAllBorderStyles, IAttributeBackgroundColorByRgb, IAttributeValueType, IAttributeValueException, IAttributeStringValue, IAttributeDoubleValue, IAttributeIntValue, IAttributeLongValue, IAttributeDateTimeValue, IAttributeDecimalPlaces, IAttributeZeroPresentation, IAttributeSignPresentation, IAttributePrefix, IAttributePostfix, IAttributeExceptionalDisplayValue, IAttributeIsEnabled, IAttributeIsSelected, IAttributeIsFocused, IXlsIntegerInput, IXlsNumberInput, IXlsInput, IXlsDateTimeInput, IXlsDoubleInput, IAttributeContent, IAttributeDragDrop, dramevel.ip.bi.@base.application.display.features.IFeatureReset
 	{
+	    // The cell's value type, as both the value type and the spreadsheet input attributes declare it.
+	    new dramevel.ip.bi.@base.application.@base.ValueType getValueType();
+
 	    // Axis tuple this cell was built from, as set by setTuple. Read it together with
 	    // getTupleIndex and getTupleElementIndex, which locate the cell inside that tuple.
 	    dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple getTuple();

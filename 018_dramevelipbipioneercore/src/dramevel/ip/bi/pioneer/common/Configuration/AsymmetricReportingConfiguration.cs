@@ -1,13 +1,8 @@
 using DrameVel.Cof.Interfaces.Configuration;
 using dramevel.ip.bi.pioneer.common;
 using dramevel.ip.bi.bics.dataaccess.@base;
-using dramevel.ip.bi.bics.dataaccess.@base.file;
-using dramevel.ip.bi.bics.dataaccess.consumer.financial;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.commonProperties;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
-using dramevel.ip.bi.bics.model.@base;
-using dramevel.ip.bi.bics.model.exception;
 using System;
 
 namespace dramevel.ip.bi.pioneer.common.Configuration
@@ -30,7 +25,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                 return ConfigurationGlobals.Factory.CreateConfigurationSetting<string>("AsymRepQueryType",
                     "Default",
                     "Ao",
-                    false, ConfigurationLevel.BACKEND);
+                    false, ConfigurationLevel.Database);
             }
         }
 
@@ -45,7 +40,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                 return ConfigurationGlobals.Factory.CreateConfigurationSetting<int>("AsymRepMaxNumberRestrictedKeyfigures",
                     500,
                     "Ao",
-                    false, ConfigurationLevel.BACKEND);
+                    false, ConfigurationLevel.Database);
             }
         }
 
@@ -60,7 +55,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                 return ConfigurationGlobals.Factory.CreateConfigurationSetting<bool>("AsymRepSupportMode",
                     false,
                     "Ao",
-                    false, ConfigurationLevel.BACKEND);
+                    false, ConfigurationLevel.Database);
             }
         }
     }

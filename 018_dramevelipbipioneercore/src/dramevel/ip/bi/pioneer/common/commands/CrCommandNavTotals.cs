@@ -1,5 +1,3 @@
-using Com.Bi.Pioneer.Common.Commands.Builder;
-using Com.Bi.Pioneer.Core.Models.Builder;
 using System;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -49,7 +47,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
                 Visible = false;
                 Enabled = false;
                 VisibleInContextMenu = false;
-                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visibility));
+                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using bali.logging;
 using pritatix.util;
 
 using dramevel.ip.bi.pioneer.common;
@@ -10,7 +9,6 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.models.cubeConnection;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 
@@ -18,13 +16,10 @@ using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 
-using dramevel.ip.bi.sdk.pb.impl;
 
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.provider;
-using dramevel.ip.bi.bics.dataaccess.consumer.query;
-using dramevel.ip.bi.bics.dataaccess.consumer.session;
+using ArrayList = System.Collections.ArrayList;
 
 namespace dramevel.ip.bi.pioneer.common.commands
 {
@@ -136,7 +131,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
                         // The check marks are cleared before hiding, so no stale value stays
                         // checked in the list.
                         UpdateValueList(null);
-                        OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ifValueChanged));
+                        OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
 
                         Enabled = false;
                         Visible = false;
@@ -164,7 +159,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
             Enabled = true;
             Visible = true;
-            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ifValueChanged));
+            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
         }
 
         protected abstract void ChangeDataCell(IQvDataCell iDataCell, CoCommandValue iValue);

@@ -1,8 +1,6 @@
 using System;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.models.constants;
-using dramevel.ip.bi.pioneer.common.resources;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.commands;
@@ -96,7 +94,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
                     // The tag of a level entry is its one-based level number; the "..." entry
                     // carries TAG_MORE, which would also be passed to the drill level.
                     int tag = (int)value.Tag;
-                    if (vwCharacteristic != null && vwCharacteristic.CrQvAxis.Axis!= dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis.__Fields.FREE)
+                    if (vwCharacteristic != null && vwCharacteristic.CrQvAxis.Axis!= dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis.FREE)
                     {
                         if (vwCharacteristic.Characteristic.getAxis().isHierarchyActive())
                         {
@@ -185,7 +183,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
                 {
                     var vwCharacteristic = CrTypes.Instance.TryGetCrQvCharacteristic(obj);
                     if (vwCharacteristic != null &&
-                        vwCharacteristic.CrQvAxis.Axis != dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis.__Fields.FREE)
+                        vwCharacteristic.CrQvAxis.Axis != dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis.FREE)
                     {
                         int dotdotdotHierarchyLevelPos = -1;
                         var axis = vwCharacteristic.Characteristic.getAxis();

@@ -8,18 +8,14 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.workbook.controls.core.controls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using dramevel.ip.bi.bics.dataaccess.consumer.selector.commonProperties;
 using dramevel.ip.bi.pioneer.common;
 using dramevel.ip.bi.pioneer.common.exceptions;
-using dramevel.ip.bi.pioneer.core.workbook.controls.cop.models;
 using dramevel.ip.bi.@base.application.@base;
 using DrameVel.Cof.Interfaces.Logging;
-using Framework.Cti.WinForms.Controls;
 
 namespace dramevel.ip.bi.pioneer.common.commands
 {
@@ -111,7 +107,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
             {
                 var lMember = CrTypes.Instance.TryGetCrQvCharacteristicMember(model);
                 var lCharacteristic = CrTypes.Instance.TryGetCrQvCharacteristic(model);
-                if (lCharacteristic != null && lCharacteristic.CrQvAxis.Axis != IQvAxis.__Fields.FREE)
+                if (lCharacteristic != null && lCharacteristic.CrQvAxis.Axis != IQvAxis.FREE)
                 {
                     IHierarchy lHierarchy = null;
                     // The Tag is a level index relative to the start point (node level or minimum
@@ -314,18 +310,18 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
                             // The minimum-level call is timed only when ticker logging is on, and
                             // logged only when it takes more than 5.
-                            if (CoLogger.IsLogged(CoLogger.Severity.TICKER))
+                            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                             {
                                 CoTicker.StartTime("IHierarchy.getMinimumLevel");
                             }
                             int lowestLevel = hierarchy.getMinimumLevel().getLevelNumber();
-                            if (CoLogger.IsLogged(CoLogger.Severity.TICKER))
+                            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                             {
                                 double timeMinimumLevel = CoTicker.EndTime("IHierarchy.getMinimumLevel");
                                 if (timeMinimumLevel > 5)
                                 {
                                     CoLogger.Write(timeMinimumLevel + ": IHierarchy.getMinimumLevel() for hierarchy \"" +
-                                        hierarchy.getName() + "\", dimension \"" + lCharacteristic.GetName() + "\"", CoLogger.Severity.TICKER);
+                                        hierarchy.getName() + "\", dimension \"" + lCharacteristic.GetName() + "\"", CoLogger.Severity.Verbose);
                                 }
                             }
 
@@ -362,7 +358,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
             // The collection event is raised before Enabled and Text are set, so listeners see the
             // new entries with the old state.
-            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.COLLECTIONCHANGED));
+            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
 
             this.Enabled = enabled;
             this.VisibleInContextMenu = vicm;

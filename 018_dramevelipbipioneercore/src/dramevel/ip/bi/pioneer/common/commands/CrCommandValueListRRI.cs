@@ -5,8 +5,6 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.models.constants;
-using dramevel.ip.bi.pioneer.common.resources;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse;
 using dramevel.ip.bi.pioneer.core.models;
@@ -22,6 +20,7 @@ using dramevel.ip.bi.pioneer.core.Connections.Interfaces;
 using System.Diagnostics;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset;
+using dramevel.ip.bi.pioneer.common.utils;
 
 namespace dramevel.ip.bi.pioneer.common.commands
 {

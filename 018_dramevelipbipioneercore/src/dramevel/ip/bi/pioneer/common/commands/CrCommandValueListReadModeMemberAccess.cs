@@ -4,17 +4,13 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.pioneer.common.configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.application;
 using dramevel.ip.bi.pioneer.core.selector.context;
 using dramevel.ip.bi.pioneer.core.utils;
-using Com.Bi.Pioneer.Common.Commands.Builder;
-using bali.interop;
 using pritatix.lang;
 using pritatix.util;
 
@@ -283,7 +279,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
             {
                 this.Visible = visible;
                 this.Enabled = enabled;
-                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visibility));
+                this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using bali.logging;
 using pritatix.util;
 
 using dramevel.ip.bi.@base.application.@base;
@@ -12,10 +11,8 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.models.cubeConnection;
 using dramevel.ip.bi.pioneer.common.views;
 
-using dramevel.ip.bi.bics.dataaccess.consumer.query;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
@@ -208,7 +205,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
 					Visible = true;
 				}
 
-				OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ifValueChanged));
+				OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
 			}
 		}
 

@@ -1,10 +1,8 @@
 using System;
 
-using bali.logging;
 
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.models.cubeConnection;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 
@@ -13,7 +11,6 @@ using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.core;
-using dramevel.ip.bi.bics.dataaccess.consumer.format;
 
 namespace dramevel.ip.bi.pioneer.common.commands
 {

@@ -2,7 +2,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.workbook.controls.core.controls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -185,7 +184,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
             // Raised on every call, including when changing commands are disabled, so the menu
             // rebuilds its entries.
-            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.COLLECTIONCHANGED));
+            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
         }
 
         #region ValueList
@@ -335,7 +334,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
         /// </summary>
         protected override void OnCommandChanged(CoCommandChangedEventArgs iE)
         {
-            if (iE.ChangedProperty == CoeCommandChangedFlags.ENABLED)
+            if (iE.ChangedProperty == CoeCommandChangedFlags.Enabled)
             {
                 bool lEnabledValue = false;
                 foreach (var lValue in Values)
@@ -349,7 +348,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
                 if (lEnabledValue)
                 {
-                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.COLLECTIONCHANGED));
+                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                 }
             }
             base.OnCommandChanged(iE);

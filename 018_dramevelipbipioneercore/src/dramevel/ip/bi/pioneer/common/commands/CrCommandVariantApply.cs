@@ -1,19 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Com.Bi.Pioneer.Common.Commands.Builder;
-using Com.Bi.Pioneer.Common.Messagehandling.Builder;
-using Com.Bi.Pioneer.Core.Application.Builder;
-using Com.Bi.Pioneer.Core.Internal.Builder;
 using dramevel.ip.bi.bics.dataaccess.consumer;
-using dramevel.ip.bi.framework.application.@impl;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.contextobject;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.messagehandling;
-using dramevel.ip.bi.pioneer.core.models.application;
 using dramevel.ip.bi.pioneer.core.models.variants;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -112,7 +105,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
                         // The first attempt's messages are dropped so only the retry's messages
                         // remain. The retry's status replaces the first one.
                         messenger.DeleteMessages(lCountBefore, lCountBefore + lMessages.Count);
-                        CoLogger.Write("Synchronize with server and apply variant once again", CoLogger.Severity.Debug);
+                        CoLogger.Write("Synchronize with server and apply variant once again", CoLogger.Severity.Verbose);
                         _variableContainer.CheckValues(true);
                         lStatus = lManager.ApplyVariant(mVariant);
                     }

@@ -1,18 +1,11 @@
 using System;
-using Com.Bi.Pioneer.Common.Commands.Builder;
-using Com.Bi.Pioneer.Common.Messagehandling.Builder;
-using dramevel.ip.bi.framework.application.@impl;
 using dramevel.ip.bi.bics.dataaccess.consumer;
-using dramevel.ip.bi.pioneer.core.models.datacomposer;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.contextobject;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.messagehandling;
-using dramevel.ip.bi.pioneer.core.models.application;
 using dramevel.ip.bi.pioneer.core.models.variants;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.datagateway;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.common.utils;
 

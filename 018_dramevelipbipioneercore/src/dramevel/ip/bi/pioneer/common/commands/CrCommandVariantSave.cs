@@ -1,6 +1,4 @@
 using System;
-using dramevel.ip.bi.pioneer.common.models.constants;
-using dramevel.ip.bi.pioneer.common.resources;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.utils;
 

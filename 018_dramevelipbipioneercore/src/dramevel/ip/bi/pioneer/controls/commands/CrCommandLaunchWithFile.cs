@@ -186,13 +186,13 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         {
             try
             {
-                CoLogger.Write("Try to load launcher file  '_rootElement' into XML parser", CoLogger.Severity.Debug);
+                CoLogger.Write("Try to load launcher file  '_rootElement' into XML parser", CoLogger.Severity.Verbose);
                 var doc = CreateXmlDocumentFromXElement(rootElement);
                 var crLauncherFile = CrLauncherFile.Parse(doc);
 
                 // Launcher content is masked with '*' before debug logging so it is not written to
                 // the log in clear.
-                CoLogger.Write($"Successfully created the launcher from root element: {doc.ToIndentedString().MaskXml('*')}", CoLogger.Severity.Debug);
+                CoLogger.Write($"Successfully created the launcher from root element: {doc.ToIndentedString().MaskXml('*')}", CoLogger.Severity.Verbose);
                 return crLauncherFile;
             }
             catch (Exception e)
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
         private XElement GetRootElementViaFileDialog()
         {
-            CoLogger.Write("No launcher file defined, let the user choose a file", CoLogger.Severity.Debug);
+            CoLogger.Write("No launcher file defined, let the user choose a file", CoLogger.Severity.Verbose);
             XElement root = null;
 
             using (OpenFileDialog openLauncherFileDialog = new OpenFileDialog())
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 // cancelled dialog returns before it.
                 CommandProcessor.DisplayBusy(true, this);
 
-                CoLogger.Write("User chose launcher file " + openLauncherFileDialog.FileName, CoLogger.Severity.Debug);
+                CoLogger.Write("User chose launcher file " + openLauncherFileDialog.FileName, CoLogger.Severity.Verbose);
             }
 
             return root;
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                                             || launcherBoeSystemInfo.Port != activeBoeServerSystemInfo.Port;
 
             if (isDifferentBoeConnection)
-                CoLogger.Write("Launcher BIP connection (" + launcherBoeSystemInfo.Hostname + ":" + launcherBoeSystemInfo.Port + ") differs from active BIP connection (" + activeBoeServerSystemInfo.Hostname + ":" + activeBoeServerSystemInfo.Port + "); cannot use current Excel process!", CoLogger.Severity.Debug);
+                CoLogger.Write("Launcher BIP connection (" + launcherBoeSystemInfo.Hostname + ":" + launcherBoeSystemInfo.Port + ") differs from active BIP connection (" + activeBoeServerSystemInfo.Hostname + ":" + activeBoeServerSystemInfo.Port + "); cannot use current Excel process!", CoLogger.Severity.Verbose);
 
             return isDifferentBoeConnection;
         }

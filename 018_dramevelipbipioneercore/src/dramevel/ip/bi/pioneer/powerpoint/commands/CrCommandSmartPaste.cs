@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 
             CoLogger.Write($"BOE: SmartPasted SystemInfo of DS {_dsInfo.GetName()}:"
                 + $"{System.Environment.NewLine}{System.Environment.NewLine}{_dsInfo.SystemInfo.ToTable()}",
-                CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
             _chartParams = pQuery.ChartParameters;
             return true;

@@ -1,5 +1,4 @@
 using System;
-using dramevel.ip.bi.pioneer.ui.designer.framework.dialog.communication;
 using dramevel.ip.bi.pioneer.common.Logging;
 
 namespace dramevel.ip.bi.pioneer.core.boe

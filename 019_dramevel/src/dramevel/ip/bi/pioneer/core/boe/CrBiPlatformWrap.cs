@@ -29,12 +29,12 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
 		public CrBiPlatformWrap(Session session, string serviceUrl)
 		{
-			CoLogger.Write("###BIPcall:  BIPlatform.GetInstance " + serviceUrl + " ", CoLogger.Severity.DEBUG);
+			CoLogger.Write("###BIPcall:  BIPlatform.GetInstance " + serviceUrl + " ", CoLogger.Severity.Verbose);
 
 			string profilingKey = "BIPlatform.GetInstance(iSession, " + serviceUrl + ")";
 			// The profiling service may be absent; the null-conditional chain then yields null and
 			// the using block simply runs without timing.
-			using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " CrBiPlatformWrap CTor", profilingKey))
+			using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " CrBiPlatformWrap CTor", profilingKey))
 			{
 				_platformService = global::BusinessObjects.DSWS.BIPlatform.BIPlatform.GetInstance(session, serviceUrl);
 			}
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 				string getOptions = options == null ? "NULL" : $"PageSize: {pageSize}, PageSizeSpecified: true";
 				string profilingKey = $"BIPlatform.Get({query}" + string.Format($", GetOptions: {getOptions}");
 
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " Get", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " Get", profilingKey))
 				{
 					return _platformService.Get(query, options);
 				}
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				// Logged here and rethrown unchanged so callers still see the original exception
 				// and stack.
-				CoLogger.Write("Get resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("Get resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.GetMyPersonalCategory(null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " GetMyPersonalCategory", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " GetMyPersonalCategory", profilingKey))
 				{
 					// Null is passed for the optional argument of the platform call.
 					return _platformService.GetMyPersonalCategory(null);
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write("GetMyPersonalCategory resulted in exception!", ex, CoLogger.Severity.ERROR);
+				CoLogger.Write("GetMyPersonalCategory resulted in exception!", ex, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.GetMyFavoritesFolder(null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " GetMyFavoritesFolder", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " GetMyFavoritesFolder", profilingKey))
 				{
 					resp = _platformService.GetMyFavoritesFolder(null);
 				}
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				// Unlike the other calls, a failure here is only a warning and is swallowed rather
 				// than rethrown.
-				CoLogger.Write("GetMyFavoritesFolder resulted in exception!", ex, CoLogger.Severity.WARNING);
+				CoLogger.Write("GetMyFavoritesFolder resulted in exception!", ex, CoLogger.Severity.Warning);
 			}
 
 			return resp;
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.StartSingleDownload(" + cuid + ", 0, null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " StartSingleDownload", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " StartSingleDownload", profilingKey))
 				{
 					CoLogger.Write("###BIPcall: BIPlatform.StartSingleDownload(" + cuid + ", 0, null)");
 					// Passes 0 and null for the remaining platform parameters; the returned ID
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("StartSingleDownload resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("StartSingleDownload resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				string nrp = !nextReferencePosition.HasValue ? "null" : nextReferencePosition.ToString();
 				string profilingKey = "BIPlatform.DownloadFile(" + downloadId + ", " + nrp + ")";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " DownloadFile", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " DownloadFile", profilingKey))
 				{
 					return _platformService.DownloadFile(downloadId, nextReferencePosition);
 				}
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("DownloadFile resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("DownloadFile resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.FinishDownload(" + (downloadId ?? "null") + ")";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " FinishDownload", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " FinishDownload", profilingKey))
 				{
 					_platformService.FinishDownload(downloadId);
 				}
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("FinishDownload resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("FinishDownload resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -230,14 +230,14 @@ namespace dramevel.ip.bi.pioneer.core.boe
 				string cSum = checkSumInfo == null ? "null" : checkSumInfo.ToString();
 				string profilingKey = "BIPlatform.UploadFile(" + uId + ", checkSumInfo:" + cSum + ", byteData)";
 
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " UploadFile", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " UploadFile", profilingKey))
 				{
 					return _platformService.UploadFile(uploadId, checkSumInfo, buff);
 				}
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("UploadFile resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("UploadFile resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -252,7 +252,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.StartUpload()";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " StartUpload", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " StartUpload", profilingKey))
 				{
 					// The returned ID is the one passed to UploadFile and FinishSingleUpload.
 					return _platformService.StartUpload();
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("StartUpload resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("StartUpload resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -275,7 +275,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.FinishSingleUpload(" + (uploadId ?? "null") + ", " + (infoObjectName ?? "null") + ", " + (infoObjectCuid ?? "null") + ", 0, null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " FinishSingleUpload", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " FinishSingleUpload", profilingKey))
 				{
 					CoLogger.Write("###BIPcall: BIPlatform.FinishSingleUpload(" + (uploadId ?? "null") + ", " + (infoObjectName ?? "null") + ", " + (infoObjectCuid ?? "null") + ", 0, null)");
 					return _platformService.FinishSingleUpload(uploadId, infoObjectName, infoObjectCuid, 0, null);
@@ -283,7 +283,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("FinishSingleUpload resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("FinishSingleUpload resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -301,14 +301,14 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				string objParam = objects == null ? "NULL" : "iObjects";
 				string profilingKey = "BIPlatform.Delete(" + objParam + ")";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " Delete", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " Delete", profilingKey))
 				{
 					_platformService.Delete(objects);
 				}
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("Delete resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("Delete resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -324,14 +324,14 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				string objParam = objects == null ? "NULL" : "iObjects";
 				string profilingKey = "BIPlatform.Update(" + objParam + ")";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " Update", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " Update", profilingKey))
 				{
 					_platformService.Update(objects);
 				}
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("Update resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("Update resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}
@@ -350,14 +350,14 @@ namespace dramevel.ip.bi.pioneer.core.boe
 				// The interpolated constant renders as "GenerateCuids(1)", matching the single
 				// cuid requested below.
 				string profilingKey = $"BIPlatform.GenerateCuids({1})";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " GenerateCuids", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " GenerateCuids", profilingKey))
 				{
 					cuids = _platformService.GenerateCuids(1);
 				}
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("GenerateCuid resulted in exception!", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("GenerateCuid resulted in exception!", e, CoLogger.Severity.Error);
 				throw;
 			}
 
@@ -376,7 +376,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				string objParam = infoObjects == null ? "NULL" : "iInfoObjects";
 				string profilingKey = "BIPlatform.Create(" + objParam + ", null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.CPU_TIME, " Create", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " Create", profilingKey))
 				{
 					// Null is passed as the second argument of the platform Create call.
 					_platformService.Create(infoObjects, null);
@@ -384,13 +384,13 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			}
 			catch (global::BusinessObjects.DSWS.DSWSException ex)
 			{
-				CoLogger.Write("Create resulted in exception! ", ex, CoLogger.Severity.ERROR);
-				CoLogger.Write("Cause: " + ex.CauseMessage, CoLogger.Severity.ERROR);
+				CoLogger.Write("Create resulted in exception! ", ex, CoLogger.Severity.Error);
+				CoLogger.Write("Cause: " + ex.CauseMessage, CoLogger.Severity.Error);
 				throw;
 			}
 			catch (Exception e)
 			{
-				CoLogger.Write("Create resulted in exception! ", e, CoLogger.Severity.ERROR);
+				CoLogger.Write("Create resulted in exception! ", e, CoLogger.Severity.Error);
 				throw;
 			}
 		}

@@ -33,14 +33,14 @@ namespace dramevel.ip.bi.pioneer.core.boe
         public override bool CheckBoeSystem(CoBoeSystemInfo systemInfo, ref ICrUrlValidatedResult urlValidateResult,
             ref DswsVersion version, out string errorMessageToReturn)
         {
-            CoLogger.Write($"Enter CheckBoeSystem for {systemInfo.SystemId}", CoLogger.Severity.Info, null);
+            CoLogger.Write($"Enter CheckBoeSystem for {systemInfo.SystemId}", CoLogger.Severity.Information, null);
             errorMessageToReturn = string.Empty;
             var serviceUrl = CrBoeService.GetServiceUrlFromBoeSystemInfo(systemInfo);
             // Only the first CMS name is used, and only for logging; null or empty lists yield an
             // empty string.
             var cmsName = systemInfo.CMSNames?.Any() == true ? systemInfo.CMSNames[0] : string.Empty;
             ICrServerInfoDetailsWrap serverInfo = null;
-            ConnectionValidationStatus validationStatus = ConnectionValidationStatus.InvalidUrl;
+            ConnectionValidationStatus validationStatus = ConnectionValidationStatus.Invalid;
             // Worked out from the scheme alone, before any server contact, so it is reported even
             // when the URL is missing.
             ConnectionSecurityStatus connectionSecurityStatus = FigureOutConnectionSecurityStatus(systemInfo);
@@ -66,11 +66,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 if (boeConfig.BOEConnectionTimeout.Value != connection.TimeOut)
                 {
                     connection.TimeOut = boeConfig.BOEConnectionTimeout.Value;
-                    CoLogger.Write($"Setting DSWS connection timeout to {connection.TimeOut}", CoLogger.Severity.Debug);
+                    CoLogger.Write($"Setting DSWS connection timeout to {connection.TimeOut}", CoLogger.Severity.Verbose);
                 }
                 else
                 {
-                    CoLogger.Write($"Using DSWS connection timeout of {connection.TimeOut}", CoLogger.Severity.Debug);
+                    CoLogger.Write($"Using DSWS connection timeout of {connection.TimeOut}", CoLogger.Severity.Verbose);
                 }
 
                 var session = new BusinessObjects.DSWS.Session.Session(connection);
@@ -100,11 +100,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
                         if (boeConfig.BOEConnectionTimeout.Value != connection.TimeOut)
                         {
                             connection.TimeOut = boeConfig.BOEConnectionTimeout.Value;
-                            CoLogger.Write($"Setting DSWS connection timeout to {connection.TimeOut}", CoLogger.Severity.Debug);
+                            CoLogger.Write($"Setting DSWS connection timeout to {connection.TimeOut}", CoLogger.Severity.Verbose);
                         }
                         else
                         {
-                            CoLogger.Write($"Using DSWS connection timeout of {connection.TimeOut}", CoLogger.Severity.Debug);
+                            CoLogger.Write($"Using DSWS connection timeout of {connection.TimeOut}", CoLogger.Severity.Verbose);
                         }
                         string proxyUserName = null;
                         string proxyPassword = null;
@@ -175,9 +175,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 serverInfo = GetServerInfoDetails(myCrSessionWrap);
                 if (serverInfo != null)
                 {
-                    CoLogger.Write($"BOE Check: ServerInfoDetails: Version: {serverInfo.Version} Clustered: {serverInfo.Clustered}", CoLogger.Severity.Info, null);
+                    CoLogger.Write($"BOE Check: ServerInfoDetails: Version: {serverInfo.Version} Clustered: {serverInfo.Clustered}", CoLogger.Severity.Information, null);
                     CoLogger.Write($"Available Authentications ({serverInfo.AvailableAuthentications.Length}): " +
-                                   string.Join(", ", serverInfo.AvailableAuthentications), CoLogger.Severity.Info, null);
+                                   string.Join(", ", serverInfo.AvailableAuthentications), CoLogger.Severity.Information, null);
                 }
                 else
                 {
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 }
 
                 version = BoeVersionHelper.GetDswsVersion(systemVersion);
-                validationStatus = ConnectionValidationStatus.Ok;
+                validationStatus = ConnectionValidationStatus.Valid;
                 returnValue = true;
             }
             catch (BusinessObjects.DSWS.DSWSException ex)
@@ -203,12 +203,12 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
                 CoLogger.Write(errorMessage, ex.InnerException, CoLogger.Severity.Error, AoPluginLogCategory.Connection, false);
                 CoLogger.Write(string.Format("Logon with parameters -> CMSNAME: {0}, WSURL: {1}",
-                    cmsName, serviceUrl), CoLogger.Severity.Debug, null);
+                    cmsName, serviceUrl), CoLogger.Severity.Verbose, null);
             }
             catch (Exception ex)
             {
                 CoLogger.Write("Exception when trying to check to BOE server. ", ex, CoLogger.Severity.Error, null, false);
-                CoLogger.Write($"Logon with parameters -> CMSNAME: {cmsName}, WSURL: {serviceUrl}", CoLogger.Severity.Info, null);
+                CoLogger.Write($"Logon with parameters -> CMSNAME: {cmsName}, WSURL: {serviceUrl}", CoLogger.Severity.Information, null);
                 CrBoeUtil.RaiseException(ex);
             }
             finally
@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 urlValidateResult = new CrUrlValidatedResult(connectionSecurityStatus, validationStatus, errorMessage, serverInfo);
             }
 
-            CoLogger.Write("Exit CheckBoeSystem", CoLogger.Severity.Info, null);
+            CoLogger.Write("Exit CheckBoeSystem", CoLogger.Severity.Information, null);
             return returnValue;
         }
 

@@ -11,6 +11,7 @@ using dramevel.ip.bi.pioneer.core.main;
 using DrameVel.Cof.FrameworkExt.Extensions;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Profiling;
+using Connection = BusinessObjects.DSWS.BIPlatform.Desktop.Connection;
 
 namespace dramevel.ip.bi.pioneer.core.boe
 {
@@ -104,11 +105,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
             var sidSafe = sid ?? "NULL";
             try
             {
-                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NonBtp, " GetSapAssertionTicket(systemId: " + sidSafe + ")"))
+                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " GetSapAssertionTicket(systemId: " + sidSafe + ")"))
                 {
                     var session = SessionWrap.GetBoeSession() ?? throw new InvalidOperationException("Could not get a valid BOE Session");
 
-                    CoLogger.Write("Try to get ticket for SID '" + sid + "' from " + session.Connection?.URL, CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                    CoLogger.Write("Try to get ticket for SID '" + sid + "' from " + session.Connection?.URL, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
                     var assertionTicket = session.getSAPAssertionTicket(sid);
 
@@ -132,7 +133,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             var hostSafe = host ?? "NULL";
             try
             {
-                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NonBtp, $"GetSAMLAssertionTicket(host: {hostSafe} port: {port})"))
+                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, $"GetSAMLAssertionTicket(host: {hostSafe} port: {port})"))
                 {
                     var assertionTicket = SessionWrap.GetBoeSession().getSAMLSSOAssertionTicket(host, port);
 
@@ -157,7 +158,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             key = key ?? "NULL";
             try
             {
-                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NonBtp, " GetSecondaryCredential(iKey: " + key + ")"))
+                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " GetSecondaryCredential(iKey: " + key + ")"))
                 {
                     var retVal = SessionWrap.GetBoeSession().getSecondaryCredential(key);
                     CoLogger.Write("Successfully retrieved credentials for " + key);
@@ -297,12 +298,12 @@ namespace dramevel.ip.bi.pioneer.core.boe
             string customPropertiesUpdateCommonConnectionRemoveNameId;
 
             var kindMapper = new CrInfoObjectKindMapper();
-            if (aoInfoObjectWrap.Kind == kindMapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.AO_WORKBOOK))
+            if (aoInfoObjectWrap.Kind == kindMapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.AOWorkbook))
             {
                 customPropertiesUpdateCommonConnectionAddNameId = "SI_ADM_ADD_SI_AOWORKBOOK_COMMONCONNECTION";
                 customPropertiesUpdateCommonConnectionRemoveNameId = "SI_ADM_DEL_SI_AOWORKBOOK_COMMONCONNECTION";
             }
-            else if (aoInfoObjectWrap.Kind == kindMapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.AO_PRESENTATION))
+            else if (aoInfoObjectWrap.Kind == kindMapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.AOPresentation))
             {
                 customPropertiesUpdateCommonConnectionAddNameId = "SI_ADM_ADD_SI_AOPRESENTATION_COMMONCONNECTION";
 
@@ -427,7 +428,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
         public override string CreateBiVariantInfoObject(string name, string description, string variantXml, string variablesXml, bool mergeVariables, string parentCuid, string documentCuid, [Optional] string userCuid)
         {
             InternalCheckSession();
-            var genericInfoObject = new GenericInfoObject { Kind = new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.BI_VARIANT) };
+            var genericInfoObject = new GenericInfoObject { Kind = new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.BIVariant) };
             SetBaseValues(name, description, parentCuid, genericInfoObject);
 
             // -1 means no user. It stays -1 when userCuid is null or empty, and

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using BusinessObjects.DSWS.BIPlatform.Desktop;
 using dramevel.ip.bi.pioneer.common;
-using dramevel.ip.bi.pioneer.common.boeconnectivity;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity;
@@ -21,7 +20,6 @@ using DownloadStatus = BusinessObjects.DSWS.BIPlatform.DownloadStatus;
 using InfoObject = BusinessObjects.DSWS.BIPlatform.Desktop.InfoObject;
 using DSWSException = BusinessObjects.DSWS.DSWSException;
 using FileProperties = BusinessObjects.DSWS.BIPlatform.Desktop.FileProperties;
-using Custom = dramevel.ip.bi.pioneer.common.boe.info;
 using Folder = BusinessObjects.DSWS.BIPlatform.Desktop.Folder;
 using FavoritesFolder = BusinessObjects.DSWS.BIPlatform.Desktop.FavoritesFolder;
 using GenericInfoObject = BusinessObjects.DSWS.BIPlatform.Desktop.GenericInfoObject;
@@ -37,6 +35,8 @@ using CustomPropertiesString = BusinessObjects.DSWS.BIPlatform.Desktop.CustomPro
 using CheckSumInfo = BusinessObjects.DSWS.BIPlatform.CheckSumInfo;
 using UploadStatus = BusinessObjects.DSWS.BIPlatform.UploadStatus;
 using CheckSumMethodEnum = BusinessObjects.DSWS.BIPlatform.CheckSumMethodEnum;
+using File = System.IO.File;
+using Path = System.IO.Path;
 
 namespace dramevel.ip.bi.pioneer.core.boe
 {
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 return null;
             }
 
-            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.SynchronousWait, " GetServerInfo()"))
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WaitFor, " GetServerInfo()"))
             {
                 return SessionWrap.GetServerInfo();
             }
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             GenericInfoObject genericInfoObject = GetAoPluginInfoObject();
             if (genericInfoObject == null)
             {
-                CoLogger.Write("BOE: Requested AoPluginInfoObject is null", CoLogger.Severity.Info);
+                CoLogger.Write("BOE: Requested AoPluginInfoObject is null", CoLogger.Severity.Information);
                 return null;
             }
             return new CrAoPluginInfoObjectWrap(genericInfoObject);
@@ -151,9 +151,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             try
             {
                 string pathURI = "query://{Select DOCUMENT_CACHING_ENABLED, VARIANTS_ENABLED, GLOBAL_VARIANTS_ENABLED From CI_APPOBJECTS where SI_KIND = 'AO.PLUGIN'}";
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathURI, CoLogger.Severity.Info);
+                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathURI, CoLogger.Severity.Information);
                 }
                 responseHolder = _biPlatformWrap.Get(pathURI, null);
             }
@@ -232,9 +232,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 topLevelCategories.Add(new CrInfoObjectWrap(personalCategoryInfoObject));
 
                 string pathUri = "path://InfoObjects/Categories";
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
                 }
                 InfoObject toplevelCategoryInfoObject = _biPlatformWrap.Get(pathUri, null).InfoObjects.InfoObject[0];
                 toplevelCategoryInfoObject.Name = "Corporate Categories";
@@ -312,7 +312,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // The id is inserted without quote escaping, unlike the search term in
             // SearchBrowsingObject.
             string pathUri = string.Format("query://{{SELECT " + cols + " FROM " + from + " WHERE SI_CUID = '{0}'}}", id);
-			CoLogger.Write("BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+			CoLogger.Write("BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
 			
 			ResponseHolder responseHolder = null;
             try {
@@ -337,9 +337,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
         {
             InternalCheckSession(true);
             string pathUri = String.Format("query://{{SELECT " + cols + " FROM " + from + " WHERE SI_PARENT_CUID = '{0}'}}", folderId);
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+                CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
             }
             ResponseHolder responseHolder = null;
             try
@@ -368,9 +368,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
         {
             InternalCheckSession(true);
             string pathUri = String.Format("query://{{SELECT " + cols + " FROM " + from + " WHERE SI_PARENT_CUID = '{0}'}}", folderId);
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+                CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
             }
             ResponseHolder responseHolder = null;
             try
@@ -420,9 +420,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             kindList.Append(") ");
 
             string pathUri = string.Format("query://{{SELECT " + cols + " FROM " + from + " WHERE SI_PARENT_CUID = '{0}' and {1}}}", folderId, kindList);
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-				CoLogger.Write("BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+				CoLogger.Write("BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
 			}
 
             ResponseHolder responseHolder = null;
@@ -442,9 +442,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             InternalCheckSession(true);
             string pathUri = "query://{SELECT SI_NAME,SI_KIND, SI_DESCRIPTION, SI_FILES, SI_ALIAS_TARGETPROGID, SI_ALIAS_TARGETID " +
                             " FROM CI_INFOOBJECTS WHERE SI_PARENT_CUID = '" + folderId + "'}";
-			if (CoLogger.IsLogged(CoLogger.Severity.Info))
+			if (CoLogger.IsLogged(CoLogger.Severity.Information))
 			{
-				CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+				CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
 			}
 			ResponseHolder responseHolder = null;
             try
@@ -468,9 +468,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 string pathUri = "query://{SELECT SI_KIND " +
                                 " FROM CI_INFOOBJECTS WHERE SI_PARENT_CUID = '" + folderId + "'}";
-				if (CoLogger.IsLogged(CoLogger.Severity.Info))
+				if (CoLogger.IsLogged(CoLogger.Severity.Information))
 				{
-					CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+					CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
 				}
 
                 try
@@ -516,9 +516,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
                 string pathUri = String.Format("query://{{SELECT SI_KIND " +
                                 " FROM {0} WHERE SI_PARENT_CUID = '{1}' and {2}}}", "CI_INFOOBJECTS", folderId, kindList);
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
                 }
 
                 try
@@ -547,9 +547,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 string pathUri = "query://{SELECT SI_KIND " +
                                 " FROM CI_INFOOBJECTS WHERE SI_PARENT_CUID = '" + categoryId + "'}";
-				if (CoLogger.IsLogged(CoLogger.Severity.Info))
+				if (CoLogger.IsLogged(CoLogger.Severity.Information))
 				{
-					CoLogger.Write("BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+					CoLogger.Write("BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
 				}
 
                 try
@@ -579,9 +579,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 string pathUri = "query://{SELECT SI_KIND " +
                                 " FROM CI_INFOOBJECTS WHERE SI_PARENT_CUID = '" + categoryId + "'}";
-				if (CoLogger.IsLogged(CoLogger.Severity.Info))
+				if (CoLogger.IsLogged(CoLogger.Severity.Information))
 				{
-					CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+					CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
 				}
 
                 try
@@ -611,9 +611,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 string pathUri = "query://{SELECT SI_KIND " +
                                 " FROM CI_INFOOBJECTS WHERE SI_PARENT_CUID = '" + folderId + "'}";
-				if (CoLogger.IsLogged(CoLogger.Severity.Info))
+				if (CoLogger.IsLogged(CoLogger.Severity.Information))
 				{
-					CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+					CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
 				}
 
                 try
@@ -662,20 +662,20 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
 
             int noOfPages = pageInfos.GetLength(0);
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 CoLogger.Write(String.Format("BOE: PagingDetails:  ResultSize: {0} PageSize: {1}",
                     pagingDetails.ResultSize,
                     pagingDetails.PageSize),
-                    CoLogger.Severity.Info);
-                CoLogger.Write(String.Format("BOE: No of pages: {0}", noOfPages), CoLogger.Severity.Info);
+                    CoLogger.Severity.Information);
+                CoLogger.Write(String.Format("BOE: No of pages: {0}", noOfPages), CoLogger.Severity.Information);
             }
 
             InfoObject[] curInfoObjects = lInfoObjects.InfoObject;
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write("BOE: Retrieving InfoObjects of page 0", CoLogger.Severity.Info);
-                CoLogger.Write(String.Format("BOE: No of Info Objects on page {0}", curInfoObjects.Length), CoLogger.Severity.Info);
+                CoLogger.Write("BOE: Retrieving InfoObjects of page 0", CoLogger.Severity.Information);
+                CoLogger.Write(String.Format("BOE: No of Info Objects on page {0}", curInfoObjects.Length), CoLogger.Severity.Information);
             }
 
             foreach (InfoObject infoObject in curInfoObjects)
@@ -694,9 +694,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // RaiseException here.
             for (int pageIndex = 1; pageIndex < noOfPages; pageIndex++)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write(String.Format("BOE: Retrieving InfoObjects of page {0}", pageIndex), CoLogger.Severity.Info);
+                    CoLogger.Write(String.Format("BOE: Retrieving InfoObjects of page {0}", pageIndex), CoLogger.Severity.Information);
                 }
 
                 BusinessObjects.DSWS.BIPlatform.PageInfo pageInfo = pageInfos[pageIndex];
@@ -713,9 +713,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
 
                 InfoObject[] pageCurInfoObjects = pageInfoObject.InfoObject;
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write(String.Format("BOE: No of Info Objects on page {0}", pageCurInfoObjects.Length), CoLogger.Severity.Info);
+                    CoLogger.Write(String.Format("BOE: No of Info Objects on page {0}", pageCurInfoObjects.Length), CoLogger.Severity.Information);
                 }
 
                 foreach (InfoObject infoObject in pageCurInfoObjects)
@@ -728,7 +728,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 }
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 string infoObjectsTable = infoObjects
                         .Where(i => i != null)
@@ -736,7 +736,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                         .ToTabularString(nameof(ICrInfoObjectWrap.Name), nameof(ICrInfoObjectWrap.Kind), nameof(ICrInfoObjectWrap.Id), "CUID", nameof(ICrInfoObjectWrap.Description));
                 // The parent shown is the CUID of the first result, not of the folder that was
                 // queried.
-                CoLogger.Write($"BOE: Found {infoObjects.Count} InfoObjects for Parent {infoObjects.FirstOrDefault()?.Cuid}:\r\n\r\n{infoObjectsTable}", CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+                CoLogger.Write($"BOE: Found {infoObjects.Count} InfoObjects for Parent {infoObjects.FirstOrDefault()?.Cuid}:\r\n\r\n{infoObjectsTable}", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
             }
 
             return infoObjects;
@@ -754,9 +754,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
 			InternalCheckSession(true);
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write("BOE: BIPlatform.Get PathURI: " + queryString, CoLogger.Severity.Info);
+                CoLogger.Write("BOE: BIPlatform.Get PathURI: " + queryString, CoLogger.Severity.Information);
             }
 
             try
@@ -863,14 +863,14 @@ namespace dramevel.ip.bi.pioneer.core.boe
 		    {
 		        infoObjectWrap = new CrPQueryInfoObjectWrap(infoObject);
 		    }
-		    else if ((infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.OlapConnection)) ||
+		    else if ((infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.CommonConnection)) ||
 				     (infoObject.Kind == "CCIS.DataConnection"))
 		    {
                 //BIP4 "OlapConnection" and BI/CR3 "CCIS.DataConnection"
 		        CrOlapConnectionInfoObjectWrap olapConnectionInfoObjectWrap = new CrOlapConnectionInfoObjectWrap(infoObject);
 		        // Connections of unknown type get no wrapper, so CreateInfoObjectList leaves them
 		        // out.
-		        if (olapConnectionInfoObjectWrap.ConnectionType != CrConnectionTypes.CrConnectionTypeUnknown)
+		        if (olapConnectionInfoObjectWrap.ConnectionType != CrConnectionTypes.Unsupported)
 		        {
 		            infoObjectWrap = olapConnectionInfoObjectWrap;
 		        }
@@ -883,7 +883,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 		            infoObjectWrap = new CrBoeShortcutInfoObjectWrap(shortcut);
 		        }
 		    }
-            else if (infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.BiVariant))
+            else if (infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.BIVariant))
             {
                 GenericInfoObject genericInfoObject;
                 if ((genericInfoObject = infoObject as GenericInfoObject) != null)
@@ -910,7 +910,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 	        {
 	            crInfoObjectWrap.ReadInfoObject();
 	        }
-	        else if (CoLogger.IsLogged(CoLogger.Severity.Info))
+	        else if (CoLogger.IsLogged(CoLogger.Severity.Information))
 	        {
 	            string msg = null;
 	            if (infoObject != null)
@@ -928,7 +928,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 	            }
 	            if (!String.IsNullOrEmpty(msg))
 	            {
-	                CoLogger.Write(msg, CoLogger.Severity.Info);
+	                CoLogger.Write(msg, CoLogger.Severity.Information);
 	            }
 	        }
 	    }
@@ -945,9 +945,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string pathUri = "query://{SELECT * FROM CI_APPOBJECTS WHERE SI_KIND = 'CommonConnection'}";
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write("BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+                    CoLogger.Write("BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
                 }
                 ResponseHolder responseHolder = _biPlatformWrap.Get(pathUri, null);
 				if (responseHolder.InfoObjects.InfoObject != null)
@@ -979,9 +979,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				const string pathUri = "query://{SELECT * FROM CI_APPOBJECTS WHERE SI_NAME = '__SAPSEC_PUBLIC_INFO__'}";
 				
-				if (CoLogger.IsLogged(CoLogger.Severity.Info))
+				if (CoLogger.IsLogged(CoLogger.Severity.Information))
 				{
-					CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+					CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
 				}
 				
 				var sapPublicInfoObject = (GenericInfoObject)_biPlatformWrap.Get(pathUri, null).InfoObjects.InfoObject?[0];
@@ -1049,9 +1049,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             id = CleanupCuid(id);
             // The suffix is appended directly after the closing '>' of the CUID.
             string pathUri = string.IsNullOrEmpty(operatorsSuffix) ? "cuid://<" + id + ">" : "cuid://<" + id + ">" + operatorsSuffix;
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+                CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
             }
 
             try
@@ -1084,7 +1084,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 CrBoeUtil.RaiseException(exc);
             }
 
-            CoLogger.Write($"BOE: Retrieved InfoObject '{io?.CUID ?? "<null>"}' ({io?.Name}) from server.", CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+            CoLogger.Write($"BOE: Retrieved InfoObject '{io?.CUID ?? "<null>"}' ({io?.Name}) from server.", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
             return io;
         }
 
@@ -1105,7 +1105,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 return id;
             }
 
-            CoLogger.Write("BOE: Provided CUID seems to be wrong: " + id + " Cut it and use the first part before the first '/' char!", CoLogger.Severity.Info);
+            CoLogger.Write("BOE: Provided CUID seems to be wrong: " + id + " Cut it and use the first part before the first '/' char!", CoLogger.Severity.Information);
 
             return id.Substring(0, charPos);
         }
@@ -1164,7 +1164,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 		    // an exception and the target file exists.
 		    if (fileIsValid && File.Exists(filepath))
 		    {
-		        CoLogger.Write("BOE: Successfully downloaded file " + id + " to '" + filepath + "'", CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+		        CoLogger.Write("BOE: Successfully downloaded file " + id + " to '" + filepath + "'", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
 		    }
 		}
 
@@ -1201,8 +1201,8 @@ namespace dramevel.ip.bi.pioneer.core.boe
 				using (FileStream inFileStream = new FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
 				{
                     long fileSize = inFileStream.Length;
-                    CoLogger.Write($"BOE: Current FileStream.Length for upload: {fileSize} ", CoLogger.Severity.Info);
-                    CoLogger.Write($"BOE: Buffer size for sequential upload: {bufferSize} ", CoLogger.Severity.Info);
+                    CoLogger.Write($"BOE: Current FileStream.Length for upload: {fileSize} ", CoLogger.Severity.Information);
+                    CoLogger.Write($"BOE: Buffer size for sequential upload: {bufferSize} ", CoLogger.Severity.Information);
                     // Only chunks strictly larger than the buffer are sent in the loop, so the
                     // final piece always goes through the trailing upload below. Example: with a
                     // 1000-byte file and a 400-byte buffer, two 400-byte chunks go in the loop and
@@ -1482,9 +1482,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 // The CUID is searched across the info, app and system object tables. Only the
                 // first hit's SI_ID is used.
                 string pathUri = "query://{Select SI_ID From CI_INFOOBJECTS, CI_APPOBJECTS, CI_SYSTEMOBJECTS where SI_CUID = '" + cuid + "'}";
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
                 }
 
                 responseHolder = _biPlatformWrap.Get(pathUri, null);
@@ -1519,9 +1519,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             try
             {
                 string pathUri = "query://{Select SI_NAME,SI_KIND From CI_INFOOBJECTS where SI_CUID = 'ASHnC0S_Pw5LhKFbZ.iA_j4'}";
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Info);
+                    CoLogger.Write("BOE: BIPlatform.Get PathURI: " + pathUri, CoLogger.Severity.Information);
                 }
                 responseHolder = _biPlatformWrap.Get(pathUri, null);
             }
@@ -1702,9 +1702,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 }
                 pathUri.Append("}");
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write(String.Format("BIPlatform.Get PathURI: {0}", pathUri), CoLogger.Severity.Info);
+                    CoLogger.Write(String.Format("BIPlatform.Get PathURI: {0}", pathUri), CoLogger.Severity.Information);
                 }
 
                 responseHolder = _biPlatformWrap.Get(pathUri.ToString(), null);

@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 				{
 					return _platFormService;
 				}
-				CoLogger.Write(string.Format("Creating a new platform service for (url: {0}) '{1}'", _systemInfo?.GetUrl(), _systemInfo), CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+				CoLogger.Write(string.Format("Creating a new platform service for (url: {0}) '{1}'", _systemInfo?.GetUrl(), _systemInfo), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 				_platFormService = new CrBoePlatformService(SessionWrap);
 				return _platFormService;
 			}
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 				}
 				CoLogger.Write(string.Format("Creating a new commentary service for (url: {0}) '{1}'",
 						_systemInfo?.GetUrl(), _systemInfo),
-					CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+					CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 				// Built from the system info rather than the session, unlike the platform service.
 				_commentaryService = new BoeCommentaryService(_systemInfo);
 				return _commentaryService;

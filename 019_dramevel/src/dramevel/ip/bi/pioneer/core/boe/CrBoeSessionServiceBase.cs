@@ -9,7 +9,6 @@ using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
-using dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.BipOpenId;
 using dramevel.ip.bi.pioneer.core.Exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.messagehandling;
@@ -98,7 +97,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
         private ICrSessionWrap LoginInternal(string user, string pw, bool useSso, string logonToken)
         {
-            CoLogger.Write($"Try to login in Session Service with user {user}. Password: {pw.MaskPassword()}, Use SSO: {useSso}, Token: {logonToken.Mask()}", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+            CoLogger.Write($"Try to login in Session Service with user {user}. Password: {pw.MaskPassword()}, Use SSO: {useSso}, Token: {logonToken.Mask()}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
             // The certificate login sets SessionWrap and the connection, so the existing-session
             // branch below returns that session and skips the password login.
@@ -108,7 +107,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // ignored.
             if (SessionWrap != null)
             {
-                CoLogger.Write("There is an existing session wrap for " + _systemInfo?.SystemId + " and the same will be used.", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write("There is an existing session wrap for " + _systemInfo?.SystemId + " and the same will be used.", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 if (_platFormService == null)
                     CoLogger.Write("Platform service in session service base for " + _systemInfo?.SystemId + " is null, so update of session object is not done.", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
 
@@ -116,7 +115,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 return SessionWrap;
             }
 
-            CoLogger.Write("Session wrap for user " + user + " on system " + _systemInfo.SystemId + " is empty.", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+            CoLogger.Write("Session wrap for user " + user + " on system " + _systemInfo.SystemId + " is empty.", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
             // Retrieve CMS selection and authentication configuration
             string cmsName = _systemInfo.CMSNames?.Any() == true ? _systemInfo.CMSNames[0] : string.Empty;
@@ -144,7 +143,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                     return null;
                 }
 
-                CoLogger.Write("Creating a new Boe Connection for url " + serviceUrl, CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write("Creating a new Boe Connection for url " + serviceUrl, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 connection = new Connection(serviceUrl);
                 BoeConfiguration configuration = new BoeConfiguration();
                 // A configured timeout replaces the connection's own value only when the two
@@ -167,11 +166,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
             else
             {
                 connection = ((CrConnectionWrap)_connection).BoeConnection;
-                CoLogger.Write("Using the existing connection for " + connection?.URL + " in LoginEx...", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                CoLogger.Write("Using the existing connection for " + connection?.URL + " in LoginEx...", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             }
 
             CoLogger.Write($"Connection Auth Info -> IsKerberosAuthenticationEnabled: {connection?.IsKerberosAuthenticationEnabled}, "
-                + $"Credentials: {connection?.Credentials?.GetType().Name ?? "<none>"}", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                + $"Credentials: {connection?.Credentials?.GetType().Name ?? "<none>"}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
             // Create a session object
             var session = new Session(connection);
             // Assigned before login so the catch blocks below can reset it to null on failure.
@@ -211,7 +210,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             CoLogger.Write($"Logon to '{_systemInfo.GetUrl()}' with parameters...\r\n\tUserName : {user}\r\n\tCMSNAME  : {cmsName}\r\n\tWSURL    : {_connection.Url}\r\n\t" +
                 $"Auth     : {auth}\r\n\tUse SSO? : {useSso}\r\n\t" +
-                $"Password : {pw.MaskPassword() ?? "<none>"}\r\n\tCred Type: {cred.GetType().Name}", CoLogger.Severity.Info);
+                $"Password : {pw.MaskPassword() ?? "<none>"}\r\n\tCred Type: {cred.GetType().Name}", CoLogger.Severity.Information);
 
             try
             {
@@ -219,9 +218,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 // above, always takes the token path.
                 if (string.IsNullOrEmpty(logonToken))
                 {
-                    CoLogger.Write("Call to Login(cred) method", CoLogger.Severity.Debug);
+                    CoLogger.Write("Call to Login(cred) method", CoLogger.Severity.Verbose);
                     var sessionInfo = SessionWrap.Login(cred);
-                    CoLogger.Write("Successfully logged in user " + user + " in " + _systemInfo.SystemId + " using " + cred.AuthType + ".", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                    CoLogger.Write("Successfully logged in user " + user + " in " + _systemInfo.SystemId + " using " + cred.AuthType + ".", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                     // If the user needs to change their password, send an event to let the plugin open a password change dialog and do the change via DSWS.IPasswordChange
                     if (sessionInfo.MustChangePassword)
                     {
@@ -234,23 +233,23 @@ namespace dramevel.ip.bi.pioneer.core.boe
                             // Provide new password to the credentials to relog in
                             cred.Password = changePasswordResult.NewPassword;
                             SessionWrap.Login(cred);
-                            CoLogger.Write("Successfully logged into " + SessionWrap.ConnectionUrl + " after password change.", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                            CoLogger.Write("Successfully logged into " + SessionWrap.ConnectionUrl + " after password change.", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                         }
                     }
 
                 }
                 else
                 {
-                    CoLogger.Write("Call to LoginWithToken(cred) method with token " + logonToken.Mask(), CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                    CoLogger.Write("Call to LoginWithToken(cred) method with token " + logonToken.Mask(), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                     SessionWrap.LoginWithToken(logonToken, cred);
-                    CoLogger.Write("Successfully logged in user " + user + " in " + _systemInfo.SystemId + " using a token (Auth Type: " + cred.AuthType + ").", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                    CoLogger.Write("Successfully logged in user " + user + " in " + _systemInfo.SystemId + " using a token (Auth Type: " + cred.AuthType + ").", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                     // Only the helper session that this method opened is ended; a token supplied
                     // by the caller is left untouched.
                     if (!string.IsNullOrWhiteSpace(logonToken) & isLogonTokenRetrievalSessionStarted)
                     {
                         if (EndLogonTokenRetrievalSession(logonToken, _systemInfo))
                         {
-                            CoLogger.Write("Successfully ended the session created to BIP server " + _systemInfo.Hostname + " for logon token retrieval with authentication " + auth + ".", CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+                            CoLogger.Write("Successfully ended the session created to BIP server " + _systemInfo.Hostname + " for logon token retrieval with authentication " + auth + ".", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
                         }
                         else
                         {
@@ -271,8 +270,8 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 // session object that never logged in.
                 if (ex.CauseException == "ThreadAbortException")
                 {
-                    CoLogger.Write("BOE login canceled by user. Error: " + ex.Message, CoLogger.Severity.Info);
-                    CoLogger.Write(ex, CoLogger.Severity.Debug);
+                    CoLogger.Write("BOE login canceled by user. Error: " + ex.Message, CoLogger.Severity.Information);
+                    CoLogger.Write(ex, CoLogger.Severity.Verbose);
                 }
                 else
                 {
@@ -350,14 +349,14 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // here a missing token stops the login instead of returning null.
             if (logonWorkflow.Exception is CrLogonException logonException)
             {
-                if (logonException.LogonError == LogonErrorType.Cancelled)
+                if (logonException.LogonError == LogonErrorType.CANCELED_BY_USER)
                 {
                     CrSession.Instance?.Messenger?.Add(new CoMessengerConfig(CoeMessageType.Error, logonException));
                     throw new LogonCancelledException(systemInfo, logonException);
                 }
                 throw logonException;
             }
-            throw new CrLogonException(LogonErrorType.Failed, "Could not get any valid logon token using the OpenID authentication.", logonWorkflow.Exception);
+            throw new CrLogonException(LogonErrorType.AUTHENTICATION_FAILED, "Could not get any valid logon token using the OpenID authentication.", logonWorkflow.Exception);
         }
 
         private string GetLogonTokenSecEnterprise(string username, string password, CoBoeSystemInfo boeSystemInfo)

@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			if (logCategory == null)
 			{
 				//Write log manually, CoErrorTrace#ThrowCrNetException will get a MessageId which might not exists in AO_LOGINFO.
-				CoLogger.Write(e, CoLogger.Severity.Debug);
+				CoLogger.Write(e, CoLogger.Severity.Verbose);
 			}
 			else
 			{

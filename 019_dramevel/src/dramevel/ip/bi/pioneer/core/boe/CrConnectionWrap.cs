@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			// A null connection is rejected here, so Url and BoeConnection never see null.
 			this.BoeConnection = connection ?? throw new ArgumentNullException("connection");
 
-			CoLogger.Write($"Created a new connection wrap for {connection.URL}", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+			CoLogger.Write($"Created a new connection wrap for {connection.URL}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 		}
 
         #region Interface Implementations

@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				// Unknown doubles as the marker for "not yet computed". If the helper returns
 				// Unknown, it is computed again on every read.
-				if (_connectionType == CrConnectionTypes.Unknown)
+				if (_connectionType == CrConnectionTypes.Unsupported)
 				{
 					_connectionType = this.GetConnectionType();
 				}

@@ -10,12 +10,10 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.Exceptions;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.exceptions;
-using dramevel.ip.bi.pioneer.core.Properties;
 using JetBrains.Annotations;
 
 namespace dramevel.ip.bi.pioneer.core.boe
@@ -200,7 +198,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                     CoLogger.Write(
                         "Pquery saved in Crystal Reports compatible format, BoeId " +
                         system.BoeId,
-                        CoLogger.Severity.Debug, null);
+                        CoLogger.Severity.Verbose, null);
                 }
             }
             else
@@ -209,7 +207,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 // unlike the guarded branch above.
                 CoLogger.Write(
                     "Pquery saved in NOT Crystal Reports compatible format, BoeId " + iDsInfo.SystemInfo.BoeId,
-                    CoLogger.Severity.Debug, null);
+                    CoLogger.Severity.Verbose, null);
             }
 
             // SetPropertyConnection throws when no connection reference can be derived, and it
@@ -371,11 +369,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
                             // Any format type other than BACKGROUND or VALUE is stored as SYMBOL.
                             // GetConditionalFormattings reads that back as 8.
                             string format = "SYMBOL";
-                            if (exceptionType == CreExceptionFormatType.BACKGROUND)
+                            if (exceptionType == CreExceptionFormatType.Background)
                             {
                                 format = "BACKGROUND";
                             }
-                            else if (exceptionType == CreExceptionFormatType.VALUE)
+                            else if (exceptionType == CreExceptionFormatType.Value)
                             {
                                 format = "VALUE";
                             }

@@ -36,13 +36,13 @@ namespace dramevel.ip.bi.pioneer.core.boe
             if (_sessionInfo == null)
             {
                 // Null is kept, not rejected: all getters below then fall back to defaults.
-                CoLogger.Write("Set session info to null", CoLogger.Severity.WARNING);
+                CoLogger.Write("Set session info to null", CoLogger.Severity.Warning);
             }
             else
             {
                 // Formatting with this calls ToString, which includes the default token in the
                 // debug log.
-                CoLogger.Write(string.Format("Set successfully session info: {0}", this), CoLogger.Severity.DEBUG);
+                CoLogger.Write(string.Format("Set successfully session info: {0}", this), CoLogger.Severity.Verbose);
             }
         }
 

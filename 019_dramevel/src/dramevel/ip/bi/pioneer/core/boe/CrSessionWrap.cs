@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 SessionInfo = CreateSessionInfoWrap();
             }
 
-            CoLogger.Write(string.Format("Created a new SessionWrap for system '{0}'", systemInfo), CoLogger.Severity.INFO, AoPluginLogCategory.Connection);
+            CoLogger.Write(string.Format("Created a new SessionWrap for system '{0}'", systemInfo), CoLogger.Severity.Information, AoPluginLogCategory.Connection);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 // Profiling is optional: if there is no application or profiling service the using
                 // statement receives null and simply skips disposal.
-                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.ConnectionTime, " Logout()", "Session.Logout()",
+                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.WebService, " Logout()", "Session.Logout()",
                                                                             default(DateTime), true))
                 {
                     _session.Logout();
@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 // Logged here, then rethrown unchanged so callers still see the original stack
                 // trace.
-                CoLogger.Write("Logout() resulted in exception!", ex, CoLogger.Severity.ERROR);
+                CoLogger.Write("Logout() resulted in exception!", ex, CoLogger.Severity.Error);
                 throw;
             }
         }
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
         {
             SessionInfo result;
 
-            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.ConnectionTime, " GetSessionInfo()",
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.WebService, " GetSessionInfo()",
                                                                         "Session.GetSessionInfo()", default(DateTime), true))
             {
                 result = _session.GetSessionInfo();
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             ICrServerInfoWrap wrap;
 
-            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.ConnectionTime, " GetServerInfo()",
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.WebService, " GetServerInfo()",
                                                                         "Session.GetServerInfo()", default(DateTime), true))
             {
                 // The server call runs inside the profiling scope so its time is recorded as
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             ICrServerInfoDetailsWrap wrap;
 
-            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.ConnectionTime, " GetServerInfoDetails()",
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.WebService, " GetServerInfoDetails()",
                                                                         "Session.GetServerInfoDetails()", default(DateTime), true))
             {
                 wrap = new CrServerInfoDetailsWrap(_session.GetServerInfoDetails());
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
         {
             SessionInfo result;
 
-            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.ConnectionTime, "Login(...)",
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.WebService, "Login(...)",
                                                                         "Session.Login(credential)", default(DateTime), true))
             {
                 result = _session.Login(cred);
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             var method = string.Format("Session.LoginWithToken({0}, lLoginOption) with lLoginOption.Locale = {1}, lLoginOption.TimeZone = {2}, lLoginOption.clientType = {3})",
                                        logonToken == null ? "NULL" : "****", loginOption.Locale ?? "NULL", loginOption.TimeZone ?? "NULL", loginOption.clientType ?? "NULL");
 
-            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.ConnectionTime, " LoginWithToken(...)",
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.WebService, " LoginWithToken(...)",
                                                                         method, default(DateTime), true))
             {
                 result = _session.LoginWithToken(logonToken, loginOption);

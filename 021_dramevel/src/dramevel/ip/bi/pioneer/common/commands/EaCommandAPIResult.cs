@@ -1,5 +1,4 @@
 using System;
-using dramevel.ip.bi.pioneer.core.functions;
 
 namespace dramevel.ip.bi.pioneer.common.commands
 {

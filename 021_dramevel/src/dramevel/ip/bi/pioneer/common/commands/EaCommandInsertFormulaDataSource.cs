@@ -1,6 +1,5 @@
 using System;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.functions;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;

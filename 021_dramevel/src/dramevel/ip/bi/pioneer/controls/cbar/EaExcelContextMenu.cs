@@ -1,6 +1,4 @@
 using System;
-using DrameVel.Cof.Configuration;
-using DrameVel.Cof.Globals;
 using DrameVel.Cof.Interfaces.Configuration;
 using DrameVel.Cof.Interfaces.Logging;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -114,7 +112,7 @@ namespace dramevel.ip.bi.pioneer.controls.cbar
         {
             ICrCommandBar excelContextMenu = EaSession.Instance.XlApplication.CommandBars.GetItem(CnConstants.EXCEL_CONTEXT_MENU_NAME);
 
-            CoLogger.Write("Found context menu for Normal mode at index " + excelContextMenu.Index, CoLogger.Severity.Debug2);
+            CoLogger.Write("Found context menu for Normal mode at index " + excelContextMenu.Index, CoLogger.Severity.Verbose);
             return excelContextMenu;
         }
 
@@ -164,7 +162,7 @@ namespace dramevel.ip.bi.pioneer.controls.cbar
 
             if (excelContextMenu != null)
             {
-                CoLogger.Write("Found context menu for Page Break Preview mode at index " + excelContextMenu.Index, CoLogger.Severity.Debug2);
+                CoLogger.Write("Found context menu for Page Break Preview mode at index " + excelContextMenu.Index, CoLogger.Severity.Verbose);
             }
             else
             {

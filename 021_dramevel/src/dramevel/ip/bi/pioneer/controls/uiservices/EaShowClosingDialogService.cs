@@ -1,5 +1,4 @@
 using System.Windows;
-using BiControls.WarningPrompt.Services;
 using BiControls.WarningPrompt.ViewModels;
 using BiControls.WarningPrompt.Views;
 using DrameVel.Cof.Interfaces.Configuration;

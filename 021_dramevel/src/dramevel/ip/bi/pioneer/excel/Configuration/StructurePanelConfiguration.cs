@@ -29,12 +29,12 @@ namespace dramevel.ip.bi.pioneer.excel.Configuration
         /// A backwards compatibility configuration item for formulas in the structure panel.
         /// </summary>
         public ITypedSetting<bool> AllFormulaInStructurePanel => ConfigurationGlobals.Factory.CreateConfigurationSetting(
-            nameof(AllFormulaInStructurePanel), false, "Ao", false, ConfigurationLevel.User);
+            nameof(AllFormulaInStructurePanel), false, "Ao", false, ConfigurationLevel.Roaming);
 
         /// <summary>
         /// Configuration setting to select the Planobject property view
         /// </summary>
         public ITypedSetting<bool> UseWpfPlanObjectPropertiesControl => ConfigurationGlobals.Factory.CreateConfigurationSetting(
-            nameof(UseWpfPlanObjectPropertiesControl), true, "Ao", false, ConfigurationLevel.User);
+            nameof(UseWpfPlanObjectPropertiesControl), true, "Ao", false, ConfigurationLevel.Roaming);
     }
 }

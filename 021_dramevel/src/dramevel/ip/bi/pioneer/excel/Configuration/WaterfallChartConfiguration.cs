@@ -15,18 +15,18 @@ namespace dramevel.ip.bi.pioneer.excel.Configuration
     /// Grey by default, for the column bars.
     /// </summary>
     public ITypedSetting<string> RGBValueColumns => ConfigurationGlobals.Factory.CreateConfigurationSetting(
-      nameof(RGBValueColumns), "#808080", "Ao", true, ConfigurationLevel.User);
+      nameof(RGBValueColumns), "#808080", "Ao", true, ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Green by default, for positive steps.
     /// </summary>
     public ITypedSetting<string> RGBValuePositive => ConfigurationGlobals.Factory.CreateConfigurationSetting(
-      nameof(RGBValuePositive), "#90CE00", "Ao", true, ConfigurationLevel.User);
+      nameof(RGBValuePositive), "#90CE00", "Ao", true, ConfigurationLevel.Roaming);
 
     /// <summary>
     /// Red by default, for negative steps.
     /// </summary>
     public ITypedSetting<string> RGBValueNegative => ConfigurationGlobals.Factory.CreateConfigurationSetting(
-      nameof(RGBValueNegative), "#FF000C", "Ao", true, ConfigurationLevel.User);
+      nameof(RGBValueNegative), "#FF000C", "Ao", true, ConfigurationLevel.Roaming);
   }
 }

@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.pioneer.excel.api
 				CoLogger.Write(lException);
 				// The error is recorded rather than thrown here; CheckThrowCOMException in finally
 				// decides whether it reaches the caller as a COM exception.
-				CrSession.Instance.ExceptionHelperCr.SetLastError("EaApiDataSource.InsertCrosstab", CrExceptionHelper.ApiErrorNumber.ErrorUnspecified);
+				CrSession.Instance.ExceptionHelperCr.SetLastError("EaApiDataSource.InsertCrosstab", CrExceptionHelper.ApiErrorNumber.ErrGeneral);
 				return false;
 			}
 			finally

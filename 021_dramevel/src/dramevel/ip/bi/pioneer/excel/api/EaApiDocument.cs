@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using dramevel.ip.bi.analysis.api.ui;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
@@ -47,7 +46,7 @@ namespace dramevel.ip.bi.pioneer.excel.api
 			catch (Exception lException)
 			{
 				CoLogger.Write(lException);
-				EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiDocument.GetRibbonConfiguration", CrExceptionHelper.ApiErrorNumber.ErrorUnspecified);
+				EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiDocument.GetRibbonConfiguration", CrExceptionHelper.ApiErrorNumber.ErrGeneral);
 				// On failure callers get null plus a recorded last error, not an exception from
 				// this block.
 				return null;
@@ -74,7 +73,7 @@ namespace dramevel.ip.bi.pioneer.excel.api
 			catch (Exception lException)
 			{
 				CoLogger.Write(lException);
-				EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiDocument.GetContextMenuConfiguration", CrExceptionHelper.ApiErrorNumber.ErrorUnspecified);
+				EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiDocument.GetContextMenuConfiguration", CrExceptionHelper.ApiErrorNumber.ErrGeneral);
 				return null;
 			}
 			finally
@@ -99,7 +98,7 @@ namespace dramevel.ip.bi.pioneer.excel.api
 			catch (Exception lException)
 			{
 				CoLogger.Write(lException);
-				EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiDocument.GetTaskpaneConfiguration", CrExceptionHelper.ApiErrorNumber.ErrorUnspecified);
+				EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiDocument.GetTaskpaneConfiguration", CrExceptionHelper.ApiErrorNumber.ErrGeneral);
 				return null;
 			}
 			finally
@@ -277,7 +276,7 @@ namespace dramevel.ip.bi.pioneer.excel.api
 			catch (Exception lException)
 			{
 				CoLogger.Write(lException);
-				CrSession.Instance.ExceptionHelperCr.SetLastError("CrApiDocument.InsertPlanningObject", CrExceptionHelper.ApiErrorNumber.ErrorUnspecified);
+				CrSession.Instance.ExceptionHelperCr.SetLastError("CrApiDocument.InsertPlanningObject", CrExceptionHelper.ApiErrorNumber.ErrGeneral);
 				return null;
 			}
 			finally
@@ -323,7 +322,7 @@ namespace dramevel.ip.bi.pioneer.excel.api
 				CoLogger.Write(lException);
 				// The command name is part of the error source so the failing planning action can
 				// be told apart.
-				CrSession.Instance.ExceptionHelperCr.SetLastError("EaApiDocument.ExecutePlanningCommand: " + iCommand, CrExceptionHelper.ApiErrorNumber.ErrorUnspecified);
+				CrSession.Instance.ExceptionHelperCr.SetLastError("EaApiDocument.ExecutePlanningCommand: " + iCommand, CrExceptionHelper.ApiErrorNumber.ErrGeneral);
 				return false;
 			}
 			finally

@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
             // All providers are reported in one informational message, one line each after the
             // storage header.
-            EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.inform, strResult), (string)null);
+            EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, strResult), (string)null);
 
             return true;
         }

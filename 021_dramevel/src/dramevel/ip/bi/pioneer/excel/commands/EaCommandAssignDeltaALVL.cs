@@ -208,7 +208,7 @@ public class EaCommandAssignDeltaALVL : CoCommandBase
             CrModelApplication crModelApp = mPOUsage.ModelApplication;
             try
             {
-                common.connectivity.CoPlanningObjectInfo alvl = new common.connectivity.CoPlanningObjectInfo(CoePlanningObjectType.AGGREGATION_LEVEL);
+                common.connectivity.CoPlanningObjectInfo alvl = new common.connectivity.CoPlanningObjectInfo(CoePlanningObjectType.ALVL);
                 common.connectivity.interfaces.ISystemInfo sysInfo = null;
                 if (crModelApp != null && crModelApp.PlanningSystemRuntime != null && crModelApp.PlanningSystemRuntime.SystemInfo != null)
                 {
@@ -218,7 +218,7 @@ public class EaCommandAssignDeltaALVL : CoCommandBase
                     alvl.SystemInfo = (common.connectivity.interfaces.ISystemInfo)sysInfo.Clone();
                 }
                 CrSession.Instance.StartWaitCursor();
-                common.connectivity.CoPlanningObjectInfo selAlvl = EaSession.Instance.DataSourceSelector.GetPlanningObjectInfo(sysInfo, CoePlanningObjectType.AGGREGATION_LEVEL, crModelApp);
+                common.connectivity.CoPlanningObjectInfo selAlvl = EaSession.Instance.DataSourceSelector.GetPlanningObjectInfo(sysInfo, CoePlanningObjectType.ALVL, crModelApp);
                 if (selAlvl != null)
                 {
                     common.connectivity.CoConnectionInfo connInfo = new common.connectivity.CoConnectionInfo(selAlvl.SystemInfo);
@@ -238,7 +238,7 @@ public class EaCommandAssignDeltaALVL : CoCommandBase
             {
                 // Errors from selection or connection are reported as messages, and mDeltaALVLInfo
                 // stays unset.
-                CrSession.Instance.ExceptionHelper.TrySuppressException(ex, new CoMessengerConfig(CoeMessageType.ERROR, ex), CoLogger.Severity.Info, true);
+                CrSession.Instance.ExceptionHelper.TrySuppressException(ex, new CoMessengerConfig(CoeMessageType.Error, ex), CoLogger.Severity.Information, true);
             }
         }
     }

@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                             catch (Exception ex)
                             {
                                 CrSession.Instance.ExceptionHelper.TrySuppressException(ex,
-                                    new CoMessengerConfig(CoeMessageType.both, ex));
+                                    new CoMessengerConfig(CoeMessageType.Error, ex));
                                 // If variable processing throws, the half-created provider is
                                 // deleted so no orphan stays in the application. The usage still
                                 // refers to it, and the command reports failure.
@@ -396,7 +396,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 catch (Exception e)
                 {
                     EaSession.Instance.ExceptionHelper.TrySuppressException(e,
-                        new CoMessengerConfig(CoeMessageType.both, e));
+                        new CoMessengerConfig(CoeMessageType.Error, e));
                 }
             }
         }

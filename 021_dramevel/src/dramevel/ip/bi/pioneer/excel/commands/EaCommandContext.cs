@@ -5,7 +5,6 @@ using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.excel.views;
 using dramevel.ip.bi.pioneer.excel.utils;
-using dramevel.ip.bi.pioneer.excel.possel.main;
 
 namespace dramevel.ip.bi.pioneer.excel.commands
 {

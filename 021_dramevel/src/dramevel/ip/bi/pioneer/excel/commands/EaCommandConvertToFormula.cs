@@ -288,7 +288,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                     {
                         // Shown when the current context holds no grid to convert.
                         const int TEXTID_NO_DATA = 105077;
-						CoMessengerConfig lMsgConfig = new CoMessengerConfig(CoeMessageType.Info, TEXTID_NO_DATA);
+						CoMessengerConfig lMsgConfig = new CoMessengerConfig(CoeMessageType.Success, TEXTID_NO_DATA);
 						CnSession.Instance.Messenger.Add(lMsgConfig);
                     }
                 }
@@ -603,7 +603,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                     {
 
                         const int TEXTID_CONVERTCMD_CANNOTUNDO = 105080;
-						CoMessengerConfig lMsgConfig = new CoMessengerConfig(CoeMessageType.Info, TEXTID_CONVERTCMD_CANNOTUNDO);
+						CoMessengerConfig lMsgConfig = new CoMessengerConfig(CoeMessageType.Success, TEXTID_CONVERTCMD_CANNOTUNDO);
 						CnSession.Instance.Messenger.Add(lMsgConfig);
                     }
                 }

@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 else if (cancelled)
                 {
                     CoLogger.Write("BEx Workbook Conversion Error: DocumentInfo isn't available.", CoLogger.Severity.Error);
-                    EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.MT_Error, 114003), null);
+                    EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, 114003), null);
                 }
 
                 // Every path that produced no model ends here: a prompt that returned nothing, a
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
         private static void ShowErrorNotification(int notificationId)
         {
-            EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.MT_Error, notificationId), null);
+            EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, notificationId), null);
             EaSession.Instance.MessageUi.ShowErrorDialog(false);
         }
 
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             EaSession.Instance.XlApplication.ScreenUpdating = true;
             // Excel and Web platforms map to saveAsDocument and BW maps to saveAsSac. Every other
             // platform falls through to saveAsTlogo.
-            CoCommandBase coCommandBase = (EaSession.Instance.PreferredPlatform == PlatformTypes.PlatformTypeExcel || EaSession.Instance.PreferredPlatform == PlatformTypes.PlatformTypeWeb) ? EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsDocument") : ((EaSession.Instance.PreferredPlatform != PlatformTypes.PlatformTypeBW) ? EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsTlogo") : EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsSac"));
+            CoCommandBase coCommandBase = (EaSession.Instance.PreferredPlatform == PlatformTypes.PlatformTypeExcel || EaSession.Instance.PreferredPlatform == PlatformTypes.PlatformTypeWeb) ? EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsDocument") : ((EaSession.Instance.PreferredPlatform != PlatformTypes.BW) ? EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsTlogo") : EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsSac"));
             // IsForcingExecution is set so the cloned command runs even when its own state would
             // otherwise block it.
             coCommandBase.IsForcingExecution = true;

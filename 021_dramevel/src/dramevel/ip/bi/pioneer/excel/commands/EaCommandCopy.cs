@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using dramevel.ip.bi.cal.arguments.addresses;
 using dramevel.ip.bi.formulas;
 using dramevel.ip.bi.pioneer.cofloaderplugin;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.conversion;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
@@ -16,7 +14,6 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.dialogs;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
@@ -24,8 +21,6 @@ using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.controls;
-using dramevel.ip.bi.pioneer.excel.dialogs;
-using dramevel.ip.bi.pioneer.excel.logging;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
@@ -688,7 +683,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 			IName sheetNameName = iModelSheet.ModelWbApplication.Workbook.Names.GetItem(nameOfName);
 			if (sheetNameName != null)
 			{
-				CoLogger.Write("Calling EaCommandCopy.DeleteSheetNamedRange for " + nameOfName, CoLogger.Severity.Debug);
+				CoLogger.Write("Calling EaCommandCopy.DeleteSheetNamedRange for " + nameOfName, CoLogger.Severity.Verbose);
 				sheetNameName.Delete();
 			}
 		}
@@ -907,7 +902,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 					rangePicker.Text = CoLanguageOptions.GetLocalizedText("tit.Copy", "Copy");
 
 					DialogResult result;
-					using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WinFormsRendering, "Show Range Picker"))
+					using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.AtDialog, "Show Range Picker"))
 					{
 						// Excel's main window is the owner, so the dialog stays modal to Excel.
 						result = rangePicker.ShowDialog(new CrWin32Window(new IntPtr(EaSession.Instance.OfficeApplication.Hwnd)));

@@ -66,13 +66,13 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             // the document store check.
             if (iDataProvider.CrQueryView?.QueryView.supportsDocuments() == false)
             {
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.error, "Data Source does not support BW comments"), null);
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, "Data Source does not support BW comments"), null);
                 return false;
             }
             var documentApp = CrDocumentApplicationService.TryGetAssignedDocumentApplication(iDataProvider);
             if(documentApp == null)
             {
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.error, "Data Source does not have a document store"), null);
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, "Data Source does not have a document store"), null);
                 return false;
             }
 
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
             // Reports created and skipped counts; data cells without result data are in neither
             // count.
-            EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.inform, $"Comments created; { supportCounter}. Cells without comment support (skipped): { missingSupportCounter}"), null);
+            EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, $"Comments created; { supportCounter}. Cells without comment support (skipped): { missingSupportCounter}"), null);
             return true;
         }
     }

@@ -3,22 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using pritatix.util;
-using dramevel.ip.bi.bics.dataaccess.common.exceptions;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
+using IRange = dramevel.ip.bi.pioneer.excel.xl.IRange;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.data.infoobjects;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.dataaccess.provider;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.excel.dataaccess.provider;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.xl;
-using dramevel.ip.bi.pioneer.excel.xl.impl;
 
 namespace dramevel.ip.bi.pioneer.excel.commands
 {
@@ -457,7 +453,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         public override void UpdateVisibleState(CoCommandContext iCommandContext)
         {
             Enabled = false;
-            DataStructureObject modelObject = iCommandContext.FirstView.ModelObject;
+            dramevel.ip.bi.pioneer.common.models.ICoModel modelObject = iCommandContext.FirstView.ModelObject;
 
 
             if (EaSession.Instance.XlApplication.SelectionAsRange != null)

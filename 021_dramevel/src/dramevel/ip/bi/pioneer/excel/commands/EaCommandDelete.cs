@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             CrModelApplication tMA = EaSession.Instance.ActiveWbApplication;
             try
             {
-                CoPlanningObjectInfo tPOI = new CoPlanningObjectInfo(CoePlanningObjectType.CUBE);
+                CoPlanningObjectInfo tPOI = new CoPlanningObjectInfo(CoePlanningObjectType.Model);
                 ISystemInfo tSysInfo = null;
 
                 // Added check on tMA
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 }
 
                 CrSession.Instance.StartWaitCursor();
-                CoPlanningObjectInfo tSel = EaSession.Instance.DataSourceSelector.GetPlanningObjectInfo(tSysInfo, CoePlanningObjectType.CUBE, tMA);
+                CoPlanningObjectInfo tSel = EaSession.Instance.DataSourceSelector.GetPlanningObjectInfo(tSysInfo, CoePlanningObjectType.Model, tMA);
                 if (tSel != null)
                 {
                     CoConnectionInfo info = new CoConnectionInfo(tSel.SystemInfo);
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             {
                 // Any failure is reported to the user and suppressed, leaving the model unset so
                 // execution returns false.
-                CrSession.Instance.ExceptionHelper.TrySuppressException(e, new CoMessengerConfig(CoeMessageType.USER_MESSAGE, e), CoLogger.Severity.ERROR, true);
+                CrSession.Instance.ExceptionHelper.TrySuppressException(e, new CoMessengerConfig(CoeMessageType.USER_MESSAGE, e), CoLogger.Severity.Error, true);
             }
         }
         private void ShowWarningMessageWhenPlanningDataAreaExists(CrModelApplication iModelApp)

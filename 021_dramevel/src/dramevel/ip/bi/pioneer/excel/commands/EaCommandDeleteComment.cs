@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             if (ApplicationExtensions.IsExcelInEditMode(LoaderGlobals.ExcelApplication))
             {
                 // Meldung ausgeben da Command während der Editierung nicht ausgeführt werden kann
-                CoMessengerConfig iMessengerConfig = new CoMessengerConfig(CoeMessageType.error, 112008);
+                CoMessengerConfig iMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, 112008);
                 EaSession.Instance.Messenger.Add(iMessengerConfig);
                 return false;
             }

@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
       }
       catch (Exception exc)
       {
-        EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.None, exc));
+        EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Nil, exc));
       }
       return false;
     }
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
       }
       catch (Exception exc)
       {
-        EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.None, exc));
+        EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Nil, exc));
       }
       return lRet;
     }
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
       }
       catch (Exception exc)
       {
-        EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.None, exc));
+        EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Nil, exc));
       }
       return lRet;
     }

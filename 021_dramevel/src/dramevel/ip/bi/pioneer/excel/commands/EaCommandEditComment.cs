@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             if (xlRange == null || xlRange.Count != 1L)
                 return false;
 
-            if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.BwDocument)
+            if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.BW)
             {
                 // Sheet position is the grid origin plus the cell offset; with the grid at row 5
                 // and the cell at grid row 3, the comment is looked up at sheet row 8.
@@ -104,10 +104,10 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 ICrCommentBw crComment = eaItemGrid.DataProvider.Comments.FirstOrDefault(x => x is ICrCommentBw crCommentBw && crCommentBw.Row == row && crCommentBw.Column == column) as ICrCommentBw;
                 // The message says the comment was loaded with formatting and is shown as plain
                 // text, so saving the edit drops any formatting.
-                if (crComment?.MimeType == CrDocumentApplicationService.MimeType.TEXT_PLAIN)
+                if (crComment?.MimeType == CrDocumentApplicationService.MimeType.TXT)
                 {
                     string message = CoLanguageOptions.GetLocalizedText("msg.CommentHtmlFormat", "The comment of cell '{0}' was loaded with formatted text. Plain text is displayed instead. When editing and saving any text formatting will be lost.", xlRange.Address);
-                    EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.warn, message), null);
+                    EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, message), null);
                 }
             }
 
@@ -122,8 +122,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             catch (System.Runtime.InteropServices.COMException exception) when (exception.HResult == -2146827284)
             {
-                CoLogger.Write((Exception)exception, CoLogger.Severity.warning, (ILogCategory)null);
-                CoMessengerConfig iMessengerConfig = new CoMessengerConfig(CoeMessageType.error, 112007);
+                CoLogger.Write((Exception)exception, CoLogger.Severity.Warning, (ILogCategory)null);
+                CoMessengerConfig iMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, 112007);
                 EaSession.Instance.Messenger.Add(iMessengerConfig);
             }
 

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using sap.ip.bi.excel.main.commondialogs;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.excel.main;
-using dramevel.ip.bi.pioneer.excel.xl.Utils;
 
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.views;
@@ -127,7 +125,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             catch (Exception e)
             {
                 // Exceptions are shown to the user and result stays false.
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.MessageBox, e), null);                
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, e), null);                
             }
             return result;
 

@@ -12,12 +12,9 @@ using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.core.chart;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
-using dramevel.ip.bi.pioneer.core.tracing;
-using dramevel.ip.bi.pioneer.core.utils.tasks;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.excel.utils;
-using dramevel.ip.bi.pioneer.core.models.values;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.Configuration;
@@ -27,7 +24,6 @@ using dramevel.ip.bi.pioneer.core.main;
 using System.Drawing;
 using Microsoft.Win32;
 using dramevel.ip.bi.pioneer.excel.main;
-using dramevel.ip.bi.pioneer.excel.Helper;
 
 namespace dramevel.ip.bi.pioneer.excel.commands
 {

@@ -4,7 +4,6 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.excel.utils;
-using dramevel.ip.bi.pioneer.core.constants;
 using dramevel.ip.bi.pioneer.excel.models;
 
 namespace dramevel.ip.bi.pioneer.excel.commands

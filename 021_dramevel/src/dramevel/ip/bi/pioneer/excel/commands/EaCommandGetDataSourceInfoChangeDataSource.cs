@@ -7,11 +7,8 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.models.managers;
-using dramevel.ip.bi.pioneer.core.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.office;
-using dramevel.ip.bi.pioneer.core.utils.factory;
 using dramevel.ip.bi.pioneer.core.commands;
 namespace dramevel.ip.bi.pioneer.excel.commands
 {

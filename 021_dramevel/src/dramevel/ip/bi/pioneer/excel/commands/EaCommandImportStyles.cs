@@ -1,3 +1,4 @@
+using dramevel.ip.bi.pioneer.common.messagehandling;
 using System;
 using System.IO;
 using System.Xml.Serialization;
@@ -165,7 +166,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                         if (stylesManager.GetSapStyleSet(mStyleSet.Name) != null)
                         {
                             int MessengerTextId = 105083;
-                            CoMessengerConfig msgConfig = new CoMessengerConfig(CoeMessageType.MessageBox, MessengerTextId);
+                            CoMessengerConfig msgConfig = new CoMessengerConfig(CoeMessageType.Error, MessengerTextId);
                             msgConfig.Var1 = mStyleSet.Name;
                             EaSession.Instance.Messenger.Add(msgConfig, null);
                             doUpdate = false;
@@ -214,7 +215,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             
             catch (Exception e)
             {
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.MessageBox, e), null);
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, e), null);
             }
 
             return false;           
@@ -269,7 +270,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             catch (Exception e)
             {
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.MessageBox, e), null);
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, e), null);
             }
             return result;
         }
@@ -287,7 +288,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             catch (Exception e)
             {
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.MessageBox, e), null);
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, e), null);
             }
             return result;
         }

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.common.annotation;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.commands;
@@ -7,7 +6,6 @@ using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.results;
 using dramevel.ip.bi.pioneer.excel.utils;
 using System;
 

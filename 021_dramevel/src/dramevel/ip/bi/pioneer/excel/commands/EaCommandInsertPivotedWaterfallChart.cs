@@ -1,23 +1,15 @@
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.commands.main;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.multigrid;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.excel.commands.interfaces;
-using dramevel.ip.bi.pioneer.excel.controls.structure;
-using dramevel.ip.bi.pioneer.excel.History;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.models.rendering;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.views;
-using Excel;
 using Microsoft.Office.Core;
 using Syncfusion.Windows.Forms.Grid;
 using System;
-using dramevel.ip.bi.pioneer.excel.models.ribbon;
 
 namespace dramevel.ip.bi.pioneer.excel.commands
 {

@@ -1,22 +1,15 @@
 using System;
 using System.Collections.Generic;
 
-using BICore.Controls.Dialog;
 using DrameVel.Cof.Interfaces;
-using DrameVel.Cof.Interfaces.Diag;
 using DrameVel.Cof.Interfaces.Excel;
 using DrameVel.Cof.Interfaces.Excel.Protection;
 using DrameVel.Cof.Interfaces.Logging;
 using dramevel.ip.bi.pioneer.cofloaderplugin;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.events;
-using dramevel.ip.bi.pioneer.core.messages.datacache;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
-using dramevel.ip.bi.pioneer.core.models.items.visualization;
-using dramevel.ip.bi.pioneer.core.models.items.visualization.heatmap;
-using dramevel.ip.bi.pioneer.core.models.items.visualization.treemap;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
@@ -28,12 +21,8 @@ using dramevel.ip.bi.pioneer.common.Logging;
 
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.core.accessibility;
-using dramevel.ip.bi.pioneer.core.data.metadata;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.messaging.commands;
 using dramevel.ip.bi.pioneer.core.statistic;
-using dramevel.ip.bi.pioneer.core.utils.factory;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.views;
 using dramevel.ip.bi.pioneer.excel.xl;

@@ -16,7 +16,6 @@ using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.views;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.excel.controls;
-using dramevel.ip.bi.pioneer.excel.controls.listbox;
 using DrameVel.Cof.Interfaces.Excel;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 
@@ -137,7 +136,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
 
                     DialogResult dialogResult;
-                    using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.ShowRangePicker,
+                    using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog,
                                "Show Range Picker"))
                     {
                         dialogResult = rangePickerControl.ShowDialog(new core.office.CrWin32Window(new IntPtr(EaSession.Instance.OfficeApplication.Hwnd)));

@@ -1,13 +1,9 @@
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.commands.main;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.multigrid;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.models.rendering;
 using dramevel.ip.bi.pioneer.excel.utils;
-using Excel;
 using Microsoft.Office.Core;
 using System;
 using dramevel.ip.bi.pioneer.excel.main;

@@ -3,19 +3,13 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.Exceptions;
+using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.namings;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.utils.exceptions;
-using dramevel.ip.bi.pioneer.connectivity.connections;
-using dramevel.ip.bi.pioneer.connectivity.uni;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.excel.commands.plan;
-using dramevel.ip.bi.pioneer.excel.exceptions;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.utils;
@@ -58,7 +52,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
 		protected IDataSourceInfo CreateDataSourceInfoFromLaunchFile(ICrLauncherFile launcherFile)
 		{
-			CoLogger.Write("Create data source info from launch file.", CoLogger.Severity.Info);
+			CoLogger.Write("Create data source info from launch file.", CoLogger.Severity.Information);
 
 			// The type is chosen in a fixed order, so a file flagged as both a query view and a
 			// cube is treated as a query view.
@@ -89,7 +83,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 				if(remoteSystemInfo != null) {
 					dsInfo.SystemInfo = remoteSystemInfo;
 				} else {
-					CoLogger.Write($"Was not able to find remote connection {sacLiveConnectionSystemInfo.LiveConnectionId}.", CoLogger.Severity.Info);
+					CoLogger.Write($"Was not able to find remote connection {sacLiveConnectionSystemInfo.LiveConnectionId}.", CoLogger.Severity.Information);
 				}
 			}
 

@@ -7,7 +7,6 @@ using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.views.inplace;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.controls;
@@ -96,7 +95,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 if (locationInSheet.Worksheet.Worksheet.VisibilityVeryHidden)
                 {
                     int msgNo = 103044;//sheet not available (very hidden)
-                    CoMessengerConfig msgCfg = new CoMessengerConfig(CoeMessageType.Info, msgNo);
+                    CoMessengerConfig msgCfg = new CoMessengerConfig(CoeMessageType.Success, msgNo);
                     msgCfg.Var1 = mModelObject.Key.StringValue;
                     msgCfg.Var2 = locationInSheet.Worksheet.Worksheet.Name;
                     EaSession.Instance.Messenger.Add(msgCfg);
@@ -129,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             mModelObject = null;
             if (iCommandContext != null && iCommandContext.FirstView != null && iCommandContext.Views.Count < 2)
             {
-                CoModel modelObject = iCommandContext.FirstView.ModelObject;
+                dramevel.ip.bi.pioneer.common.models.ICoModel modelObject = iCommandContext.FirstView.ModelObject;
                 if (modelObject is EaItemGrid || modelObject is EaUdfItem)
                 {
                     mModelObject = (IEaItem)modelObject;

@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                                         ICoStatisticEvent uscEvent = CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Choose Range");
 
                                         DialogResult result;
-                                        using (DrameVel.Cof.Interfaces.Profiling.IProfilingEntry profEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.Ui, "Show Range Picker"))
+                                        using (DrameVel.Cof.Interfaces.Profiling.IProfilingEntry profEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog, "Show Range Picker"))
                                         {
                                             result = rp.ShowDialog(new CrWin32Window(new System.IntPtr(EaSession.Instance.OfficeApplication.Hwnd)));
                                         }
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                             }
                             else
                             {
-                                EaWorksheetManager targetWsManager = mTargetModels[0].ModelWbApplication.ItemManager;
+                                EaItemManager targetWsManager = mTargetModels[0].ModelWbApplication.ItemManager;
                                 mTargetSheet = targetWsManager.GetEaWorksheetById(mUndoTargetXlSheetId);
                                 mSourceSheet = targetWsManager.GetEaWorksheetById(mUndoSourceXlSheetId);
                             }
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                                         ICoStatisticEvent uscEvent = CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Choose Sheet");
 
                                         DialogResult result;
-                                        using (DrameVel.Cof.Interfaces.Profiling.IProfilingEntry profEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.Ui, "Show Choose Sheet"))
+                                        using (DrameVel.Cof.Interfaces.Profiling.IProfilingEntry profEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog, "Show Choose Sheet"))
                                         {
                                             result = form.ShowDialog(new CrWin32Window(new System.IntPtr(EaSession.Instance.OfficeApplication.Hwnd)));
                                         }
@@ -263,7 +263,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                             }
                             else
                             {
-                                EaWorksheetManager targetWsManager = mTargetModels[0].ModelWbApplication.ItemManager;
+                                EaItemManager targetWsManager = mTargetModels[0].ModelWbApplication.ItemManager;
                                 mTargetSheet = targetWsManager.GetEaWorksheetById(mUndoTargetXlSheetId);
                             }
                             break;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using dramevel.ip.bi.xl.external;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Configuration;
@@ -11,18 +10,12 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.Taskpane;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.main.managers;
 using dramevel.ip.bi.pioneer.core.models.items;
-using dramevel.ip.bi.pioneer.core.models.items.visualization;
-using dramevel.ip.bi.pioneer.core.models.items.visualization.treemap;
-using dramevel.ip.bi.pioneer.core.models.items.visualization.heatmap;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.utils.factory;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
@@ -100,11 +93,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                     // and has no unsaved changes.
                     if ((null != emptyWorkbookForClose) && (String.IsNullOrEmpty(emptyWorkbookForClose.Path)) && (emptyWorkbookForClose.Saved))
                     {
-                        CoLogger.Write("Found empty workbook: '" + emptyWorkbookForClose.Name + "'", CoLogger.Severity.Debug);
+                        CoLogger.Write("Found empty workbook: '" + emptyWorkbookForClose.Name + "'", CoLogger.Severity.Verbose);
                     }
                     else
                     {
-                        CoLogger.Write(string.Format("Active workbook: wb.Name='{0}' wb.Path='{1}' wb.Saved={2}", emptyWorkbookForClose?.Name, emptyWorkbookForClose?.Path, emptyWorkbookForClose?.Saved), CoLogger.Severity.Debug);
+                        CoLogger.Write(string.Format("Active workbook: wb.Name='{0}' wb.Path='{1}' wb.Saved={2}", emptyWorkbookForClose?.Name, emptyWorkbookForClose?.Path, emptyWorkbookForClose?.Saved), CoLogger.Severity.Verbose);
                         // Cleared so a workbook holding user content is never closed at the end.
                         emptyWorkbookForClose = null;
                     }
@@ -122,7 +115,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                         }
                         else
                         {
-                            CoLogger.Write("Creating new empty workbook before inserting query", CoLogger.Severity.Debug);
+                            CoLogger.Write("Creating new empty workbook before inserting query", CoLogger.Severity.Verbose);
                             workbookForNewAnalysis = EaSession.Instance.XlApplication.Workbooks.Add();
                         }
                         // Formula-driven sources need the formula insert command; all others use
@@ -142,7 +135,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                         // Lets the configured template path contain variables such as
                         // %USERPROFILE%.
                         defaultEmptyWorkbookPath = Environment.ExpandEnvironmentVariables(defaultEmptyWorkbookPath);
-                        CoLogger.Write("Using default workbook " + defaultEmptyWorkbookPath, CoLogger.Severity.Debug);
+                        CoLogger.Write("Using default workbook " + defaultEmptyWorkbookPath, CoLogger.Severity.Verbose);
                         var fileInfo = new FileInfo(defaultEmptyWorkbookPath);
                         if (fileInfo.Exists)
                         {
@@ -180,7 +173,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                                     }
                                     else
                                     {
-                                        EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Information, 105067));
+                                        EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, 105067));
                                         string dpKey = dpManager.GeneratedNewDpKey();
                                         dp = dpManager.CreateDataProvider(dpKey);                                        
 										// A provider created here is not synchronized on its own;
@@ -251,7 +244,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             finally
             {
-                CoLogger.Write(String.Format("Checking if empty workbook has to be closed? result of command={0}, wb.Name='{1}'", returnValue, emptyWorkbookForClose?.Name), CoLogger.Severity.Debug);
+                CoLogger.Write(String.Format("Checking if empty workbook has to be closed? result of command={0}, wb.Name='{1}'", returnValue, emptyWorkbookForClose?.Name), CoLogger.Severity.Verbose);
                 // The blank workbook is closed only after success, so the user always keeps at
                 // least one workbook when the analysis fails.
                 if (returnValue && emptyWorkbookForClose != null)

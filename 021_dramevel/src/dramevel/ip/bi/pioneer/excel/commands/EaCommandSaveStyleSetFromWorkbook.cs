@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using sap.ip.bi.excel.main.commondialogs;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.excel.main;
-using dramevel.ip.bi.pioneer.excel.xl.Utils;
 
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.views;
@@ -130,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             catch (Exception e)
             {
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.MessageBox, e), null);
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, e), null);
                 return false;
             }
             finally

@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Error in ProtectContents: for security reasons handle worksheet as protected, don't write value to excel cell", ex, CoLogger.Severity.INFO);
+                CoLogger.Write("Error in ProtectContents: for security reasons handle worksheet as protected, don't write value to excel cell", ex, CoLogger.Severity.Information);
                 return;
             }
 
@@ -213,7 +213,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 // adapted from dramevel.ip.bi.pioneer.excel.EaSheetEventHandler.ApplyFfItemToRange(EaGrid eaGrid, EaTransientItem transientItem)
                //  This data cell refers to Dragdrop Area
 
-                ICrGridAreaRange dragDataArea = grid.GetDataDropRange();
+                dramevel.ip.bi.pioneer.core.models.CrRange dragDataArea = grid.GetDataDropRange();
 
 
                 EaItemGrid tableItemGrid = grid.ModelItem as EaItemGrid;
@@ -387,7 +387,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             catch (Exception ex)
             {
-                CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.ERROR, ex);
+                CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Error, ex);
                 EaSession.Instance.Messenger.Add(config);
             }
             finally

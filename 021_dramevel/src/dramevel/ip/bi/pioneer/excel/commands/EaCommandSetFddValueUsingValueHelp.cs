@@ -9,7 +9,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.@base.@constants;
 using dramevel.ip.bi.@base.application.@base;
-using dramevel.ip.bi.controls.extensionset.@base.@base;
 using dramevel.ip.bi.formulas;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.messagehandling;
@@ -38,8 +37,6 @@ using DrameVel.Cof.Framework.Utils.Collections;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 using DrameVel.Cof.Interfaces.Excel;
-using DrameVel.Cof.Pm.DataProviderManager;
-using DrameVel.Cof.Pm.WorkbookApplication;
 
 namespace dramevel.ip.bi.pioneer.excel.commands
 {
@@ -238,13 +235,13 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                     // message already tells the user why.
                     success = true;
                     CnSession.Instance.Messenger.Add(
-                        new CoMessengerConfig(CoeMessageType.Info, 119001));
+                        new CoMessengerConfig(CoeMessageType.Success, 119001));
                 }
             }
             else
             {
                 CnSession.Instance.Messenger.Add(
-                    new CoMessengerConfig(CoeMessageType.Info, 105078));
+                    new CoMessengerConfig(CoeMessageType.Success, 105078));
             }
             return success;
         }
@@ -255,7 +252,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         /// </summary>
         private bool IsInsertFormulaOk(ICofWorksheet cofWorksheet)
         {
-            if (cofWorksheet.Worksheet.ProtectContents == false)
+            if (((dynamic)cofWorksheet.Worksheet).ProtectContents == false)
             {
                 return true;
             }
@@ -981,14 +978,14 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             // message appears instead.
             if (clipboardElements.ContainsText)
             {
-                if (coMsgType == CoeMessageType.Info)
+                if (coMsgType == CoeMessageType.Success)
                 {
-                    msg = new CoMessengerConfig(CoeMessageType.Info, failedText);
+                    msg = new CoMessengerConfig(CoeMessageType.Success, failedText);
                 }
             }
             else
             {
-                msg = new CoMessengerConfig(CoeMessageType.Info,
+                msg = new CoMessengerConfig(CoeMessageType.Success,
                     CoLanguageOptions.GetLocalizedText("msg.Selector.PasteNoText", "No valid text to paste"));
             }
 

@@ -417,7 +417,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             {
                 // Errors are shown as messages rather than rethrown. The return value then stays
                 // as it was last set.
-                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.ERROR, ex));
+                EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, ex));
             }
             finally
             {

@@ -187,7 +187,7 @@ public class EaCommandShowInSheetSelector : CoCommandBase
             // The profiling service may be missing; a null in a using statement is allowed and
             // simply skips disposal.
             using (CrCofGlobals.CofApplication?.ProfilingService?.Start(
-                       this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.GUI, "Show InSheet Value Help" ))
+                       this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog, "Show InSheet Value Help" ))
             {
                 // Only OK counts as success; cancelling or closing the dialog returns false.
                 return inSheetValueHelpControl.ShowDialog(new CrWin32Window(_parentHwnd ?? new IntPtr(CnSession

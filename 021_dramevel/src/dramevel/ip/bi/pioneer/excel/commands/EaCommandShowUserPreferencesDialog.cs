@@ -1,12 +1,10 @@
 using System;
 using dramevel.ip.bi.pioneer.common.commands;
-using DrameVel.Cof.Interfaces.Framework.Configuration;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.Configuration;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.devwb.datasource;
 using dramevel.ip.bi.pioneer.excel.Configuration;
 using dramevel.ip.bi.pioneer.excel.controls;
 using dramevel.ip.bi.pioneer.excel.main;

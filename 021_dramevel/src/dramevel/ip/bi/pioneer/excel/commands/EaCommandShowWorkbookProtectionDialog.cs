@@ -7,7 +7,6 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.constants;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.excel.main;
@@ -116,7 +115,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                     var itemList = ((CrSession)EaSession.Instance).ActiveApplication.ItemManager.Items.Values;
                     protectionHelper.PrepareItemsForProtection(itemList);
 
-                    return protectionService.ShowProtectionDialog(ProtectionTypeEnum.Workbook);
+                    return protectionService.ShowProtectionDialog(ProtectionTypeEnum.WorkbookProtection);
                 }
                 finally
                 {

@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 					// protection applies to them.
 					workbookOrSheetProtectionService.PrepareItemsInActiveSheetForProtection(csDataItems, sheetName);
 
-					return protectionService.ShowProtectionDialog(ProtectionTypeEnum.Worksheet);
+					return protectionService.ShowProtectionDialog(ProtectionTypeEnum.WorksheetProtection);
 				}
 				finally
 				{

@@ -6,9 +6,7 @@ using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.statistic;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.utils.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.managers;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -92,7 +90,7 @@ public class EaCommandUsePlanningFunction : CoCommandBase
 
             CrSession.Instance.StartWaitCursor();
 
-            var lPlanningObjectInfo = EaSession.Instance.DataSourceSelector.GetPlanningObjectInfo(lSystemInfo, CoePlanningObjectType.PlanningFunction, lModelApplication);
+            var lPlanningObjectInfo = EaSession.Instance.DataSourceSelector.GetPlanningObjectInfo(lSystemInfo, CoePlanningObjectType.Function, lModelApplication);
 
             if (lPlanningObjectInfo != null)
             {
@@ -110,7 +108,7 @@ public class EaCommandUsePlanningFunction : CoCommandBase
         }
         catch (Exception exc)
         {
-          CrSession.Instance.ExceptionHelper.TrySuppressException(exc, new CoMessengerConfig(CoeMessageType.None, exc));
+          CrSession.Instance.ExceptionHelper.TrySuppressException(exc, new CoMessengerConfig(CoeMessageType.Nil, exc));
           lRet = false;
         }
 
@@ -149,7 +147,7 @@ public class EaCommandUsePlanningFunction : CoCommandBase
           }
           catch (Exception exc)
           {
-            CrSession.Instance.ExceptionHelper.TrySuppressException(exc, new CoMessengerConfig(CoeMessageType.None, exc));
+            CrSession.Instance.ExceptionHelper.TrySuppressException(exc, new CoMessengerConfig(CoeMessageType.Nil, exc));
             // Any exception removes the half-built object so the manager has no partial entry.
             lNewPlanObject?.Delete();
             lRet = false;

@@ -6,9 +6,7 @@ using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.statistic;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.utils.exceptions;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.managers;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -95,7 +93,7 @@ public class EaCommandUsePlanningSequence : CoCommandBase
 
             CrSession.Instance.StartWaitCursor();
 
-            var lPlanningObjectInfo = EaSession.Instance.DataSourceSelector.GetPlanningObjectInfo(lSystemInfo, CoePlanningObjectType.PlanningSequence, lModelApplication);
+            var lPlanningObjectInfo = EaSession.Instance.DataSourceSelector.GetPlanningObjectInfo(lSystemInfo, CoePlanningObjectType.Sequence, lModelApplication);
 
             if (lPlanningObjectInfo != null)
             {
@@ -116,7 +114,7 @@ public class EaCommandUsePlanningSequence : CoCommandBase
         }
         catch (Exception exc)
         {
-          CrSession.Instance.ExceptionHelper.TrySuppressException(exc, new CoMessengerConfig(CoeMessageType.None, exc));
+          CrSession.Instance.ExceptionHelper.TrySuppressException(exc, new CoMessengerConfig(CoeMessageType.Nil, exc));
           lRet = false;
         }
 
@@ -157,7 +155,7 @@ public class EaCommandUsePlanningSequence : CoCommandBase
           }
           catch (Exception exc)
           {
-            CrSession.Instance.ExceptionHelper.TrySuppressException(exc, new CoMessengerConfig(CoeMessageType.None, exc));
+            CrSession.Instance.ExceptionHelper.TrySuppressException(exc, new CoMessengerConfig(CoeMessageType.Nil, exc));
             // Any exception removes the half-built object again, so the manager is left without a
             // partial entry.
             lNewPlanObject?.Delete();

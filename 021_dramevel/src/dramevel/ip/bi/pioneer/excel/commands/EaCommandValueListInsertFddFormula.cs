@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                         
                     // Listeners are told that the value list changed, so the menu shows the
                     // rebuilt entries.
-                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ValueList));
+                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                 }
             }
         }
@@ -429,7 +429,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             else
             {
                 int messageId = 105076;
-                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.ErrorInSheet, messageId);
+                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Error, messageId);
                 CnSession.Instance.Messenger.Add(messengerConfig);
             }
             return insertFddResult;

@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 }
                 else
                 {
-                    var message = new CoMessengerConfig(CoeMessageType.Info, 105075);
+                    var message = new CoMessengerConfig(CoeMessageType.Success, 105075);
                     CnSession.Instance.Messenger.Add(message);
                 }
 
@@ -271,7 +271,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 }
                 else
                 {
-                    var message = new CoMessengerConfig(CoeMessageType.Info, 105075);
+                    var message = new CoMessengerConfig(CoeMessageType.Success, 105075);
                     CnSession.Instance.Messenger.Add(message);
                 }
 
@@ -286,7 +286,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             /// <returns>true if the formula has been inserted, false otherwise.</returns>
             public bool InsertEffectiveFilters(IRange requestedCellRange, ICrDataProvider dataProvider)
             {
-                CoLogger.Write("Entering InsertEffectiveFilters", CoLogger.Severity.Debug, null);
+                CoLogger.Write("Entering InsertEffectiveFilters", CoLogger.Severity.Verbose, null);
                 if (requestedCellRange == null)
                 {
                     var ex = new CoArgumentNullException(105033, "requestedCellRange");
@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 if (requestedCellRange.Worksheet.ProtectContents == false)
                 {
                     var isRangeFree = EaCommandValueListInsertInfoField.IsRangeFree(requestedCellRange);
-                    CoLogger.Write("isRangeFree: " + isRangeFree.ToString(), CoLogger.Severity.Debug, null);
+                    CoLogger.Write("isRangeFree: " + isRangeFree.ToString(), CoLogger.Severity.Verbose, null);
                     if (isRangeFree)
                     {
                         // The effective-filter list is a single formula in one cell with no label.
@@ -316,7 +316,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                                                            EaUdfBase.FormulaNames.SAPListOfEffectiveFilters,
                                                            dataProvider.Key.StringValue);
                         CoLogger.Write("Setting into range '" + requestedCellRange.Address + "' the formula '" +
-                                           getInfoFormula + "'", CoLogger.Severity.Debug, null);
+                                           getInfoFormula + "'", CoLogger.Severity.Verbose, null);
                         requestedCellRange.Formula = getInfoFormula;
 
                         mIsArrayFormula = true;
@@ -332,11 +332,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 }
                 else
                 {
-                    var message = new CoMessengerConfig(CoeMessageType.Info, 105075);
+                    var message = new CoMessengerConfig(CoeMessageType.Success, 105075);
                     CnSession.Instance.Messenger.Add(message);
                 }
 
-                CoLogger.Write("Levaing InsertEffectiveFilters with returnValue: " + returnValue.ToString(), CoLogger.Severity.Debug, null);
+                CoLogger.Write("Levaing InsertEffectiveFilters with returnValue: " + returnValue.ToString(), CoLogger.Severity.Verbose, null);
                 return returnValue;
             }
 
@@ -386,7 +386,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 }
                 else
                 {
-                    var message = new CoMessengerConfig(CoeMessageType.Info, 105075);
+                    var message = new CoMessengerConfig(CoeMessageType.Success, 105075);
                     CnSession.Instance.Messenger.Add(message);
                 }
 
@@ -448,7 +448,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 }
                 else
                 {
-                    var message = new CoMessengerConfig(CoeMessageType.Info, 105075);
+                    var message = new CoMessengerConfig(CoeMessageType.Success, 105075);
                     CnSession.Instance.Messenger.Add(message);
                 }
 
@@ -520,7 +520,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 }
                 else
                 {
-                    var message = new CoMessengerConfig(CoeMessageType.Info, 105075);
+                    var message = new CoMessengerConfig(CoeMessageType.Success, 105075);
                     CnSession.Instance.Messenger.Add(message);
                 }
 
@@ -579,7 +579,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 }
                 else
                 {
-                    var message = new CoMessengerConfig(CoeMessageType.Info, 105075);
+                    var message = new CoMessengerConfig(CoeMessageType.Success, 105075);
                     CnSession.Instance.Messenger.Add(message);
                 }
 

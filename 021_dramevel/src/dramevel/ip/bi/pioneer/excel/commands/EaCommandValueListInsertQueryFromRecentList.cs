@@ -7,7 +7,6 @@ using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.excel.commands;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.common.options;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
@@ -143,7 +142,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 if (!string.IsNullOrWhiteSpace(systemInfoContextId))
                 {
                     CoLogger.Write($"Setting DS {lDataSourceInfo.DisplayName} SysInfo ContextId to '{systemInfoContextId}'",
-                                  CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                                  CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                     lDataSourceInfo.SystemInfo.ContextId = systemInfoContextId;
                 }
 
@@ -278,7 +277,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             CreateDataSourceList();
             OnCommandChanged(
                 new CoCommandChangedEventArgs(
-                    CoeCommandChangedFlags.ValueSelectionChanged));
+                    CoeCommandChangedFlags.Values));
         }
 
         /// <summary>

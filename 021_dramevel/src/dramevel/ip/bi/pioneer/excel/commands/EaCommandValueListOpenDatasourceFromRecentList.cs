@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 					{
 						// Formula-driven sources get icon 240 from Office 2013 on and 178 on older
 						// or unknown Office versions.
-						commandValue.IconID = ((CrCofGlobals.CofApplication?.OfficeVersion >= eCofOfficeVersion.eCOV_V2013) ? 240 : 178);
+						commandValue.IconID = ((CrCofGlobals.CofApplication?.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013) ? 240 : 178);
 					}
 					base.Values.Add(commandValue);
 				}

@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             catch (Exception ex)
             {
-                CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.ERROR, ex);
+                CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Error, ex);
                 EaSession.Instance.Messenger.Add(config);
             }
 

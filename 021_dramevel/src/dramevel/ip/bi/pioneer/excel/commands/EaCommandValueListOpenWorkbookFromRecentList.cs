@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 			IsSyncComments = true;
 			IsTransferringPlanValues = true;
 			IsOpeningOrSavingDocument = true;
-			CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Workbook;
+			CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Workbooks;
 			// Both lists are static, so these handlers must be removed in Dispose or this command
 			// stays referenced after it is disposed.
 			CoRecentDocumentUtil.GetRecentDocumentsList().ListChanged += OnWorkbookChanges;
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 					: null;
 				// DocumentType is shared static state, so it is set again right before reading the
 				// list in case another command switched it to a different document type.
-				CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Workbook;
+				CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Workbooks;
 				var workbooks = CoRecentDocumentUtil.GetRecentDocumentsListForPreferredPlatform(activeConnection?.SystemInfo.Alias);
 				// Index is the position the user picked in Values, so it only lines up with this
 				// list if CreateWorkbookList built Values from the same recent list, skipping no
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 			}
 			catch (Exception exception)
 			{
-				EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.ERROR, exception), null);
+				EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, exception), null);
 			}
 
 			// A system info matching none of the three platform types is reached here and counts
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 			var activeConnection = CrSession.Instance.ConnectionManager != null && boeSystemInfo != null
 				? CrSession.Instance.ConnectionManager.GetConnection(boeSystemInfo.Alias)
 				: null;
-			CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Workbook;
+			CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Workbooks;
 			// The list is filtered by the alias of the active platform connection; with no
 			// connection manager or no active platform system the alias is null.
 			foreach (CoRecentDocumentInfo document in
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 		private int GetIconId(ISystemInfo systemInfo)
 		{
 			// Office 2013 and later use a separate icon set, so each platform has two icon ids.
-			bool isNewOfficeVersion = CrCofGlobals.CofApplication.OfficeVersion >= CrBaliSystemModel.Version.XL2013;
+			bool isNewOfficeVersion = CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013;
 
 			switch (systemInfo)
 			{

@@ -7,16 +7,12 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.commands;
-using dramevel.ip.bi.pioneer.core.models.data;
-using dramevel.ip.bi.pioneer.core.models.filters;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.xl;
-using dramevel.ip.bi.pioneer.xl.xml.common;
 
 namespace dramevel.ip.bi.pioneer.excel.commands
 {
@@ -66,9 +62,9 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         /// <returns>true if successful, false if failed</returns>
         protected override bool ExecuteCommand()
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("Start Executing New Analysis", CoLogger.Severity.Debug);
+                CoLogger.Write("Start Executing New Analysis", CoLogger.Severity.Verbose);
             }
 
             bool lRetValue = true;
@@ -129,7 +125,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             catch (Exception ex)
             {
-                CrSession.Instance.Messenger.Add(
+                dramevel.ip.bi.pioneer.core.main.CrSession.Instance.Messenger.Add(
                     new CoMessengerConfig(CoeMessageType.Error, ex), null);
             }
             finally

@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls
                     if (!string.IsNullOrEmpty(lNameAlreadyInUse) && OccupiedRangeEntered != null)
                         OccupiedRangeEntered(lNameAlreadyInUse);
                 }
-            }, CoUseWaitCursorEnum.In_Order_To_Do_Potentially_Time_Consuming_Operations);
+            }, CoUseWaitCursorEnum.Yes);
         }
         #endregion
 

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.utils.debug;
 using dramevel.ip.bi.pioneer.excel.main;
-using dramevel.ip.bi.pioneer.excel.xlprovider;
 using dramevel.ip.bi.pioneer.excel.xl;
 
 namespace dramevel.ip.bi.pioneer.excel.formatting

@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.common.utils.debug;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.excel.xlprovider;
 using DrameVel.Cof.Interfaces.Logging;
 using System.Diagnostics.CodeAnalysis;
 
@@ -406,7 +405,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
 					{
 						// The debug log calls Clone a second time, only to build the message.
 						if ( EaStylesRuntime.Debug2 == true)
-							CoLogger.Write( "FieldInfo:" + i + " Value: " + _ICloneable.Clone(), CoLogger.Severity.Debug, null);
+							CoLogger.Write( "FieldInfo:" + i + " Value: " + _ICloneable.Clone(), CoLogger.Severity.Verbose, null);
 						_Info[i].SetValue(_EaStyle, _ICloneable.Clone());
 					}
 				}

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
-using dramevel.ip.bi.pioneer.common.permutation;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.utils;
 

@@ -283,7 +283,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
 					int lNoif = 105072;
 					CoMessengerConfig lConfig = new CoMessengerConfig();
 					lConfig.NotificationID = lNoif;
-					lConfig.Severity = CoeMessageType.ERROR;
+					lConfig.Severity = CoeMessageType.Error;
 					lConfig.Var1 = iStyleSet.Name;
 					lConfig.Exception = exc;
 					CrSession.Instance.Messenger.Add(lConfig);
@@ -301,7 +301,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
 				CoMessengerConfig lConfig = new CoMessengerConfig();
 				lConfig.Exception = exc;
 				lConfig.NotificationID = lNotif;
-				lConfig.Severity = CoeMessageType.ERROR;
+				lConfig.Severity = CoeMessageType.Error;
 
 				CrSession.Instance.Messenger.Add(lConfig);
 			}
@@ -342,7 +342,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
 
                 CoMessengerConfig lConfig = new CoMessengerConfig();
                 lConfig.NotificationID = lNoif;
-                lConfig.Severity = CoeMessageType.ERROR;
+                lConfig.Severity = CoeMessageType.Error;
                 lConfig.Var1 = iStyleSet.Name;
                 lConfig.Exception = exc;
 
@@ -622,7 +622,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
             }
             catch (Exception e)
             {
-                CoLogger.Write("Not able to receive used full path of IsolatedStorage:" + e.Message, CoLogger.Severity.Fatal);
+                CoLogger.Write("Not able to receive used full path of IsolatedStorage:" + e.Message, CoLogger.Severity.Critical);
             }
             return lIsolatedStorageFullPath;
         }
@@ -710,7 +710,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
         /// </summary>
         private void InitializeSapStyleSets()
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 dramevel.ip.bi.pioneer.common.utils.CoTicker.StartTime("InitializeSapStyleSets");
             }
@@ -764,7 +764,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
                         string lName = lResourceName.Substring(lPath.Length);
                         lName = lName.Replace(".xml", "");
 
-                        CoMessengerConfig lConfig = new CoMessengerConfig(CoeMessageType.WARNING, lNoif);
+                        CoMessengerConfig lConfig = new CoMessengerConfig(CoeMessageType.Warning, lNoif);
                         lConfig.Exception = exc;
                         lConfig.Var1 = lName;
 
@@ -773,9 +773,9 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
                 }
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("InitializedSapStyleSets: " + dramevel.ip.bi.pioneer.common.utils.CoTicker.EndTime("InitializeSapStyleSets"), CoLogger.Severity.Debug);
+                CoLogger.Write("InitializedSapStyleSets: " + dramevel.ip.bi.pioneer.common.utils.CoTicker.EndTime("InitializeSapStyleSets"), CoLogger.Severity.Verbose);
             }
         }
 
@@ -808,6 +808,19 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
         /// all taken from the first built-in set. When nothing is saved, the first built-in set
         /// becomes the default and is saved.
         /// </summary>
+        /// <summary>
+        /// A removed user style set that is the default one stops being the default; the default
+        /// is read again from the user settings when it is next asked for.
+        /// </summary>
+        private void mUserStyleSets_ListChanged(EaStyleSet iStyleSet, CoRecentList<EaStyleSet>.Action iAction)
+        {
+            if (iAction == CoRecentList<EaStyleSet>.Action.Removed && mDefaultStyleSet != null && iStyleSet != null &&
+                string.Equals(mDefaultStyleSet.Name, iStyleSet.Name))
+            {
+                mDefaultStyleSet = null;
+            }
+        }
+
         private void InitDefaultStyleSet()
 		{
 		    EaStyleSet lUserDefaultStyleSet = null;
@@ -914,7 +927,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
 
                             CoMessengerConfig lConfig = new CoMessengerConfig();
                             lConfig.NotificationID = lNoif;
-                            lConfig.Severity = CoeMessageType.WARNING;
+                            lConfig.Severity = CoeMessageType.Warning;
                             lConfig.Var1 = lFileName;
                             lConfig.Exception = exc;
 
@@ -937,7 +950,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
                 CoMessengerConfig lConfig = new CoMessengerConfig();
                 lConfig.Exception = exc;
                 lConfig.NotificationID = lNoif;
-                lConfig.Severity = CoeMessageType.WARNING;
+                lConfig.Severity = CoeMessageType.Warning;
 
                 CrSession.Instance.Messenger.Add(lConfig);
             }
@@ -972,7 +985,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
 
                 int lNoif = 105073;
 
-                CoMessengerConfig lConfig = new CoMessengerConfig(CoeMessageType.WARNING, lNoif);
+                CoMessengerConfig lConfig = new CoMessengerConfig(CoeMessageType.Warning, lNoif);
                 lConfig.Exception = exc;
                 lConfig.Var1 = lDefaultStyleSet.Name;
 
@@ -1004,7 +1017,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
 			{
 				int lNoif = 105074;
 
-				CoMessengerConfig lConfig = new CoMessengerConfig(CoeMessageType.ERROR, lNoif);
+				CoMessengerConfig lConfig = new CoMessengerConfig(CoeMessageType.Error, lNoif);
 				lConfig.Exception = exc;
 
 				CrSession.Instance.Messenger.Add(lConfig);

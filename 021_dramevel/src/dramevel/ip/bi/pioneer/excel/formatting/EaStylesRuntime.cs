@@ -80,10 +80,10 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
         // ------------------------------------------------------------ Public Methods ---
         public void EnsureStyles(bool iDoProtectionDeactivation)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 CoTicker.StartTime("EaStylesRuntime.EnsureStyles");
-                CoTicker.StaticNextEntry("EaStylesRuntime.EnsureStyles START >>>> ", CoLogger.Severity.Debug);
+                CoTicker.StaticNextEntry("EaStylesRuntime.EnsureStyles START >>>> ", CoLogger.Severity.Verbose);
             }
 
             // Debug2 is refreshed on every run and enables extra style-level logging in
@@ -123,10 +123,10 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
             // workbook, so optional styles exist only if they survived the passes above.
             CreateRuntimeStructures();
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoTicker.StaticNextEntry("EaStylesRuntime.EnsureStyles FINISHED >>>>", CoLogger.Severity.Debug);
-                CoLogger.Write(CoTicker.EndTime("EaStylesRuntime.EnsureStyles") + ": SUM of EaStylesRuntime.EnsureStyles  ", CoLogger.Severity.Debug);
+                CoTicker.StaticNextEntry("EaStylesRuntime.EnsureStyles FINISHED >>>>", CoLogger.Severity.Verbose);
+                CoLogger.Write(CoTicker.EndTime("EaStylesRuntime.EnsureStyles") + ": SUM of EaStylesRuntime.EnsureStyles  ", CoLogger.Severity.Verbose);
             }
         }
 
@@ -672,7 +672,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
             EaStyle lSetStyle = null;
             EaStyle lDefStyle = null;
             if(Debug2==true)
-                CoLogger.Write("Forcing Style: " + iName, CoLogger.Severity.Debug, null);
+                CoLogger.Write("Forcing Style: " + iName, CoLogger.Severity.Verbose, null);
 
             // Forced styles never come from the completeness rules. A workbook style is adopted
             // into the set only if the set lacks it. For border styles, the workbook's left border
@@ -784,7 +784,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
             if (EaSession.Instance.StylesManager.GetDefaultStyleSet().ContainStyle(iName) && !mStyleSet.ContainStyle(iName))
             {
                 if(Debug2==true)
-                    CoLogger.Write("Add Style from Default: " + iName, CoLogger.Severity.Debug, null);
+                    CoLogger.Write("Add Style from Default: " + iName, CoLogger.Severity.Verbose, null);
                 lRuntimeStyle = (EaStyle)EaSession.Instance.StylesManager.GetDefaultStyleSet().GetStyle(iName).Clone();
                 mStyleSet.Add(lRuntimeStyle);
             }

@@ -587,17 +587,17 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
 			mGradient = null;
 			// Both gradient patterns copy only the gradient. Their colour and pattern-colour
 			// fields are left untouched.
-			if (mPattern.Value == (int)XlGradientPatterns.xlPatternLinearGradient)
+			if (mPattern.Value == (int)EaXlPattern.xlPatternLinearGradient)
 			{
 				mGradient = new EaGradient();
 				mGradient.Copy(iInterior.Gradient);
 			}
-			else if (mPattern.Value == (int)XlGradientPatterns.xlPatternRectangularGradient)
+			else if (mPattern.Value == (int)EaXlPattern.xlPatternRectangularGradient)
 			{
 				mGradient = new EaGradient();
 				mGradient.Copy(iInterior.Gradient);
 			}
-			else if (mPattern.Value != (int)XlPattern.xlPatternNone)
+			else if (mPattern.Value != (int)EaXlPattern.xlPatternNone)
 			{
 				mThemeColor = null;
 				try

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using dramevel.ip.bi.pioneer.api.office;
-using dramevel.ip.bi.pioneer.api.office.models;
-using dramevel.ip.bi.pioneer.api.office.view;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.settingsService;
@@ -11,7 +8,6 @@ using dramevel.ip.bi.pioneer.controls.cbar;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.excel.controls.spreadsheet;
 using dramevel.ip.bi.pioneer.excel.models;
 
 namespace dramevel.ip.bi.pioneer.excel.main
@@ -121,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
           {
             // A failed delete is only logged so that the entry is still removed below and closing
             // the workbook goes on.
-            CoLogger.Write("Couldn't reset ContextMenu in BeforeApplicationDelete.", lEx, CoLogger.Severity.INFO);
+            CoLogger.Write("Couldn't reset ContextMenu in BeforeApplicationDelete.", lEx, CoLogger.Severity.Information);
           }
 
           // Removing the key lets a later application with the same key get a fresh menu through

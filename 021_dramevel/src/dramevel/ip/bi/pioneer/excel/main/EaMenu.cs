@@ -1,3 +1,4 @@
+using dramevel.ip.bi.pioneer.controls.cbar;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
@@ -12,15 +13,11 @@ using System.Collections;
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using System.Windows.Forms;
-using DrameVel.Cof.Core.DispatchAccess;
 using DrameVel.Cof.Core.Localisation;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
-using DrameVel.Cof.Interfaces.Dispatching;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.settingsService;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.joblogging.frontend;
-using dramevel.ip.bi.pioneer.common.joblogging.models;
 
 namespace dramevel.ip.bi.pioneer.excel.main
 {
@@ -219,7 +216,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
     /// </summary>
     public void CustomizeContextMenu(CoCommandContext iContext)
     {
-      if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
         CoTicker.StartTime("EaSession.CustomizeContextMenu");
       }
@@ -242,9 +239,9 @@ namespace dramevel.ip.bi.pioneer.excel.main
         }
       }
 
-      if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
-        CoLogger.Write(CoTicker.EndTime("EaSession.CustomizeContextMenu") + ": EaSession.CustomizeContextMenu", CoLogger.Severity.DEBUG);
+        CoLogger.Write(CoTicker.EndTime("EaSession.CustomizeContextMenu") + ": EaSession.CustomizeContextMenu", CoLogger.Severity.Verbose);
       }
     }
 

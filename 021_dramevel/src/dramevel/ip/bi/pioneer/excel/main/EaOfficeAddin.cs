@@ -3,7 +3,6 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.net;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
@@ -18,26 +17,14 @@ using System.IO;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Threading;
-using DrameVel.Cof.Core.DispatchAccess;
 using DrameVel.Cof.Core.Localisation;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
-using DrameVel.Cof.Interfaces.Dispatching;
-using dramevel.ip.bi.pioneer.controls.Fields;
-using dramevel.ip.bi.pioneer.controls.Forms;
-using dramevel.ip.bi.pioneer.excel.controls.Forms;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.common.joblogging.models;
 using dramevel.ip.bi.pioneer.common.settingsService;
-using dramevel.ip.bi.pioneer.controls.OfficeTabs.Factory;
 using System.Text.RegularExpressions;
 
-using DrameVel.Cof.Interfaces.ExceptionHandling;
-using dramevel.ip.bi.pioneer.undomanagement;
-using dramevel.ip.bi.pioneer.common.interfaces.content;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.automation;
-using dramevel.ip.bi.pioneer.common.joblogging.frontend;
-using dramevel.ip.bi.pioneer.common.localization;
 
 namespace dramevel.ip.bi.pioneer.excel.main
 {
@@ -124,7 +111,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
     /// </summary>
     public void Startup()
     {
-      if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
         CoTicker.StartTime("OfficeAdd.Startup");
       }
@@ -151,13 +138,13 @@ namespace dramevel.ip.bi.pioneer.excel.main
         {
           CoLogger.Write("CurrentThread OriginalCultureInfo: " +
             "Name: " + lSession.OriginalCultureInfo.Name +
-            " LCID: " + lSession.OriginalCultureInfo.LCID, CoLogger.Severity.DEBUG);
+            " LCID: " + lSession.OriginalCultureInfo.LCID, CoLogger.Severity.Verbose);
 
           if (lSession.OriginalCultureInfo.NumberFormat != null)
           {
             CoLogger.Write("Number format from OriginalCultureInfo: " + "Group separator: " +
               lSession.OriginalCultureInfo.NumberFormat.NumberGroupSeparator +
-              " Decimal Separator: " + lSession.OriginalCultureInfo.NumberFormat.NumberDecimalSeparator, CoLogger.Severity.DEBUG);
+              " Decimal Separator: " + lSession.OriginalCultureInfo.NumberFormat.NumberDecimalSeparator, CoLogger.Severity.Verbose);
           }
         }
         // get the UiAccess.ThreadingBehaviour from CofConfig.xml.
@@ -202,7 +189,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
           // now put PPT AddIn to eaSession
           lSession.PptAddInFinder = mPptAddInFinder;
 
-          CoLogger.Write("Office Version: " + CrCofGlobals.CofApplication.OfficeVersion, CoLogger.Severity.INFO);
+          CoLogger.Write("Office Version: " + CrCofGlobals.CofApplication.OfficeVersion, CoLogger.Severity.Information);
         }
 
         // If this fails, startup still goes on; the finally block reads Interactive again and
@@ -214,7 +201,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
         }
         catch (Exception ex)
         {
-          CoLogger.Write("Setting interactive = false during StartUp failed. Trying to continue with startup anyway.", ex, CoLogger.Severity.WARN);
+          CoLogger.Write("Setting interactive = false during StartUp failed. Trying to continue with startup anyway.", ex, CoLogger.Severity.Warning);
         }
 
         // creates toolbar etc.
@@ -233,7 +220,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
 
         bool lIsRegistered = mXlApplicationWrap.RegisterXLL("BiXLLFunctions.dll");
 
-        CoLogger.Write("RegisterXLL returned " + lIsRegistered.ToString(), CoLogger.Severity.DEBUG);
+        CoLogger.Write("RegisterXLL returned " + lIsRegistered.ToString(), CoLogger.Severity.Verbose);
 
         // A failed registration is thrown so the catch below logs it and shows an error message to
         // the user.
@@ -246,7 +233,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
       {
         CoLogger.Write(lException);
         EaSession.Instance.Messenger.Add(new CoMessengerConfig(
-          CoeMessageType.ERROR, lException));
+          CoeMessageType.Error, lException));
       }
       finally
       {
@@ -261,9 +248,9 @@ namespace dramevel.ip.bi.pioneer.excel.main
         EaSession.Instance.CallbackEnd("Startup");
       }
 
-      if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
-        CoLogger.Write(CoTicker.EndTime("OfficeAdd.Startup") + ": OfficeAdd.Startup()", CoLogger.Severity.DEBUG);
+        CoLogger.Write(CoTicker.EndTime("OfficeAdd.Startup") + ": OfficeAdd.Startup()", CoLogger.Severity.Verbose);
       }
 
       // We are after Startup of all components
@@ -296,7 +283,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
         {
           CoLogger.Write(
             "AO Shutdown cancelled because Startup wasn't completed - normally caused because Excel is running in embedded mode.",
-            CoLogger.Severity.INFO);
+            CoLogger.Severity.Information);
           return;
         }
 
@@ -332,7 +319,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
       }
       catch (Exception ex)
       {
-        CoLogger.Write("Exception during WPF ShutDown.", ex, CoLogger.Severity.ERROR);
+        CoLogger.Write("Exception during WPF ShutDown.", ex, CoLogger.Severity.Error);
       }
     }
 

@@ -93,6 +93,16 @@ namespace dramevel.ip.bi.pioneer.excel.main
     public IXlApplication XlApplication { get; set; }
 
     /// <summary>
+    /// The model applications of the open workbooks, by their Cof workbook.
+    /// </summary>
+    public Dictionary<ICofWorkbook, EaModelWbApplication> WorkbookApplications { get; private set; }
+
+    /// <summary>
+    /// Creates the wrappers of the spreadsheet program's objects; handed in by the add-in at start.
+    /// </summary>
+    public IExcelWrapperFactory WrapperFactory { get; private set; }
+
+    /// <summary>
     /// This is the Application of the currently active workbook, where you can find the active dataproviders, worksheets, etc.
     /// If there is no active workbook, it will also return null.
     /// </summary>
@@ -199,7 +209,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
         }
         catch (Exception ex)
         {
-          CoLogger.Write("Exception, when trying to move legacy user and default style sets and from isolaged storage to AppData.", ex, CoLogger.Severity.Info);
+          CoLogger.Write("Exception, when trying to move legacy user and default style sets and from isolaged storage to AppData.", ex, CoLogger.Severity.Information);
         }
         return _stylesManager;
       }
@@ -281,7 +291,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
       }
 
       var assemblyExcel = Assembly.GetAssembly(GetType());
-      CoLogger.Write("Assembly location05: " + assemblyExcel.Location, CoLogger.Severity.Info);
+      CoLogger.Write("Assembly location05: " + assemblyExcel.Location, CoLogger.Severity.Information);
 
       WrapperFactory = excelWrapperFactory;
 
@@ -868,7 +878,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
         formatHelper.TimeSeparator = XlApplication.GetInternational(EaXlInternationalEnum.xlTimeSeparator);
         formatHelper.YearSymbol = XlApplication.GetInternational(EaXlInternationalEnum.xlYearCode);
 
-        CoLogger.Write("List Separator: " + formatHelper.ListSeparator, CoLogger.Severity.Info);
+        CoLogger.Write("List Separator: " + formatHelper.ListSeparator, CoLogger.Severity.Information);
       }
 
       if (!formatHelper.InitCalled
@@ -884,9 +894,9 @@ namespace dramevel.ip.bi.pioneer.excel.main
           culture = string.Format("{0} - {1}", formatHelper.GetCultureInfo().Name, formatHelper.GetCultureInfo().LCID);
         }
 
-        CoLogger.Write("Culture Info of Format helper: " + culture, CoLogger.Severity.Info);
-        CoLogger.Write("Decimal Separator: " + formatHelper.DecimalSeparator, CoLogger.Severity.Info);
-        CoLogger.Write("Thousands Separator: " + formatHelper.ThousandsSeparator, CoLogger.Severity.Info);
+        CoLogger.Write("Culture Info of Format helper: " + culture, CoLogger.Severity.Information);
+        CoLogger.Write("Decimal Separator: " + formatHelper.DecimalSeparator, CoLogger.Severity.Information);
+        CoLogger.Write("Thousands Separator: " + formatHelper.ThousandsSeparator, CoLogger.Severity.Information);
 
         formatHelper.Init();
       }
@@ -1335,13 +1345,13 @@ namespace dramevel.ip.bi.pioneer.excel.main
         if (tag is { AllowRestart: true })
         {
           restartAllowed = true;
-          XllAddin.GetExcelFunctions().SetLastError("", CrExceptionHelper.ApiErrorNumber.ApiErrorTypeAllowInteropRestart, "", "", "");
+          XllAddin.GetExcelFunctions().SetLastError("", CrExceptionHelper.ApiErrorNumber.ErrGeneralRestart, "", "", "");
         }
       }
 
       if (!restartAllowed)
       {
-        XllAddin.GetExcelFunctions().SetLastError("", CrExceptionHelper.ApiErrorNumber.ApiErrorTypeMessage, "", "", "");
+        XllAddin.GetExcelFunctions().SetLastError("", CrExceptionHelper.ApiErrorNumber.ErrGeneral, "", "", "");
       }
       ProcessUnhandledException(ex);
     }
@@ -1353,10 +1363,10 @@ namespace dramevel.ip.bi.pioneer.excel.main
         CoLogger.Write("Couldn't reactivate workbook. iApp not EaModelWbApplication. ", CoLogger.Severity.Error);
         return;
       }
-      CoLogger.Write(string.Format("Re-activating document with Restart={0} and ResetConnectivity={1}", withRestart, resetConnectivity), CoLogger.Severity.Info);
+      CoLogger.Write(string.Format("Re-activating document with Restart={0} and ResetConnectivity={1}", withRestart, resetConnectivity), CoLogger.Severity.Information);
 
       using (CrCofGlobals.CofApplication?.ProfilingService?.Start(
-               this, ProfilingTimeType.ClockTicks, "Re-activate Document"))
+               this, ProfilingTimeType.Measurable, "Re-activate Document"))
       {
         // The document's technical name and system alias are cached here because Release and
         // RemoveWorkbook drop them; they are put back on the new active application at the end.
@@ -1388,7 +1398,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
           CoLogger.Write($"Connection count in delete queue: {cnList.Length}", CoLogger.Severity.Performance, AoPluginLogCategory.Connection);
           foreach (var c in cnList)
           {
-            CoLogger.Write($"Going to close and remove connection (Alias): '{c.SystemInfo.Alias}', Source: '{c.SystemInfo.Source?.Alias}'", CoLogger.Severity.Info, AoPluginLogCategory.Connection);
+            CoLogger.Write($"Going to close and remove connection (Alias): '{c.SystemInfo.Alias}', Source: '{c.SystemInfo.Source?.Alias}'", CoLogger.Severity.Information, AoPluginLogCategory.Connection);
             c.Close();
             ConnectionManager.RemoveConnection(c.SystemInfo);
           }
@@ -1685,6 +1695,23 @@ namespace dramevel.ip.bi.pioneer.excel.main
     }
 
     /// <summary>
+    /// Calculates the context of the selection on the given sheet (the sheet that has just become
+    /// active); without a sheet, that of the current selection.
+    /// </summary>
+    public void RecalculateContextForSheet(EaWorksheet sheet)
+    {
+      if (sheet == null || XlApplication?.SelectionAsRange == null)
+      {
+        RecalculateContextForCurrentSelection();
+        return;
+      }
+
+      EaMultiRange multiRange = new EaMultiRange();
+      multiRange.CreateFromXlRange(XlApplication.SelectionAsRange, sheet.ModelWbApplication);
+      SetContextFromRange(multiRange);
+    }
+
+    /// <summary>
     /// Calculates the context that is behind the current selection on the Excel Worksheet, 
     /// contructs a view model and route it to the command system.
     /// </summary>
@@ -1899,7 +1926,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
       }
       catch (Exception ex)
       {
-        CoLogger.Write("Couldn't access the taskpane while disabling the add-in", ex, CoLogger.Severity.Info, null, false);
+        CoLogger.Write("Couldn't access the taskpane while disabling the add-in", ex, CoLogger.Severity.Information, null, false);
       }
 
       Menu.ResetContextMenuSheet();
@@ -1963,7 +1990,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
 
       IWorkbooks workbooks = XlApplication?.Workbooks;
       int? workbookCount = workbooks?.Count;
-      CoLogger.Write($"Workbooks before opening workbook: {nameof(workbookCount)}={workbookCount}, ActiveWorkbook='{defaultWorkbook?.Name}', ActiveWorkbook.Saved={defaultWorkbook?.Saved}, ActiveWorkbook.Path='{defaultWorkbook?.Path}'", CoLogger.Severity.Info);
+      CoLogger.Write($"Workbooks before opening workbook: {nameof(workbookCount)}={workbookCount}, ActiveWorkbook='{defaultWorkbook?.Name}', ActiveWorkbook.Saved={defaultWorkbook?.Saved}, ActiveWorkbook.Path='{defaultWorkbook?.Path}'", CoLogger.Severity.Information);
 
       if (defaultWorkbook != null)
       {
@@ -1978,14 +2005,14 @@ namespace dramevel.ip.bi.pioneer.excel.main
 
       openWbDelegate();
 
-      CoLogger.Write($"Workbooks after opening workbook: workbook.Count={workbooks?.Count}, workbook='{defaultWorkbook?.Name}', workbook.Saved={defaultWorkbook?.Saved}, workbook.Path='{defaultWorkbook?.Path}'", CoLogger.Severity.Info);
+      CoLogger.Write($"Workbooks after opening workbook: workbook.Count={workbooks?.Count}, workbook='{defaultWorkbook?.Name}', workbook.Saved={defaultWorkbook?.Saved}, workbook.Path='{defaultWorkbook?.Path}'", CoLogger.Severity.Information);
 
       // BBP-18277, should be done after 'ActiveWorkbook.Close', otherwise the application.ressetNewWorkbook object is blocked
       if (defaultWorkbook != null
           && workbookCount != null
           && (int)workbookCount < workbooks.Count)
       {         
-          CoLogger.Write("Closing empty default workbook and Setting Workbook.Saved = true", CoLogger.Severity.Info);
+          CoLogger.Write("Closing empty default workbook and Setting Workbook.Saved = true", CoLogger.Severity.Information);
           // Saved is set first, so closing does not ask to save the empty default workbook.
           defaultWorkbook.Saved = true;
 

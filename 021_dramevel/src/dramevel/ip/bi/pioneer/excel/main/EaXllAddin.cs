@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
             if (String.IsNullOrEmpty(libraryPath) || !System.IO.File.Exists(libraryPath))
             {
                 int iNumber = 105081;
-                CoMessengerConfig errorBoxMsgConfig = new CoMessengerConfig(CoeMessageType.major, iNumber);
+                CoMessengerConfig errorBoxMsgConfig = new CoMessengerConfig(CoeMessageType.Critical, iNumber);
                 errorBoxMsgConfig.Var1 = libraryPath;
                 errorBoxMsgConfig.Exception = new Exception(CoLanguageOptions.GetLocalizedText("msg.xll.notfind.err",
                     "Could not find the {0} file in your computer", libraryPath));
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
             if (xllHandle.ToInt64() == 0)
             {
                 int iNumber = 105082;
-                CoMessengerConfig errorBoxMsgConfig = new CoMessengerConfig(CoeMessageType.major, iNumber);
+                CoMessengerConfig errorBoxMsgConfig = new CoMessengerConfig(CoeMessageType.Critical, iNumber);
                 errorBoxMsgConfig.Var1 = libraryPath;
                 // Valid only because LoadLibrary is declared with SetLastError, which makes the
                 // marshaller keep the Win32 error for this call.

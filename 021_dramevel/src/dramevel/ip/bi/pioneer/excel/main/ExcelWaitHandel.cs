@@ -1,5 +1,3 @@
-using dramevel.ip.bi.pioneer.controls.Taskpane.models;
-using dramevel.ip.bi.pioneer.core.models.spreadsheet;
 using System;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
@@ -8,8 +6,6 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.controls.Taskpane;
 using System.Threading;
-using DrameVel.Cof.Core.DispatchAccess;
-using dramevel.ip.bi.pioneer.excel.controls.spreadsheet;
 
 namespace dramevel.ip.bi.pioneer.excel.main
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using dramevel.ip.bi.analysis.api.ui;
 
 using dramevel.ip.bi.pioneer.common.Logging;
 
@@ -70,7 +69,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             catch (Exception e)
             {
                 CoLogger.Write(e);
-                EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiUiConfiguration.Hide", CrExceptionHelper.ApiErrorNumber.CUI_HIDE_FAILED);
+                EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiUiConfiguration.Hide", CrExceptionHelper.ApiErrorNumber.ErrGeneral);
             }
             finally
             {
@@ -92,7 +91,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             catch (Exception e)
             {
                 CoLogger.Write(e);
-                EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiUiConfiguration.Reset",CrExceptionHelper.ApiErrorNumber.CUI_HIDE_FAILED);
+                EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiUiConfiguration.Reset",CrExceptionHelper.ApiErrorNumber.ErrGeneral);
             }
             finally
             {
@@ -145,7 +144,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             catch (Exception e)
             {
                 CoLogger.Write(e);
-                EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiUiConfiguration.Apply", CrExceptionHelper.ApiErrorNumber.CUI_HIDE_FAILED);
+                EaSession.Instance.ExceptionHelperCr.SetLastError("EaApiUiConfiguration.Apply", CrExceptionHelper.ApiErrorNumber.ErrGeneral);
             }
             finally
             {

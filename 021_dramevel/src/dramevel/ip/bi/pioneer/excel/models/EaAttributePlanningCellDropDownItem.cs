@@ -4,7 +4,6 @@ using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.common.services;
 using dramevel.ip.bi.pioneer.common.settingsService;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
@@ -13,7 +12,6 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.grid;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
-using dramevel.ip.bi.pioneer.core.models.mbql;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.commands;
@@ -22,12 +20,10 @@ using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.xl;
 
 using DrameVel.Cof.Framework.Extensions.Excel;
-using DrameVel.Cof.Interfaces.Xml;
 
 using System;
 using System.Drawing;
 using System.IO;
-using dramevel.ip.bi.pioneer.common.ui.context;
 
 
 namespace dramevel.ip.bi.pioneer.excel.models
@@ -127,7 +123,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 var drdBtn = this.EaRange?.Worksheet?.Worksheet?.Shapes?.GetItem(AttrPlanCellDropDown);
                 if (drdBtn == null)
                 {
-                    Image drdImg = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.inAttributePlanningCellDropDown, CoSharedImageList.ImageSizesEnum.imgSize16x16);
+                    Image drdImg = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.inAttributePlanningCellDropDown, CoSharedImageList.ImageSizesEnum.Image16x16);
                     string fileName = CoSettingsService.getUserTempFolder() + Path.DirectorySeparatorChar + @"help.gif";
                     // The icon file is written once to the user temp folder and reused; a failed
                     // save is only logged, and AddPicture then fails inside its own try.
@@ -216,7 +212,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     cmd.ItemGrid = mParent as EaItemGrid;
                 }
                 EaSession.Instance.CommandManager.MainCommandProcessor.DoExecuteCommand(cmd);
-            }, CoUseWaitCursorEnum.WaitAndSetIdle);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>

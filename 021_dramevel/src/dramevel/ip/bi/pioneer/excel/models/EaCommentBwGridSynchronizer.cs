@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         }
 
                         if (lKeepStyles)
-                            lNewComment.MimeType = CrDocumentApplicationService.MimeType.Plain;
+                            lNewComment.MimeType = CrDocumentApplicationService.MimeType.TXT;
 
                         lIsExistingComment = true;
                     }
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
 
             // The rewritten document is plain text, so any rich formatting is lost.
-            if (originalMimeType != CrDocumentApplicationService.MimeType.Plain)
+            if (originalMimeType != CrDocumentApplicationService.MimeType.TXT)
             {
                 ShowLosingFormatWarningMessage(currentCell);
             }

@@ -114,8 +114,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 // pane type. Paste then picks which info field to insert.
                 if (iPasteInfo.SourceContext.FirstView is CnInformationPaneView)
                 {
-                        lPastePositions.AllowedPositions.Add(CoePastePosition.HERE);
-                        lPastePositions.DefaultPosition = CoePastePosition.HERE;
+                        lPastePositions.AllowedPositions.Add(CoePastePosition.OnElement);
+                        lPastePositions.DefaultPosition = CoePastePosition.OnElement;
 
                         iPasteInfo.DropTarget = this;
                 }
@@ -142,8 +142,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                             iPasteInfo.DropTarget = CrAvailables.Instance;
 
-                            lPastePositions.AllowedPositions.Add(CoePastePosition.AFTER);
-                            lPastePositions.DefaultPosition = CoePastePosition.AFTER;
+                            lPastePositions.AllowedPositions.Add(CoePastePosition.After);
+                            lPastePositions.DefaultPosition = CoePastePosition.After;
                         }
                     }
                 }
@@ -355,7 +355,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         {
             // Every command is rejected whatever the command or context, because there is no
             // workbook to act on.
-            cResult = CoeCommandAllowed.NOT_ALLOWED;
+            cResult = CoeCommandAllowed.No;
         }
 
         //--------------------------------------------------------------------------------

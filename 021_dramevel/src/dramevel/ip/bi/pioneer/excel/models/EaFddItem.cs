@@ -8,6 +8,7 @@ using System.Xml.Serialization;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
+using IRange = dramevel.ip.bi.pioneer.excel.xl.IRange;
 using dramevel.ip.bi.formulas;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.cursor;
@@ -23,14 +24,12 @@ using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.commands;
-using dramevel.ip.bi.pioneer.excel.controller;
 using dramevel.ip.bi.pioneer.excel.formatting;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.views;
 using dramevel.ip.bi.pioneer.excel.xl;
-using dramevel.ip.bi.sacm.parser.function;
 using DrameVel.Cof.Interfaces.Excel;
 using DrameVel.Cof.Interfaces.Excel.Protection;
 using DrameVel.Cof.Interfaces.Logging;
@@ -250,9 +249,9 @@ namespace dramevel.ip.bi.pioneer.excel.models
         /// <returns>true if the cell contains a string value</returns>
         public override bool HandleSheetChange(IRange excelRange, EaMultiRange target, ILockUnlockInfo lockUnlockInfo)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("EaFddItem.HandleSheetChange Start", CoLogger.Severity.Debug);
+                CoLogger.Write("EaFddItem.HandleSheetChange Start", CoLogger.Severity.Verbose);
             }
 
             IRange cell = excelRange;
@@ -311,9 +310,9 @@ namespace dramevel.ip.bi.pioneer.excel.models
             // value.
             OldValue = text;
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("EaFddItem.HandleSheetChange End", CoLogger.Severity.Debug);
+                CoLogger.Write("EaFddItem.HandleSheetChange End", CoLogger.Severity.Verbose);
             }
 
             return true;
@@ -340,7 +339,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
             catch (COMException ce)
             {
-                CoLogger.Write("Caught COMException in FddItem.SyncRange during access of Names. Assume nothing changed.", ce, CoLogger.Severity.Debug);
+                CoLogger.Write("Caught COMException in FddItem.SyncRange during access of Names. Assume nothing changed.", ce, CoLogger.Severity.Verbose);
                 // If the Names collection cannot be read, the location is left as it is and true
                 // is returned.
                 return true;
@@ -1015,7 +1014,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             // remove the shape for the FilterIcon and the OnAction-Function
             string iconShapeName = "_pio_f_fdd__" + Key.StringValue;
-            IShapesWrap shapes = EaRange.Worksheet.GetShapesOfCurrentRoundtrip();
+            EaShapes shapes = EaRange.Worksheet.GetShapesOfCurrentRoundtrip();
             IShape dropDownShape = shapes.GetShape(iconShapeName);
 
             if (dropDownShape != null)
@@ -1076,7 +1075,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 if (dropDownShape == null)
                 {
-                    Image icon = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.SETFILTERVALUE, CoSharedImageList.ImageSizesEnum.SMALL16);
+                    Image icon = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.SETFILTERVALUE, CoSharedImageList.ImageSizesEnum.Image16x16);
 
                     // The icon image is written to a fixed file in the user temp folder, which
                     // AddPicture then reads. If saving fails, AddPicture may fail and that failure
@@ -1328,7 +1327,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             
                     EaSession.Instance.CommandManager.MainCommandProcessor.DoExecuteCommand(cmd);
                 },
-                CoUseWaitCursorEnum.DoNotForce);
+                CoUseWaitCursorEnum.WhenCallback0);
             }
             finally
             {

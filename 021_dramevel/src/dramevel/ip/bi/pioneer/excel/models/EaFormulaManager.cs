@@ -351,7 +351,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
         public bool CacheNewFormulaStrings(IRange iTarget)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 CoTicker.StartTime("CacheNewFormulaStrings");
             }
@@ -360,7 +360,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             if (iTarget == null)
             {
                 CoTicker.EndTime("CacheNewFormulaStrings");
-                CoLogger.Write("CacheNewFormulaStrings: iTarget is null", CoLogger.Severity.Info);
+                CoLogger.Write("CacheNewFormulaStrings: iTarget is null", CoLogger.Severity.Information);
                 return result;
             }
 
@@ -372,7 +372,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 CoTicker.EndTime("CacheNewFormulaStrings");
                 CoLogger.Write(
                     "CacheNewFormulaStrings: iTarget.HasFormula == false for "+ iTarget.Worksheet.Name + "!" + iTarget.Address,
-                    CoLogger.Severity.Info);
+                    CoLogger.Severity.Information);
                 return result;
             }
 
@@ -410,10 +410,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 }
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 CoLogger.Write(CoTicker.EndTime("CacheNewFormulaStrings") + ": CacheNewFormulaStrings for " + worksheet.Name + "!" + iTarget.Address,
-                    CoLogger.Severity.Info);
+                    CoLogger.Severity.Information);
             }
 
             return result;
@@ -621,7 +621,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
         public void PrepareRefreshFormulas(ref EaRefreshFormulaHelper lRefreshFormulasHelper, EaRedisplayHelper iRedisplayHelper)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 CoTicker.StartTime("EaModelWbApplication.PrepareRefreshFormulas");
             }
@@ -634,15 +634,15 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 }
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write(CoTicker.EndTime("EaModelWbApplication.PrepareRefreshFormulas") + ": EaModelWbApplication.PrepareRefreshFormulas", CoLogger.Severity.Info);
+                CoLogger.Write(CoTicker.EndTime("EaModelWbApplication.PrepareRefreshFormulas") + ": EaModelWbApplication.PrepareRefreshFormulas", CoLogger.Severity.Information);
             }
         }
 
         public void RefreshFormulas(EaRefreshFormulaHelper iRefreshFormulasHelper)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 CoTicker.StartTime("RefreshFormulas-Overall");
             }
@@ -662,7 +662,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             foreach (KeyValuePair<IWorksheet, List<EaDirtyRange>> dirtyRangeListBySheet in iRefreshFormulasHelper.DirtyRangeListBySheet)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
                     CoTicker.StartTime("RefreshFormulasOfWorksheet");
                 }
@@ -720,21 +720,21 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     }
                 }
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
-                    CoLogger.Write(string.Format("{0}: {1} '{2}'", CoTicker.EndTime("RefreshFormulasOfWorksheet"), ("RefreshFormulasOfWorksheet"), dirtyRangeListBySheet.Key.Name), CoLogger.Severity.Info);
+                    CoLogger.Write(string.Format("{0}: {1} '{2}'", CoTicker.EndTime("RefreshFormulasOfWorksheet"), ("RefreshFormulasOfWorksheet"), dirtyRangeListBySheet.Key.Name), CoLogger.Severity.Information);
                 }
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 CoTicker.StartTime("RetrieveDataManager.RefreshFormulas");
             }
 
             mRetrieveDataManager.RefreshFormulas();
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write(string.Format("{0}: {1}", CoTicker.EndTime("RetrieveDataManager.RefreshFormulas"), ("RetrieveDataManager.RefreshFormulas")), CoLogger.Severity.Info);
+                CoLogger.Write(string.Format("{0}: {1}", CoTicker.EndTime("RetrieveDataManager.RefreshFormulas"), ("RetrieveDataManager.RefreshFormulas")), CoLogger.Severity.Information);
             }
 
             // Values collected for referenced cells are written only after all formulas and the
@@ -742,7 +742,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             // SetValue2 doesn't leave it set, though the dictionary is then not cleared.
             if (ReferencedValuesToBeUpdated != null && ReferencedValuesToBeUpdated.Count > 0)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                if (CoLogger.IsLogged(CoLogger.Severity.Information))
                 {
                     CoTicker.StartTime("ReferencedValuesToBeUpdated");
                 }
@@ -762,16 +762,16 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 finally
                 {
                     IsCurrentlyUpdatingReferencedCells = false;
-                    if (CoLogger.IsLogged(CoLogger.Severity.Info))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Information))
                     {
-                        CoLogger.Write(string.Format("{0}: {1}", CoTicker.EndTime("ReferencedValuesToBeUpdated"), ("ReferencedValuesToBeUpdated")), CoLogger.Severity.Info);
+                        CoLogger.Write(string.Format("{0}: {1}", CoTicker.EndTime("ReferencedValuesToBeUpdated"), ("ReferencedValuesToBeUpdated")), CoLogger.Severity.Information);
                     }
                 }
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write(string.Format("{0}: {1}", CoTicker.EndTime("RefreshFormulas-Overall"), ("RefreshFormulas-Overall")), CoLogger.Severity.Info);
+                CoLogger.Write(string.Format("{0}: {1}", CoTicker.EndTime("RefreshFormulas-Overall"), ("RefreshFormulas-Overall")), CoLogger.Severity.Information);
             }
 
             DisplayRefreshWarnings();
@@ -1498,7 +1498,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     }
                     catch (Exception e)
                     {
-                        CoLogger.Write(e, CoLogger.Severity.Info);
+                        CoLogger.Write(e, CoLogger.Severity.Information);
                     }
                 } while (TotalLookupRange != null && !TotalLookupRange.IsEquals(iAfter));
             }
@@ -1731,7 +1731,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             // Warnings are drained once per refresh and de-duplicated, so a message repeated by
             // many formulas is logged and shown only once; the queue is left empty for the next
             // refresh.
-            CoLogger.Write("All warnings:\r\n" + string.Join("\r\n", list.Distinct()), CoLogger.Severity.Info);
+            CoLogger.Write("All warnings:\r\n" + string.Join("\r\n", list.Distinct()), CoLogger.Severity.Information);
             foreach (string errorString in list.Distinct())
             {
                 CoMessengerConfig config = null;
@@ -1745,7 +1745,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     case "SIZE_LIMIT_EXCEEDED":
                         if (array.Length == 3)
                         {
-                            config = new CoMessengerConfig(CoeMessageType.eMessageType_Warning, 114215)
+                            config = new CoMessengerConfig(CoeMessageType.Warning, 114215)
                             {
                                 Var1 = array[1],
                                 Var2 = array[2]
@@ -1753,30 +1753,30 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         }
                         else
                         {
-                            config = new CoMessengerConfig(CoeMessageType.eMessageType_Warning, 114215);
+                            config = new CoMessengerConfig(CoeMessageType.Warning, 114215);
                         }
 
                         break;
                     case "NO_DATA_AVAILABLE":
-                        config = new CoMessengerConfig(CoeMessageType.eMessageType_Warning, 114216);
+                        config = new CoMessengerConfig(CoeMessageType.Warning, 114216);
                         break;
                     case "USER_NOT_AUTHORIZED":
-                        config = new CoMessengerConfig(CoeMessageType.eMessageType_Warning, 114217);
+                        config = new CoMessengerConfig(CoeMessageType.Warning, 114217);
                         break;
                     case "INVALID_VARIABLE_VALUES":
-                        config = new CoMessengerConfig(CoeMessageType.eMessageType_Warning, 114218);
+                        config = new CoMessengerConfig(CoeMessageType.Warning, 114218);
                         break;
                     case "UNSUBMITTED_VARIABLES":
-                        config = new CoMessengerConfig(CoeMessageType.eMessageType_Warning, 114219);
+                        config = new CoMessengerConfig(CoeMessageType.Warning, 114219);
                         break;
                     case "DATA_ACCESS_PROBLEMS":
-                        config = new CoMessengerConfig(CoeMessageType.eMessageType_Warning, 114220);
+                        config = new CoMessengerConfig(CoeMessageType.Warning, 114220);
                         break;
                     case "STEP_FAILED_AUTORETRY":
-                        config = new CoMessengerConfig(CoeMessageType.eMessageType_Warning, 114221);
+                        config = new CoMessengerConfig(CoeMessageType.Warning, 114221);
                         break;
                     case "INVALID_QUERY_VIEW_STATE":
-                        config = new CoMessengerConfig(CoeMessageType.eMessageType_Warning, 114222);
+                        config = new CoMessengerConfig(CoeMessageType.Warning, 114222);
                        break;
                 }
 

@@ -160,8 +160,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
                                     }
                                     catch (Exception ex)
                                     {
-                                        CoLogger.Write("Can't save HeaderCellDropDownItem icon to " + fileName, CoLogger.Severity.ERROR);
-                                        CoLogger.Write(ex, CoLogger.Severity.ERROR);
+                                        CoLogger.Write("Can't save HeaderCellDropDownItem icon to " + fileName, CoLogger.Severity.Error);
+                                        CoLogger.Write(ex, CoLogger.Severity.Error);
                                     }
                                     double left = 0, top = 0, width = 0, height = 0;
                                     SetImagePosition(ref width, ref height, ref top, ref left);
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                                     }
                                     catch (Exception ex)
                                     {
-                                        CoLogger.Write(ex, CoLogger.Severity.ERROR);
+                                        CoLogger.Write(ex, CoLogger.Severity.Error);
                                     }
                                 }
                                 else
@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                                     }
                                     catch (Exception ex)
                                     {
-                                        CoLogger.Write(ex, CoLogger.Severity.ERROR);
+                                        CoLogger.Write(ex, CoLogger.Severity.Error);
                                     }
                                 }
 
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.ERROR);
+                CoLogger.Write(ex, CoLogger.Severity.Error);
             }
         }
 
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 setHeaderCommand.CellValue = cellValue;
 
                 EaSession.Instance.CommandManager.MainCommandProcessor.DoExecuteCommand(setHeaderCommand);
-            }), CoUseWaitCursorEnum.NEVER);
+            }), CoUseWaitCursorEnum.No);
         }
 
         public ICrTupleElementCell HeaderCell { get; set; }

@@ -518,7 +518,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
       if (Chart.IsBlank())
       {
         var messageNumber = 108003;
-        var pMessengerConfig = new CoMessengerConfig(CoeMessageType.kError, messageNumber);
+        var pMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, messageNumber);
         EaSession.Instance.Messenger.Add(pMessengerConfig, null);
         return;
       }
@@ -539,10 +539,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
         if (ex.ErrorCode == -2146827284)
         {
           // out of memory exception
-          CoLogger.Write(ex, CoLogger.Severity.kError, null);
+          CoLogger.Write(ex, CoLogger.Severity.Error, null);
 
           var messageNumber = 108003;
-          var pMessengerConfig = new CoMessengerConfig(CoeMessageType.kError, messageNumber);
+          var pMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, messageNumber);
           EaSession.Instance.Messenger.Add(pMessengerConfig, null);
         }
         else
@@ -669,10 +669,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
     private void GetChartRangeFromGridRange()
     {
-      var debug = CoLogger.IsLogged(CoLogger.Severity.kDebug);
+      var debug = CoLogger.IsLogged(CoLogger.Severity.Verbose);
       if (debug)
       {
-        CoTicker.StaticNextEntry("Started chart ranges creation for " + ChartObjectNameWithSheet, CoLogger.Severity.kDebug);
+        CoTicker.StaticNextEntry("Started chart ranges creation for " + ChartObjectNameWithSheet, CoLogger.Severity.Verbose);
       }
 
       // After a clean, the remembered levels are put back, only on Office 2013 and later, where
@@ -682,7 +682,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         _isCleaning = false;
 
         if (CrCofGlobals.CofApplication != null &&
-            (CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersions.kOffice2013))
+            (CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013))
         {
           Chart.SeriesNameLevel = _seriesNameLevel;
           Chart.CategoryLabelLevel = _categoryLabelLevel;
@@ -714,7 +714,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         _isRefreshAfterOpen = false;
 
         if (CrCofGlobals.CofApplication != null
-            && (CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersions.kOffice2013))
+            && (CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013))
         {
           // For unknown reasons after rewritting the whole series the changing of some chart properties does not have any effect in the charts.
           // Therefor we need to reapply the chart properties here again.
@@ -728,7 +728,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
       if (debug)
       {
-        CoTicker.StaticNextEntry("Finished chart ranges calculation for " + ChartObjectNameWithSheet, CoLogger.Severity.kDebug);
+        CoTicker.StaticNextEntry("Finished chart ranges calculation for " + ChartObjectNameWithSheet, CoLogger.Severity.Verbose);
       }
 
       // No changes are written to the spread sheet as long as Worksheet.Protected is not initialized
@@ -830,7 +830,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             // unused series below still runs.
             var messageNumber = 108003;
 
-            var pMessengerConfig = new CoMessengerConfig(CoeMessageType.kError, messageNumber)
+            var pMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, messageNumber)
             {
               Exception = ex
             };
@@ -859,10 +859,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
               if (ex.ErrorCode == -2146827284)
               {
-                CoLogger.Write(ex, CoLogger.Severity.kError);
+                CoLogger.Write(ex, CoLogger.Severity.Error);
 
                 var messageNumber = 108003;
-                var pMessengerConfig = new CoMessengerConfig(CoeMessageType.kError, messageNumber);
+                var pMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, messageNumber);
                 EaSession.Instance.Messenger.Add(pMessengerConfig, null);
               }
               else
@@ -885,20 +885,20 @@ namespace dramevel.ip.bi.pioneer.excel.models
       else if (Chart.IsBubbleChart)
       {
         int pMessageNumber = 111012;
-        var pMessengerConfig = new CoMessengerConfig(CoeMessageType.kError, pMessageNumber);
+        var pMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, pMessageNumber);
         EaSession.Instance.Messenger.Add(pMessengerConfig);
       }
       else
       {
         var messageText = CoLanguageOptions.GetLocalizedText("msg.chart.noData", "Chart '{0}' calculation prevented. Referenced Crosstab does not contain any data.", ChartObjectName);
-        CoMessengerConfig pMessengerConfig = new CoMessengerConfig(CoeMessageType.kError, messageText);
+        CoMessengerConfig pMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, messageText);
         EaSession.Instance.Messenger.Add(pMessengerConfig);
         // With no data, all existing series are removed so the chart does not keep stale values.
         Chart.RemoveAllSeries();
       }
       if (debug)
       {
-        CoTicker.StaticNextEntry("Finished chart ranges creation for " + ChartObjectNameWithSheet, CoLogger.Severity.kDebug);
+        CoTicker.StaticNextEntry("Finished chart ranges creation for " + ChartObjectNameWithSheet, CoLogger.Severity.Verbose);
       }
     }
 
@@ -950,7 +950,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         if (string.IsNullOrWhiteSpace(eaRange.GetXlRange().GetCell(0, 0).Text.ToString()))
         {
           int pMessageNumber = 111015;
-          var pMessengerConfig = new CoMessengerConfig(CoeMessageType.kError, pMessageNumber)
+          var pMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, pMessageNumber)
           {
             Var1 = ChartObjectName,
             Var2 = CoLanguageOptions.GetLocalizedText("chk.RepeatHeaderText", "Repeat Members")
@@ -968,7 +968,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
       if (result)
       {
         int pMessageNumber = 103049;
-        var pMessengerConfig = new CoMessengerConfig(CoeMessageType.kError, pMessageNumber)
+        var pMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, pMessageNumber)
         {
           Var1 = Key.StringValue,
           Var2 = MaxChartSeries
@@ -1474,7 +1474,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
       catch (Exception ex)
       {
         CoLogger.Write("Updating NumberFormats for DataTable of Chart " + ChartObjectNameWithSheet + " fails: " + ex.Message,
-          CoLogger.Severity.kError);
+          CoLogger.Severity.Error);
       }
     }
 

@@ -15,7 +15,6 @@ namespace dramevel.ip.bi.pioneer.excel.models
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid;
     using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
-    using dramevel.ip.bi.bics.dataaccess.consumer.metadata.impl.queryview.queryelement;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
@@ -51,11 +50,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
     using dramevel.ip.bi.pioneer.core.models.tabledesign;
     using dramevel.ip.bi.pioneer.core.office;
     using dramevel.ip.bi.pioneer.core.Exceptions;
-    using dramevel.ip.bi.pioneer.core.resultset;
     using dramevel.ip.bi.pioneer.core.selector.context;
     using dramevel.ip.bi.pioneer.core.utils;
-    using dramevel.ip.bi.pioneer.core.utils.cellinfo;
-    using dramevel.ip.bi.pioneer.core.utils.commandcontext;
     using dramevel.ip.bi.pioneer.excel;
     using dramevel.ip.bi.pioneer.excel.commands;
     using dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula;
@@ -63,7 +59,6 @@ namespace dramevel.ip.bi.pioneer.excel.models
     using dramevel.ip.bi.pioneer.excel.Configuration;
     using dramevel.ip.bi.pioneer.excel.formatting;
     using dramevel.ip.bi.pioneer.excel.main;
-    using dramevel.ip.bi.pioneer.excel.messages;
     using dramevel.ip.bi.pioneer.excel.utils;
     using dramevel.ip.bi.pioneer.excel.views;
     using dramevel.ip.bi.pioneer.excel.views.grid;
@@ -298,7 +293,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             // Abort if select range has not exactly one cell
             if (range == null || range.Count != 1)
             {
-                CoLogger.Write("Aborted keydown handling for Crosstab because selection does not contain exactly one cell", CoLogger.Severity.DEBUG);
+                CoLogger.Write("Aborted keydown handling for Crosstab because selection does not contain exactly one cell", CoLogger.Severity.Verbose);
                 return false;
             }
 
@@ -359,7 +354,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(ex.Message, CoLogger.Severity.DEBUG);
+                    CoLogger.Write(ex.Message, CoLogger.Severity.Verbose);
                     args.Handled = false;
                 }
             }
@@ -374,7 +369,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(ex.Message, CoLogger.Severity.DEBUG);
+                    CoLogger.Write(ex.Message, CoLogger.Severity.Verbose);
                     args.Handled = false;
                 }
             }
@@ -418,7 +413,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                     if (commandContext == null)
                     {
-                        CoLogger.Write("Aborted F4 keydown handling because CommandContext can't be resolved", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Aborted F4 keydown handling because CommandContext can't be resolved", CoLogger.Severity.Verbose);
                         return false;
                     }
 
@@ -445,7 +440,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             if (characteristic == null)
             {
-                CoLogger.Write("Aborted Ctrl+Space keydown handling because Characteristic can't be resolved", CoLogger.Severity.DEBUG);
+                CoLogger.Write("Aborted Ctrl+Space keydown handling because Characteristic can't be resolved", CoLogger.Severity.Verbose);
                 return false;
             }
 
@@ -453,13 +448,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
             ICrTupleElementCell cell = EaSession.Instance.CommandManager.MainCommandProcessor.CommandContext.FirstView.ModelObject as ICrTupleElementCell;
             if (cell == null)
             {
-                CoLogger.Write("Aborted Ctrl+Space keydown handling because Tuple Element can't be resolved", CoLogger.Severity.DEBUG);
+                CoLogger.Write("Aborted Ctrl+Space keydown handling because Tuple Element can't be resolved", CoLogger.Severity.Verbose);
                 return false;
             }
 
             if (!cell.IsNewLineCell)
             {
-                CoLogger.Write("Aborted Ctrl+Space keydown handling because context is not within New Lines", CoLogger.Severity.DEBUG);
+                CoLogger.Write("Aborted Ctrl+Space keydown handling because context is not within New Lines", CoLogger.Severity.Verbose);
                 return false;
             }
 
@@ -498,13 +493,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     IQvCharacteristic CellCharacteristic = GetCellCharacteristic(cell);
                     if (CellCharacteristic == null)
                     {
-                        CoLogger.Write("Aborted Ctrl+Space keydown handling because QueryView Characteristic can't be resolved", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Aborted Ctrl+Space keydown handling because QueryView Characteristic can't be resolved", CoLogger.Severity.Verbose);
                         return false;
                     }
                     string cellText = GetCellText(reselectRange);
                     if (string.IsNullOrEmpty(cellText))
                     {
-                        CoLogger.Write("Aborted Ctrl+Space keydown handling because cell text can't be resolved", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Aborted Ctrl+Space keydown handling because cell text can't be resolved", CoLogger.Severity.Verbose);
                         return false;
                     }
                     CrPresentation resultSetPresentation = CrPresentation.Create(
@@ -781,7 +776,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 return;
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 CoTicker.StartTime("EaItemGrid.PrepareRedisplay");
             }
@@ -791,14 +786,14 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             DataProvider.UpdateNewLinesEnabled();
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 CoTicker.StartTime("EaItemGrid.PrepareRedisplay.IsResultSetAvailable");
             }
             bool isResultSetAvailable = AreGridLinesAvailable();
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write(CoTicker.EndTime("EaItemGrid.PrepareRedisplay.IsResultSetAvailable") + ": EaItemGrid.PrepareRedisplay.IsResultSetAvailable", CoLogger.Severity.DEBUG);
+                CoLogger.Write(CoTicker.EndTime("EaItemGrid.PrepareRedisplay.IsResultSetAvailable") + ": EaItemGrid.PrepareRedisplay.IsResultSetAvailable", CoLogger.Severity.Verbose);
             }
 
             if (isResultSetAvailable)
@@ -842,9 +837,9 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 AttributePlanningCellDropDownItem = newAttributePlanningItem;
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write(string.Format("{1}: EaItemGrid.PrepareRedisplay() for {0}", Key.StringValue, CoTicker.EndTime("EaItemGrid.PrepareRedisplay")), CoLogger.Severity.DEBUG);
+                CoLogger.Write(string.Format("{1}: EaItemGrid.PrepareRedisplay() for {0}", Key.StringValue, CoTicker.EndTime("EaItemGrid.PrepareRedisplay")), CoLogger.Severity.Verbose);
             }
         }
 
@@ -912,8 +907,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
         {
             EaClearRangeConfig clearRangeConfig = new EaClearRangeConfig();
 
-            CoLogger.Write("Old range " + EaRange.GetLoggerString(), CoLogger.Severity.INFO);
-            CoLogger.Write("New range granted " + rangeGranted.GetLoggerString(), CoLogger.Severity.INFO);
+            CoLogger.Write("Old range " + EaRange.GetLoggerString(), CoLogger.Severity.Information);
+            CoLogger.Write("New range granted " + rangeGranted.GetLoggerString(), CoLogger.Severity.Information);
             if (EaRange == null)
             {
                 return; // We haven't been displayed at all.
@@ -925,7 +920,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 // This clears all cells of the old range so that text and formatting from these cells is removed.
                 EaRange rangeToClear = EaRange.Clone();
-                CoLogger.Write("Range to be cleared " + rangeToClear.GetLoggerString(), CoLogger.Severity.INFO);
+                CoLogger.Write("Range to be cleared " + rangeToClear.GetLoggerString(), CoLogger.Severity.Information);
                 clearRangeConfig.EaRange = rangeToClear;
                 _allRangesCleared = true;
 
@@ -952,13 +947,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 }
                 catch (COMException exc)
                 {
-                    CoLogger.Write(exc, CoLogger.Severity.ERROR);
+                    CoLogger.Write(exc, CoLogger.Severity.Error);
                 }
             }
             else
             {
                 // In place and without a redraw or cutting, nothing is cleared.
-                if (!DoIRedraw() && cuttingEnum == EaItemCuttingEnum.EaItemCuttingNone)
+                if (!DoIRedraw() && cuttingEnum == EaItemCuttingEnum.NoConflictWithAOItem)
                 {
                     return;
                 }
@@ -980,7 +975,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     // and new at 10 clears columns 11..12.
                     rangeToClear.P.Col = rangeGranted.Q.Col + 1;
                     clearRangeConfig.EaRange = rangeToClear;
-                    CoLogger.Write("Columns to be cleared " + rangeToClear.GetLoggerString(), CoLogger.Severity.INFO);
+                    CoLogger.Write("Columns to be cleared " + rangeToClear.GetLoggerString(), CoLogger.Severity.Information);
                 }
                 if (clearRangeConfig.EaRange != null)
                 {
@@ -990,7 +985,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     }
                     catch (COMException exc)
                     {
-                        CoLogger.Write(exc, CoLogger.Severity.ERROR);
+                        CoLogger.Write(exc, CoLogger.Severity.Error);
                     }
                 }
 
@@ -1002,7 +997,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     // cleared again along with the rows.
                     rangeToClear.P.Row = rangeGranted.Q.Row + 1;
                     clearRangeConfig.EaRange = rangeToClear;
-                    CoLogger.Write("Rows to be cleared " + rangeToClear.GetLoggerString(), CoLogger.Severity.INFO);
+                    CoLogger.Write("Rows to be cleared " + rangeToClear.GetLoggerString(), CoLogger.Severity.Information);
                 }
                 if (clearRangeConfig.EaRange != null)
                 {
@@ -1012,7 +1007,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     }
                     catch (COMException exc)
                     {
-                        CoLogger.Write(exc, CoLogger.Severity.ERROR);
+                        CoLogger.Write(exc, CoLogger.Severity.Error);
                     }
                 }
             }
@@ -1032,7 +1027,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             { // Has the range changed?
                 if (!_updateNecessary)
                 {
-                    if (!DataProvider.IsOffline() || cuttingEnum != EaItemCuttingEnum.EaItemCuttingNone)
+                    if (!DataProvider.IsOffline() || cuttingEnum != EaItemCuttingEnum.NoConflictWithAOItem)
                     {
                         // The range has changed. This means we have to redisplay our crosstab.
                         _updateNecessary = true;
@@ -1073,7 +1068,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 catch (COMException exc)
                 {
                     // A clear failure is reported and the range is still taken over.
-                    CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.MSG_ERROR, 103021)
+                    CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Error, 103021)
                     {
                         Var1 = Description.StringValue,
                         Var2 = EaRange._Debug,
@@ -1136,7 +1131,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         }
                         catch (COMException exc)
                         {
-                            CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.MSG_ERROR, 103006)
+                            CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Error, 103006)
                             {
                                 Var1 = Description.StringValue,
                                 Var2 = EaRange._Debug,
@@ -1161,7 +1156,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 catch (COMException exc)
                 {
                     CoMessengerConfig messengerConfig =
-                        new CoMessengerConfig(CoeMessageType.MSG_WARNING, exc)
+                        new CoMessengerConfig(CoeMessageType.Warning, exc)
                         {
                             NotificationID = 103027,
                             Var1 = Key.StringValue,
@@ -1297,7 +1292,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
             catch (Exception ex)
             {
-                CoLogger.Write(ex, CoLogger.Severity.WARNING);
+                CoLogger.Write(ex, CoLogger.Severity.Warning);
             }
             finally
             {
@@ -1603,7 +1598,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                                     if (formulaAsObject != null && formulaAsObject.ToString().StartsWith("="))
                                     {
                                         string message = CoLanguageOptions.GetLocalizedText("msg.TD.NoFormulaOnFillCells", "Combined crosstabs could contain cells with no meaning and the exclusive purpose to keep the structure of one crosstab. Therefore these cells could not carry any formula.");
-                                        CoMessengerConfig messageConfig = new CoMessengerConfig(CoeMessageType.MSG_ERROR, message);
+                                        CoMessengerConfig messageConfig = new CoMessengerConfig(CoeMessageType.Error, message);
                                         CrSession.Instance.Messenger.Add(messageConfig);
                                         continue;//do not process indendgend fill outside area cells
                                     }
@@ -1739,7 +1734,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 CrQueryView cBics = DataProvider.CrQueryView;
 
-                CellSetResult res;
+                CrChangeResult res;
                 //Core: SetCellValue has code which concerns a potential value unit error.
                 if ((res = CrBicsResultSetHelper.SetCellValue(cBics, rsDataCellInfo.DataCell, rsDataCellInfo.UnitIsVisible, rsDataCellInfo.Value)).ValueChanged)
                 {
@@ -2184,6 +2179,19 @@ namespace dramevel.ip.bi.pioneer.excel.models
             return new PlanningNoRsDataCellInfo(column - EaRange.P.Col, row - EaRange.P.Row, text);
         }
 
+        /// <summary>
+        /// Text typed into a header cell of the new lines goes into the grid's new line, as for the
+        /// data cells of the new lines.
+        /// </summary>
+        private void ProcessNewLineInput(ICrTupleElementCell elementCell, IRange xlRange, EaRange range, int column, int row)
+        {
+            PlanningNoRsDataCellInfo info = PrepareNewLineDataCell(xlRange, range, column, row);
+            if (info != null)
+            {
+                ((CrGrid2)Grid).SetNewLineCellText(info.Column, info.Row, info.Text);
+            }
+        }
+
         private bool ProcessVirtualCellFormula(IRange xlRange, int column, EaRange range, int row,
             ICrGridCell cell, HashSet<CrTdFormulaOperationContext> formulaContexts, HashSet<ICrGridCell> formulasToBeDeleted)
         {
@@ -2499,7 +2507,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             catch (Exception ex)
             {
                 workbookIsProtected = true;
-                CoLogger.Write("Error in ProtectContents: for security reasons handle worksheet as protected, don't write value to excel cell", ex, CoLogger.Severity.ERROR);
+                CoLogger.Write("Error in ProtectContents: for security reasons handle worksheet as protected, don't write value to excel cell", ex, CoLogger.Severity.Error);
             }
 
             return workbookIsProtected;
@@ -2567,7 +2575,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 {
                     if (!_renderStructure.AddNewLineToGrid(_renderStructure.ModelItemGrid.Grid, column, row, characteristic))
                     {
-                        CoLogger.Write("NNL:Could not add newline for row (" + row + ") during runtime", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("NNL:Could not add newline for row (" + row + ") during runtime", CoLogger.Severity.Verbose);
                     }
                 }
             }
@@ -2927,7 +2935,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                                 {
                                     int id = 103021;
                                     CoMessengerConfig messengerConfig =
-                                        new CoMessengerConfig(CoeMessageType.MSG_ERROR, id)
+                                        new CoMessengerConfig(CoeMessageType.Error, id)
                                         {
                                             Var1 = Description.StringValue,
                                             Var2 = EaRange._Debug,
@@ -3007,7 +3015,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             bool hasDuplicateShapes = (duplicateShapes != null && duplicateShapes.Count > 0);
             if (hasDuplicateShapes)
             {
-                CoLogger.Write($"Workbook seems to be corrupt. Deleting {duplicateShapes.Count} duplicate shapes", CoLogger.Severity.DEBUG);
+                CoLogger.Write($"Workbook seems to be corrupt. Deleting {duplicateShapes.Count} duplicate shapes", CoLogger.Severity.Verbose);
                 DeleteShapes(duplicateShapes);
             }
 
@@ -3027,8 +3035,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
             catch(COMException aException)
             {
-                CoLogger.Write("Deleting shapeRange has failed. Trying to delete them one by one.", CoLogger.Severity.DEBUG);
-                CoLogger.Write(aException, CoLogger.Severity.DEBUG);
+                CoLogger.Write("Deleting shapeRange has failed. Trying to delete them one by one.", CoLogger.Severity.Verbose);
+                CoLogger.Write(aException, CoLogger.Severity.Verbose);
 
                 DeleteShapes(dictionary.Values);
             }
@@ -3054,8 +3062,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 }
                 catch (COMException exc)
                 {
-                    CoLogger.Write("Deleting shape " + shapeName + " has failed", CoLogger.Severity.DEBUG);
-                    CoLogger.Write(exc, CoLogger.Severity.DEBUG);
+                    CoLogger.Write("Deleting shape " + shapeName + " has failed", CoLogger.Severity.Verbose);
+                    CoLogger.Write(exc, CoLogger.Severity.Verbose);
                 }
             }
         }
@@ -3117,8 +3125,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
             catch (Exception ex)
             {
-                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.MSG_WARNING, ex);
-                CoSession.Instance.ExceptionHelper.TrySuppressException(ex, messengerConfig, CoLogger.Severity.ERROR, true);
+                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Warning, ex);
+                CoSession.Instance.ExceptionHelper.TrySuppressException(ex, messengerConfig, CoLogger.Severity.Error, true);
             }
         }
 
@@ -3131,8 +3139,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
             catch (Exception ex)
             {
-                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.MSG_WARNING, ex);
-                CoSession.Instance.ExceptionHelper.TrySuppressException(ex, messengerConfig, CoLogger.Severity.ERROR, true);
+                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Warning, ex);
+                CoSession.Instance.ExceptionHelper.TrySuppressException(ex, messengerConfig, CoLogger.Severity.Error, true);
             }
         }
 
@@ -3151,7 +3159,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                 // Comments are stored in the BI document when it is preferred and supported.
                 // Otherwise they are stored locally.
-                if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.BiDocument
+                if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.BIP
                     && DataProvider.CrQueryView.QueryView.supportsDocuments())
                 {
                     _commentsProvider = new EaCommentBwGridSynchronizer(EaRange, keepFormat, DataProvider, this);
@@ -3407,14 +3415,14 @@ namespace dramevel.ip.bi.pioneer.excel.models
             if (IsRenderStructureNeeded())
             {
                 ICoStatisticEvent statisticEvent = ModelApplication.ConnectivityContext.StatisticManager.StartProfilingEvent($"Render Crosstab: {mKey.StringValue}");
-                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.USER_PERCEIVED_DURATION ,$"Render Crosstab: {mKey.StringValue}"))
+                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.Rendering ,$"Render Crosstab: {mKey.StringValue}"))
                 {
                     try
                     {
-                        if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+                        if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                         {
-                            CoTicker.StaticNextEntry(" Before Rendering of: " + Key.StringValue, CoLogger.Severity.DEBUG);
-                            CoLogger.Write(">>>> Start Rendering of: " + Key.StringValue, CoLogger.Severity.DEBUG);
+                            CoTicker.StaticNextEntry(" Before Rendering of: " + Key.StringValue, CoLogger.Severity.Verbose);
+                            CoLogger.Write(">>>> Start Rendering of: " + Key.StringValue, CoLogger.Severity.Verbose);
                             CoTicker.StartTime("EaItemGrid.Render");
                         }
 
@@ -3427,20 +3435,20 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         CreateRenderStructure();
                         renderingSuccess = _renderStructure.Render();
 
-                        if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+                        if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                         {
                             CoLogger.Write(
                                ">>>> EaItemGrid.Render() for " + Key.StringValue + ": " + CoTicker.EndTime("EaItemGrid.Render") + " - " +
                                       string.Format("{0} rows, {1} columns.",
                                           grid.MaxRequestedIndexRows + 1,
-                                          grid.MaxRequestedIndexColumns + 1), CoLogger.Severity.DEBUG);
+                                          grid.MaxRequestedIndexColumns + 1), CoLogger.Severity.Verbose);
                         }
 
                         return renderingSuccess;
                     }
                     catch (Exception ex)
                     {
-                        CoLogger.Write("Exception in EaItemGrid Render: ", ex, CoLogger.Severity.ERROR);
+                        CoLogger.Write("Exception in EaItemGrid Render: ", ex, CoLogger.Severity.Error);
                         throw;
                     }
                     finally
@@ -3758,10 +3766,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
             bool resultSetAvailable = IsResultSetAvailable(false, isPartOfGridContainer);
 
             // write some debug
-            if (resultSetAvailable && CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (resultSetAvailable && CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 long count = DataProvider.CrQueryView.GetResultSet().getResultSetSize();
-                CoLogger.Write(Key.StringValue + " creates on client a basic result set of size: "+count+". This includes e.g. zero rows/columns that are suppressed", CoLogger.Severity.DEBUG);
+                CoLogger.Write(Key.StringValue + " creates on client a basic result set of size: "+count+". This includes e.g. zero rows/columns that are suppressed", CoLogger.Severity.Verbose);
             }
             // The two checks differ in their first argument. "No data" means the first check
             // succeeds while the second does not.

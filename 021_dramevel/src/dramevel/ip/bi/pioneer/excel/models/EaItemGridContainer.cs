@@ -418,7 +418,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 {
                     if (member is IQvStructureMember sm)
                     {
-                        IQvQueryView queryView = member.getCharacteristic()?.getQueryView();
+                        IQueryView queryView = member.getCharacteristic()?.getQueryView();
                         IQvDataCell cell = queryView?.getDataCell(sm);
                         if (cell != null)
                         {
@@ -575,6 +575,104 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
 
             return cell.Tuple;
+        }
+
+        /// <summary>
+        /// Maps a row of the container (the rows as they are written into the sheet) to the row of
+        /// the given crosstab. Rows above the crosstab's own header are fill header cells. A data row
+        /// of a dependent crosstab is the dependent's row whose members match those of the master's
+        /// row; a master row without such a dependent row gives fill cells.
+        /// </summary>
+        public TargetCell GetCellInfo(int row, EaItemGrid grid)
+        {
+            var target = new TargetCell
+            {
+                GridRow = row,
+                MatrixRow = row - grid.Offset,
+                CellType = CellType.Cell
+            };
+
+            if (target.MatrixRow < 0)
+            {
+                target.CellType = CellType.FillHeaderCell;
+                return target;
+            }
+
+            int masterRow = row - Master.Offset;
+            if (masterRow < Master.Grid.getFixedRowsCount())
+            {
+                return target;
+            }
+
+            target.IsResultCell = IsTotalRow(masterRow);
+            if (grid == Master)
+            {
+                return target;
+            }
+
+            int dependentRow = FindDependentRow(masterRow, grid);
+            if (dependentRow < 0)
+            {
+                target.CellType = CellType.FillCell;
+            }
+            else
+            {
+                target.MatrixRow = dependentRow;
+            }
+            return target;
+        }
+
+        /// <summary>
+        /// The dependent's data row whose members are those of the master's row, -1 when there is
+        /// none. A dependent without row headers follows the master row by row.
+        /// </summary>
+        private int FindDependentRow(int masterRow, EaItemGrid grid)
+        {
+            int fixedRows = grid.Grid.getFixedRowsCount();
+            int rowsCount = grid.Grid.getRowsCount();
+            int positionalRow = masterRow - Master.Grid.getFixedRowsCount() + fixedRows;
+
+            IRsAxisTuple masterTuple = GetMasterTuple(masterRow);
+            IQueryView dependentQuery = grid.DataProvider?.CrQueryView?.QueryView;
+            if (masterTuple == null || dependentQuery == null || !(grid.Grid.getCell(0, fixedRows) is ICrHeaderCell))
+            {
+                return positionalRow < rowsCount ? positionalRow : -1;
+            }
+
+            List<IQvCharacteristicMember> masterMembers = GetTupleMembers(masterTuple);
+            List<IQvCharacteristicMember> dependentMembers = MapMembersByKey(masterMembers, dependentQuery);
+            if (dependentMembers.Count == 0 || dependentMembers.Count != masterMembers.Count)
+            {
+                return -1;
+            }
+
+            for (int r = fixedRows; r < rowsCount; r++)
+            {
+                if (!(grid.Grid.getCell(0, r) is ICrHeaderCell cell) || cell.Tuple == null)
+                {
+                    continue;
+                }
+                List<IQvCharacteristicMember> rowMembers = GetTupleMembers(cell.Tuple);
+                if (rowMembers.Count == dependentMembers.Count && rowMembers.SequenceEqual(dependentMembers))
+                {
+                    return r;
+                }
+            }
+            return -1;
+        }
+
+        private static List<IQvCharacteristicMember> GetTupleMembers(IRsAxisTuple tuple)
+        {
+            var members = new List<IQvCharacteristicMember>();
+            Iterator it = tuple.characteristicMemberIterator();
+            while (it.hasNext())
+            {
+                if (it.next() is IQvCharacteristicMember member)
+                {
+                    members.Add(member);
+                }
+            }
+            return members;
         }
 
         private IRsAxisTuple GetMasterTuple(int iMasterRow)
@@ -855,8 +953,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
 			}
             else
             {
-				row = (int)EaSession.Instance.ActiveWbApplication.CofWorkbook.ActiveSheet.Worksheet.UsedRange.Rows.Count;
-                col = (int)EaSession.Instance.ActiveWbApplication.CofWorkbook.ActiveSheet.Worksheet.UsedRange.Columns.Count;
+				row = (int)((dynamic)EaSession.Instance.ActiveWbApplication.CofWorkbook.ActiveSheet.Worksheet).UsedRange.Rows.Count;
+                col = (int)((dynamic)EaSession.Instance.ActiveWbApplication.CofWorkbook.ActiveSheet.Worksheet).UsedRange.Columns.Count;
 			}
 			
             foreach (var entry in EaSession.Instance.ActiveApplication.ItemManager.Items)
@@ -994,10 +1092,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                 if (iXlRange == null || iXlRangeRequested == null || iXlRangeRequired == null)
                 {
-                    if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
                         CoLogger.Write("EaItemGridContainer.ClearDependentRanges: At least one of the ranges returned null ",
-                            CoLogger.Severity.DEBUG);
+                            CoLogger.Severity.Verbose);
                     }
                 }
 

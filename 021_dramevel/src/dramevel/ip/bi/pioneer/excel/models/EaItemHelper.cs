@@ -192,11 +192,11 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             List<String> lList = lCacheNames.GetListOfNames();
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write(lName, CoLogger.Severity.DEBUG, null);
-                CoLogger.Write("EaNames=" + lCacheNames, CoLogger.Severity.DEBUG, null);
-                CoLogger.Write(lList == null || lList.Count == 0 ? "lList is empty" : "lList=" + String.Join(";", lList.ToArray()), CoLogger.Severity.DEBUG, null);
+                CoLogger.Write(lName, CoLogger.Severity.Verbose, null);
+                CoLogger.Write("EaNames=" + lCacheNames, CoLogger.Severity.Verbose, null);
+                CoLogger.Write(lList == null || lList.Count == 0 ? "lList is empty" : "lList=" + String.Join(";", lList.ToArray()), CoLogger.Severity.Verbose, null);
             }
 
             bool lNameCreationNeeded = true;
@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             if (lIName != null && !String.Equals(lIName.Name, lName))
             {
                 CoLogger.Write("Created Name not created as \"" + lName +
-                               "\", Delete and Add again.", CoLogger.Severity.DEBUG, null);
+                               "\", Delete and Add again.", CoLogger.Severity.Verbose, null);
 
                 // no exception handling necessary since col/row numbers are correct.
                 lIName.Delete();
@@ -281,7 +281,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     }
                     catch (COMException lCOMException)
                     {
-                        CoLogger.Write(lCOMException, CoLogger.Severity.ERROR, null);
+                        CoLogger.Write(lCOMException, CoLogger.Severity.Error, null);
                         // The outer try keeps a default of true so that a failure while reading
                         // the names counts as "nothing changed".
                         lResult = true;
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                                     string lMessage = CoLanguageOptions.GetLocalizedText("msg.CopyItems.WrongSheetType", "Moving items to sheet {0} not possible due to non compatible worksheet type", new object[] { lWorksheetName });
 
-                                    CoMessengerConfig lCoMessengerConfig = new CoMessengerConfig(CoeMessageType.WARNING, lMessage);
+                                    CoMessengerConfig lCoMessengerConfig = new CoMessengerConfig(CoeMessageType.Warning, lMessage);
                                     EaSession.Instance.Messenger.Add(lCoMessengerConfig);
                                 }
 
@@ -366,7 +366,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         }
                         catch (COMException lException)
                         {
-                            CoLogger.Write("Caught COMException in EaItemHelper.SyncRange: ", lException, CoLogger.Severity.DEBUG, null);
+                            CoLogger.Write("Caught COMException in EaItemHelper.SyncRange: ", lException, CoLogger.Severity.Verbose, null);
 
                             lResult = false;
                         }
@@ -378,7 +378,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
             catch (COMException lException)
             {
-                CoLogger.Write("Caught COMException in EaItemHelper.SyncRange during access of Names. Assume nothing changed.", lException, CoLogger.Severity.DEBUG, null);
+                CoLogger.Write("Caught COMException in EaItemHelper.SyncRange during access of Names. Assume nothing changed.", lException, CoLogger.Severity.Verbose, null);
 
                 lResult = true;
             }
@@ -386,7 +386,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             if (!lResult)
             {
                 // I don't think this is an error. It is an indicator, that the Commandmanager should honor the NamedRangeSynchronizer 
-                CoLogger.Write("EaItemHelper.SyncRange returns false for " + lName, CoLogger.Severity.DEBUG, null);
+                CoLogger.Write("EaItemHelper.SyncRange returns false for " + lName, CoLogger.Severity.Verbose, null);
 
             }
 
@@ -408,7 +408,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                 if (lIName != null)
                 {
-                    CoLogger.Write("Calling EaItemHelper.DeleteNamedRange for " + lName, CoLogger.Severity.DEBUG, null);
+                    CoLogger.Write("Calling EaItemHelper.DeleteNamedRange for " + lName, CoLogger.Severity.Verbose, null);
                     lIName.Delete();
                 }
             }

@@ -1,8 +1,6 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.dto;
-using dramevel.ip.bi.pioneer.core.models.mbql;
 using System;
 using System.Collections.Generic;
 

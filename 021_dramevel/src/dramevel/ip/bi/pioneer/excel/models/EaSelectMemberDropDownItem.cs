@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 CreateDropDownlistAndDoMemberSelection();
             },
-                CoUseWaitCursorEnum.WAITCURSR_AFTER_UNBLOCKING);
+                CoUseWaitCursorEnum.Yes);
         }
 
         public enum SelectorModeEnum

@@ -2,24 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using dramevel.ip.bi.@base.udf;
-using dramevel.ip.bi.framework.master;
 using dramevel.ip.bi.formulas;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.machine;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.excel.utils;
-using DrameVel.Cof.Interfaces.Excel.Machine;
 using dramevel.ip.bi.pioneer.excel.main;
 using DrameVel.Cof.Interfaces.Excel.Protection;
-using dramevel.ip.pioneer.extension.core.machine;
-using dramevel.ip.bi.pioneer.core.serialization;
 using dramevel.ip.bi.pioneer.excel.views;
 using dramevel.ip.bi.pioneer.excel.xl;
 
@@ -349,7 +343,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         if (xlRange.Locked == null)
                         {
                             xlRange.GetCell(0, 0).Formula = this.FormulaString;
-                            var message = new CoMessengerConfig(CoeMessageType.Information, 113007)
+                            var message = new CoMessengerConfig(CoeMessageType.Success, 113007)
                             {
                                 Var1 = xlRange.Address,
                                 Var2 = xlRange.Worksheet.Name
@@ -490,7 +484,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     // outstanding elements of the range would whine if they get recalculated.
 
                     XlRange.GetCell(0, 0).Formula = this.FormulaString;
-                    var message = new CoMessengerConfig(CoeMessageType.Information, 113007)
+                    var message = new CoMessengerConfig(CoeMessageType.Success, 113007)
                     {
                         Var1 = XlRange.Address,
                         Var2 = XlRange.Worksheet.Name

@@ -900,7 +900,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 // contents are unprotected. Any other type cannot be changed.
                 bool isAOSheet =
                     (cofWorksheet.WorksheetType == LoaderGlobals.AoWorksheetType) ? true :
-                    (cofWorksheet.WorksheetType == CofWorksheetTypeGlobals.NeutralWorksheetType) ? !cofWorksheet.Worksheet.ProtectContents :
+                    (cofWorksheet.WorksheetType == CofWorksheetTypeGlobals.NeutralWorksheetType) ? !((dynamic)cofWorksheet.Worksheet).ProtectContents :
                     false;
 
                 if (isAOSheet)

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using dramevel.ip.bi.pioneer.controls.libs;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.excel.views;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.xl;
-using dramevel.ip.bi.pioneer.excel.xl.springertrans;
 using DrameVel.Cof.Interfaces.Excel.Protection;
 
 namespace dramevel.ip.bi.pioneer.excel.models

@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             {
                 // A failed decompression or write is only logged. Execution continues to the
                 // deletion of the parts and returns the raw text.
-                CoLogger.Write(string.Format("Exception while writing to the hidden sheet: {0}", x), CoLogger.Severity.ERROR);
+                CoLogger.Write(string.Format("Exception while writing to the hidden sheet: {0}", x), CoLogger.Severity.Error);
             }
 
             // The parts are deleted even when the copy above failed.

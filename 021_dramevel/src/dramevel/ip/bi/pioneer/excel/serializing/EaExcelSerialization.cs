@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             // 160.0 FP2 Performance Reasons: LoadDocumentVersion != CurrentDocumentVersion is not enough anymore, therefore loadedInDevMode
             if (refreshInconsistent || EaSession.Instance.ActiveWbApplication.LoadDocumentVersion > EaSession.Instance.ActiveWbApplication.GetDocVersionMax())
             {
-                CoLogger.Write("LoadDocumentVersion: " + EaSession.Instance.ActiveWbApplication.LoadDocumentVersion, CoLogger.Severity.Info);
+                CoLogger.Write("LoadDocumentVersion: " + EaSession.Instance.ActiveWbApplication.LoadDocumentVersion, CoLogger.Severity.Information);
                 // 155.2: When a workbook is opened in new Version of AW, with an invalid context ID from an older version
                 // it is likely that the results of a query are not as expected. Display an Info Message
                 // to inform that a refresh might be necessary        
@@ -470,9 +470,9 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             }
             catch (Exception ex)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Development))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Development);
+                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Verbose);
                 }
                 CoLogger.Write("Could not read chart properties", ex, CoLogger.Severity.Error, null, false);
             }
@@ -502,8 +502,8 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             }
             catch (Exception ex)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Development))                {
-                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Development);
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))                {
+                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Verbose);
                 }
 
                 CoLogger.Write("Could not read chart properties", ex, CoLogger.Severity.Error, null, false);
@@ -566,9 +566,9 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             }
             catch (Exception ex)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Development))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write(string.Format("Chart properties: {0}", chartProperties), CoLogger.Severity.Development);
+                    CoLogger.Write(string.Format("Chart properties: {0}", chartProperties), CoLogger.Severity.Verbose);
                 }
                 
                 CoLogger.Write("Could not read chart properties: " + ex.Message, CoLogger.Severity.Error);
@@ -618,8 +618,8 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             }
             catch (Exception ex)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Development))                {
-                    CoLogger.Write("Chart properties:" + chartProperties, CoLogger.Severity.Development);
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))                {
+                    CoLogger.Write("Chart properties:" + chartProperties, CoLogger.Severity.Verbose);
                 }
                 
                 CoLogger.Write("Could not read chart properties", ex, CoLogger.Severity.Error, null, false);
@@ -641,9 +641,9 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
                 {
                     rangeOccupiedObj = ReadRangeObject(rangeOccupied);
                 }
-                if (CoLogger.IsLogged(CoLogger.Severity.Development))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write("ReadGridItem - RangeOccupied xml:" + itemNode.InnerText, CoLogger.Severity.Development);
+                    CoLogger.Write("ReadGridItem - RangeOccupied xml:" + itemNode.InnerText, CoLogger.Severity.Verbose);
                 }
 
                 if (rangeOccupiedObj == null)
@@ -652,7 +652,7 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
                     return;
                 }
 
-                CoLogger.Write($"Set range of Grid item {key} to {rangeOccupiedObj.GetLoggerString()}", CoLogger.Severity.Info);
+                CoLogger.Write($"Set range of Grid item {key} to {rangeOccupiedObj.GetLoggerString()}", CoLogger.Severity.Information);
                 
                 string description = CoUtils.GetNodeValueAsString(itemNode, "Description");
                 // -1 is kept when ShapeId is missing or not an integer.
@@ -761,9 +761,9 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             }
             catch (Exception ex)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Development))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Development);
+                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Verbose);
                 }
                
                 CoLogger.Write("Could not read grid properties", ex, CoLogger.Severity.Error, null, false);
@@ -788,9 +788,9 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             }
             catch (Exception ex)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Development))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write(itemNodeText + " xml:" + itemNode.InnerText, CoLogger.Severity.Development);
+                    CoLogger.Write(itemNodeText + " xml:" + itemNode.InnerText, CoLogger.Severity.Verbose);
                 }
                 CoLogger.Write("Could not read " + itemNodeText + " property", ex, CoLogger.Severity.Error, null, false);
             }
@@ -817,12 +817,12 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
 
                 if (rangeOccupiedObj == null)
                 {
-                    if (CoLogger.IsLogged(CoLogger.Severity.Development))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
-                        CoLogger.Write("RangeOccupied xml:" + itemNode.InnerText, CoLogger.Severity.Development);
+                        CoLogger.Write("RangeOccupied xml:" + itemNode.InnerText, CoLogger.Severity.Verbose);
                     }
 
-                    CoLogger.Write("Could not recreate grid container item " + key + " as the range occupied could not be found", CoLogger.Severity.Info);
+                    CoLogger.Write("Could not recreate grid container item " + key + " as the range occupied could not be found", CoLogger.Severity.Information);
 
                     return false;
                 }
@@ -881,9 +881,9 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             }
             catch (Exception ex)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Development))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Development);
+                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Verbose);
                 }
 
                 CoLogger.Write("Could not read grid container properties", ex, CoLogger.Severity.Error, null, false);
@@ -918,11 +918,11 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
                 // still passes.
                 if (rangeOccupied == null || formulaString == null)
                 {
-                    if (CoLogger.IsLogged(CoLogger.Severity.Development))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
-                        CoLogger.Write("FDD Item xml:" + itemNode.InnerText, CoLogger.Severity.Development);
+                        CoLogger.Write("FDD Item xml:" + itemNode.InnerText, CoLogger.Severity.Verbose);
                     }
-                    CoLogger.Write("Could not recreate FDD item " + key + " as the range could not be found or formula string is not defined", CoLogger.Severity.Info);
+                    CoLogger.Write("Could not recreate FDD item " + key + " as the range could not be found or formula string is not defined", CoLogger.Severity.Information);
                     return;
                 }
 
@@ -950,9 +950,9 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
             }
             catch (Exception ex)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Development))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Development);
+                    CoLogger.Write("xml:" + itemNode.InnerText, CoLogger.Severity.Verbose);
                 }
 
                 CoLogger.Write("Could not read FDD properties", ex, CoLogger.Severity.Error, null, false);
@@ -1095,7 +1095,7 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
                         bool deserialized = planningModel.Deserialize(xmlPlanObjectInfoXmlNode);
                         // The planning model is kept only for BW systems and then shares the
                         // design time system info.
-                        if (deserialized && (planningModel.SystemInfo?.SystemType == SystemType.Bw))
+                        if (deserialized && (planningModel.SystemInfo?.SystemType == SystemType.BW_SYSTEM))
                         {
 
                             planningModel.SystemInfo = systemInfo;

@@ -3,7 +3,6 @@ using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.xl;
 using System.Diagnostics;
 using dramevel.ip.bi.pioneer.excel.main;
-using dramevel.ip.bi.pioneer.excel.uifw.models;
 using dramevel.ip.bi.pioneer.common.utils.debug;
 
 namespace dramevel.ip.bi.pioneer.excel.utils {

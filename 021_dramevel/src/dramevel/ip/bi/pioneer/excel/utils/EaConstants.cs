@@ -1,12 +1,7 @@
 using dramevel.ip.bi.pioneer.core.utils;
 using System.Drawing.Printing;
 using dramevel.ip.bi.pioneer.excel.Configuration;
-using dramevel.ip.bi.pioneer.excel.models.util;
-using dramevel.ip.bi.pioneer.excel.utils.commandline;
-using dramevel.ip.bi.pioneer.excel.v2_0.main;
 using dramevel.ip.bi.pioneer.excel.views;
-using dramevel.ip.bi.pioneer.excel.views.format;
-using dramevel.ip.bi.pioneer.message.messagesets;
 
 namespace dramevel.ip.bi.pioneer.excel.utils {
   public class EaConstants {

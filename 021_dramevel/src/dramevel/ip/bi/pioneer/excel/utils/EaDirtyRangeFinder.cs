@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             catch
             {
                 // if for some reason we cannot get the formula in this range...i.e edit mode inplace.
-                CoLogger.Write("Cannot access formula in " + mRange.Worksheet?.Name + "!" + mRange.Address, CoLogger.Severity.Debug, null);
+                CoLogger.Write("Cannot access formula in " + mRange.Worksheet?.Name + "!" + mRange.Address, CoLogger.Severity.Verbose, null);
             }
 
             // A single-cell range returns a scalar rather than an array, and a failed read leaves
@@ -314,8 +314,8 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                             if (CheckFormulaNameInFormulaString(iFormulaString, EaUdfBase.FormulaNames.SAPSetFilterComponent))
                             {
                                 // look for sap set filter component and get the dimension
-                                string dimension = EaFormulaManager.GetDimensionFromFormulaString(iFormulaString);
-                                var datasourceId = EaFormulaManager.GetDataSourceFromFormulaString(iFormulaString);
+                                string dimension = dramevel.ip.bi.pioneer.excel.models.EaFormulaManager.GetDimensionFromFormulaString(iFormulaString);
+                                var datasourceId = dramevel.ip.bi.pioneer.excel.models.EaFormulaManager.GetDataSourceFromFormulaString(iFormulaString);
 
                                 // find the CrCharacteristic
                                 var crCharac = mWorksheet.ModelApplication.DataProviderManager.GetDataProvider(datasourceId)?.CrQueryView?.GetCharacteristic(dimension)?.Characteristic;

@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils {
 				GridConfiguration lGridConfiguration = new GridConfiguration();
 				int lSleepIntervall = lGridConfiguration.ExcelInteropRetryInterval.Value;
 				if (LogError) {
-					CoLogger.Write(e, CoLogger.Severity.eError);
+					CoLogger.Write(e, CoLogger.Severity.Error);
 				}
 				if (EaSession.Instance.ExcelInteropRetryMode && lSleepIntervall > 0) {
 					// Add special handling for server busy error, wait for excel response

@@ -16,6 +16,18 @@ namespace dramevel.ip.bi.pioneer.excel.utils
     public class EaGridFormulaCell
     {
         /// <summary>
+        /// The values of mFormulaType.
+        /// </summary>
+        public static class FormulaType
+        {
+            public const int SAP_GET_MEMBER = 0;
+            public const int SAP_GET_DATA = 1;
+            public const int SAP_GET_DIMENSION = 2;
+            public const int TEXT = 3;
+            public const int SAP_GET_SCALING = 4;
+        }
+
+        /// <summary>
         /// The formula type of this grid cell containing where valid.
         /// <p>
         ///types only apply if the formula is valid.<br/>

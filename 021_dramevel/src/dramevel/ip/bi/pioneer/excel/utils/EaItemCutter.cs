@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.models.grid;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.excel.views.grid;
 using dramevel.ip.bi.pioneer.excel.main;
@@ -11,8 +10,6 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.models.queries;
-using dramevel.ip.bi.pioneer.excel.utils.views;
 using dramevel.ip.bi.pioneer.excel.views;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -63,7 +60,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             if (lRowsCut > 0) {
               CoLanguageOptions.GetLocalizedText("msg.CUT_ROWS", "Component {0} does not fit into the sheet. {1} rows have been cut.", lItem.Key.StringValue, lRowsCut);
               int CUT_ROWS = 103004;
-              CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.eTypeWarning, CUT_ROWS);
+              CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.Warning, CUT_ROWS);
               lMessageConfig.Var1 = lItem.Key.StringValue;
               lMessageConfig.Var2 = lRowsCut;
               EaSession.Instance.Messenger.Add(lMessageConfig);
@@ -71,7 +68,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             if (lColsCut > 0) {
               CoLanguageOptions.GetLocalizedText("msg.CUT_COLS", "Component {0} does not fit into the sheet. {1} columns have been cut.", lItem.Key.StringValue, lColsCut);
               int CUT_COLS = 108008;
-              CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.eTypeWarning, CUT_COLS);
+              CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.Warning, CUT_COLS);
               lMessageConfig.Var1 = lItem.Key.StringValue;
               lMessageConfig.Var2 = lColsCut;
               EaSession.Instance.Messenger.Add(lMessageConfig);

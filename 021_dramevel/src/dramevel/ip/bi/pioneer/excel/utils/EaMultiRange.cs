@@ -10,30 +10,13 @@ using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.main;
 using System.Diagnostics;
-using dramevel.ip.bi.pioneer.excel.utils.views;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.excel.views.grid;
-using dramevel.ip.bi.pioneer.common.configuration;
-using dramevel.ip.bi.pioneer.excel.utils.fsm;
+using dramevel.ip.bi.pioneer.common.Configuration;
 using System.Diagnostics.Eventing.Reader;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.i18n;
-using dramevel.ip.bi.pioneer.core.required;
-using dramevel.ip.bi.pioneer.core.required.mapping;
-using dramevel.ip.bi.pioneer.core.utils.required;
-using dramevel.ip.bi.pioneer.core.models.queries;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
-using dramevel.ip.bi.pioneer.core.utils.command;
-using dramevel.ip.bi.pioneer.excel.commandline.commands.Query;
-using dramevel.ip.bi.pioneer.excel.utils.sheetxml;
-using dramevel.ip.bi.pioneer.excel.views.required;
-using dramevel.ip.bi.pioneer.common.data;
-using dramevel.ip.bi.pioneer.excel.main.events.GridAction;
-using dramevel.ip.bi.pioneer.excel.commandline.commands.Plan;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.excel.commandline.commands.System;
-using dramevel.ip.bi.pioneer.excel.models.queries;
-using dramevel.ip.bi.pioneer.common.services;
 using dramevel.ip.bi.pioneer.common.utils.debug;
 
 namespace dramevel.ip.bi.pioneer.excel.utils
@@ -66,7 +49,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
     }
 
     public virtual void CreateFromXlRange (IRange iRange,EaModelWbApplication iModelApp) {
-      if (CoLogger.IsLogged (CoLogger.Severity.eTicker)) {
+      if (CoLogger.IsLogged (CoLogger.Severity.Verbose)) {
         CoTicker.StartTime ("EaMultiRange.CreateFromXlRange");
       }
 
@@ -88,8 +71,8 @@ namespace dramevel.ip.bi.pioneer.excel.utils
         }
       }
 
-      if (CoLogger.IsLogged (CoLogger.Severity.eTicker)) {
-        CoLogger.Write (CoTicker.EndTime ("EaMultiRange.CreateFromXlRange") + ": EaMultiRange.CreateFromXlRange", CoLogger.Severity.eTicker);
+      if (CoLogger.IsLogged (CoLogger.Severity.Verbose)) {
+        CoLogger.Write (CoTicker.EndTime ("EaMultiRange.CreateFromXlRange") + ": EaMultiRange.CreateFromXlRange", CoLogger.Severity.Verbose);
       }
     }
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.core.office;
-using dramevel.ip.bi.pioneer.excel.utils.views;
 using dramevel.ip.bi.pioneer.excel.views;
-using dramevel.ip.bi.pioneer.core.models.debugging;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -29,9 +27,9 @@ namespace dramevel.ip.bi.pioneer.excel.utils {
         return _listOfNames;
       }
 
-      if (CoLogger.IsLogged(CoLogger.Severity.eTicker))
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
       {
-        CoLogger.Write("EaNames Start", CoLogger.Severity.eTicker);
+        CoLogger.Write("EaNames Start", CoLogger.Severity.Verbose);
         CoTicker.StartTime("EaNames");
       }
 
@@ -42,10 +40,10 @@ namespace dramevel.ip.bi.pioneer.excel.utils {
         // This early return still runs the finally block, so the end time is logged.
         if (_modelWbApplication.Workbook == null)
         {
-          CoLogger.Write("Workbook is null", CoLogger.Severity.eTicker);
+          CoLogger.Write("Workbook is null", CoLogger.Severity.Verbose);
           return _listOfNames;
         }
-        CoLogger.Write($"NamesCount: {_modelWbApplication.Workbook.NamesCount}", CoLogger.Severity.eTicker);
+        CoLogger.Write($"NamesCount: {_modelWbApplication.Workbook.NamesCount}", CoLogger.Severity.Verbose);
         if (_modelWbApplication.Workbook.NamesCount > 0)
         {
           foreach (IName lName in _modelWbApplication.Workbook.Names)
@@ -61,9 +59,9 @@ namespace dramevel.ip.bi.pioneer.excel.utils {
         finally
         {
           // write time always
-          if (CoLogger.IsLogged(CoLogger.Severity.eTicker))
+          if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
         {
-          CoLogger.Write($"EaNames End: {CoTicker.EndTime("EaNames")}", CoLogger.Severity.eTicker);
+          CoLogger.Write($"EaNames End: {CoTicker.EndTime("EaNames")}", CoLogger.Severity.Verbose);
         }
       }
 

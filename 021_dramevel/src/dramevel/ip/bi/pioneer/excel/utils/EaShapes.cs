@@ -36,9 +36,9 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             {
                 return;
             }
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("EaShapes Start" + _worksheet.PioneerSheetId, CoLogger.Severity.Debug);
+                CoLogger.Write("EaShapes Start" + _worksheet.PioneerSheetId, CoLogger.Severity.Verbose);
                 CoTicker.StartTime("EaShapes " + _worksheet.PioneerSheetId); 
             }
             try
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                     {
                         lShapesCount = _worksheet.Worksheet.Shapes.Count;
                     }
-                    CoLogger.Write(string.Format("ShapesCount: {0} Threshold: {1}", lShapesCount, _threshold), CoLogger.Severity.Debug); ;
+                    CoLogger.Write(string.Format("ShapesCount: {0} Threshold: {1}", lShapesCount, _threshold), CoLogger.Severity.Verbose); ;
                     if (lShapesCount == 0)
                     {
                         // An empty list marks the sheet as cached with no shapes, so GetShape
@@ -71,12 +71,12 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             }
             finally
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
                     bool lIsCached = IsCached();
                     CoLogger.Write(
                         string.Format("EaShapes End (Cached: {0}): {1}", lIsCached, CoTicker.EndTime("EaShapes " + _worksheet.PioneerSheetId)),
-                        CoLogger.Severity.Debug);
+                        CoLogger.Severity.Verbose);
                 }
             }
         }

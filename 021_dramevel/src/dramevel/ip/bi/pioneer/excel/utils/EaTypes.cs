@@ -1,7 +1,6 @@
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.models.CoeModelTypes;
 using dramevel.ip.bi.pioneer.excel.views;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.common.utils.debug;
@@ -10,26 +9,12 @@ using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.Configuration;
 using dramevel.ip.bi.pioneer.excel.views.grid;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.excel.views.interactions;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.excel.utils.fsm;
-using dramevel.ip.bi.pioneer.core.utils.command;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.core.models.debugging;
-using dramevel.ip.bi.pioneer.common.configuration;
-using dramevel.ip.bi.pioneer.excel.utils.data;
-using dramevel.ip.bi.pioneer.common.i18n;
-using dramevel.ip.bi.pioneer.excel.utils.views;
+using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
-using dramevel.ip.bi.pioneer.excel.models.grid;
-using dramevel.ip.bi.pioneer.excel.models.queries;
-using dramevel.ip.bi.pioneer.excel.views.required;
-using dramevel.ip.bi.pioneer.core.utils.dialog;
-using dramevel.ip.bi.pioneer.controls.dialogs;
 using Microsoft.Win32;
-using dramevel.ip.bi.pioneer.excel.commandline.commands.Plan;
-using dramevel.ip.bi.pioneer.excel.commandline.commands.Query;
 
 namespace dramevel.ip.bi.pioneer.excel.utils {
   /// <summary>

@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils {
                     }
                 }
             } catch (Exception e) {
-                CoLogger.Write(e, CoLogger.Severity.ERROR, null);
+                CoLogger.Write(e, CoLogger.Severity.Error, null);
             }
 
             return tFormula;

@@ -14,7 +14,6 @@ using System.Security.Permissions;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using dramevel.ip.bi.pioneer.utils;
 using dramevel.ip.bi.pioneer.excel.models;
 namespace dramevel.ip.bi.pioneer.excel.utils
 {

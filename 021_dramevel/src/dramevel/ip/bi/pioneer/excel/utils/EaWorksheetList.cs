@@ -4,34 +4,14 @@ using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.excel.Configuration;
 using System.Diagnostics.Eventing.Reader;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.models.debugging;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.core.models.commandline;
-using dramevel.ip.bi.pioneer.common.models.CoeModelTypes;
-using dramevel.ip.bi.pioneer.excel.models.util;
-using dramevel.ip.bi.pioneer.common.data;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.common.utils.filter;
 using dramevel.ip.bi.pioneer.common.utils.debug;
-using dramevel.ip.bi.pioneer.common.models.file;
-using dramevel.ip.bi.pioneer.excel.utils.fsm;
-using dramevel.ip.bi.pioneer.core.utils.command;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.common.i18n;
 using dramevel.ip.bi.pioneer.controls.utils;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.utils.palo;
-using dramevel.ip.bi.pioneer.core.utils.dialog;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.common.settings;
-using dramevel.ip.bi.pioneer.core.utils.platform;
-using dramevel.ip.bi.pioneer.core.required;
-using dramevel.ip.bi.pioneer.excel.views.fileloadexport;
 using dramevel.ip.bi.pioneer.excel.xl;
-using dramevel.ip.bi.pioneer.core.models.queries;
-using dramevel.ip.bi.pioneer.excel.models.queries;
-using dramevel.ip.bi.pioneer.controls.net.client;
-using dramevel.ip.bi.pioneer.controls.net.client.services;
 
 namespace dramevel.ip.bi.pioneer.excel.utils {
   /// <summary>

@@ -1,4 +1,4 @@
-using DrameVel.Cof.Interfaces.Diagnostics;
+using DrameVel.Cof.Framework.Properties;
 
 namespace dramevel.ip.bi.pioneer.excel.utils
 {

@@ -26,6 +26,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             public ICofWorksheet CofWorksheet { get; set; }
         }
 
+        private readonly ICofExcelApplication _application;
         private readonly ICofProtectionService _protectionService;
         private readonly bool _structureProtectedByExcel;
         private List<FddInfo> _fddInfos = new List<FddInfo>();
@@ -168,7 +169,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
 
                     // The range spans the dropdown's corner cells P and Q; it is recorded even
                     // when not unlocked, so Dispose can still re-check it.
-                    var lXlRange = lFddItem.EaRange.Worksheet.Worksheet.Worksheet.Range[lVCell.Address, lHCell.Address];
+                    var lXlRange = lFddItem.EaRange.Worksheet.Worksheet.Worksheet.get_Range(lVCell.Address, lHCell.Address);
                     if (lIsPerformingUnlockRequired)
                     {
                         lXlRange.Locked = false;
@@ -240,7 +241,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
 
         private static bool WorksheetUnprotectedByExcel(ICofWorksheet cofWorksheet)
         {
-            return cofWorksheet.Worksheet.ProtectContents == false;
+            return ((dynamic)cofWorksheet.Worksheet).ProtectContents == false;
         }
 
         private static bool HasCofProtection(ICofProtectionConfiguration configuration)

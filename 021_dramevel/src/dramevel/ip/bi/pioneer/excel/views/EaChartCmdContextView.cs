@@ -84,20 +84,20 @@ namespace dramevel.ip.bi.pioneer.excel.views
                     CoPasteLocation lPasteLocation = new CoPasteLocation();
                     // InsteadOf is preferred when allowed; otherwise Onto is used, anchored at
                     // cell 0,0.
-                    if (lPastePositions.AllowedPositions.Contains(CoePastePosition.InsteadOf))
+                    if (lPastePositions.AllowedPositions.Contains(CoePastePosition.OnElement))
                     {
-                        lPasteLocation.Position = CoePastePosition.InsteadOf;
+                        lPasteLocation.Position = CoePastePosition.OnElement;
                         lPasteLocation.DropTargetVisualisationAnchor = null;
                     }
                     else
                     {
-                        lPasteLocation.Position = CoePastePosition.Onto;
+                        lPasteLocation.Position = CoePastePosition.OnElement;
                         lPasteLocation.DropTargetVisualisationAnchor = new CrRange(0, 0);
                     }
                     // Only a worksheet location is ever offered for an EaEmpty model; other model
                     // types yield an empty result.
-                    lPasteLocation.Location = CoePasteLocation.Worksheet;
-                    lResult.Dictionary.Add(CoePasteLocation.Worksheet, lPasteLocation);
+                    lPasteLocation.Location = CoePasteLocation.Anywhere;
+                    lResult.Dictionary.Add(CoePasteLocation.Anywhere, lPasteLocation);
                 }
             }
 

@@ -46,14 +46,14 @@ namespace dramevel.ip.bi.pioneer.excel.views
         /// </summary>
         public bool CommandAllowed(CoCommandBase iCommand, CoCommandContext iCommandContext)
         {
-            var commandAllowed = CoeCommandAllowed.cNotSpecified;
+            var commandAllowed = CoeCommandAllowed.Nil;
 
             if (mModelObject != null)
             {
                 mModelObject.CommandAllowed(iCommand, iCommandContext, out commandAllowed);
             }
 
-            return (commandAllowed == CoeCommandAllowed.cOk);
+            return (commandAllowed == CoeCommandAllowed.Yes);
         }
 
         /// <summary>
@@ -91,23 +91,23 @@ namespace dramevel.ip.bi.pioneer.excel.views
                 {
                     // Pasting over an empty cell is preferred whenever it is offered. Otherwise
                     // the paste goes after it, and the drop marker is anchored at range (0, 0).
-                    if (PastePostions.AllowedPositions.Contains(CoePastePosition.cOver))
+                    if (PastePostions.AllowedPositions.Contains(CoePastePosition.OnElement))
                     {
-                        pasteLocation.Position = CoePastePosition.cOver;
+                        pasteLocation.Position = CoePastePosition.OnElement;
                         pasteLocation.DropTargetVisualisationAnchor = null;
                     }
                     else
                     {
-                        pasteLocation.Position = CoePastePosition.cAfter;
+                        pasteLocation.Position = CoePastePosition.After;
                         pasteLocation.DropTargetVisualisationAnchor = new CrRange(0, 0);
                     }
 
-                    pasteLocation.Location = CoePasteLocation.cInsheetEmpty;
+                    pasteLocation.Location = CoePasteLocation.Anywhere;
                     pasteLocation.DropTarget = iPasteInfo.DropTarget;
 
                     // Only one entry is added per call, keyed by cInsheetEmpty, so adding it once
                     // cannot collide with an existing key.
-                    pasteLocations.Dictionary.Add(CoePasteLocation.cInsheetEmpty, pasteLocation);
+                    pasteLocations.Dictionary.Add(CoePasteLocation.Anywhere, pasteLocation);
                 }
 
             }

@@ -4,7 +4,6 @@ using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.business;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
@@ -113,7 +112,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
                 if (!transferResult && addFailMessage)
                 {
                     EaSession.Instance.Messenger.Add(
-                        new CoMessengerConfig(CoeMessageType.cMessageTypeError, 103035)
+                        new CoMessengerConfig(CoeMessageType.Error, 103035)
                         {
                             InsertAtPosition = idxBeforePreCheck
                         });
@@ -275,7 +274,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
                 if (needToRedisplay)
                 {
                     ce = _session.StatisticAdaptor.StartProfilingEvent(null, "Workbook Redisplay (EaViewManager)");
-                    var meProfileMethod = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.cTask, "Redisplay Workbook");
+                    var meProfileMethod = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.Rendering, "Redisplay Workbook");
                     try
                     {
                         wbApplication.Redisplay(sender, eventArgs);
@@ -291,7 +290,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
                 // The task pane is always told about the finished command, whether or not the
                 // workbook was redisplayed.
                 ce = _session.StatisticAdaptor.StartProfilingEvent(null, "Redisplay Task Panel");
-                var profilingAfterRedisplay = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.cTask, "Redisplay Task Panel");
+                var profilingAfterRedisplay = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.Rendering, "Redisplay Task Panel");
                 try
                 {
                     if (_session.TaskpaneManager.GetActiveTaskpane() != null)
@@ -325,7 +324,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
                             }
                             catch (System.Exception storeException)
                             {
-                                CoLogger.Write(storeException, CoLogger.Severity.cError);
+                                CoLogger.Write(storeException, CoLogger.Severity.Error);
                             }
                         }
                     }
@@ -338,14 +337,14 @@ namespace dramevel.ip.bi.pioneer.excel.views
                     var document = wbApplication.Document;
                     if (document != null)
                     {
-                        CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.cInfo);
+                        CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.Information);
                         document.Saved = true;
                     }
                 }
             }
             catch (System.Exception e)
             {
-                CoLogger.Write(string.Format("Exception while in {0} event handler: {1}", "OnProcessingFinished", e), CoLogger.Severity.cError);
+                CoLogger.Write(string.Format("Exception while in {0} event handler: {1}", "OnProcessingFinished", e), CoLogger.Severity.Error);
                 _session.ExceptionHelper.ThrowRestartException(e);
             }
         }
@@ -388,7 +387,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
         /// <param name="eventArgs">The event theArgs.</param>
         private void OnContextChangedHandler(object sender, CoContextChangedEventArgs eventArgs)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.cInfo))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 CoTicker.StartTime("EaViewManagerSession.OnContextChangedHandler" + EaSession.Instance.CallBackCount);
             }
@@ -410,9 +409,9 @@ namespace dramevel.ip.bi.pioneer.excel.views
                 Messenger.Default.Send(new GalaSoft.MvvmLight.Messaging.GenericMessage<CoContextChangedEventArgs>(sender, eventArgs), "MainCommandProcessor");
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.cInfo))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
-                CoLogger.Write(string.Concat(CoTicker.EndTime("EaViewManagerSession.OnContextChangedHandler" + EaSession.Instance.CallBackCount), ": EaViewManagerSession.OnContextChangedHandler"), CoLogger.Severity.cInfo);
+                CoLogger.Write(string.Concat(CoTicker.EndTime("EaViewManagerSession.OnContextChangedHandler" + EaSession.Instance.CallBackCount), ": EaViewManagerSession.OnContextChangedHandler"), CoLogger.Severity.Information);
             }
 
             // Runs on every context change, after all listeners have been notified.

@@ -1,3 +1,4 @@
+using dramevel.ip.bi.pioneer.core.Connections;
 using BiControls.OpenDialogs.BrowsingModel;
 using BiExcelBase.wbconversion;
 using BiExcelBase.wbconversion.model.TextElements;
@@ -12,8 +13,6 @@ using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.models.connections;
-using dramevel.ip.bi.pioneer.common.notifications;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.opendialogs;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
@@ -25,13 +24,11 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.office;
-using dramevel.ip.bi.pioneer.core.office.managed;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.commands;
 using dramevel.ip.bi.pioneer.excel.formatting;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.models.Options;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.wbconversion.model;
 using dramevel.ip.bi.pioneer.excel.xl;
@@ -123,8 +120,8 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 dialog.CommandProcessorName = EaSession.Instance.RetrieveOpenBrowseDialogCommandProcessorName(dialogKey);
                 EaSession.Instance.StoreOpenBrowseDialog(dialogKey, dialog);
             }
-            if ( CoLogger.IsLogged(CoLogger.Severity.Debug))
-                CoLogger.Write("ConvertWorkbookCommand services initialized", CoLogger.Severity.Debug);
+            if ( CoLogger.IsLogged(CoLogger.Severity.Verbose))
+                CoLogger.Write("ConvertWorkbookCommand services initialized", CoLogger.Severity.Verbose);
 
             // Logon is marked as skipped before the dialog opens.
             EaSession.Instance.BoeHandler.LogonSkipped = true;
@@ -318,7 +315,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                     }
                     catch (Exception)
                     {
-                        CoLogger.Write("Failed to read metadata from scripts collection", CoLogger.Severity.Debug);
+                        CoLogger.Write("Failed to read metadata from scripts collection", CoLogger.Severity.Verbose);
                     }
                     DeleteWorksheet(aWorksheet);
                 }
@@ -379,7 +376,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                         if (traceContent != null)
                         {
                             traceContent = "Trace output from inner 3.5 --> 7.0 Conversion:\r\n" + traceContent;
-                            CoLogger.Write(traceContent, CoLogger.Severity.Debug);
+                            CoLogger.Write(traceContent, CoLogger.Severity.Verbose);
                         }
                     }
                     finally
@@ -432,16 +429,16 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                             // again as the full metadata.
                             xmlContent = xmlContent.Replace(xmlDoc.InnerText, xmlDoc2.ChildNodes[1].OuterXml);
                             xmlDoc.LoadXml(xmlContent);
-                            CoLogger.Write("BEx Workbook Conversion Info: Workbook of Case 3", CoLogger.Severity.Debug);
+                            CoLogger.Write("BEx Workbook Conversion Info: Workbook of Case 3", CoLogger.Severity.Verbose);
                         }
                         catch (Exception)
                         {
-                            CoLogger.Write("BEx Workbook Conversion Info: Workbook of Case 4", CoLogger.Severity.Debug);
+                            CoLogger.Write("BEx Workbook Conversion Info: Workbook of Case 4", CoLogger.Severity.Verbose);
                         }
                     }
                     else
                     {
-                        CoLogger.Write("BEx Workbook Conversion Info: Workbook of Case 1/6", CoLogger.Severity.Debug);
+                        CoLogger.Write("BEx Workbook Conversion Info: Workbook of Case 1/6", CoLogger.Severity.Verbose);
                     }
                 }
                 catch (XmlException)
@@ -451,7 +448,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                     object[] args = new object[] { xmlContent };
                     xmlContent = (string)method_call.Invoke(mBExConverter, args);
                     xmlDoc.LoadXml(xmlContent);                                              
-                    CoLogger.Write("BEx Workbook Conversion Info: Workbook of Case 2/5", CoLogger.Severity.Debug);
+                    CoLogger.Write("BEx Workbook Conversion Info: Workbook of Case 2/5", CoLogger.Severity.Verbose);
                 }
             }
             // The helper domain is unloaded only on this path; if an exception leaves the method
@@ -576,7 +573,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 dp.SetDataSourceInfo(dataSourceInfo);
                 dp.SyncRequested = false;
 
-                IConnection conn = CrSession.Instance.ConnectionManager.GetConnection(dataSourceInfo.SystemInfo.Alias);
+                CrConnection conn = CrSession.Instance.ConnectionManager.GetConnection(dataSourceInfo.SystemInfo.Alias);
                 CrBwRfcConnection bwConn = conn as CrBwRfcConnection;
 
                 // Connections that are not BW RFC connections count as conversion version 0, so
@@ -746,7 +743,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                     aPlanningObjectInfo.Name = planningObjectConfig.Name;
                     aPlanningObjectInfo.SystemInfo = mSystemInfo;
 
-                    if (planningObjectConfig.Type == CoePlanningObjectType.PlanningFunction)
+                    if (planningObjectConfig.Type == CoePlanningObjectType.Function)
                     {
                         // A new key is generated for every usage, so two buttons that call the
                         // same function get two separate usages.
@@ -756,7 +753,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
                         if (!string.IsNullOrEmpty(planningObjectConfig.AggregationLevel))
                         {
-                            CoPlanningObjectInfo aAggregationLevelInfo = new CoPlanningObjectInfo(CoePlanningObjectType.AggregationLevel);
+                            CoPlanningObjectInfo aAggregationLevelInfo = new CoPlanningObjectInfo(CoePlanningObjectType.ALVL);
                             aAggregationLevelInfo.Id = planningObjectConfig.AggregationLevel;
                             aAggregationLevelInfo.Name = planningObjectConfig.AggregationLevel;
                             aAggregationLevelInfo.SystemInfo = mSystemInfo;
@@ -768,7 +765,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                         if (dataProviderSelector != null)
                             ((CrPlanningFunctionUsage)aPlanningObjectUsage).SelectorDataProvider = dataProviderSelector;
                     }
-                    else if (planningObjectConfig.Type == CoePlanningObjectType.PlanningSequence)
+                    else if (planningObjectConfig.Type == CoePlanningObjectType.Sequence)
                     {
                         string ps_key = mPioneerWorkbook.PlanningObjectManager.GenerateNewPsKey();
 
@@ -906,7 +903,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
             // setting is read fresh on each call.
             if (bexWbConvCfg.LogType.Value != WorkbookConversionConfiguration.LogTypes.Disabled)
             {
-                CoLogger.Write("BEx Workbook Conversion Info: Beginning of Conversion Log Summary", CoLogger.Severity.Info);
+                CoLogger.Write("BEx Workbook Conversion Info: Beginning of Conversion Log Summary", CoLogger.Severity.Information);
                 
                 IWorkbook activeWorkbook = mPioneerWorkbook.Workbook;
                 // The added sheet is named only when no sheet already has the localized log title,
@@ -1053,7 +1050,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 if (convertedDps.Length > 2)
                 {
                     convertedDps = convertedDps.Remove((convertedDps.Length) - 2);
-                    CoLogger.Write("BEx Workbook Conversion Info: Converted DataSources: " + convertedDps, CoLogger.Severity.Info);
+                    CoLogger.Write("BEx Workbook Conversion Info: Converted DataSources: " + convertedDps, CoLogger.Severity.Information);
                 }
 
                 // A blank row separates the converted and not-converted providers only when both
@@ -1090,7 +1087,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 if (notConvertedDps.Length > 2)
                 {
                     notConvertedDps = notConvertedDps.Remove((notConvertedDps.Length) - 2);
-                    CoLogger.Write("BEx Workbook Conversion Info: Not Converted DataSources: " + notConvertedDps, CoLogger.Severity.Info);
+                    CoLogger.Write("BEx Workbook Conversion Info: Not Converted DataSources: " + notConvertedDps, CoLogger.Severity.Information);
                 }
 
                 // Planning Functions
@@ -1134,7 +1131,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                     {
                         toSet[i, 0] = CoLanguageOptions.GetLocalizedText("lbl.CvtWL.Converted", "[Converted]");
 
-                        if (poConfig.Type == CoePlanningObjectType.PlanningFunction)
+                        if (poConfig.Type == CoePlanningObjectType.Function)
                             toSet[i, 1] = "PLANNINGFUNCTION";
                         else
                             toSet[i, 1] = "PLANNINGSEQUENCE";
@@ -1156,7 +1153,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                     if (convertedPos.Length > 2)
                     {
                         convertedPos = convertedPos.Remove((convertedPos.Length) - 2);
-                        CoLogger.Write("BEx Workbook Conversion Info: Converted Planning Objects: " + convertedPos, CoLogger.Severity.Info);
+                        CoLogger.Write("BEx Workbook Conversion Info: Converted Planning Objects: " + convertedPos, CoLogger.Severity.Information);
                     }
                 }
 
@@ -1241,7 +1238,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 if (convertedItems.Length > 2)
                 {
                     convertedItems = convertedItems.Remove((convertedItems.Length) - 2);
-                    CoLogger.Write("BEx Workbook Conversion Info: Converted Items: " + convertedItems, CoLogger.Severity.Info);
+                    CoLogger.Write("BEx Workbook Conversion Info: Converted Items: " + convertedItems, CoLogger.Severity.Information);
                 }
 
                 if (mConvertedItems.Count > 0)
@@ -1288,7 +1285,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 if (notConvertedItems.Length > 2)
                 {
                     notConvertedItems = notConvertedItems.Remove((notConvertedItems.Length) - 2);
-                    CoLogger.Write("BEx Workbook Conversion Info: Not Converted Items: " + notConvertedItems, CoLogger.Severity.Info);
+                    CoLogger.Write("BEx Workbook Conversion Info: Not Converted Items: " + notConvertedItems, CoLogger.Severity.Information);
                 }
 
                 if (mNotConvertedItems.Count > 0)
@@ -1314,17 +1311,17 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                         IRange rg2 = usedCell.GetCell(4, i);
                         StringBuilder sb2 = new StringBuilder();
 
-                        string text = aItem.GetProperty(EaBExItemProps.BUTTONTEXT) as string;
+                        string text = aItem.GetProperty(EaBExConversionConstants.ItemProperties.Button.BUTTONTEXT) as string;
                         if( !string.IsNullOrEmpty(text))
                             sb2.Append(CoLanguageOptions.GetLocalizedText("lbl.CvtWL.ColText", @"Text")).Append(": ").Append(text).Append("\n\n");
 
-                        string commandRange = aItem.GetProperty(EaBExItemProps.COMMAND_RANGE_ADDRESS) as string;
+                        string commandRange = aItem.GetProperty(EaBExConversionConstants.ItemProperties.Button.COMMAND_RANGE_ADDRESS) as string;
                         if ( !string.IsNullOrEmpty(commandRange))
                             sb2.Append(CoLanguageOptions.GetLocalizedText("lbl.CvtWL.ColCmdRange", @"Command Range")).Append(": ").Append(commandRange).Append("\n\n");
 
-                        Dictionary<string, string> commandNames = aItem.GetProperty(EaBExItemProps.COMMAND_NAME) as Dictionary<string, string>;
-                        Dictionary<string, string> commandIndices = aItem.GetProperty(EaBExItemProps.COMMAND_INDEX) as Dictionary<string, string>;
-                        Dictionary<string, string> commandValues = aItem.GetProperty(EaBExItemProps.COMMAND_VALUE) as Dictionary<string, string>;
+                        Dictionary<string, string> commandNames = aItem.GetProperty(EaBExConversionConstants.ItemProperties.Button.COMMAND_NAME) as Dictionary<string, string>;
+                        Dictionary<string, string> commandIndices = aItem.GetProperty(EaBExConversionConstants.ItemProperties.Button.COMMAND_INDEX) as Dictionary<string, string>;
+                        Dictionary<string, string> commandValues = aItem.GetProperty(EaBExConversionConstants.ItemProperties.Button.COMMAND_VALUE) as Dictionary<string, string>;
 
                         if ( commandIndices != null && commandIndices.Count > 0)
                         {
@@ -1377,7 +1374,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 if (ignoredItems.Length > 2)
                 {
                     ignoredItems = ignoredItems.Remove((ignoredItems.Length) - 2);
-                    CoLogger.Write("BEx Workbook Conversion Info: Ignored Items: " + ignoredItems, CoLogger.Severity.Info);
+                    CoLogger.Write("BEx Workbook Conversion Info: Ignored Items: " + ignoredItems, CoLogger.Severity.Information);
                 }
 
                 // set data
@@ -1392,11 +1389,55 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
             }
             else
             {
-                CoLogger.Write("BEx Workbook Conversion Info: Conversion Log is disabled", CoLogger.Severity.Debug);
+                CoLogger.Write("BEx Workbook Conversion Info: Conversion Log is disabled", CoLogger.Severity.Verbose);
             }
         }
 
         #endregion
+
+        /// <summary>
+        /// BExGetData and BExGetCellData formulas that name the BEx add-in by its path lose the
+        /// path, so that they call the functions of this add-in.
+        /// </summary>
+        public void RemovePathsFromBExFormulas()
+        {
+            foreach (IWorksheet aWorksheet in mPioneerWorkbook.Workbook.Worksheets)
+            {
+                IRange usedRange = aWorksheet.UsedRange;
+                if (usedRange == null)
+                {
+                    continue;
+                }
+
+                object formulas = usedRange.Formula;
+                if (formulas is object[,] formulaArray)
+                {
+                    bool changed = false;
+                    for (int row = formulaArray.GetLowerBound(0); row <= formulaArray.GetUpperBound(0); row++)
+                    {
+                        for (int col = formulaArray.GetLowerBound(1); col <= formulaArray.GetUpperBound(1); col++)
+                        {
+                            if (formulaArray[row, col] is string formula && RemoveBexPath(formula, ref formulaArray[row, col]))
+                            {
+                                changed = true;
+                            }
+                        }
+                    }
+                    if (changed)
+                    {
+                        usedRange.Formula = formulaArray;
+                    }
+                }
+                else if (formulas is string formula)
+                {
+                    object content = formula;
+                    if (RemoveBexPath(formula, ref content))
+                    {
+                        usedRange.Formula = content;
+                    }
+                }
+            }
+        }
 
         #region Helper Methods
 
@@ -1470,7 +1511,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 else
                 {
                     //Data of static items and Input elements has to be deleted otherwise data entries get lost
-                    if ((iItem.Type == EaBExItem.BExItemTypeEnum.GRID && !IsBExTrue(iItem.GetProperty(EaBExItemProps.FORMAT) as string)) || (iItem.Type == EaBExItem.BExItemTypeEnum.TEXT_ELEMENT && !IsBExTrue(iItem.GetProperty(EaBExItemProps.DISPLAY_FORMATS) as string)))
+                    if ((iItem.Type == EaBExItem.BExItemTypeEnum.GRID && !IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.FORMAT) as string)) || (iItem.Type == EaBExItem.BExItemTypeEnum.TEXT_ELEMENT && !IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.TextElement.DISPLAY_FORMATS) as string)))
                     {
                         range.GetXlRange().ClearContents();
                     }
@@ -1491,7 +1532,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
         private void DeleteItemShapes(EaBExItem iItem)
         {
             EaRange range = mPioneerWorkbook.GetRangeFromAddress(iItem.RangeAddress);
-            Dictionary<string, string> shapes = iItem.GetProperty(EaBExItemProps.SHAPE_NAME) as Dictionary<string, string>;
+            Dictionary<string, string> shapes = iItem.GetProperty(EaBExConversionConstants.ItemProperties.Internal.SHAPE_NAME) as Dictionary<string, string>;
             if (shapes != null && shapes.Values.Count > 0)
             {
                 foreach (string shapeName in shapes.Values)
@@ -1513,7 +1554,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 }
             }
 
-            string designShape = iItem.GetProperty(EaBExItemProps.DESIGN_SHAPE) as string;
+            string designShape = iItem.GetProperty(EaBExConversionConstants.ItemProperties.Internal.DESIGN_SHAPE) as string;
             if (designShape != null)
             {
                 IShape testShape = range.Worksheet.Worksheet.Shapes?.GetItem(designShape);
@@ -1538,8 +1579,8 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
         {
             Dictionary<EaBExItem, string> ignoredCharts = new Dictionary<EaBExItem, string>();
 
-            Dictionary<string, string> chartNames = iGridItem.GetProperty(EaBExItemProps.CHART) as Dictionary<string, string>;
-            Dictionary<string, string> chartSheets = iGridItem.GetProperty(EaBExItemProps.CHART_SHEET) as Dictionary<string, string>;
+            Dictionary<string, string> chartNames = iGridItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.CHART) as Dictionary<string, string>;
+            Dictionary<string, string> chartSheets = iGridItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.CHART_SHEET) as Dictionary<string, string>;
 
             if (chartNames != null && chartNames.Count > 0 && chartSheets != null && chartSheets.Count > 0)
             {
@@ -1586,7 +1627,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 if (!iItem.IsConvertible)
                 {
                     mNotConvertedItems.Add(iItem, CoLanguageOptions.GetLocalizedText(@"lbl.CvtWL.Er.Cvtable", @"Item isn't convertible"));
-                    CoLogger.Write("BEx Workbook Conversion Info: Item " + iItem.Name + " isn't convertible", CoLogger.Severity.Debug);
+                    CoLogger.Write("BEx Workbook Conversion Info: Item " + iItem.Name + " isn't convertible", CoLogger.Severity.Verbose);
                 }
                 else
                 {
@@ -1639,15 +1680,15 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
             EaItemGrid crosstab = EaItemGridFactory.CreateEaItemGrid(mPioneerWorkbook.ItemManager, itemId) as EaItemGrid;
             crosstab.Description.StringValue = iItem.Name;
             crosstab.AssignDataProvider(mPioneerWorkbook.DataProviderManager.GetDataProvider(iItem.DataProvider));
-            crosstab.AutoFit.BoolValue = IsBExTrue(iItem.GetProperty(EaBExItemProps.AUTOFIT) as string);
+            crosstab.AutoFit.BoolValue = IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.AUTOFIT) as string);
 
-            if ((IsBExTrue(iItem.GetProperty(EaBExItemProps.SUPPRESS_NEW_LINES) as string)))
+            if ((IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.SUPPRESS_NEW_LINES) as string)))
             {
                 // Suppressing new lines sets the crosstab's NumberOfNewLines to 0.
                 crosstab.NumberOfNewLines.IntegerValue = 0;
             }
 
-            if (IsBExTrue(iItem.GetProperty(EaBExItemProps.HIERARCHY_ICONS) as string) || IsBExTrue(iItem.GetProperty(EaBExItemProps.HIERARCHY_TEXT_PREFIXES) as string))
+            if (IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.HIERARCHY_ICONS) as string) || IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.HIERARCHY_TEXT_PREFIXES) as string))
             {
                 crosstab.HierarchyDisplayType.HierarchyDisplayType = EaeHierarchyDisplayType.Numberformat;
             }
@@ -1658,7 +1699,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
             crosstab.DisplayRepeatedTexts.BoolValue = iItem.RepeatMembers;
             crosstab.DisplayScalingUnitsInHeader.BoolValue = iItem.ShowScalingFactors;
-            crosstab.ApplyFormatting.BoolValue = IsBExTrue(iItem.GetProperty(EaBExItemProps.FORMAT) as string);
+            crosstab.ApplyFormatting.BoolValue = IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.FORMAT) as string);
 
             // The crosstab is placed at the range of the BEx item, and both the current range and
             // the requested range are set to it.
@@ -1669,14 +1710,14 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
             range.Worksheet.AddItem(crosstab);
 
             // Chart name and sheet can be multiple
-            Dictionary<string, string> chartNames = iItem.GetProperty(EaBExItemProps.CHART) as Dictionary<string, string>;
-            Dictionary<string, string> chartSheets = iItem.GetProperty(EaBExItemProps.CHART_SHEET) as Dictionary<string, string>;
+            Dictionary<string, string> chartNames = iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.CHART) as Dictionary<string, string>;
+            Dictionary<string, string> chartSheets = iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.CHART_SHEET) as Dictionary<string, string>;
 
             // Support for charts of 3.5 workbooks: single chart name and sheet
             if (chartNames == null && chartSheets == null)
             {
-                string chartName = iItem.GetProperty(EaBExItemProps.CHART) as string;
-                string chartSheet = iItem.GetProperty(EaBExItemProps.CHART_SHEET) as string;
+                string chartName = iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.CHART) as string;
+                string chartSheet = iItem.GetProperty(EaBExConversionConstants.ItemProperties.Grid.CHART_SHEET) as string;
 
                 if (!string.IsNullOrEmpty(chartName) && !string.IsNullOrEmpty(chartSheet))
                 {
@@ -1777,7 +1818,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
             // filter dimensions are converted from both 'List of used Filter Types' buttons
             // it can be string...
-            object filterDims = iItem.GetProperty(EaBExItemProps.FILTER_DIMENSIONS);
+            object filterDims = iItem.GetProperty(EaBExConversionConstants.ItemProperties.Filter.FILTER_DIMENSIONS);
             Dictionary<string, string> dictUsedFilterDimensions = filterDims as Dictionary<string, string>;
 
             // The filter dimensions come either as a single string, as a map of position to
@@ -1815,17 +1856,17 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
             foreach (string dimension in dimensions)
             {
                 string presentation = "Text";
-                if (iItem.GetProperty(EaBExItemProps.PRESENTATION) != null)
+                if (iItem.GetProperty(EaBExConversionConstants.ItemProperties.Filter.PRESENTATION) != null)
                 {
                     // The Key and KeyText presentations both map to "Key"; every other value keeps
                     // "Text".
-                    if (iItem.GetProperty(EaBExItemProps.PRESENTATION).Equals(EaBExItemProps.PRESENTATION_KEY) || iItem.GetProperty(EaBExItemProps.PRESENTATION).Equals(EaBExItemProps.PRESENTATION_KEY_TEXT))
+                    if (iItem.GetProperty(EaBExConversionConstants.ItemProperties.Filter.PRESENTATION).Equals(EaBExConversionConstants.ItemProperties.Filter.KEY) || iItem.GetProperty(EaBExConversionConstants.ItemProperties.Filter.PRESENTATION).Equals(EaBExConversionConstants.ItemProperties.Filter.KEY_TEXT))
                         presentation = "Key";
                 }
 
                 string formula = "=" + EaUdfBase.FormulaNames.SAPGetDimensionEffectiveFilter + "(\"" + iItem.DataProvider + "\", \"" + dimension + "\", \"" + presentation + "\")";
 
-                if (IsBExTrue(iItem.GetProperty(EaBExItemProps.DISPLAY_CHAR_TEXT) as string))
+                if (IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Filter.DISPLAY_CHAR_TEXT) as string))
                 {
                     string charNameFormula = "=" + EaUdfBase.FormulaNames.SAPGetDimensionInfo + "(\"" + iItem.DataProvider + "\", \"" + dimension + "\", \"Name\")";
                     workCell.Formula = charNameFormula;
@@ -1848,17 +1889,17 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
             IRange workCell = mPioneerWorkbook.GetRangeFromAddress(iItem.RangeAddress).P.GetCell();
 
-            string levelFilter = EaUdfSAPListOfMessages.ERROR;
+            string levelFilter = EaUdfGetMessages.SeverityError;
 
             // The most detailed level that is switched on wins: information or success shows
             // information, warnings alone show warnings, and otherwise only errors are shown.
-            if (IsBExTrue(iItem.GetProperty(EaBExItemProps.DISPLAYINFORMATION) as string) || IsBExTrue(iItem.GetProperty(EaBExItemProps.DISPLAYSUCCESS) as string))
+            if (IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Messages.DISPLAYINFORMATION) as string) || IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Messages.DISPLAYSUCCESS) as string))
             {
-                levelFilter = EaUdfSAPListOfMessages.INFORMATION;
+                levelFilter = EaUdfGetMessages.SeverityInformation;
             }
-            else if (IsBExTrue(iItem.GetProperty(EaBExItemProps.DISPLAYWARNINGS) as string))
+            else if (IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.Messages.DISPLAYWARNINGS) as string))
             {
-                levelFilter = EaUdfSAPListOfMessages.WARNING;
+                levelFilter = EaUdfGetMessages.SeverityWarning;
             }
 
             string formula = "=" + EaUdfBase.FormulaNames.SAPListOfMessages + "(\"" + levelFilter + "\")";
@@ -1875,12 +1916,12 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
             IRange workCell = mPioneerWorkbook.GetRangeFromAddress(iItem.RangeAddress).P.GetCell();
 
             // Parse the description in info fields / text elements
-            bool caption = IsBExTrue(iItem.GetProperty(EaBExItemProps.DISPLAY_CAPTION) as string);
-            bool showFilterInline = IsBExTrue(iItem.GetProperty(EaBExItemProps.DISPLAY_STATIC_FILTERS) as string);
+            bool caption = IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.TextElement.DISPLAY_CAPTION) as string);
+            bool showFilterInline = IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.TextElement.DISPLAY_STATIC_FILTERS) as string);
 
             SortedDictionary<int, BExTextElement> textElements = null;
 
-            object textElementsOrString = iItem.GetProperty(EaBExItemProps.DISPLAY_TEXT_ELEMENTS);
+            object textElementsOrString = iItem.GetProperty(EaBExConversionConstants.ItemProperties.TextElement.DISPLAY_TEXT_ELEMENTS);
 
             if (textElementsOrString != null)
             {
@@ -1922,17 +1963,17 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
                             switch (aTextElement.ID)
                             {
-                                case CcExcel.TEXTSYMBOL_AUTHOR:
+                                case EaBExConversionConstants.ItemProperties.TextElement.AUTHOR:
                                     infoField = CreInfoFieldType.Author.ToString();
                                     break;
-                                case CcExcel.TEXTSYMBOL_MODUSER:
+                                case EaBExConversionConstants.ItemProperties.TextElement.MODUSER:
                                     infoField = CreInfoFieldType.ModifiedBy.ToString();
                                     break;
-                                case CcExcel.TEXTSYMBOL_INFOCUBE:
+                                case EaBExConversionConstants.ItemProperties.TextElement.INFOCUBE:
                                     infoField = CreInfoFieldType.Provider.ToString();
                                     break;
-                                case CcExcel.TEXTSYMBOL_VIEWNAME:
-                                case CcExcel.TEXTSYMBOL_REPTNAME:
+                                case EaBExConversionConstants.ItemProperties.TextElement.VIEWNAME:
+                                case EaBExConversionConstants.ItemProperties.TextElement.REPTNAME:
 
                                     // Query name and view name map to the same info field, so only
                                     // the first of them is written.
@@ -1943,8 +1984,8 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
                                     infoField = CreInfoFieldType.QueryTechName.ToString();
                                     break;
-                                case CcExcel.TEXTSYMBOL_VIEWTXT:
-                                case CcExcel.TEXTSYMBOL_REPTXTLG:
+                                case EaBExConversionConstants.ItemProperties.TextElement.VIEWTXT:
+                                case EaBExConversionConstants.ItemProperties.TextElement.REPTXTLG:
 
                                     if (showVariableText)
                                         continue;
@@ -1953,39 +1994,39 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
                                     infoField = CreInfoFieldType.QueryName.ToString();
                                     break;
-                                case CcExcel.TEXTSYMBOL_SRDATE:
+                                case EaBExConversionConstants.ItemProperties.TextElement.SRDATE:
                                     infoField = CreInfoFieldType.ReferenceDate.ToString();
                                     conversionType = CreValueType.gOT_DATE;
                                     break;
-                                case CcExcel.TEXTSYMBOL_MODTIME:
+                                case EaBExConversionConstants.ItemProperties.TextElement.MODTIME:
                                     infoField = CreInfoFieldType.StatusTime.ToString();
                                     conversionType = CreValueType.gOT_DATETIME;
                                     break;
-                                case CcExcel.TEXTSYMBOL_SYUSER:
+                                case EaBExConversionConstants.ItemProperties.TextElement.SYUSER:
                                     infoField = CreInfoFieldType.GeneratedBy.ToString();
                                     break;
-                                case CcExcel.TEXTSYMBOL_SYUZEIT:
+                                case EaBExConversionConstants.ItemProperties.TextElement.SYUZEIT:
                                     infoField = CreInfoFieldType.ExecutionTime.ToString();
                                     conversionType = CreValueType.gOT_DATETIME;
                                     break;
-                                case CcExcel.TEXTSYMBOL_ROLLUPTIME:
+                                case EaBExConversionConstants.ItemProperties.TextElement.ROLLUPTIME:
                                     infoField = CreInfoFieldType.RollupTime.ToString();
                                     conversionType = CreValueType.gOT_DATETIME;
                                     break;
                                 // Rollup Date/Time texts with new text symbols
-                                case CcExcel.TextSymbol_ROLLUP_TIME:
+                                case EaBExConversionConstants.ItemProperties.TextElement.ROLLUP_TIME:
                                     infoField = CreInfoFieldType.RollupTime.ToString();
                                     conversionType = CreValueType.gOT_TIME;
                                     break;
-                                case CcExcel.TextSymbol_ROLLUP_DATE:
+                                case EaBExConversionConstants.ItemProperties.TextElement.ROLLUP_DATE:
                                     infoField = CreInfoFieldType.RollupTime.ToString();
                                     conversionType = CreValueType.gOT_DATE;
                                     break;
-                                case CcExcel.TextSymbol_ROLLUPTIME_FROM:
+                                case EaBExConversionConstants.ItemProperties.TextElement.ROLLUPTIME_FROM:
                                     infoField = CreInfoFieldType.RollupTime.ToString();
                                     conversionType = CreValueType.gOT_DATETIME;
                                     break;
-                                case CcExcel.TextSymbol_ROLLUPTIME_TO:
+                                case EaBExConversionConstants.ItemProperties.TextElement.ROLLUPTIME_TO:
                                     infoField = CreInfoFieldType.RollupTimeTo.ToString();
                                     conversionType = CreValueType.gOT_DATETIME;
                                     break;
@@ -2182,12 +2223,12 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                 selectionType = EaUdfSetFilterByDropDownBox.SelectionTypeEnum.Multiple.ToString();
             }
 
-            string dimension = iItem.GetProperty(EaBExItemProps.DIMENSION) as string;
+            string dimension = iItem.GetProperty(EaBExConversionConstants.ItemProperties.FilterComponent.DIMENSION) as string;
 
             //=SAPSetFilterComponent("DataProvider" : DataProvider, char : dimension, "all data providers" : target addresses, selection_type : Single or Multiple)
             string formula = "=" + EaUdfBase.FormulaNames.SAPSetFilterComponent + "(\"" + iItem.DataProvider + "\", \"" + dimension + "\", \"" + targetAddresses + "\", \"" + selectionType + "\")";
 
-            if (IsBExTrue(iItem.GetProperty(EaBExItemProps.DISPLAY_LABEL) as string))
+            if (IsBExTrue(iItem.GetProperty(EaBExConversionConstants.ItemProperties.FilterComponent.DISPLAY_LABEL) as string))
             {
                 string labelFormula = "=" + EaUdfBase.FormulaNames.SAPGetDimensionInfo + "(\"" + iItem.DataProvider + "\", \"" + dimension + "\", \"Name\")";
                 destinationData.Formula = labelFormula;
@@ -2246,9 +2287,9 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
         {
             List<BExPlanningObjectConfig> retVal = new List<BExPlanningObjectConfig>();
 
-            Dictionary<string, string> cmdNames = iButtonItem.GetProperty(EaBExItemProps.COMMAND_NAME) as Dictionary<string, string>;
-            Dictionary<string, string> cmdIndices = iButtonItem.GetProperty(EaBExItemProps.COMMAND_INDEX) as Dictionary<string, string>;
-            Dictionary<string, string> cmdValues = iButtonItem.GetProperty(EaBExItemProps.COMMAND_VALUE) as Dictionary<string, string>;
+            Dictionary<string, string> cmdNames = iButtonItem.GetProperty(EaBExConversionConstants.ItemProperties.Button.COMMAND_NAME) as Dictionary<string, string>;
+            Dictionary<string, string> cmdIndices = iButtonItem.GetProperty(EaBExConversionConstants.ItemProperties.Button.COMMAND_INDEX) as Dictionary<string, string>;
+            Dictionary<string, string> cmdValues = iButtonItem.GetProperty(EaBExConversionConstants.ItemProperties.Button.COMMAND_VALUE) as Dictionary<string, string>;
             
             if (cmdNames != null && cmdNames.Count > 0 && cmdIndices != null && cmdIndices.Count > 0 && cmdValues != null && cmdValues.Count > 0)
             {
@@ -2319,7 +2360,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                         if (commands.ContainsKey("PLANNING_FUNCTION_NAME"))
                         {
                             planningObjectConfig.Name = commands["PLANNING_FUNCTION_NAME"];
-                            planningObjectConfig.Type = CoePlanningObjectType.PlanningFunction;
+                            planningObjectConfig.Type = CoePlanningObjectType.Function;
                         }
                         if (commands.ContainsKey("AGGREGATION_LEVEL"))
                         {
@@ -2335,7 +2376,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                         if (commands.ContainsKey("PLANNING_SEQUENCE_NAME"))
                         {
                             planningObjectConfig.Name = commands["PLANNING_SEQUENCE_NAME"];
-                            planningObjectConfig.Type = CoePlanningObjectType.PlanningSequence;
+                            planningObjectConfig.Type = CoePlanningObjectType.Sequence;
                         }
                     }
                     else
@@ -2425,7 +2466,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
         private string GetTechnicalNameFromGenuniid(string iGenuniid)
         {
-            IConnection conn = EaSession.Instance.ConnectionManager.GetConnection(mSystemInfo.Alias);
+            CrConnection conn = EaSession.Instance.ConnectionManager.GetConnection(mSystemInfo.Alias);
             CrBwRfcConnection bwConn = conn as CrBwRfcConnection;
 
             // Conversion version 2 and later use the newer GENUNIID lookup; everything else uses

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.core.Logging;
-using dramevel.ip.bi.pioneer.core.models.datacells;
+using dramevel.ip.bi.pioneer.core.logging;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
-using dramevel.ip.bi.pioneer.core.models.grid.sectionV;
 using dramevel.ip.bi.pioneer.excel.api;
 using dramevel.ip.bi.pioneer.excel.utils;
 

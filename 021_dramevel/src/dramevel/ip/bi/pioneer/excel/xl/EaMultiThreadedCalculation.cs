@@ -1,6 +1,6 @@
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.excel.utils;
-using dramevel.ip.bi.pioneer.core.Logging;
+using dramevel.ip.bi.pioneer.core.logging;
 
 namespace dramevel.ip.bi.pioneer.excel.xl
 {

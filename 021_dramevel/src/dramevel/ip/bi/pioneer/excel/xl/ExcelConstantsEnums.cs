@@ -262,4 +262,44 @@ namespace dramevel.ip.bi.pioneer.excel.xl
         xlPatternUp = -4162,
         xlPatternVertical = -4166
     }
+
+    [Serializable]
+    public enum EaXlHAlign
+    {
+        xlHalignCenter = -4108,
+        xlHAlignCenterAcrossSelection = 7,
+        xlHAlignGeneral = 1,
+        xlHAlignLeft = -4131,
+        xlHalignRight = -4152
+    }
+
+    [Serializable]
+    public enum EaXlCellType
+    {
+        xlCellTypeFormulas = -4123,
+        xlCellTypeLastCell = 11,
+        xlCellTypeVisible = 12
+    }
+
+    /// <summary>
+    /// xlFilterAnd and xlFilterOr are Excel's two-criteria operators; the others are kept by the
+    /// filters of the add-in only and have no Excel counterpart.
+    /// </summary>
+    [Serializable]
+    public enum EaXlAutoFilterOperator
+    {
+        xlFilterAnd = 1,
+        xlFilterOr = 2,
+        xlAND = 101,
+        xlOR = 102,
+        xlExcept = 103,
+        xlNotExcept = 104
+    }
+
+    [Serializable]
+    public enum EaXlBuiltinDialog
+    {
+        xlDialogSaveAs = 5,
+        xlDialogDefineStyle = 12
+    }
 }

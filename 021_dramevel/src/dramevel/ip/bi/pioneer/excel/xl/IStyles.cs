@@ -23,6 +23,6 @@ namespace dramevel.ip.bi.pioneer.excel.xl
         /// <summary>
         /// Add a style
         /// </summary>
-        IStyle Add(String styleName, Object basedOnRange);
+        IStyle Add(String styleName, Object basedOnRange = null);
     }
 }

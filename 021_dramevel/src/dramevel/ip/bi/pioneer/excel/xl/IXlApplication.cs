@@ -320,6 +320,16 @@ namespace dramevel.ip.bi.pioneer.excel.xl
         bool RegisterXLL(string xllPath);
 
         /// <summary>
+        /// True while a cell is being edited, when Excel accepts no changes from the add-in.
+        /// </summary>
+        bool IsExcelInEditMode();
+
+        /// <summary>
+        /// True when the selection lies in a pivot table on an OLAP source.
+        /// </summary>
+        bool HasOlapPivotTableInSelection();
+
+        /// <summary>
         /// Wait until object is idle.
         /// </summary>
         bool Wait(Object lObject);

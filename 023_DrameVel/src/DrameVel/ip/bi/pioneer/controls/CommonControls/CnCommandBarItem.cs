@@ -131,8 +131,8 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
         /// command changed flags
         /// </summary>
         private CoeCommandChangedFlags mCommandChangedFlags
-            = CoeCommandChangedFlags.ChangedTextFlag | CoeCommandChangedFlags.ChangedEnabledFlag |
-                CoeCommandChangedFlags.ChangedVisibleFlag | CoeCommandChangedFlags.ChangedImageFlag;
+            = CoeCommandChangedFlags.Text | CoeCommandChangedFlags.Enabled |
+                CoeCommandChangedFlags.Visible | CoeCommandChangedFlags.Image;
 
         /// <summary>
         /// Constructor.

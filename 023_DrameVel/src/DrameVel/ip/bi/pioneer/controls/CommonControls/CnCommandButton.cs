@@ -13,15 +13,15 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
 	public class CnCommandButton : CnButton, ICoCommandView
 	{
 		private CoCommandBase mCommand;
-		private CoeCommandChangedFlags mCommandChangedFlags = CoeCommandChangedFlags.CommandEnabled |
-			CoeCommandChangedFlags.CommandExecuteStateChanged |
-			CoeCommandChangedFlags.CommandVisible |
-			CoeCommandChangedFlags.CommandToggleStateChanged;
+		private CoeCommandChangedFlags mCommandChangedFlags = CoeCommandChangedFlags.Enabled |
+			CoeCommandChangedFlags.Enabled |
+			CoeCommandChangedFlags.Visible |
+			CoeCommandChangedFlags.ToggleState;
 
 		private CoCommandViewBase mCommandView;
 		protected bool mToggleState;
 
-		protected CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.Default;
+		protected CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
 		public CoUseWaitCursorEnum UseWaitCursorEnum
 		{
 			get { return mUseWaitCursorEnum; }

@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
         /// <summary>
         /// Passed to DoControlUserAction for every checked change; defaults to Once.
         /// </summary>
-        protected CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.Once;
+        protected CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
         public CoUseWaitCursorEnum UseWaitCursorEnum
         {
             get

@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
         /// <summary>
         /// Used for DoControlUserAction on each selection change; defaults to Once.
         /// </summary>
-        protected CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.Once;
+        protected CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
         public CoUseWaitCursorEnum UseWaitCursorEnum
         {
             get

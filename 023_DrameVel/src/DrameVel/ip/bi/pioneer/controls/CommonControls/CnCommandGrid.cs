@@ -1,19 +1,15 @@
-using dramevel.ip.bi.pioneer.common.assert;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.core;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.layout;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.resources;
 using System;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.logging;
+using dramevel.ip.bi.pioneer.common.Logging;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.GridHelperClasses;
 using System.ComponentModel;
-using dramevel.ip.bi.pioneer.core.runtimes;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.controls.main;
 
@@ -36,7 +32,7 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
             Static, TextBox, CheckBox, ComboBox, NumericUpDown
         }
 
-        private CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.Wait;
+        private CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.Yes;
 
         /// <summary>
         /// Maps the current cell's style type string to the enum; no current cell or any unlisted

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
 	{
 		private bool mPreventCommandExecution = false;
 
-		protected CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.Async;
+		protected CoUseWaitCursorEnum mUseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
 
 		private CoPropertyMulti mProperty = null;
 

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.logging;
+using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.controls.commands;

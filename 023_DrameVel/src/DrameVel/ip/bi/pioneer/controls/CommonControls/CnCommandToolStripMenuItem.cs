@@ -12,10 +12,10 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
 	{
 
 		private CoCommandBase mCommand;
-		private CoeCommandChangedFlags mCommandChangedFlags = CoeCommandChangedFlags.CommandEnabled |
-			CoeCommandChangedFlags.CommandExecuteStateChanged |
-			CoeCommandChangedFlags.CommandVisible |
-			CoeCommandChangedFlags.CommandToggleStateChanged;
+		private CoeCommandChangedFlags mCommandChangedFlags = CoeCommandChangedFlags.Enabled |
+			CoeCommandChangedFlags.Enabled |
+			CoeCommandChangedFlags.Visible |
+			CoeCommandChangedFlags.ToggleState;
 
 		private CoCommandViewBase mCommandView;
 

@@ -1,8 +1,7 @@
-using dramevel.ip.bi.pioneer.common.logging;
+using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.core;
-using dramevel.ip.bi.pioneer.common.assert;
 using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 

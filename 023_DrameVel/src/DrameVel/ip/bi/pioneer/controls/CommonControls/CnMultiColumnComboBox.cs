@@ -1,7 +1,5 @@
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.tooltip;
 using dramevel.ip.bi.pioneer.controls.commands;
-using dramevel.ip.bi.pioneer.core.resources;
 using Syncfusion.Windows.Forms.Grid;
 using System;
 using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using dramevel.ip.bi.pioneer.common.CoTransientExtensions;
 
 namespace dramevel.ip.bi.pioneer.controls.CommonControls
 {

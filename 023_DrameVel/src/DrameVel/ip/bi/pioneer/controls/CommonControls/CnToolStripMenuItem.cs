@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.controls.model;
 
 namespace dramevel.ip.bi.pioneer.controls.CommonControls
 {

@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.pioneer.controls.Configuration
 				builder.SetDefaultValue(975);
 				builder.SetConfigPrefix("Ao");
 				builder.SetPublish(true);
-				builder.SetConfigurationLevel(ConfigurationLevel.User);
+				builder.SetConfigurationLevel(ConfigurationLevel.Roaming);
 				builder.SetIsVisibleInConfigurationUi(false);
 				return builder.CreateSetting();
 			}
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.pioneer.controls.Configuration
 				builder.SetDefaultValue(498);
 				builder.SetConfigPrefix("Ao");
 				builder.SetPublish(true);
-				builder.SetConfigurationLevel(ConfigurationLevel.User);
+				builder.SetConfigurationLevel(ConfigurationLevel.Roaming);
 				builder.SetIsVisibleInConfigurationUi(false);
 				return builder.CreateSetting();
 			}

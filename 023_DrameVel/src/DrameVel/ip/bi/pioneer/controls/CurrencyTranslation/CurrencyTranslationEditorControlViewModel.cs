@@ -7,10 +7,7 @@ namespace dramevel.ip.bi.pioneer.controls.CurrencyTranslation
     using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Windows.Input;
-    using dramevel.ip.bi.bics.dataaccess.bics;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.currencytranslation;
-    using dramevel.ip.bi.core.ep;
-    using dramevel.ip.bi.core.ep.exceptions;
     using dramevel.ip.bi.pioneer.common.commands;
     using dramevel.ip.bi.pioneer.common.utils;
     using dramevel.ip.bi.pioneer.controls.ViewModels;
@@ -25,7 +22,6 @@ namespace dramevel.ip.bi.pioneer.controls.CurrencyTranslation
     using IQvCurrencyTranslationSetting =
     bics.dataaccess.consumer.queryview.currencytranslation.IQvCurrencyTranslationSetting;
     using IQvTargetCurrency = bics.dataaccess.consumer.queryview.currencytranslation.IQvTargetCurrency;
-    using SharedResources = dramevel.ip.bi.pioneer.excel.utils.SharedResources;
     #endregion
 
     /// <summary>

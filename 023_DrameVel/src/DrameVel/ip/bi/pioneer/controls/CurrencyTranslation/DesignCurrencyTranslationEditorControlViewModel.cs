@@ -5,9 +5,6 @@ namespace dramevel.ip.bi.pioneer.controls.CurrencyTranslation
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Windows.Input;
-    using dramevel.ip.bi.bics.dataaccess.bics;
-    using dramevel.ip.bi.core.ep;
-    using dramevel.ip.bi.core.ep.exceptions;
     using dramevel.ip.bi.pioneer.common.utils;
     using dramevel.ip.bi.pioneer.controls.commands;
     using dramevel.ip.bi.pioneer.core.models;

@@ -618,7 +618,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                     }
                 }
                 if ((mCurrentPasteLocation != null)
-                    && (mCurrentPasteLocation.Location != dramevel.ip.bi.pioneer.common.commands.CoePasteLocation.NONE)
+                    && (mCurrentPasteLocation.Location != dramevel.ip.bi.pioneer.common.commands.CoePasteLocation.No)
                     && !mMarkerRectangle.IsEmpty)
                 {
                     Color lColour = Color.Red;
@@ -627,7 +627,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                     // whole frame stays visible.
                     int PEN_WIDTH = 2;
                     int lOffset = (int)Math.Floor(PEN_WIDTH/2.0);
-                    if (mCurrentPasteLocation.Location == CoePasteLocation.CELL)
+                    if (mCurrentPasteLocation.Location == CoePasteLocation.Center)
                     {
                         // This changes mMarkerRectangle itself, so the pull-in stays in place
                         // until DragOver sets a new marker.
@@ -657,24 +657,24 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                         }
                     }
 
-                    if (mCurrentPasteLocation.Location == CoePasteLocation.RIGHT)
+                    if (mCurrentPasteLocation.Location == CoePasteLocation.Right)
                     {
                         // Side locations draw a double-arrow bar along that edge of the marker
                         // instead of a frame.
                         DrawMarker(mMarkerRectangle.Right, mMarkerRectangle.Top, mMarkerRectangle.Height, false, lColour, PEN_WIDTH, lGraphics);
                     }
 
-                    if (mCurrentPasteLocation.Location == CoePasteLocation.LEFT)
+                    if (mCurrentPasteLocation.Location == CoePasteLocation.Left)
                     {
                         DrawMarker(mMarkerRectangle.Left, mMarkerRectangle.Top, mMarkerRectangle.Height, false, lColour, PEN_WIDTH, lGraphics);
                     }
 
-                    if (mCurrentPasteLocation.Location == CoePasteLocation.TOP)
+                    if (mCurrentPasteLocation.Location == CoePasteLocation.Top)
                     {
                         DrawMarker(mMarkerRectangle.Left, mMarkerRectangle.Top, mMarkerRectangle.Width, true, lColour, PEN_WIDTH, lGraphics);
                     }
                     
-                    if (mCurrentPasteLocation.Location == CoePasteLocation.BOTTOM)
+                    if (mCurrentPasteLocation.Location == CoePasteLocation.Bottom)
                     {
                         DrawMarker(mMarkerRectangle.Left, mMarkerRectangle.Bottom, mMarkerRectangle.Width, true, lColour, PEN_WIDTH, lGraphics);
                     }    
@@ -850,7 +850,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Exception occured during DragEnter.", ex, CoLogger.Severity.ERROR, null);
+                CoLogger.Write("Exception occured during DragEnter.", ex, CoLogger.Severity.Error, null);
                 
             }
             finally
@@ -910,7 +910,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                     // The same position rules as DragOver, so the drop lands where the marker
                     // showed it.
                     CoPasteLocation lActualLocation = CalculateActualPasteLocation(e.X - mItemPane.Left, e.Y - mItemPane.Top, mCurrentRectangle, lPasteLocations);
-                    if (lActualLocation.Location == CoePasteLocation.NONE)
+                    if (lActualLocation.Location == CoePasteLocation.No)
                     {
                         mCurrentPasteLocation = lActualLocation;
                     }
@@ -924,7 +924,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
 
                     // Only a real location runs the Drop command. NONE ends the drop without doing
                     // anything.
-                    if (mCurrentPasteLocation.Location != CoePasteLocation.NONE)
+                    if (mCurrentPasteLocation.Location != CoePasteLocation.No)
                     {
                         try
                         {
@@ -963,8 +963,8 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                 // not suppress them.
                 if (!((CoSession)CnSession.Instance).ExceptionHelper.TrySuppressException(
                     ex,
-                    new CoMessengerConfig(CoeMessageType.Default, ex),
-                    CoLogger.Severity.INFORMATION,
+                    new CoMessengerConfig(CoeMessageType.Nil, ex),
+                    CoLogger.Severity.Information,
                     false))
                 {
                     CnSession.Instance.ExceptionStore = ex;
@@ -990,23 +990,23 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
             
             Int32 directions = 0;
 
-            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.LEFT))
+            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Left))
             {
                 directions |= 1;
             }
-            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.RIGHT))
+            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Right))
             {
                 directions |= 2;
             }
-            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.CELL))
+            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Center))
             {
                 directions |= 4;
             }
-            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.BOTTOM))
+            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Bottom))
             {
                 directions |= 8;
             }
-            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.TOP))
+            if (iAllowedPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Top))
             {
                 directions |= 16;
             }
@@ -1018,27 +1018,27 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
             }
             else if (directions == 1)
             { // only left         
-                lActualLocation.Location = CoePasteLocation.LEFT;
+                lActualLocation.Location = CoePasteLocation.Left;
                 return lActualLocation;
             }
             else if (directions == 2)
             { // only right
-                lActualLocation.Location = CoePasteLocation.RIGHT;
+                lActualLocation.Location = CoePasteLocation.Right;
                 return lActualLocation;
             }
             else if (directions == 4)
             { // only middle
-                lActualLocation.Location = CoePasteLocation.CELL;
+                lActualLocation.Location = CoePasteLocation.Center;
                 return lActualLocation;
             }
             else if (directions == 8)
             { // only bottom
-                lActualLocation.Location = CoePasteLocation.BOTTOM;
+                lActualLocation.Location = CoePasteLocation.Bottom;
                 return lActualLocation;
             }
             else if (directions == 16)
             { // only top
-                lActualLocation.Location = CoePasteLocation.TOP;
+                lActualLocation.Location = CoePasteLocation.Top;
                 return lActualLocation;
             }
             else if (directions == 24)
@@ -1048,11 +1048,11 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                 Int32 lBelowTop = iTargetRectangle.Height / 2;
                 if (iY < (iTargetRectangle.Y + lBelowTop))
                 {
-                    lActualLocation.Location = CoePasteLocation.TOP;
+                    lActualLocation.Location = CoePasteLocation.Top;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.BOTTOM;
+                    lActualLocation.Location = CoePasteLocation.Bottom;
                 }
                 return lActualLocation;
             }
@@ -1062,11 +1062,11 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                 Int32 lBelowLeft = iTargetRectangle.Width / 2;
                 if (iX < (iTargetRectangle.X + lBelowLeft))
                 {
-                    lActualLocation.Location = CoePasteLocation.LEFT;
+                    lActualLocation.Location = CoePasteLocation.Left;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.RIGHT;
+                    lActualLocation.Location = CoePasteLocation.Right;
                 }
                 return lActualLocation;
             }
@@ -1078,11 +1078,11 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
 
                 if (iY < (iTargetRectangle.Y + lBelowTop))
                 {
-                    lActualLocation.Location = CoePasteLocation.TOP;
+                    lActualLocation.Location = CoePasteLocation.Top;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.CELL;
+                    lActualLocation.Location = CoePasteLocation.Center;
                 }
                 return lActualLocation;
             }
@@ -1094,11 +1094,11 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
 
                 if (iY < ((iTargetRectangle.Y + iTargetRectangle.Height) - lMiddleBelow2ThirdHeight))
                 {
-                    lActualLocation.Location = CoePasteLocation.CELL;
+                    lActualLocation.Location = CoePasteLocation.Center;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.BOTTOM;
+                    lActualLocation.Location = CoePasteLocation.Bottom;
                 }
                 return lActualLocation;
 
@@ -1110,11 +1110,11 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
 
                 if (iX < (iTargetRectangle.X + lMiddleBelow2ThirdWidth))
                 {
-                    lActualLocation.Location = CoePasteLocation.LEFT;
+                    lActualLocation.Location = CoePasteLocation.Left;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.CELL;
+                    lActualLocation.Location = CoePasteLocation.Center;
                 }
                 return lActualLocation;
             }
@@ -1125,11 +1125,11 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
 
                 if (iX < ((iTargetRectangle.X + iTargetRectangle.Width) - lMiddleAbove2ThirdWidth))
                 {
-                    lActualLocation.Location = CoePasteLocation.CELL;
+                    lActualLocation.Location = CoePasteLocation.Center;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.RIGHT;
+                    lActualLocation.Location = CoePasteLocation.Right;
                 }
                 return lActualLocation;
 
@@ -1142,15 +1142,15 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
 
                 if (iX < (iTargetRectangle.X + lMiddleBelow2ThirdWidth))
                 {
-                    lActualLocation.Location = CoePasteLocation.LEFT;
+                    lActualLocation.Location = CoePasteLocation.Left;
                 }
                 else if (iX < ((iTargetRectangle.X + iTargetRectangle.Width) - lMiddleBelow2ThirdWidth))
                 {
-                    lActualLocation.Location = CoePasteLocation.CELL;
+                    lActualLocation.Location = CoePasteLocation.Center;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.RIGHT;
+                    lActualLocation.Location = CoePasteLocation.Right;
                 }
                 return lActualLocation;
             }
@@ -1161,15 +1161,15 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
 
                 if (iY < ((iTargetRectangle.Y + lThirdHeight)))
                 {
-                    lActualLocation.Location = CoePasteLocation.TOP;
+                    lActualLocation.Location = CoePasteLocation.Top;
                 }
                 else if (iY < ((iTargetRectangle.Y + iTargetRectangle.Height) - lThirdHeight))
                 {
-                    lActualLocation.Location = CoePasteLocation.CELL;
+                    lActualLocation.Location = CoePasteLocation.Center;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.BOTTOM;
+                    lActualLocation.Location = CoePasteLocation.Bottom;
                 }
                 return lActualLocation;
             }
@@ -1181,11 +1181,11 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                 Int32 lTop = iY - iTargetRectangle.Y;
                 if (lLeft < lTop)
                 {
-                    lActualLocation.Location = CoePasteLocation.LEFT;
+                    lActualLocation.Location = CoePasteLocation.Left;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.TOP;
+                    lActualLocation.Location = CoePasteLocation.Top;
                 }
                 return lActualLocation;
             }
@@ -1197,11 +1197,11 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                 Int32 lTop = iY - iTargetRectangle.Y;
                 if (lRight < lTop)
                 {
-                    lActualLocation.Location = CoePasteLocation.RIGHT;
+                    lActualLocation.Location = CoePasteLocation.Right;
                 }
                 else
                 {
-                    lActualLocation.Location = CoePasteLocation.TOP;
+                    lActualLocation.Location = CoePasteLocation.Top;
                 }
                 return lActualLocation;
             }
@@ -1276,7 +1276,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                 {
                     // Calculate the relative paste location based on the mouse position
                     CoPasteLocation curPasteLocation = CalculateActualPasteLocation(e.X - mItemPane.Left, e.Y - mItemPane.Top, mCurrentRectangle, lAllowedPasteLocations);
-                    if (curPasteLocation.Location == CoePasteLocation.NONE)
+                    if (curPasteLocation.Location == CoePasteLocation.No)
                     {
                         mCurrentPasteLocation = curPasteLocation;
                     }
@@ -1336,7 +1336,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                         // the message queue.
                         mItemPane.Update();
 
-                        if (mCurrentPasteLocation.Location != CoePasteLocation.NONE)
+                        if (mCurrentPasteLocation.Location != CoePasteLocation.No)
                         {
                             if (mCurrentView.ModelObject != null)
                             {
@@ -1375,7 +1375,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                 {
                     // The reset is needed so that moving back onto a pasteable cell registers as a
                     // location change and repaints.
-                    mOldPasteLocation.Location = CoePasteLocation.NONE;
+                    mOldPasteLocation.Location = CoePasteLocation.No;
                     // The old marker is erased once when leaving for a non-pasteable cell.
                     if (isSameRectangle)
                     {
@@ -1401,7 +1401,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Exception occured during DragOver.", ex, CoLogger.Severity.ERROR, null);
+                CoLogger.Write("Exception occured during DragOver.", ex, CoLogger.Severity.Error, null);
             }
             finally
             {
@@ -1433,7 +1433,7 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Exception occured during DragLeave.", ex, CoLogger.Severity.ERROR, null);
+                CoLogger.Write("Exception occured during DragLeave.", ex, CoLogger.Severity.Error, null);
                 
             }
             finally

@@ -59,29 +59,29 @@ namespace dramevel.ip.bi.pioneer.controls.MessageHandling
 					TreeNodeAdv treeNodeParent = CreateTreeNodeFromMessage(message);
 					switch (message.Severity)
 					{
-						case CoeMessageType.ERROR:
-							treeNodeParent.NoChildrenImage = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.ERROR,
-								                                                            CoSharedImageList.ImageSizesEnum.SIZE16X16);
+						case CoeMessageType.Error:
+							treeNodeParent.NoChildrenImage = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Error,
+								                                                            CoSharedImageList.ImageSizesEnum.Image16x16);
 							// The same icon is used for every expand state, so expanding or
 							// collapsing a node keeps its severity icon.
 							treeNodeParent.ClosedImage = treeNodeParent.NoChildrenImage;
 							treeNodeParent.OpenImage = treeNodeParent.NoChildrenImage;
 							break;
-						case CoeMessageType.WARNING:
-							treeNodeParent.NoChildrenImage = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.ERROR,
-								                                                            CoSharedImageList.ImageSizesEnum.SIZE16X16);
+						case CoeMessageType.Warning:
+							treeNodeParent.NoChildrenImage = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Error,
+								                                                            CoSharedImageList.ImageSizesEnum.Image16x16);
 							treeNodeParent.ClosedImage = treeNodeParent.NoChildrenImage;
 							treeNodeParent.OpenImage = treeNodeParent.NoChildrenImage;
 							break;
-						case CoeMessageType.NOTE:
-							treeNodeParent.NoChildrenImage = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.NOTE,
-								                                                            CoSharedImageList.ImageSizesEnum.SIZE16X16);
+						case CoeMessageType.Success:
+							treeNodeParent.NoChildrenImage = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Info,
+								                                                            CoSharedImageList.ImageSizesEnum.Image16x16);
 							treeNodeParent.ClosedImage = treeNodeParent.NoChildrenImage;
 							treeNodeParent.OpenImage = treeNodeParent.NoChildrenImage;
 							break;
 						default:
-							treeNodeParent.NoChildrenImage = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.OK,
-								                                                            CoSharedImageList.ImageSizesEnum.SIZE16X16);
+							treeNodeParent.NoChildrenImage = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Info,
+								                                                            CoSharedImageList.ImageSizesEnum.Image16x16);
 							treeNodeParent.ClosedImage = treeNodeParent.NoChildrenImage;
 							treeNodeParent.OpenImage = treeNodeParent.NoChildrenImage;
 							break;

@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 			// skipped.
 			this.pLoadOnDemand = false;
 			this.pFetchValuesAsync = false;
-			this.pTree.RightImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Size16x16);
+			this.pTree.RightImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Image16x16);
 			this.mImageIndexFilter = 279;
 			// This subscribes to a static singleton event, so any filter change anywhere marks
 			// this tree for a redraw.

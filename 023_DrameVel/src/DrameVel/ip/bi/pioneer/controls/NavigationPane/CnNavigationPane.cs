@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
             _filterTreeControl.HeaderText = CoLanguageOptions.GetLocalizedText("lbl.Filter", "Background Filter");
             _filterTreeControl.AccessibleName = CoLanguageOptions.GetLocalizedText("lbl.Filter", "Background Filter");
 
-            var tempImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Height16);
+            var tempImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Image16x16);
             _availablesTreeControl.Tree.LeftImageList = tempImageList;
             _rowsTreeControl.Tree.LeftImageList = tempImageList;
             _columnsTreeControl.Tree.LeftImageList = tempImageList;
@@ -909,7 +909,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
         }//ContextChanged
 
         private void ControlCommandProcessor_ContextChanged(object sender, CoContextChangedEventArgs eventArgs) {
-            if (CoLogger.IsLogged(CoLogger.Severity.PerformanceCritical)) {
+            if (CoLogger.IsLogged(CoLogger.Severity.Performance)) {
                 CoTicker.StartTime("CnNavigationPane.ControlCommandProcessor_ContextChanged");
             }
 
@@ -965,8 +965,8 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
                 _propertiesControl.Display(eventArgs.CommandContext);
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.PerformanceCritical)) {
-                CoLogger.Write(CoTicker.EndTime("CnNavigationPane.ControlCommandProcessor_ContextChanged") + ": CnNavigationPane.ControlCommandProcessor_ContextChanged", CoLogger.Severity.PerformanceCritical);
+            if (CoLogger.IsLogged(CoLogger.Severity.Performance)) {
+                CoLogger.Write(CoTicker.EndTime("CnNavigationPane.ControlCommandProcessor_ContextChanged") + ": CnNavigationPane.ControlCommandProcessor_ContextChanged", CoLogger.Severity.Performance);
             }
         }//ControlCommandProcessor_ContextChanged
 

@@ -3,8 +3,6 @@ using System;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.services;
-using dramevel.ip.bi.pioneer.common.streaming;
 using dramevel.ip.bi.pioneer.common.views;
 
 namespace dramevel.ip.bi.pioneer.controls.NavigationPane
@@ -61,13 +59,13 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
     /// </summary>
     public bool CommandAllowed(CoCommandBase iCommand, CoCommandContext iCommandContext)
     {
-      CoeCommandAllowed lAllowed = CoeCommandAllowed.DONT_CARE;
+      CoeCommandAllowed lAllowed = CoeCommandAllowed.Nil;
       // Without a model object the result stays DONT_CARE, so every command is refused; only an
       // explicit YES from the model allows it.
       if (mModelObject != null)
         mModelObject.CommandAllowed(iCommand, iCommandContext, ref lAllowed);
 
-      return lAllowed == CoeCommandAllowed.YES;
+      return lAllowed == CoeCommandAllowed.Yes;
     }
 
     /// <summary>
@@ -92,19 +90,19 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 
           switch (position)
           {
-            case CoePastePosition.BEFORE:
-              lLocation.Location = CoePasteLocation.BEFORE_UL;
+            case CoePastePosition.Before:
+              lLocation.Location = CoePasteLocation.Top;
               break;
             // BETWEEN leaves Location at its default, so it still adds one entry keyed by that
             // default location.
             case CoePastePosition.BETWEEN:
               // not supported in views
               break;
-            case CoePastePosition.AFTER:
-              lLocation.Location = CoePasteLocation.AFTER_LR;
+            case CoePastePosition.After:
+              lLocation.Location = CoePasteLocation.Bottom;
               break;
-            case CoePastePosition.INTO:
-              lLocation.Location = CoePasteLocation.INTO;
+            case CoePastePosition.OnElement:
+              lLocation.Location = CoePasteLocation.Center;
               break;
           }
 

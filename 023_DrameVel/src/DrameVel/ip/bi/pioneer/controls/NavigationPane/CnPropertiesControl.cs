@@ -3,15 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.@base.@event;
-using dramevel.ip.bi.framework;
-using dramevel.ip.bi.framework.message;
-using dramevel.ip.bi.framework.message.constants;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.usecasehelpers.events;
 
 namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 {

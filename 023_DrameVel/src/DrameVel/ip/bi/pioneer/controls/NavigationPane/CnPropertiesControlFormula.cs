@@ -127,9 +127,9 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             this.mFormulaEditorButton.AutoSize = true;
             this.mFormulaEditorButton.BorderColor = System.Drawing.Color.Empty;
             this.mFormulaEditorButton.Command = null;
-            this.mFormulaEditorButton.CommandChangedFlags = ((dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags)((((dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.CnObjectChanged | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.CnVisibleChanged)
-                        | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.CnEnableChanged)
-                        | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.CnHotkeyChanged)));
+            this.mFormulaEditorButton.CommandChangedFlags = ((dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags)((((dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.Values | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.Visible)
+                        | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.Enabled)
+                        | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.Text)));
             this.mFormulaEditorButton.Enabled = false;
             this.mFormulaEditorButton.ImageListKey = "";
             this.mFormulaEditorButton.Location = new System.Drawing.Point(9, 28);
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             this.mFormulaEditorButton.TextKey = "btn.EditCalculation";
             this.mFormulaEditorButton.ToggleState = false;
             this.mFormulaEditorButton.UseVisualStyleBackColor = true;
-            this.mFormulaEditorButton.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.CoCommandInvokation;
+            this.mFormulaEditorButton.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.WhenCallback0;
             // 
             // CnPropertiesControlFormula
             // 

@@ -163,9 +163,9 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             this.mCurrencyButton.AutoSize = true;
             this.mCurrencyButton.BorderColor = System.Drawing.Color.Empty;
             this.mCurrencyButton.Command = null;
-            this.mCurrencyButton.CommandChangedFlags = ((dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags)((((dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.CnObjectChanged | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.CnVisibleChanged)
-            | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.CnEnableChanged)
-            | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.CnHotkeyChanged)));
+            this.mCurrencyButton.CommandChangedFlags = ((dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags)((((dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.Values | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.Visible)
+            | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.Enabled)
+            | dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.Text)));
             this.mCurrencyButton.Enabled = false;
             this.mCurrencyButton.ForeColor = System.Drawing.SystemColors.WindowText;
             this.mCurrencyButton.ImageListKey = "";
@@ -177,7 +177,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             this.mCurrencyButton.TextKey = "cmd.CurrencyTranslation";
             this.mCurrencyButton.ToggleState = false;
             this.mCurrencyButton.UseVisualStyleBackColor = true;
-            this.mCurrencyButton.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.CoCommandInvokation;
+            this.mCurrencyButton.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.WhenCallback0;
             // 
             // mPanelSpacerCurrency
             // 

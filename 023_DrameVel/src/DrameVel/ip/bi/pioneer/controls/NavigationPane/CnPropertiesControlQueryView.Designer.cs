@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             this.mGeneralFormatZerosComboBox.Size = new System.Drawing.Size(254, 21);
             this.mGeneralFormatZerosComboBox.TabIndex = 3;
             this.mGeneralFormatZerosComboBox.TraceSerializingForSelectedItemsOnly = false;
-            this.mGeneralFormatZerosComboBox.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.Never;
+            this.mGeneralFormatZerosComboBox.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.No;
             // 
             // mGeneralFormatZerosLabel
             // 
@@ -262,7 +262,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             this.mGeneralFormatNegativeValuesComboBox.Size = new System.Drawing.Size(254, 21);
             this.mGeneralFormatNegativeValuesComboBox.TabIndex = 1;
             this.mGeneralFormatNegativeValuesComboBox.TraceSerializingForSelectedItemsOnly = false;
-            this.mGeneralFormatNegativeValuesComboBox.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.Never;
+            this.mGeneralFormatNegativeValuesComboBox.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.No;
             // 
             // mGeneralFormatNegativeValuesLabel
             // 

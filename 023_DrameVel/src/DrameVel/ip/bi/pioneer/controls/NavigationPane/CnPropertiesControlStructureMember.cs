@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             // 
             this.mScalingComboBox.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
             this.mScalingComboBox.Command = null;
-            this.mScalingComboBox.CommandChangedFlags = CoeCommandChangedFlags.Enabled | CoeCommandChangedFlags.ValueList;
+            this.mScalingComboBox.CommandChangedFlags = CoeCommandChangedFlags.Enabled | CoeCommandChangedFlags.Values;
             this.mScalingComboBox.ControlCommandProcessor = null;
             this.mScalingComboBox.DisableCommand = false;
             this.mScalingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -251,7 +251,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             this.mScalingComboBox.Size = new System.Drawing.Size(238, 21);
             this.mScalingComboBox.TabIndex = 0;
             this.mScalingComboBox.TraceSerializingForSelectedItemsOnly = false;
-            this.mScalingComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Always;
+            this.mScalingComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Yes;
             // 
             // mDecimalsGroupBox
             // 
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             // 
             this.mDecimalsComboBox.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
             this.mDecimalsComboBox.Command = null;
-            this.mDecimalsComboBox.CommandChangedFlags = CoeCommandChangedFlags.Enabled | CoeCommandChangedFlags.ValueList;
+            this.mDecimalsComboBox.CommandChangedFlags = CoeCommandChangedFlags.Enabled | CoeCommandChangedFlags.Values;
             this.mDecimalsComboBox.ControlCommandProcessor = null;
             this.mDecimalsComboBox.DisableCommand = false;
             this.mDecimalsComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -279,7 +279,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             this.mDecimalsComboBox.Size = new System.Drawing.Size(238, 21);
             this.mDecimalsComboBox.TabIndex = 0;
             this.mDecimalsComboBox.TraceSerializingForSelectedItemsOnly = false;
-            this.mDecimalsComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Always;
+            this.mDecimalsComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Yes;
             // 
             // mGeneralFormatZerosComboBox
             // 

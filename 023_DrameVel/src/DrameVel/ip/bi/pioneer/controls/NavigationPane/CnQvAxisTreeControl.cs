@@ -7,10 +7,8 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.event_handler;
 using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.services;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -161,7 +159,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
       pFetchValuesAsync = false;
 
       // initialize the right-aligned icons used for nodes
-      pTree.RightImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.ICON_SIZE16);
+      pTree.RightImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Image16x16);
 
       // see the image list declared in *.short.res for the correct index
       mImageIndexFilter = 279;
@@ -672,7 +670,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
       this.pSwapAxesButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
       this.pSwapAxesButton.BorderColor = System.Drawing.Color.Empty;
       this.pSwapAxesButton.Command = null;
-      this.pSwapAxesButton.CommandChangedFlags = dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.ENABLED;
+      this.pSwapAxesButton.CommandChangedFlags = dramevel.ip.bi.pioneer.common.commands.CoeCommandChangedFlags.Enabled;
       this.pSwapAxesButton.Cursor = System.Windows.Forms.Cursors.Hand;
       this.pSwapAxesButton.FlatAppearance.BorderColor = System.Drawing.SystemColors.ControlLight;
       this.pSwapAxesButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -685,7 +683,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
       this.pSwapAxesButton.TextKey = "";
       this.pSwapAxesButton.ToggleState = false;
       this.pSwapAxesButton.UseVisualStyleBackColor = true;
-      this.pSwapAxesButton.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.ALL;
+      this.pSwapAxesButton.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.Yes;
       this.pSwapAxesButton.Visible = false;
       // 
       // CnQvAxisTreeControl

@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                 this.pEmptyDragDropTarget = CrAvailables.Instance;
 
                 // Get the image list
-                this.pTree.LeftImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Size16);
+                this.pTree.LeftImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Image16x16);
             }
 
             this.mImageIndexDataSource = (int)CrImageIndex.Data_Source_Small;
@@ -2085,8 +2085,8 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                             // With text-only or key-only display, duplicate dimension names were
                             // suffixed in GetSortedDimensions, so the suffixed key is looked up
                             // again to rebuild the same path segment as the tree node's text.
-                            if ((mKeyTextDisplay.Equals(CoeKeyTextDisplay.ONLY_TEXT))
-                                || (mKeyTextDisplay.Equals(CoeKeyTextDisplay.ONLY_KEY))
+                            if ((mKeyTextDisplay.Equals(CoeKeyTextDisplay.Text))
+                                || (mKeyTextDisplay.Equals(CoeKeyTextDisplay.Key))
                                 )
                             {
                                 SortedList<string, IMdDimension> lSortedDimensions = this.GetSortedDimensions();

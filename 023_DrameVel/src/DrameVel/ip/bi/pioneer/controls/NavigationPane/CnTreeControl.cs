@@ -747,17 +747,17 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                         switch (lDropPosition)
                         {
                             case TreeViewDropPositions.OnNode:
-                                lCommand.PastePosition = CoePastePosition.AsChild;
+                                lCommand.PastePosition = CoePastePosition.OnElement;
                                 break;
                             case TreeViewDropPositions.BelowNode:
-                                lCommand.PastePosition = CoePastePosition.InsertAfter;
+                                lCommand.PastePosition = CoePastePosition.After;
                                 break;
                             case TreeViewDropPositions.AboveNode:
-                                lCommand.PastePosition = CoePastePosition.InsertBefore;
+                                lCommand.PastePosition = CoePastePosition.Before;
                                 break;
                             case TreeViewDropPositions.None:
                                 // default is insert before
-                                lCommand.PastePosition = CoePastePosition.InsertBefore;
+                                lCommand.PastePosition = CoePastePosition.Before;
                                 break;
                         }
                         this.mCommandProcessor.DoExecuteCommand(lCommand);
@@ -847,15 +847,15 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             e.AllowedPositions = TreeViewDropPositions.None;
             if (this.mPasteLocations != null)
             {
-                if (this.mPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Child))
+                if (this.mPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Center))
                 {
                     e.AllowedPositions = TreeViewDropPositions.OnNode;
                 }
-                if (this.mPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Before))
+                if (this.mPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Top))
                 {
                     e.AllowedPositions = e.AllowedPositions | TreeViewDropPositions.AboveNode;
                 }
-                if (this.mPasteLocations.Dictionary.ContainsKey(CoePasteLocation.After))
+                if (this.mPasteLocations.Dictionary.ContainsKey(CoePasteLocation.Bottom))
                 {
                     e.AllowedPositions = e.AllowedPositions | TreeViewDropPositions.BelowNode;
                 }

@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.pioneer.controls.Taskpane
 
         public virtual void ContextChanged(object iSender, CoContextChangedEventArgs iEventArgs)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.RAPIDSEARCH))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 CoTicker.StartTime("Eataskpane.ContextChanged");
 
             BiControls.Taskpane.ITaskpaneWithTabs taskpaneWithTabs = this.Control as BiControls.Taskpane.ITaskpaneWithTabs;
@@ -88,9 +88,9 @@ namespace dramevel.ip.bi.pioneer.controls.Taskpane
             if (taskpaneWithTabs != null)
                 taskpaneWithTabs.UpdateTabVisibilityAsync();
 
-            if (CoLogger.IsLogged(CoLogger.Severity.RAPIDSEARCH))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 CoLogger.Write(CoTicker.EndTime("Eataskpane.ContextChanged") + ": Eataskpane.ContextChanged()",
-                                CoLogger.Severity.RAPIDSEARCH);
+                                CoLogger.Severity.Verbose);
         }
 
         public virtual void SetUpdateNecessaryForStructurePane()

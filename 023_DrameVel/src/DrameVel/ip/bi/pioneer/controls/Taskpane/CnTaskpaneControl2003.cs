@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.pioneer.controls.Taskpane {
 			catch (Exception ex) {
 				// Any failure from the command goes to the messenger as fatal instead of escaping
 				// the click handler.
-				CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Fatal, ex), null);
+				CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Critical, ex), null);
 			}
 		}
 

@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
             {
                 // The first known platform wins. Once set to a value other than Unknown, later
                 // assignments are ignored.
-                if (_platform == null || _platform == PlatformTypes.Unknown)
+                if (_platform == null || _platform == PlatformTypes.None)
                 {
                     _platform = value;
                 }
@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
                 if (! String.IsNullOrEmpty(value))
                 {
                     _iconKey = value;
-                    System.Drawing.Icon _icon = CoSharedImageList.GetIconByName(_iconKey, CoSharedImageList.ImageSizesEnum.SmallImage);
+                    System.Drawing.Icon _icon = CoSharedImageList.GetIconByName(_iconKey, CoSharedImageList.ImageSizesEnum.Image16x16);
                     if (_icon != null)
                     {
                         Icon = _icon;
@@ -560,27 +560,27 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
                 // leaves ShowIcon false.
                 if (CrCofGlobals.CofApplication == null)
                 {
-                    CoLogger.Write("CofApplication isn't available, no icon is set.", CoLogger.Severity.WARNING);
+                    CoLogger.Write("CofApplication isn't available, no icon is set.", CoLogger.Severity.Warning);
                     return;
                 }
                 ShowIcon = true;
                 switch (CrCofGlobals.CofApplication.OfficeApplication)
                 {
                     case DrameVel.Cof.Interfaces.Office.OfficeApplicationEnum.Presentation:
-                        Icon = CoSharedImageList.GetIconByName("DATASOURCE_AO_PRESENTATION_TRANSP", CoSharedImageList.ImageSizesEnum.SmallImage);
+                        Icon = CoSharedImageList.GetIconByName("DATASOURCE_AO_PRESENTATION_TRANSP", CoSharedImageList.ImageSizesEnum.Image16x16);
                         break;
                     case DrameVel.Cof.Interfaces.Office.OfficeApplicationEnum.Word:
-                        Icon = CoSharedImageList.GetIconByName("DATASOURCE_AO_WORD_TRANSP", CoSharedImageList.ImageSizesEnum.SmallImage);
+                        Icon = CoSharedImageList.GetIconByName("DATASOURCE_AO_WORD_TRANSP", CoSharedImageList.ImageSizesEnum.Image16x16);
                         break;
                     // Any application other than presentation or Word gets the workbook icon.
                     default:
-                        Icon = CoSharedImageList.GetIconByName("DATASOURCE_AO_WORKBOOK_TRANSP", CoSharedImageList.ImageSizesEnum.SmallImage);
+                        Icon = CoSharedImageList.GetIconByName("DATASOURCE_AO_WORKBOOK_TRANSP", CoSharedImageList.ImageSizesEnum.Image16x16);
                         break;
                 }
             }
             catch(Exception ex)
             {
-                CoLogger.Write("Exception occurred during setting icon for dialog.", ex, CoLogger.Severity.ERROR);
+                CoLogger.Write("Exception occurred during setting icon for dialog.", ex, CoLogger.Severity.Error);
             }
         }
         #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
-using dramevel.ip.bi.core;
 using System.Drawing.Drawing2D;
 using dramevel.ip.bi.pioneer.core;
 using System.Drawing;
@@ -39,7 +38,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
         public override Color DefaultTabPanelBackgroundColor(ITabPanelData panelData, ITabControl tabControl)
         {
             Color tabColor = Color.Black;
-            DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.DEFAULT_THEME; // im C#-Plugin kann es sein, dass man die CofApplication noch nicht hat (DefaultTheme fuer die initiale Add-In-Entwicklung)
+            DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.None; // im C#-Plugin kann es sein, dass man die CofApplication noch nicht hat (DefaultTheme fuer die initiale Add-In-Entwicklung)
             // Without a session the theme stays DEFAULT_THEME, so the default branch takes the
             // colour from the control's own Office2007ColorScheme.
             if (controls.main.CnSession.Instance != null)
@@ -48,13 +47,13 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
             }
             switch (officeTheme)
             {
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.BLUE_THEME:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_blue:
                     tabColor = Office2007Colors.GetColorTable(Office2007Theme.Blue).TabPanelBackColor;
                     break;
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.SILVER_THEME:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_silver:
                     tabColor = Office2007Colors.GetColorTable(Office2007Theme.Silver).TabPanelBackColor;
                     break;
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.BLACK_THEME:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_black:
                     tabColor = Office2007Colors.GetColorTable(Office2007Theme.Black).TabPanelBackColor;
                     break;
                 // DEFAULT_THEME and the modern themes have no case here, so they also use the
@@ -109,20 +108,20 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
         {
             get
             {
-                DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.DEFAULT_THEME; // im C#-Plugin kann es sein, dass man die CofApplication noch nicht hat (DefaultTheme fuer die initiale Add-In-Entwicklung)
+                DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.None; // im C#-Plugin kann es sein, dass man die CofApplication noch nicht hat (DefaultTheme fuer die initiale Add-In-Entwicklung)
                 if (controls.main.CnSession.Instance != null)
                 {
                     officeTheme = core.main.CrCofGlobals.CofApplication.OfficeTheme;
                 }
-                if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.BLACK_THEME)
+                if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_black)
                 {
                     return Color.FromArgb(255, 73, 73, 73); // BlockPanel.cs/GetBlackColors[0]
                 }
-                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.SILVER_THEME)
+                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_silver)
                 {
                     return Color.FromArgb(255, 185, 187, 191); // BlockPanel.cs/GetSilverColors[0]
                 }
-                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_WHITE_THEME || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_BLUE_THEME || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_GREEN_THEME)
+                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2013_white || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_BLUE_THEME || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_GREEN_THEME)
                 {
                     return Color.FromArgb(255, 255, 255, 255);
                 }
@@ -138,20 +137,20 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
         {
             get
             {
-                DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.DEFAULT_THEME; // im C#-Plugin kann es sein, dass man die CofApplication noch nicht hat (DefaultTheme fuer die initiale Add-In-Entwicklung)
+                DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.None; // im C#-Plugin kann es sein, dass man die CofApplication noch nicht hat (DefaultTheme fuer die initiale Add-In-Entwicklung)
                 if (controls.main.CnSession.Instance != null)
                 {
                     officeTheme = core.main.CrCofGlobals.CofApplication.OfficeTheme;
                 }
-                if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.BLACK_THEME)
+                if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_black)
                 {
                     return Color.FromArgb(255, 121, 121, 121); // BlockPanel.cs/GetBlackColors[1]
                 }
-                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.SILVER_THEME)
+                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_silver)
                 {
                     return Color.FromArgb(255, 203, 205, 208); // BlockPanel.cs/GetSilverColors[1]
                 }
-                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_WHITE_THEME || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_BLUE_THEME || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_GREEN_THEME)
+                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2013_white || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_BLUE_THEME || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_GREEN_THEME)
                 {
                     return Color.FromArgb(255, 255, 255, 255);
                 }
@@ -165,20 +164,20 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
         {
             get
             {
-                DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.DEFAULT_THEME; // im C#-Plugin kann es sein, dass man die CofApplication noch nicht hat (DefaultTheme fuer die initiale Add-In-Entwicklung)
+                DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.None; // im C#-Plugin kann es sein, dass man die CofApplication noch nicht hat (DefaultTheme fuer die initiale Add-In-Entwicklung)
                 if (controls.main.CnSession.Instance != null)
                 {
                     officeTheme = core.main.CrCofGlobals.CofApplication.OfficeTheme;
                 }
-                if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.BLACK_THEME)
+                if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_black)
                 {
                     return Color.FromArgb(255, 112, 112, 112); // BlockPanel.cs/GetBlackColors[2]
                 }
-                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.SILVER_THEME)
+                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_silver)
                 {
                     return Color.FromArgb(255, 200, 201, 204); // BlockPanel.cs/GetSilverColors[2]
                 }
-                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_WHITE_THEME || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_BLUE_THEME || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_GREEN_THEME)
+                else if (officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2013_white || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_BLUE_THEME || officeTheme == DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_GREEN_THEME)
                 {
                     return Color.FromArgb(255, 255, 255, 255);
                 }
@@ -203,7 +202,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
         public override Color DefaultTabForeColor(ITabPanelData panelData, ITabControl tabControl)
         {
             Color color = Color.Black;
-            DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.DEFAULT_THEME;
+            DrameVel.Cof.Interfaces.Office.OfficeThemeEnum officeTheme = DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.None;
             if (controls.main.CnSession.Instance != null)
             {
                 officeTheme = core.main.CrCofGlobals.CofApplication.OfficeTheme;
@@ -212,16 +211,16 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
             // Only Blue and Silver read the Office2007 colour tables.
             switch (officeTheme)
             {
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.BLUE_THEME:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_blue:
                     color = Office2007Colors.GetColorTable(Office2007Theme.Blue).TabForeColor;
                     break;
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.SILVER_THEME:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_silver:
                     color = Office2007Colors.GetColorTable(Office2007Theme.Silver).TabForeColor;
                     break;
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.BLACK_THEME:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_black:
                     color = System.Drawing.Color.FromArgb(0x36, 0x36, 0x36);
                     break;
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_WHITE_THEME:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2013_white:
                 case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_BLUE_THEME:
                 case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.MODERN_GREEN_THEME:
                     color = Color.FromArgb(33, 113, 66);

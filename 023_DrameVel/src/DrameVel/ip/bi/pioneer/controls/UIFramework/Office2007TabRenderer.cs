@@ -586,7 +586,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
             //Save the graphics state
             SaveGraphicsState(g, ref transformBounds);
 
-            OfficeThemeEnum oTheme = OfficeThemeEnum.Default;
+            OfficeThemeEnum oTheme = OfficeThemeEnum.None;
             // With no session the theme stays Default, so drawing never reaches into application
             // globals before they are available.
             if (CnSession.Instance != null)
@@ -594,11 +594,11 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
                 oTheme = CrCofGlobals.CofApplication.OfficeTheme;
             }
 
-            if (oTheme != OfficeThemeEnum.Default)
+            if (oTheme != OfficeThemeEnum.None)
             {
                 ColorBlend myColorBlend;
                 LinearGradientBrush backgroundBrush;
-                if (oTheme == OfficeThemeEnum.Blue)
+                if (oTheme == OfficeThemeEnum.Office2007_blue)
                 {
                     backgroundBrush = new LinearGradientBrush(new PointF((float)0, transformBounds.Top), new PointF((float)0, transformBounds.Bottom), Color.FromArgb(255, 216, 231, 250), Color.FromArgb(255, 185, 212, 246));
 
@@ -817,7 +817,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
             borderBounds.Y -= 0.5F;
             GraphicsPath fillPath = GetBorderPathFromBounds(borderBounds);
 
-            OfficeThemeEnum oTheme = OfficeThemeEnum.Default;
+            OfficeThemeEnum oTheme = OfficeThemeEnum.None;
             if (CnSession.Instance != null)
             {
                 oTheme = CrCofGlobals.CofApplication.OfficeTheme;
@@ -833,7 +833,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
                 }
             }
 
-            if (oTheme == OfficeThemeEnum.Blue)
+            if (oTheme == OfficeThemeEnum.Office2007_blue)
             {
                 using (Pen pen = new Pen(Color.FromArgb(255, 146, 165, 199), 1))
                 {

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
-using dramevel.ip.bi.pioneer.common.commands.design_by_contract;
 using DrameVel.Cof.FrameworkExt.UI.ViewModels.Interfaces;
 using GalaSoft.MvvmLight.CommandWpf;
 

@@ -21,6 +21,7 @@ using dramevel.ip.bi.pioneer.excel.utils.Tracing.Interfaces;
 using fcore = DrameVel.Cof.Framework.Utilities;
 using dramevel.ip.bi.pioneer.common.commands;
 using GalaSoft.MvvmLight.CommandWpf;
+using dramevel.ip.bi.@base.application.@base;
 
 namespace dramevel.ip.bi.pioneer.controls.ViewModels
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.common.cursor;
-using dramevel.ip.bi.pioneer.common.tools;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 
 namespace dramevel.ip.bi.pioneer.controls.WizardFramework

@@ -60,12 +60,12 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
 
         public void Run(string action, List<pritatix.globals.ExecuteFunction> functions, pritatix.globals.ExecuteFunction cancelFunction)
         {
-            CoLogger.Write("Run cancelable action " + action, CoLogger.Severity.WARNING);
+            CoLogger.Write("Run cancelable action " + action, CoLogger.Severity.Warning);
             // An empty list returns at once without waiting and without calling the cancel
             // function.
             if (functions.Count == 0)
             {
-                CoLogger.Write("No functions provided", CoLogger.Severity.WARNING);
+                CoLogger.Write("No functions provided", CoLogger.Severity.Warning);
                 return;
             }
 
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
                             int? taskId = Task.CurrentId;
                             try
                             {
-                                CoLogger.Write("+++ Execute function in new task - task id " + (taskId.HasValue ? taskId.Value.ToString() : "null"), CoLogger.Severity.WARNING);
+                                CoLogger.Write("+++ Execute function in new task - task id " + (taskId.HasValue ? taskId.Value.ToString() : "null"), CoLogger.Severity.Warning);
                                 using (CrCofGlobals.ProfilingService?.StartAsync(this, string.Format("TaskId {0}", taskId)))
                                 {
                                     executeFunction();
@@ -120,8 +120,8 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
                                     cancellationTokenSource.Cancel();
                                 }
 
-                                CoLogger.Write("+++ Execution of function finished - task id " + (taskId.HasValue ? taskId.Value.ToString() : "null"), CoLogger.Severity.WARNING);
-                                CoLogger.Write($"+++  loop counter {index}", CoLogger.Severity.WARNING);
+                                CoLogger.Write("+++ Execution of function finished - task id " + (taskId.HasValue ? taskId.Value.ToString() : "null"), CoLogger.Severity.Warning);
+                                CoLogger.Write($"+++  loop counter {index}", CoLogger.Severity.Warning);
                             }
                         }
                         , cancellationTokenSource.Token);
@@ -129,10 +129,10 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
 
                     if (this._cancelPopupDelay > 0 && cancelFunction != null)
                     {
-                        CoLogger.Write("Waiting for tasks or time out", CoLogger.Severity.WARNING);
+                        CoLogger.Write("Waiting for tasks or time out", CoLogger.Severity.Warning);
                         // The delay is in seconds; 5 becomes a 5000 ms timeout.
                         bool tasksDone = this.WaitForTasks(() => Task.WaitAll(functionTasks, this._cancelPopupDelay * 1000));
-                        CoLogger.Write("Finished waiting", CoLogger.Severity.WARNING);
+                        CoLogger.Write("Finished waiting", CoLogger.Severity.Warning);
                         if (tasksDone)
                         {
                             return;
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
                             cancelDialog.SetCancellationTokens(cancellationTokens);
                             try
                             {
-                                CoLogger.Write("Trying to show cancel dialog", CoLogger.Severity.WARNING);
+                                CoLogger.Write("Trying to show cancel dialog", CoLogger.Severity.Warning);
                                 if (!cancelDialog.IsDisposed)
                                 {
                                     // The dialog is owned by the Office window so it stays modal
@@ -166,9 +166,9 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
                         if (result == DialogResult.Abort)
                         {
                             cancelExecuteTasksTokenSource.Cancel();
-                            CoLogger.Write("Execute Cancel function to cancel current tasks", CoLogger.Severity.WARNING);
+                            CoLogger.Write("Execute Cancel function to cancel current tasks", CoLogger.Severity.Warning);
                             cancelFunction();
-                            CoLogger.Write("Waiting for tasks after Cancel", CoLogger.Severity.WARNING);
+                            CoLogger.Write("Waiting for tasks after Cancel", CoLogger.Severity.Warning);
                             Task.WaitAll(functionTasks);
                         }
                         else
@@ -190,7 +190,7 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
                 }
                 finally
                 {
-                    CoLogger.Write("Disposing cancellation tokens", CoLogger.Severity.WARNING);
+                    CoLogger.Write("Disposing cancellation tokens", CoLogger.Severity.Warning);
 
                     // Disposed only after every wait path has returned or thrown.
                     cancelExecuteTasksTokenSource.Dispose();
@@ -233,14 +233,14 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                CoLogger.Write("Waiting for tasks", CoLogger.Severity.WARNING);
+                CoLogger.Write("Waiting for tasks", CoLogger.Severity.Warning);
                 StartWaitForTasksEvent?.Invoke(this, EventArgs.Empty);
                 tasksDone = waitForTasksFunction();
             }
             finally
             {
                 EndWaitForTasksEvent?.Invoke(this, EventArgs.Empty);
-                CoLogger.Write("Finished waiting", CoLogger.Severity.WARNING);
+                CoLogger.Write("Finished waiting", CoLogger.Severity.Warning);
                 Cursor.Current = crsr;
             }
 
@@ -280,7 +280,7 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
 
         private void cancelButton_Click(object sender, EventArgs e)
         {
-            CoLogger.Write("Cancel button clicked", CoLogger.Severity.WARNING);
+            CoLogger.Write("Cancel button clicked", CoLogger.Severity.Warning);
             this.DialogResult = DialogResult.Abort;
         }
 

@@ -4,10 +4,8 @@ using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.models.filtering;
 using System;
 using System.Diagnostics.CodeAnalysis;
-using DrameVel.Cof.FrameworkExt.Frameworks.Localization;
 using dramevel.ip.bi.pioneer.core.models.exceptions;
 
 namespace dramevel.ip.bi.pioneer.controls.commands

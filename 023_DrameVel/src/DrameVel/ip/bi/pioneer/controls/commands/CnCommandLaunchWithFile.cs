@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.symbols;
 
 namespace dramevel.ip.bi.pioneer.controls.commands
 {
@@ -28,12 +27,12 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
             CnCommandOpenBase openCommand = null;
 
-            if (_launcherFile.PlatformConnectionInfo.SystemInfo.SystemType == SystemType.BW)
+            if (_launcherFile.PlatformConnectionInfo.SystemInfo.SystemType == SystemType.BW_SYSTEM)
             {
                 // A clone is executed so the shared command instance keeps its own state.
                 openCommand = CnSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.openTlogo") as CnCommandOpenBase;
             }
-            else if (_launcherFile.PlatformConnectionInfo.SystemInfo.SystemType == SystemType.PlatformIndependent)
+            else if (_launcherFile.PlatformConnectionInfo.SystemInfo.SystemType == SystemType.Unknown)
             {
                 openCommand = CnSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.openDocument") as CnCommandOpenBase;
             }

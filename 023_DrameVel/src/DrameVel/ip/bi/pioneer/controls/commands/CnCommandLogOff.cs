@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             if (success)
             {
                 CnSession.Instance.DiscardOpenBrowseDialogs();
-                BiControls.OpenDialogs.BrowsingModel.BrowsingModelProvider.ClearCache(null);
+                dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.BrowsingModelProvider.ClearCache(null);
             }
 
             return success;

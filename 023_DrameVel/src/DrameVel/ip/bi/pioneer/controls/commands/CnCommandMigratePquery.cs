@@ -98,15 +98,15 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             {
                 // Exceptions are reported to the user and swallowed; success then stays at its
                 // last assigned value.
-                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.error, ex), null);
+                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, ex), null);
             }
             finally
             {
                 // Runs on every exit path, including the early returns, so the result is always
                 // traced.
-                if (CoLogger.IsLogged(CoLogger.Severity.Trace))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write($"MigrateDocumentCommad end with result{success}", CoLogger.Severity.Trace, null);
+                    CoLogger.Write($"MigrateDocumentCommad end with result{success}", CoLogger.Severity.Verbose, null);
                 }
             }
 
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         public override void UpdateVisibleState(CoCommandContext iCommandContext)
         {
             // Hidden and disabled entirely on the WebApp and Enterprise platforms.
-            if (CnSession.Instance.PreferredPlatform == PlatformTypes.WebApp || CnSession.Instance.PreferredPlatform == PlatformTypes.Enterprise)
+            if (CnSession.Instance.PreferredPlatform == PlatformTypes.WebApp || CnSession.Instance.PreferredPlatform == PlatformTypes.BIP)
             {
                 this.Enabled = false;
                 this.Visible = false;

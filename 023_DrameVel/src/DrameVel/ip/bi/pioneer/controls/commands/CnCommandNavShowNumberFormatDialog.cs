@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 
 			// A structure change is raised on every update so the menu picks up the new
 			// visibility.
-			OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.cdmStructure));
+			OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
 		}
 		#endregion CoCommandBase overrides
 

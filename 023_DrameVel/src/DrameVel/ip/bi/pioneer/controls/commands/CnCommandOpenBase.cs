@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       _skipped = CnSession.Instance.BoeHandler.LogonSkipped;
       try
       {
-        CoLogger.Write(Name + " started", CoLogger.Severity.Info);
+        CoLogger.Write(Name + " started", CoLogger.Severity.Information);
         _appModel = CrTypes.Instance.TryGetCrModelApplication(CommandContext.FirstView.ModelObject);
 
         ICrOfficeApplication officeApplication = CrSession.Instance.OfficeApplication;
@@ -228,13 +228,13 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         }
         else
         {
-          CoLogger.Write(Name + " no dialog, " + _documentId + " set", CoLogger.Severity.Info);
+          CoLogger.Write(Name + " no dialog, " + _documentId + " set", CoLogger.Severity.Information);
           //get the path from the id of the document
           GetObjectFromId(_platformSystem);
         }
 
         double time = CoTicker.EndTime("OPENDOCUMENTFROMSERVER");
-        CoLogger.Write($"Elapsed time for open document: {time}", CoLogger.Severity.Info);          
+        CoLogger.Write($"Elapsed time for open document: {time}", CoLogger.Severity.Information);          
 
         // Null after a cancelled dialog or a cache hit; in both cases ok stays false.
         if (_infoObject != null)
@@ -244,7 +244,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
           if (ok)
           {
-            CoLogger.Write(Name + " loaded successfully", CoLogger.Severity.Info);
+            CoLogger.Write(Name + " loaded successfully", CoLogger.Severity.Information);
           }
 
         }
@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         bool isOpen = platform != null && CnSession.Instance.ConnectionManager.GetConnection(platform.Alias) != null;
         // Invalid and BICS platforms get the plain constructor; all others are opened for a fixed
         // platform with its connection state.
-        openBrowseDialog = model.Platform != PlatformTypes.Invalid && model.Platform != PlatformTypes.BICS ?
+        openBrowseDialog = model.Platform != PlatformTypes.None && model.Platform != PlatformTypes.BW ?
           new CnOpenBrowseDialog(model, true, isOpen, model.Platform) :
           new CnOpenBrowseDialog(model);
 
@@ -352,9 +352,9 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         openBrowseDialog.Refresh(model is ConnectionsBrowsingModel, false);
       }
 
-      if (CoLogger.IsLogged(CoLogger.Severity.Info))
+      if (CoLogger.IsLogged(CoLogger.Severity.Information))
       {
-        CoLogger.Write(Name + " services initialized", CoLogger.Severity.Info);
+        CoLogger.Write(Name + " services initialized", CoLogger.Severity.Information);
       }
 
       openBrowseDialog.DialogTitle = _dialogTitle;
@@ -364,9 +364,9 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
       if (openBrowseDialog.DialogResult == DialogResult.OK)
       {
-        if (CoLogger.IsLogged(CoLogger.Severity.Info))
+        if (CoLogger.IsLogged(CoLogger.Severity.Information))
         {
-          CoLogger.Write(Name + " file selected", CoLogger.Severity.Info);
+          CoLogger.Write(Name + " file selected", CoLogger.Severity.Information);
         }
 
         CoOpenTreeNode smiNode = (CoOpenTreeNode)openBrowseDialog.SelectedNode;

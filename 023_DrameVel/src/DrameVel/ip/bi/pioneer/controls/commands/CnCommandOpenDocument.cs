@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Controls;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.commons;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
@@ -45,7 +44,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         {
             // When the preferred platform is the analytics cloud, every platform passed in counts
             // as valid.
-            return ((CoSession) CnSession.Instance).PreferredPlatform == PlatformTypes.AnalyticsCloud || platform == PlatformTypes.BO || platform == PlatformTypes.BW;
+            return ((CoSession) CnSession.Instance).PreferredPlatform == PlatformTypes.SAC || platform == PlatformTypes.BIP || platform == PlatformTypes.BW;
         }
 
         public override void UpdateVisibleState(CoCommandContext commandContext)
@@ -260,7 +259,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             
             // The recent-documents list is selected by host application, so DocumentType must be
             // set before GetRecentDocumentsList is called.
-            CoRecentDocumentUtil.DocumentType = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Excel ? CoRecentDocumentUtil.RecentDocumentType.Excel : CoRecentDocumentUtil.RecentDocumentType.PowerPoint;
+            CoRecentDocumentUtil.DocumentType = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Excel ? CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Presentations;
             CoRecentDocumentUtil.GetRecentDocumentsList().Add(recentListEntry);
             return true;
         }
@@ -415,7 +414,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         private WorkingModes GetWorkingMode()
         {
             // Every system type other than AnalyticsCloud is treated as BOE.
-            if (_platformSystem.SystemType == SystemType.AnalyticsCloud)
+            if (_platformSystem.SystemType == SystemType.BOC)
             {
                 return WorkingModes.AnalyticsCloud;
             }

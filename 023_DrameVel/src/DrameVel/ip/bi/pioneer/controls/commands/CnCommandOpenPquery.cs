@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     // only get an error message.
                     if ( lBoeVersion.Major < 14)
                     {
-                        var lResult = new CoMessengerConfig(CoeMessageType.ERROR, (int)MessagesPolaris.M_analysisviewsnotsupported)
+                        var lResult = new CoMessengerConfig(CoeMessageType.Error, (int)MessagesPolaris.M_analysisviewsnotsupported)
                         { Var1 = CoLanguageOptions.GetLocalizedText("btn.ImportPQuery", "Insert Analysis View...") };
 
                         CnSession.Instance.Messenger.Add(lResult);
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                             if (lOlapConInfo == null || lOlapConInfo.ConnectionType == CrConnectionTypes.CrCnTypeUnknown)
                             {
                                 int lMsgId = (int)MessagesPolaris.M_AOCONNFAILED_INFO;
-                                var lCmsg = new CoMessengerConfig(CoeMessageType.WARNING, lMsgId);
+                                var lCmsg = new CoMessengerConfig(CoeMessageType.Warning, lMsgId);
                                 CnSession.Instance.Messenger.Add(lCmsg);
 
                                 return false;
@@ -252,13 +252,13 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             {
                 // Every exception, including the not-found one above, becomes a warning message;
                 // the result then stays false.
-                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.WARNING, lException));
+                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, lException));
             }
             finally
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.DebugLevel2))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write(string.Format("OpenDocumentCommand end with result{0}", lIsMainResultOk), CoLogger.Severity.DebugLevel2);
+                    CoLogger.Write(string.Format("OpenDocumentCommand end with result{0}", lIsMainResultOk), CoLogger.Severity.Verbose);
                 }
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using DrameVel.Cof.FrameworkExt.Utils;
 using DrameVel.Cof.Interfaces.Logging;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -62,7 +63,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
         protected override IBrowsingModel CreateModel()
         {
-            return CnOpenSaveCommandsHelper.TlogoCreateModel(_platformSystem, preSelectFavorites: false, _browsingType, PlatformTypes.Desktop);
+            return CnOpenSaveCommandsHelper.TlogoCreateModel(_platformSystem, preSelectFavorites: false, _browsingType, PlatformTypes.None);
         }
 
         protected override ISystemInfo GetSystemInfo()
@@ -104,7 +105,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             IBwSystemInfo bwSystemInfo              = (IBwSystemInfo)model.SystemInfo;
             string runtimeId                        = bwSystemInfo.RuntimeId;
             string alias                            = bwSystemInfo.Alias;
-            CoLogger.Write("Calling RSAO_BICS_OPEN.", CoLogger.Severity.Debug);
+            CoLogger.Write("Calling RSAO_BICS_OPEN.", CoLogger.Severity.Verbose);
             if (!CrTlogoRfcProxy.Call_RSAO_BICS_OPEN(runtimeId, alias, documentId, objectType, documentLastChangedAt, out byte[] byteDocument, out string documentExtension,
                 out string documentName, out string owner, out string lastChangedBy, out DateTime? lastChangedAt, out _TlogoRefTable, out bool allowCaching, out bool allowChanging))
             {
@@ -258,7 +259,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             string path                             = System.IO.Path.Combine(downloadFolder, documentName);
             // An older file at the target path is removed first; a failed delete is only logged,
             // and the write below may still fail on a locked file.
-            CcTask<bool> task                       = FileUtils.TryDeleteFile(path);
+            Task<bool> task                       = FileUtils.TryDeleteFile(path);
             if (!task.Result)
             {
                 CoLogger.Write($@"The temporary file {path} was not deleted successfully", CoLogger.Severity.Warning);
@@ -296,7 +297,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 // Excel BPC Embedded documents show the local file name as their header; all
                 // others use the server header.
                 appModel.DocumentHeader                         = documentInfo.BrowsingType != "Excel BPC Embedded" ? documentInfo.Header : documentInfo.LocalFileNameWithExtension;
-                CoLogger.Write("Successfully retrieved document " + appModel.DocumentTechNameBw + " from Tlogo", CoLogger.Severity.Debug);
+                CoLogger.Write("Successfully retrieved document " + appModel.DocumentTechNameBw + " from Tlogo", CoLogger.Severity.Verbose);
             }
             catch (Exception ex2)
             {
@@ -312,11 +313,11 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 recentDocument.BrowsingType     = documentInfo.BrowsingType;
             // The recent-documents list is chosen by the host application, so it must be set
             // before the list is fetched and the entry added.
-            CoRecentDocumentUtil.DocumentType   = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Microsoft_Excel ? CoRecentDocumentUtil.RecentDocumentType.Excel : CoRecentDocumentUtil.RecentDocumentType.PowerPoint;
+            CoRecentDocumentUtil.DocumentType   = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Microsoft_Excel ? CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Presentations;
             CoRecentDocumentUtil.GetRecentDocumentsList().Add(recentDocument);
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("OpenTlogoCommand document is open by application", CoLogger.Severity.Debug);
+                CoLogger.Write("OpenTlogoCommand document is open by application", CoLogger.Severity.Verbose);
             }
             return true;
         }
@@ -375,7 +376,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         {
             // The command shows only when the preferred platform is unset (the default value) or
             // Desktop.
-            if (CnSession.Instance.PreferredPlatform == default(PlatformTypes) || CnSession.Instance.PreferredPlatform == PlatformTypes.Desktop)
+            if (CnSession.Instance.PreferredPlatform == default(PlatformTypes) || CnSession.Instance.PreferredPlatform == PlatformTypes.None)
             {
                 base.Enabled = true;
                 base.Visible = true;
@@ -389,7 +390,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
         public override void UpdateVisibleState(bool force)
         {
-            if (CnSession.Instance.PreferredPlatform == default(PlatformTypes) || CnSession.Instance.PreferredPlatform == PlatformTypes.Desktop)
+            if (CnSession.Instance.PreferredPlatform == default(PlatformTypes) || CnSession.Instance.PreferredPlatform == PlatformTypes.None)
             {
                 this.SetVisibility(true, true, force);
             }

@@ -1,12 +1,10 @@
 using BiControls.WarningPrompt.ViewModels;
 using BiControls.WarningPrompt.Views;
-using dramevel.ip.bi.pioneer.common.Osal;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.utils.lua;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.opendialogs;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
@@ -335,7 +333,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
                 // Tlogo and MobileDesigner dialogs get an extra flag that depends on whether the
                 // model already has a system.
-                if (model.Platform == PlatformTypes.Tlogo || model.Platform == PlatformTypes.MobileDesigner)
+                if (model.Platform == PlatformTypes.BW || model.Platform == PlatformTypes.MobileDesigner)
                 {
                     if (model.SystemInfo != null)
                     {

@@ -6,14 +6,12 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.errorHandling;
 using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
-using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.documents;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
 using dramevel.ip.bi.pioneer.controls.opendialogs.command;
 using dramevel.ip.bi.pioneer.core.boe;
@@ -22,9 +20,9 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.utils.constants;
 using DrameVel.Cof.Interfaces.Logging;
 using Debug = System.Diagnostics.Debug;
+using dramevel.ip.bi.pioneer.controls.opendialogs;
 
 namespace dramevel.ip.bi.pioneer.controls.commands
 {
@@ -98,7 +96,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       if (currentDocumentName != _appModel.DocumentInfo.Name)
       {
         pathOrNameChanged = true;
-        CoLogger.Write("PathOrNameChanged: iCurrentDocumentName != mAppModel.DocumentInfo.Name", CoLogger.Severity.Info);
+        CoLogger.Write("PathOrNameChanged: iCurrentDocumentName != mAppModel.DocumentInfo.Name", CoLogger.Severity.Information);
         return true;
       }
 
@@ -111,7 +109,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       if (_appModel.DocumentModelPath.Count == 0)
       {
         pathOrNameChanged = true;
-        CoLogger.Write("AppModel.DocumentModelPath.Count == 0; which means new document", CoLogger.Severity.Info);
+        CoLogger.Write("AppModel.DocumentModelPath.Count == 0; which means new document", CoLogger.Severity.Information);
         return true;
       }
 
@@ -125,7 +123,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       if (_objectPath == null)
       {
         pathOrNameChanged = true;
-        CoLogger.Write("ObjectPath == null", CoLogger.Severity.Info);
+        CoLogger.Write("ObjectPath == null", CoLogger.Severity.Information);
         return true;
       }
 
@@ -151,7 +149,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       if (!documentParentCuidViaInfoObject.Equals(documentParentCuidViaAppModel))
       {
         pathOrNameChanged = true;
-        CoLogger.Write("DocumentParentCuidViaInfoObject not equal to DocumentParentCuidViaAppModel", CoLogger.Severity.Info);
+        CoLogger.Write("DocumentParentCuidViaInfoObject not equal to DocumentParentCuidViaAppModel", CoLogger.Severity.Information);
       }
 
       return true;
@@ -413,7 +411,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         crossPlatformSave = (_appModel.WorkingMode != 0 && _appModel.WorkingMode != _workingMode);
 
         CoLogger.Write($"IsNewFile: {newFile}, FormatChanged: {formatChanged}, " + 
-          $"PathChanged: {_pathOrNameChanged}, CrossPlatformSave: {crossPlatformSave}", CoLogger.Severity.Info);
+          $"PathChanged: {_pathOrNameChanged}, CrossPlatformSave: {crossPlatformSave}", CoLogger.Severity.Information);
         if ( _pathOrNameChanged || newFile || crossPlatformSave)
         {
           // The out parameter is discarded; only existence decides between update and create.
@@ -424,7 +422,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             {
               //create info object
               documentId = CreateInfoObject(browsingModel, documentSizeOnDisk);
-              CoLogger.Write($"Create new InfoObject because format of object {_objectName} changed", CoLogger.Severity.Info);
+              CoLogger.Write($"Create new InfoObject because format of object {_objectName} changed", CoLogger.Severity.Information);
 
               //delete the old tree node; important so that the current object db gets
               //refreshed!
@@ -451,14 +449,14 @@ namespace dramevel.ip.bi.pioneer.controls.commands
           {
             //create info object
             documentId = CreateInfoObject(browsingModel, documentSizeOnDisk);
-            CoLogger.Write($"Create new InfoObject because object {_objectName} does not exist, new documentId: {documentId}", CoLogger.Severity.Info);
+            CoLogger.Write($"Create new InfoObject because object {_objectName} does not exist, new documentId: {documentId}", CoLogger.Severity.Information);
           }
         }
         else if (formatChanged)
         {
           //create info object
           documentId = CreateInfoObject(browsingModel, documentSizeOnDisk);
-          CoLogger.Write($"Create new InfoObject because format of object {_objectName} changed", CoLogger.Severity.Info);
+          CoLogger.Write($"Create new InfoObject because format of object {_objectName} changed", CoLogger.Severity.Information);
 
           //delete the old tree node; important so that the current object db gets refreshed!
           DeleteCurrentTreeNode(browsingModel);
@@ -602,7 +600,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         if(!(officeDocument.SaveAs(newDocumentLocalFileName, false, true)))
         {
           //maybe file is blocked	
-          CoMessengerConfig msgConfig = new CoMessengerConfig(CoeMessageType.Info, 105098)
+          CoMessengerConfig msgConfig = new CoMessengerConfig(CoeMessageType.Success, 105098)
           { Var1 = newDocumentLocalFileName };
           CnSession.Instance.Messenger.Add(msgConfig);
         }
@@ -614,7 +612,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       }
 
       //success; reset flags
-      CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.Debug);
+      CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.Verbose);
       _appModel.Document.Saved = true;
 
       var obItem = new CoRecentDocumentInfo(documentId,
@@ -624,7 +622,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       // the Word list.
       CoRecentDocumentUtil.DocumentType =
         CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.App_Excel ?
-          CoRecentDocumentUtil.RecentDocumentType.Excel : CoRecentDocumentUtil.RecentDocumentType.Word;
+          CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Word;
       CoRecentDocumentUtil.GetRecentDocumentsList().Add(obItem);
 
       //Raise message: Document '{0}' was successfully saved
@@ -721,14 +719,14 @@ namespace dramevel.ip.bi.pioneer.controls.commands
     #region IEtCommand Members
     protected virtual bool IsValidPlatform(PlatformTypes platform)
     {
-      return (platform == PlatformTypes.BOE || platform == PlatformTypes.SAC);
+      return (platform == PlatformTypes.BIP || platform == PlatformTypes.SAC);
     }
 
     public override void UpdateVisibleState(CoCommandContext commandContext)
     {
       //visibility is not dynamically changed when preferred platform is NONE
       //Error message will be shown instead when executed
-      if (CnSession.Instance.PreferredPlatform == PlatformTypes.NONE)
+      if (CnSession.Instance.PreferredPlatform == PlatformTypes.None)
       {
         base.UpdateVisibleState(commandContext);
         return;
@@ -750,7 +748,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
     {
       //visibility is not dynamically changed when preferred platform is NONE
       //Error message will be shown instead when executed
-      if (CnSession.Instance.PreferredPlatform == PlatformTypes.NONE)
+      if (CnSession.Instance.PreferredPlatform == PlatformTypes.None)
       {
         base.UpdateVisibleState(force);
         return;

@@ -20,6 +20,7 @@ using dramevel.ip.bi.pioneer.controls.opendialogs;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
 using dramevel.ip.bi.pioneer.controls.opendialogs.command;
 using dramevel.ip.bi.pioneer.core.office;
+using dramevel.ip.bi.pioneer.core.selector;
 
 namespace dramevel.ip.bi.pioneer.controls.commands
 {
@@ -205,7 +206,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     boeHandler.Update(infoWrap);
 
                     var doneMessage = CoLanguageOptions.GetLocalizedText("msg.SaveAnalysisViewSucceeded", "Successfully saved Analysis View") + " " + _objectName;
-                    CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.InformationalMessage, doneMessage));
+                    CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, doneMessage));
                 }
 
                 success = true;
@@ -214,7 +215,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             {
                 // Any failure is shown as an error message instead of propagating, and the command
                 // returns false.
-                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.ErrorMessage, ex));
+                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, ex));
             }
 
             return success;

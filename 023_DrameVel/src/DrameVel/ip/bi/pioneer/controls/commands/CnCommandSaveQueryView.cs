@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
-using dramevel.ip.bi.analysis.api.main;
-using dramevel.ip.bi.boc.bi360.api.sac;
-using dramevel.ip.bi.boc.bi360.api.sac.model;
-using dramevel.ip.bi.bics.innertypes;
 using dramevel.ip.bi.bics.objectservices.generic;
-using dramevel.ip.bi.bics.objectservices.generic.exception;
-using dramevel.ip.bi.bics.objectservices.searchforobjects;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
@@ -14,13 +8,11 @@ using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.controls.dialogs;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.opendialogs;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
 using dramevel.ip.bi.pioneer.controls.opendialogs.command;
-using dramevel.ip.bi.pioneer.core.bwobjects;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
 using dramevel.ip.bi.pioneer.core.Connections.Rfc;
 using dramevel.ip.bi.pioneer.core.documents;
@@ -147,13 +139,13 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
                 // The overwrite check comes before this point, so a declined replace never reaches
                 // the server call.
-                CoLogger.Write("Try to save QueryView " + _objectName + " to server", CoLogger.Severity.Top, null);
+                CoLogger.Write("Try to save QueryView " + _objectName + " to server", CoLogger.Severity.Information, null);
                 result = SaveQueryViewToServer(model);
 
                 if (result)
                 {
                     var info = CoLanguageOptions.GetLocalizedText("msg.SaveQueryViewSucceeded", "Successfully saved Query View") + " " + _objectName;
-                    CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Information, info), null);
+                    CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, info), null);
                 }
                 else
                 {
@@ -181,7 +173,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
                         if (result)
                         {
-                            CoLogger.Write("Try to assign QueryView " + _objectName + " to role " + roleKey, CoLogger.Severity.Top, null);
+                            CoLogger.Write("Try to assign QueryView " + _objectName + " to role " + roleKey, CoLogger.Severity.Information, null);
                             List<CoMessage> newMessages;
                             int messageCount;
                             // GetNewMessages collects what the RFC call reports, so a server-side
@@ -242,7 +234,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             else
             {
                 string type = objectPath[objectPath.Count - 2].Id;
-                CoLogger.Write("Try to retrieve role key of node id " + type + " on system '" + systemInfo.Alias + "'", CoLogger.Severity.Top, null);
+                CoLogger.Write("Try to retrieve role key of node id " + type + " on system '" + systemInfo.Alias + "'", CoLogger.Severity.Information, null);
                 retVal = CrTlogoRfcProxy.Call_RSOBJS_GET_NODES_GetRoleKeyOfQueryViewFolder(systemInfo.RuntimeId, systemInfo.Alias, type, out roleKey);
                 if (string.IsNullOrWhiteSpace(roleKey))
                 {
@@ -380,7 +372,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                             return;
                         }
 
-                        if (CnSession.Instance.PreferredPlatform == PlatformTypes.BIPlatform)
+                        if (CnSession.Instance.PreferredPlatform == PlatformTypes.BIP)
                         {
                             Enabled = true;
                             Visible = true;
@@ -410,7 +402,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             }
             else
             {
-                bool isBiPlatform = CnSession.Instance.PreferredPlatform == PlatformTypes.BIPlatform;
+                bool isBiPlatform = CnSession.Instance.PreferredPlatform == PlatformTypes.BIP;
                 SetVisibility(isBiPlatform, isBiPlatform, force);
             }
         }

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using dramevel.ip.bi.analysis.api.main;
-using dramevel.ip.bi.boc.bi360.api.sac;
-using dramevel.ip.bi.boc.bi360.api.sac.model;
-using dramevel.ip.bi.bics.core;
 using dramevel.ip.bi.bics.objectservices;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.pioneer.common.Logging;
@@ -16,13 +12,11 @@ using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.controls.dialogs;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.opendialogs;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
 using dramevel.ip.bi.pioneer.controls.opendialogs.command;
-using dramevel.ip.bi.pioneer.core.bwobjects;
 using dramevel.ip.bi.pioneer.core.Connections;
 using dramevel.ip.bi.pioneer.core.documents;
 using dramevel.ip.bi.pioneer.core.main;
@@ -237,7 +231,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 if (!string.IsNullOrEmpty(newId))
                 {
                     _appModel.IsChangingAllowedOnServer = true;
-                    CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.Top, null);
+                    CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.Information, null);
                     _appModel.Document.Saved = true;
 
                     var recentDocumentInfo = new CoRecentDocumentInfo(info.Id, info.Name, info.SystemInfo);
@@ -245,11 +239,11 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     // entry goes to the list of the running application.
                     if (CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.eExcel)
                     {
-                        CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Excel;
+                        CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Workbooks;
                     }
                     else
                     {
-                        CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Powerpoint;
+                        CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Presentations;
                     }
                     CoRecentDocumentUtil.GetRecentDocumentsList().Add(recentDocumentInfo);
 
@@ -342,7 +336,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             {
                 // Unlike the query-view command, the context-menu visibility is left untouched
                 // here for non-BW platforms.
-                if (CnSession.Instance.PreferredPlatform == PlatformTypes.BIPlatform)
+                if (CnSession.Instance.PreferredPlatform == PlatformTypes.BIP)
                 {
                     Enabled = true;
                     Visible = true;
@@ -363,7 +357,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             }
             else
             {
-                if (CnSession.Instance.PreferredPlatform == PlatformTypes.BIPlatform)
+                if (CnSession.Instance.PreferredPlatform == PlatformTypes.BIP)
                 {
                     base.SetVisibility(true, true, force);
                 }

@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     // when the command then returns false.
                     string lMessage = string.Format("The settings on \"Show Levels\" have no effect as long as the data source is input-ready.");
                     int lMessageId = 119002;
-                    CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.INFO, lMessageId);
+                    CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.Success, lMessageId);
                     CnSession.Instance.Messenger.Add(lMessageConfig);
                     CnSession.Instance.MessageUi.Show();
                 }

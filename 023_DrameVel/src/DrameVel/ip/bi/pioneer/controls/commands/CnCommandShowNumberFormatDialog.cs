@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             {
                 lCommandExecuted = false;
 
-                CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.ERROR, e);
+                CoMessengerConfig lMessageConfig = new CoMessengerConfig(CoeMessageType.Error, e);
                 CnSession.Instance.Messenger.Add(lMessageConfig);
             }
 

@@ -29,6 +29,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
   [Serializable]
   public class CnCommandShowSelector: CoCommandBase, ICrUndoByQueryViewStateXML
   {
+    public const string CommandName = "dramevel.ip.bi.pioneer.controls.command.showSelector";
+
     #region Members
     /// <summary>
     /// Runtime-only references are excluded from serialization; only the undo state, undo text and
@@ -54,7 +56,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
     {
       String lText = CoLanguageOptions.GetLocalizedText("cmd.FilterByMember", "Filter By Member...");
       SetUndoText(lText);
-      Init("dramevel.ip.bi.pioneer.controls.command.showSelector", 279, lText);
+      Init(CommandName, 279, lText);
     }
 
     protected void SetUndoText(String iText)
@@ -204,7 +206,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             // MessageUi, and no undo state is captured.
             lError = true;
             CrSession.Instance.ExceptionHelper.TrySuppressException(exception, null, CoLogger.Severity.Error, true);
-            CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.MESSAGE_ERROR, exception);
+            CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.Error, exception);
             CnSession.Instance.Messenger.Add(lMessage, null);
 
         }
@@ -233,7 +235,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         catch (Exception exception) 
         {
           CrSession.Instance.ExceptionHelper.TrySuppressException(exception, null, CoLogger.Severity.Error, true);
-          CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.MESSAGE_ERROR, exception);
+          CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.Error, exception);
           CnSession.Instance.Messenger.Add(lMessage, null);
         }
 

@@ -5,7 +5,6 @@ using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.utils;
 using System;
 
 namespace dramevel.ip.bi.pioneer.controls.commands

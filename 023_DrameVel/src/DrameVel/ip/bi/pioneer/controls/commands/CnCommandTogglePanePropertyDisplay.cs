@@ -5,7 +5,6 @@ using dramevel.ip.bi.pioneer.controls.Taskpane;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.Configuration;
-using dramevel.ip.bi.pioneer.common.utils.lua;
 
 namespace dramevel.ip.bi.pioneer.controls.commands
 {

@@ -2,11 +2,8 @@ using System;
 using DrameVel.Cof.Interfaces.Configuration;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.Configuration.DefaultConfiguration;
-using dramevel.ip.bi.pioneer.common.osa;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.utils.display;
-using dramevel.ip.bi.pioneer.common.utils.lua;
 using dramevel.ip.bi.pioneer.controls.Taskpane;
 using dramevel.ip.bi.pioneer.controls.main;
 
@@ -45,13 +42,13 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         protected override bool ExecuteCommand()
         {
             // Any mode other than KeyAndText, not only Text, switches to KeyAndText.
-            if (CoDisplayUtils.CurrentKeyTextDisplay == CoeKeyTextDisplay.KeyAndText)
+            if (CoDisplayUtils.CurrentKeyTextDisplay == CoeKeyTextDisplay.KeyText)
             {
                 CoDisplayUtils.CurrentKeyTextDisplay = CoeKeyTextDisplay.Text;
             }
             else
             {
-                CoDisplayUtils.CurrentKeyTextDisplay = CoeKeyTextDisplay.KeyAndText;
+                CoDisplayUtils.CurrentKeyTextDisplay = CoeKeyTextDisplay.KeyText;
             }
             return true;
         }
@@ -79,7 +76,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             Enabled = true;
 
             // Index 1 marks the pressed state shown while technical names are visible.
-            if (CoDisplayUtils.CurrentKeyTextDisplay == CoeKeyTextDisplay.KeyAndText)
+            if (CoDisplayUtils.CurrentKeyTextDisplay == CoeKeyTextDisplay.KeyText)
             {
                 Index = 1;
             }

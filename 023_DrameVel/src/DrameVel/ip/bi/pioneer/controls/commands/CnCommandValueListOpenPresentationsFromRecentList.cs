@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
 			// The recent-document utility keeps one shared document type, so it is set to
 			// Presentation before the list is read and subscribed to.
-			CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Presentation;
+			CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Presentations;
 			// Both the recent-document list and the recent data-source list rebuild the menu when
 			// they change; Dispose removes these same handlers.
 			CoRecentDocumentUtil.GetRecentDocumentsList().ListChanged += OnPresentationChanges;
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 				//The info.Alias is the SystemId or the Cms Entry
 				//not a display name so we have to pass in null here
 				//to really get the presentations (if this is CrTLogo object)
-				CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Presentation;
+				CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Presentations;
 				// The list must be read for the same platform alias as in CreatePresentationList,
 				// so that Index points at the entry the user picked in the menu.
 				RecentList<CoRecentDocumentInfo> recentDocumentList =
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 			}
 			catch (Exception ex)
 			{
-				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Exception, ex), null);
+				CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, ex), null);
 			}
 
 			return false;
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 			// Add all recent documents in the recent document list to this list of recent commands.
 			// the Alias is not a user friendly name but the technical id, therefore we must
 			// pass it to the recent list method and not be used as document or presentation title.
-			CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Presentation;
+			CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Presentations;
 			RecentList<CoRecentDocumentInfo> recentDocumentList =
 				CoRecentDocumentUtil.GetRecentDocumentsListForPreferredPlatform(
 					connection != null ? connection.SystemInfo.Alias : null);
@@ -237,7 +237,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 			// Re-create presentation menu based on recent list change
 			CreatePresentationList();
 			UpdateVisibleState();
-			OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.cdmStructure));
+			OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
 		}
 
 		private void OnDataSourceChanges()

@@ -11,7 +11,6 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.utils;
 
 namespace dramevel.ip.bi.pioneer.controls.commands
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.cursor;
-using dramevel.ip.bi.pioneer.common.dummyviews;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.controls.commands;
@@ -284,7 +283,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                     selectionList.Add(conditionView); //Add ConditionView-> For calculating context
                     ControlCommandProcessor.CalculateContext(selectionList);
                 }
-            }, CoUseWaitCursorEnum.Medium);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         // Dispose

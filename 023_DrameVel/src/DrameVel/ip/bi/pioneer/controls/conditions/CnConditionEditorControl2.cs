@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 				if (mCondition.RuleOperator.RuleOperatorValue == CreConditionRuleOperator.PARENT_MEMBER)
 				{
 					int messageKeyForMesBiESelectorParentRuleNotSupported = 107015;
-					CoMessengerConfig infoMessage = new CoMessengerConfig(CoeMessageType.INFO, messageKeyForMesBiESelectorParentRuleNotSupported);
+					CoMessengerConfig infoMessage = new CoMessengerConfig(CoeMessageType.Success, messageKeyForMesBiESelectorParentRuleNotSupported);
 					CnSession.Instance.Messenger.Add(infoMessage);
 				}
 			}

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.controls.selector.kdfid;
 using dramevel.ip.bi.pioneer.controls.selector.numberoperators;
 using dramevel.ip.bi.pioneer.core.models.conditions;
 using dramevel.ip.bi.pioneer.core.selector;
-using dramevel.ip.bi.pioneer.core.tools.list;
 using common = dramevel.ip.bi.bics.dataaccess.@base.constants;
 
 namespace dramevel.ip.bi.pioneer.controls.conditions
@@ -111,7 +109,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                 
                 mSelectedOperator = mOperatorMenuStrip.SelectedOperator;
                 RaiseOperatorChanged();
-            }, dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.REALLY_ALWAYS);
+            }, dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>
@@ -126,7 +124,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                 // Keeps the combo's dropped-down state in line with the menu once the popup closes
                 // by any means.
                 base.DroppedDown = false;
-            }, dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.REALLY_ALWAYS);
+            }, dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>

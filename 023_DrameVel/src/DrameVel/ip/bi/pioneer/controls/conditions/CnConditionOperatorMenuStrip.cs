@@ -5,12 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.controls.selector.kdfid;
 using dramevel.ip.bi.pioneer.controls.selector.numberoperators;
-using dramevel.ip.bi.pioneer.controls.selector.valueoperators;
-using dramevel.ip.bi.pioneer.core.models.main;
 using dramevel.ip.bi.pioneer.core.selector;
-using dramevel.ip.bi.pioneer.core.tools.display;
 using common = dramevel.ip.bi.bics.dataaccess.@base.constants;
 
 namespace dramevel.ip.bi.pioneer.controls.conditions
@@ -287,7 +283,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                         mSelectedOperator = (CrNumberOperator)vSelectedItem.Tag;
                         RaiseOperatorChanged();
                     }
-                }, dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.REALLY_ALWAYS);
+                }, dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.Yes);
         }
     }
 }

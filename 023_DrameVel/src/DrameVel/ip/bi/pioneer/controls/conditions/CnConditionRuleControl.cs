@@ -7,7 +7,6 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.configuration.Properties;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.commands;
@@ -329,7 +328,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                         mCommandProcessor.DoExecuteCommand(tCommand);
                     }
                 }
-            }, CoUseWaitCursorEnum.Delayed);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>
@@ -408,7 +407,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                     this.mEditControl = null;
                     this.Redisplay();
                 }
-            }, CoUseWaitCursorEnum.Delayed);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>

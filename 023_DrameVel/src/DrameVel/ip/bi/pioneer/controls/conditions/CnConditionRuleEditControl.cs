@@ -17,7 +17,6 @@ using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.main;
-using Core.Exceptions;
 using Syncfusion.Windows.Forms.Tools;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;
@@ -1011,7 +1010,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             mMeasureSettingsCombo.Size = new Size(117, 21);
             mMeasureSettingsCombo.TabIndex = 0;
             mMeasureSettingsCombo.TraceSerializingForSelectedItemsOnly = false;
-            mMeasureSettingsCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.UseWaitCursor;
+            mMeasureSettingsCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.Yes;
             mMeasureSettingsCombo.AccessibleName = CoLanguageOptions.GetLocalizedText("lbl.Con.BasedMeasure", "Based on Measure:");
             // 
             // mMeasureSettingsLabel
@@ -1039,7 +1038,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             mCombo2Structure.Size = new Size(113, 21);
             mCombo2Structure.TabIndex = 1;
             mCombo2Structure.TraceSerializingForSelectedItemsOnly = false;
-            mCombo2Structure.UseWaitCursorEnum = CoUseWaitCursorEnum.UseWaitCursor;
+            mCombo2Structure.UseWaitCursorEnum = CoUseWaitCursorEnum.Yes;
             mCombo2Structure.Visible = false;
             // 
             // mLabel2Structure

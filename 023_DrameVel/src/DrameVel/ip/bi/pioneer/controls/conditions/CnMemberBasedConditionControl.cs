@@ -9,7 +9,6 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
-using dramevel.ip.bi.pioneer.controls.DragDrop;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.selector;
 using dramevel.ip.bi.pioneer.core.commands;
@@ -367,7 +366,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                          views.Add(view);
                          ControlCommandProcessor.CalculateContext(views);
                     }
-               }, CoUseWaitCursorEnum.SCREEN);
+               }, CoUseWaitCursorEnum.Yes);
           }
 
           #endregion
@@ -630,7 +629,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                this.mCombo2Structure.Property = null;
                this.mCombo2Structure.Size = new System.Drawing.Size(137, 21);
                this.mCombo2Structure.TabIndex = 1;
-               this.mCombo2Structure.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.SCREEN;
+               this.mCombo2Structure.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.Yes;
                this.mCombo2Structure.Enter += new System.EventHandler(this.Control_Enter);
                // 
                // mComboMeasure
@@ -646,7 +645,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                this.mComboMeasure.Property = null;
                this.mComboMeasure.Size = new System.Drawing.Size(137, 21);
                this.mComboMeasure.TabIndex = 0;
-               this.mComboMeasure.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.SCREEN;
+               this.mComboMeasure.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.Yes;
                this.mComboMeasure.Enter += new System.EventHandler(this.Control_Enter);
                // 
                // mLabelMeasure

@@ -1,7 +1,6 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.resource;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.controls.commands;
@@ -10,7 +9,6 @@ using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.controls.commands.inplace;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -20,7 +18,6 @@ using pritatix.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
-using dramevel.ip.bi.pioneer.common.messages;
 using BiControls.Models;
 
 namespace dramevel.ip.bi.pioneer.controls.conditions
@@ -310,7 +307,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                         }
                     }
                 },
-                CoUseWaitCursorEnum.NEVER);
+                CoUseWaitCursorEnum.No);
         }
 
         public bool ValidateCondition()
@@ -527,7 +524,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             this.mMeasureSettingsCombo.Property = null;
             this.mMeasureSettingsCombo.Size = new System.Drawing.Size(141, 21);
             this.mMeasureSettingsCombo.TabIndex = 0;
-            this.mMeasureSettingsCombo.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.NEVER;
+            this.mMeasureSettingsCombo.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.No;
             this.mMeasureSettingsCombo.SelectedIndexChanged += new System.EventHandler(this.Member_SelectedIndexChanged);
             this.mMeasureSettingsCombo.Enter += new System.EventHandler(this.Control_Enter);
             this.mMeasureSettingsCombo.AccessibleName =dramevel.ip.bi.pioneer.common.utils.CoLanguageOptions.GetLocalizedText("lbl.Con.BasedMeasure", "Based on Measure:");
@@ -578,7 +575,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             this.mCombo2Structure.Property = null;
             this.mCombo2Structure.Size = new System.Drawing.Size(137, 21);
             this.mCombo2Structure.TabIndex = 1;
-            this.mCombo2Structure.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.NEVER;
+            this.mCombo2Structure.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.No;
             this.mCombo2Structure.SelectedIndexChanged += new System.EventHandler(this.Member_SelectedIndexChanged);
             this.mCombo2Structure.Enter += new System.EventHandler(this.Control_Enter);
             this.mCombo2Structure.AccessibleName = dramevel.ip.bi.pioneer.common.utils.CoLanguageOptions.GetLocalizedText("lbl.Con.Based2Structure", "And on Structure Member:");

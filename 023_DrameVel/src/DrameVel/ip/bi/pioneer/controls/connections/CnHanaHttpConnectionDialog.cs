@@ -3,13 +3,10 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.Dialog;
 using dramevel.ip.bi.pioneer.common.main;
-using dramevel.ip.bi.pioneer.common.persistenceservice.ProcessServer;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.commands;
-using dramevel.ip.bi.pioneer.controls.connections.wizard;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using System;
@@ -39,10 +36,10 @@ namespace dramevel.ip.bi.pioneer.controls.connections
         /// </summary>
         private static readonly IList<InaAuthenticationType> sSupportedAuthenticationFormats = new ReadOnlyCollection<InaAuthenticationType>(
        new[] {
-                    new InaAuthenticationType(SupportedInaAuthTypes.AUTOMATIC, "Automatic"),
-                    new InaAuthenticationType(SupportedInaAuthTypes.BASIC, "Basic"),
-                    new InaAuthenticationType(SupportedInaAuthTypes.CLIENTCERT, "Client Certificates"),
-                    new InaAuthenticationType(SupportedInaAuthTypes.KERBEROS, "Kerberos"),
+                    new InaAuthenticationType(SupportedInaAuthTypes.Automatic, "Automatic"),
+                    new InaAuthenticationType(SupportedInaAuthTypes.Basic, "Basic"),
+                    new InaAuthenticationType(SupportedInaAuthTypes.ClientCertificates, "Client Certificates"),
+                    new InaAuthenticationType(SupportedInaAuthTypes.Kerberos, "Kerberos"),
        });
 
         private bool mDirectLogon;
@@ -131,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
             {
                 // None of the listed types is EMBEDDEDCERT, so this check only matters if that
                 // type is added to the list above.
-                if (authenticationType.AuthenticationTypeId != SupportedInaAuthTypes.EMBEDDEDCERT)
+                if (authenticationType.AuthenticationTypeId != SupportedInaAuthTypes.ClientCertificates)
                 {
                     int newIndex = mComboBoxAuthenticationType.Items.Add(authenticationType);
                     if (mHanaHttpSystemInfo != null && mHanaHttpSystemInfo.AuthenticationType == authenticationType.AuthenticationTypeId)
@@ -181,24 +178,24 @@ namespace dramevel.ip.bi.pioneer.controls.connections
             InaAuthenticationType s = ((CnComboBox)sender).SelectedItem as InaAuthenticationType;
             switch (s.AuthenticationTypeId)
             {
-                case SupportedInaAuthTypes.BASIC:
+                case SupportedInaAuthTypes.Basic:
                     mHttpCommandRadioButton.Enabled = true;
                     mHttpsCommandRadioButton.Enabled = true;
                     break;
                 // Kerberos forces HTTP but still leaves HTTPS selectable.
-                case SupportedInaAuthTypes.KERBEROS:
+                case SupportedInaAuthTypes.Kerberos:
                     mHttpCommandRadioButton.Enabled = true;
                     mHttpCommandRadioButton.Checked = true;
                     mHttpsCommandRadioButton.Enabled = true;
                     break;
                 // Client certificates need HTTPS, so HTTP is checked off and disabled.
-                case SupportedInaAuthTypes.CLIENTCERT:
+                case SupportedInaAuthTypes.ClientCertificates:
                     mHttpCommandRadioButton.Enabled = false;
                     mHttpsCommandRadioButton.Enabled = true;
                     mHttpCommandRadioButton.Checked = false;
                     mHttpsCommandRadioButton.Checked = true;
                     break;
-                case SupportedInaAuthTypes.AUTOMATIC:
+                case SupportedInaAuthTypes.Automatic:
                     mHttpCommandRadioButton.Enabled = true;
                     mHttpsCommandRadioButton.Enabled = true;
                     break;

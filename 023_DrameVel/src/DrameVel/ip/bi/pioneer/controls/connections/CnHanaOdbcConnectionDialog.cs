@@ -4,17 +4,14 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using dramevel.ip.bi.pioneer.common.main;
-using dramevel.ip.bi.pioneer.common.context;
 using dramevel.ip.bi.pioneer.common.commands;
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.commands;
-using dramevel.ip.bi.pioneer.controls.model;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.controls.main;
 
-using dramevel.ip.bi.pioneer.framework.commontypes;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.utils;
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BiControls.Properties;
 using DrameVel.Cof.ConnectionService.Security;
-using DrameVel.Cof.Core.Helper;
 using DrameVel.Cof.Framework.Utils;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi;
 using DrameVel.Cof.Interfaces.Logging;
@@ -20,7 +19,6 @@ using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.nls;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.errorDialogs;
@@ -32,6 +30,8 @@ using dramevel.ip.bi.pioneer.core.Connections.Utilities;
 using dramevel.ip.bi.pioneer.core.Exceptions;
 using dramevel.ip.bi.pioneer.core.main;
 using DpiContextBlock = DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks.DefaultWinFormsDpiContextBlock;
+using DrameVel.Cof.Interfaces.Connection.Authentication;
+using dramevel.ip.bi.pioneer.core.models;
 
 namespace dramevel.ip.bi.pioneer.controls.connections
 {
@@ -684,7 +684,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
 
             // background image for different system type
             _topPanel.BackgroundImage = CurrentSystem is CoBoeSystemInfo ?
-                                        Resources.BOBJ : Resources.AO_logo;
+                                        Resources.sapbobj_logo : Resources.AO_logo;
             _uiBackgroundWorker.Visible = asynchronousConnect;
 
             // All buttons are widened to the widest one so they line up in the flow panel.
@@ -968,7 +968,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
                                     // set language
                                     secureBw.Language = _languageTextBox.Text;
 
-                                    CoLogger.Write($"Try to connect to '{secureBw.Alias}' with client {secureBw.Client} and language {secureBw.Language}.", CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+                                    CoLogger.Write($"Try to connect to '{secureBw.Alias}' with client {secureBw.Client} and language {secureBw.Language}.", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
                                     if (_showBwSsoLogonDialog)
                                     {
@@ -1001,7 +1001,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
                             case IDeprecatedHanaOdbcSystemInfo hanaOdbcSystemInfo:
                                 {
                                     // Optimize the logon process
-                                    CoLogger.Write(hanaOdbcSystemInfo.Alias, CoLogger.Severity.Debug, null);
+                                    CoLogger.Write(hanaOdbcSystemInfo.Alias, CoLogger.Severity.Verbose, null);
                                     hanaOdbcSystemInfo.Language = _languageTextBox.Text;
 
                                     logonSuccessful =
@@ -1031,7 +1031,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
                             // INA Login
                             case IHttpSystemInfo httpSystemInfo:
                                 {
-                                    CoLogger.Write(httpSystemInfo.Alias, CoLogger.Severity.Debug, null);
+                                    CoLogger.Write(httpSystemInfo.Alias, CoLogger.Severity.Verbose, null);
                                     // get the information from the dialog
                                     httpSystemInfo.Language = _languageTextBox.Text;
 
@@ -1040,7 +1040,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
                                     // Optimize the logon process
                                     // set the language again, as the object may be new created.
                                     httpSystem.Language = _languageTextBox.Text;
-                                    CoLogger.Write(httpSystemInfo.Alias, CoLogger.Severity.Debug);
+                                    CoLogger.Write(httpSystemInfo.Alias, CoLogger.Severity.Verbose);
                                     logonSuccessful = _showInaSsoLogonDialog
                                         ? CrSession.Instance.ConnectionManager.TrySsoLogon(httpSystem)
                                         : CrSession.Instance.ConnectionManager.Logon(httpSystemInfo,
@@ -1069,21 +1069,21 @@ namespace dramevel.ip.bi.pioneer.controls.connections
                                 }
                             // BOE login
                             case CoBoeSystemInfo boeSystemInfo:
-                                CoLogger.Write("Handle OK button for BOE system", CoLogger.Severity.Info, null);
+                                CoLogger.Write("Handle OK button for BOE system", CoLogger.Severity.Information, null);
                                 // remove trailing '/' for later comparison, since in the login dialog it is possible to enter a url with or without a trailing '/'
                                 boeSystemInfo.SessionServiceUrl = boeSystemInfo.SessionServiceUrl.TrimEnd(new char[] { '/' });
                                 boeSystemInfo.AddCmsSystem(_systemComboBox.Text);
                                 boeSystemInfo.SupportsSso = BoeSupportsSso;
 
                                 // Optimize the logon process
-                                CoLogger.Write(CurrentSystem.Alias, CoLogger.Severity.Debug, null);
+                                CoLogger.Write(CurrentSystem.Alias, CoLogger.Severity.Verbose, null);
                                 logonSuccessful = CrSession.Instance.ConnectionManager.Logon(CurrentSystem, _userTextBox.Text, _passwordTextBox.Text);
 
                                 if (logonSuccessful)
                                 {
-                                    CoLogger.Write("ConnectionManager.LogonDialogCallback return successfully for BOE system", CoLogger.Severity.Info);
-                                    CoLogger.Write($"Logon pending: {_logonPending}", CoLogger.Severity.Info);
-                                    CoLogger.Write($"BoeSupportsSso: {BoeSupportsSso}", CoLogger.Severity.Info);
+                                    CoLogger.Write("ConnectionManager.LogonDialogCallback return successfully for BOE system", CoLogger.Severity.Information);
+                                    CoLogger.Write($"Logon pending: {_logonPending}", CoLogger.Severity.Information);
+                                    CoLogger.Write($"BoeSupportsSso: {BoeSupportsSso}", CoLogger.Severity.Information);
 
                                     // The BOE user, handler entry and history are only written
                                     // while a logon is pending; a success that arrives after
@@ -1105,7 +1105,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
                                 }
                                 else
                                 {
-                                    CoLogger.Write("ConnectionManager.LogonDialogCallback return false for BOE system", CoLogger.Severity.Info);
+                                    CoLogger.Write("ConnectionManager.LogonDialogCallback return false for BOE system", CoLogger.Severity.Information);
                                     if (_logonPending && e == null)
                                     {
                                         CrSession.Instance.MessageUi.Show();
@@ -1115,7 +1115,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
                                 break;
                             default:
                                 // The default logon procedure
-                                CoLogger.Write(CurrentSystem.Alias, CoLogger.Severity.Debug, null);
+                                CoLogger.Write(CurrentSystem.Alias, CoLogger.Severity.Verbose, null);
                                 logonSuccessful = CrSession.Instance.ConnectionManager.Logon(CurrentSystem, _userTextBox.Text, _passwordTextBox.Text);
                                 if (logonSuccessful)
                                 {
@@ -1390,7 +1390,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
                 // it is reported as failed and OK stays disabled.
                 if (!Uri.TryCreate(currentCheck, UriKind.Absolute, out Uri enteredAbsoluteUri))
                 {
-                    CoLogger.Write($"No valid URL entered for service, Url = {currentCheck}", CoLogger.Severity.Debug);
+                    CoLogger.Write($"No valid URL entered for service, Url = {currentCheck}", CoLogger.Severity.Verbose);
                     _errorProvider.Icon = _iconConnectionError;
                     _errorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
                     _errorProvider.SetError(_webServiceUrlComboBox, CoLanguageOptions.GetLocalizedText("lbl.LogonValidationFailed", "Checking availability of BOE system failed", Array.Empty<object>()));

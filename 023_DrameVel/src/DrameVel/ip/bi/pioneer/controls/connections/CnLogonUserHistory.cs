@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml.Serialization;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.definitions;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.settingsService;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -45,7 +44,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
 			}
 			catch (Exception ex)
 			{
-				CoLogger.Write("Error deserializing history - starting with empty", ex, CoLogger.Severity.Info);
+				CoLogger.Write("Error deserializing history - starting with empty", ex, CoLogger.Severity.Information);
 			}
 		}
 

@@ -689,7 +689,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
             {
                 // Handler failures are logged and not rethrown, so one failing subscriber does not
                 // stop the others or the worker thread.
-                CoLogger.Write(ex, CoLogger.Severity.ERROR, null);
+                CoLogger.Write(ex, CoLogger.Severity.Error, null);
             }
         }
 		

@@ -439,7 +439,7 @@ namespace dramevel.ip.bi.pioneer.controls.currency
             this.mComboCurrency.Size = new System.Drawing.Size(304, 21);
             this.mComboCurrency.TabIndex = 3;
             this.mComboCurrency.TraceSerializingForSelectedItemsOnly = false;
-            this.mComboCurrency.UseWaitCursorEnum = CoUseWaitCursorEnum.CNT;
+            this.mComboCurrency.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mComboCurrency.SelectedIndexChanged += new System.EventHandler(this.mComboCurrency_SelectedIndexChanged);
             // 
             // mComboCurrencyTranslation
@@ -457,7 +457,7 @@ namespace dramevel.ip.bi.pioneer.controls.currency
             this.mComboCurrencyTranslation.Size = new System.Drawing.Size(304, 21);
             this.mComboCurrencyTranslation.TabIndex = 4;
             this.mComboCurrencyTranslation.TraceSerializingForSelectedItemsOnly = false;
-            this.mComboCurrencyTranslation.UseWaitCursorEnum = CoUseWaitCursorEnum.CNT;
+            this.mComboCurrencyTranslation.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mComboCurrencyTranslation.SelectedIndexChanged += new System.EventHandler(this.mComboCurrencyTranslation_SelectedIndexChanged);
             // 
             // mLabelCurrency

@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.pioneer.controls.currentview
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.Transparent;
 			this.Controls.Add(this.MainPanel);
-			this.DockStyle = System.Windows.Forms.DockStyle.Fill;
+			this.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.Name = "CnCurrentViewTaskPaneControl";
 			this.Padding = new System.Windows.Forms.Padding(5);
 			this.Size = new System.Drawing.Size(268, 694);

@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.pioneer.controls.errorDialogs
         {
             InitializeComponent();
             // InitializeComponent must run first, because it creates mPictureBox.
-            mPictureBox.Image = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.STOP, CoSharedImageList.ImageSizesEnum.Size32);
+            mPictureBox.Image = CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Error, CoSharedImageList.ImageSizesEnum.Image32x32);
         }
 
         /// <summary>

@@ -75,10 +75,10 @@ namespace dramevel.ip.bi.pioneer.controls.errorDialogs
             // PopulateMessageListChronologically: 0 Fatal, 1 Error, 2 Warning, 3 other. Fatal and
             // Error share the error image and differ only in their tooltip text.
             var messagesImageList = new ImageList();
-            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.error));
-            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.error));
-            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.warning));
-            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.info));
+            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Error));
+            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Error));
+            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Warning));
+            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Info));
 
             _errorsListView.SmallImageList = messagesImageList;
 
@@ -288,7 +288,7 @@ namespace dramevel.ip.bi.pioneer.controls.errorDialogs
 
                     switch (message.Severity)
                     {
-                        case CoeMessageType.Fatal:
+                        case CoeMessageType.Critical:
                             imageIndex = 0;
                             break;
                         case CoeMessageType.Error:

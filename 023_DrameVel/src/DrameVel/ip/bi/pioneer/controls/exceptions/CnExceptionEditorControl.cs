@@ -314,7 +314,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             this.mMeasureSettingsCombo.Property = null;
             this.mMeasureSettingsCombo.Size = new System.Drawing.Size(164, 21);
             this.mMeasureSettingsCombo.TabIndex = 2;
-            this.mMeasureSettingsCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.Grid;
+            this.mMeasureSettingsCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mMeasureSettingsCombo.Enter += new System.EventHandler(this.Control_Enter);
             // 
             // mFormatSettingsLabel
@@ -341,7 +341,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             this.mFormatSettingsCombo.Property = null;
             this.mFormatSettingsCombo.Size = new System.Drawing.Size(101, 21);
             this.mFormatSettingsCombo.TabIndex = 2;
-            this.mFormatSettingsCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.Grid;
+            this.mFormatSettingsCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mFormatSettingsCombo.Enter += new System.EventHandler(this.Control_Enter);
             // 
             // mRulesControl
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             this.mFormattingTargetCombo.Property = null;
             this.mFormattingTargetCombo.Size = new System.Drawing.Size(252, 21);
             this.mFormattingTargetCombo.TabIndex = 6;
-            this.mFormattingTargetCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.Grid;
+            this.mFormattingTargetCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mFormattingTargetCombo.Enter += new System.EventHandler(this.Control_Enter);
             // 
             // mFormattingTargetCheckBox
@@ -406,7 +406,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             this.mFormattingTargetCheckBox.Text = "Shift to";
             this.mFormattingTargetCheckBox.TextKey = "chk.Exc.DispShift";
             this.mFormattingTargetCheckBox.UseVisualStyleBackColor = true;
-            this.mFormattingTargetCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Grid;
+            this.mFormattingTargetCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mFormattingTargetCheckBox.Enter += new System.EventHandler(this.Control_Enter);
             this.mFormattingTargetCheckBox.CheckedChanged += new System.EventHandler(this.DisplayTarget_CheckedChanged);
             // 
@@ -422,7 +422,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             this.mFormattingColCheckBox.Text = "Column Headers";
             this.mFormattingColCheckBox.TextKey = "chk.Exc.DispCols";
             this.mFormattingColCheckBox.UseVisualStyleBackColor = true;
-            this.mFormattingColCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Grid;
+            this.mFormattingColCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mFormattingColCheckBox.Enter += new System.EventHandler(this.Control_Enter);
             // 
             // mFormattingRowsCheckBox
@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             this.mFormattingRowsCheckBox.Text = "Row Headers";
             this.mFormattingRowsCheckBox.TextKey = "chk.Exc.DispRows";
             this.mFormattingRowsCheckBox.UseVisualStyleBackColor = true;
-            this.mFormattingRowsCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Grid;
+            this.mFormattingRowsCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mFormattingRowsCheckBox.Enter += new System.EventHandler(this.Control_Enter);
             // 
             // mFormattingCellsCheckBox
@@ -452,7 +452,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             this.mFormattingCellsCheckBox.Text = "Data Cells";
             this.mFormattingCellsCheckBox.TextKey = "chk.Exc.DispCells";
             this.mFormattingCellsCheckBox.UseVisualStyleBackColor = true;
-            this.mFormattingCellsCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Grid;
+            this.mFormattingCellsCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mFormattingCellsCheckBox.Enter += new System.EventHandler(this.Control_Enter);
             // 
             // mFormattingLabel
@@ -792,7 +792,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             CnSession.Instance.DoControlUserAction(this, delegate()
             {
                 mFormattingTargetCombo.Enabled = mFormattingTargetCheckBox.Checked;
-            }, CoUseWaitCursorEnum.Grid);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
@@ -1096,7 +1096,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                     lViewList.Add(lView);
                     ControlCommandProcessor.CalculateContext(lViewList);
                 }
-            }, CoUseWaitCursorEnum.Grid);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 					// A symbol level resets the swatch to the control's own background, so a
 					// colour from an earlier Init does not show behind the icon.
 					mLabelValue.BackColor = BackColor;
-					mLabelValue.Image = CoSharedImageList.GetImage(cr2.SymbolID, CoSharedImageList.ImageSizesEnum.Medium16);
+					mLabelValue.Image = CoSharedImageList.GetImage(cr2.SymbolID, CoSharedImageList.ImageSizesEnum.Image16x16);
 				}
 			}
 		}
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 			CnSession.Instance.DoControlUserAction(this, delegate
 			{
 				OnSelected();
-			}, CoUseWaitCursorEnum.PossibleLongUsage);
+			}, CoUseWaitCursorEnum.Yes);
 		}
 
 		protected override void Dispose(bool disposing)

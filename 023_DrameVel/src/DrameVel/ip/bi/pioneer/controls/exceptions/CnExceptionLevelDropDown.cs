@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 			{
 				mSelectedExceptionLevel = mLevelsControl.SelectedExceptionLevel;
 				OnSelectedLevelChanged();
-			}, CoUseWaitCursorEnum.PossibleLongUsage);
+			}, CoUseWaitCursorEnum.Yes);
 		}
 
 		/// <summary>
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 				case CreExceptionFormatType.ExceptionSymbolRight:
 					if (mSelectedExceptionLevel is CrExceptionLevelSymbol cr3)
 					{
-						Image image = CoSharedImageList.GetImage(cr3.SymbolID, CoSharedImageList.ImageSizesEnum.Medium16);
+						Image image = CoSharedImageList.GetImage(cr3.SymbolID, CoSharedImageList.ImageSizesEnum.Image16x16);
 						e.Graphics.FillRectangle(new SolidBrush(iBackColor), layoutRectangle);
 						e.Graphics.DrawImage(image, 4, 2);
 					}

@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             {
                 OnClosed();
                 OnSelectedItemChanged();
-            }, CoUseWaitCursorEnum.NoWaitCursor);
+            }, CoUseWaitCursorEnum.No);
         }
 
         #endregion
@@ -341,7 +341,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                     // call comes from that handoff.
                     LevelControl_DoubleClick(iSender, e);
                 }
-            }, CoUseWaitCursorEnum.NoWaitCursor);
+            }, CoUseWaitCursorEnum.No);
         }
 
         #endregion
@@ -364,7 +364,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                     OnClosed();
                     OnSelectedItemChanged();
                 }
-            }, CoUseWaitCursorEnum.NoWaitCursor);
+            }, CoUseWaitCursorEnum.No);
         }
 
         #endregion

@@ -2,7 +2,6 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.resources;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.pioneerlist;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -308,7 +307,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             }
 
             int lImageID = CrExceptionLevelSymbol.GetImageID(mExceptionRule.Level.Level, lFormatType);
-            mLevelLabel.Image = CoSharedImageList.GetImage(lImageID, CoSharedImageList.ImageSizesEnum.SIZE_16X16);
+            mLevelLabel.Image = CoSharedImageList.GetImage(lImageID, CoSharedImageList.ImageSizesEnum.Image16x16);
 
             mLevelLabel.Text = "";
             // Both colours are reset because the same label may have been coloured by a former
@@ -436,7 +435,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                         mCommandProcessor.DoExecuteCommand(lCommand);
                     }
                 }
-            }, CoUseWaitCursorEnum.CONTROLS_ONLY);
+            }, CoUseWaitCursorEnum.WhenCallback0);
 
         }
 

@@ -1,7 +1,6 @@
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Tools;
 using System.Windows.Forms;
-using dramevel.ip.bi.pioneer.common.constants;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.pioneerlist;
 using System.Drawing;

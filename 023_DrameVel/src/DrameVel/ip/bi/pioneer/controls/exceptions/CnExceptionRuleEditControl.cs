@@ -4,7 +4,6 @@ using dramevel.ip.bi.@base.application.service;
 using System;
 using System.Windows.Forms;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.pioneer.common.application;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -328,7 +327,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                            mCommandProcessor.DoExecuteCommand(command);
                        }
                    }
-               }, CoUseWaitCursorEnum.DoControlUserAction);
+               }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>
@@ -364,7 +363,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                            mCommandProcessor.DoExecuteCommand(command);
                        }
                    }
-               }, CoUseWaitCursorEnum.DoControlUserAction);
+               }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>
@@ -388,7 +387,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                     // while the current input passes AddRuleButtonEnabled.
                     mApplyButton.Enabled = AddRuleButtonEnabled();
                 }
-            }, CoUseWaitCursorEnum.DoControlUserAction);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>
@@ -423,7 +422,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                      RedisplayOperands();
                      mApplyButton.Enabled = AddRuleButtonEnabled();
                  }
-             }, CoUseWaitCursorEnum.DoControlUserAction);
+             }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>

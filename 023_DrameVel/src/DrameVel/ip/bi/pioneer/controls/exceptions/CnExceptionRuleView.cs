@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 mModelObject.CommandAllowed(iCommand, iCommandContext, out result);
             }
 
-            return (result == CoeCommandAllowed.ALLOWED);
+            return (result == CoeCommandAllowed.Yes);
         }
         #endregion
 

@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                         this.mCommandProcessor.DoExecuteCommand(command);
                     }
                 }
-            }, CoUseWaitCursorEnum.All);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         private void Control_Enter(object sender, EventArgs e)
@@ -515,7 +515,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             this.mSelectionTypeCombo.Size = new Size(132, 21);
             this.mSelectionTypeCombo.TabIndex = 1;
             this.mSelectionTypeCombo.TraceSerializingForSelectedItemsOnly = false;
-            this.mSelectionTypeCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.All;
+            this.mSelectionTypeCombo.UseWaitCursorEnum = CoUseWaitCursorEnum.Yes;
             this.mSelectionTypeCombo.Enter += new EventHandler(this.Control_Enter);
             // 
             // mCharacteristicNameLabel

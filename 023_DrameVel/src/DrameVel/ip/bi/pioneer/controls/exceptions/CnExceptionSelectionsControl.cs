@@ -7,13 +7,11 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.core.common;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.exceptions;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.models.exceptions;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using pritatix.lang;
@@ -242,7 +240,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 var queryObject = new CnExceptionSelectionView { ModelObject = cs, Key = cs.Characteristic.Characteristic.getName() };
                 var taggedObjList = new List<ICoSelectable> { queryObject };
                 this.ControlCommandProcessor.CalculateContext(taggedObjList);
-            }, CoUseWaitCursorEnum.NO_WAIT_CURSOR);
+            }, CoUseWaitCursorEnum.No);
         }
 
         #region CnCommandEnabledControl Members

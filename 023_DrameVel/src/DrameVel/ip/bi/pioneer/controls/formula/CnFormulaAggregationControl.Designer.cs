@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.controls.formula
             this.mComboAggregationMode.Size = new System.Drawing.Size(348, 21);
             this.mComboAggregationMode.TabIndex = 1;
             this.mComboAggregationMode.TraceSerializingForSelectedItemsOnly = false;
-            this.mComboAggregationMode.UseWaitCursorEnum = CoUseWaitCursorEnum.Default;
+            this.mComboAggregationMode.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mComboAggregationMode.SelectedIndexChanged += new System.EventHandler(this.SelectedIndexChanged);
             // 
             // mLabelCharacteristic
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.pioneer.controls.formula
             this.mComboCharacteristic.Size = new System.Drawing.Size(348, 21);
             this.mComboCharacteristic.TabIndex = 3;
             this.mComboCharacteristic.TraceSerializingForSelectedItemsOnly = false;
-            this.mComboCharacteristic.UseWaitCursorEnum = CoUseWaitCursorEnum.Default;
+            this.mComboCharacteristic.UseWaitCursorEnum = CoUseWaitCursorEnum.WhenCallback0;
             this.mComboCharacteristic.SelectedIndexChanged += new System.EventHandler(this.SelectedIndexChanged);
             // 
             // mPanelAggregation

@@ -23,6 +23,7 @@ using Syncfusion.Windows.Forms.Edit.Enums;
 using Syncfusion.Windows.Forms.Edit.Interfaces;
 using ILexem = Syncfusion.Windows.Forms.Edit.Interfaces.ILexem;
 using UpdateTooltipEventArgs = Syncfusion.Windows.Forms.Edit.UpdateTooltipEventArgs;
+using FormulaOperator = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaOperator;
 
 namespace dramevel.ip.bi.pioneer.controls.formula
 {
@@ -223,9 +224,9 @@ namespace dramevel.ip.bi.pioneer.controls.formula
 
         private void initContextChoiceIcons()
         {
-            Image member = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.eCharacteristicMembers, CoSharedImageList.ImageSizesEnum.eSize_16x16);
-            Image folder = CoSharedImageList.GetImage(CoSharedImageList.DataSourceEnum.eDataSource, CoSharedImageList.ImageSizesEnum.eSize_16x16);
-            Image @operator = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.eCalcOperators, CoSharedImageList.ImageSizesEnum.eSize_16x16);
+            Image member = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.eCharacteristicMembers, CoSharedImageList.ImageSizesEnum.Image16x16);
+            Image folder = CoSharedImageList.GetImage(CoSharedImageList.DataSourceEnum.eDataSource, CoSharedImageList.ImageSizesEnum.Image16x16);
+            Image @operator = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.eCalcOperators, CoSharedImageList.ImageSizesEnum.Image16x16);
 
             ContextChoiceController.AddImage("member", member);
             ContextChoiceController.AddImage("operator", @operator);
@@ -475,7 +476,7 @@ namespace dramevel.ip.bi.pioneer.controls.formula
             }
             else if (mFormulaEditorModel.OperatorExists(args.InsertText))
             {
-                CnFormulaOperator formulaOperator = mFormulaEditorModel.getFormulaOperator(args.InsertText);
+                FormulaOperator formulaOperator = mFormulaEditorModel.getFormulaOperator(args.InsertText);
                 // Operators with bracket presentation bring their own delimiters, so only the
                 // others get a trailing space.
                 if (! formulaOperator.hasBracketPresentation())

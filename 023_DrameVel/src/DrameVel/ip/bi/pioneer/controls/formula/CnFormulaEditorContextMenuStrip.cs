@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.common.business;
 using dramevel.ip.bi.pioneer.common.commands;
 using System;
 using System.Windows.Forms;

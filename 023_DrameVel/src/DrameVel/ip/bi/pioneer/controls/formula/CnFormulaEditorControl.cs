@@ -10,10 +10,10 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.errorDialogs;
-using dramevel.ip.bi.pioneer.controls.formulaHandling;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.office;
+using AggregationMode = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode;
 
 namespace dramevel.ip.bi.pioneer.controls.formula
 {
@@ -377,7 +377,7 @@ namespace dramevel.ip.bi.pioneer.controls.formula
             mFormattingTargetCombo.Size = new System.Drawing.Size(247, 21);
             mFormattingTargetCombo.TabIndex = 6;
             mFormattingTargetCombo.TraceSerializingForSelectedItemsOnly = false;
-            mFormattingTargetCombo.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.NO;
+            mFormattingTargetCombo.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.No;
             // 
             // mFormattingTargetLabel
             // 
@@ -401,7 +401,7 @@ namespace dramevel.ip.bi.pioneer.controls.formula
             mFormattingRowsCheckBox.Text = "Row Headers";
             mFormattingRowsCheckBox.TextKey = "chk.Exc.DispRows";
             mFormattingRowsCheckBox.UseVisualStyleBackColor = true;
-            mFormattingRowsCheckBox.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.NO;
+            mFormattingRowsCheckBox.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.No;
             // 
             // mFormattingTargetCheckBox
             // 
@@ -415,7 +415,7 @@ namespace dramevel.ip.bi.pioneer.controls.formula
             mFormattingTargetCheckBox.Text = "Shift to";
             mFormattingTargetCheckBox.TextKey = "chk.Exc.DispShift";
             mFormattingTargetCheckBox.UseVisualStyleBackColor = true;
-            mFormattingTargetCheckBox.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.NO;
+            mFormattingTargetCheckBox.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.No;
             // 
             // mFormattingCellsCheckBox
             // 
@@ -429,7 +429,7 @@ namespace dramevel.ip.bi.pioneer.controls.formula
             mFormattingCellsCheckBox.Text = "Data Cells";
             mFormattingCellsCheckBox.TextKey = "chk.Exc.DispCells";
             mFormattingCellsCheckBox.UseVisualStyleBackColor = true;
-            mFormattingCellsCheckBox.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.NO;
+            mFormattingCellsCheckBox.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.No;
             // 
             // mFormattingLabel
             // 
@@ -453,7 +453,7 @@ namespace dramevel.ip.bi.pioneer.controls.formula
             mFormattingColCheckBox.Text = "Column Headers";
             mFormattingColCheckBox.TextKey = "chk.Exc.DispCols";
             mFormattingColCheckBox.UseVisualStyleBackColor = true;
-            mFormattingColCheckBox.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.NO;
+            mFormattingColCheckBox.UseWaitCursorEnum = common.cursor.CoUseWaitCursorEnum.No;
             // 
             // mPanelName
             // 

@@ -1,13 +1,12 @@
 using System.Windows.Forms;
+using dramevel.ip.bi.pioneer.common.commands;
 
 namespace dramevel.ip.bi.pioneer.controls.informationpane
 {
     using dramevel.ip.bi.pioneer.common.utils.display;
-    using dramevel.ip.bi.pioneer.core.context;
     using dramevel.ip.bi.pioneer.core.logging;
     using dramevel.ip.bi.pioneer.core.models;
     using dramevel.ip.bi.pioneer.core.models.items;
-    using dramevel.ip.bi.pioneer.core.models.resultset;
     using dramevel.ip.bi.pioneer.core.utils;
     // =========================================================================
     /// <summary>

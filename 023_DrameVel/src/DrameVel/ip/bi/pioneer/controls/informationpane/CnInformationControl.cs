@@ -1,6 +1,5 @@
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.logging;
-using dramevel.ip.bi.pioneer.common.model.persistence.service;
+using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils.display;
 using dramevel.ip.bi.pioneer.common.views;
@@ -12,14 +11,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using dramevel.ip.bi.pioneer.common.models.application;
-using dramevel.ip.bi.pioneer.common.models.datamodel;
-using dramevel.ip.bi.pioneer.common.models.workbook.datamodel;
-using dramevel.ip.bi.pioneer.common.model.persistence;
-using dramevel.ip.bi.pioneer.common.models.persistence;
-using dramevel.ip.bi.pioneer.common.utils.urlservice;
 using dramevel.ip.bi.pioneer.core.main;
-using dramevel.ip.bi.pioneer.common.models.dataproviderdatamodel;
 
 namespace dramevel.ip.bi.pioneer.controls.informationpane
 {

@@ -12,7 +12,6 @@ using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.DragDropPane;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.controls.utils;
-using dramevel.ip.bi.pioneer.core.context;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -477,7 +476,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                     CoPropertyBase.EventArgs args = propertyArgs;
                     // The property is matched by its display text, so renaming that property's
                     // text stops the captions from refreshing.
-                    if (args.Type == CoPropertyBase.EventType.ValueModified && args.Property.Owner is ICrDataProvider && args.Property.Text == "Formula Alias")
+                    if (args.Type == CoPropertyBase.EventType.PropertyValueChanged && args.Property.Owner is ICrDataProvider && args.Property.Text == "Formula Alias")
                     {
                         UpdateDataProvidersInDropDown();
                     }

@@ -1,11 +1,6 @@
-using bali.Utilities;
 using pritatix.globals;
 using BiControls.UiServices;
-using BiControlsWpf;
-using dramevel.ip.bi.contextmenu;
-using dramevel.ip.bi.fullscreentextview;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.connections.ui;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.Logging;
@@ -15,7 +10,6 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.canceldialog;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
-using dramevel.ip.bi.pioneer.controls.Dashboards;
 using dramevel.ip.bi.pioneer.controls.menu;
 using dramevel.ip.bi.pioneer.controls.opendialogs;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
@@ -26,25 +20,11 @@ using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.controls.uiservices;
 using dramevel.ip.bi.pioneer.controls.utils;
 using dramevel.ip.bi.pioneer.controls.workspaces;
-using dramevel.ip.bi.pioneer.core.adaptation;
 using dramevel.ip.bi.pioneer.core.Connections.Interfaces;
-using dramevel.ip.bi.pioneer.core.connectors;
-using dramevel.ip.bi.pioneer.core.debug;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.PropertiesAndAttributes.UI;
 using dramevel.ip.bi.pioneer.core.ui;
-using dramevel.ip.bi.pioneer.core.ui.Explanation;
-using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.objecttypes;
-using dramevel.ip.bi.pioneer.core.ui.llm.businesslogic;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.explanation;
-using dramevel.ip.bi.restfulaccess;
-using dramevel.ip.bi.rule.trules.main;
-using dramevel.ip.bi.undoredo;
-using dramevel.ip.bi.variables.ui;
-using dramevel.ip.bi.workspaces;
-using dramevel.ip.bi.workspaces.model;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using System;
 using System.Collections.Generic;
@@ -57,7 +37,6 @@ using ParentBarItem = Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem;
 using Font = System.Drawing.Font;
 using ContextMenu = System.Windows.Forms.ContextMenu;
 using MenuItem = System.Windows.Forms.MenuItem;
-using dramevel.ip.bi.pioneer.controls.Taskpane.accountsqueries;
 
 
 namespace dramevel.ip.bi.pioneer.controls.main
@@ -412,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 				else
 				{
 					// A missing image leaves the item without an icon rather than failing.
-					Image commandImage = CoSharedImageList.GetImage(baseCommand.IconId, CoSharedImageList.ImageSizesEnum.ImageSize16);
+					Image commandImage = CoSharedImageList.GetImage(baseCommand.IconId, CoSharedImageList.ImageSizesEnum.Image16x16);
 					if (commandImage != null)
 					{
 						subMenuItem.Image = commandImage;
@@ -469,7 +448,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 				}
 				else
 				{
-					Image commandImage = CoSharedImageList.GetImage(baseCommand.IconId, CoSharedImageList.ImageSizesEnum.ImageSize16);
+					Image commandImage = CoSharedImageList.GetImage(baseCommand.IconId, CoSharedImageList.ImageSizesEnum.Image16x16);
 					if (commandImage != null)
 					{
 						subMenuItem.Image = commandImage;
@@ -505,7 +484,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 			}
 
 			CnCommandContextMenuMenuItem menuItem = new CnCommandContextMenuMenuItem();
-			menuItem.CommandChangedFlags = CoeCommandChangedFlags.Value | CoeCommandChangedFlags.Properties | CoeCommandChangedFlags.State;
+			menuItem.CommandChangedFlags = CoeCommandChangedFlags.Values | CoeCommandChangedFlags.Text | CoeCommandChangedFlags.Enabled;
 			menuItem.Text = value.Text;
 			menuItem.Enabled = value.Enabled;
 
@@ -522,7 +501,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 			}
 			else
 			{
-				Image commandImage = CoSharedImageList.GetImage(value.IconID, CoSharedImageList.ImageSizesEnum.ImageSize16);
+				Image commandImage = CoSharedImageList.GetImage(value.IconID, CoSharedImageList.ImageSizesEnum.Image16x16);
 				if (commandImage != null)
 				{
 					menuItem.Image = commandImage;
@@ -644,7 +623,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 				// image.
 				CnCommandBarItem bar = new CnCommandBarItem { CommandProcessor = baseCommand.CommandProcessor, Command = baseCommand };
 
-				Image commandImage = CoSharedImageList.GetImage(baseCommand.IconId, CoSharedImageList.ImageSizesEnum.ImageSize16);
+				Image commandImage = CoSharedImageList.GetImage(baseCommand.IconId, CoSharedImageList.ImageSizesEnum.Image16x16);
 				if (commandImage != null)
 				{
 					bar.Image = new ImageExt(commandImage);
@@ -674,11 +653,11 @@ namespace dramevel.ip.bi.pioneer.controls.main
 			}
 
 			CnCommandBarItem bar = new CnCommandBarItem();
-			bar.CommandChangedFlags = CoeCommandChangedFlags.Value | CoeCommandChangedFlags.Properties | CoeCommandChangedFlags.State;
+			bar.CommandChangedFlags = CoeCommandChangedFlags.Values | CoeCommandChangedFlags.Text | CoeCommandChangedFlags.Enabled;
 			bar.Text = value.Text;
 			bar.Enabled = value.Enabled;
 
-			Image commandImage = CoSharedImageList.GetImage(value.IconID, CoSharedImageList.ImageSizesEnum.ImageSize16);
+			Image commandImage = CoSharedImageList.GetImage(value.IconID, CoSharedImageList.ImageSizesEnum.Image16x16);
 			if (commandImage != null)
 			{
 				bar.Image = new ImageExt(commandImage);
@@ -767,8 +746,8 @@ namespace dramevel.ip.bi.pioneer.controls.main
 		{
 			// With AutomaticByNumCallbacks the cursor is changed only while exactly one callback
 			// is counted, so nested callbacks do not reset it.
-			if (waitCursor == CoUseWaitCursorEnum.Always ||
-				waitCursor == CoUseWaitCursorEnum.AutomaticByNumCallbacks && CallBackCount == 1)
+			if (waitCursor == CoUseWaitCursorEnum.Yes ||
+				waitCursor == CoUseWaitCursorEnum.WhenCallback0 && CallBackCount == 1)
 			{
 				EndWaitCursor();
 			}
@@ -786,8 +765,8 @@ namespace dramevel.ip.bi.pioneer.controls.main
 		{
 			// The cursor check happens before the base start, so the count read here is the one
 			// before this callback is counted.
-			if (waitCursor == CoUseWaitCursorEnum.Always ||
-				waitCursor == CoUseWaitCursorEnum.AutomaticByNumCallbacks && CallBackCount == 1)
+			if (waitCursor == CoUseWaitCursorEnum.Yes ||
+				waitCursor == CoUseWaitCursorEnum.WhenCallback0 && CallBackCount == 1)
 			{
 				StartWaitCursor();
 			}
@@ -894,7 +873,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 			{
 				// Only critical callbacks show errors; others are logged at debug level and
 				// otherwise swallowed.
-				if (severity == CnCallbackErrorSeverity.CriticalCallback)
+				if (severity == CnCallbackErrorSeverity.Critical)
 				{
 					// Errors that need a reconnect go to a modal message; if that handling itself
 					// throws, the new exception is processed instead.
@@ -916,7 +895,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 				}
 				else
 				{
-					CoLogger.Write(exception, CoLogger.Severity.Debug);
+					CoLogger.Write(exception, CoLogger.Severity.Verbose);
 				}
 			}
 			finally

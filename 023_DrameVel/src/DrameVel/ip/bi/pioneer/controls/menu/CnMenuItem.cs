@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.pioneer.controls.menu
                     return pImage;
                 // With no explicit image and the default id of -1, the result depends on how
                 // CoSharedImageList handles that id.
-                return CoSharedImageList.GetImage(pImageId, CoSharedImageList.ImageSizesEnum.Sixteen);
+                return CoSharedImageList.GetImage(pImageId, CoSharedImageList.ImageSizesEnum.Image16x16);
             }
             set { pImage = value; }
         }
@@ -288,7 +288,7 @@ namespace dramevel.ip.bi.pioneer.controls.menu
                 if (pImage != null)
                     return pImage;
                 // An explicit image wins for every size and is not rescaled to 32.
-                return CoSharedImageList.GetImage(pImageId, CoSharedImageList.ImageSizesEnum.Thritytwo);
+                return CoSharedImageList.GetImage(pImageId, CoSharedImageList.ImageSizesEnum.Image32x32);
             }
         }
 
@@ -302,7 +302,7 @@ namespace dramevel.ip.bi.pioneer.controls.menu
             {
                 if (pImage != null)
                     return pImage;
-                return CoSharedImageList.GetImage(pImageId, CoSharedImageList.ImageSizesEnum.Sixteen);
+                return CoSharedImageList.GetImage(pImageId, CoSharedImageList.ImageSizesEnum.Image16x16);
             }
         }
 

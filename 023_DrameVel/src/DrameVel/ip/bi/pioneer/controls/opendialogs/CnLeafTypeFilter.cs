@@ -44,12 +44,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
         private static readonly IDictionary<OsNodeTypeLeaf, Image> LeafTypeImageMap = new Dictionary<OsNodeTypeLeaf, Image>
         {
-            {OsNodeTypeLeaf.QUERY, GetImage16x16(CoSharedImageList.DataSourceEnum.CnImages_UnAssignedNavigationqueriesFolders16x16)},
-            {OsNodeTypeLeaf.QUERY_VIEW_3X, GetImage16x16(CoSharedImageList.DataSourceEnum.CnImages_QueryViews16x16)},
-            {OsNodeTypeLeaf.INFOPROVIDER, GetImage16x16(CoSharedImageList.DataSourceEnum.CnImages_InfoProvider16x16)},
-            {OsNodeTypeLeaf.HANA_CUBE, GetImage16x16(CoSharedImageList.DataSourceEnum.CnImages_UnAssignedNavigationqueriesFolders16x16)},
-            {OsNodeTypeLeaf.HANA_DIMENSION_VIEW, GetImage16x16(CoSharedImageList.DataSourceEnum.CnImages_Characteristics16x16)},
-            {OsNodeTypeLeaf.HANA_ATTRIBUTE_VIEW, GetImage16x16(CoSharedImageList.DataSourceEnum.CnImages_AttributeViews16x16)}
+            {OsNodeTypeLeaf.QUERY, GetImage16x16(CoSharedImageList.DataSourceEnum.Folder)},
+            {OsNodeTypeLeaf.QUERY_VIEW_3X, GetImage16x16(CoSharedImageList.DataSourceEnum.Query)},
+            {OsNodeTypeLeaf.INFOPROVIDER, GetImage16x16(CoSharedImageList.DataSourceEnum.Cube)},
+            {OsNodeTypeLeaf.HANA_CUBE, GetImage16x16(CoSharedImageList.DataSourceEnum.Folder)},
+            {OsNodeTypeLeaf.HANA_DIMENSION_VIEW, GetImage16x16(CoSharedImageList.DataSourceEnum.Dimensions)},
+            {OsNodeTypeLeaf.HANA_ATTRIBUTE_VIEW, GetImage16x16(CoSharedImageList.DataSourceEnum.Attribute_view)}
         };
 
         private int _oldLeft = 5;
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
         private static Image GetImage16x16(CoSharedImageList.DataSourceEnum imageId)
         {
-            return CoSharedImageList.GetImage(imageId, CoSharedImageList.ImageSizesEnum.CnImages_16x16);
+            return CoSharedImageList.GetImage(imageId, CoSharedImageList.ImageSizesEnum.Image16x16);
         }
 
         internal static ITypedSetting<BiControls.Configuration.SearchObjectType> GetConfiguration(IBrowsingModel browsingModel)

@@ -29,7 +29,6 @@ using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.core.boe;
 using dramevel.ip.bi.pioneer.core.selector;
 using DrameVel.Cof.Interfaces.Logging;
-using CoreExt.Extensions;
 using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs
@@ -71,7 +70,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             _searchPanel.SearchButtonClicked += SearchButton_Click;
             _searchPanel.EscapeButtonClicked += ChildControl_KeyDown;
 
-            _searchResultListView.SmallImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.SIZE_16x16);
+            _searchResultListView.SmallImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Image16x16);
             _searchResultListView.ListViewItemSorter = new CnListViewCurrentCultureIgnoreCaseColumnSorter();
             SizeChanged += CnOpenBrowseControl_SizeChanged;
             System.Windows.WeakEventManager<CnSearchPanelVersion2, EventArgs>.AddHandler(searchPanel, "DeleteClicked", SearchPanelOnDeleteClicked);
@@ -358,7 +357,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             {
                 CoLogger.Write(
                $"Cannot process tab index changed as selected index {selectedIndex} is out of range. Tab count: {_datasourceTabControl.TabPages.Count}",
-               CoLogger.Severity.Debug);
+               CoLogger.Severity.Verbose);
 
                 return;
             }
@@ -404,7 +403,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 BrowsingModel.GetSupportedLeafTypes().Length > 1)
             {
                 bool showLeafTypeFilter = true;
-                if (BrowsingModel?.SystemInfo?.SystemType == SystemType.BLP)
+                if (BrowsingModel?.SystemInfo?.SystemType == SystemType.BW_SYSTEM)
                 {
                     if (treeControl is CnOpenTreeControl CnTreeControl)
                     {
@@ -676,7 +675,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 {
                     // The error is queued for the message UI and then rethrown; queued messages
                     // are shown and cleared after the user action returns.
-                    var messengerConfig = new CoMessengerConfig(CoeMessageType.cmtError, ex, 114206);
+                    var messengerConfig = new CoMessengerConfig(CoeMessageType.Error, ex, 114206);
                     messengerConfig.Var1 = ex.Message;
                     CnSession.Instance.Messenger.Add(messengerConfig);
                     throw;
@@ -685,7 +684,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 {
                     _searchResultListView.Refresh();
                 }
-            }, CoUseWaitCursorEnum.Default);
+            }, CoUseWaitCursorEnum.WhenCallback0);
             CnSession.Instance.MessageUi.Show();
             CnSession.Instance.MessageUi.ClearMessages();
         }
@@ -715,7 +714,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 }
                 catch (Exception ex)
                 {
-                    var messengerConfig = new CoMessengerConfig(CoeMessageType.cmtError, ex, 114205);
+                    var messengerConfig = new CoMessengerConfig(CoeMessageType.Error, ex, 114205);
                     messengerConfig.Var1 = ex.Message;
                     CnSession.Instance.Messenger.Add(messengerConfig);
                     node.SetPropertyValue(0, propertyValue);
@@ -726,7 +725,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 {
                     _searchResultListView.Refresh();
                 }
-            }, CoUseWaitCursorEnum.Default);
+            }, CoUseWaitCursorEnum.WhenCallback0);
             CnSession.Instance.MessageUi.Show();
             CnSession.Instance.MessageUi.ClearMessages();
         }
@@ -786,7 +785,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                                                     var contextView = new List<ICoSelectable> { openViewParam };
                                                     ControlCommandProcessor.CalculateContext(contextView);
                                                     SearchResultSelectionChangedHandler();
-                                                }, CoUseWaitCursorEnum.Default);
+                                                }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>
@@ -1028,7 +1027,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         /// </summary>
         private void SearchResultListView_ColumnClick(object sender, ColumnClickEventArgs e)
         {
-            ExecuteCommand(CnOpenDialogsCommand.ActionEnum.SearchList_Sort, e.Column, CoUseWaitCursorEnum.Default);
+            ExecuteCommand(CnOpenDialogsCommand.ActionEnum.SearchList_Sort, e.Column, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>
@@ -1062,7 +1061,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                                                    () =>
                                                    {
                                                        SelectionChanged?.Invoke(sender, eventArgs);
-                                                   }, CoUseWaitCursorEnum.Default);
+                                                   }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>
@@ -1116,7 +1115,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     // The message UI is shown even if building the model fails.
                     CnSession.Instance.MessageUi.Show();
                 }
-            }, CoUseWaitCursorEnum.Default);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         private IBrowsingModelInfo GetInitialBrowsingModel()
@@ -1133,7 +1132,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             var dialog = ParentForm as CnBaseDialog;
             if (dialog == null || !dialog.Platform.HasValue)
             {
-                return PlatformTypes.undefined;
+                return PlatformTypes.None;
             }
 
             return dialog.Platform.Value;

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs {
 				}
 
 				_initialBrowsingModel = value;
-				CoLogger.Write(string.Format("Initial browsing model is set to {0}", _initialBrowsingModel), CoLogger.Severity.DEBUG);
+				CoLogger.Write(string.Format("Initial browsing model is set to {0}", _initialBrowsingModel), CoLogger.Severity.Verbose);
 			}
 		}
 
@@ -369,7 +369,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs {
 				// dialog.
 				ChildControl_SelectionChanged(this, new pioneer.controls.opendialogs.browsingModel.EventArgs<CoOpenTreeNode>(_lastSelectedNode));
 			} catch (Exception ex) {
-				CoLogger.Write("Exception in back button handler: " + ex.Message, CoLogger.Severity.ERROR);
+				CoLogger.Write("Exception in back button handler: " + ex.Message, CoLogger.Severity.Error);
 			}
 		}
 

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using DrameVel.Cof.Framework;
-using DrameVel.Cof.Interfaces.EventHandling;
 using DrameVel.Cof.Interfaces.Logging;
 
 using dramevel.ip.bi.pioneer.common.commands;
@@ -25,7 +24,6 @@ using dramevel.ip.bi.pioneer.controls.uiservices;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.controls.opendialogs.command;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
-using dramevel.ip.bi.pioneer.controls.opendialogs.OpenDataSourceDialog;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
 
 using System;
@@ -46,7 +44,6 @@ using BiControls.OpenDialogs.Helpers;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using System.Linq;
-using DrameVel.Cof.Interfaces.UI.WinForms.SystemInterfaces;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 using dramevel.ip.bi.pioneer.common.Credentials;
@@ -640,7 +637,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         {
             if (_isRedisplayInProgress) return;
 
-            CoLogger.Write($"Start redisplay with filter {filterStates}", CoLogger.Severity.Debug);
+            CoLogger.Write($"Start redisplay with filter {filterStates}", CoLogger.Severity.Verbose);
 
             try
             {
@@ -778,7 +775,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         /// </summary>
         protected virtual void RefreshList(FilterStates filterState)
         {
-            CoLogger.Write($"Refreshing connections list with filter {filterState}", CoLogger.Severity.Debug);
+            CoLogger.Write($"Refreshing connections list with filter {filterState}", CoLogger.Severity.Verbose);
 
             //Save sorter for filling later
             CnListViewColumnSorterBase sorter = (CnListViewColumnSorterBase) _connectionListView.ListViewItemSorter;
@@ -828,7 +825,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             cnOpenControlsHelper.InitListViewColumns(_connectionListView);
 
             var list = browsingModel.GetList();
-            CoLogger.Write($"BrowsingModel.GetList(): {browsingModel.GetList().Count}", CoLogger.Severity.Debug);
+            CoLogger.Write($"BrowsingModel.GetList(): {browsingModel.GetList().Count}", CoLogger.Severity.Verbose);
 
             if (list != null && list.Count > 0)
             {
@@ -940,12 +937,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     var searchString = "Could not get a valid connections browsing model. ExistingType: "
                                          + (existingModel?.GetType().Name ?? "<none>") + ", "
                                          + $"Type: {newModel.GetType().Name}. needFreshModel: {NeedToRefresh || _firstTime}";
-                    CoLogger.Write($"{searchString}\r\n{new StackTrace()}", CoLogger.Severity.Debug);
+                    CoLogger.Write($"{searchString}\r\n{new StackTrace()}", CoLogger.Severity.Verbose);
 
                     if (existingModel is ConnectionsBrowsingModel)
                     {
                         newModel = result.GetModel(true);
-                        CoLogger.Write($"Retrieved browsing model type {newModel?.GetType().Name} with systemInfo {newModel?.SystemInfo?.Alias ?? "<none>"}", CoLogger.Severity.Debug);
+                        CoLogger.Write($"Retrieved browsing model type {newModel?.GetType().Name} with systemInfo {newModel?.SystemInfo?.Alias ?? "<none>"}", CoLogger.Severity.Verbose);
                     }
                 }
 
@@ -1000,7 +997,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             //set some constant add'l properties that don't need language  specific handling
             if (this.DesignMode || CnSession.Instance == null) return;
 
-            _connectionListView.SmallImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.SmallIconSize);
+            _connectionListView.SmallImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Image16x16);
             _connectionListView.ListViewItemSorter = new CnListViewCurrentCultureIgnoreCaseColumnSorter();
 
             //set text for the column heads
@@ -1017,7 +1014,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             _connectionFilterComboBox.Enabled = true;
 
             var platform = CnSession.Instance.PreferredPlatform;
-            if (platform == PlatformTypes.AUTO || platform == PlatformTypes.BW || platform == PlatformTypes.SAC)
+            if (platform == PlatformTypes.None || platform == PlatformTypes.BW || platform == PlatformTypes.SAC)
             {
                 _connectionFilterComboBox.Items.Add("4");
                 _connectionFilterComboBox.Items[4] = ConnectionsControlHelper.Localize("cmb.OpenDs.ConnLocal", "Local System");
@@ -1065,29 +1062,29 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
             ContextMenuProvider.Clear();
 
-            ContextMenuProvider.Setup(CTypes.Planning, MenuType.Refresh, "mni.OpenRefresh", "Refresh", RefreshMenuItem_Click);
+            ContextMenuProvider.Setup(CTypes.BW_SYSTEM, MenuType.Refresh, "mni.OpenRefresh", "Refresh", RefreshMenuItem_Click);
 
-            ContextMenuProvider.Setup(CTypes.HANA, MenuType.Create, "mni.CreateHanaConnection", "Create New HANA Connection ...", CreateHanaHttpConnectionMenuItem_Click)
-                .Setup(() => ShowCreateMenu("HANA", CTypes.HANA));
+            ContextMenuProvider.Setup(CTypes.HANA_SYSTEM, MenuType.Create, "mni.CreateHanaConnection", "Create New HANA Connection ...", CreateHanaHttpConnectionMenuItem_Click)
+                .Setup(() => ShowCreateMenu("HANA", CTypes.HANA_SYSTEM));
 
-            ContextMenuProvider.Setup(CTypes.HANA, MenuType.Edit, "mni.EditHanaConnection", "Edit HANA Connection ...", EditHanaHttpConnectionMenuItem_Click)
+            ContextMenuProvider.Setup(CTypes.HANA_SYSTEM, MenuType.Edit, "mni.EditHanaConnection", "Edit HANA Connection ...", EditHanaHttpConnectionMenuItem_Click)
                 .Setup(ShowHanaEditDelMenus);
-            ContextMenuProvider.Setup(CTypes.HANA, MenuType.Delete, "mni.DeleteHanaConnection", "Delete HANA Connection ...", DeleteHanaHttpConnectionMenuItem_Click)
+            ContextMenuProvider.Setup(CTypes.HANA_SYSTEM, MenuType.Delete, "mni.DeleteHanaConnection", "Delete HANA Connection ...", DeleteHanaHttpConnectionMenuItem_Click)
                 .Setup(ShowHanaEditDelMenus);
 
-            ContextMenuProvider.Setup(CTypes.SAC, MenuType.Create, "mni.CreateBocConnection", "Create New SAP Analytics Cloud Connection ...", CreateSacHttpConnectionMenuItem_Click)
-                .Setup(() => ShowCreateMenu("SAC_NODE", CTypes.SAC));
+            ContextMenuProvider.Setup(CTypes.BOC, MenuType.Create, "mni.CreateBocConnection", "Create New SAP Analytics Cloud Connection ...", CreateSacHttpConnectionMenuItem_Click)
+                .Setup(() => ShowCreateMenu("SAC_NODE", CTypes.BOC));
 
-            ContextMenuProvider.Setup(CTypes.SAC, MenuType.Edit, "mni.EditBocConnection", "Edit SAP Analytics Cloud Connection ...", EditSacHttpConnectionMenuItem_Click)
+            ContextMenuProvider.Setup(CTypes.BOC, MenuType.Edit, "mni.EditBocConnection", "Edit SAP Analytics Cloud Connection ...", EditSacHttpConnectionMenuItem_Click)
                 .Setup(ShowSacEditDelMenus);
-            ContextMenuProvider.Setup(CTypes.SAC, MenuType.Delete, "mni.DeleteBocConnection", "Delete SAP Analytics Cloud Connection ...", DeleteHanaHttpConnectionMenuItem_Click)
-                .Setup(ShowSacEditDelMenus);
-
-            ContextMenuProvider.Setup(CTypes.SAC, MenuType.ForceLogon, "mni.ForceLogonBoc", "Logon as (forced Window) ...", ForceLogonSacMenuItem_Click)
+            ContextMenuProvider.Setup(CTypes.BOC, MenuType.Delete, "mni.DeleteBocConnection", "Delete SAP Analytics Cloud Connection ...", DeleteHanaHttpConnectionMenuItem_Click)
                 .Setup(ShowSacEditDelMenus);
 
-            ContextMenuProvider.Setup(CTypes.SAC, MenuType.ClearCredentials, "mni.ClearBocCred", "Clear Credentials for this Connection", ClearCredMenuItemClick)
-                .Setup(ShowSacEditDelMenus, () => EnableClearCredentials(CTypes.SAC));
+            ContextMenuProvider.Setup(CTypes.BOC, MenuType.ForceLogon, "mni.ForceLogonBoc", "Logon as (forced Window) ...", ForceLogonSacMenuItem_Click)
+                .Setup(ShowSacEditDelMenus);
+
+            ContextMenuProvider.Setup(CTypes.BOC, MenuType.ClearCredentials, "mni.ClearBocCred", "Clear Credentials for this Connection", ClearCredMenuItemClick)
+                .Setup(ShowSacEditDelMenus, () => EnableClearCredentials(CTypes.BOC));
 
 
             ContextMenuProvider.Setup(CTypes.DWC, MenuType.Create, "mni.CreateDwcConnection", "Create New SAP Datasphere Connection ...", CreateDwcConnectionMenuItem_Click)
@@ -1144,7 +1141,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 // keep only the Refresh menu. Their connections are not created or edited here.
                 if (selectedNode?.InfoObject is ISystemInfo info)
                 {
-                    if (info.SystemType == CTypes.BW ||
+                    if (info.SystemType == CTypes.BW_SYSTEM ||
                         info.IsProvidedBySystemInfoProvider ||
                         !info.IsLocal)
                         return;
@@ -1152,14 +1149,14 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
                 ContextMenuProvider
                     .WithSeparator(defaultMenu, ShowHanaEditDelMenus)
-                    .WithSystemType(CTypes.HANA);
+                    .WithSystemType(CTypes.HANA_SYSTEM);
 
                 // Cloud entries are offered only for the AUTO and SAC platform preferences.
-                if (preferences == PlatformTypes.AUTO || preferences == PlatformTypes.SAC)
+                if (preferences == PlatformTypes.None || preferences == PlatformTypes.SAC)
                 {
                     ContextMenuProvider
                         .WithSeparator(defaultMenu, ShowSacEditDelMenus)
-                        .WithSystemType(CTypes.SAC)
+                        .WithSystemType(CTypes.BOC)
                         .WithSeparator(ShowDwcEditDelMenus)
                         .WithSystemType(CTypes.DWC)
                         .WithSeparator(ShowS4HcEditDelMenus)
@@ -1241,7 +1238,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 {
                     cnOpenControlsHelper.SelectNode(_connectionListView, lastSelectedInfo);
                 }
-            }, CoUseWaitCursorEnum.WaitCursorAlways);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>
@@ -1260,7 +1257,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             }
             finally
             {
-                selectedSystemInfo.LogonType = CloudLogonTypes.Prompt;
+                selectedSystemInfo.LogonType = CloudLogonTypes.UserCredentials;
                 UpdateContextMenu();
             }
         }
@@ -1276,7 +1273,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 return;
             try
             {
-                selectedSystemInfo.LogonType = CloudLogonTypes.Windows;
+                selectedSystemInfo.LogonType = CloudLogonTypes.UserCredentials;
 
                 ConnectionsControlHelper.DoUserAction(this, () =>
                 {
@@ -1285,7 +1282,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             }
             finally
             {
-                selectedSystemInfo.LogonType = CloudLogonTypes.Prompt;
+                selectedSystemInfo.LogonType = CloudLogonTypes.UserCredentials;
             }
         }
 
@@ -1352,7 +1349,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                         return;
                     this.AddNodeToTree(treeViewNodeText, systemInfoTemp);
                 }
-            }, CoUseWaitCursorEnum.WaitCursorAlways);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>
@@ -1471,7 +1468,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     EnterPressed?.Invoke(this, e as KeyEventArgs ?? new KeyEventArgs(Keys.Return));
                 }
 
-            }, CoUseWaitCursorEnum.WaitCursorAlways);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>
@@ -1506,7 +1503,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     _connectionFilterComboBox.SelectedIndex, "dramevel.ip.bi.pioneer.controls.opendialogs.CnOpenDialogsCommand");
 
                 cnOpenControlsHelper.ExpandTreeNodes(ConnectionsTree.TreeView.Nodes, expandedPaths);
-            }, CoUseWaitCursorEnum.WaitCursorAlways);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         private void EditSacHttpConnectionMenuItem_Click(object sender, EventArgs e)
@@ -1603,7 +1600,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 {
                     EnterPressed?.Invoke(sender, e as KeyEventArgs ?? new KeyEventArgs(Keys.Return));
                 }
-            }, CoUseWaitCursorEnum.WaitCursorAlways);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         private void CnOpenConnectionsControl_SizeChanged(object sender, EventArgs e)

@@ -264,7 +264,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             // reached as written.
             if (i < initializedExpandedNodePath.Count)
             {
-                CoLogger.Write($"Node id  {initializedExpandedNodePath[i]} was expanded at level {i}", CoLogger.Severity.Info);
+                CoLogger.Write($"Node id  {initializedExpandedNodePath[i]} was expanded at level {i}", CoLogger.Severity.Information);
             }
         }
 
@@ -339,14 +339,14 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             // keeps whatever images it had, and the state is logged.
             if (openTreeNode.Icon != null)
             {
-                var image = CoSharedImageList.GetImage(openTreeNode.Icon.Value, CoSharedImageList.ImageSizesEnum.Size16X16);
+                var image = CoSharedImageList.GetImage(openTreeNode.Icon.Value, CoSharedImageList.ImageSizesEnum.Image16x16);
                 treeNodeAdv.ClosedImage = image;
                 treeNodeAdv.OpenImage = image;
                 treeNodeAdv.NoChildrenImage = image;
             }
             else if (openTreeNode.HierarchicalNode)
             {
-                var image = CoSharedImageList.GetImage(CoSharedImageList.DataSourceEnum.Folder32, CoSharedImageList.ImageSizesEnum.Size16X16);
+                var image = CoSharedImageList.GetImage(CoSharedImageList.DataSourceEnum.Folder, CoSharedImageList.ImageSizesEnum.Image16x16);
                 treeNodeAdv.ClosedImage = image;
                 treeNodeAdv.OpenImage = image;
                 treeNodeAdv.NoChildrenImage = image;

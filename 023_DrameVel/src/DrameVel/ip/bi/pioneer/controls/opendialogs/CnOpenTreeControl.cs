@@ -26,7 +26,6 @@ using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
 using dramevel.ip.bi.bics.objectservices.generic;
 using BiControls.OpenDialogs.BrowsingModel;
 using dramevel.ip.bi.pioneer.controls.opendialogs.command;
-using dramevel.ip.bi.pioneer.controls.opendialogs.dialogs;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.core.boe;
 using dramevel.ip.bi.pioneer.core.Connections;
@@ -161,7 +160,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 ControlCommandProcessor.CalculateContext(selectables);
 
                 FolderTreeSelectionChangeHandler(node);
-            }), CoUseWaitCursorEnum.ucwNoWaitCursor);
+            }), CoUseWaitCursorEnum.No);
         }
 
         #endregion Events
@@ -273,7 +272,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 var caption = "Analysis - " + ConnectionsControlHelper.Localize("mni.OpenDelete", "Delete");
                 if (MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
-                    CoLogger.Write("User canceled the delete request", CoLogger.Severity.Trace);
+                    CoLogger.Write("User canceled the delete request", CoLogger.Severity.Verbose);
                     return;
                 }
                 try
@@ -302,7 +301,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 catch (Exception ex)
                 {
                     var messageConfig =
-                        new CoMessengerConfig(CoeMessageType.mtError, ex, (int)CoeErrorTexts.etRightDeleteError)
+                        new CoMessengerConfig(CoeMessageType.Error, ex, (int)CoeErrorTexts.etRightDeleteError)
                             {
                                 Var1 = ex.Message
                             };
@@ -310,7 +309,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     SkipUpdate = false;
                     throw;
                 }
-            }), CoUseWaitCursorEnum.ucwNoWaitCursor);
+            }), CoUseWaitCursorEnum.No);
 
             // The message UI is shown and then cleared after every delete, whether it succeeded,
             // failed or was cancelled.
@@ -387,7 +386,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     catch (Exception ex)
                     {
                         var messageConfig =
-                            new CoMessengerConfig(CoeMessageType.mtError, ex, (int)CoeErrorTexts.etBwpFailUdateObject)
+                            new CoMessengerConfig(CoeMessageType.Error, ex, (int)CoeErrorTexts.etBwpFailUdateObject)
                                 {
                                     Var1 = ex.Message
                                 };
@@ -399,7 +398,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                         throw;
                     }
                 }
-            }), CoUseWaitCursorEnum.ucwNoWaitCursor);
+            }), CoUseWaitCursorEnum.No);
 
             CnSession.Instance.MessageUi.Show();
             //clear the messages always per definition of capabilities
@@ -428,7 +427,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 catch (Exception ex)
                 {
                     var messageConfig =
-                        new CoMessengerConfig(CoeMessageType.mtError, ex, (int)CoeErrorTexts.etRightDeleteError)
+                        new CoMessengerConfig(CoeMessageType.Error, ex, (int)CoeErrorTexts.etRightDeleteError)
                             {
                                 Var1 = ex.Message
                             };
@@ -436,7 +435,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     SkipUpdate = false;
                     throw;
                 }
-            }), CoUseWaitCursorEnum.ucwNoWaitCursor);
+            }), CoUseWaitCursorEnum.No);
 
             CnSession.Instance.MessageUi.Show();
             //clear the messages always per definition of capabilities
@@ -468,7 +467,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 {
                     (ParentForm as CnBaseDialog)?.UpdateOkButton();
                 }
-            }), CoUseWaitCursorEnum.ucwWaitCursor);
+            }), CoUseWaitCursorEnum.Yes);
         }
 
         public void FolderTreeSelectionChangeHandler(TreeNodeAdv selectedNode)
@@ -677,7 +676,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 {
                     Initialize();
                 }
-            }), CoUseWaitCursorEnum.ucwWaitCursor);
+            }), CoUseWaitCursorEnum.Yes);
         }
 
         private void CnOpenTreeControl_Enter(object sender, EventArgs e)
@@ -759,7 +758,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                         MultiColumnTreeView.Focus();
                     }
                 }
-            }), CoUseWaitCursorEnum.ucwWaitCursor);
+            }), CoUseWaitCursorEnum.Yes);
 
             return _isInitialized;
         }
@@ -838,7 +837,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
                     MultiColumnTreeView.EndUpdate();
                 }
-            }), CoUseWaitCursorEnum.ucwWaitCursor);
+            }), CoUseWaitCursorEnum.Yes);
         }
 
         private void FilterNodesByState(TreeNodeAdvCollection nodes, FilterStates filterStates)
@@ -862,10 +861,10 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
                 switch (filterStates)
                 {
-                    case FilterStates.ApplicationsOnly when (item.Icon != CoSharedImageList.DataSourceEnum.Workbook):
+                    case FilterStates.ApplicationsOnly when (item.Icon != CoSharedImageList.DataSourceEnum.Ao_workbook):
                         nodesToRemove.Add(node);
                         continue;
-                    case FilterStates.WrapsOnly when (item.Icon != CoSharedImageList.DataSourceEnum.QCollection):
+                    case FilterStates.WrapsOnly when (item.Icon != CoSharedImageList.DataSourceEnum.Query):
                         nodesToRemove.Add(node);
                         continue;
                     // Unlike the two cases above, this case uses break rather than continue;
@@ -894,7 +893,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             CnSession.Instance.DoControlUserAction(this, new CnSession.UserActionDelegate(() =>
             {
                 MultiColumnTreeView.SelectedNode = e.Node;
-            }), CoUseWaitCursorEnum.ucwWaitCursor);
+            }), CoUseWaitCursorEnum.Yes);
         }
 
         internal void SetObjectView(string objectView)

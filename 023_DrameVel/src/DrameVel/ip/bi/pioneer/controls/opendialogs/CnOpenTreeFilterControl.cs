@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 // wrapping around load.
                 CnSession.Instance.DoControlUserAction(this, delegate
                 {
-                }, CoUseWaitCursorEnum.UwcTrue);
+                }, CoUseWaitCursorEnum.Yes);
             }
         }
 
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 command.ControlId = ((CnOpenBaseDialog)(ParentForm)).ControlId;
 
                 ControlCommandProcessor.DoExecuteCommand(command);
-            }, CoUseWaitCursorEnum.UwcTrue);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         private void FolderComboBoxSelectionChangeHandler(string selectedView)

@@ -11,7 +11,6 @@ using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.controls.common;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
@@ -24,10 +23,8 @@ using System.Linq;
 using BiControls.OpenDialogs;
 using BiControls.OpenDialogs.BrowsingModel;
 using BiControls.OpenDialogs.Helpers;
-using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.helpers;
 using dramevel.ip.bi.pioneer.core.Api.Rest.SAC.FileRepository.Model;
 using System.IO;
-using dramevel.ip.bi.pioneer.controls.opendialogs.helpers;
 using dramevel.ip.bi.pioneer.core.Connections;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
 using dramevel.ip.bi.pioneer.core.boe;
@@ -42,7 +39,6 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
     using System.Runtime.CompilerServices;
 
     using dramevel.ip.bi.@base.application;
-    using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.helpers;
 
     using core.documents;
     using core.models;
@@ -121,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 }
 
                 CurrentOpenTreeControl.BrowsingModel = value;
-                CoLogger.Write(string.Format("Set browsing model of save dialog: {0}", value), CoLogger.Severity.DebugVerbose);
+                CoLogger.Write(string.Format("Set browsing model of save dialog: {0}", value), CoLogger.Severity.Verbose);
                 // This rebuilds all tabs, so every assignment replaces the tree controls and drops
                 // their selection state.
                 UpdateTreeControls();
@@ -552,7 +548,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             if (rfcConnection != null && rfcConnection.SupportedDocumentVersion == CrBwRfcConnection.CoDocumentVersion.Bic)
             {
                 // Save document on pre 73 servers is not supported, display a notification message and skip
-                var rCoMessengerConfig = new CoMessengerConfig(CoeMessageType.ERROR, 115001) {Var1 = rfcConnection.SystemInfo.SystemName};
+                var rCoMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, 115001) {Var1 = rfcConnection.SystemInfo.SystemName};
                 CnSession.Instance.Messenger.Add(rCoMessengerConfig);
                 CnSession.Instance.MessageUi.Show();
                 return false;
@@ -608,7 +604,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         /// <param name="info">The Info message.</param>
         private static void DisplayInfo(String info)
         {
-            var msgConfig = new CoMessengerConfig(CoeMessageType.ERROR, info);
+            var msgConfig = new CoMessengerConfig(CoeMessageType.Error, info);
             CnSession.Instance.Messenger.Add(msgConfig);
             CnSession.Instance.MessageUi.Show();
         }
@@ -705,7 +701,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             string msg = "";
             // The debug text is built only when verbose logging is on, so normal runs skip the
             // string work.
-            if (CoLogger.IsLogged(CoLogger.Severity.DebugVerbose))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 msg += "Check if Save to Connection is supported" + Environment.NewLine; 
             }
@@ -717,7 +713,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 if (bwConnection != null)
                 {
                     var supportsWbSave = bwConnection.SupportsWbSave;
-                    if (CoLogger.IsLogged(CoLogger.Severity.DebugVerbose))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
                         msg += "\tBW system " + bwConnection.SystemInfo.Alias + Environment.NewLine;
                         msg += string.Format("\tSupportsWBSave {0}{1}", supportsWbSave, Environment.NewLine);
@@ -729,7 +725,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                         if (!boTypes.IsEmpty)
                         {
                             var names = CurrentBrowsingModel.BrowsingObjectTypes.TypeNames;
-                            if (CoLogger.IsLogged(CoLogger.Severity.DebugVerbose))
+                            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                             {
                                 msg += "\tAvailable BrowsingObjectTypes: ";
                                 foreach (string name in names)
@@ -748,12 +744,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                                 {
                                     if (!supportsWbSave)
                                     {
-                                        if (CoLogger.IsLogged(CoLogger.Severity.DebugVerbose))
+                                        if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                                         {
                                             msg += "\tFound BrowsingObjectType " + typeName +
                                                    " andSupportsWBSave is false" + Environment.NewLine;
                                             msg += "\tSave to Connection is not supported" + Environment.NewLine;
-                                            CoLogger.Write(msg, CoLogger.Severity.DebugVerbose);
+                                            CoLogger.Write(msg, CoLogger.Severity.Verbose);
                                         }
 
                                         return false;
@@ -770,10 +766,10 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             // When the Tlogo check passes, the base class still has the final say.
             bool result = base.IsConnectionSupported(connection);
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DebugVerbose))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 msg += result ? "\tSave to Connection is supported" + Environment.NewLine : "\tSave to Connection is not supported" + Environment.NewLine;
-                CoLogger.Write(msg, CoLogger.Severity.DebugVerbose);
+                CoLogger.Write(msg, CoLogger.Severity.Verbose);
             }
 
             return result;
@@ -985,7 +981,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 cmdSelectionChanged.Action = CnOpenDialogsCommand.ActionEnum.AvailableBoeFormatsDropdown_SelectionChanged;
                 cmdSelectionChanged.Parameter = this._availableSaveFormatsComboBox.SelectedItem;
                 ControlCommandProcessor.DoExecuteCommand(cmdSelectionChanged);
-            }, CoUseWaitCursorEnum.ON);
+            }, CoUseWaitCursorEnum.Yes);
         }
         /// <summary>
         /// Forwards the key up event of the dialog to the child controls specific key up handler.
@@ -1006,7 +1002,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 {
                     ChildControl_EscPressed(sender, e);
                 }
-            }, CoUseWaitCursorEnum.ON);
+            }, CoUseWaitCursorEnum.Yes);
         }
         /// <summary>
         /// Forwards the double click event.
@@ -1070,7 +1066,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     DoRefreshTreeFilterControl();
                     CnSession.Instance.MessageUi.Show();
                 }
-            }, CoUseWaitCursorEnum.BUSY);
+            }, CoUseWaitCursorEnum.Yes);
 
             // Runs outside the user-action wrapper, after the model is in place.
             base.NextHandler(systemInfo);
@@ -1207,7 +1203,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         /// </summary>
         private void InitializeComponent()
         {
-            this._treeFilterControl = new dramevel.ip.bi.pioneer.controls.CommonControls.CnOpenTreeFilterControl();
+            this._treeFilterControl = new dramevel.ip.bi.pioneer.controls.opendialogs.CnOpenTreeFilterControl();
             this.mFileNameLabel = new dramevel.ip.bi.pioneer.controls.CommonControls.CnLabel();
             this._fileNameTextBox = new dramevel.ip.bi.pioneer.controls.CommonControls.CnTextBox();
             this.mDescriptionLabel = new dramevel.ip.bi.pioneer.controls.CommonControls.CnLabel();

@@ -461,7 +461,7 @@ namespace dramevel.ip.bi.pioneer.controls.pioneerlist
                 SetDisplayMode(_displayMode);
                 RaiseItemChanged();
             })
-            , CoUseWaitCursorEnum.UseWaitCursor);
+            , CoUseWaitCursorEnum.Yes);
         }
 
         private void EditButton_Click(object sender, EventArgs e)
@@ -472,7 +472,7 @@ namespace dramevel.ip.bi.pioneer.controls.pioneerlist
                 SetDisplayMode(_displayMode);
                 RaiseItemChanged();
             })
-            , CoUseWaitCursorEnum.UseWaitCursor);
+            , CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace dramevel.ip.bi.pioneer.controls.pioneerlist
                 SetDisplayMode(DisplayMode.Display);
                 RaiseItemChanged();
             })
-            , CoUseWaitCursorEnum.UseWaitCursor);
+            , CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>

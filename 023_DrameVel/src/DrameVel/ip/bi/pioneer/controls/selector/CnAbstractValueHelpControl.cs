@@ -629,13 +629,13 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 }
                 mCharacteristic.AddComponentListEntries(vComponentList, false);
                 mSelectorListControl.EndUpdate();
-                CoeMessageType vMessageType = CoeMessageType.TYPE_ERROR;
+                CoeMessageType vMessageType = CoeMessageType.Error;
                 string vErrorMessage = vCommand.ModelClipboardElements.GetPasteFailedInfoText(ref vMessageType);
                 if (!string.IsNullOrEmpty(vErrorMessage))
                 {
                     // The message is always sent as an error, whatever type GetPasteFailedInfoText
                     // reports through vMessageType.
-                    CoMessengerConfig vErrorMessageConfig = new(CoeMessageType.TYPE_ERROR, vErrorMessage);
+                    CoMessengerConfig vErrorMessageConfig = new(CoeMessageType.Error, vErrorMessage);
                     CnSession.Instance.Messenger.Add(vErrorMessageConfig);
                 }
             }

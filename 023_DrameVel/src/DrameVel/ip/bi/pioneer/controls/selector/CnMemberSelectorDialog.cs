@@ -7,9 +7,7 @@ using System.ComponentModel;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.localization;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.state;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 
@@ -17,22 +15,14 @@ using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.models;
-using dramevel.ip.bi.pioneer.controls.selector.range;
-using dramevel.ip.bi.pioneer.controls.selector.tracking;
-using dramevel.ip.bi.pioneer.controls.ToolbarInfrastructure;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.controls.utils;
-using dramevel.ip.bi.pioneer.controls.inaCachedQuery.grids;
 using dramevel.ip.bi.pioneer.controls.selector.pasting;
 
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.models;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.selector.context;
-using dramevel.ip.bi.pioneer.core.selector.context.memberCaption;
-using dramevel.ip.bi.pioneer.core.selector.context.providers;
-using dramevel.ip.bi.pioneer.core.selector.context.receivers;
 using dramevel.ip.bi.pioneer.core.pasting;
 using dramevel.ip.bi.pioneer.core.views;
 
@@ -647,7 +637,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
                     ControlCommandProcessor.DoExecuteCommand(clipPaste);
                 }
-            }), CoUseWaitCursorEnum.None);
+            }), CoUseWaitCursorEnum.No);
         }
 
     }

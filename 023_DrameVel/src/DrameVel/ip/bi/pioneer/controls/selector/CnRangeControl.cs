@@ -3,12 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using dramevel.ip.bi.bics.application.published.spreadsheet;
 using dramevel.ip.bi.bics.dataaccess;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
-using dramevel.ip.bi.bics.dataaccess.consumer.metadata.document;
-using dramevel.ip.bi.bics.dataaccess.consumer.query;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
@@ -349,7 +346,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 }
                 else
                 {
-                    CoLogger.Write("Specific range order test for " + lowerMemberValueType.getName() + " is missing", CoLogger.Severity.ERROR, null);
+                    CoLogger.Write("Specific range order test for " + lowerMemberValueType.getName() + " is missing", CoLogger.Severity.Error, null);
                 }
             }
 
@@ -392,7 +389,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                         dialog.MessageTextKey = "msg.sel.errEmptyResSet";
                     }
                     string message = CoLanguageOptions.GetLocalizedText("msg.sel.errEmptyResSet", "The chosen order of the members will most likely result in an empty result set!!");
-                    CoMessengerConfig message2 = new CoMessengerConfig(CoeMessageType.Info, message);
+                    CoMessengerConfig message2 = new CoMessengerConfig(CoeMessageType.Success, message);
                     CnSession.Instance.Messenger.Add(message2);
                 }
             }

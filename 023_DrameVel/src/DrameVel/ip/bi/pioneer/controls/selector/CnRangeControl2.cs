@@ -5,17 +5,13 @@ using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 
 using dramevel.ip.bi.pioneer.common.utils;
-using CEv = dramevel.ip.bi.pioneer.core.selector.events;
 using CSel = dramevel.ip.bi.pioneer.core.selector;
 using CSelCon = dramevel.ip.bi.pioneer.core.selector.context;
-using CSelResult = dramevel.ip.bi.pioneer.core.selector.context.result;
-using sap.bw.application.viewer.selector;
 
 using DacSel = dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using DacSelMem = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.pioneer.core.models;
 using System.Linq;
-using dramevel.ip.bi.pioneer.common.utils.warnings;
 
 namespace dramevel.ip.bi.pioneer.controls.selector
 {

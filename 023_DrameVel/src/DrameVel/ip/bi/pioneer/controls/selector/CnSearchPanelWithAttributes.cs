@@ -9,7 +9,6 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
-using dramevel.ip.bi.pioneer.controls.opendialogs.common;
 using dramevel.ip.bi.pioneer.controls.selector.commands;
 using dramevel.ip.bi.pioneer.core.models.shared;
 using dramevel.ip.bi.pioneer.core.selector;

@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                         _addRangeButton.Enabled = _rangesList.Items.Count < 1;
                     }
                 }
-            }, CoUseWaitCursorEnum.Always);
+            }, CoUseWaitCursorEnum.Yes);
            
         }
         #endregion

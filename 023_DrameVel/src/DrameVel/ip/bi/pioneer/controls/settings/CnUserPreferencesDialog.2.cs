@@ -2,39 +2,21 @@ namespace dramevel.ip.bi.pioneer.controls.settings
 {
     using dramevel.ip.bi.pioneer.common.commands;
     using dramevel.ip.bi.pioneer.common.Configuration;
-    using dramevel.ip.bi.pioneer.common.eventbroker;
     using dramevel.ip.bi.pioneer.common.Images;
-    using dramevel.ip.bi.pioneer.common.InfoObject;
     using dramevel.ip.bi.pioneer.common.Logging;
     using dramevel.ip.bi.pioneer.common.main;
     using dramevel.ip.bi.pioneer.common.utils;
     using dramevel.ip.bi.pioneer.common.utils.display;
     using dramevel.ip.bi.pioneer.controls.CommonControls;
     using dramevel.ip.bi.pioneer.controls.commands;
-    using dramevel.ip.bi.pioneer.controls.dialogs;
     using dramevel.ip.bi.pioneer.controls.main;
-    using dramevel.ip.bi.pioneer.controls.panels;
-    using dramevel.ip.bi.pioneer.controls.progresslogdialogs;
-    using dramevel.ip.bi.pioneer.controls.ReplacementPath;
-    using dramevel.ip.bi.pioneer.controls.RetirementModelingLibraryReplacement;
-    using dramevel.ip.bi.pioneer.controls.settings.dialogs.controls;
-    using dramevel.ip.bi.pioneer.controls.settings.dialogs.controls.checklist;
-    using dramevel.ip.bi.pioneer.controls.settings.dialogs.controls.entities;
     using dramevel.ip.bi.pioneer.controls.UIFramework;
-    using dramevel.ip.bi.pioneer.core.commands.preferences;
-    using dramevel.ip.bi.pioneer.core.commands.workbook;
-    using dramevel.ip.bi.pioneer.core.config;
-    using dramevel.ip.bi.pioneer.core.control.replacementPath;
-    using dramevel.ip.bi.pioneer.core.controls.fileBrowser;
-    using dramevel.ip.bi.pioneer.core.database;
-    using dramevel.ip.bi.pioneer.core.database.model;
     using dramevel.ip.bi.pioneer.core.documents;
     using dramevel.ip.bi.pioneer.core.documents.caching;
     using dramevel.ip.bi.pioneer.core.main;
     using dramevel.ip.bi.pioneer.core.utils;
     using DrameVel.Cof.Interfaces.Configuration;
     using DrameVel.Cof.Interfaces.Logging;
-    using dramevel.ip.bi.suite.client.communication;
     using Syncfusion.Windows.Forms.Tools;
     using System;
     using System.Collections.Generic;
@@ -45,7 +27,6 @@ namespace dramevel.ip.bi.pioneer.controls.settings
     using System.IO.Compression;
     using System.Linq;
     using System.Windows.Forms;
-    using static dramevel.ip.bi.pioneer.core.preferences.CrPreferencesCommandsExecutor;
     using Application = System.Windows.Application;
 
     public partial class CnUserPreferencesDialog : CnBaseDialog, ICnCommandEnabledDialog, ICnCommandEnabledControl
@@ -444,7 +425,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
             {
                 // The checkbox is checked only for technical-name display. Every other key/text
                 // mode shows as unchecked.
-                mDisplayTechnicalNamesCheckBox.Checked = mDisplayTechnicalNamesSetting.Value == CoeKeyTextDisplay.TECHNICAL_NAME;
+                mDisplayTechnicalNamesCheckBox.Checked = mDisplayTechnicalNamesSetting.Value == CoeKeyTextDisplay.Key;
                 mDisplayTechnicalNamesCheckBox.Enabled = true;
             }
             else
@@ -911,7 +892,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
         /// </summary>
         private CommentStorage GetSelectedPreferredDocumentStorage()
         {
-            CommentStorage lPreferredDocumentStorage = CommentStorage.DISABLED;
+            CommentStorage lPreferredDocumentStorage = CommentStorage.None;
             if (mPreferredDocumentStorageComboBox.SelectedIndex >= 0)
             {
                 lPreferredDocumentStorage = mPreferredDocumentStorageList[mPreferredDocumentStorageComboBox.SelectedIndex];

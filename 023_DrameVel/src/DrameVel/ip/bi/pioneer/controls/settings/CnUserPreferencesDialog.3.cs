@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.common.defaults;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.utils.display;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
@@ -52,7 +51,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
       var platformType = (PlatformTypes[]) Enum.GetValues(typeof(PlatformTypes));
       foreach (var value in platformType)
       {
-         if (value != PlatformTypes.Unused)
+         if (value != PlatformTypes.None)
             mPreferredPlatformComboBox.Items.Add(CoLanguageOptions.GetLocalizedText("lbl.usrPref.PrefPlat" + value, value.ToString()));
       }
     }
@@ -73,20 +72,20 @@ namespace dramevel.ip.bi.pioneer.controls.settings
           mPreferredDocumentStorageComboBox.Items.Add(CoLanguageOptions.GetLocalizedText("lbl.usrPref.noStorage", value.ToString()));
           mPreferredDocumentStorageList.Add(CommentStorage.None);
         }
-        else if (value == CommentStorage.BusinessIntelligencePlatform)
+        else if (value == CommentStorage.BIP)
         {
           if (iWithBIP)
           {
             mPreferredDocumentStorageComboBox.Items.Add(CoLanguageOptions.GetLocalizedText("lbl.usrPref.PrefPlatBIP", value.ToString()));
-            mPreferredDocumentStorageList.Add(CommentStorage.BusinessIntelligencePlatform);
+            mPreferredDocumentStorageList.Add(CommentStorage.BIP);
           }
         }
-        else if (value == CommentStorage.BEx)
+        else if (value == CommentStorage.BW)
         {
           if (iWithBW)
           {
             mPreferredDocumentStorageComboBox.Items.Add(CoLanguageOptions.GetLocalizedText("lbl.usrPref.PrefPlatBW", value.ToString()));
-            mPreferredDocumentStorageList.Add(CommentStorage.BEx);
+            mPreferredDocumentStorageList.Add(CommentStorage.BW);
           }
         }
       }
@@ -265,11 +264,11 @@ namespace dramevel.ip.bi.pioneer.controls.settings
           // and TEXT_ONLY when not, not to a bool.
           if (displayTechnicalNames)
           {
-            mDisplayTechnicalNamesSetting.Value = CoeKeyTextDisplay.KEYTEXTDISP_TEXT_KEY;
+            mDisplayTechnicalNamesSetting.Value = CoeKeyTextDisplay.TextKey;
           }
           else
           {
-            mDisplayTechnicalNamesSetting.Value = CoeKeyTextDisplay.KEYTEXTDISP_TEXT_ONLY;
+            mDisplayTechnicalNamesSetting.Value = CoeKeyTextDisplay.Text;
           }
         }
         if (mSupportAutomatedOffice != null) mSupportAutomatedOffice.Value = mSupportAutomatedOfficeCheckbox.Checked;
@@ -504,7 +503,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
       // PlatformTypes. So the combo order must match the enum order up to index 3, with Unused
       // left out as in BuildPreferredPlatformEntries.
       if(mPreferredPlatformComboBox.SelectedIndex == 3)
-        platform = PlatformTypes.BipKeyless;
+        platform = PlatformTypes.BIP;
       else
         platform = (PlatformTypes)mPreferredPlatformComboBox.SelectedIndex;
 
@@ -512,7 +511,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
       {
         BuildDocumentStorageEntries(iWithBIP: false, iWithBW: true);
       }
-      else if (platform == PlatformTypes.BipKeyless)
+      else if (platform == PlatformTypes.BIP)
       {
         BuildDocumentStorageEntries(iWithBIP: false, iWithBW: true);
       }
@@ -523,11 +522,11 @@ namespace dramevel.ip.bi.pioneer.controls.settings
 
       // The BW and BipKeyless lists are built without the BI platform entry. A previous BI
       // platform choice falls back to None so that it still maps to an existing entry.
-      if (platform == PlatformTypes.BW && selectedCommentStorage == CommentStorage.BusinessIntelligencePlatform)
+      if (platform == PlatformTypes.BW && selectedCommentStorage == CommentStorage.BIP)
       {
         selectedCommentStorage = CommentStorage.None;
       }
-      if (platform == PlatformTypes.BipKeyless && selectedCommentStorage == CommentStorage.BusinessIntelligencePlatform)
+      if (platform == PlatformTypes.BIP && selectedCommentStorage == CommentStorage.BIP)
       {
         selectedCommentStorage = CommentStorage.None;
       }

@@ -550,7 +550,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
                 string errorMessage = CoLanguageOptions.GetLocalizedText("msg.xl.WbCacheFolderMissing", "The directory path \"{0}\" does not exist because no workbook(s) is/are cached till now. Please open at least one workbook from server to be cached!", new Object[] { folder });
                 
                 string captionBox = CoLanguageOptions.GetLocalizedText("tit.warning", "Warning message !");
-                CoLogger.Write(errorMessage, CoLogger.Severity.WARNING);
+                CoLogger.Write(errorMessage, CoLogger.Severity.Warning);
                 MessageBox.Show(this, errorMessage, captionBox, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }            
         }

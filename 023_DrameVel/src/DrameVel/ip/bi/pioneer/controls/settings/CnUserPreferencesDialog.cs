@@ -9,19 +9,13 @@ using dramevel.ip.bi.pioneer.common.utils.display;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.controls.util;
 using dramevel.ip.bi.pioneer.common.main;
 using DrameVel.Cof.Interfaces.Localisation;
 using DrameVel.Cof.Interfaces.Configuration;
-using DrameVel.Cof.Interfaces.Exception;
 using DrameVel.Cof.Interfaces.Utils;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.core.command;
-using dramevel.ip.bi.pioneer.controls.transfer;
-using dramevel.ip.bi.pioneer.core.transfer;
 using System.Drawing;
 using System.Diagnostics.CodeAnalysis;
-using dramevel.ip.bi.pioneer.common.repository.connections;
 using CnCommonControls = dramevel.ip.bi.pioneer.controls.CommonControls;
 
 namespace dramevel.ip.bi.pioneer.controls.settings
@@ -214,8 +208,8 @@ namespace dramevel.ip.bi.pioneer.controls.settings
         private readonly Dictionary<int, PlatformTypes> preferredPlatformComboBoxIntexToValueMapping = new Dictionary<int, PlatformTypes>
         {
             {0, PlatformTypes.BW },
-            {1, PlatformTypes.BPCNW },
-            {2, PlatformTypes.BPC },
+            {1, PlatformTypes.BW },
+            {2, PlatformTypes.BW },
             {3, PlatformTypes.SAC }
         };
 
@@ -302,7 +296,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
             
             //Only add tab for BEX Workbook Conversion for on premise
             if (((CoSession)CnSession.Instance).PreferredPlatform != PlatformTypes.SAC
-                || Configuration.ConnectionConfiguration.Instance.EnableSacAsRepository.Value)
+                || dramevel.ip.bi.pioneer.common.Configuration.ConnectionConfiguration.Instance.EnableSacAsRepository.Value)
             {
                 mSettingsTabControl.Controls.Add(mWorkbookConversionTabPage);
             }

@@ -428,7 +428,7 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
                     direction.SourceProperties.Add(targetSPDirection);
                     ControlCommandProcessor.DoExecuteCommand(direction);
                 }
-            }, CoUseWaitCursorEnum.Always);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>
@@ -454,7 +454,7 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
                     direction.SourceProperties.Add(targetSPDirection);
                     ControlCommandProcessor.DoExecuteCommand(direction);
                 }
-            }, CoUseWaitCursorEnum.Always);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         #endregion
@@ -1014,7 +1014,7 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
             // An exception that cannot be suppressed is stored on the session for later handling.
             // In either case the dialog ends.
             if (!CrSession.Instance.ExceptionHelper.TrySuppressException(exception, null, 
-                CoLogger.Severity.Warn, false))
+                CoLogger.Severity.Warning, false))
             {
                 // BICS_862619 store exception, then terminate the dialog
                 CrSession.Instance.ExceptionStore = exception;
@@ -1164,7 +1164,7 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
             this.mCriteriaComboBox.Size = new Size(276, 21);
             this.mCriteriaComboBox.TabIndex = 2;
             this.mCriteriaComboBox.TraceSerializingForSelectedItemsOnly = false;
-            this.mCriteriaComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Never;
+            this.mCriteriaComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.No;
             // 
             // mDependent1ComboBox
             // 
@@ -1178,7 +1178,7 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
             this.mDependent1ComboBox.Size = new Size(276, 21);
             this.mDependent1ComboBox.TabIndex = 3;
             this.mDependent1ComboBox.TraceSerializingForSelectedItemsOnly = false;
-            this.mDependent1ComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Never;
+            this.mDependent1ComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.No;
             // 
             // mDependent2ComboBox
             // 
@@ -1192,7 +1192,7 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
             this.mDependent2ComboBox.Size = new Size(276, 21);
             this.mDependent2ComboBox.TabIndex = 4;
             this.mDependent2ComboBox.TraceSerializingForSelectedItemsOnly = false;
-            this.mDependent2ComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Never;
+            this.mDependent2ComboBox.UseWaitCursorEnum = CoUseWaitCursorEnum.No;
             // 
             // mBreakHierarchiesCheckBox
             // 
@@ -1206,7 +1206,7 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
             this.mBreakHierarchiesCheckBox.Text = "Break Hierarchies";
             this.mBreakHierarchiesCheckBox.TextKey = "chk.BreakHierarchies";
             this.mBreakHierarchiesCheckBox.UseVisualStyleBackColor = true;
-            this.mBreakHierarchiesCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Never;
+            this.mBreakHierarchiesCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.No;
             // 
             // CnResultSortingControl
             // 

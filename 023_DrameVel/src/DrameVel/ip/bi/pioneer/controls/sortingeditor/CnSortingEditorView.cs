@@ -54,14 +54,14 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
         public bool CommandAllowed(CoCommandBase iCommand, CoCommandContext iCommandContext)
         {
             // Starts at NO, so a view without a model allows nothing.
-            CoeCommandAllowed commandAllowed = CoeCommandAllowed.NO;
+            CoeCommandAllowed commandAllowed = CoeCommandAllowed.No;
 
             if (mModelObject != null)
             {
                 mModelObject.CommandAllowed(iCommand, iCommandContext, out commandAllowed);
             }
             // Only YES counts as allowed; every other answer from the model is treated as denied.
-            return (commandAllowed == CoeCommandAllowed.YES);
+            return (commandAllowed == CoeCommandAllowed.Yes);
         }
 
         public ICoSelectable Clone()

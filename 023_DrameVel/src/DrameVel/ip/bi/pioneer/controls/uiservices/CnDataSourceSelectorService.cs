@@ -18,12 +18,8 @@ using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
 using dramevel.ip.bi.pioneer.core.main;
 using BiControls.OpenDialogs.BrowsingModel;
 using dramevel.ip.bi.pioneer.common.main;
-using dramevel.ip.bi.pioneer.common.utils.Extensions;
 using dramevel.ip.bi.pioneer.common.statistic;
-using dramevel.ip.bi.pioneer.common.connectivity.networking;
-using static dramevel.ip.bi.pioneer.controls.uiservices.OpenDialogsHelper;
 using static dramevel.ip.bi.pioneer.common.utils.CoSharedConstants;
-using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos.fields;
 using System.Windows.Input;
 
 namespace dramevel.ip.bi.pioneer.controls.uiservices
@@ -32,8 +28,8 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
     {
         public IDataSourceInfo GetDataSourceInfo(bool formulaMode = false, bool openDsMode = false)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
-                CoLogger.Write(string.Format("Start DoSelectQuery with formulaMode {0}", formulaMode), CoLogger.Severity.Debug);
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
+                CoLogger.Write(string.Format("Start DoSelectQuery with formulaMode {0}", formulaMode), CoLogger.Severity.Verbose);
 
             try
             {
@@ -55,8 +51,8 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
             }
             finally
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
-                    CoLogger.Write("End DoSelectQuery", CoLogger.Severity.Debug);
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
+                    CoLogger.Write("End DoSelectQuery", CoLogger.Severity.Verbose);
             }
 
             // Reached only after an exception has been reported to the messenger, so errors also
@@ -68,8 +64,8 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
         {
             CoPlanningObjectInfo result = null;
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
-                CoLogger.Write("Start GetPlanningObjectInfo", CoLogger.Severity.Debug);
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
+                CoLogger.Write("Start GetPlanningObjectInfo", CoLogger.Severity.Verbose);
 
             try
             {
@@ -120,7 +116,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
                 // adds no suffix to the key.
                 switch (planningObjectType)
                 {
-                    case CoePlanningObjectType.Alvl:
+                    case CoePlanningObjectType.ALVL:
                         browsingObjects.AddType("PlanningDeltaALVL");
                         dlgTitle = CoLanguageOptions.GetLocalizedText("tit.OpenPlannAlvl", "Open ALVL");
                         commandId += "_PlanningDeltaALVL";
@@ -144,7 +140,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
                         commandId += "_PlanningSequence";
                         break;
 
-                    case CoePlanningObjectType.PlanningModel:
+                    case CoePlanningObjectType.Model:
                         browsingObjects.AddType("PlanningModel");
                         dlgTitle = CoLanguageOptions.GetLocalizedText("tit.OpenPlannModel", "Open Planning Model");
                         commandId += "_PlanningModel";
@@ -253,8 +249,8 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
             }
             finally
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
-                    CoLogger.Write("End DoSelectQuery", CoLogger.Severity.Debug);
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
+                    CoLogger.Write("End DoSelectQuery", CoLogger.Severity.Verbose);
             }
         }
 
@@ -350,7 +346,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
 
             // A source picked below a planning model records that model's Id as its BpcModel.
             if (dialog.SelectedNode.Parent?.InfoObject is CoPlanningObjectInfo parentInfoObject &&
-                parentInfoObject.PlanningObjectType == CoePlanningObjectType.PlanningModel)
+                parentInfoObject.PlanningObjectType == CoePlanningObjectType.Model)
             {
                 infoObject.BpcModel = parentInfoObject.Id;
             }

@@ -4,7 +4,6 @@ using DrameVel.Cof.CoreExt.UI.ViewModels;
 using DrameVel.Cof.CoreExt.UI.ViewModels.Interfaces;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
-using DrameVel.Cof.Interfaces.Guard;
 using DrameVel.Cof.Interfaces.Localisation;
 using DrameVel.Cof.Interfaces.Profiling;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -128,7 +127,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices {
       // or against another office then or planning layer (both represented by CoSession.PreferredPlatform)
       // or against a non-AO platform (background designer: internal AO context, PreferredPlatform is office)
       if (CnSession.Instance.PreferredPlatform == PlatformTypes.Excel ||
-          CnSession.Instance.PreferredPlatform == PlatformTypes.PlanningLayer ||
+          CnSession.Instance.PreferredPlatform == PlatformTypes.BW ||
           CnSession.Instance.ActiveApplication != null &&
           CnSession.Instance.ActiveApplication.WorkingMode == WorkingModes.NonAo) {
         // The caller's skip flag is overridden here, so passing true does not guarantee a skip
@@ -268,7 +267,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices {
         CoLogger.Write(
           $"User has suppressed the insecure connections warning for status {suppressedStatus} (Current: {status}). " +
           $"Check setting {dramevel.ip.bi.pioneer.common.Configuration.ConnectionConfiguration.Instance.InsecureConnectionWarningSuppressStatus.Name}.",
-          CoLogger.Severity.Debug, AoPluginLogCategory.Connection);
+          CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
         return true;
       }
 

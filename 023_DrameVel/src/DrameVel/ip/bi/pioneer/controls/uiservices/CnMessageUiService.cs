@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices {
     /// Threshold determining up to which Message Severity a common winform MessageBox
     /// will be shown instead of just updating the StatusBar text.
     /// </summary>
-    public CoeMessageType MessagePopupSeverity { get; set; } = CoeMessageType.Unknown;
+    public CoeMessageType MessagePopupSeverity { get; set; } = CoeMessageType.Nil;
     /// <summary>
     /// Appended to the status bar text when more than one message is pending, after a leading
     /// space.
@@ -53,14 +53,14 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices {
         if (System.Enum.TryParse(config.MessagePopupSeverity.Value, out CoeMessageType readSeverity)) {
           MessagePopupSeverity = readSeverity;
           CoLogger.Write($@"MessagePopupSeverity read from configuration: ""{config.MessagePopupSeverity.Value}""",
-            CoLogger.Severity.Debug);
+            CoLogger.Severity.Verbose);
         } else {
           CoLogger.Write($@"MessagePopupSeverity defined with invalid value: ""{config.MessagePopupSeverity.Value}"", will be ignored",
             CoLogger.Severity.Warning);
         }
       } else {
         CoLogger.Write("MessagePopupSeverity not defined in configuration, using default setup",
-          CoLogger.Severity.Debug);
+          CoLogger.Severity.Verbose);
       }
     }
 

@@ -8,7 +8,6 @@ using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.common.methodTrace;
 using dramevel.ip.bi.pioneer.common.Logging;
 
 namespace dramevel.ip.bi.pioneer.controls.uiservices

@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.pioneer.controls.utils
                         {
                             // Both light gray themes drop the border entirely, so
                             // TreeViewBorderColor has no visible effect for them.
-                            case OfficeThemeEnum.Office15LightGray:
+                            case OfficeThemeEnum.Office2013_lightGray:
                             case OfficeThemeEnum.Office16LightGray:
                                 tOfficeTheme = BorderStyle.None;
                                 break;
@@ -102,11 +102,11 @@ namespace dramevel.ip.bi.pioneer.controls.utils
                     {
                         case OfficeThemeEnum.OfficeWindows:
                             return Color.Black;
-                        case OfficeThemeEnum.Office2007Blue:
+                        case OfficeThemeEnum.Office2007_blue:
                             return Color.FromArgb(127, 157, 185);
-                        case OfficeThemeEnum.Office2007Silver:
+                        case OfficeThemeEnum.Office2007_silver:
                             return Color.FromArgb(172, 172, 172);
-                        case OfficeThemeEnum.Office2007Black:
+                        case OfficeThemeEnum.Office2007_black:
                             return Color.FromArgb(172, 172, 172);
                         case OfficeThemeEnum.Office2007Blue2:
                             return Color.FromArgb(198, 199, 198);
@@ -133,13 +133,13 @@ namespace dramevel.ip.bi.pioneer.controls.utils
                             case OfficeThemeEnum.OfficeWindows:
                                 tHeaderColor = Color.Transparent;
                                 break;
-                            case OfficeThemeEnum.Office2007Blue:
+                            case OfficeThemeEnum.Office2007_blue:
                                 tHeaderColor = Color.Gainsboro;
                                 break;
-                            case OfficeThemeEnum.Office2007Silver:
+                            case OfficeThemeEnum.Office2007_silver:
                                 tHeaderColor = Color.LightGray;
                                 break;
-                            case OfficeThemeEnum.Office2007Black:
+                            case OfficeThemeEnum.Office2007_black:
                                 tHeaderColor = Color.FromArgb(172, 172, 172);
                                 break;
                             default:
@@ -174,13 +174,13 @@ namespace dramevel.ip.bi.pioneer.controls.utils
                                 case OfficeThemeEnum.OfficeWindows:
                                     tScrollBarsThemed = false;
                                     break;
-                                case OfficeThemeEnum.Office2007Blue:
+                                case OfficeThemeEnum.Office2007_blue:
                                     tScrollBarsThemed = true;
                                     break;
-                                case OfficeThemeEnum.Office2007Silver:
+                                case OfficeThemeEnum.Office2007_silver:
                                     tScrollBarsThemed = true;
                                     break;
-                                case OfficeThemeEnum.Office2007Black:
+                                case OfficeThemeEnum.Office2007_black:
                                     tScrollBarsThemed = true;
                                     break;
                                 default:
@@ -206,13 +206,13 @@ namespace dramevel.ip.bi.pioneer.controls.utils
                     {
                         switch (CrCofGlobals.CofApplication.OfficeTheme)
                         {
-                            case OfficeThemeEnum.Office2007Blue:
+                            case OfficeThemeEnum.Office2007_blue:
                                 tColorScheme = Office2007ColorScheme.Blue;
                                 break;
-                            case OfficeThemeEnum.Office2007Silver:
+                            case OfficeThemeEnum.Office2007_silver:
                                 tColorScheme = Office2007ColorScheme.Silver;
                                 break;
-                            case OfficeThemeEnum.Office2007Black:
+                            case OfficeThemeEnum.Office2007_black:
                                 tColorScheme = Office2007ColorScheme.Black;
                                 break;
                             default:
@@ -392,23 +392,23 @@ namespace dramevel.ip.bi.pioneer.controls.utils
                     // unlisted themes use the system Control colour.
                     switch (CrCofGlobals.CofApplication.OfficeTheme)
                     {
-                        case OfficeThemeEnum.Office2007Blue:
+                        case OfficeThemeEnum.Office2007_blue:
                             return Color.FromArgb(213, 228, 242);
-                        case OfficeThemeEnum.Office2007Silver:
+                        case OfficeThemeEnum.Office2007_silver:
                             return Color.FromArgb(222, 224, 224);
-                        case OfficeThemeEnum.Office2007Black:
+                        case OfficeThemeEnum.Office2007_black:
                             return Color.FromArgb(222, 224, 224);
                         case OfficeThemeEnum.Office2007Blue2:
                             return Color.FromArgb(255, 255, 255);
-                        case OfficeThemeEnum.Office15LightGray:
+                        case OfficeThemeEnum.Office2013_lightGray:
                             return Color.FromArgb(247, 243, 247);
                         case OfficeThemeEnum.Office16LightGray:
                             return Color.FromArgb(222, 223, 222);
-                        case OfficeThemeEnum.Office16DarkGray:
-                        case OfficeThemeEnum.Office16Black:
-                        case OfficeThemeEnum.Office16Colorful:
+                        case OfficeThemeEnum.Office2016_darkGray:
+                        case OfficeThemeEnum.Office2016_black:
+                        case OfficeThemeEnum.Office2016_colorful:
                         case OfficeThemeEnum.Office16DarkGrayText:
-                        case OfficeThemeEnum.Office16WhiteWhiteText:
+                        case OfficeThemeEnum.Office2016_white:
                             return SystemColors.Window;
                         default:
                             return SystemColors.Control;
@@ -439,20 +439,20 @@ namespace dramevel.ip.bi.pioneer.controls.utils
                             case OfficeThemeEnum.Office12BlueOfficeXP:
                             case OfficeThemeEnum.Office15:
                             case OfficeThemeEnum.Office16:
-                            case OfficeThemeEnum.Office15LightGray:
+                            case OfficeThemeEnum.Office2013_lightGray:
                             case OfficeThemeEnum.Office15WhiteOfficeXP:
                             case OfficeThemeEnum.Office16LightGray:
-                            case OfficeThemeEnum.Office16DarkGray:
+                            case OfficeThemeEnum.Office2016_darkGray:
                             case OfficeThemeEnum.Office16DarkGrayText:
-                            case OfficeThemeEnum.Office16Black:
-                            case OfficeThemeEnum.Office16Colorful:
-                            case OfficeThemeEnum.Office16WhiteWhiteText:
+                            case OfficeThemeEnum.Office2016_black:
+                            case OfficeThemeEnum.Office2016_colorful:
+                            case OfficeThemeEnum.Office2016_white:
                             case OfficeThemeEnum.Office16WhiteOfficeXP:
                             case OfficeThemeEnum.Office16BlackOfficeXP:
-                            case OfficeThemeEnum.Office2007Blue:
+                            case OfficeThemeEnum.Office2007_blue:
                             case OfficeThemeEnum.Office2007Blue2:
-                            case OfficeThemeEnum.Office2007Silver:
-                            case OfficeThemeEnum.Office2007Black:
+                            case OfficeThemeEnum.Office2007_silver:
+                            case OfficeThemeEnum.Office2007_black:
                             default:
                                 // Alpha 64 out of 255, about a quarter opaque, over the blue RGB
                                 // (51, 153, 255).
@@ -478,20 +478,20 @@ namespace dramevel.ip.bi.pioneer.controls.utils
                             case OfficeThemeEnum.Office12BlueOfficeXP:
                             case OfficeThemeEnum.Office15:
                             case OfficeThemeEnum.Office16:
-                            case OfficeThemeEnum.Office15LightGray:
+                            case OfficeThemeEnum.Office2013_lightGray:
                             case OfficeThemeEnum.Office15WhiteOfficeXP:
                             case OfficeThemeEnum.Office16LightGray:
-                            case OfficeThemeEnum.Office16DarkGray:
+                            case OfficeThemeEnum.Office2016_darkGray:
                             case OfficeThemeEnum.Office16DarkGrayText:
-                            case OfficeThemeEnum.Office16Black:
-                            case OfficeThemeEnum.Office16Colorful:
-                            case OfficeThemeEnum.Office16WhiteWhiteText:
+                            case OfficeThemeEnum.Office2016_black:
+                            case OfficeThemeEnum.Office2016_colorful:
+                            case OfficeThemeEnum.Office2016_white:
                             case OfficeThemeEnum.Office16WhiteOfficeXP:
                             case OfficeThemeEnum.Office16BlackOfficeXP:
-                            case OfficeThemeEnum.Office2007Blue:
+                            case OfficeThemeEnum.Office2007_blue:
                             case OfficeThemeEnum.Office2007Blue2:
-                            case OfficeThemeEnum.Office2007Silver:
-                            case OfficeThemeEnum.Office2007Black:
+                            case OfficeThemeEnum.Office2007_silver:
+                            case OfficeThemeEnum.Office2007_black:
                             default:
                                 // Same blue as GridSelectionFullColor at alpha 24, roughly a tenth
                                 // opaque, for a lighter overlay.
@@ -519,20 +519,20 @@ namespace dramevel.ip.bi.pioneer.controls.utils
                             case OfficeThemeEnum.Office12BlueOfficeXP:
                             case OfficeThemeEnum.Office15:
                             case OfficeThemeEnum.Office16:
-                            case OfficeThemeEnum.Office15LightGray:
+                            case OfficeThemeEnum.Office2013_lightGray:
                             case OfficeThemeEnum.Office15WhiteOfficeXP:
                             case OfficeThemeEnum.Office16LightGray:
-                            case OfficeThemeEnum.Office16DarkGray:
+                            case OfficeThemeEnum.Office2016_darkGray:
                             case OfficeThemeEnum.Office16DarkGrayText:
-                            case OfficeThemeEnum.Office16Black:
-                            case OfficeThemeEnum.Office16Colorful:
-                            case OfficeThemeEnum.Office16WhiteWhiteText:
+                            case OfficeThemeEnum.Office2016_black:
+                            case OfficeThemeEnum.Office2016_colorful:
+                            case OfficeThemeEnum.Office2016_white:
                             case OfficeThemeEnum.Office16WhiteOfficeXP:
                             case OfficeThemeEnum.Office16BlackOfficeXP:
-                            case OfficeThemeEnum.Office2007Blue:
+                            case OfficeThemeEnum.Office2007_blue:
                             case OfficeThemeEnum.Office2007Blue2:
-                            case OfficeThemeEnum.Office2007Silver:
-                            case OfficeThemeEnum.Office2007Black:
+                            case OfficeThemeEnum.Office2007_silver:
+                            case OfficeThemeEnum.Office2007_black:
                             default:
                                 tColor = Color.White;
                                 break;

@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
             this.StateId = iID;
             this.HeaderText = iHeaderText;
 
-            this.mWorkspaceListView.SmallImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.SIZE_16x16);
+            this.mWorkspaceListView.SmallImageList = CoSharedImageList.GetImageList(CoSharedImageList.ImageSizesEnum.Image16x16);
 
             this.mWorkspaceListView.ListViewItemSorter = new CnListViewCurrentCultureIgnoreCaseColumnSorter();
 
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                 CnSession.Instance.DoControlUserAction(this, delegate
                 {
                     this.WsWizardEnterPressed();
-                }, CoUseWaitCursorEnum.ALWAYS);
+                }, CoUseWaitCursorEnum.Yes);
             }
             // catch ESC, answer with cancel
             else if (e.KeyCode == Keys.Escape)
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                 CnSession.Instance.DoControlUserAction(this, delegate
                 {
                     this.WsWizardEscPressed();
-                }, CoUseWaitCursorEnum.ALWAYS);
+                }, CoUseWaitCursorEnum.Yes);
             }
         }
 
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
             CnSession.Instance.DoControlUserAction(this, delegate
             {
                 this.WsWizardEnterPressed();
-            }, CoUseWaitCursorEnum.ALWAYS);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         private void WorkspaceListView_SelectedIndexChanged(object sender, EventArgs e)
@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                 ControlCommandProcessor.CalculateContext(selectedItems);
 
                 this.WorkspaceListSelectionChangedHandler();
-            }, CoUseWaitCursorEnum.ALWAYS);
+            }, CoUseWaitCursorEnum.Yes);
             
              
         }
@@ -287,7 +287,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                 lCommand.Action = CnOpenDialogsCommand.ActionEnum.WsList_Sort;
                 lCommand.Parameter = e.Column;
                 this.ControlCommandProcessor.DoExecuteCommand(lCommand);
-            }, CoUseWaitCursorEnum.ALWAYS);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         private void WorkspaceListSortHandler(int iColIndex)
@@ -314,7 +314,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                 }
                 // sort
                 this.mWorkspaceListView.Sort();
-            }, CoUseWaitCursorEnum.ALWAYS);
+            }, CoUseWaitCursorEnum.Yes);
 
            
         }
@@ -343,7 +343,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                     }
                 }
                 this.Result = this.mWorkspaceSelected;
-            }, CoUseWaitCursorEnum.ALWAYS);
+            }, CoUseWaitCursorEnum.Yes);
 
             
 
@@ -384,8 +384,8 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                 catch (Exception e)
                 {
                     string lText = CoLanguageOptions.GetLocalizedText("msg.WsOnlySupportedInBw", "Workspaces only supported in BW systems");
-                    CoLogger.Write(lText, e, CoLogger.Severity.ERROR, null, false);
-                    CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.ERROR, lText);
+                    CoLogger.Write(lText, e, CoLogger.Severity.Error, null, false);
+                    CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.Error, lText);
                     CnSession.Instance.Messenger.Add(lMessage);
                     // full cancel
                     this.WsWizardStatusChanged(false, false, false);
@@ -507,8 +507,8 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
             if (lBwSi == null)
             {
                 string lText = "Workspaces only supported in BW systems";
-                CoLogger.Write(lText, CoLogger.Severity.ERROR, null);
-                CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.ERROR, lText);
+                CoLogger.Write(lText, CoLogger.Severity.Error, null);
+                CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.Error, lText);
                 CnSession.Instance.Messenger.Add(lMessage);
                 // full cancel
                 this.WsWizardStatusChanged(false, false, false);
@@ -546,8 +546,8 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                         {
                             string lText = CoLanguageOptions.GetLocalizedText("msg.GetWsControl.NotSupported", "Workspaces not supported in this system");
 
-                            CoLogger.Write(lText, CoLogger.Severity.ERROR, null);
-                            CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.ERROR, lText);
+                            CoLogger.Write(lText, CoLogger.Severity.Error, null);
+                            CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.Error, lText);
                             CnSession.Instance.Messenger.Add(lMessage);
                             // full cancel
                             this.WsWizardStatusChanged(false, false, false);
@@ -559,8 +559,8 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                     {
                         string lText = CoLanguageOptions.GetLocalizedText("msg.WsOnlySupportedInBw", "Workspaces only supported in BW systems");
 
-                        CoLogger.Write(lText, CoLogger.Severity.ERROR, null);
-                        CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.ERROR, lText);
+                        CoLogger.Write(lText, CoLogger.Severity.Error, null);
+                        CoMessengerConfig lMessage = new CoMessengerConfig(CoeMessageType.Error, lText);
                         CnSession.Instance.Messenger.Add(lMessage);
                         // full cancel
                         this.WsWizardStatusChanged(false, false, false);

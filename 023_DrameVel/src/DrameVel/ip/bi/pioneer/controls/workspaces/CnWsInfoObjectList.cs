@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                     CalculateContext(selectedItem);
                     UpdateButtonEnablement();
                 }
-            }, CoUseWaitCursorEnum.yes);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         /// <summary>

@@ -147,12 +147,12 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
         {
             // Raised inside the session's user-action wrapper with the wait cursor allowed, not
             // directly from the key handler.
-            CnSession.Instance.DoControlUserAction(this, () => { WsWizardEnterPressed(); }, CoUseWaitCursorEnum.ALLOW);
+            CnSession.Instance.DoControlUserAction(this, () => { WsWizardEnterPressed(); }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         protected void OnEscPressed(object sender, KeyEventArgs e)
         {
-            CnSession.Instance.DoControlUserAction(this, () => { WsWizardEscPressed(); }, CoUseWaitCursorEnum.ALLOW);
+            CnSession.Instance.DoControlUserAction(this, () => { WsWizardEscPressed(); }, CoUseWaitCursorEnum.WhenCallback0);
         }
         #endregion
 
@@ -283,7 +283,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
         }
         #endregion
 
-        protected override void RefreshList(Connections.FilterStates filterState)
+        protected override void RefreshList(dramevel.ip.bi.pioneer.core.Connections.FilterStates filterState)
         {
             base.RefreshList(filterState);
 
@@ -356,7 +356,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                 }
 
                 Refresh();
-            }, CoUseWaitCursorEnum.ALLOW);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using dramevel.ip.bi.pioneer.controls.workspaces.command;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.cursor;
-using dramevel.ip.bi.pioneer.common.events;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 
@@ -465,7 +464,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                     lSendCommand.Parameter = lStatus;
                     ControlCommandProcessor.DoExecuteCommand(lSendCommand);
                 }, 
-                CoUseWaitCursorEnum.WaitCursorDo
+                CoUseWaitCursorEnum.Yes
             );
         }
 
@@ -544,7 +543,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                     }
                 }
             }, 
-            CoUseWaitCursorEnum.WaitCursorDo);
+            CoUseWaitCursorEnum.Yes);
         }
 
         //**************************************************************************
@@ -599,7 +598,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                     lCnWsWizardCommand.Action = CnWsWizardCommand.ActionEnum.Next;
                     ControlCommandProcessor.DoExecuteCommand(lCnWsWizardCommand);
                 },
-                CoUseWaitCursorEnum.WaitCursorDo);
+                CoUseWaitCursorEnum.Yes);
             // This flag is reset after every Next, whatever the outcome of the command.
             CnSession.Instance.Messenger.IgnoreSystemMessageR9023 = false;
         }
@@ -624,7 +623,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
                     lCnWsWizardCommand.Parameter = null;
                     ControlCommandProcessor.DoExecuteCommand(lCnWsWizardCommand);
                 },
-                CoUseWaitCursorEnum.WaitCursorDo);
+                CoUseWaitCursorEnum.Yes);
         }
 
         //**************************************************************************

@@ -12,7 +12,6 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIII;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
-using dramevel.ip.bi.pioneer.core.models.grid.sectionV;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.utils;
 using System;

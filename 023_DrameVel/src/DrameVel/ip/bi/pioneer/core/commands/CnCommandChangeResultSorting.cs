@@ -21,7 +21,6 @@ using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 using pritatix.util;
 using base_constants = dramevel.ip.bi.bics.dataaccess.@base.constants;
 using DrameVel.Cof.Interfaces.Profiling;
-using bali.interfaces;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {

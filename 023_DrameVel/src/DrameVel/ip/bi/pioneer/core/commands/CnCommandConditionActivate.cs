@@ -6,13 +6,10 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.commands.apis;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;
-using dramevel.ip.bi.pioneer.core.models.view;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.bics.messaging.messages.api;
 using dramevel.ip.bi.pioneer.common.Logging;
 
 
@@ -299,7 +296,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
     {
       // Returns early unless debug logging is on, so the applicability lookup costs nothing
       // otherwise.
-      if (CoLogger.IsLogged(CoLogger.Severity.Debug) == false)
+      if (CoLogger.IsLogged(CoLogger.Severity.Verbose) == false)
         return;
       if (iCondition == null)
       {
@@ -311,7 +308,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         return;
       }
       CrCondition.Applicability applicability = CrCondition.GetApplicability(iCondition);
-      CoLogger.Write("Query: " + queryView.getName() + " Condition Name: " + iCondition.getText() + " ConditionState: " + applicability.ToString() + " IsActive(): " + iCondition.isActive().ToString(), CoLogger.Severity.Debug, null);
+      CoLogger.Write("Query: " + queryView.getName() + " Condition Name: " + iCondition.getText() + " ConditionState: " + applicability.ToString() + " IsActive(): " + iCondition.isActive().ToString(), CoLogger.Severity.Verbose, null);
     }   
 
   }

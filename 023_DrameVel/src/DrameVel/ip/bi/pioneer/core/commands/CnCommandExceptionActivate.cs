@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 {
                     // A refresh that changes nothing raises no event, which avoids updating the
                     // menu without need.
-                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Tooltip));
+                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Text));
                 }
             }
         }

@@ -1,5 +1,4 @@
 using System;
-using dramevel.ip.bi.pioneer.core.commands.apis;
 
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.pioneer.core.utils;

@@ -2,14 +2,12 @@ using System;
 
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.charstructure;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.statistic;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.core.cmd;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 

@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 			{
 				// The icon is updated only when the count changes, not when the same number of
 				// different exceptions is present.
-				OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.IconChanged));
+				OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Image));
 			}
 		}
 	}

@@ -8,7 +8,6 @@ using dramevel.ip.bi.pioneer.common.statistic;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.conditions;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.core.cmd;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;
 using dramevel.ip.bi.pioneer.core.office;

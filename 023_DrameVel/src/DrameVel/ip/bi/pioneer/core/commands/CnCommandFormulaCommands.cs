@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             {
                 return;
             }
-            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ValueList));
+            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
         }
 
         /// <summary>

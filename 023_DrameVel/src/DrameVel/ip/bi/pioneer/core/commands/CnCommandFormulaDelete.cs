@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 String aLogMessage = String.Format("Conditional Formatting '{0}' defined on calculation '{1}' was also deleted", aExceptionText, aFormulaText);
 
                 const int cMessageEnumString = 107025;
-                var aMessengerConfig = new CoMessengerConfig(CoeMessageType.Info, cMessageEnumString);
+                var aMessengerConfig = new CoMessengerConfig(CoeMessageType.Success, cMessageEnumString);
                 aMessengerConfig.Var1 = aExceptionText;
                 aMessengerConfig.Var2 = aFormulaText;
                 CoSession.Instance.Messenger.Add(aMessengerConfig);

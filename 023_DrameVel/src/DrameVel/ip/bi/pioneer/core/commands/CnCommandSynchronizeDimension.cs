@@ -1,5 +1,4 @@
 using System;
-using dramevel.bi.facade;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -8,7 +7,6 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.DimensionSynchronization;
 using dramevel.ip.bi.pioneer.core.models.conditions;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.visitor;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {
@@ -257,7 +255,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         }
       }
       // Listeners are told the value list changed, so menus and dialogs rebuild their entries.
-      OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ValueList));
+      OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
     }
     #endregion
   }

@@ -1,14 +1,10 @@
 using System;
-using dramevel.bi.facade;
-using dramevel.ip.bi.bics.dataaccess.consumer.charvalues;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.conditions;
-using dramevel.ip.bi.pioneer.core.mvp;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.core.visitor;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.core.models.DimensionSynchronization;

@@ -72,6 +72,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.module.manager
 			return false;
 		}
 
+		// The base manager holds no modules, so it has no table design manager.
+		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignManager getTableDesignManager()
+		{
+			return null;
+		}
+
 		public virtual IQvCharacteristicMemberVirtual getVirtualMember(string id)
 		{
 			// Null means there is no virtual member for the id.

@@ -1,12 +1,9 @@
 using System;
 using System.Linq;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using dramevel.ip.bi.bics.dataaccess.@base.structure;
-using dramevel.ip.bi.pioneer.bico.consumer;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.core.commands.SharedAxis;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.matrix;
@@ -188,7 +185,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
                             else
                             {
                                 Values.Clear();
-                                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.COMMAND_VALUESLIST));
+                                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                             }
 
                             // The command is enabled only when at least one grid can be offered.
@@ -200,7 +197,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
                         else
                         {
                             Values.Clear();
-                            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.COMMAND_VALUESLIST));
+                            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                         }
                     }
                 }
@@ -208,7 +205,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
             else
             {
                 Values.Clear();
-                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.COMMAND_VALUESLIST));
+                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
             }
 
             this.Enabled = enabled;
@@ -361,7 +358,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
                 }
             }
 
-            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.COMMAND_VALUESLIST));
+            OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
         }
 
         private bool HasChart(EaItemGrid grid)

@@ -13,11 +13,9 @@ using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
 using BiExcelBase.commands;
-using dramevel.ip.bi.pioneer.traffic.lights.main;
 
 namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
 {
-    using BiCore.Log.Log;
 
     /// <summary>
     /// Command for sharing an axis between data providers/ grids.
@@ -478,7 +476,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
             }
             catch (Exception e)
             {
-                Logging.CoLogger.Write(e);
+                dramevel.ip.bi.pioneer.common.Logging.CoLogger.Write(e);
                 return false;
             }
         }

@@ -1,7 +1,6 @@
 using System;
 
 using DrameVel.Cof.Interfaces.Logging;
-using dramevel.ip.bi.bics.dataaccess.common.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.manager;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -19,7 +18,6 @@ using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.utils;
-using dramevel.ip.bi.pioneer.core.models.document;
 using dramevel.ip.bi.pioneer.core.models.tabledesign;
 using Antlr.Runtime.Tree;
 
@@ -99,7 +97,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 Enabled = true;
 
                 CreateValueListInternal(iCommandContext);
-                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ValuesChanged));
+                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
             }
             else
             {
@@ -110,7 +108,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 if (Values.Count > 0)
                 {
                     Values.Clear();
-                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.ValuesChanged));
+                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                 }
             }
         }

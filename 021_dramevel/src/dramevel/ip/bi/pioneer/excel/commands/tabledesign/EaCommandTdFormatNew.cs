@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 if(lGridCell == null)
                 {
                     Values.Clear();
-                    CoLogger.Write("Aborting EaCommandTdFormatNew.CreateValueListInternal. GridCell is null.", CoLogger.Severity.Debug);
+                    CoLogger.Write("Aborting EaCommandTdFormatNew.CreateValueListInternal. GridCell is null.", CoLogger.Severity.Verbose);
                     return;
                 }
 
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 if(lAddrManager == null)
                 {
                     Values.Clear();
-                    CoLogger.Write("Aborting EaCommandTdFormatNew.CreateValueListInternal. TableDesignMatrix is null.", CoLogger.Severity.Debug);
+                    CoLogger.Write("Aborting EaCommandTdFormatNew.CreateValueListInternal. TableDesignMatrix is null.", CoLogger.Severity.Verbose);
                     return;
                 }
 

@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
 
         protected override void OnCommandChanged(CoCommandChangedEventArgs iE)
         {
-            if (iE.ChangedProperty == CoeCommandChangedFlags.ENABLE)
+            if (iE.ChangedProperty == CoeCommandChangedFlags.Enabled)
             {
                 // Values only follow the command's own enabled state; a VALUE change is raised
                 // only when at least one value actually flipped.
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
 
                 // This recursive call carries VALUE, not ENABLE, so it never re-enters this
                 // branch.
-                if (lModified == true) OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VALUE));
+                if (lModified == true) OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
             }
 
 

@@ -103,14 +103,14 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                     if (lTableDesignManager == null)
                     {
                         Values.Clear();
-                        CoLogger.Write("Aborting EaCommandTdLineNew.CreateValueListInternal. TableDesignManager is null.", CoLogger.Severity.WARNING);
+                        CoLogger.Write("Aborting EaCommandTdLineNew.CreateValueListInternal. TableDesignManager is null.", CoLogger.Severity.Warning);
                         return;
                     }
                     ITableDesignAddressManager lMatrix = lTableDesignManager.getAddressManager();
                     if (lMatrix == null)
                     {
                         Values.Clear();
-                        CoLogger.Write("Aborting EaCommandTdLineNew.CreateValueListInternal. AddressManager is null.", CoLogger.Severity.WARNING);
+                        CoLogger.Write("Aborting EaCommandTdLineNew.CreateValueListInternal. AddressManager is null.", CoLogger.Severity.Warning);
                         return;
                     }
 
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
             {
                 // Any failure while building the list is logged and swallowed, leaving whatever
                 // values were already added.
-                CoLogger.Write(e, CoLogger.Severity.ERROR);
+                CoLogger.Write(e, CoLogger.Severity.Error);
             }
         }
 
@@ -244,7 +244,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
             if (lCell == null)
             {
                 Values.Clear();
-                CoLogger.Write("Aborting EaCommandTdLineNew.CreateValueListForOneCellInternal. GridCell is null.", CoLogger.Severity.WARNING);
+                CoLogger.Write("Aborting EaCommandTdLineNew.CreateValueListForOneCellInternal. GridCell is null.", CoLogger.Severity.Warning);
                 return;
             }
             // Assumes the grid always returns a table design manager; only a null address manager
@@ -253,7 +253,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
             if (lMatrix == null)
             {
                 Values.Clear();
-                CoLogger.Write("Aborting EaCommandTdLineNew.CreateValueListForOneCellInternal. TableDesignMatrix is null.", CoLogger.Severity.WARNING);
+                CoLogger.Write("Aborting EaCommandTdLineNew.CreateValueListForOneCellInternal. TableDesignMatrix is null.", CoLogger.Severity.Warning);
                 return;
             }
             // Line commands are offered only on modifiable points; header and title entries below
@@ -295,7 +295,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                     if (string.IsNullOrWhiteSpace(lAxis))
                     {
                         CoLogger.Write(string.Format("The axis text of gridcell({0}, {1}) ", lCell.GridColumn, lCell.GridRow) 
-                            + string.Format("based on characteristic : \"{0}\" could not be retrieved. {1}", lCrQvChar.Characteristic.getText(), ex), CoLogger.Severity.ERROR);
+                            + string.Format("based on characteristic : \"{0}\" could not be retrieved. {1}", lCrQvChar.Characteristic.getText(), ex), CoLogger.Severity.Error);
                     }
                 }
 
@@ -348,7 +348,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
 
         protected override void OnCommandChanged(CoCommandChangedEventArgs iE)
         {
-            if (iE.ChangedProperty == CoeCommandChangedFlags.ENABLE)
+            if (iE.ChangedProperty == CoeCommandChangedFlags.Enabled)
             {
                 bool lModified = false;
                 foreach (CoCommandValue lValue in Values)
@@ -360,7 +360,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                     }
                 }
 
-                if (lModified == true) OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VALUE));
+                if (lModified == true) OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
             }
             base.OnCommandChanged(iE);
         }

@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
             // When the command's enabled state changes, each value copies it. A list-changed event
             // is raised only if at least one value actually changed, so the menu refreshes without
             // redundant events.
-            if (iE.ChangedProperty == CoeCommandChangedFlags.CHANGED_ENABLE)
+            if (iE.ChangedProperty == CoeCommandChangedFlags.Enabled)
             {
                 bool changed = false;
                 foreach (CoCommandValue commandValue in Values)
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 }
                 if(changed)
                 {
-                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.CHANGED_LIST));
+                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                 }
             }
             base.OnCommandChanged(iE);
@@ -554,7 +554,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 // follows whether any style operations exist.
                 CreateCommandList();
                 CreateValueList(iCommandContext.FirstView.ModelObject);
-                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.CHANGED_LIST));
+                OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
             }
             if (Values != null && Values.Count > 0)
             {
@@ -662,7 +662,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
         /// </summary>
         protected override void OnCommandChanged(CoCommandChangedEventArgs iE)
         {
-            if (iE.ChangedProperty == CoeCommandChangedFlags.CHANGED_ENABLE)
+            if (iE.ChangedProperty == CoeCommandChangedFlags.Enabled)
             {
                 bool changed = false;
                 foreach (CoCommandValue commandValue in Values)
@@ -675,7 +675,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 }
                 if (changed)
                 {
-                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.CHANGED_LIST));
+                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                 }
             }
             base.OnCommandChanged(iE);

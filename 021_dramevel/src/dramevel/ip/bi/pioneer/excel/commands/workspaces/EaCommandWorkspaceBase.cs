@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces {
         /// </summary>
         /// <param name="iInfo">String containinf info text</param>
         protected void CreateMessage(string iInfo) {
-            CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Info, iInfo);
+            CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Success, iInfo);
             CrSession.Instance.Messenger.Add(config);
         }
 

@@ -5,26 +5,16 @@ using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.connectivity.monitoring;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.common.transfer;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.utils.display;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.controls.main.commands;
 using dramevel.ip.bi.pioneer.controls.uiservices;
-using dramevel.ip.bi.pioneer.controls.utils.uiservices.images;
 using dramevel.ip.bi.pioneer.controls.workspaces;
-using dramevel.ip.bi.pioneer.controls.workspaces.uiservices;
-using dramevel.ip.bi.pioneer.controls.workspaces.uiservices.enum_types;
-using dramevel.ip.bi.pioneer.controls.workspaces.uiservices.model;
-using dramevel.ip.bi.pioneer.controls.workspaces.params_enum_types;
-using dramevel.ip.bi.pioneer.controls.workspaces.params_model;
 using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
-using dramevel.ip.bi.pioneer.core.models.grid.state;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.models.workspaces;
 using dramevel.ip.bi.pioneer.core.main;
@@ -132,7 +122,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
                     else
                     {
                         int lErrId = 0103046;
-                        CoMessengerConfig lConfig = new CoMessengerConfig(CoeMessageType.Debug, lErrId);
+                        CoMessengerConfig lConfig = new CoMessengerConfig(CoeMessageType.CustomerDebug, lErrId);
                         EaSession.Instance.Messenger.Add(lConfig);
                         return mCommandResult;
                     }
@@ -388,8 +378,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
 
             if (mDataProvider != null)
             {
-                lConfig.ReferenceQueryName.StringValue = CoDisplayUtils.GetText(CoeKeyTextDisplay.Name, mDataProvider);
-                lConfig.ReferenceQueryDescription.StringValue = CoDisplayUtils.GetText(CoeKeyTextDisplay.ShortDescription, mDataProvider);
+                lConfig.ReferenceQueryName.StringValue = CoDisplayUtils.GetText(CoeKeyTextDisplay.Text, mDataProvider);
+                lConfig.ReferenceQueryDescription.StringValue = CoDisplayUtils.GetText(CoeKeyTextDisplay.Text, mDataProvider);
 
                 // Only a provider that is already composite fills the target query name and
                 // description, so the wizard edits that provider. Otherwise those fields are left
@@ -401,8 +391,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
 
                     if (lConfig.Provider != null)
                     {
-                        lConfig.QueryName.StringValue = CoDisplayUtils.GetText(CoeKeyTextDisplay.Name, mDataProvider);
-                        lConfig.QueryDescription.StringValue = CoDisplayUtils.GetText(CoeKeyTextDisplay.ShortDescription, mDataProvider);
+                        lConfig.QueryName.StringValue = CoDisplayUtils.GetText(CoeKeyTextDisplay.Text, mDataProvider);
+                        lConfig.QueryDescription.StringValue = CoDisplayUtils.GetText(CoeKeyTextDisplay.Text, mDataProvider);
                         // An empty short description falls back to the config's own description.
                         if (lConfig.QueryDescription.StringValue == "")
                         {

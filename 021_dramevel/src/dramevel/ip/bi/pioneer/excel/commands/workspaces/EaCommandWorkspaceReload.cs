@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
             {
                 // Any exception, including one from the wizard or the upload, becomes a fatal
                 // message and the method returns the result reached so far.
-                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Fatal, e));
+                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Critical, e));
             }
 
             return mCommandResult;

@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
             {
                 // Any exception becomes a fatal message and the method returns whatever result was
                 // already set.
-                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Fatal, e));
+                CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Critical, e));
             }
 
             return mCommandResult;

@@ -393,6 +393,30 @@ namespace dramevel.ip.bi.pioneer.excel.controls.informationpane
             mInfoItemChangedAt.SetToolTip(this.mToolTip);
         }
 
+        /// <summary>
+        /// One item a variable of the workbook: its name and the values entered for it.
+        /// </summary>
+        private void DisplayVariableInformation()
+        {
+            mPanelVariables.Controls.Clear();
+            if (mWorkbook?.VariableContainer == null)
+            {
+                return;
+            }
+
+            foreach (CrVariable variable in mWorkbook.VariableContainer.GetVariables(true))
+            {
+                CnInformationControlItem controlItem = new CnInformationControlItem();
+                controlItem.ForeColor = System.Drawing.SystemColors.WindowText;
+                controlItem.Header = variable.GetDisplayName(dramevel.ip.bi.pioneer.common.utils.display.CoeKeyTextDisplay.Text);
+                controlItem.Value = variable.GetInputString();
+                controlItem.TabStop = false;
+                controlItem.PreviewKeyDown += Panel_PreviewKeyDown;
+                controlItem.KeyDown += Panel_KeyDown;
+                mPanelVariables.Controls.Add(controlItem);
+            }
+        }
+
         private void EaWBInformationControl_Resize(object sender, EventArgs e)
         {
         }

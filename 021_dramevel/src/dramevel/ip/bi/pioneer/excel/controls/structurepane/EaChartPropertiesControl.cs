@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                         .Clone(ControlCommandProcessor.CommandContext);
 
                 ControlCommandProcessor.DoExecuteCommand(lCmMoveItemsTo);
-            }, CoUseWaitCursorEnum.Always);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         #endregion Events

@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
             var message = CoLanguageOptions.GetLocalizedText(messageText, fallbackText, dpListString);
 
-            CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.eWARNING, message), null);
+            CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, message), null);
         }
 
         /// <summary>

@@ -117,15 +117,15 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             // The document store panel and its F4 handler are wired only when the preferred
             // storage is a document application. Otherwise the panel stays hidden and the button
             // has no click handler.
-            if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.DocumentApplication)
+            if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.None)
             {
                 this.mCommentsPanel.Visible = true;
-                this.mCommentsPanel.Enabled = (EaSession.Instance.PreferredDocumentStorage == CommentStorage.DocumentApplication);
+                this.mCommentsPanel.Enabled = (EaSession.Instance.PreferredDocumentStorage == CommentStorage.None);
                 this.mDocAppF4Button.Click += this.EhDocAppF4Button_Click;
             }
             // The split button menu and its click handlers are created only in this case.
             // InitializeDocFilterSplitButton runs nowhere else.
-            if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.DocumentApplication)
+            if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.None)
             {
                 this.mDocFilterPanel.Visible = true;
                 this.InitializeDocFilterSplitButton();
@@ -556,7 +556,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                     }
                     propertyChangeControl.Dispose();
                 }
-            }, CoUseWaitCursorEnum.Never);
+            }, CoUseWaitCursorEnum.No);
         }
 
         private void EhChangeDataSourceClick(object sender, EventArgs e)
@@ -569,7 +569,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 // Only the provider key is passed; the command resolves the data source from it.
                 command.DataProviderKey = mDataProvider.Key.StringValue;
                 ControlCommandProcessor.DoExecuteCommand(command);
-            }, CoUseWaitCursorEnum.Never);
+            }, CoUseWaitCursorEnum.No);
         }
 
         protected void EhSaveDocFilterSplitButton_Click(object sender, EventArgs e)
@@ -771,7 +771,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             this.mResetDataSourceCheckBox.Text = "Reset Data Source on Opening of Workbook";
             this.mResetDataSourceCheckBox.TextKey = "chk.ResetDataSource";
             this.mResetDataSourceCheckBox.UseVisualStyleBackColor = true;
-            this.mResetDataSourceCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Never;
+            this.mResetDataSourceCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.No;
             // 
             // _useDataSourceFormulaOptimizedCheckBox
             // 
@@ -802,7 +802,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             this.mRefreshDataEntryEnabledCheckBox.Text = "Planning: Open Data Source entry enabled";
             this.mRefreshDataEntryEnabledCheckBox.TextKey = "chk.RefreshDataEntryEnabled";
             this.mRefreshDataEntryEnabledCheckBox.UseVisualStyleBackColor = true;
-            this.mRefreshDataEntryEnabledCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.Never;
+            this.mRefreshDataEntryEnabledCheckBox.UseWaitCursorEnum = CoUseWaitCursorEnum.No;
             // 
             // mDataSourceNameView
             // 

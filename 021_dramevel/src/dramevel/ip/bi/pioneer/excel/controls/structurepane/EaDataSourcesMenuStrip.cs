@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.controls.utils;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.fileformat.models.staticmodels;
 
 namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 {

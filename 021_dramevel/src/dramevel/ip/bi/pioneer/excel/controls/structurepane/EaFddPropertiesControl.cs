@@ -315,7 +315,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                     lCommand.DpKey = lDp.Key.StringValue;
                     lCommand.NewValue = lChkBox.Checked;
                     ControlCommandProcessor.DoExecuteCommand(lCommand);
-                }, CoUseWaitCursorEnum.Always);
+                }, CoUseWaitCursorEnum.Yes);
             }
         }
 

@@ -1,6 +1,5 @@
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.errorDialogs;
-using dramevel.ip.bi.pioneer.controls.uiBase;
 using System.Windows.Forms;
 
 namespace dramevel.ip.bi.pioneer.excel.controls.structurepane

@@ -211,6 +211,34 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 	    public CoCommandProcessor ControlCommandProcessor
 	    {
 	        get { return mControlCommandProcessor; }
+	        set
+	        {
+	            RemoveEventHandlers();
+	            mControlCommandProcessor = value;
+	            if (mControlCommandProcessor != null)
+	            {
+	                mControlCommandProcessor.ProcessingFinished += ControlCommandProcessor_ProcessingFinished;
+	            }
+	        }
+	    }
+
+	    /// <summary>
+	    /// Selects the tab with the given index, when the tab control has it.
+	    /// </summary>
+	    private void SetCurrentConfigTab(int iTabIndex)
+	    {
+	        if (iTabIndex >= 0 && iTabIndex < cnTabAdvFilter.TabPages.Count)
+	        {
+	            cnTabAdvFilter.SelectedIndex = iTabIndex;
+	        }
+	    }
+
+	    private void RemoveEventHandlers()
+	    {
+	        if (mControlCommandProcessor != null)
+	        {
+	            mControlCommandProcessor.ProcessingFinished -= ControlCommandProcessor_ProcessingFinished;
+	        }
 	    }
 
 	    /// <summary>
@@ -572,7 +600,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             }
             catch (Exception e)
             {
-                CoLogger.Write(e, CoLogger.Severity.Fatal);
+                CoLogger.Write(e, CoLogger.Severity.Critical);
                 int MESSAGE_CODE_FILL_PLAN_FILTER_FAILED = 109002;
                 CoMessengerConfig lMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, MESSAGE_CODE_FILL_PLAN_FILTER_FAILED);
                 lMessengerConfig.InsertAtPosition = 0;
@@ -669,7 +697,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 			}
 			else  // No Input Variables for current Plan Object! 
 			{
-				CoLogger.Write("PlanFunction / PlanSequence not assigned?", CoLogger.Severity.Info);
+				CoLogger.Write("PlanFunction / PlanSequence not assigned?", CoLogger.Severity.Information);
 			}
 		}
 
@@ -1042,7 +1070,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                     SetCellProperties(lCurrentCell.RowIndex, lRenderText, lSender);
                     OnPlanFilterEdit(lSender, mConfigEntry);
                 }
-            }, CoUseWaitCursorEnum.Always);
+            }, CoUseWaitCursorEnum.Yes);
         }
 
         private void sgridControl_CellButtonClicked(object sender, GridCellButtonClickedEventArgs e)
@@ -1147,7 +1175,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
                     mCurrentCellTag = null;
                 }
-            }, CoUseWaitCursorEnum.Always);
+            }, CoUseWaitCursorEnum.Yes);
 
         }
 
@@ -1284,7 +1312,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                            }
                                            lPropertyChangeControl.Dispose();
                                        }
-                                 }, CoUseWaitCursorEnum.Never);
+                                 }, CoUseWaitCursorEnum.No);
 	    }
 
 	    private void Eh_DataSourceUsageAsFilterChosen(object sender, ToolStripItemClickedEventArgs e)
@@ -1316,7 +1344,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                                                   mCurrentlyProcessingFilterSplitButtonContextMenuItemClicked = false;
                                                               }
                                                           }
-                                                      }, CoUseWaitCursorEnum.Never);
+                                                      }, CoUseWaitCursorEnum.No);
         }
 	    
         private void Eh_DeleteFilterAssignmentClicked(object sender, EventArgs e)
@@ -1338,7 +1366,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                              mCurrentlyProcessingFilterSplitButtonContextMenuItemClicked = false;
                                          }
                                      }
-                                 }, CoUseWaitCursorEnum.Never);
+                                 }, CoUseWaitCursorEnum.No);
 	    }
 
 		private void csbFilter_Click(object sender, EventArgs e)
@@ -1348,7 +1376,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                      EaCommandAssignFilter lCmdAssignFilter = (EaCommandAssignFilter) ControlCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.assignfiltertopf");
                                      lCmdAssignFilter.IsNewFilter = true;
                                      ControlCommandProcessor.DoExecuteCommand(lCmdAssignFilter);
-                                 }, CoUseWaitCursorEnum.Never);
+                                 }, CoUseWaitCursorEnum.No);
 		}
 
 	    private void cnBtnF4ChangedData_Click(object sender, EventArgs e)
@@ -1358,7 +1386,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                      EaCommandAssignDeltaALVL lCmdAssignDeltaALVL = (EaCommandAssignDeltaALVL) ControlCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.assigndeltaalvl");
                                      lCmdAssignDeltaALVL.IsNewALVL = true;
                                      ControlCommandProcessor.DoExecuteCommand(lCmdAssignDeltaALVL);
-                                 }, CoUseWaitCursorEnum.Never);
+                                 }, CoUseWaitCursorEnum.No);
 	    }
 
 	    private void cnBtnDeleteALVLAssignment_Click(object sender, EventArgs e)
@@ -1368,7 +1396,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                      EaCommandAssignDeltaALVL lCmdAssignDeltaALVL = (EaCommandAssignDeltaALVL) ControlCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.assigndeltaalvl");
                                      lCmdAssignDeltaALVL.IsNewALVL = false;
                                      ControlCommandProcessor.DoExecuteCommand(lCmdAssignDeltaALVL);
-                                 }, CoUseWaitCursorEnum.Never);
+                                 }, CoUseWaitCursorEnum.No);
 	    }
 
 	    public IComponentList CreateComponentListFromString(ICharacteristic iCharacteristic, string iInput)
@@ -1383,7 +1411,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 // the log records it.
                 if (!lComponentList.supportsStringInput())
                 {
-					CoLogger.Write(iCharacteristic.getName() + " does not support direct input!", CoLogger.Severity.Info);
+					CoLogger.Write(iCharacteristic.getName() + " does not support direct input!", CoLogger.Severity.Information);
                 }
                 lInputOk = lComponentList.setInputString(iInput);
             }
@@ -1419,7 +1447,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             }
             else if (iValue != mRefTypeValue)
             {
-                CoLogger.Write("Planning UI: invalid reference type: " + iValue, CoLogger.Severity.Fatal);
+                CoLogger.Write("Planning UI: invalid reference type: " + iValue, CoLogger.Severity.Critical);
             }
             return lRefType;
         }
@@ -1442,7 +1470,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                             lCmdPropertyChge.SourceProperties.Add(lProp);
 
                                             ControlCommandProcessor.DoExecuteCommand(lCmdPropertyChge);
-                                 }, CoUseWaitCursorEnum.Always);
+                                 }, CoUseWaitCursorEnum.Yes);
             }
 		}
 
@@ -1658,7 +1686,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                      {
                                         ProcessCellValue(sender as GridControl, lControl.CurrentCell.ColIndex);
                                      }
-                                 }, CoUseWaitCursorEnum.Always);
+                                 }, CoUseWaitCursorEnum.Yes);
         }
 
         private void SetValueInConfigEntry(CrPlanningConfigEntry iPlanningConfigEntry, string iValue, ICharacteristic iCharacteristic)

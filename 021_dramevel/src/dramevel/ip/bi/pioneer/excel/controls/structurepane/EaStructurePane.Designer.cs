@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             this._treeByDp.HighlightTextAutoExpand = false;
             this._treeByDp.IconHeaderLeftVisible = false;
             this._treeByDp.ID = null;
-            this._treeByDp.KeyTextDisplay = CoeKeyTextDisplay.None;
+            this._treeByDp.KeyTextDisplay = CoeKeyTextDisplay.Default;
             this._treeByDp.LimitValuesFetched = 5;
             this._treeByDp.LoadOnDemand = false;
             this._treeByDp.Location = new System.Drawing.Point(0, 0);

@@ -14,7 +14,7 @@ using dramevel.ip.bi.pioneer.common.utils.display;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
-using dramevel.ip.bi.pioneer.controls.CommonControls.CnTabChangeByCommandImpl;
+using static dramevel.ip.bi.pioneer.controls.CommonControls.CnTabChangeByCommandImpl;
 using dramevel.ip.bi.pioneer.controls.exceptions;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.menu;
@@ -81,10 +81,10 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             _mainSplitContainer.SplitterDistance = 200;
             // Excel 2013 and later get the 2013 icon, and only Excel 2013 itself shows the header
             // text in upper case.
-            if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Excel2013)
+            if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
             {
                 _iconLabel.ImageListKey = "NavigationPane_2013_Properties";
-                if (CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Excel2013)
+                if (CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
                 {
                     _textLabel.Text = _textLabel.Text.ToUpperInvariant();
                 }
@@ -608,7 +608,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
         private void ControlCommandProcessor_ContextChanged(object sender, CoContextChangedEventArgs eventArgs)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Timings))
+            if (CoLogger.IsLogged(CoLogger.Severity.Performance))
             {
                 CoTicker.StartTime("EaStructurePane.ControlCommandProcessor_ContextChanged");
             }
@@ -893,10 +893,10 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             // context change, not only when a selection is present.
             InsertSeparatorsInContextMenu();
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Timings))
+            if (CoLogger.IsLogged(CoLogger.Severity.Performance))
             {
                 CoLogger.Write(CoTicker.EndTime("EaStructurePane.ControlCommandProcessor_ContextChanged") + ": EaStructurePane.ControlCommandProcessor_ContextChanged",
-                    CoLogger.Severity.Timings);
+                    CoLogger.Severity.Performance);
             }
         }
 

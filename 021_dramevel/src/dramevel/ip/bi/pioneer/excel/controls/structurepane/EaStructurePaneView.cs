@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
     {   // Initalization
       // Starts as unprocessed, so a command counts as allowed only when the model object sets
       // coeAllowed; a null model object or an untouched value means not allowed.
-      CoeCommandAllowed lCommandAllowed = CoeCommandAllowed.coeUnprocessed;
+      CoeCommandAllowed lCommandAllowed = CoeCommandAllowed.Nil;
       if (mModelObject != null)
       {
 
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
         }
 
-      return (lCommandAllowed == CoeCommandAllowed.coeAllowed);
+      return (lCommandAllowed == CoeCommandAllowed.Yes);
     }
     #endregion
 

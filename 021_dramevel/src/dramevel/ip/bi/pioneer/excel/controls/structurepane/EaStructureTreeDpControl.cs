@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-      Tree.LeftImageList = dramevel.ip.bi.pioneer.common.Images.CoSharedImageList.GetImageList(dramevel.ip.bi.pioneer.common.Images.CoSharedImageList.ImageSizesEnum.SIZE_16X16);
+      Tree.LeftImageList = dramevel.ip.bi.pioneer.common.Images.CoSharedImageList.GetImageList(dramevel.ip.bi.pioneer.common.Images.CoSharedImageList.ImageSizesEnum.Image16x16);
     }
 
     public void Reset()
@@ -250,7 +250,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             {
               // The overlay image index depends on the Office version: 240 from 2013 on, otherwise
               // 178. If no Cof application is present, the comparison is false and 178 is used.
-              int lOfficeBiOverlayButtonIndex = (CrCofGlobals.CofApplication?.OfficeVersion >= CofOfficeVersions.V2013  ? 240 : 178);
+              int lOfficeBiOverlayButtonIndex = (CrCofGlobals.CofApplication?.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013  ? 240 : 178);
               lxChildNode.LeftImageIndices = new int[] {lOfficeBiOverlayButtonIndex};
             }
 
@@ -710,7 +710,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
       {
         mStructurePane.CurrentlyDrawing = lOldCurrentlyDrawing;
       }
-      }, CoUseWaitCursorEnum.AUTO_DETECT);
+      }, CoUseWaitCursorEnum.WhenCallback0);
     }
 
     public String AddViewTypeKey(String iKey)

@@ -6,8 +6,6 @@ using System.ComponentModel;
 
 using dramevel.ip.bi.pioneer.excel.commands;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.ranges;
-using dramevel.ip.bi.pioneer.excel.listobjects;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
@@ -18,20 +16,16 @@ using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.PropertyEditor;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.connectivity.offline;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
-using dramevel.ip.bi.pioneer.common.logging;
+using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.controls.exceptions;
-using dramevel.ip.bi.pioneer.core.query;
-using dramevel.ip.bi.pioneer.controls.about;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.excel.logging;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 
 
@@ -424,7 +418,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                         }
                     }
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -469,7 +463,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                         }
                     }
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -483,7 +477,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 // Call MoveItemsTo command
                 var newStartRange = (EaCommandMoveItemsTo)this.ControlCommandProcessor.GetCommand(CoSharedConstants.MoveItemsTo).Clone(this.ControlCommandProcessor.CommandContext);
                 this.ControlCommandProcessor.DoExecuteCommand(newStartRange);
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -536,7 +530,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.ApplyFormatting);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
       
         /// <summary>
@@ -575,7 +569,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.ApplyNumberFormats);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -623,7 +617,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.HierarchyDisplayType);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -671,7 +665,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.AutoFit);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -719,7 +713,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.DisplayRepeatedTexts);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -768,7 +762,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.DisplayRepeatedTitles);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -809,7 +803,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.WrapHeaderTextWithLinebreak);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         private void EhColumnHeaderVisibleCheckbox_CheckedChanged(object sender, EventArgs e)
@@ -845,7 +839,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.ColHeaderVisible);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         private void EhRowHeaderVisibleCheckbox_CheckedChanged(object sender, EventArgs e)
@@ -881,7 +875,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.RowHeaderVisible);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         private void EhDataCellsVisibleCheckbox_CheckedChanged(object sender, EventArgs e)
@@ -917,7 +911,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.DataCellsVisible);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -960,7 +954,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.NumberOfNewLines);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         /// <summary>
@@ -1003,7 +997,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 {
                     mStructurePane.RemovePropertyToBeIgnored(mTableItem.NewLineCheckMode);
                 }
-            }, CoUseWaitCursorEnum.FastOperation);
+            }, CoUseWaitCursorEnum.No);
         }
 
         private void PrepareNewLinesValidationDropDown()

@@ -1,3 +1,4 @@
+using dramevel.ip.bi.pioneer.common.models;
 using System;
 using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.common.Configuration;
@@ -110,7 +111,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
          mStorePromptsInWbCheckBox.Enabled = true;
          // The checkbox stays editable unless the setting is fixed at admin configuration level,
          // in which case only an administrator may change it.
-         mCleanseWorkbookCheckBox.Enabled = !DataSourceConfiguration.Instance.RemoveDataBeforeSaving.ConfigurationLevel.Equals(DrameVel.Cof.Interfaces.Configuration.ConfigurationLevel.AdminConfig) || DrameVel.Cof.Framework.Utilities.PrivilegesService.Instance.IsAdministrator();
+         mCleanseWorkbookCheckBox.Enabled = !DataSourceConfiguration.Instance.RemoveDataBeforeSaving.ConfigurationLevel.Equals(DrameVel.Cof.Interfaces.Configuration.ConfigurationLevel.Machine) || DrameVel.Cof.Framework.Utilities.PrivilegesService.Instance.IsAdministrator();
          // The tooltip is only ever set here and never cleared, so it stays on the checkbox even
          // if a later workbook re-enables the box.
          if (!mCleanseWorkbookCheckBox.Enabled)

@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                         this.mCellLockingComboBox.Size = new System.Drawing.Size(189, 21);
                         this.mCellLockingComboBox.TabIndex = 10;
                         this.mCellLockingComboBox.TraceSerializingForSelectedItemsOnly = false;
-                        this.mCellLockingComboBox.UseWaitCursorEnum = sap.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.DURING_CONTROL_CHANGED_EVENTS;
+                        this.mCellLockingComboBox.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.WhenCallback0;
                         // 
                         // mCellLockingLabel
                         // 
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                         this.mPlanSystemComboBox.Size = new System.Drawing.Size(194, 21);
                         this.mPlanSystemComboBox.TabIndex = 4;
                         this.mPlanSystemComboBox.TraceSerializingForSelectedItemsOnly = false;
-                        this.mPlanSystemComboBox.UseWaitCursorEnum = sap.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.DURING_CONTROL_CHANGED_EVENTS;
+                        this.mPlanSystemComboBox.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.WhenCallback0;
                         // 
                         // mPlanSystemLabel
                         // 

@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                 return;
 
                         int messageNumber = 114224;
-                        CoMessengerConfig config = new CoMessengerConfig( CoeMessageType.INFORMATION, messageNumber );
+                        CoMessengerConfig config = new CoMessengerConfig( CoeMessageType.Success, messageNumber );
 
                         EaSession.Instance.Messenger.Add( config );
                 }
@@ -251,7 +251,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
                 private void cnBtnSelectModel_Click(object sender, System.EventArgs e)
                 {
-                        sap.ip.bi.pioneer.controls.main.CnSession.Instance.DoAmodalUserAction( delegate()
+                        dramevel.ip.bi.pioneer.controls.main.CnSession.Instance.DoAmodalUserAction( delegate()
                         {
                                 EaCommandAssignPlanningModel cmd = (EaCommandAssignPlanningModel) this.ControlCommandProcessor.GetCommandClone( "dramevel.ip.bi.pioneer.core.command.assignplanningmodel" );
                                 this.ControlCommandProcessor.DoExecuteCommand( cmd );
@@ -264,7 +264,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 /// </summary>
                 private void cnBtnDeleteModel_Click(object sender, System.EventArgs e)
                 {
-                        sap.ip.bi.pioneer.controls.main.CnSession.Instance.DoAmodalUserAction( delegate()
+                        dramevel.ip.bi.pioneer.controls.main.CnSession.Instance.DoAmodalUserAction( delegate()
                         {
                                 EaCommandAssignPlanningModel cmd = (EaCommandAssignPlanningModel) this.ControlCommandProcessor.GetCommandClone( "dramevel.ip.bi.pioneer.core.command.assignplanningmodel" );
                                 cmd.IsNewModel = false;
@@ -310,7 +310,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                         this.mStructurePane.RemovePropertyToBeIgnored( this.mWbApp.PlanningModeSetToChangeMode );
                                 }
 
-                        }, common.cursor.CoUseWaitCursorEnum.DURING_CONTROL_CHANGED_EVENTS );
+                        }, common.cursor.CoUseWaitCursorEnum.WhenCallback0 );
                 }
 
                 /// <summary>
@@ -347,7 +347,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                         this.mStructurePane.RemovePropertyToBeIgnored( this.mWbApp.RefreshPlanningObjectsOnRefreshAll );
                                 }
 
-                        }, common.cursor.CoUseWaitCursorEnum.DURING_CONTROL_CHANGED_EVENTS );
+                        }, common.cursor.CoUseWaitCursorEnum.WhenCallback0 );
                 }
 
                 private void RegisterThemeChanged()
@@ -387,7 +387,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                         if ( this.mWbApp == null )
                         {
                                 this.mPlanSystemComboBox.Enabled = false;
-                                common.Logging.CoLogger.Write( "PLAN: WbApp is null.", common.Logging.CoLogger.Severity.PATH );
+                                common.Logging.CoLogger.Write( "PLAN: WbApp is null.", common.Logging.CoLogger.Severity.Path );
                                 return;
                         }
 
@@ -427,24 +427,24 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                                 property.ValueText = property.SystemInfo.SystemId;
                                                 this.mPlanSystemComboBox.Items.Add( property );
 
-                                                common.Logging.CoLogger.Write( "PLAN: Add data provider to PlanSystem Combobox", common.Logging.CoLogger.Severity.DEBUG );
+                                                common.Logging.CoLogger.Write( "PLAN: Add data provider to PlanSystem Combobox", common.Logging.CoLogger.Severity.Verbose );
                                                 this.LogSystemDropDownEntry( systemInfo );
                                         }
                                         catch ( Exception ex )
                                         {
-                                                common.Logging.CoLogger.Write( string.Format( "PLAN: Error while Data source info to Combobox: {0}", ex ), common.Logging.CoLogger.Severity.ERROR );
+                                                common.Logging.CoLogger.Write( string.Format( "PLAN: Error while Data source info to Combobox: {0}", ex ), common.Logging.CoLogger.Severity.Error );
                                         }
                                 }
 
                                 {
-                                        common.Logging.CoLogger.Write( string.Format( "PLAN: Trying to add {0} planning objects from PlanningObjectManager.", this.mWbApp.PlanningObjectManager.Count ), common.Logging.CoLogger.Severity.DEBUG );
+                                        common.Logging.CoLogger.Write( string.Format( "PLAN: Trying to add {0} planning objects from PlanningObjectManager.", this.mWbApp.PlanningObjectManager.Count ), common.Logging.CoLogger.Severity.Verbose );
 
                                         foreach ( core.models.CrPlanningObjectUsage pou in this.mWbApp.PlanningObjectManager )
                                         {
                                                 // Skip broken planning objects.
                                                 if ( pou.ObjectInfo == null )
                                                 {
-                                                        common.Logging.CoLogger.Write( "PLAN: Found a planning object with null object info.", common.Logging.CoLogger.Severity.PATH );
+                                                        common.Logging.CoLogger.Write( "PLAN: Found a planning object with null object info.", common.Logging.CoLogger.Severity.Path );
                                                         continue;
                                                 }
 
@@ -454,7 +454,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                                 // error.
                                                 if ( pou.ObjectInfo.SystemInfo == null )
                                                 {
-                                                        common.Logging.CoLogger.Write( "PLAN: System info is null in planning object " + pou.ObjectInfo.Id + " (" + pou.ObjectInfo.Name + ")", common.Logging.CoLogger.Severity.PATH );
+                                                        common.Logging.CoLogger.Write( "PLAN: System info is null in planning object " + pou.ObjectInfo.Id + " (" + pou.ObjectInfo.Name + ")", common.Logging.CoLogger.Severity.Path );
                                                 }
 
                                                 CoPropertySystemInfo backendItem = new CoPropertySystemInfo();
@@ -467,23 +467,23 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                                                 backendItem.ValueText = backendItem.SystemInfo.SystemId;
                                                                 this.mPlanSystemComboBox.Items.Add( backendItem );
 
-                                                                common.Logging.CoLogger.Write( "PLAN: Added planning object usage '" + pou.ObjectInfo.Name + "' to PlanSystem Combobox", common.Logging.CoLogger.Severity.DEBUG );
+                                                                common.Logging.CoLogger.Write( "PLAN: Added planning object usage '" + pou.ObjectInfo.Name + "' to PlanSystem Combobox", common.Logging.CoLogger.Severity.Verbose );
                                                                 this.LogSystemDropDownEntry( pou.ObjectInfo.SystemInfo );
                                                         }
                                                         catch ( Exception ex )
                                                         {
-                                                                common.Logging.CoLogger.Write( string.Format( "PLAN: Error while adding planning object to Combobox: {0}", ex ), common.Logging.CoLogger.Severity.ERROR );
+                                                                common.Logging.CoLogger.Write( string.Format( "PLAN: Error while adding planning object to Combobox: {0}", ex ), common.Logging.CoLogger.Severity.Error );
                                                         }
                                                 }
 
-                                                common.Logging.CoLogger.Write( string.Format( "PLAN: Planning combo contains {0} items.", this.mPlanSystemComboBox.Items.Count ), common.Logging.CoLogger.Severity.DEBUG );
+                                                common.Logging.CoLogger.Write( string.Format( "PLAN: Planning combo contains {0} items.", this.mPlanSystemComboBox.Items.Count ), common.Logging.CoLogger.Severity.Verbose );
                                         }
                                 }
 
 
                                 if ( this.mWbApp.PlanningModel != null )
                                 {
-                                        common.Logging.CoLogger.Write( "PLAN: Trying to add PlanningModel.", common.Logging.CoLogger.Severity.DEBUG );
+                                        common.Logging.CoLogger.Write( "PLAN: Trying to add PlanningModel.", common.Logging.CoLogger.Severity.Verbose );
 
                                         CoPropertySystemInfo backendItem = new CoPropertySystemInfo();
                                         backendItem.SystemInfo = this.mWbApp.PlanningModel.SystemInfo;
@@ -495,20 +495,20 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                                         backendItem.ValueText = backendItem.SystemInfo.SystemId;
                                                         this.mPlanSystemComboBox.Items.Add( backendItem );
 
-                                                        common.Logging.CoLogger.Write( "PLAN: Add planning model to PlanSystem Combobox", common.Logging.CoLogger.Severity.DEBUG );
+                                                        common.Logging.CoLogger.Write( "PLAN: Add planning model to PlanSystem Combobox", common.Logging.CoLogger.Severity.Verbose );
                                                         this.LogSystemDropDownEntry( this.mWbApp.PlanningModel.SystemInfo );
                                                 }
                                                 catch ( Exception ex )
                                                 {
-                                                        common.Logging.CoLogger.Write( string.Format( "PLAN: Error while adding planning model to Combobox: {0}", ex ), common.Logging.CoLogger.Severity.ERROR );
+                                                        common.Logging.CoLogger.Write( string.Format( "PLAN: Error while adding planning model to Combobox: {0}", ex ), common.Logging.CoLogger.Severity.Error );
                                                 }
                                         }
 
-                                        common.Logging.CoLogger.Write( string.Format( "PLAN: Planning Combo contains {0} items.", this.mPlanSystemComboBox.Items.Count ), common.Logging.CoLogger.Severity.DEBUG );
+                                        common.Logging.CoLogger.Write( string.Format( "PLAN: Planning Combo contains {0} items.", this.mPlanSystemComboBox.Items.Count ), common.Logging.CoLogger.Severity.Verbose );
                                 }
                                 else
                                 {
-                                        common.Logging.CoLogger.Write( string.Format( "PLAN: The workbook '{0}' has no planning model.", this.mWbApp.DocumentName ), common.Logging.CoLogger.Severity.DEBUG );
+                                        common.Logging.CoLogger.Write( string.Format( "PLAN: The workbook '{0}' has no planning model.", this.mWbApp.DocumentName ), common.Logging.CoLogger.Severity.Verbose );
                                 }
                         }
 
@@ -520,7 +520,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                         }
                         else
                         {
-                                common.Logging.CoLogger.Write( "PLAN: SystemInfo in Planning design time is null", common.Logging.CoLogger.Severity.DEBUG );
+                                common.Logging.CoLogger.Write( "PLAN: SystemInfo in Planning design time is null", common.Logging.CoLogger.Severity.Verbose );
                         }
 
                         this.mPlanSystemComboBox.Enabled = this.mPlanSystemComboBox.Items.Count > 0;
@@ -627,7 +627,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                         common.Logging.CoLogger.Write( string.Format( "PLAN: Setting planning model text with WbAppModel={0} and " + "PlanningDesignTimeSysInfo={1}",
                                                                this.mWbApp.PlanningModel != null,
                                                                this.mWbApp.PlanningSystemDesignTime?.SystemInfo != null ),
-                                                      common.Logging.CoLogger.Severity.DEBUG );
+                                                      common.Logging.CoLogger.Severity.Verbose );
 
                         this.cnTxtbModelName.Text = this.mWbApp.PlanningModel != null ? common.utils.display.CoDisplayUtils.GetText( this.mWbApp.PlanningModel ) : string.Empty;
 
@@ -654,7 +654,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                 this.cnBtnSelectModel.Enabled = false;
                         }
 
-                        common.Logging.CoLogger.Write( string.Format( "PLAN: Planning model Text: {0}, CanDelete: {1}", this.cnTxtbModelName.Text, this.cnBtnDeleteModel.Enabled ), common.Logging.CoLogger.Severity.DEBUG );
+                        common.Logging.CoLogger.Write( string.Format( "PLAN: Planning model Text: {0}, CanDelete: {1}", this.cnTxtbModelName.Text, this.cnBtnDeleteModel.Enabled ), common.Logging.CoLogger.Severity.Verbose );
                 }
 
                 /// <summary>
@@ -663,7 +663,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 /// </summary>
                 private void LogSystemDropDownEntry( common.connectivity.interfaces.ISystemInfo iSystemInfo )
                 {
-                        if ( iSystemInfo != null && common.Logging.CoLogger.IsLogged( common.Logging.CoLogger.Severity.DEBUG ) )
+                        if ( iSystemInfo != null && common.Logging.CoLogger.IsLogged( common.Logging.CoLogger.Severity.Verbose ) )
                         {
                                 var traceString = "";
                                 if ( iSystemInfo.RuntimeId != null)
@@ -695,7 +695,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
                                 traceString = traceString + "  SystemType: " + iSystemInfo.SystemType;
 
-                                common.Logging.CoLogger.Write( traceString, common.Logging.CoLogger.Severity.DEBUG );
+                                common.Logging.CoLogger.Write( traceString, common.Logging.CoLogger.Severity.Verbose );
                         }
                 }
 

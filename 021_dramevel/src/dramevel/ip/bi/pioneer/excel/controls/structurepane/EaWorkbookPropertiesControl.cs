@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             // The transparent-background Office 2007 renderer is the default. Office versions from
             // EXCEL15 on replace it with the flat 2D renderer.
             cnTabProperties.TabStyle = typeof(CnOffice2007TabRendererTransparentBackground);
-            if (CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.EXCEL15)
+            if (CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
             {
                 cnTabProperties.TabStyle = typeof(Syncfusion.Windows.Forms.Tools.TabRenderer2D);
             }
@@ -68,6 +68,17 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
         public CoCommandProcessor ControlCommandProcessor
         {
             get { return mControlCommandProcessor; }
+            set
+            {
+                RemoveEventHandlers();
+                mControlCommandProcessor = value;
+                eaWorkbookGeneralPropertiesControl1.ControlCommandProcessor = value;
+                eaWorkbookPlanningPropertiesControl1.ControlCommandProcessor = value;
+                if (mControlCommandProcessor != null)
+                {
+                    mControlCommandProcessor.ProcessingFinished += ControlCommandProcessor_ProcessingFinished;
+                }
+            }
         }
 
         public EaStructurePane StructurePane
@@ -123,7 +134,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
         {
             // The comparison is strict, so EXCEL15 itself still gets theme colours and only later
             // versions skip them.
-            if (CrCofGlobals.CofApplication.OfficeVersion > DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.EXCEL15) { return; }
+            if (CrCofGlobals.CofApplication.OfficeVersion > DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013) { return; }
 
             // Without a session there is nothing to theme against, so the current colours are
             // kept.
@@ -141,31 +152,31 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
             switch (CrCofGlobals.CofApplication.OfficeTheme)
             {
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Blue:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_blue:
                     backColor = System.Drawing.Color.FromArgb(213, 228, 242);
                     break;
 
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Silver:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_silver:
                     backColor = System.Drawing.Color.FromArgb(222, 224, 224);
                     break;
 
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Black:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2007_black:
                     backColor = System.Drawing.Color.FromArgb(222, 224, 224);
                     break;
 
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2016Colorful:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2016_colorful:
                     backColor = System.Drawing.Color.FromArgb(255, 255, 255);
                     tabPanelBackColor = System.Drawing.Color.FromArgb(255, 255, 255);
                     inactiveTabColor = System.Drawing.Color.FromArgb(255, 255, 255);
                     break;
 
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2016DarkGray:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2016_darkGray:
                     backColor = System.Drawing.Color.FromArgb(247, 243, 247);
                     tabPanelBackColor = System.Drawing.Color.FromArgb(247, 243, 247);
                     inactiveTabColor = System.Drawing.Color.FromArgb(247, 243, 247);
                     break;
 
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2016Black:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2016_black:
                     backColor = System.Drawing.Color.FromArgb(222, 223, 222);
                     tabPanelBackColor = System.Drawing.Color.FromArgb(222, 223, 222);
                     inactiveTabColor = System.Drawing.Color.FromArgb(222, 223, 222);
@@ -173,7 +184,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
                 // White and unknown themes reapply the current colours, so nothing visibly
                 // changes.
-                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2016White:
+                case DrameVel.Cof.Interfaces.Office.OfficeThemeEnum.Office2016_white:
                     break;
 
                 default:
@@ -236,6 +247,25 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                     mCurrentConfigTab = planningTabIndex;
                     SetCurrentConfigTab(mCurrentConfigTab);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Selects the tab with the given index, when the tab control has it.
+        /// </summary>
+        private void SetCurrentConfigTab(int iTabIndex)
+        {
+            if (iTabIndex >= 0 && iTabIndex < cnTabProperties.TabPages.Count)
+            {
+                cnTabProperties.SelectedIndex = iTabIndex;
+            }
+        }
+
+        private void RemoveEventHandlers()
+        {
+            if (mControlCommandProcessor != null)
+            {
+                mControlCommandProcessor.ProcessingFinished -= ControlCommandProcessor_ProcessingFinished;
             }
         }
 

@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.tableFormatDialog
             btnCancel.FlatStyle  = FlatStyle.System;
             // Office 2013 and later get a different image for the new-style button. This overrides
             // the key set in InitializeComponent.
-            if (CrCofGlobals.CofApplication.OfficeVersion >= CoOfficeVersion.Office2013)
+            if (CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
                 btnNewStyle.ImageListKey = "Dialogs_2013_New_Cell_Style";
             else
                 btnNewStyle.ImageListKey = "Dialogs_New_Cell_Style";

@@ -508,7 +508,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
             this.mRdbtnGroup.Property = null;
             this.mRdbtnGroup.Size = new System.Drawing.Size(244, 80);
             this.mRdbtnGroup.TabIndex = 0;
-            this.mRdbtnGroup.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.UseWaitCursorWithBreakOnNextCommand;
+            this.mRdbtnGroup.UseWaitCursorEnum = dramevel.ip.bi.pioneer.common.cursor.CoUseWaitCursorEnum.Yes;
 
             // mRbtnCurrentSheet
             this.mRbtnCurrentSheet.AutoSize = true;

@@ -521,7 +521,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                 lTempString = lTempString.Remove(lTempString.Length - 2);
 
                 var lMessage = CoLanguageOptions.GetLocalizedText("msg.wsp.uplvalexceedinglength", "The following columns contain data which is too long: {0}", lTempString);
-                var lMessageConfig = new CoMessengerConfig(CoeMessageType.WARNING, lMessage);
+                var lMessageConfig = new CoMessengerConfig(CoeMessageType.Warning, lMessage);
 
                 CrSession.Instance.Messenger.Add(lMessageConfig);
             }

@@ -360,7 +360,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
 															   }
 														   }
 													   }
-												   }, CoUseWaitCursorEnum.YES);
+												   }, CoUseWaitCursorEnum.Yes);
 		}
 
 		private void Filter_SelectedIndexChanged(object sender, EventArgs e)
@@ -408,7 +408,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
 														   // display possible values in combobox
 														   DisplayProviders();
 													   }
-												   }, CoUseWaitCursorEnum.ONLY_FOR_QUICK_OPERATIONS);
+												   }, CoUseWaitCursorEnum.No);
 		}
 
 		public void ProcessingFinishedHandler(object sender, CoProcessingFinishedEventArgs eventArgs)

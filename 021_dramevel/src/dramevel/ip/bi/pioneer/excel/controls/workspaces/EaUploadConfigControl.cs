@@ -16,7 +16,6 @@ using dramevel.ip.bi.pioneer.common.views;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
-using dramevel.ip.bi.pioneer.controls.CommonControls.ValueHelp;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.workspaces;
 using dramevel.ip.bi.pioneer.core.commands;
@@ -1605,7 +1604,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
             this.cnCommandGrid.Text = "cnCommandGrid";
             this.cnCommandGrid.ThemesEnabled = true;
             this.cnCommandGrid.UseRightToLeftCompatibleTextBox = true;
-            this.cnCommandGrid.UseWaitCursorEnum = CoUseWaitCursorEnum.All;
+            this.cnCommandGrid.UseWaitCursorEnum = CoUseWaitCursorEnum.Yes;
             this.cnCommandGrid.CellButtonClicked += new Syncfusion.Windows.Forms.Grid.GridCellButtonClickedEventHandler(this.cnCommandGrid_CellButtonClicked);
             this.cnCommandGrid.CurrentCellActivating += new Syncfusion.Windows.Forms.Grid.GridCurrentCellActivatingEventHandler(this.cnCommandGrid_CurrentCellActivating);
             this.cnCommandGrid.CurrentCellChanged += new System.EventHandler(this.cnCommandGrid_CurrentCellChanged);

@@ -8,7 +8,6 @@ namespace dramevel.ip.bi.pioneer.excel.formatting.controls
     using dramevel.ip.bi.pioneer.common.Logging;
     using dramevel.ip.bi.pioneer.common.utils;
     using dramevel.ip.bi.pioneer.controls.UIFramework;
-    using dramevel.ip.bi.pioneer.excel.runtime.extension.formatting.common;
 
     /// <summary>
     /// Dialog which enables you to apply / delete style sets

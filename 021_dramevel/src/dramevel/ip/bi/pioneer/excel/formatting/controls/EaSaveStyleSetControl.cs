@@ -7,7 +7,6 @@ namespace dramevel.ip.bi.pioneer.excel.formatting.controls
     using dramevel.ip.bi.pioneer.common.Logging;
     using dramevel.ip.bi.pioneer.common.utils;
     using dramevel.ip.bi.pioneer.controls.UIFramework;
-    using dramevel.ip.bi.pioneer.excel.runtime.extension.formatting.common;
 
     /// <summary>
     /// displays a dialog for saving a style set with the user chosen name.

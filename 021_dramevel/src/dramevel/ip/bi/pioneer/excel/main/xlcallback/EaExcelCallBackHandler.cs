@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Linq;
 using core=dramevel.ip.bi.pioneer.core;
 using ctr = dramevel.ip.bi.pioneer.core.main;
-using taskpane = dramevel.ip.bi.pioneer.core.models.cn.taskpane;
 using common = dramevel.ip.bi.pioneer.common;
 using bimodels = dramevel.ip.bi.pioneer.core.models;
 using excel = dramevel.ip.bi.pioneer.excel;
@@ -19,7 +18,6 @@ using DrameVel.Cof.Framework;
 using DrameVel.Cof.Framework.Office;
 using DrameVel.Cof.Interfaces.CustomUI;
 using DrameVel.Cof.Interfaces.CustomUI.Commands;
-using DrameVel.Cof.Interfaces.CustomUI.Controls;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
 using DrameVel.Cof.Interfaces.Logging;
 using dramevel.ip.bi.pioneer.cofloaderplugin;
@@ -40,7 +38,6 @@ using BiControls.OpenDialogs.BrowsingModel;
 using bimid = BiControls.UiServices.MessagePresenterServiceAdapter;
 using bimid2 = dramevel.ip.bi.pioneer.common.messagehandling.CoMessengerConfig;   
 using dramevel.ip.bi.pioneer.controls.opendialogs.command;
-using dramevel.ip.bi.pioneer.core.ui.common;
 using BiExcelBase.main.xlcallback.Subclassing;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using BiControls.UiServices;
@@ -59,33 +56,17 @@ using dramevel.ip.bi.pioneer.core.ui;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
-using dramevel.ip.bi.pioneer.core.models.grid.ca;
-using DrameVel.Cof.Executable;
 using System.Runtime.InteropServices;
 using dramevel.ip.bi.pioneer.controls;
-using dramevel.ip.bi.pioneer.core.models.CN.taskpane;
-using dramevel.ip.bi.pioneer.cofloaderplugin.interfaces;
-using excel_services;
 using dramevel.ip.bi.pioneer.excel.commands.tabledesign;
 using dramevel.ip.bi.pioneer.core.commands;
-using DrameVel.Cof.Core.Presentation.Win32.UI;
-using BiControls.exceptions;
 using dramevel.ip.bi.pioneer.controls.uiservices;
 using dramevel.ip.bi.pioneer.controls.models;
 using dramevel.ip.bi.pioneer.controls.commands;
-using dramevel.ip.bi.pioneer.core.models.SAC.workingmodes;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIII;
-using dramevel.ip.bi.pioneer.excel.commands.formular;
-using dramevel.ip.bi.pioneer.core.connectivity;
-using MenuCommand = DrameVel.Cof.Framework.Office.CustomUI.MenuCommand;
 using MessageBox = System.Windows.Forms.MessageBox;
-using dramevel.ip.bi.bics.dataaccess.consumer.dataassembly.query;
-using dramevel.ip.bi.pioneer.core.models.CN.taskpane.taskpaneActions;
-using dramevel.ip.bi.pioneer.excel.Configuration.content;
-using dramevel.ip.bi.pioneer.core.ui.office;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.document;
 using dramevel.ip.bi.pioneer.common.connectivity;
 
 namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
@@ -522,7 +503,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
 
                 if (!string.IsNullOrWhiteSpace(workbookContextId))
                 {
-                    BrowsingModelProvider.ClearCache(workbookContextId);
+                    dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.BrowsingModelProvider.ClearCache(workbookContextId);
                 }
 
                 WorkbookFinalized?.Invoke(this, workbook?.Id);
@@ -672,9 +653,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_WorkbookOpenEvent(ICofWorkbook cofWorkbook)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookOpenEvent)} Start", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookOpenEvent)} Start", CoLogger.Severity.Verbose);
             }
 
             _session.WorkbookApplications.TryGetValue(cofWorkbook, out EaModelWbApplication modelWbApp);
@@ -712,14 +693,14 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
             }
 
             // From Office 15 each workbook has its own window, so new windows need subclassing.
-            if (CrCofGlobals.CofApplication.OfficeVersion >= new Version(15, 0))
+            if (CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
             {
                 _subclassedExcel?.SetNewSubclassingsAreNeeded();
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookOpenEvent)} End", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookOpenEvent)} End", CoLogger.Severity.Verbose);
             }
 
             return;
@@ -730,9 +711,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_NewWorkbookEvent(ICofWorkbook cofWorkbook)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_NewWorkbookEvent)} Start", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_NewWorkbookEvent)} Start", CoLogger.Severity.Verbose);
             }
 
             EaModelWbApplication modelWbApp = new EaModelWbApplication(cofWorkbook);
@@ -742,13 +723,13 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
             var embedded = WorkbookCache.GetEmbeddedInfo(cofWorkbook);
             // Embedded workbooks disable all add-in commands unless automated Office support is
             // on. The add-in model is still registered for them.
-            if ((embedded.EmbeddedXml || embedded.EmbeddedCorrectVersion) && !UtilitiesConfiguration.Instance.SupportAutomatedOffice.Value)
+            if ((embedded.isEmbedded || embedded.isInplace) && !UtilitiesConfiguration.Instance.SupportAutomatedOffice.Value)
             {
                 DisableCommands();
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_NewWorkbookEvent)} Workbook is inplace", CoLogger.Severity.Debug);
+                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_NewWorkbookEvent)} Workbook is inplace", CoLogger.Severity.Verbose);
                 }
 
                 return;
@@ -762,9 +743,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
             modelWbApp.ResetDocument();
             modelWbApp.ResetComments();
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_NewWorkbookEvent)} End", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_NewWorkbookEvent)} End", CoLogger.Severity.Verbose);
             }
 
             return;
@@ -775,7 +756,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_WorkbookBeforeCloseEvent(ICofWorkbook cofWorkbook, ref bool cancel)
         {
-            CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeCloseEvent)}: START", CoLogger.Severity.Debug);
+            CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeCloseEvent)}: START", CoLogger.Severity.Verbose);
             // Set before any check. It makes IsExcelInEditMode ignore edit mode and makes
             // CallbackAfterWorkbookSaved skip its work while the close is running. It is reset
             // only in the closed handler, so a cancelled close leaves it set until the next
@@ -1019,9 +1000,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 _session.TaskpaneManager.HandleClosingWorkbook(wbModel, cancel);
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeCloseEvent)} END", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeCloseEvent)} END", CoLogger.Severity.Verbose);
             }
 
             return;
@@ -1117,20 +1098,20 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_WorkbookActivateEvent(ICofWorkbook cofWorkbook)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookActivateEvent)} Start", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookActivateEvent)} Start", CoLogger.Severity.Verbose);
             }
 
             // Let normal AO handling continue in case the active workbook is not opened by BEx Analysis Office.
             var embedded = WorkbookCache.GetEmbeddedInfo(cofWorkbook);
-            if ((embedded.EmbeddedXml || embedded.EmbeddedCorrectVersion) && !UtilitiesConfiguration.Instance.SupportAutomatedOffice.Value)
+            if ((embedded.isEmbedded || embedded.isInplace) && !UtilitiesConfiguration.Instance.SupportAutomatedOffice.Value)
             {
                 DisableCommands();
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookActivateEvent)}: Activated workbook is inplace", CoLogger.Severity.Debug);
+                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookActivateEvent)}: Activated workbook is inplace", CoLogger.Severity.Verbose);
                 }
 
                 return;
@@ -1138,9 +1119,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
 
             _session.ActivateWorkbook(cofWorkbook, null, true);
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookActivateEvent)} End", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookActivateEvent)} End", CoLogger.Severity.Verbose);
             }
 
             return;
@@ -1175,7 +1156,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
 
             if (IsActiveWorkbookInplace())
             {
-                CoLogger.Write("EaExcelCallbackHandler.OnDocumentSave: active workbook is inplace. returning.", CoLogger.Severity.Debug);
+                CoLogger.Write("EaExcelCallbackHandler.OnDocumentSave: active workbook is inplace. returning.", CoLogger.Severity.Verbose);
                 return;
             }
 
@@ -1191,7 +1172,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 // The save command replaces Excel's own save. Saved is set so that Excel does not
                 // prompt again.
                 cancelDefaultAction = true;
-                CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.Debug);
+                CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.Verbose);
                 _session.ActiveWbApplication.Workbook.Saved = true;
             }
 
@@ -1208,7 +1189,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 {
                     _session.ExecuteById("dramevel.ip.bi.pioneer.core.command.saveTlogo");
                     cancelDefaultAction = true;
-                    CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.Debug);
+                    CoLogger.Write("Setting Workbook.Saved = true", CoLogger.Severity.Verbose);
                     embeddedModelWbApp.Workbook.Saved = true;
                 }
                 else
@@ -1303,7 +1284,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         public void CallbackAfterWorkbookSaved()
         {
-            CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(CallbackAfterWorkbookSaved)}", CoLogger.Severity.Debug);
+            CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(CallbackAfterWorkbookSaved)}", CoLogger.Severity.Verbose);
 
             // During a close, the save triggered by the closing dialog is handled by the close
             // logic. The after-save bookkeeping is skipped there.
@@ -1340,9 +1321,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 // follows never sees a stale Save As.
                 _excelSaveAsWasClicked = false;
             }
-            else if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            else if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(CallbackAfterWorkbookSaved)}: AfterWorkbookSaved callback was skipped because workbook is inplace", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(CallbackAfterWorkbookSaved)}: AfterWorkbookSaved callback was skipped because workbook is inplace", CoLogger.Severity.Verbose);
             }
         }
         public void CallbackSaveWorkbook()
@@ -1357,7 +1338,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 {
                     if (IsActiveWorkbookInplace())
                     {
-                        CoLogger.Write("EaExcelCallbackHandler.CallbackSaveWorkbook: active workbook is inplace. returning.", CoLogger.Severity.Debug);
+                        CoLogger.Write("EaExcelCallbackHandler.CallbackSaveWorkbook: active workbook is inplace. returning.", CoLogger.Severity.Verbose);
                         return;
                     }
 
@@ -1416,7 +1397,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_WorkbookBeforeSaveEvent(ICofWorkbook cofWorkbook, bool saveAsUI, ref bool cancel)
         {
-            CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeSaveEvent)} Start", CoLogger.Severity.Debug);
+            CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeSaveEvent)} Start", CoLogger.Severity.Verbose);
 
             _session.WorkbookApplications.TryGetValue(cofWorkbook, out EaModelWbApplication wbModel);
 
@@ -1484,9 +1465,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                     }
                 }
             }
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeSaveEvent)} End", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeSaveEvent)} End", CoLogger.Severity.Verbose);
             }
             return;
         }
@@ -1496,16 +1477,16 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_WindowActivateEvent()
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("EaExcelCallbackHandler.XlApplication_WindowActivateEvent Start", CoLogger.Severity.Debug);
+                CoLogger.Write("EaExcelCallbackHandler.XlApplication_WindowActivateEvent Start", CoLogger.Severity.Verbose);
             }
 
             UpdateSubclassedWorkbooks(false); //Insures the workbook windows' are subclassed
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("EaExcelCallbackHandler.XlApplication_WindowActivateEvent End", CoLogger.Severity.Debug);
+                CoLogger.Write("EaExcelCallbackHandler.XlApplication_WindowActivateEvent End", CoLogger.Severity.Verbose);
             }
             return;
         }
@@ -1522,7 +1503,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
 
             var embedded = WorkbookCache.GetEmbeddedInfo(modelWbApp.CofWorkbook);
 
-            return embedded.EmbeddedCorrectVersion || embedded.EmbeddedXml;
+            return embedded.isInplace || embedded.isEmbedded;
         }
 
         /// <summary>
@@ -1530,9 +1511,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_SheetSelectionChangeEvent(ICofWorksheet sheet, IRange target)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetSelectionChangeEvent)} Start", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetSelectionChangeEvent)} Start", CoLogger.Severity.Verbose);
                 CoTicker.StartTime(nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent) + _session.CallBackCount);
             }
 
@@ -1545,21 +1526,21 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                     return;
                 }
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetSelectionChangeEvent)} START", CoLogger.Severity.Debug);
+                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetSelectionChangeEvent)} START", CoLogger.Severity.Verbose);
                     CoTicker.StartTime(nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent) + _session.CallBackCount);
                 }
 
                 // Let normal AO handling continue in case the active workbook is not opened by BEx Analysis Office.
                 var embedded = WorkbookCache.GetEmbeddedInfo(sheet.CofWorkbook);
-                if ((embedded.EmbeddedXml || embedded.EmbeddedCorrectVersion) && !UtilitiesConfiguration.Instance.SupportAutomatedOffice.Value)
+                if ((embedded.isEmbedded || embedded.isInplace) && !UtilitiesConfiguration.Instance.SupportAutomatedOffice.Value)
                 {
                     DisableCommands();
 
-                    if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                    if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                     {
-                        CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetSelectionChangeEvent)}: Selection is on an embedded workbook therefore disabling commands.", CoLogger.Severity.Debug);
+                        CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetSelectionChangeEvent)}: Selection is on an embedded workbook therefore disabling commands.", CoLogger.Severity.Verbose);
                     }
                 }
                 else
@@ -1577,15 +1558,15 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                     ProcessTdFormulaAutoComplete(isVerticalRange);
                 }
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write(CoTicker.EndTime(nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent) + _session.CallBackCount) + ": " + nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent), CoLogger.Severity.Debug);
+                    CoLogger.Write(CoTicker.EndTime(nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent) + _session.CallBackCount) + ": " + nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent), CoLogger.Severity.Verbose);
                 }
             }
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetSelectionChangeEvent)} End", CoLogger.Severity.Debug);
-                CoLogger.Write(CoTicker.EndTime(nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent) + _session.CallBackCount) + ": " + nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent), CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetSelectionChangeEvent)} End", CoLogger.Severity.Verbose);
+                CoLogger.Write(CoTicker.EndTime(nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent) + _session.CallBackCount) + ": " + nameof(EaExcelCallBackHandler) + "." + nameof(XlApplication_SheetSelectionChangeEvent), CoLogger.Severity.Verbose);
             }
         }
 
@@ -1594,9 +1575,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_SheetActivateEvent(ICofWorksheet cofWorksheet)
         {
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write("EaExcelCallbackHandler.XlApplication_SheetActivateEvent Start", CoLogger.Severity.Debug);
+                CoLogger.Write("EaExcelCallbackHandler.XlApplication_SheetActivateEvent Start", CoLogger.Severity.Verbose);
                 CoTicker.StartTime("EaExcelCallbackHandler.XlApplication_SheetActivateEvent" + _session.CallBackCount);
             }
 
@@ -1622,7 +1603,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 // event, so the active application is corrected here.
                 if (EaSession.Instance.ActiveWbApplication != wbModel)
                 {
-                    CoLogger.Write("Need to update ActiveWbApplication", CoLogger.Severity.Debug);
+                    CoLogger.Write("Need to update ActiveWbApplication", CoLogger.Severity.Verbose);
                     EaSession.Instance.ActiveApplication = wbModel;
                 }
 
@@ -1712,15 +1693,15 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 }
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 if (wbModel != null && wbModel.ItemManager.Items.Count < itemCount)
                 {
                     itemCount -= wbModel.ItemManager.Items.Count;
-                    CoLogger.Write($"{itemCount} item(s) deleted in SheetActivateEvent", CoLogger.Severity.Debug);
+                    CoLogger.Write($"{itemCount} item(s) deleted in SheetActivateEvent", CoLogger.Severity.Verbose);
                 }
-                CoLogger.Write("EaExcelCallbackHandler.XlApplication_SheetActivateEvent End", CoLogger.Severity.Debug);
-                CoLogger.Write(CoTicker.EndTime("EaExcelCallbackHandler.XlApplication_SheetActivateEvent" + _session.CallBackCount) + ": EaExcelCallbackHandler.XlApplication_SheetActivateEvent", CoLogger.Severity.Debug);
+                CoLogger.Write("EaExcelCallbackHandler.XlApplication_SheetActivateEvent End", CoLogger.Severity.Verbose);
+                CoLogger.Write(CoTicker.EndTime("EaExcelCallbackHandler.XlApplication_SheetActivateEvent" + _session.CallBackCount) + ": EaExcelCallbackHandler.XlApplication_SheetActivateEvent", CoLogger.Severity.Verbose);
             }
         }
 
@@ -1758,7 +1739,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_SheetDeactivateEvent(ICofWorksheet cofWorksheet)
         {
-            CoLogger.Write("EaExcelCallbackHandler.XlApplication_SheetDeactivateEvent", CoLogger.Severity.Debug);
+            CoLogger.Write("EaExcelCallbackHandler.XlApplication_SheetDeactivateEvent", CoLogger.Severity.Verbose);
             return;
         }
 
@@ -1767,11 +1748,11 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         private void XlApplication_SheetChangeEvent(ICofWorksheet cofWorksheet, IRange range)
         {
-            using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.Execution, "sheet change"))
+            using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.CommandExecution, "sheet change"))
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetChangeEvent)} Start", CoLogger.Severity.Debug);
+                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetChangeEvent)} Start", CoLogger.Severity.Verbose);
                     CoTicker.StartTime(string.Format("{0}.{1}{2}", nameof(EaExcelCallBackHandler), nameof(XlApplication_SheetChangeEvent), _session.CallBackCount));
                 }
 
@@ -1824,10 +1805,10 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                     }
                 }
 
-                if (CoLogger.IsLogged(CoLogger.Severity.Debug))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetChangeEvent)} End", CoLogger.Severity.Debug);
-                    CoLogger.Write(string.Format("{0}: {1}.{2}", CoTicker.EndTime(string.Format("{0}.{1}{2}", nameof(EaExcelCallBackHandler), nameof(XlApplication_SheetChangeEvent), _session.CallBackCount)), nameof(EaExcelCallBackHandler), nameof(XlApplication_SheetChangeEvent)), CoLogger.Severity.Debug);
+                    CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_SheetChangeEvent)} End", CoLogger.Severity.Verbose);
+                    CoLogger.Write(string.Format("{0}: {1}.{2}", CoTicker.EndTime(string.Format("{0}.{1}{2}", nameof(EaExcelCallBackHandler), nameof(XlApplication_SheetChangeEvent), _session.CallBackCount)), nameof(EaExcelCallBackHandler), nameof(XlApplication_SheetChangeEvent)), CoLogger.Severity.Verbose);
                 }
             }
         }
@@ -1885,7 +1866,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
             var embedded = WorkbookCache.GetEmbeddedInfo(cofWorksheet.CofWorkbook);
             // Double-click is taken over only for active add-in workbooks that are not embedded,
             // and only when the setting enables it.
-            if (wbModel == null || !wbModel.IsPioneerObject || embedded.EmbeddedXml || (embedded.EmbeddedCorrectVersion && !UtilitiesConfiguration.Instance.SupportAutomatedOffice.Value) || cofWorksheet?.Worksheet == null)
+            if (wbModel == null || !wbModel.IsPioneerObject || embedded.isEmbedded || (embedded.isInplace && !UtilitiesConfiguration.Instance.SupportAutomatedOffice.Value) || cofWorksheet?.Worksheet == null)
             {
                 return;
             }
@@ -1950,7 +1931,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         {
             if (OfficePlugin.OfficeCommands == null || OfficePlugin.OfficeCommands.Count == 0)
             {
-                CoLogger.Write("Couldn't attach to any Office CustomUI event - no commands found.", CoLogger.Severity.Info);
+                CoLogger.Write("Couldn't attach to any Office CustomUI event - no commands found.", CoLogger.Severity.Information);
                 return;
             }
 
@@ -2094,7 +2075,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                     }
                     if (IsActiveWorkbookInplace())
                     {
-                        CoLogger.Write("EaExcelCallbackHandler.OnFileSave: active workbook is inplace. returning.", CoLogger.Severity.Debug);
+                        CoLogger.Write("EaExcelCallbackHandler.OnFileSave: active workbook is inplace. returning.", CoLogger.Severity.Verbose);
                         return;
                     }
                     OnDocumentSave(ref cCancelDefaultAction);
@@ -2125,7 +2106,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
 
                     if (IsActiveWorkbookInplace())
                     {
-                        CoLogger.Write("EaExcelCallbackHandler.OnFileSaveAs: active workbook is inplace. returning.", CoLogger.Severity.Debug);
+                        CoLogger.Write("EaExcelCallbackHandler.OnFileSaveAs: active workbook is inplace. returning.", CoLogger.Severity.Verbose);
                         return;
                     }
                     IXlApplication xlApplication = _session.XlApplication;
@@ -2421,10 +2402,10 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
         /// </summary>
         public void WorkbookBeforeClose(ICofWorkbook workbook, ref bool cancel)
         {
-            CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(WorkbookBeforeClose)} START: Workbook.Saved={workbook?.Workbook?.Saved}", CoLogger.Severity.Debug);
+            CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(WorkbookBeforeClose)} START: Workbook.Saved={workbook?.Workbook?.Saved}", CoLogger.Severity.Verbose);
             if (_session.IgnoreEvents)
             {
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(WorkbookBeforeClose)} END: ignoring events", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(WorkbookBeforeClose)} END: ignoring events", CoLogger.Severity.Verbose);
                 return;
             }
 
@@ -2460,7 +2441,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                     cnMessageUiService.MessagePopupSeverity = minSeverityBackup;
                 }
 
-                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(WorkbookBeforeClose)} END: Workbook.Saved={workbook?.Workbook?.Saved}", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(WorkbookBeforeClose)} END: Workbook.Saved={workbook?.Workbook?.Saved}", CoLogger.Severity.Verbose);
             }
         }
 
@@ -2551,7 +2532,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
 
             _session.CallbackWrapForOfficeEvents(() =>
             {
-                var sheet = cofWorksheet.Worksheet;
+                dynamic sheet = cofWorksheet.Worksheet;
                 _session.WorkbookApplications.TryGetValue(cofWorksheet.CofWorkbook, out EaModelWbApplication modelWbApp);
                 if (modelWbApp == null)
                 {

@@ -1,6 +1,5 @@
 using System;
 
-using dramevel.ip.bi.pioneer.excel.constants;
 
 namespace dramevel.ip.bi.pioneer.excel.utils.DateTimeFormatConverter
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 
-using dramevel.ip.bi.pioneer.excel.constants;
 
 namespace dramevel.ip.bi.pioneer.excel.utils.DateTimeFormatConverter
 {

@@ -1,5 +1,4 @@
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.connection;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -10,24 +9,15 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.view;
 using dramevel.ip.bi.pioneer.excel.xl;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIII;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
-using dramevel.ip.bi.pioneer.common.iac.locations;
 using dramevel.ip.bi.pioneer.core.models.grid.matrix;
-using dramevel.ip.bi.pioneer.controls.generic.model;
-using dramevel.ip.bi.pioneer.common.session;
-using dramevel.ip.bi.pioneer.excel.commands.application;
-using dramevel.ip.bi.pioneer.excel.commands.context;
 using dramevel.ip.bi.pioneer.excel.utils.gridgeometry;
-using dramevel.ip.bi.pioneer.core.commands.application;
 
 namespace dramevel.ip.bi.pioneer.excel.utils.lowlevel
 {
 	using DrameVel.Cof.Framework.Utilities;
-	using dramevel.ip.bi.pioneer.controls.sheet;
-	using dramevel.ip.bi.pioneer.core.main.cof;
 	using System.Drawing;
 	using System.Drawing.Drawing2D;
 	using System.Text;
@@ -173,7 +163,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils.lowlevel
             // match, because a direct match always wins.
             if (ressourceManyWinRule || (foundWindowHandle == IntPtr.Zero && matchesWithReplacedBrackets.Count > 1))
             {
-                CoLogger.Write("FindWindowHandle found more than one matching handle.", CoLogger.Severity.ERROR);
+                CoLogger.Write("FindWindowHandle found more than one matching handle.", CoLogger.Severity.Error);
             }
 
             if (foundWindowHandle != IntPtr.Zero)
@@ -666,7 +656,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils.lowlevel
             {
                 // From Office 2013 onward the handle is re-read on every access and never taken
                 // from the cache.
-                if (!_initialized || CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersion.OFFICE_2013)
+                if (!_initialized || CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
                 {
                     IXlApplication xlApplication = EaSession.Instance.XlApplication;
                     _parentApplicationHandle = new IntPtr(xlApplication.Hwnd);

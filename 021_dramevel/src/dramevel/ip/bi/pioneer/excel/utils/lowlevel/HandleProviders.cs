@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils.lowlevel
 				}
 
 				string foundWorkbookHandles = string.Join<IntPtr>("; ", cachedWorkbookHandles);
-				CoLogger.Write("StandardWorkbookWindowHandleProvider.ControlHwndList: " + foundWorkbookHandles, CoLogger.Severity.DEBUG);
+				CoLogger.Write("StandardWorkbookWindowHandleProvider.ControlHwndList: " + foundWorkbookHandles, CoLogger.Severity.Verbose);
 
 				return cachedWorkbookHandles;
 			}

@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils.lowlevel
                 // The handles are joined for a debug log line, for example "1234; 5678" for two
                 // windows, and an empty string when none were found.
                 var retHandles = String.Join("; ", controlHwndList);
-                CoLogger.Write("PptInplaceWorkbookWindowHandleProvider.ControlHwndList: " + retHandles, CoLogger.Severity.DebugDetailed, (ILogCategory)null);
+                CoLogger.Write("PptInplaceWorkbookWindowHandleProvider.ControlHwndList: " + retHandles, CoLogger.Severity.Verbose, (ILogCategory)null);
 
                 // Can be an empty list when no presentation holds an inplace workbook; callers
                 // must handle both empty and null.

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.core.framework;
 
 namespace dramevel.ip.bi.pioneer.excel.views.grid
 {

@@ -11,7 +11,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.manager;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bicsmodules.tabledesign.api;
@@ -23,7 +22,6 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.common.main.SharedResx.ColoredContent;
 using dramevel.ip.bi.pioneer.common.settingsService;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
@@ -203,7 +201,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
         {
             // Comments held in the workbook storage are dropped on release; they are read again
             // from the server in CommentsBwProlog on the next render.
-            if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.WB && ModelItemGrid?.DataProvider?.CrQueryView?.QueryView.supportsDocuments() == true)
+            if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.None && ModelItemGrid?.DataProvider?.CrQueryView?.QueryView.supportsDocuments() == true)
             {
                 ModelItemGrid.DataProvider.Comments.Clear();
             }
@@ -229,7 +227,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             var cacheKeyTuple = new Tuple<int, int>(column, row - ModelItemGrid.Grid.getRowsCount());
             if (!_newLinesCache.TryGetValue(cacheKeyTuple, out var cachedCell))
             {
-                CoLogger.Write($"NewLines: Could not retrieve cached newline cell ({column},{row})", CoLogger.Severity.DEBUG);
+                CoLogger.Write($"NewLines: Could not retrieve cached newline cell ({column},{row})", CoLogger.Severity.Verbose);
             }
 
             return cachedCell;
@@ -438,9 +436,9 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                             }
                             break;
                         default:
-                            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+                            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                             {
-                                CoTicker.StaticNextEntry(@"EaRenderStructure : Invalid Cell Type for Grouped Crosstab", CoLogger.Severity.DEBUG);
+                                CoTicker.StaticNextEntry(@"EaRenderStructure : Invalid Cell Type for Grouped Crosstab", CoLogger.Severity.Verbose);
                             }
 
                             break;
@@ -550,16 +548,16 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
         {
             _customStyleRectangleFinder.AddStyles(_customStyles);
             _formatsStyleRectangleFinder = new EaRectangleFinderFormats(_formats, _targetRange);
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
                 grid.WritePivotCellPefromanceMeasurmentAkkumuluatorTraceLine(this.RowsCount - 1);
-                CoTicker.StaticNextEntry(@"Finish creation of render structure", CoLogger.Severity.DEBUG);
+                CoTicker.StaticNextEntry(@"Finish creation of render structure", CoLogger.Severity.Verbose);
             }
         }
 
         protected ICrGrid CreateFromModelProlog()
         {
-            if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.WB && ModelItemGrid.DataProvider.CrQueryView.QueryView.supportsDocuments())
+            if (CrSession.Instance.PreferredDocumentStorage == CommentStorage.None && ModelItemGrid.DataProvider.CrQueryView.QueryView.supportsDocuments())
             {
                 CommentsBwProlog();
             }
@@ -660,9 +658,9 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                 this._exceptionCellsWithIcon = new Dictionary<int, List<EaSymbolInfo>>();
             }
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoTicker.StaticNextEntry(@"Start creation of render structure", CoLogger.Severity.DEBUG);
+                CoTicker.StaticNextEntry(@"Start creation of render structure", CoLogger.Severity.Verbose);
                 grid.ResetPivotCellPerformanceMeasurement();
             }
 
@@ -791,7 +789,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(@"Cannot Select range", ex, CoLogger.Severity.DEBUG);
+                    CoLogger.Write(@"Cannot Select range", ex, CoLogger.Severity.Verbose);
                     //Nothing to do if this does not work, it does not abort the render anyway
                 }
                 
@@ -810,7 +808,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                 {
                     try
                     {
-                        if (CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersion.OFFICE_2013)
+                        if (CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
                         {
                             var instance = EaSession.Instance;
                             // Styles are applied to the active workbook, so the grid's workbook is
@@ -828,7 +826,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                     catch (Exception)
                     {
                         // Seems to be invalid workbook after inserting data source from backstage menu on Office 2013
-                        CoLogger.Write(@"Cannot Select range - presumably invalid empty workbook after inserting data source from backstage menu on Office 2013", CoLogger.Severity.DEBUG);
+                        CoLogger.Write(@"Cannot Select range - presumably invalid empty workbook after inserting data source from backstage menu on Office 2013", CoLogger.Severity.Verbose);
                         // Returning false skips styles, borders and values for this render.
                         return false;
                     }
@@ -857,7 +855,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                 return;
             }
 
-            if (CrCofGlobals.CofApplication.OfficeVersion >= OfficeVersion.OFFICE_2013)
+            if (CrCofGlobals.CofApplication.OfficeVersion >= DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
             {
                 var instance = EaSession.Instance;
                 if (!instance.XlApplication.ActiveWorkbook.FullName.Equals(ModelItemGrid.ModelWbApplication.Workbook.FullName))
@@ -969,13 +967,13 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                 }
                 catch (Exception ex)
                 {
-                    CoLogger.Write(ex, CoLogger.Severity.FATAL);
-                    CoLogger.Write($"Column width (xlWidth) currently is {colWidth}", CoLogger.Severity.FATAL);
+                    CoLogger.Write(ex, CoLogger.Severity.Critical);
+                    CoLogger.Write($"Column width (xlWidth) currently is {colWidth}", CoLogger.Severity.Critical);
                     // Widths above 255 are retried at 255. Any other failure leaves the width
                     // unchanged.
                     if (colWidth > 255d)
                     {
-                        CoLogger.Write($"Adjust column width to value 255 instead of {colWidth} ", CoLogger.Severity.FATAL);
+                        CoLogger.Write($"Adjust column width to value 255 instead of {colWidth} ", CoLogger.Severity.Critical);
                         xlRange.Columns.ColumnWidth = 255;
                     }
                 }
@@ -1066,7 +1064,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             }
             catch (Exception e)
             {
-                CoLogger.Write(@"Error while rendering border for " + ModelItemGrid.Key.StringValue + ".\n", e, CoLogger.Severity.ERROR);
+                CoLogger.Write(@"Error while rendering border for " + ModelItemGrid.Key.StringValue + ".\n", e, CoLogger.Severity.Error);
             }
             finally
             {
@@ -1278,9 +1276,9 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             }
 
             var shapeDic = new Dictionary<string, IShape>();
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoTicker.StaticNextEntry(@" Start set Render Symbols", CoLogger.Severity.DEBUG);
+                CoTicker.StaticNextEntry(@" Start set Render Symbols", CoLogger.Severity.Verbose);
             }
 
             CoTicker.StartSumTime(@"RenderIcons");
@@ -1288,7 +1286,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             {
                 foreach (var imageId in this._exceptionCellsWithIcon.Keys)
                 {
-                    Image bmpOutput = CoSharedImageList.GetImage(imageId, CoSharedImageList.ImageSizesEnum.ISLarge);
+                    Image bmpOutput = CoSharedImageList.GetImage(imageId, CoSharedImageList.ImageSizesEnum.Image32x32);
                     if (bmpOutput == null)
                     {
                         continue;
@@ -1304,8 +1302,8 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                     }
                     catch (Exception ex)
                     {
-                        CoLogger.Write(@"Can't save Exception icon to " + tmpFile, CoLogger.Severity.WARNING);
-                        CoLogger.Write(ex, CoLogger.Severity.WARNING);
+                        CoLogger.Write(@"Can't save Exception icon to " + tmpFile, CoLogger.Severity.Warning);
+                        CoLogger.Write(ex, CoLogger.Severity.Warning);
                     }
 
                     if (this._exceptionCellsWithIcon.TryGetValue(imageId, out var list))
@@ -1364,7 +1362,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                             }
                             catch (Exception ex)
                             {
-                                CoLogger.Write(ex, CoLogger.Severity.WARNING);
+                                CoLogger.Write(ex, CoLogger.Severity.Warning);
                             }
                         }
                     }
@@ -1373,9 +1371,9 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
 
             CoTicker.AddToSumTime(@"RenderIcons");
 
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoTicker.StaticNextEntry(@"Finished Render Symbols", CoLogger.Severity.DEBUG);
+                CoTicker.StaticNextEntry(@"Finished Render Symbols", CoLogger.Severity.Verbose);
             }
 
             // Replaces the grid's shape map only after all icons are placed.
@@ -1538,7 +1536,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             {
                 return;
             }
-            if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.WB && ModelItemGrid.DataProvider.CrQueryView.QueryView.supportsDocuments())
+            if (EaSession.Instance.PreferredDocumentStorage == CommentStorage.None && ModelItemGrid.DataProvider.CrQueryView.QueryView.supportsDocuments())
             {
                 this.RenderCommentsBw();
             }
@@ -1735,7 +1733,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                                 }
                                 else
                                 {
-                                    CoLogger.Write(@"Ignoring duplicate comment for cell row=" + p.X + @", col=" + p.Y, CoLogger.Severity.DEBUG);
+                                    CoLogger.Write(@"Ignoring duplicate comment for cell row=" + p.X + @", col=" + p.Y, CoLogger.Severity.Verbose);
                                 }
                             }
                         }
@@ -1893,7 +1891,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                     // the padding from the format moved into the value.
                     if (valLength + formatLength > 255)
                     {
-                        CoLogger.Write($@"Hierarchy number format '{numberFormat}' cannot be set on '{ModelItemGrid.Key.StringValue}', col: {column}, row: {row} as string length exceeds 255 characters.", CoLogger.Severity.FATAL);
+                        CoLogger.Write($@"Hierarchy number format '{numberFormat}' cannot be set on '{ModelItemGrid.Key.StringValue}', col: {column}, row: {row} as string length exceeds 255 characters.", CoLogger.Severity.Critical);
 
                         //Remove spaces from number format and replace with string
                         var s = numberFormat.Replace("\"", string.Empty).Replace("@", string.Empty);
@@ -2002,13 +2000,13 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                 ModelItemGrid.DataProvider.Comments.Add(comment);
             }
 
-            if (mimeType != CrDocumentApplicationService.MimeType.OTHER)
+            if (mimeType != CrDocumentApplicationService.MimeType.UNKNOWN)
             {
-                if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
                     var addr = new EaRange(comment.Row, comment.Column, comment.Row, comment.Column, this.ModelItemGrid.EaRange.Worksheet);
 
-                    CoLogger.Write($@"Comment of type {mimeType} in cell {addr.GetAddressInWorkbook()}", CoLogger.Severity.DEBUG);
+                    CoLogger.Write($@"Comment of type {mimeType} in cell {addr.GetAddressInWorkbook()}", CoLogger.Severity.Verbose);
                 }
             }
         }

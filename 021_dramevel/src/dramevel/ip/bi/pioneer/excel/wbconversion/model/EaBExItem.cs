@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.model.listdescription;
 
 namespace dramevel.ip.bi.pioneer.excel.wbconversion.model
 {

@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.boeControls
 
         public virtual void SetBrowsingObjectType(BrowsingObjectTypes browsingObjectTypes)
         {
-            CoLogger.Write($"Entering {nameof(SetBrowsingObjectType)}", CoLogger.Severity.Debug);
+            CoLogger.Write($"Entering {nameof(SetBrowsingObjectType)}", CoLogger.Severity.Verbose);
 
             var appMsg = new System.Text.StringBuilder("");
 
@@ -61,12 +61,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.boeControls
                     BrowsingObjectTypes.Add(typeName, null);
                     // The names are only appended to the message when debug logging is on. The
                     // message is still written afterwards either way.
-                    if (!CoLogger.IsLogged(CoLogger.Severity.Debug)) continue;
+                    if (!CoLogger.IsLogged(CoLogger.Severity.Verbose)) continue;
                     appMsg.Append(typeName);
                     appMsg.Append(" ");
                 }
             }
-            CoLogger.Write(appMsg.ToString(), CoLogger.Severity.Debug);
+            CoLogger.Write(appMsg.ToString(), CoLogger.Severity.Verbose);
         }
 
         public virtual List<ICrInfoObjectWrap> LoadTopLevelHierarchicalNode()

@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			get { return _bicsApplication; }
 			set
 			{
-				CoLogger.Write("Setting BICS Application " + (value != null) + " to existing one (" + (_bicsApplication != null) + "). " + "SystemInfo: " + SystemInfo?.Alias, CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("Setting BICS Application " + (value != null) + " to existing one (" + (_bicsApplication != null) + "). " + "SystemInfo: " + SystemInfo?.Alias, CoLogger.Severity.Verbose, null);
 
 				// Every assignment rebuilds the object-services helper, so the helper always uses
 				// the current application. A null application gives the helper a null gateway.
@@ -430,7 +430,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 
 			// HANA always gets FOLDER added to the filter so folders stay browsable. The caller's
 			// array is never changed; a new array is stored.
-			if (SystemInfo != null && SystemInfo.SystemType == SystemType.HANA)
+			if (SystemInfo != null && SystemInfo.SystemType == SystemType.HANA_SYSTEM)
 			{
 				List<OsNodeTypeLeaf> leafTypesList = new List<OsNodeTypeLeaf>(leafTypes);
 				if(!leafTypesList.Contains(OsNodeTypeLeaf.FOLDER))
@@ -505,11 +505,11 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 				return SelectedLeafTypes;
 			}
 
-			if (SystemInfo.SystemType == SystemType.BW)
+			if (SystemInfo.SystemType == SystemType.BW_SYSTEM)
 			{
 				return GetFilterLeafTypesBwSystemsCase(forSearch);
 			}
-			if (SystemInfo.SystemType == SystemType.HANA)
+			if (SystemInfo.SystemType == SystemType.HANA_SYSTEM)
 			{
 				return GetFilterLeafTypesHanaSystemsCase();
 			}
@@ -751,7 +751,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			// in this state get a null gateway.
 			if (BicsApplication == null)
 			{
-				CoLogger.Write("Cannot create IOsConsumerGateway as BICS Application is null. SystemInfo: " + SystemInfo?.Alias, CoLogger.Severity.DEBUG, null);
+				CoLogger.Write("Cannot create IOsConsumerGateway as BICS Application is null. SystemInfo: " + SystemInfo?.Alias, CoLogger.Severity.Verbose, null);
 				return null;
 			}
 

@@ -15,6 +15,7 @@ using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.common.Logging;
+using dramevel.ip.bi.pioneer.controls.opendialogs.boeControls;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 {
@@ -332,7 +333,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 
         private static void AddBoeIdOfHanaHttpDataSource(IHttpSystemInfo systemInfo, Dictionary<string, int> dataSourceIds)
         {
-            CoLogger.Write("SystemInfo is of type IHttpSystemInfo", CoLogger.Severity.Info);
+            CoLogger.Write("SystemInfo is of type IHttpSystemInfo", CoLogger.Severity.Information);
             AddSystemInfo(systemInfo, dataSourceIds);
         }
 
@@ -343,7 +344,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// <param name="dataSourceIds">The dictionary to add the system info to.</param>
         private static void AddBoeIdOfBwDataSource(IBwSystemInfo systemInfo, Dictionary<string, int> dataSourceIds)
         {
-            CoLogger.Write("SystemInfo is of type IBwSystemInfo", CoLogger.Severity.Info);
+            CoLogger.Write("SystemInfo is of type IBwSystemInfo", CoLogger.Severity.Information);
             AddSystemInfo(systemInfo, dataSourceIds);
         }
 
@@ -354,13 +355,13 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// <param name="dataSourceIds">The dictionary to add the system info to.</param>
         private static void AddBoeIdOfHanaOdbcDataSource(IDeprecatedHanaOdbcSystemInfo systemInfo, Dictionary<string, int> dataSourceIds)
         {
-            CoLogger.Write("SystemInfo is of type IDeprecatedHanaOdbcSystemInfo", CoLogger.Severity.Info);
+            CoLogger.Write("SystemInfo is of type IDeprecatedHanaOdbcSystemInfo", CoLogger.Severity.Information);
             if (systemInfo is null)
             {
                 return;
             }
 
-            CoLogger.Write($"{nameof(systemInfo.IsSupportedByAOInfoObject)}: {systemInfo.IsSupportedByAOInfoObject}", CoLogger.Severity.Info);
+            CoLogger.Write($"{nameof(systemInfo.IsSupportedByAOInfoObject)}: {systemInfo.IsSupportedByAOInfoObject}", CoLogger.Severity.Information);
             // A HANA ODBC system is added only when it is flagged as supported by AO info objects.
             if (systemInfo.IsSupportedByAOInfoObject)
             {
@@ -655,7 +656,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                         AllNodes.Add(convertedNode.HashKey, convertedNode);
                     }
                     convertedNode.Parent = treeNode;
-                    CoLogger.Write("Successfully added to BoeBrowsingModel child with CUID " + child.Cuid + " and name " + child.Name, CoLogger.Severity.Info);
+                    CoLogger.Write("Successfully added to BoeBrowsingModel child with CUID " + child.Cuid + " and name " + child.Name, CoLogger.Severity.Information);
                 }
                 else
                 {
@@ -762,16 +763,16 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.University;
                         break;
                     case CrConnectionTypes.ConnectionToSapBW:
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.MDatabase;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                         break;
                     case CrConnectionTypes.ConnectionToHana:
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.HANA;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                         break;
                     case CrConnectionTypes.ConnectionToConnectionLayer:
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.ArrowOut;
                         break;
                     case CrConnectionTypes.Universe:
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.MDatabase;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                         break;
                 }
             }
@@ -785,23 +786,23 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     }
                     else
                     {
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.XLAO2099;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Ao_workbook;
                     }
                 }
                 else if (infoObject is ICrPowerpointInfoObjectWrap)
                 {
                     if (infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.PowerpointDocumentKind))
                     {
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.PP2003;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Powerpoint_presentation;
                     }
                     else
                     {
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.MicrosoftPowerPoint;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Powerpoint_presentation;
                     }
                 }
                 else if (infoObject.Kind == PQuery)
                 {
-                    treeNode.Icon = CoSharedImageList.DataSourceEnum.RDB1;
+                    treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                 }
                 else if (infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.Shortcut))
                 {
@@ -810,7 +811,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     var mapper = new CrInfoObjectKindMapper();
                     if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.ExcelDocumentKind))
                     {
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.ExcelShortcut;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Shortcut_excel_workbook;
                     }
                     else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.PQLCategory))
                     {
@@ -818,7 +819,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     }
                     else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.PowerpointDocumentKind))
                     {
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.PowerpointShortcut;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Shortcut_powerpoint_presentation;
                     }
                     else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.OlapConnection))
                     {
@@ -1026,10 +1027,10 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 
         public string GetObjectId(string objectName, string extension, List<CoOpenTreeNode> objectPath)
         {
-            CoLogger.Write("GetObjectId for object with name " + objectName + " extension " + extension, CoLogger.Severity.Debug);
+            CoLogger.Write("GetObjectId for object with name " + objectName + " extension " + extension, CoLogger.Severity.Verbose);
             if (objectPath is null)
             {
-                CoLogger.Write("GetObjectId returns null because objectPath is null", CoLogger.Severity.Debug);
+                CoLogger.Write("GetObjectId returns null because objectPath is null", CoLogger.Severity.Verbose);
                 return null;
             }
 
@@ -1039,19 +1040,19 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             if (objectPath.Count > 1)
             {
                 parentNode = objectPath[objectPath.Count - 2];
-                CoLogger.Write("GetObjectId ParentNode has id " + parentNode.Id, CoLogger.Severity.Debug);
+                CoLogger.Write("GetObjectId ParentNode has id " + parentNode.Id, CoLogger.Severity.Verbose);
             }
             else
             {
                 parentNode = GetRootFolder();
-                CoLogger.Write("GetObjectId ParentNode is root folder with id " + parentNode.Id, CoLogger.Severity.Debug);
+                CoLogger.Write("GetObjectId ParentNode is root folder with id " + parentNode.Id, CoLogger.Severity.Verbose);
             }
 
             // A parent that holds a non-info-object, such as a connection, yields no id.
             if (parentNode.InfoObject is ICrInfoObjectWrap)
             {
                 string parentLocation = this.GetServerLocation((ICrInfoObjectWrap)parentNode.InfoObject);
-                CoLogger.Write("GetObjectId server location " + parentLocation, CoLogger.Severity.Debug);
+                CoLogger.Write("GetObjectId server location " + parentLocation, CoLogger.Severity.Verbose);
 
                 foreach (string type in this.BrowsingObjectTypes.TypeNames)
                 {
@@ -1063,7 +1064,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 }
             }
 
-            CoLogger.Write("GetObjectId failed", CoLogger.Severity.Debug);
+            CoLogger.Write("GetObjectId failed", CoLogger.Severity.Verbose);
             return null;
         }
 
@@ -1076,26 +1077,26 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// <returns>Id of the requested object.</returns>
         public override string GetObjectId(string objectName, string objectType, string serverLocation)
         {
-            CoLogger.Write("GetObjectId: objectName " + objectName + " objectType " + objectType + " serverLocation " + serverLocation, CoLogger.Severity.Debug);
+            CoLogger.Write("GetObjectId: objectName " + objectName + " objectType " + objectType + " serverLocation " + serverLocation, CoLogger.Severity.Verbose);
             string retVal = null;
             if (string.IsNullOrEmpty(objectName))
             {
                 CoArgumentNullException ane = new CoArgumentNullException(105029, "objectName");
-                CoLogger.Write(ane, CoLogger.Severity.ProgramIntegrityError);
+                CoLogger.Write(ane, CoLogger.Severity.Error);
                 throw ane;
             }
 
             if (string.IsNullOrEmpty(objectType))
             {
                 CoArgumentNullException ane = new CoArgumentNullException(105029, "objectType");
-                CoLogger.Write(ane, CoLogger.Severity.ProgramIntegrityError);
+                CoLogger.Write(ane, CoLogger.Severity.Error);
                 throw ane;
             }
 
             if (string.IsNullOrEmpty(serverLocation))
             {
                 CoArgumentNullException ane = new CoArgumentNullException(105029, "serverLocation");
-                CoLogger.Write(ane, CoLogger.Severity.ProgramIntegrityError);
+                CoLogger.Write(ane, CoLogger.Severity.Error);
                 throw ane;
             }
 
@@ -1140,7 +1141,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                         else if (ContainsUserFolder(path, boeUser))
                         {
                             children = this.PlatformPlatformService.GetMyFavoritesFolder();
-                            CoLogger.Write("GetObjectId: is FavoritesObject", CoLogger.Severity.Debug);
+                            CoLogger.Write("GetObjectId: is FavoritesObject", CoLogger.Severity.Verbose);
                         }
                     }
                 }
@@ -1178,7 +1179,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             // current user. In that case no id is returned.
             if (children != null)
             {
-                CoLogger.Write($"{nameof(GetObjectId)}: Number of children of parent: {children.Count}", CoLogger.Severity.Debug);
+                CoLogger.Write($"{nameof(GetObjectId)}: Number of children of parent: {children.Count}", CoLogger.Severity.Verbose);
                 foreach (ICrInfoObjectWrap child in children)
                 {
                     // Both the name and the kind must match, so a folder and a document with the
@@ -1186,12 +1187,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     if (child.Name.Equals(path[path.Count - 1]) && child.Kind.Equals(objectType))
                     {
                         retVal = child.Cuid;
-                        CoLogger.Write("GetObjectId: found objectId " + retVal + " for " + serverLocation + objectName, CoLogger.Severity.Debug);
+                        CoLogger.Write("GetObjectId: found objectId " + retVal + " for " + serverLocation + objectName, CoLogger.Severity.Verbose);
                         break;
                     }
                 }
             }
-            else CoLogger.Write("GetObjectId: children is null", CoLogger.Severity.Debug);
+            else CoLogger.Write("GetObjectId: children is null", CoLogger.Severity.Verbose);
 
             return retVal;
         }
@@ -1249,7 +1250,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 
             Dictionary<string, int> boeIdsOfSources = this.GetBoeIdsOfDataSources();
 
-            if (CoLogger.IsLogged(CoLogger.Severity.Info))
+            if (CoLogger.IsLogged(CoLogger.Severity.Information))
             {
                 CoLogger.Write("### Connection entries from GetBoeIdsOfDataSources() :");
                 foreach (KeyValuePair<string, int> item in boeIdsOfSources)
@@ -1433,7 +1434,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             if (string.IsNullOrEmpty(objectId))
             {
                 CoArgumentNullException ane = new CoArgumentNullException(105027, "objectId");
-                CoLogger.Write(ane, CoLogger.Severity.ProgramIntegrityError);
+                CoLogger.Write(ane, CoLogger.Severity.Error);
                 throw ane;
             }
 

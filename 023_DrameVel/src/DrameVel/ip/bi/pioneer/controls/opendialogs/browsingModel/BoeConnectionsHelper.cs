@@ -4,6 +4,7 @@ using dramevel.ip.bi.pioneer.core.Connections;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using dramevel.ip.bi.pioneer.controls.opendialogs.boeControls;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static dramevel.ip.bi.pioneer.core.boe.CrInfoObjectKindMapper;
+using dramevel.ip.bi.pioneer.controls.opendialogs.boeControls;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 {
@@ -56,7 +57,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     }
                     catch (Exception ex)
                     {
-                        CoLogger.Write(ex, CoLogger.Severity.ERROR);
+                        CoLogger.Write(ex, CoLogger.Severity.Error);
                     }
                 }
 
@@ -150,41 +151,41 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// </summary>
         public override List<ICrInfoObjectWrap> GetPathToRoot(string objectId)
         {
-            CoLogger.Write("Entering CnBoeFavoriteHelper.GetPathToRoot", CoLogger.Severity.DEBUG);
-            CoLogger.Write("ObjectId: " + objectId, CoLogger.Severity.DEBUG);
+            CoLogger.Write("Entering CnBoeFavoriteHelper.GetPathToRoot", CoLogger.Severity.Verbose);
+            CoLogger.Write("ObjectId: " + objectId, CoLogger.Severity.Verbose);
             List<ICrInfoObjectWrap> pathToRoot = new List<ICrInfoObjectWrap>();
             ICrInfoObjectWrap infoObject = PlatformService.GetInfoObject(objectId);
             if (infoObject == null)
             {
-                CoLogger.Write("Failed to retrieved InfoObject", CoLogger.Severity.WARNING);
+                CoLogger.Write("Failed to retrieved InfoObject", CoLogger.Severity.Warning);
                 return new List<ICrInfoObjectWrap>();
             }
             if (infoObject.ParentCuid == null)
             {
-                CoLogger.Write("Retrieved InfoObject has ParentCuid null", CoLogger.Severity.WARNING);
-                CoLogger.Write("   Object Cuid " + infoObject.Cuid, CoLogger.Severity.DEBUG);
-                CoLogger.Write("   Object name " + infoObject.Name, CoLogger.Severity.DEBUG);
-                CoLogger.Write("   Object Kind " + infoObject.Kind, CoLogger.Severity.DEBUG);
+                CoLogger.Write("Retrieved InfoObject has ParentCuid null", CoLogger.Severity.Warning);
+                CoLogger.Write("   Object Cuid " + infoObject.Cuid, CoLogger.Severity.Verbose);
+                CoLogger.Write("   Object name " + infoObject.Name, CoLogger.Severity.Verbose);
+                CoLogger.Write("   Object Kind " + infoObject.Kind, CoLogger.Severity.Verbose);
             }
             // An object whose ParentCuid is null skips the loop, so only an empty list is
             // returned.
             while (infoObject.ParentCuid != null)
             {
-                CoLogger.Write("Successfully retrieved InfoObject", CoLogger.Severity.DEBUG);
-                CoLogger.Write("   Object Cuid " + infoObject.Cuid, CoLogger.Severity.DEBUG);
-                CoLogger.Write("   Object name " + infoObject.Name, CoLogger.Severity.DEBUG);
-                CoLogger.Write("   Object ParentCuid " + infoObject.ParentCuid, CoLogger.Severity.DEBUG);
-                CoLogger.Write("   Object Kind " + infoObject.Kind, CoLogger.Severity.DEBUG);
+                CoLogger.Write("Successfully retrieved InfoObject", CoLogger.Severity.Verbose);
+                CoLogger.Write("   Object Cuid " + infoObject.Cuid, CoLogger.Severity.Verbose);
+                CoLogger.Write("   Object name " + infoObject.Name, CoLogger.Severity.Verbose);
+                CoLogger.Write("   Object ParentCuid " + infoObject.ParentCuid, CoLogger.Severity.Verbose);
+                CoLogger.Write("   Object Kind " + infoObject.Kind, CoLogger.Severity.Verbose);
                 // The favorites root is added as the top entry and ends the walk; if it cannot be
                 // loaded, an exception is thrown instead of returning a partial path.
                 if (PlatformService.IsFavoritesRoot(infoObject.ParentCuid))
                 {
-                    CoLogger.Write("Parent is FavoritesRoot", CoLogger.Severity.DEBUG);
+                    CoLogger.Write("Parent is FavoritesRoot", CoLogger.Severity.Verbose);
                     ICrInfoObjectWrap root = PlatformService.GetFavoriteRootInfoObject();
                     if (root != null)
                     {
                         pathToRoot.Add(root);
-                        CoLogger.Write("Found FavoritesRoot and add it to PathToRoot", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Found FavoritesRoot and add it to PathToRoot", CoLogger.Severity.Verbose);
                         break;
                     }
                     else
@@ -199,12 +200,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     if (PlatformService.IsFolderRoot(infoObject.ParentCuid))
                     {
                         // Reaching the top of the folder tree
-                        CoLogger.Write("Parent is FolderRoot", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Parent is FolderRoot", CoLogger.Severity.Verbose);
                         ICrInfoObjectWrap root = PlatformService.GetFolderRootInfoObject();
                         if (root != null)
                         {
                             pathToRoot.Add(root);
-                            CoLogger.Write("Found FolderRoot and add it to PathToRoot", CoLogger.Severity.DEBUG);
+                            CoLogger.Write("Found FolderRoot and add it to PathToRoot", CoLogger.Severity.Verbose);
                             break;
 
                         }
@@ -215,14 +216,14 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     }
                     else
                     {
-                        CoLogger.Write("Add object to PathToRoot " + objectId, CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Add object to PathToRoot " + objectId, CoLogger.Severity.Verbose);
                         pathToRoot.Add(infoObject);
                     }
-                    CoLogger.Write("Try to retrieve parent InfoObject with CUID " + infoObject.ParentCuid, CoLogger.Severity.DEBUG);
+                    CoLogger.Write("Try to retrieve parent InfoObject with CUID " + infoObject.ParentCuid, CoLogger.Severity.Verbose);
                     ICrInfoObjectWrap parent = PlatformService.GetInfoObject(infoObject.ParentCuid);
                     if (parent != null)
                     {
-                        CoLogger.Write("Successfully retrieved parent InfoObject", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Successfully retrieved parent InfoObject", CoLogger.Severity.Verbose);
                         infoObject = parent;
                     }
                     else
@@ -230,12 +231,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                         // When the parent cannot be loaded, the folder root ends the path, e.g.
                         // [doc, F] becomes [FolderRoot, F, doc]. If that root is also missing, an
                         // exception is thrown.
-                        CoLogger.Write("Parent InfoObject is null, try to get root folder object and add it to PathToRoot", CoLogger.Severity.DEBUG);
+                        CoLogger.Write("Parent InfoObject is null, try to get root folder object and add it to PathToRoot", CoLogger.Severity.Verbose);
                         var root = PlatformService.GetFolderRootInfoObject();
                         if (root != null)
                         {
                             pathToRoot.Add(root);
-                            CoLogger.Write("Found FolderRoot and add it to PathToRoot", CoLogger.Severity.DEBUG);
+                            CoLogger.Write("Found FolderRoot and add it to PathToRoot", CoLogger.Severity.Verbose);
                             break;
                         }
                         else
@@ -248,7 +249,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             // Entries were added from the object upward, so reversing gives the order root first,
             // object last.
             pathToRoot.Reverse();
-            CoLogger.Write("Leaving CnBoeFavoriteHelper.GetPathToRoot", CoLogger.Severity.DEBUG);
+            CoLogger.Write("Leaving CnBoeFavoriteHelper.GetPathToRoot", CoLogger.Severity.Verbose);
             return pathToRoot;
         }
     }

@@ -5,6 +5,7 @@ using dramevel.ip.bi.pioneer.core.boe;
 using dramevel.ip.bi.pioneer.common.Logging;
 using DrameVel.Cof.Framework.Extensions;
 using dramevel.ip.bi.pioneer.core;
+using dramevel.ip.bi.pioneer.controls.opendialogs.boeControls;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 {
@@ -47,11 +48,11 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// </summary>
         private List<ICrInfoObjectWrap> InternalGetChildren(List<ICrInfoObjectWrap> list)
         {
-            CoLogger.Write("Entering InternalGetChildren", CoLogger.Severity.DEBUG);
+            CoLogger.Write("Entering InternalGetChildren", CoLogger.Severity.Verbose);
             List<ICrInfoObjectWrap> cuidList;
             if (BrowsingObjectTypes == null)
             {
-                CoLogger.Write("InternalGetChildren BrowsingObjectTypes == null, returning all objects", CoLogger.Severity.DEBUG);
+                CoLogger.Write("InternalGetChildren BrowsingObjectTypes == null, returning all objects", CoLogger.Severity.Verbose);
                 cuidList = list;
             }
             else
@@ -59,9 +60,9 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 
                 // The type list and the tabular dump are only built when DEBUG is logged, so other
                 // log levels skip that string work.
-                if (CoLogger.IsLogged(CoLogger.Severity.DEBUG))
+                if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                 {
-                    CoLogger.Write("InternalGetChildren: Supported BrowsingObjectTypes: " + string.Join(", ", BrowsingObjectTypes.Select(b => { return b.Key; })), CoLogger.Severity.DEBUG);
+                    CoLogger.Write("InternalGetChildren: Supported BrowsingObjectTypes: " + string.Join(", ", BrowsingObjectTypes.Select(b => { return b.Key; })), CoLogger.Severity.Verbose);
                 }
 
                 cuidList = list.Where(IsBrowsableObject).ToList();
@@ -69,10 +70,10 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             }
 
             // The parent id is taken from the first child, so the dump needs at least one entry.
-            if (CoLogger.IsLogged(CoLogger.Severity.DEBUG) && cuidList.Count > 0)
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose) && cuidList.Count > 0)
             {
                 string strList = cuidList.OrderBy(o => o.Name).ToTabularString("Name", "Kind", "CUID", "Description");
-                CoLogger.Write($"InternalGetChildren: Found {cuidList.Count} browsable children for " + "Parent " + cuidList[0].ParentCuid + "\r\n\r\n" + strList, CoLogger.Severity.DEBUG);
+                CoLogger.Write($"InternalGetChildren: Found {cuidList.Count} browsable children for " + "Parent " + cuidList[0].ParentCuid + "\r\n\r\n" + strList, CoLogger.Severity.Verbose);
             }
 
             return cuidList;

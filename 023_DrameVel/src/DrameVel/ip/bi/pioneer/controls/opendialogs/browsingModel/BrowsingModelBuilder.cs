@@ -3,10 +3,10 @@ using System.Linq;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.connectivity.localFile;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
+using BiControls.OpenDialogs.BrowsingModel;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 {
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 
                 // A requested platform replaces only a default one, so a model that chose its own
                 // platform keeps it.
-                if (PlatformType != null && PlatformType != PlatformTypes.Default && model.Platform == PlatformTypes.Default) 
+                if (PlatformType != null && PlatformType != PlatformTypes.None && model.Platform == PlatformTypes.None) 
                     baseModel.Platform = PlatformType.Value;
             }
 
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 case IBwSystemInfo bwSystemInfo:
                     // BW modeling always uses the default document type, whatever object types
                     // were requested.
-                    if (PlatformType == PlatformTypes.BWModeling) 
+                    if (PlatformType == PlatformTypes.BW) 
                         return new TlogoBrowsingModel(bwSystemInfo, BrowsingObjectTypes.DefaultDocument, BrowsingObjectView);
                     if (BrowsingObjectTypes.IsPlanning() || BrowsingObjectTypes.IsPlanningFilter()) 
                         return new BicsObjectsBrowsingModel(SystemInfo, BrowsingObjectTypes, BrowsingObjectView);
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 case ISacSystemInfo sacSystemInfo:
                     // Only an explicit Sac platform gets the platform model; null or any other
                     // platform gets the plain SAC model.
-                    if (PlatformType == PlatformTypes.Sac)
+                    if (PlatformType == PlatformTypes.SAC)
                         return new SacPlatformBrowsingModel(SystemInfo);
                     return new SacBrowsingModel(sacSystemInfo);
 

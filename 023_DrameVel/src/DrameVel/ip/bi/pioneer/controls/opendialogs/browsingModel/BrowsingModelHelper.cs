@@ -3,10 +3,8 @@ using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.utils.CoDependencyInjection;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
-using dramevel.ip.bi.pioneer.controls.opendialogs.control;
 using dramevel.ip.bi.pioneer.core.Connections;
 using dramevel.ip.bi.pioneer.core.main;
 using System;
@@ -131,7 +129,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             {
                 case PlatformTypes.BW:
                     return "Connections";
-                case PlatformTypes.BOE:
+                case PlatformTypes.BIP:
                     return "SAC_NODE";
                 default:
                     return string.Empty;

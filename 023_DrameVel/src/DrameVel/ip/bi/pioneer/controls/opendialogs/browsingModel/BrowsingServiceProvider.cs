@@ -39,12 +39,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             CrAbstractUploadDocumentService service = null;
             // A SAC remote system gets its own service built from the system and document info. No
             // platform service is attached to it.
-            if (_systemInfo?.SystemType == SystemType.SACRemote)
+            if (_systemInfo?.SystemType == SystemType.BOC)
             {
                 return new SacUploadDocumentService(_systemInfo as ISacSystemInfo, _documentInfo);
             }
 
-            if (_systemInfo?.SystemType == SystemType.BOE)
+            if (_systemInfo?.SystemType == SystemType.BOE_SERVER)
             {
                 service = new CrBoeUploadDocumentService();
                 service.SetPlatformService(_platformService);
@@ -59,12 +59,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         {
             CrAbstractDownloadDocumentService service = null;
 
-            if (_systemInfo?.SystemType == SystemType.SACRemote)
+            if (_systemInfo?.SystemType == SystemType.BOC)
             {
                 return new SacDownloadDocumentService(_systemInfo as ISacSystemInfo, _documentInfo);
             }
 
-            if (_systemInfo?.SystemType == SystemType.BOE)
+            if (_systemInfo?.SystemType == SystemType.BOE_SERVER)
             {
                 service = new CrBoeDownloadDocumentService();
                 service.SetPlatformService(_platformService);

@@ -8,7 +8,6 @@ using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Connectivity;
-using dramevel.ip.bi.pioneer.common.dataModel.model;
 using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
@@ -66,7 +65,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         {
             // The logon tree is read only in UiLandscape mode. In other modes _sapLogonTree stays
             // an empty document, so GetRootFolder finds no DocumentElement and returns null.
-            if ( Platform != PlatformTypes.NoneSelected )
+            if ( Platform != PlatformTypes.None )
             {
                 // Read the logon tree once
                 if ( ( ( CoSession ) CnSession.Instance ).SapLogonIniHelper.SapLogonMode == SapLogonMode.UiLandscape )
@@ -116,13 +115,13 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             // requested, or when the platform is SAC and the types are anything other than exactly
             // one SAC_NODE entry. A platform set on the model wins over the session's preferred
             // platform.
-            var executionPlatform = ( Platform != PlatformTypes.NoneSelected )
+            var executionPlatform = ( Platform != PlatformTypes.None )
                 ? Platform
                 : ( ( CoSession ) CnSession.Instance ).PreferredPlatform; // default
 
             // Determine which sources to retrieve
-            if ( ( executionPlatform == PlatformTypes.SAPBW ||
-                   executionPlatform == PlatformTypes.NoneSelected ||
+            if ( ( executionPlatform == PlatformTypes.BW ||
+                   executionPlatform == PlatformTypes.None ||
                    !( !BrowsingObjectTypes.IsEmpty &&
                      ( executionPlatform != PlatformTypes.SAC || ( BrowsingObjectTypes.Count == 1 )
                        && BrowsingObjectTypes.FirstOrDefault( ) == SacRootNodeId) ) ) )
@@ -146,7 +145,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 GetHanaTopLevelNodes( );
             }
 
-            if ( executionPlatform == PlatformTypes.NoneSelected ||
+            if ( executionPlatform == PlatformTypes.None ||
                  executionPlatform == PlatformTypes.SAC )
             {
                 if ( BrowsingObjectTypes.Contains( SacRootNodeId ) )
@@ -348,13 +347,13 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 var childNode = ConnectionsControlHelper.WithProperties( new CoOpenTreeNode( systemInfo.SystemName , false, string.Empty)
                 {
                     InfoObject = systemInfo,
-                    Icon = CoSharedImageList.DataSourceEnum.SAPBW,
+                    Icon = CoSharedImageList.DataSourceEnum.Server,
                     Parent = sacSystemNode
                 }, systemInfo.SystemDescription, systemInfo.SystemName );
                 sacSystemNode.AddChild( childNode );
             }
 
-            sacSystemNode.Icon = CoSharedImageList.DataSourceEnum.SAC;
+            sacSystemNode.Icon = CoSharedImageList.DataSourceEnum.Server;
             // Setting the flag here stops LoadChildren from rebuilding the list when the node is
             // visited again.
             sacSystemNode.ChildrenLoaded = true; // Prevent recursive population
@@ -592,7 +591,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     var node = ConnectionsControlHelper.WithProperties( new CoOpenTreeNode( systemInfo.SystemId, false, string.Empty )
                     {
                         InfoObject = systemInfo,
-                        Icon = CoSharedImageList.DataSourceEnum.SAPBW,
+                        Icon = CoSharedImageList.DataSourceEnum.Server,
                         Parent = parentTreeNode
                     }, systemInfo.SystemDescription, systemInfo.SystemName );
 
@@ -619,7 +618,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     var node = ConnectionsControlHelper.WithProperties( new CoOpenTreeNode( systemInfo.SystemId, false, string.Empty )
                     {
                         InfoObject = systemInfo,
-                        Icon = CoSharedImageList.DataSourceEnum.SAPBW,
+                        Icon = CoSharedImageList.DataSourceEnum.Server,
                         Parent = parentTreeNode
                     }, systemInfo.SystemDescription, systemInfo.SystemName );
                     parentTreeNode.AddChild( node );
@@ -663,7 +662,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                             var liveConNode = ConnectionsControlHelper.WithProperties( new CoOpenTreeNode( SacRemoteNodeId , true , string.Empty )
                             {
                                 InfoObject = sacInfoRemote,
-                                Icon = CoSharedImageList.DataSourceEnum.SACRemote,
+                                Icon = CoSharedImageList.DataSourceEnum.Server,
                                 Parent = parentTreeNode
                             }, liveConTitle, sacInfoRemote.SystemName );
                             // This keeps the container from being sorted ahead of leaf systems.
@@ -693,7 +692,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     var node = ConnectionsControlHelper.WithProperties( new CoOpenTreeNode( systemInfo.SystemId, false, string.Empty )
                     {
                         InfoObject = systemInfo,
-                        Icon = CoSharedImageList.DataSourceEnum.SAPBW,
+                        Icon = CoSharedImageList.DataSourceEnum.Server,
                         Parent = parentTreeNode
                     }, systemInfo.SystemDescription, systemInfo.SystemName );
 
@@ -721,7 +720,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 var node = ConnectionsControlHelper.WithProperties(new CoOpenTreeNode($"{systemInfo.SystemDescription}_{systemInfo.SystemId}", false, string.Empty)
                 {
                     InfoObject = systemInfo,
-                    Icon = CoSharedImageList.DataSourceEnum.SAPBW,
+                    Icon = CoSharedImageList.DataSourceEnum.Server,
                     Parent = parentTreeNode
                 }, systemInfo.SystemDescription, systemInfo.SystemName);
 
@@ -758,7 +757,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 var node = ConnectionsControlHelper.WithProperties( new CoOpenTreeNode( systemInfo.SystemId , false, string.Empty )
                 {
                     InfoObject = systemInfo,
-                    Icon = CoSharedImageList.DataSourceEnum.SAPBW,
+                    Icon = CoSharedImageList.DataSourceEnum.Server,
                     Parent = parentTreeNode
                 }, systemInfo.SystemDescription, systemInfo.SystemName );
 
@@ -915,11 +914,11 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     lSapLogonIniDocument = XDocument.Parse( $"<root>{connectionsNodeList?.InnerXml}</root>" );
                 }
 
-                CoLogger.Write( $"GetLostChildren: number of systemInfos: {_systemInfos.Count}", CoLogger.Severity.Debug );
+                CoLogger.Write( $"GetLostChildren: number of systemInfos: {_systemInfos.Count}", CoLogger.Severity.Verbose );
 
                 foreach ( IBwRfcSystemInfo systemInfo in _systemInfos )
                 {
-                    CoLogger.Write( "GetLostChildren: checking system " + systemInfo.SystemName, CoLogger.Severity.Debug );
+                    CoLogger.Write( "GetLostChildren: checking system " + systemInfo.SystemName, CoLogger.Severity.Verbose );
                     {
                         var systemNodeFound = false;
                         try
@@ -941,7 +940,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                         if ( systemNodeFound )
                         {
                             CoLogger.Write( "GetLostChildren: system " + systemInfo.SystemName +
-                                            " contained in connections of SapLogonTree", CoLogger.Severity.Debug );
+                                            " contained in connections of SapLogonTree", CoLogger.Severity.Verbose );
                             continue;
                         }
                         // The tree can hold names HTML-encoded. For example, "A&B" is looked up a
@@ -952,13 +951,13 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                         {
                             CoOpenTreeNode treeNode = CreateOpenTreeNodeFromSystemInfo( systemInfo );
                             lostSystemTreeNodes.Add( treeNode );
-                            CoLogger.Write( "GetLostChildren: added system " + systemInfo.SystemName + " to LostSystemTreeNodes", CoLogger.Severity.Debug );
+                            CoLogger.Write( "GetLostChildren: added system " + systemInfo.SystemName + " to LostSystemTreeNodes", CoLogger.Severity.Verbose );
                         }
                         else
                         {
                             // The system name is sometimes contained encoded in the SAP Logon Tree.
                             CoLogger.Write( "GetLostChildren: system " + systemInfo.SystemName +
-                                            " contained encoded in connections of SapLogonTree", CoLogger.Severity.Debug );
+                                            " contained encoded in connections of SapLogonTree", CoLogger.Severity.Verbose );
                             continue;
                         }
                     }
@@ -966,7 +965,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             }
             CoLogger.Write(
                             $"GetLostChildren: number of LostSystemTreeNodes: {lostSystemTreeNodes.Count}",
-                            CoLogger.Severity.Debug );
+                            CoLogger.Severity.Verbose );
 
             return lostSystemTreeNodes;
         }
@@ -979,7 +978,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             return ConnectionsControlHelper.WithProperties( new CoOpenTreeNode( sysInfo.SystemName , false , string.Empty )
             {
                 InfoObject = sysInfo,
-                Icon = CoSharedImageList.DataSourceEnum.SAPBW,
+                Icon = CoSharedImageList.DataSourceEnum.Server,
             }, sysInfo.SystemName, sysInfo.SystemId );
         }
 
@@ -1025,7 +1024,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             }, nodeName, systemId );
             if ( !isHierarchicalNode )
             {
-                resultNode.Icon = CoSharedImageList.DataSourceEnum.SAPBW;
+                resultNode.Icon = CoSharedImageList.DataSourceEnum.Server;
             }
             return resultNode;
         }

@@ -1,27 +1,13 @@
 using dramevel.ip.bi.bics.objectservices.generic;
-using dramevel.ip.bi.formulas.exceptions;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.pioneer.common.connectivity.odata.variables;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.resources;
-using dramevel.ip.bi.pioneer.common.serialization;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.common.utils.CoDependencyInjection;
-using dramevel.ip.bi.pioneer.common.utils.CoLibraries;
-using dramevel.ip.bi.pioneer.controls.application;
-using dramevel.ip.bi.pioneer.controls.editors.bics.query;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
-using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.sources.cbs;
-using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.sources.openDocuments;
-using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.sources.openObjects;
-using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.sources.sco;
-using dramevel.ip.bi.pioneer.controls.opendialogs.control.interfaces;
-using dramevel.ip.bi.pioneer.controls.views;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.selector;
@@ -116,7 +102,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             internal set
             {
                 // Platform can only be set once from an undefined value, and after that updated cannot be changed further
-                if (_platform != PlatformTypes.NULL && value != _platform)
+                if (_platform != PlatformTypes.None && value != _platform)
                 {
                     throw new InvalidOperationException($"Platform has already been set to {_platform}, thus cannot be changed to {value}");
                 }
@@ -524,7 +510,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 systemInfo?.SystemId,
                 browsingObjectViews,
                 string.Join("_", browsingObjectTypes),
-                platform == PlatformTypes.NULL ? string.Empty : $"On_{platform}",
+                platform == PlatformTypes.None ? string.Empty : $"On_{platform}",
                 isSave ? "SAVE" : string.Empty
             };
 

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using dramevel.ip.@base.util;
 using dramevel.ip.bi.@base.application;
-using dramevel.ip.bi.bics.app.objectview.context;
 using dramevel.ip.bi.bics.objectservices.generic;
-using dramevel.ip.bi.feature.tupleruntimeagent;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -11,15 +8,7 @@ using dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
-using dramevel.ip.bi.@base.widgets.commands.@base;
-using dramevel.ip.bi.feature.logging.warnings;
-using dramevel.ip.bi.pioneer.core.models.classes;
-using dramevel.ip.bi.pioneer.core.models.Internal;
-using dramevel.ip.bi.pioneer.core.models.misc;
 using dramevel.ip.bi.pioneer.core.selector;
-using bi_pioneer_controls.Resources.Properties;
-using dramevel.ip.bi.pioneer.core.models.parameters;
-using dramevel.ip.bi.pioneer.core.metadataservices.odata;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 {

@@ -2,7 +2,6 @@ using System;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
-using dramevel.ip.bi.pioneer.controls.opendialogs.models;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 {
@@ -13,7 +12,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// used for this model.
         /// </summary>
         public SacBrowsingModel(ISacSystemInfo systemInfo) : 
-            base(systemInfo, (BrowsingObjectTypes)"BocModel", "Area", PlatformTypes.Default, null)
+            base(systemInfo, (BrowsingObjectTypes)"BocModel", "Area", PlatformTypes.None, null)
         {
             // Runs after the base constructor, so a null system reaches the base first.
             if (systemInfo == null) throw new ArgumentNullException(nameof(systemInfo));

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DrameVel.Cof.Interfaces.Logging;
-using dramevel.ip.bi.@base.exceptions;
-using dramevel.ip.bi.controls.documents;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.exceptions;
@@ -21,7 +19,6 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using dramevel.ip.bi.pioneer.controls.OpenDialogs.Helper;
 using BiControls.Configuration;
 using BiControls.OpenDialogs.BrowsingModel;
 
@@ -38,7 +35,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			if (systemInfo == null)
 				CoLogger.Write("TlogoBrowsingModel is created with null systemInfo.");
 
-			Platform = PlatformTypes.TLOGO;
+			Platform = PlatformTypes.BW;
 		}
 
 		#endregion
@@ -406,7 +403,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			// skipped.
 			if (isEpm && bwConn?.SupportsEpmRepo == false)
 			{
-				var config = new CoMessengerConfig(CoeMessageType.Messagetype_ERROR,
+				var config = new CoMessengerConfig(CoeMessageType.Error,
 					117001)
 				{ Var1 = docInfo.Id};
 
@@ -476,7 +473,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			}
 
 			if (OpenDialogConfiguration.Instance.ShowEnvironmentTab.Value && connection != null
-				&& connection.SupportsEpmRepo && browsingMode == BrowsingModes.Excel_OpenDocument && !this.IsBex())
+				&& connection.SupportsEpmRepo && browsingMode == BrowsingModes.OpenDocument && !this.IsBex())
 			{
 				views.Add("Environment");
 			}
@@ -705,19 +702,19 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			switch (bicsType)
 			{
 				// ALVL: Level Analyzer
-				case CoePlanningObjectType.PlanningSelection:
+				case CoePlanningObjectType.Filter:
 					tlogoType = "ALVL";
 					break;
 				// ELEM.SOB: Member Selection
-				case CoePlanningObjectType.Selector:
+				case CoePlanningObjectType.Filter:
 					tlogoType = "ELEM.SOB";
 					break;
 				// PLSE = Planning Function
-				case CoePlanningObjectType.PlanningFunction:
+				case CoePlanningObjectType.Function:
 					tlogoType = "PLSE";
 					break;
 				// PLSQ = Planning Sequence
-				case CoePlanningObjectType.PlanningSequence:
+				case CoePlanningObjectType.Sequence:
 					tlogoType = "PLSQ";
 					break;
 				case CoePlanningObjectType.Model:

@@ -1,4 +1,3 @@
-using dramevel.ip.bi.pioneer.controls.common;
 using System;
 using System.IO;
 using System.Linq;
@@ -9,7 +8,6 @@ using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Connectivity;
-using dramevel.ip.bi.pioneer.common.Connectivity.BOE;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
@@ -25,7 +23,6 @@ using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
 using dramevel.ip.bi.pioneer.core.utils;
 using System.Windows.Forms;
-using dramevel.ip.bi.pioneer.common.Logging.Analytics;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
 {
@@ -144,7 +141,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
             if (save)
             {
                 // A null platform does not equal Local, so it uses RoleSave.
-                filter = platform == PlatformTypes.Local ? "MyDocuments" : "RoleSave";
+                filter = platform == PlatformTypes.None ? "MyDocuments" : "RoleSave";
             }
             
 
@@ -190,7 +187,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
 
         public static IBrowsingModel BoeCreateModel(ISystemInfo systemInfo)
         {
-            CoLogger.Write("Entering BoeCreateModel", CoLogger.Severity.Trace, null);
+            CoLogger.Write("Entering BoeCreateModel", CoLogger.Severity.Verbose, null);
             if (systemInfo == null)
             {
                 // With no system passed, one is chosen and connected by GetBoeSystem, with force
@@ -200,18 +197,18 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
 
             if (!(systemInfo is CoBoeSystemInfo boeSystemInfo))
             {
-                CoLogger.Write($"Leaving BoeCreateModel, BoeSystemInfo == null", CoLogger.Severity.Trace, null);
+                CoLogger.Write($"Leaving BoeCreateModel, BoeSystemInfo == null", CoLogger.Severity.Verbose, null);
                 return null;
             }
 
-            CoLogger.Write($"BoeCreateModel, found system BoeSystemInfo for system with alias {systemInfo.Alias}", CoLogger.Severity.Trace, null);
-            CoLogger.Write($"BoeCreateModel, BOE version {boeSystemInfo.BoeVersion}", CoLogger.Severity.Trace, null);
+            CoLogger.Write($"BoeCreateModel, found system BoeSystemInfo for system with alias {systemInfo.Alias}", CoLogger.Severity.Verbose, null);
+            CoLogger.Write($"BoeCreateModel, BOE version {boeSystemInfo.BoeVersion}", CoLogger.Severity.Verbose, null);
 
 
             // A model is built only for a system that already has a connection in the manager.
             if (CnSession.Instance.ConnectionManager.GetConnection(systemInfo.Alias) == null)
             {
-                CoLogger.Write($"Leaving BoeCreateModel, no connection found for Alias {systemInfo.Alias}", CoLogger.Severity.Trace, null);
+                CoLogger.Write($"Leaving BoeCreateModel, no connection found for Alias {systemInfo.Alias}", CoLogger.Severity.Verbose, null);
                 return null;
             }
 
@@ -219,7 +216,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
             var boeVersion = boeSystemInfo.GetDswsVersion();
             if (CrSession.Instance.OfficeApplication.ApplicationType != CrConstants.CreMSOfficeApplication.Excel)
             {
-                CoLogger.Write($"BoeCreateModel: adding Powerpoint types", CoLogger.Severity.Trace, null);
+                CoLogger.Write($"BoeCreateModel: adding Powerpoint types", CoLogger.Severity.Verbose, null);
                 typeProviders.AddType("Powerpoint", false);
                 // The cloud document type is added only from the standard DSWS version upward;
                 // older systems list the classic type only.
@@ -230,7 +227,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
             }
             else
             {
-                CoLogger.Write($"BoeCreateModel: adding Excel types", CoLogger.Severity.Trace, null);
+                CoLogger.Write($"BoeCreateModel: adding Excel types", CoLogger.Severity.Verbose, null);
                 typeProviders.AddType("Excel", false);
                 if (boeVersion >= BoeVersionHelper.StandardDswsVersion)
                 {
@@ -239,18 +236,18 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
             }
 
             // Checked first so the list of names is only joined when trace logging is on.
-            if (CoLogger.IsLogged(CoLogger.Severity.Trace))
+            if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {
-                CoLogger.Write($"BoeCreateModel: added browsing types: {string.Join(", ",typeProviders.TypeNames)}",CoLogger.Severity.Trace, null);
+                CoLogger.Write($"BoeCreateModel: added browsing types: {string.Join(", ",typeProviders.TypeNames)}",CoLogger.Severity.Verbose, null);
             }
             var model = boeSystemInfo
                 .ToBmProvider()
                 .With(typeProviders)
                 .With(CloudConstants.CloudBrowsingFilterFolder)
-                .With(PlatformTypes.Boe)
+                .With(PlatformTypes.BIP)
                 .GetModel();
 
-            CoLogger.Write("Leaving BoeCreateModel", CoLogger.Severity.Trace, null);
+            CoLogger.Write("Leaving BoeCreateModel", CoLogger.Severity.Verbose, null);
 
             return model;
         }
@@ -263,7 +260,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
             var boeSystemInfo = appModel?.DocumentInfo?.SystemInfo as CoBoeSystemInfo;
             if (boeSystemInfo != null)
             {
-                CoLogger.Write($"AppModel document has already a system info: {appModel.DocumentInfo.SystemInfo}", CoLogger.Severity.Trace, AoPluginLogCategory.Connection);
+                CoLogger.Write($"AppModel document has already a system info: {appModel.DocumentInfo.SystemInfo}", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 fromSystem = boeSystemInfo;
             }
 
@@ -274,7 +271,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
             // connect step below.
             if (systemInfo != null && CnSession.Instance.ConnectionManager.IsPooled(systemInfo.Alias))
             {
-                CoLogger.Write("Got connected BOE System: " + systemInfo.Alias, CoLogger.Severity.Trace, AoPluginLogCategory.Connection);
+                CoLogger.Write("Got connected BOE System: " + systemInfo.Alias, CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 return systemInfo;
             }
 
@@ -287,7 +284,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
                     var appModelSystemId = appModel.SystemId;
 
                     var boeSystems = CrSession.Instance.BoeHandler.GetBoeSystems();
-                    CoLogger.Write($"Got {boeSystems.Count} local BOE Systems to match with AppModel system '{appModelSystemId}'", CoLogger.Severity.Trace, AoPluginLogCategory.Connection);
+                    CoLogger.Write($"Got {boeSystems.Count} local BOE Systems to match with AppModel system '{appModelSystemId}'", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 
                     var matchedSystems = boeSystems.Where(s => appModelSystemId.Equals(s.SystemId, StringComparison.OrdinalIgnoreCase)).ToArray();
 
@@ -313,7 +310,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
 
                 if (fromSystem != null)
                 {
-                    CoLogger.Write("Got active or first local BOE System '" + fromSystem.GetUrl() + "' for AppModel", CoLogger.Severity.Trace, AoPluginLogCategory.Connection);
+                    CoLogger.Write("Got active or first local BOE System '" + fromSystem.GetUrl() + "' for AppModel", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                     // The chosen system is marked active so later lookups return it.
                     fromSystem.Active = true;
                 }
@@ -334,7 +331,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
 
                 var connectionInfo = new CoConnectionInfo(fromSystem) { ShowSkip = false };
 
-                CoLogger.Write($"Try to connect using connection info '{connectionInfo}' in ConnectionManager...",CoLogger.Severity.Trace, AoPluginLogCategory.Connection);
+                CoLogger.Write($"Try to connect using connection info '{connectionInfo}' in ConnectionManager...",CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
                 if (!CnSession.Instance.ConnectionManager.Connect(connectionInfo))
                 {
                     CoLogger.Write($"Failed to connect to {connectionInfo.SystemInfo}.", CoLogger.Severity.Error, AoPluginLogCategory.Connection);
@@ -427,7 +424,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
                 return;
             }
 
-            CoLogger.Write($"Windows temporary directory {tempDir} is writable", CoLogger.Severity.Trace, null);
+            CoLogger.Write($"Windows temporary directory {tempDir} is writable", CoLogger.Severity.Verbose, null);
             // Only subfolders of sapaocache are deleted, that is the per-window folders of the
             // default path; a configured cache folder is never touched.
             tempDir = Path.Combine(tempDir, DEFAULT_DOC_CACHE_FOLDER_NAME);
@@ -536,7 +533,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
             {
                 var severity = noTransportableBwHanaSource
                     ? CoeMessageType.Warning
-                    : CoeMessageType.Info;
+                    : CoeMessageType.Success;
                 
                 CnSession.Instance.Messenger.Add(new CoMessengerConfig(severity, 108020));
             }
@@ -544,7 +541,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
 
         private static bool IsBwOrHana(ISystemInfo systemInfo)
         {
-            return systemInfo.SystemType == SystemType.BW || systemInfo.SystemType == SystemType.Hana;
+            return systemInfo.SystemType == SystemType.BW_SYSTEM || systemInfo.SystemType == SystemType.HANA_SYSTEM;
         }
 
         private static bool IsTransportable(ISystemInfo systemInfo, ISystemInfo platformSystem)

@@ -1,10 +1,8 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
-using dramevel.ip.bi.pioneer.common.states.execution;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.pioneer.controls.opendialogs.control;
 using dramevel.ip.bi.pioneer.core.main;
 using System;
 

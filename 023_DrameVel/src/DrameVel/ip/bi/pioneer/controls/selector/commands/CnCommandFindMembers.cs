@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.commands
             if (this.Characteristic == null || this._searchArguments?.IsValidForSearch() != true)
             {
                 // The same hint is logged for a missing characteristic and for invalid arguments.
-                CoLogger.Write("Show Leaves: Reached fetch member limit", CoLogger.Severity.Hint, (ILogCategory)null);
+                CoLogger.Write("Show Leaves: Reached fetch member limit", CoLogger.Severity.Information, (ILogCategory)null);
                 return false;
             }
             // Sets the arguments before the display mode so that the mode switch sees the new

@@ -3,7 +3,6 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
-using dramevel.ip.bi.pioneer.controls.selector.utils;
 using dramevel.ip.bi.pioneer.controls.selector.views;
 using dramevel.ip.bi.pioneer.core.selector;
 using System;

@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.numberoperators
                     mBetween = new CnNumberOperator(NumberOperator.BETWEEN);
                     // The number operators reuse the range operator images, so both menus show the
                     // same icons.
-                    mBetween.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.RangeBetween, Common.Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mBetween.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.Btw, Common.Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mBetween;
             }
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.numberoperators
                 if ((mOutside == null))
                 {
                     mOutside = new CnNumberOperator(NumberOperator.NOT_BETWEEN);
-                    mOutside.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.RangeNotBetween, Common.Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mOutside.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.Outs, Common.Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mOutside;
             }
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.numberoperators
                 if ((mGreaterThan == null))
                 {
                     mGreaterThan = new CnNumberOperator(NumberOperator.GREATER_THAN);
-                    mGreaterThan.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.RangeGreaterThan, Common.Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mGreaterThan.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.Gt, Common.Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mGreaterThan;
             }
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.numberoperators
                 if ((mGreaterThanEqual == null))
                 {
                     mGreaterThanEqual = new CnNumberOperator(NumberOperator.GREATER_EQUAL);
-                    mGreaterThanEqual.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.RangeGreaterThanOrEqual, Common.Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mGreaterThanEqual.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.Gte, Common.Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mGreaterThanEqual;
             }
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.numberoperators
                 if ((mLessThan == null))
                 {
                     mLessThan = new CnNumberOperator(NumberOperator.LESS_THAN);
-                    mLessThan.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.RangeLessThan, Common.Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mLessThan.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.Lt, Common.Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mLessThan;
             }
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.numberoperators
                 if ((mLessTahnEqual == null))
                 {
                     mLessTahnEqual = new CnNumberOperator(NumberOperator.LESS_EQUAL);
-                    mLessTahnEqual.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.RangeLessThanOrEqual, Common.Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mLessTahnEqual.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.Lte, Common.Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mLessTahnEqual;
             }
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.numberoperators
                 if ((mEqual == null))
                 {
                     mEqual = new CnNumberOperator(NumberOperator.EQUAL);
-                    mEqual.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.RangeEqual, Common.Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mEqual.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.Equ, Common.Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mEqual;
             }
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.numberoperators
                 if ((mNotEqual == null))
                 {
                     mNotEqual = new CnNumberOperator(NumberOperator.NOT_EQUAL);
-                    mNotEqual.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.RangeNotEqual, Common.Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mNotEqual.Image = Common.Images.CoSharedImageList.GetImage(Common.Images.CoSharedImageList.OperatorsEnum.Notequ, Common.Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mNotEqual;
             }

@@ -1,4 +1,4 @@
-using dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
+using static dramevel.ip.bi.bics.dataaccess.@base.constants.Selection;
 using dramevel.ip.bi.pioneer.core.selector;
 using System.Drawing;
 

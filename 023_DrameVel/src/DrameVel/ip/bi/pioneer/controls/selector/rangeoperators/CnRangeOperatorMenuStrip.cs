@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                 if (mBetween == null)
                 {
                     mBetween = new CnRangeOperator(RangeOperator.BETWEEN);
-                    mBetween.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeBetween, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mBetween.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Btw, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mBetween;
             }
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                     // Pattern operators carry an explicit sign; INCLUDING is "contains" and
                     // EXCLUDING is "does not contain".
                     _containsPattern = new CnRangeOperator(RangeOperator.CONTAINS_PATTERN, RangeSign.INCLUDING);
-                    _containsPattern.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeContainsPattern, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    _containsPattern.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Cp, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return _containsPattern;
             }
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                 if (_notContainsPattern == null)
                 {
                     _notContainsPattern = new CnRangeOperator(RangeOperator.CONTAINS_PATTERN, RangeSign.EXCLUDING);
-                    _notContainsPattern.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeNotContainsPattern, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    _notContainsPattern.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Ncp, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return _notContainsPattern;
             }
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                     // Not between is the BETWEEN operator with an EXCLUDING sign, not a separate
                     // operator value.
                     mNotBetween = new CnRangeOperator(RangeOperator.BETWEEN, RangeSign.EXCLUDING);
-                    mNotBetween.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeNotBetween, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mNotBetween.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Outs, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mNotBetween;
             }
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                 if (mGreaterThan == null)
                 {
                     mGreaterThan = new CnRangeOperator(RangeOperator.GREATER_THAN);
-                    mGreaterThan.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeGreaterThan, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mGreaterThan.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Gt, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mGreaterThan;
             }
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                 if (mGreaterThanEqual == null)
                 {
                     mGreaterThanEqual = new CnRangeOperator(RangeOperator.GREATER_EQUAL);
-                    mGreaterThanEqual.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeGreaterThanOrEqual, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mGreaterThanEqual.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Gte, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mGreaterThanEqual;
             }
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                 if (mLessThan == null)
                 {
                     mLessThan = new CnRangeOperator(RangeOperator.LESS_THAN);
-                    mLessThan.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeLessThan, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mLessThan.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Lt, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mLessThan;
             }
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                 if (mLessTahnEqual == null)
                 {
                     mLessTahnEqual = new CnRangeOperator(RangeOperator.LESS_EQUAL);
-                    mLessTahnEqual.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeLessThanOrEqual, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mLessTahnEqual.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Lte, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mLessTahnEqual;
             }
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                 if (mEqual == null)
                 {
                     mEqual = new CnRangeOperator(RangeOperator.EQUAL);
-                    mEqual.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeEqual, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mEqual.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Equ, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mEqual;
             }
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.rangeoperators
                 {
                     // Not equal is likewise EQUAL with an EXCLUDING sign.
                     mNotEqual = new CnRangeOperator(RangeOperator.EQUAL, RangeSign.EXCLUDING);
-                    mNotEqual.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.RangeNotEqual, Images.CoSharedImageList.ImageSizesEnum.Size16x16);
+                    mNotEqual.Image = Images.CoSharedImageList.GetImage(Images.CoSharedImageList.OperatorsEnum.Notequ, Images.CoSharedImageList.ImageSizesEnum.Image16x16);
                 }
                 return mNotEqual;
             }

@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.views
             {
                 mModelObject.CommandAllowed(iCommand, iCommandContext, ref commandAllowed);
             }
-            return commandAllowed == CoeCommandAllowed.yes;
+            return commandAllowed == CoeCommandAllowed.Yes;
         }
 
         /// <summary>

@@ -4,37 +4,25 @@ using System.Collections.Generic;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.tuple;
 
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.utils;
 
-using dramevel.ip.bi.pioneer.core.@base;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.datarequest;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.dimensions;
-using dramevel.ip.bi.pioneer.core.models.dimensions.interval;
-using dramevel.ip.bi.pioneer.core.models.dimensions.predefined;
-using dramevel.ip.bi.pioneer.core.models.dimensions.searchparameters;
 using dramevel.ip.bi.pioneer.core.models.exceptions;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.conditions;
 using dramevel.ip.bi.pioneer.core.models.conditions;
-using dramevel.ip.bi.pioneer.common.formatter;
 using dramevel.ip.bi.pioneer.common.Configuration;
-using dramevel.ip.bi.pioneer.controls.restriction.helper;
 using dramevel.ip.bi.pioneer.core.models.restrictions;
 using dramevel.ip.bi.pioneer.controls.restriction;
 using dramevel.ip.bi.pioneer.core.statistic;
-using dramevel.ip.bi.pioneer.common.xmlhandling;
 using Cof = dramevel.ip.bi.pioneer.controls.main;
-using dramevel.ip.bi.@base.application.thread;
-using dramevel.ip.bi.pioneer.core.statuspool;
-using dramevel.ip.bi.pioneer.common.statuspool;
 using dramevel.ip.bi.pioneer.common.statistic;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
+using dramevel.ip.bi.pioneer.core.utils;
 
 namespace dramevel.ip.bi.pioneer.core.commands.restriction
 {
@@ -254,7 +242,7 @@ namespace dramevel.ip.bi.pioneer.core.commands.restriction
                 // Message number of the warning text shown to the user; Var1 and Var2 fill its
                 // placeholders.
                 int lDetailLevel = 107026;
-                var lMessengerConfig = new CoMessengerConfig(CoeMessageType.eWarning, lDetailLevel);
+                var lMessengerConfig = new CoMessengerConfig(CoeMessageType.Warning, lDetailLevel);
                 lMessengerConfig.Var1 = lShortMessage;
                 lMessengerConfig.Var2 = lRestrictionName;
 

@@ -4,32 +4,21 @@ using System.Linq;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.dimension.predefined.searchparameters;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.restriction.validation;
-using dramevel.ip.bi.bics.dataaccess.consumer.queryview.processor;
 
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
 
-using dramevel.ip.bi.pioneer.core.@base;
 using dramevel.ip.bi.pioneer.core.commands;
-using dramevel.ip.bi.pioneer.core.datarequest;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using dramevel.ip.bi.pioneer.core.models.dimensions;
-using dramevel.ip.bi.pioneer.core.models.dimensions.interval;
-using dramevel.ip.bi.pioneer.core.models.dimensions.predefined;
-using dramevel.ip.bi.pioneer.core.models.dimensions.searchparameters;
 using dramevel.ip.bi.pioneer.core.models.exceptions;
 using dramevel.ip.bi.pioneer.core.models.restrictions;
-using dramevel.ip.bi.pioneer.common.xmlhandling;
 using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.common.statistic;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.controls.restriction;
-using dramevel.ip.bi.pioneer.core.statuspool;
-using dramevel.ip.bi.pioneer.common.statuspool;
 using System.Windows.Forms;
+using dramevel.ip.bi.pioneer.core.utils;
 
 namespace dramevel.ip.bi.pioneer.core.commands.restriction
 {

@@ -1,4 +1,3 @@
-using DrameVel.BiDeviceServices.Utils;
 using DrameVel.Cof.Interfaces.Logging;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -6,8 +5,6 @@ using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.excel.utils;
-using dramevel.ip.bi.pioneer.excel.views.helpers;
-using dramevel.ip.bi.pioneer.platform.@base;
 using System;
 using System.Linq;
 

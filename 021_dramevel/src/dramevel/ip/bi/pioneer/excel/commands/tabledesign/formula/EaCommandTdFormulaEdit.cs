@@ -7,14 +7,11 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
 using dramevel.ip.bi.pioneer.common.commands;
-using dramevel.ip.bi.pioneer.common.commands.arguments;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.models.tabledesign;
-using dramevel.ip.bi.pioneer.core.models.tabledesign.formula;
-using dramevel.ip.bi.pioneer.excel.controls.BasicElements;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
@@ -368,7 +365,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula
                             CoLogger.Write(
                                 "The table design formula " + linkCellFormulaString + " contains sheet references but these references are not updated, the sheet name is changed from " +
                                 oldWorkSheetName + " => " + newWorkSheetName + ", Thus please update the references manually. ",
-                                CoLogger.Severity.WARNING);
+                                CoLogger.Severity.Warning);
                         }
                     }
                 }
@@ -376,7 +373,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula
                 if (noOfUpdationOccured > 0)
                 {
                     CoLogger.Write($"{noOfUpdationOccured} table design formulas were updated, " +
-                                   $"because they had references to worksheet {oldWorkSheetName} which was renamed to {newWorkSheetName}.", CoLogger.Severity.INFO);
+                                   $"because they had references to worksheet {oldWorkSheetName} which was renamed to {newWorkSheetName}.", CoLogger.Severity.Information);
                 }
 
             }
@@ -385,7 +382,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula
                 CoLogger.Write(
                     "The table design formulas contains sheet references from older sheet name but these references are not updated, the worksheet sheet name was changed from " +
                     oldWorkSheetName + " => " + newWorkSheetName + ", Thus exception occurred while changing these references. please update the references manually. ", e,
-                    CoLogger.Severity.WARNING);
+                    CoLogger.Severity.Warning);
             }
         }
 

@@ -11,8 +11,6 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models.tabledesign;
-using dramevel.ip.bi.pioneer.core.models.tabledesign.formula;
-using dramevel.ip.bi.pioneer.excel.controls.SAPTableDesign;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
 
@@ -70,11 +68,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula
                     CoMessengerConfig lMessenger;
                     if (cmdArg.PlanningDataCell)
                     {
-                        lMessenger = new CoMessengerConfig(CoeMessageType.WARNING, CoLanguageOptions.GetLocalizedText("msg.TD.ForPlan.Pause", "Pause Refresh is currently active. Therefore formulas are not retained and will be deleted by a refresh. Changes of input-enabled cells are kept."));
+                        lMessenger = new CoMessengerConfig(CoeMessageType.Warning, CoLanguageOptions.GetLocalizedText("msg.TD.ForPlan.Pause", "Pause Refresh is currently active. Therefore formulas are not retained and will be deleted by a refresh. Changes of input-enabled cells are kept."));
                     }
                     else
                     {
-                        lMessenger = new CoMessengerConfig(CoeMessageType.WARNING, CoLanguageOptions.GetLocalizedText("msg.TD.ForVirt.Pause", "Pause Refresh is currently active. Therefore formulas are not retained and will be deleted by a refresh."));
+                        lMessenger = new CoMessengerConfig(CoeMessageType.Warning, CoLanguageOptions.GetLocalizedText("msg.TD.ForVirt.Pause", "Pause Refresh is currently active. Therefore formulas are not retained and will be deleted by a refresh."));
                     }
 
                     CnSession.Instance.Messenger.Add(lMessenger);

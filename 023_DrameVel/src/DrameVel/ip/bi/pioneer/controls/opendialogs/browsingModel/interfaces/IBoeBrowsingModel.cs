@@ -1,5 +1,6 @@
 using dramevel.ip.bi.pioneer.common.connectivity;
 using System.Collections.Generic;
+using dramevel.ip.bi.pioneer.controls.opendialogs.boeControls;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity;
-using dramevel.ip.bi.pioneer.core.models.documents;
 using dramevel.ip.bi.pioneer.core.documents;
 using dramevel.ip.bi.pioneer.core.selector;
-using dramevel.ip.bi.pioneer.core.models.models;
 using dramevel.ip.bi.bics.objectservices.generic;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces

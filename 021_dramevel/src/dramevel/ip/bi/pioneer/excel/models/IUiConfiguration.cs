@@ -1,0 +1,15 @@
+namespace dramevel.ip.bi.pioneer.excel.models
+{
+    /// <summary>
+    /// The API's view of a part of the user interface (ribbon, context menu or task pane): ids
+    /// hidden with Hide or Reset are taken over by Apply.
+    /// </summary>
+    public interface IUiConfiguration
+    {
+        void Hide(string id);
+
+        void Reset();
+
+        void Apply();
+    }
+}

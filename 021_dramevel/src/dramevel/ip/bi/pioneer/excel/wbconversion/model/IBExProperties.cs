@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace dramevel.ip.bi.pioneer.excel.wbconversion.model
+{
+    /// <summary>
+    /// Properties taken over from a converted BEx workbook, by their BEx key.
+    /// </summary>
+    public interface IBExProperties : IEnumerable<KeyValuePair<string, string>>
+    {
+        ICollection<string> SupportedProperties { get; }
+
+        string NonExistingValuesDisplay { get; set; }
+
+        string Get(string key);
+    }
+}

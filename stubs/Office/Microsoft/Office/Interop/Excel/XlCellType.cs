@@ -1,0 +1,8 @@
+// Stand-in for the office host's XlCellType enum: the kind of special cells.
+namespace Microsoft.Office.Interop.Excel
+{
+    public enum XlCellType
+    {
+        xlCellTypeVisible = 12,
+    }
+}

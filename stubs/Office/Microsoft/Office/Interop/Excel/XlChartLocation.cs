@@ -1,0 +1,10 @@
+// Stand-in for the office host's XlChartLocation enum: where a chart is placed.
+namespace Microsoft.Office.Interop.Excel
+{
+    public enum XlChartLocation
+    {
+        xlLocationAsNewSheet = 1,
+        xlLocationAsObject = 2,
+        xlLocationAutomatic = 3,
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the office host's XlMarkerStyle enum: a chart or cell setting that the program only copies, by its number or its name.
+namespace Microsoft.Office.Interop.Excel
+{
+    public enum XlMarkerStyle
+    {
+    }
+}

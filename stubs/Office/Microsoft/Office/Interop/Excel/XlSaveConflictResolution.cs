@@ -1,0 +1,10 @@
+// Stand-in for the office host's XlSaveConflictResolution enum: how a save resolves conflicts of a shared workbook.
+namespace Microsoft.Office.Interop.Excel
+{
+    public enum XlSaveConflictResolution
+    {
+        xlUserResolution = 1,
+        xlLocalSessionChanges = 2,
+        xlOtherSessionChanges = 3,
+    }
+}
