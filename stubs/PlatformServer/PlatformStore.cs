@@ -25,9 +25,11 @@ namespace PlatformServer
 
         /// <summary>
         /// Reads the platform file: &lt;user name password [cuid]/&gt; and
-        /// &lt;object kind id cuid name [parent] [owner] [description]&gt;base64 file content&lt;/object&gt;.
+        /// &lt;object kind id cuid name [parent] [owner] [description] [file]&gt; with its custom
+        /// &lt;property name&gt;value&lt;/property&gt;s, where {rest} stands for the address of its REST services; the
+        /// file attribute holds the object's file as base64.
         /// </summary>
-        public static PlatformStore Load(string path)
+        public static PlatformStore Load(string path, string restUrl)
         {
             var store = new PlatformStore();
             var root = XDocument.Load(path).Root;
@@ -47,10 +49,16 @@ namespace PlatformServer
                 info.Description = (string)element.Attribute("description");
                 info.ParentCUID = (string)element.Attribute("parent");
                 info.Owner = (string)element.Attribute("owner");
-                store._objects.Add(info);
-                if (!string.IsNullOrWhiteSpace(element.Value))
+                var properties = element.Elements("property")
+                    .Select(p => new CustomPropertiesString { nameID = (string)p.Attribute("name"), Value = p.Value.Replace("{rest}", restUrl) }).ToArray();
+                if (properties.Length > 0 && info is GenericInfoObject generic)
                 {
-                    store._files[info.CUID] = Convert.FromBase64String(element.Value.Trim());
+                    generic.CustomProperties = new CustomProperties { Items = properties };
+                }
+                store._objects.Add(info);
+                if (element.Attribute("file") != null)
+                {
+                    store._files[info.CUID] = Convert.FromBase64String((string)element.Attribute("file"));
                 }
             }
             return store;
@@ -106,6 +114,14 @@ namespace PlatformServer
                 var token = "token-" + session;
                 _tokens[token] = _sessions[session];
                 return token;
+            }
+        }
+
+        public string UserOfToken(string token)
+        {
+            lock (_lock)
+            {
+                return token != null && _tokens.TryGetValue(token, out var user) ? user : null;
             }
         }
 

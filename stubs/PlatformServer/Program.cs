@@ -1,5 +1,5 @@
-// Stand-in of the business-intelligence platform's web services: serves the session and the
-// platform service on this machine, with the users, folders and documents of a platform file.
+// Stand-in of the business-intelligence platform's web services: serves the session, the platform
+// and the commentary service on this machine, with the users, folders and documents of a platform file.
 using System;
 using System.ServiceModel;
 using System.Threading;
@@ -13,8 +13,10 @@ namespace PlatformServer
         {
             var file = args.Length > 0 ? args[0] : "platform.xml";
             var port = args.Length > 1 ? int.Parse(args[1]) : 8080;
-            var store = PlatformStore.Load(file);
             var baseUrl = "http://127.0.0.1:" + port + "/dswsbobje/services/";
+            // The REST services listen on the next port: the web services' listener holds this one.
+            var restUrl = "http://127.0.0.1:" + (port + 1) + "/biprws";
+            var store = PlatformStore.Load(file, restUrl);
 
             var sessions = new SessionService(store);
             var sessionHost = new ServiceHost(sessions, new Uri(baseUrl + "Session"));
@@ -27,7 +29,9 @@ namespace PlatformServer
             platformHost.Description.Behaviors.Add(new FaultBehavior());
             platformHost.Open();
 
-            Console.WriteLine("Platform server at " + baseUrl + " (Session, BIPlatform)");
+            new CommentaryService(store, restUrl).Start();
+
+            Console.WriteLine("Platform server at " + baseUrl + " (Session, BIPlatform) and " + restUrl);
             Thread.Sleep(Timeout.Infinite);
         }
     }

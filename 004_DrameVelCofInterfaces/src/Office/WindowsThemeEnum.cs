@@ -14,6 +14,14 @@ namespace DrameVel.Cof.Interfaces.Office
         HighContrastBlack,
         HighContrastWhite,
         HighContrast_1,
-        HighContrast_2
+        HighContrast_2,
+        Office2007,
+        MetroTouch,
+        NativeOlke,
+        OFC10Touch,
+        OFC201XTouch,
+        Dark,
+        OFC10Dark,
+        OFC201XDark
     }
 }

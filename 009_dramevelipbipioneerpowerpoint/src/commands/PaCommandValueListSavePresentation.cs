@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
         {
           // Because && binds before ||, any non-online model, or a preferred BoOnPremise or
           // BoOnPremise2 platform, enables the entry even with no active application.
-          if (PaSession.Instance.ActiveApplication != null && PaSession.Instance.ActiveApplication.WorkingMode != WorkingModes.Online
+          if (PaSession.Instance.ActiveApplication != null && PaSession.Instance.ActiveApplication.WorkingMode != WorkingModes.Server
             || PaSession.Instance.PreferredPlatform == PlatformTypes.BIP
             || PaSession.Instance.PreferredPlatform == PlatformTypes.BIP)
           {

@@ -342,7 +342,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                     {
 						CoLogger.Write(" PaSession.Instance.ActiveModelApplication WorkingMode: " + app.WorkingMode, CoLogger.Severity.Information);
 
-						if (app.WorkingMode == WorkingModes.Document)
+						if (app.WorkingMode == WorkingModes.Boe)
 						{
 							this.ExecuteCommand("dramevel.ip.bi.pioneer.core.command.saveDocument");
 							// Document and Galaxy modes save through the add-in command, so
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 							// default save.
 							cCancelDefaultAction = true;
 						}
-						else if (app.WorkingMode == WorkingModes.Galaxy)
+						else if (app.WorkingMode == WorkingModes.Tlogo)
 						{
 							this.ExecuteCommand("dramevel.ip.bi.pioneer.core.command.saveTlogo");
 							cCancelDefaultAction = true;
@@ -1067,7 +1067,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                     // A local Save As from a server working mode saves the file as Local. The
                     // former mode is kept in mOldWorkingMode so that AfterPresentationSave can
                     // restore it.
-                    if (this.mLocalSaveAsClicked && app.WorkingMode != WorkingModes.Local && app.WorkingMode != WorkingModes.Presentation)
+                    if (this.mLocalSaveAsClicked && app.WorkingMode != WorkingModes.Local && app.WorkingMode != WorkingModes.Local)
                     {
                         app.WorkingMode = WorkingModes.Local;
                         app.WbWorkingModeIsChanged = true;
@@ -1141,11 +1141,11 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 				CoCommandProcessor processor = PaSession.Instance.CommandProcessor;
 				CnCommandSaveBase command = null;
 
-				if (pModelApp.WorkingMode == WorkingModes.Document)
+				if (pModelApp.WorkingMode == WorkingModes.Boe)
 				{
 					command = processor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveDocument") as CnCommandSaveBase;
 				}
-				else if (pModelApp.WorkingMode == WorkingModes.Galaxy)
+				else if (pModelApp.WorkingMode == WorkingModes.Tlogo)
 				{
 					command = processor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveTlogo") as CnCommandSaveBase;
 				}

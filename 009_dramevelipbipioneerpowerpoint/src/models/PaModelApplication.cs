@@ -157,12 +157,12 @@ namespace dramevel.ip.bi.pioneer.powerpoint.models
 			// never applied to a later document.
 			if (PaSession.Instance.DocumentInfo != null)
 			{
-				if (PaSession.Instance.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Ina)
+				if (PaSession.Instance.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Sac)
 				{
 					this.ServerDocumentId = PaSession.Instance.DocumentInfo.Id;
 					this.SystemId = PaSession.Instance.DocumentInfo.SystemInfo.SystemId;
 				}
-				else if (PaSession.Instance.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Bae)
+				else if (PaSession.Instance.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Tlogo)
 				{
 					this.DocumentTechNameBw = PaSession.Instance.DocumentInfo.Id;
 					this.DocumentSystemAliasBw = PaSession.Instance.DocumentInfo.SystemInfo.Alias;	

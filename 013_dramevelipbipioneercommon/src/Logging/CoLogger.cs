@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.pioneer.common.Logging
         /// </summary>
         /// <param name="severity">The severity.</param>
         /// <returns><c>true</c> if the severity is written to the log; otherwise, <c>false</c>.</returns>
-        public static bool IsLogged(Severity severity)
+        public static bool IsLogged(Severity severity = Severity.Information)
         {
             return CoLoggerToTraceLogMapper.IsLogged(severity);
         }

@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.pioneer.common.main
         /// <summary>
         /// A mismatch is logged, and the count is then set to the wanted number in any case.
         /// </summary>
-        public virtual void EnsureCallbackNr(int iWantedNumber)
+        public virtual void EnsureCallbackNr(int iWantedNumber = 0)
         {
             if (CallBackCount != iWantedNumber)
             {

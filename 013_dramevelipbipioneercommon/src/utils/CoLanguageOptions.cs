@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.pioneer.common.utils
       _translationService = null;
     }
 
-    public static string GetLocalizedText(string key, string fallbackText, params object[] args)
+    public static string GetLocalizedText(this string key, string fallbackText, params object[] args)
     {
       Initialize();
       return _translationService.GetLocalizedText(key, fallbackText, args);

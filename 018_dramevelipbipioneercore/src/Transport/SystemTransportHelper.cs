@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
             }
 
             // A mapping that exists but yields a blank target counts as no mapping.
-            if (!map.TryGetTarget(sourceUrl, ref targetUrl) || string.IsNullOrWhiteSpace(targetUrl))
+            if (!map.TryGetTarget(sourceUrl, out targetUrl) || string.IsNullOrWhiteSpace(targetUrl))
             {
                 return false;
             }

@@ -402,7 +402,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             if (infoObject == null || infoObject.ConnectionType == CrConnectionTypes.Unsupported)
             {
                 const int errCode = 108013; // Connection type not supported -> Unsupported
-                CrSession.Instance.Messenger.Add(new CoMessengerConfig(type: CoeMessageType.Error, value: errCode), null);
+                CrSession.Instance.Messenger.Add(new CoMessengerConfig(severity: CoeMessageType.Error, notificationId: errCode), null);
                 return null;
             }
 
@@ -624,7 +624,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 const int errCode = 108013; // Connection type not supported -> Unsupported
 
-                CrSession.Instance.Messenger.Add(new CoMessengerConfig(type: CoeMessageType.Error, value: errCode), null);
+                CrSession.Instance.Messenger.Add(new CoMessengerConfig(severity: CoeMessageType.Error, notificationId: errCode), null);
                 return null;
             }
 
@@ -1025,7 +1025,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                     {
                         // A HANA connection without a URL gives null and a warning instead of a
                         // partial system info.
-                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(type: CoeMessageType.Warning, value: "No connection Url for Hana system " + infoObject.Name + " available"), null);
+                        CrSession.Instance.Messenger.Add(new CoMessengerConfig(severity: CoeMessageType.Warning, backendMessage: "No connection Url for Hana system " + infoObject.Name + " available"), null);
                         return null;
                     }
 

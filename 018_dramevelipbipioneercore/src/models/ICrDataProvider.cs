@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// Returns the selector that was detached; the flags keep the restart XML and keep the
         /// service alive.
         /// </summary>
-        ISelector UnAssignQueryView(bool iKeepRestartXml, bool iKeepServiceAlive);
+        ISelector UnAssignQueryView(bool iKeepRestartXml, bool iKeepServiceAlive = false);
         void PrepareForRestart();
         /// <summary>
         /// keepServiceAlive leaves the backend service running after release.

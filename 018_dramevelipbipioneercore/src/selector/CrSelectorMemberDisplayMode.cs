@@ -12,6 +12,13 @@ namespace dramevel.ip.bi.pioneer.core.selector
 		Search,
 		Range,
 		Range2,
-		Date
+		Date,
+		SingleMember,
+		MemberList,
+		DescriptionList,
+		KeyList,
+		KeyAndKeyAndCaption,
+		KeyAndCaption,
+		TypBasKeyAsBasKeyPlusTypTxtShort
 	}
 }

@@ -19,5 +19,10 @@ namespace dramevel.ip.bi.pioneer.core.selector
 		KeyAndText = 0x4,
 		TextAndKey = 0x8,
 		NoDisplay = 0x10,
+		TextOrKey = 0x20,
+		BW_ATR_NAV = 0x40,
+		KEY_ONLY_EXTERNAL = 0x80,
+		TEXT_ONLY_ORIGINAL = 0x100,
+		ExtendedText = 0x200,
 	}
 }

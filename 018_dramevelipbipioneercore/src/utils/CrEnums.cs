@@ -82,9 +82,11 @@ namespace dramevel.ip.bi.pioneer.core.utils {
 		Date = 33,
 		Time = 34,
 		TimeStamp = 35,
+		Interval = 36,
 		Percentage = 5,
 		String = 6,
-		ExcelValue = 7
+		ExcelValue = 7,
+		Array = 8
 	}
 
 	/// <summary>

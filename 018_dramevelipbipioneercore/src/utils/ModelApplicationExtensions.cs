@@ -570,7 +570,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
         /// Helper to unassign and re-assign dps
         /// </summary>
         /// <param name="dpList"></param>
-        public static void RestartDps(this CrModelApplication app, List<string> dpList)
+        public static void RestartDps(this CrModelApplication app, List<string> dpList = null)
         {
             List<string> keys = new List<string>();
 

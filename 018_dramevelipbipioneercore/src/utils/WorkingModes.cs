@@ -10,6 +10,10 @@ namespace dramevel.ip.bi.pioneer.core.utils
 		Boe,
 		Server,
 		Unknown,
-		Sac
+		Sac,
+		View,
+		Demo,
+		WEBPLANNER,
+		BIAO
 	}
 }

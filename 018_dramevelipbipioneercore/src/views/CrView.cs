@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.pioneer.core.views
 
             if (mModelObject != null)
             {
-                mModelObject.CommandAllowed(iCommand, iCommandContext, out commandAllowed);
+                mModelObject.CommandAllowed(iCommand, iCommandContext, ref commandAllowed);
                 bAllowed = (commandAllowed == CoeCommandAllowed.Yes);
             }
 

@@ -23,5 +23,44 @@ namespace OfficeHost.Excel
 
         /// <summary>The host shows no window.</summary>
         public int Hwnd => 0;
+
+        public bool Visible { get; set; } = true;
+
+        public bool DisplayAlerts { get; set; } = true;
+
+        public bool ScreenUpdating { get; set; } = true;
+
+        public bool Interactive { get; set; } = true;
+
+        /// <summary>The status bar's text, or false while the program shows its own.</summary>
+        public object StatusBar { get; set; } = false;
+
+        public object Caption { get; set; } = "Excel";
+
+        public string UserName { get; set; } = System.Environment.UserName;
+
+        public string DecimalSeparator { get; set; } = ".";
+
+        public string ThousandsSeparator { get; set; } = ",";
+
+        public bool UseSystemSeparators { get; set; } = true;
+
+        public string StandardFont { get; set; } = "Calibri";
+
+        public double StandardFontSize { get; set; } = 11;
+
+        /// <summary>The cells of the active sheet, from the first.</summary>
+        public Range Columns => ActiveSheet?.Cells;
+
+        public Range Rows => ActiveSheet?.Cells;
+
+        /// <summary>Closes the open workbooks.</summary>
+        public void Quit()
+        {
+            foreach (var workbook in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<Workbook>(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<object>(Workbooks), HostObject.Unwrap))))
+            {
+                workbook.Close();
+            }
+        }
     }
 }

@@ -17,15 +17,64 @@ namespace OfficeHost.Excel
             ColumnCount = columns;
         }
 
-        internal int Row { get; }
+        /// <summary>The first row and column, from 1.</summary>
+        public int Row { get; }
 
-        internal int Column { get; }
+        public int Column { get; }
 
         internal int RowCount { get; }
 
         internal int ColumnCount { get; }
 
         public int Count => RowCount * ColumnCount;
+
+        public Worksheet Worksheet => _sheet;
+
+        public Application Application => _sheet.Parent.Application;
+
+        public Range Cells => this;
+
+        public object get_Value2() => get_Value(null);
+
+        public void set_Value2(object value) => set_Value(null, value);
+
+        /// <summary>A cell's value as text; nothing is formatted.</summary>
+        public string Text => Convert.ToString(get_Value(null), System.Globalization.CultureInfo.CurrentCulture);
+
+        /// <summary>The cell at a row and column counted from this range's first cell, from 1.</summary>
+        public Range get_Value(object row, object column) => get_Item(row, column);
+
+        public Range get_Offset(object rowOffset, object columnOffset) =>
+            new Range(_sheet, Row + Convert.ToInt32(rowOffset), Column + Convert.ToInt32(columnOffset), RowCount, ColumnCount);
+
+        /// <summary>An address such as "A1:C3", relative to the sheet, or absolute ("$A$1") unless told otherwise.</summary>
+        public string get_Address(object rowAbsolute, object columnAbsolute, object referenceStyle, object external, object relativeTo)
+        {
+            bool absoluteRow = !(rowAbsolute is bool r) || r;
+            bool absoluteColumn = !(columnAbsolute is bool c) || c;
+            string Cell(int row, int column) => (absoluteColumn ? "$" : "") + ColumnName(column) + (absoluteRow ? "$" : "") + row;
+            string first = Cell(Row, Column);
+            return Count == 1 ? first : first + ":" + Cell(Row + RowCount - 1, Column + ColumnCount - 1);
+        }
+
+        /// <summary>The cells of an address relative to this range's first cell, or from one cell to another.</summary>
+        public Range get_Range(object cell1, object cell2)
+        {
+            var range = _sheet.get_Range(cell1, cell2);
+            return cell1 is Range ? range : new Range(_sheet, range.Row + Row - 1, range.Column + Column - 1, range.RowCount, range.ColumnCount);
+        }
+
+        public void ClearContents() => set_Value(null, null);
+
+        private static string ColumnName(int column)
+        {
+            string name = "";
+            for (; column > 0; column = (column - 1) / 26)
+            {
+                name = (char)('A' + (column - 1) % 26) + name;
+            }
+            return name;
+        }
 
         /// <summary>A cell's value, or for more cells an array by row and column, both from 1.</summary>
         public object get_Value(object valueType)

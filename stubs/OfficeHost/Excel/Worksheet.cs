@@ -1,5 +1,6 @@
 // Stand-in office host: a worksheet, whose cells hold values in memory.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace OfficeHost.Excel
 {
@@ -21,6 +22,13 @@ namespace OfficeHost.Excel
         public int Index => Parent.Worksheets.IndexOf(this);
 
         public Range Cells => new Range(this, 1, 1, 1048576, 16384);
+
+        public Application Application => Parent.Application;
+
+        /// <summary>From the first cell to the last that holds a value; the first cell on an empty sheet.</summary>
+        public Range UsedRange => Values.Count == 0
+            ? new Range(this, 1, 1, 1, 1)
+            : new Range(this, 1, 1, Values.Keys.Max(k => k.Row), Values.Keys.Max(k => k.Column));
 
         /// <summary>The cells of an address such as "B2" or "A1:C3", or from one cell to another.</summary>
         public Range get_Range(object cell1, object cell2)

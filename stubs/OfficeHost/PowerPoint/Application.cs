@@ -1,4 +1,6 @@
 // Stand-in office host: the presentation program, with its presentations held in memory.
+using System.Linq;
+
 namespace OfficeHost.PowerPoint
 {
     public class Application : OfficeApplication
@@ -14,5 +16,25 @@ namespace OfficeHost.PowerPoint
 
         /// <summary>The host shows no window.</summary>
         public int HWND => 0;
+
+        public string Caption { get; set; } = "PowerPoint";
+
+        public Microsoft.Office.Interop.PowerPoint.PpAlertLevel DisplayAlerts { get; set; } = Microsoft.Office.Interop.PowerPoint.PpAlertLevel.ppAlertsAll;
+
+        /// <summary>The slide last selected, which the host shows no window for.</summary>
+        internal Slide SelectedSlide { get; set; }
+
+        public void Activate()
+        {
+        }
+
+        /// <summary>Closes the open presentations.</summary>
+        public void Quit()
+        {
+            foreach (var presentation in Presentations.Cast<object>().Select(HostObject.Unwrap).Cast<Presentation>().ToList())
+            {
+                presentation.Close();
+            }
+        }
     }
 }

@@ -9,6 +9,7 @@ namespace OfficeHost.PowerPoint
         {
             Application = application;
             Name = name;
+            FullName = name;
             Slides = new Slides(this);
         }
 
@@ -16,10 +17,10 @@ namespace OfficeHost.PowerPoint
 
         public string Name { get; }
 
-        /// <summary>Not saved yet: no folder, and the full name is the name.</summary>
+        /// <summary>Held in memory: no folder; the full name is the name until it is saved as a file.</summary>
         public string Path => "";
 
-        public string FullName => Name;
+        public string FullName { get; private set; }
 
         public MsoTriState Saved { get; set; } = MsoTriState.msoTrue;
 
@@ -28,6 +29,38 @@ namespace OfficeHost.PowerPoint
         public bool Final { get; set; }
 
         public Slides Slides { get; }
+
+        public PageSetup PageSetup { get; } = new PageSetup();
+
+        /// <summary>The design template last applied; the host holds no designs.</summary>
+        public string TemplateName { get; private set; }
+
+        public void ApplyTemplate(string fileName) => TemplateName = fileName;
+
+        /// <summary>Nothing is written: the presentation is held in memory, and is marked as saved.</summary>
+        public void Save()
+        {
+            bool cancel = false;
+            object[] args = { this, cancel };
+            Application.Raise("PresentationBeforeSave", args);
+            if (!(bool)args[1])
+            {
+                Saved = MsoTriState.msoTrue;
+                Application.Raise("PresentationSave", this);
+            }
+        }
+
+        /// <summary>Takes the name of the file it is saved as; nothing is written.</summary>
+        public void SaveAs(string fileName, object fileFormat, object embedTrueTypeFonts)
+        {
+            FullName = fileName;
+            Save();
+        }
+
+        /// <summary>Nothing is written, and the presentation keeps its name.</summary>
+        public void SaveCopyAs(string fileName, object fileFormat, object embedTrueTypeFonts)
+        {
+        }
 
         public void Close() => Application.Presentations.Close(this);
     }

@@ -6,13 +6,13 @@ using System.Linq;
 
 namespace OfficeHost.PowerPoint
 {
-    public class Presentations : IEnumerable
+    public class Presentations : HostItem, IEnumerable
     {
         private readonly List<Presentation> _presentations = new List<Presentation>();
         private readonly Application _application;
         private int _created;
 
-        internal Presentations(Application application)
+        internal Presentations(Application application) : base(typeof(Microsoft.Office.Interop.PowerPoint.Presentations))
         {
             _application = application;
         }
@@ -22,6 +22,8 @@ namespace OfficeHost.PowerPoint
         /// <summary>By position from 1, or by name.</summary>
         public Presentation Item(object index) =>
             index is string name ? _presentations.First(p => p.Name == name) : _presentations[Convert.ToInt32(index) - 1];
+
+        public Presentation get_Item(object index) => Item(index);
 
         /// <summary>A new presentation without slides, which becomes the active one.</summary>
         public Presentation Add(object withWindow)
@@ -43,6 +45,6 @@ namespace OfficeHost.PowerPoint
             }
         }
 
-        public IEnumerator GetEnumerator() => _presentations.GetEnumerator();
+        public IEnumerator GetEnumerator() => _presentations.Select(HostObject.Wrap).GetEnumerator();
     }
 }

@@ -17,6 +17,16 @@ namespace Syncfusion.Windows.Forms
         Olive
     }
 
+    /// <summary>The colour scheme of scroll bars and other parts drawn in the Office 2007 look.</summary>
+    public enum Office2007ColorScheme
+    {
+        Standard,
+        Blue,
+        Silver,
+        Black,
+        Managed
+    }
+
     public enum Office2010Theme
     {
         Blue,

@@ -1117,7 +1117,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public event PopupClosedEventHandler CurrentCellCloseDropDown;
 
-        public event EventHandler CurrentCellControlLostFocus;
+        public event ControlEventHandler CurrentCellControlLostFocus;
 
         public event EventHandler CurrentCellValidated;
 
@@ -1154,7 +1154,7 @@ namespace Syncfusion.Windows.Forms.Grid
                 CurrentCellCloseDropDown(this, e);
         }
 
-        protected virtual void OnCurrentCellControlLostFocus(EventArgs e)
+        protected virtual void OnCurrentCellControlLostFocus(ControlEventArgs e)
         {
             if (CurrentCellControlLostFocus != null)
                 CurrentCellControlLostFocus(this, e);
@@ -1505,7 +1505,7 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             if (!mCurrentCell.IsEditing)
                 return;
-            OnCurrentCellControlLostFocus(EventArgs.Empty);
+            OnCurrentCellControlLostFocus(new ControlEventArgs(mEditor));
             EndEdit(true);
         }
 

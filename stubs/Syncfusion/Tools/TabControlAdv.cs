@@ -97,7 +97,6 @@ namespace Syncfusion.Windows.Forms.Tools
             if (!mPages.Remove(page))
                 return;
             page.Owner = null;
-            mOwner.BaseTabPages.Remove(page);
             SyncVisible();
         }
 
@@ -111,7 +110,15 @@ namespace Syncfusion.Windows.Forms.Tools
             foreach (TabPageAdv page in mPages)
                 page.Owner = null;
             mPages.Clear();
-            mOwner.BaseTabPages.Clear();
+            mOwner.SyncingPages = true;
+            try
+            {
+                mOwner.BaseTabPages.Clear();
+            }
+            finally
+            {
+                mOwner.SyncingPages = false;
+            }
         }
 
         public bool Contains(TabPageAdv page)
@@ -124,8 +131,37 @@ namespace Syncfusion.Windows.Forms.Tools
             return mPages.IndexOf(page);
         }
 
+        /// <summary>Takes in a page added to the control's own pages (as the designer adds them).</summary>
+        internal void Adopt(TabPageAdv page)
+        {
+            if (mPages.Contains(page))
+                return;
+            page.Owner = mOwner;
+            mPages.Add(page);
+        }
+
+        /// <summary>Lets go of a page removed from the control's own pages.</summary>
+        internal void Release(TabPageAdv page)
+        {
+            if (page.TabVisible && mPages.Remove(page))
+                page.Owner = null;
+        }
+
         /// <summary>Shows exactly the visible pages, in their order.</summary>
         internal void SyncVisible()
+        {
+            mOwner.SyncingPages = true;
+            try
+            {
+                SyncVisibleCore();
+            }
+            finally
+            {
+                mOwner.SyncingPages = false;
+            }
+        }
+
+        private void SyncVisibleCore()
         {
             TabPage selected = mOwner.BaseSelectedTab;
             TabControl.TabPageCollection shown = mOwner.BaseTabPages;
@@ -222,6 +258,43 @@ namespace Syncfusion.Windows.Forms.Tools
         }
 
         internal TabControl.TabPageCollection BaseTabPages { get { return base.TabPages; } }
+
+        /// <summary>True while the pages shown are brought in line with the pages held.</summary>
+        internal bool SyncingPages { get; set; }
+
+        private readonly Dictionary<TabPage, TabData> mTabData = new Dictionary<TabPage, TabData>();
+
+        /// <summary>What the tab of a page shows (one object a page).</summary>
+        internal ITabData GetTabData(TabPage page)
+        {
+            TabData data;
+            if (!mTabData.TryGetValue(page, out data))
+            {
+                data = new TabData(page);
+                mTabData[page] = data;
+            }
+            return data;
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            TabPageAdv page = e.Control as TabPageAdv;
+            if (page != null && !SyncingPages)
+                mPages.Adopt(page);
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            TabPageAdv page = e.Control as TabPageAdv;
+            if (page != null)
+            {
+                mTabData.Remove(page);
+                if (!SyncingPages)
+                    mPages.Release(page);
+            }
+        }
 
         internal TabPage BaseSelectedTab { get { return base.SelectedTab; } }
 
@@ -332,7 +405,7 @@ namespace Syncfusion.Windows.Forms.Tools
             TabRendererBase renderer = CreateTabRenderer();
             if (renderer == null)
                 return;
-            renderer.TabData = new TabData(page ?? (TabPage)base.TabPages[e.Index]);
+            renderer.TabData = GetTabData(base.TabPages[e.Index]);
             renderer.Bounds = GetTabRect(e.Index);
             DrawTabHelper.DrawTabStates state = e.Index == base.SelectedIndex ? DrawTabHelper.DrawTabStates.Selected : DrawTabHelper.DrawTabStates.None;
             if (Focused && e.Index == base.SelectedIndex)
@@ -454,7 +527,7 @@ namespace Syncfusion.Windows.Forms.Tools
             {
                 ArrayList data = new ArrayList();
                 foreach (TabPage page in mControl.BaseTabPages)
-                    data.Add(new TabData(page));
+                    data.Add(mControl.GetTabData(page));
                 return data;
             }
         }

@@ -671,7 +671,7 @@ namespace Syncfusion.Windows.Forms.Tools.Base
         public string GetPath(string separator)
         {
             if (mParent == null)
-                return "";
+                return mTree != null ? "" : Text;
             string parentPath = mParent.GetPath(separator);
             return parentPath.Length == 0 && mParent.mParent == null ? Text : parentPath + separator + Text;
         }

@@ -532,7 +532,7 @@ namespace Syncfusion.Windows.Forms.Tools.Base
 
         public bool AutoAdjustMultiLineHeight { get; set; }
 
-        public bool AutoScrolling { get; set; }
+        public ScrollBars AutoScrolling { get; set; }
 
         public bool SmoothMouseWheelScrolling { get; set; }
 

@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.SystemInfoProvider
                 // Connection, cancelled-logon and not-found failures each become a user message
                 // with their own error number and give false; only unexpected exceptions are
                 // rethrown.
-                var failedToConnectToSysInfoProvConfig = new CoMessengerConfig(CoeMessageType.Error, ex, errorNumber: 114202)
+                var failedToConnectToSysInfoProvConfig = new CoMessengerConfig(CoeMessageType.Error, ex, notificationId: 114202)
                 {
                     Var1 = ex.SystemInfoProvider.SystemId,
                     Var2 = identifier ?? dataSourceInfo.Id
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.SystemInfoProvider
 
             catch (LogonToSystemInfoProviderCancelledException ex)
             {
-                var logonToSysInfoProvCancelledConfig = new CoMessengerConfig(CoeMessageType.Error, ex, errorNumber: 114203)
+                var logonToSysInfoProvCancelledConfig = new CoMessengerConfig(CoeMessageType.Error, ex, notificationId: 114203)
                 {
                     Var1 = ex.SystemInfoProvider.SystemId,
                     Var2 = identifier ?? dataSourceInfo.Id
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.SystemInfoProvider
 
             catch (SystemNotFoundOnSystemInfoProviderException ex)
             {
-                var sysIdNotFoundOnSysinfoProvider = new CoMessengerConfig(CoeMessageType.Error, ex, errorNumber: 114201)
+                var sysIdNotFoundOnSysinfoProvider = new CoMessengerConfig(CoeMessageType.Error, ex, notificationId: 114201)
                 {
                     Var1 = identifier ?? dataSourceInfo.Id,
                     Var2 = ex.SystemInfo.SystemId,
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.SystemInfoProvider
             {
                 // Reads SystemInfo again here; it was not replaced because the failure happened
                 // before the assignment.
-                var exc = new CoMessengerConfig(CoeMessageType.Error, e, errorNumber: 114204)
+                var exc = new CoMessengerConfig(CoeMessageType.Error, e, notificationId: 114204)
                 {
                     Var1 = identifier ?? dataSourceInfo.Id,
                     Var2 = dataSourceInfo.SystemInfo.SystemInfoProviderId

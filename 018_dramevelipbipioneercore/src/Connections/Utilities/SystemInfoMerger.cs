@@ -257,6 +257,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
         /// <param name="sysInfo">The system infe oo clone</param>
         /// <returns>An interface typed clone</returns>
         /// <exception cref="InvalidOperationException">cannot cast Clone() to given type</exception>
+        internal static ISystemInfo Clone(this ISystemInfo sysInfo)
+        {
+            return Clone<ISystemInfo>(sysInfo);
+        }
+
+        /// <summary>
+        /// Typed variant of Clone.
+        /// </summary>
         internal static T Clone<T>(this ISystemInfo sysInfo)
         {
             // Throws when the clone cannot be cast to T, and also when sysInfo is null, since null

@@ -475,7 +475,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
                     bool lIsFromQueryDefinition = false;
                     // Children without a readable FROM_QUERY_DEFINITION value are skipped, so only
                     // entries that state the flag explicitly get marked.
-                    if (CoUtils.GetValueNodeAsBoolean(childNode, cSTATE_XML_FROM_QUERY_DEFINITION, ref lIsFromQueryDefinition) == true)
+                    if (CoUtils.GetValueNodeAsBoolean(childNode, cSTATE_XML_FROM_QUERY_DEFINITION, out lIsFromQueryDefinition) == true)
                     {
                         if (lIsFromQueryDefinition == false)
                         {

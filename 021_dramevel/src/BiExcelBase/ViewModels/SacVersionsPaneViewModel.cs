@@ -1,3 +1,4 @@
+using CoeMessageType = dramevel.ip.bi.pioneer.common.commands.CoeMessageType;
 using DrameVel.Cof.Framework.Properties;
 using System;
 using System.Collections;

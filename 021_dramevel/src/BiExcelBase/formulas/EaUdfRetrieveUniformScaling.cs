@@ -34,7 +34,7 @@ namespace BiExcelBase.formulas
                 if (_dataPoint != null && _dataPoint.IsCalculated)
                 {
                     CurrentValue = _dataPoint.CurrencyUnit;
-                    ValueType = CreValueType.STRING;
+                    ValueType = CreValueType.String;
                 }
 
                 // A null value is shown as the text "#RFR".
@@ -44,7 +44,7 @@ namespace BiExcelBase.formulas
                 }
                 else
                 {
-                    if (ValueType.Equals(CreValueType.NUL))
+                    if (ValueType.Equals(CreValueType.Unknown))
                     {
                         // An empty data point gives #N/A. Any other null-typed value is an error
                         // and gives #VALUE!.

@@ -24,7 +24,7 @@ namespace BiExcelBase.utils
         /// specificLines holds absolute grid row indexes; any that fall outside the new-line block
         /// are skipped. With addEmptyRows set, rows without content are still returned.
         /// </summary>
-        public static Dictionary<int, List<INewLineCellInfo>> GetCellInfosForSpecificLines(EaItemGrid iGrid, List<int> specificLines, bool addEmptyRows, bool getMemberInfos = true)
+        public static Dictionary<int, List<INewLineCellInfo>> GetCellInfosForSpecificLines(EaItemGrid iGrid, List<int> specificLines, bool addEmptyRows = false, bool getMemberInfos = true)
         {
 
             // The null-conditional chain gives a null name when no workbook or error style is

@@ -485,7 +485,7 @@ namespace BiExcelBase.xllocal
         void NotifyInvalidPlaningRangeDefinition()
         {
             CoMessengerConfig lMessengerConfig = new CoMessengerConfig(CoeMessageType.Error, 
-                CoLanguageOptions.GetLocalizedText(key: "msg.TD.Formula.PlanRange", defaultValue: "Invalid range definition. Formulas with Ranges can't be created for input-enabled data cells. A refresh will clear this formula."));
+                CoLanguageOptions.GetLocalizedText(key: "msg.TD.Formula.PlanRange", fallbackText: "Invalid range definition. Formulas with Ranges can't be created for input-enabled data cells. A refresh will clear this formula."));
             CnSession.Instance.Messenger.Add(lMessengerConfig);
         }
 

@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
         /// </summary>
         private ICrOfficeDocument ExecuteOpen(string documentPath, bool addToMru, object updateLinks, object corruptLoad)
         {
-            using (FrameworkGlobals.CofOfficeApplication?.ProfilingService?.Start(this, ProfilingTimeType.External, $"Excel Open Workbook: {IO.Path.GetFileName(documentPath)}"))
+            using (FrameworkGlobals.CofOfficeApplication?.ProfilingService?.Start(this, ProfilingTimeType.Measurable, $"Excel Open Workbook: {IO.Path.GetFileName(documentPath)}"))
             {
                 return GetOfficeAccessor().AccessXlReturn(
                 delegate

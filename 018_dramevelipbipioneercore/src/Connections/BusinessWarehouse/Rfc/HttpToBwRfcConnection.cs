@@ -139,13 +139,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
                 !CrSession.Instance.PrecalculationMode)
             {
                 var systemInfo = SystemInfo;
-                CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref systemInfo, out bool cancelled, true, false, true);
+                CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref systemInfo, out bool cancelled, true, false, true, null);
 
                 // A cancelled dialog aborts the logon; SystemInfo keeps its value from before the
                 // dialog.
                 if (cancelled)
                 {
-                    throw new Exceptions.LogonCancelledException(systemInfo);
+                    throw new Exceptions.LogonCancelledException(systemInfo, null);
                 }
 
                 SystemInfo = systemInfo;

@@ -37,6 +37,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
         {
             get { return mNotFound; }
         }
+        /// <summary>
+        /// A resource without a file name names no file, so it is not found.
+        /// </summary>
+        public CrFileImplementation()
+        {
+            mNotFound = true;
+        }
+
         public CrFileImplementation(string fileName, bool isWorkbookConnection)
         {
             mIsWorkbookConnection = isWorkbookConnection;

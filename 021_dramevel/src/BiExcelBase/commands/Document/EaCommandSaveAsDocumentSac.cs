@@ -47,7 +47,7 @@ namespace BiExcelBase.commands.Document
         /// </summary>
         protected override void InitBaseParams()
         {
-            _workingMode = WorkingModes.ExtAdHoc;
+            _workingMode = WorkingModes.Sac;
             _dialogTitle = CoLanguageOptions.GetLocalizedText("tit.docs.dlg.saveas.title", "Save Document As...");
         }
 

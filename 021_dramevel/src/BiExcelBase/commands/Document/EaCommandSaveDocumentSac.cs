@@ -43,7 +43,7 @@ namespace BiExcelBase.commands.Document
         protected override void InitBaseParams()
         {
             // View is added to the disabled modes, so this save cannot run in view mode.
-            _workingMode = WorkingModes.ExtAdHoc;
+            _workingMode = WorkingModes.Sac;
             //No saving to server in _viewMode!
             _disabledWorkingModes.Add(WorkingModes.View);
 

@@ -29,8 +29,9 @@ namespace BiControls.Connections.BocConnectionsDialog
         {
             get
             {
-                var bocHttpSystemInfo = new CoBocHttpSystemInfo(enabledForLiveDataConns: true)
+                var bocHttpSystemInfo = new CoBocHttpSystemInfo
                 {
+                    EnabledForLiveDataConnections = true,
                     LogonUrl = "https://demo-tenant.cloud.example/app",
                     SystemDescription = "BOC_DEMO"
                 };

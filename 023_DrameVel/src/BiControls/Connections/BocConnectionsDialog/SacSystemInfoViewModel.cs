@@ -39,7 +39,7 @@ namespace BiControls.Connections.BocConnectionsDialog
         /// Creates a new entry with live data enabled and replaces the edit title with the create
         /// title.
         /// </summary>
-        public SacSystemInfoViewModel() : this(new CoBocHttpSystemInfo(enabledForLiveDataConns: true))
+        public SacSystemInfoViewModel() : this(new CoBocHttpSystemInfo { EnabledForLiveDataConnections = true })
         {
             DialogTitle = CoLanguageOptions.GetLocalizedText("tit.NewBocConnection", "New SAP Analytics Cloud Connection");
         }

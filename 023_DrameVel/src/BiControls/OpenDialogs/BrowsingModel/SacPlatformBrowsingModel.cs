@@ -36,7 +36,7 @@ namespace BiControls.OpenDialogs.BrowsingModel
         /// The host application type is read once and cached; every later file filter reuses the
         /// cached answer.
         /// </summary>
-        internal bool IsExcel => _isExcel ?? (_isExcel = CnSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.xExcel).Value;
+        internal bool IsExcel => _isExcel ?? (_isExcel = CnSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel).Value;
 
         public string MyFilesNodeId { get; private set; }
 

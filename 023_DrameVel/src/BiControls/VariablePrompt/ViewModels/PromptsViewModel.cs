@@ -672,7 +672,7 @@ namespace BiControls.VariablePrompt.ViewModels
                         break;
                     case CrVariantMode.Workbook:
                         VariantModeImage = CnSession.Instance.OfficeApplication.ApplicationType ==
-                                           CrConstants.CreMSOfficeApplication.Excel
+                                           CrConstants.CreMSOfficeApplication.MSExcel
                             ? "DataSource_Excel_workbook"
                             : "DataSource_Powerpoint_presentation";
                         break;
@@ -2372,7 +2372,7 @@ namespace BiControls.VariablePrompt.ViewModels
         {
             // The using statement covers only ExecuteCommand. A null profiling service gives a
             // null resource, which using accepts.
-            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.PromptRuntime, "OK on prompt"))
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.UserClick, "OK on prompt"))
             ExecuteCommand(() =>
             {
                 new UserActionProcessor().DoUserAction(() =>
@@ -2937,14 +2937,14 @@ namespace BiControls.VariablePrompt.ViewModels
 
             // Light mode workbook variants link to the document on the BOE system. The other modes
             // build a BW launch URL from the RFC connection.
-            if (modelApplication.WorkingMode == WorkingModes.LightMode && _variantsManager.VariantsWorkingMode == CrVariantMode.Workbook)
+            if (modelApplication.WorkingMode == WorkingModes.Boe && _variantsManager.VariantsWorkingMode == CrVariantMode.Workbook)
             {
                 boeSystem = CrSession.Instance.BoeHandler.GetActiveBoeSystem();
                 id = modelApplication.ServerDocumentId;
             }
             else if (_variantsManager.VariantsWorkingMode == CrVariantMode.Workbook)
             {
-                if (modelApplication.WorkingMode == WorkingModes.HeavyMode)
+                if (modelApplication.WorkingMode == WorkingModes.Tlogo)
                 {
                     bwConnection = CrSession.Instance.ConnectionManager.GetConnection(modelApplication.DocumentSystemAliasBw) as CrBwRfcConnection;
                     id = modelApplication.DocumentTechNameBw;

@@ -41,7 +41,7 @@ namespace BiControls.Views.Dialogs
             // The block is empty on purpose: disposing the started measurement stops it at once,
             // so it only records the "Prompt ready" point. A null service gives a null resource,
             // which using accepts.
-            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.ComputeTime, "Prompt ready"))
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Measurable, "Prompt ready"))
             {
             }
 

@@ -56,7 +56,7 @@ namespace SAP.Middleware.Connector
         int Count { get; }
         int CurrentIndex { get; set; }
         IRfcStructure CurrentRow { get; }
-        IRfcStructure this[int index] { get; }
+        IRfcStructure this[int index] { get; set; }
         void Append();
         void Append(int lines);
         void Insert(int lines, int index);

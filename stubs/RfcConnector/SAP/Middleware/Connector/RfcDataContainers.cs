@@ -147,7 +147,11 @@ namespace SAP.Middleware.Connector
 
         public IRfcStructure CurrentRow => _currentIndex >= 0 ? _rows[_currentIndex] : throw new RfcInvalidStateException("The table " + Metadata.Name + " has no current row");
 
-        public IRfcStructure this[int index] => _rows[index];
+        public IRfcStructure this[int index]
+        {
+            get => _rows[index];
+            set => _rows[index] = value;
+        }
 
         public void Append() => Append(1);
 

@@ -33,9 +33,9 @@ namespace SAP.Middleware.Connector
         public RfcCommunicationException(string message) : base(NCO_ERROR_COMMUNICATION, message) { }
     }
 
-    public class RfcCommunicationCanceledException : RfcCommunicationException
+    public class RfcCommunicationCanceledException : RfcBaseException
     {
-        public RfcCommunicationCanceledException(string message) : base(message) { }
+        public RfcCommunicationCanceledException(string message) : base(NCO_ERROR_COMMUNICATION, message) { }
     }
 
     public class RfcSerializationException : RfcBaseException

@@ -59,7 +59,7 @@ namespace BiExcelBase.controls.SAPTableDesign.DesignPane
 
             if (null != mModelObject)
             {
-                mModelObject.CommandAllowed(iCommand, iCommandContext, out commandIsAllowed);
+                mModelObject.CommandAllowed(iCommand, iCommandContext, ref commandIsAllowed);
             }
 
             // Only ENABLED counts as allowed; every other state reported by the model is treated

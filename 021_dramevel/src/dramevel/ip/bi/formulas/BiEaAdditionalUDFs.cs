@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.formulas
                 }
 
                 CurrentValue = finalResult;
-                ValueType = CreValueType.TYPE_OTHER;
+                ValueType = CreValueType.Unknown;
                 // ResultSize is built from the same count as the array, so the spilled range
                 // matches the array.
                 ResultSize = new Size(2, characteristicLabels.Count);
@@ -646,7 +646,7 @@ namespace dramevel.ip.bi.formulas
 				}
 
 				this.CurrentValue = resultText;
-				this.ValueType = CreValueType.TYPE_OTHER;
+				this.ValueType = CreValueType.Unknown;
 
 			}
 		}
@@ -786,7 +786,7 @@ namespace dramevel.ip.bi.formulas
 				}
 
 				this.CurrentValue = resultText;
-				this.ValueType = CreValueType.TYPE_OTHER;
+				this.ValueType = CreValueType.Unknown;
 
 			}
 		}

@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.formulas
                 if (udf is EaUdfRetrieveData retrieveDataFcn)
                 {
                     var valueType = retrieveDataFcn.GetValueType();
-                    if (valueType == pioneer.core.utils.CreValueType.stringType || valueType == pioneer.core.utils.CreValueType.interval || valueType == pioneer.core.utils.CreValueType.timeExtended)
+                    if (valueType == pioneer.core.utils.CreValueType.String || valueType == pioneer.core.utils.CreValueType.Interval || valueType == pioneer.core.utils.CreValueType.TimeStamp)
                     {
                         // data providers with scaling should not show string formulas with currency or scale
                         // otherwise stringType formulas would keep scaling as a number format to the cell...

@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.formulas
       if (CurrentValue is string) // replace context safe new lines used by BEx with \n (like in EaUdfJoin)
       {
         CurrentValue = ((string)(CurrentValue)).Replace("\r\n", "\n"); // NOT using Environment.Newline as the other software that uses context-safe line endings is all from MS too!
-        ValueType = CreValueType.STRING;
+        ValueType = CreValueType.String;
       }
     }
 

@@ -311,7 +311,7 @@ public static bool DoesFormulaStringContainAoFormula(string formulaString)
 
             // A null string result becomes an empty string before it is handed back to the
             // spreadsheet.
-            if (result.Result == null && result.ValueType == CreValueType.TYPE_STRING)
+            if (result.Result == null && result.ValueType == CreValueType.String)
             { // Excel can't handle nulls
                 result.Result = string.Empty;
             }
@@ -380,7 +380,7 @@ public static bool DoesFormulaStringContainAoFormula(string formulaString)
         protected virtual void InitValue()
         {
             CurrentValue = null;
-            ValueType = CreValueType.TYPE_EMPTY;
+            ValueType = CreValueType.Unknown;
             // A fresh result counts as one cell, 1 by 1.
             ResultSize = new Size(1, 1);
         }
@@ -418,19 +418,19 @@ public static bool DoesFormulaStringContainAoFormula(string formulaString)
             // key and original text variants mapped to plain key and text.
             if (presentation.Equals("Key", StringComparison.OrdinalIgnoreCase))
             {
-                selectionPresentationNeeded = CrSelectorTextKeyDisplayMode.KEY_ONLY;
+                selectionPresentationNeeded = CrSelectorTextKeyDisplayMode.Key;
             }
             else if (presentation.Equals("Text", StringComparison.OrdinalIgnoreCase))
             {
-                selectionPresentationNeeded = CrSelectorTextKeyDisplayMode.TEXT_ONLY;
+                selectionPresentationNeeded = CrSelectorTextKeyDisplayMode.Text;
             }
             else if (selectionPresentationNeeded == CrSelectorTextKeyDisplayMode.KEY_ONLY_EXTERNAL)
             {
-                selectionPresentationNeeded = CrSelectorTextKeyDisplayMode.KEY_ONLY;
+                selectionPresentationNeeded = CrSelectorTextKeyDisplayMode.Key;
             }
             else if (selectionPresentationNeeded == CrSelectorTextKeyDisplayMode.TEXT_ONLY_ORIGINAL)
             {
-                selectionPresentationNeeded = CrSelectorTextKeyDisplayMode.TEXT_ONLY;
+                selectionPresentationNeeded = CrSelectorTextKeyDisplayMode.Text;
             }
 
             bool wasValidatedBefore = false;

@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.formulas
                         this.CurrentValue = CrBicsResultSetHelper.GetCellValue(dataCell, true);
 
                         // handle empty value 
-                        if (BiExcelBase.Configuration.FormulaConfiguration.Instance.SAPGetDataReturnsZeroIfNoValue.Value && this.ValueType == CreValueType.Empty)
+                        if (BiExcelBase.Configuration.FormulaConfiguration.Instance.SAPGetDataReturnsZeroIfNoValue.Value && this.ValueType == CreValueType.Unknown)
                         {
                             string stringValue = this.CurrentValue as string;
                             if (stringValue != null && String.IsNullOrEmpty(stringValue))

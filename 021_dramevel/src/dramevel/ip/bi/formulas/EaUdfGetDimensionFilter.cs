@@ -323,7 +323,7 @@ namespace dramevel.ip.bi.formulas
                     CurrentValue = GetDisplayStringForPresentation(dimension, effectivePresentation, () => dimension.getSelectionSpace()?.getDisplayString(PresentationTypeForDisplayString));
                 }
             }
-            ValueType = CreValueType.CRE_STRING;
+            ValueType = CreValueType.String;
         }
 
         public override void Release()

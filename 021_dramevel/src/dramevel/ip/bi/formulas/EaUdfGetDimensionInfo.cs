@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.formulas
                     CurrentValue = false;
                 }
                 //Save the store mode of the property
-                ValueType = CreValueType.CRE_BIT;
+                ValueType = CreValueType.Bool;
             }
             else if (string.Compare(mPropertyName.StringValue, PropertiesConst.IsMeasureStructure,  true) == 0)
             {
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.formulas
                     CurrentValue = false;
                 }
                 //Save the store mode of the property
-                ValueType = CreValueType.CRE_BIT;
+                ValueType = CreValueType.Bool;
             }
             if (displayString != null)
             {
@@ -234,9 +234,9 @@ namespace dramevel.ip.bi.formulas
             }
             // This normalizes any extended-boolean type left over to a string. Results of the
             // IsCharacteristicStructure and IsMeasureStructure checks keep the bit type.
-            if (ValueType == CreValueType.CRE_BOOLEANEXT)
+            if (ValueType == CreValueType.Bool)
             {
-                ValueType = CreValueType.CRE_STRING;
+                ValueType = CreValueType.String;
             }
         }
     }

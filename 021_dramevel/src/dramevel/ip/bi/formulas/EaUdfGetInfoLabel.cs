@@ -92,7 +92,7 @@ public class EaUdfGetInfoLabel : EaUdfBase
         {
             SetLastError(CrExceptionHelper.ApiErrorNumber.ErrMissingParam, "Property Name");
             CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
-            ValueType = CreValueType.Error;
+            ValueType = CreValueType.ExcelValue;
         }
         else
         {            
@@ -102,13 +102,13 @@ public class EaUdfGetInfoLabel : EaUdfBase
                 // otherwise name a CreInfoFieldType member.
                 CreInfoFieldType aInfoFieldType = (CreInfoFieldType) Enum.Parse(typeof(CreInfoFieldType), mPropertyName.StringValue, true);
                 CurrentValue = CrInfoField.GetLabel(aInfoFieldType);
-                ValueType = CreValueType.ANY_ARRAY;
+                ValueType = CreValueType.Array;
             }
             catch (Exception)
             {
                 SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Property Name", mPropertyName.StringValue);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
-                ValueType = CreValueType.Error;
+                ValueType = CreValueType.ExcelValue;
             }
         }
     }

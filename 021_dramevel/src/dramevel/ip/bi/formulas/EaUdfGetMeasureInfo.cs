@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.formulas
                 {
                     this.CurrentValue = true;
                 }
-                this.ValueType = CreValueType.booleanType;
+                this.ValueType = CreValueType.Bool;
             }
             else if (string.Compare(mPropertyName.StringValue, PropertiesConst.Selection, true) == 0)
             {
@@ -180,9 +180,9 @@ namespace dramevel.ip.bi.formulas
             }
             // Only the string branches reach here with noneType; the boolean branch has already
             // set its own type.
-            if (this.ValueType == CreValueType.noneType)
+            if (this.ValueType == CreValueType.Unknown)
             {
-                this.ValueType = CreValueType.stringType;
+                this.ValueType = CreValueType.String;
             }
         }
 

@@ -1,3 +1,4 @@
+using Selection = dramevel.ip.bi.pioneer.core.asymmetric.Selection;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
@@ -282,7 +283,7 @@ namespace dramevel.ip.bi.formulas
             {
                 // Windows line breaks are reduced to '\n' before the value is marked as text.
                 CurrentValue = ((string)CurrentValue).Replace("\r\n", "\n");
-                ValueType = CreValueType.Text;
+                ValueType = CreValueType.String;
             }
         }
 

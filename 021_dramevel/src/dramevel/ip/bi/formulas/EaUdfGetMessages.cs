@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.formulas
                 if (messages.Count == 0)
                 {
                     CurrentValue = string.Empty;
-                    ValueType = CreValueType.List;
+                    ValueType = CreValueType.Array;
                     ResultSize = new Size(1, 1);
                     return;
                 }
@@ -282,7 +282,7 @@ namespace dramevel.ip.bi.formulas
                 }
 
                 CurrentValue = results;
-                ValueType = CreValueType.List;
+                ValueType = CreValueType.Array;
                 ResultSize = new Size(includeDetails ? 10 : 2, messages.Count);
             }
             catch (Exception ex)
@@ -292,7 +292,7 @@ namespace dramevel.ip.bi.formulas
                 CoLogger.Write(string.Format("Exception when calculating UdfMessage value: {0}", ex), CoLogger.Severity.Verbose);
                 SetLastError(CrExceptionHelper.ApiErrorNumber.ErrGeneral);
                 CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
-                ValueType = CreValueType.Error;
+                ValueType = CreValueType.ExcelValue;
             }
         }
     }

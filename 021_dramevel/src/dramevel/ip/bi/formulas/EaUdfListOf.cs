@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.formulas
             if (iAllDsList.Count == 0)
             {
                 CurrentValue = "";
-                ValueType = CreValueType.StringArray;
+                ValueType = CreValueType.Array;
                 ResultSize = new Size(1, 1);
                 return;
             }
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.formulas
             }
 
             CurrentValue = iAllDsArr;
-            ValueType = CreValueType.StringArray;
+            ValueType = CreValueType.Array;
             ResultSize = new Size(2, iAllDsList.Count);
         }
 
@@ -393,7 +393,7 @@ namespace dramevel.ip.bi.formulas
             if (iAllPlanObjectList.Count == 0)
             {
                 CurrentValue = "";
-                ValueType = CreValueType.StringArray;
+                ValueType = CreValueType.Array;
                 ResultSize = new Size(1, 1);
                 return;
             }
@@ -466,7 +466,7 @@ namespace dramevel.ip.bi.formulas
                     }
                 }
                 CurrentValue = iExcelOuput;
-                ValueType = CreValueType.StringArray;
+                ValueType = CreValueType.Array;
                 ResultSize = new Size(iCustomContextList[0].Length, iCustomContextList.Count);
             }
         }

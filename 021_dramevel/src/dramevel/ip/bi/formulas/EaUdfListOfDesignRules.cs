@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.formulas
             }
 
             CurrentValue = currentValue;
-            ValueType = CreValueType.List;
+            ValueType = CreValueType.Array;
             ResultSize = new Size(3, iTdOperations.Count);
         }
 

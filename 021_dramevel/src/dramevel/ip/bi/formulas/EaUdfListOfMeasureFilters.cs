@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.formulas
           lFilterArray[1, i] = lValues[i];
         }
         CurrentValue = lFilterArray;
-        ValueType    = CreValueType.STRING;
+        ValueType    = CreValueType.String;
         ResultSize   = new Size(2, lLabels.Count);
       }
     }

@@ -427,7 +427,7 @@ namespace dramevel.ip.bi.formulas
             CrSelectorTextKeyDisplayMode textKeyDisplayMode = selectorCharac.TextKeyDisplayMode;
             // Display key mode is forced while fetching so that captions and search follow keys.
             // The previous mode is restored at the end.
-            selectorCharac.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.DISPLAY_KEY;
+            selectorCharac.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.Key;
 
             if (string.IsNullOrEmpty(_filter.StringValue))
             {
@@ -475,7 +475,7 @@ namespace dramevel.ip.bi.formulas
                 }
 
                 CurrentValue = values;
-                ValueType = CreValueType.List;
+                ValueType = CreValueType.Array;
 
                 ResultSize = new System.Drawing.Size(3, memberList.Count);
             }

@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.formulas
                 if (CurrentValue.Equals("") || ((CurrentValue is EaExcelErrValue) && ((EaExcelErrValue)CurrentValue).Value() == (int)EaXlOprErrValueEnum.ErrValue))
                 {
                     // check whether we should return 0 instead of an empty value
-                    if (BiExcelBase.Configuration.FormulaConfiguration.Instance.SAPGetDataReturnsZeroIfNoValue.Value && retValueType == CreValueType.integerType)
+                    if (BiExcelBase.Configuration.FormulaConfiguration.Instance.SAPGetDataReturnsZeroIfNoValue.Value && retValueType == CreValueType.Integer)
                     {
                         returnValue = 0;
                     }
@@ -273,7 +273,7 @@ namespace dramevel.ip.bi.formulas
                 }
                 else
                 {
-                    if (ValueType == CreValueType.errorType)
+                    if (ValueType == CreValueType.ExcelValue)
                     {
                         // An N/A state becomes #N/A without an error; any other error type becomes
                         // #VALUE! and records RETRIEVE_FAILED.

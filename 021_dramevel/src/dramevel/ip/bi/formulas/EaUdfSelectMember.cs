@@ -1,3 +1,4 @@
+using Selection = dramevel.ip.bi.pioneer.core.asymmetric.Selection;
 using dramevel.ip.bi.@base.application.@base;
 using System;
 using dramevel.ip.bi.bics.dataaccess.consumer;
@@ -267,7 +268,7 @@ namespace dramevel.ip.bi.formulas
             {
                 // Number of parameters is lower than expected, returning empty string
                 CurrentValue = string.Empty;
-                ValueType = CreValueType.Empty;
+                ValueType = CreValueType.Unknown;
                 return;
             }
 
@@ -289,7 +290,7 @@ namespace dramevel.ip.bi.formulas
             {
                 // Number of parameters is lower than expected, returning empty string
                 CurrentValue = string.Empty;
-                ValueType = CreValueType.Empty;
+                ValueType = CreValueType.Unknown;
                 return;
             }
 

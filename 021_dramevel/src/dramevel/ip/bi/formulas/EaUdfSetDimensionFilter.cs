@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.formulas {
         /// </summary>
         public override void CalculateValue() {
             this.InitValue();
-            this.ValueType = pioneer.core.utils.CreValueType.OTHER;
+            this.ValueType = pioneer.core.utils.CreValueType.Unknown;
             this.CurrentValue = false;
             EaModelWbApplication vModelWbApplication = this.GetModelWbApplication();
             if ((vModelWbApplication != null)) {

@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.formulas
             // dimension, then check the target set. Each failure leaves an Excel error value in
             // CurrentValue and stops.
             InitValue();
-            ValueType = CreValueType.StringVal;
+            ValueType = CreValueType.String;
             if (ValidateParameters())
             {
                 ICrDataProvider lSourceDataProvider;

@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.formulas
 		public override void CalculateValue()
 		{
 			InitValue();
-			ValueType = pioneer.core.utils.CreValueType.typeBool;
+			ValueType = pioneer.core.utils.CreValueType.Bool;
 			CurrentValue = false;
 			// With no model the result stays false and a model-not-initialized error is recorded.
 			if (GetModelWbApplication() != null)

@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.formulas
         public override void CalculateValue()
         {
             this.InitValue();
-            this.ValueType = CreValueType.Boolean;
+            this.ValueType = CreValueType.Bool;
 
             // The result is false by default and stays false when validation fails.
             this.CurrentValue = false;

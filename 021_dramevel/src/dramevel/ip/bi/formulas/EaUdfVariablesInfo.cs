@@ -503,7 +503,7 @@ namespace dramevel.ip.bi.formulas
                     CrInfoField inf = new CrDpInfoField((CreInfoFieldType)Enum.Parse(typeof(CreInfoFieldType), mPropertyName.StringValue, true), dp);
                     // A known enum member that has no value for this provider gives type None and
                     // is reported as an invalid property name.
-                    if (inf.ValueType == CreValueType.None)
+                    if (inf.ValueType == CreValueType.Unknown)
                     {
                         SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Property Name", mPropertyName.StringValue);
                         CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);
@@ -630,7 +630,7 @@ namespace dramevel.ip.bi.formulas
                     if (CurrentValue == null)
                     {
                         CrApplInfoField inf = new CrApplInfoField((CreInfoFieldType)Enum.Parse(typeof(CreInfoFieldType), mPropertyName.StringValue, true), application);
-                        if (inf.ValueType == CreValueType.None)
+                        if (inf.ValueType == CreValueType.Unknown)
                         {
                             SetLastError(CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Property Name", mPropertyName.StringValue);
                             CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue);

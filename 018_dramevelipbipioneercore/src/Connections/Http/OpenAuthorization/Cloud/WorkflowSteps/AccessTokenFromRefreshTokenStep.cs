@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.W
             // The credential store is consulted only when the context gave no refresh token. The
             // step gives up only when both sources are empty.
             if (string.IsNullOrWhiteSpace(existingToken.RefreshToken?.Value) &&
-                !SacCredentialManager.TryGetAccessToken(Context.User, Context.SystemUri.AbsoluteUri, tokenUrl, true, ref existingToken))
+                !SacCredentialManager.TryGetAccessToken(Context.User, Context.SystemUri.AbsoluteUri, tokenUrl, true, out existingToken))
             {
                 CoLogger.Write($"Could not get a valid refresh token for {Context.SystemUri}", CoLogger.Severity.Warning);
                 return null;

@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.W
 
 					CoLogger.Write("Trying to read API Access Token...");
 
-					var tokenInfo = AccessTokenInfo.FromJson(metadata);
+					var tokenInfo = AccessTokenInfo.FromJson(metadata, true);
 					if (string.IsNullOrWhiteSpace(tokenInfo.AccessToken?.Value))
 					{
 						throw new CrLogonException(LogonErrorType.REST_AUTHORIZATION_ISSUE,

@@ -5,6 +5,8 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using dramevel.ip.bi.pioneer.controls.commands;
 using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.common.utils;
+using dramevel.ip.bi.pioneer.controls.main;
 
 
 

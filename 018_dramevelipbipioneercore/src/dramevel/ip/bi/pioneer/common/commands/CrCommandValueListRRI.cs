@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
                         }
                         else
                         {
-                            return url4Ticket.LaunchWithMySapSso2Ticket(ticket);
+                            return url4Ticket.LaunchWithMySapSso2Ticket(ticket, true, true);
                         }
                     }
                 }

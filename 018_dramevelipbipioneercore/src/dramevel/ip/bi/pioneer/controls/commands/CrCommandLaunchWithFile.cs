@@ -405,7 +405,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             // again.
             if (!bSuccess || isOssConnection)
             {
-                bSuccess = CrSession.Instance.ConnectionManager.Connect(_launcherFile.PlatformConnectionInfo);
+                bSuccess = CrSession.Instance.ConnectionManager.Connect(_launcherFile.PlatformConnectionInfo, null);
             }
 
             if (bSuccess && isBoeSystem)
@@ -453,7 +453,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             {
                 SystemInfo = {ContextId = CrSession.Instance.GetOpenServicesConnectivityContext().ContextId}
             };
-            return CrSession.Instance.ConnectionManager.Connect(connectionInfo);
+            return CrSession.Instance.ConnectionManager.Connect(connectionInfo, null);
         }
 
         private bool IsOssConnection(ISystemInfo systemInfo, core.Connections.Interfaces.IConnectionManager connectionManager)

@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 CoLogger.Write($"URL is not set for system {systemInfo.SystemId}", CoLogger.Severity.Error, null);
                 var message = CoLanguageOptions.GetLocalizedText("msg.BoeLogonErrorUnknownService",
                     "Service unknown in BOE server");
-                urlValidateResult = new CrUrlValidatedResult(connectionSecurityStatus, validationStatus, message);
+                urlValidateResult = new CrUrlValidatedResult(connectionSecurityStatus, validationStatus, message, null);
                 return false;
             }
 
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                         string proxyPassword = null;
                         bool proxyAccessCancelled = false;
                         CrSession.Instance.SystemInfoGetter.GetCredentials(CoLanguageOptions.GetLocalizedText("tit.GetProxyCredentials", "Enter proxy user and password"),
-                            ref proxyUserName, ref proxyPassword, ref proxyAccessCancelled);
+                            out proxyUserName, out proxyPassword, out proxyAccessCancelled);
                         // Cancelling the credential prompt rethrows the original 407 exception, so
                         // the outer DSWS handler reports it and the method returns false.
                         if (proxyAccessCancelled)

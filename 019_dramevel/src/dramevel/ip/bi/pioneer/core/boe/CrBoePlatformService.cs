@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
         public override List<ICrInfoObjectWrap> GetConnectionRootFolderContents()
         {
-            InternalCheckSession();
+            InternalCheckSession(true);
 
             var infoObjectWrapList = new List<ICrInfoObjectWrap>(0);
 
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 // subfolders.
                 var query = "query://{SELECT " + columnNames + " FROM CI_APPOBJECTS WHERE SI_PARENT_CUID = '" + ConnRootFolderId + "' AND (SI_KIND = 'CommonConnection' OR SI_KIND = 'CCIS.DataConnection' OR SI_KIND = 'Folder')}";
 
-                var responseHolder = PlatformServiceGet(query);
+                var responseHolder = PlatformServiceGet(query, null);
 
                 infoObjectWrapList = CreateInfoObjectList(responseHolder);
             }
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
         {
             var olapWrapList = new List<ICrOlapConnectionInfoObjectWrap>();
 
-            InternalCheckSession();
+            InternalCheckSession(true);
 
             try
             {
@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 // connections are dropped in the loop below.
                 var query = "query://{SELECT " + columnNames + " FROM CI_APPOBJECTS WHERE SI_KIND = 'CommonConnection' OR SI_KIND = 'CCIS.DataConnection'}";
 
-                var responseHolder = PlatformServiceGet(query);
+                var responseHolder = PlatformServiceGet(query, null);
 
                 foreach (var infoObjectWrap in CreateInfoObjectList(responseHolder))
                 {
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // flag.
             if (useNewInfoObjectFormat)
             {
-                InternalCheckSession();
+                InternalCheckSession(true);
                 AOWorkbook aoWorkbook = new AOWorkbook();
                 SetBaseValues(name, description, parentId, aoWorkbook);
                 SetCustomPropertyValuesForAoObject(boeIdsOfDataSources, aoWorkbook, mergeVariables);
@@ -418,7 +418,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 return CreatePowerpointInfoObject(name, description, parentId);
             }
 
-            InternalCheckSession();
+            InternalCheckSession(true);
             AOPresentation aoPresentation = new AOPresentation();
             SetBaseValues(name, description, parentId, aoPresentation);
             SetCustomPropertyValuesForAoObject(boeIdsOfDataSources, aoPresentation, mergeVariables);
@@ -427,7 +427,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
         public override string CreateBiVariantInfoObject(string name, string description, string variantXml, string variablesXml, bool mergeVariables, string parentCuid, string documentCuid, [Optional] string userCuid)
         {
-            InternalCheckSession();
+            InternalCheckSession(true);
             var genericInfoObject = new GenericInfoObject { Kind = new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.BIVariant) };
             SetBaseValues(name, description, parentCuid, genericInfoObject);
 
@@ -688,7 +688,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             try
             {
                 var query = "query://{Select SI_NAME,SI_KIND From CI_INFOOBJECTS, CI_APPOBJECTS, CI_SYSTEMOBJECTS where SI_CUID = 'AZVXOgKIBEdOkiXzUuybja4'}";
-                responseHolder = PlatformServiceGet(query);
+                responseHolder = PlatformServiceGet(query, null);
             }
             catch (Exception ex)
             {

@@ -1012,7 +1012,8 @@ namespace dramevel.ip.bi.pioneer.excel.main
     /// </summary>
     /// <param name="cofWorkbook">The created Cof workbook model object.</param>
     /// <param name="existingApp">If not null, this app will be reused</param>
-    protected internal void ActivateWorkbook(ICofWorkbook cofWorkbook, EaModelWbApplication existingApp = null)
+    /// <param name="recalculateContext">false when the caller calculates the selection context itself</param>
+    protected internal void ActivateWorkbook(ICofWorkbook cofWorkbook, EaModelWbApplication existingApp = null, bool recalculateContext = true)
     {
       if (cofWorkbook == null)
       {
@@ -1077,7 +1078,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
 
       if (Menu.ContextMenuManager is EaContextMenuManagerSDI)
       {
-        Menu.CustomizeContextMenu();
+        Menu.CustomizeContextMenu(CommandManager.MainCommandProcessor.CommandContext);
       }
       Menu.UpdateAnalysisTabVisibility(app.UiConfig.RibbonHideList);
       Menu.UpdateContextMenuVisibility(app.UiConfig.ContextMenuHideList);
@@ -1085,7 +1086,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
 
       // On a first activation, AdjustAfterOpen has already run; the selection context is
       // recalculated only when an activated workbook is shown again.
-      if (!firstActivation)
+      if (!firstActivation && recalculateContext)
       {
         //recalculate context for new workbook
         RecalculateContextForCurrentSelection();

@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                                     }
                                 }
 
-                                SetHAlignment();
+                                SetHAlignment(true);
                             }
                             else
                             {

@@ -1861,7 +1861,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         /// <param name="getMemberInfos">
         /// flag indicating if member info is needed to be gathered. for known member changes this info is not needed</param>
         /// <returns></returns>
-        public bool CheckNewLines(bool forceCheck, bool recalculate, List<int> lines = null, IRange modifiedRange = null, bool getMemberInfos = true)
+        public bool CheckNewLines(bool forceCheck = false, bool recalculate = false, List<int> lines = null, IRange modifiedRange = null, bool getMemberInfos = true)
         {
             if (!CrNewLinesCheckService.IsNewLinesCheckServiceSupportedAndActive(Grid))
             {
@@ -3297,7 +3297,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 {
                     // New result-set data does not mark the crosstab for update, and neither do
                     // BICS events while IgnoreBicsEvents is set.
-                    if (EventTypes.RESULT_SET_NEW_DATA.Equals(crQV.BicsEvent.getType()))
+                    if (dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.RESULT_SET_NEW_DATA.Equals(crQV.BicsEvent.getType()))
                     {
                         // Suppress result set new data notifications.
                         return;

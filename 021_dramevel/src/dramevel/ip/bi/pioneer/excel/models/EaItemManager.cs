@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         /// Follow the convention that movements to the right or down is taken as positive.</param>
         /// <param name="iCheckOnly">If it is true, the move of the item should not be performed. It only checks whether moving the item is allowed based on the target state in the worksheet.</param>
         /// <returns>whether the relocation is allowed</returns>
-        public bool MoveItems(List<IEaItem> iItems, EaWorksheet iWorksheet, int iOffsetCols, int iOffsetRows, bool iCheckOnly)
+        public bool MoveItems(List<IEaItem> iItems, EaWorksheet iWorksheet, int iOffsetCols, int iOffsetRows, bool iCheckOnly = false)
         {
             EaItemGrid lGridItem = null;
             EaItemChart lChartItem = null;

@@ -512,7 +512,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         /// </summary>
         /// <param name="iConflictingWorksheetAutoFilter"></param>
         /// <param name="iConflictingListObjectsWithAutoFilter"></param>
-        public void StoreAutoFilter(bool iConflictingWorksheetAutoFilter, Dictionary<EaListObjectAndRange, EaListObjectAndRange> iConflictingListObjectsWithAutoFilter)
+        public void StoreAutoFilter(bool iConflictingWorksheetAutoFilter, Dictionary<EaListObjectAndRange, EaListObjectAndRange> iConflictingListObjectsWithAutoFilter = null)
         {
             bool backToTemporarySheet = false;
 

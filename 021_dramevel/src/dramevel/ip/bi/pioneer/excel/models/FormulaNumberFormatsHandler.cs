@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             var formatType = udfFunc.GetValueType();
             // True when all DATE_OR_TIME flag bits are set or the type is DATETIME; the last
             // argument to SetNumberFormat below gets the inverse.
-            var isDateTime = (formatType & CreValueType.DATE_OR_TIME) == CreValueType.DATE_OR_TIME || formatType == CreValueType.DATETIME;
+            var isDateTime = (formatType & CreValueType.DateTime) == CreValueType.DateTime || formatType == CreValueType.DateTime;
 
             var numberFormat = GetFormulaNumberFormat(udfFunc, true, true);
             if (numberFormat == null) // no format available
@@ -225,10 +225,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                 // All DATE_OR_TIME flag bits must be set. Time is shown for DATETIME or TIME and
                 // milliseconds for DATETIME or MSECOND.
-                if ((formatType & CreValueType.DATE_OR_TIME) == CreValueType.DATE_OR_TIME)
+                if ((formatType & CreValueType.DateTime) == CreValueType.DateTime)
                 {
-                    bool showTime = formatType == CreValueType.DATETIME || formatType == CreValueType.TIME;
-                    bool showMs = formatType == CreValueType.DATETIME || formatType == CreValueType.MSECOND;
+                    bool showTime = formatType == CreValueType.DateTime || formatType == CreValueType.Time;
+                    bool showMs = formatType == CreValueType.DateTime || formatType == CreValueType.TimeStamp;
                     formatString = EaUtils.GetExcelDateTimePattern(true, showTime, showMs);
                 }
             }

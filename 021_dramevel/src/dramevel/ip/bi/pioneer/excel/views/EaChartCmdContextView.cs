@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
 
             if (mModelObject != null)
             {
-                mModelObject.CommandAllowed(iCommand, iCommandContext, out lAllowed);
+                mModelObject.CommandAllowed(iCommand, iCommandContext, ref lAllowed);
             }
 
             // Without a model object the answer stays No.

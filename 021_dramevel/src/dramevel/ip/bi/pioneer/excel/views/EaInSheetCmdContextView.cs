@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
 
             if (mModelObject != null)
             {
-                mModelObject.CommandAllowed(iCommand, iCommandContext, out commandAllowed);
+                mModelObject.CommandAllowed(iCommand, iCommandContext, ref commandAllowed);
             }
 
             return (commandAllowed == CoeCommandAllowed.Yes);

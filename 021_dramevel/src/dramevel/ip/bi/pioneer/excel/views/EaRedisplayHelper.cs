@@ -342,7 +342,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
                             lRange = iNewRange.Clone();
                             // Restricts the check to the used area, since cells beyond the last
                             // used cell hold no foreign content.
-                            lRange.CutTo(lLastCell.Col, lLastCell.Row, out lColOut, out lRowOut);
+                            lRange.CutTo(lLastCell.Col, lLastCell.Row, ref lColOut, ref lRowOut);
                             // New or moved provider: keep only the blank block starting at the
                             // top-left, or shrink to the single top-left cell if that block starts
                             // elsewhere or no blank area exists.

@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
         /// Returns false only when transferring plan values fails, and the caller then cancels the
         /// command. A missing workbook, paused refresh or no transfer request all count as success.
         /// </summary>
-        public bool DoUserActionPreparation(bool clearMessages, bool syncComments, bool transferPlanValues, bool addFailMessage, bool checkEditMode = false, bool invalidatingNewLinesContent = true, bool checkNewLinesValuesTransfer = false)
+        public bool DoUserActionPreparation(bool clearMessages, bool syncComments, bool transferPlanValues, bool addFailMessage = true, bool checkEditMode = false, bool invalidatingNewLinesContent = true, bool checkNewLinesValuesTransfer = false)
         {
             var transferResult = true;
             // Keeping new-line content, the opposite of invalidating it, is what decides whether

@@ -1959,7 +1959,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                         if (aTextElement.SymbolType == BExSymbolType.Constant)
                         {
                             string infoField = null;
-                            CreValueType conversionType = CreValueType.gOT_TEXT;
+                            CreValueType conversionType = CreValueType.String;
 
                             switch (aTextElement.ID)
                             {
@@ -1996,39 +1996,39 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.SRDATE:
                                     infoField = CreInfoFieldType.ReferenceDate.ToString();
-                                    conversionType = CreValueType.gOT_DATE;
+                                    conversionType = CreValueType.Date;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.MODTIME:
                                     infoField = CreInfoFieldType.StatusTime.ToString();
-                                    conversionType = CreValueType.gOT_DATETIME;
+                                    conversionType = CreValueType.DateTime;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.SYUSER:
                                     infoField = CreInfoFieldType.GeneratedBy.ToString();
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.SYUZEIT:
                                     infoField = CreInfoFieldType.ExecutionTime.ToString();
-                                    conversionType = CreValueType.gOT_DATETIME;
+                                    conversionType = CreValueType.DateTime;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUPTIME:
                                     infoField = CreInfoFieldType.RollupTime.ToString();
-                                    conversionType = CreValueType.gOT_DATETIME;
+                                    conversionType = CreValueType.DateTime;
                                     break;
                                 // Rollup Date/Time texts with new text symbols
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUP_TIME:
                                     infoField = CreInfoFieldType.RollupTime.ToString();
-                                    conversionType = CreValueType.gOT_TIME;
+                                    conversionType = CreValueType.Time;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUP_DATE:
                                     infoField = CreInfoFieldType.RollupTime.ToString();
-                                    conversionType = CreValueType.gOT_DATE;
+                                    conversionType = CreValueType.Date;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUPTIME_FROM:
                                     infoField = CreInfoFieldType.RollupTime.ToString();
-                                    conversionType = CreValueType.gOT_DATETIME;
+                                    conversionType = CreValueType.DateTime;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUPTIME_TO:
                                     infoField = CreInfoFieldType.RollupTimeTo.ToString();
-                                    conversionType = CreValueType.gOT_DATETIME;
+                                    conversionType = CreValueType.DateTime;
                                     break;
 
                                 default:
@@ -2043,21 +2043,21 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                                 // Date and time fields get a matching number format, but only when
                                 // the target cell still has the "General" format, so formats that
                                 // are already set are kept.
-                                if (conversionType != CreValueType.gOT_TEXT)
+                                if (conversionType != CreValueType.String)
                                 {
                                     bool inlcudeDate = false;
                                     bool inlcudeTime = false;
 
                                     switch (conversionType)
                                     {
-                                        case CreValueType.gOT_DATETIME:
+                                        case CreValueType.DateTime:
                                             inlcudeDate = true;
                                             inlcudeTime = true;
                                             break;
-                                        case CreValueType.gOT_TIME:
+                                        case CreValueType.Time:
                                             inlcudeTime = true;
                                             break;
-                                        case CreValueType.gOT_DATE:
+                                        case CreValueType.Date:
                                             inlcudeDate = true;
                                             break;
                                     }

@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.pioneer.excel.xl
         /// <summary>
         /// Get the find.
         /// </summary>
-        IRange Find(System.Object iWhat, IRange iAfter, EaXlFindLookIn iLookIn, EaXlFindLookAt iLookAt, EaXlSearchOrder iSearchOrder, EaXlSearchDirection iSearchDirection, System.Object iMatchCase, System.Object iMatchByte, System.Object iSearchFormat);
+        IRange Find(System.Object iWhat, IRange iAfter, EaXlFindLookIn iLookIn, EaXlFindLookAt iLookAt, EaXlSearchOrder iSearchOrder, EaXlSearchDirection iSearchDirection, System.Object iMatchCase = null, System.Object iMatchByte = null, System.Object iSearchFormat = null);
 
         /// <summary>
         /// Compare the current range with the given one.

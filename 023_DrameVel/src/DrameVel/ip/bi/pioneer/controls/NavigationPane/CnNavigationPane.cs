@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
             _filterTreeControl.Tree.LeftImageList = tempImageList;
 
             // On Office15 the axis headers are shown in upper case.
-            if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office15) {
+            if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013) {
                 _rowsTreeControl.HeaderText = _rowsTreeControl.HeaderText.ToUpperInvariant();
                 _columnsTreeControl.HeaderText = _columnsTreeControl.HeaderText.ToUpperInvariant();
                 _filterTreeControl.HeaderText = _filterTreeControl.HeaderText.ToUpperInvariant();

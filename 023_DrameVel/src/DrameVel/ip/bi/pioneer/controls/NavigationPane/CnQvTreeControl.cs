@@ -236,7 +236,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             this.AccessibleName = CoLanguageOptions.GetLocalizedText(this.pLabelHeaderText.TextKey, "Data Source");
 
             // Convert header text to upper case if office version is 15
-            if ((CrCofGlobals.CofApplication != null) && (CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.OFFICE_VERSION_15))
+            if ((CrCofGlobals.CofApplication != null) && (CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013))
             {
                 this.HeaderText = this.HeaderText.ToUpperInvariant();
             }

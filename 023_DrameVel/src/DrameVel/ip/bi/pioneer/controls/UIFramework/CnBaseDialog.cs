@@ -566,7 +566,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
                 ShowIcon = true;
                 switch (CrCofGlobals.CofApplication.OfficeApplication)
                 {
-                    case DrameVel.Cof.Interfaces.Office.OfficeApplicationEnum.Presentation:
+                    case DrameVel.Cof.Interfaces.Office.OfficeApplicationEnum.PowerPoint:
                         Icon = CoSharedImageList.GetIconByName("DATASOURCE_AO_PRESENTATION_TRANSP", CoSharedImageList.ImageSizesEnum.Image16x16);
                         break;
                     case DrameVel.Cof.Interfaces.Office.OfficeApplicationEnum.Word:

@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             {
                 // The mode is reset to Invalid even on failure, so it applies only to the one
                 // document being opened.
-                CnSession.Instance.WorkingModeOfCurrentlyOpeningDocument = WorkingModes.Invalid;
+                CnSession.Instance.WorkingModeOfCurrentlyOpeningDocument = WorkingModes.Unknown;
             }
            
             if (CoLogger.IsLogged())
@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             
             // The recent-documents list is selected by host application, so DocumentType must be
             // set before GetRecentDocumentsList is called.
-            CoRecentDocumentUtil.DocumentType = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Excel ? CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Presentations;
+            CoRecentDocumentUtil.DocumentType = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel ? CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Presentations;
             CoRecentDocumentUtil.GetRecentDocumentsList().Add(recentListEntry);
             return true;
         }
@@ -416,7 +416,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             // Every system type other than AnalyticsCloud is treated as BOE.
             if (_platformSystem.SystemType == SystemType.BOC)
             {
-                return WorkingModes.AnalyticsCloud;
+                return WorkingModes.Sac;
             }
             return WorkingModes.Boe;
         }

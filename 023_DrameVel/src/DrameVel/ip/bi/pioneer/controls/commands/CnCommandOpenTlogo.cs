@@ -277,7 +277,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 CnSession.Instance.DocumentInfo = documentInfo;
                 // The working mode is set only while the document opens; the finally block always
                 // resets it to ModelNotOpen, even when the open fails.
-                CnSession.Instance.WorkingModeOfCurrentlyOpeningDocument = WorkingModes.Online;
+                CnSession.Instance.WorkingModeOfCurrentlyOpeningDocument = WorkingModes.Server;
                 this.OpenDocument(officeApplication, path);
 
                 // Reads the active application after the open, on the assumption that opening the
@@ -287,7 +287,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 appModel.CreatedBy.Value                        = documentInfo.Owner;
                 appModel.LastModifiedAt.Value                   = documentInfo.LastChangedAt;
                 appModel.LastModifiedBy.Value                   = documentInfo.LastChangedBy;
-                appModel.WorkingMode                            = WorkingModes.Online;
+                appModel.WorkingMode                            = WorkingModes.Server;
                 appModel.SystemId                               = documentInfo.SystemInfo.SystemId;
                 appModel.DocumentTechNameBw                     = documentInfo.Id;
                 appModel.DocumentSystemAliasBw                  = base.SystemInfo.Alias;
@@ -306,14 +306,14 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             }
             finally
             {
-                CnSession.Instance.WorkingModeOfCurrentlyOpeningDocument = WorkingModes.ModelNotOpen;
+                CnSession.Instance.WorkingModeOfCurrentlyOpeningDocument = WorkingModes.Unknown;
             }
             var recentDocument                  = new CoRecentDocumentInfo(documentInfo.Id, documentInfo.Name, documentInfo.SystemInfo);
             if (documentInfo.BrowsingType == "Excel BPC Embedded")
                 recentDocument.BrowsingType     = documentInfo.BrowsingType;
             // The recent-documents list is chosen by the host application, so it must be set
             // before the list is fetched and the entry added.
-            CoRecentDocumentUtil.DocumentType   = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Microsoft_Excel ? CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Presentations;
+            CoRecentDocumentUtil.DocumentType   = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel ? CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Presentations;
             CoRecentDocumentUtil.GetRecentDocumentsList().Add(recentDocument);
             if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
             {

@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     // from the document's current one.
                     if (_saveAs || _appModel.WorkingMode != _workingMode)
                     {
-                        if (_workingMode != WorkingModes.AuthoringOffline)
+                        if (_workingMode != WorkingModes.Local)
                         {
                             CnOpenSaveCommandsHelper.CheckDataSourcesTransportable(_appModel, _platformSystem);
                         }
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
                         // The tech name is overwritten only in Design mode and only when the
                         // subclass allows the save.
-                        if (isSavingAllowed && _workingMode == WorkingModes.Design)
+                        if (isSavingAllowed && _workingMode == WorkingModes.Tlogo)
                         {
                             (_appModel).DocumentTechNameBw = _objectName;
                         }
@@ -493,7 +493,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             // Outside Design mode the name is passed in the guid position and the description in
             // the name position; in Design mode the name goes into the guid position. The argument
             // order differs on purpose between the two branches.
-            if (_workingMode != WorkingModes.Design)
+            if (_workingMode != WorkingModes.Tlogo)
             {
                 return CreateDocumentInfo("", _objectName, _objectDescription, _objectExtension ?? document.Extension, DateTime.Now, "", DateTime.Now, "");
             }

@@ -63,8 +63,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
     protected override void InitBaseParams()
     {
-      _workingMode = WorkingModes.LocalAndServer;
-      _disabledWorkingModes.Add(WorkingModes.LocalOnly);//Openin local document in Web
+      _workingMode = WorkingModes.Boe;
+      _disabledWorkingModes.Add(WorkingModes.Local);//Openin local document in Web
       _dialogTitle = CoLanguageOptions.GetLocalizedText("tit.docs.dlg.saveas.title", "Save Document As...", new object[0]);
     }
 
@@ -621,7 +621,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       // The recent list is chosen by the host application; any host other than Excel falls back to
       // the Word list.
       CoRecentDocumentUtil.DocumentType =
-        CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.App_Excel ?
+        CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel ?
           CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Word;
       CoRecentDocumentUtil.GetRecentDocumentsList().Add(obItem);
 
@@ -661,8 +661,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       String returnValue = null;
 
       // Only server working modes carry an ID; in every other mode this returns null.
-      if (_appModel.WorkingMode != WorkingModes.LocalAndServer &&
-          _appModel.WorkingMode != WorkingModes.ServerOnly)
+      if (_appModel.WorkingMode != WorkingModes.Boe &&
+          _appModel.WorkingMode != WorkingModes.Server)
       {
         //document is not saved on server or is in local working mode,
         //no call to getdocumentinfo necessary, no need to care about ID

@@ -72,8 +72,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
         protected override void InitBaseParams()
         {
-            _workingMode = WorkingModes.BW;
-            _disabledWorkingModes.Add(WorkingModes.Viewer);
+            _workingMode = WorkingModes.Tlogo;
+            _disabledWorkingModes.Add(WorkingModes.View);
             _dialogTitle = CoLanguageOptions.GetLocalizedText(
                   "tit.docs.dlg.saveas.title",
                   "Save Document As...");
@@ -237,7 +237,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     var recentDocumentInfo = new CoRecentDocumentInfo(info.Id, info.Name, info.SystemInfo);
                     // The recent-document type must be set before the list is fetched, so the
                     // entry goes to the list of the running application.
-                    if (CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.eExcel)
+                    if (CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel)
                     {
                         CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Workbooks;
                     }

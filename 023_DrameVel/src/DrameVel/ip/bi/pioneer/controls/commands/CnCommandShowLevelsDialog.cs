@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 }
             }
 
-            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.DIALOG, "Show Levels Dialog"))
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog, "Show Levels Dialog"))
             {
                 // statistics
                 lEvent = CnSession.Instance.StatisticAdaptor.StartEvent(null, (CoStatisticEventType)CrStatisticManager.USER_AT_DIALOG, "Selector", true);

@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 // The time the dialog stays open is itself recorded as a widget step; the using
                 // block is also entered when no profiling service exists.
                 using (CrCofGlobals.CofApplication?.ProfilingService?.Start(
-                this, ProfilingTimeType.Widget, "Show Profiling Results Dialog"))
+                this, ProfilingTimeType.AtDialog, "Show Profiling Results Dialog"))
                 {
                     lControl.ShowDialog();
                 }

@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         ICoStatisticEvent lMemberSelectorStatistics;
         System.Windows.Forms.DialogResult lDialogResult;
 
-        using(CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.BEGIN_USE, "Show Selector"))
+        using(CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.AtDialog, "Show Selector"))
         {
           lMemberSelectorStatistics = CnSession.Instance.StatisticAdaptor.StartEvent(null,
               CrStatisticManager.USER_AT_DIALOG, "Selector", true);

@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
                 // Both the profiling scope and the dialog are disposed when this block ends, the
                 // dialog after it has closed.
-                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.Widget,
+                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog,
                 "Show Value Help"))
                 using (lDlg)
                 {

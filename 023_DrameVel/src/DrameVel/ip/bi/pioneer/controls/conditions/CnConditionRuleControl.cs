@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 
             // A date whose formatted text is empty falls back to the raw number that was set just
             // above.
-            if(this.mConditionRule.ValueType == CreValueType.TIMEPT)
+            if(this.mConditionRule.ValueType == CreValueType.DateTime)
             { // format date
                 String date = CrUtils.GetFormattedDateString(this.mConditionRule.Operand1.DoubleValue);
                 if(!String.IsNullOrEmpty(date))
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             this.mOprnd2TextBox.Text = txt;
             this.mOprnd2TextBox.Visible = true;
 
-            if (this.mConditionRule.ValueType == CreValueType.TIMEPT)
+            if (this.mConditionRule.ValueType == CreValueType.DateTime)
             { // format date
                 String date = CrUtils.GetFormattedDateString(this.mConditionRule.Operand2.DoubleValue);
                 if (!String.IsNullOrEmpty(date))
@@ -297,7 +297,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                 return;
             }
             // only numeric values are validated
-            if (this.mConditionRule.ValueType != CreValueType.NUMBER)
+            if (this.mConditionRule.ValueType != CreValueType.Number)
             {
                 return;
             }
@@ -363,7 +363,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                         // A date operand is stored as a double through CrUtils. A second operand
                         // is only written for BETWEEN and NOT_BETWEEN, and it is created if the
                         // rule does not have one yet.
-                        if (this.mConditionRule.ValueType == CreValueType.TIMEPT)
+                        if (this.mConditionRule.ValueType == CreValueType.DateTime)
                         { // handle date
                             this.mConditionRule.Operand1.DoubleValue = CrUtils.ConvertDateToDouble(this.mEditControl.Operand1DateTimeValue);
 

@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 
         public bool ApplyPressed { get { return mApplyPressed; } }
 
-        private CreValueType mOperandType = CreValueType.NUMERIC;
+        private CreValueType mOperandType = CreValueType.Number;
         private CoCommandProcessor mCommandProcessor;
         private bool mApplyPressed;
 
@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             List<IQvStructureMember> lNonMeasures = GetMembers(lQueryView.QueryView, false);
             InitNonMeasures(lQueryView, lNonMeasures);
 
-            if (iConditionRule.ValueType == CreValueType.DATE)
+            if (iConditionRule.ValueType == CreValueType.Date)
             {
                 // Date operands are stored as doubles and converted for the pickers. The numeric
                 // boxes keep their default text in this case.
@@ -432,7 +432,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
         /// </summary>
         private void SwitchOperandControlDisplay()
         {
-            if (mOperandType == CreValueType.DATE)
+            if (mOperandType == CreValueType.Date)
             {
                 // The pickers use the application's date format mask so that displayed dates match
                 // the rest of the client.
@@ -574,7 +574,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             if ((lOperator.NumberOperator.Equals(NumberOperator.BETWEEN)) ||
                 (lOperator.NumberOperator.Equals(NumberOperator.NOT_BETWEEN)))
             {
-                if (mOperandType == CreValueType.NUMERIC)
+                if (mOperandType == CreValueType.Number)
                 {
                     if (mOprnd1DefinitionTextBox.IsValid && mOprnd2DefinitionTextBox.IsValid &&
                         mOprnd1DefinitionTextBox.Value >= mOprnd2DefinitionTextBox.Value)
@@ -582,7 +582,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                         mOprnd1DefinitionTextBox.ForeColor = Color.Red;
                         mOprnd2DefinitionTextBox.ForeColor = Color.Red;
                     }
-                } else if (mOperandType == CreValueType.DATE)
+                } else if (mOperandType == CreValueType.Date)
                 {
                     // Only the date part is compared, so two values on the same day count as equal
                     // and are flagged, whatever their times.
@@ -611,11 +611,11 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             }
             else
             {
-                if (mOperandType == CreValueType.NUMERIC)
+                if (mOperandType == CreValueType.Number)
                 {
                     if (mOprnd1DefinitionTextBox.IsValid)
                         bEnabled = true;
-                } else if (mOperandType == CreValueType.DATE)
+                } else if (mOperandType == CreValueType.Date)
                 {
                     // A date picker cannot hold an empty or unparsable value here because null
                     // dates are disabled, so a single-date rule is always confirmable.
@@ -629,10 +629,10 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
         private bool IsOperand1SmallerThanOperand2()
         {
             bool bResult = false;
-            if (mOperandType == CreValueType.NUMERIC)
+            if (mOperandType == CreValueType.Number)
             {
                 bResult = IsOperand1SmallerThanOperand2ForNumber();
-            } else if (mOperandType == CreValueType.DATE)
+            } else if (mOperandType == CreValueType.Date)
             {
                 bResult = IsOperand1SmallerThanOperand2ForDate();
             }

@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             }
             // Date operands are stored as doubles; the formatted date replaces the raw number only
             // when formatting gives a non-empty string, otherwise the number stays shown.
-            if (mExceptionRule.Exception.ValueType == CreValueType.DATE)
+            if (mExceptionRule.Exception.ValueType == CreValueType.Date)
             {
                 string lFormattedDate = CrUtils.GetFormattedDateString(mExceptionRule.Operand2.DoubleValue);
                 if (!string.IsNullOrEmpty(lFormattedDate))
@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             {
                 return;
             }
-            if (mExceptionRule.Exception.ValueType == CreValueType.DATE)
+            if (mExceptionRule.Exception.ValueType == CreValueType.Date)
             {
                 string lFormattedDate = CrUtils.GetFormattedDateString(mExceptionRule.Operand1.DoubleValue);
                 if (!string.IsNullOrEmpty(lFormattedDate))
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 
             // Red/black validity marking applies only to numeric rules; date operands show
             // formatted text that would not parse as a double.
-            if (mExceptionRule.Exception.ValueType != CreValueType.DOUBLE)
+            if (mExceptionRule.Exception.ValueType != CreValueType.Double)
             {
                 return;
             }
@@ -480,7 +480,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 
                     // Date rules keep their operands as doubles, so the editor's date values are
                     // converted back with the same helper pair used for display formatting.
-                    if (mExceptionRule.Exception.ValueType == CreValueType.DATE)
+                    if (mExceptionRule.Exception.ValueType == CreValueType.Date)
                     {
                         mExceptionRule.Operand1.DoubleValue = CrUtils.ConvertDateToDouble(mEditControl.Operand1DateTimeValue);
 

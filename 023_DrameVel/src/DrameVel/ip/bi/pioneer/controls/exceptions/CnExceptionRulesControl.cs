@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 {
                     mCommandProcessor.DoExecuteCommand(command);
                 }
-            }, CoUseWaitCursorEnum.CONTROLS_ONLY);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         private void AddButton_Click(object sender, System.EventArgs e)
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 {
                     mCommandProcessor.DoExecuteCommand(command);
                 }
-            }, CoUseWaitCursorEnum.CONTROLS_ONLY);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         private void CalculateContext(ICoModel model)

@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
             InitializeComponent();
 
             // On Office 2013, the section headings are shown in upper case.
-            if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.OFFICE2013)
+            if (CrCofGlobals.CofApplication != null && CrCofGlobals.CofApplication.OfficeVersion == DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2013)
             {
                 mLabelAdditionalInfoText.Text = mLabelAdditionalInfoText.Text.ToUpperInvariant();
                 mLabelVariableText.Text = mLabelVariableText.Text.ToUpperInvariant();

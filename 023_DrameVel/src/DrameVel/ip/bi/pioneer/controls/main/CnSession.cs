@@ -809,7 +809,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 		/// <param name="control">Specifies the control from which this operation is called</param>
 		/// <param name="userAction">A lambda expression with the required function call, i.e. <example>Instance().DoControlUserAction(controlascontrol, () => task();)</example>; </param>
 		/// <param name="waitCursor">The required wait cursor </param>
-		public void DoControlUserAction(Control control, UserActionDelegate userAction, CoUseWaitCursorEnum waitCursor)
+		public void DoControlUserAction(Control control, UserActionDelegate userAction, CoUseWaitCursorEnum waitCursor = default(CoUseWaitCursorEnum))
 		{
 			UserActionProcessor processor = new UserActionProcessor();
 

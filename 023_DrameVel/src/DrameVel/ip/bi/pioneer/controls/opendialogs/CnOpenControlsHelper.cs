@@ -30,6 +30,14 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             _model = model;
         }
 
+        /// <summary>
+        /// A helper for the tree layout only; the methods that read the browsing model need the
+        /// other constructor.
+        /// </summary>
+        public CnOpenControlsHelper() : this(null)
+        {
+        }
+
 
         public void InitDocumentTreeColumns(CnMultiColumnTreeView multiColumnTreeView)
         {

@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.pioneer.controls.pioneerlist
                     CrSelectorTextKeyDisplayMode textKeyMode = member.Characteristic.GetMemberAccessKeyTextMode();
                     switch (textKeyMode)
                     {
-                        case CrSelectorTextKeyDisplayMode.Automatic:
+                        case CrSelectorTextKeyDisplayMode.Undefined:
                         case CrSelectorTextKeyDisplayMode.BW_ATR_NAV:
                             control.Text = member.Caption;
                             break;

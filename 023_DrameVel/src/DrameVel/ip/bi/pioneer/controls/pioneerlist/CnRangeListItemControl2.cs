@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.pioneer.controls.pioneerlist
                         case CrSelectorTextKeyDisplayMode.Key:
                             iControl.Text = lKey;
                             break;
-                        case CrSelectorTextKeyDisplayMode.TextKey:
+                        case CrSelectorTextKeyDisplayMode.TextAndKey:
                             // With key "A1" and caption "North", TextKey shows "[A1] North" and
                             // KeyText shows "North [A1]".
                             iControl.Text = "[" + lKey + "] " + lSelectorMember.Caption;
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.pioneer.controls.pioneerlist
                         case CrSelectorTextKeyDisplayMode.Text:
                             iControl.Text = lSelectorMember.Caption;
                             break;
-                        case CrSelectorTextKeyDisplayMode.KeyText:
+                        case CrSelectorTextKeyDisplayMode.KeyAndText:
                             iControl.Text = lSelectorMember.Caption + " [" + lKey + "]";
                             break;
                         // Any mode not listed falls back to showing the key alone.

@@ -320,7 +320,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             if (this.ShowDatePicker())
             {
                 mShowDatePicker = true;
-                mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.F4_HELP;
+                mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Date;
                 mSelectorDatePicker.Characteristic = mCharacteristic;
             }
             else
@@ -341,7 +341,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 // selection.
                 if (MembersContextProvider.UseRangeSelector && !hasRanges && mShowRangeTool)
                 {
-                    mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.RANGE_HELP;
+                    mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Range;
                     mCharacteristic.ConvertComponentsToRanges();
                 }
                 mSelectorRangeControl.Characteristic = mCharacteristic;
@@ -351,7 +351,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             // still turn the range tool on when the selection is empty.
             this.RestoreUiState();
 
-            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.RANGE_HELP)
+            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Range)
             {
                 mShowRangeTool = true;
             }
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             // while hidden.
             if (supportsOnlyIntervals || mShowRangeTool)
             {
-                mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.RANGE_HELP;
+                mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Range;
                 if (mSelectorRangeControl2 != null)
                 {
                     mSelectorRangeControl2.DoCommandProcessing = false;
@@ -426,7 +426,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             // disabled.
             mShowSelectionTypePanel = false;
 
-            mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.SELECTOR_SHELL;
+            mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Range2;
             mCharacteristic.ConvertComponentsToRanges();
 
             mSelectorRangeControl2.Characteristic = mCharacteristic;
@@ -441,11 +441,11 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         {
             // The flat member list is fetched first so ExceedsFetchMemberLimit reflects this
             // characteristic. The shell control is used only when the flat list exceeds the limit.
-            mCharacteristic.GetMemberList(CrSelectorMemberDisplayMode.FLAT);
+            mCharacteristic.GetMemberList(CrSelectorMemberDisplayMode.FlatList);
 
             if (mCharacteristic.ExceedsFetchMemberLimit)
             {
-                mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.SELECTOR_SHELL;
+                mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Range2;
                 mCharacteristic.ConvertComponentsToRanges();
 
                 mSelectorRangeControl2.Characteristic = mCharacteristic;
@@ -587,7 +587,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         public void RememberUiState()
         {
             CrSelectorViewSettings viewSettings = new CrSelectorViewSettings();
-            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.HIERARCHY)
+            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Hierarchical)
             {
                 // Expanded node paths are saved only for the hierarchy view. Other modes store an
                 // empty list, so a later restore expands nothing.
@@ -655,7 +655,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             {
                 mSelectorListControl.ExpandedNodes = viewSettings.ExpandedNodesPaths;
             }
-            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.HIERARCHY)
+            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Hierarchical)
             {
                 // The range mode is restored only when nothing is selected. An existing selection
                 // keeps the mode worked out in SetupUI.
@@ -668,7 +668,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             {
                 mCharacteristic.TextKeyDisplayMode = viewSettings.ExtendedMode;
             }
-            else if (viewSettings.TextKeyDisplayMode != CrSelectorTextKeyDisplayMode.TEXT)   //0 = TEXT
+            else if (viewSettings.TextKeyDisplayMode != CrSelectorTextKeyDisplayMode.Text)   //0 = TEXT
             {
                 mCharacteristic.TextKeyDisplayMode = viewSettings.TextKeyDisplayMode;
             }
@@ -810,11 +810,11 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             {
                 // The direct path sets LEVEL only when a hierarchy exists, but always hides the
                 // range tool and clears the search.
-                if (!SetMemberDisplayModeByCommand(CrSelectorMemberDisplayMode.LEVEL))
+                if (!SetMemberDisplayModeByCommand(CrSelectorMemberDisplayMode.SingleLevel))
                 {
                     if (mCharacteristic.IsHierarchyAssigned())
                     {
-                        mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.LEVEL;
+                        mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.SingleLevel;
                     }
                     mShowRangeTool = false;
                     mSelectorListControl.ClearSearch();
@@ -828,11 +828,11 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         {
             if (mCharacteristic != null)
             {
-                if (!SetMemberDisplayModeByCommand(CrSelectorMemberDisplayMode.HIERARCHY))
+                if (!SetMemberDisplayModeByCommand(CrSelectorMemberDisplayMode.Hierarchical))
                 {
                     if (mCharacteristic.IsHierarchyAssigned())
                     {
-                        mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.HIERARCHY;
+                        mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Hierarchical;
                     }
                     mShowRangeTool = false;
                     mSelectorListControl.ClearSearch();
@@ -846,13 +846,13 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         {
             if (mCharacteristic != null)
             {
-                if (!SetMemberDisplayModeByCommand(CrSelectorMemberDisplayMode.RANGE_HELP))
+                if (!SetMemberDisplayModeByCommand(CrSelectorMemberDisplayMode.Range))
                 {
                     // Range help is set directly only without a hierarchy. With one, only the
                     // search is cleared and the panels are refreshed.
                     if (!mCharacteristic.IsHierarchyAssigned())
                     {
-                        mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.RANGE_HELP;
+                        mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Range;
                         mShowRangeTool = true;
                     }
                     mSelectorListControl.ClearSearch();
@@ -1104,7 +1104,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 {
                     // The search text is cleared while the old mode is still SEARCH. After the
                     // mode is overwritten, a leftover search would no longer be detected.
-                    if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.SEARCH)
+                    if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Search)
                     {
                         mSelectorListControl.ClearSearch();
                     }
@@ -1112,17 +1112,17 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     // The range tool is visible only in RANGE_HELP. Every other mode,
                     // SELECTOR_SHELL included, hides it, and ShowRange2Tool governs the shell
                     // control instead.
-                    mShowRangeTool = (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.RANGE_HELP);
+                    mShowRangeTool = (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Range);
                     switch(mCharacteristic.MemberDisplayMode)
                     {
-                        case CrSelectorMemberDisplayMode.RANGE_HELP:
+                        case CrSelectorMemberDisplayMode.Range:
                             mSelectorRangeControl.RefreshUI();
                             if (mSelectorRangeControl2 != null)
                             {
                                 mSelectorRangeControl2.DoCommandProcessing = false;
                             }
                             break;
-                        case CrSelectorMemberDisplayMode.SELECTOR_SHELL:
+                        case CrSelectorMemberDisplayMode.Range2:
                             // This has no null check, unlike the RANGE_HELP branch. SELECTOR_SHELL
                             // is only set by paths that first assign a characteristic to
                             // mSelectorRangeControl2.
@@ -1160,12 +1160,12 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     // ranges nor intervals.
                     if (paste.ModelClipboardElements.ContainsRanges && mRangeSelectionRadioButton.Enabled)
                     {
-                        Characteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.RANGE_HELP;
+                        Characteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Range;
                     }
                     bool doRefreshUi = true;
                     switch (Characteristic.MemberDisplayMode)
                     {
-                        case CrSelectorMemberDisplayMode.SELECTOR_SHELL:
+                        case CrSelectorMemberDisplayMode.Range2:
                             // In shell mode the pasted list is turned straight into ranges for the
                             // mass data control. The append and empty-list check below does not
                             // apply here.
@@ -1177,7 +1177,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                             // list is empty, there is nothing to append to. The paste is dropped
                             // and the UI is not rebuilt.
                             if (paste.AppendPastedValues &&
-                                Characteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.RANGE_HELP && //to avoid confusion while processing ranges
+                                Characteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Range && //to avoid confusion while processing ranges
                                 Characteristic.ComponentListEmpty)
                             {
                                 doRefreshUi = false;    //if Append Mode is selected and currently no valid entry is selected 
@@ -1187,7 +1187,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                             {
                                 // The second argument tells the characteristic to add the entries
                                 // as ranges when the view is range help.
-                                Characteristic.AddComponentListEntries(pasteComponentList, (Characteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.RANGE_HELP));
+                                Characteristic.AddComponentListEntries(pasteComponentList, (Characteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Range));
                             }
                             break;
                     }
@@ -1298,12 +1298,12 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 }
                 if (!mCharacteristic.IsHierarchyAssigned())
                 {
-                    CrSelectorMemberDisplayMode newMemberDisplayMode = CrSelectorMemberDisplayMode.FLAT;
+                    CrSelectorMemberDisplayMode newMemberDisplayMode = CrSelectorMemberDisplayMode.FlatList;
                     // If the shell control is active, individual selection means the shell view,
                     // so its command processing is turned back on.
                     if (ShowRange2Tool)
                     {
-                        newMemberDisplayMode = CrSelectorMemberDisplayMode.SELECTOR_SHELL;
+                        newMemberDisplayMode = CrSelectorMemberDisplayMode.Range2;
                         if (mSelectorRangeControl2 != null)
                         {
                             mSelectorRangeControl2.DoCommandProcessing = true;
@@ -1328,11 +1328,11 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         {
             if (mCharacteristic != null)
             {
-                if (!SetMemberDisplayModeByCommand(CrSelectorMemberDisplayMode.RANGE_HELP))
+                if (!SetMemberDisplayModeByCommand(CrSelectorMemberDisplayMode.Range))
                 {
                     if (!mCharacteristic.IsHierarchyAssigned())
                     {
-                        mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.RANGE_HELP;
+                        mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Range;
                         mShowRangeTool = true;
                         if (mSelectorRangeControl2 != null)
                         {
@@ -1372,7 +1372,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         {
             // In range help, keyboard paste of members depends on the two range member boxes. In
             // other modes it depends on the search box.
-            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.RANGE_HELP)
+            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Range)
             {
                 return mSelectorRangeControl.IsMember1TextBoxFocused() || mSelectorRangeControl.IsMember2TextBoxFocused();
             }

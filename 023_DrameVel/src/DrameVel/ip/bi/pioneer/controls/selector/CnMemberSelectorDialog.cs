@@ -316,7 +316,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             {
                 case CrSelectorMemberDisplayMode.MemberList:
                 case CrSelectorMemberDisplayMode.SingleMember:
-                case CrSelectorMemberDisplayMode.RangeList:
+                case CrSelectorMemberDisplayMode.Range:
                     // In these modes, the editFields must have been empty to enable the Paste button. But this cannot happen, because
                     // once an editField is empty, no paste button should be available (paste is available already after clicking the minus button next to a single value (singleMember selection mode) or the edit ranges (rangeList selection mode))
                     mBtnPaste.Visible = false;
@@ -325,12 +325,12 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     break;
                 case CrSelectorMemberDisplayMode.DescriptionList:
                 case CrSelectorMemberDisplayMode.KeyList:
-                case CrSelectorMemberDisplayMode.KeyAndDescriptionList:
+                case CrSelectorMemberDisplayMode.FlatList:
                     mBtnPaste.Visible = true;
                     mBtnPasteFile.Visible = true;
                     _pasteOptionsDropDownButton.Visible = true;
                     break;
-                case CrSelectorMemberDisplayMode.Hierarchy:
+                case CrSelectorMemberDisplayMode.Hierarchical:
                     if (mCharacteristic.IsHierarchyAssigned())
                     {
                         // pasting on structural members at runtime is not allowed in the BCS (when a hierarchy is assigned),

@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 var lSearchArgs = new CrSearchArguments() { SearchIn = SearchProperty.Text };
                 item.Tag = lSearchArgs;
                 mSearchComboBox.Items.Add(item);
-                if (mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.Text || mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.DontShow)
+                if (mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.Text || mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.NoDisplay)
                 {
                     mSearchComboBox.SelectedItem = item;
                 }
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 mSearchComboBox.Items.Add(item);
                 // When both entries apply, Key wins because it is assigned after Text. With
                 // TextKey mode, Key is preselected even though text search is available.
-                if (mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.Key || mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.TextKey)
+                if (mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.Key || mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.TextAndKey)
                 {
                     mSearchComboBox.SelectedItem = item;
                 }

@@ -303,7 +303,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 return;
             }
 
-            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.SearchResultAsSelection) // PIO-18112
+            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Search) // PIO-18112
             {
                 return;
             }
@@ -464,9 +464,9 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         private void mCharacteristic_MemberDisplayModeChanged(object sender, System.EventArgs e)
         {
             if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Hierarchical
-                && mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Flat
-                && mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.SearchResultAsSelection
-                && mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.HierarchicalLevel)
+                && mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.FlatList
+                && mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Search
+                && mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.SingleLevel)
             {
                 return;
             }
@@ -485,9 +485,9 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             if (mCharacteristic != null)
             {
                 if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Hierarchical
-                   || mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Flat
-                   || mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.SearchResultAsSelection
-                   || mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.HierarchicalLevel)
+                   || mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.FlatList
+                   || mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Search
+                   || mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.SingleLevel)
                 {
                     result = true;
                 }

@@ -279,7 +279,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     }
                     else
                     {
-                        mMemberDisplayMode = CrSelectorMemberDisplayMode.Flat;
+                        mMemberDisplayMode = CrSelectorMemberDisplayMode.FlatList;
                         mCharacteristic.MemberDisplayMode = mMemberDisplayMode;
                     }
 
@@ -610,7 +610,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             CrSelectorTextKeyDisplayMode charTextKeyDisplayMode = mCharacteristic.TextKeyDisplayMode;
             switch (charTextKeyDisplayMode)
             {
-                case CrSelectorTextKeyDisplayMode.Caption:
+                case CrSelectorTextKeyDisplayMode.Text:
 
                     column = new TreeColumnAdv(memberHeader + "(" + textHeader + ")")
                     {
@@ -628,7 +628,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     break;
 
 
-                case CrSelectorTextKeyDisplayMode.KeyAndCaption:
+                case CrSelectorTextKeyDisplayMode.KeyAndText:
                     column = new TreeColumnAdv(memberHeader + "(" + keyHeader + ")")
                     {
                         Tag = CrPresentation.Create(Presentation.DISPLAY_KEY.getName())
@@ -644,7 +644,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     break;
 
                 case CrSelectorTextKeyDisplayMode.Key:
-                case CrSelectorTextKeyDisplayMode.Automatic:
+                case CrSelectorTextKeyDisplayMode.Undefined:
 
                     column = new TreeColumnAdv(memberHeader + "(" + keyHeader + ")")
                     {
@@ -661,7 +661,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
                     break;
 
-                case CrSelectorTextKeyDisplayMode.CaptionAndKey:
+                case CrSelectorTextKeyDisplayMode.TextAndKey:
 
                     column = new TreeColumnAdv(memberHeader + "(" + textHeader + ")")
                     {
@@ -778,7 +778,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             CrSelectorTextKeyDisplayMode charTextKeyDisplayMode = mCharacteristic.TextKeyDisplayMode;
             switch (charTextKeyDisplayMode)
             {
-                case CrSelectorTextKeyDisplayMode.Caption:
+                case CrSelectorTextKeyDisplayMode.Text:
                 {
                         mTreeView.Columns[0].Text = memberHeader + "(" + textHeader + ")";
                         mTreeView.Columns[0].Tag = mCharacteristic.GetTextPresentation();
@@ -791,7 +791,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                         }    
                         break;
                 }
-                case CrSelectorTextKeyDisplayMode.KeyAndCaption:
+                case CrSelectorTextKeyDisplayMode.KeyAndText:
                 {
                         mTreeView.Columns[0].Text = memberHeader + "(" + keyHeader + ")";
                         mTreeView.Columns[0].Tag = CrPresentation.Create(Presentation.DISPLAY_KEY.getName());
@@ -806,7 +806,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                         break;
                 }
                 case CrSelectorTextKeyDisplayMode.Key:
-                case CrSelectorTextKeyDisplayMode.Automatic:
+                case CrSelectorTextKeyDisplayMode.Undefined:
                 {
                         mTreeView.Columns[0].Text = memberHeader + "(" + keyHeader + ")";
                         mTreeView.Columns[0].Tag = CrPresentation.Create(Presentation.DISPLAY_KEY.getName());
@@ -820,7 +820,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                         break;
                 }
 
-                case CrSelectorTextKeyDisplayMode.CaptionAndKey:
+                case CrSelectorTextKeyDisplayMode.TextAndKey:
                 {
                         mTreeView.Columns[0].Text = memberHeader + "(" + textHeader + ")";
                         mTreeView.Columns[0].Tag = mCharacteristic.GetTextPresentation();
@@ -1016,12 +1016,12 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             string rootNodeText;
             TreeNodeType treeNodeType;
 
-            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.SearchResultAsSelection)
+            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Search)
             {
                 rootNodeText = CoLanguageOptions.GetLocalizedText("tnt.selector.selMatches", "Select All Matches");
                 treeNodeType = TreeNodeType.SelectAllMatches;
             }
-            else if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.HierarchicalLevel)
+            else if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.SingleLevel)
             {
                 rootNodeText = CoLanguageOptions.GetLocalizedText("tnt.selector.SelectAllInLev", "Select All in this Level");
                 treeNodeType = TreeNodeType.SelectAllInThisLevel;
@@ -1170,7 +1170,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
         private void CreateSearchNodeAddCurrentSelectionToFilter()
         {
-            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.SearchResultAsSelection)
+            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Search)
             {
                 return;
             }
@@ -1328,7 +1328,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             // A search that yields no real nodes turns the root into a "No Members Found" label
             // with no checkbox and hides the add-to-filter node. That node exists in this mode
             // because CreateSearchNodeAddCurrentSelectionToFilter created it.
-            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.SearchResultAsSelection
+            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Search
                 && mRealNodes.Count == 0)
             {
                 if (oRootNode == null)
@@ -1385,7 +1385,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             // The fetch limit does not apply to search results; in every other mode, once the
             // number of real nodes reaches FetchMemberLimit, a "more members" node is added and
             // false tells the caller to stop building.
-            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.SearchResultAsSelection &&
+            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Search &&
                 mRealNodes.Count >= mCharacteristic.FetchMemberLimit)
             {
                 BuildExceedsFetchMemberLimitNode(iNode);
@@ -1584,7 +1584,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     CrSelectorTextKeyDisplayMode charTextKeyDisplayMode = mCharacteristic.TextKeyDisplayMode;
                     switch (charTextKeyDisplayMode)
                     {
-                        case CrSelectorTextKeyDisplayMode.Caption:
+                        case CrSelectorTextKeyDisplayMode.Text:
                             {
                                 iNode.Text = iMember.Caption;
                                 nodeAdvSubItem = new CnTreeNodeAdvSubItem(iMember.Caption);
@@ -1595,7 +1595,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                                 iNode.SubItems.Add(nodeAdvSubItem);
                                 break;
                             }
-                        case CrSelectorTextKeyDisplayMode.KeyAndCaption:
+                        case CrSelectorTextKeyDisplayMode.KeyAndText:
                             {
                                 // The caption is assigned here but then always overwritten by the
                                 // name.
@@ -1614,7 +1614,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                             }
 
                         case CrSelectorTextKeyDisplayMode.Key:
-                        case CrSelectorTextKeyDisplayMode.Automatic:
+                        case CrSelectorTextKeyDisplayMode.Undefined:
                             {
                                 iNode.Text = iMember.Name;
                                 nodeAdvSubItem = new CnTreeNodeAdvSubItem(iMember.Name);
@@ -1626,7 +1626,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                                 break;
                             }
 
-                        case CrSelectorTextKeyDisplayMode.CaptionAndKey:
+                        case CrSelectorTextKeyDisplayMode.TextAndKey:
                             {
                                 iNode.Text = iMember.Caption;
                                 nodeAdvSubItem = new CnTreeNodeAdvSubItem(iMember.Name);
@@ -1760,7 +1760,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     {
                         // The node text is highlighted when the search operand matches the part
                         // shown first: the key for key-first modes, the text otherwise.
-                        bool keyFirst = mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.KeyAndCaption
+                        bool keyFirst = mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.KeyAndText
                         || mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.Key;
 
                         bool highlightOperandMatches = mCharacteristic.SearchArguments.IsKeySearch() && keyFirst ||
@@ -1909,7 +1909,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         private void SetTreeNodeExplicitInfo(TreeNodeAdv iNode)
         {
             if (!mCharacteristic.ExplicitSelection ||
-                mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Flat)
+                mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.FlatList)
             {
                 return;
             }

@@ -112,11 +112,11 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                         // HierarchyLevel untouched; all other levels show the tree at that level.
                         if (hierarchyLevel.Level < -1)
                         {
-                            mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.List;
+                            mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.FlatList;
                         }
                         else
                         {
-                            mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Tree;
+                            mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Hierarchical;
                             mCharacteristic.HierarchyLevel = hierarchyLevel;
                         }
                     }
@@ -220,8 +220,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         {
             // The selector is visible only in tree and list modes and is hidden in every other
             // mode, such as search results.
-            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Tree ||
-                mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.List)
+            if (mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Hierarchical ||
+                mCharacteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.FlatList)
             {
                 Visible = true;
             }

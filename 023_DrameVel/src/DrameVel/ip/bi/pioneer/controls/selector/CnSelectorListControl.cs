@@ -291,8 +291,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         {
             if (_characteristic != null &&
                 (_characteristic.IsHierarchyAssigned() ||
-                _characteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Tree ||
-                _characteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.List))
+                _characteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Hierarchical ||
+                _characteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.FlatList))
             {
                 // The drop-down is shown only when there is a real choice, meaning more than one
                 // entry.
@@ -467,7 +467,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             _selectorHierarchyControl.Dock = System.Windows.Forms.DockStyle.Fill;
             _selectorHierarchyControl.LeafOnlySelection = false;
             _selectorHierarchyControl.Location = new System.Drawing.Point(0, 0);
-            _selectorHierarchyControl.MemberDisplayMode = CrSelectorMemberDisplayMode.List;
+            _selectorHierarchyControl.MemberDisplayMode = CrSelectorMemberDisplayMode.FlatList;
             _selectorHierarchyControl.Name = "_selectorHierarchyControl";
             _selectorHierarchyControl.Padding = new System.Windows.Forms.Padding(3);
             _selectorHierarchyControl.SelectSingleExistingMemberForSingleValueSelection = false;
@@ -551,7 +551,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             _characteristic.SearchArguments = (CrSearchArguments)_characteristic.SearchArguments.Clone();
             _characteristic.SearchArguments.SearchString = "";
             // Leaving search results restores the display mode that was active before the search.
-            if (_characteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.SearchResult)
+            if (_characteristic.MemberDisplayMode == CrSelectorMemberDisplayMode.Search)
             {
                 _characteristic.MemberDisplayMode = _characteristic.MemberDisplayModeBeforeSearch;
             }

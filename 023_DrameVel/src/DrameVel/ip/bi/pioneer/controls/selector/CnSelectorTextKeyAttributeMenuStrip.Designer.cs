@@ -151,17 +151,17 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             if (this.mCharacteristic != null && this.mCharacteristic.Characteristic != null && this.mCharacteristic.Characteristic.Characteristic != null)
             {
                 CrSelectorTextKeyDisplayMode supportedKeyTextModes = this.mCharacteristic.GetSupportedKeyTextModes();
-                supportCaptions = (supportedKeyTextModes & CrSelectorTextKeyDisplayMode.OnlyTextMask) == CrSelectorTextKeyDisplayMode.OnlyTextMask;
-                supportKeys = (supportedKeyTextModes & CrSelectorTextKeyDisplayMode.OnlyKeyMask) == CrSelectorTextKeyDisplayMode.OnlyKeyMask;
+                supportCaptions = (supportedKeyTextModes & CrSelectorTextKeyDisplayMode.Text) == CrSelectorTextKeyDisplayMode.Text;
+                supportKeys = (supportedKeyTextModes & CrSelectorTextKeyDisplayMode.Key) == CrSelectorTextKeyDisplayMode.Key;
 
                 // because usually we need explicit caption and name display modes
-                if (supportedKeyTextModes == CrSelectorTextKeyDisplayMode.OnlyKey
+                if (supportedKeyTextModes == CrSelectorTextKeyDisplayMode.Key
                     && this.mCharacteristic.IsHierarchyAssigned()
                     && this.mCharacteristic is ICrPresentable)
                 {
                     CrSelectorTextKeyDisplayMode supportedKeyTextModesExtended = this.GetIntersectingSupportedKeyTextModesExtended(this.mCharacteristic);
-                    supportCaptions = (supportedKeyTextModesExtended & CrSelectorTextKeyDisplayMode.OnlyTextMask) == CrSelectorTextKeyDisplayMode.OnlyTextMask;
-                    supportKeys = (supportedKeyTextModesExtended & CrSelectorTextKeyDisplayMode.OnlyKeyMask) == CrSelectorTextKeyDisplayMode.OnlyKeyMask;
+                    supportCaptions = (supportedKeyTextModesExtended & CrSelectorTextKeyDisplayMode.Text) == CrSelectorTextKeyDisplayMode.Text;
+                    supportKeys = (supportedKeyTextModesExtended & CrSelectorTextKeyDisplayMode.Key) == CrSelectorTextKeyDisplayMode.Key;
                 }
             }
 
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 return 0;
             }
 
-            return (CrSelectorTextKeyDisplayMode.OnlyKey | CrSelectorTextKeyDisplayMode.OnlyText | CrSelectorTextKeyDisplayMode.TextAndKey | CrSelectorTextKeyDisplayMode.KeyAndTextInverse) & iPresentable.GetSupportedKeyTextModesExtended(true);
+            return (CrSelectorTextKeyDisplayMode.Key | CrSelectorTextKeyDisplayMode.Text | CrSelectorTextKeyDisplayMode.TextAndKey | CrSelectorTextKeyDisplayMode.KeyAndText) & iPresentable.GetSupportedKeyTextModesExtended(true);
         }
 
         private void BuildFirstSeparator()
@@ -559,16 +559,16 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 {
                     case CrSelectorTextKeyDisplayMode.KeyAndText:
                         return;
-                    case CrSelectorTextKeyDisplayMode.OnlyKey:
+                    case CrSelectorTextKeyDisplayMode.Key:
                         this.mNameMenuItem.Checked = true;
                         return;
-                    case CrSelectorTextKeyDisplayMode.OnlyText:
+                    case CrSelectorTextKeyDisplayMode.Text:
                         this.mCaptionMenuItem.Checked = true;
                         return;
                     case CrSelectorTextKeyDisplayMode.TextAndKey:
                         this.mNameAndCaptionMenuItem.Checked = true;
                         return;
-                    case CrSelectorTextKeyDisplayMode.KeyAndTextInverse:
+                    case CrSelectorTextKeyDisplayMode.KeyAndText:
                         this.mCaptionAndNameMenuItem.Checked = true;
                         return;
                 }
@@ -639,12 +639,12 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
         private void NameMenuItem_Click(object sender, EventArgs e)
         {
-            this.ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode.OnlyKey);
+            this.ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode.Key);
         }
 
         private void CaptionMenuItem_Click(object sender, EventArgs e)
         {
-            this.ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode.OnlyText);
+            this.ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode.Text);
         }
 
         private void NameAndCaptionMenuItem_Click(object sender, EventArgs e)
@@ -654,7 +654,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
         private void CaptionAndNameMenuItem_Click(object sender, EventArgs e)
         {
-            this.ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode.KeyAndTextInverse);
+            this.ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode.KeyAndText);
         }
 
         private void ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode iTextDisplayMode)
@@ -715,20 +715,20 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
                 switch (command.Presentation)
                 {
-                    case (int) CrSelectorTextKeyDisplayMode.OnlyKey:
-                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.OnlyKey;
+                    case (int) CrSelectorTextKeyDisplayMode.Key:
+                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.Key;
                         break;
-                    case (int) CrSelectorTextKeyDisplayMode.OnlyText:
-                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.OnlyText;
+                    case (int) CrSelectorTextKeyDisplayMode.Text:
+                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.Text;
                         break;
                     case (int)CrSelectorTextKeyDisplayMode.TextAndKey:
                         command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.TextAndKey;
                         break;
-                    case (int)CrSelectorTextKeyDisplayMode.KeyAndTextInverse:
-                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.KeyAndTextInverse;
+                    case (int)CrSelectorTextKeyDisplayMode.KeyAndText:
+                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.KeyAndText;
                         break;
                     default:
-                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.OnlyKey;
+                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.Key;
                         break;
                 }
             }
@@ -779,13 +779,13 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
         private void ReadModeChanged(CoCommandBase iSender, CoCommandChangedEventArgs iE)
         {
-            if((iE.ChangedProperty & CoCommandChangedProperties.VisibilityChanged) != 0)
+            if((iE.ChangedProperty & CoeCommandChangedFlags.Visible) != 0)
             {
             	this.BuildReadModeEntries();
             }
 
             // only change the enabled if it has changes
-            if((iE.ChangedProperty & CoCommandChangedProperties.EnabledChanged) != 0)
+            if((iE.ChangedProperty & CoeCommandChangedFlags.Enabled) != 0)
             {
                 if (this.mReadModeCommand == null)
                 {

@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
             // Expanded node paths are kept only in Flat display mode. Every other mode saves an
             // empty list, so no nodes are re-expanded on the next opening.
-            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.Flat)
+            if (mCharacteristic.MemberDisplayMode != CrSelectorMemberDisplayMode.FlatList)
             {
                 lViewSettings.ExpandedNodesPaths = new List<string>();
             }

@@ -582,7 +582,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
             // PowerPoint. Here mWorkbookConversionTypeSetting, mWorkbookConversionLogTypeSetting
             // and mWorkbookConversionRefreshWorkbookTypeSetting are dereferenced without a null
             // check, so all three must be assigned before RefreshEntries runs.
-            if (mEnableWorkbookConversion && CrSession.Instance.OfficeApplication.ApplicationType != CrConstants.CreMSOfficeApplication.PowerPoint)
+            if (mEnableWorkbookConversion && CrSession.Instance.OfficeApplication.ApplicationType != CrConstants.CreMSOfficeApplication.MSPowerpoint)
             {
                 if (mWorkbookShowSaveDialogSetting != null)
                 {
@@ -605,7 +605,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
             #endregion 
 
             // Hide the options that only apply to PowerPoint
-            bool lIsExcel = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Excel;
+            bool lIsExcel = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel;
             // The PowerPoint tab is removed in Excel, and also in other hosts when the preferred
             // platform is PowerPoint. Removing a page that is already gone from Controls has no
             // effect, so calling this refresh repeatedly is harmless.
@@ -663,7 +663,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
         /// </summary>
         private void RefreshEntriesShowSsoLogonDialog()
         {
-            bool lIsPowerPoint = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.PowerPoint;
+            bool lIsPowerPoint = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSPowerpoint;
             bool lIsShowSsoLogonDialog = mShowSsoLogonDialog != null && mShowSsoLogonDialog.Value;
 
             mSsoDialogTooltip = new ToolTipInfo();
@@ -692,7 +692,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
 
         private void RefreshEntriesShowSsoLogonDialogBip()
         {
-            bool lIsPowerPoint = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.PowerPoint;
+            bool lIsPowerPoint = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSPowerpoint;
             bool lIsShowSsoLogonDialogBip = mShowSsoLogonDialogBip != null && mShowSsoLogonDialogBip.Value;
 
             mSsoDialogBipTooltip = new ToolTipInfo();
@@ -722,7 +722,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
         [SuppressMessage("Microsoft.Globalization", "CA1303:Do not pass literals as localized parameters", MessageId = "Syncfusion.Windows.Forms.Tools.ToolTipInfo.set_SubHeader(System.String)", Justification = "There is no problem with localization.")]
         private void RefreshEntriesForceBipDialogTwoFactor()
         {
-            bool lIsPowerPoint = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.PowerPoint;
+            bool lIsPowerPoint = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSPowerpoint;
             bool lIsForceBipDialogTwoFactor = mForceBipDialogTwoFactor != null && mForceBipDialogTwoFactor.Value;
 
             // 2factor authentication is only used if a url is set. If not, hide this option.
@@ -785,7 +785,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
         /// </summary>
         private void RefreshEntriesAllowChangingAccessModeSetting()
         {
-            bool lIsExcel = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Excel;
+            bool lIsExcel = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel;
             bool lAllowChangingAccessMode = mAllowChangingAccessMode != null && mAllowChangingAccessMode.Value;
 
             if (lIsExcel)
@@ -850,7 +850,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
         /// </summary>
         private void RefreshEntriesDocumentStorage()
         {
-            if (CrSession.Instance.OfficeApplication.ApplicationType != CrConstants.CreMSOfficeApplication.Excel)
+            if (CrSession.Instance.OfficeApplication.ApplicationType != CrConstants.CreMSOfficeApplication.MSExcel)
             {
                 mPreferredDocumentStoragePanel.Visible = false;
 

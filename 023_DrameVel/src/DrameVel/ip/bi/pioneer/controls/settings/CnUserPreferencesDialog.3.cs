@@ -213,7 +213,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
               // The locals keep their default of 0 when the condition is false, but they are never
               // saved then.
               if (mEnableWorkbookConversion && CrSession.Instance.OfficeApplication.ApplicationType !=
-                  CrConstants.CreMSOfficeApplication.Powerpoint)
+                  CrConstants.CreMSOfficeApplication.MSPowerpoint)
               {
                 pmShowSaveDialogAfterConversion =
                   mWorkbookShowSaveDialogAfterConversionCheckbox.Checked;
@@ -315,7 +315,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
         }
 
         if (mEnableWorkbookConversion && CrSession.Instance.OfficeApplication.ApplicationType !=
-            CrConstants.CreMSOfficeApplication.Powerpoint)
+            CrConstants.CreMSOfficeApplication.MSPowerpoint)
         {
           if (mWorkbookShowSaveDialogSetting != null) mWorkbookShowSaveDialogSetting.Value = pmShowSaveDialogAfterConversion;
           if (mWorkbookConversionTypeSetting != null) mWorkbookConversionTypeSetting.Value = wbConvType;
@@ -347,7 +347,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
       // PowerPoint and Excel have separate checkboxes. Only the one for the running application is
       // saved.
       if (CrSession.Instance.OfficeApplication.ApplicationType ==
-          CrConstants.CreMSOfficeApplication.Powerpoint)
+          CrConstants.CreMSOfficeApplication.MSPowerpoint)
       {
         mShowSsoLogonDialog.Value = mShowSsoLogonDialogCheckboxPpt.Checked;
       }
@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
       if (mShowSsoLogonDialogBip == null) return;
 
       if (CrSession.Instance.OfficeApplication.ApplicationType ==
-          CrConstants.CreMSOfficeApplication.Powerpoint)
+          CrConstants.CreMSOfficeApplication.MSPowerpoint)
       {
         mShowSsoLogonDialogBip.Value = mShowSsoLogonDialogCheckboxBipPpt.Checked;
       }
@@ -377,7 +377,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
       if (mForceBipDialogTwoFactor == null) return;
 
       if (CrSession.Instance.OfficeApplication.ApplicationType ==
-          CrConstants.CreMSOfficeApplication.Powerpoint)
+          CrConstants.CreMSOfficeApplication.MSPowerpoint)
       {
         mForceBipDialogTwoFactor.Value = mForceBipDialogTwoFactorPpt.Checked;
       }
@@ -392,7 +392,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
       if (mAllowChangingAccessMode == null) return;
 
       if (CrSession.Instance.OfficeApplication.ApplicationType ==
-          CrConstants.CreMSOfficeApplication.Powerpoint)
+          CrConstants.CreMSOfficeApplication.MSPowerpoint)
       {
         mAllowChangingAccessMode.Value = mAllowChangingAccessModeCheckboxPpt.Checked;
       }
@@ -416,7 +416,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
 
       // In PowerPoint this setting is left unchanged.
       if (CrSession.Instance.OfficeApplication.ApplicationType ==
-          CrConstants.CreMSOfficeApplication.Powerpoint)
+          CrConstants.CreMSOfficeApplication.MSPowerpoint)
       {
         return;
       }
@@ -432,7 +432,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
 
       // In PowerPoint this setting is left unchanged.
       if (CrSession.Instance.OfficeApplication.ApplicationType ==
-          CrConstants.CreMSOfficeApplication.Powerpoint)
+          CrConstants.CreMSOfficeApplication.MSPowerpoint)
       {
         return;
       }

@@ -262,7 +262,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
                 // This is the only place the conversion combo boxes are filled. Any code that
                 // reads them must allow for them being empty in PowerPoint or when conversion is
                 // switched off.
-                if ((CrSession.Instance.OfficeApplication.ApplicationType != CrConstants.CreMSOfficeApplication.Powerpoint)
+                if ((CrSession.Instance.OfficeApplication.ApplicationType != CrConstants.CreMSOfficeApplication.MSPowerpoint)
                     && (iShowWorkbookConversionSettings == true))
 
                 {                   
@@ -429,7 +429,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
 
             // The caching captions are replaced only for Excel and PowerPoint. In any other host,
             // the texts from the designer stay in place.
-            if (CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Excel)
+            if (CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel)
             {
                 mDocumentCachingGroupBox.Text = (CoLanguageOptions.GetLocalizedText(
                     "grp.usrPref.DocCacheXls", "Workbook Caching"));
@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.pioneer.controls.settings
                 mDocumentCachingEnabledCheckBox.Text = (CoLanguageOptions.GetLocalizedText(
                     "chk.usrPref.EnableDocCacheXls", "Enable Workbook Caching"));
             }
-            else if (CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Powerpoint)
+            else if (CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSPowerpoint)
             {
                 mDocumentCachingGroupBox.Text = (CoLanguageOptions.GetLocalizedText(
                     "grp.usrPref.DocCachePpt", "Presentation Caching"));

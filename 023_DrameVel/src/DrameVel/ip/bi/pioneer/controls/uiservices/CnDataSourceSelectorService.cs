@@ -21,6 +21,7 @@ using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.statistic;
 using static dramevel.ip.bi.pioneer.common.utils.CoSharedConstants;
 using System.Windows.Input;
+using DrameVel.Cof.Interfaces.Profiling;
 
 namespace dramevel.ip.bi.pioneer.controls.uiservices
 {
@@ -210,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
 
                     // Profiling runs only together with the services statistics. Otherwise the
                     // using block receives null and does nothing.
-                    using (useServicesContext ? CrCofGlobals.CofApplication?.ProfilingService?.Start(this, CoPerformanceNames.ShowSelector) : null)
+                    using (useServicesContext ? CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.AtDialog, "Show Selector") : null)
                     {
                         dialog.ShowModalDialog();
                     }
@@ -402,9 +403,9 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
 
             // On these platforms logon is marked as skipped. The flag is only ever set here, never
             // cleared.
-            if ((CnSession.Instance.PreferredPlatform == CoePlatformTypes.Boe && UtilitiesConfiguration.Instance.SkipLogonToBipDialog.Value) ||
+            if ((CnSession.Instance.PreferredPlatform == PlatformTypes.BIP && UtilitiesConfiguration.Instance.SkipLogonToBipDialog.Value) ||
                  CnSession.Instance.PreferredPlatform == CoePlatformTypes.MICrosoft ||
-                 CnSession.Instance.PreferredPlatform == CoePlatformTypes.Pioneer)
+                 CnSession.Instance.PreferredPlatform == PlatformTypes.BW)
             {
                 CnSession.Instance.BoeHandler.LogonSkipped = true;
             }

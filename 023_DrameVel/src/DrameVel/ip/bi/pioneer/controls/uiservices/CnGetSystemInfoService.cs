@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices {
       if (CnSession.Instance.PreferredPlatform == PlatformTypes.Excel ||
           CnSession.Instance.PreferredPlatform == PlatformTypes.BW ||
           CnSession.Instance.ActiveApplication != null &&
-          CnSession.Instance.ActiveApplication.WorkingMode == WorkingModes.NonAo) {
+          CnSession.Instance.ActiveApplication.WorkingMode == WorkingModes.Local) {
         // The caller's skip flag is overridden here, so passing true does not guarantee a skip
         // button.
         bShowSkipButtonForBoeLogin = false;
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices {
 
         // The profiling and statistic scopes only cover the time the dialog is open; EndEvent runs
         // after the DPI block ends.
-        using (CrCofGlobals.CofApplication.ProfilingService?.Start(this, ProfilingTimeType.WaitingForUser,
+        using (CrCofGlobals.CofApplication.ProfilingService?.Start(this, ProfilingTimeType.AtDialog,
           "Show Logon Dialog")) {
 
           oStatisticEvent = CnSession.Instance.StatisticAdaptor?.StartEvent(null,
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices {
       }
 
       bool result;
-      using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.WaitingForUser,
+      using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.AtDialog,
         "Show Insecure Connection Warning")) {
         using (var dialog = new InsecureConnectionWarningDialog()) {
           InsecureConnectionWarningViewModel viewModel =
@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices {
         return FailedSecureConnectionOption.Cancel;
       }
 
-      using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.WaitingForUser,
+      using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.AtDialog,
         "Show Failed Secure Connection Warning")) {
         using (var dialog = new FailedSecureConnectionWarningDialog()) {
           FailedSecureConnectionWarningViewModel viewModel = new FailedSecureConnectionWarningViewModel(systemInfo);

@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
                 promptsViewModel.SetPromptsVisibility(modelApp.PromptsDialogState);
 
                 watch = CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Variables prompt", true);
-                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.SHOW_DIALOG, "Show Variable Prompt"))
+                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog, "Show Variable Prompt"))
                 {
                     // A WPF ShowDialog returns a nullable bool, and both null and false are
                     // treated as Cancel.

@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     DialogResult lDialogResult;
                     // The using statement disposes the dialog after it closes, while its
                     // SortingSettings are still read afterwards.
-                    using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Common, ""))
+                    using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Measurable, ""))
                     using (lResultSortingControl)
                     {
                         lDialogResult = lResultSortingControl.ShowDialog(new CrWin32Window(new IntPtr(CnSession.Instance.OfficeApplication.Hwnd)));

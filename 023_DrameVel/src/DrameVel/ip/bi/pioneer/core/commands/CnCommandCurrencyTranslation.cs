@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 var lEvent = CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Currency Translation", true);
                 bool? lHasConfirmed;
                 using (CrCofGlobals.CofApplication?.ProfilingService?
-                    .Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.ProfilingTimeTypeTransient, "Show Currency Translation"))
+                    .Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog, "Show Currency Translation"))
                 {
                     lHasConfirmed = lDialog.ShowDialog();
                 }

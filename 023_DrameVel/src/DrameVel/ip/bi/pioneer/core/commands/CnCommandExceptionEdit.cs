@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 						                                               "Exception Edit", true);
 
 					bool lIsOkPressed;
-					using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Common,
+					using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Measurable,
 						       "Show Exception Editor"))
 					{
 						// The dialog is parented to the Office application window so that it stays

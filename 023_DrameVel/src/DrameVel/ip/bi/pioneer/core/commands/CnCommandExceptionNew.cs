@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                             lExceptionEditorControl.Init(lNewException, lCrQueryView, false);
                             var lStatisticEvent = CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Exception Create");
                             bool lResult;
-                            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Dialog, "Show Exception Editor"))
+                            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.AtDialog, "Show Exception Editor"))
                             {
                                 // The dialog is modal and owned by the Office application window,
                                 // so it stays in front of the spreadsheet.

@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     conditionEditor.Init(lCondition, lCrQueryView, false);
                     var event1 = CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Measure Filter", true);
                     bool bWaitingForUser;
-                    using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Ui, "Show Condition Editor"))
+                    using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.AtDialog, "Show Condition Editor"))
                     {
                         bWaitingForUser = conditionEditor.ShowDialog(new CrWin32Window(new IntPtr(CnSession.Instance.OfficeApplication.Hwnd))) == DialogResult.OK;
                     }

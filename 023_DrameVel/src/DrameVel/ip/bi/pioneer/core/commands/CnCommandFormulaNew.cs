@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 // Create the profiling and close it after dialog execution
                 ICoStatisticEvent lWaitEvent = StartProfiling();
                 Boolean ok;
-                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.OTHER_APP_TASK, "Show Formula Editor"))
+                using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.AtDialog, "Show Formula Editor"))
                 {
                     // The Office application window is used as owner, so the dialog is modal to
                     // the host rather than to whichever control raised the command.

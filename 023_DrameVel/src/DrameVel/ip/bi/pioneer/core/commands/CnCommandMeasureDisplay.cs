@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 lDialog.ShowAsDialog = true;
 
                 ICoStatisticEvent profWaitEvent = CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Measure Display", true);
-                using (DrameVel.Cof.Interfaces.Profiling.IProfilingEntry scope = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.OTHER_APP_TASK, "Show Measure Display"))
+                using (DrameVel.Cof.Interfaces.Profiling.IProfilingEntry scope = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog, "Show Measure Display"))
                 {
                     lDialog.Show();
                 }

@@ -470,7 +470,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
       // Outside Excel mode, the document header is preferred. If it is null, the configuration
       // chooses between the description and the name; the setting for web planner mode differs
       // from the other modes.
-      if (mModelWbApp.WorkingMode == WorkingModes.EXCEL)
+      if (mModelWbApp.WorkingMode == WorkingModes.Local)
       {
         lxWBNode.Text = mModelWbApp.Workbook.Name;
       }

@@ -126,14 +126,14 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
          // mode prefers DocumentHeader and, when it is null, falls back to the document
          // description or the document name, depending on the configuration flag.
          mWbApp = iWbApp;
-         if (mWbApp.WorkingMode == WorkingModes.Classic)
+         if (mWbApp.WorkingMode == WorkingModes.Local)
          {
             mNameView.ValueLabel.Text = mNameView.Value = iWbApp.Workbook.Name;
          }
          else
          {
             //for BiP documents use document's description instead of name (if preference is set)
-            var biprep = mWbApp.WorkingMode == WorkingModes.BIP709;
+            var biprep = mWbApp.WorkingMode == WorkingModes.Boe;
             var config = new DocumentConfiguration();
             var dataSourceOk = biprep
                 ? config.UseDocumentDescriptionToConstructBIPDocumentFileName.Value

@@ -670,7 +670,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
             {
                 // The session's document info is applied to the first workbook that opens after it
                 // was set, and it is then cleared so that later workbooks do not inherit it.
-                if (_session.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.CloudForEmbedding)
+                if (_session.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Sac)
                 {
                     modelWbApp.ServerDocumentId = _session.DocumentInfo.Id;
                     modelWbApp.SystemId = _session.DocumentInfo.SystemInfo.SystemId;
@@ -686,7 +686,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 _session.DocumentInfo = null;
             }
 
-            if (_session.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.CloudForEmbedding)
+            if (_session.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Sac)
             {
                 // Statistics names are not kept for embedded-cloud documents.
                 modelWbApp.DocumentNameStatistics = string.Empty;
@@ -942,7 +942,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 // This is the second prompt, for the workbook file itself. It appears only when
                 // the workbook was dirty before the close began and the workbook is bound to a
                 // server or cloud working mode. Off-mode workbooks are left to Excel's own prompt.
-                if (!saved && wbModel.WorkingMode != WorkingModes.Off)
+                if (!saved && wbModel.WorkingMode != WorkingModes.Local)
                 {
                     CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeCloseEvent)}: show closingDialog");
                     IShowClosingDialog closeDlg = CrSession.Instance.ShowClosingDialog;
@@ -1166,7 +1166,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 return;
             }
 
-            if (modelWbApp.WorkingMode == WorkingModes.ServerSac)
+            if (modelWbApp.WorkingMode == WorkingModes.Sac)
             {
                 _session.ExecuteById("dramevel.ip.bi.pioneer.core.command.saveDocument.sac");
                 // The save command replaces Excel's own save. Saved is set so that Excel does not
@@ -1176,7 +1176,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 _session.ActiveWbApplication.Workbook.Saved = true;
             }
 
-            else if (modelWbApp.WorkingMode == WorkingModes.CloudForEmbedding)
+            else if (modelWbApp.WorkingMode == WorkingModes.Sac)
             {
                 _session.ExecuteById("dramevel.ip.bi.pioneer.core.command.saveDocument");
                 cancelDefaultAction = true;
@@ -1228,7 +1228,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                             // After a successful local copy the workbook is no longer tied to the
                             // server, so its mode becomes Off and the window caption shows the new
                             // file name.
-                            modelWbApp.WorkingMode = WorkingModes.Off;
+                            modelWbApp.WorkingMode = WorkingModes.Local;
                             wbExcel.ActiveWindow.Caption = wbXl.Name;
                         }
                     }
@@ -1236,7 +1236,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                     cancelDefaultAction = true;
                 }
             }
-            else if (modelWbApp.WorkingMode == WorkingModes.Off)
+            else if (modelWbApp.WorkingMode == WorkingModes.Local)
             {
                 string uploadFolder = CnOpenSaveCommandsHelper.GetUploadFolder();
                 string downloadFolder = CnOpenSaveCommandsHelper.GetDownloadFolder();
@@ -1444,9 +1444,9 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                         // A Save As turns a server or embedded-cloud document into a local file,
                         // so the mode becomes Off. WbWorkingModeIsChanged marks this so the
                         // after-save step can roll it back if the save fails.
-                        if (wbModel.WorkingMode == WorkingModes.CloudForEmbedding || wbModel.WorkingMode == WorkingModes.Server)
+                        if (wbModel.WorkingMode == WorkingModes.Sac || wbModel.WorkingMode == WorkingModes.Server)
                         {
-                            wbModel.WorkingMode = WorkingModes.Off;
+                            wbModel.WorkingMode = WorkingModes.Local;
                             wbModel.WbWorkingModeIsChanged = true;
                         }
                     }

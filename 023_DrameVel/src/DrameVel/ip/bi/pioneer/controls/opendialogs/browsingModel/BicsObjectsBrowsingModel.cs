@@ -735,7 +735,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			{
 				// Severities that compare at or below Error count as errors. The queue is fetched
 				// with true, and the result is true when an error was found.
-				if (errorMessage.Severity <= CoMessageSeverity.Error)
+				if (errorMessage.Severity <= CoeMessageType.Error)
 				{
 					success = true;
 					break;

@@ -118,7 +118,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 return;
             }
 
-            bool isPresentation = CnSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.Powerpoint;
+            bool isPresentation = CnSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSPowerpoint;
             string excelFormat = CoLanguageOptions.GetLocalizedText("lbl.NewBoeFormatExcel", "Analysis Workbook");
             string excelFormatCompat = CoLanguageOptions.GetLocalizedText("lbl.OldBoeFormatExcel", "Analysis Workbook (Compatibility Mode)");
             if (isPresentation)

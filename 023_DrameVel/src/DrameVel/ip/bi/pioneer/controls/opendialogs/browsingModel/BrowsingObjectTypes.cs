@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         private readonly List<string> _typeNames;
 
         public static BrowsingObjectTypes DefaultDocument => new BrowsingObjectTypes(
-            CnSession.Instance.OfficeApplication.ApplicationType.Equals(CrConstants.CreMSOfficeApplication.Excel)
+            CnSession.Instance.OfficeApplication.ApplicationType.Equals(CrConstants.CreMSOfficeApplication.MSExcel)
                 ? "Excel"
                 : "Powerpoint");
 

@@ -23,6 +23,7 @@ using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces;
 using dramevel.ip.bi.pioneer.core.utils;
 using System.Windows.Forms;
+using Microsoft.Office.Interop.Excel;
 
 namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
 {
@@ -127,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
         public static IBrowsingModel TlogoCreateModel(ISystemInfo platformSystem, bool save, string browsingModel, PlatformTypes? platform = null)
         {
             // Any Office application other than Excel is treated as PowerPoint.
-            var client = CnSession.Instance.OfficeApplication.ApplicationType.Equals(CrConstants.CreMSOfficeApplication.Excel) ? "Excel" : "Powerpoint";
+            var client = CnSession.Instance.OfficeApplication.ApplicationType.Equals(CrConstants.CreMSOfficeApplication.MSExcel) ? "Excel" : "Powerpoint";
             var typeProviders = new BrowsingObjectTypes(client);
 
             var filter = "Role";
@@ -214,7 +215,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
 
             var typeProviders = new BrowsingObjectTypes();
             var boeVersion = boeSystemInfo.GetDswsVersion();
-            if (CrSession.Instance.OfficeApplication.ApplicationType != CrConstants.CreMSOfficeApplication.Excel)
+            if (CrSession.Instance.OfficeApplication.ApplicationType != CrConstants.CreMSOfficeApplication.MSExcel)
             {
                 CoLogger.Write($"BoeCreateModel: adding Powerpoint types", CoLogger.Severity.Verbose, null);
                 typeProviders.AddType("Powerpoint", false);

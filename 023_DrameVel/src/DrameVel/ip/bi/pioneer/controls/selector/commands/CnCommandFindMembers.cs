@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector.commands
             // Sets the arguments before the display mode so that the mode switch sees the new
             // search.
             this.Characteristic.SearchArguments = this._searchArguments;
-            this.Characteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.MembersAccordingToPresentation;
+            this.Characteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Search;
 
             return true;
         }

@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.pioneer.core.commands.restriction
 
                 var lEvent = CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Restriction Edit", true);
                 using (CrCofGlobals.CofApplication?.ProfilingService?
-                    .Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.ProfilingTimeTypeTransient, "Show Restriction Editor"))
+                    .Start(this, DrameVel.Cof.Interfaces.Profiling.ProfilingTimeType.AtDialog, "Show Restriction Editor"))
                 {
                     lHasConfirmed = (lDialog.ShowDialog() == true);
                 }

@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.pioneer.core.commands.restriction
       {
         ICoStatisticEvent lEvent =
         CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Restriction Create");
-        using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.IDE_COMMAND_CALL, "Show Restriction Editor"))
+        using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.AtDialog, "Show Restriction Editor"))
         {
           // ShowDialog returns a nullable bool here, so a closed or cancelled dialog (false or
           // null) counts as not confirmed.
