@@ -46,6 +46,16 @@ namespace OfficeHost
                 var method = Target.GetType().GetMethods().FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
                 if (method != null)
                 {
+                    // An omitted argument (Type.Missing) reaches a parameter without a default as null:
+                    // reflection would reject it there.
+                    var parameters = method.GetParameters();
+                    for (int i = 0; i < args.Length; i++)
+                    {
+                        if (args[i] == Type.Missing && !parameters[i].HasDefaultValue)
+                        {
+                            args[i] = null;
+                        }
+                    }
                     result = method.Invoke(Target, args);
                 }
                 else if (args.Length == 1 && args[0] is Delegate handler && (call.MethodName.StartsWith("add_") || call.MethodName.StartsWith("remove_")))

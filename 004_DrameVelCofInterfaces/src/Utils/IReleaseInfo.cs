@@ -11,5 +11,16 @@ namespace DrameVel.Cof.Interfaces.Utils
         }
 
         bool IsMinorVersion(int iMinorVersion);
+
+        /// <summary>
+        /// The full version of the installed build, such as 2.8.2301.1605.
+        /// </summary>
+        string Version { get; }
+
+        int MajorVersion { get; }
+
+        int PatchLevel { get; }
+
+        int Revision { get; }
     }
 }

@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 		{
 			this.CreateDataSourceList();
 			this.UpdateVisibleState();
-			this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Refresh));
+			this.OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
 		}
 
 		protected override void Dispose(bool disposing)

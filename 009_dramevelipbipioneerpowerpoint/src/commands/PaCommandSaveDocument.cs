@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 				CoLogger.Write(ex.ToString(), CoLogger.Severity.Error);
 				// Server errors are also shown to the user as a control message; other exceptions
 				// are only logged.
-				PaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.CONTROLMESSAGE, ex));
+				PaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, ex));
 			}
 			catch (Exception ex)
 			{

@@ -624,7 +624,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 closingmodel.Presentation = null;
 
                 // send the model changed notification
-                closingmodel.OnModelChangedEvent(new ModelAppEventArgs(AppEvents.ApplicationClosed, closingmodel));
+                closingmodel.OnModelChangedEvent(new ModelAppEventArgs(AppEvents.BeforeApplicationDelete, closingmodel));
 
                 closingmodel.Release();
                 ModelApplicationList.Remove(iPres);
@@ -714,7 +714,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 // The statistics name takes the document id only for imported workbooks with
                 // document info, and is reset to empty for that other working mode. In all other
                 // modes it is left unchanged.
-                if((WorkingModeOfCurrentlyOpeningDocument == WorkingModes.BIAO_IMPORTED_WB) && (DocumentInfo != null))
+                if((WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Boe) && (DocumentInfo != null))
                 {
                     aCurMa.DocumentNameStatistics = DocumentInfo.Id;
                 }

@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.utils
         public override ProtectionMode GetCurrentProtectionMode()
         {
             // This add-in does not depend on a protection mode, and every action is allowed.
-            return ProtectionMode.DontCare;
+            return ProtectionMode.NoProtection;
         }
 
         /// <summary>

@@ -88,12 +88,12 @@ namespace dramevel.ip.bi.pioneer.common.Logging
         /// Writes the specified message to the log.
         /// </summary>
         /// <param name="exception">The exception.</param>
-        /// <param name="severity">The severity.</param>
+        /// <param name="severity">The severity; an exception is logged as an error by default.</param>
         [System.Runtime.CompilerServices.MethodImpl(
              System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Write(
             Exception exception,
-            Severity severity,
+            Severity severity = Severity.Error,
             ILogCategory logCategory = null)
         {
             Write(null, exception, severity, logCategory, false);
@@ -104,13 +104,13 @@ namespace dramevel.ip.bi.pioneer.common.Logging
         /// </summary>
         /// <param name="message">The message.</param>
         /// <param name="exception">The exception.</param>
-        /// <param name="severity">The severity.</param>
+        /// <param name="severity">The severity; an exception is logged as an error by default.</param>
         [System.Runtime.CompilerServices.MethodImpl(
              System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Write(
             String message,
             Exception exception,
-            Severity severity,
+            Severity severity = Severity.Error,
             ILogCategory logCategory = null,
             bool isForced = false)
         {

@@ -36,7 +36,11 @@ namespace dramevel.ip.bi.pioneer.common.commands
         Visible = 0x04,
         Image = 0x08,
         ToggleState = 0x10,
-        Values = 0x20
+        Values = 0x20,
+        /// <summary>
+        /// Every property at once, for a view that takes over the whole state of a command.
+        /// </summary>
+        All = Text | Enabled | Visible | Image | ToggleState | Values
     }
 
     /// <summary>

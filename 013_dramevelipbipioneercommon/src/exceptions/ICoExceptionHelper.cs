@@ -9,9 +9,10 @@ namespace dramevel.ip.bi.pioneer.common.exceptions
     {
         /// <summary>
         /// The bool tells whether the exception was suppressed; with rethrow set the caller expects
-        /// it to be raised again instead.
+        /// it to be raised again instead. Without a messenger config the exception is only logged, as an
+        /// error by default.
         /// </summary>
-        bool TrySuppressException(Exception exception, CoMessengerConfig messengerConfig, CoLogger.Severity severity, bool rethrow);
+        bool TrySuppressException(Exception exception, CoMessengerConfig messengerConfig = null, CoLogger.Severity severity = CoLogger.Severity.Error, bool rethrow = true);
 
         void ThrowRestartException(Exception exception);
 

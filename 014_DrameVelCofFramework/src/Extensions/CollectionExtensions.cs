@@ -6,6 +6,15 @@ namespace DrameVel.Cof.Framework.Extensions
 {
     public static class CollectionExtensions
     {
+        /// <summary>
+        /// The items with distinct keys, each key's first item, in the items' order.
+        /// </summary>
+        public static IEnumerable<T> DistinctBySelector<T, TKey>(this IEnumerable<T> items, Func<T, TKey> keySelector)
+        {
+            var seenKeys = new HashSet<TKey>();
+            return items.Where(item => seenKeys.Add(keySelector(item)));
+        }
+
         public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
         {
             foreach(T item in items)

@@ -1,10 +1,35 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DrameVel.Cof.Framework.Extensions
 {
     public static class DictionaryExtensions
     {
+        /// <summary>
+        /// Whether the dictionary holds every one of the keys.
+        /// </summary>
+        public static bool ContainsKeys<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IEnumerable<TKey> keys)
+        {
+            return keys.All(dictionary.ContainsKey);
+        }
+
+        /// <summary>
+        /// Groups the entries by the key that keySelector gives for each key and joins each group's
+        /// values with aggregate, in the dictionary's order.
+        /// </summary>
+        public static Dictionary<TKey, TValue> AggregateValuesByKey<TKey, TValue>(this IDictionary<TKey, TValue> dictionary,
+            Func<TKey, TKey> keySelector, Func<TValue, TValue, TValue> aggregate)
+        {
+            var result = new Dictionary<TKey, TValue>();
+            foreach (var entry in dictionary)
+            {
+                var key = keySelector(entry.Key);
+                result[key] = result.TryGetValue(key, out var value) ? aggregate(value, entry.Value) : entry.Value;
+            }
+            return result;
+        }
+
         /// <summary>
         /// Adds the entries of <paramref name="items"/>; a key already present is replaced only when
         /// <paramref name="overwrite"/> is set, and otherwise keeps its value.

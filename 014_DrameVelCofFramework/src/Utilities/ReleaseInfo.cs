@@ -74,5 +74,28 @@ namespace DrameVel.Cof.Framework.Utilities
         }
 
         private int mMinorVersion = -1;
+
+        /// <summary>Full version of the installed build.</summary>
+        public string Version
+        {
+            get { return AssemblyInfoConstants.AssemblyFileVersionString; }
+        }
+
+        public int MajorVersion
+        {
+            get { return cMajorVersion; }
+        }
+
+        /// <summary>Service pack of the installed build.</summary>
+        public int PatchLevel
+        {
+            get { return int.Parse(AssemblyInfoConstants.AssemblyInfoServicePackNumber); }
+        }
+
+        /// <summary>Patch of the service pack of the installed build.</summary>
+        public int Revision
+        {
+            get { return int.Parse(AssemblyInfoConstants.AssemblyInfoServicePackPatchNumber); }
+        }
     }
 }

@@ -382,7 +382,7 @@ namespace DrameVel.Cof.Core.Excel
         /// or null.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        private static Workbook GetXlWorkbookById(string workbookId)
+        public static Workbook GetXlWorkbookById(string workbookId)
         {
             var wb = _cachedWorkbooks.FirstOrDefault(cached => cached.WorkbookId == workbookId);
             xlApp application = (FrameworkGlobals.CofOfficeApplication as ICofExcelApplication)?.ExcelApplication;

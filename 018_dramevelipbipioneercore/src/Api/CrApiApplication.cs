@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.pioneer.core.api
             // Only the Destroyed event evicts the cache entry and detaches the handler, so a later
             // GetActiveDocument for a new model builds a fresh document instead of returning a
             // stale one.
-            if ((eventArgs is ModelAppEventArgs args) && (args.Type == ModelAppEventArgs.ModelAppEvents.Destroyed))
+            if ((eventArgs is ModelAppEventArgs args) && (args.Type == AppEvents.BeforeApplicationDelete))
             {
                 CrModelApplication appModel = args.ModelApplication;
                 appModel.ModelChangedEvent -= OnModelAppChanged;

@@ -553,7 +553,7 @@ namespace dramevel.ip.bi.pioneer.core.api
             if (dataProviderEventArgs != null)
             {
                 // Remove the api datasource from the cache
-                if (dataProviderEventArgs.Type == CrDataProviderEventArgs.EventType.DELETED)
+                if (dataProviderEventArgs.Type == CrDataProviderEventType.BeforeDataSourceInfoRemove)
                 {
                     ICrDataProvider dataProvider = dataProviderEventArgs.DataProvider;
                     // Unsubscribing on deletion releases the provider and prevents later events

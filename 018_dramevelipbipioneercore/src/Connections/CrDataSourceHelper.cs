@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             var bwInaSystemInfos = new List<ISystemInfo>();
 
             // Don't try to retrieve BW systems in SAP Logon Load Balancing mode.
-            if (CrSession.Instance.SapLogonIniHelper.SapLogonMode == SAPUILandscape.SapLogonMode.LoadBalance)
+            if (CrSession.Instance.SapLogonIniHelper.SapLogonMode == DrameVel.Cof.ConnectionService.SAPUILandscape.SapLogonMode.Initial)
             {
                 return bwInaSystemInfos;
             }
@@ -446,7 +446,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                     var systemInfo = new CoHttpSystemInfo();
                     // Decryption uses the non-MD5 scheme. It must match md5BasedDescryption: false
                     // in SerializeInaSystems, or stored entries could not be read back.
-                    systemInfo.Deserialize(systemInfoNode, md5BasedDecryption: false);
+                    systemInfo.Deserialize(systemInfoNode);
                     systemInfo.CreateSystemId();
 
                     if (string.IsNullOrEmpty(systemInfo.SystemName))
@@ -494,7 +494,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                         var httpSystemInfos = inaSystems.OfType<IHttpSystemInfo>();
                         foreach (IHttpSystemInfo inaSystemInfo in httpSystemInfos)
                         {
-                            inaSystemInfo.Serialize(xw, md5BasedDescryption: false);
+                            inaSystemInfo.Serialize(xw);
                         }
 
                         xw.WriteEndElement();

@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
         {
             if (string.IsNullOrWhiteSpace(searchString))
             {
-                TraceLog.Debug(() => $"Got empty string for search... Caller: {new StackTrace(1)}");
+                TraceLog.Debug(() => $"Got empty string for search... Caller: {new StackTrace(1)}", true);
                 return new List<ICoObjectServiceInfo>();
             }
 
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
         {
             if (string.IsNullOrWhiteSpace(searchString))
             {
-                TraceLog.Debug(() => $"Got empty string for {nameof(BwDirectSearch)}... Caller: {new StackTrace(1)}");
+                TraceLog.Debug(() => $"Got empty string for {nameof(BwDirectSearch)}... Caller: {new StackTrace(1)}", true);
                 return new List<ICoObjectServiceInfo>();
             }
 
@@ -283,7 +283,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
         {
             if (string.IsNullOrWhiteSpace(searchString))
             {
-                TraceLog.Debug(() => $"Got empty string for ClassicSearch... Caller: {new StackTrace(1)}");
+                TraceLog.Debug(() => $"Got empty string for ClassicSearch... Caller: {new StackTrace(1)}", true);
                 return new List<ICoObjectServiceInfo>();
             }
 

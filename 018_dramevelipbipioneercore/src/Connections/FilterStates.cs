@@ -13,6 +13,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections
         System,
         Cube,
         Query,
-        Local
+        Local,
+        NoState,
+        DataSource,
+        ApplicationsOnly,
+        WrapsOnly,
+        ApplicationsWraps,
+        UNIVERSE_FILTER
     }
 }

@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
                     app.PlanningObjectManager,
                     p => p.Key.StringValue,
                     p => p.ObjectInfo.Id,
-                    updateValueIfExisting: true);
+                    throwOnExistingKey: false, overwriteExistingValue: true);
             }
 
             var dataSourceAliasToBeChecked = CrTlogoTransportHelper.GetDsToBeTransported(dataProvidersById, DocumentConfiguration.Instance.UsePlatformAsDefaultTransportTarget.Value).ToDictionaryAvoidDuplicateKeyUseFirst(i => i.Item1, i => i.Item2);

@@ -15,5 +15,11 @@ namespace dramevel.ip.bi.pioneer.core.boe {
         HanaRelational,
         HanaHttpSystem,
         HanaCube,
+        ConnectionToSapBW32Bit,
+        ConnectionToSapBW64Bit,
+        ConnectionToHanaOdbc32Bit,
+        ConnectionToHanaOdbc64Bit,
+        ConnectionToConnectionLayer,
+        Universe,
     }
 }

@@ -74,12 +74,12 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             CoLogger.Write("BOE: Try to update DataSourceInfo " + dataSourceInfo.Id + ". Name: " + dataSourceInfo.Name + ", System:\r\n\r\n" +
                 dataSourceInfo.SystemInfo.ToTable(),
-                category: AoPluginLogCategory.Connection);
+                logCategory: AoPluginLogCategory.Connection);
 
             if (string.IsNullOrEmpty(dataSourceInfo.BoeCuid))
             {
                 CoLogger.Write("BOE: BoeCuid in the DataSourceInfo " + dataSourceInfo.Id + " is empty, so we do not try to connect to the system " + dataSourceInfo.SystemInfo?.SystemId,
-                    severityId: CoLogger.Severity.Information, category: AoPluginLogCategory.Connection);
+                    severity: CoLogger.Severity.Information, logCategory: AoPluginLogCategory.Connection);
                 return dataSourceInfo;
             }
 
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // When logon was not skipped, null is returned.
             if (!CrSession.Instance.ConnectionManager.Connect(tempBoeConnInfo, null))
             {
-                CoLogger.Write(string.Format("BOE: Failed to connect to BOE {0}.", tempBoeConnInfo.SystemInfo), category: AoPluginLogCategory.Connection, severityId: CoLogger.Severity.Warning);
+                CoLogger.Write(string.Format("BOE: Failed to connect to BOE {0}.", tempBoeConnInfo.SystemInfo), logCategory: AoPluginLogCategory.Connection, severity: CoLogger.Severity.Warning);
                 // if logon skipped -> we keep the system as local data source
                 if (!CrSession.Instance.BoeHandler.LogonSkipped)
                 {
@@ -121,11 +121,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
             var infoObject = CrSession.Instance.BoeHandler.GetExistingPlatformService(this._boeSystemInfo).GetInfoObject(dataSourceInfo.BoeCuid, true);
             if (infoObject != null)
             {
-                CoLogger.Write("BOE: Successfully retrieved Olap info object of type " + infoObject.GetType().Name + " for " + dataSourceInfo.BoeCuid + " for data source from Boe " + this._boeSystemInfo.GetUrl() + ".", category: AoPluginLogCategory.Connection);
+                CoLogger.Write("BOE: Successfully retrieved Olap info object of type " + infoObject.GetType().Name + " for " + dataSourceInfo.BoeCuid + " for data source from Boe " + this._boeSystemInfo.GetUrl() + ".", logCategory: AoPluginLogCategory.Connection);
             }
             else
             {
-                CoLogger.Write("BOE: Failed to retrieved Olap info object " + dataSourceInfo.BoeCuid + " for data source from Boe " + this._boeSystemInfo.GetUrl(), severityId: CoLogger.Severity.Warning);
+                CoLogger.Write("BOE: Failed to retrieved Olap info object " + dataSourceInfo.BoeCuid + " for data source from Boe " + this._boeSystemInfo.GetUrl(), severity: CoLogger.Severity.Warning);
 
                 // An unknown CUID is reported as error 108010 instead of keeping data that has
                 // become outdated.
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
 
             CoLogger.Write("BOE: Object Info " + infoObject.GetType().Name + ":\r\n\r\n" + infoObject.ToTable(new[] { "Id", "CUID", "Name", "Kind", "Description", "ParentCUID", "Owner" }),
-                category: AoPluginLogCategory.Connection);
+                logCategory: AoPluginLogCategory.Connection);
 
             // if we found a connection proceed here
             if (infoObject is ICrOlapConnectionInfoObjectWrap oCon)
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 dataSourceInfo.SystemInfo.IsBoeDataSource = true;
             }
 
-            CoLogger.Write("BOE: Refreshed SystemInfo of DS " + dataSourceInfo.GetName() + ":\r\n\r\n" + dataSourceInfo.SystemInfo.ToTable(), category: AoPluginLogCategory.Connection);
+            CoLogger.Write("BOE: Refreshed SystemInfo of DS " + dataSourceInfo.GetName() + ":\r\n\r\n" + dataSourceInfo.SystemInfo.ToTable(), logCategory: AoPluginLogCategory.Connection);
             return dataSourceInfo;
         }
 
@@ -174,12 +174,12 @@ namespace dramevel.ip.bi.pioneer.core.boe
             if (string.IsNullOrEmpty(systemInfo.BoeCuid))
             {
                 CoLogger.Write("BOE: CUID for system " + systemInfo.SystemId + " is null. Can't retrieve system info from BOE.",
-                    category: AoPluginLogCategory.Connection);
+                    logCategory: AoPluginLogCategory.Connection);
                 return updatedSystemInfo;
             }
 
             CoLogger.Write("BOE: Try to retrieve OLAP connection with CUID " + systemInfo.BoeCuid + " from BOE. Existing System: " + systemInfo.SystemId + " (" + systemInfo.SystemDescription + ")",
-                category: AoPluginLogCategory.Connection);
+                logCategory: AoPluginLogCategory.Connection);
 
             // Unlike UpdateDataSourceInfo, this has no fallback, so a missing context throws
             // NullReferenceException.
@@ -188,12 +188,12 @@ namespace dramevel.ip.bi.pioneer.core.boe
             var tempBoeConnInfo = new CoConnectionInfo(this._boeSystemInfo);
             if (!CrSession.Instance.ConnectionManager.Connect(tempBoeConnInfo, null))
             {
-                CoLogger.Write("BOE: Failed to connect to BOE " + this._boeSystemInfo.Hostname + " to get OLAP Connection " + systemInfo.BoeCuid, severityId: CoLogger.Severity.Warning,
-                    category: AoPluginLogCategory.Connection);
+                CoLogger.Write("BOE: Failed to connect to BOE " + this._boeSystemInfo.Hostname + " to get OLAP Connection " + systemInfo.BoeCuid, severity: CoLogger.Severity.Warning,
+                    logCategory: AoPluginLogCategory.Connection);
                 // if logon skipped -> we keep the system as local data source
                 if (!CrSession.Instance.BoeHandler.LogonSkipped)
                 {
-                    CoLogger.Write("BOE: logon not skipped. Setting SystemInfo to null...", category: AoPluginLogCategory.Connection);
+                    CoLogger.Write("BOE: logon not skipped. Setting SystemInfo to null...", logCategory: AoPluginLogCategory.Connection);
                     updatedSystemInfo = null;
                 }
 
@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             var infoObject = CrSession.Instance.BoeHandler.GetExistingPlatformService(this._boeSystemInfo).GetInfoObject(cuidToRetrieve, true) as ICrOlapConnectionInfoObjectWrap;
             if (infoObject != null)
             {
-                CoLogger.Write(string.Format("BOE: Successfully retrieved OLAP connection with CUID {0} and BoeId {1} from BOE {2}", systemInfo.BoeCuid, infoObject.Id, this._boeSystemInfo.Hostname), category: AoPluginLogCategory.Connection);
+                CoLogger.Write(string.Format("BOE: Successfully retrieved OLAP connection with CUID {0} and BoeId {1} from BOE {2}", systemInfo.BoeCuid, infoObject.Id, this._boeSystemInfo.Hostname), logCategory: AoPluginLogCategory.Connection);
                 updatedSystemInfo = this.GetSystemInfo(infoObject);
                 
                 if (updatedSystemInfo != null)
@@ -226,7 +226,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
 
             // When GetSystemInfo returns null, this ToTable call is made on null.
-            CoLogger.Write("BOE: Updated System info from " + this._boeSystemInfo.Hostname + ":\r\n\r\n" + updatedSystemInfo.ToTable(CoBwRfcSystemInfo.ConnectionProperties), category: AoPluginLogCategory.Connection);
+            CoLogger.Write("BOE: Updated System info from " + this._boeSystemInfo.Hostname + ":\r\n\r\n" + updatedSystemInfo.ToTable(CoBwRfcSystemInfo.ConnectionProperties), logCategory: AoPluginLogCategory.Connection);
 
             return updatedSystemInfo;
         }
@@ -242,8 +242,8 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             if (infoObject.ConnectionType == CrConnectionTypes.Unsupported)
             {
-                CoLogger.Write("BOE: Unsupported connection type for InfoObject " + infoObject.Cuid + " (" + infoObject.Name + ")", severityId: CoLogger.Severity.Information,
-                    category: AoPluginLogCategory.Connection);
+                CoLogger.Write("BOE: Unsupported connection type for InfoObject " + infoObject.Cuid + " (" + infoObject.Name + ")", severity: CoLogger.Severity.Information,
+                    logCategory: AoPluginLogCategory.Connection);
                 return null;
             }
 
@@ -338,8 +338,8 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             if (sysInfo == null)
             {
-                CoLogger.Write("BOE: Could not retrieve a valid systemInfo for InfoObject " + infoObject.Cuid + " (Name: " + infoObject.Name + ")", severityId: CoLogger.Severity.Information,
-                    category: AoPluginLogCategory.Connection);
+                CoLogger.Write("BOE: Could not retrieve a valid systemInfo for InfoObject " + infoObject.Cuid + " (Name: " + infoObject.Name + ")", severity: CoLogger.Severity.Information,
+                    logCategory: AoPluginLogCategory.Connection);
                 return null;
             }
 
@@ -488,7 +488,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
                 CoLogger.Write(
                     $"BOE: Retrieved DS for InfoObject {infoObject.Cuid} and SysInfo {sysInfo.SystemId}:\r\n{dataSourceInfo}",
-                    category: AoPluginLogCategory.Connection);
+                    logCategory: AoPluginLogCategory.Connection);
             }
 
             return dataSourceInfo;
@@ -844,7 +844,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             CoLogger.Write("BOE: Connection parameters from BOE InfoObject " + infoObject.Cuid + " (" + infoObject.Name + "):\r\n\r\n" + connectionParams
                 .Where(kvp => !string.IsNullOrWhiteSpace(kvp.Value))
                 .Select(kvp => new { key = kvp.Key, value = kvp.Key.Contains("PASSWORD") ? kvp.Value.MaskPassword() : kvp.Value })
-                .ToTabularString(), category: AoPluginLogCategory.Connection);
+                .ToTabularString(), logCategory: AoPluginLogCategory.Connection);
 
             // The presence of SYSID or R3NAME makes the object a BW RFC system, whatever PROVIDER
             // says. That is why this check runs before the provider checks.
@@ -1075,7 +1075,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 }
                 else
                 {
-                    CoLogger.Write("BOE: The connection parameters for system " + infoObject.Name + " have an unexpected format", severityId: CoLogger.Severity.Warning);
+                    CoLogger.Write("BOE: The connection parameters for system " + infoObject.Name + " have an unexpected format", severity: CoLogger.Severity.Warning);
                 }
 
                 if (connectionParams.ContainsKey("SYSNAME"))
@@ -1186,13 +1186,13 @@ namespace dramevel.ip.bi.pioneer.core.boe
             if (connectionParams.TryGetValue("DATA_SOURCE_INFO_BOE_ID2", out boeId2) && int.TryParse(boeId2, out tmpId2) && dataSourceObjectTypes != CrInteropSerializing.DataSourceObjectTypes.PQUERY)
             {
                 sysInfo.BoeId = tmpId2;
-                CoLogger.Write($"BOE: GetSystemInfoFromOLAPConnectionInfoObject: Setting BoeId from ConnectionParameter DATA_SOURCE_INFO_BOE_ID2 to {sysInfo.BoeId}", category: AoPluginLogCategory.Connection);
-                CoLogger.Write($"BOE: GetSystemInfoFromOLAPConnectionInfoObject: infoObject.Id is {infoObject.Id}", category: AoPluginLogCategory.Connection);
+                CoLogger.Write($"BOE: GetSystemInfoFromOLAPConnectionInfoObject: Setting BoeId from ConnectionParameter DATA_SOURCE_INFO_BOE_ID2 to {sysInfo.BoeId}", logCategory: AoPluginLogCategory.Connection);
+                CoLogger.Write($"BOE: GetSystemInfoFromOLAPConnectionInfoObject: infoObject.Id is {infoObject.Id}", logCategory: AoPluginLogCategory.Connection);
             }
             else
             {
                 sysInfo.BoeId = infoObject.Id;
-                CoLogger.Write($"BOE: GetSystemInfoFromOLAPConnectionInfoObject: Setting BoeId from infoObject.Id to {sysInfo.BoeId}", category: AoPluginLogCategory.Connection);
+                CoLogger.Write($"BOE: GetSystemInfoFromOLAPConnectionInfoObject: Setting BoeId from infoObject.Id to {sysInfo.BoeId}", logCategory: AoPluginLogCategory.Connection);
             }
 
             string systemName;
@@ -1230,7 +1230,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             // uses the description of the info object instead.
             sysInfo.SystemDescription = useLiveDataConnection ? connectionParams["SYSTEM_DESC"] : infoObject.Description;
 
-            CoLogger.Write($"BOE: BwSystemInfo from OLAP: {sysInfo}", severityId: CoLogger.Severity.Verbose, category: AoPluginLogCategory.Connection);
+            CoLogger.Write($"BOE: BwSystemInfo from OLAP: {sysInfo}", severity: CoLogger.Severity.Verbose, logCategory: AoPluginLogCategory.Connection);
             return sysInfo;
         }
 
@@ -1355,7 +1355,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
         /// <param name="serverType">The type of the BW server: SERVER or GROUP</param>
         private static void ExtractBwServerNameByServerType(IDictionary<string, string> connectionParams, IBwRfcSystemInfo sysInfo, string serverType)
         {
-            CoLogger.Write($"BOE: Try to assign server parameters for server type {serverType}", category: AoPluginLogCategory.Connection);
+            CoLogger.Write($"BOE: Try to assign server parameters for server type {serverType}", logCategory: AoPluginLogCategory.Connection);
 
             // The comparison is case-sensitive. Only "SERVER" and "GROUP" are accepted, and any
             // other value throws.
@@ -1758,7 +1758,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 var message = CoLanguageOptions.GetLocalizedText("des.CertSelectionDlgDesc", "Select a certificate for BI Platform Logon");
 
                 var instCertificates = X509Certificate2UI.SelectFromCollection(
-                    collection: certCollection,
+                    certificates: certCollection,
                     title: title,
                     message: message,
                     selectionFlag: X509SelectionFlag.SingleSelection

@@ -296,7 +296,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 // A load failure is logged and null is returned, so the runtime reports its own
                 // load error to the caller.
-                CoLogger.Write("Loading assembly exception: '" + path + "'", e, showDialog: false);
+                CoLogger.Write("Loading assembly exception: '" + path + "'", e);
             }
 
             return returnAsm;

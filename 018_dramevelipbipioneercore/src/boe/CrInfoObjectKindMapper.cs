@@ -19,6 +19,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
             AOPresentation = 10,
             Shortcut = 11,
             BIVariant = 12,
+            Batch = 13,
+            Desktop = 14,
+            Webi = 15,
+            Lumira = 16,
+            Explorer = 17,
             Unknown = -1
         }
 
@@ -70,6 +75,21 @@ namespace dramevel.ip.bi.pioneer.core.boe
                     return iEnumValue.ToString();
 
                 case CrInfoObjectKindEnum.BIVariant:
+                    return iEnumValue.ToString();
+
+                case CrInfoObjectKindEnum.Batch:
+                    return iEnumValue.ToString();
+
+                case CrInfoObjectKindEnum.Desktop:
+                    return iEnumValue.ToString();
+
+                case CrInfoObjectKindEnum.Webi:
+                    return iEnumValue.ToString();
+
+                case CrInfoObjectKindEnum.Lumira:
+                    return iEnumValue.ToString();
+
+                case CrInfoObjectKindEnum.Explorer:
                     return iEnumValue.ToString();
 
                 default:

@@ -388,8 +388,8 @@ namespace dramevel.ip.bi.pioneer.core.boe
             get
             {
                 var cp = GetConnectionParameters();
-                if (cp.ContainsKey(CrInteropSerializing.MI_NUMBER_OF_NEW_LINES))
-                    return int.Parse(cp[CrInteropSerializing.MI_NUMBER_OF_NEW_LINES]);
+                if (cp.ContainsKey(CrInteropSerializing.cNAME_ID_DATASOURCE_MODEL_ITEM_NUMBER_OF_NEW_LINES))
+                    return int.Parse(cp[CrInteropSerializing.cNAME_ID_DATASOURCE_MODEL_ITEM_NUMBER_OF_NEW_LINES]);
                 else
                     return new PlanningConfiguration().NumberOfNewLines.DefaultValue;
             }
@@ -463,9 +463,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             // The stored name must match a DataSourceObjectTypes member exactly, or Enum.Parse
             // throws.
-            if (this.ConnectionParameters.ContainsKey(CrInteropSerializing.DATA_SOURCE_OBJECT_TYPE))
+            if (this.ConnectionParameters.ContainsKey(CrInteropSerializing.cNAME_ID_DATASOURCE_DATA_SOURCE_OBJECT_TYPE))
             {
-                type = (CrInteropSerializing.DataSourceObjectTypes)Enum.Parse(typeof(CrInteropSerializing.DataSourceObjectTypes), ConnectionParameters[CrInteropSerializing.DATA_SOURCE_OBJECT_TYPE]);
+                type = (CrInteropSerializing.DataSourceObjectTypes)Enum.Parse(typeof(CrInteropSerializing.DataSourceObjectTypes), ConnectionParameters[CrInteropSerializing.cNAME_ID_DATASOURCE_DATA_SOURCE_OBJECT_TYPE]);
                 isContained = true;
             }
 

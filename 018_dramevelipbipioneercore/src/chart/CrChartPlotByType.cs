@@ -11,6 +11,7 @@ namespace dramevel.ip.bi.pioneer.core.chart
         Unavailable = -1,
 
         xlRows = 1,
-        xlColumns = 2
+        xlColumns = 2,
+        Auto = 0
     }
 }

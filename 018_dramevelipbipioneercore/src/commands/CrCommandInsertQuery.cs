@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 mdlApplication.AssignConnectivityContext(false);
                 CrStatisticManager statMgr = mdlApplication.ConnectivityContext.StatisticManager;
                 statMgr.ScenarioType = StatisticScenarioType;
-                if (mdlApplication.WorkingMode == CrApplicationWorkingMode.Template)
+                if (mdlApplication.WorkingMode == WorkingModes.Local)
                     statMgr.DocumentName = mdlApplication.DocumentNameStatistics = "";
                 bool statisticSessionStarted = statMgr.StatisticSessionStarted;
 

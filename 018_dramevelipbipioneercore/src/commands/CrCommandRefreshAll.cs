@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (crModelApplication != null)
             {
                 // After all data providers have been instantiated, lets assign them the connectivity context (that way we don't break systems upto BW 7.5 SP11 as "MultiZoom" feature is not supported there.)
-                crModelApplication.AssignConnectivityContext(includeDisplayingCurrentSettings: false);
+                crModelApplication.AssignConnectivityContext();
 
                 if (AliasList != null && AliasList.Count > 0)
                 {
@@ -287,7 +287,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 {
                     statisticManager.ScenarioType = "REFRESH";
                 }
-                if (crModelApplication.WorkingMode == CrWorkingMode.Workbook)
+                if (crModelApplication.WorkingMode == WorkingModes.Local)
                 {
                     //necessary for localhost / nwdps bookmarks
                     statisticManager.DocumentName = crModelApplication.DocumentNameStatistics = "";

@@ -4,6 +4,7 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {
@@ -67,7 +68,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // used instead, without suppressed messages.
             if (messages.Count < 1 && !common.Configuration.LoggingConfiguration.Instance.ClearMessageUiQueue.Value)
             {
-                messages = (IReadOnlyList < CoMessage >)messenger.GetMessageQueue(includeSuppressed: false);
+                messages = (IReadOnlyList < CoMessage >)messenger.GetMessageQueue().Where(m => !m.IsSuppressed).ToList();
             }
 
             if (messages.Count > 0)

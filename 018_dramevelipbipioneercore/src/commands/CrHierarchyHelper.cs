@@ -143,6 +143,41 @@ namespace dramevel.ip.bi.pioneer.core.commands
         }
 
         /// <summary>
+        /// Expands or collapses the node of a tuple element. Returns false when there is no tuple
+        /// element or the node does not support the requested drill state.
+        /// </summary>
+        public static bool ToggleDrillState(IRsAxisTupleElement iTupleElement, bool iExpand)
+        {
+            if (iTupleElement == null)
+            {
+                return false;
+            }
+
+            Hierarchy.DrillState drillState = iExpand ? Hierarchy.DrillState.EXPANDED : Hierarchy.DrillState.COLLAPSED;
+            if (!iTupleElement.getSupportedDrillStates().contains(drillState))
+            {
+                return false;
+            }
+
+            iTupleElement.setDrillState(drillState);
+            return true;
+        }
+
+        /// <summary>
+        /// Expands the node of a tuple element down to the given level.
+        /// </summary>
+        public static bool ExpandNodeToLevel(IRsAxisTupleElement iTupleElement, int iLevel)
+        {
+            if (iTupleElement == null)
+            {
+                return false;
+            }
+
+            iTupleElement.drillToLevel(iLevel);
+            return true;
+        }
+
+        /// <summary>
         /// Finds, on the dependent's result-set axis, the detail tuple element whose member name
         /// equals the master element's and whose outer members match. Returns null when none is
         /// found.

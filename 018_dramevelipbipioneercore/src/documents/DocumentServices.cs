@@ -264,7 +264,7 @@ namespace dramevel.ip.bi.pioneer.core.documents
             {
                 // Bodies that are not JSON, including a null body, land here and count as
                 // not-found false.
-                CoLogger.Write("Couldn't parse WebException response as JSON.", ex, CoLogger.Severity.Warning, log: false);
+                CoLogger.Write("Couldn't parse WebException response as JSON.", ex, CoLogger.Severity.Warning);
                 return false;
             }
             

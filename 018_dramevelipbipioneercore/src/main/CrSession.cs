@@ -137,6 +137,8 @@ namespace dramevel.ip.bi.pioneer.core.main
         /// </summary>
         public WorkingModes WorkingModeOfCurrentlyOpeningDocument { get; set; } = WorkingModes.Unknown;
 
+        public VariableConfiguration VariableConfiguration => VariableConfiguration.Instance;
+
         protected Dictionary<string, object> _interopDic = new Dictionary<string, object>();
         protected CrUser _user;
         protected CrStatisticAdaptor _statisticAdaptor;
@@ -354,6 +356,16 @@ namespace dramevel.ip.bi.pioneer.core.main
 
 		public abstract string GetApplicationType();
 
+        /// <summary>
+        /// Releases the document's application and activates the document again, with a restart
+        /// of its data and, if asked, new connections. Only a host whose documents can be
+        /// activated again does it; the others log that they cannot.
+        /// </summary>
+        public virtual void ReactivateDocument(CrModelApplication app, bool withRestart, bool resetConnectivity)
+        {
+            CoLogger.Write("Couldn't reactivate document in application type " + GetApplicationType(), CoLogger.Severity.Error);
+        }
+
         public new CrExceptionHelper ExceptionHelperCr => (CrExceptionHelper)base.ExceptionHelper;
 
         /// <summary>
@@ -426,7 +438,7 @@ namespace dramevel.ip.bi.pioneer.core.main
             // DATA12510 - BICS made an application property out of the request "semantik calculate list-values"
             if (new DataSourceConfiguration().DoNotCumulateListCalculationNullValues.Value)
             {
-                properties.put(Registrator.PROPERTY_CALC_CUM_NOT_NULL_ONLY.getName(), "X");
+                properties.put(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_LISTCALC_CUM_NOT_NULL_ONLY, "X");
             }
 
             DataSourceConfiguration dataSourceConfig = new DataSourceConfiguration();
@@ -545,7 +557,7 @@ namespace dramevel.ip.bi.pioneer.core.main
             // In BICS without this property the default is ""=Legacy.
             // But the default in Pioneer Excel (TIP 1570805) is "X"=FallBackToKeyFigures.
             // If we want to change it we must add a corresponding configuration option.
-            properties.put(Registrator.PROPERTY_CURRENCY_IN_HEADER_IN_PLAN_MODE.getName(), "X");
+            properties.put(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleDataCellDetails.PROPERTY_CURRENCY_IN_HEADER_IN_PLAN_MODE.getName(), "X");
 
             if (new TableDesignConfiguration().TdLegacyDynamicMemberVariableBehavior.Value)
             {
@@ -843,7 +855,7 @@ namespace dramevel.ip.bi.pioneer.core.main
                 // Fallback: the locale is rebuilt from the client culture in FormatHelper. If that
                 // also gives no CultureInfo, the invalid locale is kept and a later failure is
                 // expected.
-                _user.JavaLocale = new Locale(Instance.FormatHelper.GetCultureInfo(), RegionInfo.CurrentRegion);
+                _user.JavaLocale = new Locale(Instance.FormatHelper.GetCultureInfo().TwoLetterISOLanguageName, RegionInfo.CurrentRegion.TwoLetterISORegionName);
 
                 if (_user.JavaLocale.ToCultureInfo(true) != null)
                 {

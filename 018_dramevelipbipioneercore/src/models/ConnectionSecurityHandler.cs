@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             {
                 // Any failure here, such as an error from GetCurrent, is logged and turns into
                 // null, meaning "unknown".
-                CoLogger.Write($"Exception while checking if user '{username}' is the current OS user: {ex}", CoLogger.Severity.Error, logCat: null);
+                CoLogger.Write($"Exception while checking if user '{username}' is the current OS user: {ex}", CoLogger.Severity.Error, logCategory: null);
             }
 
             // without actually knowing, no statement is made

@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             CrDataProviderManager.EventArgs args = iEventArgs as CrDataProviderManager.EventArgs;
             // Drops the data provider reference once its provider is unloaded, so property
             // forwarding stops.
-            if (iEventArgs is CrDataProviderManager.EventArgs && args.Type == CrDataProviderManager.EventArgs.eType.Unloaded)
+            if (iEventArgs is CrDataProviderManager.EventArgs && args.Type == CrDataProviderManager.EventType.BeforeDataProviderRemove)
             {
                 DataProvider = null;
             }
@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             ModelAppEventArgs eModelAppEventArgs = e as ModelAppEventArgs;
             // An invalidated application is released, which also removes the event subscriptions.
-            if (eModelAppEventArgs != null && eModelAppEventArgs.Type == ModelAppEventArgs.eType.Invalidate)
+            if (eModelAppEventArgs != null && eModelAppEventArgs.Type == AppEvents.BeforeApplicationDelete)
             {
                 ModelApp = null;
             }
@@ -502,7 +502,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
             // Compression keeps the undo buffers small. Undo and Redo decompress the state before
             // applying it. A null or empty capture means there is nothing to buffer.
-            string stateXml = CrUndoQueryViewStateChange.CaptureState(iQueryView.QueryView, compress:true);
+            string stateXml = CrUndoQueryViewStateChange.CaptureState(iQueryView.QueryView, iUseCompression: true);
             if (string.IsNullOrEmpty(stateXml))//something wrong - can not buffer...
                 return null;
 

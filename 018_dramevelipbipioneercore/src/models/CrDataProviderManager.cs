@@ -34,7 +34,8 @@ namespace dramevel.ip.bi.pioneer.core.models
         public enum EventType
         {
             BeforeDataProviderRemove,
-            DataProviderAdded
+            DataProviderAdded,
+            Clear
         }
 
         public class EventArgs

@@ -609,7 +609,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
         void DataProviderManager_ModelChanged(CoEventArgs iEventArgs)
         {
-            if (iEventArgs is CrDataProviderManager.EventArgs && ((CrDataProviderManager.EventArgs)iEventArgs).Type == CrDataProviderManager.EventArgs.EventType.RemovedDataProvider)
+            if (iEventArgs is CrDataProviderManager.EventArgs && ((CrDataProviderManager.EventArgs)iEventArgs).Type == CrDataProviderManager.EventType.BeforeDataProviderRemove)
             {
                 DataProvider = null;
             }
@@ -617,7 +617,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
         void ModelApp_ModelChanged(CoEventArgs e)
         {
-            if (e is ModelAppEventArgs && ((ModelAppEventArgs)e).Type == ModelAppEventArgs.EventKindType.RemovedModelApplication)
+            if (e is ModelAppEventArgs && ((ModelAppEventArgs)e).Type == AppEvents.BeforeApplicationDelete)
             {
                 ModelApp = null;
             }

@@ -18,6 +18,16 @@ namespace dramevel.ip.bi.pioneer.core.models
         }
 
         /// <summary>
+        /// The variables are merged, so touching one data provider prepares the undo information
+        /// of all active ones and synchronizes the shared variable container.
+        /// </summary>
+        public override void EnsureSynchronize(ICrDataProvider iDp)
+        {
+            EnsureVarContextChangeHelper();
+            this.mModelApp.VariableContainer.SynchronizeStateVariables();
+        }
+
+        /// <summary>
         /// Synchronizes through the shared variable container for all data providers at once.
         /// </summary>
         public override void EnsureSychronizeAll()

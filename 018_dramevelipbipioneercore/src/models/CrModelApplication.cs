@@ -806,7 +806,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                         CoLogger.Write($"VAR: Unmerged list contains {completeDataRequestPassed.Count} data providers: " + string.Join(", ", completeDataRequestPassed.Select(d => d.Key.StringValue)), CoLogger.Severity.Verbose);
                         foreach (ICrDataProvider crDataProvider in completeDataRequestPassed)
                         {
-                            List<CrVariable> variables = VariableContainer.GetVariables(crDataProvider, includeParameterOnlyVariables: true);
+                            List<CrVariable> variables = VariableContainer.GetVariables(crDataProvider);
 
                             if (CoLogger.IsLogged(CoLogger.Severity.Verbose))
                             {
@@ -1129,6 +1129,29 @@ namespace dramevel.ip.bi.pioneer.core.models
             _documentApplicationManagerServiceDictionary.Add(systemAlias, managerService);
 
             return managerService;
+        }
+
+        /// <summary>
+        /// The data area of a system: the one already created for its alias, or a new default
+        /// data area that is created in the engine and kept until RemoveDataArea.
+        /// </summary>
+        public CrDataArea GetCreateDataArea(ISystemInfo systemInfo)
+        {
+            if (_dataAreaDictionary.TryGetValue(systemInfo.Alias, out var dataArea))
+            {
+                return dataArea;
+            }
+
+            var description = (IDataAreaServiceDescription)IDataArea.SERVICE_TYPE.createServiceDescription(BicsApplication);
+            description.setSystemAlias(systemInfo.Alias);
+            description.setName(CrDataArea.NAME_DEFAULT);
+            var bicsDataArea = (IDataArea)((dramevel.ip.bi.@base.application.service.IServiceDescription)description).createService(
+                (dramevel.ip.bi.@base.application.service.IServiceManagement)BicsApplication,
+                (dramevel.ip.bi.@base.service.session.ISessionBoundObject)BicsApplication);
+
+            dataArea = CrDataArea.CreateDataArea(this, bicsDataArea);
+            _dataAreaDictionary.Add(systemInfo.Alias, dataArea);
+            return dataArea;
         }
 
         /// <summary>

@@ -76,7 +76,9 @@ namespace dramevel.ip.bi.pioneer.core.models
             /// <summary>
             /// Ignore: the entry is kept but not applied.
             /// </summary>
-            Ignore
+            Ignore,
+            DISPLAY,
+            SELECTOR_CHANGED
         }
 
         #region Properties

@@ -75,6 +75,26 @@ namespace dramevel.ip.bi.pioneer.core.models
                 return _variableProcessor;
             }
         }
+
+        /// <summary>
+        /// Whether the engine's planning function or sequence can run again without being
+        /// assigned anew.
+        /// </summary>
+        public bool IsReusable
+        {
+            get
+            {
+                switch (BicsObject)
+                {
+                    case dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IPlanningFunction planningFunction:
+                        return planningFunction.isReusable();
+                    case dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IPlanningSequence planningSequence:
+                        return planningSequence.isReusable();
+                    default:
+                        return false;
+                }
+            }
+        }
         #endregion public properties
 
         /// <summary>

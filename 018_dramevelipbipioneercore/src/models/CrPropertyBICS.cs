@@ -124,7 +124,9 @@ namespace dramevel.ip.bi.pioneer.core.models
     {
         public enum EventType
         {
-            FunctionSelectorEvent
+            FunctionSelectorEvent,
+            TYPE_CHANGED_DATA,
+            PLANNING_FUNCTION_DISPLAY_COMPLETED
         };
 
         // keep sequence of order
@@ -234,9 +236,9 @@ namespace dramevel.ip.bi.pioneer.core.models
             CoPropertyBase.EventArgs pfPropertyChangedEventArgs = eventArgs as CoPropertyBase.EventArgs;
             if (eventArgs is CrDataProviderEventArgs ||
                 (eventArgs is CrQueryView.EventArgs queryViewArgs &&
-                 queryViewArgs.Type == CrQueryView.EventType.Changed) ||
+                 queryViewArgs.Type == CrQueryView.EventType.QueryResultSetChanged) ||
                 (eventArgs is CrSelector.EventArgs selectorArgs &&
-                 selectorArgs.Type == CrSelector.EventType.Changed) ||
+                 selectorArgs.Type == CrSelector.EventType.SelectorChanged) ||
                 (pfPropertyChangedEventArgs != null &&
                  pfPropertyChangedEventArgs.Type == CoPropertyBase.EventType.PropertyValueChanged &&
                  pfPropertyChangedEventArgs.Property.Name == "PlanFunctionFilter") ||

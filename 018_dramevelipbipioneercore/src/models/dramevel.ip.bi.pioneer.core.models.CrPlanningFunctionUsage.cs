@@ -50,7 +50,8 @@ namespace dramevel.ip.bi.pioneer.core.models
 		{
 			BeforeSelectorRemove,
 			SelectorAssigned,
-			ValueOfReferencedCellChanged
+			ValueOfReferencedCellChanged,
+			FUNCTION_EXEC_COMPLETED
 		}
 
 		public const string FilterPlanFunction = "PlanFunctionFilter";
@@ -183,7 +184,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 			_pfServiceDescription = (IPlanningFunctionServiceDescription)IPlanningFunction.__Fields.SERVICE_TYPE.createServiceDescription(ModelApplication.BicsApplication);
 			_pfServiceDescription.setName(GetName());
 			_pfServiceDescription.setSystemAlias(ObjectInfo.SystemInfo.Alias);
-			_pfServiceDescription.setReusable(reusable: true);
+			_pfServiceDescription.setReusable(true);
 			string name = createDataArea.BicsDataArea.getName();
 			_pfServiceDescription.setDataArea(name);
 			SetDeltaParameters();
@@ -586,7 +587,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 					}
 					catch (Exception e)
 					{
-						CoLogger.Write("Error in Refresh Filter References for Key: " + key, e, CoLogger.Severity.Error, null, forceLogging: false);
+						CoLogger.Write("Error in Refresh Filter References for Key: " + key, e, CoLogger.Severity.Error, null, isForced: false);
 					}
 					if (iCharacteristic != null)
 					{

@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.pioneer.core.selector {
 
         public string Name {
             get {
-                return mAttribute.Attribute.getName().RemoveFormatting();
+                return CrSelectorTextHelper.RemoveFormatting(mAttribute.Attribute.getName());
             }
         }
 
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.pioneer.core.selector {
                 if (String.IsNullOrEmpty(vRes)) {
                     vRes = mAttribute.Attribute.getName();
                 }
-                return vRes.RemoveFormatting();
+                return CrSelectorTextHelper.RemoveFormatting(vRes);
             }
         }
 

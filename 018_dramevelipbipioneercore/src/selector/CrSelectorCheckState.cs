@@ -11,7 +11,8 @@ namespace dramevel.ip.bi.pioneer.core.selector {
 		/// Partial state for a hierarchy node whose children are only partly checked.
 		/// </summary>
 		SomeSubNodesChecked = 2,
-		Undetermined = 3
+		Undetermined = 3,
+		Eliminated = 4
 	}
 
 }

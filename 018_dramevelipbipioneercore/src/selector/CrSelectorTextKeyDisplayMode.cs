@@ -24,5 +24,6 @@ namespace dramevel.ip.bi.pioneer.core.selector
 		KEY_ONLY_EXTERNAL = 0x80,
 		TEXT_ONLY_ORIGINAL = 0x100,
 		ExtendedText = 0x200,
+		KeyAndTextInverse = 0x400,
 	}
 }

@@ -10,6 +10,8 @@ namespace dramevel.ip.bi.pioneer.core.selector
 		Name,
 		Attribute,
 		Owner,
-		Shared
+		Shared,
+		Space,
+		None
 	}
 }

@@ -6,5 +6,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
 	public enum AppEvents
 	{
 		BeforeApplicationDelete,
+		WorkbookSwitch,
+		Clear,
 	}
 }

@@ -62,7 +62,8 @@ namespace dramevel.ip.bi.pioneer.core.utils {
 		PlanningEnvironment = 26,
 		CustomAppContext = 27,
 		WorkbookDescription = 28,
-		LogonLanguage = 29
+		LogonLanguage = 29,
+		ServerListSorting = 30
 	}
 
 	/// <summary>

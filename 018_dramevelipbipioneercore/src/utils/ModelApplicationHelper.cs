@@ -38,8 +38,8 @@ namespace dramevel.ip.bi.pioneer.core.utils
         {
             {a => true, 1},
             {a=>a.IsCdsServiceNameUsed(), 24},
-            {a=>a.IsSystemTypeUsed(S40v4System), 23},
-            {a=>a.IsSystemTypeUsed(S40v2System), 22},
+            {a=>a.IsSystemTypeUsed(SystemType.S4HC), 23},
+            {a=>a.IsSystemTypeUsed(SystemType.S4HC), 22},
             {a=>a.IsRepeatTitlesUsed(), 21},
             {a=>a.IsShowUnitsInAsyFormulaModeUsed(), 20},
             {a=>a.IsShowScalingFactorInAsyFormulaModeUsed(), 19},

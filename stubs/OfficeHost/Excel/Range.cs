@@ -1,5 +1,6 @@
 // Stand-in office host: a rectangle of cells of a worksheet. The values are kept as given; nothing is calculated.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace OfficeHost.Excel
@@ -65,6 +66,48 @@ namespace OfficeHost.Excel
         }
 
         public void ClearContents() => set_Value(null, null);
+
+        public RangeFont Font => new RangeFont(this);
+
+        public RangeInterior Interior => new RangeInterior(this);
+
+        public object NumberFormat { get => new CellFormat(this, "NumberFormat").Value; set => new CellFormat(this, "NumberFormat").Value = value; }
+
+        public object HorizontalAlignment { get => new CellFormat(this, "HorizontalAlignment").Value; set => new CellFormat(this, "HorizontalAlignment").Value = value; }
+
+        public object VerticalAlignment { get => new CellFormat(this, "VerticalAlignment").Value; set => new CellFormat(this, "VerticalAlignment").Value = value; }
+
+        public object WrapText { get => new CellFormat(this, "WrapText").Value; set => new CellFormat(this, "WrapText").Value = value; }
+
+        /// <summary>The cells' common style, or null where they differ; a style or a style's name is set.</summary>
+        public object Style
+        {
+            get
+            {
+                object name = new CellFormat(this, "Style").Value ?? (CellKeys().All(c => !_sheet.Formats.ContainsKey((c, "Style"))) ? "Normal" : null);
+                return name == null ? null : _sheet.Parent.Styles.get_Item(name);
+            }
+            set => new CellFormat(this, "Style").Value = value is Style style ? style.Name : value;
+        }
+
+        /// <summary>The cells of the range, by row and column from 1; a whole sheet's are its cells that hold something.</summary>
+        internal IEnumerable<(int Row, int Column)> CellKeys() =>
+            Count > 65536
+                ? _sheet.Values.Keys.Concat(_sheet.Formats.Keys.Select(k => k.Cell)).Distinct().Where(c => Holds(c.Row, c.Column))
+                : Enumerable.Range(Row, RowCount).SelectMany(r => Enumerable.Range(Column, ColumnCount).Select(c => (r, c)));
+
+        /// <summary>One format setting of the cells that has no object of its own.</summary>
+        private class CellFormat : RangeFormat
+        {
+            private readonly string _setting;
+
+            internal CellFormat(Range range, string setting) : base(typeof(object), range, "")
+            {
+                _setting = setting;
+            }
+
+            internal object Value { get => Get(_setting); set => Set(_setting, value); }
+        }
 
         private static string ColumnName(int column)
         {

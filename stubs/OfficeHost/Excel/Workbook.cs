@@ -33,6 +33,12 @@ namespace OfficeHost.Excel
 
         public Sheets Worksheets { get; }
 
+        public Styles Styles { get; } = new Styles();
+
+        public Names Names => _names ?? (_names = new Names(this));
+
+        private Names _names;
+
         public Worksheet ActiveSheet { get; internal set; }
 
         /// <summary>Not embedded in another document.</summary>

@@ -15,6 +15,21 @@ namespace OfficeHost.Excel
         /// <summary>The values of the cells that hold one, by row and column from 1.</summary>
         internal Dictionary<(int Row, int Column), object> Values { get; } = new Dictionary<(int Row, int Column), object>();
 
+        /// <summary>The formats that cells set themselves, by row and column from 1 and by setting.</summary>
+        internal Dictionary<((int Row, int Column) Cell, string Setting), object> Formats { get; } =
+            new Dictionary<((int Row, int Column) Cell, string Setting), object>();
+
+        /// <summary>A cell's format setting: its own, else its style's.</summary>
+        internal object Format((int Row, int Column) cell, string setting)
+        {
+            if (Formats.TryGetValue((cell, setting), out object value))
+            {
+                return value;
+            }
+            var style = Parent.Styles.get_Item(Formats.TryGetValue((cell, "Style"), out object name) ? name : "Normal");
+            return style.Formats.TryGetValue(setting, out value) ? value : null;
+        }
+
         public Workbook Parent { get; }
 
         public string Name { get; set; }

@@ -14,6 +14,9 @@ namespace OfficeHost.PowerPoint
 
         public Presentation ActivePresentation { get; internal set; }
 
+        /// <summary>The window of the active presentation.</summary>
+        public DocumentWindow ActiveWindow => ActivePresentation?.Window;
+
         /// <summary>The host shows no window.</summary>
         public int HWND => 0;
 

@@ -32,6 +32,11 @@ namespace OfficeHost.PowerPoint
 
         public PageSetup PageSetup { get; } = new PageSetup();
 
+        /// <summary>The presentation's one window.</summary>
+        internal DocumentWindow Window => _window ?? (_window = new DocumentWindow(this));
+
+        private DocumentWindow _window;
+
         /// <summary>The design template last applied; the host holds no designs.</summary>
         public string TemplateName { get; private set; }
 

@@ -57,6 +57,7 @@ namespace OfficeHost.PowerPoint
                 }
             }
             Selected = true;
+            Parent?.Select();
         }
 
         /// <summary>Moves the shape in the z-order of its slide; the slides hold no text to move in front of or behind.</summary>

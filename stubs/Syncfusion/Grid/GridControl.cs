@@ -384,26 +384,39 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public bool WrapText { get { return GetValue("WrapText", false); } set { SetValue("WrapText", value); } }
 
+        /// <summary>The cell's own font settings, starting from those of the styles below it.</summary>
         public GridFontInfo Font
         {
             get
             {
                 if (!HasValue("Font"))
-                    SetValue("Font", new GridFontInfo());
+                {
+                    GridFontInfo below = GetValue<GridFontInfo>("Font", null);
+                    SetValue("Font", below == null ? new GridFontInfo() : new GridFontInfo { Facename = below.Facename, Size = below.Size, Bold = below.Bold, Italic = below.Italic, Underline = below.Underline });
+                }
                 return GetValue<GridFontInfo>("Font", null);
             }
             set { SetValue("Font", value); }
         }
 
+        /// <summary>The cell's own borders, starting from those of the styles below it.</summary>
         public GridBordersInfo Borders
         {
             get
             {
                 if (!HasValue("Borders"))
-                    SetValue("Borders", new GridBordersInfo());
+                {
+                    GridBordersInfo below = GetValue<GridBordersInfo>("Borders", null);
+                    SetValue("Borders", below == null ? new GridBordersInfo() : new GridBordersInfo { Top = below.Top, Bottom = below.Bottom, Left = below.Left, Right = below.Right });
+                }
                 return GetValue<GridBordersInfo>("Borders", null);
             }
         }
+
+        /// <summary>The font and borders that apply, without making the cell its own.</summary>
+        internal GridFontInfo FontInEffect { get { return GetValue<GridFontInfo>("Font", null); } }
+
+        internal GridBordersInfo BordersInEffect { get { return GetValue<GridBordersInfo>("Borders", null); } }
 
         public GridCheckBoxCellInfo CheckBoxOptions
         {
@@ -1271,7 +1284,8 @@ namespace Syncfusion.Windows.Forms.Grid
                 }
             }
             DrawBorders(g, style, bounds);
-            Font font = style.Font.IsEmpty ? Font : style.Font.GetFont(Font);
+            GridFontInfo fontInfo = style.FontInEffect;
+            Font font = fontInfo == null || fontInfo.IsEmpty ? Font : fontInfo.GetFont(Font);
             Color color = style.TextColor.IsEmpty ? (style.Enabled ? ForeColor : SystemColors.GrayText) : style.TextColor;
             string cellType = header ? "Header" : style.CellType;
             if (cellType == GridCellType.CheckBox.ToString())
@@ -1297,6 +1311,8 @@ namespace Syncfusion.Windows.Forms.Grid
                     flags |= TextFormatFlags.WordBreak;
                 TextRenderer.DrawText(g, style.Text, font, Rectangle.Inflate(textBounds, -2, -1), color, flags);
             }
+            if (font != Font)
+                font.Dispose();
             if (rowIndex == mCurrentCell.RowIndex && colIndex == mCurrentCell.ColIndex && ShowCurrentCellBorderBehavior != GridShowCurrentCellBorder.HideAlways)
             {
                 Color border = Focused || ShowCurrentCellBorderBehavior == GridShowCurrentCellBorder.AlwaysVisible ? SystemColors.Highlight : SystemColors.GrayText;
@@ -1307,9 +1323,9 @@ namespace Syncfusion.Windows.Forms.Grid
 
         private static void DrawBorders(Graphics g, GridStyleInfo style, Rectangle bounds)
         {
-            if (!style.HasValue("Borders"))
+            GridBordersInfo borders = style.BordersInEffect;
+            if (borders == null)
                 return;
-            GridBordersInfo borders = style.Borders;
             DrawBorder(g, borders.Top, bounds.Left, bounds.Top, bounds.Right - 1, bounds.Top);
             DrawBorder(g, borders.Bottom, bounds.Left, bounds.Bottom - 1, bounds.Right - 1, bounds.Bottom - 1);
             DrawBorder(g, borders.Left, bounds.Left, bounds.Top, bounds.Left, bounds.Bottom - 1);

@@ -19,8 +19,16 @@ namespace Syncfusion.Windows.Forms.Tools
     }
 
     /// <summary>A combo box with the library's flat style.</summary>
-    public class ComboBoxAdv : ComboBox
+    public class ComboBoxAdv : ComboBox, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         private ComboFlatStyle mFlatStyle = ComboFlatStyle.Standard;
 
         /// <summary>The style of the box; it sets the Windows Forms flat style it stands for.</summary>
@@ -112,8 +120,16 @@ namespace Syncfusion.Windows.Forms.Tools
     }
 
     /// <summary>A text box with a drop button whose drop-down shows a control of the caller's choice.</summary>
-    public class ComboDropDown : UserControl
+    public class ComboDropDown : UserControl, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         private readonly TextBox mTextBox = new TextBox();
         private readonly Button mButton = new Button();
         private readonly PopupControlContainer mPopupContainer = new PopupControlContainer();
@@ -213,8 +229,16 @@ namespace Syncfusion.Windows.Forms.Tools
     /// A month calendar: a header with the month and buttons to page, a grid of the month's days (its first control)
     /// and a today and a none button; clicking a day selects it.
     /// </summary>
-    public class MonthCalendarAdv : UserControl
+    public class MonthCalendarAdv : UserControl, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         private readonly Grid.GridControl mGrid = new Grid.GridControl();
         private readonly Panel mHeader = new Panel();
         private readonly Label mMonthLabel = new Label();
@@ -420,8 +444,16 @@ namespace Syncfusion.Windows.Forms.Tools
     }
 
     /// <summary>A date and time picker whose drop-down is a month calendar.</summary>
-    public class DateTimePickerAdv : DateTimePicker
+    public class DateTimePickerAdv : DateTimePicker, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         private readonly MonthCalendarAdv mCalendar = new MonthCalendarAdv();
         private CultureInfo mCulture = CultureInfo.CurrentCulture;
 

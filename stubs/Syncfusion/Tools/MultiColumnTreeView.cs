@@ -425,6 +425,11 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
             Changed();
         }
 
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            Changed();
+        }
+
         public int IndexOf(TreeColumnAdv column)
         {
             return List.IndexOf(column);
@@ -443,7 +448,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
         private void Changed()
         {
             if (mTree != null)
-                mTree.Invalidate();
+                mTree.UpdateHeaderRow();
         }
     }
 
@@ -469,6 +474,10 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
         public int RightImagePadding { get { return GetValue("RightImagePadding", 0); } set { SetValue("RightImagePadding", value); } }
 
         public bool ThemesEnabled { get { return GetValue("ThemesEnabled", true); } set { SetValue("ThemesEnabled", value); } }
+
+        public Color CheckColor { get { return GetValue("CheckColor", SystemColors.ControlText); } set { SetValue("CheckColor", value); } }
+
+        public Color IntermediateCheckColor { get { return GetValue("IntermediateCheckColor", SystemColors.GrayText); } set { SetValue("IntermediateCheckColor", value); } }
     }
 
     /// <summary>The look of the sub-items.</summary>
@@ -585,6 +594,9 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
         public Rectangle Bounds { get; private set; }
 
         public bool Selected { get; private set; }
+
+        /// <summary>Where the node's text starts.</summary>
+        public Point TextLocation { get { return Bounds.Location; } }
     }
 
     public class TreeNodeAdvBeforeEditEventArgs : CancelEventArgs
@@ -657,6 +669,8 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
     public class MultiColumnTreeView : TreeViewAdvBase<TreeNodeAdv>
     {
         private readonly TreeColumnAdvCollection mColumns;
+        private readonly TreeNode mHeaderRow = new TreeNode(" ");
+        private bool mShowColumnsHeader = true;
 
         public MultiColumnTreeView()
         {
@@ -665,7 +679,47 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
             StandardStyle = new TreeNodeAdvStyleInfo();
             StandardColumnStyle = new TreeColumnAdvStyleInfo();
             StandardSubItemStyle = new TreeNodeAdvSubItemStyleInfo();
-            ShowColumnsHeader = true;
+        }
+
+        /// <summary>The header row leads the tree's rows while there are columns and headers are shown.</summary>
+        protected override int RootViewOffset
+        {
+            get { return base.Nodes.Count > 0 && base.Nodes[0] == mHeaderRow ? 1 : 0; }
+        }
+
+        /// <summary>Shows or takes away the header row as the columns and ShowColumnsHeader ask.</summary>
+        internal void UpdateHeaderRow()
+        {
+            bool wanted = mShowColumnsHeader && mColumns.Count > 0;
+            bool shown = RootViewOffset == 1;
+            if (wanted && !shown)
+                base.Nodes.Insert(0, mHeaderRow);
+            else if (!wanted && shown)
+                base.Nodes.Remove(mHeaderRow);
+            Invalidate();
+        }
+
+        /// <summary>The column whose header spans the x of the client area.</summary>
+        public TreeColumnAdv GetColumnAt(int x)
+        {
+            int right = 0;
+            foreach (TreeColumnAdv column in mColumns)
+            {
+                right += column.Width;
+                if (x < right)
+                    return column;
+            }
+            return null;
+        }
+
+        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+        {
+            if (e.Node == mHeaderRow)
+            {
+                e.Cancel = true;
+                return;
+            }
+            base.OnBeforeSelect(e);
         }
 
         protected override TreeNodeAdv CreateRoot()
@@ -678,7 +732,16 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 
         public TreeColumnAdvCollection Columns { get { return mColumns; } }
 
-        public bool ShowColumnsHeader { get; set; }
+        /// <summary>Whether the row of column headers shows above the nodes; clicking a header raises ColumnClick.</summary>
+        public bool ShowColumnsHeader
+        {
+            get { return mShowColumnsHeader; }
+            set
+            {
+                mShowColumnsHeader = value;
+                UpdateHeaderRow();
+            }
+        }
 
         public BrushInfo ColumnsHeaderBackground { get; set; }
 
@@ -809,32 +872,73 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
+            if (e.Node == mHeaderRow)
+            {
+                TreeColumnAdv column = GetColumnAt(e.X);
+                if (column != null && e.Button == MouseButtons.Left)
+                    OnColumnClick(column);
+                return;
+            }
             base.OnNodeMouseClick(e);
             TreeNodeAdv node = e.Node == null ? null : e.Node.Tag as TreeNodeAdv;
             if (NodeMouseClick != null)
                 NodeMouseClick(this, new MultiColumnTreeViewAdvMouseClickEventArgs(node, e.Button, e.Clicks, e.X, e.Y));
         }
 
+        /// <summary>Draws the column headers across the row: each column's left image and text, with a line between columns.</summary>
+        private void DrawHeaderRow(Graphics g, Rectangle row)
+        {
+            Rectangle all = new Rectangle(0, row.Top, ClientSize.Width, row.Height);
+            if (ColumnsHeaderBackground != null)
+                BrushPaint.FillRectangle(g, all, ColumnsHeaderBackground);
+            else
+                g.FillRectangle(SystemBrushes.Control, all);
+            int x = 0;
+            foreach (TreeColumnAdv column in mColumns)
+            {
+                Rectangle cell = new Rectangle(x, row.Top, column.Width, row.Height);
+                Rectangle text = cell;
+                if (column.LeftImage != null)
+                {
+                    g.DrawImage(column.LeftImage, cell.Left + 2, cell.Top + (cell.Height - column.LeftImage.Height) / 2);
+                    text.X += column.LeftImage.Width + 2;
+                    text.Width -= column.LeftImage.Width + 2;
+                }
+                TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
+                flags |= column.HorizontalAlignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter : column.HorizontalAlignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left;
+                TextRenderer.DrawText(g, column.Text, column.Font ?? Font, text, SystemColors.ControlText, flags);
+                g.DrawLine(SystemPens.ControlDark, cell.Right - 1, cell.Top, cell.Right - 1, cell.Bottom - 1);
+                x += column.Width;
+            }
+            g.DrawLine(SystemPens.ControlDark, 0, row.Bottom - 1, ClientSize.Width, row.Bottom - 1);
+        }
+
         /// <summary>Draws the node's text in the first column and its sub-items in the others.</summary>
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
+            if (e.Node == mHeaderRow)
+            {
+                DrawHeaderRow(e.Graphics, e.Bounds);
+                return;
+            }
             TreeNodeAdv node = e.Node == null ? null : e.Node.Tag as TreeNodeAdv;
-            if (node == null || mColumns.Count == 0)
+            if (node == null || (mColumns.Count == 0 && !HasButtons(node)))
             {
                 e.DrawDefault = true;
                 base.OnDrawNode(e);
                 return;
             }
             bool selected = node.IsSelected;
+            Rectangle afterButtons = DrawButtons(e.Graphics, node, e.Bounds);
+            Rectangle textBounds = mColumns.Count > 0
+                ? new Rectangle(afterButtons.Left, e.Bounds.Top, Math.Max(0, mColumns[0].Width - afterButtons.Left), e.Bounds.Height)
+                : GetTextRectangle(e.Graphics, node, afterButtons);
+            DrawNodeBackground(e.Graphics, textBounds, selected);
             if (BeforeNodePaint != null)
-                BeforeNodePaint(this, new TreeNodeAdvPaintEventArgs(node, e.Graphics, e.Bounds, selected));
-            int firstWidth = Math.Max(0, mColumns[0].Width - e.Bounds.Left);
-            Rectangle textBounds = new Rectangle(e.Bounds.Left, e.Bounds.Top, firstWidth, e.Bounds.Height);
-            Color back = selected ? SystemColors.Highlight : BackColor;
-            Color fore = selected ? SelectedNodeForeColor : (node.TextColor.IsEmpty ? ForeColor : node.TextColor);
-            using (SolidBrush brush = new SolidBrush(back))
-                e.Graphics.FillRectangle(brush, textBounds);
-            TextRenderer.DrawText(e.Graphics, node.Text, node.Font, textBounds, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                BeforeNodePaint(this, new TreeNodeAdvPaintEventArgs(node, e.Graphics, textBounds, selected));
+            DrawNodeText(e.Graphics, node, textBounds, selected, TextFormatFlags.EndEllipsis);
+            if (mColumns.Count == 0)
+                return;
             int x = mColumns[0].Width;
             for (int i = 1; i < mColumns.Count && i - 1 < node.SubItems.Count; i++)
             {

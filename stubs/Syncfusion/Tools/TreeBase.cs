@@ -130,8 +130,15 @@ namespace Syncfusion.Windows.Forms.Tools.Base
             if (mOwner.TreeViewOfRoot != null)
                 node.AttachedToTree();
             TreeNodeCollection view = mOwner.ViewChildren;
-            if (view != null)
-                view.Insert(Math.Min(index, view.Count), node.ViewNode);
+            if (view != null && node.Visible)
+            {
+                int position = mOwner.mTree != null ? mOwner.mTree.RootViewOffset : 0;
+                for (int i = 0; i < index; i++)
+                    if (((TNode)base[i]).Visible)
+                        position++;
+                view.Insert(Math.Min(position, view.Count), node.ViewNode);
+                node.SyncViewExpanded();
+            }
             if (Changed != null)
                 Changed(this, new CollectionChangeEventArgs(CollectionChangeAction.Add, node));
         }
@@ -235,14 +242,36 @@ namespace Syncfusion.Windows.Forms.Tools.Base
             mParent = parent;
         }
 
+        /// <summary>Shows the visible children in their order again.</summary>
         internal void ReorderView()
         {
             TreeNodeCollection view = ViewChildren;
             if (view == null)
                 return;
-            view.Clear();
+            int leading = mTree != null ? mTree.RootViewOffset : 0;
+            while (view.Count > leading)
+                view.RemoveAt(view.Count - 1);
             foreach (TNode node in NodesBase)
+            {
+                if (!node.Visible)
+                    continue;
                 view.Add(node.ViewNode);
+                node.SyncViewExpanded();
+            }
+        }
+
+        /// <summary>Expands the shown node (and those below it) as the model has them.</summary>
+        internal void SyncViewExpanded()
+        {
+            if (mNodes == null || mNodes.Count == 0)
+                return;
+            ITreeOwner<TNode> tree = OwnerTree;
+            if (tree != null)
+                tree.SyncExpanded((TNode)this);
+            else if (mExpanded)
+                mView.Expand();
+            foreach (TNode node in mNodes)
+                node.SyncViewExpanded();
         }
 
         internal bool IsDescendantOf(TNode node)
@@ -374,10 +403,18 @@ namespace Syncfusion.Windows.Forms.Tools.Base
             }
         }
 
+        /// <summary>A node that is not visible stays among its parent's nodes but is not shown.</summary>
         public bool Visible
         {
             get { return mVisible; }
-            set { mVisible = value; }
+            set
+            {
+                if (mVisible == value)
+                    return;
+                mVisible = value;
+                if (mParent != null)
+                    mParent.ReorderView();
+            }
         }
 
         public bool Enabled
@@ -397,6 +434,8 @@ namespace Syncfusion.Windows.Forms.Tools.Base
                 if (tree != null && !tree.RaiseBeforeExpandChange((TNode)this, value))
                     return;
                 mExpanded = value;
+                if (value)
+                    ExpandedOnce = true;
                 if (tree != null)
                     tree.SyncExpanded((TNode)this);
                 else if (value)
@@ -414,7 +453,6 @@ namespace Syncfusion.Windows.Forms.Tools.Base
         public void Expand()
         {
             Expanded = true;
-            ExpandedOnce = true;
         }
 
         public void Collapse()
@@ -496,6 +534,26 @@ namespace Syncfusion.Windows.Forms.Tools.Base
             if (first != null)
                 first.Optioned = true;
         }
+
+        /// <summary>The child whose option button is set, if any.</summary>
+        public TNode OptionedChild
+        {
+            get
+            {
+                if (mNodes != null)
+                    foreach (TNode node in mNodes)
+                        if (node.ShowOptionButton && node.Optioned)
+                            return node;
+                return null;
+            }
+        }
+
+        /// <summary>Whether the node's check box or option button can be clicked.</summary>
+        public bool EnabledButtons { get; set; } = true;
+
+        public Image LeftImage { get; set; }
+
+        public Image RightImage { get; set; }
 
         public bool ShowCheckBox { get { return mShowCheckBox; } set { mShowCheckBox = value; } }
 
@@ -739,6 +797,8 @@ namespace Syncfusion.Windows.Forms.Tools.Base
     {
         TNode RootNode { get; }
         TreeNodeCollection ViewNodes { get; }
+        /// <summary>How many rows of the tree's own come before the top nodes.</summary>
+        int RootViewOffset { get; }
         Control Control { get; }
         string Separator { get; }
         int RowHeight { get; }

@@ -153,6 +153,9 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public bool Selected { get; private set; }
 
+        /// <summary>Where the node's text starts.</summary>
+        public Point TextLocation { get { return Bounds.Location; } }
+
         /// <summary>Set by a handler that drew the node's text itself.</summary>
         public bool HandledText { get; set; }
     }
@@ -182,6 +185,11 @@ namespace Syncfusion.Windows.Forms.Tools
     public class TreeViewAdv : TreeViewAdvBase<TreeNodeAdv>
     {
         private TreeNodeAdvStyleInfo mStyle;
+
+        public TreeViewAdv()
+        {
+            DrawMode = TreeViewDrawMode.OwnerDrawText;
+        }
 
         protected override TreeNodeAdv CreateRoot()
         {
@@ -280,37 +288,35 @@ namespace Syncfusion.Windows.Forms.Tools
                 AfterCheck(this, new TreeViewAdvNodeEventArgs(node));
         }
 
-        /// <summary>With owner-drawn nodes the tree raises its paint events for each node it draws.</summary>
-        public new bool OwnerDrawNodes
-        {
-            get { return base.OwnerDrawNodes; }
-            set
-            {
-                base.OwnerDrawNodes = value;
-                DrawMode = value ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
-            }
-        }
-
+        /// <summary>
+        /// The tree draws a node's text itself when the node has a check box or option button (drawn before the
+        /// text) or when owner-drawn nodes have paint handlers: the background event comes first, then
+        /// BeforeNodePaint, then the text unless a handler drew it, then AfterNodePaint.
+        /// </summary>
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
             TreeNodeAdv node = e.Node == null ? null : e.Node.Tag as TreeNodeAdv;
-            if (node == null)
+            bool custom = node != null && (HasButtons(node) || (OwnerDrawNodes && (BeforeNodePaint != null || AfterNodePaint != null)) || (OwnerDrawNodesBackground && NodeBackgroundPaint != null));
+            if (!custom || e.Bounds.Width <= 0 || e.Bounds.Height <= 0)
             {
                 e.DrawDefault = true;
                 base.OnDrawNode(e);
                 return;
             }
             bool selected = node.IsSelected;
-            TreeNodeAdvPaintBackgroundEventArgs background = new TreeNodeAdvPaintBackgroundEventArgs(node, e.Graphics, e.Bounds, selected);
-            if (NodeBackgroundPaint != null)
+            Rectangle text = GetTextRectangle(e.Graphics, node, DrawButtons(e.Graphics, node, e.Bounds));
+            TreeNodeAdvPaintBackgroundEventArgs background = new TreeNodeAdvPaintBackgroundEventArgs(node, e.Graphics, text, selected);
+            if (OwnerDrawNodesBackground && NodeBackgroundPaint != null)
                 NodeBackgroundPaint(this, background);
-            TreeNodeAdvPaintEventArgs paint = new TreeNodeAdvPaintEventArgs(node, e.Graphics, e.Bounds, selected);
-            if (BeforeNodePaint != null)
+            if (!background.Handled)
+                DrawNodeBackground(e.Graphics, text, selected);
+            TreeNodeAdvPaintEventArgs paint = new TreeNodeAdvPaintEventArgs(node, e.Graphics, text, selected);
+            if (OwnerDrawNodes && BeforeNodePaint != null)
                 BeforeNodePaint(this, paint);
-            e.DrawDefault = !paint.HandledText;
-            base.OnDrawNode(e);
-            if (AfterNodePaint != null)
-                AfterNodePaint(this, new TreeNodeAdvPaintEventArgs(node, e.Graphics, e.Bounds, selected));
+            if (!paint.HandledText)
+                DrawNodeText(e.Graphics, node, text, selected, TextFormatFlags.Default);
+            if (OwnerDrawNodes && AfterNodePaint != null)
+                AfterNodePaint(this, new TreeNodeAdvPaintEventArgs(node, e.Graphics, text, selected));
         }
 
         /// <summary>A drag starts with the dragged tree node as its item.</summary>

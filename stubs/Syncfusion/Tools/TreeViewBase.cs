@@ -132,6 +132,11 @@ namespace Syncfusion.Windows.Forms.Tools.Base
 
         TreeNodeCollection ITreeOwner<TNode>.ViewNodes { get { return base.Nodes; } }
 
+        int ITreeOwner<TNode>.RootViewOffset { get { return RootViewOffset; } }
+
+        /// <summary>How many rows of the tree's own (such as a header row) come before the top nodes.</summary>
+        protected virtual int RootViewOffset { get { return 0; } }
+
         Control ITreeOwner<TNode>.Control { get { return this; } }
 
         string ITreeOwner<TNode>.Separator { get { return mPathSeparator; } }
@@ -498,6 +503,83 @@ namespace Syncfusion.Windows.Forms.Tools.Base
 
         #endregion
 
+        #region Check boxes and option buttons
+
+        private const int ButtonSize = 13;
+
+        /// <summary>Whether the node shows a check box or an option button.</summary>
+        protected bool HasButtons(TNode node)
+        {
+            return (ShowCheckBoxes && node.ShowCheckBox && node.CheckBox.Visible) || (node.ShowOptionButton && node.OptionButton.Visible);
+        }
+
+        /// <summary>Draws the node's check box or option button at the start of the bounds and returns the bounds left for its text.</summary>
+        protected Rectangle DrawButtons(Graphics g, TNode node, Rectangle bounds)
+        {
+            node.PlusMinus.Bounds = node.HasNodes ? new Rectangle(Math.Max(0, bounds.Left - Indent), bounds.Top, Indent, bounds.Height) : Rectangle.Empty;
+            node.CheckBox.Bounds = Rectangle.Empty;
+            node.OptionButton.Bounds = Rectangle.Empty;
+            if (!HasButtons(node))
+                return bounds;
+            Rectangle button = new Rectangle(bounds.Left + 1, bounds.Top + (bounds.Height - ButtonSize) / 2, ButtonSize, ButtonSize);
+            ButtonState inactive = node.EnabledButtons ? ButtonState.Normal : ButtonState.Inactive;
+            if (ShowCheckBoxes && node.ShowCheckBox && node.CheckBox.Visible)
+            {
+                if (node.CheckState == CheckState.Indeterminate)
+                    ControlPaint.DrawMixedCheckBox(g, button, ButtonState.Checked | inactive);
+                else
+                    ControlPaint.DrawCheckBox(g, button, (node.Checked ? ButtonState.Checked : ButtonState.Normal) | inactive);
+                node.CheckBox.Bounds = button;
+            }
+            else
+            {
+                ControlPaint.DrawRadioButton(g, button, (node.Optioned ? ButtonState.Checked : ButtonState.Normal) | inactive);
+                node.OptionButton.Bounds = button;
+            }
+            return new Rectangle(button.Right + 3, bounds.Top, bounds.Width, bounds.Height);
+        }
+
+        /// <summary>The rectangle the node's text takes, from the left of the bounds.</summary>
+        protected Rectangle GetTextRectangle(Graphics g, TNode node, Rectangle bounds)
+        {
+            Size size = TextRenderer.MeasureText(g, node.Text, node.Font, Size.Empty, TextFormatFlags.NoPrefix);
+            return new Rectangle(bounds.Left, bounds.Top, size.Width, bounds.Height);
+        }
+
+        /// <summary>Fills the rectangle with the selection colour when the node is selected, else with the tree's colour.</summary>
+        protected void DrawNodeBackground(Graphics g, Rectangle bounds, bool selected)
+        {
+            Color back = selected ? (Focused ? SystemColors.Highlight : SystemColors.InactiveCaption) : BackColor;
+            if (back.A == 0)
+                return;
+            using (SolidBrush brush = new SolidBrush(back))
+                g.FillRectangle(brush, bounds);
+        }
+
+        /// <summary>Draws the node's text over what is already drawn.</summary>
+        protected void DrawNodeText(Graphics g, TNode node, Rectangle bounds, bool selected, TextFormatFlags flags)
+        {
+            Color fore = node.TextColor.IsEmpty ? ForeColor : node.TextColor;
+            if (selected)
+                fore = Focused ? SelectedNodeForeColor : InactiveSelectedNodeForeColor;
+            TextRenderer.DrawText(g, node.Text, node.Font, bounds, fore, flags | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+        }
+
+        /// <summary>A click on a node's check box turns it, a click on its option button sets it.</summary>
+        protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
+        {
+            base.OnNodeMouseClick(e);
+            TNode node = e.Node == null ? null : e.Node.Tag as TNode;
+            if (node == null || e.Button != MouseButtons.Left || !node.EnabledButtons)
+                return;
+            if (ShowCheckBoxes && node.ShowCheckBox && node.CheckBox.Visible && node.CheckBox.Bounds.Contains(e.Location))
+                node.Checked = !node.Checked;
+            else if (node.ShowOptionButton && node.OptionButton.Visible && node.OptionButton.Bounds.Contains(e.Location))
+                node.Optioned = true;
+        }
+
+        #endregion
+
         #region Look
 
         public ImageList LeftImageList
@@ -514,11 +596,8 @@ namespace Syncfusion.Windows.Forms.Tools.Base
 
         public ImageList StateImageListAdv { get; set; }
 
-        public bool ShowCheckBoxes
-        {
-            get { return CheckBoxes; }
-            set { CheckBoxes = value; }
-        }
+        /// <summary>Whether the check boxes of the nodes that have one are shown.</summary>
+        public bool ShowCheckBoxes { get; set; } = true;
 
         public bool OwnerDrawNodes { get; set; }
 

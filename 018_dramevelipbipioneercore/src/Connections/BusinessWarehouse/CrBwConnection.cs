@@ -696,7 +696,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
             }
             catch (Exception ex)
             {
-                CoLogger.Write("TICKET: Could not retrieve a Reentrance Ticket for system " + sAlias + " due to exception: ", ex, CoLogger.Severity.Error, suppressFatalLog: false);
+                CoLogger.Write("TICKET: Could not retrieve a Reentrance Ticket for system " + sAlias + " due to exception: ", ex, CoLogger.Severity.Error);
             }
 
             return retticket;

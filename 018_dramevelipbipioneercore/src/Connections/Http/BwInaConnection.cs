@@ -93,6 +93,37 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
       }
     }
 
+    /// <summary>
+    /// Logs on with basic authentication at the logon address. Without user and password the RFC
+    /// logon dialog asks for them. The response gives the CSRF token and the session cookies, and
+    /// the client's capabilities are posted once the connection stands.
+    /// </summary>
+    public override async Task Connect(string user, string password, string ticket)
+    {
+      if (string.IsNullOrEmpty(user) || string.IsNullOrEmpty(password))
+      {
+        GetLogonCredentials(out user, out password);
+      }
+
+      var rootUrl = new Uri(SacCredentialManager.GetRootUrl(GetServerUrl()));
+      var requestUri = new Uri(rootUrl, LogonAddress);
+      SessionCookies = new CookieContainer();
+
+      var request = HttpWebRequestFactory.Instance.CreateHttp(requestUri);
+      request.AddBasicAuthInfo(user, password);
+      EnrichWebRequest(request);
+      request.Headers.Set("X-CSRF-Token", "Fetch");
+      using (var response = await GetResponseAsync(request, "Connect").ConfigureAwait(false))
+      {
+        await SetXcsrfTokenAsync(response, rootUrl).ConfigureAwait(false);
+        SessionCookies.Add(response.Cookies);
+      }
+
+      IsConnected = true;
+      User = user;
+      PostClientCapabilities();
+    }
+
     public XmlDocument GetBwRfcLauncherXml()
     {
       // The request relies on the session cookies from a completed logon.
@@ -126,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         Client = "000",
       };
       // Closing or cancelling the dialog aborts the logon with CANCELED_BY_USER.
-      if (!new View.RfcLoginDialog(vm).ShowDialog().GetValueOrDefault())
+      if (!new DrameVel.Cof.ConnectionService.View.RfcLoginDialog(vm).ShowDialog().GetValueOrDefault())
         throw new CrLogonException(LogonErrorType.CANCELED_BY_USER);
 
       Language = vm.Language;
@@ -172,7 +203,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         var rootUrl = new Uri(SacCredentialManager.GetRootUrl(GetServerUrl()));
         var tokenUrl = new Uri(rootUrl, LogonAddress);
         // Failures here are logged and swallowed, so posting capabilities never fails the caller.
-        var request = CreateAuthorizedWebRequest(tokenUrl, WebRequestMethod.POST.ToString());
+        var request = CreateAuthorizedWebRequest(tokenUrl, WebRequestMethods.Http.Post);
         GetRequestStream(jsonCapabilities ?? string.Empty, request);
         using (var response = request.GetResponse())
         {

@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         /// </summary>
         public  bool PasswordChangeNeeded()
         {
-            IHttpWebRequest request = CreateHttpWebRequest(XS_LOGIN_ENDPOINT, WebRequestMethod.POST.ToString());
+            IHttpWebRequest request = CreateHttpWebRequest(XS_LOGIN_ENDPOINT, WebRequestMethods.Http.Post);
             request.Headers.Set(XCSRF_TOKEN_HEADER, CSRF_TOKEN_UNSAFE);
             request.SetContent("xs-username=" + Uri.EscapeDataString(_user ?? string.Empty) +
                                "&xs-password=" + Uri.EscapeDataString(_password ?? string.Empty));
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
                     continue;
                 }
                 IHttpWebRequest request = CreateHttpWebRequest(XS_PWCHANGE_ENDPOINT,
-                                                            WebRequestMethod.POST.ToString());
+                                                            WebRequestMethods.Http.Post);
                 request.Headers.Set(XCSRF_TOKEN_HEADER, XcsrfToken);
                 request.SetContent("xs-password-old=" + Uri.EscapeDataString(_password ?? string.Empty) +
                                    "&xs-password-new=" + Uri.EscapeDataString(newPassword));
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
 
         private string FetchXcsrfToken()
         {
-            IHttpWebRequest request = CreateHttpWebRequest(XS_TOKEN_ENDPOINT, WebRequestMethod.GET.ToString());
+            IHttpWebRequest request = CreateHttpWebRequest(XS_TOKEN_ENDPOINT, WebRequestMethods.Http.Get);
             request.Headers.Set(XCSRF_TOKEN_HEADER, CSRF_TOKEN_FETCH);
             CrHanaSAPPassportHandler.HandleRequest(request);
             using (var response = request.GetResponse())

@@ -251,7 +251,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
                         // own.
                         if (String.IsNullOrEmpty(coBwInaSystemInfo.SystemName))
                         {
-                            coBwInaSystemInfo.SystemName = coBwInaSystemInfo.HttpDestination.Name + " (" + systemTye + ")";
+                            coBwInaSystemInfo.SystemName = coBwInaSystemInfo.CofNwHttpDestination.Name + " (" + systemTye + ")";
                         }
 
                         coBwInaSystemInfo.AuthenticationType = dramevel.ip.bi.pioneer.common.connectivity.sytemInfos.SupportedInaAuthTypes.Saml;

@@ -14,6 +14,7 @@ using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.main;
 using static dramevel.ip.bi.pioneer.common.Logging.CoLogger;
+using dramevel.ip.bi.pioneer.core.models;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
 {
@@ -160,7 +161,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
                 }
 
                 // solve routerstring mechanism for OLAP connections, in case the system was inactive at the time
-                if (ConnectionConfiguration.Instance.RouterStringCopyOption.Value != RouterStringCopyMode.None)
+                if (ConnectionConfiguration.Instance.RouterStringCopyOption.Value != RouterStringCopyOptions.None)
                 {
                     Write($"MERGE: Router string copy option is {ConnectionConfiguration.Instance.RouterStringCopyOption.Value}, and will continue with {nameof(RouterStringCopier)}.", Severity.Warning);
                     RouterStringCopier.Instance.Copy(bwSys, idMatches);
@@ -184,6 +185,19 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
 
             bwSys.LogSystemInfoDetails("----- MERGE: Destination SystemInfo AFTER Local Landscape Merge -----");
             return true;
+        }
+
+        /// <summary>
+        /// The systems of the local logon landscape that describe the same BW system: by its
+        /// connection properties, and, in idMatches, by its system id only.
+        /// </summary>
+        private static ICollection<IBwRfcSystemInfo> FindMatchesToMerge(IBwRfcSystemInfo bwSys, out ICollection<IBwRfcSystemInfo> idMatches)
+        {
+            IBwRfcSystemInfo[] localSystems = CrSession.Instance.SapLogonIniHelper?.SystemEntries ?? new IBwRfcSystemInfo[0];
+            idMatches = localSystems
+                .Where(s => string.Equals(s.SystemId, bwSys.SystemId, StringComparison.OrdinalIgnoreCase))
+                .ToList();
+            return localSystems.FilterByProperties(bwSys).ToList();
         }
 
         /// <summary>
@@ -429,7 +443,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Utilities
 
             Write($"MERGE: Successfully retrieved a valid OLAP BW connection from BIP for CUID {boeBwSys.BoeCuid}. We are going to overwrite all properties from it.");
             // always override
-            sysInfo.CopyFrom(boeBwSys, overwrite: true, copyEmptyValues: true);
+            sysInfo.CopyFrom(boeBwSys, overwrite: true, copyNullOrEmptyValue: true);
             return true;
         }
 

@@ -355,11 +355,11 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.resolver
                 IComponentList componentList = infoObject.createSelectionComponentList();
                 foreach (string value in values)
                 {
-                    IRange range = (IRange)infoObject.createSelectionComponent(Selection.ComponentType.RANGE);
+                    IRange range = (IRange)infoObject.createSelectionComponent(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.RANGE);
                     ILiteralMember literalMember = infoObject.createPresentationLiteralMember();
                     literalMember.setValue(presentation, value);
                     range.setLow(literalMember);
-                    range.setOperator(Selection.RangeOperator.EQUAL);
+                    range.setOperator(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL);
                     componentList.getComponents().add(range);
                 }
                 // Any failure of the bulk read yields no members for the whole group, so all its
@@ -425,11 +425,11 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.resolver
             if (capabilities.supportsRange() && capabilities.getSupportedLiteralPresentations().contains(presentation))
             {
                 IInfoObjectMemberAccessor accessor = requestVector.Accessor;
-                IRange range = (IRange)infoObject.createSelectionComponent(Selection.ComponentType.RANGE);
+                IRange range = (IRange)infoObject.createSelectionComponent(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.RANGE);
                 ILiteralMember literalMember = infoObject.createPresentationLiteralMember();
                 literalMember.setValue(presentation, requestVector.Value);
                 range.setLow(literalMember);
-                range.setOperator(Selection.RangeOperator.EQUAL);
+                range.setOperator(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL);
                 IComponentList componentList = infoObject.createSelectionComponentList();
                 componentList.getComponents().add(range);
                 try

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.pioneer.core.models.conditions
 {
     /// <summary>
-    /// Explicit values 0 to 4.
+    /// Explicit values 0 to 6.
     /// </summary>
     public enum CreCharacteristicAssignment
     {
@@ -9,6 +9,8 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
         DetailRows = 1,
         DetailCols = 2,
         CombinationRows = 3,
-        CombinationCols = 4
+        CombinationCols = 4,
+        FilterForAxis = 5,
+        FilterForAxisSingleLine = 6
     }
 }

@@ -8,6 +8,8 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
         And = 0,
         Or = 1,
         Then = 2,
-        Undefined = 3
+        Undefined = 3,
+        XOR = 4,
+        PARENT_MEMBER = 5
     }
 }

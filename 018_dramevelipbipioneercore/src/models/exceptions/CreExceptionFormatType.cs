@@ -18,6 +18,16 @@ namespace dramevel.ip.bi.pioneer.core.models.exceptions
         StatusSymbol = 8,
         TrendAscendingSymbol = 16,
         TrendDescendingSymbol = 32,
-        TrendGreySymbol = 64
+        TrendGreySymbol = 64,
+        ICON_FONT = 128,
+        ICON_BOLD = 256,
+        ICON_ITALIC = 512,
+        ExceptionIcon = 1024,
+        ExceptionIconOnly = 2048,
+        ExceptionSymbolOnly = 4096,
+        ExceptionSymbolLeft = 8192,
+        ExceptionSymbolRight = 16384,
+        ExceptionColorIconLeft = 32768,
+        ExceptionColorIconRight = 65536
     }
 }

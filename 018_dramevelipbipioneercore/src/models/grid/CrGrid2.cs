@@ -1762,6 +1762,31 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
             return GetStyleOfNonHeaderCellForSpecificLine(iGridRow, TdAxis.ROWS, mNonHeaderCellStylesOfRows);
         }
 
+        /// <summary>
+        /// The style of the first non-header cell of a column (below the fixed rows) or of a row
+        /// (right of the fixed columns), read once from the table design and kept until the grid
+        /// clears its style caches.
+        /// </summary>
+        private ITdCellStyle GetStyleOfNonHeaderCellForSpecificLine(int iIndex, TdAxis iAxis, Dictionary<int, ITdCellStyle> cStyles)
+        {
+            ITdCellStyle style;
+            if (cStyles.TryGetValue(iIndex, out style))
+            {
+                return style;
+            }
+
+            if (mTableDesignManager != null)
+            {
+                int column = iAxis == TdAxis.COLUMNS ? iIndex : getFixedColumnsCount();
+                int row = iAxis == TdAxis.COLUMNS ? getFixedRowsCount() : iIndex;
+                ITableDesignCell cell = mTableDesignManager.getAddressManager().getPoint(column, row);
+                style = cell?.getStyleProperties().getValue() as ITdCellStyle;
+            }
+
+            cStyles[iIndex] = style;
+            return style;
+        }
+
         #endregion Implementation of ICrMatrix, ICrDim, ICrPropertyGrid, ICrGrid
 
         #region Functions for new lines

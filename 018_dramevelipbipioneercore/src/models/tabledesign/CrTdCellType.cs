@@ -84,7 +84,20 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
         /// <summary>
         /// Cell is not part of table design (maybe, decision is not resolved yet).
         /// </summary>
-        UNKNOWN
+        UNKNOWN,
+        TEXT,
+        ALL_CELLS,
+        ALL_CELLS_OF_DATA,
+        ALL_CELLS_OF_GRID,
+        ALL_CELLS_OF_ROW_HEADERS,
+        ALL_CELLS_OF_COLUMN_HEADERS,
+        ALL_CELLS_OF_ATTRIBUTES,
+        ALL_HIERARCHIES_OF_ROWS,
+        ROOT_ELEMENTS_HEADERS,
+        ALL_AXIS_SEPARATION_ROWS,
+        ALL_HEADERS_OF_ROWS,
+        ALL_HEADERS_OF_COLUMNS,
+        ALL_ATTRIBUTES_OF_ROW_HEADERS
     }
 
 }

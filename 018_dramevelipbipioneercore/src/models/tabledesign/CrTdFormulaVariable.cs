@@ -64,5 +64,24 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
         {
             return mBicsVar;
         }
+
+        /// <summary>
+        /// Keeps only the members of the referenced cell that lie on the given axis, the axis of
+        /// the formula line, so the reference follows the formula along the other axis. A range
+        /// variable has no cell and stays as it is.
+        /// </summary>
+        public void AdjustToAutoComplete(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis iAxis)
+        {
+            if (mRangeVar || mSemanticCell == null)
+            {
+                return;
+            }
+
+            mSemanticCell.MemberLines.RemoveAll(line =>
+            {
+                var semanticLine = line.GetSemanticLine();
+                return semanticLine != null && !iAxis.Equals(semanticLine.getAxis());
+            });
+        }
     }
 }

@@ -29,6 +29,8 @@ namespace dramevel.ip.bi.pioneer.core.models.workspaces
         /// <summary>
         /// Key figure given by an info object.
         /// </summary>
-        KF_INFO_OBJECT
+        KF_INFO_OBJECT,
+        Value_Help_Attr_ID,
+        Other_Attr_ID
     }
 }

@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             }
             catch (Exception ex)
             {
-                CoLogger.Write("Launch Query Designer - Exception occurred during file creation: ", ex, CoLogger.Severity.Information, doLogException: false);
+                CoLogger.Write("Launch Query Designer - Exception occurred during file creation: ", ex, CoLogger.Severity.Information);
                 throw;
             }
 
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             {
                 // The exception is rethrown after logging, so a failed start reaches the caller of
                 // Launch.
-                CoLogger.Write("Launch Query Designer - Exception during process start occurred", ex, CoLogger.Severity.Information, doLogException: false);
+                CoLogger.Write("Launch Query Designer - Exception during process start occurred", ex, CoLogger.Severity.Information);
                 throw;
             }
         }
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
             }
             catch (Exception e)
             {
-                CoLogger.Write("Launch Query Designer - Exception when retrieving SapAssertionTicket for system " + bwSysInfo.SystemId + " from BOE", e, CoLogger.Severity.Error, doLogException: false);
+                CoLogger.Write("Launch Query Designer - Exception when retrieving SapAssertionTicket for system " + bwSysInfo.SystemId + " from BOE", e, CoLogger.Severity.Error);
             }
             // A ticket that is empty but not null is still written as an element with empty
             // content.
@@ -355,7 +355,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
                 // nothing, the ticket stays null and an empty TICKET element is written.
                 reentranceTicket =
                     (CrSession.Instance.ConnectionManager?.GetConnection(bwSystemInfo.Alias) as CrBwConnection)
-                    ?.CreateReentranceTicket(storeTicketInConnection: true);
+                    ?.CreateReentranceTicket(true);
                 CoLogger.Write($"Re-entrance ticket for destination {destinationName}: {reentranceTicket?.Mask()}", CoLogger.Severity.Information);
             }
 

@@ -572,7 +572,7 @@ namespace BiExcelBase.ViewModels
             }
 
             // LOW with single-member capability limits the selector to picking exactly one value.
-            selection.SelectionType.SelectionTypeValue = CreSelectionType.LOW;
+            selection.SelectionType.SelectionTypeValue = CreSelectionType.Members;
 
             CrSelectorSelectionCapabilities capabilities = new CrSelectorSelectionCapabilities();
             capabilities.setSupportsSingleMember(true);

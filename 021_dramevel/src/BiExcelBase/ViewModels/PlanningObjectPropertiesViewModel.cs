@@ -374,7 +374,7 @@ namespace BiExcelBase.ViewModels
 
                 var referenceConfigEntry = _planningObject.GetReferenceConfigEntry(variableTechName);
                 if (referenceConfigEntry != null &&
-                    referenceConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.RefByPlanCell &&
+                    referenceConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell &&
                     referenceConfigEntry.IsVariableEntry)
                 {
                     variableSourceType = _sourceTypeCell;
@@ -383,7 +383,7 @@ namespace BiExcelBase.ViewModels
 
                 var valueConfigEntry = _planningObject.GetValueConfigEntry(variableTechName);
                 if (valueConfigEntry?.IsVariableEntry == true &&
-                    valueConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.ExplicitValue)
+                    valueConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Value)
                 {
                     // Both explicit-value checks run after the cell check, so a stored explicit
                     // value overrides a cell reference read just above; of the two, the component
@@ -445,7 +445,7 @@ namespace BiExcelBase.ViewModels
 
                     var referenceConfigEntry = _planningObject.GetReferenceConfigEntry(name);
                     if (referenceConfigEntry != null &&
-                        referenceConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.RefByPlanCell &&
+                        referenceConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell &&
                         !referenceConfigEntry.IsVariableEntry)
                     {
                         sourceType = _sourceTypeCell;
@@ -455,7 +455,7 @@ namespace BiExcelBase.ViewModels
                     // read from the selector, so the grid still shows what the linked filter
                     // currently selects.
                     if (referenceConfigEntry != null &&
-                        referenceConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.RefByPlanningFilter &&
+                        referenceConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Filter &&
                         !referenceConfigEntry.IsVariableEntry)
                     {
                         sourceType = _sourceTypeLink;
@@ -533,7 +533,7 @@ namespace BiExcelBase.ViewModels
                         {
                             // The new value goes on a clone; the live property is changed only by
                             // the command, so the change can be undone.
-                            var sourceProperty = _planningObject.Key.Clone();
+                            var sourceProperty = (CoPropertyString)_planningObject.Key.Clone();
                             sourceProperty.Value = keyChangeControl.ResultValue;
 
                             var commandMultProChange = (CrCommandMultiPropertyChange)_commandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.common.command.MultiPropertyChange");
@@ -692,7 +692,7 @@ namespace BiExcelBase.ViewModels
                 // A source change is always stored as an explicit value. Leaving Display keeps the
                 // displayed value. Going from Cell to Value resolves the cell's content into a
                 // fixed value. Every other change clears the value to an empty string.
-                var planConfigEntry = new CrPlanningConfigEntry(_planningObject, CrPlanningConfigEntry.CreReferenceType.ExplicitValue,
+                var planConfigEntry = new CrPlanningConfigEntry(_planningObject, CrPlanningConfigEntry.CreReferenceType.Value,
                     planningObjectEntry.Variable.BicsVariable);
                 string value = string.Empty;
                 if (planningObjectEntry.FormerSource.Type == VariableSourceTypeEnum.Display)
@@ -809,7 +809,7 @@ namespace BiExcelBase.ViewModels
             if (!(_planningObject is CrPlanningFunctionUsage planningFunctionUsage)) return;
             new UserActionProcessor().DoUserAction(() =>
             {
-                var planConfigEntry = new CrPlanningConfigEntry(_planningObject, CrPlanningConfigEntry.CreReferenceType.ExplicitValue, planningObjectEntry.Characteristic);
+                var planConfigEntry = new CrPlanningConfigEntry(_planningObject, CrPlanningConfigEntry.CreReferenceType.Value, planningObjectEntry.Characteristic);
                 string value = string.Empty;
                 if (planningObjectEntry.Source.Type == VariableSourceTypeEnum.Link)
                 {
@@ -915,13 +915,13 @@ namespace BiExcelBase.ViewModels
                 // filter, so typing into it stores nothing.
                 if (planningObjectEntry?.Source.Type == VariableSourceTypeEnum.Cell)
                 {
-                    var planConfigEntry = new CrPlanningConfigEntry(_planningObject, CrPlanningConfigEntry.CreReferenceType.RefByPlanCell, planningObjectEntry.Characteristic);
+                    var planConfigEntry = new CrPlanningConfigEntry(_planningObject, CrPlanningConfigEntry.CreReferenceType.Cell, planningObjectEntry.Characteristic);
                     planConfigEntry.CellReference = planningObjectEntry.Value;
                     ExecutePlanPropertyChangeCommand(planConfigEntry);
                 }
                 else if (planningObjectEntry?.Source.Type == VariableSourceTypeEnum.Members)
                 {
-                    var planConfigEntry = new CrPlanningConfigEntry(_planningObject, CrPlanningConfigEntry.CreReferenceType.ExplicitValue,
+                    var planConfigEntry = new CrPlanningConfigEntry(_planningObject, CrPlanningConfigEntry.CreReferenceType.Value,
                         planningObjectEntry.Characteristic);
                     planConfigEntry.SetValue(planningObjectEntry.Value);
                     ExecutePlanPropertyChangeCommand(planConfigEntry);

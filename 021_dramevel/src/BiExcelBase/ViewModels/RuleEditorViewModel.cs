@@ -1819,7 +1819,7 @@ namespace BiExcelBase.ViewModels
                 return null;
             }
 
-            IModuleManager moduleManager = SelectedDataProvider.CrQueryView.QueryView.getModuleManager();
+            IModuleManager moduleManager = (IModuleManager)SelectedDataProvider.CrQueryView.QueryView.getModuleManager();
             return moduleManager.getTableDesignManager();
         }
 

@@ -59,11 +59,11 @@ namespace BiExcelBase.ViewModels
         {
             AvailableCategories = new List<CrModelCategories>
             {
-                CrModelCategories.PLANNING,
-                CrModelCategories.ACTUAL,
+                CrModelCategories.Planning,
+                CrModelCategories.Actuals,
                 CrModelCategories.SIMULATION,
-                CrModelCategories.BUDGET,
-                CrModelCategories.FORECAST
+                CrModelCategories.Budget,
+                CrModelCategories.Forecast
             };
         }
 

@@ -62,10 +62,10 @@ namespace BiExcelBase.ViewModels
             // category selected and OK stays disabled until one is picked.
             AvailableCategories = new List<CrModelCategories>
             {
-                CrModelCategories.ACTUAL,
+                CrModelCategories.Actuals,
                 CrModelCategories.SIMULATION,
-                CrModelCategories.BUDGET,
-                CrModelCategories.FORECAST
+                CrModelCategories.Budget,
+                CrModelCategories.Forecast
             };
             if (AvailableCategories.Contains(selectedVersion.Category))
             {

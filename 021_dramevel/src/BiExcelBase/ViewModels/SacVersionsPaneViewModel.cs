@@ -17,6 +17,7 @@ using BiControls.WarningPrompt.ViewModels;
 using BiControls.WarningPrompt.Views;
 using BiExcelBase.ViewModels.Interfaces;
 using BiExcelBase.ViewModels.SAC;
+using BiExcelBase.Views.Dialogs.SAC;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Extentions;
@@ -700,7 +701,7 @@ namespace BiExcelBase.ViewModels
 
         private async void ExecuteShareVersionReadOnlyCommand(IList<CrModelVersion> itemList)
         {
-            List<string> currentUserIdSelection = GetUserIdsForUserSharingPreselection(itemList, GranteePrivilege.Read);
+            List<string> currentUserIdSelection = GetUserIdsForUserSharingPreselection(itemList, GranteePrivilege.READ);
             string versionName = null;
             if (itemList.Count == 1)
             {
@@ -712,7 +713,7 @@ namespace BiExcelBase.ViewModels
                 return;
             }
             
-            await ShareVersionWithUsers(itemList, selectedUsersForSharing, GranteePrivilege.Read);
+            await ShareVersionWithUsers(itemList, selectedUsersForSharing, GranteePrivilege.READ);
         }
         #endregion
 
@@ -852,7 +853,7 @@ namespace BiExcelBase.ViewModels
 
         private async void ExecuteShareVersionReadWriteCommand(IList<CrModelVersion> itemList)
         {
-            List<string> currentUserIdSelection = GetUserIdsForUserSharingPreselection(itemList, GranteePrivilege.Write);
+            List<string> currentUserIdSelection = GetUserIdsForUserSharingPreselection(itemList, GranteePrivilege.READ_WRITE);
             string versionName = null;
             if (itemList.Count == 1)
             {
@@ -864,7 +865,7 @@ namespace BiExcelBase.ViewModels
                 return;
             }
 
-            await ShareVersionWithUsers(itemList, selectedUsersForSharing, GranteePrivilege.Write);
+            await ShareVersionWithUsers(itemList, selectedUsersForSharing, GranteePrivilege.READ_WRITE);
         }
         #endregion
 
@@ -1091,7 +1092,7 @@ namespace BiExcelBase.ViewModels
                     {
                         sharingText += Environment.NewLine;
                     }
-                    sharingText += sharingGrantee.Grantee + " (" + ((sharingGrantee.Privilege == GranteePrivilege.Write) ? readAndWrite : readOnly) + ")";
+                    sharingText += sharingGrantee.Grantee + " (" + ((sharingGrantee.Privilege == GranteePrivilege.READ_WRITE) ? readAndWrite : readOnly) + ")";
                 }
 
                 SelectedVersionProperties.Add(new Tuple<string, string>(titleText, sharingText));

@@ -48,7 +48,7 @@ namespace BiExcelBase.formulas
                     {
                         // An empty data point gives #N/A. Any other null-typed value is an error
                         // and gives #VALUE!.
-                        if (DataPointState.EMPTY.Equals(CurrentValue))
+                        if (DataPointState.NoDataAvailable.Equals(CurrentValue))
                         {
                             CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
                         }

@@ -235,7 +235,7 @@ namespace BiExcelBase.formulas
                     axis = dataProvider.CrQueryView.GetAxis(CrQvAxis.AxisEnum.COLUMNS);
                     break;
                 case "FILTER":
-                    axis = dataProvider.CrQueryView.GetAxis(CrQvAxis.AxisEnum.FILTER);
+                    axis = dataProvider.CrQueryView.GetAxis(CrQvAxis.AxisEnum.FREE);
                     break;
                 default:
                     SetLastError(commandName, CrExceptionHelper.ApiErrorNumber.ErrInvalidParam, "Position By", targetAxis, "");

@@ -119,7 +119,7 @@ namespace BiExcelBase.formulas
                     newFormatOperation = newFormatPoint.setStyle(cellStyle);
             }
             else if (context.SecondLine == null && context.FirstLine != null &&
-                     context.FirstLine.SemanticLineType == CrTdLine.LineType.HEADER)
+                     context.FirstLine.SemanticLineType == CrTdLine.LineType.VIRTUALHEADER)
             {
                 //headers 
                 if (operationScopeObj.GetTdArea() != null)

@@ -90,7 +90,7 @@ namespace BiControls.Connections
                 HttpConnBox.IsEnabled = (mAnalysisView != null);
 
                 if (mAnalysisView == null)
-                    LogEvent(@"------------------------------", CrAnalysisViewMigration.LogMessageLevel.INFO);
+                    LogEvent(@"------------------------------", CrAnalysisViewMigration.LogMessageLevel.Info);
                 }
             }
 
@@ -102,7 +102,7 @@ namespace BiControls.Connections
             mPQueryConnection = HttpConnBox.SelectedItem as CrPQueryConnection;
             AnalysisViewBox.IsEnabled = (mPQueryConnection != null);
             if (mPQueryConnection != null)
-                LogEvent("HTTP Connection '" + mPQueryConnection.Server + "' selected", CrAnalysisViewMigration.LogMessageLevel.INFO);
+                LogEvent("HTTP Connection '" + mPQueryConnection.Server + "' selected", CrAnalysisViewMigration.LogMessageLevel.Info);
             }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace BiControls.Connections
                         {
                         ResultTextLabel.Content = CoLanguageOptions.GetLocalizedText("lbl.avmigration.MigSuccess", "Finished successfully");
                         ResultTextLabel.Foreground = Brushes.Green;
-                        LogEvent("Migration finished successfully", CrAnalysisViewMigration.LogMessageLevel.SUCCESS);
+                        LogEvent("Migration finished successfully", CrAnalysisViewMigration.LogMessageLevel.Success);
 
                         // Removing the migrated view from the bound list drops it from
                         // AnalysisViewBox, which raises onAnalysisViewSelected with a null item
@@ -148,12 +148,12 @@ namespace BiControls.Connections
                         {
                         ResultTextLabel.Content = CoLanguageOptions.GetLocalizedText("lbl.avmigration.MigFailure", "Failed");
                         ResultTextLabel.Foreground = Brushes.DarkRed;
-                        LogEvent("Migration failed", CrAnalysisViewMigration.LogMessageLevel.ERROR);
+                        LogEvent("Migration failed", CrAnalysisViewMigration.LogMessageLevel.Error);
                         }
 
                     // Separator line closes each migration run in the console, on success and
                     // failure alike.
-                    LogEvent(@"------------------------------", CrAnalysisViewMigration.LogMessageLevel.INFO);
+                    LogEvent(@"------------------------------", CrAnalysisViewMigration.LogMessageLevel.Info);
                     }
                 }
             }
@@ -170,15 +170,15 @@ namespace BiControls.Connections
 
             // ERROR maps to the ERROR severity; INFO and SUCCESS both go to DEBUG. Any other level
             // is shown in the console only and not written to the application log.
-            if (iLevel == CrAnalysisViewMigration.LogMessageLevel.ERROR)
+            if (iLevel == CrAnalysisViewMigration.LogMessageLevel.Error)
                 {
                 CoLogger.Write(iMessage, CoLogger.Severity.Error);
                 }
-            else if (iLevel == CrAnalysisViewMigration.LogMessageLevel.INFO)
+            else if (iLevel == CrAnalysisViewMigration.LogMessageLevel.Info)
                 {
                 CoLogger.Write(iMessage, CoLogger.Severity.Verbose);
                 }
-            if (iLevel == CrAnalysisViewMigration.LogMessageLevel.SUCCESS)
+            if (iLevel == CrAnalysisViewMigration.LogMessageLevel.Success)
                 {
                 CoLogger.Write(iMessage, CoLogger.Severity.Verbose);
                 }
@@ -197,7 +197,7 @@ namespace BiControls.Connections
             MigrateButton.IsEnabled = (mSelectedAnalysisView != null);
 
             if (mSelectedAnalysisView != null)
-                LogEvent("Analysis View '" + mSelectedAnalysisView.Label + "' selected (CUID: " + mSelectedAnalysisView.Key + ")", CrAnalysisViewMigration.LogMessageLevel.INFO);
+                LogEvent("Analysis View '" + mSelectedAnalysisView.Label + "' selected (CUID: " + mSelectedAnalysisView.Key + ")", CrAnalysisViewMigration.LogMessageLevel.Info);
             else
                 mAnalysisView = null;
             }
@@ -217,7 +217,7 @@ namespace BiControls.Connections
                 {
                 // The cast to ICrInfoObjectWrap is needed to reach Name, which the OLAP connection
                 // interface does not expose directly.
-                LogEvent("ODBC Connection '" + ((ICrInfoObjectWrap)mSelectedOdbcConnection).Name + "' selected", CrAnalysisViewMigration.LogMessageLevel.INFO);
+                LogEvent("ODBC Connection '" + ((ICrInfoObjectWrap)mSelectedOdbcConnection).Name + "' selected", CrAnalysisViewMigration.LogMessageLevel.Info);
 
                 using (new ShowWaitCursor())
                     {

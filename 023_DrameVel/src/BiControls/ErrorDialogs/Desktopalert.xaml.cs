@@ -174,7 +174,7 @@ namespace BiControls.ErrorDialogs
                 var ownerHandle = _viewModel.Owner;
                 var isMaximized = false;
                 // isMaximized stays false when there is no application or helper.
-                FrameworkGlobals.CofOfficeApplication?.OfficeWindowHelper.TryGetIsMaximized(ref isMaximized);
+                FrameworkGlobals.CofOfficeApplication?.OfficeWindowHelper.TryGetIsMaximized(out isMaximized);
                 // On OS build 22000 or later with a non-maximized owner, the alert is moved 7 DIPs
                 // right and 7 DIPs up from the corner.
                 var right = !isMaximized && Environment.OSVersion.Version.Build >= 22000 ? 7d : 0d;

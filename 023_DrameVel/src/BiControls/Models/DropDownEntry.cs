@@ -23,7 +23,7 @@ namespace BiControls.Models
         {
         }
 
-        public DropDownEntry(string key, string displayValue, object bicsObject)
+        public DropDownEntry(string key, string displayValue, object bicsObject = null)
         {
             Key = key;
             DisplayValue = displayValue;

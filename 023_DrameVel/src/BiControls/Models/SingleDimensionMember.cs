@@ -416,7 +416,7 @@ namespace BiControls.Models
                 return false;
             }
 
-            if (Enum.TryParse(downEntry.Key, out RuleLocationType ruleLocationType)
+            if (System.Enum.TryParse(downEntry.Key, out RuleLocationType ruleLocationType)
                 && !ruleLocationType.Equals(RuleLocationType.NewLine))
             {
                 if (LineDropDownSource != null)

@@ -13,12 +13,12 @@ namespace BiControls.UiServices
         /// </summary>
         /// <param name="sacSystemInfo">Defines the connection to edit</param>
         /// <returns>Tuple: Bool = Indicates if OK or Cancel was pressed. ISacSystemInfo = the edited connection</returns>
-        ValueTuple<bool, ISacSystemInfo> EditConnection(ISacSystemInfo sacSystemInfo);
+        (bool confirmed, ISacSystemInfo connectionInfo) EditConnection(ISacSystemInfo sacSystemInfo);
 
         /// <summary>
         ///     Creates a new Analytics Cloud connection.
         /// </summary>
         /// <returns>Tuple: Bool = Indicates if OK or Cancel was pressed. ISacSystemInfo = the newly created connection</returns>
-        ValueTuple<bool, ISacSystemInfo> CreateNewConnection();
+        (bool confirmed, ISacSystemInfo connectionInfo) CreateNewConnection();
     }
 }

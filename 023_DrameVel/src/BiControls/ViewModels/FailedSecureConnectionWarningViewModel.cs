@@ -50,8 +50,8 @@ namespace BiControls.ViewModels
       try
       {
         var conf = new UiCommonConfiguration();
-        // The insecure fallback is allowed under every policy mode except Never.
-        AllowContinueInsecure = conf.AllowInsecureConnections.Value != CoeAllowInsecureConnectionsMode.Never;
+        // The insecure fallback is allowed under every policy mode except No.
+        AllowContinueInsecure = conf.AllowInsecureConnections.Value != CoeAllowInsecureConnectionsMode.No;
       }
       catch (Exception ex)
       {

@@ -1,6 +1,7 @@
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.excel.utils.Tracing;
+using dramevel.ip.bi.pioneer.excel.utils.Tracing.Interfaces;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using GalaSoft.MvvmLight.CommandWpf;
@@ -27,7 +28,7 @@ namespace BiControls.ViewModels
     /// Dialog that lists hierarchy levels with check boxes and applies visibility through its own
     /// command processor so changes can be recorded and undone.
     /// </summary>
-    public sealed class HierarchyLevelsViewModel : CloseableViewModel, IHierarchyLevelsViewModel
+    public sealed class HierarchyLevelsViewModel : CloseableViewModel, IHierarchyLevelsViewModel, ITraceableViewModel
     {
         #region CoMMANDS
 

@@ -65,8 +65,8 @@ namespace BiControls.ViewModels
 			try
 			{
 				// An explicit argument overrides the policy; null reads the policy, where any mode
-				// except Never allows continuing.
-				AllowContinueInsecure = allowContinue ?? (UiCommonConfiguration.Instance.AllowInsecureConnections.Value != CoeAllowInsecureConnectionsMode.Never);
+				// except No allows continuing.
+				AllowContinueInsecure = allowContinue ?? (UiCommonConfiguration.Instance.AllowInsecureConnections.Value != CoeAllowInsecureConnectionsMode.No);
 			}
 			catch (Exception ex)
 			{
@@ -100,7 +100,7 @@ namespace BiControls.ViewModels
 			// MessageTitle then stays at its generic value.
 			switch (status)
 			{
-			case ConnectionSecurityStatus.UndefinedAndUnsafe:
+			case ConnectionSecurityStatus.Undefined:
 				MessageTitle = CoLanguageOptions.GetLocalizedText("tit.UndefinedConnection", "Undefined Connection Status");
 				DialogTitle = CoLanguageOptions.GetLocalizedText("tit.UndefinedConnWithSys", "Undefined Connection to System: {0}", displayName);
 				_message = CoLanguageOptions.GetLocalizedText("lbl.UndefinedConnSysMessage", "The connection status of system \"{0}\" you're about to establish cannot be determined and could be insecure. Any unencrypted data sent through this connection could be stolen, including passwords and other sensitive info.", displayName);

@@ -80,7 +80,7 @@ namespace BiControls.ViewModels
 			// Casting each returned item again before listing them, so the collection always holds
 			// ISacSystemInfo.
 			List<ISacSystemInfo> range = _cloudDataSourceHelper.GetCloudSystems<ISacSystemInfo>().Cast<ISacSystemInfo>().ToList();
-			AvailableSystems.AddRange(range, suppressEvents: false);
+			AvailableSystems.AddRange(range);
 			// An empty list leaves SelectedSystem as it was; OK then offers to create a system
 			// instead of closing.
 			if (!AvailableSystems.Any())

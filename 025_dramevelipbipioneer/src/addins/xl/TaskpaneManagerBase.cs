@@ -389,7 +389,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
     private void WorkbookApplication_ModelChanged(CoEventArgs coEventArgs)
     {
       // Only close events of a model application are handled here.
-      if (!(coEventArgs is ModelAppEventArgs args) || args.Type != AppEvents.Close)
+      if (!(coEventArgs is ModelAppEventArgs args) || args.Type != AppEvents.BeforeApplicationDelete)
       {
         return;
       }

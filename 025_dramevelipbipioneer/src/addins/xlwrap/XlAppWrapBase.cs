@@ -1049,7 +1049,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                 }
                 catch (Exception e)
                 {
-                    CoLogger.Write("Running Macro throws exception", e, CoLogger.Severity.Warning, logOrigin: false);
+                    CoLogger.Write("Running Macro throws exception", e, CoLogger.Severity.Warning);
                     CoLogger.Write("Macro Name: " + macro.ToString(), CoLogger.Severity.Warning);
                     if (arg1 != null)
                     {
@@ -1121,7 +1121,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                 }
                 catch (Exception e)
                 {
-                    CoLogger.Write("Running Macro throws exception", e, CoLogger.Severity.Warning, logOrigin: false);
+                    CoLogger.Write("Running Macro throws exception", e, CoLogger.Severity.Warning);
                     CoLogger.Write("Macro Name: " + macro.ToString(), CoLogger.Severity.Warning);
                     if (arg1 != null)
                     {
@@ -2036,7 +2036,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                                 }
                                 catch (Exception e)
                                 {
-                                    CoLogger.Write("Error when writing registry key", e, CoLogger.Severity.Error, logOrigin: false);
+                                    CoLogger.Write("Error when writing registry key", e, CoLogger.Severity.Error);
                                     lDisconnectSuccess = false;
                                 }
                             }
@@ -2050,7 +2050,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                 }
                 catch (Exception e)
                 {
-                    CoLogger.Write("Error while disconnecting adding", e, CoLogger.Severity.Error, logOrigin: false);
+                    CoLogger.Write("Error while disconnecting adding", e, CoLogger.Severity.Error);
                     lDisconnectSuccess = false;
                 }
             }

@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
             try
             {
                 string requestUrl = GenerateGetVersionsUrl(restConnection, modelId, tenant, apiVersion);
-                resultWrapper.Result = await restConnection.GetAsync<CrModelVersions>(restUrl: requestUrl).ConfigureAwait(false);
+                resultWrapper.Result = await restConnection.GetAsync<CrModelVersions>(relativeAddress: requestUrl).ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -116,11 +116,11 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                     modelId.ToDoubleUrlEncoded() + "/versions/" + versionId.ToDoubleUrlEncoded() + "?expand=sharing-grantees,undo-states" + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "&tenant=" + tenant);
                 if (executeSynchronously)
                 {
-                    resultWrapper.Result = restConnection.Get<CrModelVersion>(restUrl: requestUrl);
+                    resultWrapper.Result = restConnection.Get<CrModelVersion>(relativeAddress: requestUrl);
                 }
                 else
                 {
-                    resultWrapper.Result  = await restConnection.GetAsync<CrModelVersion>(restUrl: requestUrl).ConfigureAwait(false);
+                    resultWrapper.Result  = await restConnection.GetAsync<CrModelVersion>(relativeAddress: requestUrl).ConfigureAwait(false);
                 }
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                                      (category.HasValue ? ", \"category\":" + category.Value.ToJsonEncoded() : string.Empty) + "}";
                 string restUrl = GetApiBasePath(apiVersion) + "/" + modelId.ToDoubleUrlEncoded() + "/version-actions/copy-to-private" + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
-                var response = restConnection.PostJson(restUrl: restUrl, bodyContent: requestBody);
+                var response = restConnection.PostJson(restAddress: restUrl, json: requestBody);
                 // A null or empty response body makes Result null, which HasResult reports as
                 // false.
                 execution.Result = JsonConvert.DeserializeObject<CrModelVersion>(response.Response);
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                                  modelId.ToDoubleUrlEncoded() + "/versions/" + versionId.ToDoubleUrlEncoded() + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
                 // Result holds whatever Delete returns as a string, which may be empty on success.
-                execution.Result =  restConnection.Delete(restUrl: restUrl);
+                execution.Result =  restConnection.Delete(relativeAddress: restUrl);
             }
             catch (Exception ex)
             {
@@ -283,8 +283,8 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                 string restUrl = GetApiBasePath(apiVersion) + "/" +
                                  modelId.ToDoubleUrlEncoded() + "/versions/" + versionId.ToDoubleUrlEncoded() + "/undo-states" + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
-                // apiScope is passed through unchanged; its effect lies in the connection.
-                execution.Result =  restConnection.Get<VersionUndoStates>(restUrl: restUrl, apiScope: "GetUndoStates");
+                // The purpose is passed through unchanged; its effect lies in the connection.
+                execution.Result =  restConnection.Get<VersionUndoStates>(relativeAddress: restUrl, purpose: "GetUndoStates");
             }
             catch (Exception ex)
             {
@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                                  modelId.ToDoubleUrlEncoded() + "/versions/" + versionId.ToDoubleUrlEncoded() + "/undo-states" + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
                 // Unlike the synchronous overload, this call forces a fresh XSRF token.
-                resultWrapper.Result = await restConnection.GetAsync<VersionUndoStates>(restUrl: restUrl, apiScope: "GetUndoStates", forceWithNewXsrfToken : true).ConfigureAwait(false);
+                resultWrapper.Result = await restConnection.GetAsync<VersionUndoStates>(relativeAddress: restUrl, purpose: "GetUndoStates", forceWithNewXsrfToken : true).ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                                  modelId.ToDoubleUrlEncoded() + "/version-actions/go-to-undo-state" + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
                 //the API returns Application/JSON but the body is always an empty string without any characters
-                await restConnection.PostJsonAsync(restUrl: restUrl, bodyContent: requestBodyString).ConfigureAwait(false);
+                await restConnection.PostJsonAsync(restAddress: restUrl, json: requestBodyString).ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                 string restUrl = GetApiBasePath(apiVersion) + "/" + modelId.ToDoubleUrlEncoded() + "/version-actions/publish-to-new" + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
                 //the response is not consumed
-                restConnection.PostJson(restUrl: restUrl, bodyContent: requestBody);
+                restConnection.PostJson(restAddress: restUrl, json: requestBody);
             }
             catch (Exception ex)
             {
@@ -411,7 +411,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                 string restUrl = GetApiBasePath(apiVersion) + "/" + modelId.ToDoubleUrlEncoded() + "/version-actions/publish-to-existing" + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
                 //the response is not consumed
-                restConnection.PostJson(restUrl: restUrl, bodyContent: requestBody);
+                restConnection.PostJson(restAddress: restUrl, json: requestBody);
             }
             catch (Exception ex)
             {
@@ -454,7 +454,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                 string restUrl = GetApiBasePath(apiVersion) + "/" +
                                  modelId.ToDoubleUrlEncoded() + "/versions/" + versionId.ToDoubleUrlEncoded() + "/sharing-grantees/" + userId + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
-                var response = await restConnection.PutJsonAsync(restUrl: restUrl, bodyContent: content).ConfigureAwait(false);
+                var response = await restConnection.PutJsonAsync(url: restUrl, json: content).ConfigureAwait(false);
                 resultWrapper.Result = response.Response;
             }
             catch (Exception ex)
@@ -480,7 +480,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
 
                 
                 // Without a user id segment, this deletes every sharing grantee of the version.
-                resultWrapper.Result = await restConnection.DeleteAsync(restUrl: restUrl).ConfigureAwait(false);
+                resultWrapper.Result = await restConnection.DeleteAsync(relativeAddress: restUrl).ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -503,7 +503,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                 string restUrl = GetApiBasePath(apiVersion) + "/" +
                                  modelId.ToDoubleUrlEncoded() + "/versions/" + versionId.ToDoubleUrlEncoded() + "/sharing-grantees/" + userId + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
-                resultWrapper.Result = await restConnection.DeleteAsync(restUrl: restUrl).ConfigureAwait(false);
+                resultWrapper.Result = await restConnection.DeleteAsync(relativeAddress: restUrl).ConfigureAwait(false);
 
             }
             catch (Exception ex)
@@ -536,7 +536,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                 string restUrl = GetApiBasePath(apiVersion) + "/" +
                                  modelId.ToDoubleUrlEncoded() + "/versions/" + versionId.ToDoubleUrlEncoded() + "/sharing-grantees" + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
-                resultWrapper.Result = await restConnection.GetAsync<SharingGrantees>(restUrl: restUrl).ConfigureAwait(false);
+                resultWrapper.Result = await restConnection.GetAsync<SharingGrantees>(relativeAddress: restUrl).ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -578,7 +578,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                 string restUrl = GetApiBasePath(apiVersion) + "/" + modelId + "/version-actions/" + operation + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
                 //Either returns 200 OK with Content-Length "0" or 400 Bad request. Response value is irrelevant, so use non-generic overload
-                var response = restConnection.PostJson(restUrl: restUrl, bodyContent: requestBodyString);
+                var response = restConnection.PostJson(restAddress: restUrl, json: requestBodyString);
 
                 // The log text names StartPublicEdit for every operation passed in, including save
                 // and discard.
@@ -620,7 +620,7 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC
                 string restUrl = GetApiBasePath(apiVersion) + "/" + modelId + "/version-actions/" + operation + (string.IsNullOrWhiteSpace(tenant) ? string.Empty : "?tenant=" + tenant);
 
                 //Either returns 200 OK with Content-Length "0" or 400 Bad request. Response value is irrelevant, so use non-generic overload
-                var response = await restConnection.PostJsonAsync(restUrl: restUrl, bodyContent: requestBodyString).ConfigureAwait(false);
+                var response = await restConnection.PostJsonAsync(restAddress: restUrl, json: requestBodyString).ConfigureAwait(false);
 
                 CoLogger.Write($"Response from StartPublicEdit: {response}");
             }

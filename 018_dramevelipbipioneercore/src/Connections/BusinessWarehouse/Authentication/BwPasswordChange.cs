@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
     /// Workflow to change the users password when prompted by the system.
     /// The logic as implemented in this class follows the specification in OSS Note 821235.
     /// </summary>
-    internal class BwPasswordChange : IBwPasswordChange
+    internal class BwPasswordChange : IBwPasswordChange, System.IDisposable
     {
         IAuthentication _authentication;
 

@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.WebSocket
 
         private string[] GetTickets()
         {
-            CoLogger.Write("Try to get re-entrance tickets from S4/HANA Cloud " + BwSystemInfo.LogonUrl, AoPluginLogCategory.Connection);
+            CoLogger.Write("Try to get re-entrance tickets from S4/HANA Cloud " + BwSystemInfo.LogonUrl, logCategory: AoPluginLogCategory.Connection);
 
             var logonWorkflow = new S4HcLogonWorkflow(BwSystemInfo);
             logonWorkflow.Execute();

@@ -266,10 +266,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                 var ownerHandle = BusyOverlay.Instance?.OwnerHandle;
                 BusyOverlay.Instance?.Hide();
                 using (var cancelViewModel = new CancelDialogViewModel(
-                        timeout: TimeSpan.FromMinutes(5),
+                        maxWaitTime: TimeSpan.FromMinutes(5),
                         tokenSource: tokenSource,
                         progress: Progress,
-                        systemUrl: Context.SystemUri.Host))
+                        hostname: Context.SystemUri.Host))
                 {
                     using (CrCofGlobals.ProfilingService?.Start(this, ProfilingTimeType.AtDialog, "Cloud Logon Cancel Dialog"))
                     using (_cancelDialog = new CancelDialog(ownerHandle ?? IntPtr.Zero, cancelViewModel))

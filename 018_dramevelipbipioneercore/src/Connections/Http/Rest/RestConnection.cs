@@ -176,9 +176,16 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Rest
         /// <param name="relativeAddress">Address relative to base address</param>
         /// <param name="purpose">Additional information about the purpose of this request e.g. "Get datasource details" or "Create new story"</param>
         /// <param name="logWebException">Defines if WebExceptions will be logged in local logs. Set it to false, if you are checking if something exists or not (expecting an exception in case it doesn't exist!)!</param>
+        /// <param name="forceWithNewXsrfToken">Fetches a new XSRF token before the request.</param>
         /// <returns>result from REST call deserialized into given response type</returns>
-        public async Task<T> GetAsync<T>(string relativeAddress, string purpose = null, bool logWebException = true)
+        public async Task<T> GetAsync<T>(string relativeAddress, string purpose = null, bool logWebException = true, bool forceWithNewXsrfToken = false)
         {
+            // A fresh XSRF token is fetched first when the caller asks for it.
+            if (forceWithNewXsrfToken)
+            {
+                await RequestCsrfTokenAsync(new Uri(GetServerUrl())).ConfigureAwait(false);
+            }
+
             // Passes logWebException through, so that existence checks expecting a 404 do not fill
             // the local log.
             var responseString = (await GetAsync(relativeAddress, null, purpose, false, logWebException).ConfigureAwait(false)).Response;

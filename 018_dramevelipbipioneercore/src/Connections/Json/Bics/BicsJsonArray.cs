@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
     /// Json Array class implementation for Bics.
     /// The underlying json implementation is <see cref="Newtonsoft.Json.Linq.JArray"/>
     /// </summary>
-    public class BicsJsonArray : IJsonArray
+    public class BicsJsonArray : IJsonArray, IEnumerable<IJsonObject>
     {
         /// <summary>
         /// Wraps a JArray and converts its tokens to the boxed types of the bics API; most failures

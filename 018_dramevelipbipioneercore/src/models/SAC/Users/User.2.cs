@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Users
                     _currentlyRunningUpdateTasks.Remove(crDataProviderEventArgs.DataProvider);
                     break;
 
-                case CrDataProviderManager.EventArgs dataProviderManagerEventArgs when dataProviderManagerEventArgs.Type == CrDataProviderManager.EventType.DataProviderRemoved:
+                case CrDataProviderManager.EventArgs dataProviderManagerEventArgs when dataProviderManagerEventArgs.Type == CrDataProviderManager.EventType.BeforeDataProviderRemove:
                     RemoveDataProvider(dataProviderManagerEventArgs.DataProvider);
                     break;
             }

@@ -20,6 +20,8 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
         /// </summary>
         [EnumMember(Value = "Rolling Forecast") ]
         RollingForecast,
-        Undefined
+        Undefined,
+        SIMULATION,
+        Other
     }
 }

@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
             }
             else if (eventArgs is CrDataProviderManager.EventArgs genericManagerArgs)
             {
-                if (genericManagerArgs.Type == CrDataProviderManager.CrDataProviderEventArgsType.DataProviderRemoved)
+                if (genericManagerArgs.Type == CrDataProviderManager.EventType.BeforeDataProviderRemove)
                 {
                     RemoveDataProvider(genericManagerArgs.DataProvider);
                 }

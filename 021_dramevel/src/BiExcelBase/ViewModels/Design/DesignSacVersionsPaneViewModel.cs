@@ -63,7 +63,7 @@ namespace BiExcelBase.ViewModels.Design
                     name: "public.Actual",
                     isPublic: true,
                     isShared: false,
-                    category: CrModelCategories.Actual,
+                    category: CrModelCategories.Actuals,
                     description: "Actual",
                     parentVersionId: null,
                     creatorUniqueName: null),
@@ -72,7 +72,7 @@ namespace BiExcelBase.ViewModels.Design
                     name: "public.Plan",
                     isPublic: true,
                     isShared: false,
-                    category: CrModelCategories.Plan,
+                    category: CrModelCategories.Planning,
                     description: "Plan",
                     parentVersionId: null,
                     creatorUniqueName: null){ IsInPublicEditMode = true }, // this is just a mock up hack
@@ -81,7 +81,7 @@ namespace BiExcelBase.ViewModels.Design
                     name: "private.TEST_ADMIN.TEST_AO_Private",
                     isPublic: false,
                     isShared: false,
-                    category: CrModelCategories.Actual,
+                    category: CrModelCategories.Actuals,
                     description: "TEST_AO_Private",
                     parentVersionId: "public.Actual",
                     creatorUniqueName: "ADMIN"),
@@ -90,7 +90,7 @@ namespace BiExcelBase.ViewModels.Design
                     name: "private.TEST_ADMIN.TEST_AO_Private2",
                     isPublic: false,
                     isShared: false,
-                    category: CrModelCategories.Plan,
+                    category: CrModelCategories.Planning,
                     description: "TEST_AO_Private2",
                     parentVersionId: "public.Plan",
                     creatorUniqueName: "ADMIN"){ IsShared = true }, // this is just a mock up hack
@@ -151,7 +151,7 @@ namespace BiExcelBase.ViewModels.Design
 
             VersionCategories = new ObservableCollection<CrModelCategories>
             {
-                CrModelCategories.Actual,
+                CrModelCategories.Actuals,
             };
 
             // There is only one category, so index zero is the only valid entry.

@@ -17,10 +17,10 @@ namespace BiExcelBase.ViewModels.Models
 			{
 				switch (Type)
 				{
-					case VariableSourceTypeEnum.Members: return CrPlanningConfigEntry.CreReferenceType.MEMBERS;
-					case VariableSourceTypeEnum.Cell:    return CrPlanningConfigEntry.CreReferenceType.CELL;
+					case VariableSourceTypeEnum.Members: return CrPlanningConfigEntry.CreReferenceType.Value;
+					case VariableSourceTypeEnum.Cell:    return CrPlanningConfigEntry.CreReferenceType.Cell;
 					case VariableSourceTypeEnum.Display: return CrPlanningConfigEntry.CreReferenceType.DISPLAY;
-					case VariableSourceTypeEnum.Link:    return CrPlanningConfigEntry.CreReferenceType.LINK;
+					case VariableSourceTypeEnum.Link:    return CrPlanningConfigEntry.CreReferenceType.Filter;
 					// Any enum value outside the four mapped ones throws, so a new source type
 					// needs its own case here.
 					default: throw new ArgumentOutOfRangeException();

@@ -86,7 +86,7 @@ namespace BiExcelBase.commands.Document
             // exception, not returned as null.
             if (session.GetConnectionManager().Connect(connectionInfo) == false)
             {
-                throw new CrLogonException(LogonErrorType.Cancelled);
+                throw new CrLogonException(LogonErrorType.CANCELED_BY_USER);
             }
 
             // The connection info's SystemInfo replaces the field, so later calls in this command

@@ -77,15 +77,15 @@ namespace BiExcelBase.commands.Document
         protected override IBrowsingModel CreateModel()
         {
             return CnOpenSaveCommandsHelper.TlogoCreateModel(_platformSystem, true,  null,
-                PlatformTypes.Excel);
+                PlatformTypes.SAC);
         }
 
         /// <summary>
-        /// Only Excel is accepted as a target platform.
+        /// Only SAC is accepted as a target platform.
         /// </summary>
         protected override bool IsValidPlatform(PlatformTypes platform)
         {
-            return platform == PlatformTypes.Excel;
+            return platform == PlatformTypes.SAC;
         }
     }
 }

@@ -178,6 +178,65 @@ namespace BiExcelBase.commands.RuleEditor
             get => _isSetExternal;
             set => _isSetExternal = value;
         }
+
+        /// <summary>
+        /// Sets the size of the added line: its extent rule is replaced by one of Value when the
+        /// size is fixed, and removed otherwise. Unless the values were set from outside, the size
+        /// dialog asks for them.
+        /// </summary>
+        protected override bool ExecuteCommandSpecific(ITableDesignOperation operation)
+        {
+            if (!(operation is ITableDesignOperationAddLine addLine))
+            {
+                return false;
+            }
+
+            var extents = new List<ITableDesignOperation>();
+            pritatix.util.List children = addLine.getChildrenOperations();
+            for (int i = 0; i < children.size(); i++)
+            {
+                if (children.get(i) is ITableDesignOperation child && child.getOperationType().Equals(TdOperationType.LINE_OBJECT))
+                {
+                    extents.Add(child);
+                }
+            }
+
+            if (!_isSetExternal)
+            {
+                int currentSize = extents.Count > 0 ? Convert.ToInt32(((ITdValue)extents[0]).getValue()) : 0;
+                using (var sizeDialog = new BiExcelBase.controls.SAPTableDesign.EaTableDesignSizeControl())
+                {
+                    var viewModel = new BiExcelBase.controls.SAPTableDesign.EaTableDesignSizeControlViewModel(Text, currentSize > 0 ? currentSize : 1, currentSize > 0, 0, 999, 3);
+                    sizeDialog.DataContext = viewModel;
+                    if (sizeDialog.ShowDialog() != true)
+                    {
+                        return false;
+                    }
+                    _hasFixedValue = viewModel.IsValueFixed && viewModel.InputValue.HasValue;
+                    if (_hasFixedValue)
+                    {
+                        _value = viewModel.InputValue.Value;
+                    }
+                }
+            }
+
+            string extentName = null;
+            foreach (var extent in extents)
+            {
+                extentName = extent.getName();
+                _tdOperations.remove(extent);
+            }
+
+            if (_hasFixedValue)
+            {
+                if (string.IsNullOrEmpty(extentName) || _tdOperations.isOperationNameAssigned(extentName))
+                {
+                    extentName = CrTdOperationManager.GetNextFreeRuleName(_tableDesignManager, "LineSize_");
+                }
+                addLine.setExtent(_value)?.setName(extentName);
+            }
+            return true;
+        }
     }
     #endregion
     #region Command FilterChange

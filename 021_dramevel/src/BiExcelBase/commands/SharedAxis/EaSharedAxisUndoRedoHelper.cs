@@ -204,7 +204,7 @@ namespace BiExcelBase.commands.SharedAxis
                 _syncDimensionsCommand.DependentDataProviders = dataProviders;
 
                 // Set the desired axis.
-                _syncDimensionsCommand.Axis = CrQvAxis.AxisEnum.Rows;
+                _syncDimensionsCommand.Axis = CrQvAxis.AxisEnum.ROWS;
 
                 // Marked as an inner command, so it runs as part of the enclosing undo.
                 _syncDimensionsCommand.LockCharacteristics = true;

@@ -173,7 +173,7 @@ namespace BiExcelBase.formatting.Dialogs
                 }
             }
 
-            List<EaStyleSet> listStyleSets = _stylesManager.GetUserStyleSets();
+            List<EaStyleSet> listStyleSets = new List<EaStyleSet>(_stylesManager.GetUserStyleSets());
             foreach (var styleSet in listStyleSets)
             {
                 if(string.IsNullOrEmpty(styleSet.Name))

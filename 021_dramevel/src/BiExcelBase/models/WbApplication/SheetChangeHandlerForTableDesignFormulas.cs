@@ -98,8 +98,8 @@ namespace BiExcelBase.models.WbApplication
                 {
                     // isDependent marks the refresh as caused by a referenced cell rather than by
                     // an edit inside the grid itself.
-                    if (itemKey.HandleSheetChange(globalUpdateRange, multirange, isDependent: true,
-                        lockUnlockInfo: lockUnlockInfo))
+                    if (itemKey.HandleSheetChange(globalUpdateRange, multirange, isDependentsRange: true,
+                        cLockUnlockInfo: lockUnlockInfo))
                     {
                         // The result is true if any grid reports an update, even if later grids do
                         // not.

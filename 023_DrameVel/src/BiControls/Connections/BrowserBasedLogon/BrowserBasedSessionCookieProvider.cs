@@ -68,14 +68,14 @@ namespace BiControls.Connections.BrowserBasedLogon
                 if (!Task.Run(delegate { showDialog = IsUrlAccessible(serverUrl, httpConnection).Result; }).Wait(TimeSpan.FromSeconds(8)))
                 {
                     string logText = CoLanguageOptions.GetLocalizedText("msg.logonSac", "Response from the URL timed out: '{0}'", serverUrl);
-                    throw new CrLogonException(LogonErrorType.Connection, logText);
+                    throw new CrLogonException(LogonErrorType.NO_RESPONSE, logText);
                 }
 
                 // False means every candidate URL answered with a status that is not accepted.
                 if (!showDialog)
                 {
                     string logText = CoLanguageOptions.GetLocalizedText("msg.sacUrlNotAccess", "Not accessible URL: '{0}'", serverUrl);
-                    throw new CrLogonException(LogonErrorType.ExternalSystemError, logText);
+                    throw new CrLogonException(LogonErrorType.NOT_REACHED, logText);
                 }
 
                 if (CanUseEdgeBrowser(httpConnection))
@@ -195,11 +195,11 @@ namespace BiControls.Connections.BrowserBasedLogon
             if (workflow.WebClient?.IsCancelled == true)
             {
                 string logText = ConnectionsControlHelper.Localize("msg.SacLogonCancel", "The log-on activity was cancelled by the user and was aborted.");
-                throw new CrLogonException(LogonErrorType.Cancel, logText, workflow.Exception);
+                throw new CrLogonException(LogonErrorType.CANCELED_BY_USER, logText, workflow.Exception);
             }
             if (workflow.Exception != null)
             {
-                throw new CrLogonException(LogonErrorType.Unknown, "Logon failed", workflow.Exception);
+                throw new CrLogonException(LogonErrorType.UNKNOWN, "Logon failed", workflow.Exception);
             }
 
             // If no web client was created, AddRange receives null.
@@ -246,7 +246,7 @@ namespace BiControls.Connections.BrowserBasedLogon
 					CoLogger.Write(logText, CoLogger.Severity.Information, null);
 
 					var logTextUser = CoLanguageOptions.GetLocalizedText("msg.SacLogonCancel", "The log-on activity was cancelled by the user and was aborted.");
-					throw new CrLogonException(LogonErrorType.Cancel, logTextUser);
+					throw new CrLogonException(LogonErrorType.CANCELED_BY_USER, logTextUser);
 				case DialogResult.Abort:
 				// These results are not errors unless the SAC dialog recorded a logon exception.
 				// Other results that are not listed fall through without setting the session.

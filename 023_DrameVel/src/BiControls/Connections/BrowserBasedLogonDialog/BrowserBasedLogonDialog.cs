@@ -350,28 +350,28 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             // ConnectionNotFound. Only the first array entry is used.
             if (!jsonObject.has("session"))
             {
-                throw new CrLogonException(LogonErrorType.ConnectionNotFound,
+                throw new CrLogonException(LogonErrorType.SESSION_METADATA_MISSING,
                                                   "No session information found");
             }
 
             var session = jsonObject.getJSONObject("session");
             if (!session.has("tenant"))
             {
-                throw new CrLogonException(LogonErrorType.ConnectionNotFound,
+                throw new CrLogonException(LogonErrorType.SESSION_METADATA_MISSING,
                                                   "No tenant information found");
             }
 
             var tenants = session.getJSONArray("tenant");
             if (tenants.length() < 1)
             {
-                throw new CrLogonException(LogonErrorType.ConnectionNotFound,
+                throw new CrLogonException(LogonErrorType.SESSION_METADATA_MISSING,
                                                   "No tenant information found");
             }
 
             var tenant = tenants.getJSONObject(0);
             if (!tenant.has("id"))
             {
-                throw new CrLogonException(LogonErrorType.ConnectionNotFound, "No tenant information found");
+                throw new CrLogonException(LogonErrorType.SESSION_METADATA_MISSING, "No tenant information found");
             }
 
             var tenantId = tenant.getString("id");

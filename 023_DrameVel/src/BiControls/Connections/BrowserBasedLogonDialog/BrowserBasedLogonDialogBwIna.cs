@@ -633,7 +633,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                     {
                         // If Close fails the form is only hidden, so the caller is not left with a
                         // visible dialog.
-                        CoLogger.Write("Error occurred while hiding the browser dialog", ex, CoLogger.Severity.Verbose, showUi: false);
+                        CoLogger.Write("Error occurred while hiding the browser dialog", ex, CoLogger.Severity.Verbose);
                         //try hiding, as we can't close it anymore
                         Hide();
                     }
@@ -646,7 +646,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             catch (Exception ex)
             {
                 // Let go the errors and go for authentication
-                CoLogger.Write("Failed to close the login dialog.", ex, CoLogger.Severity.Warning, showUi: false);
+                CoLogger.Write("Failed to close the login dialog.", ex, CoLogger.Severity.Warning);
             }
         }
 

@@ -545,7 +545,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
 
                 if (String.IsNullOrWhiteSpace(json))
                 {
-                    throw new CrLogonException(LogonErrorType.TokenInvalid,
+                    throw new CrLogonException(LogonErrorType.REST_AUTHORIZATION_ISSUE,
                         $"Could not get valid REST authentication URL info from URL '{authUrlGetUrl}'.");
                 }
 
@@ -583,7 +583,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 if (string.IsNullOrWhiteSpace(_sysInfo.ClientAuthUrl)
                     || string.IsNullOrWhiteSpace(_sysInfo.RestTokenUrl))
                 {
-                    throw new CrLogonException(LogonErrorType.TokenInvalid,
+                    throw new CrLogonException(LogonErrorType.REST_AUTHORIZATION_ISSUE,
                         $"Could not read valid OAuth end points from the JSON metadata from URL '{authUrlGetUrl}'.");
                 }
             }
@@ -591,7 +591,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             {
                 // JSON that cannot be parsed is reported as an invalid token, and the parse error
                 // is kept as the inner exception.
-                throw new CrLogonException(LogonErrorType.TokenInvalid,
+                throw new CrLogonException(LogonErrorType.REST_AUTHORIZATION_ISSUE,
                     $"Could not read the JSON metadata for OAuth from URL '{authUrlGetUrl}'. "
                     + "Probably the Versions public API is not available or 'JAVA Service' or 'Default' is configured for the connection on a XS-Engine based server.",
                     je);
@@ -599,7 +599,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             catch (WebException we)
             {
                 var hr = we.GetHttpWebResponse();
-                var le = LogonErrorType.TokenInvalid;
+                var le = LogonErrorType.REST_AUTHORIZATION_ISSUE;
 
                 // Example message: "Not Found (ProtocolError) 404 for URL '…/oauth': …". When
                 // there is no HTTP response, such as a DNS failure, it reads "Connection error
@@ -724,7 +724,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
 
                     if (String.IsNullOrWhiteSpace(json))
                     {
-                        throw new CrLogonException(LogonErrorType.TokenInvalid,
+                        throw new CrLogonException(LogonErrorType.REST_AUTHORIZATION_ISSUE,
                             $"Could not get valid response stream from URL '{requestUrl}'.");
                     }
 
@@ -928,7 +928,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 // "UNSAFE" passes here if it comes from the last URL tried.
                 if (string.IsNullOrWhiteSpace(xCsrfToken) || "unsafe".Equals(xCsrfToken))
                 {
-                    throw new CrLogonException(LogonErrorType.XsReject, $"Could not get a valid X-CSRF-Token token from the root URL '{_serverUrl}'.");
+                    throw new CrLogonException(LogonErrorType.AUTHENTICATION_FAILED, $"Could not get a valid X-CSRF-Token token from the root URL '{_serverUrl}'.");
                 }
                 else
                 {
@@ -946,7 +946,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 // values being empty means neither endpoint returned a usable session.
                 if (info.Values.All(string.IsNullOrEmpty))
                 {
-                    throw new CrLogonException(LogonErrorType.InaAuth, "Could not get EPM session information.");
+                    throw new CrLogonException(LogonErrorType.SESSION_METADATA_MISSING, "Could not get EPM session information.");
                 }
 
                 if (_httpConnection is ISacConnection sacCon)
@@ -1130,19 +1130,19 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 // first missing piece decides the error type the caller sees.
                 if (_hasJavaXcsrfToken != true)
                 {
-                    throw new CrLogonException(LogonErrorType.JavaAuth,
+                    throw new CrLogonException(LogonErrorType.AUTHENTICATION_FAILED,
                         "Could not get a valid JAVA X-CSRF Token from JAVA Stack!");
                 }
 
                 if (_hasAccessToken != true)
                 {
-                    throw new CrLogonException(LogonErrorType.TokenInvalid,
+                    throw new CrLogonException(LogonErrorType.REST_AUTHORIZATION_ISSUE,
                         "Could not get a valid REST API Access Token from JAVA Stack!");
                 }
 
                 if (!_isInaAuthSuccess)
                 {
-                    throw new CrLogonException(LogonErrorType.XsReject,
+                    throw new CrLogonException(LogonErrorType.AUTHENTICATION_FAILED,
                         "Could not authenticated against the tenant XS-Engine!");
                 }
 
@@ -1268,7 +1268,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
 
                 if (string.IsNullOrWhiteSpace(json))
                 {
-                    throw new CrLogonException(LogonErrorType.TokenInvalid,
+                    throw new CrLogonException(LogonErrorType.REST_AUTHORIZATION_ISSUE,
                         $"Could not get valid response stream from URL '{_sysInfo.RestTokenUrl}'.");
                 }
 

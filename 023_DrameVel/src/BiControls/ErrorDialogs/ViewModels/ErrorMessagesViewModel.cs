@@ -232,7 +232,7 @@ namespace BiControls.ErrorDialogs.ViewModels
             string longText = null;
             string systemId = null;
             // Requests the long text as both RTF and plain text.
-            var techDetailTextFormat = RfcTextFormats.Rtf | RfcTextFormats.Plain;
+            var techDetailTextFormat = RfcTextFormats.Rtf | RfcTextFormats.Asc;
 
             var hasAliasInfo = message.NotificationId < 0 && !string.IsNullOrEmpty(message.Id);
             if (hasAliasInfo)

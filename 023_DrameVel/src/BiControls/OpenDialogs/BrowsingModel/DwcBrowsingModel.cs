@@ -17,7 +17,6 @@ using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.utils;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
-using Syncfusion.Windows.Shared;
 
 namespace BiControls.OpenDialogs.BrowsingModel
 {
@@ -137,7 +136,7 @@ namespace BiControls.OpenDialogs.BrowsingModel
 
             switch (searchArgs.SearchIn)
             {
-                case SearchProperty.All:
+                case SearchProperty.NameDescription:
                 {
                     // The query is deferred, so it is evaluated again for each dataset. A dataset
                     // matches when its space's label matches the search text.
@@ -149,14 +148,14 @@ namespace BiControls.OpenDialogs.BrowsingModel
                         || matchingSpaces.Any(sp => sp.SpaceId == ds.SpaceId));
                     break;
                 }
-                case SearchProperty.ObjectLabel :
+                case SearchProperty.Description :
                 {
                         filteredDataSets = _dataSets.Where(ds =>
                             Regex.IsMatch(ds.Label, regex, RegexOptions.IgnoreCase));
                         break;
                 }
 
-                case SearchProperty.InfoAreaName:
+                case SearchProperty.Name:
                 {
                         filteredDataSets = _dataSets.Where(ds =>
                            Regex.IsMatch(ds.DeploymentName, regex, RegexOptions.IgnoreCase));
@@ -289,9 +288,9 @@ namespace BiControls.OpenDialogs.BrowsingModel
             // matching case there.
             var items = new List<CnSearchComboBoxItem>()
             {
-                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("cmb.OpenDs.ConnAll", "All"), SearchProperty.All),
-                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.openDsColDescription", "Description"), SearchProperty.ObjectLabel),
-                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.openDsColTechName", "Technical Name"), SearchProperty.InfoAreaName),
+                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("cmb.OpenDs.ConnAll", "All"), SearchProperty.NameDescription),
+                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.openDsColDescription", "Description"), SearchProperty.Description),
+                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.openDsColTechName", "Technical Name"), SearchProperty.Name),
                 new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.openDsColSpace", "Space"), SearchProperty.Space),
             };
 

@@ -7,8 +7,6 @@ using dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel;
 using dramevel.ip.bi.pioneer.core.Connections;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.pioneer.core.selector;
-using Syncfusion.Windows.Tools.Controls;
-using Syncfusion.Windows.Tools.Infrastructure;
 
 namespace BiControls.OpenDialogs.BrowsingModel
 {

@@ -93,9 +93,9 @@ namespace BiControls.OpenDialogs.BrowsingModel
         {
             return new List<CnSearchComboBoxItem>
             {
-                new CnSearchComboBoxItem(ConnectionsControlHelper.Localize("cmb.OpenDs.ConnAll", "All"), SearchProperty.All),
-                new CnSearchComboBoxItem(ConnectionsControlHelper.Localize("cmb.OpenDs.OwnedByMe", "Owned by Me"), SearchProperty.OwnedByMe),
-                new CnSearchComboBoxItem(ConnectionsControlHelper.Localize("cmb.OpenDs.SharedWithMe", "Shared with Me"), SearchProperty.SharedWithMe),
+                new CnSearchComboBoxItem(ConnectionsControlHelper.Localize("cmb.OpenDs.ConnAll", "All"), SearchProperty.NameDescription),
+                new CnSearchComboBoxItem(ConnectionsControlHelper.Localize("cmb.OpenDs.OwnedByMe", "Owned by Me"), SearchProperty.Owner),
+                new CnSearchComboBoxItem(ConnectionsControlHelper.Localize("cmb.OpenDs.SharedWithMe", "Shared with Me"), SearchProperty.Shared),
             };
         }
 
@@ -298,7 +298,7 @@ namespace BiControls.OpenDialogs.BrowsingModel
         /// <summary>
         /// "SHARED" is accepted even without a READ authorization.
         /// </summary>
-        private static bool IsReadableFolder(Resource resource) => resource.IsFolder && (resource.Authorizations.Contains(AuthorizationType.READ) || resource.ResourceId == "SHARED");
+        private static bool IsReadableFolder(Resource resource) => resource.IsFolder && (resource.Authorizations.Contains(AuthorizationType.Read) || resource.ResourceId == "SHARED");
 
         private bool IsReadableItem(Resource resource) => IsReadableFolder(resource) || IsValidAndReadableFile(resource);
 

@@ -167,9 +167,9 @@ namespace BiControls.OpenDialogs.Helpers
             {
                 case FilterStates.DataSource:
                     return dataSourceInfo != null;
-                case FilterStates.Cubes:
+                case FilterStates.Cube:
                     return dataSourceInfo == null || dataSourceInfo.BrowsingType != "Cube";
-                case FilterStates.QueriesView:
+                case FilterStates.Query:
                     return dataSourceInfo == null || dataSourceInfo.BrowsingType != "Query" && dataSourceInfo.BrowsingType != "QueryView";
             }
 

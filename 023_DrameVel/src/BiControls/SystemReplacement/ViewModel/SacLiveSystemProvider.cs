@@ -23,6 +23,16 @@ namespace BiControls.SystemReplacement.ViewModel
         }
 
         /// <summary>
+        /// Lists the remote systems of one SAC system with live data connections; they are read
+        /// once the SAC system is logged on.
+        /// </summary>
+        public SacLiveSystemProvider(ISacSystemInfo sacSysInfo) : base(sacSysInfo.SystemDescription, true)
+        {
+            _sacSysInfo = sacSysInfo;
+            ProviderFunc = GetRemoteSystems;
+        }
+
+        /// <summary>
         /// Shared placeholder shown when no SAC system has live connections enabled; it has no SAC
         /// system info.
         /// </summary>

@@ -103,7 +103,7 @@ namespace BiControls.SystemReplacement.ViewModel
                 var direct = q.Dequeue();
                 values.Add(new NameValueSequence(null, null, direct.Key, direct.Value));
             }
-            PropertyNameValues.AddRange(values, triggerEvent: false); // Change is notified via RaisePropertyChanged below...
+            PropertyNameValues.AddRange(values); // Change is notified via RaisePropertyChanged below...
             
             RaisePropertyChanged(nameof(HasPropertyNameValues));
         }

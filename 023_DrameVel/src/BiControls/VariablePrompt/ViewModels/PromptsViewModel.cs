@@ -531,7 +531,7 @@ namespace BiControls.VariablePrompt.ViewModels
             // Read once. The value is passed to every characteristic member variable it creates,
             // so it decides whether those variables accept invalid values.
             bool allowInvalidValues = _variableContainer.BicsApplication.getProperties()
-                .getBooleanValue(ApplicationProperties.__Fields.PROPERTY_ALLOW_INVALID_VARIABLE_VALUES, false);
+                .getBooleanValue(ApplicationProperties.PROPERTY_ALLOW_INVALID_VARIABLE_VALUES, false);
 
             bool uniqueDataProvider = true;
             string dataProviderDialogTitle = string.Empty;
@@ -667,10 +667,10 @@ namespace BiControls.VariablePrompt.ViewModels
             {
                 switch (_variantsManager.VariantsWorkingMode)
                 {
-                    case CrVariantMode.DataSource:
+                    case CrVariantMode.Dataprovider:
                         VariantModeImage = "DataSource_Cube";
                         break;
-                    case CrVariantMode.Workbook:
+                    case CrVariantMode.Document:
                         VariantModeImage = CnSession.Instance.OfficeApplication.ApplicationType ==
                                            CrConstants.CreMSOfficeApplication.MSExcel
                             ? "DataSource_Excel_workbook"
@@ -700,10 +700,10 @@ namespace BiControls.VariablePrompt.ViewModels
 
             switch (_variantsManager.VariantsWorkingMode)
             {
-                case CrVariantMode.DataSource:
+                case CrVariantMode.Dataprovider:
                     variantLabelTtp = CoLanguageOptions.GetLocalizedText("ttp.variants.ds", "Data Source Variant");
                     break;
-                case CrVariantMode.Workbook:
+                case CrVariantMode.Document:
                     variantLabelTtp = CoLanguageOptions.GetLocalizedText("ttp.variants.wb", "Workbook Variant");
                     break;
             }
@@ -717,12 +717,12 @@ namespace BiControls.VariablePrompt.ViewModels
             // workbook variants, with no provider attached.
             if (_variableContainer.MergeVariables.BoolValue) // Merged variables shown in single prompt dialog
             {
-                _variantsManager.SetVariantContext(CrVariantMode.Workbook, null);
+                _variantsManager.SetVariantContext(CrVariantMode.Document, null);
                 return;
             }
 
             _variantsManager.SetVariantContext(
-                iDataProvider != null ? CrVariantMode.DataSource : CrVariantMode.Workbook, iDataProvider);
+                iDataProvider != null ? CrVariantMode.Dataprovider : CrVariantMode.Document, iDataProvider);
         }
 
         /// <summary>
@@ -1180,7 +1180,7 @@ namespace BiControls.VariablePrompt.ViewModels
             if (cmdCloneVariantSave != null)
             {
                 cmdCloneVariantSave.VariantDescription = VariantName.Trim();
-                cmdCloneVariantSave.VariantType = CrVariantType.PublicVariant;
+                cmdCloneVariantSave.VariantType = CrVariantType.Public;
 
                 // The comparison is exact and case-sensitive, against the trimmed name. A name
                 // that differs only in case creates a new variant.
@@ -2282,7 +2282,7 @@ namespace BiControls.VariablePrompt.ViewModels
                  new UserActionProcessor().DoUserAction(() =>
                  {
                      CnSession.Instance.MessageUi.ClearMessages();
-                     variableSingleComponent.VariableInput_SetVariableValue();
+                     variableSingleComponent.VariableInput_SetVariableValue(null);
 
                      // With flat presentation, clearing a hierarchy variable also clears the
                      // hierarchy, the selection and the input of each dependent hierarchy node
@@ -2351,7 +2351,7 @@ namespace BiControls.VariablePrompt.ViewModels
                 new UserActionProcessor().DoUserAction(() =>
                 {
                     CnSession.Instance.MessageUi.ClearMessages();
-                    variable.VariableInput_SetVariableValue();
+                    variable.VariableInput_SetVariableValue(null);
                 }, CoUseWaitCursorEnum.Yes, this);
             });
         }
@@ -2937,12 +2937,12 @@ namespace BiControls.VariablePrompt.ViewModels
 
             // Light mode workbook variants link to the document on the BOE system. The other modes
             // build a BW launch URL from the RFC connection.
-            if (modelApplication.WorkingMode == WorkingModes.Boe && _variantsManager.VariantsWorkingMode == CrVariantMode.Workbook)
+            if (modelApplication.WorkingMode == WorkingModes.Boe && _variantsManager.VariantsWorkingMode == CrVariantMode.Document)
             {
                 boeSystem = CrSession.Instance.BoeHandler.GetActiveBoeSystem();
                 id = modelApplication.ServerDocumentId;
             }
-            else if (_variantsManager.VariantsWorkingMode == CrVariantMode.Workbook)
+            else if (_variantsManager.VariantsWorkingMode == CrVariantMode.Document)
             {
                 if (modelApplication.WorkingMode == WorkingModes.Tlogo)
                 {
@@ -2951,7 +2951,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     objectType = "DOCUMENT";
                 }
             }
-            else if (_variantsManager.VariantsWorkingMode == CrVariantMode.DataSource)
+            else if (_variantsManager.VariantsWorkingMode == CrVariantMode.Dataprovider)
             {
                 // In data source mode all variables belong to one provider, so the first
                 // variable's key identifies it.
@@ -3019,7 +3019,7 @@ namespace BiControls.VariablePrompt.ViewModels
                     // example "&var[DP_1]VAR_A=..." Data source and merged modes leave out the
                     // prefix. Only visible variables are exported, and values are URL-encoded.
                     if (!_variableContainer.MergedRuntime &&
-                        _variantsManager.VariantsWorkingMode == CrVariantMode.Workbook)
+                        _variantsManager.VariantsWorkingMode == CrVariantMode.Document)
                     {
                         currentDataProvider = "[" + variable.DataProviderKey + "]";
                     }

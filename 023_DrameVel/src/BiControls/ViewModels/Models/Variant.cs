@@ -121,7 +121,7 @@ namespace BiControls.ViewModels.Models
                 // For user variants outside technical-data display, any incoming technical name is
                 // replaced by the shared generated label, so the assigned value is discarded.
                 if( UserVariant
-                    && CrVariable.CurrentKeyTextDisplay != CoeKeyTextDisplay.TECHNICALDATA)
+                    && CrVariable.CurrentKeyTextDisplay != CoeKeyTextDisplay.Key)
                 {
                     newValue = _generatedId;
                 }

@@ -29,6 +29,9 @@ namespace SAP.Middleware.Connector
     {
         int ElementCount { get; }
         RfcElementMetadata GetElementMetadata(int index);
+        RfcElementMetadata GetElementMetadata(string name);
+        string GetString(int index);
+        IRfcTable GetTable(int index);
         object GetValue(string name);
         string GetString(string name);
         int GetInt(string name);

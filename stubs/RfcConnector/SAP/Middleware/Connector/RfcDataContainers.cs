@@ -62,6 +62,12 @@ namespace SAP.Middleware.Connector
 
         public RfcElementMetadata GetElementMetadata(int index) => _metadata[index];
 
+        public RfcElementMetadata GetElementMetadata(string name) => _metadata[_metadata.NameToIndex(name)];
+
+        public string GetString(int index) => Values[index].GetString();
+
+        public IRfcTable GetTable(int index) => Values[index].GetTable();
+
         protected RfcElementValue Element(string name) => Values[_metadata.NameToIndex(name)];
 
         public TElement this[int index] => (TElement)(object)Values[index];
@@ -178,6 +184,12 @@ namespace SAP.Middleware.Connector
         public int ElementCount => Metadata.LineType.FieldCount;
 
         public RfcElementMetadata GetElementMetadata(int index) => Metadata.LineType[index];
+
+        public RfcElementMetadata GetElementMetadata(string name) => CurrentRow.GetElementMetadata(name);
+
+        public string GetString(int index) => CurrentRow.GetString(index);
+
+        public IRfcTable GetTable(int index) => CurrentRow.GetTable(index);
 
         public object GetValue(string name) => CurrentRow.GetValue(name);
 

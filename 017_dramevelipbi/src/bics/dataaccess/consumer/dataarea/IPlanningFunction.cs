@@ -39,6 +39,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea {
         
         bool execute();
         
+        bool isReusable();
+        
         [HideFromJava()]
         public sealed class __Fields {
             public static readonly ServiceType SERVICE_TYPE;

@@ -183,8 +183,8 @@ namespace BiExcelBase.controls.SAPTableDesign.DesignRulesPane
                 // Data and content changes of a query view, and operator or workbook changes of
                 // the data provider, only mark the rules stale; the reload happens on the next
                 // context change.
-                if (qvargs.Type == CrQueryView.EventType.DATA_CHANGED
-                    || qvargs.Type == CrQueryView.EventType.CONTENT_CHANGED)
+                if (qvargs.Type == CrQueryView.EventType.QueryResultSetChanged
+                    || qvargs.Type == CrQueryView.EventType.QueryResultSetChanged)
                 {
                     mUpdateNecessary = true;
                     return;
@@ -193,13 +193,13 @@ namespace BiExcelBase.controls.SAPTableDesign.DesignRulesPane
             else if (iEventArgs is CrDataProviderEventArgs)
             {
                 CrDataProviderEventArgs dpargs = (CrDataProviderEventArgs)iEventArgs;
-                if (dpargs.Type == CrDataProviderEventType.OPERATOR_CHANGED
-                    || dpargs.Type == CrDataProviderEventType.WORKBOOK_CHANGED)
+                if (dpargs.Type == CrDataProviderEventType.RedisplayNecessary
+                    || dpargs.Type == CrDataProviderEventType.RedisplayNecessary)
                 {
                     mUpdateNecessary = true;
                     return;
                 }
-                else if (dpargs.Type == CrDataProviderEventType.CURRENTMODEL_CHANGED)
+                else if (dpargs.Type == CrDataProviderEventType.QueryViewAssigned)
                 {
                     mViewModel.CleanUpRules();
                 }

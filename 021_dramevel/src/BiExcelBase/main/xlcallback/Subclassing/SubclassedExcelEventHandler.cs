@@ -28,9 +28,15 @@ namespace BiExcelBase.main.xlcallback.Subclassing
         private readonly ISubclassedWindowMessageListener _desktopWindowMessageListener;
         private readonly ISubclassedWindowMessageListener _workbookWindowsMessageListener;
 
+        /// <summary>
+        /// Brings the subclassed workbook windows up to date (true forces it).
+        /// </summary>
+        private readonly Action<bool> _updateSubclassedWorkbookWindows;
+
         public SubclassedExcelEventHandler(IWorkbookWindowMouseDownEventHandler mouseDownEventHandler,
-            IWorkbookWindowActivatedEventHandler windowActivatedEventHandler)
+            IWorkbookWindowActivatedEventHandler windowActivatedEventHandler, Action<bool> updateSubclassedWorkbookWindows = null)
         {
+            _updateSubclassedWorkbookWindows = updateSubclassedWorkbookWindows;
             _mouseDownEventHandler = mouseDownEventHandler ?? throw new ArgumentNullException("mouseDownEventHandler");
             _windowActivatedEventHandler = windowActivatedEventHandler ??
                                            throw new ArgumentNullException("windowActivatedEventHandler");
@@ -174,6 +180,8 @@ namespace BiExcelBase.main.xlcallback.Subclassing
 
         private void WorkbookWindowsEventDispatcherWindowActivated(IntPtr sender)
         {
+            // A newly activated window may be one that is not subclassed yet.
+            _updateSubclassedWorkbookWindows?.Invoke(false);
             _windowActivatedEventHandler.HandleWindowActivatedEvent(sender);
         }
 

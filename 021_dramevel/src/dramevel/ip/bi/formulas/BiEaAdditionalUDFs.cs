@@ -629,7 +629,7 @@ namespace dramevel.ip.bi.formulas
 
 			// Only conditions with the Select assignment are read. With no rules, CurrentValue
 			// keeps the null left by VerifyDp.
-			CrValueBasedCondition measureFilterCondition = CrValueBasedCondition.TransferFromBICS(lOutDataProvider.CrQueryView, CreCharacteristicAssignment.Select);
+			CrValueBasedCondition measureFilterCondition = CrValueBasedCondition.TransferFromBICS(lOutDataProvider.CrQueryView, CreCharacteristicAssignment.All);
 			if (null != measureFilterCondition && null != measureFilterCondition && measureFilterCondition.Rules.Count > 0)
 			{
 				StringBuilder str = new StringBuilder();

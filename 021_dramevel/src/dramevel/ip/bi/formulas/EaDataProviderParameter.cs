@@ -252,7 +252,7 @@ namespace dramevel.ip.bi.formulas
 			            FireResultsetChangedEvent();
 			        }
 				}
-			    else if (ead.Type == CrDataProviderManager.EventType.DataProviderDeleted &&
+			    else if (ead.Type == CrDataProviderManager.EventType.BeforeDataProviderRemove &&
 			             ead.DataProvider.Equals(_dataProvider))
 			    {
 			        FireResultsetChangedEvent();

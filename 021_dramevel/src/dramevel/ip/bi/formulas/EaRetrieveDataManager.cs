@@ -225,11 +225,11 @@ namespace dramevel.ip.bi.formulas
         {
             if (iEventArgs is pioneer.core.models.CrDataProviderEventArgs cpArgs)
             {
-                if (cpArgs.Type == CrDataProviderEventType.onDataProviderStateChanged)
+                if (cpArgs.Type == CrDataProviderEventType.RedisplayNecessary)
                 {
                     FlagForInvalidation(cpArgs.DataProvider.Key.StringValue);
                 }
-                if (cpArgs.Type == CrDataProviderEventType.onDataProviderNotReady) // Fix for situation: Execute data source or refresher -> change to dp w/o values, e.g. q. w/o measures -> use SAPData -> when switching back to old dp, nr is #SUMMARIZED_VALUE instead of #N/A
+                if (cpArgs.Type == CrDataProviderEventType.QueryViewAssigned) // Fix for situation: Execute data source or refresher -> change to dp w/o values, e.g. q. w/o measures -> use SAPData -> when switching back to old dp, nr is #SUMMARIZED_VALUE instead of #N/A
                 {
                     FlagForRefresh(cpArgs.DataProvider.Key.StringValue);
                 }
@@ -237,12 +237,12 @@ namespace dramevel.ip.bi.formulas
 
             if (iEventArgs is pioneer.core.models.CrQueryView.EventArgs cqvArgs)
             {
-                if (cqvArgs.Type == pioneer.core.models.CrQueryView.EventType.StateChanged)
+                if (cqvArgs.Type == pioneer.core.models.CrQueryView.EventType.CrRedisplayNecessary)
                 {
                     FlagForRefresh(cqvArgs.CrQueryView.DataProvider.Key.StringValue);
                 }
                 // otherwise changes in variables / servant dialog may not be reflected when the prompt not set to display mode, e.g. scope='Project'
-                if (cqvArgs.BicsEvent?.getType() == IVariableProcessor.__Fields.VARIABLES_SUBMITTED)
+                if (cqvArgs.BicsEvent?.getType() == IVariableProcessor.VARIABLES_SUBMITTED)
                 {
                     FlagForInvalidation(cqvArgs.CrQueryView.DataProvider.Key.StringValue);
                 }

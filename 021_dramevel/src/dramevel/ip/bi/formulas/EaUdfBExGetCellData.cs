@@ -153,11 +153,11 @@ namespace dramevel.ip.bi.formulas
       {
         // The last structure on columns becomes the X structure and the last one on rows becomes
         // the Y structure; each is looked up only when its member was given.
-        if (!string.IsNullOrEmpty(lX) && (((IQvStructure)lStructures.get(iStructures)).getAxis().getAxisName() == IQvAxis.__Fields.COLUMNS))
+        if (!string.IsNullOrEmpty(lX) && (((IQvStructure)lStructures.get(iStructures)).getAxis().getAxisName() == IQvAxis.COLUMNS))
         {
           lStructureX = (IQvStructure)lStructures.get(iStructures);
         }
-        else if (!string.IsNullOrEmpty(lY) && (((IQvStructure)lStructures.get(iStructures)).getAxis().getAxisName() == IQvAxis.__Fields.ROWS))
+        else if (!string.IsNullOrEmpty(lY) && (((IQvStructure)lStructures.get(iStructures)).getAxis().getAxisName() == IQvAxis.ROWS))
         {
           lStructureY = (IQvStructure)lStructures.get(iStructures);
         }

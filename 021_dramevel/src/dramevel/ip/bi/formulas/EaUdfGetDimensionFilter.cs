@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.formulas
                 string[] values = new string[size];
                 for (int i = 0; i < size; i++)
                 {
-                    values[i] = componentList.get(i).getInputString();
+                    values[i] = ((dramevel.ip.bi.@base.application.@base.IInputEnabled)componentList.get(i)).getInputString();
                 }
                 return values;
             }
@@ -392,7 +392,7 @@ namespace dramevel.ip.bi.formulas
                         }
                         break;
                     }
-                case CrPlanningFunctionUsage.EventArgsFunctionUsage functionUsageEvent when functionUsageEvent.Type == CrPlanningFunctionUsage.EventTypeFunctionUsage.TYPE_CHANGED_XID_REFERENCE:
+                case CrPlanningFunctionUsage.EventArgsFunctionUsage functionUsageEvent when functionUsageEvent.Type == CrPlanningFunctionUsage.EventTypeFunctionUsage.ValueOfReferencedCellChanged:
                     {
                         var planningFunctionUsage = functionUsageEvent.PlanningFunctionUsage;
                         if (planningFunctionUsage == null)
@@ -439,7 +439,7 @@ namespace dramevel.ip.bi.formulas
                                     if (propertyBaseEvent.OldValue is CrPlanningConfigEntry)
                                     {
                                         config = (CrPlanningConfigEntry)propertyBaseEvent.OldValue;
-                                        if (config.ReferenceType == CrPlanningConfigEntry.CreReferenceType.REFERENCE_TYPE_CELL
+                                        if (config.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell
                                             && characteristicName == _dimensionTechnicalName.StringValue)
                                         {
                                             // to get the old value of the formula apply when the cell address is removed from the user-friendly filter formulas
@@ -449,7 +449,7 @@ namespace dramevel.ip.bi.formulas
                                     if (propertyBaseEvent.Property?.Value is CrPlanningConfigEntry)
                                     {
                                         config = (CrPlanningConfigEntry)propertyBaseEvent.Property.Value;
-                                        if (config.ReferenceType == CrPlanningConfigEntry.CreReferenceType.REFERENCE_TYPE_CELL
+                                        if (config.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell
                                             && characteristicName == _dimensionTechnicalName.StringValue)
                                         {
                                             FireResultSetChangedEvent();

@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.formulas
             // check whether iRuleType is null or empty. All design rules are chosen when string null or empty
             if (string.IsNullOrEmpty(iRuleType))
             {
-                mRuleType = CrTdOperationManager.RuleType.AllDesignRules;
+                mRuleType = CrTdOperationManager.RuleType.All;
             }
             else
             {
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.formulas
                         // GetOperationType.
                         switch (mRuleType)
                         {
-                            case CrTdOperationManager.RuleType.Line:
+                            case CrTdOperationManager.RuleType.NewLine:
                                 // Line matches on the general type ADD_LINE, so it covers
                                 // characteristic, header and member line rules together.
                                 if (op.getOperationType().getGeneralType().Equals(TdOperationType.TdOperationGeneralType.ADD_LINE))
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.formulas
 
                                 continue;
 
-                            case CrTdOperationManager.RuleType.AllDesignRules:
+                            case CrTdOperationManager.RuleType.All:
                                 tdOperations.Add(op);
                                 continue;
                         }
@@ -216,28 +216,28 @@ namespace dramevel.ip.bi.formulas
             var opType = iOperation.getOperationType();
             if (opType.Equals(TdOperationType.ADD_LINE_CHARACTERISTIC))
             {
-                return CrTdOperationManager.RuleType.CharacteristicFill;
+                return CrTdOperationManager.RuleType.NewDimensionLine;
             }
             if (opType.Equals(TdOperationType.ADD_LINE_HEADER))
             {
-                return CrTdOperationManager.RuleType.Header;
+                return CrTdOperationManager.RuleType.NewHeaderLine;
             }
             if (opType.Equals(TdOperationType.ADD_LINE_TUPLE))
             {
-                return CrTdOperationManager.RuleType.Member;
+                return CrTdOperationManager.RuleType.NewMemberLine;
             }
             // Tuple, group and tuple-combination lines all count as Member rules.
             if (opType.Equals(TdOperationType.ADD_LINE_GROUP))
             {
-                return CrTdOperationManager.RuleType.Member;
+                return CrTdOperationManager.RuleType.NewMemberLine;
             }
             if (opType.Equals(TdOperationType.ADD_LINE_TUPLE_COMBINATION))
             {
-                return CrTdOperationManager.RuleType.Member;
+                return CrTdOperationManager.RuleType.NewMemberLine;
             }
             if (iOperation.getSubType().Equals(TdOperationSubType.LINE_EXTENT))
             {
-                return CrTdOperationManager.RuleType.Dimension;
+                return CrTdOperationManager.RuleType.LineSize;
             }
             if (iOperation.getSubType().Equals(TdOperationSubType.CELL_TEXT) || iOperation.getSubType().Equals(TdOperationSubType.CELL_TEXT_RANGE))
             {

@@ -280,9 +280,9 @@ namespace dramevel.ip.bi.formulas
     {
       // Measure filters are read in the order cell, rows, columns, and each level that has rules
       // adds one entry.
-      FillMeasureValues(iDp, CreCharacteristicAssignment.CELL, ref cLabels, ref cValues);
-      FillMeasureValues(iDp, CreCharacteristicAssignment.ROWS, ref cLabels, ref cValues);
-      FillMeasureValues(iDp, CreCharacteristicAssignment.COLS, ref cLabels, ref cValues);
+      FillMeasureValues(iDp, CreCharacteristicAssignment.All, ref cLabels, ref cValues);
+      FillMeasureValues(iDp, CreCharacteristicAssignment.DetailRows, ref cLabels, ref cValues);
+      FillMeasureValues(iDp, CreCharacteristicAssignment.DetailCols, ref cLabels, ref cValues);
     }
 
     /// <summary>
@@ -306,15 +306,15 @@ namespace dramevel.ip.bi.formulas
       {
         // The label stays empty for any assignment other than CELL, ROWS or COLS.
         string lLabel = string.Empty;
-        if (iCharAssignment == CreCharacteristicAssignment.CELL)
+        if (iCharAssignment == CreCharacteristicAssignment.All)
         {
           lLabel = CoLanguageOptions.GetLocalizedText("mni.FilterMeasureAll", "All dimensions independently");
         }
-        else if (iCharAssignment == CreCharacteristicAssignment.ROWS)
+        else if (iCharAssignment == CreCharacteristicAssignment.DetailRows)
         {
           lLabel = CoLanguageOptions.GetLocalizedText("mni.FilterMeasureRows", "Most detailed on rows");
         }
-        else if (iCharAssignment == CreCharacteristicAssignment.COLS)
+        else if (iCharAssignment == CreCharacteristicAssignment.DetailCols)
         {
           lLabel = CoLanguageOptions.GetLocalizedText("mni.FilterMeasureCols", "Most detailed on columns");
         }
@@ -387,7 +387,7 @@ namespace dramevel.ip.bi.formulas
               {
                 // Only conditions whose applicability is CONDITIONAL are shown; other BEx
                 // conditions that have rules are left out.
-                if (CrCondition.GetApplicability(lCondition) == CrCondition.Applicability.CONDITIONAL)
+                if (CrCondition.GetApplicability(lCondition) == CrCondition.Applicability.Active)
                 {
                   //conditional condition
                   lConditionString = GetConditionDisplayString(lBExCondition);

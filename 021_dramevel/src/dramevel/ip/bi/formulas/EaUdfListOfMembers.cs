@@ -441,7 +441,7 @@ namespace dramevel.ip.bi.formulas
                 {
                     SearchString = _filter.StringValue,
                     SearchPresentation = presentation,
-                    SearchIn = presentation.isKeyPresentation() ? SearchProperty.KEY_PRESENTATION : SearchProperty.TEXT_PRESENTATION
+                    SearchIn = presentation.isKeyPresentation() ? SearchProperty.Name : SearchProperty.Description
                 };
 
                 memberList = selectorCharac.GetMemberList(searchArgs, count > 0);

@@ -277,7 +277,7 @@ namespace dramevel.ip.bi.formulas
                     {
                         // An N/A state becomes #N/A without an error; any other error type becomes
                         // #VALUE! and records RETRIEVE_FAILED.
-                        if (DataPointState.NaValue.Equals(CurrentValue))
+                        if (DataPointState.NoDataAvailable.Equals(CurrentValue))
                         {
                             CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
                         }

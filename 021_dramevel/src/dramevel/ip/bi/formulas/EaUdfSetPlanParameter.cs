@@ -64,9 +64,9 @@ namespace dramevel.ip.bi.formulas
                             // if it is bound by a reference or is not a variable entry, the search
                             // stops and the prompt-not-found error is raised.
                             if ((referenceConfig != null &&
-                                referenceConfig.ReferenceType == CrPlanningConfigEntry.CreReferenceType.AbilityAssigned) ||
+                                referenceConfig.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Filter) ||
                                 (referenceConfig != null &&
-                                referenceConfig.ReferenceType == CrPlanningConfigEntry.CreReferenceType.UserReference) ||
+                                referenceConfig.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell) ||
                                 (referenceConfig != null &&
                                 !referenceConfig.IsVariableEntry))
                             {

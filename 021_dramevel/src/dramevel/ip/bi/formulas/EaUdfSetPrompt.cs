@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.formulas
                     vccch = new CrVarContextChangeCommandHelper(modelApplication);
                     vccch.FillFromApplication();
 
-                    vccch.PrepareDpsBeforeExecute(vccch.ListOfActiveDpKeys, CrDpUndoInfo.InfoType.SaveAllRecordsModified);
+                    vccch.PrepareDpsBeforeExecute(vccch.ListOfActiveDpKeys, CrDpUndoInfo.InfoType.NavState);
 					if (modelApplication.VariableContainer.MergedRuntime)
 					{
 						modelApplication.VariableContainer.SynchronizeStateVariables();
@@ -146,9 +146,9 @@ namespace dramevel.ip.bi.formulas
 						modelApplication.UnAssignDps(vccch.ListOfActiveDpKeys, true);
 						vccch.BackToBeforeDpList(vccch.ListOfActiveDpKeys);
 
-						CrePromptShown prompts = CrePromptShown.None;
+						CrePromptShown prompts = CrePromptShown.No;
 						vccch.MarkInRestartReapplyNavStateAfterSubmit(vccch.ListOfActiveDpKeys);
-						modelApplication.AssignDpsCompletely(vccch.ListOfActiveDpKeys, CreWithVariablePrompt.Never, false, ref prompts);
+						modelApplication.AssignDpsCompletely(vccch.ListOfActiveDpKeys, CreWithVariablePrompt.No, false, out prompts);
 
 					}
 				}

@@ -6,6 +6,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.selector.context;
 using System.ComponentModel;
+using IComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.pioneer.core.utils;
 

@@ -169,7 +169,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             {
                 // Pattern operators are compared by symbol, and they set UnsupportedOperator even
                 // though they are offered in the list.
-                UnsupportedOperator = SelectedOperator.Symbol == CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.CONTAINS_PATTERN).Symbol || SelectedOperator.Symbol == CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.NOT_CONTAINS_PATTERN).Symbol;
+                UnsupportedOperator = SelectedOperator.Symbol == CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_CONTAINS_PATTERN).Symbol || SelectedOperator.Symbol == CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.EXCL_CONTAINS_PATTERN).Symbol;
                 AdaptToValue();
             }
             // Any operator change resets the stored variable value through a null value.
@@ -205,7 +205,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
                 // when no operator can be derived.
                 foreach (CrRangeOperatorConstants.SupportedOperators type in Enum.GetValues(typeof(CrRangeOperatorConstants.SupportedOperators)))
                 {
-                    if (type == CrRangeOperatorConstants.SupportedOperators.CONTAINS_PATTERN || type == CrRangeOperatorConstants.SupportedOperators.NOT_CONTAINS_PATTERN)
+                    if (type == CrRangeOperatorConstants.SupportedOperators.INCL_CONTAINS_PATTERN || type == CrRangeOperatorConstants.SupportedOperators.EXCL_CONTAINS_PATTERN)
                     {
                         // Check feature and Characteristics also supports CP
                         if (VariableConfiguration.Instance.OperatorContainsPattern.Value && _variableSupportsContainsPattern)
@@ -302,7 +302,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
                     CrRangeOperator currentOperator = SelectedOperator;
 
                     // Equal
-                    if (CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.EQ).Equals(currentOperator))
+                    if (CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_EQUAL).Equals(currentOperator))
                     {
                         // Equal with empty input yields an empty list rather than an empty member.
                         if (!String.IsNullOrEmpty(_componentListLow.getInputString()))
@@ -321,11 +321,11 @@ namespace BiControls.VariablePrompt.ViewModels.Models
                     }
                     // SelectedOperator = LT or LE or GT or GE or Negated variants
                     else if (
-                         CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.LT).Equals(currentOperator)
-                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.GT).Equals(currentOperator)
-                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.LE).Equals(currentOperator)
-                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.NOT_LE).Equals(currentOperator)
-                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.GE).Equals(currentOperator)
+                         CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_LESS_THAN).Equals(currentOperator)
+                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_GREATER_THAN).Equals(currentOperator)
+                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_LESS_EQUAL).Equals(currentOperator)
+                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_GREATER_THAN).Equals(currentOperator)
+                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_GREATER_EQUAL).Equals(currentOperator)
                        )
                     {
                         IRange range = (IRange)((ICharacteristicMemberVariable)Variable.CrVariable.BicsVariable).getCharacteristic().createSelectionComponent(Selection.ComponentType.RANGE);
@@ -341,8 +341,8 @@ namespace BiControls.VariablePrompt.ViewModels.Models
 
                     }
                     //SelectedOperator = Contains or not Contains
-                    else if (CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.CONTAINS_PATTERN).Equals(currentOperator)
-                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.NOT_CONTAINS_PATTERN).Equals(currentOperator))
+                    else if (CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_CONTAINS_PATTERN).Equals(currentOperator)
+                      || CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.EXCL_CONTAINS_PATTERN).Equals(currentOperator))
                     {
                         // Pattern ranges take the raw FromValue text instead of resolved members,
                         // so wildcards are kept.
@@ -356,14 +356,14 @@ namespace BiControls.VariablePrompt.ViewModels.Models
                         }
                     }
                     //SelectedOperator = Between
-                    else if (CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.BT).Equals(currentOperator))
+                    else if (CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_BETWEEN).Equals(currentOperator))
                     {
                         IInterval interval = (IInterval)((ICharacteristicMemberVariable)Variable.CrVariable.BicsVariable).getCharacteristic().createSelectionComponent(Selection.ComponentType.INTERVAL);
                         list = GetValidInterval(interval);
                     }
 
                     //SelectedOperator = NotBetween
-                    else if (CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.NOT_BT).Equals(currentOperator))
+                    else if (CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.EXCL_BETWEEN).Equals(currentOperator))
                     {
 
                         // Not between is an excluding between range, not a separate interval type.
@@ -449,7 +449,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
                 {
                     if (_range.getType() == Selection.ComponentType.INTERVAL)
                     {
-                        SelectedOperator = CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.BT);
+                        SelectedOperator = CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_BETWEEN);
                     }
                     else if (_range.getType() == Selection.ComponentType.RANGE && op is not null)
                     {
@@ -477,7 +477,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             else
             {
                 FillDropdown();
-                SelectedOperator = CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.EQ);
+                SelectedOperator = CrRangeOperator.Create(CrRangeOperatorConstants.SupportedOperators.INCL_EQUAL);
             }
             // Runs last so the to value state matches the operator just chosen.
             AdaptToValue();

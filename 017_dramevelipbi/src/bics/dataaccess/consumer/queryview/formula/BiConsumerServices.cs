@@ -109,6 +109,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
         string getText();
         bool executable();
         bool execute();
+        bool isReusable();
 
         public sealed class __Fields
         {

@@ -75,9 +75,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.W
 				var content = string.Join("&", postData.Select(kvp => kvp.Key + "=" + kvp.Value));
 				Owner.Progress?.Report("Retrieving API access token");
 				using (var response = OAuthWorkflowHelper.GetResponseAsync(uri, Headers, Context.CookieContainer,
-					HttpUtils.MethodPost, allowRedirect: true, allowAutoRedirect: true,
-					clientId: clientId,
-					clientSecret: ExternalBrowserConfiguration.Instance.GetClientSecretSac(clientId), content: content, ignoreBodyForRedirect: true).Result)
+					WebRequestMethods.Http.Post, autoRedirect: true,
+					useBasicAuth: true, userName: clientId,
+					password: ExternalBrowserConfiguration.Instance.GetClientSecretSac(clientId), bodyContent: content).Result)
 				{
 					var metadata = response.GetResponseStreamContentAsync().Result;
 					if (string.IsNullOrWhiteSpace(metadata))

@@ -7,6 +7,7 @@ using DrameVel.Cof.FrameworkExt.Extensions;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Net;
+using DrameVel.Cof.ConnectionService.Http.WebAdapters;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud.WorkflowSteps
 {

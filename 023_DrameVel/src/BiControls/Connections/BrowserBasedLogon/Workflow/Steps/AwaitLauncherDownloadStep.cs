@@ -51,7 +51,7 @@ namespace BiControls.Connections.BrowserBasedLogon.Workflow.Steps
             try
             {
                 CoLogger.Write($"Got navigation event of type {e.NavigationEvent}");
-                if (e.NavigationEvent != NavigationEvents.DownloadStarting) return false;
+                if (e.NavigationEvent != NavigationEvents.Downloading) return false;
                 args = e as NavigationEventArgs<CoreWebView2DownloadStartingEventArgs>;
                 return args != null;
             }

@@ -413,7 +413,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
         
             // Yields an empty string when no connection is found, which the caller treats as a
             // missing ticket.
-            return bwConnection?.CreateReentranceTicket(allowShowInfo:true) ?? string.Empty;
+            return bwConnection?.CreateReentranceTicket(true) ?? string.Empty;
         }
 
         private CrBwConnection GetBwConnection(string systemId)

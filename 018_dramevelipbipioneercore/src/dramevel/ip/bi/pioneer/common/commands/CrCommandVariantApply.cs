@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
                 {
                     // The Severity <= Warning check treats warnings and anything ordered below
                     // them as a reason to retry.
-                    if (lMessages.Any(x => x.Severity <= CoMessage.CoeSeverity.Warning))
+                    if (lMessages.Any(x => x.Severity <= CoeMessageType.Warning))
                     {
                         // The first attempt's messages are dropped so only the retry's messages
                         // remain. The retry's status replaces the first one.

@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
                 // cannot tell it apart from Simplified Chinese.
                 if (IsTraditionalChineseCultureString(cultureString))
                 {
-                    CoLogger.Write("Custom Logon Language: Returning " + cultureString + " as ZF", CoLogger.Severity.Verbose, logCat: null);
+                    CoLogger.Write("Custom Logon Language: Returning " + cultureString + " as ZF", CoLogger.Severity.Verbose, logCategory: null);
                     logonLanguage = "ZF";
                     return true;
                 }
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
                 // to "NO". For example, "nb-NO" gives "NO" rather than "NB".
                 if (IsNorwegianCultureString(cultureString))
                 {
-                    CoLogger.Write("Custom Logon Language: Returning " + cultureString + " as NO", CoLogger.Severity.Verbose, logCat: null);
+                    CoLogger.Write("Custom Logon Language: Returning " + cultureString + " as NO", CoLogger.Severity.Verbose, logCategory: null);
                     logonLanguage = "NO";
                     return true;
                 }
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
                 if (LocalisationGlobals.Converter.TryGetCultureInfoFromCultureString(cultureString, out var cultureInfo))
                 {
                     CoLogger.Write("Converted " + cultureString + " to CultureInfo " + cultureInfo.Name + " with "
-                        + $"TwoLetterIso {cultureInfo.TwoLetterISOLanguageName} and CLID {cultureInfo.LCID}", CoLogger.Severity.Verbose, logCat: null);
+                        + $"TwoLetterIso {cultureInfo.TwoLetterISOLanguageName} and CLID {cultureInfo.LCID}", CoLogger.Severity.Verbose, logCategory: null);
                     // Otherwise the two-letter ISO code is upper-cased, for example "de-DE" gives
                     // "DE".
                     logonLanguage = cultureInfo.TwoLetterISOLanguageName.ToUpperInvariant();

@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
 		private CrBoeSessionService(CoBoeSystemInfo systemInfo) : base(systemInfo)
 		{
-			CoLogger.Write("Creating CrBoeSessionService4_1 for " + systemInfo.SystemId + ". Url: " + systemInfo.GetUrl(), AoPluginLogCategory.Connection);
+			CoLogger.Write("Creating CrBoeSessionService4_1 for " + systemInfo.SystemId + ". Url: " + systemInfo.GetUrl(), logCategory: AoPluginLogCategory.Connection);
 		}
 
 		/// <inheritdoc cref="CrBoeSessionServiceAbstract.GetPlatformService()"/>

@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 		public CrInteropSerializing.DataSourceObjectTypes GetDataSourceObjectType(out bool isContained)
 		{
 			isContained = false;
-			CrInteropSerializing.DataSourceObjectTypes dataSourceObjectType = CrInteropSerializing.DataSourceObjectTypes.None;
+			CrInteropSerializing.DataSourceObjectTypes dataSourceObjectType = CrInteropSerializing.DataSourceObjectTypes.UNDEFINED;
 
 			// The parameters are built twice here. Enum.Parse throws if the value does not name a
 			// member.

@@ -343,7 +343,7 @@ namespace dramevel.ip.bi.pioneer.excel.api
 				CrPlanningObjectManager.EventArgs lArgs = (CrPlanningObjectManager.EventArgs)iEventArgs;
 
 				// cannot use simple busy flag counting as events might arrive asynchronously in series
-				if (lArgs.Type == CrPlanningObjectManager.EventType.Created && this._isExecutingCommand)
+				if (lArgs.Type == CrPlanningObjectManager.EventType.PlanObjectAdded && this._isExecutingCommand)
 				{
 					this._addedModelObject = lArgs.PlanObject;
 				}

@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 var descriptionDataProvider = dataProviderNr.GetDescriptionWithKey();
                 // Null-conditional yields null when there is no query view, so BwCommentSupport
                 // prints empty rather than throwing.
-                var bw = dataProviderNr.CrQueryView?.QueryView.supportsDocuments()?.ToString();
+                var bw = dataProviderNr.CrQueryView?.QueryView.supportsDocuments().ToString();
                 // Stays "MISSING" when no document application is assigned to this data provider.
                 var docStorage = "MISSING";
 

@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                         CrDpUndoInfo undoInfo = new CrDpUndoInfo();
                         // Undo info rebuilds the provider from a clone of the data source info, so
                         // later changes to mSelectorInfo do not affect it.
-                        undoInfo.UsedInfoType = CrDpUndoInfo.InfoType.ByDataSourceInfo;
+                        undoInfo.UsedInfoType = CrDpUndoInfo.InfoType.DataSourceInfo;
                         undoInfo.DataSourceInfo = (IDataSourceInfo) mSelectorInfo.Clone();
                         undoInfo.NavStateXml = ""; // don't use it for bica dps 
                         undoInfo.SyncRequested = true;
@@ -159,12 +159,12 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                             mVarContextChangeHelper.ListOfChangedDpKeys.Add(mPfAlias);
                             mVarContextChangeHelper.RedoDic.Add(mPfAlias, undoInfo);
 
-                            CreWithVariablePrompt execType = CreWithVariablePrompt.WithPrompting;
+                            CreWithVariablePrompt execType = CreWithVariablePrompt.Yes;
                             // Either setting switches off prompting for this step.
                             if (app.VariableContainer.ForcePromptOnInitialRefresh.BoolValue ||
                                 CrSession.Instance.VariableConfiguration.PromptWhenInsertingDataSource.Value)
                             {
-                                execType = CreWithVariablePrompt.WithoutPrompting;
+                                execType = CreWithVariablePrompt.No;
                             }
 
                             dataConfigurationFilled = mVarContextChangeHelper.Execute(execType);
@@ -186,11 +186,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
                             try
                             {
-                                CreWithVariablePrompt execType = CreWithVariablePrompt.WithPrompting;
+                                CreWithVariablePrompt execType = CreWithVariablePrompt.Yes;
                                 if (app.VariableContainer.ForcePromptOnInitialRefresh.BoolValue ||
                                     CrSession.Instance.VariableConfiguration.PromptWhenInsertingDataSource.Value)
                                 {
-                                    execType = CreWithVariablePrompt.WithoutPrompting;
+                                    execType = CreWithVariablePrompt.No;
                                 }
 
                                 mVarContextChangeHelper = new CrVarContextChangeCommandHelper(app);
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
                         mVarContextChangeHelper.ListOfDeletedDpKeys.Add(mPfUsage.SelectorDataProvider.Key.StringValue);
                         dataConfigurationFilled =
-                            mVarContextChangeHelper.Execute(CreWithVariablePrompt.WithPrompting, false);
+                            mVarContextChangeHelper.Execute(CreWithVariablePrompt.Yes, false);
                     }
 
                     // Also true when there was no ready selector to remove, because
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 try
                 {
                     CoPlanningObjectInfo objectInfo =
-                        new CoPlanningObjectInfo(CoePlanningObjectType.DATAPROVIDER);
+                        new CoPlanningObjectInfo(CoePlanningObjectType.Filter);
                     ISystemInfo systemInfo = null;
 
                     if (app != null && app.PlanningSystemRuntime != null &&
@@ -376,7 +376,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                     EaSession.Instance.StartWaitCursor();
                     CoPlanningObjectInfo selComp =
                         EaSession.Instance.DataSourceSelector.GetPlanningObjectInfo(systemInfo,
-                            CoePlanningObjectType.DATAPROVIDER, app);
+                            CoePlanningObjectType.Filter, app);
 
                     if (selComp != null)
                     {

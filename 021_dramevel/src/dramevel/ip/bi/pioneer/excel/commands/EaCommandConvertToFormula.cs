@@ -429,7 +429,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             // hierarchy nodes also need a key in their formulas.
             if (((ICharacteristic)iDim).isHierarchyAssigned())
             {
-                pritatix.util.List l  = iDim.getHierarchy().getNodeTypesExt();
+                pritatix.util.List l  = (pritatix.util.List)iDim.getHierarchy().getNodeTypesExt();
                 int lSize2 = l.size();
                 for (int l2 = 0; l2 < lSize2; l2++)
                 {

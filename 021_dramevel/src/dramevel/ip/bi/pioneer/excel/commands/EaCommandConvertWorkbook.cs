@@ -268,9 +268,9 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             // Screen updating is switched on so the save dialog and the redisplayed workbook are
             // visible to the user.
             EaSession.Instance.XlApplication.ScreenUpdating = true;
-            // Excel and Web platforms map to saveAsDocument and BW maps to saveAsSac. Every other
+            // BIP and BIPLegacy map to saveAsDocument and SAC maps to saveAsSac. Every other
             // platform falls through to saveAsTlogo.
-            CoCommandBase coCommandBase = (EaSession.Instance.PreferredPlatform == PlatformTypes.PlatformTypeExcel || EaSession.Instance.PreferredPlatform == PlatformTypes.PlatformTypeWeb) ? EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsDocument") : ((EaSession.Instance.PreferredPlatform != PlatformTypes.BW) ? EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsTlogo") : EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsSac"));
+            CoCommandBase coCommandBase = (EaSession.Instance.PreferredPlatform == PlatformTypes.BIP || EaSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy) ? EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsDocument") : ((EaSession.Instance.PreferredPlatform != PlatformTypes.SAC) ? EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsTlogo") : EaSession.Instance.CommandManager.MainCommandProcessor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveAsSac"));
             // IsForcingExecution is set so the cloned command runs even when its own state would
             // otherwise block it.
             coCommandBase.IsForcingExecution = true;

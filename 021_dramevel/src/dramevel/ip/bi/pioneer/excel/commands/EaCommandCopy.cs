@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 					{
 						mVarContextChangeHelper.ListOfAddedDpKeys.Add(dp.Key.StringValue);
 					}
-					mVarContextChangeHelper.Execute(CreWithVariablePrompt.Execute, false);
+					mVarContextChangeHelper.Execute(CreWithVariablePrompt.Yes, false);
 				}
 
 			}

@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                         
                         // The one-cell range carries the grid's sheet id so the comment lands on
                         // the grid's sheet, not the active one.
-                        EaCell iPStart = new EaCell((uint)(p.Row + gridRow), (uint)(p.Col + gridColumn))
+                        EaCell iPStart = new EaCell(p.Row + gridRow, p.Col + gridColumn)
                         {
                             PioneerSheetId = eaItemGrid.EaRange.PioneerSheetId
                         };

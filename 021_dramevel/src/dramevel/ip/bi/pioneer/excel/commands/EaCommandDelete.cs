@@ -214,7 +214,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                     // For cell locking when no value is set -> use transactional values if backend supports it, otherwise use 'per query'
                     if (string.IsNullOrEmpty(tMA.CellLocking.StringValue))
                     {
-                        if (tMA.BicsApplication.getProperties().getBooleanValue(dramevel.ip.bi.@base.application.ApplicationProperties.__Fields.PROPERTY_BACKEND_CELL_LOCKING))
+                        if (tMA.BicsApplication.getProperties().getBooleanValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_BACKEND_CELL_LOCKING))
                         {
                             tMA.CellLocking.StringValue = dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking.BackendAllQueries.ToString();
                         }
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             {
                 // Any failure is reported to the user and suppressed, leaving the model unset so
                 // execution returns false.
-                CrSession.Instance.ExceptionHelper.TrySuppressException(e, new CoMessengerConfig(CoeMessageType.USER_MESSAGE, e), CoLogger.Severity.Error, true);
+                CrSession.Instance.ExceptionHelper.TrySuppressException(e, new CoMessengerConfig(CoeMessageType.Error, e), CoLogger.Severity.Error, true);
             }
         }
         private void ShowWarningMessageWhenPlanningDataAreaExists(CrModelApplication iModelApp)
@@ -401,7 +401,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             if (iModelApp != null && !iModelApp.IsPlanningDataAreaNull())
             {
                 int eMessageId = 107006;
-                CoMessengerConfig tMC = new CoMessengerConfig(CoeMessageType.USER_CONFIRM, eMessageId);
+                CoMessengerConfig tMC = new CoMessengerConfig(CoeMessageType.Warning, eMessageId);
                 EaSession.Instance.Messenger.Add(tMC, null);
             }
 

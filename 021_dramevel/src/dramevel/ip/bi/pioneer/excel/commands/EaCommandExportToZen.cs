@@ -844,7 +844,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             xml = xml + "<bi:property name=\"TYPE\" value=\"" + MapExcelToZenChartType(iChart) + "\"/>\n";
 
             // Column plotting is expressed as swapped axes; row plotting writes no property.
-            if (iChart.Chart.PlotBy == CrChartPlotByType.Columns)
+            if (iChart.Chart.PlotBy == CrChartPlotByType.xlColumns)
             {
                 xml += @"<bi:property name=""AXES_SWAPPED"" value=""X""/>" + "\n";
             }

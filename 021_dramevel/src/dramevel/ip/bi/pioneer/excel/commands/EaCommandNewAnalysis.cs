@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                         else
                         {
                             CoLogger.Write("Creating new empty workbook before inserting query", CoLogger.Severity.Verbose);
-                            workbookForNewAnalysis = EaSession.Instance.XlApplication.Workbooks.Add();
+                            workbookForNewAnalysis = (IWorkbook)EaSession.Instance.XlApplication.Workbooks.Add();
                         }
                         // Formula-driven sources need the formula insert command; all others use
                         // the query insert.

@@ -939,7 +939,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 {
                     pasteInfo.TargetContext = CoCommandContext.CreateUntraceableCommandContext(targetCrQvCharacteristic);
                     string detailsReason = null;
-                    if (targetCrQvCharacteristic.Paste(pasteInfo, CoePastePosition.PastePositionAtTopLeft,
+                    if (targetCrQvCharacteristic.Paste(pasteInfo, CoePastePosition.OnElement,
                         ref detailsReason))
                     {
                         // The paste result is read from the shared clipboard elements after each
@@ -973,7 +973,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             msg = null;
             string failedText;
             CoeMessageType coMsgType = default(CoeMessageType);
-            failedText = clipboardElements.GetPasteFailedInfoText(ref coMsgType);
+            failedText = clipboardElements.GetPasteFailedInfoText(out coMsgType);
             // Info-type paste feedback is shown. If nothing readable was pasted, a generic no-text
             // message appears instead.
             if (clipboardElements.ContainsText)

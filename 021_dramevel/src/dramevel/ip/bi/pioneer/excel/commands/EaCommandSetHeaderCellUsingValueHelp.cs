@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
             EaUdfSetFilterByDropDownBox filterByDropDownBox = new EaUdfSetFilterByDropDownBox(
                 headerCell.Grid.ModelItem.DataProvider.CrQueryView.DataProvider.Key.Value.ToString(),
-                headerCell.CrQvCharacteristic.Characteristic.GetName(),
+                headerCell.CrQvCharacteristic.Characteristic.getName(),
                 string.Empty,
                 EaUdfSetFilterByDropDownBox.SelectionTypeEnum.Single.ToString());
 
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
         private ISelection GetTupleSelectionLegacy(ICrTupleElementCell headerCell)
         {
-            ISelection spaceRestriction = ((CrModelItemDataProvider)headerCell.Grid.ModelItem.DataProvider).CrQueryView.QueryView.createSelection();
+            ISelection spaceRestriction = headerCell.Grid.ModelItem.DataProvider.CrQueryView.QueryView.createSelection();
             IQvCharacteristic characteristic = headerCell.Characteristic;
             IModifiableList list = spaceRestriction.getCartesianProduct().getComponents();
             ICrGrid grid = headerCell.Grid;

@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
                 // The connection manager trace levels are cast to int because the dialog takes
                 // them as plain numbers.
-                uc.NcoTraceLevel = (int)CrCofGlobals.BwConnectionManager.NcoTraceLevel;
+                uc.NcoTraceLevel = CrCofGlobals.BwConnectionManager.NcoTraceLevel;
                 uc.CpicTraceLevel = (int)CrCofGlobals.BwConnectionManager.CpicTraceLevel;
                 uc.SimpleModeForDataLayoutSetting = navPaneConfiguration.SimpleMode;
 

@@ -79,7 +79,7 @@ public class EaCommandUsePlanningFunction : CoCommandBase
           // stored object info.
           if (mObjectInfo is null)
           {
-            mObjectInfo = new CoPlanningObjectInfo(CoePlanningObjectType.PlanningObjectTypeNone);
+            mObjectInfo = new CoPlanningObjectInfo(CoePlanningObjectType.Function);
             ISystemInfo lSystemInfo = null;
             if (lModelApplication != null && lModelApplication.PlanningSystemRuntime != null && lModelApplication.PlanningSystemRuntime.SystemInfo != null)
             {

@@ -80,7 +80,7 @@ public class EaCommandUsePlanningSequence : CoCommandBase
           // the stored object info, so it never prompts again.
           if (mObjectInfo is null)
           {
-            mObjectInfo = new CoPlanningObjectInfo(CoePlanningObjectType.PlanningObjectTypeNone);
+            mObjectInfo = new CoPlanningObjectInfo(CoePlanningObjectType.Sequence);
 
             ISystemInfo lSystemInfo = null;
             if (lModelApplication != null && lModelApplication.PlanningSystemRuntime != null && lModelApplication.PlanningSystemRuntime.SystemInfo != null)

@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             object referenceModelObject     = commandContext.FirstView?.ModelObject;
             if ((referenceModelObject is EaEmpty) && protectionCheck.IsActionAllowed())
             {
-                EaModelWbApplication wbApp = CrTypes.Instance.TryGetCrModelApplication(referenceModelObject) as EaModelWbApplication;
+                EaModelWbApplication wbApp = CrTypes.Instance.TryGetCrModelApplication((ICoModel)referenceModelObject) as EaModelWbApplication;
                 if (wbApp != null && wbApp.DataProviderManager.Count > 0)
                 {
                     Enabled = true;

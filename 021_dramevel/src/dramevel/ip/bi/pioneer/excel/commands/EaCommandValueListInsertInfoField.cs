@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                             // Update pair says everything.
                             if (min != null && max != null && !min.Equals(max))
                             {
-                                var modelKeyExt = CreInfoFieldType.DataUpToDatenessMax.ToString();
+                                var modelKeyExt = CreInfoFieldType.LastDataUpdateMaximum.ToString();
                                 // The second pair is verified at GetCell(0, 1) of the selected
                                 // cell. This overwrites secondRange, so the value address recorded
                                 // later is that pair's value cell. If the user declines to clear

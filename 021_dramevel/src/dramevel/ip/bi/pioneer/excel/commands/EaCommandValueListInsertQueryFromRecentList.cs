@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         private void CreateDataSourceList()
         {
             Values.Clear();
-            bool lTechValues = CnSession.Instance.PreferredPlatform == PlatformTypes.ExcelPlugin;
+            bool lTechValues = CnSession.Instance.PreferredPlatform == PlatformTypes.BIP;
             foreach (var lDataSource in CoDataSourceUtil.GetRecentDataSourceListForPreferredPlatform())
             {
                 // Entries without a system id are skipped, so Values can be shorter than the

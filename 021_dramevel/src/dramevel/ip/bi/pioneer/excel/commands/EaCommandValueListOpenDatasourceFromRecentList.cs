@@ -115,18 +115,18 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 				if (recent?.SystemInfo != null)
 				{
 					CoCommandValue commandValue;
-					if (preferredPlatform == PlatformTypes.MicrosoftExcel)
+					if (preferredPlatform == PlatformTypes.BIP)
 					{
-						commandValue = new CoCommandValue(recent.GetDisplayName(preferNonEmptyQueryName: true))
+						commandValue = new CoCommandValue(recent.GetDisplayName(showPlatform: true))
 						{
-							ToolTip = recent.GetTooltipForRecentList(isMicrosoftPlatform: true)
+							ToolTip = recent.GetTooltipForRecentList(showPlatform: true)
 						};
 					}
 					else
 					{
-						commandValue = new CoCommandValue(recent.GetDisplayName(preferNonEmptyQueryName: false))
+						commandValue = new CoCommandValue(recent.GetDisplayName(showPlatform: false))
 						{
-							ToolTip = recent.GetTooltipForRecentList(isMicrosoftPlatform: false)
+							ToolTip = recent.GetTooltipForRecentList(showPlatform: false)
 						};
 					}
 					commandValue.IconID = 198;

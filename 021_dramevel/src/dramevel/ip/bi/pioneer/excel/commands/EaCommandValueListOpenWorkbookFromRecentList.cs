@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 					continue;
 				}
 
-				bool isBoePlatform = preferredPlatform == PlatformTypes.BLP;
+				bool isBoePlatform = preferredPlatform == PlatformTypes.BIP;
 				CoCommandValue commandValue = new CoCommandValue(document.GetDisplayName(isBoePlatform)) { Enabled = document.Enabled };
 				commandValue.IconID = GetIconId(document.SystemInfo);
 				Values.Add(commandValue);
@@ -225,13 +225,13 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 		}
 
 		/// <summary>
-		/// Rebuilds the values and raises OPEN_COMMAND so the menu refreshes its entries and icons.
+		/// Rebuilds the values and raises a Values change so the menu refreshes its entries and icons.
 		/// </summary>
 		private void OnWorkbookChanges()
 		{
 			CreateWorkbookList();
 			UpdateVisibleState();
-			OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.OPEN_COMMAND));
+			OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
 		}
 
 		/// <summary>

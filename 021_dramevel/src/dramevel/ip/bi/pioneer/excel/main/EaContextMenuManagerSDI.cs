@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
       {
         // cleanup if application will be closed
         // this assures that the spreadsheet hooks will be released timely before the workbook will be closed
-        case AppEvents.AppBeforeApplicationDelete:
+        case AppEvents.BeforeApplicationDelete:
           CrModelApplication lWbApplication = lArgs.ModelApplication;
           if (lWbApplication == null)
           {

@@ -956,11 +956,12 @@ namespace dramevel.ip.bi.pioneer.excel.main
       }
     }
 
-    internal void RemoveWorkbook(ICofWorkbook cofWorkbook)
+    /// <returns>false when the session does not hold the workbook</returns>
+    internal bool RemoveWorkbook(ICofWorkbook cofWorkbook)
     {
       if (!WorkbookApplications.ContainsKey(cofWorkbook))
       {
-        return;
+        return false;
       }
 
       string documentName = cofWorkbook.Workbook?.Name;
@@ -970,7 +971,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
       // is still usable.
       app.ToBeDeleted = true;
 
-      app.OnModelChangedEvent(new ModelAppEventArgs(AppEvents.BeforeAppRemoval, app));
+      app.OnModelChangedEvent(new ModelAppEventArgs(AppEvents.BeforeApplicationDelete, app));
 
       app.Release(true);
       // The entry is removed before app.RemoveWorkbook, so the dictionary no longer lists the
@@ -1005,6 +1006,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
       {
         ActiveApplication = null;
       }
+      return true;
     }
 
     /// <summary>

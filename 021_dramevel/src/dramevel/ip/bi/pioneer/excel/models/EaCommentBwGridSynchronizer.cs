@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         string lOriginalText = null;
                         int lDocumentId = 0;
                         CrDocumentApplicationService.MimeType lOriginalMimeType = default(CrDocumentApplicationService.MimeType);
-                        CrDocumentApplicationService.GetDocument(lRsDataCell, ref lOriginalText, ref lDocumentId, ref lOriginalMimeType);
+                        CrDocumentApplicationService.GetDocument(lRsDataCell, out lOriginalText, out lDocumentId, out lOriginalMimeType);
 
                         // Short-circuit: UpdateComment runs only when the text actually changed.
                         // It returns true only when the document was rewritten, and the comment

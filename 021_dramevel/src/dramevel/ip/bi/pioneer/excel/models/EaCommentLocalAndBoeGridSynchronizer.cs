@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         CrResultSetCache.TupleCacheValue iColIndices = null;
                         // More than one occurrence means the data cell appears in several grid
                         // cells, and all of them must show the new comment.
-                        if (mDataProvider.CrQueryView.GetCreateResultSetCache().GetOccurencesOfDataCell(lDataCell.RsDataCell, ref iRowIndices, ref iColIndices) > 1)
+                        if (mDataProvider.CrQueryView.GetCreateResultSetCache().GetOccurencesOfDataCell(lDataCell.RsDataCell, out iRowIndices, out iColIndices) > 1)
                             mGrid.ModelItem.DataProvider.RaiseRedisplayNecessary();
                     }
                 }

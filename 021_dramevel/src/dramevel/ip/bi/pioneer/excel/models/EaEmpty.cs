@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         // first entry. lResult stays false on this path, even though the axis was
                         // changed.
                         lListOfSelectedCharacteristics[0].CrQvAxis.CrQueryView.
-                            GetAxis(CrQvAxis.AxisEnum.x).AddToAxis(lListOfSelectedCharacteristics);
+                            GetAxis(CrQvAxis.AxisEnum.COLUMNS).AddToAxis(lListOfSelectedCharacteristics);
                     } 
                     else
                     {

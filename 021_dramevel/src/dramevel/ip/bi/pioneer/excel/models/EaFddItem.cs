@@ -515,7 +515,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         String dataSource = GetDataSourceFromFormulaString();
                         IInfoObject characteristic = ModelWbApplication?.DataProviderManager?.GetDataProvider(dataSource)?.CrQueryView
                             ?.GetCharacteristic(dimension)?.Characteristic;
-                        if (CrBicsResultSetHelper.CheckPresentationForTimeCharacteristics(characteristic))
+                        if (CrBicsResultSetHelper.IsTimeCharacteristic(characteristic))
                         {
                             xlRange.SetNumberFormat("@", true);
                         }
@@ -1102,7 +1102,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         // The picture moves with its cells, and clicks run the
                         // CallbackFddIconClicked macro. The shape name "_pio_f_fdd__" + key is how
                         // the icon is found again.
-                        dropDownShape = EaRange.Worksheet.Worksheet.AddPicture(iconPath, CrMsoTriState.False, CrMsoTriState.True, (float)left, (float)top, (float)width, (float)height);
+                        dropDownShape = EaRange.Worksheet.Worksheet.AddPicture(iconPath, CrMsoTriState.msoFalse, CrMsoTriState.msoTrue, (float)left, (float)top, (float)width, (float)height);
                         dropDownShape.Placement = EaXlPlacement.xlMove;
                         dropDownShape.OnAction = "CallbackFddIconClicked";
                         dropDownShape.Name = iconShapeName;

@@ -686,7 +686,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         // outcome and is logged as a warning; every other failure is an error. The
                         // type is matched by name, so renaming it changes the severity.
                         CoLogger.Severity severity = CrSession.Instance.PrecalculationMode && "OxNoSimpleSAPFormulaException".Equals(ex.GetType().Name) ? CoLogger.Severity.Warning : CoLogger.Severity.Error;
-                        CoLogger.Write("Exception when trying to set formula", ex, severity, null, showAsCallerMethod: false);
+                        CoLogger.Write("Exception when trying to set formula", ex, severity, null);
                         LogFormulaStringsOfRange("Corrupt formula", iXlRange, severity);
                     }
                     finally
@@ -1001,7 +1001,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         catch (Exception exception)
                         {
                             CoLogger.Write(
-                                "Exception calling lFormulaArray.GetValue(lRow + 1, lCol + 1) for lRow= " + i + " lCol= " + j, exception, CoLogger.Severity.Warning, null, showAsCallerMethod: false);
+                                "Exception calling lFormulaArray.GetValue(lRow + 1, lCol + 1) for lRow= " + i + " lCol= " + j, exception, CoLogger.Severity.Warning, null);
                         }
                     }
                 }

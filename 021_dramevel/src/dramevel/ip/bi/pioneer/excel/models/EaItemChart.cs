@@ -289,7 +289,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
     public void EhDataProviderChanged(CoEventArgs iArgs)
     {
-      if (iArgs is CrDataProviderEventArgs args && args.Type == CrDataProviderEventType.ResultSetAvailable)
+      if (iArgs is CrDataProviderEventArgs args && args.Type == CrDataProviderEventType.RedisplayNecessary)
       {
         // A new result set invalidates the old series. They are rebuilt on the next redisplay.
         Chart.RemoveAllSeries();
@@ -577,7 +577,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
       for (int sec3RowNr = fixedRowsAmount; sec3RowNr < rowsCount; sec3RowNr++)
       {
-        var isRowToBeExcluded = CrChartHelper.IsRowToBeExcluded(grid, fixedColumsmAmount, sec3RowNr, ref excludeType);
+        var isRowToBeExcluded = CrChartHelper.IsRowToBeExcluded(grid, fixedColumsmAmount, sec3RowNr, out excludeType);
 
         // A block ends when an excluded row follows a kept row. It spans from rowStartIndex to the
         // row before the current one.
@@ -1062,13 +1062,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
       {
         for (int rowIndex = fixedRowsCount; rowIndex < rowsCount; rowIndex++)
         {
-          var isRowToBeExcluded = CrChartHelper.IsRowToBeExcluded(grid, fixedColumnsCount, rowIndex, ref excludeType);
+          var isRowToBeExcluded = CrChartHelper.IsRowToBeExcluded(grid, fixedColumnsCount, rowIndex, out excludeType);
 
           if (!isRowToBeExcluded)
           {
             notableRows.Add(rowIndex);
           }
-          else if (excludeType == CrChartHelper.ExcludeType.Total && rowIndex != rowsCount - 1)
+          else if (excludeType == CrChartHelper.ExcludeType.TOTALLINE && rowIndex != rowsCount - 1)
           {
             // filter total rows, as these are needed for pie charts as category values
             // for all other chart types totals should be ignored in chart rows and cat rows
@@ -1174,13 +1174,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
       {
         for (int rowIndex = fixedRowsCount; rowIndex < rowsCount; rowIndex++)
         {
-          var isRowToBeExcluded = CrChartHelper.IsRowToBeExcluded(grid, fixedColumnsCount, rowIndex, ref excludeType);
+          var isRowToBeExcluded = CrChartHelper.IsRowToBeExcluded(grid, fixedColumnsCount, rowIndex, out excludeType);
 
           if (!isRowToBeExcluded)
           {
             notableRows.Add(rowIndex);
           }
-          else if (excludeType == CrChartHelper.ExcludeType.Total && rowIndex != rowsCount - 1)
+          else if (excludeType == CrChartHelper.ExcludeType.TOTALLINE && rowIndex != rowsCount - 1)
           {
             // filter total rows, as these are needed for pie charts as category values
             // for all other chart types totals should be ignored in chart rows and cat rows

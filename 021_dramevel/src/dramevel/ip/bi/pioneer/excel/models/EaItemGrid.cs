@@ -124,6 +124,27 @@ namespace dramevel.ip.bi.pioneer.excel.models
         private EaItemGridContainer _gridContainer;
         private int _offset;
 
+        /// <summary>
+        /// A crosstab applies formatting and the data's number formats and fits its columns by
+        /// default; a change of these settings reaches EhPropertyChangedEvent.
+        /// </summary>
+        public EaItemGrid(ICrModel iParent, string iKey) : base(iParent, iKey)
+        {
+            _itemHelper = new EaItemHelper(this);
+
+            _applyFormatting = new CoPropertyBool { Name = PROPERTY_APPLY_FORMATTING, BoolValue = true, Owner = this };
+            _applyFormatting.PropertyChangedEvent += EhPropertyChangedEvent;
+
+            _applyNumberFormats = new CoPropertyBool { Name = PROPERTY_APPLY_NUMBER_FORMATS, BoolValue = true, Owner = this };
+            _applyNumberFormats.PropertyChangedEvent += EhPropertyChangedEvent;
+
+            _autoFit = new CoPropertyBool { Name = PROPERTY_AUTOFIT, BoolValue = true, Owner = this };
+            _autoFit.PropertyChangedEvent += EhPropertyChangedEvent;
+
+            _hierarchyDisplayType = new EaPropertyHierarchyDisplayType { Owner = this };
+            _hierarchyDisplayType.PropertyChangedEvent += EhPropertyChangedEvent;
+        }
+
         public EaModelWbApplication ModelWbApplication => (EaModelWbApplication)ModelApplication;
 
         public bool HeadersRemoved { get => _headersRemoved; set => _headersRemoved = value; }
@@ -249,7 +270,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         private ICrDataCell GetGridCellFromContext(CoCommandContext commandContext)
         {
             object modelObject = commandContext?.FirstView?.ModelObject;
-            return modelObject == null ? null : CrTypes.Instance.TryGetGridCell(modelObject) as ICrDataCell;
+            return modelObject == null ? null : CrTypes.Instance.TryGetGridCell((ICoModel)modelObject) as ICrDataCell;
         }
 
         private bool GridKeyboardHandler_CanExecute(KeyHookEventArgs args)
@@ -2970,7 +2991,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     // Third crosstab with Employee dimension: employees B,P with same nodes
                     // 
                     // Unlock dependent dimension locked to the master (first crosstab), when master is deleted. Remove target linkage to secong and dependent crosstabs.
-                    GridContainer.RemoveDimensionLinkRelationships(this, CrQvAxis.AxisEnum.Rows);
+                    GridContainer.RemoveDimensionLinkRelationships(this, CrQvAxis.AxisEnum.ROWS);
 
                     // Detach this last crosstab and delete all connections to Master or othter dependents.
                     GridContainer.Remove(this, null);
@@ -3314,7 +3335,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 // Property changes and an invalidated initial selection reset the table design.
                 // They are also passed on to dependent charts.
-                if (args.Type == CrDataProviderEventType.PROPERTIES_CHANGED || args.Type == CrDataProviderEventType.INVALIDATE_INITIAL_SELECTION)
+                if (args.Type == CrDataProviderEventType.RedisplayNecessary || args.Type == CrDataProviderEventType.RedisplayNecessary)
                 {
                     Grid.ResetTableDesignManager();
 

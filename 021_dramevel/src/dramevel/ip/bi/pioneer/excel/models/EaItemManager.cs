@@ -11,7 +11,7 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
-using dramevel.ip.bi.pioneer.excel.models.EaItemEvents;
+using static dramevel.ip.bi.pioneer.excel.models.EaItemEvents;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.xl;
 using BiExcelBase.utils;

@@ -713,7 +713,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         }
         private CrQvAxis GetAxis(CrQueryView iCrQv)
         {
-            return iCrQv.GetAxis(CrQvAxis.AxisEnum.AXIS_ROW);
+            return iCrQv.GetAxis(CrQvAxis.AxisEnum.ROWS);
         }
         #endregion
     }

@@ -302,7 +302,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 selection.ComponentList.addMember(this.SelectMemberFormula.CurrentMember);
             }
-            selection.SelectionType.SelectionTypeValue = pioneer.core.models.CreSelectionType.CHARACTERISTIC_MEMBER;
+            selection.SelectionType.SelectionTypeValue = pioneer.core.models.CreSelectionType.Members;
 
             CrSelectorSelectionCapabilities capabilities = new CrSelectorSelectionCapabilities();
             // Restricting the selector to one member matches the single member argument of the

@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             var dimFunc = udfFunc as EaUdfSetFilterByDropDownBox;
             // Only drop-down filter formulas on time characteristics are switched to text format.
-            if (dimFunc != null && range.GetNumberFormat() != "@" &&  CrBicsResultSetHelper.CheckPresentationForTimeCharacteristics((IInfoObject)dimFunc.SourceDimension))
+            if (dimFunc != null && range.GetNumberFormat() != "@" &&  CrBicsResultSetHelper.IsTimeCharacteristic((IInfoObject)dimFunc.SourceDimension))
                 range.SetNumberFormat("@", true);
         }
     }

@@ -461,7 +461,7 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
 
                 XmlNode chartGridMapping = CoUtils.XMLSelectSingleNode(itemNode, EaChartGridMapper.XmlNodeNameChartGridMapping);
                 // Unknown is mapped to Auto so a chart always gets a usable plot setting.
-                if (plotByType == CrChartPlotByType.Unknown)
+                if (plotByType == CrChartPlotByType.Unavailable)
                 {
                     plotByType = CrChartPlotByType.Auto;
                 }

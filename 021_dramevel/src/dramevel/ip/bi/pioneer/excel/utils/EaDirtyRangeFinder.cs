@@ -323,7 +323,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                                 // If the data provider, query view or characteristic cannot be
                                 // resolved, the formula stays dirty.
                                 if (crCharac != null &&
-                                    CrBicsResultSetHelper.CheckPresentationForTimeCharacteristics(crCharac))
+                                    CrBicsResultSetHelper.IsTimeCharacteristic(crCharac))
                                 {
                                     isDirty = false;
                                 }

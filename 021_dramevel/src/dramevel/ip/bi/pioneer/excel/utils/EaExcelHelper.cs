@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.xl;
@@ -22,7 +23,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils {
 
             IWorksheet rWorksheet = null;
 
-            List<IWorksheet> _tempWorkSheets = EaSession.Instance.ActiveWbApplication.Workbook.Worksheets;
+            List<IWorksheet> _tempWorkSheets = EaSession.Instance.ActiveWbApplication.Workbook.Worksheets.Cast<IWorksheet>().ToList();
             foreach (IWorksheet tempWorksheet in _tempWorkSheets) {
                 if (tempWorksheet.Name.Equals(sheetName)) {
                     rWorksheet = tempWorksheet;
@@ -48,7 +49,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils {
 
             IWorksheet rWorksheet = null;
 
-            List<IWorksheet> _tempWorkSheets = EaSession.Instance.ActiveWbApplication.Workbook.Worksheets;
+            List<IWorksheet> _tempWorkSheets = EaSession.Instance.ActiveWbApplication.Workbook.Worksheets.Cast<IWorksheet>().ToList();
             foreach (IWorksheet tempWorkSheet in _tempWorkSheets) {
                 // Throws NullReferenceException if any worksheet of the workbook has a null
                 // PioneerSheetId.
@@ -76,7 +77,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils {
 
             IWorksheet rWorksheet = null;
 
-            List<IWorksheet> _tempWorkSheets = workbook.Worksheets;
+            List<IWorksheet> _tempWorkSheets = workbook.Worksheets.Cast<IWorksheet>().ToList();
             foreach (IWorksheet tempWorksheet in _tempWorkSheets) {
                 if (tempWorksheet.Name.Equals(sheetName)) {
                     rWorksheet = tempWorksheet;

@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                     lFormulaCell = new EaGridFormulaCell(mIsHanaDataSource);
                     if (lCrAttributeCell.CrQvCharacteristicMember != null && lCrAttributeCell.AttributeMember != null)
                     {
-                        lFormulaCell.SetSAPGetMemberInfo(lCrAttributeCell.CrQvCharacteristicMember.CharacteristicMember, lPresentatation);
+                        lFormulaCell.SetSAPGetMemberInfo((IQvCharacteristicMember)lCrAttributeCell.CrQvCharacteristicMember.CharacteristicMember, lPresentatation);
                     }
                 }
                 else
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                     else
                     {
                         lFormulaCell = new EaGridFormulaCell(mIsHanaDataSource);
-                        lFormulaCell.SetSAPGetMemberInfo(lCrAttributeCell.CrQvCharacteristicMember.CharacteristicMember, lPresentation);
+                        lFormulaCell.SetSAPGetMemberInfo((IQvCharacteristicMember)lCrAttributeCell.CrQvCharacteristicMember.CharacteristicMember, lPresentation);
                     }
                 }
             }
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                 if (lCrTupleElementCell.CrQvCharacteristicMember != null && lCrTupleElementCell.CrQvCharacteristicMember.CharacteristicMember != null && lCrTupleElementCell.CrQvCharacteristicMember.CharacteristicMember.getType() == MemberType.HIERARCHY_NODE)
                 {
                     lFormulaCell = new EaGridFormulaCell(mIsHanaDataSource);
-                    lFormulaCell.SetSAPGetMemberInfo((lCrTupleElementCell.CrQvCharacteristicMember).CharacteristicMember, lPresentation);
+                    lFormulaCell.SetSAPGetMemberInfo((IQvCharacteristicMember)(lCrTupleElementCell.CrQvCharacteristicMember).CharacteristicMember, lPresentation);
                 }
                 else if (lCrTupleElementCell != null && lCrTupleElementCell.IsTotal && lCrTupleElementCell.Tuple != null && lCrTupleElementCell.Tuple.isOverallResult())
                 {
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                     // formula type set.
                     if (lCrTupleElementCell.CrQvCharacteristicMember != null && (lCrTupleElementCell.IsNewLineCell == false))
                     {
-                        lFormulaCell.SetSAPGetMemberInfo(lCrTupleElementCell.CrQvCharacteristicMember.CharacteristicMember, lPresentation);
+                        lFormulaCell.SetSAPGetMemberInfo((IQvCharacteristicMember)lCrTupleElementCell.CrQvCharacteristicMember.CharacteristicMember, lPresentation);
                     }
                 }
             }

@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             // application is present, or Excel is absent, the mode is NONE.
             if (!ExistsProtection())
             {
-                return ProtectionMode.NONE;
+                return ProtectionMode.NoProtection;
             }
            
             if (CrCofGlobals.CofPptApplication == null && CrCofGlobals.CofExcelApplication != null)
@@ -45,13 +45,13 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                 // workbook count as BEx-protected; other protected sheets give BW.
                 if (application.ProtectionService.GetProtectedSheets(application.ActiveWorkbook).Any(x => x.WorksheetType.GetType() == typeof(AoWorksheetType)))
                 {
-                    return ProtectionMode.BEx;
+                    return ProtectionMode.OwnedSheetsProtected;
                 }
 
-                return ProtectionMode.BW;
+                return ProtectionMode.OnlyNotOwnedSheetsProtected;
             }
             
-            return ProtectionMode.NONE;
+            return ProtectionMode.NoProtection;
         }
 
         /// <summary>
@@ -65,15 +65,15 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             // here makes this method throw.
             switch (protectionMode)
             {
-                case ProtectionMode.NONE:
+                case ProtectionMode.NoProtection:
                     {
                         return true;
                     }
-                case ProtectionMode.BW:
+                case ProtectionMode.OnlyNotOwnedSheetsProtected:
                     {
                         return true;
                     }
-                case ProtectionMode.BEx:
+                case ProtectionMode.OwnedSheetsProtected:
                     {
                         return false;
                     }

@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
 
             var lIsProtectionPossible = false;
             var lIsUnprotectionPossible = false;
-            _protectionService.GetProtectionPossibilities(ref lIsProtectionPossible, ref lIsUnprotectionPossible);
+            _protectionService.GetProtectionPossibilities(out lIsProtectionPossible, out lIsUnprotectionPossible);
             if (!lIsProtectionPossible && lActiveWorksheetConf == null) { return false; }
 
             var lProtectedSheets = _protectionService.GetProtectedSheets(lActiveWorkbook);

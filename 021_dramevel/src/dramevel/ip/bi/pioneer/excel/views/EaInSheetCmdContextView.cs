@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
             // pasted here, whatever the target cell is.
             if (axis != null && dp != null)
             {
-                if (axis.Enum.Equals(CrQvAxis.AxisEnum.Columns) && dp.DataProviderContainsDependent)
+                if (axis.Enum.Equals(CrQvAxis.AxisEnum.COLUMNS) && dp.DataProviderContainsDependent)
                 {
                     return pasteLocations;
                 }

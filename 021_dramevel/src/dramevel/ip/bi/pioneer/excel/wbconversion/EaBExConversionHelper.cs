@@ -610,7 +610,7 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                         }
 
                         New_ViewObject_Buffer = CrWorkbookConversionRfcProxy.call_RSAO_CONVERT_VIEW_OBJECT(dataSourceInfo.SystemInfo.RuntimeId, dataSourceInfo.SystemInfo.Alias,
-                               workbookMetaData, aBExDataProvider.Alias, restoreNavStateWithChar_IAC, processVariables, ref notificationText);
+                               workbookMetaData, aBExDataProvider.Alias, restoreNavStateWithChar_IAC, processVariables, out notificationText);
                     }
                     catch(Exception) { }
 
@@ -1964,13 +1964,13 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                             switch (aTextElement.ID)
                             {
                                 case EaBExConversionConstants.ItemProperties.TextElement.AUTHOR:
-                                    infoField = CreInfoFieldType.Author.ToString();
+                                    infoField = CreInfoFieldType.CreatedBy.ToString();
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.MODUSER:
-                                    infoField = CreInfoFieldType.ModifiedBy.ToString();
+                                    infoField = CreInfoFieldType.LastChangedBy.ToString();
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.INFOCUBE:
-                                    infoField = CreInfoFieldType.Provider.ToString();
+                                    infoField = CreInfoFieldType.InfoProviderName.ToString();
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.VIEWNAME:
                                 case EaBExConversionConstants.ItemProperties.TextElement.REPTNAME:
@@ -1995,39 +1995,39 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                                     infoField = CreInfoFieldType.QueryName.ToString();
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.SRDATE:
-                                    infoField = CreInfoFieldType.ReferenceDate.ToString();
+                                    infoField = CreInfoFieldType.KeyDate.ToString();
                                     conversionType = CreValueType.Date;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.MODTIME:
-                                    infoField = CreInfoFieldType.StatusTime.ToString();
+                                    infoField = CreInfoFieldType.LastChangedAt.ToString();
                                     conversionType = CreValueType.DateTime;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.SYUSER:
-                                    infoField = CreInfoFieldType.GeneratedBy.ToString();
+                                    infoField = CreInfoFieldType.LogonUser.ToString();
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.SYUZEIT:
-                                    infoField = CreInfoFieldType.ExecutionTime.ToString();
+                                    infoField = CreInfoFieldType.LastRefreshedAt.ToString();
                                     conversionType = CreValueType.DateTime;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUPTIME:
-                                    infoField = CreInfoFieldType.RollupTime.ToString();
+                                    infoField = CreInfoFieldType.LastDataUpdate.ToString();
                                     conversionType = CreValueType.DateTime;
                                     break;
                                 // Rollup Date/Time texts with new text symbols
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUP_TIME:
-                                    infoField = CreInfoFieldType.RollupTime.ToString();
+                                    infoField = CreInfoFieldType.LastDataUpdate.ToString();
                                     conversionType = CreValueType.Time;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUP_DATE:
-                                    infoField = CreInfoFieldType.RollupTime.ToString();
+                                    infoField = CreInfoFieldType.LastDataUpdate.ToString();
                                     conversionType = CreValueType.Date;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUPTIME_FROM:
-                                    infoField = CreInfoFieldType.RollupTime.ToString();
+                                    infoField = CreInfoFieldType.LastDataUpdate.ToString();
                                     conversionType = CreValueType.DateTime;
                                     break;
                                 case EaBExConversionConstants.ItemProperties.TextElement.ROLLUPTIME_TO:
-                                    infoField = CreInfoFieldType.RollupTimeTo.ToString();
+                                    infoField = CreInfoFieldType.LastDataUpdateMaximum.ToString();
                                     conversionType = CreValueType.DateTime;
                                     break;
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace dramevel.ip.bi.pioneer.controls.CommonControls
 {
     /// <summary>
@@ -19,5 +21,33 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
         }
 
         public T Item { get; private set; }
+
+        /// <summary>
+        /// Selects the item when it holds the given object; returns whether it does.
+        /// </summary>
+        public bool TrySelectByObjectInTag(T item)
+        {
+            if (Tag == null || !Tag.Equals(item))
+            {
+                return false;
+            }
+            Selected = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Selects the item when it holds one of the given objects; returns whether it does.
+        /// </summary>
+        public bool TrySelectByObjectInTag(IEnumerable<T> items)
+        {
+            foreach (T item in items)
+            {
+                if (TrySelectByObjectInTag(item))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Syncfusion.Windows.Forms.Tools;
+using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
 
 namespace dramevel.ip.bi.pioneer.controls.CommonControls
 {

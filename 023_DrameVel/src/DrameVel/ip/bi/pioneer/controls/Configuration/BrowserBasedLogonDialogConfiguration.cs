@@ -16,13 +16,13 @@ namespace dramevel.ip.bi.pioneer.controls.Configuration
 			{
 				// Note that the relative whitespaces are removed by the splitting and trimming we do when we retrieve the URLs in GetInaXcsrfTokenUrls.
 				var inaXsrfConfig = "/;/sap/fpa/services/csrf.xsjs;/sap/bc/ina/service/v2/GetServerInfo";
-				return ConfigurationGlobals.Factory.CreateConfigurationSetting("InaXcsrfTokenUrls", inaXsrfConfig, "Ao", configLevel: ConfigurationLevel.Machine, publish: false);
+				return ConfigurationGlobals.Factory.CreateConfigurationSetting("InaXcsrfTokenUrls", inaXsrfConfig, "Ao", configurationLevel: ConfigurationLevel.Machine, publish: false);
 			}
 		}
 
-		public ITypedSetting<int> BrowserLogonDialogWidth => ConfigurationGlobals.Factory.CreateConfigurationSetting(nameof(BrowserLogonDialogWidth), defaultValue: 930, configPrefix: "Ao", configLevel: ConfigurationLevel.Roaming, publish: false);
+		public ITypedSetting<int> BrowserLogonDialogWidth => ConfigurationGlobals.Factory.CreateConfigurationSetting(nameof(BrowserLogonDialogWidth), defaultValue: 930, configPrefix: "Ao", configurationLevel: ConfigurationLevel.Roaming, publish: false);
 
-		public ITypedSetting<int> BrowserLogonDialogHeight => ConfigurationGlobals.Factory.CreateConfigurationSetting(nameof(BrowserLogonDialogHeight), defaultValue: 740, configPrefix: "Ao", configLevel: ConfigurationLevel.Roaming, publish: false);
+		public ITypedSetting<int> BrowserLogonDialogHeight => ConfigurationGlobals.Factory.CreateConfigurationSetting(nameof(BrowserLogonDialogHeight), defaultValue: 740, configPrefix: "Ao", configurationLevel: ConfigurationLevel.Roaming, publish: false);
 
 		/// <summary>
 		/// Gets a list of one or multiple URLs from the configured list, separated by semicolons or commas, resolved against the root URL.
@@ -44,8 +44,8 @@ namespace dramevel.ip.bi.pioneer.controls.Configuration
 			}
 		}
 
-		public ITypedSetting<bool> ForceHttpsScheme => ConfigurationGlobals.Factory.CreateConfigurationSetting(nameof(ForceHttpsScheme), defaultValue: true, configPrefix: "Ao", configLevel: ConfigurationLevel.Machine, publish: true, visible: false);
+		public ITypedSetting<bool> ForceHttpsScheme => ConfigurationGlobals.Factory.CreateConfigurationSetting(nameof(ForceHttpsScheme), defaultValue: true, configPrefix: "Ao", configurationLevel: ConfigurationLevel.Machine, publish: true, isComplex: false, isVisibleInConfigurationUi: false);
 
-		public ITypedSetting<bool> AllowCustomIdpForSacLogon => ConfigurationGlobals.Factory.CreateConfigurationSetting(nameof(AllowCustomIdpForSacLogon), defaultValue: false, configPrefix: "Ao", configLevel: ConfigurationLevel.Machine, publish: false, visible: false);
+		public ITypedSetting<bool> AllowCustomIdpForSacLogon => ConfigurationGlobals.Factory.CreateConfigurationSetting(nameof(AllowCustomIdpForSacLogon), defaultValue: false, configPrefix: "Ao", configurationLevel: ConfigurationLevel.Machine, publish: false, isComplex: false, isVisibleInConfigurationUi: false);
 	}
 }

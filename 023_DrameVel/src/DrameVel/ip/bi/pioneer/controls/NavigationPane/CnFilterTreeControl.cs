@@ -433,7 +433,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 						iNode = new TreeNodeAdv();
 						iNode.Tag = iMembersSelection;
 						iNode.Text = iMembersSelection.Text;
-						iNode.BaseStyle = this.pNodeStyleRangeSelection;
+						iNode.BaseStyle = pNodeStyleRangeSelection;
 						iCharNode.Nodes.Add(iNode);
 					}
 					else if (iRangeSelectionInAction)
@@ -443,7 +443,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 						iNode = new TreeNodeAdv();
 						iNode.Tag = iRangeSelection;
 						iNode.Text = iRangeSelection.Text;
-						iNode.BaseStyle = this.pNodeStyleRangeSelection;
+						iNode.BaseStyle = pNodeStyleRangeSelection;
 						iCharNode.Nodes.Add(iNode);
 					}
 					else
@@ -490,7 +490,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 					iNode = new TreeNodeAdv();
 					iNode.Tag = iAllMembersSelection;
 					iNode.Text = iAllMembersSelection.Text;
-					iNode.BaseStyle = this.pNodeStyleAllMembersSelection;
+					iNode.BaseStyle = pNodeStyleAllMembersSelection;
 					iParentNode.Nodes.Add(iNode);
 				}
 			}
@@ -724,14 +724,14 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 				{
 					// The style is reset first, so a dimension that regains result set
 					// presentations loses the "no presentation" style.
-					if(iNode.BaseStyle == this.pNodeStyleNoMemberPresentation)
+					if(iNode.BaseStyle == pNodeStyleNoMemberPresentation)
 					{
 						iNode.ResetBaseStyle();
 						iNode.RecalculateAllDimensions();
 					}
 					if (((IQvCharacteristic)iNode.Tag).getResultSetPresentations().size() == 0)
 					{
-						iNode.BaseStyle = this.pNodeStyleNoMemberPresentation;
+						iNode.BaseStyle = pNodeStyleNoMemberPresentation;
 						iNode.RecalculateAllDimensions();
 					}
 				}
@@ -762,14 +762,14 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 			{
 				// Each node kind stores its expanded state under its own parameter name: the
 				// dimension, its values and its attributes.
-				CrUtils.RemoveCustomParameter<ICustomParameterContainer>((IQvCharacteristic)e.Node.Tag, "dramevel.ip.bi.bics.office.navigation", "expanded");
+				CrUtils.RemoveCustomParameter((IQvCharacteristic)e.Node.Tag, "dramevel.ip.bi.bics.office.navigation", "expanded");
 			}
 			else if(e.Node.Tag is CrQvCharacteristicValues)
 			{
 				CrQvCharacteristic iQvCharacteristic = ((CrQvCharacteristicValues) e.Node.Tag).Characteristic;
 				if (iQvCharacteristic != null)
 				{
-					CrUtils.RemoveCustomParameter<ICustomParameterContainer>(iQvCharacteristic.Characteristic, "dramevel.ip.bi.bics.office.navigation.values", "expanded");
+					CrUtils.RemoveCustomParameter(iQvCharacteristic.Characteristic, "dramevel.ip.bi.bics.office.navigation.values", "expanded");
 				}
 			}
 			else if (e.Node.Tag is CrQvCharacteristicAttributes)
@@ -777,7 +777,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 				CrQvCharacteristic iQvCharacteristic = ((CrQvCharacteristicAttributes)e.Node.Tag).Characteristic;
 				if (iQvCharacteristic != null)
 				{
-					CrUtils.RemoveCustomParameter<ICustomParameterContainer>(iQvCharacteristic.Characteristic, "dramevel.ip.bi.bics.office.navigation.attributes", "expanded");
+					CrUtils.RemoveCustomParameter(iQvCharacteristic.Characteristic, "dramevel.ip.bi.bics.office.navigation.attributes", "expanded");
 				}
 			}
 
@@ -793,14 +793,14 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 
 			if (e.Node.Tag is IQvCharacteristic)
 			{
-				CrUtils.SetCustomParameter<ICustomParameterContainer>((IQvCharacteristic)e.Node.Tag, "dramevel.ip.bi.bics.office.navigation", "expanded");
+				CrUtils.SetCustomParameter((IQvCharacteristic)e.Node.Tag, "dramevel.ip.bi.bics.office.navigation", "expanded");
 			}
 			else if (e.Node.Tag is CrQvCharacteristicValues)
 			{
 				CrQvCharacteristic iQvCharacteristic = ((CrQvCharacteristicValues)e.Node.Tag).Characteristic;
 				if (iQvCharacteristic != null)
 				{
-					CrUtils.SetCustomParameter<ICustomParameterContainer>(iQvCharacteristic.Characteristic, "dramevel.ip.bi.bics.office.navigation.values", "expanded");
+					CrUtils.SetCustomParameter(iQvCharacteristic.Characteristic, "dramevel.ip.bi.bics.office.navigation.values", "expanded");
 				}
 			}
 			else if (e.Node.Tag is CrQvCharacteristicAttributes)
@@ -808,7 +808,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 				CrQvCharacteristic iQvCharacteristic = ((CrQvCharacteristicAttributes)e.Node.Tag).Characteristic;
 				if (iQvCharacteristic != null)
 				{
-					CrUtils.SetCustomParameter<ICustomParameterContainer>(iQvCharacteristic.Characteristic, "dramevel.ip.bi.bics.office.navigation.attributes", "expanded");
+					CrUtils.SetCustomParameter(iQvCharacteristic.Characteristic, "dramevel.ip.bi.bics.office.navigation.attributes", "expanded");
 				}
 			}
 

@@ -1509,19 +1509,19 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
                 case CrDataProviderManager.EventArgs meArgs when meArgs.Type == CrDataProviderManager.EventType.Clear:
                     newQueryView = null;
                     break;
-                case CrDataProviderEventArgs dpArgs when dpArgs.Type == CrDataProviderEventType.Removed:
+                case CrDataProviderEventArgs dpArgs when dpArgs.Type == CrDataProviderEventType.BeforeQueryViewRemove:
                     newQueryView = null;
                     break;
                 case CrDataProviderEventArgs dpArgs when
-                    dpArgs.Type == CrDataProviderEventType.Added
-                    || dpArgs.Type == CrDataProviderEventType.Updated:
+                    dpArgs.Type == CrDataProviderEventType.QueryViewAssigned
+                    || dpArgs.Type == CrDataProviderEventType.RedisplayNecessary:
                     _reselectFirstNodeInAvailablesTreeViewAfterRedraw = true;
                     newQueryView = dpArgs.DataProvider.CrQueryView;
                     break;
                 case CrQueryView.EventArgs qvArgs:
                     switch (qvArgs.Type) {
-                        case CrQueryView.EventType.QueryView when
-                            qvArgs.BicsEvent?.getType() == dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.__Fields.VARIABLES_SUBMITTED:
+                        case CrQueryView.EventType.CrRedisplayNecessary when
+                            qvArgs.BicsEvent?.getType() == dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLES_SUBMITTED:
                             ControlCommandProcessor.CalculateContext(new CoCommandContext());
                             // Avoid getting an empty availables treeview by restoting the
                             // selected 'node' on redraw
@@ -1536,7 +1536,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
                                 }
                             }
                             break;
-                        case CrQueryView.EventType.IsFormulaDriven when qvArgs.CrQueryView != null:
+                        case CrQueryView.EventType.CrRedisplayNecessary when qvArgs.CrQueryView != null:
                             newQueryView = qvArgs.CrQueryView;
                             qvChanged = true;
                             // Toggling formula-driven mode keeps the user's current availables
@@ -1590,7 +1590,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
                             break;
                     }
                     break;
-                case CrItemManager.EventArgs itemManagerArgs when itemManagerArgs.Type == CrItemManager.EventType.Removed:
+                case CrItemManager.EventArgs itemManagerArgs when itemManagerArgs.Type == CrItemManager.EventType.BeforeItemRemove:
                     if (itemManagerArgs.Item is CrModelItemGrid item && IsDisplayedDataProvider(item.DataProvider)) {
                         Reset();
                     }

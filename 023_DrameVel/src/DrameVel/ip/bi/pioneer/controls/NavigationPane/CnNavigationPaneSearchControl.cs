@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             mValues = new AutoCompleteStringCollection();
             mFindMembersClearButton.Visible = true;
             mFindMembersClearButton.Enabled = false;
-            mFindMembersTextBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            mFindMembersTextBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
             mFindMembersTextBox.AutoCompleteSource = AutoCompleteSource.CustomSource;
             mFindMembersTextBox.AutoCompleteCustomSource = mValues;
             mFindMembersTextBox.AccessibleName =

@@ -93,9 +93,9 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             case CoePastePosition.Before:
               lLocation.Location = CoePasteLocation.Top;
               break;
-            // BETWEEN leaves Location at its default, so it still adds one entry keyed by that
+            // Remove leaves Location at its default, so it still adds one entry keyed by that
             // default location.
-            case CoePastePosition.BETWEEN:
+            case CoePastePosition.Remove:
               // not supported in views
               break;
             case CoePastePosition.After:

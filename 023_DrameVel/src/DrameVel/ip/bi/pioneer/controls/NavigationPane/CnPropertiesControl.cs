@@ -203,7 +203,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 		    }
 
 			
-			ICustomTextSupport customTextSupportComponent = iBicsBase.BicsObject as ICustomTextSupport;
+			ICustomTextSupportability customTextSupportComponent = iBicsBase.BicsObject as ICustomTextSupportability;
 			if (customTextSupportComponent == null)
 			{
 				return false;

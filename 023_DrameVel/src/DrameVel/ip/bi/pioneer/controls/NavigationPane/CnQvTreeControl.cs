@@ -1093,7 +1093,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                         lNode = new TreeNodeAdv();
                         lNode.Tag = lMoreValuesAvailable;
                         lNode.Text = lMoreValuesAvailable.Text;
-                        lNode.BaseStyle = this.pNodeStyleMoreValuesAvailable;
+                        lNode.BaseStyle = pNodeStyleMoreValuesAvailable;
 
                         // iCharNode is used without a null check here, unlike the member nodes
                         // above; lMembersLimited can only be true on the limited path.
@@ -1671,7 +1671,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             }
 
             //initialize node style to standard style
-            if (iNode.BaseStyle == this.pNodeStyleNoMemberPresentation)
+            if (iNode.BaseStyle == pNodeStyleNoMemberPresentation)
             {
                 iNode.ResetBaseStyle();
                 iNode.RecalculateAllDimensions();
@@ -1688,7 +1688,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             // getResultSetPresentations is expected never to return null; there is no check.
             if (lPresentations.size() == 0)
             {
-                iNode.BaseStyle = this.pNodeStyleNoMemberPresentation;
+                iNode.BaseStyle = pNodeStyleNoMemberPresentation;
                 iNode.RecalculateAllDimensions();
             }
         }
@@ -1707,7 +1707,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                 return;
             }
 
-            if (iNode.BaseStyle == this.pNodeStyleUsedDimension)
+            if (iNode.BaseStyle == pNodeStyleUsedDimension)
             {
                 iNode.ResetBaseStyle();
                 iNode.RecalculateAllDimensions();
@@ -1754,7 +1754,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 
             if (lHasStyleUsedDimension)
             {
-                iNode.BaseStyle = this.pNodeStyleUsedDimension;
+                iNode.BaseStyle = pNodeStyleUsedDimension;
                 iNode.RecalculateAllDimensions();
             }
         }
@@ -1771,7 +1771,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             }
 
             // initialize node style
-            if (iNode.BaseStyle == this.pNodeStyleAssignedMdHierarchy)
+            if (iNode.BaseStyle == pNodeStyleAssignedMdHierarchy)
             {
                 iNode.ResetBaseStyle();
                 iNode.RecalculateAllDimensions();
@@ -1815,7 +1815,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                 return;
             }
 
-            iNode.BaseStyle = this.pNodeStyleAssignedMdHierarchy;
+            iNode.BaseStyle = pNodeStyleAssignedMdHierarchy;
             iNode.RecalculateAllDimensions();
         }
 
@@ -1833,7 +1833,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             }
 
             // initialize node style
-            if (iNode.BaseStyle == this.pNodeStyleAssignedMdHierarchy)
+            if (iNode.BaseStyle == pNodeStyleAssignedMdHierarchy)
             {
                 iNode.ResetBaseStyle();
                 iNode.RecalculateAllDimensions();
@@ -1882,13 +1882,13 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             {
                 // IsActiveHierarchy takes the characteristic by ref and may replace
                 // lCharacteristic.
-                if (!CrMdHierarchy.IsActiveHierarchy(lCrHierarchy, ref lCharacteristic))
+                if (!CrMdHierarchy.IsActiveHierarchy(lCrHierarchy, out lCharacteristic))
                 {
                     return;
                 }
             }
 
-            iNode.BaseStyle = this.pNodeStyleAssignedMdHierarchy;
+            iNode.BaseStyle = pNodeStyleAssignedMdHierarchy;
             iNode.RecalculateAllDimensions();
         }
 
@@ -1942,14 +1942,14 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                 if (iPasteInfo.TargetContext != null)
                 {
                     lSourceView = new CnNavigationPaneView();
-                    lSourceView.ModelObject = this.pEmptyDragDropTarget;
+                    lSourceView.ModelObject = (ICoModel)this.pEmptyDragDropTarget;
                     lSourceView.Tree = this.ID;
 
                     // The target views are cleared and replaced, so whichever node lay under the
                     // cursor no longer decides the drop.
                     iPasteInfo.TargetContext.Views.Clear();
                     iPasteInfo.TargetContext.Views.Add(lSourceView);
-                    iPasteInfo.DropTarget = this.pEmptyDragDropTarget;
+                    iPasteInfo.DropTarget = (ICoModelPasteable)this.pEmptyDragDropTarget;
                 }
 
                 lDragDropEffects = base.CalculateDragDropEffects(iPasteInfo);

@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.pioneer.controls.TimeoutActions
             ITimeoutActionBuilder actionBuilder;
             switch (builderType)
             {
-                case TimeoutActionBuilderTypes.SetPlanQueriesToDisplayModeBuilder:
+                case TimeoutActionBuilderTypes.SetPlanQueriesToDisplayMode:
                     actionBuilder = new SetPlanQueriesToDisplayModeBuilder(_modelApplication);
                     break;
                 default:

@@ -6,6 +6,14 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
         /// Critical is the first member and therefore the default severity.
         /// </summary>
         Critical,
-        Error
+        Error,
+        /// <summary>
+        /// The error is only logged.
+        /// </summary>
+        Ignore,
+        /// <summary>
+        /// The error is logged without interrupting the user.
+        /// </summary>
+        ShowSilently
     }
 }

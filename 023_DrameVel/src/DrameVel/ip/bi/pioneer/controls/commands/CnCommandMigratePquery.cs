@@ -149,8 +149,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
         public override void UpdateVisibleState(CoCommandContext iCommandContext)
         {
-            // Hidden and disabled entirely on the WebApp and Enterprise platforms.
-            if (CnSession.Instance.PreferredPlatform == PlatformTypes.WebApp || CnSession.Instance.PreferredPlatform == PlatformTypes.BIP)
+            // Hidden and disabled entirely on the BW and BIP platforms.
+            if (CnSession.Instance.PreferredPlatform == PlatformTypes.BW || CnSession.Instance.PreferredPlatform == PlatformTypes.BIP)
             {
                 this.Enabled = false;
                 this.Visible = false;

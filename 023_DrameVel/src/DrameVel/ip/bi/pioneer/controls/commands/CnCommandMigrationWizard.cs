@@ -88,8 +88,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 {
                     System.Windows.Forms.MessageBox.Show(
                         ConnectionsControlHelper.Localize(
-                            id: "msg.sys.replace.empty",
-                            text: "There is no system information available in the current workbook for replacement!"),
+                            key: "msg.sys.replace.empty",
+                            fallback: "There is no system information available in the current workbook for replacement!"),
                         caption: "Analysis",
                         buttons: System.Windows.Forms.MessageBoxButtons.OK,
                         icon: System.Windows.Forms.MessageBoxIcon.Asterisk);
@@ -117,8 +117,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     CoLogger.Write($"Error while system replacement: {ex}", severity: CoLogger.Severity.Critical);
                     System.Windows.Forms.MessageBox.Show(
                         text: ConnectionsControlHelper.Localize(
-                            id: "msg.sys.replace.error",
-                            text: "An error occurred while replacing systems.\r\n\r\nError: " + ex.Message,
+                            key: "msg.sys.replace.error",
+                            fallback: "An error occurred while replacing systems.\r\n\r\nError: " + ex.Message,
                             ex.Message),
                         caption: "Analysis",
                         buttons: System.Windows.Forms.MessageBoxButtons.OK,

@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             base.Init(iName, iIconId, iText);
             // The hidden axis routes the base add-to-filter logic to the filter rather than to
             // rows or columns.
-            this.pAxis = CrCommandNavAdd.Axis.xlHidden;
+            this.pAxis = CrCommandNavAdd.Axis.Filter;
         }
 
         public CnCommandNavAddToFilter(CoCommandProcessor iCommandProcessor)

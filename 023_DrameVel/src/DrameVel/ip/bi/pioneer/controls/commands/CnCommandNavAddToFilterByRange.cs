@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             base.Init(iName, iIconId, iText);
             // Targets the member axis, so added values go to the filter rather than rows or
             // columns.
-            this.pAxis = dramevel.ip.bi.pioneer.core.commands.CrCommandNavAdd.Axis.Member;
+            this.pAxis = dramevel.ip.bi.pioneer.core.commands.CrCommandNavAdd.Axis.Filter;
         }
 
         public CnCommandNavAddToFilterByRange(dramevel.ip.bi.pioneer.common.commands.CoCommandProcessor iCommandProcessor)

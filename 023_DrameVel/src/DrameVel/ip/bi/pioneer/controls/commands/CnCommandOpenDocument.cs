@@ -76,9 +76,9 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         protected override bool ExecuteCommand()
         {
             var result = base.ExecuteCommand();
-            // Comments are loaded only after a successful open and only for extended storage;
+            // Comments are loaded only after a successful open and only for BIP storage;
             // their result then decides the command's outcome.
-            if (result && ((CoSession) CnSession.Instance).PreferredDocumentStorage == CommentStorage.ExtendedStorage)
+            if (result && ((CoSession) CnSession.Instance).PreferredDocumentStorage == CommentStorage.BIP)
             {
                 return CrCommandCommentsHelper.LoadBipComments(CnSession.Instance.ActiveApplication, CommandProcessor);
             }
@@ -454,7 +454,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             }
 
             // DCL_DOCUMENT_ALREADY_OPEN
-            CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Dialog, 105060), null);
+            CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, 105060), null);
             return true;
         }
 

@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                             var lOlapConInfo = (ICrOlapConnectionInfoObjectWrap)lBoePlatformService.GetInfoObject(lRefCuid, true);
                             // A missing or unknown connection type gives a warning and stops,
                             // because the system info for the query cannot be built.
-                            if (lOlapConInfo == null || lOlapConInfo.ConnectionType == CrConnectionTypes.CrCnTypeUnknown)
+                            if (lOlapConInfo == null || lOlapConInfo.ConnectionType == CrConnectionTypes.Unsupported)
                             {
                                 int lMsgId = (int)MessagesPolaris.M_AOCONNFAILED_INFO;
                                 var lCmsg = new CoMessengerConfig(CoeMessageType.Warning, lMsgId);
@@ -325,8 +325,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         public override void UpdateVisibleState(CoCommandContext iCommandContext)
         {
             var lPlatform = CnSession.Instance.PreferredPlatform;
-            // Hidden on web platforms, where analysis views cannot be inserted.
-            if (lPlatform == PlatformTypes.Web || lPlatform == PlatformTypes.WebOther)
+            // Hidden on the BW and SAC platforms, where analysis views cannot be inserted.
+            if (lPlatform == PlatformTypes.BW || lPlatform == PlatformTypes.SAC)
             {
                 Enabled = false;
                 Visible = false;

@@ -343,7 +343,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 }
                 catch (Exception err2)
                 {
-                    CoLogger.Write("Excel is not able to open and repair the workbook. The workbook is still corrupt and cannot be opened", err2, CoLogger.Severity.Error, null, logStackInfo: false);
+                    CoLogger.Write("Excel is not able to open and repair the workbook. The workbook is still corrupt and cannot be opened", err2, CoLogger.Severity.Error, null);
                     throw;
                 }
             }

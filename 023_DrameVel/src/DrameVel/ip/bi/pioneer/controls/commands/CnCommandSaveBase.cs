@@ -280,7 +280,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         /// Returns true when nothing exists at the target or the user confirms the replace. A
         /// custom message is used only when both the text and its key are given.
         /// </summary>
-        protected bool HandleObjectExists(IBrowsingModel model, string message, string messageTextKey)
+        protected bool HandleObjectExists(IBrowsingModel model, string message = null, string messageTextKey = null)
         {
             bool sameExtension;
             if (model.ObjectExists(_objectName, _appModel.Document.Extension, _objectPath, out sameExtension))
@@ -331,9 +331,9 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             {
                 string retrieveOpenBrowseDialogCommandProcessorName = CnSession.Instance.RetrieveOpenBrowseDialogCommandProcessorName(dialogKey);
 
-                // Tlogo and MobileDesigner dialogs get an extra flag that depends on whether the
+                // BW and SAC dialogs get an extra flag that depends on whether the
                 // model already has a system.
-                if (model.Platform == PlatformTypes.BW || model.Platform == PlatformTypes.MobileDesigner)
+                if (model.Platform == PlatformTypes.BW || model.Platform == PlatformTypes.SAC)
                 {
                     if (model.SystemInfo != null)
                     {

@@ -619,10 +619,10 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         info.Name,
         documentExtension, _platformSystem);
       // The recent list is chosen by the host application; any host other than Excel falls back to
-      // the Word list.
+      // the Presentations list.
       CoRecentDocumentUtil.DocumentType =
         CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel ?
-          CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Word;
+          CoRecentDocumentUtil.RecentDocumentType.Workbooks : CoRecentDocumentUtil.RecentDocumentType.Presentations;
       CoRecentDocumentUtil.GetRecentDocumentsList().Add(obItem);
 
       //Raise message: Document '{0}' was successfully saved

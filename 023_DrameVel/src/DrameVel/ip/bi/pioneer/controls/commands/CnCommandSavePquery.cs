@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                         {
                             CrSearchArguments args = new CrSearchArguments
                             {
-                                SearchIn = SearchProperty.Id,
+                                SearchIn = SearchProperty.Name,
                                 SearchString = "\"" + folderText + "\"",
                             };
                             nodes = model.Search(args);
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     var qvDoc = new XmlDocument();
                     // The dialog option decides whether current selections are written as defaults
                     // or the state is taken as given by the modifier.
-                    using (var stringReader = new StringReader(provider.GetCurrentStateXml(_saveQueryViewWithVariableValues ? StateXmlType.IncludingSelectionsAsDefaults : StateXmlType.CurrentStateSpecifiedByModifier)))
+                    using (var stringReader = new StringReader(provider.GetCurrentStateXml(_saveQueryViewWithVariableValues ? StateXmlType.WithVariables : StateXmlType.WithoutVariables)))
                     using (XmlReader reader = FortifiedXmlReaderFactory.Create(stringReader))
                     {
                         qvDoc.Load(reader);
@@ -244,8 +244,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         public override void UpdateVisibleState(CoCommandContext commandContext)
         {
             // These platforms never offer this command, so it is both hidden and disabled.
-            if (CnSession.Instance.PreferredPlatform == PlatformTypes.Plugin365 ||
-                CnSession.Instance.PreferredPlatform == PlatformTypes.WebApp)
+            if (CnSession.Instance.PreferredPlatform == PlatformTypes.SAC ||
+                CnSession.Instance.PreferredPlatform == PlatformTypes.BW)
             {
                 this.Enabled = false;
                 this.Visible = false;

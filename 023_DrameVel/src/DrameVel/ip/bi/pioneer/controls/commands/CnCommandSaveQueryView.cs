@@ -21,6 +21,7 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.utils;
+using dramevel.ip.bi.bics.persistence.views;
 
 
 namespace dramevel.ip.bi.pioneer.controls.commands
@@ -417,5 +418,39 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             return new CrDocumentInfo(guid, name, description, extension, lastModifiedAt, lastModifiedBy, createdAt, createdBy, false, createUniqueFilename);
         }
 
+
+        /// <summary>
+        /// The query view is saved through the save flow of ExecuteCommand.
+        /// </summary>
+        protected override bool SaveToServer(ICrOfficeDocument officeDocument, IBrowsingModel browsingModel)
+        {
+            return SaveQueryViewToServer(browsingModel);
+        }
+
+        /// <summary>
+        /// Stores the query view under the chosen name and description on the system of the
+        /// browsing model, with or without its variable values. An existing view of that name is
+        /// replaced; the user has confirmed this before.
+        /// </summary>
+        private bool SaveQueryViewToServer(IBrowsingModel model)
+        {
+            var application = _appModel.BicsApplication;
+            var serviceDescription = (IViewPersistenceServiceDescription)IViewPersistenceService.SERVICE_TYPE.createServiceDescription(application);
+            serviceDescription.setSystemAlias(model.SystemInfo.Alias);
+            var service = (IViewPersistenceService)application.createService(serviceDescription, application);
+            if (service == null)
+            {
+                return false;
+            }
+
+            try
+            {
+                return service.saveView(_objectName, _objectDescription, true, _queryView.QueryView, _saveQueryViewWithVariableValues);
+            }
+            finally
+            {
+                application.releaseService(service, application);
+            }
+        }
     }
 }

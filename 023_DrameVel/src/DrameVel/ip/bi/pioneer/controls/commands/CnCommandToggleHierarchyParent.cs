@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 return;
             }
             IQvCharacteristic lQvCharacteristic = null;
-            bool lIsActiveHierarchy = CrMdHierarchy.IsActiveHierarchy(lMdHierarchy, ref lQvCharacteristic);
+            bool lIsActiveHierarchy = CrMdHierarchy.IsActiveHierarchy(lMdHierarchy, out lQvCharacteristic);
             // An inactive hierarchy is not shown on an axis, so there is no parent position to
             // toggle.
             if (!lIsActiveHierarchy)

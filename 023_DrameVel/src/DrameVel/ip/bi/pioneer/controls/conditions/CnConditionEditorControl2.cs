@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 				// The measure member must be a CrCommercialMember wrapper here; any other type
 				// gives null, and the next line then fails.
 				var wrappedValue = mCondition._KyfStructureMember.CrBICSBaseValue as core.models.CrCharacteristicMember;
-				existingRule.KyfStructureSelection.QvStructureMember = mCondition.QueryView.GetBicsWrapper(wrappedValue.CharacteristicMember);
+				existingRule.KyfStructureSelection.QvStructureMember = (core.models.CrQvCharacteristicMember)mCondition.QueryView.GetBicsWrapper(wrappedValue.CharacteristicMember);
 			}
 		}
 	}

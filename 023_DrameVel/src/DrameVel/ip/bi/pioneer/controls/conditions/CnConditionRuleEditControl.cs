@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                 // The pickers use the application's date format mask so that displayed dates match
                 // the rest of the client.
                 var lDateFormat = CnSession.Instance.ActiveApplication.BicsApplication
-                    .getProperties().getStringValue(ApplicationProperties.__Fields.PROPERTY_DATE_FORMAT_MASK);
+                    .getProperties().getStringValue(ApplicationProperties.PROPERTY_DATE_FORMAT_MASK);
 
                 mOperand1DateTimePicker.Visible = true;
                 mOperand1DateTimePicker.ShowUpDown = false;

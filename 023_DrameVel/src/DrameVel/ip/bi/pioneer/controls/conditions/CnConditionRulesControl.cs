@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                 {
                     mCommandProcessor.DoExecuteCommand(command);
                 }
-            }, CoUseWaitCursorEnum.CONTROLS_ONLY);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         private void AddButton_Click(object sender, EventArgs e)
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                 command.Operand1 = ParseOperand(mOperand1TextBox.Text);
                 command.Operand2 = IsRange(command.Operator) ? ParseOperand(mOperand2TextBox.Text) : null;
                 mCommandProcessor.DoExecuteCommand(command);
-            }, CoUseWaitCursorEnum.CONTROLS_ONLY);
+            }, CoUseWaitCursorEnum.WhenCallback0);
         }
 
         private void CalculateContext(ICoModel model)

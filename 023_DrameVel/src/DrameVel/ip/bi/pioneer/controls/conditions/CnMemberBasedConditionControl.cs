@@ -393,7 +393,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                     CrConditionRule newCondition = mRulesControl.CreateDraftConditionRule();
                     List<CrConditionRule> rules = new List<CrConditionRule>();
                     rules.Add(newCondition);
-                    retVal = mReceiver.validateRulesBeforeApply(rules, CreConditionRuleOperator.OR);
+                    retVal = mReceiver.validateRulesBeforeApply(rules, CreConditionRuleOperator.Or);
                     retVal &= mRulesControl.AddRuleButtonEnabled();
                }
                else

@@ -32,6 +32,7 @@ using dramevel.ip.bi.pioneer.core.main;
 using DpiContextBlock = DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks.DefaultWinFormsDpiContextBlock;
 using DrameVel.Cof.Interfaces.Connection.Authentication;
 using dramevel.ip.bi.pioneer.core.models;
+using CoeMessageType = dramevel.ip.bi.pioneer.common.commands.CoeMessageType;
 
 namespace dramevel.ip.bi.pioneer.controls.connections
 {
@@ -145,7 +146,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
                 // INA SSO applies to a local system whenever an authentication type is set; a
                 // remote one follows its SsoEnabled flag.
                 if (inaHttpSystem.IsLocal)
-                    _showInaSsoLogonDialog = inaHttpSystem.AuthenticationType != AuthenticationType.None &&
+                    _showInaSsoLogonDialog = inaHttpSystem.AuthenticationType != SupportedInaAuthTypes.Basic &&
                                              showBwOrInaSsoLogonDialog;
                 else
                     _showInaSsoLogonDialog = inaHttpSystem.SsoEnabled && showBwOrInaSsoLogonDialog;
@@ -1563,7 +1564,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
             {
                 // This runs on a worker thread, so the result is written to the field and also
                 // returned in e.Result for the completed handler.
-                CrBoeService.Instance.CheckBoeSystem(systemInfo, out _urlValidateResult, out warning);
+                CrBoeService.Instance.CheckBoeSystem(systemInfo, ref _urlValidateResult, out warning);
 
                 if (!string.IsNullOrEmpty(warning))
                 {
@@ -1663,7 +1664,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
 
             // show error setting an insecure connection, the user is able to decide
             // if allowInsecureConnections is set to false, there is no possibility to continue
-            if (urlValidateResult.ConnectionSecurityStatus != ConnectionSecurityStatus.Unknown &&
+            if (urlValidateResult.ConnectionSecurityStatus != ConnectionSecurityStatus.None &&
                 urlValidateResult.ConnectionValidationStatus != ConnectionValidationStatus.Validating)
             {
                 HandleInsecureConnectionSteps(true, urlValidateResult.ConnectionValidationStatus == ConnectionValidationStatus.Valid);

@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.controls.currentview
                 if (this.mQueryView != null)
                 {
                     // set to false since we anyway rebuild the UI after this
-                    this.mQueryView.registerEventListener(EventTypes.RESULT_SET_CHANGED, this);
+                    this.mQueryView.registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.RESULT_SET_CHANGED, this);
                     // A stale dirty flag from an earlier view is dropped because the caller
                     // rebuilds right after assigning.
                     this.mModelChanged = false;

@@ -386,7 +386,7 @@ namespace dramevel.ip.bi.pioneer.controls.errorDialogs
                 // requested from the backend.
                 switch (rfcTextFormat)
                 {
-                    case RfcTextFormats.Text:
+                    case RfcTextFormats.Asc:
                         _detailsTextBox.Text = detailsFromBapiMassageGetDetail;
                         break;
                     case RfcTextFormats.Rtf:

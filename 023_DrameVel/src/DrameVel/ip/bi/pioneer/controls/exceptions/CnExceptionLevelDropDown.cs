@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 				// painted it.
 				switch (mException.FormatType.ExceptionFormatTypeValue)
 				{
-				case CreExceptionFormatType.ExceptionHighlighting:
+				case CreExceptionFormatType.Background:
 					e.Graphics.FillRectangle(new SolidBrush(iBackColor), layoutRectangle);
 					e.Graphics.DrawString(mSelectedExceptionLevel.Level.getName(), new Font(Font, FontStyle.Bold), new SolidBrush(ForeColor), new Point(base.TextBox.ClientRectangle.Left + 4, base.TextBox.ClientRectangle.Top + 4));
 					return;
@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 						e.Graphics.FillRectangle(new SolidBrush(iBackColor), layoutRectangle);
 					}
 					break;
-				case CreExceptionFormatType.ExceptionSymbol:
+				case CreExceptionFormatType.StatusSymbol:
 				case CreExceptionFormatType.ExceptionSymbolOnly:
 				case CreExceptionFormatType.ExceptionSymbolLeft:
 				case CreExceptionFormatType.ExceptionSymbolRight:

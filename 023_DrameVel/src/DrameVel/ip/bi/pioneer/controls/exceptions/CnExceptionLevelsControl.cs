@@ -89,8 +89,8 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 // Colour formats fill the nine controls with colours, icon and traffic-light
                 // formats with symbols. The order 1 to 9 is GOOD_1..3, CRITICAL_1..3, BAD_1..3,
                 // and SetSelectedLevel relies on it for Up and Down.
-                if (mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.ForegroundColoring ||
-                   mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.BackgroundColoring)
+                if (mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.Value ||
+                   mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.Background)
                 {
                     mLevelControl1.Init(GetExceptionLevelColor(CrExceptionLevel.Constants.GOOD_1));
                     mLevelControl2.Init(GetExceptionLevelColor(CrExceptionLevel.Constants.GOOD_2));
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                     mLevelControl9.Init(GetExceptionLevelColor(CrExceptionLevel.Constants.BAD_3));
                 }
                 else if (mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.ExceptionIcon ||
-                        mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.ExceptionTrafficLight ||
+                        mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.StatusSymbol ||
                         mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.ExceptionColorIconLeft ||
                         mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.ExceptionColorIconRight)
                 {
@@ -427,7 +427,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             CrExceptionLevelColor lResult = null;
             lResult = new CrExceptionLevelColor(iExceptionLevel);
             // NoColoring uses this control's own BackColor, so the swatch blends into the picker.
-            if (this.mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.NoColoring)
+            if (this.mException.FormatType.ExceptionFormatTypeValue == CreExceptionFormatType.Unspecified)
             {
                 lResult.Color = this.BackColor;
             }

@@ -280,11 +280,11 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             // format type is treated as a symbol image.
             CreExceptionFormatType lFormatType = mExceptionRule.Exception.FormatType.ExceptionFormatTypeValue;
 
-            if (lFormatType == CreExceptionFormatType.VALUE)
+            if (lFormatType == CreExceptionFormatType.Value)
             {
                 DisplayFormatTypeValue();
             }
-            else if (lFormatType == CreExceptionFormatType.BACKGROUND)
+            else if (lFormatType == CreExceptionFormatType.Background)
             {
                 DisplayFormatTypeBackground();
             }
@@ -337,7 +337,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 
             // The cast assumes the active application is a ModelApplicationBase; if the style has
             // no colour the previous BackColor is kept.
-            Color? lColor = ((ModelApplicationBase)CrSession.Instance.ActiveApplication).GetStyleColor(mExceptionRule.Level.Level, CreExceptionFormatType.BACKGROUND);
+            Color? lColor = ((ModelApplicationBase)CrSession.Instance.ActiveApplication).GetStyleColor(mExceptionRule.Level.Level, CreExceptionFormatType.Background);
 
             if (lColor.HasValue)
             {
@@ -368,7 +368,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             // missing colour leaves the previous fore colour.
             mLevelLabel.BackColor = this.BackColor;
 
-            Color? lColor = ((ModelApplicationBase)CrSession.Instance.ActiveApplication).GetStyleColor(mExceptionRule.Level.Level, CreExceptionFormatType.VALUE);
+            Color? lColor = ((ModelApplicationBase)CrSession.Instance.ActiveApplication).GetStyleColor(mExceptionRule.Level.Level, CreExceptionFormatType.Value);
 
             if (lColor.HasValue)
             {

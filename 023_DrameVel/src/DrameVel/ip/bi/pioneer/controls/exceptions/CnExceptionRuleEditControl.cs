@@ -595,7 +595,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 // show dates in the same format as the rest of the application.
                 IService applicationService = CnSession.Instance.ActiveApplication.BicsApplication;
                 String dateFormat = applicationService.getProperties()
-                       .getStringValue(ApplicationProperties.__Fields.PROPERTY_DATE_FORMAT_MASK);
+                       .getStringValue(ApplicationProperties.PROPERTY_DATE_FORMAT_MASK);
 
                 mOperand1DateTimePicker.Visible = true;
                 mOperand1DateTimePicker.ShowUpDown = false;

@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             CoeCommandAllowed result = default(CoeCommandAllowed);
             if (mModelObject != null)
             {
-                mModelObject.CommandAllowed(iCommand, iCommandContext, out result);
+                mModelObject.CommandAllowed(iCommand, iCommandContext, ref result);
             }
 
             return (result == CoeCommandAllowed.Yes);

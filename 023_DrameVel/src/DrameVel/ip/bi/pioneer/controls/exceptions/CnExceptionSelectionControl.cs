@@ -110,10 +110,10 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             this.mSelectionTypeCombo.Items.Clear();
             // Only these four selection types fill the combo; any other type leaves it empty, and
             // UpdateSelection then has no selected item to read.
-            if (iSelection.SelectionType.SelectionTypeValue == CreSelectionType.Exclusion 
-                || iSelection.SelectionType.SelectionTypeValue == CreSelectionType.Inclusion
-                || iSelection.SelectionType.SelectionTypeValue == CreSelectionType.ExcludeAll
-                || iSelection.SelectionType.SelectionTypeValue == CreSelectionType.HierarchyLevelMembers)
+            if (iSelection.SelectionType.SelectionTypeValue == CreSelectionType.AllMembers 
+                || iSelection.SelectionType.SelectionTypeValue == CreSelectionType.Members
+                || iSelection.SelectionType.SelectionTypeValue == CreSelectionType.Result
+                || iSelection.SelectionType.SelectionTypeValue == CreSelectionType.Level)
             {
                 this.mSelectionTypeCombo.Items.Add(CrPropertySelectionType.Constants.AllMembers);
                 this.mSelectionTypeCombo.Items.Add(CrPropertySelectionType.Constants.Members);
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                     this.mSelectorCharacteristic.HierarchyLevelChanged += LevelChanged;
                 }
 
-                if (iSelection.SelectionType.SelectionTypeValue == CreSelectionType.HierarchyLevelMembers)
+                if (iSelection.SelectionType.SelectionTypeValue == CreSelectionType.Level)
                 {
                     CrLevelSelection levelSelection = iSelection as CrLevelSelection;
                     if (levelSelection != null)
@@ -244,14 +244,14 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             {
                 CrPropertySelectionType selectionType = (CrPropertySelectionType)mSelectionTypeCombo.SelectedItem;
 
-                if (selectionType.SelectionTypeValue == CreSelectionType.Inclusion)
+                if (selectionType.SelectionTypeValue == CreSelectionType.Members)
                 {
                     this.mButtonSelector.Enabled = false;
                     this.mLevelCombo.Visible = false;
                     this.mInfoTextBox.Visible = true;
                     this.mInfoTextBox.Text = "";
                 }
-                else if (selectionType.SelectionTypeValue == CreSelectionType.Exclusion)
+                else if (selectionType.SelectionTypeValue == CreSelectionType.AllMembers)
                 {
                     this.mButtonSelector.Enabled = true;
                     this.mLevelCombo.Visible = false;
@@ -268,14 +268,14 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                         this.mInfoTextBox.Text = "";
                     }
                 }
-                else if (selectionType.SelectionTypeValue == CreSelectionType.ExcludeAll)
+                else if (selectionType.SelectionTypeValue == CreSelectionType.Result)
                 {
                     this.mButtonSelector.Enabled = false;
                     this.mLevelCombo.Visible = false;
                     this.mInfoTextBox.Visible = true;
                     this.mInfoTextBox.Text = "";
                 }
-                else if (selectionType.SelectionTypeValue == CreSelectionType.HierarchyLevelMembers)
+                else if (selectionType.SelectionTypeValue == CreSelectionType.Level)
                 {
                     this.mButtonSelector.Enabled = false;
                     this.mLevelCombo.Visible = true;
@@ -293,17 +293,17 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             CrSelection Selection = null;
 
             CrPropertySelectionType tempType = (CrPropertySelectionType)mSelectionTypeCombo.SelectedItem;
-            if (tempType.SelectionTypeValue == CreSelectionType.Inclusion)
+            if (tempType.SelectionTypeValue == CreSelectionType.Members)
             {
                 Selection = new CrMemberSelection();
                 Selection.Characteristic = this.mSelection.Characteristic;
-                Selection.SelectionType.SelectionTypeValue = CreSelectionType.Inclusion;
+                Selection.SelectionType.SelectionTypeValue = CreSelectionType.Members;
             }
-            else if (tempType.SelectionTypeValue == CreSelectionType.Exclusion)
+            else if (tempType.SelectionTypeValue == CreSelectionType.AllMembers)
             {
                 CrMemberSelection sel = new CrMemberSelection();
                 sel.Characteristic = this.mSelection.Characteristic;
-                sel.SelectionType.SelectionTypeValue = CreSelectionType.Exclusion;
+                sel.SelectionType.SelectionTypeValue = CreSelectionType.AllMembers;
                 if (this.mMemberSelection != null)
                 {
                     // Hands over the working member list itself rather than a copy.
@@ -312,17 +312,17 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 
                 Selection = sel;
             }
-            else if (tempType.SelectionTypeValue == CreSelectionType.ExcludeAll)
+            else if (tempType.SelectionTypeValue == CreSelectionType.Result)
             {
                 Selection = new CrMemberSelection();
                 Selection.Characteristic = this.mSelection.Characteristic;
-                Selection.SelectionType.SelectionTypeValue = CreSelectionType.ExcludeAll;
+                Selection.SelectionType.SelectionTypeValue = CreSelectionType.Result;
             }
-            else if (tempType.SelectionTypeValue == CreSelectionType.HierarchyLevelMembers)
+            else if (tempType.SelectionTypeValue == CreSelectionType.Level)
             {
                 CrLevelSelection sel = new CrLevelSelection();
                 sel.Characteristic = this.mSelection.Characteristic;
-                sel.SelectionType.SelectionTypeValue = CreSelectionType.HierarchyLevelMembers;
+                sel.SelectionType.SelectionTypeValue = CreSelectionType.Level;
                 if (this.mSelectorCharacteristic != null)
                 {
                     sel.Level = this.mSelectorCharacteristic.HierarchyLevel;

@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 foreach (CrSelection theSelection in mException.CustomSelections)
                 {
                     // if it is a structured selection, move it to the front
-                    if (theSelection.SelectionType.SelectionTypeValue == CreSelectionType.SELECTION_STRUCTURED_FORMULA)
+                    if (theSelection.SelectionType.SelectionTypeValue == CreSelectionType.Structure)
                     {
                         // Only one structured selection is kept; if several exist, the last one
                         // wins and the others are dropped when the list is rebuilt.
@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 foreach (CrSelection theSelection in mException.CustomSelections)
                 {
                     // choose one kind of user control to present the Structured vs unstructured options.
-                    if (theSelection.SelectionType.SelectionTypeValue == CreSelectionType.SELECTION_STRUCTURED_FORMULA)
+                    if (theSelection.SelectionType.SelectionTypeValue == CreSelectionType.Structure)
                     {
                         CnExceptionStructureSelectionControl theStructureSelectionControl = new CnExceptionStructureSelectionControl();
                         theStructureSelectionControl.Init((CrStructureSelection)theSelection, mQueryView, mDisplayMode);

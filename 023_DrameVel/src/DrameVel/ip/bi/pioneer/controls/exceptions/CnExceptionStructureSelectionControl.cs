@@ -15,6 +15,9 @@ using dramevel.ip.bi.@base.application;
 using pritatix.lang;
 using pritatix.util;
 using pritatix;
+using Boolean = System.Boolean;
+using Object = System.Object;
+using String = System.String;
 
 /// <summary>
 /// This control represents a structure member selection for one of a CrException's selections.
@@ -203,7 +206,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 }
 
                 // Force it to be NO_SELECTION, if it's ALL
-                if (mStructureSelection.StructureSelectionType == CreStructureSelectionType.VALUE_ALL)
+                if (mStructureSelection.StructureSelectionType == CreStructureSelectionType.All)
                 {
                     // ALL is shown as the "All" entry with a null member value.
                     mPropertyQvStructureMember.Value = null;

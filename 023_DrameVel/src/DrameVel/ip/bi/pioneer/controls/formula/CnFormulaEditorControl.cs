@@ -124,10 +124,10 @@ namespace dramevel.ip.bi.pioneer.controls.formula
             if (SystemInfoCreator.IsBwSystem(dataSourceInfo.SystemInfo.SystemType))
                 return true;
 
-            if (dataSourceInfo.SystemInfo.SystemType == SystemType.RSDB)
+            if (dataSourceInfo.SystemInfo.SystemType == SystemType.BW_INA_SYSTEM)
                 return true;
 
-            if (dataSourceInfo.SystemInfo.SystemType == SystemType.BIT)
+            if (dataSourceInfo.SystemInfo.SystemType == SystemType.HANA_SYSTEM)
                 return true;
 
             return false;

@@ -126,45 +126,45 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
         /// </summary>
         public override void Init()
         {
-            mInfoItemQueryDesc.Header = CrInfoField.GetLabel(CreInfoFieldType.QUERY_DESCRIPTION);
+            mInfoItemQueryDesc.Header = CrInfoField.GetLabel(CreInfoFieldType.QueryName);
             mInfoItemQueryDesc.Value = "";
-            mInfoItemQueryDesc.Tag = CreInfoFieldType.QUERY_DESCRIPTION.ToString();
+            mInfoItemQueryDesc.Tag = CreInfoFieldType.QueryName.ToString();
 
-            mInfoItemLastDataUpdate.Header = CrInfoField.GetLabel(CreInfoFieldType.LAST_DATA_UPDATE);
+            mInfoItemLastDataUpdate.Header = CrInfoField.GetLabel(CreInfoFieldType.LastDataUpdate);
             mInfoItemLastDataUpdate.Value = "";
-            mInfoItemLastDataUpdate.Tag = CreInfoFieldType.LAST_DATA_UPDATE.ToString();
+            mInfoItemLastDataUpdate.Tag = CreInfoFieldType.LastDataUpdate.ToString();
 
-            mInfoItemKeyDate.Header = CrInfoField.GetLabel(CreInfoFieldType.KEY_DATE);
+            mInfoItemKeyDate.Header = CrInfoField.GetLabel(CreInfoFieldType.KeyDate);
             mInfoItemKeyDate.Value = "";
-            mInfoItemKeyDate.Tag = CreInfoFieldType.KEY_DATE.ToString();
+            mInfoItemKeyDate.Tag = CreInfoFieldType.KeyDate.ToString();
 
-            mInfoItemQueryTechName.Header = CrInfoField.GetLabel(CreInfoFieldType.QUERY_TECHNICAL_NAME);
+            mInfoItemQueryTechName.Header = CrInfoField.GetLabel(CreInfoFieldType.QueryTechName);
             mInfoItemQueryTechName.Value = "";
-            mInfoItemQueryTechName.Tag = CreInfoFieldType.QUERY_TECHNICAL_NAME.ToString();
+            mInfoItemQueryTechName.Tag = CreInfoFieldType.QueryTechName.ToString();
 
-            mInfoItemInfoProvName.Header = CrInfoField.GetLabel(CreInfoFieldType.INFO_PROV_TECHNICAL_NAME);
+            mInfoItemInfoProvName.Header = CrInfoField.GetLabel(CreInfoFieldType.InfoProviderTechName);
             mInfoItemInfoProvName.Value = "";
-            mInfoItemInfoProvName.Tag = CreInfoFieldType.INFO_PROV_TECHNICAL_NAME.ToString();
+            mInfoItemInfoProvName.Tag = CreInfoFieldType.InfoProviderTechName.ToString();
 
-            mInfoItemInfoProvDesc.Header = CrInfoField.GetLabel(CreInfoFieldType.INFO_PROV_DESCRIPTION);
+            mInfoItemInfoProvDesc.Header = CrInfoField.GetLabel(CreInfoFieldType.InfoProviderName);
             mInfoItemInfoProvDesc.Value = "";
-            mInfoItemInfoProvDesc.Tag = CreInfoFieldType.INFO_PROV_DESCRIPTION.ToString();
+            mInfoItemInfoProvDesc.Tag = CreInfoFieldType.InfoProviderName.ToString();
 
-            mInfoItemCreatedBy.Header = CrInfoField.GetLabel(CreInfoFieldType.CREATED_BY);
+            mInfoItemCreatedBy.Header = CrInfoField.GetLabel(CreInfoFieldType.CreatedBy);
             mInfoItemCreatedBy.Value = "";
-            mInfoItemCreatedBy.Tag = CreInfoFieldType.QUERY_CREATED_BY.ToString();
+            mInfoItemCreatedBy.Tag = CreInfoFieldType.QueryCreatedBy.ToString();
 
-            mInfoItemChangedBy.Header = CrInfoField.GetLabel(CreInfoFieldType.CHANGED_BY);
+            mInfoItemChangedBy.Header = CrInfoField.GetLabel(CreInfoFieldType.LastChangedBy);
             mInfoItemChangedBy.Value = "";
-            mInfoItemChangedBy.Tag = CreInfoFieldType.INFO_PROV_CHANGED_BY.ToString();
+            mInfoItemChangedBy.Tag = CreInfoFieldType.LastChangedBy.ToString();
 
-            mInfoItemChangedAt.Header = CrInfoField.GetLabel(CreInfoFieldType.CHANGED_AT);
+            mInfoItemChangedAt.Header = CrInfoField.GetLabel(CreInfoFieldType.LastChangedAt);
             mInfoItemChangedAt.Value = "";
-            mInfoItemChangedAt.Tag = CreInfoFieldType.INFO_PROV_CHANGED_AT.ToString();
+            mInfoItemChangedAt.Tag = CreInfoFieldType.LastChangedAt.ToString();
 
-            mInfoItemSystem.Header = CrInfoField.GetLabel(CreInfoFieldType.SYSTEM);
+            mInfoItemSystem.Header = CrInfoField.GetLabel(CreInfoFieldType.System);
             mInfoItemSystem.Value = "";
-            mInfoItemSystem.Tag = CreInfoFieldType.SYSTEM.ToString();
+            mInfoItemSystem.Tag = CreInfoFieldType.System.ToString();
 
             foreach (CnInformationControlItem item in mPanelInfo.Controls)
             {
@@ -178,9 +178,9 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                 item1.KeyDown += Panel_KeyDown;
             }
 
-            mInfoItemLogonUser.Header = CrInfoField.GetLabel(CreInfoFieldType.USER);
+            mInfoItemLogonUser.Header = CrInfoField.GetLabel(CreInfoFieldType.LogonUser);
             mInfoItemLogonUser.Value = "";
-            mInfoItemLogonUser.Tag = CreInfoFieldType.USER.ToString();
+            mInfoItemLogonUser.Tag = CreInfoFieldType.LogonUser.ToString();
 
             SetVariablesVisible(false);
             // Filter and variable rows are created per refresh. They are removed here so that
@@ -949,15 +949,15 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
             List<string> tempRetVal = null;
             // Measure conditions are gathered in a fixed order: column, then both axes, then row.
             // The row text follows this order.
-            tempRetVal = DisplayMeasuresConditionInformation(iQueryView, CreCharacteristicAssignment.COLUMN);
+            tempRetVal = DisplayMeasuresConditionInformation(iQueryView, CreCharacteristicAssignment.DetailCols);
             retVal.AddRange(tempRetVal);
 
-            tempRetVal = DisplayMeasuresConditionInformation(iQueryView, CreCharacteristicAssignment.BOTH);
+            tempRetVal = DisplayMeasuresConditionInformation(iQueryView, CreCharacteristicAssignment.All);
             if (tempRetVal.Count > 0)
             {
                 retVal.AddRange(tempRetVal);
             }
-            tempRetVal = DisplayMeasuresConditionInformation(iQueryView, CreCharacteristicAssignment.ROW);
+            tempRetVal = DisplayMeasuresConditionInformation(iQueryView, CreCharacteristicAssignment.DetailRows);
             if (tempRetVal.Count > 0)
             {
                 retVal.AddRange(tempRetVal);
@@ -1004,7 +1004,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                         if (qvCondition != null)
                         {
                             //get the bex conditions for the measures
-                            if (CrCondition.IsBExCondition(qvCondition) && qvCondition.isActive() && CrCondition.GetApplicability(qvCondition) == CrCondition.Applicability.HEADER)
+                            if (CrCondition.IsBExCondition(qvCondition) && qvCondition.isActive() && CrCondition.GetApplicability(qvCondition) == CrCondition.Applicability.Active)
                             {
                                 if (String.IsNullOrEmpty(qvCondition.getText()))
                                 {
@@ -1025,7 +1025,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                                         // Rules of a BEx condition are always joined with AND. The
                                         // per-characteristic and measure conditions use the
                                         // condition's own rule operator instead.
-                                        retVal.Add(CreConditionRuleOperator.AND.ToString() + " " + filterStr);
+                                        retVal.Add(CreConditionRuleOperator.And.ToString() + " " + filterStr);
                                     }
                                 }
 

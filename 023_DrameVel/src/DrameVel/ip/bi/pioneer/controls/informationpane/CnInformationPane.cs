@@ -389,7 +389,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
 
                 if (itemManagerEventArgs != null)
                 {
-                    if (itemManagerEventArgs.Type == CrItemManager.EventType.ItemDeleted)
+                    if (itemManagerEventArgs.Type == CrItemManager.EventType.BeforeItemRemove)
                     {
                         CrModelItemGrid crModelItemGrid = itemManagerEventArgs.Item as CrModelItemGrid;
                         if (crModelItemGrid != null)
@@ -409,7 +409,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
 
                     if (queryViewEventArgs != null)
                     {
-                        if (queryViewEventArgs.Type == CrQueryView.EventType.TransactionFinished)
+                        if (queryViewEventArgs.Type == CrQueryView.EventType.QueryResultSetChanged)
                         {
                             if (queryViewEventArgs.CrQueryView?.DataProvider != null &&
                                 queryViewEventArgs.CrQueryView.DataProvider.Equals(mInfoDp.DataProvider))
@@ -424,7 +424,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                     {
                         CrDataProviderEventArgs dataProviderEventArgs = e as CrDataProviderEventArgs;
 
-                        if (dataProviderEventArgs != null && dataProviderEventArgs.Type == CrDataProviderEventType.UpdateProperties
+                        if (dataProviderEventArgs != null && dataProviderEventArgs.Type == CrDataProviderEventType.RedisplayNecessary
                             && dataProviderEventArgs.DataProvider != null && dataProviderEventArgs.DataProvider.Equals(mInfoDp.DataProvider))
                         {
                             mInfoDp.RedisplayNecessary = true;
@@ -446,14 +446,14 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                 if ((managerArgs = argument as CrDataProviderManager.EventArgs) != null)
                 {
                     CrDataProviderManager.EventArgs args = managerArgs;
-                    if (args.Type == CrDataProviderManager.EventType.DataProviderDeleted)
+                    if (args.Type == CrDataProviderManager.EventType.BeforeDataProviderRemove)
                     {
                         // The provider is removed first and the remaining entries are then
                         // refreshed so their captions are recomputed.
                         RemoveDataProviderFromDropDown(args.DataProvider);
                         UpdateDataProvidersInDropDown();
                     }
-                    if (args.Type == CrDataProviderManager.EventType.DataProviderCreated)
+                    if (args.Type == CrDataProviderManager.EventType.DataProviderAdded)
                     {
                         AddDataProviderToDropDown(args.DataProvider);
                         UpdateDataProvidersInDropDown();
@@ -465,7 +465,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                 else if ((eventArgs = argument as CrDataProviderEventArgs) != null)
                 {
                     CrDataProviderEventArgs args = eventArgs;
-                    if (args.Type == CrDataProviderEventType.Description || args.Type == CrDataProviderEventType.Options)
+                    if (args.Type == CrDataProviderEventType.RedisplayNecessary || args.Type == CrDataProviderEventType.RedisplayNecessary)
                     {
                         UpdateDataProvidersInDropDown();
                     }

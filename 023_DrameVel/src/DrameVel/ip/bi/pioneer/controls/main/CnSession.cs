@@ -881,7 +881,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 					{
 						try
 						{
-							ExceptionHelper.TrySuppressException(exception, new CoMessengerConfig(CoeMessageType.Modal, exception));
+							ExceptionHelper.TrySuppressException(exception, new CoMessengerConfig(CoeMessageType.Error, exception));
 						}
 						catch (Exception reconnectException)
 						{

@@ -474,8 +474,8 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
                 if (CnSession.Instance.BoeHandler.LogonSkipped)
                 {
-                    SelectInComboBox(_connectionFilterComboBox, (int)FilterStates.LocalSystems, false);
-                    Redisplay(FilterStates.LocalSystems);
+                    SelectInComboBox(_connectionFilterComboBox, (int)FilterStates.Local, false);
+                    Redisplay(FilterStates.Local);
                 }
                 else
                 {
@@ -536,7 +536,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
                 if (CnSession.Instance.BoeHandler.LogonSkipped)
                 {
-                    _connectionFilterComboBox.SelectedIndex = (int)FilterStates.LocalSystems;
+                    _connectionFilterComboBox.SelectedIndex = (int)FilterStates.Local;
                     _connectionFilterComboBox.Enabled = false;
                 }
                 else
@@ -675,7 +675,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
             if (filterState < 0)
             {
-                filterState = CnSession.Instance.BoeHandler.LogonSkipped ? FilterStates.LocalSystems : FilterStates.All;
+                filterState = CnSession.Instance.BoeHandler.LogonSkipped ? FilterStates.Local : FilterStates.All;
             }
 
             // In the SAC restricted version the tree option is always offered, whatever the
@@ -684,12 +684,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             {
                 _showTreeOption = true;
             }
-            else if (filterState == FilterStates.LocalSystems)
+            else if (filterState == FilterStates.Local)
             {
                 // If filter is local entries and sapLogon.ini is accessible, we should show the tree.
                 var landscapeInfo = CnSession.Instance.SapLogonIniHelper;
                 if (landscapeInfo.GetSapLogonTreePath() != null ||
-                    landscapeInfo.SapLogonMode != DrameVel.Cof.ConnectionService.SAPUILandscape.SapLogonMode.Merge)
+                    landscapeInfo.SapLogonMode != DrameVel.Cof.ConnectionService.SAPUILandscape.SapLogonMode.UseSapUiLandscapeFallback)
                 {
                     _showTreeOption = true;
                 }
@@ -913,7 +913,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         /// </summary>
         private IBrowsingModel CreateBrowsingModel(FilterStates filterState, IBrowsingModel existingModel)
         {
-            if (filterState == FilterStates.LocalSystems)
+            if (filterState == FilterStates.Local)
             {
                 var browsingObject = new BrowsingObjectTypes();
 
@@ -1748,13 +1748,13 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             {
                 bool isConnectionsNode = selectedNode?.HierarchicalNode == true && "Connections".Equals(selectedNode.Id);
 
-                return (selectedTreeNode == null || supportedParent || isConnectionsNode) && ConnectionsTree.FilterState == FilterStates.LocalSystems;
+                return (selectedTreeNode == null || supportedParent || isConnectionsNode) && ConnectionsTree.FilterState == FilterStates.Local;
             }
 
             // if node in flat list mode
             bool isAnyRoot = selectedNode == null || (selectedNode.InfoObject is ISystemInfo nodeSystemInfo && nodeSystemInfo.SystemType == systemType && !nodeSystemInfo.IsProvidedBySystemInfoProvider);
 
-            return selectedFilter == FilterStates.LocalSystems && isAnyRoot;
+            return selectedFilter == FilterStates.Local && isAnyRoot;
         }
 
         #endregion Private methods

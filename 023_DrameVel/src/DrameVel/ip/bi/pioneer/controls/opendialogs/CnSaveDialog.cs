@@ -916,7 +916,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             // or higher in the enum order enables saving.
             _okButton.Enabled = !"ROOT".Equals(resource.ResourceId)
                                 && resource.Authorizations.Any(
-                                    a => a >= AuthorizationType.WRITE); 
+                                    a => a >= AuthorizationType.Update); 
         }
 
         /// <summary>
@@ -1042,7 +1042,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
                 systemInfo.ContextId = BrowsingModelHelper.GetContextId(); 
 
-                if (Platform != PlatformTypes.DATA_SERVICES)
+                if (Platform != PlatformTypes.SAC)
                 {
                     var application = CnSession.Instance.ActiveApplication;
                     // Transport checks are skipped for the Data Services platform.

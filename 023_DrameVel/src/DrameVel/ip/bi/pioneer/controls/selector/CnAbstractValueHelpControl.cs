@@ -415,7 +415,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 // A pattern is only derived from exactly one including CONTAINS_PATTERN range
                 // whose literal low value holds '*'. Example: one range "Berl*" gives "Berl*"; two
                 // ranges, or "Berlin" without '*', give "" and false.
-                if (vList.size() == 1 && vList.get(0).getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.RANGE)
+                if (vList.size() == 1 && ((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)vList.get(0)).getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.RANGE)
                 {
                     var vRange = vList.get(0) as IRange;
                     if (vRange != null)
@@ -456,11 +456,11 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             {
                 return true;
             }
-            if (new SelectorConfiguration().DisplayCalendarDayValueHelpAs.Value == SelectorConfiguration.DateVariableDisplayType.DATE_PICKER)
+            if (new SelectorConfiguration().DisplayCalendarDayValueHelpAs.Value == SelectorConfiguration.DateVariableDisplayType.DatePicker)
             {
                 return false;
             }
-            if ((new SelectorConfiguration().DisplayCalendarDayValueHelpAs.Value == SelectorConfiguration.DateVariableDisplayType.DROP_DOWN_LIST)
+            if ((new SelectorConfiguration().DisplayCalendarDayValueHelpAs.Value == SelectorConfiguration.DateVariableDisplayType.FlatList)
                 && iActiveMemberAccessMode != null)
             {
                 if (iActiveMemberAccessMode.Equals("MASTER_DATA") || iActiveMemberAccessMode.Equals("MODE_MASTER_DATA"))
@@ -630,7 +630,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 mCharacteristic.AddComponentListEntries(vComponentList, false);
                 mSelectorListControl.EndUpdate();
                 CoeMessageType vMessageType = CoeMessageType.Error;
-                string vErrorMessage = vCommand.ModelClipboardElements.GetPasteFailedInfoText(ref vMessageType);
+                string vErrorMessage = vCommand.ModelClipboardElements.GetPasteFailedInfoText(out vMessageType);
                 if (!string.IsNullOrEmpty(vErrorMessage))
                 {
                     // The message is always sent as an error, whatever type GetPasteFailedInfoText

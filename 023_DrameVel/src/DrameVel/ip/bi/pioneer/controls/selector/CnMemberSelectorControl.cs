@@ -1199,7 +1199,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 // This runs for every paste command, even one that changed nothing. The message
                 // type is filled by reference from the paste result.
                 CoeMessageType occuredIssue = default(CoeMessageType);
-                string warningInfo = paste.ModelClipboardElements.GetPasteFailedInfoText(ref occuredIssue);
+                string warningInfo = paste.ModelClipboardElements.GetPasteFailedInfoText(out occuredIssue);
                 CoMessengerConfig msg = new CoMessengerConfig(occuredIssue, warningInfo);
                 CnSession.Instance.Messenger.Add(msg, null);
             }

@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 // Without a command processor the dialog is shown directly. It is owned by the
                 // Office application window and runs inside a WinForms DPI context block, so the
                 // dialog scales to match the host.
-                using (var dpictx = new DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks.DefaultWinFormsDpiContextBlock(new DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.DpiUtils()))
+                using (var dpictx = new DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks.DefaultWinFormsDpiContextBlock(DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.DpiUtils.Instance))
                 {
                     var valueHelp = new CnValueHelpControl { MembersContextProvider = this };
                     valueHelp.ShowDialog(new core.office.CrWin32Window(new IntPtr(controls.main.CnSession.Instance.OfficeApplication.Hwnd)));

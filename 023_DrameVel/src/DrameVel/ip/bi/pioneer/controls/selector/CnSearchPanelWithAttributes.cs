@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             if (lTextSearchSupported)
             {
                 var item = new ToolStripMenuItem(CoLanguageOptions.GetLocalizedText("mni.selector.findCaption", "Text"));
-                var lSearchArgs = new CrSearchArguments() { SearchIn = SearchProperty.Text };
+                var lSearchArgs = new CrSearchArguments() { SearchIn = SearchProperty.Description };
                 item.Tag = lSearchArgs;
                 mSearchComboBox.Items.Add(item);
                 if (mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.Text || mCharacteristic.TextKeyDisplayMode == CrSelectorTextKeyDisplayMode.NoDisplay)
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             if (lKeySearchSupported)
             {
                 var item = new ToolStripMenuItem(CoLanguageOptions.GetLocalizedText("mni.selector.findName", "Key"));
-                var lSearchArgs = new CrSearchArguments() { SearchIn = SearchProperty.Key };
+                var lSearchArgs = new CrSearchArguments() { SearchIn = SearchProperty.Name };
                 item.Tag = lSearchArgs;
                 mSearchComboBox.Items.Add(item);
                 // When both entries apply, Key wins because it is assigned after Text. With
@@ -277,13 +277,13 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
             switch (searchArgs.SearchIn)
             {
-                case SearchProperty.Text:
+                case SearchProperty.Description:
                     // Index 0 and 1 match Text and Key only when both entries were built. If text
                     // search is unsupported, Key sits at index 0 and there is no index 1.
                     // Attribute searches leave the selection unchanged.
                     mSearchComboBox.SelectedIndex = 0;
                     break;
-                case SearchProperty.Key:
+                case SearchProperty.Name:
                     mSearchComboBox.SelectedIndex = 1;
                     break;
                

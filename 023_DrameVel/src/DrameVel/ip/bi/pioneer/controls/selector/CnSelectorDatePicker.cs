@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             this.InitializeComponent();
             // This runs after InitializeComponent, so the current thread culture replaces the
             // invariant culture set by the designer.
-            this.mDatePicker.Culture = Locale.CurrentThreadCulture;
+            this.mDatePicker.Culture = DrameVel.Cof.Core.Localisation.Locale.CurrentThreadCulture;
             // The inner grid is hooked up on Load. This relies on the first child control being a
             // Syncfusion GridControl.
             this.mDatePicker.Load += this.mDatePicker_Load;
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
             // Parsing uses the application's date format mask property. That is a separate source
             // from the one GetDateFormat reads for writing.
-            string dateFormat = ((IService)CnSession.Instance.ActiveApplication.BicsApplication).getProperties().getStringValue(ApplicationProperties.__Fields.PROPERTY_DATE_FORMAT_MASK);
+            string dateFormat = ((IService)CnSession.Instance.ActiveApplication.BicsApplication).getProperties().getStringValue(ApplicationProperties.PROPERTY_DATE_FORMAT_MASK);
 
             DateTime? result = null;
 
@@ -420,7 +420,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             try
             {
                 // try to parse the date from the input string for selection
-                result = DateTime.ParseExact(member.getInputStringForSelection(), dateFormat, Locale.CurrentThreadCulture);
+                result = DateTime.ParseExact(member.getInputStringForSelection(), dateFormat, DrameVel.Cof.Core.Localisation.Locale.CurrentThreadCulture);
             }
             catch (Exception)
             {
@@ -584,7 +584,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         {
             this.components = new System.ComponentModel.Container();
             this.mNameCaptionDropDownButton = new CnDropDownButton();
-            this.mNameCaptionAttributeMenuStrip = new CnSelectorTextKeyAttributeMenuStrip(this.components);
+            this.mNameCaptionAttributeMenuStrip = new CnSelectorTextKeyAttributeMenuStrip(this.components, null);
             this.mDatePicker = new dramevel.ip.bi.pioneer.controls.CommonControls.CnDatePicker();
             ((System.ComponentModel.ISupportInitialize)(this.mDatePicker)).BeginInit();
             this.SuspendLayout();

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Syncfusion.Styles;
-using Syncfusion.Windows.Forms.Tools;
+using SuperToolTip = Syncfusion.Windows.Forms.Tools.SuperToolTip;
 using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
 using System.Collections.Generic;
 using System.Globalization;
@@ -288,7 +288,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             // Check if selection is still valid (not empty), 
             // i.e. characteristic component list contain at least one member
             if (member.CheckState != CrSelectorCheckState.Eliminated &&
-                member.CheckState != CrSelectorCheckState.NotResolved)
+                member.CheckState != CrSelectorCheckState.Undetermined)
             {
                 mCharacteristic.EmptySelection = false;
             }

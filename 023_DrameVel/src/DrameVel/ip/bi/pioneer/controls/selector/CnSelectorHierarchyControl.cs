@@ -5,7 +5,8 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Tools;
+using SuperToolTip = Syncfusion.Windows.Forms.Tools.SuperToolTip;
+using ToolTipInfo = Syncfusion.Windows.Forms.Tools.ToolTipInfo;
 using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
 
 using pritatix.util;
@@ -294,8 +295,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
                     // Clicking a column header sorts only when sorting is done by the backend; any
                     // other sorting mode does not subscribe.
-                    if (mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.BackendAlways
-                        || mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.BackendWithinGroup)
+                    if (mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.Backend
+                        || mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.Backend)
                     {
                         mTreeView.OnColumnHeaderClicked += new CnMultiColumnTreeView.ColumnHeaderClickedEventHandler(this.mTreeView_ColumnHeaderClicked);
                     }
@@ -520,12 +521,12 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 return;
             }
 
-            if (mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.WithoutSorting)
+            if (mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.Nowhere)
             {
                 return;
             }
 
-            if (mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.ControlAlways)
+            if (mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.Client)
             {
                 mTreeView.DoSortingByControl = true;
                 return;
@@ -1427,7 +1428,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 {
                     if (iMember.HasChildren())
                     {
-                        nodeAdv.ShowOptionButton = (iMember.CheckState == CrSelectorCheckState.Selected);
+                        nodeAdv.ShowOptionButton = (iMember.CheckState == CrSelectorCheckState.Checked);
                     }
                     else
                     {
@@ -1446,7 +1447,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 {
                     if (iMember.HasChildren())
                     {
-                        nodeAdv.ShowCheckBox = (iMember.CheckState == CrSelectorCheckState.Selected);
+                        nodeAdv.ShowCheckBox = (iMember.CheckState == CrSelectorCheckState.Checked);
                     }
                     else
                     {
@@ -1685,7 +1686,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
                     if (mLeafOnlySelection && iMember.HasChildren())
                     {
-                        ownNodeOptionValue = (iMember.CheckState == CrSelectorCheckState.Selected);
+                        ownNodeOptionValue = (iMember.CheckState == CrSelectorCheckState.Checked);
                     }
 
                     iNode.ShowOptionButton = ownNodeOptionValue;
@@ -1695,7 +1696,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 {
                     switch (iMember.CheckState)
                     {
-                        case (CrSelectorCheckState.Selected):
+                        case (CrSelectorCheckState.Checked):
                             {
                                 if (mSingleValueSelection)
                                 {
@@ -1729,7 +1730,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                                 break;
                             }
 
-                        case (CrSelectorCheckState.SomeSubNodesSelected):
+                        case (CrSelectorCheckState.SomeSubNodesChecked):
                             {
                                 if (mSingleValueSelection)
                                 {
@@ -1788,7 +1789,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
             switch (iMember.CheckState)
             {
-                case (CrSelectorCheckState.Selected):
+                case (CrSelectorCheckState.Checked):
                     iCheckCount = iCheckCount + 1;
                     break;
                 case (CrSelectorCheckState.Eliminated):
@@ -1822,7 +1823,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     iAllCount = iAllCount + 1;
                     switch (childMember.CheckState)
                     {
-                        case (CrSelectorCheckState.Selected):
+                        case (CrSelectorCheckState.Checked):
                             iCheckCount = iCheckCount + 1;
                             break;
                         case (CrSelectorCheckState.Eliminated):
@@ -1887,10 +1888,10 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     switch (iNode.CheckState)
                     {
                         case CheckState.Checked:
-                            mCharacteristic.SelectAllNodeState = CrSelectorCheckState.Selected;
+                            mCharacteristic.SelectAllNodeState = CrSelectorCheckState.Checked;
                             break;
                         case CheckState.Indeterminate:
-                            mCharacteristic.SelectAllNodeState = CrSelectorCheckState.SomeSubNodesSelected;
+                            mCharacteristic.SelectAllNodeState = CrSelectorCheckState.SomeSubNodesChecked;
                             break;
                         case CheckState.Unchecked:
                             mCharacteristic.SelectAllNodeState = CrSelectorCheckState.Eliminated;
@@ -2059,7 +2060,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         /// </summary>
         private void PrecacheSomeSubNodesCheckedChildren(ICrSelectorMember iMember) // PIO-19460
         {
-            if (iMember.CheckState == CrSelectorCheckState.SomeSubNodesSelected)
+            if (iMember.CheckState == CrSelectorCheckState.SomeSubNodesChecked)
             {
                 List<ICrSelectorMember> children = iMember.GetMemberList();
                 ++mLogPrecacheSomeSubNodesCheckedChildrenCachedCount;

@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 && _characteristic.SearchArguments != null)
             {
                 // Structures are searched by structure text instead of the default arguments.
-                _characteristic.SearchArguments.SearchIn = SearchProperty.STRUCTURE;
+                _characteristic.SearchArguments.SearchIn = SearchProperty.Description;
                 _characteristic.SearchArguments.SearchPresentation = Presentation.TEXT;
             }
         }

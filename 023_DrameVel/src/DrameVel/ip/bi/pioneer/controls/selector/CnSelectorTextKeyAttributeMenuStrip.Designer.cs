@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 return 0;
             }
 
-            return (CrSelectorTextKeyDisplayMode.Key | CrSelectorTextKeyDisplayMode.Text | CrSelectorTextKeyDisplayMode.TextAndKey | CrSelectorTextKeyDisplayMode.KeyAndText) & iPresentable.GetSupportedKeyTextModesExtended(true);
+            return (CrSelectorTextKeyDisplayMode.Key | CrSelectorTextKeyDisplayMode.Text | CrSelectorTextKeyDisplayMode.TextAndKey | CrSelectorTextKeyDisplayMode.KeyAndTextInverse) & iPresentable.GetSupportedKeyTextModesExtended(true);
         }
 
         private void BuildFirstSeparator()
@@ -568,7 +568,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     case CrSelectorTextKeyDisplayMode.TextAndKey:
                         this.mNameAndCaptionMenuItem.Checked = true;
                         return;
-                    case CrSelectorTextKeyDisplayMode.KeyAndText:
+                    case CrSelectorTextKeyDisplayMode.KeyAndTextInverse:
                         this.mCaptionAndNameMenuItem.Checked = true;
                         return;
                 }
@@ -654,7 +654,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
         private void CaptionAndNameMenuItem_Click(object sender, EventArgs e)
         {
-            this.ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode.KeyAndText);
+            this.ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode.KeyAndTextInverse);
         }
 
         private void ChangeTextDisplayModeTo(CrSelectorTextKeyDisplayMode iTextDisplayMode)
@@ -724,8 +724,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     case (int)CrSelectorTextKeyDisplayMode.TextAndKey:
                         command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.TextAndKey;
                         break;
-                    case (int)CrSelectorTextKeyDisplayMode.KeyAndText:
-                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.KeyAndText;
+                    case (int)CrSelectorTextKeyDisplayMode.KeyAndTextInverse:
+                        command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.KeyAndTextInverse;
                         break;
                     default:
                         command.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.Key;

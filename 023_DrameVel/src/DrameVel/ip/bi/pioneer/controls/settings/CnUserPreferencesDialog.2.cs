@@ -542,12 +542,12 @@ namespace dramevel.ip.bi.pioneer.controls.settings
             // PreferredPlatform
             if (mPreferredPlatform != null)
             {
-                // For PowerPoint, the enum value is not a combo index, so its position is looked
+                // For SAC, the enum value is not a combo index, so its position is looked
                 // up in the index-to-value map. If no entry matches, FirstOrDefault returns key 0
                 // and the first item is selected.
-                if (mPreferredPlatform.Value == (int)PlatformTypes.PowerPoint)
+                if (mPreferredPlatform.Value == (int)PlatformTypes.SAC)
                 {
-                    int lSelectedIndex = preferredPlatformComboBoxIntexToValueMapping.FirstOrDefault(x => x.Value == PlatformTypes.PowerPoint).Key;
+                    int lSelectedIndex = preferredPlatformComboBoxIntexToValueMapping.FirstOrDefault(x => x.Value == PlatformTypes.SAC).Key;
                     mPreferredPlatformComboBox.SelectedIndex = lSelectedIndex;
                 }
                 else
@@ -607,9 +607,9 @@ namespace dramevel.ip.bi.pioneer.controls.settings
             // Hide the options that only apply to PowerPoint
             bool lIsExcel = CrSession.Instance.OfficeApplication.ApplicationType == CrConstants.CreMSOfficeApplication.MSExcel;
             // The PowerPoint tab is removed in Excel, and also in other hosts when the preferred
-            // platform is PowerPoint. Removing a page that is already gone from Controls has no
+            // platform is SAC. Removing a page that is already gone from Controls has no
             // effect, so calling this refresh repeatedly is harmless.
-            bool lisPrefPlatformPpt = CnSession.Instance.PreferredPlatform == PlatformTypes.PowerPoint;
+            bool lisPrefPlatformPpt = CnSession.Instance.PreferredPlatform == PlatformTypes.SAC;
             if (lIsExcel == true || lisPrefPlatformPpt)
             {
                 mSettingsTabControl.Controls.Remove(mAdvancedOptionsTabPagePowerpoint);

@@ -320,12 +320,12 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
                     sorting.getPresentation().getName());
             }
 
-            mSortingSettings.SortingTypeMemberSource.SortingTypeMemberSource = CreSortingTypeMemberSource.CharacteristicMember;
+            mSortingSettings.SortingTypeMemberSource.SortingTypeMemberSource = CreSortingTypeMemberSource.Characteristic;
             // The member source becomes the attribute only when the sorted info object is an
             // attribute. Otherwise it stays on the characteristic member.
             if (sorting.getInfoObject() is IQvAttribute)
             {
-                mSortingSettings.SortingTypeMemberSource.SortingTypeMemberSource = CreSortingTypeMemberSource.AttributeMember;
+                mSortingSettings.SortingTypeMemberSource.SortingTypeMemberSource = CreSortingTypeMemberSource.Attribute;
                 mSortingSettings.AttributeForSorting.CrBICSBaseValue = (CrQvAttribute)mCrQueryView.GetBicsWrapper(
                     (IQvAttribute)sorting.getInfoObject());
             }

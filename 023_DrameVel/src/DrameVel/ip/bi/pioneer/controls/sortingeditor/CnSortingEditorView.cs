@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.pioneer.controls.sortingeditor
 
             if (mModelObject != null)
             {
-                mModelObject.CommandAllowed(iCommand, iCommandContext, out commandAllowed);
+                mModelObject.CommandAllowed(iCommand, iCommandContext, ref commandAllowed);
             }
             // Only YES counts as allowed; every other answer from the model is treated as denied.
             return (commandAllowed == CoeCommandAllowed.Yes);

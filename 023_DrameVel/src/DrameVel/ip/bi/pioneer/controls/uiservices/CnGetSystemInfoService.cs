@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices {
       // we do not want to show the skip button when running in "designer mode" (platform Excel)
       // or against another office then or planning layer (both represented by CoSession.PreferredPlatform)
       // or against a non-AO platform (background designer: internal AO context, PreferredPlatform is office)
-      if (CnSession.Instance.PreferredPlatform == PlatformTypes.Excel ||
+      if (CnSession.Instance.PreferredPlatform == PlatformTypes.SAC ||
           CnSession.Instance.PreferredPlatform == PlatformTypes.BW ||
           CnSession.Instance.ActiveApplication != null &&
           CnSession.Instance.ActiveApplication.WorkingMode == WorkingModes.Local) {

@@ -377,7 +377,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
 
                     if (lBwConn != null)
                     {
-                        lWorkspaces = lBwConn.Workspaces.GetWorkspaces(false, ref lIsInitial);
+                        lWorkspaces = lBwConn.Workspaces.GetWorkspaces(false, out lIsInitial);
 
                     }
                 }

@@ -272,11 +272,11 @@ namespace dramevel.ip.bi.pioneer.core.commands
     {
       switch (iApplicability)
       {
-        case CrCondition.Applicability.CONDITION_INACTIVE:
+        case CrCondition.Applicability.Inactive:
           {
             return -1;
           }
-        case CrCondition.Applicability.CONDITION_NOT_APPLICABLE:
+        case CrCondition.Applicability.NotApplicable:
           {
             var appendText = CoLanguageOptions.GetLocalizedText(
               "lbl.Conditions.notapplicable",
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             iText = string.Format("{0}  {1}", iText, appendText);
             return -1;
           }
-        case CrCondition.Applicability.CONDITION_APPLICABLE:
+        case CrCondition.Applicability.Active:
         default:
           {
             return 100;

@@ -185,9 +185,9 @@ namespace dramevel.ip.bi.pioneer.core.commands
     {
       // Unsubscribes from the old activate command before rebuilding, so repeated rebuilds do not
       // stack handlers on the same command.
-      foreach (var commandValue in Commands)
+      foreach (var existingValue in Commands)
       {
-        var cmd = commandValue.Tag as CnCommandExceptionActivate;
+        var cmd = existingValue.Tag as CnCommandExceptionActivate;
         if (cmd != null)
           cmd.CommandChanged -= new CommandChangedEventHandler(CommandActivateChanged);
       }

@@ -264,8 +264,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     if (lStructure.containsKeyfigures())
                     {
                         CrStructureSelection lSel = new CrStructureSelection();
-                        lSel.SelectionType.SelectionTypeValue = CreSelectionType.SelectionInclude;
-                        lSel.StructureSelectionType = CreStructureSelectionType.SelectionSingleMember;
+                        lSel.SelectionType.SelectionTypeValue = CreSelectionType.Structure;
+                        lSel.StructureSelectionType = CreStructureSelectionType.Member;
                         lSel.Characteristic = (CrQvCharacteristic)iQueryView.GetBicsWrapper(lStructure);
                         // When the structure has no members, the selection is left with no
                         // QvStructureMember.
@@ -278,8 +278,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
                             iException.Target = lSel;
                         }
                         lSel = new CrStructureSelection();
-                        lSel.SelectionType.SelectionTypeValue = CreSelectionType.SelectionInclude;
-                        lSel.StructureSelectionType = CreStructureSelectionType.SelectionSingleMember;
+                        lSel.SelectionType.SelectionTypeValue = CreSelectionType.Structure;
+                        lSel.StructureSelectionType = CreStructureSelectionType.Member;
                         lSel.Characteristic = (CrQvCharacteristic)iQueryView.GetBicsWrapper(lStructure);
                         if (lStructure.getMembers().size() > 0)
                         {
@@ -310,8 +310,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     if (!lStructure.containsKeyfigures())
                     {
                         CrStructureSelection lSelection = new CrStructureSelection();
-                        lSelection.SelectionType.SelectionTypeValue = CreSelectionType.SelectionInclude;
-                        lSelection.StructureSelectionType = CreStructureSelectionType.SelectionAll;
+                        lSelection.SelectionType.SelectionTypeValue = CreSelectionType.Structure;
+                        lSelection.StructureSelectionType = CreStructureSelectionType.All;
                         lSelection.Characteristic = (CrQvCharacteristic)iQueryView.GetBicsWrapper(lStructure);
                         // Inserting at index 0 puts these selections ahead of the ones that
                         // already exist. With several such structures, the later structure ends up
@@ -366,13 +366,13 @@ namespace dramevel.ip.bi.pioneer.core.commands
                                 {
                                     lMemberSelection.Members.addMember(lMember);
                                 }
-                                lMemberSelection.SelectionType.SelectionTypeValue = CreSelectionType.SelectionInclude;
+                                lMemberSelection.SelectionType.SelectionTypeValue = CreSelectionType.Structure;
                                 iException.CustomSelections.Add(lMemberSelection);
                             }
                             else
                             {
                                 CrSelection lAttributeSelection = new CrSelection();
-                                lAttributeSelection.SelectionType.SelectionTypeValue = CreSelectionType.SelectionExclude;
+                                lAttributeSelection.SelectionType.SelectionTypeValue = CreSelectionType.AllMembers;
                                 lAttributeSelection.Characteristic = (CrQvCharacteristic)iQueryView.GetBicsWrapper(lCharacteristic);
                                 iException.CustomSelections.Add(lAttributeSelection);
                             }
@@ -463,8 +463,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (lStructureMember != null && iException != null && iQueryView != null)
             {
                 CrStructureSelection lCharacteristicStructureSelection = new CrStructureSelection();
-                lCharacteristicStructureSelection.SelectionType.SelectionTypeValue = CreSelectionType.SelectionInclude;
-                lCharacteristicStructureSelection.StructureSelectionType = CreStructureSelectionType.SelectionSingleMember;
+                lCharacteristicStructureSelection.SelectionType.SelectionTypeValue = CreSelectionType.Structure;
+                lCharacteristicStructureSelection.StructureSelectionType = CreStructureSelectionType.Member;
                 lCharacteristicStructureSelection.Characteristic = ((CrQvCharacteristic)iQueryView.GetBicsWrapper(lStructureMember.getCharacteristic()));
                 lCharacteristicStructureSelection.QvStructureMember = lCharacteristicStructureSelection.QvStructureMember = ((CrQvCharacteristicMember)iQueryView.GetBicsWrapper(lStructureMember));
                 iException.Target = lCharacteristicStructureSelection;

@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
         protected virtual CreCharacteristicAssignment CharacteristicAssignment
         {
-            get { return CreCharacteristicAssignment.EachDimensionIndependently; }
+            get { return CreCharacteristicAssignment.All; }
         }
 
         protected override bool ExecuteCommand()
@@ -395,13 +395,13 @@ namespace dramevel.ip.bi.pioneer.core.commands
             DrillContext drillContext = null;
             switch (CharacteristicAssignment)
             {
-                case CreCharacteristicAssignment.EachDimensionIndependently:
+                case CreCharacteristicAssignment.All:
                     drillContext = DrillContext.EACH_INDEPENDENT;
                     break;
-                case CreCharacteristicAssignment.FilterForRows:
+                case CreCharacteristicAssignment.DetailRows:
                     drillContext = DrillContext.DETAILS_ON_ROWS;
                     break;
-                case CreCharacteristicAssignment.FilterForColumns:
+                case CreCharacteristicAssignment.DetailCols:
                     drillContext = DrillContext.DETAILS_ON_COLUMNS;
                     break;
                 case CreCharacteristicAssignment.FilterForAxis:

@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         {
             get
             {
-                return CreCharacteristicAssignment.ROWS;
+                return CreCharacteristicAssignment.DetailRows;
             }
         }
     }

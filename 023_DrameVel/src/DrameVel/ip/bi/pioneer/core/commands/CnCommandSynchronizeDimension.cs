@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             ICrDataProvider lDataProvider = lDimensionSync.DataProviderManager.GetDataProvider(lDimensionSync.Master.DataProviderAlias);
             if (lDataProvider != null)
             {
-              CrQvCharacteristic lMasterCharacteristic = lDataProvider.DimensionSynchronizationState.GetCharacteristic(lDimensionSync.Master.CharacteristicName);
+              CrDimensionSyncCharacteristic lMasterCharacteristic = lDataProvider.DimensionSynchronizationState.GetCharacteristic(lDimensionSync.Master.CharacteristicName);
               lMasterCharacteristic.RemoveDependent(lDependentCharacteristic);
             }
           }
@@ -302,7 +302,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
     /// Only this selects the most detailed characteristic on columns. All filter behaviour comes
     /// from the base class.
     /// </summary>
-    protected override CreCharacteristicAssignment CharacteristicAssignment => CreCharacteristicAssignment.MostDetailedOnColumns;
+    protected override CreCharacteristicAssignment CharacteristicAssignment => CreCharacteristicAssignment.DetailCols;
 
     #endregion
 

@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
         {
             // Refreshes RowsCharacteristics so the comparison in SyncGridRows sees the dependent's
             // current row axis.
-            dependent.SetCharacteristics(CrQvAxis.AxisEnum.RowAxis); 
+            dependent.SetCharacteristics(CrQvAxis.AxisEnum.ROWS); 
 
             bool success = SyncGridRows(master.DataProvider.CrQueryView, dependent.DataProvider.CrQueryView, dependent.RowsCharacteristics);
 
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
                 List<dramevel.ip.bi.pioneer.core.models.ICrDataProvider> dataProviders = dependents.Select(eaItemGrid => eaItemGrid.DataProvider).ToList();
 
                 _syncDimensionsCommand.DependentDataProviders = dataProviders;
-                _syncDimensionsCommand.Axis = CrQvAxis.AxisEnum.RowAxis;
+                _syncDimensionsCommand.Axis = CrQvAxis.AxisEnum.ROWS;
                 // The dependent's row characteristics are locked so they stay aligned with the
                 // master. SyncGridRows unlocks them again before it rebuilds an axis.
                 _syncDimensionsCommand.LockCharacteristics = true;
@@ -286,7 +286,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
             {
                 _synchronizeResultVisibilityCommand.IsInnerCommand = true;
                 _synchronizeResultVisibilityCommand.MasterDataProvider = master.DataProvider;
-                _synchronizeResultVisibilityCommand.Axis = CrQvAxis.AxisEnum.RowAxis;
+                _synchronizeResultVisibilityCommand.Axis = CrQvAxis.AxisEnum.ROWS;
                 _synchronizeResultVisibilityCommand.SyncWithMaster = true;
                 _synchronizeResultVisibilityCommand.IsSyncComments = true;
                 _synchronizeResultVisibilityCommand.IsTransferringPlanValues = true;
@@ -432,8 +432,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
         {
             try
             {
-                CrQvAxis masterAxis = masterQuery.GetAxis(CrQvAxis.AxisEnum.RowAxis);
-                CrQvAxis dependentAxis = dependentQuery.GetAxis(CrQvAxis.AxisEnum.RowAxis);
+                CrQvAxis masterAxis = masterQuery.GetAxis(CrQvAxis.AxisEnum.ROWS);
+                CrQvAxis dependentAxis = dependentQuery.GetAxis(CrQvAxis.AxisEnum.ROWS);
 
                 // Only master characteristics that have a match in the dependent are collected,
                 // and only up to the first one without a match. If the master has A, B, C and the
@@ -463,7 +463,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
                             // axis is cleared below.
                             if (!dependentQueryCharacteristic.Characteristic.supportsAggregation())
                             {
-                                dependentQuery.GetAxis(CrQvAxis.AxisEnum.FreeAxis).AddCharacteristicToAxis(dependentQueryCharacteristic);
+                                dependentQuery.GetAxis(CrQvAxis.AxisEnum.FREE).AddCharacteristicToAxis(dependentQueryCharacteristic);
                             }
                         }
                     }
@@ -604,7 +604,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.SharedAxis
 
             foreach (EaItemGrid dependent in dependents)
             {
-                dependent.SetCharacteristics(CrQvAxis.AxisEnum.RowAxis);
+                dependent.SetCharacteristics(CrQvAxis.AxisEnum.ROWS);
                 // A failure on one dependent does not stop the loop. Every dependent is still
                 // attempted and reported, but the dimension sync is skipped if any of them failed.
                 if(!SyncGridRows(masterGrid.DataProvider.CrQueryView, dependent.DataProvider.CrQueryView, dependent.RowsCharacteristics))

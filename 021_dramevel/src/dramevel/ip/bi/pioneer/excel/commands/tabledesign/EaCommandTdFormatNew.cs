@@ -287,7 +287,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
 
                 if (lRecalculateEnabledState)
                 {
-                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.FastUpdate));
+                    OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
                 }
             }
             base.OnCommandChanged(iE);

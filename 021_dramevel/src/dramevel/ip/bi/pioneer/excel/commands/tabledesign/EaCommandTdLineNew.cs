@@ -195,10 +195,10 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
             // characteristic text are passed as the format arguments.
             string lFSibling = CoLanguageOptions.GetLocalizedText("cmd.TableDesign.BeforeFirst", iAxis + " before Members of " + lTxtChar, iAxis, lTxtChar);
             string lLSibling = CoLanguageOptions.GetLocalizedText("cmd.TableDesign.AfterLast", iAxis + " after Members of " + lTxtChar, iAxis, lTxtChar);
-            CrTdLineOperationContext lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.BEFORE, iChar, CrTdLineOperationContext.PositionAnchor.GROUP);
+            CrTdLineOperationContext lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.Before, iChar, CrTdLineOperationContext.PositionAnchor.DimensionGroup);
             lValue = new CoCommandValue(lFSibling, lPositioning);
             Values.Add(lValue);
-            lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.AFTER, iChar, CrTdLineOperationContext.PositionAnchor.GROUP);
+            lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.After, iChar, CrTdLineOperationContext.PositionAnchor.DimensionGroup);
             lValue = new CoCommandValue(lLSibling, lPositioning);
             Values.Add(lValue);
         }
@@ -206,34 +206,34 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
         private void AddHeaderCommands()
         {
             CoCommandValue lValue;
-            CrTdLineOperationContext lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.ROW_HEADER);
+            CrTdLineOperationContext lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.BelowHeader);
             lValue = new CoCommandValue(ROW_BELOW_HEADER, lPositioning);
             Values.Add(lValue);
-            lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.COLUMN_HEADER);
+            lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.BesideHeader);
             lValue = new CoCommandValue(COLUMN_BESIDE_HEADER, lPositioning);
             Values.Add(lValue);
         }
 
         private void AddRowMenu(ITableDesignSemanticLine iTdSemanticLine, string iOperationContext)
         {
-            CrTdLineOperationContext lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.AFTER, iTdSemanticLine);
+            CrTdLineOperationContext lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.After, iTdSemanticLine);
             // The "after" entry is added before the "before" entry, so menu order is after, then
             // before.
             var lValue = new CoCommandValue(CoLanguageOptions.GetLocalizedText("cmd.TableDesign.InsertRow", "Row {0} {1}", lTxtAfter, iOperationContext), lPositioning);
             Values.Add(lValue);
 
-            lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.BEFORE, iTdSemanticLine);
+            lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.Before, iTdSemanticLine);
             lValue = new CoCommandValue(CoLanguageOptions.GetLocalizedText("cmd.TableDesign.InsertRow", "Row {0} {1}", lTxtBefore, iOperationContext), lPositioning);
             Values.Add(lValue);
         }
 
         private void AddColumnMenu(ITableDesignSemanticLine iTdSemanticLine, string iOperationContext)
         {
-            CrTdLineOperationContext lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.AFTER, iTdSemanticLine);
+            CrTdLineOperationContext lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.After, iTdSemanticLine);
             var lValue = new CoCommandValue(CoLanguageOptions.GetLocalizedText("cmd.TableDesign.InsertColumn", "Column {0} {1}", lTxtAfter, iOperationContext), lPositioning);
             Values.Add(lValue);
 
-            lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.BEFORE, iTdSemanticLine);
+            lPositioning = new CrTdLineOperationContext(CrTdLineOperationContext.LinePosition.Before, iTdSemanticLine);
             lValue = new CoCommandValue(CoLanguageOptions.GetLocalizedText("cmd.TableDesign.InsertColumn", "Column {0} {1}", lTxtBefore, iOperationContext), lPositioning);
             Values.Add(lValue);
         }
@@ -380,8 +380,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
             this.mOperationName = null;
             switch (Context.InsertPosition)
             {
-                case CrTdLineOperationContext.LinePosition.BEFORE:
-                    if (Context.PositionBy == CrTdLineOperationContext.PositionAnchor.GROUP)
+                case CrTdLineOperationContext.LinePosition.Before:
+                    if (Context.PositionBy == CrTdLineOperationContext.PositionAnchor.DimensionGroup)
                     {
                         lAddedLine = lTableDesignManager.getMatrix().addGroupLine(Context.QvCharacteristic, TdPosition.BEFORE);
                     }
@@ -390,8 +390,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                         lAddedLine = Context.TdAnchorLine.SemanticLine.addLine(TdPosition.BEFORE);
                     }
                     break;
-                case CrTdLineOperationContext.LinePosition.AFTER:
-                    if (Context.PositionBy == CrTdLineOperationContext.PositionAnchor.GROUP)
+                case CrTdLineOperationContext.LinePosition.After:
+                    if (Context.PositionBy == CrTdLineOperationContext.PositionAnchor.DimensionGroup)
                     {
                         lAddedLine = lTableDesignManager.getMatrix().addGroupLine(Context.QvCharacteristic, TdPosition.AFTER);
                     }
@@ -400,10 +400,10 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                         lAddedLine = Context.TdAnchorLine.SemanticLine.addLine(TdPosition.AFTER);
                     }
                     break;
-                case CrTdLineOperationContext.LinePosition.ROW_HEADER:
+                case CrTdLineOperationContext.LinePosition.BelowHeader:
                     lAddedLine = lTableDesignManager.getMatrix().addHeaderLine(TdAxis.ROWS);
                     break;
-                case CrTdLineOperationContext.LinePosition.COLUMN_HEADER:
+                case CrTdLineOperationContext.LinePosition.BesideHeader:
                     lAddedLine = lTableDesignManager.getMatrix().addHeaderLine(TdAxis.COLUMNS);
                     break;
             }

@@ -112,10 +112,10 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
                 // initial read is done only when the cached state qualifies. If that second read
                 // fails, the command stops and posts a debug message, so the wizard never opens on
                 // a provider that could not be read.
-                if (AnalyseContext(CommandContext, CreReadFromServer.Cache))
+                if (AnalyseContext(CommandContext, CreReadFromServer.NO))
                 {
                     // if it has workspaces service, no need to update the provider, just add a new provider
-                    if (AnalyseContext(CommandContext, CreReadFromServer.InitialRead))
+                    if (AnalyseContext(CommandContext, CreReadFromServer.YES))
                     {
                         mCommandResult = true;
                     }
@@ -198,14 +198,14 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
 
                                     // The proxy may set mInvalidCompositeProvider. That flag takes
                                     // priority over the version-based error messages below.
-                                    mCommandResult = CrWorkspacesRfcProxy.UpdateCompositeProvider(lProviderConfig, ref mInvalidCompositeProvider);
+                                    mCommandResult = CrWorkspacesRfcProxy.UpdateCompositeProvider(lProviderConfig, out mInvalidCompositeProvider);
                                 }
                                 else
                                 {
                                     mCommandResult = false;
                                 }
                             } else
-                                mCommandResult = CrWorkspacesRfcProxy.CreateCompositeProvider(lProviderConfig, ref mNewQueryName, ref mInvalidCompositeProvider);
+                                mCommandResult = CrWorkspacesRfcProxy.CreateCompositeProvider(lProviderConfig, out mNewQueryName, out mInvalidCompositeProvider);
                           
                         }
 
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
 
             // Only a plain query (role NONE) or a composite provider has workspaces that matter
             // here. Any other role leaves the stored workspaces untouched.
-            if ((mProvBase.Role != CreProviderRole.NONE) && (mProvBase.Role != CreProviderRole.COMPOSITE))
+            if ((mProvBase.Role != CreProviderRole.NotInWorkspace) && (mProvBase.Role != CreProviderRole.Composite))
                 return;
 
             // search for workspace owners
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
                 }
             }
 
-            bool lIsComp = mProvBase.Role == CreProviderRole.COMPOSITE;
+            bool lIsComp = mProvBase.Role == CreProviderRole.Composite;
 
             // The stored workspace is cleared only when the system changed and the grid's provider
             // is not composite. A composite provider keeps its own workspace even after a system
@@ -384,7 +384,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
                 // Only a provider that is already composite fills the target query name and
                 // description, so the wizard edits that provider. Otherwise those fields are left
                 // for the user.
-                if (mProvBase.Role == CreProviderRole.COMPOSITE)
+                if (mProvBase.Role == CreProviderRole.Composite)
                 {
                     // part of comp prov
                     lConfig.Provider = mProvBase as ICrProviderComposite;
@@ -448,7 +448,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
             ICrWorkspace lWorkspace = null;
             // Only a composite provider offers a workspace to apply, namely its first one. Steps
             // that accept a workspace are then skipped for other providers.
-            if (mProvBase.Role == CreProviderRole.COMPOSITE)
+            if (mProvBase.Role == CreProviderRole.Composite)
             {
                 if (mProvBase.Workspaces.Count > 0)
                     lWorkspace = mProvBase.Workspaces[0];
@@ -494,7 +494,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
             {
                 // Enabling reads from the cache only, so updating the visible state does not force
                 // a server roundtrip.
-                lEnabled = AnalyseContext(iCommandContext, CreReadFromServer.Cache);
+                lEnabled = AnalyseContext(iCommandContext, CreReadFromServer.NO);
             }
             else
             {
@@ -556,7 +556,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
                             else
                             {
                                 // Check if it exists and is a query, not a composite provider.
-                                if ((mProvBase != null) && ((mProvBase.Role != CreProviderRole.NONE) && (mProvBase.Role != CreProviderRole.COMPOSITE)))
+                                if ((mProvBase != null) && ((mProvBase.Role != CreProviderRole.NotInWorkspace) && (mProvBase.Role != CreProviderRole.Composite)))
                                 {
                                     lIsState = false;
                                 }

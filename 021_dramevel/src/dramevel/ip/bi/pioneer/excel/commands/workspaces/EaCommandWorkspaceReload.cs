@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
                             // The CSV is built from the range only after the dialog closes, using
                             // the column infos as edited in the wizard.
                             lProviderConfig.CsvData = mXLRangeHandling.CreateCsvDataFromRange(lProviderConfig.ColumnInfos);
-                            mCommandResult = CrWorkspacesRfcProxy.UpdateLocalProvider(lProviderConfig, CrCsvSettings.DefaultSettings, ref mIsNoLocalProvider);
+                            mCommandResult = CrWorkspacesRfcProxy.UpdateLocalProvider(lProviderConfig, CrCsvSettings.DefaultSettings, out mIsNoLocalProvider);
                         }
 
                         // mCommandResult stays false when the provider config is not a local
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
                             string lQuery = InsertQuery(lWsWizardResult);
                             // Read from the server to get the current list of composite providers
                             // that include the reloaded one.
-                            var lReloadProvider = lWsWizardResult.ProviderConfig.Workspace.Connection.Workspaces.GetProvider(lProviderConfig.GetTechnicalName(), CreReadFromServer.AlwaysTrue) as ICrProviderLocal;
+                            var lReloadProvider = lWsWizardResult.ProviderConfig.Workspace.Connection.Workspaces.GetProvider(lProviderConfig.GetTechnicalName(), CreReadFromServer.FORCE) as ICrProviderLocal;
                             if (lReloadProvider != null)
                             {
                                 Dictionary<string, string> lCopmpositProviderInfosDictionary = new Dictionary<string, string>();

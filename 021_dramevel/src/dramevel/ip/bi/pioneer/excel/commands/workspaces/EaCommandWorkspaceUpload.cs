@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces
                             // The CSV is taken from the range after the dialog closes, using the
                             // column infos as edited in the wizard.
                             lProviderConfig.CsvData = mXLRangeHandling.CreateCsvDataFromRange(lProviderConfig.ColumnInfos);
-                            mCommandResult = CrWorkspacesRfcProxy.CreateLocalProvider(lProviderConfig, CrCsvSettings.DefaultSettings, ref mIsInvalidProvName, ref mIsCompoundInfoObjectMissing);
+                            mCommandResult = CrWorkspacesRfcProxy.CreateLocalProvider(lProviderConfig, CrCsvSettings.DefaultSettings, out mIsInvalidProvName, out mIsCompoundInfoObjectMissing);
                         }
 
                         // Only reached with a non-null local config, because mCommandResult starts

@@ -132,10 +132,10 @@ namespace dramevel.ip.bi.pioneer.excel.controls.informationpane
         /// </summary>
         public override void Init()
         {
-            mInfoItemWBName.Header = CrInfoField.GetLabel(CreInfoFieldType.WBName);
+            mInfoItemWBName.Header = CrInfoField.GetLabel(CreInfoFieldType.WorkbookName);
             mInfoItemWBName.Value = "";
             // Each Tag holds the enum member name of its field type.
-            mInfoItemWBName.Tag = CreInfoFieldType.WBName.ToString();
+            mInfoItemWBName.Tag = CreInfoFieldType.WorkbookName.ToString();
 
             mInfoItemWBCreatedBy.Header = CrInfoField.GetLabel(CreInfoFieldType.CreatedBy);
             mInfoItemWBCreatedBy.Value = "";
@@ -153,13 +153,13 @@ namespace dramevel.ip.bi.pioneer.excel.controls.informationpane
             mInfoItemCreatedAt.Value = "";
             mInfoItemCreatedAt.Tag = CreInfoFieldType.CreatedAt.ToString();
 
-            mInfoItemChangedBy.Header = CrInfoField.GetLabel(CreInfoFieldType.ChangedBy);
+            mInfoItemChangedBy.Header = CrInfoField.GetLabel(CreInfoFieldType.LastChangedBy);
             mInfoItemChangedBy.Value = "";
-            mInfoItemChangedBy.Tag = CreInfoFieldType.ChangedBy.ToString();
+            mInfoItemChangedBy.Tag = CreInfoFieldType.LastChangedBy.ToString();
 
-            mInfoItemChangedAt.Header = CrInfoField.GetLabel(CreInfoFieldType.ChangedAt);
+            mInfoItemChangedAt.Header = CrInfoField.GetLabel(CreInfoFieldType.LastChangedAt);
             mInfoItemChangedAt.Value = "";
-            mInfoItemChangedAt.Tag = CreInfoFieldType.ChangedAt.ToString();
+            mInfoItemChangedAt.Tag = CreInfoFieldType.LastChangedAt.ToString();
 
 
             // The variables panel is emptied here so the next display does not duplicate its
@@ -292,7 +292,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.informationpane
             this.Init();
             if (null != pWorkbook && null != pWorkbook.Document)
             {
-                CrApplInfoField pInfoField = new CrApplInfoField(CreInfoFieldType.WBName, pWorkbook);
+                CrApplInfoField pInfoField = new CrApplInfoField(CreInfoFieldType.WorkbookName, pWorkbook);
                 if (pInfoField.Value != null)
                 {
                     mInfoItemWBName.Value = pInfoField.Value.ToString();
@@ -347,12 +347,12 @@ namespace dramevel.ip.bi.pioneer.excel.controls.informationpane
                         CoLogger.Write(ex, CoLogger.Severity.Error, null);
                     }
                 }
-                pInfoField = new CrApplInfoField(CreInfoFieldType.ChangedBy, pWorkbook);
+                pInfoField = new CrApplInfoField(CreInfoFieldType.LastChangedBy, pWorkbook);
                 if (pInfoField.Value != null)
                 {
                     mInfoItemChangedBy.Value = pInfoField.Value.ToString();
                 }
-                pInfoField = new CrApplInfoField(CreInfoFieldType.ChangedAt, pWorkbook);
+                pInfoField = new CrApplInfoField(CreInfoFieldType.LastChangedAt, pWorkbook);
                 if (pInfoField.Value is DateTime)
                 {
                     try

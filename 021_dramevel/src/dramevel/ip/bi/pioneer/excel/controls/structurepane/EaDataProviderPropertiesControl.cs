@@ -476,7 +476,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                     // The saved filter must be loaded into _currentDocFilter before the combo box
                     // is filled. InitializeDocFilterComboBox falls back to it, and TextChanged
                     // compares against it.
-                    CrDocumentApplicationService.GetDocumentFilter(mDataProvider, ref _currentDocFilter);
+                    CrDocumentApplicationService.GetDocumentFilter(mDataProvider, out _currentDocFilter);
                     this.InitializeDocFilterComboBox();
                 }
             }

@@ -905,13 +905,13 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
                 switch (lModelArgs.Type)
                 {
-                    case CrPlanningObjectManager.EventType.ModelRemoved:
+                    case CrPlanningObjectManager.EventType.BeforePlanObjectRemove:
                         {
                             lPO.ModelChangedEvent -= new CommonEventHandler(PlanObject_ModelChanged);
                             break;
                         }
 
-                    case CrPlanningObjectManager.EventType.ModelAdded:
+                    case CrPlanningObjectManager.EventType.PlanObjectAdded:
                         {
                             lPO.ModelChangedEvent += new CommonEventHandler(PlanObject_ModelChanged);
                             break;

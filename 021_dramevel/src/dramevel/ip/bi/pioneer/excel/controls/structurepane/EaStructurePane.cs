@@ -984,7 +984,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
                 if (eventArgs is ModelAppEventArgs args)
                 {
-                    if (args.Type == AppEvents.Destroy)
+                    if (args.Type == AppEvents.BeforeApplicationDelete)
                         WorkbookBeforeDelete(args.ModelApplication);
                 }
             }

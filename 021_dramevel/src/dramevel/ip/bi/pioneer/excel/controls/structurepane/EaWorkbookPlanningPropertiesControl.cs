@@ -578,7 +578,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                         this.mCellLockingComboBox.Enabled = true;
 
                                 }
-                                else if ( this.mWbApp.BicsApplication.getProperties().getBooleanValue( global::dramevel.ip.bi.@base.application.ApplicationProperties.__Fields.PROPERTY_BACKEND_CELL_LOCKING ) )
+                                else if ( this.mWbApp.BicsApplication.getProperties().getBooleanValue( global::dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_BACKEND_CELL_LOCKING ) )
                                 {
                                         this.SetCellLockingReadOnlyText( CoLanguageOptions.GetLocalizedText("cmb.plan.NoLocking", "No Cell Locking") );
                                 }

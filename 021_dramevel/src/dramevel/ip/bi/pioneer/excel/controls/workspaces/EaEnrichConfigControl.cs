@@ -354,12 +354,12 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                     }
                 }
 
-                lProviderSelectionControl.Init(mWizardResult.ProviderConfig.Workspace, CreProviderRole.FACT, mIsCompositeProviderConfig, lSelectedProviderNames);
+                lProviderSelectionControl.Init(mWizardResult.ProviderConfig.Workspace, CreProviderRole.Central, mIsCompositeProviderConfig, lSelectedProviderNames);
 
             }
             else
             {
-                lProviderSelectionControl.Init(mWizardResult.ProviderConfig.Workspace, CreProviderRole.FACT, mIsCompositeProviderConfig);
+                lProviderSelectionControl.Init(mWizardResult.ProviderConfig.Workspace, CreProviderRole.Central, mIsCompositeProviderConfig);
             }
         }
 
@@ -580,7 +580,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                 var lProvider = e.SelectedProviders[0] as ICrProviderLocal;
                 if (lProvider != null)
                 {
-                    lProvider.FillDetails(CreReadFromServer.ALL);
+                    lProvider.FillDetails(CreReadFromServer.YES);
                     // The step state is captured before the provider is changed, so the cached
                     // state holds the current workspace.
                     mWizardStepState = GetWizardStep() as EaWorkspaceControlState;
@@ -835,11 +835,11 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                 {
                     if (iColConfig.ColumnInfo.IsKeyFigure)
                     {
-                        lColumnType = CreColumnType.KEY_FIGURE;
+                        lColumnType = CreColumnType.KF_INFO_OBJECT;
                     }
                     else
                     {
-                        lColumnType = CreColumnType.CHARACTERISTIC;
+                        lColumnType = CreColumnType.NOKF_INFO_OBJ;
                     }
                 }
                 else
@@ -855,7 +855,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
             string typeString = "";
 
             // An UNKNOWN type leaves the Type cell empty rather than showing a label.
-            if (lColumnType != CreColumnType.UNKNOWN)
+            if (lColumnType != CreColumnType.INITIAL)
             {
                 // The localization key is built from the lowercased enum name, and that name is
                 // the fallback text.

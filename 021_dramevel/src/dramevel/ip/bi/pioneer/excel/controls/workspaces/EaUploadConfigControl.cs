@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                 using (new DefaultWinFormsDpiContextBlock(null))
                 {
                     CnWsInfoObjectList lWsInfoObjectList = new CnWsInfoObjectList(mIsMeasure);
-                    List<ICrInfoObject> lInfoObjectList = mWorkspace.GetInfoObjects(CreProviderRole.Unknown);
+                    List<ICrInfoObject> lInfoObjectList = mWorkspace.GetInfoObjects(CreProviderRole.ProviderNotFound);
                     lWsInfoObjectList.FillInfoObjects(lInfoObjectList);
                     // The dialog is owned by the Office application window so it opens on top of
                     // it.
@@ -506,11 +506,11 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                     {
                         return lVal.ToString().StartsWith("NOKF_");
                     });
-            lColumnTypeDimensionValues.Insert(0, CreColumnType.Unknown);
+            lColumnTypeDimensionValues.Insert(0, CreColumnType.INITIAL);
             foreach (CreColumnType lColumnType in lColumnTypeDimensionValues)
             {
                 lText = "";
-                if (lColumnType != CreColumnType.Unknown)
+                if (lColumnType != CreColumnType.INITIAL)
                 {
                     lText = CoLanguageOptions.GetLocalizedText("lbl.wsp.coltp." + lColumnType.ToString().ToLower(), lColumnType.ToString());
                 }
@@ -524,11 +524,11 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                     {
                         return lVal.ToString().StartsWith("KF_");
                     });
-            lColumnTypesMeasureValues.Insert(0, CreColumnType.Unknown);
+            lColumnTypesMeasureValues.Insert(0, CreColumnType.INITIAL);
             foreach (CreColumnType lColumnType in lColumnTypesMeasureValues)
             {
                 lText = "";
-                if (lColumnType != CreColumnType.Unknown)
+                if (lColumnType != CreColumnType.INITIAL)
                 {
                     lText = CoLanguageOptions.GetLocalizedText("lbl.wsp.coltp." + lColumnType.ToString().ToLower(), lColumnType.ToString());
                 }
@@ -828,7 +828,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
 
             // Only when the name check passes is the full config validity checked; a failed check
             // posts an error naming the proposed alternative.
-            bool lRet = lProvider.Workspace.CheckName(lProvider, false, ref lInvalidReason);
+            bool lRet = lProvider.Workspace.CheckName(lProvider, false, out lInvalidReason);
 
             if (!lRet)
             {
@@ -1219,7 +1219,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                 CrColumnInfoConfig lColumnInfoConfig = mCurrentContextModel as CrColumnInfoConfig;
                  // Value help is not started for unfilled columns, whose detail cell holds a
                  // number.
-                 if (lColumnInfoConfig != null && lColumnInfoConfig.Type.GenericValue != CreColumnType.UnfilledColumn)
+                 if (lColumnInfoConfig != null && lColumnInfoConfig.Type.GenericValue != CreColumnType.INITIAL)
                  {
                      CnCommandLaunchValueHelp lCommand = ControlCommandProcessor.GetCommandClone(CnCommandLaunchValueHelp.COMMAND_NAME) as CnCommandLaunchValueHelp;
                      if (lCommand != null)
@@ -1330,18 +1330,18 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                 {
                     // An Unknown type gets a default matching the measure flag, and the default is
                     // written both into the config and into the cell so they agree.
-                    if (iColInfoConfig.Type.Value.Equals(CreColumnType.Unknown))
+                    if (iColInfoConfig.Type.Value.Equals(CreColumnType.INITIAL))
                     {
-                        iColInfoConfig.Type.Value = CreColumnType.CharacteristicShortText;
-                        iCell.CellValue = CreColumnType.CharacteristicShortText;
+                        iColInfoConfig.Type.Value = CreColumnType.NOKF_CHAR;
+                        iCell.CellValue = CreColumnType.NOKF_CHAR;
                     }
                 }
                 else //if it is a measure
                 {
-                    if (iColInfoConfig.Type.Value.Equals(CreColumnType.Unknown))
+                    if (iColInfoConfig.Type.Value.Equals(CreColumnType.INITIAL))
                     {
-                        iColInfoConfig.Type.Value = CreColumnType.MeasureDefault;
-                        iCell.CellValue = CreColumnType.MeasureDefault;
+                        iColInfoConfig.Type.Value = CreColumnType.KF_DECIMAL;
+                        iCell.CellValue = CreColumnType.KF_DECIMAL;
                     }
                 }
             }
@@ -1365,7 +1365,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                     // Unfilled columns use the detail cell as a 1 to 99 number spinner; the number
                     // is read from InfoObjectName, and text that is missing, not numeric or below
                     // 1 falls back to 12.
-                    if (iColInfoConfig.Type.GenericValue == CreColumnType.UnfilledColumn)
+                    if (iColInfoConfig.Type.GenericValue == CreColumnType.INITIAL)
                     {
                         int lNumber;
                         int.TryParse(iColInfoConfig.InfoObjectName.StringValue, out lNumber);

@@ -800,7 +800,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 // This is the default when the data is not SAC planning: both "private exists" and
                 // "public writable" are set. The dialog then offers revert buttons and saving goes
                 // through SaveData.
-                var versionChangeModes = VersionChangeModes.PrivateVersionExist | VersionChangeModes.PublicVersionExistAndWritable;
+                var versionChangeModes = VersionChangeModes.ChangesOrEditsSavableAll | VersionChangeModes.ChangesOrEditsSavableSome;
                 // not allowed version saved or shown in taskpane
                 List<Tuple<string, bool>> notChangeableVersionInfos = new List<Tuple<string, bool>>();
                 if (!wbModel.IsPlanningDataAreaNull())
@@ -812,7 +812,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                         // GetVersionChangeModes fills notChangeableVersionInfos with the versions
                         // that cannot be saved. GetClosingDialogText lists these versions in the
                         // dialog.
-                        versionChangeModes = planningCheck.GetVersionChangeModes(dataProviderManager, ref notChangeableVersionInfos);
+                        versionChangeModes = planningCheck.GetVersionChangeModes(dataProviderManager, out notChangeableVersionInfos);
 
                         // changedData could be false, but the pulic version was reloaded 
                         if (!changedData)
@@ -820,7 +820,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                             // A public version that was reloaded but is not writable still counts
                             // as changed data. This makes the close offer a revert even though no
                             // new values are pending on the client.
-                            changedData = versionChangeModes.HasFlag(VersionChangeModes.PtPublicButNotWritable);
+                            changedData = versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEdits);
                         }
                     }
                 }
@@ -831,10 +831,10 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 {
                     // When Excel alerts are off, for example under automation, no dialog is shown
                     // and unsaved planning data is discarded.
-                    var behaviour = _session.XlApplication.DisplayAlerts ? CrDataProviderManager.AutomaticSaveBehaviour.ShowClosingDialog :
-                          CrDataProviderManager.AutomaticSaveBehaviour.DoNotSave;
+                    var behaviour = _session.XlApplication.DisplayAlerts ? CrDataProviderManager.AutomaticSaveBehaviour.User :
+                          CrDataProviderManager.AutomaticSaveBehaviour.No;
 
-                    if (behaviour == CrDataProviderManager.AutomaticSaveBehaviour.ShowClosingDialog)
+                    if (behaviour == CrDataProviderManager.AutomaticSaveBehaviour.User)
                     {
                         string text;
                         if (changedData)
@@ -851,17 +851,17 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                         // If neither branch applies, no dialog is shown. The Is…Selected checks
                         // then read whatever state closeDlg holds, so the outcome depends on that
                         // object's defaults.
-                        if (versionChangeModes.HasFlag(VersionChangeModes.PrivateVersionExist) || hasChangedComments)
+                        if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEditsSavableAll) || hasChangedComments)
                         {
                             closeDlg.Show(text, showRevertButtons: true);
                         }
-                        else if (versionChangeModes.HasFlag(VersionChangeModes.PtPublicButNotWritable))
+                        else if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEdits))
                         {
                             closeDlg.Show(text, showRevertButtons: false);
                         }
                         if (closeDlg.IsSaveSelected())
                         {
-                            behaviour = CrDataProviderManager.AutomaticSaveBehaviour.Save;
+                            behaviour = CrDataProviderManager.AutomaticSaveBehaviour.Yes;
                         }
                         else if (closeDlg.IsCancelSelected())
                         {
@@ -869,11 +869,11 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                         }
                         else // cancel or not: dataprovider's save error dialog won't be triggered if data is not saved!
                         {
-                            behaviour = CrDataProviderManager.AutomaticSaveBehaviour.DoNotSave;
+                            behaviour = CrDataProviderManager.AutomaticSaveBehaviour.No;
                         }
                     }
 
-                    if (behaviour == CrDataProviderManager.AutomaticSaveBehaviour.Save)
+                    if (behaviour == CrDataProviderManager.AutomaticSaveBehaviour.Yes)
                     {
                         if (hasChangedComments)
                         {
@@ -885,18 +885,18 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                         if (changedData)
                         {
                             bool success = true;
-                            if (versionChangeModes.HasFlag(VersionChangeModes.PrivateVersionExist))
+                            if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEditsSavableAll))
                             {
                                 // The private-version and writable-public cases both save through
                                 // SaveData. A not-writable public version is only reset, and
                                 // success stays true for it.
                                 success = wbModel.DataProviderManager.SaveData();
                             }
-                            else if (versionChangeModes.HasFlag(VersionChangeModes.PublicVersionExistAndWritable))
+                            else if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEditsSavableSome))
                             {
                                 success = wbModel.DataProviderManager.SaveData();
                             }
-                            else if (versionChangeModes.HasFlag(VersionChangeModes.PtPublicButNotWritable))
+                            else if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEdits))
                             {
                                 dataProviderManager.SacResetData();
                             }
@@ -913,7 +913,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                             }
                         }
                     }
-                    else if (behaviour == CrDataProviderManager.AutomaticSaveBehaviour.DoNotSave)
+                    else if (behaviour == CrDataProviderManager.AutomaticSaveBehaviour.No)
                     {
                         if (planningCheck.IsSacPlanning())
                         {
@@ -921,7 +921,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                             // other than "private version does not exist" is reset so that the
                             // discarded values do not remain in the session.
                             versionChangeModes = planningCheck.GetVersionChangeModes(dataProviderManager);
-                            changedData = versionChangeModes != VersionChangeModes.PrivateVersionDoesNotExist;
+                            changedData = versionChangeModes != VersionChangeModes.NoChanges;
                             if (changedData)
                             {
                                 dataProviderManager.SacResetData();
@@ -1027,19 +1027,19 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
             #region changedComments
             if (changedComments)
             {
-                if (versionChangeModes.HasFlag(VersionChangeModes.PrivateVersionExist))
+                if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEditsSavableAll))
                 {
                     text = CoLanguageOptions.GetLocalizedText("msg.UnsavedDataComments", "Planning data and Comments not saved. Do you want to save?");
                 }
-                else if (versionChangeModes.HasFlag(VersionChangeModes.PublicVersionExistAndWritable))
+                else if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEditsSavableSome))
                 {
                     text = CoLanguageOptions.GetLocalizedText("msg.UnsavedDataCommentsPSave", "Planning data and comments not saved. Do you want to save the comments, the storable data and revert the remaining data?");
                 }
-                else if (versionChangeModes.HasFlag(VersionChangeModes.PtPublicButNotWritable))
+                else if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEdits))
                 {
                     text = CoLanguageOptions.GetLocalizedText("msg.UnsavedDataCommentsNoSave", "Planning data and comments not saved. Do you want to save the comments and revert the data?");
                 }
-                else if (versionChangeModes.HasFlag(VersionChangeModes.PrivateVersionDoesNotExist))
+                else if (versionChangeModes.HasFlag(VersionChangeModes.NoChanges))
                 {
                     text = CoLanguageOptions.GetLocalizedText("msg.UnsavedComments", "Comments not saved. Do you want to save the comments?");
                 }
@@ -1053,11 +1053,11 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
             #region changedData
             else
             {
-                if (versionChangeModes.HasFlag(VersionChangeModes.PrivateVersionExist))
+                if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEditsSavableAll))
                 {
                     text = CoLanguageOptions.GetLocalizedText("msg.UnsavedData", "Planning data not saved. Do you want to save the data?");
                 }
-                else if (versionChangeModes.HasFlag(VersionChangeModes.PublicVersionExistAndWritable))
+                else if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEditsSavableSome))
                 {
                     StringBuilder sb = new StringBuilder();
                     sb.Append(CoLanguageOptions.GetLocalizedText("msg.UnsavedDataPtSave", "Planning data not saved. Do you want to save the storable data and revert the remaining data?"));
@@ -1076,11 +1076,11 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                     }
                     text = sb.ToString();
                 }
-                else if (versionChangeModes.HasFlag(VersionChangeModes.PtPublicButNotWritable))
+                else if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEdits))
                 {
                     text = CoLanguageOptions.GetLocalizedText("msg.UnsavedDataNoSave", "Planning data not saved. Do you want to revert the data?");
                 }
-                else if (versionChangeModes.HasFlag(VersionChangeModes.PrivateVersionDoesNotExist))
+                else if (versionChangeModes.HasFlag(VersionChangeModes.NoChanges))
                 {
                     CoLogger.Write($"{nameof(versionChangeModes)} has value '{versionChangeModes}' which should not be the case here", CoLogger.Severity.Warning);
                 }
@@ -2540,10 +2540,10 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                     return;
                 }
 
-                EaWorksheet worksheet = modelWbApp.Worksheets.FirstOrDefault(x => x.Worksheet.Name == cofWorksheet.Worksheet.Name);
+                EaWorksheet worksheet = modelWbApp.Worksheets.FirstOrDefault(x => x.Worksheet.Name == (string)((dynamic)cofWorksheet.Worksheet).Name);
                 if (worksheet == null)
                 {
-                    CoLogger.Debug(string.Format("Sheet with name {0} does not exist in modelWbApp.Worksheets", sheet?.Name));
+                    CoLogger.Write(string.Format("Sheet with name {0} does not exist in modelWbApp.Worksheets", sheet?.Name), CoLogger.Severity.Verbose);
                     return;
                 }
 

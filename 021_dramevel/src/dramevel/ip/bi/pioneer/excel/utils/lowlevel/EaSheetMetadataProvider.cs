@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils.lowlevel
                 // dpi / 72. For example, 96 dpi gives a factor of 1.333, so a 15 pt row at 100%
                 // zoom is 20 px.
                 _scalingFactor = dpi / 72.0;
-                _zoom = window.Zoom / 100.0;
+                _zoom = Convert.ToDouble(window.Zoom) / 100.0;
 
                 if (!_initialized)
                 {

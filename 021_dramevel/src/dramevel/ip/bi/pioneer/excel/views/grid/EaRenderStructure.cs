@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             _targetRange = grid.EaRange;
             // Start value for the OR-combination of exception format types in
             // CreateFromModelProlog.
-            _exceptionFormatType = CreExceptionFormatType.OPEN;
+            _exceptionFormatType = CreExceptionFormatType.Unspecified;
 
             var queryView = this.ModelItemGrid?.DataProvider?.CrQueryView?.QueryView;
             if (this.ModelItemGrid?.DataProvider?.CrQueryView != null)
@@ -578,12 +578,12 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                     // colouring.
                     if ((paramList == null) || (paramList.existsAny("FormatType") == false))
                     {
-                        iType = CreExceptionFormatType.BACKGROUND;
+                        iType = CreExceptionFormatType.Background;
                     }
                     else
                     {
                         var param = paramList.getParameter("FormatType");
-                        iType = param != null ? (CreExceptionFormatType)param.getIntValue() : CreExceptionFormatType.BACKGROUND;
+                        iType = param != null ? (CreExceptionFormatType)param.getIntValue() : CreExceptionFormatType.Background;
                     }
                     
                     // Flags are OR-combined across all exceptions, so one query can need
@@ -638,19 +638,19 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
 
             // Each exception finder exists only when its flag is set. Every later use checks the
             // same flag first.
-            if ((_exceptionFormatType & CreExceptionFormatType.BACKGROUND) > 0)
+            if ((_exceptionFormatType & CreExceptionFormatType.Background) > 0)
             {
                 this._exceptionsStyleBackgroundRectangleFinder = new EaRectangleFinderExcStyle(this, ModelItemGrid.EaRange,
                     fillLinesOffsetGridContainer);
             }
 
-            if ((_exceptionFormatType & CreExceptionFormatType.FONT) > 0)
+            if ((_exceptionFormatType & CreExceptionFormatType.Value) > 0)
             {
                 this._exceptionsStyleRectangleFinder = new EaRectangleFinderExcStyle(this, ModelItemGrid.EaRange,
                     fillLinesOffsetGridContainer);
             }
 
-            if ((_exceptionFormatType & CreExceptionFormatType.ICON) > 0
+            if ((_exceptionFormatType & CreExceptionFormatType.StatusSymbol) > 0
                 || (_exceptionFormatType & CreExceptionFormatType.ICON_FONT) > 0
                 || (_exceptionFormatType & CreExceptionFormatType.ICON_BOLD) > 0
                 || (_exceptionFormatType & CreExceptionFormatType.ICON_ITALIC) > 0)
@@ -1139,11 +1139,11 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                     _planningStyleRectangleFinder.FindRectangles();
                 }
                 _errorStyleRectangleFinder.FindRectangles();
-                if ((_exceptionFormatType & CreExceptionFormatType.BACKGROUND) > 0)
+                if ((_exceptionFormatType & CreExceptionFormatType.Background) > 0)
                 {
                     _exceptionsStyleBackgroundRectangleFinder.FindRectangles();
                 }
-                if ((_exceptionFormatType & CreExceptionFormatType.FONT) > 0)
+                if ((_exceptionFormatType & CreExceptionFormatType.Value) > 0)
                 {
                     _exceptionsStyleRectangleFinder.FindRectangles();
                 }
@@ -1187,7 +1187,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                     _targetRange.Worksheet.XllApplyStyles(srce7, srce7.StyleName);
                 }
 
-                if ((_exceptionFormatType & CreExceptionFormatType.BACKGROUND) > 0)
+                if ((_exceptionFormatType & CreExceptionFormatType.Background) > 0)
                 {
                     //TICKET 1431 - for background conditions we only want to set style attribute "interior" and not "font"
                     bool actionIsAlowedOnProtectedSheet = ProtectionCheck.Instance.IsActionAllowed();
@@ -1219,7 +1219,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
                     }
                 }
 
-                if ((_exceptionFormatType & CreExceptionFormatType.FONT) > 0)
+                if ((_exceptionFormatType & CreExceptionFormatType.Value) > 0)
                 {
                     for (int exStyle = 1; exStyle < _stylesRuntime.NumberOfExceptionStyles(); exStyle++)
                     {
@@ -1429,7 +1429,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             var axis = this.ModelItemGrid.DataProvider.CrQueryView.GetAxis(formatsAxis.getAxisName());
 
             var multiRange = new EaMultiRange();
-            if (axis.Enum == CrQvAxis.AxisEnum.Horizontal)
+            if (axis.Enum == CrQvAxis.AxisEnum.COLUMNS)
             {
                 // Scaling cells are looked for only in the last fixed header row.
                 if (this.ModelItemGrid.Grid.HasScalingUnitsInColHeader && (this.ModelItemGrid.Grid.getFixedRowsCount() <= this.ModelItemGrid.Grid.getRowsCount()))
@@ -1801,19 +1801,19 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             // feature is active.
             _mainStyleRectangleFinder.SourceValues.SetValue(srce.Byte, column, row);
 
-            if ((_exceptionFormatType & CreExceptionFormatType.BACKGROUND) > 0)
+            if ((_exceptionFormatType & CreExceptionFormatType.Background) > 0)
             {
-                srce = GetExcStyleFromCell(cell, CreExceptionFormatType.BACKGROUND);
+                srce = GetExcStyleFromCell(cell, CreExceptionFormatType.Background);
                 _exceptionsStyleBackgroundRectangleFinder.SourceValues.SetValue(srce.Byte, column, row);
             }
 
-            if ((_exceptionFormatType & CreExceptionFormatType.FONT) > 0)
+            if ((_exceptionFormatType & CreExceptionFormatType.Value) > 0)
             {
-                srce = GetExcStyleFromCell(cell, CreExceptionFormatType.FONT);
+                srce = GetExcStyleFromCell(cell, CreExceptionFormatType.Value);
                 _exceptionsStyleRectangleFinder.SourceValues.SetValue(srce.Byte, column, row);
             }
 
-            if ((_exceptionFormatType & CreExceptionFormatType.ICON) > 0
+            if ((_exceptionFormatType & CreExceptionFormatType.StatusSymbol) > 0
                  || (_exceptionFormatType & CreExceptionFormatType.ICON_FONT) > 0
                  || (_exceptionFormatType & CreExceptionFormatType.ICON_BOLD) > 0
                  || (_exceptionFormatType & CreExceptionFormatType.ICON_ITALIC) > 0)
@@ -2445,15 +2445,15 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             {
                 switch (formatType)
                 {
-                    case CreExceptionFormatType.OPEN:
+                    case CreExceptionFormatType.Unspecified:
                         threshold = alertCell.AlertThresholdDefaultVisualisation;
                         break;
-                    case CreExceptionFormatType.BACKGROUND:
+                    case CreExceptionFormatType.Background:
                         // Background falls back to the default visualisation; font has no
                         // fallback.
                         threshold = alertCell.AlertThresholdBackground ?? alertCell.AlertThresholdDefaultVisualisation;
                         break;
-                    case CreExceptionFormatType.FONT:
+                    case CreExceptionFormatType.Value:
                         threshold = alertCell.AlertThresholdFont;
                         break;
                 }

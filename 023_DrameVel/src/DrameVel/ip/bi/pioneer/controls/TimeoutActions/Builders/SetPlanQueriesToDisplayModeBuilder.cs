@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.pioneer.controls.TimeoutActions.Builders {
 
       if (commandSetPlanningDisplayMode != null) {
         // Changes are saved rather than discarded when the queries switch to display mode.
-        commandSetPlanningDisplayMode.SaveBehavior = CrDataProviderManager.AutomaticSaveBehaviour.Save;
+        commandSetPlanningDisplayMode.SaveBehavior = CrDataProviderManager.AutomaticSaveBehaviour.Yes;
         commandSetPlanningDisplayMode.ModelApplication = _modelApplication;
       }
 
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.pioneer.controls.TimeoutActions.Builders {
     public override void SetDueTime() {
       // The configured value counts minutes, so a value of 30 fires the action thirty minutes
       // after it is scheduled.
-      base.SetDueTime(PlanningConfiguration.Instance.TimerSetPlanQueriesToDisplayMode.Value, TimeSpanSpecifier.Minutes);
+      base.SetDueTime(PlanningConfiguration.Instance.TimerSetPlanQueriesToDisplayMode.Value, TimeSpanSpecifier.FromMinutes);
     }
 
     public override void SetExecutionCheck() {

@@ -28,17 +28,17 @@ namespace dramevel.ip.bi.pioneer.controls.Views.Converters
 			switch (lCrModelCategory)
 			{
 				// The undefined category is shown as the "All" filter entry.
-				case CrModelCategories.undefined:
+				case CrModelCategories.Undefined:
 					return CoLanguageOptions.GetLocalizedText("lbl.Sac.Versions.Cat.All", "All");
-				case CrModelCategories.ACTUAL:
+				case CrModelCategories.Actuals:
 					return CoLanguageOptions.GetLocalizedText("lbl.Sac.Versions.Cat.Actuals", "Actuals");
-				case CrModelCategories.PLANNING:
+				case CrModelCategories.Planning:
 					return CoLanguageOptions.GetLocalizedText("lbl.Sac.Versions.Cat.Planning", "Planning");
-				case CrModelCategories.BUDGET:
+				case CrModelCategories.Budget:
 					return CoLanguageOptions.GetLocalizedText("lbl.Sac.Versions.Cat.Budget", "Budget");
-				case CrModelCategories.FORECAST:
+				case CrModelCategories.Forecast:
 					return CoLanguageOptions.GetLocalizedText("lbl.Sac.Versions.Cat.Forecast", "Forecast");
-				case CrModelCategories.ROLLING_FORECAST:
+				case CrModelCategories.RollingForecast:
 					return CoLanguageOptions.GetLocalizedText("lbl.Sac.Versions.Cat.RolForecast", "Rolling Forecast");
 				// Categories without a label show as empty text.
 				default:

@@ -228,9 +228,9 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 		{
 			return new List<CnSearchComboBoxItem>
 			{
-			  new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("cmb.OpenDs.ConnAll", "All"), SearchProperty.ALL),
-				new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.openDsColDescription", "Description"), SearchProperty.TEXT),
-				new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.openDsColTechName", "Technical Name"), SearchProperty.KEY)
+			  new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("cmb.OpenDs.ConnAll", "All"), SearchProperty.NameDescription),
+				new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.openDsColDescription", "Description"), SearchProperty.Description),
+				new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.openDsColTechName", "Technical Name"), SearchProperty.Name)
 			};
 		}
 
@@ -618,7 +618,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			if(dataSourceInfo.BrowsingType == "QueryView")
 			{
 				bool? independenceFlag = null;
-				var success = CrTlogoRfcProxy.Call_RSOBJS_DELETE(dataSourceInfo.SystemInfo.RuntimeId, dataSourceInfo.SystemInfo.Alias, node.Id, false, out independenceFlag);
+				var success = CrTlogoRfcProxy.Call_RSOBJS_DELETE(dataSourceInfo.SystemInfo.RuntimeId, dataSourceInfo.SystemInfo.Alias, node.Id, false, ref independenceFlag);
 				var withErrors = CheckErrors();
 				// The node is removed from the model only when the call succeeds and no error was
 				// queued, yet the call's success flag is returned either way.
@@ -755,7 +755,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 				return null;
 			}
 
-			var serviceDescription = (IOsConsumerGatewayDescription)IOsConsumerGateway.__Fields.SERVICE_TYPE.createServiceDescription(BicsApplication);
+			var serviceDescription = (IOsConsumerGatewayDescription)IOsConsumerGateway.SERVICE_TYPE.createServiceDescription(BicsApplication);
 			var osConsumerGateway = (IOsConsumerGateway)BicsApplication.createService(serviceDescription, BicsApplication);
 			return osConsumerGateway;
 		}

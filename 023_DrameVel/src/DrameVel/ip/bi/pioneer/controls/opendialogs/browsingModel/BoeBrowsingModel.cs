@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// <param name="browsingObjectViews"> String refering to the folder to browse (e.g. Favorites or Connections).</param>
         /// <param name="platformService">BOE platform service.</param>
         public BoeBrowsingModel(BrowsingObjectTypes browsingObjectTypes, string browsingObjectViews, CrBoePlatformServiceAbstract platformService)
-            : base(null, browsingObjectTypes, browsingObjectViews ?? FavoritesFolder, PlatformTypes.Framework)
+            : base(null, browsingObjectTypes, browsingObjectViews ?? FavoritesFolder, PlatformTypes.BIP)
         {
             this.PlatformPlatformService = platformService;
         }
@@ -127,9 +127,9 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 excelFormat = CoLanguageOptions.GetLocalizedText("lbl.NewBoeFormatPowerpoint", "Analysis Presentation");
             }
 
-            // When JavaScript is the preferred platform, the compatibility format (id 0) is the
+            // When BIPLegacy is the preferred platform, the compatibility format (id 0) is the
             // default. In every other case the new format (id 1) is.
-            this.CurrentServerObjectFormat = CnSession.Instance.PreferredPlatform == PlatformTypes.JavaScript ? new ServerObjectFormat(OldBoeFormat, excelFormatCompat) : new ServerObjectFormat(NewBoeFormat, excelFormat);
+            this.CurrentServerObjectFormat = CnSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy ? new ServerObjectFormat(OldBoeFormat, excelFormatCompat) : new ServerObjectFormat(NewBoeFormat, excelFormat);
             _initCalled = true;
         }
 
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         public bool ContainsPQuery()
         {
             CrInfoObjectKindMapper mapper = new CrInfoObjectKindMapper();
-            return this.BrowsingObjectTypes != null && this.BrowsingObjectTypes.Contains(mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.CubeDocument));
+            return this.BrowsingObjectTypes != null && this.BrowsingObjectTypes.Contains(mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.pQuery));
         }
 
         /// <summary>
@@ -762,10 +762,10 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     case CrConnectionTypes.ConnectionToHanaOdbc32Bit:
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.University;
                         break;
-                    case CrConnectionTypes.ConnectionToSapBW:
+                    case CrConnectionTypes.BwSystem:
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                         break;
-                    case CrConnectionTypes.ConnectionToHana:
+                    case CrConnectionTypes.HanaSystem:
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                         break;
                     case CrConnectionTypes.ConnectionToConnectionLayer:
@@ -780,7 +780,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             {
                 if (infoObject is ICrExcelInfoObjectWrap)
                 {
-                    if (infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.ExcelDocumentKind))
+                    if (infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.Excel))
                     {
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.ECells;
                     }
@@ -791,7 +791,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 }
                 else if (infoObject is ICrPowerpointInfoObjectWrap)
                 {
-                    if (infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.PowerpointDocumentKind))
+                    if (infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.Powerpoint))
                     {
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.Powerpoint_presentation;
                     }
@@ -809,19 +809,19 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     treeNode.IsShortcut = true;
                     string targetKind = ((ICrBoeShortcutInfoObjectWrap)infoObject).TargetKind;
                     var mapper = new CrInfoObjectKindMapper();
-                    if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.ExcelDocumentKind))
+                    if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.Excel))
                     {
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.Shortcut_excel_workbook;
                     }
-                    else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.PQLCategory))
+                    else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.Category))
                     {
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.CategoryPublicShortcut;
                     }
-                    else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.PowerpointDocumentKind))
+                    else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.Powerpoint))
                     {
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.Shortcut_powerpoint_presentation;
                     }
-                    else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.OlapConnection))
+                    else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.CommonConnection))
                     {
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.ConnectionShortcut;
                     }
@@ -980,8 +980,8 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         {
             return new List<CnSearchComboBoxItem>()
             {
-                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("cmb.OpenDs.ConnAll", "All"), SearchProperty.AllWords),
-                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.docs.os.Title", "Title"), SearchProperty.Title),
+                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("cmb.OpenDs.ConnAll", "All"), SearchProperty.NameDescription),
+                new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.docs.os.Title", "Title"), SearchProperty.Description),
                 new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("lbl.docs.os.Description", "Description"), SearchProperty.Description)
             };
         }
@@ -1343,7 +1343,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 
             // Only the ExcelDocumentKind and PowerpointDocumentKind kinds count as the new format.
             // An unknown id or a failed type lookup gives false.
-            return crInfoObjectKindEnum == CrInfoObjectKindMapper.CrInfoObjectKindEnum.ExcelDocumentKind || crInfoObjectKindEnum == CrInfoObjectKindMapper.CrInfoObjectKindEnum.PowerpointDocumentKind;
+            return crInfoObjectKindEnum == CrInfoObjectKindMapper.CrInfoObjectKindEnum.Excel || crInfoObjectKindEnum == CrInfoObjectKindMapper.CrInfoObjectKindEnum.Powerpoint;
         }
 
         /// <summary>
@@ -1382,7 +1382,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 while (info != null)
                 {
                     builder.Insert(0, "/");
-                    if (info.Kind == kindMapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.FavoritesFolderKind))
+                    if (info.Kind == kindMapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.FavoritesFolder))
                     {
                         builder.Insert(0, info.Name);
                     }
@@ -1397,7 +1397,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 
                     // A favorites folder ends the walk, so favorites paths start at the user's
                     // folder name instead of climbing above it.
-                    if (info.Kind == kindMapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.FavoritesFolderKind))
+                    if (info.Kind == kindMapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.FavoritesFolder))
                     {
                         info = null;
                     }

@@ -88,5 +88,21 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             }
             return cuidList;
         }    
+
+        /// <summary>
+        /// The categories from the top level down to the object, found through their parents.
+        /// </summary>
+        public override List<ICrInfoObjectWrap> GetPathToRoot(string objectId)
+        {
+            List<ICrInfoObjectWrap> pathToRoot = new List<ICrInfoObjectWrap>();
+            ICrInfoObjectWrap objectInfo = PlatformService.GetInfoObject(objectId);
+            while (objectInfo != null)
+            {
+                pathToRoot.Add(objectInfo);
+                objectInfo = objectInfo.ParentCuid != null ? PlatformService.GetInfoObject(objectInfo.ParentCuid) : null;
+            }
+            pathToRoot.Reverse();
+            return pathToRoot;
+        }
     }
 }

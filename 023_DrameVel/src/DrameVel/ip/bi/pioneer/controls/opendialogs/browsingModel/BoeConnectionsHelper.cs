@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 {
                     if (infoObject is ICrOlapConnectionInfoObjectWrap connection)
                     {
-                        if (connection.ConnectionType != CrConnectionTypes.NONE)
+                        if (connection.ConnectionType != CrConnectionTypes.Unsupported)
                         {
                             isBrowsable = true;
                         }

@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 return;
             }
 
-            var relatedConnectionsBMs = BiControls.OpenDialogs.BrowsingModel.BrowsingModelProvider
+            var relatedConnectionsBMs = BrowsingModelProvider
                 .GetCache()
                 .OfType<IBicsObjectsBrowsingModel>()
                 .Where(b => !b.IsDirty && (Equals(systemInfo, b.SystemInfo) || string.Equals(systemInfo.RuntimeId, b.SystemInfo?.RuntimeId)))

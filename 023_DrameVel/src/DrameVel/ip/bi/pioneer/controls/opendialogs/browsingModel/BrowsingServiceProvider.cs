@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             if (_systemInfo?.SystemType == SystemType.BOE_SERVER)
             {
                 service = new CrBoeUploadDocumentService();
-                service.SetPlatformService(_platformService);
+                ((CrBoeUploadDocumentService)service).SetPlatformService(_platformService);
             }
 
             // This is null for any system type other than SACRemote or BOE, so callers must check
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             if (_systemInfo?.SystemType == SystemType.BOE_SERVER)
             {
                 service = new CrBoeDownloadDocumentService();
-                service.SetPlatformService(_platformService);
+                ((CrBoeDownloadDocumentService)service).SetPlatformService(_platformService);
             }
 
             return service;

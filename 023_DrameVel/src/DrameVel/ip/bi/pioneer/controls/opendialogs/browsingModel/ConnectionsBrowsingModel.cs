@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             if ( Platform != PlatformTypes.None )
             {
                 // Read the logon tree once
-                if ( ( ( CoSession ) CnSession.Instance ).SapLogonIniHelper.SapLogonMode == SapLogonMode.UiLandscape )
+                if ( ( ( CoSession ) CnSession.Instance ).SapLogonIniHelper.SapLogonMode == SapLogonMode.UseSapUiLandscapeComApi )
                 {
                     var path = ( ( CoSession ) CnSession.Instance ).SapLogonIniHelper
                                                                    .GetSapLogonTreePath();
@@ -94,8 +94,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                         _sapLogonTree = null;
                         CoLogger.Write( "Not able to load SapLogonTree from " + path,
                                         ex,
-                                        CoLogger.Severity.Error,
-                                        throttle: false );
+                                        CoLogger.Severity.Error );
                     }
                 }
             }
@@ -128,7 +127,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             {
                 // True when the logon mode is not UiLandscape. In that case BW nodes come from the
                 // landscape service instead of the logon tree read in the constructor.
-                var isUiLandscapeMode = ( ( ( CoSession ) CnSession.Instance ).SapLogonIniHelper.SapLogonMode != SapLogonMode.UiLandscape );
+                var isUiLandscapeMode = ( ( ( CoSession ) CnSession.Instance ).SapLogonIniHelper.SapLogonMode != SapLogonMode.UseSapUiLandscapeComApi );
                 CoLogger.Write( $"IsUiLandscapeMode: {isUiLandscapeMode}" );
 
                 // Get BW Connections (always the saplogon tree or alternative, which is currently only in UI Landscape mode available)
@@ -314,7 +313,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     CnSession.Instance.ConnectionManager.Connect( connectionInfo, null );
                     var name = sacSystem.Alias;
 
-                    var getHttpSystem = CnSession.Instance.ConnectionManager.GetConnection( name )                               ?? throw new CrLogonException( LogonErrorType.NotAuthorized );
+                    var getHttpSystem = CnSession.Instance.ConnectionManager.GetConnection( name )                               ?? throw new CrLogonException( LogonErrorType.AUTHENTICATION_FAILED );
                     var getSacSystem = getHttpSystem as SacConnection;
                     ISacSystemInfo getSystemInfo = getSacSystem?.SystemInfo as ISacSystemInfo;
                     // A connection that is not a SacConnection, or that has no remote systems,
@@ -364,7 +363,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             var landscapeInfoProvider = ( ( CoSession ) CnSession.Instance ).SapLogonIniHelper;
             // The landscape service adds its systems and folders to AllNodes only outside
             // UiLandscape mode, before the base walk runs.
-            if ( landscapeInfoProvider.SapLogonMode != SapLogonMode.UiLandscape )
+            if ( landscapeInfoProvider.SapLogonMode != SapLogonMode.UseSapUiLandscapeComApi )
             {
                 _sapUiLandscapeService = landscapeInfoProvider.CreateSapUiLandscapeService();
                 _sapUiLandscapeService.AddOpenTreeNodesForSystemsAndFolders( AllNodes );
@@ -808,6 +807,50 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         }
 
         /// <summary>
+        /// Systems are only listed here; no object is created, changed or deleted through this model.
+        /// </summary>
+        public override string CreateObject(string objectName, string objectType, object infoObject)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override string CreateObject(string objectName, string objectType, object infoObject, CoOpenTreeNode parentNode, long size)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override void UpdateNode(CoOpenTreeNode node)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override bool DeleteNode(CoOpenTreeNode node)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override List<CoOpenTreeNode> Search(CrSearchArguments searchArgs)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override string GetObjectViewType(string objectId)
+        {
+            return BrowsingObjectView;
+        }
+
+        public override string GetObjectId(string objectName, string objectType, string serverLocation)
+        {
+            return objectName;
+        }
+
+        public override bool ObjectExists(string objectName, string extension, List<CoOpenTreeNode> objectPath, out bool differentExtension)
+        {
+            differentExtension = false;
+            return false;
+        }
+
+        /// <summary>
         /// The search covers only children already loaded. A node inside an unexpanded branch is
         /// not found, and the result is empty.
         /// </summary>
@@ -1126,7 +1169,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             }
             catch ( Exception exception )
             {
-                CoLogger.Write( "Error while reading SAPLogon config files", exception, CoLogger.Severity.Error, throttle: false );
+                CoLogger.Write( "Error while reading SAPLogon config files", exception, CoLogger.Severity.Error );
             }
         }
 

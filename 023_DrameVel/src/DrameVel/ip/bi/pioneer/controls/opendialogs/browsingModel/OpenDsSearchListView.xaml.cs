@@ -477,7 +477,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// </summary>
         public virtual List<CnSearchComboBoxItem> GetSearchComboboxItems()
         {
-            return new List<CnSearchComboBoxItem>() { new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("cmb.OpenDs.ConnAll", "All"), SearchProperty.ALL) };
+            return new List<CnSearchComboBoxItem>() { new CnSearchComboBoxItem(CoLanguageOptions.GetLocalizedText("cmb.OpenDs.ConnAll", "All"), SearchProperty.NameDescription) };
         }
 
         /// <summary>

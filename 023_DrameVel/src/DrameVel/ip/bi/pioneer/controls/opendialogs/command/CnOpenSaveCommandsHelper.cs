@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
         }
         public static IBrowsingModel TlogoCreateModel(ISystemInfo platformSystem, bool save)
         {
-            return TlogoCreateModel(platformSystem, save, null, PlatformTypes.Hana);
+            return TlogoCreateModel(platformSystem, save, null, PlatformTypes.BW);
         }
         
         public static IBrowsingModel TlogoCreateModel(ISystemInfo platformSystem, bool save, string browsingModel, PlatformTypes? platform = null)
@@ -253,7 +253,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
             return model;
         }
 
-        public static CoBoeSystemInfo GetBoeSystem(CrModelApplication appModel, bool force)
+        public static CoBoeSystemInfo GetBoeSystem(CrModelApplication appModel = null, bool force = false)
             {
             CoBoeSystemInfo fromSystem = null;
 
@@ -476,13 +476,13 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.command
             {
                 case ".xlsb":
                     // Binary .xlsb maps to XlExcel12.
-                    return (int)XlFileFormat.XlExcel12;
+                    return (int)XlFileFormat.xlExcel12;
                 case ".xlsx":
-                    return (int)XlFileFormat.XlOpenXMLWorkbook;
+                    return (int)XlFileFormat.xlOpenXMLWorkbook;
                 case ".xlsm":
-                    return (int)XlFileFormat.XlOpenXMLWorkbookMacroEnabled;
+                    return (int)XlFileFormat.xlOpenXMLWorkbookMacroEnabled;
                 case ".xls":
-                    return (int)XlFileFormat.XlExcel8;
+                    return (int)XlFileFormat.xlExcel8;
                 default:
                     return defaultValue;
             }

@@ -144,13 +144,13 @@ namespace dramevel.ip.bi.pioneer.controls.selector.commands
                 {
                     // The check state is set to the opposite of the list operation, which suggests
                     // it holds the state before toggling.
-                    memb.CheckState = CrSelectorCheckState.Unchecked;
+                    memb.CheckState = CrSelectorCheckState.UnChecked;
                     memb.Characteristic.ComponentList.clear();
                     memb.Characteristic.ComponentList.addMember(memb.Member.CharacteristicMember);
                 }
                 else if (this.Selected)
                 {
-                    memb.CheckState = CrSelectorCheckState.Unchecked;
+                    memb.CheckState = CrSelectorCheckState.UnChecked;
                     // The index check keeps a member from appearing twice in the list.
                     if (memb.Characteristic.IndexOfComponentList(memb.Member.CharacteristicMember) == -1)
                     {   // Add member only once to memberlist!

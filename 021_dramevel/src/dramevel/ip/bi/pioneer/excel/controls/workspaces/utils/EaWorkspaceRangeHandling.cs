@@ -102,17 +102,17 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
                 case "i": // integer
                   colInfo.IsMeasure.BoolValue = true;
                   colInfo.IsMeasurePossible = true;
-                  colInfo.Type.GenericValue = CreColumnType.Number;
+                  colInfo.Type.GenericValue = CreColumnType.KF_INTEGER;
                   break;
                 case "n": // number
                   colInfo.IsMeasure.BoolValue = true;
                   colInfo.IsMeasurePossible = true;
-                  colInfo.Type.GenericValue = CreColumnType.BigNumber;
+                  colInfo.Type.GenericValue = CreColumnType.KF_FLOATING_PT;
                   break;
                 case "c": // currency
                   colInfo.IsMeasure.BoolValue = true;
                   colInfo.IsMeasurePossible = true;
-                  colInfo.Type.GenericValue = CreColumnType.CurrencyNumber;
+                  colInfo.Type.GenericValue = CreColumnType.KF_DECIMAL;
                   // Currency columns are fixed at 3 decimals and a length of 17, which matches the
                   // three-decimal limit GetFormat uses to tell currency from big number.
                   colInfo.Decimals.IntegerValue = 3;
@@ -121,18 +121,18 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
                 case "d": // date
                   colInfo.IsMeasure.BoolValue = false;
                   colInfo.IsMeasurePossible = true;
-                  colInfo.Type.GenericValue = CreColumnType.Date;
+                  colInfo.Type.GenericValue = CreColumnType.NOKF_DATS;
                   break;
                 case "t": // time
                   colInfo.IsMeasure.BoolValue = false;
                   colInfo.IsMeasurePossible = true;
-                  colInfo.Type.GenericValue = CreColumnType.Time;
+                  colInfo.Type.GenericValue = CreColumnType.NOKF_TIMS;
                   break;
                 case "s": // string
                 default:
                   colInfo.IsMeasure.BoolValue = false;
                   colInfo.IsMeasurePossible = false;
-                  colInfo.Type.GenericValue = CreColumnType.String;
+                  colInfo.Type.GenericValue = CreColumnType.NOKF_CHAR;
                   break;
               }
               result.Add(colInfo);
@@ -739,7 +739,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
 
       // Value2 gives dates as OLE Automation serial numbers. For example, 45000 becomes a date
       // through FromOADate and is then written in the CSV date format.
-      if (iRowIndex > 1 && iColumnInfoConfig.Type.GenericValue.Equals(CreColumnType.Date))
+      if (iRowIndex > 1 && iColumnInfoConfig.Type.GenericValue.Equals(CreColumnType.NOKF_DATS))
       {
         if (double.TryParse(value, out doubleValue))
         {
@@ -761,7 +761,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
           }
         }
       }
-      else if (iRowIndex > 1 && iColumnInfoConfig.Type.GenericValue.Equals(CreColumnType.Time))
+      else if (iRowIndex > 1 && iColumnInfoConfig.Type.GenericValue.Equals(CreColumnType.NOKF_TIMS))
       {
         if (double.TryParse(value, out doubleValueTime))
         {
@@ -782,7 +782,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
           }
         }
       }
-      else if (iRowIndex > 1 && iColumnInfoConfig.Type.GenericValue.Equals(CreColumnType.BigNumber))
+      else if (iRowIndex > 1 && iColumnInfoConfig.Type.GenericValue.Equals(CreColumnType.KF_FLOATING_PT))
       {
         double doubleValueNumber;
         if (double.TryParse(value, out doubleValueNumber))

@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel.interfaces
         /// Overload that also takes the parent node the new object goes under, and the object size.
         /// </summary>
         string CreateObject(string objectName, string objectType, object infoObject, CoOpenTreeNode parentNode,
-            long size);
+            long size = 0);
 
         /// <summary>
         /// Search results come back as flat nodes; GetPathToRoot can rebuild where a hit sits in

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace dramevel.ip.bi.analysis.api.document.planning
+{
+    /// <summary>
+    /// A workbook with its planning functions and sequences, as scripts see it.
+    /// </summary>
+    public interface IPlanningDocument : IDocument
+    {
+        List<IPlanningObject> GetPlanningObjects();
+
+        IPlanningObject GetPlanningObject(string iAlias);
+
+        IPlanningFunction InsertPlanningFunction();
+
+        IPlanningSequence InsertPlanningSequence();
+    }
+}
