@@ -93,10 +93,31 @@ namespace PlatformServer
             return new GenerateCuidsResponse { cuid = Enumerable.Range(0, request.numCuids).Select(i => PlatformStore.NewCuid()).ToArray() };
         }
 
+        /// <summary>
+        /// The objects of a path, in pages of the size the options ask for (all in one page
+        /// otherwise): the first page, or the page that a page's address (#page=N) names, with
+        /// the addresses of all pages.
+        /// </summary>
         public ResponseHolder Get(string SessionID, string Path, GetOptions Options)
         {
             _sessions.Checked(SessionID);
-            return new ResponseHolder { InfoObjects = Holder(_store.Get(Path ?? "").ToArray()) };
+            var page = System.Text.RegularExpressions.Regex.Match(Path ?? "", "#page=([0-9]+)$");
+            var path = page.Success ? Path.Substring(0, page.Index) : Path ?? "";
+            var objects = _store.Get(path);
+            int size = Options != null && Options.PageSizeSpecified && Options.PageSize > 0 ? Options.PageSize : System.Math.Max(objects.Count, 1);
+            int count = System.Math.Max((objects.Count + size - 1) / size, 1);
+            int index = page.Success ? int.Parse(page.Groups[1].Value) : 0;
+            return new ResponseHolder
+            {
+                InfoObjects = Holder(objects.Skip(index * size).Take(size).ToArray()),
+                PagingDetails = new PagingDetails
+                {
+                    ResultSize = objects.Count,
+                    PageSize = size,
+                    PageCount = count,
+                    PageInfo = Enumerable.Range(0, count).Select(i => new PageInfo { PageNumber = i + 1, PageURI = path + "#page=" + i }).ToArray(),
+                },
+            };
         }
 
         public void Create(string SessionID, InfoObjects InfoObjects, CreateOptions Options)

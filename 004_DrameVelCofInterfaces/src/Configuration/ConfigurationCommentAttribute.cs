@@ -32,6 +32,11 @@ namespace DrameVel.Cof.Interfaces.Configuration
         /// </summary>
         public string ConfigurationFileComment { get; private set; }
 
+        /// <summary>
+        /// False for an entry that only the application itself changes.
+        /// </summary>
+        public bool IsUserUpdatable { get; set; } = true;
+
         #endregion
     }
 }

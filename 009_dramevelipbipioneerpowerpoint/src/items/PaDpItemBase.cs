@@ -311,7 +311,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                 // A data provider or axis change can alter the row and column count, so the cached
                 // table design is dropped and rebuilt from the new shape. Other change types keep
                 // the existing design.
-                if (dpEventArgs.Type == CrDataProviderEventType.RedisplayNecessary || dpEventArgs.Type == CrDataProviderEventType.RedisplayNecessary)
+                if (dpEventArgs.Type == CrDataProviderEventType.DataProviderChanged || dpEventArgs.Type == CrDataProviderEventType.AxisChanged)
                 {
                     // Reset table design so that it can be regenerated with the proper number of rows and/or columns.
                     this.Grid.ResetTableDesignManager ();

@@ -1045,7 +1045,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                 // is skipped and each item fetches on its own during Redisplay.
                 if (lDataProviders.Count > 0 && BicsApplication != null)
                 {
-                    IPreparationServiceDescription lPreparationServiceDescription = IPreparationService.__Fields.SERVICE_TYPE.
+                    IPreparationServiceDescription lPreparationServiceDescription = IPreparationService.SERVICE_TYPE.
                         createServiceDescription(BicsApplication) as IPreparationServiceDescription;
                     IPreparationService lService =
                         BicsApplication.createService(lPreparationServiceDescription, this) as IPreparationService;

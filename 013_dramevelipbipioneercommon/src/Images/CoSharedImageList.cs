@@ -1126,6 +1126,12 @@ namespace dramevel.ip.bi.pioneer.common.Images
 							break;
 					}
 				}
+				else
+				{
+					// An id without an image in the list gets a blank image of the size asked for.
+					int lEdge = (iSize == ImageSizesEnum.Image32x32) ? 32 : 16;
+					rImage = new Bitmap(lEdge, lEdge);
+				}
 			}
 
 			return rImage;

@@ -74,6 +74,25 @@ namespace dramevel.ip.bi.pioneer.core.api
 
 
         /// <summary>
+        /// Inserts a crosstab of the data source at the given reference; only a host with sheets
+        /// can do this, so the base has none to insert.
+        /// </summary>
+        /// <returns><c>true</c> if a crosstab was inserted.</returns>
+        public virtual Boolean InsertCrosstab(String iReference)
+        {
+            return InsertCrosstab(iReference, -1);
+        }
+
+        /// <summary>
+        /// Inserts a crosstab of the data source with the given number of new lines.
+        /// </summary>
+        /// <returns><c>true</c> if a crosstab was inserted.</returns>
+        public virtual Boolean InsertCrosstab(String iReference, int iNumberOfNewLines)
+        {
+            return false;
+        }
+
+        /// <summary>
         /// Returns the owning document.
         /// </summary>
         /// <returns>The document.</returns>

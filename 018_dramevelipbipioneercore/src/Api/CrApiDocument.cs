@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.pioneer.core.api
 
             // An info field without a value returns null; otherwise the value is cast to String
             // and throws if it is another type.
-            if (field.ValueType != CoTypesConsts.EInfoFieldValueType.NO_VALUE)
+            if (field.ValueType != CreValueType.Unknown)
             {
                 return (String)field.Value;
             }
@@ -536,6 +536,40 @@ namespace dramevel.ip.bi.pioneer.core.api
                 return new Connections.BusinessWarehouse.WebSocket.WsDestination((IBwWsSystemInfo)systemInfo);
             else
                 return new Connections.BusinessWarehouse.Rfc.CrRfcDestination(systemInfo as IBwRfcSystemInfo);
+        }
+
+        /// <summary>
+        /// Returns the ribbon configuration; a document without a host user interface has none.
+        /// </summary>
+        public virtual dramevel.ip.bi.analysis.api.ui.IUiConfiguration GetRibbonConfiguration()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Returns the context menu configuration; a document without a host user interface has none.
+        /// </summary>
+        public virtual dramevel.ip.bi.analysis.api.ui.IUiConfiguration GetContextMenuConfiguration()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Returns the task pane configuration; a document without a host user interface has none.
+        /// </summary>
+        public virtual dramevel.ip.bi.analysis.api.ui.IUiConfiguration GetTaskpaneConfiguration()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Pauses or resumes the refreshing of the document.
+        /// </summary>
+        /// <param name="iPause"><c>true</c> suppresses the refreshing until called with <c>false</c>.</param>
+        public virtual Boolean PauseRefresh(Boolean iPause)
+        {
+            _modelApplication.IsRefreshPaused = iPause;
+            return true;
         }
 
         #endregion // Functions

@@ -398,32 +398,32 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
         public bool ApplyDefaultFormats
         {
-            get { return GetCustomGridPropertyValue(CrCustomGridProperties.SI_GRID_APPLY_DEFAULT_FORMATS); }
+            get { return GetCustomGridPropertyValue(CrInteropSerializing.cNAME_ID_GRID_APPLY_DEFAULT_FORMATS); }
         }
 
         public bool DisplaySymbols
         {
-            get { return GetCustomGridPropertyValue(CrCustomGridProperties.SI_GRID_DISPLAY_SYMBOLS); }
+            get { return GetCustomGridPropertyValue(CrInteropSerializing.cNAME_ID_GRID_DISPLAY_SYMBOLS); }
         }
 
         public bool OptimumCellWidthHeight
         {
-            get { return GetCustomGridPropertyValue(CrCustomGridProperties.SI_GRID_OPTIMUM_CELL_WIDTH_HEIGHT); }
+            get { return GetCustomGridPropertyValue(CrInteropSerializing.cNAME_ID_GRID_OPTIMUM_CELL_WIDTH_HEIGHT); }
         }
 
         public bool RepeatMembers
         {
-            get { return GetCustomGridPropertyValue(CrCustomGridProperties.SI_GRID_REPEAT_MEMBERS); }
+            get { return GetCustomGridPropertyValue(CrInteropSerializing.cNAME_ID_GRID_REPEAT_MEMBERS); }
         }
 
         public bool RepeatTitles
         {
-            get { return GetCustomGridPropertyValue(CrCustomGridProperties.SI_GRID_REPEAT_TITLES); }
+            get { return GetCustomGridPropertyValue(CrInteropSerializing.cNAME_ID_GRID_REPEAT_TITLES); }
         }
 
         public bool DisplayScalingUnitsInHeader
         {
-            get { return GetCustomGridPropertyValue(CrCustomGridProperties.SI_GRID_DISPLAY_SCALING_UNITS_IN_HEADER); }
+            get { return GetCustomGridPropertyValue(CrInteropSerializing.cNAME_ID_GRID_DISPLAY_SCALING_UNITS_IN_HEADER); }
         }
 
 

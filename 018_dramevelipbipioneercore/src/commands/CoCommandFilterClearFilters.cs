@@ -664,7 +664,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                                     CrTypes.Instance.TryGetCrQvCharacteristicMember(iCommandContext.FirstView.ModelObject);
                                 if (lCharacteristicMember != null)
                                 {
-                                    dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember iqvcm = lCharacteristicMember.CharacteristicMember;
+                                    dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember iqvcm = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)lCharacteristicMember.CharacteristicMember;
                                     // A member of a structure that contains key figures counts as
                                     // a fixed key figure in the context.
                                     if ((iqvcm != null) && (iqvcm.getCharacteristic() is dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure) &&

@@ -750,7 +750,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     CrQvCharacteristicMember lCrQvMember = CrTypes.Instance.TryGetCrQvCharacteristicMember(lSelectable.ModelObject);
                     if (lCrQvMember != null)
                     {
-                        IQvCharacteristicMember lSelectedMember = lCrQvMember.CharacteristicMember;
+                        IQvCharacteristicMember lSelectedMember = (IQvCharacteristicMember)lCrQvMember.CharacteristicMember;
                         if (lSelectedMember != null)
                         {
                             IQvCharacteristic lSelectedCharacteristic = lSelectedMember.getCharacteristic();

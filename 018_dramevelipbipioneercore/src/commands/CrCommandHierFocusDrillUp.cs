@@ -6,6 +6,7 @@ using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIII;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {
@@ -66,13 +67,13 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 mUndoQueryViewStateChange.CaptureState();
 
                 IQvCharacteristic characteristic = tupleElementCell.Characteristic;
-                IQvQueryView queryView = characteristic.getQueryView();
+                IQueryView queryView = characteristic.getQueryView();
                 
          
                 // This check comes after tupleElementCell has already been dereferenced above it.
                 if (tupleElementCell != null)
                 {
-                    IQvTupleElement node = tupleElementCell.TupleElement;
+                    IRsAxisTupleElement node = tupleElementCell.TupleElement;
                     if (node != null && node.supportsFocusDrillUp())
                     {
                         // The drill is only attempted when the node reports support for it;

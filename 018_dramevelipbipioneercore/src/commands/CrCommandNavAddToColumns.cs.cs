@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 {
                     if (iCommandContext.FirstView.ModelObject is CrQvCharacteristicMember)
                     {
-                        lBICSMember = ((CrQvCharacteristicMember)iCommandContext.FirstView.ModelObject).CharacteristicMember;
+                        lBICSMember = (IQvCharacteristicMember)((CrQvCharacteristicMember)iCommandContext.FirstView.ModelObject).CharacteristicMember;
                         if (lBICSMember != null)
                         {
                             lBICSCharacteristic = lBICSMember.getCharacteristic();

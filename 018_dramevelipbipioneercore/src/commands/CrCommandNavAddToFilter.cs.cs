@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 				{
 					lVisibleInContextMenu = true;
 					lEnabled = true;
-					lBICSMember = ((CrQvCharacteristicMember)iCommandContext.FirstView.ModelObject).CharacteristicMember;
+					lBICSMember = (IQvCharacteristicMember)((CrQvCharacteristicMember)iCommandContext.FirstView.ModelObject).CharacteristicMember;
 					if (lBICSMember != null)
 					{
 						lBICSCharacteristic = lBICSMember.getCharacteristic();

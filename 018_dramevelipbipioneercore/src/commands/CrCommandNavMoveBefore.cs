@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 queryView = CrTypes.Instance.TryGetCrQueryView(CommandContext.FirstView.ModelObject);
                 if (queryView != null)
                 {
-                    QueryView qv = queryView.QueryView;
+                    QueryView qv = (QueryView)queryView.QueryView;
                     // Capture happens as soon as a query view is found, before the selection is
                     // checked, so later failed lookups still leave a snapshot to undo.
                     mUndoQueryViewStateChange = CrUndoQueryViewStateChange.CreateFromReferenceKey(queryView.RefKey);

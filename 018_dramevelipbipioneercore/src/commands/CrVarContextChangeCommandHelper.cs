@@ -892,7 +892,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 		/// </summary>
 		/// <param name="iWithVariablePrompt"></param>
 		/// <returns></returns>
-		public bool Execute(CreWithVariablePrompt iWithVariablePrompt, bool iWithMessageIfNoVar)
+		public bool Execute(CreWithVariablePrompt iWithVariablePrompt, bool iWithMessageIfNoVar = false)
 		{
 			return Execute(iWithVariablePrompt, iWithMessageIfNoVar, false);
 		}

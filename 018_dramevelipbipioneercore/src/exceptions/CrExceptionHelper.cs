@@ -323,6 +323,7 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
             mErrorTextDict.Add(ApiErrorNumber.ErrMaxStrLenExceeded, "Maximum String Length is exceeded, texts are truncated.");
             mErrorTextDict.Add(ApiErrorNumber.ErrMemberAccessModesNotSupported, "Characteristic does not support access modes");
             mErrorTextDict.Add(ApiErrorNumber.ErrRequestedMemberAccessModeNotSupported, "Via VBA requested Access Mode is not supported");
+            mErrorTextDict.Add(ApiErrorNumber.PromptNotFoundInPlanningContainer, "{0} {1} not found in planning container");
         }
 
         public void SetLastError(String iFunction, ApiErrorNumber iErrorNumber)

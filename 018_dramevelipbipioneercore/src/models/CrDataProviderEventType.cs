@@ -12,6 +12,8 @@ namespace dramevel.ip.bi.pioneer.core.models
         DataSourceInfoAssigned,
         BeforeQueryViewRemove,
         QueryViewAssigned,
-        RedisplayNecessary
+        RedisplayNecessary,
+        DataProviderChanged,
+        AxisChanged
     }
 }

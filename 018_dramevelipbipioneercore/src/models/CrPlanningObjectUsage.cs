@@ -455,7 +455,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                     if (!connectionInfo.LogonCanceled)
                     {
-                        CoMessengerConfig config = new CoMessengerConfig(ICoeMsgType.Error, CrSession.ErrorPlanLogonFailed);
+                        CoMessengerConfig config = new CoMessengerConfig(ICoeMsgType.Error, CoLanguageOptions.GetLocalizedText("msg.PlanLogonFailed", "Logon to system {0} for planning object {1} failed", planObjectInfo.SystemInfo.SystemDescription, GetText()));
                         config.Var1 = planObjectInfo.SystemInfo.SystemDescription;
                         config.Var2 = GetText();
                         CrSession.Instance.Messenger.Add(config);
@@ -474,7 +474,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
             catch (Exception ex)
             {
-                CrSession.Instance.Messenger.Add(new CoMessengerConfig(ICoeMsgType.Error, CrSession.ErrorCouldNotLogon), null);
+                CrSession.Instance.Messenger.Add(new CoMessengerConfig(ICoeMsgType.Error, CoLanguageOptions.GetLocalizedText("msg.CouldNotLogon", "Could not log on")), null);
                 CrSession.Instance.Messenger.Add(new CoMessengerConfig(ICoeMsgType.Error, ex), null);
 
                 // Any exception marks the instantiation as failed but leaves SyncRequested as is,

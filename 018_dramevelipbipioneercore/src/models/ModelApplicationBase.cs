@@ -319,7 +319,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
         //WRAPPER ++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++
 
-        public bool CheckNewValues(bool withMessages, bool discardInvalidValues, bool ignoreCleanFlag)
+        public bool CheckNewValues(bool withMessages = true, bool discardInvalidValues = false, bool ignoreCleanFlag = false)
         {
             // Always passes true and false, so withMessages and discardInvalidValues have no
             // effect; only ignoreCleanFlag is forwarded.

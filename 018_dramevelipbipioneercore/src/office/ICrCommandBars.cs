@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.pioneer.core.office
         /// Finds a control across all command bars; unlike the per-bar variant there is no
         /// recursion flag.
         /// </summary>
-        ICrCommandBarControl FindControl(object iType, object iId, object iTag, object iVisible);
+        ICrCommandBarControl FindControl(object iType, object iId, [System.Runtime.InteropServices.Optional] object iTag, [System.Runtime.InteropServices.Optional] object iVisible);
 
         /// <summary>
         /// Tells whether the built-in command with the given id is enabled.

@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.pioneer.core.office
 		/// alertBeforeOverwrite defaults to true, so callers must opt out explicitly to overwrite
 		/// an existing file silently.
 		/// </summary>
-		bool SaveAs(string fileName, bool addToMru, bool alertBeforeOverwrite = true);
+		bool SaveAs(string fileName, bool addToMru = false, bool alertBeforeOverwrite = true);
 
 		bool Save();
 

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.pioneer.core.statistic
         /// <summary>
         /// Returns null when no context is available, so callers must accept a null event.
         /// </summary>
-        public virtual ICoStatisticEvent StartEvent(CrConnectivityContext iConnectivityContext, CoStatisticEventType iEventType, String iObjectName, Boolean iCreateNewHandle)
+        public virtual ICoStatisticEvent StartEvent(CrConnectivityContext iConnectivityContext, CoStatisticEventType iEventType, String iObjectName, Boolean iCreateNewHandle = true)
         {
             ICoStatisticEvent lRetval = null;
 

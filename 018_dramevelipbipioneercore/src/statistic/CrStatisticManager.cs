@@ -275,7 +275,7 @@ namespace dramevel.ip.bi.pioneer.core.statistic
         /// Returns null when statistics are off, a dummy when the event type is unknown or there is
         /// no engine application, and a wrapped engine event otherwise.
         /// </summary>
-        public virtual ICoStatisticEvent StartEvent(CoStatisticEventType iEventType, String iObjectName, bool iCreateNewHandle)
+        public virtual ICoStatisticEvent StartEvent(CoStatisticEventType iEventType, String iObjectName, bool iCreateNewHandle = true)
         {
             if (mDoStatistics)
             {

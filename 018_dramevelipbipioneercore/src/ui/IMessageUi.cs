@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.pioneer.core.ui {
 		/// <summary>
 		/// Returns the dialog result so the caller can react when restart was chosen.
 		/// </summary>
-		DialogResult ShowErrorDialogWithRestartButtonEnabled(bool clearMessages);
+		DialogResult ShowErrorDialogWithRestartButtonEnabled(bool clearMessages = true);
 
 		void ClearMessages();
 

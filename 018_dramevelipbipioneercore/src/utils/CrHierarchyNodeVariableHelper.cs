@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
     /// with a BICS session must already exist by then.
     /// </summary>
     private static readonly dramevel.ip.bi.@base.service.session.ISessionAnchor SessionAnchor = CrSession.Instance.ActiveApplication.BicsApplication.getSessionAnchor();
-    private static readonly IDesignTimeServiceDescription DtServiceDescription = IDesignTimeService.__Fields.SERVICE_TYPE.createServiceDescription(SessionAnchor);
+    private static readonly IDesignTimeServiceDescription DtServiceDescription = (IDesignTimeServiceDescription)IDesignTimeService.__Fields.SERVICE_TYPE.createServiceDescription(SessionAnchor);
 
     public static bool AllowFlatPresentation()
     {

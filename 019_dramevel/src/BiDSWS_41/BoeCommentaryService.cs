@@ -21,6 +21,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using dramevel.ip.bi.pioneer.common.utils;
 
 namespace BiDSWS_41
 {
@@ -337,7 +338,7 @@ namespace BiDSWS_41
                     message = (string)responseBody.GetValue("message");
                 }
                 
-                var coMessengerConfig = new CoMessengerConfig(CoeMessageType.Warning, MsgNum.CommentsResponseNotSuccessful) { Var1 = message };
+                var coMessengerConfig = new CoMessengerConfig(CoeMessageType.Warning, CoLanguageOptions.GetLocalizedText("msg.CommentsResponseNotSuccessful", "The comment service did not answer successfully: {0}", message)) { Var1 = message };
                 CrSession.Instance.Messenger.Add(coMessengerConfig);
             }
         }
@@ -409,7 +410,7 @@ namespace BiDSWS_41
             {
                 // The exception text is shown as an additional message, so reaching the server is
                 // reported to the user without being treated as fatal.
-                var coMessengerConfig = new CoMessengerConfig(CoeMessageType.Warning, MsgNum.CommentsResponseNotSuccessful) { Var1 = e.Message };
+                var coMessengerConfig = new CoMessengerConfig(CoeMessageType.Warning, CoLanguageOptions.GetLocalizedText("msg.CommentsResponseNotSuccessful", "The comment service did not answer successfully: {0}", e.Message)) { Var1 = e.Message };
                 CrSession.Instance.Messenger.Add(coMessengerConfig);
             }
         }

@@ -32,6 +32,8 @@ namespace OfficeHost.PowerPoint
 
         public PageSetup PageSetup { get; } = new PageSetup();
 
+        public CustomXMLParts CustomXMLParts { get; } = new CustomXMLParts();
+
         /// <summary>The presentation's one window.</summary>
         internal DocumentWindow Window => _window ?? (_window = new DocumentWindow(this));
 

@@ -27,11 +27,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Interfaces
         /// <summary>
         /// closeConnections decides whether the context's connections are closed as it is released.
         /// </summary>
-        void ReleaseContext(CrConnectivityContext context, bool closeConnections);
+        void ReleaseContext(CrConnectivityContext context, bool closeConnections = false);
 
-        bool Connect(CoConnectionInfo connectionInfo, CrModelApplication modelApplication);
+        bool Connect(CoConnectionInfo connectionInfo, CrModelApplication modelApplication = null);
 
-        bool Logon(ISystemInfo systemInfo, string user, string password);
+        bool Logon(ISystemInfo systemInfo, string user = null, string password = null);
 
         void RemoveConnection(ISystemInfo systemInfo);
 

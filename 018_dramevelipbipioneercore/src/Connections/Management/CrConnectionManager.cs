@@ -1842,7 +1842,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			catch (BIBaseRuntimeException ex6)
 			{
-				pritatix.lang.Exception cause = ex6.getCause();
+				System.Exception cause = ex6.getCause();
 				if (cause == null)
 				{
 					throw;

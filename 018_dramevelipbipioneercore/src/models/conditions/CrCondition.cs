@@ -1009,7 +1009,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
             {
                 // Fetching the result set here may bring the condition state up to date before it
                 // is read, but the value itself is not used.
-                IQvResultSet lResultSet = lQV.getResultSet();
+                dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet lResultSet = lQV.getResultSet();
             }
 
             Condition.ConditionState lBicsState = iQvCondition.getState();

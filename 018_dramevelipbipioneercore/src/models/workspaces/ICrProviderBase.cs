@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.pioneer.core.models.workspaces
 
         /// <summary>Load details from backend.</summary>
         /// <param name="iReadMode"></param>
-        void FillDetails(CreReadFromServer iReadMode);
+        void FillDetails(CreReadFromServer iReadMode = CreReadFromServer.YES);
 
         /// <summary>
         /// Fill local provider from friend provider.

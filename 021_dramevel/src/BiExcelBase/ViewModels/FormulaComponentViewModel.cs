@@ -352,7 +352,7 @@ namespace BiExcelBase.ViewModels
         public ICommand ShowValueHelpCommand => new RelayCommand<object>(ExecuteShowValueHelpCommand, CanExecuteShowValueHelpCommand);
 
         /// <summary>
-        /// Only a SingleDimensionMember whose option key equals the ACTION location type gets value
+        /// Only a SingleDimensionMember whose option key equals the Member location type gets value
         /// help. A DropDownEntry parameter is always refused here, although Execute accepts one.
         /// </summary>
         private bool CanExecuteShowValueHelpCommand(object commandParameter)
@@ -363,7 +363,7 @@ namespace BiExcelBase.ViewModels
                 SingleDimensionMember singleDimensionMember = (SingleDimensionMember)commandParameter;
                 if (singleDimensionMember.OptionDropDownItem != null)
                 { 
-                    if (singleDimensionMember.OptionDropDownItem.Key.Equals(RuleLocationType.ACTION.ToString()))        
+                    if (singleDimensionMember.OptionDropDownItem.Key.Equals(RuleLocationType.Member.ToString()))        
                     {
                         return true;
                     }

@@ -1200,24 +1200,24 @@ namespace BiExcelBase.ViewModels
 
         private void SetTdOperation()
         {
-            // A missing RuleTypeValue counts as NONE, which clears the group filter so that every
+            // A missing RuleTypeValue counts as Undefined, which clears the group filter so that every
             // rule becomes visible.
-            switch (RuleTypeValue?.Type ?? FilterRuleTypes.NONE)
+            switch (RuleTypeValue?.Type ?? FilterRuleTypes.Undefined)
             {
-                case FilterRuleTypes.STYLE:
+                case FilterRuleTypes.Formats:
                     _tdOperationGroupType = TdOperationGroupType.CELL_STYLE;
                     break;
-                case FilterRuleTypes.FORMULA:
+                case FilterRuleTypes.Formulas:
                     _tdOperationGroupType = TdOperationGroupType.FORMULA;
                     break;
-                case FilterRuleTypes.ADDLINE:
+                case FilterRuleTypes.NewLines:
                     _tdOperationGroupType = TdOperationGroupType.ADD_LINE;
                     break;
-                case FilterRuleTypes.CELLTEXT:
+                case FilterRuleTypes.Texts:
                     _tdOperationGroupType = TdOperationGroupType.CELL_TEXT;
                     break;
-                case FilterRuleTypes.ALL:
-                case FilterRuleTypes.NONE:
+                case FilterRuleTypes.All:
+                case FilterRuleTypes.Undefined:
                 default:
                     //for missing operations
                     _tdOperationGroupType = null;
@@ -1453,13 +1453,13 @@ namespace BiExcelBase.ViewModels
         private void FillRuleTypeComboBox()
         {
             // Only these four types are offered in the filter list, with added lines first as the
-            // default. ALL is not in the list.
+            // default. All is not in the list.
             ObservableRuleTypes = new ObservableCollection<FilterRuleType>
             {
-                new FilterRuleType(FilterRuleTypes.ADDLINE), 
-                new FilterRuleType(FilterRuleTypes.STYLE),
-                new FilterRuleType(FilterRuleTypes.FORMULA),
-                new FilterRuleType(FilterRuleTypes.CELLTEXT)
+                new FilterRuleType(FilterRuleTypes.NewLines), 
+                new FilterRuleType(FilterRuleTypes.Formats),
+                new FilterRuleType(FilterRuleTypes.Formulas),
+                new FilterRuleType(FilterRuleTypes.Texts)
             };
             RuleTypeValue = ObservableRuleTypes[0];
         }

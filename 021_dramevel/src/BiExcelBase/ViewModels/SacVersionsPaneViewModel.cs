@@ -1762,7 +1762,7 @@ namespace BiExcelBase.ViewModels
         public void SetTraceableDialogService(CnTraceableDialogService service)
         {
             _traceableDialogService = service;
-            _traceableDialogService.InitializeCommandInfrastructure(isChildWithOwnCommandProcessor: false, commandContext: CrSession.Instance.CommandManager.MainCommandProcessor.CommandContext);
+            _traceableDialogService.InitializeCommandInfrastructure(false, CrSession.Instance.CommandManager.MainCommandProcessor.CommandContext);
         }
 
         /// <summary>

@@ -44,13 +44,13 @@ namespace BiControls.Configuration
 		/// user picked last.
 		/// </summary>
 		public ITypedSetting<bool> RememberSearchObjectType { get; } =
-			ConfigurationGlobals.ToHiddenUserSetting<bool>("RememberSearchObjectType", false, "Ao", visibleForAdmin: true);
+			ConfigurationGlobals.ToPublicUserSetting<bool>("RememberSearchObjectType", false, "Ao");
 
 		/// <summary>
 		/// Unlike the other flags this one is on by default.
 		/// </summary>
 		public ITypedSetting<bool> UseOlapHanaCubeAsHanaInstance { get; } =
-			ConfigurationGlobals.ToHiddenUserSetting<bool>("UseOlapHanaCubeAsHanaInstance", true, "Ao", visibleForAdmin: true);
+			ConfigurationGlobals.ToPublicUserSetting<bool>("UseOlapHanaCubeAsHanaInstance", true, "Ao");
 
 		public ITypedSetting<bool> ShowEnvironmentTab { get; } =
 			ConfigurationGlobals.ToHiddenUserSetting<bool>("ShowEnvironmentTab", false, "Ao", false);

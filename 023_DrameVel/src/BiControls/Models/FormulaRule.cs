@@ -11,6 +11,7 @@ namespace BiControls.Models
     public class FormulaRule : FormatRule
     {
         private string _line;
+        private bool _isPlanningDataCellFormula;
 
         private string _definition;
         private ObservableCollection<FormulaVariable> _variableCollection;
@@ -25,6 +26,9 @@ namespace BiControls.Models
             ITableDesignFormulaDescription formulaDescription =
                 (ITableDesignFormulaDescription) operation.getValue();
             _line = GetFormulaLineDescription(formulaDescription);
+            // Formulas on planning data cells are non-expanding: they are placed on the point
+            // itself and belong to no add line.
+            _isPlanningDataCellFormula = formulaDescription.getFormulaLine() == null;
             _definition = formulaDescription.getFormulaString();
 
             _variableCollection = new ObservableCollection<FormulaVariable>();
@@ -102,6 +106,11 @@ namespace BiControls.Models
         public string Line
         {
             get { return _line; }
+        }
+
+        public bool IsPlanningDataCellFormula
+        {
+            get { return _isPlanningDataCellFormula; }
         }
 
         public string Location

@@ -59,7 +59,23 @@ namespace IKVM.NativeCode.bali.lang
         public static object forName0(string name, bool initialize, object loader)
         {
             string clrName = name.Replace('$', '+');
-            Type type = Type.GetType(clrName) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(clrName)).FirstOrDefault(t => t != null);
+            Type type;
+            int at = clrName.IndexOf('@');
+            if (at > 0)
+            {
+                // "a.b.C@Assembly.dll" names the class a.b.C of the assembly Assembly.
+                string assemblyName = global::System.IO.Path.GetFileNameWithoutExtension(clrName.Substring(at + 1));
+                clrName = clrName.Substring(0, at);
+                Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == assemblyName);
+                if (assembly == null)
+                {
+                    try { assembly = Assembly.Load(assemblyName); }
+                    catch (global::System.Exception) { }
+                }
+                type = assembly?.GetType(clrName);
+            }
+            else
+                type = Type.GetType(clrName) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(clrName)).FirstOrDefault(t => t != null);
             if (type == null) throw new global::pritatix.lang.ClassNotFoundException(name);
             if (initialize) global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
             return ClassOf(type);

@@ -109,6 +109,8 @@ namespace dramevel.ip.bi.@base.bundle.impl {
             }
             catch (IOException) {
             }
+            catch (pritatix.util.MissingResourceException) {
+            }
             finally {
                 if (stream != null) {
                     try {

@@ -30,6 +30,14 @@ namespace dramevel.ip.bi.@base.service.xml
         /// </summary>
         new const long XML_MODE_RESTRICT_TO_SUPPORT_INFORMATION = 1L << 3;
 
+        // The parts of a state that a caller asks for, as bits of the mode above those that the
+        // serializers read; the serializers write and read the whole state for each of them.
+        const long TYPE_STATE = 1L << 32;
+        const long TYPE_VARIABLES = 1L << 33;
+        const long TYPE_HIDE_STATE = 1L << 34;
+        const long TYPE_SCALING_FACTOR_AND_UNIT = 1L << 35;
+        const long TYPE_BIWS_CLIENT = 1L << 36;
+
         // Attribute and element names shared by every serializer; changing any value breaks XML
         // already written.
         new const string DOM_ATTRIBUTE_NAME = "name";

@@ -24,6 +24,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
     private const string AoSupportsEpmRepo = "AO_SUPPORTS_EMP_REPO";
     private const string AoSupportsEpmEnvHierInsertQuery = "AO_SUPPORTS_ENV_VIEW_QUERY";
     private const string AoHideInfoAreas = "AO_HIDE_INFO_AREAS";
+
+    /// <summary>
+    /// Values of SupportedDocumentVersion; Bic is the version of systems that cannot save documents.
+    /// </summary>
+    public static class CoDocumentVersion
+    {
+      public const int Bic = 0;
+    }
     #endregion
 
     #region Properties

@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.matrix
         /// <summary>
         /// Creates a filler cell, which displays '*', at the shifted position.
         /// </summary>
-        ICrGridCell CreateFillCell(int col, int row, int offset);
+        ICrGridCell CreateFillCell(int col, int row, int offset = 0);
 
         ICrLine getRow(int row);
 

@@ -60,40 +60,40 @@ namespace BiExcelBase.ViewModels.Design
             Versions = new ObservableCollection<CrModelVersion>
             {
                 new CrModelVersion(
-                    name: "public.Actual",
+                    id: "public.Actual",
                     isPublic: true,
-                    isShared: false,
+                    isInPublicEditMode: false,
                     category: CrModelCategories.Actuals,
                     description: "Actual",
-                    parentVersionId: null,
-                    creatorUniqueName: null),
+                    sourceVersionId: null,
+                    owner: null),
 
                 new CrModelVersion(
-                    name: "public.Plan",
+                    id: "public.Plan",
                     isPublic: true,
-                    isShared: false,
+                    isInPublicEditMode: false,
                     category: CrModelCategories.Planning,
                     description: "Plan",
-                    parentVersionId: null,
-                    creatorUniqueName: null){ IsInPublicEditMode = true }, // this is just a mock up hack
+                    sourceVersionId: null,
+                    owner: null){ IsInPublicEditMode = true }, // this is just a mock up hack
 
                 new CrModelVersion(
-                    name: "private.TEST_ADMIN.TEST_AO_Private",
+                    id: "private.TEST_ADMIN.TEST_AO_Private",
                     isPublic: false,
-                    isShared: false,
+                    isInPublicEditMode: false,
                     category: CrModelCategories.Actuals,
                     description: "TEST_AO_Private",
-                    parentVersionId: "public.Actual",
-                    creatorUniqueName: "ADMIN"),
+                    sourceVersionId: "public.Actual",
+                    owner: "ADMIN"),
 
                 new CrModelVersion(
-                    name: "private.TEST_ADMIN.TEST_AO_Private2",
+                    id: "private.TEST_ADMIN.TEST_AO_Private2",
                     isPublic: false,
-                    isShared: false,
+                    isInPublicEditMode: false,
                     category: CrModelCategories.Planning,
                     description: "TEST_AO_Private2",
-                    parentVersionId: "public.Plan",
-                    creatorUniqueName: "ADMIN"){ IsShared = true }, // this is just a mock up hack
+                    sourceVersionId: "public.Plan",
+                    owner: "ADMIN"){ IsShared = true }, // this is just a mock up hack
             };
 
             // GetDefaultView returns the view shared by every binding to this same Versions

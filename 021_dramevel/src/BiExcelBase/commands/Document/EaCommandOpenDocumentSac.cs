@@ -59,10 +59,10 @@ namespace BiExcelBase.commands.Document
         /// <returns>returns the browsing model.</returns>
         protected override IBrowsingModel CreateModel()
         {
-            // The model is created in open mode (isSave false), and SAC is the platform it starts
+            // The model is created in open mode (save false), and SAC is the platform it starts
             // on when none is chosen.
-            return CnOpenSaveCommandsHelper.TlogoCreateModel(platformSystem: _platformSystem, isSave: false, browsingType: _browsingType,
-                defaultPlatform: PlatformTypes.SAC);
+            return CnOpenSaveCommandsHelper.TlogoCreateModel(platformSystem: _platformSystem, save: false, browsingModel: _browsingType,
+                platform: PlatformTypes.SAC);
         }
 
         /// <summary>

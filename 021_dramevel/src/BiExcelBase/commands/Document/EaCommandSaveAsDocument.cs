@@ -211,7 +211,7 @@ namespace BiExcelBase.commands.Document
             // Always builds new info with the BOE id, unlike the plain save, which reuses cached
             // info.
             return new CrDocumentInfo(guid, name, description, extension, lastModifiedAt, lastModifiedBy, createdAt,
-            createdBy, useIdFromBoe: true, createUniqueFileName: createUniqueFilename);
+            createdBy, isDocFromBip: true, createUniqueFilename: createUniqueFilename);
         }
 
         private bool UpdateOlapConnections(EaModelWbApplication app)

@@ -160,7 +160,7 @@ namespace BiExcelBase.commands.Document
             if (!CrDocumentInfo.TryGet(guid, out docInfo))
             {
                 return new CrDocumentInfo(guid, name, description, extension, lastModifiedAt, lastModifiedBy, createdAt,
-                    createdBy, useIdFromBoe: true, createUniqueFileName: createUniqueFilename);
+                    createdBy, isDocFromBip: true, createUniqueFilename: createUniqueFilename);
             }
             return docInfo;
         }

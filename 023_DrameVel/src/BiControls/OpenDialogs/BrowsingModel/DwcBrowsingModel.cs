@@ -201,7 +201,7 @@ namespace BiControls.OpenDialogs.BrowsingModel
                     spaceLabel = dataset.SpaceId;
                 }
                 dsNode.AddPropertyValue(spaceLabel);
-                dsNode.Icon = CoSharedImageList.DataSourceEnum.dwc_dataset;
+                dsNode.Icon = CoSharedImageList.DataSourceEnum.Cube;
                 // The data source key is "schema/deploymentName", for example "SALES/V_ORDERS".
                 var dsInfo = new CoDataSourceInfo($"{dataset.DeploymentSchema}/{dataset.DeploymentName}")
                 {

@@ -130,7 +130,7 @@ namespace BiControls.SystemReplacement.View
 
             var txtBlockElem = new FrameworkElementFactory(typeof(TextBlock));
             txtBlockElem.SetBinding(TextBlock.TextProperty,
-                new Binding($"{nameof(ISystemInfo.SystemInfo)}.{propName}") { Converter = converter });
+                new Binding($"{nameof(SystemInfoViewModel.SystemInfo)}.{propName}") { Converter = converter });
             txtBlockElem.SetValue(VerticalAlignmentProperty, VerticalAlignment.Center);
             txtBlockElem.SetValue(HorizontalAlignmentProperty, HorizontalAlignment.Left);
             if (minWidth != null)
@@ -147,7 +147,7 @@ namespace BiControls.SystemReplacement.View
             retVal.CanUserSort = true;
             // Sorting uses the same path as the cell binding, so the sort order matches the
             // displayed value.
-            retVal.SortMemberPath = $"{nameof(ISystemInfo.SystemInfo)}.{propName}";
+            retVal.SortMemberPath = $"{nameof(SystemInfoViewModel.SystemInfo)}.{propName}";
             retVal.Header = columnHeader;
             retVal.Width = new DataGridLength(1, isNameCol ? DataGridLengthUnitType.Star : DataGridLengthUnitType.Auto);
             retVal.MaxWidth = 800;

@@ -427,9 +427,9 @@ namespace dramevel.bi.et.analyzer.addin
 		private static ArrayList ReadTableRowsFromIndex( object iSheet, int iOffset, int iIndex )
 		{
 			ArrayList rows = new ArrayList();
-			for( int row = psRowOffset; ReadCell( iSheet, row, iOffset ) != ""; ++row )
+			for( int row = psRowOffset; VB.CompilerServices.Operators.CompareString( ReadCell( iSheet, row, iOffset ), "", false ) != 0; ++row )
 			{
-				if( ReadCell( iSheet, row, iOffset - 1 ) == VB.CompilerServices.Conversions.ToString( iIndex ) )
+				if( VB.CompilerServices.Operators.CompareString( ReadCell( iSheet, row, iOffset - 1 ), VB.CompilerServices.Conversions.ToString( iIndex ), false ) == 0 )
 				{
 					rows.Add( row );
 				}
@@ -640,7 +640,7 @@ namespace dramevel.bi.et.analyzer.addin
 		/// </summary>
 		private static bool ReadChangedQueryPropertiesFromIndex( object iRepositorySheet, int iIndex, int iColumn )
 		{
-			return VB.Strings.UCase( ReadCell( iRepositorySheet, iIndex, iColumn ) ) == "TRUE";
+			return VB.CompilerServices.Operators.CompareString( VB.Strings.UCase( ReadCell( iRepositorySheet, iIndex, iColumn ) ), "TRUE", false ) == 0;
 		}
 
 		/// <summary>

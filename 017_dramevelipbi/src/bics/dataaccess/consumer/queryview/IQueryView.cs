@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		
 		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_RESULT_OPTIMIZATION;
 		
-		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_INPUT_STRING_WITH_LEAF;
+		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_INPUT_STRING_WITH_LEAF = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_INPUT_STRING_WITH_LEAF");
 		
 		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_INPUT_STRING_PRIORITY;
 		

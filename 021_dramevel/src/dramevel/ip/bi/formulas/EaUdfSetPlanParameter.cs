@@ -91,8 +91,7 @@ namespace dramevel.ip.bi.formulas
                     else
                     {
                         this.SetLastError(CrExceptionHelper.ApiErrorNumber.PromptNotFoundInPlanningContainer,
-                            string.Format(CrExceptionHelper.GetExceptionString(CrExceptionHelper.ApiErrorNumber.PromptNotFoundInPlanningContainer),
-                            "Planning Parameter", this._promptKey.StringValue));
+                            "Planning Parameter", this._promptKey.StringValue);
                     }
 
                     // The stored configuration is only updated after the variable was set

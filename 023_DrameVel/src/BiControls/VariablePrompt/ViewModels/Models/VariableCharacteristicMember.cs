@@ -519,7 +519,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
                             // discarded and all values are checked again. The write is then
                             // retried once, and the retry alone decides success.
                             messenger.DeleteMessages(messageIndex, messenger.GetMessageQueue(true).Count);
-                            CrVariable.ModelApplication.VariableContainer.CheckValues(CrVariable.DataProvider);
+                            CrVariable.ModelApplication.VariableContainer.CheckValues(CrVariable.DataProvider, false);
                             success = WriteValueToBicsVariable();
                         }
                     }

@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.documents
         /// @dramevel.ip.bi.dc    $DateTime: 2014/10/22 10:58:26 $
         /// </summary>
         [SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/documents/IProviderDocumentApplicationManagerServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/documents/IProviderDocumentApplicationManagerService;>;")]
-        public static readonly ServiceType SERVICE_TYPE = ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderDocumentApplicationManagerService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderDocumentApplicationManagerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ProviderDocumentApplicationManagerServiceDescription).TypeHandle));
+        public static readonly ServiceType SERVICE_TYPE = ServiceType.create("BICS_PROVIDER_DOCUMENT_APPLICATION_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderDocumentApplicationManagerService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderDocumentApplicationManagerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ProviderDocumentApplicationManagerServiceDescription).TypeHandle));
 
         /// <summary>
         /// Returns the <see cref="IProviderDocumentApplication"/> which is assigned to the given <see cref="IProviderQueryView"/>.

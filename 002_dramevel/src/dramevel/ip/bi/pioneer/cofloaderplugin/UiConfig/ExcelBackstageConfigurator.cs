@@ -145,8 +145,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.saveWorkbook.DropdownDesc1", "Save Workbook", TranslationKeyBase.TranslationTextType.Title, saveWorkbookMenu);
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.saveWorkbook.DropdownDesc1", "Save Workbook", TranslationKeyBase.TranslationTextType.Label, saveWorkbookMenu);
 
-            // The menu description depends on the preferred platform. BipMenu and Bw4Menu share
-            // one text, Sac has its own, and every other value falls through to the combined
+            // The menu description depends on the preferred platform. BIP and BIPLegacy share
+            // one text, SAC has its own, and every other value falls through to the combined
             // two-paragraph text.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP || CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy)
             {
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.savewb.sTip", "Save Workbook to SAP BusinessObjects BI Platform", TranslationKeyBase.TranslationTextType.Supertip, saveToBipButton);
             saveToBipButton.Image = GetImage("save_to_bip", CoSharedImageList.ImageSizesEnum.Image32x32);
             // Visibility by preferred platform: None shows every save target, while a specific
-            // platform shows only its own. This button serves both BipMenu and Bw4Menu. The
+            // platform shows only its own. This button serves both BIP and BIPLegacy. The
             // Visible flag is also registered, so later updates can change this starting value.
             saveToBipButton.Visible = preferredPlatform == PlatformTypes.None || preferredPlatform == PlatformTypes.BIPLegacy || preferredPlatform == PlatformTypes.BIP;
             saveToBipButton.Enabled = true;
@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.savewb", "Save Workbook", TranslationKeyBase.TranslationTextType.Title, saveToBipButton);
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.saveTlogo.sTip", "Save a workbook on the SAP Business Warehouse platform.", TranslationKeyBase.TranslationTextType.Supertip, saveToBipButton);
             saveToBipButton.Image = GetImage("save_to_nw", CoSharedImageList.ImageSizesEnum.Image32x32);
-            // The warehouse save button shows for None and NwMenu only.
+            // The warehouse save button shows for None and BW only.
             saveToBipButton.Visible = preferredPlatform == PlatformTypes.None || preferredPlatform == PlatformTypes.BW;
             saveToBipButton.Enabled = true;
             saveToBipButton.IsDefinitive = true;
@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.xl.rbn.savewb", "Save Workbook", TranslationKeyBase.TranslationTextType.Title, saveToBipButton);
             mCustomUiLanguageUpdateService.AddTranslationKey("cmd.xl.os.Wb.saveSac.sTip", "Save a workbook on the SAP Analytics Cloud platform.", TranslationKeyBase.TranslationTextType.Supertip, saveToBipButton);
             saveToBipButton.Image = GetImage("save_to_sac", CoSharedImageList.ImageSizesEnum.Image32x32);
-            // The cloud save button shows for Sac and None. Visible being true here does not put
+            // The cloud save button shows for SAC and None. Visible being true here does not put
             // it in the menu unless the repository setting is on.
             saveToBipButton.Visible = preferredPlatform == PlatformTypes.SAC || preferredPlatform == PlatformTypes.None;
             saveToBipButton.Enabled = true;
@@ -338,7 +338,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             IBackstageMenu openWorkbookMenu = mFactory.CreateMenu(GROUP_OPEN_WORKBOOK_MENU);
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.openWorkbook.DropdownDesc1", "Open Workbook", TranslationKeyBase.TranslationTextType.Title, openWorkbookMenu);
             mCustomUiLanguageUpdateService.AddTranslationKey("lbl.openWorkbook.DropdownDesc1", "Open Workbook", TranslationKeyBase.TranslationTextType.Label, openWorkbookMenu);
-            // Description choice mirrors the save menu: BipMenu and Bw4Menu share one text, Sac
+            // Description choice mirrors the save menu: BIP and BIPLegacy share one text, SAC
             // has its own, and the rest get the combined text.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP || CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy)
             {
@@ -410,7 +410,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             openWorkbookButton.Image = GetImage("open_from_bip", CoSharedImageList.ImageSizesEnum.Image16x16);
             openWorkbookButton.Enabled = true;
             // The open buttons follow the same platform matrix as the save buttons. This one
-            // serves BipMenu, Bw4Menu and None.
+            // serves BIP, BIPLegacy and None.
             openWorkbookButton.Visible = CoSession.Instance.PreferredPlatform == PlatformTypes.BIP || CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy || CoSession.Instance.PreferredPlatform == PlatformTypes.None;
             openWorkbookButton.IsDefinitive = true;
             menuGroup.AddButton(openWorkbookButton);

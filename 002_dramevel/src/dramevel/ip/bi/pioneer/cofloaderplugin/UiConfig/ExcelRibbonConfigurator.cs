@@ -503,7 +503,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             // Split Button button: Waterfall chart
             splitButtonChartButton = _ribbonFactory.CreateButton(GROUP_INSERT_CHART_WATERFALL);
 
-            // This item has no tooltip key, only a label and a LabelX.
+            // This item has no tooltip key, only a label and a screentip.
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertWChart",     "Insert Waterfall Chart",    TranslationTextType.Label, splitButtonChartButton);
             mCustomUiLanguageUpdateService.AddTranslationKey("btn.RibbonInsertWChart",     "Insert Waterfall Chart",    TranslationTextType.Screentip,  splitButtonChartButton);
 

@@ -97,8 +97,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             openPresentationsMainMenu.Label = CoLanguageOptions.GetLocalizedText("lbl.openPres.DropdownDesc1", "Open Presentation");
             openPresentationsMainMenu.Screentip = CoLanguageOptions.GetLocalizedText("lbl.openPres.DropdownDesc1", "Open Presentation");
             
-            // BIP and HANA get a single BI Platform tip; every other platform, including
-            // NotSelected, gets a two-paragraph tip that ends with the general Business Warehouse
+            // BIP and BIPLegacy get a single BI Platform tip; every other platform, including
+            // None, gets a two-paragraph tip that ends with the general Business Warehouse
             // text.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP ||
                 CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy)
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             openPresentationFromNW.Image = GetImage("open_presentation_nw", CoSharedImageList.ImageSizesEnum.Image32x32);
             openPresentationFromNW.Enabled = true;
             openPresentationFromNW.IsDefinitive = true;
-            // NotSelected shows both the BIP and the Business Warehouse button, so a user with no
+            // None shows both the BIP and the Business Warehouse button, so a user with no
             // preferred platform sees every option.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BW ||
                 CoSession.Instance.PreferredPlatform == PlatformTypes.None)
@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             saveLocationsMainMenu.Label = CoLanguageOptions.GetLocalizedText("lbl.savePres.DropdownDesc1", "Save Presentation");
             saveLocationsMainMenu.Screentip = CoLanguageOptions.GetLocalizedText("lbl.savePres.DropdownDesc1", "Save Presentation");
 
-            // Same platform split as the open menu: BIP and HANA get the single BI Platform tip,
+            // Same platform split as the open menu: BIP and BIPLegacy get the single BI Platform tip,
             // all others get the combined tip.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BIP ||
                 CoSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy)
@@ -316,8 +316,8 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
             saveAsToNw.Image = GetImage("save_presentation_nw", CoSharedImageList.ImageSizesEnum.Image32x32);
             saveAsToNw.Enabled = true;
             saveAsToNw.IsDefinitive = true;
-            // Mirrors the open-side rule: this button appears for BW or NotSelected, and the BIP
-            // button for BIP, HANA or NotSelected.
+            // Mirrors the open-side rule: this button appears for BW or None, and the BIP
+            // button for BIP, BIPLegacy or None.
             if (CoSession.Instance.PreferredPlatform == PlatformTypes.BW ||
                 CoSession.Instance.PreferredPlatform == PlatformTypes.None)
             {

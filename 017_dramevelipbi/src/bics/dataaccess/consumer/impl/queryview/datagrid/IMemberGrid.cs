@@ -16,6 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
             AdvancedMemberByCharacteristic,
             AdvancedWithDependencies
         }
+        dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl.DataGridProcessingStatus getCurrentProcessingStatus();
         pritatix.util.ArrayList getHeaders();
         pritatix.util.ArrayList getLines();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView getQueryView();

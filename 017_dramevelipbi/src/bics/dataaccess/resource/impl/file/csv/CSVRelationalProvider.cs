@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                                 type = new global::dramevel.ip.bi.@base.application.@base.ValueType[record.Length];
                                 for (var i = 0; i < type.Length; i++)
                                 {
-                                    type[i] = utils.calculateValuetype(record[i], null);
+                                    type[i] = utils.calculateValuetype(record[i].intValue() >= 0 ? header0.get(record[i].intValue()) : "", null);
                                 }
                             }
 

@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
                                 serverEnabled = true;
                                 int level = -1;
 
-                                var text = ((IQvCharacteristic)axis.getCharacteristics().get(i-1)).getText();
+                                var text = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)axis.getCharacteristics().get(i-1)).getText();
 
                                 if (String.IsNullOrEmpty(text))
                                 {

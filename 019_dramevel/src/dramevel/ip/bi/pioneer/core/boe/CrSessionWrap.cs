@@ -42,6 +42,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
         public ICrSessionInfoWrap SessionInfo { get; }
 
         /// <summary>
+        /// The session of the platform's web services, for the services that run in it.
+        /// </summary>
+        internal Session Session => _session;
+
+        /// <summary>
         /// Gets the server information.
         /// </summary>
         /// <value>

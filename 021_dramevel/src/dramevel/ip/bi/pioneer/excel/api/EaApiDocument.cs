@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using dramevel.ip.bi.analysis.api.ui;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;

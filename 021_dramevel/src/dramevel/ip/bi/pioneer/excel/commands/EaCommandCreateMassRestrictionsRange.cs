@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                     IComponentList list = selected.createSelectionComponentList();
                     list.setInputString(iInputString);
 
-                    return selected.getMembers(list);
+                    return selected.getMembers((IComponent)list);
                 }
             }
             else
@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 IComponentList list = dimension.createSelectionComponentList();
                 list.setInputString(iInputString);
 
-                return dimension.getMembers(list);
+                return dimension.getMembers((IComponent)list);
             }
 
             

@@ -642,7 +642,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             xml += "<bi:property name=\"DATA_SOURCE_NAME\" value=\"" + iDp.DataSourceInfo.Id + "\"/>\n";
 
             //add the initial state - only xml here
-            string initialState = iDp.GetCurrentStateXml(true);
+            string initialState = iDp.GetCurrentStateXml(StateXmlType.WithVariables);
             // Without a current state the initial-state property is omitted entirely and only the
             // definition is written.
             if(initialState != null)

@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 				&& (false == ((CrModelApplication)EaSession.Instance.ActiveWbApplication).FirstInsertQueryOccurred))
 				{
 					((CrModelApplication)EaSession.Instance.ActiveWbApplication).FirstInsertQueryOccurred = true;
-					CrCofGlobals.CofApplication.TaskPaneManager.RequestShowPane(show: true, addInId: "dramevel.ip.bi.pioneer");
+					CrCofGlobals.CofApplication.TaskPaneManager.RequestShowPane(show: true, pluginId: "dramevel.ip.bi.pioneer");
 				}
             }
             

@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                                         rp.Range = new EaRange();
                                         rp.ModelWbApplication = mTargetModels[0].ModelWbApplication;
                                         rp.Range.CreateFromXlRange(EaSession.Instance.XlApplication.ActiveCell, rp.ModelWbApplication);
-                                        rp.Text = CoLanguageOptions.GetLocalizedText(CoSharedConstants.EXC_LOCALIZATION, "tit.MoveTo", "Move to");
+                                        rp.Text = CoLanguageOptions.GetLocalizedText("tit.MoveTo", "Move to");
                                         // When the active cell is on a sheet that cannot hold this
                                         // content, the error is shown at once, but the dialog
                                         // still opens so that another range can be picked.
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                                         form.Values = sheetNames;
                                         form.Inititialize();
 
-                                        form.Text = CoLanguageOptions.GetLocalizedText(CoSharedConstants.EXC_LOCALIZATION, "tit.MoveTo", "Move to");
+                                        form.Text = CoLanguageOptions.GetLocalizedText("tit.MoveTo", "Move to");
 
                                         // statistic
                                         ICoStatisticEvent uscEvent = CnSession.Instance.StatisticAdaptor.StartEvent(null, CrStatisticManager.USER_AT_DIALOG, "Choose Sheet");
@@ -406,8 +406,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                         else
                         {
                             toReturn = false;
-                            string message = CoLanguageOptions.GetLocalizedText(CoSharedConstants.EXC_LOCALIZATION,
-                                "msg.MoveItems.RedoFailed", "Moving items to sheet {0} failed, non compatible worksheet type");
+                            string message = CoLanguageOptions.GetLocalizedText("msg.MoveItems.RedoFailed", "Moving items to sheet {0} failed, non compatible worksheet type");
 
                             CoMessengerConfig messageData = new CoMessengerConfig(CoeMessageType.Error, message);
                             messageData.Var1 = targetSheet.GetDisplayText();

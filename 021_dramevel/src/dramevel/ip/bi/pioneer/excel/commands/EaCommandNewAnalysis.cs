@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                             if (workbookForNewAnalysis != null)
                             {
                                 EaModelWbApplication modelWbApplication = EaSession.Instance.ActiveWbApplication;
-                                modelWbApplication.AssignConnectivityContext(refreshConnectivity: false);
+                                modelWbApplication.AssignConnectivityContext(false);
                                 CrStatisticManager statManager = modelWbApplication.ConnectivityContext.StatisticManager;
                                 statManager.ScenarioType = "OPEN QUERY";
                                 statManager.DocumentName = modelWbApplication.Document.Name;

@@ -775,8 +775,8 @@ namespace dramevel.ip.bi.pioneer.excel.main
       navigationPane.Header = CoLanguageOptions.GetLocalizedText("ttt.xl.navpane.title", "Analysis");
       navigationPane.Dock = DockStyle.Fill;
       navigationPane.UseType = dramevel.ip.bi.pioneer.controls.UIFramework.CnBaseControl.Types.Independent;
-      taskpane.Add(navigationPane, CnAbstractTaskpaneBase.TaskpaneItems.NavigationPane);
-      string elementContextKey = CommandManager.UniqueCommandProcessorNameService.GetUniqueName(CnAbstractTaskpaneBase.TaskpaneItems.NavigationPane.ToString(), userContextKey);
+      taskpane.Add(navigationPane, CnAbstractTaskpaneBase.TaskpaneItems.PivotingPane);
+      string elementContextKey = CommandManager.UniqueCommandProcessorNameService.GetUniqueName(CnAbstractTaskpaneBase.TaskpaneItems.PivotingPane.ToString(), userContextKey);
       navigationPane.ControlCommandProcessor = CrCommandProcessor.Create(CommandManager, false, elementContextKey);
       ViewManagerSession.RegisterCommandProcessor(navigationPane.ControlCommandProcessor);
 
@@ -794,8 +794,8 @@ namespace dramevel.ip.bi.pioneer.excel.main
       structurePane.Header = CoLanguageOptions.GetLocalizedText("ttt.xl.cmptspane.title", "Components");
       structurePane.Dock = DockStyle.Fill;
       structurePane.UseType = dramevel.ip.bi.pioneer.controls.UIFramework.CnBaseControl.Types.Independent;
-      taskpane.Add(structurePane, CnAbstractTaskpaneBase.TaskpaneItems.ComponentsTreePane);
-      elementContextKey = CommandManager.UniqueCommandProcessorNameService.GetUniqueName(CnAbstractTaskpaneBase.TaskpaneItems.ComponentsTreePane.ToString(), userContextKey);
+      taskpane.Add(structurePane, CnAbstractTaskpaneBase.TaskpaneItems.StructurePane);
+      elementContextKey = CommandManager.UniqueCommandProcessorNameService.GetUniqueName(CnAbstractTaskpaneBase.TaskpaneItems.StructurePane.ToString(), userContextKey);
       structurePane.ControlCommandProcessor = CrCommandProcessor.Create(CommandManager, false, elementContextKey);
       ViewManagerSession.RegisterCommandProcessor(structurePane.ControlCommandProcessor);
       // Any context change in the components pane resets the protection check.
@@ -1238,7 +1238,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
     }
 
 
-    public override void DoAmodalUserAction(UserActionDelegate userAction, CoUseWaitCursorEnum waitCursor)
+    public override void DoAmodalUserAction(UserActionDelegate userAction, CoUseWaitCursorEnum waitCursor = CoUseWaitCursorEnum.Yes)
     {
       CoCultureSwitchPack pack = new CoCultureSwitchPack();
       base.DoAmodalUserAction(userAction, waitCursor);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
+using dramevel.ip.bi.analysis.api.ui;
 
 using dramevel.ip.bi.pioneer.common.Logging;
 

@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 var drdBtn = this.EaRange?.Worksheet?.Worksheet?.Shapes?.GetItem(AttrPlanCellDropDown);
                 if (drdBtn == null)
                 {
-                    Image drdImg = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.inAttributePlanningCellDropDown, CoSharedImageList.ImageSizesEnum.Image16x16);
+                    Image drdImg = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.ValueHelp, CoSharedImageList.ImageSizesEnum.Image16x16);
                     string fileName = CoSettingsService.getUserTempFolder() + Path.DirectorySeparatorChar + @"help.gif";
                     // The icon file is written once to the user temp folder and reused; a failed
                     // save is only logged, and AddPicture then fails inside its own try.

@@ -178,14 +178,14 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                                 // check if it is a filter view
                                 if (((CnInformationPaneView)iPasteInfo.SourceContext.FirstView).ViewType ==
-                                    CnInformationPaneView.InformationPaneViewType.AvailableDimensionFilters)
+                                    CnInformationPaneView.InformationPaneViewType.Filter)
                                 {
                                     lResult = EaCommandValueListInsertInfoField.InsertDimensionFilterInfoField(
                                         EaRange.GetXlRange(), lDataProvider,
                                         iPasteInfo.SourceContext.FirstView.Key,ref iUndoBuffer);
                                 }
                                 else if (((CnInformationPaneView)iPasteInfo.SourceContext.FirstView).ViewType ==
-                                         CnInformationPaneView.InformationPaneViewType.AvailableVariables)
+                                         CnInformationPaneView.InformationPaneViewType.Variable)
                                 {
                                     lResult = EaCommandValueListInsertInfoField.InsertVariableInfoField(
                                         EaRange.GetXlRange(),
@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                                 } 
                                 else if (((CnInformationPaneView)iPasteInfo.SourceContext.FirstView).ViewType ==
-                                         CnInformationPaneView.InformationPaneViewType.AvailableMeasureFilters)
+                                         CnInformationPaneView.InformationPaneViewType.MeasureFilters)
                                 {
                                     lResult = EaCommandValueListInsertInfoField.InsertMeasureFiltersInfoField(
                                         EaRange.GetXlRange(), lDataProvider.Key.StringValue,
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                               // variables are inserted under the "ALL" key and any other pane
                               // inserts a workbook info field.
                               if (((CnInformationPaneView)iPasteInfo.SourceContext.FirstView).ViewType ==
-                                 CnInformationPaneView.InformationPaneViewType.AvailableVariables)
+                                 CnInformationPaneView.InformationPaneViewType.Variable)
                               {
 
                                   lResult = EaCommandValueListInsertInfoField.InsertVariableInfoField(EaRange.GetXlRange(), "ALL",

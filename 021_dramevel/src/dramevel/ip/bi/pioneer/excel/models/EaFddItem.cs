@@ -1075,7 +1075,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 if (dropDownShape == null)
                 {
-                    Image icon = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.SETFILTERVALUE, CoSharedImageList.ImageSizesEnum.Image16x16);
+                    Image icon = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.Filter, CoSharedImageList.ImageSizesEnum.Image16x16);
 
                     // The icon image is written to a fixed file in the user temp folder, which
                     // AddPicture then reads. If saving fails, AddPicture may fail and that failure

@@ -86,13 +86,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
             mUdfCallerCache = new Dictionary<string, KeyValuePair<string, EaUdfParameters>>();
             mRetrieveDataManager = new EaRetrieveDataManager(this);
 
-            if (NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.WithCache)
-                || NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.WithEntireSheetFormat)
-                || NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.WithGlobalCache))
+            if (NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.OnWithDecimalPlacesAndUnits)
+                || NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.OnWithDecimalPlaces)
+                || NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.OnWithUnits))
             {
                 _numberFormatsHandler = new FormulaNumberFormatsHandlerOptimized();
             }
-            else if (NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.None))
+            else if (NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.LegacyMode))
             {
                 _numberFormatsHandler = new FormulaNumberFormatsHandlerLegacy();
             }

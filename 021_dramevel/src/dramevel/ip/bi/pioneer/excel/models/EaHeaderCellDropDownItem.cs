@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                                 if (shape == null)
                                 {
                                     // Image anlegen
-                                    Image img = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.DropDownIconNameImage);
+                                    Image img = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.ValueHelp, CoSharedImageList.ImageSizesEnum.Image16x16);
                                     // The icon is written to a fixed file in the user temp folder
                                     // and loaded from there, because the picture is added to the
                                     // sheet from a file path. A failed save is logged and the add

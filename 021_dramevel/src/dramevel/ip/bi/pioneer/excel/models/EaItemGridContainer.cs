@@ -1292,7 +1292,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         private static void RedrawPropertiesOfNavigationPane()
         {
             CnAbstractTaskpaneBase taskpanase = EaSession.Instance?.TaskpaneManager?.GetActiveTaskpane();
-            if (taskpanase?.GetTaskpaneItem(CnAbstractTaskpaneBase.TaskpaneItems.PropertiesView) is CnNavigationPane navigationPane)
+            if (taskpanase?.GetTaskpaneItem(CnAbstractTaskpaneBase.TaskpaneItems.PivotingPane) is CnNavigationPane navigationPane)
             {
                 navigationPane.ForceRedrawOfPropertiesControl();
             }  

@@ -64,16 +64,16 @@ namespace dramevel.ip.bi.pioneer.excel.models
         /// <returns>Instance of <see cref="EaXllRangesDefFormat"/> if a formatting has been defined for the passed formula; otherwise <code>null</code>.</returns>
         public EaXllRangesDefFormat CacheFormulaNumberFormat(int col, int row, EaUdfBase udfFunc)
         {
-            // Never mode leaves both flags true. Always gives scaling without decimal places,
-            // HideDecimalPlaces gives decimal places without scaling, and any other mode clears
+            // OnWithDecimalPlacesAndUnits leaves both flags true. OnWithUnits gives scaling without decimal places,
+            // OnWithDecimalPlaces gives decimal places without scaling, and any other mode clears
             // both.
             var withScaling = true;
             var withDecimalPlaces = true;
 
-            if (!NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.Never))
+            if (!NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.OnWithDecimalPlacesAndUnits))
             {
-                withScaling = NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.Always);
-                withDecimalPlaces = NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.HideDecimalPlaces);
+                withScaling = NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.OnWithUnits);
+                withDecimalPlaces = NumberFormatConfiguration.Instance.ApplyNumberFormatsForFormulas.Value.Equals(NumberFormatConfiguration.ApplyNumberFormatsForFormulasMode.OnWithDecimalPlaces);
             }
 
             var numberFormat = GetFormulaNumberFormat(udfFunc, withScaling, withDecimalPlaces);

@@ -2138,9 +2138,9 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
                             string sConversionType = "Value";
 
-                            // Numeric IDs are read as keys and text values as text; everything
+                            // Key values are read as keys and text values as text; everything
                             // else stays "Value".
-                            if (aTextElement.ValueType == BExValueType.NumericId)
+                            if (aTextElement.ValueType == BExValueType.Key)
                             {
                                 sConversionType = "ValueAsKey";
                             }

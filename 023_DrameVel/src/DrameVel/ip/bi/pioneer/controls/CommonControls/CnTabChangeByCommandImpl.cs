@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
             CommandTabSelected triggerTabSelected = new CommandTabSelected(iCommandProcessor);
 
             //Register the commands
-            ICoCommand cmd = iCommandProcessor.GetCommand(triggerTabSelected.Name);
+            CoCommandBase cmd = iCommandProcessor.GetCommand(triggerTabSelected.Name);
             // Registers the command only once per processor, so calling this for several tab
             // controls that share one processor leaves a single shared command instance.
             if (cmd == null)

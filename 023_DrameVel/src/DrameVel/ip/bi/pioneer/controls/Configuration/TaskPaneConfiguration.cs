@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.pioneer.controls.Configuration
 		/// <summary>
 		/// Height of the taskpane when it`s opened.
 		/// </summary>
-		[ConfigurationComment("This setting is for internal use of Analysis Office and only should be changed by the application", isUserUpdatable: false)]
+		[ConfigurationComment("This setting is for internal use of Analysis Office and only should be changed by the application", IsUserUpdatable = false)]
 		public ITypedSetting<int> TaskPaneHeight
 		{
 			get
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.pioneer.controls.Configuration
 		/// <summary>
 		/// Width of the taskpane when it`s opened.
 		/// </summary>
-		[ConfigurationComment("This setting is for internal use of Analysis Office and only should be changed by the application", isUserUpdatable: false)]
+		[ConfigurationComment("This setting is for internal use of Analysis Office and only should be changed by the application", IsUserUpdatable = false)]
 		public ITypedSetting<int> TaskPaneWidth
 		{
 			get

@@ -105,8 +105,8 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
             InitializeComponent();
             _navPaneConfiguration = new NavPaneConfiguration();
             _uiCommonConfiguration = new UiCommonConfiguration();
-            _columnsTreeControl.LabelHeaderIcon.Image = CoSharedImageList.GetImage(CoSharedImageList.NavigationPaneEnum.ColumnImageIndex);
-            _rowsTreeControl.LabelHeaderIcon.Image = CoSharedImageList.GetImage(CoSharedImageList.NavigationPaneEnum.RowImageIndex);
+            _columnsTreeControl.LabelHeaderIcon.Image = CoSharedImageList.GetImage(CoSharedImageList.NavigationPaneEnum.Columns, CoSharedImageList.ImageSizesEnum.Image16x16);
+            _rowsTreeControl.LabelHeaderIcon.Image = CoSharedImageList.GetImage(CoSharedImageList.NavigationPaneEnum.Rows, CoSharedImageList.ImageSizesEnum.Image16x16);
 
             _rowsTreeControl.ShowSwapAxesButton = true;
             _rowsTreeControl.HeaderText = CoLanguageOptions.GetLocalizedText("lbl.Rows", ROWS);

@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             InitializeComponent();
 
             // The image is set only when found; otherwise the box stays blank above the label.
-            Image image = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.PiClosingEyePilot_32, CoSharedImageList.ImageSizesEnum.Image32x32);
+            Image image = CoSharedImageList.GetImage(CoSharedImageList.GeneralEnum.Sap32, CoSharedImageList.ImageSizesEnum.Image32x32);
 
             if (image != null)
             {

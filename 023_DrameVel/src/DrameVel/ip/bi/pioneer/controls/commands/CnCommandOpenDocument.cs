@@ -118,7 +118,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 return;
             }
             
-            _infoObject = new CrDocumentInfo(_documentId, SupportMultipleOpeningOfSameDocument);
+            _infoObject = new CrDocumentInfo(_documentId, isDocFromBip: true, SupportMultipleOpeningOfSameDocument);
         }
 
         protected override bool GetObjectFromCache(ISystemInfo systemInfo)
@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
             try
             {
                 CrCofGlobals.CofExcelOpenWorkbook?.WorkbookBeforeOpen();
-                cOfficeApplication.Documents.Open(documentName);
+                cOfficeApplication.Documents.Open(documentName, false);
             }
             catch (Exception ex)
             {

@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
         protected override IBrowsingModel CreateModel()
         {
-            return CnOpenSaveCommandsHelper.TlogoCreateModel(_platformSystem, preSelectFavorites: false, _browsingType, PlatformTypes.None);
+            return CnOpenSaveCommandsHelper.TlogoCreateModel(_platformSystem, save: false, _browsingType, PlatformTypes.None);
         }
 
         protected override ISystemInfo GetSystemInfo()
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 if (IsCacheUpToDate())
                     return true;
             }
-            CrDocumentInfo documentInfo = new CrDocumentInfo(documentId, isCompanyDocument: false, SupportMultipleOpeningOfSameDocument, headerTitleFromServer: null)
+            CrDocumentInfo documentInfo = new CrDocumentInfo(documentId, isDocFromBip: false, SupportMultipleOpeningOfSameDocument, browsingType: null)
             {
                 BrowsingType = model.BrowsingObjectTypes.DefaultObjectType
             };
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
             // The two constructor calls pass their arguments in a different order; only the Excel
             // BPC Embedded case passes the browsing type.
-            _infoObject = _browsingType == "Excel BPC Embedded" ? new CrDocumentInfo(_documentId, SupportMultipleOpeningOfSameDocument, isCompanyDocument: false, _browsingType) : new CrDocumentInfo(_documentId, isCompanyDocument: false, SupportMultipleOpeningOfSameDocument, null);
+            _infoObject = _browsingType == "Excel BPC Embedded" ? new CrDocumentInfo(_documentId, isDocFromBip: false, SupportMultipleOpeningOfSameDocument, _browsingType) : new CrDocumentInfo(_documentId, isDocFromBip: false, SupportMultipleOpeningOfSameDocument, null);
         }
 
         protected override bool GetObjectFromCache(ISystemInfo systemInfo)
@@ -329,7 +329,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 // The before and after open hooks always run as a pair: the finally block calls
                 // the after hook whether the open worked, was repaired or failed.
                 CrCofGlobals.CofExcelOpenWorkbook?.WorkbookBeforeOpen();
-                officeApplication.Documents.Open(documentName, readOnly: false);
+                officeApplication.Documents.Open(documentName, iAddToMru: false);
             }
             catch (Exception err)
             {
@@ -339,7 +339,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     object openAndRepairObj = true;
                     // The second attempt opens the file in repair mode; if that also fails, the
                     // exception goes to the caller.
-                    officeApplication.Documents.Open(documentName, readOnly: false, openAndRepairObj);
+                    officeApplication.Documents.Open(documentName, iAddToMru: false, openAndRepairObj);
                 }
                 catch (Exception err2)
                 {

@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     // is null and the exception is reported through the catch below.
                     dataSourceInfo.BicsQvXml = qvDoc.GetElementsByTagName("BICS_VIEW").Item(0).OuterXml;
 
-                    var boeHandler = CrSession.Instance.BoeHandler.GetExistingPlatformService(_platformSystem);
+                    var boeHandler = CrSession.Instance.BoeHandler.GetExistingPlatformService((dramevel.ip.bi.pioneer.common.connectivity.sytemInfos.CoBoeSystemInfo)_platformSystem);
                     if (infoWrap == null)
                         infoWrap = boeHandler.GetInfoObject(folderName, true) as ICrPQuerytInfoObjectWrap;
                     

@@ -1,6 +1,7 @@
 using System;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.utils;
+using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.controls.main;
@@ -47,7 +48,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                 {
                     // Returns true after toggling; a missing application returns false, and
                     // exceptions go to the session handler.
-                    CnSession.Instance.OfficeApplication.TaskpaneManager.TogglePane();
+                    CrCofGlobals.CofApplication.TaskPaneManager.TogglePane("dramevel.ip.bi.pioneer");
                     return true;
                 }
             }

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
     /// <summary>
     /// Application event handler that is told before and after a workbook is saved to the server.
     /// </summary>
-    public interface ISaveWorkbookToServerEventHandler
+    public interface ISaveWorkbookToServerEventHandler : dramevel.ip.bi.analysis.api.main.IApplicationEventHandler
     {
         /// <summary>
         /// Called before the save; setting <paramref name="cancel"/> stops it.

@@ -75,10 +75,10 @@ namespace dramevel.ip.bi.pioneer.controls.errorDialogs
             // PopulateMessageListChronologically: 0 Fatal, 1 Error, 2 Warning, 3 other. Fatal and
             // Error share the error image and differ only in their tooltip text.
             var messagesImageList = new ImageList();
-            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Error));
-            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Error));
-            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Warning));
-            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Info));
+            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Error, CoSharedImageList.ImageSizesEnum.Image16x16));
+            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Error, CoSharedImageList.ImageSizesEnum.Image16x16));
+            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Warning, CoSharedImageList.ImageSizesEnum.Image16x16));
+            messagesImageList.Images.Add(CoSharedImageList.GetImage(CoSharedImageList.MessagesEnum.Info, CoSharedImageList.ImageSizesEnum.Image16x16));
 
             _errorsListView.SmallImageList = messagesImageList;
 

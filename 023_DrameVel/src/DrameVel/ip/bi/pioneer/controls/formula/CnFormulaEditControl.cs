@@ -224,9 +224,9 @@ namespace dramevel.ip.bi.pioneer.controls.formula
 
         private void initContextChoiceIcons()
         {
-            Image member = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.eCharacteristicMembers, CoSharedImageList.ImageSizesEnum.Image16x16);
-            Image folder = CoSharedImageList.GetImage(CoSharedImageList.DataSourceEnum.eDataSource, CoSharedImageList.ImageSizesEnum.Image16x16);
-            Image @operator = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.eCalcOperators, CoSharedImageList.ImageSizesEnum.Image16x16);
+            Image member = CoSharedImageList.GetImage(CoSharedImageList.DataSourceEnum.Dimensions, CoSharedImageList.ImageSizesEnum.Image16x16);
+            Image folder = CoSharedImageList.GetImage(CoSharedImageList.DataSourceEnum.Folder, CoSharedImageList.ImageSizesEnum.Image16x16);
+            Image @operator = CoSharedImageList.GetImage(CoSharedImageList.RibbonEnum.Calculations, CoSharedImageList.ImageSizesEnum.Image16x16);
 
             ContextChoiceController.AddImage("member", member);
             ContextChoiceController.AddImage("operator", @operator);

@@ -582,7 +582,7 @@ namespace dramevel.ip.bi.pioneer.controls.formula
                 ParseException parseException = contextObjects.iterator().next() as ParseException;
                 if (parseException != null)
                 {
-                    IFormularParserToken token = parseException.currentIFormularParserToken;
+                    IFormularParserToken token = parseException.currentToken;
                     int column = token.getBeginColumn();
                     int line = token.getBeginLine();
                     // Token positions are 1-based, and non-positive values count as unknown. The

@@ -779,7 +779,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 		/// </summary>
 		/// <param name="userAction">A lambda expression with the required function call, i.e. <example>Instance().DoAmodalUserAction(() => task();)</example>; </param>
 		/// <param name="waitCursor">The required wait cursor </param>
-		public virtual void DoAmodalUserAction(UserActionDelegate userAction, CoUseWaitCursorEnum waitCursor)
+		public virtual void DoAmodalUserAction(UserActionDelegate userAction, CoUseWaitCursorEnum waitCursor = CoUseWaitCursorEnum.Yes)
 		{
 			try
 			{
@@ -857,7 +857,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 		/// <param name="callback">A lambda expression with the required function call, i.e. <example>Instance().CallbackWrapForOfficeEvents(() => task();)</example>; </param>
 		/// <param name="severity">Sets the severity of the callback</param>
 		/// <param name="waitCursor">Sets the wait cursor animation</param>
-		public virtual void CallbackWrapForOfficeEvents(CallbackWrapDelegate callback, CnCallbackErrorSeverity severity, CoUseWaitCursorEnum waitCursor)
+		public virtual void CallbackWrapForOfficeEvents(CallbackWrapDelegate callback, CnCallbackErrorSeverity severity = CnCallbackErrorSeverity.Critical, CoUseWaitCursorEnum waitCursor = CoUseWaitCursorEnum.Yes)
 		{
 			// The culture switch pack is created before the try so that the finally block can
 			// always restore the culture.

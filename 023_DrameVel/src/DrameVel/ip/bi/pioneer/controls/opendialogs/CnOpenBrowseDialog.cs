@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs {
 		/// </summary>
 		/// <param name="browsingModel">Browsing model instance which is used to fill the dialog at opening.</param>
 		/// <exception cref="ArgumentNullException"><paramref name="browsingModel"/> is <code>null</code></exception>
-		public CnOpenBrowseDialog(IBrowsingModel browsingModel, bool showConnections, bool startWithNext, PlatformTypes? platform = null)
+		public CnOpenBrowseDialog(IBrowsingModel browsingModel, bool showConnections, bool startWithNext = false, PlatformTypes? platform = null)
 			: this() {
 			// Initialize dialog
 			InitializeComponent(browsingModel);

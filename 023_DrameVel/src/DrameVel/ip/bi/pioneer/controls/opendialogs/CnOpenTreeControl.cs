@@ -871,8 +871,8 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     // because it is the last statement in the loop body, the effect is the same.
                     case FilterStates.ApplicationsWraps:
                         {
-                            if ((item.Icon != CoSharedImageList.DataSourceEnum.Application) &&
-                                (item.Icon != CoSharedImageList.DataSourceEnum.Wrap))
+                            if ((item.Icon != CoSharedImageList.DataSourceEnum.Ao_workbook) &&
+                                (item.Icon != CoSharedImageList.DataSourceEnum.Query))
                             {
                                 nodesToRemove.Add(node);
                             }

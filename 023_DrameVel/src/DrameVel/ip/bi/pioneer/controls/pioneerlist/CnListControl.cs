@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.pioneer.controls.pioneerlist
             Disposed += new EventHandler(CnListControl_Disposed);
 
             // This image is only a fallback; setting NoItemsImageListKey can replace it.
-            Image lHelpImage = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.Empty_Sap16, CoSharedImageList.ImageSizesEnum.Image16x16);
+            Image lHelpImage = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.Nomembers, CoSharedImageList.ImageSizesEnum.Image16x16);
 			if(lHelpImage != null)
 				this.mNoElementLabel.Image = lHelpImage;
 

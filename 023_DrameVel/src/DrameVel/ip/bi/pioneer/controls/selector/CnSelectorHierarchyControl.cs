@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
         private Image GetExplicitIcon()
         {
-            return ImageUtils.ResizeImage(CoSharedImageList.GetImage(CoSharedImageList.GeneralEnum.SelExplSel, CoSharedImageList.ImageSizesEnum.x22), new Size(11, 11));
+            return ImageUtils.ResizeImage(CoSharedImageList.GetImage(CoSharedImageList.GeneralEnum.Checkmark, CoSharedImageList.ImageSizesEnum.Image16x16), new Size(11, 11));
         }
 
         /// <summary>

@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.pioneer.controls.smartscrolling
 			Load += new EventHandler(OnLoad);
 
 
-			Image lImage = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.ImageGenericNoDefinition, CoSharedImageList.ImageSizesEnum.Image16x16);
+			Image lImage = CoSharedImageList.GetImage(CoSharedImageList.SelectorEnum.Nomembers, CoSharedImageList.ImageSizesEnum.Image16x16);
 			if (lImage != null)
 			{
 				mNoElementLabel.Image = lImage;

@@ -404,13 +404,13 @@ namespace dramevel.ip.bi.pioneer.controls.uiservices
             // On these platforms logon is marked as skipped. The flag is only ever set here, never
             // cleared.
             if ((CnSession.Instance.PreferredPlatform == PlatformTypes.BIP && UtilitiesConfiguration.Instance.SkipLogonToBipDialog.Value) ||
-                 CnSession.Instance.PreferredPlatform == CoePlatformTypes.MICrosoft ||
+                 CnSession.Instance.PreferredPlatform == PlatformTypes.SAC ||
                  CnSession.Instance.PreferredPlatform == PlatformTypes.BW)
             {
                 CnSession.Instance.BoeHandler.LogonSkipped = true;
             }
-            // S4 always attempts the connection, even when logon is marked as skipped.
-            if (CnSession.Instance.PreferredPlatform == CoePlatformTypes.S4 || !CnSession.Instance.BoeHandler.LogonSkipped)
+            // BIPLegacy always attempts the connection, even when logon is marked as skipped.
+            if (CnSession.Instance.PreferredPlatform == PlatformTypes.BIPLegacy || !CnSession.Instance.BoeHandler.LogonSkipped)
             {
                 CoBoeSystemInfo activeBoeSysInfo = CnSession.Instance.BoeHandler.GetActiveBoeSystem();
                 if (activeBoeSysInfo == null)

@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.pioneer.controls.utils
 		/// <summary>
 		/// Exceptions from userAction are handled here and never reach the caller.
 		/// </summary>
-		public virtual void DoUserAction(main.CnSession.UserActionDelegate userAction, CoUseWaitCursorEnum waitCursor, 
+		public virtual void DoUserAction(main.CnSession.UserActionDelegate userAction, CoUseWaitCursorEnum waitCursor = CoUseWaitCursorEnum.Yes, 
             ISupportDialogResultSettable supportDialogResult=null)
 		{
 			_supportDialogResult = supportDialogResult;

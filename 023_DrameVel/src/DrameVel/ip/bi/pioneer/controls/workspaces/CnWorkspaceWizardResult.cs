@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.pioneer.controls.workspaces
 	{
 		private CrProviderConfig mProviderConfig = null;
 
-		private CnDestination mDestination = null;
+		private CnDestination mDestination = CnDestination.None;
 		/// <summary>
 		/// Null until the wizard assigns a range.
 		/// </summary>

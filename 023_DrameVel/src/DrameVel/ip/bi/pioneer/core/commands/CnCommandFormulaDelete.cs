@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 return;
             }
 
-            List<CrCondition> aCondition = CrCondition.GetConditionsDefinedOnStructureMember(aFormula as IQvStructureMember);
+            var aCondition = CrCondition.GetConditionsDefinedOnStructureMember(aFormula as IQvStructureMember);
             if (aCondition.Count > 0)
             {
                 return;

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 }
                 // The value key is the operation's hash code, so two operations with equal hashes
                 // get equal keys. The operation itself travels in Tag.
-                CoCommandValue commandValue = new CoCommandValue(operation.GetHashCode().ToString(), MODIFY_TEXT, operation);
+                CoCommandValue commandValue = new CoCommandValue(operation.GetHashCode().ToString(), MODIFY_TEXT, operation, true);
                 Values.Add(commandValue);
             }
         }
@@ -187,7 +187,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 {
                     continue;
                 }
-                CoCommandValue commandValue = new CoCommandValue(operation.GetHashCode().ToString(), REMOVE_TEXT, operation);
+                CoCommandValue commandValue = new CoCommandValue(operation.GetHashCode().ToString(), REMOVE_TEXT, operation, true);
                 Values.Add(commandValue);
             }
         }
@@ -622,7 +622,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                 // and it is appended in parentheses to the rule's context text.
                 var scope = CrTdFormatManager.GetOperationScopeTexts(operation)[CrTdFormatManager.GetOperationScopeIndex(operation)];
                 text = text + " (" + scope + ")";
-                CoCommandValue commandValue = new CoCommandValue(operation.GetHashCode().ToString(), text, operation);
+                CoCommandValue commandValue = new CoCommandValue(operation.GetHashCode().ToString(), text, operation, true);
                 Values.Add(commandValue);
             }
         }
@@ -635,11 +635,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
 
             // The order of these commands defines IndexCommand: 0 is modify and 1 is delete.
             cmd = CommandProcessor.GetCommand("dramevel.ip.bi.pioneer.excel.commands.tabledesign.ModifyStyle");
-            cmdValue = new CoCommandValue(cmd.Name, cmd.Text, cmd);
+            cmdValue = new CoCommandValue(cmd.Name, cmd.Text, cmd, true);
             Commands.Add(cmdValue);
 
             cmd = CommandProcessor.GetCommand("dramevel.ip.bi.pioneer.excel.commands.tabledesign.DeleteStyle");
-            cmdValue = new CoCommandValue(cmd.Name, cmd.Text, cmd);
+            cmdValue = new CoCommandValue(cmd.Name, cmd.Text, cmd, true);
             Commands.Add(cmdValue);
         }
 

@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces {
             EaRange lRangeToLoad = null;
 
             switch (iWizardResult.Destination) {
-                case CnDestination.NEW_SHEET:
+                case CnDestination.New:
 
                     // A workbook with a protected structure cannot get a new sheet; an error is
                     // reported and no range is set, so nothing is inserted and null is returned.
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces {
 
                     }
                     break;
-                case CnDestination.SPECIFIED:
+                case CnDestination.Current:
 
                     lRangeToLoad = wbApp.GetRangeFromAddress(iWizardResult.RangeString);
 

@@ -948,7 +948,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             this.mDocFilterComboBox.AccessibleRole = System.Windows.Forms.AccessibleRole.ComboBox;
             this.mDocFilterComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.mDocFilterComboBox.AutoCompleteMode = pioneer.controls.CommonControls.AutoCompleteMode.SuggestAppend;
+            this.mDocFilterComboBox.AutoCompleteMode = pioneer.controls.CommonControls.AutoCompleteMode.IgnoreCase;
             this.mDocFilterComboBox.ControlCommandProcessor = null;
             this.mDocFilterComboBox.DisableCommand = false;
             this.mDocFilterComboBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

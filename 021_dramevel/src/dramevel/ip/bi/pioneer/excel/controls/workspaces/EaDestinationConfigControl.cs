@@ -49,15 +49,15 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
 
                 mPropertyNoSheet = new CoPropertyGeneric<CnDestination>();
                 mPropertyNoSheet.Name = DESTINATION_NO_SHEET;
-                mPropertyNoSheet.GenericValue = CnDestination.NoSheet;
+                mPropertyNoSheet.GenericValue = CnDestination.None;
 
                 mPropertyCurrentSheet = new CoPropertyGeneric<CnDestination>();
                 mPropertyCurrentSheet.Name = DESTINATION_CURRENT_SHEET;
-                mPropertyCurrentSheet.GenericValue = CnDestination.CurrentSheet;
+                mPropertyCurrentSheet.GenericValue = CnDestination.Current;
 
                 mPropertyNewSheet = new CoPropertyGeneric<CnDestination>();
                 mPropertyNewSheet.Name = DESTINATION_NEW_SHEET;
-                mPropertyNewSheet.GenericValue = CnDestination.NewSheet;
+                mPropertyNewSheet.GenericValue = CnDestination.New;
 
                 mPropertyMulti = new CoPropertyMulti();
 
@@ -197,9 +197,9 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
                 // and no other is selected
                 if (lIsSheetProtected)
                 {
-                    if (destination != CnDestination.CurrentSheet)
+                    if (destination != CnDestination.Current)
                         destination = mWizardResult.Destination;
-                    else destination = CnDestination.NewSheet;
+                    else destination = CnDestination.New;
                 }
 
                 // This runs after the sheet check, so a locked workbook yields NoSheet even where
@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
 
                 if (isProtected)
                 {
-                    destination = CnDestination.NoSheet;
+                    destination = CnDestination.None;
                 }
 
                 mWizardResult.Destination = destination;
@@ -237,7 +237,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
         {
             // The range text is copied only for a current-sheet destination. OK then depends
             // solely on the provider configuration being valid.
-            if (mWizardResult.Destination == CnDestination.CurrentSheet)
+            if (mWizardResult.Destination == CnDestination.Current)
                 mWizardResult.RangeString = mTxtRange.Text;
             return (mWizardResult.ProviderConfig.IsValid());
         }
@@ -275,15 +275,15 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
 
         private void RedisplayRadioButtons()
         {
-            if (mWizardResult.Destination == CnDestination.CurrentSheet)
+            if (mWizardResult.Destination == CnDestination.Current)
             {
                 mRbtnCurrentSheet.Checked = true;
             }
-            else if (mWizardResult.Destination == CnDestination.NewSheet)
+            else if (mWizardResult.Destination == CnDestination.New)
             {
                 mRbtnNewSheet.Checked = true;
             }
-            else if (mWizardResult.Destination == CnDestination.NoSheet)
+            else if (mWizardResult.Destination == CnDestination.None)
             {
                 mRbtnNoSheet.Checked = true;
             }
@@ -305,7 +305,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
             bool isValid = false;
             // Only a current-sheet destination needs a range. The text must resolve to an address
             // or name in the active workbook. Otherwise it is shown in italics and OK stays off.
-            if (mWizardResult.Destination == CnDestination.CurrentSheet)
+            if (mWizardResult.Destination == CnDestination.Current)
             {
                 // check formula syntax
                 isValid = EaSession.Instance.ActiveWbApplication.GetMultiRangeFromAddressOrName(mTxtRange.Text) != null;

@@ -853,11 +853,11 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                         // object's defaults.
                         if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEditsSavableAll) || hasChangedComments)
                         {
-                            closeDlg.Show(text, showRevertButtons: true);
+                            closeDlg.Show(text, showNoButton: true);
                         }
                         else if (versionChangeModes.HasFlag(VersionChangeModes.ChangesOrEdits))
                         {
-                            closeDlg.Show(text, showRevertButtons: false);
+                            closeDlg.Show(text, showNoButton: false);
                         }
                         if (closeDlg.IsSaveSelected())
                         {
@@ -952,7 +952,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                         headerInformation = wbModel.Document.Name;
                     }
                     string text = CoLanguageOptions.GetLocalizedText("msg.UnsavedChanges", "Changes not saved. Do you want to save the changes to workbook '{0}'", headerInformation);
-                    closeDlg.Show(text, showRevertButtons: true);
+                    closeDlg.Show(text, showNoButton: true);
                     if (closeDlg.IsSaveSelected())
                     {
                         CoLogger.Write($"{nameof(EaExcelCallBackHandler)}.{nameof(XlApplication_WorkbookBeforeCloseEvent)}: closingDialog, save");

@@ -253,51 +253,51 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			switch (info.BrowsingType)
 			{
 				case "Cube":
-					retVal.Icon = CoSharedImageList.CO_IMG_INFOPROVIDER;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Cube;
 					break;
 				case "Query":
-					retVal.Icon = CoSharedImageList.CO_IMG_QUERY;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Query;
 					break;
 				case "QueryView":
-					retVal.Icon = CoSharedImageList.CO_IMG_QUERYVIEW;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Queryview;
 					break;
 				case "HanaCube":
-					retVal.Icon = CoSharedImageList.CO_IMG_QUERY;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Query;
 					break;
 				case "BocModel":
-					retVal.Icon = CoSharedImageList.CO_IMG_QUERY;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Query;
 					break;
 				case "HanaAttributeView":
-					retVal.Icon = CoSharedImageList.CO_IMG_ATTRIBUTE_VIEW;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Attribute_view;
 					break;
 				case "HanaDimensionView":
-					retVal.Icon = CoSharedImageList.CO_IMG_DIMENSION_VIEW;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Dimension_view;
 					break;
 				case "Excel":
-					retVal.Icon = info.DocVersion == "00" ? CoSharedImageList.CO_IMG_XLS_NOMACRO : CoSharedImageList.CO_IMG_XLS;
+					retVal.Icon = info.DocVersion == "00" ? CoSharedImageList.DataSourceEnum.Excel_workbook_1x : CoSharedImageList.DataSourceEnum.Excel_workbook;
 					retVal.DocVersion = info.DocVersion;
 					break;
 				case "Powerpoint":
-					retVal.Icon = info.DocVersion == "00" ? CoSharedImageList.CO_IMG_PPT_NOMACRO : CoSharedImageList.CO_IMG_PPT;
+					retVal.Icon = info.DocVersion == "00" ? CoSharedImageList.DataSourceEnum.Powerpoint_presentation_1x : CoSharedImageList.DataSourceEnum.Powerpoint_presentation;
 					retVal.DocVersion = info.DocVersion;
 					break;
 				case "Analyzer":
-					retVal.Icon = CoSharedImageList.CO_IMG_ANALYZER;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Analysis_view;
 					break;
 				case "PlanningFunction":
-					retVal.Icon = CoSharedImageList.CO_IMG_PLAN_FUNCTION;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Planning_function;
 					break;
 				case "PlanningSequence":
-					retVal.Icon = CoSharedImageList.CO_IMG_PLAN_SEQ;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Planning_sequence;
 					break;
 				case "PlanningModel":
-					retVal.Icon = CoSharedImageList.CO_IMG_PLAN_MODEL;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Planning_model;
 					break;
 				case "Environments":
-					retVal.Icon = CoSharedImageList.CO_IMG_PLAN_ENVIRONMENT;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Planning_environment;
 					break;
 				case "Excel BPC Embedded":
-					retVal.Icon = CoSharedImageList.CO_IMG_BPC_EMBEDDED_WORKBOOK;
+					retVal.Icon = CoSharedImageList.DataSourceEnum.Bpc_workbook;
 					break;
 			}
 

@@ -692,7 +692,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             // When SystemDescription is null, the name column is left empty.
             treeNode.AddPropertyValue(systemInfo.SystemDescription == null ? string.Empty : systemInfo.SystemName);
             treeNode.AddPropertyValue(string.Empty);
-            treeNode.Icon = CoSharedImageList.DataSourceEnum.University;
+            treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
             treeNode.InfoObject = systemInfo;
             return treeNode;
         }
@@ -760,7 +760,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     case CrConnectionTypes.ConnectionToSapBW64Bit:
                     case CrConnectionTypes.ConnectionToHanaOdbc64Bit:
                     case CrConnectionTypes.ConnectionToHanaOdbc32Bit:
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.University;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                         break;
                     case CrConnectionTypes.BwSystem:
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
@@ -769,7 +769,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                         break;
                     case CrConnectionTypes.ConnectionToConnectionLayer:
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.ArrowOut;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                         break;
                     case CrConnectionTypes.Universe:
                         treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
@@ -782,7 +782,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                 {
                     if (infoObject.Kind == new CrInfoObjectKindMapper().InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.Excel))
                     {
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.ECells;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Excel_workbook;
                     }
                     else
                     {
@@ -815,7 +815,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     }
                     else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.Category))
                     {
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.CategoryPublicShortcut;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Folder;
                     }
                     else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.Powerpoint))
                     {
@@ -823,11 +823,11 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     }
                     else if (targetKind == mapper.InfoObjectKindEnumToString(CrInfoObjectKindMapper.CrInfoObjectKindEnum.CommonConnection))
                     {
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.ConnectionShortcut;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                     }
                     else if (targetKind == PQuery)
                     {
-                        treeNode.Icon = CoSharedImageList.DataSourceEnum.DatasourcePQueryShortcut;
+                        treeNode.Icon = CoSharedImageList.DataSourceEnum.Server;
                     }
                 }
             }

@@ -702,7 +702,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
 			switch (bicsType)
 			{
 				// ALVL: Level Analyzer
-				case CoePlanningObjectType.Filter:
+				case CoePlanningObjectType.ALVL:
 					tlogoType = "ALVL";
 					break;
 				// ELEM.SOB: Member Selection

@@ -1,4 +1,4 @@
-namespace dramevel.ip.bi.pioneer.excel.models
+namespace dramevel.ip.bi.analysis.api.ui
 {
     /// <summary>
     /// The API's view of a part of the user interface (ribbon, context menu or task pane): ids

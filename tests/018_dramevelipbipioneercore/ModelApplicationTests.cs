@@ -1,0 +1,93 @@
+using System.IO;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
+using dramevel.ip.bi.pioneer.core.Connections.File.Csv;
+using dramevel.ip.bi.pioneer.common.connectivity;
+using dramevel.ip.bi.pioneer.core.main;
+using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.core.serializing;
+using dramevel.ip.bi.pioneer.core.ui;
+using dramevel.ip.bi.pioneer.core.utils;
+using DrameVel.Cof.Core.Main;
+using Xunit;
+
+namespace Program.Tests.BiCore
+{
+    /// <summary>
+    /// The session of the analysis core as a host sets it up: it creates a model application,
+    /// which hands the query engine its services from the core's application properties and opens
+    /// a query over a CSV file through the core's file provider.
+    /// </summary>
+    public class ModelApplicationTests
+    {
+        /// <summary>
+        /// The host's session: its user interface services are not needed for these jobs.
+        /// </summary>
+        private sealed class HostSession : CrSession
+        {
+            public HostSession()
+            {
+                BicsApplicationProperties = dramevel.ip.bi.pioneer.core.main.Utils.ApplicationProperties.BicsDefaultProperties;
+            }
+
+            public override ISystemInfoGetter SystemInfoGetter => null;
+            public override IDataSourceSelector DataSourceSelector => null;
+            public override IShowClosingDialog ShowClosingDialog => null;
+            public override IVariableProcessing VariablePromptService => null;
+            public override dramevel.ip.bi.pioneer.core.Connections.Interfaces.ISacSystemSelectorService ForcedLogonSacSystemSelectorService => null;
+            public override IMessageUi MessageUi { get; set; }
+            public override bool ShowMessageUi { get; set; }
+            public override CrApplicationSerializing GetNewApplicationSerializing(dramevel.ip.bi.pioneer.core.models.CrModelApplication app) => null;
+            public override CrInteropSerializing GetNewInteropSerializing(bool compressBicsStateXml, bool includePrompts) => null;
+            public override string GetApplicationType() => "Test";
+        }
+
+        static ModelApplicationTests()
+        {
+            new LoggingInitialization().SetupLogging("BiCoreTests");
+            new ConfigurationInitialisation().SetupConfiguration();
+            new LocalisationInitialisation().SetupLocalisation();
+        }
+
+        /// <summary>
+        /// The host's workbook application: it holds no named ranges.
+        /// </summary>
+        private sealed class HostApplication : CrModelApplication
+        {
+            public override string[] GetRangeList(string startsWith) => new string[0];
+        }
+
+        [Fact]
+        public void TheSessionsModelApplicationOpensAQueryOverACsvFileThroughTheFileProvider()
+        {
+            var session = new HostSession();
+            CrSession.SetInstance(session);
+            // As the host does once the session stands: the format helper takes the settings.
+            session.FormatHelper.Init();
+            string folder = Path.Combine(Path.GetTempPath(), "BiCoreTests");
+            Directory.CreateDirectory(folder);
+            // The file provider's format: a metadata block, then the header row and the records.
+            File.WriteAllText(Path.Combine(folder, "sales.csv"),
+                "<<BEGIN OF METADATA>>\n<<END OF METADATA>>\nRegion;Product;Revenue\nNorth;Pens;10\nSouth;Pens;20\nNorth;Ink;5\n");
+
+            var application = new HostApplication();
+            application.AssignConnectivityContext();
+            Assert.Same(application, session.ActiveApplication);
+
+            var systemInfo = new CoFileCsvSystemInfo(folder) { ContextId = application.RuntimeId };
+            session.GetConnectionManager().Add(new CrFileCsvConnection(systemInfo));
+            Assert.NotNull(application.ConnectivityContext.BicsApplication);
+
+            ICrDataProvider dataProvider = application.DataProviderManager.CreateDataProvider("DS_1");
+            dataProvider.SetDataSourceInfo(new CoDataSourceInfo("sales.csv") { Name = "sales.csv", Type = "Cube", SystemInfo = systemInfo });
+            dataProvider.AssignQueryViewPrepare(false);
+
+            Assert.False(dataProvider.InstantiationFailed);
+            IQueryView queryView = dataProvider.CrQueryView.QueryView;
+            Assert.NotNull(queryView);
+            // The file's text columns are the query's characteristics.
+            Assert.NotNull(queryView.getCharacteristic("Region"));
+            Assert.NotNull(queryView.getCharacteristic("Product"));
+        }
+    }
+}

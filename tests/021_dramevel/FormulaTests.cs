@@ -1,0 +1,71 @@
+using System.IO;
+using dramevel.ip.bi.formulas;
+using dramevel.ip.bi.pioneer.common.connectivity;
+using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
+using dramevel.ip.bi.pioneer.core.main;
+using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.excel.models;
+using DrameVel.Cof.Core.Main;
+using Xunit;
+
+namespace Program.Tests.BiExcelBase
+{
+    /// <summary>
+    /// The spreadsheet function SAPGetData on the data sources of the active workbook: the error
+    /// values it gives when the source it names cannot deliver a value.
+    /// </summary>
+    public class FormulaTests
+    {
+        static FormulaTests()
+        {
+            new LoggingInitialization().SetupLogging("BiExcelBaseTests");
+            new ConfigurationInitialisation().SetupConfiguration();
+            new LocalisationInitialisation().SetupLocalisation();
+        }
+
+        private static EaModelWbApplication ActiveWorkbookWithSource(string dpKey, string type)
+        {
+            SpreadsheetSession.Start();
+            string folder = Path.Combine(Path.GetTempPath(), "BiExcelBaseTests");
+            Directory.CreateDirectory(folder);
+            var app = new EaModelWbApplication(null) { Workbook = new FakeWorkbook().AsWorkbook() };
+            app.AssignConnectivityContext(true);
+            CrSession.Instance.ActiveApplication = app;
+            ICrDataProvider dp = app.DataProviderManager.CreateDataProvider(dpKey);
+            dp.SetDataSourceInfo(new CoDataSourceInfo("sales.csv") { SystemInfo = new CoFileCsvSystemInfo(folder), Type = type });
+            return app;
+        }
+
+        private static int ErrorOf(object value) => Assert.IsType<EaExcelErrValue>(value).Value();
+
+        [Fact]
+        public void GetDataGivesValueErrorForASourceTheWorkbookDoesNotHold()
+        {
+            ActiveWorkbookWithSource("DS_1", "Cube");
+
+            var formula = new EaUdfGetData("DS_9", "Revenue", new[] { "Region", "South" });
+
+            Assert.Equal((int)EaXlOprErrValueEnum.ErrValue, ErrorOf(formula.GetValue()));
+        }
+
+        [Fact]
+        public void GetDataGivesNotAvailableForASourceWithoutResult()
+        {
+            ActiveWorkbookWithSource("DS_1", "Cube");
+
+            var formula = new EaUdfGetData("DS_1", "Revenue", new[] { "Region", "South" });
+
+            Assert.Equal((int)EaXlOprErrValueEnum.ErrNA, ErrorOf(formula.GetValue()));
+        }
+
+        [Fact]
+        public void GetDataRefusesAFilterSource()
+        {
+            ActiveWorkbookWithSource("FILTER_1", "Filter");
+
+            var formula = new EaUdfGetData("FILTER_1", "Revenue", new[] { "Region", "South" });
+
+            Assert.Equal((int)EaXlOprErrValueEnum.ErrValue, ErrorOf(formula.GetValue()));
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using dramevel.ip.bi.pioneer.core.main;
+using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.core.utils;
+using dramevel.ip.bi.pioneer.excel.main;
+using dramevel.ip.bi.pioneer.excel.models;
+using DrameVel.Cof.Core.Main;
+using Xunit;
+
+namespace Program.Tests.BiExcelBase
+{
+    /// <summary>
+    /// The workbook's analysis content, as the session writes it into the workbook before saving
+    /// and as a workbook application reads it back after opening.
+    /// </summary>
+    public class WorkbookContentTests
+    {
+        static WorkbookContentTests()
+        {
+            new LoggingInitialization().SetupLogging("BiExcelBaseTests");
+            new ConfigurationInitialisation().SetupConfiguration();
+            new LocalisationInitialisation().SetupLocalisation();
+        }
+
+        [Fact]
+        public void TheAnalysisContentIsSavedInTheWorkbookAndReadBackOnOpen()
+        {
+            SpreadsheetSession.Start();
+            var book = new FakeWorkbook();
+            var saved = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
+            saved.AssignConnectivityContext(true);
+            saved.RefreshOnOpen.BoolValue = true;
+            saved.AnalyzerWbId = "WB-4711";
+
+            Assert.True(EaSession.Instance.SerializeApplicationAndWriteToWorkbook(saved, false, false, false));
+
+            var opened = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
+            opened.AdjustAfterOpen(WorkingModes.Local);
+
+            Assert.True(opened.RefreshOnOpen.BoolValue);
+            Assert.Equal("WB-4711", opened.AnalyzerWbId);
+        }
+
+        [Fact]
+        public void ContentSavedUnderTheOlderKeyIsReadAndMovedToTheCurrentKeyOnTheNextChange()
+        {
+            SpreadsheetSession.Start();
+            var book = new FakeWorkbook();
+            var saved = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
+            saved.AssignConnectivityContext(true);
+            saved.AnalyzerWbId = "WB-1";
+            EaSession.Instance.SerializeApplicationAndWriteToWorkbook(saved, false, false, false);
+            FakeCustomProperties properties = book.HiddenSheet.Properties;
+            object content = properties.GetItem("serializedData2").Value;
+            properties.Remove("serializedData2");
+            properties.Add("serializedData", content);
+
+            var opened = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
+            opened.AdjustAfterOpen(WorkingModes.Local);
+            Assert.Equal("WB-1", opened.AnalyzerWbId);
+
+            opened.AnalyzerWbId = "WB-2";
+            EaSession.Instance.SerializeApplicationAndWriteToWorkbook(opened, false, false, false);
+            Assert.False(properties.Contains("serializedData"));
+            var reopened = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
+            reopened.AdjustAfterOpen(WorkingModes.Local);
+            Assert.Equal("WB-2", reopened.AnalyzerWbId);
+        }
+    }
+}

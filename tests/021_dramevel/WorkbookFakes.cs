@@ -1,0 +1,100 @@
+using System.Collections;
+using System.Collections.Generic;
+using dramevel.ip.bi.pioneer.excel.xl;
+
+namespace Program.Tests.BiExcelBase
+{
+    /// <summary>
+    /// A workbook of the spreadsheet program as the part's wrappers show it: the sheets hold
+    /// their custom properties, and the add-in's hidden sheet is made on demand.
+    /// </summary>
+    public class FakeWorkbook
+    {
+        private FakeWorksheet _hiddenSheet;
+
+        public string Name { get; set; } = "Book1.xlsx";
+
+        public bool Saved { get; set; } = true;
+
+        public Microsoft.Office.Interop.Excel.Workbook Workbook { get; } =
+            InterfaceFake<Microsoft.Office.Interop.Excel.Workbook>.Of(new FakeInteropWorkbook());
+
+        public ICustomXMLParts CustomXMLParts => null;
+
+        public int NamesCount => 0;
+
+        public FakeWorksheet HiddenSheet => _hiddenSheet;
+
+        public IWorksheet GetPioneerHiddenSheet() => _hiddenSheet == null ? null : _hiddenSheet.AsWorksheet();
+
+        public IWorksheet CreatePioneerHiddenSheet()
+        {
+            _hiddenSheet = new FakeWorksheet();
+            return _hiddenSheet.AsWorksheet();
+        }
+
+        public IWorkbook AsWorkbook() => InterfaceFake<IWorkbook>.Of(this);
+    }
+
+    public class FakeInteropWorkbook
+    {
+        public bool Final => false;
+
+        public bool ReadOnly => false;
+    }
+
+    public class FakeWorksheet
+    {
+        private IWorksheet _worksheet;
+
+        public FakeCustomProperties Properties { get; } = new FakeCustomProperties();
+
+        public ICustomProperties CustomProperties => InterfaceFake<ICustomProperties>.Of(Properties);
+
+        public IWorksheet AsWorksheet() => _worksheet ?? (_worksheet = InterfaceFake<IWorksheet>.Of(this));
+    }
+
+    public class FakeCustomProperties
+    {
+        private readonly Dictionary<string, FakeCustomProperty> _properties = new Dictionary<string, FakeCustomProperty>();
+
+        public int Count => _properties.Count;
+
+        public ICustomProperty GetItem(object key)
+        {
+            return _properties.TryGetValue(key.ToString(), out FakeCustomProperty property)
+                ? InterfaceFake<ICustomProperty>.Of(property)
+                : null;
+        }
+
+        public ICustomProperty Add(string name, object value)
+        {
+            var property = new FakeCustomProperty(this, name) { Value = value };
+            _properties[name] = property;
+            return InterfaceFake<ICustomProperty>.Of(property);
+        }
+
+        public void Remove(string name) => _properties.Remove(name);
+
+        public bool Contains(string name) => _properties.ContainsKey(name);
+
+        public IEnumerator GetEnumerator() => _properties.Values.GetEnumerator();
+    }
+
+    public class FakeCustomProperty
+    {
+        private readonly FakeCustomProperties _owner;
+
+        public FakeCustomProperty(FakeCustomProperties owner, string name)
+        {
+            _owner = owner;
+            Name = name;
+        }
+
+        public string Name { get; }
+
+        public object Value { get; set; }
+
+        public void Delete() => _owner.Remove(Name);
+    }
+}
