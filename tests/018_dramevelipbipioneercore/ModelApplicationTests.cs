@@ -1,10 +1,12 @@
 using System.IO;
+using System.Linq;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.Connections.File.Csv;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.serializing;
 using dramevel.ip.bi.pioneer.core.ui;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -23,7 +25,7 @@ namespace Program.Tests.BiCore
         /// <summary>
         /// The host's session: its user interface services are not needed for these jobs.
         /// </summary>
-        private sealed class HostSession : CrSession
+        internal sealed class HostSession : CrSession
         {
             public HostSession()
             {
@@ -52,13 +54,16 @@ namespace Program.Tests.BiCore
         /// <summary>
         /// The host's workbook application: it holds no named ranges.
         /// </summary>
-        private sealed class HostApplication : CrModelApplication
+        internal class HostApplication : CrModelApplication
         {
             public override string[] GetRangeList(string startsWith) => new string[0];
         }
 
-        [Fact]
-        public void TheSessionsModelApplicationOpensAQueryOverACsvFileThroughTheFileProvider()
+        /// <summary>
+        /// The session, its workbook application and a query over sales.csv opened through the
+        /// file provider.
+        /// </summary>
+        private static ICrDataProvider OpenCsvQuery()
         {
             var session = new HostSession();
             CrSession.SetInstance(session);
@@ -81,6 +86,13 @@ namespace Program.Tests.BiCore
             ICrDataProvider dataProvider = application.DataProviderManager.CreateDataProvider("DS_1");
             dataProvider.SetDataSourceInfo(new CoDataSourceInfo("sales.csv") { Name = "sales.csv", Type = "Cube", SystemInfo = systemInfo });
             dataProvider.AssignQueryViewPrepare(false);
+            return dataProvider;
+        }
+
+        [Fact]
+        public void TheSessionsModelApplicationOpensAQueryOverACsvFileThroughTheFileProvider()
+        {
+            var dataProvider = OpenCsvQuery();
 
             Assert.False(dataProvider.InstantiationFailed);
             IQueryView queryView = dataProvider.CrQueryView.QueryView;
@@ -88,6 +100,32 @@ namespace Program.Tests.BiCore
             // The file's text columns are the query's characteristics.
             Assert.NotNull(queryView.getCharacteristic("Region"));
             Assert.NotNull(queryView.getCharacteristic("Product"));
+        }
+
+        /// <summary>
+        /// The selector of a dimension lists each of its members once, in the file's order, as many
+        /// as its fetch limit allows, and checks and unchecks them one by one.
+        /// </summary>
+        [Fact]
+        public void TheSelectorListsTheDimensionsMembersUpToItsLimitAndChecksThemOneByOne()
+        {
+            var region = OpenCsvQuery().CrQueryView.GetCharacteristic("Region");
+            ICrSelectorCharacteristic selector = CrSelectorModelFactory.CreateSelectorCharacteristic(region);
+            selector.TextKeyDisplayMode = CrSelectorTextKeyDisplayMode.Key;
+
+            var members = selector.GetMemberList();
+
+            Assert.Equal(new[] { "North", "South" }, members.Select(m => m.Caption));
+            selector.Check(members[1]);
+            Assert.True(selector.IsChecked(members[1]));
+            Assert.False(selector.IsChecked(members[0]));
+            selector.Uncheck(members[1]);
+            Assert.False(selector.IsChecked(members[1]));
+
+            selector.ClearMembersCache();
+            selector.FetchMemberLimit = 1;
+            Assert.Single(selector.GetMemberList());
+            Assert.True(selector.ExceedsFetchMemberLimit);
         }
     }
 }

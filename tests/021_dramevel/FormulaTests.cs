@@ -11,8 +11,9 @@ using Xunit;
 namespace Program.Tests.BiExcelBase
 {
     /// <summary>
-    /// The spreadsheet function SAPGetData on the data sources of the active workbook: the error
-    /// values it gives when the source it names cannot deliver a value.
+    /// The spreadsheet function SAPGetData on the data sources of the active workbook: the value
+    /// of a measure for members of a query over a CSV file, and the error values it gives when
+    /// the source it names cannot deliver one.
     /// </summary>
     public class FormulaTests
     {
@@ -37,6 +38,26 @@ namespace Program.Tests.BiExcelBase
         }
 
         private static int ErrorOf(object value) => Assert.IsType<EaExcelErrValue>(value).Value();
+
+        [Fact]
+        public void GetDataReturnsTheMeasureOfTheGivenMemberFromTheDataSource()
+        {
+            WorkbookWithCsvSource.Open(new FakeWorkbook(), "DS_1", "Region");
+
+            var formula = new EaUdfGetData("DS_1", "Revenue", new[] { "Region", "South" });
+
+            Assert.Equal(20.0, System.Convert.ToDouble(formula.GetValue(), System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void GetDataGivesValueErrorForAMemberTheResultDoesNotHold()
+        {
+            WorkbookWithCsvSource.Open(new FakeWorkbook(), "DS_1", "Region");
+
+            var formula = new EaUdfGetData("DS_1", "Revenue", new[] { "Region", "West" });
+
+            Assert.Equal((int)EaXlOprErrValueEnum.ErrValue, ErrorOf(formula.GetValue()));
+        }
 
         [Fact]
         public void GetDataGivesValueErrorForASourceTheWorkbookDoesNotHold()

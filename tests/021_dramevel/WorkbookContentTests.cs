@@ -24,10 +24,8 @@ namespace Program.Tests.BiExcelBase
         [Fact]
         public void TheAnalysisContentIsSavedInTheWorkbookAndReadBackOnOpen()
         {
-            SpreadsheetSession.Start();
             var book = new FakeWorkbook();
-            var saved = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
-            saved.AssignConnectivityContext(true);
+            var saved = (EaModelWbApplication)WorkbookWithCsvSource.Open(book, "DS_1", "Region").ModelApplication;
             saved.RefreshOnOpen.BoolValue = true;
             saved.AnalyzerWbId = "WB-4711";
 
@@ -38,6 +36,9 @@ namespace Program.Tests.BiExcelBase
 
             Assert.True(opened.RefreshOnOpen.BoolValue);
             Assert.Equal("WB-4711", opened.AnalyzerWbId);
+            ICrDataProvider source = opened.DataProviderManager.GetDataProvider("DS_1");
+            Assert.NotNull(source);
+            Assert.Equal("sales.csv", source.DataSourceInfo.Id);
         }
 
         [Fact]

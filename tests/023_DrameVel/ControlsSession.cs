@@ -64,7 +64,8 @@ namespace Program.Tests.BiControls
 
         /// <summary>
         /// A fresh session and a workbook whose data provider holds a new query of a CSV file
-        /// (dimensions Region with five members and Product with three; the measure Revenue).
+        /// (dimensions Region with five members, Product with three and Currency with one; the
+        /// measure Revenue).
         /// </summary>
         public static CrQueryView OpenQuery()
         {
@@ -78,8 +79,8 @@ namespace Program.Tests.BiControls
             Directory.CreateDirectory(folder);
             // The file provider's format: a metadata block, then the header row and the records.
             File.WriteAllText(Path.Combine(folder, "sales.csv"),
-                "<<BEGIN OF METADATA>>\n<<END OF METADATA>>\nRegion;Product;Revenue\n" +
-                "North;Pens;10\nSouth;Pens;20\nEast;Ink;5\nWest;Ink;7\nCentre;Paper;3\nNorth;Paper;4\n");
+                "<<BEGIN OF METADATA>>\n<<END OF METADATA>>\nRegion;Product;Currency;Revenue\n" +
+                "North;Pens;EUR;10\nSouth;Pens;EUR;20\nEast;Ink;EUR;5\nWest;Ink;EUR;7\nCentre;Paper;EUR;3\nNorth;Paper;EUR;4\n");
 
             var workbook = new Workbook();
             workbook.AssignConnectivityContext();

@@ -48,17 +48,18 @@ namespace Program.Tests.BiControls
         private static List<TreeNodeAdv> Children(TreeNodeAdv node) => node.Nodes.Cast<TreeNodeAdv>().ToList();
 
         [Fact]
-        public void TheTreeShowsTheMeasuresFirstThenTheDimensionsSortedByText()
+        public void TheTreeShowsTheMeasuresFirstThenTheDimensionsSortedByTextWithTheirMembers()
         {
             var tree = new DataSourceTree(_query);
             tree.Redraw();
 
-            Assert.Equal(new[] { "Measures", "Calendar day", "Integer", "Lowercase String", "String", "Timespan", "Timestamp", "Uppercase String" },
-                tree.Tree.Root.Nodes.Cast<TreeNodeAdv>().Select(n => n.Text).ToArray());
-            Assert.Equal(new[] { "Double", "Integer", "Percent" }, Children(Node(tree, "Measures")).Select(n => n.Text).ToArray());
-            List<TreeNodeAdv> members = Children(Node(tree, "Lowercase String"));
-            Assert.Equal(5, members.Count);
-            Assert.All(members, m => Assert.IsAssignableFrom<IQvCharacteristicMember>(m.Tag));
+            string[] texts = tree.Tree.Root.Nodes.Cast<TreeNodeAdv>().Select(n => n.Text).ToArray();
+            Assert.Equal("Measures", texts[0]);
+            Assert.Equal(texts.Skip(1).OrderBy(t => t, StringComparer.CurrentCulture), texts.Skip(1));
+            Assert.Contains("Product", texts);
+            Assert.Equal("Revenue", Assert.Single(Children(Node(tree, "Measures"))).Text);
+            Assert.Equal(new[] { "Centre", "East", "North", "South", "West" }, Children(Node(tree, "Region")).Select(n => n.Text).ToArray());
+            Assert.All(Children(Node(tree, "Region")), m => Assert.IsAssignableFrom<IQvCharacteristicMember>(m.Tag));
             Assert.False(tree.RedrawNecessary);
         }
 
@@ -68,14 +69,14 @@ namespace Program.Tests.BiControls
             var tree = new DataSourceTree(_query) { ValuesFetchedLimited = true, LimitValuesFetched = 3 };
             tree.Redraw();
 
-            List<TreeNodeAdv> limited = Children(Node(tree, "Lowercase String"));
+            List<TreeNodeAdv> limited = Children(Node(tree, "Region"));
             Assert.Equal(4, limited.Count);
             Assert.All(limited.Take(3), m => Assert.IsAssignableFrom<IQvCharacteristicMember>(m.Tag));
             Assert.IsType<CnQvMoreValuesAvailable>(limited[3].Tag);
 
             tree.LimitValuesFetched = 5;
             tree.Redraw();
-            List<TreeNodeAdv> all = Children(Node(tree, "Lowercase String"));
+            List<TreeNodeAdv> all = Children(Node(tree, "Region"));
             Assert.Equal(5, all.Count);
             Assert.DoesNotContain(all, m => m.Tag is CnQvMoreValuesAvailable);
         }
@@ -85,7 +86,7 @@ namespace Program.Tests.BiControls
         {
             var tree = new DataSourceTree(_query) { LoadOnDemand = true };
             tree.Redraw();
-            TreeNodeAdv dimension = Node(tree, "Lowercase String");
+            TreeNodeAdv dimension = Node(tree, "Region");
             Assert.Same(CnLoading.Instance, Assert.Single(Children(dimension)).Tag);
 
             dimension.Expanded = true;
@@ -103,15 +104,15 @@ namespace Program.Tests.BiControls
         {
             var tree = new DataSourceTree(_query);
             tree.Redraw();
-            Node(tree, "Lowercase String").Expanded = true;
+            Node(tree, "Region").Expanded = true;
 
             tree.Redraw();
-            Assert.True(Node(tree, "Lowercase String").Expanded);
-            Assert.False(Node(tree, "String").Expanded);
+            Assert.True(Node(tree, "Region").Expanded);
+            Assert.False(Node(tree, "Product").Expanded);
 
-            Node(tree, "Lowercase String").Expanded = false;
+            Node(tree, "Region").Expanded = false;
             tree.Redraw();
-            Assert.False(Node(tree, "Lowercase String").Expanded);
+            Assert.False(Node(tree, "Region").Expanded);
         }
 
         [Fact]
@@ -121,9 +122,9 @@ namespace Program.Tests.BiControls
             processor.EndInit();
             var tree = new DataSourceTree(_query) { CommandProcessor = processor };
             tree.Redraw();
-            TreeNodeAdv first = Node(tree, "String");
-            TreeNodeAdv member = Children(Node(tree, "Lowercase String"))[0];
-            TreeNodeAdv second = Node(tree, "Integer");
+            TreeNodeAdv first = Node(tree, "Product");
+            TreeNodeAdv member = Children(Node(tree, "Region"))[0];
+            TreeNodeAdv second = Node(tree, "Revenue");
 
             tree.SelectedNodesAdd(first);
             tree.SelectedNodesAdd(member);
@@ -132,7 +133,7 @@ namespace Program.Tests.BiControls
 
             Assert.Equal(new[] { first, second }, tree.Tree.SelectedNodes.Cast<TreeNodeAdv>().ToArray());
             // The command context holds one view of the pane for each node left.
-            Assert.Equal(new[] { "String", "Integer" }, processor.CommandContext.Views.Select(v => ((CrQvCharacteristic)v.ModelObject).Characteristic.getText()).ToArray());
+            Assert.Equal(new[] { "Product", "Revenue" }, processor.CommandContext.Views.Select(v => ((CrQvCharacteristic)v.ModelObject).Characteristic.getText()).ToArray());
         }
 
         [Fact]
@@ -140,7 +141,7 @@ namespace Program.Tests.BiControls
         {
             var tree = new DataSourceTree(_query);
             tree.Redraw();
-            var dimension = (CrQvCharacteristic)_query.GetBicsWrapper(Node(tree, "String").Tag);
+            var dimension = (CrQvCharacteristic)_query.GetBicsWrapper(Node(tree, "Product").Tag);
 
             CoPasteInfo FromTree(string sourceTree) => new CoPasteInfo
             {

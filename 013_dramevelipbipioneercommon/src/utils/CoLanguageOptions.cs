@@ -51,7 +51,8 @@ namespace dramevel.ip.bi.pioneer.common.utils
     public static string GetLocalizedText(this string key, string fallbackText, params object[] args)
     {
       Initialize();
-      return _translationService.GetLocalizedText(key, fallbackText, args);
+      // Callers that have no arguments may pass null for them.
+      return _translationService.GetLocalizedText(key, fallbackText, args ?? new object[0]);
     }
 
     public static string GetLogText(string key, params object[] args)

@@ -14,6 +14,18 @@ namespace dramevel.ip.bi.pioneer.core.models
         QueryViewAssigned,
         RedisplayNecessary,
         DataProviderChanged,
-        AxisChanged
+        AxisChanged,
+        /// <summary>
+        /// Changes of a data provider's properties, description, options, operator, workbook or
+        /// current model, which the grid, the information pane and the table design listen for.
+        /// </summary>
+        PROPERTIES_CHANGED,
+        INVALIDATE_INITIAL_SELECTION,
+        UpdateProperties,
+        Description,
+        Options,
+        OPERATOR_CHANGED,
+        WORKBOOK_CHANGED,
+        CURRENTMODEL_CHANGED
     }
 }

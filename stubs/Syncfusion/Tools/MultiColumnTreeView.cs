@@ -366,7 +366,14 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
 
         public Image RightImage { get; set; }
 
-        public Font Font { get; set; }
+        private Font mFont;
+
+        /// <summary>The header's font: the column's own, else the tree's column style's, else the tree's.</summary>
+        public Font Font
+        {
+            get { return mFont ?? TreeView?.StandardColumnStyle?.Font ?? TreeView?.Font ?? Control.DefaultFont; }
+            set { mFont = value; }
+        }
 
         public BrushInfo Background { get; set; }
 

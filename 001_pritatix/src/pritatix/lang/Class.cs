@@ -450,7 +450,7 @@ namespace pritatix.lang {
         public pritatix.security.ProtectionDomain getProtectionDomain() => throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".lang.Class", "getProtectionDomain");
 
 
-        public object cast(pritatix.lang.Object obj)
+        public object cast(object obj)
         {
             // Null always passes, and any other object must be an instance of this class.
             if (obj != null && !isInstance(obj))

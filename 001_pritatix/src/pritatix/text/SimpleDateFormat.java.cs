@@ -187,7 +187,7 @@ namespace pritatix.text
 					{
 						if (!System.DateTime.TryParseExact(source, DateFormat.EXTENDED_DATETIME_FORMAT, locale.ToCultureInfo(true), System.Globalization.DateTimeStyles.NoCurrentDateDefault, out formattedDate))
 						{
-							return null;
+							throw new ParseException("Unparseable date: \"" + source + "\"", 0);
 						}
 					}
 				}
@@ -208,6 +208,10 @@ namespace pritatix.text
 				}
 
 				return date;
+			}
+			catch (ParseException)
+			{
+				throw;
 			}
 			catch (System.Exception)
 			{

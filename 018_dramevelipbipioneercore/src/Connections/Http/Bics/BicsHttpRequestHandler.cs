@@ -32,7 +32,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
         /// </summary>
         private readonly CryptoString _accessToken;
         private readonly string _tokenType;
-        private readonly string _serviceBasePath;
+        /// <summary>
+        /// Non-GET requests whose path contains this base path get the Java CSRF token instead of
+        /// the regular one.
+        /// </summary>
+        private readonly string _serviceBasePath = SacApiHelper.GetPublicApiServiceBasePath("v1");
 
         public pritatix.util.List Cookies { get; set; }
 
@@ -78,9 +82,6 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
             _accessToken = sacConnection.ApiAccessTokenInfo.AccessToken;
             _tokenType = sacConnection.ApiAccessTokenInfo.TokenType;
             _xcsrJavafToken = sacConnection.XCsrfJavaToken;
-            // Non-GET requests whose path contains this base path get the Java CSRF token instead
-            // of the regular one.
-            _serviceBasePath = SacApiHelper.GetPublicApiServiceBasePath("v1");
         }
 
         /// <summary>

@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath getDrillPathForNavigation();
         // Administration parameter for fixing the hierarchy drill level in the UI. It is mirrored
         // in __Fields so .NET callers can read it.
-        public static readonly dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_UI_HIER_DRILL_LEVEL_FIX;
+        public static readonly dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_UI_HIER_DRILL_LEVEL_FIX = new dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_UI_HIER_DRILL_LEVEL_FIX");
 
         [IKVM.Attributes.HideFromJavaAttribute()]
         public sealed class __Fields

@@ -193,13 +193,13 @@ namespace BiExcelBase.controls.SAPTableDesign.DesignRulesPane
             else if (iEventArgs is CrDataProviderEventArgs)
             {
                 CrDataProviderEventArgs dpargs = (CrDataProviderEventArgs)iEventArgs;
-                if (dpargs.Type == CrDataProviderEventType.RedisplayNecessary
-                    || dpargs.Type == CrDataProviderEventType.RedisplayNecessary)
+                if (dpargs.Type == CrDataProviderEventType.OPERATOR_CHANGED
+                    || dpargs.Type == CrDataProviderEventType.WORKBOOK_CHANGED)
                 {
                     mUpdateNecessary = true;
                     return;
                 }
-                else if (dpargs.Type == CrDataProviderEventType.QueryViewAssigned)
+                else if (dpargs.Type == CrDataProviderEventType.CURRENTMODEL_CHANGED)
                 {
                     mViewModel.CleanUpRules();
                 }

@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             Iterator iterator = propertiesExt.keySet().iterator();
             while (iterator.hasNext())
             {
-                string text2 = ((pritatix.lang.Object)iterator.next()).ToString();
+                string text2 = iterator.next().ToString();
                 string data = (string)propertiesExt.get(text2);
                 domWriter.addElement(text2, data);
             }

@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.poly.service.@base.service
             // key.cast rejects a value that is not an instance of the key class before it is
             // stored, so get can return it as that type; a later put for the same key replaces the
             // earlier value.
-            map.put((object) key, key.cast((pritatix.lang.Object) value));
+            map.put((object) key, key.cast(value));
         }
     }
 }

@@ -3335,7 +3335,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 // Property changes and an invalidated initial selection reset the table design.
                 // They are also passed on to dependent charts.
-                if (args.Type == CrDataProviderEventType.RedisplayNecessary || args.Type == CrDataProviderEventType.RedisplayNecessary)
+                if (args.Type == CrDataProviderEventType.PROPERTIES_CHANGED || args.Type == CrDataProviderEventType.INVALIDATE_INITIAL_SELECTION)
                 {
                     Grid.ResetTableDesignManager();
 

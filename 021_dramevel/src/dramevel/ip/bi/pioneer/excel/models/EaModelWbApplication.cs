@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             set { mUiConfig = value; }
         }
 
-        public IBExProperties BExProperties { get; set; }
+        public IBExProperties BExProperties { get; set; } = new BExProperties();
 
         public string AnalyzerWbId { get; set; }
 

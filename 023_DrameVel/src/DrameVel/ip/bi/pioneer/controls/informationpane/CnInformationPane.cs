@@ -424,7 +424,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                     {
                         CrDataProviderEventArgs dataProviderEventArgs = e as CrDataProviderEventArgs;
 
-                        if (dataProviderEventArgs != null && dataProviderEventArgs.Type == CrDataProviderEventType.RedisplayNecessary
+                        if (dataProviderEventArgs != null && dataProviderEventArgs.Type == CrDataProviderEventType.UpdateProperties
                             && dataProviderEventArgs.DataProvider != null && dataProviderEventArgs.DataProvider.Equals(mInfoDp.DataProvider))
                         {
                             mInfoDp.RedisplayNecessary = true;
@@ -465,7 +465,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                 else if ((eventArgs = argument as CrDataProviderEventArgs) != null)
                 {
                     CrDataProviderEventArgs args = eventArgs;
-                    if (args.Type == CrDataProviderEventType.RedisplayNecessary || args.Type == CrDataProviderEventType.RedisplayNecessary)
+                    if (args.Type == CrDataProviderEventType.Description || args.Type == CrDataProviderEventType.Options)
                     {
                         UpdateDataProvidersInDropDown();
                     }

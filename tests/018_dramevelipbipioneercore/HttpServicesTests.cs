@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using dramevel.ip.bi.bics.http.api;
+using dramevel.ip.bi.bics.poly.impl.bw.conn.js;
+using dramevel.ip.bi.bics.poly.ina.req.api.type;
+using dramevel.ip.bi.bics.poly.provider.conn;
+using dramevel.ip.bi.@base.service.connection;
+using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
+using dramevel.ip.bi.pioneer.core.Connections.Http;
+using dramevel.ip.bi.pioneer.core.main;
+using DrameVel.Cof.ConnectionService.Http.WebAdapters;
+using DrameVel.Cof.Core.Main;
+using Xunit;
+
+namespace Program.Tests.BiCore
+{
+    /// <summary>
+    /// The core's HTTP and JSON services as the query engine is handed them: a BW connection over
+    /// InA logs on, and the engine opens its connection through the core's HTTP connection and
+    /// reads the server's answers with the core's JSON service, against a small HTTP server on
+    /// this machine that each test starts.
+    /// </summary>
+    public class HttpServicesTests : IDisposable
+    {
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly List<(string Method, string Path, WebHeaderCollection Headers, string Body)> _requests =
+            new List<(string, string, WebHeaderCollection, string)>();
+        private readonly string _url;
+        private string _inaAnswer = "{}";
+
+        static HttpServicesTests()
+        {
+            new LoggingInitialization().SetupLogging("BiCoreTests");
+            new ConfigurationInitialisation().SetupConfiguration();
+            new LocalisationInitialisation().SetupLocalisation();
+            // The program's factory of web requests subscribes to its settings with WPF's weak
+            // event manager, which Mono lacks: the tests hand the core the same factory without
+            // that subscription (it has no trace writer, so it creates plain requests).
+            var factory = FormatterServices.GetUninitializedObject(typeof(HttpWebRequestFactory));
+            GC.SuppressFinalize(factory);
+            typeof(HttpWebRequestFactory).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, factory);
+        }
+
+        public HttpServicesTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _url = $"http://127.0.0.1:{port}";
+            _listener.Prefixes.Add(_url + "/");
+            _listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+
+            var session = new ModelApplicationTests.HostSession();
+            CrSession.SetInstance(session);
+            session.FormatHelper.Init();
+        }
+
+        public void Dispose() => _listener.Close();
+
+        /// <summary>
+        /// The BW server's side: the logon address hands out a token and a session cookie, the
+        /// server information names the analytics service's capabilities, the InA service answers
+        /// with what the test set.
+        /// </summary>
+        private void Serve()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = _listener.GetContext(); }
+                catch (Exception) { return; }
+                try { Answer(context); }
+                catch (Exception) { }
+            }
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            var request = context.Request;
+            string body = request.HasEntityBody ? new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd() : "";
+            lock (_requests)
+                _requests.Add((request.HttpMethod, request.Url.AbsolutePath, new WebHeaderCollection { request.Headers }, body));
+            var response = context.Response;
+            string answer = "";
+            switch (request.Url.AbsolutePath)
+            {
+                case "/sap/bw/ina/ao/capabilities":
+                    response.Headers["X-CSRF-Token"] = "token-1";
+                    response.Headers["Set-Cookie"] = "SAP_SESSIONID=s1; path=/";
+                    break;
+                case "/sap/bw/ina/GetServerInfo":
+                    answer = "{\"Services\":[{\"Service\":\"Analytics\",\"Capabilities\":[{\"Capability\":\"ClientCapabilities\"},{\"Capability\":\"Unknown\"}]}]}";
+                    break;
+                default:
+                    answer = _inaAnswer;
+                    break;
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes(answer);
+            response.ContentType = "application/json";
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+            response.Close();
+        }
+
+        private BwInaConnection Logon()
+        {
+            string id = "BW" + Guid.NewGuid().ToString("N");
+            var systemInfo = new CoBwInaSystemInfo { LogonUrl = _url, SystemName = id, SystemId = id };
+            var connection = new BwInaConnection(systemInfo);
+            connection.Connect("analyst", "analyst-pw");
+            // The workbook's application takes the connection: its context creates the query
+            // engine's application with the core's services.
+            var application = new ModelApplicationTests.HostApplication();
+            application.AssignConnectivityContext();
+            systemInfo.ContextId = application.RuntimeId;
+            CrSession.Instance.GetConnectionManager().Add(connection);
+            Assert.NotNull(application.ConnectivityContext.BicsApplication);
+            return connection;
+        }
+
+        [Fact]
+        public void TheEngineOpensABwConnectionThroughTheCoresHttpServiceAndReadsTheServerInformation()
+        {
+            var connection = Logon();
+
+            var resource = (MokuConnectionResource)connection.ConnectionObject;
+
+            var engineConnection = (BwJsConnection)resource.getPolyConnectionResource().getConnectionObject();
+            Assert.True(engineConnection.getCapabilities().contains(InaCapabilityType.CLIENT_CAPABILITIES));
+            Assert.Equal(1, engineConnection.getCapabilities().size());
+            var logon = _requests.First();
+            Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("analyst:analyst-pw")), logon.Headers["Authorization"]);
+            Assert.Equal("Fetch", logon.Headers["X-CSRF-Token"]);
+            var serverInfo = _requests.Single(r => r.Path == "/sap/bw/ina/GetServerInfo");
+            Assert.Equal("GET", serverInfo.Method);
+            Assert.Equal("token-1", serverInfo.Headers["X-CSRF-Token"]);
+            Assert.Equal("SERVER_INFO", serverInfo.Headers["X-SAP-BICS-INA-PURPOSE"]);
+            Assert.Contains("SAP_SESSIONID=s1", serverInfo.Headers["Cookie"]);
+        }
+
+        [Fact]
+        public void APostCarriesItsPayloadAndAServerMessageOfErrorEndsTheRequest()
+        {
+            var connection = Logon();
+            // The engine's BW connection takes the core's JSON service when it is opened.
+            Assert.NotNull(connection.ConnectionObject);
+            var http = (IHttp)connection.LandscapeProperties.get(ConnectionParameter.HTTP_CONNECTION.getName());
+            _inaAnswer = "{\"Result\":7}";
+
+            var answer = BwJsHttpDispatcher.INA_MAIN.fetchAndCheckJs(http, null, "{\"Analytics\":{\"Näme\":1}}", "RESULT", HttpMethod.POST, null);
+
+            Assert.Equal(7, answer.getInt("Result"));
+            var post = _requests.Last();
+            Assert.Equal(("POST", "/sap/bw/ina/GetResponse"), (post.Method, post.Path));
+            Assert.Equal("{\"Analytics\":{\"Näme\":1}}", post.Body);
+            Assert.Equal("token-1", post.Headers["X-CSRF-Token"]);
+
+            _inaAnswer = "{\"Messages\":[{\"Type\":2,\"Text\":\"Query unknown\",\"Number\":1}]}";
+            var error = Assert.ThrowsAny<Exception>(() =>
+                BwJsHttpDispatcher.INA_MAIN.fetchAndCheckJs(http, null, "{}", "RESULT", HttpMethod.POST, null));
+            Assert.Contains("Query unknown", error.Message);
+        }
+    }
+}
