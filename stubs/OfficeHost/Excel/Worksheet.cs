@@ -36,6 +36,8 @@ namespace OfficeHost.Excel
 
         public int Index => Parent.Worksheets.IndexOf(this);
 
+        public CustomProperties CustomProperties { get; } = new CustomProperties();
+
         public Range Cells => new Range(this, 1, 1, 1048576, 16384);
 
         public Application Application => Parent.Application;
