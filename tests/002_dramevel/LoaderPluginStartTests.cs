@@ -21,7 +21,10 @@ namespace Program.Tests.BiCofLoaderPlugin
             AppDomain domain = AppDomain.CreateDomain("Office", null, new AppDomainSetup { ApplicationBase = Output });
             try
             {
-                var host = (HostRun)domain.CreateInstanceFromAndUnwrap(typeof(HostRun).Assembly.Location, typeof(HostRun).FullName);
+                // Under Mono a file loaded once keeps, in every domain, the assemblies its references were
+                // bound to in the tests' folder: loaded from its bytes, this assembly binds them in the output folder.
+                domain.Load(File.ReadAllBytes(typeof(HostRun).Assembly.Location));
+                var host = (HostRun)domain.CreateInstanceAndUnwrap(typeof(HostRun).Assembly.FullName, typeof(HostRun).FullName);
                 return run(host);
             }
             finally

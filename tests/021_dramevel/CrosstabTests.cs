@@ -1,4 +1,5 @@
 using dramevel.ip.bi.pioneer.addins.xlwrap;
+using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
@@ -12,8 +13,35 @@ namespace Program.Tests.BiExcelBase
     /// A crosstab of a query over a CSV file, put on a sheet of the spreadsheet program as the insert
     /// command puts it and written into the cells by the workbook's redisplay.
     /// </summary>
-    public class CrosstabTests
+    public class CrosstabTests : System.IDisposable
     {
+        /// <summary>
+        /// The spreadsheet program's native function library, which gives each sheet its internal
+        /// id; it is not on this machine.
+        /// </summary>
+        public class NativeSheetIds
+        {
+            private readonly System.Collections.Generic.List<string> _sheets = new System.Collections.Generic.List<string>();
+
+            public long GetSheetId(string sheetName)
+            {
+                if (!_sheets.Contains(sheetName))
+                {
+                    _sheets.Add(sheetName);
+                }
+                return _sheets.IndexOf(sheetName) + 1;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (CrSession.Instance is EaSession session)
+            {
+                session.XlApplication = null;
+                session.XllAddin = null;
+            }
+        }
+
         static CrosstabTests()
         {
             new LoggingInitialization().SetupLogging("BiExcelBaseTests");
@@ -28,6 +56,7 @@ namespace Program.Tests.BiExcelBase
             OfficeHost.Excel.Workbook book = excel.Workbooks.Add(null);
             SpreadsheetSession.Start();
             EaSession.Instance.OfficeAccessor = new EaExcelAccessor();
+            EaSession.Instance.XllAddin = InterfaceFake<IEaXllAddin>.Of(new NativeSheetIds());
             EaSession.Instance.XlApplication = new XlApplicationWrap(OfficeHost.HostObject.Wrap<Microsoft.Office.Interop.Excel.Application>(excel));
             ICrDataProvider dp = WorkbookWithCsvSource.Open(EaSession.Instance.XlApplication.ActiveWorkbook, "DS_1", "Region");
             var app = (EaModelWbApplication)dp.ModelApplication;

@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 							// default save.
 							cCancelDefaultAction = true;
 						}
-						else if (app.WorkingMode == WorkingModes.Tlogo)
+						else if (app.WorkingMode == WorkingModes.Galaxy)
 						{
 							this.ExecuteCommand("dramevel.ip.bi.pioneer.core.command.saveTlogo");
 							cCancelDefaultAction = true;
@@ -1067,7 +1067,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                     // A local Save As from a server working mode saves the file as Local. The
                     // former mode is kept in mOldWorkingMode so that AfterPresentationSave can
                     // restore it.
-                    if (this.mLocalSaveAsClicked && app.WorkingMode != WorkingModes.Local && app.WorkingMode != WorkingModes.Local)
+                    if (this.mLocalSaveAsClicked && app.WorkingMode != WorkingModes.Local && app.WorkingMode != WorkingModes.Presentation)
                     {
                         app.WorkingMode = WorkingModes.Local;
                         app.WbWorkingModeIsChanged = true;
@@ -1145,7 +1145,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 				{
 					command = processor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveDocument") as CnCommandSaveBase;
 				}
-				else if (pModelApp.WorkingMode == WorkingModes.Tlogo)
+				else if (pModelApp.WorkingMode == WorkingModes.Galaxy)
 				{
 					command = processor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveTlogo") as CnCommandSaveBase;
 				}

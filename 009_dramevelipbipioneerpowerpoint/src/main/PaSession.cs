@@ -714,7 +714,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                 // The statistics name takes the document id only for imported workbooks with
                 // document info, and is reset to empty for that other working mode. In all other
                 // modes it is left unchanged.
-                if((WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Boe) && (DocumentInfo != null))
+                if((WorkingModeOfCurrentlyOpeningDocument == WorkingModes.BIAO_IMPORTED_WB) && (DocumentInfo != null))
                 {
                     aCurMa.DocumentNameStatistics = DocumentInfo.Id;
                 }

@@ -40,7 +40,9 @@ namespace dramevel.ip.bi.pioneer.common.commands
         /// <summary>
         /// Every property at once, for a view that takes over the whole state of a command.
         /// </summary>
-        All = Text | Enabled | Visible | Image | ToggleState | Values
+        All = Text | Enabled | Visible | Image | ToggleState | Values,
+        Readonly = 0x40,
+        VisibleInContextMenu = 0x80
     }
 
     /// <summary>

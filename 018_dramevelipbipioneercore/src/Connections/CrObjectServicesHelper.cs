@@ -309,7 +309,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections
 
                     break;
 
-                case SystemType.HANA_SYSTEM:
+                case SystemType.HANA_XSA:
+                case SystemType.HANA_CLASSIC:
                     if (searchString.Contains("§"))
                     {
                         var searchError = CoLanguageOptions.GetLocalizedText("msg.ParagraphSignNotAllowed", "Search string must not contain paragraph signs");
@@ -378,11 +379,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                 // searched only in its first child folder.
                 if (searchStringsForPlanningModel == null)
                 {
-                    if (SystemInfo != null && SystemInfo.SystemType == SystemType.HANA_SYSTEM)
+                    if (SystemInfo != null && SystemInfo.SystemType == SystemType.HANA_XSA)
                     {
                         views = SearchInTechnicalNamesAndDescriptionsOptimized(systemNode, leafType, currentSearchStrings, wantedSearchOptions, searchInNames, searchInDescriptions);
                     }
-                    else if (SystemInfo.SystemType == SystemType.HANA_SYSTEM)
+                    else if (SystemInfo.SystemType == SystemType.HANA_CLASSIC)
                     {
                         // execute search in relevant subfolder only
                         views = SearchInTechnicalNamesAndDescriptionsOptimized(systemNode.getChildren()[0], leafType, currentSearchStrings, wantedSearchOptions, searchInNames, searchInDescriptions);
@@ -821,7 +822,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
             {
                 // HANA systems ignore the requested object types and offer everything the system
                 // supports except attribute views.
-                if (SystemInfo.SystemType == SystemType.HANA_SYSTEM || SystemInfo.SystemType == SystemType.HANA_SYSTEM)
+                if (SystemInfo.SystemType == SystemType.HANA_XSA || SystemInfo.SystemType == SystemType.HANA_CLASSIC)
                 {
                     var systemNode = GetSystemNode(SystemInfo);
                     if (systemNode != null)

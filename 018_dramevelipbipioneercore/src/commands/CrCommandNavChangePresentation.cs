@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         VisibleInContextMenu = false;
         // Raised only on this path, so context menus drop the entry even though the base update
         // was skipped.
-        OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Visible));
+        OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.VisibleInContextMenu));
       }
     }
   }

@@ -58,7 +58,9 @@ namespace dramevel.ip.bi.pioneer.core.selector
             /// <summary>Nowhere: Here the list does not need to be sorted at all.</summary>
             Nowhere,
             /// <summary>Undefined: Undefined behavior.</summary>
-            Undefined
+            Undefined,
+            BackendAlways,
+            BackendWithinGroup
         }
 
         /// <summary>

@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.pioneer.core.services
             if (!new common.Configuration.HanaConfiguration().UseIna.Value) { return false; }
             foreach (ICrDataProvider provider in mApplication.DataProviderManager)
             {
-                if (provider.DataSourceInfo.SystemInfo.SystemType == SystemType.HANA_SYSTEM)
+                if (provider.DataSourceInfo.SystemInfo.SystemType == SystemType.HANA_ODBC)
                 {
                     CoLogger.Write("BAE-INA migration is needed", CoLogger.Severity.Verbose);
                     return true;
@@ -384,7 +384,7 @@ namespace dramevel.ip.bi.pioneer.core.services
             {
                 // Every provider of SystemType OdbcSystem is assumed to implement
                 // IDeprecatedHanaOdbcSystemInfo; otherwise the cast throws.
-                if (provider.DataSourceInfo.SystemInfo.SystemType == SystemType.HANA_SYSTEM)
+                if (provider.DataSourceInfo.SystemInfo.SystemType == SystemType.HANA_ODBC)
                 {
                     var odbcSystem = (IDeprecatedHanaOdbcSystemInfo)provider.DataSourceInfo.SystemInfo;
                     if (!dictionary.ContainsKey(odbcSystem))

@@ -14,6 +14,13 @@ namespace dramevel.ip.bi.pioneer.core.utils
 		View,
 		Demo,
 		WEBPLANNER,
-		BIAO
+		BIAO,
+		Presentation,
+		CloudForEmbedding,
+		BIAO_IMPORTED_WB,
+		LocalAndServer,
+		Galaxy,
+		LightMode,
+		HeavyMode
 	}
 }

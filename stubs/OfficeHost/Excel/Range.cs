@@ -27,7 +27,17 @@ namespace OfficeHost.Excel
 
         internal int ColumnCount { get; }
 
-        public int Count => RowCount * ColumnCount;
+        public int Count => _countedBy == "Rows" ? RowCount : _countedBy == "Columns" ? ColumnCount : RowCount * ColumnCount;
+
+        /// <summary>The same cells, counted by row or by column.</summary>
+        public Range Rows => new Range(_sheet, Row, Column, RowCount, ColumnCount) { _countedBy = "Rows" };
+
+        public Range Columns => new Range(_sheet, Row, Column, RowCount, ColumnCount) { _countedBy = "Columns" };
+
+        private string _countedBy;
+
+        /// <summary>The blocks of cells of the range: the stand-in's ranges are one block.</summary>
+        public Areas Areas => new Areas(new Range(_sheet, Row, Column, RowCount, ColumnCount));
 
         public Worksheet Worksheet => _sheet;
 
@@ -153,6 +163,24 @@ namespace OfficeHost.Excel
                         _sheet.Values[(row, column)] = cell;
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// The last cell of the sheet that holds a value or a format, or the visible cells (all, nothing is
+        /// hidden); the program fails on other kinds.
+        /// </summary>
+        public Range SpecialCells(Microsoft.Office.Interop.Excel.XlCellType type, object value)
+        {
+            switch (type)
+            {
+                case Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeLastCell:
+                    var cells = _sheet.Values.Keys.Concat(_sheet.Formats.Keys.Select(k => k.Cell)).ToList();
+                    return cells.Count == 0 ? new Range(_sheet, 1, 1, 1, 1) : new Range(_sheet, cells.Max(c => c.Row), cells.Max(c => c.Column), 1, 1);
+                case Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeVisible:
+                    return this;
+                default:
+                    throw new NotSupportedException("No cells were found.");
             }
         }
 

@@ -38,6 +38,15 @@ namespace OfficeHost.Excel
 
         public CustomProperties CustomProperties { get; } = new CustomProperties();
 
+        public ListObjects ListObjects { get; } = new ListObjects();
+
+        /// <summary>Not protected, and without an autofilter.</summary>
+        public bool ProtectContents => false;
+
+        public object AutoFilter => null;
+
+        public bool AutoFilterMode { get; set; }
+
         public Range Cells => new Range(this, 1, 1, 1048576, 16384);
 
         public Application Application => Parent.Application;

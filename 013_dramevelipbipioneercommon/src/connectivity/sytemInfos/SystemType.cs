@@ -27,6 +27,14 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
 
         S4HC = 8,
 
+        HANA_CLASSIC = 9,
+
+        HANA_XSA = 10,
+
+        HANA_ODBC = 11,
+
+        HANA_LEGACY = 12,
+
         /// <summary>
         /// Kept well away from the real system kinds so new kinds can be added in sequence without
         /// moving it.

@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			case SystemType.BW_INA_SYSTEM:
 				result = this.GetBwInaSystemInfoDetail(basicInfo);
 				break;
-			case SystemType.HANA_SYSTEM:
+			case SystemType.HANA_ODBC:
 				result = this.GetHanaSystemInfoDetail(basicInfo);
 				break;
 			case SystemType.BOC:

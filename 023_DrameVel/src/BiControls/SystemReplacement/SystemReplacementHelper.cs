@@ -173,7 +173,7 @@ namespace BiControls.SystemReplacement
                 { SystemType.BW_SYSTEM,  "BW" },
                 { SystemType.BW_INA_SYSTEM,  "DWC" },
                 { SystemType.HANA_SYSTEM, "HANA" },
-                { SystemType.HANA_SYSTEM, "HANA ODBC" },
+                { SystemType.HANA_ODBC, "HANA ODBC" },
                 { SystemType.S4HC, "S/4HANA CLOUD" }
             });
         }
@@ -204,7 +204,7 @@ namespace BiControls.SystemReplacement
                 { SystemType.Unknown, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.all", "All Types") },
                 { SystemType.BW_SYSTEM, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.bw", "Business Warehouse") },
                 { SystemType.HANA_SYSTEM, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.hana", "HANA System") },
-                { SystemType.HANA_SYSTEM, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.hana.o", "HANA ODBC System") },
+                { SystemType.HANA_ODBC, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.hana.o", "HANA ODBC System") },
                 { SystemType.BOC, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.sac", "SAP Analytics Cloud") },
                 { SystemType.BOE_SERVER, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.bip", "BI Platform") },
                 { SystemType.BW_INA_SYSTEM, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.dwc", "Data Warehouse Cloud") },

@@ -22,7 +22,7 @@ namespace BiControls.OpenDialogs.Helpers {
                 {SystemType.BOC, OpenDialogConfiguration.Instance.SearchObjectTypeS4Hc},
                 {SystemType.HANA_SYSTEM, OpenDialogConfiguration.Instance.SearchObjectTypeHana},
                 {SystemType.BOC, OpenDialogConfiguration.Instance.SearchObjectTypeSac},
-                {SystemType.HANA_SYSTEM, OpenDialogConfiguration.Instance.SearchObjectTypeHanaLegacy}
+                {SystemType.HANA_LEGACY, OpenDialogConfiguration.Instance.SearchObjectTypeHanaLegacy}
             };
         }
 

@@ -2937,14 +2937,14 @@ namespace BiControls.VariablePrompt.ViewModels
 
             // Light mode workbook variants link to the document on the BOE system. The other modes
             // build a BW launch URL from the RFC connection.
-            if (modelApplication.WorkingMode == WorkingModes.Boe && _variantsManager.VariantsWorkingMode == CrVariantMode.Document)
+            if (modelApplication.WorkingMode == WorkingModes.LightMode && _variantsManager.VariantsWorkingMode == CrVariantMode.Document)
             {
                 boeSystem = CrSession.Instance.BoeHandler.GetActiveBoeSystem();
                 id = modelApplication.ServerDocumentId;
             }
             else if (_variantsManager.VariantsWorkingMode == CrVariantMode.Document)
             {
-                if (modelApplication.WorkingMode == WorkingModes.Tlogo)
+                if (modelApplication.WorkingMode == WorkingModes.HeavyMode)
                 {
                     bwConnection = CrSession.Instance.ConnectionManager.GetConnection(modelApplication.DocumentSystemAliasBw) as CrBwRfcConnection;
                     id = modelApplication.DocumentTechNameBw;

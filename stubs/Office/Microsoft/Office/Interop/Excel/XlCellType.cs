@@ -3,6 +3,7 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlCellType
     {
+        xlCellTypeLastCell = 11,
         xlCellTypeVisible = 12,
     }
 }

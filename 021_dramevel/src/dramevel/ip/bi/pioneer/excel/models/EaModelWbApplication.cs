@@ -279,7 +279,9 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 return null;
             }
-            return ItemManager.GetEaWorksheetByXlSheet(lSheet) ?? (EaWorksheet)ItemManager.CheckCreateContainer(lSheet);
+            // A sheet the add-in has not marked yet has no sheet id to be found by.
+            return (string.IsNullOrEmpty(lSheet.PioneerSheetId) ? null : ItemManager.GetEaWorksheetByXlSheet(lSheet))
+                ?? (EaWorksheet)ItemManager.CheckCreateContainer(lSheet);
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
     protected override void InitBaseParams()
     {
-      _workingMode = WorkingModes.Boe;
+      _workingMode = WorkingModes.LocalAndServer;
       _disabledWorkingModes.Add(WorkingModes.Local);//Openin local document in Web
       _dialogTitle = CoLanguageOptions.GetLocalizedText("tit.docs.dlg.saveas.title", "Save Document As...", new object[0]);
     }
@@ -661,7 +661,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       String returnValue = null;
 
       // Only server working modes carry an ID; in every other mode this returns null.
-      if (_appModel.WorkingMode != WorkingModes.Boe &&
+      if (_appModel.WorkingMode != WorkingModes.LocalAndServer &&
           _appModel.WorkingMode != WorkingModes.Server)
       {
         //document is not saved on server or is in local working mode,

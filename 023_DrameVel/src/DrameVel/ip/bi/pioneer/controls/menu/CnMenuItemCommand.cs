@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.pioneer.controls.menu
         private CoCommandBase           mCommand;
         private CoCommandParameters     mCommandParameters = null;
         private bool                    mInContextMenu;
-        private CoeCommandChangedFlags mCommandChangedFlags = CoeCommandChangedFlags.Enabled | CoeCommandChangedFlags.Visible | CoeCommandChangedFlags.Visible;
+        private CoeCommandChangedFlags mCommandChangedFlags = CoeCommandChangedFlags.Enabled | CoeCommandChangedFlags.Readonly | CoeCommandChangedFlags.Visible | CoeCommandChangedFlags.VisibleInContextMenu;
         
         /// <summary>
         /// Initializes a new instance of the <see cref="CnMenuItemCommand"/> class.

@@ -295,8 +295,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
                     // Clicking a column header sorts only when sorting is done by the backend; any
                     // other sorting mode does not subscribe.
-                    if (mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.Backend
-                        || mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.Backend)
+                    if (mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.BackendAlways
+                        || mCharacteristic.Sorting.DoSortingAt == CrSelectorSorting.SortAt.BackendWithinGroup)
                     {
                         mTreeView.OnColumnHeaderClicked += new CnMultiColumnTreeView.ColumnHeaderClickedEventHandler(this.mTreeView_ColumnHeaderClicked);
                     }

@@ -670,7 +670,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
             {
                 // The session's document info is applied to the first workbook that opens after it
                 // was set, and it is then cleared so that later workbooks do not inherit it.
-                if (_session.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Sac)
+                if (_session.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.CloudForEmbedding)
                 {
                     modelWbApp.ServerDocumentId = _session.DocumentInfo.Id;
                     modelWbApp.SystemId = _session.DocumentInfo.SystemInfo.SystemId;
@@ -686,7 +686,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 _session.DocumentInfo = null;
             }
 
-            if (_session.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Sac)
+            if (_session.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.CloudForEmbedding)
             {
                 // Statistics names are not kept for embedded-cloud documents.
                 modelWbApp.DocumentNameStatistics = string.Empty;
@@ -1176,7 +1176,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 _session.ActiveWbApplication.Workbook.Saved = true;
             }
 
-            else if (modelWbApp.WorkingMode == WorkingModes.Sac)
+            else if (modelWbApp.WorkingMode == WorkingModes.CloudForEmbedding)
             {
                 _session.ExecuteById("dramevel.ip.bi.pioneer.core.command.saveDocument");
                 cancelDefaultAction = true;
@@ -1444,7 +1444,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                         // A Save As turns a server or embedded-cloud document into a local file,
                         // so the mode becomes Off. WbWorkingModeIsChanged marks this so the
                         // after-save step can roll it back if the save fails.
-                        if (wbModel.WorkingMode == WorkingModes.Sac || wbModel.WorkingMode == WorkingModes.Server)
+                        if (wbModel.WorkingMode == WorkingModes.CloudForEmbedding || wbModel.WorkingMode == WorkingModes.Server)
                         {
                             wbModel.WorkingMode = WorkingModes.Local;
                             wbModel.WbWorkingModeIsChanged = true;
