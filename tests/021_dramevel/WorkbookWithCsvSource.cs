@@ -7,7 +7,6 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.models;
-using dramevel.ip.bi.pioneer.excel.xl;
 using Xunit;
 
 namespace Program.Tests.BiExcelBase
@@ -32,16 +31,14 @@ namespace Program.Tests.BiExcelBase
             "South;Pens;20\n" +
             "North;Ink;5\n";
 
-        public static ICrDataProvider Open(FakeWorkbook book, string dpKey, params string[] rows) => Open(book.AsWorkbook(), dpKey, rows);
-
-        public static ICrDataProvider Open(IWorkbook book, string dpKey, params string[] rows)
+        public static ICrDataProvider Open(FakeWorkbook book, string dpKey, params string[] rows)
         {
             SpreadsheetSession.Start();
             string folder = Path.Combine(Path.GetTempPath(), "BiExcelBaseTests");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "sales.csv"), Sales);
 
-            var app = new EaModelWbApplication(null) { Workbook = book };
+            var app = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
             app.AssignConnectivityContext(true);
             var systemInfo = new CoFileCsvSystemInfo(folder);
             CrSession.Instance.GetConnectionManager().SetSystemRuntimeId(systemInfo);

@@ -94,6 +94,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
         OnElement = 2,
         After = 3,
         Remove = 4,
+        BETWEEN = 5,
     }
 
     /// <summary>

@@ -12,6 +12,7 @@ namespace DrameVel.Cof.ConnectionService.Security
         Undefined = 1,
         Insecure = 2,
         Secure = 4,
-        NotReachable = 8
+        NotReachable = 8,
+        SECURE_SNC_NEGOTIATED = 16
     }
 }

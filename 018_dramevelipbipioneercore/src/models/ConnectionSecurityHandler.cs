@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             CoeAllowInsecureConnectionsMode mode,
             ConnectionSecurityStatus status)
         {
-            static bool StatusIsNegotiated(ConnectionSecurityStatus status) => status == ConnectionSecurityStatus.Insecure;
+            static bool StatusIsNegotiated(ConnectionSecurityStatus status) => status == ConnectionSecurityStatus.SECURE_SNC_NEGOTIATED;
 
             if (status == ConnectionSecurityStatus.Secure)
             {
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
             if (mode.HasFlag(CoeAllowInsecureConnectionsMode.Yes | CoeAllowInsecureConnectionsMode.No))
             {
-                return status == ConnectionSecurityStatus.Insecure;
+                return status == ConnectionSecurityStatus.SECURE_SNC_NEGOTIATED;
             }
 
             CoLogger.Write($"Unknown connection mode '{mode}' and status '{status}'", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);

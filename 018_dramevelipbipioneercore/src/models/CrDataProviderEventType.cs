@@ -26,6 +26,9 @@ namespace dramevel.ip.bi.pioneer.core.models
         Options,
         OPERATOR_CHANGED,
         WORKBOOK_CHANGED,
-        CURRENTMODEL_CHANGED
+        CURRENTMODEL_CHANGED,
+        onDataProviderNotReady,
+        InputEnabledStateUpdated,
+        ResultSetReset
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in office host: the custom properties of a worksheet, names with values kept with the sheet.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,9 +14,6 @@ namespace OfficeHost.Excel
         }
 
         public int Count => _properties.Count;
-
-        /// <summary>By position from 1.</summary>
-        public CustomProperty get_Item(object index) => _properties[Convert.ToInt32(index) - 1];
 
         public CustomProperty Add(string name, object value)
         {
@@ -41,7 +37,7 @@ namespace OfficeHost.Excel
             Name = name;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public object Value { get; set; }
 

@@ -10,8 +10,6 @@ namespace OfficeHost.Excel
         {
         }
 
-        public int Count => 0;
-
         public IEnumerator GetEnumerator() => Enumerable.Empty<object>().GetEnumerator();
     }
 }

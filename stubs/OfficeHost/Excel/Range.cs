@@ -36,9 +36,6 @@ namespace OfficeHost.Excel
 
         private string _countedBy;
 
-        /// <summary>The blocks of cells of the range: the stand-in's ranges are one block.</summary>
-        public Areas Areas => new Areas(new Range(_sheet, Row, Column, RowCount, ColumnCount));
-
         public Worksheet Worksheet => _sheet;
 
         public Application Application => _sheet.Parent.Application;
@@ -166,10 +163,7 @@ namespace OfficeHost.Excel
             }
         }
 
-        /// <summary>
-        /// The last cell of the sheet that holds a value or a format, or the visible cells (all, nothing is
-        /// hidden); the program fails on other kinds.
-        /// </summary>
+        /// <summary>The last cell of the sheet that holds a value or a format.</summary>
         public Range SpecialCells(Microsoft.Office.Interop.Excel.XlCellType type, object value)
         {
             switch (type)
@@ -177,8 +171,6 @@ namespace OfficeHost.Excel
                 case Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeLastCell:
                     var cells = _sheet.Values.Keys.Concat(_sheet.Formats.Keys.Select(k => k.Cell)).ToList();
                     return cells.Count == 0 ? new Range(_sheet, 1, 1, 1, 1) : new Range(_sheet, cells.Max(c => c.Row), cells.Max(c => c.Column), 1, 1);
-                case Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeVisible:
-                    return this;
                 default:
                     throw new NotSupportedException("No cells were found.");
             }

@@ -43,9 +43,7 @@ namespace OfficeHost.Excel
         /// <summary>Not protected, and without an autofilter.</summary>
         public bool ProtectContents => false;
 
-        public object AutoFilter => null;
-
-        public bool AutoFilterMode { get; set; }
+        public bool AutoFilterMode => false;
 
         public Range Cells => new Range(this, 1, 1, 1048576, 16384);
 

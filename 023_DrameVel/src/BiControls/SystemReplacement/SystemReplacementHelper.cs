@@ -171,7 +171,7 @@ namespace BiControls.SystemReplacement
                 { SystemType.BOC, "SAC" },
                 { SystemType.BOE_SERVER, "BIP" },
                 { SystemType.BW_SYSTEM,  "BW" },
-                { SystemType.BW_INA_SYSTEM,  "DWC" },
+                { SystemType.DWC,  "DWC" },
                 { SystemType.HANA_SYSTEM, "HANA" },
                 { SystemType.HANA_ODBC, "HANA ODBC" },
                 { SystemType.S4HC, "S/4HANA CLOUD" }
@@ -207,7 +207,7 @@ namespace BiControls.SystemReplacement
                 { SystemType.HANA_ODBC, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.hana.o", "HANA ODBC System") },
                 { SystemType.BOC, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.sac", "SAP Analytics Cloud") },
                 { SystemType.BOE_SERVER, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.bip", "BI Platform") },
-                { SystemType.BW_INA_SYSTEM, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.dwc", "Data Warehouse Cloud") },
+                { SystemType.DWC, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.dwc", "Data Warehouse Cloud") },
                 { SystemType.S4HC, ConnectionsControlHelper.Localize("lbl.sys.replace.sys.typ.s4hc", "S/4HANA Cloud") }
             };
         }
@@ -281,7 +281,7 @@ namespace BiControls.SystemReplacement
                         return null;
                     return new LandscapeEntry(LandscapeTypes.LocalSac, LocalSystemInfoProvider.LocalSac);
                 case LandscapeTypes.LocalDwc:
-                    if (!HasTargetType(SystemType.BW_INA_SYSTEM))
+                    if (!HasTargetType(SystemType.DWC))
                         return null;
                     return new LandscapeEntry(LandscapeTypes.LocalDwc, LocalSystemInfoProvider.LocalDwc);
                 case LandscapeTypes.LocalS4Hc:

@@ -19,7 +19,7 @@ namespace BiControls.OpenDialogs.Helpers {
         static ConfigurationMapper() {
             ConfigMap = new Dictionary<SystemType, ITypedSetting<SearchObjectType>> {
                 {SystemType.BW_SYSTEM, OpenDialogConfiguration.Instance.SearchObjectTypeBw},
-                {SystemType.BOC, OpenDialogConfiguration.Instance.SearchObjectTypeS4Hc},
+                {SystemType.S4HC, OpenDialogConfiguration.Instance.SearchObjectTypeS4Hc},
                 {SystemType.HANA_SYSTEM, OpenDialogConfiguration.Instance.SearchObjectTypeHana},
                 {SystemType.BOC, OpenDialogConfiguration.Instance.SearchObjectTypeSac},
                 {SystemType.HANA_LEGACY, OpenDialogConfiguration.Instance.SearchObjectTypeHanaLegacy}

@@ -229,7 +229,7 @@ namespace dramevel.ip.bi.formulas
                 {
                     FlagForInvalidation(cpArgs.DataProvider.Key.StringValue);
                 }
-                if (cpArgs.Type == CrDataProviderEventType.QueryViewAssigned) // Fix for situation: Execute data source or refresher -> change to dp w/o values, e.g. q. w/o measures -> use SAPData -> when switching back to old dp, nr is #SUMMARIZED_VALUE instead of #N/A
+                if (cpArgs.Type == CrDataProviderEventType.onDataProviderNotReady) // Fix for situation: Execute data source or refresher -> change to dp w/o values, e.g. q. w/o measures -> use SAPData -> when switching back to old dp, nr is #SUMMARIZED_VALUE instead of #N/A
                 {
                     FlagForRefresh(cpArgs.DataProvider.Key.StringValue);
                 }

@@ -588,7 +588,7 @@ namespace dramevel.ip.bi.formulas
 
             // Only a result set reset of the data provider with this formula's key invalidates the
             // selection; other events and other providers are ignored.
-            if (crDataProviderEventArgs != null && crDataProviderEventArgs.DataProvider.Key.StringValue.Equals(mDpKey.DpKey) && crDataProviderEventArgs.Type == CrDataProviderEventType.RedisplayNecessary)
+            if (crDataProviderEventArgs != null && crDataProviderEventArgs.DataProvider.Key.StringValue.Equals(mDpKey.DpKey) && crDataProviderEventArgs.Type == CrDataProviderEventType.ResultSetReset)
             {
                 mSelection?.Invalidate();
             }

@@ -411,7 +411,7 @@ namespace dramevel.ip.bi.formulas
         private void Dpm_ModelChangedEvent(CoEventArgs iEventArgs)
         {
             CrDataProviderEventArgs args = iEventArgs as CrDataProviderEventArgs;
-            if (args != null && args.DataProvider.Key.StringValue.Equals(mDpKey.DpKey) && args.Type == CrDataProviderEventType.RedisplayNecessary)
+            if (args != null && args.DataProvider.Key.StringValue.Equals(mDpKey.DpKey) && args.Type == CrDataProviderEventType.InputEnabledStateUpdated)
             {
                 mSelection?.Invalidate();
             }

@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			string profilingKey = "BIPlatform.GetInstance(iSession, " + serviceUrl + ")";
 			// The profiling service may be absent; the null-conditional chain then yields null and
 			// the using block simply runs without timing.
-			using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " CrBiPlatformWrap CTor", profilingKey))
+			using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " CrBiPlatformWrap CTor", profilingKey))
 			{
 				_platformService = global::BusinessObjects.DSWS.BIPlatform.BIPlatform.GetInstance(session, serviceUrl);
 			}
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 				string getOptions = options == null ? "NULL" : $"PageSize: {pageSize}, PageSizeSpecified: true";
 				string profilingKey = $"BIPlatform.Get({query}" + string.Format($", GetOptions: {getOptions}");
 
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " Get", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " Get", profilingKey))
 				{
 					return _platformService.Get(query, options);
 				}
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.GetMyPersonalCategory(null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " GetMyPersonalCategory", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " GetMyPersonalCategory", profilingKey))
 				{
 					// Null is passed for the optional argument of the platform call.
 					return _platformService.GetMyPersonalCategory(null);
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.GetMyFavoritesFolder(null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " GetMyFavoritesFolder", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " GetMyFavoritesFolder", profilingKey))
 				{
 					resp = _platformService.GetMyFavoritesFolder(null);
 				}
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.StartSingleDownload(" + cuid + ", 0, null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " StartSingleDownload", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " StartSingleDownload", profilingKey))
 				{
 					CoLogger.Write("###BIPcall: BIPlatform.StartSingleDownload(" + cuid + ", 0, null)");
 					// Passes 0 and null for the remaining platform parameters; the returned ID
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				string nrp = !nextReferencePosition.HasValue ? "null" : nextReferencePosition.ToString();
 				string profilingKey = "BIPlatform.DownloadFile(" + downloadId + ", " + nrp + ")";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " DownloadFile", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " DownloadFile", profilingKey))
 				{
 					return _platformService.DownloadFile(downloadId, nextReferencePosition);
 				}
@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.FinishDownload(" + (downloadId ?? "null") + ")";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " FinishDownload", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " FinishDownload", profilingKey))
 				{
 					_platformService.FinishDownload(downloadId);
 				}
@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 				string cSum = checkSumInfo == null ? "null" : checkSumInfo.ToString();
 				string profilingKey = "BIPlatform.UploadFile(" + uId + ", checkSumInfo:" + cSum + ", byteData)";
 
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " UploadFile", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " UploadFile", profilingKey))
 				{
 					return _platformService.UploadFile(uploadId, checkSumInfo, buff);
 				}
@@ -252,7 +252,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.StartUpload()";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " StartUpload", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " StartUpload", profilingKey))
 				{
 					// The returned ID is the one passed to UploadFile and FinishSingleUpload.
 					return _platformService.StartUpload();
@@ -275,7 +275,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			try
 			{
 				string profilingKey = "BIPlatform.FinishSingleUpload(" + (uploadId ?? "null") + ", " + (infoObjectName ?? "null") + ", " + (infoObjectCuid ?? "null") + ", 0, null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " FinishSingleUpload", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " FinishSingleUpload", profilingKey))
 				{
 					CoLogger.Write("###BIPcall: BIPlatform.FinishSingleUpload(" + (uploadId ?? "null") + ", " + (infoObjectName ?? "null") + ", " + (infoObjectCuid ?? "null") + ", 0, null)");
 					return _platformService.FinishSingleUpload(uploadId, infoObjectName, infoObjectCuid, 0, null);
@@ -301,7 +301,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				string objParam = objects == null ? "NULL" : "iObjects";
 				string profilingKey = "BIPlatform.Delete(" + objParam + ")";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " Delete", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " Delete", profilingKey))
 				{
 					_platformService.Delete(objects);
 				}
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				string objParam = objects == null ? "NULL" : "iObjects";
 				string profilingKey = "BIPlatform.Update(" + objParam + ")";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " Update", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " Update", profilingKey))
 				{
 					_platformService.Update(objects);
 				}
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 				// The interpolated constant renders as "GenerateCuids(1)", matching the single
 				// cuid requested below.
 				string profilingKey = $"BIPlatform.GenerateCuids({1})";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " GenerateCuids", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " GenerateCuids", profilingKey))
 				{
 					cuids = _platformService.GenerateCuids(1);
 				}
@@ -376,7 +376,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			{
 				string objParam = infoObjects == null ? "NULL" : "iInfoObjects";
 				string profilingKey = "BIPlatform.Create(" + objParam + ", null)";
-				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.WebService, " Create", profilingKey))
+				using (var profilingEntry = CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.NetCpuTime, " Create", profilingKey))
 				{
 					// Null is passed as the second argument of the platform Create call.
 					_platformService.Create(infoObjects, null);

@@ -93,9 +93,9 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             case CoePastePosition.Before:
               lLocation.Location = CoePasteLocation.Top;
               break;
-            // Remove leaves Location at its default, so it still adds one entry keyed by that
+            // BETWEEN leaves Location at its default, so it still adds one entry keyed by that
             // default location.
-            case CoePastePosition.Remove:
+            case CoePastePosition.BETWEEN:
               // not supported in views
               break;
             case CoePastePosition.After:
