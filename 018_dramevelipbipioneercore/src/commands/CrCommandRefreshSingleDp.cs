@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       /// </summary>
       protected override void Init()
       {
-         Init("dramevel.ip.bi.pioneer.core.command.refreshSingleDp", -1, CoLanguageOptions.GetLocalizedText("btn.xl.rb.dc.refsingle.lbl", "Refresh"));
+         Init("dramevel.ip.bi.pioneer.core.command.refreshSingleDp", (int)CrResourceIcon.REFRESH, CoLanguageOptions.GetLocalizedText("btn.xl.rb.dc.refsingle.lbl", "Refresh"));
       }
 
       /// <summary>

@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       /// </summary>
       protected override void Init()
       {
-         Init("dramevel.ip.bi.pioneer.core.command.refreshWithPrompt", -1, CoLanguageOptions.GetLocalizedText("btn.pompts.lbl", "Prompts"));
+         Init("dramevel.ip.bi.pioneer.core.command.refreshWithPrompt", (int)CrResourceIcon.WITH_PROMPT, CoLanguageOptions.GetLocalizedText("btn.pompts.lbl", "Prompts"));
       }
 
       /// <summary>

@@ -1280,6 +1280,8 @@ namespace dramevel.ip.bi.pioneer.core.models
                         break;
                     case SystemType.BOE_SERVER:
                     case SystemType.HANA_SYSTEM:
+                    case SystemType.HANAnGE:
+                    case SystemType.HANAFP:
                     case SystemType.HTTP:
                         mQvServiceDescription.setSystemAlias(mDataSourceInfo.SystemInfo.Alias);
 
@@ -1349,6 +1351,8 @@ namespace dramevel.ip.bi.pioneer.core.models
                 {
                     case SystemType.BOE_SERVER:
                     case SystemType.HANA_SYSTEM:
+                    case SystemType.HANAnGE:
+                    case SystemType.HANAFP:
                     case SystemType.HTTP:
                         // With skipCreation the description is prepared but no service is created.
                         // The service is expected to come in later through

@@ -1,4 +1,4 @@
-// Stand-in office host: the formats of cells (font, fill, number format, alignment, style), the cell
+// Stand-in office host: the formats of cells (font, number format, alignment, style), the cell
 // styles and the defined names of a workbook.
 using System;
 using System.Collections;
@@ -58,19 +58,6 @@ namespace OfficeHost.Excel
         public object Color { get => Get(nameof(Color)); set => Set(nameof(Color), value); }
 
         public object ColorIndex { get => Get(nameof(ColorIndex)); set => Set(nameof(ColorIndex), value); }
-    }
-
-    public class RangeInterior : RangeFormat
-    {
-        internal RangeInterior(Range range) : base(typeof(Microsoft.Office.Interop.Excel.Interior), range, "Interior.")
-        {
-        }
-
-        public object Color { get => Get(nameof(Color)); set => Set(nameof(Color), value); }
-
-        public object ColorIndex { get => Get(nameof(ColorIndex)); set => Set(nameof(ColorIndex), value); }
-
-        public object Pattern { get => Get(nameof(Pattern)); set => Set(nameof(Pattern), value); }
     }
 
     /// <summary>A cell style of a workbook: the formats a cell of that style has where it sets none itself.</summary>

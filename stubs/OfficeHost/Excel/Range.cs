@@ -76,8 +76,6 @@ namespace OfficeHost.Excel
 
         public RangeFont Font => new RangeFont(this);
 
-        public RangeInterior Interior => new RangeInterior(this);
-
         public object NumberFormat { get => new CellFormat(this, "NumberFormat").Value; set => new CellFormat(this, "NumberFormat").Value = value; }
 
         public object HorizontalAlignment { get => new CellFormat(this, "HorizontalAlignment").Value; set => new CellFormat(this, "HorizontalAlignment").Value = value; }

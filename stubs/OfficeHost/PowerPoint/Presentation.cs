@@ -39,10 +39,10 @@ namespace OfficeHost.PowerPoint
 
         private DocumentWindow _window;
 
-        /// <summary>The design template last applied; the host holds no designs.</summary>
-        public string TemplateName { get; private set; }
-
-        public void ApplyTemplate(string fileName) => TemplateName = fileName;
+        /// <summary>The host holds no designs: a template changes nothing.</summary>
+        public void ApplyTemplate(string fileName)
+        {
+        }
 
         /// <summary>Nothing is written: the presentation is held in memory, and is marked as saved.</summary>
         public void Save()

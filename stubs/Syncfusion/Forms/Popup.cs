@@ -6,8 +6,7 @@ namespace Syncfusion.Windows.Forms
     public enum PopupCloseType
     {
         Done,
-        Canceled,
-        Deactivated
+        Canceled
     }
 
     public class PopupClosedEventArgs : EventArgs

@@ -20,8 +20,7 @@ namespace Syncfusion.Windows.Forms.Grid
         CheckBox,
         ComboBox,
         NumericUpDown,
-        Header,
-        PushButton
+        Header
     }
 
     public enum GridHorizontalAlignment
@@ -42,7 +41,6 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         Editable,
         Exclusive,
-        AutoComplete,
         Resizable
     }
 
@@ -66,8 +64,7 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         HideAlways,
         AlwaysVisible,
-        GrayWhenLostFocus,
-        WhenGridActive
+        GrayWhenLostFocus
     }
 
     public enum GridScrollbarMode
@@ -106,12 +103,8 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         None = 0,
         ClickCells = 1,
-        DragSelectRowOrColumn = 2,
         OleDataSource = 4,
-        OleDropTarget = 8,
-        SelectCells = 16,
         ResizeCells = 32,
-        DragColumnHeader = 64,
         ExcelLikeSelectionFrame = 128,
         All = 255
     }
@@ -120,8 +113,7 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         None,
         IncludeHidden,
-        IncludeStoredCols,
-        SerializeAsRangeStylesIntoCode
+        IncludeStoredCols
     }
 
     /// <summary>A line around a cell.</summary>
@@ -760,8 +752,6 @@ namespace Syncfusion.Windows.Forms.Grid
             set { mGrid.BackColor = value; }
         }
 
-        public bool MarkRowHeader { get; set; }
-
         public bool CenterHorizontal { get; set; }
 
         public bool CenterVertical { get; set; }
@@ -886,11 +876,10 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public class GridCellButtonClickedEventArgs : EventArgs
     {
-        public GridCellButtonClickedEventArgs(int rowIndex, int colIndex, int buttonIndex, object button)
+        public GridCellButtonClickedEventArgs(int rowIndex, int colIndex, object button)
         {
             RowIndex = rowIndex;
             ColIndex = colIndex;
-            ButtonIndex = buttonIndex;
             Button = button;
         }
 
@@ -900,8 +889,6 @@ namespace Syncfusion.Windows.Forms.Grid
         public int RowIndex { get; private set; }
 
         public int ColIndex { get; private set; }
-
-        public int ButtonIndex { get; private set; }
     }
 
     public class GridQueryCellInfoEventArgs : EventArgs
@@ -1024,12 +1011,6 @@ namespace Syncfusion.Windows.Forms.Grid
             set { Properties.RowHeaders = value; }
         }
 
-        public bool ShowColumnHeaders
-        {
-            get { return Properties.ColHeaders; }
-            set { Properties.ColHeaders = value; }
-        }
-
         public bool DisplayHorizontalLines
         {
             get { return Properties.DisplayHorizontalLines; }
@@ -1056,8 +1037,6 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public GridScrollbarMode HScrollBehavior { get; set; }
 
-        public GridScrollbarMode VScrollBehavior { get; set; }
-
         public GridScrollCurrentCellReason AllowScrollCurrentCellInView { get; set; }
 
         public GridSelectionFlags AllowSelection { get; set; }
@@ -1069,10 +1048,6 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool SmartSizeBox { get; set; }
 
         public bool UseRightToLeftCompatibleTextBox { get; set; }
-
-        public bool ResizeColsBehavior { get; set; }
-
-        public Office2007Theme GridOfficeScrollBars { get; set; }
 
         public Size BeforeTouchSize { get; set; }
 
@@ -1391,7 +1366,7 @@ namespace Syncfusion.Windows.Forms.Grid
             if (IsButtonCell(style) && GetButtonBounds(bounds).Contains(e.Location))
             {
                 GridHelperClasses.ButtonEditInfo info = style.Tag2 as GridHelperClasses.ButtonEditInfo;
-                OnCellButtonClicked(new GridCellButtonClickedEventArgs(rowIndex, colIndex, 0, new GridHelperClasses.ButtonEditCellButton(info != null ? info.ButtonEditType : GridHelperClasses.ButtonType.Browse)));
+                OnCellButtonClicked(new GridCellButtonClickedEventArgs(rowIndex, colIndex, new GridHelperClasses.ButtonEditCellButton(info != null ? info.ButtonEditType : GridHelperClasses.ButtonType.Browse)));
                 return;
             }
             if (style.CellType == GridCellType.CheckBox.ToString())

@@ -495,34 +495,11 @@ namespace Syncfusion.Windows.Forms.Tools
         public Color BorderColor { get; set; }
     }
 
-    /// <summary>A panel that shows a message for a while.</summary>
+    /// <summary>A panel that shows a message.</summary>
     public class SplashPanel : Panel
     {
-        private readonly Timer mTimer = new Timer();
-
         public SplashPanel()
         {
-            Visible = false;
-            TimerInterval = 3000;
-            mTimer.Tick += (sender, e) => HideSplash();
-        }
-
-        /// <summary>How long the panel shows, in milliseconds.</summary>
-        public int TimerInterval { get; set; }
-
-        public bool IsShowing { get { return Visible; } }
-
-        public void ShowSplash()
-        {
-            Visible = true;
-            BringToFront();
-            mTimer.Interval = Math.Max(1, TimerInterval);
-            mTimer.Start();
-        }
-
-        public void HideSplash()
-        {
-            mTimer.Stop();
             Visible = false;
         }
 
@@ -550,14 +527,12 @@ namespace Syncfusion.Windows.Forms.Tools
         public Color ForeColor { get; set; }
     }
 
-    /// <summary>What a tool tip shows: a header, a body and a footer.</summary>
+    /// <summary>What a tool tip shows: a header and a body.</summary>
     public class ToolTipInfo
     {
         public ToolTipInfoItem Header { get; } = new ToolTipInfoItem();
 
         public ToolTipInfoItem Body { get; } = new ToolTipInfoItem();
-
-        public ToolTipInfoItem Footer { get; } = new ToolTipInfoItem();
 
         public int MaxWidth { get; set; }
 
@@ -569,7 +544,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public override string ToString()
         {
             StringBuilder text = new StringBuilder();
-            foreach (ToolTipInfoItem item in new[] { Header, Body, Footer })
+            foreach (ToolTipInfoItem item in new[] { Header, Body })
             {
                 if (string.IsNullOrEmpty(item.Text))
                     continue;
@@ -624,8 +599,6 @@ namespace Syncfusion.Windows.Forms.Tools
             get { return mToolTip.AutoPopDelay; }
             set { mToolTip.AutoPopDelay = value; }
         }
-
-        public bool UseFading { get; set; }
 
         /// <summary>How long a tool tip shows, in seconds.</summary>
         public int ToolTipDuration

@@ -348,11 +348,7 @@ namespace Syncfusion.Windows.Forms.Tools.MultiColumnTreeView
             }
         }
 
-        public int MinimumWidth { get; set; }
-
         public bool Visible { get; set; } = true;
-
-        public bool AllowResize { get; set; } = true;
 
         public bool Highlighted { get; set; }
 

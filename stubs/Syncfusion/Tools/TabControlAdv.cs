@@ -47,8 +47,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public Size ImageSize { get; set; }
 
         public Color TabForeColor { get; set; }
-
-        public Color TabBackColor { get; set; }
     }
 
     /// <summary>All pages of a tab control, hidden ones included; the visible ones are the Windows Forms control's pages.</summary>
@@ -354,12 +352,6 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public Color InactiveTabColor { get; set; }
 
-        public Color FixedSingleBorderColor { get; set; }
-
-        public Font ActiveTabFont { get; set; }
-
-        public Font InactiveTabFont { get; set; }
-
         public bool ThemesEnabled { get; set; }
 
         public bool WorksheetStyleActive { get; set; }
@@ -371,10 +363,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool RotateTextWhenVertical { get; set; }
 
         public bool FocusOnTabClick { get; set; }
-
-        public bool ShowScroll { get; set; }
-
-        public bool UserMoveTabs { get; set; }
 
         public BorderStyle BorderStyle { get; set; }
 
@@ -590,8 +578,7 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             None = 0,
             Selected = 1,
-            Focused = 2,
-            HotLight = 4
+            Focused = 2
         }
     }
 
@@ -712,18 +699,6 @@ namespace Syncfusion.Windows.Forms.Tools
         public static void RegisterTabType(string name, Type rendererType, TabUIDefaultProperties properties)
         {
             sStyles[name] = new KeyValuePair<Type, TabUIDefaultProperties>(rendererType, properties);
-        }
-
-        public static Type GetRendererType(string name)
-        {
-            KeyValuePair<Type, TabUIDefaultProperties> style;
-            return sStyles.TryGetValue(name, out style) ? style.Key : null;
-        }
-
-        public static TabUIDefaultProperties GetProperties(string name)
-        {
-            KeyValuePair<Type, TabUIDefaultProperties> style;
-            return sStyles.TryGetValue(name, out style) ? style.Value : null;
         }
     }
 

@@ -194,7 +194,6 @@ namespace Syncfusion.Windows.Forms.Tools.Base
             OptionButton = new NodeGlyph();
             ExpandImageIndex = -1;
             CollapseImageIndex = -1;
-            NoChildrenImgIndex = -1;
         }
 
         /// <summary>The Windows Forms node that shows this node.</summary>
@@ -460,13 +459,6 @@ namespace Syncfusion.Windows.Forms.Tools.Base
             Expanded = false;
         }
 
-        public void ExpandAll()
-        {
-            Expand();
-            foreach (TNode node in NodesBase)
-                node.ExpandAll();
-        }
-
         public void CollapseAll()
         {
             foreach (TNode node in NodesBase)
@@ -563,8 +555,6 @@ namespace Syncfusion.Windows.Forms.Tools.Base
 
         public bool ShowPlusOnExpand { get; set; }
 
-        public bool InteractiveCheckBox { get; set; }
-
         public NodeGlyph PlusMinus { get; private set; }
 
         public NodeGlyph CheckBox { get; private set; }
@@ -630,8 +620,6 @@ namespace Syncfusion.Windows.Forms.Tools.Base
         public int ExpandImageIndex { get; set; }
 
         public int CollapseImageIndex { get; set; }
-
-        public int NoChildrenImgIndex { get; set; }
 
         public Image OpenImage { get; set; }
 

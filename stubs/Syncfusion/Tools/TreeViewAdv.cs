@@ -11,8 +11,7 @@ namespace Syncfusion.Windows.Forms.Tools
     public enum TreeSelectionMode
     {
         Single,
-        MultiSelectSameLevel,
-        MultiSelectAll
+        MultiSelectSameLevel
     }
 
     [Flags]

@@ -126,8 +126,6 @@ namespace Syncfusion.Windows.Forms.Tools.Base
         /// <summary>The invisible node whose children are the tree's top nodes.</summary>
         public TNode Root { get { return mRoot; } }
 
-        public TreeNodeAdvCollectionBase<TNode> NodesOfRoot { get { return mRoot.NodesBase; } }
-
         TNode ITreeOwner<TNode>.RootNode { get { return mRoot; } }
 
         TreeNodeCollection ITreeOwner<TNode>.ViewNodes { get { return base.Nodes; } }
@@ -593,8 +591,6 @@ namespace Syncfusion.Windows.Forms.Tools.Base
         }
 
         public ImageList RightImageList { get; set; }
-
-        public ImageList StateImageListAdv { get; set; }
 
         /// <summary>Whether the check boxes of the nodes that have one are shown.</summary>
         public bool ShowCheckBoxes { get; set; } = true;

@@ -15,6 +15,8 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
 
         UserCredentials = 1 << 2,
 
+        BROWSER = 1 << 3,
+
         Default = RefreshToken | UserCredentials
     }
 }

@@ -35,6 +35,12 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
 
         HANA_LEGACY = 12,
 
+        CLD = 13,
+
+        HANAnGE = 14,
+
+        HANAFP = 15,
+
         /// <summary>
         /// Kept well away from the real system kinds so new kinds can be added in sequence without
         /// moving it.

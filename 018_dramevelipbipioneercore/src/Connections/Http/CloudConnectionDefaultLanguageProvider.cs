@@ -1,5 +1,6 @@
 using System;
 using DrameVel.Cof.Interfaces.Localisation;
+using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.Connections.Http.Interfaces;
 using dramevel.ip.bi.pioneer.core.Connections.Utilities;

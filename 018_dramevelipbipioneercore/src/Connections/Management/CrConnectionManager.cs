@@ -358,10 +358,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				result = this.GetBwInaSystemInfoDetail(basicInfo);
 				break;
 			case SystemType.HANA_ODBC:
+			case SystemType.HANA_SYSTEM:
 				result = this.GetHanaSystemInfoDetail(basicInfo);
 				break;
 			case SystemType.BOC:
 			case SystemType.DWC:
+			case SystemType.CLD:
 				result = this.GetHanaSystemInfoDetail(basicInfo);
 				break;
 			}
@@ -955,7 +957,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			wasAlreadyPooled = flag2;
 			CloudConnection cloudConnection = null;
 			ICloudSystemInfo cloudSystemInfo;
-			if ((cloudSystemInfo = (connectionInfo.SystemInfo as ICloudSystemInfo)) != null && cloudSystemInfo.LogonType == CloudLogonTypes.UserCredentials)
+			if ((cloudSystemInfo = (connectionInfo.SystemInfo as ICloudSystemInfo)) != null && cloudSystemInfo.LogonType == CloudLogonTypes.BROWSER)
 			{
 				string alias = cloudSystemInfo.Alias;
 				cloudConnection = this.GetConnection<CloudConnection>(alias, true);

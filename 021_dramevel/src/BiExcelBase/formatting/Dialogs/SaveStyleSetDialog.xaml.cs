@@ -13,17 +13,6 @@ using DrameVel.Cof.FrameworkExt.UI.ViewModels.Interfaces;
 
 namespace BiExcelBase.formatting.Dialogs
 {
-    /// <summary>
-    /// Saves the workbook's styles as a user style set; bound to a SaveStyleSetDialogViewModel.
-    /// </summary>
-    public partial class SaveStyleSetDialog : BiControls.Views.Dialogs.BaseDialog
-    {
-        public SaveStyleSetDialog()
-        {
-            InitializeComponent();
-        }
-    }
-
     public class SaveStyleSetDialogViewModel : CloseableViewModel, ISupportDialogResult
     {
         private EaStylesManager _stylesManager;

@@ -3,8 +3,6 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlChartLocation
     {
-        xlLocationAsNewSheet = 1,
-        xlLocationAsObject = 2,
         xlLocationAutomatic = 3,
     }
 }

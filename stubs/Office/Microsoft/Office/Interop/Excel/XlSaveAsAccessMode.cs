@@ -4,7 +4,5 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlSaveAsAccessMode
     {
         xlNoChange = 1,
-        xlShared = 2,
-        xlExclusive = 3,
     }
 }

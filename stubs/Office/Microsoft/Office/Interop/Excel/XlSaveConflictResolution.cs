@@ -3,8 +3,6 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlSaveConflictResolution
     {
-        xlUserResolution = 1,
         xlLocalSessionChanges = 2,
-        xlOtherSessionChanges = 3,
     }
 }

@@ -4,6 +4,5 @@ namespace Microsoft.Office.Interop.PowerPoint
     public enum PpMouseActivation
     {
         ppMouseClick = 1,
-        ppMouseOver = 2,
     }
 }

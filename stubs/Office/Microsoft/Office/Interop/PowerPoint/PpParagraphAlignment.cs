@@ -4,7 +4,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     public enum PpParagraphAlignment
     {
         ppAlignLeft = 1,
-        ppAlignCenter = 2,
         ppAlignRight = 3,
     }
 }

@@ -15,8 +15,6 @@ namespace dramevel.ip.bi.pioneer.excel.xl
 
         IBorder GetBorder(int i);
 
-        IBorder GetBorder(EaXlBordersIndex i);
-
         string Name { get; }
 
         string NameLocal { get; }
@@ -49,11 +47,7 @@ namespace dramevel.ip.bi.pioneer.excel.xl
 
         bool Locked { get; set; }
 
-        object MergeCells { get; set; }
-
         string NumberFormat { get; set; }
-
-        string NumberFormatLocal { get; set; }
 
         int Orientation { get; set; }
 

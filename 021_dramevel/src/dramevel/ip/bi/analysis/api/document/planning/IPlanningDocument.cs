@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace dramevel.ip.bi.analysis.api.document.planning
 {
     /// <summary>
@@ -7,12 +5,5 @@ namespace dramevel.ip.bi.analysis.api.document.planning
     /// </summary>
     public interface IPlanningDocument : IDocument
     {
-        List<IPlanningObject> GetPlanningObjects();
-
-        IPlanningObject GetPlanningObject(string iAlias);
-
-        IPlanningFunction InsertPlanningFunction();
-
-        IPlanningSequence InsertPlanningSequence();
     }
 }

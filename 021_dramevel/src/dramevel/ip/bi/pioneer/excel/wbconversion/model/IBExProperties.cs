@@ -7,10 +7,6 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion.model
     /// </summary>
     public interface IBExProperties : IEnumerable<KeyValuePair<string, string>>
     {
-        ICollection<string> SupportedProperties { get; }
-
-        string NonExistingValuesDisplay { get; set; }
-
-        string Get(string key);
+        string NonExistingValuesDisplay { get; }
     }
 }
