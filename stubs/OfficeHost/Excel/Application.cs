@@ -14,6 +14,11 @@ namespace OfficeHost.Excel
 
         public Worksheet ActiveSheet => ActiveWorkbook?.ActiveSheet;
 
+        /// <summary>The cells selected on the active sheet, and the first of them; none without a workbook.</summary>
+        public object Selection => ActiveSheet?.Selection;
+
+        public Range ActiveCell => ActiveSheet?.ActiveCell;
+
         /// <summary>Started by a user, not embedded in another program.</summary>
         public bool UserControl { get; set; } = true;
 

@@ -74,6 +74,81 @@ namespace OfficeHost.Excel
 
         public void ClearContents() => set_Value(null, null);
 
+        /// <summary>Clears the values, the formats and the merging of the cells.</summary>
+        public void Clear()
+        {
+            ClearContents();
+            ClearFormats();
+        }
+
+        public void ClearFormats()
+        {
+            UnMerge();
+            foreach (var key in _sheet.Formats.Keys.Where(k => Holds(k.Cell.Row, k.Cell.Column)).ToList())
+            {
+                _sheet.Formats.Remove(key);
+            }
+        }
+
+        /// <summary>Selects the cells, on the active sheet only, as the program does.</summary>
+        public void Select()
+        {
+            if (Application.ActiveSheet != _sheet)
+            {
+                throw new System.Runtime.InteropServices.COMException("Select method of Range class failed");
+            }
+            _sheet.Selection = new Range(_sheet, Row, Column, RowCount, ColumnCount);
+        }
+
+        /// <summary>True where all the cells are merged, false where none is, DBNull where some are.</summary>
+        public object MergeCells
+        {
+            get
+            {
+                long merged = _sheet.MergedAreas.Sum(a => (long)Overlap(a.Row, a.RowCount, Row, RowCount) * Overlap(a.Column, a.ColumnCount, Column, ColumnCount));
+                return merged == 0 ? false : merged == (long)RowCount * ColumnCount ? (object)true : DBNull.Value;
+            }
+            set
+            {
+                if (Convert.ToBoolean(value))
+                {
+                    Merge(false);
+                }
+                else
+                {
+                    UnMerge();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Merges the cells into one, or each row of them across; the merged areas they touch are undone
+        /// first, and each new area keeps only the value of its first cell.
+        /// </summary>
+        public void Merge(object across)
+        {
+            UnMerge();
+            bool byRow = across is bool b && b;
+            for (int row = Row; row < Row + RowCount; row += byRow ? 1 : RowCount)
+            {
+                var area = new Range(_sheet, row, Column, byRow ? 1 : RowCount, ColumnCount);
+                if (area.RowCount * area.ColumnCount > 1)
+                {
+                    object first = new Range(_sheet, row, Column, 1, 1).get_Value(null);
+                    area.set_Value(null, null);
+                    new Range(_sheet, row, Column, 1, 1).set_Value(null, first);
+                    _sheet.MergedAreas.Add(area);
+                }
+            }
+        }
+
+        /// <summary>Undoes every merged area that the cells touch.</summary>
+        public void UnMerge() =>
+            _sheet.MergedAreas.RemoveAll(a => Overlap(a.Row, a.RowCount, Row, RowCount) > 0 && Overlap(a.Column, a.ColumnCount, Column, ColumnCount) > 0);
+
+        private static int Overlap(int first, int count, int otherFirst, int otherCount) =>
+            Math.Max(0, Math.Min(first + count, otherFirst + otherCount) - Math.Max(first, otherFirst));
+
         public RangeFont Font => new RangeFont(this);
 
         public object NumberFormat { get => new CellFormat(this, "NumberFormat").Value; set => new CellFormat(this, "NumberFormat").Value = value; }

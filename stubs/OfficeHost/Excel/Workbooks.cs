@@ -34,6 +34,31 @@ namespace OfficeHost.Excel
             return workbook;
         }
 
+        /// <summary>
+        /// A workbook from a file of the stand-in's form, which becomes the active one; a workbook already
+        /// open from that file is only activated.
+        /// </summary>
+        public Workbook Open(string filename, object updateLinks, object readOnly, object format, object password, object writeResPassword,
+            object ignoreReadOnlyRecommended, object origin, object delimiter, object editable, object notify, object converter,
+            object addToMru, object local, object corruptLoad)
+        {
+            string fullName = System.IO.Path.GetFullPath(filename);
+            var open = _workbooks.FirstOrDefault(w => string.Equals(w.FullName, fullName, StringComparison.OrdinalIgnoreCase));
+            if (open != null)
+            {
+                open.Activate();
+                return open;
+            }
+            var workbook = new Workbook(_application, System.IO.Path.GetFileName(fullName));
+            WorkbookFile.Read(workbook, fullName);
+            workbook.Opened(fullName);
+            _workbooks.Add(workbook);
+            _application.ActiveWorkbook = workbook;
+            _application.Raise("WorkbookOpen", workbook);
+            _application.Raise("WorkbookActivate", workbook);
+            return workbook;
+        }
+
         internal void Close(Workbook workbook)
         {
             _workbooks.Remove(workbook);

@@ -1,6 +1,9 @@
-// Stand-in office host: a worksheet, whose cells hold values in memory.
+// Stand-in office host: a worksheet, whose cells hold values in memory, with its visibility, its
+// selection and its merged cells.
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
+using Microsoft.Office.Interop.Excel;
 
 namespace OfficeHost.Excel
 {
@@ -31,6 +34,58 @@ namespace OfficeHost.Excel
         }
 
         public Workbook Parent { get; }
+
+        /// <summary>The cells merged into one, each a rectangle of the sheet.</summary>
+        internal List<Range> MergedAreas { get; } = new List<Range>();
+
+        /// <summary>The cells selected on this sheet, the first cell at first; the active cell is the first of them.</summary>
+        internal Range Selection
+        {
+            get => _selection ?? (_selection = new Range(this, 1, 1, 1, 1));
+            set => _selection = value;
+        }
+
+        private Range _selection;
+
+        internal Range ActiveCell => new Range(this, Selection.Row, Selection.Column, 1, 1);
+
+        /// <summary>A hidden sheet cannot be activated; the active sheet of a workbook that becomes the active one.</summary>
+        public void Activate()
+        {
+            if (_visible != XlSheetVisibility.xlSheetVisible)
+            {
+                throw new COMException("Activate method of Worksheet class failed");
+            }
+            Parent.ActiveSheet = this;
+            Parent.Activate();
+        }
+
+        /// <summary>
+        /// The last visible sheet of a workbook cannot be hidden; a hidden active sheet hands the activation
+        /// to the next visible one.
+        /// </summary>
+        public XlSheetVisibility Visible
+        {
+            get => _visible;
+            set
+            {
+                var visible = Parent.Worksheets.Cast<object>().Select(HostObject.Unwrap).Cast<Worksheet>()
+                    .Where(s => s != this && s._visible == XlSheetVisibility.xlSheetVisible).ToList();
+                if (value != XlSheetVisibility.xlSheetVisible && visible.Count == 0)
+                {
+                    throw new COMException("Unable to set the Visible property of the Worksheet class");
+                }
+                _visible = value;
+                if (value != XlSheetVisibility.xlSheetVisible && Parent.ActiveSheet == this)
+                {
+                    Parent.ActiveSheet = visible.FirstOrDefault(s => s.Index > Index) ?? visible.Last();
+                }
+            }
+        }
+
+        private XlSheetVisibility _visible = XlSheetVisibility.xlSheetVisible;
+
+        public bool DisplayRightToLeft { get; set; }
 
         public string Name { get; set; }
 
