@@ -26,7 +26,8 @@ namespace OfficeHost
 
         /// <summary>
         /// Raises an event; the host's objects among the arguments go out as the interfaces they play, and
-        /// what a handler sets in a ref argument stands in args afterwards.
+        /// what a handler sets in a ref argument stands in args afterwards. A handler that fails is
+        /// reported and passed over, as the office program does with the error its add-ins return.
         /// </summary>
         internal void Raise(string name, params object[] args)
         {
@@ -41,7 +42,17 @@ namespace OfficeHost
                     args[i] = HostObject.Wrap(item);
                 }
             }
-            handler.DynamicInvoke(args);
+            foreach (Delegate each in handler.GetInvocationList())
+            {
+                try
+                {
+                    each.DynamicInvoke(args);
+                }
+                catch (System.Reflection.TargetInvocationException e)
+                {
+                    Console.Error.WriteLine($"An add-in's handler of {name} failed: {e.InnerException.Message}");
+                }
+            }
         }
     }
 }

@@ -1,6 +1,8 @@
 // The office host's example program: loads the add-in of one office program from its own folder, the
-// build's output, and prints the ribbon XML the add-in returns. Given a ribbon control's id, it clicks that
-// control, as a user does, and prints the documents the program holds. Then it shuts the add-in down.
+// build's output, and prints the ribbon XML the add-in returns. Given a ribbon control's id, it opens the
+// document a user has open when clicking (a workbook with one sheet, its first cell selected; a presentation
+// with one slide), clicks that control, as a user does, and prints the documents the program holds. Then it
+// shuts the add-in down.
 using System;
 using System.IO;
 using System.Linq;
@@ -38,11 +40,25 @@ namespace OfficeHost
             Console.WriteLine(addIn.CustomUI);
             if (args.Length == 2)
             {
+                OpenDocument(application);
                 addIn.Click(args[1]);
                 PrintDocuments(application);
             }
             addIn.Connect = false;
             return addIn.CustomUI == null ? 1 : 0;
+        }
+
+        private static void OpenDocument(OfficeApplication application)
+        {
+            switch (application)
+            {
+                case Excel.Application excel:
+                    excel.Workbooks.Add(null).ActiveSheet.Cells.get_Item(1, 1).Select();
+                    break;
+                case PowerPoint.Application powerPoint:
+                    powerPoint.Presentations.Add(null).Slides.Add(1, null);
+                    break;
+            }
         }
 
         private static void PrintDocuments(OfficeApplication application)

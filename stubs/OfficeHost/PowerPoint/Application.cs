@@ -12,10 +12,17 @@ namespace OfficeHost.PowerPoint
 
         public Presentations Presentations { get; }
 
-        public Presentation ActivePresentation { get; internal set; }
+        /// <summary>With no presentation open, reading it fails with the program's COM error.</summary>
+        public Presentation ActivePresentation
+        {
+            get => Active ?? throw new System.Runtime.InteropServices.COMException("There is no active presentation.");
+            internal set => Active = value;
+        }
 
-        /// <summary>The window of the active presentation.</summary>
-        public DocumentWindow ActiveWindow => ActivePresentation?.Window;
+        internal Presentation Active { get; private set; }
+
+        /// <summary>The window of the active presentation; with none open, the COM error.</summary>
+        public DocumentWindow ActiveWindow => ActivePresentation.Window;
 
         /// <summary>The host shows no window.</summary>
         public int HWND => 0;

@@ -39,7 +39,7 @@ namespace OfficeHost.PowerPoint
         {
             _application.Raise("PresentationClose", presentation);
             _presentations.Remove(presentation);
-            if (_application.ActivePresentation == presentation)
+            if (_application.Active == presentation)
             {
                 _application.ActivePresentation = _presentations.LastOrDefault();
             }

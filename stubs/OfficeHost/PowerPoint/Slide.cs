@@ -22,7 +22,12 @@ namespace OfficeHost.PowerPoint
 
         public SlideShowTransition SlideShowTransition { get; } = new SlideShowTransition();
 
-        public void Select() => Parent.Application.SelectedSlide = this;
+        /// <summary>Selects the slide, or the shapes selected on it, in the window: the program tells its add-ins.</summary>
+        public void Select()
+        {
+            Parent.Application.SelectedSlide = this;
+            Parent.Application.Raise("WindowSelectionChange", Parent.Window.Selection);
+        }
 
         public void Delete() => _slides.Remove(this);
 
