@@ -14,6 +14,9 @@ namespace OfficeHost.Excel
 
         public Worksheet ActiveSheet => ActiveWorkbook?.ActiveSheet;
 
+        /// <summary>The active workbook's window; none without a workbook.</summary>
+        public Window ActiveWindow => ActiveWorkbook?.ActiveWindow;
+
         /// <summary>The cells selected on the active sheet, and the first of them; none without a workbook.</summary>
         public object Selection => ActiveSheet?.Selection;
 

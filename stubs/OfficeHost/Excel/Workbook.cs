@@ -49,6 +49,10 @@ namespace OfficeHost.Excel
 
         public Worksheet ActiveSheet { get; internal set; }
 
+        public Window ActiveWindow => _window ?? (_window = new Window(this));
+
+        private Window _window;
+
         /// <summary>Not embedded in another document.</summary>
         public object Container => null;
 
