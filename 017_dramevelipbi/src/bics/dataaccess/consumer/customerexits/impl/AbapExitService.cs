@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl {
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)4161)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [IKVM.Attributes.LineNumberTableAttribute((ushort)1)]
-        public virtual dramevel.ip.bi.@base.application.IApplication getApplication() {
+        public new dramevel.ip.bi.@base.application.IApplication getApplication() {
             return ((dramevel.ip.bi.@base.application.service.@base.BaseServiceAlpha)this).getApplication();
         }
     }

@@ -274,7 +274,7 @@ public partial class StateDomSerializer : pritatix.lang.Object, IStateDomSeriali
 		{
 			writer.addNodeAttribute("restrictedMember", restrictedMember.getName());
 		}
-		 Selection sel = experimentalMember.getSelection();
+		 Selection sel = (Selection) experimentalMember.getSelection();
 		// A null fourth argument is passed, so this selection is written without that extra
 		// context.
 		serializeSelection(sel, writer, levelOfDetail, null);

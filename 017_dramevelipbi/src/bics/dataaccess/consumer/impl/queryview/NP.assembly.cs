@@ -401,7 +401,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
     
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 161, 165, 141, 102, 162, 112, 180, 112, 180 })]
-        public virtual IQvCharacteristicInternal get(string name)
+        public override object get(string name)
         {
             IQvCharacteristicInternal qvCharacteristic = (IQvCharacteristicInternal)base.get(name);
             if (qvCharacteristic != null)
@@ -424,7 +424,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
     
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 161, 11, 211, 98, 110, 130, 110, 108, 168, 103, 175, 130 })]
-        public virtual IQvCharacteristicInternal remove(int index)
+        public override object remove(int index)
         {
             if (index >= 0 && index < size())
             {

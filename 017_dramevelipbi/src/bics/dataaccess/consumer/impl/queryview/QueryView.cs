@@ -241,14 +241,24 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return base.getCharacteristicsExt();
 		}
 
-		public virtual IQvStructureInternal getStructure(int i)
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IStructureBase getStructure(int i)
 		{
 			return (IQvStructureInternal)base.getStructure(i);
 		}
 
-		public virtual IProviderQueryView getProviderObject()
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvStructureInternal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal.getStructure(int i)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvStructureInternal) getStructure(i);
+		}
+
+		public override dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector getProviderObject()
 		{
 			return (IProviderQueryView)providerSelector;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal.getProviderObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView) getProviderObject();
 		}
 
 		/// <summary>
@@ -305,7 +315,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				return;
 			}
-			capabilities = new QvCapabilities(getProviderObject());
+			capabilities = new QvCapabilities((IProviderQueryView) getProviderObject());
 			base.initializeState();
 			getAxesExt();
 			getQvCharacteristicsForDrillDownSorting();
@@ -336,7 +346,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			initializeState();
 			if (qvAxes[0] == null)
 			{
-				IProviderQueryView pqv = getProviderObject();
+				IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 				IQvAxisInternal iqa = createQvAxis(pqv.getAxis(Axis.FREE));
 				qvAxes[0] = iqa;
 				qvAxes[0].registerEventListener(EventTypes.STATE_CHANGED, this);
@@ -349,7 +359,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			initializeState();
 			if (qvAxes[1] == null)
 			{
-				IProviderQueryView pqv = getProviderObject();
+				IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 				qvAxes[1] = createQvAxis(pqv.getAxis(Axis.COLUMNS));
 				qvAxes[1].registerEventListener(EventTypes.STATE_CHANGED, this);
 			}
@@ -361,7 +371,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			initializeState();
 			if (qvAxes[2] == null)
 			{
-				IProviderQueryView pqv = getProviderObject();
+				IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 				qvAxes[2] = createQvAxis(pqv.getAxis(Axis.ROWS));
 				qvAxes[2].registerEventListener(EventTypes.STATE_CHANGED, this);
 			}
@@ -530,7 +540,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			initializeState();
 			if (conditions == null)
 			{
-				IProviderQueryView pqv = getProviderObject();
+				IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 				conditions = new QvConditionList(this, pqv);
 				conditions.registerListObjectStateChangedListener(this);
 			}
@@ -544,7 +554,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// through dataCellsProviderLookup.
 			if (dataCells == null || dataCellSetupChanged)
 			{
-				IProviderQueryView pqv = getProviderObject();
+				IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 				List lpdc = pqv.getDataCells();
 				int size = lpdc.size();
 				if (dataCellsProviderLookup == null)
@@ -848,7 +858,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		public virtual bool supportsConditions()
 		{
-			IProviderQvCapabilitiesConditions cpc = getProviderObject().getCapabilities().getConditionCapabilities();
+			IProviderQvCapabilitiesConditions cpc = ((IProviderQueryView) getProviderObject()).getCapabilities().getConditionCapabilities();
 
 			if (supportsDataCells() && cpc.supportsComplexConditions())
 			{
@@ -860,7 +870,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		public virtual bool supportsSimpleConditions()
 		{
-			IProviderQvCapabilitiesConditions cpc = getProviderObject().getCapabilities().getConditionCapabilities();
+			IProviderQvCapabilitiesConditions cpc = ((IProviderQueryView) getProviderObject()).getCapabilities().getConditionCapabilities();
 
 			if (supportsDataCells() && cpc.supportsSimpleConditions())
 			{
@@ -872,7 +882,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		public virtual bool supportsDataEntry()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewDataEntrySupport && ((IProviderQueryViewDataEntrySupport)pqv).supportsDataEntry();
 		}
 
@@ -883,7 +893,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				return false;
 			}
 
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return ((IProviderQueryViewDataEntrySupport)pqv).isDataEntryEnabled();
 		}
 
@@ -891,7 +901,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (providerCurrencyTranslationSupport == null)
 			{
-				IProviderQueryView pqv = getProviderObject();
+				IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 				if (pqv is IProviderQvCurrencyTranslationSupport)
 				{
 					providerCurrencyTranslationSupport = (IProviderQvCurrencyTranslationSupport)pqv;
@@ -1115,7 +1125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				initializeState();
 				drillPaths = ModifiableList.createModifiableList(getSessionAnchor());
-				IProviderQueryView pqv = getProviderObject();
+				IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 				if (pqv is IProviderQvDrillPathSupport)
 				{
 					List pdp = ((IProviderQvDrillPathSupport)pqv).getDrillPaths();
@@ -1158,14 +1168,24 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return drillOperations;
 		}
 
-		public virtual IQvCommandFactory getCommandFactory()
+		public override ICommandFactory getCommandFactory()
 		{
 			return (IQvCommandFactory)base.getCommandFactory();
 		}
 
-		public virtual IQvDesignTimeInfo getDesignTimeInfo()
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.command.IQvCommandFactory dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getCommandFactory()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.command.IQvCommandFactory) getCommandFactory();
+		}
+
+		public override IDesignTimeInfo getDesignTimeInfo()
 		{
 			return (IQvDesignTimeInfo)base.getDesignTimeInfo();
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDesignTimeInfo dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.getDesignTimeInfo()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDesignTimeInfo) getDesignTimeInfo();
 		}
 
 		public virtual QvException createException(String name)
@@ -1193,13 +1213,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return resultSetManager;
 		}
 
-		public virtual IQvCharacteristicInternal getCharacteristicBase(String name)
+		public override ICharacteristicBase getCharacteristicBase(String name)
 		{
 			IQvCharacteristicInternal iqci = (IQvCharacteristicInternal)base.getCharacteristicBase(name);
 			return iqci;
 		}
 
-		public virtual IQvCharacteristicInternal getCharacteristic(String name)
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal.getCharacteristicBase(String name)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal) getCharacteristicBase(name);
+		}
+
+		public override ICharacteristicBase getCharacteristic(String name)
 		{
 			IQvCharacteristicInternal iqci = (IQvCharacteristicInternal)base.getCharacteristic(name);
 			return iqci;
@@ -1589,7 +1614,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		public virtual bool supportsExceptions()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			if (pqv is IProviderQvConsumerCapabilityExclusion)
 			{
 				bool exclusion = ((IProviderQvConsumerCapabilityExclusion)pqv).isConsumerCapabilityExcluded(ProviderQvConsumerCapabilities.EXCEPTIONS);
@@ -1622,7 +1647,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				return before == 1 ? true : false;
 			}
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			((IProviderQueryViewDataEntrySupport)pqv).setDataEntryEnabled(enableInt == 1 ? true : false);
 			int after = isDataEntryEnabled() ? 1 : 0;
 			if (before != after)
@@ -1634,7 +1659,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		public virtual bool supportsDeleteData()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewDataEntrySupport && ((IProviderQueryViewDataEntrySupport)pqv).supportsDeleteData();
 		}
 
@@ -1645,14 +1670,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		public virtual bool isAllowActiveConditionsDataEntry()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewDataEntrySupport && ((IProviderQueryViewDataEntrySupport)pqv).isAllowActiveConditionsDataEntry();
 		}
 
 		public virtual void setAllowActiveConditionsDataEntry(bool allow)
 		{
 			int allowInt = allow ? 1 : 0;
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			if (pqv is IProviderQueryViewDataEntrySupport)
 			{
 				((IProviderQueryViewDataEntrySupport)pqv).setAllowActiveConditionsDataEntry(allowInt == 1 ? true : false);
@@ -1718,7 +1743,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			bool superWithDataEntry = base.supportsDesignTimeInfo();
 			if (superWithDataEntry)
 			{
-				IProviderQueryView pqv = getProviderObject();
+				IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 				superWithDataEntry = pqv is IProviderQvDesignTimeInfoProvider;
 			}
 			return superWithDataEntry;
@@ -1726,7 +1751,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		protected internal override IDesignTimeInfo createDesignTimeInfo()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return QvDesignTimeInfo.createQvDesignTimeInfo(this, pqv);
 		}
 
@@ -1855,7 +1880,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			int ready = base.prepareForEvent(preparationEvent, context) ? 1 : 0;
 			if (preparationEvent == PreparationEvent.QUERY_VIEW_BEFORE_RESULT_SET)
 			{
-				IProviderQueryView pqv = getProviderObject();
+				IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 				if (pqv is IPreparationSupport)
 				{
 					IPreparationSupport ps = (IPreparationSupport)pqv;
@@ -1979,32 +2004,32 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		public virtual bool supportsBackendValueLocking()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewBackendValueLockingSupport && ((IProviderQueryViewBackendValueLockingSupport)pqv).supportsBackendValueLocking();
 		}
 
 		public virtual bool isBackendValueLockingActive()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewBackendValueLockingSupport && ((IProviderQueryViewBackendValueLockingSupport)pqv).isBackendValueLockingActive();
 		}
 
 		public virtual bool supportsDeltaUpdate()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewBackendDeltaUpdate && ((IProviderQueryViewBackendDeltaUpdate)pqv).supportsBackendResultSetDeltaUpdate();
 		}
 
 		public virtual bool setDeltaUpdateEnabled(bool enable)
 		{
 			int enableInt = enable ? 1 : 0;
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewBackendDeltaUpdate && ((IProviderQueryViewBackendDeltaUpdate)pqv).setDeltaUpdateEnabled(enableInt == 1 ? true : false);
 		}
 
 		public virtual bool isDeltaUpdateEnabled()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewBackendDeltaUpdate && ((IProviderQueryViewBackendDeltaUpdate)pqv).isDeltaUpdateEnabled();
 		}
 
@@ -2092,27 +2117,27 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		public virtual bool supportsAdHocHierarchies()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderAdHocHierarchySupport && ((IProviderAdHocHierarchySupport)pqv).supportsAdHocHierarchies();
 		}
 
 		public virtual bool isDisaggregateWithoutData()
 		{
 			initializeState();
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewDataEntrySupport && ((IProviderQueryViewDataEntrySupport)pqv).isDisaggregateWithoutData();
 		}
 
 		public virtual bool isNewLinesOnAnyLevel()
 		{
 			initializeState();
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewDataEntrySupport && ((IProviderQueryViewDataEntrySupport)pqv).isNewLinesOnAnyLevel();
 		}
 
 		public virtual bool supportsNewLineCheckService()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv is IProviderQueryViewDataEntrySupport && ((IProviderQueryViewDataEntrySupport)pqv).supportsNewLineCheckService();
 		}
 
@@ -2128,7 +2153,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		public virtual bool supportsFormulaMode()
 		{
-			IProviderQueryView pqv = getProviderObject();
+			IProviderQueryView pqv = (IProviderQueryView) getProviderObject();
 			return pqv.supports(ProviderSelectorCapability.SUPPORTS_FORMULA_MODE);
 		}
 
@@ -2164,12 +2189,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		IQvCharacteristic IQueryView.getCharacteristic(String name)
 		{
-			return getCharacteristic(name);
+			return (IQvCharacteristic) getCharacteristic(name);
 		}
 
 		IQvStructure IQueryView.getStructure(int i)
 		{
-			return getStructure(i);
+			return (IQvStructure) getStructure(i);
 		}
 
 		IQvDataCell IQueryView.getDataCell()
@@ -2259,7 +2284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
 		IQvStructureMemberAccessor IQvCharacteristicContainer.getStructure(int i)
 		{
-			return getStructure(i);
+			return (IQvStructureMemberAccessor) getStructure(i);
 		}
 
 		ICharacteristicBase ISelectorBase.getCharacteristicBase(String name)

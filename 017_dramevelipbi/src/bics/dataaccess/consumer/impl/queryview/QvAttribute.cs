@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		}
 
 		[LineNumberTable(242), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQueryViewInternal getSelector()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase getSelector()
 		{
 			// The selector, the query view and the selector base all resolve to the container's
 			// selector base.
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// listeners are registered only once per list.
 			if (resultSetPresentations == null)
 			{
-				dramevel.ip.bi.@base.application.IApplicationBase application = getSelector().getApplication();
+				dramevel.ip.bi.@base.application.IApplicationBase application = (dramevel.ip.bi.@base.application.IApplicationBase) getSelector().getApplication();
 				// A provider with its own presentation support gets a synchronizer that ties the
 				// consumer list to the provider's full and result-set presentation lists.
 				// Otherwise the default is TEXT when the provider has member texts, and
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		}
 
 		[LineNumberTable(100), MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual IQvAttributeInternal createAttribute(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute providerAttribute)
+		protected internal override dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute createAttribute(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute providerAttribute)
 		{
 			// Sub-attributes are created with this attribute as their container. The cast requires
 			// the provider attribute to be a query-view provider attribute.
@@ -187,9 +187,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		}
 
 		[LineNumberTable(252), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQueryViewInternal getSelectorBase()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase getSelectorBase()
 		{
 			return this.attributeContainer.getSelectorBase();
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvContextInternal.getSelectorBase()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal) getSelectorBase();
 		}
 
 		[LineNumberTable(44), MethodImpl(MethodImplOptions.NoInlining)]
@@ -416,7 +421,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getQueryView() { return __n40fb72fefdee8020586f395e(); }
 
 		[global::IKVM.Attributes.HideFromJava]
-		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector() { return getSelector(); }
+		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector() { return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) getSelector(); }
 
 		[global::IKVM.Attributes.HideFromJava]
 		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IContextBase.getSelectorBase() { return __nd16bd3850614b9979d8096c7(); }

@@ -25,18 +25,28 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(61)]
-        public virtual IQvInfoObject getInfoObject()
+        public override IInfoObject getInfoObject()
         {
             // The cast assumes the inherited info object is a query-view info object; any other
             // type throws an invalid cast here.
             return (IQvInfoObject)(object)base.getInfoObject();
         }
 
+        dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObjectMember.getInfoObject()
+        {
+            return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject) getInfoObject();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(47)]
-        public virtual IQueryView getSelector()
+        public override ISelector getSelector()
         {
             return attribute.getSelector();
+        }
+
+        dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
+        {
+            return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) getSelector();
         }
 
         // This constructor leaves the local attribute field unset, so getSelector and getQueryView

@@ -22,17 +22,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return attribute.getQueryView();
 		}
 		
-		public virtual IQueryView getSelector()
+		public override ISelector getSelector()
 		{
 			// The selector returned here is typed as the query view.
 			return attribute.getSelector();
 		}
 		
-		public virtual IQvInfoObject getInfoObject()
+		public override IInfoObject getInfoObject()
 		{
 			// The cast assumes the base info object is an IQvInfoObject; any other type throws
 			// InvalidCastException.
 			return (IQvInfoObject) base.getInfoObject();
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObjectMember.getInfoObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject) getInfoObject();
 		}
 		
 		public QvAttributeMember(IQvAttributeInternal attribute, IProviderAttributeMember providerMember) : base(attribute, providerMember)

@@ -24,10 +24,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(40)]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView getSelector() {
+        public override dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector getSelector() {
             // The selector and the query view are both read from the attribute at call time, so
             // they follow it if it changes.
             return this.attribute.getSelector();
+        }
+
+        dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
+        {
+            return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) getSelector();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

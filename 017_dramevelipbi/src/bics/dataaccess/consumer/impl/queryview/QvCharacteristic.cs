@@ -333,10 +333,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return resultMember;
 		}
 		
-		public virtual IQvCharacteristicMember getMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
+		public override IInfoObjectMember getMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
 		{
 			IInfoObjectMember member = base.getMember(providerMember);
 			return (IQvCharacteristicMember)(object)member;
+		}
+
+		IQvCharacteristicMember IQvCharacteristicInternal.getMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
+		{
+			return (IQvCharacteristicMember) getMember(providerMember);
 		}
 		
 		private void synchronizeProviderResultVisibility()
@@ -355,16 +360,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			return this.providerQvCharacteristic.supports(dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.AGGREGATION);
 		}
-		public virtual IQueryViewInternal getSelector()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase getSelector()
 		{
 			return this.queryView;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal.getSelector()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal) getSelector();
 		}
 		
 		public virtual dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList getResultSetPresentations()
 		{
 			if (this.resultSetPresentation == null)
 			{
-				dramevel.ip.bi.@base.application.IApplicationBase applicationBase = this.getSelector().getApplication();
+				dramevel.ip.bi.@base.application.IApplicationBase applicationBase = (dramevel.ip.bi.@base.application.IApplicationBase) this.getSelector().getApplication();
 				if (this.providerQvCharacteristic is dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport)
 				{
 					dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport productItemProvider = (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport)this.providerQvCharacteristic;
@@ -549,7 +559,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return cloneParentCharacteristic;
 		}
 		
-		public virtual IQvHierarchyInternal getHierarchy()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IHierarchyBase getHierarchy()
 		{
 			IQvHierarchyInternal qvHierarchyInternal = (IQvHierarchyInternal)(object)base.getHierarchy();
 			return qvHierarchyInternal;
@@ -828,9 +838,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			}
 			return false;
 		}
-		public virtual dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic getProviderCharacteristic()
+		public override dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic getProviderCharacteristic()
 		{
 			return this.providerQvCharacteristic;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal.getProviderCharacteristic()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic) getProviderCharacteristic();
 		}
 		
 		public virtual pritatix.util.List getDrillPaths()
@@ -917,19 +932,29 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return this.disabledFormulas;
 		}
 		
-		public override ICharacteristicMember lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
+		public override IInfoObjectMember lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
 		{
-			ICharacteristicMember characteristicMember = base.lookupMember(providerMember);
+			ICharacteristicMember characteristicMember = (ICharacteristicMember) base.lookupMember(providerMember);
 			// Falls back to members held only in this class's cache, such as result members.
 			return characteristicMember != null ? characteristicMember : (ICharacteristicMember)this.getConsumerMemberCache().get((object)providerMember);
 		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase.lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) lookupMember(providerMember);
+		}
 		
-		public virtual IQvCharacteristicMember getEmptyMember()
+		public override IInfoObjectMember getEmptyMember()
 		{
 			return (IQvCharacteristicMember)(object)base.getEmptyMember();
 		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic.getEmptyMember()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getEmptyMember();
+		}
 		
-		protected internal virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy.IQvHierarchyInternal createHierarchy(dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdHierarchy, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchy providerHierarchy)
+		protected internal override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IHierarchyBase createHierarchy(dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdHierarchy, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchy providerHierarchy)
 		{
 			return dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy.QvHierarchy.createQvHierarchy(this.service, this, mdHierarchy, providerHierarchy);
 		}
@@ -949,7 +974,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return QvCharacteristicMember.createQvCharacteristicMember(this, providerMember);
 		}
 		
-		protected internal virtual IQvCharacteristicMember createMemberAllTypes(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
+		protected internal override IInfoObjectMember createMemberAllTypes(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
 		{
 			IInfoObjectMember infoObjectMember = base.createMemberAllTypes(providerMember);
 			if (infoObjectMember is IQvCharacteristicMember)
@@ -960,29 +985,49 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			throw new pritatix.lang.IllegalArgumentException();
 		}
 		
-		public virtual IQvCharacteristicMember getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+		public override IInfoObjectMember getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
 		{
 			return (IQvCharacteristicMember)(object)base.getMember(name, presentation);
 		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic.getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getMember(name, presentation);
+		}
 		
-		public virtual IQvCharacteristicMemberResult getResultMember()
+		public override IInfoObjectMember getResultMember()
 		{
 			return this.getResultMember(dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.DEFAULT_AGGREGATION);
 		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMemberResult dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic.getResultMember()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMemberResult) getResultMember();
+		}
 		
-		public virtual IQvCharacteristicMember getNullMember()
+		public override IInfoObjectMember getNullMember()
 		{
 			return (IQvCharacteristicMember)(object)base.getNullMember();
 		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic.getNullMember()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getNullMember();
+		}
 		
-		protected internal virtual IQvAttribute createAttribute(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute providerAttribute)
+		protected internal override IAttribute createAttribute(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute providerAttribute)
 		{
 			IQvAttributeInternal qvAttribute = QvAttribute.createQvAttribute(this, (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttribute)providerAttribute);
 			return qvAttribute;
 		}
-		public virtual IQueryViewInternal getSelectorBase()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase getSelectorBase()
 		{
 			return this.queryView;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvContextInternal.getSelectorBase()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal) getSelectorBase();
 		}
 		
 		static QvCharacteristic()
@@ -1032,7 +1077,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				return consumerMember;
 			}
-			return this.getMember((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)providerMember);
+			return (IQvCharacteristicMember) this.getMember((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)providerMember);
 		}
 		
 		public override IInfoObjectMember createLiteralMember(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember providerMember)
@@ -1201,7 +1246,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember providerQvCharacteristicMember = ((dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDefaultMemberSupport)this.providerQvCharacteristic).getDefaultMemberForResultSetAccess();
 				if (providerQvCharacteristicMember != null)
 				{
-					return this.getMember((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)providerQvCharacteristicMember);
+					return (IQvCharacteristicMember) this.getMember((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)providerQvCharacteristicMember);
 				}
 			}
 			return null;
@@ -1436,7 +1481,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		
 		public virtual IQvHierarchyInternal getHierarchyBase()
 		{
-			return this.getHierarchy();
+			return (IQvHierarchyInternal) this.getHierarchy();
 		}
 		
 		public virtual bool disableFormula(string formulaName, dramevel.ip.bi.@base.service.xml.IDomReader domReader)
@@ -2085,7 +2130,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
 		{
-			return this.getMember(name, presentation);
+			return (ICharacteristicMember) this.getMember(name, presentation);
 		}
 		
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector()
@@ -2145,7 +2190,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic.getHierarchy()
 		{
-			return this.getHierarchy();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy) this.getHierarchy();
 		}
 		
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getQueryView()
@@ -2155,7 +2200,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
 		{
-			return this.getSelector();
+			return (IQueryView) this.getSelector();
 		}
 		
 		pritatix.util.Map dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.IQvFormulaCapabilitiesInternal.getDisabledFormulas()

@@ -40,8 +40,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {
          /// Always null: a literal member is not placed in a hierarchy, so callers must handle a
          /// missing node.
          /// </summary>
-         public virtual IQvNode getNode() {
+         public override INode getNode() {
               return null;
+         }
+
+         dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getNode()
+         {
+             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode) getNode();
          }
 
          public virtual IQvCharacteristicInternal getQvCharacteristic() {
@@ -52,40 +57,65 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {
          /// A literal member is already the permanent form, so it returns itself rather than a
          /// copy.
          /// </summary>
-         public virtual IQvCharacteristicMember getPermaObject() {
+         public override IInfoObjectMember getPermaObject() {
               return this;
+         }
+
+         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getPermaObject()
+         {
+             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getPermaObject();
          }
 
          /// <summary>
          /// The cast assumes the base class only creates query-view attribute members; any other
          /// type throws InvalidCastException.
          /// </summary>
-         public virtual IQvAttributeMember getAttributeMember(IAttribute attribute) {
+         public override IAttributeMember getAttributeMember(IAttribute attribute) {
               return (IQvAttributeMember) base.getAttributeMember(attribute);
          }
 
-         public virtual IQvCharacteristicInternal getCharacteristic() {
+         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getAttributeMember(IAttribute attribute)
+         {
+             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember) getAttributeMember(attribute);
+         }
+
+         public override ICharacteristic getCharacteristic() {
               return characteristic;
          }
 
-         public virtual IQvCharacteristicMember retrievePermaObject() {
+         public override IInfoObjectMember retrievePermaObject() {
               return this;
+         }
+
+         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.retrievePermaObject()
+         {
+             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) retrievePermaObject();
          }
 
          /// <summary>
          /// Delegates to the characteristic, so the selector is the one that characteristic belongs
          /// to.
          /// </summary>
-         public virtual IQueryView getSelector() {
+         public override ISelector getSelector() {
               return characteristic.getSelector();
+         }
+
+         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
+         {
+             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) getSelector();
          }
 
          /// <summary>
          /// The cast assumes the base info object is a query-view info object; otherwise it throws
          /// InvalidCastException.
          /// </summary>
-         public virtual IQvInfoObject getInfoObject() {
+         public override IInfoObject getInfoObject() {
               return (IQvInfoObject) base.getInfoObject();
+         }
+
+         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObjectMember.getInfoObject()
+         {
+             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject) getInfoObject();
          }
 
          /// <summary>
@@ -130,7 +160,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {
 
          [EditorBrowsable(EditorBrowsableState.Never)]
          ICharacteristicMember ICharacteristicMember.getPermaObject() {
-             return this.getPermaObject();
+             return (ICharacteristicMember) this.getPermaObject();
          }
 
          [EditorBrowsable(EditorBrowsableState.Never)]
@@ -140,7 +170,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {
 
          [EditorBrowsable(EditorBrowsableState.Never)]
          IQvCharacteristic IQvCharacteristicMember.getCharacteristic() {
-             return this.getCharacteristic();
+             return (IQvCharacteristic) this.getCharacteristic();
          }
 
          [EditorBrowsable(EditorBrowsableState.Never)]
@@ -150,7 +180,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {
 
          [EditorBrowsable(EditorBrowsableState.Never)]
          ICharacteristicMember ICharacteristicMember.retrievePermaObject() {
-             return this.retrievePermaObject();
+             return (ICharacteristicMember) this.retrievePermaObject();
          }
 
          [EditorBrowsable(EditorBrowsableState.Never)]

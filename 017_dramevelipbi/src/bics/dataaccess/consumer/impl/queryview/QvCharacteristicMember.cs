@@ -33,9 +33,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		/// <summary>
 		/// Plain members are not hierarchy nodes, so this always returns null.
 		/// </summary>
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode getNode()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode getNode()
 		{
 			return null;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getNode()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode) getNode();
 		}
 		public virtual IQvCharacteristicInternal getQvCharacteristic()
 		{
@@ -45,36 +50,56 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		/// The member serves as its own perma object; this and retrievePermaObject both return the
 		/// same instance.
 		/// </summary>
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember getPermaObject()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember getPermaObject()
 		{
 			return (this);
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getPermaObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getPermaObject();
 		}
 		/// <summary>
 		/// The cast assumes the base class builds query-view attribute members for this member; any
 		/// other type throws an InvalidCastException.
 		/// </summary>
-		public virtual IQvAttributeMember getAttributeMember(dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute attribute)
+		public override IAttributeMember getAttributeMember(dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute attribute)
 		{
 			return (IQvAttributeMember) base.getAttributeMember(attribute);
 		}
-		public virtual IQvCharacteristicInternal getCharacteristic()
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getAttributeMember(dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute attribute)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember) getAttributeMember(attribute);
+		}
+		public override ICharacteristic getCharacteristic()
 		{
 			return qvCharacteristic;
 		}
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember retrievePermaObject()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember retrievePermaObject()
 		{
 			return (this);
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.retrievePermaObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) retrievePermaObject();
 		}
 		/// <summary>
 		/// Same result as getQueryView: in this context the selector is the query view.
 		/// </summary>
-		public virtual IQueryViewInternal getSelector()
+		public override ISelectorBase getSelector()
 		{
 			return qvCharacteristic.getQueryViewBase();
 		}
-		public virtual IQvInfoObject getInfoObject()
+		public override IInfoObject getInfoObject()
 		{
 			return (IQvInfoObject) base.getInfoObject();
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObjectMember.getInfoObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject) getInfoObject();
 		}
 		public QvCharacteristicMember(IQvCharacteristicInternal characteristic, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember providerMember) : base(characteristic, providerMember)
 		{
@@ -162,7 +187,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getCharacteristic()
 		{
-			return getCharacteristic();
+			return (IQvCharacteristic) getCharacteristic();
 		}
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getCharacteristic()
@@ -177,12 +202,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getPermaObject()
 		{
-			return getPermaObject();
+			return (ICharacteristicMember) getPermaObject();
 		}
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.retrievePermaObject()
 		{
-			return retrievePermaObject();
+			return (ICharacteristicMember) retrievePermaObject();
 		}
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeMember dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember.getAttributeMember(dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute attribute)
@@ -217,7 +242,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[HideFromJava]
 		IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
 		{
-			return getSelector();
+			return (IQueryView) getSelector();
 		}
 	}
 }

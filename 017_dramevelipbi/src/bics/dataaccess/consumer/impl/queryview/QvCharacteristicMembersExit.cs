@@ -41,44 +41,79 @@ public class QvCharacteristicMembersExit : CharacteristicMembersExit, IQvCharact
 		m_characteristic = characteristic;
 	}
 
-	public virtual IQvAttributeMember getAttributeMember(IAttribute attribute)
+	public override IAttributeMember getAttributeMember(IAttribute attribute)
 	{
 		// The cast assumes the base class always yields a query-view attribute member; any other
 		// type throws InvalidCastException here.
 		return (IQvAttributeMember) base.getAttributeMember(attribute);
 	}
+
+	dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getAttributeMember(IAttribute attribute)
+	{
+		return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember) getAttributeMember(attribute);
+	}
 	/// <summary>
 	/// The exit member is its own perma object, so both retrievePermaObject and getPermaObject
 	/// return this.
 	/// </summary>
-	virtual public IQvCharacteristicMember retrievePermaObject()
+	override public IInfoObjectMember retrievePermaObject()
 	{
 		return this;
+	}
+
+	dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.retrievePermaObject()
+	{
+		return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) retrievePermaObject();
 	}
 	/// <summary>
 	/// An exit member is never tied to a hierarchy node, so callers must handle null.
 	/// </summary>
-	virtual public IQvNode getNode()
+	override public INode getNode()
 	{
 		return null;
 	}
-	virtual public IQvInfoObject getInfoObject()
+
+	dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getNode()
+	{
+		return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode) getNode();
+	}
+	override public IInfoObject getInfoObject()
 	{
 		// Relies on the base info object being an IQvInfoObject; the constructor passes an
 		// IQvCharacteristicInternal to the base for this.
 		return (IQvInfoObject) base.getInfoObject();
 	}
-	virtual public IQvCharacteristicMember getPermaObject()
+
+	dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObjectMember.getInfoObject()
+	{
+		return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject) getInfoObject();
+	}
+	override public IInfoObjectMember getPermaObject()
 	{
 		return this;
 	}
-	virtual public IQueryView getSelector()
+
+	dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getPermaObject()
+	{
+		return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getPermaObject();
+	}
+	override public ISelector getSelector()
 	{
 		return m_characteristic.getSelector();
 	}
-	virtual public IQvCharacteristic getCharacteristic()
+
+	dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
+	{
+		return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) getSelector();
+	}
+	override public ICharacteristic getCharacteristic()
 	{
 		return m_characteristic;
+	}
+
+	dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getCharacteristic()
+	{
+		return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic) getCharacteristic();
 	}
 	virtual public IQueryView getQueryView()
 	{
@@ -110,11 +145,11 @@ public class QvCharacteristicMembersExit : CharacteristicMembersExit, IQvCharact
 	}
 	ICharacteristicMember ICharacteristicMember.getPermaObject()
 	{
-		return getPermaObject();
+		return (ICharacteristicMember) getPermaObject();
 	}
 	ICharacteristicMember ICharacteristicMember.retrievePermaObject()
 	{
-		return retrievePermaObject();
+		return (ICharacteristicMember) retrievePermaObject();
 	}
 	IAttributeMember IInfoObjectMember.getAttributeMember(IAttribute attribute)
 	{

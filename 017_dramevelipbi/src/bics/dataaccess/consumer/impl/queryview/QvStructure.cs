@@ -96,8 +96,18 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
     }
 
     //@Description: returns the member of the structure according to the internal techn. name
-    public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember getMember(string name) {
+    public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember getMember(string name) {
         return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)(object)base.getMember(name);
+    }
+
+    dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvStructureInternal.getMember(string name)
+    {
+        return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember) getMember(name);
+    }
+
+    dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure.getMember(string name)
+    {
+        return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember) getMember(name);
     }
 
     //@Description: constructor
@@ -128,7 +138,7 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
     }
 
     //@Description: create a new formula for this structure, never returns null
-    public virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.IQvStructureFormulaInternal createFormulaMember() {
+    public override dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.IQvFormulaInternal createFormulaMember() {
         // The name count is increased only when the formula is actually created. Unsupported
         // structures throw instead of returning null.
         if (supportsNewFormulas()) {
@@ -142,7 +152,7 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
     //@Description: either returns an existing member or null
     //@Description: In case of the QvStructures we have to go into formula and restriction space in order to have a created but not yet instantiated
     //@Description: member still be returned to the caller.
-    public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember) {
+    public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember) {
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember result = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)(object)base.lookupMember(providerMember);
         // The base lookup only finds members already registered in the consumer map. A created but
         // not yet instantiated formula or restriction is found only by comparing its provider
@@ -180,6 +190,11 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
         return result;
     }
 
+    dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase.lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
+    {
+        return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) lookupMember(providerMember);
+    }
+
     //@Description: helper method to instantiate a new member for this characteristic
     public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember createMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember) {
         QvStructureMember result = new QvStructureMember(this, (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember)providerMember);
@@ -188,13 +203,28 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
     }
 
     //@Description: returns the member for the given name and presentation, custom texts are resolved first
-    public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation) {
+    public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation) {
         // Custom texts take precedence only for the TEXT presentation. A custom text that equals a
         // real member text hides that member for TEXT lookups.
         if (presentation == dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT && customTextToRealTextMap.containsKey(name)) {
             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember) customTextToRealTextMap.get(name);
         }
         return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)(object)base.getMember(name, presentation);
+    }
+
+    dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic.getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+    {
+        return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getMember(name, presentation);
+    }
+
+    dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvStructureInternal.getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+    {
+        return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember) getMember(name, presentation);
+    }
+
+    dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure.getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+    {
+        return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember) getMember(name, presentation);
     }
 
     public virtual int getStructureIndex() {
@@ -222,7 +252,7 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
     public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember getBaseMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase providerMember) {
         // The cast assumes the base member passed in is a full info object member, since the
         // structure member lookup takes only that type.
-        return getMember((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)providerMember);
+        return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getMember((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)providerMember);
     }
 
     public virtual bool containsKeyfigures() {

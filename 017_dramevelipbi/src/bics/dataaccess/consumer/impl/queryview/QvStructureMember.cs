@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview{
         
         [HideFromJava]
         IQvCharacteristic IQvCharacteristicMember.getCharacteristic() {
-            return this.getCharacteristic();
+            return (IQvCharacteristic) this.getCharacteristic();
         }
         
         [HideFromJava]

@@ -740,13 +740,23 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(851)]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation) {
+        public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation) {
             return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember)base.getMember(name, presentation);
+        }
+
+        dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+        {
+            return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) getMember(name, presentation);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(863)]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember) {
+        public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember) {
             return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember)base.lookupMember(providerMember);
+        }
+
+        dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase.lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
+        {
+            return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) lookupMember(providerMember);
         }
         [global::IKVM.Attributes.LineNumberTable(89)]
         static Characteristic() {

@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             112,
             175
         })]
-        public virtual ICharacteristic get(string name)
+        public override object get(string name)
         {
             // Lookup order is the list entries first, then the reserved names. For example,
             // "STRUCTURE_2" with no such entry gives selector structure 1, and an unknown name
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             // Name lookup goes through get(name), so reserved names restore the selector's
             // structures. An unknown name passes null to the parser.
             int i = defaultState != false ? 1 : 0;
-            return parser.parseCharacteristic(get(name), domReader, i != 0);
+            return parser.parseCharacteristic((ICharacteristic) get(name), domReader, i != 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -22,16 +22,26 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             return (ICharacteristic)this.getInfoObject();
         }
 
-        public virtual ICharacteristicMember getPermaObject()
+        public override IInfoObjectMember getPermaObject()
         {
             // A literal member is its own perma object; both getPermaObject and
             // retrievePermaObject return this instance.
             return this;
         }
 
-        public virtual ICharacteristicMember retrievePermaObject()
+        dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getPermaObject()
+        {
+            return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) getPermaObject();
+        }
+
+        public override IInfoObjectMember retrievePermaObject()
         {
             return this;
+        }
+
+        dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.retrievePermaObject()
+        {
+            return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) retrievePermaObject();
         }
 
         protected internal CharacteristicLiteralMember(ICharacteristicBase characteristic) : base(characteristic)

@@ -65,15 +65,25 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
 		
 		// The member is its own permanent object, so both lookups return this instance.
-		public virtual ICharacteristicMember getPermaObject()
+		public override IInfoObjectMember getPermaObject()
 		{
 			return this;
 		}
 
+		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getPermaObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) getPermaObject();
+		}
+
 		
-		public virtual ICharacteristicMember retrievePermaObject()
+		public override IInfoObjectMember retrievePermaObject()
 		{
 			return this;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.retrievePermaObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) retrievePermaObject();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

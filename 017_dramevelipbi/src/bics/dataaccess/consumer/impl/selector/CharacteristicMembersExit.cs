@@ -22,14 +22,24 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 	{
 		// This object serves as its own permanent object, so getPermaObject and
 		// retrievePermaObject both return this instance.
-		public virtual ICharacteristicMember getPermaObject()
+		public override IInfoObjectMember getPermaObject()
 		{
 			return this;
 		}
 
-		public virtual ICharacteristicMember retrievePermaObject()
+		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getPermaObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) getPermaObject();
+		}
+
+		public override IInfoObjectMember retrievePermaObject()
 		{
 			return this;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.retrievePermaObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) retrievePermaObject();
 		}
 
 		[IKVM.Attributes.LineNumberTable(new byte[] { 159, 165, 104 }), MethodImpl(MethodImplOptions.NoInlining)]

@@ -949,7 +949,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 			}
 		}
 		
-		protected internal virtual global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember getResultMember() {
+		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember getResultMember() {
 			throw new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException();
 		}
 		

@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 
         // Returns the attribute passed to the constructor, typed as the concrete DtAttribute;
         // every interface view of the info object resolves to this one field.
-        public virtual DtAttribute
+        public override IDtInfoObjectInternal
             getInfoObject()
         {
             return attribute;
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         {
             // Bridge for callers that expect the IDtAttribute return type; it adds no logic of its
             // own.
-            return getInfoObject();
+            return (IDtAttribute) getInfoObject();
         }
         
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -186,14 +186,24 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			return null;
 		}
 
-		public virtual IDtCharacteristicMember getMember(string name, Presentation presentation)
+		public override IDtInfoObjectMember getMember(string name, Presentation presentation)
 		{
 			return (IDtCharacteristicMember) base.getMember(name, presentation);
 		}
 
-		public virtual IDtCharacteristicMember getMember(string name)
+		dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristic.getMember(string name, Presentation presentation)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristicMember) getMember(name, presentation);
+		}
+
+		public override IDtInfoObjectMember getMember(string name)
 		{
 			return (IDtCharacteristicMember) base.getMember(name);
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristic.getMember(string name)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristicMember) getMember(name);
 		}
 
 		/// <summary>

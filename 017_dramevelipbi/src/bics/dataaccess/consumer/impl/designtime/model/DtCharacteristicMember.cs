@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			return dtAttributeMember;
 		}
 
-		public virtual DtCharacteristic getInfoObject()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal getInfoObject()
 		{
 			return characteristic;
 		}
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), NameSig("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristic;")]
 		public virtual dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristic getCharacteristicInfoObject()
 		{
-			return getInfoObject();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtCharacteristic) getInfoObject();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), NameSig("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal;"), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), EditorBrowsable(EditorBrowsableState.Never)]

@@ -42,12 +42,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model {
         [global::IKVM.Attributes.LineNumberTable(new byte[] {
                     34, 112, 149})]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtCharacteristicMember createMember(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember providerMember) {
+        protected internal override dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember createMember(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember providerMember) {
             // Hierarchy nodes in the provider structure become structure nodes tied to the
             // assigned hierarchy; every other member is treated as a plain structure member, so
             // the cast below assumes that.
             if (providerMember.getType().isNode()) {
-                return new dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarchy.DtStructureNode(this, this.getAssignedHierarchy(), ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode)(object)
+                return new dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarchy.DtStructureNode(this, (DtHierarchy) this.getAssignedHierarchy(), ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode)(object)
                                 providerMember));
             }
             // Non-node members are cast to IProviderDtStructureMember; a member of any other type
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model {
         
         [global::IKVM.Attributes.HideFromJava]
         global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.hierarchy.IDtHierarchy dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtStructure.getAssignedHierarchy() {
-            return this.getAssignedHierarchy();
+            return (IDtHierarchy) this.getAssignedHierarchy();
         }
         
         [global::IKVM.Attributes.HideFromJava]
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model {
                     42, 107, 142})]
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarchy.DtHierarchy getAssignedHierarchy() {
+        public override dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarchy.DtHierarchyBase getAssignedHierarchy() {
             // The base hierarchy is read twice, so a null check on the first read is what keeps
             // the second from being dereferenced on null.
             if (base.getAssignedHierarchy() != null) {

@@ -25,9 +25,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 
 		[LineNumberTable(342)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IBlendedQvCharacteristicInternal getCharacteristic(string name)
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase getCharacteristic(string name)
 		{
-			return (IBlendedQvCharacteristicInternal)(object)base.getCharacteristic(name);
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase) (IBlendedQvCharacteristicInternal)(object)base.getCharacteristic(name);
 		}
 
 		[LineNumberTable(337)]
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 
 		[LineNumberTable(81)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvServiceDescription getServiceDescription()
+		public override dramevel.ip.bi.@base.application.service.IServiceDescription getServiceDescription()
 		{
 			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvServiceDescription)(object)base.getServiceDescription();
 		}
@@ -323,7 +323,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 
 		[LineNumberTable(94)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryView getProviderObject()
+		public override dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector getProviderObject()
 		{
 			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryView)(object)base.getProviderObject();
 		}
@@ -336,7 +336,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			this.initializeState();
 			if (this.blendingSources == null)
 			{
-				List sources = this.getProviderObject().getSources();
+				List sources = ((dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryView) this.getProviderObject()).getSources();
 				this.blendingSources = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), sources.size());
 				IEnumerator enumerator = ((IEnumerable)sources).GetEnumerator();
 				while (((IEnumerator)enumerator).MoveNext())
@@ -367,7 +367,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool isPreserveMembers()
 		{
-			return this.getProviderObject().isPreserveMembers();
+			return ((dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryView) this.getProviderObject()).isPreserveMembers();
 		}
 
 		[LineNumberTable(new byte[] { 161, 59, 103, 103, 104, 103, 123, 115, 108, 111, 105, 240, 59, 233, 61, 240, 76, 127, 1, 106, 105, 112, 105, 108, 106, 124, 110, 108, 111, 105, 103, 236, 58, 233, 57, 236, 83 })]
@@ -531,16 +531,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		{
 			// Looks up the provider's primary source by name in the cached source list. The result
 			// is null if the names do not line up.
-			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvBlendingSource)this.getSources().get(this.getProviderObject().getPrimarySource().getName());
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvBlendingSource)this.getSources().get(((dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryView) this.getProviderObject()).getPrimarySource().getName());
 		}
 
 		[LineNumberTable(new byte[] { 160, 244, 113 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IResultSetBlended getResultSet()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet getResultSet()
 		{
 			// The cast holds because setupService always installs a blended result set manager.
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IResultSetBlended result = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IResultSetBlended)(object)this.resultSetManager.getResultSet();
 			return result;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IResultSetBlended dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQueryView.getResultSet()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IResultSetBlended) getResultSet();
 		}
 
 		public BlendedQueryView()
@@ -567,7 +572,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			// If the view XML or the blend specification XML can be read and restarted, the spec
 			// is parsed from it. Otherwise it is copied from the in-memory blend specification.
 			// Returns null when parsing fails or there is no primary source.
-			dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvServiceDescription blendedQueryViewDescription = this.getServiceDescription();
+			dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvServiceDescription blendedQueryViewDescription = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvServiceDescription) this.getServiceDescription();
 			dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryViewServiceDescription providerBlendedSelectorDescription = (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryViewServiceDescription)(object)((dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryView.SERVICE_TYPE_BLENDED_QUERY_VIEW).createServiceDescription(this.getSessionAnchor()));
 			// The blend specification is filled in place on the new description, which is then
 			// returned.
@@ -649,7 +654,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		{
 			if (this.blendedCapabilities == null)
 			{
-				this.blendedCapabilities = new BlendedQueryViewCapabilities(this.getProviderObject());
+				this.blendedCapabilities = new BlendedQueryViewCapabilities((dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryView) this.getProviderObject());
 			}
 			return this.blendedCapabilities;
 		}
@@ -693,7 +698,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			// changes.
 			if ((preserveMembers2 ? 1 : 0) != i)
 			{
-				this.getProviderObject().setPreserveMembers(i != 0);
+				((dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryView) this.getProviderObject()).setPreserveMembers(i != 0);
 				this.raiseEvent(global::dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED);
 			}
 		}

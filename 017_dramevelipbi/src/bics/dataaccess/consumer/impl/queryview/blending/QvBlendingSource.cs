@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 				{
 					IProviderQvCharacteristic providerCharacteristic = (IProviderQvCharacteristic)iterator.next();
 					string name = providerCharacteristic.getName();
-					IBlendedQvCharacteristicInternal characteristic = this.queryView.getCharacteristic(name);
+					IBlendedQvCharacteristicInternal characteristic = (IBlendedQvCharacteristicInternal) this.queryView.getCharacteristic(name);
 					if (characteristic == null)
 					{
 						// Fallback when the name is unknown: a blended provider characteristic is
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 						if (providerCharacteristic is IProviderBlendedQvCharacteristic)
 						{
 							string sourceName = ((IProviderBlendedQvCharacteristic)providerCharacteristic).getSourceName(this.providerSource);
-							characteristic = this.queryView.getCharacteristic(sourceName);
+							characteristic = (IBlendedQvCharacteristicInternal) this.queryView.getCharacteristic(sourceName);
 						}
 						if (characteristic == null)
 						{
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 				while (iterator.hasNext())
 				{
 					IProviderQvStructureMember providerQvStructureMember = (IProviderQvStructureMember)iterator.next();
-					IQvStructureMember member = this.queryView.getStructure(0).getMember(providerQvStructureMember.getName());
+					IQvStructureMember member = (IQvStructureMember) this.queryView.getStructure(0).getMember(providerQvStructureMember.getName());
 					((IModifiableList)this.structureMembers).add(member);
 				}
 			}

@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 			axisChars = cols.getCharacteristics().unmodifiableList();
 			charList.addAll(axisChars);
 			for (int i = 0; i < queryView.countStructures(); i ++) {
-				IQvStructureInternal structure = queryView.getStructure(i);
+				IQvStructureInternal structure = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvStructureInternal) queryView.getStructure(i);
 				charList.remove((object) structure);
 			}
 			
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			51, 115, 109, 104, 194})]
-		public virtual IQvConditionInternal  remove(int index) {
+		public override object  remove(int index) {
 			IQvConditionInternal element;
 			// A valid index goes through remove(object), so the changeability rule applies. In
 			// that case the element is returned even when it was only deactivated and stays in the
@@ -379,7 +379,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 			// value tells whether anything was cleared.
 			if (providerConditions != null && providerConditions.size() > 0) {
 				providerConditions.clear();
-				dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView pqv = queryView.getProviderObject();
+				dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView pqv = (IProviderQueryView) queryView.getProviderObject();
 				if (pqv is IProviderQvConditionSupportReset) {
 					((dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvConditionSupportReset) pqv).resetCounter();
 				}

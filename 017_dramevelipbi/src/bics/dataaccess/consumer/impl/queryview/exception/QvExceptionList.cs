@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			162
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual QvException remove(int index)
+		public override object remove(int index)
 		{
 			// An in-range index is routed through remove(object) so a rule that is not changeable
 			// is only switched off and stays in the list; the rule is still returned as if

@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 			// brackets removed. For example, a structure named "[KF]" with name count 3 gives
 			// "KF_Formula3"; a plain characteristic gives "Formula3".
 			string formulaNamePrefix = "";
-			if (getCharacteristic().isStructure() || getCharacteristic().isClone())
+			if (getCharacteristic().isStructure() || ((IQvCharacteristicInternal) getCharacteristic()).isClone())
 			{
 				formulaNamePrefix = getCharacteristic().getName() + "_";
 				formulaNamePrefix = formulaNamePrefix.Replace("[", "").Replace("]", "");
@@ -120,13 +120,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 					try
 					{
 						int counter = pritatix.lang.Integer.parseInt(counterStr);
-						if (counter > getCharacteristic().getNameCount())
+						if (counter > ((IQvCharacteristicInternal) getCharacteristic()).getNameCount())
 						{
-							getCharacteristic().setNameCount(counter);
+							((IQvCharacteristicInternal) getCharacteristic()).setNameCount(counter);
 						}
 						else
 						{
-							getCharacteristic().addNameCount();
+							((IQvCharacteristicInternal) getCharacteristic()).addNameCount();
 						}
 					}
 					catch (NumberFormatException)
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 		public override string ToString()
 		{
-			INumberFormatter formatter = getCharacteristic().getQueryView().getApplication().getNumberFormatter();
+			INumberFormatter formatter = ((IQvCharacteristicInternal) getCharacteristic()).getQueryView().getApplication().getNumberFormatter();
 			return getText() + " [" + buildFormulaExpression(getRootElement(), formatter) + "]";
 		}
 
@@ -389,7 +389,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 			// token before parsing, so the parser never sees that escape as written.
 			// validateInputString does the same, so both paths parse identical text.
 			inputString = inputString.Replace("\\'", "_BKSLSH_SGL_QTE_");
-			ICalculator parser = getCharacteristic().getParser(inputString);
+			ICalculator parser = ((IQvCharacteristicInternal) getCharacteristic()).getParser(inputString);
 			// The current tree is kept so it can be put back when the visitor reports an incorrect
 			// formula. On ParseException or TokenMgrError the method returns without calling
 			// setRootElement.
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 				IFormulaParserNode rootNode = parser.start();
 				if (rootNode != null)
 				{
-					ICalculatorVisitor visitor = getCharacteristic().getVisitor();
+					ICalculatorVisitor visitor = ((IQvCharacteristicInternal) getCharacteristic()).getVisitor();
 					visitor.setFormula(this);
 					// The root node is built with no parent DOM element, so its element is not
 					// appended anywhere. Each child is appended under the element its parent
@@ -430,12 +430,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 			// Refreshing happens only when this formula is already one of the characteristic's
 			// formula members. A formula still being set up is parsed but not refreshed.
-			if (((pritatix.util.List)getCharacteristic().getFormulaCapabilities().getFormulaMembers()).contains(this))
+			if (((pritatix.util.List)((IQvCharacteristicInternal) getCharacteristic()).getFormulaCapabilities().getFormulaMembers()).contains(this))
 			{
 				refresh();
 				// Dependent formulas are refreshed only after this one, so they read its new
 				// definition. A null or empty result skips that loop.
-				pritatix.util.List dependentFormulas = getCharacteristic().getFormulaCapabilities().checkFormulaDependencies(this, true);
+				pritatix.util.List dependentFormulas = ((IQvCharacteristicInternal) getCharacteristic()).getFormulaCapabilities().checkFormulaDependencies(this, true);
 				if (dependentFormulas != null && dependentFormulas.size() > 0)
 				{
 					pritatix.util.Iterator iterator = dependentFormulas.iterator();
@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		public virtual bool validateInputString(string inputString)
 		{
 			inputString = inputString.Replace("\\'", "_BKSLSH_SGL_QTE_");
-			ICalculator parser = getCharacteristic().getParser(inputString);
+			ICalculator parser = ((IQvCharacteristicInternal) getCharacteristic()).getParser(inputString);
 			// Validation parses into a throwaway formula member, so this formula's own tree and
 			// provider state stay unchanged. The test member carries this formula's name as its
 			// alternative name.
@@ -462,7 +462,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 				IFormulaParserNode rootNode = parser.start();
 				if (rootNode != null)
 				{
-					ICalculatorVisitor visitor = getCharacteristic().getVisitor();
+					ICalculatorVisitor visitor = ((IQvCharacteristicInternal) getCharacteristic()).getVisitor();
 					visitor.setFormula(testFormula);
 					buildFormulaTree(visitor, rootNode, null);
 					if (!visitor.isFormulaCorrect())
@@ -507,7 +507,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 			{
 				throw new UnsupportedOperationException();
 			}
-			INumberFormatter formatter = getCharacteristic().getQueryView().getApplication().getNumberFormatter();
+			INumberFormatter formatter = ((IQvCharacteristicInternal) getCharacteristic()).getQueryView().getApplication().getNumberFormatter();
 			string @string = buildFormulaExpression(getRootElement(), formatter);
 			return @string;
 		}

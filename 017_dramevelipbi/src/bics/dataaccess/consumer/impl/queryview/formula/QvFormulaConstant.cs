@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
         {
             // The formatter is looked up before the null check, so a formula without a
             // characteristic fails here even when the value is null.
-            INumberFormatter numberFormatter = this.formula.getCharacteristic().getQueryView().getApplication().getNumberFormatter();
+            INumberFormatter numberFormatter = ((IQvCharacteristicInternal) this.formula.getCharacteristic()).getQueryView().getApplication().getNumberFormatter();
             Object value = getValue();
             if (value == null)
             {

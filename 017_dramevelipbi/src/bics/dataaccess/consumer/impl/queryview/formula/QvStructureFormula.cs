@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 			// on every call.
 			if (this.keyfigure == (dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdKeyfigure)null && this.hasKeyfigure())
 			{
-				this.keyfigure = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdKeyfigure)new dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.MdKeyfigure(this.getCharacteristic().getSelector(), ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderStructureMemberDetails)this.providerMember).getKeyfigure());
+				this.keyfigure = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdKeyfigure)new dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.MdKeyfigure((dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase) this.getCharacteristic().getSelector(), ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderStructureMemberDetails)this.providerMember).getKeyfigure());
 			}
 			return this.keyfigure;
 		}
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getCharacteristic()
 		{
-			return ((QvCharacteristicMember)this).getCharacteristic();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic) ((QvCharacteristicMember)this).getCharacteristic();
 		}
 
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getCharacteristic()
@@ -156,12 +156,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getPermaObject()
 		{
-			return getPermaObject();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) getPermaObject();
 		}
 
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.retrievePermaObject()
 		{
-			return retrievePermaObject();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) retrievePermaObject();
 		}
 
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeMember dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember.getAttributeMember(dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute attribute)
@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
 		{
-			return ((QvCharacteristicMember)this).getSelector();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) ((QvCharacteristicMember)this).getSelector();
 		}
 
 		private dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdKeyfigure keyfigure;

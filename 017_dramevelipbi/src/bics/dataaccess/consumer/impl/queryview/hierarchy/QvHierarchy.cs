@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			// events.
 			if (hierarchySorting == null)
 			{
-				hierarchySorting = QvHierarchySorting.createQvHierarchySorting(this, getCharacteristic(), PresentationType.RESULT_SET, ((IProviderQvHierarchy)(object)getProviderHierarchy()).getResultSetSorting(), getSelector());
+				hierarchySorting = QvHierarchySorting.createQvHierarchySorting(this, (IQvCharacteristicInternal) getCharacteristic(), PresentationType.RESULT_SET, ((IProviderQvHierarchy)(object)getProviderHierarchy()).getResultSetSorting(), (IQueryViewInternal) getSelector());
 				hierarchySorting.registerEventListener(EventTypes.STATE_CHANGED, this);
 			}
 			return hierarchySorting;
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 
 		[LineNumberTable(439)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvCharacteristicInternal getCharacteristic()
+		public override ICharacteristicBase getCharacteristic()
 		{
 			return (IQvCharacteristicInternal)(object)base.getCharacteristic();
 		}
@@ -90,9 +90,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(434)]
-		public virtual IQvCharacteristicInternal getCharacteristicBase()
+		public override ICharacteristicBase getCharacteristicBase()
 		{
 			return (IQvCharacteristicInternal)(object)base.getCharacteristic();
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy.IQvHierarchyInternal.getCharacteristicBase()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal) getCharacteristicBase();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -104,16 +109,26 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 
 		[LineNumberTable(429)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvCharacteristicMember getMember(string name, Presentation presentation)
+		public override IInfoObjectMember getMember(string name, Presentation presentation)
 		{
 			return (IQvCharacteristicMember)(object)base.getMember(name, presentation);
 		}
 
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy.getMember(string name, Presentation presentation)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getMember(name, presentation);
+		}
+
 		[LineNumberTable(453)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvNode getParent(ICharacteristicMember member)
+		public override INode getParent(ICharacteristicMember member)
 		{
 			return (IQvNode)(object)base.getParent(member);
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy.getParent(ICharacteristicMember member)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode) getParent(member);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -128,7 +143,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 
 		[LineNumberTable(new byte[] { 161, 52, 103 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvNodeTypeInternal getNodeType(string name)
+		public override INodeTypeBase getNodeType(string name)
 		{
 			// Ensures nodeTypesQueryView is built before the lookup by name.
 			getNodeTypesExt();
@@ -205,7 +220,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 					while (iterator.hasNext())
 					{
 						IProviderNodeType providerNodeType = (IProviderNodeType)iterator.next();
-						IQvNodeTypeInternal nodeType = createNodeType(providerNodeType);
+						IQvNodeTypeInternal nodeType = (IQvNodeTypeInternal) createNodeType(providerNodeType);
 						((IModifiableList)nodeTypesQueryView).add(nodeType);
 					}
 				}
@@ -218,7 +233,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 
 		[LineNumberTable(133)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual IQvNodeTypeInternal createNodeType(
+		protected internal override INodeTypeBase createNodeType(
 			IProviderNodeType providerNodeType)
 		{
 			return QvNodeType.createQvNodeType(this, providerNodeType);
@@ -231,7 +246,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			// Removes from the query view's drill operations every one that has no drill path or
 			// whose path passes through this hierarchy's characteristic, so none outlive a change
 			// of drill level.
-			pritatix.util.Iterator iterator = ((pritatix.util.List)getCharacteristic().getSelector().getDrillOperations()).iterator();
+			pritatix.util.Iterator iterator = ((pritatix.util.List)((IQvCharacteristicInternal) getCharacteristic()).getSelector().getDrillOperations()).iterator();
 			while (iterator.hasNext())
 			{
 				IQvDrillOperation drillOperation = (IQvDrillOperation)iterator.next();
@@ -269,7 +284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			{
 				base.setActive(state);
 				IQvAxisInternal axis;
-				axis = getCharacteristic().getAxis();
+				axis = ((IQvCharacteristicInternal) getCharacteristic()).getAxis();
 				if (axis != null && axis.getAxisName().isDrillAxis())
 				{
 					raiseEvent(EventTypes.STATE_CHANGED);
@@ -514,16 +529,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(109)]
-		public virtual IQueryViewInternal getSelector()
+		public override ISelectorBase getSelector()
 		{
 			return qvCharacteristic.getQueryViewBase();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(119)]
-		public virtual IQueryViewInternal getSelectorBase()
+		public override ISelectorBase getSelectorBase()
 		{
 			return qvCharacteristic.getQueryViewBase();
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvContextInternal.getSelectorBase()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal) getSelectorBase();
 		}
 
 		[LineNumberTable(new byte[] { 92, 107, 169, 107, 169 })]
@@ -572,7 +592,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		IQvNodeType IQvHierarchy.getNodeType(string name)
 		{
-			return getNodeType(name);
+			return (IQvNodeType) getNodeType(name);
 		}
 
 		[HideFromJava]
@@ -614,7 +634,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		IQueryView IQvContext.getSelector()
 		{
-			return getSelector();
+			return (IQueryView) getSelector();
 		}
 
 		[HideFromJava]

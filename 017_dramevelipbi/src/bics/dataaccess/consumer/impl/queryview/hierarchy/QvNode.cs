@@ -61,62 +61,92 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			return this.hierarchy.getCharacteristicBase();
 		}
 
-		public virtual IQvHierarchy getHierarchy()
+		public override IHierarchy getHierarchy()
 		{
 			return this.hierarchy;
 		}
 
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode.getHierarchy()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy) getHierarchy();
+		}
+
 		[LineNumberTable(42)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQueryViewInternal getSelector()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase getSelector()
 		{
 			return this.hierarchy.getSelectorBase();
 		}
 
 		[LineNumberTable(52)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvCharacteristicInternal getCharacteristic()
+		public override ICharacteristic getCharacteristic()
 		{
 			return this.hierarchy.getCharacteristicBase();
 		}
 
 		[LineNumberTable(67)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvNodeType getNodeType()
+		public override INodeType getNodeType()
 		{
 			// The cast relies on the base class building query-view node types for nodes created
 			// with a query-view hierarchy. Any other type throws InvalidCastException.
 			return (IQvNodeType)base.getNodeType();
 		}
 
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode.getNodeType()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType) getNodeType();
+		}
+
 		[LineNumberTable(72)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvInfoObject getInfoObject()
+		public override IInfoObject getInfoObject()
 		{
 			// Same cast rule as getNodeType. The base info object must implement IQvInfoObject.
 			return (IQvInfoObject)base.getInfoObject();
 		}
 
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObjectMember.getInfoObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject) getInfoObject();
+		}
+
 		[LineNumberTable(77)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvNode getParent()
+		public override INode getParent()
 		{
 			// The cast assumes every parent in this hierarchy is a QvNode. A null parent passes
 			// through as null.
 			return (IQvNode)base.getParent();
 		}
 
-		public virtual IQvNode getNode()
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode.getParent()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode) getParent();
+		}
+
+		public override INode getNode()
 		{
 			// The node is its own node, so no wrapper is allocated.
 			return this;
 		}
 
-		public virtual IQvCharacteristicMember getPermaObject()
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getNode()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode) getNode();
+		}
+
+		public override IInfoObjectMember getPermaObject()
 		{
 			// A node serves as its own perma object, so callers holding the result hold this
 			// instance.
 			return this;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getPermaObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getPermaObject();
 		}
 
 		[LineNumberTable(new byte[]
@@ -124,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			47, 104
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IQvAttributeMember getAttributeMember(IAttribute attribute)
+		public override IAttributeMember getAttributeMember(IAttribute attribute)
 		{
 			// The base lookup decides what the member is and what happens for an unknown
 			// attribute. Only the type is narrowed here.
@@ -132,10 +162,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			return (IQvAttributeMember)attributeMember;
 		}
 
-		public virtual IQvCharacteristicMember retrievePermaObject()
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getAttributeMember(IAttribute attribute)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeMember) getAttributeMember(attribute);
+		}
+
+		public override IInfoObjectMember retrievePermaObject()
 		{
 			// Matches getPermaObject, so retrieve and get always yield the same instance.
 			return this;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.retrievePermaObject()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) retrievePermaObject();
 		}
 
 		[LineNumberTable(1), EditorBrowsable(EditorBrowsableState.Never)]
@@ -267,13 +307,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		ICharacteristicMember ICharacteristicMember.getPermaObject()
 		{
-			return getPermaObject();
+			return (ICharacteristicMember) getPermaObject();
 		}
 
 		[HideFromJava]
 		ICharacteristicMember ICharacteristicMember.retrievePermaObject()
 		{
-			return retrievePermaObject();
+			return (ICharacteristicMember) retrievePermaObject();
 		}
 
 		[HideFromJava]
@@ -316,7 +356,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		IQvCharacteristic IQvCharacteristicMember.getCharacteristic()
 		{
-			return getCharacteristic();
+			return (IQvCharacteristic) getCharacteristic();
 		}
 
 		[HideFromJava]
@@ -332,7 +372,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		IQueryView IQvContext.getSelector()
 		{
-			return getSelector();
+			return (IQueryView) getSelector();
 		}
 	}
 }

@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			customTextToRealTextMap.put((object)customText, (object)originalText);
 		}
 
-		public virtual IQueryViewInternal getSelector()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase getSelector()
 		{
 			return qvHierarchy.getSelectorBase();
 		}
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			// once per instance.
 			if (resultSetPresentation == null)
 			{
-				global::dramevel.ip.bi.@base.application.IApplicationBase application = getSelector().getApplication();
+				global::dramevel.ip.bi.@base.application.IApplicationBase application = (dramevel.ip.bi.@base.application.IApplicationBase) getSelector().getApplication();
 				// A provider that supports presentations gets a synchronizer tying the consumer
 				// list to the provider's available and result-set presentations, so changes on
 				// either side stay aligned.
@@ -104,14 +104,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			return ((IQvHierarchyInternal)qvHierarchy).getSelectorBase();
 		}
 
-		public virtual IQvHierarchyInternal getHierarchy()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IHierarchy getHierarchy()
 		{
 			return qvHierarchy;
 		}
 
-		public virtual IQueryViewInternal getSelectorBase()
+		public override dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase getSelectorBase()
 		{
 			return ((IQvHierarchyInternal)qvHierarchy).getSelectorBase();
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvContextInternal.getSelectorBase()
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal) getSelectorBase();
 		}
 
 		public QvNodeType()
@@ -239,7 +244,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
 		{
-			return getSelector();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) getSelector();
 		}
 
 		global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext.getSelector()
@@ -254,7 +259,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType.getHierarchy()
 		{
-			return getHierarchy();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy) getHierarchy();
 		}
 
 		global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IHierarchy global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INodeType.getHierarchy()

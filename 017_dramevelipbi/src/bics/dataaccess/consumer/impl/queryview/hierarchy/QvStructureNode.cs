@@ -321,7 +321,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.retrievePermaObject()
 		{
-			return base.retrievePermaObject();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) base.retrievePermaObject();
 		}
 
 		[HideFromJava]
@@ -333,7 +333,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember.getPermaObject()
 		{
-			return base.getPermaObject();
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) base.getPermaObject();
 		}
 
 		[HideFromJava]
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember.getCharacteristic()
 		{
-			return base.getCharacteristic();
+			return (IQvCharacteristic) base.getCharacteristic();
 		}
 
 		[HideFromJava]
@@ -369,7 +369,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[HideFromJava]
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext.getSelector()
 		{
-			return base.getSelector();
+			return (IQueryView) base.getSelector();
 		}
 	}
 

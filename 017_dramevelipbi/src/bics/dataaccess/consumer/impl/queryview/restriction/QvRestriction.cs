@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		/// <p>Returns the selection of this restriction.
 		/// </summary>
 		/// <returns>the selection of this restriction</returns>
-		public virtual Selection getSelection()
+		public override ISelection getSelection()
 		{
 			return selection;
 		}

@@ -14,9 +14,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
         /// The cast assumes the base manager built this result set through createResultSet below,
         /// so it is always a blended one.
         /// </summary>
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending.IResultSetBaseBlendedInternal getResultSet(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType type) => (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending.IResultSetBaseBlendedInternal)getResultSet(type, false);
+        public override dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBase getResultSet(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType type) => (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending.IResultSetBaseBlendedInternal)getResultSet(type, false);
 
-        protected internal virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending.IResultSetBaseBlendedInternal createResultSet(IRsResultSetManagerBase manager, IQueryViewInternal queryView, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView pqv)
+        protected internal override dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBaseInt createResultSet(IRsResultSetManagerBase manager, IQueryViewInternal queryView, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView pqv)
         {
             // The provider query view must be a blended provider view; any other kind makes this
             // cast throw.
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
             return resultSetBlendedInternal;
         }
 
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending.IResultSetBaseBlendedInternal getResultSet() => getResultSet(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType.DEFAULT);
+        public override dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBase getResultSet() => getResultSet(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType.DEFAULT);
 
         /// <summary>
         /// Routes the base class's creation hook to createResultSet, so every result set this

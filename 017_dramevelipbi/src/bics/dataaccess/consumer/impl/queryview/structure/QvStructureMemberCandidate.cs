@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure{
         
         [HideFromJava]
         IQvCharacteristic IQvCharacteristicMember.getCharacteristic() {
-            return this.getCharacteristic();
+            return (IQvCharacteristic) this.getCharacteristic();
         }
         
         [HideFromJava]

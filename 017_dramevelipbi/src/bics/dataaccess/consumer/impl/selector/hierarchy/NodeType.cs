@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 
 		protected internal IProviderNodeType providerNodeType;
 
-		public virtual ICharacteristicMember getMember(IProviderInfoObjectMember providerMember)
+		public override IInfoObjectMember getMember(IProviderInfoObjectMember providerMember)
 		{
 			// Members are looked up in the hierarchy's characteristic first, so a member it
 			// already holds is reused instead of creating a second instance here.
@@ -40,6 +40,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 				result = (ICharacteristicMember)base.getMember(providerMember);
 			}
 			return result;
+		}
+
+		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.INodeTypeBase.getMember(IProviderInfoObjectMember providerMember)
+		{
+			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) getMember(providerMember);
 		}
 
 		public static INodeTypeBase createNodeType(Hierarchy hierarchy, IProviderNodeType providerNodeType)

@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
             return componentList;
         }
 
-        public virtual IComponent remove(int index)
+        public override object remove(int index)
         {
             // The provider list is changed first, then the consumer list at the same index,
             // keeping both aligned.

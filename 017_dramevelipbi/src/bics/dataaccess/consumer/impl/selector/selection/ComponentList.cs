@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		{
 			160, 224, 107, 102, 210
 		})]
-		public virtual IComponent @remove(int index)
+		public override object @remove(int index)
 		{
 			// During setup only the local entry goes. Otherwise the provider entry at the same
 			// index is removed first, so both lists stay aligned.

@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 19, 136, 120, 177, 140, 117, 209, 118 })]
-        public virtual void setup(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.IVariableProcessorBaseSelector processor, global::dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariableBase providerProcessorVariable)
+        public override void setup(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.IVariableProcessorBaseSelector processor, global::dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariableBase providerProcessorVariable)
         {
             // Base setup must run first because the characteristic is created from the processor
             // and provider variable it stores.

@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 			159, 185, 104, 113, 123, 135, 103, 162,
 			108, 108
 		})]
-		public virtual void setup(IVariableProcessorBaseSelector processor, IProcessorVariableBase providerProcessorVariable)
+		public override void setup(IVariableProcessorBaseSelector processor, IProcessorVariableBase providerProcessorVariable)
 		{
 			// Base setup must run first: getProcessor() below relies on it.
 			base.setup(processor, providerProcessorVariable);

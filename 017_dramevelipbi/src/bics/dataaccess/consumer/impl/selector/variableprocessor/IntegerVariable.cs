@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         // Must run before any value or string access; both delegate fields stay null until then.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 185, 104, 113, 123, 108, 108 })]
-		public virtual void setup(IVariableProcessorBaseSelector processor, dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariableBase providerProcessorVariable)
+		public override void setup(IVariableProcessorBaseSelector processor, dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariableBase providerProcessorVariable)
 		{
 			base.setup(processor, providerProcessorVariable);
 			providerIntegerVariable = (dramevel.ip.bi.@base.application.variables.IIntegerVariable) providerProcessorVariable.getVariable();

@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 
         [LineNumberTable(new byte[] { 159, 182, 104, 113 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void setup(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.IVariableProcessorBaseSelector processor, global::dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariableBase providerProcessorVariable)
+        public override void setup(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.IVariableProcessorBaseSelector processor, global::dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariableBase providerProcessorVariable)
         {
             base.setup(processor, providerProcessorVariable);
             // Must follow base.setup. Every accessor in this class forwards to providerVariable,

@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 191, 104, 113 })]
-        public virtual void setup(IVariableProcessorBaseSelector processor, dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariableBase providerProcessorVariable)
+        public override void setup(IVariableProcessorBaseSelector processor, dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariableBase providerProcessorVariable)
         {
             base.setup(processor, providerProcessorVariable);
             // The provider variable is assumed to be an ITextVariable; any other type fails with a

@@ -341,12 +341,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 
 		public virtual IDtCharacteristicMember getMember(string name, Presentation presentation)
 		{
-			return characteristic.getMember(name, presentation);
+			return (IDtCharacteristicMember) characteristic.getMember(name, presentation);
 		}
 
 		public virtual IDtCharacteristicMember getMember(string name)
 		{
-			return characteristic.getMember(name);
+			return (IDtCharacteristicMember) characteristic.getMember(name);
 		}
 
 		public virtual DtSelectionCapabilities getMemberAccessSelectionCapabilities()

@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
         }
 
 
-        public virtual DtNode getNode()
+        public override IDtNode getNode()
         {
             return this;
         }

@@ -151,7 +151,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-		virtual public global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase getMemberAccessPresentations()
+		override public global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase getMemberAccessPresentations()
 		{
 			return base.getMemberAccessPresentations();
 		}
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-		virtual public DtSelectionCapabilities getMemberAccessSelectionCapabilities()
+		override public DtSelectionCapabilities getMemberAccessSelectionCapabilities()
 		{
 			return base.getMemberAccessSelectionCapabilities();
 		}
@@ -355,7 +355,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
-		virtual public DtSorting getMemberAccessSorting()
+		override public DtSorting getMemberAccessSorting()
 		{
 			return base.getMemberAccessSorting();
 		}
@@ -364,7 +364,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		virtual public DtSorting getRuntimeSorting()
+		override public dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtSorting getRuntimeSorting()
 		{
 			return (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtSorting)base.getRuntimeSorting();
 		}
@@ -420,7 +420,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-		virtual public dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtLiteralMember createPresentationLiteralMember()
+		override public dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtLiteralMember createPresentationLiteralMember()
 		{
 			return base.createPresentationLiteralMember();
 		}

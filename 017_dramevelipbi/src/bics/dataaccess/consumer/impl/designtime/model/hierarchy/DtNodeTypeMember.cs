@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 			return dtAttributeMember;
 		}
 
-		public virtual DtNodeType getInfoObject()
+		public override IDtInfoObjectInternal getInfoObject()
 		{
 			return this.nodeType;
 		}
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[HideFromJava]
 		IDtNodeType IDtNodeTypeMember.getInfoObject()
 		{
-			return this.getInfoObject();
+			return (IDtNodeType) this.getInfoObject();
 		}
 
 		[HideFromJava]

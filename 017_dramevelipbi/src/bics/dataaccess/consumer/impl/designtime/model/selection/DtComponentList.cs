@@ -447,7 +447,7 @@ public virtual global::System.Int32 indexOf(global::dramevel.ip.bi.bics.dataacce
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 161, 56, 102, 114, 119})]
-public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent remove(global::System.Int32 index) {
+public override object remove(global::System.Int32 index) {
 	this.checkModifiable();
 	
 	// The component's provider object is removed by value, not by index, to keep the provider list
@@ -457,6 +457,11 @@ public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.
 	this.providerList.remove(((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.DtComponent)comp).getProviderObject());
 	
 	return comp;
+}
+
+dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponentList.remove(global::System.Int32 index)
+{
+	return (dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent) remove(index);
 }
 
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
             this.characteristic = characteristic;
         }
 
-        public virtual DtCharacteristic getInfoObject()
+        public override IDtInfoObjectInternal getInfoObject()
         {
             return characteristic;
         }

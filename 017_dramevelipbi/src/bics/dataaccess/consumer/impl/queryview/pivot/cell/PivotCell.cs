@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.cell {
         /// The copy is built with the parameterless constructor and filled by copyFrom, so it is
         /// never pivoted.
         /// </summary>
-        public virtual IPivotCell deepCopy() {
+        public override IMxGridCell deepCopy() {
             PivotCell pivotCell = new PivotCell();
             pivotCell.copyFrom(this);
             return pivotCell;

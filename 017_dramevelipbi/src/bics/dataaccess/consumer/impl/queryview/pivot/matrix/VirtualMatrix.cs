@@ -18,9 +18,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 		/// <summary>
 		/// The cast fails if a cell stored in the grid is not a pivot cell.
 		/// </summary>
-		public IPivotCell getPivotCell(int x, int y)
+		public override object getPivotCell(int x, int y)
 		{
 			return (IPivotCell) getCell(x, y);
+		}
+
+		IPivotCell IVirtualMatrix.getPivotCell(int x, int y)
+		{
+			return (IPivotCell) getPivotCell(x, y);
 		}
 
 		

@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
                 {
                     for (int x = 0; x < width; x++)
                     {
-                        IPivotCell cell = getPivotCell(x, y);
+                        IPivotCell cell = (IPivotCell) getPivotCell(x, y);
                         stringBuilder.append("[");
                         stringBuilder.append(cell.ToString());
                         stringBuilder.append("] ");

@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
         {
             if (this.m_columnPointer == null)
             {
-                return getPivotCell(x, y);
+                return (IMxGridCell) getPivotCell(x, y);
             }
             VirtualMatrixInsert.Line line = (VirtualMatrixInsert.Line)this.m_columnPointer.get(x);
             if (line.m_isOrigin)

@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 			// through the row pointers, and x is used as given.
 			if (m_rowPointer == null)
 			{
-				return getPivotCell(x, y);
+				return (IMxGridCell) getPivotCell(x, y);
 			}
 			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix.VirtualMatrixInsert.Line line = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix.VirtualMatrixInsert.Line)m_rowPointer.get(y);
 			if (line.m_isOrigin)

@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
 			}
 
-			resultSet = element.getResultSet();
+			resultSet = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBaseInt) element.getResultSet();
 
 			operation = drillOperation;
 

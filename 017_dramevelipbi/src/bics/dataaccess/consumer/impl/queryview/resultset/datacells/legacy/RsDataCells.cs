@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			return column + row * columns;
 		}
 
-		public virtual IRsDataCellInternal get(int index)
+		public override object get(int index)
 		{
 			var rsDataCellInternal = (IRsDataCellInternal)base.get(index);
 			return rsDataCellInternal;
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			{
 				return null;
 			}
-			return get(index);
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal) get(index);
 		}
 
 		private void cacheCellWithDocuments(IRsDataCell dataCell, bool hasDocument)
@@ -417,7 +417,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 					return;
 				}
 			}
-			var iRsDataCellInternal = get(num2);
+			var iRsDataCellInternal = (IRsDataCellInternal) get(num2);
 			int num4 = providerDataCell is IProviderRsDataCellDataEntrySupport ? 1 : 0;
 			// A null value is not replaced by another null value unless the new provider cell
 			// supports data entry.
@@ -545,7 +545,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			var hashSet = new HashSet(20);
 			for (int i = 0; i < size(); i++)
 			{
-				var iRsDataCellInternal = get(i);
+				var iRsDataCellInternal = (IRsDataCellInternal) get(i);
 				if (iRsDataCellInternal.isDataEntryEnabled() && iRsDataCellInternal.hasNewValue())
 				{
 					hashSet.add(iRsDataCellInternal);
@@ -597,7 +597,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			var hashSet = new HashSet(20);
 			for (int i = 0; i < size(); i++)
 			{
-				var iRsDataCellInternal = get(i);
+				var iRsDataCellInternal = (IRsDataCellInternal) get(i);
 				if (iRsDataCellInternal.isDataEntryEnabled() && iRsDataCellInternal.hasNewValue())
 				{
 					hashSet.add(iRsDataCellInternal);
@@ -611,7 +611,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			var hashSet = new HashSet(20);
 			for (int i = 0; i < size(); i++)
 			{
-				var iRsDataCellInternal = get(i);
+				var iRsDataCellInternal = (IRsDataCellInternal) get(i);
 				if (iRsDataCellInternal.isDataEntryEnabled() && iRsDataCellInternal.hasInvalidValue())
 				{
 					hashSet.add(iRsDataCellInternal);
@@ -626,7 +626,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			var hashSet = new HashSet(20);
 			for (int i = 0; i < size(); i++)
 			{
-				var iRsDataCellInternal = get(i);
+				var iRsDataCellInternal = (IRsDataCellInternal) get(i);
 				if (iRsDataCellInternal.isDataEntryEnabled() && iRsDataCellInternal.hasInvalidValue())
 				{
 					hashSet.add(iRsDataCellInternal);
@@ -639,7 +639,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		{
 			for (int i = 0; i < size(); i++)
 			{
-				var iRsDataCellInternal = get(i);
+				var iRsDataCellInternal = (IRsDataCellInternal) get(i);
 				if (iRsDataCellInternal.isDataEntryEnabled() && iRsDataCellInternal.hasNewValue())
 				{
 					iRsDataCellInternal.resetValue();
@@ -651,7 +651,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		{
 			for (int i = 0; i < size(); i++)
 			{
-				var iRsDataCellInternal = get(i);
+				var iRsDataCellInternal = (IRsDataCellInternal) get(i);
 				if (iRsDataCellInternal.isDataEntryEnabled() && iRsDataCellInternal.hasInvalidValue())
 				{
 					return true;
@@ -947,7 +947,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
 		public virtual IRsDataCellInternal getDataCellInternal(int index)
 		{
-			return get(index);
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal) get(index);
 		}
 
 		public virtual int getDataCount(Axis axis)

@@ -937,7 +937,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual IResultSetBaseInt getResultSet()
+        public override IResultSet getResultSet()
         {
             return m_tuple.getResultSet();
         }
