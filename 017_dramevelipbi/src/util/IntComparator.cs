@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.util
 		[HideFromJava]
 		bool pritatix.util.Comparator.Equals(object other)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.util.IntComparator.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 	}
 }

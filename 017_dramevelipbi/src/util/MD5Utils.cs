@@ -40,11 +40,9 @@ namespace dramevel.ip.bi.util
 				"E",
 				"F"
 				};
-			// This static constructor always throws, so any use of the class fails with a type
-			// initialization error.
 			try
 			{
-				throw new pritatix.lang.NoSuchMethodError("bali.security.MessageDigest.getInstance(Lbali.lang.String;)Lbali.security.MessageDigest;");
+				MD5Utils.MESSAGE_DIGEST = MessageDigest.getInstance("MD5");
 			}
 			catch (NoSuchAlgorithmException ex)
 			{
@@ -73,8 +71,8 @@ namespace dramevel.ip.bi.util
 			Monitor.Enter(classLock);
 			try
 			{
-				_ = MD5Utils.MESSAGE_DIGEST;
-				throw new pritatix.lang.NoSuchMethodError("bali.security.MessageDigest.reset()V");
+				MD5Utils.MESSAGE_DIGEST.reset();
+				return MD5Utils.byteArrayToHexString(MD5Utils.MESSAGE_DIGEST.digest(pritatix.lang.String.instancehelper_getBytes(value, "UTF-8")));
 			}
 			finally
 			{
@@ -88,8 +86,8 @@ namespace dramevel.ip.bi.util
 			Monitor.Enter(classLock);
 			try
 			{
-				_ = MD5Utils.MESSAGE_DIGEST;
-				throw new pritatix.lang.NoSuchMethodError("bali.security.MessageDigest.reset()V");
+				MD5Utils.MESSAGE_DIGEST.reset();
+				return MD5Utils.byteArrayToHexString(MD5Utils.MESSAGE_DIGEST.digest(value));
 			}
 			finally
 			{
@@ -103,8 +101,14 @@ namespace dramevel.ip.bi.util
 			Monitor.Enter(classLock);
 			try
 			{
-				_ = MD5Utils.MESSAGE_DIGEST;
-				throw new pritatix.lang.NoSuchMethodError("bali.security.MessageDigest.reset()V");
+				MD5Utils.MESSAGE_DIGEST.reset();
+				Iterator iterator = objects.iterator();
+				while (iterator.hasNext())
+				{
+					object obj = iterator.next();
+					MD5Utils.MESSAGE_DIGEST.update(obj as byte[] ?? pritatix.lang.String.instancehelper_getBytes(pritatix.lang.String.valueOf(obj), "UTF-8"));
+				}
+				return MD5Utils.byteArrayToHexString(MD5Utils.MESSAGE_DIGEST.digest());
 			}
 			finally
 			{

@@ -718,7 +718,7 @@ namespace dramevel.ip.bi.util
 				return null;
 			}
 
-			throw new NoClassDefFoundError("bali.net.URLEncoder");
+			return pritatix.net.URLEncoder.encode(@string, "UTF-8");
 		}
 
 		public static string decodeUrl(string @string)
@@ -728,7 +728,7 @@ namespace dramevel.ip.bi.util
 				return null;
 			}
 
-			throw new NoSuchMethodError("bali.net.URLDecoder.decode(Lbali.lang.String;Lbali.lang.String;)Lbali.lang.String;");
+			return pritatix.net.URLDecoder.decode(@string, "UTF-8");
 		}
 
 		public static byte[] compress(byte[] bytes)
@@ -2167,12 +2167,19 @@ namespace dramevel.ip.bi.util
 
 		public static byte[] compressObject(object obj)
 		{
-			throw new NoClassDefFoundError("bali.util.zip.GZIPOutputStream");
+			ByteArrayOutputStream byteArrayOutputStream = new ByteArrayOutputStream();
+			ObjectOutputStream objectOutputStream = new ObjectOutputStream(new GZIPOutputStream(byteArrayOutputStream));
+			objectOutputStream.writeObject(obj);
+			objectOutputStream.close();
+			return byteArrayOutputStream.toByteArray();
 		}
 
 		public static object decompressObject(byte[] bytes)
 		{
-			throw new NoClassDefFoundError("bali.util.zip.GZIPInputStream");
+			ObjectInputStream objectInputStream = new ObjectInputStream(new GZIPInputStream(new ByteArrayInputStream(bytes)));
+			object result = objectInputStream.readObject();
+			objectInputStream.close();
+			return result;
 		}
 
 		/// <summary>

@@ -43,7 +43,7 @@ namespace pritatix.io
         public override void close() => reader.Dispose();
 
         /// <summary>The input stream as a CLR stream, for the decoder to read from.</summary>
-        private sealed class InputStreamAdapter : System.IO.Stream
+        internal sealed class InputStreamAdapter : System.IO.Stream
         {
             private readonly InputStream @in;
 

@@ -9,6 +9,8 @@ namespace pritatix.io
 
         public ObjectInputStream(InputStream @in) { this.@in = @in; }
 
+        public virtual object readObject() => ObjectOutputStream.FieldSurrogate.CreateFormatter().Deserialize(new InputStreamReader.InputStreamAdapter(@in));
+
         public override int read() => @in.read();
 
         public override void close() => @in.close();

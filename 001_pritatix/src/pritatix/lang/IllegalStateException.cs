@@ -19,5 +19,12 @@ public class IllegalStateException : RuntimeException
     public IllegalStateException(string s) : base(s)
     {
     }
+
+    /// <summary>
+    /// Carries the cause, and the cause's text as its message.
+    /// </summary>
+    public IllegalStateException(Throwable cause) : base(cause)
+    {
+    }
 }
 }

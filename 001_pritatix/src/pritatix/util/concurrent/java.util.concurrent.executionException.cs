@@ -3,9 +3,10 @@ using x = pritatix;
 
 namespace pritatix.util.concurrent {
 	/// <summary>
-	/// Has only a parameterless constructor, so it carries neither message nor cause.
+	/// Raised by a future's get when its task ended with an exception, which is its cause.
 	/// </summary>
 	public class ExecutionException : x.lang.Exception {
 		public ExecutionException() : base() { }
+		public ExecutionException(x.lang.Throwable cause) : base(cause) { }
 	}
 }

@@ -212,14 +212,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		bool global::pritatix.util.List.Equals(object a)
 		{
-			// This interface Equals slot always throws.
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.ObjectListWithProviderObjects.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		int global::pritatix.util.List.GetHashCode()
 		{
-			// This interface GetHashCode slot always throws.
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.ObjectListWithProviderObjects.GetHashCode()I");
+			return GetHashCode();
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		global::pritatix.util.ListIterator global::pritatix.util.List.listIterator(int a)
@@ -254,12 +252,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		bool global::pritatix.util.Collection.Equals(object a)
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.ObjectListWithProviderObjects.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		int global::pritatix.util.Collection.GetHashCode()
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.ObjectListWithProviderObjects.GetHashCode()I");
+			return GetHashCode();
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		bool global::pritatix.util.Collection.removeAll(global::pritatix.util.Collection a)

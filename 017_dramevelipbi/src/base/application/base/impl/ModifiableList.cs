@@ -958,13 +958,13 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[global::IKVM.Attributes.HideFromJava]
 		bool pritatix.util.List.Equals(object obj)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.base.application.base.impl.ModifiableList.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
 		int pritatix.util.List.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.base.application.base.impl.ModifiableList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
@@ -1012,13 +1012,13 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[global::IKVM.Attributes.HideFromJava]
 		bool pritatix.util.Collection.Equals(object obj)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.base.application.base.impl.ModifiableList.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
 		int pritatix.util.Collection.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.base.application.base.impl.ModifiableList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]

@@ -707,12 +707,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 
         bool pritatix.util.List.Equals(object other)
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.base.application.base.impl.NonSortingModifiableList.Equals(Lbali.lang.Object;)Z");
+            return Equals(other);
         }
 
         int pritatix.util.List.GetHashCode()
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.base.application.base.impl.NonSortingModifiableList.GetHashCode()I");
+            return GetHashCode();
         }
 
         pritatix.util.ListIterator pritatix.util.List.listIterator(int index)
@@ -752,12 +752,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 
         bool pritatix.util.Collection.Equals(object other)
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.base.application.base.impl.NonSortingModifiableList.Equals(Lbali.lang.Object;)Z");
+            return Equals(other);
         }
 
         int pritatix.util.Collection.GetHashCode()
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.base.application.base.impl.NonSortingModifiableList.GetHashCode()I");
+            return GetHashCode();
         }
 
         bool pritatix.util.Collection.removeAll(pritatix.util.Collection collection)

@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl {
 		}
 		[HideFromJava]
 		bool Comparator.Equals(object a) {
-			throw new AbstractMethodError("dramevel.ip.bi.base.application.base.impl.ObjectSorter.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 	}
 }

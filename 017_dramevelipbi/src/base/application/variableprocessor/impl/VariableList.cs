@@ -135,13 +135,13 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl
         [HideFromJava]
         bool List.Equals(object value)
         {
-            throw new AbstractMethodError("dramevel.ip.bi.base.application.variableprocessor.impl.VariableList.Equals(Lbali.lang.Object;)Z");
+            return Equals(value);
         }
         
         [HideFromJava]
         int List.GetHashCode()
         {
-            throw new AbstractMethodError("dramevel.ip.bi.base.application.variableprocessor.impl.VariableList.GetHashCode()I");
+            return GetHashCode();
         }
         
         [HideFromJava]
@@ -267,13 +267,13 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl
         [HideFromJava]
         bool Collection.Equals(object value)
         {
-            throw new AbstractMethodError("dramevel.ip.bi.base.application.variableprocessor.impl.VariableList.Equals(Lbali.lang.Object;)Z");
+            return Equals(value);
         }
         
         [HideFromJava]
         int Collection.GetHashCode()
         {
-            throw new AbstractMethodError("dramevel.ip.bi.base.application.variableprocessor.impl.VariableList.GetHashCode()I");
+            return GetHashCode();
         }
         
         [HideFromJava]

@@ -49,20 +49,14 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			return base.containsAll(collection);
 		}
 
-		/// <summary>
-		/// Equality through the list interface is not supported and always throws.
-		/// </summary>
 		bool global::pritatix.util.List.Equals(object @object)
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.RestrictedModifiableList.Equals(Lbali.lang.Object;)Z");
+			return Equals(@object);
 		}
 
-		/// <summary>
-		/// Hash codes through the list interface are not supported and always throw.
-		/// </summary>
 		int global::pritatix.util.List.GetHashCode()
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.RestrictedModifiableList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		global::pritatix.util.ListIterator global::pritatix.util.List.listIterator(int index)
@@ -95,18 +89,14 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			return base.containsAll(collection);
 		}
 
-		/// <summary>
-		/// Equality through the collection interface always throws, as it does through the list
-		/// interface.
-		/// </summary>
 		bool global::pritatix.util.Collection.Equals(object @object)
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.RestrictedModifiableList.Equals(Lbali.lang.Object;)Z");
+			return Equals(@object);
 		}
 
 		int global::pritatix.util.Collection.GetHashCode()
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.RestrictedModifiableList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		bool global::pritatix.util.Collection.removeAll(global::pritatix.util.Collection collection)

@@ -182,13 +182,13 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 		[HideFromJava]
 		bool pritatix.util.List.Equals(object obj)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.UniqueModifiableList.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[HideFromJava]
 		int pritatix.util.List.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.UniqueModifiableList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]
@@ -230,13 +230,13 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 		[HideFromJava]
 		bool pritatix.util.Collection.Equals(object obj)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.UniqueModifiableList.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[HideFromJava]
 		int pritatix.util.Collection.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.base.impl.UniqueModifiableList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 	public class ThreadExecutorService : dramevel.ip.bi.@base.application.service.@base.BaseService, IThreadExecutorService, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
 		[NameSig("pool", "Lbali.util.concurrent.ExecutorService;")]
-		private object pool;
+		private ExecutorService pool;
 		
 		#region Constructors
 
@@ -43,13 +43,13 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 		[Signature("<T:Ljava/lang/Object;>(Ljava/util/concurrent/Callable<TT;>;)Ljava/util/concurrent/Future<TT;>;")]
 		public virtual pritatix.util.concurrent.Future submitTask(pritatix.util.concurrent.Callable task)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("bali.util.concurrent.ExecutorService");
+			return this.pool.submit(task);
 		}
 
 		[LineNumberTable(51)]
 		public override void initialization()
 		{
-			throw new pritatix.lang.NoClassDefFoundError("bali.util.concurrent.ThreadPoolExecutor");
+			this.pool = new ThreadPoolExecutor();
 		}
 
 		public override bool isShareable()
@@ -97,10 +97,9 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 		})]
 		public override void destroy()
 		{
-			// base.destroy runs only when no pool was set.
 			if (this.pool != null)
 			{
-				throw new pritatix.lang.NoClassDefFoundError("bali.util.concurrent.ExecutorService");
+				this.pool.shutdown();
 			}
 			base.destroy();
 		}

@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 				// escapes to the caller.
 				if (bissession.isDebugMode())
 				{
-					throw new global::pritatix.lang.NoSuchMethodError("bali.lang.IllegalStateException.<init>(Lbali.lang.Throwable;)V");
+					throw new global::pritatix.lang.IllegalStateException(t);
 				}
 			}
 			// A view that was built but reports itself not applicable is discarded, so callers see

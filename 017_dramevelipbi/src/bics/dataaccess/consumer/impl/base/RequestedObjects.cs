@@ -224,19 +224,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			return  ((pritatix.util.AbstractCollection) this).containsAll(collection);
 		}
 		
-		// These explicit interface members throw instead of comparing or hashing, so equality and
-		// hashing must not be reached through the bali.util.List or bali.util.Collection
-		// interfaces.
 		[HideFromJava]
 		bool pritatix.util.List.Equals(object o)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.base.RequestedObjects.Equals(Lbali.lang.Object;)Z");
+			return Equals(o);
 		}
 		
 		[HideFromJava]
 		int pritatix.util.List.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.base.RequestedObjects.GetHashCode()I");
+			return GetHashCode();
 		}
 		
 		[HideFromJava]
@@ -266,13 +263,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		[HideFromJava]
 		bool pritatix.util.Collection.Equals(object o)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.base.RequestedObjects.Equals(Lbali.lang.Object;)Z");
+			return Equals(o);
 		}
 		
 		[HideFromJava]
 		int pritatix.util.Collection.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.base.RequestedObjects.GetHashCode()I");
+			return GetHashCode();
 		}
 		
 		[HideFromJava]

@@ -557,7 +557,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         [HideFromJava]
         bool Comparator.Equals(object arg_1)
         {
-            throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.MemberAccessComparator.Equals(Lbali.lang.Object;)Z");
+            return Equals(arg_1);
         }
     }
 }

@@ -552,14 +552,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
             
             [HideFromJava()]
             bool global::pritatix.util.Collection.Equals(object a) {
-                throw new AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.AbstractTdLin" +
-                            "eRange$RangeSet.Equals(Lbali.lang.Object;)Z");
+                return Equals(a);
             }
             
             [HideFromJava()]
             int global::pritatix.util.Collection.GetHashCode() {
-                throw new AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.AbstractTdLin" +
-                            "eRange$RangeSet.GetHashCode()I");
+                return GetHashCode();
             }
             
             [HideFromJava()]

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.poly.service.@base.service
 					// Any factory failure ends the whole preparation with an error instead of
 					// leaving the service half wired.
 					Throwable.__map((System.Exception) ex, true);
-					throw new NoSuchMethodError("bali.lang.IllegalStateException.<init>(Lbali.lang.Throwable;)V");
+					throw new IllegalStateException(ex);
 				}
 			}
 			if (service is IJsonConsumer)
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.poly.service.@base.service
 				catch (BIBaseRuntimeException ex)
 				{
 					Throwable.__map((System.Exception) ex, true);
-					throw new NoSuchMethodError("bali.lang.IllegalStateException.<init>(Lbali.lang.Throwable;)V");
+					throw new IllegalStateException(ex);
 				}
 			}
 			// The SAC service is checked last so that HTTP or JSON helpers already made for the
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.poly.service.@base.service
 				catch (BIBaseRuntimeException ex)
 				{
 					Throwable.__map((System.Exception) ex, true);
-					throw new NoSuchMethodError("bali.lang.IllegalStateException.<init>(Lbali.lang.Throwable;)V");
+					throw new IllegalStateException(ex);
 				}
 			}
 		}

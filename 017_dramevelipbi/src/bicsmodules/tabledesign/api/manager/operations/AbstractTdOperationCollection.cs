@@ -236,15 +236,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		[HideFromJava]
 		bool global::pritatix.util.Collection.Equals(object a)
 		{
-			// The explicit interface slots for Equals and GetHashCode are not meant to be reached;
-			// callers must use equals and hashCode instead.
-			throw new AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.AbstractTdOperationCollection.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 
 		[HideFromJava]
 		int global::pritatix.util.Collection.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.AbstractTdOperationCollection.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[Modifiers(Modifiers.Volatile | Modifiers.Public | Modifiers.Synthetic)]

@@ -143,12 +143,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		[HideFromJava]
 		public override bool Equals(object other)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.AbstractTdOperationCollectionBase.Equals(Lbali.lang.Object;)Z");
+			return equals(other);
 		}
 		[HideFromJava]
 		public override int GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.AbstractTdOperationCollectionBase.GetHashCode()I");
+			return hashCode();
 		}
 	}
 }

@@ -150,13 +150,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		[HideFromJava]
 		public override bool Equals(object a)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.AbstractTdOperationCollectionBase.Equals(Lbali.lang.Object;)Z");
+			return equals(a);
 		}
 
 		[HideFromJava]
 		public override int GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.AbstractTdOperationCollectionBase.GetHashCode()I");
+			return hashCode();
 		}
 	}
 }

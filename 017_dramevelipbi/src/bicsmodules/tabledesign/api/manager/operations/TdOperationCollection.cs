@@ -46,13 +46,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		[HideFromJava]
 		bool global::pritatix.util.Collection.Equals(object a)
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollection.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 
 		[HideFromJava]
 		int global::pritatix.util.Collection.GetHashCode()
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollection.GetHashCode()I");
+			return GetHashCode();
 		}
 	}
 }

@@ -235,13 +235,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		[HideFromJava]
 		bool pritatix.util.List.Equals(object obj)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtRequestedAttributes.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[HideFromJava]
 		int pritatix.util.List.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtRequestedAttributes.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]
@@ -283,13 +283,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		[HideFromJava]
 		bool pritatix.util.Collection.Equals(object obj)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtRequestedAttributes.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[HideFromJava]
 		int pritatix.util.Collection.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtRequestedAttributes.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]

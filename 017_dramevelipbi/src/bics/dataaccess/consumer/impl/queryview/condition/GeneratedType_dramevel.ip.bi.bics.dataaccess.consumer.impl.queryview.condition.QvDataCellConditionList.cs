@@ -114,15 +114,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		[global::IKVM.Attributes.HideFromJava]
 		bool global::pritatix.util.List.Equals(object obj) 
 		{
-			// Equals and GetHashCode reached through the List and Collection interfaces always
-			// throw. Callers must compare these lists through the class itself.
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition.QvDataCellConditionList.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
 		int global::pritatix.util.List.GetHashCode() 
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition.QvDataCellConditionList.GetHashCode()I");
+			return GetHashCode();
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
@@ -164,13 +162,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		[global::IKVM.Attributes.HideFromJava]
 		bool global::pritatix.util.Collection.Equals(object obj) 
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition.QvDataCellConditionList.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
 		int global::pritatix.util.Collection.GetHashCode() 
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition.QvDataCellConditionList.GetHashCode()I");
+			return GetHashCode();
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]

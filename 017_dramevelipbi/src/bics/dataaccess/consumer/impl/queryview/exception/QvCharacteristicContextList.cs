@@ -431,13 +431,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		[HideFromJava]
 		bool global::pritatix.util.List.Equals(object other)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvCharacteristicContextList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[HideFromJava]
 		int global::pritatix.util.List.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvCharacteristicContextList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]
@@ -479,13 +479,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		[HideFromJava]
 		bool global::pritatix.util.Collection.Equals(object other)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvCharacteristicContextList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[HideFromJava]
 		int global::pritatix.util.Collection.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvCharacteristicContextList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]

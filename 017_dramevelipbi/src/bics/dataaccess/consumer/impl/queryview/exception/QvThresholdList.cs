@@ -203,10 +203,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
         bool pritatix.util.List.containsAll(pritatix.util.Collection c) { return base.containsAll(c); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.List.Equals(object o) { throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvThresholdList.Equals(Lbali.lang.Object;)Z"); }
+        bool pritatix.util.List.Equals(object o) { return Equals(o); }
 
         [IKVM.Attributes.HideFromJava]
-        int pritatix.util.List.GetHashCode() { throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvThresholdList.GetHashCode()I"); }
+        int pritatix.util.List.GetHashCode() { return GetHashCode(); }
 
         [IKVM.Attributes.HideFromJava]
         pritatix.util.ListIterator pritatix.util.List.listIterator(int index) { return base.listIterator(index); }
@@ -227,10 +227,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
         bool pritatix.util.Collection.containsAll(pritatix.util.Collection c) { return base.containsAll(c); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.Collection.Equals(object o) { throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvThresholdList.Equals(Lbali.lang.Object;)Z"); }
+        bool pritatix.util.Collection.Equals(object o) { return Equals(o); }
 
         [IKVM.Attributes.HideFromJava]
-        int pritatix.util.Collection.GetHashCode() { throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvThresholdList.GetHashCode()I"); }
+        int pritatix.util.Collection.GetHashCode() { return GetHashCode(); }
 
         [IKVM.Attributes.HideFromJava]
         bool pritatix.util.Collection.removeAll(pritatix.util.Collection c) { return base.removeAll(c); }

@@ -340,17 +340,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
             return base.containsAll(collection);
         }
 
-        // Equality and hash code through the list interfaces are not supported and throw.
         [HideFromJava]
         bool List.Equals(object obj)
         {
-            throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.ModifiableMembersList.Equals(Lbali.lang.Object;)Z");
+            return Equals(obj);
         }
 
         [HideFromJava]
         int List.GetHashCode()
         {
-            throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.ModifiableMembersList.GetHashCode()I");
+            return GetHashCode();
         }
 
         [HideFromJava]
@@ -392,13 +391,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
         [HideFromJava]
         bool Collection.Equals(object obj)
         {
-            throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.ModifiableMembersList.Equals(Lbali.lang.Object;)Z");
+            return Equals(obj);
         }
 
         [HideFromJava]
         int Collection.GetHashCode()
         {
-            throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.ModifiableMembersList.GetHashCode()I");
+            return GetHashCode();
         }
 
         [HideFromJava]

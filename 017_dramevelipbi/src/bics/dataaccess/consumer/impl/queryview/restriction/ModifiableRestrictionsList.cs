@@ -242,13 +242,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		[HideFromJava]
 		bool List.Equals(object other)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction.ModifiableRestrictionsList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[HideFromJava]
 		int List.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction.ModifiableRestrictionsList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]
@@ -290,13 +290,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		[HideFromJava]
 		bool Collection.Equals(object other)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction.ModifiableRestrictionsList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[HideFromJava]
 		int Collection.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction.ModifiableRestrictionsList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]

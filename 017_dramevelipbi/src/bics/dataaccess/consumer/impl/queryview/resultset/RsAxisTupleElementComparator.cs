@@ -745,8 +745,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
         [IKVM.Attributes.HideFromJava()]
         bool pritatix.util.Comparator.Equals(object a)
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.RsAxisTupleElem" +
-                    "entComparator.Equals(Lbali.lang.Object;)Z");
+            return Equals(a);
         }
     }
 }

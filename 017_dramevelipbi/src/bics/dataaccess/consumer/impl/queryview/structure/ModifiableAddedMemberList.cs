@@ -189,14 +189,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 		[global::IKVM.Attributes.HideFromJava]
 		bool global::pritatix.util.List.Equals(object a)
 		{
-			// Equals and GetHashCode through the list and collection interfaces always throw.
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure.ModifiableAddedMemberList.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
 		int global::pritatix.util.List.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure.ModifiableAddedMemberList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
@@ -238,13 +237,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 		[global::IKVM.Attributes.HideFromJava]
 		bool global::pritatix.util.Collection.Equals(object a)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure.ModifiableAddedMemberList.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
 		int global::pritatix.util.Collection.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure.ModifiableAddedMemberList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]

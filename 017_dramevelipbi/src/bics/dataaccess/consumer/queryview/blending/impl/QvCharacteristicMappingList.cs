@@ -187,13 +187,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 		[HideFromJava]
 		bool List.Equals(object other)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvCharacteristicMappingList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[HideFromJava]
 		int List.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvCharacteristicMappingList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]
@@ -235,13 +235,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 		[HideFromJava]
 		bool Collection.Equals(object other)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvCharacteristicMappingList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[HideFromJava]
 		int Collection.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvCharacteristicMappingList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]

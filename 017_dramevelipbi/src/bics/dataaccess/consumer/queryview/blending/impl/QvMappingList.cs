@@ -175,14 +175,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
         [HideFromJava]
         bool pritatix.util.List.Equals(object o)
         {
-            // These Equals and GetHashCode interface slots always throw AbstractMethodError.
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvMappingList.Equals(Lbali.lang.Object;)Z");
+            return Equals(o);
         }
 
         [HideFromJava]
         int pritatix.util.List.GetHashCode()
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvMappingList.GetHashCode()I");
+            return GetHashCode();
         }
 
         [HideFromJava]
@@ -224,13 +223,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
         [HideFromJava]
         bool pritatix.util.Collection.Equals(object obj)
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvMappingList.Equals(Lbali.lang.Object;)Z");
+            return Equals(obj);
         }
 
         [HideFromJava]
         int pritatix.util.Collection.GetHashCode()
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvMappingList.GetHashCode()I");
+            return GetHashCode();
         }
 
         [HideFromJava]

@@ -206,15 +206,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		bool global::pritatix.util.List.Equals(object other)
 		{
-			// Equality through this interface path is not provided and always throws.
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.RequestedObjectList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		int global::pritatix.util.List.GetHashCode()
 		{
-			// Hashing through this interface path is not provided and always throws.
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.RequestedObjectList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
@@ -256,15 +254,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		bool global::pritatix.util.Collection.Equals(object other)
 		{
-			// Equality through this interface path is not provided and always throws.
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.RequestedObjectList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		int global::pritatix.util.Collection.GetHashCode()
 		{
-			// Hashing through this interface path is not provided and always throws.
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.RequestedObjectList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]

@@ -167,13 +167,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		[IKVM.Attributes.HideFromJava]
 		bool pritatix.util.List.Equals(object a)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.RfcTableBackedList.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
 		int pritatix.util.List.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.RfcTableBackedList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[IKVM.Attributes.HideFromJava]
@@ -215,13 +215,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		[IKVM.Attributes.HideFromJava]
 		bool pritatix.util.Collection.Equals(object a)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.RfcTableBackedList.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
 		int pritatix.util.Collection.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.RfcTableBackedList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[IKVM.Attributes.HideFromJava]

@@ -30,17 +30,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		bool global::pritatix.util.List.Equals(object other)
 		{
-			// Equals and GetHashCode reached through the List or Collection interface always
-			// throw. Code that compares or hashes this list through those interfaces will fail.
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents.ProviderDocumentApplica" +
-				"tionList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		int global::pritatix.util.List.GetHashCode()
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents.ProviderDocumentApplica" +
-				"tionList.GetHashCode()I");
+			return GetHashCode();
 		}
 		
 		/// <summary>
@@ -93,15 +89,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		bool global::pritatix.util.Collection.Equals(object other)
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents.ProviderDocumentApplica" +
-				"tionList.Equals(Lbali.lang.Object;)Z");
+			return Equals(other);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		int global::pritatix.util.Collection.GetHashCode()
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents.ProviderDocumentApplica" +
-				"tionList.GetHashCode()I");
+			return GetHashCode();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute]

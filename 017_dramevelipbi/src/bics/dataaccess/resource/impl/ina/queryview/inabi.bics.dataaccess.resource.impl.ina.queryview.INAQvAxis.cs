@@ -127,16 +127,13 @@ public class INAQvAxis : ModifiableList, IProviderQvAxis, IProviderQvAxisResultA
 	[HideFromJava]
 	Boolean List.Equals(Object other)
 	{
-		// Equality through the List interface is not implemented and throws on every call.
-		throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAxis.Equals(Lbali.lang.Object;)Z");
+		return Equals(other);
 	}
 
 	[HideFromJava]
 	Int32 List.GetHashCode()
 	{
-		// Hashing through the List interface throws on every call, so the axis cannot be used as a
-		// key by that route.
-		throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAxis.GetHashCode()I");
+		return GetHashCode();
 	}
 
 	[HideFromJava]
@@ -178,14 +175,13 @@ public class INAQvAxis : ModifiableList, IProviderQvAxis, IProviderQvAxisResultA
 	[HideFromJava]
 	Boolean Collection.Equals(Object other)
 	{
-		// Same as the List view: Collection equality always throws.
-		throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAxis.Equals(Lbali.lang.Object;)Z");
+		return Equals(other);
 	}
 
 	[HideFromJava]
 	Int32 Collection.GetHashCode()
 	{
-		throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAxis.GetHashCode()I");
+		return GetHashCode();
 	}
 
 	[HideFromJava]

@@ -417,13 +417,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [HideFromJava]
         bool pritatix.util.Collection.Equals(object a)
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.TdOperationCollectionInternal.Equals(Lbali.lang.Object;)Z");
+            return Equals(a);
         }
 
         [HideFromJava]
         int pritatix.util.Collection.GetHashCode()
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.TdOperationCollectionInternal.GetHashCode()I");
+            return GetHashCode();
         }
     }
 }

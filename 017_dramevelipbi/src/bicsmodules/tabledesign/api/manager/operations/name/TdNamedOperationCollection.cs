@@ -795,13 +795,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		[global::IKVM.Attributes.HideFromJava]
 		bool global::pritatix.util.Collection.Equals(object a)
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection.Equals(Lbali.lang.Object;)Z");
+			return Equals(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
 		int global::pritatix.util.Collection.GetHashCode()
 		{
-			throw new global::pritatix.lang.AbstractMethodError("dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]

@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
 			while (iterator.hasNext())
 			{
 				ProviderQvDataCellExceptionAggregationGroup providerQvDataCellExceptionAggregationGroup = (ProviderQvDataCellExceptionAggregationGroup) aggreModeGroups.get((string) iterator.next());
-				if (exceptionAggregationGroup == null)
+				if (exceptionAggregationGroup == null || pritatix.lang.String.instancehelper_contentEquals(exceptionAggregationGroup, pritatix.lang.CharSequence.Cast(providerQvDataCellExceptionAggregationGroup.getGroupName())))
 				{
 					Iterator iterator2 = providerQvDataCellExceptionAggregationGroup.getAggreModes().iterator();
 					while (iterator2.hasNext())
@@ -82,10 +82,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
 						ProviderQvDataCellExceptionAggregationMode providerQvDataCellExceptionAggregationMode = (ProviderQvDataCellExceptionAggregationMode) iterator2.next();
 						arrayList.add(providerQvDataCellExceptionAggregationMode.getAggregationMode());
 					}
-				}
-				else
-				{
-					throw new NoSuchMethodError("bali.lang.String.contentEquals(Lbali.lang.CharSequence;)Z");
 				}
 			}
 			return arrayList;

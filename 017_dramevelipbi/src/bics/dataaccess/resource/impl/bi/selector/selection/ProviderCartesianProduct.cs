@@ -493,13 +493,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		[HideFromJava]
 		bool List.Equals(object obj)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.ProviderCartesianProduct.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[HideFromJava]
 		int List.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.ProviderCartesianProduct.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]
@@ -541,13 +541,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		[HideFromJava]
 		bool Collection.Equals(object obj)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.ProviderCartesianProduct.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[HideFromJava]
 		int Collection.GetHashCode()
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.ProviderCartesianProduct.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]

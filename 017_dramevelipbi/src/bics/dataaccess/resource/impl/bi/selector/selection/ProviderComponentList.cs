@@ -426,13 +426,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		[HideFromJava]
 		bool pritatix.util.List.Equals(object obj)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.ProviderComponentList.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[HideFromJava]
 		int pritatix.util.List.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.ProviderComponentList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]
@@ -474,13 +474,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		[HideFromJava]
 		bool pritatix.util.Collection.Equals(object obj)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.ProviderComponentList.Equals(Lbali.lang.Object;)Z");
+			return Equals(obj);
 		}
 
 		[HideFromJava]
 		int pritatix.util.Collection.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.ProviderComponentList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]

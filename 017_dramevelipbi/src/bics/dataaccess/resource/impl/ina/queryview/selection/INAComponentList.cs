@@ -612,13 +612,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[HideFromJava]
 		bool pritatix.util.List.Equals(object o)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList.Equals(Lbali.lang.Object;)Z");
+			return Equals(o);
 		}
 
 		[HideFromJava]
 		int pritatix.util.List.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]
@@ -660,13 +660,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[HideFromJava]
 		bool pritatix.util.Collection.Equals(object o)
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList.Equals(Lbali.lang.Object;)Z");
+			return Equals(o);
 		}
 
 		[HideFromJava]
 		int pritatix.util.Collection.GetHashCode()
 		{
-			throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList.GetHashCode()I");
+			return GetHashCode();
 		}
 
 		[HideFromJava]
