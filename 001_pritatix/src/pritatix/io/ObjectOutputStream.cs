@@ -7,8 +7,9 @@ namespace pritatix.io
 {
     /// <summary>
     /// Writes objects for ObjectInputStream to read back. writeObject writes an object with all
-    /// that it refers to through the CLR's binary formatter; an object whose class the CLR does not
-    /// know as serializable is written by its instance fields, those of its base classes included.
+    /// that it refers to through the CLR's binary formatter; an object whose class, or one of whose
+    /// base classes, the CLR does not know as serializable is written by its instance fields, those
+    /// of its base classes included.
     /// </summary>
     public class ObjectOutputStream : OutputStream
     {
@@ -29,7 +30,7 @@ namespace pritatix.io
 
         public override void close() => @out.close();
 
-        /// <summary>Writes and reads the objects of classes that the CLR does not know as serializable by their fields.</summary>
+        /// <summary>Writes and reads the objects of classes that the CLR cannot serialize by their fields.</summary>
         internal sealed class FieldSurrogate : ISerializationSurrogate, ISurrogateSelector
         {
             internal static BinaryFormatter CreateFormatter() => new BinaryFormatter { SurrogateSelector = new FieldSurrogate() };
@@ -37,7 +38,12 @@ namespace pritatix.io
             public ISerializationSurrogate GetSurrogate(System.Type type, StreamingContext context, out ISurrogateSelector selector)
             {
                 selector = this;
-                return type.IsSerializable ? null : this;
+                if (type.IsSerializable && typeof(ISerializable).IsAssignableFrom(type)) return null;
+                for (; type != null; type = type.BaseType)
+                {
+                    if (!type.IsSerializable) return this;
+                }
+                return null;
             }
 
             public void ChainSelector(ISurrogateSelector selector) => throw new System.NotSupportedException();
