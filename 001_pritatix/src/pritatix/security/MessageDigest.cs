@@ -3,7 +3,7 @@ using pritatix.io;
 namespace pritatix.security
 {
 	/// <summary>
-	/// Computes a digest (such as "MD5" or "SHA-1") of the bytes handed to update with the CLR's
+	/// Computes a digest (such as "MD5") of the bytes handed to update with the CLR's
 	/// hash algorithm of that name; digest ends the computation and starts the next one afresh.
 	/// </summary>
 	public abstract class MessageDigest : MessageDigestSpi
