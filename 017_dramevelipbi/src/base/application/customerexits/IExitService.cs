@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.customerexits {
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/applica" +
             "tion/customerexits/IExitServiceDescription;Lcom/sap/ip/bi/base/application/cus" +
             "tomerexits/IExitService;>;")]
-        public static readonly ServiceType SERVICE_TYPE;
+        public static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("CUSTOMER_EXIT", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IExitService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IExitServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ExitServiceDescription).TypeHandle));
         
         IExitBase getExit();
         

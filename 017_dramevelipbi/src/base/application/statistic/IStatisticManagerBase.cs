@@ -14,9 +14,9 @@ namespace dramevel.ip.bi.@base.application.statistic {
             "dramevel.ip.bi.base.application.statistic.IStatisticManager"})]
     public interface IStatisticManagerBase : dramevel.ip.bi.@base.application.statistic.IStatisticManager {
         
-        public static readonly StatisticEventType REMOTE_PROFILING_EVENT_TYPE;
+        public static readonly StatisticEventType REMOTE_PROFILING_EVENT_TYPE = StatisticEventType.create(-2, "Remote profiling", StatisticHandleType.JAVA_PROFILING, true);
         
-        public static readonly StatisticEventType PROFILING_EVENT_TYPE;
+        public static readonly StatisticEventType PROFILING_EVENT_TYPE = StatisticEventType.create(-1, "Profiling", StatisticHandleType.JAVA_PROFILING);
         
         // Each event from startEvent or startProfilingEvent is expected to be closed with
         // endEvent.

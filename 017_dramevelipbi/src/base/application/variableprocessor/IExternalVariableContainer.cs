@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
 		// by side in implementors that also inherit a plain SERVICE_TYPE; new hides the inherited
 		// member.
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/application/variableprocessor/IExternalVariableContainerServiceDescription;Lcom/sap/ip/bi/base/application/variableprocessor/IExternalVariableContainer;>;")]
-		new static readonly ServiceType SERVICE_TYPE_EXTERNAL_VAR_CONTAINER;
+		new static readonly ServiceType SERVICE_TYPE_EXTERNAL_VAR_CONTAINER = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_EXT_VARIABLE_CONTAINER", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IExternalVariableContainer).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IExternalVariableContainerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.ExternalVariableContainerServiceDescription).TypeHandle));
 		
 		/// <exception cref="dramevel.ip.bi.base.application.service.ServiceException">generic unspecified exception that 
 		///            is thrown when the service encounters a problem that is not the clients fault.  For example, if an

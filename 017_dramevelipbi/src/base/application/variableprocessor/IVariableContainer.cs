@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
     /// </summary>
     public interface IVariableContainer : dramevel.ip.bi.@base.application.variableprocessor.IVariableContainerBase, dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.service.xml.IStateSerializer, dramevel.ip.bi.@base.service.xml.IStateDomReader, dramevel.ip.bi.@base.service.xml.IStateDomWriter, dramevel.ip.bi.@base.command.ICommandProcessor, dramevel.ip.bi.@base.command.ICommandProcessorIdentifier
     {
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("VARIABLE_CONTAINER", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariableContainer).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariableContainerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.VariableContainerServiceDescription).TypeHandle));
         bool removeProcessor(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor ivp);
         /// <summary>
         /// Both add and remove report success as a bool, so callers can tell whether the set of

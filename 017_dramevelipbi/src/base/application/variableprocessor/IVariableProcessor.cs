@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
 
         /// <summary>
         /// Base type for variable events. </summary>
-        static readonly EventType VARIABLES_BASE;
+        static readonly EventType VARIABLES_BASE = EventType.create("VARIABLES_BASE");
 
         /// <summary>
         /// Base type for variable non-input enabled boolean event. The value of the event is either true or false. </summary>
@@ -28,20 +28,20 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
         /// <summary>
         /// This EventType is fired before the variable values are submitted.
         /// </summary>
-        static readonly EventType BEFORE_VARIABLES_SUBMITTED;
+        static readonly EventType BEFORE_VARIABLES_SUBMITTED = VARIABLES_BASE.createChild("BEFORE_VARIABLES_SUBMITTED");
 
         /// <summary>
         /// This EventType is fired whenever one or more variable values have been changed since the last VARIABLES_SUBMITTED event.
         /// The variable changes are performed in one batch, which means that the client has to retrieve all information from the methods
         /// supplied by the manager in order to adjust their GUI.
         /// </summary>
-        static readonly EventType VARIABLES_SUBMITTED;
+        static readonly EventType VARIABLES_SUBMITTED = VARIABLES_BASE.createChild("VARIABLES_SUBMITTED");
 
         /// <summary>
         /// This EventType is fired whenever one or more state variable refresh modes have been changed since the last VARIABLES_SUBMITTED event.
         /// In response IProcessorVariable.getStateRefreshMode() returns a new state value.
         /// </summary>
-        static readonly EventType VARIABLE_REFRESH_MODE;
+        static readonly EventType VARIABLE_REFRESH_MODE = VARIABLES_BASE.createChild("VARIABLE_REFRESH_MODE");
 
         /// <summary>
         /// This EventType is fired whenever variable values have been changed by calling any of
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
         /// In response to this event the IVariableProcessor and IProcessorVariables change their response to the following
         /// isSubmitted(), hasToBeSubmitted(), getCurrentValue().
         /// </summary>
-        static readonly EventType VARIABLE_CHANGE;
+        static readonly EventType VARIABLE_CHANGE = VARIABLES_BASE.createChild("VARIABLE_CHANGE");
 
         /// <summary>
         /// This EventType is fired whenever variable values have been changed by calling any of the
@@ -62,24 +62,24 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
         ///   - hasToBeSubmitted(),
         ///   - getCurrentValue().
         /// </summary>
-        static readonly EventType VARIABLE_VALUE_CHANGE;
+        static readonly EventType VARIABLE_VALUE_CHANGE = VARIABLE_CHANGE.createChild("VARIABLE_VALUE_CHANGE");
 
         /// <summary>
         /// Service type of the variable processor service. </summary>
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/application/variableprocessor/IVariableProcessorServiceDescription;Lcom/sap/ip/bi/base/application/variableprocessor/IVariableProcessor;>;")]
-        static readonly ServiceType SERVICE_TYPE_VARIABLE_PROCESSOR;
+        static readonly ServiceType SERVICE_TYPE_VARIABLE_PROCESSOR = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_VARIABLE_PROCESSOR", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariableProcessor).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariableProcessorServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.VariableProcessorServiceDescription).TypeHandle));
 
         /// <summary>
         /// This EventType is fired whenever the setup of variable values has been changed. For example variable values have been added or deleted
         /// from query.
         /// It is fired  at most once per complete change batch.
         /// </summary>
-        static readonly EventType VARIABLE_SETUP_CHANGE;
+        static readonly EventType VARIABLE_SETUP_CHANGE = VARIABLE_CHANGE.createChild("VARIABLE_SETUP_CHANGE");
 
         // Event types for the cancel path; cancel() reverts variables and fires events.
-        static readonly EventType VARIABLE_VALUE_CANCELED;
+        static readonly EventType VARIABLE_VALUE_CANCELED = VARIABLE_CHANGE.createChild("VARIABLE_VALUE_CANCELED");
 
-        static readonly EventType VARIABLES_CANCEL;
+        static readonly EventType VARIABLES_CANCEL = VARIABLES_BASE.createChild("VARIABLES_CANCEL");
 
 
         // State serialization options

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
     [global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.event.IEventSource" })]
     public interface IVariableRequestor : global::dramevel.ip.bi.@base.@event.IEventSource
     {
-        public static readonly EventType VARIABLES_SUBMIT_PROCESSED;
+        public static readonly EventType VARIABLES_SUBMIT_PROCESSED = IVariableProcessor.VARIABLES_BASE.createChild("VARIABLES_SUBMIT_PROCESSED");
 
         bool hasVariables();
 

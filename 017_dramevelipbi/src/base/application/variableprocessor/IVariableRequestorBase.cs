@@ -12,9 +12,9 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
         "i.base.event.IEventSourceBase" })]
     public interface IVariableRequestorBase : global::dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor, global::dramevel.ip.bi.@base.@event.IEventSourceBase
     {
-        public static readonly EventType VARIABLES_SUBMITTED_REQUESTOR_NOTIFICATION;
+        public static readonly EventType VARIABLES_SUBMITTED_REQUESTOR_NOTIFICATION = IVariableProcessor.VARIABLES_BASE.createChild("VARIABLES_SUBMITTED_REQUESTOR_NOTIFICATION");
 
-        public static readonly EventType VARIABLES_SYNCHRONIZE_STATE_VARIABLES;
+        public static readonly EventType VARIABLES_SYNCHRONIZE_STATE_VARIABLES = IVariableProcessor.VARIABLES_BASE.createChild("VARIABLES_SYNCHRONIZE_STATE_VARIABLES");
 
         [global::IKVM.Attributes.HideFromJavaAttribute()]
         public sealed class __Fields

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.command.interpreter
     public interface ICommandInterpreterService : IService
     {
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/command/interpreter/ICommandInterpreterServiceDescription;Lcom/sap/ip/bi/base/command/interpreter/ICommandInterpreterService;>;")]
-        public static readonly ServiceType SERVICE_TYPE;
+        public static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("COMMAND_INTERPRETER_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICommandInterpreterService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICommandInterpreterServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(CommandInterpreterServiceDescription).TypeHandle));
 
         ICommandResolverProvider getCommandResolverProvider();
 

@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.persistence.views
 		// new hides the inherited ISystemService SERVICE_TYPE; ask for this type to get the view
 		// persistence service.
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/persistence/views/IViewPersistenceServiceDescription;Lcom/sap/ip/bi/bics/persistence/views/IViewPersistenceService;>;")]
-		new static readonly ServiceType SERVICE_TYPE;
+		new static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PERSISTENCE_VIEWS", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IViewPersistenceService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IViewPersistenceServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.ViewPersistenceServiceDescription).TypeHandle));
 		
 		/// <param name="typeDescriptionKey">the key of description as used in {@link ISelectorRegistry}</param>
 		/// <param name="xmlAsString">selector state as serialized in XML</param>

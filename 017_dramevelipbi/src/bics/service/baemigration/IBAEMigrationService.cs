@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.service.baemigration {
         // The Signature attribute pairs the description type with the service type. Both must name
         // the BAEMigration types so lookups resolve to this interface.
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/service/baemigration/IBAEMigrationServiceDescription;Lcom/sap/ip/bi/bics/service/baemigration/IBAEMigrationService;>;")]
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_BAE_MIGRATION_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IBAEMigrationService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IBAEMigrationServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(BAEMigrationServiceDescription).TypeHandle));
         string convertToINAXML(string s);
         [HideFromJava]
         public sealed class __Fields {

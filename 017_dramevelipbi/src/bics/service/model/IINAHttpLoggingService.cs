@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.service.model
     public interface IINAHttpLoggingService : IService
     {
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/service/model/IINAHttpLoggingServiceDescription;Lcom/sap/ip/bi/bics/service/model/IINAHttpLoggingService;>;")]
-        public static readonly ServiceType SERVICE_TYPE;
+        public static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("INA_HTTP_LOGGING_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IINAHttpLoggingService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IINAHttpLoggingServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAHttpLoggingServiceDescription).TypeHandle));
 
         /// <summary>
         /// Takes two strings for a request and one for the response.

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.application.customerexits.rfcproxy
     /// </summary>
     public interface IRfcExitProxyService : dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("CUSTOMER_RFC_EXIT", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcExitProxyService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcExitProxyServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.RfcExitProxyServiceDescription).TypeHandle));
         dramevel.ip.bi.@base.application.customerexits.IExitBase getExit();
 
         public sealed class __Fields

@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants
 		// The Signature attribute carries the generic parameters of ServiceType that the plain C#
 		// field type loses; keep it in line with the description and service interfaces it names.
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/application/variableprocessor/variants/IVariantCatalogServiceDescription;Lcom/sap/ip/bi/base/application/variableprocessor/variants/IVariantCatalogService;>;")]
-		new static readonly ServiceType SERVICE_TYPE;
+		new static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("VARIANT_CATALOG", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariantCatalogService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariantCatalogServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.VariantCatalogServiceDescription).TypeHandle));
         // Mirror of the interface constants for Java-side consumers, hidden from Java itself;
         // every field here only copies the interface value and must stay in step with it.
         [IKVM.Attributes.HideFromJava]

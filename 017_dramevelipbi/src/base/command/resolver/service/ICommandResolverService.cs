@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.command.resolver.service
     /// </summary>
     public interface ICommandResolverService : dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("COMMAND_RESOLVER_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICommandResolverService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICommandResolverServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(CommandResolverServiceDescription).TypeHandle));
         dramevel.ip.bi.@base.command.resolver.ICommandResolver getCommandResolverObject();
 
         public sealed class __Fields

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea;
 	"dramevel.ip.bi.base.application.service.ISystemService"})]
 public interface IDataArea : dramevel.ip.bi.@base.application.service.ISystemService, dramevel.ip.bi.@base.application.service.IServiceBase, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject {
 	[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/consumer/dataarea/IDataAreaServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/consumer/dataarea/IDataArea;>;")]
-	public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+	public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_DATA_AREA", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDataArea).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDataAreaServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(DataAreaServiceDescription).TypeHandle));
 
 	// A listener registered here should be removed through unregisterDataChangedListener once it
 	// is no longer needed.

@@ -16,10 +16,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea {
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataacce" +
             "ss/consumer/dataarea/IPlanningFunctionServiceDescription;Lcom/sap/ip/bi/bics/da" +
             "taaccess/consumer/dataarea/IPlanningFunction;>;")]
-        public static readonly ServiceType SERVICE_TYPE;
+        public static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PLANNING_FUNCTION", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IPlanningFunction).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IPlanningFunctionServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(PlanningFunctionServiceDescription).TypeHandle));
         
         // Context type for variable variants belonging to planning functions.
-        public static readonly VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE;
+        public static readonly VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE = VariantContextType.PLANNING_FUNCTION;
         
         // Keys for the uploaded file's content and name. They must match the names the upload side
         // uses.

@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime
 		/// 
 		/// </summary>
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/IDesignTimeServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/IDesignTimeService;>;")]
-		new static readonly ServiceType SERVICE_TYPE;
+		new static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_DESIGN_TIME_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDesignTimeService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDesignTimeServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(DesignTimeServiceDescription).TypeHandle));
 
         // Mirror of the interface constant for Java-side consumers, hidden from Java itself; it is
         // declared before createQuery, but member order has no effect on interface layout.

@@ -8,9 +8,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.documents {
     /// </summary>
     [Implements(new string[] {"dramevel.ip.bi.base.application.service.ISystemService"})]
     public interface IDocumentApplicationManagerService : dramevel.ip.bi.@base.application.service.ISystemService, dramevel.ip.bi.@base.application.service.IServiceBase, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject {
-        // Set outside the lines here. __Fields copies its value once when its static constructor
-        // runs.
-        public static readonly object documentApplicationTagValue;
+        // The key of the application property that holds the tag of the document application.
+        public static readonly object documentApplicationTagValue = "bics0.documentApplicationTag";
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplicationManagerServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplicationManagerService;>;")]
         public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_DOCUMENT_MANAGER_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDocumentApplicationManagerService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDocumentApplicationManagerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(DocumentApplicationManagerServiceDescription).TypeHandle));
         // A fixed key string, repeated in __Fields. Both copies must stay identical.

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		/// <summary>
 		/// The result member. This is the characteristic member used for showing an restricted result in the axes.
 		/// </summary>
-		static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType TYPE_RESULT;
+		static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType TYPE_RESULT = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.RESULT;
 
 		/// <summary>
 		/// The condition result member. This is the characteristic member used for showing results in characteristics used in conditions with exception handling inside conditions..

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 		/// <summary>
 		/// Member type indicating a node in a hierarchy.
 		/// </summary>
-		static readonly MemberType TYPE_HIERARCHY_NODE;
+		static readonly MemberType TYPE_HIERARCHY_NODE = MemberType.HIERARCHY_NODE;
 
 		/// <summary>
 		/// Returns the member type. </summary>

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 		/// <summary>
 		/// Service type of the variant catalog manager service. </summary>
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/variantcatalog/impl/directcalls/IVariantCatalogManagerServiceDescription;Lcom/sap/ip/bi/bics/variantcatalog/impl/directcalls/IVariantCatalogManager;>;")]
-		static readonly ServiceType SERVICE_TYPE;
+		static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("VARIANT_CATALOG_MANAGER", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariantCatalogManager).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariantCatalogManagerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(VariantCatalogManager.VariantCatalogManagerServiceDescription).TypeHandle));
 
 		// Registration, unregistration and notification all take the same service instance, so
 		// unregister with the same object that was registered.

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata
     /// </summary>
     public interface IMasterDataExit : dramevel.ip.bi.@base.application.customerexits.IExitBase, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_MD_EXTENSION", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IMasterDataExit).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IMasterDataExitServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(MasterDataExitServiceDescription).TypeHandle));
         /// <summary>
         /// Called with the whole collection first so the exit can prepare in one pass before
         /// per-object lookups.

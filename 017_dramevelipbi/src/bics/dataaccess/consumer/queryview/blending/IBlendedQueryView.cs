@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending
 		// The own name SERVICE_TYPE_BLENDED_QUERY_VIEW, together with new, keeps this type apart
 		// from the query-view service type inherited from IQueryView.
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/blending/IBlendedQvServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/blending/IBlendedQueryView;>;")]
-		new static readonly ServiceType SERVICE_TYPE_BLENDED_QUERY_VIEW;
+		new static readonly ServiceType SERVICE_TYPE_BLENDED_QUERY_VIEW = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_BLENDED_QUERY_VIEW", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IBlendedQueryView).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IBlendedQvServiceDescription).TypeHandle), "BICS_BLENDED_QUERY_VIEW", "SERVICE_TYPE_BLENDED_QUERY_VIEW");
 
         // The Java-side mirror also holds XML_MODE_OMIT_BLENDING_SPECIFICATION, written as a
         // decimal literal; it must stay equal to the shifted value on the interface.

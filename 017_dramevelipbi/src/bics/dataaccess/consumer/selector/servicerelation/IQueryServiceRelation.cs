@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation
 	{
 		
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/servicerelation/IQueryServiceRelationDescription;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/servicerelation/IQueryServiceRelation;>;")]
-		new static readonly ServiceType SERVICE_TYPE;
+		new static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_CONSUMER_QUERY_SERVICE_RELATION", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IQueryServiceRelation).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IQueryServiceRelationDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(QueryServiceRelationDescription).TypeHandle));
 
         // Java-side mirror of SERVICE_TYPE; it only copies the interface field.
         [IKVM.Attributes.HideFromJava]

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
     /// </summary>
     public interface IProviderBlendedQueryView : dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector, dramevel.ip.bi.@base.application.service.ISystemService, dramevel.ip.bi.@base.application.service.IServiceBase, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
     {
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_BLENDED_QUERY_VIEW;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_BLENDED_QUERY_VIEW = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PROVIDER_BLENDED_QUERY_VIEW", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderBlendedQueryView).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderBlendedQueryViewServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.ProviderBlendedQueryViewServiceDescription).TypeHandle));
         /// <summary>
         /// Primary source is one of those returned by getSources.
         /// </summary>

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional.bundle {
             "/provider/selector/optional/bundle/IProviderBundleServiceServiceDescription;Lcom" +
             "/sap/ip/bi/bics/dataaccess/provider/selector/optional/bundle/IProviderBundleSer" +
             "vice;>;")]
-        public static readonly ServiceType SERVICE_TYPE;
+        public static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PROVIDER_BUNDLE_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderBundleService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderBundleServiceServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.ProviderBundleServiceServiceDescription).TypeHandle));
         
         // Tells callers whether the IPreparationExecutor side may be used.
         bool supportsPreparation();

@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.bi.selector.variableprocessor
 		// new hides the SERVICE_TYPE inherited from ISystemService, so callers must name this
 		// interface to get the provider-container type.
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/resource/bi/selector/variableprocessor/IProviderVariableContainerServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/resource/bi/selector/variableprocessor/IProviderVariableContainer;>;")]
-		new static readonly ServiceType SERVICE_TYPE;
+		new static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PROVIDER_VARIABLE_PROCESSOR", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderVariableContainer).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderVariableContainerServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableContainerServiceDescription).TypeHandle));
 		
 		/// <param name="forceSyncAnyway">force the synchronization of variables, even if the provider is the only consumer of the container
 		/// also read previously ignored variables and set them back to original default

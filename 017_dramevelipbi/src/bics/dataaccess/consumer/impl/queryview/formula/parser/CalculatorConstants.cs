@@ -88,10 +88,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
         public const int FUNCTION = 71;
         public const int DEFAULT = 0;
         /// <summary>
-        /// Display text per token code, indexed by the codes above; it must have an entry for every
-        /// code up to FUNCTION (71).
+        /// Display text per token code, indexed by the codes above and by the unnamed operator codes
+        /// 72 to 76 (";", "+", "-", "*", "/") that follow FUNCTION (71).
         /// </summary>
-        public static readonly string[] tokenImage;
+        public static readonly string[] tokenImage = {
+            "<EOF>", "<token of kind 1>", "<token of kind 2>", "<token of kind 3>", "<token of kind 4>", "<token of kind 5>", "<token of kind 6>", "<token of kind 7>",
+            "\"col\"", "\"(\"", "\")\"", "<INTEGER_LITERAL>", "<DECIMAL_LITERAL>", "<HEX_LITERAL>", "<OCTAL_LITERAL>", "<IDENTIFIER>", "<ALLOWED_VALUE>",
+            "<ABS>", "<EXP>", "<CEIL>", "<FLOOR>", "<LOG>", "<MAX>", "<MIN>", "<MIN1>", "<MAX1>", "<TRUNC>", "<FRAC>", "<NOERR>", "<NDIV0>", "<MOD>", "<LOG10>",
+            "<SIN>", "<COS>", "<TAN>", "<ASIN>", "<ATAN>", "<ACOS>", "<SINH>", "<COSH>", "<TANH>", "\"%\"", "\"%_A\"", "<NODIM>", "<DATE>", "<TIME>",
+            "<AND>", "<OR>", "<XOR>", "<NOT>", "<LEAF>", "\"**\"", "\"==\"", "\"<\"", "\"<=\"", "\">\"", "\">=\"", "<IF>", "<THEN>", "<ELSE>",
+            "\"SUMCT\"", "\"SUMRT\"", "\"SUMGT\"", "\"SUMXT\"", "\"SUMYT\"", "\"PERCT\"", "\"PERRT\"", "\"PERGT\"", "\"PERXT\"", "\"PERYT\"", "<SQRT>", "<FUNCTION>",
+            "\";\"", "\"+\"", "\"-\"", "\"*\"", "\"/\""
+        };
 
         /// <summary>
         /// Copies of the constants for callers that cannot read interface fields; values must match

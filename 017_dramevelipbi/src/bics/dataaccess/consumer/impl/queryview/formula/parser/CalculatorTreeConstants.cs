@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser 
     /// </summary>
     public interface CalculatorTreeConstants {
         
-        public static readonly string[] jjtNodeName;
+        public static readonly string[] jjtNodeName = { "QvFormulaNode", "void", "QvFormulaOperatorNode", "QvCharacteristicMemberNode", "QvFormulaConstantNode" };
         
         /// <summary>
         /// Ids run 0 to 4 with no gaps. Renumbering one changes how every node is looked up in

@@ -58,8 +58,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 		/// <summary> Lexical state.</summary>
 		public const int DEFAULT = 0;
 		
-		/// <summary> Literal token values. </summary>
-		public static readonly string[] tokenImage;
+		/// <summary> Literal token values, with the unnamed kinds 15 to 17 of the token manager after SPACES. </summary>
+		public static readonly string[] tokenImage = { "<EOF>", "<SEPARATOR>", "<VALUE>", "<VALUEPATTERN>", "<FOLDER>", "<EXCLUDINGFOLDER>", "<OPERATOR>", "<EXCLUDING>", "<NOTOPERATOR>", "<NOTEXCLUDING>", "<NOTVALUEPATTERN>", "<NOTINTERVAL>", "<ESCAPED>", "<NON_RESERVED>", "<SPACES>", "\"(\"", "\")\"", "<token of kind 17>" };
 		
         /// <summary>
         /// Java-side mirror of the token constants; each const must equal the interface value,
