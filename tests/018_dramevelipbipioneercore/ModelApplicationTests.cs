@@ -1,6 +1,10 @@
 using System.IO;
 using System.Linq;
+using dramevel.ip.bi.@base.application.variableprocessor;
+using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header;
+using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.Connections.File.Csv;
 using dramevel.ip.bi.pioneer.common.connectivity;
@@ -126,6 +130,41 @@ namespace Program.Tests.BiCore
             selector.FetchMemberLimit = 1;
             Assert.Single(selector.GetMemberList());
             Assert.True(selector.ExceedsFetchMemberLimit);
+        }
+
+        /// <summary>
+        /// The crosstab of the query by region: the engine's pivot table marks the result row as a
+        /// total and the regions' rows as none.
+        /// </summary>
+        [Fact]
+        public void TheCrosstabMarksItsTotalRowAsATotal()
+        {
+            IQueryView queryView = OpenCsvQuery().CrQueryView.QueryView;
+            queryView.processCommand(queryView.getCommandFactory().axisCommands().drillDown(queryView.getCharacteristic("Region"), Axis.ROWS));
+
+            // As the crosstab's grid does: the pivot table's matrix, initialised before it is read.
+            var matrix = queryView.createPivotTableManager().getVirtualMatrix();
+            matrix.initMatrix();
+            var rows = Enumerable.Range(0, matrix.getRowCount()).Select(matrix.getRow).OfType<IHeaderLine>()
+                .Select(line => line.getHeaderState().getCharacteristicMember().getType() + ":" + line.getHeaderState().isTotals()).ToArray();
+
+            Assert.Equal(new[] { "MEMBER:False", "MEMBER:False", "RESULT:True" }, rows);
+        }
+
+        /// <summary>
+        /// A copy of the query that keeps its state but not its variables gets a variable container
+        /// of its own.
+        /// </summary>
+        [Fact]
+        public void ACopyWithoutTheVariablesGetsAVariableContainerOfItsOwn()
+        {
+            IQueryView queryView = OpenCsvQuery().CrQueryView.QueryView;
+
+            IQueryView copy = queryView.createClone(true, false, null);
+
+            IVariableContainerBase container = ((ISelectorServiceDescriptionGeneric)copy.getServiceDescription()).getVariableContainer();
+            Assert.NotNull(container);
+            Assert.NotSame(((ISelectorServiceDescriptionGeneric)queryView.getServiceDescription()).getVariableContainer(), container);
         }
     }
 }
