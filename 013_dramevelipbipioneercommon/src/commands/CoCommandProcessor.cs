@@ -346,8 +346,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
         /// <summary>
         /// Runs a command: a shared command is cloned in the current context first, and the
-        /// parameters are set on it. A disabled command runs only when it forces its execution or
-        /// runs inside another command. ProcessingStarted may cancel the command body; the post
+        /// parameters are set on it. ProcessingStarted may cancel the command body; the post
         /// processing follows in any case, for an async command when it calls it itself.
         /// </summary>
         public virtual void DoExecuteCommand(CoCommandBase command, CoCommandParameters parameters)
@@ -365,12 +364,6 @@ namespace dramevel.ip.bi.pioneer.common.commands
             if (parameters != null)
             {
                 command.SetParameters(parameters);
-            }
-
-            if (!command.Enabled && !command.IsForcingExecution && !command.IsInnerCommand)
-            {
-                CoLogger.Write(String.Format("Command '{0}' is disabled and not executed", command.Name), CoLogger.Severity.Verbose);
-                return;
             }
 
             mExecutingCommands.Add(command);

@@ -1435,7 +1435,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     IQueryView query = (IQueryView)BicsApplication.createService((IServiceDescription)mQvServiceDescription, (ISessionBoundObject)BicsApplication);
                     if (query != null)
                     {
-                        mCrQueryView = new CrQueryView() { DataProvider = this, BicsObject = iSelector };
+                        mCrQueryView = new CrQueryView() { DataProvider = this, BicsObject = query };
                         return; //successfully assigned for queryView selectors are handled by ProcessQueryViewAssignResults
                     }
 
@@ -1467,7 +1467,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     ISelector selector = (ISelector)BicsApplication.createService((IServiceDescription)mSelectorServiceDescription, (ISessionBoundObject)BicsApplication);
                     if (selector != null)
                     {
-                        mCrSelector = new CrSelector() { DataProvider = this, BicsObject = iSelector };
+                        mCrSelector = new CrSelector() { DataProvider = this, BicsObject = selector };
                         return;
                     }
                     
@@ -1639,7 +1639,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             {
                 OnBeforeQueryViewRemove();
 
-                mCrSelector.SelectorChangedEvent -= EhCrQueryViewChanged;
+                mCrSelector.SelectorChangedEvent -= EhCrSelectorChanged;
                 mCrSelector.Release(iKeepServiceAlive);
                 if (!iKeepServiceAlive)
                 {

@@ -359,8 +359,7 @@ namespace dramevel.ip.bi.pioneer.shared.addin2007
             }
             catch (Exception ex)
             {
-                // Exceptions are routed through EaSession even when the host is PowerPoint.
-                EaSession.Instance.ProcessUnhandledException(ex);
+                CrSession.Instance.ProcessUnhandledException(ex);
             }
         }
 

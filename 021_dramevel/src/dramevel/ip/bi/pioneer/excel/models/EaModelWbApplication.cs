@@ -745,10 +745,6 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
         public override void BeforeWorkbookSave()
         {
-            if (IgnoreBeforeSave)
-            {
-                return;
-            }
             EaSession.Instance.SerializeApplicationAndWriteToWorkbook(this, false, true, false);
         }
 
