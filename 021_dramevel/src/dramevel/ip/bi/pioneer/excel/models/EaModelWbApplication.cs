@@ -4,7 +4,9 @@ using System.Linq;
 using System.Text;
 using BiExcelBase.formulas;
 using BiExcelBase.models.WbApplication;
+using dramevel.ip.bi.bics.dataaccess.preparation;
 using dramevel.ip.bi.pioneer.common.commands;
+using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.controls.models;
@@ -777,7 +779,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
         #region Redisplay
 
         /// <summary>
-        /// Writes the items that need it into the sheets and refreshes the formulas.
+        /// The roundtrip that writes the items that need it into the sheets: the sheets' states are
+        /// stored, the data providers' result sets fetched in one mass call, the items prepared,
+        /// their ranges computed for display on each sheet and granted, the items written, the
+        /// formulas refreshed, and the sheets' states restored, the active sheet last.
         /// </summary>
         public void Redisplay(object iSender, CoProcessingFinishedEventArgs iEventArgs)
         {
@@ -788,25 +793,37 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             StoreWorksheet = GetActiveSheet();
             StoreXlSelection = EaSession.Instance.XlApplication?.ActiveCell;
+            List<EaWorksheet> lSheets = Worksheets.Where(s => !s.ToBeDeleted).OrderBy(s => s == StoreWorksheet).ToList();
             try
             {
+                foreach (EaWorksheet lSheet in lSheets)
+                {
+                    lSheet.StoreState();
+                    lSheet.ResetZoom();
+                }
+
                 var lRedisplayHelper = new EaRedisplayHelper(this);
                 lRedisplayHelper.Init();
 
                 FormulaManager.PrepareFddsForRedisplay();
 
                 List<IEaItem> lItems = ItemManager.Items.Values.OfType<IEaItem>()
-                    .Where(i => RedisplayNecessary || i.DoIWantToRedisplay()).ToList();
+                    .Where(i => !IsGroupedGrid(i) && (RedisplayNecessary || i.DoIWantToRedisplay())).ToList();
 
-                var lDataProviders = new List<ICrDataProvider>();
-                foreach (IEaItem lItem in lItems)
-                {
-                    lItem.GetObjectsForMassCall(lDataProviders);
-                }
+                PrepareResultSetFetch(lItems);
 
                 foreach (IEaItem lItem in lItems)
                 {
                     lItem.PrepareRedisplay();
+                }
+
+                foreach (EaWorksheet lSheet in lSheets)
+                {
+                    GrantRanges(lSheet, lItems, lRedisplayHelper);
+                }
+
+                foreach (IEaItem lItem in lItems)
+                {
                     lItem.Redisplay(lRedisplayHelper);
                     lItem.RedisplaySize();
                 }
@@ -820,12 +837,93 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 FormulaManager.PrepareRefreshFormulas(ref lRefreshFormulaHelper, lRedisplayHelper);
                 FormulaManager.RefreshFormulas(lRefreshFormulaHelper);
 
+                foreach (EaWorksheet lSheet in lSheets)
+                {
+                    lSheet.SwitchToStoredState();
+                }
+
                 RedisplayNecessary = false;
+                IsForceDocumentRedisplay = false;
             }
             finally
             {
                 StoreWorksheet = null;
                 StoreXlSelection = null;
+            }
+        }
+
+        /// <summary>
+        /// The grids of a container are redisplayed and placed through their container.
+        /// </summary>
+        private static bool IsGroupedGrid(IEaItem iItem)
+        {
+            return iItem is EaItemGrid lGrid && lGrid.GridContainer != null;
+        }
+
+        /// <summary>
+        /// With RFC bundling on, the result sets of the items' data providers are prepared in one
+        /// mass call before the items are prepared.
+        /// </summary>
+        private void PrepareResultSetFetch(List<IEaItem> iItems)
+        {
+            var lDataProviders = new List<ICrDataProvider>();
+            foreach (IEaItem lItem in iItems)
+            {
+                lItem.GetObjectsForMassCall(lDataProviders);
+            }
+            if (!DataSourceConfiguration.Instance.RfcBundling.Value || lDataProviders.Count == 0 || BicsApplication == null)
+            {
+                return;
+            }
+
+            pritatix.util.List lList = new pritatix.util.ArrayList();
+            foreach (ICrDataProvider lDataProvider in lDataProviders.Distinct())
+            {
+                if (lDataProvider.IsQueryViewReady())
+                {
+                    lList.add(lDataProvider.CrQueryView.QueryView);
+                }
+                if (lDataProvider.IsSelectorReady())
+                {
+                    lList.add(lDataProvider.CrSelector.BicsSelector);
+                }
+            }
+            var lDescription = (IPreparationServiceDescription)IPreparationService.SERVICE_TYPE.createServiceDescription(BicsApplication);
+            ((IPreparationService)BicsApplication.createService(lDescription, this)).prepareResultSetFetch(lList, false);
+        }
+
+        /// <summary>
+        /// Computes the ranges of the sheet's items for display and hands them to the items that
+        /// are redisplayed: the displaced ranges are cleared first, then each range is kept off
+        /// foreign content and granted.
+        /// </summary>
+        private static void GrantRanges(EaWorksheet iSheet, List<IEaItem> iItems, EaRedisplayHelper iRedisplayHelper)
+        {
+            iSheet.SortItems();
+            List<IEaItem> lAllItems = iSheet.ItemsByTopLeft;
+            List<IEaItem> lSheetItems = lAllItems.Where(i => !IsGroupedGrid(i)).ToList();
+            List<EaRange> lRanges;
+            List<EaItemCuttingEnum> lCuttings;
+            iSheet.ItemsByTopLeft = lSheetItems;
+            try
+            {
+                lRanges = iSheet.RangeCalcForDisplay(null, out lCuttings);
+            }
+            finally
+            {
+                iSheet.ItemsByTopLeft = lAllItems;
+            }
+
+            List<int> lGranted = Enumerable.Range(0, lSheetItems.Count)
+                .Where(i => lRanges[i] != null && iItems.Contains(lSheetItems[i])).ToList();
+            foreach (int i in lGranted)
+            {
+                lSheetItems[i].ClearRanges(lRanges[i], iRedisplayHelper, lCuttings[i]);
+            }
+            foreach (int i in lGranted)
+            {
+                iRedisplayHelper.AdaptRangeToNotTouchForeignContent(lRanges[i], lSheetItems[i].EaRange);
+                lSheetItems[i].SetRangeGranted(lRanges[i], iRedisplayHelper, lCuttings[i]);
             }
         }
 
