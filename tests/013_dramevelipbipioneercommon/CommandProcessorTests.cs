@@ -133,6 +133,23 @@ namespace Program.Tests.BiCommon
             Assert.Equal(0, processor.UndoCount);
         }
 
+        /// <summary>
+        /// As the dialogs run theirs: a command made for the call, which no state update has enabled.
+        /// </summary>
+        [Fact]
+        public void ACommandThatIsNotEnabledRunsWhenItIsHandedToTheProcessor()
+        {
+            var key = Guid.NewGuid().ToString("N");
+            var processor = new CommandManager().MainCommandProcessor;
+            processor.EndInit();
+            var command = new AddCommand(processor, key, 4);
+            Assert.False(command.Enabled);
+
+            processor.DoExecuteCommand(command);
+
+            Assert.Equal(4, AddCommand.Totals[key]);
+        }
+
         [Fact]
         public void ANewCommandEmptiesTheRedoStack()
         {

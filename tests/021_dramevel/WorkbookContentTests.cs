@@ -41,6 +41,48 @@ namespace Program.Tests.BiExcelBase
             Assert.Equal("sales.csv", source.DataSourceInfo.Id);
         }
 
+        /// <summary>The spreadsheet's application of Core, as far as the save reads it.</summary>
+        public class CofExcelApplication
+        {
+            public int CofWorkbookWrites;
+
+            public DrameVel.Cof.Interfaces.Excel.ICofWorkbook ActiveWorkbook =>
+                InterfaceFake<DrameVel.Cof.Interfaces.Excel.ICofWorkbook>.Of(this);
+
+            public void SerializeCofWorkbookAndWriteItToWorkbook() => CofWorkbookWrites++;
+        }
+
+        /// <summary>
+        /// The platform's save command holds off the program's before-save event for the whole save
+        /// and writes the analysis content itself before the workbook goes up.
+        /// </summary>
+        [Fact]
+        public void BeforeSaveWritesTheAnalysisContentWhileTheSaveCommandHoldsOffTheEvent()
+        {
+            SpreadsheetSession.Start();
+            var book = new FakeWorkbook();
+            var saved = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
+            saved.AssignConnectivityContext(true);
+            saved.AnalyzerWbId = "WB-7";
+            saved.IgnoreBeforeSave = true;
+            var cof = new CofExcelApplication();
+            var host = CrCofGlobals.CofApplication;
+            CrCofGlobals.CofApplication = InterfaceFake<DrameVel.Cof.Interfaces.Excel.ICofExcelApplication>.Of(cof);
+            try
+            {
+                saved.BeforeWorkbookSave();
+            }
+            finally
+            {
+                CrCofGlobals.CofApplication = host;
+            }
+
+            Assert.Equal(1, cof.CofWorkbookWrites);
+            var opened = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
+            opened.AdjustAfterOpen(WorkingModes.Local);
+            Assert.Equal("WB-7", opened.AnalyzerWbId);
+        }
+
         [Fact]
         public void ContentSavedUnderTheOlderKeyIsReadAndMovedToTheCurrentKeyOnTheNextChange()
         {
