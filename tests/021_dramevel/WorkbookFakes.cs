@@ -23,6 +23,12 @@ namespace Program.Tests.BiExcelBase
 
         public int NamesCount => 0;
 
+        public IWorksheet ActiveSheet { get; set; }
+
+        public int MaxRow => 1048576;
+
+        public int MaxColumn => 16384;
+
         public FakeWorksheet HiddenSheet => _hiddenSheet;
 
         public IWorksheet GetPioneerHiddenSheet() => _hiddenSheet == null ? null : _hiddenSheet.AsWorksheet();
