@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DrameVel.Cof.ConnectionService.BusinessWarehouse.SapLogonIniParsing;
 using DrameVel.Cof.ConnectionService.Http;
 using DrameVel.Cof.ConnectionService.SAPUILandscape.V2;
@@ -80,6 +81,19 @@ namespace Program.Tests.ConnectionService
     <Router uuid=""r2"" name=""Test"" router=""/H/test-router.example.test"" />
   </Routers>
 </Landscape>";
+
+        /// <summary>The manager's connection of a session, from the destination's pool, as the service's own callers get it.</summary>
+        private static IBwConnection PooledConnection(IBwConnectionManager manager, IBwSession session)
+        {
+            try
+            {
+                return (IBwConnection)manager.GetType().GetMethod("GetConnection").Invoke(manager, new object[] { session });
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
 
         private static IDestinationProvider Provider(Service service, IProtocol protocol, int index = 0)
         {
@@ -195,6 +209,53 @@ namespace Program.Tests.ConnectionService
 
                 Assert.IsType<RfcCommunicationException>(exception.InnerException);
                 Assert.False(manager.IsConnected(destination));
+            }
+        }
+
+        [Fact]
+        public void AMessageServerBehindARouterGivesTheSystemNumberOfItsPort()
+        {
+            // An application server entry without its own server takes its system number from the message server.
+            File.WriteAllText(LandscapeFile, Landscape.Replace("server=\"bwt-host:3201\"", "server=\"\"")
+                .Replace("host=\"ms.example.test\"", "host=\"/H/router.example.test/S/3299/H/ms.example.test/S/3200/\""));
+            using (var service = new Service())
+            {
+                var destination = Provider(service, Protocol.Rfc, 1).GetDestinations()[1];
+                var manager = (IBwConnectionManager)service.GetConnectionManager(Protocol.Rfc);
+
+                IBwConnection connection = PooledConnection(manager, manager.CreateSession(destination, "Tests", "BWT-1"));
+                var exception = Assert.Throws<ConnectionException>(() => connection.Connect(service.GetAuthentication(destination, "USER", "secret")));
+
+                Assert.IsType<RfcCommunicationException>(exception.InnerException);
+                var parameters = RfcDestinationManager.GetDestination(destination.Name);
+                Assert.Equal("00", parameters.GetParameter("SYSNR"));
+                Assert.Equal("ms.example.test", parameters.MessageServerHost);
+            }
+        }
+
+        /// <summary>
+        /// A second session of a destination gets a clone of its live connection, which is pinged in
+        /// its own session. The stand-in's backend never answers, so the live connection is the one
+        /// that a first logon leaves behind.
+        /// </summary>
+        [Fact]
+        public void AFailedPingOfACloneLeavesThePooledConnectionConnected()
+        {
+            using (var service = new Service())
+            {
+                var destination = Provider(service, Protocol.Rfc, 1).GetDestinations()[0];
+                var manager = (IBwConnectionManager)service.GetConnectionManager(Protocol.Rfc);
+                var first = manager.CreateSession(destination, "Tests", "BWP-1");
+                IBwConnection pooled = PooledConnection(manager, first);
+                Assert.Throws<ConnectionException>(() => pooled.Connect(service.GetAuthentication(destination, "USER", "secret")));
+                pooled.GetType().Assembly.GetType("DrameVel.Cof.ConnectionService.BusinessWarehouse.BwConnectionBase")
+                    .GetField("_ncoRfcDestination", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pooled, RfcDestinationManager.GetDestination(destination.Name));
+                pooled.GetType().GetProperty("IsConnected").SetValue(pooled, true);
+
+                Assert.Throws<RfcCommunicationException>(() => PooledConnection(manager, manager.CreateSession(destination, "Tests", "BWP-2")));
+
+                Assert.True(pooled.IsConnected);
+                Assert.True(manager.IsConnected(destination));
             }
         }
 

@@ -324,7 +324,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
 			finally
 			{
 				// IsConnected reflects the last ping, whether it succeeded or failed.
-				IsConnected = connected;
+				bwConnection.IsConnected = connected;
 			}
 		}
 

@@ -350,7 +350,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
                 if (ixSlash > -1)
                 {
                     port = tmpSystemNo.Substring(0, ixSlash);
-                    systemNumberFromPort = tmpSystemNo.Substring(2, ixSlash); // 2 digits, expected.
+                    systemNumberFromPort = tmpSystemNo.Substring(2, ixSlash - 2); // 2 digits, expected.
                 }
                 else
                 {
