@@ -80,7 +80,9 @@ global::DrameVel.Cof.Interfaces.Logging.TraceLog.Debug(global::DrameVel.Cof.Fram
                     return _cofComObject;
                 }
 global::DrameVel.Cof.Interfaces.Logging.TraceLog.Debug(global::DrameVel.Cof.Framework.Logging.FrameworkLogCategory.@Default, "Returning new object");
-                return _cofComObject = new DrameVel.Cof.Core.Office.CofComObject(_pptInitialisation.PluginDictionary, this.Application);
+                _cofComObject = new DrameVel.Cof.Core.Office.CofComObject(_pptInitialisation.PluginDictionary, this.Application);
+                _pptInitialisation.SetComService(_cofComObject);
+                return _cofComObject;
             }
             catch (global::System.Exception e) {
 global::DrameVel.Cof.Interfaces.Logging.TraceLog.Error(global::DrameVel.Cof.Framework.Logging.FrameworkLogCategory.@Default, e, "Error in RequestComAddInAutomationService");

@@ -58,7 +58,11 @@ global::DrameVel.Cof.Interfaces.Logging.TraceLog.Error(global::DrameVel.Cof.Fram
                 if (!_wordInitialisation.RequestComAddInAutomationService(this.Application)) {
                     return null;
                 }
-                return _cofComObject ?? (_cofComObject = new DrameVel.Cof.Core.Office.CofComObject(_wordInitialisation.PluginDictionary, this.Application));
+                if (_cofComObject == null) {
+                    _cofComObject = new DrameVel.Cof.Core.Office.CofComObject(_wordInitialisation.PluginDictionary, this.Application);
+                    _wordInitialisation.SetComService(_cofComObject);
+                }
+                return _cofComObject;
             }
             catch (global::System.Exception e) {
 global::DrameVel.Cof.Interfaces.Logging.TraceLog.Error(global::DrameVel.Cof.Framework.Logging.FrameworkLogCategory.@Default, e, "Error in RequestComAddInAutomationService");
