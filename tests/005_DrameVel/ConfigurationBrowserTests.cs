@@ -1,4 +1,7 @@
 using System;
+using System.Linq;
+using DrameVel.Cof.Core.Main;
+using DrameVel.Cof.Interfaces.Configuration.Tools;
 using DrameVel.Cof.CoreExt.UI.Configuration.Helpers;
 using DrameVel.Cof.CoreExt.UI.Configuration.Models;
 using DrameVel.Cof.CoreExt.UI.Configuration.ViewModels;
@@ -32,6 +35,23 @@ namespace Program.Tests.CoreExt
             Assert.False(changedWrap.IsDirty);
             Assert.Equal(3, untouched.Value);
             Assert.True(browser.DialogResult);
+        }
+
+        /// <summary>
+        /// The browser lists the settings that Core's meta information service finds in the
+        /// assemblies it is told to search, beside Core and in the plug-ins' folders.
+        /// </summary>
+        [Fact]
+        public void TheBrowsersSettingsIncludeThoseOfTheFrameworkAndOfTheAnalysisCore()
+        {
+            using (var container = new CofServiceContainer())
+            {
+                var settings = container.GetService<IMetaInfoService>().ReadAllSettings(SettingPublicity.All, false);
+
+                var assemblies = settings.Select(s => s.ContainingType.Assembly.GetName().Name).ToList();
+                Assert.Contains("Framework", assemblies);
+                Assert.Contains("BiCore", assemblies);
+            }
         }
 
         [Fact]
