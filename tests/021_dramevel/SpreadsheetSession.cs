@@ -19,6 +19,7 @@ namespace Program.Tests.BiExcelBase
             if (!(CrSession.Instance is SpreadsheetSession))
             {
                 CrSession.SetInstance(new SpreadsheetSession());
+                CrCofGlobals.CofApplication = InterfaceFake<DrameVel.Cof.Interfaces.Excel.ICofExcelApplication>.Of(new FakeCofExcelApplication());
             }
         }
     }

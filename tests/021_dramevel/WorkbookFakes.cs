@@ -1,6 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.excel.xl;
+using DrameVel.Cof.Interfaces.Excel;
+using DrameVel.Cof.Interfaces.Excel.Protection;
 
 namespace Program.Tests.BiExcelBase
 {
@@ -21,6 +23,9 @@ namespace Program.Tests.BiExcelBase
 
         public ICustomXMLParts CustomXMLParts => null;
 
+        /// <summary>The wrapper shows no cell styles: the add-in's styles stay in its own style set.</summary>
+        public IStyles Styles => null;
+
         public int NamesCount => 0;
 
         public FakeWorksheet HiddenSheet => _hiddenSheet;
@@ -34,6 +39,25 @@ namespace Program.Tests.BiExcelBase
         }
 
         public IWorkbook AsWorkbook() => InterfaceFake<IWorkbook>.Of(this);
+    }
+
+    /// <summary>
+    /// Core's spreadsheet application as the add-in's styles reach it: the workbook protection,
+    /// unlocked while styles are added and locked again.
+    /// </summary>
+    public class FakeCofExcelApplication
+    {
+        public ICofProtectionService ProtectionService => InterfaceFake<ICofProtectionService>.Of(this);
+
+        public ICofProtectionHelper GetProtectionHelper(ICofWorkbook book, bool manageProprietarySheets) => InterfaceFake<ICofProtectionHelper>.Of(this);
+
+        public void Unlock()
+        {
+        }
+
+        public void Lock()
+        {
+        }
     }
 
     public class FakeInteropWorkbook

@@ -1,15 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Text;
 using BiExcelBase.formulas;
 using BiExcelBase.models.WbApplication;
+using dramevel.ip.bi.analysis.api.main;
+using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.controls.models;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.core.models.exceptions;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.pioneer.core.serializing;
@@ -20,6 +24,7 @@ using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.serializing;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.views;
+using dramevel.ip.bi.pioneer.excel.views.grid;
 using dramevel.ip.bi.pioneer.excel.wbconversion.model;
 using dramevel.ip.bi.pioneer.excel.xl;
 using DrameVel.Cof.FrameworkExt.XLFormulaParser;
@@ -249,6 +254,32 @@ namespace dramevel.ip.bi.pioneer.excel.models
             set { mLoadDocumentVersion = value; }
         }
 
+        /// <summary>
+        /// The highest document version that the spreadsheet writes.
+        /// </summary>
+        public override int GetDocVersionMax()
+        {
+            return 24;
+        }
+
+        /// <summary>
+        /// Dates and times of the result sets are written as the spreadsheet's own values, with the
+        /// cells' formats.
+        /// </summary>
+        public override ICrBicsResultSetFormatConfiguration BicsResultSetFormatConfiguration
+        {
+            get { return ExcelFormatConfiguration; }
+        }
+
+        private static readonly CrBicsResultSetFormatConfiguration ExcelFormatConfiguration = new CrBicsResultSetFormatConfiguration
+        {
+            DateFormatString = string.Empty,
+            DateTimeFormatString = string.Empty,
+            TimeFormatString = string.Empty,
+            TimeSpanFormatString = string.Empty,
+            HostApplicationDateTimeUtils = EaHostApplicationDateTimeUtils.Instance
+        };
+
         #endregion
 
         #region Styles
@@ -266,6 +297,18 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 GetStylesRuntime().EnsureStyles(true);
             }
+        }
+
+        /// <summary>
+        /// The color of the workbook's exception style of the alert level: its fill for the
+        /// background, its font for the value.
+        /// </summary>
+        public override Color? GetStyleColor(QvException.AlertLevel alertLevel, CreExceptionFormatType formatType)
+        {
+            EaStylesRuntime lStylesRuntime = GetStylesRuntime();
+            EaStyle lStyle = lStylesRuntime.GetStyleSet().GetStyle(lStylesRuntime.GetExceptionStyle(alertLevel).StyleName);
+            double? lColor = formatType == CreExceptionFormatType.Background ? lStyle?.Interior?.Color : lStyle?.Font?.Color;
+            return lColor.HasValue ? ColorTranslator.FromOle((int)lColor.Value) : (Color?)null;
         }
 
         #endregion
@@ -720,6 +763,11 @@ namespace dramevel.ip.bi.pioneer.excel.models
             var lPersistence = new EaExcelHiddenSheetPersistence(Workbook);
             var lSerialization = new EaExcelSerialization(this);
             new CrApplicationSerializingService(this, lPersistence, lSerialization).DeSerializeApplication(iWorkingMode);
+            // Restoring assigns the connectivity context without the styles.
+            if (IsPioneerObject)
+            {
+                GetStylesRuntime().EnsureStyles(true);
+            }
 
             if (IsPioneerObject && iWorkingMode != WorkingModes.Local && WorkingMode == WorkingModes.Local)
             {
@@ -902,16 +950,29 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
         }
 
+        /// <summary>
+        /// Hands the data sources to the handlers of the program's API registered for the event;
+        /// while they run, the session's NetApiCallbackRunning names the event. The macro
+        /// registered for it runs in BeforeFirstPromptDisplayVba.
+        /// </summary>
         protected override bool BeforeFirstPromptsDisplay(List<string> aliases, ref bool forcePrompts)
         {
-            if (!mCallbacks.ContainsKey(EaConstants.API_SAP_BEFORE_FIRST_PROMPTS_DISPLAY))
+            List<IBeforeFirstPromptsDisplayEventHandler> lHandlers = EaSession.Instance.AppEventHandlerList.OfType<IBeforeFirstPromptsDisplayEventHandler>().ToList();
+            if (lHandlers.Count == 0)
             {
                 return false;
             }
-            object lResult = ExecuteCallback(EaConstants.API_SAP_BEFORE_FIRST_PROMPTS_DISPLAY, aliases?.ToArray());
-            if (lResult is bool lForce)
+            EaSession.Instance.NetApiCallbackRunning = EaConstants.API_SAP_BEFORE_FIRST_PROMPTS_DISPLAY;
+            try
             {
-                forcePrompts = lForce;
+                foreach (IBeforeFirstPromptsDisplayEventHandler lHandler in lHandlers)
+                {
+                    lHandler.BeforeFirstPromptsDisplay(aliases.ToArray(), ref forcePrompts);
+                }
+            }
+            finally
+            {
+                EaSession.Instance.NetApiCallbackRunning = null;
             }
             return true;
         }
