@@ -326,7 +326,8 @@ namespace dramevel.ip.bi.pioneer.common.utils
 
             string typeName = element.GetAttribute(AttrType);
             string assemblyName = element.GetAttribute(AttrAssembly);
-            Type type = (Binder ?? new CustomBinder()).BindToType(assemblyName, typeName);
+            // The root is read as the type the formatter was created with.
+            Type type = element == element.OwnerDocument.DocumentElement && mRootType != null ? mRootType : (Binder ?? new CustomBinder()).BindToType(assemblyName, typeName);
             if (type == null)
             {
                 throw new CoXMLFormatterBinderException(null, BinderNotificationId, typeName, assemblyName);
@@ -423,11 +424,20 @@ namespace dramevel.ip.bi.pioneer.common.utils
             Register(state, id, obj);
             InvokeCallbacks(obj, typeof(OnDeserializingAttribute));
 
+            // The root element is named after the type it was written for, which may be a base of
+            // the type read; its fields are named as Serialize named them for that type.
+            Type written = type;
+            while (element == element.OwnerDocument.DocumentElement && written.BaseType != null && XmlConvert.EncodeLocalName(written.Name) != element.LocalName)
+            {
+                written = written.BaseType;
+            }
+            written = written.BaseType != null ? written : type;
+
             MemberInfo[] members = FormatterServices.GetSerializableMembers(type, Context);
             var byName = new Dictionary<string, int>();
             for (int i = 0; i < members.Length; i++)
             {
-                byName[MemberName(members[i], type)] = i;
+                byName[MemberName(members[i], written)] = i;
             }
 
             var values = new object[members.Length];
