@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         /// <summary>
         /// Whether the logon landscape is read through the landscape's COM interface where it is available.
         /// </summary>
-        public ITypedSetting<bool> UseSapUILandscapeComApi => ConfigurationGlobals.Factory.CreateConfigurationSetting("UseSapUILandscapeComApi", false, "Ao", true);
+        public ITypedSetting<bool> UseSapUILandscapeComApi => ConfigurationGlobals.Factory.CreateConfigurationSetting("UseSapUILandscapeComApi", true, "Ao", true, ConfigurationLevel.Machine);
 
         /// <summary>
         /// Whether the logon file is read again in the older way when an entry cannot be mapped.
@@ -127,9 +127,9 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
         public ITypedSetting<bool> TableInterface => ConfigurationGlobals.Factory.CreateConfigurationSetting("TableInterface", true, "Ao", true);
 
         /// <summary>
-        /// How the data sources of a workbook refresh after the first refresh; empty for the default.
+        /// How the data sources of a workbook refresh after the first refresh.
         /// </summary>
-        public ITypedSetting<string> SubsequentRefreshDefault => ConfigurationGlobals.Factory.CreateConfigurationSetting("SubsequentRefreshDefault", "", "Ao", true);
+        public ITypedSetting<string> SubsequentRefreshDefault => ConfigurationGlobals.Factory.CreateConfigurationSetting("SubsequentRefreshDefault", utils.CoConstants.SUBSEQUENT_REFRESH_TRANSACTION_DATA_ONLY, "Ao", true);
 
         /// <summary>
         /// Whether virtual entries of non-cumulative key figures are shown in brackets.
