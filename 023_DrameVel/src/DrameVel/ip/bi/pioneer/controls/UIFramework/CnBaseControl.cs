@@ -267,12 +267,17 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
                 processor.EndInit();
             }
 
+            processor.ProcessingStarted += CommandProcessor_ProcessingStarted;
             processor.ProcessingFinished += CommandProcessor_ProcessingFinished;
+            processor.CommandDeserialized += CommandProcessor_CommandDeserialized;
+            processor.ContextDeserialized += CommandProcessor_ContextDeserialized;
             ControlCommandProcessor = processor;
             foreach (ICnCommandEnabledControl control in mCommandEnabledControls)
             {
                 control.ControlCommandProcessor = processor;
             }
+            // Pushed last, after the controls hold the processor; UnInitializeCommandInfrastructure pops it.
+            CnSession.Instance.CommandManager.CommandProcessorPush(processor);
             mIsCommandInfrastructureInitialized = true;
         }
 
@@ -282,9 +287,13 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
             {
                 return;
             }
+            ControlCommandProcessor.ProcessingStarted -= CommandProcessor_ProcessingStarted;
             ControlCommandProcessor.ProcessingFinished -= CommandProcessor_ProcessingFinished;
+            ControlCommandProcessor.CommandDeserialized -= CommandProcessor_CommandDeserialized;
+            ControlCommandProcessor.ContextDeserialized -= CommandProcessor_ContextDeserialized;
             if (CnSession.Instance != null)
             {
+                CnSession.Instance.CommandManager.CommandProcessorPop();
                 CnSession.Instance.CommandManager.RemoveProcessor(ControlCommandProcessor.ID);
             }
             foreach (ICnCommandEnabledControl control in mCommandEnabledControls)
@@ -329,11 +338,40 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
                 }
                 return;
             }
+            NotifyControls(control => control.ProcessingFinishedHandler(sender, eventArgs));
+        }
+
+        private void CommandProcessor_ProcessingStarted(object sender, CoProcessingStartedEventArgs eventArgs)
+        {
+            // Inner commands never clear the message queue, so messages raised earlier in an outer
+            // command survive.
+            if (this is ICnCommandEnabledDialog && eventArgs.Command.IsClearingMessageQueue && !eventArgs.Command.IsInnerCommand)
+            {
+                CnSession.Instance.MessageUi.ClearMessages();
+            }
+        }
+
+        private void CommandProcessor_CommandDeserialized(CoCommandProcessor sender, CoCommandDeserializedEventArgs eventArgs)
+        {
+            NotifyControls(control => control.CommandDeserializedHandler(sender, eventArgs));
+        }
+
+        private void CommandProcessor_ContextDeserialized(CoCommandProcessor sender, CoContextDeserializedEventArgs eventArgs)
+        {
+            NotifyControls(control => control.ContextDeserializedHandler(sender, eventArgs));
+        }
+
+        /// <summary>
+        /// Passes an event on to each registered control, over a copy of the list, as a handler may
+        /// register or deregister controls.
+        /// </summary>
+        private void NotifyControls(Action<ICnCommandEnabledControl> handler)
+        {
             foreach (ICnCommandEnabledControl control in new List<ICnCommandEnabledControl>(mCommandEnabledControls))
             {
                 try
                 {
-                    control.ProcessingFinishedHandler(sender, eventArgs);
+                    handler(control);
                 }
                 catch (Exception ex)
                 {
