@@ -18,10 +18,12 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 
         public CnProperties()
         {
-            // The more specific controls come first: a formula is also a structure member, and
-            // measures and characteristic structures are characteristics.
+            // The more specific controls come first: a selection of several elements that holds one
+            // which allows only a single selection, a formula, which is also a structure member, and
+            // measures and characteristic structures, which are characteristics.
             mPropertiesControls = new List<CnPropertiesControl>
             {
+                new CnPropertiesControlMixedSelection(),
                 new CnPropertiesControlFormula(),
                 new CnPropertiesControlStructureMember(),
                 new CnPropertiesControlMeasures(),
@@ -29,8 +31,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                 new CnPropertiesControlAttribute(),
                 new CnPropertiesControlHierarchy(),
                 new CnPropertiesControlCharacteristic(),
-                new CnPropertiesControlQueryView(),
-                new CnPropertiesControlMixedSelection()
+                new CnPropertiesControlQueryView()
             };
             mEmptyControl = new CnPropertiesControl_Empty { Dock = DockStyle.Fill };
 

@@ -67,8 +67,8 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             mMemberPresentationCombo.ControlCommandProcessor = CommandProcessor;
             mTextPresentationCombo.ControlCommandProcessor = CommandProcessor;
             mTotalsCombo.ControlCommandProcessor = CommandProcessor;
-            mMemberPresentationCombo.Command = CommandProcessor.GetCommand(COMMAND_CHANGE_PRESENTATION) as CoCommandValueListBase;
-            mTextPresentationCombo.Command = CommandProcessor.GetCommand(COMMAND_CHANGE_TEXT_PRESENTATION) as CoCommandValueListBase;
+            mMemberPresentationCombo.Command = CommandProcessor.GetCommand(COMMAND_CHANGE_OR_REMOVE_PRESENTATION) as CoCommandValueListBase;
+            mTextPresentationCombo.Command = CommandProcessor.GetCommand(COMMAND_CHANGE_OR_REMOVE_TEXT_PRESENTATION) as CoCommandValueListBase;
             mTotalsCombo.Command = CommandProcessor.GetCommand(COMMAND_TOTALS) as CoCommandValueListBase;
             mSortingButton.Command = CommandProcessor.GetCommand(COMMAND_CHANGE_SORTING);
         }
@@ -344,6 +344,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                 {
                     Values.RemoveRange(IndexOfSeparator, Values.Count - IndexOfSeparator);
                 }
+                base.FinalValueListModification();
             }
         }
 
@@ -370,6 +371,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
             protected override void FinalValueListModification()
             {
                 RemoveDisplayModes(Values, IndexOfSeparator);
+                base.FinalValueListModification();
             }
 
             protected override bool ExecuteCommand()
