@@ -70,6 +70,13 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             {
                 mOperatorDropDown.RestrictListOfOperators(memberBasedCondition);
             }
+            // The single rule of a simple condition is edited in place from the draft boxes.
+            if (mCondition?.Rules?.Count == 1)
+            {
+                mOperatorDropDown.Operator = mCondition.Rules[0].Operator ?? CrNumberOperatorConstants.Equal;
+                mOperand1TextBox.Text = mCondition.Rules[0].Operand1?.ToString() ?? string.Empty;
+                mOperand2TextBox.Text = mCondition.Rules[0].Operand2?.ToString() ?? string.Empty;
+            }
             Redisplay();
             UpdateDraftControls();
         }
@@ -256,11 +263,20 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                 {
                     return;
                 }
-                command.Operator = mOperatorDropDown.Operator;
-                command.Operand1 = ParseOperand(mOperand1TextBox.Text);
-                command.Operand2 = IsRange(command.Operator) ? ParseOperand(mOperand2TextBox.Text) : null;
+                SetDraftRule(command);
                 mCommandProcessor.DoExecuteCommand(command);
             }, CoUseWaitCursorEnum.WhenCallback0);
+        }
+
+        /// <summary>
+        /// Hands the operator and operands entered for the next rule to the add command, which does
+        /// not serialize them.
+        /// </summary>
+        private void SetDraftRule(CnCommandConditionAddRule command)
+        {
+            command.Operator = mOperatorDropDown.Operator;
+            command.Operand1 = ParseOperand(mOperand1TextBox.Text);
+            command.Operand2 = IsRange(command.Operator) ? ParseOperand(mOperand2TextBox.Text) : null;
         }
 
         private void CalculateContext(ICoModel model)
@@ -307,6 +323,10 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 
         public void CommandDeserializedHandler(CoCommandProcessor commandProcessor, CoCommandDeserializedEventArgs iEventArgs)
         {
+            if (mCommandProcessor != null && mCommandProcessor.Equals(commandProcessor) && iEventArgs.Command is CnCommandConditionAddRule command)
+            {
+                SetDraftRule(command);
+            }
         }
 
         public void ContextDeserializedHandler(CoCommandProcessor iSender, CoContextDeserializedEventArgs iEventArgs)

@@ -175,12 +175,24 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                     return;
                 }
                 CalculateContext(mException);
-                CoCommandBase command = mCommandProcessor.GetCommandClone(AddRuleCommandName);
+                CnCommandExceptionAddRule command = mCommandProcessor.GetCommandClone(AddRuleCommandName) as CnCommandExceptionAddRule;
                 if (command != null)
                 {
+                    SetNewRule(command);
                     mCommandProcessor.DoExecuteCommand(command);
                 }
             }, CoUseWaitCursorEnum.WhenCallback0);
+        }
+
+        /// <summary>
+        /// A new rule starts with the first choices of the rule's editor, which opens on it next;
+        /// the add command does not serialize them.
+        /// </summary>
+        private static void SetNewRule(CnCommandExceptionAddRule command)
+        {
+            command.Operator = CrNumberOperatorConstants.Equal;
+            command.Operand1 = new CrDoubleOperand();
+            command.Level = CrExceptionLevel.Constants.GOOD_1;
         }
 
         private void CalculateContext(ICoModel model)
@@ -225,6 +237,10 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 
         public void CommandDeserializedHandler(CoCommandProcessor commandProcessor, CoCommandDeserializedEventArgs iEventArgs)
         {
+            if (mCommandProcessor != null && mCommandProcessor.Equals(commandProcessor) && iEventArgs.Command is CnCommandExceptionAddRule command)
+            {
+                SetNewRule(command);
+            }
         }
 
         public void ContextDeserializedHandler(CoCommandProcessor iSender, CoContextDeserializedEventArgs iEventArgs)
