@@ -9,8 +9,9 @@ namespace DrameVel.Cof.Core.Excel.Protection
 {
     /// <summary>
     /// Lifts the protection of a workbook and its sheets for a change and puts it back: Unlock
-    /// removes the protection that their stored configurations define, Lock applies it again, or
-    /// the configuration set in between. Without a workbook or sheet it works on the active ones.
+    /// removes the protection that their stored configurations define, or a configuration set
+    /// before, and Lock applies it again, or the configuration set in between. Without a workbook
+    /// or sheet it works on the active ones.
     /// </summary>
     public class CofExcelProtectionHelper : ICofProtectionHelper
     {
@@ -24,7 +25,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
         private readonly List<KeyValuePair<object, ICofProtectionConfiguration>> _unlocked = new List<KeyValuePair<object, ICofProtectionConfiguration>>();
 
         /// <summary>
-        /// Sheets whose protection a plugin manages, with that plugin.
+        /// Sheets whose protection a plugin, or the built-in custom protection, manages, with it.
         /// </summary>
         private readonly List<KeyValuePair<ICofWorksheet, IPluginCustomProtection>> _unlockedByPlugins = new List<KeyValuePair<ICofWorksheet, IPluginCustomProtection>>();
 
@@ -74,7 +75,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
                 return;
             }
 
-            var bookConfiguration = Service.GetProtectionConfiguration(book);
+            var bookConfiguration = _hasNewConfiguration ? _newConfiguration : Service.GetProtectionConfiguration(book);
             if (bookConfiguration?.ProtectionType == ProtectionTypeEnum.WorkbookProtection && Service.Unprotect(book, bookConfiguration))
             {
                 _unlocked.Add(new KeyValuePair<object, ICofProtectionConfiguration>(book, bookConfiguration));
@@ -89,7 +90,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
 
         public void Unlock(ICofWorksheet sheet)
         {
-            var sheetConfiguration = Service.GetProtectionConfiguration(sheet);
+            var sheetConfiguration = _hasNewConfiguration ? _newConfiguration : Service.GetProtectionConfiguration(sheet);
             if (sheetConfiguration?.ProtectionType == ProtectionTypeEnum.WorksheetProtection)
             {
                 if (Service.Unprotect(sheet, sheetConfiguration))
@@ -106,6 +107,7 @@ namespace DrameVel.Cof.Core.Excel.Protection
 
             var plugin = FrameworkGlobals.CofOfficeApplication.Plugins.Values
                 .Select(candidate => candidate.GetImplementation<IPluginCustomProtection>())
+                .Concat(new IPluginCustomProtection[] { new EPMaddinCustomProtection() })
                 .FirstOrDefault(customProtection => customProtection != null && customProtection.ProtectionIsManagedByPlugin(sheet));
             if (plugin != null && plugin.Unprotect(sheet))
             {
