@@ -55,9 +55,10 @@ namespace dramevel.ip.bi.pioneer.excel.controls.informationpane
             // the variables
             this.mLabelVariableIcon.Dock = DockStyle.Left;
             this.mLabelVariableIcon.Width = 16;
+            this.mLabelVariableIcon.ImageListKey = "Ribbon_Prompts";
             this.mLabelVariableText.Dock = DockStyle.Fill;
             this.mLabelVariableText.Text = "Variables";
-            this.mLabelVariableText.TextKey = "lbl.Variables";
+            this.mLabelVariableText.TextKey = "lbl.Info.Variables";
             this.mPanelVariablesHeader.Dock = DockStyle.Top;
             this.mPanelVariablesHeader.Height = 20;
             this.mPanelVariablesHeader.Controls.Add(this.mLabelVariableText);
@@ -76,9 +77,10 @@ namespace dramevel.ip.bi.pioneer.excel.controls.informationpane
             // the additional fields
             this.mLabelAdditionalInfoIcon.Dock = DockStyle.Left;
             this.mLabelAdditionalInfoIcon.Width = 16;
+            this.mLabelAdditionalInfoIcon.ImageListKey = "Ribbon_Info_field";
             this.mLabelAdditionalInfoText.Dock = DockStyle.Fill;
-            this.mLabelAdditionalInfoText.Text = "Additional Information";
-            this.mLabelAdditionalInfoText.TextKey = "lbl.AdditionalInfo";
+            this.mLabelAdditionalInfoText.Text = "Information";
+            this.mLabelAdditionalInfoText.TextKey = "ttt.xl.infpane.title";
             this.mPanelAdditionalInfoHeader.Dock = DockStyle.Top;
             this.mPanelAdditionalInfoHeader.Height = 20;
             this.mPanelAdditionalInfoHeader.Controls.Add(this.mLabelAdditionalInfoText);
@@ -100,6 +102,14 @@ namespace dramevel.ip.bi.pioneer.excel.controls.informationpane
             this.mPanelAdditionalInfoBorder.Controls.Add(this.mPanelAdditionalInfo);
             this.mSplitterVariablesInfo.Panel2.Controls.Add(this.mPanelAdditionalInfoBorder);
             this.mSplitterVariablesInfo.Panel2.Controls.Add(this.mPanelAdditionalInfoHeader);
+
+            // Each field sets the command context when pressed and can be dragged into the sheet.
+            foreach (CnInformationControlItem item in new[] { this.mInfoItemWBName, this.mInfoItemWBCreatedBy, this.mInfoItemCreatedAt,
+                this.mInfoItemChangedBy, this.mInfoItemChangedAt, this.mInfoItemLastRefreshedAt, this.mInfoItemLogonUser })
+            {
+                item.MouseDown += new MouseEventHandler(this.InfoField_MouseDown);
+                item.MouseMove += new MouseEventHandler(this.InfoField_MouseMove);
+            }
 
             this.Controls.Add(this.mSplitterTopBottom);
             this.Name = "EaWBInformationControl";
