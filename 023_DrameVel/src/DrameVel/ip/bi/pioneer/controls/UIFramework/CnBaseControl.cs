@@ -276,7 +276,8 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
             {
                 control.ControlCommandProcessor = processor;
             }
-            // Pushed last, after the controls hold the processor; UnInitializeCommandInfrastructure pops it.
+            // Pushed last, after the controls hold the processor; UnInitializeCommandInfrastructure
+            // pops it.
             CnSession.Instance.CommandManager.CommandProcessorPush(processor);
             mIsCommandInfrastructureInitialized = true;
         }
@@ -345,7 +346,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
         {
             // Inner commands never clear the message queue, so messages raised earlier in an outer
             // command survive.
-            if (this is ICnCommandEnabledDialog && eventArgs.Command.IsClearingMessageQueue && !eventArgs.Command.IsInnerCommand)
+            if (eventArgs.Command.IsClearingMessageQueue && !eventArgs.Command.IsInnerCommand)
             {
                 CnSession.Instance.MessageUi.ClearMessages();
             }
