@@ -56,6 +56,8 @@ namespace Program.Tests.BiExcelBase
         public void AHandlerOfTheProgramsApiRunsBeforeTheFirstPromptsAsTheSessionsCallback()
         {
             SpreadsheetSession.Start();
+            // No message is left for the callback's end to show.
+            dramevel.ip.bi.pioneer.common.main.CoSession.Instance.Messenger.ClearQueue();
             var app = new EaModelWbApplication(null) { Workbook = new FakeWorkbook().AsWorkbook() };
             app.AssignConnectivityContext(true);
             var api = new EaApiApplication();

@@ -53,6 +53,12 @@ namespace Program.Tests.BiExcelBase
     /// </summary>
     public class FakeCofExcelApplication
     {
+        public DrameVel.Cof.Interfaces.Office.OfficeVersionEnum OfficeVersion => DrameVel.Cof.Interfaces.Office.OfficeVersionEnum.Office2016;
+
+        public DrameVel.Cof.Interfaces.Office.OfficeThemeEnum OfficeTheme => default(DrameVel.Cof.Interfaces.Office.OfficeThemeEnum);
+
+        public DrameVel.Cof.Interfaces.Office.WindowsThemeEnum WindowsTheme => default(DrameVel.Cof.Interfaces.Office.WindowsThemeEnum);
+
         public ICofProtectionService ProtectionService => InterfaceFake<ICofProtectionService>.Of(this);
 
         public ICofProtectionHelper GetProtectionHelper(ICofWorkbook book, bool manageProprietarySheets) => InterfaceFake<ICofProtectionHelper>.Of(this);
