@@ -21,7 +21,7 @@ namespace ikvm.runtime
 			this.assembly = assembly;
 		}
 
-		protected Class loadClass(String name, bool resolve)
+		protected internal override Class loadClass(String name, bool resolve)
 		{
 			return LoadClass(this, assembly, name);
 		}
@@ -49,12 +49,12 @@ namespace ikvm.runtime
 			return getResources(this, assembly, name);
 		}
 
-		protected URL findResource(String name)
+		protected internal override URL findResource(String name)
 		{
 			return getResource(this, assembly, name);
 		}
 
-		protected Enumeration findResources(String name)
+		protected internal override Enumeration findResources(String name)
 		{
 			return getResources(this, assembly, name);
 		}

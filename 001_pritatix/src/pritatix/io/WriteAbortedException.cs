@@ -18,7 +18,7 @@ namespace pritatix.io
             this.detail = ex;
         }
 
-        public lang.Throwable getCause()
+        public override System.Exception getCause()
         {
             return detail;
         }

@@ -662,7 +662,7 @@ namespace pritatix.lang
             return null;
         }
 
-        public void GetObjectData(System.Runtime.Serialization.SerializationInfo info1, System.Runtime.Serialization.StreamingContext context1)
+        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info1, System.Runtime.Serialization.StreamingContext context1)
         {
             base.GetObjectData(info1, context1);
         }

@@ -233,7 +233,7 @@ namespace pritatix.net
 			this.mTcpClient.Close();
         }
 
-        public virtual string ToString() 
+        public override string ToString() 
         {
 			throw new MethodNotImplementedException(StringConstants.NAMESPACEPREFIX + ".net.Socket", "ToString");
         }

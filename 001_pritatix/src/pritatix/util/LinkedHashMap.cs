@@ -227,12 +227,12 @@ namespace pritatix.util
             /// <summary>
             /// Keys cannot be added through the view; only the map's put adds entries.
             /// </summary>
-            public bool add(object o)
+            public override bool add(object o)
             {
                 throw new UnsupportedOperationException();
             }
 
-            public bool addAll(Collection c)
+            public override bool addAll(Collection c)
             {
                 throw new UnsupportedOperationException();
             }

@@ -703,7 +703,7 @@ namespace pritatix.util
 			return  new TreeSet(newSortedSet);
 		}
 		
-		public object clone()
+		public override object clone()
 		{
 			var newArray = new object[mSortedSet.Count];
 			mSortedSet.CopyTo(newArray);
@@ -712,7 +712,7 @@ namespace pritatix.util
 			return new TreeSet(new System.Collections.Generic.SortedSet<object>(newArray));
 		}
 
-        public System.String toString()
+        public override System.String toString()
         {
             // Java-style name delegating to the .NET override.
             return this.ToString();

@@ -708,7 +708,7 @@ namespace dramevel.ip.bi.@base.application.impl {
             // trace mode, or when the data validation property is true. For example, trace mode 6
             // has bit 4 set and activates validation. Trace mode 1 with the property false does
             // not.
-            if (getServiceDescription().getTraceMode() != 2 && (getServiceDescription().getTraceMode() & 4) != 4 && !getProperties().getBooleanValue(ApplicationProperties.PROPERTY_DATA_VALIDATION)) {
+            if (((IApplicationServiceDescription)getServiceDescription()).getTraceMode() != 2 && (((IApplicationServiceDescription)getServiceDescription()).getTraceMode() & 4) != 4 && !getProperties().getBooleanValue(ApplicationProperties.PROPERTY_DATA_VALIDATION)) {
                 return false;
             }
             return true;
@@ -731,8 +731,8 @@ namespace dramevel.ip.bi.@base.application.impl {
                 if (systemAlias != null) {
                     IMasterSystemSettingsServiceDescription masterSystemServiceDescription = (IMasterSystemSettingsServiceDescription)IMasterSystemSettingsService.SERVICE_TYPE.createServiceDescription(getSessionAnchor());
                     masterSystemServiceDescription.setSystemAlias(systemAlias);
-                    masterSystemServiceDescription.setUseStaticCache(getServiceDescription().getUseStaticCache());
-                    masterSystemServiceDescription.resetStaticCachesOnce(getServiceDescription().isResetStaticCachesOnce());
+                    masterSystemServiceDescription.setUseStaticCache(((IApplicationServiceDescription)getServiceDescription()).getUseStaticCache());
+                    masterSystemServiceDescription.resetStaticCachesOnce(((IApplicationServiceDescription)getServiceDescription()).isResetStaticCachesOnce());
                     masterSystemSettingsService = (IMasterSystemSettingsService)((global::dramevel.ip.bi.@base.application.service.IServiceDescription)masterSystemServiceDescription).createService(this, this);
                 }
                 // The flag is set even when no master system alias is configured. Later calls then
@@ -1052,13 +1052,13 @@ namespace dramevel.ip.bi.@base.application.impl {
         [global::IKVM.Attributes.LineNumberTable(1012)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getUseStaticCache() {
-            return getServiceDescription().getUseStaticCache();
+            return ((IApplicationServiceDescription)getServiceDescription()).getUseStaticCache();
         }
         
         [global::IKVM.Attributes.LineNumberTable(1017)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool isResetStaticCachesOnce() {
-            return getServiceDescription().isResetStaticCachesOnce();
+            return ((IApplicationServiceDescription)getServiceDescription()).isResetStaticCachesOnce();
         }
         
         [global::IKVM.Attributes.LineNumberTable(796)]
@@ -1166,19 +1166,23 @@ namespace dramevel.ip.bi.@base.application.impl {
         [global::IKVM.Attributes.LineNumberTable(1099)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string getClientName() {
-            return getServiceDescription().getClientName();
+            return ((IApplicationServiceDescription)getServiceDescription()).getClientName();
         }
         
         [global::IKVM.Attributes.LineNumberTable(772)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IApplicationServiceDescription getServiceDescription() {
+        public override global::dramevel.ip.bi.@base.application.service.IServiceDescription getServiceDescription() {
             return (IApplicationServiceDescription)base.getServiceDescription();
+        }
+
+        IApplicationServiceDescription IApplication.getServiceDescription() {
+            return (IApplicationServiceDescription)getServiceDescription();
         }
         
         [global::IKVM.Attributes.LineNumberTable(1186)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string getRfcLanguage() {
-            return getServiceDescription().getRfcLanguage();
+            return ((IApplicationServiceDescription)getServiceDescription()).getRfcLanguage();
         }
         #endregion
         

@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.@base.application.impl {
         }
 
         [Obsolete]
-        public virtual dramevel.ip.bi.@base.service.memory.ISessionMemoryPoolBase getSessionMemoryPool() {
+        public override global::dramevel.ip.bi.@base.service.memory.ISessionMemoryPool getSessionMemoryPool() {
             return null;
         }
 

@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.@base.application.customerexits.impl
 		}
 
 		[LineNumberTable(1), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), MethodImpl(MethodImplOptions.NoInlining), EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IApplication getApplication()
+		IApplication IExitEnvironmentServices.getApplication()
 		{
 			return base.getApplication();
 		}

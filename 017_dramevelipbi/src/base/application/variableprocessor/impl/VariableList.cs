@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(73)]
-        public virtual object clone()
+        public override object clone()
         {
             // The clone is shallow: it holds the same prompt objects, and its cached view field is
             // copied along with it.

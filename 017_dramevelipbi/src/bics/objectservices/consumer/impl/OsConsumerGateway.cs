@@ -124,9 +124,14 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(300)]
-		public virtual global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerGatewayDescription getServiceDescription()
+		public override global::dramevel.ip.bi.@base.application.service.IServiceDescription getServiceDescription()
 		{
 			return (global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerGatewayDescription)base.getServiceDescription();
+		}
+
+		global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerGatewayDescription global::dramevel.ip.bi.bics.objectservices.consumer.impl.nodes.IAccessContainer.getServiceDescription()
+		{
+			return (global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerGatewayDescription)getServiceDescription();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -223,9 +223,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address {
 		return style != null ? setStyleRange(style, rangeArea, genericAxis) : null;
 	  }
 
-		public virtual ITableDesignContextPoint getContext() {
+		public override global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext getContext() {
 		// The context is resolved from the address against the manager on every call.
 		return ((ITdPointAddress) getAddress()).getContext(getTableDesignManager());
+	  }
+
+		ITableDesignContextPoint ITableDesignSemanticPoint.getContext() {
+		return (ITableDesignContextPoint) getContext();
 	  }
 
 		public virtual TableDesignSemanticLine getLine(TdAxis axis) {

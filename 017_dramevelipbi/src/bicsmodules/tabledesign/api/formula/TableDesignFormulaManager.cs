@@ -356,7 +356,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.formula
 			{
 				return false;
 			}
-			dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell.TableDesignPoint point2 = tableDesignManager.getMatrix().getPoint(point);
+			dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell.TableDesignPoint point2 = (dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell.TableDesignPoint)tableDesignManager.getMatrix().getPoint(point);
 			// A cell can hold operations without any of them being a formula. Only a non-null
 			// formula operation counts.
 			if (point2.getFormulaProperties().getOperation() != null)

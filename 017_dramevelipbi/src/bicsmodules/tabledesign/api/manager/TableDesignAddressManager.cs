@@ -432,7 +432,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				}
 				else
 				{
-					ITableDesignContextPoint context = point2.getContext();
+					ITableDesignContextPoint context = (ITableDesignContextPoint)point2.getContext();
 					ITableDesignContextElement tableDesignContextElement = null;
 					IQvCharacteristicMember qvCharacteristicMember = null;
 					Iterator iterator = context.getContextElements().iterator();

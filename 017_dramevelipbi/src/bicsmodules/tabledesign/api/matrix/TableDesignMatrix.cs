@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 			return mCount;
 		}
 
-		public virtual TableDesignPoint getPoint(int x, int y)
+		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell.TableDesignSemanticPointModifiable getPoint(int x, int y)
 		{
 			// The incoming x and y are first mapped through the matrix information, so every later
 			// check and the returned point use the mapped coordinates rather than the caller's
@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 			return new TableDesignPoint(base.getTableDesignManager(), baseMatrix, x, y, false, true);
 		}
 
-		public virtual TableDesignLine getLine(TdAxis axis, int lineNumber)
+		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.address.line.TableDesignSemanticLineModifiable getLine(TdAxis axis, int lineNumber)
 		{
 			// Valid line numbers run from 0 to the engine's cell count on the given axis minus
 			// one; anything else, including negative numbers, gives null instead of an exception.
@@ -280,7 +280,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 			return Matrix.getMatrixState();
 		}
 
-		public virtual TableDesignPoint getPoint(TdPoint point)
+		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticPoint getPoint(TdPoint point)
 		{
 			// Uses the point's own coordinates, so the same mapping and bounds rule as the int
 			// overload apply.
@@ -457,7 +457,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 		/// </summary>
 		ITableDesignPoint ITableDesignMatrix.getPoint(int a, int b)
 		{
-			return getPoint(a, b);
+			return (TableDesignPoint)getPoint(a, b);
 		}
 
 		ITableDesignPoint ITableDesignMatrix.getPointWithPresentation(int a, int b)
@@ -467,7 +467,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 
 		ITableDesignLine ITableDesignMatrix.getLine(TdAxis a, int b)
 		{
-			return getLine(a, b);
+			return (TableDesignLine)getLine(a, b);
 		}
 
 		/// <summary>

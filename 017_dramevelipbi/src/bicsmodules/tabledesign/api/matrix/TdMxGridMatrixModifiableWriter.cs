@@ -327,7 +327,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
             /// </summary>
             internal static string getCellTextStatic(TableDesignMatrix matrix, int x, int y)
             {
-                TableDesignPoint point = matrix.getPoint(x, y);
+                TableDesignPoint point = (TableDesignPoint)matrix.getPoint(x, y);
                 if (point.getFormulaProperties().isModified())
                 {
                     ITableDesignFormula formula = (ITableDesignFormula)point.getFormulaProperties().getValue();
@@ -385,7 +385,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
             /// </summary>
             internal static string getCellTextStatic(TableDesignMatrix matrix, int x, int y)
             {
-                TableDesignPoint point = matrix.getPoint(x, y);
+                TableDesignPoint point = (TableDesignPoint)matrix.getPoint(x, y);
                 dramevel.ip.bi.@base.application.display.matrix.IMxGridCell baseCell = point.getBaseCell();
                 string text;
                 if (point.getTextProperties().isModified())
@@ -424,7 +424,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
                 {
                     return baseCell.toPlainText();
                 }
-                TableDesignPoint point = matrix.getPoint(x, y);
+                TableDesignPoint point = (TableDesignPoint)matrix.getPoint(x, y);
                 if (point == null)
                 {
                     return "TD ERROR - FIX ME";
@@ -510,7 +510,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
             /// </summary>
             internal static string getCellTextStatic(TableDesignMatrix matrix, int x, int y)
             {
-                TableDesignPoint point = matrix.getPoint(x, y);
+                TableDesignPoint point = (TableDesignPoint)matrix.getPoint(x, y);
                 if (point.getStyleProperties().isModified())
                 {
                     return ((ITdCellStyle)point.getStyleProperties().getValue()).getStyleId().getName();

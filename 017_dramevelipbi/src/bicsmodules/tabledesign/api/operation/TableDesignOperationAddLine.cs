@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual TableDesignSemanticLine getAddress()
+		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticAddress getAddress()
 		{
 			// Unlike the cached field, this builds a new semantic line from the operation's own
 			// address on every call, so repeated calls return distinct instances.
@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[HideFromJava]
 		ITableDesignSemanticLine ITableDesignOperationLine.getAddress()
 		{
-			return getAddress();
+			return (TableDesignSemanticLine)getAddress();
 		}
 
 		[HideFromJava]

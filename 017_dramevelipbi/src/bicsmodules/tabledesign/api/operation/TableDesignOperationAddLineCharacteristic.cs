@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[HideFromJava]
 		ITableDesignSemanticLine ITableDesignOperationLine.getAddress()
 		{
-			return this.getAddress();
+			return (dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticLine)this.getAddress();
 		}
 
 		[HideFromJava]

@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		{
 			// Both getAddress interface methods share one bridge in TableDesignOperationAddLine,
 			// so they return the same address.
-			return ((global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLine)this).getAddress();
+			return (dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticLine)((global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLine)this).getAddress();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]

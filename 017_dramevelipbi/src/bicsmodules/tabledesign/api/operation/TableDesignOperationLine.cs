@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
  {
   [MethodImpl(MethodImplOptions.NoInlining)]
   [IKVM.Attributes.LineNumberTable(18)]
-  public virtual TableDesignSemanticLine getAddress()
+  public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticAddress getAddress()
   {
    // Builds a new semantic line wrapper on every call, so results are not reference-equal across
    // calls.
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
   [IKVM.Attributes.HideFromJava]
   ITableDesignSemanticLine ITableDesignOperationLine.getAddress()
   {
-   return this.getAddress();
+   return (TableDesignSemanticLine)this.getAddress();
   }
 
   [IKVM.Attributes.HideFromJava]

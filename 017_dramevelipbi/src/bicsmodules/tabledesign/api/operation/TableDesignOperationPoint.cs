@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		// Rebuilds the semantic point from the wrapped cell operation's address on every call,
 		// using this operation's table design manager.
 		[LineNumberTable(29), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual TableDesignSemanticPoint getAddress()
+		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticAddress getAddress()
 		{
 			return TableDesignSemanticPoint.getInstance(base.getTableDesignManager(), (ITdPointAddress)(object)((TdOperationCellObject)(object)base.getOperation()).getAddress());
 		}
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual ITableDesignSemanticPoint getAddressAsSemanticPoint()
 		{
-			return this.getAddress();
+			return (TableDesignSemanticPoint)this.getAddress();
 		}
 
 		[NameSig("getAddress", "()Ldramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticAddress;"), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), EditorBrowsable(EditorBrowsableState.Never)]

@@ -61,8 +61,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
         public abstract LocationOfVirtualObjects activateLocation(TdEngineVirtualBase engine);
 
         /// <returns> Returns the address of this operation. </returns>
-        public virtual ITdElementNatural getAddress() {
+        public override global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress getAddress() {
             return (ITdElementNatural) base.getAddress();
+        }
+
+        ITdElementNatural ITdOperationAddLine.getAddress() {
+            return (ITdElementNatural) getAddress();
         }
 
         public virtual TdPosition getPosition() {

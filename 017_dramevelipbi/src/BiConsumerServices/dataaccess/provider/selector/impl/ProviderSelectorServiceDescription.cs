@@ -26,12 +26,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.impl
         {
         }
 
-        public virtual Date getDueDate()
+        public override Date getDueDate()
         {
             return dueDate;
         }
 
-        public virtual void setDueDate(Date dueDate)
+        public override void setDueDate(Date dueDate)
         {
             this.dueDate = dueDate;
         }

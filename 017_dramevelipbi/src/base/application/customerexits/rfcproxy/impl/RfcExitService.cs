@@ -280,7 +280,7 @@ namespace dramevel.ip.bi.@base.application.customerexits.rfcproxy.impl
 		/// <returns> reference to application </returns>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IApplication getApplication()
+		IApplication IExitEnvironmentServices.getApplication()
 		{
 			return ((BaseServiceAlpha) this).getApplication();
 		}

@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application{
             return displayName;
         }
 
-        public virtual object clone()
+        public override object clone()
         {
             return base.Clone();
         }

@@ -682,11 +682,11 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
-        public abstract bool Equals(object p0);
+        public abstract override bool Equals(object p0);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
-        public abstract int GetHashCode();
+        public abstract override int GetHashCode();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]

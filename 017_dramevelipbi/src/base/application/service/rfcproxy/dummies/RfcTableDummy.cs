@@ -21,12 +21,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         // the double ends up in hashed collections or is compared by list operations such as
         // contains, indexOf or remove in the code under test.
         [HideFromReflection()]
-        public abstract bool Equals(object p0);
+        public abstract override bool Equals(object p0);
         
         // Must agree with Equals in every subclass. Two doubles that are equal must return the
         // same hash code, or lookups in hashed collections will miss them.
         [HideFromReflection()]
-        public abstract int GetHashCode();
+        public abstract override int GetHashCode();
         
         // The constructor does no setup, so subclasses start with no state and must build whatever
         // rows or fields their overrides return.

@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Throws(new string[] {
                 "bali.lang.CloneNotSupportedException"})]
-        public virtual dramevel.ip.bi.bics.poly.provider.feat.selection.AbstractMokuComponent clone() {
+        public override object clone() {
             return ((dramevel.ip.bi.bics.poly.provider.feat.selection.AbstractMokuComponent)(base.@clone()));
         }
         

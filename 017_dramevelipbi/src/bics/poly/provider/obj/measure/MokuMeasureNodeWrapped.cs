@@ -38,11 +38,16 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 		// given an IMokuMeasureNode when the wrapper is built.
 		[LineNumberTable(69)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual IMokuMeasureNode getParent()
+		public override global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode getParent()
 		{
 			// The parent comes back unwrapped, so it carries its own display level and drill
 			// state, not this wrapper's.
 			return (IMokuMeasureNode)base.getParent();
+		}
+
+		IMokuMeasureNode IMokuMeasureNode.getParent()
+		{
+			return (IMokuMeasureNode)getParent();
 		}
 		
 		[LineNumberTable(new byte[] { 

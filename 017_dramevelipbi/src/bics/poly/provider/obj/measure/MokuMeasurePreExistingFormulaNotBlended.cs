@@ -91,8 +91,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [IKVM.Attributes.LineNumberTable(1)]
-        public virtual dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView getQueryView() {
-            return (dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView)(object)((dramevel.ip.bi.bics.poly.provider.obj.measure.AbstractMokuMeasure)this).getQueryView();
+        public override global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView getQueryView() {
+            return (dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView)(object)base.getQueryView();
         }
     }
 }

@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 		/// The copy carries no instance id, so getJson on it omits InstanceId even when the source
 		/// had one.
 		/// </summary>
-		public virtual DataSource clone()
+		public override object clone()
 		{
 			DataSource ds = new DataSource();
 			ds.cubeName = this.cubeName;

@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 			return this.cell;
 		}
 
-		public virtual TableDesignPoint getTwin()
+		public override global::dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell.TableDesignSemanticPointModifiable getTwin()
 		{
 			if (this.hasTwinCoordinate())
 			{
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 
 		ITableDesignPoint ITableDesignPoint.getTwin()
 		{
-			return this.getTwin();
+			return (TableDesignPoint)this.getTwin();
 		}
 
 		ITableDesignSemanticPointModifiable ITableDesignSemanticPointModifiable.getTwin()

@@ -281,7 +281,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 		/// <code>getTableDesignManager()</code>
 		/// </summary>
 		/// <returns> the tableDesignManager TableDesignManager </returns>
-		protected internal virtual dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager getTableDesignManager()
+		internal override dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager getTableDesignManager()
 		{
 			return tableDesignManager;
 		}
@@ -678,12 +678,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 				}
 				return new dramevel.ip.bi.bicsmodules.tabledesign.api.formula.TableDesignFormula(tableDesignManager, item, point);
 			}
-			public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITableDesignFormula getValue()
+			public override object getValue()
 			{
-				// This hides the base getValue, which is not virtual. Through an ITdValue
-				// reference the explicit implementation below routes here, and so returns the
-				// converted formula.
+				// This overrides the base getValue, so calls through the base property and,
+				// through the explicit implementations below, through an ITdValue reference
+				// return the converted formula.
 				return convert((dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITableDesignFormulaDescription)base.getValue());
+			}
+			dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITableDesignFormula dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignPropertyFormula.getValue()
+			{
+				return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITableDesignFormula)getValue();
 			}
 			public override pritatix.util.List getAppliedValues()
 			{

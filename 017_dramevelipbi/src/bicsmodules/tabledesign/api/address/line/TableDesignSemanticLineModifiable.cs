@@ -263,7 +263,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.line
 			return this.getTableDesignManager().getEngine().getMatrix().getOverlayLine(this.axis, this.lineNumber);
 		}
 
-		protected internal virtual TableDesignManager getTableDesignManager()
+		internal override TableDesignManager getTableDesignManager()
 		{
 			return this.tableDesignManager;
 		}

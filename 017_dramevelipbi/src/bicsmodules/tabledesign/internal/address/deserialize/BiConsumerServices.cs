@@ -351,9 +351,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
         [Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public virtual dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView getQueryView()
+        public override global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView getQueryView()
         {
-            return (dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.AbstractMokuInfoObject)this).getQueryView();
+            return (dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView)base.getQueryView();
         }
 
         [LineNumberTable(1)]

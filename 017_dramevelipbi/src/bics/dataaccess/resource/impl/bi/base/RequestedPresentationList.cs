@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 76, 109, 102 })]
-        public virtual global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation remove(int index) {
+        public override object remove(int index) {
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation result = (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)base.remove(index);
             setInternalValue();
             return result;

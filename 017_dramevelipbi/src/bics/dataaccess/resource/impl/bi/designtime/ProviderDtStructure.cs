@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		{
 			42, 125, 113, 2, 232, 69
 		})]
-		public virtual ProviderDtStructureMember getMember(string name)
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember getMember(string name)
 		{
 			// Linear search by exact technical name, case-sensitive; alternative names are not
 			// checked here. Returns null when no member matches, and the first match when names

@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 
 		[LineNumberTable(267)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual ProviderQvCharacteristicLiteralMember createPresentationLiteralMember()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember createPresentationLiteralMember()
 		{
 			return new ProviderQvCharacteristicLiteralMember(this);
 		}

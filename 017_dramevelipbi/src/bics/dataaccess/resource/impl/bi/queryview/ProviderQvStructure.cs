@@ -673,7 +673,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         /// Creates a new literal member for this structure.
         /// </summary>
         /// <returns>a newly created literal member</returns>
-        public virtual ProviderQvStructureLiteralMember createPresentationLiteralMember()
+        public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember createPresentationLiteralMember()
         {
             return new ProviderQvStructureLiteralMember(this);
         }

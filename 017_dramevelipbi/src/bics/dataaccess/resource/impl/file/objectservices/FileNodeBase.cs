@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 		}
 
 		[global::IKVM.Attributes.HideFromReflection]
-		public FileSystemObjectServices getProviderGateway()
+		public override FileSystemObjectServices getProviderGateway()
 		{
 			return base.getProviderGateway();
 		}
@@ -198,19 +198,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 		}
 
 		[global::IKVM.Attributes.HideFromReflection]
-		public string getText()
+		public override string getText()
 		{
 			return base.getText();
 		}
 
 		[global::IKVM.Attributes.HideFromReflection]
-		public global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType getType()
+		public override global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType getType()
 		{
 			return base.getType();
 		}
 
 		[global::IKVM.Attributes.HideFromReflection]
-		public global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType getIconType()
+		public override global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType getIconType()
 		{
 			return base.getIconType();
 		}

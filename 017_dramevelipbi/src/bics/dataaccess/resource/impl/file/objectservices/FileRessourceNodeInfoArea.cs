@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 	/// </summary>
 	public class FileRessourceNodeInfoArea:FileNodeBase
 	{
-		public virtual IOsProviderNode[] getChildren(OsNodeType[] leafTypes)
+		public override global::dramevel.ip.bi.bics.objectservices.generic.IOsNode[] getChildren(OsNodeType[] leafTypes)
 		{
 			// The children are built once on first request and kept; resources added to the
 			// connection later are not picked up.
@@ -54,12 +54,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 
 		public override IOsProviderNode[] getProviderChildren(OsNodeType[] nodeTypes)
 		{
-			return this.getChildren(nodeTypes);
+			return (IOsProviderNode[])this.getChildren(nodeTypes);
 		}
 
 		public override IOsProviderNode[] getProviderChildren(OsNodeType[] nodeTypes, OsMasterDisplayMode displayMode)
 		{
-			return this.getChildren(nodeTypes);
+			return (IOsProviderNode[])this.getChildren(nodeTypes);
 		}
 		
 		[EditorBrowsable(EditorBrowsableState.Never), IKVM.Attributes.NameSig("getChildren", "([Ldramevel.ip.bi.bics.objectservices.generic.OsNodeType;)[Ldramevel.ip.bi.bics.objectservices.generic.IOsNode;")]

@@ -215,21 +215,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 		}
 
 		[global::IKVM.Attributes.HideFromReflectionAttribute()]
-		public string getText()
+		public override string getText()
 		{
-			return ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.objectservices.FileNodeGeneric)this).getText();
+			return base.getText();
 		}
 
 		[global::IKVM.Attributes.HideFromReflectionAttribute()]
-		public global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType getType()
+		public override global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType getType()
 		{
-			return ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.objectservices.FileNodeGeneric)this).getType();
+			return base.getType();
 		}
 
 		[global::IKVM.Attributes.HideFromReflectionAttribute()]
-		public global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType getIconType()
+		public override global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType getIconType()
 		{
-			return ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.objectservices.FileNodeGeneric)this).getIconType();
+			return base.getIconType();
 		}
 
 		[global::IKVM.Attributes.HideFromReflectionAttribute()]

@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
    // from the redirect.
    if (INAQvHierarchy.hasActiveHierarchy(this) && !isStructure())
    {
-    return ((INAQvHierarchyCharacteristic)this).getHierarchy().getCachedMember(value, presentation);
+    return ((INAQvHierarchy)((INAQvHierarchyCharacteristic)this).getHierarchy()).getCachedMember(value, presentation);
    }
    if (presentation == Presentation.KEY || presentation == Presentation.DISPLAY_KEY)
    {

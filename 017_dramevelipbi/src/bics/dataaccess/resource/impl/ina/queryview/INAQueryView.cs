@@ -1029,7 +1029,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				if (characteristic is INAQvHierarchyCharacteristic && ((INAQvHierarchyCharacteristic)characteristic).getHierarchy() != null && ((INAQvHierarchyCharacteristic)characteristic).getHierarchy().isActive())
 				{
 					INAQvHierarchyCharacteristic hierarchyCharacteristic = (INAQvHierarchyCharacteristic)characteristic;
-					hierarchy = hierarchyCharacteristic.getHierarchy();
+					hierarchy = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy)hierarchyCharacteristic.getHierarchy();
 					sorting = (INAQvSorting)hierarchy.getResultSetSorting();
 				}
 				else
@@ -1373,7 +1373,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					{
 						if (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy.hasHierarchy(infoObject))
 						{
-							dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy = ((INAQvHierarchyCharacteristic)infoObject).getHierarchy();
+							dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy)((INAQvHierarchyCharacteristic)infoObject).getHierarchy();
 							hierarchy.resetCache();
 						}
 						infoObject.resetCache();
@@ -1613,7 +1613,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			// The copy gets a new random instance ID, so it is a separate server instance that
 			// shares the cube metadata.
 			infoProvider = new INAMetaObject(fromQuery.getInfoProvider().getJSONCube(), pritatix.util.UUID.randomUUID().ToString());
-			dataSource = fromQuery.dataSource.clone();
+			dataSource = (global::dramevel.ip.bi.bics.service.model.impl.request.DataSource)fromQuery.dataSource.clone();
 		}
 
 		public virtual void setBlendingSource(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView blendedQuery)

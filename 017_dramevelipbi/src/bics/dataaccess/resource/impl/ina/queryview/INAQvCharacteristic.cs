@@ -196,10 +196,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return true;
 		}
 
-		public override void onEvent(IEvent @event)
-		{
-		}
-
 		// Attributes are read once from the display attributes of the dimensions. An attribute
 		// is itself a characteristic but has no attributes of its own.
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvAttribute;>;")]

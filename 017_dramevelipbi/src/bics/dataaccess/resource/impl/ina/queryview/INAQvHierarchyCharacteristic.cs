@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 		}
 
-		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy getHierarchy()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvHierarchy getHierarchy()
 		{
 			return assignedHierarchy;
 		}
@@ -271,7 +271,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			{
 				return ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)this).getName();
 			}
-			return getMdDimension(getHierarchy().getMdHierarchy()).getName();
+			return getMdDimension(((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy)getHierarchy()).getMdHierarchy()).getName();
 		}
 
 		[global::IKVM.Attributes.LineNumberTableAttribute(346)]
@@ -293,7 +293,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			if (isHierarchyAssigned())
 			{
-				return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode)getHierarchy().getMember("");
+				return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode)((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy)getHierarchy()).getMember("");
 			}
 			return base.getEmptyMember();
 		}
@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			if (isHierarchyAssigned())
 			{
-				return getHierarchy().getMember(name);
+				return ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy)getHierarchy()).getMember(name);
 			}
 			return getFlatMember(name);
 		}
@@ -392,7 +392,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			if (isHierarchyAssigned())
 			{
-				return getHierarchy().getMembers(names);
+				return ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy)getHierarchy()).getMembers(names);
 			}
 			return base.getMembers(names);
 		}
@@ -406,7 +406,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			if (isHierarchyAssigned() && selection != null)
 			{
-				return getHierarchy().getMembers(selection, maxMembers);
+				return ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy)getHierarchy()).getMembers(selection, maxMembers);
 			}
 			return base.getMembers(selection, maxMembers);
 		}

@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
 			base.savePersonalization();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual INAVariableProcessor getProcessor() {
+		public override INAVariableProcessor getProcessor() {
 			return base.__n040a42d3019875188de23889();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
 			return base.supportsPersonalization();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual INAVariable getVariable() {
+		public override INAVariable getVariable() {
 			return base.__n2183ef3fe8d84321a62b0a03();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -366,7 +366,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		[LineNumberTable(1)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView getQueryView()
+		dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView IINAVariableCharacteristic.getQueryView()
 		{
 			return base.getQueryView();
 		}

@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		{
 			159, 191, 107, 118, 107, 135, 159, 13
 		})]
-		public virtual INAQvCharacteristicSelectionCapabilities getMemberAccessSelectionCapabilities()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getMemberAccessSelectionCapabilities()
 		{
 			// Built lazily and cached; the FilterCapability lookup happens only on the first call.
 			if (this.selectionCapabilities == null)
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		}
 
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IProviderQueryView getQueryView()
+		IProviderQueryView IINAVariableCharacteristic.getQueryView()
 		{
 			return base.getQueryView();
 		}

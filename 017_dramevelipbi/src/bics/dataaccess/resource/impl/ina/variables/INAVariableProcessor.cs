@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
                 // check, so the next read fetches nodes that match the values just checked.
                 if (iProcessorVariable is INACharacteristicMemberVariable && dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy.hasHierarchy(((INACharacteristicMemberVariable)iProcessorVariable).getCharacteristic())) {
                     INAVariableCharacteristic iNAVariableCharacteristic = (INAVariableCharacteristic)((INACharacteristicMemberVariable)iProcessorVariable).getCharacteristic();
-                    dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy = iNAVariableCharacteristic.getHierarchy();
+                    dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy)iNAVariableCharacteristic.getHierarchy();
                     hierarchy.resetCache();
                 }
             }
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
                     INACharacteristicMemberVariable iNACharacteristicMemberVariable = (INACharacteristicMemberVariable)iProcessorVariable;
                     if (iNACharacteristicMemberVariable.hasValues() && iNACharacteristicMemberVariable.getCharacteristic() is INAVariableCharacteristic) {
                         INAVariableCharacteristic iNAVariableCharacteristic = (INAVariableCharacteristic)iNACharacteristicMemberVariable.getCharacteristic();
-                        dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy = iNAVariableCharacteristic.getHierarchy();
+                        dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy hierarchy = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy)iNAVariableCharacteristic.getHierarchy();
                         hierarchyNames.add(hierarchy.getHierarchyUniqueName());
                     }
                 }

@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 189, 104 })]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.conn.request.builder.MokuResultSetRequestBuilder clearResultAggregations(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension)
+		public override global::dramevel.ip.bi.bics.poly.provider.conn.request.builder.AbstractMokuResultSetRequestBuilder clearResultAggregations(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension)
 		{
 			// Overridden only to narrow the return type so chaining keeps the concrete builder
 			// type.

@@ -15,9 +15,14 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
         /// Narrows the drillable to a dimension; the constructor only accepts a dimension, so the
         /// cast holds unless the field is changed later.
         /// </summary>
-        public virtual IPolyDimension getDrillable()
+        public override IPolyDrillable getDrillable()
         {
             return (IPolyDimension)this.drillable;
+        }
+
+        IPolyDimension IPolyDimensionFilterList.getDrillable()
+        {
+            return (IPolyDimension)getDrillable();
         }
 
         public MokuDimensionFilterList(IPolyDimension dimension, List filters, IPolyHierarchy hierarchy) : base(dimension, filters, hierarchy)

@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 			MokuLayoutSection layoutSection = new MokuLayoutSection(pritatix.util.Collections.emptyList(), layout, false);
 			// The hierarchy is named by composite id, and the query composition comes from the
 			// same view as the capabilities.
-			return new MokuLevelRequestBuilder().setHierarchyId(hierarchy.getCompositeId()).setQueryComposition(qv.getQueryComposition()).setLayout(layoutSection).setDrillableProperties(hashMap)
+			return (MokuLevelRequest)new MokuLevelRequestBuilder().setHierarchyId(hierarchy.getCompositeId()).setQueryComposition(qv.getQueryComposition()).setLayout(layoutSection).setDrillableProperties(hashMap)
 				.build();
 		}
 

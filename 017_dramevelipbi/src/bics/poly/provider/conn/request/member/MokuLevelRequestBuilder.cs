@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(38)]
-		public virtual MokuLevelRequest build()
+		public override global::dramevel.ip.bi.bics.poly.provider.conn.request.MokuResultSetRequest build()
 		{
 			// The base request is built first and then wrapped together with the hierarchy id.
 			return new MokuLevelRequest(hierarchyId, base.build());

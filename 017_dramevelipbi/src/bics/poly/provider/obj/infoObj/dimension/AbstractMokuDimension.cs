@@ -243,10 +243,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(298)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMember getMember(string name, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy)
+		public override global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember getMember(string name, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy)
 		{
 			// Names are always interpreted as keys, so special-key markers apply.
 			return this.getLiteralMember(name, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY, hierarchy);
+		}
+
+		global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMember IMokuDimension.getMember(string name, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy)
+		{
+			return (global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMember)this.getMember(name, hierarchy);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -370,7 +375,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(293)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMember getMember(string name)
+		public override global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember getMember(string name)
 		{
 			return this.getMember(name, this.getHierarchyIfActive());
 		}
@@ -436,7 +441,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			return this.newLiteralMember(name, hierarchy, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY);
 		}
 		
-		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.MokuResultSetSortingOfDimension getResultSetSorting()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvSorting getResultSetSorting()
 		{
 			return this.resultSetSorting;
 		}

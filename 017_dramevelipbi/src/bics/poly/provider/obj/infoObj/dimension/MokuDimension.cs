@@ -51,9 +51,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		// Typed accessor that narrows the inherited query view to MokuQueryView; the cast fails
 		// for any other view type.
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual MokuQueryView getQueryView()
+		public override global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView getQueryView()
 		{
-			return (MokuQueryView)((AbstractMokuInfoObject)this).getQueryView();
+			return (MokuQueryView)base.getQueryView();
 		}
 
 		// The poly interface and the provider interface both resolve getAttribute(name) to the

@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(30)]
-        public virtual dramevel.ip.bi.bics.poly.provider.obj.measure.structure.MokuMeasureStructureWithHierarchy getDrillable()
+        public override global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillableWithHierarchy getDrillable()
         {
             // The cast throws InvalidCastException if the query view's measure structure is not a
             // MokuMeasureStructureWithHierarchy. Every member method here goes through this cast.

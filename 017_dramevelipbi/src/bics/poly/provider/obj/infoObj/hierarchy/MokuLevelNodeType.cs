@@ -213,7 +213,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 		[LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchy getHierarchy() {
+		dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchy dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType.getHierarchy() {
 			return base.getHierarchy();
 		}
 	}

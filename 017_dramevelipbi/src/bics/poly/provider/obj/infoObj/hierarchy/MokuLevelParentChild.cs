@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(11)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchyParentChild getHierarchy()
+		public override global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getHierarchy()
 		{
 			// Throws an invalid cast if the level was built with a hierarchy that is not
 			// parent-child.
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		{
 			// The node type comes from the hierarchy, so every level of one hierarchy reports the
 			// same node type.
-			return this.getHierarchy().getNodeType();
+			return ((IMokuHierarchyParentChild)this.getHierarchy()).getNodeType();
 		}
 
 		/// <summary>

@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
   [IKVM.Attributes.LineNumberTable(1)]
   [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
   [EditorBrowsable(EditorBrowsableState.Never)]
-  public virtual dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView getQueryView()
+  public override global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView getQueryView()
   {
    // Narrows the base query view to MokuQueryView; the cast throws if the base ever holds a
    // different query view type.

@@ -44,11 +44,16 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IMokuDimension getPolyInfoObject()
+		public override global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable getPolyInfoObject()
 		{
 			// The cast holds because the only constructor stores an IMokuDimension as the info
 			// object.
 			return (IMokuDimension)getInfoObject();
+		}
+
+		IMokuDimension IMokuDimensionMember.getPolyInfoObject()
+		{
+			return (IMokuDimension)getPolyInfoObject();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -71,7 +76,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual IMokuInfoObject getInfoObject()
+		IMokuInfoObject IMokuDimensionMember.getInfoObject()
 		{
 			return base.getInfoObject();
 		}
@@ -99,7 +104,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		IPolyDimension IPolyDimensionMember.getPolyInfoObject()
 		{
-			return getPolyInfoObject();
+			return (IMokuDimension)getPolyInfoObject();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]

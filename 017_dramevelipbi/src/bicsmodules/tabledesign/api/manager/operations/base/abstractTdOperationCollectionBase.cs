@@ -94,10 +94,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         // Subclasses must supply the .NET Equals and GetHashCode. The Java-style equals and
         // hashCode below compare only the inner collection.
         [IKVM.Attributes.HideFromReflection]
-        public abstract bool Equals(object p0);
+        public abstract override bool Equals(object p0);
 
         [IKVM.Attributes.HideFromReflection]
-        public abstract int GetHashCode();
+        public abstract override int GetHashCode();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(35)]

@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				IRelationalNode parent = this.providerLeaf.getParent();
 				// The node type is looked up on this characteristic's hierarchy by the provider
 				// node type, so the parent is created as the matching RelNode kind.
-				global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.RelNodeType nodeType = this.getInfoObject().getHierarchy().getNodeType(parent.getNodeType());
+				global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.RelNodeType nodeType = ((RelCharacteristic)this.getInfoObject()).getHierarchy().getNodeType(parent.getNodeType());
 				// This cast assumes every node type creates a RelNode. Any other member kind
 				// throws an invalid cast here.
 				this.parentNode = (RelNode)(object)nodeType.createMember(parent);
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[HideFromJava]
 		IRelCharacteristic IRelCharacteristicMemberBase.getInfoObject()
 		{
-			return ((RelCharacteristicMember)this).getInfoObject();
+			return (RelCharacteristic)((RelCharacteristicMember)this).getInfoObject();
 		}
 
 		[HideFromJava]

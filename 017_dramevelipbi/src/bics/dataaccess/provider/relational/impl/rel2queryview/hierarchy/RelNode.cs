@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		/// <seealso cref= dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.IRelHierarchyMember#
 		/// getInfoObject() </seealso>
-		public override RelCharacteristic getInfoObject()
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject getInfoObject()
 		{
 		  return this.nodeType.getHierarchy().getCharacteristic();
 		}
@@ -232,7 +232,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
     [HideFromJava] IRelCharacteristic IRelCharacteristicMemberBase.getInfoObject()
     {
-      return this.getInfoObject();
+      return (RelCharacteristic)this.getInfoObject();
     }
 	}
 

@@ -203,7 +203,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable((ushort)178)]
-		public virtual IProviderDtCharacteristicMember getMember(string name)
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember getMember(string name)
 		{
 			return this.getMember(name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY);
 		}
@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 119, 119, 102, 130 })]
-		public virtual IProviderDtCharacteristicMember getMember(int sid)
+		public override global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember getMember(int sid)
 		{
 			// The hierarchy characteristic is asked first; only when it has no member for the sid
 			// does the base lookup run.
@@ -403,7 +403,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			while (iterator.hasNext())
 			{
 				string name = (string)iterator.next();
-				IProviderDtCharacteristicMember member = getMember(name);
+				IProviderDtCharacteristicMember member = (IProviderDtCharacteristicMember)getMember(name);
 				if (member != null)
 				{
 					arrayList.add(member);

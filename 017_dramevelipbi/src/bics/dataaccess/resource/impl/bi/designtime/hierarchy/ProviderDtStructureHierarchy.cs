@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy {
 
         [LineNumberTable((ushort)118), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual IProviderDtCharacteristicMember getMember(string name) {
-            return this.structure.getMember(name);
+            return (IProviderDtCharacteristicMember)this.structure.getMember(name);
         }
 
         // A structure hierarchy is always fixed, so it serves as its own fix hierarchy and has no

@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         [global::IKVM.Attributes.LineNumberTable(new byte[] {
             160, 122, 107, 173
         })]
-        public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtRange remove(int index)
+        public override object remove(int index)
         {
             if (this.membersSetup)
             {

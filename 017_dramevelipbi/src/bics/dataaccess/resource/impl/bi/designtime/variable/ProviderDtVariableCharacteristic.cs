@@ -154,13 +154,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 		}
 
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(1)]
-		public virtual ProviderDtComponentList getSelectionState()
+		public override ProviderDtComponentList getSelectionState()
 		{
 			return base.getSelectionState();
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual ProviderDtComponentList getSelectionSpace()
+		public override ProviderDtComponentList getSelectionSpace()
 		{
 			return base.getSelectionSpace();
 		}

@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		}
 		[LineNumberTable(104)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual object clone()
+		public override object clone()
 		{
 			return base.Clone();
 		}

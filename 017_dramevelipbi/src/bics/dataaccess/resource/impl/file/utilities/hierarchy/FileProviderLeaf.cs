@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
 		[LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		public global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNode getParent()
+		global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNode global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalLeaf.getParent()
 		{
 			return (global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNode)((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).getParent();
 		}

@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending {
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual INAQvBlendedStructure getKeyFigureStructure() {
+		public override global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure getKeyFigureStructure() {
 			if (keyFigureStructure == null)
 			{
 				INABlendedQueryView local_this = this;
@@ -315,8 +315,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending {
 				INAQueryView queryView = (INAQueryView) allSources.next();
 				INAQvStructure structure = queryView.getKeyFigureStructure();
 				if (structure != null) {
-					getKeyFigureStructure().addMembers(structure);
-					structure.setBlendedStructure(getKeyFigureStructure()); } }
+					((INAQvBlendedStructure)getKeyFigureStructure()).addMembers(structure);
+					structure.setBlendedStructure((INAQvBlendedStructure)getKeyFigureStructure()); } }
 			// This assumes getKeyFigureStructure() has already created the structure. If no source
 			// had a structure, the call inside the loop was never made and keyFigureStructure can
 			// still be null here.
@@ -514,7 +514,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending {
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual INABlendedResultSet getResultSet() {
+		public override global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INAResultSet getResultSet() {
 			initializeState();
 			// The result set object is reused. It is re-executed only when resultSetInSync is
 			// false, and the flag is set after a successful execute.
@@ -529,7 +529,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending {
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual IProviderBlendedQueryViewServiceDescription getServiceDescription() {
+		public override global::dramevel.ip.bi.@base.application.service.IServiceDescription getServiceDescription() {
 			return (IProviderBlendedQueryViewServiceDescription) base.getServiceDescription();
 		}
 		
@@ -747,7 +747,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending {
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
 		global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSetBlended dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedQueryView.getResultSet()
 		{
-			return this.getResultSet();
+			return (INABlendedResultSet)this.getResultSet();
 		}
 
 		[global::System.Diagnostics.DebuggerStepThroughAttribute()]

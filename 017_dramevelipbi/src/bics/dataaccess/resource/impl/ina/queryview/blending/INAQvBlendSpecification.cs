@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 
         internal INAQvBlendSpecification(INABlendedQueryView query)
         {
-            IProviderBlendedQueryViewServiceDescription description = query.getServiceDescription();
+            IProviderBlendedQueryViewServiceDescription description = (IProviderBlendedQueryViewServiceDescription)query.getServiceDescription();
 
             this.blendedQuery = query;
             this.sourceQueries = new ArrayList();

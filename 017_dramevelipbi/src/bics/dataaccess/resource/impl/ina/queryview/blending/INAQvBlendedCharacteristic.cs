@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 			return sources;
 		}
 		
-		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView getQueryView() {
+		public override global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView getQueryView() {
 			return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView)(object)base.getQueryView();
 		}
 		

@@ -1026,7 +1026,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                 return false;
             }
             INAQvHierarchyCharacteristic hierarchyCharacteristic = (INAQvHierarchyCharacteristic)infoObject;
-            if (hierarchyCharacteristic.getHierarchy() != null && hierarchyCharacteristic.getHierarchy().hasBreakHierarchyForResultSetAccess()) {
+            if (hierarchyCharacteristic.getHierarchy() != null && ((INAQvHierarchy)hierarchyCharacteristic.getHierarchy()).hasBreakHierarchyForResultSetAccess()) {
                 return true;
             }
             return false;

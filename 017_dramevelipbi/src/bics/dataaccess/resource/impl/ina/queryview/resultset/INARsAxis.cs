@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 					// members, so the later unique-key lookup finds them.
 					if (INAQvHierarchy.hasActiveHierarchy(providerChar))
 					{
-						((INAQvHierarchyCharacteristic)providerChar).getHierarchy().createNodesFromDimensionJSON((INAQvHierarchyCharacteristic)providerChar, characteristicJson, resultSetAttributes);
+						((INAQvHierarchy)((INAQvHierarchyCharacteristic)providerChar).getHierarchy()).createNodesFromDimensionJSON((INAQvHierarchyCharacteristic)providerChar, characteristicJson, resultSetAttributes);
 					}
 					else
 					{
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 					}
 					else if (INAQvHierarchy.hasActiveHierarchy(characteristic) && !characteristic.isStructure())
 					{
-						member = ((INAQvHierarchyCharacteristic)characteristic).getHierarchy().getCachedMemberByUniqueKey(memberKey);
+						member = ((INAQvHierarchy)((INAQvHierarchyCharacteristic)characteristic).getHierarchy()).getCachedMemberByUniqueKey(memberKey);
 					}
 					else
 					{

@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
         [LineNumberTable(37)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ThrowsAttribute(new string[]{"bali.lang.CloneNotSupportedException"})]
-        public virtual INAComponent clone()
+        public override object clone()
         {
             // Object cloning is field-by-field, so subtypes holding lists must copy them if the
             // clone is to be changed independently.
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
         {
             // The clone is shallow, so the copy shares every referenced field with this instance;
             // only its attribute reference is replaced afterwards.
-            INAComponent obj = clone();
+            INAComponent obj = (INAComponent)clone();
             // The kind and the flat-list flag stay as copied; only the owning attribute changes,
             // and the original keeps its own.
             obj.infoObject = newCharacteristic;

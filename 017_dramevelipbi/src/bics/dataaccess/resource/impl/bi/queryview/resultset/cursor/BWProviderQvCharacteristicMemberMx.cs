@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
 
         [LineNumberTable(103)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl.ProviderQvAttributeMemberMx
+        public override global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderQvAttributeMemberMx
             createAttributeMemberProvider()
         {
             return new BWProviderQvAttributeMemberMx();

@@ -183,14 +183,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
 
         [LineNumberTable(95)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual ProviderRsAxisMx createAxisProvider()
+        public override global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderRsAxisMx createAxisProvider()
         {
             return new BWProviderRsAxisMx(this);
         }
 
         [LineNumberTable(241)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual ProviderRsDataCellMx createDataCellProvider()
+        public override global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderRsDataCellMx createDataCellProvider()
         {
             return new BWProviderRsDataCellMx(this);
         }

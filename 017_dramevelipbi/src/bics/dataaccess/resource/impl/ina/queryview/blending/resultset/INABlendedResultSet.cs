@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.re
 	public class INABlendedResultSet : INAResultSet, IProviderResultSetBlended, IProviderResultSet
 	{
 		[LineNumberTable(38)]
-		protected internal virtual INABlendedQueryView getQueryView()
+		protected internal override global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView getQueryView()
 		{
 			return (INABlendedQueryView)base.getQueryView();
 		}
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.re
 				state = ResultSet.State.DATA_ACCESS_PROBLEMS;
 				return false;
 			}
-			getQueryView().adjustBlendingSources();
+			((INABlendedQueryView)getQueryView()).adjustBlendingSources();
 			return true;
 		}
 
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.re
 		[LineNumberTable(43)]
 		protected internal override ResultSetRequest getResultSetRequest()
 		{
-			return new BlendedResultSetRequest(getQueryView(), context);
+			return new BlendedResultSetRequest((INABlendedQueryView)getQueryView(), context);
 		}
 
 		[LineNumberTable(new byte[]

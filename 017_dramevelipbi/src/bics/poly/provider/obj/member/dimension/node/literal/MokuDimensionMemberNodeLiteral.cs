@@ -127,11 +127,15 @@ public class MokuDimensionMemberNodeLiteral : AbstractMokuLiteralMember, IMokuDi
 	}
 
 	// The info object is always the dimension passed to the constructors.
-	public virtual IMokuDimension getPolyInfoObject() {
+	public override global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable getPolyInfoObject() {
 		return (IMokuDimension)base.getInfoObject();
 	}
 
-	public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuInfoObject getInfoObject() {
+	IMokuDimension IMokuDimensionMember.getPolyInfoObject() {
+		return (IMokuDimension)getPolyInfoObject();
+	}
+
+	dramevel.ip.bi.bics.poly.provider.obj.infoObj.IMokuInfoObject IMokuDimensionMember.getInfoObject() {
 		return base.getInfoObject();
 	}
 
@@ -160,7 +164,7 @@ public class MokuDimensionMemberNodeLiteral : AbstractMokuLiteralMember, IMokuDi
 
 	[IKVM.Attributes.HideFromJava]
 	dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMember.getPolyInfoObject() {
-		return getPolyInfoObject();
+		return (IMokuDimension)getPolyInfoObject();
 	}
 
 	[IKVM.Attributes.HideFromJava]

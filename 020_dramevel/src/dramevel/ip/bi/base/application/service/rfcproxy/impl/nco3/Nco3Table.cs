@@ -794,7 +794,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             this.setCorrespondingFields(value);
         }
 
-        public string getStateXml(long l)
+        public override string getStateXml(long l)
         {
             throw new NotImplementedException();
         }
