@@ -112,10 +112,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.models
 			set { mLoadDocumentVersion = value; }
 		}
 
-		public int SaveDocumentVersion
+		public override int SaveDocumentVersion
 		{
 			get { return mSaveDocumentVersion; }
-			set { mSaveDocumentVersion = value; }
 		}
 
 		public void AdjustAfterOpen()
@@ -209,7 +208,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.models
 		/// </summary>
 		public void DetermineSaveVersion()
 		{
-			SaveDocumentVersion = base.SaveDocumentVersion;
+			mSaveDocumentVersion = base.SaveDocumentVersion;
 
 			if (SaveDocumentVersion >= 6)
 			{
@@ -222,7 +221,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.models
 			{
 				if (item is PaDpChartItem chart && chart.IsAO20Chart)
 				{
-					SaveDocumentVersion = Math.Max(SaveDocumentVersion, 7);
+					mSaveDocumentVersion = Math.Max(SaveDocumentVersion, 7);
 					return;
 				}
 			}

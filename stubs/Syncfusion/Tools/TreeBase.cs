@@ -113,7 +113,7 @@ namespace Syncfusion.Windows.Forms.Tools.Base
             mOwner.ReorderView();
         }
 
-        public TNode[] ToArray()
+        public new TNode[] ToArray()
         {
             return (TNode[])ToArray(typeof(TNode));
         }

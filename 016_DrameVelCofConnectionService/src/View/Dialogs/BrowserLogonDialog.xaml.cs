@@ -264,7 +264,7 @@ namespace DrameVel.Cof.ConnectionService.View.Dialogs
         /// <summary>
         ///     Performs application-defined tasks associated with freeing, releasing, or resetting unmanaged resources.
         /// </summary>
-        public void Dispose()
+        public override void Dispose()
         {
             if (_disposed)
             {

@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Rest
         /// <summary>
         /// Common SAC system informations about the system where this connection will connect.
         /// </summary>
-        public ISacSystemInfo SystemInfo => (ISacSystemInfo)base.SystemInfo;
+        public new ISacSystemInfo SystemInfo => (ISacSystemInfo)base.SystemInfo;
 
         /// <summary>
         /// Basic Constructor that takes all relevant system informations for the http connection type.

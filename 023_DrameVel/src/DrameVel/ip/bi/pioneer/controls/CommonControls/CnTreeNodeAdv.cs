@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
             SkipSorting = iNode.SkipSorting;
         }
 
-        public CnTreeNodeAdv Clone()
+        public override object Clone()
         {
             return new CnTreeNodeAdv(this);
         }

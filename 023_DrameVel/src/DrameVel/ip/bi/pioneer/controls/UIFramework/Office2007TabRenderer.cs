@@ -873,7 +873,7 @@ namespace dramevel.ip.bi.pioneer.controls.UIFramework
         /// <param name="bounds">The bounds.</param>
         /// <param name="interriorBounds">The interrior bounds.</param>
         /// <returns></returns>
-        protected virtual RectangleF CorrectInteriorBounds(RectangleF bounds, RectangleF interriorBounds)
+        protected override RectangleF CorrectInteriorBounds(RectangleF bounds, RectangleF interriorBounds)
         {
             bool isVertical = TabAlignment == TabAlignment.Left ||
                               TabAlignment == TabAlignment.Right;

@@ -1114,7 +1114,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             if( mSingleValueSelection == false )
             {
                 //mTreeView.Root will be used for several trees. so everytime a new root is needed.
-                cRootNode = mRootNodeHierarchical.Clone();
+                cRootNode = (SelectorTreeNodeAdv)mRootNodeHierarchical.Clone();
 
                 mRootNodeHierarchical = cRootNode;
 

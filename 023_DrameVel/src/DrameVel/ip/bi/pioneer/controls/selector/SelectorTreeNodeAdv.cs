@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
         public TreeNodeType NodeType { get; set; }
 
-        public SelectorTreeNodeAdv Clone()
+        public override object Clone()
         {
             return new SelectorTreeNodeAdv(this);
         }
