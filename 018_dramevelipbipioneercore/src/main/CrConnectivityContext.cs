@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.pioneer.core.main
                 switch (connection)
                 {
                     case CrFileCsvConnection csv:
-                        systemProperties.put("ConnectionType", csv.ConnectionType);
+                        systemProperties.put(ConnectionParameter.CONNECTION_TYPE.getName(), csv.ConnectionType);
                         systemProperties.put("PATH", csv.FilePath);
                         break;
                     case HttpConnection _:

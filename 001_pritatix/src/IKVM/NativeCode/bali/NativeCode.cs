@@ -24,7 +24,8 @@ namespace IKVM.NativeCode.ikvm.runtime
         public static object LoadClass(object classLoader, Assembly assembly, string name)
         {
             Type type = assembly.GetType(name.Replace('$', '+'));
-            if (type == null) throw new global::pritatix.lang.ClassNotFoundException(name);
+            // A class that the assembly does not hold is looked up as the boot class loader does.
+            if (type == null) return global::IKVM.NativeCode.bali.lang.ClassLoader.findBootstrapClass(classLoader, name);
             return TypeWrapper.FromType(type).ClassObject;
         }
 
