@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+using dramevel.ip.bi.bics.objectservices.generic;
+using dramevel.ip.bi.bics.objectservices.provider;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.Connections.File.Csv;
 using dramevel.ip.bi.pioneer.common.connectivity;
@@ -100,6 +102,28 @@ namespace Program.Tests.BiCore
             // The file's text columns are the query's characteristics.
             Assert.NotNull(queryView.getCharacteristic("Region"));
             Assert.NotNull(queryView.getCharacteristic("Product"));
+        }
+
+        /// <summary>
+        /// The CSV system that the session connected lists its files as info providers under its
+        /// info area, through the query engine's file services as the object services' system node
+        /// reaches them.
+        /// </summary>
+        [Fact]
+        public void TheConnectedCsvSystemListsItsFilesThroughTheEnginesFileServices()
+        {
+            var dataProvider = OpenCsvQuery();
+            Assert.NotNull(dataProvider.CrQueryView.QueryView);
+            var bicsApplication = CrSession.Instance.ActiveApplication.ConnectivityContext.BicsApplication;
+            var description = (IOsProviderGatewayDescription)IOsProviderGateway.SERVICE_TYPE.createServiceDescription(bicsApplication);
+            description.setSystemAlias(dataProvider.DataSourceInfo.SystemInfo.Alias);
+            var fileServices = (IOsProviderGateway)description.createService(bicsApplication, bicsApplication);
+
+            IOsProviderNodeSystem system = fileServices.createProviderSystemNode();
+            var leafTypes = new OsNodeType[] { OsNodeTypeLeaf.INFOPROVIDER };
+            Assert.Contains(OsNodeTypeLeaf.INFOPROVIDER, system.getSupportedTypes());
+            IOsProviderNode area = ((IOsProviderNode)system).getProviderChildren(leafTypes).Single();
+            Assert.Contains(area.getProviderChildren(leafTypes), file => Path.GetFileName(file.getTechnicalName()) == "sales.csv");
         }
 
         /// <summary>

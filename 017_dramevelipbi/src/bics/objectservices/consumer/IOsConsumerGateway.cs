@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer
 		/// <summary>
 		/// Registry key that pairs the gateway description with this interface.
 		/// </summary>
-		static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsConsumerGateway).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsConsumerGatewayDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.objectservices.consumer.impl.OsConsumerGatewayDescription).TypeHandle));
+		static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_CONSUMER_OBJECT_SERVICES", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsConsumerGateway).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsConsumerGatewayDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.objectservices.consumer.impl.OsConsumerGatewayDescription).TypeHandle));
 
 		IOsConsumerNode getRootNode();
 

@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.objectservices.provider
 		/// @dramevel.ip.bi.dc         	$DateTime: 2008/12/19 12:44:07 $
 		/// </summary>
 		[SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderGatewayDescription;Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderGateway;>;")]
-		public static readonly ServiceType SERVICE_TYPE = ServiceType.create(null, ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsProviderGateway).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsProviderGatewayDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.objectservices.provider.impl.OsProviderGatewayDescription).TypeHandle));
+		public static readonly ServiceType SERVICE_TYPE = ServiceType.create("BICS_PROVIDER_OBJECT_SERVICES", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsProviderGateway).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsProviderGatewayDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.objectservices.provider.impl.OsProviderGatewayDescription).TypeHandle));
 
 
 		/// <summary>

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.objectservices.provider {
     [Implements(new string[] {"dramevel.ip.bi.base.application.service.IService"})]
     public interface IOsProviderNodeFactoryService : dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject {
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderNodeFactoryServiceDescription;Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderNodeFactoryService;>;")]
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PROVIDER_OBJECT_SERVICES_NODEFACTORY", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsProviderNodeFactoryService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsProviderNodeFactoryServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.objectservices.provider.impl.OsProviderNodeFactoryServiceDescription).TypeHandle));
         // GROUP_NAME and TYPE_NAME are mirrored in __Fields, so any change must be made in both
         // places.
         public const string GROUP_NAME = "IMPLEMENTATION";
