@@ -8,23 +8,29 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
+using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.poly.impl.bw.conn.js;
 using dramevel.ip.bi.bics.poly.ina.req.api.type;
 using dramevel.ip.bi.bics.poly.provider.conn;
 using dramevel.ip.bi.@base.service.connection;
+using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
+using dramevel.ip.bi.pioneer.core.Connections;
+using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.pioneer.core.main;
 using DrameVel.Cof.ConnectionService.Http.WebAdapters;
 using DrameVel.Cof.Core.Main;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Program.Tests.BiCore
 {
     /// <summary>
-    /// The core's HTTP and JSON services as the query engine is handed them: a BW connection over
-    /// InA logs on, and the engine opens its connection through the core's HTTP connection and
+    /// The core's HTTP and JSON services as the query engine is handed them: a BW or HANA connection
+    /// over InA logs on, and the engine opens its connection through the core's HTTP connection and
     /// reads the server's answers with the core's JSON service, against a small HTTP server on
     /// this machine that each test starts.
     /// </summary>
@@ -35,6 +41,7 @@ namespace Program.Tests.BiCore
             new List<(string, string, WebHeaderCollection, string)>();
         private readonly string _url;
         private string _inaAnswer = "{}";
+        private string _metadataAnswer = "{}";
 
         static HttpServicesTests()
         {
@@ -68,9 +75,11 @@ namespace Program.Tests.BiCore
         public void Dispose() => _listener.Close();
 
         /// <summary>
-        /// The BW server's side: the logon address hands out a token and a session cookie, the
-        /// server information names the analytics service's capabilities, the InA service answers
-        /// with what the test set.
+        /// The BW server's side: a request that fetches a token gets one, the logon address hands
+        /// out a session cookie, the server information names the analytics service's
+        /// capabilities, the InA service answers with what the test set. A HANA server logs on at
+        /// its server information, which names the same capabilities, and answers metadata
+        /// requests with the test's metadata.
         /// </summary>
         private void Serve()
         {
@@ -92,17 +101,19 @@ namespace Program.Tests.BiCore
                 _requests.Add((request.HttpMethod, request.Url.AbsolutePath, new WebHeaderCollection { request.Headers }, body));
             var response = context.Response;
             string answer = "";
+            if (request.Headers["X-CSRF-Token"] == "Fetch")
+                response.Headers["X-CSRF-Token"] = "token-1";
             switch (request.Url.AbsolutePath)
             {
                 case "/sap/bw/ina/ao/capabilities":
-                    response.Headers["X-CSRF-Token"] = "token-1";
                     response.Headers["Set-Cookie"] = "SAP_SESSIONID=s1; path=/";
                     break;
                 case "/sap/bw/ina/GetServerInfo":
+                case "/sap/bc/ina/service/v2/GetServerInfo":
                     answer = "{\"Services\":[{\"Service\":\"Analytics\",\"Capabilities\":[{\"Capability\":\"ClientCapabilities\"},{\"Capability\":\"Unknown\"}]}]}";
                     break;
                 default:
-                    answer = _inaAnswer;
+                    answer = body.Contains("\"Metadata\"") ? _metadataAnswer : _inaAnswer;
                     break;
             }
             byte[] bytes = Encoding.UTF8.GetBytes(answer);
@@ -117,14 +128,22 @@ namespace Program.Tests.BiCore
             var systemInfo = new CoBwInaSystemInfo { LogonUrl = _url, SystemName = id, SystemId = id };
             var connection = new BwInaConnection(systemInfo);
             connection.Connect("analyst", "analyst-pw");
-            // The workbook's application takes the connection: its context creates the query
-            // engine's application with the core's services.
+            Add(connection);
+            return connection;
+        }
+
+        /// <summary>
+        /// The workbook's application takes the connection: its context creates the query
+        /// engine's application with the core's services.
+        /// </summary>
+        private static ModelApplicationTests.HostApplication Add(CrConnection connection)
+        {
             var application = new ModelApplicationTests.HostApplication();
             application.AssignConnectivityContext();
-            systemInfo.ContextId = application.RuntimeId;
+            connection.SystemInfo.ContextId = application.RuntimeId;
             CrSession.Instance.GetConnectionManager().Add(connection);
             Assert.NotNull(application.ConnectivityContext.BicsApplication);
-            return connection;
+            return application;
         }
 
         [Fact]
@@ -168,6 +187,38 @@ namespace Program.Tests.BiCore
             var error = Assert.ThrowsAny<Exception>(() =>
                 BwJsHttpDispatcher.INA_MAIN.fetchAndCheckJs(http, null, "{}", "RESULT", HttpMethod.POST, null));
             Assert.Contains("Query unknown", error.Message);
+        }
+
+        /// <summary>
+        /// A HANA query whose characteristic has a default hierarchy: once the hierarchy is active
+        /// and the characteristic on the rows, the engine's request for the result set names that
+        /// hierarchy, which the InA hierarchy characteristic hands the request through its base.
+        /// </summary>
+        [Fact]
+        public void AResultSetRequestNamesTheActiveHierarchyOfACharacteristicOnTheRows()
+        {
+            string id = "HANA" + Guid.NewGuid().ToString("N");
+            var systemInfo = new CoHttpSystemInfo(_url) { SystemName = id, SystemId = id };
+            var connection = new HanaInaConnection(systemInfo) { LogonAddress = "/sap/bc/ina/service/v2/GetServerInfo" };
+            connection.Connect("analyst", "analyst-pw");
+            var application = Add(connection);
+            // The info provider PKG/SALES: one dimension, REGION, with the hierarchy H1.
+            _metadataAnswer = "{'Cube':{'InstanceId':'I1','CreatedOn':'','LastDataUpdateOn':'','ObjectName':'SALES','CatalogPackage':'PKG','Description':'Sales',"
+                + "'Dimensions':[{'Name':'REGION','Description':'Region','DimensionType':3,'IsDimensionGroup':false,'IsModeled':true,'DimensionGroups':['REGION'],"
+                + "'KeyAttribute':'REGION','DefaultHierarchy':'H1','Hierarchies':[{'Name':'H1','Description':'Regions','KeyAttributeName':'REGION','Structure':'ParentChild'}],"
+                + "'Attributes':[{'Name':'REGION','DataType':'String','PresentationType':'Key','IsDisplayAttribute':false,'DescriptionColumn':''}]}]}}";
+            ICrDataProvider dataProvider = application.DataProviderManager.CreateDataProvider("DS_1");
+            dataProvider.SetDataSourceInfo(new CoDataSourceInfo("PKG/SALES") { Name = "SALES", Type = "Cube", SystemInfo = systemInfo });
+            dataProvider.AssignQueryViewPrepare(false);
+            IQueryView queryView = dataProvider.CrQueryView.QueryView;
+            var region = queryView.getCharacteristic("REGION");
+
+            region.getHierarchy().setActive(true);
+            queryView.processCommand(queryView.getCommandFactory().axisCommands().drillDown(region, Axis.ROWS));
+            queryView.getResultSet();
+
+            var dimension = (JObject)JObject.Parse(_requests.Last().Body)["Analytics"]["Definition"]["Dimensions"].Single();
+            Assert.Equal(("REGION", "Rows", "H1"), ((string)dimension["Name"], (string)dimension["Axis"], (string)dimension["Hierarchy"]["Name"]));
         }
     }
 }
