@@ -8,6 +8,9 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
+using dramevel.ip.bi.@base.application.variableprocessor;
+using dramevel.ip.bi.@base.application.variables;
+using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.http.api;
@@ -18,9 +21,9 @@ using dramevel.ip.bi.@base.service.connection;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.Connections;
-using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.pioneer.core.main;
+using dramevel.ip.bi.pioneer.core.models;
 using DrameVel.Cof.ConnectionService.Http.WebAdapters;
 using DrameVel.Cof.Core.Main;
 using Newtonsoft.Json.Linq;
@@ -190,6 +193,29 @@ namespace Program.Tests.BiCore
         }
 
         /// <summary>
+        /// A HANA system logs on and its info provider PKG/SALES opens as the workbook's query:
+        /// one dimension, REGION, with the hierarchy H1, and one optional text variable, V_YEAR.
+        /// </summary>
+        private IQueryView OpenHanaQuery()
+        {
+            string id = "HANA" + Guid.NewGuid().ToString("N");
+            var systemInfo = new CoHttpSystemInfo(_url) { SystemName = id, SystemId = id };
+            var connection = new HanaInaConnection(systemInfo) { LogonAddress = "/sap/bc/ina/service/v2/GetServerInfo" };
+            connection.Connect("analyst", "analyst-pw");
+            var application = Add(connection);
+            _metadataAnswer = "{'Cube':{'InstanceId':'I1','CreatedOn':'','LastDataUpdateOn':'','ObjectName':'SALES','CatalogPackage':'PKG','CatalogSchema':'','Description':'Sales',"
+                + "'Dimensions':[{'Name':'REGION','Description':'Region','DimensionType':3,'IsDimensionGroup':false,'IsModeled':true,'DimensionGroups':['REGION'],"
+                + "'KeyAttribute':'REGION','DefaultHierarchy':'H1','Hierarchies':[{'Name':'H1','Description':'Regions','KeyAttributeName':'REGION','Structure':'ParentChild'}],"
+                + "'Attributes':[{'Name':'REGION','DataType':'String','PresentationType':'Key','IsDisplayAttribute':false,'DescriptionColumn':''}]}],"
+                + "'Variables':[{'Name':'V_YEAR','Description':'Year','VariableType':'SimpleTypeVariable','ValueType':'String','InputType':'Optional',"
+                + "'InputEnabled':true,'MultipleValues':false,'ProcessingPriority':0,'ScreenOrder':0}]}}";
+            ICrDataProvider dataProvider = application.DataProviderManager.CreateDataProvider("DS_1");
+            dataProvider.SetDataSourceInfo(new CoDataSourceInfo("PKG/SALES") { Name = "SALES", Type = "Cube", SystemInfo = systemInfo });
+            dataProvider.AssignQueryViewPrepare(false);
+            return dataProvider.CrQueryView.QueryView;
+        }
+
+        /// <summary>
         /// A HANA query whose characteristic has a default hierarchy: once the hierarchy is active
         /// and the characteristic on the rows, the engine's request for the result set names that
         /// hierarchy, which the InA hierarchy characteristic hands the request through its base.
@@ -197,20 +223,7 @@ namespace Program.Tests.BiCore
         [Fact]
         public void AResultSetRequestNamesTheActiveHierarchyOfACharacteristicOnTheRows()
         {
-            string id = "HANA" + Guid.NewGuid().ToString("N");
-            var systemInfo = new CoHttpSystemInfo(_url) { SystemName = id, SystemId = id };
-            var connection = new HanaInaConnection(systemInfo) { LogonAddress = "/sap/bc/ina/service/v2/GetServerInfo" };
-            connection.Connect("analyst", "analyst-pw");
-            var application = Add(connection);
-            // The info provider PKG/SALES: one dimension, REGION, with the hierarchy H1.
-            _metadataAnswer = "{'Cube':{'InstanceId':'I1','CreatedOn':'','LastDataUpdateOn':'','ObjectName':'SALES','CatalogPackage':'PKG','Description':'Sales',"
-                + "'Dimensions':[{'Name':'REGION','Description':'Region','DimensionType':3,'IsDimensionGroup':false,'IsModeled':true,'DimensionGroups':['REGION'],"
-                + "'KeyAttribute':'REGION','DefaultHierarchy':'H1','Hierarchies':[{'Name':'H1','Description':'Regions','KeyAttributeName':'REGION','Structure':'ParentChild'}],"
-                + "'Attributes':[{'Name':'REGION','DataType':'String','PresentationType':'Key','IsDisplayAttribute':false,'DescriptionColumn':''}]}]}}";
-            ICrDataProvider dataProvider = application.DataProviderManager.CreateDataProvider("DS_1");
-            dataProvider.SetDataSourceInfo(new CoDataSourceInfo("PKG/SALES") { Name = "SALES", Type = "Cube", SystemInfo = systemInfo });
-            dataProvider.AssignQueryViewPrepare(false);
-            IQueryView queryView = dataProvider.CrQueryView.QueryView;
+            IQueryView queryView = OpenHanaQuery();
             var region = queryView.getCharacteristic("REGION");
 
             region.getHierarchy().setActive(true);
@@ -219,6 +232,32 @@ namespace Program.Tests.BiCore
 
             var dimension = (JObject)JObject.Parse(_requests.Last().Body)["Analytics"]["Definition"]["Dimensions"].Single();
             Assert.Equal(("REGION", "Rows", "H1"), ((string)dimension["Name"], (string)dimension["Axis"], (string)dimension["Hierarchy"]["Name"]));
+        }
+
+        /// <summary>
+        /// The query's variable processor holds the variable that the metadata declares; a value
+        /// submitted through it reaches a listener registered for VARIABLES_SUBMITTED.
+        /// </summary>
+        [Fact]
+        public void AVariableValueSubmittedThroughTheVariableProcessorReachesItsSubmitListener()
+        {
+            IVariableProcessor processor = OpenHanaQuery().getVariableProcessor();
+            var submitted = new List<string>();
+            processor.registerEventListener(IVariableProcessor.VARIABLES_SUBMITTED, new Listener(e =>
+                submitted.Add(((ITextVariable)processor.getVariablesByTechnicalName("V_YEAR").get(0)).getValue())));
+
+            ((ITextVariable)processor.getVariablesByTechnicalName("V_YEAR").get(0)).setValue("2024");
+
+            Assert.True(processor.submitVariables());
+            Assert.NotEmpty(submitted);
+            Assert.All(submitted, value => Assert.Equal("2024", value));
+        }
+
+        private sealed class Listener : IEventListener
+        {
+            private readonly Action<IEvent> _onEvent;
+            public Listener(Action<IEvent> onEvent) => _onEvent = onEvent;
+            public void onEvent(IEvent e) => _onEvent(e);
         }
     }
 }
