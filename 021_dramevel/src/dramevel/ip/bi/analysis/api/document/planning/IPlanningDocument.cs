@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace dramevel.ip.bi.analysis.api.document.planning
 {
     /// <summary>
@@ -5,5 +7,20 @@ namespace dramevel.ip.bi.analysis.api.document.planning
     /// </summary>
     public interface IPlanningDocument : IDocument
     {
+        bool TransferPlanData();
+
+        bool SavePlanData();
+
+        bool ResetPlanData();
+
+        bool ResetPlanDataOnClient();
+
+        List<IPlanningObject> GetPlanningObjects();
+
+        IPlanningObject GetPlanningObject(string iAlias);
+
+        IPlanningFunction InsertPlanningFunction();
+
+        IPlanningSequence InsertPlanningSequence();
     }
 }
