@@ -88,5 +88,15 @@ namespace Program.Tests.BiExcelBase
 
             Assert.Equal((int)EaXlOprErrValueEnum.ErrValue, ErrorOf(formula.GetValue()));
         }
+
+        [Fact]
+        public void ListOfDesignRulesGivesValueErrorForARuleTypeItDoesNotKnow()
+        {
+            WorkbookWithCsvSource.Open(new FakeWorkbook(), "DS_1", "Region");
+
+            var formula = new EaUdfListOfDesignRules("DS_1", "Colour");
+
+            Assert.Equal((int)EaXlOprErrValueEnum.ErrValue, ErrorOf(formula.GetValue()));
+        }
     }
 }

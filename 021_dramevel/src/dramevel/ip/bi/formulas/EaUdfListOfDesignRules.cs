@@ -59,12 +59,13 @@ namespace dramevel.ip.bi.formulas
             }
             else
             {
-                // Undefined is set first so that a string that doesn't parse leaves the filter
-                // Undefined, and CalculateValue then returns #VALUE! instead of an empty list.
-                mRuleType = CrTdOperationManager.RuleType.Undefined;
                 // Parsing ignores case, so "line" and "LINE" both select RuleType.Line. A name
-                // that doesn't match any member leaves Undefined in place.
-                Enum.TryParse(iRuleType, true, out mRuleType);
+                // that doesn't match any member sets the filter to Undefined, and CalculateValue
+                // then returns #VALUE! instead of a list.
+                if (!Enum.TryParse(iRuleType, true, out mRuleType))
+                {
+                    mRuleType = CrTdOperationManager.RuleType.Undefined;
+                }
             }
 
             // This stores the parsed rule type rather than the raw text, so "line" and "Line" both
