@@ -345,12 +345,12 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 						if (app.WorkingMode == WorkingModes.Boe)
 						{
 							this.ExecuteCommand("dramevel.ip.bi.pioneer.core.command.saveDocument");
-							// Document and Galaxy modes save through the add-in command, so
+							// Document and Server modes save through the add-in command, so
 							// PowerPoint's own save is cancelled; every other mode keeps the
 							// default save.
 							cCancelDefaultAction = true;
 						}
-						else if (app.WorkingMode == WorkingModes.Galaxy)
+						else if (app.WorkingMode == WorkingModes.Server)
 						{
 							this.ExecuteCommand("dramevel.ip.bi.pioneer.core.command.saveTlogo");
 							cCancelDefaultAction = true;
@@ -1119,7 +1119,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
         }
 
         /// <summary>
-        /// Saves to the server in Document or Galaxy mode after making sure a slide context exists.
+        /// Saves to the server in Document or Server mode after making sure a slide context exists.
         /// In any other mode command remains null and the call to SkipLocalDocumentSave throws.
         /// </summary>
         public void OnDocumentSave()
@@ -1145,7 +1145,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
 				{
 					command = processor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveDocument") as CnCommandSaveBase;
 				}
-				else if (pModelApp.WorkingMode == WorkingModes.Galaxy)
+				else if (pModelApp.WorkingMode == WorkingModes.Server)
 				{
 					command = processor.GetCommandClone("dramevel.ip.bi.pioneer.core.command.saveTlogo") as CnCommandSaveBase;
 				}

@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.models
 					this.ServerDocumentId = PaSession.Instance.DocumentInfo.Id;
 					this.SystemId = PaSession.Instance.DocumentInfo.SystemInfo.SystemId;
 				}
-				else if (PaSession.Instance.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Tlogo)
+				else if (PaSession.Instance.WorkingModeOfCurrentlyOpeningDocument == WorkingModes.Server)
 				{
 					this.DocumentTechNameBw = PaSession.Instance.DocumentInfo.Id;
 					this.DocumentSystemAliasBw = PaSession.Instance.DocumentInfo.SystemInfo.Alias;	

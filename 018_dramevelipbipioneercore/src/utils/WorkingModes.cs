@@ -19,7 +19,6 @@ namespace dramevel.ip.bi.pioneer.core.utils
 		CloudForEmbedding,
 		BIAO_IMPORTED_WB,
 		LocalAndServer,
-		Galaxy,
 		LightMode,
 		HeavyMode
 	}
