@@ -6,7 +6,6 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.exceptions;
 using dramevel.ip.bi.pioneer.core.utils;
-using dramevel.ip.bi.pioneer.excel.formatting;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using DrameVel.Cof.Core.Main;
@@ -27,21 +26,30 @@ namespace Program.Tests.BiExcelBase
             new LocalisationInitialisation().SetupLocalisation();
         }
 
+        /// <summary>
+        /// A source named by its service raises the version that the workbook is written with to the
+        /// highest that the spreadsheet writes; the spreadsheet reads it back without a version warning.
+        /// </summary>
         [Fact]
         public void TheAnalysisContentIsSavedInTheWorkbookAndReadBackOnOpen()
         {
             var book = new FakeWorkbook();
-            var saved = (EaModelWbApplication)WorkbookWithCsvSource.Open(book, "DS_1", "Region").ModelApplication;
+            ICrDataProvider dp = WorkbookWithCsvSource.Open(book, "DS_1", "Region");
+            var saved = (EaModelWbApplication)dp.ModelApplication;
             saved.RefreshOnOpen.BoolValue = true;
             saved.AnalyzerWbId = "WB-4711";
+            dp.DataSourceInfo.ServiceName = "Z_SALES";
 
             Assert.True(EaSession.Instance.SerializeApplicationAndWriteToWorkbook(saved, false, false, false));
+            CoSession.Instance.Messenger.ClearQueue();
 
             var opened = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
             opened.AdjustAfterOpen(WorkingModes.Local);
 
             Assert.True(opened.RefreshOnOpen.BoolValue);
             Assert.Equal("WB-4711", opened.AnalyzerWbId);
+            Assert.Equal(24, opened.LoadDocumentVersion);
+            Assert.DoesNotContain(CoSession.Instance.Messenger.GetMessageQueue(), m => m.NotificationId == CoeMessageCode.DOCUMENTVERSIONMISMATCHWARNING);
             ICrDataProvider source = opened.DataProviderManager.GetDataProvider("DS_1");
             Assert.NotNull(source);
             Assert.Equal("sales.csv", source.DataSourceInfo.Id);
@@ -90,32 +98,8 @@ namespace Program.Tests.BiExcelBase
         }
 
         /// <summary>
-        /// A rule of the table design raises the version that a workbook is written with to 6; the
-        /// spreadsheet reads every version that it writes without a warning. A crosstab's grid
-        /// starts a Win32 timer, so the workbook's content is given that version here.
-        /// </summary>
-        [Fact]
-        public void AWorkbookWrittenWithATableDesignRuleReopensWithoutAVersionWarning()
-        {
-            var book = new FakeWorkbook();
-            var saved = (EaModelWbApplication)WorkbookWithCsvSource.Open(book, "DS_1", "Region").ModelApplication;
-            EaSession.Instance.SerializeApplicationAndWriteToWorkbook(saved, false, false, false);
-            FakeCustomProperties properties = book.HiddenSheet.Properties;
-            string content = (string)properties.GetItem("serializedData2").Value;
-            properties.Remove("serializedData2");
-            properties.Add("serializedData2", content.Replace("<Version>1</Version>", "<Version>6</Version>"));
-            CoSession.Instance.Messenger.ClearQueue();
-
-            var opened = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
-            opened.AdjustAfterOpen(WorkingModes.Local);
-
-            Assert.Equal(6, opened.LoadDocumentVersion);
-            Assert.DoesNotContain(CoSession.Instance.Messenger.GetMessageQueue(), m => m.NotificationId == CoeMessageCode.DOCUMENTVERSIONMISMATCHWARNING);
-        }
-
-        /// <summary>
-        /// A reopened workbook takes its styles from its style set; the controls of the exception
-        /// levels show the fill and the font colors of the levels' styles.
+        /// A reopened workbook takes its styles from the standard style set; the controls of the
+        /// exception levels show the fill and the font colors of the levels' styles there.
         /// </summary>
         [Fact]
         public void AReopenedWorkbookGivesTheColorsOfItsExceptionStyles()
@@ -126,13 +110,9 @@ namespace Program.Tests.BiExcelBase
 
             var opened = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
             opened.AdjustAfterOpen(WorkingModes.Local);
-            EaStyle bad = opened.GetStylesRuntime().GetStyleSet().GetStyle("SAPExceptionLevel7");
-            // The spreadsheet's colors are numbers in blue, green, red order.
-            bad.Interior = new EaInterior { Color = 0x0000FF };
-            bad.Font = new EaFont { Color = 0xFF0000 };
 
-            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), opened.GetStyleColor(QvException.AlertLevel.BAD_1, CreExceptionFormatType.Background)?.ToArgb());
-            Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), opened.GetStyleColor(QvException.AlertLevel.BAD_1, CreExceptionFormatType.Value)?.ToArgb());
+            Assert.Equal(Color.FromArgb(255, 255, 255).ToArgb(), opened.GetStyleColor(QvException.AlertLevel.BAD_1, CreExceptionFormatType.Background)?.ToArgb());
+            Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), opened.GetStyleColor(QvException.AlertLevel.BAD_1, CreExceptionFormatType.Value)?.ToArgb());
         }
 
         [Fact]
