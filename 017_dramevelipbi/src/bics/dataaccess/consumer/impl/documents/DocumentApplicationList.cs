@@ -5,8 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 
     /// <summary>
     /// Modifiable list of document applications. The members below only send the List, Collection
-    /// and unmodifiable-list interface calls on to the base list, with equality and hashing as the
-    /// exceptions.
+    /// and unmodifiable-list interface calls on to the base list.
     /// </summary>
     [Signature("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplication;>;")]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
@@ -34,26 +33,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
             return base.containsAll(a);
         }
 
-        /// <summary>
-        /// Equality called through the List interface always throws an AbstractMethodError instead
-        /// of comparing elements, so such lists must not be compared or used as hash keys through
-        /// this interface.
-        /// </summary>
         [IKVM.Attributes.HideFromJava]
         bool pritatix.util.List.Equals(object a)
         {
-            throw new pritatix.lang.AbstractMethodError(
-                "dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationList.Equals(Lbali.lang.Object;)Z");
+            return Equals(a);
         }
 
-        /// <summary>
-        /// Like Equals, hashing through the List interface always throws.
-        /// </summary>
         [IKVM.Attributes.HideFromJava]
         int pritatix.util.List.GetHashCode()
         {
-            throw new pritatix.lang.AbstractMethodError(
-                "dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationList.GetHashCode()I");
+            return GetHashCode();
         }
 
         [IKVM.Attributes.HideFromJava]
@@ -92,24 +81,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
             return base.containsAll(a);
         }
 
-        /// <summary>
-        /// The Collection interface view behaves the same way: equality always throws here.
-        /// </summary>
         [IKVM.Attributes.HideFromJava]
         bool pritatix.util.Collection.Equals(object a)
         {
-            throw new pritatix.lang.AbstractMethodError(
-                "dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationList.Equals(Lbali.lang.Object;)Z");
+            return Equals(a);
         }
 
-        /// <summary>
-        /// Hashing through the Collection interface always throws too.
-        /// </summary>
         [IKVM.Attributes.HideFromJava]
         int pritatix.util.Collection.GetHashCode()
         {
-            throw new pritatix.lang.AbstractMethodError(
-                "dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationList.GetHashCode()I");
+            return GetHashCode();
         }
 
         [IKVM.Attributes.HideFromJava]
