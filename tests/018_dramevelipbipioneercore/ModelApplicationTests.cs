@@ -5,9 +5,11 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
+using dramevel.ip.bi.bics.objectservices.consumer;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
+using dramevel.ip.bi.pioneer.core.Connections;
 using dramevel.ip.bi.pioneer.core.Connections.File.Csv;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.core.main;
@@ -128,6 +130,22 @@ namespace Program.Tests.BiCore
             Assert.Contains(OsNodeTypeLeaf.INFOPROVIDER, system.getSupportedTypes());
             IOsProviderNode area = ((IOsProviderNode)system).getProviderChildren(leafTypes).Single();
             Assert.Contains(area.getProviderChildren(leafTypes), file => Path.GetFileName(file.getTechnicalName()) == "sales.csv");
+        }
+
+        /// <summary>
+        /// The consumer gateway that the core's object services helper opens lists the connected
+        /// CSV system under its systems node.
+        /// </summary>
+        [Fact]
+        public void TheObjectServicesListTheConnectedCsvSystemUnderTheSystemsNode()
+        {
+            var systemInfo = OpenCsvQuery().DataSourceInfo.SystemInfo;
+            IOsConsumerGateway gateway = new CrObjectServicesHelper(systemInfo).Gateway;
+
+            IOsConsumerNodeSystem system = gateway.getSystemNode(systemInfo.Alias);
+
+            Assert.NotNull(system);
+            Assert.Equal(systemInfo.Alias, system.getTechnicalName());
         }
 
         /// <summary>

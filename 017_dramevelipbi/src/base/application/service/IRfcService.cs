@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.application.service
     public interface IRfcService : global::dramevel.ip.bi.@base.application.service.ISystemService
     {
         [global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/application/" + "service/IRfcServiceServiceDescription;Lcom/sap/ip/bi/base/application/servi" + "ce/IRfcService;>;")]
-        public static readonly global::dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly global::dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("RFC_ACCESS", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcServiceServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(RfcServiceServiceDescription).TypeHandle));
         
         global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcProxy getRfcProxy();
         

@@ -14,11 +14,11 @@ namespace dramevel.ip.bi.@base.service.objectfactory
     public interface IObjectFactory : global::dramevel.ip.bi.@base.service.ICoreService
     {
         [global::IKVM.Attributes.SignatureAttribute("[Ljava/lang/Class<*>;")]
-        public static readonly global::pritatix.lang.Class[] EMPTY_CLASS_ARRAY;
+        public static readonly global::pritatix.lang.Class[] EMPTY_CLASS_ARRAY = new global::pritatix.lang.Class[0];
 
         // Shared empty arrays, usable as the argument and value arrays when a constructor takes no
         // arguments.
-        public static readonly object[] EMPTY_OBJECT_ARRAY;
+        public static readonly object[] EMPTY_OBJECT_ARRAY = new object[0];
 
         object instantiateType(string s1, string s2);
 

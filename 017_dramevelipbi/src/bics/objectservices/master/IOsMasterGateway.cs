@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.objectservices.master
     public interface IOsMasterGateway : ISystemService
     {
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/objectservices/master/IOsMasterGatewayDescription;Lcom/sap/ip/bi/bics/objectservices/master/IOsMasterGateway;>;")]
-        public static readonly ServiceType SERVICE_TYPE;
+        public static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_MASTER_OBJECT_SERVICES", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsMasterGateway).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsMasterGatewayDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.OsMasterGatewayDescription).TypeHandle));
 
         /// <summary>
         /// Returns an array of provider nodes for the given key and node type.

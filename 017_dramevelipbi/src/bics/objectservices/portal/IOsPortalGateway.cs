@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.objectservices.portal
     public interface IOsPortalGateway : IOsProviderGateway, ISystemService
     {
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/objectservices/portal/IOsPortalGatewayDescription;Lcom/sap/ip/bi/bics/objectservices/portal/IOsPortalGateway;>;")]
-        public static readonly ServiceType SERVICE_TYPE;
+        public static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PORTAL_OBJECT_SERVICES", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsPortalGateway).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IOsPortalGatewayDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.OsPortalGatewayDescription).TypeHandle));
 
         [HideFromJava]
         sealed class __Fields

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants {
         
         // This is static readonly rather than const, so callers read it at run time and the value
         // is not copied into their assemblies.
-        public static readonly global::dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType VARIANT_OBJECT_TYPE;
+        public static readonly global::dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType VARIANT_OBJECT_TYPE = global::dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType.create("VARIANT", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariant).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.VariantObjectDescription).TypeHandle));
         
         public const string DOM_VARIANT = "VARIANT";
         

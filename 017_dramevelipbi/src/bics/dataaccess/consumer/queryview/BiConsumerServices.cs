@@ -319,7 +319,7 @@ namespace dramevel.ip.bi.@base.application.environment
         // Service type key that binds the description interface to the service interface, as the
         // signature attribute shows.
         [IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/base/application/environment/IRuntimeEnvironmentServiceDescription;Lcom/sap/ip/bi/base/application/environment/IRuntimeEnvironmentService;>;")]
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("RUNTIME_ENVIRONMENT_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRuntimeEnvironmentService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRuntimeEnvironmentServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.RuntimeEnvironmentServiceDescription).TypeHandle));
         dramevel.ip.bi.@base.service.logging.ILogging getLoggingService();
         dramevel.ip.bi.@base.service.localization.ILocalization getLocalizationService();
         dramevel.ip.bi.@base.service.cache.ICache getCachingService();
@@ -502,10 +502,10 @@ namespace dramevel.ip.bi.@base.command
         /// The possible result types. The three COMMAND_SEQUENCE variants relate to
         /// setCommandSequence and getCommandSequence.
         /// </summary>
-        public static readonly CommandResultType NOT_PROCESSED;
-        public static readonly CommandResultType PROCESSED;
-        public static readonly CommandResultType DIRECT_OUTPUT;
-        public static readonly CommandResultType RRI_RESULT;
+        public static readonly CommandResultType NOT_PROCESSED = new CommandResultType("NOT_PROCESSED");
+        public static readonly CommandResultType PROCESSED = new CommandResultType("PROCESSED");
+        public static readonly CommandResultType DIRECT_OUTPUT = new CommandResultType("DIRECT_OUTPUT");
+        public static readonly CommandResultType RRI_RESULT = new CommandResultType("RRI_RESULT");
         public static readonly CommandResultType SKIP_COMMAND_SEQUENCE;
         public static readonly CommandResultType STACK_COMMAND_SEQUENCE;
         public static readonly CommandResultType COMMAND_SEQUENCE;

@@ -10,23 +10,23 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 			"consumer/queryview/IQueryView;>;")]
 		public static readonly global::dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_QUERY_VIEW = global::dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_QUERY_VIEW", global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(IQueryView).TypeHandle), global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(IQvServiceDescription).TypeHandle), "BICS_QUERY_VIEW", "SERVICE_TYPE_QUERY_VIEW");
 		
-		public static readonly global::dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE;
+		public static readonly global::dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE = global::dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType.QUERY_VIEW;
 		
 		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_RESULT_SET_SIZE_LIMIT_DEFAULT = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_RESULT_SET_SIZE_LIMIT_DEFAULT");
 		
-		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_BICS_LIST_CALC_GROUP_LEVEL_OLD;
+		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_BICS_LIST_CALC_GROUP_LEVEL_OLD = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_BICS_LIST_CALC_GROUP_LEVEL_OLD");
 		
 		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_RESULT_SET_SIZE_LIMIT_MAX = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_RESULT_SET_SIZE_LIMIT_MAX");
 		
-		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_MEMBER_SIZE_LIMIT_MAX;
+		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_MEMBER_SIZE_LIMIT_MAX = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_MEMBER_SIZE_LIMIT_MAX");
 		
-		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_MEMBER_SELECTION_LIMIT_MAX;
+		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_MEMBER_SELECTION_LIMIT_MAX = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_MEMBER_SELECTION_LIMIT_MAX");
 		
-		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_RESULT_OPTIMIZATION;
+		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_RESULT_OPTIMIZATION = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_RESULT_OPTIMIZATION");
 		
 		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_INPUT_STRING_WITH_LEAF = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_INPUT_STRING_WITH_LEAF");
 		
-		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_INPUT_STRING_PRIORITY;
+		public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_INPUT_STRING_PRIORITY = new global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter("PROPERTY_INPUT_STRING_PRIORITY");
 		
 		
 		
@@ -451,8 +451,7 @@ get
 			public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_INPUT_STRING_WITH_LEAF;
 			public static readonly global::dramevel.ip.bi.@base.rsadmin.RSAdminParameter PROPERTY_INPUT_STRING_PRIORITY;
 			/// <summary>
-			/// Each field copies the interface field of the same name, so both must be set before
-			/// this runs. If the interface field is still null here, the copy stays null.
+			/// Each field copies the interface field of the same name.
 			/// </summary>
 			static __Fields()
 			{

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector
     public interface IProviderSelector : global::dramevel.ip.bi.@base.application.service.ISystemService, global::dramevel.ip.bi.@base.application.@base.IObject
     {
         [global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/dataaccess/provide" + "r/selector/IProviderSelectorServiceDescription;Lcom/sap/ip/bi/bics/dataaccess/" + "provider/selector/IProviderSelector;>;")]
-        public static readonly global::dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_SELECTOR;
+        public static readonly global::dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_SELECTOR = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PROVIDER_SELECTOR", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderSelector).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IProviderSelectorServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.ProviderSelectorServiceDescription).TypeHandle));
 
         global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMetaObject getInfoProvider();
 

@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.persistence.external.objectservice
 		// new hides the inherited SERVICE_TYPE, typed through Signature to the lookup service
 		// description.
 		[Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<Lcom/sap/ip/bi/bics/persistence/external/objectservice/ILookupServiceDescription;Lcom/sap/ip/bi/bics/persistence/external/objectservice/ILookupService;>;")]
-		new static readonly ServiceType SERVICE_TYPE;
+		new static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_EXTERNAL_CUBE_OBJECT_SERVICE_LOOKUP", ikvm.runtime.Util.getClassFromTypeHandle(typeof(ILookupService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ILookupServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.LookupServiceDescription).TypeHandle));
 		
 		/// <exception cref="dramevel.ip.bi.base.application.service.ServiceException">generic unspecified exception that 
 		///            is thrown when the service encounters a problem that is not the clients fault.  For example, if an

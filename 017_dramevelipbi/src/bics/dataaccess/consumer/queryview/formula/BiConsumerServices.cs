@@ -102,8 +102,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
     /// </summary>
     public interface IPlanningSequence : dramevel.ip.bi.@base.application.service.ISystemServiceWithVariables, IDataAreaOperation, IPlanningFileUpload
     {
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
-        public static readonly dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_PLANNING_SEQUENCE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IPlanningSequence).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IPlanningSequenceServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(PlanningSequenceServiceDescription).TypeHandle));
+        public static readonly dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE = dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType.PLANNING_SEQUENCE;
         bool supportsDeltaProcessing();
         string getName();
         string getText();
@@ -135,8 +135,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         // Declared by both IObject and ICommandProcessorIdentifier; named here once so that calls
         // on a selector are not ambiguous.
         string getName();
-        public static readonly dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE;
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_SELECTOR2;
+        public static readonly dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType VARIABLE_VARIANT_CONTEXT_TYPE = dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType.SELECTOR;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE_SELECTOR2 = dramevel.ip.bi.@base.application.service.ServiceType.create("BICS_SELECTOR", ikvm.runtime.Util.getClassFromTypeHandle(typeof(ISelector).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ISelectorServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(SelectorServiceDescription).TypeHandle));
         public static readonly dramevel.ip.bi.@base.@event.EventType STATE_CHANGED = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED;
         public const string SELECTOR_SERVICE_RELATION_NAME = "selector_service_relation_name";
         /// <summary>
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
         /// Statistic event type under which remote function calls are recorded through the
         /// statistic manager set below.
         /// </summary>
-        public static readonly dramevel.ip.bi.@base.application.statistic.StatisticEventType STATISTIC_EVENT_RFC_CALL;
+        public static readonly dramevel.ip.bi.@base.application.statistic.StatisticEventType STATISTIC_EVENT_RFC_CALL = dramevel.ip.bi.@base.application.statistic.StatisticEventType.create(10000, "RFC call", dramevel.ip.bi.@base.application.statistic.StatisticHandleType.RFC);
         public static readonly dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType OBJECT_FACTORY_OBJECT_TYPE = dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType.create("RFC_PROXY", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcProxy).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(@base.impl.RfcProxyObjectDescription).TypeHandle));
         void setSessionAnchor(dramevel.ip.bi.@base.service.session.ISessionAnchor isa);
         void addFunctionListener(IRfcFunctionListener irfl);
@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.@base.application.statistic
 {
     public interface IStatisticService : dramevel.ip.bi.@base.application.service.ISystemService
     {
-        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE;
+        public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("SERVER_STATISTIC", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IStatisticService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IStatisticServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(impl.StatisticServiceDescription).TypeHandle));
 
         [Obsolete]
         public static readonly dramevel.ip.bi.@base.application.service.ServiceType STATISTIC_SERVICE_TYPE;
@@ -402,7 +402,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
     /// </summary>
     public interface IRfcServerFunction : dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction, dramevel.ip.bi.@base.application.service.validator.IServerCallProxy, dramevel.ip.bi.@base.application.service.validator.IServerCallInformationProvider, dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer, dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectTypeSupport
     {
-        public static readonly dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType OBJECT_FACTORY_OBJECT_TYPE;
+        public static readonly dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType OBJECT_FACTORY_OBJECT_TYPE = dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType.create("RFC_SERVER_FUNCTION", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IRfcServerFunction).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(@base.impl.RfcServerFunctionObjectDescription).TypeHandle));
 
         public sealed class __Fields
         {

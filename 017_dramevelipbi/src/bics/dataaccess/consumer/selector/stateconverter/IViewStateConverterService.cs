@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
             "sumer/selector/stateconverter/IViewStateConverterServiceDescription;Lcom/sap/ip/" +
             "bi/bics/dataaccess/consumer/selector/stateconverter/IViewStateConverterService;>" +
             ";")]
-        static readonly ServiceType SERVICE_TYPE_VIEW_STATE_CONVERTER;
+        static readonly ServiceType SERVICE_TYPE_VIEW_STATE_CONVERTER = dramevel.ip.bi.@base.application.service.ServiceType.create("VIEW_STATE_CONVERTER_SERVICE", ikvm.runtime.Util.getClassFromTypeHandle(typeof(IViewStateConverterService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(IViewStateConverterServiceDescription).TypeHandle), "VIEW_STATE_CONVERTER_SERVICE", "SERVICE_TYPE_VIEW_STATE_CONVERTER");
 
         // Creates an empty mapping object that the caller fills in and then passes to convertXml.
         IViewStateConverterMappingObject createMappingObject();

@@ -12,11 +12,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 		/// <summary> Service type of CSVExporter.</summary>
 		public static readonly ServiceType SERVICE_TYPE = dramevel.ip.bi.@base.application.service.ServiceType.create("CSV_EXPORTER", ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICSVExporterService).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICSVExporterServiceDescription).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(CSVExporterServiceDescription).TypeHandle));
 		
-		public static readonly EventType CSV_EXPORTER_EVENT;
+		public static readonly EventType CSV_EXPORTER_EVENT = EventType.create("CSV_EXPORTER_EVENT");
 		
-		public static readonly EventType BEFORE_FILE_CREATION = EventType.create("BEFORE_FILE_CREATION");
+		public static readonly EventType BEFORE_FILE_CREATION = CSV_EXPORTER_EVENT.createChild("BEFORE_FILE_CREATION");
 		
-		public static readonly EventType AFTER_FILE_EXPORT = EventType.create("AFTER_FILE_EXPORT");
+		public static readonly EventType AFTER_FILE_EXPORT = CSV_EXPORTER_EVENT.createChild("AFTER_FILE_EXPORT");
 		
 		bool supportsExport(IQueryView queryView, ICSVQueryViewExportConfiguration configuration);
 		
