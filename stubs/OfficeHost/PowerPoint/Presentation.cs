@@ -34,6 +34,8 @@ namespace OfficeHost.PowerPoint
 
         public CustomXMLParts CustomXMLParts { get; } = new CustomXMLParts();
 
+        public DocumentProperties BuiltInDocumentProperties { get; } = new DocumentProperties();
+
         /// <summary>The presentation's one window.</summary>
         internal DocumentWindow Window => _window ?? (_window = new DocumentWindow(this));
 
