@@ -1,15 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using BiCommon.commands;
 using dramevel.ip.bi.pioneer.cofloaderplugin;
 using dramevel.ip.bi.pioneer.common.commands;
+using dramevel.ip.bi.pioneer.common.Images;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.main;
 using DrameVel.Cof.Framework.Extensions.Excel;
 using DrameVel.Cof.Interfaces;
+using DrameVel.Cof.Interfaces.CustomUI.Backstage;
 using DrameVel.Cof.Interfaces.CustomUI.ContextMenu;
 using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
 
@@ -146,10 +149,73 @@ namespace dramevel.ip.bi.pioneer.cofplugin.Commands
                     pressedControl.Pressed = sender.ToggleState;
                 }
 
-                if ((flags & RibbonEntry.UpdatePropertyFlags.Values) != 0 && sender is ISupportCoCommandRefreshValueList valueListCommand)
+                if ((flags & RibbonEntry.UpdatePropertyFlags.Image) != 0 && control is ISupportImageProperties imageControl)
                 {
-                    valueListCommand.RefreshValueList();
+                    // As the command views take the icon: the small one, else the large one. A
+                    // command without an icon leaves the image the configurator set.
+                    Image image = sender.IconId != -1
+                        ? CoSharedImageList.GetImage(sender.IconId, CoSharedImageList.ImageSizesEnum.Image16x16)
+                        : CoSharedImageList.GetImage(sender.IconIdLarge, CoSharedImageList.ImageSizesEnum.Image32x32);
+                    if (image != null)
+                    {
+                        imageControl.Image = image;
+                    }
                 }
+
+                if ((flags & RibbonEntry.UpdatePropertyFlags.Values) != 0 && sender is ISupportCoCommandValueList valueListCommand)
+                {
+                    ShowValues(control, valueListCommand.Values);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows a command's values in a control bound to it: a gallery or drop-down gets its items
+        /// made again, one a value; a container of slot buttons (backstage menu group, the menu of a
+        /// dynamic split button) shows one slot a value, with its text, tool tip and enabled state and
+        /// the value's index as the slot's Tag, and hides the slots left over. The handlers read the index back from the Tag or from the
+        /// selected index.
+        /// </summary>
+        private void ShowValues(ICustomUiElement control, List<CoCommandValue> values)
+        {
+            if (control is ISupportItemEvents itemControl)
+            {
+                itemControl.ClearItems();
+                var items = new List<IRibbonItemControl>();
+                for (int index = 0; index < values.Count; index++)
+                {
+                    IRibbonItemControl item = LoaderGlobals.CofApplication.RibbonFactory.CreateItem(control.Id + ".item" + index);
+                    item.Label = values[index].Text;
+                    SetToolTip(values[index].ToolTip, item);
+                    item.Image = CoSharedImageList.GetImage(values[index].IconID, CoSharedImageList.ImageSizesEnum.Image16x16);
+                    items.Add(item);
+                }
+
+                itemControl.AddItems(items);
+                return;
+            }
+
+            IEnumerable<object> slots = control is IBackstageContainer container
+                ? (IEnumerable<object>)container.GetControls()
+                : (control as IRibbonDynamicSplitButtonControl)?.DynamicButtons;
+            if (slots == null)
+            {
+                return;
+            }
+
+            int slotIndex = 0;
+            foreach (object slot in slots)
+            {
+                if (slotIndex < values.Count)
+                {
+                    ((ISupportLabelProperty)slot).Label = values[slotIndex].Text;
+                    SetToolTip(values[slotIndex].ToolTip, (ISupportTipProperties)slot);
+                    ((ISupportTagProperty)slot).Tag = slotIndex;
+                    ((ISupportEnableProperty)slot).Enabled = values[slotIndex].Enabled;
+                }
+
+                ((ISupportVisibleProperty)slot).Visible = slotIndex < values.Count;
+                slotIndex++;
             }
         }
 
