@@ -45,6 +45,9 @@ namespace Program.Tests.BiExcelBase
 
             public readonly SpreadsheetProgram Program = new SpreadsheetProgram();
 
+            /// <summary>A formula that the sheet's locked cells refuse.</summary>
+            public string Refused;
+
             public IWorksheet AsWorksheet { get; }
 
             public Sheet()
@@ -58,6 +61,8 @@ namespace Program.Tests.BiExcelBase
             public override int GetHashCode() => Name.GetHashCode();
 
             public string PioneerSheetId { get; set; } = "S1";
+
+            public Microsoft.Office.Interop.Excel.Worksheet Worksheet => null;
 
             public string Name { get; set; } = "Sheet1";
 
@@ -131,7 +136,9 @@ namespace Program.Tests.BiExcelBase
             public object Formula
             {
                 get => _sheet.Formulas.TryGetValue(Row + ":" + Column, out object formula) ? formula : null;
-                set => _sheet.Formulas[Row + ":" + Column] = value;
+                set => _sheet.Formulas[Row + ":" + Column] = Equals(value, _sheet.Refused)
+                    ? throw new System.Runtime.InteropServices.COMException("The cell is protected.")
+                    : value;
             }
 
             /// <summary>The first cell as the last one used; no other special cells are looked up here.</summary>
@@ -200,6 +207,39 @@ namespace Program.Tests.BiExcelBase
                 Assert.Equal("=ROW()", sheet.Formulas["2:2"]);
                 Assert.Equal("=1+2", sheet.Formulas["4:2"]);
                 Assert.False(app.IsForceDocumentRedisplay);
+            }
+            finally
+            {
+                session.XlApplication = program;
+                session.XllAddin = xll;
+            }
+        }
+
+        /// <summary>
+        /// A formula that the sheet refuses ends the redisplay; the sheet shown right to left is
+        /// shown so again.
+        /// </summary>
+        [Fact]
+        public void ARedisplayThatFailsPutsTheSheetsBack()
+        {
+            SpreadsheetSession.Start();
+            var sheet = new Sheet { DisplayRightToLeft = true, Refused = "=1+2" };
+            var book = new FakeWorkbook { ActiveSheet = sheet.AsWorksheet };
+            var app = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
+            app.AssignConnectivityContext(true);
+            EaSession session = EaSession.Instance;
+            var (program, xll) = (session.XlApplication, session.XllAddin);
+            session.XlApplication = sheet.Application;
+            session.XllAddin = InterfaceFake<IEaXllAddin>.Of(new XllAddin());
+            try
+            {
+                EaWorksheet modelSheet = app.GetActiveSheet();
+                PlaceFormula(modelSheet, new EaRange(4, 2, 4, 2, modelSheet), "=1+2");
+                app.IsForceDocumentRedisplay = true;
+
+                Assert.ThrowsAny<System.Exception>(() => app.Redisplay(null, null));
+
+                Assert.True(sheet.DisplayRightToLeft);
             }
             finally
             {

@@ -413,13 +413,15 @@ namespace dramevel.ip.bi.pioneer.excel.models
         }
 
         /// <summary>
-        /// Collects the items whose range no longer exists in Excel (their sheet was deleted).
+        /// Brings the items in line with the workbook: each item reads its range back from its name
+        /// and moves there (IEaItem.SyncRange). The items whose sheet, name or range is gone are
+        /// collected, with the data providers that they leave without an item.
         /// </summary>
-        /// <param name="iSheet">only items of this sheet, all when null</param>
-        /// <param name="iRange">only items overlapping this range, all when null</param>
-        /// <param name="cRangesToBeDeleted">receives the items to delete</param>
+        /// <param name="iXlRange">the changed range, null when nothing changed</param>
+        /// <param name="iTarget">the changed range; only the items of its sheet are brought in line, all when null</param>
+        /// <param name="cRangesToBeDeleted">receives the items and data providers to delete</param>
         /// <returns>true when items are to be deleted</returns>
-        public bool AdaptRangesFromExcel(EaWorksheet iSheet, EaRange iRange, List<ICrModel> cRangesToBeDeleted)
+        public bool AdaptRangesFromExcel(IRange iXlRange, EaMultiRange iTarget, List<ICrModel> cRangesToBeDeleted)
         {
             bool lFound = false;
             foreach (CrModelItem lModelItem in ItemManager.Items.Values.ToList())
@@ -430,25 +432,31 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     continue;
                 }
                 EaWorksheet lSheet = lItem.EaRange.Worksheet;
-                if (iSheet != null && lSheet != iSheet)
+                if (iTarget != null && lSheet != iTarget.GetFirstRange()?.Worksheet)
                 {
                     continue;
                 }
-                if (iRange != null && !lItem.EaRange.Overlaps(iRange))
-                {
-                    continue;
-                }
-                if (lSheet == null || lSheet.ToBeDeleted)
+                bool lChanged = false;
+                // The grids of a container are brought in line through their container.
+                if (lSheet == null || lSheet.ToBeDeleted || (!IsGroupedGrid(lItem) && !lItem.SyncRange(ref lChanged, iXlRange, iTarget)))
                 {
                     cRangesToBeDeleted.Add(lModelItem);
                     lFound = true;
+                }
+            }
+            foreach (ICrDataProvider lDataProvider in DataProviderManager)
+            {
+                if (lDataProvider.ItemList.Count > 0 && lDataProvider.ItemList.All(cRangesToBeDeleted.Contains) && !cRangesToBeDeleted.Contains(lDataProvider))
+                {
+                    cRangesToBeDeleted.Add(lDataProvider);
                 }
             }
             return lFound;
         }
 
         /// <summary>
-        /// After cells were inserted or deleted, items whose range went away are deleted.
+        /// After cells were inserted or deleted, the items of the changed sheet follow their names,
+        /// and those whose name or range went away are deleted.
         /// </summary>
         public void AdaptRangesFromExcelCompleteWithDelete(IRange iXlRange, EaMultiRange iSelection)
         {
@@ -458,7 +466,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
             Names.ResetListOfNames();
             var lToBeDeleted = new List<ICrModel>();
-            if (AdaptRangesFromExcel(null, null, lToBeDeleted))
+            if (AdaptRangesFromExcel(iXlRange, iSelection, lToBeDeleted))
             {
                 DeleteUsingCommand(lToBeDeleted, true);
                 RedisplayNecessary = true;
@@ -830,7 +838,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
         /// The roundtrip that writes the items that need it into the sheets: the sheets' states are
         /// stored, the data providers' result sets fetched in one mass call, the items prepared,
         /// their ranges computed for display on each sheet and granted, the items written, the
-        /// formulas refreshed, and the sheets' states restored, the active sheet last.
+        /// formulas refreshed, and the sheets' states restored, the active sheet last, also when a
+        /// step failed. The keys of the crosstabs redisplayed are kept for the scripts.
         /// </summary>
         public void Redisplay(object iSender, CoProcessingFinishedEventArgs iEventArgs)
         {
@@ -875,6 +884,11 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     lItem.Redisplay(lRedisplayHelper);
                     lItem.RedisplaySize();
                 }
+                // The scripts' after-redisplay macro lists the crosstabs redisplayed.
+                foreach (EaItemGrid lGrid in ItemManager.Items.Values.OfType<EaItemGrid>().Where(g => lItems.Contains(g) || lItems.Contains(g.GridContainer)))
+                {
+                    ModelListenerForApi.AddCrosstabAlias(lGrid.Key.StringValue);
+                }
 
                 foreach (IEaItem lItem in lItems)
                 {
@@ -885,16 +899,15 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 FormulaManager.PrepareRefreshFormulas(ref lRefreshFormulaHelper, lRedisplayHelper);
                 FormulaManager.RefreshFormulas(lRefreshFormulaHelper);
 
-                foreach (EaWorksheet lSheet in lSheets)
-                {
-                    lSheet.SwitchToStoredState();
-                }
-
                 RedisplayNecessary = false;
                 IsForceDocumentRedisplay = false;
             }
             finally
             {
+                foreach (EaWorksheet lSheet in lSheets)
+                {
+                    lSheet.SwitchToStoredState();
+                }
                 StoreWorksheet = null;
                 StoreXlSelection = null;
             }
