@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using dramevel.ip.bi.pioneer.cofloaderplugin;
 using dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig;
@@ -19,13 +20,15 @@ using Xunit;
 namespace Program.Tests.BiCofPlugin
 {
     /// <summary>
-    /// The plug-in's ribbon listener on Core's own ribbon and backstage controls: the presentation
-    /// plug-in's backstage, whose recent presentations are twenty slot buttons bound to their command,
-    /// and a gallery bound to the same command.
+    /// The plug-in's ribbon listener on Core's own ribbon, backstage and context menu controls: the
+    /// presentation plug-in's backstage, whose recent presentations are twenty slot buttons bound to
+    /// their command, a gallery bound to the same command, and a context menu's dynamic menu bound as
+    /// the spreadsheet plug-in binds its Members menu.
     /// </summary>
     public class RibbonCommandListenerTests
     {
         private const string RecentPresentations = "dramevel.ip.bi.pioneer.core.command.openPresentationsFromRecentList";
+        private const string ChangePresentation = "dramevel.ip.bi.pioneer.core.command.changePresentation";
 
         /// <summary>The presentation session, with the command manager that its start makes.</summary>
         private sealed class Session : PaSession
@@ -42,7 +45,7 @@ namespace Program.Tests.BiCofPlugin
 
         /// <summary>Lists the presentations it is given, as a recent list does.</summary>
         [Serializable]
-        private sealed class RecentListCommand : CoCommandValueListBase
+        private class RecentListCommand : CoCommandValueListBase
         {
             public RecentListCommand(CoCommandProcessor processor) : base(processor)
             {
@@ -70,11 +73,27 @@ namespace Program.Tests.BiCofPlugin
 
             protected override bool ExecuteCommand() => true;
 
-            public void List(params string[] presentations)
+            public void List(params string[] presentations) => List(presentations.Select(name => new CoCommandValue(name)).ToArray());
+
+            public void List(params CoCommandValue[] values)
             {
                 Values.Clear();
-                Values.AddRange(presentations.Select(name => new CoCommandValue(name)));
+                Values.AddRange(values);
                 OnCommandChanged(new CoCommandChangedEventArgs(CoeCommandChangedFlags.Values));
+            }
+        }
+
+        /// <summary>The display of members, whose choices the Members menus list.</summary>
+        [Serializable]
+        private sealed class ChangePresentationCommand : RecentListCommand
+        {
+            public ChangePresentationCommand(CoCommandProcessor processor) : base(processor)
+            {
+            }
+
+            protected override void Init()
+            {
+                Init(ChangePresentation, -1, "Members");
             }
         }
 
@@ -122,6 +141,44 @@ namespace Program.Tests.BiCofPlugin
             Assert.Null(gallery.GetItem(1));
             Assert.Equal(new[] { "Plan.pptx" }, slots.Where(slot => slot.Visible).Select(slot => slot.Label));
             Assert.Equal(0, slots[0].Tag);
+        }
+
+        [Fact]
+        public void AValueListCommandListsItsValuesInAContextMenusDynamicMenuAndAClickOnAnEntryRunsItWithThatIndex()
+        {
+            AnalysisStart.Run();
+            var manager = new CommandManager();
+            CoCommandProcessor processor = manager.MainCommandProcessor;
+            var command = new ChangePresentationCommand(processor);
+            processor.AddCommand(command);
+            processor.EndInit();
+            CoSession.Instance = new Session(manager);
+            var cof = new CofApplication();
+            LoaderGlobals.CofApplication = InterfaceFake<ICofApplication>.Of(cof);
+            cof.BackstageFactory.CreateMenuGroup("Backstage.Cof.Support.Menu.MenuGroup");
+            new PptPlugin().ConfigureBackstage(cof.BackstageFactory);
+            // Bound as the spreadsheet plug-in's context menu binds its Members menu, as it stands once
+            // the plug-in is active and no longer listens for its first click.
+            IContextMenuDynamicMenu members = cof.ContextMenuFactory.CreateDynamicMenu("ContextMenu.AOPlugin.Members");
+            OfficePlugin.Controls[ChangePresentation] = new List<RibbonEntry> { new RibbonEntry(members) };
+            new RibbonCommandListener().AttachEvents();
+            int executedIndex = -1;
+            processor.ProcessingStarted += (sender, eventArgs) =>
+                executedIndex = ((CoCommandValueListBase)eventArgs.Command).CreateCoCommandValueListBaseParameters().Index;
+
+            command.List(new CoCommandValue("Text") { ToggleState = true }, new CoCommandValue("Key") { ToggleState = false }, new CoCommandValue("-"), new CoCommandValue("Sales"));
+
+            ICustomUiElement[] entries = members.Controls.Values.ToArray();
+            Assert.Equal(4, entries.Length);
+            Assert.True(((IContextMenuToggleButton)entries[0]).Pressed);
+            Assert.False(((IContextMenuToggleButton)entries[1]).Pressed);
+            Assert.IsAssignableFrom<IContextMenuSeparator>(entries[2]);
+            Assert.Equal("Sales", ((IContextMenuButton)entries[3]).Label);
+            Assert.True(((IContextMenuButton)entries[3]).Visible);
+
+            ((IContextMenuButton)entries[3]).FireActionEvent();
+
+            Assert.Equal(3, executedIndex);
         }
     }
 }

@@ -4,7 +4,7 @@ namespace DrameVel.Cof.Interfaces.CustomUI.ContextMenu
 {
     public interface IContextMenuDynamicMenu : IContextMenuControl, IContextMenuControlContainer, ISupportLabelProperty, ISupportContainerToChildDependencies
         , ISupportImageProperties, ISupportShowImageProperty, ISupportShowLabelProperty, ISupportTipProperties
-        , ISupportDescriptionProperty, ISupportGetContentCallback
+        , ISupportDescriptionProperty, ISupportGetContentCallback, ISupportOnIndexChangedActionEvent
     {
     }
 }

@@ -195,6 +195,46 @@ namespace dramevel.ip.bi.pioneer.cofplugin.Commands
                 return;
             }
 
+            // A dynamic menu or a container helper gets its entries made again, one a value: a
+            // separator for "-", a toggle button pressed as the value says for a value that carries
+            // a toggle state, else a button. The container reports a click on an entry with the
+            // entry's position, which is the value's index.
+            var contextMenu = control is IContextMenuDynamicMenu || control is IContextMenuControlContainerHelper ? (IContextMenuControlContainer)control : null;
+            var ribbonMenu = control as IRibbonDynamicMenuControl;
+            var ribbonHelper = control as IRibbonControlContainerHelperControl;
+            if (contextMenu != null || ribbonMenu != null || ribbonHelper != null)
+            {
+                IContextMenuFactory menuFactory = LoaderGlobals.CofApplication.ContextMenuFactory;
+                IRibbonFactory ribbonFactory = LoaderGlobals.CofApplication.RibbonFactory;
+                contextMenu?.ClearControls();
+                ribbonMenu?.ClearControls();
+                ribbonHelper?.ClearControls();
+                for (int index = 0; index < values.Count; index++)
+                {
+                    string id = control.Id + ".value" + index;
+                    if (values[index].Text == "-")
+                    {
+                        contextMenu?.AddControl(menuFactory.CreateMenuSeparator(id + ".separator"));
+                        ribbonMenu?.AddControl(ribbonFactory.CreateMenuSeparator(id + ".separator", null));
+                        ribbonHelper?.AddControl(ribbonFactory.CreateMenuSeparator(id + ".separator", null));
+                    }
+                    else if (values[index].ToggleState.HasValue)
+                    {
+                        contextMenu?.AddControl(ShowValue(values[index], menuFactory.CreateToggleButton(id + ".toggle")));
+                        ribbonMenu?.AddControl(ShowValue(values[index], ribbonFactory.CreateToggleButton(id + ".toggle")));
+                        ribbonHelper?.AddControl(ShowValue(values[index], ribbonFactory.CreateToggleButton(id + ".toggle")));
+                    }
+                    else
+                    {
+                        contextMenu?.AddControl(ShowValue(values[index], menuFactory.CreateButton(id)));
+                        ribbonMenu?.AddControl(ShowValue(values[index], ribbonFactory.CreateButton(id)));
+                        ribbonHelper?.AddControl(ShowValue(values[index], ribbonFactory.CreateButton(id)));
+                    }
+                }
+
+                return;
+            }
+
             IEnumerable<object> slots = control is IBackstageContainer container
                 ? (IEnumerable<object>)container.GetControls()
                 : (control as IRibbonDynamicSplitButtonControl)?.DynamicButtons;
@@ -217,6 +257,27 @@ namespace dramevel.ip.bi.pioneer.cofplugin.Commands
                 ((ISupportVisibleProperty)slot).Visible = slotIndex < values.Count;
                 slotIndex++;
             }
+        }
+
+        /// <summary>
+        /// Shows a value in a menu entry: its text, tool tip, image and enabled state, and for a
+        /// toggle button its toggle state. Context menu entries start hidden, so the entry is
+        /// made visible.
+        /// </summary>
+        private T ShowValue<T>(CoCommandValue value, T entry)
+            where T : ISupportLabelProperty, ISupportTipProperties, ISupportImageProperties, ISupportEnableProperty, ISupportVisibleProperty
+        {
+            entry.Label = value.Text;
+            SetToolTip(value.ToolTip, entry);
+            entry.Image = CoSharedImageList.GetImage(value.IconID, CoSharedImageList.ImageSizesEnum.Image16x16);
+            entry.Enabled = value.Enabled;
+            entry.Visible = true;
+            if (entry is ISupportPressedProperty toggle)
+            {
+                toggle.Pressed = value.ToggleState == true;
+            }
+
+            return entry;
         }
 
         private void SetToolTip(string toolTip, ISupportTipProperties itemControl)
