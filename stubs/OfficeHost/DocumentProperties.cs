@@ -1,12 +1,11 @@
 // Stand-in office host: the built-in properties of a document (its title, author and date of creation), held in memory.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace OfficeHost
 {
-    public class DocumentProperties : HostItem, IEnumerable
+    public class DocumentProperties : HostItem
     {
         private readonly List<DocumentProperty> _properties = new List<DocumentProperty>();
 
@@ -18,15 +17,11 @@ namespace OfficeHost
             _properties.Add(new DocumentProperty("Creation Date", DateTime.Now));
         }
 
-        public int Count => _properties.Count;
-
         /// <summary>A property by its name, or by its position from 1; a name the document doesn't hold fails.</summary>
         public DocumentProperty get_Item(object index) =>
             index is string name
                 ? _properties.FirstOrDefault(p => p.Name == name) ?? throw new ArgumentException($"The document holds no property named {name}.")
                 : _properties[Convert.ToInt32(index) - 1];
-
-        public IEnumerator GetEnumerator() => _properties.Select(HostObject.Wrap).ToList().GetEnumerator();
     }
 
     public class DocumentProperty : HostItem

@@ -108,17 +108,6 @@ namespace OfficeHost.Excel
                 long merged = _sheet.MergedAreas.Sum(a => (long)Overlap(a.Row, a.RowCount, Row, RowCount) * Overlap(a.Column, a.ColumnCount, Column, ColumnCount));
                 return merged == 0 ? false : merged == (long)RowCount * ColumnCount ? (object)true : DBNull.Value;
             }
-            set
-            {
-                if (Convert.ToBoolean(value))
-                {
-                    Merge(false);
-                }
-                else
-                {
-                    UnMerge();
-                }
-            }
         }
 
         /// <summary>
