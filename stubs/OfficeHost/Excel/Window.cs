@@ -9,6 +9,9 @@ namespace OfficeHost.Excel
             Caption = workbook.Name;
         }
 
+        /// <summary>A workbook's window, the kind the program wraps.</summary>
+        public Microsoft.Office.Interop.Excel.XlWindowType Type => Microsoft.Office.Interop.Excel.XlWindowType.xlWorkbook;
+
         /// <summary>The zoom in percent.</summary>
         public object Zoom { get; set; } = 100d;
 
