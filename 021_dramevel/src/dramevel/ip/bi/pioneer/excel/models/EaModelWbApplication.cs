@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
         /// </summary>
         public override int GetDocVersionMax()
         {
-            return 24;
+            return CrConstants.DOC_VERSION_EA_MAX;
         }
 
         /// <summary>
