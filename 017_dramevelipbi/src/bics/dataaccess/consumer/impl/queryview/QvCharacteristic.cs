@@ -938,11 +938,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// Falls back to members held only in this class's cache, such as result members.
 			return characteristicMember != null ? characteristicMember : (ICharacteristicMember)this.getConsumerMemberCache().get((object)providerMember);
 		}
-
-		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase.lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
-		{
-			return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) lookupMember(providerMember);
-		}
 		
 		public override IInfoObjectMember getEmptyMember()
 		{

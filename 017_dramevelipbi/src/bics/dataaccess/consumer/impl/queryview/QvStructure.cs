@@ -190,11 +190,6 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
         return result;
     }
 
-    dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase.lookupMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember)
-    {
-        return (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember) lookupMember(providerMember);
-    }
-
     //@Description: helper method to instantiate a new member for this characteristic
     public override dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember createMember(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember) {
         QvStructureMember result = new QvStructureMember(this, (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember)providerMember);
@@ -210,11 +205,6 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember) customTextToRealTextMap.get(name);
         }
         return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)(object)base.getMember(name, presentation);
-    }
-
-    dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic.getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
-    {
-        return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) getMember(name, presentation);
     }
 
     dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvStructureInternal.getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
