@@ -80,12 +80,12 @@ namespace BrimeVex.bali.util.singletons
         }
 
         /// <summary>
-        /// The iterators come from the inner ArrayList, so their remove call would change that
-        /// list.
+        /// The iterators come from an unmodifiable view of the inner ArrayList, so their changing
+        /// calls throw.
         /// </summary>
         public Iterator iterator()
         {
-            return mSingleton.iterator();
+            return Collections.unmodifiableList(mSingleton).iterator();
         }
 
         public int lastIndexOf(object o)
@@ -95,12 +95,12 @@ namespace BrimeVex.bali.util.singletons
 
         public ListIterator listIterator()
         {
-            return mSingleton.listIterator();
+            return Collections.unmodifiableList(mSingleton).listIterator();
         }
 
         public ListIterator listIterator(int index)
         {
-            return mSingleton.listIterator(index);
+            return Collections.unmodifiableList(mSingleton).listIterator(index);
         }
 
         public object remove(int index)
