@@ -34,12 +34,12 @@ namespace BrimeVex.bali.util.singletons
         }
 
         /// <summary>
-        /// The key, value and entry views come from the inner HashMap and are not wrapped, so
-        /// changes made through them reach that map.
+        /// The key, value and entry views come from the inner HashMap and are wrapped as
+        /// unmodifiable, so the single entry cannot be changed or removed through them.
         /// </summary>
         public Set entrySet()
         {
-            return map.entrySet();
+            return Collections.unmodifiableSet(map.entrySet());
         }
 
         public object get(object key)
@@ -54,7 +54,7 @@ namespace BrimeVex.bali.util.singletons
 
         public Set keySet()
         {
-            return map.keySet();
+            return Collections.unmodifiableSet(map.keySet());
         }
 
         public object put(object key, object value)
@@ -79,7 +79,7 @@ namespace BrimeVex.bali.util.singletons
 
         public Collection values()
         {
-            return map.values();
+            return Collections.unmodifiableCollection(map.values());
         }
     }
 }
