@@ -34,11 +34,10 @@ namespace BrimeVex.bali.util.unmodifiables
             return map.containsValue(value);
         }
 
-        // entrySet, keySet and values return the wrapped map's own views without wrapping, so
-        // callers can still modify the map through them.
+        // entrySet, keySet and values return read-only views of the wrapped map.
         public Set entrySet()
         {
-            return map.entrySet();
+            return global::pritatix.util.Collections.unmodifiableSet(map.entrySet());
         }
 
         public object get(object key)
@@ -53,7 +52,7 @@ namespace BrimeVex.bali.util.unmodifiables
 
         public Set keySet()
         {
-            return map.keySet();
+            return global::pritatix.util.Collections.unmodifiableSet(map.keySet());
         }
 
         public object put(object key, object value)
@@ -78,7 +77,7 @@ namespace BrimeVex.bali.util.unmodifiables
 
         public Collection values()
         {
-            return map.values();
+            return global::pritatix.util.Collections.unmodifiableCollection(map.values());
         }
     }
 }
