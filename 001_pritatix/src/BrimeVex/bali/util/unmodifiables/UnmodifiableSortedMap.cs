@@ -27,11 +27,11 @@ namespace BrimeVex.bali.util.unmodifiables
             return map.firstKey();
         }
 
-        // The returned view comes from the wrapped map as is, so it is not wrapped in an
+        // The returned view comes from the wrapped map and is wrapped in an
         // unmodifiable layer here.
         public global::pritatix.util.SortedMap headMap(object toKey)
         {
-            return map.headMap(toKey);
+            return new UnmodifiableSortedMap(map.headMap(toKey));
         }
 
         public object lastKey()
@@ -41,12 +41,12 @@ namespace BrimeVex.bali.util.unmodifiables
 
         public global::pritatix.util.SortedMap subMap(object fromKey, object toKey)
         {
-            return map.subMap(fromKey, toKey);
+            return new UnmodifiableSortedMap(map.subMap(fromKey, toKey));
         }
 
         public global::pritatix.util.SortedMap tailMap(object fromKey)
         {
-            return map.tailMap(fromKey);
+            return new UnmodifiableSortedMap(map.tailMap(fromKey));
         }
     }
 }
