@@ -22,21 +22,21 @@ namespace BrimeVex.bali.util.unmodifiables
             return set.comparator();
         }
 
-        // The range views are returned from the wrapped set unchanged, without an unmodifiable
-        // wrapper around them.
+        // The range views are taken from the wrapped set and returned inside an unmodifiable
+        // wrapper.
         public global::pritatix.util.SortedSet subSet(object fromElement, object toElement)
         {
-            return set.subSet(fromElement, toElement);
+            return new UnmodifiableSortedSet(set.subSet(fromElement, toElement));
         }
 
         public global::pritatix.util.SortedSet headSet(object toElement)
         {
-            return set.headSet(toElement);
+            return new UnmodifiableSortedSet(set.headSet(toElement));
         }
 
         public global::pritatix.util.SortedSet tailSet(object fromElement)
         {
-            return set.tailSet(fromElement);
+            return new UnmodifiableSortedSet(set.tailSet(fromElement));
         }
 
         public object first()
