@@ -158,7 +158,7 @@ namespace ikvm.runtime
 
 		private static String GetGenericClassLoaderName(pritatix.lang.Object classLoader)
 		{
-			return GetGenericClassLoaderName(classLoader);
+			return IKVM.NativeCode.ikvm.runtime.AssemblyClassLoader.GetGenericClassLoaderName(classLoader);
 		}
 
 		private static Assembly GetAssemblyFromClassLoader(ClassLoader classLoader)

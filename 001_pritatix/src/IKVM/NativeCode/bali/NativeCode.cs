@@ -37,6 +37,8 @@ namespace IKVM.NativeCode.ikvm.runtime
 
         public static int GetGenericClassLoaderId(object classLoader) => 0;
 
+        public static string GetGenericClassLoaderName(object classLoader) => classLoader.GetType().FullName;
+
         public static Assembly GetBootClassLoaderAssembly() => typeof(global::pritatix.lang.Object).Assembly;
 
         public static Assembly GetAssemblyFromClassLoader(object classLoader)
