@@ -55,14 +55,14 @@ namespace junit.framework
         }
 
         /// <summary>
-        /// Runs the method on a new instance, not on this one, so state from setUp on this instance
-        /// is not visible to it. The type needs a public parameterless constructor and a public
-        /// method with this name; otherwise GetMethod returns null and the Invoke call fails.
+        /// Runs the method on this instance, so state from setUp on this instance is visible to
+        /// it. The type needs a public method with this name; otherwise GetMethod returns null
+        /// and the Invoke call fails.
         /// </summary>
         protected void doRunTest(string iName)
         {
             System.Reflection.MethodInfo method = GetType().GetMethod(iName);
-            object instance = Activator.CreateInstance(GetType());
+            object instance = this;
             method.Invoke(instance, new object[] { });
         }
 
