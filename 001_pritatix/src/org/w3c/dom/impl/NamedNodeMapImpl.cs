@@ -24,7 +24,7 @@ namespace org.w3c.dom.impl
 
         public Node getNamedItem(string name)
         {
-            // A missing name returns null here, while removeNamedItem has no such check.
+            // A missing name returns null here, as it does in removeNamedItem.
             if (localnode.BaliXMLNode.Attributes[name] == null)
             {
                 return null;
@@ -42,8 +42,14 @@ namespace org.w3c.dom.impl
         public Node removeNamedItem(string name)
         {
             // Remove returns the removed attribute, or null when none matched, so an unknown name
-            // gives a wrapper around a null node.
-            return new NodeImpl(localnode.BaliXMLNode.Attributes.Remove(localnode.BaliXMLNode.Attributes[name]));
+            // returns null.
+            System.Xml.XmlAttribute removed = localnode.BaliXMLNode.Attributes.Remove(localnode.BaliXMLNode.Attributes[name]);
+            if (removed == null)
+            {
+                return null;
+            }
+
+            return new NodeImpl(removed);
         }
 
         public Node item(int index)
