@@ -5,8 +5,8 @@ using org.w3c.dom;
 namespace org.w3c.dom.impl
 {
     /// <summary>
-    /// Lazy wrapper list over a native XmlNodeList; the wrapper array is sized once, when the list
-    /// is built.
+    /// Lazy wrapper list over a native XmlNodeList; the wrapper array is sized when the list
+    /// is built and grows if the native list grows.
     /// </summary>
     public class NodeListImpl : pritatix.lang.Object, NodeList
     {
@@ -26,6 +26,11 @@ namespace org.w3c.dom.impl
             if (index >= this.localxmlnodelist.Count)
             {
                 return null;
+            }
+
+            if (index >= this.nodelist.Length)
+            {
+                System.Array.Resize(ref this.nodelist, this.localxmlnodelist.Count);
             }
 
             if (this.nodelist[index] == null)
