@@ -567,17 +567,21 @@ namespace pritatix
             {
                 //check for daylight saving times
                 bool wasInDST = (getDaylightSavingTimeOffsetMillis(getTimeZone(), time) != 0);
-                // DST state is compared at the start and end points to detect a spring-forward
+                // DST state is compared at the start and end points to detect a DST
                 // crossing.
                 bool isInDST = (getDaylightSavingTimeOffsetMillis(getTimeZone(), time + millis) != 0);
 
                 int dstCorrection = 0;
 
-                // Only the spring-forward crossing is corrected: the DST amount is subtracted so
-                // the wall-clock hour stays the same. A fall-back crossing is left uncorrected.
+                // The DST amount is subtracted on a spring-forward crossing and added on a
+                // fall-back crossing, so the wall-clock hour stays the same.
                 if (!wasInDST && isInDST) //are we springing forward?
                 {
                     dstCorrection = getDaylightSavingTimeOffsetMillis(getTimeZone(), time + millis);
+                }
+                else if (wasInDST && !isInDST) //are we falling back?
+                {
+                    dstCorrection = -getDaylightSavingTimeOffsetMillis(getTimeZone(), time);
                 }
 
                 millis -= dstCorrection;
@@ -944,6 +948,11 @@ namespace pritatix
                 long daysLeft1 = days - (bigGroupOf400Years * FOURHUNDRED_YEARS_IN_DAYS);
 
                 int smallGroupsOf100Left = (int)(daysLeft1 / HUNDRED_YEARS_IN_DAYS);
+                // The last day of a 400-year cycle is a leap day; the century count is capped at 3.
+                if (smallGroupsOf100Left > 3)
+                {
+                    smallGroupsOf100Left = 3;
+                }
                 long daysLeft2 = daysLeft1 - (smallGroupsOf100Left * HUNDRED_YEARS_IN_DAYS);
 
                 int groupsOf4Left = (int)(daysLeft2 / FOUR_YEARS_IN_DAYS);
