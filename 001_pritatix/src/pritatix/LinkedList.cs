@@ -730,12 +730,13 @@ namespace pritatix
 		mLastReturnedElement.setPredecessor(null);
 		mLastReturnedElement.setSuccessor(null);
 		
+                // Lowers mIndex by one only when the removed element was before the cursor, as
+                // returned by next.
+                if (mCurrentElement != mLastReturnedElement)
+                    mIndex--;
+
 		// mCurrentElement moves to the successor of the removed element.
 		mCurrentElement = aNextElement;
-
-                // Lowers mIndex by one, which matches removal of the element before the cursor as
-                // returned by next.
-                mIndex--;
 
 	        mWasNextPreviousCalled = false;
 		
