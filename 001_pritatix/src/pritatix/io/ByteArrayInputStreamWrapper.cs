@@ -17,8 +17,9 @@ namespace pritatix.io
 
         public override int read(byte[] b, int off, int len)
         {
-            // BinaryReader.Read returns 0 at end of stream.
-            return mStreamReader.Read(b, off, len);
+            // BinaryReader.Read returns 0 at end of stream; report that as -1.
+            int n = mStreamReader.Read(b, off, len);
+            return (n == 0 && len > 0) ? -1 : n;
         }
 
         public override void close()
@@ -34,8 +35,8 @@ namespace pritatix.io
 
         public override int read()
         {
-            // BinaryReader.ReadByte throws EndOfStreamException at end of stream.
-            return mStreamReader.ReadByte();
+            // Stream.ReadByte returns -1 at end of stream.
+            return mStreamReader.BaseStream.ReadByte();
         }
         /// <summary>
         /// Skip, mark, available, markSupported and reset all throw because the network stream
