@@ -38,8 +38,8 @@ namespace pritatix.io
 		                    access = System.IO.FileAccess.ReadWrite;
 		                    break;
 		        }
-		        // OpenOrCreate creates the file when it does not exist yet.
-		        mStream = new System.IO.FileStream(name, System.IO.FileMode.OpenOrCreate, access);
+		        // OpenOrCreate creates the file when it does not exist yet, except in read-only mode.
+		        mStream = new System.IO.FileStream(name, access == System.IO.FileAccess.Read ? System.IO.FileMode.Open : System.IO.FileMode.OpenOrCreate, access);
 		    }
 		    catch (System.Exception)
 		    {
@@ -65,7 +65,7 @@ namespace pritatix.io
 		                access = System.IO.FileAccess.ReadWrite;
 		                break;
 		        }
-		        mStream = new System.IO.FileStream(file.getPath(), System.IO.FileMode.OpenOrCreate, access);
+		        mStream = new System.IO.FileStream(file.getPath(), access == System.IO.FileAccess.Read ? System.IO.FileMode.Open : System.IO.FileMode.OpenOrCreate, access);
 		    }
             catch (System.Exception)
 		    {
@@ -105,9 +105,10 @@ namespace pritatix.io
             }
             try
             {
-                // Reads at most b.Length bytes and may return fewer. FileStream returns 0 at end
+                // Reads at most b.Length bytes and may return fewer. Returns -1 at end
                 // of file.
-                return mStream.Read(b, 0, b.Length);
+                int n = mStream.Read(b, 0, b.Length);
+                return (n == 0 && b.Length > 0) ? -1 : n;
             }
             catch (System.IO.IOException)
             {
