@@ -115,7 +115,7 @@ namespace pritatix.io
 					mSkipBuffer = new char[bufferSizeToUse];
 				}
 
-				long remainingToSkip = (int) n;
+				long remainingToSkip = n;
 
 				while (remainingToSkip > 0L)
 				{
