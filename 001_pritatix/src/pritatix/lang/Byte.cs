@@ -48,11 +48,15 @@ namespace pritatix.lang
 
 			try
 			{
-				// Convert.ToByte accepts only 0..255, and out-of-range input raises an
-				// OverflowException, which is not turned into NumberFormatException.
-				this.value = System.Convert.ToByte(s);
+				// Convert.ToSByte accepts only -128..127, and out-of-range input raises an
+				// OverflowException, which is turned into NumberFormatException.
+				this.value = (byte)System.Convert.ToSByte(s);
 			}
 			catch(System.FormatException e)
+			{
+				throw new NumberFormatException(e.ToString());
+			}
+			catch(System.OverflowException e)
 			{
 				throw new NumberFormatException(e.ToString());
 			}
@@ -67,9 +71,9 @@ namespace pritatix.lang
          , Modifiers(Modifiers.Public)]
         public int CompareTo(byte anotherByte)
         {
-            // Compares the raw unsigned bytes, so 0x80 (-128 in the sbyte view) sorts above 0x7F
+            // Compares the sbyte views, so 0x80 (-128 in the sbyte view) sorts below 0x7F
             // here.
-            return (this.byteValue() - anotherByte);
+            return ((sbyte)this.byteValue() - (sbyte)anotherByte);
         }
 
         public int compareTo(object o) => CompareTo(o);
@@ -106,15 +110,15 @@ namespace pritatix.lang
 			// The cast keeps only the low 8 bits; 300 becomes 44.
 			byte curData = (byte)intdec;
 
-		    // Values above 127 are rejected, so negative inputs, whose low bits land in
-		    // 0x80..0xFF, never pass.
-		    if(curData > 127)
+		    // Values above 127 are rejected for non-negative inputs; negative inputs, whose
+		    // low bits land in 0x80..0xFF, are checked through the sbyte view below.
+		    if(curData > 127 && intdec >= 0)
 			{
 				throw new NumberFormatException();
 			}
 
 			// If not equal, the value will not fit into a byte
-			if(curData != intdec)
+			if((sbyte)curData != intdec)
 			{
 				throw new NumberFormatException();
 			}
@@ -171,15 +175,15 @@ namespace pritatix.lang
 
 			byte curData = (byte)intdec;
 
-			// Here too the stored byte is unsigned, so any value that would need the sign bit is
-			// rejected.
-			if(curData > 127)
+			// Here too the stored byte is unsigned, so a non-negative value that would need the
+			// sign bit is rejected.
+			if(curData > 127 && intdec >= 0)
 			{
 				throw new NumberFormatException();
 			}
 
 			// If not equal, the value will not fit into a byte
-			if(curData != intdec)
+			if((sbyte)curData != intdec)
 			{
 				throw new NumberFormatException();
 			}
