@@ -125,9 +125,8 @@ namespace pritatix.lang {
                 // GetCallingAssembly is the assembly that called this method, so moving this code
                 // behind another helper in the same assembly changes where resources are searched.
                 global::System.Reflection.Assembly myAssembly = global::System.Reflection.Assembly.GetCallingAssembly();
-                // Needs a dot in the class name, because LastIndexOf returns -1 otherwise and
-                // Substring(0, -1) throws.
-                resourcestream = myAssembly.GetManifestResourceStream("ikvm__" + this.getName().Substring(0, this.getName().LastIndexOf(".")).Replace(".", "!") + "!" + iFilename);
+                // Skipped when the class name has no dot, because LastIndexOf returns -1 then.
+                resourcestream = this.getName().LastIndexOf(".") < 0 ? null : myAssembly.GetManifestResourceStream("ikvm__" + this.getName().Substring(0, this.getName().LastIndexOf(".")).Replace(".", "!") + "!" + iFilename);
 
                 /* resource is not found, so may be we can look into the complete resource pool of the calling assembly */
                 if (resourcestream == null)
@@ -364,11 +363,21 @@ namespace pritatix.lang {
         public string getCanonicalName() => getName();
 
 
-        public bool isAnonymousClass() => getSimpleName().Length == 0;
+        public bool isAnonymousClass() => isLocalOrAnonymousClass() && isAllDigits(getName().Substring(getName().LastIndexOf("$") + 1));
+
+        private static bool isAllDigits(string s)
+        {
+            if (s.Length == 0) return false;
+            foreach (char c in s)
+            {
+                if (c < '0' || c > '9') return false;
+            }
+            return true;
+        }
 
 
         /// <summary>
-        /// True when there is an enclosing method and the simple name is not empty.
+        /// True when there is an enclosing method and the class is not anonymous.
         /// </summary>
         public bool isLocalClass() => isLocalOrAnonymousClass() && !isAnonymousClass();
 
@@ -718,7 +727,7 @@ namespace pritatix.lang {
             {
                 return publicMethods;
             }
-            Method[] declaredMethods = getDeclaredMethods();
+            Method[] declaredMethods = bali_getDeclaredMethods();
             int length = declaredMethods.Length;
             Class superclass = getSuperclass();
             Method[] inheritedMethods = null;
