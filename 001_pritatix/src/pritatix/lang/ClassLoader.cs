@@ -289,7 +289,25 @@ namespace pritatix.lang
 			// below.
 			if(!isAbsolute)
 			{
-				File file = new File(libraryName);
+				File file = null;
+				foreach(string dir in sys_paths)
+				{
+					if(file == null && new File(dir, libraryName).exists())
+					{
+						file = new File(dir, libraryName);
+					}
+				}
+				foreach(string dir in usr_paths)
+				{
+					if(file == null && new File(dir, libraryName).exists())
+					{
+						file = new File(dir, libraryName);
+					}
+				}
+				if(file == null)
+				{
+					file = new File(libraryName);
+				}
 				NativeLibrary nativeLibrary = new NativeLibrary(fromClass, file.ToString());
 				nativeLibrary.load(file.ToString());
 				return;
