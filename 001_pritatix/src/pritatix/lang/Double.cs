@@ -31,7 +31,7 @@ namespace pritatix.lang
         static Double()
         {
             MAX_VALUE = System.Double.MaxValue;
-            MIN_VALUE = System.Double.MinValue;
+            MIN_VALUE = System.Double.Epsilon;
             NaN = System.Double.NaN;
             NEGATIVE_INFINITY = System.Double.NegativeInfinity;
             POSITIVE_INFINITY = System.Double.PositiveInfinity;
@@ -72,7 +72,7 @@ namespace pritatix.lang
                 {
                     mDouble = System.Double.MaxValue;
                 }
-                else if (s.Equals(ToString(MIN_VALUE)))
+                else if (s.Equals(ToString(-MAX_VALUE)))
                 {
                     mDouble = System.Double.MinValue;
                 }
@@ -89,9 +89,8 @@ namespace pritatix.lang
 
         public override byte byteValue()
         {
-            // Convert.ToByte rounds to nearest with ties to even and throws OverflowException
-            // outside 0 to 255, unlike the truncating casts in the other conversions.
-            return Convert.ToByte(mDouble);
+            // Truncates to int and keeps the low eight bits, like the casts in the other conversions.
+            return unchecked((byte)(int)mDouble);
         }
 
         public static int compare(double d1, double d2)
