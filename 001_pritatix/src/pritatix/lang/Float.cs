@@ -21,9 +21,9 @@ namespace pritatix.lang
             POSITIVE_INFINITY = Single.PositiveInfinity;
             NaN = Single.NaN;
             MAX_VALUE = Single.MaxValue;
-            // Set to Single.MinValue, the most negative finite float, not the smallest positive
+            // Set to Single.Epsilon, the smallest positive float, not the most negative finite
             // one.
-            MIN_VALUE = Single.MinValue;
+            MIN_VALUE = Single.Epsilon;
             TYPE = (Class) Class.getPrimitiveClass("float");
         }
 
@@ -66,7 +66,7 @@ namespace pritatix.lang
                 {
                     this.mFloat = Single.MaxValue;
                 }
-                else if (s.Equals(Float.ToString(Float.MIN_VALUE)))
+                else if (s.Equals(Float.ToString(-Float.MAX_VALUE)))
                 {
                     this.mFloat = Single.MinValue;
                 }
