@@ -203,7 +203,6 @@ namespace pritatix.lang {
             }
 
             [Modifiers(Modifiers.Public)]
-            [HideFromJava]
             [NameSig("contentEquals", "(Lbali.lang.CharSequence;)Z")]
             public static bool instancehelper_contentEquals(string thisInstance, CharSequence cs)
             {
@@ -221,7 +220,7 @@ namespace pritatix.lang {
             [Modifiers(Modifiers.Public)]
             public static bool instancehelper_endsWith(string thisInstance, string suffix)
             {
-                return thisInstance.EndsWith(suffix);
+                return thisInstance.EndsWith(suffix, StringComparison.Ordinal);
             }
 
             [Modifiers(Modifiers.Public)]
@@ -304,7 +303,7 @@ namespace pritatix.lang {
             [Modifiers(Modifiers.Public)]
             public static int instancehelper_indexOf(string thisInstance, string str)
             {
-                return thisInstance.IndexOf(str);
+                return thisInstance.IndexOf(str, StringComparison.Ordinal);
             }
 
             [NameSig("indexOf", "(II)I")]
@@ -338,7 +337,7 @@ namespace pritatix.lang {
 
                 // An empty str found at fromIndex == Length returns Length. For "abc" with
                 // fromIndex 3, the result is 3.
-                return thisInstance.IndexOf(str, fromIndex);
+                return thisInstance.IndexOf(str, fromIndex, StringComparison.Ordinal);
             }
 
             [NameSig("intern", "()Lbali.lang.String;")]
@@ -370,7 +369,7 @@ namespace pritatix.lang {
             [Modifiers(Modifiers.Public)]
             public static int instancehelper_lastIndexOf(string thisInstance, string str)
             {
-                return thisInstance.LastIndexOf(str);
+                return thisInstance.LastIndexOf(str, StringComparison.Ordinal);
             }
 
             [NameSig("lastIndexOf", "(II)I")]
@@ -478,7 +477,7 @@ namespace pritatix.lang {
             [Modifiers(Modifiers.Public)]
             public static bool instancehelper_startsWith(string thisInstance, string prefix)
             {
-                return thisInstance.StartsWith(prefix);
+                return thisInstance.StartsWith(prefix, StringComparison.Ordinal);
             }
 
             [Modifiers(Modifiers.Public)]
@@ -492,7 +491,7 @@ namespace pritatix.lang {
 
                 // For "hello", offset 2 and prefix "ll", the remainder "llo" is tested and the
                 // result is true.
-                return thisInstance.Substring(toffset).StartsWith(prefix);
+                return thisInstance.Substring(toffset).StartsWith(prefix, StringComparison.Ordinal);
             }
 
             [NameSig("substring", "(I)Lbali.lang.String;")]
@@ -521,7 +520,7 @@ namespace pritatix.lang {
             }
 
             [Modifiers(Modifiers.Public)]
-            [NameSig("subsequence", "(II)Lbali.lang.CharSequence;")]
+            [NameSig("subSequence", "(II)Lbali.lang.CharSequence;")]
             public static CharSequence instancehelper_subsequence(string thisInstance, int beginIndex, int endIndex)
             {
                 CharSequence sequence = default(CharSequence);
