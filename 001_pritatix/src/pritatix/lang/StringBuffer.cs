@@ -88,7 +88,7 @@ namespace pritatix.lang
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public)]
         public StringBuffer append(CharSequence.__Interface s)
         {
-            return (append(s, 0, s.length()));
+            return (append(s, 0, s==null ? 0 : s.length()));
         }
         [global::IKVM.Attributes.NameSig("append", "(Lbali.lang.CharSequence;II)Lbali.lang.StringBuffer;")]
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public)]
@@ -168,9 +168,15 @@ namespace pritatix.lang
             }
             return (this);
         }
-        // The code point is cast straight to a single char, and only that one char is appended.
+        // A code point in the basic plane is appended as a single char. One above it is appended
+        // as a surrogate pair.
         public StringBuffer appendCodePoint(int codePoint)
         {
+            if (codePoint>=0x10000)
+            {
+                mStringBuilder.Append(char.ConvertFromUtf32(codePoint));
+                return (this);
+            }
             char c=(char) codePoint;
             mStringBuilder.Append(c);
             return (this);
@@ -191,6 +197,10 @@ namespace pritatix.lang
         // end is exclusive, so delete(2,5) on "abcdefg" removes "cde" and leaves "abfg".
         public StringBuffer delete(int start, int end)
         {
+            if (end>length())
+            {
+                end=length();
+            }
             if (start<0||start>length()||start>end)
             {
                 throw new StringIndexOutOfBoundsException("start  is negative, greater than length(), or greater than end.");
@@ -250,7 +260,7 @@ namespace pritatix.lang
                 return (-1);
             }
             // The search runs on a snapshot of the current text.
-            return (mStringBuilder.ToString().IndexOf(str, fromIndex));
+            return (mStringBuilder.ToString().IndexOf(str, fromIndex, global::System.StringComparison.Ordinal));
         }
         // Insert offsets may equal length(), which appends at the end. Anything outside
         // 0..length() throws.
@@ -362,7 +372,7 @@ namespace pritatix.lang
             {
                 throw new NullPointerException("str is null.");
             }
-            return (mStringBuilder.ToString().LastIndexOf(str));
+            return (mStringBuilder.ToString().LastIndexOf(str, global::System.StringComparison.Ordinal));
         }
         // A negative fromIndex finds nothing. A fromIndex past the end is clamped to length()
         // before the backward search.
@@ -380,7 +390,15 @@ namespace pritatix.lang
             {
                 fromIndex=length();
             }
-            return (mStringBuilder.ToString().LastIndexOf(str, fromIndex));
+            string text=mStringBuilder.ToString();
+            for (int i=global::System.Math.Min(fromIndex, text.Length-str.Length);i>=0;i--)
+            {
+                if (string.CompareOrdinal(text, i, str, 0, str.Length)==0)
+                {
+                    return (i);
+                }
+            }
+            return (-1);
         }
         public int length()
         {
