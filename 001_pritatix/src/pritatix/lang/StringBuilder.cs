@@ -85,7 +85,7 @@ namespace pritatix.lang
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public)]
         public StringBuilder append(CharSequence.__Interface s)
         {
-            return (append(s, 0, s.length()));
+            return (append(s, 0, s==null ? 0 : s.length()));
         }
         [global::IKVM.Attributes.NameSig("append", "(Lbali.lang.CharSequence;II)Lbali.lang.StringBuilder;")]
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public)]
@@ -159,9 +159,14 @@ namespace pritatix.lang
             }
             return (this);
         }
-        // Only one char, cast from the code point, is appended.
+        // A code point above 0xFFFF is appended as a surrogate pair, otherwise one char is appended.
         public StringBuilder appendCodePoint(int codePoint)
         {
+            if (codePoint>=0x10000)
+            {
+                mStringBuilder.Append(global::System.Char.ConvertFromUtf32(codePoint));
+                return (this);
+            }
             char c=(char) codePoint;
             mStringBuilder.Append(c);
             return (this);
@@ -244,7 +249,7 @@ namespace pritatix.lang
             {
                 return (-1);
             }
-            return (mStringBuilder.ToString().IndexOf(str, fromIndex));
+            return (mStringBuilder.ToString().IndexOf(str, fromIndex, global::System.StringComparison.Ordinal));
         }
 
         // Offsets from 0 through length() inclusive are valid, and length() means the end of the
@@ -360,10 +365,10 @@ namespace pritatix.lang
             {
                 throw new NullPointerException("str is null.");
             }
-            return (mStringBuilder.ToString().LastIndexOf(str));
+            return (mStringBuilder.ToString().LastIndexOf(str, global::System.StringComparison.Ordinal));
         }
-        // A negative fromIndex returns -1. Larger values are clamped to length() before searching
-        // backward.
+        // A negative fromIndex returns -1. Larger values are clamped to the last possible match
+        // start before searching backward.
         public int lastIndexOf(string str, int fromIndex)
         {
             if (str==null)
@@ -374,11 +379,19 @@ namespace pritatix.lang
             {
                 return (-1);
             }
-            else if (fromIndex> length())
+            else if (fromIndex> length()-str.Length)
             {
-                fromIndex=length();
+                fromIndex=length()-str.Length;
             }
-            return (mStringBuilder.ToString().LastIndexOf(str, fromIndex));
+            string text=mStringBuilder.ToString();
+            for (int i=fromIndex;i>=0;i--)
+            {
+                if (string.CompareOrdinal(text, i, str, 0, str.Length)==0)
+                {
+                    return (i);
+                }
+            }
+            return (-1);
         }
         public int length()
         {
