@@ -275,7 +275,7 @@ namespace pritatix.lang
         /// </summary>
         public static int indexOf(string _this, string str)
         {
-            return _this.IndexOf(str);
+            return _this.IndexOf(str, StringComparison.Ordinal);
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace pritatix.lang
             // throw.
             if (fromIndex < 0) fromIndex = 0;
             if (fromIndex > _this.Length) return -1;
-            return _this.IndexOf(str, fromIndex);
+            return _this.IndexOf(str, fromIndex, StringComparison.Ordinal);
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace pritatix.lang
         /// </summary>
         public static int lastIndexOf(string _this, string str)
         {
-            return _this.LastIndexOf(str);
+            return _this.LastIndexOf(str, StringComparison.Ordinal);
         }
 
         /// <summary>
@@ -355,9 +355,12 @@ namespace pritatix.lang
             {
                 return -1;
             }
-            // Searches backwards beginning at fromIndex, which is already clamped to the range 0
-            // to Length-1.
-            return _this.LastIndexOf(str, fromIndex);
+            // A match may start at fromIndex, so the backward search begins where such a match
+            // would end, kept within the range 0 to Length-1.
+            int searchEnd = fromIndex + str.Length - 1;
+            if (searchEnd < fromIndex) searchEnd = fromIndex;
+            if (searchEnd >= _this.Length) searchEnd = _this.Length - 1;
+            return _this.LastIndexOf(str, searchEnd, StringComparison.Ordinal);
         }
 
         /// <summary>
@@ -484,7 +487,7 @@ namespace pritatix.lang
         /// </summary>
         public static bool endsWith(string _this, string suffix)
         {
-            return _this.EndsWith(suffix);
+            return _this.EndsWith(suffix, StringComparison.Ordinal);
         }
 
         /// <summary>
@@ -506,7 +509,7 @@ namespace pritatix.lang
         /// </summary>
         public static bool startsWith(string _this, string prefix)
         {
-            return _this.StartsWith(prefix);
+            return _this.StartsWith(prefix, StringComparison.Ordinal);
         }
 
         public static bool startsWith(string _this, string prefix, int toffset)
@@ -514,7 +517,7 @@ namespace pritatix.lang
             // An offset of exactly Length is allowed, so only an empty prefix can match there.
             if (toffset < 0 || toffset > _this.Length)
                 return false;
-            return _this.Substring(toffset).StartsWith(prefix);
+            return _this.Substring(toffset).StartsWith(prefix, StringComparison.Ordinal);
         }
         public static bool equalsIgnoreCase(string _this, string anotherString)
         {
@@ -890,7 +893,7 @@ namespace pritatix.lang
 		[Obsolete]
 		public static string getenv(string name)
 		{
-            return Environment.GetEnvironmentVariable(name,EnvironmentVariableTarget.Machine);
+            return Environment.GetEnvironmentVariable(name);
         }
 
         /// <summary>
@@ -1059,6 +1062,7 @@ namespace pritatix.lang
                 FileOutputStream fdErr = new FileOutputStream(FileDescriptor.__err);
                 // Output and error go through 128-byte buffers. The true argument makes each
                 // PrintStream flush automatically.
+                setIn(fdIn);
                 setOut(new PrintStream(new BufferedOutputStream(fdOut, 128), true));
                 setErr(new PrintStream(new BufferedOutputStream(fdErr, 128), true));
             }
