@@ -62,30 +62,30 @@ namespace pritatix.lang
             // the constructor returns normally even when registration fails.
             try
             {
-                if (destroyed)
+                if (parent.destroyed)
                 {
                     throw new IllegalThreadStateException();
                 }
                 // The first registration allocates four slots. After that the array doubles only
                 // when full: 4, then 8, then 16.
-                if (lGroups == null)
+                if (parent.lGroups == null)
                 {
-                    lGroups = new ThreadGroup[4];
+                    parent.lGroups = new ThreadGroup[4];
                 }
-                else if (mgroupcount == lGroups.Length)
+                else if (parent.mgroupcount == parent.lGroups.Length)
                 {
-                    ThreadGroup self = this;
-                    object[] old = lGroups;
+                    ThreadGroup self = parent;
+                    object[] old = parent.lGroups;
                     // copyOf works on object arrays, so the result is cast back to ThreadGroup[];
                     // this relies on copyOf keeping the runtime array type.
                     self.lGroups =
                         (ThreadGroup[])
-                            pritatix.util.Arrays.copyOf(old, mgroupcount * 2);
+                            pritatix.util.Arrays.copyOf(old, parent.mgroupcount * 2);
                 }
                 // The slot index is the count before the increment, so the entries from 0 to
                 // mgroupcount-1 are always filled.
-                lGroups[mgroupcount] = this;
-                mgroupcount++;
+                parent.lGroups[parent.mgroupcount] = this;
+                parent.mgroupcount++;
             }
             catch
             {
@@ -127,9 +127,9 @@ namespace pritatix.lang
                 return 0;
             }
             int n = 0;
-            // Walks the whole backing array, not just the first mthreadcount entries, so every
-            // slot in it must hold a thread when this runs.
-            for (int i = 0; i < lThreads.Length; i++)
+            // Walks only the first mthreadcount entries of the backing array, which are always
+            // filled.
+            for (int i = 0; i < mthreadcount; i++)
             {
                 if (lThreads[i].isAlive())
                 {
@@ -555,7 +555,7 @@ namespace pritatix.lang
             {
                 return __this.getCause();
             }
-            return ExceptionHelper.getCause((Throwable)(System.Exception)@this);
+            return @this.InnerException;
         }
 
         public static StackTraceElement[] instancehelper_getStackTrace(System.Exception @this)
@@ -577,7 +577,7 @@ namespace pritatix.lang
             {
                 return __this.getLocalizedMessage();
             }
-            return ExceptionHelper.getLocalizedMessage((Throwable)(System.Exception)@this);
+            return ExceptionHelper.getMessage(@this);
         }
 
         [IKVM.Attributes.NameSig("getMessage", "()Lbali.lang.String;")]
