@@ -50,12 +50,16 @@ namespace pritatix.lang.@ref
         }
 
         /// <summary>
-        /// Returns only the strong reference, so a plain weakly held referent reads as null here;
-        /// weakRef is not consulted.
+        /// Returns the strong reference if set, otherwise the weakly held referent, which reads
+        /// as null once it has been collected.
         /// </summary>
         public virtual object get()
         {
-            return strongRef;
+            if (strongRef != null)
+            {
+                return strongRef;
+            }
+            return weakRef != null ? weakRef.Target : null;
         }
 
         public virtual void clear()
