@@ -75,8 +75,8 @@ namespace pritatix.math
 		public BigDecimal setScale(int newScale, int roundingMode)
 		{
 			// Math.Round on a double accepts at most 15 digits and decimal.Round at most 28, so
-			// newScale is clamped to those limits. Both round midpoints to even, so 2.345m at
-			// scale 2 gives 2.34.
+			// newScale is clamped to those limits. The decimal value is rounded with the requested
+			// rounding mode, so 2.345m at scale 2 gives 2.35 with ROUND_HALF_UP.
 			if (doubleisused)
 			{
 				//at the moment only a local mode is used
@@ -94,7 +94,7 @@ namespace pritatix.math
 				{
 					newScale = 28;
 				}
-				return new BigDecimal(decimal.Round(decimalValue, newScale));
+				return new BigDecimal(roundToScale(decimalValue, newScale, roundingMode));
 			}
 		}
 
@@ -135,6 +135,28 @@ namespace pritatix.math
 		public override string ToString()
 		{
 			return doubleisused ? ldoubleValue.ToString("R", System.Globalization.CultureInfo.InvariantCulture) : decimalValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		private static decimal roundToScale(decimal value, int scale, int mode)
+		{
+			decimal nearest = decimal.Round(value, scale, System.MidpointRounding.ToEven);
+			decimal diff = value - nearest;
+			if (diff == 0m)
+			{
+				return nearest;
+			}
+			decimal unit = new decimal(1, 0, 0, false, (byte)scale);
+			decimal other = diff > 0m ? nearest + unit : nearest - unit;
+			decimal towardZero = System.Math.Abs(nearest) < System.Math.Abs(other) ? nearest : other;
+			decimal away = towardZero == nearest ? other : nearest;
+			bool half = System.Math.Abs(diff) * 2m == unit;
+			if (mode == ROUND_UP) return away;
+			if (mode == ROUND_DOWN) return towardZero;
+			if (mode == ROUND_CEILING) return value > 0m ? away : towardZero;
+			if (mode == ROUND_FLOOR) return value < 0m ? away : towardZero;
+			if (half && mode == ROUND_HALF_UP) return away;
+			if (half && mode == ROUND_HALF_DOWN) return towardZero;
+			return nearest;
 		}
 
 		public static BigDecimal valueOf(double val)
