@@ -21,8 +21,8 @@ namespace pritatix.net
 		internal static byte[] any_bytes = new byte[4];
 		internal static byte[] localhost_bytes = { 127, 0, 0, 1 };
 
-		internal static InetAddress LOOPBACK = null;
-		internal static InetAddress ANY = null;
+		internal static InetAddress LOOPBACK = new InetAddress("localhost", new IPAddress(localhost_bytes));
+		internal static InetAddress ANY = new InetAddress(null, new IPAddress(any_bytes));
 
 		/// <summary>
 		/// hostname may be null, and ToString then prints it as empty; ipaddress must be set, or
