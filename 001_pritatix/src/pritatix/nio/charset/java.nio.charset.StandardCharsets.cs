@@ -14,7 +14,7 @@ namespace pritatix.nio.charset {
 		public static Charset ISO_8859_1 = new Charset_ISO_8859_1();
 		public static Charset US_ASCII = new Charset_US_ASCII();
 		/// <summary>
-		/// Both UTF_16 and UTF_16LE use Encoding.Unicode, which is little-endian.
+		/// UTF_16 uses a big-endian UnicodeEncoding; UTF_16LE uses Encoding.Unicode, which is little-endian.
 		/// </summary>
 		public static Charset UTF_16 = new Charset_UTF16();
 		public static Charset UTF_16BE = new Charset_UTF16BE();
@@ -58,7 +58,7 @@ namespace pritatix.nio.charset {
     {
         public Charset_UTF16() 
             : base(
-            encoding: Encoding.Unicode,
+            encoding: new UnicodeEncoding(true, true),
             aliases: new[] { "UTF-16", "utf16", "UnicodeBig", "UTF_16", "unicode" })
         {
 
