@@ -10,6 +10,7 @@ namespace pritatix.rmi
         /// </summary>
         public  ServerError(string s, pritatix.lang.Error err) : base(s)
         {
+			detail = err;
         }
     }
 }
