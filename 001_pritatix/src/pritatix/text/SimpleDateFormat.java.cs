@@ -98,6 +98,7 @@ namespace pritatix.text
 			{
 				throw new NullPointerException("The specified pattern is null.");
 			}
+			pattern = pattern.Replace("SSS", "fff");
 			this.pattern = pattern;
 		}
 
