@@ -157,10 +157,10 @@ namespace pritatix.util
 		}
 
 		/// <summary>
-		/// No range checks are done here, and hi is passed straight through as the element count.
+		/// No range checks are done here. hi is exclusive and is turned into a count as hi - low.
 		/// </summary>
 		public static int binarySearch(object[] a, int low, int hi, object key) {
-			return Array.BinarySearch(a, low, hi, key);
+			return Array.BinarySearch(a, low, hi - low, key);
 		}
 
 		/// <summary>
