@@ -173,8 +173,7 @@ namespace pritatix.util
       }
 
       /// <summary>
-      /// Returns the element that iteration reaches last, not one found by comparing, so it is the
-      /// maximum only when the collection iterates in ascending order.
+      /// Returns the largest element by natural ordering, found by comparing each element in turn.
       /// </summary>
       public static object max(Collection coll)
       {
@@ -192,10 +191,14 @@ namespace pritatix.util
             throw new UnsupportedOperationException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.Collections.max(Collection): Iterator = null");
          }
 
-         object result = null;
+         object result = iter.next();
          while (iter.hasNext())
          {
-            result = iter.next();
+            object current = iter.next();
+            if (((IComparable)current).CompareTo(result) > 0)
+            {
+               result = current;
+            }
          }
 
          return result;
@@ -207,7 +210,7 @@ namespace pritatix.util
       }
 
       /// <summary>
-      /// Returns the element that iteration reaches first, with no comparison, and gives null when
+      /// Returns the smallest element by natural ordering, and gives null when
       /// the collection is empty.
       /// </summary>
       public static object min(Collection coll)
@@ -222,7 +225,16 @@ namespace pritatix.util
 
          if (iter.hasNext())
          {
-            return iter.next();
+            object result = iter.next();
+            while (iter.hasNext())
+            {
+               object current = iter.next();
+               if (((IComparable)current).CompareTo(result) < 0)
+               {
+                  result = current;
+               }
+            }
+            return result;
          }
 
          return null;
@@ -389,9 +401,9 @@ namespace pritatix.util
          // get the values of i and j
          object iVal = list.get(i), jVal = list.get(j);
 
-         // When the two values are equal the writes are skipped. A null at index i throws
-         // NullReferenceException here.
-         if (!(iVal.Equals(jVal)))
+         // When the two values are equal the writes are skipped. Null values are compared
+         // without throwing.
+         if (!(object.Equals(iVal, jVal)))
          {
             // replace i with j and j with i
             list.set(i, jVal);
