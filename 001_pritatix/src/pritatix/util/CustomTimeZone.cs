@@ -50,8 +50,8 @@ namespace pritatix.util {
 		[Modifiers(Modifiers.Public)]
 		public override int GetHashCode()
 		{
-			// The hash does not use the ID or the offset, unlike Equals.
-			return base.GetHashCode();
+			// The hash uses the ID and the offset, like Equals.
+			return getID().GetHashCode() * 31 + getRawOffset();
 			}
 	}
 }
