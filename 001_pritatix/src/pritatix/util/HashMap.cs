@@ -154,6 +154,7 @@ namespace pritatix.util
 		public override Object put(Object key, Object value)
 		{
 			Object reval = null;
+			int oldSize = size();
 			if (key == null)
 			{
 				// The previous value is returned only when the null slot was already in use;
@@ -170,9 +171,12 @@ namespace pritatix.util
 				reval = mHashtable[key];
 				mHashtable[key] = value;
 			}
-			// The counter is bumped even when an existing key is only overwritten, so any put
-			// invalidates open iterators.
-			mModCount++;
+			// The counter is bumped only when a key was added; overwriting the value of an existing
+			// key leaves open iterators valid.
+			if (size() != oldSize)
+			{
+				mModCount++;
+			}
 			return reval;
 		}
 

@@ -197,7 +197,10 @@ namespace pritatix.util
 			// The old value is null when the key was absent.
 			Object reval = mHashtable[key];
 			mHashtable[key] = value;
-			mModCount++;
+			if (reval == null)
+			{
+				mModCount++;
+			}
 			return reval;
 		}
 
@@ -274,7 +277,7 @@ namespace pritatix.util
 			return new Values(this);
 		}
 
-		// Adapts a .NET IEnumerator to Enumeration. hasMoreElements advances the enumerator.
+		// Adapts a .NET IEnumerator to Enumeration. hasMoreElements advances the enumerator once per element.
 		// nextElement advances it only when no hasMoreElements call came since the last element.
 		// This way both the check-then-next pattern and repeated nextElement alone return each
 		// element once.
@@ -284,6 +287,8 @@ namespace pritatix.util
 
 			private bool mWasHasMoreElementsCalled;
 
+			private bool mHasMore;
+
 			public Enum(System.Collections.IEnumerator iEnum)
 			{
 				mEnum = iEnum;
@@ -292,8 +297,12 @@ namespace pritatix.util
 
 			public bool hasMoreElements()
 			{
-				mWasHasMoreElementsCalled = true;
-				return mEnum.MoveNext();
+				if (!mWasHasMoreElementsCalled)
+				{
+					mHasMore = mEnum.MoveNext();
+					mWasHasMoreElementsCalled = true;
+				}
+				return mHasMore;
 			}
 
 			public Object nextElement()
