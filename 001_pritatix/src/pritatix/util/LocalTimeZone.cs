@@ -203,9 +203,8 @@ namespace pritatix.util {
     [Modifiers(Modifiers.Public)]
     public override int GetHashCode()
     {
-            // Equal instances may still hash differently, because the hash does not use the ID or
-            // the offset.
-            return base.GetHashCode();
+            // The hash uses the ID and the raw offset, the same fields that Equals compares.
+            return getID().GetHashCode() ^ getRawOffset();
         }
 	}
 }
