@@ -81,12 +81,15 @@ namespace pritatix.util {
 		}
 
 		public virtual long nextLong() {
-		    // Each Next() is in [0, int.MaxValue), so the sum is never negative.
-		    return ((long)mRandom.Next() << 32) + mRandom.Next();
+		    // Eight random bytes cover the full signed 64-bit range.
+		    byte[] bytes = new byte[8];
+		    mRandom.NextBytes(bytes);
+		    return System.BitConverter.ToInt64(bytes, 0);
 		}
 
 		public virtual void setSeed(long seed) {
 		    mRandom = new System.Random((int) seed);
+		    haveNextNextGaussian = false;
 		}
 	}
 }
