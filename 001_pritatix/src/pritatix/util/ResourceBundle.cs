@@ -101,6 +101,7 @@ namespace pritatix.util
 				} // if (resStream == null)
 
 				ResourceBundle impl = new ResourceBundleImpl( baseName, locale, loader, resStream, foundWhere);
+				impl.mLocale = (foundWhere == GIVEN_LOCALE_FILE) ? locale : (foundWhere == DEFAULT_LOCALE_FILE) ? Locale.getDefault() : new Locale("");
 				// The stream is closed right after construction and is unavailable to the bundle
 				// afterward.
 				resStream.Close();
