@@ -52,7 +52,7 @@ namespace pritatix.util {
 				content = System.Text.Encoding.UTF8.GetString((byte[])enumerator.Value);
 				// Unicode notations such as '\u002D' are replaced by their character ('-').
 				{
-					Regex UnicodeDash = new Regex(@"\\[uU]([0-9A-F]{4})");
+					Regex UnicodeDash = new Regex(@"\\[uU]([0-9A-Fa-f]{4})");
 
 					content = UnicodeDash.Replace(content, match => ((char)int.Parse(match.Value.Substring(2), NumberStyles.HexNumber)).ToString());
 				}
@@ -146,7 +146,8 @@ namespace pritatix.util {
 			ResourceReader rreader = new ResourceReader(stream);
 			IDictionaryEnumerator enumerator = rreader.GetEnumerator();
 			while (enumerator.MoveNext()) { // For each pair of key and value (where value represents all non-unicode key value pairs of the current file).
-				string[] lines = ResourceBundleHelper.splitIntoLines(System.Text.Encoding.UTF8.GetString((byte[])enumerator.Value)); // Split value into key value pairs.
+				string content = new Regex(@"\\[uU]([0-9A-Fa-f]{4})").Replace(System.Text.Encoding.UTF8.GetString((byte[])enumerator.Value), match => ((char)int.Parse(match.Value.Substring(2), NumberStyles.HexNumber)).ToString()); // Unicode notations are replaced by their character.
+				string[] lines = ResourceBundleHelper.splitIntoLines(content); // Split value into key value pairs.
 				for (int i = 0; i < lines.Length; i++) {
 					ResourceBundleHelper.KeyValuePair keyvalue = ResourceBundleHelper.getKeyValuePair(lines[i]); // A pair of a key and the corresponding value.
 					// Lines that are not key value pairs are skipped here, unlike in the
