@@ -35,9 +35,9 @@ namespace pritatix.util
                     // delimiter string also leaves mTokens null.
                     if (!string.IsNullOrEmpty(str))
                     {
-                        // String.Split keeps empty entries, so adjacent delimiters yield empty
-                        // tokens. For example, "a,,b" split on ',' gives "a", "", "b".
-                        mTokens = str.Split(mDelimiter);
+                        // Empty entries are dropped, so adjacent delimiters yield no empty
+                        // tokens. For example, "a,,b" split on ',' gives "a", "b".
+                        mTokens = str.Split(mDelimiter, StringSplitOptions.RemoveEmptyEntries);
                     }
                 }
 
