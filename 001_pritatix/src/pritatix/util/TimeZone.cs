@@ -260,9 +260,9 @@ namespace pritatix.util
             int colon = ID.IndexOf(':');
             if (colon > -1)
             {
-                // the hours are the two characters after the sign,
+                // the hours are the characters between the sign and the colon,
                 // the minutes follow the colon
-                string hourString = ID.Substring(4, 2);
+                string hourString = ID.Substring(4, colon - 4);
 
                 // Everything after the colon is taken as the minutes, so the range check below is
                 // what bounds it.
