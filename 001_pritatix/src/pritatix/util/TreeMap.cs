@@ -1197,16 +1197,29 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
     [Modifiers(IKVM.Attributes.Modifiers.Public), NameSig("clone", "()Lbali.lang.Object;")]
     public override Object Clone()
     {
-        // The clone shares this map's node objects; only the fields are copied.
+        // The clone gets its own copy of every node, so changes to either map leave the other intact.
         TreeMap cloned = (TreeMap)base.Clone();
 
-	    cloned.mRoot = mRoot;
+	    cloned.mRoot = copyNode(mRoot);
 	    cloned.mSize = mSize;
 	    cloned.mModCount = mModCount;
 	    cloned.mComparator = mComparator;
+	    cloned.mNavigableKeySet = null;
 
 	    return cloned;
     }
+
+	private static EntryNode copyNode(EntryNode iNode)
+	{
+	    if(iNode == null)
+	        return null;
+	    EntryNode copy = new EntryNode(iNode.getKey(), iNode.getValue());
+	    if(iNode.isBlack())
+	        copy.setToBlack();
+	    copy.setLeftChild(copyNode(iNode.getLeftChild()));
+	    copy.setRightChild(copyNode(iNode.getRightChild()));
+	    return copy;
+	}
     #endregion
 
 	// From Map
@@ -1275,10 +1288,9 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
 	    } else
 	    {
 	        insertNewNode(key, value);
+	        // Counted only when a key is added; replacing a value leaves open iterators valid.
+	        mModCount++;
 	    }
-	    // Counted even when only a value is replaced, so an open iterator fails on its next call
-	    // after any put.
-	    mModCount++;
 	    return returnValue;
 	}
 
@@ -1314,6 +1326,8 @@ public partial class TreeMap : AbstractMap, SortedMap, Cloneable.__Interface, Se
 	[Modifiers(IKVM.Attributes.Modifiers.Public), NameSig("toString", "()Lbali.lang.String;" )]
 	public override String ToString()
 	{
+	    if(mRoot == null)
+	        return "";
 	    return nodeToString(mRoot, 0);
 	}
 
