@@ -49,10 +49,11 @@ namespace pritatix.util
 				{
 					throw new IllegalStateException();
 				}
-				// The element just returned sits at index mPos - 1, yet mPos is not stepped back
-				// after the removal. The element that moves into that slot is then skipped, so
-				// removing {1,2,3} in one pass removes 1 and 3 and keeps 2.
+				// The element just returned sits at index mPos - 1; after its removal mPos and
+				// mSize step back, so the element that moves into that slot is returned next.
 				mTreeSet.remove(mTreeSet.ElementAt(mPos - 1));
+				mPos--;
+				mSize--;
 				// A second remove() without an intervening next() throws IllegalStateException.
 				mWasNextCalled = false;
 			}
@@ -108,7 +109,7 @@ namespace pritatix.util
 			}
 		}
 
-		// This one mutable static instance is what every empty range view returns.
+		// A shared empty instance; an empty range view gets a fresh set of its own.
 		public static TreeSet EMPTY_SET = new EmptyTreeSet();
 		
 		public TreeSet()
@@ -199,7 +200,7 @@ namespace pritatix.util
 	
 		private TreeSet EmptySet()
 		{
-			return EMPTY_SET;
+			return new TreeSet(new System.Collections.Generic.SortedSet<System.Object>(mSortedSet.Comparer));
 		} 
 		
 		/// <summary>
@@ -296,7 +297,7 @@ namespace pritatix.util
 				if (mSortedSet.Contains(toElement))
 				{
 					object prevElement = this.lower(toElement);
-					if (prevElement == null)
+					if (prevElement == null || (this.Compare(fromElement, prevElement) > 0 && this.Compare(fromElement, toElement) <= 0))
 					{
 						return EmptySet();
 					}
@@ -386,7 +387,7 @@ namespace pritatix.util
 					}
 					else
 					{
-						return this.tailSet(fromElement) as NavigableSet;
+						return EmptySet();
 					}
 				}
 			}
@@ -436,7 +437,7 @@ namespace pritatix.util
 
 				if (fromElem == null || toElem == null)
 				{
-					return EMPTY_SET;
+					return EmptySet();
 				}
 				else
 				{
@@ -458,9 +459,9 @@ namespace pritatix.util
 					{
 						fromElem = this.higher(fromElement);
 					}
-					if (fromElem == null)
+					if (fromElem == null || this.Compare(fromElem, toElement) > 0)
 					{
-						return EMPTY_SET;
+						return EmptySet();
 					}
 					else
 					{
@@ -481,21 +482,20 @@ namespace pritatix.util
 			try
 			{
 				// A view from the first element to e, inclusive. Its last element is e itself when
-				// e is present, so the one before it is taken. The != test compares references, so
-				// a present element equal to e but a different object is returned as if it were
-				// lower.
+				// e is present, so the one before it is taken. The test goes through the comparer,
+				// so an equal element that is a different object also counts as e.
 				var maxSet = mSortedSet.GetViewBetween(first(), e);
 				
 				if (maxSet.Count == 1)
 				{
-					if (maxSet.Last() != e)
+					if (mSortedSet.Comparer.Compare(maxSet.Last(), e) != 0)
 					{
 						ret = maxSet.ElementAt(0);
 					}
 				}
 				else if (maxSet.Count > 1)
 				{
-					if (maxSet.Last() != e)
+					if (mSortedSet.Comparer.Compare(maxSet.Last(), e) != 0)
 					{
 						ret = maxSet.ElementAt(maxSet.Count - 1);
 					}
@@ -596,19 +596,19 @@ namespace pritatix.util
 			try
 			{
 				// Mirror of lower: the view starts at e when e is present, so the second element
-				// is taken. The same reference-equality test applies.
+				// is taken. The same comparer test applies.
 				var minSet = mSortedSet.GetViewBetween(e, last());
 				if (minSet.Count == 1)
 				{
 					// This is a workaround to mimic the behaviour of Java SortedSet
-					if (minSet.First() != e)
+					if (mSortedSet.Comparer.Compare(minSet.First(), e) != 0)
 					{
 						ret = minSet.ElementAt(0);
 					}
 				}
 				else if (minSet.Count > 1)
 				{
-					if (minSet.First() != e)
+					if (mSortedSet.Comparer.Compare(minSet.First(), e) != 0)
 					{
 						ret = minSet.ElementAt(0);
 					}
@@ -687,9 +687,9 @@ namespace pritatix.util
 
 		public object deepClone()
 		{
-			// Elements that are not bali.lang.Object are dropped, and the copy always uses the
-			// default comparer, losing any Comparator.
-			var newSortedSet = new System.Collections.Generic.SortedSet<object>();
+			// Elements that are not bali.lang.Object are copied as they are, and the copy keeps
+			// this set's comparer.
+			var newSortedSet = new System.Collections.Generic.SortedSet<object>(mSortedSet.Comparer);
 			foreach (object obj in mSortedSet)
 			{
 				pritatix.lang.Object cloneable = obj as pritatix.lang.Object;
@@ -697,6 +697,10 @@ namespace pritatix.util
 				{
 					object clone = cloneable.clone();
 					newSortedSet.Add(clone);
+				}
+				else
+				{
+					newSortedSet.Add(obj);
 				}
 			}
 
@@ -707,9 +711,8 @@ namespace pritatix.util
 		{
 			var newArray = new object[mSortedSet.Count];
 			mSortedSet.CopyTo(newArray);
-			// The copy shares its element objects with this set and, built without a comparer,
-			// falls back to default ordering.
-			return new TreeSet(new System.Collections.Generic.SortedSet<object>(newArray));
+			// The copy shares its element objects with this set and keeps this set's comparer.
+			return new TreeSet(new System.Collections.Generic.SortedSet<object>(newArray, mSortedSet.Comparer));
 		}
 
         public override System.String toString()
