@@ -287,7 +287,7 @@ namespace pritatix.util
 			}
 
 			// Time field is in mostSigBits (bits 15-64). Cache it
-			long _time = (mostSigBits & unchecked((long) 0xFFFFFFFF00000000UL)) >> 32;
+			long _time = (long) ((ulong) (mostSigBits & unchecked((long) 0xFFFFFFFF00000000UL)) >> 32);
 			long mid = (mostSigBits & 0x00000000FFFF0000L) << 16;
 			long hi = (mostSigBits & 0x0000000000000FFFL) << 48;
 			mtimestamp = _time | mid | hi;
