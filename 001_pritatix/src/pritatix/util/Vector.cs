@@ -1038,9 +1038,8 @@ public class Vector : AbstractList, List, Collection, pritatix.lang.Iterable, IE
         for (int tCont = 0; tCont < elementCount; tCont++)
         {
             object tThisVal = elementData[tCont];
-            // Each non-null element must be exactly the element type or a subclass of it.
-            if (tThisVal != null && !(tThisVal.GetType().IsSubclassOf(tElementType))
-            && !(tThisVal.GetType().Equals(tElementType)))
+            // Each non-null element must be an instance of the element type.
+            if (tThisVal != null && !(tElementType.IsInstanceOfType(tThisVal)))
             {
                 throw new ArrayStoreException();
             }
