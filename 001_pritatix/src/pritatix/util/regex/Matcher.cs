@@ -18,7 +18,7 @@ namespace pritatix.util.regex
         private readonly System.Text.RegularExpressions.Regex _regex;
         // The input sequence to search.
         private readonly System.String _input;
-        // The value of matches() operation in case of complete match.
+        // The result of the search made at construction.
         private readonly Match _firstMatch;
         // The value of the previous match operation.
         private Match _currentMatch;
@@ -36,8 +36,8 @@ namespace pritatix.util.regex
         {
             _regex = iRegex;
             _input = iInput;
-            // The search from the start of the input runs once, here. matches(), start() and end()
-            // use it until find() sets _currentMatch.
+            // The search from the start of the input runs once, here. start() and end() use it
+            // until find() sets _currentMatch.
             _firstMatch = _regex.Match(_input);
         }
 
@@ -49,9 +49,9 @@ namespace pritatix.util.regex
 		/// </returns>
         public virtual bool matches()
         {
-            // This reports the success of the search made at construction. It neither searches
-            // again nor changes _currentMatch.
-            return _firstMatch.Success;
+            // This searches the whole input with the pattern anchored at both ends. It does not
+            // change _currentMatch.
+            return new Regex("\\A(?:" + _regex.ToString() + ")\\z", _regex.Options).IsMatch(_input);
         }
 
         /// <summary>         
@@ -167,11 +167,11 @@ namespace pritatix.util.regex
 		    StringBuilder result = new StringBuilder();
             foreach (char c in text)
             {
-                if (c == '\\' || c == '$')
+                if (c == '$')
                 {
-                    // Each backslash or dollar sign gets a backslash in front of it. For example,
-                    // a$b\c becomes a\$b\\c.
-                    result.append('\\');                    
+                    // Each dollar sign is doubled, as .NET substitution expects; backslashes stay
+                    // as they are. For example, a$b\c becomes a$$b\c.
+                    result.append('$');                    
                 }
                 result.append(c);
             }            
