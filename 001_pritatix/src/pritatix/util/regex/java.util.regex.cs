@@ -97,8 +97,8 @@ namespace pritatix.util.regex {
 		}
 
 		/// <summary>
-		/// Succeeds only when the first match covers the whole input; for example "a+" against
-		/// "aaab" finds "aaa", which differs from the input, so the result is false.
+		/// Succeeds only when a match covers the whole input; for example "a+" against
+		/// "aaab" cannot cover the trailing "b", so the result is false.
 		/// </summary>
 		public static bool matches(string regex, string input) {
 			if (regex == null) {
@@ -106,12 +106,12 @@ namespace pritatix.util.regex {
 			}
 			bool answer = false;
 			try {
-				System.Text.RegularExpressions.Match match = Regex.Match(input.ToString(), regex, RegexOptions.Singleline);
+				System.Text.RegularExpressions.Match match = Regex.Match(input.ToString(), @"\A(?:" + regex + @")\z", RegexOptions.Singleline);
 
 				// When the first attempt fails and the pattern contains a double backslash, the
 				// match is retried once with every double backslash removed.
 				if (!match.Success && regex.Contains(@"\\")) {
-					match = Regex.Match(input.ToString(), regex.Replace(@"\\", ""), RegexOptions.Singleline);
+					match = Regex.Match(input.ToString(), @"\A(?:" + regex.Replace(@"\\", "") + @")\z", RegexOptions.Singleline);
 				}
 
 				if (match.Success) {
@@ -163,6 +163,15 @@ namespace pritatix.util.regex {
 			// that input.
 			if (limit < 0) {
 				limit = input.Length;
+			}
+
+			if (limit == 0) {
+				string[] parts = this.mRegex.Split(input);
+				int count = parts.Length;
+				while (count > 0 && parts[count - 1].Length == 0) {
+					count--;
+				}
+				return parts.Take(count).ToArray();
 			}
 
 			return this.mRegex.Split(input, limit);
