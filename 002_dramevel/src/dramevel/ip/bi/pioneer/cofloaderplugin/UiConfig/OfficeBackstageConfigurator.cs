@@ -102,7 +102,6 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
     {
       CreateOpenEntries(iFirstColumn);
       CreateSaveEntries(iFirstColumn);
-      CreateProtectionButton(iFirstColumn);
     }
 
     #endregion 
@@ -114,6 +113,7 @@ namespace dramevel.ip.bi.pioneer.cofloaderplugin.UiConfig
       // no column is passed.
       CreateAoButtonsToCustomizeDropDownButton();
       CreateAoButtonsToExploreDropDownButton(iSecondColumn);
+      CreateProtectionButton(iSecondColumn);
       CreateHelpButton(iSecondColumn);    
     }
 
