@@ -212,9 +212,9 @@ namespace dramevel.bi.et.analyzer.addin
 									lExceptionArea = Convert.ToString(lRange.name, null).Substring((AXISPREFIX + iPrefix).Length + 1);
 									if (lFilterSheet != null) {
 										// Scans the filter sheet from row 4 down to the first
-										// empty cell in the psConOffset column. lNumEx is never
-										// reset, so each later "c" name resumes the scan at the
-										// row where the previous match was found, not at row 4.
+										// empty cell in the psConOffset column. lNumEx is reset
+										// for each "c" name, so every scan starts at row 4.
+										lNumEx = 0;
 										while (Convert.ToString((object)lFilterSheet.cells[4 + lNumEx, psConOffset].value) != "") {
 											if (Convert.ToString((object)lFilterSheet.cells[4 + lNumEx, psConOffset].value) == lExceptionArea) {
 												// The value in column 160 gives the area type: "2"
@@ -223,31 +223,28 @@ namespace dramevel.bi.et.analyzer.addin
 												if (lAreaType == "2") {
 													//exception area: remember the first and the last cell
 													string lFirstAddress = lRefersToRange.Cells[1, 1].Address;
-													// Cell addresses are compared as ordinal strings,
-													// not as row and column numbers. For example,
-													// "$A$10" sorts before "$A$9", so the chosen first
-													// and last cells depend on the text of the address.
-													if (string.CompareOrdinal(lFirstAddress, lLastRowCol) < 0 || lLastRowCol == string.Empty)
+													// Cell addresses are compared by column and then
+													// by row number, not as text.
+													if (lLastRowCol == string.Empty || CompareCellAddress(lFirstAddress, lLastRowCol) < 0)
 														lLastRowCol = lFirstAddress;
 													// Gives the bottom-right cell of the named range.
 													// For a 3x2 range starting at B5 this is Cells[3,2],
 													// address "$C$7".
 													string lLastAddress = lRefersToRange.Cells[lRefersToRange.Rows.Count, lRefersToRange.Columns.Count].Address;
-													if (string.CompareOrdinal(lLastAddress, lLastRowRow) > 0)
+													if (lLastRowRow == string.Empty || CompareCellAddress(lLastAddress, lLastRowRow) > 0)
 														lLastRowRow = lLastAddress;
 												}
 												else if (lAreaType == "1" && !lNewGridItemNeeded) {
 													//condition area: remember the first and the last cell
 													string lFirstAddress = lRefersToRange.Cells[1, 1].Address;
-													if (string.CompareOrdinal(lFirstAddress, lLastColRow) < 0 || lLastColRow == string.Empty)
+													if (lLastColRow == string.Empty || CompareCellAddress(lFirstAddress, lLastColRow) < 0)
 														lLastColRow = lFirstAddress;
 													string lLastAddress = lRefersToRange.Cells[lRefersToRange.Rows.Count, lRefersToRange.Columns.Count].Address;
-													if (string.CompareOrdinal(lLastAddress, lLastColCol) > 0)
+													if (lLastColCol == string.Empty || CompareCellAddress(lLastAddress, lLastColCol) > 0)
 														lLastColCol = lLastAddress;
 												}
 												// Only the first matching row on the filter sheet
-												// counts for each name. Rows after it are left for
-												// later names.
+												// counts for each name.
 												break;
 											}
 											lNumEx++;
@@ -331,6 +328,19 @@ namespace dramevel.bi.et.analyzer.addin
 			}
 			System.Diagnostics.Trace.WriteLine("Create items for Query : " + iPrefix + " : Finished");
 			return (BExDeSer_Item[])lItemList.ToArray(typeof(BExDeSer_Item));
+		}
+
+		// Compares two absolute cell addresses such as "$C$7" by column and then by row number.
+		private static int CompareCellAddress(string iLeft, string iRight)
+		{
+			string[] lLeft = iLeft.Split('$');
+			string[] lRight = iRight.Split('$');
+			int lResult = lLeft[1].Length.CompareTo(lRight[1].Length);
+			if (lResult == 0)
+				lResult = string.CompareOrdinal(lLeft[1], lRight[1]);
+			if (lResult == 0)
+				lResult = int.Parse(lLeft[2]).CompareTo(int.Parse(lRight[2]));
+			return lResult;
 		}
     }
 }
