@@ -245,8 +245,8 @@ namespace dramevel.bi.et.analyzer.addin
                         // still processed.
                         try
                         {
-                            // The refresh macro check is in the else branch, so a module that also
-                            // contains an old reference is never counted as defining
+                            // The refresh macro check runs separately, so a module that also
+                            // contains an old reference is still counted as defining
                             // SAPBEXonRefresh.
                             if (Conversions.ToBoolean(NewLateBinding.LateGet(NewLateBinding.LateGet(objVBC,
                                 null, "CodeModule", new object[0], null, null, null), null, "Find",
@@ -305,7 +305,7 @@ namespace dramevel.bi.et.analyzer.addin
                                     }
                                 }
                             }
-                            else if (Conversions.ToBoolean(NewLateBinding.LateGet(NewLateBinding.LateGet(objVBC,
+                            if (Conversions.ToBoolean(NewLateBinding.LateGet(NewLateBinding.LateGet(objVBC,
                                 null, "CodeModule", new object[0], null, null, null), null, "Find",
                                 new object[5] { "SAPBEXonRefresh", 1, 1, -1, -1 }, null, null, null)))
                                 lExitExists = true;
