@@ -148,6 +148,11 @@ namespace dramevel.bi.et.analyzer.addin
                 System.Diagnostics.Trace.WriteLine(e.StackTrace);
             }
 
+            if (lRepositorySheet == null)
+            {
+                return lDesPage;
+            }
+
             System.Diagnostics.Trace.WriteLine("-----------------------------------------------------------------");
             System.Diagnostics.Trace.WriteLine("Upgrade Service Called: Workbook - " + iWorkbook.GetType().InvokeMember("Name", System.Reflection.BindingFlags.GetProperty, null, iWorkbook, null));
             pExcelApplication.Messages.AddRenderMessage("3.x Workbook: " + iWorkbook.GetType().InvokeMember("name", System.Reflection.BindingFlags.GetProperty, null, iWorkbook, null).ToString() + " opened for Upgrade", dramevel.ip.bi.pioneer.conversion_utils.BExMessage.MessageType.Information, "BExUpgradeService : GetDeserPageFromHiddenSheets", "115", "RSR_EXCEL_RUNTIME", false, iWorkbook.GetType().InvokeMember("Name", System.Reflection.BindingFlags.GetProperty, null, iWorkbook, null).ToString(), "", "", "");
@@ -248,6 +253,7 @@ namespace dramevel.bi.et.analyzer.addin
  
                 // Add all data providers to the Deserialized Object Model.
                 lDataProviders.Add(lDataProvider);
+                lDataProvider = new BExDeSer_DataProvider();
                 j = j + 1;
 
                 System.Diagnostics.Trace.WriteLine("");
@@ -417,10 +423,10 @@ namespace dramevel.bi.et.analyzer.addin
                         // A chart matches when its name is "SAPBEXchart" followed by the number,
                         // e.g. chart 3 matches "SAPBEXchart3". Each match found adds both a CHART
                         // and a CHART_SHEET entry.
-                        if (oChart.GetType().InvokeMember("ChartObjectName", System.Reflection.BindingFlags.GetProperty, null, oChart, null).ToString() == cname + System.Convert.ToString(chartId))
+                        if (oChart.GetType().InvokeMember("Name", System.Reflection.BindingFlags.GetProperty, null, oChart, null).ToString() == cname + System.Convert.ToString(chartId))
                         {
                             lItemProp.Name = "CHART";
-                            lItemProp.Value = oChart.GetType().InvokeMember("ChartObjectName", System.Reflection.BindingFlags.GetProperty, null, oChart, null).ToString();
+                            lItemProp.Value = oChart.GetType().InvokeMember("Name", System.Reflection.BindingFlags.GetProperty, null, oChart, null).ToString();
                             lProperties.Add(lItemProp);
 
                             lItemProp.Name = "CHART_SHEET";
