@@ -437,13 +437,12 @@ namespace DrameVel.Cof.CoreExt.UI.ClientProfiling.ViewModels
 
       var rowCount = newSheet.UsedRange.Rows.Count;
       // Column E from row 10 on gets the difference between the D value of a row and the row above
-      // it. Example: in row 12 the formula is =D12-D11. Because the array has rowCount - 10 cells
-      // and the range E10:E{rowCount} has rowCount - 9 rows, the values are matched to the range
-      // by Excel. The array size must be positive, so the used range has to have more than 10
-      // rows.
-      var formulas = Array.CreateInstance(typeof(object), 1, rowCount - 10);
-      for (int i = 0; i < rowCount - 10; i++)
-        formulas.SetValue($"=D{i + 10}-D{i + 9}", 0, i);
+      // it. Example: in row 12 the formula is =D12-D11. The array has one row for each of the
+      // rowCount - 9 rows of the range E10:E{rowCount}. The array size must be positive, so the
+      // used range has to have more than 9 rows.
+      var formulas = Array.CreateInstance(typeof(object), rowCount - 9, 1);
+      for (int i = 0; i < rowCount - 9; i++)
+        formulas.SetValue($"=D{i + 10}-D{i + 9}", i, 0);
 
       newSheet.Range[$"E10:E{rowCount}"].Formula = formulas;
 
@@ -692,7 +691,7 @@ namespace DrameVel.Cof.CoreExt.UI.ClientProfiling.ViewModels
                         Nodes.Clear();
                         // The profiling data is reset before Initialize runs, so the tree is
                         // rebuilt from the cleared root node.
-                        _rootNode.ResetIfRootNode();
+                        _rootNode?.ResetIfRootNode();
                         Initialize(_rootNode);
                     }
                 );
