@@ -17,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -112,8 +113,10 @@ namespace DrameVel.Cof.CoreExt.UI.Configuration.ViewModels
             Task.Run(
              () =>
              {
+                 try
+                 {
                  // Everything in this task runs on a thread-pool thread. Only the final collection
-                 // update is marshalled back through _dispatcher.
+                 // update and a load failure are marshalled back through _dispatcher.
                  IMetaInfoService mtis = FrameworkGlobals.CofOfficeApplication.ServiceContainer.GetService<IMetaInfoService>();
                  mtis.UseCofInfrastructureToInitialize = true;
                  // The first read registers every visible setting, regardless of publicity, with
@@ -154,6 +157,13 @@ namespace DrameVel.Cof.CoreExt.UI.Configuration.ViewModels
                  // This is set only after the UI-thread insert has returned. The dropdown command,
                  // which depends on the filter fields created above, is enabled only from here on.
                  this.IsInLoadingProcess = false;
+                 }
+                 catch (Exception ex)
+                 {
+                     // The failure is raised again on the UI thread, so it reaches the application's error handling.
+                     ExceptionDispatchInfo info = ExceptionDispatchInfo.Capture(ex);
+                     _dispatcher.BeginInvoke(new Action(() => info.Throw()));
+                 }
              });
         }
 
