@@ -70,6 +70,7 @@ namespace DrameVel.Cof.CoreExt.UI.Controls
       public PasswordBoxEx()
       {
          InitializeComponent();
+         PwdBox.PasswordChanged += (sender, args) => Password = PwdBox.Password;
       }
 
       private static void PasswordPropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -102,8 +103,8 @@ namespace DrameVel.Cof.CoreExt.UI.Controls
       }
 
       /// <summary>
-      /// Runs on key down, before the key is applied, so the property can lag the box by the last
-      /// keystroke.
+      /// Runs on key down, before the key is applied; the PasswordChanged handler then brings the
+      /// property up to date.
       /// </summary>
       private void PwdBox_OnKeyDown(object sender, KeyEventArgs e)
       {
