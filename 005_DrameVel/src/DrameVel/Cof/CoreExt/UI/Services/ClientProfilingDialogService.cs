@@ -55,8 +55,8 @@ namespace DrameVel.Cof.CoreExt.UI.Services
       /// </summary>
       public bool IsEnabled()
       {
-         // ProfilingService is not null-checked here, unlike in ShowDialog.
-         var listener = FrameworkGlobals.CofOfficeApplication.ProfilingService.GetListener("AoDefaultProfilingListener");
+         // ProfilingService is null-checked here, as in ShowDialog.
+         var listener = FrameworkGlobals.CofOfficeApplication.ProfilingService?.GetListener("AoDefaultProfilingListener");
          var profilingNodeSupport = listener as IProfilingNodeSupport;
          if (profilingNodeSupport?.RootNodeMainThread?.Children == null || profilingNodeSupport.RootNodeMainThread.Children.Count == 0)
          {
