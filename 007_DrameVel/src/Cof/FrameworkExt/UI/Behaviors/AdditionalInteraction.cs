@@ -32,11 +32,11 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
             }
 
             // Items are only added, never replaced. Each change appends the new list, and a
-            // behavior can attach to only one element, so one list instance cannot be shared by
-            // several elements through a style.
+            // behavior can attach to only one element, so each element gets its own copy of
+            // every behavior in the list.
             foreach ( var item in list )
             {
-                behaviors.Add( item );
+                behaviors.Add( ( Behavior )item.Clone() );
             }
         }
 
@@ -61,11 +61,18 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
                 return;
             }
 
-            // Same append-only rule as for behaviors: old triggers stay, and one list instance
-            // cannot feed several elements.
+            // Same append-only rule as for behaviors: old triggers stay, and each element gets
+            // its own copy of every trigger in the list. Clone leaves out the read-only Actions
+            // collection, so the actions are copied one by one.
             foreach ( var item in list )
             {
-                triggers.Add( item );
+                var trigger = ( System.Windows.Interactivity.TriggerBase )item.Clone();
+                foreach ( var action in item.Actions )
+                {
+                    trigger.Actions.Add( ( System.Windows.Interactivity.TriggerAction )action.Clone() );
+                }
+
+                triggers.Add( trigger );
             }
         }
 
