@@ -35,8 +35,8 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
         private static DependencyProperty GrayedImageOpacityMaskProperty = DependencyProperty.RegisterAttached("GrayedImageOpacityMask", typeof(Brush), typeof(ImageGrayOutBehavior));
 
         /// <summary>
-        /// Opacity from before graying, restored on enable. Null means it has not been captured
-        /// yet.
+        /// Opacity from before graying, restored and cleared on enable. Null while the image is not
+        /// grayed.
         /// </summary>
         private static readonly DependencyProperty OriginalImageOpacityProperty = DependencyProperty.RegisterAttached("OriginalImageOpacity",
             typeof(double?),
@@ -158,6 +158,25 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
             }
             image.IsEnabledChanged -= OnImageIsEnabledChanged;
             image.Unloaded -= OnImageUnloaded;
+            image.Loaded -= OnImageLoaded;
+            image.Loaded += OnImageLoaded;
+        }
+
+        private static void OnImageLoaded(object sender, RoutedEventArgs e)
+        {
+            if (!(sender is Image image))
+            {
+                return;
+            }
+            image.Loaded -= OnImageLoaded;
+            if (GetGrayOutWhenDisabled(image))
+            {
+                image.IsEnabledChanged -= OnImageIsEnabledChanged;
+                image.IsEnabledChanged += OnImageIsEnabledChanged;
+                image.Unloaded -= OnImageUnloaded;
+                image.Unloaded += OnImageUnloaded;
+                ToggleGrayOut(image);
+            }
         }
 
         private static void OnImageIsEnabledChanged(object sender, DependencyPropertyChangedEventArgs args)
@@ -177,25 +196,21 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
         {
             try
             {
-                if (!GetOriginalImageOpacity(image).HasValue)
-                {
-                    SetOriginalImageOpacity(image, image.Opacity);
-                }
-
                 if (image.IsEnabled)
                 {
                     // Only a FormatConvertedBitmap source counts as grayed. Its Source is the
                     // original bitmap, so unwrapping it restores the image.
                     if (image.Source is FormatConvertedBitmap formatConvertedBitmap)
                     {
-                        image.Source = formatConvertedBitmap.Source;
-                        if (GetOriginalImageOpacity(image).HasValue)
-                        {
-                            image.Opacity = GetOriginalImageOpacity(image).Value;
-                        }
+                        image.SetCurrentValue(Image.SourceProperty, formatConvertedBitmap.Source);
                         // always reset the opacity mask ... even when not used
 
                         image.OpacityMask = null;
+                    }
+                    if (GetOriginalImageOpacity(image).HasValue)
+                    {
+                        image.Opacity = GetOriginalImageOpacity(image).Value;
+                        SetOriginalImageOpacity(image, null);
                     }
                 }
                 else
@@ -203,10 +218,18 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
                     var grayedImage = GetGrayedImage(image);
                     var grayedImageOpacityMask = GetGrayedImageOpacityMask(image);
 
-                    // Captured on each disable, so the restore uses the opacity from just before
+                    // Captured once per disable, so the restore uses the opacity from just before
                     // graying.
-                    SetOriginalImageOpacity(image, image.Opacity);
+                    if (!GetOriginalImageOpacity(image).HasValue)
+                    {
+                        SetOriginalImageOpacity(image, image.Opacity);
+                    }
 
+                    if (grayedImage != null && grayedImage != image.Source && grayedImage.Source != image.Source)
+                    {
+                        grayedImage = null;
+                        grayedImageOpacityMask = null;
+                    }
                     if (grayedImage == null)
                     {
                         BitmapImage sourceBitmapImage = null;
@@ -234,7 +257,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
                     }
                     if (grayedImage != null)
                     {
-                        image.Source = grayedImage;
+                        image.SetCurrentValue(Image.SourceProperty, grayedImage);
                     }
                     if (grayedImageOpacityMask != null)
                     {
