@@ -52,11 +52,13 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
             {
                 WeakEventManager<TextBox, KeyboardFocusChangedEventArgs>.RemoveHandler(textBox, "GotKeyboardFocus", TextBox_GotKeyboardFocus);
                 WeakEventManager<TextBox, KeyboardFocusChangedEventArgs>.RemoveHandler(textBox, "LostKeyboardFocus", TextBox_LostKeyboardFocus);
+                WeakEventManager<TextBox, TextChangedEventArgs>.RemoveHandler(textBox, "TextChanged", TextBox_TextChanged);
             }
             else
             {
                 WeakEventManager<TextBox, KeyboardFocusChangedEventArgs>.AddHandler(textBox, "GotKeyboardFocus", TextBox_GotKeyboardFocus);
                 WeakEventManager<TextBox, KeyboardFocusChangedEventArgs>.AddHandler(textBox, "LostKeyboardFocus", TextBox_LostKeyboardFocus);
+                WeakEventManager<TextBox, TextChangedEventArgs>.AddHandler(textBox, "TextChanged", TextBox_TextChanged);
             }
 
             // Applied at once so the hint shows before the first focus change.
@@ -77,6 +79,14 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
             else
             {
                 WeakEventManager<TextBox, KeyboardFocusChangedEventArgs>.RemoveHandler(textBox, "GotKeyboardFocus", TextBox_GotKeyboardFocus);
+            }
+        }
+
+        private static void TextBox_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            if (sender is TextBox textBox)
+            {
+                AdjustHintTextBackground(textBox);
             }
         }
 
