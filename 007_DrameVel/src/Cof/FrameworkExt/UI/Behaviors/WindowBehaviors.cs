@@ -57,6 +57,9 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
         public static readonly DependencyProperty DisableSizeToContentAfterContentRenderedProperty =
             DependencyProperty.RegisterAttached("DisableSizeToContentAfterContentRendered", typeof(bool), typeof(WindowBehaviors), new FrameworkPropertyMetadata(false, OnDisableSizeToContentAfterContentRenderedPropertyChanged));
 
+        private static readonly DependencyProperty OriginalButtonStyleProperty =
+            DependencyProperty.RegisterAttached("OriginalButtonStyle", typeof(int?), typeof(WindowBehaviors), new PropertyMetadata(null));
+
         #endregion
 
         #region Interop Windows API
@@ -209,14 +212,20 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
                 // All style writes start from this one read, so each branch below sets both button
                 // bits in one call.
                 int windowStyle = GetWindowLong(hwnd, GWL_STYLE);
+                if (window.GetValue(OriginalButtonStyleProperty) == null)
+                {
+                    window.SetValue(OriginalButtonStyleProperty, windowStyle & (WS_MAXIMIZEBOX | WS_MINIMIZEBOX));
+                }
+
+                int originalButtonStyle = (int)window.GetValue(OriginalButtonStyleProperty);
                 bool disableMinimizeButton = GetDisableMinimizeButton(window);
                 bool disableMaximizeButton = GetDisableMaximizeButton(window);
 
-                // When neither button is disabled both bits are set back, undoing an earlier
-                // disable.
+                // When neither button is disabled the bits the window first had are set back,
+                // undoing an earlier disable.
                 if (!disableMinimizeButton && !disableMaximizeButton)
                 {
-                    SetWindowLong(hwnd, GWL_STYLE, windowStyle | WS_MAXIMIZEBOX | WS_MINIMIZEBOX);
+                    SetWindowLong(hwnd, GWL_STYLE, windowStyle | originalButtonStyle);
                 }
 
                 if (disableMinimizeButton && disableMaximizeButton)
@@ -336,11 +345,11 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
                 if ((bool)iDependencyPropertyChangedEventArgs.NewValue)
                 {
                     // Weak subscription, so the static handler does not keep the window alive.
-                    WeakEventManager<Window, KeyEventArgs>.AddHandler(window, "PreviewKeyDown", Window_PreviewKeyDown);
+                    WeakEventManager<Window, KeyEventArgs>.AddHandler(window, "KeyDown", Window_PreviewKeyDown);
                 }
                 else
                 {
-                    WeakEventManager<Window, KeyEventArgs>.RemoveHandler(window, "PreviewKeyDown", Window_PreviewKeyDown);
+                    WeakEventManager<Window, KeyEventArgs>.RemoveHandler(window, "KeyDown", Window_PreviewKeyDown);
                 }
             }
         }
