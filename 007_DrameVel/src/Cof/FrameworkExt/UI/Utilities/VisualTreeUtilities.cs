@@ -49,8 +49,8 @@ namespace DrameVel.Cof.FrameworkExt.UI.Utilities
             {
                 var childControl = VisualTreeHelper.GetChild(iParentControl, childIndex);
 
-                // Only children that are not T are searched further. A T whose name does not match
-                // is skipped along with everything below it.
+                // Children that are not T are searched further, and so is a T whose name does not
+                // match.
                 if (childControl as T == null)
                 {
                     specifiedChildControl = FindChildByName<T>(childControl, iChildName);
@@ -65,6 +65,11 @@ namespace DrameVel.Cof.FrameworkExt.UI.Utilities
                     if (elem != null && elem.Name == iChildName)
                     {
                         specifiedChildControl = (T)childControl;
+                        break;
+                    }
+                    specifiedChildControl = FindChildByName<T>(childControl, iChildName);
+                    if (specifiedChildControl != null)
+                    {
                         break;
                     }
                 }
