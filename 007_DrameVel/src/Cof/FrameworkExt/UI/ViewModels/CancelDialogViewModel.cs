@@ -323,11 +323,12 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
                     return;
                 }
                 
-                // Throws if the token source was never passed or is already disposed; the catch
-                // below turns that into a warning.
-                this._tokenSource.Cancel();
-                // Raised only after Cancel succeeded, carrying the now-cancelled token.
-                this.Cancelled?.Invoke(this, this._tokenSource.Token);
+                // Throws if the token source is already disposed; the catch below turns that into a
+                // warning.
+                this._tokenSource?.Cancel();
+                // Raised only after Cancel succeeded, carrying the now-cancelled token, or an empty
+                // one when no token source was passed.
+                this.Cancelled?.Invoke(this, this._tokenSource?.Token ?? CancellationToken.None);
             }
             catch (Exception exception)
             {
