@@ -170,7 +170,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.ViewModels
 
             // Environment variables in the configured path, such as %TEMP%, are expanded before
             // the existence check.
-            return Directory.Exists(Environment.ExpandEnvironmentVariables(path));
+            return !string.IsNullOrEmpty(path) && Directory.Exists(Environment.ExpandEnvironmentVariables(path));
         }
 
         private void OpenLogfileFolder()

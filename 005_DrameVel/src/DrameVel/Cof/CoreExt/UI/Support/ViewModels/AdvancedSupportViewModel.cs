@@ -341,7 +341,7 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
         /// </summary>
         private bool CanExecuteOpenLogFileFolderCommand()
         {
-            return Directory.Exists(Environment.ExpandEnvironmentVariables(LogFileFolder));
+            return !string.IsNullOrEmpty(LogFileFolder) && Directory.Exists(Environment.ExpandEnvironmentVariables(LogFileFolder));
         }
 
         private void ExecuteOpenLogFileFolderCommand()
