@@ -50,9 +50,8 @@ namespace DrameVel.Cof.FrameworkExt.UI.Views.Controls
 		{
 			if (d is ImageButton IB)
 			{
-				// The "as" cast gives null for any source that is not a BitmapImage, so the brush
-				// then has no image.
-				var myBrush   = new ImageBrush(IB.ImageSource as BitmapImage);
+				// The brush takes the ImageSource as it is, whatever its concrete type.
+				var myBrush   = new ImageBrush(IB.ImageSource);
 				IB.ImageBrushSource = myBrush; // We change the brush to return to his base, linkage will be reset with next change of ImageSource.
 			}
 		}
