@@ -94,9 +94,9 @@ namespace DrameVel.Cof.FrameworkExt.UI.Views.Controls
             var toggleButton = d as ImageToggleButton;
             if (toggleButton != null)
             {
-                // Only a BitmapImage survives the "as" cast; any other ImageSource, such as a
-                // DrawingImage, yields a brush with a null image and the rectangle draws nothing.
-                var imageBrush = new ImageBrush(toggleButton.ImageSource as BitmapImage);
+                // Any ImageSource, such as a BitmapFrame or a DrawingImage, is handed to the
+                // brush as it is.
+                var imageBrush = new ImageBrush(toggleButton.ImageSource);
                 // The brush is rebuilt on every change, so the rectangle in XAML follows
                 // ImageSource without binding to it directly.
                 toggleButton.ImageBrushSource = imageBrush;
