@@ -249,8 +249,14 @@ namespace DrameVel.Cof.FrameworkExt.UI.Views.Dialogs
             if (DataContext is ISupportDialogResult viewModel)
             {
                 // DialogResult must be set before Close. Setting it on a window not shown modally
-                // throws.
-                DialogResult = viewModel.DialogResult;
+                // throws, so it is skipped in that case and the window is still closed.
+                try
+                {
+                    DialogResult = viewModel.DialogResult;
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
 
             Close();
