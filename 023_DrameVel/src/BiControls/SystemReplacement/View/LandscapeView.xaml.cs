@@ -36,7 +36,7 @@ namespace BiControls.SystemReplacement.View
             PopulateSystemsDataGridColumns();
             WeakEventManager<DataGrid, SizeChangedEventArgs>.AddHandler(SystemsDataGrid, "SizeChanged", SystemsDataGridOnSizeChanged);
 
-            WeakEventManager<LandscapeView, RoutedEventArgs>.AddHandler(this, "Unloaded", (s, e) => landscapeViewModel.Reset());
+            Unloaded += (s, e) => landscapeViewModel.Reset();
 
             // ReSharper disable once HeapView.ClosureAllocation
             WeakEventManager<LandscapeViewModel, PropertyChangedEventArgs>.AddHandler(landscapeViewModel, "PropertyChanged", LandscapeViewModel_OnPropertyChanged);

@@ -25,7 +25,7 @@ namespace DrameVel.Cof.FrameworkExt.UI.Views.Dialogs
             DataContext = viewModel;
             viewModel.Cancelled += OnCancelled;
 
-            // Weak handlers keep these lambdas from extending this window's lifetime beyond its
+            // The weak handler keeps this lambda from extending this window's lifetime beyond its
             // event source.
             WeakEventManager<CancelDialog, System.ComponentModel.CancelEventArgs>
                 .AddHandler(this, nameof(Closing), (s, e) =>
@@ -33,14 +33,13 @@ namespace DrameVel.Cof.FrameworkExt.UI.Views.Dialogs
                     _isClosing = true;
                 });
 
-            WeakEventManager<CancelDialog, KeyEventArgs>
-                .AddHandler(this, nameof(KeyDown), (s, e) =>
+            KeyDown += (s, e) =>
                 {
                     if (e.Key == Key.Escape)
                     {
                         viewModel.CancelCommand?.Execute(null);
                     }
-                });
+                };
             
             // A zero handle means the host office window is used as owner when the dialog is
             // shown.
