@@ -82,7 +82,7 @@ namespace DrameVel.Cof.FrameworkExt.Extensions
                 return xmlDoc;
             }
 
-            TraceLog.Debug(FrameworkLogCategory.Default, $"Replacing node '{nodeXpath}' value '{node.InnerText}' -> {newValue}");
+            TraceLog.Debug(FrameworkLogCategory.Default, $"Replacing value of node '{nodeXpath}'");
             // Setting InnerText replaces all child content of the node.
             node.InnerText = newValue;
             return xmlDoc;
