@@ -179,8 +179,8 @@ namespace BusinessObjects.DSWS.Session {
         [return: System.ServiceModel.MessageParameterAttribute(Name="SAPTicket")]
         string getSAPAssertionTicket(string session, string targetSystem);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://session.dsws.businessobjects.com/2007/06/01/releaseToken", ReplyAction="*")]
-        [System.ServiceModel.FaultContractAttribute(typeof(DSWSException), Action="http://session.dsws.businessobjects.com/2007/06/01/releaseToken", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://session.dsws.businessobjects.com/2007/06/01/getSAMLSSOAssertionTicket", ReplyAction="*")]
+        [System.ServiceModel.FaultContractAttribute(typeof(DSWSException), Action="http://session.dsws.businessobjects.com/2007/06/01/getSAMLSSOAssertionTicket", Name="DSWSException", Namespace="http://dsws.businessobjects.com/2007/06/01")]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BusinessObjects.DSWS.NameValuePair))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(DSWSException))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(LoginOption))]
