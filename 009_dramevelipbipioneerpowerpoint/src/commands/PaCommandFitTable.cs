@@ -130,8 +130,8 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                 PaDpTableItem paDpTableItem = cellContextEntry.TableItem;
                 this.mItemKey = paDpTableItem.Key;
                 this.mDataBefore = new PaCommandFitTable.FitDataInternal(paDpTableItem.MaxRows, paDpTableItem.MaxCols, paDpTableItem.HeaderRows, paDpTableItem.IsSplit);
-                // Both snapshots are taken around the dialog; if it is cancelled, mDataAfter keeps
-                // its earlier value and the command still reports success.
+                // Both snapshots are taken around the dialog; if it is cancelled, mDataAfter equals
+                // mDataBefore and the command still reports success.
                 if (paDpTableItem.ShowSplitDialog(false))
                 {
                     this.mDataAfter = new PaCommandFitTable.FitDataInternal(paDpTableItem.MaxRows, paDpTableItem.MaxCols, paDpTableItem.HeaderRows, paDpTableItem.IsSplit);
@@ -142,6 +142,10 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                         paDpTableItem.RedisplayRequired = true;
                         paDpTableItem.Redisplay();
                     }
+                }
+                else
+                {
+                    this.mDataAfter = this.mDataBefore;
                 }
                 result = true;
             }
