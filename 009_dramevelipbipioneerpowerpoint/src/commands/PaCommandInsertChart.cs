@@ -156,9 +156,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 
                 if (myDp != null)
                 {
-                    // mItemGeneratedKey starts as an empty string, not null; a new key is only
-                    // generated when it has been set to null.
-                    if(mItemGeneratedKey == null)
+                    // mItemGeneratedKey starts as an empty string, not null; a new key is
+                    // generated when it is null or empty.
+                    if(string.IsNullOrEmpty(mItemGeneratedKey))
                     {
                         myPptItemKey = myCrModelApplication.ItemManager.GenerateNewItemKey("Chart");
                     }
