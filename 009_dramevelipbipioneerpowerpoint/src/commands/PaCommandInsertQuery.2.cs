@@ -96,8 +96,8 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
             ICrDataProvider dpFrom = ma.DataProviderManager.GetDataProvider(_dpKey);
 
             // A key kept from an earlier run is reused, so redo recreates the table under the same
-            // key; a new key is generated only when the field is null.
-            string key = _itemGeneratedKey ?? ma.ItemManager.GenerateNewItemKey("Shape");
+            // key; a new key is generated only when the field is null or empty.
+            string key = string.IsNullOrEmpty(_itemGeneratedKey) ? ma.ItemManager.GenerateNewItemKey("Shape") : _itemGeneratedKey;
 
             PaDpTableItem tableItem;
 
