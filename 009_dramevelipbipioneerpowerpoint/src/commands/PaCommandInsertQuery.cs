@@ -127,10 +127,10 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
             {
                 ICrDataProvider dataProvider = modelApplication.DataProviderManager.GetDataProvider(_dpKey);
 
-                // When the key is null a fresh "Chart" key is generated. Otherwise the key from
-                // the earlier run is reused, so a redo recreates the item under the key that Undo
-                // looks up.
-                if (mItemGeneratedKey == null)
+                // When the key is null or empty a fresh "Chart" key is generated. Otherwise the key
+                // from the earlier run is reused, so a redo recreates the item under the key that
+                // Undo looks up.
+                if (string.IsNullOrEmpty(mItemGeneratedKey))
                 {
                     generatedKey = modelApplication.ItemManager.GenerateNewItemKey("Chart");
                 }
@@ -698,11 +698,11 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                 if (mIsRedo == true)
                 {
                     // On redo the data provider is found again through the item stored under
-                    // mTableKey, via its model object key. When that item has no model object the
-                    // provider stays null and the command returns false.
+                    // mTableKey, via its model object key. When that item is gone or has no model
+                    // object the provider stays null and the command returns false.
                     ICrModel itemTable = modelApplication.ItemManager.GetItem(mTableKey);
 
-                    if (((PaDpItemBase)itemTable).ModelObject != null)
+                    if (itemTable != null && ((PaDpItemBase)itemTable).ModelObject != null)
                     {
                         string dataProviderKey = ((PaDpItemBase)itemTable).ModelObject.Key.StringValue;
                         dataProvider = modelApplication.DataProviderManager.GetDataProvider(dataProviderKey);
@@ -715,9 +715,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 
                 if (dataProvider != null)
                 {
-                    // When the key is null a fresh "Shape" key is generated. Otherwise the earlier
-                    // key is reused, so Undo can find the recreated table.
-                    if (mItemGeneratedKey == null)
+                    // When the key is null or empty a fresh "Shape" key is generated. Otherwise the
+                    // earlier key is reused, so Undo can find the recreated table.
+                    if (string.IsNullOrEmpty(mItemGeneratedKey))
                     {
                         generatedKey = modelApplication.ItemManager.GenerateNewItemKey("Shape");
                     }
