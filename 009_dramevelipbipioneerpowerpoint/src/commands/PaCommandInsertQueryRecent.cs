@@ -73,10 +73,10 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 			{
 				PaSession.Instance.CallbackStart();
 
-				// Index refers to the preferred platform list, which must match the order used by
-				// CreateDataSourceList; the entry is cloned so the refresh does not change the
-				// stored recent entry.
-				IDataSourceInfo dataSourceInfo = (IDataSourceInfo)CoDataSourceUtil.GetRecentDataSourceListForPreferredPlatform()[base.Index].Clone();
+				// Index refers to the menu entries built by CreateDataSourceList, so it is mapped
+				// back to the preferred platform list; the entry is cloned so the refresh does not
+				// change the stored recent entry.
+				IDataSourceInfo dataSourceInfo = (IDataSourceInfo)this.GetRecentDataSourceForMenuIndex(base.Index).Clone();
 				PaCommandInsertQuery insertQueryCmd = (PaCommandInsertQuery)PaSession.Instance.CommandProcessor.GetCommand("dramevel.ip.bi.pioneer.core.command.insertQuery").Clone(PaSession.Instance.CommandManager.MainCommandProcessor.CommandContext);
 				// A null result from the refresh means the source could not be resolved, and the
 				// command returns false.
@@ -152,6 +152,18 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 					((CoCommandValueListBase)this).Values.Add(commandValue);
 				}
 			}
+		}
+
+		private IDataSourceInfo GetRecentDataSourceForMenuIndex(int menuIndex)
+		{
+			foreach (IDataSourceInfo currentDataSourceInfo in CoDataSourceUtil.GetRecentDataSourceListForPreferredPlatform())
+			{
+				if (currentDataSourceInfo.SystemInfo != null && menuIndex-- == 0)
+				{
+					return currentDataSourceInfo;
+				}
+			}
+			return null;
 		}
 
 		private void OnDataSourceChanges()

@@ -1,5 +1,6 @@
 using dramevel.ip.bi.pioneer.core.commands;
 using System;
+using System.Linq;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.common.utils;
@@ -121,8 +122,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             try
             {
                 // The list is read again at execution time, so Index refers to the list as it is
-                // now; Index must stay below Count or the indexer throws, and the catch below
-                // reports that.
+                // now; Index counts only the entries that CreateDataSourceList shows, and one past
+                // them throws, which the catch below reports.
                 RecentList<IDataSourceInfo> lList = CoDataSourceUtil.GetRecentDataSourceListForPreferredPlatform();
 
                 if (lList.Count == 0)
@@ -132,7 +133,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
                 // A clone is changed, so setting ContextId and the runtime id below never alters
                 // the entry kept in the recent list.
-                IDataSourceInfo lDataSourceInfo = (IDataSourceInfo)((ICloneable)lList[Index]).Clone();
+                IDataSourceInfo lDataSourceInfo = (IDataSourceInfo)((ICloneable)lList.Where(x => x?.SystemInfo?.SystemId != null).ElementAt(Index)).Clone();
 
                 // Falls back to the application of the selected model object when no application
                 // is active; both may be null, and then no context id is set.

@@ -10,6 +10,7 @@ using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.excel.main;
 using DrameVel.Cof.Interfaces;
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.pioneer.excel.commands
@@ -67,10 +68,10 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 			{
 				RecentList<IDataSourceInfo> recentList = CoDataSourceUtil.GetRecentDataSourceListForPreferredPlatform();
 				EaCommandNewAnalysis commandNewAnalysis = (EaCommandNewAnalysis)EaSession.Instance.GetStaticCommandById(CoSharedConstants.NewAnalysis).Clone(EaSession.Instance.CommandManager.MainCommandProcessor.CommandContext);
-				// Index is the position in the preferred-platform list, the same list
-				// CreateDataSourceList builds Values from, so the picked entry and the data source
-				// stay matched.
-				IDataSourceInfo dataSourceInfo = recentList[base.Index];
+				// Index is the position among the entries with SystemInfo in the preferred-platform
+				// list, the ones CreateDataSourceList builds Values from, so the picked entry and the
+				// data source stay matched.
+				IDataSourceInfo dataSourceInfo = recentList.Where(x => x?.SystemInfo != null).ElementAt(base.Index);
 
 				dataSourceInfo = EaSession.Instance.BoeHandler.RefreshDataSourceFromBoe(dataSourceInfo);
 
