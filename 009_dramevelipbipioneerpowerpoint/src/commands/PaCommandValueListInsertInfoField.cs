@@ -87,11 +87,11 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
             {
                 ma = PaSession.Instance.ActiveApplication;
 
-                // Throws if the source table no longer exists, because GetItem's result is used
-                // without a check.
+                // The source table may no longer exist, so GetItem's result is checked before it
+                // is used.
                 PaDpItemBase item = (PaDpItemBase)ma.ItemManager.GetItem(mTableKey);
             
-                if (item.ModelObject != null)
+                if (item != null && item.ModelObject != null)
                 {
                     string typeKeyString = item.ModelObject.Key.StringValue;
                     dp = ma.DataProviderManager.GetDataProvider(typeKeyString);
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
             {
                 // A key kept from an earlier run is reused so undo and redo keep addressing the
                 // same item.
-                if (mItemGeneratedKey == null)
+                if (string.IsNullOrEmpty(mItemGeneratedKey))
                 {
                     key = ma.ItemManager.GenerateNewItemKey("Shape");
                 }
