@@ -56,9 +56,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.controls
           //Preselect the currently selected slide
           int lSelectedSlideIndex = dramevel.ip.bi.pioneer.powerpoint.main.PaSession.Instance.PptApplication.ActivePresentation.Slides.SelectedSlideIndex + 1;
 
-          if (lSelectedSlideIndex < 0)
+          if (lSelectedSlideIndex < mCnNumericUpDownSlideIndex.Minimum)
           {
-            lSelectedSlideIndex = 0;
+            lSelectedSlideIndex = (int)mCnNumericUpDownSlideIndex.Minimum;
           }
           else if (lSelectedSlideIndex > mCnNumericUpDownSlideIndex.Maximum)
           {
