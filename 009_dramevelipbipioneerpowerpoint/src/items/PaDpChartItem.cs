@@ -542,13 +542,13 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                                     if (value != null)
                                     {
                                         // The letters are removed, and then parsing runs with the
-                                        // current culture. A text that still fails to parse keeps
+                                        // en-US culture. A text that still fails to parse keeps
                                         // its original string instead of getting a number.
                                         value = PaHelper.RemoveLetters(value);
                                         value = value.ToString(digitCultureInfo);
 
                                         double result = 0;
-                                        if (Double.TryParse(value, out result))
+                                        if (Double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, digitCultureInfo, out result))
                                         {
                                             newDataCells[i, j + offsetCol] = result;
                                         }
