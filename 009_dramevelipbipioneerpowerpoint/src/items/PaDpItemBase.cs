@@ -244,9 +244,13 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
         /// <param name="iZOrderCmd">ZOrderCommand.</param>
         public virtual void SetZOrder (PaConstants.MsoZOrderCmd iZOrderCmd)
         {
-            // GetShape returns null once the shape can no longer be found, so this call needs the
-            // shape to still exist on its slide.
-            this.GetShape().ZOrder (iZOrderCmd);
+            // GetShape returns null once the shape can no longer be found, in which case there is
+            // nothing to reorder.
+            IPaPptShape lShape = this.GetShape();
+            if (lShape != null)
+            {
+                lShape.ZOrder (iZOrderCmd);
+            }
         }
 
         /// <summary>
