@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                     }
                 }
             }
-            else if (lRemoveDP && !iDeleteDP)
+            else if (lRemoveDP && !iDeleteDP && iItem.ModelObject != null)
             {
                 CoLogger.Write("Last reference to DP: " + iItem.ModelObject.Key.StringValue + " deleted but DP was kept alive for further actions.", 
                     CoLogger.Severity.Verbose);
@@ -327,7 +327,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
 
 
                     // try to switch to the active slide
-                    PaSession.Instance.PptApplication.ActiveWindow.View.GotoSlide(iSlideIndex);
+                    PaSession.Instance.PptApplication.ActiveWindow.View.GotoSlide(lSlideIndex + 1);
 
                     // now paste the copied shapes to new slide
                     lPastedShapes = PaSession.Instance.PptApplication.ActivePresentation.Slides[lSlideIndex].Shapes.Paste() as IPaPptShapeRange;
@@ -679,6 +679,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
             foreach (PaDpItemBase lItem in lTempItems.Values)
             {
                 lDeleteItem = false;
+                lShape = null;
                 // loop only necessary when there are slides in the presentation
                 if (lSlideCount > 0)
                 {
@@ -753,7 +754,10 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                                     //1.2.if it returns a value the table split still exists so no table should be deleted
 
                                     //2.1 First check the existences of group items
-                                    lShape = IsGroupItem(lSlide, lShapeName);
+                                    if (lShape == null)
+                                    {
+                                        lShape = IsGroupItem(lSlide, lShapeName);
+                                    }
                                 }
                             }
 
@@ -1155,6 +1159,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                     lNewShapeName = PaHelper.IncrementShapeName(lShapeName);
                     lNbrShapes = PaHelper.GetShapesCount(lSlideId, lNewShapeName);
                     lItem.RenameShape(lNewShapeName);
+                    lShapeName = lNewShapeName;
                 }
             }
         }
