@@ -620,8 +620,9 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
             if (nCode == 0)
             {
                 // For a WH_KEYBOARD hook wParam carries the virtual-key code, so 46 is compared
-                // directly; key down and key up both arrive here and each reaches HandleDeleteKey.
-                if (wParam == VK_DELETE)
+                // directly; only the first key down (transition and previous-state bits clear)
+                // reaches HandleDeleteKey.
+                if (wParam == VK_DELETE && (lParam.ToInt64() & 0xC0000000L) == 0)
                 {
                     doHandle = this.HandleDeleteKey();
                 }
@@ -676,7 +677,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.main
                     PaSelectedCell aSelectedCell = ((PaCommandContext)context).SelectedCell;
                     // Only a selection anchored at cell 0/0 is examined; for any other cell the
                     // method returns false and PowerPoint handles the key itself.
-                    if ((aSelectedCell.Row == 0) && (aSelectedCell.Col == 0))
+                    if ((aSelectedCell.Row == 0) && (aSelectedCell.Col == 0) && this.mCursor != null)
                     {
                         Cursor iBeamCursor = Cursors.IBeam;
 
