@@ -31,12 +31,12 @@ namespace dramevel.ip.bi.pioneer.powerpoint.models
 		private int mSaveDocumentVersion = 1;
 
 		/// <summary>
-		/// The presentation argument is not used; the result takes the session's active
-		/// presentation through the default constructor.
+		/// The result is bound to the given presentation and takes its name as the document
+		/// name.
 		/// </summary>
 		public static PaModelApplication GetPresentationModelApplication(IPaPptPresentation iPresentation)
 		{
-			PaModelApplication paModelApplication = new PaModelApplication();
+			PaModelApplication paModelApplication = new PaModelApplication(iPresentation);
 			
 			
 			return paModelApplication;
