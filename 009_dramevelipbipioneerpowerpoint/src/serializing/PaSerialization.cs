@@ -587,7 +587,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
                 // "GeneratedKey" and are handled in the else branch.
                 if (null != key)
                 {
-                    if (type.InnerText == "PaDpChartItem")
+                    if (type.InnerText == "PaDpChartItem" || type.InnerText == "PaDpChart2010Item")
                     {
                         XmlNode nodeIndex = node.FirstChild.SelectSingleNode("Index");
 
@@ -627,21 +627,21 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
                             nodeIndex = node.FirstChild.SelectSingleNode("CHART_TYPE");
                             if (null != nodeIndex)
                             {
-                                PaConstants.PaChartType chartType = (PaConstants.PaChartType)Convert.ToInt32(nodeIndex.InnerText);
+                                PaConstants.PaChartType chartType = (PaConstants.PaChartType)Enum.Parse(typeof(PaConstants.PaChartType), nodeIndex.InnerText);
                                 chart.ChartType = chartType;
                             }
 
                             nodeIndex = node.FirstChild.SelectSingleNode("CHART_SERIES_NAME_LEVEL");
                             if (null != nodeIndex)
                             {
-                                CrChartSeriesNameLevel chartSeriesNameLevel = (CrChartSeriesNameLevel)Convert.ToInt32(nodeIndex.InnerText);
+                                CrChartSeriesNameLevel chartSeriesNameLevel = (CrChartSeriesNameLevel)Enum.Parse(typeof(CrChartSeriesNameLevel), nodeIndex.InnerText);
                                 chart.SeriesNameLevel = chartSeriesNameLevel;
                             }
 
                             nodeIndex = node.FirstChild.SelectSingleNode("CHART_CATEGORY_LABEL_LEVEL");
                             if (null != nodeIndex)
                             {
-                                CrChartCategoryLabelLevel chartCategoryLabelLevel = (CrChartCategoryLabelLevel)Convert.ToInt32(nodeIndex.InnerText);
+                                CrChartCategoryLabelLevel chartCategoryLabelLevel = (CrChartCategoryLabelLevel)Enum.Parse(typeof(CrChartCategoryLabelLevel), nodeIndex.InnerText);
                                 chart.CategoryLabelLevel = chartCategoryLabelLevel;
                             }
 
@@ -655,14 +655,14 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
                             nodeIndex = node.FirstChild.SelectSingleNode("CHART_PLOT_BY");
                             if (null != nodeIndex)
                             {
-                                CrChartPlotByType chartPlotBy = (CrChartPlotByType)Convert.ToInt32(nodeIndex.InnerText);
+                                CrChartPlotByType chartPlotBy = (CrChartPlotByType)Enum.Parse(typeof(CrChartPlotByType), nodeIndex.InnerText);
                                 chart.PlotBy = chartPlotBy;
                             }
 
                             nodeIndex = node.FirstChild.SelectSingleNode("CHART_LEGEND_POSITION");
                             if (null != nodeIndex)
                             {
-                                CrChartLegendPosition chartLegendPosition = (CrChartLegendPosition)Convert.ToInt32(nodeIndex.InnerText);
+                                CrChartLegendPosition chartLegendPosition = (CrChartLegendPosition)Enum.Parse(typeof(CrChartLegendPosition), nodeIndex.InnerText);
                                 chart.LegendPosition = chartLegendPosition;
                             }
 
