@@ -268,14 +268,15 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Cof
 
         /// <summary>
         /// Combines the four top-level lists in a fixed order: tabs, context menus, backstage tabs,
-        /// side panels. None of the lists may be null here.
+        /// side panels. Only the side panel list may be null here; it is then skipped.
         /// </summary>
         private List<CofElementBase> GetTopLevelArtefacts()
         {
             List<CofElementBase> topLevelControls = new(CofTabs);
             topLevelControls.AddRange(CofContextMenus);
             topLevelControls.AddRange(CofBackstageTabs);
-            topLevelControls.AddRange(CofSidePanels);
+            if (CofSidePanels != null)
+                topLevelControls.AddRange(CofSidePanels);
 
             return topLevelControls;
         }
