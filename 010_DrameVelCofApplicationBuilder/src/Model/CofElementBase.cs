@@ -1830,11 +1830,10 @@ namespace DrameVel.Cof.ApplicationBuilder.Model
 								}
 							}
 						}
-
-						// The closing tag is written only when items were found for this primary
-						// item id, although its opening tag is written in every case.
-						xml += string.Format("</{0}>", primaryItemId);
 					}
+
+					// The closing tag is written for every primary item id, matching its opening tag.
+					xml += string.Format("</{0}>", primaryItemId);
 				}
 
 				xml += string.Format("</{0}>", GetControlName(Enum.ControlType.BackstageGroup));
@@ -2169,9 +2168,8 @@ namespace DrameVel.Cof.ApplicationBuilder.Model
 					{
 						if (!string.IsNullOrEmpty(isDefinitiveControl.HelperText))
 						{
-							// In the backstage, helper text and description are written verbatim,
-							// without HTML encoding.
-							ret += string.Format(" helperText=\"{0}\"", isDefinitiveControl.HelperText);
+							// In the backstage, helper text and description are written HTML-encoded.
+							ret += string.Format(" helperText=\"{0}\"", WebUtility.HtmlEncode(isDefinitiveControl.HelperText));
 						}
 					}
 				}
@@ -2192,7 +2190,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model
 				{
 					if (!string.IsNullOrEmpty(descriptionControl.Description))
 					{
-						ret += string.Format(" description=\"{0}\"", descriptionControl.Description);
+						ret += string.Format(" description=\"{0}\"", WebUtility.HtmlEncode(descriptionControl.Description));
 					}
 				}
 
@@ -3075,6 +3073,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Model
 				// The image is saved as PNG so that WPF can decode it. An image that is not a
 				// Bitmap leaves the stream empty.
 				bitmap?.Save(stream, ImageFormat.Png);
+				stream.Position = 0;
 
 				var bitmapImage = new BitmapImage();
 				bitmapImage.BeginInit();
