@@ -94,9 +94,9 @@ namespace DrameVel.Cof.ApplicationBuilder.Model
     }
     private void UpdateProfile(Profile profile)
     {   
-      // Assumes at least one backstage tab; an empty list throws. Only the first control holding
-      // the comments child is changed.
-      var backstageControl = profile.CofCustomUi.CofBackstageTabs[0].Controls.FirstOrDefault(x => x?.GetChild("Backstage.AOPlugin.Comments") != null);
+      // Only the first backstage tab is searched; with no tabs nothing is changed. Only the first
+      // control holding the comments child is changed.
+      var backstageControl = profile.CofCustomUi.CofBackstageTabs.FirstOrDefault()?.Controls.FirstOrDefault(x => x?.GetChild("Backstage.AOPlugin.Comments") != null);
       var backstageCommentControl = backstageControl?.GetChild("Backstage.AOPlugin.Comments");
       if (backstageCommentControl != null)
       {
