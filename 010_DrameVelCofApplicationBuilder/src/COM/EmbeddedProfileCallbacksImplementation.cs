@@ -49,12 +49,12 @@ namespace DrameVel.Cof.ApplicationBuilder.COM
         {
             var thisExecutingAssembly = Assembly.GetExecutingAssembly();
             var name = "DrameVel.Cof.ApplicationBuilder.Images.Empty.png";
-            using (var stream = thisExecutingAssembly.GetManifestResourceStream(name))
+            // The image reads from its source stream for its whole lifetime, so the stream is
+            // left open and owned by the image.
+            var stream = thisExecutingAssembly.GetManifestResourceStream(name);
+            if (stream != null)
             {
-                if (stream != null)
-                {
-                    _emptyImage = Image.FromStream(stream);
-                }
+                _emptyImage = Image.FromStream(stream);
             }
 
             // An "as" cast, so this is null when the service is some other type. The

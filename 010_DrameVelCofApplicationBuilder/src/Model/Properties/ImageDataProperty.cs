@@ -143,12 +143,10 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Properties
                 (bytes != null) &&
                 (bytes.Length != 0))
             {
-                using(var m = new MemoryStream(bytes))
-                {
-                    // With OnLoad caching the bitmap no longer needs its source stream, so it can
-                    // be disposed here.
-                    return System.Drawing.Image.FromStream(m);
-                }
+                // The returned image reads from its source stream for its whole lifetime, so the
+                // stream is left open and owned by the image.
+                var m = new MemoryStream(bytes);
+                return System.Drawing.Image.FromStream(m);
             }
 
             return null;
