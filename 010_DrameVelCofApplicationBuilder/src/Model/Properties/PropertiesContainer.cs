@@ -65,7 +65,12 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Properties
         {
             if(readOnlyCollection == null)
             {
-                // Throws if _properties is still null, because nothing has created it yet.
+                // Creates the list first if nothing has created it yet, then empties it.
+                if(_properties == null)
+                {
+                    _properties = new List<Property>();
+                }
+
                 _properties.Clear();
                 return;
             }
