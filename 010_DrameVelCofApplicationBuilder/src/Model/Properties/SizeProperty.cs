@@ -47,9 +47,24 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Properties
                         return this.Value as string;
                 }
             }
-            // The display text is written straight into Value; it is not converted back to the
-            // enum.
-            set => base.DisplayValue = value;
+            // Known display texts are converted back to the enum; other values are written
+            // straight into Value.
+            set
+            {
+                string text = value as string;
+                if (text != null && text == LocalisationGlobals.CofTexts.GetLocalizedText("lbl.NormalButtonSize", "Normal"))
+                {
+                    base.Value = SizePropertyEnum.normal;
+                }
+                else if (text != null && text == LocalisationGlobals.CofTexts.GetLocalizedText("lbl.LargeButtonSize", "Large"))
+                {
+                    base.Value = SizePropertyEnum.large;
+                }
+                else
+                {
+                    base.DisplayValue = value;
+                }
+            }
         }
     }
 }
