@@ -171,9 +171,17 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities.EmbeddedProfiles
             else
             {
                 EmbeddedProfileCache[workbookId] = profile;
-                // A profile was found, so the CustomUI flag is cached as true and HasExcelCustomUi
-                // will not check the file.
-                CustomUiInfoCache[workbookId] = true;
+                // A profile was found, so the CustomUI flag is cached from a check of the file;
+                // if the file cannot be checked, HasExcelCustomUi decides later.
+                string file = null;
+                if (OneDrivePathConverter.TryGetLocalPath(internalCofWorkbook, out file, true) && TryCheckRibbonCustomization(file, out var hasCustomUi))
+                {
+                    CustomUiInfoCache[workbookId] = hasCustomUi;
+                }
+                else
+                {
+                    CustomUiInfoCache.Remove(workbookId);
+                }
             }
             
             return profile;
