@@ -58,8 +58,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities
                 !identifier.StartsWith(ApplicationBuilderConstants.PreviousIdentifierPrefix))
                 return true;
             
-            // The "f" prefix is not stripped, so "f{guid}" is parsed whole. This succeeds only for
-            // GUID formats that accept a leading character such as "{".
+            // Either prefix is stripped, so "cui-{guid}" and "f{guid}" are both parsed as a GUID.
             string idWithoutPrefix;
             if (identifier.StartsWith(ApplicationBuilderConstants.ControlIdentifierPrefix))
             {
@@ -67,7 +66,7 @@ namespace DrameVel.Cof.ApplicationBuilder.Utilities
             }
             else
             {
-                idWithoutPrefix = identifier;
+                idWithoutPrefix = identifier.Substring(ApplicationBuilderConstants.PreviousIdentifierPrefix.Length);
             }
 
             //If we can't parse the identifier to a GUID, it is not a custom one
