@@ -8,6 +8,7 @@ using DrameVel.Cof.FrameworkExt.UI.Views.Dialogs;
 using DrameVel.Cof.Interfaces.Logging;
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -83,9 +84,9 @@ namespace DrameVel.Cof.ApplicationBuilder.View
 
                 // Create new instance
                 var instance = new ApplicationBuilderView(viewModel);
-                // The constructor always assigns a view model, so the key here is the one the view
-                // actually uses, which is also the key the Closed handler removes.
-                var vm = instance._viewModel ?? MyInstance;
+                // A view made without a view model is kept under the shared key, so the next call
+                // without a view model finds it; the Closed handler removes either key.
+                var vm = viewModel ?? MyInstance;
                 ViewInstances[vm] = instance;
                 return instance;
             }
@@ -192,6 +193,8 @@ namespace DrameVel.Cof.ApplicationBuilder.View
                 _viewModel.CloseWaitHandle?.Set();
                 TraceLog.Info(ApplicationBuilderLogCategory.Default, "Closed ApplicationBuilder window...");
                 ViewInstances.TryRemove(_viewModel, out _);
+                ((ICollection<KeyValuePair<ApplicationBuilderViewModel, ApplicationBuilderView>>)ViewInstances)
+                    .Remove(new KeyValuePair<ApplicationBuilderViewModel, ApplicationBuilderView>(MyInstance, this));
             });
         }
 
