@@ -50,9 +50,13 @@ namespace DrameVel.Cof.ApplicationBuilder.View
 				// context menu frame.
 				if (!makeContextMenuVisible)
 				{
-					// Nothing here sets Visibility back to Visible, so once collapsed the menu
-					// stays hidden on later openings.
+					// Visibility is set back to Visible on a later opening that has a visible
+					// item, so the menu can show again.
 					contextMenu.Visibility = Visibility.Collapsed;
+				}
+				else
+				{
+					contextMenu.Visibility = Visibility.Visible;
 				}
 			}
 		}
