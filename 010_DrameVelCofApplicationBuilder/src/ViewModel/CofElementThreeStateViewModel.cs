@@ -117,8 +117,7 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
 
     private CofElementThreeStateViewModel InternalAddChild(ICofElement cofChildElement)
     {
-      // Slave grouped controls get no node, and null is returned. The caller must check for this,
-      // because AddNewControl dereferences the result directly.
+      // Slave grouped controls get no node, and null is returned. The caller must check for this.
       if (cofChildElement.GroupedControlInfo != null && cofChildElement.GroupedControlInfo.IsSlaveGroupedControl)
       {
         return null;
@@ -137,6 +136,10 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
     {
       // Adds a new control to the tree
       var newNode = InternalAddChild(cofChildElement);
+      if (newNode == null)
+      {
+        return null;
+      }
       // Writing the field bypasses the IsChecked setter, so nothing is pushed down to the new
       // node's children. Only the upward recalculation runs.
       newNode._isChecked = cofChildElement.IsVisible;

@@ -511,14 +511,18 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
                 return;
             }
 
+            // A slave grouped control gets no tree node, so there is nothing to select.
             CofElementThreeStateViewModel newViewModel = TabItemRootViewModel.AddNewControl(newControlView.NewControl);
-            newViewModel.IsSelected = true;
-            // Only root elements get a change handler here; AddControl does not attach one.
-            newViewModel.PropertyChanged += delegate (object sender, PropertyChangedEventArgs e) { ProfileViewModel.TrySetIsChanged(e); };
+            if (newViewModel != null)
+            {
+                newViewModel.IsSelected = true;
+                // Only root elements get a change handler here; AddControl does not attach one.
+                newViewModel.PropertyChanged += delegate (object sender, PropertyChangedEventArgs e) { ProfileViewModel.TrySetIsChanged(e); };
+            }
 
             // The new Id is registered with the custom UI for this artefact so later identifiers
             // can be checked against it.
-            this.ProfileViewModel.Profile.CofCustomUi.RegisterIdentifier(newViewModel.CofElement.Id, this.Artefact);
+            this.ProfileViewModel.Profile.CofCustomUi.RegisterIdentifier(newControlView.NewControl.Id, this.Artefact);
         }
 
         protected void AddControl(CofElementThreeStateViewModel parentCofElementViewModel)
@@ -537,7 +541,10 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
 
             CofElementThreeStateViewModel newViewModel = parentCofElementViewModel.AddNewControl(newControlView.NewControl);
             parentCofElementViewModel.IsExpanded = true;
-            newViewModel.IsSelected = true;
+            if (newViewModel != null)
+            {
+                newViewModel.IsSelected = true;
+            }
 
             this.ProfileViewModel.Profile.CofCustomUi.RegisterIdentifier(newControlView.NewControl.Id, this.Artefact);
         }
