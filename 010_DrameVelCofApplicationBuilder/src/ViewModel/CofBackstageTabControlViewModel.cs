@@ -52,19 +52,6 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                     // profile untouched.
                     _tabItems.CollectionChanged += (sender, args) =>
                     {
-                        if (args.NewItems != null)
-                        {
-                            foreach (ICofArtefactTabItemViewModel item in args.NewItems)
-                            {
-                                // The cast throws unless the new root element is a
-                                // CustomBackstageTab.
-                                Profile.Profile.CofCustomUi.CofBackstageTabs.Add((CustomBackstageTab)item.RootElement.CofElement);
-
-                                item.RootElement.PropertyChanged += OnPropertyChanged;
-                                item.RootElement.ValidationStatusChanged += OnValidationStatusChanged;
-                            }
-                        }
-
                         if (args.OldItems != null)
                         {
                             foreach (ICofArtefactTabItemViewModel item in args.OldItems)
@@ -73,6 +60,27 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
 
                                 item.RootElement.PropertyChanged -= OnPropertyChanged;
                                 item.RootElement.ValidationStatusChanged -= OnValidationStatusChanged;
+                            }
+                        }
+
+                        if (args.NewItems != null)
+                        {
+                            var index = args.NewStartingIndex;
+                            foreach (ICofArtefactTabItemViewModel item in args.NewItems)
+                            {
+                                // The cast throws unless the new root element is a
+                                // CustomBackstageTab.
+                                if (index >= 0)
+                                {
+                                    Profile.Profile.CofCustomUi.CofBackstageTabs.Insert(index++, (CustomBackstageTab)item.RootElement.CofElement);
+                                }
+                                else
+                                {
+                                    Profile.Profile.CofCustomUi.CofBackstageTabs.Add((CustomBackstageTab)item.RootElement.CofElement);
+                                }
+
+                                item.RootElement.PropertyChanged += OnPropertyChanged;
+                                item.RootElement.ValidationStatusChanged += OnValidationStatusChanged;
                             }
                         }
                     };

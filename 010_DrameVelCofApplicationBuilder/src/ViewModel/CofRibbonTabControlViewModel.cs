@@ -60,18 +60,6 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                         // added to twice.
                         this._tabItems.CollectionChanged += (sender, e) =>
                         {
-                            if (e.NewItems != null)
-                            {
-                                foreach (ICofArtefactTabItemViewModel i in e.NewItems)
-                                {
-                                    // The cast assumes every added root element wraps a Tab; any
-                                    // other element type throws here.
-                                    Profile.Profile.CofCustomUi.CofTabs.Add((Tab) i.RootElement.CofElement);
-                                    i.RootElement.PropertyChanged += OnPropertyChanged;
-                                    i.RootElement.ValidationStatusChanged += OnValidationStatusChanged;
-                                }
-                            }
-
                             if (e.OldItems != null)
                             {
                                 foreach (ICofArtefactTabItemViewModel i in e.OldItems)
@@ -79,6 +67,26 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                                     Profile.Profile.CofCustomUi.CofTabs.Remove((Tab) i.RootElement.CofElement);
                                     i.RootElement.PropertyChanged -= OnPropertyChanged;
                                     i.RootElement.ValidationStatusChanged -= OnValidationStatusChanged;
+                                }
+                            }
+
+                            if (e.NewItems != null)
+                            {
+                                var index = e.NewStartingIndex;
+                                foreach (ICofArtefactTabItemViewModel i in e.NewItems)
+                                {
+                                    // The cast assumes every added root element wraps a Tab; any
+                                    // other element type throws here.
+                                    if (index >= 0)
+                                    {
+                                        Profile.Profile.CofCustomUi.CofTabs.Insert(index++, (Tab) i.RootElement.CofElement);
+                                    }
+                                    else
+                                    {
+                                        Profile.Profile.CofCustomUi.CofTabs.Add((Tab) i.RootElement.CofElement);
+                                    }
+                                    i.RootElement.PropertyChanged += OnPropertyChanged;
+                                    i.RootElement.ValidationStatusChanged += OnValidationStatusChanged;
                                 }
                             }
                         };
