@@ -189,9 +189,9 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
 
         public override bool Equals(object obj)
         {
-            // Only LocalProfileTargetViewModel instances can compare equal, and names and
+            // Any profile target can compare equal, and names and
             // directories are compared case-insensitively.
-            var otherTarget = obj as LocalProfileTargetViewModel;
+            var otherTarget = obj as ProfileTargetViewModelImpl;
 
             if (otherTarget == null)
             {
