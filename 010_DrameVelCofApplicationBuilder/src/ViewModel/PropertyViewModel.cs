@@ -82,12 +82,14 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                     // reaches the property and its previous display value stays in place.
                     _property.ValidatePropertyValue(value, _property.DisplayValue, _artefact, _displayMode, out _);
                     _isValid = true;
+                    RaisePropertyChanged(nameof(IsValid));
                 }
                 catch(Exception)
                 {
                     // The flag is set to false before rethrowing so IsValid reports the failed
                     // attempt, while the exception still reaches the binding or caller.
                     _isValid = false;
+                    RaisePropertyChanged(nameof(IsValid));
                     throw;
                 }
 
