@@ -50,14 +50,15 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
                 string localizedText = LocalisationGlobals.CofTexts.GetLocalizedText("lbl.EndOfCompanyProfileName", " (company)");
                 string localizedText2 = LocalisationGlobals.CofTexts.GetLocalizedText("lbl.EndOfReadOnlyProfileName", " (read-only)");
                 this._originalName = this.CurrentProfile.Name;
-                // For company and read-only profiles the suffix plus one more character (the
-                // separating space) is cut off, so the proposed name can be saved unchanged.
+                // For company and read-only profiles the suffix and the spaces before it are cut
+                // off (the label adds a space before the suffix, which may itself begin with
+                // one), so the proposed name can be saved unchanged.
                 // _originalName keeps the full name with the suffix.
                 if (this._currentProfile.Name.EndsWith(localizedText))
-                    this._profileName = this._currentProfile.Name.Substring(0, this._currentProfile.Name.Length - localizedText.Length - 1);
+                    this._profileName = this._currentProfile.Name.Substring(0, this._currentProfile.Name.Length - localizedText.Length).TrimEnd();
                 else if (this._currentProfile.Name.EndsWith(localizedText2))
                 {
-                    this._profileName = this._currentProfile.Name.Substring(0, this._currentProfile.Name.Length - localizedText2.Length - 1);
+                    this._profileName = this._currentProfile.Name.Substring(0, this._currentProfile.Name.Length - localizedText2.Length).TrimEnd();
                 }
                 else
                 {
