@@ -47,9 +47,11 @@ namespace BusinessObjects.DSWS
 			Boolean isCredentialsAvailable = info.GetBoolean("m_isCredentialsAvailable");
 			Boolean isProxyCredentialsAvailable = info.GetBoolean("m_isProxyCredentialsAvailable");
 
-			// GetValue throws if the key is absent, and GetObjectData only writes this key when a
-			// cookie collection was set.
-			m_cookieCollection = (CookieCollection) info.GetValue("m_cookieCollection", typeof(CookieCollection));
+			// GetObjectData only writes this key when a cookie collection was set, so it is looked
+			// up among the stored entries.
+			foreach (SerializationEntry entry in info)
+				if (entry.Name == "m_cookieCollection")
+					m_cookieCollection = (CookieCollection) entry.Value;
 
 			String userName, password, domain;
 			NetworkCredential credentials;
@@ -76,7 +78,8 @@ namespace BusinessObjects.DSWS
 				password = info.GetString("m_strProxyPassword");
 				domain = info.GetString("m_strProxyDomain");
 				credentials = new NetworkCredential(userName, password, domain);
-				m_objWebProxy.Credentials = credentials;
+				if ( userName != null )
+					m_objWebProxy.Credentials = credentials;
 			}
 		}
 		
@@ -252,11 +255,14 @@ namespace BusinessObjects.DSWS
 				Uri theUri = new Uri(m_strURL);
 				NetworkCredential credentials = m_objCredentials.GetCredential(theUri, authenticationType);
 				
-				info.AddValue("m_strUserName", credentials.UserName);
-				info.AddValue("m_strPassword", credentials.Password);
-				info.AddValue("m_strDomain", credentials.Domain);
+				if ( credentials != null )
+				{
+					info.AddValue("m_strUserName", credentials.UserName);
+					info.AddValue("m_strPassword", credentials.Password);
+					info.AddValue("m_strDomain", credentials.Domain);
+				}
 
-				info.AddValue("m_isCredentialsAvailable", true);
+				info.AddValue("m_isCredentialsAvailable", credentials != null);
 			}
 			else
 			{
@@ -266,19 +272,20 @@ namespace BusinessObjects.DSWS
 			if ( m_objWebProxy != null )
 			{
 				String authenticationType = System.Security.Principal.WindowsIdentity.GetCurrent().AuthenticationType;
-				// Host and port are taken from this fixed URI, not from the proxy itself.
-				Uri proxyUri = new Uri(@"http://www.businessobjects.com");
+				// Host and port are taken from the proxy chosen for this URL.
+				Uri proxyUri = m_objWebProxy.GetProxy(new Uri(m_strURL));
 
 				//Store the host and port
 				info.AddValue("m_strProxyHost", proxyUri.Host);
 				info.AddValue("m_iProxyPort", proxyUri.Port);
 				
 				//Store the proxy user credentials
-				NetworkCredential credentials = m_objWebProxy.Credentials.GetCredential(proxyUri, authenticationType);
+				ICredentials proxyCredentials = m_objWebProxy.Credentials;
+				NetworkCredential credentials = proxyCredentials != null ? proxyCredentials.GetCredential(proxyUri, authenticationType) : null;
 					
-				info.AddValue("m_strProxyUserName", credentials.UserName);
-				info.AddValue("m_strProxyPassword", credentials.Password);
-				info.AddValue("m_strProxyDomain", credentials.Domain);
+				info.AddValue("m_strProxyUserName", credentials != null ? credentials.UserName : null);
+				info.AddValue("m_strProxyPassword", credentials != null ? credentials.Password : null);
+				info.AddValue("m_strProxyDomain", credentials != null ? credentials.Domain : null);
 
 				info.AddValue("m_isProxyCredentialsAvailable", true);
 			}
