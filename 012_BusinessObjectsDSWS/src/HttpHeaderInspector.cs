@@ -51,21 +51,18 @@ namespace BusinessObjects.DSWS
                 Uri uri = correlationState as Uri;
                 CookieContainer container = new CookieContainer();
                 container.SetCookies(uri, setCookie);
-                // Only the first cookie held before this reply is carried over and appended to the
-                // new ones; any others are dropped.
-                Cookie cookie = null;
+                // All cookies held before this reply are carried over, and cookies from the reply
+                // take the place of held ones of the same name.
+                CookieCollection merged = new CookieCollection();
 
                 if((m_cookies != null) && (m_cookies.Count > 0))
                 {
-                    cookie = m_cookies[0];
+                    merged.Add(m_cookies);
                 }
-                // This replaces the collection rather than adding to it; the configured headers
+                // The held cookies are merged into a new collection; the configured headers
                 // never change.
-                this.m_cookies = container.GetCookies(uri);
-                if(cookie != null)
-                {
-                    this.m_cookies.Add(cookie);
-                }
+                merged.Add(container.GetCookies(uri));
+                this.m_cookies = merged;
             }
         }
 
