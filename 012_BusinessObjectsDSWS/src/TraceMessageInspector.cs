@@ -65,9 +65,9 @@ namespace BusinessObjects.DSWS
 			else MessageUtil.addHttpRequestHeader(ref request, pluginwrapper.RequestHeaders.SAP_PASSPORT, sapPassport);
 
             // A message can be read only once, so it is buffered: one copy becomes the correlation
-            // state and a fresh one replaces the request to be sent. 32767 is the maxBufferSize
-            // passed to CreateBufferedCopy.
-            MessageBuffer buffer = request.CreateBufferedCopy(32767);
+            // state and a fresh one replaces the request to be sent. The buffer size is not
+            // limited, so requests of any size can be copied.
+            MessageBuffer buffer = request.CreateBufferedCopy(int.MaxValue);
             Message reqCopy1 = buffer.CreateMessage();
             request = buffer.CreateMessage();
             buffer.Close();
