@@ -246,7 +246,7 @@ namespace TwoWaySSL
 			try 
 			{
 				X509Certificate2Collection clientCertificateCollection = readAllClientCertificates();
-				ssl_stream.AuthenticateAsClient(m_server, clientCertificateCollection, SslProtocols.Tls, false);
+				ssl_stream.AuthenticateAsClient(m_server, clientCertificateCollection, SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls, false);
 
 			} 
 			catch( AuthenticationException e ) 
@@ -262,7 +262,7 @@ namespace TwoWaySSL
 			System.Diagnostics.Trace.WriteLineIf(s_traceSwitch.TraceInfo,"< Requesting Server Certificate");
 			System.Diagnostics.Trace.WriteLineIf(s_traceSwitch.TraceInfo,"< Get Server Certificate");
 
-			return ssl_stream.IsMutuallyAuthenticated;
+			return ssl_stream.IsAuthenticated;
 
 		}
 
@@ -304,7 +304,7 @@ namespace TwoWaySSL
 		// return the value of the common name portion of the issuer 
 		string getCN(string issuer) 
 		{
-			Match m = Regex.Match(issuer, @"CN=([^\s]+),", RegexOptions.IgnoreCase);
+			Match m = Regex.Match(issuer, @"CN=([^,]+)", RegexOptions.IgnoreCase);
 			if( m.Success )
 			{
 				return m.Groups[1].Value;
