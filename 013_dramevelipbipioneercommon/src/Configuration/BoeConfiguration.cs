@@ -138,9 +138,13 @@ namespace dramevel.ip.bi.pioneer.common.Configuration
                 TraceLog.Error(AoPluginLogCategory.Default, ex, "Xml containing list of BOESystems is corrupt. Please repair or delete content in configuration file.");
                 try
                 {
-                    // If the setting is locked, this write does nothing and the corrupt XML stays
-                    // in place. The retry then fails again, so the recursion only ends once the
-                    // write succeeds or throws.
+                    // If the setting is locked, this write would do nothing and the corrupt XML
+                    // would stay in place, so the empty placeholder entry is returned instead of
+                    // reading again.
+                    if (!BOESystems.AllowUserChange || ReadOnlyBoeSystemsList.Value)
+                    {
+                        return new List<CoBoeSystemInfo> { new CoBoeSystemInfo { SystemId = string.Empty, Active = true } };
+                    }
                     SerializeBoeSystems(new List<CoBoeSystemInfo>());
                     return DeserializeBoeSystems();
                 }
