@@ -50,6 +50,12 @@ namespace dramevel.ip.bi.pioneer.common.Credentials.Sac
 
         public string SystemUrl { get; set; }
 
+        // Names of the child elements that ReadXml dispatches on
+        private static readonly HashSet<string> ChildElementNames = new HashSet<string>(StringComparer.Ordinal)
+        {
+            "RestApiToken", "UserName", "XCsrfToken", "SystemUrl", "SystemType", "Cookies"
+        };
+
         public XmlSchema GetSchema()
         {
             return null;
@@ -59,14 +65,17 @@ namespace dramevel.ip.bi.pioneer.common.Credentials.Sac
         {
             // The reader may be positioned on the wrapper element or already inside it, so the
             // start tag is consumed only when present.
-            if (string.Equals(reader.LocalName, "SacCredential"))
+            string endName = "SacCredential";
+            if (string.Equals(reader.LocalName, "SacCredential")
+                || (reader.NodeType == XmlNodeType.Element && !ChildElementNames.Contains(reader.LocalName)))
             {
+                endName = reader.LocalName;
                 reader.ReadStartElement();
             }
 
             // Each child is dispatched by name inside one pass. Every branch consumes its element,
             // which advances the reader to the next sibling. The loop ends on the closing
-            // SacCredential tag.
+            // wrapper tag.
             do
             {
                 // RestApi-Token
@@ -144,10 +153,18 @@ namespace dramevel.ip.bi.pioneer.common.Credentials.Sac
                         }
                     }
                 }
-            }
-            while (!string.Equals(reader.LocalName, "SacCredential") || (reader.NodeType != XmlNodeType.EndElement));
 
-            // Consumes the closing SacCredential tag that stopped the loop.
+                // Any other node is skipped whole, so the loop always advances.
+                if (!reader.EOF
+                    && !(reader.NodeType == XmlNodeType.Element && ChildElementNames.Contains(reader.LocalName))
+                    && !(reader.NodeType == XmlNodeType.EndElement && string.Equals(reader.LocalName, endName)))
+                {
+                    reader.Skip();
+                }
+            }
+            while (!reader.EOF && (!string.Equals(reader.LocalName, endName) || (reader.NodeType != XmlNodeType.EndElement)));
+
+            // Consumes the closing wrapper tag that stopped the loop.
             reader.ReadEndElement();
         }
 
