@@ -260,7 +260,8 @@ namespace dramevel.ip.bi.pioneer.common.Credentials.Sac
                 return true;
             }
 
-            if ((credential.SystemUrl.StartsWith(sysUrl, StringComparison.OrdinalIgnoreCase) ||
+            if (sysUrl != null &&
+                (credential.SystemUrl.StartsWith(sysUrl, StringComparison.OrdinalIgnoreCase) ||
                 sysUrl.StartsWith(credential.SystemUrl, StringComparison.OrdinalIgnoreCase)) &&
                 credential.RestApiToken.IsExternalBrowserBased == newToken.IsExternalBrowserBased &&
                 credential.RestApiToken.RetrievedOn <= newToken.RetrievedOn)
