@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace dramevel.ip.bi.pioneer.common.Images
@@ -1198,7 +1200,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1209,7 +1211,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1220,7 +1222,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1231,7 +1233,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1242,7 +1244,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1253,7 +1255,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1264,7 +1266,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1275,7 +1277,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1286,7 +1288,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1297,7 +1299,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1308,7 +1310,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1319,7 +1321,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1330,7 +1332,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1341,7 +1343,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1352,7 +1354,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1363,7 +1365,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1374,7 +1376,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1385,7 +1387,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1396,7 +1398,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1407,7 +1409,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1419,10 +1421,29 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImageByName(iName, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = Icon.FromHandle(lBitmap.GetHicon());
+				rIcon = CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
+
+		private static Icon CreateOwnedIcon(Bitmap iBitmap)
+		{
+			IntPtr lHandle = iBitmap.GetHicon();
+			try
+			{
+				using (Icon lIcon = Icon.FromHandle(lHandle))
+				{
+					return (Icon)lIcon.Clone();
+				}
+			}
+			finally
+			{
+				DestroyIcon(lHandle);
+			}
+		}
+
+		[DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
 		#endregion // #region Icon
 		#endregion // #region public methods
 	}

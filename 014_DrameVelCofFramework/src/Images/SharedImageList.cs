@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace DrameVel.Cof.Framework.Images
@@ -401,11 +402,8 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                // GetHicon creates an unmanaged icon handle, and Icon.FromHandle does not take
-                // ownership of it. Disposing the returned Icon leaves the handle allocated, so
-                // each call adds one handle for the life of the process unless the caller releases
-                // it.
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                // The returned Icon owns its handle; disposing it releases the handle.
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -416,7 +414,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -427,7 +425,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -438,7 +436,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -449,7 +447,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -460,7 +458,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -471,7 +469,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -482,7 +480,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -493,7 +491,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -504,7 +502,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -515,7 +513,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -526,7 +524,7 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImage((int)iId, iSize) as Bitmap;
             if (bitmap != null)
             {
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
@@ -541,11 +539,30 @@ namespace DrameVel.Cof.Framework.Images
             Bitmap bitmap = SharedImageList.GetImageByName(iName, iSize) as Bitmap;
             if (bitmap != null)
             {
-                // The handle belongs to the caller, as in the id overloads.
-                icon = Icon.FromHandle(bitmap.GetHicon());
+                // The Icon owns its handle, as in the id overloads.
+                icon = CreateOwnedIcon(bitmap);
             }
             return icon;
         }
+
+        private static Icon CreateOwnedIcon(Bitmap bitmap)
+        {
+            IntPtr handle = bitmap.GetHicon();
+            try
+            {
+                using (Icon icon = Icon.FromHandle(handle))
+                {
+                    return (Icon)icon.Clone();
+                }
+            }
+            finally
+            {
+                DestroyIcon(handle);
+            }
+        }
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         #endregion
 
