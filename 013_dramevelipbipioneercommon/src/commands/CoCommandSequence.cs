@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
       set 
       {
-        TextUndoRedo = value;
+        base.TextUndoRedo = value;
       }
     }
 
