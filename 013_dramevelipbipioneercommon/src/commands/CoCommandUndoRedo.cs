@@ -82,9 +82,9 @@ namespace dramevel.ip.bi.pioneer.common.commands
             base.Init(name, iconId, text);
 
             Visible = true;
-            // Unlike single undo and redo, this command is itself marked undoable.
-            IsUndoable = true;
-            IsChanging = false;
+            // Like single undo and redo, this command is not itself undoable.
+            IsUndoable = false;
+            IsChanging = true;
             IsContextDependent = false;
             IsClearingMessageQueue = true;
             IsSyncComments = true;
