@@ -34,9 +34,9 @@ namespace dramevel.ip.bi.pioneer.common.commands
         /// </summary>
         public List<CoCommandValue> Values
         {
-            // Unlike CoCommandValueListBase, this list is not recreated on read and is null after
+            // Like CoCommandValueListBase, this list is recreated on read when it is null after
             // deserialization.
-            get { return _values; }
+            get { return _values ?? (_values = new List<CoCommandValue>()); }
             set { _values = value; }
         }
 
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.pioneer.common.commands
         /// </summary>
         public List<CoCommandValue> Commands
         {
-            get { return _commands; }
+            get { return _commands ?? (_commands = new List<CoCommandValue>()); }
             set { _commands = value; }
         }
 
