@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
             // System info is read even when Id or Type is missing. The node can carry an "ID" that
             // later items point to through "href", so reading it fills the cache those items
             // depend on.
-            var systemInfo = ReadSystemInfo(systemInfoNode);
+            var systemInfo = systemInfoNode != null ? ReadSystemInfo(systemInfoNode) : null;
             if (systemInfo == null)
             {
                 addToList = false;
@@ -784,9 +784,10 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
             if (ReferenceEquals(systemInfo, this._systemInfo))
                 return;
 
-            // A second call with a different system stores the previous runtime system as the
-            // original. Serialize then writes that one.
-            _originalSystemInfo = _systemInfo;
+            // A second call with a different system keeps the original stored by the first call.
+            // Serialize then writes that one.
+            if (_originalSystemInfo == null)
+                _originalSystemInfo = _systemInfo;
             _systemInfo = systemInfo;
 
             CoLogger.Write(
