@@ -261,12 +261,23 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
 
         public CoOpenTreeNode CloneTreeNode(CoOpenTreeNode node)
         {
-            CoOpenTreeNode newNode = new CoOpenTreeNode(node._id, node._isHierarchical);
+            CoOpenTreeNode newNode = new CoOpenTreeNode(node._id, node._isHierarchical, node._uuid)
+            {
+                _infoObject = node._infoObject,
+                _isShortcut = node._isShortcut,
+                _docVersion = node._docVersion,
+                _icon = node._icon,
+                _childrenLoaded = node._childrenLoaded,
+                IsExpanded = node.IsExpanded,
+                PlaceHierarchicalNodeAtTopWhenSorted = node.PlaceHierarchicalNodeAtTopWhenSorted
+            };
             if (node.Children != null)
             {
                 foreach (CoOpenTreeNode child in node.Children)
                 {
-                    newNode.Children.Add(CloneTreeNode(child) as CoOpenTreeNode);
+                    CoOpenTreeNode newChild = CloneTreeNode(child);
+                    newChild.Parent = newNode;
+                    newNode.Children.Add(newChild);
                 }
             }
             if (node._values != null)
