@@ -135,6 +135,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
             // must handle null.
             if (recentDatasourceListFileStream == null || recentDatasourceListFileStream.Length <= 0)
             {
+                recentDatasourceListFileStream?.Close();
                 return null;
             }
 
@@ -292,7 +293,8 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
                                     Uri.TryCreate(
                                         cloudSystemInfo.LogonUrl,
                                         UriKind.RelativeOrAbsolute,
-                                        out var uri))
+                                        out var uri) &&
+                                    uri.IsAbsoluteUri)
                                 {
                                     writer.WriteElementStringIfNotEmpty(
                                         SystemInfoProvider,
@@ -656,7 +658,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
 
             dataSourceInfoNode.GetValueNodeAsBoolean(IsSecureConnection, out var isSecureConnection);
 
-            var sysInfo = ReadSystemInfo(sysInfoNode);
+            var sysInfo = sysInfoNode != null ? ReadSystemInfo(sysInfoNode) : null;
 
             if (sysInfo == null)
             {
