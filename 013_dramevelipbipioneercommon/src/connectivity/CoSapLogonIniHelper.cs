@@ -580,14 +580,15 @@ namespace dramevel.ip.bi.pioneer.common.connectivity
         /// <returns>The full path (including the file) of the passed file name</returns>
         private static string GetConfigFilePathInner(string fileName)
         {
-            // The result of the first successful search is kept in a static field and returned for
-            // every later file name. A later lookup of a different name gets the path of the
-            // earlier file, not a path built from its own name. GetConfigFilePath caches per name
-            // on top of this.
-            if (!string.IsNullOrEmpty(_configFileName))
+            // The result of the last successful search is kept in a static field and returned only
+            // when it names the same file. A lookup of a different name searches again with its
+            // own name. GetConfigFilePath caches per name on top of this.
+            if (!string.IsNullOrEmpty(_configFileName) && string.Equals(Path.GetFileName(_configFileName), fileName, StringComparison.OrdinalIgnoreCase))
             {
                 return _configFileName;
             }
+
+            _configFileName = null;
 
             CoLogger.Write("INI: Try to locate file " + fileName, CoLogger.Severity.Verbose);
             // search directly for f.e. saplogon.ini
