@@ -131,6 +131,13 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.ComApiUsage
       lConnectionRootNode.Nodes.Add(lFavoriteFN);
       //Remove all the folder nodes which empty nodes
       this.RemoveAllEmptyNodes(lConnectionRootNode);
+      foreach (IDestinationNode lCategoryNode in lConnectionRootNode.Nodes)
+      {
+        foreach (IDestinationNode lWorkspaceNode in lCategoryNode.Nodes)
+        {
+          this.AddVisibleFolderNodesFlat(lWorkspaceNode);
+        }
+      }
       this.RemoveWorkspaceNodeIfOnlyOne(lConnectionFN);
       this.RemoveWorkspaceNodeIfOnlyOne(lFavoriteFN);
       // Assigned last, so a failure partway through leaves the root null and the next call tries
@@ -152,6 +159,12 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.ComApiUsage
         }
 
         lParent.Nodes.Remove(iNodeToCheck);
+        IDestinationNode lFlatFolder;
+        if (iNodeToCheck.UniqueId != null && _commonFields.OpenTreeNodesFlatFolders.TryGetValue(iNodeToCheck.UniqueId, out lFlatFolder) && lFlatFolder == iNodeToCheck)
+        {
+          _commonFields.OpenTreeNodesFlatFolders.Remove(iNodeToCheck.UniqueId);
+        }
+
         this.RemoveAllEmptyNodes(lParent);
       }
       else
@@ -165,6 +178,21 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape.ComApiUsage
             IDestinationNode lTreeNodeChild = iNodeToCheck.Nodes[id];
             this.RemoveAllEmptyNodes(lTreeNodeChild);
           }
+        }
+      }
+    }
+
+    private void AddVisibleFolderNodesFlat(IDestinationNode iNode)
+    {
+      foreach (IDestinationNode lChild in iNode.Nodes)
+      {
+        if (lChild.Type == DestinationNodeType.HierarchyNode)
+        {
+          if (_commonFields.OpenTreeNodesFlatFolders.ContainsKey(lChild.UniqueId) == false)
+          {
+            _commonFields.OpenTreeNodesFlatFolders.Add(lChild.UniqueId, lChild);
+          }
+          this.AddVisibleFolderNodesFlat(lChild);
         }
       }
     }

@@ -133,6 +133,13 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape.ComApiUsage
             // Empty nodes are pruned before the single-workspace collapse, so a workspace that
             // ends up empty is not counted when checking whether only one remains.
             RemoveAllEmptyNodes(lRootNode);
+            foreach(CoOpenTreeNode lCategoryNode in lRootNode.Children)
+            {
+                foreach(CoOpenTreeNode lWorkspaceTreeNode in lCategoryNode.Children)
+                {
+                    AddVisibleFolderNodesFlat(lWorkspaceTreeNode);
+                }
+            }
             RemoveWorkspaceNodeIfOnlyOne(lConnectionsNode);
             RemoveWorkspaceNodeIfOnlyOne(lFavoritesNode);
 
@@ -153,6 +160,11 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape.ComApiUsage
                 }
 
                 lParent.Children.Remove(iNodeToCheck);
+                CoOpenTreeNode lFlatFolder;
+                if(iNodeToCheck.Uuid != null && mCommonFields.OpenTreeNodesFlatFolders.TryGetValue(iNodeToCheck.Uuid, out lFlatFolder) && lFlatFolder == iNodeToCheck)
+                {
+                    mCommonFields.OpenTreeNodesFlatFolders.Remove(iNodeToCheck.Uuid);
+                }
 
                 RemoveAllEmptyNodes(lParent);
             }
@@ -168,6 +180,21 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape.ComApiUsage
                         CoOpenTreeNode lChild = iNodeToCheck.Children[i];
                         RemoveAllEmptyNodes(lChild);
                     }
+                }
+            }
+        }
+
+        private void AddVisibleFolderNodesFlat(CoOpenTreeNode iNode)
+        {
+            foreach(CoOpenTreeNode lChild in iNode.Children)
+            {
+                if(lChild.HierarchicalNode == true)
+                {
+                    if(!mCommonFields.OpenTreeNodesFlatFolders.ContainsKey(lChild.Uuid))
+                    {
+                        mCommonFields.OpenTreeNodesFlatFolders.Add(lChild.Uuid, lChild);
+                    }
+                    AddVisibleFolderNodesFlat(lChild);
                 }
             }
         }
@@ -304,7 +331,8 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.SAPUILandscape.ComApiUsage
             iParentNode.ChildrenLoaded = true;
 
             // Folders are keyed by Uuid, and the first one seen wins. The same folder reached
-            // again on the Reference pass keeps its Connections-side node in the flat map.
+            // again on the Reference pass keeps its Connections-side node in the flat map,
+            // unless that node is later pruned as empty.
             if(!mCommonFields.OpenTreeNodesFlatFolders.ContainsKey(lNode.Uuid))
             {
                 mCommonFields.OpenTreeNodesFlatFolders.Add(lNode.Uuid, lNode);
