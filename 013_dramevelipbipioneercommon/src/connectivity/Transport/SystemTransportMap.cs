@@ -33,13 +33,14 @@ namespace dramevel.ip.bi.pioneer.common.Connectivity.Transport
 
                 // A failed or empty setting leaves _instance null, so every later access re-reads
                 // and re-parses the setting.
-                _instance = DeserializeFromSetting();
-                if (_instance != null)
+                var instance = DeserializeFromSetting();
+                if (instance != null)
                 {
-                    // Validation exceptions escape from the getter after _instance is already
-                    // assigned, so the next access returns the unvalidated map.
-                    Validate(_instance);
+                    // Validation exceptions escape from the getter before _instance is
+                    // assigned, so the next access re-reads the setting.
+                    Validate(instance);
                 }
+                _instance = instance;
 
                 // Logs -1 when no map could be loaded.
                 CoLogger.Write($"Initialized transport map with {_instance?.Transports.Length ?? -1} targets.", 
@@ -301,6 +302,11 @@ namespace dramevel.ip.bi.pioneer.common.Connectivity.Transport
                     }
 
                     _sources.Add(url);
+                }
+
+                if (reader.NodeType == XmlNodeType.EndElement)
+                {
+                    break;
                 }
             }
 
