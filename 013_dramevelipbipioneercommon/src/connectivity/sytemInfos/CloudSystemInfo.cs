@@ -250,6 +250,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
 
             CoUtils.WriteElementStringIfNotEmpty(writer, nameof(SystemDescription), SystemDescription);
             CoUtils.WriteElementStringIfNotEmpty(writer, nameof(LogonUrl), LogonUrl);
+            CoUtils.WriteElementStringIfNotEmpty(writer, nameof(Tenant), Tenant);
 
             // The system type is written only when the base members are not, which suggests
             // SerializeBase already writes it.
