@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
 
             // A destination that does not implement ICloneable leaves the clone with a null
             // destination.
-            clone.CofNwHttpDestination = ((ICloneable)CofNwHttpDestination)?.Clone() as IHttpDestination;
+            clone.CofNwHttpDestination = (CofNwHttpDestination as ICloneable)?.Clone() as IHttpDestination;
 
             return clone;
         }
