@@ -261,6 +261,7 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
                 {
                     // we should never determine analysis context from provider
                     _contextId = _systemInfoProvider.ContextId;
+                    _alias = null;
                 }
                 else if (string.IsNullOrWhiteSpace(providerContext) && !string.IsNullOrWhiteSpace(_contextId))
                 {
@@ -508,8 +509,9 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
             CopyIfNotEmpty(source.SsoEnabled, ref _ssoEnabled, forceOverwrite, copyNulls);
             CopyIfNotEmpty(source.RuntimeId, ref _runtimeId, forceOverwrite, copyNulls);
             // The context is copied as a raw field, so SetContextId is bypassed. The provider is
-            // not updated and the cached alias is not cleared.
+            // not updated; the cached alias is cleared so it is rebuilt from the copied ids.
             CopyIfNotEmpty(source.ContextId, ref _contextId, forceOverwrite, copyNulls);
+            _alias = null;
             // This records the origin only if none was recorded before.
             Source = source;
         }
