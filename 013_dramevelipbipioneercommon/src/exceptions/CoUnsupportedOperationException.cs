@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.pioneer.common.exceptions
         }
 
         public CoUnsupportedOperationException(CoException iInnerException, int iNotificationID)
-            : base(iNotificationID, iInnerException)
+            : base(iInnerException, iNotificationID)
         {
         }
 
