@@ -63,9 +63,9 @@ namespace dramevel.ip.bi.pioneer.common.exceptions
             set
             {
                 mSerializationEntry = value;
-                // Throws NullReferenceException when the entry is null, and this setter is also
-                // reached from the constructor.
-                Var3 = mSerializationEntry.Name;
+                // Var3 stays null when the entry is null; this setter is also reached from the
+                // constructor.
+                Var3 = mSerializationEntry != null ? mSerializationEntry.Name : null;
             }
         }
 
@@ -93,8 +93,7 @@ namespace dramevel.ip.bi.pioneer.common.exceptions
             ObjectToSerialize = iObjectToSerialize;
             ObjectType = iObjectType;
             ElementName = iElementName;
-            // Set last; with a null entry the exception cannot be built, but the other fields are
-            // already assigned.
+            // Set last; a null entry is allowed, and the other fields are already assigned.
             SerializationEntry = iSerializationEntry;
         }
 
