@@ -138,8 +138,7 @@ namespace dramevel.ip.bi.pioneer.common.models
 
         public void ReplaceAll(T oldValue, T newValue)
         {
-            // Needs an equality predicate; a list built without one throws here, as RemoveAll does
-            // too.
+            // Needs an equality predicate; a list built without one throws here.
             var oldIndices = _values.FindAllIndices(value => _equalsPredicate(value, oldValue)).ToList();
             if (oldIndices.Count == 0)
                 return;
@@ -154,7 +153,9 @@ namespace dramevel.ip.bi.pioneer.common.models
 
         public int RemoveAll(T valueToRemove)
         {
-            int removed = _values.RemoveAll(value => _equalsPredicate(value, valueToRemove));
+            int removed = _equalsPredicate != null
+                ? _values.RemoveAll(value => _equalsPredicate(value, valueToRemove))
+                : _values.RemoveAll(value => EqualityComparer<T>.Default.Equals(value, valueToRemove));
 
             // Only fire event if something was actually removed
             if (removed > 0)
