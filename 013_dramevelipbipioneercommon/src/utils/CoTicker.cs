@@ -37,6 +37,7 @@ namespace dramevel.ip.bi.pioneer.common.utils
     public static void StaticStart()
     {
       msMain = new CoTicker();
+      msMain.Start();
     }
 
     public static double StaticNextEntry(string logEntry, CoLogger.Severity iSeverity)
