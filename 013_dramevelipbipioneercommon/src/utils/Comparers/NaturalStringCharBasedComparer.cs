@@ -55,7 +55,6 @@ namespace dramevel.ip.bi.pioneer.common.utils.Comparers
                 if(isDigitX && isDigitY)
                 {
                     int numX = 0, numY = 0;
-                    int start = ix;
 
                     while(ix < x.Length && Char.IsDigit(x[ix]))
                     {
@@ -71,40 +70,7 @@ namespace dramevel.ip.bi.pioneer.common.utils.Comparers
                         iy++;
                     }
 
-                    // A is a number - B is not
-                    if(ix > iy && iy != y.Length)
-                    {
-                        // One digit run ended later than the other while the other string still
-                        // continues; the number's text is compared ordinally with a slice of the
-                        // other string taken at the same start.
-                        int decimalISize = ix - start;
-
-                        // The slice is clipped to the other string's end, so Substring stays in
-                        // range.
-                        if(start + decimalISize > y.Length)
-                            decimalISize = y.Length - start;
-
-                        String subX = numX.ToString();
-                        String subY = y.Substring(start, decimalISize);
-
-                        return String.Compare(subX, subY, StringComparison.Ordinal);
-                    }
-
-                    // B is a number - A is not
-                    if(iy > ix && ix != x.Length)
-                    {
-                        int decimalISize = iy - start;
-
-                        if(start + decimalISize > x.Length)
-                            decimalISize = x.Length - start;
-
-                        String subX = x.Substring(start, decimalISize);
-                        String subY = numY.ToString();
-
-                        return String.Compare(subX, subY, StringComparison.Ordinal);
-                    }
-
-                    // size of the numbers
+                    // The two digit runs are compared by value, whatever their lengths.
                     int compResult = numX.CompareTo(numY);
 
                     if(compResult != 0)
