@@ -52,9 +52,15 @@ namespace dramevel.ip.bi.pioneer.common.utils.services
                 }
             }
 
-            // The suffix is the number of matching names, e.g. "Sales" and "Sales_1" reserved
-            // gives "Sales_2".
-            String lNewName = iDesiredName + "_" + reserved.Count;
+            // The suffix starts at the number of matching names and rises until the name is free,
+            // e.g. "Sales" and "Sales_1" reserved gives "Sales_2".
+            int lCounter = reserved.Count;
+            String lNewName = iDesiredName + "_" + lCounter;
+            while (mReservedNames.ContainsKey(lNewName))
+            {
+                lCounter++;
+                lNewName = iDesiredName + "_" + lCounter;
+            }
             mReservedNames.Add(lNewName, iIdentifier);
             return lNewName;
         }
