@@ -29,10 +29,10 @@ namespace dramevel.ip.bi.pioneer.common.views
             get { return mCommand; }
             set
             {
-                // Unsubscribing only when the command really changes keeps a reassignment of the
+                // Unsubscribing before every assignment keeps a reassignment of the
                 // same command from adding a second handler, since the new one is added below
                 // either way.
-                if (mCommand != value && mCommand != null)
+                if (mCommand != null)
                 {
                     mCommand.CommandChanged -= new CoCommandBase.CommandChangedEventHandler(CommandChangedHandler);
                 }
