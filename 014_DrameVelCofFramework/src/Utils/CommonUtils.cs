@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Security;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Framework.Logging;
 
@@ -266,9 +267,14 @@ namespace DrameVel.Cof.Framework.Utils {
     }
 
     public static bool GetValueNodeAsBoolean(XmlNode iParentNode, string iSubNodeName, out bool oBoolValue) {
-      // A missing child gives a null node, and the inner call then throws NullReferenceException
-      // instead of returning false.
-      return GetValueNodeAsBoolean(GetNode(iSubNodeName, iParentNode), out oBoolValue);
+      // A missing child gives a null node, and then false is returned with the output set to false.
+      var vNode = GetNode(iSubNodeName, iParentNode);
+      if (vNode == null) {
+        oBoolValue = false;
+        return false;
+      }
+
+      return GetValueNodeAsBoolean(vNode, out oBoolValue);
     }
 
     public static XmlNode GetNode(string name, XmlNode parent) {
@@ -319,15 +325,19 @@ namespace DrameVel.Cof.Framework.Utils {
 
 
     public static int CountDecimalPlaces(double number) {
-      // ToString follows the current culture; with a comma decimal separator no "." is found and
-      // the whole string length comes back.
-      return CountDecimalPlaces(number.ToString());
+      // ToString uses the invariant culture, so the decimal separator is always ".".
+      return CountDecimalPlaces(number.ToString(CultureInfo.InvariantCulture));
     }
 
     public static int CountDecimalPlaces(string doubleNumber) {
-      // IndexOf returns -1 when there is no dot, so +1 gives 0 and the full length is counted.
-      // Example: "12.345" gives 3, "12" gives 2.
-      return doubleNumber.Substring(doubleNumber.IndexOf(".") + 1).Length;
+      // A string with no dot has no decimal places.
+      // Example: "12.345" gives 3, "12" gives 0.
+      var vDotIndex = doubleNumber.IndexOf(".");
+      if (vDotIndex < 0) {
+        return 0;
+      }
+
+      return doubleNumber.Substring(vDotIndex + 1).Length;
     }
 
     public static string CoGetServerFileNameWithoutExtension(string iServerFileName) {
