@@ -28,7 +28,7 @@ namespace DrameVel.Cof.Core.Configuration.SupportedSettingTypeValueConverters
         public T Convert<T>(string value)
         {
             // try to convert the string to the expected target type T
-            return (T)(object)decimal.Parse(value);
+            return (T)(object)decimal.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }
