@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 
 namespace DrameVel.Cof.Core.Configuration.SupportedSettingTypeValueConverters
 {
@@ -28,7 +29,7 @@ namespace DrameVel.Cof.Core.Configuration.SupportedSettingTypeValueConverters
         public T Convert<T>(string value)
         {
             // try to convert the string to the expected target type T
-            return (T)(object)double.Parse(value);
+            return (T)(object)double.Parse(value, CultureInfo.InvariantCulture);
         }
     }
 }

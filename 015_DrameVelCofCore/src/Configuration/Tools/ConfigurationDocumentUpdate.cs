@@ -109,8 +109,9 @@ namespace DrameVel.Cof.Core.Configuration.Tools
 					{
 						// A null value is persisted as an empty string. When the attribute is
 						// missing, the setting's current Value is used instead of
-						// newValueToPersist.
-						value.Value = newValueToPersist == null ? "" : newValueToPersist.ToString();
+						// newValueToPersist. Numbers are written with the invariant culture, as
+						// the converters read them.
+						value.Value = newValueToPersist == null ? "" : Convert.ToString(newValueToPersist, System.Globalization.CultureInfo.InvariantCulture);
 					}
 				}
 			}
