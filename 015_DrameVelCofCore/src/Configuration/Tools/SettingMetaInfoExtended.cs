@@ -128,7 +128,7 @@ namespace DrameVel.Cof.Core.Configuration.Tools
         {
             if (SettingType == null) return base.GetHashCode();
 
-            return SettingType.GetHashCode();
+            return ((Name == null ? 0 : Name.GetHashCode()) * 397) ^ (Prefix == null ? 0 : Prefix.GetHashCode());
         }
     }
 }
