@@ -74,7 +74,19 @@ namespace DrameVel.Cof.Core.CustomUI.Backstage
 
         public IBackstageTab CreateTab(string id)
         {
-            return CreateTab(id, null);
+            string previousOwner = CurrentOwner;
+            if (string.IsNullOrEmpty(previousOwner))
+            {
+                CurrentOwner = Assembly.GetCallingAssembly().GetName().Name;
+            }
+            try
+            {
+                return CreateTab(id, null);
+            }
+            finally
+            {
+                CurrentOwner = previousOwner;
+            }
         }
 
         public IBackstageTab CreateTab(string id, InsertPosition iPosition)
@@ -306,12 +318,13 @@ namespace DrameVel.Cof.Core.CustomUI.Backstage
                         return false;
                     }
                 }
-                // The index is taken before removal, so when the moved tab sat before its target
-                // the result ends one slot further than stated; the next pass corrects it.
+                // The index is looked up again after removal, since removing the tab can shift
+                // the target down by one.
                 int targetTabIndex = Tabs.IndexOf(tabToPositionize);
                 if (insertPosition.Position == InsertPosition.InsertPositionEnum.InsertAfter || insertPosition.Position == InsertPosition.InsertPositionEnum.InsertAfterQ)
                 {
                     Tabs.Remove(backstageTab);
+                    targetTabIndex = Tabs.IndexOf(tabToPositionize);
                     Tabs.Insert(targetTabIndex + 1, backstageTab);
                     // This always reports a change even if the tab was already in place, so tab
                     // sorting normally runs the full 11 passes.
@@ -320,6 +333,7 @@ namespace DrameVel.Cof.Core.CustomUI.Backstage
                 else if (insertPosition.Position == InsertPosition.InsertPositionEnum.InsertBefore || insertPosition.Position == InsertPosition.InsertPositionEnum.InsertBeforeQ)
                 {
                     Tabs.Remove(backstageTab);
+                    targetTabIndex = Tabs.IndexOf(tabToPositionize);
                     Tabs.Insert(targetTabIndex, backstageTab);
                     return true;
                 }
@@ -347,9 +361,11 @@ namespace DrameVel.Cof.Core.CustomUI.Backstage
                 if (control is IBackstageContainer)
                 {
                     IBackstageContainer container = (IBackstageContainer)control;
-                    // This assignment overwrites any change found by earlier controls in the loop
-                    // rather than adding to it.
-                    itemsSorted = SortControls(container.Controls.Values.ToList(), (IUpdatableBackstageContainer)container);
+                    // A change found here is added to any change found by earlier controls in the loop.
+                    if (SortControls(container.Controls.Values.ToList(), (IUpdatableBackstageContainer)container))
+                    {
+                        itemsSorted = true;
+                    }
                 }
 
                 if (control is IBackstageGroup)
