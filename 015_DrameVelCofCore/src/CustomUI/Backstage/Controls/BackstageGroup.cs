@@ -20,7 +20,7 @@ namespace DrameVel.Cof.Core.CustomUI.Backstage.Controls
 		public string Label { get; set; }
 		public bool ShowLabel { get; set; }
 		private bool _visibleByApi = true;
-		private bool _visible;
+		private bool _visible = true;
 
 		/// <summary>
 		/// Indicates whether the element (or one of its ancestors) is initially visible. 
