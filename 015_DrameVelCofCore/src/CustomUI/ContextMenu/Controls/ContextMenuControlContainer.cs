@@ -168,9 +168,29 @@ namespace DrameVel.Cof.Core.CustomUI.ContextMenu.Controls
 
             while (enumerator.MoveNext())
             {
-                // Unlike AddControl, no child events are subscribed here, so clicks on these new
-                // controls are not forwarded by this container.
+                // Child events are subscribed below, once every new control has been read.
                 newControls.Add(enumerator.Current.Key, enumerator.Current.Value);
+            }
+
+            // Each handler is removed before it is added, so a control kept across updates is not
+            // subscribed twice.
+            foreach (KeyValuePair<string, ICustomUiElement> pair in newControls)
+            {
+                if (pair.Value is ISupportOnButtonActionEvent)
+                {
+                    ((ISupportOnButtonActionEvent)pair.Value).OnButtonAction -= new ButtonActionEventHandler(ChildControl_OnButtonAction);
+                    ((ISupportOnButtonActionEvent)pair.Value).OnButtonAction += new ButtonActionEventHandler(ChildControl_OnButtonAction);
+                }
+                if (pair.Value is ISupportOnIndexChangedActionEvent)
+                {
+                    ((ISupportOnIndexChangedActionEvent)pair.Value).OnIndexChangedAction -= new IndexChangedActionEventHandler(ChildControl_OnIndexChangedAction);
+                    ((ISupportOnIndexChangedActionEvent)pair.Value).OnIndexChangedAction += new IndexChangedActionEventHandler(ChildControl_OnIndexChangedAction);
+                }
+                if (pair.Value is ISupportOnPressedActionEvent)
+                {
+                    ((ISupportOnPressedActionEvent)pair.Value).OnPressedAction -= new PressedActionEventHandler(ChildControl_OnPressedAction);
+                    ((ISupportOnPressedActionEvent)pair.Value).OnPressedAction += new PressedActionEventHandler(ChildControl_OnPressedAction);
+                }
             }
 
             // Switch the reference variables to the new controls.

@@ -77,6 +77,29 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
             FireInvalidationRequiredEvent();
         }
 
+        /// <summary>
+        /// Replaces the children like the base class and forwards the actions of the new children,
+        /// as AddControl does. Each handler is removed before it is added, so a child kept across
+        /// updates is not subscribed twice.
+        /// </summary>
+        public override void UpdateControls(IEnumerator<KeyValuePair<string, ICustomUiElement>> enumerator) {
+            base.UpdateControls(enumerator);
+            foreach (KeyValuePair<string, RibbonControl> lControl in mControls) {
+                if (lControl.Value is ISupportOnButtonActionEvent) {
+                    ((ISupportOnButtonActionEvent) lControl.Value).OnButtonAction -= ChildControl_OnButtonAction;
+                    ((ISupportOnButtonActionEvent) lControl.Value).OnButtonAction += ChildControl_OnButtonAction;
+                }
+                if (lControl.Value is ISupportOnIndexChangedActionEvent) {
+                    ((ISupportOnIndexChangedActionEvent) lControl.Value).OnIndexChangedAction -= ChildControl_OnIndexChangedAction;
+                    ((ISupportOnIndexChangedActionEvent) lControl.Value).OnIndexChangedAction += ChildControl_OnIndexChangedAction;
+                }
+                if (lControl.Value is ISupportOnPressedActionEvent) {
+                    ((ISupportOnPressedActionEvent) lControl.Value).OnPressedAction -= ChildControl_OnPressedAction;
+                    ((ISupportOnPressedActionEvent) lControl.Value).OnPressedAction += ChildControl_OnPressedAction;
+                }
+            }
+        }
+
         // ReSharper disable RedundantOverload.Local
         public void AddControl(IRibbonMenuSeparatorControl iControl) {
             // A separator that is not a RibbonMenuSeparatorControl becomes null here and is passed
