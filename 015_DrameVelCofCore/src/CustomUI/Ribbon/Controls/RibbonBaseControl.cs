@@ -20,7 +20,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
         // Ribbon common properties
         protected Image mImage = null;
         protected ImageMsoProperty mImageMso = new ImageMsoProperty();
-        protected bool mEnabled;
+        protected bool mEnabled = true;
         protected bool mToggleState = false;
         private string mKeytip;
         private string mLabel;
