@@ -8,7 +8,7 @@ using DrameVel.Cof.Interfaces.CustomUI.Ribbon;
 namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
 {
     /// <summary>
-    /// Drop-down rendered as a comboBox element whose items are the buttons in mButtons, kept
+    /// Drop-down rendered as a dropDown element whose items are the buttons in mButtons, kept
     /// separate from the container's mControls.
     /// </summary>
     public class RibbonDropDownControl : RibbonItemContainerControl, IRibbonDropDownControl
@@ -84,27 +84,27 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
         }
 
         /// <summary>
-        /// The index is looked up in mControls, not mButtons; an id not found there gives the index
+        /// The index is looked up in mButtons; an id not found there gives the index
         /// that IndexOfKey returns for a missing key.
         /// </summary>
         public string SelectedItemId {
             get { return mSelectedItemId; }
             set {
                 mSelectedItemId = value;
-                mSelectedIndex = mControls.IndexOfKey(mSelectedItemId);
+                mSelectedIndex = mButtons.IndexOfKey(mSelectedItemId);
             }
         }
 
         /// <summary>
-        /// The index of the child control to be displayed as text of the combo box. -1 is none.
+        /// The index of the child button to be displayed as the selected item of the drop-down. -1 is none.
         /// </summary>
         public int SelectedIndex {
             get { return mSelectedIndex; }
-            // Looks up the id in mControls, so the index must be a valid position there; -1
+            // Looks up the id in mButtons, so the index must be a valid position there; -1
             // ("none") cannot be assigned through this setter.
             set {
                 mSelectedIndex = value;
-                mSelectedItemId = mControls[mSelectedIndex].Id;
+                mSelectedItemId = mButtons[mSelectedIndex].Id;
             }
         }
 
@@ -176,7 +176,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
 
         public override string GetXML() {
             StringBuilder lBuilder = new StringBuilder();
-            lBuilder.Append("<comboBox");
+            lBuilder.Append("<dropDown");
             ConcatenateProperties(lBuilder, GetProperties());
             lBuilder.Append(">");
 
@@ -184,7 +184,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
                 lBuilder.Append(lButtonChild.Value.GetXML());
             }
 
-            lBuilder.Append("</comboBox>");
+            lBuilder.Append("</dropDown>");
 
             return lBuilder.ToString();
         }
