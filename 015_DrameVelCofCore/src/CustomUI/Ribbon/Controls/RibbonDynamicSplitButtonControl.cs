@@ -162,10 +162,12 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
                 returner.Append(this.mButton.GetXML());
             }
 
-            // This reads mButton without the null check used above, so GetXML requires Button to
-            // be set.
-            attributes = this.mButton.GetProperties();
-            // The menu borrows the button's attributes but needs its own unique id, for example
+            // Without a Button the menu keeps the split button's own attributes.
+            if (this.mButton != null)
+            {
+                attributes = this.mButton.GetProperties();
+            }
+            // The menu borrows these attributes but needs its own unique id, for example
             // "X" becomes "X.menu". This must match the id prefix used for the item buttons.
             attributes[this.CreateIdKey()] += ".menu";
             // The menu is not clickable and has no description of its own, so these callbacks are
