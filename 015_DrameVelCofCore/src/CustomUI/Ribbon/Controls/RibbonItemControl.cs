@@ -67,8 +67,8 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
         {
             Dictionary<string, string> returner = base.GetProperties();
 
-            // ImageMso has no default instance, so an item that was never given one throws here.
-            if (this.ImageMso.Initialized)
+            // ImageMso has no default instance, so an item that was never given one is skipped here.
+            if (this.ImageMso != null && this.ImageMso.Initialized)
             {
                 returner.Add("imageMso", this.ImageMso.Value.ToString());
             }
