@@ -139,6 +139,7 @@ namespace DrameVel.Cof.Core.CustomUI.Ribbon.Controls
             dic[CreateIdKey()] += ".menu";
             dic.Remove("onAction");
             dic.Remove("getDescription");
+            dic.Remove("getPressed");
             sb.Append("<menu");
             ConcatenateProperties(sb, dic);
             sb.Append(">");
