@@ -387,13 +387,13 @@ namespace DrameVel.Cof.Core.ErrorDialogs
             //------------------------------------------------------------------------------------
             #region Implementation
             this.mDetailsTextBox.SelectionStart = 0;
-            this.mDetailsTextBox.SelectionLength = 0;
+            this.mDetailsTextBox.SelectionLength = iHeader.Length;
             // The color is reset together with the font, so the inserted header does not take over
             // leftover formatting.
             this.mDetailsTextBox.SelectionColor = this.mDetailsTextBox.ForeColor;   // otherwise last line in old message is not synchronized with current one
             this.mDetailsTextBox.SelectionFont = new Font(this.mDetailsTextBox.Font, FontStyle.Bold);
-            // Replacing the empty selection at 0 inserts the header again in bold with a line
-            // break, ahead of the unformatted copy already in the text box.
+            // Replacing the selected plain header at 0 writes it again in bold with a line
+            // break, ahead of the detail text.
             this.mDetailsTextBox.SelectedText = iHeader + "\n";
             #endregion
         }
