@@ -385,9 +385,9 @@ namespace DrameVel.Cof.Core.Excel
         {
             try 
             {
-                // The field stays null only if Configuration was never read, in which case the
-                // stored part is deleted.
-                if (_configuration == null)
+                // Reading Configuration loads the stored part when it has not been read yet; it
+                // never returns null.
+                if (Configuration == null)
                 {
                     this.BookConfigurationPersistence.Delete();
                 }

@@ -22,8 +22,8 @@ namespace DrameVel.Cof.Core.Excel
         private const string ConfigurationKey = "CofConfiguration";
 
         /// <summary>
-        /// Null until first read through Configuration; SaveConfiguration deletes the stored value
-        /// while it is null.
+        /// Null until first read through Configuration; SaveConfiguration reads the stored value
+        /// first while it is null.
         /// </summary>
         ICofWorksheetConfiguration _configuration = null;
         readonly CofWorksheetTypeManager _worksheetTypeManager;
@@ -209,9 +209,9 @@ namespace DrameVel.Cof.Core.Excel
         /// </summary>
         public void SaveConfiguration()
         {
-            // Null only when Configuration has never been read; the stored property is then
-            // removed.
-            if (_configuration == null)
+            // Reading Configuration loads the stored value when it has not been read yet; it
+            // never returns null.
+            if (Configuration == null)
             {
                 CofCustomDocumentPropertyHelper.DeleteProperty(this, ConfigurationKey);
             }
