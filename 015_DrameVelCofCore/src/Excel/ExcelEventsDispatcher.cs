@@ -1020,7 +1020,7 @@ namespace DrameVel.Cof.Core.Excel
 
                         //The following check has no immediate benefit since Office for Mac supports ExcelAutoSave already.
                         //This is to reminder that another implementation of the interface declaration above may not supports ExcelAutoSave.
-                        if (null != arwbsImplementation && !arwbsImplementation.SupportsExcelAutoSave(cofWorkbook) && cofWorkbook.Workbook.GetAutoSaveOn())
+                        if (null != arwbsImplementation && !arwbsImplementation.SupportsExcelAutoSave(cofWorkbook) && workbook.GetAutoSaveOn())
                         {
                             var message = LocalisationGlobals.CofTexts.GetLocalizedText("msl.xl.AutoSave.SaveManually", "This workbook has enabled the AutoSave feature. The AutoSave feature is not supported by SAP Analysis for Microsoft Office. AutoSave has been switched off for this workbook.\r\n\r\nPlease save the workbook manually.");
                             FrameworkGlobals.CofOfficeApplication.ServiceContainer.GetService<IErrorDialogService>().ShowErrorDialog(message);
