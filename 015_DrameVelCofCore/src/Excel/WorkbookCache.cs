@@ -31,7 +31,21 @@ namespace DrameVel.Cof.Core.Excel
         /// <summary>
         /// Deferred: each enumeration reads the list as it is at that moment.
         /// </summary>
-        public static IEnumerable<ICofWorkbook> CofWorkbooks => _cachedWorkbooks.Select(cachedWb => cachedWb.CofWorkbook);
+        public static IEnumerable<ICofWorkbook> CofWorkbooks => EnumerateCofWorkbooks();
+
+        private static IEnumerable<ICofWorkbook> EnumerateCofWorkbooks()
+        {
+            List<ICofWorkbook> snapshot;
+            lock (typeof(WorkbookCache))
+            {
+                snapshot = _cachedWorkbooks.Select(cachedWb => cachedWb.CofWorkbook).ToList<ICofWorkbook>();
+            }
+
+            foreach (ICofWorkbook cofWorkbook in snapshot)
+            {
+                yield return cofWorkbook;
+            }
+        }
 
         #endregion
 
