@@ -45,11 +45,13 @@ namespace DrameVel.Cof.Core.Localisation
 						break;
 
 					case TranslationKeyBase.TranslationTextType.HelperText:
-						// Helper text is set only while it is empty, so an existing helper text is
-						// never replaced.
-						if ((tk.UiElement is ISupportHelperTextProperty tkHelperText) && string.IsNullOrWhiteSpace(tkHelperText.HelperText))
+						// Helper text is applied while it is empty or still holds the text applied
+						// here before, so it follows the current language; a helper text set
+						// elsewhere, such as the support group's mode text, is kept.
+						if ((tk.UiElement is ISupportHelperTextProperty tkHelperText) && (string.IsNullOrWhiteSpace(tkHelperText.HelperText) || tkHelperText.HelperText == tk.AppliedText))
 						{
 							tkHelperText.HelperText = text;
+							tk.AppliedText = text;
 						}
 
 						break;

@@ -53,6 +53,11 @@ namespace DrameVel.Cof.Core.Localisation
 		public TranslationTextType TextType { get; set; }
 		public ICustomUiElement UiElement { get; set; }
 
+		/// <summary>
+		/// The text last applied to the element, or null before the first time.
+		/// </summary>
+		internal string AppliedText { get; set; }
+
 		public enum TranslationTextType
 		{
 			Label,
