@@ -330,11 +330,11 @@ namespace DrameVel.Cof.Core.Logging
 			                "HEADER_END" + Environment.NewLine;
 
 			// The columns here match the header: six fields split by '|' and closed by '#', which
-			// is written as the XML entity for 35.
+			// is character 35.
 			var patternLayout = new PatternLayout
 			{
 				ConversionPattern =
-					"%date|%level|%logger{2}|%type.%method|%thread|%message%exception&#35;" + Environment.NewLine,
+					"%date|%level|%logger{2}|%type.%method|%thread|%message%exception#" + Environment.NewLine,
 				Header = logHeader
 			};
 
@@ -601,6 +601,10 @@ namespace DrameVel.Cof.Core.Logging
 				// Off keeps its numeric value and name, so filtering is unchanged; only the text
 				// written to the log becomes FORCED.
 				return new Level(level.Value, level.Name, "FORCED");
+			}
+			if (level == Level.Warn)
+			{
+				return new Level(level.Value, level.Name, "WARNING");
 			}
 			return level;
 		}
