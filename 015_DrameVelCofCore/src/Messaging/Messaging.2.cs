@@ -171,10 +171,10 @@ namespace DrameVel.Cof.Core.Messaging
             // throws.
             foreach (CofMessage lMessage in lNewMessages)
             {
-                // Text and DetailText must not be null here; a config DetailText of null reaches
-                // this line through the text message below.
-                lMessage.Text = lMessage.Text.Replace(".java", "").Replace("java", "bali");
-                lMessage.DetailText = lMessage.DetailText.Replace(".java", "").Replace("java", "bali");
+                // Text and DetailText may be null here; a config DetailText of null reaches
+                // this line through the text message below, and a null stays null.
+                lMessage.Text = lMessage.Text?.Replace(".java", "").Replace("java", "bali");
+                lMessage.DetailText = lMessage.DetailText?.Replace(".java", "").Replace("java", "bali");
 
                 // link message to the context it was created in
                 lMessage.MessageContext = (MessageContext)this.CurrentMessageContext;
