@@ -163,7 +163,7 @@ namespace DrameVel.Cof.Core.Office
                 if (iOfficeVersion > OfficeVersionEnum.Office2013)
                 {
                     versionPath = "\\16.0";
-                    iDefaultThemeColor = 0; // Colourful
+                    iDefaultThemeColor = 3; // Colourful
                     stValueName = "UI Theme";
                 }
                 else if (iOfficeVersion > OfficeVersionEnum.Office2010)
