@@ -180,7 +180,8 @@ namespace DrameVel.Cof.Core.Ppt
                 return null;
             }
 
-            return GetCofPresentation(PptApplication.ActivePresentation);
+            // ActivePresentation gives null when no presentation is open.
+            return ActivePresentation;
         }
     }
 }
