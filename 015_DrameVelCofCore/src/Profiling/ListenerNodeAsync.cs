@@ -357,9 +357,15 @@ namespace DrameVel.Cof.Core.Profiling
                 return _duration;
             }
 
-            // A stopped stopwatch gives the measured duration; a running one, or a node with no
-            // parent that was never started, falls through to the children's span.
-            if (!_stopWatchTotal.IsRunning)
+            // A running stopwatch gives the time so far without caching it; a stopped one that has
+            // run gives the measured duration; a node with no parent that was never started falls
+            // through to the children's span.
+            if (_stopWatchTotal.IsRunning)
+            {
+                return _stopWatchTotal.Elapsed;
+            }
+
+            if (_stopWatchTotal.Elapsed > TimeSpan.Zero)
             {
                 _duration = _stopWatchTotal.Elapsed;
                 return _duration;
