@@ -18,7 +18,7 @@ namespace DrameVel.Cof.Core.Profiling
         /// <param name="eventType">type</param>
         /// <param name="taskId">only used by async-methods. thereby null is valid</param>
         public ProfilingEventArgs(object originalSource, string message, ProfilingTimeType eventType, int? taskId) :
-            this(originalSource, message, eventType, taskId, -1, null)
+            this(originalSource, message, eventType, taskId, null, null)
         {
 
         }
@@ -103,8 +103,8 @@ namespace DrameVel.Cof.Core.Profiling
         /// </summary>
         public override string ToString()
         {
-            // Null or negative ids are left out of the text; the shorter constructor passes -1 as
-            // the async id, so that id does not appear.
+            // Null or negative ids are left out of the text; the shorter constructor passes no
+            // async id, so none appears.
             string taskInfo = ((this.TaskId ?? -1) > -1) ? string.Format(", TaskId: {0}",TaskId) : string.Empty;
             string asyncInfo = (this.AsyncId.GetValueOrDefault(-1) > -1) ? string.Format(", AsyncId: {0}",AsyncId) : string.Empty;
             // The doubled braces print literal braces around the fields.
