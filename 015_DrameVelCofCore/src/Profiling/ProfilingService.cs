@@ -239,9 +239,8 @@ namespace DrameVel.Cof.Core.Profiling
             // Add cannot throw for a duplicate key here because RemoveListener ran first.
             _listeners.Add(listenerKey, listener);
 
-            // This throws NullReferenceException when ClientProfilingSetting has not been assigned
-            // and the listener is a notifier.
-            if (notifier != null && ClientProfilingSetting.Value)
+            // No initial event is sent when ClientProfilingSetting has not been assigned.
+            if (notifier != null && ClientProfilingSetting?.Value == true)
             {
                 // send initial change event
                 OnClientProfilingDisplayChanged(this, new ProfilingDisplayChangedEventArgs(true));
@@ -331,7 +330,7 @@ namespace DrameVel.Cof.Core.Profiling
         private void StartProfilingMeasurement(object originalSource, ProfilingTimeType profilingType, string message, string messageExtended, DateTime historyDate = new DateTime(), bool isNetTime = true)
         {
             var id = TaskCurrentId();
-            OnProfilingMeasurementStarted(new ProfilingEventArgs(originalSource, message, profilingType, id, asyncId: -1, messageExtended: messageExtended, historyDate:historyDate, isNetTime: isNetTime));
+            OnProfilingMeasurementStarted(new ProfilingEventArgs(originalSource, message, profilingType, id, asyncId: null, messageExtended: messageExtended, historyDate:historyDate, isNetTime: isNetTime));
         }
 
         private void StartProfilingMeasurement(object originalSource, ProfilingTimeType profilingType, string message, DateTime historyDate = new DateTime(), bool isNetTime = true)
