@@ -54,7 +54,7 @@ namespace DrameVel.Cof.Core.Utilities.OneDrive
 
                 // The account root is stripped from the URL and the rest is URL-decoded, e.g. a
                 // root then "/Folder/My%20File.docx" gives "Folder/My File.docx".
-                var uri = HttpUtility.UrlDecode(Regex.Replace(remoteUri.AbsoluteUri, info.RemotePath, string.Empty, RegexOptions.IgnoreCase));
+                var uri = Uri.UnescapeDataString(Regex.Replace(remoteUri.AbsoluteUri, info.RemotePath, string.Empty, RegexOptions.IgnoreCase));
                 // Each remaining segment is joined onto the local sync folder in order.
                 localPath = uri.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Aggregate(info.LocalPath, Path.Combine);
                 return IsValidLocalFilePath(localPath) && !checkFileExistence || File.Exists(localPath);
