@@ -155,8 +155,8 @@ namespace DrameVel.Cof.Core.Word
         {
             if (WordApplication != null)
             {
-                // Not guarded against ActiveDocument throwing, unlike ActiveWordDocument.
-                return GetCofWordDocument(WordApplication.ActiveDocument);
+                // Guarded against ActiveDocument throwing, like ActiveWordDocument.
+                return ActiveWordDocument;
             }
             return null;
         }
