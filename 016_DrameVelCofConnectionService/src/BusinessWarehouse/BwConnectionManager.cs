@@ -32,8 +32,8 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
     private readonly IBwConnectionFactory _rfcConnectionFactory;
     private readonly DestinationConfigurationManager _destinationConfigurationManager;
     /// <summary>
-    /// Not synchronized; access happens on the callers' threads without a lock, so concurrent first
-    /// use of a new destination can race.
+    /// Accessed on the callers' threads under a lock on this dictionary, so concurrent first use of
+    /// a new destination creates a single pool.
     /// </summary>
     private readonly Dictionary<IDestination, IBwConnectionPool> _connectionPools;
     /// <summary>
@@ -296,13 +296,16 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
     {
       // Keyed on the destination object, so two equal destinations share a pool only if the
       // destination type defines equality.
-      if (!this._connectionPools.TryGetValue(destination, out IBwConnectionPool connectionPool))
+      lock (this._connectionPools)
       {
-        TraceLog.Info(FrameworkLogCategory.Connection, "Creating a new connection pool for destination " + destination.Name + " (SysId: " + destination.SystemId + ")");
-        connectionPool = this._rfcConnectionFactory.CreateConnectionPool(destination);
-        this._connectionPools.Add(destination, connectionPool);
+        if (!this._connectionPools.TryGetValue(destination, out IBwConnectionPool connectionPool))
+        {
+          TraceLog.Info(FrameworkLogCategory.Connection, "Creating a new connection pool for destination " + destination.Name + " (SysId: " + destination.SystemId + ")");
+          connectionPool = this._rfcConnectionFactory.CreateConnectionPool(destination);
+          this._connectionPools.Add(destination, connectionPool);
+        }
+        return connectionPool;
       }
-      return connectionPool;
     }
 
     private IAuthentication GetAuthenticationFromLoginPrompt(
