@@ -236,16 +236,8 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.Rfc
 
         public override int GetHashCode()
         {
-            // The hash covers many more fields than Equals, so equal objects can hash differently
-            // and break dictionary lookups; IsSecure also shifts as failures are counted.
-            return new
-            {
-                Name, Description, Protocol, AuthenticationType, SystemId, Client,
-                Language, MessageServerName, MessageServerService, Origin, SystemNumber, ServerGroup,
-                SapRouter, GatewayHost, GatewayServiceNo, IsSecure,
-                SncPartnerName, SncQuality,
-                SncNoSso
-            }.GetHashCode();
+            // The hash covers only Name, matching Equals, so equal objects hash alike.
+            return Name?.GetHashCode() ?? 0;
         }
 
         private IAuthenticationType GetAuthenticationType()
