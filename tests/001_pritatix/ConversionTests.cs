@@ -97,5 +97,70 @@ namespace Program.Tests.Pritatix
 
             Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF, 0xC3, 0xA9 }, bytes.toByteArray());
         }
+
+        [Fact]
+        public void ByteReadsNegativeTextAndOrdersBySign()
+        {
+            Assert.Equal(-5, (sbyte)Byte.parseByte("-5"));
+            Assert.Equal(-1, Byte.decode("-1").intValue());
+            Assert.Equal(-128, new Byte("-128").intValue());
+            Assert.Throws<NumberFormatException>(() => new Byte("200"));
+            Assert.True(new Byte("-1").CompareTo(new Byte("1")) < 0);
+        }
+
+        [Fact]
+        public void StringBuffersAndBuildersFollowJavaEditRules()
+        {
+            StringBuffer buffer = new StringBuffer("abcdef");
+            buffer.delete(2, 100);
+            buffer.appendCodePoint(0x1F600);
+            buffer.append((CharSequence.__Interface)null);
+            Assert.Equal("ab\uD83D\uDE00null", buffer.ToString());
+            StringBuilder builder = new StringBuilder("ab");
+            builder.appendCodePoint(0x1F600);
+            builder.append((CharSequence.__Interface)null);
+            Assert.Equal("ab\uD83D\uDE00null", builder.ToString());
+        }
+
+        [Fact]
+        public void LastIndexOfFindsAMatchThatStartsAtFromIndex()
+        {
+            Assert.Equal(3, String.instancehelper_lastIndexOf("abcabc", "abc", 3));
+            Assert.Equal(3, new StringBuffer("abcabc").lastIndexOf("abc", 3));
+            Assert.Equal(3, new StringBuilder("abcabc").lastIndexOf("abc", 3));
+        }
+
+        [Fact]
+        public void SetScaleRoundsInTheRequestedMode()
+        {
+            Assert.Equal("2.35", new pritatix.math.BigDecimal("2.345").setScale(2, pritatix.math.BigDecimal.ROUND_HALF_UP).ToString());
+            Assert.Equal("2.34", new pritatix.math.BigDecimal("2.345").setScale(2, pritatix.math.BigDecimal.ROUND_HALF_DOWN).ToString());
+            Assert.Equal("-2.34", new pritatix.math.BigDecimal("-2.349").setScale(2, pritatix.math.BigDecimal.ROUND_DOWN).ToString());
+            Assert.Equal("2.35", new pritatix.math.BigDecimal("2.341").setScale(2, pritatix.math.BigDecimal.ROUND_CEILING).ToString());
+        }
+
+        [Fact]
+        public void Utf16WritesBigEndian()
+        {
+            Assert.Equal(new byte[] { 0x00, 0x41 }, String.instancehelper_getBytes("A", "UTF-16"));
+        }
+
+        [Fact]
+        public void StringTokenizerSkipsRunsOfDelimiters()
+        {
+            pritatix.util.StringTokenizer tokens = new pritatix.util.StringTokenizer(" a  b ");
+            Assert.Equal(2, tokens.countTokens());
+            Assert.Equal("a", tokens.nextToken());
+            Assert.Equal("b", tokens.nextToken());
+        }
+
+        [Fact]
+        public void RegexMatchesTheWholeInputAndReplacesLiterally()
+        {
+            Assert.True(pritatix.util.regex.Pattern.matches("a|ab", "ab"));
+            Assert.False(pritatix.util.regex.Pattern.compile("b").matcher("abc").matches());
+            Assert.Equal("a\\*b", String.instancehelper_replaceAll("a*b", "\\*", pritatix.util.regex.Matcher.quoteReplacement("\\*")));
+            Assert.Equal("1$", String.instancehelper_replaceAll("1x", "x", pritatix.util.regex.Matcher.quoteReplacement("$")));
+        }
     }
 }

@@ -83,5 +83,34 @@ namespace Program.Tests.Pritatix
         {
             Assert.Throws<pritatix.lang.IllegalArgumentException>(() => new SimpleDateFormat("yyyy-bb"));
         }
+
+        [Fact]
+        public void TheLastDayOfA400YearCycleStaysInItsYear()
+        {
+            GregorianCalendar calendar = new GregorianCalendar(TimeZone.getTimeZone("UTC"));
+            calendar.setTime(new Date(Date.UTC(100, 11, 31, 12, 0, 0)));
+            Assert.Equal(2000, calendar.get(Calendar.YEAR));
+            Assert.Equal(Calendar.DECEMBER, calendar.get(Calendar.MONTH));
+            Assert.Equal(31, calendar.get(Calendar.DATE));
+        }
+
+        [Fact]
+        public void AnAppliedPatternWritesMilliseconds()
+        {
+            SimpleDateFormat format = new SimpleDateFormat("yyyy");
+            format.setTimeZone(TimeZone.getTimeZone("UTC"));
+            format.applyPattern("HH:mm:ss.SSS");
+            Assert.Equal("13:05:09.042", format.format(new Date(Date.UTC(124, 1, 29, 13, 5, 9) + 42)));
+        }
+
+        [Fact]
+        public void AnOffsetIdGivesItsOffsetAndEqualZonesHashAlike()
+        {
+            TimeZone zone = TimeZone.getTimeZone("GMT+5:30");
+            Assert.Equal(19800000, zone.getRawOffset());
+            HashSet zones = new HashSet();
+            zones.add(zone);
+            Assert.True(zones.contains(TimeZone.getTimeZone("GMT+05:30")));
+        }
     }
 }

@@ -65,5 +65,22 @@ namespace Program.Tests.Pritatix
             Assert.Same(map, Class.forName("pritatix.util.HashMap"));
             Assert.Throws<ClassNotFoundException>(() => Class.forName("pritatix.util.NoSuchMap"));
         }
+
+        [Fact]
+        public void APlainExceptionAnswersItsCauseAndMessage()
+        {
+            System.Exception inner = new System.ArgumentException("inner");
+            System.Exception outer = new System.InvalidOperationException("outer", inner);
+            Assert.Same(inner, Throwable.instancehelper_getCause(outer));
+            Assert.Equal("outer", Throwable.instancehelper_getLocalizedMessage(outer));
+        }
+
+        [Fact]
+        public void AWeakReferenceYieldsItsLiveReferent()
+        {
+            object referent = new object();
+            Assert.Same(referent, new pritatix.lang.@ref.WeakReference(referent).get());
+            System.GC.KeepAlive(referent);
+        }
     }
 }

@@ -104,5 +104,79 @@ namespace Program.Tests.Pritatix
             Collections.sort(list);
             Assert.Equal(new object[] { pritatix.lang.Integer.valueOf(1), pritatix.lang.Integer.valueOf(2), pritatix.lang.Integer.valueOf(3) }, list.toArray());
         }
+
+        [Fact]
+        public void TheReadOnlyViewsOfAListOrSetRefuseChanges()
+        {
+            List single = Collections.singletonList("a");
+            Iterator it = single.iterator();
+            it.next();
+            Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => it.remove());
+            Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => single.listIterator().add("b"));
+            Assert.Equal("a", single.get(0));
+            TreeSet set = new TreeSet();
+            set.add("a");
+            set.add("c");
+            Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => Collections.unmodifiableSortedSet(set).headSet("c").add("b"));
+            Assert.Equal(2, set.size());
+        }
+
+        [Fact]
+        public void RemovingAfterPreviousKeepsTheLinkedListIteratorInStep()
+        {
+            LinkedList list = new LinkedList();
+            foreach (string item in new[] { "a", "b", "c" }) list.add(item);
+            ListIterator it = list.listIterator(0);
+            it.next();
+            it.next();
+            Assert.Equal("b", it.previous());
+            it.remove();
+            Assert.Equal(1, it.nextIndex());
+            Assert.Equal("c", it.next());
+            Assert.False(it.hasNext());
+            Assert.Equal(new object[] { "a", "c" }, list.toArray());
+        }
+
+        [Fact]
+        public void ARangedBinarySearchStaysWithinItsRange()
+        {
+            object[] array = { "a", "b", "c", "d", "e" };
+            Assert.Equal(3, Arrays.binarySearch(array, 2, 4, "d"));
+            Assert.Equal(-5, Arrays.binarySearch(array, 2, 4, "e1"));
+        }
+
+        [Fact]
+        public void MaxAndMinCompareEveryElement()
+        {
+            ArrayList list = ListOf("b", "c", "a");
+            Assert.Equal("c", Collections.max(list));
+            Assert.Equal("a", Collections.min(list));
+        }
+
+        [Fact]
+        public void RemovingEveryElementThroughATreeSetIteratorEmptiesIt()
+        {
+            TreeSet set = new TreeSet();
+            foreach (string item in new[] { "a", "b", "c" }) set.add(item);
+            Iterator it = set.iterator();
+            while (it.hasNext())
+            {
+                it.next();
+                it.remove();
+            }
+            Assert.Equal(0, set.size());
+        }
+
+        [Fact]
+        public void TreeSetViewsAtTheirBoundsAreEmpty()
+        {
+            TreeSet set = new TreeSet();
+            foreach (string item in new[] { "a", "b", "c" }) set.add(item);
+            Assert.Equal(0, set.subSet("b", "b").size());
+            Assert.Equal(0, set.tailSet("c", false).size());
+            Assert.Equal(0, set.subSet("b", false, "b", true).size());
+            Assert.Equal("a", set.lower(new string('b', 1)));
+            Assert.Equal("c", set.higher(new string('b', 1)));
+        }
     }
 }

@@ -99,5 +99,69 @@ namespace Program.Tests.Pritatix
             Assert.Equal(2, map.size());
             Assert.False(map.containsKey("b"));
         }
+
+        [Fact]
+        public void TheReadOnlyViewsOfAMapRefuseChanges()
+        {
+            HashMap map = new HashMap();
+            map.put("a", "1");
+            Map readOnly = Collections.unmodifiableMap(map);
+            foreach (Collection view in new Collection[] { readOnly.entrySet(), readOnly.keySet(), readOnly.values() })
+            {
+                Iterator it = view.iterator();
+                it.next();
+                Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => it.remove());
+            }
+            Map single = Collections.singletonMap("a", "1");
+            Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => single.keySet().remove("a"));
+            Assert.Equal(1, map.size());
+            Assert.Equal("1", single.get("a"));
+        }
+
+        [Fact]
+        public void ReplacingAValueKeepsAnOpenIteratorValid()
+        {
+            foreach (Map map in new Map[] { new HashMap(), new Hashtable(), new TreeMap() })
+            {
+                foreach (string key in new[] { "a", "b" }) map.put(key, "old");
+                Iterator keys = map.keySet().iterator();
+                while (keys.hasNext())
+                {
+                    map.put(keys.next(), "new");
+                }
+                Assert.Equal("new", map.get("a"));
+                Assert.Equal("new", map.get("b"));
+            }
+        }
+
+        [Fact]
+        public void AskingTwiceForMoreElementsSkipsNone()
+        {
+            Hashtable table = new Hashtable();
+            table.put("a", "1");
+            table.put("b", "2");
+            Enumeration keys = table.keys();
+            int count = 0;
+            while (keys.hasMoreElements() && keys.hasMoreElements())
+            {
+                keys.nextElement();
+                count++;
+            }
+            Assert.Equal(2, count);
+        }
+
+        [Fact]
+        public void AClonedTreeMapChangesAlone()
+        {
+            TreeMap tree = new TreeMap();
+            foreach (string key in new[] { "a", "b", "c" }) tree.put(key, key);
+            tree.keySet();
+            TreeMap copy = (TreeMap)tree.Clone();
+            foreach (string key in new[] { "d", "e", "f" }) copy.put(key, key);
+            copy.remove("a");
+            Assert.Equal(new object[] { "a", "b", "c" }, tree.keySet().toArray());
+            Assert.Equal(new object[] { "b", "c", "d", "e", "f" }, copy.keySet().toArray());
+            Assert.Equal("", new TreeMap().ToString());
+        }
     }
 }

@@ -46,5 +46,17 @@ namespace Program.Tests.Pritatix
             transformer.transform(new DOMSource(document), new StreamResult(writer));
             Assert.Equal("<state version=\"2\" />", writer.ToString());
         }
+
+        [Fact]
+        public void AnElementListFollowsChildrenAddedAfterItWasRead()
+        {
+            Document document = Parse("<state><item/></state>");
+            Element root = document.getDocumentElement();
+            NodeList items = root.getElementsByTagName("item");
+            Assert.NotNull(items.item(0));
+            root.appendChild(document.createElement("item"));
+            Assert.Equal(2, items.getLength());
+            Assert.Equal("item", items.item(1).getNodeName());
+        }
     }
 }
