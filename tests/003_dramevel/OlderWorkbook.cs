@@ -65,6 +65,8 @@ namespace Program.Tests.ConversionUtils
 
         public List<Name> Names { get; } = new List<Name>();
 
+        public VBProject VBProject { get; } = new VBProject();
+
         [IndexerName("Sheets")]
         public Worksheet this[object index] => Worksheets[index];
 
@@ -210,12 +212,12 @@ namespace Program.Tests.ConversionUtils
         public Chart(Worksheet parent, string name)
         {
             Parent = parent;
-            ChartObjectName = name;
+            Name = name;
         }
 
         public Worksheet Parent { get; }
 
-        public string ChartObjectName { get; }
+        public string Name { get; }
     }
 
     public class Shape
@@ -231,5 +233,34 @@ namespace Program.Tests.ConversionUtils
         public string Name { get; }
 
         public void Delete() => _sheet.Shapes.Remove(this);
+    }
+
+    public class VBProject
+    {
+        public List<VBComponent> VBComponents { get; } = new List<VBComponent>();
+    }
+
+    public class VBComponent
+    {
+        public VBComponent(CodeModule module) => CodeModule = module;
+
+        public CodeModule CodeModule { get; }
+    }
+
+    /// <summary>The lines of a macro module; Find looks for a text in any line, whatever its case.</summary>
+    public class CodeModule
+    {
+        public CodeModule(params string[] lines) => Code = lines.ToList();
+
+        public List<string> Code { get; }
+
+        public int CountOfLines => Code.Count;
+
+        public bool Find(string target, int startLine, int startColumn, int endLine, int endColumn) =>
+            Code.Any(line => line.IndexOf(target, StringComparison.OrdinalIgnoreCase) >= 0);
+
+        public string Lines(int startLine, int count) => Code[startLine - 1];
+
+        public void ReplaceLine(int line, string code) => Code[line - 1] = code;
     }
 }

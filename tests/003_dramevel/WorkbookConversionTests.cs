@@ -109,6 +109,19 @@ namespace Program.Tests.ConversionUtils
         }
 
         [Fact]
+        public void ExceptionAreasOfSeveralNamesAreJoinedFromTheFirstToTheLastRow()
+        {
+            var workbook = OlderWorkbook();
+            var report = workbook.Worksheets["Report"];
+            var queries = workbook.Worksheets["SAPBEXqueries"];
+            queries.Names.Add(new Name("SAPBEXqueries!SAPBEXq0001cEXC9", report.Range("$E$2", "$E$2")));
+            queries.Names.Add(new Name("SAPBEXqueries!SAPBEXq0001cEXC2", report.Range("$B$9", "$C$9")));
+            workbook.Worksheets["SAPBEXfilters"].Set(6, 156, 4).Set(6, 157, "EXC2").Set(6, 160, "2");
+
+            Assert.Equal("$B$9:$C$11", Item(Convert(workbook), "ITEM_EXCPLIST_SAPBEXq0001")["RANGE"]);
+        }
+
+        [Fact]
         public void WorkbookPropertiesCarryRefreshVariablesAndTheRemovedProtection()
         {
             var workbook = OlderWorkbook();
@@ -124,6 +137,19 @@ namespace Program.Tests.ConversionUtils
             Assert.Equal("secret", properties["WORKBOOK_PASSWORD"]);
             Assert.Equal("secret", workbook.Worksheets["Report"].UnprotectedWith);
             Assert.False(properties.ContainsKey("REFRESH_EXIT_MACRO"));
+        }
+
+        [Fact]
+        public void ARefreshExitInAModuleThatAlsoCallsTheOlderAddInIsKept()
+        {
+            var workbook = OlderWorkbook();
+            var module = new CodeModule("Sub SAPBEXonRefresh(queryID As String, resultArea As Range)", "    Run \"sapbex.xla!SAPBEXrefresh\", True", "End Sub");
+            workbook.VBProject.VBComponents.Add(new VBComponent(module));
+
+            var properties = WorkbookProperties(Convert(workbook));
+
+            Assert.Equal("SAPBEXonRefresh", properties["REFRESH_EXIT_MACRO"]);
+            Assert.Equal("    Run \"BExAnalyzer.xla!SAPBEXrefresh\", True", module.Code[1]);
         }
 
         [Fact]
