@@ -80,6 +80,17 @@ namespace Program.Tests.CoreExt
         }
 
         [Fact]
+        public void ClearingAWindowWithoutProfilingDataKeepsItsNote()
+        {
+            var viewModel = new ClientProfilingListControlViewModel();
+            viewModel.Initialize(null);
+
+            viewModel.ClearCommand.Execute(null);
+
+            Assert.Equal("Nothing done yet", Assert.Single(viewModel.Nodes).MessageText);
+        }
+
+        [Fact]
         public void ReportWithoutProfilingDataSaysNothingWasDone()
         {
             Assert.Equal("NothingDoneYet", Report(null).DocumentElement.FirstChild.Name);

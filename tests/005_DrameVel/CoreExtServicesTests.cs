@@ -1,5 +1,8 @@
 using DrameVel.Cof.Core.Main;
 using DrameVel.Cof.Core.UI.Services;
+using DrameVel.Cof.CoreExt.UI.Services;
+using DrameVel.Cof.Framework;
+using DrameVel.Cof.Interfaces;
 using DrameVel.Cof.Interfaces.Profiling;
 using Xunit;
 
@@ -19,6 +22,27 @@ namespace Program.Tests.CoreExt
                 Assert.NotNull(container.GetService<IAdvancedSupportDialogService>());
                 Assert.NotNull(container.GetService<IAdvancedConfigurationBrowserService>());
                 Assert.Equal("CoreExt", container.GetService<IClientProfilingDialogService>().GetType().Assembly.GetName().Name);
+            }
+        }
+
+        private class ApplicationWithoutProfiling
+        {
+            public IProfilingService ProfilingService => null;
+        }
+
+        [Fact]
+        public void ProfilingDialogIsNotEnabledWithoutAProfilingService()
+        {
+            CoreStart.Run();
+            var application = FrameworkGlobals.CofOfficeApplication;
+            FrameworkGlobals.CofOfficeApplication = InterfaceFake<ICofApplication>.Of(new ApplicationWithoutProfiling());
+            try
+            {
+                Assert.False(new ClientProfilingDialogService().IsEnabled());
+            }
+            finally
+            {
+                FrameworkGlobals.CofOfficeApplication = application;
             }
         }
     }
