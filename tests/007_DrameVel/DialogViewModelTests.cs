@@ -34,5 +34,20 @@ namespace Program.Tests.FrameworkExt
             Assert.False(viewModel.DialogResult);
             Assert.False(viewModel.CloseCommand.CanExecute(null));
         }
+
+        [Fact]
+        public void CancelWithoutATokenSourceStillReportsTheCancelSoTheDialogCloses()
+        {
+            using (var viewModel = new CancelDialogViewModel(null, null))
+            {
+                int cancels = 0;
+                viewModel.Cancelled += (s, token) => cancels++;
+
+                Assert.True(viewModel.CancelCommand.CanExecute(null));
+                viewModel.CancelCommand.Execute(null);
+
+                Assert.Equal(1, cancels);
+            }
+        }
     }
 }
