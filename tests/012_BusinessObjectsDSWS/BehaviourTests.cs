@@ -33,7 +33,8 @@ namespace BusinessObjects.DSWS.Tests
         public void HeaderBehaviourSendsHeadersAndCookiesAndKeepsReplyCookies()
         {
             Message sent = null;
-            SessionPortClient client = new SessionPortClient(LoopbackTransport.Binding(request => { sent = request; return VersionReply(request, "JSESSIONID=abc; path=/"); }), new EndpointAddress(Url));
+            string session = "abc";
+            SessionPortClient client = new SessionPortClient(LoopbackTransport.Binding(request => { sent = request; return VersionReply(request, "JSESSIONID=" + session + "; path=/"); }), new EndpointAddress(Url));
             CookieCollection cookies = new CookieCollection { new Cookie("a", "1", "/", "bip.test"), new Cookie("b", "2", "/", "bip.test") };
             HttpHeaderBehaviour behaviour = new HttpHeaderBehaviour(new NameValueCollection { { "X-Client", "AO" } }, cookies);
             client.Endpoint.Behaviors.Add(behaviour);
@@ -42,11 +43,17 @@ namespace BusinessObjects.DSWS.Tests
 
             Assert.Equal("AO", HttpOf(sent).Headers["X-Client"]);
             Assert.Equal("a=1;b=2", HttpOf(sent).Headers[HttpRequestHeader.Cookie]);
-            // The reply's cookie replaces the collection; only the first cookie held before stays.
-            Assert.Equal(2, behaviour.cookies.Count);
+            // The reply's cookie joins all the cookies held before.
+            Assert.Equal(3, behaviour.cookies.Count);
             Assert.Equal("abc", behaviour.cookies["JSESSIONID"].Value);
             Assert.Equal("1", behaviour.cookies["a"].Value);
-            Assert.Null(behaviour.cookies["b"]);
+            Assert.Equal("2", behaviour.cookies["b"].Value);
+
+            // A renewed cookie takes the place of the one held.
+            session = "def";
+            Assert.Equal("4.1", client.getVersion("s1"));
+            Assert.Equal(3, behaviour.cookies.Count);
+            Assert.Equal("def", behaviour.cookies["JSESSIONID"].Value);
         }
 
         [Fact]

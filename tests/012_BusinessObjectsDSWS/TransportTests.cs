@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -30,6 +31,19 @@ namespace BusinessObjects.DSWS.Tests
             Assert.Equal("<reply/>", new StreamReader(wrapper.GetResponseStream()).ReadToEnd());
             Assert.Equal("<reply/>", new StreamReader(wrapper.GetResponseStream()).ReadToEnd());
             Assert.Equal("text/xml", wrapper.ContentType);
+        }
+
+        [Fact]
+        public void ConnectionThroughAProxyIsRestoredWithThatProxy()
+        {
+            Connection connection = new Connection("http://bip.test/dswsbobje/services/session") { Proxy = new WebProxy("proxy.test", 8080) };
+            SerializationInfo info = new SerializationInfo(typeof(Connection), new FormatterConverter());
+            connection.GetObjectData(info, new StreamingContext());
+
+            WebProxy proxy = (WebProxy)new Connection(info, new StreamingContext()).Proxy;
+
+            Assert.Equal(new Uri("http://proxy.test:8080/"), proxy.Address);
+            Assert.Null(proxy.Credentials);
         }
 
         [Fact]
