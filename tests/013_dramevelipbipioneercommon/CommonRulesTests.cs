@@ -1,9 +1,20 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using System.Xml;
+using System.Xml.Serialization;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Connectivity.Comparison;
+using dramevel.ip.bi.pioneer.common.Connectivity.Transport;
+using dramevel.ip.bi.pioneer.common.Credentials.Sac;
+using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.messagehandling;
+using dramevel.ip.bi.pioneer.common.utils.Comparers;
+using dramevel.ip.bi.pioneer.common.utils.services;
 using DrameVel.Cof.Core.Main;
 using CoeAllowInsecureConnectionsMode = DrameVel.Cof.Framework.Utils.CoeAllowInsecureConnectionsMode;
 using Xunit;
@@ -90,6 +101,91 @@ namespace Program.Tests.BiCommon
             Assert.True(local.IsEqual(sameRoute));
             Assert.True(local.IsEqual(fromWorkbook));
             Assert.False(local.IsEqual(null));
+        }
+
+        [Fact]
+        public void ACloudSystemWrittenToTheWorkbookReadsBackWithItsTenant()
+        {
+            var stored = new DwcSystemInfo("https://tenant.example.test") { Tenant = "T100" };
+            var xml = new StringBuilder();
+            using (var writer = XmlWriter.Create(xml))
+            {
+                stored.Serialize(writer);
+            }
+            var document = new XmlDocument();
+            document.LoadXml(xml.ToString());
+
+            var read = new DwcSystemInfo();
+            Assert.True(read.Deserialize(document.DocumentElement));
+
+            Assert.Equal("T100", read.Tenant);
+            Assert.Equal(stored.LogonUrl, read.LogonUrl);
+        }
+
+        [Fact]
+        public void NamesWithNumbersSortByTheValueOfTheNumbers()
+        {
+            var names = new[] { "Sheet 10b", "Sheet 9c", "Sheet 100a", "Sheet 9b" };
+
+            var sorted = names.OrderBy(n => n, new NaturalStringCharBasedComparer()).ToArray();
+
+            Assert.Equal(new[] { "Sheet 9b", "Sheet 9c", "Sheet 10b", "Sheet 100a" }, sorted);
+        }
+
+        [Fact]
+        public void AUniqueNameSkipsACounterNameThatIsAlreadyTaken()
+        {
+            var service = new CoUniqueNameByIncrementService();
+            Assert.Equal("Sales_1", service.GetUniqueName("Sales_1", "first"));
+
+            Assert.Equal("Sales_2", service.GetUniqueName("Sales", "second"));
+        }
+
+        [Fact]
+        public void ASavedSessionWithAnElementItDoesNotKnowIsStillReadToItsEnd()
+        {
+            var reader = XmlReader.Create(new StringReader(
+                "<Credentials><SacCredential><SystemUrl>https://tenant.example.test</SystemUrl><Region>eu</Region><SystemType>BOC</SystemType></SacCredential><Next/></Credentials>"));
+            reader.MoveToContent();
+            reader.ReadStartElement("Credentials");
+            var credential = new SacCredential();
+
+            Assert.True(Task.Run(() => credential.ReadXml(reader)).Wait(TimeSpan.FromSeconds(10)));
+
+            Assert.Equal("https://tenant.example.test", credential.SystemUrl);
+            Assert.Equal(SystemType.BOC, credential.SystemType);
+            Assert.Equal("Next", reader.LocalName);
+        }
+
+        [Fact]
+        public void EachTransportOfTheMapKeepsItsOwnSourceSystems()
+        {
+            var xml = "<SystemTransportMap><Transports>"
+                + "<TransportInfo Target=\"https://target1.example.test/\"><System>https://source1.example.test/</System></TransportInfo>"
+                + "<TransportInfo Target=\"https://target2.example.test/\"><System>https://source2.example.test/</System></TransportInfo>"
+                + "</Transports></SystemTransportMap>";
+
+            var map = (SystemTransportMap)new XmlSerializer(typeof(SystemTransportMap)).Deserialize(new StringReader(xml));
+
+            Assert.Equal(2, map.Transports.Length);
+            Assert.True(map.TryGetTarget("https://source2.example.test/", out var target));
+            Assert.Equal("https://target2.example.test/", target);
+        }
+
+        [Fact]
+        public void ACopiedNodeOfTheOpenTreeKeepsItsKeyAndItsPath()
+        {
+            var root = new CoOpenTreeNode("root", true);
+            var folder = new CoOpenTreeNode("folder", true) { Parent = root };
+            root.AddChild(folder);
+            var document = new CoOpenTreeNode("doc", false, "4711") { Parent = folder };
+            folder.AddChild(document);
+
+            var copy = (CoOpenTreeNode)document.Clone();
+
+            Assert.NotSame(document, copy);
+            Assert.Equal(document.HashKey, copy.HashKey);
+            Assert.Equal(new[] { "root", "folder", "doc" }, copy.GetPath(null));
         }
     }
 }
