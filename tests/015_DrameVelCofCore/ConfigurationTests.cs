@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using DrameVel.Cof.Core.Configuration;
 using DrameVel.Cof.Core.Configuration.Tools;
 using DrameVel.Cof.Core.Main;
@@ -46,6 +48,37 @@ namespace Program.Tests.Core
             Assert.Equal(900, readAgain.DefaultValue);
             Assert.False(readAgain.ReadInformation.IsCreatedFromDefault);
             Assert.True(File.Exists(Path.Combine(_folder, _prefix + "_user_roaming.config")));
+        }
+
+        [Fact]
+        public void AFractionalSettingIsReadBackUnderACommaDecimalCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var setting = Ratio(new Factory());
+                setting.UpdateConfigurationLevelToReadFrom(ConfigurationLevel.Roaming);
+
+                setting.Value = 1.5;
+                Assert.Equal(1.5, Ratio(new Factory()).Value);
+
+                setting.UpdateConfigurationLevelToReadFrom(ConfigurationLevel.Roaming);
+                setting.Value = 3.25;
+                Assert.Equal(3.25, Ratio(new Factory()).Value);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        private ITypedSetting<double> Ratio(ConfigurationFactoryConfigFiles factory)
+        {
+            factory.SetAppDataConfigFolderPath(_folder);
+            factory.SetLocalAppDataConfigFolderPath(_folder);
+            factory.SetProgramDataConfigFolderPath(_folder);
+            return factory.CreateConfigurationSetting("Ratio", 0.5, _prefix, true, ConfigurationLevel.Roaming);
         }
 
         [Fact]

@@ -51,6 +51,19 @@ namespace Program.Tests.Core
         }
 
         [Fact]
+        public void SavingASheetWhoseConfigurationWasNotReadKeepsItsProtection()
+        {
+            var sheet = new Sheet(int.MaxValue);
+            var saved = new CofWorksheet(sheet.Worksheet, null, null, null);
+            saved.Configuration.ProtectionConfiguration = new CofProtectionConfiguration(ProtectionTypeEnum.WorksheetProtection, "secret", SheetProtectionOption.Contents);
+            saved.SaveConfiguration();
+
+            new CofWorksheet(sheet.Worksheet, null, null, null).SaveConfiguration();
+
+            Assert.True(new CofWorksheet(sheet.Worksheet, null, null, null).Configuration.ProtectionConfiguration.CheckPasword("secret"));
+        }
+
+        [Fact]
         public void ASheetWithoutSavedProtectionHasAnEmptyConfiguration()
         {
             Assert.Null(new CofWorksheet(new Sheet(255).Worksheet, null, null, null).Configuration.ProtectionConfiguration);
