@@ -1,8 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using DrameVel.Cof.Framework.Images;
 
 namespace dramevel.ip.bi.pioneer.common.Images
 {
@@ -1200,7 +1199,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1211,7 +1210,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1222,7 +1221,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1233,7 +1232,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1244,7 +1243,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1255,7 +1254,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1266,7 +1265,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1277,7 +1276,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1288,7 +1287,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1299,7 +1298,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1310,7 +1309,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1321,7 +1320,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1332,7 +1331,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1343,7 +1342,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1354,7 +1353,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1365,7 +1364,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1376,7 +1375,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1387,7 +1386,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1398,7 +1397,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1409,7 +1408,7 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImage((int)iId, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
@@ -1421,29 +1420,11 @@ namespace dramevel.ip.bi.pioneer.common.Images
 
 			Bitmap lBitmap = GetImageByName(iName, iSize) as Bitmap;
 			if (lBitmap != null)
-				rIcon = CreateOwnedIcon(lBitmap);
+				rIcon = SharedImageList.CreateOwnedIcon(lBitmap);
 
 			return rIcon;
 		}
 
-		private static Icon CreateOwnedIcon(Bitmap iBitmap)
-		{
-			IntPtr lHandle = iBitmap.GetHicon();
-			try
-			{
-				using (Icon lIcon = Icon.FromHandle(lHandle))
-				{
-					return (Icon)lIcon.Clone();
-				}
-			}
-			finally
-			{
-				DestroyIcon(lHandle);
-			}
-		}
-
-		[DllImport("user32.dll")]
-		private static extern bool DestroyIcon(IntPtr hIcon);
 		#endregion // #region Icon
 		#endregion // #region public methods
 	}

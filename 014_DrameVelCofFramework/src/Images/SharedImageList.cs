@@ -545,7 +545,10 @@ namespace DrameVel.Cof.Framework.Images
             return icon;
         }
 
-        private static Icon CreateOwnedIcon(Bitmap bitmap)
+        /// <summary>
+        /// An icon of the bitmap that owns a copy of its handle; the handle made for it is destroyed.
+        /// </summary>
+        public static Icon CreateOwnedIcon(Bitmap bitmap)
         {
             IntPtr handle = bitmap.GetHicon();
             try
