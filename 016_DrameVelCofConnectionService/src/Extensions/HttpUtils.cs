@@ -229,7 +229,7 @@ namespace DrameVel.Cof.ConnectionService.Extensions
 			//relativeUri path "/a/b?query1=a" with existing query "?query2=c&query3=d": 
 			//new Uri(uri, "/a/b?query1=a") will discard the existing query "?query2=c&query3=d".
 			//That's why we need a special case here to add them to the relativeUri or the existing query.
-			if (relativeUri.ToCharArray().SingleOrDefault(c => c == '?') > default(char)
+			if (relativeUri.IndexOf('?') >= 0
 				&& !string.IsNullOrWhiteSpace(uri.Query)
 				&& uri.AbsoluteUri.Contains("?"))
 			{
