@@ -89,7 +89,7 @@ namespace DrameVel.Cof.ConnectionService.Http
         public string Language { get; set; }
 
         /// <inheritdoc cref="IHttpDestination.IsSecure"/>
-        public bool IsSecure { get; }
+        public bool IsSecure => Scheme == HttpScheme.Https;
 
         #endregion Public Properties
 
