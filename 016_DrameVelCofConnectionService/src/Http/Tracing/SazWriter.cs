@@ -26,7 +26,7 @@ namespace DrameVel.Cof.ConnectionService.Http.Tracing
     /// </summary>
     private long _entryId = 1;
     /// <summary>
-    /// Counts sessions accepted since the last save; Save only writes the archive when this is at
+    /// Counts sessions written since the last save; Save only writes the archive when this is at
     /// least 1.
     /// </summary>
     private long _unsavedEntries;
@@ -122,9 +122,6 @@ namespace DrameVel.Cof.ConnectionService.Http.Tracing
         return;
       }
 
-      Interlocked.Increment(ref _unsavedEntries);
-     // The counter is raised before queuing so that a save running meanwhile still sees unsaved
-     // work.
      _writeAction.Invoke(sessionInfo);
     }
 
@@ -145,9 +142,9 @@ namespace DrameVel.Cof.ConnectionService.Http.Tracing
     public void Dispose()
     {
       if (_disposed) return;
-      _disposed = true;
       // Dispose runs at most once; the finalizer also calls it, so it must be idempotent.
       Stop();
+      _disposed = true;
     }
 
     /// <summary>
@@ -222,6 +219,8 @@ namespace DrameVel.Cof.ConnectionService.Http.Tracing
     private void WriteSingle(HttpSessionTraceInfo session)
     {
       CheckDisposed();
+      // Counted here rather than when queued, so the save after each written session sees it.
+      Interlocked.Increment(ref _unsavedEntries);
       // The id is only incremented in finally, so a session that throws still uses up its id and
       // no later session reuses it.
       var id = Interlocked.Read(ref _entryId);
@@ -286,9 +285,10 @@ namespace DrameVel.Cof.ConnectionService.Http.Tracing
 
       HttpSessionTraceInfo sessionInfo = null;
 
-      while (_isActive)
+      // Sessions still queued when the writer stops are written before the loop ends.
+      while (_isActive || !_sessionQueue.IsEmpty)
       {
-        // A session left over from a failed pass is retried before the loop waits for a new
+        // A pending session or queued work is handled before the loop waits for a new
         // signal.
         if (sessionInfo != null || !_sessionQueue.IsEmpty || _queueWaitHandle.WaitOne())
         {
@@ -300,8 +300,8 @@ namespace DrameVel.Cof.ConnectionService.Http.Tracing
               // is empty.
               if (sessionInfo == null && !(_sessionQueue.TryDequeue(out sessionInfo) && sessionInfo != null)) continue;
               WriteSingle(sessionInfo);
-              // Cleared only after a successful write, so a throwing session is kept and retried
-              // on the next pass.
+              // Cleared after a successful write; a throwing session is dropped by the error
+              // handler below.
               sessionInfo = null;
             } while (!_sessionQueue.IsEmpty);
           }
@@ -311,6 +311,7 @@ namespace DrameVel.Cof.ConnectionService.Http.Tracing
           }
           catch (Exception e)
           {
+            sessionInfo = null;
             errorCounter++;
 
             // After more than 1000 errors in total, with 2 seconds between retries, the writer
