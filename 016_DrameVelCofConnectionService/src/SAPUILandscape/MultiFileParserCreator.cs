@@ -17,7 +17,8 @@ namespace DrameVel.Cof.ConnectionService.SAPUILandscape
         private readonly Func<string, ISapUiLandscapeXmlParser> _createMethod;
 
         internal MultiFileParserCreator(string sapUiLandscapeXmlOnlineFileUri, string sapUiLandscapeXmlCachedFileUri, 
-            Func<string, ISapUiLandscapeXmlParser> parserCreateMethod) : base(sapUiLandscapeXmlOnlineFileUri)
+            Func<string, ISapUiLandscapeXmlParser> parserCreateMethod)
+            : base(string.IsNullOrWhiteSpace(sapUiLandscapeXmlOnlineFileUri) ? sapUiLandscapeXmlCachedFileUri : sapUiLandscapeXmlOnlineFileUri)
         {
             // Null paths become empty so CreateParser can filter them out.
             _onlineFile = sapUiLandscapeXmlOnlineFileUri?.Trim() ?? string.Empty;
