@@ -82,6 +82,12 @@ namespace DrameVel.Cof.ConnectionService.Security
                 // indicates a cert/ssl issue, usually triggered by a http connection to an https server
                 return ConnectionSecurityStatus.Insecure;
             }
+            catch (WebException ex) when (ex.Status == WebExceptionStatus.ProtocolError && ex.Response != null)
+            {
+                // The server answered with an error status; its scheme is still known.
+                ex.LogWebException();
+                return StatusFromResponse(ex.Response);
+            }
             catch (WebException ex) when (CommunicationFailures.Contains(ex.Status))
             {
                 // Unreachable is reported separately so callers can tell "cannot tell" from "not
@@ -94,6 +100,12 @@ namespace DrameVel.Cof.ConnectionService.Security
                 // Any other WebException status gives no verdict either way.
                 ex.LogWebException();
                 return ConnectionSecurityStatus.Undefined;
+            }
+            catch (AggregateException ae) when (ae.InnerException is WebException pe &&
+                                                pe.Status == WebExceptionStatus.ProtocolError && pe.Response != null)
+            {
+                pe.LogWebException();
+                return StatusFromResponse(pe.Response);
             }
             catch (AggregateException ae) when (ae.InnerException is WebException ex)
             {
@@ -125,6 +137,16 @@ namespace DrameVel.Cof.ConnectionService.Security
             // A null destination throws NullReferenceException here instead of returning
             // Undefined.
             return IsSecure(destination.ServerRootUri);
+        }
+
+        private static ConnectionSecurityStatus StatusFromResponse(WebResponse response)
+        {
+            using (response)
+            {
+                return Uri.UriSchemeHttps.Equals(response.ResponseUri.Scheme, StringComparison.OrdinalIgnoreCase)
+                    ? ConnectionSecurityStatus.Secure
+                    : ConnectionSecurityStatus.Insecure;
+            }
         }
     }
 }
