@@ -229,17 +229,7 @@ namespace DrameVel.Cof.ConnectionService.View.Dialogs
                     // This marks the dialog as cancelled only when no result has been set, so a
                     // result from Stop is kept.
                     DialogResult ??= false;
-
-                    RemoveNavigationEventHandlers();
-                    // The control is stopped and then disposed when the using block exits.
-                    using (WebViewControl)
-                    {
-                        WebViewControl.Stop();
-                    }
-
-                    // Cancelling tells anyone waiting on TokenSource that authentication has
-                    // ended.
-                    TokenSource.Cancel();
+                    ReleaseBrowser();
                 }
                 catch (ObjectDisposedException)
                 {
@@ -383,11 +373,13 @@ namespace DrameVel.Cof.ConnectionService.View.Dialogs
 
                 if (cookies.Count > 0)
                 {
+                    var fresh = cookies.Select(c => c.ToSystemNetCookie()).ToList();
                     lock (_cookies)
                     {
-                        // The HashSet drops cookies that Cookie.Equals treats as equal, so
-                        // repeated navigations do not pile up copies.
-                        _cookies.AddRange(cookies.Select(c => c.ToSystemNetCookie()));
+                        // Older versions of a cookie with the same name, domain and path are
+                        // dropped, so repeated navigations do not pile up copies.
+                        _cookies.RemoveWhere(o => fresh.Any(n => string.Equals(n.Name, o.Name, StringComparison.OrdinalIgnoreCase) && string.Equals(n.Domain, o.Domain, StringComparison.OrdinalIgnoreCase) && n.Path == o.Path));
+                        _cookies.AddRange(fresh);
                     }
                 }
             }
@@ -756,8 +748,39 @@ namespace DrameVel.Cof.ConnectionService.View.Dialogs
         private void OnWindowClosing(object sender, WindowClosingEventArgs e)
         {
             // The flag is set here so that a later call to Close does not try to close the window
-            // again.
+            // again. When the window closes without Close, the browser is released here.
+            if (_isClosing)
+            {
+                return;
+            }
+
             _isClosing = true;
+            ReleaseBrowser();
+        }
+
+        private void ReleaseBrowser()
+        {
+            try
+            {
+                RemoveNavigationEventHandlers();
+                // The control is stopped and then disposed when the using block exits.
+                using (WebViewControl)
+                {
+                    WebViewControl.Stop();
+                }
+
+                // Cancelling tells anyone waiting on TokenSource that authentication has
+                // ended.
+                TokenSource.Cancel();
+            }
+            catch (ObjectDisposedException)
+            {
+                // ignored - already cancelled
+            }
+            catch (Exception ex)
+            {
+                TraceLog.Warn($"Exception while closing dialog: {ex}");
+            }
         }
 
         /// <summary>
