@@ -29,11 +29,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             return operands;
         }
 
-        // Every call appends all current operands again to the provider operator's operand list,
+        // Every call rebuilds the provider operator's operand list from all current operands,
         // with nested operators converted recursively. Operands that are neither nested operators
         // nor definitions are skipped.
         public virtual IProviderTransientHierarchySelectionOperator getProviderOperator()
         {
+            providerOperator.getOperands().clear();
             pritatix.util.Iterator iterator = getOperands().iterator();
             while (iterator.hasNext())
             {
