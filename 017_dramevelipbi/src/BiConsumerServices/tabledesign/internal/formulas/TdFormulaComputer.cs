@@ -117,18 +117,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
             // "SUM(|<0>|,|<1>|,|<2>|)".
             if (vars.size() == 1 && vars.get(0) is TdRangeVariable && formulaString.Contains("(|<0>|)"))
             {
-                // Keeps everything up to and including the first opening parenthesis; any text
-                // after the placeholder is dropped.
-                string newFormulaString = formulaString.Substring(0, formulaString.IndexOf('(') + 1);
+                // Keeps everything up to and including the opening parenthesis of the placeholder;
+                // any text after the placeholder is appended again below.
+                int placeholderIndex = formulaString.IndexOf("(|<0>|)", StringComparison.Ordinal);
+                string newFormulaString = formulaString.Substring(0, placeholderIndex + 1);
                 for (int i = 0; i < results.size(); i++)
                 {
                     newFormulaString += "|<" + i + ">|,";
                 }
 
                 // Removes the trailing comma. When results is empty there is no comma after the
-                // prefix, so this cuts at an earlier comma, or throws if there is none.
-                int lastComma = newFormulaString.LastIndexOf(',');
-                newFormulaString = newFormulaString.Substring(0, lastComma) + ")";
+                // prefix, so nothing is removed.
+                int lastComma = newFormulaString.EndsWith(",") ? newFormulaString.Length - 1 : newFormulaString.Length;
+                newFormulaString = newFormulaString.Substring(0, lastComma) + ")" + formulaString.Substring(placeholderIndex + "(|<0>|)".Length);
                 return newFormulaString;
             }
             return formulaString;
