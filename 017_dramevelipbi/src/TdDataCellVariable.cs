@@ -117,7 +117,7 @@ namespace dramevel.ip.bi{
 			    dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement rightVirtualElement = (sourceTupleLine != null) ? sourceTupleLine.getVirtualElement() : null;
 			    // The source's virtual element takes the rightVirtualElement slot and the result
 			    // line's takes resultVirtualElement.
-			    return combineTupleLines(matrixInformation, characteristics, rightElements, leftElements, rightVirtualElement, resultTupleLine.getVirtualElement());
+			    return combineTupleLines(matrixInformation, characteristics, rightElements, leftElements, resultTupleLine.getVirtualElement(), rightVirtualElement);
 		    }
 
 		    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)67, (byte)137, (byte)102, (byte)162 })]
