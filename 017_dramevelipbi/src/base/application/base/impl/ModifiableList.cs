@@ -457,7 +457,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 					{
 						return obj;
 					}
-					if (pritatix.lang.String.instancehelper_equals(name, (object)obj.ToString()))
+					if (obj != null && pritatix.lang.String.instancehelper_equals(name, (object)obj.ToString()))
 					{
 						return obj;
 					}
@@ -494,7 +494,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 						{
 							return obj;
 						}
-						if (pritatix.lang.String.instancehelper_equalsIgnoreCase(name, obj.ToString()))
+						if (obj != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(name, obj.ToString()))
 						{
 							return obj;
 						}
@@ -826,10 +826,6 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 						elementUnregisterStateChanged();
 					}
 					m_eventSourceHelper.unregisterEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, listener);
-					if (m_stateChangedListeners == 1)
-					{
-						elementUnregisterStateChanged();
-					}
 					m_stateChangedListeners--;
 				}
 			}

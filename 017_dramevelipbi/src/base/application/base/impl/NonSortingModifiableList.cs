@@ -173,12 +173,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
                 else
                 {
                     // Elements that are not IObject are matched as a Constant by name, or else by
-                    // their ToString text. A null element reaches the cast and the ToString call.
+                    // their ToString text. A null element matches neither.
                     if (element is dramevel.ip.bi.@base.constants.Constant && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
                     {
                         return element;
                     }
-                    if (pritatix.lang.String.instancehelper_equals(name, (object)((pritatix.lang.Object)element).ToString()))
+                    if (element != null && pritatix.lang.String.instancehelper_equals(name, (object)((pritatix.lang.Object)element).ToString()))
                     {
                         return element;
                     }
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
                         {
                             return element;
                         }
-                        if (pritatix.lang.String.instancehelper_equalsIgnoreCase(name, ((pritatix.lang.Object)element).ToString()))
+                        if (element != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(name, ((pritatix.lang.Object)element).ToString()))
                         {
                             return element;
                         }
@@ -650,10 +650,6 @@ namespace dramevel.ip.bi.@base.application.@base.impl
                     this.elementUnregisterStateChanged();
                 }
                 this.m_eventSourceHelper.unregisterEventListener(EventTypes.STATE_CHANGED, listener);
-                if (this.m_stateChangedListeners == 1)
-                {
-                    this.elementUnregisterStateChanged();
-                }
                 this.m_stateChangedListeners--;
             }
         }
