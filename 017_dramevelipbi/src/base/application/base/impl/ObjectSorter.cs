@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl {
 				return 0;
 			}
 			// A null sorts last under OBJECT_LIST and first otherwise. A null second argument
-			// always returns 1, so the two directions are not symmetric for the default ordering.
+			// gives the opposite result, so the two directions agree.
 			if (arg0 == null) {
 				if (sortingType == ObjectSortingType.OBJECT_LIST) {
 					return 1;
@@ -82,6 +82,9 @@ namespace dramevel.ip.bi.@base.application.@base.impl {
 				return -1;
 			}
 			if (arg1 == null) {
+				if (sortingType == ObjectSortingType.OBJECT_LIST) {
+					return -1;
+				}
 				return 1;
 			}
 			IObject obj;
