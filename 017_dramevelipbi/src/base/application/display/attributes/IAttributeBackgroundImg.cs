@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 				// Each instance is created once here, and the getters always return these same
 				// objects.
 				s_noRepeat = new IAttributeBackgroundImg.Repeat("NoRepeat");
-				s_repeat = new IAttributeBackgroundImg.Repeat("DesignType");
+				s_repeat = new IAttributeBackgroundImg.Repeat("Repeat");
 				s_repeatX = new IAttributeBackgroundImg.Repeat("RepeatX");
 				s_repeatY = new IAttributeBackgroundImg.Repeat("RepeatY");
 			}
