@@ -51,8 +51,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 		// and getSmartHoverTag then throws.
 		private int[] m_smartHoverTags;
 
-		// Shared by the default constructor; the key-down action is the only field it leaves
-		// unchanged.
+		// Shared by the default constructor; clears every field, the key-down action included.
 		public virtual void reset()
 		{
 			m_element = null;
@@ -67,6 +66,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 			m_leftClickAction = null;
 			m_targetDataProviders = null;
 			m_smartHoverAreas = 0;
+			m_onKeyDownAction = null;
 			m_smartHoverTags = null;
 		}
 
