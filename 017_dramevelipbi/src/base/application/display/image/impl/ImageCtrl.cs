@@ -230,7 +230,11 @@ namespace dramevel.ip.bi.@base.application.display.image.impl
 			{
 				return dramevel.ip.bi.@base.application.display.image.IImageCtrl.Type.GIF;
 			}
-			// A binary source that ends in neither ".jpg" nor ".gif", for example a ".png", throws
+			if (pritatix.lang.String.instancehelper_endsWith(pritatix.lang.String.instancehelper_toLowerCase(str, pritatix.util.Locale.ENGLISH), ".png"))
+			{
+				return dramevel.ip.bi.@base.application.display.image.IImageCtrl.Type.PNG;
+			}
+			// A binary source that ends in none of ".jpg", ".gif" or ".png" throws
 			// instead of returning null; null is kept for "no binary source".
 			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Assertion: Type of image is not supported: ").append(str).ToString()));
 		}
