@@ -33,9 +33,12 @@ namespace dramevel.ip.bi.@base.application.display.layout.impl
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 185, 109 })]
 		public virtual void iterateOverChildren(dramevel.ip.bi.@base.application.display.element.IDisplayProcessor processor)
 		{
-			// Only m_content is handed to the processor, not the entries in m_innerContentList;
-			// m_content is null unless set elsewhere.
-			processor.process(this.m_content);
+			// Hands the element of each entry in m_innerContentList to the processor, in list order.
+			for (int index = 0; index < this.m_innerContentList.size(); index++)
+			{
+				dramevel.ip.bi.@base.application.display.layout.ILayoutInnerContent innerContent = (dramevel.ip.bi.@base.application.display.layout.ILayoutInnerContent)(object)this.m_innerContentList.get(index);
+				processor.process(innerContent.getContent());
+			}
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
