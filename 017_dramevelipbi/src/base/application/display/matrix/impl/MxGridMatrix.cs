@@ -656,7 +656,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl
 				this.calculateWidth();
 			}
 			// Returns a copy so that callers cannot alter the cached offsets.
-			return (int[])Object.instancehelper_clone(m_variableColOffsets);
+			return m_variableColOffsets != null ? (int[])Object.instancehelper_clone(m_variableColOffsets) : null;
 		}
 
 		[LineNumberTable(new byte[]
@@ -673,7 +673,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl
 			{
 				this.calculateHeight();
 			}
-			return (int[])Object.instancehelper_clone(m_variableRowOffsets);
+			return m_variableRowOffsets != null ? (int[])Object.instancehelper_clone(m_variableRowOffsets) : null;
 		}
 
 		[LineNumberTable(new byte[]
