@@ -417,6 +417,13 @@ namespace dramevel.ip.bi.@base.application.impl {
                         if (statisticService != null) {
                             statisticService.writeCloseStatistics();
                         }
+                    }
+                    catch(Exception e) {
+                        if (getLoggingLocation() != null) {
+                            getLoggingLocation().catching(e);
+                        }
+                    }
+                    try {
                         this.serviceManagement.destroy();
                     }
                     catch(Exception e) {
@@ -636,7 +643,7 @@ namespace dramevel.ip.bi.@base.application.impl {
                 else if (String.instancehelper_equals(ApplicationProperties.PROPERTY_DISPLAY_VALUE_OVERFLOW.getName(), propertyName)) {
                     return "OVERFLOW";
                 }
-                else if (String.instancehelper_equals(ApplicationProperties.PROPERTY_MASTER_SYSTEM_SERVER_NAME.getName(), propertyName) && String.instancehelper_equals(ApplicationProperties.PROPERTY_MASTER_SYSTEM_STANDARD_TRANSPORT_SYSTEM.getName(), propertyName)) {
+                else if (String.instancehelper_equals(ApplicationProperties.PROPERTY_MASTER_SYSTEM_STANDARD_TRANSPORT_SYSTEM.getName(), propertyName)) {
                     return Boolean.FALSE;
                 }
                 else if (String.instancehelper_equals(ApplicationProperties.PROPERTY_MASTER_SYSTEM_USER_NAME.getName(), propertyName)) {
@@ -727,6 +734,7 @@ namespace dramevel.ip.bi.@base.application.impl {
                     return null;
                 }
                 this.isInMasterSystemServiceGetter = true;
+                try {
                 string systemAlias = getMasterSystemAlias();
                 if (systemAlias != null) {
                     IMasterSystemSettingsServiceDescription masterSystemServiceDescription = (IMasterSystemSettingsServiceDescription)IMasterSystemSettingsService.SERVICE_TYPE.createServiceDescription(getSessionAnchor());
@@ -740,7 +748,10 @@ namespace dramevel.ip.bi.@base.application.impl {
                 // Only resetMasterSystemService clears the flag and forces a fresh lookup on the
                 // next call.
                 this.masterSystemSettingsServiceSet = true;
-                this.isInMasterSystemServiceGetter = false;
+                }
+                finally {
+                    this.isInMasterSystemServiceGetter = false;
+                }
             }
             return masterSystemSettingsService;
         }
