@@ -171,7 +171,8 @@ namespace dramevel.ip.bi.@base.application.impl
 			dateTimeFormatter = settings.getDateTimeFormatter();
 			formatterFactory = settings.getFormatterFactory();
 			timeSpanFormatter = settings.getTimeSpanFormatter();
-			integerNumberFormatter = settings.getNumberFormatter();
+			integerNumberFormatter = settings.getIntegerFormatter();
+			numberFormatter = settings.getNumberFormatter();
 			longNumberFormatter = settings.getLongFormatter();
 			numberDecimalChar = settings.getNumberDecimalChar();
 			numberGroupingChar = settings.getNumberGroupingChar();
