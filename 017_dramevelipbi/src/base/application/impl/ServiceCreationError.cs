@@ -66,9 +66,6 @@ namespace dramevel.ip.bi.@base.application.impl
                 biStringBuilder.append("Service Creation Log:");
                 biStringBuilder.append("\r\n");
                 biStringBuilder.append(this.m_log);
-                // The log is cleared after being written, so a second call returns the text
-                // without the log.
-                this.m_log = null;
             }
             // Resolving releases the pooled builder; it must not be used after this.
             string result = biStringBuilder.resolveAndRelease();
