@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     // A shareable service that is already registered is not registered again.
                     if (((global::dramevel.ip.bi.@base.application.service.IServiceBase)service).isShareable() && m_services.contains(service))
                     {
-                        break;
+                        continue;
                     }
                     registerService(serviceDescriptor, owner, (global::dramevel.ip.bi.@base.application.service.IServiceBase)service);
                 }
@@ -299,7 +299,10 @@ namespace dramevel.ip.bi.@base.application.impl
                                 {
                                     global::dramevel.ip.bi.@base.application.service.IServiceBase serviceInstance = createServiceBySubType(serviceDescriptor, curService
                                     , resourceDescriptor, error, (grace_default != 0));
-                                    result.@add(serviceInstance);
+                                    if (serviceInstance != null)
+                                    {
+                                        result.@add(serviceInstance);
+                                    }
                                 }
                                 else
                                 {
@@ -571,7 +574,7 @@ namespace dramevel.ip.bi.@base.application.impl
             global::dramevel.ip.bi.@base.application.statistic.IStatisticEvent se = null;
             // The test here is the inverse of the test in createStatisticEventForServiceCreation.
             // A connection event is profiled only when bit value 8 is clear.
-            if ((m_application.getTraceMode() & 8) <= 0)
+            if ((m_application.getTraceMode() & 8) <= 0 && m_application.getStatisticManager() != null)
             {
                 se = m_application.getStatisticManager().startProfilingEvent("Get connection");
             }
@@ -646,11 +649,10 @@ namespace dramevel.ip.bi.@base.application.impl
             global::dramevel.ip.bi.@base.application.service.IServiceDescription.SubType subType = descriptor.getSubType();
             // For an ALIAS subtype, lastIndex walks the matching child entries from the last one
             // down to index 0. The first pass sets it to Length - 1, and each later pass
-            // decrements it. The loop continues while a service is still missing, and it also
-            // continues after a hit while lastIndex is above 0. A later hit at a lower index
-            // therefore replaces an earlier one. With three entries, the loop tries indices 2, 1
-            // and 0, and stops early only when a break is taken.
-            while (sb == null || lastIndex > 0)
+            // decrements it. The loop continues only while a service is still missing, so the
+            // first hit is kept. With three entries, the loop tries indices 2, 1 and 0 at most,
+            // and stops at the first hit or when a break is taken.
+            while (sb == null)
             {
                 string subTypeName = descriptor.getSubTypeName();
                 string serviceClassName;
