@@ -237,6 +237,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application{
             {
                 offsetCalculatorCalender = Calendar.getInstance();
             }
+            offsetCalculatorCalender.clear();
             offsetCalculatorCalender.set(Calendar.ERA, era);
             offsetCalculatorCalender.set(Calendar.YEAR, year);
             offsetCalculatorCalender.set(Calendar.MONTH, month);
