@@ -151,9 +151,9 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
 				num3 = 0;
 				while (num3 < num)
 				{
-					// Profiling events have array3 left at 0 and are filtered by the other two
-					// conditions; this loop does not check the event type again.
-					if (array3[num3] > 1E-05 || (events[num3].getStatisticHandle() != null && events[num3].getStatisticHandle().getObjectName() != null) || events[num3].getCounter() > 0L)
+					// Profiling events have array3 left at 0 and are skipped by the event type
+					// check, as in the counting loop.
+					if (events[num3].getEventType() != IStatisticManagerBase.PROFILING_EVENT_TYPE && (array3[num3] > 1E-05 || (events[num3].getStatisticHandle() != null && events[num3].getStatisticHandle().getObjectName() != null) || events[num3].getCounter() > 0L))
 					{
 						if (events[num3].getEventType().getEventId() >= 0)
 						{
