@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
                 // The row must belong to this very table (a reference comparison) and still be
                 // valid. A row from another table at the same position yields -1, and so does a
                 // row that is no longer valid.
-                if (((object)a.getTable()) == ((object)this) && a.isValid()) {
+                if (a.isValid() && ((object)a.getTable()) == ((object)this)) {
                     return a.getRow();
                 }
             }
@@ -403,6 +403,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
                     // Advance before reading, so the index always names the row last returned,
                     // which is the row that remove deletes.
                     index++;
+                    removed = false;
                     return cvf.getTableRow(index);
                 }
                 else {

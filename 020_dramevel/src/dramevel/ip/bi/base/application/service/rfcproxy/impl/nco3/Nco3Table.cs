@@ -207,8 +207,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             {
                 if (!this.removed)
                 {
-                    // A second remove() on the same iterator deletes nothing but still moves the
-                    // index back.
+                    // A second remove() before the next call to next() deletes nothing but still
+                    // moves the index back.
                     this.ncoTable.remove(this.index);
                 }
                 this.removed = true;
@@ -223,6 +223,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             public object next()
             {
                 this.index++;
+                this.removed = false;
                 return this.ncoTable.getTableRow(this.index);
             }
 
@@ -465,7 +466,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             if (o is IRfcTableRow)
             {
                 IRfcTableRow row = (IRfcTableRow)o;
-                if (row.getTable() == this && row.isValid())
+                if (row.isValid() && row.getTable() == this)
                 {
                     return row.getRow();
                 }
