@@ -119,10 +119,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
                             int row = tableRows[i].getRow();
                             if (row >= index)
                             {
-                                // Only rows with index <= row < index + number - 1 are destroyed,
-                                // so the last row of the removed range falls to the else branch
-                                // and is shifted instead.
-                                if (row < index + number - 1)
+                                // Rows with index <= row < index + number are destroyed, and
+                                // later rows are shifted up by number.
+                                if (row < index + number)
                                 {
                                     tableRows[i].destroy();
                                     removeRowInternal(i);
