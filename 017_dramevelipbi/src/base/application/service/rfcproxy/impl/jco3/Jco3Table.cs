@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             
             if (o is dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow) {
                 dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow row = (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow)o;
-                if (row.getTable() == this && row.isValid())
+                if (row.isValid() && row.getTable() == this)
                     return row.getRow();
             }
             return -1;
