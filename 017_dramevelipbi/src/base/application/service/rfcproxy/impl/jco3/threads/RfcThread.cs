@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.threads {
             }
         }
         /// <summary>
-        /// Adds under the instance lock; run takes items from the same list without that lock, so
+        /// Adds under the instance lock; run takes items from the same list under that lock too, so
         /// both sides must be considered together before changing either.
         /// </summary>
         public virtual void enqueue(QueueItem queueItem) {
@@ -42,9 +42,15 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.threads {
             // Polls the list in a loop with no wait while the flag stays true, taking items
             // strictly in arrival order from the head.
             while (IsRfcThreadActive) {
-                if (list.size() != 0) {
-                    currentMonitor = (QueueItem)list.get(0);
-                    list.remove(0);
+                QueueItem next = null;
+                lock (this) {
+                    if (list.size() != 0) {
+                        next = (QueueItem)list.get(0);
+                        list.remove(0);
+                    }
+                }
+                if (next != null) {
+                    currentMonitor = next;
                     try {
                         {
                             currentMonitor.getJcoFunction();
