@@ -77,8 +77,8 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl
         [LineNumberTable(73)]
         public override object clone()
         {
-            // The clone is shallow: it holds the same prompt objects, and its cached view field is
-            // copied along with it.
+            // The clone is shallow: a plain list that holds the same prompt objects, without the
+            // cached view.
             return base.Clone();
         }
         
