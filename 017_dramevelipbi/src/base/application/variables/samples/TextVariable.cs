@@ -102,9 +102,9 @@ namespace dramevel.ip.bi.@base.application.variables.samples {
                     referenceVariable = ((dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable)referenceVariable).getVariable();
                 }
                 ITextVariable textVariable = (ITextVariable)referenceVariable;
-                // This copies the reference variable's getText(), not its getValue(); the result
+                // This copies the reference variable's getValue(), not its getText(); the result
                 // still passes through the length cut above.
-                this.setValue(textVariable.getText());
+                this.setValue(textVariable.getValue());
                 return;
             }
             // Reached only when the type or maximum length differs.
