@@ -100,7 +100,9 @@ namespace dramevel.ip.bi.@base.bundle.impl {
                 // The same stream variable is reused for each file, so every finally block closes
                 // only the stream opened just before it.
                 stream = type.getResourceAsStream(ActivatorBase.BUNDLE_VERSION);
-                version.load(stream);
+                if (stream != null) {
+                    version.load(stream);
+                }
                 Iterator entries = version.entrySet().iterator();
                 while (entries.hasNext()) {
                     MapEntry entry = (MapEntry)entries.next();
