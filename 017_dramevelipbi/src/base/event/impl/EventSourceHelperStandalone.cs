@@ -137,18 +137,19 @@ namespace dramevel.ip.bi.@base.@event.impl
 
     private void processQueuedEvents()
     {
-      // Events are replayed in the order they were raised. The queue is cleared only after all of
-      // them have run, so an exception in a listener leaves every queued event, including those
-      // already delivered, in place for the next flush.
+      // Events are replayed in the order they were raised. The queue is detached before replay, so
+      // events queued by listeners during the flush go into a fresh queue and nothing is delivered twice.
       if (eventQueue != null && !eventQueue.isEmpty())
       {
-        Iterator iterator = eventQueue.iterator();
+        List queued = eventQueue;
+        eventQueue = null;
+        Iterator iterator = queued.iterator();
         while (iterator.hasNext())
         {
           EventQueueItem eventQueueItem = (EventQueueItem) iterator.next();
           raiseEvent(eventQueueItem.@event, eventQueueItem.excludeSelf);
         }
-        eventQueue.clear();
+        queued.clear();
       }
     }
 
