@@ -847,7 +847,7 @@ namespace dramevel.ip.bi.@base.parameter {
             }
             MIDomWriter writer = MDomReaderWriterFactory.createDomWriter(rootTag);
             writer.addParameterList(canonicalizedList, sorted, addXmlVersion);
-            // Option bit 1 asks the writer for the XML version declaration and bit 2 asks it not
+            // Option bit 1 asks the writer to leave out the XML declaration and bit 2 asks it not
             // to indent.
             long options = 0;
             if (addXmlVersion) {
@@ -1123,7 +1123,11 @@ namespace dramevel.ip.bi.@base.parameter {
             // holding the child array. A path value gets "*" after its name, the same marker the
             // query string uses.
             @out.append("['");
-            @out.append(param.getName());
+            string escapedName = MXSSBaseEncoder.encodeJavaScript(param.getName());
+            if (doXmlEscaping) {
+                escapedName = MXSSBaseEncoder.escapeXml(escapedName);
+            }
+            @out.append(escapedName);
             if (isPathValue) {
                 @out.append("*");
             }
