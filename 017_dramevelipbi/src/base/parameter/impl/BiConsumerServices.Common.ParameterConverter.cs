@@ -917,10 +917,9 @@ namespace dramevel.ip.bi.@base.parameter.impl
                 }
                 IParameter param2 = originalParameters.nextElement();
                 IParameter param3 = parameterListToCompareParameters.nextElement();
-                // This first check already uses full equality including modification type.
-                // Parameters that differ only in modification type therefore fail here, whatever
-                // considerModificationType says.
-                if (!param2.isEqual(param3))
+                // This first check ignores modification type. The branch below adds the
+                // modification type only when considerModificationType says so.
+                if (!param2.isEqualIgnoreModificationType(param3))
                 {
                     return false;
                 }
