@@ -128,6 +128,10 @@ namespace dramevel.ip.bi.@base.parameter.impl
 				return this;
 			}
 			unmodifiable = false;
+			if (childList == ParameterFactory.EMPTY_PARAMETER_LIST)
+			{
+				childList = null;
+			}
 			// Only a concrete ParameterList is unlocked here. Any other child list implementation
 			// stays unmodifiable.
 			ParameterList parameterList = (childList as ParameterList);
