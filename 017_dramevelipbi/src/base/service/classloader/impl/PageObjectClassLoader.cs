@@ -247,8 +247,8 @@ namespace dramevel.ip.bi.@base.service.classloader.impl {
         }
 
         
-        // Same scheme as class lookup without the per-name preferred loader. Unlike class lookup,
-        // this assumes every loader has a missing set, which addClassLoader guarantees.
+        // Same scheme as class lookup without the per-name preferred loader. As in class lookup,
+        // a listed loader with no sets is given new ones.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(new byte[] {161, 25, 114, 102, 194, 115, 146, 115, 109, 165, 136, 102, 115, 105, 142, 162, 233, 46, 235, 85})]
         
         private pritatix.net.URL findResourceForName(string resourceName) {
@@ -259,12 +259,20 @@ namespace dramevel.ip.bi.@base.service.classloader.impl {
             for (int i = 0, count = classLoaders.size(); i < count; i++) {
                 pritatix.lang.ClassLoader classLoader = (pritatix.lang.ClassLoader)classLoaders.get(i);
                 pritatix.util.Set negativeNames = (pritatix.util.Set)classLoaderToNegativeResourceNamesMap.get(classLoader);
+                if (negativeNames == null) {
+                    negativeNames = new pritatix.util.HashSet();
+                    classLoaderToNegativeResourceNamesMap.put(classLoader, negativeNames);
+                }
                 if (negativeNames.contains(resourceName)) {
                     continue;
                 }
                 url = classLoader.getResource(resourceName);
                 if (url != null) {
                     pritatix.util.Set foundNames = (pritatix.util.Set)classLoaderToResourceNamesMap.get(classLoader);
+                    if (foundNames == null) {
+                        foundNames = new pritatix.util.HashSet();
+                        classLoaderToResourceNamesMap.put(classLoader, foundNames);
+                    }
                     foundNames.add(resourceName);
                     resourceNameToURLMap.put(resourceName, url);
                     return url;
@@ -322,6 +330,9 @@ namespace dramevel.ip.bi.@base.service.classloader.impl {
             string[] registeredNames = (string[])classLoaderToClassNameArrayMap.remove(classLoader);
             if (registeredNames != null) {
                 foreach (string registeredName in registeredNames) {
+                    if ((pritatix.lang.ClassLoader)classNameToClassLoaderMap.get(registeredName) != classLoader) {
+                        continue;
+                    }
                     classNameToClassLoaderMap.remove(registeredName);
                 }
             }
