@@ -403,8 +403,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			if (m_type == ConnectorType.JCO)
 			{
 			  // Codes not listed here fall through to OTHER. For example, a JCO exception with
-			  // code 102 (ERROR_COMMUNICATION) yields OTHER, while 107 (ERROR_PROTOCOL) yields
-			  // CONNECTION.
+			  // code 102 (ERROR_COMMUNICATION) or 107 (ERROR_PROTOCOL) yields CONNECTION.
 			  switch (m_errorCode)
 			  {
 				  case ConnectionException.ERROR_LOGON_FAILURE:
@@ -418,6 +417,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 				  case ConnectionException.ERROR_CONFIGURATION:
 					  return GenericErrorType.CONFIGURATION;
 
+				  case ConnectionException.ERROR_COMMUNICATION:
 				  case ConnectionException.ERROR_PROTOCOL:
 					  return GenericErrorType.CONNECTION;
 			  }
