@@ -51,15 +51,15 @@ namespace dramevel.ip.bi.@base.service.logging.impl
         [LineNumberTable(new byte[] { 160, 196, 126, 108, 115, 113, 126, 113, 127, 10, 113, 130 })]
         internal virtual bool isActivated(Severity severity)
         {
-            // Level 0 or below records only ERROR and FATAL; levels 1 to 3 replace that set, so
-            // they stop recording ERROR and FATAL, and above 3 everything is recorded.
+            // Level 0 or below records only ERROR and FATAL; levels 1 to 3 add to that set, so
+            // they keep recording ERROR and FATAL, and above 3 everything is recorded.
             var flag = (severity == Severity.ERROR) || (severity == Severity.FATAL);
             if (debugLevel == 1)
-                flag = (severity == Severity.INFO);
+                flag |= (severity == Severity.INFO);
             else if (debugLevel == 2)
-                flag = severity == Severity.INFO || severity == Severity.WARNING;
+                flag |= severity == Severity.INFO || severity == Severity.WARNING;
             else if (debugLevel == 3)
-                flag = severity == Severity.INFO || severity == Severity.WARNING || severity == Severity.DEBUG;
+                flag |= severity == Severity.INFO || severity == Severity.WARNING || severity == Severity.DEBUG;
             else if (debugLevel > 3)
                 flag = true;
             return flag;
