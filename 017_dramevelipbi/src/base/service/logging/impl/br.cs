@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.@base.service.logging.impl {
         112, 117, 159, 6 })]
         public void exiting(object result) {
             if (this.defaultLogging.isActivated(Severity.INFO))
-                log(Severity.INFO, new StringBuilder("Exiting method: ").append(result.ToString()).ToString());
+                log(Severity.INFO, new StringBuilder("Exiting method: ").append(String.valueOf(result)).ToString());
         }
 
         [Signature("()Ljava/lang/Class<Lcom/sap/ip/bi/base/service/logging/impl/DefaultLogging;>;")]
