@@ -92,6 +92,15 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
                 } catch(IOException) {
                     continue;
                 }
+                Enumeration entries = zipFile.entries();
+                while(entries.hasMoreElements()) {
+                    string entryName = ((ZipEntry)entries.nextElement()).getName();
+                    if(entryName.EndsWith(".class", System.StringComparison.Ordinal)) {
+                        string className = entryName.Substring(0, entryName.Length-6).Replace('/', '.');
+                        classNames.add(className);
+                    }
+                }
+                zipFile.close();
             } catch(Exception localException) {
                 // Any other failure closes the archive if it was opened, then rethrows the error.
                 if(zipFile!=null) {
