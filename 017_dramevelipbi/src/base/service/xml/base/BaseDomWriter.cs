@@ -344,7 +344,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 			// The remainder modulo 86400000 ms is the time of day counted from GMT midnight, which
 			// matches the GMT date part. The two parts are joined by one space, for example
 			// "09870307 142530".
-			addNodeAttribute(name, calendarDayToString(dateTime) + " " + timeSpanToString(dateTime.getTime() % (60 * 60 * 24 * 1000)));
+			addNodeAttribute(name, calendarDayToString(dateTime) + " " + timeSpanToString(((dateTime.getTime() % (60 * 60 * 24 * 1000)) + (60 * 60 * 24 * 1000)) % (60 * 60 * 24 * 1000)));
 		}
 	}
 
@@ -425,7 +425,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 		{
 			// This builds the same date-time format as addNodeAttributeDateTime: the date, one
 			// space, then HHmmss.
-			setNodeValue(calendarDayToString(value) + " " + timeSpanToString(value.getTime() % (60 * 60 * 24 * 1000)));
+			setNodeValue(calendarDayToString(value) + " " + timeSpanToString(((value.getTime() % (60 * 60 * 24 * 1000)) + (60 * 60 * 24 * 1000)) % (60 * 60 * 24 * 1000)));
 		}
 	}
 
@@ -534,7 +534,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 		{
 			// This builds the same date-time format as addNodeAttributeDateTime: the date, one
 			// space, then HHmmss.
-			addElement(name, calendarDayToString(dateTime) + " " + timeSpanToString(dateTime.getTime() % (60 * 60 * 24 * 1000)));
+			addElement(name, calendarDayToString(dateTime) + " " + timeSpanToString(((dateTime.getTime() % (60 * 60 * 24 * 1000)) + (60 * 60 * 24 * 1000)) % (60 * 60 * 24 * 1000)));
 		}
 	}
 
