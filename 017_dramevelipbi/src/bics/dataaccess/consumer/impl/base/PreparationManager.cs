@@ -57,10 +57,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			// Steps run once, after all views have registered and before any result set is read;
 			// the reads below rely on this order.
 			preparationContext.executePreparationSteps();
-			for (int num = 0; num < queryViewList.size(); num++)
+			for (int num = 0; fetchResultSet && num < queryViewList.size(); num++)
 			{
-				// Every entry is cast to IRsResultSetManagerSimple and read whatever
-				// fetchResultSet says; a view lacking that interface throws InvalidCastException.
+				// Result sets are read only when fetchResultSet is set; every IQueryView is an
+				// IRsResultSetManagerSimple.
 				IQueryView queryView = (IQueryView)queryViewList.get(num);
 				((IRsResultSetManagerSimple)queryView).getResultSet();
 			}
