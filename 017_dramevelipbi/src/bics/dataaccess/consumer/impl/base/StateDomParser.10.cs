@@ -484,9 +484,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		{
 			// The reader can be positioned on a wrapping STATE element. In that case it steps into
 			// the FORMULA child, and the attributes below are read from it.
+			bool enteredState = false;
 			if (String.instancehelper_equals(domReader.getName(), (object)"STATE"))
 			{
 				domReader.firstChild();
+				enteredState = true;
 			}
 			formula.setAlternativeName(domReader.getAttributeString("alternativeName"));
 			formula.setText(domReader.getAttributeString("text"));
@@ -503,6 +505,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				// point.
 				if (hierarchy != null && hierarchy.isActive() && !String.instancehelper_equals(hierarchy.getName(), (object)formula.getHierarchy()))
 				{
+					if (enteredState)
+					{
+						domReader.childrenCompleted();
+					}
 					return false;
 				}
 			}
@@ -516,6 +522,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				{
 					characteristic.getFormulaCapabilities().disableFormula(formula.getName(), domReader);
 					characteristic.getFormulaCapabilities().getFormulaMembers().remove(formula);
+					if (enteredState)
+					{
+						domReader.childrenCompleted();
+					}
 					return false;
 				}
 			}
@@ -595,6 +605,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						}
 					}
 				} while (domReader.next());
+				domReader.childrenCompleted();
+			}
+			if (enteredState)
+			{
 				domReader.childrenCompleted();
 			}
 			return true;
