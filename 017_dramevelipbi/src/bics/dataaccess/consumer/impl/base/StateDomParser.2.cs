@@ -105,10 +105,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					IDomReader readerRepo = repo.getTransientHierarchy(charNameTmp, name);
 					if (readerRepo != null)
 					{
-						string hierarchyName = reader.getAttributeString("name");
-						string hierarchyText = reader.getAttributeString("text");
+						string hierarchyName = readerRepo.getAttributeString("name");
+						string hierarchyText = readerRepo.getAttributeString("text");
 						ITransientHierarchy nextTrH = characteristic.createTransientHierarchy(hierarchyName, hierarchyText);
-						parseTransientHierarchy(nextTrH, reader, domParser);
+						parseTransientHierarchy(nextTrH, readerRepo, domParser);
 						((ITransientHierarchyManager)characteristic).addTransientHierarchy(nextTrH);
 						((ITransientHierarchyManager)characteristic).addTransientHierarchy(nextTrH, false);
 						// The hierarchy is looked up again by name and version after registration,
@@ -619,8 +619,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 								}
 							}
 							while (reader.next());
+							reader.childrenCompleted();
 						}
-						reader.childrenCompleted();
 					}
 					else if (queryViewDataCell.getStructureMember(0) is IQvStructureFormula)
 					{

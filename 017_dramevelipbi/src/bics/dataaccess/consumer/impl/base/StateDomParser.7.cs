@@ -536,8 +536,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
                         op.getOperands().add((object)element);
                     } else if (String.instancehelper_equals("TRANSIENT_HIERARCHY_OPRAND", name)) {
                         ISelector selector = characteristic.getSelector();
-                        // This firstChild has no matching childrenCompleted in this branch, so the
-                        // reader stays one level deeper for the next call.
+                        // This firstChild is matched by the childrenCompleted at the end of this
+                        // branch, so the reader returns to the operand level for the next call.
                         parentReader.firstChild();
                         string transHierName = parentReader.getAttributeString("name");
                         string characteristicName = parentReader.getAttributeString("characteristic");
@@ -554,6 +554,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
                                 op.getOperands().add((object)definition);
                             }
                         }
+
+                        parentReader.childrenCompleted();
                     }
                 } while (parentReader.next());
 
@@ -579,12 +581,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
             if (repo != null) {
                 IDomReader reader = repo.getTransientHierarchy(characteristicName, name);
                 if (reader != null) {
-                    // Only the display text comes from the repository reader; the definition
-                    // itself is parsed from parentReader.
+                    // The display text and the definition come from the repository reader.
                     string text = reader.getAttributeString("text");
                     ICharacteristic baseCharacteristic = selector.getCharacteristic(characteristicName);
                     ITransientHierarchy hierarchy = baseCharacteristic.createTransientHierarchy(name, text);
-                    parseTransientHierarchy(hierarchy, parentReader, dumpValues);
+                    parseTransientHierarchy(hierarchy, reader, dumpValues);
                     ((ITransientHierarchyManager)baseCharacteristic).addTransientHierarchy(hierarchy, false);
                     return hierarchy;
                 } else {
