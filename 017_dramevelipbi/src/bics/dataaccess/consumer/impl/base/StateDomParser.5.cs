@@ -371,14 +371,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
         }
         /// <summary>
         /// Deserialization mode is switched on at entry. It is switched off on the formula,
-        /// restriction and added-member paths and at the final fall-through. Early returns from the
-        /// characteristic, DRILL_PATH-then-RESULT_SET and RESULT_SET paths leave it on.
+        /// restriction and added-member paths and at the final fall-through. It is also switched off
+        /// before the characteristic, DRILL_PATH-then-RESULT_SET and RESULT_SET paths return.
         /// </summary>
         private bool parseQvCharacteristicNode(IQvCharacteristicInternal characteristic, IDomReader reader, bool parseFlag)
         {
             characteristic.setInDeserializationMode(true);
             if (this.parseCharacteristicNode(characteristic, reader, parseFlag))
             {
+                characteristic.setInDeserializationMode(false);
                 return true;
             }
             var name = reader.getName();
@@ -471,6 +472,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
                 }
                 while (reader.next());
                 reader.childrenCompleted();
+                characteristic.setInDeserializationMode(false);
                 return true;
             }
 
