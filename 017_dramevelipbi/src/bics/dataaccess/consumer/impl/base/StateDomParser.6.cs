@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
               }
               else
               {
-                IAttribute attribute = ((IAttributeContainer)currentObject).getAttribute(attributeName);
+                IAttribute attribute = (currentObject != null) ? ((IAttributeContainer)currentObject).getAttribute(attributeName) : null;
                 if (attribute != null)
                 {
                   Presentation presentation = (Presentation)attribute.getPresentations().get(presentationName);
