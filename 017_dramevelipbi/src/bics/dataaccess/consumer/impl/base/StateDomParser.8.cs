@@ -76,8 +76,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						condition.setRestrictionOnLeaves(reader.getBoolean());
 					}
 				} while (reader.next());
+				reader.childrenCompleted();
 			}
-			reader.childrenCompleted();
 		}
 
 		private bool parseQvHierarchyNode(IQvHierarchy hierarchy, dramevel.ip.bi.@base.service.xml.IDomReader reader, bool inDeserialization)
