@@ -509,7 +509,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 								// test and are kept, which differs slightly from the tuple cutoff
 								// in serializeRsAxisIndices. This filter applies only in the
 								// unswapped branch; the swapped loop below writes every cell.
-								if (outerCount > 50 && outer > 20 && outerCount - outer < 20)
+								if (outerCount > 50 && outer > 20 && outerCount - outer >= 20)
 								{
 									rowIncluded = 0;
 								}
@@ -520,7 +520,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 								include = rowIncluded;
 								int previous = include;
 								int columnIncluded;
-								if (innerCount > 50 && inner > 20 && innerCount - inner < 20)
+								if (innerCount > 50 && inner > 20 && innerCount - inner >= 20)
 								{
 									columnIncluded = 0;
 								}
