@@ -52,9 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				domWriter.nodeCompleted();
 			}
-			domWriter.nodeCompleted();
 			domWriter.addNode("SELECTION");
-			domWriter.nodeCompleted();
 			bool flag3 = container.getAttributes().size() > 0;
 			if (flag3)
 			{
