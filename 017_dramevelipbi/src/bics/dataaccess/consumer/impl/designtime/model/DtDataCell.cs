@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		}
 
 		/// <summary>
-		/// With no structures the name is fixed, with one it is that member's alternative name, and
+		/// With no structures the name is fixed, with one it is that member's name, and
 		/// with two both member names are serialized together. More than two structures give null.
 		/// </summary>
 		public virtual string getName()
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			}
 			if (structureMembers.Length == 1)
 			{
-				return structureMembers[0].getAlternativeName();
+				return structureMembers[0].getName();
 			}
 			if (structureMembers.Length == 2)
 			{
