@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			checkSupportedAttribute(element);
 			IProviderDtAttribute obj = (IProviderDtAttribute)((DtObject)(DtAttribute)element).getProviderObject();
 			// The provider entry is appended before the base add; the base add moves a duplicate
-			// here, but the provider list can end up holding the entry twice.
+			// by remove(int) below, which also drops the earlier provider entry.
 			providerRequestedAttributes.@add(obj);
 			return base.@add(element);
 		}
