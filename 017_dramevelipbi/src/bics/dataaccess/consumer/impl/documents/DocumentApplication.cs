@@ -59,8 +59,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		private void setupDocumentApplicationTagHandler()
 		{
 			// A tag handler exists only when the provider supports tags; otherwise
-			// documentApplicationTagHandler stays null, and hasDocumentApplicationTag would then
-			// throw on the null handler.
+			// documentApplicationTagHandler stays null, and hasDocumentApplicationTag then
+			// returns false.
 			if (this.providerDocumentApplication is IProviderDocumentApplicationTagHandler)
 			{
 				this.documentApplicationTagHandler = (IDocumentApplicationTagHandler)new DocumentApplicationTagHandler(this);
@@ -95,9 +95,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual IDocumentApplicationTag getDocumentApplicationTag(string tagName)
 		{
-			// The tag returned for tagName is passed on but never read by
-			// setProviderDocumentApplicationTagHandler. The new handler wraps the provider's
-			// current tag, so the result reflects the current tag, not necessarily the one named.
+			// The tag returned for tagName is passed to setProviderDocumentApplicationTagHandler,
+			// and the new handler wraps that tag.
 			IProviderDocumentApplicationTag providerDocumentAppliactionTag = ((IProviderDocumentApplicationTagHandler)this.providerDocumentApplication).getProviderDocumentAppliactionTag(tagName);
 			this.setProviderDocumentApplicationTagHandler(providerDocumentAppliactionTag);
 			return this.documentApplicationTagHandler.getDocumentApplicationTag();
@@ -106,7 +105,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void setProviderDocumentApplicationTagHandler(IProviderDocumentApplicationTag a)
 		{
-			IDocumentApplicationTagHandler documentApplicationTagHandler = (IDocumentApplicationTagHandler)new DocumentApplicationTagHandler(this, new DocumentApplicationTag(((IProviderDocumentApplicationTagHandler)this.providerDocumentApplication).getProviderDocumentApplicationTag()));
+			IDocumentApplicationTagHandler documentApplicationTagHandler = (IDocumentApplicationTagHandler)new DocumentApplicationTagHandler(this, new DocumentApplicationTag(a));
 			this.documentApplicationTagHandler = documentApplicationTagHandler;
 		}
 
@@ -269,9 +268,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 				int documentId = providerRsDataCellDocuments.getDocumentId();
 				pritatix.lang.Integer k = pritatix.lang.Integer.valueOf(documentId);
 				// The id's entry is taken out of the index before the provider delete runs, so it
-				// stays removed even if the delete fails. If getDocument was never called for this
-				// id, list is null and the loop below throws after a successful delete.
+				// stays removed even if the delete fails. If the id is not indexed, only this cell
+				// is passed on to the provider removal.
 				biUtil.List list = (biUtil.List)this.dataCellsByDocumentId.remove(k);
+				if (list == null)
+				{
+					list = new biUtil.ArrayList();
+					list.add(dataCell);
+				}
 				bool b = this.providerDocumentApplication.deleteComment(this.getProviderObject(dataCell));
 				if (b)
 				{
@@ -440,7 +444,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 					IProviderDocumentApplicationTagHandler providerDocumentApplicationTagHandler = (IProviderDocumentApplicationTagHandler)this.providerDocumentApplication;
 					providerDocumentApplicationTagHandler.setProviderDocumentApplicationTag(null);
 					// After this, documentApplicationTagHandler is null, so
-					// hasDocumentApplicationTag throws until a new handler is set.
+					// hasDocumentApplicationTag returns false until a new handler is set.
 					this.documentApplicationTagHandler = null;
 				}
 			}
@@ -549,7 +553,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		public virtual bool hasDocumentApplicationTag()
 		{
 			IDocumentApplicationTagHandler documentApplicationTagHandler = this.documentApplicationTagHandler;
-			bool result = documentApplicationTagHandler.getDocumentApplicationTag() != null;
+			bool result = documentApplicationTagHandler != null && documentApplicationTagHandler.getDocumentApplicationTag() != null;
 			return result;
 		}
 	}
