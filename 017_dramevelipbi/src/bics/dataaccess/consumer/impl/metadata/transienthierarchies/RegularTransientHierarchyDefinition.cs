@@ -218,10 +218,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             int hasChildren = this.nodeHasChildren(predecessor) ? 1 : 0;
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode lastDescendant;
             int index, position;
-            // When the new node is a sibling of a predecessor that has children, it must go after
-            // the predecessor's whole subtree, not directly after the predecessor. Otherwise it
-            // would land between the predecessor and its descendants.
-            if (hasChildren != 0 && predecessor.getLevel() == level.intValue()) {
+            // When the new node is at the predecessor's level or shallower, and the predecessor has
+            // children, it must go after the predecessor's whole subtree, not directly after the
+            // predecessor. Otherwise it would land between the predecessor and its descendants.
+            if (hasChildren != 0 && predecessor.getLevel() >= level.intValue()) {
                 lastDescendant = predecessor;
                 // Follows the last child at each level down to the deepest last descendant.
                 // Example: for [A(0), A1(1), A2(1), B(0)] with predecessor A at level 0, the walk
