@@ -255,11 +255,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         private void checkConditionResultSetSorting(IQvCharacteristicInternal qvCharacteristic, bool force)
         {
             // Result-set sorting of conditions is rechecked when the affected characteristic is
-            // the last one on a non-free axis, or when force is set. A null characteristic with
-            // force set skips the whole check here, because the null test fails.
-            if (qvAxis.getAxisName() != dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.FREE && qvCharacteristic != null && ((pritatix.util.List)providerQvCharacteristics).contains(qvCharacteristic.getProviderQvCharacteristic()))
+            // the last one on a non-free axis, or when force is set. A null characteristic is
+            // accepted when force is set.
+            if (qvAxis.getAxisName() != dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.FREE && (force || (qvCharacteristic != null && ((pritatix.util.List)providerQvCharacteristics).contains(qvCharacteristic.getProviderQvCharacteristic()))))
             {
-                int position = ((pritatix.util.List)providerQvCharacteristics).indexOf(qvCharacteristic.getProviderQvCharacteristic());
+                int position = qvCharacteristic != null ? ((pritatix.util.List)providerQvCharacteristics).indexOf(qvCharacteristic.getProviderQvCharacteristic()) : -1;
                 if (force || position == ((pritatix.util.List)providerQvCharacteristics).size() - 1)
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition.QvConditionList conditions = qvAxis.getQueryViewBase().getConditions();
