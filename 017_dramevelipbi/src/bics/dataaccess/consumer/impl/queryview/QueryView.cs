@@ -1050,7 +1050,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				}
 				// This marks sorting that needs result rows the provider cannot supply by itself,
 				// so results are forced on the drill axes.
-				if (sortingInternal.getType() != Sorting.Type.DATA_CELL_VALUE)
+				if (sortingInternal.getType() == Sorting.Type.DATA_CELL_VALUE)
 				{
 					if (sortingInternal.getSortByDataCellMemberContext() == null)
 					{
@@ -1439,14 +1439,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				return;
 			}
 			// Events are muted so that the four list edits raise a single STATE_CHANGED at the
-			// end. When both characteristics are on the same axis the method returns with events
-			// still muted.
+			// end. When both characteristics are on the same axis the method returns without
+			// swapping.
 			getRowsAxis().getCharacteristics().setRaiseEvents(false);
 			getColumnsAxis().getCharacteristics().setRaiseEvents(false);
 			IQvAxis firstAxis = firstCharacteristic.getAxis();
 			IQvAxis secondAxis = secondCharacteristic.getAxis();
 			if (firstAxis == secondAxis)
 			{
+				getRowsAxis().getCharacteristics().setRaiseEvents(true);
+				getColumnsAxis().getCharacteristics().setRaiseEvents(true);
 				return;
 			}
 			int firstIndex = firstCharacteristic.getIndex();
