@@ -116,12 +116,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (resultSetAttributes == null)
 			{
-				// Without a provider attribute container, the requested list starts empty and no
-				// listeners are registered. Changes to it raise no state event from this attribute
-				// and reach no binding controller.
+				// Without a provider attribute container, the requested list starts empty. This
+				// object and the attribute binding controller still listen for STATE_CHANGED.
 				if (providerQvAttributeContainer == null)
 				{
 					resultSetAttributes = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.RequestedAttributes.createRequestedAttributes(getSessionAnchor(), getAttributes(), new global::pritatix.util.ArrayList(0), true);
+					((dramevel.ip.bi.@base.@event.IEventSource) resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
+					((dramevel.ip.bi.@base.@event.IEventSource) resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, presentationTypeAttributeBindingController);
 				}
 				else
 				{

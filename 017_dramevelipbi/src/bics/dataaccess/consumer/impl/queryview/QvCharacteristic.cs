@@ -180,7 +180,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				this.getQueryView().notifyStructureMemberSetupChanged();
 			}
-			base.onEvent(@event);
 		}
 		
 		public virtual void setAdHocHierarchy(dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy hierarchy)
@@ -412,6 +411,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				{
 					this.resultSetAttributes = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.RequestedAttributes.createRequestedAttributes(this.getSessionAnchor(), this.getAttributes(), new pritatix.util.ArrayList(0), true);
 					((dramevel.ip.bi.@base.@event.IEventSource)this.resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
+					((dramevel.ip.bi.@base.@event.IEventSource)this.resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this.presentationTypeAttributeBindingController);
 				}
 				else
 				{
@@ -1888,7 +1888,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 					}
 					else
 					{
-						((IModifiableList)axis.getCharacteristics()).add(index - 1, (object)previousCharacteristic);
+						((IModifiableList)axis.getCharacteristics()).add(index, (object)previousCharacteristic);
 					}
 				}
 				else

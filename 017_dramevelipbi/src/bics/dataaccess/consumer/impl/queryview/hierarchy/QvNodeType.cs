@@ -82,11 +82,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			// Cached after the first call; the branch is taken only once.
 			if (resultSetAttributes == null)
 			{
-				// Without a provider attribute container the requested list starts empty and no
-				// state-change listener is registered.
+				// Without a provider attribute container the requested list starts empty; this node
+				// type still listens to its state changes.
 				if (providerQvAttributeContainer == null)
 				{
 					resultSetAttributes = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.RequestedAttributes.createRequestedAttributes(getSessionAnchor(), getAttributes(), new pritatix.util.ArrayList/*<dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeBase>*/(0), true);
+					((dramevel.ip.bi.@base.@event.IEventSource)resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, (dramevel.ip.bi.@base.@event.IEventListener)this);
 				}
 				else
 				{
