@@ -49,12 +49,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) getSelector();
         }
 
-        // This constructor leaves the local attribute field unset, so getSelector and getQueryView
-        // throw on a null attribute for instances made this way.
+        // This constructor also keeps the typed attribute for getSelector and getQueryView.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 179, 103 })]
         internal QvAttributeLiteralMember(IQvAttributeInternal attribute) : base(attribute)
         {
+            this.attribute = attribute;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
