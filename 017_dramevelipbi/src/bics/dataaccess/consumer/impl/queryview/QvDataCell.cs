@@ -926,7 +926,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				if (providerDataCell is IProviderQvDisaggrDataCell && disaggrMode > 0)
 				{
 					((IProviderQvDisaggrDataCell) providerDataCell).setDisaggregationMode(disaggrMode);
-					raiseEvent(EVENT_SET_DISAGGR_KID, Integer.valueOf(disaggrMode));
+					raiseEvent(EVENT_SET_DISAGGR_MODE, Integer.valueOf(disaggrMode));
 				}
 			}
 		}
