@@ -515,10 +515,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 							string secondarySourceName = ((dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderBlendedObjectSourceAccess)providerObject).getSourceName(secondarySource);
 							if (primarySourceName.Equals(secondarySourceName))
 							{
+								map.put(primaryObj.getName(), secondaryObj.getName());
 								break;
 							}
-							map.put(primarySourceName, secondarySourceName);
-							break;
 						}
 					}
 				}
