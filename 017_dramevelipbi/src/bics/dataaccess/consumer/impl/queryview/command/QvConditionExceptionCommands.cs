@@ -418,6 +418,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command {
             }
 
             ParameterEnumeration elements = parameter.getChildList().getParameters(SharedMetadataParameter.CHARACTERISTIC_CONTEXT.getName());
+            if (elements.hasMoreElements()) {
+                exception.getCharacteristicContext().clear();
+            }
+
             while (elements.hasMoreElements()) {
                 IParameter element = elements.nextElement();
                 string characteristicName = element.getChildList().getValueWithDefault(SharedMetadataParameter.CHARACTERISTIC.getName(), "");
