@@ -141,9 +141,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 						if ((memberName.Length > 0) && "*" != memberName)
 						{
 							IInfoObjectMember member = getInfoObjectMember(child.getChildList(), queryView);
-							// A member that cannot be resolved is added as null. The loops below
-							// skip null entries.
-							members.add(member);
+							// A member that cannot be resolved, or is not a structure member, is
+							// added as null. The loops below skip null entries.
+							members.add(member as IQvStructureMember);
 						}
 					}
 				}
@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 						{
 							// With two structures, one named member selects every cell on that
 							// member's row or column.
-							if (queryView.countStructures() == 2)
+							if (queryView.countStructures() == 2 && members.get(0) != null)
 							{
 								return ((IQvStructureMember) members.get(0)).getDataCells().unmodifiableList();
 							}
