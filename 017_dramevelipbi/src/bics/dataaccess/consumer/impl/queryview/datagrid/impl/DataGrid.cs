@@ -214,10 +214,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			if (headers.contains(header))
 				return false;
 			
-			// Cells are inserted only when the index falls inside the current headers. Any other
-			// index, including one equal to the size, appends the header without touching the
-			// lines, and the lines then have fewer cells than there are headers.
-			if (columnIndex >= 0 && headers.size() > columnIndex)
+			// Cells are inserted when the index falls inside the current headers or equals the
+			// size. Any other index appends the header without touching the lines, and the lines
+			// then have fewer cells than there are headers.
+			if (columnIndex >= 0 && headers.size() >= columnIndex)
 			{
 				headers.add(columnIndex, header);
 				
@@ -846,9 +846,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 					IDataGridHeader header = (IDataGridHeader) it.next();
 					
 					// The position comes from newHeaders. When it lies past the current end of the
-					// list, insertHeader appends the header, and in that case no cells are added
-					// to the lines.
-					insertHeader(header, newHeaders.indexOf(header));
+					// list, the header is inserted at the end, with cells added to the lines.
+					insertHeader(header, Math.Min(newHeaders.indexOf(header), headers.size()));
 				}
 				
 				// If the identifiers in either list are not unique, the two sizes can differ after
