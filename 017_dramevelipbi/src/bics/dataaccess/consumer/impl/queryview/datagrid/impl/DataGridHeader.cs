@@ -1092,12 +1092,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
         )]
         public virtual bool isIgnoreEmpty()
         {
-            // Reading this flag has a side effect: if fill-unassigned is set, or derive-empty is
-            // active, it is cleared here. After any call, isFillUnassignedEmpty returns false
-            // until setFillUnassignedEmpty is called again.
+            // Fill-unassigned and derive-empty take precedence, so ignore-empty reports false
+            // while either is active, whatever the stored flag says.
             if (enableFillUnassignedEmpty || isDeriveEmpty())
             {
-                enableFillUnassignedEmpty = false;
+                return false;
             }
             return enableIgnoreEmpty;
         }
