@@ -21,12 +21,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 		}
 		
 		// Pads the line with empty-text cells until it has one cell per header. Extra cells beyond
-		// the header count are kept, and grid must not be null here.
+		// the header count are kept, and a line without a grid is left as it is.
 		void completeLineCells() {
 			if (cells == null) {
 				cells = new ArrayList();
 			}
-			if (grid.getHeaders() != null && grid.getHeaders().size() > cells.size()) {
+			if (grid != null && grid.getHeaders() != null && grid.getHeaders().size() > cells.size()) {
 				for (int lenBound = grid.getHeaders().size() - cells.size(), i = 0; i < lenBound; i++) {
 					cells.add((Object) (new DataGridCell((IDataGridLine) (this), "")));
 				}
