@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 			// An empty or null list returns false and leaves the grid unchanged.
 			if (characteristics != null && characteristics.size() > 0)
 			{
-				ArrayList headers = calculateHeaders(characteristics, false, addAttributes1 != 0, addAllPresentations1 != 0);
+				ArrayList headers = calculateHeaders(characteristics, useSelectorPresentations, addAttributes1 != 0, addAllPresentations1 != 0);
 				if (headers != null)
 				{
 					flushGrid();
