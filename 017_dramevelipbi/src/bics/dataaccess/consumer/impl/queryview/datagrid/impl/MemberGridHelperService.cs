@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                                 continue;
                             }
                         }
-                        if (!header.isFillUnassignedEmpty())
+                        else if (!header.isFillUnassignedEmpty())
                         {
                             continue;
                         }
