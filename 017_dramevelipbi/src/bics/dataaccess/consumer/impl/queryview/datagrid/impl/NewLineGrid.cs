@@ -521,7 +521,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
             pritatix.util.Iterator headerIterator = headers.iterator();
             while (headerIterator.hasNext()) {
                 IDataGridHeader header = (IDataGridHeader)headerIterator.next();
-                result |= header.syncHeaderDataCellTuple();
+                result &= header.syncHeaderDataCellTuple();
             }
             return result;
         }
