@@ -243,19 +243,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				IQvCharacteristic characteristic = dtTuple.getElement(tplix).getCharacteristic();
 				IDataGridHeader header = ((IDataGrid) grid).getHeader(characteristic);
 				// A result set characteristic without a grid header is tolerated only when it has
-				// no result set presentations; in force mode it is skipped silently.
+				// no result set presentations; in force mode it is always tolerated.
 				if (header == null)
 				{
-					if (force)
-					{
-						continue;
-					}
-					// When a header is missing, no entry is added, so an element index of the
-					// tuple can differ from the position in headersToTupleElementMap.
-					if (characteristic == null || characteristic.getResultSetPresentations() == null || ((pritatix.util.List) characteristic.getResultSetPresentations()).size() > 0)
+					// When a header is missing, a null entry is added, so an element index of the
+					// tuple stays equal to the position in headersToTupleElementMap.
+					if (!force && (characteristic == null || characteristic.getResultSetPresentations() == null || ((pritatix.util.List) characteristic.getResultSetPresentations()).size() > 0))
 					{
 						throw new DataGridException("result set characteristic not part of grid headers");
 					}
+					headersToTupleElementMap.add(null);
 				}
 				else
 				{
@@ -271,6 +268,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			for (int tplix = 0; tplix < headersToTupleElementMap.size(); tplix++)
 			{
 				IDataGridHeader header = (IDataGridHeader) headersToTupleElementMap.get(tplix);
+				if (header == null && !force)
+				{
+					continue;
+				}
 
 				if (!force)
 				{
@@ -360,7 +361,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 						IRsDataCell dataCell = rs.getDataCell(header.getDataCellTuple(), ((IDataGridLine) lines.get(ix2)).getTuple());
 						// Cells the result set does not accept input for are left untouched, even
 						// if the grid cell holds a value.
-						if (!dataCell.isDataEntryEnabled())
+						if (dataCell == null || !dataCell.isDataEntryEnabled())
 						{
 							continue;
 						}
@@ -636,6 +637,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 					for (lne = 0; lne < headersToTupleElementMap.size(); lne++)
 					{
 						IDataGridHeader header = (IDataGridHeader) headersToTupleElementMap.get(lne);
+						if (header == null)
+						{
+							continue;
+						}
 						// The header index is the slot of the cell on the line, used when a
 						// missing cell has to be created.
 						int hdrTplIndex = header.getHeaderIndex(); //correspond to cell index regarding to the initial creation in prepareDataEntryTuples()
