@@ -417,7 +417,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 						// reference comparison.
 						result = ((object)iQvCharacteristicMember.getNode().getLevel() == (object)level) ? 1 : 0;
 					}
-					else if (tupleElement.getParent() != null && tupleElement.getParent().getCharacteristicMember().getType().isNode())
+					else if (level != null && tupleElement.getParent() != null && tupleElement.getParent().getCharacteristicMember().getType().isNode())
 					{
 						// A leaf under a node counts as one level deeper than its parent. For
 						// example, a parent at level 2 places the leaf at level 3.
