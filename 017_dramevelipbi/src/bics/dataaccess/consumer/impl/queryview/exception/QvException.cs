@@ -240,14 +240,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		/// <summary>
 		/// checkState is a staged cache: 2 means the selection space passed, 1 means the selection
 		/// state also passed, and 3 means the list geometry passed too. If the characteristic
-		/// context fails here but an earlier pass left checkState at exactly 2, this still returns
-		/// true.
+		/// context fails here, checkState is reset to 0 and this returns false.
 		/// </summary>
 		internal virtual bool checkSelectionSpace()
 		{
 			if (this.characteristicContext.checkSelectionSpace())
 			{
 				this.checkState = 2;
+			}
+			else
+			{
+				this.checkState = 0;
 			}
 			if (this.checkState == 2)
 			{
