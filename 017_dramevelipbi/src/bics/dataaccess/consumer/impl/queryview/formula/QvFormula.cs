@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		public override string ToString()
 		{
 			INumberFormatter formatter = ((IQvCharacteristicInternal) getCharacteristic()).getQueryView().getApplication().getNumberFormatter();
-			return getText() + " [" + buildFormulaExpression(getRootElement(), formatter) + "]";
+			return getText() + " [" + (getRootElement() == null ? "" : buildFormulaExpression(getRootElement(), formatter)) + "]";
 		}
 
 		public virtual bool refresh()
@@ -827,7 +827,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 				{
 					if (formulaOperator.getOperator().hasBracketPresentation())
 					{
-						expression += formulaOperator.getOperator().getAlternativeName() + "(" + buildFormulaExpression((IQvFormulaElement)operands.get(0), formatter) + ")";
+						expression += formulaOperator.getOperator().getAlternativeName() + "(" + buildFormulaExpression((IQvFormulaElement)operands.get(0), formatter) + " ; " + buildFormulaExpression((IQvFormulaElement)operands.get(1), formatter) + ")";
 					}
 					else
 					{
