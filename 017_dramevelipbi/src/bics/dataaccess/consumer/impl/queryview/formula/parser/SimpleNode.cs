@@ -38,6 +38,7 @@ public override string ToString()
 	[LineNumberTable(new byte[] {52, 107, 103, 110, 102, 255, 1, 61, 238, 71})]
 	public virtual void dump(string prefix)
 	{
+		System2.@out.println(toString(prefix));
 		if (children != null)
 		{
 			for (int i = 0; i < children.Length; i++)
