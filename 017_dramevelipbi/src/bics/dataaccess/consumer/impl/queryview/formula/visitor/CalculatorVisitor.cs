@@ -134,17 +134,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.visitor
 					}
 				}
 			}
-			// Bracketed input is matched by name on whatever lies between the first two characters
-			// and the last one. For example "[A]" with a leading character skipped compares
-			// against the substring from index 2.
-			if (result == null && String.instancehelper_startsWith(characteristicMemberInput, "[", 0))
+			// Bracketed input is matched by name on whatever lies between the first character
+			// and the last one. For example "[A]" compares against the substring from index 1.
+			if (result == null && String.instancehelper_startsWith(characteristicMemberInput, "[", 0) && String.instancehelper_length(characteristicMemberInput) > 1)
 			{
 				List characteristicMembers = qvCharacteristic.getMembers();
 				for (int i = 0; i < characteristicMembers.size(); i++)
 				{
 					IQvCharacteristicMember characteristicMember = (IQvCharacteristicMember)(object)characteristicMembers.get(i);
 					string memberName = characteristicMember.getName();
-					if (String.instancehelper_equals(memberName, String.instancehelper_substring(characteristicMemberInput, 2, String.instancehelper_length(characteristicMemberInput) - 1)))
+					if (String.instancehelper_equals(memberName, String.instancehelper_substring(characteristicMemberInput, 1, String.instancehelper_length(characteristicMemberInput) - 1)))
 					{
 						result = characteristicMember;
 						break;
@@ -255,10 +254,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.visitor
 				});
 				return null;
 			}
-			// The operator is looked up again through the built-in table only. An operator that
-			// was found only through the characteristic fallback is stored as null here.
+			// The operator is looked up again through the built-in table. An operator that was
+			// found only through the characteristic fallback is kept as found.
 			characteristicOperator = node.getOperator();
-			operator_ = FormulaOperator.get(characteristicOperator);
+			operator_ = FormulaOperator.get(characteristicOperator) ?? operator_;
 			qvFormulaOperator.setOperator(operator_);
 			FormulaOperator formulaOperator = qvFormulaOperator.getOperator();
 			FormulaDefinition formulaDef = formulaOperator.getFormulaDefinition();
