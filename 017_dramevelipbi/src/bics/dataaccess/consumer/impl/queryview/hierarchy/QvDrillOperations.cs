@@ -369,6 +369,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 					// it.
 					if ((!oldAutoRetry && newAutoRetry) || (!wasFailure && isFailure))
 					{
+						setRaiseEvents(oldRaiseEvents);
+						statisticManager.endEvent(e);
 						return;
 					}
 
