@@ -113,11 +113,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview{
                     // resolves to this exact instance.
                     if (((IQvDataCell)qvDataCell).getStructureMember((IQvStructure)this.characteristic) == this) {
                         ((IModifiableList)this.dataCells).add(qvDataCell);
-                        // With capacity 1 the scan stops at the first match, so any later cells of
-                        // this member are never collected; this relies on the one-cell-per-member
-                        // estimate above.
-                        if (capacity == 1)
-                            break;
                     }
                 }
 

@@ -30,8 +30,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 				dramevel.ip.bi.@base.application.@base.IUnmodifiableList dataCell = this.getQueryView().getDataCells();
 				int characteristicMemberCount = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)this.characteristic).getMembers().size();
 				int initialCapacity;
-				// The per-member estimate only sizes the list and decides whether to stop early.
-				// It does not limit how many cells can be collected.
+				// The per-member estimate only sizes the list. It does not limit how many cells can
+				// be collected.
 				if (dataCell.size() > characteristicMemberCount)
 				{
 					// Expected cells per member: 120 data cells over 4 structure members gives 30.
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 				else
 				{
 					// When there are no more cells than members, each member is assumed to own at
-					// most one cell. The loop then stops at the first match.
+					// most one cell.
 					initialCapacity = 1;
 				}
 				this.dataCells = (dramevel.ip.bi.@base.application.@base.IModifiableListBase)dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), initialCapacity);
@@ -55,12 +55,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 					if (cell.getStructureMember((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure)this.characteristic) == this)
 					{
 						((dramevel.ip.bi.@base.application.@base.IModifiableList)this.dataCells).add((object)cell);
-						// With capacity 1, any later cells that map to this member are left out of
-						// the list.
-						if (initialCapacity == 1)
-						{
-							break;
-						}
 					}
 				}
 				// The list is locked before it is handed out, so callers get a read-only view of

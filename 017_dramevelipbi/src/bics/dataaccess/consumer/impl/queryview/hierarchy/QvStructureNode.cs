@@ -134,13 +134,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 					if (dataCell.getStructureMember((IQvStructure) characteristic) == this)
 					{
 						((IModifiableList) dataCells).add(dataCell);
-						// A capacity of 1 is taken to mean at most one cell belongs to this
-						// member, so the scan stops at the first match. If a member can own more
-						// cells than this estimate suggests, they are left out.
-						if (softLimit == 1)
-						{
-							break;
-						}
 					}
 				}
 			}
