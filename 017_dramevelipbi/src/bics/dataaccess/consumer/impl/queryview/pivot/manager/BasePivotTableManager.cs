@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 		{
 			if (!validDataset)
 			{
-				IStatisticEvent profilingEvent = getApplication().getStatisticManager().startProfilingEvent("Validate dataset");
+				IStatisticEvent profilingEvent = (settings.getQueryView() != null) ? getApplication().getStatisticManager().startProfilingEvent("Validate dataset") : null;
 
 				if (settings.getQueryView() != null)
 				{
@@ -160,7 +160,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 				// The rendering must be rebuilt from the new dynamic attributes. Without this, the
 				// sections would keep momentum objects built from the previous dataset.
 				invalidateRendering();
-				getApplication().getStatisticManager().endEvent(profilingEvent);
+				if (settings.getQueryView() != null)
+				{
+					getApplication().getStatisticManager().endEvent(profilingEvent);
+				}
 				return true;
 			}
 			return false;
