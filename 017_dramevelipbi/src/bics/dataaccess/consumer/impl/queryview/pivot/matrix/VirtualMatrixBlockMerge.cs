@@ -447,9 +447,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int[] getPreferredColumnWidths()
         {
-            // A copy is returned so callers cannot change the stored widths. This throws if no
+            // A copy is returned so callers cannot change the stored widths. This returns null if no
             // widths were set first.
-            return (int[])m_preferredColumnWidths.Clone();
+            return m_preferredColumnWidths == null ? null : (int[])m_preferredColumnWidths.Clone();
         }
 
         public override void setPreferredColumnWidths(int[] columnWidths)
