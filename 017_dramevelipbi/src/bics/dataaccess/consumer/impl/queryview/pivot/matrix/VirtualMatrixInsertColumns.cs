@@ -49,9 +49,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
                     i++;
                 }
             }
-            // The last inserted column's length sets the height for all later columns and for
-            // initMatrix checks.
-            this.m_height = newColumn.Length;
+            // Without origin rows, the first inserted column's length sets the height for all later
+            // columns and for initMatrix checks.
+            if (this.m_height <= 0 && newColumn != null)
+            {
+                this.m_height = newColumn.Length;
+            }
             VirtualMatrixInsert.Line line = createNewColumn(newColumn);
             this.m_columnPointer.add(index, line);
         }
