@@ -51,7 +51,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 					m_rowPointer.add(createOriginLine(i));
 				}
 			}
-			m_width = newRow.Length;
+			if (m_width <= 0 && newRow != null)
+			{
+				m_width = newRow.Length;
+			}
 			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix.VirtualMatrixInsert.Line item = createNewRow(newRow);
 			m_rowPointer.add(index, item);
 		}
