@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
         				// With a member context, every context member must appear among the
         				// non-structure elements of this tuple. The match is by count, so an empty
         				// match (0) never counts. Without a context, the sorting always applies.
-        				if (!sorting.getSortByDataCellMemberContext().isEmpty()) {
+        				if (sorting != null && !sorting.getSortByDataCellMemberContext().isEmpty()) {
         					IModifiableList memberContext = sorting.getSortByDataCellMemberContext();
         					int matchCount = 0;
         					pritatix.util.Iterator iterator = memberContext.iterator();
