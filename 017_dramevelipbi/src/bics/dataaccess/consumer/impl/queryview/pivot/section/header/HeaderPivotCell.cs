@@ -78,6 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
 			this.m_dataProvider = null;
 			this.m_rsAxis = null;
 			this.m_presentation = null;
+			this.m_attribute = null;
 		}
 
 		/// <summary>
