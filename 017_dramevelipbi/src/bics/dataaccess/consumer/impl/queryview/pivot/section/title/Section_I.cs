@@ -340,7 +340,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.t
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual IPivotCell[][] getTitleMatrix()
 		{
-			return (IPivotCell[][])m_titleMatrix.Clone();
+			return (m_titleMatrix == null) ? null : (IPivotCell[][])m_titleMatrix.Clone();
 		}
 
 		public override int getColumnCount()
