@@ -271,7 +271,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.t
 			// so it must implement IParameterList.
 			ICommand command = settings.getDataProvider().getCommand(SharedMetadataCommands.SET_SORTING.getName());
 			((IParameterList)command).set(SharedMetadataParameter.CHARACTERISTIC.getName(), characteristic.getName());
-			((IParameterList)command).set(settings.getTargetDataProviderRefList().copy());
+			if (settings.getTargetDataProviderRefList() != null)
+			{
+				((IParameterList)command).set(settings.getTargetDataProviderRefList().copy());
+			}
 			IQvSorting sorting = getSorting(characteristic);
 			// Clicking an attribute that is already sorted flips its direction: ascending becomes
 			// descending, and anything else becomes ascending. An attribute that is not sorted
