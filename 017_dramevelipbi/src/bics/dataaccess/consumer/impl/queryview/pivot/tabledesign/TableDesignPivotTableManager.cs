@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 
 							
 						    // The axis block sizes are read before any adjustment below, so the -1
-						    // fallback below depends on the original values.
+						    // fallback below depends on the original values unless a size is derived.
 						    int actualRowBlockSize = rowAxis.getBlockSize();
 							int actualColBlockSize = columnAxis.getBlockSize();
 							int actualBlockSize = this.settings.getBlockRowSize();
@@ -209,6 +209,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 									if (recommended > 0){
 									    actualBlockSize = (int)(global::System.Math.Ceiling((double)specifiedBlockSize/(double)recommended));
 									    rowAxis.setBlockSize(actualBlockSize);
+									    actualRowBlockSize = actualBlockSize;
 									}
 								}
 								else if (actualBlockSize > 0 && blockColumnSize == 0)
@@ -221,6 +222,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 									if (recommended > 0){
 									    blockColumnSize = (int)(global::System.Math.Ceiling((double)specifiedBlockSize/(double)recommended));
 									    columnAxis.setBlockSize(blockColumnSize);
+									    actualColBlockSize = blockColumnSize;
 									}
 								}
 							}
