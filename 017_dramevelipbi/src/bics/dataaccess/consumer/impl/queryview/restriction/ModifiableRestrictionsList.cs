@@ -117,9 +117,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 						{
 							arrayList.addAll(dependentMembers);
 						}
-						// This break leaves the whole member scan, so at most one dependent
-						// restriction is collected per level.
-						break;
+						// The member scan continues, so every dependent restriction is collected
+						// at each level.
+						continue;
 					}
 				}
 			}
