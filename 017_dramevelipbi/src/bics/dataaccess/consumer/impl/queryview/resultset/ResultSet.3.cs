@@ -191,11 +191,12 @@ public partial class ResultSet : EventSource, IResultSetBaseInt, IResultSetDelta
 			}
 			ArrayList savedColumnCharacteristics = new ArrayList(this.providerQueryView.getAxis(Axis.COLUMNS).getCharacteristics());
 			this.providerQueryView.getAxis(Axis.COLUMNS).getCharacteristics().clear();
+			ArrayList savedConditions = null;
 			if (unrestrictedDataCells != null && this.providerQueryView is IProviderQvConditionSupport){
 				IProviderQvConditionSupport conditionSupport = (IProviderQvConditionSupport) this.providerQueryView;
 				List conditions = conditionSupport.getConditions();
-				// The copy is not kept, so the cleared conditions are not restored below.
-				new ArrayList(conditions);
+				// The copy is kept, so the cleared conditions are restored below.
+				savedConditions = new ArrayList(conditions);
 				conditions.clear();
 			}
 			IProviderResultSet providerResultSet = this.providerQueryView.getResultSet();
@@ -279,6 +280,11 @@ public partial class ResultSet : EventSource, IResultSetBaseInt, IResultSetDelta
 				List restoredComponents = selectionStateSupport.getSelectionState().getCartesianProduct().getComponents();
 				restoredComponents.clear();
 				restoredComponents.addAll(savedComponents);
+			}
+			if (savedConditions != null){
+				List restoredConditions = ((IProviderQvConditionSupport) this.providerQueryView).getConditions();
+				restoredConditions.clear();
+				restoredConditions.addAll(savedConditions);
 			}
 		}
 		// Runs even when nothing was fetched, so the server sees the restored state.
