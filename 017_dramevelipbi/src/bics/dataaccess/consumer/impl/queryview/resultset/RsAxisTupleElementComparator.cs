@@ -458,9 +458,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
                     {
                         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)(this.breakGroupLevelCharacteristics.get(i)));
                         int characteristicIndex = characteristic.getIndex();
-                        // prevChar is only looked up when this is not the candidate at index 0,
-                        // which skips the axis lookup at characteristicIndex - 1.
-                        dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic prevChar = (i != 0) ? ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)(axisCharacteristics.get((characteristicIndex - 1)))) : null;
+                        // prevChar is only looked up when this characteristic is not first on the
+                        // axis, which skips the axis lookup at characteristicIndex - 1.
+                        dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic prevChar = (characteristicIndex != 0) ? ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)(axisCharacteristics.get((characteristicIndex - 1)))) : null;
                         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic nextChar = (characteristicIndex != (axisCharacteristics.size() - 1)) ? ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)(axisCharacteristics.get((characteristicIndex + 1)))) : null;
                         int hashNext = 0;
                         int hasPrev = 0;
