@@ -514,8 +514,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 			if (this.getBaseAxis() is dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx) {
 				return null;
 			}
-			// Roots are the elements without a parent across the whole axis. On an empty axis
-			// toIndex becomes -1, and getChildElementList then throws.
+			// Roots are the elements without a parent across the whole axis.
+			if (this.size() == 0) {
+				return new bali.util.ArrayList();
+			}
 			return this.getChildElementList(null, 0, 0, this.size() - 1);
 		}
 

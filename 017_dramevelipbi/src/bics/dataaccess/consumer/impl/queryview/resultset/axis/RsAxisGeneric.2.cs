@@ -16,8 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		public List getChildElementList(IRsAxisTupleElement parent, int elementIndex, int fromIndex, int toIndex)
 		{
 			int count = toIndex - fromIndex + 1;
-			// An empty or reversed range is a programming error; with size() == 0, getRootsList
-			// reaches here with toIndex -1.
+			// An empty or reversed range is a programming error.
 			if (count < 1)
 			{
 				BicsProgrammErrorException.fly();
@@ -305,6 +304,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		public List getRootsList()
 		{
 			// Covers the whole axis at element index 0 with a null parent, i.e. all root elements.
+			if (size() == 0)
+				return new ArrayList();
 			return getChildElementList(null, 0, 0, size() - 1);
 		}
 	}
