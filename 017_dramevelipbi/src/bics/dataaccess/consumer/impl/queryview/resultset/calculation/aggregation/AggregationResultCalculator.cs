@@ -203,8 +203,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			aggregationCell.setValue(listCalculationValue);
 		}
 
-		// Null cells and cells whose value is not valid are skipped and never clear the empty
-		// flag. The value type comes from the first valid cell that isn't the NULL exception.
+		// Null cells are skipped and never clear the empty flag; a cell whose value is not valid
+		// makes the result undefined. The value type comes from the first valid cell that isn't
+		// the NULL exception.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
 		{
@@ -229,7 +230,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				this.empty = false;
 				return calculator.addDataCell(dataCell);
 			}
-			return false;
+			this.empty = false;
+			this.undefined = true;
+			return true;
 		}
 
 		[LineNumberTable(new byte[]
