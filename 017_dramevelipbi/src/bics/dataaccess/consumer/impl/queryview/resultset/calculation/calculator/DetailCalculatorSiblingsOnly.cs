@@ -56,6 +56,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             // A column counts as started once it has produced a result; until then there is no
             // value above to carry down.
             bool[] columnStarted = new bool[columns];
+            // Last result produced in each column, carried past skipped or empty cells.
+            ListCalculationValue[] lastResults = new ListCalculationValue[columns];
             // Results are buffered and written back only after the whole grid is done, so cells
             // are never updated while siblings are still being read.
             ListCalculationValue[][] results = new ListCalculationValue[rows][];
@@ -78,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                         reset();
                         if (columnStarted[j])
                         {
-                            ListCalculationValue previous = results[i - 1][j];
+                            ListCalculationValue previous = lastResults[j];
                             // Stateful calculators restore both the value and the raw accumulator
                             // (the sum, plus a count for averages), because the value alone would
                             // lose unrounded or undivided numbers.
@@ -88,12 +90,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                                 {
                                     // A copy is handed over so later additions do not change the
                                     // stored result of the row above.
-                                    setState(results[i - 1][j].getCopy(), stateContainers[j]);
+                                    setState(previous.getCopy(), stateContainers[j]);
                                 }
                             }
                             else if (previous != null && previous.getValueType() != null)
                             {
-                                setState(results[i - 1][j].getCopy());
+                                setState(previous.getCopy());
                             }
                         }
                         if (j > 0)
@@ -113,13 +115,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                     IRsDataCellBase dataCell = dataCells[i][j];
                     if (dataCell == null || skipNullDataCell(dataCell))
                     {
-                        // A skipped or empty cell leaves its result slot null, so the column below
-                        // does not start from it.
+                        // A skipped or empty cell leaves its result slot null; the column below
+                        // carries on from the last result above it.
                         continue;
                     }
                     columnStarted[j] = true;
                     addDataCell(dataCell);
                     results[i][j] = compute().getCopy();
+                    lastResults[j] = results[i][j];
                     if (i + 1 < rows)
                     {
                         if (hasState && stateContainers != null)
