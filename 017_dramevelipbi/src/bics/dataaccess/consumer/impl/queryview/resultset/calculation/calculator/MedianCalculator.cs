@@ -143,10 +143,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				}
 				return valueFactory.getNullValue();
 			}
+			if (value.getValueException() == ResultSet.ValueException.UNDEFINED)
+			{
+				return value;
+			}
 			if (size == 1)
 			{
-				// With one collected cell the seeded value is returned as it stands, so no sorting
-				// or copying is done.
+				// With one collected cell that cell's value is returned, so no sorting or
+				// copying is done.
+				if (value.getValueException() == ResultSet.ValueException.NULL)
+				{
+					value = valueFactory.createValue((IRsDataCellBase) valuesList.get(0), true);
+				}
 				return value;
 			}
 			// The comparator defines the order; for an even count the two middle cells are
