@@ -241,7 +241,7 @@ internal sealed class ListCalculationDetailCalculator : global::pritatix.lang.Ob
     
     // Returns the cell only when it exists and its value exception marks the value as valid.
     // Otherwise the result is null, so callers can count valid cells by testing for null.
-    private IRsDataCellInternal getValidDataCell(IResultSet resultSet, int columnsIndex, int rowsIndex)
+    private IRsDataCellInternal getValidDataCell(IResultSetBase resultSet, int columnsIndex, int rowsIndex)
     {
         IRsDataCellInternal rsDataCellInternal = (IRsDataCellInternal) resultSet.getDataCell(columnsIndex, rowsIndex);
         if (rsDataCellInternal != null && rsDataCellInternal.getValueException().isValidValue())
