@@ -460,8 +460,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             return true;
         }
 
-        // A null message list from the provider is replaced by an empty list, which cannot be
-        // changed.
+        // A null message list from the provider is replaced by a new empty list.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]
         {
@@ -477,7 +476,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             var invalidValueMessages = providerDataEntrySupport.getInvalidValueMessages();
             if (invalidValueMessages == null)
             {
-                return Collections.emptyList();
+                return new ArrayList();
             }
             return invalidValueMessages;
         }
@@ -576,9 +575,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             if (hasInvalidValue()) getInvalidValueMessages().clear();
             if (getDataCell() != null && getDataCell().hasSignReversal())
             {
-                // With sign reversal the provider receives the negated time, while calculatedDate
-                // keeps the value as shown.
-                providerDataEntrySupport.setValue(new global::pritatix.util.Date(-newValue.getTime()));
+                // Dates are not sign-reversed, so the provider receives the date as shown.
+                providerDataEntrySupport.setValue(newValue);
             }
             else
             {
@@ -637,8 +635,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             getResultSet().notifyHasNewData();
         }
 
-        // Time-span input. The value is negated once under sign reversal and stored negated in
-        // both places; getBaseTimeSpan negates it back.
+        // Time-span input. The value is negated once for the provider under sign reversal, while
+        // calculatedTimeSpan keeps the shown value; getBaseTimeSpan negates it back.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]
         {
@@ -652,12 +650,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                 throw Throwable.__unmap(new UnsupportedOperationException());
             }
             if (hasInvalidValue()) getInvalidValueMessages().clear();
+            calculatedTimeSpan = newValue;
             if (getDataCell() != null && getDataCell().hasSignReversal())
             {
                 newValue = -newValue;
             }
             providerDataEntrySupport.setValue(newValue);
-            calculatedTimeSpan = newValue;
             invalidValue = null;
             getResultSet().notifyHasNewData();
         }
