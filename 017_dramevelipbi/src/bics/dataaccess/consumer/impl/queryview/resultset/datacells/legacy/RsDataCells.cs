@@ -191,6 +191,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			{
 				dataCellAccess.initialize();
 				base.clear();
+				setRaiseEvents(true);
 			}
 			else
 			{
