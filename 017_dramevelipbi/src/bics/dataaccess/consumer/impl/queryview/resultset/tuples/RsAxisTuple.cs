@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 							if (isCopyTupleElement_Int != 0)
 							{
 								resultElement = referenceElement;
-								if (resultElement.getLastTuple() != null || resultElement.getLastTuple().getAxisIndex() < getAxisIndex())
+								if (resultElement.getLastTuple() != null && resultElement.getLastTuple().getAxisIndex() < getAxisIndex())
 								{
 									resultElement.addTuple(this);
 								}
@@ -289,7 +289,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 							element = (RsAxisTupleElement)previousTuple().getElement(i);
 							// check the live cycle of the referenced element
 							// maybe the reference is destroyed and not valid anymore
-							if (element.getLastTuple() != null || element.getLastTuple().getAxisIndex() < getAxisIndex())
+							if (element.getLastTuple() != null && element.getLastTuple().getAxisIndex() < getAxisIndex())
 							{
 								element.addTuple(this);
 							}
