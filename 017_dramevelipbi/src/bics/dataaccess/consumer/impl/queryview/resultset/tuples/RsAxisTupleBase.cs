@@ -325,8 +325,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
                         && (i < elements.size())); i = (i + 1)) {
                 global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement elementLeft = ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)(elements.@get(i)));
                 global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement elementRight = ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)(elementsToBeCompared.@get(i)));
-                // Calling Equals on the left member fails if that member is null.
-                if (!(elementLeft.getCharacteristicMember().Equals(elementRight.getCharacteristicMember()))) {
+                // Members are compared with the static Equals, so a null member on either side is allowed.
+                if (!(object.Equals(elementLeft.getCharacteristicMember(), elementRight.getCharacteristicMember()))) {
                     return equalityIndex;
                 }
                 equalityIndex = (equalityIndex + 1);
