@@ -112,13 +112,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			}
 			if (alertThresholds == null)
 			{
-				// The second threshold is added even if it equals the first; duplicates are
-				// filtered only from the third threshold on.
+				// The list starts with the first threshold; duplicates are filtered for every
+				// later threshold.
 				alertThresholds = new ArrayList(4);
 				alertThresholds.add(maxAlertThreshold);
-				alertThresholds.add(threshold);
 			}
-			else if (!alertThresholds.contains(threshold))
+			if (!alertThresholds.contains(threshold))
 			{
 				alertThresholds.add(threshold);
 			}
