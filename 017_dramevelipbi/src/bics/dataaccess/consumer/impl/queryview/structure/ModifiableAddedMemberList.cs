@@ -112,11 +112,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 9, 119, 141 })]
 		public virtual void objectNotListedInDom(object @object, bool defaultState)
 		{
-			// Only re-adds an object that is a candidate and is already in this list, so the
-			// member gets added a second time.
+			// An added candidate that the saved state no longer lists is removed from this list.
 			if (@object is dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMemberCandidate && ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).contains(@object))
 			{
-				add((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)@object);
+				remove(@object);
 			}
 		}
 
