@@ -512,9 +512,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         107, 182, 127, 39, 103, 255, 34, 71, 113, 108, 
         110, 172, 194})]
         public virtual bool deleteTransientHierarchy(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchy transientHierarchy) {
-            // Without a loaded cache there is nothing to remove from, so the provider is never
-            // asked to delete.
-            if (transientHierarchy == null || this.mdHierarchies == null) {
+            // The cache is loaded below where needed, so a missing cache does not prevent the
+            // provider from being asked to delete.
+            if (transientHierarchy == null) {
                 return false;
             }
 
@@ -662,6 +662,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                             this.mdHierarchies.setLocked(false);
                             ((dramevel.ip.bi.@base.application.@base.IModifiableList)this.mdHierarchies).remove((object)oldHierarchy);
                             this.mdHierarchies.setLocked(true);
+                            if (this.mdHierarchiesWithDueDate != null) {
+                                this.mdHierarchiesWithDueDate.setLocked(false);
+                                ((dramevel.ip.bi.@base.application.@base.IModifiableList)this.mdHierarchiesWithDueDate).remove((object)oldHierarchy);
+                                this.mdHierarchiesWithDueDate.setLocked(true);
+                            }
                         }
 
                         string updatedName = manager.updateTransientHierarchy(hierarchyDefinition, false, false);
@@ -682,17 +687,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                     this.mdHierarchies.setLocked(false);
                     ((dramevel.ip.bi.@base.application.@base.IModifiableList)this.mdHierarchies).add((object)newMdH);
                     this.mdHierarchies.setLocked(true);
-                    // The due-date view may not exist yet. It is created here so the new hierarchy
-                    // can be appended to it, but it is not filled from the full cache.
-                    if (this.mdHierarchiesWithDueDate == null) {
-                        this.mdHierarchiesWithDueDate = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), ((pritatix.util.List)this.mdHierarchies).size());
-                    }
-
+                    // The due-date view may not exist yet. It is then built later by
+                    // getMdHierarchies from the full cache.
                     pritatix.util.Date d = this.getDueDate();
                     long dl = this.getDueDateTime(d);
                     // Same validity rule as in getMdHierarchies: a zero due date or no validity
                     // span always passes, and both bounds are inclusive.
-                    if (dl == 0L || !newMdH.hasValidityTimeSpan() || newMdH.getValidFrom().getTime() <= dl && newMdH.getValidTo().getTime() >= dl) {
+                    if (this.mdHierarchiesWithDueDate != null && (dl == 0L || !newMdH.hasValidityTimeSpan() || newMdH.getValidFrom().getTime() <= dl && newMdH.getValidTo().getTime() >= dl)) {
                         this.mdHierarchiesWithDueDate.setLocked(false);
                         ((dramevel.ip.bi.@base.application.@base.IModifiableList)this.mdHierarchiesWithDueDate).add((object)newMdH);
                         this.mdHierarchiesWithDueDate.setLocked(true);
@@ -980,6 +981,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         public virtual void setHierarchyDueDate(pritatix.util.Date dueDate) {
             if (this.providerHierarchySupport != null && (object)this.dueDate != (object)dueDate) {
                 this.dueDate = dueDate;
+                this.mdHierarchiesWithDueDate = null;
                 if ((object)dueDate == null) {
                     dueDate = this.selector.getDueDate();
                 }
