@@ -614,7 +614,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector{
 				}
 				else
 				{
-					members = providerMemberAccessor.getMembers();
+					IProviderSelection providerSelection = (IProviderSelection)((IObjectProviderAccess)spaceRestriction).getProviderObject();
+					members = providerMemberAccessor.getMembers(providerSelection, providerComponent);
 				}
 			}
 
