@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             {
                 if (member1.getKeyType() == MemberKeyType.NULL_KEY)
                 {
-                    i = -1;
+                    i = (member2.getKeyType() == MemberKeyType.NULL_KEY) ? 0 : -1;
                 }
                 else if (member2.getKeyType() == MemberKeyType.NULL_KEY)
                 {
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
                 else if (member1.getKeyType() == MemberKeyType.EMPTY_KEY)
                 {
-                    i = -1;
+                    i = (member2.getKeyType() == MemberKeyType.EMPTY_KEY) ? 0 : -1;
                 }
                 else if (member2.getKeyType() == MemberKeyType.EMPTY_KEY)
                 {
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 {
                     if (c == null)
                     {
-                        i = -1;
+                        i = (d == null) ? 0 : -1;
                     }
                     else
                     {
@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
                 else if (c.getKeyType() == MemberKeyType.NULL_KEY)
                 {
-                    i = -1;
+                    i = (d.getKeyType() == MemberKeyType.NULL_KEY) ? 0 : -1;
                 }
                 else if (d.getKeyType() == MemberKeyType.NULL_KEY)
                 {
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
                 else if (c.getKeyType() == MemberKeyType.EMPTY_KEY)
                 {
-                    i = -1;
+                    i = (d.getKeyType() == MemberKeyType.EMPTY_KEY) ? 0 : -1;
                 }
                 else if (d.getKeyType() == MemberKeyType.EMPTY_KEY)
                 {
@@ -219,13 +219,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                     }
                 }
 
-                // A missing text ranks before any text. When both are missing, the first member
-                // still gets -1.
+                // A missing text ranks before any text. When both are missing, the texts count as
+                // equal.
                 if (a == null || b == null)
                 {
                     if (a == null)
                     {
-                        i = -1;
+                        i = (b == null) ? 0 : -1;
                     }
                     else
                     {
