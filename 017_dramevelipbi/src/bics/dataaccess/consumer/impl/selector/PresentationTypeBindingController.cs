@@ -201,6 +201,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 masterList.addAll(list);
                 synchronizeMaster(masterType);
             }
+            else
+            {
+                synchronizeSlaves(type);
+            }
             inSynchronization = wasInSynchronization;
         }
 
