@@ -282,11 +282,11 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
             else if (currentSortingType == Sorting_Type.MEMBERS)
             {
                 IProviderInfoObject providerObjectType = (IProviderInfoObject)((IObjectProviderAccess)currentSortByMembersInfoObject).getProviderObject();
-                // Sorting by the base object's own presentation is accepted if either the provider
-                // or the info object lists that presentation.
+                // Sorting by the base object's own presentation is accepted only if both the
+                // provider and the info object list that presentation.
                 if (currentSortByMembersInfoObject == baseObject)
                 {
-                    if (providerSorting.getPresentations(providerObjectType).contains(currentSortByMembersPresentation) || currentSortByMembersInfoObject.getPresentations().contains(currentSortByMembersPresentation))
+                    if (providerSorting.getPresentations(providerObjectType).contains(currentSortByMembersPresentation) && currentSortByMembersInfoObject.getPresentations().contains(currentSortByMembersPresentation))
                     {
                         providerSorting.setSortByMembersPresentation(providerObjectType, currentSortByMembersPresentation);
                         return true;
@@ -504,7 +504,6 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
                 // The parameters are the same, no action required
                 return;
             }
-            setSortingTypeInternal(Sorting_Type.MEMBERS);
             // The base object is checked against the base info object's presentations, an
             // attribute against its own, and anything else is rejected.
             if (infoObject == baseObject)
@@ -535,6 +534,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
             {
                 throw new UnsupportedOperationException();
             }
+            setSortingTypeInternal(Sorting_Type.MEMBERS);
             // Synchronization runs only after the type, presentation and info object are all set,
             // because it reads all three.
             synchronizeProviderSorting();
