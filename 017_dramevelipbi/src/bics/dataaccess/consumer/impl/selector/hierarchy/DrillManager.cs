@@ -210,11 +210,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
             int nci;
             nci = (notifyChange ? 1 : 0);
             if (((nci != 0) 
-                        || (this.oldState != null))) {
-                // The current drill state is saved only when a change is being reported, or when a
-                // saved state is already pending. The next setup replays it, so an event keeps the
-                // user's expansions. A plain reset with nothing pending throws the drill state
-                // away.
+                        && (this.oldState == null))) {
+                // The current drill state is saved only when a change is being reported and no
+                // saved state is already pending; a pending state is kept. The next setup replays
+                // it, so an event keeps the user's expansions. A plain reset with nothing pending
+                // throws the drill state away.
                 this.oldState = global::dramevel.ip.bi.@base.service.xml.DomReaderWriterFactory.createDomWriter("BICS_DRILL_MANAGER_STATE");
                 this.writeStateIntoDom(this.oldState, 0);
             }
