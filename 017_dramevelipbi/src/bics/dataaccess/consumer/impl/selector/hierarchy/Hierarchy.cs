@@ -308,6 +308,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         this.attributes = ModifiableList.createModifiableList(this.getSessionAnchor());
         ((pritatix.util.List) this.attributes).addAll((Collection) this.characteristic.getAttributes().unmodifiableList());
         pritatix.util.List nodeTypes = this.providerHierarchy.getNodeTypes();
+        if (nodeTypes == null)
+          nodeTypes = (pritatix.util.List) new pritatix.util.ArrayList();
         pritatix.util.Iterator iterator = nodeTypes.iterator();
         while (iterator.hasNext())
         {
