@@ -215,7 +215,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			{
 				// Without sublist support, all level-1 children are fetched and then cut to
 				// [fromIndex, toIndex). The bounds follow the list's subList rules.
-				children = this.providerNode.getChildren(1).subList(fromIndex, toIndex);
+				children = this.providerNode.getChildren(1);
+				if (children != null)
+				{
+					children = children.subList(fromIndex, toIndex);
+				}
 			}
 			// An empty range returns a new plain list, not a session-bound list as
 			// getChildren(int) does.
