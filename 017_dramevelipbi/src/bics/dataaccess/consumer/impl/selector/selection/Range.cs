@@ -546,10 +546,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 }
                 if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) low.getType(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER))
                 {
-                    if (!this.providerValidate(num1 != 0))
+                    if ((num1 == 0 || capabilities.supportsSingleMemberLiterals()) && !this.providerValidate(num1 != 0))
                         return false;
-                    // The literal checks and warnings run only when messages are requested; silent
-                    // validation stops after the first providerValidate.
+                    // The literal checks and warnings run only when messages are requested and the
+                    // backend lacks single-member literals; otherwise the providerValidate above decides.
                     if (num1 != 0 && !capabilities.supportsSingleMemberLiterals())
                     { string name = low.getName();
                         int num3 = global::pritatix.lang.String.instancehelper_indexOf(name, 45);
@@ -581,8 +581,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                     }
                 }
                 // The NoExcluding message is reused here for a node when the backend cannot
-                // exclude nodes. This check applies to INCLUDING conditions as well.
-                if (!capabilities.supportsExcludingOfNodes() && low.getType().isNode())
+                // exclude nodes. This check applies to EXCLUDING conditions only.
+                if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getSign(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING) && !capabilities.supportsExcludingOfNodes() && low.getType().isNode())
                 {
                     if (num1 != 0)
                         ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "NoExcluding", new object[1]
