@@ -43,7 +43,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 		this.providerSelection = providerSelection;
 		// The provider root is cast to a cartesian product unchecked, so any other root type fails
 		// here with a cast exception. A null provider root leaves root null, and only
-		// getDisplayString, ToString and copyContent check for that.
+		// getDisplayString, ToString, copyContent and onEvent check for that.
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderCartesianProduct iProviderCartesianProduct = (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderCartesianProduct)this.providerSelection.getRootComponent();
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderCartesianProduct iProviderCartesianProduct2 = iProviderCartesianProduct;
 		if (iProviderCartesianProduct2 != null)
@@ -270,7 +270,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 			global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderCartesianProduct iProviderCartesianProduct = (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderCartesianProduct)providerSelection.getRootComponent();
 			// If the provider root object changed identity, a new consumer wrapper is built for
 			// it. If it is the same object, the existing wrapper just re-reads its content.
-			if ((object)root.getProviderComponent() != (object)iProviderCartesianProduct)
+			if (root == null ? iProviderCartesianProduct != null : (object)root.getProviderComponent() != (object)iProviderCartesianProduct)
 			{
 				inProviderRootChangeProcessing = true;
 				setRootComponent(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.CartesianProduct.createCartesianProduct(selector, iProviderCartesianProduct));
@@ -278,7 +278,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 				// leaves it true, and provider events and re-raising stay suppressed after that.
 				inProviderRootChangeProcessing = false;
 			}
-			else
+			else if (root != null)
 			{
 				root.synchronizeFromProvider();
 			}
