@@ -28,8 +28,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.servicerelation
 		[LineNumberTable(new byte[] { 22, 102, 125, 113, 102, 104, 226, 60, 232, 72 })]
 		private List getAddedRelations(string queryName)
 		{
-			// A null name, or a name with no matching entry, falls through and returns the whole
-			// live list rather than a copy.
+			// A null name falls through and returns the whole live list rather than a copy; a name
+			// with no matching entry gets an empty list.
 			if (queryName != null)
 			{
 				Iterator iterator = useQueryWithService.iterator();
@@ -45,6 +45,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.servicerelation
 						return result;
 					}
 				}
+				return new ArrayList();
 			}
 			return useQueryWithService;
 		}
