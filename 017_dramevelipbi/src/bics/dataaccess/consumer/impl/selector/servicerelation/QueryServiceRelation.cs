@@ -56,10 +56,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.servicerelation
 		})]
 		public virtual void removeQueryServicename(string queryName)
 		{
-			// Assumes a map already exists for the current system alias; with none, the lookup
-			// gives null and the hasEntry call fails.
+			// With no map for the current system alias, the lookup gives null and nothing is
+			// removed.
 			QueryServiceMap queryServiceMap = (QueryServiceMap)this.queryServiceMapPerSystem.get(this.currentSystemAlias);
-			if (queryServiceMap.hasEntry(queryName))
+			if (queryServiceMap != null && queryServiceMap.hasEntry(queryName))
 			{
 				queryServiceMap.removeEntry(queryName);
 			}
