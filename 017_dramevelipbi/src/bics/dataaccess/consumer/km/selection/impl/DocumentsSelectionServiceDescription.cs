@@ -27,8 +27,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection.impl
 		}
 
 		// Equal when the selectors are the same instance and both aliases are null. In every other
-		// case, including a differing selector, the other alias has to be non-null and
-		// string-equal to this alias.
+		// case the selectors still have to be the same instance, and the other alias has to be
+		// non-null and string-equal to this alias.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 172, 107, 103, 159, 45 })]
 		public override bool equals(object obj)
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection.impl
 				// Selectors are compared by reference, not with equals.
 				if (this.selector != (object)documentsSelectionServiceDescription.getSelector() || documentsSelectionServiceDescription.getSystemAlias() != null || getSystemAlias() != null)
 				{
-					if (documentsSelectionServiceDescription.getSystemAlias() == null || !pritatix.lang.String.instancehelper_equals(documentsSelectionServiceDescription.getSystemAlias(), getSystemAlias()))
+					if (this.selector != (object)documentsSelectionServiceDescription.getSelector() || documentsSelectionServiceDescription.getSystemAlias() == null || !pritatix.lang.String.instancehelper_equals(documentsSelectionServiceDescription.getSystemAlias(), getSystemAlias()))
 					{
 						return false;
 					}
