@@ -47,9 +47,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void isValidMapping(IQvCharacteristicMapping mapping)
 		{
-			// Only mappings that are already in the list are compared. The candidate's own source
-			// and target are never checked against the views. Characteristics are compared by
-			// reference, not by name.
+			// The candidate's own source and target are checked against the views, then compared
+			// with the mappings already in the list. Characteristics are compared by reference,
+			// not by name.
+			if (mapping.getPrimaryCharacteristic().getQueryView() != this.mapping.getSpecification().getPrimaryBlendingSource())
+			{
+				throw Throwable.__unmap(new UnsupportedOperationException("Source characteristic needs to belong to the primary blending source"));
+			}
+			if (mapping.getSecondaryCharacteristic().getQueryView() != this.mapping.getSecondaryQueryView())
+			{
+				throw Throwable.__unmap(new UnsupportedOperationException("Target characteristic needs to belong to the target query view of the mapping"));
+			}
 			Iterator iterator = this.iterator();
 			while (iterator.hasNext())
 			{
@@ -61,17 +69,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 				if (iqvCharacteristicMapping.getSecondaryCharacteristic() == mapping.getSecondaryCharacteristic())
 				{
 					throw Throwable.__unmap(new UnsupportedOperationException("Target characteristic is already contained in another mapping"));
-				}
-				// This throws when an existing entry's source no longer belongs to the primary
-				// blending source, so a list that has become stale rejects every further
-				// insertion.
-				if (iqvCharacteristicMapping.getPrimaryCharacteristic().getQueryView() != this.mapping.getSpecification().getPrimaryBlendingSource())
-				{
-					throw Throwable.__unmap(new UnsupportedOperationException("Source characteristic needs to belong to the primary blending source"));
-				}
-				if (iqvCharacteristicMapping.getSecondaryCharacteristic().getQueryView() != this.mapping.getSecondaryQueryView())
-				{
-					throw Throwable.__unmap(new UnsupportedOperationException("Target characteristic needs to belong to the target query view of the mapping"));
 				}
 			}
 		}
