@@ -49,9 +49,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.u
         [LineNumberTable(58)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool isWithinMatrix(ITdMatrixDimension matrix) {
-            // Columns bound x and rows bound y. The check is inclusive, so a point at
-            // (columnCount, rowCount) counts as inside.
-            return isWithinBounds(matrix.getColumnCount(), matrix.getRowCount());
+            // Columns bound x and rows bound y. The counts are exclusive, so a point at
+            // (columnCount, rowCount) lies outside.
+            return isWithinBounds(matrix.getColumnCount() - 1, matrix.getRowCount() - 1);
         }
 
         [LineNumberTable(new byte[] {159, 167, 104, 110, 144, 103, 103})]
@@ -112,9 +112,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.u
         [LineNumberTable(50)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool isWithinMatrix(IMxGridMatrix matrix) {
-            // Same inclusive bounds check as the ITdMatrixDimension overload, using the grid's
+            // Same exclusive bounds check as the ITdMatrixDimension overload, using the grid's
             // column and row counts.
-            return isWithinBounds(matrix.getColumnCount(), matrix.getRowCount());
+            return isWithinBounds(matrix.getColumnCount() - 1, matrix.getRowCount() - 1);
         }
 
         public override int hashCode() {
