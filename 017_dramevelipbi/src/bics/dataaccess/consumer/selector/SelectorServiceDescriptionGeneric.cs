@@ -450,10 +450,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector {
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void resetForViewXmlAnalysis() {
-			// Only the extension properties are cleared here. Exits, characteristics and structure
-			// members are handled elsewhere.
+			// Extension properties, characteristics and structure members are cleared here. Exits
+			// are handled elsewhere.
 			Map map = getPropertiesExt();
 			map.clear();
+			characteristicNames.clear();
+			structure1MemberNames.clear();
+			structure2MemberNames.clear();
 		}
 	}
 }
