@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 					for(int i = 0;i < count;i++)
 					{
 						dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation candidate = order[i];
-						string value = getValue(candidate, dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET);
+						string value = getStoredResultSetValue(candidate);
 						if(value != null)
 						{
 							// Example: with no TEXT or LONG_TEXT but a MIDDLE_TEXT "North", the
@@ -181,6 +181,13 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 					}
 				}
 			}
+		}
+
+		// Reads the result-set value, then the general value, without the text fallbacks of getValue.
+		private string getStoredResultSetValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+		{
+			string value = m_presentationsResultSet[presentation.getIndex()];
+			return value != null ? value : m_presentations[presentation.getIndex()];
 		}
 
 		public void postprocessCursorChange()
