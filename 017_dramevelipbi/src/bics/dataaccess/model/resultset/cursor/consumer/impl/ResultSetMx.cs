@@ -327,6 +327,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             this.inSyncWithModel = true;
             this.dataCursorColumnIndex = -1;
             this.dataCursorRowIndex = -1;
+            this.bsq = -1;
             // Exceptions are rebuilt after every fetch, because the active ones are checked
             // against the new result set.
             this.initializeExceptions();
