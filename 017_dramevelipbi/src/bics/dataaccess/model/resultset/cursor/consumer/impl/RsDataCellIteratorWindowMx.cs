@@ -63,11 +63,11 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             {
                 throw new NoSuchElementException();
             }
-            // The window is activated once, lazily, on the first next call, using the cursorY
-            // value at that moment, which is 0.
+            // The window is activated once, lazily, on the first next call, starting at the
+            // start row.
             if (isInitial)
             {
-                this.rsDataCells.activateWindow(startX, this.cursorY, sizeX, sizeY);
+                this.rsDataCells.activateWindow(startX, this.startY, sizeX, sizeY);
                 isInitial = false;
             }
             IRsDataCell element = this.rsDataCells.getDataCell(this.startX + this.cursorX++, this.startY + this.cursorY);
