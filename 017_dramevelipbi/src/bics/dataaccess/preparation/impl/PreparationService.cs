@@ -353,12 +353,18 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.impl
 		[LineNumberTable(new byte[] {160, 85, 107, 103, 107})]
 		public virtual bool prepareAndSubmitVariableProcessor(IVariableProcessor processor)
 		{
-			// The processor is submitted only while preparation mode is active. If submitVariables
-			// throws, the mode is not switched off again.
+			// The processor is submitted only while preparation mode is active. The mode is
+			// switched off again even if submitVariables throws.
 			getApplication().activatePreparationMode();
-			bool resultSetCreated = processor.submitVariables();
-			getApplication().deactivatePreparationMode();
-			return resultSetCreated;
+			try
+			{
+				bool resultSetCreated = processor.submitVariables();
+				return resultSetCreated;
+			}
+			finally
+			{
+				getApplication().deactivatePreparationMode();
+			}
 		}
 
 		/// <summary>
@@ -430,7 +436,14 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.impl
 				IThreadExecutorService threadService = (IThreadExecutorService) IThreadExecutorService.SERVICE_TYPE.createService((IServiceManagement)getApplication(), this);
 				if (threadService != null)
 				{
-					performParallelFetch(queryViewList, threadService);
+					try
+					{
+						performParallelFetch(queryViewList, threadService);
+					}
+					finally
+					{
+						getApplication().releaseService(threadService, this);
+					}
 					return;
 				}
 			}

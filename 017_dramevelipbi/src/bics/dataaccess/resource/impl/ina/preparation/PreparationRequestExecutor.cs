@@ -236,7 +236,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			pritatix.util.concurrent.Callable cancelCallable = this.getCancelCallable(requestSteps, executionCancellationHandler);
 			// The same cancellation handler is shared by the tasks and the cancel callable, so one
 			// cancel reaches every task of this group.
-			this.executeSteps(threadExecutorService, hashSet, cancelCallable, "PREPARE_RS_ERROR");
+			try
+			{
+				this.executeSteps(threadExecutorService, hashSet, cancelCallable, "PREPARE_RS_ERROR");
+			}
+			finally
+			{
+				((dramevel.ip.bi.@base.application.service.IServiceManagement) this.application).releaseService(threadExecutorService, this);
+			}
 			this.application.getStatisticManagerBase().endEvent(statisticEvent);
 		}
 
@@ -271,7 +278,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				hashSet.add(task);
 			}
 			pritatix.util.concurrent.Callable cancelCallable = this.getCancelCallable(requestSteps, executionCancellationHandler);
-			this.executeSteps(threadExecutorService, hashSet, cancelCallable, "PREPARE_MD_ERROR");
+			try
+			{
+				this.executeSteps(threadExecutorService, hashSet, cancelCallable, "PREPARE_MD_ERROR");
+			}
+			finally
+			{
+				((dramevel.ip.bi.@base.application.service.IServiceManagement) this.application).releaseService(threadExecutorService, this);
+			}
 			this.application.getStatisticManagerBase().endEvent(statisticEvent);
 		}
 
