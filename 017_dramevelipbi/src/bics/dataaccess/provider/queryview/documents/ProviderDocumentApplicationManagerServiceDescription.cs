@@ -39,9 +39,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.documents
 		{
 			if (obj is IProviderDocumentApplicationManagerServiceDescription)
 			{
-				// Equal hash codes are taken as equality, so objects with different anchors whose
-				// hashes collide also compare equal.
-				if (hashCode() == ((pritatix.lang.Object)obj).GetHashCode())
+				// Two descriptions are equal when their session anchors are equal.
+				if (obj is ProviderDocumentApplicationManagerServiceDescription
+					&& System.Object.Equals(getSessionAnchor(), ((ProviderDocumentApplicationManagerServiceDescription)obj).getSessionAnchor()))
 				{
 					return true;
 				}
