@@ -113,11 +113,17 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 					// selectionState had synchronised; the state is restored further down by
 					// marking it out of synch.
 					readSelection.synchronizeServerState();
-					// An empty combined selection can match no members, so nothing is read. This
-					// early return also skips restoring the group-by fields and resetting the sync
-					// flags.
+					// An empty combined selection can match no members, so nothing is read. Before
+					// this early return the group-by fields are restored and the sync flags reset.
 					if (readSelection.isEmpty())
 					{
+						if (provGroupBySupport != null)
+						{
+							provGroupBySupport.setFieldsForAggregation(oldAggregationFields);
+							provGroupBySupport.setFieldsForGrouping(oldGroupByFields);
+						}
+						selectionState.resetProviderInSynch();
+						serverSyncRequired = true;
 						return;
 					}
 				}
