@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 // RelCharacteristic.
                 position = ((RelCharacteristic)(this)).getRecordStorageContentId();
                 global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsRecordStorage storage = queryView.getResultSet().getRecordStorage();
-                global::pritatix.util.HashSet rows = new global::pritatix.util.HashSet();
+                global::pritatix.util.HashSet rows = null;
                 global::pritatix.util.Iterator iterator = restrictingComponents.iterator();
                 while (iterator.hasNext()) {
                     global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent component = ((global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent)(iterator.next()));
@@ -198,12 +198,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                     int contentId = ((RelCharacteristic)(component.getInfoObject())).getRecordStorageContentId();
                     // The first component supplies the starting row set; each later one narrows it
                     // to rows that also match, so the result is the intersection over all
-                    // components. If an intersection becomes empty, the next component starts
-                    // afresh from all rows.
-                    if (rows.isEmpty()) {
-                        rows.addAll(returnMembersfromRecords(storage, null, filtered, contentId));
+                    // components. Once an intersection becomes empty it stays empty.
+                    if ((rows == null)) {
+                        rows = returnMembersfromRecords(storage, null, filtered, contentId);
                     }
-                    else {
+                    else if (!rows.isEmpty()) {
                         rows = returnMembersfromRecords(storage, rows, filtered, contentId);
                     }
                 }
