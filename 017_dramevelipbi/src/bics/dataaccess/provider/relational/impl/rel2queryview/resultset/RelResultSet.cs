@@ -707,7 +707,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			// at a time.
 			if (emptyColumns == this.numberOfColumns)
 			{
-				this.clear();
+				this.adjustedDataCells.clear();
 				this.numberOfColumns = 0;
 				this.numberOfRows = 0;
 			}
@@ -764,6 +764,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			// Addresses the uncollapsed grid by the original column tuple count, because
 			// collapsing changes numberOfColumns but not dataCells.
 			int columnSize = this.columns.getOriginalTuples().size();
+			if (columnSize == 0)
+			{
+				columnSize = 1;
+			}
 			return column + row * columnSize;
 		}
 
