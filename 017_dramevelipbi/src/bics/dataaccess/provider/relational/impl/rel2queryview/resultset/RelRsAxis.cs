@@ -498,18 +498,18 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		private void createResultTuples(global::pritatix.util.List childElements, RelRsAxisTupleElementBase[] tupleBase, int charPos)
 		{
 			// Every non-structure position from charPos to the end is filled with the result
-			// member of the characteristic at charPos, not of each position.
+			// member of the characteristic at that position.
 			for (int i = charPos; i < numberOfCharacteristics; i++)
 			{
 				if (i != structurePosition)
 				{
 					if (charPos > 0)
 					{
-						tupleBase[i] = new RelRsAxisTupleResultElement(tupleBase[charPos - 1], characteristics[charPos].getResultMember(), tupleElementIdCounter++);
+						tupleBase[i] = new RelRsAxisTupleResultElement(tupleBase[charPos - 1], characteristics[i].getResultMember(), tupleElementIdCounter++);
 					}
 					else
 					{
-						tupleBase[i] = new RelRsAxisTupleResultElement(null, characteristics[charPos].getResultMember(), tupleElementIdCounter++);
+						tupleBase[i] = new RelRsAxisTupleResultElement(null, characteristics[i].getResultMember(), tupleElementIdCounter++);
 					}
 				}
 			}
