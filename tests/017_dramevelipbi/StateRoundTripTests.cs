@@ -78,6 +78,20 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Equal(new object[] { Presentation.KEY }, target.getResultSetPresentations().unmodifiableList().toArray());
         }
 
+        [Fact]
+        public void AStoredMemberSortingByAnAttributeOnAPathTheCharacteristicLacksLeavesTheOtherSettingsRead()
+        {
+            var target = (IQvCharacteristicInternal)OpenSampleQueryView(CreateApplication()).getCharacteristics().get(0);
+            IDomReader reader = DomReaderWriterFactory.createDomReader("<STATE><RESULT_SET><SORTING type=\"MEMBERS\" attribute=\"TEXT\">"
+                + "<PATH><ATTRIBUTE>REMOVED</ATTRIBUTE></PATH><PRESENTATION>KEY</PRESENTATION><DIRECTION>DESCENDING</DIRECTION>"
+                + "</SORTING><RESULT_VISIBILITY>HIDDEN</RESULT_VISIBILITY></RESULT_SET></STATE>", "STATE");
+
+            ((IStateDomParser)IStateDomParser.FACTORY.instantiateObject(target.getSessionAnchor())).parseQvCharacteristic(target, reader, false);
+
+            Assert.Equal(Sorting.Direction.DESCENDING, target.getResultSetSorting().getDirection());
+            Assert.Equal(Visibility.HIDDEN, target.getResultVisibility());
+        }
+
         private static IInfoObjectMember SelectedMember(IQueryView queryView, int characteristic)
         {
             var selection = ((ICharacteristic)queryView.getCharacteristics().get(characteristic)).getSelectionState().getComponents();
