@@ -105,6 +105,46 @@ namespace Program.Tests.Dramevel020
             Assert.Throws<pritatix.lang.IndexOutOfBoundsException>(() => rows.setRow(3));
         }
 
+        private IRfcTable RowsNamed(params string[] names)
+        {
+            IRfcTable rows = this.proxy.createFunction("BICS_PROV_OPEN").getTablesParameters().getTable("T_ROWS");
+            rows.appendRows(names.Length);
+            for (int row = 0; row < names.Length; row++)
+            {
+                rows.setRow(row);
+                rows.set("NAME", names[row]);
+            }
+            return rows;
+        }
+
+        [Fact]
+        public void ARemovedRowLeavesTheTableAndTheRowAfterItMovesUp()
+        {
+            IRfcTable rows = RowsNamed("A", "B", "C");
+            IRfcTableRow b = rows.getTableRow(1), c = rows.getTableRow(2);
+
+            rows.removeRow(1);
+
+            Assert.False(b.isValid());
+            Assert.False(rows.contains(b));
+            Assert.Equal(1, rows.indexOf(c));
+            Assert.Equal("C", c.getString("NAME"));
+        }
+
+        [Fact]
+        public void RemovingEveryRowThroughTheIteratorEmptiesTheTable()
+        {
+            IRfcTable rows = RowsNamed("A", "B", "C");
+            pritatix.util.Iterator it = rows.iterator();
+            for (int step = 0; it.hasNext() && step < 10; step++)
+            {
+                it.next();
+                it.remove();
+            }
+
+            Assert.Equal(0, rows.size());
+        }
+
         private class Landscape : IDestinationConfiguration
         {
             public event RfcDestinationManager.ConfigurationChangeHandler ConfigurationChanged;
