@@ -47,6 +47,18 @@ namespace Program.Tests.Dramevelipbi017
         }
 
         [Fact]
+        public void ADateTimeBefore1970IsWrittenWithItsTimeOfDay()
+        {
+            IDomWriter writer = DomReaderWriterFactory.createDomWriter("STATE");
+            writer.addNodeAttributeDateTime("at", new pritatix.util.Date(-144674955000L));
+            var output = new pritatix.io.ByteArrayOutputStream();
+            writer.writeXml(output, 3);
+
+            IDomReader reader = DomReaderWriterFactory.createDomReader(output.ToString("UTF-8"), "STATE");
+            Assert.Equal("19650601 123045", reader.getAttributeString("at"));
+        }
+
+        [Fact]
         public void AConvertedViewStateHasItsNamesMappedAndNoServiceDescription()
         {
             var converter = new ViewStateConverterService();
