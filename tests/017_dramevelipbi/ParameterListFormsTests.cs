@@ -44,5 +44,16 @@ namespace Program.Tests.Dramevelipbi017
             AssertSameValues(compressed.getParameterList());
             Assert.NotSame(compressed.getParameterList(), compressed.getParameterList());
         }
+
+        [Fact]
+        public void ListsThatDifferOnlyInAModificationTypeAreEqualIgnoringIt()
+        {
+            IParameterList first = CreateList();
+            IParameterList second = CreateList();
+            second.getParameter("COUNT").setModificationType(ModificationType.DELETE);
+
+            Assert.True(first.isEqualIgnoreModificationType(second));
+            Assert.False(first.isEqual(second));
+        }
     }
 }
