@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using DrameVel.Cof.ConnectionService.BusinessWarehouse.SapLogonIniParsing;
 using DrameVel.Cof.ConnectionService.Http;
+using DrameVel.Cof.ConnectionService.SAPUILandscape;
 using DrameVel.Cof.ConnectionService.SAPUILandscape.V2;
 using DrameVel.Cof.Core.Main;
 using DrameVel.Cof.Interfaces.ApplicationBuilder;
@@ -155,6 +156,14 @@ namespace Program.Tests.ConnectionService
                 Assert.Equal("MS_SEL_SERVER", server.Origin);
                 Assert.Equal("/H/test-router.example.test", server.SapRouter);
             }
+        }
+
+        [Fact]
+        public void WithoutAnOnlineFileTheCachedLandscapeFileIsRead()
+        {
+            var parser = new ParserCreatorFactory().CreateParserCreator(null, LandscapeFile).CreateParser();
+
+            Assert.Equal(3, parser.GetServicesData().Elements("Service").Count());
         }
 
         [Fact]
