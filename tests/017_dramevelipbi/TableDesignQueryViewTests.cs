@@ -5,6 +5,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.manager;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.formula;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
@@ -166,6 +167,35 @@ namespace Program.Tests.Dramevelipbi017
 
             Assert.Equal("=SUM(1,2,3)", sum.getFormulaComputer().refreshFormulaResultUnscaled(values));
             Assert.Equal("=1*2", product.getFormulaComputer().refreshFormulaResultUnscaled(values));
+        }
+
+        [Fact]
+        public void TheTextAroundAnExpandedRangeVariableIsKept()
+        {
+            IQueryView queryView = OpenSampleQueryView(CreateApplication());
+            var tdm = (TableDesignManager)TableDesignOf(queryView);
+            tdm.getFormulaManager().setParserFactory(new CallerParserFactory());
+            var range = (TableDesignFormulaVariable)tdm.getFormulaManager().createRangeVariable((IQvCharacteristic)queryView.getCharacteristics().get(7), new IQvCharacteristicMember[0]);
+            var variables = new pritatix.util.ArrayList();
+            variables.add(range.getVariable());
+            var rounded = new TdFormulaDescription(null, "ROUND(SUM(|<0>|),1)", new TdVariableState(variables));
+            tdm.getMatrix();
+            rounded.emptyCache(tdm.getEngine());
+
+            Assert.Equal("=ROUND(SUM(1,2),1)", rounded.getFormulaComputer().refreshFormulaResultUnscaled(pritatix.util.Arrays.asList(new object[] { "1", "2" })));
+            Assert.Equal("=ROUND(SUM(),1)", rounded.getFormulaComputer().refreshFormulaResultUnscaled(pritatix.util.Arrays.asList(new object[0])));
+        }
+
+        [Fact]
+        public void APointPastTheLastColumnAndRowLiesOutsideTheGrid()
+        {
+            var tdm = (TableDesignManager)TableDesignOf(OpenSampleQueryView(CreateApplication()));
+            tdm.getMatrix();
+            var addresses = tdm.getAddressManager();
+            int columns = addresses.getColumnCount(), rows = addresses.getRowCount();
+
+            Assert.NotNull(addresses.getPoint(new TdPoint(columns - 1, rows - 1)));
+            Assert.Null(addresses.getPoint(new TdPoint(columns, rows)));
         }
     }
 }
