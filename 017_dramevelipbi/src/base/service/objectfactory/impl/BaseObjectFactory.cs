@@ -44,8 +44,6 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 
 		private readonly Map m_cachedSubtypeClassNames;
 
-		private readonly Map m_cachedTypeClassNames;
-
 		private string[] m_cachedGroups;
 
 		private const string THIS_REF = "dramevel.ip.bi.base.service.objectfactory.ObjectFactoryService.getInstance()";
@@ -98,7 +96,6 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 			this.m_cachedSubtypes = new HashMap(CollectionUtils.calculateHashMapSize(INITAL_CACHE_SIZE));
 			this.m_cachedClassNames = new HashMap(CollectionUtils.calculateHashMapSize(INITAL_CACHE_SIZE));
 			this.m_cachedSubtypeClassNames = new HashMap(CollectionUtils.calculateHashMapSize(INITAL_CACHE_SIZE));
-			this.m_cachedTypeClassNames = new HashMap(CollectionUtils.calculateHashMapSize(INITAL_CACHE_SIZE));
 		}
 
 		public BaseObjectFactory(Properties mappings) : this()
@@ -221,7 +218,6 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 				this.m_cachedSubtypes.clear();
 				this.m_cachedClassNames.clear();
 				this.m_cachedSubtypeClassNames.clear();
-				this.m_cachedTypeClassNames.clear();
 			}
 		}
 
@@ -295,11 +291,11 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 			}
 			lock (MONITOR_LOCK)
 			{
-				Map map = (Map)this.m_cachedTypeClassNames.@get(group);
+				Map map = (Map)this.m_cachedClassNames.@get(group);
 				if (map == null)
 				{
 					map = new HashMap(CollectionUtils.calculateHashMapSize(INITAL_CACHE_SIZE));
-					this.m_cachedTypeClassNames.put(group, map);
+					this.m_cachedClassNames.put(group, map);
 				}
 				string text = null;
 				if (map.containsKey(type))
@@ -327,8 +323,9 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 							}
 						}
 					}
-					// This cache is separate from the one used by getClassNames(group, type),
-					// which stores a different value for typed entries that have children.
+					// This cache is shared with getClassNames(group, type), which stores a
+					// different value for typed entries that have children. Whichever method runs
+					// first decides what the other one sees.
 					map.put(type, text);
 				}
 				return text;
@@ -746,7 +743,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 
 		/// <summary>
 		/// Returns the whole live cache map for the group, not a copy, with the type entry filled
-		/// in. Callers can see entries cached by earlier calls and can modify the cache.
+		/// in. Callers can see entries cached by getClassName and can modify the cache.
 		/// </summary>
 		public override Map getClassNames(string group, string type)
 		{
