@@ -106,9 +106,8 @@ protected internal override void minimum(Set detailDataCells)
 
 public override string ToString()
 {
-    // Throws when the value is null, which is the case after an empty aggregation or a null record
-    // date.
-    return this.value.ToString();
+    // The value is null after an empty aggregation or a null record date; that case gives "null".
+    return this.value == null ? "null" : this.value.ToString();
 }
 
         public override bool getBoolean() {
