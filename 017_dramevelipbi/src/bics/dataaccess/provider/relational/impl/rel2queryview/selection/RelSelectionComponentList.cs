@@ -256,12 +256,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			}
 			pritatix.util.Iterator iterator = getComponents().iterator();
 			IField result = null;
+			bool fieldsDiffer = false;
 			while (iterator.hasNext())
 			{
 				RelSelectionComponent relSelectionComponent = (RelSelectionComponent)iterator.next();
 				// Every component adds its selections even when the result is already known to be
-				// null once fields differ... until a mismatch returns early and skips the
-				// remaining ones.
+				// null once fields differ.
 				IField iField = relSelectionComponent.addSelectionsForProvider(selections);
 				if (result == null)
 				{
@@ -270,10 +270,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				else if ((object)result != (object)iField)
 				{
 					// Components on different fields give no single field, so null is returned.
-					return null;
+					fieldsDiffer = true;
 				}
 			}
-			return result;
+			return fieldsDiffer ? null : result;
 		}
 
 		[IKVM.Attributes.HideFromJava]
