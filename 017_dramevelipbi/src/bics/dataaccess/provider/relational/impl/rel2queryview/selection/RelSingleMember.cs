@@ -160,9 +160,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			{
 				return false;
 			}
-			if (member.getType().isNode())
+			if (this.member.getType().isNode())
 			{
-				RelNode relNode = (RelNode)member;
+				RelNode relNode = (RelNode)this.member;
 				return relNode.isParent(member);
 			}
 			// For non-node members, a match means the comparison gives EQUAL.
