@@ -181,14 +181,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus {
                 /* set md hierarchy */
                 string hierarchyName     = dimension.getString("HIERARCHY");
                 string version           = dimension.getString("VERSION");
-                // The field keeps only the hierarchy of the last row processed; checkContext
-                // compares the driver's assigned hierarchy against it, so the driver is expected
-                // to be the last or only hierarchy row.
-                driverHierarchy          = characteristic.getMdHierarchy(hierarchyName, version);
-                if (driverHierarchy == null) {
+                // The field keeps the hierarchy of the driver's row; checkContext compares the
+                // driver's assigned hierarchy against it.
+                IMdHierarchy mdHierarchy = characteristic.getMdHierarchy(hierarchyName, version);
+                if (mdHierarchy == null) {
                     throw new BicsResourceBwRuntimeException("HierarchyNotFound", new object[] {hierarchyName});
                 }
-                characteristic.setHierarchy(driverHierarchy);
+                characteristic.setHierarchy(mdHierarchy);
+                if (characteristic == driverCharacteristic) {
+                    driverHierarchy = mdHierarchy;
+                }
             }
 
             
@@ -505,11 +507,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus {
             importing.set("I_DATA_AREA", dataArea.getName());
             
             IRfcTable table                  = importing.getTable("I_T_WS_CONTEXT_SET");
-            // Throws if submit runs after a read but before any setWorkStatus call, because setter
-            // is still null then.
-            Iterator iterator                = setter.entrySet().iterator();
-            while (iterator.hasNext()) {
-                fillContextSet(table, (MapEntry) iterator.next());
+            // Setter is still null after a read without any setWorkStatus call; then no status
+            // rows are sent.
+            if (setter != null) {
+                Iterator iterator                = setter.entrySet().iterator();
+                while (iterator.hasNext()) {
+                    fillContextSet(table, (MapEntry) iterator.next());
+                }
             }
             fillHierarchies(importing);
             
