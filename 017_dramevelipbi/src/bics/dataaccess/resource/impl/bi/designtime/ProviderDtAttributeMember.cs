@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		{
 			// Hash follows the name whenever one exists, so equal names on the same info object
 			// hash equally; otherwise the id serves.
-			if (this.characteristicMember != null && this.getName() != null)
+			if (this.getName() != null)
 			{
 				return this.getName().GetHashCode();
 			}
