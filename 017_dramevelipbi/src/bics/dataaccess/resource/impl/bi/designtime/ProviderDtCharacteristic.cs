@@ -89,7 +89,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 				// A row must match name, version and the base info object name; rows of other
 				// characteristics in the shared table are skipped.
 				if (hierarchiesTable.getString("NAME").Equals(hName)
-				    && hierarchiesTable.getString("VERSION").Equals(version)
 				    && hierarchiesTable.getString("INFO_OBJECT_NAME").Equals(getBaseInfoObjectName())
 				    && stringEquals(version, hierarchiesTable.getString("VERSION"))) {
 					string validFrom = hierarchiesTable.getString("DATE_FROM");
