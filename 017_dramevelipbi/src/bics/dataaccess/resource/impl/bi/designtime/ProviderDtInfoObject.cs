@@ -68,14 +68,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
                     global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p = memberPresentationAccessor.getPresentation(memberPresentation);
                     int attributeId = memberPresentationAccessor.getAttributeId(memberPresentation);
                     // A value split across several rows is started in the builder from the first
-                    // row. The inner loop then skips the flagged rows so the outer loop resumes
-                    // after them. Only the first row's value is passed to the builder, so the
-                    // later rows are stepped over, not appended.
+                    // row. The inner loop then steps over the continuation rows so the outer loop
+                    // resumes after them. Each continuation row's value is appended to the
+                    // builder as it is stepped over.
                     if (memberPresentationAccessor.getContinueValue(memberPresentation)) {
                         global::dramevel.ip.bi.util.builder.bi.BiStringBuilder builder = global::dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject).TypeHandle), memberPresentationAccessor.getValue(memberPresentation));
                         while (memberPresentationAccessor.getContinueValue(memberPresentation)) {
                             i++;
                             memberPresentation.setRow(i);
+                            builder.append(memberPresentationAccessor.getValue(memberPresentation));
                         }
                         // An existing value for the same presentation and attribute is kept, so a
                         // cached member is not overwritten by a later load. The exceptions are
