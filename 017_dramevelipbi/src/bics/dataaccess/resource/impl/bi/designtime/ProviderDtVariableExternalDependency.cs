@@ -44,9 +44,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			{
 				IRfcTableRow externalDependencyInternal = this.getExternalDependencyInternal(variableName);
 				IRfcTable table = externalDependencyInternal.getTable("DEPENDENT_ON");
-				// The match is case-insensitive, and a missing match yields null, which the next
-				// line would dereference.
+				// The match is case-insensitive, and a missing match yields null.
 				IRfcTableRow dependentOnTableRow = this.getDependentOnTableRow(table, dependingOnVariableName);
+				if (dependentOnTableRow == null)
+				{
+					return null;
+				}
 				// This marks the remote row itself before the variable is built from it, so the
 				// change stays on the shared table.
 				dependentOnTableRow.set("VPARSEL", "T");
@@ -96,9 +99,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 				{
 					IRfcTableRow tableRow = this.externalDependency.getTableRow();
 					string varName = tableRow.getString("VAR_NAME");
-					// Returns the first row with a non-empty VAR_NAME, whether or not it equals
-					// variableName.
-					if (varName != null && varName != "")
+					// Returns the first row with a non-empty VAR_NAME that equals variableName.
+					if (varName != null && varName != "" && varName == variableName)
 					{
 						return tableRow;
 					}
