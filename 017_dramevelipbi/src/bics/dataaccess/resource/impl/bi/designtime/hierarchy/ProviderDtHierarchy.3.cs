@@ -416,7 +416,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
                 {
                     // Every node-type row from the metadata is matched by ID against the
                     // node-types table passed to the constructor, to build the full node type.
-                    ProviderDtNodeType nodeType = new ProviderDtNodeType(characteristic.getCube(), this, nodeTypesTable.getTableRowByFieldValue("ID", ((IRfcStructure)nodeTypeTable).getInt("")));
+                    ProviderDtNodeType nodeType = new ProviderDtNodeType(characteristic.getCube(), this, nodeTypesTable.getTableRowByFieldValue("ID", ((IRfcStructure)nodeTypeTable).getInt("ID")));
                     nodeTypes.add(nodeType);
                 }
             }
@@ -475,7 +475,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
                     ProviderDtComponentList componentList = (ProviderDtComponentList)selection;
                     IRfcTable selectionMembers = componentList.getRfcSelectionMemberList();
                     function.setImportTableParameter("I_T_SELECTION", selectionMembers);
-                    if (componentList.getInfoObject() is IProviderDtNode)
+                    if (componentList.getInfoObject() is IProviderDtNodeType)
                     {
                         importing.set("I_NODE_TYPE", componentList.getInfoObject().getName());
                     }
