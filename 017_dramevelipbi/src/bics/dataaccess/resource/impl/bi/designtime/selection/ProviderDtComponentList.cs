@@ -115,10 +115,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
                 }
             }
             // Unlike the other mutators, add(component) writes to the table whenever setup is not
-            // running, even before the members have been set up. During setup the row is already
+            // running, loading the existing rows into the list first. During setup the row is already
             // in the table, so only the list grows.
             if (!this.inSetup)
             {
+                this.setup();
                 ((global::pritatix.util.List)this.state).add((object)component.getState());
             }
             return ((global::pritatix.util.List)this.list).add((object)component);
