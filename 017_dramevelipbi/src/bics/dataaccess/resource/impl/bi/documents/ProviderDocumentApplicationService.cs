@@ -304,6 +304,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 			return result;
 		}
 
+		private bool hasPendingDocuments()
+		{
+			Iterator iterator = assignedDocumentApplication.keySet().iterator();
+			while (iterator.hasNext())
+			{
+				ProviderDocumentApplication providerDocumentApplication = (ProviderDocumentApplication)assignedDocumentApplication.get(iterator.next());
+				if (providerDocumentApplication != null && (providerDocumentApplication.getAddedDocuments().size() > 0 || providerDocumentApplication.getDeleteDocuments().size() > 0))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
 		public virtual void synchronizeDocumentApplication(IProviderQueryView providerQueryView)
 		{
 			// Nothing is sent unless a LIST_CHANGED event has arrived since the last successful
@@ -341,7 +355,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 					ProviderDocument providerDocument = (ProviderDocument)deleteDocuments.get(0);
 					getRfcProxy().createFunctionWithGracefulFailure("BICS_PROV_DELETE_COMMENTS");
 				}
-				documentsChanged = false;
+				documentsChanged = hasPendingDocuments();
 			}
 		}
 
