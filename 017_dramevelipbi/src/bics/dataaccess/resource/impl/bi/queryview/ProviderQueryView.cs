@@ -365,7 +365,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                     // differ from what the caller asked for.
                     isDataInputEnabled = iRfcFunction.getExportingParameters().getBoolean("E_ENABLED");
                     isResultSetInSync = false;
-                    if (previousEnabled == (isDataInputEnabled ? 1 : 0))
+                    if (previousEnabled != (isDataInputEnabled ? 1 : 0))
                     {
                         raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
                     }
