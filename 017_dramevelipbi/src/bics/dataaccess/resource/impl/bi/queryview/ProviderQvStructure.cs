@@ -723,6 +723,28 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                 return index;
             }
 
+            private bool hasFormulaNumber(string name)
+            {
+                int start = String.instancehelper_indexOf(name, formulaNameLiteral);
+                if (start < 0)
+                {
+                    return false;
+                }
+                string digits = String.instancehelper_substring(name, start + String.instancehelper_length(formulaNameLiteral));
+                if (String.instancehelper_length(digits) == 0)
+                {
+                    return false;
+                }
+                for (int c = 0; c < String.instancehelper_length(digits); c++)
+                {
+                    if (digits[c] < '0' || digits[c] > '9')
+                    {
+                        return false;
+                    }
+                }
+                return true;
+            }
+
             internal void cleanProviderQvFormulaNames()
             {
                 object[] previousListArray = outer_ProviderQvStructure.activeFormulas.toArray();
@@ -758,11 +780,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                             index++;
                         }
                     }
-                    // referenceFormulaName holds the last name in the snapshot at this point, not
-                    // the current formula's name.
-                    if (formulaNbr < getFormulaNumber(referenceFormulaName))
+                    // The number is taken from the current formula's name, when that name carries
+                    // the numbered suffix.
+                    int currentNumber = hasFormulaNumber(originalName) ? getFormulaNumber(originalName) : 0;
+                    if (formulaNbr < currentNumber)
                     {
-                        formulaNbr = getFormulaNumber(referenceFormulaName);
+                        formulaNbr = currentNumber;
                     }
                     referenceFormulaName = null;
                 }
