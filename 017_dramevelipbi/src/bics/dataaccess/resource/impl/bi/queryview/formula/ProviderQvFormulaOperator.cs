@@ -102,8 +102,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.formula
                     ((ProviderQvFormulaElement)((List)operands).get(1 + operandPosition)).addDefinition(definition, 2);
                     break;
                 // With three remaining operands, only IF_THEN_ELSE is expanded. Its last two
-                // operands go into a nested IF_THEN_ELSE_ARGS step. For any other operator, only
-                // the first operand is written.
+                // operands go into a nested IF_THEN_ELSE_ARGS step. For any other operator, the
+                // last two operands are chained into a nested step as in the default case.
                 case 3:
                     ((ProviderQvFormulaElement)((List)operands).get(0 + operandPosition)).addDefinition(definition, 1);
                     if (FormulaOperator.IF_THEN_ELSE == this.@operator)
@@ -118,6 +118,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.formula
                         operandPosition = operandPosition + 1;
                         this.addDefinition(ifThenElseArgsTable, curNum, operandPosition);
                         this.@operator = FormulaOperator.IF_THEN_ELSE;
+                    }
+                    else
+                    {
+                        operandPosition = operandPosition + 1;
+                        this.addDefinition(definition, 2, operandPosition);
                     }
 
                     break;
