@@ -30,7 +30,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         }
         
         // Copies the formatting values of one result-set data cell through the accessor and keeps
-        // the currency unit reference. The id and the cached hash are not touched here.
+        // the currency unit reference. The id is not touched here; the cached hash is cleared so
+        // that it is computed from the new values.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {
             4, 109, 109, 109, 109, 
@@ -46,6 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             this.m_valueType = dataCellAccessor.getValueType(dataCell);
             this.m_defaultScale = dataCellAccessor.getDefaultScale(dataCell);
             this.m_currencyUnit = currencyUnit;
+            this.m_hash = 0;
         }
         
         public virtual int getId()
@@ -95,7 +97,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         }
         
         // Releases references and zeroes the numbers so the instance can be reused or dropped.
-        // m_id and m_hash keep their values, so a hash cached before destroy survives it.
+        // m_id and m_hash keep their values; setup() clears the cached hash before reuse.
         public virtual void destroy()
         {
             this.m_currencyUnit = null;
@@ -130,8 +132,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         public override int hashCode()
         {
             // The hash is computed once and cached in m_hash. A result of 0 is indistinguishable
-            // from "not yet computed", so that case is recomputed on every call. Calling setup()
-            // again after hashing leaves the old cached value in place.
+            // from "not yet computed", so that case is recomputed on every call.
             if (this.m_hash == 0)
             {
                 // The hash seeds from 0 and folds the fields in with 31 as multiplier. With scale
