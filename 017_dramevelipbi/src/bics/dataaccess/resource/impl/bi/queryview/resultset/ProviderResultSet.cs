@@ -1125,8 +1125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             // Errors from the function call are reported as messages. The XML is written only when
             // the backend returned bytes, and a write error is reported as a message rather than
             // thrown.
-            dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction resultRfc = this.createResultSetAccessRfc();
-            string errorMessage = resultRfc.execute();
+            string errorMessage = rfc.execute();
             if ((errorMessage != null)) {
                 this.queryView.getMessageManagerBase().addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException).TypeHandle), "GetAuthorizationError", new object[] {
                             errorMessage});
