@@ -34,12 +34,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 			if (this.sid < 0) {
 				throw new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidCudimid", new object[]{new pritatix.lang.Integer(this.sid)});
 			}
-			// SID ranges decide the kind: 1..999999998 is a plain currency, 1000000000..2000000249
-			// a plain unit; the listed single values mark error or mixed entries, and anything
-			// else is treated as a mixed unit.
-			if (this.sid > 0 && this.sid < 999999999) {
+			// SID ranges decide the kind: apart from the listed single values, 1..999999998 is a
+			// plain currency, 1000000000..2000000249 a plain unit; the listed single values mark
+			// error or mixed entries, and anything else is treated as a mixed unit.
+			if (this.sid > 0 && this.sid < 999999999 && this.sid != 999999997) {
 				this.isCurrency = true;
-			} else if (this.sid > 999999999 && this.sid < 2000000250) {
+			} else if (this.sid > 999999999 && this.sid < 2000000250 && this.sid != 1999999997) {
 				this.isCurrency = false;
 			} else if (this.sid == 999999997) {
 				this.isCurrency = true;
