@@ -322,7 +322,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fi
         /// </returns>
         public virtual bool getValueLocked(IRfcStructure structure)
         {
-            return structure.getBoolean(valueLocked);
+            if (valueLocked != null)
+            {
+                return structure.getBoolean(valueLocked);
+            }
+
+            return false;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -348,7 +353,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fi
             // BLFV holds the virtual-entry flag read by getIsVirtualEntry.
             virtualEntry = structure.createFieldAccessor("BLFV");
             // LOCKED_VALUE is optional, so valueLocked stays null when the structure lacks it;
-            // getValueLocked does not check for null, unlike getDefaultScale.
+            // getValueLocked then returns false, as getDefaultScale returns 0.
             if (structure.hasField("LOCKED_VALUE"))
                 valueLocked = structure.createFieldAccessor("LOCKED_VALUE");
             // DEFAULT_SCALE is optional; when it is absent defaultScale stays null and
