@@ -956,6 +956,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						{
 							i++;
 							memberPresentationProvider.setRow(i);
+							stringBuilder.append(memberPresentationAccessor.getValue((IRfcStructure) memberPresentationProvider));
 						}
 						// An existing value is kept unless this is the mixed compound display key
 						// or a result member, which are always overwritten.
