@@ -288,8 +288,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				this.exportTable.firstRow();
 	
 				// Each confirmed export row is matched to active formulas by name, ignoring case.
-				// The mapping table is rebuilt from the row just read, so it only ever holds the
-				// last confirmed formula.
+				// The mapping table gets an entry from each confirmed row, keyed by member id.
 				for (int row = 0; row < ((List)this.exportTable).size(); row++)
 				{
 
@@ -744,7 +743,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			IRfcStructure structure = ((IRfcStructure)this.exportTable).getStructure("E_T_DATA_CELLS");
 			IRfcTable table = ((IRfcStructure)this.exportTable).getTable("E_T_DATA_FORMULA_CELLS");
 			int memberId = ((IRfcStructure)this.exportTable).getInt("E_MEMBER_ID");
-			this.mappingTable = new HashMap();
+			if (this.mappingTable == null)
+			{
+				this.mappingTable = new HashMap();
+			}
 			ArrayList arrayList = new ArrayList();
 
 			if (((List)table).size() > 1)
