@@ -236,12 +236,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 					return this.children;
 				}
 				// The whole cached list is returned without wrapping when the range covers it.
-				// Other ranges use subList, which throws when toIndex is past the size.
+				// Other ranges use subList, with toIndex limited to the size.
 				if (fromIndex == 0 && toIndex >= this.children.size())
 				{
 					return this.children;
 				}
-				return this.children.subList(fromIndex, toIndex);
+				return this.children.subList(fromIndex, global::System.Math.Min(toIndex, this.children.size()));
 			}
 			else
 			{
