@@ -395,7 +395,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 
 			// Removing first keeps the state table and the list the same length before the new row
 			// is written.
-			this.remove(index);
+			object removed = this.remove(index);
 			if (setupComponents)
 			{
 				IProviderInfoObject iproviderinfoobject = packageAsComponentList.getInfoObject();
@@ -429,12 +429,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 						position++;
 					}
 				}
-				// The table row is replaced at the same, possibly adjusted, index that the base
-				// set uses below.
+				// The table row is inserted at the same, possibly adjusted, index that the base
+				// add uses below.
+				((List)this.state).add(index, (object)this.getCharSelectionRow(iproviderinfoobject, packageAsComponentList.getState()));
 				this.state.setRow(index);
-				((List)this.state).set(index, (object)this.getCharSelectionRow(iproviderinfoobject, packageAsComponentList.getState()));
 			}
-			return base.set(index, (object)packageAsComponentList);
+			base.add(index, (object)packageAsComponentList);
+			return removed;
 		}
 
 		/// <summary>
