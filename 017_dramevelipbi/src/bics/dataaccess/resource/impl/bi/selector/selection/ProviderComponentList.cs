@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			}
 			// Before setup only the list changes, because setup rebuilds the list from the table
 			// later.
-			if (membersSetup)
+			if (membersSetup && state != null)
 			{
 				state.add(providerComponent.getState());
 			}
@@ -277,7 +277,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 					"Inhomogeneous component list"
 				});
 			}
-			if (membersSetup)
+			if (membersSetup && state != null)
 			{
 				state.add(index, providerComponent.getState());
 			}
