@@ -333,12 +333,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 				{
 					state.set("OPERATOR", "CP");
 				}
-				else if (@operator == Selection.RangeOperator.NOT_EQUAL || @operator == Selection.RangeOperator.NOT_BETWEEN || @operator == Selection.RangeOperator.NOT_CONTAINS_PATTERN)
+				else if (@operator == Selection.RangeOperator.NOT_EQUAL)
 				{
-					// These three operators are kept only in the @operator field. No OPERATOR
-					// state key is written and no event is raised, while getOperator still returns
-					// the new value because the field takes precedence.
-					return ;
+					state.set("OPERATOR", "NE");
+				}
+				else if (@operator == Selection.RangeOperator.NOT_BETWEEN)
+				{
+					state.set("OPERATOR", "NB");
+				}
+				else if (@operator == Selection.RangeOperator.NOT_CONTAINS_PATTERN)
+				{
+					state.set("OPERATOR", "NP");
 				}
 				else
 				{
