@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			this.name = name;
 			this.noRestNodes = noRestNodes.booleanValue();
 			nodes = new pritatix.util.ArrayList();
-			int nodeId = 1;
+			int nodeId = 0;
 			if (rfcNodes.size() > 0)
 			{
 				rfcNodes.firstRow();
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 					nodeTypeName = "7777777";
 				}
 				dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode.fxn();
-				dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode item = new dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode(providerRegularTransientHierarchyNode.getLevel(), providerRegularTransientHierarchyNode.getChavl(), pritatix.lang.Integer.valueOf(providerRegularTransientHierarchyNode.getParent_id()).intValue(), nodeTypeName);
+				dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode item = new dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode(providerRegularTransientHierarchyNode.getLevel(), providerRegularTransientHierarchyNode.getChavl(), (providerRegularTransientHierarchyNode.getParent_id() != null) ? pritatix.lang.Integer.valueOf(providerRegularTransientHierarchyNode.getParent_id()).intValue() : -1, nodeTypeName);
 				arrayList.add(item);
 			}
 			dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyDefinition.oe();
