@@ -163,7 +163,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				}
 				// The object is looked up by name in this variable's own list, so the other
 				// variable's instance is never stored.
-				IObject newObject = getObject(((IObjectVariable) variable).getObject().getName());
+				IObject sourceObject = ((IObjectVariable) variable).getObject();
+				IObject newObject = sourceObject == null ? null : getObject(sourceObject.getName());
 				setObject(newObject);
 			}
 			else
