@@ -78,6 +78,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				return false;
 			}
 			inServerSync = true;
+			try
+			{
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction rfcFunction = getRfcProxy().createFunctionWithoutGracefulFailure("BICS_PROV_VAR_SET_VARIABLES");
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure importingParameters = rfcFunction.getImportingParameters();
 			importingParameters.set("I_VARIABLE_CONTAINER_HANDLE", getContainerHandle());
@@ -129,7 +131,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				}
 			}
 			serverInSync = true;
-			inServerSync = false;
+			}
+			finally
+			{
+				inServerSync = false;
+			}
 			int num2;
 			// Returns true exactly when the server reported no missing or invalid input.
 			if (badValueCombination)
@@ -978,7 +984,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		public virtual bool hasStateVariables()
 		{
 			// Reads the current list without triggering setup.
-			if (stateVariables.size() > 0)
+			if (stateVariables != null && stateVariables.size() > 0)
 			{
 				return true;
 			}
@@ -1142,8 +1148,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				// Set during the update so a sync triggered by variable events returns at once
 				// instead of calling the server.
 				inServerSync = true;
-				applyServerState(rfcFunction, true);
-				inServerSync = false;
+				try
+				{
+					applyServerState(rfcFunction, true);
+				}
+				finally
+				{
+					inServerSync = false;
+				}
 				serverInSync = true;
 				int num;
 				// After a cancel, the container counts as submitted only if the server says no new
