@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 			if (propertyFile.isFile())
 			{
 				defaultName = propertyFile.getName();
-				pritatix.io.File parentFile = propertyFile.getParentFile();
+				pritatix.io.File parentFile = new pritatix.io.File(propertyFile.getAbsolutePath()).getParentFile();
 				resourceBasePath = parentFile.getAbsolutePath();
 			}
 
