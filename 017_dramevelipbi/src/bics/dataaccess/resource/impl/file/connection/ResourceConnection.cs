@@ -42,8 +42,9 @@ public ResourceConnection(Map resourceNameMapping):base(){this.m_resourceNameMap
 /// </summary>
 public IResource getResourceWithPostfix(string resourceName,string postfix){if(resourceName==null)return null;
 string mappedName=getMappedName(resourceName);
+if(mappedName==null)return null;
 BiStringBuilder nextAvailable=BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ResourceConnection).TypeHandle));
-// A null mapped name throws here.
+// The mapped name is non-null here.
 int num=mappedName.LastIndexOf('.');
 if(num==-1){nextAvailable.append(mappedName);
 nextAvailable.append(postfix);
@@ -60,6 +61,7 @@ return getLowLevelResource(null,nextAvailable.resolveAndRelease());
 }
 
 public IResource getResource(string resourceName){string mappedName=getMappedName(resourceName);
+if(mappedName==null)return null;
 return getLowLevelResource(resourceName,mappedName);
 }
 
