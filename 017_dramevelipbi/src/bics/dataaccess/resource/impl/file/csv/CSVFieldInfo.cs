@@ -170,7 +170,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
 			// check fixedcolumns
 			
 			// where to put these fixedColumns: behind all fields stored so far
-			int fieldStoragePositionMap = fieldPositionMap.size();
+			int fieldStoragePositionMap = data.Length;
+			while (fieldStoragePositionMap > 0
+					&& !positionFieldMap.containsKey(Integer.valueOf(fieldStoragePositionMap - 1))) {
+				fieldStoragePositionMap--;
+			}
 			
 			// Fixed columns get positions after all role-mapped fields; with 4 mapped fields, the
 			// first fixed column lands at position 4.
