@@ -40,14 +40,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             return Long.valueOf(this.getHash(this.index, num));
         }
 
-        // Flattens the record and field into one number, using the record count as the stride. For
-        // example, with 10 records, record 2 and field 3 give 10*2+3 = 23.
+        // Flattens the record and field into one number, with the record in the upper 32 bits and
+        // the field in the lower 32 bits. For example, record 2 and field 3 give (2<<32)+3.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(60)]
         private long getHash(int record, int field)
         {
-            // The cast to long keeps the product from overflowing int for large record sets.
-            return this.records.size() * (long)record + field;
+            // The cast to long gives room for both values without overlap.
+            return ((long)record << 32) + (field & 0xFFFFFFFFL);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
