@@ -307,6 +307,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                         if (parseTimezone())
                         {
                             timezone = global::pritatix.util.TimeZone.getTimeZone(line[1]);
+                            supportedDateFormat = (global::pritatix.text.SimpleDateFormat) supportedDateFormat.clone();
+                            supportedDateTimeFormat = (global::pritatix.text.SimpleDateFormat) supportedDateTimeFormat.clone();
                             supportedDateFormat.setTimeZone(timezone);
                             supportedDateTimeFormat.setTimeZone(timezone);
                         }
