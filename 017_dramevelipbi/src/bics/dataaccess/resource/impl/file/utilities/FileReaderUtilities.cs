@@ -267,11 +267,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities
                 {
                     try
                     {
-                        // A plain integer always sets INTEGER, even when an earlier cell made the
-                        // type PERCENT, a date type or TIMESPAN; a DOUBLE running type never
+                        // A plain integer sets INTEGER only when nothing or INTEGER was seen before;
+                        // any other running type collapses to STRING. A DOUBLE running type never
                         // reaches here.
                         Integer.parseInt(contentstring.ToString());
-                        type = ValueType.INTEGER;
+                        type = (type != ValueType.INTEGER && type != null) ? ValueType.STRING : ValueType.INTEGER;
                         return type;
                     }
                     catch(Exception)
