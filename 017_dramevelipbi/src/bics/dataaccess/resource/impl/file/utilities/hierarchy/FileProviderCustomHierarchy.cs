@@ -173,15 +173,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 					{
 						int num2 = pritatix.lang.Integer.parseInt(array[0]);
 						FileProviderLevel fileProviderLevel = (FileProviderLevel)getLevels().get(num2);
-						// A row's level is the first column; moving to a shallower level climbs
-						// one parent per step. For example, going from level 3 to level 1 climbs
-						// two parents before attaching the new member.
-						while (num2 < num && fileProviderNode != null)
+						// A row's level is the first column; the current text node is left one
+						// parent per step until it lies above that level. For example, a row at
+						// level 1 after a node at level 3 climbs three parents, to the level-0 node.
+						while (num2 <= num && fileProviderNode != null)
 						{
 							fileProviderNode = ((FileProviderHierarchyMember)fileProviderNode).getParent();
 							num--;
 						}
-						num = num2;
 						string text = array[1];
 						string name = array[2];
 						// An empty node type marks a leaf of the hierarchy characteristic, indexed
@@ -198,6 +197,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 							FileProviderNodeType nodeType2 = getNodeType(text);
 							FileProviderHierarchyMember fileProviderHierarchyMember2 = fileProviderLevel.getMember(fileProviderNode, name, false, nodeType2, null);
 							fileProviderNode = (FileProviderNode)fileProviderHierarchyMember2;
+							num = num2;
 							fileProviderHierarchyMember2.setText(array[3]);
 						}
 					}
