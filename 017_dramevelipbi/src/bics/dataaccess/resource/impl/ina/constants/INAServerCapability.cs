@@ -707,7 +707,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 			// Must run before any constructor below. Otherwise registering the first constant
 			// would hit an unset map.
 			instances = new HashMap();
-			valuesRounded = new INAServerCapability(INAServiceType.ANALYTICS, "ValuesRounded ");
+			valuesRounded = new INAServerCapability(INAServiceType.ANALYTICS, "ValuesRounded");
 			semanticalErrorType = new INAServerCapability(INAServiceType.ANALYTICS, "SemanticalErrorType");
 			metaDataSemanticType = new INAServerCapability(INAServiceType.ANALYTICS, "MetadataSemanticType");
 			metaDataDimGroup = new INAServerCapability(INAServiceType.ANALYTICS, "MetadataDimensionGroup");
