@@ -71,9 +71,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 			this.json = json;
 			this.name = this.json.getString("Name");
 			this.text = this.json.getString("Description");
-			// The constant string is the receiver's argument, so only the exact, case-sensitive
+			// The constant string is the receiver, so only the exact, case-sensitive
 			// "FullyBalanced" makes the hierarchy level-based.
-			this.levelBased = pritatix.lang.String.instancehelper_equals(this.json.getString("Structure"), (object)"FullyBalanced");
+			this.levelBased = pritatix.lang.String.instancehelper_equals("FullyBalanced", (object)this.json.getString("Structure"));
 		}
 
 		public virtual int getDefaultDrillLevel()
