@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					string message = ((ex.getCause() != null) ? pritatix.lang.Throwable.instancehelper_getMessage(ex.getCause()) : ex.getMessage());
 					((dramevel.ip.bi.@base.application.message.IMessageProducer)getMessageManagerBase()).addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException).TypeHandle), "QUERY_VIEW_INITIALIZATION_ERROR", new string[2]
 					{
-						getServiceDescription().getPropertiesExt().get("INFO_PROVIDER").ToString(),
+						pritatix.lang.String.valueOf(getServiceDescription().getPropertiesExt().get("INFO_PROVIDER") ?? getServiceDescription().getPropertiesExt().get("SELECTION_OBJECT")),
 						message
 					});
 					// In debug mode the error is rethrown after being reported; otherwise the
@@ -273,10 +273,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			if (dataCellsMap != null)
 			{
-				// Assumes every member removed has a data cell; a member without one causes a null
-				// dereference.
+				// A member without a cached data cell has nothing to unregister.
 				INAQvDataCell dataCell = (INAQvDataCell)dataCellsMap.remove(member);
-				dataCell.unregisterEventListener(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
+				if (dataCell != null)
+					dataCell.unregisterEventListener(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
 			}
 		}
 
@@ -819,20 +819,25 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				return;
 			// The initialized flag is set before the variables are submitted, so that re-entrant
 			// calls return early instead of recursing. If the check below throws, the flag remains
-			// true and inInitialization remains true, which suppresses later event forwarding in
-			// onEvent.
+			// true, while inInitialization is cleared in any case.
 			inInitialization = true;
 			stateInitialized = true;
-			// Variables are submitted once, then validated; invalid values abort initialization
-			// with an exception instead of running a request with bad input.
-			if (hasVariables() && !getVariableProcessorInternal().isSubmitted())
-				getVariableProcessor().submitVariables();
-			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables.INAVariableProcessor variableProcessorInternal = getVariableProcessorInternal();
-			if (hasVariables() && !variableProcessorInternal.checkValues(true))
+			try
 			{
-				throw new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException).TypeHandle), "INVALID_VARIABLE_VALUES_INA");
+				// Variables are submitted once, then validated; invalid values abort initialization
+				// with an exception instead of running a request with bad input.
+				if (hasVariables() && !getVariableProcessorInternal().isSubmitted())
+					getVariableProcessor().submitVariables();
+				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables.INAVariableProcessor variableProcessorInternal = getVariableProcessorInternal();
+				if (hasVariables() && !variableProcessorInternal.checkValues(true))
+				{
+					throw new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException).TypeHandle), "INVALID_VARIABLE_VALUES_INA");
+				}
 			}
-			inInitialization = false;
+			finally
+			{
+				inInitialization = false;
+			}
 		}
 
 		protected internal virtual INAQvDataCell createDataCell(INAQvStructureMember structureMember)
@@ -1344,9 +1349,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public override void destroy()
 		{
-			// A close request is sent only if no prepared close step has run and the view was not
-			// cancelled, so the instance is not closed twice.
-			if (!closedDuringPreparation() && !cancelled)
+			// A close request is sent only if no prepared close step has run, the view was not
+			// cancelled and metadata was loaded, so the instance is not closed twice.
+			if (!closedDuringPreparation() && !cancelled && getInfoProvider() != null)
 				sendCloseRequest();
 			destroyInternal();
 		}
@@ -1471,13 +1476,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionState.INACTIVE;
 			dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember structureMember = dataCellCondition.getDataCell().getStructureMember(getKeyFigureStructure());
 			pritatix.util.List componentsForInfoObject = getSelectionState().getCartesianProduct().getComponentsForInfoObject(getKeyFigureStructure());
+			if (axes == null)
+				setupAxes();
 			// With no structure filter, the condition applies to all measures; that is a list
 			// geometry problem only if the structure sits on the free axis. With a filter, the
 			// condition's measure has to be among the filtered members.
 			if (componentsForInfoObject.isEmpty() || (componentsForInfoObject.size() == 1 && ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)componentsForInfoObject.get(0)).isEmpty()))
 			{
-				// Uses the axes field directly, so setupAxes must already have run, for example
-				// through getAxis; otherwise this throws on a null array.
+				// Uses the axes field directly; setupAxes has run above if needed.
 				if (axes[0].getCharacteristics().contains(getKeyFigureStructure()))
 					return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionState.LIST_GEOMETRY;
 			}
