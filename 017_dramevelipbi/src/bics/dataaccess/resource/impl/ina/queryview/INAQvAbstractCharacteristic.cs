@@ -546,7 +546,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				
 				displayKey.put(@"Name", getHierarchyDisplayKey());
 				
-				if (presentation == Presentation.DISPLAY_KEY)
+				if (presentation == Presentation.KEY || presentation == Presentation.DISPLAY_KEY)
 				{
 					displayKey.put(@"SortOrder", sortOrder);
 				}
