@@ -395,9 +395,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 {
                     throw new global::pritatix.lang.UnsupportedOperationException();
                 }
-                // Doubles are parsed from the text field, not from the name, and a null text makes
-                // parseDouble throw.
-                result = global::pritatix.lang.Double.parseDouble(text);
+                // Doubles are parsed from the trimmed key value, like the other numeric getters.
+                string trimmedValue = getTrimmedValue();
+                result = global::pritatix.lang.Double.parseDouble(trimmedValue);
             }
             return result;
         }
