@@ -109,11 +109,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 
 		/// <summary>
-		/// This does not call setup, so the list is empty until one of the setup-calling methods
-		/// has run.
+		/// This calls setup, so the list is filled on first use.
 		/// </summary>
 		public virtual pritatix.util.List getSupportedDetailCalculationDirections()
 		{
+			setup();
 			return supportedDirections;
 		}
 
