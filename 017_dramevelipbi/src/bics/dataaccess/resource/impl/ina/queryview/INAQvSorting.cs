@@ -169,9 +169,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Type;>;")]
         private List supportedProviderSortingTypes()
         {
-            // Assumes the sort object is a characteristic; other info objects would fail this
+            // Assumes the base object is a characteristic; other info objects would fail this
             // cast.
-            INAQvCharacteristic qvCharacteristic = (INAQvCharacteristic)this.sortInfoObject;
+            INAQvCharacteristic qvCharacteristic = (INAQvCharacteristic)this.baseObject;
             INAQueryView queryView = qvCharacteristic.getQueryView();
             // When a data cell condition exists, data cell sorting is not offered.
             if (this.conditionOnDataCellExists((INAQueryView)queryView))
@@ -208,9 +208,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             {
                 List conditions = queryView.getConditions();
                 Iterator iterator = conditions.iterator();
-                // Only the first condition of the query view is inspected; its data cell
-                // conditions decide the result.
-                if (iterator.hasNext())
+                // Every condition of the query view is inspected; any data cell condition decides
+                // the result.
+                while (iterator.hasNext())
                 {
                     IProviderQvCondition qvCondition = (IProviderQvCondition)iterator.next();
                     List dataCellConditions = qvCondition.getDataCellConditions();
@@ -219,7 +219,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                         num = 0;
                     else
                         num = 1;
-                    return num != 0;
+                    if (num != 0)
+                        return true;
                 }
             }
             return false;
