@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 						// empty list.
 						if (intersection == null)
 						{
-							intersection = selectedMembers2;
+							intersection = new global::pritatix.util.ArrayList((global::pritatix.util.Collection)((global::pritatix.util.List)selectedMembers2));
 						}
 						else
 						{
