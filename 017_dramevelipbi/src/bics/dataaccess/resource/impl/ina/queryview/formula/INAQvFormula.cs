@@ -69,11 +69,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 		}
 		
 		/// <summary>
-		/// All three checks always run, even after one fails, so every problem is reported as a
-		/// message rather than only the first.
+		/// A formula without a root element is invalid. Otherwise all three checks always run,
+		/// even after one fails, so every problem is reported as a message rather than only the first.
 		/// </summary>
 		public virtual bool isValid()
 		{
+			if (rootElement == null)
+			{
+				return false;
+			}
 			bool valid = validateFormulaMembers(rootElement);
 			valid &= validateUsedStructureMembers();
 			valid &= validateUsedFormulaOperators(rootElement);
@@ -199,8 +203,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 		 */
 		private bool validateUsedFormulaOperators(INAQvFormulaElement element)
 		{
-			// A formula without a root element is invalid, and this is also where an unset root is
-			// caught.
+			// A missing element is invalid.
 			if(element == null)
 			{
 				return false;
