@@ -46,8 +46,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 			if (value is pritatix.lang.Double)
 			{
 				this.value = (pritatix.lang.Double)value;
-				// Only the Double branch raises STATE_CHANGED; an Integer assignment updates the
-				// value without notifying listeners.
+				// Both the Double and the Integer branch raise STATE_CHANGED after updating the
+				// value.
 				this.raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
 			}
 			else if (value is Integer)
@@ -55,6 +55,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 				// Integers are widened to Double, so 3 is stored as 3.0 and later serialized as a
 				// number.
 				this.value = pritatix.lang.Double.valueOf(((Integer)value).doubleValue());
+				this.raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
 			}
 		}
 		
