@@ -47,8 +47,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.restriction
 		/// </summary>
 		public virtual void  assignToSourceStructure(bool validateOnly)
 		{
-			// Without a restricted member there is no target structure, so nothing is assigned.
-			if (this.getRestrictedMember() != null)
+			// An invalid restriction, also one without a restricted member and so without a target
+			// structure, is not assigned.
+			if (this.isValid())
 			{
 				INAQvStructure structure = (INAQvStructure) this.getRestrictedMember().getInfoObject();
 				if (validateOnly)
