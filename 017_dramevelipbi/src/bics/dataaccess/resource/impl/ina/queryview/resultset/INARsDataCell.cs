@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 				currencyUnit = currencyUnitContainer.getRsCurrencyUnit(currencyUnitString, unitCode, currencyUnitInfo);
 			}
 			int valid = 1;
-			if (valueException == 0 || valueException == 2 || valueException == 9)
+			if (valueException == 0 || valueException == 2 || valueException == 9 || valueException == 10)
 			{
 				if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE || valueType == dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || valueType == dramevel.ip.bi.@base.application.@base.ValueType.LONG || valueType == dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN || valueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT)
 				{
