@@ -403,7 +403,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			if (this.useHierarchicalFilter(components) && hierarchyDisabled == 0)
 			{
 				IJsonObject hierarchyJson = JsonService.newJsonObject();
-				hierarchyJson.put("Name", ((IProviderHierarchySupport)this.infoObject).getHierarchy().getName());
+				hierarchyJson.put("Name", this.useLocalHierarchy ? this.hierarchyName : ((IProviderHierarchySupport)this.infoObject).getHierarchy().getName());
 				setOperand.put("Hierarchy", hierarchyJson);
 			}
 			result.put("SetOperand", setOperand);
