@@ -687,7 +687,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
           this.highIs = MemberType.MEMBER;
         }
         else
+        {
+          IProcessorVariable variable = (IProcessorVariable) this.infoObject.getQueryView().getVariableProcessorInternal().getVariablesByTechnicalName(str2).get(0);
+          this.high = (IProviderInfoObjectMember) new INAVariableMember((INACharacteristicMemberVariable) variable);
           this.highIs = MemberType.VARIABLE_MEMBER;
+        }
       }
     }
 
