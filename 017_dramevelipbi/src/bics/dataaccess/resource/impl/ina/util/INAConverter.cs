@@ -261,16 +261,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util {
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 	    [LineNumberTable(new byte[] { 161, 11, 112, 151, 113, 103 })]
 	    private static SimpleDateFormat getDateFormatter(string format) {
-		    // Formatters are cached per pattern in a shared static HashMap. The caller gets the
-		    // cached instance, which it may change afterwards.
-		    if (!INAConverter.dateFormatters.containsKey((object) format)) {
-			    INAConverter.dateFormatters.put((object) format, (object) new SimpleDateFormat(format, Locale.US));
+		    // Formatters are cached per pattern in a shared static HashMap. The caller gets its
+		    // own copy of the cached instance, which it may change afterwards.
+		    lock (INAConverter.dateFormatters) {
+			    if (!INAConverter.dateFormatters.containsKey((object) format)) {
+				    INAConverter.dateFormatters.put((object) format, (object) new SimpleDateFormat(format, Locale.US));
+			    }
+			    SimpleDateFormat simpleDateFormat = (SimpleDateFormat) ((SimpleDateFormat) INAConverter.dateFormatters.get((object) format)).clone();
+			    // The pattern is applied again so that the copy always starts from the requested
+			    // pattern.
+			    simpleDateFormat.applyPattern(format);
+			    return simpleDateFormat;
 		    }
-		    SimpleDateFormat simpleDateFormat = (SimpleDateFormat) INAConverter.dateFormatters.get((object) format);
-		    // The pattern is applied again because earlier callers may have changed the cached
-		    // formatter with applyPattern.
-		    simpleDateFormat.applyPattern(format);
-		    return simpleDateFormat;
 	    }
 
 	    [MethodImpl(MethodImplOptions.NoInlining)]
@@ -351,8 +353,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util {
 	    [LineNumberTable(new byte[] { 159, 58, 99, 103, 167, 159, 21, 105, 127, 22, 130, 129, 107, 105, 127, 22, 130, 129, 107, 105, 127, 22, 130, 97, 194, 102, 113, 105, 116, 137, 107, 106, 115, 130 })]
 	    public static string transformTimeStampToHANATimeZone(string timestampString, string format, bool convertToLocalTimezone) {
 		    SimpleDateFormat dateFormatter = INAConverter.getDateFormatter((string) format);
-		    // The cached formatter keeps this setting, and every later user of the same pattern
-		    // shares it.
+		    // The copies share the cached formatter's calendar, so every later user of the same
+		    // pattern keeps this setting.
 		    dateFormatter.setLenient(false);
 		    CharSequence target;
 		    target.__ref = "T";
@@ -370,7 +372,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util {
 		    catch (ParseException)
 		    {
 			    // If the caller's format fails, the standard format is tried and then the extended
-			    // one. Each attempt changes the pattern on the shared cached formatter.
+			    // one. Each attempt changes the pattern on this caller's copy of the formatter.
 			    try
 			    {
 				    dateFormatter.applyPattern(INAConverter.STANDARD_DATETIME_FORMAT);
