@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
 		public override bool checkValue(bool noMessages) {
 			// An empty selection is valid exactly when the variable is not mandatory; for example,
 			// an optional variable with no members passes, a required one fails.
-			if (((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)getSelection()).isEmpty()) {
+			if (getSelection() == null || ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)getSelection()).isEmpty()) {
 				return !isMandatory();
 			}
 			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList a = getSelection();
