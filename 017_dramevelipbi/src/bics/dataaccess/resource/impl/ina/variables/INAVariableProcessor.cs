@@ -158,6 +158,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
             int num = 0;
             while (num < variables.length()) {
                 IJsonObject variableJson = (IJsonObject)variables.get(num);
+                if (INAVariableProcessor.shouldIgnoreBOCVariable(variableJson)) {
+                    num++;
+                    continue;
+                }
                 INAVariable iNAVariable = this.createVariable(selector, variableJson);
                 // getInt is called for every entry, so each variable's JSON must carry
                 // "ProcessingPriority"; for priorities 2, 5 and 3 the maximum becomes 5.
