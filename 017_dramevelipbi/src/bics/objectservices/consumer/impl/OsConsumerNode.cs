@@ -114,10 +114,9 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 			osConsumerNode.setType(nodeType);
 			osConsumerNode.setFolder(num != 0);
 			osConsumerNode.setNativePath(nativePath);
-			// The name keeps the leading slash, because Substring starts at the slash itself:
-			// "/a/b" gives "/b". With no slash, LastIndexOf returns -1 and Substring throws, so
-			// the path must contain at least one '/'.
-			string text = nativePath.Substring(nativePath.LastIndexOf('/'));
+			// The name is the part after the last slash: "/a/b" gives "b". With no slash,
+			// LastIndexOf returns -1 and the whole path is used.
+			string text = nativePath.Substring(nativePath.LastIndexOf('/') + 1);
 			osConsumerNode.setName(text);
 			osConsumerNode.setText(text);
 			osConsumerNode.setObjectServicesFileName(text);
