@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 			readOnlyAttribute = new OsAttributeType("ReadOnly", class_);
 			responsibleAttribute = new OsAttributeType("Responsible", Util.getClassFromTypeHandle(typeof(String).TypeHandle));
 			createdByAttribute = new OsAttributeType("CreatedBy", Util.getClassFromTypeHandle(typeof(String).TypeHandle));
-			createdAtAttribute = new OsAttributeType("CreatedBy", Util.getClassFromTypeHandle(typeof(pritatix.util.Date).TypeHandle));
+			createdAtAttribute = new OsAttributeType("CreatedAt", Util.getClassFromTypeHandle(typeof(pritatix.util.Date).TypeHandle));
 			lastChangedByAttribute = new OsAttributeType("LastChangedBy", Util.getClassFromTypeHandle(typeof(String).TypeHandle));
 			lastChangedAtAttribute = new OsAttributeType("LastChangedAt", Util.getClassFromTypeHandle(typeof(pritatix.util.Date).TypeHandle));
 			// The one-argument constructor is used from here on, so these attributes get String as
