@@ -128,14 +128,17 @@ namespace dramevel.ip.bi.bics.objectservices.provider.impl
         {
             pritatix.util.LinkedList result = new pritatix.util.LinkedList();
             pritatix.util.Map factories = getProviderNodeFactory((string) connectionType);
+            if (factories == null)
+            {
+                return (pritatix.util.List) result;
+            }
             {
                 dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] array = nodeTypes;
                 int length = array.Length;
                 for (int index = 0; index < length; index++)
                 {
                     dramevel.ip.bi.bics.objectservices.generic.OsNodeType nodeType = array[index];
-                    // Unlike the other lookups, this dereferences the map without a null check, so
-                    // an unknown connection type throws here.
+                    // An unknown connection type has already returned an empty list above.
                     dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory factory = (dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory) factories.get((object) nodeType);
                     if (factory != null)
                     {
@@ -152,7 +155,11 @@ namespace dramevel.ip.bi.bics.objectservices.provider.impl
         public virtual dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] getSupportedTypes(string connectionType)
         {
             pritatix.util.Map factories = getProviderNodeFactory((string) connectionType);
-            // Also dereferences without a null check, so it throws for an unknown connection type.
+            // An unknown connection type yields an empty array.
+            if (factories == null)
+            {
+                return new dramevel.ip.bi.bics.objectservices.generic.OsNodeType[0];
+            }
             return (dramevel.ip.bi.bics.objectservices.generic.OsNodeType[]) (object[]) factories.keySet().toArray((object[]) new dramevel.ip.bi.bics.objectservices.generic.OsNodeType[0]);
         }
 
