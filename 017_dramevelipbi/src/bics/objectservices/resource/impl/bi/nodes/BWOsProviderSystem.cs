@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 			global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderSearch bWOsProviderSearch = new global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderSearch(this.getApplicationBase(), this.rfcProxy);
 			for (int i = 0; i < array.Length; i++)
 			{
-				if (!((global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderNode)bWOsProviderSearch).isSimpleSearchSupported(array[i]))
+				if (!((global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderNode)bWOsProviderSearch).isAdvancedSearchSupported(array[i]))
 				{
 					num = 0;
 					break;
