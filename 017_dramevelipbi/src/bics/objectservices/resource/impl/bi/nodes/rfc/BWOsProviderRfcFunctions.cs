@@ -398,9 +398,14 @@ public class BWOsProviderRfcFunctions : Object {
         node.setProperties(properties);
         resultKey = generatedTable.getString("OBJ_KEY");
         properties = new ArrayList();
+        continue;
       }
       IOsMasterNodePropertyStructureBase property = OsMasterNodePropertyStructure.create(generatedTable);
       properties.add(property);
+    }
+    if ((resultKey != null) && !properties.isEmpty()) {
+      BWOsProviderNode node = (BWOsProviderNode)keyToProviderNodeMap.get(resultKey);
+      node.setProperties(properties);
     }
     return true;
   }
