@@ -96,12 +96,16 @@ namespace dramevel.ip.bi.bics.persistence.views.impl
 		public virtual bool saveView(string viewName, string viewDescription, bool overwrite, InputStream viewDefinition, ISelectorServiceDescriptionGeneric serviceDescription, ViewVisibility visibility)
 		{
 			bool flag = overwrite;
-			// The buffer is sized from available() once, so only that many bytes are kept; the
-			// loop reads until read returns zero or less.
-			byte[] array = new byte[((InputStream)(object)viewDefinition).available()];
-			while (viewDefinition.read(array) > 0)
+			// The whole stream is collected in memory; the loop reads until read returns zero or
+			// less.
+			ByteArrayOutputStream byteArrayOutputStream = new ByteArrayOutputStream();
+			byte[] buffer = new byte[8192];
+			int num;
+			while ((num = viewDefinition.read(buffer)) > 0)
 			{
+				byteArrayOutputStream.write(buffer, 0, num);
 			}
+			byte[] array = byteArrayOutputStream.toByteArray();
 			// The private save returns the stored name or null, which is turned into a boolean
 			// here.
 			if (saveView(viewName, viewDescription, flag, array, serviceDescription, visibility) != null)
