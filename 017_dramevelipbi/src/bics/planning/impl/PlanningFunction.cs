@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bics.planning.impl
                 }
                 else
                 {
-                    selector.synchronizeServerStateAllowNotExistingValues(true);
+                    selector.synchronizeServerStateAllowNotExistingValues(false);
                 }
             }
             if (hasVariables() && !getVariableProcessor().checkValues(true))
@@ -439,7 +439,7 @@ namespace dramevel.ip.bi.bics.planning.impl
                     }
                     catch (Exception e)
                     {
-                        new BicsBaseRuntimeException("Setting the parameters for the planning function with a file failed. Error message is " + e.Message);
+                        throw new BicsBaseRuntimeException("Setting the parameters for the planning function with a file failed. Error message is " + e.Message);
                     }
                 }
 
