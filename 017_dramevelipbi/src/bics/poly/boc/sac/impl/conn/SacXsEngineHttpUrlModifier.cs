@@ -42,9 +42,9 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
         [LineNumberTable(23), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string newUrlParameters(string prefix)
         {
-            // The tenant is encoded twice; with prefix "?" the result is "?tenant=" followed by
-            // the doubly encoded value.
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(prefix)).append("tenant=").append(encode(encode(tenant))).ToString();
+            // The tenant is encoded once; with prefix "?" the result is "?tenant=" followed by
+            // the encoded value.
+            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(prefix)).append("tenant=").append(encode(tenant)).ToString();
         }
 
         public virtual string getTenant()
