@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
 		/// Asks only for the fields that the filter and ModelMetadata read.
 		/// </summary>
 		private string newIncludeDetails() {
-			return "include=name,description,dataSource,supportedFeatures";
+			return "include=id,name,description,dataSource,supportedFeatures";
 		}
 		
 		protected internal override HttpMethod getMethod() {
