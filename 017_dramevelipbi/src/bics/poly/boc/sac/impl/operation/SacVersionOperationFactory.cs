@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual IVersionOperationResult overwritePublicVersion(string targetVersionId, bool filterOutReadOnlyFacts, bool filterOutUnchangedFacts) {
-            return new SacVersionOperationPublishToExisting(http, model, versionId, targetVersionId, filterOutReadOnlyFacts, filterOutReadOnlyFacts).execute();
+            return new SacVersionOperationPublishToExisting(http, model, versionId, targetVersionId, filterOutReadOnlyFacts, filterOutUnchangedFacts).execute();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
