@@ -357,15 +357,21 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 			for (int index = 0; index < valueList.size(); index++)
 			{
 				global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType valueType = getInaValueType((global::dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject)valueList.get(index));
+				bool matched = false;
 				for (int typeIndex = 0; typeIndex < argumentTypes[index].Length; typeIndex++)
 				{
 					if ((object)valueType == (object)argumentTypes[index][typeIndex])
 					{
-						return true;
+						matched = true;
+						break;
 					}
 				}
+				if (!matched)
+				{
+					return false;
+				}
 			}
-			return false;
+			return true;
 		}
 
 		/// <summary>
