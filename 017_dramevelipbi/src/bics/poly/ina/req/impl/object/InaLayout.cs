@@ -573,14 +573,18 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		}
 
 		// Reports whether the axis dimension with the sorting's dimension id has results. It
-		// throws when that id is on no axis, so every data cell sorting here must point at a
-		// dimension in the layout.
+		// throws when that id is on no axis, so every data cell sorting with a dimension here
+		// must point at a dimension in the layout. A sorting without a dimension has no results.
 		[LineNumberTable(new byte[]
 		{
 			160, 231, 116, 127, 12, 124, 10, 41, 232, 71
 		})]
 		private bool hasResult(IPolySortingSectionDataCell dataCellSorting)
 		{
+			if (dataCellSorting.getDimension() == null)
+			{
+				return false;
+			}
 			PolyAxis[] array = PolyAxis.values();
 			int i = 0;
 			int num = array.Length;
