@@ -71,9 +71,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension {
 		}
 
 		public virtual bool isGroup() {
-			// A missing IsDimensionGroup flag counts as a group, so only an explicit false yields
-			// false.
-			return !this.dimension.has("IsDimensionGroup") || this.dimension.getBoolean("IsDimensionGroup");
+			// A missing IsDimensionGroup flag counts as an ordinary dimension, so only an explicit
+			// true yields true.
+			return this.dimension.has("IsDimensionGroup") && this.dimension.getBoolean("IsDimensionGroup");
 		}
 
 		public virtual bool isRepository() {
