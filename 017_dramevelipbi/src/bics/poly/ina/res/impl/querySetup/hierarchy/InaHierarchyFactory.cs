@@ -67,12 +67,13 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.hierarchy
 			System.String defaultHierarchyId = getDefaultHierarchyId();
 			IPolyHierarchy polyHierarchy = null;
 			// With neither key present the result has no default and an empty list; with only
-			// "Hierarchy" present the "Hierarchies" array is still read below.
+			// "Hierarchy" present the list holds just the named hierarchy.
 			if (!drillable.has("Hierarchies") && !drillable.has("Hierarchy"))
 			{
 				return new InaHierarchiesOfDrillable(null, Collections.emptyList());
 			}
-			IJsonArray jSONArray = drillable.getJSONArray("Hierarchies");
+			IJsonArray jSONArray = drillable.has("Hierarchies") ? drillable.getJSONArray("Hierarchies") : null;
+			int hierarchyCount = (jSONArray == null) ? 0 : jSONArray.length();
 			ArrayList arrayList;
 			if (drillable.has("Hierarchy"))
 			{
@@ -82,7 +83,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.hierarchy
 				IPolyHierarchy bwHierarchy = newBwHierarchy(hierarchyName, description, hierarchyPresentations, defaultHierarchyTextPresentationType, ancillaryFactory);
 				// One extra slot is reserved for the single named hierarchy, which always comes
 				// first in the list, ahead of the array entries.
-				arrayList = new ArrayList(jSONArray.length() + 1);
+				arrayList = new ArrayList(hierarchyCount + 1);
 				((List)arrayList).add(bwHierarchy);
 				if (String.instancehelper_equals(bwHierarchy.getId(), defaultHierarchyId))
 				{
@@ -91,11 +92,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.hierarchy
 			}
 			else
 			{
-				arrayList = new ArrayList(jSONArray.length());
+				arrayList = new ArrayList(hierarchyCount);
 			}
 			// If several hierarchies share the default id, the last one matched wins, because
 			// later matches overwrite earlier ones.
-			for (int i = 0; i < jSONArray.length(); i++)
+			for (int i = 0; i < hierarchyCount; i++)
 			{
 				IPolyHierarchy hierarchy = newHierarchy(jSONArray.getJSONObject(i), hierarchyPresentations, defaultHierarchyTextPresentationType);
 				((List)arrayList).add(hierarchy);
