@@ -167,11 +167,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 				// Builds [structure id].[default hierarchy id].&[C4A#CALCn]; this needs a default
 				// hierarchy, unlike the constructor, which accepts none.
 				string text = new pritatix.lang.StringBuilder("[").append(measureStructureProperties.getId()).append("].[").append(measureStructureProperties.getHierarchies().getDefaultHierarchy().getId()).append("].&[").append("C4A#CALC").append((object)integer).append("]").ToString();
-				// Inserting at the parsed number means the numbers must form a dense run from 0 in
-				// sorted order; for C4A#CALC0 and C4A#CALC1 the list gets two names at slots 0 and
-				// 1, while a gap such as only C4A#CALC2 makes add at index 0 of an empty list
-				// fail.
-				arrayList.add(integer.intValue(), text);
+				// Appending in sorted order keeps the names in ascending number order; numbers need
+				// not start at 0 or be free of gaps.
+				arrayList.add(text);
 			}
 			return arrayList;
 		}
@@ -248,7 +246,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 					arrayList.add(integer);
 				}
 			}
-			// Sorting gives ascending order so that positional inserts in newReservedMemberNames
+			// Sorting gives ascending order so that appends in newReservedMemberNames
 			// run from the lowest index up.
 			Collections.sort(arrayList);
 			return arrayList;
