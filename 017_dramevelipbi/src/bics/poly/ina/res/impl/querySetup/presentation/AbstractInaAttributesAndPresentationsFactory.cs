@@ -358,9 +358,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 
 			public bool isPresentation() {
 				// presentationType is null, not UNDEFINED, when the descriptor has no
-				// PresentationType. In that case this reads as a presentation as long as the other
-				// two tests pass, and handlePresentation then calls a method on that null type.
-				if (presentationType != InaPresentationType.UNDEFINED && key != null && isPresentationForDrillable(key)) {
+				// PresentationType. In that case this does not read as a presentation.
+				if (presentationType != null && presentationType != InaPresentationType.UNDEFINED && key != null && isPresentationForDrillable(key)) {
 					return true;
 				} else {
 					return false;
