@@ -68,6 +68,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			// member's index; -1 marks a root and is kept. For example, parent 2 with
 			// memberIndices[2]=7 becomes 7.
 			int num = adjustParentIndex ? 1 : 0;
+			this.adjustParentIndex = adjustParentIndex;
 			this.memberIndices = memberIndices;
 			this.parentIndices = parentIndices;
 			this.nodeLookup = new HashMap(memberIndices.size());
@@ -102,15 +103,23 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		}
 
 		/// <summary>
-		/// Uses the raw parent index without the adjustment, so when adjustParentIndex was set, the
-		/// key may not match and the null result fails on unboxing.
+		/// Applies the same parent index adjustment as the constructor, so the key matches the
+		/// stored one.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(54)]
 		public virtual int getTupleMemberIndex(int index)
 		{
-			return ((Integer) this.nodeLookup.@get(new InaRsNodeProperties.NodeKey(this.memberIndices.getInt(index), this.parentIndices.getInt(index)))).intValue();
+			int parent = this.parentIndices.getInt(index);
+			if (this.adjustParentIndex && parent != -1)
+			{
+				parent = this.memberIndices.getInt(parent);
+			}
+			return ((Integer) this.nodeLookup.@get(new InaRsNodeProperties.NodeKey(this.memberIndices.getInt(index), parent))).intValue();
 		}
+
+		[Modifiers(Modifiers.Private | Modifiers.Final)]
+		private bool adjustParentIndex;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IHanaList memberIndices;
