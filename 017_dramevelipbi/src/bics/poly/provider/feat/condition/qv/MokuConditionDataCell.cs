@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
         public override int hashCode()
         {
             int result = 1;
-            result = (int)(31 * result + ((this.dataCell != null) ? this.dataCell.GetHashCode() : 0));
+            result = (int)(31 * result + ((this.dataCell != null && this.dataCell.getMeasure() != null) ? this.dataCell.getMeasure().GetHashCode() : 0));
             result = jlrti.ByteCodeHelper.d2i(31 * result + this.lowValue);
             result = jlrti.ByteCodeHelper.d2i(31 * result + this.highValue);
             result = (int)(31 * result + (((this.@operator == null) ? 0 : this.@operator.GetHashCode())));
