@@ -46,10 +46,23 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 		[LineNumberTable(new byte[] { 14, 108 })]
 		public virtual void setRootComponent(IProviderSelectionComponent component)
 		{
-			// Replacing the root does not register this selection as a listener on the new
-			// component, so its changes are not forwarded. The cast throws if the component is not
-			// a MokuCartesianProduct.
-			root = (MokuCartesianProduct)component;
+			// Replacing the root moves this selection's listener registration from the old root to
+			// the new component, so its changes are forwarded. The cast throws if the component is
+			// not a MokuCartesianProduct.
+			MokuCartesianProduct newRoot = (MokuCartesianProduct)component;
+			if (newRoot == root)
+			{
+				return;
+			}
+			if (root != null)
+			{
+				root.unregisterListObjectStateChangedListener(this);
+			}
+			root = newRoot;
+			if (root != null)
+			{
+				root.registerListObjectStateChangedListener(this);
+			}
 		}
 
 		public virtual MokuCartesianProduct getRootComponent()
