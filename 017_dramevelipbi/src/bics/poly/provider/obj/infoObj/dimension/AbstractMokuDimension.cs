@@ -602,10 +602,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			if (this.resultSetVisibility != resultVisibility)
 			{
 				this.resultSetVisibility = resultVisibility;
-				// STATE_CHANGED is raised only when the new value is VISIBLE or CONDITIONAL.
-				// Switching to HIDDEN updates the field silently, though the method still returns
-				// true.
-				if (resultVisibility == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.VISIBLE || resultVisibility == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.CONDITIONAL)
+				// STATE_CHANGED is raised when the new value is VISIBLE, CONDITIONAL or HIDDEN,
+				// and the method returns true.
+				if (resultVisibility == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.VISIBLE || resultVisibility == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.CONDITIONAL || resultVisibility == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.HIDDEN)
 				{
 					this.raiseEvent(global::dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED);
 				}
