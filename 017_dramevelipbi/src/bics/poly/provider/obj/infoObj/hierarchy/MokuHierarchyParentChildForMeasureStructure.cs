@@ -121,9 +121,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
         protected internal override global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuDimensionMemberNode fetchNodeParent(global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuDimensionMemberNode node)
         {
-            // A node is its own parent here, so code that climbs parents until something changes
+            // The hierarchy is flat, so no node has a parent and code that climbs parents
             // will stop at once.
-            return node;
+            return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
