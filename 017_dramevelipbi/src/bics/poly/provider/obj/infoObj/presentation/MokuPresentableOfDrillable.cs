@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 				if (bicsPresentation == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT)
 				{
 					global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation mokuPresentation = this.getMokuPresentation(global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType.TEXT);
-					if (!mokuPresentations.contains(mokuPresentation))
+					if (mokuPresentation != null && !mokuPresentations.contains(mokuPresentation))
 					{
 						mokuPresentations.add(mokuPresentation);
 					}
