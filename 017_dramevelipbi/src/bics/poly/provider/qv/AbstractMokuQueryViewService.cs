@@ -276,7 +276,10 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 		public override void destroy()
 		{
 			// Destroying the service destroys the wrapped query view.
-			this.getQueryView().destroy();
+			if (this.getQueryView() != null)
+			{
+				this.getQueryView().destroy();
+			}
 		}
 
 		/// <summary>
