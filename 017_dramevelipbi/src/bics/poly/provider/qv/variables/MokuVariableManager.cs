@@ -429,10 +429,10 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
         public virtual void cancel()
         {
             // Restores the live objects in place from the saved state, or from the setup list if
-            // nothing was saved. Saved then points at the live list itself, so later edits also
-            // show up in the saved list.
+            // nothing was saved. Saved then holds a deep copy of the live list, so later edits
+            // do not show up in the saved list.
             this.deepUpdate(this.currentVariables, this.getLastValidVariables());
-            this.savedVariables = this.currentVariables;
+            this.savedVariables = this.getCurrentVariablesCopy();
             this.qv.cancelVariables();
         }
 
