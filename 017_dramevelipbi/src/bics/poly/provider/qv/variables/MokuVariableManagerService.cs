@@ -28,7 +28,8 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 	     * @see dramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariableManagerService#isSubmissionResettingQuery()
 	     */
 	    virtual public bool isSubmissionResettingQuery() {
-		    return manager.getQueryView().getStaticCapabilities().getVariableCapabilities().isSubmissionResettingQuery();
+		    IMokuQueryView qv = manager.getQueryView();
+		    return qv != null && qv.getStaticCapabilities().getVariableCapabilities().isSubmissionResettingQuery();
 	    }
 
         /**
