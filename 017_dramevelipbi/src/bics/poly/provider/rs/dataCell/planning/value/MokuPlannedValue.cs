@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 			}
 			// The moved value keeps the value and the lock flag but starts with an empty message
 			// list.
-			return new dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value.MokuPlannedValue(newResultSet, this.value, this.valueLock, integer.intValue(), integer2.intValue(), new pritatix.util.ArrayList(0));
+			return new dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value.MokuPlannedValue(newResultSet, this.value, this.valueLock, integer2.intValue(), integer.intValue(), new pritatix.util.ArrayList(0));
 		}
 	}
 }
