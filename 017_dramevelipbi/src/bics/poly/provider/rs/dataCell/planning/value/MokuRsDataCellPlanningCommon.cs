@@ -101,12 +101,12 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 		}
 
 			/// <summary>
-			/// Clears the planned value on the cell only; this object's own reference is left
-			/// unchanged.
+			/// Clears the planned value on the cell and this object's own reference.
 			/// </summary>
 			[LineNumberTable(new byte[] { 79, 108})]
 	public virtual void revertValue()
 		{
+			plannedValue = null;
 			dataCell.setPlannedValue(null);
 		}
 
