@@ -46,7 +46,11 @@ namespace dramevel.ip.bi.bics.poly.provider.util
 					{
 						try
 						{
-							date = this.bwDateFormat.parse(key);
+							global::pritatix.text.DateFormat format = this.bwDateFormat;
+							lock (format)
+							{
+								date = format.parse(key);
+							}
 						}
 						catch (global::pritatix.text.ParseException)
 						{
