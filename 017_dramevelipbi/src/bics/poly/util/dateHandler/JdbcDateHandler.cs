@@ -59,19 +59,19 @@ namespace dramevel.ip.bi.bics.poly.util.dateHandler
 		
 		public string toJdbcTimeFormat(Date date)
 		{
-			return this.jdbcTimeFormat.format(date);
+			lock (this.jdbcTimeFormat) return this.jdbcTimeFormat.format(date);
 		}
 		
 		
 		public string toJdbcDateTimeFormat(Date date)
 		{
-			return this.jdbcDateTimeFormat.format(date);
+			lock (this.jdbcDateTimeFormat) return this.jdbcDateTimeFormat.format(date);
 		}
 		
 		
 		public string toJdbcDateFormat(Date date)
 		{
-			return this.jdbcDateFormat.format(date);
+			lock (this.jdbcDateFormat) return this.jdbcDateFormat.format(date);
 		}
 		
 		
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.util.dateHandler
 		{
 			try
 			{
-				return this.jdbcDateFormat.parse(sourceString);
+				lock (this.jdbcDateFormat) return this.jdbcDateFormat.parse(sourceString);
 			}
 			catch (ParseException)
 			{
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.poly.util.dateHandler
 		{
 			try
 			{
-				return this.jdbcTimeFormat.parse(sourceString);
+				lock (this.jdbcTimeFormat) return this.jdbcTimeFormat.parse(sourceString);
 			}
 			catch (ParseException)
 			{
@@ -113,14 +113,14 @@ namespace dramevel.ip.bi.bics.poly.util.dateHandler
 		{
 			try
 			{
-				return this.jdbcDateTimeFormat.parse(sourceString);
+				lock (this.jdbcDateTimeFormat) return this.jdbcDateTimeFormat.parse(sourceString);
 			}
 			catch (ParseException)
 			{
 			}
 			try
 			{
-				return this.jdbcDateTimeFormatShort.parse(sourceString);
+				lock (this.jdbcDateTimeFormatShort) return this.jdbcDateTimeFormatShort.parse(sourceString);
 			}
 			catch (ParseException)
 			{
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bics.poly.util.dateHandler
 		/// </summary>
 		public string toJdbcLongDateTimeFormat(Date date)
 		{
-			return this.jdbcDateTimeFormatLong.format(date);
+			lock (this.jdbcDateTimeFormatLong) return this.jdbcDateTimeFormatLong.format(date);
 		}
 		
 		
