@@ -113,7 +113,7 @@ if (flag)
 string text = domModifier.getAttributeString("name");
 // Drops the provider prefix plus one separator character. With provider "PROV", "PROV.VAR" becomes
 // "VAR".
-bool flag2 = pritatix.lang.String.instancehelper_startsWith(text, infoProvider);
+bool flag2 = infoProvider != null && pritatix.lang.String.instancehelper_startsWith(text, infoProvider);
 if (flag2)
 {
 text = pritatix.lang.String.instancehelper_substring(text, pritatix.lang.String.instancehelper_length(infoProvider) + 1);
@@ -202,6 +202,10 @@ flag3 = false;
 }
 }
 while (flag3 && domModifier.next());
+if (flag3)
+{
+rollBack(domModifier);
+}
 }
 }
 }
