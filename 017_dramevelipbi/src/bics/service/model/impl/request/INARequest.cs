@@ -226,13 +226,13 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
                 int arrayIndex = pritatix.lang.String.instancehelper_indexOf(jsonResponse, 91);
 
                 // A result of 0 means the body starts at the very beginning, so there is no
-                // prefix. A result of -1 means the character is absent. Both are mapped to
-                // int.MaxValue, so Math.min picks only a real start after position 0.
-                if (jsonIndex <= 0) {
+                // prefix. A result of -1 means the character is absent and is mapped to
+                // int.MaxValue, so Math.min picks the earliest real start.
+                if (jsonIndex < 0) {
                     jsonIndex = 2147483647;
                 }
 
-                if (arrayIndex <= 0) {
+                if (arrayIndex < 0) {
                     arrayIndex = 2147483647;
                 }
 
