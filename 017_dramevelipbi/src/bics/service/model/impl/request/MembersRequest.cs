@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
                 if (num2 != 0)
                 {
                     iJsonObject2.put("Name", text2);
-                    if (presentation == Presentation.TEXT && type == Sorting.Type.MEMBERS)
+                    if (infoObject == this.characteristic && presentation == Presentation.TEXT && type == Sorting.Type.MEMBERS)
                     {
                         iJsonObject2.put("SortOrder", num);
                     }
