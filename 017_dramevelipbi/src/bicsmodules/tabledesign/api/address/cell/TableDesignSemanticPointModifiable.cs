@@ -90,11 +90,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 		/// <returns> a reference to a TableDesignSemanticPoint  </returns>
 		public static dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell.TableDesignSemanticPointModifiable getInstance(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, int x, int y, bool useTwinCellMeaning, bool withPresentation)
 		{
-			// Only a point outside both the column count and the row count is rejected; a point
+			// A point outside either the column count or the row count is rejected; a point
 			// past only one bound (for example x beyond the last column but y inside the rows)
-			// still gets an instance. A null manager always yields null, and hasInstance relies on
+			// gets no instance. A null manager always yields null, and hasInstance relies on
 			// that.
-			if (tableDesignManager == null || (x >= tableDesignManager.getEngine().getMatrix().getColumnCount() && y >= tableDesignManager.getEngine().getMatrix().getRowCount()))
+			if (tableDesignManager == null || (x >= tableDesignManager.getEngine().getMatrix().getColumnCount() || y >= tableDesignManager.getEngine().getMatrix().getRowCount()))
 			{
 				return null;
 			}
