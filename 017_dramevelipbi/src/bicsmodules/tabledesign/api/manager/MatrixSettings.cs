@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool isNonKeyfigureStructureTitleVisible() => settings.isNonKeyfigureStructureTitleVisible();
 
-		// Read here but not carried over by applySettings. Use setUseKeyOverEmptyText to set it on
+		// Read here and carried over by applySettings. setUseKeyOverEmptyText also sets it on
 		// a target.
 		[LineNumberTable(592)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			target.setHasDeepCopyLayer(source.hasDeepCopyLayer());
 			target.setConverterMatrixFactory(source.getConverterMatrixFactory());
 			target.setOutOfOrderCellGettingEnabled(source.isOutOfOrderCellGettingEnabled());
-			target.setConverterMatrixFactory(source.getConverterMatrixFactory());
+			target.setUseKeyOverEmptyText(source.isUseKeyOverEmptyText());
 			target.setNoScalingFactor(source.hasNoScalingFactor());
 			// Client type, content processor and export mode are copied last. Reordering is
 			// harmless only while the target setters do not depend on one another.
