@@ -588,13 +588,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		})]
 		public virtual void setStateXml(global::System.String stateXml)
 		{
-			// A null or empty string clears the design. It installs an empty silent collection and
-			// still raises GRID_CHANGED if operations existed before. The XML parser is never
+			// A null or empty string clears the design. It installs an empty collection bound to
+			// this manager and still raises GRID_CHANGED if operations existed before. The XML parser is never
 			// invoked on empty input.
 			if (stateXml == null || global::pritatix.lang.String.instancehelper_isEmpty(stateXml))
 			{
 				global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection previousOperations = engineManager.getOperations();
-				engineManager.init(new global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection((global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection)new global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollectionSilent()));
+				engineManager.init(new global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection((global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection)new global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollection(this)));
 				raiseEventWhenOperationsChanged(previousOperations);
 				return;
 			}
