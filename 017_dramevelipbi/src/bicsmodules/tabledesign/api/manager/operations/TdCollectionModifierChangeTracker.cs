@@ -83,9 +83,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations {
 
         [Signature("(Ljava/util/Collection<+TT;>;)Z"), Modifiers(Modifiers.Public), LineNumberTable(69)]
         public override bool addAll(Collection opCollection) {
-            // addAll bypasses tracking. Operations added this way are neither listed nor flagged.
+            // A successful bulk add marks the whole collection as changed.
             bool addAllResult = base.addAll(opCollection);
-            return addAllResult;
+            return fullyChangedIfTrue(addAllResult);
         }
 
         [Modifiers(Modifiers.Public), LineNumberTable(74)]
