@@ -98,7 +98,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [LineNumberTable(35)]
         public virtual TdOperationCollectionInternal copyInstance()
         {
-            return new TdOperationCollectionInternal((pritatix.util.TreeMap)this.operations.Clone(), (pritatix.util.HashSet)containSet.Clone());
+            pritatix.util.TreeMap treeMap = (pritatix.util.TreeMap)this.operations.Clone();
+            pritatix.util.Iterator iterator = this.operations.keySet().iterator();
+            while (iterator.hasNext())
+            {
+                object key = iterator.next();
+                treeMap.put(key, new pritatix.util.ArrayList((pritatix.util.Collection)this.operations.get(key)));
+            }
+            return new TdOperationCollectionInternal(treeMap, (pritatix.util.HashSet)containSet.Clone());
         }
 
         // True only when the ADD_LINE group holds at least one operation. A missing group counts
@@ -228,7 +235,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
                     {
                         this.operations.remove(tdOperationGroupType);
                     }
-                    containSet.remove(o);
+                    if (!getCombinedList().contains(o))
+                    {
+                        containSet.remove(o);
+                    }
                     return true;
                 }
             }
