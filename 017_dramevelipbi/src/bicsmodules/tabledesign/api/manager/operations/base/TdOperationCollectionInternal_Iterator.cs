@@ -18,12 +18,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
 		{
 			// When the current list is used up, the next list from the map is taken as the current
 			// one.
-			if (smallIterator == null || !smallIterator.hasNext())
+			while (smallIterator == null || !smallIterator.hasNext())
 			{
 				if (masterIterator.hasNext())
 				{
 					smallIterator = ((pritatix.util.List/*<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>*/)masterIterator.next()).iterator();
-					return true;
+					continue;
 				}
 				return false;
 			}
