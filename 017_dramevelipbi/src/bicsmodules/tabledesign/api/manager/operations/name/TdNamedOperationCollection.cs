@@ -419,7 +419,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 				global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation tableDesignOperation = (global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation)iterator.next();
 				// The result is true if at least one operation was accepted; the loop keeps going
 				// after the first success.
-				num = ((!this.operationCollection.add(tableDesignOperation)) ? num : 1);
+				num = ((!this.add(tableDesignOperation)) ? num : 1);
 			}
 			return num != 0;
 		}
