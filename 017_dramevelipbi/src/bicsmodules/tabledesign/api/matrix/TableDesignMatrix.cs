@@ -187,10 +187,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 			x = td.getX();
 			y = td.getY();
 
-			// A null result comes back only when the mapped x reaches the engine's column count
-			// and the mapped y also reaches its row count; a point outside on just one axis is
-			// still created.
-			if (x >= base.getEngine().getMatrix().getColumnCount() && y >= base.getEngine().getMatrix().getRowCount())
+			// A null result comes back when the mapped x reaches the engine's column count
+			// or the mapped y reaches its row count; a point outside on either axis is not
+			// created.
+			if (x >= base.getEngine().getMatrix().getColumnCount() || y >= base.getEngine().getMatrix().getRowCount())
 			{
 				return null;
 			}
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 			x = td.getX();
 			y = td.getY();
 
-			if (x >= base.getEngine().getMatrix().getColumnCount() && y >= base.getEngine().getMatrix().getRowCount())
+			if (x >= base.getEngine().getMatrix().getColumnCount() || y >= base.getEngine().getMatrix().getRowCount())
 			{
 				return null;
 			}
