@@ -445,7 +445,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
                 {
                     ITableDesignFormula formula = (ITableDesignFormula)point.getFormulaProperties().getValue();
                     // An unresolvable formula shows "NaN" without checking for a parser.
-                    if (!formula.isResolvable())
+                    if (formula == null || !formula.isResolvable())
                     {
                         text = "NaN";
                     }
