@@ -139,7 +139,7 @@ return null;
 int mxIndex = getAxisTuple(Axis.COLUMNS).getAxisIndex();
 int mxIndex2 = getAxisTuple(Axis.ROWS).getAxisIndex();
 var tdResultSetView = this.tdm.getEngine().getResultSetView();
-return this.tdm.getMatrix().getPoint(tdResultSetView.toMxIndex(TdAxis.COLUMNS, mxIndex), tdResultSetView.toMxIndex(TdAxis.COLUMNS, mxIndex2));
+return this.tdm.getMatrix().getPoint(tdResultSetView.toMxIndex(TdAxis.COLUMNS, mxIndex), tdResultSetView.toMxIndex(TdAxis.ROWS, mxIndex2));
 }
 }
 }
