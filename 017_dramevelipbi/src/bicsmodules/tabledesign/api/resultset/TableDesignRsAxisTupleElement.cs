@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 
 				// This check runs after the previous-tuple check. When both neighbours qualify,
 				// the next tuple's element wins.
-				if (this.getFirstTuple().nextTuple() != null)
+				if (this.getLastTuple().nextTuple() != null)
 				{
 					ITableDesignRsAxisTupleElement provider = this.getLastTuple().nextTuple().getElement((int)this.index);
 
@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			// neighbours qualify, the previous tuple's element wins.
 			if (lastChild == null && this.getBaseTupleElement().getCharacteristicMember().getType().isResult())
 			{
-				if (this.getFirstTuple().nextTuple() != null)
+				if (this.getLastTuple().nextTuple() != null)
 				{
 					ITableDesignRsAxisTupleElement provider = this.getLastTuple().nextTuple().getElement((int)this.index);
 
