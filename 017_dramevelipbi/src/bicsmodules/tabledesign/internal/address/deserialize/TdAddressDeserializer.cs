@@ -146,6 +146,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 						// far.
 						if (itdCharacteristicNatural == null || itdTupleElementNatural == null)
 						{
+							domReader.childrenCompleted();
 							return null;
 						}
 						// A second MAP_ELEMENT with an equal characteristic key replaces the
