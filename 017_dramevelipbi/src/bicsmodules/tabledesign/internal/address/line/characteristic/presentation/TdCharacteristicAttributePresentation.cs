@@ -47,10 +47,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 			// instance even if the query view passed in has changed.
 			if (context == null)
 			{
-				// This lookup discards its result and runs before the null checks below, so a
-				// missing characteristic or query-view characteristic throws here rather than
-				// leaving the attribute null.
-				getCharacteristic().getQvCharacteristic(tableDesignManager.getQueryView()).getAttribute(attributeKey);
 				IQvAttribute qvAttribute = null;
 				// The attribute stays null when the characteristic or its query-view counterpart
 				// is absent.
