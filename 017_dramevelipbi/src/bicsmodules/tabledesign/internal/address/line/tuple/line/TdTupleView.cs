@@ -347,7 +347,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 										return false;
 								}
 						}
-						else if (!this.naturalElements.Equals(tdTupleView.naturalElements))
+						else if (!global::pritatix.util.Arrays.Equals((object[])this.naturalElements, (object[])tdTupleView.naturalElements))
 						{
 								return false;
 						}
