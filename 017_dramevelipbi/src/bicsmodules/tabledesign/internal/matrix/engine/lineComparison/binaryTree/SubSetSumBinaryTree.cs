@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			mustBalance = false;
 			// A placeholder root lets the rotations treat the real root like any other right
 			// child; its key is never compared.
-			SubSetSumBinaryTree.Entry dummyRoot = new SubSetSumBinaryTree.Entry(this, root.key);
+			SubSetSumBinaryTree.Entry dummyRoot = new SubSetSumBinaryTree.Entry(this, root == null ? null : root.key);
 			dummyRoot.right = root;
 			// Rotates the tree into a right-leaning list in key order and returns the node count.
 			int size = treeToVine(dummyRoot);
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			// rebuild.
 			if (mustBalance)
 			{
-				// With an empty root, balance() would fail on root.key, but mustBalance can only
+				// With an empty root, balance() leaves the tree empty, and mustBalance can only
 				// be set once a node exists.
 				balance();
 			}
