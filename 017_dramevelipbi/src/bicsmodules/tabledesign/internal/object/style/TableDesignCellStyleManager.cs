@@ -164,13 +164,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
             {
                 throw new IllegalArgumentException("Remove only supported for Predefined styles");
             }
-            // The event is raised before the entry is removed, so listeners still find the style.
+            // The entry is removed before the event is raised, so listeners no longer find the style.
+            // Returns null when nothing was stored under the id.
+            dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle removed = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle)this.styles.remove(styleId);
             if (isStyleInUse(identifiableStyle))
             {
                 this.tableDesignManager.raiseEvent(TableDesignEventTypes.CELL_STYLE_CHANGE);
             }
-            // Returns null when nothing was stored under the id.
-            return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle)this.styles.remove(styleId);
+            return removed;
         }
 
 
