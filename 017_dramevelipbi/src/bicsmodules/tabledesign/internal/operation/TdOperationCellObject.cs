@@ -160,13 +160,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 								case 2:
 								{
 									TdCellStylePredefined enum3 = TdCellStylePredefined.getEnum(attributeString);
-									// An unknown predefined name leaves tdCellStylePersistable
-									// null, and execution still reaches the candidate creation
-									// below.
+									// An unknown predefined name produces no candidate, as in the
+									// custom branch.
 									if (enum3 != null)
 									{
 										TdCellStylePersistable.hxs();
 										tdCellStylePersistable = new TdCellStylePersistable(tableDesignManager, enum3);
+									}
+									else
+									{
+										return null;
 									}
 									break;
 								}
