@@ -535,7 +535,7 @@ namespace dramevel.ip.bi.md.bics
             VAR_OPERATOR.addParameterValue(instance, new MdDesignParameterValue(VAR_OPERATOR, "SIMPLE", "Equal", "Equal", true, 9000, "vSIMPLEc", "vSIMPLEd"));
             VAR_OPERATOR.addParameterValue(instance, new MdDesignParameterValue(VAR_OPERATOR, "BT", "In Between", "In Between", true, 9000, "VAR_OPERATORvBTc", "VAR_OPERATORvBTd"));
             VAR_OPERATOR.addParameterValue(instance, new MdDesignParameterValue(VAR_OPERATOR, "LE", "Less or Equal", "Less or Equal", true, 9000, "VAR_OPERATORvLEc", "VAR_OPERATORvLEd"));
-            VAR_OPERATOR.addParameterValue(instance, new MdDesignParameterValue(VAR_OPERATOR, "LT", "Greater Than", "Greater Than", true, 9000, "VAR_OPERATORvLTc", "VAR_OPERATORvLTd"));
+            VAR_OPERATOR.addParameterValue(instance, new MdDesignParameterValue(VAR_OPERATOR, "LT", "Less Than", "Less Than", true, 9000, "VAR_OPERATORvLTc", "VAR_OPERATORvLTd"));
             VAR_OPERATOR.addParameterValue(instance, new MdDesignParameterValue(VAR_OPERATOR, "GE", "Greater or Equal", "Greater or Equal", true, 9000, "VAR_OPERATORvGEc", "VAR_OPERATORvGEd"));
             SELECT_OPTION_LIST.addParameterReference(instance, new MdDesignParameterReference(SELECT_OPTION, false, true, 9000));
             // BaseMetadataProvider supplies NAMED_PROPERTY_LIST and EMPTY. EMPTY is described as a
