@@ -813,7 +813,7 @@ namespace dramevel.ip.bi.metadata.impl
 			{
 				return false;
 			}
-			if (!MdUtils.validateParametersInternal(mdModel, mdItem, parameterList, messageManager))
+			if (parameterList != null && !MdUtils.validateParametersInternal(mdModel, mdItem, parameterList, messageManager))
 			{
 				return false;
 			}
