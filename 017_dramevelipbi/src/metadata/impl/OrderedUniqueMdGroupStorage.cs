@@ -161,12 +161,10 @@ namespace dramevel.ip.bi.metadata.impl {
                 string key = (string)mdGroupStorage.fnk.get(i);
                 IMdGroup val = (IMdGroup)mdGroupStorage.values.get(i);
                 IMdGroup inserted = this.insertElementAt(key, val, insertIndex);
-                // A replaced key was taken out of this storage before reinsertion, so the insert
-                // point only advances for new keys. This keeps incoming groups in their source
-                // order.
-                if (inserted == null) {
-                    insertIndex++;
-                }
+                // A replaced key was taken out of this storage before reinsertion, so the next
+                // insert point follows wherever this group actually landed. This keeps incoming
+                // groups in their source order.
+                insertIndex = this.fnk.indexOf(key) + 1;
             }
         }
 
