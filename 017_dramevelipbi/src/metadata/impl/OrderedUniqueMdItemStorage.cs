@@ -148,12 +148,13 @@ namespace dramevel.ip.bi.metadata.impl
             {
                 string currentKey = (string)mdItemStorage.keyList.get(i);
                 IMdItem mdItem = (IMdItem)mdItemStorage.values.get(i);
+                int oldKeyIdx = this.keyList.indexOf(currentKey);
                 IMdItem overwriteItem = this.insertElementAt(currentKey, mdItem, currentIndex);
 
-                // The position advances only for new keys. When an existing key is moved,
-                // insertElementAt has already shifted the index, so the next item still follows
-                // directly.
-                if (overwriteItem == null)
+                // The position advances for new keys and for existing keys that sat at or after
+                // it. When an existing key is moved from before the position, insertElementAt has
+                // already shifted the index, so the next item still follows directly.
+                if (overwriteItem == null || oldKeyIdx >= currentIndex)
                 {
                     ++currentIndex;
                 }
