@@ -67,9 +67,13 @@ namespace dramevel.ip.bi.metadata.impl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual global::dramevel.ip.bi.metadata.IMdParameterReference addElement(string key, global::dramevel.ip.bi.metadata.IMdParameterReference mdNestedParameterReference)
         {
-            // Appending is an insert at the current size, so an existing key is moved to the end
-            // rather than kept at its index.
-            int size = this.keyList.size();
+            // Appending is an insert at the current size; an existing key is inserted at its own
+            // index, so it keeps its position.
+            int size = this.keyList.indexOf(key);
+            if (size < 0)
+            {
+                size = this.keyList.size();
+            }
             return this.insertElementAt(key, mdNestedParameterReference, size);
         }
 
@@ -307,9 +311,14 @@ namespace dramevel.ip.bi.metadata.impl
                 global::dramevel.ip.bi.metadata.IMdParameterReference oldValue = this.insertElementAt(storageKey, value, insertIndex);
                 if (oldValue == null)
                 {
-                    // The index only moves forward for keys that were new. Example: inserting
-                    // [x,y] at 0 into [y] puts x at 0 then y at 1, giving [x,y].
+                    // A new key moves the index forward by one; a moved key sets it just after its
+                    // new place. Example: inserting [x,y] at 0 into [y] puts x at 0 then y at 1,
+                    // giving [x,y].
                     insertIndex++;
+                }
+                else
+                {
+                    insertIndex = this.keyList.indexOf(storageKey) + 1;
                 }
             }
         }
