@@ -134,10 +134,9 @@ namespace dramevel.ip.bi.metadata.impl
         string key = (string)mdParameterStorage.keyList.@get(i);
         IMdParameter mdParameter = (IMdParameter)mdParameterStorage.values.@get(i);
         IMdParameter o = insertElementAt(key, mdParameter, newIndex);
-        // The insert point advances only for new keys; for a replaced key the shift adjustment in
-        // insertElementAt already keeps the order.
-        if (o == null)
-          newIndex++;
+        // The insert point moves to just after the entry that was inserted, so the next source entry
+        // follows it whether the key was new or replaced.
+        newIndex = indexOfKey(key) + 1;
       }
     }
 
