@@ -209,11 +209,12 @@ namespace dramevel.ip.bi.metadata.impl
             {
                 string key = (string)mdParameterValueStorage.keyList.get(itemIndex);
                 IMdParameterValue mdParameterValue = (IMdParameterValue)mdParameterValueStorage.values.get(itemIndex);
+                int indexOfKeyOld = indexOfKey(key);
                 IMdParameterValue mvPV = insertElementAt(key, mdParameterValue, storeIndex);
-                // A key that replaced an existing entry does not advance the position. For a
-                // replaced key that sat before storeIndex, the removal already shifted the target
+                // A key that replaced an existing entry before storeIndex does not advance the
+                // position. For such a replaced key, the removal already shifted the target
                 // back by one.
-                if (mvPV == null)
+                if (mvPV == null || indexOfKeyOld >= storeIndex)
                 {
                     storeIndex = storeIndex + 1;
                 }
