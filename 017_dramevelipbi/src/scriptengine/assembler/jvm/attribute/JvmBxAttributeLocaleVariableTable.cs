@@ -5,7 +5,7 @@ using dramevel.ip.bi.scriptengine.assembler.jvm.constantpool;
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.attribute {
 /// <summary>
-/// Writes one local variable table entry as five 2-byte values.
+/// Writes a local variable table of one entry: a 2-byte count, then five 2-byte values.
 /// </summary>
 public class JvmBxAttributeLocaleVariableTable:JvmBxAttribute {
 private int m_startPc=0;
@@ -34,6 +34,7 @@ public virtual void setIndex(int index) {
 [IKVM.Attributes.LineNumberTable(new byte[] { 37, 134, 108, 108, 108, 108, 140 })]
 public override byte[] getContent() {
     var container = new dramevel.ip.bi.scriptengine.assembler.jvm.fragments.JvmBxContainer();
+    container.addU2(1);
     container.addU2(this.m_startPc);
     container.addU2(this.m_length);
     container.addU2(this.m_nameIndex);
