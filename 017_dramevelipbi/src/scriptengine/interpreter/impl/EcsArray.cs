@@ -80,6 +80,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
                 appendParam = (object[]) appendParam[index[i]];
             }
             object currentValue = appendParam[index[index.Length - 1]];
+            appendParam[index[index.Length - 1]] = parameter;
             // Returns the assigned parameter as the expression result.
             return parameter;
         }
