@@ -800,8 +800,8 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 			// caller's context, with the script object as this.
 			EcsContext context = new EcsContext("localblock", m_context, scriptObject);
 			dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareVariable[] parameters = method.getScriptMethod().getParameters();
-			// Arguments are written by position into variables the context already provides under
-			// the declared parameter names, converted to script form first. More arguments than
+			// Arguments are written by position into new variables declared in the context from
+			// the method's parameters, converted to script form first. More arguments than
 			// declared parameters would index past the parameter array.
 			for (int i = 0; i < parameterObjects.Length; i++)
 			{
@@ -809,7 +809,9 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 				dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareVariable param = parameters[i];
 				String paramName = param.getName();
 				object convertedV = EcsObjectConversion.convertNativeToScript(v);
-				context.getMemberVariable(paramName).setValue(convertedV);
+				EcsVariable paramVar = new EcsVariable(param, m_nativeClassFactory, m_scriptClassFactory);
+				paramVar.setValue(convertedV);
+				context.setMemberVariable(paramVar);
 			}
 			// A call context created with true marks a method call, so a return statement ends
 			// only this method and its value is read back below; a body with no return yields
@@ -840,8 +842,8 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareVariable[] parameters = method.getParameters();
 		for (int i = 0; i < parameterObjects.Length; i++)
 		{
-			// Unlike script instance methods, parameter variables are created here from their
-			// declarations and the raw arguments are stored without conversion.
+			// As for script instance methods, parameter variables are created here from their
+			// declarations, but the raw arguments are stored without conversion.
 			EcsVariable xVar = new EcsVariable(parameters[i], m_nativeClassFactory, m_scriptClassFactory);
 			xVar.setValue(parameterObjects[i]);
 			context.setMemberVariable(xVar);
