@@ -300,16 +300,16 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		}
 
 		/// <summary>
-		/// Runs the operator when the source is a double and the parameter is a variable holding a
-		/// double, a float or an int.
+		/// Runs the operator when the source is a double and the parameter is a variable or an
+		/// atomic value holding a double, a float, an int or a long.
 		/// </summary>
 		private static IEcsAtomicValue runOperatorAgainstDouble(IEcsAtomicValue a, EcsOperatorType b, object c)
 		{
 			double ti1 = a.getDoubleValue();
 			double ti2;
-			if (c is IEcsVariable)
+			if (c is IEcsVariable || c is IEcsAtomicValue)
 			{
-				IEcsAtomicValue parameterValue = ((IEcsVariable) c).getValueByRegister();
+				IEcsAtomicValue parameterValue = c is IEcsVariable ? ((IEcsVariable) c).getValueByRegister() : (IEcsAtomicValue) c;
 				if (parameterValue.getType().Equals(EcsAtomicType.DOUBLE))
 				{
 					ti2 = parameterValue.getDoubleValue();
@@ -319,6 +319,10 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 					ti2 = parameterValue.getFloatValue();
 				}
 				else if (parameterValue.getType().Equals(EcsAtomicType.INT))
+				{
+					ti2 = parameterValue.getIntValue();
+				}
+				else if (parameterValue.getType().Equals(EcsAtomicType.LONG))
 				{
 					ti2 = parameterValue.getLongValue();
 				}
@@ -387,26 +391,37 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			float ti1 = (float) a.getFloatValue();
 			float ti2;
 
-			// Only a variable is accepted here, unlike the other paths, which pass the parameter
-			// to a conversion helper. A plain atomic value is rejected.
+			// A variable or a plain atomic value is accepted here, as on the double path; the other
+			// paths pass the parameter to a conversion helper.
+			IEcsAtomicValue parameterValue;
 			if (c is IEcsVariable)
 			{
-				IEcsVariable parameterVariable = (IEcsVariable) c;
-				if (parameterVariable.getValueByRegister().getType().Equals(EcsAtomicType.FLOAT))
-				{
-					ti2 = (float) parameterVariable.getValueByRegister().getFloatValue();
-				}
-				else if (parameterVariable.getValueByRegister().getType().Equals(EcsAtomicType.INT))
-				{
-					// For an INT register the value is read through getLongValue, then narrowed to
-					// float. Ints above 2^24 can lose precision, so 16777217 becomes 16777216.
-					ti2 = (float) parameterVariable.getValueByRegister().getLongValue();
-				}
-				else
-				{
-					throw new RuntimeException("Cannot cast to float");
-				}
-
+				parameterValue = ((IEcsVariable) c).getValueByRegister();
+			}
+			else if (c is IEcsAtomicValue)
+			{
+				parameterValue = (IEcsAtomicValue) c;
+			}
+			else
+			{
+				throw new RuntimeException("Cannot cast to float");
+			}
+			if (parameterValue.getType().Equals(EcsAtomicType.FLOAT))
+			{
+				ti2 = parameterValue.getFloatValue();
+			}
+			else if (parameterValue.getType().Equals(EcsAtomicType.DOUBLE))
+			{
+				ti2 = (float) parameterValue.getDoubleValue();
+			}
+			else if (parameterValue.getType().Equals(EcsAtomicType.INT))
+			{
+				// Narrowed to float, ints above 2^24 can lose precision, so 16777217 becomes 16777216.
+				ti2 = parameterValue.getIntValue();
+			}
+			else if (parameterValue.getType().Equals(EcsAtomicType.LONG))
+			{
+				ti2 = parameterValue.getLongValue();
 			}
 			else
 			{
