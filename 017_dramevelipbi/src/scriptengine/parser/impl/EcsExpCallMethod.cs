@@ -30,7 +30,9 @@ public static dramevel.ip.bi.scriptengine.parser.IEcsExpCallMethod create(dramev
 }
 [IKVM.Attributes.LineNumberTable((ushort)71)]
 public dramevel.ip.bi.scriptengine.parser.IEcsExpression[] getParameters() {
-    // Throws when the call was created without parameters.
+    // Returns an empty list when the call was created without parameters.
+    if (this.m_parameters == null)
+        return new dramevel.ip.bi.scriptengine.parser.IEcsExpression[0];
     return ((dramevel.ip.bi.scriptengine.parser.IEcsExpression[])this.m_parameters.Clone());
 }
 [IKVM.Attributes.LineNumberTable(new byte[] { 26, 144, 109, 140, 107, 103, 103, 172, 244, 59, 238, 73, 140 })]
