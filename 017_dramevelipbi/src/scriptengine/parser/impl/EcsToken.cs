@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 				int i = parseHelper.getCurrentChar();
 				// A backslash is dropped and makes the next character literal, so \" keeps the
 				// quote and \\ keeps one backslash.
-				if(i == '\\') {
+				if((i == '\\')&&(!quote)) {
 					quote = true;
 				} else if((i == c)&&(!quote)) {
 					// The closing quote is not added to the text; an unclosed string runs to the
@@ -203,7 +203,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		}
 
 		/// <summary>
-		/// Collects a run of punctuation up to a letter, digit, whitespace or quote, then splits it
+		/// Collects a run of punctuation up to a letter, digit, '_', whitespace or quote, then splits it
 		/// into single tokens.
 		/// </summary>
 		private static void getSymbol(EcsTokenParseHelper parseHelper) {
@@ -219,6 +219,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 					(i == 10)|| //'\n'
 					(i == 13)|| //'\r'
 					(i == 9)|| //'\t'
+					(i == 95)|| //'_'
 					(i == 34)
 					)) {
 					//Break, invalid symbol, or part of syntax
@@ -368,7 +369,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 						parseHelper.addToken(t);
 					}
 				} else {
-					// Characters with no meaning of their own, such as '_' or '%', are kept as
+					// Characters with no meaning of their own, such as '%', are kept as
 					// one-character SYMBOL tokens.
 					t = createByNamedType(line, column, EcsTokenType.SYMBOL, "" + (char) v);
 					parseHelper.addToken(t);
