@@ -105,7 +105,11 @@ namespace dramevel.ip.bi.util {
             if (value == null)
                 return null;
             if (gmtCalendar == null || !pritatix.lang.String.instancehelper_equals(gmtTimeZone.getID(), gmtCalendar.getTimeZone().getID()))
-                return DateTimeConverter.stringToCalendarDay(pritatix.util.Calendar.getInstance(gmtTimeZone), value);
+            {
+                pritatix.util.Calendar freshCalendar = pritatix.util.Calendar.getInstance(gmtTimeZone);
+                freshCalendar.clear();
+                return DateTimeConverter.stringToCalendarDay(freshCalendar, value);
+            }
             // Only an eight-digit yyyyMMdd string that is not all zeros is parsed. Any other
             // length, and the all-zero string, give null.
             if (value != null && pritatix.lang.String.instancehelper_length(value) == 8 && !pritatix.lang.String.instancehelper_equals("00000000", value)) {
