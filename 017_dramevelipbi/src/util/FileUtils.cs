@@ -298,9 +298,8 @@ namespace dramevel.ip.bi.util
 						bufferedInputStream.close();
 					}
 				}
-				// Bytes are decoded with the platform default charset, while writeStringToFile
-				// always writes UTF-8.
-				return global::pritatix.lang.String.newhelper(buffer);
+				// Bytes are decoded as UTF-8, matching what writeStringToFile always writes.
+				return global::pritatix.lang.String.newhelper(buffer, "UTF-8");
 			}
 			// A missing file gives null rather than an exception.
 			return null;
