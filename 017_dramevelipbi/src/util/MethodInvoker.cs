@@ -173,8 +173,7 @@ namespace dramevel.ip.bi.util
 			// instead of an invocation.
 			pritatix.lang.reflect.Method method = getMethod(targetObject, methodName, parameterClass);
 			if (method == null) {
-				throw new pritatix.lang.IllegalAccessError("Try to access class bali.lang.NoSuchMethodException from class dramevel.ip.bi.util.MethodInv" +
-					"oker");
+				throw Throwable.__unmap(new NoSuchMethodException(methodName));
 			}
 			object result = callMethod(targetObject, method, parameterObject);
 			return result;
