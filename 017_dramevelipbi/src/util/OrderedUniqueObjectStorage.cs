@@ -114,11 +114,15 @@ namespace dramevel.ip.bi.util
 				object key2 = objectValueStorage.keysStorage.get(i);
 				object objectValue = objectValueStorage.values.get(i);
 				object previous = this.insertElementAt(key2, objectValue, insertIndex);
-				// Only a new key advances the insert position; a replaced key is moved to it and
+				// A new key advances the insert position by one; a replaced key is moved to it and
 				// the next element goes after it.
 				if (previous == null)
 				{
 					insertIndex++;
+				}
+				else
+				{
+					insertIndex = this.indexOfKey(key2) + 1;
 				}
 				i++;
 			}
