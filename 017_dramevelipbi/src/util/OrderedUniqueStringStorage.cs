@@ -130,10 +130,11 @@ namespace dramevel.ip.bi.util
             {
                 System.String key = (System.String)stringStorage.keyList.get(i);
                 System.String aString = (System.String)stringStorage.values.get(i);
+                int existingIndex = indexOfKey(key);
                 System.String removeString = insertElementAt(key, aString, actIndex);
-                // The insertion point only advances for new keys. A key that already existed is
-                // moved to the current insertion point, and the next pair then lands after it.
-                if (removeString == null)
+                // The insertion point advances unless the key already existed before it. Such a key
+                // is moved to just before the insertion point, and the next pair then lands after it.
+                if (removeString == null || existingIndex >= actIndex)
                 {
                     actIndex += 1;
                 }
