@@ -455,9 +455,10 @@ namespace dramevel.ip.bi.util
 			string text = "&#";
 			int length = String.instancehelper_length(source);
 			int position = 0;
+			int searchFrom = 0;
 			while (true)
 			{
-				int entityStart = String.instancehelper_indexOf(source, text, position);
+				int entityStart = String.instancehelper_indexOf(source, text, searchFrom);
 				if (entityStart == -1)
 				{
 					break;
@@ -506,12 +507,13 @@ namespace dramevel.ip.bi.util
 
 						nextAvailable.append(decodedChar);
 						position = index + 1;
+						searchFrom = position;
 					}
 					else
 					{
 						// Not an entity: the next search starts one character later. The unmatched
 						// "&#" stays in the range still to be copied by position.
-						position++;
+						searchFrom = entityStart + 1;
 					}
 				}
 				else
@@ -546,10 +548,11 @@ namespace dramevel.ip.bi.util
 						nextAvailable.append(String.instancehelper_substring(source, position, entityStart));
 						nextAvailable.append(decodedChar);
 						position = index + 1;
+						searchFrom = position;
 					}
 					else
 					{
-						position++;
+						searchFrom = entityStart + 1;
 					}
 				}
 			}
