@@ -241,8 +241,9 @@ namespace dramevel.ip.bi.util
 			if (value != null && String.instancehelper_length(value) == 8 && !String.instancehelper_equals("00000000", value))
 			{
 				Calendar instance = Calendar.getInstance(TimeUtils.gmtTimeZone);
-				// This three-argument set leaves the time of day at the current wall-clock time in
-				// GMT rather than midnight.
+				// The fields are cleared first, so the time of day is midnight GMT rather than the
+				// current wall-clock time.
+				instance.clear();
 				instance.set(Integer.parseInt(String.instancehelper_substring(value, 0, 4)), Integer.parseInt(String.instancehelper_substring(value, 4, 6)) - 1, Integer.parseInt(String.instancehelper_substring(value, 6, 8)));
 				return instance.getTime();
 			}
