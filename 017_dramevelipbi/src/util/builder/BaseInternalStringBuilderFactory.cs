@@ -333,6 +333,7 @@ namespace dramevel.ip.bi.util.builder
                 }
                 else
                 {
+                    MAX_BUFFER_SIZE = maxBuffer;
                     lock (freeBuildersSmall)
                     {
                         freeBuildersSmall.clear();
