@@ -425,7 +425,7 @@ namespace dramevel.ip.bi.util.memory
 			long[] result;
 			if (inactive)
 			{
-				result = new long[11];
+				result = new long[15];
 			}
 			else
 			{
