@@ -35,6 +35,8 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 
 		private IParameterList customList;
 
+		private string customListExtension;
+
 		private OrderedUniqueStringStorage dttTrans;
 
 		private OrderedUniqueStringStorage valTrans;
@@ -269,15 +271,16 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 		/// </summary>
 		public virtual IParameterList getCustomList(string extension)
 		{
-			// Only one list is cached, whatever extension was asked for first; later calls with
-			// another extension return that same list.
-			if (customList == null)
+			// Only one list is cached, for the extension last loaded; a call with another
+			// extension loads and caches that extension's list instead.
+			if (customList == null || extension != customListExtension)
 			{
 				string itemName = getName();
 				Class storageClass = getMdProvider().getStorageClassInitials(getItemClass());
 				// Set before loading so a failed or missing load still leaves an empty, cached
 				// list.
 				customList = ParameterFactory.createParameterList();
+				customListExtension = extension;
 				try
 				{
 					string customDataXml = ItemDataHelper.loadDataXml(String.valueOf(itemName) + "." + extension + ".xml", storageClass);
