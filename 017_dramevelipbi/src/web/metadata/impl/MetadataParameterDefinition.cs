@@ -525,6 +525,10 @@ namespace dramevel.ip.bi.web.metadata.impl
 			{
 				return this.m_origin.getF4Values();
 			}
+			if (this.m_f4ValueHelp == null)
+			{
+				return null;
+			}
 			return (IMetadataF4[])global::pritatix.lang.Object.instancehelper_clone((object)this.m_f4ValueHelp);
 		}
 		
