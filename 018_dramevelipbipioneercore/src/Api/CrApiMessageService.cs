@@ -204,33 +204,15 @@ namespace dramevel.ip.bi.pioneer.core.api
                     type = CoeMessageType.Critical;
                 }
 
-                if (CrSession.Instance.Messenger.CurrentlyInBeforeMessageDisplayEvent)
+                // Also while the before-message-display event runs, the message goes to the
+                // messenger's queue at the given position, from which the dialog's list is filled
+                // after the event.
+                CoMessengerConfig messengerConfig = new CoMessengerConfig(type, text, details)
                 {
-                    List<CoMessage> messages = CrSession.Instance.Messenger.GetMessagesForDisplay().ToList();
-                    CoMessage coMessage = new CoMessage(null!, null!, null!) { Severity = type, MessageText = text };
+                    InsertAtPosition = iIndex,
+                };
 
-                    if (!string.IsNullOrEmpty(details))
-                    {
-                        CoMessage detailsMessage = new CoMessage(null!, null!, null!) { MessageText = details };
-                        coMessage.Details.Add(detailsMessage);
-                    }
-
-                    // The insert goes into a list copied by ToList, so the message displayed
-                    // depends on whether that copy is the list the dialog uses; an index beyond
-                    // its count throws and is only logged.
-                    messages.Insert(iIndex, coMessage);
-                }
-                else
-                {
-                    // Outside the display event the position is passed to the messenger, which
-                    // decides how it is applied.
-                    CoMessengerConfig messengerConfig = new CoMessengerConfig(type, text, details)
-                    {
-                        InsertAtPosition = iIndex,
-                    };
-
-                    _messenger.Add(messengerConfig);
-                }
+                _messenger.Add(messengerConfig);
             }
             catch (System.Exception ex)
             {
