@@ -171,7 +171,11 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC.FileRepository.Helpers
 				{
 					// Waits at most five seconds. A slower request keeps running, and this method
 					// returns without knowing whether it succeeded.
-					restConnection.PostJsonAsync(basePath, requestString).Wait(5000);
+					var task = restConnection.PostJsonAsync(basePath, requestString);
+					if (Task.WaitAny(new Task[] { task }, 5000) == 0)
+					{
+						task.GetAwaiter().GetResult();
+					}
 				}
 			}
 			catch (WebException e)
@@ -235,7 +239,11 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC.FileRepository.Helpers
 				{
 					// Same five-second limit as above. Web errors are logged and rethrown, and
 					// other errors propagate unchanged.
-					restConnection.PostJsonAsync(basePath, requestString).Wait(5000);
+					var task = restConnection.PostJsonAsync(basePath, requestString);
+					if (Task.WaitAny(new Task[] { task }, 5000) == 0)
+					{
+						task.GetAwaiter().GetResult();
+					}
 				}
 			}
 			catch (WebException e)
