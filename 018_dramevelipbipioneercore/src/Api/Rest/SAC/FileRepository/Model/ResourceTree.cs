@@ -147,14 +147,12 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC.FileRepository.Model
 				AddRange(resource.Ancestors);
 			}
 
-			// Shared children are attached only to the synthetic folder and are neither indexed
-			// nor recorded as pending.
+			// Shared children are attached to the synthetic folder instead of a looked-up parent.
 			if (SharedFolderId.Equals(parentId, StringComparison.OrdinalIgnoreCase))
 			{
 				GetSharedFolder().AddChild(resource);
-				return;
 			}
-			if (!string.IsNullOrWhiteSpace(parentId) && _resLookup.TryGetValue(parentId, out var parent))
+			else if (!string.IsNullOrWhiteSpace(parentId) && _resLookup.TryGetValue(parentId, out var parent))
 			{
 				parent.AddChild(resource);
 			}
