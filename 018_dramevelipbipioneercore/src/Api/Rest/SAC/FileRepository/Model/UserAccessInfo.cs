@@ -51,10 +51,10 @@ namespace dramevel.ip.bi.pioneer.core.Api.Rest.SAC.FileRepository.Model
 			{
 				var key = child.Name;
 				// A nested object collapses to the highest level found among its entries.
-				if (child.Value is JObject jChild && TryCreate(jChild, out var nestedInfo))
+				if (child.Value is JObject jChild && TryCreate(jChild, out var nestedInfo) && nestedInfo.Count > 0)
 				{
-					// A nested object containing only unknown values leaves Values empty, and Max
-					// then throws.
+					// A nested object containing only unknown values leaves Values empty and is
+					// skipped without an entry.
 					accessInfo[key] = nestedInfo.Values.Max();
 					continue;
 				}
