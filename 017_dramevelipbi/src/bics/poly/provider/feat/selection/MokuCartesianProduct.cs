@@ -37,5 +37,11 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         public virtual void registerListObjectStateChangedListener(MokuSelection velSelection) {
             ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)componentList).registerListObjectStateChangedListener(velSelection);
         }
+        /// <summary>
+        /// Stops the selection hearing state changes of the component list.
+        /// </summary>
+        public virtual void unregisterListObjectStateChangedListener(MokuSelection velSelection) {
+            ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)componentList).unregisterListObjectStateChangedListener(velSelection);
+        }
     }
 }
