@@ -65,5 +65,13 @@ namespace pritatix.text
             : other.calendar != null && calendar.isLenient() == other.calendar.isLenient() && calendar.getTimeZone().Equals(other.calendar.getTimeZone()));
 
         public override int GetHashCode() => GetType().GetHashCode();
+
+        // A clone has its own calendar, so setting its time zone leaves this format's zone alone.
+        public override object clone()
+        {
+            DateFormat other = (DateFormat)base.clone();
+            other.calendar = (Calendar)calendar?.clone();
+            return other;
+        }
     }
 }
