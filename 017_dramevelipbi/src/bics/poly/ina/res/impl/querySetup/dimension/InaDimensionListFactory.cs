@@ -7,14 +7,14 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension
 				public InaDimensionListFactory(IJsonObject querySetupResponse) : base(querySetupResponse) {
 				}
 				/// <summary>
-				/// Returns false only for group dimensions that are not ACCOUNT type and not a
-				/// repository. Every other dimension returns true.
+				/// Returns true only for group dimensions that are not ACCOUNT type and not a
+				/// repository, which are left out of the list. Every other dimension returns false.
 				/// </summary>
 				protected internal override bool exitCondition(InaDimensionFactory factory) {
 					if (factory.isGroup() && factory.getDimensionType() != dramevel.ip.bi.bics.poly.ina.res.api.InaDimensionType.ACCOUNT && !factory.isRepository()) {
-						return false;
+						return true;
 					}
-					return true;
+					return false;
 				}
 
 			}
