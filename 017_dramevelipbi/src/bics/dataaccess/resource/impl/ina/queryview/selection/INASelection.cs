@@ -73,8 +73,22 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		public virtual void setRootComponent(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent component)
 		{
 			// The cast throws InvalidCastException for any component that is not an
-			// INACartesianProduct.
-			root = (INACartesianProduct)component;
+			// INACartesianProduct. The listener registration moves from the old root to the new
+			// one, so onEvent receives the new root's state changes.
+			INACartesianProduct newRoot = (INACartesianProduct)component;
+			if (newRoot == root)
+			{
+				return;
+			}
+			if (root != null)
+			{
+				root.unregisterListObjectStateChangedListener(this);
+			}
+			root = newRoot;
+			if (root != null)
+			{
+				root.registerListObjectStateChangedListener(this);
+			}
 		}
 		
 		public override dramevel.ip.bi.@base.service.session.ISessionAnchor getSessionAnchor()
