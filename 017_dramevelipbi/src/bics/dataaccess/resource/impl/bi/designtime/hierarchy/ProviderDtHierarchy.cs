@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 				this.nodeTypes = new global::pritatix.util.ArrayList(((global::pritatix.util.List)rfcTable).size());
 				rfcTable.beforeFirstRow();
 				while (rfcTable.nextRow()) {
-					global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType providerDtNodeType = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType(_0024this.characteristic.getCube(), this, this.nodeTypesTable.getTableRowByFieldValue("ID", ((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)rfcTable).getInt("")));
+					global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType providerDtNodeType = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType(_0024this.characteristic.getCube(), this, this.nodeTypesTable.getTableRowByFieldValue("ID", ((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)rfcTable).getInt("ID")));
 					this.nodeTypes.add((object)providerDtNodeType);
 				}
 			}
@@ -461,12 +461,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			importingParameters.set("I_PRESENTATIONS", dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.RsbolConverter.PresentationBicsToRsbolBitList((global::pritatix.util.Collection)_0024this.characteristic.getPresentations(), (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderInfoObject)null));
 			if (selection != null) {
 				// A component list sends its whole prepared selection table; I_NODE_TYPE is set
-				// only when its info object is a node.
+				// only when its info object is a node type.
 				if (selection is global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtComponentList) {
 					global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtComponentList providerDtComponentList = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtComponentList)selection;
 					global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcSelectionMemberList = providerDtComponentList.getRfcSelectionMemberList();
 					rfcFunction.setImportTableParameter("I_T_SELECTION", rfcSelectionMemberList);
-					if (providerDtComponentList.getInfoObject() is global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode) {
+					if (providerDtComponentList.getInfoObject() is global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNodeType) {
 						importingParameters.set("I_NODE_TYPE", providerDtComponentList.getInfoObject().getName());
 					}
 				} else {
