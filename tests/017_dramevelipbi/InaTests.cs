@@ -12,6 +12,7 @@ using dramevel.ip.bi.bics.poly.impl.bw.conn;
 using dramevel.ip.bi.bics.poly.impl.bw.conn.js;
 using dramevel.ip.bi.bics.poly.ina.@base.impl.connection;
 using dramevel.ip.bi.bics.poly.ina.req.api.type;
+using dramevel.ip.bi.bics.poly.ina.res.impl.resultSet;
 using dramevel.ip.bi.bics.poly.ina.res.impl.service;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -145,6 +146,20 @@ namespace Program.Tests.Dramevelipbi017
             IJsonObject json = InaJsonServiceFactory.newJsonObject("{'Grids':[{'CellArraySizes':[1,2],'Cells':{'Exceptions':{'Encoding':'RunLength','Values':[0],'RunLengths':[2,1]}}}]}");
             var response = InaResponseFactoryService.INSTANCE.getFactory().newResultResponse(json, null);
             Assert.Throws<pritatix.lang.IllegalStateException>(() => response.getDataAxis());
+        }
+
+        /// <summary>
+        /// On a members-only axis a parent index names the parent's tuple; the tuple is found under
+        /// that tuple's member, and a tuple that repeats a member under the same parent is the same node.
+        /// </summary>
+        [Fact]
+        public void ATupleOfAMembersOnlyAxisIsFoundUnderItsParentTuplesMember()
+        {
+            IJsonObject axis = InaJsonServiceFactory.newJsonObject("{'Dimensions':[{}],'TupleCount':4,'Tuples':[{'MemberIndexes':{'Values':[5,6,7,6]},"
+                + "'ParentIndexes':{'Values':[-1,0,1,0]},'DrillState':{'Values':[3,3,1,3]},'DisplayLevel':{'Values':[0,1,2,1]}}]}");
+            InaTupleAxis tuples = InaTupleAxis.newInstance(axis, true);
+            Assert.Equal(new[] { 0, 1, 2, 1 }, Enumerable.Range(0, 4).Select(i => tuples.getMemberIndexOfTuple(i, 0)));
+            Assert.Equal(5, tuples.getNodeProperties(0).getParentIndex(1));
         }
 
         [Fact]
