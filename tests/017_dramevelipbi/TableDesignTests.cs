@@ -100,6 +100,33 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Equal(xml, WriteAddress(read));
         }
 
+        // A map entry without its tuple element gives no cell, and the reader is back on the
+        // cell's ADDRESS, so the address written after it still reads.
+        [Fact]
+        public void AnAddressAfterACellWithAnIncompleteMapEntryStillReads()
+        {
+            string xml = Write(w =>
+            {
+                w.addNode("ADDRESS");
+                w.addNodeAttribute("super_type", TdPointAddressType.DATA_CELL_POINT_ADDRESS.ToString());
+                w.addNode("MAP_ELEMENT_LIST");
+                w.addNode("MAP_ELEMENT");
+                w.addNode("ADDRESS");
+                new TdCharacteristicNatural("0CALMONTH").serializeAddress(w);
+                w.nodeCompleted();
+                w.nodeCompleted();
+                w.nodeCompleted();
+                w.nodeCompleted();
+                w.addNode("ADDRESS");
+                TdStaticPointAddress.getInstance(2, 5).serializeAddress(w);
+                w.nodeCompleted();
+            });
+            IDomReader reader = Read(xml);
+            Assert.Null(TdAddressDeserializer.getPointAddress(reader, new pritatix.util.HashMap()));
+            Assert.True(reader.next());
+            Assert.IsType<TdStaticPointAddress>(TdAddressDeserializer.getPointAddress(reader, new pritatix.util.HashMap()));
+        }
+
         [Fact]
         public void APointOfAResultTupleAndAnAnchoredHeaderLineReadsBack()
         {
