@@ -6,6 +6,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
+using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.@base.application.@base;
 using Xunit;
@@ -56,6 +57,12 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Equal("LOWERCASE", Member(overall, 0).getInfoObject().getName());
             Assert.Equal("UPPERCASE", Member(overall, 1).getInfoObject().getName());
             Assert.Equal("RESULT", ((IObject)Member(overall, 1)).getName());
+        }
+
+        [Fact]
+        public void ADateCellWithoutADateReadsAsNull()
+        {
+            Assert.Equal("null", new RelRsDataCellDate().ToString());
         }
     }
 }
