@@ -47,6 +47,34 @@ namespace Program.Tests.Dramevelipbi017
         }
 
         [Fact]
+        public void FloatAndDoubleValuesTakeLiteralsAndIntegers()
+        {
+            IEcsExpDeclareContext context = EcmaScriptParser.parseFlat(@"
+                float half(float x) {
+                    return x * 0.5;
+                }
+                float plusOne(float x) {
+                    return x + 1;
+                }
+                double twice(double x) {
+                    return x * 2.0;
+                }");
+            IEcsInterpreter interpreter = EcsInterpreter2.create(new EcsFactory(), context);
+            interpreter.runStaticCode();
+
+            Assert.Equal(1.5f, EcsObjectConversion.convertScriptObjectToFloatObject(interpreter.runStaticScriptMethod("half", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Float.valueOf(3f)) }), "half").floatValue());
+            Assert.Equal(4f, EcsObjectConversion.convertScriptObjectToFloatObject(interpreter.runStaticScriptMethod("plusOne", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Float.valueOf(3f)) }), "plusOne").floatValue());
+            Assert.Equal(6.5, EcsObjectConversion.convertScriptObjectToDoubleObject(interpreter.runStaticScriptMethod("twice", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Double.valueOf(3.25)) }), "twice").doubleValue());
+        }
+
+        [Fact]
+        public void NamesAfterOperatorsAndEscapedBackslashesAreRead()
+        {
+            EcsToken[] tokens = EcsToken.parse("a=_b+\"c\\\\\"+d");
+            Assert.Equal(new[] { "a", "=", "_b", "+", "c\\", "+", "d" }, System.Array.ConvertAll(tokens, t => t.getName()));
+        }
+
+        [Fact]
         public void AScriptWithAnUnexpectedTokenIsRejected()
         {
             Assert.Throws<EcsParserException>(() => EcmaScriptParser.parseFlat("int sum(int n) { return n; ) }"));
