@@ -1,0 +1,48 @@
+using dramevel.ip.bi.util;
+using Xunit;
+
+namespace Program.Tests.Dramevelipbi017
+{
+    /// <summary>
+    /// The query engine's helpers for stored day strings, ordered storages and number entities.
+    /// </summary>
+    public class UtilTests
+    {
+        [Fact]
+        public void ADayStringIsReadAsMidnightGmt()
+        {
+            // 2024-01-05 00:00 GMT, and 01:30:00 later for the day with a time of day.
+            Assert.Equal(1704412800000L, TimeUtils.stringToCalendarDay("20240105").getTime());
+            Assert.Equal(1704418200000L, TimeUtils.stringToDateTime("20240105 013000").getTime());
+            Assert.Equal(1704418200000L, DateTimeConverter.stringToDateTime(null, "20240105 013000").getTime());
+        }
+
+        [Fact]
+        public void AMergedStorageKeepsItsOrderWhenAKeyIsAlreadyThere()
+        {
+            var strings = new OrderedUniqueStringStorage();
+            strings.addElement("a", "1");
+            strings.addElement("b", "2");
+            var mergedStrings = new OrderedUniqueStringStorage();
+            mergedStrings.addElement("b", "3");
+            mergedStrings.addElement("c", "4");
+            strings.insertStorageAt(mergedStrings, 0);
+            Assert.Equal(new[] { "b", "c", "a" }, strings.toKeyArray(new string[0]));
+
+            var objects = new OrderedUniqueObjectStorage();
+            objects.addElement("a", "1");
+            objects.addElement("b", "2");
+            var mergedObjects = new OrderedUniqueObjectStorage();
+            mergedObjects.addElement("b", "3");
+            mergedObjects.addElement("c", "4");
+            objects.insertStorageAt(mergedObjects, 0);
+            Assert.Equal(new object[] { "b", "c", "a" }, objects.toKeyArray());
+        }
+
+        [Fact]
+        public void TextAroundAMarkerThatIsNoEntityIsKept()
+        {
+            Assert.Equal("Q&#x; 5 &#A; A", StringUtils.unEscapeUnicodeNumberEntities("Q&#x; 5 &#A; &#65;"));
+        }
+    }
+}
