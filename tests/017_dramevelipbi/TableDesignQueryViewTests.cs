@@ -7,8 +7,10 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
+using dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.formula;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
+using dramevel.ip.bi.bicsmodules.tabledesign.api.matrix;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable;
 using Xunit;
@@ -196,6 +198,33 @@ namespace Program.Tests.Dramevelipbi017
 
             Assert.NotNull(addresses.getPoint(new TdPoint(columns - 1, rows - 1)));
             Assert.Null(addresses.getPoint(new TdPoint(columns, rows)));
+        }
+
+        [Fact]
+        public void APointPastOneEdgeOfTheGridLiesOutsideIt()
+        {
+            var tdm = (TableDesignManager)TableDesignOf(OpenSampleQueryView(CreateApplication()));
+            var matrix = (TableDesignMatrix)tdm.getMatrix();
+            var addresses = tdm.getAddressManager();
+            int columns = addresses.getColumnCount(), rows = addresses.getRowCount();
+
+            Assert.NotNull(matrix.getPoint(columns - 1, rows - 1));
+            Assert.Null(matrix.getPoint(columns, 0));
+            Assert.Null(matrix.getPointWithPresentation(0, rows));
+            Assert.Null(addresses.getPoint(columns, 0, false));
+            Assert.False(TableDesignSemanticPointModifiable.hasInstance(tdm, 0, rows));
+        }
+
+        // The result row lies below the header row, so Integer's result cell is point (1, 1).
+        [Fact]
+        public void AResultCellFindsItsPointInTheGrid()
+        {
+            var tdm = (TableDesignManager)TableDesignOf(OpenSampleQueryView(CreateApplication()));
+            tdm.getMatrix();
+            var point = (TableDesignSemanticPointModifiable)tdm.getQueryView().getTdResultSet().getDataCell(1, 0).getSemanticPoint();
+
+            Assert.Equal(1, point.getX());
+            Assert.Equal(1, point.getY());
         }
     }
 }
