@@ -61,8 +61,9 @@ namespace dramevel.ip.bi.util
             {
                 pritatix.util.Calendar calendar = pritatix.util.Calendar.getInstance(gmtTimeZone);
                 // Month text is 1-based but the calendar field is 0-based, so one is subtracted;
-                // "20240315" sets month index 2. Fields not set here, such as the time of day,
-                // keep their values from getInstance.
+                // "20240315" sets month index 2. The fields are cleared first, so the time of day
+                // is midnight.
+                calendar.clear();
                 calendar.set(pritatix.lang.Integer.parseInt(dateString.Substring(0, 4)),
                     pritatix.lang.Integer.parseInt(dateString.Substring(4, 2)) - 1,
                     pritatix.lang.Integer.parseInt(dateString.Substring(6, 2)));

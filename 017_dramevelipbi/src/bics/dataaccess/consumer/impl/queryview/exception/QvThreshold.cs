@@ -472,8 +472,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 				return null;
 			}
 			Calendar calendar = Calendar.getInstance(TimeZone.getTimeZone("GMT"));
-			// Calendar months count from zero, hence the minus one. The time of day is left as
-			// obtained from getInstance, not cleared.
+			// Calendar months count from zero, hence the minus one. The fields are cleared first,
+			// so the time of day is midnight.
+			calendar.clear();
 			calendar.set(Integer.parseInt(String.instancehelper_substring(value, 0, 4)), Integer.parseInt(String.instancehelper_substring(value, 4, 6)) - 1, Integer.parseInt(String.instancehelper_substring(value, 6, 8)));
 			return calendar.getTime();
 		}
