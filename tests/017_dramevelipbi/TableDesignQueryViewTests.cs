@@ -1,4 +1,5 @@
 using dramevel.ip.bi.@base.application;
+using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.connection.impl;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
@@ -213,6 +214,28 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Null(matrix.getPointWithPresentation(0, rows));
             Assert.Null(addresses.getPoint(columns, 0, false));
             Assert.False(TableDesignSemanticPointModifiable.hasInstance(tdm, 0, rows));
+        }
+
+        private sealed class Counter : pritatix.lang.Object, IEventListener
+        {
+            public int Count;
+
+            public void onEvent(IEvent ie) => Count++;
+        }
+
+        [Fact]
+        public void AFormulaMadeAfterTheDesignIsClearedIsAnnounced()
+        {
+            IQueryView queryView = OpenSampleQueryView(CreateApplication());
+            var tdm = (TableDesignManager)TableDesignOf(queryView);
+            tdm.setStateXml("");
+            var changes = new Counter();
+            tdm.registerEventListener(TableDesignEventTypes.FORMULA_CHANGE, changes);
+            ITableDesignMatrix matrix = tdm.getMatrix();
+            ITableDesignFormulaVariable integer = matrix.getDataCell(KeyFigure(queryView, "INTEGER")).toFormulaVariable();
+            tdm.getFormulaManager().createNonExpandingFormula((ITableDesignSemanticPoint)matrix.getPoint(2, 1), "|<0>|*2", pritatix.util.Arrays.asList(new object[] { integer }));
+
+            Assert.Equal(1, changes.Count);
         }
 
         // The result row lies below the header row, so Integer's result cell is point (1, 1).
