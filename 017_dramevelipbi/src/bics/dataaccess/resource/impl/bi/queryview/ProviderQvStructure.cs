@@ -723,28 +723,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                 return index;
             }
 
-            private bool hasFormulaNumber(string name)
-            {
-                int start = String.instancehelper_indexOf(name, formulaNameLiteral);
-                if (start < 0)
-                {
-                    return false;
-                }
-                string digits = String.instancehelper_substring(name, start + String.instancehelper_length(formulaNameLiteral));
-                if (String.instancehelper_length(digits) == 0)
-                {
-                    return false;
-                }
-                for (int c = 0; c < String.instancehelper_length(digits); c++)
-                {
-                    if (digits[c] < '0' || digits[c] > '9')
-                    {
-                        return false;
-                    }
-                }
-                return true;
-            }
-
             internal void cleanProviderQvFormulaNames()
             {
                 object[] previousListArray = outer_ProviderQvStructure.activeFormulas.toArray();
@@ -780,9 +758,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                             index++;
                         }
                     }
-                    // The number is taken from the current formula's name, when that name carries
-                    // the numbered suffix.
-                    int currentNumber = hasFormulaNumber(originalName) ? getFormulaNumber(originalName) : 0;
+                    // The number is taken from the current formula's name, when the text after the
+                    // literal in that name is digits only.
+                    int literalStart = String.instancehelper_indexOf(originalName, formulaNameLiteral);
+                    int currentNumber = (literalStart >= 0 && String.instancehelper_matches(String.instancehelper_substring(originalName, literalStart + String.instancehelper_length(formulaNameLiteral)), "[0-9]+")) ? getFormulaNumber(originalName) : 0;
                     if (formulaNbr < currentNumber)
                     {
                         formulaNbr = currentNumber;
