@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
                 if (string.IsNullOrWhiteSpace(_ticket) || IsUsed(_ticket))
                 {
                     return _ticket =
-                        _additionalTickets.FirstOrDefault(t => !string.IsNullOrWhiteSpace(t) && !IsUsed(t));
+                        _additionalTickets?.FirstOrDefault(t => !string.IsNullOrWhiteSpace(t) && !IsUsed(t));
                 }
 
                 return _ticket;
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
         /// counts here.
         /// </summary>
         public bool HasTicket => (!string.IsNullOrWhiteSpace(_ticket) && !IsUsed(_ticket)) ||
-                                 _additionalTickets.Any(t => !IsUsed(t));
+                                 (_additionalTickets?.Any(t => !IsUsed(t)) ?? false);
 
         public bool IsUsed(string ticket)
         {
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Authenticati
             }
 
             // check if we need to use a new ticket
-            if (_additionalTickets.Any())
+            if ((string.IsNullOrWhiteSpace(_ticket) || IsUsed(_ticket)) && _additionalTickets.Any())
             {
                 _ticket = _additionalTickets[0];
                 _additionalTickets.RemoveAt(0);
