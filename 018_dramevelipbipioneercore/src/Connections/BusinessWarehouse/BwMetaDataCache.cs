@@ -31,6 +31,28 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
         private readonly IBwConnection _owner;
         private readonly IBwSystemInfo _bwSystemInfo;
 
+        private static readonly List<WeakReference<BwMetaDataCache>> Instances = new List<WeakReference<BwMetaDataCache>>();
+
+        static BwMetaDataCache()
+        {
+            Nco3Proxy.RfcErrorOccurred += OnRfcErrorOccurred;
+        }
+
+        private static void OnRfcErrorOccurred(object sender, RfcErrorEventArgs eventArgs)
+        {
+            List<BwMetaDataCache> targets;
+            lock (Instances)
+            {
+                Instances.RemoveAll(w => !w.TryGetTarget(out _));
+                targets = Instances.Select(w => w.TryGetTarget(out var t) ? t : null).Where(t => t != null).ToList();
+            }
+
+            foreach (var target in targets)
+            {
+                target.Nco3ProxyOnRfcErrorOccurred(sender, eventArgs);
+            }
+        }
+
         public string ServerTimestamp
         {
             get => _serverTimestamp;
@@ -53,13 +75,19 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse
             _owner = owner ?? throw new ArgumentNullException(nameof(owner));
             _bwSystemInfo = systemInfo ?? throw new ArgumentException(nameof(systemInfo));
 
-            // Static event, so this instance stays referenced until the finalizer unsubscribes it.
-            Nco3Proxy.RfcErrorOccurred += Nco3ProxyOnRfcErrorOccurred;
+            // Registered weakly, so the static event does not keep this instance alive.
+            lock (Instances)
+            {
+                Instances.Add(new WeakReference<BwMetaDataCache>(this));
+            }
         }
 
         ~BwMetaDataCache()
         {
-            Nco3Proxy.RfcErrorOccurred -= Nco3ProxyOnRfcErrorOccurred;
+            lock (Instances)
+            {
+                Instances.RemoveAll(w => !w.TryGetTarget(out _));
+            }
         }
 
         public void ClearIfOutdated()
