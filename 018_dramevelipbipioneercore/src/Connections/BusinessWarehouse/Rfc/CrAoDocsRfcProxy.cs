@@ -201,11 +201,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
         lDocResource.VALUE = lRfcStructure.GetString("VALUE");
         lDocResource.DOC_LENGTH = lRfcStructure.GetInt("DOC_LENGTH");
 
-        // Content arrives as raw bytes and is decoded with the machine's default code page, while
-        // saving encodes as UTF-8; non-ASCII text may therefore not round-trip unchanged. Trailing
+        // Content arrives as raw bytes and is decoded as UTF-8, the same encoding used when
+        // saving. Trailing
         // and leading NUL padding from the fixed-length field is trimmed.
         var encodedContent = lRfcStructure.GetByteArray("DOC_CONTENT");
-        lDocResource.DOC_CONTENT = Encoding.Default.GetString(encodedContent).Trim('\0');
+        lDocResource.DOC_CONTENT = Encoding.UTF8.GetString(encodedContent).Trim('\0');
         
         lResult.Add(lDocResource);
       }
