@@ -236,9 +236,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
 
     public override int GetHashCode()
     {
-      // Language is hashed case-sensitively while Equals ignores its case, so destinations that
-      // differ only in language casing are equal but can hash differently.
-      return new { Name, SystemId, Client, Language}.GetHashCode();
+      // Language is hashed in upper invariant form, matching the case-insensitive comparison in
+      // Equals.
+      return new { Name, SystemId, Client, Language = Language == null ? null : Language.ToUpperInvariant() }.GetHashCode();
     }
 
     public override string ToString()
