@@ -772,10 +772,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
         {
             // get the function
             IRfcFunction rfcFunction = GetRfcFunction(destination, "RSAO_BICS_CLOSE");
+            if (rfcFunction == null)
+            {
+                return false;
+            }
             // set import fields   
             TlogoProxyHelper.SetValueIfNotEmpty(rfcFunction, "IV_TECHNAME", techName);
-            // Unlike the other calls, nothing guards against a missing function. A null function
-            // throws on GetTable below.
+            // A missing function returns false above before any field is set.
             TlogoProxyHelper.SetValueIfNotEmpty(rfcFunction, "IV_OBJTYPE", objectType);
             var retval = InvokeRfcFunction(rfcFunction, TryGetDestination(destination), sessionId);
 
@@ -808,13 +811,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
                 if (deleteOptions != null)
                 {
                     RsObjDeleteOptions delOptions = deleteOptions.Value;
-                    // The options are written into the I_S_PARAMS structure, and the fetched
-                    // structure is not used. Check-only and the two delete flags travel with the
-                    // main parameters.
+                    // The options are written into the fetched delete-options structure, separate
+                    // from the main parameters.
                     IRfcStructure deleteOptionsStructure = rfcFunction.GetStructure("RSOBJS_S_DELETE_OPTIONS");
-                    parameterStructure.SetValue("CHECK_ONLY", delOptions.CheckOnly);
-                    parameterStructure.SetValue("DELETE_IF_LOCKED", delOptions.DeleteIfLocked);
-                    parameterStructure.SetValue("DELETE_IF_USED", delOptions.DeleteIfUsed);
+                    deleteOptionsStructure.SetValue("CHECK_ONLY", delOptions.CheckOnly);
+                    deleteOptionsStructure.SetValue("DELETE_IF_LOCKED", delOptions.DeleteIfLocked);
+                    deleteOptionsStructure.SetValue("DELETE_IF_USED", delOptions.DeleteIfUsed);
                 }
             }
 
