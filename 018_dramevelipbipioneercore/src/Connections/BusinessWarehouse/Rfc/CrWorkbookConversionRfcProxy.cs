@@ -359,6 +359,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
                         return false;
                     }
                 }
+                else
+                {
+                    CoLogger.Write("BEx Workbook Conversion Error: Legacy call could not read workbook properties.", CoLogger.Severity.Error);
+                    return false;
+                }
 
                 // Second call to get actual content
 
@@ -367,8 +372,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
                 paramList.Add(new DictionaryEntry(RFC_WORKBOOK_ID, iTechName));
                 paramXml = ConvertParamArrayToAnalyzerXml(paramList);
 
-                // This call runs even when the first call failed or returned no XML. In that case
-                // fileSize is still -1 and the content stays null.
+                // This call runs only after the first call returned XML. If fileSize is not
+                // positive, the content stays null.
                 if (call_RSR_NET_INTERFACE(iDestinationName, iSessionId, paramXml, out retXml, out singleByteCluster) && singleByteCluster != null && fileSize > 0)
                 {
                     // The cluster is padded to full rows, so only the first FILESIZE bytes are the
