@@ -284,8 +284,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
 				out oCompoundInfoObjectIsMissing
 				);
 
-			// Any result other than "E" or "A" counts as success, including a null message type
-			// when the call never ran. Both flags must also be false.
+			// Any result other than "E" or "A" counts as success. Both flags must also be false;
+			// the name flag stays true when the call never ran.
 			if ((lMaxMessageType != "E") && (lMaxMessageType != "A") && (!oInvalidProvName) && (!oCompoundInfoObjectIsMissing))
 			{
                 // Reading the provider back from the server forces a refresh of the local provider
@@ -629,7 +629,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
 			}
 
 			call_RSBOLAP_WSP_PROV_UPDATE_COMP(iConfig.Workspace.Connection.SystemInfo.RuntimeId, iConfig.Workspace.Connection.SystemInfo.Alias,
-				iConfig.Provider.Name, iConfig.GetQueryTechnicalName(), lPartProviders, iConfig.OverwriteExisting.BoolValue,
+				iConfig.Provider.Name, iConfig.GetQueryTechnicalName(), lPartProviders, iConfig.Union.BoolValue,
 				out oInvalidCompProvider,
 				out lMaxMessageType);
 
@@ -999,7 +999,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
 			// preset outputs
 			E_NEW_QUERY_NAME = null;
 			E_MAX_MESSAGE_TYPE = null;
-			E_INVALID_COMP_NAME = false;
+			E_INVALID_COMP_NAME = true;
 
 			IRfcFunction rfcFunction = GetRfcFunction(destinationName, RFC_RSBOLAP_WSP_PROV_CREATE_COMP);
 
@@ -1068,7 +1068,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
 			out bool E_COMPOUND_IOBJ_IS_MISSING)
 		{
 			// preset outputs
-			E_INVALID_PROV_NAME = false;
+			E_INVALID_PROV_NAME = true;
 			E_MAX_MESSAGE_TYPE = null;
 			E_COMPOUND_IOBJ_IS_MISSING = false;
 
