@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
                 throw new InvalidOperationException("Could not get a valid XML launcher file from BW INA connection");
             }
 
-            // Only the masked XML is logged; the exception below writes the unmasked OuterXml into
+            // Only the masked XML is logged; the exception below also writes the masked OuterXml into
             // its message.
             CoLogger.Write("Received XML from BW INA: " + bwRfcLauncherXml.OuterXml.MaskXml());
 
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.BusinessWarehouse.Rfc
             {
                 throw new InvalidOperationException(
                     "Could not create a launcher file with valid connection info from the given XML: " +
-                    bwRfcLauncherXml.OuterXml);
+                    bwRfcLauncherXml.OuterXml.MaskXml());
             }
 
             // System info is merged only on the first Connect; later calls reuse it and go
