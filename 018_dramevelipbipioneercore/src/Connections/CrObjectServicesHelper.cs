@@ -203,8 +203,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                 CoLogger.Write($"{debugInfoText}. Using BW DirectSearch for search functionality...", CoLogger.Severity.Verbose, null);
                 var result = BwDirectSearch(searchString, leafTypes, searchInNames, searchInDescriptions);
                 // Direct search results with an empty name show their id instead. BwDirectSearch
-                // can return null when the call fails, and this loop does not handle a null list.
-                ReplaceEmptyDescriptionsWithId(result);
+                // can return null when the call fails, and then null is returned as is.
+                if (result != null)
+                {
+                    ReplaceEmptyDescriptionsWithId(result);
+                }
 
                 return result;
             }
@@ -415,6 +418,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
         {
             TraceLog.Debug($"SearchByCreator for user '{user}' with leaf types [{string.Join(", ", leafTypes.Select(l => l.getName()))}]");
             _topLevelType = OsNodeTypeTopLevel.SYS_SEARCH_TOPLEVEL;
+            _exactSearch = false;
 
             var searchedInfoObjects = new Dictionary<ICoObjectServiceInfo, int>();
 
@@ -453,7 +457,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections
 
             var systemNode = GetSystemNodeWithFallBack();
             // Exact mode is set after the system node is fetched, and it stays set until the next
-            // ConvertSearchString call clears it.
+            // ConvertSearchString or SearchByCreator call clears it.
             _exactSearch = true;
             if (systemNode == null)
             {
@@ -877,9 +881,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections
                         break;
                 }
 
-                // An unknown type string adds a null entry, which later fails at getName in the
-                // log line below.
-                leafList.Add(treeLeafType);
+                // An unknown type string adds no entry.
+                if (treeLeafType != null)
+                {
+                    leafList.Add(treeLeafType);
+                }
             }
 
             TraceLog.Debug("Node types for ObjectTypes [" + string.Join(", ", objectTypesList) + "] -> [" + string.Join(", ", leafList.Select(n => n.getName())) + "]");
