@@ -40,9 +40,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
 
 		IResource IResourceConnection.getResource(String s)
 		{
-			// The name is joined to the root with a backslash, so callers pass a path relative to
-			// the root.
-			CrFileImplementation resource = new CrFileImplementation(mRootFolderPath + "\\" + s, mFileConnection.FileCsvSystemInfo.isCurrentWorkbook);
+			// A file name is joined to the root with a backslash, so callers pass a path relative
+			// to the root; in workbook mode the name is a range name and is used as is.
+			CrFileImplementation resource = mFileConnection.FileCsvSystemInfo.isCurrentWorkbook
+				? new CrFileImplementation(s, true)
+				: new CrFileImplementation(mRootFolderPath + "\\" + s, false);
 
 			if (resource.fileNotFound)
 				return null;
@@ -69,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
 					{
 						// Removing the root prefix leaves the path relative to the root, which
 						// getResource expects.
-						string resourceName = filePath.Replace(mRootFolderPath + "\\", "");
+						string resourceName = filePath.Substring(mRootFolderPath.TrimEnd('\\').Length).TrimStart('\\');
 						// Add throws on a duplicate name; each file path found is distinct, so
 						// this holds.
 						dictionaryJoinNames.Add(resourceName, resourceName);
