@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
                 return new BufferedReader(new FileReader(mFileName));
             }
             string tableAsCsv = null;
-            if (!isAOCrosstab(mFileName))
+            if (mFileName.Length < CROSSTAB_PREFIX_LENGTH || !isAOCrosstab(mFileName.Substring(CROSSTAB_PREFIX_LENGTH)))
             {                
                 tableAsCsv = CrSession.Instance.ActiveApplication.GetRangeContentAsCsv(mFileName, ";",System.Environment.NewLine);               
             }
@@ -148,13 +148,19 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
 
                 mCharAddedKeys.Clear();
                 mCharWithResults.Clear();
+                mHeader.Clear();
                 // Both the column description and the result set are built for the crosstab name
                 // after its three-character prefix. The description runs first because it fills
                 // mHeader and switches on key presentations, and getResultSetAsCSV sizes its grid
                 // from mHeader.Count.
+                try
+                {
                 colDesc = getcolumnDescrByCrossTab(mFileName.Substring(CROSSTAB_PREFIX_LENGTH));
                 resultSetAsCSV = getResultSetAsCSV(mFileName.Substring(CROSSTAB_PREFIX_LENGTH));
                 tableAsCsv = getCSVWithMetadata(colDesc, resultSetAsCSV);
+                }
+                finally
+                {
 
                 // Undo the key presentations and hidden result rows that getcolumnDescrByCrossTab
                 // applied only for this export. ToArray copies the values so the dictionaries can
@@ -170,6 +176,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
                     charToSetVisible.setResultVisibility(Visibility.VISIBLE);
                 }
                 mCharWithResults.Clear();
+                }
             }
             return new BufferedReader(new StringReader(tableAsCsv));
         }
@@ -220,7 +227,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
             for (int row = startrow; row < rowCount; row++)
             {                              
                 // col walks the model columns and i walks the output columns. i moves one extra
-                // place after each data cell that has a currency or unit.
+                // place after each data cell whose key figure has a currency or unit column.
                 for (int col = 0, i = 0; col < columnCount; col++, i++)
                 {
                     String str;
@@ -240,11 +247,15 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
                         {
                             allContent[row - startrow, ++i] = dataCell.getCurrencyUnit().getFormatted();
                         }
+                        else if (hasReservedUnitColumn(i))
+                        {
+                            ++i;
+                        }
 
                     }
                     else
                     {
-                        str = model.getStringAt(i, row);
+                        str = model.getStringAt(col, row);
                         bool repeatedValue = false;
                         // An empty member cell below a row of the same tuple element is a
                         // suppressed repeat. The value from the row above is copied so each row
@@ -368,8 +379,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
                     Presentation p = lChar.getResultSetPresentations().get(j) as Presentation;
                     appendMetaData(lMetaDataOfCsv, lChar, null, p, true);
                     // Header entries are keyed by name plus presentation. Dictionary.Add throws on
-                    // a duplicate key, and mHeader is never cleared here, so a second read of the
-                    // same crosstab throws.
+                    // a duplicate key; mHeader is cleared before each read, so only a duplicate
+                    // within one read throws.
                     mHeader.Add(lChar.getName() + "_" + p.getName(), lChar.getText());
                 }
 
@@ -469,6 +480,17 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
             iMetaData.Append(";");
             iMetaData.Append(iPresentation.getName() + ";");
             iMetaData.Append(iCharacteristic.getMemberNameValueType().getName() + System.Environment.NewLine);
+        }
+
+        private bool hasReservedUnitColumn(int iOutputColumn)
+        {
+            string[] keys = mHeader.Keys.ToArray();
+            if (iOutputColumn + 1 >= keys.Length || !keys[iOutputColumn].EndsWith("_VALUE"))
+            {
+                return false;
+            }
+            string name = keys[iOutputColumn].Substring(0, keys[iOutputColumn].Length - "_VALUE".Length);
+            return keys[iOutputColumn + 1] == name + "_STRING";
         }
 
         private bool isAOCrosstab(String iCrossTabName)
