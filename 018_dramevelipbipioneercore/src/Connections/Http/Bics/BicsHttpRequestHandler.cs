@@ -201,9 +201,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
                 request.Headers.Add("authorization", string.Format("{0} {1}", _tokenType, _accessToken));
             }
 
-            // Only POST writes a body; a payload given with any other method only sets content
-            // type and length.
-            if (request.Method.ToUpper() == "POST")
+            // Only POST, PUT and PATCH write a body; a payload given with any other method only
+            // sets content type and length.
+            if (request.Method.ToUpper() == "POST" || request.Method.ToUpper() == "PUT" || request.Method.ToUpper() == "PATCH")
             {
                 SetRequestStream(payload, request, purpose);
             }
