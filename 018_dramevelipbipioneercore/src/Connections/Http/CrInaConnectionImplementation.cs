@@ -29,6 +29,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         /// </summary>
         private readonly List<INAServerCapability> _serverCapabilities = new List<INAServerCapability>();
         private string _serverInfoResponse;
+        private bool _serverInfoParsed;
         private HttpConnection _httpConnection;
 
         private readonly IHttpConnection.SystemType _systemType;
@@ -47,6 +48,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
                 // Setting a new connection clears the cached server info so the next call fetches
                 // it again, but capabilities parsed earlier stay in the list.
                 _serverInfoResponse = null;
+                _serverInfoParsed = false;
             }
         }
 
@@ -219,10 +221,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
 
         private void InitSession()
         {
-            // Once the server info is cached, parsing is skipped; this also means clearing the
-            // cache through the HttpConnection setter would parse again and add capabilities a
+            // Once the server info is parsed, parsing is skipped; this also means setting a new
+            // connection through the HttpConnection setter would parse again and add capabilities a
             // second time.
-            if (_serverInfoResponse != null)
+            if (_serverInfoParsed)
             {
                 return;
             }
@@ -237,6 +239,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
             }
 
             ParseServerInfoJson(new BicsJsonObject(r));
+            _serverInfoParsed = true;
         }
 
         private void ParseServerInfoJson(IJsonObject json)
