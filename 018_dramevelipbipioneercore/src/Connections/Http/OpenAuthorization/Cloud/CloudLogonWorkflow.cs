@@ -29,14 +29,19 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud
 		protected override IEnumerable<IWorkflowStep> Steps => this.GetSteps();
 
 		/// <inheritdoc />
-		public override async void Execute()
+		public override void Execute()
 		{
 			try
 			{
-				// This is async void, so callers such as ReadSessionCookies return at the first
-				// await and cannot catch exceptions rethrown from here. Only cancellation is
-				// swallowed.
-				await ExecuteCancellableAsync();
+				// This waits for the workflow, so callers such as ReadSessionCookies see its result
+				// and can catch exceptions rethrown from here; only cancellation is swallowed. After
+				// a cancelled dialog the rest may still be queued on this thread's context, and is
+				// then not waited for, as the wait would never end.
+				var execution = ExecuteCancellableAsync();
+				if (execution.IsCompleted || System.Threading.SynchronizationContext.Current == null)
+				{
+					execution.GetAwaiter().GetResult();
+				}
 			}
 			catch (OperationCanceledException)
 			{
