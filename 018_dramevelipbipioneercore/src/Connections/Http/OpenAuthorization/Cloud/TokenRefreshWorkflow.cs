@@ -102,8 +102,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud
 					Credential.Add(tokenInfo, Context.SystemUri.AbsoluteUri, string.Empty, Context.CookieContainer, SystemType.BOC);
 				}
 
-				// Returns the error of the last step that ran, so a later set that fails can hide
-				// an earlier success, and a later success clears an earlier error.
+				// Returns the error of the last step that ran; a later success clears an earlier
+				// error.
 				return Exception;
 			}
 			finally
@@ -117,8 +117,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud
 		{
 			App.Debug($"Executing {nameof(TokenRefreshWorkflow)} {_sets.Count} sets'");
 			int set = 0;
-			// Sets are not stopped after a success. The prepare step of each later set returns an
-			// error once an access token is present, so the refresh is not repeated.
+			// Sets stop after the first one whose steps all succeed, so the refresh is not
+			// repeated.
 			foreach (var set1 in _sets)
 			{
 				try
@@ -134,6 +134,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.Cloud
 						{
 							break;
 						}
+					}
+
+					if (Exception == null)
+					{
+						break;
 					}
 				}
 				catch (Exception e)
