@@ -115,8 +115,15 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
                     // The thread is kept so that Abort can stop it when the user closes the
                     // dialog.
                     _executingThread = Thread.CurrentThread;
-                    // Null entries are skipped rather than failing the workflow.
-                    return ExecuteInternal(_currentSteps.Where(s => s != null), tokenSource.Token);
+                    try
+                    {
+                        // Null entries are skipped rather than failing the workflow.
+                        return ExecuteInternal(_currentSteps.Where(s => s != null), tokenSource.Token);
+                    }
+                    finally
+                    {
+                        _executingThread = null;
+                    }
                 }, tokenSource.Token);
                 // Success means only that no step returned or threw an exception.
                 HasValidSession = Exception == null;
@@ -131,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             {
                 // Steps are disposed whatever the outcome, and the list is cleared so that a later
                 // Abort finds nothing to dispose.
-                _currentSteps.ForEach(f => f.Dispose());
+                _currentSteps.ForEach(f => f?.Dispose());
                 _currentSteps.Clear();
                 _currentSteps = null;
 
@@ -185,8 +192,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
 
             CoLogger.Write("Main Thread is waiting until workflow execution completed...", CoLogger.Severity.Verbose);
             // Waits only for what remains of the 5 minutes; for example, after 4 minutes in the
-            // dialog it waits at most 1 minute. A negative remainder makes WaitOne throw.
-            _exeCompletedWaitHandle?.WaitOne(timeout - (DateTime.Now - startTime));
+            // dialog it waits at most 1 minute. A negative remainder does not wait at all.
+            var remaining = timeout - (DateTime.Now - startTime);
+            _exeCompletedWaitHandle?.WaitOne(remaining > TimeSpan.Zero ? remaining : TimeSpan.Zero);
 
             var bgException = await backgroundTask;
             Exception = bgException ?? backgroundTask.Exception;
