@@ -107,9 +107,16 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             // 2.could not parse messasge content
             if (!string.IsNullOrEmpty(errorContent))
             {
-                // Assumes the error body is a JSON object; a non-JSON body makes JObject.Parse
-                // throw from inside the finally block, replacing any exception already in flight.
-                errorMessage = (string) JObject.Parse(errorContent).GetValue("message");
+                // The error body is expected to be a JSON object; a body that cannot be parsed
+                // leaves the message empty.
+                try
+                {
+                    errorMessage = (string) JObject.Parse(errorContent).GetValue("message");
+                }
+                catch (Newtonsoft.Json.JsonReaderException)
+                {
+                    errorMessage = string.Empty;
+                }
             }
 
             // 2.logon error
@@ -190,9 +197,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             {
                 if (stream != null)
                 {
-                    // Decodes with the system ANSI code page, not the response charset, unlike
-                    // GetResponseString.
-                    using (StreamReader sr = new StreamReader(stream, Encoding.Default))
+                    // Decodes with the response charset, like GetResponseString.
+                    using (StreamReader sr = new StreamReader(stream, GetResponseEncoding(response)))
                     {
                         return sr.ReadToEnd();
                     }
