@@ -111,7 +111,6 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Server
             if (string.IsNullOrWhiteSpace(ticket))
                 return;
 
-            ticket = HttpUtility.UrlDecode(ticket);
             // A repeated ticket is ignored, so the same ticket redelivered does not count twice.
             if (!_tickets.Contains(ticket))
                 _tickets.Add(ticket);
