@@ -521,7 +521,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			try
 			{
 				// The argument is not used; the result is built from this object alone.
-				return new BicsJsonArray(JArray.FromObject(jObject));
+				return new BicsJsonArray(new JArray(jObject.PropertyValues()));
 			}
 			catch (Exception e)
 			{
