@@ -1120,9 +1120,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			if (!connectionExists)
 			{
-				// This reads the global CoConnectionInfo.Instance and not the connectionInfo
-				// parameter.
-				ICloudSystemInfo cloudSystemInfo = CoConnectionInfo.Instance.SystemInfo as ICloudSystemInfo;
+				// This reads the connectionInfo parameter and not the global
+				// CoConnectionInfo.Instance.
+				ICloudSystemInfo cloudSystemInfo = connectionInfo.SystemInfo as ICloudSystemInfo;
 				if (!(((cloudSystemInfo != null) ? new CloudLogonTypes?(cloudSystemInfo.LogonType) : null) == CloudLogonTypes.UserCredentials))
 				{
 					// Cloud systems first created from an HTTP URL get a warning that HTTPS is
@@ -1337,6 +1337,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				};
 				CrSession.Instance.Messenger.Add(config, null);
 				infoHasError = true;
+			}
+			else
+			{
+				connectionInfo.SystemInfo = systemInfo;
 			}
 			try
 			{
