@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Messages
 
         public async Task<string> ReadSystemXmlAsync()
         {
-            await _fileLockSemaphore.WaitAsync();
+            await _fileLockSemaphore.WaitAsync().ConfigureAwait(false);
             try
             {
                 // An empty cache counts as a miss, so an empty file is read again on every call.
