@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Rfc
             {
                 return null;
             }
-            string[] missing = repoMetadata.Except(availableMetadata).ToArray();
+            string[] missing = availableMetadata.Except(repoMetadata).ToArray();
             return missing.Length > 0 ? missing : null;
         }
 
