@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Rfc
         {
             // A null date gives an empty string. Otherwise it gives 14 digits, for example
             // 2021-03-05 14:07:09 becomes "20210305140709".
-            return value?.ToString(AbapDateTimeFormat) ?? string.Empty;
+            return value?.ToString(AbapDateTimeFormat, CultureInfo.InvariantCulture) ?? string.Empty;
         }
 
         internal static bool AbapStringToBool(string value)
