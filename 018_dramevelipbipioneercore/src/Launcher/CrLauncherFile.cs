@@ -313,9 +313,9 @@ namespace dramevel.ip.bi.pioneer.core.launcher
       XmlNode environmentNode = environmentNodeList.Item(0);
 
       // Only the first Model and Environment elements count, and both must exist. An element with
-      // no child node throws NullReferenceException here.
-      PlanningEnvironment = environmentNode?.FirstChild.Value;
-      PlanningModel = modelNode?.FirstChild.Value;
+      // no child node leaves the value null.
+      PlanningEnvironment = environmentNode?.FirstChild?.Value;
+      PlanningModel = modelNode?.FirstChild?.Value;
     }
 
     /// <summary>
@@ -599,12 +599,13 @@ namespace dramevel.ip.bi.pioneer.core.launcher
 
     protected CoConnectionInfo ParseBwConnection(XmlNode xmlNode)
     {
-      string uiHost = xmlNode.SelectSingleNode("//Tenant/UIHost")?.InnerText;
+      string tenantPath = xmlNode.ParentNode?.ParentNode == xmlNode.OwnerDocument ? "//Tenant/UIHost" : ".//Tenant/UIHost";
+      string uiHost = xmlNode.SelectSingleNode(tenantPath)?.InnerText;
       Uri uri;
 
       // A Tenant/UIHost holding an absolute URI selects the web-service connection. Otherwise the
-      // connection is read as RFC. The "//" XPath searches the whole document, not just this node,
-      // so a data connection can pick up the top-level tenant.
+      // connection is read as RFC. The "//" XPath searches the whole document and is used only for
+      // the top-level connection; a data connection searches only within its own node.
       if (string.IsNullOrWhiteSpace(uiHost) || !Uri.TryCreate(uiHost, UriKind.Absolute, out uri))
       {
         return ParseNetWeaverConnection(xmlNode);
