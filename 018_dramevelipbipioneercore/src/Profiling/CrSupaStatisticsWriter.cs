@@ -153,8 +153,8 @@ namespace dramevel.ip.bi.pioneer.core.Profiling
 				// always ".". This matters because "," is the field separator.
 				var measurementTime = Math.Round(measurement.getDouble("Time"), 4);
 				var time = measurementTime.ToString(CultureInfo.GetCultureInfo("en-US"));
-				// Add throws if two measurements share the same description.
-				measurementDescVal.Add(description, time);
+				// A later measurement with the same description replaces an earlier one.
+				measurementDescVal[description] = time;
 			}
 
 			return measurementDescVal;
