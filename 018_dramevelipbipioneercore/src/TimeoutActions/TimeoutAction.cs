@@ -316,13 +316,17 @@ namespace dramevel.ip.bi.pioneer.core.TimeoutActions
             WriteLog(string.Format("Finished Timeout Action '{0}' for Document '{1}' ...", Name,
                 ModelApplication?.DocumentName));
 
-            // Without repetition, Status stays Running after the command, and the synchronizer
-            // then blocks all other actions.
+            // Without repetition, Status is set to Finished after the command, so the synchronizer
+            // does not block other actions.
             if (RepeatExecution)
             {
                 ResetTimer();
                 WriteLog(string.Format("Timeout Action '{0}' for Document '{1}' will be triggered again in {2}", Name,
                     ModelApplication?.DocumentName, DueTime));
+            }
+            else
+            {
+                OnStatusChanged(StatusTypes.Finished);
             }
         }
         #endregion
