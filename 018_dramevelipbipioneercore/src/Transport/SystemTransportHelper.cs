@@ -395,7 +395,7 @@ namespace dramevel.ip.bi.pioneer.core.Transport
 
             if (!string.IsNullOrWhiteSpace(destBuilder.Query))
             {
-                srcBuilder.Query = destBuilder.Query;
+                srcBuilder.Query = destBuilder.Query.Substring(1);
             }
 
             return srcBuilder.Uri.AbsoluteUri;
