@@ -153,6 +153,10 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
                 var characteristicName = keyValuePair.Key;
                 var characteristicSelectionString = keyValuePair.Value;
                 IQvCharacteristic characteristic = queryView.getCharacteristic(characteristicName);
+                if (characteristic == null)
+                {
+                    continue;
+                }
 
                 // The current selection is compared so that setInputString runs only when it would
                 // actually change something.
