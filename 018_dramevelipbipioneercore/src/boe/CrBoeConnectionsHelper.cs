@@ -181,9 +181,8 @@ namespace dramevel.ip.bi.pioneer.core.boe
             CoLogger.Write("BOE: Try to retrieve OLAP connection with CUID " + systemInfo.BoeCuid + " from BOE. Existing System: " + systemInfo.SystemId + " (" + systemInfo.SystemDescription + ")",
                 logCategory: AoPluginLogCategory.Connection);
 
-            // Unlike UpdateDataSourceInfo, this has no fallback, so a missing context throws
-            // NullReferenceException.
-            this._boeSystemInfo.ContextId = CrSession.Instance.GetOpenServicesConnectivityContext().ContextId;
+            // As in UpdateDataSourceInfo, "Default" is used when there is no open services context.
+            this._boeSystemInfo.ContextId = CrSession.Instance.GetOpenServicesConnectivityContext()?.ContextId ?? "Default";
             // connect to boe
             var tempBoeConnInfo = new CoConnectionInfo(this._boeSystemInfo);
             if (!CrSession.Instance.ConnectionManager.Connect(tempBoeConnInfo, null))
@@ -1467,11 +1466,15 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 else
                 {
                     // An escaped ';' is skipped by searching again from the next position. If no
-                    // later ';' exists, IndexOf returns -1, and both the loop and the Substring
-                    // that follows depend on that value.
-                    while (unscrambled[num1 - 1] == '\\')
+                    // later ';' exists, the value runs to the end of the string.
+                    while (num1 > 0 && unscrambled[num1 - 1] == '\\')
                     {
                         num1 = unscrambled.IndexOf(';', num1 + 1);
+                    }
+
+                    if (num1 < 0)
+                    {
+                        num1 = unscrambled.Length;
                     }
                 }
 
