@@ -221,6 +221,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 // system stays active once this system is active. The ToList copy avoids changing
                 // the list while it is being enumerated.
                 _boeSystems.Where(s => s.Active && !ReferenceEquals(boeSystemInfo, s)).ToList().ForEach(s => s.Active = false);
+                _activeBoe = null;
             }
 
             // Matching uses Equals, so an equal but different instance replaces the stored one.
@@ -264,7 +265,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
 
             // The first system found is cached in _activeBoe and returned on later calls without
-            // rereading the list, until Reset clears it.
+            // rereading the list, until Reset clears it or an active system is added.
             if (_activeBoe != null)
                 return _activeBoe;
 
