@@ -152,14 +152,53 @@ namespace dramevel.ip.bi.pioneer.core.chart
                 aModifiableFormula = aModifiableFormula.Remove(aModifiableFormula.Length - 1, SERIES_POSTFIX.Length);
             }
 
-            // Split on every comma, so a comma inside a sheet name or a union range moves the
-            // tokens; fewer than four tokens throws.
-            string[] aTokens = aModifiableFormula.Split(CHAR_COMMA);
+            // Split on commas outside quotes and parentheses, so quoted sheet names and union
+            // ranges stay whole; fewer than four tokens throws.
+            string[] aTokens = SplitArguments(aModifiableFormula);
             mSeriesName = new CrChartAddress(aTokens[0]);
             mCategoryRange = new CrChartAddress(aTokens[1]);
             mSeriesValues = new CrChartAddress(aTokens[2]);
             // If the order does not parse, TryParse sets it to 0.
             Int32.TryParse(aTokens[3], out mSeriesPlotOrder);
+        }
+
+        private string[] SplitArguments(string iText)
+        {
+            List<string> aTokens = new List<string>();
+            bool aInSingleQuotes = false;
+            bool aInDoubleQuotes = false;
+            int aDepth = 0;
+            int aStart = 0;
+            for (int i = 0; i < iText.Length; i++)
+            {
+                char aChar = iText[i];
+                if (aChar == '\'' && !aInDoubleQuotes)
+                {
+                    aInSingleQuotes = !aInSingleQuotes;
+                }
+                else if (aChar == '"' && !aInSingleQuotes)
+                {
+                    aInDoubleQuotes = !aInDoubleQuotes;
+                }
+                else if (!aInSingleQuotes && !aInDoubleQuotes)
+                {
+                    if (aChar == '(')
+                    {
+                        aDepth++;
+                    }
+                    else if (aChar == ')')
+                    {
+                        aDepth--;
+                    }
+                    else if (aChar == CHAR_COMMA && aDepth == 0)
+                    {
+                        aTokens.Add(iText.Substring(aStart, i - aStart));
+                        aStart = i + 1;
+                    }
+                }
+            }
+            aTokens.Add(iText.Substring(aStart));
+            return aTokens.ToArray();
         }
     }
 }
