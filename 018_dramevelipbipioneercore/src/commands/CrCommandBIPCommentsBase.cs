@@ -28,10 +28,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
             {
                 CrModelApplication crModelApplication = CrTypes.Instance.TryGetCrModelApplication(iContext.FirstView.ModelObject);
 
-                // This return leaves Enabled at its previous value rather than setting it to
-                // false.
+                // Without a BIP model application the command is disabled before this return.
                 if (crModelApplication == null)
                 {
+                    Enabled = false;
                     return;
                 }
 
