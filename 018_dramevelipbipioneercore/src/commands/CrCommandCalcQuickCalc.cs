@@ -659,10 +659,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     {
                         continue;
                     }
-                    // Only cells whose first structure member is one of the selected operands are
-                    // counted. Both sides of this condition test the same thing.
+                    // Only cells whose first or second structure member is one of the selected
+                    // operands are counted.
                     if (iStructureMembers.Contains(lDataCell.getStructureMember(0)) ||
-                        iStructureMembers.Contains(lDataCell.getStructureMember(0)))
+                        iStructureMembers.Contains(lDataCell.getStructureMember(1)))
                     {
                         DataCellCurrencyOrUnitAwareness lCurInfo = new DataCellCurrencyOrUnitAwareness();
                         lCurInfo.IsCurrencyAware = lDataCell.isBaseValueCurrencyAware();
