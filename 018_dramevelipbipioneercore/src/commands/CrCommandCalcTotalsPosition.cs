@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.pioneer.core.commands {
                         TextUndoRedo = axis.getText();
                         // A toggle between two states: any alignment other than TOP, including
                         // BOTTOM, becomes TOP ("on"), and TOP becomes BOTTOM ("off").
-                        if (!axis.getResultAlignment().Equals(dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment.TOP))
+                        if (!dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment.TOP.Equals(axis.getResultAlignment()))
                         {
                             axis.setResultAlignment(dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment.TOP);
                             TextUndoRedo = CoLanguageOptions.GetLocalizedText("lbl.StateOn", "on");
