@@ -19,17 +19,35 @@ namespace dramevel.ip.bi.pioneer.core.commands
     {
         #region OWN_ENUMS
         /// <summary>
-        /// These constants are both list positions in Values and selection indexes; they only line
-        /// up while No Display stays inserted at position 0 before the disabled values are removed.
+        /// These constants are list positions in Values before the disabled values are removed; a
+        /// selection index is mapped back to them through the supported modes.
         /// </summary>
         private const int DisplayModeNoDisplay = 0;
         private const int DisplayModeText = 1;
         private const int DisplayModeKey = 2;
         private const int DisplayModeTextKey = 3;
         private const int DisplayModeKeyText = 4;
+
+        private static readonly CrSelectorTextKeyDisplayMode[] ModesInListOrder =
+        {
+            CrSelectorTextKeyDisplayMode.NoDisplay, CrSelectorTextKeyDisplayMode.Text, CrSelectorTextKeyDisplayMode.Key,
+            CrSelectorTextKeyDisplayMode.TextAndKey, CrSelectorTextKeyDisplayMode.KeyAndText
+        };
         #endregion OWN_ENUMS
 
         private CrSelectorTextKeyDisplayMode _keyTextModes;
+
+        private int ToDisplayMode(int position)
+        {
+            int count = 0;
+            for (int i = 0; i < ModesInListOrder.Length; i++)
+            {
+                if ((_keyTextModes & ModesInListOrder[i]) <= 0) continue;
+                if (count == position) return i;
+                count++;
+            }
+            return CoConstants.UNDEFINED_INT;
+        }
 
         protected override void Init()
         {
@@ -101,7 +119,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // When the supported modes stored by UpdateEnabledStateForValues lack NoDisplay, the
             // base mapping is used, because indexes are then not offset by the inserted entry.
             if ((_keyTextModes & CrSelectorTextKeyDisplayMode.NoDisplay) <= 0) return base.GetRequestedTextKeyDisplayMode();
-            switch (this.Index)
+            switch (ToDisplayMode(this.Index))
             {
                 case DisplayModeNoDisplay:
                     return CrSelectorTextKeyDisplayMode.NoDisplay;
