@@ -95,8 +95,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
       }
 
       var lVersion = lBoeHandler.GetActiveBoeVersion();
-      // Both parts are tested separately, so e.g. 15.1 fails because Minor 1 is below 2.
-      lBipEnabled &= (lVersion != null) && lVersion.Major >= 14 && lVersion.Minor >= 2;
+      // Requires version 14.2 or later.
+      lBipEnabled &= (lVersion != null) && (lVersion.Major > 14 || (lVersion.Major == 14 && lVersion.Minor >= 2));
       if (!lBipEnabled)
       {
         return false;
