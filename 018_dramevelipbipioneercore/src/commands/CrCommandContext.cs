@@ -127,9 +127,12 @@ namespace dramevel.ip.bi.pioneer.core.commands
                             break;
                         }
 
-                        // Add throws if the same characteristic is selected twice, unlike the
-                        // lookups in the other two methods.
-                        applicableCharacteristicDict.Add(qvCharacteristic.Characteristic, qvCharacteristic);
+                        // Duplicate selections of the same characteristic are counted once, as
+                        // in the other two methods.
+                        if(!applicableCharacteristicDict.ContainsKey(qvCharacteristic.Characteristic))
+                        {
+                            applicableCharacteristicDict.Add(qvCharacteristic.Characteristic, qvCharacteristic);
+                        }
                         continue;                        
                     }
                 
