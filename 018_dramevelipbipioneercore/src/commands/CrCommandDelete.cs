@@ -143,6 +143,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
             {
                 mRedoInfoList = new List<CoModelFactoryInfo>();
                 mUndoItemList = new List<string>();
+                mUndoFunctionList = new List<string>();
+                mUndoSequenceList = new List<string>();
                 mVarContextChangeHelper = new CrVarContextChangeCommandHelper(CrSession.Instance.ActiveApplication);
             }
 
@@ -228,6 +230,30 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     // sort the dependencies
                     lItemDeleteList = theApplication.SortModelsByDependence(lItemDeleteList);
 
+                    // For a shared grid with an offline provider and no query view, the command
+                    // stops with an info message before any item is deleted.
+                    foreach (var lModel in lItemDeleteList)
+                    {
+                        var lSellapItem = lModel as CrModelItemGrid;
+                        // FIX: The Undo-Command doesn't work,
+                        // if DP is offline and there are linked dimensions
+                        if (lSellapItem != null && lSellapItem.IsPartOfGridContainer &&
+                            lSellapItem.DataProvider.IsOffline() &&
+                            lSellapItem.DataProvider.CrQueryView == null)
+                        {
+                            string lDpName =
+                                lSellapItem.DataProvider.GetDisplayText() ??
+                                lSellapItem.DataProvider.GetDisplayName();
+                            string localizedText = CoLanguageOptions.GetLocalizedText("msg.AxisSharing.Delete",
+                                "The data provider &quot;{0}&quot; contains linked dimensions. Please refresh the workbook before deleting.",
+                                lDpName);
+                            CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Success,
+                                localizedText);
+                            CrSession.Instance.Messenger.Add(messengerConfig);
+                            return false;
+                        }
+                    }
+
                     // first delete items                        
                     StartDeletion();
                     for (int i = lItemDeleteList.Count - 1; i > -1; i--)
@@ -260,29 +286,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
                         // Delete item itself and dependencies
                         var lSellapItem = lItem as CrModelItemGrid;
-                        // For a shared grid with an offline provider and no query view, the
-                        // command stops with an info message. This early return leaves items
-                        // already deleted in this run deleted, although the finally block still
-                        // runs.
                         if (lSellapItem != null && lSellapItem.IsPartOfGridContainer)
                         {
-                            // FIX: The Undo-Command doesn't work,
-                            // if DP is offline and there are linked dimensions
-                            if (lSellapItem.DataProvider.IsOffline() &&
-                                lSellapItem.DataProvider.CrQueryView == null)
-                            {
-                                string lDpName =
-                                    lSellapItem.DataProvider.GetDisplayText() ??
-                                    lSellapItem.DataProvider.GetDisplayName();
-                                string localizedText = CoLanguageOptions.GetLocalizedText("msg.AxisSharing.Delete",
-                                    "The data provider &quot;{0}&quot; contains linked dimensions. Please refresh the workbook before deleting.",
-                                    lDpName);
-                                CoMessengerConfig messengerConfig = new CoMessengerConfig(CoeMessageType.Success,
-                                    localizedText);
-                                CrSession.Instance.Messenger.Add(messengerConfig);
-                                return false;
-                            }
-
                             PrepareDeletionOfSharedGrid(lSellapItem);
                         }
 
@@ -293,9 +298,9 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     // then delete function usages
                     foreach (var lFunction in lFunctionDeleteList)
                     {
-                        // Function and sequence XML is written even when PrepareForUndo is false
-                        // or during redo, so on redo the undo lists gain another copy of each
-                        // entry.
+                        // Function and sequence XML is written even when PrepareForUndo is false,
+                        // but not during redo, which keeps the lists from the first run.
+                        if (!mIsRedo)
                         try
                         {
                             var strWriter = new StringWriter();
@@ -319,6 +324,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     // then delete sequence usages
                     foreach (var lSequence in lSequenceDeleteList)
                     {
+                        if (!mIsRedo)
                         try
                         {
                             var strWriter = new StringWriter();
