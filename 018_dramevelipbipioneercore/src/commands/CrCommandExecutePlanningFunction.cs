@@ -243,7 +243,17 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     pritatix.util.Map propsExt = planningObjectBicsObject.getServiceDescription().getPropertiesExt();
                     // It is ok to write the file entirely in memory, 
                     // for the scenario defining a maximum file size is within the versions etc.
-                    propsExt.put("planningFileContent", System.Text.Encoding.UTF8.GetBytes(File.ReadAllText(dlg.FileName)));
+                    // The service receives UTF-8; a file that is not UTF-8 is read in the system code page.
+                    string fileText;
+                    try
+                    {
+                        fileText = File.ReadAllText(dlg.FileName, new System.Text.UTF8Encoding(false, true));
+                    }
+                    catch (System.Text.DecoderFallbackException)
+                    {
+                        fileText = File.ReadAllText(dlg.FileName, System.Text.Encoding.Default);
+                    }
+                    propsExt.put("planningFileContent", System.Text.Encoding.UTF8.GetBytes(fileText));
                     propsExt.put("planningFileName", dlg.FileName);
                 }
                 else if (showResult.HasValue && !showResult.Value)
