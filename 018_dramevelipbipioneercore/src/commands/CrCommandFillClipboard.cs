@@ -131,10 +131,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     var transientHierarchyID = charOfDp.getHierarchy().getHierarchyName();
                     if (!string.IsNullOrEmpty(transientHierarchyID))
                     {
-                        // Milliseconds since year one, e.g. 638000000000000000 ticks / 10000 gives
-                        // "_COPY_63800000000000"; two hierarchies replaced in the same millisecond
-                        // get the same ID.
-                        var newCopyTransientHierarchyID = "_COPY_" + DateTime.Now.Ticks / 10000;
+                        // Milliseconds since year one plus the characteristic index, e.g.
+                        // "_COPY_63800000000000_0"; the index keeps hierarchies replaced in the
+                        // same millisecond distinct.
+                        var newCopyTransientHierarchyID = "_COPY_" + DateTime.Now.Ticks / 10000 + "_" + i;
 
                         CoLogger.Write("Replace transient hierarchy ID " + transientHierarchyID + " by " + newCopyTransientHierarchyID, CoLogger.Severity.Verbose);
                         iXml = iXml.Replace(transientHierarchyID, newCopyTransientHierarchyID);
