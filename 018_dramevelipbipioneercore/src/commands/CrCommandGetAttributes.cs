@@ -110,6 +110,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 // Cancels the abort so the finally block completes normally.
                 Thread.ResetAbort();
             }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Exception in command CrCommandGetAttributes: " + ex.ToString());
+            }
             finally
             {
                 CommandPostprocessing();
