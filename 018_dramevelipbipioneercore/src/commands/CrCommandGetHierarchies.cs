@@ -114,6 +114,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 // Cancels the abort so the thread ends normally and the finally block completes.
                 Thread.ResetAbort();
             }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Thread exception in command CrCommandGetHierarchies: " + ex.ToString());
+            }
             finally
             {
                 CommandPostprocessing();
