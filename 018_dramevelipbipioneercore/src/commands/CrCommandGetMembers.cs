@@ -133,6 +133,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 // reached.
                 Thread.ResetAbort();
             }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Thread exception in command CrCommandGetMembers: " + ex.ToString());
+            }
             finally
             {
                 CommandPostprocessing();
