@@ -63,6 +63,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 // The snapshot is taken before the node is touched, so Undo returns to the state
                 // before the focus change.
                 ICrTupleElementCell tupleElementCell = CrTypes.Instance.TryGetTupleElementCell(CommandContext.FirstView.ModelObject);
+                if (tupleElementCell == null)
+                    return false;
                 mUndoQueryViewStateChange = CrUndoQueryViewStateChange.CreateFromReferenceKey(tupleElementCell.Grid.ModelItem.DataProvider.CrQueryView.RefKey);
                 mUndoQueryViewStateChange.CaptureState();
 
@@ -70,7 +72,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 IQueryView queryView = characteristic.getQueryView();
                 
          
-                // This check comes after tupleElementCell has already been dereferenced above it.
+                // tupleElementCell has already been checked for null before its first use above.
                 if (tupleElementCell != null)
                 {
                     IRsAxisTupleElement node = tupleElementCell.TupleElement;
