@@ -81,9 +81,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
             IQvStructure c = (IQvStructure)src.getCharacteristic();
             pritatix.util.List l = c.getResultSetSorting().getPredefinedMembersOrder();
 
-            // No index check is made here, unlike the attribute reorder command.
+            // Both members must be present in the predefined order list.
             int sIdx = l.indexOf(src);
             int tIdx = l.indexOf(tar);
+            if (sIdx < 0 || tIdx < 0) return false;
 
             if (mSwapMembers)
             {
