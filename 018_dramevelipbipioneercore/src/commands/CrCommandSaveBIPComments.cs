@@ -160,10 +160,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
                     foreach (ICrCommentLocal comment in createdComments)
                     {
-                        // Find may return null when no remote comment has the same selection; that
-                        // null is then added to the list.
+                        // Find may return null when no remote comment has the same selection; the
+                        // local comment is then kept.
                         ICrCommentBoe remoteComment = remoteBOEComments.Find(c => c.HasSameSelection(comment));
-                        if (comment.DataProvider.Comments != null)
+                        if (remoteComment != null && comment.DataProvider.Comments != null)
                         {
                             comment.DataProvider.Comments.Remove(comment);
                             comment.DataProvider.Comments.Add(remoteComment);
@@ -174,6 +174,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             catch (System.Net.WebException exc)
             {
                 CoLogger.Write(exc, CoLogger.Severity.Error);
+                return false;
             }               
 
             return true;
