@@ -122,9 +122,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (!mUndoQueryViewStateChange.Undo())
                 return false;
 
-            // Calls ChangeViewNameForUndo with CustomText as the old text, so the new name in the
-            // key becomes the new name again.
-            ChangeViewNameForUndo(CustomText);
+            // Replaces the new name in the view key with the old name, so key and text match again.
+            if (CommandContext != null && CommandContext.FirstView != null && CommandContext.FirstView.Key != null
+                && !String.IsNullOrEmpty(CustomText) && mOldText != null)
+                CommandContext.FirstView.Key = CommandContext.FirstView.Key.Replace(CustomText, mOldText);
             mUndoQueryViewStateChange.GetQueryView().RaiseRedisplayNecessary();
             return true;
         }
@@ -137,6 +138,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (!mUndoQueryViewStateChange.Redo())
                 return false;
 
+            ChangeViewNameForUndo(mOldText);
             mUndoQueryViewStateChange.GetQueryView().RaiseRedisplayNecessary();
             return true;
         }
