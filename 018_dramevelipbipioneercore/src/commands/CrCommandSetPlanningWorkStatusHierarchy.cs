@@ -305,6 +305,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
 
             IHierarchy hierarchy = driverCharacteristic.getHierarchy();
+            if (hierarchy == null)
+                return false;
             IQvHierarchy hierarchy1 = mCharacteristic.getHierarchy();
             // The command is enabled only when there is something to do: the hierarchy is missing
             // or differs by name, or the driver is on neither axis. When everything is already in
