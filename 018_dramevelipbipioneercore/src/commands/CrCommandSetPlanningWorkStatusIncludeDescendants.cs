@@ -176,6 +176,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 return false;
 
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic driverCharacteristic = mWorkStatusManager.GetDriverCharacteristic();
+            if (driverCharacteristic == null)
+                return false;
 
 
 
