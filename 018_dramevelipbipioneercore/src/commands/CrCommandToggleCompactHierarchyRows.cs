@@ -303,7 +303,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (_dependentsList != null && _dependentsList.Count > 0)
             {
                 //  Undo this queryview (Restores the state, mandatory!)
-                if (mUndoQueryViewStateChange.Undo() == false)
+                if (mUndoQueryViewStateChange != null && mUndoQueryViewStateChange.Undo() == false)
                 {
                     return false;
                 }
@@ -334,7 +334,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (_dependentsList != null && _dependentsList.Count > 0)
             {
                 //  Redo this queryview (Restores the state, mandatory!)
-                if (mUndoQueryViewStateChange.Redo() == false)
+                if (mUndoQueryViewStateChange != null && mUndoQueryViewStateChange.Redo() == false)
                 {
                     return false;
                 }
