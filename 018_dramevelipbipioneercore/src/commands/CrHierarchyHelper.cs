@@ -466,10 +466,14 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
                             var masterResultSetCharMember = masterDrillPathElement.getCharacteristicMember();
 
-                            // Here a characteristic missing in the dependent view throws rather
-                            // than being skipped.
-                            dependantCharMember = dependentQueryView
-                                .getCharacteristic(masterResultSetCharMember.getCharacteristic().getName())
+                            // A path element whose characteristic is missing in the dependent view
+                            // is skipped.
+                            var dependentQvCharacteristic = dependentQueryView
+                                .getCharacteristic(masterResultSetCharMember.getCharacteristic().getName());
+
+                            if (dependentQvCharacteristic == null) continue;
+
+                            dependantCharMember = dependentQvCharacteristic
                                 .getMemberByGlobalIdentifier(masterResultSetCharMember.getGlobalMemberIdentifier())
                                 as IQvCharacteristicMember;
 
