@@ -31,14 +31,20 @@ namespace dramevel.ip.bi.pioneer.core.concurrent
         public void Excecute()
         {
             CoLogger.Write($"Execute callable in new thread with thread event wait handle {EventHandle}");
-            // If call() throws, the event is never set and the finished handler never runs,
-            // leaving get() waiting and the running count unreleased.
-            mCallable.call();
-            CoLogger.Write($"Execution of callable finished - reset now thread event wait handle {EventHandle}");
-            // Set before the handler so a waiting CrFuture is released even while the service
-            // starts the next queued callable.
-            mManualResetEvent.Set();
-            mThreadFinishedHandler();
+            // Even if call() throws, the event is set and the finished handler runs,
+            // so get() returns and the running count is released.
+            try
+            {
+                mCallable.call();
+            }
+            finally
+            {
+                CoLogger.Write($"Execution of callable finished - reset now thread event wait handle {EventHandle}");
+                // Set before the handler so a waiting CrFuture is released even while the service
+                // starts the next queued callable.
+                mManualResetEvent.Set();
+                mThreadFinishedHandler();
+            }
         }
 
         /// <summary>
