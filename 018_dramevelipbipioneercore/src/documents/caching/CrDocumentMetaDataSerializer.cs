@@ -136,6 +136,11 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
             // Element for DocumentInfo
             XmlNode documentInfo = Serialize(iDocumentInfo);
 
+            if (documentInfo == null)
+            {
+                return null;
+            }
+
             // Rebuilt inside oDocumentCache because nodes cannot move between XmlDocument
             // instances.
             XmlNode node = oDocumentCache.CreateNode(documentInfo.NodeType,
@@ -291,10 +296,10 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
                 {
                     return serializer.Deserialize(stream);
                 }
-                catch 
+                catch (Exception ex)
                 {
-                    
-                    return (objectType.IsByRef) ? null : Activator.CreateInstance(objectType); // is null. therefore pass as null
+                    CoLogger.Write(ex.Message, CoLogger.Severity.Error);
+                    return null;
                 }
                 finally
                 {
