@@ -92,13 +92,20 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
         public override bool Undo()
         {
-            // ExecuteCommand sets this field, so Undo and Redo rely on it having run and returned
-            // true before they are called.
+            // ExecuteCommand sets this field; without it Undo and Redo return false.
+            if (mUndoQueryViewStateChange == null)
+            {
+                return false;
+            }
             return mUndoQueryViewStateChange.Undo();
         }
 
         public override bool Redo()
         {
+            if (mUndoQueryViewStateChange == null)
+            {
+                return false;
+            }
             return mUndoQueryViewStateChange.Redo();
         }
 
@@ -241,9 +248,9 @@ namespace dramevel.ip.bi.pioneer.common.commands
                                         }
                                     }
 
-                                    // Dictionary.Add throws if two views resolve to the same
-                                    // structure member.
-                                    dict.Add(structMember, dataCells);
+                                    // Views that resolve to the same structure member share one
+                                    // entry.
+                                    dict[structMember] = dataCells;
                                 }
                             }
                         }
