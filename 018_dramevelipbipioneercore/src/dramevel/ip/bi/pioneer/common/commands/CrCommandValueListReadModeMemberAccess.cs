@@ -392,6 +392,9 @@ namespace dramevel.ip.bi.pioneer.common.commands
             var dataProvider = CrTypes.Instance.TryGetDataProvider(view.ModelObject);
             if (dataProvider == null)
             {
+                _valuesPrompts.Clear();
+                _valuesPrompts.AddRange(_valuesBw);
+                _valuesPrompts.AddRange(_valuesHana);
                 this.Values = _valuesPrompts;
                 return;
             }
