@@ -136,13 +136,13 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
 		public override bool Undo()
 		{
-			// Undo and Redo rely on ExecuteCommand having set the captured state.
-			return _undoQueryViewStateChange.Undo();
+			// ExecuteCommand sets the captured state; without it Undo and Redo return false.
+			return _undoQueryViewStateChange?.Undo() ?? false;
 		}
 
 		public override bool Redo()
 		{
-			return _undoQueryViewStateChange.Redo();
+			return _undoQueryViewStateChange?.Redo() ?? false;
 		}
 
 		public CrUndoQueryViewStateChange UndoQueryViewStateChange
