@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
             pritatix.lang.Exception lBaliEx = iEx as pritatix.lang.Exception;
             if (lBaliEx != null)
             {
-                String lMessage = lBaliEx.getLocalizedMessage();
+                String lMessage = lBaliEx.getLocalizedMessage() ?? "";
                 if (lMessage.Contains("ERRNO       10051") ||
                     lMessage.Contains("ERRNO       10053") ||
                     lMessage.Contains("ERRNO       10054") ||
@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
             pritatix.lang.Exception lBaliEx = iEx as pritatix.lang.Exception;
             if (lBaliEx != null)
             {
-                String lMessage = lBaliEx.getLocalizedMessage();
+                String lMessage = lBaliEx.getLocalizedMessage() ?? "";
                 if (lMessage.Contains("RFC_ERROR_SYSTEM_FAILURE: no SAP ErrInfo available") ||
                     lMessage.Contains("RFC_ERROR_SYSTEM_FAILURE: System received an expired SSO ticket"))
                 {
