@@ -231,11 +231,9 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
 
             // remove the messages in the queue, since they will be retrieved with GetMessageQueue() the next time
             var messageQueue = GetMessageQueue(true);
-            // Removal runs by index over a snapshot taken before the loop, so the bound i never
-            // shrinks while DeleteMessages(k, k) removes entries from the base queue. Whether a
-            // later index still points at the same message after an earlier deletion depends on
-            // whether the returned list is a copy.
-            for (int i = messageQueue.Count, k = 0; k < i; k++)
+            // Removal runs by index from the end of the queue, so a deletion by DeleteMessages(k, k)
+            // never shifts the index of an entry that is still to be checked.
+            for (int i = messageQueue.Count, k = i - 1; k >= 0; k--)
             {
                 CoMessage message = messageQueue[k];
                 if (messageIds.Contains(message.NotificationId))
@@ -339,9 +337,9 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
             // PASS 1 check for messages for display - these are the messages that the UI wants to see
             if (!LoggingConfiguration.Instance.ClearMessageUiQueue.Value)
             {
-                // Suppressed messages are not filtered out here, so an unnotified suppressed
-                // message can still be chosen when the caller passes its own list.
-                var messageLevels = messages.Where(m => !m.IsNotifiedViaUi).OrderBy(m => m.Severity).ToList(); // Order by severity
+                // Suppressed messages are filtered out here, so only unnotified messages that are
+                // not suppressed can be chosen.
+                var messageLevels = messages.Where(m => !m.IsSuppressed && !m.IsNotifiedViaUi).OrderBy(m => m.Severity).ToList(); // Order by severity
 
                 if (messageLevels.Count > 0)
                 {
@@ -456,13 +454,13 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
 
             if (openServiceBicsApplication != null)
             {
-                openServiceBicsApplication.getSystemMessageManager().allMessagesProcessed();
+                openServiceBicsApplication.getSystemMessageManager()?.allMessagesProcessed();
                 openServiceBicsApplication.getMessageManager().allMessagesProcessed();
             }
 
             if (appBeingRun != null && appBeingRun != openServiceBicsApplication)
             {
-                appBeingRun.getSystemMessageManager().allMessagesProcessed();
+                appBeingRun.getSystemMessageManager()?.allMessagesProcessed();
                 appBeingRun.getMessageManager().allMessagesProcessed();
             }
         }
