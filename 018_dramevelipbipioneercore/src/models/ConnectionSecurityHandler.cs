@@ -96,9 +96,9 @@ namespace dramevel.ip.bi.pioneer.core.models
                 case CoeAllowInsecureConnectionsMode.No:
                     return false;
                 case CoeAllowInsecureConnectionsMode.PromptInsecure:
-                    // With INTERACTIVE_WITH_SNC, a negotiated SNC status gives false and every
-                    // other status gives true.
-                    return !StatusIsNegotiated(status);
+                    // With INTERACTIVE_WITH_SNC, a negotiated SNC status gives true and every
+                    // other status leads to asking the user.
+                    return StatusIsNegotiated(status) ? true : (bool?)null;
                 case CoeAllowInsecureConnectionsMode.Prompt:
                     return default;
                 case CoeAllowInsecureConnectionsMode.NoInsecure:
