@@ -98,8 +98,8 @@ namespace dramevel.ip.bi.pioneer.core.models
                     }
                     else
                     {
-                        // The property object itself is stored here, not its string value.
-                        _value = _appl.DocumentName;
+                        // The value of the name property is stored here.
+                        _value = _appl.DocumentName?.Value;
                     }
                     break;
 
