@@ -165,8 +165,8 @@ namespace dramevel.ip.bi.pioneer.core.models
         }
 
         /// <summary>
-        /// Equality compares selections only, yet the hash uses ID. Two equal comments with
-        /// different IDs therefore break hashed sets. GetHashCode throws while ID is null.
+        /// Equality compares selections only, so the hash is constant and equal comments always
+        /// hash alike, whatever their IDs.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
         public override int GetHashCode()
         {
-            return ID.GetHashCode();
+            return 0;
         }
     }
 }
