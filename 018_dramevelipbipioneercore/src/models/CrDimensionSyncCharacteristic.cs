@@ -252,6 +252,12 @@ namespace dramevel.ip.bi.pioneer.core.models
                 iCharacteristic.RemoveDependent(this);
             }
 
+            // A dependent of another master is detached from it first, so it has one master only.
+            if (iCharacteristic.Master != null && iCharacteristic.Master != this)
+            {
+                iCharacteristic.Master.RemoveDependent(iCharacteristic);
+            }
+
             // A characteristic that becomes a dependent gives up its own dependents, which keeps
             // the tree one level deep.
             if (iCharacteristic.IsMaster)
