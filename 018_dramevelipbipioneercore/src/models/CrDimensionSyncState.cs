@@ -136,9 +136,10 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                     // ignore inconsistencies, do not raise error in Pioneer client
                     if (dataProvider == null || dataProvider.DimensionSynchronizationState == null) {continue;}
-                    // This can yield null if the target view is ready but lacks the name, and a
-                    // null entry is still added to the list.
+                    // This can yield null if the target view is ready but lacks the name, and such
+                    // an entry is skipped.
                     var charDimensionSync =  dataProvider.DimensionSynchronizationState.GetCharacteristic(characteristicSlaveName);
+                    if (charDimensionSync == null) {continue;}
 
                     referencedCharacteristics.Add(charDimensionSync);
                 }
