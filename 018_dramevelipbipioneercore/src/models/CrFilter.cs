@@ -223,10 +223,11 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                                     // A structure holding key figures cannot be a background
                                     // filter, so one such member rules out every position, even
-                                    // ones added by earlier items; later items may add Free again.
+                                    // ones added by earlier items; no further items are checked.
                                     if (lCharacteristic is IQvStructure && ((IStructureWithKeyFigureCheck)lCharacteristic).containsKeyfigures())
                                     {
                                         lPastePositions.AllowedPositions.Clear();
+                                        break;
                                     }
                                 }
                             }
