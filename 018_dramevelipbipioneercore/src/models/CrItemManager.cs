@@ -257,6 +257,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 // Raised before removal so listeners can still look the item up by its key.
                 OnBeforeItemRemoveEvent(new EventArgs(EventType.BeforeItemRemove, lModelItem));
                 mItems.Remove(iKey);
+                lModelItem.ModelChangedEvent -= this.EhModelChanged;
             }
 
             CrItemContainer lParentContainer;
@@ -290,9 +291,10 @@ namespace dramevel.ip.bi.pioneer.core.models
 					CrItemContainer lItemContainer = null;
 					mItemKeyToContainerDic.TryGetValue((string)lPropertyEventArgs.OldValue, out lItemContainer);
 					mItemKeyToContainerDic.Remove((string)lPropertyEventArgs.OldValue);
-					// If the old key had no container entry, the new key is still added, mapped to
-					// null.
-					mItemKeyToContainerDic.Add(lPropertyEventArgs.Property.Owner.Key.StringValue, lItemContainer);
+					// The new key is added only if the old key had a container entry.
+					if(lItemContainer != null) {
+						mItemKeyToContainerDic.Add(lPropertyEventArgs.Property.Owner.Key.StringValue, lItemContainer);
+					}
 				}
 			}
 
