@@ -32,6 +32,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// </summary>
         public override void EnsureSychronizeAll()
         {
+            EnsureVarContextChangeHelper();
             this.mModelApp.VariableContainer.SynchronizeStateVariables();
         }
 
@@ -41,6 +42,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// <returns>true if submit executed</returns>
         public override bool SubmitVariables()
         {
+            EnsureVarContextChangeHelper();
             var lRes = this.mModelApp.VariableContainer.SubmitVariables();
             return lRes;
         }
@@ -49,7 +51,8 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             // Undo order: unassign the active data providers, restore their earlier state, mark
             // their navigation state to be reapplied, then reassign them without a prompt.
-            // mVarContextChangeHelper must already exist, otherwise this throws.
+            // mVarContextChangeHelper is normally created before the submit; it is ensured here as well.
+            EnsureVarContextChangeHelper();
             this.mModelApp.UnAssignDps(mVarContextChangeHelper.ListOfActiveDpKeys, true);
             mVarContextChangeHelper.BackToBeforeDpList(mVarContextChangeHelper.ListOfActiveDpKeys);
             var lPrompted = CrePromptShown.No;
