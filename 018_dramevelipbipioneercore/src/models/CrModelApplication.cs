@@ -707,12 +707,14 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                 // In query mode all launcher values are applied and the parameters are then
                 // cleared unconditionally. With an unmerged runtime, only the variables of the
-                // first passed provider are considered, so an empty passed list makes this index
-                // throw.
+                // first passed provider are considered, and none when the passed list is
+                // empty.
                 if (CrSession.Instance.LauncherParameters.QueryMode)
                 {
                     List<KeyValuePair<dramevel.ip.bi.@base.application.variables.IVariable, string>> launcherSetVariables =
-                        CrSession.Instance.LauncherParameters.GetVariables(VariableContainer.GetVariables(VariableContainer.MergedRuntime ? null : completeDataRequestPassed[0], true));
+                        VariableContainer.MergedRuntime || completeDataRequestPassed.Count > 0
+                            ? CrSession.Instance.LauncherParameters.GetVariables(VariableContainer.GetVariables(VariableContainer.MergedRuntime ? null : completeDataRequestPassed[0], true))
+                            : null;
                     if (launcherSetVariables != null)
                     {
                         foreach (KeyValuePair<dramevel.ip.bi.@base.application.variables.IVariable, string> pair in launcherSetVariables)
