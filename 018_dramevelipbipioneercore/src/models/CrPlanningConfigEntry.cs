@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         public void SetValue(string value)
         {
             // Variables of the OBJECT type take the raw value and never build filters.
-            if (this.IsVariableEntry)
+            if (this.IsVariableEntry && this.Variable != null)
             {
                 // Most likely InputReadiness in TR10 customer scenario.
                 if (this.Variable.getVariableType() == VariableType.OBJECT)
@@ -320,7 +320,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
             // if the entry is a variable, and the variable does not support value help
             // set the input value. Create filters otherwise
-            if (this.IsVariableEntry && !this.Variable.supportsValueHelp())
+            if (this.IsVariableEntry && this.Variable != null && !this.Variable.supportsValueHelp())
             {
                 // A variable without value help cannot hold members, so the raw text is stored as
                 // its input.
