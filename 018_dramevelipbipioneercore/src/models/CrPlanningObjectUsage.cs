@@ -466,9 +466,8 @@ namespace dramevel.ip.bi.pioneer.core.models
                     // The connect may replace the system info, so the connected one is stored
                     // back.
                     ObjectInfo.SystemInfo = connectionInfo.SystemInfo;
-                    // This uses ModelApplication, not the fallback application above; it is not
-                    // null-checked.
-                    ModelApplication.UpdatePlanningSystems(ObjectInfo.SystemInfo);
+                    // This uses the same application as the system info lookup above.
+                    application.UpdatePlanningSystems(ObjectInfo.SystemInfo);
                     result = true;
                 }
             }
@@ -592,9 +591,10 @@ namespace dramevel.ip.bi.pioneer.core.models
         public IVariable GetVariable(String name)
         {
             IVariable result = null;
-            // get(0) takes the first match for the technical name. A null VariableProcessor gives
-            // a null result.
-            IProcessorVariable variable = PlanningObject.VariableProcessor?.getVariablesByTechnicalName(name).get(0) as IProcessorVariable;
+            // get(0) takes the first match for the technical name. A null VariableProcessor or no
+            // match gives a null result.
+            var matches = PlanningObject.VariableProcessor?.getVariablesByTechnicalName(name);
+            IProcessorVariable variable = (matches != null && matches.size() > 0) ? matches.get(0) as IProcessorVariable : null;
 
             if (variable != null)
             {
