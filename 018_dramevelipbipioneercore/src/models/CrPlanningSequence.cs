@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             get => base.BicsObject;
             // A null value is ignored here, so this setter never clears the object. Release clears
-            // it by passing null, which leaves the old reference in place.
+            // it through the base property instead.
             set
             {
                 if (value != null)
@@ -118,10 +118,11 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             if (this.BicsPlanningSequence != null)
             {
+                UnRegister();
                 // The backend service is released through its own application before the reference
                 // is dropped.
                 BicsPlanningSequence.getApplication().releaseService(BicsPlanningSequence, BicsPlanningSequence.getApplication());
-                this.BicsObject = null;
+                base.BicsObject = null;
             }
         }
 
