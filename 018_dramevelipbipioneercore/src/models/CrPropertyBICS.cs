@@ -472,7 +472,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                     if (iComponentList.setInputString(filterString))
                                     {
                                         crPlanningConfigEntry.Components = iComponentList;
-                                        filterValues.Add(selectorCharacteristic.getName(), crPlanningConfigEntry);
+                                        filterValues[selectorCharacteristic.getName()] = crPlanningConfigEntry;
                                     }
                                     else
                                     {
