@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         ///     The string representation of this object is used to visualize the object in textbased GUI widgets
         /// </summary>
         /// <returns>A string representation of this object.</returns>
-        public override string ToString() { return this.mValue.ToString(); }
+        public override string ToString() { return this.mValue?.ToString() ?? string.Empty; }
 
         /// <summary>
         ///     For derived classes this function must be redefined. It is called after deserialization is
