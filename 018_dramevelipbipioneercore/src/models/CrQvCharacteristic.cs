@@ -1242,7 +1242,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
 			// The characteristic is removed from the current master before it is added to the new
 			// one. A null iMaster only removes it.
-			var lMaster = (CrQvCharacteristic)this.CrDimensionSyncCharacteristic.CrQvCharacteristic;
+			var lMaster = this.DimensionSynchronizationMaster;
 			
 			//Avoid adding or removing master to same characteristic
 			if (object.Equals(lMaster, iMaster)) return;
@@ -2435,7 +2435,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 			SyncSelectionWithMasterDimension();
 
 			// Synchronize the Visibility
-			SyncResultVisibilityOfDependents();
+			SynResultVisibilityWithMasterDimension();
 		}
 
 
@@ -2608,6 +2608,8 @@ namespace dramevel.ip.bi.pioneer.core.models
 		{
 			// Clear the existing selection
 			dependentSelection.clear();
+			mMemberDictionary.Clear();
+			_dependentMembers = null;
 
 			// If the master selection is empty just return
 			if (masterSelection.size() < 1)
@@ -2966,7 +2968,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                 // Set hierarchy to the characteristic (static method). The master hierarchy is NOT from a dependent
                 // characteristic since if the dependent was master, the dependent would not exist.
-                return CrQvCharacteristic.SetHierarchy(this.Characteristic, lNewHierarchy, false, true, lMasterIsActiveFlag, true);
+                return CrQvCharacteristic.SetHierarchy(this.Characteristic, lNewHierarchy, false, true, true, lMasterIsActiveFlag);
 
 			}
             else if (this.Characteristic.isHierarchyAssigned())
