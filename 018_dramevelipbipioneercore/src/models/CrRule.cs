@@ -118,9 +118,10 @@ namespace dramevel.ip.bi.pioneer.core.models {
 		}
 
 		private void _mOperand1_PropertyChangedEvent(CoEventArgs iEventArgs) {
-			// Dereferences mOperand1, so an operand must be assigned before the mirror property is
-			// changed.
-			mOperand1.DoubleValue = _mOperand1.DoubleValue;
+			// Copies the value into mOperand1 only when an operand has been assigned.
+			if(mOperand1 != null) {
+				mOperand1.DoubleValue = _mOperand1.DoubleValue;
+			}
 		}
 
 		private void _mOperand2_PropertyChangedEvent(CoEventArgs iEventArgs) {
