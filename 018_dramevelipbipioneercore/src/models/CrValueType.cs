@@ -143,8 +143,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
             if (mBicsValueType != null)
             {
-                // This calls isString, so the result matches IsString rather than a numeric check.
-                rtnBool = mBicsValueType.isString();
+                rtnBool = mBicsValueType.isNumber();
             }
 
             return rtnBool;
