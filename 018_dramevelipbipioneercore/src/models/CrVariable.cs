@@ -86,10 +86,10 @@ namespace dramevel.ip.bi.pioneer.core.models
 
 			protected override int GetProcessingPriority(object x)
 			{
-				// Throws if x is not a CrVariable. Variable is cast to IVariable, so a variable
-				// built from a plain IVariable, where Variable is null, would throw here.
+				// Throws if x is not a CrVariable. The priority is read from BicsVariable, the
+				// unwrapped variable, which is set for both processor and plain variables.
 				var lcrVariable = (CrVariable)x;
-				var lMvar = (IVariable)lcrVariable.Variable;
+				var lMvar = lcrVariable.BicsVariable;
 				return (int)lMvar.getProcessingPriority();
 			}
 
