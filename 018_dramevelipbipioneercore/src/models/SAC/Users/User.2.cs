@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Users
                     _cachedUsers.Add(crDataProviderEventArgs.DataProvider, new List<User>());
                     var updateTask = UpdateUsersOfDataProviderAsync(crDataProviderEventArgs.DataProvider);
                     _currentlyRunningUpdateTasks.Add(crDataProviderEventArgs.DataProvider, updateTask);
-                    await updateTask.ConfigureAwait(false);
+                    await updateTask.ConfigureAwait(true);
                     // Removed only after completion, so any caller arriving while the fetch runs
                     // awaits this same task rather than starting another.
                     _currentlyRunningUpdateTasks.Remove(crDataProviderEventArgs.DataProvider);
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Users
 
             if (_currentlyRunningUpdateTasks.ContainsKey(dataProvider))
             {
-                await _currentlyRunningUpdateTasks[dataProvider].ConfigureAwait(false);
+                await _currentlyRunningUpdateTasks[dataProvider].ConfigureAwait(true);
             }
 
             if (!_cachedUsers.ContainsKey(dataProvider))
@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Users
 
 
                     var usersJsonObject = await (SacScimApiHelper.GetUsersAsync(sacRestConnection, 0, 200, "v1")                                                
-                                                 .ConfigureAwait(false));
+                                                 .ConfigureAwait(true));
                                                                                 
                     // An empty or missing first page leaves the existing cache untouched rather
                     // than clearing it.
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Users
 
                             // All remaining pages are requested in parallel. If any fails, WhenAll
                             // throws and only the first page stays cached.
-                            var result = await Task.WhenAll(tasks).ConfigureAwait(false);
+                            var result = await Task.WhenAll(tasks).ConfigureAwait(true);
 
                             foreach (Users userObj in result)
                             {
