@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
                         // reading the empty placeholder list.
                         _currentlyRunningDataProviderUpdateTasks.Add(crProviderArgs.DataProvider, updateTask);
 
-                        await updateTask.ConfigureAwait(false);
+                        await updateTask;
                         // The task is removed only after it completes.
                         // HasAnyModelWithVersionsAsync loops until this dictionary is empty.
                         _currentlyRunningDataProviderUpdateTasks.Remove(crProviderArgs.DataProvider);
