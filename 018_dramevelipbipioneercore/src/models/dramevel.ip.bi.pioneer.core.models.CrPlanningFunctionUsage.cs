@@ -472,7 +472,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 						continue;
 					}
 					ICharacteristic characteristic = value.Characteristic;
-					IComponentList componentList = characteristic.createSelectionComponentList();
+					IComponentList componentList = characteristic?.createSelectionComponentList();
 					if (componentList != null)
 					{
 						if (characteristic.supportsSelectionState() && componentList.supportsStringInput())
