@@ -579,12 +579,16 @@ namespace dramevel.ip.bi.pioneer.core.models.exceptions
                         lStructureSelection.QvStructure.Characteristic is IQvStructure)
                     {
                         lQvStructure = (IQvStructure)lStructureSelection.QvStructure.Characteristic;
-                        // Only a Target member is pushed into the structure context. The All case
-                        // adds nothing here, and lKeyFigureMember then stays null, which disables
-                        // scaling for the thresholds.
+                        // A Target member, or all members, is pushed into the structure context. In
+                        // the All case lKeyFigureMember stays null, which disables scaling for the
+                        // thresholds.
                         IQvStructureContext lStructureContext = iBICSException.getStructureContext(lQvStructure);
 
-                        if (iException.Target.QvStructureMember.CharacteristicMember is IQvStructureMember)
+                        if (lStructureSelection.StructureSelectionType == CreStructureSelectionType.All)
+                        {
+                            lStructureContext.setAllMembers();
+                        }
+                        else if (iException.Target.QvStructureMember != null && iException.Target.QvStructureMember.CharacteristicMember is IQvStructureMember)
                         {
                             lKeyFigureMember = (IQvStructureMember)iException.Target.QvStructureMember.CharacteristicMember;
                             lStructureContext.setMember(lKeyFigureMember);
