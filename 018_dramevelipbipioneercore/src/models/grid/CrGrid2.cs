@@ -279,8 +279,8 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
                 if (pivotCell.getPivotCellType() == PivotCellType.TWIN)
                 {
                     CrTitleTwinCell2 twinCell = CrTitleTwinCell2.createTwinCell(this);
-                    twinCell.LeftCell = CreateNonTwinTitleCell(iColumn, (iRow + offset), pivotCell.getLeftCell());
-                    twinCell.RightCell = CreateNonTwinTitleCell(iColumn, (iRow + offset), pivotCell.getRightCell());
+                    twinCell.LeftCell = CreateNonTwinTitleCell((iRow + offset), iColumn, pivotCell.getLeftCell());
+                    twinCell.RightCell = CreateNonTwinTitleCell((iRow + offset), iColumn, pivotCell.getRightCell());
                     // The left half of a twin title cell is the leading cell.
                     twinCell.LeadingCell = twinCell.LeftCell;
                     ProcessTitleCell(iRow, iColumn, pivotCell, twinCell);
@@ -838,27 +838,31 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
 
             // Active flags are saved before all operations are disabled, and restored from that
             // snapshot afterwards. Creating the headers then sees no table design operation.
-            if (checkTableDesignOperations)
+            try
             {
-                // save current TD operation active flag
-                SetUpTdOperationActiveStatusCache();
-                UpdateTdOperationsActiveStatusCache();
+                if (checkTableDesignOperations)
+                {
+                    // save current TD operation active flag
+                    SetUpTdOperationActiveStatusCache();
+                    UpdateTdOperationsActiveStatusCache();
 
-                DisableTableDesignOperations();
+                    DisableTableDesignOperations();
+                }
+
+
+                INewLineGrid lINewLineGrid = ModelItem?.NewLineGrid;
+                if (lINewLineGrid != null)
+                {
+                    CreateDummyDataEntryTuple(tableDesignMatrix, lINewLineGrid);
+                }
             }
-
-
-            INewLineGrid lINewLineGrid = ModelItem?.NewLineGrid;
-            if (lINewLineGrid != null)
+            finally
             {
-                CreateDummyDataEntryTuple(tableDesignMatrix, lINewLineGrid);
-            }
-
-
-            if (checkTableDesignOperations)
-            {
-                EnableTableDesignOperations();
-                CleanUpTdOperationsActiveStatusCache();
+                if (checkTableDesignOperations && _tdOpsActiveStatusCache != null)
+                {
+                    EnableTableDesignOperations();
+                    CleanUpTdOperationsActiveStatusCache();
+                }
             }
         }
 
@@ -871,8 +875,8 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
                 ITableDesignOperation lTableDesignOperation = o as ITableDesignOperation;
                 if (lTableDesignOperation != null)
                 {
-                    // Uses Add, so a duplicate operation id throws. The throw leaves operations
-                    // not yet disabled and the cache not cleared.
+                    // Uses Add, so a duplicate operation id throws before any operation is
+                    // disabled.
                     _tdOpsActiveStatusCache.Add(lTableDesignOperation.getId(),
                         lTableDesignOperation.isActive());
                 }
