@@ -499,7 +499,8 @@ namespace dramevel.ip.bi.pioneer.core.models.grid{
                         // Only row 0 is read, because every new line has the same column layout.
                         IPivotCell lCell = mNewLinesFullBackup.getCell(lCol, 0) as IPivotCell;
                         // Virtual columns are skipped, so they never receive restored values.
-                        if (mGrid.GetTableDesignManager().getAddressManager().getLine(TdAxis.COLUMNS, lCol).isVirtual())
+                        ITableDesignSemanticLineModifiable lLine = mGrid.GetTableDesignManager().getAddressManager().getLine(TdAxis.COLUMNS, lCol);
+                        if ((lLine != null) && lLine.isVirtual())
                         {
                             continue;
                         }
