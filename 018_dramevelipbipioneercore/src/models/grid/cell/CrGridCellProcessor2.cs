@@ -162,11 +162,10 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
                 {
                     lCrHeaderCell.TitleState = new CrTitleState(iTitleState);
 
-                    // Because && binds tighter than ||, any row header cell with row scaling units
-                    // gets here, scaling cell or not.
+                    // Only scaling cells on an axis whose header has scaling units get here.
                     if ((iCell is ICrScalingCell) &&
-                        iCell.AxisName == Axis.COLUMNS && iCell.Grid.HasScalingUnitsInColHeader ||
-                        iCell.AxisName == Axis.ROWS && iCell.Grid.HasScalingUnitsInRowHeader)
+                        ((iCell.AxisName == Axis.COLUMNS && iCell.Grid.HasScalingUnitsInColHeader) ||
+                         (iCell.AxisName == Axis.ROWS && iCell.Grid.HasScalingUnitsInRowHeader)))
                     {
                         lCrHeaderCell.TitleState.setIsFirst(true);
                         lCrHeaderCell.TitleState.setFirstElementOfBlock(true);
@@ -209,7 +208,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
                     {
                         lCrTupleElementCell.Characteristic = lCrTupleElementCell.TupleElement.getCharacteristic();
                     }
-                    else if (lCrTupleElementCell.CharacteristicMember == null)
+                    if (lCrTupleElementCell.CharacteristicMember == null)
                     {
                         // In already scratch hierarchy which is part of OK hierarchy
                         lCrTupleElementCell.CharacteristicMember = lCrTupleElementCell.TupleElement
