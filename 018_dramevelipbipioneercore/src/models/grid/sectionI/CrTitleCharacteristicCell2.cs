@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.sectionI
                iPasteInfo.SourceContext.FirstView.ModelObject);
 
 
-           if( lAttributeMember == null)
+           if( lAttributeMember == null && CrQvCharacteristic != null)
             {
                 //copy & paste from title attribute cell to title characteristic cell currently not supported
                 dramevel.ip.bi.pioneer.common.commands.CoPastePositions lPastePositions = CrQvCharacteristic.PasteAllowed(iPasteInfo); 
