@@ -516,9 +516,9 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.sectionI
         /// </summary>
         public static CrTitleState createUniversalHierarchyAttributeAnchor(CrTitleState hiddenAnchor, dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axisType, string attributeName, IQvCharacteristic characteristic, int charIndex)
         {
-            // Created with the UNHI_ANCHOR type, so isAttribute is false for this title even
-            // though it holds an attribute name.
-            return new CrTitleState(CrTitleStateType.UNIVERSAL_HIERARCHY_ANCHOR, axisType)
+            // Created with the UNHI_ATTR_ANCHOR type, so isAttribute is true for this title as
+            // it holds an attribute name.
+            return new CrTitleState(CrTitleStateType.UNIVERSAL_HIERARCHY_ATTRIBUTE_ANCHOR, axisType)
             {
                 mAttributeName = attributeName,
                 mCharacteristic = characteristic,
