@@ -125,8 +125,12 @@ namespace dramevel.ip.bi.pioneer.core.models.items
             {
                 Release();
 
-                // Removes the item from the provider list without raising the remove event or
-                // unsubscribing.
+                // Removes the item from the provider list and unsubscribes without raising the
+                // remove event.
+                if (DataProvider != null)
+                {
+                    DataProvider.ModelChangedEvent -= new CommonEventHandler(EhDataProviderChanged);
+                }
                 if (DataProvider != null && DataProvider.ItemList.Contains(this))
                 {
                     DataProvider.ItemList.Remove(this);
