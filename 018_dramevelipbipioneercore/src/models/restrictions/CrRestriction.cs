@@ -207,6 +207,10 @@ namespace dramevel.ip.bi.pioneer.core.models.restrictions
         {
             dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction lRestriction = null; 
             lRestriction = CreateRestriction(false);
+            if (lRestriction == null)
+            {
+                return false;
+            }
             AdjustBICSRestriction(lRestriction);
             return lRestriction.validate();
         }
