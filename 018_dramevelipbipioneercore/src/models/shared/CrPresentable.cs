@@ -424,8 +424,8 @@ namespace dramevel.ip.bi.pioneer.core.models.shared
 		{
 			var lKeyTextMode = GetKeyTextModeForPresentationType(lPresentationType);
 
-			// In Key mode there is no text to swap, so the list stays as it is.
-			if (lKeyTextMode != CrSelectorTextKeyDisplayMode.Key)
+			// In Key or NoDisplay mode there is no text to swap, so the list stays as it is.
+			if (lKeyTextMode != CrSelectorTextKeyDisplayMode.Key && lKeyTextMode != CrSelectorTextKeyDisplayMode.NoDisplay)
 			{
 				Presentation lTextBicsPresentation = null;
 				var lPresentation = mTextPresentation;
