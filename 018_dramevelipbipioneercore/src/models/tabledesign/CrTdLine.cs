@@ -180,9 +180,9 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
 						case LineType.MEMBER:
 						case LineType.RESULTMEMBER:
 						case LineType.HIERARCHYNODE:
-							// Members is only filled when the constructor succeeded; an empty list
-							// makes Members[0] throw rather than yield null.
-							mSemanticLine = (Members[0] != null) ? Members[0].GetSemanticLine() : null;
+							// Members is only filled when the constructor succeeded; an empty or
+							// missing list yields null.
+							mSemanticLine = (Members != null && Members.Count > 0 && Members[0] != null) ? Members[0].GetSemanticLine() : null;
 							break;
 						case LineType.VIRTUAL:
 						case LineType.VIRTUALHEADER:
