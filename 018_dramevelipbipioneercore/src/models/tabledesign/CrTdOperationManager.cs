@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
             TdLineAddressType primLineAddrType = iTdOperation.getAddress().getPrimaryLine()
                 .getLineAddressType();
             TdLineAddressType secLineAddrType = iTdOperation.getAddress().getSecondaryLine()
-                .getLineAddressType();
+                ?.getLineAddressType();
 
             if (primLineAddrType.Equals(TdLineAddressType.CHARACTERISTIC_VIRTUAL))
             {
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
                 // A member or result anchor whose secondary line is a virtual characteristic
                 // counts as a virtual attribute, not a member. Both TUPLE_ELEMENT and TUPLE_RESULT
                 // apply this check before falling back.
-                if (secLineAddrType.Equals(TdLineAddressType.CHARACTERISTIC_VIRTUAL))
+                if (TdLineAddressType.CHARACTERISTIC_VIRTUAL.Equals(secLineAddrType))
                 {
                     return CrTdCellType.VIRTUAL_ATTRIBUTE;
                 }
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
             }
             else if (primLineAddrType.Equals(TdLineAddressType.TUPLE_RESULT))
             {
-                if (secLineAddrType.Equals(TdLineAddressType.CHARACTERISTIC_VIRTUAL))
+                if (TdLineAddressType.CHARACTERISTIC_VIRTUAL.Equals(secLineAddrType))
                 {
                     return CrTdCellType.VIRTUAL_ATTRIBUTE;
                 }
