@@ -390,6 +390,10 @@ namespace dramevel.ip.bi.pioneer.core.models.variants {
                     bipVariablesXml = CreateVariablesXml(_variableContainer);
                 }
                 bool mergedModelMode = _variantCatalog.getContextType() == VariantContextType.AO_DOCUMENT_MERGED;
+                if (isUserVariant) {
+                    // Loads the existing user variants before the new server object is created.
+                    _variantCatalog.getUserVariants();
+                }
                 cuid = _boeConnectionsHelper.CreateBIVariantInfoObject(iVariant.getName(), iVariant.getText(), iVariantXml, bipVariablesXml, mergedModelMode,
                     parentCuid, _documentCuid, (isUserVariant) ? _currentUserCuid : null);
                 _variantCatalog.AddVariant(iVariant, cuid, iVariantXml, bipVariablesXml);
