@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     {
       get
       {
-        return _variantCatalog.Count;
+        return _variantCatalog == null ? 0 : _variantCatalog.Count;
       }
     }
 
@@ -177,6 +177,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       _globalVariantsEnabled = true;
       _variantContextName = "";
       _variantContextType = null;
+      _variantCatalog = null;
       // This goes through the setter, so the processor map is also cleared.
       VariableProcessor = null;
     }
