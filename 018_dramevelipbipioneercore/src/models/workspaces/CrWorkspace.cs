@@ -57,13 +57,14 @@ namespace dramevel.ip.bi.pioneer.core.models.workspaces
         /// <param name="connection">Pioneer connection object.</param>
         public CrWorkspace(string name, CrBwConnection connection)
         {
-            // This constructor leaves Details, Providers and the info object cache null.
-            // GetInfoObjects on such an instance throws until it is rebuilt through the full
-            // constructor.
+            // This constructor leaves Details and Providers null.
+            // The info object cache starts empty, so GetInfoObjects reads from the backend.
             Name = name;
             Connection = connection;
 
             BasePropertiesRead = false;
+
+            _infoObjects = new Dictionary<CreProviderRole, List<ICrInfoObject>>();
         }
 
         /// <summary>
