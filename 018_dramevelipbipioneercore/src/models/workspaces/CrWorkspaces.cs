@@ -298,6 +298,7 @@ namespace dramevel.ip.bi.pioneer.core.models.workspaces
             if (!WorkspaceDict.TryGetValue(wspName, out ws))
             {
                 ws = new CrWorkspace(wspName, Connection);
+                WorkspaceDict.Add(wspName, ws);
             }
             return ws;
         }
