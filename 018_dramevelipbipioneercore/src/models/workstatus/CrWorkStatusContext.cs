@@ -185,11 +185,11 @@ namespace dramevel.ip.bi.pioneer.core.models.workstatus
             
             for (int i = 0; i < components.size(); i++)
             {
-                // This stops at the first component that is not a usable IComponent, and any
-                // components after it are dropped. It does not skip to the next one.
+                // A component that is not a usable IComponent is skipped, and the ones after it
+                // are still read.
                 if (!(components.get(i) is IComponent component) || component.getInfoObject() == null)
                 {
-                    return;
+                    continue;
                 }
 
                 string infoObjectName = component.getInfoObject().getName();
