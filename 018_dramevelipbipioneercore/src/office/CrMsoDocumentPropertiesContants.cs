@@ -22,10 +22,10 @@ namespace dramevel.ip.bi.pioneer.core.office
 		public const string ApplicationName = "Application Name";
 		public const string LastPrintDate = "Last Print Date";
 		/// <summary>
-		/// This value keeps its trailing space, so a lookup by exact name differs from "Creation
-		/// Date".
+		/// This value matches the built-in name "Creation
+		/// Date" exactly.
 		/// </summary>
-		public const string CreationDate = "Creation Date ";
+		public const string CreationDate = "Creation Date";
 		public const string LastSaveTime = "Last Save Time";
 		public const string TotalEditingTime = "Total Editing Time";
 		public const string NumberofPages = "Number of Pages";
