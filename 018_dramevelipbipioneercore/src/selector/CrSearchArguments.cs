@@ -150,11 +150,13 @@ namespace dramevel.ip.bi.pioneer.core.selector
                 return false;
             }
 
-            // Attribute names only matter for attribute searches; this dereferences
-            // SearchAttribute on both sides, so it throws if either attribute is null, which can
-            // happen after deserialization since the field is not serialized.
+            // Attribute names only matter for attribute searches; a missing attribute on one side
+            // only, which can happen after deserialization since the field is not serialized,
+            // makes the arguments unequal, and missing attributes on both sides match.
             if (this.SearchIn == SearchProperty.Attribute
-                && !this.SameStringValue(this.SearchAttribute.Name, searchArguments.SearchAttribute.Name))
+                && !(this.SearchAttribute == null && searchArguments.SearchAttribute == null)
+                && (this.SearchAttribute == null || searchArguments.SearchAttribute == null
+                    || !this.SameStringValue(this.SearchAttribute.Name, searchArguments.SearchAttribute.Name)))
             {
                 return false;
             }
