@@ -40,12 +40,13 @@ namespace dramevel.ip.bi.pioneer.core.selector {
         private int mIndex;
         public int Index {
             set {
-                // IndexChanged fires before mIndex is updated, so handlers still read the old
-                // Index, which is also passed as the old index.
+                // IndexChanged fires after mIndex is updated, so handlers read the new
+                // Index; the previous value is passed as the old index.
                 if (mIndex != value) {
-                    if (IndexChanged != null)
-                        IndexChanged(this, mIndex);
+                    int vOldIndex = mIndex;
                     mIndex = value;
+                    if (IndexChanged != null)
+                        IndexChanged(this, vOldIndex);
                 }
             }
             get { return mIndex; }
