@@ -1533,6 +1533,11 @@ namespace dramevel.ip.bi.pioneer.core.selector
         {
             // The handler is detached while it works, so resetting Index on error cannot re-enter
             // it; after a throw it stays detached.
+            if (!mAttributeEventsEnabled)
+            {
+                return;
+            }
+
             eAttribute.IndexChanged -= OnAttributeIndexChanged;
             if (eAttribute.Index == eOldIndex)
             {
@@ -2951,6 +2956,12 @@ namespace dramevel.ip.bi.pioneer.core.selector
                 if (iForceConvertToRanges || (ComponentListContainsNonSingleMemberComponents() &&
                                               !mCharacteristic.Characteristic.isStructure()))
                 {
+                    if (mMemberDisplayMode != CrSelectorMemberDisplayMode.Range &&
+                        mMemberDisplayMode != CrSelectorMemberDisplayMode.Range2)
+                    {
+                        MemberDisplayMode = CrSelectorMemberDisplayMode.Range;
+                    }
+
                     ConvertComponentsToRanges();
                 }
             }
