@@ -205,13 +205,13 @@ namespace dramevel.ip.bi.pioneer.core.selector
                 crCharMember.CrCharacteristic = mCharacteristic;
 
                 ICrSelectorMember parentMember = null;
-                // For a root member the parent is null, so the dictionary lookup is skipped; a
-                // selector member is still created from the empty wrapper.
+                // For a root member the parent is null, so the dictionary lookup is skipped and no
+                // parent selector member is created.
                 if (crCharMember.CharacteristicMember != null)
                 {
                     this.Members.TryGetValue(crCharMember.CharacteristicMember, out parentMember);
                 }
-                if (parentMember == null)
+                if (parentMember == null && crCharMember.CharacteristicMember != null)
                 {
                     parentMember = this.CreateSelectorMember(crCharMember);
                 }
