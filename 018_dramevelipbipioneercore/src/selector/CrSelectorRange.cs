@@ -337,12 +337,12 @@ namespace dramevel.ip.bi.pioneer.core.selector
         } 
         
         /// <summary>
-        /// Throws when Operand1 has no value, because Operand1 is created empty on read and its
-        /// Value is then null.
+        /// An operand with no value adds nothing to the hash; Operand1 is created empty on read and
+        /// its Value is then null.
         /// </summary>
         public override int GetHashCode ()
         { 
-            int lHashCodeTotal = RangeOperator.Text.GetHashCode () + Operand1.Value.ToString ().GetHashCode ();
+            int lHashCodeTotal = RangeOperator.Text.GetHashCode () + (Operand1.Value?.ToString ()?.GetHashCode () ?? 0);
             
             if (Operand2?.Value != null)
             { 
