@@ -125,9 +125,10 @@ namespace dramevel.ip.bi.pioneer.core.selector
         /// <returns><c>true</c> if sorting is ascending.</returns>
         public bool IsAscending()
         {
-            // Throws if Direction is null, which GetMembersSortingFromBackend sets for default or
-            // missing backend sorting.
-            return Direction.SortingDirection.Equals(Sorting.Direction.ASCENDING);
+            // If Direction is null, which GetMembersSortingFromBackend sets for default or
+            // missing backend sorting, the backend direction is used; without one, ascending is assumed.
+            var direction = Direction ?? DirectionFromBackend;
+            return direction == null || direction.SortingDirection.Equals(Sorting.Direction.ASCENDING);
         }
 
         /// <summary>Changes the direction by Backend (automatic inverting).</summary>
