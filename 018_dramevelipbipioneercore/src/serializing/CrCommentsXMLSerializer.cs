@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using dramevel.ip.bi.pioneer.core.main;
@@ -220,16 +221,15 @@ namespace dramevel.ip.bi.pioneer.core.serializing
 			cComment.FormattedText = TryGetAttributeValue(mcFormattedTextAttribute, lCommentAttributes);
 
 			float lShapeWidth = 0.0f;
-			// Numbers and booleans are parsed with the current culture, matching the
-			// culture-dependent ToString used when writing. A missing or unparsable value keeps
-			// the comment's existing value.
-			if (float.TryParse(TryGetAttributeValue(mcShapeWidthAttribute, lCommentAttributes), out lShapeWidth))
+			// Numbers are written with the writer's culture, so a comma or a dot is read as the
+			// decimal separator. A missing or unparsable value keeps the comment's existing value.
+			if (TryParseFloat(TryGetAttributeValue(mcShapeWidthAttribute, lCommentAttributes), out lShapeWidth))
 			{
 				cComment.ShapeWidth = lShapeWidth;
 			}
 
 			float lShapeHeight = 0.0f;
-			if (float.TryParse(TryGetAttributeValue(mcShapeHeightAttribute, lCommentAttributes), out lShapeHeight))
+			if (TryParseFloat(TryGetAttributeValue(mcShapeHeightAttribute, lCommentAttributes), out lShapeHeight))
 			{
 				cComment.ShapeHeight = lShapeHeight;
 			}
@@ -241,13 +241,13 @@ namespace dramevel.ip.bi.pioneer.core.serializing
 			}
 
 			float lShapeRelativeTopPosition = 0;
-			if (float.TryParse(TryGetAttributeValue(mcRelationalShapeTop, lCommentAttributes), out lShapeRelativeTopPosition))
+			if (TryParseFloat(TryGetAttributeValue(mcRelationalShapeTop, lCommentAttributes), out lShapeRelativeTopPosition))
 			{
 				cComment.ShapeRelativeTopPosition = lShapeRelativeTopPosition;
 			}
 
 			float lShapeRelativeLeftPosition = 0;
-			if (float.TryParse(TryGetAttributeValue(mcRelationalShapeLeft, lCommentAttributes), out lShapeRelativeLeftPosition))
+			if (TryParseFloat(TryGetAttributeValue(mcRelationalShapeLeft, lCommentAttributes), out lShapeRelativeLeftPosition))
 			{
 				cComment.ShapeRelativeLeftPosition = lShapeRelativeLeftPosition;
 			}
@@ -322,8 +322,8 @@ namespace dramevel.ip.bi.pioneer.core.serializing
 			WriteAttributeToWriter(iComment.Author, mcAuthorAttribute, cWriter);
 			WriteAttributeToWriter(iComment.Text, mcTextAttribute, cWriter);
 			WriteAttributeToWriter(iComment.FormattedText, mcFormattedTextAttribute, cWriter);
-			// Values are formatted with the current culture, so a document saved under a
-			// comma-decimal culture (for example "12,5") may not parse back under another culture.
+			// Values are formatted with the current culture, for example "12,5" under a
+			// comma-decimal culture; the reader takes a comma or a dot as the decimal separator.
 			WriteAttributeToWriter(iComment.ShapeWidth.ToString(), mcShapeWidthAttribute, cWriter);
 			WriteAttributeToWriter(iComment.ShapeHeight.ToString(), mcShapeHeightAttribute, cWriter);
 			WriteAttributeToWriter(iComment.Visible.ToString(), mcVisibleAttribute, cWriter);
@@ -358,6 +358,13 @@ namespace dramevel.ip.bi.pioneer.core.serializing
 				lVal = iCommentAttributes[iAttributeName].Value;
 			}
 			return lVal;
+		}
+
+		private static bool TryParseFloat(string iValue, out float oResult)
+		{
+			// The written value has no group separators, so a comma can only separate decimals.
+			return float.TryParse(iValue?.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out oResult)
+				|| float.TryParse(iValue, out oResult);
 		}
 
 		private static XmlNode GetChildNodeByName(string iName, XmlNode iParentNode)
