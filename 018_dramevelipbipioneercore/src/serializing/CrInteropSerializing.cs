@@ -544,10 +544,11 @@ namespace dramevel.ip.bi.pioneer.core.serializing
             else if (dataProvider.DataSourceInfo.SystemInfo is IDeprecatedHanaOdbcSystemInfo ||
                 dataProvider.DataSourceInfo.SystemInfo is IHttpSystemInfo)
             {
-                // This bag is not closed in this method. The enclosing CustomProperties element's
-                // WriteEndElement closes the innermost open element first.
+                // This bag is closed in this method, after the branches. The enclosing
+                // CustomProperties element is closed by its caller.
                 WriteConnectionPropertiesHana(writer, dataProvider);
             }
+            writer.WriteEndElement(); //bag
         }
 
         private static void WriteConnectionPropertiesCloud(XmlWriter writer, ICrDataProvider dataProvider)
