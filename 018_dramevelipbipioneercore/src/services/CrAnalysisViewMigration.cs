@@ -223,7 +223,12 @@ namespace dramevel.ip.bi.pioneer.core.services
             }
             LogEvent("Analysis View '" + lAnalysisView.Name + "' found", LogMessageLevel.Info);
 
-            // Connection is dereferenced without a null check, unlike in the search.
+            // Connection is checked for null before it is dereferenced, as in the search.
+            if (lAnalysisView.Connection == null)
+            {
+                LogEvent("Analysis View '" + lAnalysisView.Name + "' has no connection reference", LogMessageLevel.Error);
+                return null;
+            }
             String lRefConnectionCUID = lAnalysisView.Connection.CUID;
             lRefConnectionCUID = ExtractConnectionCUID(lRefConnectionCUID);
 
