@@ -128,7 +128,15 @@ namespace dramevel.ip.bi.pioneer.core.utils
     {
       // Waits up to 2 minutes for the launch signal and then up to 3 minutes for the browser
       // process; deletion is attempted whether or not either wait succeeds.
-      bool start = _waitHandle.WaitOne(120000) && proc.WaitForExit(180000);
+      bool start;
+      try
+      {
+        start = _waitHandle.WaitOne(120000) && proc.WaitForExit(180000);
+      }
+      catch (InvalidOperationException)
+      {
+        start = false;
+      }
       Trace.WriteLine($"Wait for process to exit: {start}");
 
       // The pre-decrement gives at most 3 delete attempts, with a 2-second pause after each failed
@@ -149,14 +157,13 @@ namespace dramevel.ip.bi.pioneer.core.utils
 
     private static string GenerateHtmlContent(string templateContent, string actionUrl, string reentranceTicketName, string reentranceTicketValue, string redirectUrlType, string redirectUrl)
     {
-      // Values are inserted as they are, without HTML encoding, so the placeholders must sit where
-      // raw text is acceptable.
+      // Values are HTML encoded before they are inserted into the template.
       templateContent = templateContent
-                        .Replace("{actionUrl}", actionUrl)
-                        .Replace("{reentranceTicketName}", reentranceTicketName)
-                        .Replace("{reentranceTicketValue}", reentranceTicketValue)
-                        .Replace("{redirectUrlType}", redirectUrlType)
-                        .Replace("{redirectUrl}", redirectUrl);
+                        .Replace("{actionUrl}", HttpUtility.HtmlEncode(actionUrl))
+                        .Replace("{reentranceTicketName}", HttpUtility.HtmlEncode(reentranceTicketName))
+                        .Replace("{reentranceTicketValue}", HttpUtility.HtmlEncode(reentranceTicketValue))
+                        .Replace("{redirectUrlType}", HttpUtility.HtmlEncode(redirectUrlType))
+                        .Replace("{redirectUrl}", HttpUtility.HtmlEncode(redirectUrl));
       return templateContent;
     }
 
