@@ -734,7 +734,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                         }
                     }
                 }
-                else if (baseValueType.Equals(ValueType.CALENDAR_DAY)
+                else if (baseValueType.Equals(ValueType.CALENDAR_DAY) || baseValueType.Equals(ValueType.DATE_TIME)
                          || baseValueType.Equals(ValueType.TIMESPAN) || baseValueType.Equals(ValueType.STRING)
                     )
                 {
@@ -742,14 +742,18 @@ namespace dramevel.ip.bi.pioneer.core.utils
                     {
                         if (iValue is string)
                         {
-                            // DateTime.Parse uses the current culture and throws FormatException
-                            // on text it cannot parse. The exception is not caught in this method.
+                            // DateTime.TryParse uses the current culture. Text it cannot parse
+                            // gets the date format warning below.
                             // After a successful parse the input continues as a DateTime below.
-                            iValue = DateTime.Parse((string)iValue);
+                            DateTime parsedDate;
+                            if (DateTime.TryParse((string)iValue, out parsedDate))
+                            {
+                                iValue = parsedDate;
+                            }
                         }
                     }
 
-                    if (iValue is string)
+                    if (iValue is string && !baseValueType.Equals(ValueType.CALENDAR_DAY))
                     {
                         if (iDataCell.supportsStringInput())
                         {
