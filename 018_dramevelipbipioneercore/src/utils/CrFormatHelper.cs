@@ -374,10 +374,10 @@ namespace dramevel.ip.bi.pioneer.core.utils
                 }
                 else
                 {
-                    SBLeafFormat.Insert(1, mcHierLevel);
-                    SBExpandedFormat.Insert(1, mcHierLevel);
-                    SBCollapsedFormat.Insert(1, mcHierLevel);
-                    SBLevelNoNodesFormat.Insert(1, mcHierLevel);
+                    SBColLeafFormat.Insert(1, mcHierLevel);
+                    SBColExpandedFormat.Insert(1, mcHierLevel);
+                    SBColCollapsedFormat.Insert(1, mcHierLevel);
+                    SBColLevelNoNodesFormat.Insert(1, mcHierLevel);
                 }
 
                 mColHierLeafFormats.Add(SBColLeafFormat.ToString());
