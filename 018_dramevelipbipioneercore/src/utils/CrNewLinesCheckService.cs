@@ -389,20 +389,21 @@ namespace dramevel.ip.bi.pioneer.core.utils
         }
 
         /// <summary>
-        /// The width comes from the first dictionary entry's cells only, so every other row must
-        /// use no column index beyond those.
+        /// The width comes from the largest column index over the cells of all dictionary entries.
         /// </summary>
         private static int GetMaxCol(Dictionary<int, List<INewLineCellInfo>> iCellInfos)
         {
             int iCol = 0;
             if (iCellInfos.Count > 0)
             {
-                KeyValuePair<int, List<INewLineCellInfo>> entry = iCellInfos.First();
-                foreach (INewLineCellInfo rInfo in entry.Value)
+                foreach (KeyValuePair<int, List<INewLineCellInfo>> entry in iCellInfos)
                 {
-                    if (rInfo.Column > iCol)
+                    foreach (INewLineCellInfo rInfo in entry.Value)
                     {
-                        iCol = rInfo.Column;
+                        if (rInfo.Column > iCol)
+                        {
+                            iCol = rInfo.Column;
+                        }
                     }
                 }
             }
