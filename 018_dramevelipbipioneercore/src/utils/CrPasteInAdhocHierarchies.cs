@@ -29,8 +29,9 @@ namespace dramevel.ip.bi.pioneer.core.utils {
             CrQvCharacteristicMember lCrQvCharacteristicMember = CrTypes.Instance.TryGetCrQvCharacteristicMember(iModel);
             IRsAxisTupleElement lTargetTupleElement = CrTypes.Instance.TryGetRsAxisTupleElement(iModel);
 
-            // Throws if the model is not a characteristic member, since the try-get result is used
-            // without a null check.
+            // A model that is not a characteristic member allows no paste position.
+            if (lCrQvCharacteristicMember == null)
+                return lAllowedPositions;
             ICharacteristicMember lTargetMember = lCrQvCharacteristicMember.CharacteristicMember;
 
             //only leaf or node elements can be target
@@ -216,10 +217,9 @@ namespace dramevel.ip.bi.pioneer.core.utils {
 
             // Member to insert after
             IUnmodifiableList childNodes = lTargetNode.getChildren();
-            // Assumes the target node has at least one child; with an empty child list this index
-            // is -1 and get fails. The source is inserted after the last child, one level below
-            // the target.
-            ICharacteristicMember lTargetChildNode = (ICharacteristicMember)childNodes.get(childNodes.size() - 1);
+            // With no children the source is inserted right after the target node itself. The
+            // source is inserted after the last child otherwise, one level below the target.
+            ICharacteristicMember lTargetChildNode = childNodes.size() > 0 ? (ICharacteristicMember)childNodes.get(childNodes.size() - 1) : (ICharacteristicMember)lTargetNode;
 
             int lTargetMemberDisplayLevel = iDefinition.getNodeByMember((IInfoObjectMember)iTargetTupleElement.getCharacteristicMember()).getLevel();
             iDefinition.moveElement((IInfoObjectMember)iSourceMember, (IInfoObjectMember)lTargetChildNode, new Integer(lTargetMemberDisplayLevel + 1));
