@@ -1182,9 +1182,8 @@ namespace dramevel.ip.bi.pioneer.core.utils
                         _membersCacheByText.Add(dimensionName, membersCache);
                     }
 
-                    // This lowercases before the null check, so a null text would throw here and
-                    // not be skipped.
-                    string cacheKey = GetMemberText(member).ToLower();
+                    // A null text is skipped by the null check below.
+                    string cacheKey = GetMemberText(member)?.ToLower();
                     if (cacheKey != null)
                     {
                         MemberCacheValue memberCacheValue = null;
