@@ -242,12 +242,16 @@ namespace dramevel.ip.bi.pioneer.core.utils.InputStringParsing
 
         /// <summary>
         /// Expects "+name(parent)": the text before the first unescaped '(' is the node name and
-        /// the text inside the brackets is the second operand. Without '(' the Substring call
-        /// throws.
+        /// the text inside the brackets is the second operand. Without '(' a parse error is
+        /// thrown.
         /// </summary>
         private ISelOptLine ProcessNodeOperator(string segment, SelOptSign selOptSign)
         {
             int indexOfOpeningNodeBracket = IndexOfFirstUnescaped(segment, '(');
+            if (indexOfOpeningNodeBracket < 0)
+            {
+                throw new ParseException("Missing character '('");
+            }
 
             SelOptOperator selOptOperator;
             string nodeEndOperand = Trim(segment.Substring(1, indexOfOpeningNodeBracket - 1));
