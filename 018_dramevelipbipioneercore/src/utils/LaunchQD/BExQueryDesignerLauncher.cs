@@ -396,7 +396,7 @@ namespace dramevel.ip.bi.pioneer.core.utils.LaunchQD
 
             // try to use the DNS domain name setting of the operating system running the SAP Analysis for Microsoft Excel / PowerPoint add-in.
             if (NeedOverrideServerElementContent(serverNameWithDomainOrIpAddress) &&
-                TryResolveServerViaDns(serverNameWithDomainOrIpAddress, out var dnsEntry))
+                TryResolveServerViaDns(server, out var dnsEntry))
             {
                 serverNameWithDomainOrIpAddress = dnsEntry;
             }
