@@ -68,10 +68,9 @@ namespace BiDSWS_41
                 //3. Using BipRestApiOpenIdBrowserLogon  get OpenId logon token to login operation.
                 if (!string.IsNullOrWhiteSpace(this.OpenIdBrowserLogonUrl))
                 {
-                    // Built by plain concatenation from the raw Scheme, Hostname and Port, unlike
-                    // the trimmed and regex-split values used for the OpenID URL; a hostname
-                    // holding ":port" or an empty Port gives a different address here.
-                    var openIdLogonTokenUrl = boeSystemInfo.Scheme + "://" + boeSystemInfo.Hostname + ":" + boeSystemInfo.Port + OpenIDLogonTokenEndPoint;
+                    // Built from the same trimmed and regex-split host and port values as the
+                    // other REST URLs.
+                    var openIdLogonTokenUrl = GetRestLogonLogoffUrl(boeSystemInfo, OpenIDLogonTokenEndPoint);
                     _logonToken = GetOpenIdLogonToken(this.OpenIdBrowserLogonUrl, openIdLogonTokenUrl, sessionPrivateKey);
                     LogonToken = _logonToken;
                     LogonTokenRetrieved = true;
@@ -418,9 +417,14 @@ namespace BiDSWS_41
             var message = string.Empty;
             if (!string.IsNullOrEmpty(responseString))
             {
-                // Expects a JSON error body; a non-JSON body makes JObject.Parse throw from inside
-                // the finally block, which replaces any exception already in flight.
-                message = (string)JObject.Parse(responseString).GetValue("message");
+                // Expects a JSON error body; a non-JSON body leaves the message empty.
+                try
+                {
+                    message = (string)JObject.Parse(responseString).GetValue("message");
+                }
+                catch (Newtonsoft.Json.JsonReaderException)
+                {
+                }
             }
 
             var messageConfig = new CoMessengerConfig(CoeMessageType.Error, 116003)
