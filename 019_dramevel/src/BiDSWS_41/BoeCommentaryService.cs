@@ -325,7 +325,7 @@ namespace BiDSWS_41
             }
 
             // A status outside 200 to 299 becomes a warning message for the user and does not
-            // throw; the message text comes from the JSON "message" field when a body is present.
+            // throw; the message text comes from the JSON "message" field when a JSON body is present.
             if (!IsSuccessStatusCode(commentsResponse))
             {
                 var resultString = GetResponseString(commentsResponse);
@@ -334,8 +334,15 @@ namespace BiDSWS_41
                 if (!string.IsNullOrEmpty(resultString))
                 {
                     // Parse details from body
-                    JObject responseBody = JObject.Parse(resultString);
-                    message = (string)responseBody.GetValue("message");
+                    try
+                    {
+                        JObject responseBody = JObject.Parse(resultString);
+                        message = (string)responseBody.GetValue("message");
+                    }
+                    catch (JsonException)
+                    {
+                        message = string.Empty;
+                    }
                 }
                 
                 var coMessengerConfig = new CoMessengerConfig(CoeMessageType.Warning, CoLanguageOptions.GetLocalizedText("msg.CommentsResponseNotSuccessful", "The comment service did not answer successfully: {0}", message)) { Var1 = message };
