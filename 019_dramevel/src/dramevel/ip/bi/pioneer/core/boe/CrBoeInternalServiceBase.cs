@@ -248,6 +248,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 return null;
             }
 
+            BusinessObjects.DSWS.Session.Session loggedOnSession = null;
             try
             {
                 CrSessionWrap sessionWrap;
@@ -263,6 +264,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                     // version lookup runs on an authenticated session.
                     session.TrustedLoginWithX509(
                         "AO"); // "AO" is the name of the authentication module that must be used, this one is specific for two-factor authentication against BOE
+                    loggedOnSession = session;
                     sessionWrap = new CrSessionWrap(session, systemInfo);
                 }
                 else
@@ -278,6 +280,21 @@ namespace dramevel.ip.bi.pioneer.core.boe
             catch (Exception e)
             {
                 CrBoeUtil.RaiseException(e);
+            }
+            finally
+            {
+                if (loggedOnSession != null)
+                {
+                    try
+                    {
+                        loggedOnSession.Logout();
+                    }
+                    catch (Exception logoutException)
+                    {
+                        CoLogger.Write("Could not log out of BOE session after version lookup", logoutException,
+                            CoLogger.Severity.Warning, null, false);
+                    }
+                }
             }
 
             // Reached only when RaiseException returns without throwing.
