@@ -1000,12 +1000,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
 							{
 								var ssoInfo = new CoBoeSsoInfo();
 								var subProps = (CustomProperties)oSncProps;
-								// Split treats each of the characters C, L, N and T as a
-								// separator, not the word "CLNT". The client is taken from piece 4
-								// and the SID from piece 0, so a name that splits into fewer than
-								// five pieces throws here.
-								string[] sNameIds = subProps.nameID.Split("CLNT".ToCharArray());
-								ssoInfo.SncClient = sNameIds[4];
+								// The name is split at the word "CLNT". The client is taken from
+								// piece 1 and the SID from piece 0, so a name without "CLNT"
+								// throws here.
+								string[] sNameIds = subProps.nameID.Split(new[] { "CLNT" }, StringSplitOptions.None);
+								ssoInfo.SncClient = sNameIds[1];
 								ssoInfo.SncSid = sNameIds[0];
 
 								// Every sub-item is cast to CustomPropertiesString. Only the
