@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
             // The certificate login sets SessionWrap and the connection, so the existing-session
             // branch below returns that session and skips the password login.
-            if (_boeConfiguration.TwoFactorAuthenticationActivated())
+            if (SessionWrap == null && _boeConfiguration.TwoFactorAuthenticationActivated())
                 LoginViaTwoFactorAuthentication();
             // An existing session is reused as-is, and the user, password and token passed in are
             // ignored.
@@ -266,10 +266,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
             catch (DSWSException ex) // Unable to logon, some problem occured. This also happens if the password is wrong.
             {
-                // A user cancel keeps SessionWrap and does not rethrow, so the caller gets back a
-                // session object that never logged in.
+                // A user cancel clears SessionWrap and does not rethrow, so the caller gets back
+                // null.
                 if (ex.CauseException == "ThreadAbortException")
                 {
+                    SessionWrap = null;
                     CoLogger.Write("BOE login canceled by user. Error: " + ex.Message, CoLogger.Severity.Information);
                     CoLogger.Write(ex, CoLogger.Severity.Verbose);
                 }
