@@ -12,8 +12,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 	{
 		/// <summary>
 		/// These fields are not serialized, so after deserialization they are null. The localized
-		/// getters fall back to Name and Description in that case, but the other members would
-		/// throw.
+		/// getters then return null, but the other members would throw.
 		/// </summary>
 		[NonSerialized]
 		protected internal InfoObject InfoObject;
@@ -49,7 +48,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 		{
 			if (this._infoObjectMultiLanguageWrap == null)
 			{
-				return this.Name;
+				return this.InfoObject?.Name;
 			}
 			return this._infoObjectMultiLanguageWrap.GetMultilanguageName(locale);
 		}
@@ -64,7 +63,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 		{
 			if (this._infoObjectMultiLanguageWrap == null)
 			{
-				return this.Description;
+				return this.InfoObject?.Description;
 			}
 			return this._infoObjectMultiLanguageWrap.GetMultilanguageDescription(locale);
 		}
