@@ -220,10 +220,11 @@ namespace dramevel.ip.bi.pioneer.core.boe
             SetPropertyAdditionalState(pinfoPropertyItems);
 
             var properties = new List<object>();
-            // The new items are appended after the existing ones, so an object updated more than
-            // once holds several entries with the same nameID. The readers in this class stop at
-            // the first match, which means they keep seeing the earliest entry.
-            properties.AddRange(mPQuery.CustomProperties.Items);
+            // The new items are appended after the existing ones, and the stored SI_QUERIES bag is
+            // replaced by the new one. Other entries may repeat a nameID after several updates;
+            // the readers in this class stop at the first match.
+            properties.AddRange((mPQuery.CustomProperties.Items ?? new object[0])
+                .Where(item => !(item is CustomProperties bag && bag.nameID == "SI_QUERIES")));
             properties.AddRange(pinfoPropertyItems);
             mPQuery.CustomProperties.Items = properties.ToArray();
         }
@@ -430,14 +431,17 @@ namespace dramevel.ip.bi.pioneer.core.boe
                                     var threshold = (IQvThreshold) titr.next();
                                     var iop = threshold.getOperator();
                                     int priority = threshold.getAlertLevel().getPriority();
-                                    // Only GREATER appends ".0" to the low value; every other
-                                    // operator writes the value as its ToString gives it.
+                                    // Only GREATER appends ".0" to a low value without a decimal
+                                    // point; every other operator writes the value as its ToString
+                                    // gives it.
                                     if (iop == dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator.GREATER_THAN)
                                     {
                                         rule = string.Format(
                                             "<rule priority=\"{0}\" operator=\"{1}\" " + "value1=\"{2}\"/>",
                                             priority.ToString(), "GREATER",
-                                            threshold.getLowValue() + ".0");
+                                            threshold.getLowValue().ToString().Contains(".")
+                                                ? threshold.getLowValue().ToString()
+                                                : threshold.getLowValue() + ".0");
                                     }
                                     else if (iop ==
                                              dramevel.ip.bi.bics.dataaccess.@base.constants.NumberOperator.GREATER_EQUAL)
@@ -542,8 +546,8 @@ namespace dramevel.ip.bi.pioneer.core.boe
                     }
                 }
                 // This creates the bag when it is missing and adds it to the collection passed in,
-                // so when it is called from the QueryView getter on a stored array it throws,
-                // since arrays are fixed size. A null collection returns null.
+                // so a fixed-size collection such as an array makes the add throw. A null
+                // collection returns null.
                 if (queryview == null)
                 {
                     queryview = new CustomProperties();
@@ -686,7 +690,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             string value = null;
             if (mPQuery.CustomProperties != null)
             {
-                CustomProperties queryBag = GetQueryBag(mPQuery.CustomProperties.Items);
+                CustomProperties queryBag = GetQueryBag(mPQuery.CustomProperties.Items?.ToList());
                 if (queryBag != null && queryBag.Items != null && queryBag.Items.Length != 0)
                 {
                     // The loop casts every item to CustomProperties and takes the first bag whose
