@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 					extension = System.IO.Path.GetExtension(_powerpoint.FileProperties.Files[0].Name);
 				}				
 				
-				// When a file name gives an extension, the else branch replaces it with "ppt".
+				// When a file name gives an extension, it is returned with its leading dot.
 				if (string.IsNullOrEmpty(extension))
 				{
                     if (_powerpoint.CustomProperties != null)
@@ -68,10 +68,6 @@ namespace dramevel.ip.bi.pioneer.core.boe
                             extension = "ppt";
                         }
                     }
-				}
-				else
-				{
-					extension = "ppt";
 				}
 				return extension;
 			}
