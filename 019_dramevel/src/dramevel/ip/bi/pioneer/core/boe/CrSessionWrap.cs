@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             SystemInfo = systemInfo;
 
             // Without this flag SessionInfo stays null for the object's lifetime, and
-            // PreferredViewingLocale then throws on first read.
+            // PreferredViewingLocale then fetches the session information on first read.
             if (retrieveSessionInfo)
             {
                 // Makes a server call inside the constructor, so construction can fail with the
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             {
                 // Cached after the first read; later changes to SessionInfo.PvLocale are not seen
                 // here. The empty string returned by PvLocale is cached too.
-                return _preferredViewingLocale ?? (_preferredViewingLocale = SessionInfo.PvLocale);
+                return _preferredViewingLocale ?? (_preferredViewingLocale = (SessionInfo ?? CreateSessionInfoWrap()).PvLocale);
             }
         }
 
