@@ -19,9 +19,8 @@ public class Nco3FieldAccessor : IRfcFieldAccessor
     this.structureDdicName = structure.getDDicName();
     this.structureFieldDdicName = structureFieldDdicName;
     this.rfcProxy = structure.mNco3Proxy;
-    // When a table is wrapped, the bound is its row count while names come from the table's field
-    // metadata.
-    int num1 = structure.ncoTable == null ? structure.ncoRecord.Metadata.FieldCount : structure.ncoTable.RowCount;
+    // When a table is wrapped, the bound and the names both come from the table's field metadata.
+    int num1 = structure.ncoTable == null ? structure.ncoRecord.Metadata.FieldCount : structure.ncoTable.Metadata.FieldCount;
     int index = 0;
     bool flag = false;
     // The loop increments once more after a match, so the found position is index minus one; -1
