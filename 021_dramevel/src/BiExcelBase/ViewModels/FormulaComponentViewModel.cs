@@ -149,6 +149,7 @@ namespace BiExcelBase.ViewModels
             // Remove on ObservableCollection is a no-op when the item is absent or null, so a
             // component without one of the lines is handled without a check.
             RestrictionsMemberList.Remove(RowsLine);
+            RaisePropertyChanged(nameof(RestrictionsMemberList));
         }
 
         public ObservableCollection<DropDownEntry> AvailableDimensions { get; private set; }
