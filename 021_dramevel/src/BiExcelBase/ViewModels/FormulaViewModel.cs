@@ -152,8 +152,8 @@ namespace BiExcelBase.ViewModels
             {
                 return false;
             }
-            // FormulaRule is not null-checked here, unlike in the other CanExecute methods.
-            return FormulaRule.IsPresent && FormulaRule.IsActive;
+            // A null FormulaRule disables the command, as in the other CanExecute methods.
+            return FormulaRule != null && FormulaRule.IsPresent && FormulaRule.IsActive;
         }
 
         private void ExceuteToggleFormulaView()
