@@ -70,13 +70,13 @@ namespace BiExcelBase.ViewModels
                         version =>
                             version.IsPublic))
             {
-                // The version the source was copied from is preselected even when it cannot be
-                // published to. In that case it is not in the list, yet OK stays enabled.
+                // The version the source was copied from is preselected only when it can be
+                // published to, so the selection is always one of the listed versions.
                 if (version.IsPublic && version.CanPublishTo)
                 {
                     this.AvailableVersions.Add(version);
                 }
-                if (version.Id == sourceVersion.SourceVersionId)
+                if (version.CanPublishTo && version.Id == sourceVersion.SourceVersionId)
                 {
                     this.SelectedVersion = version;
                 }
