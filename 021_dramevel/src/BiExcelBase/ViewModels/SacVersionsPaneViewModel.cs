@@ -691,7 +691,7 @@ namespace BiExcelBase.ViewModels
 
         private bool CanExecuteShareVersionReadOnlyCommand(IList<CrModelVersion> itemList)
         {
-            if (itemList == null || itemList.Count == 0)
+            if (SelectedVersion == null || itemList == null || itemList.Count == 0)
             {
                 return false;
             }
@@ -843,7 +843,7 @@ namespace BiExcelBase.ViewModels
 
         private bool CanExecuteShareVersionReadWriteCommand(IList<CrModelVersion> itemList)
         {
-            if (itemList == null || itemList.Count == 0)
+            if (SelectedVersion == null || itemList == null || itemList.Count == 0)
             {
                 return false;
             }
@@ -1346,6 +1346,8 @@ namespace BiExcelBase.ViewModels
             EaModelWbApplication modelWbApp = EaSession.Instance.ActiveWbApplication;
             if (modelWbApp == null)
             {
+                CreateSaveComboBoxItems();
+                CreateShareComboBoxItems();
                 return;
             }
 
