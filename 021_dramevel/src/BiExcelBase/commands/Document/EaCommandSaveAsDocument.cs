@@ -37,6 +37,12 @@ namespace BiExcelBase.commands.Document
         private bool _anyPluginCancelledBeforeSave;
 
         /// <summary>
+        /// Indicates if the save is currently being retried after the OLAP connections were updated.
+        /// </summary>
+        [NonSerialized]
+        private bool _retryingAfterConnectionUpdate;
+
+        /// <summary>
         /// Init.
         /// </summary>
         protected override void Init()
@@ -99,17 +105,15 @@ namespace BiExcelBase.commands.Document
                     }
                 }
 
-                // The base result is overwritten with true, so a base save that returns false
-                // still counts as success here.
-                commandResult = true;
+                // The base result is kept, so a base save that returns false counts as failure here.
             }
             catch (CrBoeException boeException)
             {
                 CoLogger.Write(boeException.ToString(), CoLogger.Severity.Error);
 
-                // Only this one BOE error is retried. Any other error is shown to the user and the
-                // command fails.
-                if (!IsErrorCausedByUnknownOlapConnection(boeException))
+                // Only this one BOE error is retried, and only once. Any other error is shown to the
+                // user and the command fails.
+                if (!IsErrorCausedByUnknownOlapConnection(boeException) || _retryingAfterConnectionUpdate)
                 {
                     CrSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, boeException));
                     return false;
@@ -121,10 +125,20 @@ namespace BiExcelBase.commands.Document
                     return false;
                 }
 
-                // This is a recursive retry after the connections are refreshed. If the same error
-                // repeats and the refresh succeeds again, it keeps recursing, because there is no
-                // depth limit.
-                if (!ExecuteCommand())
+                // This is a single recursive retry after the connections are refreshed. If the same
+                // error repeats during the retry, it is reported and the command fails.
+                bool retryResult;
+                _retryingAfterConnectionUpdate = true;
+                try
+                {
+                    retryResult = ExecuteCommand();
+                }
+                finally
+                {
+                    _retryingAfterConnectionUpdate = false;
+                }
+
+                if (!retryResult)
                 {
                     return false;
                 }
