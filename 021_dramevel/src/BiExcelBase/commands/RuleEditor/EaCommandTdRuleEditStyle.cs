@@ -403,7 +403,7 @@ namespace BiExcelBase.commands.RuleEditor
 			    operation.getName();
 			    // Dictionary.Add throws if two existing operations share an id.
 			    nameDics.Add(operation.getId(), operation.getName());
-			    tdDesignOperations.Add(operation);
+			    tdDesignOperations.Insert(0, operation);
 		    }
 
 		    
