@@ -149,6 +149,10 @@ namespace BiExcelBase.commands.SharedAxis
             var xmlDocument = new XmlDocument();
             foreach (var containerKey in _undoRedoDictionary.Keys)
             {
+                if (string.IsNullOrEmpty(_undoRedoDictionary[containerKey]) || _excelSerialization == null)
+                {
+                    continue;
+                }
                 // One XmlDocument is reused; each Load replaces the content of the previous one.
                 using (XmlReader reader = FortifiedXmlReaderFactory.Create(new StringReader(_undoRedoDictionary[containerKey])))
                 {
