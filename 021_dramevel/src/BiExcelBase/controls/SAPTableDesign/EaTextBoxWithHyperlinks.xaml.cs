@@ -15,9 +15,9 @@ namespace BiExcelBase.controls.SAPTableDesign
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // The value is cast, not checked, so a non-string binding value throws, and a null
-            // string throws when IndexOf is called on it.
-            string str = (string)value;
+            // The value is cast, not checked, so a non-string binding value throws; a null
+            // string is treated as empty.
+            string str = (string)value ?? string.Empty;
             return GetInlineCollection(str);
         }
 
@@ -30,7 +30,11 @@ namespace BiExcelBase.controls.SAPTableDesign
             while (text.IndexOf("|<", StringComparison.Ordinal) > -1)
             {
                 int pos1 = text.IndexOf("|<", StringComparison.Ordinal);
-                int pos2 = text.IndexOf(">|", StringComparison.Ordinal);
+                int pos2 = text.IndexOf(">|", pos1 + 2, StringComparison.Ordinal);
+                if (pos2 < 0)
+                {
+                    break;
+                }
                 string s1 = text.Substring(0, pos1);
                 // Empty text between two adjacent references is skipped, but the trailing text is
                 // always added, even when empty.
@@ -62,11 +66,13 @@ namespace BiExcelBase.controls.SAPTableDesign
             {
                 if (inline is Hyperlink)
                 {
-                    // For a hyperlink its first inline's text is added before the hyperlink's own
-                    // ToString output, so both end up in the result.
-                    s += (inline as Hyperlink).Inlines.FirstInline.ToString();
+                    // For a hyperlink its reference marker is rebuilt from the link name.
+                    s += "|<" + (inline as Hyperlink).Name.Substring("REF_".Length) + ">|";
                 }
-                s += inline.ToString();
+                else if (inline is Run)
+                {
+                    s += (inline as Run).Text;
+                }
             }
 
             return s;
@@ -126,7 +132,11 @@ namespace BiExcelBase.controls.SAPTableDesign
             while (text.IndexOf("|<", StringComparison.Ordinal) > -1)
             {
                 int pos1 = text.IndexOf("|<", StringComparison.Ordinal);
-                int pos2 = text.IndexOf(">|", StringComparison.Ordinal);
+                int pos2 = text.IndexOf(">|", pos1 + 2, StringComparison.Ordinal);
+                if (pos2 < 0)
+                {
+                    break;
+                }
                 string s1 = text.Substring(0, pos1);
                 if (!string.IsNullOrEmpty(s1))
                 {
