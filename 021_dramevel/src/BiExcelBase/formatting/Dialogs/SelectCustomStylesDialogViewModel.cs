@@ -62,8 +62,8 @@ namespace BiExcelBase.formatting.Dialogs
         #region constructor
         public SelectCustomStylesDialogViewModel(List<IStyle> iStylesList)
         {
-            // Set before the list exists, so the setter finds no items to update; items start
-            // unchecked unless AllSelected is set again later.
+            // Set before the list exists, so the setter finds no items to update; each item
+            // added below takes this value.
             AllSelected = true;
 
             AvailableCustomStyles = new ObservableCollection<CustomStyle>();
@@ -76,6 +76,7 @@ namespace BiExcelBase.formatting.Dialogs
             foreach (IStyle iStyle in iStylesList)
             {
                 CustomStyle customStyle = new CustomStyle(iStyle);
+                customStyle.IsChecked = AllSelected;
                 AvailableCustomStyles.Add(customStyle);
             }
         }
