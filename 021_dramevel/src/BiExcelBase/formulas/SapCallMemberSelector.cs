@@ -118,7 +118,7 @@ namespace BiExcelBase.formulas
                     }
                     else if(string.Compare(selectionType, "MULTIPLEBYRANGE", StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
-                        if (eaRange != null || screenPosition.HasValue)
+                        if (eaRange == null && !screenPosition.HasValue)
                         {
                             SetLastError(
                                 commandName,
