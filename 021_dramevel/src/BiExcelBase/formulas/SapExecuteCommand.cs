@@ -81,7 +81,7 @@ namespace BiExcelBase.formulas
             }
             else if (commandNameParam.Equals("Hide", StringComparison.InvariantCultureIgnoreCase))
             {
-                result &= SapExecuteHideCommand.Execute(commandName, param1, param2, modelWbApplication);
+                result &= modelWbApplication != null && SapExecuteHideCommand.Execute(commandName, param1, param2, modelWbApplication);
             }
             else if (commandNameParam.Equals("Show", StringComparison.InvariantCultureIgnoreCase))
             {
