@@ -28,6 +28,7 @@ namespace BiExcelBase.formulas
 		public static object Execute(String commandName, SapXl.IRange range, /*optional*/ String property, String dimensions)
 		{
 			object retValue = null;
+			property = property ?? string.Empty;
 			EaMultiRange multirange = new EaMultiRange();
 			multirange.CreateFromXlRange(range, EaSession.Instance.ActiveWbApplication);
 
@@ -55,8 +56,8 @@ namespace BiExcelBase.formulas
 						{
 							if (!dataProviderItem.DataProvider.CrQueryView.QueryView.hasInSyncResultSet() || !dataProviderItem.DataProvider.CrQueryView.QueryView.isValidated())
 							{
-								// property is dereferenced without a null check here and below, so
-								// a null property throws rather than reporting a missing argument.
+								// property was replaced by an empty string on entry if it was omitted,
+								// so it can be dereferenced here and below.
 								if (property.Equals("DATASOURCE", StringComparison.InvariantCultureIgnoreCase))
 								{
 									return dataProviderItem.DataProvider.Key.StringValue;
