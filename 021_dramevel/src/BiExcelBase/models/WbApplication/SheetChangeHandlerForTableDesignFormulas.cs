@@ -66,6 +66,7 @@ namespace BiExcelBase.models.WbApplication
             // so the grids for a group are looked up once per sheet.
             foreach (var dependencyGroup in matchingDependents)
             {
+                looupItemsKeys.Clear();
                 // With two dependents A1:B5 and D1:E5 on one sheet, one multirange covering both
                 // is tested against each grid instead of two separate checks.
                 var multirange = new EaMultiRange(); // Used to merge individual ranges into one
