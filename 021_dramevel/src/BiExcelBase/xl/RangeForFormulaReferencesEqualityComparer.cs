@@ -46,7 +46,7 @@ namespace BiExcelBase.xl
             {
                 // A null worksheet contributes 0, matching Equals, which treats two null
                 // worksheets as equal.
-                return (range.Address.GetHashCode() * 397) ^ (range.Worksheet != null ? range.Worksheet.GetHashCode() : 0);
+                return (StringComparer.OrdinalIgnoreCase.GetHashCode(range.Address) * 397) ^ (range.Worksheet != null ? range.Worksheet.GetHashCode() : 0);
             }
         }
     }
