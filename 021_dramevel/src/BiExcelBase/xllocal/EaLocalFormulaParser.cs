@@ -81,11 +81,11 @@ namespace BiExcelBase.xllocal
                 }
                 List lContextElements = lFormulaPoint != null ? lFormulaPoint.getContext().getContextElements() : null;
                 // More than two context elements means the point carries members from the opposite
-                // axis; those are excluded and the point is resolved again.
+                // axis; for a data cell those are excluded and the point is resolved again.
                 if (!isPlanningDataCell && lContextElements != null && lContextElements.size() > 2)
                 {
                     lFormulaContextMembers.AddRange(CreateContextMemberBlackList(lFormulaPoint, lContextElements, this.mTableDesignManager.getQueryView()));
-                    if (lFormulaContextMembers.Count != 0)
+                    if (lFormulaContextMembers.Count != 0 && lDataCell != null)
                     {
                         lFormulaPoint = GetSemanticDataCell(lDataCell, lFormulaContextMembers);
                     }
