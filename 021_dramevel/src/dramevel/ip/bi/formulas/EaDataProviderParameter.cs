@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.formulas
 				{
 					_value = value;
 				}
-				else if (!_value.Equals(value))
+				else if (_value != null && !_value.Equals(value))
 				{
 					_value = value;
 				}
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.formulas
 				{
 					equals = false;
 				}
-				else if (!_value.Equals(parameter._value))
+				else if (_value != null && !_value.Equals(parameter._value))
 				{
 					equals = false;
 				}
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.formulas
 
 			// Registration runs even when dataProvider is null, so the manager-level event is
 			// still hooked and a later DataProviderAdded for this key can trigger a refresh.
-			if (_function.GetLatestCaller() != null)
+			if (_function?.GetLatestCaller() != null)
 			{
 				//This IS NOT REDUNDANT because we collect change events only for caller
 				RegisterEvents(dataProvider);
