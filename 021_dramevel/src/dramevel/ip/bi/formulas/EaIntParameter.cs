@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.formulas
 				{
 					_value = value;
 				}
-				else if (!_value.Equals(value) )
+				else if (_value != null && !_value.Equals(value) )
 				{
 					_value = value;
 				}
@@ -61,13 +61,13 @@ namespace dramevel.ip.bi.formulas
 			var parameter = obj as EaIntParameter ;
 			if (parameter != null)
 			{
-				// When both values are null the method falls through to _value.Equals, so the null
-				// case relies on the first branch only.
+				// When both values are null neither branch applies, so the parameters are
+				// treated as equal.
 				if (_value == null && parameter._value != null)
 				{
 					equals = false;
 				}
-				else if (!_value.Equals(parameter._value))
+				else if (_value != null && !_value.Equals(parameter._value))
 				{
 					equals = false;
 				}	
