@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.formulas
             // and {"b","a"} hash alike, and a pair of equal strings cancels out.
             string[] strArray = (string[])(this._value != null ? this._value : new string[0]);
             for (int index = 0; index < strArray.Length; ++index)
-            num = num ^ strArray[index].GetHashCode();
+            num = num ^ (strArray[index] != null ? strArray[index].GetHashCode() : 0);
           return num;
 		}
 	}
