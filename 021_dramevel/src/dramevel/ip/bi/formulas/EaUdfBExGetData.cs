@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.formulas
             if (originIndex > -1)
             {
                 //we need to find the appropraite workbook
-              string wbSourceName =  _dataProviderKey.StringValue.Substring(0, originIndex - 1);
+              string wbSourceName =  _dataProviderKey.StringValue.Substring(0, originIndex);
               // Takes the text after '!'. For example "Book!DS_1" gives "DS_1".
               lDataProviderKey = _dataProviderKey.StringValue.Substring(originIndex + 1, _dataProviderKey.StringValue.Length - originIndex - 1);
             }
@@ -283,6 +283,7 @@ namespace dramevel.ip.bi.formulas
                 {
                     UnregisterBicsEvents();
                     queryView.registerEventListener(EventTypes.RESULT_SET_CHANGED, this);
+                    _isBicsEventRegistered = true;
                     _querView = queryView;
                 }
             }
