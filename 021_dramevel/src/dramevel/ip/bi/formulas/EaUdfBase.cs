@@ -128,6 +128,7 @@ namespace dramevel.ip.bi.formulas
                 {FormulaNames.SAPIsValidMember, false},
                 {FormulaNames.SAPListOf, true},
                 {FormulaNames.SAPListOfDimensions, true},
+                {FormulaNames.SAPListOfDesignRules, true},
                 {FormulaNames.SAPListOfEffectiveFilters, true},
                 {FormulaNames.SAPListOfMembers, true},
                 {FormulaNames.SAPListOfVariables, true},
