@@ -161,8 +161,8 @@ namespace dramevel.ip.bi.formulas
 
                             // The last "; " separator is cut off. For rules "A" and "B", the
                             // builder holds "A; B; " (length 6), and Substring(0, 4) gives "A; B".
-                            // An exception with no rules has length 0, so this call throws.
-                            exceptionText.Add(ruleText.ToString().Substring(0, ruleText.Length - 2));
+                            // An exception with no rules has length 0 and yields an empty entry.
+                            exceptionText.Add(ruleText.ToString().Substring(0, Math.Max(0, ruleText.Length - 2)));
                         }
                         else if (string.Compare(this.mPresentation.StringValue, Presentations.Name, StringComparison.InvariantCultureIgnoreCase) == 0)
                         {
