@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization
             {
                 // Disposing the steps first gives them a chance to unblock, for example by closing
                 // a browser, before the thread is aborted.
-                _currentSteps?.ForEach(s => s.Dispose());
+                _currentSteps?.ForEach(s => s?.Dispose());
                 if (_executingThread?.IsAlive ?? false)
                 {
                     // Thread.Abort is only available on .NET Framework; all resulting exceptions
