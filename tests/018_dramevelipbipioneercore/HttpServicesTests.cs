@@ -13,6 +13,7 @@ using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.poly.impl.bw.conn.js;
 using dramevel.ip.bi.bics.poly.ina.req.api.type;
@@ -45,6 +46,8 @@ namespace Program.Tests.BiCore
         private readonly string _url;
         private string _inaAnswer = "{}";
         private string _metadataAnswer = "{}";
+        private string _serverInfoAnswer =
+            "{\"Services\":[{\"Service\":\"Analytics\",\"Capabilities\":[{\"Capability\":\"ClientCapabilities\"},{\"Capability\":\"Unknown\"}]}]}";
 
         static HttpServicesTests()
         {
@@ -113,7 +116,7 @@ namespace Program.Tests.BiCore
                     break;
                 case "/sap/bw/ina/GetServerInfo":
                 case "/sap/bc/ina/service/v2/GetServerInfo":
-                    answer = "{\"Services\":[{\"Service\":\"Analytics\",\"Capabilities\":[{\"Capability\":\"ClientCapabilities\"},{\"Capability\":\"Unknown\"}]}]}";
+                    answer = _serverInfoAnswer;
                     break;
                 default:
                     answer = body.Contains("\"Metadata\"") ? _metadataAnswer : _inaAnswer;
@@ -190,6 +193,25 @@ namespace Program.Tests.BiCore
             var error = Assert.ThrowsAny<Exception>(() =>
                 BwJsHttpDispatcher.INA_MAIN.fetchAndCheckJs(http, null, "{}", "RESULT", HttpMethod.POST, null));
             Assert.Contains("Query unknown", error.Message);
+        }
+
+        /// <summary>
+        /// The core's InA connection to a HANA system names the capabilities of the server's
+        /// information, also where that information was first read as it is.
+        /// </summary>
+        [Fact]
+        public void ACapabilityOfTheServerInformationIsSupportedAlsoAfterTheInformationWasReadFirst()
+        {
+            _serverInfoAnswer = "{\"Services\":[{\"Service\":\"Analytics\",\"Capabilities\":[{\"Capability\":\"ValuesRounded\"}]}]}";
+            string id = "HANA" + Guid.NewGuid().ToString("N");
+            var connection = new HanaInaConnection(new CoHttpSystemInfo(_url) { SystemName = id, SystemId = id })
+                { LogonAddress = "/sap/bc/ina/service/v2/GetServerInfo" };
+            connection.Connect("analyst", "analyst-pw");
+            var ina = new CrInaConnectionImplementation { HttpConnection = connection };
+
+            Assert.Contains("ValuesRounded", ina.getRequest());
+            Assert.True(ina.supportsServerCapability(INAServerCapability.CAPABILITY_VALUES_ROUNDED));
+            Assert.False(ina.supportsServerCapability(INAServerCapability.CAPABILITY_SEMANTICAL_ERROR_TYPE));
         }
 
         /// <summary>
