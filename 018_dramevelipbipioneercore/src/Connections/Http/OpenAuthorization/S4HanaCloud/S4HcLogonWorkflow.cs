@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.S4HanaC
         }
 
         /// <inheritdoc/>
-        public override async void Execute()
+        public override void Execute()
         {
             // Clearing the context first means tickets left over from an earlier run cannot count
             // toward this one's success.
@@ -50,7 +50,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.OpenAuthorization.S4HanaC
             Context.SystemUri = new Uri(_sysInfo.LogonUrl);
             try
             {
-                await ExecuteCancellableAsync().ConfigureAwait(false);
+                // An ended workflow is waited for, so GetTickets reads its result; after a
+                // cancelled dialog the rest may still be queued on this thread's context.
+                var execution = ExecuteCancellableAsync();
+                if (execution.IsCompleted || System.Threading.SynchronizationContext.Current == null)
+                {
+                    execution.GetAwaiter().GetResult();
+                }
             }
             catch (OperationCanceledException)
             {
