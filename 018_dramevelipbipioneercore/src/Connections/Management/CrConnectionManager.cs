@@ -420,9 +420,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				else
 				{
 					Version activeBoeVersion = CrSession.Instance.BoeHandler.GetActiveBoeVersion();
-					// SAML re-entrance works only with a BOE version of at least 14.1. Because the
-					// check tests Major >= 14 and Minor >= 1, a version such as 15.0 is excluded.
-					if (!httpSystemInfo.IsLocal && activeBoeVersion != null && activeBoeVersion.Major >= 14 && activeBoeVersion.Minor >= 1)
+					// SAML re-entrance works only with a BOE version of at least 14.1.
+					if (!httpSystemInfo.IsLocal && activeBoeVersion != null && activeBoeVersion >= new Version(14, 1))
 					{
 						string hostName = httpSystemInfo.HostName;
 						if (string.IsNullOrEmpty(hostName))
