@@ -316,7 +316,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
         public ICrSelectorMember GetMember(DateTime iDate)
         {
             // Dates are looked up by their yyyyMMdd key, e.g. 2 March 2024 becomes "20240302".
-            string key = iDate.ToString("yyyyMMdd");
+            string key = iDate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
             return GetMember(key);
         }
 

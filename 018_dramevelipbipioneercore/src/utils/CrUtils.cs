@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
             double doubleDate;
             // The "yyyyMMdd" text parses as a whole number, e.g. 31 January 2024 becomes 20240131.
             // The time of day is dropped first via Date.
-            double.TryParse(iDate.Date.ToString("yyyyMMdd"), out doubleDate);
+            double.TryParse(iDate.Date.ToString("yyyyMMdd", CultureInfo.InvariantCulture), out doubleDate);
             return doubleDate;
         }
 
