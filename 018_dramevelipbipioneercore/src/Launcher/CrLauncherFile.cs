@@ -619,7 +619,7 @@ namespace dramevel.ip.bi.pioneer.core.launcher
       var systemInfo = new CoBwWsSystemInfo(uiHost, true)
       {
         IsLaunchedFromFile = true,
-        ApiUrl = xmlNode.SelectSingleNode("//Tenant/APIHost")?.InnerText
+        ApiUrl = xmlNode.SelectSingleNode(xmlNode.ParentNode?.ParentNode == xmlNode.OwnerDocument ? "//Tenant/APIHost" : ".//Tenant/APIHost")?.InnerText
       };
 
       SetCommonProperties(xmlNode, systemInfo);
