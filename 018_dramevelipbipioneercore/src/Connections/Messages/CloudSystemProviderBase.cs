@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Messages
                 return false;
             }
 
-            await _fileLockSemaphore.WaitAsync();
+            await _fileLockSemaphore.WaitAsync().ConfigureAwait(false);
             try
             {
                 var doc = new XmlDocument();
