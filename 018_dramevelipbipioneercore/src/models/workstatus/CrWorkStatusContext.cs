@@ -208,6 +208,8 @@ namespace dramevel.ip.bi.pioneer.core.models.workstatus
         public static bool CheckIfCorrectHierarchyIsAssignedToDriverCharacteristic(CrWorkStatusManager iWorkStatusManager, CrQueryView iQueryView)
         {
             ICharacteristic workstatusChar = iWorkStatusManager.GetDriverCharacteristic();
+            if (workstatusChar == null)
+                return false;
             CrQvCharacteristic driverChar = iQueryView.GetCharacteristic(workstatusChar.getName());
 
             if (driverChar == null)
