@@ -56,9 +56,14 @@ namespace dramevel.ip.bi.pioneer.core.documents.caching
                 return;
             }
 
-            // Serialize returns null when XmlSerializer throws InvalidOperationException, and the
-            // NodeType access below would then throw.
+            // Serialize returns null when XmlSerializer throws InvalidOperationException; the file
+            // is then left untouched.
             XmlNode xrefTable = Serialize(iRefTable);
+
+            if (xrefTable == null)
+            {
+                return;
+            }
 
             // The node is rebuilt inside documentCache because a node from another XmlDocument
             // cannot be appended directly.
