@@ -182,8 +182,18 @@ namespace dramevel.ip.bi.pioneer.core.commands
       }
 
       // The file is read as text with encoding detection and re-encoded as UTF-8, so the service
-      // always receives UTF-8 bytes whatever the source encoding.
-      byte[] data = Encoding.UTF8.GetBytes(File.ReadAllText(fileName));
+      // always receives UTF-8 bytes whatever the source encoding; a file that is not UTF-8 is
+      // read in the system code page.
+      string text;
+      try
+      {
+        text = File.ReadAllText(fileName, new UTF8Encoding(false, true));
+      }
+      catch (DecoderFallbackException)
+      {
+        text = File.ReadAllText(fileName, Encoding.Default);
+      }
+      byte[] data = Encoding.UTF8.GetBytes(text);
       Map map = planningObjectBicsObject.getServiceDescription().getPropertiesExt();
       map.put(FileContentKey, data);
       map.put(FileNameKey, fileName);
