@@ -43,5 +43,24 @@ namespace Program.Tests.BiCore
             Assert.Equal("DOC2", read.Id);
             Assert.Equal("Costs", read.Name);
         }
+
+        [Fact]
+        public void DocumentInfoThatNoLongerReadsIsNotTakenFromTheCache()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "BiCoreTests");
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "DOC3.cache");
+            var serializer = new CrTLogoDocumentMetaDataSerializer();
+            serializer.Write(file, "20240501120000", new CrDocumentInfo("DOC3", "Sales", "Sales by region", "xlsx",
+                new DateTime(2024, 5, 1), "ANNA", new DateTime(2024, 1, 2), "BEN", false, false));
+
+            // A date written by another version in a form that this one cannot read back.
+            string created = ">" + new DateTime(2024, 1, 2).ToBinary() + "<";
+            string text = File.ReadAllText(file);
+            Assert.Contains(created, text);
+            File.WriteAllText(file, text.Replace(created, ">2024-01-02<"));
+
+            Assert.Null(serializer.ReadDocumentInfo(file, typeof(CrDocumentInfo)));
+        }
     }
 }
