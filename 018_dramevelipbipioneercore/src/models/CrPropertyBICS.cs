@@ -607,7 +607,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 UnRegister();
 
                 BicsPlanningFunction.getApplication().releaseService(BicsPlanningFunction, BicsPlanningFunction.getApplication());
-                BicsObject = null;                
+                base.BicsObject = null;
             }
         }
 
