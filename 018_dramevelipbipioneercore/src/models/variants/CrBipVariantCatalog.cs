@@ -394,6 +394,9 @@ namespace dramevel.ip.bi.pioneer.core.models.variants {
                     // Loads the existing user variants before the new server object is created.
                     _variantCatalog.getUserVariants();
                 }
+                else {
+                    _variantCatalog.getPublicVariants();
+                }
                 cuid = _boeConnectionsHelper.CreateBIVariantInfoObject(iVariant.getName(), iVariant.getText(), iVariantXml, bipVariablesXml, mergedModelMode,
                     parentCuid, _documentCuid, (isUserVariant) ? _currentUserCuid : null);
                 _variantCatalog.AddVariant(iVariant, cuid, iVariantXml, bipVariablesXml);
