@@ -125,7 +125,9 @@ namespace dramevel.ip.bi.pioneer.core.models {
 		}
 
 		private void _mOperand2_PropertyChangedEvent(CoEventArgs iEventArgs) {
-			mOperand2.DoubleValue = _mOperand2.DoubleValue;
+			if(mOperand2 != null) {
+				mOperand2.DoubleValue = _mOperand2.DoubleValue;
+			}
 		}
 	}
 
