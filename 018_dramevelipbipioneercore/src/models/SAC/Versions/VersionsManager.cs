@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.pioneer.core.models.SAC.Versions
 
                 // By using this direct gateway API, familyType and writeable are set.
                 ExecutionGenericResultWrapper<CrModelVersions> getVersionResult = await SacVersionApiHelper.GetVersionsAsync(
-                    new RestConnection(sacHttpSystemInfo, connection), dataProvider.DataSourceInfo.Id, ((ICloudSystemInfo)sacHttpSystemInfo).Tenant).ConfigureAwait(false);
+                    new RestConnection(sacHttpSystemInfo, connection), dataProvider.DataSourceInfo.Id, ((ICloudSystemInfo)sacHttpSystemInfo).Tenant);
                 if (getVersionResult.HasException)
                 {
                     // try to handle exception
