@@ -678,7 +678,14 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
                     base.ToString(prefix + "  ", output);
 		        }
 	        }
-	        this.setRow(rowIndex);
+	        if (rowIndex >= 0)
+	        {
+	            this.setRow(rowIndex);
+	        }
+	        else
+	        {
+	            this.beforeFirstRow();
+	        }
         }
 
 	    protected string superToString()
