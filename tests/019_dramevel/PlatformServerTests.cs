@@ -8,6 +8,7 @@ using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.messagehandling;
+using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.boe;
 using DrameVel.Cof.Core.Localisation;
@@ -93,6 +94,23 @@ namespace Program.Tests.BiDSWS
             platform.Delete(platform.GetInfoObject(id));
             Assert.DoesNotContain("Quarter", platform.GetFolderInfoObjects("sales-folder").Select(o => o.Name));
 
+            sessionService.Close();
+        }
+
+        [Fact]
+        public void AnAnalysisViewSavedTwiceReadsBackTheLastView()
+        {
+            var sessionService = CrBoeService.Instance.GetSessionService(_system);
+            Assert.NotNull(sessionService.LoginEx("analyst", "analyst-pw", false, null));
+            var view = (ICrPQuerytInfoObjectWrap)sessionService.GetPlatformService().GetInfoObject("sales-view");
+            var source = new CoDataSourceInfo("DS_1") { SystemInfo = _system, BoeCuid = "sales-view" };
+
+            source.BicsQvXml = "<BICS_VIEW>first</BICS_VIEW>";
+            view.UpdateQueryData(source, null);
+            source.BicsQvXml = "<BICS_VIEW>second</BICS_VIEW>";
+            view.UpdateQueryData(source, null);
+
+            Assert.Equal("<BICS_VIEW>second</BICS_VIEW>", view.QueryView);
             sessionService.Close();
         }
 
