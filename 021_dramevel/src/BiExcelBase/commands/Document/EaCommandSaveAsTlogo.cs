@@ -80,10 +80,6 @@ namespace BiExcelBase.commands.Document
                                 activeApplication.DocumentHeader;
                         }
                     }
-
-                    // Once a workbook was present, the result is true even when the base returned
-                    // false, so a cancelled dialog also reports success.
-                    commandResult = true;
                 }
             }
             catch (System.Exception ex)

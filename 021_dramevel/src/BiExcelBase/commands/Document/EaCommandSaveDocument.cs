@@ -69,12 +69,7 @@ namespace BiExcelBase.commands.Document
             try
             {
                 if (EaSession.Instance.ActiveWbApplication != null) {
-                    // The base result is dropped; true is returned whenever a workbook is active
-                    // and no exception is thrown.
                     commandResult = base.ExecuteCommand();
-
-                    // -> since it does not say explicitly in the specification, I set it to true for now.
-                    commandResult = true;
                 }
             }
             catch (CrBoeException boeException)

@@ -60,12 +60,7 @@ namespace BiExcelBase.commands.Document
             try
             {
                 if (EaSession.Instance.ActiveWbApplication != null) {
-                    // The base result is overwritten just below, so the command returns true
-                    // whenever a workbook is active and nothing throws.
                     commandResult = base.ExecuteCommand();
-
-                    // -> since it does not say explicitly in the specification, I set it to true for now.
-                    commandResult = true;
                 }
             }
             catch (Exception ex)
