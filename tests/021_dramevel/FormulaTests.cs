@@ -90,6 +90,16 @@ namespace Program.Tests.BiExcelBase
         }
 
         [Fact]
+        public void GetDimensionInfoGivesValueErrorWhenTheSourceIsLeftOut()
+        {
+            ActiveWorkbookWithSource("DS_1", "Cube");
+
+            var formula = new EaUdfGetDimensionInfo(null, "Region", "Name", null);
+
+            Assert.Equal((int)EaXlOprErrValueEnum.ErrValue, ErrorOf(formula.GetValue()));
+        }
+
+        [Fact]
         public void ListOfDesignRulesGivesValueErrorForARuleTypeItDoesNotKnow()
         {
             WorkbookWithCsvSource.Open(new FakeWorkbook(), "DS_1", "Region");
