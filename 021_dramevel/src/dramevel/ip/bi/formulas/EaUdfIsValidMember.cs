@@ -67,8 +67,14 @@ namespace dramevel.ip.bi.formulas
         /// <returns>(Equal == true)</returns>
         public override bool Equals(object obj)
         {
-            // Any object compares as equal here, including one of another type or null.
-            return true;
+            // Only another EaUdfIsValidMember with the same name and parameters compares as equal.
+            var other = obj as EaUdfIsValidMember;
+            return other != null
+                && object.Equals(FormulaName, other.FormulaName)
+                && object.Equals(mDpKey.DpKey, other.mDpKey.DpKey)
+                && object.Equals(mDimensionKey.StringValue, other.mDimensionKey.StringValue)
+                && object.Equals(mMember.StringValue, other.mMember.StringValue)
+                && object.Equals(mPresentation.StringValue, other.mPresentation.StringValue);
         }
 
         /// <summary>
