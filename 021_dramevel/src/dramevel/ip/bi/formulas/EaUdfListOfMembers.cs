@@ -206,9 +206,9 @@ namespace dramevel.ip.bi.formulas
                 }
             }
 
-            // Any branch that leaves neither a provider nor a planning object ends with an error
-            // and no array.
-            if (crDataProvider == null && planningObjectUsage == null)
+            // Apart from a prompt over data source "ALL", any branch that leaves neither a provider
+            // nor a planning object ends with an error and no array.
+            if (crDataProvider == null && planningObjectUsage == null && !(_selectorType.StringValue.Equals(Variable, StringComparison.InvariantCultureIgnoreCase) && string.Compare(_dpKey.DpKey, All, StringComparison.InvariantCultureIgnoreCase) == 0))
             {
                 SetLastError(CrExceptionHelper.ApiErrorNumber.PlanningObjectNotFound, _dpKey.DpKey);
                 return;
@@ -436,7 +436,7 @@ namespace dramevel.ip.bi.formulas
             else
             {
                 // Any Search-in value other than TEXT, including an empty one, searches by key.
-                Presentation presentation = (_filterBy.StringValue.Equals(Text, StringComparison.InvariantCultureIgnoreCase) ? Presentation.TEXT : Presentation.KEY);
+                Presentation presentation = (string.Equals(_filterBy.StringValue, Text, StringComparison.InvariantCultureIgnoreCase) ? Presentation.TEXT : Presentation.KEY);
                 CrSearchArguments searchArgs = new CrSearchArguments()
                 {
                     SearchString = _filter.StringValue,
