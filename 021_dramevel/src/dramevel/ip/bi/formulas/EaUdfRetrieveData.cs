@@ -89,8 +89,8 @@ namespace dramevel.ip.bi.formulas
         }
 
         /// <summary>
-        /// Created lazily from the current definition. Update does not reset it, so once created it
-        /// keeps the definition it was built from.
+        /// Created lazily from the current definition. Update resets it, so it is rebuilt from the
+        /// new definition on next access.
         /// </summary>
         public IDataPoint DataPoint
         {
@@ -111,6 +111,7 @@ namespace dramevel.ip.bi.formulas
         public void Update(string dataProviderKey, string measureKey, string[] dimensionMembers)
         {
             InitParameters(dataProviderKey, measureKey, dimensionMembers);
+            _dataPoint = null;
         }
 
         /// <summary>
