@@ -469,9 +469,9 @@ namespace dramevel.ip.bi.formulas
                             && mSelectionType != SelectionTypeEnum.MemberSelector
                             && mSelectionType != SelectionTypeEnum.MemberSelectorByRange)
                     {
-                        // Always calls the query-view lookup by technical name, even when the
-                        // dimension came from the member accessor.
-                        if (GetSourceQvDimension().getSelectionStateCapabilities().supportsRange() == false)
+                        // Uses the same dimension as above, which is the member accessor when one
+                        // was given.
+                        if (SourceDimension.getSelectionStateCapabilities().supportsRange() == false)
                         {
                             lCanDisplayState = false;
                             CurrentValue = new EaExcelErrValue(EaXlOprErrValueEnum.ErrNA);
