@@ -419,9 +419,9 @@ namespace dramevel.ip.bi.formulas
                 member = characteristic.getMember(promptValue, presentation);
             }
 
-            // Literal mode returns the result of copyContent and never takes this path, even if a
-            // member was found.
-            if (member != null && !useLiterals)
+            // Without a hierarchy, literal mode returns the result of copyContent and finds no
+            // member here.
+            if (member != null)
             {
                 characteristicVariable.getSelection().copyContent(
                     member.createSelection());
@@ -453,9 +453,9 @@ namespace dramevel.ip.bi.formulas
                 return result;
             }
 
-            // This check is case sensitive, unlike the one in SetVariableInternal, so
-            // "input_string" is treated here as a member mode and needs a characteristic variable.
-            if (this._promptInputType.StringValue.Equals(PromptInputType.InputString))
+            // This check is case insensitive, like the one in SetVariableInternal; the member
+            // modes need a characteristic variable.
+            if (string.Compare(this._promptInputType.StringValue, PromptInputType.InputString, StringComparison.InvariantCultureIgnoreCase) == 0)
             {
                 if (!variable.supportsStringInput())
                 {
