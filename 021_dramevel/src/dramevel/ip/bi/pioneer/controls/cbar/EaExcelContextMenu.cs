@@ -206,12 +206,13 @@ namespace dramevel.ip.bi.pioneer.controls.cbar
             }
 
             _showCutCopyPasteInGridContextMenu = showCutCopyPaste;
+            _lastExcelNativeContextMenuVisibility = null;
             // The menus are reset only when cut, copy and paste become visible, because a previous
             // update may have deleted the Paste control. Hiding them only needs the visibility
             // pass.
             if (_showCutCopyPasteInGridContextMenu)
             {
-                UpdateMenuControls(_showExcelControlsInAoGrid);
+                UpdateMenuControls(true);
             }
             UpdateContext(_lastContextIsEmpty);
         }
