@@ -151,7 +151,7 @@ public class EaCommandAssignDeltaALVL : CoCommandBase
         }
         else
         {
-            var tmp = mPOUsage.DeltaALVL;
+            var tmp = mPOUsage?.DeltaALVL;
         }
 
         return ok;
