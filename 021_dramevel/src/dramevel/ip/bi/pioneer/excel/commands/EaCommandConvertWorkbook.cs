@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 EaBExConversionHelper eaBExConversionHelper = new EaBExConversionHelper();
 
                 CoLogger.Write("BEx Workbook Conversion Info: Prompting for workbook");
-                CoDocumentInfo coDocumentInfo = eaBExConversionHelper.PromptForWorkbook(out var cancelled);
+                CoDocumentInfo coDocumentInfo = eaBExConversionHelper.PromptForWorkbook(out var confirmed);
 
                 if (coDocumentInfo?.Document != null)
                 {
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                             CoLogger.Write("BEx Workbook Conversion Info: Couldn't open workbook from: \"" + text + "\"", CoLogger.Severity.Error);
                     }
                 }
-                else if (cancelled)
+                else if (confirmed)
                 {
                     CoLogger.Write("BEx Workbook Conversion Error: DocumentInfo isn't available.", CoLogger.Severity.Error);
                     EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Error, 114003), null);
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
                 // Every path that produced no model ends here: a prompt that returned nothing, a
                 // failed save, a failed reopen, or a null ActiveWbApplication. A missing document
-                // only raises message 114003 when the prompt reported cancelled; otherwise the
+                // only raises message 114003 when the prompt was confirmed; after a cancel the
                 // command returns false with just this log entry.
                 if (eaModelWbApplication == null)
                 {
