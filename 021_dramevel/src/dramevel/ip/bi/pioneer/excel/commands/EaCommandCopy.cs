@@ -433,8 +433,10 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 				else
 				{
 					// MService 2089105 - If workbook has chart objects, save charts first
+					int chartIndex = -1;
 					foreach (IChart chart in ws.Worksheet.ChartObjects)
 					{
+						chartIndex++;
 						// Each chart item's key is mapped to a position in the ChartObjects
 						// collection. CopyChart uses this to find the matching chart object on the
 						// copied sheet. The mapping uses Add, so a key that is already present
@@ -446,7 +448,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 							chartItems.Add(eachItem);
 							for (int i = 0; i < chartItems.Count; i++)
 							{
-								mChartKeyToIndex.Add(chartItems[i].Key.StringValue, i);
+								mChartKeyToIndex.Add(chartItems[i].Key.StringValue, chartIndex);
 							}
 						}
 					}
@@ -505,18 +507,24 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 						// to ensure that EffUdf are added to dynamicly generated formula strings
 						if (gotNewPioneerSheetId)
 						{
-							// The keys must carry the new sheet id before the items are rebuilt,
-							// so that the renamed UDFs end up in the generated formula strings.
+							// The source sheet's keys are added with the new sheet id before the items
+							// are rebuilt, so that the renamed UDFs end up in the generated formula strings.
 							Dictionary<string, List<EaUdfBase>> mapNewUdfsByCell = new Dictionary<string, List<EaUdfBase>>();
+							string sourcePrefix = "_pio_f_" + ws.PioneerSheetId + "_";
 							foreach (var pair in mNewSheet.ModelWbApplication.FormulaManager.mUdfsByCell)
 							{
+								mapNewUdfsByCell[pair.Key] = pair.Value;
+								if (!pair.Key.StartsWith(sourcePrefix, StringComparison.Ordinal))
+								{
+									continue;
+								}
 								// Sheet-scoped UDF keys have the form "_pio_f_<sheetId>_<rest>".
 								// Searching for '_' from the end of the prefix finds the separator
 								// after the id, so only the id is swapped. For example,
 								// "_pio_f_12_A1" with a new sheet id of 34 becomes "_pio_f_34_A1".
 								int i = pair.Key.IndexOf('_', "_pio_f_".Length);
 								string newKey = "_pio_f_" + mNewSheet.PioneerSheetId + pair.Key.Substring(i);
-								mapNewUdfsByCell.Add(newKey, pair.Value);
+								mapNewUdfsByCell[newKey] = pair.Value;
 							}
 							mNewSheet.ModelWbApplication.FormulaManager.mUdfsByCell = mapNewUdfsByCell;
 						}
