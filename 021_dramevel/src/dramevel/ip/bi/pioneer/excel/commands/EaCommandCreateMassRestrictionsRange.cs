@@ -122,8 +122,13 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 // line up index by index.
                 string inputStr = listInputStrings[i];
                 // GetMembers returns null for an unknown dimension or a structure without key
-                // figures, so members.size() below throws for such a row.
+                // figures; such a row is reported and processing stops.
                 List members = this.GetMembers(queryView, dimensionName, inputStr);
+                if (members == null)
+                {
+                    System.Windows.MessageBox.Show("Dimension not available: " + dimensionName, "Create MassData for Restrictions");
+                    return;
+                }
                 listItems.Add(members);
                 MaxListCnt = MaxListCnt + members.size(); 
             }
@@ -217,6 +222,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             {
                 string dimensionName = dimName;
                 List members = this.GetMembers(queryView, dimensionName);
+                if (members == null)
+                {
+                    System.Windows.MessageBox.Show("Dimension not available: " + dimensionName, "Create MassData for Restrictions");
+                    return;
+                }
                 listItems.Add(members);
                 MaxListCnt = MaxListCnt + members.size();
             }
@@ -273,9 +283,9 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
 
             IRange start = EaSession.Instance.XlApplication.ActiveSheet.GetCells().GetCell(j, k);
-            // The range always spans maxRow + 1 columns, regardless of how many combinations
-            // exist.
-            IRange end = EaSession.Instance.XlApplication.ActiveSheet.GetCells().GetCell(j + maxRow, k + arrItems1.GetUpperBound(0));
+            // The range spans at most maxRow + 1 columns, and no more than the number of
+            // combinations.
+            IRange end = EaSession.Instance.XlApplication.ActiveSheet.GetCells().GetCell(j + Math.Min(maxRow, arrItems1.GetUpperBound(1)), k + arrItems1.GetUpperBound(0));
             EaSession.Instance.XlApplication.ActiveSheet.GetRange(start, end).SetValue2(arrItems1);
 
             start = userSelection.GetCell(0, 0);
@@ -320,7 +330,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         }
         /// <summary>
         /// Returns null when the dimension is missing or is a structure without key figures;
-        /// callers do not check for it.
+        /// callers report it.
         /// </summary>
         private List GetMembers(CrQueryView iQueryView, string iDimensionName, string iInputString)
         {
