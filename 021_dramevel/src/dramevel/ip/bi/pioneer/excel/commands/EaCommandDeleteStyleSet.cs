@@ -64,8 +64,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
           var lWbApplication = (EaModelWbApplication)lModelApplication;
 
           // The dialog is shown only when no style set was preset, for example through the
-          // StyleSet property. If a set was preset, nothing is removed here and the method still
-          // returns true.
+          // StyleSet property. If a set was preset, that set is removed without a dialog.
           if (mStyleSet == null)
           {
               using (new DefaultWinFormsDpiContextBlock())
@@ -95,6 +94,10 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
                   lControl.Dispose();
               }
+          }
+          else
+          {
+              lStylesManager.RemoveUserStyleSet(mStyleSet);
           }
 
           return true;
