@@ -742,9 +742,9 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
         private string GetZenTabComponentXmlStart(string iSheetName, int iTabIndex)
         {
-            // The sheet name is inserted unescaped into the attribute value.
+            // The sheet name is XML-escaped before it is inserted into the attribute value.
             return "<bi:component name=\"TAB_" + iTabIndex.ToString() + "\" type=\"TAB_COMPONENT\">\n" +
-                "<bi:property name=\"TEXT\" value=\"" + iSheetName + "\"/>\n";
+                "<bi:property name=\"TEXT\" value=\"" + System.Security.SecurityElement.Escape(iSheetName) + "\"/>\n";
         }
 
         private string GetZenCrosstabXml(EaItemGrid iGrid)
