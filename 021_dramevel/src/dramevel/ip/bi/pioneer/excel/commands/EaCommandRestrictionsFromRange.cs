@@ -45,7 +45,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 			IRange userSelection = EaSession.Instance.XlApplication.SelectionAsRange;
 
             //Get the whole range as a 2D array
-            object[,] xlCells = (object[,])userSelection.Formula;
+            object[,] xlCells = userSelection.Formula as object[,];
+            if (xlCells == null)
+            {
+                return false;
+            }
 
             int cols = xlCells.GetUpperBound(1);
             int rows = xlCells.GetUpperBound(0);
@@ -87,7 +91,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 // The index in the text starts at 1 for the first data column.
                 restr.setText("Restriction[" + (i-1) + "]");
 
-                string strRestrictedMember = (string)xlCells[2, i];
+                string strRestrictedMember = (string)xlCells[3, i];
                 IQvStructureMember rstrictedMember = measures.getMember(strRestrictedMember);
 
                 restr.setRestrictedMember(rstrictedMember);
@@ -97,7 +101,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 // from this column.
                 sel.getCartesianProduct().getComponents().clear();
 
-                for (int j = 3; j <= rows; j++)
+                for (int j = 4; j <= rows; j++)
                 {
                     string inputString = (string)xlCells[j, i];
 
