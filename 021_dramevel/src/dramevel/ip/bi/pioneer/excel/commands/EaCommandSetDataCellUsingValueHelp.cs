@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 attrPlanItem = _itemGrid.AttributePlanningCellDropDownItem as EaAttributePlanningCellDropDownItem;
             }
 
-            return attrPlanItem?.DataCell;
+            return attrPlanItem?.DataCell ?? (CommandContext?.FirstView?.ModelObject as ICrDataCell);
         }
 
 
