@@ -1015,7 +1015,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             foreach (CrUndoQueryViewStateChange stateChange in _undoQueryViewStateChange)
             {
-                stateChange.Undo();
+                stateChange?.Undo();
             }
             return true;
         }
@@ -1032,7 +1032,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             }
             foreach (var stateChange in _undoQueryViewStateChange)
             {
-                stateChange.Redo();
+                stateChange?.Redo();
             }
             return true;
         }
@@ -1813,13 +1813,13 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         }
 
         /// <summary>
-        /// The first result set presentation is used only when there are at least two. With zero or
-        /// one, the result is key presentation.
+        /// The first result set presentation is used when there is at least one. With none, the
+        /// result is key presentation.
         /// </summary>
         private Presentation GetDefaultResultSetPresentation(IQvCharacteristic dimension)
         {
             var list = dimension.getResultSetPresentations();
-            if (list.size() > 1)
+            if (list.size() > 0)
             {
                 return (Presentation) list.get(0);
             }
