@@ -41,6 +41,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         /// </summary>
         [NonSerialized]
         private string _savedMemberAccessMode;
+        [NonSerialized]
+        private ICrTupleElementCell _savedAccessModeCell;
         private string _searchStringValueHelp;
         private string _cellValue;
         private IComponentList _cachedSelectionFromValueHelp;
@@ -436,6 +438,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
         private void SaveAccessMode(ICrTupleElementCell headerCell)
         {
+            _savedAccessModeCell = headerCell;
             if (headerCell?.CrQvCharacteristic?.Characteristic?.getMemberAccessMode() == null)
             {
                 return;
@@ -447,9 +450,10 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
         private void RestoreAccessMode()
         {
-            // Works on the current header cell of the grid, which is not necessarily the cell
-            // whose mode was saved.
-            var crQvCharacteristic = GetCurrentHeaderCell()?.CrQvCharacteristic;
+            // Works on the header cell whose mode was saved and switched.
+            var savedCell = _savedAccessModeCell;
+            _savedAccessModeCell = null;
+            var crQvCharacteristic = savedCell?.CrQvCharacteristic;
 
             var qvCharacteristic = crQvCharacteristic?.Characteristic;
 
