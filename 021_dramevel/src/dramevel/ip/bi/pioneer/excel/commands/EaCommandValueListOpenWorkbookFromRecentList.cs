@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using System.Linq;
 
 using BiExcelBase.commands.Document;
 
@@ -99,10 +100,10 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 				// list in case another command switched it to a different document type.
 				CoRecentDocumentUtil.DocumentType = CoRecentDocumentUtil.RecentDocumentType.Workbooks;
 				var workbooks = CoRecentDocumentUtil.GetRecentDocumentsListForPreferredPlatform(activeConnection?.SystemInfo.Alias);
-				// Index is the position the user picked in Values, so it only lines up with this
-				// list if CreateWorkbookList built Values from the same recent list, skipping no
-				// entries; an out-of-range index throws and is reported through the catch below.
-				var workbookInfo = workbooks[Index];
+				// Index is the position the user picked in Values, so entries without a document id
+				// are skipped here as in CreateWorkbookList; an out-of-range index throws and is
+				// reported through the catch below.
+				var workbookInfo = workbooks.Cast<CoRecentDocumentInfo>().Where(d => d?.DocumentId != null).ElementAt(Index);
 				EaSession.Instance.ConnectionManager.SetSystemRuntimeId(workbookInfo.SystemInfo);
 				if (workbookInfo.SystemInfo is CoBoeSystemInfo)
 				{
@@ -191,8 +192,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 			foreach (CoRecentDocumentInfo document in
 				CoRecentDocumentUtil.GetRecentDocumentsListForPreferredPlatform(activeConnection?.SystemInfo.Alias))
 			{
-				// Entries with no document id get no menu value, which shifts later positions
-				// relative to the recent list used in ExecuteCommand.
+				// Entries with no document id get no menu value; ExecuteCommand skips them as well,
+				// so Index still matches.
 				if (document?.DocumentId == null)
 				{
 					continue;
