@@ -116,9 +116,12 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                             //Save the document
                             lRetValue = lWbApplication.Workbook.SaveAs(lSaveAsName, saveAsFormat, false);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-                            //ignore invalid file names for now
+                            //report invalid file names and failed saves
+                            lRetValue = false;
+                            dramevel.ip.bi.pioneer.core.main.CrSession.Instance.Messenger.Add(
+                                new CoMessengerConfig(CoeMessageType.Error, ex), null);
                         }
                     }
                 }
