@@ -72,9 +72,9 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula
                     var lOperation = lTdPoint.getFormulaProperties().getOperation();
                     if (lOperation != null)
                     {
-                        // Only the result of the last removal is kept, so an earlier success can
-                        // be overwritten by a later failed removal.
-                        lDeleted = tableDesignManager.getOperations().remove(lOperation);
+                        // Any successful removal is kept, so a later failed removal does not
+                        // overwrite an earlier success.
+                        lDeleted = tableDesignManager.getOperations().remove(lOperation) || lDeleted;
                     }
                 }
                 else
