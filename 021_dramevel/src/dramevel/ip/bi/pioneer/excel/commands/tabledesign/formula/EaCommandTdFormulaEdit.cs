@@ -62,8 +62,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula
         protected override bool ExecuteCommandInternal()
         {
             // The editor only runs when a context is present. If the dialog is cancelled, the
-            // command is marked as cancelled, but the code below still runs with the previous
-            // context.
+            // command is marked as cancelled and returns without changing the formula.
             if (WithEditor && mFormulaOperationContext != null)
             {
                 EaLocalFormulaEditor editor = new EaLocalFormulaEditor(mFormulaOperationContext);
@@ -76,6 +75,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula
                 {
                     mExecutionCancelled = true;
                     Cancel();
+                    return false;
                 }
             }
 
@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula
                                 formulaString = formulaString.Replace(toReplace, lStaticVariabelValueString);
                                 continue;
                             }
-                            else if (lStaticVariabelValueString.IndexOf("$", StringComparison.Ordinal) == 0)
+                            else if (lStaticVariabelValueString.Replace("=", string.Empty).IndexOf("$", StringComparison.Ordinal) == 0)
                             {
                                 lRow += lStaticVariable.getY();
                             }
@@ -428,7 +428,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign.formula
             // longer be looked up by name.
             var tdRangeArea = (tdGridOperation as ITableDesignOperationFormula)?.getRangeArea();
 
-            if (RemoveOperation(tableDesignManager, updatedFormulaContext.OldFormulaOperationName))
+            if ((tdRangeArea != null || updatedFormulaContext.FormulaLocation?.TdSemanticPoint != null)
+                && RemoveOperation(tableDesignManager, updatedFormulaContext.OldFormulaOperationName))
             {
                 // Formulas with a range area are rebuilt as auto-complete formulas on the add
                 // line, and the others as point formulas, so the original kind is kept.
