@@ -218,7 +218,6 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces {
                 return;
             }
 
-            IQueryView lQueryView = iCrQueryView.QueryView;
             // Assumes the composite has at least one part provider; an empty list throws here.
             foreach (ICrColumnInfo columnInfo in iCompConfig.PartProviders[0].ColumnInfos) {
                 if (!columnInfo.IsKeyFigure) {
@@ -227,7 +226,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.workspaces {
                         // column name, e.g. column "region" matches any name containing "@REGION".
                         // Only the first match per column is added.
                         if (characteristic.GetName().Contains("@" + columnInfo.Name.ToUpper())) {
-                            lQueryView.getRowsAxis().getCharacteristics().add(characteristic.Characteristic);
+                            lColumnAxis.AddToAxis(new List<CrQvCharacteristic> { characteristic });
                             break;
                         }
                     }
