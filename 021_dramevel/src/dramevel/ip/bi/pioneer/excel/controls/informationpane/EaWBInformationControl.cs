@@ -164,6 +164,10 @@ namespace dramevel.ip.bi.pioneer.excel.controls.informationpane
 
             // The variables panel is emptied here so the next display does not duplicate its
             // entries.
+            for (int i = this.mPanelVariables.Controls.Count - 1; i >= 0; i--)
+            {
+                this.mPanelVariables.Controls[i].Dispose();
+            }
             this.mPanelVariables.Controls.Clear();
             // Border colours are read again on each Init, so theme changes show up on the next
             // redisplay.
