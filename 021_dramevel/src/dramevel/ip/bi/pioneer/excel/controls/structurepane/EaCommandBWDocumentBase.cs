@@ -156,9 +156,11 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
         protected EaModelWbApplication TryGetModelApplication(CoCommandContext commandContext)
         {
-            // Unlike TryGetDataProvider, this reads FirstView without guarding against a null
-            // context or empty views. The result is null when the model application is not an
-            // EaModelWbApplication.
+            // Like TryGetDataProvider, a null context or an empty views list returns null. The
+            // result is also null when the model application is not an EaModelWbApplication.
+            if (commandContext?.Views == null || commandContext.Views.Count == 0)
+                return null;
+
             return CrTypes.Instance.TryGetCrModelApplication(commandContext.FirstView.ModelObject) as EaModelWbApplication;
         }
     }
