@@ -144,8 +144,8 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 
-            // The protection check runs once, at construction. It disables every editing entry
-            // point, but SetDataProvider later sets Enabled again on several of these controls.
+            // The protection check runs here at construction. It disables every editing entry
+            // point, and SetDataProvider keeps these controls disabled while actions are forbidden.
             if (!ProtectionCheck.Instance.IsActionAllowed())
             {
                 mDataSourceNameView.ChangeIconLabel.Enabled = false;
@@ -432,26 +432,27 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                     EaSession.Instance.ActiveWbApplication.PlanningSystemDesignTime != null &&
                     EaSession.Instance.ActiveWbApplication.PlanningSystemDesignTime.SystemInfo != null)
                 {
-                    FlagEnable = dp.DataSourceInfo.SystemInfo.Equals(EaSession.Instance.ActiveWbApplication
-                                       .PlanningSystemDesignTime.SystemInfo);
+                    FlagEnable = EaSession.Instance.ActiveWbApplication
+                                       .PlanningSystemDesignTime.SystemInfo.Equals(dp.DataSourceInfo?.SystemInfo);
                 }
             }
 
-            mRefreshDataEntryEnabledCheckBox.Enabled = FlagEnable;
+            bool actionAllowed = ProtectionCheck.Instance.IsActionAllowed();
+            mRefreshDataEntryEnabledCheckBox.Enabled = FlagEnable && actionAllowed;
 
             if (dp.CrQueryView?.QueryView != null)
             {
-                _useDataSourceFormulaOptimizedCheckBox.Enabled = true;
-                _showScalingFactorCheckBox.Enabled = dp.IsFormulaDriven;
-                _showUnitsCheckBox.Enabled = dp.IsFormulaDriven;
+                _useDataSourceFormulaOptimizedCheckBox.Enabled = actionAllowed;
+                _showScalingFactorCheckBox.Enabled = dp.IsFormulaDriven && actionAllowed;
+                _showUnitsCheckBox.Enabled = dp.IsFormulaDriven && actionAllowed;
             }
             // These assignments run unconditionally, so the scaling and units enabled state always
-            // ends up equal to IsFormulaDriven, whatever the block above set.
+            // ends up equal to IsFormulaDriven when actions are allowed, whatever the block above set.
             _useDataSourceFormulaOptimizedCheckBox.Checked = dp.IsFormulaDriven;
 
-            _showScalingFactorCheckBox.Enabled = dp.IsFormulaDriven;
+            _showScalingFactorCheckBox.Enabled = dp.IsFormulaDriven && actionAllowed;
             _showScalingFactorCheckBox.Checked = dp.ShowScalingFactorInAsyFormulaMode;
-            _showUnitsCheckBox.Enabled = dp.IsFormulaDriven;
+            _showUnitsCheckBox.Enabled = dp.IsFormulaDriven && actionAllowed;
             _showUnitsCheckBox.Checked = dp.ShowUnitsInAsyFormulaMode;
 
             IDocumentApplication docApplication = null;
