@@ -115,11 +115,15 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
             mFddItem = iItem;
            
-            // mFddUdf is only assigned when exactly one Udf exists; otherwise it keeps whatever
-            // the previous item set, so later branches may read a Udf from an earlier FDD.
+            // mFddUdf is only assigned when exactly one Udf exists; otherwise it is cleared, so
+            // later branches never read a Udf from an earlier FDD.
             if(mFddItem.GetUdfFunctions().Length == 1)
             {
                 mFddUdf = (EaUdfSetFilterByDropDownBox)(object)mFddItem.GetUdfFunctions()[0];
+            }
+            else
+            {
+                mFddUdf = null;
             }
 
             // first, determine the data source
@@ -247,7 +251,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
         public void UiToModel()
         {
             bool lAllChecked = true;
-            ICrDataProvider lFddDataProvider = mFddUdf.SourceDp;
+            ICrDataProvider lFddDataProvider = mFddUdf?.SourceDp;
 
             // Nothing is written back unless the source provider still exposes the filter
             // dimension in its query view.
