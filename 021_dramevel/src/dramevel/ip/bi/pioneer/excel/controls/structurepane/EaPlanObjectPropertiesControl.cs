@@ -585,10 +585,9 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                             if (lCharacteristic.getName() == lComponent.getInfoObject().getName())
                             {
                                 String input = ((IInputEnabled)lComponent).getInputString();
-                                // Rows here are addressed as i + 1 without subtracting skipped
-                                // characteristics, so this lines up with the rows filled above
-                                // only when none were skipped.
-                                sgrdALVLDims[i + 1, cValueColIndex].Text = input;
+                                // Rows are addressed like the rows filled above, leaving out
+                                // characteristics without selection state.
+                                sgrdALVLDims[GetFilterRowIndex(lCharacteristics, i), cValueColIndex].Text = input;
                                 break;
                             }
                         }
@@ -640,12 +639,12 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 for (int i = 0; i < iALVL_Dims.size(); i++)
                 {
                     lChar = (ICharacteristic)iALVL_Dims.get(i);
-                    if (lCellReferences.ContainsKey(lChar.getName()))
+                    if (lChar.supportsSelectionState() && lCellReferences.ContainsKey(lChar.getName()))
                     {
-                        // Same i + 1 row addressing as the filter values: it assumes no
-                        // characteristic was skipped while the rows were filled.
-                        sgrdALVLDims[i + 1, cValueColIndex].Text = lCellReferences[lChar.getName()];
-						SetCellProperties(i + 1, mRefTypeCell, sgrdALVLDims);
+                        // Same row addressing as the filter values, leaving out characteristics
+                        // skipped while the rows were filled.
+                        sgrdALVLDims[GetFilterRowIndex(iALVL_Dims, i), cValueColIndex].Text = lCellReferences[lChar.getName()];
+						SetCellProperties(GetFilterRowIndex(iALVL_Dims, i), mRefTypeCell, sgrdALVLDims);
                     }
                 }
             }
@@ -656,13 +655,27 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 for (int i = 0; i < iALVL_Dims.size(); i++)
                 {
                     lChar = (ICharacteristic)iALVL_Dims.get(i);
-                    if (lFilterKeys.Contains(lChar.getName()))
+                    if (lChar.supportsSelectionState() && lFilterKeys.Contains(lChar.getName()))
                     {
-						SetCellProperties(i + 1, mRefTypeFilter, sgrdALVLDims);
+						SetCellProperties(GetFilterRowIndex(iALVL_Dims, i), mRefTypeFilter, sgrdALVLDims);
                     }
                 }
             }
         }
+
+		private int GetFilterRowIndex(IUnmodifiableList iCharacteristics, int iIndex)
+		{
+			int lRow = iIndex + 1;
+			for (int i = 0; i < iIndex; i++)
+			{
+				ICharacteristic lChar = iCharacteristics.get(i) as ICharacteristic;
+				if (lChar != null && !lChar.supportsSelectionState())
+				{
+					lRow--;
+				}
+			}
+			return lRow;
+		}
 
 		private void FillPlanVariables( List<IVariable> iInputVariables )
 		{
@@ -939,7 +952,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                     // Matches the selector's context tag against the variable name in each row.
                     // The first match takes the selection and stops, so grid rows are searched
                     // before the filter rows.
-                    if (((IVariable)sgrdPlanVariables[i + 1, 1].Tag).getName() == lSelectorCommand.ContextProviderTag && mSelectorContextComponents != null)
+                    if (sgrdPlanVariables[i + 1, 1].Tag != null && ((IVariable)sgrdPlanVariables[i + 1, 1].Tag).getName() == lSelectorCommand.ContextProviderTag && mSelectorContextComponents != null)
 					{
                         sgrdPlanVariables[i + 1, cValueColIndex].Text = ((IInputEnabled)mSelectorContextComponents).getInputString();
 						return;
