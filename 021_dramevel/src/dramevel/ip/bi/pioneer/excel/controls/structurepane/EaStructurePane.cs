@@ -446,6 +446,8 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
         private void FillContextWithModelApp()
         {
+            if (_modelWbApplication == null)
+                return;
             var ctxViews = new List<ICoSelectable>();
 
             var view = new EaStructurePaneView();
@@ -613,7 +615,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 CoTicker.StartTime("EaStructurePane.ControlCommandProcessor_ContextChanged");
             }
 
-            if (eventArgs.CommandContext != null)
+            if (eventArgs.CommandContext?.FirstView != null)
             {
                 // If more than one model object is selected the structure panel will be cleared
                 if (eventArgs.CommandContext.Views.Count > 1)
