@@ -157,10 +157,10 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
         }
         // Only the first fallback object still in the map is tried. If its node cannot be found,
         // nothing is selected.
-        if (lPermitDelete == true)
+        if (lPermitDelete == true && mDeleteSelectionOptions != null)
         {
-          // mDeleteSelectionOptions is filled only by OnAfterSelect. Reaching this point with
-          // remembered objects assumes OnAfterSelect has already run at least once.
+          // mDeleteSelectionOptions is filled only by OnAfterSelect. Until it has run once, the
+          // list is null and no fallback is tried.
           foreach (Object lxObject in mDeleteSelectionOptions)
           {
             if (mModelObjectToPath.ContainsKey(lxObject))
