@@ -312,7 +312,8 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 }
             }
             // Clear the flag only after all programmatic control updates above are done. Controls
-            // changed after this point raise their change handlers as normal.
+            // changed after this point raise their change handlers as normal, unless the flag is
+            // set again around the change.
             mIgnoreEvents = false;
 
             // check generic conditions for edit buttons and name, key, location
@@ -347,8 +348,10 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                             newLineValidationMode.ToLower())
                         {
                             // Setting SelectedIndex raises SelectedIndexChanged. mIgnoreEvents is
-                            // already false here, so the change handler runs.
+                            // set around it, so the change handler returns at once.
+                            mIgnoreEvents = true;
                             mCheckModeNewLinesComboBox.SelectedIndex = index;
+                            mIgnoreEvents = false;
                             break;
                         }
                     }
