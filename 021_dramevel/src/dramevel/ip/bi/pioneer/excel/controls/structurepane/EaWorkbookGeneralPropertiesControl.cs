@@ -121,6 +121,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
          }
 
          mMergeVariablesCheckBox.Enabled = true;
+         mSubsequentialRefreshBehaviorComboBox.Enabled = true;
 
          // The name is chosen by working mode: Classic shows the Excel workbook name; any other
          // mode prefers DocumentHeader and, when it is null, falls back to the document
