@@ -152,9 +152,9 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                 !Object.Equals( value, DataAreaConstants.ValueLocking.BackendPerQuery.ToString() ) )
                                 return;
 
-                        // This reads mWbApp without a null check. A cell-locking command that
-                        // starts before SetWorkbook has been called would throw here.
-                        if ( Object.Equals( value, this.mWbApp.CellLocking.StringValue ) )
+                        // A cell-locking command that starts before SetWorkbook has been called
+                        // compares against null here.
+                        if ( Object.Equals( value, this.mWbApp?.CellLocking.StringValue ) )
                                 return;
 
                         int messageNumber = 114224;
@@ -207,9 +207,9 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
 
                         this.UpdatePlanningControlVisibility();
 
-                        this.mPlanningModeCheckbox.Checked = this.mWbApp.PlanningModeSetToChangeMode.BoolValue;
+                        this.mPlanningModeCheckbox.Checked = this.mWbApp?.PlanningModeSetToChangeMode.BoolValue == true;
 
-                        this.mRefreshPlanningObjectsOnRefreshAllCheckbox.Checked = this.mWbApp.RefreshPlanningObjectsOnRefreshAll.BoolValue;
+                        this.mRefreshPlanningObjectsOnRefreshAllCheckbox.Checked = this.mWbApp?.RefreshPlanningObjectsOnRefreshAll.BoolValue == true;
 
                         // This runs after every update step so that it overrides any Enabled value
                         // they set. If it ran earlier, UpdateCellLockingDropDown or
@@ -549,7 +549,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                                 // Ignore.
                         }
 
-                        if ( this.mWbApp.PlanningSystemDesignTime != null &&
+                        if ( this.mWbApp?.PlanningSystemDesignTime != null &&
                                 this.mWbApp.PlanningSystemDesignTime.SystemInfo != null
                         )
                         {
@@ -625,13 +625,13 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 private void SetPlanningModel()
                 {
                         common.Logging.CoLogger.Write( string.Format( "PLAN: Setting planning model text with WbAppModel={0} and " + "PlanningDesignTimeSysInfo={1}",
-                                                               this.mWbApp.PlanningModel != null,
-                                                               this.mWbApp.PlanningSystemDesignTime?.SystemInfo != null ),
+                                                               this.mWbApp?.PlanningModel != null,
+                                                               this.mWbApp?.PlanningSystemDesignTime?.SystemInfo != null ),
                                                       common.Logging.CoLogger.Severity.Verbose );
 
-                        this.cnTxtbModelName.Text = this.mWbApp.PlanningModel != null ? common.utils.display.CoDisplayUtils.GetText( this.mWbApp.PlanningModel ) : string.Empty;
+                        this.cnTxtbModelName.Text = this.mWbApp?.PlanningModel != null ? common.utils.display.CoDisplayUtils.GetText( this.mWbApp.PlanningModel ) : string.Empty;
 
-                        if ( this.mWbApp.PlanningSystemDesignTime?.SystemInfo != null )
+                        if ( this.mWbApp?.PlanningSystemDesignTime?.SystemInfo != null )
                         {
                                 core.Connections.BusinessWarehouse.CrBwConnection connectionBwDt =
                                         core.main.CrSession.Instance.ConnectionManager.GetConnection( this.mWbApp.PlanningSystemDesignTime.SystemInfo.Alias ) as core.Connections.BusinessWarehouse.CrBwConnection;
