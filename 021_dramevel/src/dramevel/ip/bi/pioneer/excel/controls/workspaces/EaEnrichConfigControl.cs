@@ -611,17 +611,15 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
             if (iProvider != null && iProvider.Provider != null && iProvider.ColumnInfos != null)
             {
                 sgrdColConfig.ColCount = 4;
-                // RowCount comes from the provider's own column list, while rows are filled from
-                // the config's ColumnInfos and entries without ColumnInfo are skipped. If the
-                // counts differ, trailing rows stay empty and untagged, which DisplayErrorsInGrid
-                // does not accept.
-                sgrdColConfig.RowCount = iProvider.Provider.ColumnInfos.Count;
+                // RowCount comes from the config's ColumnInfos, and every entry fills one row; an
+                // entry without ColumnInfo shows the values entered in the config.
+                sgrdColConfig.RowCount = iProvider.ColumnInfos.Count;
 
                 var i = 1;
 
                 foreach (var lColumnInfoConfig in iProvider.ColumnInfos)
                 {
-                    if (lColumnInfoConfig.ColumnInfo != null)
+                    if (lColumnInfoConfig != null)
                     {
                         FillRow(lColumnInfoConfig, i);
                         i++;
