@@ -154,10 +154,10 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
 
 		public void Init(CrWorkspace iWorkspace, CreProviderRole iProviderRole, bool iDisplayFilter, List<string> iIgnoreList)
 		{
-			Init(iWorkspace, iProviderRole, iDisplayFilter);
-			// The ignore list is assigned after Init has already displayed the providers. It only
-			// takes effect on the next DisplayProviders call, for example after a filter change.
+			// The ignore list is assigned before Init displays the providers, so it takes effect
+			// on the first display.
 			mIgnoreList = iIgnoreList;
+			Init(iWorkspace, iProviderRole, iDisplayFilter);
 		}
 
 
@@ -424,12 +424,13 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
 				List<ICrProviderBase> lSelectedProviders = new List<ICrProviderBase>();
 				foreach (string lSelectedProvider in lItemSelectedCommand.SelectedProviderNames)
 				{
-					// The indexer throws KeyNotFoundException if a recorded name is no longer in
-					// mProviderDict, for example when the list was reloaded with another filter
-					// before replay. The TryGetValue loop below tolerates missing names, but this
-					// loop does not.
-					ICrProviderBase lProviderSelected = mProviderDict[lSelectedProvider];
-					lSelectedProviders.Add(lProviderSelected);
+					// A recorded name may no longer be in mProviderDict, for example when the list
+					// was reloaded with another filter before replay. Such names are skipped.
+					ICrProviderBase lProviderSelected;
+					if (mProviderDict.TryGetValue(lSelectedProvider, out lProviderSelected))
+					{
+						lSelectedProviders.Add(lProviderSelected);
+					}
 				}
 
                 List<ICrProviderBase> lProvidersToShow = new List<ICrProviderBase>();
