@@ -650,11 +650,12 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces
         {
             if (iColumnInfos != null)
             {
+                mEaUploadGridRowValidiy.Rows.Clear();
+
                 foreach (CrColumnInfoConfig lColumnInfo in iColumnInfos)
                 {
-                    // Validity entries are appended, not replaced, so each call adds another set
-                    // of rows after any added earlier; the 1-based lookup always uses the first
-                    // entries.
+                    // Validity entries are rebuilt on each call, one per column in grid row
+                    // order, so the 1-based lookup matches the rows filled by FillGrid.
                     mEaUploadGridRowValidiy.AddElement(lColumnInfo.ColumnName.StringValue);
                 }
             }
