@@ -80,20 +80,20 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
 
         if (columnValues != null)
         {
+          List<int> emptyColumns = GetEmptyColumnIndizes(columnValues);
           // column names:
           for (int col = 1; col <= columnValues.GetUpperBound(1); ++col)
           {
             CrColumnInfoConfig colInfo = new CrColumnInfoConfig();
-            // A null header becomes "" so that a column with no header and no data can be
-            // recognised and skipped.
+            // A null header becomes "", the name of a column without header.
             colInfo.ColumnName.StringValue = columnValues[1, col] != null ? columnValues[1, col].ToString() : "";
 
             Dictionary<string, CoMessengerConfig> messages;
             bool isEmptyColumn;
             string numberFormat = GetFormat(range, col, out isEmptyColumn, out messages);
-            // A column is skipped only when both its header and all sampled data are empty. A
+            // A column is skipped only when both its header and all its data are empty. A
             // named column with no data still gets added as a string column.
-            if (!(string.IsNullOrEmpty(colInfo.ColumnName.StringValue) && isEmptyColumn))
+            if (!emptyColumns.Contains(col))
             {
               // GetFormat also returns "s" when detection fails or is inconclusive, so those
               // columns land in the string branch.
@@ -204,8 +204,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
           Random rand = null;
           columnLength = columnValues.GetLength(0);
           // For more than 50 rows only 50 draws are made, and they are random rather than the
-          // first rows. With 1000 rows, for example, only rows 2 to 49 can be drawn, because Next
-          // excludes its upper bound and that bound is already capped at 50. The same row may also
+          // first rows. Draws cover every data row of the column. The same row may also
           // be drawn more than once.
           if (columnLength > cMAX_NUMBER_FORMAT_CHECKS)
           {
@@ -219,8 +218,8 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
             int rowNumber = rowNo;
             if (checksReduced)
             {
-              // Random.Next(min, max) excludes max, so row columnLength itself is never sampled.
-              rowNumber = rand.Next(2, columnLength);
+              // Random.Next(min, max) excludes max, hence the + 1 to include the last row.
+              rowNumber = rand.Next(2, columnValues.GetLength(0) + 1);
             }
             // preferred method of determining the type: the provided value
             object value = columnValues[rowNumber, iColumn];
@@ -277,6 +276,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
                   // Brackets, conditional sections after ';' and AM/PM are stripped first, so that
                   // colour codes or the letters A, P and M do not falsely match the date and time
                   // patterns.
+                  string orgNumberFormat = numberFormat;
                   numberFormat = PreProcessNumberFormat(numberFormat);
 
                   // The date pattern matches any single y, e or d, so every format containing one
@@ -331,7 +331,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
                       oMessages.Add("des.wsp.UnsupportedCellFormat", msgCfg);
                     }
                   }
-                  else if (IsNumberFormat_LocalizedCurrency(numberFormat))
+                  else if (IsNumberFormat_LocalizedCurrency(orgNumberFormat))
                   {
                     if (!detectedValueTypes.Contains("c"))
                       detectedValueTypes.Add("c");
@@ -498,8 +498,8 @@ namespace dramevel.ip.bi.pioneer.excel.controls.workspaces.utils
       if (String.IsNullOrEmpty(iXlNumberFormat))
         return false;
 
-      // Matches "[$" followed by one character that is neither '-' nor ']'. The caller only passes
-      // preprocessed text, from which brackets are already removed.
+      // Matches "[$" followed by one character that is neither '-' nor ']'. The caller passes
+      // the format text before preprocessing, so brackets are still present.
       Regex re = new Regex("\\[\\$[^\\-\\]]");
       return re.IsMatch(iXlNumberFormat);
     }
