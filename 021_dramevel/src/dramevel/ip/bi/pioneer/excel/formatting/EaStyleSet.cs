@@ -358,7 +358,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
             Byte[] _BytesClass = new byte[ms.Length];
             ms.Read(_BytesClass, 0, (int)ms.Length);
 
-            return System.Text.Encoding.UTF8.GetString(_BytesClass);
+            return Convert.ToBase64String(_BytesClass);
         }
     }
 }
