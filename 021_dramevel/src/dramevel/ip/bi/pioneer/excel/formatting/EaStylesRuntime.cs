@@ -115,6 +115,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
             if (mDoProtectionDeactivation && mProtectionHelper != null)
             {
                 mProtectionHelper.Lock();
+                mProtectionHelper = null;
             }
 
             #endregion ==== Get Infos about Cell Styles defined in workbook ==========
@@ -134,7 +135,7 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
         private void DeactivateProtection()
         {
             // The workbook is unlocked at most once per EnsureStyles run. The helper is kept so
-            // that EnsureStyles can lock it again afterwards. When iDoProtectionDeactivation is
+            // that EnsureStyles or Update can lock it again afterwards. When iDoProtectionDeactivation is
             // false, nothing is unlocked.
             if (mDoProtectionDeactivation && mProtectionHelper == null)
             {
@@ -204,6 +205,12 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
                         mModelApp.Workbook.Styles.GetItem(lName).Delete();
                     }
                 }
+            }
+
+            if (mDoProtectionDeactivation && mProtectionHelper != null)
+            {
+                mProtectionHelper.Lock();
+                mProtectionHelper = null;
             }
         }
 
@@ -358,39 +365,51 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
         // ------------------------------------------------------------ Public Methods ---
         public EaStyleRuntime GetEmphasizedEditableDataCellStyle()
         {
-            // This falls back to the plain editable style at index 1 when the emphasized variants
-            // were not added. The same index-plus-6 pattern holds for the getters below.
-            return mPlanningStyles.Count > 7 ? mPlanningStyles[7] : mPlanningStyles[1];
+            // This falls back to the plain editable style at index 1 when the emphasized variant
+            // was not added. The getters below look up their variant by name in the same way.
+            return GetPlanningStyleByName(EaStyleSet.StyleNames.EmphasizedEditableDataCell, 1);
         }
 
         // ------------------------------------------------------------ Public Methods ---
         public EaStyleRuntime GetEmphasizedEditableDataTotalCellStyle()
         {
-            return mPlanningStyles.Count > 8 ? mPlanningStyles[8] : mPlanningStyles[2];
+            return GetPlanningStyleByName(EaStyleSet.StyleNames.EmphasizedEditableDataTotalCell, 2);
         }
 
         // ------------------------------------------------------------ Public Methods ---
         public EaStyleRuntime GetEmphasizedReadonlyDataCellStyle()
         {
-            return mPlanningStyles.Count > 9 ? mPlanningStyles[9] : mPlanningStyles[3];
+            return GetPlanningStyleByName(EaStyleSet.StyleNames.EmphasizedReadonlyDataCell, 3);
         }
 
         // ------------------------------------------------------------ Public Methods ---
         public EaStyleRuntime GetEmphasizedReadonlyDataTotalCellStyle()
         {
-            return mPlanningStyles.Count > 10 ? mPlanningStyles[10] : mPlanningStyles[4];
+            return GetPlanningStyleByName(EaStyleSet.StyleNames.EmphasizedReadonlyDataTotalCell, 4);
         }
 
         // ------------------------------------------------------------ Public Methods ---
         public EaStyleRuntime GetEmphasizedLockedDataCellStyle()
         {
-            return mPlanningStyles.Count > 11 ? mPlanningStyles[11] : mPlanningStyles[5];
+            return GetPlanningStyleByName(EaStyleSet.StyleNames.EmphasizedLockedDataCell, 5);
         }
 
         // ------------------------------------------------------------ Public Methods ---
         public EaStyleRuntime GetEmphasizedLockedDataTotalCellStyle()
         {
-            return mPlanningStyles.Count > 12 ? mPlanningStyles[12] : mPlanningStyles[6];
+            return GetPlanningStyleByName(EaStyleSet.StyleNames.EmphasizedLockedDataTotalCell, 6);
+        }
+
+        private EaStyleRuntime GetPlanningStyleByName(string iName, int iFallback)
+        {
+            foreach (EaStyleRuntime lStyle in mPlanningStyles)
+            {
+                if (lStyle.StyleName == iName)
+                {
+                    return lStyle;
+                }
+            }
+            return mPlanningStyles[iFallback];
         }
 
         public EaStyleRuntime GeErrorCellStyle()
@@ -1028,8 +1047,8 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
             }
 
             // Planning indexes 1 to 6 always exist. Indexes 7 to 12 (the emphasized variants) are
-            // appended only when present, and the GetEmphasized…Cell getters test Count before
-            // using them.
+            // appended only when present, and the GetEmphasized…Cell getters look them up by
+            // name.
             mPlanningStyles.Add(new EaStyleRuntime(0, EaStyleSet.StyleNames.Dummy));
 
             mStyleEditableDataCell = new EaStyleRuntime(1, EaStyleSet.StyleNames.EditableDataCell);
@@ -1051,44 +1070,43 @@ namespace dramevel.ip.bi.pioneer.excel.formatting
             mPlanningStyles.Add(mStyleLockedDataTotalCell);
 
 
-            // Each emphasized planning style is created with the Byte equal to its intended index,
-            // which matches its list position only if every earlier variant was also added. The
-            // getters only check Count, so when an earlier variant is missing, a later one moves
-            // down to a lower index.
+            // Each emphasized planning style is created with its list position as its Byte, so
+            // that Byte stays equal to the index the planning style finder uses, also when an
+            // earlier variant is missing and a later one moves down to a lower index.
             lName = EaStyleSet.StyleNames.EmphasizedEditableDataCell;
             if (lStyles.Contains(lName))
             {
-                mPlanningStyles.Add(new EaStyleRuntime(7, EaStyleSet.StyleNames.EmphasizedEditableDataCell));
+                mPlanningStyles.Add(new EaStyleRuntime((byte)mPlanningStyles.Count, EaStyleSet.StyleNames.EmphasizedEditableDataCell));
             }
 
             lName = EaStyleSet.StyleNames.EmphasizedEditableDataTotalCell;
             if (lStyles.Contains(lName))
             {
-                mPlanningStyles.Add(new EaStyleRuntime(8, EaStyleSet.StyleNames.EmphasizedEditableDataTotalCell));
+                mPlanningStyles.Add(new EaStyleRuntime((byte)mPlanningStyles.Count, EaStyleSet.StyleNames.EmphasizedEditableDataTotalCell));
             }
 
             lName = EaStyleSet.StyleNames.EmphasizedReadonlyDataCell;
             if (lStyles.Contains(lName))
             {
-                mPlanningStyles.Add(new EaStyleRuntime(9, EaStyleSet.StyleNames.EmphasizedReadonlyDataCell));
+                mPlanningStyles.Add(new EaStyleRuntime((byte)mPlanningStyles.Count, EaStyleSet.StyleNames.EmphasizedReadonlyDataCell));
             }
 
             lName = EaStyleSet.StyleNames.EmphasizedReadonlyDataTotalCell;
             if (lStyles.Contains(lName))
             {
-                mPlanningStyles.Add(new EaStyleRuntime(10, EaStyleSet.StyleNames.EmphasizedReadonlyDataTotalCell));
+                mPlanningStyles.Add(new EaStyleRuntime((byte)mPlanningStyles.Count, EaStyleSet.StyleNames.EmphasizedReadonlyDataTotalCell));
             }
 
             lName = EaStyleSet.StyleNames.EmphasizedLockedDataCell;
             if (lStyles.Contains(lName))
             {
-                mPlanningStyles.Add(new EaStyleRuntime(11, EaStyleSet.StyleNames.EmphasizedLockedDataCell));
+                mPlanningStyles.Add(new EaStyleRuntime((byte)mPlanningStyles.Count, EaStyleSet.StyleNames.EmphasizedLockedDataCell));
             }
 
             lName = EaStyleSet.StyleNames.EmphasizedLockedDataTotalCell;
             if (lStyles.Contains(lName))
             {
-                mPlanningStyles.Add(new EaStyleRuntime(12, EaStyleSet.StyleNames.EmphasizedLockedDataTotalCell));
+                mPlanningStyles.Add(new EaStyleRuntime((byte)mPlanningStyles.Count, EaStyleSet.StyleNames.EmphasizedLockedDataTotalCell));
             }
 
             // These last main styles are added after the numbering loop above, so each one is
