@@ -1381,7 +1381,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
         var appCtx = app.ConnectivityContext?.ContextId ?? String.Empty;
         // The runtime ids are collected before Release, because the connectivity context may be
         // gone afterwards. Blank ids are dropped and duplicates are removed.
-        var systemIdsUnderAppCtx = (app.ConnectivityContext?.ConnectionList).Select(c => new { c, rId = c.SystemInfo?.RuntimeId?.Trim() }).Where(a => !String.IsNullOrWhiteSpace(a.rId)).Select(a => a.rId).Distinct().ToArray();
+        var systemIdsUnderAppCtx = app.ConnectivityContext?.ConnectionList?.Select(c => new { c, rId = c.SystemInfo?.RuntimeId?.Trim() }).Where(a => !String.IsNullOrWhiteSpace(a.rId)).Select(a => a.rId).Distinct().ToArray() ?? new string[0];
 
         app.Release(withRestart);
 
@@ -2105,6 +2105,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
       }
       finally
       {
+        IgnoreEvents = false;
         traceFrameworkConfig.InRecreateContextExecution.Value = false;
       }
     }
