@@ -100,6 +100,7 @@ namespace dramevel.ip.bi.pioneer.excel.main
                 int foo = Marshal.GetLastWin32Error();
                 errorBoxMsgConfig.Var2 = foo;
                 errorBoxMsgConfig.Exception = new Exception(CoLanguageOptions.GetLocalizedText("msg.xll.notloaded.err", "Could not load the {0} dll. the method exist with {1} error", libraryPath, foo));
+                CrSession.Instance.Messenger.Add(errorBoxMsgConfig);
                 throw errorBoxMsgConfig.Exception;
             }
 
