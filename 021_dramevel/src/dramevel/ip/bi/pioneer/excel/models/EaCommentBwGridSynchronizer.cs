@@ -147,8 +147,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     {
                         // Stored as absolute sheet coordinates, so RemoveComments can address the
                         // cell later through GetRange.
-                        lNewComment.Column = lColumn + lRange.Col;
-                        lNewComment.Row = lRow + lRange.Row;
+                        lNewComment.Column = lComment.ParentCell.Column;
+                        lNewComment.Row = lComment.ParentCell.Row;
                         lNewComment.Text = lComment.Text;
                         ICrComment lTempNewComment = lNewComment;
                         FillExcelCommentProperties(lComment, ref lTempNewComment);
