@@ -70,12 +70,21 @@ namespace dramevel.ip.bi.pioneer.excel.models
             // Offset from the range origin, the same key shape used in CommentsVisible.
             var lRow = range.Row - lRange.Row;
             var lColumn = range.Column - lRange.Col;
+            // Dependent grids map the sheet row to a matrix row and shift the column past the
+            // fixed columns before the grid lookup.
+            var lGridRow = lRow;
+            var lGridColumn = lColumn;
+            if (mGrid.ModelItem is EaItemGrid && mGrid.ModelItem.IsDependent)
+            {
+                lGridRow = ((EaItemGrid)mGrid.ModelItem).GridContainer.GetCellInfo(lRow, (EaItemGrid)mGrid.ModelItem).MatrixRow;
+                lGridColumn += mGrid.getFixedColumnsCount();
+            }
 
             // Only used as a selection probe for HasSameSelection; it is never added to the
             // provider.
             var temporaryComment = new CrCommentLocal(mDataProvider);
 
-            ICrDataCell lDataCell = mGrid.getCell(lColumn, lRow) as ICrDataCell;
+            ICrDataCell lDataCell = mGrid.getCell(lGridColumn, lGridRow) as ICrDataCell;
             // For a non-data cell the probe keeps an unfilled selection and is compared as it
             // stands.
             if (lDataCell != null)
