@@ -661,12 +661,18 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 try
                 {
-                    // Change events are suppressed while the helper cell is cleared. If SetValue2
-                    // throws, the previous IgnoreEvents value is not restored on this path.
+                    // Change events are suppressed while the helper cell is cleared. The previous
+                    // IgnoreEvents value is restored even if SetValue2 throws.
                     bool ignoreChangeEvents = EaSession.Instance.IgnoreEvents;
                     EaSession.Instance.IgnoreEvents = true;
-                    _nextCell.SetValue2("");
-                    EaSession.Instance.IgnoreEvents = ignoreChangeEvents;
+                    try
+                    {
+                        _nextCell.SetValue2("");
+                    }
+                    finally
+                    {
+                        EaSession.Instance.IgnoreEvents = ignoreChangeEvents;
+                    }
                     _nextCell = null;
                 }
                 catch (Exception e)
