@@ -1312,19 +1312,20 @@ namespace dramevel.ip.bi.pioneer.excel.models
       }
 
       for (int rowIndex = rowIndex1; rowIndex <= rowIndex2; rowIndex++)
+      for (int colIndex = colIndex1; colIndex <= coldIndex2; colIndex++)
       {
         // getCell takes column, then row, relative to the grid's top-left cell.
-        var cell = Grid.Grid.getCell(colIndex1 - Grid.EaRange.P.Col, rowIndex - Grid.EaRange.P.Row) as ICrTupleElementCell;
+        var cell = Grid.Grid.getCell(colIndex - Grid.EaRange.P.Col, rowIndex - Grid.EaRange.P.Row) as ICrTupleElementCell;
         var characteristic = cell?.TupleElement?.getCharacteristic();
         var charactristicMember = cell?.TupleElement?.getCharacteristicMember();
 
-        // Header rows are joined with "_][_". This key maps a series to its chart index across
+        // Header cells are joined with "_][_". This key maps a series to its chart index across
         // refreshes, so changing the format breaks existing mappings.
         nameAsSheetAddress += characteristic?.getName() + "_" + charactristicMember?.getName();
         charcteristicDescription += characteristic?.getText();
         charcteristicMemberDescription += charactristicMember?.getText();
 
-        if (rowIndex < rowIndex2)
+        if (rowIndex < rowIndex2 || colIndex < coldIndex2)
         {
           nameAsSheetAddress += "_][_";
           charcteristicDescription += "_][_";
