@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
 
             //if the data provider has new values, return true
-            if (base.DataProvider.HasNewValues())
+            if (base.DataProvider != null && base.DataProvider.HasNewValues())
             {
                 return true;
             }
