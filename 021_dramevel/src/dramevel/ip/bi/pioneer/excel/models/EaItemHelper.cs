@@ -117,8 +117,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 return mEaRangeRequested;
             }
-            // Unlike the EaRange setter, this passes the old value itself rather than a clone, and
-            // it calls ForceNameWithRange even for null. The RangeRequestedChanged event fires
+            // Unlike the EaRange setter, this passes the old value itself rather than a clone; like
+            // it, it calls ForceNameWithRange only for a non-null value. The RangeRequestedChanged event fires
             // only after any seeding of EaRange, so its own events fire inside this pair.
             internal set // the assumption that the requested range is always determined by desing time code is wrong. Non-Interactive ranges may have interactive-only endlessness
             // additionally a non-interactive view may show a data depending endlessness when datasource is reassigned or changed to interactive.
@@ -134,7 +134,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                     // Force name with new Range                
                     // Force the name.
-                    ForceNameWithRange(mEaRangeRequested);
+                    if (mEaRangeRequested != null)
+                    {
+                        ForceNameWithRange(mEaRangeRequested);
+                    }
 
                     // if range is null, set it to the requested value
                     if (EaRange == null)
@@ -202,15 +205,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
             bool lNameCreationNeeded = true;
             IName lIName = null;
 
-            // A name listed in the cache but missing from the workbook ends the method with no
-            // name created.
+            // A name listed in the cache but missing from the workbook is added again.
             if (((IEaItem)Item).ModelWbApplication.Workbook.Names.Count > 0 && lList != null && lList.Contains(lName))
             {
                 lIName = ((IEaItem)Item).ModelWbApplication.Workbook.Names.GetItem(lName);
-                if (lIName == null)
-                {
-                    return;
-                }
 
                 // In spite of its name, this flag is true when the addresses differ, and then the
                 // name is deleted and added again. If reading the address throws, for example
@@ -218,7 +216,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 bool lAddressSame = true;
                 try
                 {
-                    lAddressSame = !lIName.Range.Address.Equals(iEaRange.GetXlRange().Address);
+                    lAddressSame = lIName == null || !lIName.Range.Address.Equals(iEaRange.GetXlRange().Address);
                 }
                 catch (System.Runtime.InteropServices.COMException)
                 {
@@ -229,7 +227,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                 if (lAddressSame)
                 {
-                    lIName.Delete();
+                    if (lIName != null)
+                    {
+                        lIName.Delete();
+                    }
                 }
                 else
                 {
@@ -298,11 +299,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
                                 string lWorksheetName = lXlTargetRange.Worksheet.Name;
 
                                 // FirstOrDefault returns null when no model worksheet matches, and
-                                // the next line then throws a NullReferenceException, which the
-                                // COM catch blocks do not handle.
+                                // the sheet is then treated as not compatible.
                                 EaWorksheet lEaWorksheet = ((IEaItem)Item).ModelWbApplication.Worksheets.FirstOrDefault(x => x.Worksheet.Name == lWorksheetName);
 
-                                if (lEaWorksheet.CofWorksheet.WorksheetType is AoWorksheetType || lEaWorksheet.CofWorksheet.WorksheetType is NeutralCofWorksheetType)
+                                if (lEaWorksheet != null && (lEaWorksheet.CofWorksheet.WorksheetType is AoWorksheetType || lEaWorksheet.CofWorksheet.WorksheetType is NeutralCofWorksheetType))
                                 {
                                     // Moving sheet to different worksheet
                                     EaWorksheet lMewEaWorksheet = ((IEaItem)Item).ModelWbApplication.ItemManager.GetEaWorksheetByXlSheet(lXlTargetRange.Worksheet);
