@@ -239,6 +239,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
         {
             EaItemGrid lGridItem = null;
             EaItemChart lChartItem = null;
+            if (iCheckOnly)
+                return true;
 
             foreach (IEaItem lItem in iItems)
             {
