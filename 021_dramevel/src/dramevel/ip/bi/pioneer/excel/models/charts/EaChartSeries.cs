@@ -60,11 +60,11 @@ namespace dramevel.ip.bi.pioneer.excel.models.charts
                     // assumed to be on one sheet. An empty RangeList throws here.
                     string lSheet = CleanWorksheetName(ValuesRanges.RangeList[0].Worksheet.Worksheet.Name);
                     lSheetAddress =
-                        "=" + lSheet + "!" + ValuesRanges.GetXlRange().Address;
+                        ValuesRanges.GetXlRange().Address;
                     // A multi-area address is comma-separated, and each area needs its own sheet
                     // prefix. For example, $A$1:$A$3,$C$1:$C$3 on sheet S becomes
                     // ='S'!$A$1:$A$3,'S'!$C$1:$C$3.
-                    lSheetAddress = lSheetAddress.Replace(",", "," + lSheet + "!");
+                    lSheetAddress = "=" + lSheet + "!" + lSheetAddress.Replace(",", "," + lSheet + "!");
                 }
                 return lSheetAddress;
             }
