@@ -31,14 +31,15 @@ namespace dramevel.ip.bi.pioneer.excel.utils.DateTimeFormatConverter {
         public string Convert(string formatString) {
             if (String.IsNullOrWhiteSpace(formatString)) { return formatString; }
             var convertedString = new StringBuilder();
-            foreach (char c in formatString) {
+            for (int i = 0; i < formatString.Length; i++) {
+                char c = formatString[i];
+                if (string.CompareOrdinal(formatString, i, _amPm, 0, _amPm.Length) == 0) { convertedString.Append(AM_PM); i += _amPm.Length - 1; continue; }
                 // Characters are checked in this order; hour24 is checked before hour12, which
                 // matters only when two letters coincide.
                 if (c == _day) { convertedString.Append(Day); } else if (c == _month) { convertedString.Append(Month); } else if (c == _year) { convertedString.Append(Year); } else if (c == _hour24) { convertedString.Append(Hour24); } else if (c == _hour12) { convertedString.Append(Hour12); } else if (c == _minute) { convertedString.Append(Minute); } else if (c == _second) { convertedString.Append(Second); } else { convertedString.Append(c); }
             }
-            // AM/PM is replaced after the letters, and 't' has no mapping, so "tt" is still intact
-            // at that point.
-            return convertedString.ToString().Replace(_amPm, AM_PM);
+            // AM/PM is taken from the source string in the loop, so mapped letters never form it.
+            return convertedString.ToString();
         }
 
         public string ConvertBack(string formatString) {
