@@ -72,8 +72,8 @@ namespace dramevel.ip.bi.pioneer.excel.utils {
       if (iFriend == null ) {
         return false;
       }
-      // Throws when the friend's worksheet is null.
-      return iFriend.Worksheet.Equals(this.Worksheet) && 
+      // A friend without a worksheet is not equal.
+      return iFriend.Worksheet != null && iFriend.Worksheet.Equals(this.Worksheet) && 
               iFriend.Col == this.Col && iFriend.Row == this.Row;
     }
 
