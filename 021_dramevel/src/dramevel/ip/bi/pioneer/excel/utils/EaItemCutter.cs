@@ -118,9 +118,8 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                 break;
               }
               if (CurUpperRange.Overlaps(CurLeftRange)) {
-                // The result index is the row group index plus the position in that group, not the
-                // item's index in ItemsByTopLeft.
-                oChangedValueOfItems[RowIdx+CurLeftIdx]=DownSize(CurLeftRange,CurUpperRange);
+                // The result index is the item's index in ItemsByTopLeft, found through mResultRanges.
+                oChangedValueOfItems[mResultRanges.FindIndex(r => ReferenceEquals(r, CurLeftRange))]=DownSize(CurLeftRange,CurUpperRange);
               }
             }
           } 
