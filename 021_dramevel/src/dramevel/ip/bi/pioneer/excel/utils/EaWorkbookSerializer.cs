@@ -510,8 +510,8 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                             foundMatch = true;
                             // The earlier style is mapped to the later one and removed, so in a
                             // run of identical styles only the last survives. Chains such as s1→s2
-                            // and s2→s3 are not collapsed, so a cell holding s1 ends up on s2 even
-                            // though s2 was removed too.
+                            // and s2→s3 are collapsed further below, so a cell holding s1 ends up
+                            // on s3, the style that remains.
                             replacementDic[string.Format("s{0}", outerStyle.Index)] = string.Format("s{0}", innerStyle.Index);
                             break;
                         }
@@ -543,6 +543,15 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             // before this call.
             if (replacementDic.Any())
             {
+                foreach (var key in replacementDic.Keys.ToList())
+                {
+                    var target = replacementDic[key];
+                    while (replacementDic.ContainsKey(target))
+                    {
+                        target = replacementDic[target];
+                    }
+                    replacementDic[key] = target;
+                }
                 ReplaceCellStyleIds(xdoc, replacementDic);
             }
             return styleObjects;
