@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.pioneer.excel.views
                 {
                     // A filtered autofilter conflicts on any row overlap; an unfiltered one only
                     // when the range fully contains it.
-                    if (mSheetToAutoFilterItems[lWorksheet.PioneerSheetId].IsFiltered())
+                    if (mSheetToAutoFilterItems[lWorksheet.PioneerSheetId] != null && mSheetToAutoFilterItems[lWorksheet.PioneerSheetId].IsFiltered())
                     {
                         EaRange lAdaptedRange = iRange.Clone();
                         lAdaptedRange.P.Col = 1;
