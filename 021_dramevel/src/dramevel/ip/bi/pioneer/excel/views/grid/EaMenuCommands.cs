@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid {
             this.AcceptButton = this.mDontRenderButton;
             this.AutoScaleDimensions = new global::System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.mDoRenderButton;
+            this.CancelButton = this.mDontRenderButton;
             this.ClientSize = new global::System.Drawing.Size(369, 111);
             this.Controls.Add(this.mDontRenderButton);
             this.Controls.Add(this.mDoRenderButton);
