@@ -208,8 +208,8 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
         public bool OpenWorkbook(string lPath)
         {
             // Events and alerts are switched off so that opening the workbook runs no event
-            // handlers or prompts. They are restored only after a successful open; when both open
-            // attempts fail, the method returns false with them still off.
+            // handlers or prompts. They are restored before the method returns, also when both
+            // open attempts fail.
             bool eventsReset = EaSession.Instance.XlApplication.EnableEvents;
             bool alertsReset = EaSession.Instance.XlApplication.DisplayAlerts;
 
@@ -257,7 +257,11 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
             }
 
             if (xlWorkbook == null)
+            {
+                EaSession.Instance.XlApplication.EnableEvents = eventsReset;
+                EaSession.Instance.XlApplication.DisplayAlerts = alertsReset;
                 return false;
+            }
 
             // make all hidden windows in the workbook visible
             var hidden_changed = false;
@@ -1526,12 +1530,14 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
 
         /// <summary>
         /// Removes every shape tied to the item: the named shapes, the scroll shapes, the design
-        /// shape and, for buttons, the shape named after the item. This relies on a range being
-        /// found for the item's address.
+        /// shape and, for buttons, the shape named after the item. Nothing is removed when no
+        /// range is found for the item's address.
         /// </summary>
         private void DeleteItemShapes(EaBExItem iItem)
         {
             EaRange range = mPioneerWorkbook.GetRangeFromAddress(iItem.RangeAddress);
+            if (range == null)
+                return;
             Dictionary<string, string> shapes = iItem.GetProperty(EaBExConversionConstants.ItemProperties.Internal.SHAPE_NAME) as Dictionary<string, string>;
             if (shapes != null && shapes.Values.Count > 0)
             {
@@ -1606,9 +1612,8 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                         aIgnoredItem.Type = EaBExItem.BExItemTypeEnum.CHART;
 
                         IWorksheet logSheet = mPioneerWorkbook.Workbook.Worksheets.GetItem(chartSheet);
-                        // GetChart is called without a null check, so a chart that is no longer
-                        // present on the sheet throws.
-                        logSheet.GetChart(chartName).Delete();
+                        // A chart that is no longer present on the sheet is skipped.
+                        logSheet.GetChart(chartName)?.Delete();
                         ignoredCharts.Add(aIgnoredItem, CoLanguageOptions.GetLocalizedText("lbl.CvtWL.Msg.ChartAss", "Chart associated with grid {0}", iGridItem.Name));
                     }
                 }
@@ -1656,15 +1661,15 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                             break;
                     }
 
-                    // Adding here can throw when a text element already logged this item as not
-                    // converted. The catch then tries to add the item again and throws a second
-                    // time.
-                    mConvertedItems.Add(iItem, String.Empty);
+                    // An item that a text element already logged as not converted is not counted
+                    // as converted.
+                    if (!mNotConvertedItems.ContainsKey(iItem))
+                        mConvertedItems.Add(iItem, String.Empty);
                 }
             }
             catch (Exception ex)
             {
-                mNotConvertedItems.Add(iItem, CoLanguageOptions.GetLocalizedText(@"lbl.CvtWL.Er.Error", @"Error while converting item"));
+                mNotConvertedItems[iItem] = CoLanguageOptions.GetLocalizedText(@"lbl.CvtWL.Er.Error", @"Error while converting item");
                 CoLogger.Write("BEx Workbook Conversion Error: Couldn't convert item " + iItem.Name, ex, CoLogger.Severity.Error);
             }
         }
@@ -2094,9 +2099,9 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion
                             else
                             {
                                 // An unknown constant does not advance the cell, and it adds the
-                                // item to the not-converted map. A second unknown constant throws
-                                // on the duplicate key.
-                                mNotConvertedItems.Add(iItem, CoLanguageOptions.GetLocalizedText(@"lbl.CvtWL.Er.TextError", @"Error while converting text element {0}", aTextElement.ID));
+                                // item to the not-converted map. A second unknown constant replaces
+                                // the entry.
+                                mNotConvertedItems[iItem] = CoLanguageOptions.GetLocalizedText(@"lbl.CvtWL.Er.TextError", @"Error while converting text element {0}", aTextElement.ID);
                                 CoLogger.Write("BEx Workbook Conversion Error: Couldn't convert text element " + aTextElement.ID + " of item " + iItem.Name, CoLogger.Severity.Error);
                             }
                         }
