@@ -499,6 +499,8 @@ namespace dramevel.ip.bi.pioneer.excel.wbconversion.model
 			// The property and target-provider dictionaries are shared with the clone, so changing
 			// one changes the other.
 			EaBExItem lClone = new EaBExItem(mWorkbook, mName, mItemType, mDataProvider, mRange, mRepeatMembers, mSheet, mIsConvertible, mItemProperties, mTargetDataProviders);
+			lClone.mShowScalingFactors = mShowScalingFactors;
+			lClone.mContainsPlanningObjects = mContainsPlanningObjects;
             
             return lClone;
         }
