@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.pioneer.excel.xl
         /// <summary>
         /// The name is misspelt; other code uses it as written.
         /// </summary>
-        xlValignJustifiy = 4130,
+        xlValignJustifiy = -4130,
         xlVAlignTop = -4160,
     }
 
@@ -112,8 +112,8 @@ namespace dramevel.ip.bi.pioneer.excel.xl
     [Serializable]
     public enum EaXlThemeFont
     {
-        xlthemeFontMajor = 2,
-        xlThemeFontMinor = 1,
+        xlthemeFontMajor = 1,
+        xlThemeFontMinor = 2,
         xlThemeFontNone = 0,
     }
 
@@ -133,8 +133,8 @@ namespace dramevel.ip.bi.pioneer.excel.xl
         /// <summary>
         /// Automation security levels, numbered from 1 to 3.
         /// </summary>
-        msoAutomationSecurityByUI = 3,
-        msoAutomationSecurityForceDisable = 2,
+        msoAutomationSecurityByUI = 2,
+        msoAutomationSecurityForceDisable = 3,
         msoAutomationSecurityLow = 1,
     }
 
@@ -239,12 +239,12 @@ namespace dramevel.ip.bi.pioneer.excel.xl
         xlPatternChecker = 9,
         xlPatternCrissCross = 16,
         /// <summary>
-        /// Duplicate values: Down and Gray25 are both -4121, and LightDown and LightUp are both 13,
-        /// so converting a value back to a name is ambiguous.
+        /// Each pattern has its own value, so converting a value back to a name is
+        /// unambiguous.
         /// </summary>
         xlPatternDown = -4121,
         xlPatternGray16 = 17,
-        xlPatternGray25 = -4121,
+        xlPatternGray25 = -4124,
         xlPatternGray50 = -4125,
         xlPatternGray75 = -4126,
         xlPatternGray8 = 18,
@@ -252,7 +252,7 @@ namespace dramevel.ip.bi.pioneer.excel.xl
         xlPatternHorizontal = -4128,
         xlPatternLightDown = 13,
         xlPatternLightHorizontal = 11,
-        xlPatternLightUp = 13,
+        xlPatternLightUp = 14,
         xlPatternLightVertical = 12,
         xlPatternLinearGradient = 4000,
         xlPatternNone = -4142,
