@@ -659,6 +659,9 @@ namespace DrameVel.Cof.Launcher {
                                 lExcelApp = null;
                             }
                         }
+                        else {
+                            break;
+                        }
                     }
                 }
             }
