@@ -27,6 +27,7 @@ namespace DrameVel.Cof.Launcher{
             // Resetting the log text here keeps each search's log separate when Execute is called
             // more than once.
             mLogText = System.Environment.NewLine + "Start search for window handle for ProcessId=" + mProcessId + " and ClassName=" + mClassName + System.Environment.NewLine;
+            mTopWindowHandle = -1;
 			// The enumeration runs the callback synchronously, so mTopWindowHandle is final once
 			// this returns.
 			WindowsApi.EnumWindows(new WindowsApi.HandlerCallBackPtr(EnumWindowsCallBack), 0);
