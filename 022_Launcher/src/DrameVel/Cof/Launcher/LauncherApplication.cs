@@ -1287,8 +1287,8 @@ namespace DrameVel.Cof.Launcher
                     TraceLog.Error(LauncherLogCategory.Default, e);
                     if (e.ErrorCode == -2147467260) // Exception from HRESULT: 0x80004004 (E_ABORT)
                     {
-                        SplashScreen.Hide();
-                        SplashScreen.Dispose();
+                        SplashScreen?.Hide();
+                        SplashScreen?.Dispose();
                         SplashScreen = null;
 
                         MessageBox.Show(
