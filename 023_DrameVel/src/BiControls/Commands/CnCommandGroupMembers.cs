@@ -161,6 +161,10 @@ namespace BiControls.Commands
                 CoLogger.Write($"CreateHierarchy: group {tupleElements.Count} members into {nodeText}");
                 transientHierarchy = CreateAndAssignTransientHierarchy(characteristic, tupleElements,
                     nodeText);
+                if (transientHierarchy == null)
+                {
+                    return false;
+                }
      
                 // The generated hierarchy name is stored in the membergrouping custom parameters,
                 // so the ad-hoc hierarchy can be identified on this characteristic later.
@@ -384,6 +388,7 @@ namespace BiControls.Commands
             // e.g. members from text characteristic are duplicated to display also the text
             List<IRsAxisTupleElement> characteristicMembers = null;
             IRsAxisTupleElement parent = null;
+            var parentFixed = false;
             ICrCharacteristic characteristic = null;
             var members = new List<IInfoObjectMember>(views.Count);
 
@@ -442,8 +447,9 @@ namespace BiControls.Commands
                     // The first element fixes the expected parent, and every later element must
                     // have exactly that parent. Members from different levels cannot be grouped
                     // together.
-                    if (parent == null)
+                    if (!parentFixed)
                     {
+                        parentFixed = true;
                         parent = element.getParent();
                         if (parent != null && REST_NODE_NAME.Equals(parent.getCharacteristicMember().getName()))
                         {
@@ -452,11 +458,11 @@ namespace BiControls.Commands
                     }
                     else
                     {
-                        if (element.getParent() == null)
+                        if ((element.getParent() == null) != (parent == null))
                         {
                             return false;
                         }
-                        if (!element.getParent().Equals(parent))
+                        if (element.getParent() != null && !element.getParent().Equals(parent))
                         {
                             return false;
                         }
