@@ -203,12 +203,23 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
             // another, so two pages cannot resolve the tenant at once.
             Task.Run(() =>
             {
-                lock (_docCompletedLock)
+                try
                 {
-                    if (IsAuthenticated().Result)
+                    lock (_docCompletedLock)
                     {
-                        AfterSacAuthenticationAsync(e).Wait();
+                        if (IsAuthenticated().Result)
+                        {
+                            AfterSacAuthenticationAsync(e).Wait();
+                        }
                     }
+                }
+                catch (Exception ex)
+                {
+                    // The error is rethrown on the UI thread's message loop so it is not lost in
+                    // the pool task, and the dialog closes with Cancel.
+                    var error = (ex as AggregateException)?.GetBaseException() ?? ex;
+                    BeginInvoke(new Action(() => { throw error; }));
+                    CloseLogonDialog(DialogResult.Cancel);
                 }
             });
         }
