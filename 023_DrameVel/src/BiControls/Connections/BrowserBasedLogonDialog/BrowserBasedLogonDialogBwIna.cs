@@ -153,6 +153,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         // ReSharper disable once InconsistentNaming
         private void FileDownloading(bool activeDoc, ref bool cancel)
         {
+            if (activeDoc) return;
             CoLogger.Write("It's going to start download of the launcher file (we intend to cancel it anyway)");
             // The launcher file is never saved. The download attempt is only used as the signal
             // that single sign-on has finished.
