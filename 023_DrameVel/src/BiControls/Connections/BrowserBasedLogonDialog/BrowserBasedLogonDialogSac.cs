@@ -1019,10 +1019,10 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
 
                 var redirectUrl = string.Empty;
 
-                using (var webResponse = await GetResponseAsync(url))
+                using (var webResponse = await GetResponseAsync(url, throwWebException: true))
                 {
-                    // Any response that has a URI counts as success, including an error response
-                    // converted from a WebException; the status code is not checked.
+                    // An HTTP error status is thrown and caught below, so only a response that
+                    // completes with a URI counts as success.
                     redirectUrl = webResponse?.ResponseUri.ToString();
                 }
 
@@ -1080,9 +1080,9 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 }
 
                 // The result of this wait becomes the INA flag. It counts any DocumentCompleted
-                // entry that starts with the given text, but since stored URLs are absolute, a
-                // plain path like this only matches if a URL literally starts with it.
-                _isInaAuthSuccess = await WaitForUrlToAppear("sap/fpa/ui/tenants", DocCompletedEvent, 60000);
+                // entry that starts with the given text; the path is joined to the server root
+                // because stored URLs are absolute.
+                _isInaAuthSuccess = await WaitForUrlToAppear(_serverUrl.ConcatUri("sap/fpa/ui/tenants").AbsoluteUri, DocCompletedEvent, 60000);
 
                 if (!_isInaAuthSuccess)
                 {
@@ -1338,10 +1338,9 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         /// <param name="apiVersion">Service Api version</param>
         private async Task GetJavaXCsrfTokenAsync(string apiVersion)
         {
-            // Skips the request when the token state is already known or no access token attempt
-            // was made. Note that a false result also counts as known, so a failed fetch is never
-            // retried.
-            if (_hasJavaXcsrfToken != null || _hasAccessToken == null)
+            // Skips the request when the token is already held or no access token attempt
+            // was made. A false result from an earlier response still lets this fetch run.
+            if (_hasJavaXcsrfToken == true || _hasAccessToken == null)
             {
                 return;
             }
@@ -1380,8 +1379,8 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
         {
             // Set basic flags checking for cases where it does not have the token at all.
             var javaXCsrfToken = response.Headers.Get("X-CSRF-Token");
-            // Any response sets the flag to true or false. Because a false value is never reset, a
-            // missing token blocks later fetch attempts in this dialog.
+            // Any response sets the flag to true or false. A false value does not block the later
+            // dedicated fetch attempt in this dialog.
             _hasJavaXcsrfToken = !string.IsNullOrWhiteSpace(javaXCsrfToken);
 
             if (_hasJavaXcsrfToken == true)
