@@ -191,9 +191,10 @@ namespace BiControls.Connections
         /// </summary>
         private void onAnalysisViewSelected(object sender, SelectionChangedEventArgs e)
             {
-            // Clearing the selection also drops the cached view object, so the next click reads
+            // Any change of the selection drops the cached view object, so the next click reads
             // the newly selected view instead of migrating a stale one.
             mSelectedAnalysisView = AnalysisViewBox.SelectedItem as AnalysisViewModel;
+            mAnalysisView = null;
             MigrateButton.IsEnabled = (mSelectedAnalysisView != null);
 
             if (mSelectedAnalysisView != null)
