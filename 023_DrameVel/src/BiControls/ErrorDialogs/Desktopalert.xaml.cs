@@ -83,11 +83,12 @@ namespace BiControls.ErrorDialogs
 
         internal static void Show(DesktopAlertViewModel alertViewModel)
         {
+            var acquired = false;
             try
             {
                 // The wait gives up after three seconds and Show carries on whether or not the
                 // gate was acquired.
-                WaitHandler.Wait(TimeSpan.FromSeconds(3));
+                acquired = WaitHandler.Wait(TimeSpan.FromSeconds(3));
 
                 var count = WindowsLookup.Count;
                 // Closes the oldest unpinned alerts so at most one older alert stays next to the
@@ -111,7 +112,10 @@ namespace BiControls.ErrorDialogs
             }
             finally
             {
-                WaitHandler.Release();
+                if (acquired)
+                {
+                    WaitHandler.Release();
+                }
             }
         }
 
