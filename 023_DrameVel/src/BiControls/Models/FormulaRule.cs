@@ -87,7 +87,7 @@ namespace BiControls.Models
 
             // The < and > operators are spaced only after the placeholder replacement, since the
             // placeholders contain these characters.
-            regex = new Regex(@"\s*(<|>)\s*");
+            regex = new Regex(@"\s*(<(?![=>])|(?<!<)>(?!=))\s*");
             _definition = regex.Replace(_definition, " $1 ");
         }
 
