@@ -144,14 +144,14 @@ namespace BiControls.OpenDialogs.BrowsingModel
                         _spaces.Where(sp => Regex.IsMatch(sp.Label, regex, RegexOptions.IgnoreCase));
                     filteredDataSets = _dataSets.Where(ds =>
                         Regex.IsMatch(ds.DeploymentName, regex, RegexOptions.IgnoreCase)
-                        || Regex.IsMatch(ds.Label, regex, RegexOptions.IgnoreCase)
+                        || Regex.IsMatch(ds.Label ?? string.Empty, regex, RegexOptions.IgnoreCase)
                         || matchingSpaces.Any(sp => sp.SpaceId == ds.SpaceId));
                     break;
                 }
                 case SearchProperty.Description :
                 {
                         filteredDataSets = _dataSets.Where(ds =>
-                            Regex.IsMatch(ds.Label, regex, RegexOptions.IgnoreCase));
+                            Regex.IsMatch(ds.Label ?? string.Empty, regex, RegexOptions.IgnoreCase));
                         break;
                 }
 
