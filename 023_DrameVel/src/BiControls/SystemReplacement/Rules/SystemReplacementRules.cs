@@ -23,7 +23,7 @@ namespace BiControls.SystemReplacement.Rules
     /// </summary>
     public sealed class SystemReplacementRules
     {
-        private static SystemReplacementRules _instance;
+        private static volatile SystemReplacementRules _instance;
         private static readonly object InstLock = new object();
 
         /// <summary>
@@ -70,18 +70,19 @@ namespace BiControls.SystemReplacement.Rules
                     {
                         if (_instance == null)
                         {
-                            _instance = Deserialize();
+                            var instance = Deserialize();
 
                             // Tests can turn validation off through CanValidate to load partial
                             // rule sets.
                             if (CanValidate)
                             {
-                                Validate(_instance);
+                                Validate(instance);
                             }
 
                             // Lookups are built after validation, so the lookups are never
                             // populated from rejected rules.
-                            _instance.SetRuleLookups();
+                            instance.SetRuleLookups();
+                            _instance = instance;
                         }
                     }
                 }
