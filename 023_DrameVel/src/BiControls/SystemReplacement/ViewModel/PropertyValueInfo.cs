@@ -156,8 +156,8 @@ namespace BiControls.SystemReplacement.ViewModel
             if (!string.IsNullOrWhiteSpace(property.SubPropertyName))
             {
                 // Sub-property type comes from the runtime value when present, otherwise from the
-                // declaring type, then the property type.
-                Type t2 = Value?.GetType() ?? _propInfo.DeclaringType ?? _propInfo.PropertyType;
+                // property type.
+                Type t2 = Value?.GetType() ?? _propInfo.PropertyType;
                 subPropInfo = t2.GetProperty(property.SubPropertyName, BindingFlags.Instance | BindingFlags.Public);
                 if (subPropInfo == null)
                 { 
@@ -191,7 +191,7 @@ namespace BiControls.SystemReplacement.ViewModel
                 foreach (Enum val in Enum.GetValues(underlyingType).OfType<Enum>())
                     ((List<Enum>)ValueEnums).Add(val);
             }
-            else if (underlyingType.IsPrimitive && IsNumber(Value) || underlyingType == typeof(decimal))
+            else if (underlyingType.IsPrimitive && IsNumber(Activator.CreateInstance(underlyingType)) || underlyingType == typeof(decimal))
                 propertyValueType = PropertyValueTypes.Number;
             PropertyValueType = propertyValueType;
         }
