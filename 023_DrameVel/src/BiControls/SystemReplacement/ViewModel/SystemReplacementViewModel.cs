@@ -252,7 +252,7 @@ namespace BiControls.SystemReplacement.ViewModel
 	        if (holder == null)
 	            throw new ArgumentNullException(nameof(holder));
 
-	        var targetViewModel = ReplacementsByOwner.FirstOrDefault(r => r.Holder == holder);
+	        var targetViewModel = _ownedReplacements.Values.SelectMany(l => l).FirstOrDefault(r => r.Holder == holder);
 	        replacement = targetViewModel?.Target;
 	        if (replacement == null)
 	            return false;
@@ -272,7 +272,7 @@ namespace BiControls.SystemReplacement.ViewModel
 
             // Only grouped items are searched here; they carry no holder, and system ids compare
             // case-insensitively, matching the grouping key.
-            var targetViewModel = ReplacementsBySysId
+            var targetViewModel = _groupedReplacements
                 .FirstOrDefault(r => r.Holder == null && string.Equals(r.Source.SystemId, sysInfo.SystemId, StringComparison.OrdinalIgnoreCase));
             replacement = targetViewModel?.Target;
             if (replacement == null)
@@ -312,6 +312,8 @@ namespace BiControls.SystemReplacement.ViewModel
 		{
 			// The target is preferred over the source so an existing replacement is edited rather
 			// than restarted; the clone keeps the edit off the live item until confirmed.
+			if (SelectedReplacementItem == null)
+				return;
 			EditingSystemInfo = ((ICloneable)SelectedReplacementItem.Target ?? (ICloneable)SelectedReplacementItem.Source)
 				.Clone() as ISystemInfo;
 			if (EditingSystemInfo == null)
