@@ -2067,11 +2067,15 @@ namespace BiControls.VariablePrompt.ViewModels
             ExecuteShowRangeSelectorCommand, CanExecuteShowRangeSelectorCommand);
 
         /// <summary>
-        /// This has no null check, unlike the other selector predicates. A null component throws
-        /// NullReferenceException here.
+        /// Like the other selector predicates, a null component returns false.
         /// </summary>
         private bool CanExecuteShowRangeSelectorCommand(VariableSingleComponent variableSingleComponent)
         {
+            if (variableSingleComponent == null)
+            {
+                return false;
+            }
+
             return variableSingleComponent.Variable.SelectionCapabilities.supportsRange() ||
                    variableSingleComponent.Variable.SelectionCapabilities.supportsInterval();
         }
