@@ -29,8 +29,9 @@ namespace BiControls.Views.Controls
       {
         return null;
       }
-      // Visual-tree peers are added after the base children, so an element can appear twice if the
-      // base already listed it.
+      // The base children come from the same visual tree, so they are replaced by the visual-tree
+      // peers and each element is listed once.
+      childPeers.Clear();
       childPeers.AddRange(GetChildPeers(this.Owner));
 
       return childPeers;
