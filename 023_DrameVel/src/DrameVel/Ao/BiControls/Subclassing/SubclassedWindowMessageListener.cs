@@ -225,8 +225,11 @@ namespace DrameVel.Ao.BiControls.Subclassing
           {
             this._leftButtonDown = false;
 
-            var mouseArgs = new MouseEventArgs(MouseButtons.Left, 1, locX, locY, 0);
-            this.MouseUp?.Invoke(null, mouseArgs, ref cancel);
+            if (msg != (int) Win32Messages.WM_LBUTTONUP)
+            {
+              var mouseArgs = new MouseEventArgs(MouseButtons.Left, 1, locX, locY, 0);
+              this.MouseUp?.Invoke(null, mouseArgs, ref cancel);
+            }
           }
         }
 
@@ -286,9 +289,9 @@ namespace DrameVel.Ao.BiControls.Subclassing
           {
             cancel = false;
 
-            // For WM_PARENTNOTIFY the low word of wParam holds the child event; the whole value is
-            // compared, so events with a high word set do not match.
-            long eventMessage = wParam.ToInt64();
+            // For WM_PARENTNOTIFY the low word of wParam holds the child event; only the low word
+            // is compared.
+            long eventMessage = wParam.ToInt64() & 0xFFFF;
             if (eventMessage == (int) Win32Messages.WM_CREATE)
             {
               // The handle passed is the parent's, not the child's.
