@@ -54,14 +54,15 @@ namespace dramevel.ip.bi.pioneer.controls
         if (m.Msg == 0x020A && lForeGroundWindow == lControlHandly)
         {
           Point lPoint =
-            new Point((short)(m.LParam.ToInt32() & 0xffff), m.LParam.ToInt32() >> 16);
+            new Point(unchecked((short)(m.LParam.ToInt64() & 0xffff)), unchecked((short)((m.LParam.ToInt64() >> 16) & 0xffff)));
           Point lClientPoint =
             this.mControl.PointToClient(lPoint);
 
           // Handled only if the cursor is inside the control and no sibling lies above it at that
-          // point. The parent is assumed non-null here.
+          // point. A control without a parent has no siblings.
           if (this.mControl.ClientRectangle.Contains(lClientPoint) &&
-            this.mControl == lParentControl.GetChildAtPoint(lParentControl.PointToClient(lPoint)))
+            (lParentControl == null ||
+            this.mControl == lParentControl.GetChildAtPoint(lParentControl.PointToClient(lPoint))))
           {
             int lWParam =
               Environment.Is64BitProcess ? (int)m.WParam.ToInt64() : m.WParam.ToInt32();
