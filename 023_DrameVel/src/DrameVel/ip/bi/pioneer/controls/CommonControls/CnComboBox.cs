@@ -143,10 +143,10 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
 
 			if (!DroppedDown)
 			{
-				// Opening the list can change the text and caret. SelectionStart is set to 1
-				// because only one character can have been typed when the list opens this way.
+				// Opening the list can change the text and caret, so the caret is put back at the
+				// end of the text.
 				DroppedDown = true;
-				SelectionStart = 1;
+				SelectionStart = Text.Length;
 			}
 			else
 			{
@@ -364,7 +364,7 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
 			string comparisonText = Text;
 			if (DropDownStyle == ComboBoxStyle.DropDownList)
 			{
-				Text = string.Empty;
+				Text = comparisonText;
 			}
 			if ((DropDownStyle == ComboBoxStyle.DropDownList) && (FindStringExact(Text) == -1))
 			{
@@ -407,13 +407,13 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
 				using (Pen pen = new Pen(separator.Color, separator.Width))
 				{
 					pen.DashStyle = separator.Style;
-					// The line's y position comes from DropDownHeight rather than the item bounds,
-					// so its offset depends on the height of the whole dropdown.
+					// The line's y position comes from the item bounds, so it is drawn in the
+					// middle of the separator row.
 					graphics.DrawLine(pen,
 									e.Bounds.Location.X + separator.BorderLeftMargin,
-									yCoordinate + DropDownHeight / 2, //not using ItemHeight instead cause value of ItemHeight isn't consistent
+									yCoordinate + e.Bounds.Height / 2, //not using ItemHeight instead cause value of ItemHeight isn't consistent
 									e.Bounds.Location.X + e.Bounds.Width - separator.BorderRightMargin,
-									yCoordinate + DropDownHeight / 2);
+									yCoordinate + e.Bounds.Height / 2);
 				}
 
 				return;
