@@ -181,16 +181,25 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
         #region ICnCommandEnabledControl
         /// <summary>
         /// Applies the replayed index only to the control whose Name matches the sender and only
-        /// when items are loaded; an index out of range is not checked here.
+        /// when items are loaded; an index beyond the loaded items is ignored.
         /// </summary>
         public void ProcessingFinishedHandler(object sender, dramevel.ip.bi.pioneer.common.commands.CoProcessingFinishedEventArgs eventArgs)
         {
             if (eventArgs.Command is CommandMultiColumnComboBoxSelectedIndexChanged)
             {
                 CommandMultiColumnComboBoxSelectedIndexChanged LCommand = eventArgs.Command as CommandMultiColumnComboBoxSelectedIndexChanged;
-                    if (LCommand != null && LCommand.SenderName.Equals(Name) && Items.Count > 0)
+                    if (LCommand != null && LCommand.SenderName.Equals(Name) && Items.Count > 0 && LCommand.SelectedIndex < Items.Count)
                     {
-                        SelectedIndex = LCommand.SelectedIndex;
+                        bool disableCommand = DisableCommand;
+                        DisableCommand = true;
+                        try
+                        {
+                            SelectedIndex = LCommand.SelectedIndex;
+                        }
+                        finally
+                        {
+                            DisableCommand = disableCommand;
+                        }
                     }
               
             }
