@@ -44,6 +44,8 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
       this.mUniqueName = System.Guid.NewGuid().ToString();
       this.ColumnClick += new TreeColumnChangedEventHandler(this.CnMultiColumnTreeView_ColumnClick);
       this.NodeMouseClick += OnNodeMouseClick;
+      this.AfterExpand += this.CnMultiColumnTreeView_AfterExpand;
+      this.AfterCollapse += this.CnMultiColumnTreeView_AfterExpand;
       // Default sort is column 0 ascending, so Sort() and RenderSortIcon have a valid comparer
       // before any header click.
       this.mActiveComparer = new CnMultiColumnTreeViewComparer(0,true);
