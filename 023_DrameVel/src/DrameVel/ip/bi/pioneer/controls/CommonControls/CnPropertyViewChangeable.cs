@@ -137,14 +137,23 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
 
             // Example: width 170, value 60, icon 19 gives a splitter at 60; a value of 160 gives
             // 170 - 19 = 151.
+            int distance;
             if ((valueLabelWidth + changeIconWidth) < width)
             {
-                mSplitContainer.SplitterDistance = valueLabelWidth;
+                distance = valueLabelWidth;
             }
             else
             {
-                mSplitContainer.SplitterDistance = width - changeIconWidth;
+                distance = width - changeIconWidth;
             }
+
+            int minDistance = mSplitContainer.Panel1MinSize;
+            int maxDistance = width - mSplitContainer.SplitterWidth - mSplitContainer.Panel2MinSize;
+            if (maxDistance < minDistance)
+            {
+                return;
+            }
+            mSplitContainer.SplitterDistance = Math.Min(Math.Max(distance, minDistance), maxDistance);
         }
 
         /// <summary>
