@@ -46,7 +46,11 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
         public NumberFormatInfo NumberFormat
         {
             get { return mNumberFormat; }
-            set { mNumberFormat = value; }
+            set
+            {
+                mNumberFormat = value;
+                mDecimalSeparator = (value ?? NumberFormatInfo.CurrentInfo).NumberDecimalSeparator;
+            }
         }
 
         public double Value
