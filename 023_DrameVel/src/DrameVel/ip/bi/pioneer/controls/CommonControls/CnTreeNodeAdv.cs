@@ -276,9 +276,8 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
         private bool DrawBackGround(System.Drawing.Graphics g, System.Drawing.Rectangle bounds, TreeNodeAdv mouseDownNode)
         {
             Syncfusion.Drawing.BrushInfo background = Background;
-            // selected is never set to true here, so the selection colours are not reached and the
-            // plain background is always used.
-            bool selected = false;
+            // selected follows whether the owning node is among the tree's selected nodes.
+            bool selected = TreeNode != null && TreeView.SelectedNodes.Contains(TreeNode);
 
             if (TreeView.FullRowSelect)
             {
