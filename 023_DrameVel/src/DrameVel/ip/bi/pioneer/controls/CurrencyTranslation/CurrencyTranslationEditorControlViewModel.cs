@@ -666,9 +666,12 @@ namespace dramevel.ip.bi.pioneer.controls.CurrencyTranslation
                 else
                 {
                     //select first entry "[None]" and reset currency translation
-                    ComboCurrencySelectedValue = ComboCurrencyItems[0];
+                    if (ComboCurrencyItems.Count > 0)
+                    {
+                        ComboCurrencySelectedValue = ComboCurrencyItems[0];
+                    }
                     // The mode list is reloaded for the "[None]" currency, which lists all modes.
-                    InitCurrencyTranslations(ComboCurrencySelectedValue.TargetCurrency);
+                    InitCurrencyTranslations(ComboCurrencySelectedValue?.TargetCurrency);
                     ComboCurrencyEnabled = true;
                 }
             }
