@@ -857,6 +857,10 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				CrFilter.Instance.FilterChanged -= CrFilter_FilterChanged;
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
