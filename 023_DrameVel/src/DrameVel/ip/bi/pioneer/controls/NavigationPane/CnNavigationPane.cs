@@ -295,7 +295,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
                 // is used. When neither exists, nothing is bound.
                 var dataProvider =
                     CnTypes.Instance.TryGetCrQueryView(commandContext.FirstView.ModelObject) ??
-                    ModelApp.DataProviderManager.FirstOrDefault()?.CrQueryView;
+                    ModelApp?.DataProviderManager.FirstOrDefault()?.CrQueryView;
 
                 if (dataProvider != null) {
                     SetNewQueryViewAndUpdateControls(dataProvider);
@@ -665,6 +665,8 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
                 _navPaneConfiguration.IsValuesLimited.ValueChanged -= SettingsChanged;
                 _navPaneConfiguration.LoadOnDemand.ValueChanged -= SettingsChanged;
                 _navPaneConfiguration.ShowAllHierarchies.ValueChanged -= SettingsChanged; 
+                _navPaneConfiguration.ShowProperties.ValueChanged -= SettingsChanged;
+                _navPaneConfiguration.ShowGroupedDimensions.ValueChanged -= SettingsChanged;
                 _uiCommonConfiguration.TextKeyDisplay.ValueChanged -= SettingsChanged;
             }
 
@@ -948,15 +950,15 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane {
                 CnSession.Instance.CreateMenuItem(item, _contextMenuStripRowsCols);
             }
 
-            if (_contextMenuRowsCols.Items.Count > 4) {
+            if (_contextMenuStripRowsCols.MenuItems.Count > 4) {
                 _contextMenuStripRowsCols.MenuItems.Add(4, new MenuItem("-")); //separator 
             }
 
-            if (_contextMenuRowsCols.Items.Count > 13) {
+            if (_contextMenuStripRowsCols.MenuItems.Count > 13) {
                 _contextMenuStripRowsCols.MenuItems.Add(13, new MenuItem("-")); //separator new Formula
             }
 
-            if (_contextMenuRowsCols.Items.Count > 21) {
+            if (_contextMenuStripRowsCols.MenuItems.Count > 21) {
                 _contextMenuStripRowsCols.MenuItems.Add(21, new MenuItem("-")); //separator new Formula
             }
 
