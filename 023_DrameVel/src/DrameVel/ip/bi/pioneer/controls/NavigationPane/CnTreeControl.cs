@@ -1059,12 +1059,18 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
                     this.mPreventDisplayChildNodes = true;
 
                     Cursor.Current = Cursors.WaitCursor;
-                    DisplayChildNodes(e.Node, e.Node.Tag);
-                    Cursor.Current = Cursors.Default;
+                    try
+                    {
+                        DisplayChildNodes(e.Node, e.Node.Tag);
+                    }
+                    finally
+                    {
+                        Cursor.Current = Cursors.Default;
 
-                    // If DisplayChildNodes throws, this reset and the cursor restore are skipped,
-                    // so the flag stays set and later expands no longer load children.
-                    this.mPreventDisplayChildNodes = false;
+                        // The reset and the cursor restore run even if DisplayChildNodes throws,
+                        // so later expands still load children.
+                        this.mPreventDisplayChildNodes = false;
+                    }
                 }
             }
             catch (System.Exception ex)
