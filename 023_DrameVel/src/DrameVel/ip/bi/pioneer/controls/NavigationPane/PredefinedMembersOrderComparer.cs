@@ -63,11 +63,11 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 			IQvCharacteristicMember charMember1 = node1.Tag as IQvCharacteristicMember;
 			IQvCharacteristicMember charMember2 = node2.Tag as IQvCharacteristicMember;
 
-			// A node whose Tag is not a characteristic member sorts before the other node, even
-			// when both lack a member.
+			// A node whose Tag is not a characteristic member sorts before the other node; two
+			// such nodes have the same position.
 			if (charMember1 == null)
 			{
-				return -1;
+				return (charMember2 == null) ? 0 : -1;
 			}
 			if (charMember2 == null)
 			{
