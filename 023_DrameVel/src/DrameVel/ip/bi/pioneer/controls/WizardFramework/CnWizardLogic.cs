@@ -367,6 +367,11 @@ namespace dramevel.ip.bi.pioneer.controls.WizardFramework
             Cursor oldCursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
             int iIndex = mWizardControl.WizardTabs.SelectedIndex;
+            if (iIndex <= 0)
+            {
+                Cursor.Current = oldCursor;
+                return;
+            }
             double oldStep, previousStep;
             oldStep = ((WizardTabPage)mWizardControl.WizardTabs.TabPages[mWizardControl.WizardTabs.SelectedIndex]).StepNo;
             previousStep =
