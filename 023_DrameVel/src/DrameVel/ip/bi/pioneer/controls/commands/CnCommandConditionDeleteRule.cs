@@ -79,12 +79,12 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         {
             bool enabled = false;
 
-            // Enabled when the context object is a condition, although execution works only on a
-            // condition rule.
+            // Enabled when the context object is a condition rule, the only object execution
+            // works on.
             if (iCommandContext != null &&
                 iCommandContext.FirstView != null &&
                 iCommandContext.FirstView.ModelObject != null &&
-                iCommandContext.FirstView.ModelObject is CrCondition)
+                iCommandContext.FirstView.ModelObject is CrConditionRule)
                 enabled = true;
 
             Enabled = enabled;
