@@ -203,9 +203,12 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                                     _appModel.WorkingMode = _workingMode;
                                     CnSession.Instance.RaiseRedisplayNecessary();
                                 }
-                                // This assumes DocumentDescription is not null here; the fallback
-                                // chain above does not guarantee that.
-                                _appModel.DocumentDescription.StringValue = _objectDescription;
+                                // DocumentDescription may be null here; the fallback
+                                // chain above does not guarantee it exists.
+                                if (_appModel.DocumentDescription != null)
+                                {
+                                    _appModel.DocumentDescription.StringValue = _objectDescription;
+                                }
                                 CoLogger.Write(Name + " doc " + _objectName + " saved to server");
                             }
                             else
