@@ -284,8 +284,8 @@ namespace dramevel.ip.bi.pioneer.controls.commands
       //documentId will not be null for bundle, report or folder,
       //it could be null for a new document
       string documentId = GetDocumentId(model);
-      // Always rebuilt from scratch, so a stale path never survives. With no ID the list ends up
-      // holding a single null entry, since Contains(null) fails and null is added.
+      // Always rebuilt from scratch, so a stale path never survives. With no ID the list stays
+      // empty, which marks the document as new.
       _appModel.DocumentModelPath = new List<String>();
       if (model != null && !string.IsNullOrEmpty(documentId))
       {
@@ -297,7 +297,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 
       // The document ID is appended if GetPathToRoot did not already end with it, so the list
       // always ends with the document.
-      if (!_appModel.DocumentModelPath.Contains(documentId))
+      if (!string.IsNullOrEmpty(documentId) && !_appModel.DocumentModelPath.Contains(documentId))
       {
         _appModel.DocumentModelPath.Add(documentId);
       }
