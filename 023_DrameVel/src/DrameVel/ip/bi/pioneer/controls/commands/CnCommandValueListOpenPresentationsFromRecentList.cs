@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using dramevel.ip.bi.pioneer.common;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -92,9 +93,10 @@ namespace dramevel.ip.bi.pioneer.controls.commands
 				RecentList<CoRecentDocumentInfo> recentDocumentList =
 					CoRecentDocumentUtil.GetRecentDocumentsListForPreferredPlatform(
 						connection != null ? connection.SystemInfo?.Alias : null);
-				// Index comes from the chosen menu value; a stale or out-of-range index throws,
+				// Index comes from the chosen menu value, which counts only the entries with a
+				// document id as CreatePresentationList does; a stale or out-of-range index throws,
 				// and the catch below reports it as a message.
-				CoRecentDocumentInfo presentationInfo = recentDocumentList[Index];
+				CoRecentDocumentInfo presentationInfo = recentDocumentList.Where(d => d?.DocumentId != null).ElementAt(Index);
 
 				// The system type decides the open path; an entry that is neither a BOE nor a BW
 				// system opens nothing and the method returns false.
