@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 			Provider = iProvider;
 			Receiver = iReceiver;
 			// Provider or its condition may be null. In that case mCondition keeps its previous
-			// value, and the QueryView access below has no guard against null.
+			// value, which is null on a first Init, and the dialog keeps its full size.
 			if (Provider?.Condition != null)
 			{
 				mCondition = iProvider.Condition;
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 
 			// In simple-condition mode the dialog and its minimum size both shrink by 320 pixels.
 			// For example, the designer minimum of 300x472 becomes 300x152.
-			if (mCondition.QueryView.QueryView.supportsSimpleConditions())
+			if (mCondition != null && mCondition.QueryView.QueryView.supportsSimpleConditions())
 			{
 				MinimumSize = new Size(MinimumSize.Width, MinimumSize.Height - 320);
 				Height -= 320;
@@ -187,15 +187,15 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 		{
 			try
 			{
+				CnSession.Instance.CallbackStart();
+
 				// The simple rule must be written into the condition before the DialogResult
-				// command runs. The call also runs before CallbackStart, so an exception here
-				// still reaches the finally decrement without a matching start.
+				// command runs. The call runs after CallbackStart, so the finally decrement
+				// always has a matching start.
 				if (IsSimpleConditionMode())
 				{
 					HandleSimpleConditions();
 				}
-
-				CnSession.Instance.CallbackStart();
 
 				if (ControlCommandProcessor != null)
 				{
