@@ -263,6 +263,8 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             // it has to be read after them and before the operand controls are switched.
             GetOperandType();
             SwitchOperandControlDisplay();
+            RedisplayOperands();
+            mApplyButton.Enabled = AddRuleButtonEnabled();
         }
 
         /// <summary>
