@@ -106,6 +106,8 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                          if (mCondition.SupportsLevelRestriction && mCondition.QvCharacteristic != null && mCondition.QvCharacteristic.isHierarchyAssigned())
                          {
                               mComboLevel.Enabled = true;
+                              mComboLevel.Visible = true;
+                              mLabelLevel.Visible = true;
                               ICrCharacteristic characteristic = (ICrCharacteristic)mQueryView.GetBicsWrapper(mCondition.QvCharacteristic);
                               mSelectorCharacteristic = CrSelectorModelFactory.CreateSelectorCharacteristic(characteristic);
                               mComboLevel.Characteristic = mSelectorCharacteristic;
