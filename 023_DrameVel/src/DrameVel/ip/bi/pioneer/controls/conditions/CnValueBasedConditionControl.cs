@@ -124,9 +124,12 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                         }
 
 
-                        // Items[0] throws ArgumentOutOfRangeException if the structure had no
-                        // non-formula members, because the flag is already set for an empty list.
-                        mCombo2Structure.SelectedItem = mCombo2Structure.Items[0];
+                        // The flag is already set for an empty list, so a structure with no
+                        // non-formula members leaves the combo without a selection.
+                        if (mCombo2Structure.Items.Count > 0)
+                        {
+                            mCombo2Structure.SelectedItem = mCombo2Structure.Items[0];
+                        }
 
                         // show KEYF if there is no KEYF in the char structure
                         var structure = mQueryView.QueryView.getStructure(0);
