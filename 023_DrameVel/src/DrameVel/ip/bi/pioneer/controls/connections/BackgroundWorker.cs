@@ -455,9 +455,10 @@ namespace dramevel.ip.bi.pioneer.controls.connections
             {
                 lock (this)
                 {
-                    // Busy is cleared before the completion handlers run, so those handlers can
-                    // start a new run.
-                    m_isBusy = false;
+                    // Only the active run clears busy, before the completion handlers run, so
+                    // those handlers can start a new run.
+                    if (doWorkArgs.EventID == m_activeWorkerEventID)
+                        m_isBusy = false;
                 }
 
                 // If there was a cancel, let the event reflect it
