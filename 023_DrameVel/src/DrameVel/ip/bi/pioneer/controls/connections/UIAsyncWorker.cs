@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
         private int     m_activeWorkerEventID = 0;
 
         /// <summary>
-        /// Disabled when a run starts. It is re-enabled only on the cancelled path of
+        /// Disabled when a run starts. It is re-enabled when the current run completes in
         /// ReportCompletion.
         /// </summary>
         private Control m_blockControl;
@@ -721,10 +721,11 @@ namespace dramevel.ip.bi.pioneer.controls.connections
             // handlers can start a new run.
             lock (this)
             {
-                m_isBusy = false;
+                if (doWorkArgs.EventID == m_activeWorkerEventID)
+                    m_isBusy = false;
             }
             // Invoke the event handler in the caller's thread
-            if (asyncResult.AsyncState is CancelEventArgs && (asyncResult.AsyncState as CancelEventArgs).Cancel)
+            if (doWorkArgs.EventID == m_activeWorkerEventID)
             {
                 // show the stop image and re-enable the blocked control
                 if (pictureBox.IsHandleCreated)
@@ -737,7 +738,7 @@ namespace dramevel.ip.bi.pioneer.controls.connections
             // when the worker complete
             RunWorkerCompletedEventArgs completeArgs = new RunWorkerCompletedEventArgs(result, error, doWorkArgs.Cancel, argument);
 			// Raised after the visual reset, so handlers see the controls already restored on
-			// cancellation.
+			// completion.
 			OnRunWorkerCompleted(completeArgs);
         }
 
