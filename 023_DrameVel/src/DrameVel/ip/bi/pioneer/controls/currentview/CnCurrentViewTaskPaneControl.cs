@@ -44,6 +44,10 @@ namespace dramevel.ip.bi.pioneer.controls.currentview
         /// only one rebuild in ProcessingFinished.
         /// </summary>
         private bool mModelChanged;
+        /// <summary>
+        /// Tooltip of the last rebuild, kept so it can be disposed on the next rebuild.
+        /// </summary>
+        private ToolTip mToolTip;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="CnCurrentViewTaskPaneControl"/> class.
@@ -173,10 +177,18 @@ namespace dramevel.ip.bi.pioneer.controls.currentview
             // check if the pane should be visible or not
             if (mQueryView != null)
             {
-                // A new ToolTip is created on every rebuild and is held only by the labels it was
-                // set on.
+                // A new ToolTip is created on every rebuild; the previous one is disposed first.
+                if (mToolTip != null)
+                {
+                    mToolTip.Dispose();
+                }
                 ToolTip toolTip1 = new ToolTip();
+                mToolTip = toolTip1;
                 // clean existing components  
+                foreach (System.Windows.Forms.Control lOldControl in MainTableLayoutPanel.Controls.Cast<System.Windows.Forms.Control>().ToList())
+                {
+                    lOldControl.Dispose();
+                }
                 MainTableLayoutPanel.Controls.Clear();
 
                 // Next free table row; restricted characteristics take rows 0..row-1 and
