@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
 			// custom drawing covers the box's own text.
 			Rectangle layoutRectangle = new Rectangle(Margin.Left, 3, base.TextBox.ClientRectangle.Width, base.TextBox.ClientRectangle.Height);
 			Color iBackColor = BackColor;
-			if (mException != null)
+			if (mException != null && mException.FormatType != null)
 			{
 				// Highlighting shows the level name in bold on the plain background and returns
 				// early. The icon styles fill with a colour level's colour, and the symbol styles
