@@ -275,6 +275,9 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             // stay in sync.
             LevelDefinitionControl = iExceptionRule.Level;
             OperatorDefinitionCombo = iExceptionRule.Operator;
+            // Must be set before the operator handler and SwitchOperandControlDisplay, which read
+            // it to check the operands and to choose between text boxes and date pickers.
+            mOperandType = iExceptionRule.Exception.ValueType;
 
             // The handler is called once directly so the second operand's enabled state, the
             // highlighting and the confirm button match the loaded operator. It is subscribed only
@@ -285,9 +288,6 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             mOprnd1DefinitionTextBox.KeyUp += OperandChanged;
             mOprnd2DefinitionTextBox.KeyUp += OperandChanged;
 
-            // Must be set before SwitchOperandControlDisplay, which reads it to choose between
-            // text boxes and date pickers.
-            mOperandType = iExceptionRule.Exception.ValueType;
             SwitchOperandControlDisplay();
         }
 
@@ -324,6 +324,8 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                            command.Operator = mOperatorDefinitionCombo.Operator.NumberOperator.getName();
                            command.Operand1 = mOprnd1DefinitionTextBox.Text;
                            command.Operand2 = mOprnd2DefinitionTextBox.Text;
+                           command.Operand1Date = mOperand1DateTimePicker.Text;
+                           command.Operand2Date = mOperand2DateTimePicker.Text;
                            mCommandProcessor.DoExecuteCommand(command);
                        }
                    }
