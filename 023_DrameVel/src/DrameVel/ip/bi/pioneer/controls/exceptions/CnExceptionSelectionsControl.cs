@@ -118,9 +118,12 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                         }
                         else
                         {
-                            itemsSoFar++;
-                            // The suffix can collide with a real text such as "Region1", in which
-                            // case Add throws ArgumentException.
+                            // The suffix skips any key already in the list, such as a real text
+                            // "Region1".
+                            do
+                            {
+                                itemsSoFar++;
+                            } while (theSortedList.ContainsKey(theSelection.Characteristic.Characteristic.getText() + itemsSoFar));
                             theSortedList.Add(theSelection.Characteristic.Characteristic.getText() + itemsSoFar, theSelection);
                         }
                     }
