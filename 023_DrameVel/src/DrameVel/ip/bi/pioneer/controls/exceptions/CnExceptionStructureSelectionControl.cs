@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             mQueryView = iQueryView;
             mDisplayMode = iDisplayMode;
             // If the selection, query view or structure is missing, the combo stays empty, and
-            // selecting index 0 for an ALL selection would then throw.
+            // no entry is selected for an ALL selection.
             mSelectionCombo.Items.Clear();
 
             if (iSelection != null && iQueryView != null && iSelection.QvStructure != null && 
@@ -210,7 +210,8 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                 {
                     // ALL is shown as the "All" entry with a null member value.
                     mPropertyQvStructureMember.Value = null;
-                    mSelectionCombo.SelectedIndex = 0;
+                    if (mSelectionCombo.Items.Count > 0)
+                        mSelectionCombo.SelectedIndex = 0;
                 }
                 else
                 {
