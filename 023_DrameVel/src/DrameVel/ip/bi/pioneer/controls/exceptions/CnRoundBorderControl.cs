@@ -37,7 +37,6 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
                     }
                 }
             }
-            graph.Dispose();
         }
     }
 }
