@@ -524,14 +524,16 @@ namespace dramevel.ip.bi.pioneer.controls.formula
         }
 
         /// <summary>
-        /// Only the timer is stopped; base.Dispose is not called.
+        /// The timer is stopped and detached before the base control is disposed.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (this.mValidationTimer != null)
             {
                 this.mValidationTimer.Stop();
+                this.mValidationTimer.Tick -= new EventHandler(this.TimedValidation);
             }
+            base.Dispose(disposing);
         }
 
         public void registerValidationEventHandler(EventHandler<ValidationEventArgs> iValidationChanged)
