@@ -51,14 +51,19 @@ namespace dramevel.ip.bi.pioneer.controls.formula
       /// </summary>
       public void RefreshSplits()
       {
-         // Clear removes every split, including the operator splits added in initOperators. Only
-         // member splits are added back below.
+         // Clear removes every split, including the operator splits added in initOperators. Member
+         // and operator splits are both added back below.
          Language.Splits.Clear();
          foreach (IInfoObjectMember infoObjectMember in GetApplicableStructureMembers())
          {
             var splitValue = infoObjectMember.getValue(MemberPresentation);
             Split infoObjectSplit = new Split(splitValue, false);
             Language.Splits.Add(infoObjectSplit);
+         }
+         foreach (FormulaOperator infoQvFormulaOperator in GetFormulaOperators())
+         {
+            Split opSplit = new Split(infoQvFormulaOperator.getShortCut(), false);
+            Language.Splits.Add(opSplit);
          }
          Language.ResetCaches();
       }
