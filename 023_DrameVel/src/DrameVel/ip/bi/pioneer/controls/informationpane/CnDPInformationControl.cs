@@ -185,7 +185,9 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
             SetVariablesVisible(false);
             // Filter and variable rows are created per refresh. They are removed here so that
             // every Redisplay rebuilds them from scratch.
+            DisposeControls(mPanelVariables.Controls);
             mPanelVariables.Controls.Clear();
+            DisposeControls(mPanelFilter.Controls);
             mPanelFilter.Controls.Clear();
             RefreshAccordingToTheme();
         }
@@ -569,6 +571,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                 }
 
 
+                DisposeControls(mPanelFilter.Controls);
                 mPanelFilter.Controls.Clear();
 
 
@@ -831,6 +834,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                 // rebuilt.
                 if (!variableContainer.MergedRuntime)
                 {
+                    DisposeControls(mPanelVariables.Controls);
                     mPanelVariables.Controls.Clear();
 
                     List<CrVariable> variables = variableContainer.GetVariables(iDataProvider, false);
@@ -1125,6 +1129,17 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
         private void SetVariablesVisible(Boolean iVisible)
         {
             mSplitterVariablesBottom.Panel1Collapsed = !iVisible;
+        }
+
+        /// <summary>
+        /// Disposes the dynamically created rows of a panel before they are removed.
+        /// </summary>
+        private static void DisposeControls(Control.ControlCollection iControls)
+        {
+            for (int i = iControls.Count - 1; i >= 0; i--)
+            {
+                iControls[i].Dispose();
+            }
         }
         #endregion
 
