@@ -551,11 +551,14 @@ namespace dramevel.ip.bi.pioneer.controls.main
 					CreateMenuItem(item, menuItem);
 				}
 
-				menuItem.Enabled = menuItemConfig.Enabled;
-				menuItem.Visible = menuItemConfig.Visible;
-				// With SkipDisplay the parent is added to its own Items here, since menuItem still
-				// refers to it.
-				parentMenuItem.Items.Add(menuItem);
+				// With SkipDisplay the children already sit in the given parent, so no new item
+				// is added here.
+				if (!menuItemConfig.SkipDisplay)
+				{
+					menuItem.Enabled = menuItemConfig.Enabled;
+					menuItem.Visible = menuItemConfig.Visible;
+					parentMenuItem.Items.Add(menuItem);
+				}
 			}
 			else
 			{
