@@ -399,6 +399,13 @@ namespace dramevel.ip.bi.pioneer.controls.menu
                 i++;
             }
 
+            // Private fields of this class are not returned for a subclass type, so copy them here.
+            if (mDefaultItem != null)
+            {
+                lNewItem.mDefaultItem = (CnMenuItem)mDefaultItem.Clone();
+            }
+            lNewItem.mKeyTip = mKeyTip;
+
             // Sub items are deep-cloned into a fresh list, so the clone never shares the list with
             // the source.
             lNewItem.pItems = new List<CnMenuItem>();
