@@ -209,8 +209,8 @@ namespace dramevel.ip.bi.pioneer.controls.models
                 {
                     this._isActive = value;
                     // InvertIsActive is kept as the opposite of IsActive for bindings that need
-                    // the negated flag. It changes only inside this branch, so both stay false
-                    // until IsActive is first set to true and then back to false.
+                    // the negated flag. It starts as true to match the initial false IsActive
+                    // and changes only inside this branch.
                     this.InvertIsActive = !value;
                     this.OnPropertyChanged();
                 }
@@ -340,7 +340,7 @@ namespace dramevel.ip.bi.pioneer.controls.models
         bool _isVisible;
         bool _isSelected;
         bool _isActive;
-        bool _invertIsActive;
+        bool _invertIsActive = true;
         bool _isPresent;
         string _statusButtonImageId;
         string _isActiveIcon;
