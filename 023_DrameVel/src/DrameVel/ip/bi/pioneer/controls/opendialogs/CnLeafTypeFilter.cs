@@ -67,9 +67,12 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             get;
         } = new BiControls.OpenDialogs.Helpers.ConfigurationMapper();
 
+        private readonly int _panelHeight;
+
         public CnLeafTypeFilter()
         {
             InitializeComponent();
+            _panelHeight = _filterPanel.Height;
         }
 
         private RadioButton GetControlForLeafType(OsNodeTypeLeaf leafType)
@@ -185,6 +188,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             }
             _filterPanel.Controls.Clear();
             _filterPanel.ColumnStyles.Clear();
+            _filterPanel.Height = _panelHeight;
             var supportedLeafTypes = _browsingModel.GetSupportedLeafTypes();
             var count = 0;
             // Column count includes an extra column for "All" only when more than one type is
@@ -252,9 +256,8 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                         setting.Value = BiControls.Configuration.SearchObjectType.All;
                     }
                 }
-                // ConfigureAwait(false) lets SelectionChanged run on a pool thread, not the UI
-                // thread. Handlers that touch controls must marshal back themselves.
-                await Task.Delay(2).ConfigureAwait(false);
+                // After the short delay, SelectionChanged runs back on the UI thread.
+                await Task.Delay(2);
                 SelectionChanged?.Invoke(_currentSelection);
             }
         }
