@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 if (value != null)
                 {
                     var dialog = ParentForm as CnOpenBrowseDialog;
-                    if (dialog != null && Equals(value, dialog.CurrentBrowsingModel))
+                    if (dialog != null && !Equals(value, dialog.CurrentBrowsingModel))
                         dialog.CurrentBrowsingModel = value;
                 }
 
@@ -205,6 +205,8 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                     // The model starts with the filter's initial selection, so the first tree load
                     // is already filtered.
                     BrowsingModel.SetFilterLeafTypes(_leafTypeFilter.GetSelectedLeafTypes());
+                    _leafTypeFilter.SelectionChanged -= LeafTypeFilter_SelectionChanged;
+                    _leafTypeFilter.KeyDown -= LeafTypeFilter_KeyDown;
                     _leafTypeFilter.SelectionChanged += LeafTypeFilter_SelectionChanged;
                     _leafTypeFilter.KeyDown += LeafTypeFilter_KeyDown;
                 }
@@ -251,14 +253,18 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             // EscPressed without the publisher keeping this control alive.
             foreach (var errorLabel in Controls)
             {
+                System.Windows.WeakEventManager<Control, KeyEventArgs>.RemoveHandler((Control)errorLabel, "KeyDown", ChildControl_KeyDown);
                 System.Windows.WeakEventManager<Control, KeyEventArgs>.AddHandler((Control)errorLabel, "KeyDown", ChildControl_KeyDown);
             }
 
             foreach (var errorLabel in _searchResultListView.Controls)
             {
+                System.Windows.WeakEventManager<Control, KeyEventArgs>.RemoveHandler((Control)errorLabel, "KeyDown", ChildControl_KeyDown);
                 System.Windows.WeakEventManager<Control, KeyEventArgs>.AddHandler((Control)errorLabel, "KeyDown", ChildControl_KeyDown);
             }
 
+            System.Windows.WeakEventManager<CnOpenBrowseControl, KeyEventArgs>.RemoveHandler(this, "KeyDown", ChildControl_KeyDown);
+            System.Windows.WeakEventManager<CnListView, KeyEventArgs>.RemoveHandler(_searchResultListView, "KeyDown", ChildControl_KeyDown);
             System.Windows.WeakEventManager<CnOpenBrowseControl, KeyEventArgs>.AddHandler(this, "KeyDown", ChildControl_KeyDown);
             System.Windows.WeakEventManager<CnListView, KeyEventArgs>.AddHandler(_searchResultListView, "KeyDown", ChildControl_KeyDown);
 
@@ -644,6 +650,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         /// </summary>
         private void RenameMenuItem_Click(object sender, EventArgs e)
         {
+            if (_searchResultListView.SelectedItems.Count == 0) return;
             _searchResultListView.SelectedItems[0].BeginEdit();
         }
 
@@ -651,7 +658,9 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         {
             CnSession.Instance.DoControlUserAction(this, () =>
             {
+                if (_searchResultListView.SelectedItems.Count == 0) return;
                 var node = _searchResultListView.SelectedItems[0].Tag as CoOpenTreeNode;
+                if (node == null || !CnOpenControlsHelper.CheckDelete(node)) return;
                 var confirmationDialogMessage = BrowsingModel.GetOpenDeleteConfirmationDialogText(node);
                 string confirmationDialogTitle = CoLanguageOptions.GetLocalizedText("mni.OpenDelete", "Delete");
 
@@ -986,7 +995,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                                         }
                                     }
 
-                                    _searchResultListView.Items[-1].Selected = true;
+                                    _searchResultListView.SelectedItems.Clear();
                                 }
                             }
                         }
