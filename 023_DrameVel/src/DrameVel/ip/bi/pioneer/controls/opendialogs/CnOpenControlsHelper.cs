@@ -683,6 +683,11 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
 
         private static ListViewItem FindNode(CnListView listView, string text, ISystemInfo systemInfo, int index)
         {
+            if (index >= listView.Items.Count)
+            {
+                return null;
+            }
+
             var item = listView.FindItemWithText(text, false, index);
 
             // Items without an info object are returned as found, including null when no text
