@@ -575,9 +575,11 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
                 // The handler is detached while the tree node is removed so that any NodeDeleted
                 // raised during the removal is not handled again here, then it is attached once
                 // more.
-                _model.NodeDeleted -= Model_NodeDeleted;
+                System.Windows.WeakEventManager<IBrowsingModel, EventArgs<CoOpenTreeNode>>.RemoveHandler(
+                    _model, "NodeDeleted", Model_NodeDeleted);
                 matchingNode.Remove();
-                _model.NodeDeleted += Model_NodeDeleted;
+                System.Windows.WeakEventManager<IBrowsingModel, EventArgs<CoOpenTreeNode>>.AddHandler(
+                    _model, "NodeDeleted", Model_NodeDeleted);
             }
         }
 
@@ -652,6 +654,10 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
             if ((currentNode is null) || (currentNode.Parent == rootNode))
             {
                 treeNodePath.Add(rootNode);
+                if (currentNode is not null)
+                {
+                    treeNodePath.Add(currentNode);
+                }
                 return;
             }
 
