@@ -1012,7 +1012,8 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         private void OpenTreeControl_DoubleClick(object sender, EventArgs e)
         {
             // A double-click on a folder only opens or closes it. Only a leaf acts as Enter.
-            if (CurrentOpenTreeControl.TreeView.SelectedNode.HasNodes ||
+            if (CurrentOpenTreeControl.TreeView.SelectedNode == null ||
+                CurrentOpenTreeControl.TreeView.SelectedNode.HasNodes ||
                 CurrentOpenTreeControl.TreeView.SelectedNode.Expanded)
                 return;
             // The click is passed on as a Return key event when it carries no key data.
