@@ -468,8 +468,8 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             {
                 // The last path element is taken as the folder Cuid, since this overload expects a
                 // Cuid there rather than a folder name.
-                indexSlash = fullObjectName.LastIndexOf('/');
-                actionFolderId = fullObjectName.Substring(indexSlash + 1);
+                indexSlash = parentFolder.LastIndexOf('/');
+                actionFolderId = parentFolder.Substring(indexSlash + 1);
             }
 
             string infoObjectAsString = null;
