@@ -184,6 +184,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     ICrInfoObjectWrap root = PlatformService.GetFavoriteRootInfoObject();
                     if (root != null)
                     {
+                        pathToRoot.Add(infoObject);
                         pathToRoot.Add(root);
                         CoLogger.Write("Found FavoritesRoot and add it to PathToRoot", CoLogger.Severity.Verbose);
                         break;
@@ -204,6 +205,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                         ICrInfoObjectWrap root = PlatformService.GetFolderRootInfoObject();
                         if (root != null)
                         {
+                            pathToRoot.Add(infoObject);
                             pathToRoot.Add(root);
                             CoLogger.Write("Found FolderRoot and add it to PathToRoot", CoLogger.Severity.Verbose);
                             break;
