@@ -36,8 +36,8 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// </summary>
         public override Int64 GetChildrenNo(String id)
         {
-            List<String> browsingObjectTypes = new List<String>(BrowsingObjectTypes.Keys);
-            List<ICrInfoObjectWrap> list = PlatformService.GetFolderInfoObjectIds(id, browsingObjectTypes.ToArray());
+            List<String> browsingObjectTypes = BrowsingObjectTypes == null ? null : new List<String>(BrowsingObjectTypes.Keys);
+            List<ICrInfoObjectWrap> list = browsingObjectTypes == null ? PlatformService.GetFolderInfoObjectIds(id) : PlatformService.GetFolderInfoObjectIds(id, browsingObjectTypes.ToArray());
             
             return InternalGetChildren(list).Count;
         }
