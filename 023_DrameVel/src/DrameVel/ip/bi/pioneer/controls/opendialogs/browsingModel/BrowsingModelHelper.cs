@@ -86,9 +86,9 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             if (getDefaultConnection)
             {
                 aliases.Add(systemInfo.GetAlias("Default"));
-                if (systemInfo is HttpToBwRfcSystemInfo httpToBwRfcForDefault)
+                if (systemInfo is HttpToBwRfcSystemInfo httpToBwRfcForDefault && httpToBwRfcForDefault.BwInaSystemInfo != null)
                 {
-                    aliases.Add(httpToBwRfcForDefault.GetAlias("Default"));
+                    aliases.Add(httpToBwRfcForDefault.BwInaSystemInfo.GetAlias("Default"));
                 }
             }
 
