@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         {
             unchecked
             {
-                return ((_typeNames != null ? _typeNames.GetHashCode() : 0) * 397)
+                return ((_typeNames != null ? _typeNames.Aggregate(0, (h, n) => h ^ n.GetHashCode()) : 0) * 397)
                        ^ (DefaultObjectType?.GetHashCode() ?? 0);
             }
         }
