@@ -88,8 +88,8 @@ namespace dramevel.ip.bi.pioneer.controls.pioneerlist
         }
         protected override void OnPaint(PaintEventArgs e)
         {
-            // Disposing e.Graphics here disposes the paint context the framework handed in.
-            using (Graphics g = e.Graphics)
+            // The framework owns the paint context, so e.Graphics is not disposed here.
+            Graphics g = e.Graphics;
             {
                 var r = ClientRectangle;
                 GroupBoxRenderer.DrawGroupBox(g, r, GroupBoxState.Normal);
