@@ -317,7 +317,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             mSelectorRangeControl.OnlyInterval = supportsOnlyIntervals;
 
             mShowDatePicker = false;
-            if (this.ShowDatePicker())
+            if (mSelectorDatePicker != null && this.ShowDatePicker())
             {
                 mShowDatePicker = true;
                 mCharacteristic.MemberDisplayMode = CrSelectorMemberDisplayMode.Date;
