@@ -326,7 +326,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             }
             else if (iEventArgs.Command is dramevel.ip.bi.pioneer.controls.selector.commands.CnCommandAddRanges commandAddRange)
             {
-                if (commandAddRange.Members != null)
+                if (commandAddRange.MembersAsStrings != null)
                 {
                     // On replay the text form is authoritative: each string is re-resolved against
                     // the current characteristic, because member objects cannot survive
