@@ -264,8 +264,9 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 return;
             }
 
-            // Only the highlighted selection is set here. The calendar Value and the filter are
+            // The calendar Value and the highlighted selection are set here. The filter is
             // left untouched.
+            this.mDatePicker.Value = firstComponentMemberDate.Value;
             this.mDatePicker.SelectedDates = new DateTime[] { firstComponentMemberDate.Value };
         }
 
