@@ -268,6 +268,15 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 // BeginUpdate runs before the new characteristic is stored, so
                 // ManageSortingSupport inside it still sees the previous characteristic.
                 BeginUpdate();
+                if (mCharacteristic != null)
+                {
+                    mCharacteristic.NameCaptionDisplayModeChanged -= new System.EventHandler(this.mCharacteristic_NameCaptionDisplayModeChanged);
+                    mCharacteristic.ExplicitSelectionChanged -= new System.EventHandler(this.mCharacteristic_ExplicitSelectionChanged);
+                    mCharacteristic.AttributeVisibleChanged -= new System.EventHandler(this.mCharacteristic_AttributeVisibleChanged);
+                    mCharacteristic.HierarchyLevelChanged -= new System.EventHandler(this.mCharacteristic_HierarchyLevelChanged);
+                    mCharacteristic.MemberDisplayModeChanged -= new System.EventHandler(this.mCharacteristic_MemberDisplayModeChanged);
+                }
+                mTreeView.OnColumnHeaderClicked -= new CnMultiColumnTreeView.ColumnHeaderClickedEventHandler(this.mTreeView_ColumnHeaderClicked);
                 this.mCharacteristic = value;
                 if (mCharacteristic != null)
                 {
@@ -549,8 +558,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             for (int i = 0; i < mTreeView.Columns.Count; i++)
             {
                 // Every column tag is cast to CrPresentation; attribute columns carry object[]
-                // tags instead.
-                if ((mTreeView.Columns[i].Tag as CrPresentation) .GetName() == iPresentation.GetName())
+                // tags instead and are skipped.
+                if ((mTreeView.Columns[i].Tag as CrPresentation)?.GetName() == iPresentation.GetName())
                 {
                     return i;
                 }
@@ -566,6 +575,10 @@ namespace dramevel.ip.bi.pioneer.controls.selector
         private void mTreeView_ColumnHeaderClicked(int iColumnIndex)
         {
             CrPresentation iPresentation = mTreeView.Columns[iColumnIndex].Tag as CrPresentation;
+            if (iPresentation == null)
+            {
+                return;
+            }
             if (iPresentation.GetName() != mCharacteristic.Sorting.Presentation.GetName())
             {
                 mCharacteristic.Sorting.SortByBackend(iPresentation);
@@ -578,6 +591,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             if (mCharacteristic.Sorting.ResortByBackendRequired())
             {
                 mCharacteristic.GetMemberList();
+                ResetHierarchyRootNode();
                 BuildNodes();
             }
         }
