@@ -164,6 +164,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
             if (mCharacteristic != null && mCharacteristic.IsHierarchyAssigned())
             {
+                Enabled = true;
+
                 AddHierarchyEntryIfNeeded();
 
                 AddIndividualLevelEntriesIfNeeded();
@@ -174,8 +176,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             }
             else
             {
-                // Without an assigned hierarchy the list stays empty and the control is disabled;
-                // nothing here re-enables it.
+                // Without an assigned hierarchy the list stays empty and the control is disabled
+                // until a characteristic with a hierarchy is assigned.
                 Enabled = false;
             }
         }
