@@ -83,8 +83,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
             if (_characteristic != null)
             {
-                // Only the currently assigned characteristic is unsubscribed; an earlier one
-                // replaced through Characteristic keeps its subscription.
+                // Only the currently assigned characteristic is subscribed; an earlier one was
+                // unsubscribed when it was replaced through Characteristic.
                 _characteristic.EmptySelectionChanged -= CharacteristicEmptySelectionChanged;
             }
             base.Dispose(disposing);
@@ -142,6 +142,10 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             }
             set
             {
+                if (_characteristic != null)
+                {
+                    _characteristic.EmptySelectionChanged -= CharacteristicEmptySelectionChanged;
+                }
                 // The drop-down must receive the characteristic before
                 // RefreshHierarchyLevelDropDown below, because visibility depends on its rebuilt
                 // item count.
@@ -160,8 +164,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
                 if (_characteristic != null)
                 {
-                    // The handler is added on every assignment without removing the previous one,
-                    // so repeated assignments stack subscriptions.
+                    // The handler is added on every assignment after removing it from the previous
+                    // characteristic, so only one subscription exists.
                     _characteristic.EmptySelectionChanged += CharacteristicEmptySelectionChanged;
                     RefreshHierarchyLevelDropDown();
                     RefreshShowSelectedButton();
