@@ -113,6 +113,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 }
                 else
                 {
+                    _characteristic?.RemoveAllRanges(false);
                     ClearRanges();
                 }
                 return;                
@@ -133,6 +134,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 }
                 else
                 {
+                    _characteristic?.RemoveAllRanges(false);
                     ClearRanges();
                 }
             }
@@ -161,8 +163,9 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                     CrSelectorRange range = new CrSelectorRange(_characteristic, CrRangeOperatorConstants.Equal /* IsInterval must be false */, member, null);
                     _characteristic.AddRange(range);
                 }
-                // AddRangeItems appends every range of the characteristic, so ranges already in
-                // the list may be shown twice on this path.
+                // AddRangeItems appends every range of the characteristic, so the list is cleared
+                // first.
+                ClearRanges();
                 AddRangeItems();
             }
         }
