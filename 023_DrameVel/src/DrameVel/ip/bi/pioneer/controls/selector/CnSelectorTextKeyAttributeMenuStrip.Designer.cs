@@ -438,7 +438,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 this.Items.Add(this.mExplicitSelectionMenuItem);
             }
 
-            this.mExplicitSelectionMenuItem.Enabled = true;
+            this.mExplicitSelectionMenuItem.Enabled = this.mCharacteristic != null;
         }
 
         private void ExplicitSelectionMenuItem_Click(object sender, EventArgs e)
