@@ -131,9 +131,12 @@ namespace dramevel.ip.bi.pioneer.controls.selector.commands
                 {
                     // Get command parameters.
                     memb = cnTreeNodeView.ModelObject as CrSelectorMember;
-                    // Going through the setter refreshes the name strings; if the view's model is
-                    // not a member, null is passed in here.
-                    this.Member = memb;
+                    // Going through the setter refreshes the name strings; it is skipped when the
+                    // view's model is not a member.
+                    if (memb != null)
+                    {
+                        this.Member = memb;
+                    }
                 }
             }
             if (memb != null)
