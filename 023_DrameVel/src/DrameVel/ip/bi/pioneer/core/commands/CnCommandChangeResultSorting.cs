@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                                 {
                                     if (((CrQvCharacteristicMember)lSortingSettingOld.StructureMember0.CrBICSBaseValue).CharacteristicMember == lAnalysisResult.mSelectedMember)
                                     {
-                                        lSortingSettingCurrent.StructureMember1.CrBICSBaseValue = lSortingSettingOld.StructureMember0.CrBICSBaseValue;
+                                        lSortingSettingCurrent.StructureMember1.CrBICSBaseValue = lSortingSettingOld.StructureMember1.CrBICSBaseValue;
                                         lSortingSettingCurrent.StructureMember0.CrBICSBaseValue = lAnalysisResult.mCrQueryView.GetBicsWrapper(lAnalysisResult.mSelectedMember);
                                     }
                                 }
