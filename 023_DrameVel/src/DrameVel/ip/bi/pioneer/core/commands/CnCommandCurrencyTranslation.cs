@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
         /// <summary>
         /// Shown in the context menu for any query view; enabled only when that view supports
-        /// currency translation. Unlike ExecuteCommand, QueryView is not checked for null here.
+        /// currency translation. As in ExecuteCommand, a null QueryView leaves it disabled.
         /// </summary>
         public override void UpdateVisibleState(CoCommandContext iCommandContext)
         {
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 if (lView != null)
                 {
                     lVisibleInContextMenu = true;
-                    if (lView.QueryView.supportsCurrencyTranslation())
+                    if (lView.QueryView != null && lView.QueryView.supportsCurrencyTranslation())
                     {
                         lEnabled = true;
                     }
