@@ -301,9 +301,9 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     IQvStructure lQvStructure2 = iQueryView.QueryView.getStructure(1);
                     if (!lQvStructure1.containsKeyfigures() && !lQvStructure2.containsKeyfigures())
                     {
-                        // This dereferences the cell as a data cell with no null check, so it
-                        // assumes the selection was a data cell.
-                        IQvStructureMember lCharMember2 = (lCell as ICrDataCell).RsDataCell.getDataCell().getStructureMember(lQvStructure2);
+                        // The member is read from the cell when the selection was a data cell;
+                        // otherwise it stays null.
+                        IQvStructureMember lCharMember2 = (lCell as ICrDataCell)?.RsDataCell?.getDataCell()?.getStructureMember(lQvStructure2);
                         iCondition._SecondCharStructureMember.CrBICSBaseValue = (CrQvCharacteristicMember)iQueryView.GetBicsWrapper(lCharMember2);
                     }
                 }
