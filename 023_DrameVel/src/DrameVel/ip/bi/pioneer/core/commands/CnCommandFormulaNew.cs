@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             Enabled = false;
             VisibleInContextMenu = false;
 
-            if (iCommandContext?.Views == null)
+            if (iCommandContext?.Views == null || iCommandContext.FirstView == null)
                 return;
             else
             {
