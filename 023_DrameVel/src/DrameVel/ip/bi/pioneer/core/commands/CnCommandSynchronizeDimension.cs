@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       if (_dimensionSyncStateUndoRedoHelper != null)
       {
         _dimensionSyncStateUndoRedoHelper.Redo();
-        return true;
+        return _undoQueryViewState == null || _undoQueryViewState.Redo();
       }
       return false;
     }
