@@ -10,7 +10,7 @@ namespace BusinessObjects.DSWS.BIPlatform.Desktop {
 
         public string ViewerURL;
 
-        public string FlashVarsString = "none";
+        public string FlashVarsString;
 
         [System.Xml.Serialization.XmlArrayItemAttribute("DataSourceDocID", IsNullable=false)]
         public string[] EnterpriseDataSources;
