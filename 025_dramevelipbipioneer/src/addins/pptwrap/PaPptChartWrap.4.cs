@@ -83,16 +83,24 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
         /// </summary>
         public void SetDataCell(int iRow, int iCol, object iValue)
         {
-            InitExcelObjects();
+            if (!InitExcelObjects())
+            {
+                return;
+            }
 
-            bool? screenUpdating;
-            PaInteropUtils.AccessExcelProcessInit(this.mExcelApplication, out screenUpdating);
+            bool? screenUpdating = null;
+            try
+            {
+                PaInteropUtils.AccessExcelProcessInit(this.mExcelApplication, out screenUpdating);
 
-            ((Excel.Range)this.mDataSheet.Cells[iRow + 1, iCol + 1]).FormulaLocal =  iValue;
+                ((Excel.Range)this.mDataSheet.Cells[iRow + 1, iCol + 1]).FormulaLocal =  iValue;
+            }
+            finally
+            {
+                PaInteropUtils.AccessExcelProcessFinalize(this.mExcelApplication, screenUpdating);
 
-            PaInteropUtils.AccessExcelProcessFinalize(this.mExcelApplication, screenUpdating);
-
-            TerminateExcelObjects();       
+                TerminateExcelObjects();
+            }
         }
 
         /// <summary>
