@@ -432,7 +432,7 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
                         format = 31;
                         break;
                     case "ppt":
-                        format = 2;
+                        format = 1;
                         break;
                     default:
                         format = 24;
