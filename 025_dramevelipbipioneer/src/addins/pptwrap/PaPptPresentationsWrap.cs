@@ -141,9 +141,9 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
         public void Close()
         {
             // Closes without saving, so unsaved changes are discarded.
-            foreach (Presentation lPresentation in this.mPresentations)
+            for (int i = this.mPresentations.Count; i >= 1; i--)
             {
-                lPresentation.Close();
+                this.mPresentations[i].Close();
             }
         }
 
