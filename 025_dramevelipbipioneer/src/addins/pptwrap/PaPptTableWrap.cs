@@ -148,10 +148,9 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 
 		public PaPptTableWrap(Table cTable)
 		{
-			Shape = null;
+			Shape = new PaPptShapeWrap((Shape)cTable.Parent);
 			Table = cTable;
-			// Shape is null in this constructor, so Slide returns null and this dereference
-			// throws; only the shape constructor is usable as written.
+			// Shape is taken from the table's parent shape, so Slide can be read here.
 			_slideId = Slide.SlideID;
 			_shapeName = Table.Parent.Name;
 		}
