@@ -191,9 +191,9 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
         private void mApplication_AfterNewPresentation(Microsoft.Office.Interop.PowerPoint.Presentation iNewPresentation)
         {
             dramevel.ip.bi.pioneer.powerpoint.ppt.IPaPptPresentation lNewPaPresentation = new PaPptPresentationWrap(iNewPresentation);
-            // Raised without a null check, so a notification with no subscriber throws
-            // NullReferenceException; the same holds for the other forwarders except RightClicked.
-            AfterNewPresentation(lNewPaPresentation);
+            // Raised only when a handler is subscribed; the other forwarders behave the same way.
+            if (AfterNewPresentation != null)
+                AfterNewPresentation(lNewPaPresentation);
         }
 
         public event dramevel.ip.bi.pioneer.powerpoint.ppt.AfterPresentationOpenEventHandler AfterPresentationOpen;
@@ -202,7 +202,8 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
         private void mApplication_AfterPresentationOpen(Microsoft.Office.Interop.PowerPoint.Presentation iNewPresentation)
         {
             dramevel.ip.bi.pioneer.powerpoint.ppt.IPaPptPresentation lNewPaPresentation = new PaPptPresentationWrap(iNewPresentation);
-            AfterPresentationOpen(lNewPaPresentation);
+            if (AfterPresentationOpen != null)
+                AfterPresentationOpen(lNewPaPresentation);
         }
 
         public event dramevel.ip.bi.pioneer.powerpoint.ppt.AfterPresentationCloseEventHandler AfterPresentationClose;
@@ -214,7 +215,8 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
         private void mApplication_PresentationClose(Microsoft.Office.Interop.PowerPoint.Presentation iPresentation)
         {
             dramevel.ip.bi.pioneer.powerpoint.ppt.IPaPptPresentation lNewPaPresentation = new PaPptPresentationWrap(iPresentation);
-            AfterPresentationClose(lNewPaPresentation);
+            if (AfterPresentationClose != null)
+                AfterPresentationClose(lNewPaPresentation);
         }
 
         public event dramevel.ip.bi.pioneer.powerpoint.ppt.SlideSelectionChangedEventHandler SlideSelectionChanged;
@@ -242,7 +244,8 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
         {
             dramevel.ip.bi.pioneer.powerpoint.ppt.IPaPptPresentation lNewPaPresentation = new PaPptPresentationWrap(iNewPresentation);
             // cCancel is passed by ref so a subscriber can cancel the save.
-            BeforePresentationSave(lNewPaPresentation, ref cCancel);
+            if (BeforePresentationSave != null)
+                BeforePresentationSave(lNewPaPresentation, ref cCancel);
         }
 
 
@@ -252,19 +255,20 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
         private void mApplication_PresentationSave(Microsoft.Office.Interop.PowerPoint.Presentation iPresentation)
         {
             dramevel.ip.bi.pioneer.powerpoint.ppt.IPaPptPresentation lNewPaPresentation = new PaPptPresentationWrap(iPresentation);
-            AfterPresentationSave(lNewPaPresentation);
+            if (AfterPresentationSave != null)
+                AfterPresentationSave(lNewPaPresentation);
         }
 
         private void mApplication_PresentationOpen(Microsoft.Office.Interop.PowerPoint.Presentation iPresentation)
         {
             dramevel.ip.bi.pioneer.powerpoint.ppt.IPaPptPresentation lNewPaPresentation = new PaPptPresentationWrap(iPresentation);
-            PresentationOpen(lNewPaPresentation);
+            if (PresentationOpen != null)
+                PresentationOpen(lNewPaPresentation);
         }
 
         private void mApplication_WindowBeforeRightClick(Microsoft.Office.Interop.PowerPoint.Selection iSelection, ref bool cCancel)
         {
-            // The selection wrapper is created even when nobody subscribes; only this forwarder
-            // tolerates a missing handler.
+            // The selection wrapper is created even when nobody subscribes.
             dramevel.ip.bi.pioneer.powerpoint.ppt.IPaPptSelection lNewPaSelection = new PaPptSelectionWrap(iSelection);
             if (RightClicked != null)
             {
@@ -275,22 +279,26 @@ namespace dramevel.ip.bi.pioneer.addins.pptwrap
 
         private void mApplication_SlideSelectionChanged(Microsoft.Office.Interop.PowerPoint.SlideRange iSlideRange)
         {
-            SlideSelectionChanged(new PaPptSlideRangeWrap(iSlideRange));
+            if (SlideSelectionChanged != null)
+                SlideSelectionChanged(new PaPptSlideRangeWrap(iSlideRange));
         }
 
         private void mApplication_WindowActivate(Microsoft.Office.Interop.PowerPoint.Presentation iPresentation, Microsoft.Office.Interop.PowerPoint.DocumentWindow iDocumentWindow)
         {
-            WindowActivate(new PaPptPresentationWrap(iPresentation), new PaPptDocumentWindowWrap(iDocumentWindow));
+            if (WindowActivate != null)
+                WindowActivate(new PaPptPresentationWrap(iPresentation), new PaPptDocumentWindowWrap(iDocumentWindow));
         }
 
         private void mApplication_WindowDeactivate(Microsoft.Office.Interop.PowerPoint.Presentation iPresentation, Microsoft.Office.Interop.PowerPoint.DocumentWindow iDocumentWindow)
         {
-            WindowDeactivate(new PaPptPresentationWrap(iPresentation), new PaPptDocumentWindowWrap(iDocumentWindow));
+            if (WindowDeactivate != null)
+                WindowDeactivate(new PaPptPresentationWrap(iPresentation), new PaPptDocumentWindowWrap(iDocumentWindow));
         }
 
         private void mApplication_WindowSelectionChange(Microsoft.Office.Interop.PowerPoint.Selection iSelection)
         {
-            WindowSelectionChange(new PaPptSelectionWrap(iSelection));
+            if (WindowSelectionChange != null)
+                WindowSelectionChange(new PaPptSelectionWrap(iSelection));
 
         }
 
