@@ -244,8 +244,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             foreach (var lDataSource in CoDataSourceUtil.GetRecentDataSourceListForPreferredPlatform())
             {
                 // Entries without a system id are skipped, so Values can be shorter than the
-                // recent list and an index into Values may not match the same position in the
-                // list.
+                // recent list; ExecuteCommand skips the same entries, so Index still matches.
                 if (lDataSource == null || lDataSource.SystemInfo?.SystemId == null)
                 {
                     continue;
