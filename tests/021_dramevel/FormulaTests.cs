@@ -108,5 +108,38 @@ namespace Program.Tests.BiExcelBase
 
             Assert.Equal((int)EaXlOprErrValueEnum.ErrValue, ErrorOf(formula.GetValue()));
         }
+
+        [Fact]
+        public void ListOfMembersSearchesByKeyWhenSearchInIsLeftOut()
+        {
+            WorkbookWithCsvSource.Open(new FakeWorkbook(), "DS_1", "Region");
+
+            var formula = new EaUdfListOfMembers("DS_1", "FILTER", "Region", "South", null, null);
+
+            var members = Assert.IsType<string[,]>(formula.GetValue());
+            Assert.Equal(1, members.GetLength(1));
+            Assert.Equal("South", members[2, 0]);
+        }
+
+        [Fact]
+        public void RetrieveDataUpdatedWithOtherMembersReadsThoseMembers()
+        {
+            WorkbookWithCsvSource.Open(new FakeWorkbook(), "DS_1", "Region");
+            var formula = new EaUdfRetrieveData("DS_1", "Revenue", new[] { "Region", "South" });
+            Assert.NotNull(formula.DataPoint);
+
+            formula.Update("DS_1", "Revenue", new[] { "Region", "North" });
+
+            Assert.Equal(new EaUdfRetrieveData("DS_1", "Revenue", new[] { "Region", "North" }), formula);
+        }
+
+        [Fact]
+        public void IsValidMemberFormulasOfOtherMembersDiffer()
+        {
+            var south = new EaUdfIsValidMember("DS_1", "Region", "South", null);
+
+            Assert.Equal(new EaUdfIsValidMember("DS_1", "Region", "South", null), south);
+            Assert.NotEqual(new EaUdfIsValidMember("DS_1", "Region", "West", null), south);
+        }
     }
 }
