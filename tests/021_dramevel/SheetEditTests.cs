@@ -1,7 +1,12 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.core.models.workspaces;
+using dramevel.ip.bi.pioneer.excel.commands;
+using dramevel.ip.bi.pioneer.excel.controls.workspaces.utils;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
@@ -13,7 +18,8 @@ using Xunit;
 namespace Program.Tests.BiExcelBase
 {
     /// <summary>
-    /// Cells inserted into a sheet of the spreadsheet program, as the workbook's items follow them.
+    /// Cells inserted into a sheet of the spreadsheet program, as the workbook's items follow them,
+    /// and a column of a sheet as it is uploaded into a workspace.
     /// </summary>
     public class SheetEditTests
     {
@@ -95,6 +101,74 @@ namespace Program.Tests.BiExcelBase
             var grid = new EaItemGrid(sheet.ModelWbApplication, key) { EaRangeRequested = range };
             sheet.AddItem(grid);
             return grid;
+        }
+
+        /// <summary>
+        /// A sheet with one column of values under its header; it answers for its blocks of cells and
+        /// for each cell too, and every cell shows the same number format.
+        /// </summary>
+        public class Column
+        {
+            private readonly string _format;
+
+            public Column(string format, params object[] cells)
+            {
+                _format = format;
+                var values = (object[,])Array.CreateInstance(typeof(object), new[] { cells.Length, 1 }, new[] { 1, 1 });
+                for (int row = 0; row < cells.Length; row++)
+                {
+                    values[row + 1, 1] = cells[row];
+                }
+                Value2 = values;
+            }
+
+            public object Value2 { get; }
+
+            public string PioneerSheetId => "S1";
+
+            public IRange GetCells() => InterfaceFake<IRange>.Of(this);
+
+            public IRange GetCell(int column, int row) => InterfaceFake<IRange>.Of(this);
+
+            public IRange GetRange(object topLeft, object bottomRight) => InterfaceFake<IRange>.Of(this);
+
+            public string GetNumberFormat() => _format;
+        }
+
+        private static CrColumnInfoConfig UploadedColumn(Column column)
+        {
+            var app = new EaModelWbApplication(null) { Workbook = new FakeWorkbook().AsWorkbook() };
+            var sheet = new EaWorksheet(app, InterfaceFake<IWorksheet>.Of(column));
+            var selection = new EaMultiRange();
+            selection.AddRange(new EaRange(0, 0, ((object[,])column.Value2).GetLength(0) - 1, 0, sheet));
+            var handling = new EaWorkspaceRangeHandling(new EaCommandContext(new List<ICoSelectable>(), selection));
+            return Assert.Single(handling.CreateColumnInfoConfigsFromRange());
+        }
+
+        /// <summary>Amounts shown in the euro of the German sheets are uploaded as amounts.</summary>
+        [Fact]
+        public void AColumnInACurrencyOfTheSheetsLanguageIsUploadedAsAmounts()
+        {
+            SpreadsheetSession.Start();
+
+            CrColumnInfoConfig revenue = UploadedColumn(new Column("#,##0.00 [$\u20ac-407]", "Revenue", 12.5, 30.25));
+
+            Assert.Equal(CreColumnType.KF_DECIMAL, revenue.Type.GenericValue);
+        }
+
+        /// <summary>
+        /// Of a hundred values, the whole numbers stand above the ones with five decimals; the column
+        /// is uploaded as numbers with decimals, not as whole numbers.
+        /// </summary>
+        [Fact]
+        public void TheTypeOfALongColumnIsTakenFromAllItsRows()
+        {
+            SpreadsheetSession.Start();
+            var cells = new object[] { "Share" }.Concat(Enumerable.Range(1, 100).Select(row => row < 50 ? (object)(double)row : 0.12345)).ToArray();
+
+            CrColumnInfoConfig share = UploadedColumn(new Column("General", cells));
+
+            Assert.Equal(CreColumnType.KF_FLOATING_PT, share.Type.GenericValue);
         }
 
         /// <summary>
