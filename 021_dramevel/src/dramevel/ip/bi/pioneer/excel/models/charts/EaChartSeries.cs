@@ -129,9 +129,9 @@ namespace dramevel.ip.bi.pioneer.excel.models.charts
                 // sheet name.
                 var lClenedName = CleanWorksheetName(iMultiRange.RangeList[0].Worksheet.Worksheet.Name);
 
-                lSheetAddress = "=" + lClenedName + "!" + iMultiRange.GetXlRange().Address;
+                lSheetAddress = iMultiRange.GetXlRange().Address;
 
-                lSheetAddress = lSheetAddress.Replace(",", "," + lClenedName + "!");
+                lSheetAddress = "=" + lClenedName + "!" + lSheetAddress.Replace(",", "," + lClenedName + "!");
             }
 
             return lSheetAddress;
