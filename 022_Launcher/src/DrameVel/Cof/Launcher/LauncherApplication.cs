@@ -914,11 +914,9 @@ namespace DrameVel.Cof.Launcher
 
             if (_parameterList.ContainsKey("/enableremotedebugging"))
             {
-                // SplashScreen is dereferenced without a check, so this branch expects a splash
-                // screen to be set.
-                SplashScreen.Hide();
+                SplashScreen?.Hide();
                 MessageBox.Show("Attach the debugger to MS Office process");
-                SplashScreen.Show();
+                SplashScreen?.Show();
             }
             return officeApplication;
         }
