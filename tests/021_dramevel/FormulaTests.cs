@@ -5,6 +5,7 @@ using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.excel.models;
+using dramevel.ip.bi.pioneer.excel.utils.DateTimeFormatConverter;
 using DrameVel.Cof.Core.Main;
 using Xunit;
 
@@ -140,6 +141,18 @@ namespace Program.Tests.BiExcelBase
 
             Assert.Equal(new EaUdfIsValidMember("DS_1", "Region", "South", null), south);
             Assert.NotEqual(new EaUdfIsValidMember("DS_1", "Region", "West", null), south);
+        }
+
+        /// <summary>
+        /// The Danish letter for hours is the one the invariant format uses twice for AM/PM; the hours
+        /// of a time format stay hours.
+        /// </summary>
+        [Fact]
+        public void ADanishTimeFormatKeepsItsHours()
+        {
+            var converter = EaDateTimeFormatConverterFactory.Create(new System.Globalization.CultureInfo("da-DK"));
+
+            Assert.Equal("tt:mm", converter.Convert("HH:mm"));
         }
     }
 }

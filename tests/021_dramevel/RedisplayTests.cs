@@ -216,6 +216,40 @@ namespace Program.Tests.BiExcelBase
         }
 
         /// <summary>
+        /// Of two formulas in the row below two others, the left one reaches into the right one; it is
+        /// the one cut back to the columns before it.
+        /// </summary>
+        [Fact]
+        public void TheItemCutBackForAnotherIsTheOneReportedAsCut()
+        {
+            SpreadsheetSession.Start();
+            var sheet = new Sheet();
+            var app = new EaModelWbApplication(null) { Workbook = new FakeWorkbook { ActiveSheet = sheet.AsWorksheet }.AsWorkbook() };
+            app.AssignConnectivityContext(true);
+            EaSession session = EaSession.Instance;
+            IEaXllAddin xll = session.XllAddin;
+            session.XllAddin = InterfaceFake<IEaXllAddin>.Of(new XllAddin());
+            try
+            {
+                EaWorksheet modelSheet = app.GetActiveSheet();
+                PlaceFormula(modelSheet, new EaRange(2, 2, 2, 2, modelSheet), "=1");
+                PlaceFormula(modelSheet, new EaRange(2, 5, 2, 5, modelSheet), "=2");
+                PlaceFormula(modelSheet, new EaRange(4, 2, 4, 3, modelSheet), "=3");
+                PlaceFormula(modelSheet, new EaRange(4, 3, 4, 3, modelSheet), "=4");
+                modelSheet.SortItems();
+
+                List<EaRange> ranges = modelSheet.RangeCalcForDisplay(null, out List<EaItemCuttingEnum> cuts);
+
+                Assert.Equal(new[] { EaItemCuttingEnum.NoConflictWithAOItem, EaItemCuttingEnum.NoConflictWithAOItem, EaItemCuttingEnum.ColumnsCut, EaItemCuttingEnum.NoConflictWithAOItem }, cuts.ToArray());
+                Assert.True(ranges[2].IsEqual(new EaRange(4, 2, 4, 2, modelSheet)));
+            }
+            finally
+            {
+                session.XllAddin = xll;
+            }
+        }
+
+        /// <summary>
         /// A formula that the sheet refuses ends the redisplay; the sheet shown right to left is
         /// shown so again.
         /// </summary>

@@ -8,6 +8,7 @@ using dramevel.ip.bi.pioneer.core.models.exceptions;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
+using dramevel.ip.bi.pioneer.excel.utils;
 using DrameVel.Cof.Core.Main;
 using Xunit;
 
@@ -139,6 +140,35 @@ namespace Program.Tests.BiExcelBase
             var reopened = new EaModelWbApplication(null) { Workbook = book.AsWorkbook() };
             reopened.AdjustAfterOpen(WorkingModes.Local);
             Assert.Equal("WB-2", reopened.AnalyzerWbId);
+        }
+
+        /// <summary>
+        /// Three equal styles of one parent become one in the workbook's trace content; the cell of
+        /// the first one keeps a style that the content still holds.
+        /// </summary>
+        [Fact]
+        public void TheTraceContentOfAWorkbookPointsEachCellAtAStyleItHolds()
+        {
+            const string style = "<NumberFormat ss:Format=\"0.00\"/><Alignment ss:Horizontal=\"Right\"/></Style>";
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file,
+                "<?xml version=\"1.0\"?><Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\"><Styles>"
+                + "<Style ss:ID=\"Default\" ss:Name=\"Normal\"/><Style ss:ID=\"s20\" ss:Name=\"Base\"/>"
+                + "<Style ss:ID=\"s21\" ss:Parent=\"s20\">" + style + "<Style ss:ID=\"s22\" ss:Parent=\"s20\">" + style + "<Style ss:ID=\"s23\" ss:Parent=\"s20\">" + style
+                + "</Styles><Worksheet ss:Name=\"Sheet1\"><Table><Row><Cell ss:StyleID=\"s21\"><Data ss:Type=\"Number\">1</Data></Cell></Row></Table></Worksheet></Workbook>");
+            try
+            {
+                System.Xml.XmlDocument content = EaWorkbookSerializer.GetWorkbookXml(file);
+
+                var ss = new System.Xml.XmlNamespaceManager(content.NameTable);
+                ss.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
+                string cellStyle = content.SelectSingleNode("//ss:Cell/@ss:StyleID", ss).Value;
+                Assert.NotNull(content.SelectSingleNode("//ss:Style[@ss:ID='" + cellStyle + "']", ss));
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
         }
     }
 }
