@@ -141,7 +141,7 @@ namespace BiControls.OpenDialogs.BrowsingModel
                     // The query is deferred, so it is evaluated again for each dataset. A dataset
                     // matches when its space's label matches the search text.
                     var matchingSpaces =
-                        _spaces.Where(sp => Regex.IsMatch(sp.Label, regex, RegexOptions.IgnoreCase));
+                        _spaces.Where(sp => Regex.IsMatch(sp.Label ?? string.Empty, regex, RegexOptions.IgnoreCase));
                     filteredDataSets = _dataSets.Where(ds =>
                         Regex.IsMatch(ds.DeploymentName, regex, RegexOptions.IgnoreCase)
                         || Regex.IsMatch(ds.Label ?? string.Empty, regex, RegexOptions.IgnoreCase)
@@ -164,7 +164,7 @@ namespace BiControls.OpenDialogs.BrowsingModel
                 case SearchProperty.Space:
                 {
                     var matchingSpaces =
-                        _spaces.Where(sp => Regex.IsMatch(sp.Label, regex, RegexOptions.IgnoreCase));
+                        _spaces.Where(sp => Regex.IsMatch(sp.Label ?? string.Empty, regex, RegexOptions.IgnoreCase));
                     filteredDataSets = _dataSets.Where(ds =>
                         matchingSpaces.Any(sp => sp.SpaceId == ds.SpaceId));
                     break;
