@@ -1871,7 +1871,7 @@ namespace BiControls.VariablePrompt.ViewModels
 
         private bool CanExecuteHideVariableCommand(Variable variable)
         {
-            return variable.Visibility;
+            return variable != null && variable.Visibility;
         }
 
         private void ExecuteHideVariableCommand(Variable variable)
