@@ -37,5 +37,18 @@ namespace Program.Tests.BiExcelBase
             Assert.True(rule.IsPlanningDataCellFormula);
             Assert.False(formulaView.ChangeLocationCommand.CanExecute(null));
         }
+
+        [Fact]
+        public void AFormulaWithACompoundComparisonIsListedWithTheOperatorWhole()
+        {
+            ICrDataProvider dp = WorkbookWithCsvSource.Open(new FakeWorkbook(), "DS_1", "Region");
+            ITableDesignManager tableDesign = ((IModuleManager)dp.CrQueryView.QueryView.getModuleManager()).getTableDesignManager();
+            ITableDesignSemanticPoint dataCell = tableDesign.getAddressManager().getPoint(1, 1, true);
+            ITableDesignOperationFormula operation = tableDesign.getFormulaManager().createNonExpandingFormula(dataCell, "2<=3", new pritatix.util.ArrayList());
+
+            var rule = new FormulaRule(operation, operation.getSubType().getGroup(), tableDesign, dp.CrQueryView.QueryView);
+
+            Assert.Equal("2 <= 3", rule.Definition);
+        }
     }
 }
