@@ -543,8 +543,8 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
 		}
 
 		/// <summary>
-		/// The replayed selection is applied only when the sender Name matches. An index outside
-		/// the item range will throw when it is assigned.
+		/// The replayed selection is applied only when the sender Name matches. An index beyond the
+		/// loaded items is ignored.
 		/// </summary>
 		public void ProcessingFinishedHandler(object sender, CoProcessingFinishedEventArgs eventArgs)
 		{
@@ -556,7 +556,7 @@ namespace dramevel.ip.bi.pioneer.controls.CommonControls
 
 			if (comm.SenderName.Equals(Name))
 			{
-				if (Items.Count > 0)
+				if (Items.Count > 0 && comm.SelectedIndex < Items.Count)
 				{
 					SelectedIndex = comm.SelectedIndex;
 				}
