@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using dramevel.ip.bi.pioneer.common.commands;
+using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.pioneer.controls.selector;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.selector;
@@ -17,6 +20,33 @@ namespace Program.Tests.BiControls
     /// </summary>
     public class SelectorTests
     {
+        private sealed class CommandManager : CoCommandManager
+        {
+        }
+
+        /// <summary>
+        /// The tree's expand command, without the framework-wide DisableAll event, whose WPF weak
+        /// event manager does not load under Mono.
+        /// </summary>
+        [Serializable]
+        private sealed class NodeExpanded : CnMultiColumnTreeView.CommandNodeExpanded
+        {
+            public NodeExpanded(CoCommandProcessor processor) : base(processor)
+            {
+            }
+
+            protected override void Init(string name, int iconId, string text)
+            {
+                Name = name;
+                Text = text;
+                IconId = iconId;
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+            }
+        }
+
         private readonly CrQueryView _query = ControlsSession.OpenQuery();
 
         /// <summary>
@@ -94,6 +124,30 @@ namespace Program.Tests.BiControls
             Assert.Equal(1, currency.ComponentList.size());
             Assert.Equal(CrSelectorCheckState.Checked, Assert.Single(currency.GetMemberList()).CheckState);
             Assert.Equal("EUR", Assert.Single(Nodes(selector)).Text);
+        }
+
+        [Fact]
+        public void ANodeExpandedAndCollapsedInTheTreeIsRecordedWithItsPathForReplay()
+        {
+            var processor = new CommandManager().MainCommandProcessor;
+            processor.AddCommand(new NodeExpanded(processor));
+            processor.EndInit();
+            var recorded = new List<CnMultiColumnTreeView.CommandNodeExpanded>();
+            processor.ProcessingFinished += (sender, e) => recorded.Add((CnMultiColumnTreeView.CommandNodeExpanded)e.Command);
+            var tree = new CnMultiColumnTreeView { Name = "Members", ControlCommandProcessor = processor };
+            var region = new TreeNodeAdv("Region");
+            region.Nodes.Add(new TreeNodeAdv("North"));
+            tree.Nodes.Add(region);
+
+            region.Expanded = true;
+            region.Expanded = false;
+
+            Assert.Equal(new[] { true, false }, recorded.Select(c => c.NodeIsExpanded).ToArray());
+            Assert.All(recorded, c =>
+            {
+                Assert.Equal("Region", c.ExpandedNode);
+                Assert.Equal("Members", c.SenderName);
+            });
         }
     }
 }
