@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -131,6 +132,24 @@ namespace Program.Tests.BiControls
                 Assert.Equal(rule.Operator.NumberOperator, editor.OperatorDefinitionCombo.NumberOperator);
                 Assert.Equal(rule.Level.Level, editor.LevelDefinitionControl.Level);
                 Assert.Equal("0", editor.Oprnd1DefinitionTextBox);
+            }
+        }
+
+        [Fact]
+        public void AnOperandBoxGivenTheNumberFormatOfACultureReadsANumberWithThatCulturesDecimalSeparator()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                var operand = new CnTextBoxDouble { NumberFormat = CultureInfo.GetCultureInfo("de-DE").NumberFormat, Text = "1,5" };
+
+                Assert.True(operand.IsValid);
+                Assert.Equal(1.5, operand.Value);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
             }
         }
     }
