@@ -69,6 +69,10 @@ namespace dramevel.ip.bi.pioneer.controls.currentview
             // Hidden first so the cleared table is never shown empty; ContextChanged makes it
             // visible again only after a rebuild.
             this.Visible = false;
+            foreach (System.Windows.Forms.Control lOldControl in MainTableLayoutPanel.Controls.Cast<System.Windows.Forms.Control>().ToList())
+            {
+                lOldControl.Dispose();
+            }
             MainTableLayoutPanel.Controls.Clear();
         }
 
