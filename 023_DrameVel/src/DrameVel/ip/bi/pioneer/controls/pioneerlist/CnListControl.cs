@@ -632,7 +632,7 @@ namespace dramevel.ip.bi.pioneer.controls.pioneerlist
 
             if (this.DrawBorder)
             {
-                using (Graphics g = e.Graphics)
+                Graphics g = e.Graphics;
                 {
                     Rectangle r = this.ClientRectangle;
 
