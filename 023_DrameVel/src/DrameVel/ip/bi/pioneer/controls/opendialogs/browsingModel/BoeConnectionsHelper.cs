@@ -70,8 +70,8 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
         /// </summary>
         public override Int64 GetChildrenNo(String id)
         {
-            List<String> browsingObjectTypes = new List<String>(BrowsingObjectTypes.Keys);
-            List<ICrInfoObjectWrap> list = PlatformService.GetConnectionFolderInfoObjectIds(id, browsingObjectTypes.ToArray());
+            List<String> browsingObjectTypes = BrowsingObjectTypes == null ? null : new List<String>(BrowsingObjectTypes.Keys);
+            List<ICrInfoObjectWrap> list = browsingObjectTypes == null ? PlatformService.GetConnectionFolderInfoObjectIds(id) : PlatformService.GetConnectionFolderInfoObjectIds(id, browsingObjectTypes.ToArray());
             if (list == null)
             {
                 return 0;

@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
             if (!(PlatformService.GetFavoriteRootInfoObject().Cuid.Equals(id)))
             {
                 List<CrInfoObjectKindEnum> browsingObjectTypes = new List<CrInfoObjectKindEnum>();
-                foreach (String browsingObjectTypeVal in BrowsingObjectTypes.Keys)
+                foreach (String browsingObjectTypeVal in BrowsingObjectTypes?.Keys ?? Enumerable.Empty<String>())
                 {
                     // A kind name the mapper cannot convert is logged and skipped, so it only
                     // narrows the server lookup and does not abort the count.
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs.browsingModel
                     }
                 }
 
-                List<ICrInfoObjectWrap> list = PlatformService.GetFavoritesFolderInfoObjectIds(id, browsingObjectTypes.ToArray());
+                List<ICrInfoObjectWrap> list = BrowsingObjectTypes == null ? PlatformService.GetFavoritesFolderInfoObjectIds(id) : PlatformService.GetFavoritesFolderInfoObjectIds(id, browsingObjectTypes.ToArray());
                 if (list != null)
                 {
                     List<ICrInfoObjectWrap> childrenList = InternalGetChildren(list);
