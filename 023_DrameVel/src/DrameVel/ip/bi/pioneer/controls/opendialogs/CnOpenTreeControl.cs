@@ -260,11 +260,11 @@ namespace dramevel.ip.bi.pioneer.controls.opendialogs
         {
             CnSession.Instance.DoControlUserAction(this, new CnSession.UserActionDelegate(() =>
             {
-                var objectToDelete = MultiColumnTreeView.SelectedNode.Tag as CoOpenTreeNode;
+                var objectToDelete = MultiColumnTreeView.SelectedNode?.Tag as CoOpenTreeNode;
                 if (objectToDelete is null)
                 {
                     CoLogger.Write("Could not get a valid node from selected node '" +
-                                   MultiColumnTreeView.SelectedNode.Text + "'", CoLogger.Severity.Error);
+                                   MultiColumnTreeView.SelectedNode?.Text + "'", CoLogger.Severity.Error);
                     return;
                 }
                 var parentNodeToDelete = MultiColumnTreeView.SelectedNode.Parent;
