@@ -481,7 +481,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 CnCommandAddRanges addRangeCommand;
                 if ((addRangeCommand = iEventArgs.Command as CnCommandAddRanges) != null)
                 {
-                    if (addRangeCommand.Members != null)
+                    if (addRangeCommand.MembersAsStrings != null)
                     {
                         // Members are rebuilt from their recorded text because replayed member
                         // objects are not tied to this characteristic; text with no matching
@@ -489,7 +489,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                         _rangeControl.Members = GetMembersFromText(addRangeCommand.MembersAsStrings);
                     }
                     // The command always ends up holding this control's member list, including
-                    // when the recorded members were null and no rebuild happened.
+                    // when no member names were recorded and no rebuild happened.
                     addRangeCommand.Members = this._rangeControl.Members;
 
                 }
