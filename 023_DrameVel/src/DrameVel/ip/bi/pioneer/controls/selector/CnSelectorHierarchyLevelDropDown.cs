@@ -33,8 +33,11 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             }
             set
             {
-                // Subscriptions are added on every non-null assignment and never removed here, so
-                // assigning the same characteristic twice makes each handler run twice.
+                if (mCharacteristic != null)
+                {
+                    mCharacteristic.MemberDisplayModeChanged -= mCharacteristic_MemberDisplayModeChanged;
+                    mCharacteristic.HierarchyLevelChanged -= mCharacteristic_HierarchyLevelChanged;
+                }
                 mCharacteristic = value;
 
                 if (mCharacteristic != null)

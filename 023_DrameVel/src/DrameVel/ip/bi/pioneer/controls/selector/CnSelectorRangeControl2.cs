@@ -56,13 +56,15 @@ namespace dramevel.ip.bi.pioneer.controls.selector
             set
             {
                 // Setting null stores null but keeps the previous characteristic in the range
-                // control and its event handler attached.
+                // control.
+                if (_characteristic != null)
+                {
+                    _characteristic.NameCaptionDisplayModeChanged -= _characteristic_NameCaptionDisplayModeChanged;
+                }
                 _characteristic = value;
                 if (_characteristic != null)
                 {
                     _rangeControl.Characteristic = _characteristic;
-                    // Each non-null assignment adds another handler; setting the same
-                    // characteristic twice makes it rebuild twice per change.
                     _characteristic.NameCaptionDisplayModeChanged += _characteristic_NameCaptionDisplayModeChanged;
                     RebuildRangeList();
                 }
