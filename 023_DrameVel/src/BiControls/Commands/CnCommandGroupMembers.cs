@@ -350,7 +350,7 @@ namespace BiControls.Commands
                     return false;
                 }
                 var crQueryView = CrTypes.Instance.TryGetCrQueryView(view.ModelObject);
-                if (crQueryView == null || crQueryView.QueryView.supportsAdHocHierarchies() != true)
+                if (crQueryView?.QueryView == null || crQueryView.QueryView.supportsAdHocHierarchies() != true)
                 {
                     return false;
                 }

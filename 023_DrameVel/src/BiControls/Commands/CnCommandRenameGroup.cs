@@ -232,7 +232,7 @@ namespace BiControls.Commands
                     }
 
                     CrQueryView crQueryView = CrTypes.Instance.TryGetCrQueryView(coSelectable.ModelObject);
-                    if (crQueryView == null || !crQueryView.QueryView.supportsAdHocHierarchies())
+                    if (crQueryView?.QueryView == null || !crQueryView.QueryView.supportsAdHocHierarchies())
                     {
                         lVisible = false;
                         break;

@@ -152,7 +152,7 @@ namespace BiControls.Commands
 			}
 
 			CrQueryView queryView = CrTypes.Instance.TryGetCrQueryView(selectedModel.ModelObject);
-			if (null == queryView || !queryView.QueryView.supportsAdHocHierarchies())
+			if (null == queryView?.QueryView || !queryView.QueryView.supportsAdHocHierarchies())
 			{
 				return false;
 			}

@@ -235,7 +235,7 @@ namespace BiControls.Commands
                         break;
                     }
                     var lQueryView = CrTypes.Instance.TryGetCrQueryView(selectable.ModelObject);
-                    if (lQueryView == null || lQueryView.QueryView.supportsAdHocHierarchies() == false)
+                    if (lQueryView?.QueryView == null || lQueryView.QueryView.supportsAdHocHierarchies() == false)
                     {
                         lStartCommand = false;
                         break;
