@@ -39,6 +39,17 @@ namespace Program.Tests.BiCofPlugin
             Assert.Equal("Sales 2024", shape.TextFrame.TextRange.Text);
         }
 
+        [Fact]
+        public void ClosingThePresentationsClosesEveryOpenOne()
+        {
+            _presentation.Application.Presentations.Add(null);
+            _presentation.Application.Presentations.Add(null);
+
+            _application.Presentations.Close();
+
+            Assert.Equal(0, _presentation.Application.Presentations.Count);
+        }
+
         /// <summary>
         /// Fills a table as a crosstab's render does. The fill ends by moving the item to the shape's new
         /// key in the presentation's item manager, which stands on the session's command processor;
