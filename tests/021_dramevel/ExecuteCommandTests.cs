@@ -30,6 +30,9 @@ namespace Program.Tests.BiExcelBase
             new EaExcelFunctions();
             CrModelApplication previous = CrSession.Instance.ActiveApplication;
             CrSession.Instance.ActiveApplication = null;
+            // Messages that earlier cases left would pop up at the callback's end, in a window of
+            // the presentation framework; the macro runs without that popup, as the API runs it.
+            CrSession.Instance.DisplayMessengerDialog = false;
             bool result;
             CrExceptionHelper.ApiErrorNumber error;
             try
@@ -42,6 +45,7 @@ namespace Program.Tests.BiExcelBase
                 EaSession.Instance.CallbackEnd("SAPExecuteCommand");
                 CrSession.Instance.ExceptionHelperCr.ResetLastError();
                 CrSession.Instance.ActiveApplication = previous;
+                CrSession.Instance.DisplayMessengerDialog = true;
             }
 
             Assert.False(result);
