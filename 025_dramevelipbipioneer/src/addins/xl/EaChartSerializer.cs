@@ -144,8 +144,8 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 			try
 			{
 				_atrib = cDocument.CreateAttribute( "AutoScaling" );
-				// Values are formatted through ToString under the current culture. For example, a
-				// double is written with whatever decimal separator the current culture uses.
+				// Values are formatted through ToString under the current culture. Doubles, however,
+				// are written with the invariant culture so that the reader's en-US parse accepts them.
 				_atrib.Value = iChart.AutoScaling.ToString();
 				_chart.Attributes.Append( _atrib );
 			}
@@ -772,7 +772,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 					try
 					{
 						_atrib = cDocument.CreateAttribute( "PictureUnit2" );
-						_atrib.Value = _iSeries.PictureUnit2.ToString();
+						_atrib.Value = _iSeries.PictureUnit2.ToString( System.Globalization.CultureInfo.InvariantCulture );
 						_node.Attributes.Append( _atrib );
 					}
 					catch (Exception _e)
@@ -1717,20 +1717,27 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 
 					// An axis is looked up only when both its type and group were parsed. A group
 					// other than primary or secondary leaves _iAxis null.
-					if (_axisType != null)
+					try
 					{
-						if (_axisGroup == Excel.XlAxisGroup.xlPrimary)
+						if (_axisType != null)
 						{
-							// Item with a type and group selects one axis. This can throw if the
-							// chart has no such axis, for example after a chart-type change
-							// removed it.
-							_iAxis = (Excel.Axis) _primaryAxes.Item( _axisType.Value, _axisGroup.Value );
-						}
+							if (_axisGroup == Excel.XlAxisGroup.xlPrimary)
+							{
+								// Item with a type and group selects one axis. This can throw if the
+								// chart has no such axis, for example after a chart-type change
+								// removed it.
+								_iAxis = (Excel.Axis) _primaryAxes.Item( _axisType.Value, _axisGroup.Value );
+							}
 
-						if (_axisGroup == Excel.XlAxisGroup.xlSecondary)
-						{
-							_iAxis = (Excel.Axis) _secondaryAxes.Item( _axisType.Value, _axisGroup.Value );
+							if (_axisGroup == Excel.XlAxisGroup.xlSecondary)
+							{
+								_iAxis = (Excel.Axis) _secondaryAxes.Item( _axisType.Value, _axisGroup.Value );
+							}
 						}
+					}
+					catch (Exception _e)
+					{
+						this.HandleExceptions( _e, true );
 					}
 
 					if (_iAxis != null)
@@ -2540,7 +2547,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 						_atrib = cDocument.CreateAttribute( "CrossesAt" );
 						// CrossesAt, MaximumScale, MinimumScale and the unit values throw on
 						// category axes. There they are logged and left out of the element.
-						_atrib.Value = _iAxis.CrossesAt.ToString();
+						_atrib.Value = _iAxis.CrossesAt.ToString( System.Globalization.CultureInfo.InvariantCulture );
 						_axisNode.Attributes.Append( _atrib );
 					}
 					catch (Exception _e)
@@ -2562,7 +2569,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 					try
 					{
 						_atrib = cDocument.CreateAttribute( "DisplayUnitCustom" );
-						_atrib.Value = _iAxis.DisplayUnitCustom.ToString();
+						_atrib.Value = _iAxis.DisplayUnitCustom.ToString( System.Globalization.CultureInfo.InvariantCulture );
 						_axisNode.Attributes.Append( _atrib );
 					}
 					catch (Exception _e)
@@ -2617,7 +2624,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 					try
 					{
 						_atrib = cDocument.CreateAttribute( "LogBase" );
-						_atrib.Value = _iAxis.LogBase.ToString();
+						_atrib.Value = _iAxis.LogBase.ToString( System.Globalization.CultureInfo.InvariantCulture );
 						_axisNode.Attributes.Append( _atrib );
 					}
 					catch (Exception _e)
@@ -2639,7 +2646,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 					try
 					{
 						_atrib = cDocument.CreateAttribute( "MajorUnit" );
-						_atrib.Value = _iAxis.MajorUnit.ToString();
+						_atrib.Value = _iAxis.MajorUnit.ToString( System.Globalization.CultureInfo.InvariantCulture );
 						_axisNode.Attributes.Append( _atrib );
 					}
 					catch (Exception _e)
@@ -2672,7 +2679,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 					try
 					{
 						_atrib = cDocument.CreateAttribute( "MaximumScale" );
-						_atrib.Value = _iAxis.MaximumScale.ToString();
+						_atrib.Value = _iAxis.MaximumScale.ToString( System.Globalization.CultureInfo.InvariantCulture );
 						_axisNode.Attributes.Append( _atrib );
 					}
 					catch (Exception _e)
@@ -2692,7 +2699,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 					try
 					{
 						_atrib = cDocument.CreateAttribute( "MinimumScale" );
-						_atrib.Value = _iAxis.MinimumScale.ToString();
+						_atrib.Value = _iAxis.MinimumScale.ToString( System.Globalization.CultureInfo.InvariantCulture );
 						_axisNode.Attributes.Append( _atrib );
 					}
 					catch (Exception _e)
@@ -2722,7 +2729,7 @@ namespace dramevel.ip.bi.pioneer.addins.xl
 					try
 					{
 						_atrib = cDocument.CreateAttribute( "MinorUnit" );
-						_atrib.Value = _iAxis.MinorUnit.ToString();
+						_atrib.Value = _iAxis.MinorUnit.ToString( System.Globalization.CultureInfo.InvariantCulture );
 						_axisNode.Attributes.Append( _atrib );
 					}
 					catch (Exception _e)
