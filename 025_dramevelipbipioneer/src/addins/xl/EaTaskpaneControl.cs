@@ -92,12 +92,12 @@ namespace dramevel.ip.bi.pioneer.addins.xl
         }
 
         /// <summary>
-        /// The finalizer runs the same Dispose as explicit disposal, so Dispose must tolerate being
-        /// called again; the IsDisposed check returns early in that case.
+        /// The finalizer only runs Dispose(false); tab pages and the tab control are cleaned up by
+        /// explicit disposal, which returns early through the IsDisposed check when called again.
         /// </summary>
         ~EaTaskpaneControl()
         {
-            Dispose();
+            Dispose(false);
         }
 
 
