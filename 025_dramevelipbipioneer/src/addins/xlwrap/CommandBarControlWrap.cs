@@ -61,8 +61,11 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
             var wbControlCacheDic = Cache.GetOrAdd(externalLibraryId, s => new ConcurrentDictionary<CommandBarControl, CommandBarControlWrap>());
 
             if (wbControlCacheDic.TryGetValue(xlCommandBarControl, out var value))
+            {
                 if (value is CommandBarButtonWrap castObject)
                     return castObject;
+                GC.SuppressFinalize(value);
+            }
 
             var newWrap = new CommandBarButtonWrap(xlCommandBarControl);
             // Overwrites any existing entry, so the older wrapper for this control is no longer
@@ -178,11 +181,18 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
             {
                 return;
             }
-            // A new, uncached wrapper is built for each click and disposed afterwards. Handlers
-            // must not keep a reference to the sender after returning.
-            using (var thisWrap = new CommandBarButtonWrap(ctrl))
+            // A new, uncached wrapper is built for each click. Afterwards only its click
+            // subscription is released, since the full Dispose removes the cached wrapper of the
+            // same control. Handlers must not keep a reference to the sender after returning.
+            var thisWrap = new CommandBarButtonWrap(ctrl);
+            GC.SuppressFinalize(thisWrap);
+            try
             {
                 Click(thisWrap, ref cancelDefault);
+            }
+            finally
+            {
+                thisWrap.Dispose(true);
             }
         }
 
