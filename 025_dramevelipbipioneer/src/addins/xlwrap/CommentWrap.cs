@@ -151,11 +151,13 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
 			// value again when applying it.
 			lTempFont.FontSize = 16; //Default
 			lLastFontUsed.SetToFont(lTempFont);
+			// As in the encoder, -1 matches no real size, so the first literal always records a font.
+			lLastFontUsed.FontSize = -1;
 
 			// Consumes the input from the front. Each pass removes a control word, records a font
 			// change at the current output position, or copies one literal character.
 			while (lTextToParse.Length > 0 ) {
-				if (lTextToParse[0] == RtfControlWords.RTF_CONTROL_WORD_INDICATOR) {
+				if (lTextToParse[0] == RtfControlWords.RTF_CONTROL_WORD_INDICATOR && !(lTextToParse.Length > 1 && lTextToParse[1] == RtfControlWords.RTF_CONTROL_WORD_INDICATOR)) {
 					int lCharactersToRemove = 1;
 
 					// Bold and italic are checked by prefix, so any control word starting with
@@ -229,7 +231,7 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
 					// Only literal characters reach the comment text, and the position is counted
 					// in the same units as the Characters collection.
 					lCommentText.Append(lTextToParse[0]);
-					lTextToParse = lTextToParse.Substring(1);
+					lTextToParse = lTextToParse.Substring(lTextToParse[0] == RtfControlWords.RTF_CONTROL_WORD_INDICATOR ? 2 : 1);
 					lCharacterPosition++;
 				}
 			}
@@ -254,11 +256,13 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
 
 			int lTextLength = mXlComment.Shape.TextFrame.Characters(Type.Missing, Type.Missing).Count;
 
-			// With no recorded change, lFontToSet stays null and the final call dereferences it.
+			// With no recorded change, lFontToSet stays null and no font is applied.
 			if (lStartPosition < 0) {
 				lStartPosition = 0;
 			}
-			SetFontForCharacters(lStartPosition, lTextLength, lFontToSet);
+			if (lFontToSet != null) {
+				SetFontForCharacters(lStartPosition, lTextLength, lFontToSet);
+			}
 		}
 
 		/// <summary>
@@ -319,6 +323,9 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
 						break;
 					case '\t':
 						lRtfFormattedText.Append(RtfControlWords.TAB);
+						break;
+					case RtfControlWords.RTF_CONTROL_WORD_INDICATOR:
+						lRtfFormattedText.Append(RtfControlWords.RTF_CONTROL_WORD_INDICATOR, 2);
 						break;
 					default:
 						lRtfFormattedText.Append(lCurrentchar);
