@@ -42,11 +42,11 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap {
     /// </summary>
     public override EaXlThemeFont ThemeFont {
       get {
-        return mXlFont.ThemeFont;
+        return (EaXlThemeFont)mXlFont.ThemeFont;
       }
       set {
         GetOfficeAccessor().AccessXlVoid(delegate {
-          mXlFont.ThemeFont = value;
+          mXlFont.ThemeFont = (Microsoft.Office.Interop.Excel.XlThemeFont)value;
         });
       }
     }
