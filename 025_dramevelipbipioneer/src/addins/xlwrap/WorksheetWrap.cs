@@ -601,15 +601,15 @@ namespace dramevel.ip.bi.pioneer.addins.xlwrap
                     }
 
                     // there exists no method which returns the created worksheet on a Copy/Paste operation
-                    // as workaround we will create a list with all worksheet IDs and compare them after the copy/paste
-                    List<string> worksheetIds = Parent.Worksheets.Cast<IWorksheet>().Select(worksheet => worksheet.PioneerSheetId).ToList();
+                    // as workaround we will create a list with all worksheet names and compare them after the copy/paste
+                    List<string> worksheetNames = Parent.Worksheets.Cast<IWorksheet>().Select(worksheet => worksheet.Name).ToList();
 
                     // Passing Type.Missing as Before and this sheet as After places the copy
                     // directly behind the original in the same workbook.
                     mXlWorksheet.Copy(Type.Missing, mXlWorksheet);
 
                     //find new worksheet
-                    IWorksheet createdWorksheet = Parent.Worksheets.Cast<IWorksheet>().FirstOrDefault(worksheet => !worksheetIds.Contains(worksheet.PioneerSheetId));
+                    IWorksheet createdWorksheet = Parent.Worksheets.Cast<IWorksheet>().FirstOrDefault(worksheet => !worksheetNames.Contains(worksheet.Name));
 
                     // The found sheet is rewrapped around its Interop worksheet so the caller gets
                     // a plain WorksheetWrap.
