@@ -52,9 +52,13 @@ namespace dramevel.ip.bi.pioneer.powerpoint.addin.ppt
             {
                 if (mExcelWorkbook != null)
                 {
-                    // Quitting the hidden Excel instance also closes the workbook. Any errors on
+                    // The workbook is closed without saving, then the hidden Excel instance is quit. Any errors on
                     // shutdown are ignored so closing the add-in is not blocked.
-                    mExcelWorkbook.Application.Quit();
+                    Excel.Application xlExcelApp = mExcelWorkbook.Application;
+                    mExcelWorkbook.Close(false, Type.Missing, Type.Missing);
+                    xlExcelApp.Quit();
+                    Marshal.ReleaseComObject(mExcelWorkbook);
+                    Marshal.ReleaseComObject(xlExcelApp);
                     mExcelWorkbook = null;
                 }
             }
