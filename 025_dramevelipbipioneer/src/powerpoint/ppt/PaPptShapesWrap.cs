@@ -203,8 +203,8 @@ namespace dramevel.ip.bi.pioneer.powerpoint.ppt
         {
             Shape cShape = mShapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, iLeft, iTop, iWidth, iHeight);
             cShape.Fill.Solid();
-            // Color.ToArgb packs the colour as 0xAARRGGBB; the value is passed to the fill as is.
-            cShape.Fill.ForeColor.RGB = iColor.ToArgb();
+            // The fill expects the colour packed as 0x00BBGGRR, so the parts are repacked in that order.
+            cShape.Fill.ForeColor.RGB = iColor.R | (iColor.G << 8) | (iColor.B << 16);
             return new PaPptShapeWrap(cShape);
         }
 
