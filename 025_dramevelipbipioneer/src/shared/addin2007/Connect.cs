@@ -584,7 +584,7 @@ namespace dramevel.ip.bi.pioneer.shared.addin2007
                                     if (context?.FirstView?.ModelObject != null && context.FirstView is PaCellContextEntry)
                                     {
                                         var queryView = CrTypes.Instance.TryGetCrQueryView(context.FirstView.ModelObject);
-                                        if (queryView.DataProvider.IsQueryViewReady())
+                                        if (queryView != null && queryView.DataProvider.IsQueryViewReady())
                                         {
                                             continue;
                                         }
