@@ -455,8 +455,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
         private EaUdfItem CreateUdfItem(EaModelWbApplication wbApplication, EaRange range, string formulaString, string formulaLocalString, EaWorksheet sheet)
         {
-            string text = EaUdfItem.CreateUDFKey(range);
-            EaUdfItem result = new EaUdfItem(wbApplication, text)
+            string udfKey = EaUdfItem.CreateUDFKey(range);
+            EaUdfItem result = new EaUdfItem(wbApplication, udfKey)
             {
                 EaRangeRequested = range,
                 EaRangeRequired = range,
@@ -571,20 +571,20 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 return list;
             }
 
-            foreach (string text in array)
+            foreach (string cachedFormulaString in array)
             {
-                if (string.IsNullOrEmpty(filter) || !string.IsNullOrEmpty(filter) && text.StartsWith(filter))
+                if (string.IsNullOrEmpty(filter) || !string.IsNullOrEmpty(filter) && cachedFormulaString.StartsWith(filter))
                 {
                     List<EaRange> list3 = new List<EaRange>();
-                    bool flag = false;
+                    bool searchFailed = false;
                     try
                     {
-                        list3 = FindItemsForFormula(text, sheet, iTarget);
+                        list3 = FindItemsForFormula(cachedFormulaString, sheet, iTarget);
                     }
                     catch (Exception ex2)
                     {
                         CoLogger.Write(ex2, CoLogger.Severity.Error);
-                        flag = true;
+                        searchFailed = true;
                     }
 
                     // A cached string that no longer appears on the sheet is removed from the
@@ -594,13 +594,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         foreach (EaRange item3 in list3)
                         {
                             string formulaLocalString2 = GetFormulaString(item3.GetXlRange()?.FormulaLocal);
-                            EaUdfItem item4 = CreateUdfItem(mWbApplication, item3, text, formulaLocalString2, sheet);
+                            EaUdfItem item4 = CreateUdfItem(mWbApplication, item3, cachedFormulaString, formulaLocalString2, sheet);
                             list.Add(item4);
                         }
                     }
-                    else if (!flag)
+                    else if (!searchFailed)
                     {
-                        formulaStringCacheForSheet.RemoveFormulaArrayString(text);
+                        formulaStringCacheForSheet.RemoveFormulaArrayString(cachedFormulaString);
                     }
                 }
             }
@@ -828,7 +828,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 {
                     if (iAfter != null)
                     {
-                        bool flag = false;
+                        bool insideFoundRange = false;
                         // In precalculation mode a hit already inside a range found earlier is
                         // skipped, so one array formula doesn't produce several ranges.
                         if (((CrSession)EaSession.Instance).PrecalculationMode && list.Count > 0)
@@ -839,13 +839,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
                             {
                                 if (item.Contains(eaRange))
                                 {
-                                    flag = true;
+                                    insideFoundRange = true;
                                     break;
                                 }
                             }
                         }
 
-                        if (!flag)
+                        if (!insideFoundRange)
                         {
                             IRange currentArray = iAfter;
                             // A hit inside an array formula is widened to the whole array, and the
@@ -884,16 +884,16 @@ namespace dramevel.ip.bi.pioneer.excel.models
             // Replacement starts right after the first '(' and skips text inside double quotes:
             // =SAPX("a,b",1,2) with ',' → ';' gives =SAPX("a,b";1;2). A formula without '(' is
             // scanned from the start; empty separator strings throw.
-            int num = iFormulaString.IndexOf("(") + 1;
+            int start = iFormulaString.IndexOf("(") + 1;
             char[] array = iFormulaString.ToCharArray();
-            bool flag = false;
-            for (int i = num; i < array.Length; i++)
+            bool insideQuotes = false;
+            for (int i = start; i < array.Length; i++)
             {
                 if (array[i].Equals('"'))
                 {
-                    flag = !flag;
+                    insideQuotes = !insideQuotes;
                 }
-                else if (!flag && array[i].Equals(c))
+                else if (!insideQuotes && array[i].Equals(c))
                 {
                     array[i] = c2;
                 }
@@ -963,26 +963,26 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             if (iXlRange.Count > 1)
             {
-                int num = -1;
-                int num2 = -1;
+                int rowCount = -1;
+                int columnCount = -1;
                 object[,] array = null;
                 try
                 {
                     // Same size rule as in the caching code: array bounds are 1-based, and the
                     // fallback uses last minus first plus one.
                     array = (object[,])iXlRange.Formula;
-                    num = array.GetUpperBound(0);
-                    num2 = array.GetUpperBound(1);
+                    rowCount = array.GetUpperBound(0);
+                    columnCount = array.GetUpperBound(1);
                 }
                 catch (Exception)
                 {
-                    num = iXlRange.LastRow - iXlRange.Row + 1;
-                    num2 = iXlRange.LastColumn - iXlRange.Column + 1;
+                    rowCount = iXlRange.LastRow - iXlRange.Row + 1;
+                    columnCount = iXlRange.LastColumn - iXlRange.Column + 1;
                 }
 
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < rowCount; i++)
                 {
-                    for (int j = 0; j < num2; j++)
+                    for (int j = 0; j < columnCount; j++)
                     {
                         try
                         {
@@ -1105,14 +1105,14 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 IName name = cell.Name;
                 if (name == null)
                 {
-                    string text = iItemKey ?? mWbApplication.ItemManager.GenerateNewItemKey("Fdd");
-                    string text2 = "SAP" + text;
+                    string itemKey = iItemKey ?? mWbApplication.ItemManager.GenerateNewItemKey("Fdd");
+                    string workbookName = "SAP" + itemKey;
                     // Any old name with the same text elsewhere is deleted before adding, so the
                     // name always points at this cell.
-                    IName item = mWbApplication.Workbook.Names.GetItem(text2);
+                    IName item = mWbApplication.Workbook.Names.GetItem(workbookName);
                     item?.Delete();
-                    mWbApplication.Workbook.Names.Add(text2, cell);
-                    EaFddItem eaFddItem = new EaFddItem(mWbApplication, text);
+                    mWbApplication.Workbook.Names.Add(workbookName, cell);
+                    EaFddItem eaFddItem = new EaFddItem(mWbApplication, itemKey);
                     eaFddItem.UpdateNewFunctions(udfFunctionForFormulaString);
                     EaRange eaRange = new EaRange();
                     eaRange.PioneerSheetId = iWorksheet.PioneerSheetId;
@@ -1127,10 +1127,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     eaFddItem.FormulaString = iFormulaString;
                     eaFddItem.RegisterContextChanged();
                     // The cell text shown before the refresh is kept as OldValue.
-                    object obj = cell.Text;
-                    if (obj != null)
+                    object cellText = cell.Text;
+                    if (cellText != null)
                     {
-                        eaFddItem.OldValue = obj.ToString();
+                        eaFddItem.OldValue = cellText.ToString();
                     }
 
                     iWorksheet.AddItem(eaFddItem);
@@ -1138,8 +1138,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 }
                 else
                 {
-                    string text6 = name.Name.Substring("SAP".Length);
-                    if (mWbApplication.ItemManager.GetItem(text6) is EaFddItem eaFddItem2)
+                    string itemKey = name.Name.Substring("SAP".Length);
+                    if (mWbApplication.ItemManager.GetItem(itemKey) is EaFddItem eaFddItem2)
                     {
                         eaFddItem2.UpdateNewFunctions(udfFunctionForFormulaString);
                         eaFddItem2.FormulaString = iFormulaString;
@@ -1151,26 +1151,26 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 IRange cell2 = iWorksheet.Worksheet.GetCells().GetCell(iCol, iRow);
                 IName name2 = cell2.Name;
-                string text3 = null;
+                string itemKey = null;
                 if (name2 != null)
                 {
-                    text3 = name2.Name.Substring("SAP".Length);
+                    itemKey = name2.Name.Substring("SAP".Length);
                 }
                 else
                 {
-                    text3 = iItemKey ?? mWbApplication.ItemManager.GenerateNewItemKey("Fdd");
-                    string text4 = "SAP" + text3;
-                    IName item2 = mWbApplication.Workbook.Names.GetItem(text4);
+                    itemKey = iItemKey ?? mWbApplication.ItemManager.GenerateNewItemKey("Fdd");
+                    string workbookName = "SAP" + itemKey;
+                    IName item2 = mWbApplication.Workbook.Names.GetItem(workbookName);
                     item2?.Delete();
-                    mWbApplication.Workbook.Names.Add(text4, cell2);
+                    mWbApplication.Workbook.Names.Add(workbookName, cell2);
                 }
 
-                if (mWbApplication.ItemManager.GetItem(text3) != null)
+                if (mWbApplication.ItemManager.GetItem(itemKey) != null)
                 {
                     return result;
                 }
 
-                EaFddItem eaFddItem3 = new EaFddItem(mWbApplication, text3);
+                EaFddItem eaFddItem3 = new EaFddItem(mWbApplication, itemKey);
                 EaRange eaRange2 = new EaRange();
                 eaRange2.PioneerSheetId = iWorksheet.PioneerSheetId;
                 var cell3 = new EaCell(iRow, iCol);
@@ -1183,10 +1183,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 eaFddItem3.EaRange = eaRange2;
                 eaFddItem3.FormulaString = iFormulaString;
                 eaFddItem3.RegisterContextChanged();
-                object obj2 = cell2.Text;
-                if (obj2 != null)
+                object cellText = cell2.Text;
+                if (cellText != null)
                 {
-                    eaFddItem3.OldValue = obj2.ToString();
+                    eaFddItem3.OldValue = cellText.ToString();
                 }
 
                 iWorksheet.AddItem(eaFddItem3);
@@ -1206,9 +1206,9 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 // the prefix throws.
                 string[] array = key.Substring(EaUdfItem.ItemKeyPrefix.Length).Split('_');
                 string id = array[0];
-                int num = -1;
-                int num2 = -1;
-                if (!int.TryParse(array[1], out num) || !int.TryParse(array[2], out num2))
+                int column = -1;
+                int row = -1;
+                if (!int.TryParse(array[1], out column) || !int.TryParse(array[2], out row))
                 {
                     continue;
                 }
@@ -1221,34 +1221,34 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 {
                     value = new EaRange();
                     value.Worksheet = eaWorksheetById;
-                    var cell1 = new EaCell(num2, num);
+                    var cell1 = new EaCell(row, column);
                     cell1.Worksheet = eaWorksheetById;
                     value.P = cell1;
-                    var cell = new EaCell(num2, num);
+                    var cell = new EaCell(row, column);
                     cell.Worksheet = eaWorksheetById;
                     value.Q = cell;
                     dictionary.Add(eaWorksheetById, value);
                 }
                 else
                 {
-                    if (num < value.P.Col)
+                    if (column < value.P.Col)
                     {
-                        value.P.Col = num;
+                        value.P.Col = column;
                     }
 
-                    if (num2 < value.P.Row)
+                    if (row < value.P.Row)
                     {
-                        value.P.Row = num2;
+                        value.P.Row = row;
                     }
 
-                    if (num > value.Q.Col)
+                    if (column > value.Q.Col)
                     {
-                        value.Q.Col = num;
+                        value.Q.Col = column;
                     }
 
-                    if (num2 > value.Q.Row)
+                    if (row > value.Q.Row)
                     {
-                        value.Q.Row = num2;
+                        value.Q.Row = row;
                     }
                 }
             }
@@ -1314,19 +1314,19 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 mAllowApplyingNumberFormat = _numberFormatsHandler.IsApplyingOfNumberFormatsAllowed(formulaRangesUsingSpecialCells.Count);
                 foreach (IRange area in formulaRangesUsingSpecialCells.Areas)
                 {
-                    int num = area.Row;
-                    int num2 = area.Column;
+                    int firstRow = area.Row;
+                    int firstColumn = area.Column;
                     if (area.Count > 1)
                     {
                         // IRange.Formula having only one formula returns that formula "string", but multiple formulas returns 'obj[,]'
                         object[,] array;
-                        int num3;
-                        int num4;
+                        int rowCount;
+                        int columnCount;
                         try
                         {
                             array = (object[,])area.Formula;
-                            num3 = array.GetUpperBound(0);
-                            num4 = array.GetUpperBound(1);
+                            rowCount = array.GetUpperBound(0);
+                            columnCount = array.GetUpperBound(1);
                         }
                         catch (Exception)
                         {
@@ -1335,13 +1335,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
                             // The fallback size is last minus first plus one, matching the 1-based
                             // upper bounds of the array path, so both paths loop over the same
                             // number of cells.
-                            num3 = area.LastRow - area.Row + 1;
-                            num4 = area.LastColumn - area.Column + 1;
+                            rowCount = area.LastRow - area.Row + 1;
+                            columnCount = area.LastColumn - area.Column + 1;
                         }
 
-                        for (int i = 0; i < num3; i++)
+                        for (int i = 0; i < rowCount; i++)
                         {
-                            for (int j = 0; j < num4; j++)
+                            for (int j = 0; j < columnCount; j++)
                             {
                                 object value = null;
                                 if (array == null)
@@ -1357,7 +1357,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                                 if (value is string iFormulaString)
                                 {
-                                    if (CacheNewFormulaStrings(eaWorksheetByXlSheet, num2 + j, num + i, iFormulaString))
+                                    if (CacheNewFormulaStrings(eaWorksheetByXlSheet, firstColumn + j, firstRow + i, iFormulaString))
                                     {
                                         result = true;
                                     }
@@ -1387,7 +1387,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     try
                     {
                         string formulaString = GetFormulaString(area.Formula);
-                        if (CacheNewFormulaStrings(eaWorksheetByXlSheet, num2, num, formulaString))
+                        if (CacheNewFormulaStrings(eaWorksheetByXlSheet, firstColumn, firstRow, formulaString))
                         {
                             result = true;
                         }
@@ -1472,14 +1472,14 @@ namespace dramevel.ip.bi.pioneer.excel.models
                         iAfter2 = TotalLookupRange;
                         // A missing hit still builds the key "-1_-1" and passes a null formula on;
                         // exceptions inside the loop are only logged at info level.
-                        int num = TotalLookupRange == null ? -1 : TotalLookupRange.Row;
-                        int num2 = TotalLookupRange == null ? -1 : TotalLookupRange.Column;
-                        key = num + "_" + num2;
+                        int row = TotalLookupRange == null ? -1 : TotalLookupRange.Row;
+                        int column = TotalLookupRange == null ? -1 : TotalLookupRange.Column;
+                        key = row + "_" + column;
                         if (!dictionary.ContainsKey(key))
                         {
                             // We get the content of the cell like this. Just using TotalLookupRange(lIndexRow, lIndexColumn).FormulaLocal would result in double calls of SAP functions.
                             newFormulaString = (string)(TotalLookupRange == null ? null : TotalLookupRange.Formula);
-                            if (CacheNewFormulaStrings(eaWorksheetByXlSheet, num2, num, newFormulaString))
+                            if (CacheNewFormulaStrings(eaWorksheetByXlSheet, column, row, newFormulaString))
                             {
                                 result = true;
                             }
@@ -1492,7 +1492,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                                     value = EaUtils.CloneCellValueArrayToStringArray(value2);
                                 }
 
-                                StoreCellValue(value, EaUdfItem.CreateUDFKey(eaWorksheetByXlSheet, num2, num));
+                                StoreCellValue(value, EaUdfItem.CreateUDFKey(eaWorksheetByXlSheet, column, row));
                             }
                         }
                     }
@@ -1666,12 +1666,12 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
         public static string GetDimensionFromFormulaString(string iFormulaString)
         {
-            int num = iFormulaString.IndexOf('(');
-            int num2 = iFormulaString.LastIndexOf(')');
+            int openParenthesis = iFormulaString.IndexOf('(');
+            int closeParenthesis = iFormulaString.LastIndexOf(')');
             // Arguments are split on every comma, including commas inside quotes, so the second
             // argument is wrong when the first contains a comma. A string without both parentheses
             // in order throws.
-            string[] array = iFormulaString.Substring(num + 1, num2 - num - 1).Split(",".ToCharArray());
+            string[] array = iFormulaString.Substring(openParenthesis + 1, closeParenthesis - openParenthesis - 1).Split(",".ToCharArray());
             if (array.Length > 1)
             {
                 string text = array[1].Trim();
@@ -1689,9 +1689,9 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
         public static string GetDataSourceFromFormulaString(string iFormulaString)
         {
-            int num = iFormulaString.IndexOf('(');
-            int num2 = iFormulaString.LastIndexOf(')');
-            string[] array = iFormulaString.Substring(num + 1, num2 - num - 1).Split(",".ToCharArray());
+            int openParenthesis = iFormulaString.IndexOf('(');
+            int closeParenthesis = iFormulaString.LastIndexOf(')');
+            string[] array = iFormulaString.Substring(openParenthesis + 1, closeParenthesis - openParenthesis - 1).Split(",".ToCharArray());
             if (array.Length != 0)
             {
                 string text = array[0].Trim();
