@@ -217,12 +217,12 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         /// </summary>
         private bool CheckPrerequisites(EaModelWbApplication wbApp, EaBExWorkbook bexWorkbook, EaBExConversionHelper conversionHelper)
         {
-            bool flag = false;
-            bool flag2 = false;
+            bool workbookProtected = false;
+            bool sheetProtected = false;
             if (IsWorkbookProtectionEnabled(wbApp))
             {
                 CoLogger.Write("BEx Workbook Conversion Error: Workbook structure is protected.", CoLogger.Severity.Error);
-                flag = true;
+                workbookProtected = true;
             }
 
             if (conversionHelper.RemoveBExProtectionIfProtected(bexWorkbook))
@@ -231,23 +231,23 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             if (IsAnySheetProtected(wbApp))
             {
                 CoLogger.Write("BEx Workbook Conversion Error: Sheet protection is enabled.", CoLogger.Severity.Error);
-                flag2 = true;
+                sheetProtected = true;
             }
 
             // A non-short-circuit & is used on two plain bools, so it behaves the same as &&.
-            if (flag & flag2)
+            if (workbookProtected & sheetProtected)
             {
                 ShowErrorNotification(114211);
                 return false;
             }
 
-            if (flag)
+            if (workbookProtected)
             {
                 ShowErrorNotification(113011);
                 return false;
             }
 
-            if (flag2)
+            if (sheetProtected)
             {
                 ShowErrorNotification(114210);
                 return false;
@@ -381,9 +381,8 @@ namespace dramevel.ip.bi.pioneer.excel.commands
 
             // The nullable result is compared with true, so a missing protection service (null)
             // counts as unprotected.
-            bool? flag = cofExcelApplication.ProtectionService?.IsWorkbookProtected(wbApplication.CofWorkbook);
-            bool flag2 = true;
-            return flag == flag2;
+            bool? isProtected = cofExcelApplication.ProtectionService?.IsWorkbookProtected(wbApplication.CofWorkbook);
+            return isProtected == true;
         }
 
         public override void UpdateVisibleState()

@@ -81,21 +81,21 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             eaItemGrid.EaRange.GetXlRange().RemoveComments();
             EaCell p = eaItemGrid.EaRange.P;
             int startRow = 0;
-            int num1 = eaItemGrid.Grid.getRowsCount() - 1;
+            int lastRow = eaItemGrid.Grid.getRowsCount() - 1;
             // Count of rows; with startRow 0 it equals getRowsCount(), and an empty grid gives 0
             // iterations.
-            int num2 = 1 + num1 - startRow;
+            int rowCount = 1 + lastRow - startRow;
 
             int startColumn = 0;
-            int num3 = eaItemGrid.Grid.getColumnsCount() - 1;
-            int num4 = 1 + num3 - startColumn;
+            int lastColumn = eaItemGrid.Grid.getColumnsCount() - 1;
+            int columnCount = 1 + lastColumn - startColumn;
 
             int supportCounter = 0;
             int missingSupportCounter = 0;
 
-            for (int gridRow = 0; gridRow < num2; ++gridRow)
+            for (int gridRow = 0; gridRow < rowCount; ++gridRow)
             {
-                for (int gridColumn = 0; gridColumn < num4; ++gridColumn)
+                for (int gridColumn = 0; gridColumn < columnCount; ++gridColumn)
                 {
                     // Note getCell takes column first, then row. Virtual data cells have no sheet
                     // cell and are ignored without being counted.
