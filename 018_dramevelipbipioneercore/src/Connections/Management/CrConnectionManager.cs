@@ -203,8 +203,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			catch (LogonSwitchToInsecureException) when (connectionInfo?.SystemInfo is IBwRfcSystemInfo)
 			{
 				ISystemInfo systemInfo = connectionInfo.SystemInfo;
-				bool flag2;
-				flag = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref systemInfo, out flag2, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null);
+				bool canceled;
+				flag = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref systemInfo, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null);
 			}
 			catch (LogonException) when (CrSession.Instance.PrecalculationMode)
 			{
@@ -950,10 +950,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		private bool AutoLogon(CoConnectionInfo connectionInfo, out bool wasAlreadyPooled)
 		{
 			CoLogger.Write("Try AUTO LOGON to " + connectionInfo.SystemInfo.SystemId + " (Alias: " + connectionInfo.SystemInfo.Alias + ", BoeCuid: " + connectionInfo.SystemInfo.BoeCuid + ") " + string.Format("with user '{0}' and ticket {1} (T2: {2})", connectionInfo.User, connectionInfo.SsoTicket.Mask(-1, -1, '*') ?? "<none>", !string.IsNullOrWhiteSpace(connectionInfo.SsoTicketForMetaData)), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
-			bool flag = false;
+			bool hasSysInfoErrors = false;
 			connectionInfo.LogonCanceled = false;
-			bool flag2 = this.IsPooled(connectionInfo.SystemInfo.Alias) || this.IsBoeAndConnected(connectionInfo);
-			wasAlreadyPooled = flag2;
+			bool connectionExists = this.IsPooled(connectionInfo.SystemInfo.Alias) || this.IsBoeAndConnected(connectionInfo);
+			wasAlreadyPooled = connectionExists;
 			CloudConnection cloudConnection = null;
 			ICloudSystemInfo cloudSystemInfo;
 			if ((cloudSystemInfo = (connectionInfo.SystemInfo as ICloudSystemInfo)) != null && cloudSystemInfo.LogonType == CloudLogonTypes.BROWSER)
@@ -961,12 +961,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				string alias = cloudSystemInfo.Alias;
 				cloudConnection = this.GetConnection<CloudConnection>(alias, true);
 			}
-			if (cloudConnection != null || !flag2)
+			if (cloudConnection != null || !connectionExists)
 			{
 				// Resets the existing-connection state so that the create path below runs even for
 				// a pooled browser-logon cloud connection.
-				flag2 = false;
-				if (this.HandleConnectionDoesNotExist(connectionInfo, ref flag2, ref flag))
+				connectionExists = false;
+				if (this.HandleConnectionDoesNotExist(connectionInfo, ref connectionExists, ref hasSysInfoErrors))
 				{
 					if (cloudConnection != null)
 					{
@@ -988,9 +988,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 					connectionInfo.SystemInfo = systemInfo;
 				}
 			}
-			// For an existing connection the method reaches this point with flag2 true. Otherwise
-			// it fails, including when errors were found in the system info.
-			if (flag || !flag2 || connectionInfo.SystemInfo == null)
+			// For an existing connection the method reaches this point with connectionExists true.
+			// Otherwise it fails, including when errors were found in the system info.
+			if (hasSysInfoErrors || !connectionExists || connectionInfo.SystemInfo == null)
 			{
 				return false;
 			}
@@ -1129,12 +1129,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 					// awaited.
 					if (cloudSystemInfo != null && !cloudSystemInfo.InitFromSecureUrl)
 					{
-						string text2 = CoLanguageOptions.GetLocalizedText("msg.sac.url.https", "Connecting securely (HTTPS) to SAC system '{0}' via '{1}', though HTTP is configured by the user initially...", new object[]
+						string message = CoLanguageOptions.GetLocalizedText("msg.sac.url.https", "Connecting securely (HTTPS) to SAC system '{0}' via '{1}', though HTTP is configured by the user initially...", new object[]
 						{
 							cloudSystemInfo.SystemDescription,
 							cloudSystemInfo.LogonUrl
 						});
-						CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, text2);
+						CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, message);
 						CrSession crSession = CrSession.Instance;
 						if (crSession != null)
 						{
@@ -1171,9 +1171,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 					if (UtilitiesConfiguration.Instance.ShowSsoLogonDialog.Value && CrSession.Instance?.PrecalculationMode != true && !(connectionInfo.SystemInfo is ICloudSystemInfo))
 					{
 						ISystemInfo isInfo = connectionInfo.SystemInfo;
-						bool flag2 = false;
-						connectionExists = (CrSession.Instance?.SystemInfoGetter.ShowDialogEx(ref isInfo, out flag2, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null) ?? false);
-						connectionInfo.LogonCanceled = flag2;
+						bool canceled = false;
+						connectionExists = (CrSession.Instance?.SystemInfoGetter.ShowDialogEx(ref isInfo, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null) ?? false);
+						connectionInfo.LogonCanceled = canceled;
 						connectionInfo.SystemInfo = isInfo;
 					}
 					else
@@ -1203,10 +1203,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				{
 					if (CrSession.Instance?.PrecalculationMode != true)
 					{
-						bool flag4 = false;
+						bool canceled = false;
 						ISystemInfo systemInfo = connectionInfo.SystemInfo;
-						connectionExists = (CrSession.Instance?.SystemInfoGetter.ShowDialogEx(ref systemInfo, out flag4, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null) ?? false);
-						connectionInfo.LogonCanceled = flag4;
+						connectionExists = (CrSession.Instance?.SystemInfoGetter.ShowDialogEx(ref systemInfo, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null) ?? false);
+						connectionInfo.LogonCanceled = canceled;
 						connectionInfo.SystemInfo = systemInfo;
 					}
 				}
@@ -1357,18 +1357,18 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				bool sncNoSso = iBwRfcSystemInfo3.SncNoSso;
 				// Local systems count as SSO when they are secure and not marked as SNC without
 				// SSO. Remote systems follow their SsoEnabled flag.
-				bool flag = iBwRfcSystemInfo3.IsLocal ? (iBwRfcSystemInfo3.IsSecure && !sncNoSso) : iBwRfcSystemInfo3.SsoEnabled;
-				CoLogger.Write(string.Format("IsSso = {0}", flag), CoLogger.Severity.Verbose, null);
-				if (!connectionExists && flag)
+				bool useSso = iBwRfcSystemInfo3.IsLocal ? (iBwRfcSystemInfo3.IsSecure && !sncNoSso) : iBwRfcSystemInfo3.SsoEnabled;
+				CoLogger.Write(string.Format("IsSso = {0}", useSso), CoLogger.Severity.Verbose, null);
+				if (!connectionExists && useSso)
 				{
 					CoLogger.Write(string.Format("ShowSsoLogonDialog setting value is '{0}' ", UtilitiesConfiguration.Instance.ShowSsoLogonDialog.Value), CoLogger.Severity.Verbose, null);
 					if (UtilitiesConfiguration.Instance.ShowSsoLogonDialog.Value && !CrSession.Instance.PrecalculationMode && !(connectionInfo.SystemInfo is ICloudSystemInfo))
 					{
 						CoLogger.Write("Showing BW SSO Logon Dialog", CoLogger.Severity.Verbose, null);
 						ISystemInfo isInfo = connectionInfo.SystemInfo;
-						bool flag2 = false;
-						connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo, out flag2, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null);
-						connectionInfo.LogonCanceled = flag2;
+						bool canceled = false;
+						connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null);
+						connectionInfo.LogonCanceled = canceled;
 						connectionInfo.SystemInfo = isInfo;
 					}
 					else
@@ -1390,9 +1390,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 						{
 							CoLogger.Write("Calling TrySsoLogon failed. Showing BW SSO Logon Dialog", CoLogger.Severity.Verbose, null);
 							ISystemInfo isInfo2 = connectionInfo.SystemInfo;
-							bool flag3 = false;
-							connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo2, out flag3, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null);
-							connectionInfo.LogonCanceled = flag3;
+							bool canceled = false;
+							connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo2, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null);
+							connectionInfo.LogonCanceled = canceled;
 							connectionInfo.SystemInfo = isInfo2;
 						}
 						else
@@ -1410,9 +1410,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				{
 					CoLogger.Write("Connection could not be established automatically. Must show user/pw dialog", CoLogger.Severity.Verbose, null);
 					ISystemInfo isInfo3 = connectionInfo.SystemInfo;
-					bool flag4 = false;
-					connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo3, out flag4, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null);
-					connectionInfo.LogonCanceled = flag4;
+					bool canceled = false;
+					connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo3, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null);
+					connectionInfo.LogonCanceled = canceled;
 					connectionInfo.SystemInfo = isInfo3;
 				}
 			}
