@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       /// <returns>true if command has changed the state</returns>
       protected override bool ExecuteCommand()
       {
-         bool flag = false;
+         bool changed = false;
          if (base.CommandContext != null && base.CommandContext.Views != null && base.CommandContext.Views.Count > 0)
          {
             // Unlike GetConditions, the result is used without a null check, so a context without
@@ -88,14 +88,14 @@ namespace dramevel.ip.bi.pioneer.core.commands
                         // Each removal marks the state as changed; an empty list leaves the flag
                         // false.
                         qv.getConditions().remove(item);
-                        flag = true;
+                        changed = true;
                      }
                   }
                }
             }
          }
 
-         return flag;
+         return changed;
       }
 
       /// <summary>
@@ -104,8 +104,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
       /// <param name="iCommandContext">the command context</param>
       public override void UpdateVisibleState(CoCommandContext iCommandContext)
       {
-         bool flag = false;
-         bool flag2 = false;
+         bool enabled = false;
+         bool visible = false;
          if (iCommandContext != null && iCommandContext.FirstView != null && iCommandContext.FirstView.ModelObject != null)
          {
             CrQvCharacteristic crQvCharacteristic = CrTypes.Instance.TryGetCrQvCharacteristic(iCommandContext.FirstView.ModelObject);
@@ -114,18 +114,18 @@ namespace dramevel.ip.bi.pioneer.core.commands
             {
                // Visible for a non-structure characteristic only and hidden on total members;
                // enabled only when removable conditions exist.
-               flag2 = true;
+               visible = true;
                if (CrCharacteristicMember.IsTotalMember(CrTypes.Instance.TryGetCrQvCharacteristicMember(iCommandContext.FirstView.ModelObject)))
                {
-                  flag2 = false;
+                  visible = false;
                }
 
-               if (flag2)
+               if (visible)
                {
                   List<IQvCondition> conditions = GetConditions(iCommandContext);
                   if (conditions != null && conditions.Count > 0)
                   {
-                     flag = true;
+                     enabled = true;
                   }
                }
             }
@@ -138,11 +138,11 @@ namespace dramevel.ip.bi.pioneer.core.commands
          }
          else
          {
-            VisibleInContextMenu = flag2;
+            VisibleInContextMenu = visible;
          }
 
-         Enabled = flag;
-         Visible = flag2;
+         Enabled = enabled;
+         Visible = visible;
       }
 
       /// <summary>

@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       {
          // Stays false when there is no view, GetMembers finds nothing, or the dictionary is null,
          // so nothing is reported as changed.
-         bool flag = false;
+         bool changed = false;
          if (base.CommandContext != null && base.CommandContext.Views != null && base.CommandContext.Views.Count > 0)
          {
             CrQueryView crQueryView = CrTypes.Instance.TryGetCrQueryView(base.CommandContext.FirstView.ModelObject);
@@ -70,18 +70,18 @@ namespace dramevel.ip.bi.pioneer.core.commands
                mUndoQueryViewStateChange.CaptureState();
             }
             Dictionary<IQvCharacteristic, List<IQvCharacteristicMember>> dictionary = new Dictionary<IQvCharacteristic, List<IQvCharacteristicMember>>();
-            bool flag2 = false;
-            bool flag3 = false;
-            if (GetMembers(base.CommandContext, dictionary, ref flag2, ref flag3))
+            bool isHierarchy = false;
+            bool isStructure = false;
+            if (GetMembers(base.CommandContext, dictionary, ref isHierarchy, ref isStructure))
             {
                // The undo text is built before filtering, from the same member dictionary that is
                // then applied.
                base.TextUndoRedo = GetUndoText(dictionary);
-               flag = FilterOthersByExcludingThem(dictionary);
+               changed = FilterOthersByExcludingThem(dictionary);
             }
          }
 
-         return flag;
+         return changed;
       }
 
       /// <summary>

@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
          try
          {
             CrStatisticManager crStatisticManager = null;
-            bool flag2 = false;
+            bool statisticSessionStarted = false;
             CrModelApplication activeApplication = CrSession.Instance.ActiveApplication;
             ICrDataProvider iDataProvider = null;
             // With no explicit key, the data provider of the clicked view is refreshed, which
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
                crStatisticManager.DocumentName = iDataProvider.ModelApplication.Document?.Name;
                // When a statistic session is already running, no nested event is started below.
-               flag2 = crStatisticManager.StatisticSessionStarted;
+               statisticSessionStarted = crStatisticManager.StatisticSessionStarted;
                // A provider that is already synchronised only reloads data and redisplays; it
                // skips logon, undo clearing and reassignment.
                if (iDataProvider.SyncRequested && !iDataProvider.InstantiationFailed)
@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                      ICoStatisticEvent coStatisticEvent = null;
                      try
                      {
-                        if (!flag2)
+                        if (!statisticSessionStarted)
                         {
                            coStatisticEvent = crStatisticManager.StartEvent(CrStatisticManager.APPLICATION_COMMAND, GetType().Name, true);
                         }
