@@ -173,10 +173,10 @@ namespace dramevel.ip.bi.pioneer.core.models
 			// afterwards. The new service is then created from the previous variable and filter
 			// state.
 			string state = PlanVariablesRestartNavState;
-			string text = FunctionFilterRestartNavState;
+			string filterState = FunctionFilterRestartNavState;
 			UnAssign();
 			PlanVariablesRestartNavState = state;
-			FunctionFilterRestartNavState = text;
+			FunctionFilterRestartNavState = filterState;
 			ModelApplication.EnsureFirstRefreshCall();
 			CrDataArea createDataArea = ModelApplication.GetCreateDataArea(ObjectInfo.SystemInfo);
 			// The service description's name, system alias, data area and delta properties must be
@@ -227,12 +227,12 @@ namespace dramevel.ip.bi.pioneer.core.models
 					}
 				}
 				RefreshReferences();
-				string text2 = planningFunction.getText();
+				string functionText = planningFunction.getText();
 				// The object info name is overwritten only when the server returns a non-empty
 				// text.
-				if (!string.IsNullOrEmpty(text2))
+				if (!string.IsNullOrEmpty(functionText))
 				{
-					ObjectInfo.Name = text2;
+					ObjectInfo.Name = functionText;
 				}
 				OnModelChangedEvent(new EventArgs(EventType.PlanningObjectAssigned, this));
 			}
@@ -464,10 +464,10 @@ namespace dramevel.ip.bi.pioneer.core.models
 					{
 						continue;
 					}
-					string text = ModelApplication.ResolveAddress(value.CellReference);
+					string cellValue = ModelApplication.ResolveAddress(value.CellReference);
 					ISelector selector = _crPlanningFunction.BicsPlanningFunction.getSelector();
 					// Addresses that do not resolve are skipped without changing the result.
-					if (text == null || selector == null)
+					if (cellValue == null || selector == null)
 					{
 						continue;
 					}
@@ -479,7 +479,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 						{
 							// If the input string is rejected, the current selection is kept; only
 							// an accepted string replaces it.
-							if (componentList.setInputString(text))
+							if (componentList.setInputString(cellValue))
 							{
 								characteristic.getSelectionState().getComponents().clear();
 								characteristic.getSelectionState().getComponents().addAll(componentList.getComponents());
@@ -718,8 +718,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 				{
 					xmlWriter.WriteStartElement(XmlVariablesHeader);
 					xmlWriter.WriteAttributeString("compressed", "true");
-					string value = CoCompressorUtil.Compress(PlanVariablesRestartNavState);
-					xmlWriter.WriteRaw(value);
+					xmlWriter.WriteRaw(CoCompressorUtil.Compress(PlanVariablesRestartNavState));
 				}
 				else
 				{
@@ -729,19 +728,18 @@ namespace dramevel.ip.bi.pioneer.core.models
 					// "<?xml", "version=\"1.0\"" and "encoding=\"utf-8\"" yield only version="1.0"
 					// and encoding="utf-8", because "<?xml" has no '='. A state without "?>" gives
 					// -1 here and Substring throws.
-					int num = PlanVariablesRestartNavState.IndexOf("?>");
-					string[] array = PlanVariablesRestartNavState.Substring(0, num).Split(' ');
+					int declarationEnd = PlanVariablesRestartNavState.IndexOf("?>");
+					string[] tokens = PlanVariablesRestartNavState.Substring(0, declarationEnd).Split(' ');
 					xmlWriter.WriteStartElement(XmlVariablesHeader);
-					string[] array2 = array;
-					foreach (string text in array2)
+					foreach (string token in tokens)
 					{
-						string[] array3 = text.Split('=');
-						if (array3.Length == 2)
+						string[] nameAndValue = token.Split('=');
+						if (nameAndValue.Length == 2)
 						{
-							xmlWriter.WriteAttributeString(array3[0], array3[1].Replace("\"", ""));
+							xmlWriter.WriteAttributeString(nameAndValue[0], nameAndValue[1].Replace("\"", ""));
 						}
 					}
-					xmlWriter.WriteRaw(PlanVariablesRestartNavState.Substring(num + 2));
+					xmlWriter.WriteRaw(PlanVariablesRestartNavState.Substring(declarationEnd + 2));
 				}
 				xmlWriter.WriteEndElement();
 			}
@@ -753,26 +751,24 @@ namespace dramevel.ip.bi.pioneer.core.models
 				{
 					xmlWriter.WriteStartElement(XmlBicsViewHeader);
 					xmlWriter.WriteAttributeString("compressed", "true");
-					string value2 = CoCompressorUtil.Compress(_functionFilterRestartNavState);
-					xmlWriter.WriteRaw(value2);
+					xmlWriter.WriteRaw(CoCompressorUtil.Compress(_functionFilterRestartNavState));
 				}
 				else
 				{
 					// Same split as for the variables block: the declaration's attributes go onto
 					// the header element, and the body after "?>" is written raw.
-					int num2 = _functionFilterRestartNavState.IndexOf("?>");
-					string[] array4 = _functionFilterRestartNavState.Substring(0, num2).Split(' ');
+					int declarationEnd = _functionFilterRestartNavState.IndexOf("?>");
+					string[] tokens = _functionFilterRestartNavState.Substring(0, declarationEnd).Split(' ');
 					xmlWriter.WriteStartElement(XmlBicsViewHeader);
-					string[] array5 = array4;
-					foreach (string text2 in array5)
+					foreach (string token in tokens)
 					{
-						string[] array6 = text2.Split('=');
-						if (array6.Length == 2)
+						string[] nameAndValue = token.Split('=');
+						if (nameAndValue.Length == 2)
 						{
-							xmlWriter.WriteAttributeString(array6[0], array6[1].Replace("\"", ""));
+							xmlWriter.WriteAttributeString(nameAndValue[0], nameAndValue[1].Replace("\"", ""));
 						}
 					}
-					xmlWriter.WriteRaw(_functionFilterRestartNavState.Substring(num2 + 2));
+					xmlWriter.WriteRaw(_functionFilterRestartNavState.Substring(declarationEnd + 2));
 				}
 				xmlWriter.WriteEndElement();
 			}
