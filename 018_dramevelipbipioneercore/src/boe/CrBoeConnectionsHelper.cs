@@ -1456,29 +1456,29 @@ namespace dramevel.ip.bi.pioneer.core.boe
             int startIndex = 0;
             do
             {
-                int index1 = unscrambled.IndexOf('=', startIndex);
-                string left = unscrambled.Substring(startIndex, index1 - startIndex);
-                int num1 = unscrambled.IndexOf(';', index1);
-                if (num1 < 0)
+                int equalsIndex = unscrambled.IndexOf('=', startIndex);
+                string left = unscrambled.Substring(startIndex, equalsIndex - startIndex);
+                int separatorIndex = unscrambled.IndexOf(';', equalsIndex);
+                if (separatorIndex < 0)
                 {
-                    num1 = unscrambled.Length;
+                    separatorIndex = unscrambled.Length;
                 }
                 else
                 {
                     // An escaped ';' is skipped by searching again from the next position. If no
                     // later ';' exists, the value runs to the end of the string.
-                    while (num1 > 0 && unscrambled[num1 - 1] == '\\')
+                    while (separatorIndex > 0 && unscrambled[separatorIndex - 1] == '\\')
                     {
-                        num1 = unscrambled.IndexOf(';', num1 + 1);
+                        separatorIndex = unscrambled.IndexOf(';', separatorIndex + 1);
                     }
 
-                    if (num1 < 0)
+                    if (separatorIndex < 0)
                     {
-                        num1 = unscrambled.Length;
+                        separatorIndex = unscrambled.Length;
                     }
                 }
 
-                string right = unscrambled.Substring(index1 + 1, num1 - index1 - 1);
+                string right = unscrambled.Substring(equalsIndex + 1, separatorIndex - equalsIndex - 1);
                 if (!Result.ContainsKey(left))
                 {
                     Result.Add(left, right);
@@ -1486,7 +1486,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 
                 // The next pair starts one character after the separator. The loop ends once the
                 // index passes the end, so a trailing ';' does not produce an empty key.
-                startIndex = num1 + 1;
+                startIndex = separatorIndex + 1;
             }
             while (startIndex < unscrambled.Length);
             return Result;
