@@ -47,15 +47,15 @@ namespace dramevel.ip.bi.pioneer.core.boe
 					return parameters;
 				}
 
-				foreach (var obj in _genericInfoObject.CustomProperties.Items)
+				foreach (var item in _genericInfoObject.CustomProperties.Items)
 				{
-					if (obj is CustomProperties prop && prop.nameID == "SI_CONNECTION_PARAMETERS")
+					if (item is CustomProperties prop && prop.nameID == "SI_CONNECTION_PARAMETERS")
 					{
-						foreach (var obj1 in prop.Items)
+						foreach (var innerItem in prop.Items)
 						{
 							var parameterName = "";
 							var parameterValue = "";
-							if (obj1 is CustomProperties propInner)
+							if (innerItem is CustomProperties propInner)
 							{
 								// Each nested parameter bag must have a string name at index 0 and
 								// a value at index 1. Any other shape throws.
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 							}
 						}
 					}
-					else if (obj is CustomPropertiesString s)
+					else if (item is CustomPropertiesString s)
 					{
 						if (!parameters.ContainsKey(s.nameID))
 						{

@@ -71,19 +71,19 @@ namespace dramevel.ip.bi.pioneer.core.boe
                 // under SI_QUERIES, which is where SetPioneerBag writes it. Only the first
                 // matching bag at each level is searched; if it has no SI_VALUE the result is an
                 // empty dictionary.
-                foreach (object obj1 in mPQuery.CustomProperties.Items)
+                foreach (object item in mPQuery.CustomProperties.Items)
                 {
-                    if (obj1 is CustomProperties && ((CustomProperties)obj1).nameID == "SI_QUERIES")
+                    if (item is CustomProperties && ((CustomProperties)item).nameID == "SI_QUERIES")
                     {
-                        foreach (object obj2 in ((CustomProperties) obj1).Items)
+                        foreach (object innerItem in ((CustomProperties) item).Items)
                         {
-                            if (obj2 is CustomProperties && ((CustomProperties)obj2).nameID == "2")
+                            if (innerItem is CustomProperties && ((CustomProperties)innerItem).nameID == "2")
                             {
-                                foreach (object obj in ((CustomProperties) obj2).Items)
+                                foreach (object valueItem in ((CustomProperties) innerItem).Items)
                                 {
-                                    if (obj is CustomPropertiesString && ((CustomPropertiesString)obj).nameID == "SI_VALUE")
+                                    if (valueItem is CustomPropertiesString && ((CustomPropertiesString)valueItem).nameID == "SI_VALUE")
                                     {
-                                        CustomPropertiesString customPropertiesString = (CustomPropertiesString)obj;
+                                        CustomPropertiesString customPropertiesString = (CustomPropertiesString)valueItem;
                                         xml = customPropertiesString.Value;
                                         break;
                                     }
@@ -139,23 +139,23 @@ namespace dramevel.ip.bi.pioneer.core.boe
             string refconnection = "";
             if (mPQuery.CustomProperties.Items != null)
             {
-                foreach (object obj1 in mPQuery.CustomProperties.Items)
+                foreach (object item in mPQuery.CustomProperties.Items)
                 {
-                    if (obj1 is CustomProperties && ((CustomProperties)obj1).nameID == "SI_CONNECTION")
+                    if (item is CustomProperties && ((CustomProperties)item).nameID == "SI_CONNECTION")
                     {
-                        CustomProperties customProperties = (CustomProperties)obj1;
+                        CustomProperties customProperties = (CustomProperties)item;
                         // An empty SI_CONNECTION bag ends the search and an empty string is
                         // returned.
                         if (customProperties.Items == null || customProperties.Items.Length == 0)
                         {
                             break; 
                         }
-                        foreach (object obj in customProperties.Items)
+                        foreach (object valueItem in customProperties.Items)
                         {
-                            if (obj is CustomPropertiesString &&
-                                ((CustomPropertiesString)obj).nameID == "SI_VALUE")
+                            if (valueItem is CustomPropertiesString &&
+                                ((CustomPropertiesString)valueItem).nameID == "SI_VALUE")
                             {
-                                CustomPropertiesString customPropertiesString = (CustomPropertiesString)obj;
+                                CustomPropertiesString customPropertiesString = (CustomPropertiesString)valueItem;
                                 refconnection = customPropertiesString.Value;
                                 break;
                             }
@@ -242,9 +242,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
             if (mPQuery.CustomProperties != null)
             {
                 // Only the first SI_QUERIES bag is updated. If none exists, nothing happens.
-                foreach (object obj1 in mPQuery.CustomProperties.Items)
+                foreach (object item in mPQuery.CustomProperties.Items)
                 {
-                    if (obj1 is CustomProperties custom && "SI_QUERIES".Equals(custom.nameID))
+                    if (item is CustomProperties custom && "SI_QUERIES".Equals(custom.nameID))
                     {
                         CrBoeUtil.GetQueryViewProperty(custom).Value = iQueryViewXml;
                         return;
