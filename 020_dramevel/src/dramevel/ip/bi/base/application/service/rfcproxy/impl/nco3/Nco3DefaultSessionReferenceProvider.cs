@@ -19,17 +19,17 @@ public class Nco3DefaultSessionReferenceProvider
   /// <summary>
   /// Always reports the session as alive, whatever id is passed.
   /// </summary>
-  public bool isSessionAlive(string arg0) => true;
+  public bool isSessionAlive(string sessionId) => true;
 
-  public void jcoServerSessionContinued(string arg0)
+  public void jcoServerSessionContinued(string sessionId)
   {
   }
 
-  public void jcoServerSessionFinished(string arg0)
+  public void jcoServerSessionFinished(string sessionId)
   {
   }
 
-  public void jcoServerSessionPassivated(string arg0)
+  public void jcoServerSessionPassivated(string sessionId)
   {
   }
 

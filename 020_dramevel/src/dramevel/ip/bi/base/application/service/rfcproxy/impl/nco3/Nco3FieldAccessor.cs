@@ -20,14 +20,14 @@ public class Nco3FieldAccessor : IRfcFieldAccessor
     this.structureFieldDdicName = structureFieldDdicName;
     this.rfcProxy = structure.mNco3Proxy;
     // When a table is wrapped, the bound and the names both come from the table's field metadata.
-    int num1 = structure.ncoTable == null ? structure.ncoRecord.Metadata.FieldCount : structure.ncoTable.Metadata.FieldCount;
+    int fieldCount = structure.ncoTable == null ? structure.ncoRecord.Metadata.FieldCount : structure.ncoTable.Metadata.FieldCount;
     int index = 0;
-    bool flag = false;
+    bool found = false;
     // The loop increments once more after a match, so the found position is index minus one; -1
     // means not found.
-    for (; !flag && index < num1; ++index)
-      flag = structure.ncoTable == null ? structure.ncoRecord.Metadata[index].Name.Equals(structureFieldDdicName) : structure.ncoTable.Metadata[index].Name.Equals(structureFieldDdicName);
-    this.index = flag ? index - 1 : -1;
+    for (; !found && index < fieldCount; ++index)
+      found = structure.ncoTable == null ? structure.ncoRecord.Metadata[index].Name.Equals(structureFieldDdicName) : structure.ncoTable.Metadata[index].Name.Equals(structureFieldDdicName);
+    this.index = found ? index - 1 : -1;
     this.lastComponentId = structure.getComponentId();
   }
 
