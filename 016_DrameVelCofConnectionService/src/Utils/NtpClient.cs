@@ -249,19 +249,17 @@ namespace DrameVel.Cof.ConnectionService.Utils
         {
             // Converts Stopwatch ticks to 100 ns DateTime ticks; for example, 2,000,000 ticks at a
             // frequency of 10 MHz give 2,000,000 ticks, which is 200 ms.
-            long num = (long)(pingDuration * 1000L * 10000L / Stopwatch.Frequency);
+            long pingTicks = pingDuration * 1000L * 10000L / Stopwatch.Frequency;
             // Bytes 40–47 hold the transmit timestamp: 32-bit seconds since 1900 followed by a
             // 32-bit fraction of a second.
-            ulong num2 = ((ulong)rawData[40] << 24) | ((ulong)rawData[41] << 16) | ((ulong)rawData[42] << 8) | rawData[43];
-            long num3 = ((long)rawData[44] << 24) | ((long)rawData[45] << 16) | ((long)rawData[46] << 8) | rawData[47];
+            ulong seconds = ((ulong)rawData[40] << 24) | ((ulong)rawData[41] << 16) | ((ulong)rawData[42] << 8) | rawData[43];
+            long fraction = ((long)rawData[44] << 24) | ((long)rawData[45] << 16) | ((long)rawData[46] << 8) | rawData[47];
             // The fraction scaled by 10^7 and shifted right by 32 gives ticks; for example,
             // 0x80000000 gives 5,000,000 ticks, which is 0.5 s.
-            long num4 = (long)num2 * 10000000L + ((num3 * 10000000L) >> 32);
+            long transmitTicks = (long)seconds * 10000000L + ((fraction * 10000000L) >> 32);
             // Half the round trip is added, assuming the delay is the same both ways. The result
             // is UTC, so ToLocalTime later converts it correctly.
-            long num5 = TicksBefore1900 + num4 + (num / 2);
-
-            return new DateTime(num5);
+            return new DateTime(TicksBefore1900 + transmitTicks + (pingTicks / 2));
         }
 
         private static string GetSystemNtpHostname()
