@@ -71,9 +71,9 @@ namespace DrameVel.Cof.Interfaces.Logging
             }
         }
 
-        private void AddToQueue(T1 arg1, T2 arg2, T3 arg3, T4 arg4, T5 arg5, T6 args6)
+        private void AddToQueue(T1 arg1, T2 arg2, T3 arg3, T4 arg4, T5 arg5, T6 arg6)
         {
-            _logQueue.Enqueue(Tuple.Create(arg1, arg2, arg3, arg4, arg5, args6));
+            _logQueue.Enqueue(Tuple.Create(arg1, arg2, arg3, arg4, arg5, arg6));
             _writeWaitHandle.Set();
         }
 
