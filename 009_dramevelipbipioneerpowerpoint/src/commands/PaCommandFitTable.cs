@@ -108,14 +108,14 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
 		/// </summary>
 		public override void UpdateVisibleState(CoCommandContext iCommandContext)
 		{
-			bool flag = false;
+			bool enabled = false;
 			bool visibleInContextMenu = false;
 			if (iCommandContext != null && iCommandContext.FirstView != null && iCommandContext.FirstView.ModelObject != null && iCommandContext.FirstView is PaCellContextEntry && CrTypes.Instance.TryGetCrQueryView(iCommandContext.FirstView.ModelObject).DataProvider.IsQueryViewReady())
 			{
 				visibleInContextMenu = true;
-				flag = true;
+				enabled = true;
 			}
-			this.Enabled = flag;
+			this.Enabled = enabled;
 			this.VisibleInContextMenu = visibleInContextMenu;
 		}
 

@@ -341,11 +341,11 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                 {
                     // Only the DisplayScalingUnitsInHeader setting is read from iGridSettings. A
                     // value that does not parse leaves both flags unchanged.
-                    bool flag = false;
-                    if (bool.TryParse(this.ExtractGridSetting(iGridSettings, nameof(this.DisplayScalingUnitsInHeader)), out flag))
+                    bool displayScalingUnits = false;
+                    if (bool.TryParse(this.ExtractGridSetting(iGridSettings, nameof(this.DisplayScalingUnitsInHeader)), out displayScalingUnits))
                     {
-                        this.DisplayScalingUnitsInHeader.BoolValue = flag;
-                        this.Grid.Settings.HasScalingFactors = flag;
+                        this.DisplayScalingUnitsInHeader.BoolValue = displayScalingUnits;
+                        this.Grid.Settings.HasScalingFactors = displayScalingUnits;
                     }
                 }
 
