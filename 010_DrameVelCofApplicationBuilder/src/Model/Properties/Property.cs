@@ -88,13 +88,13 @@ namespace DrameVel.Cof.ApplicationBuilder.Model.Properties
                             !t.IsAbstract &&
                             t.IsDefined(typeof(ViewModel.Utils.OnTheFlyAttribute), true)))
                     {
-                        var obj = Activator.CreateInstance(type) as Property;
-                        if(obj == null)
+                        var property = Activator.CreateInstance(type) as Property;
+                        if(property == null)
                         {
                             continue;
                         }
 
-                        var key = obj.Type.ToString();
+                        var key = property.Type.ToString();
                         // The lookup above includes inherited attributes, but this call does not;
                         // a subclass that only inherits the attribute is skipped here.
                         var attributeData = type.GetCustomAttributes(typeof(ViewModel.Utils.OnTheFlyAttribute), false);

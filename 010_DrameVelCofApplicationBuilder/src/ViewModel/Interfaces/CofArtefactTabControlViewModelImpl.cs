@@ -171,15 +171,15 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel.Interfaces
 
         public bool Validate(bool recursive)
         {
-            bool flag = true;
+            bool isValid = true;
             foreach (ICofArtefactTabItemViewModel tabItem in this.TabItems)
             {
                 // With recursive set, every element is validated again. Without it, the cached
                 // IsValid is used. The loop does not stop at the first failure.
                 if (recursive && !tabItem.RootElement.ValidateElement(true) || !recursive && !tabItem.RootElement.IsValid)
-                    flag = false;
+                    isValid = false;
             }
-            return flag;
+            return isValid;
         }
     }
 }
