@@ -59,7 +59,7 @@ namespace DrameVel.Cof.Core.Configuration.Tools
 			{
 				XNode elementBefore = null;
 
-				bool flag = false;
+				bool hasOrdering = false;
 
 				bool isInSameConfigClass = false;
 
@@ -67,12 +67,12 @@ namespace DrameVel.Cof.Core.Configuration.Tools
 				// appended to the root.
 				if (orderedSettingGenericValueIndependentDatas != null)
 				{
-					flag = true;
+					hasOrdering = true;
 
 					elementBefore = FindSingleConfigEntryBefore(setting.Name, document, orderedSettingGenericValueIndependentDatas, out isInSameConfigClass);
 				}
 
-				if (!flag)
+				if (!hasOrdering)
 				{
 					configElem = CreateAndAddElement(setting);
 
@@ -272,13 +272,13 @@ namespace DrameVel.Cof.Core.Configuration.Tools
 			{
 				XNode elementBefore = null;
 
-				bool flag = false;
+				bool hasOrdering = false;
 
 				bool isInSameConfigClass = false;
 
 				if (orderedSettingGenericValueIndependentDatas != null)
 				{
-					flag = true;
+					hasOrdering = true;
 
 					elementBefore = FindSingleSectionBefore(setting.Name, settingSectionElem, orderedSettingGenericValueIndependentDatas, out isInSameConfigClass);
 				}
@@ -290,7 +290,7 @@ namespace DrameVel.Cof.Core.Configuration.Tools
 					new XAttribute("type", ""),
 					new XAttribute("configurationLevel", ""));
 
-				if (!flag)
+				if (!hasOrdering)
 				{
 					settingSectionElem.Add(singleSectionElem);
 				}
