@@ -48,17 +48,17 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       {
         try
         {
-          string str1 = this.TryGetValue("MYSAPSSO2", out string str2) ? str2 : (string) null;
+          string previousTicket = this.TryGetValue("MYSAPSSO2", out string storedTicket) ? storedTicket : null;
           // Passing true asks the provider for a fresh ticket rather than a cached one.
           string assertionTicket = this.TicketProvider.GetAssertionTicket(this.Destination, true);
           if (string.IsNullOrWhiteSpace(assertionTicket))
           {
-            TraceLog.Debug(FrameworkLogCategory.Connection, "TICKET: TicketUpdate returned null for systemId " + this.Destination?.SystemId + ". Leaving ticket property (Value: " + str1.Mask() + ") untouched.");
+            TraceLog.Debug(FrameworkLogCategory.Connection, "TICKET: TicketUpdate returned null for systemId " + this.Destination?.SystemId + ". Leaving ticket property (Value: " + previousTicket.Mask() + ") untouched.");
           }
           else
           {
             this["MYSAPSSO2"] = assertionTicket;
-            TraceLog.Debug(FrameworkLogCategory.Connection, "TICKET: NCO ticket replacement: '" + str1?.Mask() + "' => '" + assertionTicket.Mask() + "'");
+            TraceLog.Debug(FrameworkLogCategory.Connection, "TICKET: NCO ticket replacement: '" + previousTicket?.Mask() + "' => '" + assertionTicket.Mask() + "'");
             // Once the ticket is in the parameters, the provider's copy is cleared so the same
             // ticket is not handed out again.
             this.TicketProvider?.ClearTicket(assertionTicket);
@@ -90,9 +90,9 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
         return;
       if (string.IsNullOrWhiteSpace(paramName))
         throw new ArgumentException(nameof (paramName));
-      string str;
-      if (this.TryGetValue(paramName, out str))
-        TraceLog.Debug(FrameworkLogCategory.Connection, "Replacing RFC param " + paramName + " = '" + str + "' -> '" + value + "'");
+      string previousValue;
+      if (this.TryGetValue(paramName, out previousValue))
+        TraceLog.Debug(FrameworkLogCategory.Connection, "Replacing RFC param " + paramName + " = '" + previousValue + "' -> '" + value + "'");
       this[paramName] = value;
     }
   }

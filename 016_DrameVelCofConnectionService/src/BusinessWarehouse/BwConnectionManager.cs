@@ -114,7 +114,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       if (session?.Destination == null)
       {
         TraceLog.Warn(FrameworkLogCategory.Default, string.Format("Cannot make the RFC connection due to null session. Destination: {0}", (object) session?.Destination));
-        return (IBwConnection) null;
+        return null;
       }
       TraceLog.Info(FrameworkLogCategory.Connection, "Try to establish a connection to session " + session.Alias + " with destination " + session.Destination?.Name);
       IBwConnection connection;
@@ -127,7 +127,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
         TraceLog.Debug(FrameworkLogCategory.Connection, "Session " + session.Alias + " is already connected.");
         return connection;
       }
-      IAuthentication authentication = (IAuthentication) null;
+      IAuthentication authentication = null;
       // Password sign-on shows a dialog and needs a remote-call session; a web-socket session
       // gives null and ends in the exception below. Unknown types also throw.
       if (AuthenticationType.UserPassword.Equals((object) authenticationType))
@@ -145,7 +145,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       if (session?.Destination == null || authentication == null)
       {
         TraceLog.Warn(FrameworkLogCategory.Default, string.Format("Cannot make the RFC connection due to null authentication or session. Destination: {0}, Auth: {1}", (object) session?.Destination, (object) authentication));
-        return (IBwConnection) null;
+        return null;
       }
       TraceLog.Debug(FrameworkLogCategory.Connection, "BW Connection Manager try to connect to session " + session.Alias + ". Dest: " + session.Destination.Name);
       IBwConnection connection;
@@ -173,14 +173,14 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       if (bwSession?.Destination == null)
       {
         TraceLog.Warn(FrameworkLogCategory.Connection, "Cannot get connection for empty session / destination: " + bwSession?.Alias);
-        return (IBwConnection) null;
+        return null;
       }
       // Looking up the pool creates one if the destination has none yet.
       IBwConnection connection = this.GetConnectionPool(bwSession.Destination)?.GetConnection(bwSession);
       if (connection == null)
       {
         TraceLog.Debug(FrameworkLogCategory.Connection, "No connection for session " + bwSession.Alias + " with destination " + bwSession.Destination?.Name);
-        return (IBwConnection) null;
+        return null;
       }
       // Set on every fetch so a handler replaced after creation reaches existing connections too.
       connection.PasswordChange = this.PasswordChange;
@@ -204,10 +204,10 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
     {
       if (BwConnectionManager._clientPassportHandlerInitialized)
         return;
-      bool flag = false;
+      bool clientProfiling = false;
       if (FrameworkGlobals.CofOfficeApplication != null && FrameworkGlobals.CofOfficeApplication.ProfilingService != null)
-        flag = FrameworkGlobals.CofOfficeApplication.ProfilingService.ClientProfilingSetting.Value;
-      if (!PluginWrapper.getSessionTrace() && !flag)
+        clientProfiling = FrameworkGlobals.CofOfficeApplication.ProfilingService.ClientProfilingSetting.Value;
+      if (!PluginWrapper.getSessionTrace() && !clientProfiling)
         return;
       RfcPassportManager.RegisterClientPassportHandler((IRfcClientPassportHandler) new BwClientPassportHandler());
       BwConnectionManager._clientPassportHandlerInitialized = true;
@@ -247,7 +247,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       if (session?.Destination == null)
       {
         TraceLog.Warn(FrameworkLogCategory.Default, string.Format("Cannot make the RFC connection due to null destination or authentication. Destination: {0}", (object) session?.Destination));
-        return (IBwConnection) null;
+        return null;
       }
       IBwConnection connection;
       if ((connection = this.GetConnection(session)) == null)
@@ -279,8 +279,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
         TraceLog.Info(FrameworkLogCategory.Default, "NCO was taken from GAC");
         FileVersionInfo versionInfo1 = FileVersionInfo.GetVersionInfo(assembly1.Location);
         TraceLog.Info(FrameworkLogCategory.Default, "NCO in GAC has version: " + versionInfo1.FileVersion);
-        string str1 = location1 + " [" + versionInfo1.FileVersion + "]";
-        TraceLog.Info(FrameworkLogCategory.Default, "NCO in GAC has version: " + str1);
+        TraceLog.Info(FrameworkLogCategory.Default, "NCO in GAC has version: " + location1 + " [" + versionInfo1.FileVersion + "]");
       }
       if (!assembly2.GlobalAssemblyCache)
         return;
@@ -288,8 +287,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       TraceLog.Info(FrameworkLogCategory.Default, "NCO_Utils was taken from GAC");
       FileVersionInfo versionInfo2 = FileVersionInfo.GetVersionInfo(assembly2.Location);
       TraceLog.Info(FrameworkLogCategory.Default, "NCO_Utils in GAC has version: " + versionInfo2.FileVersion);
-      string str2 = location2 + " [" + versionInfo2.FileVersion + "]";
-      TraceLog.Info(FrameworkLogCategory.Default, "NCO_Utils in GAC has version: " + str2);
+      TraceLog.Info(FrameworkLogCategory.Default, "NCO_Utils in GAC has version: " + location2 + " [" + versionInfo2.FileVersion + "]");
     }
 
     private IBwConnectionPool GetConnectionPool(IDestination destination)
@@ -312,17 +310,17 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       IRfcSession session)
     {
       if (session?.Destination == null)
-        return (IAuthentication) null;
+        return null;
       IPasswordAuthentication authentication = this.LoginPrompt.ShowDialog(session.RfcDestination, out bool cancelled, out string client, out string language);
       // On cancel the prompt result is returned unchanged and client and language stay as they
       // were.
       if (cancelled)
-        return (IAuthentication) authentication;
+        return authentication;
       // Client and language from the dialog are written to the destination so later connects reuse
       // them.
       session.RfcDestination.Client = client;
       session.RfcDestination.Language = language;
-      return (IAuthentication) authentication;
+      return authentication;
     }
   }
 }

@@ -85,7 +85,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
     /// <summary>
     /// Unknown id gives true; a known id gives its last stored status.
     /// </summary>
-    public bool IsAlive(string sessionId) => !this._sessionStatus.TryGetValue(sessionId, out bool flag) || flag;
+    public bool IsAlive(string sessionId) => !this._sessionStatus.TryGetValue(sessionId, out bool isAlive) || isAlive;
 
     public bool ChangeEventsSupported() => true;
 

@@ -449,7 +449,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.Rfc
         /// <param name="headline"></param>
         private void LogBwSystemEntries(string headline)
         {
-            string str1 = headline + "\r\n+++ Map file values to CoBwSystemInfo:";
+            string header = headline + "\r\n+++ Map file values to CoBwSystemInfo:";
             string[] arrayOfString = new string[]
             {
                     "SystemId",
@@ -467,8 +467,8 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.Rfc
             };
             // Entries are sorted by SystemId for the log only. The cached list keeps the parser's
             // order.
-            string str2 = (from d in _destinations orderby d.SystemId ascending select d).ToTabularString(arrayOfString);
-            TraceLog.Debug(FrameworkLogCategory.Default, str1 + "\r\n\r\n" + str2);
+            string table = (from d in _destinations orderby d.SystemId ascending select d).ToTabularString(arrayOfString);
+            TraceLog.Debug(FrameworkLogCategory.Default, header + "\r\n\r\n" + table);
             TraceLog.Debug(FrameworkLogCategory.Default, "+++ Mapped file values read from: " + _iniFileName);
         }
 
@@ -476,11 +476,11 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse.Rfc
         {
             // The 1024-character buffer caps the value length. Longer values are cut off by the
             // API.
-            var str = new string(' ', 1024);
-            GetPrivateProfileString(category, key, defaultValue, str, 1024, iniFile);
+            var buffer = new string(' ', 1024);
+            GetPrivateProfileString(category, key, defaultValue, buffer, 1024, iniFile);
             // The API writes a terminating NUL. Splitting on '\0' keeps only the text before it
             // and drops the leftover buffer spaces.
-            return str.Split(new char[1])[0];
+            return buffer.Split(new char[1])[0];
         }
     }
 }
