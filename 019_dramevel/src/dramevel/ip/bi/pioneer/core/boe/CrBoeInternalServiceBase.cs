@@ -331,10 +331,10 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
             catch (BusinessObjects.DSWS.DSWSException ex)
             {
-                var num = Marshal.GetHRForException(ex);
-                if (num == GenericExceptionHResult)
+                var hResult = Marshal.GetHRForException(ex);
+                if (hResult == GenericExceptionHResult)
                 {
-                    CoLogger.Write($"Exception when trying to retrieve version from BOE server, HResult = {num}", ex,
+                    CoLogger.Write($"Exception when trying to retrieve version from BOE server, HResult = {hResult}", ex,
                         CoLogger.Severity.Error, null, false);
                     CrBoeUtil.RaiseException(ex);
                 }
@@ -364,10 +364,10 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
             catch (BusinessObjects.DSWS.DSWSException ex)
             {
-                var num = Marshal.GetHRForException(ex);
-                if (num == GenericExceptionHResult)
+                var hResult = Marshal.GetHRForException(ex);
+                if (hResult == GenericExceptionHResult)
                 {
-                    CoLogger.Write($"Exception when trying to retrieve version from BOE server, HResult = {num}", ex,
+                    CoLogger.Write($"Exception when trying to retrieve version from BOE server, HResult = {hResult}", ex,
                         CoLogger.Severity.Error, null, false);
                     CrBoeUtil.RaiseException(ex);
                 }

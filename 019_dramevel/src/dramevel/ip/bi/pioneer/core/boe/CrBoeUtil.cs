@@ -144,9 +144,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			var isQueryViewProperty = false;
 			// A nested bag that holds a match returns at once. Otherwise the SI_VALUE string of
 			// this bag counts only if this same bag has SI_TYPE equal to "QueryView".
-			foreach (var obj in items)
+			foreach (var item in items)
 			{
-				if (obj is CustomPropertiesString prop)
+				if (item is CustomPropertiesString prop)
 				{
 					if ("SI_VALUE".Equals(prop.nameID))
 					{
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
 						isQueryViewProperty = true;
 					}
 				}
-				else if (obj is CustomProperties innerProps)
+				else if (item is CustomProperties innerProps)
 				{
 					var pro = GetQueryViewProperty(innerProps);
 					if (pro != null)
@@ -177,10 +177,10 @@ namespace dramevel.ip.bi.pioneer.core.boe
 			var items = iCustomProperties.Items;
 			if (items != null)
 			{
-				foreach (var obj in items)
+				foreach (var item in items)
 				{
 					// Property types that no case matches are dropped without notice.
-					switch (obj)
+					switch (item)
 					{
 						case CustomPropertiesBool boolProperty:
 							outCustomProperties.AddBoolProperty(boolProperty.nameID, boolProperty.Value);
