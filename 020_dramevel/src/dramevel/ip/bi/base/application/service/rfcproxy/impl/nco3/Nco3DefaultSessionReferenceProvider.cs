@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3;
 /// </summary>
 public class Nco3DefaultSessionReferenceProvider
 {
-  private Nco3DefaultSessionReferenceProvider.NcoSessionReference sessionReference = (Nco3DefaultSessionReferenceProvider.NcoSessionReference) null;
+  private Nco3DefaultSessionReferenceProvider.NcoSessionReference sessionReference = null;
 
   public Nco3DefaultSessionReferenceProvider.NcoSessionReference getCurrentSessionReference(
     string scopeType)
@@ -38,7 +38,7 @@ public class Nco3DefaultSessionReferenceProvider
   /// </summary>
   public Nco3DefaultSessionReferenceProvider.NcoSessionReference jcoServerSessionStarted()
   {
-    return (Nco3DefaultSessionReferenceProvider.NcoSessionReference) null;
+    return null;
   }
 
   public class NcoSessionReference

@@ -151,9 +151,9 @@ public class Nco3Function :
             // sending it, so the server applies its own default.
             if ("BICS_PROV_GET_RESULT_SET" == this.ncoFunction.Metadata.Name && "I_REFRESH_DATA" == this.ncoFunction[index].Metadata.Name)
             {
-              object obj = this.importing.getValue(this.ncoFunction[index].Metadata.Name, out defaultMode);
+              object value = this.importing.getValue(this.ncoFunction[index].Metadata.Name, out defaultMode);
               if (defaultMode != Nco3Structure.IsDefault.TRUE)
-                this.ncoFunction.SetValue(this.ncoFunction[index].Metadata.Name, obj);
+                this.ncoFunction.SetValue(this.ncoFunction[index].Metadata.Name, value);
               else
                 this.ncoFunction.SetParameterActive(this.ncoFunction[index].Metadata.Name, false);
             }
@@ -201,7 +201,7 @@ public class Nco3Function :
             this.tables.setNCoTable(this.ncoFunction[index].Metadata.Name, this.ncoFunction[index].GetTable());
         }
       }
-      return (string) null;
+      return null;
     }
     catch (RfcBaseException ex)
     {

@@ -126,7 +126,7 @@ public class Nco3Proxy :
     }
     catch (RfcBaseException)
     {
-      return (IRfcFunction) null;
+      return null;
     }
   }
 
@@ -148,7 +148,7 @@ public class Nco3Proxy :
     }
     catch (RfcBaseException)
     {
-      return (IRfcStructure) null;
+      return null;
     }
   }
 
@@ -165,7 +165,7 @@ public class Nco3Proxy :
     }
     catch (RfcBaseException)
     {
-      return (IRfcTable) null;
+      return null;
     }
   }
 
@@ -195,12 +195,12 @@ public class Nco3Proxy :
     }
     catch (RfcBaseException ex)
     {
-      this.OnRfcErrorOccurred((Exception) ex);
+      this.OnRfcErrorOccurred(ex);
       throw;
     }
     catch (Nco3CancelException ex)
     {
-      this.OnRfcErrorOccurred((Exception) ex);
+      this.OnRfcErrorOccurred(ex);
       throw;
     }
     catch (Exception ex)
@@ -230,9 +230,9 @@ public class Nco3Proxy :
 
   public override void destroy()
   {
-    this.ncoClient = (RfcDestination) null;
+    this.ncoClient = null;
     // Clears the static event, removing subscribers for all proxies, not just this one.
-    Nco3Proxy.RfcErrorOccurred = (EventHandler<RfcErrorEventArgs>) null;
+    Nco3Proxy.RfcErrorOccurred = null;
   }
 
   public override bool hasFunction(string name)
@@ -258,6 +258,6 @@ public class Nco3Proxy :
     EventHandler<RfcErrorEventArgs> rfcErrorOccurred = Nco3Proxy.RfcErrorOccurred;
     if (rfcErrorOccurred == null)
       return;
-    rfcErrorOccurred((object) this, new RfcErrorEventArgs(e, this.ncoClient.SystemID));
+    rfcErrorOccurred(this, new RfcErrorEventArgs(e, this.ncoClient.SystemID));
   }
 }

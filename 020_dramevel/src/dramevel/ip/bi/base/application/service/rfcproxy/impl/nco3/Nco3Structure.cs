@@ -103,9 +103,9 @@ public class Nco3Structure : dramevel.ip.bi.@base.application.service.rfcproxy.I
   /// </summary>
   internal object getObject(string name, out Nco3Structure.IsDefault defaultMode)
   {
-    object obj = this.container.GetValue(name);
-    defaultMode = obj == null ? Nco3Structure.IsDefault.TRUE : Nco3Structure.IsDefault.FALSE;
-    return obj;
+    object value = this.container.GetValue(name);
+    defaultMode = value == null ? Nco3Structure.IsDefault.TRUE : Nco3Structure.IsDefault.FALSE;
+    return value;
   }
 
   internal object getValue(string name, out Nco3Structure.IsDefault defaultMode) => this.getObject(name, out defaultMode);
@@ -126,8 +126,8 @@ public class Nco3Structure : dramevel.ip.bi.@base.application.service.rfcproxy.I
 
   public virtual double getDouble(string name)
   {
-    object obj = this.container.GetValue(name);
-    return obj == null || obj as string == "" ? 0.0 : Convert.ToDouble(obj, (IFormatProvider) CultureInfo.InvariantCulture);
+    object value = this.container.GetValue(name);
+    return value == null || value as string == "" ? 0.0 : Convert.ToDouble(value, (IFormatProvider) CultureInfo.InvariantCulture);
   }
 
   public virtual void set(string name, double value) => this.container.SetValue(name, (object) value);
