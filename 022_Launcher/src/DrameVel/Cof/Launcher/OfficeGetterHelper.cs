@@ -594,18 +594,18 @@ namespace DrameVel.Cof.Launcher
             {
                 WindowsApi.GetClassName(hwnd, sb, 128);
 
-                object obj = null;
+                object dispatch = null;
                 // A non-negative HRESULT means the window exposed an IDispatch through the native
                 // object model. The concrete subclass decides whether that object belongs to its
                 // application.
-                var hr = AccessibleObjectFromWindow(hwnd, OBJID_NATIVEOM, ref IID_IDispatchGuid, ref obj);
+                var hr = AccessibleObjectFromWindow(hwnd, OBJID_NATIVEOM, ref IID_IDispatchGuid, ref dispatch);
 
                 // identify application provider on the desktop (i.e. application provider server's host window)
                 if (hr >= 0)
                 {
                     TraceLog.Debug(LauncherLogCategory.Default, String.Format("Found IDispatch for window {0}, handle = {1}", sb, hwnd));
 
-                    var wb = GetApplicationFromOfficeWindow(obj);
+                    var wb = GetApplicationFromOfficeWindow(dispatch);
                     if (wb != null)
                     {
                         TraceLog.Debug(LauncherLogCategory.Default, String.Format("Found Application for window {0}, handle = {1}", sb, hwnd));
