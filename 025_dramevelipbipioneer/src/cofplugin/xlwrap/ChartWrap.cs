@@ -1214,12 +1214,12 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                         // and later it is taken from FullSeriesCollection so that filtered series
                         // are counted. For example, with 2 visible series and 1 filtered one, it
                         // returns 4 rather than 3.
-                        int num = seriesCollection.Count;
+                        int seriesCount = seriesCollection.Count;
                         ICofApplication officeApplication = CrCofGlobals.CofApplication;
                         if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
-                            num = ((FullSeriesCollection) _chart.FullSeriesCollection(Type.Missing)).Count;
+                            seriesCount = ((FullSeriesCollection) _chart.FullSeriesCollection(Type.Missing)).Count;
 
-                        return num;
+                        return seriesCount;
                     }
                     );
         }
@@ -1239,12 +1239,12 @@ namespace dramevel.ip.bi.pioneer.cofplugin.xlwrap
                         series.BubbleSizes = chartSeries.BubblesSizeAsSheetAddress;
                         // Unlike AddChartSeries, this leaves IsFiltered untouched. The count is
                         // computed the same way.
-                        int num = seriesCollection.Count;
+                        int seriesCount = seriesCollection.Count;
                         ICofApplication officeApplication = CrCofGlobals.CofApplication;
                         if (officeApplication?.OfficeVersion >= OfficeVersionEnum.Office2013)
-                            num = ((FullSeriesCollection) _chart.FullSeriesCollection(Type.Missing)).Count;
+                            seriesCount = ((FullSeriesCollection) _chart.FullSeriesCollection(Type.Missing)).Count;
 
-                        return num;
+                        return seriesCount;
                     }
                     );
         }
