@@ -12,18 +12,18 @@ namespace dramevel.ip.bi.pioneer.common.models
         /// </summary>
         public CoPropertyBase GetProperty(object iPropertySource, string iPropertyName)
         {
-            var val = iPropertySource.GetType();
-            object obj = null;
+            var sourceType = iPropertySource.GetType();
+            object value = null;
             var bindFlags = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty;
-            if (val.GetMember(iPropertyName, bindFlags).Length != 0)
+            if (sourceType.GetMember(iPropertyName, bindFlags).Length != 0)
             {
                 // Throws if the member exists but is a field or method rather than a property,
                 // because only GetProperty is requested.
-                obj = val.InvokeMember(iPropertyName, bindFlags, null, iPropertySource, null);
+                value = sourceType.InvokeMember(iPropertyName, bindFlags, null, iPropertySource, null);
             }
-            if (obj as CoPropertyBase != null)
+            if (value as CoPropertyBase != null)
             {
-                return (CoPropertyBase)obj;
+                return (CoPropertyBase)value;
             }
             return null;
         }
