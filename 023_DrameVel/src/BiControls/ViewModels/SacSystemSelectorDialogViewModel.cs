@@ -171,9 +171,9 @@ namespace BiControls.ViewModels
 		{
 			try
 			{
-				bool? flag = _warningDialogService.ShowWarning(_textService.GetLocalizedText("lbl.ConnectToSacDlgDelMsg", "Do you want to delete the connection \"{0}\" now?", SelectedSystem.DisplayName));
+				bool? confirmed = _warningDialogService.ShowWarning(_textService.GetLocalizedText("lbl.ConnectToSacDlgDelMsg", "Do you want to delete the connection \"{0}\" now?", SelectedSystem.DisplayName));
 				// A null result, as when the warning is closed without an answer, counts as "no".
-				if (flag.HasValue && flag.Value)
+				if (confirmed.HasValue && confirmed.Value)
 				{
 					if (!_cloudDataSourceHelper.DeleteConnection(SelectedSystem))
 					{

@@ -549,16 +549,16 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                         $"Could not get valid REST authentication URL info from URL '{authUrlGetUrl}'.");
                 }
 
-                var obj = JObject.Parse(json);
+                var authInfo = JObject.Parse(json);
 
                 // Parse authorizationUrl and tokenUrl
-                _sysInfo.ClientAuthUrl = obj["authorizationUrl"]
+                _sysInfo.ClientAuthUrl = authInfo["authorizationUrl"]
                     ?.Value<string>();
-                _sysInfo.RestTokenUrl = obj["tokenUrl"]
+                _sysInfo.RestTokenUrl = authInfo["tokenUrl"]
                     ?.Value<string>();
 
                 // Parse cloudFoundry and tenantId
-                var isCloudFoundry = obj["cloudFoundry"];
+                var isCloudFoundry = authInfo["cloudFoundry"];
 
                 // A missing flag leaves IsCloudFoundrySystem unchanged rather than forcing it to
                 // false; a value that does not parse as a bool is ignored as well.
@@ -575,7 +575,7 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 }
 
                 CoLogger.Write($"SAC System is running on Cloud Foundry: {_sysInfo.IsCloudFoundrySystem}", Severity.Verbose);
-                CoLogger.Write("The tenant Id: " + obj["tenantId"]
+                CoLogger.Write("The tenant Id: " + authInfo["tenantId"]
                                    ?.Value<string>());
 
                 // Both endpoints are required by the later steps, so either one missing ends the
@@ -2195,16 +2195,16 @@ namespace BiControls.Connections.BrowserBasedLogonDialog
                 return;
             }
 
-            var str1 = $"{nameof(NavigatingEvent)}\r\n          " +
+            var navigatingEvents = $"{nameof(NavigatingEvent)}\r\n          " +
                        $"{string.Join("\r\n          ", _eventLookup[NavigatingEvent].OrderBy(kvp => kvp.Key).Select(kvp => $"{kvp.Key:yyyy-MM-dd HH:mm:ss.fff} : {kvp.Value}"))}";
 
-            var str2 = $"{nameof(NavigatedEvent)}\r\n          " +
+            var navigatedEvents = $"{nameof(NavigatedEvent)}\r\n          " +
                        $"{string.Join("\r\n          ", _eventLookup[NavigatedEvent].OrderBy(kvp => kvp.Key).Select(kvp => $"{kvp.Key:yyyy-MM-dd HH:mm:ss.fff} : {kvp.Value}"))}";
 
-            var str3 = $"{nameof(DocCompletedEvent)}\r\n          " +
+            var docCompletedEvents = $"{nameof(DocCompletedEvent)}\r\n          " +
                        $"{string.Join("\r\n          ", _eventLookup[DocCompletedEvent].OrderBy(kvp => kvp.Key).Select(kvp => $"{kvp.Key:yyyy-MM-dd HH:mm:ss.fff} : {kvp.Value}"))}";
 
-            CoLogger.Write($"{info}\r\n{str1}\r\n{str2}\r\n{str3}", logSeverity);
+            CoLogger.Write($"{info}\r\n{navigatingEvents}\r\n{navigatedEvents}\r\n{docCompletedEvents}", logSeverity);
         }
 
         #endregion

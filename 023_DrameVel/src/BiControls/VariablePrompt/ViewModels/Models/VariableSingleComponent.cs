@@ -213,20 +213,20 @@ namespace BiControls.VariablePrompt.ViewModels.Models
             if (Variable.CrVariable.IsCharacteristicMemberVariable)
             {
                 var newComponents = GetComponentList();
-                var str = GetValue();
+                var inputValue = GetValue();
                 if (newComponents != null)
                 {
-                    if (newComponents.getInputString() != str)
+                    if (newComponents.getInputString() != inputValue)
                     {
                         // Strict validation is on unless a subclass overrides
                         // UseForceStrictValidation.
-                        newComponents = Variable.CreateComponentListFromString(str, UseForceStrictValidation());
+                        newComponents = Variable.CreateComponentListFromString(inputValue, UseForceStrictValidation());
                         SetComponentList(newComponents);
                     }
                 }
                 else
                 {
-                    newComponents = Variable.CreateComponentListFromString(str, UseForceStrictValidation());
+                    newComponents = Variable.CreateComponentListFromString(inputValue, UseForceStrictValidation());
                     SetComponentList(newComponents);
                 }
 
