@@ -78,8 +78,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
 		public void Reset(string contextId = null, params string[] runtimeIds)
 		{
-			bool flag = runtimeIds?.Any<string>() ?? false;
-			CoLogger.Write("Resetting Connection Manager for Context '" + contextId + "' and RuntimeIds: " + (flag ? ("[" + string.Join(", ", runtimeIds) + "]") : "<none>"), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
+			bool hasRuntimeIds = runtimeIds?.Any<string>() ?? false;
+			CoLogger.Write("Resetting Connection Manager for Context '" + contextId + "' and RuntimeIds: " + (hasRuntimeIds ? ("[" + string.Join(", ", runtimeIds) + "]") : "<none>"), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 			// A blank context id forgets every registered context. A non-blank one forgets only
 			// that context.
 			if (string.IsNullOrWhiteSpace(contextId))
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			{
 				this._idToContext.Remove(contextId);
 			}
-			if (flag)
+			if (hasRuntimeIds)
 			{
 				// Only the clone buckets of the given runtime ids are dropped. Clone buckets of
 				// other runtime ids are kept.
@@ -155,10 +155,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			foreach (CrConnection crConnection in context.ConnectionList.ToArray<CrConnection>())
 			{
 				// BOE connections are never closed here, whatever closeConnections says.
-				bool flag = crConnection is CrBoeConnection;
+				bool isBoeConnection = crConnection is CrBoeConnection;
 				// When closeConnections is true, the connection is also removed from the pool, and
 				// the clone bucket for its runtime id is emptied but stays registered.
-				if (closeConnections && !flag)
+				if (closeConnections && !isBoeConnection)
 				{
 					if (crConnection != null)
 					{
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 						dictionary?.Clear();
 					}
 				}
-				else if (!(crConnection is HttpConnection) && !flag && crConnection != null)
+				else if (!(crConnection is HttpConnection) && !isBoeConnection && crConnection != null)
 				{
 					crConnection.Close();
 				}
@@ -188,13 +188,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		public virtual bool Connect(CoConnectionInfo connectionInfo, CrModelApplication modelApplication)
 		{
 			CoLogger.Write("Connecting to SystemInfo (type " + connectionInfo?.SystemInfo?.GetType().Name + "):\r\n\r\n" + ((connectionInfo != null) ? connectionInfo.SystemInfo.ToTable(Array.Empty<string>()) : null), CoLogger.Severity.Information, AoPluginLogCategory.Connection);
-			bool flag = false;
+			bool connected = false;
 			try
 			{
 				// The runtime id is assigned before connecting because ConnectInternal and the
 				// pool keys depend on it.
 				this.SetSystemRuntimeId((connectionInfo != null) ? connectionInfo.SystemInfo : null);
-				flag = this.ConnectInternal(connectionInfo, modelApplication);
+				connected = this.ConnectInternal(connectionInfo, modelApplication);
 			}
 			catch (LogonCancelledException arg)
 			{
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			{
 				ISystemInfo systemInfo = connectionInfo.SystemInfo;
 				bool canceled;
-				flag = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref systemInfo, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null);
+				connected = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref systemInfo, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null);
 			}
 			catch (LogonException) when (CrSession.Instance.PrecalculationMode)
 			{
@@ -223,9 +223,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				// Tickets used for this attempt are cleared in every case, success or failure, so
 				// that they are not used again.
 				connectionInfo?.ClearUsedTickets(BwTicketProvider.Empty);
-				CoLogger.Write((flag ? "Success" : "Failed") + " connection to " + ((connectionInfo != null) ? connectionInfo.SystemInfo.SystemId : null) + " (Name: " + ((connectionInfo != null) ? connectionInfo.SystemInfo.SystemName : null) + ").", flag ? CoLogger.Severity.Information : CoLogger.Severity.Error, AoPluginLogCategory.Connection);
+				CoLogger.Write((connected ? "Success" : "Failed") + " connection to " + ((connectionInfo != null) ? connectionInfo.SystemInfo.SystemId : null) + " (Name: " + ((connectionInfo != null) ? connectionInfo.SystemInfo.SystemName : null) + ").", connected ? CoLogger.Severity.Information : CoLogger.Severity.Error, AoPluginLogCategory.Connection);
 			}
-			return flag;
+			return connected;
 		}
 
 		public bool Logon(ISystemInfo systemInfo, string user, string password)
@@ -269,9 +269,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
 		public virtual bool IsPooled(string systemAlias)
 		{
-			bool flag = this._connectionDic.ContainsKey(systemAlias);
-			CoLogger.Write(string.Format("IsPooled for Alias {0} returns {1}", systemAlias, flag), CoLogger.Severity.Verbose, null);
-			return flag;
+			bool isPooled = this._connectionDic.ContainsKey(systemAlias);
+			CoLogger.Write(string.Format("IsPooled for Alias {0} returns {1}", systemAlias, isPooled), CoLogger.Severity.Verbose, null);
+			return isPooled;
 		}
 
 		/// <summary>
@@ -547,7 +547,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 						// missing ticket adds two to the counter.
 						bwSystemInfo.IncreaseNoOfSncConnectFailures();
 						CoBoeSystemInfo activeBoeSystem = CrSession.Instance.BoeHandler?.GetActiveBoeSystem();
-						string str = (activeBoeSystem != null) ? activeBoeSystem.GetUrl() : null;
+						string boeUrl = (activeBoeSystem != null) ? activeBoeSystem.GetUrl() : null;
 						throw new InvalidOperationException(string.Concat(new string[]
 						{
 							"Could not get a valid re-entrance ticket to BW ",
@@ -555,7 +555,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 							" (",
 							bwSystemInfo.SystemDescription,
 							") from the active BOE '",
-							(str ?? "<url>"),
+							(boeUrl ?? "<url>"),
 							"'"
 						}));
 					}
@@ -627,8 +627,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 
 		private bool ConnectInternal(CoConnectionInfo connectionInfo, CrModelApplication modelApplication)
 		{
-			bool? flag;
-			return this.ConnectInternal(connectionInfo, modelApplication, out flag);
+			bool? isPooled;
+			return this.ConnectInternal(connectionInfo, modelApplication, out isPooled);
 		}
 
 		/// <summary>
@@ -647,20 +647,20 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			IBwRfcSystemInfo iBwRfcSystemInfo = connectionInfo.SystemInfo as IBwRfcSystemInfo;
 			if (iBwRfcSystemInfo != null)
 			{
-				string text = null;
+				string warning = null;
 				// The authentication types "3" and "4" are not supported. A warning is shown and
 				// the code falls through to the remaining logon paths.
 				if (iBwRfcSystemInfo.AuthenticationType == "3")
 				{
-					text = CoLanguageOptions.GetLocalizedText("msg.conntype.predefined", "Connection type 'Predefined' not supported. Use manual login as fallback.", Array.Empty<object>());
+					warning = CoLanguageOptions.GetLocalizedText("msg.conntype.predefined", "Connection type 'Predefined' not supported. Use manual login as fallback.", Array.Empty<object>());
 				}
 				else if (iBwRfcSystemInfo.AuthenticationType == "4")
 				{
-					text = CoLanguageOptions.GetLocalizedText("msg.conntype.credentail_mapping", "Connection type 'Credential Mapping' not supported. Use manual login as fallback.", Array.Empty<object>());
+					warning = CoLanguageOptions.GetLocalizedText("msg.conntype.credentail_mapping", "Connection type 'Credential Mapping' not supported. Use manual login as fallback.", Array.Empty<object>());
 				}
-				if (!string.IsNullOrEmpty(text))
+				if (!string.IsNullOrEmpty(warning))
 				{
-					CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, text);
+					CoMessengerConfig config = new CoMessengerConfig(CoeMessageType.Warning, warning);
 					CrSession.Instance.Messenger.Add(config, null);
 				}
 				if (!CrSession.Instance.PrecalculationMode && !iBwRfcSystemInfo.IsMergedWithExternalDetails)
@@ -709,15 +709,15 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				CoLogger.Write("Logon has been canceled, so we do not continue to AutoLogon.", CoLogger.Severity.Warning, AoPluginLogCategory.Connection);
 				return false;
 			}
-			bool flag;
-			if (this.AutoLogon(connectionInfo, out flag))
+			bool wasAlreadyPooled;
+			if (this.AutoLogon(connectionInfo, out wasAlreadyPooled))
 			{
-				isPooled = new bool?(flag);
-				CoLogger.Write(string.Format("AutoLogon was successful. Is pooled: {0}", flag), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
+				isPooled = new bool?(wasAlreadyPooled);
+				CoLogger.Write(string.Format("AutoLogon was successful. Is pooled: {0}", wasAlreadyPooled), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 				this.FlagConnectionAsRedefined(connectionInfo);
 				// Workbook properties are set only when the connection was already pooled. For a
 				// new connection they are not set here.
-				if (flag)
+				if (wasAlreadyPooled)
 				{
 					this.SetWorkbookProperties(connectionInfo, modelApplication);
 				}
@@ -800,15 +800,15 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				CoLogger.Write("We are in Precalc, so connecting with ticket is continued.", CoLogger.Severity.Verbose, null);
 				return this.ConnectWithTicketProvidedPrecalc(connectionInfo);
 			}
-			bool flag = false;
+			bool isSecure = false;
 			IBwRfcSystemInfo iBwRfcSystemInfo = connectionInfo.SystemInfo as IBwRfcSystemInfo;
 			if (iBwRfcSystemInfo != null)
 			{
-				flag = (iBwRfcSystemInfo.IsSecurePortDefinedInServer || iBwRfcSystemInfo.IsLaunchedWithSnc);
+				isSecure = (iBwRfcSystemInfo.IsSecurePortDefinedInServer || iBwRfcSystemInfo.IsLaunchedWithSnc);
 			}
 			// Secure-port or SNC systems, or the force-refresh setting, cause the server-side
 			// details to be fetched again before logon.
-			if (flag || UiCommonConfiguration.Instance.ForceRefreshConnectionInfo.Value)
+			if (isSecure || UiCommonConfiguration.Instance.ForceRefreshConnectionInfo.Value)
 			{
 				this.TryRefreshConnectionInfoSystem(connectionInfo);
 			}
@@ -887,11 +887,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		private void TryRefreshConnectionInfoSystem(CoConnectionInfo connectionInfo)
 		{
 			CoLogger.Write(string.Format("Is connection redefined: {0}", connectionInfo.IsRedefined), CoLogger.Severity.Verbose, null);
-			bool flag = false;
+			bool securePortDefined = false;
 			IBwRfcSystemInfo iBwRfcSystemInfo = connectionInfo.SystemInfo as IBwRfcSystemInfo;
 			if (iBwRfcSystemInfo != null)
 			{
-				flag = iBwRfcSystemInfo.IsSecurePortDefinedInServer;
+				securePortDefined = iBwRfcSystemInfo.IsSecurePortDefinedInServer;
 			}
 			if (!connectionInfo.IsRedefined)
 			{
@@ -913,7 +913,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				connectionInfo.SystemInfo = systemInfo;
 				return;
 			}
-			if (flag)
+			if (securePortDefined)
 			{
 				ISystemInfo systemInfo2 = this.GetSystemInfoDetail(connectionInfo.SystemInfo, connectionInfo.User);
 				if (systemInfo2 != null)
@@ -1012,8 +1012,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			if (this._connectionDic.Values.Any((CrConnection c) => c.IsConnected && c.SystemInfo is CoBoeSystemInfo))
 			{
-				bool? flag = CrSession.Instance.BoeHandler?.HasSessions();
-				return flag != null && flag.GetValueOrDefault();
+				bool? hasSessions = CrSession.Instance.BoeHandler?.HasSessions();
+				return hasSessions != null && hasSessions.GetValueOrDefault();
 			}
 			return false;
 		}
@@ -1104,13 +1104,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			{
 				connectionInfo.SystemInfo = hanaSystemInfoDetail;
 			}
-			string text = OssHelper.TryGetOssServerNode();
-			if (text != null)
+			string ossServerNode = OssHelper.TryGetOssServerNode();
+			if (ossServerNode != null)
 			{
 				IDeprecatedHanaOdbcSystemInfo deprecatedHanaOdbcSystemInfo;
 				if ((deprecatedHanaOdbcSystemInfo = (connectionInfo.SystemInfo as IDeprecatedHanaOdbcSystemInfo)) != null)
 				{
-					deprecatedHanaOdbcSystemInfo.ServerNode = text;
+					deprecatedHanaOdbcSystemInfo.ServerNode = ossServerNode;
 				}
 			}
 			if (connectionInfo.SystemInfo == null)
@@ -1151,7 +1151,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			if (!connectionExists && this._useIna)
 			{
-				bool flag = false;
+				bool useSso = false;
 				IHttpSystemInfo httpSystemInfo = connectionInfo.SystemInfo as IHttpSystemInfo;
 				if (httpSystemInfo != null)
 				{
@@ -1159,14 +1159,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 					{
 						// Local INA systems use SSO unless they are set to BASIC authentication.
 						// Remote ones follow their SsoEnabled flag.
-						flag = (httpSystemInfo.AuthenticationType != SupportedInaAuthTypes.Basic);
+						useSso = (httpSystemInfo.AuthenticationType != SupportedInaAuthTypes.Basic);
 					}
 					else
 					{
-						flag = connectionInfo.SystemInfo.SsoEnabled;
+						useSso = connectionInfo.SystemInfo.SsoEnabled;
 					}
 				}
-				if (flag || connectionInfo.SystemInfo is ICloudSystemInfo)
+				if (useSso || connectionInfo.SystemInfo is ICloudSystemInfo)
 				{
 					if (UtilitiesConfiguration.Instance.ShowSsoLogonDialog.Value && CrSession.Instance?.PrecalculationMode != true && !(connectionInfo.SystemInfo is ICloudSystemInfo))
 					{
@@ -1265,17 +1265,17 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				CoLogger.Write("Try to connect via user and password to BOE server '" + coBoeSystemInfo.GetUrl() + "'", CoLogger.Severity.Verbose, null);
 				ISystemInfo systemInfo = connectionInfo.SystemInfo;
 				string user = systemInfo.IsLaunchedFromFile ? connectionInfo.User : null;
-				bool flag;
-				connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref systemInfo, out flag, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, user);
-				connectionInfo.LogonCanceled = flag;
+				bool canceled;
+				connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref systemInfo, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, user);
+				connectionInfo.LogonCanceled = canceled;
 				connectionInfo.SystemInfo = systemInfo;
 			}
 		}
 
 		private void HandleConnectionBwWsSystemInfoDoesNotExist(CoConnectionInfo connectionInfo, ref bool connectionExists)
 		{
-			bool flag = this.HasConnection(connectionInfo.SystemInfo);
-			if ((connectionExists || flag) && this.TryConnectionClone(connectionInfo.SystemInfo, null, true, false, false))
+			bool hasConnection = this.HasConnection(connectionInfo.SystemInfo);
+			if ((connectionExists || hasConnection) && this.TryConnectionClone(connectionInfo.SystemInfo, null, true, false, false))
 			{
 				connectionExists = true;
 				return;
@@ -1511,9 +1511,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			if (!string.IsNullOrEmpty(connectionInfo.SsoTicket))
 			{
 				CoLogger.Write("Calling ConnectWithTicketProvided", CoLogger.Severity.Verbose, null);
-				bool flag = this.ConnectWithTicketProvided(connectionInfo);
-				CoLogger.Write(string.Format("Leaving TryConnectWithTicketFromFriendConnection, ConnectWithTicketProvided returned {0}", flag), CoLogger.Severity.Verbose, null);
-				return flag;
+				bool connected = this.ConnectWithTicketProvided(connectionInfo);
+				CoLogger.Write(string.Format("Leaving TryConnectWithTicketFromFriendConnection, ConnectWithTicketProvided returned {0}", connected), CoLogger.Severity.Verbose, null);
+				return connected;
 			}
 			CoLogger.Write("Leaving TryConnectWithTicketFromFriendConnection, no ticket retrieved by friend", CoLogger.Severity.Verbose, null);
 			return false;
@@ -1657,14 +1657,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			try
 			{
 				// Lookup key: SystemId, then the provider's system id, then the runtime id.
-				string text = string.IsNullOrWhiteSpace(systemInfo.SystemId) ? systemInfo.SystemIdOnSystemInfoProvider : systemInfo.SystemId;
-				if (string.IsNullOrWhiteSpace(text))
+				string systemKey = string.IsNullOrWhiteSpace(systemInfo.SystemId) ? systemInfo.SystemIdOnSystemInfoProvider : systemInfo.SystemId;
+				if (string.IsNullOrWhiteSpace(systemKey))
 				{
-					text = systemInfo.RuntimeId;
+					systemKey = systemInfo.RuntimeId;
 				}
 				// Source priority: an exact runtime-id alias, then "<runtimeId>_Default", then any
 				// default connection for the key.
-				CrConnection crConnection2 = this.GetConnection(systemInfo.RuntimeId) ?? this.GetConnection(systemInfo.RuntimeId + DefaultConnectionSuffix) ?? this.GetDefaultConnection(text);
+				CrConnection crConnection2 = this.GetConnection(systemInfo.RuntimeId) ?? this.GetConnection(systemInfo.RuntimeId + DefaultConnectionSuffix) ?? this.GetDefaultConnection(systemKey);
 				if (crConnection2 != null)
 				{
 					if (crConnection2.SystemInfo is IBwSystemInfo)
@@ -2160,17 +2160,17 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				return true;
 			}
 			ISystemInfo isInfo = connectionInfo.SystemInfo;
-			bool flag;
+			bool canceled;
 			if (!CrSession.Instance.PrecalculationMode)
 			{
-				CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo, out flag, true, false, true, connectionInfo.Message, true, null);
-				connectionInfo.LogonCanceled = flag;
+				CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo, out canceled, true, false, true, connectionInfo.Message, true, null);
+				connectionInfo.LogonCanceled = canceled;
 			}
 			else
 			{
-				flag = false;
+				canceled = false;
 			}
-			if (flag)
+			if (canceled)
 			{
 				return false;
 			}
