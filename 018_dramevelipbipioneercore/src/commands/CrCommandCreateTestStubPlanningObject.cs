@@ -44,8 +44,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (!(this.CommandContext.FirstView.ModelObject is CrPlanningObjectUsage modelObject))
                 return false;
             // Filters are emitted only for planning functions; a planning sequence gets variables
-            // only, and the order of the generated synchronize call depends on this flag as well.
-            bool flag = modelObject is CrPlanningFunctionUsage;
+            // only, and the order of the generated synchronize call depends on it as well.
+            bool isPlanningFunction = modelObject is CrPlanningFunctionUsage;
             // The current variable and filter values are only meaningful once the object has been
             // refreshed and executed, so the command refuses rather than copying stale or empty
             // input strings.
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // Stays null for sequences, which is why the null-conditional count check below skips
             // the filter helper for them.
             List<KeyValuePair<string, string>> keyValuePairList = (List<KeyValuePair<string, string>>)null;
-            if (flag)
+            if (isPlanningFunction)
             {
                 keyValuePairList = this.GetFilterValues(modelObject.PlanningObject as CrPlanningFunction);
                 this.WriteFilter(iStringBuilder, keyValuePairList);
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // Order matters: the prolog declares planningObject, then filters and variables use
             // it, and the epilog closes the test method before the helper methods are appended
             // after it.
-            this.WriteVariables(iStringBuilder, variableValues, flag);
+            this.WriteVariables(iStringBuilder, variableValues, isPlanningFunction);
             this.WriteEpilog(iStringBuilder);
             // A helper method is appended only when the test body calls it, so a planning function
             // without variables gets no SetVariableInputString definition.
@@ -285,10 +285,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
         public override void UpdateVisibleState(CoCommandContext iCommandContext)
         {
             // Offered only for exactly one selected view that holds a planning object usage.
-            bool flag = iCommandContext?.FirstView?.ModelObject is CrPlanningObjectUsage && iCommandContext.Views.Count == 1;
-            this.Enabled = flag;
-            this.Visible = flag;
-            this.VisibleInContextMenu = flag;
+            bool applicable = iCommandContext?.FirstView?.ModelObject is CrPlanningObjectUsage && iCommandContext.Views.Count == 1;
+            this.Enabled = applicable;
+            this.Visible = applicable;
+            this.VisibleInContextMenu = applicable;
         }
     }
 }

@@ -184,16 +184,16 @@ namespace dramevel.ip.bi.pioneer.core.commands
       // The file is read as text with encoding detection and re-encoded as UTF-8, so the service
       // always receives UTF-8 bytes whatever the source encoding; a file that is not UTF-8 is
       // read in the system code page.
-      string text;
+      string content;
       try
       {
-        text = File.ReadAllText(fileName, new UTF8Encoding(false, true));
+        content = File.ReadAllText(fileName, new UTF8Encoding(false, true));
       }
       catch (DecoderFallbackException)
       {
-        text = File.ReadAllText(fileName, Encoding.Default);
+        content = File.ReadAllText(fileName, Encoding.Default);
       }
-      byte[] data = Encoding.UTF8.GetBytes(text);
+      byte[] data = Encoding.UTF8.GetBytes(content);
       Map map = planningObjectBicsObject.getServiceDescription().getPropertiesExt();
       map.put(FileContentKey, data);
       map.put(FileNameKey, fileName);

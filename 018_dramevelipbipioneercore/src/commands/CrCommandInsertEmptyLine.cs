@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       protected override bool ExecuteCommand()
       {
          // Always returns true, even when the cell is not a member cell and nothing is added.
-         bool flag = true;
+         bool result = true;
          if (base.CommandContext != null && base.CommandContext.FirstView != null && base.CommandContext.FirstView.ModelObject != null)
          {
             ICrGridCell targetCell = CrTypes.Instance.TryGetGridCell(base.CommandContext.FirstView.ModelObject);
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
             }
          }
-         return flag;
+         return result;
       }
 
       /// <summary>
@@ -99,16 +99,16 @@ namespace dramevel.ip.bi.pioneer.core.commands
       /// <param name="iCommandContext">the command context</param>
       public override void UpdateVisibleState(CoCommandContext iCommandContext)
       {
-         bool flag = false;
+         bool enabled = false;
          if (iCommandContext != null && iCommandContext.FirstView != null && iCommandContext.FirstView.ModelObject != null)
          {
             if (CrTypes.Instance.TryGetGridCell(iCommandContext.FirstView.ModelObject) is ICrTupleElementCell)
             {
-               flag = true;
+               enabled = true;
             }
          }
 
-         Enabled = flag;
+         Enabled = enabled;
       }
    }
 }

@@ -97,16 +97,16 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 string text = "";
                 if (!this.mAttributes)
                 {
-                    foreach (string str in this.mTextUndoRedo)
+                    foreach (string name in this.mTextUndoRedo)
                     {
-                        text = text + str + ", ";
+                        text = text + name + ", ";
                     }
                 }
                 else
                 {
-                    foreach (string str2 in this.mTextUndoRedoAttributes)
+                    foreach (string name in this.mTextUndoRedoAttributes)
                     {
-                        text = text + str2 + ", ";
+                        text = text + name + ", ";
                     }
                 }
                 if (!string.IsNullOrEmpty(text))

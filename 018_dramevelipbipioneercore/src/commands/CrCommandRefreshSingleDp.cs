@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       /// <returns>true on success, false otherwise</returns>
       protected override bool ExecuteCommand()
       {
-         bool flag = true;
+         bool result = true;
          try
          {
             CrStatisticManager crStatisticManager = null;
@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                // skips logon, undo clearing and reassignment.
                if (iDataProvider.SyncRequested && !iDataProvider.InstantiationFailed)
                {
-                  flag = true;
+                  result = true;
                   // Data is reloaded only when RefreshData is set and a result set exists that
                   // supports refresh; otherwise only a redisplay is raised.
                   if (RefreshData && iDataProvider.CrQueryView != null && iDataProvider.CrQueryView.QueryView != null &&
@@ -190,12 +190,12 @@ namespace dramevel.ip.bi.pioneer.core.commands
                   // context changes.
                   mDpKey = iDataProvider.Key.StringValue;
 
-                  flag = iDataProvider.EnsureLogon();
+                  result = iDataProvider.EnsureLogon();
                   // Busy display starts even if logon failed; the assignment below is then
                   // skipped.
                   base.CommandProcessor.DisplayBusy(true, this);
 
-                  if (flag)
+                  if (result)
                   {
                      iDataProvider.Cleaned.BoolValue = false;
                      ICoStatisticEvent coStatisticEvent = null;
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                         mVarContextChangeHelper = new CrVarContextChangeCommandHelper(iDataProvider.ModelApplication); 
                         // The helper is created just before assignment because its constructor
                         // registers it as a listener on the application's providers.
-                        flag = iDataProvider.AssignCompletely(mVarContextChangeHelper, mWithPrompt);
+                        result = iDataProvider.AssignCompletely(mVarContextChangeHelper, mWithPrompt);
                          
                      }
                      finally
@@ -263,7 +263,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             return false;
          }
 
-         return flag;
+         return result;
       }
 
       /// <summary>
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       /// <param name="iCommandContext">the command context</param>
       public override void UpdateVisibleState(CoCommandContext iCommandContext)
       {
-         bool flag = false;
+         bool enabled = false;
          ICrDataProvider dataProviderFromContext = GetDataProviderFromContext(iCommandContext);
          if (dataProviderFromContext != null && !((ICrModel)dataProviderFromContext).ModelApplication.IsRefreshPaused && !dataProviderFromContext.IsRedisplayPaused)
          {
@@ -281,12 +281,12 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // only while the query view is not ready yet.
             if (crModelApplication.SubsequentRefreshDefault == null || crModelApplication.SubsequentRefreshDefault.StringValue != CoConstants.SUBSEQUENT_REFRESH_LOGOFF_AND_RECONNECT || !dataProviderFromContext.IsQueryViewReady())
             {
-               flag = true;
+               enabled = true;
             }
          }
 
-         VisibleInContextMenu = flag;
-         Enabled = flag;
+         VisibleInContextMenu = enabled;
+         Enabled = enabled;
       }
 
       private ICrDataProvider GetDataProviderFromContext(CoCommandContext iCommandContext)

@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
       protected override bool ExecuteCommand()
       {
          CrModelApplication crModelApplication;
-         bool flag = false;
+         bool result = false;
          crModelApplication = CrTypes.Instance.TryGetCrModelApplication(base.CommandContext.FirstView.ModelObject);
          //no dataprovider is asynchron assigned, prompt is possible
          if (crModelApplication != null)
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             // failure; otherwise the prompt is shown here directly.
             if (crModelApplication.DataProviderManager.CountSyncRequestedAndNotFailed() == 0)
             {
-               flag = base.ExecuteCommand();
+               result = base.ExecuteCommand();
             }
             //some dps are asynchron changed and assigned,  prompt is not possible
             else
@@ -93,9 +93,9 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
                // When the prompt is shown, the assignment happens later when the variables are
                // submitted, not here.
-               flag = crModelApplication.VariableContainer.ShowVariablePromptIfPossible();
+               result = crModelApplication.VariableContainer.ShowVariablePromptIfPossible();
 
-               if (flag)
+               if (result)
                {
                   _varContextChangeHelper.GeneralVarscreenShown = true;
                   // The clipboard and dragboard are cleared because they may refer to state that
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                }
             } 
                
-            if (flag)
+            if (result)
             {
                foreach (ICrDataProvider item in crModelApplication.DataProviderManager)
                {
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             }
          }
 
-         return flag;
+         return result;
       }
       /// <summary>
       /// Updates the enabled state of this command.

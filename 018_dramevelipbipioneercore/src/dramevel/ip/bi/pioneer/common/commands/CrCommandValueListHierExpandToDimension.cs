@@ -85,12 +85,12 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
             if (CommandContext != null && CommandContext.FirstView != null)
             {
-                var obj = CommandContext.FirstView.ModelObject;
+                var modelObject = CommandContext.FirstView.ModelObject;
                 // Only a characteristic itself qualifies, never one of its members, and it must
                 // not sit on the free axis.
-                if (obj != null && CrTypes.Instance.TryGetCrQvCharacteristicMember(obj) == null)
+                if (modelObject != null && CrTypes.Instance.TryGetCrQvCharacteristicMember(modelObject) == null)
                 {
-                    var vwCharacteristic = CrTypes.Instance.TryGetCrQvCharacteristic(obj);
+                    var vwCharacteristic = CrTypes.Instance.TryGetCrQvCharacteristic(modelObject);
                     // The tag of a level entry is its one-based level number; the "..." entry
                     // carries TAG_MORE, which would also be passed to the drill level.
                     int tag = (int)value.Tag;
@@ -178,10 +178,10 @@ namespace dramevel.ip.bi.pioneer.common.commands
 
             if (iCommandContext != null && iCommandContext.FirstView != null)
             {
-                var obj = iCommandContext.FirstView.ModelObject;
-                if (obj != null && CrTypes.Instance.TryGetCrQvCharacteristicMember(obj) == null)
+                var modelObject = iCommandContext.FirstView.ModelObject;
+                if (modelObject != null && CrTypes.Instance.TryGetCrQvCharacteristicMember(modelObject) == null)
                 {
-                    var vwCharacteristic = CrTypes.Instance.TryGetCrQvCharacteristic(obj);
+                    var vwCharacteristic = CrTypes.Instance.TryGetCrQvCharacteristic(modelObject);
                     if (vwCharacteristic != null &&
                         vwCharacteristic.CrQvAxis.Axis != dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis.FREE)
                     {
