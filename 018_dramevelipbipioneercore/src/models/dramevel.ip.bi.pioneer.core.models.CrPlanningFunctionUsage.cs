@@ -304,18 +304,18 @@ namespace dramevel.ip.bi.pioneer.core.models
 
 		public bool SubmitVariables()
 		{
-			bool flag = true;
+			bool submitted = true;
 			// If no function is assigned, this reports true. If the variables are already
 			// submitted, it also reports true without submitting again.
 			if (IsPlanningFunctionReady())
 			{
 				if (!_crPlanningFunction.BicsPlanningFunction.getSelector().getVariableProcessor().isSubmitted())
 				{
-					flag = _crPlanningFunction.BicsPlanningFunction.getSelector().getVariableProcessor()
+					submitted = _crPlanningFunction.BicsPlanningFunction.getSelector().getVariableProcessor()
 						.submitVariables();
 				}
 			}
-			return flag;
+			return submitted;
 		}
 
 		public bool IsPlanningFunctionReady()
@@ -567,10 +567,10 @@ namespace dramevel.ip.bi.pioneer.core.models
 
 		protected override bool RefreshReferences()
 		{
-			bool num = base.RefreshReferences();
+			bool result = base.RefreshReferences();
 			if (_referenceConfiguration == null)
 			{
-				return num;
+				return result;
 			}
 			foreach (KeyValuePair<string, CrPlanningConfigEntry> item in _referenceConfiguration)
 			{
@@ -595,10 +595,10 @@ namespace dramevel.ip.bi.pioneer.core.models
 						continue;
 					}
 					CoLogger.Write("Reference Configuration: dimension" + key + "not in ALVL Filters", CoLogger.Severity.Information);
-					num = false;
+					result = false;
 				}
 			}
-			return num;
+			return result;
 		}
 
 		public override string GetObjectType()
@@ -815,7 +815,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 		{
 			// The result becomes false if a variable reference type fails to parse. Filter
 			// reference types that fail to parse fall back to Value without affecting the result.
-			bool num = base.Deserialize(xmlNode);
+			bool result = base.Deserialize(xmlNode);
 			XmlNode xmlNode2 = CoUtils.XMLSelectSingleNode(xmlNode, "DataProviderKey");
 			if (xmlNode2 != null)
 			{
@@ -912,7 +912,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 					if (!string.IsNullOrEmpty(innerText2))
 					{
 						crPlanningConfigEntry.ReferenceType = DeserializeReferenceType(innerText2, out var success);
-						num &= success;
+						result &= success;
 					}
 					if (crPlanningConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell)
 					{
@@ -952,7 +952,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 					}
 				}
 			}
-			return num;
+			return result;
 		}
 	}
 }

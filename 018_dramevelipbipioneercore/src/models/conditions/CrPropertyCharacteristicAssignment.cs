@@ -76,37 +76,37 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
 
         public override string ToString()
         {
-            string str = base.ToString();
+            string label = base.ToString();
             // Every enum value maps to a localized label; base.ToString() is computed but always
             // overwritten.
             switch (CharacteristicAssignmentValue)
             {
                 case CreCharacteristicAssignment.All:
-                    str = sTextAll;
+                    label = sTextAll;
                     break;
 
                 case CreCharacteristicAssignment.DetailCols:
-                    str = sTextDetailCols;
+                    label = sTextDetailCols;
                     break;
 
                 case CreCharacteristicAssignment.DetailRows:
-                    str = sTextDetailRows;
+                    label = sTextDetailRows;
                     break;
 
                 case CreCharacteristicAssignment.CombinationCols:
-                    str = sTextCombiCols;
+                    label = sTextCombiCols;
                     break;
 
                 case CreCharacteristicAssignment.CombinationRows:
-                    str = sTextCombiRows;
+                    label = sTextCombiRows;
                     break;
 
                 // Any value not listed shows as "All", matching the reset value.
                 default:
-                    str = sTextAll;
+                    label = sTextAll;
                     break;
             }
-            return str;
+            return label;
         }
 
         /// <summary>

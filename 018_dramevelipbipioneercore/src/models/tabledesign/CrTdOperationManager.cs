@@ -610,15 +610,15 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
         {
             if (tdm != null)
             {
-                int num = column;
+                int lineIndex = column;
                 if (axis == TdAxis.ROWS)
                 {
-                    num = row;
+                    lineIndex = row;
                 }
                 ITableDesignAddressManager addressManager = tdm.getAddressManager();
                 if (addressManager != null)
                 {
-                    return addressManager.getLine(axis, num);
+                    return addressManager.getLine(axis, lineIndex);
                 }
             }
             return null;

@@ -740,7 +740,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     /// </summary>
     public bool ChangeVariantTypeToUser(ref CrVariant variant)
     {
-      bool flag = false;
+      bool result = false;
       if (variant == null)
       {
         CoLogger.Write("VARIANTS: Variant is undefined!", CoLogger.Severity.Error, null);
@@ -750,7 +750,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       // A variant that is already a user variant counts as success and is left unchanged.
       if (variant.UserVariant)
       {
-        flag = true;
+        result = true;
       }
       else if (_variantCatalog.VariantCatalog is IVariantTypeConverter)
       {
@@ -759,7 +759,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
         {
           CrVariant crVariant = (CrVariant)CrSession.Instance.BicsFactory.createModelAdapter(variant2, this);
           variant = crVariant;
-          flag = true;
+          result = true;
         }
       }
       else
@@ -769,8 +769,8 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
         CrVariant crVariant2 = _variantCatalog.CreateUserVariant(variant.Description);
         if (crVariant2 != null && crVariant2.Save(variantXml))
         {
-          flag = variant.Remove();
-          if (flag)
+          result = variant.Remove();
+          if (result)
           {
             variant = crVariant2;
           }
@@ -780,7 +780,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
           }
         }
       }
-      return flag;
+      return result;
     }
 
     /// <summary>
@@ -788,7 +788,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
     /// </summary>
     public bool ChangeVariantTypeToPublic(ref CrVariant variant, string technicalName)
     {
-      bool flag = false;
+      bool result = false;
       if (variant == null)
       {
         CoLogger.Write("VARIANTS: Variant is undefined!", CoLogger.Severity.Error, null);
@@ -798,7 +798,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       // A variant that is already public counts as success; the technical name is then ignored.
       if (!variant.UserVariant)
       {
-        flag = true;
+        result = true;
       }
       else
       {
@@ -812,7 +812,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
           {
             CrVariant crVariant = (CrVariant)CrSession.Instance.BicsFactory.createModelAdapter(variant2, this);
             variant = crVariant;
-            flag = true;
+            result = true;
           }
         }
         else
@@ -822,8 +822,8 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
           CrVariant crVariant2 = _variantCatalog.CreatePublicVariant(variant.Description, validTechnicalName);
           if (crVariant2 != null && crVariant2.Save(variantXml))
           {
-            flag = variant.Remove();
-            if (flag)
+            result = variant.Remove();
+            if (result)
             {
               variant = crVariant2;
             }
@@ -834,7 +834,7 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
           }
         }
       }
-      return flag;
+      return result;
     }
   }
 }

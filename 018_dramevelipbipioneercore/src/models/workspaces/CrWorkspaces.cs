@@ -92,10 +92,10 @@ namespace dramevel.ip.bi.pioneer.core.models.workspaces
             if (!IsGetAllWorkspacesCalled || forceReread)
             {
                 List<CrWorkspacesRfcProxy.RSBOLAP_S_WSP_INFO> workspacesReturned;
-                string str;
+                string maxMessageType;
                 workspacesReturned = CrWorkspacesRfcProxy.call_RSBOLAP_WSP_GET_LIST
                     (Connection.SystemInfo.RuntimeId,
-                     Connection.SystemInfo.Alias, out str, out noWorkspaceFound);
+                     Connection.SystemInfo.Alias, out maxMessageType, out noWorkspaceFound);
 
                 if (!noWorkspaceFound && workspacesReturned != null)
                 {
