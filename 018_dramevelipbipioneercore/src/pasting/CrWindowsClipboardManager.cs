@@ -63,16 +63,16 @@ namespace dramevel.ip.bi.pioneer.core.pasting
         /// </summary>
         private string GetTextFromClipboard()
         {
-            string str;
+            string text;
             if (!_clipboard.ContainsText()) 
-                str = string.Empty;
+                text = string.Empty;
             else
-                str = _clipboard.GetText();
+                text = _clipboard.GetText();
 
-            if (string.IsNullOrWhiteSpace(str))
-                str = string.Empty;
+            if (string.IsNullOrWhiteSpace(text))
+                text = string.Empty;
 
-            return str;
+            return text;
         }
     }
 }

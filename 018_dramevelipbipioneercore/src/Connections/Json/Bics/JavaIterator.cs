@@ -59,9 +59,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
                 _enumerator.MoveNext();
             }
 
-            object obj = _enumerator.Current;
+            object current = _enumerator.Current;
             _moveNeeded = true;
-            return obj;
+            return current;
         }
 
         public void remove()
