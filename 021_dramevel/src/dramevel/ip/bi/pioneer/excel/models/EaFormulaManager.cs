@@ -1674,14 +1674,14 @@ namespace dramevel.ip.bi.pioneer.excel.models
             string[] array = iFormulaString.Substring(openParenthesis + 1, closeParenthesis - openParenthesis - 1).Split(",".ToCharArray());
             if (array.Length > 1)
             {
-                string text = array[1].Trim();
-                if (text.StartsWith("\"") && text.EndsWith("\""))
+                string argument = array[1].Trim();
+                if (argument.StartsWith("\"") && argument.EndsWith("\""))
                 {
                     // Surrounding quotes are stripped: "\"ABC\"" → ABC.
-                    return text.Substring(text.IndexOf("\"") + 1, text.LastIndexOf("\"") - 1);
+                    return argument.Substring(argument.IndexOf("\"") + 1, argument.LastIndexOf("\"") - 1);
                 }
 
-                return text;
+                return argument;
             }
 
             return null;
@@ -1694,10 +1694,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
             string[] array = iFormulaString.Substring(openParenthesis + 1, closeParenthesis - openParenthesis - 1).Split(",".ToCharArray());
             if (array.Length != 0)
             {
-                string text = array[0].Trim();
-                if (text.StartsWith("\"") && text.EndsWith("\""))
+                string argument = array[0].Trim();
+                if (argument.StartsWith("\"") && argument.EndsWith("\""))
                 {
-                    return text.Substring(text.IndexOf("\"") + 1, text.LastIndexOf("\"") - 1);
+                    return argument.Substring(argument.IndexOf("\"") + 1, argument.LastIndexOf("\"") - 1);
                 }
             }
 
