@@ -62,7 +62,7 @@ namespace BiExcelBase.commands.RuleEditor
             var tdOperationPoint = operation as ITableDesignOperationPoint;
             if (tdOperationPoint == null)
                 return false;
-            bool flag = false;
+            bool styleSet = false;
 
             // The dialog opens when either value is missing. A preset name with a negative scope
             // still opens it, and the preset name is overwritten by the current style's name.
@@ -113,7 +113,7 @@ namespace BiExcelBase.commands.RuleEditor
                         else
                         {
                             // A cancelled dialog returns false, and no rule is changed.
-                            return flag;
+                            return styleSet;
                         }
                     }
                 }
@@ -131,11 +131,11 @@ namespace BiExcelBase.commands.RuleEditor
                 {
                     var tdCellType = CrTdOperationManager.GetOperationAnchorType(temp);
                     var operationStyle = CrTdFormatManager.CreateStyleOperation(_tableDesignManager, tdCellType, temp.getAddress(), tdStyleCustom, ScopeIndex);
-                    flag = operationStyle != null;
+                    styleSet = operationStyle != null;
                 }
             }
            
-            return flag;
+            return styleSet;
         }
     }
     #endregion
@@ -350,12 +350,11 @@ namespace BiExcelBase.commands.RuleEditor
 		{
 			TdOperationGroupType group = operation.getSubType().getGroup();
 			ITableDesignOperationSubList subList = _tdOperations.getSubList(group);
-			int num = subList.indexOf(operation);
+			int oldIndex = subList.indexOf(operation);
 			// Example: a rule at index 2 moves to 1 when going up or to 3 when going down. Edge
 			// positions are left to subList.move.
-			int iNewIndex = (up ? (num - 1) : (num + 1));
-			bool result = subList.move(num, iNewIndex);
-			return result;
+			int iNewIndex = (up ? (oldIndex - 1) : (oldIndex + 1));
+			return subList.move(oldIndex, iNewIndex);
 		}
 	}
 	#endregion

@@ -79,14 +79,14 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                     // changed during the run can therefore affect later steps.
                     CoLogger.Write($"BEx Workbook Conversion Info: Conversion setting: {new WorkbookConversionConfiguration().ConversionType.Value} is used");
 
-                    string text = eaBExConversionHelper.SaveWorkbook(coDocumentInfo);
-                    if (text != null)
+                    string savedPath = eaBExConversionHelper.SaveWorkbook(coDocumentInfo);
+                    if (savedPath != null)
                     {
-                        CoLogger.Write("BEx Workbook Conversion Info: File saved to: \"" + text + "\"");
-                        if (eaBExConversionHelper.OpenWorkbook(text))
+                        CoLogger.Write("BEx Workbook Conversion Info: File saved to: \"" + savedPath + "\"");
+                        if (eaBExConversionHelper.OpenWorkbook(savedPath))
                             eaModelWbApplication = SetWbApplicationProperties(coDocumentInfo);
                         else
-                            CoLogger.Write("BEx Workbook Conversion Info: Couldn't open workbook from: \"" + text + "\"", CoLogger.Severity.Error);
+                            CoLogger.Write("BEx Workbook Conversion Info: Couldn't open workbook from: \"" + savedPath + "\"", CoLogger.Severity.Error);
                     }
                 }
                 else if (confirmed)

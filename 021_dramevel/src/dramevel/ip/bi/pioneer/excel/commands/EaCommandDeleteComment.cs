@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         public override void UpdateVisibleState(CoCommandContext commandContext)
         {
             this.Visible = true;
-            bool flag = false;
+            bool enabled = false;
             // Same enabling rule as Show/Hide: a data cell whose selection has a comment, on a
             // provider that supports comments.
             if (commandContext?.FirstView?.ModelObject is ICrDataCell)
@@ -58,11 +58,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 {
                     ICrDataProvider dataProvider = ((CrModelItemDataProvider)EaTypes.Instance.TryGetEaItemGrid(commandContext?.FirstView?.ModelObject))?.DataProvider;
                     if (dataProvider != null)
-                        flag = CrCommandCommentsHelper.IsCommentSupported(dataProvider);
+                        enabled = CrCommandCommentsHelper.IsCommentSupported(dataProvider);
                 }
             }
 
-            this.Enabled = flag;
+            this.Enabled = enabled;
             this.VisibleInContextMenu = this.Enabled;
         }
 
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 return false;
             }
 
-            bool flag = false;
+            bool deleted = false;
             var rng = EaSession.Instance.XlApplication.SelectionAsRange;
             if (rng != null)
             {
@@ -85,11 +85,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 // resolves from the context.
                 rng.RemoveComments();
                 EaTypes.Instance.TryGetEaItemGrid(this.CommandContext?.FirstView?.ModelObject)?.DeleteCommentFromGrid(rng);
-                flag = true;
+                deleted = true;
             }
             // Once the comment is gone, Delete and Show/Hide no longer apply to this cell and are
             // disabled at once rather than waiting for the next state refresh.
-            if (flag)
+            if (deleted)
                 this.UpdateCommentsCommands();
 
             // Returns false even after a successful delete.

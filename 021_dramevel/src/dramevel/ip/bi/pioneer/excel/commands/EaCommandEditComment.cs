@@ -63,19 +63,19 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             this.Visible = true;
             ICrGridCell iGridCell = this.TryGetGridCell(iCommandContext?.FirstView?.ModelObject);
             // Editing needs exactly one view and a data cell that is not in a new line.
-            bool flag = iGridCell != null && iCommandContext?.Views.Count == 1;
-            if (flag)
+            bool enabled = iGridCell != null && iCommandContext?.Views.Count == 1;
+            if (enabled)
             {
                 EaItemGrid iItemGrid = EaTypes.Instance.TryGetEaItemGrid(iCommandContext?.FirstView?.ModelObject);
                 if (iItemGrid?.DataProvider != null)
                 {
                     // Support is checked per cell here, unlike Delete and Show/Hide, which only
                     // check the data provider.
-                    flag = CrCommandCommentsHelper.IsCommentSupported(iItemGrid.DataProvider, iGridCell);
+                    enabled = CrCommandCommentsHelper.IsCommentSupported(iItemGrid.DataProvider, iGridCell);
                 }
             }
-            this.Enabled = flag;
-            this.VisibleInContextMenu = flag;
+            this.Enabled = enabled;
+            this.VisibleInContextMenu = enabled;
         }
 
         protected override bool ExecuteCommand()

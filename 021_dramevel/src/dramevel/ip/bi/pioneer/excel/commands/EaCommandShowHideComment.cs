@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
         public override void UpdateVisibleState(CoCommandContext iCommandContext)
         {
             this.Visible = true;
-            bool flag = false;
+            bool enabled = false;
             // Enabled only when the context is a data cell, the Excel selection already has a
             // comment and the grid's data provider supports comments; otherwise disabled and
             // dropped from the context menu.
@@ -57,11 +57,11 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 {
                     ICrDataProvider dataProvider = ((CrModelItemDataProvider)EaTypes.Instance.TryGetEaItemGrid(iCommandContext?.FirstView?.ModelObject))?.DataProvider;
                     if (dataProvider != null)
-                        flag = CrCommandCommentsHelper.IsCommentSupported(dataProvider);
+                        enabled = CrCommandCommentsHelper.IsCommentSupported(dataProvider);
                 }
             }
 
-            this.Enabled = flag;
+            this.Enabled = enabled;
             // The context-menu entry follows Enabled, so a disabled command is hidden there rather
             // than greyed out.
             this.VisibleInContextMenu = this.Enabled;
