@@ -3078,10 +3078,10 @@ namespace dramevel.ip.bi.formulas
         /// </summary>
         private IRange GetCaller()
         {
-            object obj = EaSession.Instance.XlApplication.GetCaller();
-            if (obj is IRange)
+            object caller = EaSession.Instance.XlApplication.GetCaller();
+            if (caller is IRange)
             {
-                return (IRange) obj;
+                return (IRange) caller;
             }
             return null;
         }

@@ -48,13 +48,13 @@ namespace dramevel.ip.bi.formulas
 		/// <summary />
 		public override int GetHashCode()
 		{
-            int num = 0;
+            int hash = 0;
             // A null array hashes to 0; XOR makes the hash independent of order, e.g. {"a","b"}
             // and {"b","a"} hash alike, and a pair of equal strings cancels out.
             string[] strArray = (string[])(this._value != null ? this._value : new string[0]);
             for (int index = 0; index < strArray.Length; ++index)
-            num = num ^ (strArray[index] != null ? strArray[index].GetHashCode() : 0);
-          return num;
+            hash = hash ^ (strArray[index] != null ? strArray[index].GetHashCode() : 0);
+          return hash;
 		}
 	}
 }

@@ -73,28 +73,28 @@ namespace dramevel.ip.bi.formulas
 
         public override bool Equals(object obj)
         {
-            bool flag = true;
+            bool equal = true;
             EaUdfListOfDimensions udfListOfDimensions;
             if ((udfListOfDimensions = obj as EaUdfListOfDimensions) != null)
             {
                 // Each parameter pair must match for equality; a difference in any one of them
-                // makes the flag false.
+                // makes the result false.
                 if (this._dpKey == null && udfListOfDimensions._dpKey != null)
-                    flag = false;
+                    equal = false;
                 else if (!this._dpKey.Equals((object)udfListOfDimensions._dpKey))
-                    flag = false;
+                    equal = false;
                 if (this._search == null && udfListOfDimensions._search != null)
-                    flag = false;
+                    equal = false;
                 else if (!this._search.Equals((object)udfListOfDimensions._search))
-                    flag = false;
+                    equal = false;
                 if (this._searchIn == null && udfListOfDimensions._searchIn != null)
-                    flag = false;
+                    equal = false;
                 else if (!this._searchIn.Equals((object)udfListOfDimensions._searchIn))
-                    flag = false;
+                    equal = false;
             }
             else
-                flag = false;
-            return flag;
+                equal = false;
+            return equal;
         }
 
         public override int GetHashCode()

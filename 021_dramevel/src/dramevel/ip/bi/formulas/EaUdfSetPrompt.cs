@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.formulas
 				}
 
 				var isWorkedon = false;
-				var flag = false;
+				var setFailed = false;
 
 				foreach (var cv in varColl)
 				{
@@ -95,27 +95,27 @@ namespace dramevel.ip.bi.formulas
 						{
 							// Stops at the first variable that fails to set, so later variables
 							// are left untouched and nothing is submitted.
-							flag = true; //ui5-3143 
+							setFailed = true; //ui5-3143 
 							break;
 						}
 					}
 				}
 
-				var val = true;
-				if (flag == true)
+				var submitted = true;
+				if (setFailed == true)
 				{
-					val = false;
+					submitted = false;
 				}
 				else
 				{
 					if (!modelApplication.PauseVariableSubmit)
 					{
-                        val = modelApplication.VariableContainer.MergedRuntime ?
+                        submitted = modelApplication.VariableContainer.MergedRuntime ?
                             modelApplication.VariableContainer.SubmitVariables() : modelApplication.VariableContainer.SubmitVariables(specificDp);
 					}
 				}
 
-				if (!val)
+				if (!submitted)
 				{
 					// While submit is paused a failure only returns false, skipping the error and
 					// rollback of providers.
