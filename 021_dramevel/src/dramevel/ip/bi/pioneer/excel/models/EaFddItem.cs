@@ -526,10 +526,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 // restored original format replaces the "@" set just before.
                 RestoreNumberFormat(numberFormat);
 
-                object text = EaRange.GetXlRange().Text;
-                if (text != null)
+                object cellText = EaRange.GetXlRange().Text;
+                if (cellText != null)
                 {
-                    OldValue = text.ToString();
+                    OldValue = cellText.ToString();
                 }
             }
 

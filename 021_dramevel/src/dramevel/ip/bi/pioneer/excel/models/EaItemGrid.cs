@@ -2187,14 +2187,14 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 return null;
             }
 
-            object obj = xlRange.GetCell(column - range.P.Col, row - range.P.Row).Value2;
+            object cellValue = xlRange.GetCell(column - range.P.Col, row - range.P.Row).Value2;
             // Numbers are turned to text with "G". 1.5 gives "1.5", and an empty cell gives "".
-            string text = obj switch
+            string text = cellValue switch
             {
                 null => "",
                 string str => str,
                 double num => num.ToString("G"),
-                _ => obj.ToString()
+                _ => cellValue.ToString()
             };
             // The stored position is relative to the crosstab, not to the changed range.
             return new PlanningNoRsDataCellInfo(column - EaRange.P.Col, row - EaRange.P.Row, text);

@@ -781,10 +781,10 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
         /// </summary>
         private string GetNodeValueAsString(XmlNode itemNode, string itemNodeText)
         {
-            string str = null;
+            string value = null;
             try
             {
-                str = CoUtils.GetNodeValueAsString(itemNode, itemNodeText);
+                value = CoUtils.GetNodeValueAsString(itemNode, itemNodeText);
             }
             catch (Exception ex)
             {
@@ -794,7 +794,7 @@ namespace dramevel.ip.bi.pioneer.excel.serializing
                 }
                 CoLogger.Write("Could not read " + itemNodeText + " property", ex, CoLogger.Severity.Error, null, false);
             }
-            return str;
+            return value;
         }
 
         /// <summary>
