@@ -511,7 +511,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             // reading a caller excludes that formula.
             if (mWbApplication.IsCurrentlyCleaning.BoolValue)
             {
-                List<EaUdfBase> list2 = mUdfCache.Values
+                List<EaUdfBase> udfsOnSheet = mUdfCache.Values
                     .SelectMany(x => x.Values.Where(l =>
                     {
                         try
@@ -523,13 +523,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
                             return false;
                         }
                     })).ToList();
-                if (!list2.Any())
+                if (!udfsOnSheet.Any())
                 {
                     return list;
                 }
 
                 {
-                    foreach (EaUdfBase item in list2)
+                    foreach (EaUdfBase item in udfsOnSheet)
                     {
                         if (!onlyFormulaArray || item.IsFormulaArray)
                         {
@@ -556,8 +556,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                             if (string.IsNullOrEmpty(filter) || !string.IsNullOrEmpty(filter) && formulaString.StartsWith(filter))
                             {
-                                EaUdfItem item2 = CreateUdfItem(mWbApplication, eaRange, formulaString, formulaLocalString, sheet);
-                                list.Add(item2);
+                                EaUdfItem udfItem = CreateUdfItem(mWbApplication, eaRange, formulaString, formulaLocalString, sheet);
+                                list.Add(udfItem);
                             }
                         }
                     }
@@ -575,11 +575,11 @@ namespace dramevel.ip.bi.pioneer.excel.models
             {
                 if (string.IsNullOrEmpty(filter) || !string.IsNullOrEmpty(filter) && cachedFormulaString.StartsWith(filter))
                 {
-                    List<EaRange> list3 = new List<EaRange>();
+                    List<EaRange> foundRanges = new List<EaRange>();
                     bool searchFailed = false;
                     try
                     {
-                        list3 = FindItemsForFormula(cachedFormulaString, sheet, iTarget);
+                        foundRanges = FindItemsForFormula(cachedFormulaString, sheet, iTarget);
                     }
                     catch (Exception ex2)
                     {
@@ -589,13 +589,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                     // A cached string that no longer appears on the sheet is removed from the
                     // array strings, but only when the search itself didn't fail.
-                    if (list3.Count > 0)
+                    if (foundRanges.Count > 0)
                     {
-                        foreach (EaRange item3 in list3)
+                        foreach (EaRange foundRange in foundRanges)
                         {
-                            string formulaLocalString2 = GetFormulaString(item3.GetXlRange()?.FormulaLocal);
-                            EaUdfItem item4 = CreateUdfItem(mWbApplication, item3, cachedFormulaString, formulaLocalString2, sheet);
-                            list.Add(item4);
+                            string formulaLocalString2 = GetFormulaString(foundRange.GetXlRange()?.FormulaLocal);
+                            EaUdfItem udfItem = CreateUdfItem(mWbApplication, foundRange, cachedFormulaString, formulaLocalString2, sheet);
+                            list.Add(udfItem);
                         }
                     }
                     else if (!searchFailed)
@@ -651,11 +651,11 @@ namespace dramevel.ip.bi.pioneer.excel.models
             // re-evaluation below builds it from only the cells that still call them.
             foreach (Dictionary<EaUdfParameters, EaUdfBase> value in mUdfCache.Values)
             {
-                foreach (EaUdfBase value2 in value.Values)
+                foreach (EaUdfBase udf in value.Values)
                 {
-                    if (value2.IsFlaggedForRecalculation)
+                    if (udf.IsFlaggedForRecalculation)
                     {
-                        value2.GetLatestCallerList().Clear();
+                        udf.GetLatestCallerList().Clear();
                     }
                 }
             }
@@ -750,11 +750,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 IsCurrentlyUpdatingReferencedCells = true;
                 try
                 {
-                    foreach (KeyValuePair<IRange, object> item2 in ReferencedValuesToBeUpdated)
+                    foreach (KeyValuePair<IRange, object> referencedValue in ReferencedValuesToBeUpdated)
                     {
-                        IRange key = item2.Key;
-                        object value3 = item2.Value;
-                        key.SetValue2(value3);
+                        IRange key = referencedValue.Key;
+                        key.SetValue2(referencedValue.Value);
                     }
 
                     ReferencedValuesToBeUpdated.Clear();
@@ -1487,9 +1486,9 @@ namespace dramevel.ip.bi.pioneer.excel.models
                             if (mStoreValueOfCell)
                             {
                                 object value = TotalLookupRange == null ? null : TotalLookupRange.Value2;
-                                if (value is Array value2)
+                                if (value is Array valueArray)
                                 {
-                                    value = EaUtils.CloneCellValueArrayToStringArray(value2);
+                                    value = EaUtils.CloneCellValueArrayToStringArray(valueArray);
                                 }
 
                                 StoreCellValue(value, EaUdfItem.CreateUDFKey(eaWorksheetByXlSheet, column, row));
@@ -1510,25 +1509,25 @@ namespace dramevel.ip.bi.pioneer.excel.models
         {
             if (!range.HasArray)
             {
-                object[,] array = (object[,])range.Value2;
+                object[,] values = (object[,])range.Value2;
                 try
                 {
-                    object[,] array2 = (object[,])range.Formula;
-                    int upperBound = array.GetUpperBound(0);
-                    int upperBound2 = array.GetUpperBound(1);
+                    object[,] formulas = (object[,])range.Formula;
+                    int rowCount = values.GetUpperBound(0);
+                    int columnCount = values.GetUpperBound(1);
                     int row = range.Row;
                     int column = range.Column;
-                    for (int i = 0; i < upperBound; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
-                        for (int j = 0; j < upperBound2; j++)
+                        for (int j = 0; j < columnCount; j++)
                         {
-                            object value = array.GetValue(i + 1, j + 1);
+                            object value = values.GetValue(i + 1, j + 1);
                             if (value is Array lValueArray)
                             {
                                 value = EaUtils.CloneCellValueArrayToStringArray(lValueArray);
                             }
 
-                            if (array2.GetValue(i + 1, j + 1) is string iFormulaString && IsSimpleFormula(iFormulaString))
+                            if (formulas.GetValue(i + 1, j + 1) is string iFormulaString && IsSimpleFormula(iFormulaString))
                             {
                                 StoreCellValue(value, EaUdfItem.CreateUDFKey(worksheet, column + j, row + i));
                             }
@@ -1544,15 +1543,15 @@ namespace dramevel.ip.bi.pioneer.excel.models
             else
             {
                 IRange currentArray = range.CurrentArray;
-                object value2 = currentArray.Value2;
-                if (value2 is Array value)
+                object cellValue = currentArray.Value2;
+                if (cellValue is Array valueArray)
                 {
-                    value2 = EaUtils.CloneCellValueArrayToStringArray(value);
+                    cellValue = EaUtils.CloneCellValueArrayToStringArray(valueArray);
                 }
 
                 if (currentArray.FormulaArray is string iFormulaString2 && IsSimpleFormula(iFormulaString2))
                 {
-                    StoreCellValue(value2, EaUdfItem.CreateUDFKey(worksheet, currentArray.Column, currentArray.Row));
+                    StoreCellValue(cellValue, EaUdfItem.CreateUDFKey(worksheet, currentArray.Column, currentArray.Row));
                 }
             }
         }
@@ -1560,9 +1559,9 @@ namespace dramevel.ip.bi.pioneer.excel.models
         private void StoreCellValue(EaWorksheet worksheet, IRange range)
         {
             object value = range.Value2;
-            if (value is Array value2)
+            if (value is Array valueArray)
             {
-                value = EaUtils.CloneCellValueArrayToStringArray(value2);
+                value = EaUtils.CloneCellValueArrayToStringArray(valueArray);
             }
 
             StoreCellValue(value, EaUdfItem.CreateUDFKey(worksheet, range.Column, range.Row));
@@ -1611,9 +1610,9 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             // For a multi-cell result only the top-left element is used, whatever the array's
             // lower bounds are.
-            if (formulaLocalObject is object[,] array && array.GetValue(array.GetLowerBound(0), array.GetLowerBound(1)) is string result2)
+            if (formulaLocalObject is object[,] array && array.GetValue(array.GetLowerBound(0), array.GetLowerBound(1)) is string topLeftFormula)
             {
-                return result2;
+                return topLeftFormula;
             }
 
             return null;
