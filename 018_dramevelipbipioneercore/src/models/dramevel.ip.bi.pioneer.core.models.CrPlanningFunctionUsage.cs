@@ -792,13 +792,13 @@ namespace dramevel.ip.bi.pioneer.core.models
 					xmlWriter.WriteEndElement();
 				}
 			}
-			foreach (KeyValuePair<string, CrPlanningConfigEntry> item2 in _referenceConfiguration)
+			foreach (KeyValuePair<string, CrPlanningConfigEntry> item in _referenceConfiguration)
 			{
-				crPlanningConfigEntry = item2.Value;
+				crPlanningConfigEntry = item.Value;
 				if (!crPlanningConfigEntry.IsVariableEntry)
 				{
 					xmlWriter.WriteStartElement("FilterRefConfig");
-					xmlWriter.WriteElementString(XmlTechName, item2.Key);
+					xmlWriter.WriteElementString(XmlTechName, item.Key);
 					xmlWriter.WriteElementString(XmlReferenceType, crPlanningConfigEntry.ReferenceType.ToString());
 					if (crPlanningConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell)
 					{
@@ -816,41 +816,38 @@ namespace dramevel.ip.bi.pioneer.core.models
 			// The result becomes false if a variable reference type fails to parse. Filter
 			// reference types that fail to parse fall back to Value without affecting the result.
 			bool result = base.Deserialize(xmlNode);
-			XmlNode xmlNode2 = CoUtils.XMLSelectSingleNode(xmlNode, "DataProviderKey");
-			if (xmlNode2 != null)
+			XmlNode dataProviderKeyNode = CoUtils.XMLSelectSingleNode(xmlNode, "DataProviderKey");
+			if (dataProviderKeyNode != null)
 			{
-				string stringValue = xmlNode2.InnerText;
-				ICrDataProvider dataProvider = ModelApplication.DataProviderManager.GetDataProvider(stringValue);
-				SelectorDataProvider = dataProvider;
+				SelectorDataProvider = ModelApplication.DataProviderManager.GetDataProvider(dataProviderKeyNode.InnerText);
 			}
-			XmlNode xmlNode3 = CoUtils.XMLSelectSingleNode(xmlNode, "PlanFunctionVariables");
+			XmlNode variablesNode = CoUtils.XMLSelectSingleNode(xmlNode, "PlanFunctionVariables");
 			// An empty variables element leaves the current restart state unchanged.
-			if (xmlNode3 != null && xmlNode3.HasChildNodes)
+			if (variablesNode != null && variablesNode.HasChildNodes)
 			{
-				XmlNode xmlNode4 = CoUtils.XMLSelectSingleNode(xmlNode3, XmlVariablesHeader);
-				if (xmlNode4 != null)
+				XmlNode variablesHeaderNode = CoUtils.XMLSelectSingleNode(variablesNode, XmlVariablesHeader);
+				if (variablesHeaderNode != null)
 				{
-					if (xmlNode4.Attributes["compressed"] != null && xmlNode4.Attributes["compressed"].Value.ToLower().Equals("true"))
+					if (variablesHeaderNode.Attributes["compressed"] != null && variablesHeaderNode.Attributes["compressed"].Value.ToLower().Equals("true"))
 					{
-						string input = xmlNode4.InnerText;
-						PlanVariablesRestartNavState = CoCompressorUtil.Decompress(input);
+						PlanVariablesRestartNavState = CoCompressorUtil.Decompress(variablesHeaderNode.InnerText);
 					}
 					else
 					{
-						XmlNode xmlNode5 = CoUtils.XMLSelectSingleNode(xmlNode4, XmlVariables);
-						if (xmlNode5 != null)
+						XmlNode variablesBodyNode = CoUtils.XMLSelectSingleNode(variablesHeaderNode, XmlVariables);
+						if (variablesBodyNode != null)
 						{
-							string outerXml = xmlNode5.OuterXml;
+							string outerXml = variablesBodyNode.OuterXml;
 							// The inner element was written raw under the header, so on reading it
 							// carries the document's namespace; that xmlns attribute is removed so
 							// the rebuilt string matches the state that was saved.
-							string oldValue = " xmlns=\"" + xmlNode5.NamespaceURI + "\"";
+							string oldValue = " xmlns=\"" + variablesBodyNode.NamespaceURI + "\"";
 							outerXml = outerXml.Replace(oldValue, "");
 							// The saved state is rebuilt as "<?xml" plus the header's attributes
 							// plus "?>" plus the body, which reverses the split done in Serialize.
 							StringBuilder stringBuilder = new StringBuilder(outerXml.Length + 100);
 							stringBuilder.Append("<?xml");
-							foreach (XmlAttribute attribute in xmlNode4.Attributes)
+							foreach (XmlAttribute attribute in variablesHeaderNode.Attributes)
 							{
 								stringBuilder.Append(" " + attribute.OuterXml);
 							}
@@ -861,94 +858,92 @@ namespace dramevel.ip.bi.pioneer.core.models
 					}
 				}
 			}
-			XmlNode xmlNode6 = CoUtils.XMLSelectSingleNode(xmlNode, "PlanFilter");
-			if (xmlNode6 != null && xmlNode6.HasChildNodes)
+			XmlNode filterNode = CoUtils.XMLSelectSingleNode(xmlNode, "PlanFilter");
+			if (filterNode != null && filterNode.HasChildNodes)
 			{
-				XmlNode xmlNode7 = CoUtils.XMLSelectSingleNode(xmlNode6, XmlBicsViewHeader);
-				if (xmlNode7 != null)
+				XmlNode filterHeaderNode = CoUtils.XMLSelectSingleNode(filterNode, XmlBicsViewHeader);
+				if (filterHeaderNode != null)
 				{
-					if (xmlNode7.Attributes["compressed"] != null && xmlNode7.Attributes["compressed"].Value.ToLower().Equals("true"))
+					if (filterHeaderNode.Attributes["compressed"] != null && filterHeaderNode.Attributes["compressed"].Value.ToLower().Equals("true"))
 					{
-						string input2 = xmlNode7.InnerText;
-						string functionFilterRestartNavState = CoCompressorUtil.Decompress(input2);
-						_functionFilterRestartNavState = functionFilterRestartNavState;
+						_functionFilterRestartNavState = CoCompressorUtil.Decompress(filterHeaderNode.InnerText);
 					}
 					else
 					{
-						XmlNode xmlNode8 = CoUtils.XMLSelectSingleNode(xmlNode7, XmlBicsView);
-						if (xmlNode8 != null)
+						XmlNode filterBodyNode = CoUtils.XMLSelectSingleNode(filterHeaderNode, XmlBicsView);
+						if (filterBodyNode != null)
 						{
 							// Same rebuild as for the variables: drop the inherited namespace,
 							// then put the declaration back together from the header's attributes.
-							string oldValue2 = " xmlns=\"" + xmlNode8.NamespaceURI + "\"";
-							string outerXml2 = xmlNode8.OuterXml;
-							outerXml2 = outerXml2.Replace(oldValue2, "");
-							StringBuilder stringBuilder2 = new StringBuilder(outerXml2.Length + 100);
-							stringBuilder2.Append("<?xml");
-							foreach (XmlAttribute attribute2 in xmlNode7.Attributes)
+							string oldValue = " xmlns=\"" + filterBodyNode.NamespaceURI + "\"";
+							string outerXml = filterBodyNode.OuterXml;
+							outerXml = outerXml.Replace(oldValue, "");
+							StringBuilder stringBuilder = new StringBuilder(outerXml.Length + 100);
+							stringBuilder.Append("<?xml");
+							foreach (XmlAttribute attribute in filterHeaderNode.Attributes)
 							{
-								stringBuilder2.Append(" " + attribute2.OuterXml);
+								stringBuilder.Append(" " + attribute.OuterXml);
 							}
-							stringBuilder2.Append("?>");
-							stringBuilder2.Append(outerXml2);
-							_functionFilterRestartNavState = stringBuilder2.ToString();
+							stringBuilder.Append("?>");
+							stringBuilder.Append(outerXml);
+							_functionFilterRestartNavState = stringBuilder.ToString();
 						}
 					}
 				}
 			}
-			XmlNode xmlNode9 = CoUtils.XMLSelectSingleNode(xmlNode, XmlReferenceConfiguration);
-			if (xmlNode9 != null && xmlNode9.HasChildNodes)
+			XmlNode referenceConfigurationNode = CoUtils.XMLSelectSingleNode(xmlNode, XmlReferenceConfiguration);
+			if (referenceConfigurationNode != null && referenceConfigurationNode.HasChildNodes)
 			{
 				// The configuration is replaced only when the saved element has children;
 				// otherwise the existing entries stay.
 				_referenceConfiguration = new Dictionary<string, CrPlanningConfigEntry>();
-				XmlNodeList xmlNodeList = CoUtils.XMLSelectNodes(xmlNode9, XmlVariableRefConfig);
-				foreach (XmlNode item in xmlNodeList)
+				XmlNodeList variableRefNodes = CoUtils.XMLSelectNodes(referenceConfigurationNode, XmlVariableRefConfig);
+				foreach (XmlNode entryNode in variableRefNodes)
 				{
-					CrPlanningConfigEntry crPlanningConfigEntry = new CrPlanningConfigEntry(this);
-					string innerText = CoUtils.XMLSelectSingleNode(item, XmlTechName).InnerText;
-					string innerText2 = CoUtils.XMLSelectSingleNode(item, XmlReferenceType).InnerText;
-					crPlanningConfigEntry.IsVariableEntry = true;
-					if (!string.IsNullOrEmpty(innerText2))
+					CrPlanningConfigEntry entry = new CrPlanningConfigEntry(this);
+					string techName = CoUtils.XMLSelectSingleNode(entryNode, XmlTechName).InnerText;
+					string referenceType = CoUtils.XMLSelectSingleNode(entryNode, XmlReferenceType).InnerText;
+					entry.IsVariableEntry = true;
+					if (!string.IsNullOrEmpty(referenceType))
 					{
-						crPlanningConfigEntry.ReferenceType = DeserializeReferenceType(innerText2, out var success);
+						entry.ReferenceType = DeserializeReferenceType(referenceType, out var success);
 						result &= success;
 					}
-					if (crPlanningConfigEntry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell)
+					if (entry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell)
 					{
-						crPlanningConfigEntry.CellReference = CoUtils.XMLSelectSingleNode(item, XmlCellAdress).InnerText;
+						entry.CellReference = CoUtils.XMLSelectSingleNode(entryNode, XmlCellAdress).InnerText;
 					}
 					// Entries with an empty name are dropped. A duplicate name makes Add throw.
-					if (!string.IsNullOrEmpty(innerText))
+					if (!string.IsNullOrEmpty(techName))
 					{
-						_referenceConfiguration.Add(innerText, crPlanningConfigEntry);
+						_referenceConfiguration.Add(techName, entry);
 					}
 				}
-				XmlNodeList xmlNodeList2 = CoUtils.XMLSelectNodes(xmlNode9, "FilterRefConfig");
-				foreach (XmlNode item2 in xmlNodeList2)
+				XmlNodeList filterRefNodes = CoUtils.XMLSelectNodes(referenceConfigurationNode, "FilterRefConfig");
+				foreach (XmlNode entryNode in filterRefNodes)
 				{
-					CrPlanningConfigEntry crPlanningConfigEntry2 = new CrPlanningConfigEntry(this);
-					string innerText3 = CoUtils.XMLSelectSingleNode(item2, XmlTechName).InnerText;
-					string innerText4 = CoUtils.XMLSelectSingleNode(item2, XmlReferenceType).InnerText;
-					crPlanningConfigEntry2.IsVariableEntry = false;
-					if (!string.IsNullOrEmpty(innerText4))
+					CrPlanningConfigEntry entry = new CrPlanningConfigEntry(this);
+					string techName = CoUtils.XMLSelectSingleNode(entryNode, XmlTechName).InnerText;
+					string referenceType = CoUtils.XMLSelectSingleNode(entryNode, XmlReferenceType).InnerText;
+					entry.IsVariableEntry = false;
+					if (!string.IsNullOrEmpty(referenceType))
 					{
 						try
 						{
-							crPlanningConfigEntry2.ReferenceType = (CrPlanningConfigEntry.CreReferenceType)Enum.Parse(typeof(CrPlanningConfigEntry.CreReferenceType), innerText4, ignoreCase: true);
+							entry.ReferenceType = (CrPlanningConfigEntry.CreReferenceType)Enum.Parse(typeof(CrPlanningConfigEntry.CreReferenceType), referenceType, ignoreCase: true);
 						}
 						catch (Exception)
 						{
-							crPlanningConfigEntry2.ReferenceType = CrPlanningConfigEntry.CreReferenceType.Value;
+							entry.ReferenceType = CrPlanningConfigEntry.CreReferenceType.Value;
 						}
 					}
-					if (crPlanningConfigEntry2.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell)
+					if (entry.ReferenceType == CrPlanningConfigEntry.CreReferenceType.Cell)
 					{
-						crPlanningConfigEntry2.CellReference = CoUtils.XMLSelectSingleNode(item2, XmlCellAdress).InnerText;
+						entry.CellReference = CoUtils.XMLSelectSingleNode(entryNode, XmlCellAdress).InnerText;
 					}
-					if (!string.IsNullOrEmpty(innerText3))
+					if (!string.IsNullOrEmpty(techName))
 					{
-						_referenceConfiguration.Add(innerText3, crPlanningConfigEntry2);
+						_referenceConfiguration.Add(techName, entry);
 					}
 				}
 			}
