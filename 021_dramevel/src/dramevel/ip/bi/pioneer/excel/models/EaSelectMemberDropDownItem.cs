@@ -187,8 +187,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
             try
             {
-                int index1 = -1;
-                int index2 = -1;
+                int firstArgumentEnd = -1;
+                int secondArgumentEnd = -1;
 
                 var formula = this.EaRangeRequested.GetXlRange().Formula as string;
                 // The live cell formula is reused only if it is a SAPSelectMember call; otherwise
@@ -208,13 +208,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                     if (indexStartFirstArgument > 0)
                     {
-                        index1 = this.FindIndexOutsideQuotes(formula, indexStartFirstArgument, ',');
+                        firstArgumentEnd = this.FindIndexOutsideQuotes(formula, indexStartFirstArgument, ',');
                     }
-                    // index1 ends the first argument and index2 the second, e.g. =F("a","b","c")
-                    // gives the commas after "a" and "b", so only "b" is replaced.
-                    if (index1 > 0)
+                    // The two ends are the commas after the first and the second argument, e.g.
+                    // =F("a","b","c") gives the commas after "a" and "b", so only "b" is replaced.
+                    if (firstArgumentEnd > 0)
                     {
-                        index2 = this.FindIndexOutsideQuotes(formula, index1 + 1, ',');
+                        secondArgumentEnd = this.FindIndexOutsideQuotes(formula, firstArgumentEnd + 1, ',');
                     }
                 }
 
@@ -226,13 +226,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     protectionHelper.Unlock();
                 }
 
-                if (index1 > 0 && index2 > 0)
+                if (firstArgumentEnd > 0 && secondArgumentEnd > 0)
                 {
                     // -> Replace second argument of existing formula
                     string newFormula;
                     // Only the member argument is swapped, so other arguments the user edited in
                     // the cell are preserved.
-                    newFormula = formula.Substring(0, index1 + 1) + "\"" + (member ?? string.Empty) + "\"" + formula.Substring(index2);
+                    newFormula = formula.Substring(0, firstArgumentEnd + 1) + "\"" + (member ?? string.Empty) + "\"" + formula.Substring(secondArgumentEnd);
                     this.EaRangeRequested.GetXlRange().Formula = newFormula;
                 }
                 else

@@ -207,25 +207,25 @@ namespace dramevel.ip.bi.pioneer.excel.models
             string workingString = udfKey.Substring(EaUdfItem.ItemKeyPrefix.Length);
 
             // Find last part
-            int index2 = workingString.LastIndexOf("_", StringComparison.Ordinal);
+            int rowSeparator = workingString.LastIndexOf("_", StringComparison.Ordinal);
             // A result of 0 or less means there is no separator after the sheet part, so the key
             // cannot hold both a column and a row.
-            if (index2 <= 0)
+            if (rowSeparator <= 0)
             {
                 return null;
             }
 
             // find preceding part
-            int index1 = workingString.LastIndexOf("_", index2 - 1, StringComparison.Ordinal);
+            int columnSeparator = workingString.LastIndexOf("_", rowSeparator - 1, StringComparison.Ordinal);
             // The sheet id may itself contain underscores; only the last two separators are
             // treated as delimiters.
-            if (index1 < 0)
+            if (columnSeparator < 0)
             {
                 return null;
             }
-            string sheetId = workingString.Substring(0, index1); // "PS01x2_123_345" -> "PS01x2"
-            string sColumn = workingString.Substring(index1 + 1, index2 - index1 - 1); // "PS01x2_123_345" -> "123"
-            string sRow = workingString.Substring(index2 + 1); // "PS01x2_123_345" -> "345"
+            string sheetId = workingString.Substring(0, columnSeparator); // "PS01x2_123_345" -> "PS01x2"
+            string sColumn = workingString.Substring(columnSeparator + 1, rowSeparator - columnSeparator - 1); // "PS01x2_123_345" -> "123"
+            string sRow = workingString.Substring(rowSeparator + 1); // "PS01x2_123_345" -> "345"
 
             int column;
             int row;
