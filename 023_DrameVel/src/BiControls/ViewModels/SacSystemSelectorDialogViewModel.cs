@@ -109,18 +109,18 @@ namespace BiControls.ViewModels
 			try
 			{
 				(bool, ISacSystemInfo) tuple = _sacConnectionDialogService.CreateNewConnection();
-				bool item = tuple.Item1;
-				ISacSystemInfo item2 = tuple.Item2;
+				bool saved = tuple.Item1;
+				ISacSystemInfo systemInfo = tuple.Item2;
 				// A false flag means the user closed the connection dialog without saving, so
 				// nothing is added.
-				if (item)
+				if (saved)
 				{
 					// The list only changes after the helper has stored the connection; on failure
 					// the user sees an error toast and the list stays as it was.
-					if (_cloudDataSourceHelper.AddConnection(item2))
+					if (_cloudDataSourceHelper.AddConnection(systemInfo))
 					{
-						AvailableSystems.Add(item2);
-						SelectedSystem = item2;
+						AvailableSystems.Add(systemInfo);
+						SelectedSystem = systemInfo;
 					}
 					else
 					{
@@ -139,16 +139,16 @@ namespace BiControls.ViewModels
 			try
 			{
 				(bool, ISacSystemInfo) tuple = _sacConnectionDialogService.EditConnection(SelectedSystem);
-				bool item = tuple.Item1;
-				ISacSystemInfo item2 = tuple.Item2;
-				if (item)
+				bool saved = tuple.Item1;
+				ISacSystemInfo systemInfo = tuple.Item2;
+				if (saved)
 				{
 					// The stored connection is replaced first; only on success does the edited
 					// copy take the old entry's place at the same index.
-					if (_cloudDataSourceHelper.EditConnection(item2, SelectedSystem))
+					if (_cloudDataSourceHelper.EditConnection(systemInfo, SelectedSystem))
 					{
-						AvailableSystems[AvailableSystems.IndexOf(SelectedSystem)] = item2;
-						SelectedSystem = item2;
+						AvailableSystems[AvailableSystems.IndexOf(SelectedSystem)] = systemInfo;
+						SelectedSystem = systemInfo;
 					}
 					else
 					{
