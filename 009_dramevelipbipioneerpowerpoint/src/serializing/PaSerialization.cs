@@ -384,12 +384,12 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
                             // WriteDocumentItems. For example, "2" is cast back to the member
                             // whose value is 2. Parse errors here are outside the try and stop the
                             // whole item loop.
-                            CreInfoFieldType type1 = (CreInfoFieldType)Convert.ToInt32(infoFieldType.InnerText);
+                            CreInfoFieldType fieldType = (CreInfoFieldType)Convert.ToInt32(infoFieldType.InnerText);
                             bool labelChangedByUser = Convert.ToBoolean(labelChanged.InnerText);
                
                             try
                             {
-                                PaDpInfoFieldItem fieldItem = new PaDpInfoFieldItem(provider, type1, key.InnerText, keyPpt.InnerText, metaShapeKey.InnerText, labelChangedByUser);
+                                PaDpInfoFieldItem fieldItem = new PaDpInfoFieldItem(provider, fieldType, key.InnerText, keyPpt.InnerText, metaShapeKey.InnerText, labelChangedByUser);
                                 mApplication.ItemManager.AddItem(fieldItem);
                             }
                             catch (Exception)
@@ -786,14 +786,14 @@ namespace dramevel.ip.bi.pioneer.powerpoint.serializing
 
                         // The parse of InfoFieldType and LabelChangedByUser is outside the try, so
                         // a bad value there throws out of ReadItem.
-                        CreInfoFieldType type1 = (CreInfoFieldType)Convert.ToInt32(infoFieldType.InnerText);
+                        CreInfoFieldType fieldType = (CreInfoFieldType)Convert.ToInt32(infoFieldType.InnerText);
                         bool labelChangedByUser = Convert.ToBoolean(labelChanged.InnerText);
 
 
                         try
                         {
 
-                            PaDpInfoFieldItem fieldItem = new PaDpInfoFieldItem(dataProvider, type1, key.InnerText, keyPpt.InnerText, metaShapeKey.InnerText, labelChangedByUser);
+                            PaDpInfoFieldItem fieldItem = new PaDpInfoFieldItem(dataProvider, fieldType, key.InnerText, keyPpt.InnerText, metaShapeKey.InnerText, labelChangedByUser);
                             mApplication.ItemManager.AddItem(fieldItem);
 
                         }
