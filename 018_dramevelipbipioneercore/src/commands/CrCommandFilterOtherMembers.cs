@@ -102,12 +102,12 @@ namespace dramevel.ip.bi.pioneer.core.commands
          // Each listed member is removed from its characteristic's selection state; every member
          // not listed stays selected. An empty list per key changes nothing but still returns
          // true.
-         foreach (IQvCharacteristic item in iMemberDictionary.Keys)
+         foreach (IQvCharacteristic characteristic in iMemberDictionary.Keys)
          {
-            IComponentList selectionState = ((ICharacteristic)item).getSelectionState(); ;
-            foreach (IQvCharacteristicMember item2 in iMemberDictionary[item])
+            IComponentList selectionState = ((ICharacteristic)characteristic).getSelectionState(); ;
+            foreach (IQvCharacteristicMember member in iMemberDictionary[characteristic])
             {
-               selectionState.removeMember(item2);
+               selectionState.removeMember(member);
             }
          }
 

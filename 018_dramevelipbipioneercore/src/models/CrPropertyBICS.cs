@@ -68,8 +68,8 @@ namespace dramevel.ip.bi.pioneer.core.models
             set
             {
                 // Any value that is not a CrBicsBase, including null, clears the property.
-                if (value is CrBicsBase value1)
-                    CrBICSBaseValue = value1;
+                if (value is CrBicsBase bicsValue)
+                    CrBICSBaseValue = bicsValue;
                 else
                     CrBICSBaseValue = null;
             }

@@ -531,10 +531,10 @@ namespace dramevel.ip.bi.pioneer.core.models
                                                 orderIterator = iQVChar.getMembers((dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)iQVChar.getSelectionState()).iterator();
                                                 while (orderIterator.hasNext())
                                                 {
-                                                    var item2 = orderIterator.next();
-                                                    if (!oldPredefinedMembers.contains(item2))
+                                                    var selectedMember = orderIterator.next();
+                                                    if (!oldPredefinedMembers.contains(selectedMember))
                                                     {
-                                                        oldPredefinedMembers.add(item2);
+                                                        oldPredefinedMembers.add(selectedMember);
                                                     }
                                                 }
 

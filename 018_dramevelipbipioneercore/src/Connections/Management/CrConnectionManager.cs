@@ -262,8 +262,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				return;
 			}
 			dictionary.Remove(alias);
-			Dictionary<string, CrConnection> dictionary2;
-			this._cloneDic.TryRemove(runtimeId, out dictionary2);
+			Dictionary<string, CrConnection> removed;
+			this._cloneDic.TryRemove(runtimeId, out removed);
 			CoLogger.Write(string.Format("Connection count after removal: {0}", this._connectionDic.Count), CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
 		}
 
@@ -1416,10 +1416,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 					connectionInfo.SystemInfo = isInfo3;
 				}
 			}
-			catch (Exception exception2)
+			catch (Exception exception)
 			{
 				infoHasError = true;
-				CoLogger.Write(exception2, CoLogger.Severity.Error, null);
+				CoLogger.Write(exception, CoLogger.Severity.Error, null);
 			}
 		}
 
