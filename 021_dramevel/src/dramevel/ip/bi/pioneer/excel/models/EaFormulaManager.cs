@@ -1108,8 +1108,8 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     string workbookName = "SAP" + itemKey;
                     // Any old name with the same text elsewhere is deleted before adding, so the
                     // name always points at this cell.
-                    IName item = mWbApplication.Workbook.Names.GetItem(workbookName);
-                    item?.Delete();
+                    IName oldName = mWbApplication.Workbook.Names.GetItem(workbookName);
+                    oldName?.Delete();
                     mWbApplication.Workbook.Names.Add(workbookName, cell);
                     EaFddItem eaFddItem = new EaFddItem(mWbApplication, itemKey);
                     eaFddItem.UpdateNewFunctions(udfFunctionForFormulaString);
@@ -1148,20 +1148,20 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
             else if (IsSimpleFormula(EaUdfBase.FormulaNames.SAPSetFilterComponent, iFormulaString))
             {
-                IRange cell2 = iWorksheet.Worksheet.GetCells().GetCell(iCol, iRow);
-                IName name2 = cell2.Name;
+                IRange cell = iWorksheet.Worksheet.GetCells().GetCell(iCol, iRow);
+                IName name = cell.Name;
                 string itemKey = null;
-                if (name2 != null)
+                if (name != null)
                 {
-                    itemKey = name2.Name.Substring("SAP".Length);
+                    itemKey = name.Name.Substring("SAP".Length);
                 }
                 else
                 {
                     itemKey = iItemKey ?? mWbApplication.ItemManager.GenerateNewItemKey("Fdd");
                     string workbookName = "SAP" + itemKey;
-                    IName item2 = mWbApplication.Workbook.Names.GetItem(workbookName);
-                    item2?.Delete();
-                    mWbApplication.Workbook.Names.Add(workbookName, cell2);
+                    IName oldName = mWbApplication.Workbook.Names.GetItem(workbookName);
+                    oldName?.Delete();
+                    mWbApplication.Workbook.Names.Add(workbookName, cell);
                 }
 
                 if (mWbApplication.ItemManager.GetItem(itemKey) != null)
@@ -1182,7 +1182,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 eaFddItem3.EaRange = eaRange2;
                 eaFddItem3.FormulaString = iFormulaString;
                 eaFddItem3.RegisterContextChanged();
-                object cellText = cell2.Text;
+                object cellText = cell.Text;
                 if (cellText != null)
                 {
                     eaFddItem3.OldValue = cellText.ToString();
