@@ -86,11 +86,11 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
                 else
                 {
                     // KYF Structure with Members
-                    List<IQvStructureMember> list1 = GetMembers(iQueryView.QueryView, true);
-                    if (list1 != null)
+                    List<IQvStructureMember> measureStructureMembers = GetMembers(iQueryView.QueryView, true);
+                    if (measureStructureMembers != null)
                     {
                         mWithKyfStructure = true;
-                        foreach (IQvStructureMember item in list1)
+                        foreach (IQvStructureMember item in measureStructureMembers)
                         {
                             // The cast assumes every wrapper for a measure structure member is a
                             // CrQvCharacteristicMember; any other wrapper type throws
@@ -103,15 +103,15 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 
                     mCombo2Structure.Items.Clear();
                     // Char Structure with Members
-                    List<IQvStructureMember> list2 = GetMembers(iQueryView.QueryView, false);
-                    if (list2 != null)
+                    List<IQvStructureMember> characteristicStructureMembers = GetMembers(iQueryView.QueryView, false);
+                    if (characteristicStructureMembers != null)
                     {
                         mWithCharStructure = true;
                         // Holds a copy of the first member with a non-null value; it becomes the
                         // condition's initial structure member below.
                         var firstMember = new CrPropertyBicsBaseWithoutLineBreak(new CrPropertyBICSBase(), null);
 
-                        foreach (IQvStructureMember item in list2)
+                        foreach (IQvStructureMember item in characteristicStructureMembers)
                         {
                             var member = new CrPropertyBicsBaseWithoutLineBreak(new CrPropertyBICSBase(),
                                 iQueryView.GetBicsWrapper(item));

@@ -172,10 +172,10 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                 item.KeyDown += Panel_KeyDown;
             }
 
-            foreach (CnInformationControlItem item1 in mPanelAdditionalInfo.Controls)
+            foreach (CnInformationControlItem item in mPanelAdditionalInfo.Controls)
             {
-                item1.PreviewKeyDown += Panel_PreviewKeyDown;
-                item1.KeyDown += Panel_KeyDown;
+                item.PreviewKeyDown += Panel_PreviewKeyDown;
+                item.KeyDown += Panel_KeyDown;
             }
 
             mInfoItemLogonUser.Header = CrInfoField.GetLabel(CreInfoFieldType.LogonUser);

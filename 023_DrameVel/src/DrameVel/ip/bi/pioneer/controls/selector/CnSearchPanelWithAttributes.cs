@@ -256,8 +256,8 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                             SearchAttribute = lSelectorAttribute,
                             SearchPresentation = lTag[0] as bi.bics.dataaccess.@base.constants.Presentation
                         };
-                        var item2 = new ToolStripMenuItem(item.Text) { Tag = lSearchArgs };
-                        mSearchComboBox.Items.Add(item2);
+                        var menuItem = new ToolStripMenuItem(item.Text) { Tag = lSearchArgs };
+                        mSearchComboBox.Items.Add(menuItem);
                     }
                 }
             }
