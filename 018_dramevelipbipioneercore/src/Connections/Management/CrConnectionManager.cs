@@ -322,13 +322,12 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				where kvp.Value.IsConnected && systemId.Equals(kvp.Value.SystemInfo.RuntimeId)
 				select kvp).FirstOrDefault<KeyValuePair<string, CrConnection>>().Value;
 			}
-			CrConnection crConnection2 = crConnection;
 			CrConnection result;
-			if (crConnection2 != null)
+			if (crConnection != null)
 			{
-				ISystemInfo systemInfo = crConnection2.SystemInfo;
+				ISystemInfo systemInfo = crConnection.SystemInfo;
 				CoLogger.Write("Found the default connection with SystemId '" + ((systemInfo != null) ? systemInfo.SystemId : null) + "' and Alias '" + ((systemInfo != null) ? systemInfo.Alias : null) + "'", CoLogger.Severity.Verbose, AoPluginLogCategory.Connection);
-				result = crConnection2;
+				result = crConnection;
 			}
 			else
 			{
@@ -870,14 +869,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			{
 				return;
 			}
-			IBwRfcSystemInfo iBwRfcSystemInfo2 = OssHelper.TryGetOssSystemInfo(connectionInfo.SystemInfo);
-			if (iBwRfcSystemInfo2 == null)
+			IBwRfcSystemInfo ossSystemInfo = OssHelper.TryGetOssSystemInfo(connectionInfo.SystemInfo);
+			if (ossSystemInfo == null)
 			{
 				return;
 			}
-			iBwRfcSystemInfo2.Client = iBwRfcSystemInfo.Client;
-			iBwRfcSystemInfo2.Language = iBwRfcSystemInfo.Language;
-			connectionInfo.SystemInfo = iBwRfcSystemInfo2;
+			ossSystemInfo.Client = iBwRfcSystemInfo.Client;
+			ossSystemInfo.Language = iBwRfcSystemInfo.Language;
+			connectionInfo.SystemInfo = ossSystemInfo;
 		}
 
 		/// <summary>
@@ -900,14 +899,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				{
 					return;
 				}
-				IBwRfcSystemInfo iBwRfcSystemInfo2 = systemInfo as IBwRfcSystemInfo;
-				if (iBwRfcSystemInfo2 != null)
+				IBwRfcSystemInfo detailBwSystemInfo = systemInfo as IBwRfcSystemInfo;
+				if (detailBwSystemInfo != null)
 				{
-					IBwRfcSystemInfo iBwRfcSystemInfo3 = connectionInfo.SystemInfo as IBwRfcSystemInfo;
-					if (iBwRfcSystemInfo3 != null)
+					IBwRfcSystemInfo currentBwSystemInfo = connectionInfo.SystemInfo as IBwRfcSystemInfo;
+					if (currentBwSystemInfo != null)
 					{
-						iBwRfcSystemInfo2.Language = iBwRfcSystemInfo3.Language;
-						iBwRfcSystemInfo2.Client = iBwRfcSystemInfo3.Client;
+						detailBwSystemInfo.Language = currentBwSystemInfo.Language;
+						detailBwSystemInfo.Client = currentBwSystemInfo.Client;
 					}
 				}
 				connectionInfo.SystemInfo = systemInfo;
@@ -915,10 +914,10 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			if (securePortDefined)
 			{
-				ISystemInfo systemInfo2 = this.GetSystemInfoDetail(connectionInfo.SystemInfo, connectionInfo.User);
-				if (systemInfo2 != null)
+				ISystemInfo systemInfo = this.GetSystemInfoDetail(connectionInfo.SystemInfo, connectionInfo.User);
+				if (systemInfo != null)
 				{
-					connectionInfo.SystemInfo = systemInfo2;
+					connectionInfo.SystemInfo = systemInfo;
 				}
 			}
 		}
@@ -1291,13 +1290,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 		private void HandleConnectionBwSystemInfoDoesNotExist(CoConnectionInfo connectionInfo, ref bool connectionExists, ref bool infoHasError)
 		{
 			IBwRfcSystemInfo iBwRfcSystemInfo = connectionInfo.SystemInfo as IBwRfcSystemInfo;
-			IBwRfcSystemInfo iBwRfcSystemInfo2 = OssHelper.TryGetOssSystemInfo(iBwRfcSystemInfo);
+			IBwRfcSystemInfo ossSystemInfo = OssHelper.TryGetOssSystemInfo(iBwRfcSystemInfo);
 			ISystemInfo systemInfo;
 			// An OSS system info takes priority. It is already counted as existing if it is
 			// pooled, so no merge is done.
-			if (iBwRfcSystemInfo2 != null)
+			if (ossSystemInfo != null)
 			{
-				systemInfo = iBwRfcSystemInfo2;
+				systemInfo = ossSystemInfo;
 				systemInfo.ContextId = connectionInfo.SystemInfo.ContextId;
 				connectionExists = this.IsPooled(systemInfo.Alias);
 			}
@@ -1353,11 +1352,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				}
 				// This cast throws for a non-RFC info, and the catch below marks it as an info
 				// error.
-				IBwRfcSystemInfo iBwRfcSystemInfo3 = (IBwRfcSystemInfo)connectionInfo.SystemInfo;
-				bool sncNoSso = iBwRfcSystemInfo3.SncNoSso;
+				IBwRfcSystemInfo bwSystemInfo = (IBwRfcSystemInfo)connectionInfo.SystemInfo;
+				bool sncNoSso = bwSystemInfo.SncNoSso;
 				// Local systems count as SSO when they are secure and not marked as SNC without
 				// SSO. Remote systems follow their SsoEnabled flag.
-				bool useSso = iBwRfcSystemInfo3.IsLocal ? (iBwRfcSystemInfo3.IsSecure && !sncNoSso) : iBwRfcSystemInfo3.SsoEnabled;
+				bool useSso = bwSystemInfo.IsLocal ? (bwSystemInfo.IsSecure && !sncNoSso) : bwSystemInfo.SsoEnabled;
 				CoLogger.Write(string.Format("IsSso = {0}", useSso), CoLogger.Severity.Verbose, null);
 				if (!connectionExists && useSso)
 				{
@@ -1386,14 +1385,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 						{
 							CoLogger.Write(connectionExists ? "Calling TrySsoLogon succeeded" : "Calling TrySsoLogon failed", CoLogger.Severity.Verbose, null);
 						}
-						else if (!connectionExists && string.IsNullOrEmpty(iBwRfcSystemInfo3.Client) && string.IsNullOrEmpty(iBwRfcSystemInfo3.Language))
+						else if (!connectionExists && string.IsNullOrEmpty(bwSystemInfo.Client) && string.IsNullOrEmpty(bwSystemInfo.Language))
 						{
 							CoLogger.Write("Calling TrySsoLogon failed. Showing BW SSO Logon Dialog", CoLogger.Severity.Verbose, null);
-							ISystemInfo isInfo2 = connectionInfo.SystemInfo;
+							ISystemInfo isInfo = connectionInfo.SystemInfo;
 							bool canceled = false;
-							connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo2, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null);
+							connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, true, connectionInfo.Message, false, null);
 							connectionInfo.LogonCanceled = canceled;
-							connectionInfo.SystemInfo = isInfo2;
+							connectionInfo.SystemInfo = isInfo;
 						}
 						else
 						{
@@ -1402,18 +1401,18 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 					}
 				}
 				// A cancelled logon on a secure system does not fall back to the password dialog.
-				if (iBwRfcSystemInfo3.IsSecure && connectionInfo.LogonCanceled)
+				if (bwSystemInfo.IsSecure && connectionInfo.LogonCanceled)
 				{
 					return;
 				}
 				if (!connectionExists && !CrSession.Instance.PrecalculationMode && !CrSession.Instance.BoeHandler.LogonCanceled)
 				{
 					CoLogger.Write("Connection could not be established automatically. Must show user/pw dialog", CoLogger.Severity.Verbose, null);
-					ISystemInfo isInfo3 = connectionInfo.SystemInfo;
+					ISystemInfo isInfo = connectionInfo.SystemInfo;
 					bool canceled = false;
-					connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo3, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null);
+					connectionExists = CrSession.Instance.SystemInfoGetter.ShowDialogEx(ref isInfo, out canceled, connectionInfo.ShowSkip, connectionInfo.HideAdvanced, false, connectionInfo.Message, false, null);
 					connectionInfo.LogonCanceled = canceled;
-					connectionInfo.SystemInfo = isInfo3;
+					connectionInfo.SystemInfo = isInfo;
 				}
 			}
 			catch (Exception exception)
@@ -1543,11 +1542,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				else
 				{
 					list = CrDataSourceHelper.Instance.GetLocalOdbcHanaSystems();
-					foreach (ISystemInfo systemInfo2 in list)
+					foreach (ISystemInfo candidate in list)
 					{
-						if (string.Equals(systemInfo2.SystemDescription, systemInfo.SystemDescription, StringComparison.OrdinalIgnoreCase))
+						if (string.Equals(candidate.SystemDescription, systemInfo.SystemDescription, StringComparison.OrdinalIgnoreCase))
 						{
-							result = (ISystemInfo)systemInfo2.Clone();
+							result = (ISystemInfo)candidate.Clone();
 							break;
 						}
 					}
@@ -1578,21 +1577,21 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			ICloudSystemInfo cloudSystemInfo;
 			if ((cloudSystemInfo = (systemInfo as ICloudSystemInfo)) != null)
 			{
-				ICloudSystemInfo cloudSystemInfo2 = result as ICloudSystemInfo;
-				if (cloudSystemInfo2 != null)
+				ICloudSystemInfo resultCloudSystemInfo = result as ICloudSystemInfo;
+				if (resultCloudSystemInfo != null)
 				{
-					cloudSystemInfo2.LogonType = cloudSystemInfo.LogonType;
-					cloudSystemInfo2.SystemInfoProvider = cloudSystemInfo.SystemInfoProvider;
+					resultCloudSystemInfo.LogonType = cloudSystemInfo.LogonType;
+					resultCloudSystemInfo.SystemInfoProvider = cloudSystemInfo.SystemInfoProvider;
 				}
 			}
 			ISacSystemInfo sacSystemInfo;
 			if ((sacSystemInfo = (systemInfo as ISacSystemInfo)) != null)
 			{
-				ISacSystemInfo sacSystemInfo2 = result as ISacSystemInfo;
-				if (sacSystemInfo2 != null)
+				ISacSystemInfo resultSacSystemInfo = result as ISacSystemInfo;
+				if (resultSacSystemInfo != null)
 				{
-					sacSystemInfo2.IsLiveDataConnectionsContainer = sacSystemInfo.IsLiveDataConnectionsContainer;
-					sacSystemInfo2.EnabledForLiveDataConnections = sacSystemInfo.EnabledForLiveDataConnections;
+					resultSacSystemInfo.IsLiveDataConnectionsContainer = sacSystemInfo.IsLiveDataConnectionsContainer;
+					resultSacSystemInfo.EnabledForLiveDataConnections = sacSystemInfo.EnabledForLiveDataConnections;
 				}
 			}
 			return result;
@@ -1609,19 +1608,19 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				", RuntimeId: ",
 				systemInfo.RuntimeId
 			}), CoLogger.Severity.Verbose, null);
-			ISystemInfo systemInfo2;
+			ISystemInfo result;
 			if (systemInfo.IsLocal)
 			{
 				List<ISystemInfo> bwInaSystems = CrDataSourceHelper.Instance.GetBwInaSystems();
 				CrConnection connection = this.GetConnection(systemInfo.Alias);
-				systemInfo2 = ((connection != null) ? ((ISystemInfo)connection.SystemInfo.Clone()) : null);
-				if (systemInfo2 == null)
+				result = ((connection != null) ? ((ISystemInfo)connection.SystemInfo.Clone()) : null);
+				if (result == null)
 				{
-					foreach (ISystemInfo systemInfo3 in bwInaSystems)
+					foreach (ISystemInfo candidate in bwInaSystems)
 					{
-						if (string.Equals(systemInfo3.SystemId, systemInfo.SystemId, StringComparison.OrdinalIgnoreCase))
+						if (string.Equals(candidate.SystemId, systemInfo.SystemId, StringComparison.OrdinalIgnoreCase))
 						{
-							systemInfo2 = (ISystemInfo)systemInfo3.Clone();
+							result = (ISystemInfo)candidate.Clone();
 							break;
 						}
 					}
@@ -1629,23 +1628,23 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 			}
 			else
 			{
-				systemInfo2 = CrSession.Instance.BoeHandler.RefreshSystemFromBoe(systemInfo);
+				result = CrSession.Instance.BoeHandler.RefreshSystemFromBoe(systemInfo);
 			}
-			if (systemInfo2 != null)
+			if (result != null)
 			{
-				systemInfo2.RuntimeId = systemInfo.RuntimeId;
-				systemInfo2.ContextId = systemInfo.ContextId;
+				result.RuntimeId = systemInfo.RuntimeId;
+				result.ContextId = systemInfo.ContextId;
 			}
 			ISacSystemInfo sacSystemInfo;
 			if ((sacSystemInfo = (systemInfo as ISacSystemInfo)) != null)
 			{
-				ISacSystemInfo sacSystemInfo2 = systemInfo2 as ISacSystemInfo;
-				if (sacSystemInfo2 != null)
+				ISacSystemInfo resultSacSystemInfo = result as ISacSystemInfo;
+				if (resultSacSystemInfo != null)
 				{
-					sacSystemInfo2.LogonType = sacSystemInfo.LogonType;
+					resultSacSystemInfo.LogonType = sacSystemInfo.LogonType;
 				}
 			}
-			return systemInfo2;
+			return result;
 		}
 
 		protected virtual bool TryConnectionClone(ISystemInfo systemInfo, string reentranceTicket = null, bool getNewTicket = false, bool replaceExisting = false, bool isBasicConnection = false)
@@ -1664,13 +1663,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				}
 				// Source priority: an exact runtime-id alias, then "<runtimeId>_Default", then any
 				// default connection for the key.
-				CrConnection crConnection2 = this.GetConnection(systemInfo.RuntimeId) ?? this.GetConnection(systemInfo.RuntimeId + DefaultConnectionSuffix) ?? this.GetDefaultConnection(systemKey);
-				if (crConnection2 != null)
+				CrConnection sourceConnection = this.GetConnection(systemInfo.RuntimeId) ?? this.GetConnection(systemInfo.RuntimeId + DefaultConnectionSuffix) ?? this.GetDefaultConnection(systemKey);
+				if (sourceConnection != null)
 				{
-					if (crConnection2.SystemInfo is IBwSystemInfo)
+					if (sourceConnection.SystemInfo is IBwSystemInfo)
 					{
 						CoLogger.Write("Try to create a new BW connection", CoLogger.Severity.Verbose, null);
-						crConnection = ConnectionFactory.CreateBwConnection(systemInfo, crConnection2 as CrBwConnection, reentranceTicket, isBasicConnection);
+						crConnection = ConnectionFactory.CreateBwConnection(systemInfo, sourceConnection as CrBwConnection, reentranceTicket, isBasicConnection);
 						CoLogger.Write("Got BW connection", CoLogger.Severity.Verbose, null);
 						// The ping runs inside the new alias's session, so a bad ticket or a dead
 						// channel fails here, before the clone is pooled.
@@ -1687,7 +1686,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 					else
 					{
 						ICloneableConnection cloneableConnection;
-						if ((cloneableConnection = (crConnection2 as ICloneableConnection)) != null)
+						if ((cloneableConnection = (sourceConnection as ICloneableConnection)) != null)
 						{
 							crConnection = (cloneableConnection.CloneAndReplaceSystemInfo(systemInfo) as CrConnection);
 							if (crConnection != null)
@@ -1754,28 +1753,27 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				systemInfo.ContextId = "Default";
 			}
 			this.SetSystemRuntimeId(systemInfo);
-			ISystemInfo systemInfo2 = systemInfo;
 			IBwSystemInfo iBwSystemInfo;
-			if ((iBwSystemInfo = (systemInfo2 as IBwSystemInfo)) != null)
+			if ((iBwSystemInfo = (systemInfo as IBwSystemInfo)) != null)
 			{
 				return this.LogonSapBw(iBwSystemInfo, user, password, ticket, ticketForMetaData);
 			}
 			CoBoeSystemInfo coBoeSystemInfo;
-			if ((coBoeSystemInfo = (systemInfo2 as CoBoeSystemInfo)) != null)
+			if ((coBoeSystemInfo = (systemInfo as CoBoeSystemInfo)) != null)
 			{
 				return this.LogonBoe(coBoeSystemInfo, user, password, ticket);
 			}
 			IHttpSystemInfo httpSystemInfo;
-			if ((httpSystemInfo = (systemInfo2 as IHttpSystemInfo)) != null)
+			if ((httpSystemInfo = (systemInfo as IHttpSystemInfo)) != null)
 			{
 				return CrConnectionManager.LogonIna(httpSystemInfo, user, password, ticket);
 			}
 			IFileCsvSystemInfo fileCsvSystemInfo;
-			if ((fileCsvSystemInfo = (systemInfo2 as IFileCsvSystemInfo)) != null)
+			if ((fileCsvSystemInfo = (systemInfo as IFileCsvSystemInfo)) != null)
 			{
 				return CrConnectionManager.LogonFileCsv(fileCsvSystemInfo);
 			}
-			CoLogger.Write(string.Format("Unknown CoSystemInfo Type {0}", systemInfo2.GetType()), CoLogger.Severity.Warning, null);
+			CoLogger.Write(string.Format("Unknown CoSystemInfo Type {0}", systemInfo.GetType()), CoLogger.Severity.Warning, null);
 			return false;
 		}
 
@@ -2037,16 +2035,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Management
 				RfcCommunicationException rfcCommunicationException;
 				if ((ex = (innerException as RfcInvalidParameterException)) != null)
 				{
-					RfcInvalidParameterException rfcException2 = ex;
-					rfcException = rfcException2;
+					rfcException = ex;
 					return true;
 				}
 				if ((rfcCommunicationException = (innerException as RfcCommunicationException)) != null)
 				{
-					RfcCommunicationException rfcCommunicationException2 = rfcCommunicationException;
-					if (rfcCommunicationException2.ErrorCode == RfcBaseException.NCO_ERROR_HOST_UNKNOWN || rfcCommunicationException2.ErrorCode == RfcBaseException.NCO_ERROR_SERVICE_UNKNOWN || rfcCommunicationException2.ErrorCode == RfcBaseException.NCO_ERROR_CONNECTION_STATE || rfcCommunicationException2.ErrorCode == RfcBaseException.NCO_ERROR_CONNECTION_RESET_BY_PEER || rfcCommunicationException2.ErrorCode == RfcBaseException.NCO_ERROR_LOAD_BALANCING_UNKNOWN_GROUP)
+					if (rfcCommunicationException.ErrorCode == RfcBaseException.NCO_ERROR_HOST_UNKNOWN || rfcCommunicationException.ErrorCode == RfcBaseException.NCO_ERROR_SERVICE_UNKNOWN || rfcCommunicationException.ErrorCode == RfcBaseException.NCO_ERROR_CONNECTION_STATE || rfcCommunicationException.ErrorCode == RfcBaseException.NCO_ERROR_CONNECTION_RESET_BY_PEER || rfcCommunicationException.ErrorCode == RfcBaseException.NCO_ERROR_LOAD_BALANCING_UNKNOWN_GROUP)
 					{
-						rfcException = rfcCommunicationException2;
+						rfcException = rfcCommunicationException;
 						return true;
 					}
 				}
