@@ -633,11 +633,11 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
           return crVariant;
         }
       }
-      foreach (CrVariant crVariant2 in GetPublicVariants())
+      foreach (CrVariant crVariant in GetPublicVariants())
       {
-        if (crVariant2.RefKey == technicalName)
+        if (crVariant.RefKey == technicalName)
         {
-          return crVariant2;
+          return crVariant;
         }
       }
       return null;
@@ -664,11 +664,11 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       }
       // The old description is put back when saving fails, so the in-memory object still matches
       // what is stored.
-      string description2 = variant.Description;
+      string oldDescription = variant.Description;
       variant.Description = description;
       if (!variant.Save(variant.VariantXml))
       {
-        variant.Description = description2;
+        variant.Description = oldDescription;
         return false;
       }
       return true;
@@ -754,11 +754,10 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       }
       else if (_variantCatalog.VariantCatalog is IVariantTypeConverter)
       {
-        IVariant variant2 = (_variantCatalog.VariantCatalog as IVariantTypeConverter).ConvertToUserVariant(variant.Variant);
-        if (variant2 != null)
+        IVariant convertedVariant = (_variantCatalog.VariantCatalog as IVariantTypeConverter).ConvertToUserVariant(variant.Variant);
+        if (convertedVariant != null)
         {
-          CrVariant crVariant = (CrVariant)CrSession.Instance.BicsFactory.createModelAdapter(variant2, this);
-          variant = crVariant;
+          variant = (CrVariant)CrSession.Instance.BicsFactory.createModelAdapter(convertedVariant, this);
           result = true;
         }
       }
@@ -766,17 +765,17 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
       {
         // Otherwise the variant is copied and then the original deleted. If deleting the original
         // fails, the copy is removed again so no duplicate is left.
-        CrVariant crVariant2 = _variantCatalog.CreateUserVariant(variant.Description);
-        if (crVariant2 != null && crVariant2.Save(variantXml))
+        CrVariant copy = _variantCatalog.CreateUserVariant(variant.Description);
+        if (copy != null && copy.Save(variantXml))
         {
           result = variant.Remove();
           if (result)
           {
-            variant = crVariant2;
+            variant = copy;
           }
           else
           {
-            crVariant2.Remove();
+            copy.Remove();
           }
         }
       }
@@ -807,11 +806,10 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
         string validTechnicalName = GetValidTechnicalName(technicalName);
         if (_variantCatalog.VariantCatalog is IVariantTypeConverter)
         {
-          IVariant variant2 = (_variantCatalog.VariantCatalog as IVariantTypeConverter).ConvertToPublicVariant(variant.Variant, validTechnicalName);
-          if (variant2 != null)
+          IVariant convertedVariant = (_variantCatalog.VariantCatalog as IVariantTypeConverter).ConvertToPublicVariant(variant.Variant, validTechnicalName);
+          if (convertedVariant != null)
           {
-            CrVariant crVariant = (CrVariant)CrSession.Instance.BicsFactory.createModelAdapter(variant2, this);
-            variant = crVariant;
+            variant = (CrVariant)CrSession.Instance.BicsFactory.createModelAdapter(convertedVariant, this);
             result = true;
           }
         }
@@ -819,17 +817,17 @@ namespace dramevel.ip.bi.pioneer.core.models.variants
         {
           // Otherwise the variant is copied and then the original deleted. If deleting the
           // original fails, the copy is removed again so no duplicate is left.
-          CrVariant crVariant2 = _variantCatalog.CreatePublicVariant(variant.Description, validTechnicalName);
-          if (crVariant2 != null && crVariant2.Save(variantXml))
+          CrVariant copy = _variantCatalog.CreatePublicVariant(variant.Description, validTechnicalName);
+          if (copy != null && copy.Save(variantXml))
           {
             result = variant.Remove();
             if (result)
             {
-              variant = crVariant2;
+              variant = copy;
             }
             else
             {
-              crVariant2.Remove();
+              copy.Remove();
             }
           }
         }
