@@ -48,56 +48,56 @@ public class Nco3Function :
   /// </summary>
   private void setAllParameter()
   {
-    RfcStructureMetadata structureMetadata1 = new RfcStructureMetadata("IMPORTING");
-    RfcStructureMetadata structureMetadata2 = new RfcStructureMetadata("EXPORTING");
-    RfcStructureMetadata structureMetadata3 = new RfcStructureMetadata("TABLES");
+    RfcStructureMetadata importingMetadata = new RfcStructureMetadata("IMPORTING");
+    RfcStructureMetadata exportingMetadata = new RfcStructureMetadata("EXPORTING");
+    RfcStructureMetadata tablesMetadata = new RfcStructureMetadata("TABLES");
     for (int index = 0; index < this.ncoFunction.Metadata.ParameterCount; ++index)
     {
       switch (this.ncoFunction.Metadata[index].Direction)
       {
         case RfcDirection.IMPORT:
-          structureMetadata1.AddField(this.getFieldMetadata(this.ncoFunction.Metadata[index]));
+          importingMetadata.AddField(this.getFieldMetadata(this.ncoFunction.Metadata[index]));
           continue;
         case RfcDirection.EXPORT:
-          structureMetadata2.AddField(this.getFieldMetadata(this.ncoFunction.Metadata[index]));
+          exportingMetadata.AddField(this.getFieldMetadata(this.ncoFunction.Metadata[index]));
           continue;
         case RfcDirection.CHANGING:
           // Changing parameters have no matching structure and stop the build.
           throw new NotSupportedException();
         case RfcDirection.TABLES:
-          structureMetadata3.AddField(this.getFieldMetadata(this.ncoFunction.Metadata[index]));
+          tablesMetadata.AddField(this.getFieldMetadata(this.ncoFunction.Metadata[index]));
           continue;
         default:
           continue;
       }
     }
     // Importing stays null when the function has no import parameters, so callers must check it.
-    if (structureMetadata1.FieldCount > 0)
+    if (importingMetadata.FieldCount > 0)
     {
-      SAP.Middleware.Connector.IRfcStructure iRfcStructure = structureMetadata1.CreateStructure();
+      SAP.Middleware.Connector.IRfcStructure iRfcStructure = importingMetadata.CreateStructure();
       iRfcStructure.Metadata.SetTotalLength(iRfcStructure.Metadata.NucLength, iRfcStructure.Metadata.UcLength);
       this.importing = new Nco3Structure(iRfcStructure, (Nco3Proxy) this.rfcProxy);
     }
-    if (structureMetadata2.FieldCount > 0)
+    if (exportingMetadata.FieldCount > 0)
     {
-      SAP.Middleware.Connector.IRfcStructure iRfcStructure = structureMetadata2.CreateStructure();
-      structureMetadata2.SetTotalLength(structureMetadata2.NucLength, structureMetadata2.UcLength);
+      SAP.Middleware.Connector.IRfcStructure iRfcStructure = exportingMetadata.CreateStructure();
+      exportingMetadata.SetTotalLength(exportingMetadata.NucLength, exportingMetadata.UcLength);
       this.exporting = new Nco3Structure(iRfcStructure, (Nco3Proxy) this.rfcProxy);
     }
     else
     {
-      SAP.Middleware.Connector.IRfcStructure iRfcStructure = structureMetadata2.CreateStructure();
+      SAP.Middleware.Connector.IRfcStructure iRfcStructure = exportingMetadata.CreateStructure();
       this.exporting = new Nco3Structure(iRfcStructure, (Nco3Proxy) this.rfcProxy);
     }
-    if (structureMetadata3.FieldCount > 0)
+    if (tablesMetadata.FieldCount > 0)
     {
-      SAP.Middleware.Connector.IRfcStructure iRfcStructure = structureMetadata3.CreateStructure();
+      SAP.Middleware.Connector.IRfcStructure iRfcStructure = tablesMetadata.CreateStructure();
       iRfcStructure.Metadata.SetTotalLength(iRfcStructure.Metadata.NucLength, iRfcStructure.Metadata.UcLength);
       this.tables = new Nco3Structure(iRfcStructure, (Nco3Proxy) this.rfcProxy);
     }
     else
     {
-      SAP.Middleware.Connector.IRfcStructure iRfcStructure = structureMetadata3.CreateStructure();
+      SAP.Middleware.Connector.IRfcStructure iRfcStructure = tablesMetadata.CreateStructure();
       this.tables = new Nco3Structure(iRfcStructure, (Nco3Proxy) this.rfcProxy);
     }
     this.setdone = true;
@@ -249,23 +249,23 @@ public class Nco3Function :
     else
       stringBuilder.Append("Not yet executed!\n");
     // Reading the parameters here builds them if needed, so printing can have that side effect.
-    Nco3Structure parameters1 = (Nco3Structure) this.getImportingParameters();
-    if (parameters1 != null && parameters1.getFields().Length != 0)
+    Nco3Structure importingParameters = (Nco3Structure) this.getImportingParameters();
+    if (importingParameters != null && importingParameters.getFields().Length != 0)
     {
       stringBuilder.Append("\nImporting:\n");
-      parameters1.ToString("  ", stringBuilder);
+      importingParameters.ToString("  ", stringBuilder);
     }
-    Nco3Structure parameters2 = (Nco3Structure) this.getExportingParameters();
-    if (parameters2.getFields().Length != 0)
+    Nco3Structure exportingParameters = (Nco3Structure) this.getExportingParameters();
+    if (exportingParameters.getFields().Length != 0)
     {
       stringBuilder.Append("\nExporting:\n");
-      parameters2.ToString("  ", stringBuilder);
+      exportingParameters.ToString("  ", stringBuilder);
     }
-    Nco3Structure parameters3 = (Nco3Structure) this.getTablesParameters();
-    if (parameters3.getFields().Length != 0)
+    Nco3Structure tablesParameters = (Nco3Structure) this.getTablesParameters();
+    if (tablesParameters.getFields().Length != 0)
     {
       stringBuilder.Append("\nTables:\n");
-      parameters3.ToString("  ", stringBuilder);
+      tablesParameters.ToString("  ", stringBuilder);
     }
     return stringBuilder.ToString();
   }
@@ -294,25 +294,25 @@ public class Nco3Function :
       else
         stringBuffer.append("<EXECUTED>false</EXECUTED>\n");
     }
-    Nco3Structure parameters1 = (Nco3Structure) this.getImportingParameters();
-    if (parameters1 != null && parameters1.getFields().Length != 0)
+    Nco3Structure importingParameters = (Nco3Structure) this.getImportingParameters();
+    if (importingParameters != null && importingParameters.getFields().Length != 0)
     {
       stringBuffer.append("<IMPORTING>\n");
-      stringBuffer.append(parameters1.getStateXml(mode));
+      stringBuffer.append(importingParameters.getStateXml(mode));
       stringBuffer.append("</IMPORTING>\n");
     }
-    Nco3Structure parameters2 = (Nco3Structure) this.getExportingParameters();
-    if (parameters2.getFields().Length != 0)
+    Nco3Structure exportingParameters = (Nco3Structure) this.getExportingParameters();
+    if (exportingParameters.getFields().Length != 0)
     {
       stringBuffer.append("<EXPORTING>\n");
-      stringBuffer.append(parameters2.getStateXml(mode));
+      stringBuffer.append(exportingParameters.getStateXml(mode));
       stringBuffer.append("</EXPORTING>\n");
     }
-    Nco3Structure parameters3 = (Nco3Structure) this.getTablesParameters();
-    if (parameters3.getFields().Length != 0)
+    Nco3Structure tablesParameters = (Nco3Structure) this.getTablesParameters();
+    if (tablesParameters.getFields().Length != 0)
     {
       stringBuffer.append("<TABLES>\n");
-      stringBuffer.append(parameters3.getStateXml(mode));
+      stringBuffer.append(tablesParameters.getStateXml(mode));
       stringBuffer.append("</TABLES>\n");
     }
     stringBuffer.append("</FUNCTION>");
