@@ -87,7 +87,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       // as not connected without creating a pool.
       if (!(destination is IRfcDestination) && !(destination is IWsDestination))
       {
-        TraceLog.Warn(FrameworkLogCategory.Connection, "Invalid destination for check IsConnected: " + (object) destination?.Name);
+        TraceLog.Warn(FrameworkLogCategory.Connection, "Invalid destination for check IsConnected: " + destination?.Name);
         return false;
       }
       IBwConnectionPool connectionPool = this.GetConnectionPool(destination);
@@ -113,7 +113,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       bool isConnected;
       if (session?.Destination == null)
       {
-        TraceLog.Warn(FrameworkLogCategory.Default, string.Format("Cannot make the RFC connection due to null session. Destination: {0}", (object) session?.Destination));
+        TraceLog.Warn(FrameworkLogCategory.Default, string.Format("Cannot make the RFC connection due to null session. Destination: {0}", session?.Destination));
         return null;
       }
       TraceLog.Info(FrameworkLogCategory.Connection, "Try to establish a connection to session " + session.Alias + " with destination " + session.Destination?.Name);
@@ -121,7 +121,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       // Never null here in practice, because the helper throws when no connection exists; a null
       // destination is already caught above.
       if ((connection = this.GetExistingConnection(session, out isConnected)) == null)
-        throw new InvalidOperationException(string.Format("Could not get a valid connection for session {0}", (object) session));
+        throw new InvalidOperationException(string.Format("Could not get a valid connection for session {0}", session));
       if (isConnected)
       {
         TraceLog.Debug(FrameworkLogCategory.Connection, "Session " + session.Alias + " is already connected.");
@@ -134,7 +134,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
         authentication = this.GetAuthenticationFromLoginPrompt(session as IRfcSession);
       else if (AuthenticationType.Sso.Equals((object) authenticationType))
         authentication = (IAuthentication) new SsoAuthentication();
-      return authentication == null ? throw new InvalidOperationException(string.Format("Could not get a valid IAuthentication from IAuthenticationType {0}", (object) authenticationType)) : this.ConnectInternal(connection, session, authentication);
+      return authentication == null ? throw new InvalidOperationException(string.Format("Could not get a valid IAuthentication from IAuthenticationType {0}", authenticationType)) : this.ConnectInternal(connection, session, authentication);
     }
 
     public IBwConnection Connect(
@@ -144,13 +144,13 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       bool isConnected;
       if (session?.Destination == null || authentication == null)
       {
-        TraceLog.Warn(FrameworkLogCategory.Default, string.Format("Cannot make the RFC connection due to null authentication or session. Destination: {0}, Auth: {1}", (object) session?.Destination, (object) authentication));
+        TraceLog.Warn(FrameworkLogCategory.Default, string.Format("Cannot make the RFC connection due to null authentication or session. Destination: {0}, Auth: {1}", session?.Destination, authentication));
         return null;
       }
       TraceLog.Debug(FrameworkLogCategory.Connection, "BW Connection Manager try to connect to session " + session.Alias + ". Dest: " + session.Destination.Name);
       IBwConnection connection;
       if ((connection = this.GetExistingConnection(session, out isConnected)) == null)
-        throw new InvalidOperationException(string.Format("Could not get a valid connection for session {0}", (object) session));
+        throw new InvalidOperationException(string.Format("Could not get a valid connection for session {0}", session));
       // An already connected connection is returned as is; the given authentication is then
       // ignored.
       return isConnected ? connection : this.ConnectInternal(connection, session, authentication);
@@ -226,7 +226,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
         // connection's session is the one used.
         if (session != null && session != connection.Session && !string.Equals(session.Alias, connection.Session?.Alias, StringComparison.OrdinalIgnoreCase))
           TraceLog.Warn(FrameworkLogCategory.Connection, "Different given session: " + session.Alias);
-        TraceLog.Info(FrameworkLogCategory.Connection, string.Format("Connecting to {0} with auth {1}", (object) connection.Session?.Alias, (object) authentication.AuthenticationType));
+        TraceLog.Info(FrameworkLogCategory.Connection, string.Format("Connecting to {0} with auth {1}", connection.Session?.Alias, authentication.AuthenticationType));
         connection.Connect(authentication);
         return connection;
       }
@@ -246,7 +246,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
       this.CheckNcoVersion();
       if (session?.Destination == null)
       {
-        TraceLog.Warn(FrameworkLogCategory.Default, string.Format("Cannot make the RFC connection due to null destination or authentication. Destination: {0}", (object) session?.Destination));
+        TraceLog.Warn(FrameworkLogCategory.Default, string.Format("Cannot make the RFC connection due to null destination or authentication. Destination: {0}", session?.Destination));
         return null;
       }
       IBwConnection connection;
