@@ -66,7 +66,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
         }
         catch (Exception ex)
         {
-          TraceLog.Error(FrameworkLogCategory.Connection, string.Format("TICKET: Exception while getting ticket: {0}", (object) ex));
+          TraceLog.Error(FrameworkLogCategory.Connection, string.Format("TICKET: Exception while getting ticket: {0}", ex));
         }
       }
     }
@@ -74,12 +74,12 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
     public void SetIfNotEmpty(string paramName, params string[] values)
     {
       // A null or empty list leaves the parameter untouched.
-      if (values == null || !((IEnumerable<string>) values).Any<string>())
+      if (values == null || !values.Any<string>())
         return;
-      TraceLog.Debug(FrameworkLogCategory.Connection, "Try to set " + paramName + " to one of [" + string.Join(", ", ((IEnumerable<string>) values).Select<string, string>((Func<string, string>) (v => "'" + v + "'"))) + "]");
+      TraceLog.Debug(FrameworkLogCategory.Connection, "Try to set " + paramName + " to one of [" + string.Join(", ", values.Select<string, string>(v => "'" + v + "'")) + "]");
       // The last non-blank value wins: for "A", "", "B" the parameter becomes "B"; if all are
       // blank nothing is set.
-      this.SetIfNotEmpty(paramName, ((IEnumerable<string>) values).LastOrDefault<string>((Func<string, bool>) (v => !string.IsNullOrWhiteSpace(v))));
+      this.SetIfNotEmpty(paramName, values.LastOrDefault<string>(v => !string.IsNullOrWhiteSpace(v)));
     }
 
     public void SetIfNotEmpty(string paramName, string value)
