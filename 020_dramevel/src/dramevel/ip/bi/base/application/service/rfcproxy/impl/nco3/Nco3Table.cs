@@ -434,8 +434,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             {
                 result[i] = this.getTableRow(i);
             }
-            object[] temp_array = result;
-            return temp_array;
+            return result;
         }
 
         // List functions
