@@ -112,9 +112,9 @@ namespace dramevel.ip.bi.util
 			{
 				return offset;
 			}
-			int num = String.instancehelper_length(s);
-			String.instancehelper_getChars(s, 0, num, a, offset);
-			return offset + num;
+			int length = String.instancehelper_length(s);
+			String.instancehelper_getChars(s, 0, length, a, offset);
+			return offset + length;
 		}
 
 		[LineNumberTable(new byte[]
@@ -149,8 +149,8 @@ namespace dramevel.ip.bi.util
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual BufferedStringBuffer append(char c)
 		{
-			int num = (int)c;
-			string s = new Character((char)num).ToString();
+			int code = (int)c;
+			string s = new Character((char)code).ToString();
 			return this.append(s);
 		}
 
@@ -184,8 +184,8 @@ namespace dramevel.ip.bi.util
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual BufferedStringBuffer append(bool b)
 		{
-			int flag = (!b) ? 0 : 1;
-			string string2 = BooleanUtils.toString(flag != 0);
+			int value = (!b) ? 0 : 1;
+			string string2 = BooleanUtils.toString(value != 0);
 			return this.append(string2);
 		}
 

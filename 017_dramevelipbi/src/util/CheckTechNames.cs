@@ -35,19 +35,19 @@ namespace dramevel.ip.bi.util
 				return false;
 			}
 			char[] array2 = array;
-			int num = array2.Length;
-			for (int i = 0; i < num; i++)
+			int length = array2.Length;
+			for (int i = 0; i < length; i++)
 			{
 				// Accepted characters are 'A'-'Z' (65-90), '0'-'9' (48-57), '_' (95) and '/' (47),
 				// so for example "0SALES/X_1" passes while lowercase "sales" fails.
-				int num2 = (int)array2[i];
-				if (num2 < 65 || num2 > 90)
+				int code = (int)array2[i];
+				if (code < 65 || code > 90)
 				{
-					if (num2 < 48 || num2 > 57)
+					if (code < 48 || code > 57)
 					{
-						if (num2 != 95)
+						if (code != 95)
 						{
-							if (num2 == 47)
+							if (code == 47)
 							{
 								continue;
 							}

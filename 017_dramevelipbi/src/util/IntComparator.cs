@@ -31,8 +31,8 @@ namespace dramevel.ip.bi.util
 		[LineNumberTable(new byte[] { 159, 140, 99, 104, 103 })]
 		public IntComparator(bool isAscending)
 		{
-			int num = (isAscending ? 1 : 0);
-			m_isAscending = num != 0;
+			int ascending = (isAscending ? 1 : 0);
+			m_isAscending = ascending != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -23,34 +23,34 @@ namespace dramevel.ip.bi.util
 		{
 			// Upper-casing with the English locale keeps the comparisons below independent of the
 			// default locale, so "iw" and "IW" are treated alike.
-			string text = String.instancehelper_toUpperCase(sLang, Locale.ENGLISH);
-			string text2 = String.instancehelper_toUpperCase(sCountry, Locale.ENGLISH);
+			string language = String.instancehelper_toUpperCase(sLang, Locale.ENGLISH);
+			string country = String.instancehelper_toUpperCase(sCountry, Locale.ENGLISH);
 			// Legacy codes IW and IN map to HE and ID, and both Norwegian variants NB and NN
 			// collapse to the single key NO.
-			bool flag = String.instancehelper_equals(text, "IW");
+			bool isIW = String.instancehelper_equals(language, "IW");
 			string result;
-			if (flag)
+			if (isIW)
 			{
 				result = "HE";
 			}
 			else
 			{
-				bool flag2 = String.instancehelper_equals(text, "NB");
-				if (flag2)
+				bool isNB = String.instancehelper_equals(language, "NB");
+				if (isNB)
 				{
 					result = "NO";
 				}
 				else
 				{
-					bool flag3 = String.instancehelper_equals(text, "NN");
-					if (flag3)
+					bool isNN = String.instancehelper_equals(language, "NN");
+					if (isNN)
 					{
 						result = "NO";
 					}
 					else
 					{
-						bool flag4 = String.instancehelper_equals(text, "IN");
-						if (flag4)
+						bool isIN = String.instancehelper_equals(language, "IN");
+						if (isIN)
 						{
 							result = "ID";
 						}
@@ -58,15 +58,15 @@ namespace dramevel.ip.bi.util
 						{
 							// Chinese for Taiwan or Hong Kong becomes ZF; any other ZH falls
 							// through and stays ZH.
-							bool flag5 = String.instancehelper_equals(text, "ZH") && String.instancehelper_equals(text2, "TW");
-							if (flag5)
+							bool isTaiwan = String.instancehelper_equals(language, "ZH") && String.instancehelper_equals(country, "TW");
+							if (isTaiwan)
 							{
 								result = "ZF";
 							}
 							else
 							{
-								bool flag6 = String.instancehelper_equals(text, "ZH") && String.instancehelper_equals(text2, "HK");
-								if (flag6)
+								bool isHongKong = String.instancehelper_equals(language, "ZH") && String.instancehelper_equals(country, "HK");
+								if (isHongKong)
 								{
 									result = "ZF";
 								}
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.util
 								{
 									// All other languages pass through unchanged in upper case,
 									// and the country is ignored.
-									result = text;
+									result = language;
 								}
 							}
 						}
@@ -99,70 +99,70 @@ namespace dramevel.ip.bi.util
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Locale convertSAPLangToLocale(string sapLanguage, string country)
 		{
-			string text;
+			string language;
 			// With no country given, the key alone decides both language and country; with a
 			// country given, only ZF is rewritten.
-			bool flag = country == null;
+			bool noCountry = country == null;
 			Locale result;
-			if (flag)
+			if (noCountry)
 			{
 				country = "";
-				bool flag2 = String.instancehelper_equals(sapLanguage, "HE");
-				if (flag2)
+				bool isHE = String.instancehelper_equals(sapLanguage, "HE");
+				if (isHE)
 				{
 					// The reverse mapping yields the legacy codes iw, nb and in, so NO always
 					// comes back as nb, never nn.
-					text = "iw";
+					language = "iw";
 				}
 				else
 				{
-					bool flag3 = String.instancehelper_equals(sapLanguage, "NO");
-					if (flag3)
+					bool isNO = String.instancehelper_equals(sapLanguage, "NO");
+					if (isNO)
 					{
-						text = "nb";
+						language = "nb";
 					}
 					else
 					{
-						bool flag4 = String.instancehelper_equals(sapLanguage, "ID");
-						if (flag4)
+						bool isID = String.instancehelper_equals(sapLanguage, "ID");
+						if (isID)
 						{
-							text = "in";
+							language = "in";
 						}
 						else
 						{
-							bool flag5 = String.instancehelper_equals(sapLanguage, "ZF");
-							if (flag5)
+							bool isZF = String.instancehelper_equals(sapLanguage, "ZF");
+							if (isZF)
 							{
-								text = "zh";
+								language = "zh";
 								// ZF round-trips to zh_TW even if it came from zh_HK.
 								country = "TW";
 							}
 							else
 							{
-								bool flag6 = String.instancehelper_equals(sapLanguage, "ZH");
-								if (flag6)
+								bool isZH = String.instancehelper_equals(sapLanguage, "ZH");
+								if (isZH)
 								{
-									text = "zh";
+									language = "zh";
 									country = "CN";
 								}
 								else
 								{
 									// Unmatched keys are lower-cased and get an empty country.
-									text = String.instancehelper_toLowerCase(sapLanguage, Locale.ENGLISH);
+									language = String.instancehelper_toLowerCase(sapLanguage, Locale.ENGLISH);
 								}
 							}
 						}
 					}
 				}
-				Locale locale = new Locale(text, country);
+				Locale locale = new Locale(language, country);
 				result = locale;
 			}
 			else
 			{
 				// Here the other keys are passed to Locale as given, without lower-casing or the
 				// HE, NO and ID rewrites.
-				bool flag7 = String.instancehelper_equals(sapLanguage, "ZF");
-				if (flag7)
+				bool isZF = String.instancehelper_equals(sapLanguage, "ZF");
+				if (isZF)
 				{
 					country = "TW";
 					sapLanguage = "zh";

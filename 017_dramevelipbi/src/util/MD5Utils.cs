@@ -105,8 +105,8 @@ namespace dramevel.ip.bi.util
 				Iterator iterator = objects.iterator();
 				while (iterator.hasNext())
 				{
-					object obj = iterator.next();
-					MD5Utils.MESSAGE_DIGEST.update(obj as byte[] ?? pritatix.lang.String.instancehelper_getBytes(pritatix.lang.String.valueOf(obj), "UTF-8"));
+					object item = iterator.next();
+					MD5Utils.MESSAGE_DIGEST.update(item as byte[] ?? pritatix.lang.String.instancehelper_getBytes(pritatix.lang.String.valueOf(item), "UTF-8"));
 				}
 				return MD5Utils.byteArrayToHexString(MD5Utils.MESSAGE_DIGEST.digest());
 			}
@@ -129,15 +129,15 @@ namespace dramevel.ip.bi.util
 			{
 				// Two hex characters per byte, so capacity is length times two.
 				BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MD5Utils).TypeHandle), @in.Length * 2);
-				for (int num = 0; num < @in.Length; num++)
+				for (int index = 0; index < @in.Length; index++)
 				{
 					// High nibble; masking with 15 removes sign extension, e.g. byte 0xAB (-85)
 					// gives 10, "A".
-					int num2 = (int)((sbyte)(((sbyte)@in[num] & 240) >> 4)) & 15;
-					nextAvailable.append(MD5Utils.hexDigits[num2]);
+					int digit = (int)((sbyte)(((sbyte)@in[index] & 240) >> 4)) & 15;
+					nextAvailable.append(MD5Utils.hexDigits[digit]);
 					// Low nibble; 0xAB gives 11, "B", so the byte prints as "AB".
-					num2 = (int)((sbyte)@in[num] & 15);
-					nextAvailable.append(MD5Utils.hexDigits[num2]);
+					digit = (int)((sbyte)@in[index] & 15);
+					nextAvailable.append(MD5Utils.hexDigits[digit]);
 				}
 				return nextAvailable.resolveAndRelease();
 			}

@@ -97,8 +97,8 @@ namespace dramevel.ip.bi.util
         [LineNumberTable(new byte[] { 62, 103, 135 })]
         public virtual string[] toArray()
         {
-            int num = size();
-            string[] array = new string[num];
+            int count = size();
+            string[] array = new string[count];
             // The array is already exactly size() long, so toArray(string[]) fills it in place and
             // returns a clone of it.
             return toArray(array);
@@ -180,15 +180,15 @@ namespace dramevel.ip.bi.util
             string property = pritatix.lang.System2.getProperty("line.separator");
             // Stays null when the storage is empty, so an empty storage prints as null rather than
             // "".
-            string text = null;
+            string joined = null;
             for (int i = 0; i < size(); i++)
             {
-                string text2 = pritatix.lang.String.instancehelper_toString(elementAt(i));
-                text = ((text == null) ? text2 : new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text)).append(property).append(text2)
+                string element = pritatix.lang.String.instancehelper_toString(elementAt(i));
+                joined = ((joined == null) ? element : new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)joined)).append(property).append(element)
                     .ToString());
             }
 
-            return text;
+            return joined;
         }
     }
 }

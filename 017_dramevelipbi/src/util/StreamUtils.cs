@@ -30,16 +30,16 @@ namespace dramevel.ip.bi.util
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 181, 103, 167, 166, 167, 101, 41, 172, 127, 4, 102, 134, 232, 61, 102, 198 })]
 		public static byte[] readInputStream(global::pritatix.io.InputStream inputStream, int buffer)
 		{
-			int num = buffer;
+			int chunkSize = buffer;
 			// A zero or negative chunk size falls back to 4096 bytes.
-			if (num <= 0)
+			if (chunkSize <= 0)
 			{
-				num = 4096;
+				chunkSize = 4096;
 			}
 			global::pritatix.io.ByteArrayOutputStream byteArrayOutputStream = new global::pritatix.io.ByteArrayOutputStream();
 			try
 			{
-				byte[] array = new byte[num];
+				byte[] array = new byte[chunkSize];
 				int len;
 				// Reading stops on any result of 0 or less, so both end of stream (-1) and an
 				// empty read end the loop.

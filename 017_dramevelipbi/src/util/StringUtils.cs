@@ -93,15 +93,15 @@ namespace dramevel.ip.bi.util
 		{
 			// A fixed English locale keeps results independent of the default locale, for example
 			// in Turkish dotted/dotless i.
-			string text = String.instancehelper_toUpperCase(@string, Locale.ENGLISH);
+			string upper = String.instancehelper_toUpperCase(@string, Locale.ENGLISH);
 			// Reference comparison: the upper-case result is taken as a different instance only
 			// when some char actually changed case. Only then is the performance check triggered.
-			if ((object)text != (object)@string)
+			if ((object)upper != (object)@string)
 			{
 				PerformanceCheck.checkUpperCase();
 			}
 
-			return text;
+			return upper;
 		}
 
 		public static string encodeBase64(byte[] bytes)
@@ -357,15 +357,15 @@ namespace dramevel.ip.bi.util
 		/// </summary>
 		public static string replaceInString(string source, string[] patternList, string[] replacementList)
 		{
-			string text = source;
+			string result = source;
 			for (int i = 0; i < patternList.Length; i++)
 			{
 				string pattern = patternList[i];
 				string replacement = replacementList[i];
-				text = replaceInString(text, pattern, replacement);
+				result = replaceInString(result, pattern, replacement);
 			}
 
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -452,13 +452,13 @@ namespace dramevel.ip.bi.util
 		public static string unEscapeUnicodeNumberEntities(string source)
 		{
 			BiStringBuilder nextAvailable = UtilsExclusiveStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(StringUtils).TypeHandle));
-			string text = "&#";
+			string entityPrefix = "&#";
 			int length = String.instancehelper_length(source);
 			int position = 0;
 			int searchFrom = 0;
 			while (true)
 			{
-				int entityStart = String.instancehelper_indexOf(source, text, searchFrom);
+				int entityStart = String.instancehelper_indexOf(source, entityPrefix, searchFrom);
 				if (entityStart == -1)
 				{
 					break;
@@ -1880,8 +1880,8 @@ namespace dramevel.ip.bi.util
 		{
 			iFileName = StringUtils.fixFileName(iFileName);
 			File file = new File(iFileName);
-			string text = StringUtils.file2String(file);
-			if (text == null)
+			string content = StringUtils.file2String(file);
+			if (content == null)
 			{
 				List result = Collections.emptyList();
 				return result;
@@ -1891,8 +1891,8 @@ namespace dramevel.ip.bi.util
 			target.__ref = "\r";
 			CharSequence replacement;
 			replacement.__ref = "";
-			text = String.instancehelper_replace(text, target, replacement);
-			string[] lines = String.instancehelper_split(text, "\n");
+			content = String.instancehelper_replace(content, target, replacement);
+			string[] lines = String.instancehelper_split(content, "\n");
 			ArrayList arrayList = new ArrayList();
 			for (int i = 0; i < lines.Length; i++)
 			{
@@ -2028,11 +2028,11 @@ namespace dramevel.ip.bi.util
 				return stringToCut;
 			}
 
-			string text = String.instancehelper_substring(stringToCut, 0, substringFromBegin);
-			text = new StringBuilder().append(text).append(separatorString).ToString();
-			int remaining = maxLength - String.instancehelper_length(text);
-			text = new StringBuilder().append(text).append(String.instancehelper_substring(stringToCut, String.instancehelper_length(stringToCut) - remaining)).ToString();
-			return text;
+			string result = String.instancehelper_substring(stringToCut, 0, substringFromBegin);
+			result = new StringBuilder().append(result).append(separatorString).ToString();
+			int remaining = maxLength - String.instancehelper_length(result);
+			result = new StringBuilder().append(result).append(String.instancehelper_substring(stringToCut, String.instancehelper_length(stringToCut) - remaining)).ToString();
+			return result;
 		}
 
 		/// <summary>
@@ -2075,18 +2075,18 @@ namespace dramevel.ip.bi.util
 				return iString;
 			}
 
-			string text = String.instancehelper_substring(iString, start, end + 1);
+			string result = String.instancehelper_substring(iString, start, end + 1);
 			if (start != 0)
 			{
-				text = new StringBuilder().append(" ").append(text).ToString();
+				result = new StringBuilder().append(" ").append(result).ToString();
 			}
 
 			if (end != length - 1)
 			{
-				text = new StringBuilder().append(String.valueOf(text)).append(" ").ToString();
+				result = new StringBuilder().append(String.valueOf(result)).append(" ").ToString();
 			}
 
-			return text;
+			return result;
 		}
 
 		public static bool isEmpty(string name)
@@ -2204,10 +2204,10 @@ namespace dramevel.ip.bi.util
 				bool found = false;
 				for (int i = 0; i < isoLanguages.Length; i++)
 				{
-					string text = isoLanguages[i];
-					if (String.instancehelper_equals(String.instancehelper_toLowerCase(text, Locale.ENGLISH), language))
+					string isoCode = isoLanguages[i];
+					if (String.instancehelper_equals(String.instancehelper_toLowerCase(isoCode, Locale.ENGLISH), language))
 					{
-						language = text;
+						language = isoCode;
 						found = true;
 						break;
 					}
@@ -2232,10 +2232,10 @@ namespace dramevel.ip.bi.util
 				bool found = false;
 				for (int i = 0; i < isoCountries.Length; i++)
 				{
-					string text = isoCountries[i];
-					if (String.instancehelper_equals(String.instancehelper_toUpperCase(text, Locale.ENGLISH), country))
+					string isoCode = isoCountries[i];
+					if (String.instancehelper_equals(String.instancehelper_toUpperCase(isoCode, Locale.ENGLISH), country))
 					{
-						country = text;
+						country = isoCode;
 						found = true;
 						break;
 					}

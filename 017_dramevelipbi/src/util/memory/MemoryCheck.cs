@@ -1055,71 +1055,71 @@ namespace dramevel.ip.bi.util.memory
 
 		public static string printRunToString()
 		{
-			string text = "";
+			string report = "";
 			lock (MemoryCheck.MONITOR_LOCK)
 			{
-				text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-				text = new StringBuilder(String.valueOf(text)).append(" Active : ").ToString();
-				text = new StringBuilder(String.valueOf(text)).append(MemoryCheck.isActive()).ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+				report = new StringBuilder(String.valueOf(report)).append(" Active : ").ToString();
+				report = new StringBuilder(String.valueOf(report)).append(MemoryCheck.isActive()).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
 				if (MemoryCheck.isActive())
 				{
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append(" Actual Alert Level \r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append(MemoryCheck.getAlertLevel()).ToString();
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append(" Memory Check Array \r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append(" Actual Alert Level \r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append(MemoryCheck.getAlertLevel()).ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append(" Memory Check Array \r\n").ToString();
 					for (int i = 0; i < MemoryCheck.lastStats.size(); i++)
 					{
 						MemoryStats memoryStats = (MemoryStats)MemoryCheck.lastStats.get(i);
-						text = new StringBuilder(String.valueOf(text)).append(i).ToString();
-						text = new StringBuilder(String.valueOf(text)).append(" : ").ToString();
-						text = new StringBuilder(String.valueOf(text)).append(memoryStats.getRatio()).ToString();
-						text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
+						report = new StringBuilder(String.valueOf(report)).append(i).ToString();
+						report = new StringBuilder(String.valueOf(report)).append(" : ").ToString();
+						report = new StringBuilder(String.valueOf(report)).append(memoryStats.getRatio()).ToString();
+						report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
 					}
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append(" Memory Statistics\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append(" Memory Statistics\r\n").ToString();
 					int mb = 1048576;
 					long[] lastResult = MemoryCheck.getLastResult();
 					long freeMb = lastResult[2] / (long)mb;
 					long maxMb = lastResult[4] / (long)mb;
 					long totalMb = lastResult[3] / (long)mb;
 					long usedMb = totalMb - freeMb;
-					StringBuilder stringBuilder = new StringBuilder(String.valueOf(text)).append("[MAX/TOTAL/FREE/POTENTIAL/USED/'RATIO/MIN/MAX/*MED/MIN/MAX/*MED/?ADJ] | ").append(maxMb).append(" | ").append(totalMb).append(" | ").append(freeMb).append(" | ");
+					StringBuilder stringBuilder = new StringBuilder(String.valueOf(report)).append("[MAX/TOTAL/FREE/POTENTIAL/USED/'RATIO/MIN/MAX/*MED/MIN/MAX/*MED/?ADJ] | ").append(maxMb).append(" | ").append(totalMb).append(" | ").append(freeMb).append(" | ");
 					long potentialMb = lastResult[0] / (long)mb;
-					text = stringBuilder.append(potentialMb).append(" | ").append(usedMb).append(" | ").append(lastResult[1]).append(" % | ").append(lastResult[6]).append(" % | ").append(lastResult[7]).append(" % | ").append(lastResult[8]).append(" % | ").append(lastResult[9]).append(" % | ").append(lastResult[10]).append(" % | ").append(lastResult[11]).append(" % | ").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append(" Alert Levels \r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("3: ").append(MemoryCheck.alertLevels[2]).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("2: ").append(MemoryCheck.alertLevels[1]).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("1: ").append(MemoryCheck.alertLevels[0]).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append(" Actions Defined \r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("3: ").append(MemoryCheck.actionsLevel3).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("2: ").append(MemoryCheck.actionsLevel2).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("1: ").append(MemoryCheck.actionsLevel1).append("\r\n").ToString();
-					text = new StringBuilder(String.valueOf(text)).append("0: ").append(MemoryCheck.checkActive).append("\r\n").ToString();
+					report = stringBuilder.append(potentialMb).append(" | ").append(usedMb).append(" | ").append(lastResult[1]).append(" % | ").append(lastResult[6]).append(" % | ").append(lastResult[7]).append(" % | ").append(lastResult[8]).append(" % | ").append(lastResult[9]).append(" % | ").append(lastResult[10]).append(" % | ").append(lastResult[11]).append(" % | ").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append(" Alert Levels \r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("3: ").append(MemoryCheck.alertLevels[2]).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("2: ").append(MemoryCheck.alertLevels[1]).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("1: ").append(MemoryCheck.alertLevels[0]).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append(" Actions Defined \r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("3: ").append(MemoryCheck.actionsLevel3).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("2: ").append(MemoryCheck.actionsLevel2).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("1: ").append(MemoryCheck.actionsLevel1).append("\r\n").ToString();
+					report = new StringBuilder(String.valueOf(report)).append("0: ").append(MemoryCheck.checkActive).append("\r\n").ToString();
 				}
-				text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\n").ToString();
-				text = new StringBuilder(String.valueOf(text)).append(" Original Definition \r\n").ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\nNode Id: ").append(MemoryCheck.o_nodeId).ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\nChecks Active (RSWR_MEMORY_CHECK_ACTIVE): ").append(MemoryCheck.o_checkActive).ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\nTime Points (RSWR_JAVA_MEMORY_CHECK_POINTS): ").append(MemoryCheck.o_timePoints).ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\nMinimum Delta (RSWR_JAVA_MEMORY_MIN_DELTA): ").append(MemoryCheck.o_minimumDelta).ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\nReserved Memory (RSWR_JAVA_MEMORY_RESERVED): ").append(MemoryCheck.o_reservedMemoryMb).ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\nAlert Levels (RSWR_JAVA_MEMORY_ALERT_LEVELS): ").append(MemoryCheck.o_alertLevels).ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\nLevel 1 Actions (RSWR_JAVA_MEMORY_ACTIONS_L1): ").append(MemoryCheck.o_actionsLevel1).ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\nLevel 2 Actions (RSWR_JAVA_MEMORY_ACTIONS_L2): ").append(MemoryCheck.o_actionsLevel2).ToString();
-				text = new StringBuilder(String.valueOf(text)).append("\r\nLevel 3 Actions (RSWR_JAVA_MEMORY_ACTIONS_L3): ").append(MemoryCheck.o_actionsLevel3).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\n").ToString();
+				report = new StringBuilder(String.valueOf(report)).append(" Original Definition \r\n").ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\nNode Id: ").append(MemoryCheck.o_nodeId).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\nChecks Active (RSWR_MEMORY_CHECK_ACTIVE): ").append(MemoryCheck.o_checkActive).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\nTime Points (RSWR_JAVA_MEMORY_CHECK_POINTS): ").append(MemoryCheck.o_timePoints).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\nMinimum Delta (RSWR_JAVA_MEMORY_MIN_DELTA): ").append(MemoryCheck.o_minimumDelta).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\nReserved Memory (RSWR_JAVA_MEMORY_RESERVED): ").append(MemoryCheck.o_reservedMemoryMb).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\nAlert Levels (RSWR_JAVA_MEMORY_ALERT_LEVELS): ").append(MemoryCheck.o_alertLevels).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\nLevel 1 Actions (RSWR_JAVA_MEMORY_ACTIONS_L1): ").append(MemoryCheck.o_actionsLevel1).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\nLevel 2 Actions (RSWR_JAVA_MEMORY_ACTIONS_L2): ").append(MemoryCheck.o_actionsLevel2).ToString();
+				report = new StringBuilder(String.valueOf(report)).append("\r\nLevel 3 Actions (RSWR_JAVA_MEMORY_ACTIONS_L3): ").append(MemoryCheck.o_actionsLevel3).ToString();
 			}
-			return text;
+			return report;
 		}
 
 		public static void setNodeId(string nodeId)

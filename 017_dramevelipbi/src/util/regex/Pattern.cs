@@ -38,13 +38,13 @@ namespace dramevel.ip.bi.util.regex
 					charSequenceClass
 				});
 				// Null is passed as the target because Pattern.matches is static.
-				object obj = matchesMethod.invoke(null, new object[]
+				object matched = matchesMethod.invoke(null, new object[]
 				{
 					regex,
 					input
 				});
-				bool flag = ((global::pritatix.lang.Boolean)obj).booleanValue();
-				return flag;
+				bool result = ((global::pritatix.lang.Boolean)matched).booleanValue();
+				return result;
 			}
 			catch (global::System.Exception exception)
 			{
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.util.regex
 				});
 				// compile is static, so it is invoked with a null target. The result is the
 				// Pattern that split is then called on.
-				object obj = compileMethod.invoke(null, new object[]
+				object pattern = compileMethod.invoke(null, new object[]
 				{
 					regex
 				});
@@ -92,11 +92,11 @@ namespace dramevel.ip.bi.util.regex
 				{
 					charSequenceClass
 				});
-				object obj2 = splitMethod.invoke(obj, new object[]
+				object parts = splitMethod.invoke(pattern, new object[]
 				{
 					stringToSplit
 				});
-				string[] array = (string[])obj2;
+				string[] array = (string[])parts;
 				return array;
 			}
 			catch (global::System.Exception exception)
@@ -140,8 +140,8 @@ namespace dramevel.ip.bi.util.regex
 				arguments[0] = regex;
 				arguments[1] = replacement;
 				// The instance method is invoked on inputString itself.
-				string text = (string)replaceAllMethod.invoke(inputString, arguments);
-				return text;
+				string result = (string)replaceAllMethod.invoke(inputString, arguments);
+				return result;
 			}
 			catch (global::System.Exception exception)
 			{

@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.util.xml
 		{
 			// Gives "" when the node has no text child, so an empty element and a whitespace-only
 			// element read the same.
-			string text = "";
+			string value = "";
 			NodeList childNodes = node.getChildNodes();
 			for (int i = 0; i < childNodes.getLength(); i++)
 			{
@@ -124,11 +124,11 @@ namespace dramevel.ip.bi.util.xml
 				{
 					// Only the first text child is used and trimmed; text after an inner element
 					// or comment is ignored.
-					text = pritatix.lang.String.instancehelper_trim(childNode.getNodeValue());
+					value = pritatix.lang.String.instancehelper_trim(childNode.getNodeValue());
 					break;
 				}
 			}
-			return text;
+			return value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -284,9 +284,9 @@ namespace dramevel.ip.bi.util.xml
 	})]
 		public static Node getChildElementNode(Node node, int index)
 		{
-			// num counts element children only, so index 0 is the first element even when text or
+			// elementIndex counts element children only, so index 0 is the first element even when text or
 			// comments come before it.
-			int num = 0;
+			int elementIndex = 0;
 			NodeList childNodes = node.getChildNodes();
 			int length = childNodes.getLength();
 			for (int i = 0; i < length; i++)
@@ -294,11 +294,11 @@ namespace dramevel.ip.bi.util.xml
 				Node childNode = childNodes.item(i);
 				if (isElementNode(childNode))
 				{
-					if (num == index)
+					if (elementIndex == index)
 					{
 						return childNode;
 					}
-					num++;
+					elementIndex++;
 				}
 			}
 			// Null when index is negative or at least the number of element children.

@@ -31,39 +31,39 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
 			IStatisticEvent parentEvent = events[index].getParentEvent();
 			if (parentEvent != null)
 			{
-				int num = 0;
-				int num2 = events.Length;
-				while (num < num2)
+				int position = 0;
+				int count = events.Length;
+				while (position < count)
 				{
 					// Parents are matched by reference. A parent that is not in the array receives
 					// nothing, and the time stays in the child's slot.
-					if (parentEvent == events[num])
+					if (parentEvent == events[position])
 					{
-						int num3 = num;
+						int parentIndex = position;
 						if (!forwardInfo[index])
 						{
 							long[] array = @in;
-							int num4 = num3;
+							int parentSlot = parentIndex;
 							long[] @in2 = array;
-							@in2[num4] = @in2[num4] + (events[index].getLastFragmentRuntime() + @in[index]);
+							@in2[parentSlot] = @in2[parentSlot] + (events[index].getLastFragmentRuntime() + @in[index]);
 							forwardInfo[index] = true;
 						}
 						else
 						{
 							long[] array2 = @in;
-							int num5 = num3;
+							int parentSlot = parentIndex;
 							long[] @in3 = array2;
-							@in3[num5] = @in3[num5] + @in[index];
+							@in3[parentSlot] = @in3[parentSlot] + @in[index];
 						}
 						@in[index] = 0L;
 						if (parentEvent.getEventType() == IStatisticManagerBase.PROFILING_EVENT_TYPE)
 						{
-							this.forwardProfilingTimes(num, events, forwardInfo, @in);
+							this.forwardProfilingTimes(position, events, forwardInfo, @in);
 						}
-						// Setting num to the length stops the search after the first match.
-						num = num2;
+						// Setting position to the length stops the search after the first match.
+						position = count;
 					}
-					num++;
+					position++;
 				}
 			}
 		}
@@ -80,9 +80,9 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
 
 		public virtual IBIStepIds writeEvents(bool stepClose)
 		{
-			int num = stepClose ? 1 : 0;
+			int closeStep = stepClose ? 1 : 0;
 			IRfcFunction rfcFunction = this.getRfcProxy().createFunctionWithoutGracefulFailure("RSBOLAP_BICS_STATISTIC_INFO");
-			if (num != 0)
+			if (closeStep != 0)
 			{
 				IRfcStructure importingParameters = rfcFunction.getImportingParameters();
 				importingParameters.set("I_STATISTIC_STEP_CLOSE", true);
@@ -103,73 +103,73 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
 			}
 			IRfcTable rfcTable = (IRfcTable)dataContainer;
 			((List)rfcTable).clear();
-			int num = events.Length;
-			long[] array = new long[num];
-			bool[] array2 = new bool[num];
-			double[] array3 = new double[num];
-			int num2 = 0;
-			int num3 = 0;
+			int count = events.Length;
+			long[] array = new long[count];
+			bool[] array2 = new bool[count];
+			double[] array3 = new double[count];
+			int rowCount = 0;
+			int index = 0;
 			// Pass 1 moves profiling time into the nearest non-profiling ancestor, so the rows
 			// written later contain their children's time.
-			while (num3 < num)
+			while (index < count)
 			{
-				if (events[num3].getEventType() == IStatisticManagerBase.PROFILING_EVENT_TYPE)
+				if (events[index].getEventType() == IStatisticManagerBase.PROFILING_EVENT_TYPE)
 				{
-					this.forwardProfilingTimes(num3, events, array2, array);
+					this.forwardProfilingTimes(index, events, array2, array);
 				}
-				num3++;
+				index++;
 			}
-			num3 = 0;
-			while (num3 < num)
+			index = 0;
+			while (index < count)
 			{
-				if (events[num3].getEventType() != IStatisticManagerBase.PROFILING_EVENT_TYPE)
+				if (events[index].getEventType() != IStatisticManagerBase.PROFILING_EVENT_TYPE)
 				{
 					// The runtime plus forwarded time is divided by 1000, so 2500 becomes 2.5.
 					// This assumes the runtimes are in milliseconds and the table expects seconds.
-					double num4 = (double)(events[num3].getLastFragmentRuntime() + array[num3]) / 1000.0;
-					array3[num3] = num4;
+					double seconds = (double)(events[index].getLastFragmentRuntime() + array[index]) / 1000.0;
+					array3[index] = seconds;
 					// An event is reported if it took more than 1E-05, has a handle with an object
 					// name, or has a positive counter; events with a negative id are always
 					// skipped. This check must stay the same as the one in the write loop, because
 					// the row count is taken from it.
-					if ((array3[num3] > 1E-05 || (events[num3].getStatisticHandle() != null && events[num3].getStatisticHandle().getObjectName() != null)) || events[num3].getCounter() > 0L)
+					if ((array3[index] > 1E-05 || (events[index].getStatisticHandle() != null && events[index].getStatisticHandle().getObjectName() != null)) || events[index].getCounter() > 0L)
 					{
-						if (events[num3].getEventType().getEventId() >= 0)
+						if (events[index].getEventType().getEventId() >= 0)
 						{
-							num2++;
+							rowCount++;
 						}
 					}
 				}
-				num3++;
+				index++;
 			}
 			// Rows are appended in one block and filled in order using the cursor, so the number
-			// of rows written must equal num2.
-			if (num2 > 0)
+			// of rows written must equal rowCount.
+			if (rowCount > 0)
 			{
-				rfcTable.appendRows(num2);
+				rfcTable.appendRows(rowCount);
 				rfcTable.firstRow();
-				num3 = 0;
-				while (num3 < num)
+				index = 0;
+				while (index < count)
 				{
 					// Profiling events have array3 left at 0 and are skipped by the event type
 					// check, as in the counting loop.
-					if (events[num3].getEventType() != IStatisticManagerBase.PROFILING_EVENT_TYPE && (array3[num3] > 1E-05 || (events[num3].getStatisticHandle() != null && events[num3].getStatisticHandle().getObjectName() != null) || events[num3].getCounter() > 0L))
+					if (events[index].getEventType() != IStatisticManagerBase.PROFILING_EVENT_TYPE && (array3[index] > 1E-05 || (events[index].getStatisticHandle() != null && events[index].getStatisticHandle().getObjectName() != null) || events[index].getCounter() > 0L))
 					{
-						if (events[num3].getEventType().getEventId() >= 0)
+						if (events[index].getEventType().getEventId() >= 0)
 						{
-							((IRfcStructure)rfcTable).set("EVENTID", events[num3].getEventType().getEventId());
-							if (events[num3].getStatisticHandle() != null)
+							((IRfcStructure)rfcTable).set("EVENTID", events[index].getEventType().getEventId());
+							if (events[index].getStatisticHandle() != null)
 							{
-								((IRfcStructure)rfcTable).set("HANDLEID", events[num3].getStatisticHandle().getHandleNumber());
-								((IRfcStructure)rfcTable).set("OBJNAME", events[num3].getStatisticHandle().getObjectName());
+								((IRfcStructure)rfcTable).set("HANDLEID", events[index].getStatisticHandle().getHandleNumber());
+								((IRfcStructure)rfcTable).set("OBJNAME", events[index].getStatisticHandle().getObjectName());
 							}
-							((IRfcStructure)rfcTable).set("HANDLETP", events[num3].getEventType().getHandleType().getName());
-							((IRfcStructure)rfcTable).set("EVCOUNT", events[num3].getCounter());
-							((IRfcStructure)rfcTable).set("EVTIME", array3[num3]);
+							((IRfcStructure)rfcTable).set("HANDLETP", events[index].getEventType().getHandleType().getName());
+							((IRfcStructure)rfcTable).set("EVCOUNT", events[index].getCounter());
+							((IRfcStructure)rfcTable).set("EVTIME", array3[index]);
 							rfcTable.nextRow();
 						}
 					}
-					num3++;
+					index++;
 				}
 			}
 		}
