@@ -92,14 +92,12 @@ namespace dramevel.ip.bi.metadata.impl
 
         internal virtual void setMandatory(bool isMandatory)
         {
-            int num = isMandatory ? 1 : 0;
-            mandatory = ((num != 0) ? true : false);
+            mandatory = ((isMandatory) ? true : false);
         }
 
         public virtual void setVisible(bool isVisible)
         {
-            int num = isVisible ? 1 : 0;
-            visible = ((num != 0) ? true : false);
+            visible = ((isVisible) ? true : false);
         }
 
         public virtual void setReferenceVersion(int referenceVersion)

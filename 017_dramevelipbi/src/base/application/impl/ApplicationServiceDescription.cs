@@ -273,8 +273,7 @@ namespace dramevel.ip.bi.@base.application.impl
 		public void setDebugMode(bool state)
 		{
 			// The round trip through an int stores exactly the given flag.
-			int num = (state ? 1 : 0);
-			debugMode = num != 0;
+			debugMode = state;
 		}
 
 		public bool useDebugMode()
@@ -284,8 +283,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		public void setProfilingMode(bool state)
 		{
-			int num = (state ? 1 : 0);
-			profilingMode = num != 0;
+			profilingMode = state;
 		}
 
 		public bool useProfilingMode()
@@ -305,8 +303,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		public void setMessageDebugging(bool active)
 		{
-			int num = (active ? 1 : 0);
-			messageDebugging = num != 0;
+			messageDebugging = active;
 		}
 
 		public bool hasMessageDebugging()
@@ -331,8 +328,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		public void setSystemMessageAccessOptimization(bool onStepCloseOnly)
 		{
-			int num = (onStepCloseOnly ? 1 : 0);
-			systemMessageAccessOnStepClose = num != 0;
+			systemMessageAccessOnStepClose = onStepCloseOnly;
 		}
 
 		/// <summary>
@@ -361,8 +357,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		public virtual void setUseMasterSystem(bool useMasterSystem)
 		{
-			int num = (useMasterSystem ? 1 : 0);
-			masterSystemEnabled = num != 0;
+			masterSystemEnabled = useMasterSystem;
 		}
 
 		public virtual bool useMasterSystem()
@@ -591,8 +586,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		public virtual void setUseStaticCache(bool useStaticCache)
 		{
-			int num = (useStaticCache ? 1 : 0);
-			this.useStaticCache = num != 0;
+			this.useStaticCache = useStaticCache;
 		}
 
 		/// <summary>

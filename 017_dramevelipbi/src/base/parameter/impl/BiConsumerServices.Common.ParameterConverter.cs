@@ -384,8 +384,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
 
         public virtual void setMixedWithDefaults(bool mixedWithDefaults)
         {
-            int num = mixedWithDefaults ? 1 : 0;
-            this.mixedWithDefaults = num != 0;
+            this.mixedWithDefaults = mixedWithDefaults;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] {
@@ -1416,8 +1415,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(0x32a)]
         public virtual bool getBooleanValueWithDefault(string name, bool defaultValue)
         {
-            int num = defaultValue ? 1 : 0;
-            return this.getBooleanValueWithDefault(name, 0, num != 0);
+            return this.getBooleanValueWithDefault(name, 0, defaultValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(0x346)]

@@ -182,8 +182,7 @@ namespace dramevel.ip.bi.@base.application.service.impl
 
 		public override void setSuppressible(bool suppressible)
 		{
-			int num = (suppressible ? 1 : 0);
-			this.suppressible = num != 0;
+			this.suppressible = suppressible;
 		}
 	}
 }

@@ -72,8 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 133, 163, 105, 103, 135, 109 })]
 		internal Axis(string a, bool b, int c) : base(a)
 		{
-			int num = b ? 1 : 0;
-			this.m_drill = (num != 0);
+			this.m_drill = b;
 			this.m_index = c;
 			// The map must exist before any instance is built, which is why the static constructor
 			// assigns it first.

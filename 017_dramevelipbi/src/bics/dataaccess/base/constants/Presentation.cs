@@ -147,11 +147,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(369)]
         public static Presentation createCustomPresentation(string name, string text, int maxLength, bool isKeyPresentation, bool isTextPresentation, bool isForDisplay, bool treatAsAttribute, int customId) {
-            int num = isKeyPresentation ? 1 : 0;
-            int num2 = isTextPresentation ? 1 : 0;
-            int num3 = isForDisplay ? 1 : 0;
-            int num4 = treatAsAttribute ? 1 : 0;
-            return new Presentation(name, text, maxLength, num != 0, num2 != 0, num3 != 0, num4 != 0, customId);
+            return new Presentation(name, text, maxLength, isKeyPresentation, isTextPresentation, isForDisplay, treatAsAttribute, customId);
         }
         
         /// <summary>

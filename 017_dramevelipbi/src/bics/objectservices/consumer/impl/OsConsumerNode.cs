@@ -45,8 +45,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 		/// </summary>
 		public virtual void setFolder(bool isFolder)
 		{
-			int num = isFolder ? 1 : 0;
-			m_IsFolder = num != 0;
+			m_IsFolder = isFolder;
 		}
 
 		public virtual void setNativePath(string path)

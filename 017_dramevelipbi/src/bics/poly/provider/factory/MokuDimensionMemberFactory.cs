@@ -345,8 +345,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [LineNumberTable((ushort)1)]
         public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, string s5, string s6, string s7, string s8, global::pritatix.util.List l, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2)
         {
-            int num = b ? 1 : 0;
-            return this.newNode((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)ipd, s1, s2, s3, s4, s5, s6, s7, s8, l, iph, (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)ipdm, (bool)(num != 0), i1, i2);
+            return this.newNode((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)ipd, s1, s2, s3, s4, s5, s6, s7, s8, l, iph, (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)ipdm, b, i1, i2);
         }
 
         // Bridge overload for the single-text node. The casts apply the same rules as the extended
@@ -357,8 +356,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [LineNumberTable((ushort)1)]
         public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, global::pritatix.util.List l, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2)
         {
-            int num = b ? 1 : 0;
-            return this.newNode((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)ipd, s1, s2, s3, s4, l, iph, (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)ipdm, (bool)(num != 0), i1, i2);
+            return this.newNode((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)ipd, s1, s2, s3, s4, l, iph, (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)ipdm, b, i1, i2);
         }
 
         // Bridge overload. A member that is not an IMokuDrillableMember throws on the cast before
@@ -369,8 +367,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember getMeasureConsideringHierarchyState(dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i)
         {
-            int num = b ? 1 : 0;
-            return this.getMeasureConsideringHierarchyState((dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)ipdm, (bool)(num != 0), i);
+            return this.getMeasureConsideringHierarchyState((dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)ipdm, b, i);
         }
     }
 }

@@ -44,8 +44,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         {
             // Bridge with the interface signature that forwards to the typed newComponent; the
             // flag is passed on as given.
-            int num = b ? 1 : 0;
-            return this.newComponent(s1, pst1, s2, pst2, ipfo, num != 0, s3);
+            return this.newComponent(s1, pst1, s2, pst2, ipfo, b, s3);
         }
 
         [LineNumberTable(24)]
@@ -73,8 +72,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         public virtual IPolySelectionComponent __n2e37b58f7d6719b850d4250f(string s1, PolySelectionType pst1, string s2, PolySelectionType pst2, IPolyFilterOperator ipfo, bool b, string s3)
         {
             // Same forwarding as the other bridge, here for the mock-dimension variant.
-            int num = b ? 1 : 0;
-            return this.newComponentWithMockDimension(s1, pst1, s2, pst2, ipfo, num != 0, s3);
+            return this.newComponentWithMockDimension(s1, pst1, s2, pst2, ipfo, b, s3);
         }
 
         [HideFromJava]

@@ -85,8 +85,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
         public void updateState(bool isQueryStateChanged)
         {
-            int num = isQueryStateChanged ? 1 : 0;
-            this.isQueryStateChanged = num != 0;
+            this.isQueryStateChanged = isQueryStateChanged;
         }
 
         public bool wasQueryStateChanged()
@@ -158,8 +157,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
         public void updateOperationState(bool operationStateModified)
         {
-            int num = operationStateModified ? 1 : 0;
-            this.isOperationStateModified = num != 0;
+            this.isOperationStateModified = operationStateModified;
         }
     }
 }

@@ -384,24 +384,21 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			// Round-trips the flag through an int: true becomes 1 and back to true, false becomes
 			// 0 and back to false. The value passed on always equals the argument. The same
 			// pattern repeats in every boolean setter below.
-			int flag = hasDocIcons ? 1 : 0;
-			settings.setHasDocIconsMetaData(flag != 0);
+			settings.setHasDocIconsMetaData(hasDocIcons);
 		}
 
 		[LineNumberTable(new byte[] { 159, 103, 99, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHasDocIconsMasterData(bool hasDocIcons)
 		{
-			int flag = hasDocIcons ? 1 : 0;
-			settings.setHasDocIconsMasterData(flag != 0);
+			settings.setHasDocIconsMasterData(hasDocIcons);
 		}
 
 		[LineNumberTable(new byte[] { 159, 101, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHasDocIconsData(bool hasDocIcons)
 		{
-			int flag = hasDocIcons ? 1 : 0;
-			settings.setHasDocIconsData(flag != 0);
+			settings.setHasDocIconsData(hasDocIcons);
 		}
 
 		[LineNumberTable(new byte[] { 127, 108 })]
@@ -415,40 +412,35 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHasScrollbars(bool hasScrollbars)
 		{
-			int flag = hasScrollbars ? 1 : 0;
-			settings.setHasScrollbars(flag != 0);
+			settings.setHasScrollbars(hasScrollbars);
 		}
 
 		[LineNumberTable(new byte[] { 159, 93, 99, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsPagingAreaTopVisible(bool visible)
 		{
-			int flag = visible ? 1 : 0;
-			settings.setIsPagingAreaTopVisible(flag != 0);
+			settings.setIsPagingAreaTopVisible(visible);
 		}
 
 		[LineNumberTable(new byte[] { 159, 91, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsPagingAreaBottomVisible(bool visible)
 		{
-			int flag = visible ? 1 : 0;
-			settings.setIsPagingAreaBottomVisible(flag != 0);
+			settings.setIsPagingAreaBottomVisible(visible);
 		}
 
 		[LineNumberTable(new byte[] { 159, 88, 99, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsInteractionAllowed(bool isInteractionAllowed)
 		{
-			int flag = isInteractionAllowed ? 1 : 0;
-			settings.setIsInteractionAllowed(flag != 0);
+			settings.setIsInteractionAllowed(isInteractionAllowed);
 		}
 
 		[LineNumberTable(new byte[] { 159, 86, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHasOnlyNavigationOnHierarchies(bool enabled)
 		{
-			int flag = enabled ? 1 : 0;
-			settings.setHasOnlyNavigationOnHierarchies(flag != 0);
+			settings.setHasOnlyNavigationOnHierarchies(enabled);
 		}
 
 		[LineNumberTable(new byte[] { 160, 128, 108 })]
@@ -471,32 +463,28 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsDataVisible(bool visible)
 		{
-			int flag = visible ? 1 : 0;
-			settings.setIsDataVisible(flag != 0);
+			settings.setIsDataVisible(visible);
 		}
 
 		[LineNumberTable(new byte[] { 159, 76, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHasRepetitionTexts(bool enabled)
 		{
-			int flag = enabled ? 1 : 0;
-			settings.setHasRepetitionTexts(flag != 0);
+			settings.setHasRepetitionTexts(enabled);
 		}
 
 		[LineNumberTable(new byte[] { 159, 73, 99, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHasAlternatingStyles(bool enabled)
 		{
-			int flag = enabled ? 1 : 0;
-			settings.setHasAlternatingStyles(flag != 0);
+			settings.setHasAlternatingStyles(enabled);
 		}
 
 		[LineNumberTable(new byte[] { 159, 71, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHasScalingFactors(bool enabled)
 		{
-			int flag = enabled ? 1 : 0;
-			settings.setHasScalingFactors(flag != 0);
+			settings.setHasScalingFactors(enabled);
 		}
 
 		[LineNumberTable(new byte[] { 160, 183, 108 })]
@@ -542,8 +530,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsDeletedDataCellWith0Replacement(bool replaceWith0)
 		{
-			int flag = replaceWith0 ? 1 : 0;
-			settings.setIsDeletedDataCellWith0Replacement(flag != 0);
+			settings.setIsDeletedDataCellWith0Replacement(replaceWith0);
 		}
 
 		[LineNumberTable(new byte[] { 160, 248, 108 })]
@@ -573,16 +560,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsRtl(bool isRtl)
 		{
-			int flag = isRtl ? 1 : 0;
-			settings.setIsRtl(flag != 0);
+			settings.setIsRtl(isRtl);
 		}
 
 		[LineNumberTable(new byte[] { 159, 41, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsAccessible(bool isAccessible)
 		{
-			int flag = isAccessible ? 1 : 0;
-			settings.setIsAccessible(flag != 0);
+			settings.setIsAccessible(isAccessible);
 		}
 
 		[LineNumberTable(new byte[] { 161, 47, 108 })]
@@ -645,48 +630,42 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsComputeColWidthsEnabled(bool isEnabled)
 		{
-			int flag = isEnabled ? 1 : 0;
-			settings.setIsComputeColWidthsEnabled(flag != 0);
+			settings.setIsComputeColWidthsEnabled(isEnabled);
 		}
 
 		[LineNumberTable(new byte[] { 159, 16, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsRowColumnMergeEnabled(bool isEnabled)
 		{
-			int flag = isEnabled ? 1 : 0;
-			settings.setIsRowColumnMergeEnabled(flag != 0);
+			settings.setIsRowColumnMergeEnabled(isEnabled);
 		}
 
 		[LineNumberTable(new byte[] { 159, 13, 99, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsKeyfigureStructureTitleVisible(bool isVisible)
 		{
-			int flag = isVisible ? 1 : 0;
-			settings.setIsKeyfigureStructureTitleVisible(flag != 0);
+			settings.setIsKeyfigureStructureTitleVisible(isVisible);
 		}
 
 		[LineNumberTable(new byte[] { 159, 11, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setIsNonKeyfigureStructureTitleVisible(bool isVisible)
 		{
-			int flag = isVisible ? 1 : 0;
-			settings.setIsNonKeyfigureStructureTitleVisible(flag != 0);
+			settings.setIsNonKeyfigureStructureTitleVisible(isVisible);
 		}
 
 		[LineNumberTable(new byte[] { 159, 8, 99, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHasDeepCopyLayer(bool hasDeepCopyLayer)
 		{
-			int flag = hasDeepCopyLayer ? 1 : 0;
-			settings.setHasDeepCopyLayer(flag != 0);
+			settings.setHasDeepCopyLayer(hasDeepCopyLayer);
 		}
 
 		[LineNumberTable(new byte[] { 159, 6, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setUseDynamicInputCells(bool enable)
 		{
-			int flag = enable ? 1 : 0;
-			settings.setUseDynamicInputCells(flag != 0);
+			settings.setUseDynamicInputCells(enable);
 		}
 
 		[LineNumberTable(new byte[] { 161, 182, 108 })]
@@ -719,40 +698,35 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setOutOfOrderCellGettingEnabled(bool outOfOrderCellGettingEnabled)
 		{
-			int flag = outOfOrderCellGettingEnabled ? 1 : 0;
-			settings.setOutOfOrderCellGettingEnabled(flag != 0);
+			settings.setOutOfOrderCellGettingEnabled(outOfOrderCellGettingEnabled);
 		}
 
 		[LineNumberTable(new byte[] { 158, 249, 99, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setUseKeyOverEmptyText(bool useKeyOverEmptyText)
 		{
-			int flag = useKeyOverEmptyText ? 1 : 0;
-			settings.setUseKeyOverEmptyText(flag != 0);
+			settings.setUseKeyOverEmptyText(useKeyOverEmptyText);
 		}
 
 		[LineNumberTable(new byte[] { 158, 247, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setForceScalingFactorDisplayAlways(bool forceScalingFactorDisplayAlways)
 		{
-			int flag = forceScalingFactorDisplayAlways ? 1 : 0;
-			settings.setForceScalingFactorDisplayAlways(flag != 0);
+			settings.setForceScalingFactorDisplayAlways(forceScalingFactorDisplayAlways);
 		}
 
 		[LineNumberTable(new byte[] { 158, 244, 99, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setForceScalingFactorDisplayForNewLines(bool forceScalingFactorDisplayForNewLines)
 		{
-			int flag = forceScalingFactorDisplayForNewLines ? 1 : 0;
-			settings.setForceScalingFactorDisplayForNewLines(flag != 0);
+			settings.setForceScalingFactorDisplayForNewLines(forceScalingFactorDisplayForNewLines);
 		}
 
 		[LineNumberTable(new byte[] { 158, 242, 163, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setTitleRepetitionEnabled(bool enableTitleRepetition)
 		{
-			int flag = enableTitleRepetition ? 1 : 0;
-			settings.setTitleRepetitionEnabled(flag != 0);
+			settings.setTitleRepetitionEnabled(enableTitleRepetition);
 		}
 	}
 }

@@ -494,8 +494,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		{
 			// The flag goes through an int and back, so the value passed on is the same as the one
 			// received.
-			int num = isStrictEarlyCorrection ? 1 : 0;
-			return ((IInputEnabled)this.getBaseTupleElement()).setInputString(@string, num != 0);
+			return ((IInputEnabled)this.getBaseTupleElement()).setInputString(@string, isStrictEarlyCorrection);
 		}
 
 		[LineNumberTable(new byte[] {160, 246, 108})]
@@ -647,8 +646,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		{
 			// The flag goes through an int and back, so the value passed on is the same as the one
 			// received.
-			int num = keepOnAxis ? 1 : 0;
-			this.getBaseTupleElement().drillToNextDrillPathLevel(num != 0);
+			this.getBaseTupleElement().drillToNextDrillPathLevel(keepOnAxis);
 		}
 
 		[LineNumberTable(483)]

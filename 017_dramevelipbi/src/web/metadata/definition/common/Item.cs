@@ -390,9 +390,7 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 
 		protected internal virtual void addParameterReference(IMdParameter parameter, bool mandatory, bool visible, int deliveryVersion)
 		{
-			int num = (mandatory ? 1 : 0);
-			int num2 = (visible ? 1 : 0);
-			MdDesignParameterReference reference = new MdDesignParameterReference(parameter, num != 0, num2 != 0, deliveryVersion);
+			MdDesignParameterReference reference = new MdDesignParameterReference(parameter, mandatory, visible, deliveryVersion);
 			addParameterReference(reference);
 		}
 

@@ -44,8 +44,7 @@ namespace dramevel.ip.bi.web.metadata.definition.tools
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual global::dramevel.ip.bi.metadata.IMdParameter addNewParameter(global::dramevel.ip.bi.web.metadata.definition.IMetadataProvider mdProvider, string name, string caption, string description, string caption_key, string description_key, int deliveryVersion, bool isVisible, global::dramevel.ip.bi.metadata.IMdGroup mdGroup, global::dramevel.ip.bi.metadata.MdParameterCategory category, string defaultValue, global::dramevel.ip.bi.metadata.MdParameterF4Type f4Name, global::dramevel.ip.bi.metadata.MdParameterType parameterType)
 		{
-			int num = (isVisible ? 1 : 0);
-			global::dramevel.ip.bi.web.metadata.definition.common.Parameter parameter = new global::dramevel.ip.bi.web.metadata.definition.common.Parameter(mdProvider, (global::dramevel.ip.bi.metadata.IMdModel)null, name, caption, description, caption_key, description_key, deliveryVersion, num != 0, mdGroup, category, defaultValue, f4Name, parameterType);
+			global::dramevel.ip.bi.web.metadata.definition.common.Parameter parameter = new global::dramevel.ip.bi.web.metadata.definition.common.Parameter(mdProvider, (global::dramevel.ip.bi.metadata.IMdModel)null, name, caption, description, caption_key, description_key, deliveryVersion, isVisible, mdGroup, category, defaultValue, f4Name, parameterType);
 			((global::dramevel.ip.bi.web.metadata.definition.tools.MdParameterCollector)this).addParameter((global::dramevel.ip.bi.metadata.IMdParameter)(global::dramevel.ip.bi.metadata.IMdParameter)parameter);
 			return (global::dramevel.ip.bi.metadata.IMdParameter)(global::dramevel.ip.bi.web.metadata.definition.common.Parameter)parameter;
 		}

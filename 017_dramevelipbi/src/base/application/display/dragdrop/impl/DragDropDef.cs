@@ -164,8 +164,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 
 		public virtual void setIsDragSource(bool isDragSource)
 		{
-			int num = isDragSource ? 1 : 0;
-			m_isDragSource = num != 0;
+			m_isDragSource = isDragSource;
 		}
 
 		public virtual bool isDragSource()
@@ -175,8 +174,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 
 		public virtual void setIsDropTarget(bool isDropTarget)
 		{
-			int num = isDropTarget ? 1 : 0;
-			m_isDropTarget = num != 0;
+			m_isDropTarget = isDropTarget;
 		}
 
 		public virtual bool isDropTarget()
@@ -191,8 +189,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 
 		public virtual void setHasContextMenu(bool hasContextMenu)
 		{
-			int num = hasContextMenu ? 1 : 0;
-			m_hasContextMenu = num != 0;
+			m_hasContextMenu = hasContextMenu;
 		}
 
 		public virtual object getElement()
@@ -232,8 +229,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 
 		public virtual void setDraggingIntoFreeSpace(bool dragIntoFreeSpace)
 		{
-			int num = dragIntoFreeSpace ? 1 : 0;
-			m_canDragIntoFreeSpace = num != 0;
+			m_canDragIntoFreeSpace = dragIntoFreeSpace;
 		}
 
 		public virtual bool getDraggingIntoFreeSpace()
@@ -248,8 +244,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 
 		public virtual void setForceArea(bool forceArea)
 		{
-			int num = forceArea ? 1 : 0;
-			m_forceArea = num != 0;
+			m_forceArea = forceArea;
 		}
 
 		public virtual void setOnRightClickAction(global::dramevel.ip.bi.@base.application.display.contextmenu.IContextMenuAction action)

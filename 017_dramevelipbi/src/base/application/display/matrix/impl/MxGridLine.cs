@@ -86,14 +86,12 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl
 
 		public void setIsSelected(bool isSelected)
 		{
-			int num = (isSelected ? 1 : 0);
-			m_isSelected = num != 0;
+			m_isSelected = isSelected;
 		}
 
 		public void setIsFocused(bool isFocused)
 		{
-			int num = (isFocused ? 1 : 0);
-			m_isFocused = num != 0;
+			m_isFocused = isFocused;
 		}
 
 		public MxGridLine(IMxGridLine rowLine)
@@ -202,8 +200,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl
 
 		public virtual void setHasPredefinedExtend(bool hasPredefinedExtend)
 		{
-			int num = (hasPredefinedExtend ? 1 : 0);
-			m_hasPredefinedExtend = num != 0;
+			m_hasPredefinedExtend = hasPredefinedExtend;
 		}
 
 		public virtual bool hasPredefinedExtend()

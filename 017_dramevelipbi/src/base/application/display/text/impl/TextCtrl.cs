@@ -159,8 +159,7 @@ namespace dramevel.ip.bi.@base.application.display.text.impl
 
         public virtual void setWrapping(bool lWrapping)
 		{
-			int num = lWrapping ? 1 : 0;
-			this.m_wrapping = (num != 0);
+			this.m_wrapping = lWrapping;
 		}
 
         public virtual dramevel.ip.bi.@base.application.display.attributes.GenericSemanticTextStyle getSemanticTextStyle()
@@ -229,8 +228,7 @@ namespace dramevel.ip.bi.@base.application.display.text.impl
 		// enough.
 		public virtual void setUseFontColor(bool useFontColor)
 		{
-			int num = useFontColor ? 1 : 0;
-			this.m_useFontColor = (num != 0);
+			this.m_useFontColor = useFontColor;
 		}
 
 		public virtual bool useFontColor()
@@ -251,8 +249,7 @@ namespace dramevel.ip.bi.@base.application.display.text.impl
 		// Same rule as the font colour: the background colour only counts when this flag is set.
 		public virtual void setUseBackgroundColor(bool useBackgroundColor)
 		{
-			int num = useBackgroundColor ? 1 : 0;
-			this.m_useBackgroundColor = (num != 0);
+			this.m_useBackgroundColor = useBackgroundColor;
 		}
 
 		public virtual bool useBackgroundColor()
@@ -339,8 +336,7 @@ namespace dramevel.ip.bi.@base.application.display.text.impl
 
 		public virtual void setHasFullWidth(bool hasFullWidth)
 		{
-			int num = hasFullWidth ? 1 : 0;
-			this.m_hasFullWidth = (num != 0);
+			this.m_hasFullWidth = hasFullWidth;
 		}
 
 		public virtual bool hasFullHeight()
@@ -350,8 +346,7 @@ namespace dramevel.ip.bi.@base.application.display.text.impl
 
 		public virtual void setHasFullHeight(bool hasFullHeight)
 		{
-			int num = hasFullHeight ? 1 : 0;
-			this.m_hasFullHeight = (num != 0);
+			this.m_hasFullHeight = hasFullHeight;
 		}
 
 		// Attached objects are not kept; the setter ignores its argument and this always returns

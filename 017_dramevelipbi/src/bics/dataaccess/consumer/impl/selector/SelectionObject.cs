@@ -2753,8 +2753,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void synchronizeServerStateAllowNotExistingValues(bool allowNotExistingValues)
 		{
-			int flag = allowNotExistingValues ? 1 : 0;
-			this.synchronizeServerStateInternal(flag != 0, false, true);
+			this.synchronizeServerStateInternal(allowNotExistingValues, false, true);
 		}
 		
 		[LineNumberTable(new byte[]
@@ -2774,8 +2773,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		})]
 		protected internal virtual void synchronizeServerState(bool preparationMode)
 		{
-			int flag = preparationMode ? 1 : 0;
-			this.synchronizeServerStateInternal(false, flag != 0, true);
+			this.synchronizeServerStateInternal(false, preparationMode, true);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -3149,8 +3147,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setDarkMemberCreation(bool enable)
 		{
-			int flag = enable ? 1 : 0;
-			this.darkMemberCreationMode = ((byte)flag != 0);
+			this.darkMemberCreationMode = enable;
 			if (this.providerSelector is IProviderSelectorDarkMembers)
 			{
 				((IProviderSelectorDarkMembers)this.providerSelector).setDarkMemberCreation(this.darkMemberCreationMode);

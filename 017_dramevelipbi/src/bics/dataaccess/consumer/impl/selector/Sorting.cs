@@ -460,8 +460,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
         virtual public void setReverseSortingDirection(bool reverseOrder)
         {
             // Only stored here; nothing in this class reads it apart from the getter.
-            int num = reverseOrder ? 1 : 0;
-            reverseSortingDirection = num != 0;
+            reverseSortingDirection = reverseOrder;
         }
 
         /// <summary>

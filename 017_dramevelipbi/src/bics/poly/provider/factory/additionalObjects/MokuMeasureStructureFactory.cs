@@ -86,8 +86,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual IPolyMeasureStructure bridgeNewMeasureStructure(string s, List l1, List l2, PolyPresentationType ppt, IPolyHierarchy iph, List l3, bool b, PolyAxis pa)
         {
-            int num = b ? 1 : 0;
-            return this.newMeasureStructure(s, l1, l2, ppt, iph, l3, num != 0, pa);
+            return this.newMeasureStructure(s, l1, l2, ppt, iph, l3, b, pa);
         }
 
         // The explicit interface member routes through the bridge so that overrides of

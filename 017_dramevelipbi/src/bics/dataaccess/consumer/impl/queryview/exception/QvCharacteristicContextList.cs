@@ -404,16 +404,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		[LineNumberTable(306)]
 		public virtual bool setStateFromDom(int index, IStateDomParser parser, IDomReader domReader, bool defaultState)
 		{
-			int num = (defaultState ? 1 : 0);
-			return parser.parseQvCharacteristicContext((QvCharacteristicContext)((ModifiableList)this).get(index), domReader, num != 0);
+			return parser.parseQvCharacteristicContext((QvCharacteristicContext)((ModifiableList)this).get(index), domReader, defaultState);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(311)]
 		public virtual bool setStateFromDom(string name, IStateDomParser parser, IDomReader domReader, bool defaultState)
 		{
-			int num = (defaultState ? 1 : 0);
-			return parser.parseQvCharacteristicContext((QvCharacteristicContext)get(name), domReader, num != 0);
+			return parser.parseQvCharacteristicContext((QvCharacteristicContext)get(name), domReader, defaultState);
 		}
 
 		[HideFromJava]

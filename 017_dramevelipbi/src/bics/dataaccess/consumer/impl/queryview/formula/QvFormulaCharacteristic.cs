@@ -62,8 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		public override void setInDeserialization(bool deserializing)
 		{
 			// Passes the flag unchanged to the base implementation.
-			int flag = deserializing ? 1 : 0;
-			base.setInDeserialization(flag != 0);
+			base.setInDeserialization(deserializing);
 		}
 		[IKVM.Attributes.HideFromReflection]
 		protected internal bool inDeserialization

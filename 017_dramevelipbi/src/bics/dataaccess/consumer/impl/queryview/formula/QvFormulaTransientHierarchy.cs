@@ -99,8 +99,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		public override void setInDeserialization(bool b)
 		{
-			int flag = (b ? 1 : 0);
-			base.setInDeserialization(flag != 0);
+			base.setInDeserialization(b);
 		}
 	}
 }

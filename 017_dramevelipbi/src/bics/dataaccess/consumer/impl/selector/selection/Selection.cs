@@ -72,8 +72,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 	
 	public virtual void setSemanticallyChangeable(bool changeable)
 	{
-		int num = changeable ? 1 : 0;
-		semanticallyChangeable = num != 0;
+		semanticallyChangeable = changeable;
 	}
 
 	

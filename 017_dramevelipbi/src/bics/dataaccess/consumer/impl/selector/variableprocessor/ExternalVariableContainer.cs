@@ -74,8 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void setMergeVariables(bool merge)
         {
-            int num = merge ? 1 : 0;
-            ((IExternalVariableContainer)(object)providerProcessor).setMergeVariables(num != 0);
+            ((IExternalVariableContainer)(object)providerProcessor).setMergeVariables(merge);
         }
 
         [LineNumberTable(new byte[]

@@ -198,32 +198,27 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 
         public virtual void setHasAttrib(bool hasAttrib)
         {
-            int flag = hasAttrib ? 1 : 0;
-            this.hasAttrib = flag != 0;
+            this.hasAttrib = hasAttrib;
         }
 
         public virtual void setHasAttribKey(bool hasAttribKey)
         {
-            int flag = hasAttribKey ? 1 : 0;
-            this.hasAttribKey = flag != 0;
+            this.hasAttribKey = hasAttribKey;
         }
 
         public virtual void setKeyNotTechname(bool keyNotTechname)
         {
-            int flag = keyNotTechname ? 1 : 0;
-            this.keyNotTechname = flag != 0;
+            this.keyNotTechname = keyNotTechname;
         }
 
         public virtual void setShowProperties(bool showProperties)
         {
-            int flag = showProperties ? 1 : 0;
-            this.showProperties = flag != 0;
+            this.showProperties = showProperties;
         }
 
         public virtual void setShowTechname(bool showTechname)
         {
-            int flag = showTechname ? 1 : 0;
-            this.showTechname = flag != 0;
+            this.showTechname = showTechname;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -610,8 +610,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         public override bool readStateFromDom(IDomReader idr, bool b)
         {
-            int num = b ? 1 : 0;
-            return base.readStateFromDom(idr, num != 0);
+            return base.readStateFromDom(idr, b);
         }
 
         [LineNumberTable(1)]
@@ -656,8 +655,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         public override bool setInputString(string s, bool b)
         {
-            int num = b ? 1 : 0;
-            return base.setInputString(s, num != 0);
+            return base.setInputString(s, b);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -793,8 +791,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
         [LineNumberTable(1)]
         public override bool applySampleValue(bool b)
         {
-            int num = b ? 1 : 0;
-            return base.applySampleValue(num != 0);
+            return base.applySampleValue(b);
         }
 
         [LineNumberTable(1)]

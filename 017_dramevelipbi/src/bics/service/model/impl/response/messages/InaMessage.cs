@@ -94,8 +94,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.messages
 		/// </summary>
 		public virtual void setSuppressible(bool suppressible)
 		{
-			int num = suppressible ? 1 : 0;
-			this.suppressible = (num != 0);
+			this.suppressible = suppressible;
 		}
 
 		/// <summary>

@@ -389,8 +389,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		}
 		public void setBoolean(bool value)
 		{
-			int num = value ? 1 : 0;
-			m_presentationStorage.setBoolean(num != 0);
+			m_presentationStorage.setBoolean(value);
 		}
 		public void setType(global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType type)
 		{
@@ -445,8 +444,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		}
 		public void setIsHighlighted(bool isHighlighted)
 		{
-			int num = isHighlighted ? 1 : 0;
-			m_isHighlighted = num != 0;
+			m_isHighlighted = isHighlighted;
 		}
 		public IBIResourceList getDocuments()
 		{

@@ -418,8 +418,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 
 		public void setBoolean(bool value)
 		{
-			int flag = (value ? 1 : 0);
-			m_booleanValue = (flag != 0);
+			m_booleanValue = value;
 		}
 
 		private void setName(string key)

@@ -42,8 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 137, 99, 104, 103 })]
 		internal RelRsCurrencyUnitMixed(bool a)
 		{
-			int num = a ? 1 : 0;
-			this.isCurrency = (num != 0);
+			this.isCurrency = a;
 		}
 
         public bool isEmpty()

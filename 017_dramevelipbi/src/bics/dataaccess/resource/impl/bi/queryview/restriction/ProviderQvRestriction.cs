@@ -196,8 +196,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             return name;
         }
         public virtual void setSynchronized(bool isSynchronized) {
-            int num = isSynchronized ? 1 : 0;
-            cfb = (num != 0);
+            cfb = isSynchronized;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {

@@ -82,8 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
         }
 
         internal virtual void setContainsNonUniqueMembers( bool value ) {
-            int flag = value ? 1 : 0;
-            nonUniqueMembers = flag != 0;
+            nonUniqueMembers = value;
         }
 
         public override dramevel.ip.bi.@base.application.variables.VariableSubType getVariableSubType() {

@@ -110,8 +110,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		{
 			// Bridge method that only forwards to the base implementation. The same holds for the
 			// forwarding overrides below.
-			int num = sendProxyRequest ? 1 : 0;
-			return base.checkValue(num != 0);
+			return base.checkValue(sendProxyRequest);
 		}
 
 		[LineNumberTable(1)]

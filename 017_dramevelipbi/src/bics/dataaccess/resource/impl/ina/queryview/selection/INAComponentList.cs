@@ -584,8 +584,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		public virtual bool validate(bool raiseMessages)
 		{
 			// Used through the component interface. An empty list counts as valid here.
-			int flag = raiseMessages ? 1 : 0;
-			return this.validate(true, flag != 0);
+			return this.validate(true, raiseMessages);
 		}
 
 		[LineNumberTable(388)]

@@ -18,8 +18,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		[LineNumberTable(new byte[] { 159, 137, 163, 105, 116 }), MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal MokuDimensionMemberNode(dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue, string internalId, IMokuDimensionMemberNode parent, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel level, int displayLevel, bool isLeaf) : base(memberValue)
 		{
-			int num = isLeaf ? 1 : 0;
-			common = new MokuNodeCommonForDimensionMember(hierarchy, num != 0, level, displayLevel, parent, internalId);
+			common = new MokuNodeCommonForDimensionMember(hierarchy, isLeaf, level, displayLevel, parent, internalId);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(76)]

@@ -27,8 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		public CountCalculator(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.IListCalculationValueFactory valueFactory, bool nonZero)
 			: base(valueFactory)
 		{
-			int num = (nonZero ? 1 : 0);
-			this.nonZero = num != 0;
+			this.nonZero = nonZero;
 		}
 
 

@@ -38,8 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public RankCalculator(IListCalculationValueFactory valueFactory, bool olympic) : base(valueFactory)
 		{
-			int num = olympic ? 1 : 0;
-			this.olympic = (num != 0);
+			this.olympic = olympic;
 		}
 
 		// Example for the values 9, 9, 7: the dense ranks are 1, 1, 2, and the olympic ranks are

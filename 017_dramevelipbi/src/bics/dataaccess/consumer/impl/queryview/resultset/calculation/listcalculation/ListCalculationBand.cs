@@ -63,8 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
         
         public virtual void setUseForDetailsCalculation(bool useForDetailsCalculation)
         {
-            int num = useForDetailsCalculation ? 1 : 0;
-            this.useForDetailsCalculation = num != 0;
+            this.useForDetailsCalculation = useForDetailsCalculation;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -261,8 +260,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
         
         public virtual void setUseForResultCalculation(bool useForResultCalculation)
         {
-            int num = useForResultCalculation ? 1 : 0;
-            this.useForResultCalculation = num != 0;
+            this.useForResultCalculation = useForResultCalculation;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

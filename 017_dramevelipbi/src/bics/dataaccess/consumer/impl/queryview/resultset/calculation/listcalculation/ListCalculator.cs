@@ -366,24 +366,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		[LineNumberTable((ushort)260)]
 		public virtual ListCalculationValue createValue(dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException valueException, bool useDataCellScalingAndDecimals)
 		{
-			int num = useDataCellScalingAndDecimals ? 1 : 0;
-			return new ListCalculationValue(this, valueException, num != 0);
+			return new ListCalculationValue(this, valueException, useDataCellScalingAndDecimals);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable((ushort)265)]
 		public virtual ListCalculationValue createValue(dramevel.ip.bi.@base.application.@base.ValueType valueType, bool useDataCellScalingAndDecimals)
 		{
-			int num = useDataCellScalingAndDecimals ? 1 : 0;
-			return new ListCalculationValue(this, valueType, num != 0);
+			return new ListCalculationValue(this, valueType, useDataCellScalingAndDecimals);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable((ushort)270)]
 		public virtual ListCalculationValue createValue(IRsDataCellBase dataCell, bool useDataCellScalingAndDecimals)
 		{
-			int num = useDataCellScalingAndDecimals ? 1 : 0;
-			return new ListCalculationValue(this, dataCell, num != 0);
+			return new ListCalculationValue(this, dataCell, useDataCellScalingAndDecimals);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

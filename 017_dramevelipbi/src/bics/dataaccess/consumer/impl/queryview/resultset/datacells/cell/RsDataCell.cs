@@ -1428,8 +1428,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
         public override void setListCalculationResult(bool isResult)
         {
-            int num = isResult ? 1 : 0;
-            this.czm = (num != 0);
+            this.czm = isResult;
         }
 
         public override bool isListCalculationResult()
