@@ -41,8 +41,8 @@ namespace dramevel.ip.bi.@base.application.impl
 			{
 				ApplicationHandling.classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ApplicationHandling).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = ApplicationHandling.classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = ApplicationHandling.classLock);
 			HashMap result;
 			try
 			{
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.@base.application.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 			return result;
 		}
@@ -86,8 +86,8 @@ namespace dramevel.ip.bi.@base.application.impl
 			{
 				ApplicationHandling.classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ApplicationHandling).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = ApplicationHandling.classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = ApplicationHandling.classLock);
 			IApplicationBase result;
 			try
 			{
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.@base.application.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 			return result;
 		}
@@ -144,8 +144,8 @@ namespace dramevel.ip.bi.@base.application.impl
 			{
 				ApplicationHandling.classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ApplicationHandling).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = ApplicationHandling.classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = ApplicationHandling.classLock);
 			bool result;
 			try
 			{
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.@base.application.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 			return result;
 		}
@@ -194,8 +194,8 @@ namespace dramevel.ip.bi.@base.application.impl
 			{
 				ApplicationHandling.classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ApplicationHandling).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = ApplicationHandling.classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = ApplicationHandling.classLock);
 			try
 			{
 				HashMap applications = ApplicationHandling.assureKeyExists(key);
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.@base.application.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 		}
 
@@ -227,8 +227,8 @@ namespace dramevel.ip.bi.@base.application.impl
 			{
 				ApplicationHandling.classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ApplicationHandling).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = ApplicationHandling.classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = ApplicationHandling.classLock);
 			try
 			{
 				// linkedApplication is not compared; whatever is stored under subKey is removed.
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.@base.application.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 		}
 

@@ -538,8 +538,8 @@ namespace dramevel.ip.bi.@base.application.impl
 		public void setNumberDecimalChar(char numberDecimalChar)
 		{
 			// Widening to int and back leaves the character unchanged.
-			int num = numberDecimalChar;
-			this.numberDecimalChar = (char)num;
+			int charCode = numberDecimalChar;
+			this.numberDecimalChar = (char)charCode;
 		}
 
 		public char getNumberDecimalChar()
@@ -549,8 +549,8 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		public void setNumberGroupingChar(char numberGroupingChar)
 		{
-			int num = numberGroupingChar;
-			this.numberGroupingChar = (char)num;
+			int charCode = numberGroupingChar;
+			this.numberGroupingChar = (char)charCode;
 		}
 
 		public char getNumberGroupingChar()

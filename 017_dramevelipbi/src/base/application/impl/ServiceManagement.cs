@@ -1084,10 +1084,10 @@ namespace dramevel.ip.bi.@base.application.impl
                 }
                 if (child is dramevel.ip.bi.@base.application.@base.IObject)
                 {
-                    global::dramevel.ip.bi.@base.application.@base.IObject obj = (global::dramevel.ip.bi.@base.application.@base.IObject)child;
+                    global::dramevel.ip.bi.@base.application.@base.IObject namedObject = (global::dramevel.ip.bi.@base.application.@base.IObject)child;
                     try
                     {
-                        domWriter.addNodeAttribute("name", obj.getName());
+                        domWriter.addNodeAttribute("name", namedObject.getName());
                     }
                     catch (global::pritatix.lang.Exception e)
                     {
@@ -1095,9 +1095,9 @@ namespace dramevel.ip.bi.@base.application.impl
                     }
                     try
                     {
-                        if (obj.hasAlternativeName())
+                        if (namedObject.hasAlternativeName())
                         {
-                            domWriter.addNodeAttribute("alternativeName", obj.getAlternativeName());
+                            domWriter.addNodeAttribute("alternativeName", namedObject.getAlternativeName());
                         }
                     }
                     catch (global::pritatix.lang.Exception e)
@@ -1106,7 +1106,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     }
                     try
                     {
-                        domWriter.addNodeAttribute("text", obj.getText());
+                        domWriter.addNodeAttribute("text", namedObject.getText());
                     }
                     catch (global::pritatix.lang.Exception e)
                     {

@@ -189,23 +189,23 @@ namespace dramevel.ip.bi.@base.application.message
 		public override string ToString()
 		{
 			string @string = pritatix.lang.String.valueOf(pritatix.lang.System2.getProperty("line.separator"));
-			string text = null;
-			int num = 0;
-			int num2 = this.size();
-			while (num < num2)
+			string joined = null;
+			int index = 0;
+			int count = this.size();
+			while (index < count)
 			{
-				string string2 = this.elementAt(num).ToString();
-				if (text == null)
+				string element = this.elementAt(index).ToString();
+				if (joined == null)
 				{
-					text = string2;
+					joined = element;
 				}
 				else
 				{
-					text = new pritatix.lang.StringBuilder().append(text).append(@string).append(string2).ToString();
+					joined = new pritatix.lang.StringBuilder().append(joined).append(@string).append(element).ToString();
 				}
-				num++;
+				index++;
 			}
-			return text;
+			return joined;
 		}
 
 		private bali2 messages;

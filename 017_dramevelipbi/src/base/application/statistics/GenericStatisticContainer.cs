@@ -15,10 +15,10 @@ namespace dramevel.ip.bi.@base.application.statistics
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static GenericStatisticList getRegion(string statRegion)
 		{
-			object obj;
+			object lockObject;
 			// The lock is the class object, so every static method here serializes on one monitor;
 			// getRegion re-enters it when called from the register methods.
-			System.Threading.Monitor.Enter(obj = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
+			System.Threading.Monitor.Enter(lockObject = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
 			GenericStatisticList result;
 			try
 			{
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.@base.application.statistics
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 			return result;
 		}
@@ -53,16 +53,16 @@ namespace dramevel.ip.bi.@base.application.statistics
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void registerSet(string statRegion, string key, IGenericStatisticEntryProvider statisticEntryProvider)
 		{
-			object obj;
-			System.Threading.Monitor.Enter(obj = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
+			object lockObject;
+			System.Threading.Monitor.Enter(lockObject = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
 			try
 			{
 				// When statistics are off every call is a no-op; nothing is created or counted.
 				if (GenericStatisticContainer.statisticsActive != 0)
 				{
 					GenericStatisticList region = GenericStatisticContainer.getRegion(statRegion);
-					bool flag2 = region.containsEntry(key);
-					if (flag2)
+					bool known = region.containsEntry(key);
+					if (known)
 					{
 						GenericStatisticEntry entry = region.getEntry(key);
 						entry.notifySet();
@@ -75,23 +75,23 @@ namespace dramevel.ip.bi.@base.application.statistics
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void registerGet(string statRegion, string key)
 		{
-			object obj;
-			System.Threading.Monitor.Enter(obj = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
+			object lockObject;
+			System.Threading.Monitor.Enter(lockObject = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
 			try
 			{
 				if (GenericStatisticContainer.statisticsActive != 0)
 				{
 					GenericStatisticList region = GenericStatisticContainer.getRegion(statRegion);
 					// Reads of a key never set are ignored rather than creating an entry.
-					bool flag2 = region.containsEntry(key);
-					if (flag2)
+					bool known = region.containsEntry(key);
+					if (known)
 					{
 						GenericStatisticEntry entry = region.getEntry(key);
 						entry.notifyGet();
@@ -100,23 +100,23 @@ namespace dramevel.ip.bi.@base.application.statistics
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void registerRemove(string statRegion, string key)
 		{
-			object obj;
-			System.Threading.Monitor.Enter(obj = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
+			object lockObject;
+			System.Threading.Monitor.Enter(lockObject = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
 			try
 			{
 				if (GenericStatisticContainer.statisticsActive != 0)
 				{
 					GenericStatisticList region = GenericStatisticContainer.getRegion(statRegion);
 					// Removals of a key never set are ignored as well.
-					bool flag2 = region.containsEntry(key);
-					if (flag2)
+					bool known = region.containsEntry(key);
+					if (known)
 					{
 						GenericStatisticEntry entry = region.getEntry(key);
 						entry.notifyRemove();
@@ -125,15 +125,15 @@ namespace dramevel.ip.bi.@base.application.statistics
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void registerCelanUp(string statRegion)
 		{
-			object obj;
-			System.Threading.Monitor.Enter(obj = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
+			object lockObject;
+			System.Threading.Monitor.Enter(lockObject = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
 			try
 			{
 				if (GenericStatisticContainer.statisticsActive != 0)
@@ -144,15 +144,15 @@ namespace dramevel.ip.bi.@base.application.statistics
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void clean()
 		{
-			object obj;
-			System.Threading.Monitor.Enter(obj = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
+			object lockObject;
+			System.Threading.Monitor.Enter(lockObject = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
 			try
 			{
 				// Regions are kept and only their contents are reset, so clean does not shrink the
@@ -166,15 +166,15 @@ namespace dramevel.ip.bi.@base.application.statistics
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string writeHtml()
 		{
-			object obj;
-			System.Threading.Monitor.Enter(obj = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
+			object lockObject;
+			System.Threading.Monitor.Enter(lockObject = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
 			string result;
 			try
 			{
@@ -196,21 +196,21 @@ namespace dramevel.ip.bi.@base.application.statistics
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 			return result;
 		}
 
 		public static void init(int genericStatisticsActive)
 		{
-			object obj;
-			System.Threading.Monitor.Enter(obj = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
+			object lockObject;
+			System.Threading.Monitor.Enter(lockObject = Util.getClassFromTypeHandle(typeof(GenericStatisticContainer).TypeHandle));
 			try
 			{
 				// Only 0 and 1 are accepted; any other value, such as 2 or -1, switches statistics
 				// off.
-				bool flag2 = genericStatisticsActive != 0 && genericStatisticsActive != 1;
-				if (flag2)
+				bool outOfRange = genericStatisticsActive != 0 && genericStatisticsActive != 1;
+				if (outOfRange)
 				{
 					genericStatisticsActive = 0;
 				}
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.@base.application.statistics
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(obj);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 

@@ -35,8 +35,8 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
 		/// </summary>
 		public static MergeState valueOf(bool booleanMergeState)
 		{
-			int num = booleanMergeState ? 1 : 0;
-			if (num != 0)
+			int merged = booleanMergeState ? 1 : 0;
+			if (merged != 0)
 			{
 				return MERGED;
 			}
@@ -99,11 +99,11 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
 			// callers.
 			MergeState[] array = global::dramevel.ip.bi.@base.application.variableprocessor.MergeState.enumValues;
 			MergeState[] array2 = array;
-			int num = 0;
-			int num2;
-			MergeState[] array3 = new MergeState[num2 = array2.Length];
+			int start = 0;
+			int length;
+			MergeState[] array3 = new MergeState[length = array2.Length];
 			
-				System2.arraycopy(array, num, array3, 0, num2);
+				System2.arraycopy(array, start, array3, 0, length);
 			
 			return array3;
 		}

@@ -148,10 +148,10 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				elementUnregisterStateChanged();
 				for (int i = 0, count = m_list.size(); i < count; i++)
 				{
-					object obj = m_list.get(i);
-					if (obj is IDestructible)
+					object element = m_list.get(i);
+					if (element is IDestructible)
 					{
-						((IDestructible)obj).destroy();
+						((IDestructible)element).destroy();
 					}
 				}
 				m_list = null;
@@ -426,19 +426,19 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				return null;
 			}
 			object result = null;
-			int num = 0;
+			int index = 0;
 			int size = m_list.size();
-			object obj;
+			object element;
 			IObject @object;
-			for (; num < size; num++)
+			for (; index < size; index++)
 			{
-				obj = m_list.get(num);
-				if (obj is IObject)
+				element = m_list.get(index);
+				if (element is IObject)
 				{
-					@object = (IObject)obj;
+					@object = (IObject)element;
 					if (pritatix.lang.String.instancehelper_equals(name, (object)@object.getName()))
 					{
-						return obj;
+						return element;
 					}
 					if (result == null)
 					{
@@ -446,36 +446,36 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 						{
 							if (pritatix.lang.String.instancehelper_equals(name, (object)@object.getAlternativeName()))
 							{
-								result = obj;
+								result = element;
 							}
 						}
 					}
 				}
 				else
 				{
-					if (obj is dramevel.ip.bi.@base.constants.Constant && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)obj).getName(), (object)name))
+					if (element is dramevel.ip.bi.@base.constants.Constant && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
 					{
-						return obj;
+						return element;
 					}
-					if (obj != null && pritatix.lang.String.instancehelper_equals(name, (object)obj.ToString()))
+					if (element != null && pritatix.lang.String.instancehelper_equals(name, (object)element.ToString()))
 					{
-						return obj;
+						return element;
 					}
 				}
 			}
 			if (result == null)
 			{
-				num = 0;
+				index = 0;
 				size = m_list.size();
-				for (; num < size; num++)
+				for (; index < size; index++)
 				{
-					obj = m_list.get(num);
-					if (obj is IObject)
+					element = m_list.get(index);
+					if (element is IObject)
 					{
-						@object = (IObject)obj;
+						@object = (IObject)element;
 						if (pritatix.lang.String.instancehelper_equalsIgnoreCase(name, @object.getName()))
 						{
-							return obj;
+							return element;
 						}
 						if (result == null)
 						{
@@ -483,20 +483,20 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 							{
 								if (pritatix.lang.String.instancehelper_equalsIgnoreCase(name, @object.getAlternativeName()))
 								{
-									result = obj;
+									result = element;
 								}
 							}
 						}
 					}
 					else
 					{
-						if (obj is dramevel.ip.bi.@base.constants.Constant && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)obj).getName(), (object)name))
+						if (element is dramevel.ip.bi.@base.constants.Constant && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
 						{
-							return obj;
+							return element;
 						}
-						if (obj != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(name, obj.ToString()))
+						if (element != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(name, element.ToString()))
 						{
-							return obj;
+							return element;
 						}
 					}
 				}
@@ -510,12 +510,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		{
 			// Resolves the name with get(string) and removes that element. Returns false when no
 			// element matches the name.
-			object obj = get(name);
-			if (obj == null)
+			object element = get(name);
+			if (element == null)
 			{
 				return false;
 			}
-			return remove(obj);
+			return remove(element);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -527,13 +527,13 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
 			}
 			m_objectSortRequired = true;
-			bool flag = m_list.remove(o);
-			if (flag)
+			bool removed = m_list.remove(o);
+			if (removed)
 			{
 				elementUnregisterStateChanged(o);
 			}
 			raiseChangedEvent();
-			return flag;
+			return removed;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -550,12 +550,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 196, 136, 102, 162 })]
 		public virtual int indexOf(string name)
 		{
-			object obj = get(name);
-			if (obj == null)
+			object element = get(name);
+			if (element == null)
 			{
 				return -1;
 			}
-			return indexOf(obj);
+			return indexOf(element);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -570,12 +570,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 207, 136, 102, 162 })]
 		public virtual int lastIndexOf(string name)
 		{
-			object obj = get(name);
-			if (obj == null)
+			object element = get(name);
+			if (element == null)
 			{
 				return -1;
 			}
-			return lastIndexOf(obj);
+			return lastIndexOf(element);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -677,14 +677,14 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 			}
 			for (int i = 0; i < m_list.size(); i++)
 			{
-				object obj = get(i);
-				if (obj is dramevel.ip.bi.@base.@event.IEventSource)
+				object element = get(i);
+				if (element is dramevel.ip.bi.@base.@event.IEventSource)
 				{
-					((dramevel.ip.bi.@base.@event.IEventSource)obj).unregisterEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
+					((dramevel.ip.bi.@base.@event.IEventSource)element).unregisterEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
 				}
-				if (obj is IModifiableList)
+				if (element is IModifiableList)
 				{
-					((IUnmodifiableList)(IModifiableList)obj).unregisterListObjectStateChangedListener(this);
+					((IUnmodifiableList)(IModifiableList)element).unregisterListObjectStateChangedListener(this);
 				}
 			}
 		}
@@ -735,16 +735,16 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 			}
 			for (int i = 0; i < m_list.size(); i++)
 			{
-				object obj = get(i);
-				if (obj is IModifiableList)
+				object element = get(i);
+				if (element is IModifiableList)
 				{
-					((IUnmodifiableList)(IModifiableList)obj).registerListObjectStateChangedListener(this);
+					((IUnmodifiableList)(IModifiableList)element).registerListObjectStateChangedListener(this);
 				}
 				else
 				{
-					if (obj is dramevel.ip.bi.@base.@event.IEventSource)
+					if (element is dramevel.ip.bi.@base.@event.IEventSource)
 					{
-						((dramevel.ip.bi.@base.@event.IEventSource)obj).registerEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
+						((dramevel.ip.bi.@base.@event.IEventSource)element).registerEventListener(dramevel.ip.bi.@base.application.@base.EventTypes.STATE_CHANGED, this);
 					}
 				}
 			}

@@ -87,13 +87,13 @@ namespace dramevel.ip.bi.@base.application.@base.impl {
 				}
 				return 1;
 			}
-			IObject obj;
-			IObject obj2;
-			obj = arg0;
-			obj2 = arg1;
+			IObject first;
+			IObject second;
+			first = arg0;
+			second = arg1;
 			if (sortingType == ObjectSortingType.OBJECT_LIST) {
-				int i = ((IUnmodifiableList) getSortList()).indexOf(obj.getName());
-				int j = ((IUnmodifiableList) getSortList()).indexOf(obj2.getName());
+				int i = ((IUnmodifiableList) getSortList()).indexOf(first.getName());
+				int j = ((IUnmodifiableList) getSortList()).indexOf(second.getName());
 				// Names found in the sort list come before names not in it, and keep the list's
 				// order. For example, indexes 2 and 5 give -3. When neither name is listed, the
 				// comparison falls through to text order.
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl {
 			}
 			// This is a case-insensitive text comparison, so texts that differ only in case
 			// compare equal.
-			return String.instancehelper_compareToIgnoreCase(obj.getText(), obj2.getText());
+			return String.instancehelper_compareToIgnoreCase(first.getText(), second.getText());
 		}
 		[LineNumberTable(new byte[]{159, 179, 104, 103, 107, 103}), MethodImpl(MethodImplOptions.NoInlining), Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;" + "Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/base/application/base/IObject;>;)V")]
 		public ObjectSorter(ISessionAnchor application, IUnmodifiableList availableObjects) : base() {

@@ -43,11 +43,11 @@ namespace dramevel.ip.bi.@base.application.message.exception
 			Iterator iterator = set.iterator();
 			while (iterator.hasNext())
 			{
-				string text = (string)iterator.next();
-				if (text.Equals("BI_COMMAND-BI_COMMAND_TYPE"))
+				string key = (string)iterator.next();
+				if (key.Equals("BI_COMMAND-BI_COMMAND_TYPE"))
 				{
-					string text2 = (string)requestParameterMap.get(text);
-					if (text2.Equals("GET_SNIPPET") || text2.Equals("GET_CONTEXT_MENU_SNIPPET") || text2.Equals("GET_ITEM_SNIPPET"))
+					string commandType = (string)requestParameterMap.get(key);
+					if (commandType.Equals("GET_SNIPPET") || commandType.Equals("GET_CONTEXT_MENU_SNIPPET") || commandType.Equals("GET_ITEM_SNIPPET"))
 					{
 						informationBag.setRenderSnippets(true);
 						// Stops at the first match; other parameters cannot switch rendering back

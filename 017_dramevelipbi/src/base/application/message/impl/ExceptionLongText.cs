@@ -49,25 +49,25 @@ namespace dramevel.ip.bi.@base.application.message.impl
         {
             // For base runtime exceptions the localization class name, the key and each argument
             // are appended on separate lines after the stored text.
-            string text = this.text;
+            string result = this.text;
             if (throwable is BIBaseRuntimeException)
             {
                 BIBaseRuntimeException ex = (BIBaseRuntimeException)throwable;
                 Class classForExceptionAndLocalization = ex.getClassForExceptionAndLocalization();
                 string key = ex.getKey();
-                text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text)).append("\n").append(classForExceptionAndLocalization.getName()).append(" ").append(key).ToString();
+                result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)result)).append("\n").append(classForExceptionAndLocalization.getName()).append(" ").append(key).ToString();
                 object[] arguments = ex.getArguments();
                 if (arguments != null)
                 {
-                    foreach (object obj in arguments)
+                    foreach (object argumentObject in arguments)
                     {
                         // A null element in the arguments array would throw here.
-                        string argument = obj.ToString();
-                        text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text)).append("\n").append(argument).ToString();
+                        string argument = argumentObject.ToString();
+                        result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)result)).append("\n").append(argument).ToString();
                     }
                 }
             }
-            return text;
+            return result;
         }
     }
 }

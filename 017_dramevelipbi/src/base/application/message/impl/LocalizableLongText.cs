@@ -23,8 +23,8 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		public override string getText(Locale locale) {
 			// The base class resolves key and arguments for the given locale; this subclass adds
 			// no formatting of its own.
-			string text = getLocalizedText(locale);
-			return text;
+			string localizedText = getLocalizedText(locale);
+			return localizedText;
 		}
 		public string getKey() {
 			return key;

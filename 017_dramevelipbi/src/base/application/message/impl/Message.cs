@@ -118,8 +118,8 @@ namespace dramevel.ip.bi.@base.application.message.impl
 
 		public override void setSuppressible(bool suppressible)
 		{
-			bool flag = suppressible;
-			this.suppressible = flag;
+			bool value = suppressible;
+			this.suppressible = value;
 		}
 
 		[LineNumberTable(144), MethodImpl(MethodImplOptions.NoInlining)]

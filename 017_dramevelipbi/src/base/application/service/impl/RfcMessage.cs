@@ -81,12 +81,12 @@ namespace dramevel.ip.bi.@base.application.service.impl
 			// adds nothing.
 			if (message.hasField("CONTEXT_ID"))
 			{
-				int num = message.getInt("CONTEXT_ID");
-				if (num != 0)
+				int contextId = message.getInt("CONTEXT_ID");
+				if (contextId != 0)
 				{
 					// Calling the getter here creates the list, so a nonzero id always leaves a
 					// non-null list of size 1.
-					this.getContextObjects().@add(new pritatix.lang.Integer(num));
+					this.getContextObjects().@add(new pritatix.lang.Integer(contextId));
 				}
 			}
 			this.shortText = new PlainShortText(this.text);

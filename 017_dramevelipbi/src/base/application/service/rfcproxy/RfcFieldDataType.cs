@@ -183,17 +183,17 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
 			// Flags are captured before registration and assigned after it; the object is put into
 			// the map before its fields are set, so it must not be read from the map during
 			// construction.
-			int num = dateTimeBased ? 1 : 0;
-			int num2 = numberBased ? 1 : 0;
-			int num3 = stringBased ? 1 : 0;
+			int isDateTimeBased = dateTimeBased ? 1 : 0;
+			int isNumberBased = numberBased ? 1 : 0;
+			int isStringBased = stringBased ? 1 : 0;
 			Map map;
 			// The registry is created lazily by the first constructor call, because the
 			// constructors run from the static initializer and the map must exist by then.
 			if ((map = RfcFieldDataType.instances) == null)
 			{
-				object obj;
-				Map map2 = (obj = new TreeMap()) as Map;
-				if (!(obj is Map) && obj != null)
+				object newMap;
+				Map map2 = (newMap = new TreeMap()) as Map;
+				if (!(newMap is Map) && newMap != null)
 				{
 					throw new IncompatibleClassChangeError("bali.util.Map");
 				}
@@ -202,9 +202,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
 			// Registering a name that already exists replaces the earlier entry, so names must
 			// stay unique.
 			map.put(name, this);
-			this.dateTimeBased = (num != 0);
-			this.numberBased = (num2 != 0);
-			this.stringBased = (num3 != 0);
+			this.dateTimeBased = (isDateTimeBased != 0);
+			this.numberBased = (isNumberBased != 0);
+			this.stringBased = (isStringBased != 0);
 		}
 
 		public static RfcFieldDataType BYTE
@@ -256,8 +256,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
 		[LineNumberTable(83)]
 		public static RfcFieldDataType get(string name)
 		{
-			object obj = RfcFieldDataType.instances.get(name);
-			return (RfcFieldDataType)obj;
+			object found = RfcFieldDataType.instances.get(name);
+			return (RfcFieldDataType)found;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -240,28 +240,28 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			}
 			// Events finished since the last flush plus every still-open event. Example: 10
 			// finished, last flushed position 6, stack depth 2 gives 10 - 6 - 1 + 2 = 5 entries.
-			int num = finishedEvents.size() - lastFlushedFinishedEventsPosition - 1;
-			num += eventStack.size();
-			dramevel.ip.bi.@base.application.statistic.IStatisticEvent[] array = new dramevel.ip.bi.@base.application.statistic.IStatisticEvent[num];
-			int num2 = 0;
-			int num3 = lastFlushedFinishedEventsPosition + 1;
+			int count = finishedEvents.size() - lastFlushedFinishedEventsPosition - 1;
+			count += eventStack.size();
+			dramevel.ip.bi.@base.application.statistic.IStatisticEvent[] array = new dramevel.ip.bi.@base.application.statistic.IStatisticEvent[count];
+			int target = 0;
+			int index = lastFlushedFinishedEventsPosition + 1;
 			int size = finishedEvents.size();
-			while (num3 < size)
+			while (index < size)
 			{
-				array[num2] = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)finishedEvents.get(num3);
-				num2++;
-				num3++;
+				array[target] = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)finishedEvents.get(index);
+				target++;
+				index++;
 			}
 			// Only finished events advance the flush position; open events are returned again on
 			// every flush until they end and move into the finished list.
 			lastFlushedFinishedEventsPosition = finishedEvents.size() - 1;
-			num3 = 0;
+			index = 0;
 			size = eventStack.size();
-			while (num3 < size)
+			while (index < size)
 			{
-				array[num2] = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)eventStack.get(num3);
-				num2++;
-				num3++;
+				array[target] = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)eventStack.get(index);
+				target++;
+				index++;
 			}
 			return array;
 		}
@@ -316,8 +316,8 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			}
 			// Gives the same count as flushEvents, so a true result means flushEvents returns a
 			// non-empty array.
-			int num = finishedEvents.size() - lastFlushedFinishedEventsPosition - 1 + eventStack.size();
-			return num > 0;
+			int count = finishedEvents.size() - lastFlushedFinishedEventsPosition - 1 + eventStack.size();
+			return count > 0;
 		}
 
 		public virtual long getRuntime()
@@ -408,29 +408,29 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 
 		public virtual long getOlapFrontEndEventsRuntime(dramevel.ip.bi.@base.application.statistic.StatisticHandleType handleType)
 		{
-			long num = 0L;
+			long runtime = 0L;
 			global::pritatix.util.Iterator iterator = getOlapFrontEndEvents().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
 				if (statisticEvent.getEventType().getHandleType() == handleType)
 				{
-					num += statisticEvent.getNetRuntime();
+					runtime += statisticEvent.getNetRuntime();
 				}
 			}
-			return num;
+			return runtime;
 		}
 
 		public virtual long getJavaEventsRuntime()
 		{
-			long num = 0L;
+			long runtime = 0L;
 			global::pritatix.util.Iterator iterator = getJavaStatisticEvents().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
-				num += statisticEvent.getNetRuntime();
+				runtime += statisticEvent.getNetRuntime();
 			}
-			return num;
+			return runtime;
 		}
 
 		/// <summary>
@@ -455,26 +455,26 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 
 		public virtual long getOlapFrontEndEventsRuntime()
 		{
-			long num = 0L;
+			long runtime = 0L;
 			global::pritatix.util.Iterator iterator = getOlapFrontEndEvents().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
-				num += statisticEvent.getNetRuntime();
+				runtime += statisticEvent.getNetRuntime();
 			}
-			return num;
+			return runtime;
 		}
 
 		public virtual long getDataManagerEventsRuntime()
 		{
-			long num = 0L;
+			long runtime = 0L;
 			global::pritatix.util.Iterator iterator = getDataManagerDataEvent().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticDataManagerEvent statisticDataManagerEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticDataManagerEvent)iterator.next();
-				num += statisticDataManagerEvent.getRuntime();
+				runtime += statisticDataManagerEvent.getRuntime();
 			}
-			return num;
+			return runtime;
 		}
 
 		/// <summary>
@@ -486,13 +486,13 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
-				int num = 0;
+				int threshold = 0;
 				if (maxDepth < 0)
 				{
-					num = 0;
+					threshold = 0;
 				}
 				// The threshold is zero in every case, so no event is filtered out by runtime.
-				if (statisticEvent.getGrossRuntime() >= num && statisticEvent.getParentEvent() == parentEvent)
+				if (statisticEvent.getGrossRuntime() >= threshold && statisticEvent.getParentEvent() == parentEvent)
 				{
 					stringList.add(new pritatix.lang.StringBuilder(space).append(statisticEvent.toStringReverted(maxDepth)).ToString());
 					writeEvent(statisticEvent, new pritatix.lang.StringBuilder(space).append("  ").ToString(), statisticList, stringList, maxDepth);
@@ -532,11 +532,11 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 				.append(" ms");
 			Set set = getOlapFrontEndHandleTypes();
 			global::pritatix.util.Iterator iterator = set.iterator();
-			bool flag = true;
+			bool first = true;
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.StatisticHandleType statisticHandleType = (dramevel.ip.bi.@base.application.statistic.StatisticHandleType)iterator.next();
-				if (flag)
+				if (first)
 				{
 					nextAvailable.append("\n    ");
 				}
@@ -544,7 +544,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 				{
 					nextAvailable.append(", ");
 				}
-				flag = false;
+				first = false;
 				nextAvailable.append(statisticHandleType.getName()).append(" ").append(getOlapFrontEndEventsRuntime(statisticHandleType))
 					.append(" ms");
 			}
@@ -578,20 +578,20 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 					.ToString());
 				Set set = getOlapFrontEndHandleTypes();
 				global::pritatix.util.Iterator iterator = set.iterator();
-				bool flag = true;
+				bool first = true;
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.@base.application.statistic.StatisticHandleType statisticHandleType = (dramevel.ip.bi.@base.application.statistic.StatisticHandleType)iterator.next();
-					string obj = "";
-					if (flag)
+					string prefix = "";
+					if (first)
 					{
-						new StringBuilder(obj).append("    ").ToString();
+						new StringBuilder(prefix).append("    ").ToString();
 					}
 					else
 					{
-						new StringBuilder(obj).append(", ").ToString();
+						new StringBuilder(prefix).append(", ").ToString();
 					}
-					flag = false;
+					first = false;
 					listToFill.add(new pritatix.lang.StringBuilder(statisticHandleType.getName()).append(" ")
 						.append(getOlapFrontEndEventsRuntime(statisticHandleType))
 						.append(" ms")

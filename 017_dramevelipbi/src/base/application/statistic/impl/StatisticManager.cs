@@ -74,10 +74,10 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
         [IKVM.Attributes.LineNumberTable(new byte[] { 160, 247, 123, 102, 107, 135, 108, 168, 127, 1, 98, 120, 162, 233, 69 })]
         internal bool checkThreads()
         {
-            object obj = application.getServiceDescription().getPropertiesExt().get(ApplicationProperties.PROPERTY_CHECK_THREADS_FOR_STATISTICS);
-            if (obj != null && obj is string)
+            object value = application.getServiceDescription().getPropertiesExt().get(ApplicationProperties.PROPERTY_CHECK_THREADS_FOR_STATISTICS);
+            if (value != null && value is string)
             {
-                string s = (string) obj;
+                string s = (string) value;
                 if (s.Length > 0)
                 {
                     // Only the first character counts for these codes, so "Yes" falls to
@@ -301,14 +301,14 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
             biStringBuilder.append("\n\n").append(this.getApplicationSteps().size()).append(" application steps");
             Iterator iterator = this.getApplicationSteps().iterator();
             // Every step but the first is preceded by the user wait time before it.
-            int num = 1;
+            int first = 1;
             while (iterator.hasNext())
             {
                 IStatisticApplicationStep statisticApplicationStep = (IStatisticApplicationStep) iterator.next();
-                if (num == 0)
+                if (first == 0)
                     biStringBuilder.append("\n\nUser wait time (idle time between user interactions): ").append(statisticApplicationStep.getUserWaitRuntime()).append(" ms");
                 biStringBuilder.append("\n\n").append(statisticApplicationStep.ToString());
-                num = 0;
+                first = 0;
             }
             return biStringBuilder.resolveAndRelease();
         }

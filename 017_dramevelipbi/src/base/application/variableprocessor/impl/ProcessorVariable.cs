@@ -96,11 +96,11 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl
 			if (checkOk && slaveVariables != null)
 			{
 				int i = 0;
-				int num = slaveVariables.size();
+				int count = slaveVariables.size();
 				// The loop stops at the first copy that fails, so later copies are not checked.
 				// Example: with three copies where the second fails, checkValue runs on the
 				// master, copy 0 and copy 1 only.
-				while (i < num && checkOk)
+				while (i < count && checkOk)
 				{
 					checkOk = ((IVariable)(IVariableBase)slaveVariables.get(i)).checkValue(b != 0);
 					i++;
@@ -120,8 +120,8 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl
 			if (slaveVariables != null)
 			{
 				int i = 0;
-				int num = slaveVariables.size();
-				while (i < num)
+				int count = slaveVariables.size();
+				while (i < count)
 				{
 					IVariableBase variable = (IVariableBase)slaveVariables.get(i);
 					// Each copy takes its value from the master, so after this loop all copies

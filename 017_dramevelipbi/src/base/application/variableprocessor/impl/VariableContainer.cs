@@ -205,9 +205,9 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                     checkOk = ok & processorOk;
                 }
                 else {
-                    bool flag = checkOk;
+                    bool previousOk = checkOk;
                     bool variable = ((IVariable)(IProcessorVariable)component).checkValue(noMessages);
-                    checkOk = flag & variable;
+                    checkOk = previousOk & variable;
                 }
             }
             return checkOk;
@@ -1124,9 +1124,9 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             global::pritatix.util.Iterator iterator = externalContainers.iterator();
             while (iterator.hasNext()) {
                 IExternalVariableContainer container = (IExternalVariableContainer)iterator.next();
-                bool flag = result;
+                bool previous = result;
                 bool supported = container.supportsVariantContextType(contextType);
-                result = flag & supported;
+                result = previous & supported;
             }
             return result;
         }

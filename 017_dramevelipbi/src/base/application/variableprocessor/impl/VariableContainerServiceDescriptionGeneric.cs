@@ -49,9 +49,9 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl
         
         public virtual void setSupportsSpecificVariantCatalog(bool support)
         {
-            int flag = support ? 1 : 0;
+            int supported = support ? 1 : 0;
             // The int round trip leaves the flag equal to the passed boolean.
-            useSpecificVariantCatalog = flag != 0;
+            useSpecificVariantCatalog = supported != 0;
         }
     }
     

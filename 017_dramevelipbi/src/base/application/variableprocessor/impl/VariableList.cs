@@ -47,9 +47,9 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl
             // Linear search comparing each prompt's getName, which for the prompts above is the
             // full "provider/technical" name, not the technical name. The first match wins when
             // names repeat.
-            for (int num = 0, count = this.size(); num < count; num++)
+            for (int index = 0, count = this.size(); index < count; index++)
             {
-                IProcessorVariable processorVariable = (IProcessorVariable) this.get(num);
+                IProcessorVariable processorVariable = (IProcessorVariable) this.get(index);
                 if (String.instancehelper_equals(processorVariable.getName(), (object)name))
                 {
                     return processorVariable;

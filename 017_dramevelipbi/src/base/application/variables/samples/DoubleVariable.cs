@@ -84,12 +84,12 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 		})]
 		public override bool checkValue(bool noMessages)
 		{
-			int num = noMessages ? 1 : 0;
+			int quiet = noMessages ? 1 : 0;
 			// Only a mandatory variable that is empty fails; an optional empty one, or any set
 			// value, passes.
 			if (this.isMandatory() && this.hasNullValue())
 			{
-				if (num == 0)
+				if (quiet == 0)
 				{
 					((IMessageProducer)this.processor.getMessageManager()).addMessage(Level.ERROR, Util.getClassFromTypeHandle(typeof(Variable).TypeHandle), "MissingValueVariable", new object[]
 					{

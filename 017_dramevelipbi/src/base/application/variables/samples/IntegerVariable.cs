@@ -87,10 +87,10 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 		{
 			// Messages are skipped only when noMessages is set; a mandatory variable that is null
 			// fails either way.
-			int num = noMessages ? 1 : 0;
+			int quiet = noMessages ? 1 : 0;
 			if (isMandatory() && hasNullValue())
 			{
-				if (num == 0)
+				if (quiet == 0)
 				{
 					((IMessageProducer)(IMessageManagerBase)(object)processor.getMessageManager()).addMessage(Level.ERROR, Util.getClassFromTypeHandle(typeof(Variable).TypeHandle), "MissingValueVariable", new object[] { getText() });
 				}
@@ -168,10 +168,10 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 				setNullValue();
 				return true;
 			}
-			long num;
+			long parsed;
 			try
             {
-				num = numberFormatter.parseInteger(string0);
+				parsed = numberFormatter.parseInteger(string0);
             }
             catch (ParseException)
 			{
@@ -179,9 +179,9 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 				return false;
 			}
 			// Returns false when the parsed number equals the current value, so nothing fires.
-			if (hasNullValue() || num != getValue())
+			if (hasNullValue() || parsed != getValue())
 			{
-				setValue(num);
+				setValue(parsed);
 				return true;
 			}
 			return false;

@@ -120,18 +120,18 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 		})]
 		public override string getDisplayString()
 		{
-			IObject obj = getObject();
-			if (obj == null)
+			IObject selected = getObject();
+			if (selected == null)
 			{
 				return "";
 			}
 			// Falls back to the bare name when the text is null or empty, e.g. text "Sales" and
 			// name "S1" give "Sales (S1)", while an empty text gives "S1".
-			if (obj.getText() == null || String.instancehelper_length(obj.getText()) == 0)
+			if (selected.getText() == null || String.instancehelper_length(selected.getText()) == 0)
 			{
-				return obj.getName();
+				return selected.getName();
 			}
-			return new StringBuilder().append(String.valueOf(obj.getText())).append(" (").append((string)obj.getName()).append(")").ToString();
+			return new StringBuilder().append(String.valueOf(selected.getText())).append(" (").append((string)selected.getName()).append(")").ToString();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -287,9 +287,9 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 				}
 				if (referenceVariable is IObjectVariable)
 				{
-					IObject obj = ((IObjectVariable)(object)referenceVariable).getObject();
+					IObject referenceObject = ((IObjectVariable)(object)referenceVariable).getObject();
 
-					if (obj == null)
+					if (referenceObject == null)
 					{
 						setObject(null);
 					}
@@ -297,7 +297,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 					{
 						// The match is by name against this variable's own list, so a name missing
 						// here clears the selection rather than throwing.
-						setObject(getObject(obj.getName()));
+						setObject(getObject(referenceObject.getName()));
 					}
 				}
 			}

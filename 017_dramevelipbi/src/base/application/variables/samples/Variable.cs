@@ -105,15 +105,15 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 		{
 			// The flags go through int copies and are compared with zero again; the stored
 			// booleans keep the values passed in.
-			int num = mandatory ? 1 : 0;
-			int num2 = supportsValueHelp ? 1 : 0;
-			int num3 = inputEnabled ? 1 : 0;
+			int isMandatory = mandatory ? 1 : 0;
+			int supportsHelp = supportsValueHelp ? 1 : 0;
+			int isInputEnabled = inputEnabled ? 1 : 0;
 			this.variableType = variableType;
 			this.technicalName = technicalName;
 			this.description = text;
-			this.mandatory = (num != 0);
-			this.cvg = (num2 != 0);
-			this.inputEnabled = (num3 != 0);
+			this.mandatory = (isMandatory != 0);
+			this.cvg = (supportsHelp != 0);
+			this.inputEnabled = (isInputEnabled != 0);
 			// The event helper is bound to the application's session anchor, so application must
 			// not be null and must supply an anchor before any listener is registered.
 			this.eventSourceHelper = EventSourceHelperStandalone.createEventSourceHelper(application.getSessionAnchor(), this);

@@ -65,9 +65,9 @@ namespace dramevel.ip.bi.@base.application.display.layout.impl
 		public LayoutInnerContent(IDisplayElement content, bool hasFullWidth, GenericAlignment vAlign) : this()
 		{
 			
-			int num = hasFullWidth ? 1 : 0;
+			int fullWidth = hasFullWidth ? 1 : 0;
 			m_content = content;
-			m_hasFullWidth = ((uint) num != 0U);
+			m_hasFullWidth = ((uint) fullWidth != 0U);
 			m_vAlign = vAlign;
 		}
 

@@ -140,8 +140,8 @@ namespace dramevel.ip.bi.@base.application.display.list.impl
 		[LineNumberTable(new byte[] { 61, 103 }), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static LineElement createWithId(int id)
 		{
-			string text = Integer.ToString(id);
-			return createWithIdNameText(text, text, text);
+			string idText = Integer.ToString(id);
+			return createWithIdNameText(idText, idText, idText);
 		}
 
 		[LineNumberTable(122)]
@@ -220,8 +220,8 @@ namespace dramevel.ip.bi.@base.application.display.list.impl
 		// Stores the byte unchanged; the widening to int and back has no effect.
 		public virtual void setTypeSignature(byte type)
 		{
-			int num = (type);
-			m_type = (byte)num;
+			int typeCode = (type);
+			m_type = (byte)typeCode;
 		}
 
 		public virtual byte getTypeSignature()
@@ -356,9 +356,9 @@ namespace dramevel.ip.bi.@base.application.display.list.impl
 			{
 				foreach (MapEntry mapEntry in ((MapEntry[])m_columnContent.entrySet().toArray(new MapEntry[0])))
 				{
-					string text = (string)mapEntry.getKey();
+					string columnName = (string)mapEntry.getKey();
 					ColumnContent columnContent = (ColumnContent)mapEntry.getValue();
-					biStringBuilder.append(text);
+					biStringBuilder.append(columnName);
 					biStringBuilder.append(" = ");
 					biStringBuilder.append(columnContent.m_text);
 					biStringBuilder.append("\r\n");

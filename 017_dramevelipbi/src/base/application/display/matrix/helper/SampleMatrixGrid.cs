@@ -83,10 +83,10 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 		private void outputCell(dramevel.ip.bi.util.writers.BiStringWriter writer, dramevel.ip.bi.@base.application.display.matrix.IMxGridCell cell)
 		{
 			// A null plain text is drawn as an empty cell rather than failing on the length check.
-			string text = cell.toPlainText();
-			if (text == null)
+			string cellText = cell.toPlainText();
+			if (cellText == null)
 			{
-				text = "";
+				cellText = "";
 			}
 			int level = cell.getHierarchyLevel();
 			// Leaf cells get no marker. Collapsed cells get "+ " and expanded cells get "- ", and
@@ -95,11 +95,11 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 			{
 				if (cell.getDrillState().isTypeOf(dramevel.ip.bi.@base.application.display.attributes.GenericDrillState.COLLAPSED))
 				{
-					text = new pritatix.lang.StringBuilder("+ ").append(text).ToString();
+					cellText = new pritatix.lang.StringBuilder("+ ").append(cellText).ToString();
 				}
 				else if (cell.getDrillState().isTypeOf(dramevel.ip.bi.@base.application.display.attributes.GenericDrillState.EXPANDED))
 				{
-					text = new pritatix.lang.StringBuilder("- ").append(text).ToString();
+					cellText = new pritatix.lang.StringBuilder("- ").append(cellText).ToString();
 				}
 			}
 			// Each hierarchy level adds one leading space. For example, level 2 and collapsed text
@@ -108,23 +108,23 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 			{
 				for (int i = 1; i <= level; i++)
 				{
-					text = new pritatix.lang.StringBuilder(" ").append(text).ToString();
+					cellText = new pritatix.lang.StringBuilder(" ").append(cellText).ToString();
 				}
 			}
 			// This uses the same padding and truncation rule as the width-based overload, but
 			// always with the current cellWidth.
-			int padding = cellWidth - pritatix.lang.String.instancehelper_length(text) - 1;
+			int padding = cellWidth - pritatix.lang.String.instancehelper_length(cellText) - 1;
 			if (padding == 0)
 			{
-				writer.write(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(text)).append("|").ToString());
+				writer.write(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(cellText)).append("|").ToString());
 				return;
 			}
 			if (padding < 0)
 			{
-				writer.write(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_substring(text, 0, cellWidth - 1))).append("|").ToString());
+				writer.write(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_substring(cellText, 0, cellWidth - 1))).append("|").ToString());
 				return;
 			}
-			writer.write(text);
+			writer.write(cellText);
 			for (int i = 0; i < padding; i++)
 			{
 				writer.write(" ");

@@ -138,9 +138,9 @@ public class MxGridCell : pritatix.lang.Object, dramevel.ip.bi.@base.application
 			}
 
 			if (element is dramevel.ip.bi.@base.application.display.text.ITextCtrl) {
-				dramevel.ip.bi.@base.application.display.text.ITextCtrl text = (dramevel.ip.bi.@base.application.display.text.ITextCtrl)element;
+				dramevel.ip.bi.@base.application.display.text.ITextCtrl textCtrl = (dramevel.ip.bi.@base.application.display.text.ITextCtrl)element;
 
-				buffer.append(dramevel.ip.bi.util.XSSBaseEncoder.escapeXml(text.getText()));
+				buffer.append(dramevel.ip.bi.util.XSSBaseEncoder.escapeXml(textCtrl.getText()));
 
 			}
 			else

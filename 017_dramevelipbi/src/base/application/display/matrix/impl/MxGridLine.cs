@@ -57,13 +57,13 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl
 		public MxGridLine(byte type, int index, bool isSelected, bool isFocused)
 			: this()
 		{
-			int num = ((int)type);
-			int num2 = (isSelected ? 1 : 0);
-			int num3 = (isFocused ? 1 : 0);
-			setTypeSignature((byte)num);
+			int typeCode = ((int)type);
+			int selected = (isSelected ? 1 : 0);
+			int focused = (isFocused ? 1 : 0);
+			setTypeSignature((byte)typeCode);
 			setIndex(index);
-			setIsSelected(num2 != 0);
-			setIsFocused(num3 != 0);
+			setIsSelected(selected != 0);
+			setIsFocused(focused != 0);
 		}
 
 		public MxGridLine()
@@ -75,8 +75,8 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl
 
 		public sealed override void setTypeSignature(byte type)
 		{
-			int num = ((int)type);
-			m_type = (byte)num;
+			int typeCode = ((int)type);
+			m_type = (byte)typeCode;
 		}
 
 		public sealed override void setIndex(int index)

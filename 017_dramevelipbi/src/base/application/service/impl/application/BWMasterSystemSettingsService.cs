@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
         59, 237, 72 })]
         private int isBW4Hana()
         {
-            int num = 0;
+            int bw4Hana = 0;
             this.capabilitiesTable.beforeFirstRow();
             while (this.capabilitiesTable.hasNext())
             {
@@ -196,11 +196,11 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
                 int capability = ((IRfcStructure)this.capabilitiesTable).getInt("CAPABILITY");
                 if (capability == 13)
                 {
-                    num = 1;
+                    bw4Hana = 1;
                     break;
                 }
             }
-            return num;
+            return bw4Hana;
         }
 
         [LineNumberTable(89)]
@@ -518,10 +518,10 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
                 {
                     try
                     {
-                        int num = Integer.parseInt(versionText);
-                        if (num > 0)
+                        int version = Integer.parseInt(versionText);
+                        if (version > 0)
                         {
-                            this.propertyMasterSystemVersion = new Integer(num);
+                            this.propertyMasterSystemVersion = new Integer(version);
                         }
                     }
                     catch (NumberFormatException)
@@ -560,8 +560,8 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
                 IRfcStructure tablesParameters = iRfcFunction.getTablesParameters();
                 iRfcFunction.execute();
                 IRfcTable table = tablesParameters.getTable("C_T_PARAMETER");
-                var flag = this.getServiceDescription().getUseStaticCache();
-                if (flag)
+                var useStaticCache = this.getServiceDescription().getUseStaticCache();
+                if (useStaticCache)
                 {
                     lock (globalRsadminParameters)
                     {
@@ -609,14 +609,14 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
                     while (iterator.hasNext())
                     {
                         string key = (string)iterator.next();
-                        string text = (string)globalRsadminParameters.get((object)key);
+                        string value = (string)globalRsadminParameters.get((object)key);
                         if (key != null)
                         {
-                            if (text == null)
+                            if (value == null)
                             {
-                                text = "";
+                                value = "";
                             }
-                            ((Hashtable)properties).put((object)key, (object)text);
+                            ((Hashtable)properties).put((object)key, (object)value);
                         }
                     }
                     return properties;
@@ -626,14 +626,14 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
             while (iterator2.hasNext())
             {
                 string key2 = (string)iterator2.next();
-                string text2 = (string)this.localRsadminParameters.get((object)key2);
+                string value = (string)this.localRsadminParameters.get((object)key2);
                 if (key2 != null)
                 {
-                    if (text2 == null)
+                    if (value == null)
                     {
-                        text2 = "";
+                        value = "";
                     }
-                    ((Hashtable)properties).put((object)key2, (object)text2);
+                    ((Hashtable)properties).put((object)key2, (object)value);
                 }
             }
             return properties;
@@ -717,8 +717,8 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
                 // 10.
                 if ((object)this.propertyMaxNumberOfThreads == null)
                 {
-                    var text2 = this.getRsadminParameter(ApplicationProperties.PROPERTY_MAX_NUMBER_OF_ADDITIONAL_THREADS.getName());
-                    if (text2 == null || String.instancehelper_length(text2) == 0)
+                    var parameterValue = this.getRsadminParameter(ApplicationProperties.PROPERTY_MAX_NUMBER_OF_ADDITIONAL_THREADS.getName());
+                    if (parameterValue == null || String.instancehelper_length(parameterValue) == 0)
                     {
                         this.propertyMaxNumberOfThreads = new Integer(10);
                     }
@@ -726,12 +726,12 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
                     {
                         try
                         {
-                            int num = Integer.parseInt(text2);
-                            if (num < 0)
+                            int threadCount = Integer.parseInt(parameterValue);
+                            if (threadCount < 0)
                             {
-                                num = 0;
+                                threadCount = 0;
                             }
-                            this.propertyMaxNumberOfThreads = new Integer(num);
+                            this.propertyMaxNumberOfThreads = new Integer(threadCount);
                         }
                         catch (NumberFormatException)
                         {
@@ -745,9 +745,9 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
             {
                 if ((object)this.propertyBicsWarmUpCacheForBinding == null)
                 {
-                    var text2 = this.getRsadminParameter(ApplicationProperties.PROPERTY_BICS_WARM_UP_CACHE_FOR_BINDING.getName());
+                    var parameterValue = this.getRsadminParameter(ApplicationProperties.PROPERTY_BICS_WARM_UP_CACHE_FOR_BINDING.getName());
                     // Only "X", in either case, means true. Any other text or null means false.
-                    if (text2 != null && String.instancehelper_equals(String.instancehelper_toUpperCase(text2, Locale.ENGLISH), (object)"X"))
+                    if (parameterValue != null && String.instancehelper_equals(String.instancehelper_toUpperCase(parameterValue, Locale.ENGLISH), (object)"X"))
                     {
                         this.propertyBicsWarmUpCacheForBinding = new Boolean(true);
                     }
@@ -770,8 +770,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
             // name is looked up as an administration parameter.
             if (String.instancehelper_equalsIgnoreCase("CHECK_B4HANA_BACKEND", propertyName) && this.capabilitiesTable != null)
             {
-                int num2 = this.isBW4Hana();
-                return Integer.valueOf(num2);
+                return Integer.valueOf(this.isBW4Hana());
             }
             // Any name not handled above is treated as an administration parameter.
             return this.getRsadminParameter(propertyName);
@@ -824,7 +823,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
         [LineNumberTable(new byte[] { 159, 8, 131, 107, 145, 102, 113, 167 })]
         public virtual void setSystemMessageDisplayOnceADay(bool onceADay)
         {
-            int num = onceADay ? 1 : 0;
+            int active = onceADay ? 1 : 0;
             if (base.isApplicable())
             {
                 // With graceful failure the function comes back as null if it is unavailable, and
@@ -833,7 +832,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
                 if (iRfcFunction != null)
                 {
                     // True sends the active flag, so system messages are shown once a day.
-                    iRfcFunction.getImportingParameters().set("I_ACTIVE", num != 0);
+                    iRfcFunction.getImportingParameters().set("I_ACTIVE", active != 0);
                     iRfcFunction.execute();
                 }
             }
@@ -889,15 +888,15 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
             Iterator iterator = ((Map)hashMap).keySet().iterator();
             while (iterator.hasNext())
             {
-                string text = (string)iterator.next();
-                var entryValue = (string)((Map)hashMap).get((object)text);
-                if (text != null)
+                string key = (string)iterator.next();
+                var entryValue = (string)((Map)hashMap).get((object)key);
+                if (key != null)
                 {
                     if (entryValue == null)
                     {
                         entryValue = "";
                     }
-                    ((Hashtable)properties).put((object)text, (object)entryValue);
+                    ((Hashtable)properties).put((object)key, (object)entryValue);
                 }
             }
             return properties;
@@ -912,7 +911,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
         59, 237, 72 })]
         private object supportsDocumentApplication()
         {
-            int num = 0;
+            int supported = 0;
             this.capabilitiesTable.beforeFirstRow();
             while (this.capabilitiesTable.hasNext())
             {
@@ -920,11 +919,11 @@ namespace dramevel.ip.bi.@base.application.service.impl.application
                 int capability = ((IRfcStructure)this.capabilitiesTable).getInt("CAPABILITY");
                 if (capability == 15)
                 {
-                    num = 1;
+                    supported = 1;
                     break;
                 }
             }
-            return Integer.valueOf(num);
+            return Integer.valueOf(supported);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]

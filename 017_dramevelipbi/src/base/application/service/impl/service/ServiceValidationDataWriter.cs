@@ -107,13 +107,13 @@ namespace dramevel.ip.bi.@base.application.service.impl.service
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void addNodeElement(string nodeValue, int displayLevel, bool expanded, int type)
 		{
- 			int num1;
+ 			int isExpanded;
  			if (expanded)
- 				num1 = 1;
+ 				isExpanded = 1;
 
  			else
- 				num1 = 0;
- 			addNodeElement(nodeValue, displayLevel, num1 != 0, type, 0);
+ 				isExpanded = 0;
+ 			addNodeElement(nodeValue, displayLevel, isExpanded != 0, type, 0);
 		}
 
 		[LineNumberTable(new byte[] { 159, 128, 131, 127, 2 })]

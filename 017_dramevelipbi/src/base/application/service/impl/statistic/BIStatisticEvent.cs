@@ -113,16 +113,16 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)108, (byte)127, (byte)0, (byte)159, (byte)58, (byte)111, (byte)109, (byte)223, (byte)17, (byte)162, (byte)114, (byte)113, (byte)156, (byte)123, (byte)108, (byte)111, (byte)127, (byte)33, (byte)211, (byte)146, (byte)113, (byte)191, (byte)7, (byte)111, (byte)109, (byte)108, (byte)109, (byte)126, (byte)151, (byte)108, (byte)108, (byte)247, (byte)69 })]
         public virtual string toStringReverted(int withTimeInMs) {
-            string text;
+            string description;
             if (pritatix.lang.String.instancehelper_equals(getEventType().getHandleType().getName(), (object)"BRFC")) {
-                text = new pritatix.lang.StringBuilder("RFC ").append(getStatisticHandle() == null ? "" : getStatisticHandle().getObjectName()).append(" (").append(getEventType().getEventId()).append(")").ToString();
+                description = new pritatix.lang.StringBuilder("RFC ").append(getStatisticHandle() == null ? "" : getStatisticHandle().getObjectName()).append(" (").append(getEventType().getEventId()).append(")").ToString();
                 // A threshold of zero or a negative value other than -2 drops the time entirely.
                 if (withTimeInMs > 0 || withTimeInMs == -2) {
                     if (getGrossRuntime() > withTimeInMs) {
-                        text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text)).append(": ").append(getGrossRuntime()).append(" ms").ToString();
+                        description = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)description)).append(": ").append(getGrossRuntime()).append(" ms").ToString();
                     }
                 }
-                return text;
+                return description;
             }
             dramevel.ip.bi.util.builder.bi.BiStringBuilder builder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BIStatisticEvent).TypeHandle), 20);
             if (getEventType().getEventId() != -1) {

@@ -198,43 +198,43 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 							// Non-ABAP messages are sent under class RSBOLAP. The text is split
 							// into 50-character variables. Texts up to 73 characters use number
 							// 014, longer ones use 013.
-							string text = message.getShortText().getText(getApplication().getLocale());
+							string messageText = message.getShortText().getText(getApplication().getLocale());
 							table.set("MSGID", "RSBOLAP");
-							table.set("TEXT", text);
+							table.set("TEXT", messageText);
 							// Example: an 80-character text gets 013, MSGV1 holds characters 0 to
 							// 49 and MSGV2 holds 50 to 79. From 151 characters on, MSGV4 takes the
 							// whole rest with no cap.
-							if (text.Length <= 50)
+							if (messageText.Length <= 50)
 							{
 								table.set("MSGNO", "014");
-								table.set("MSGV1", text);
+								table.set("MSGV1", messageText);
 							}
-							else if (text.Length <= 73)
+							else if (messageText.Length <= 73)
 							{
 								table.set("MSGNO", "014");
-								table.set("MSGV1", text.Substring(0, 50));
-								table.set("MSGV2", text.Substring(50));
+								table.set("MSGV1", messageText.Substring(0, 50));
+								table.set("MSGV2", messageText.Substring(50));
 							}
-							else if (text.Length <= 100)
+							else if (messageText.Length <= 100)
 							{
 								table.set("MSGNO", "013");
-								table.set("MSGV1", text.Substring(0, 50));
-								table.set("MSGV2", text.Substring(50));
+								table.set("MSGV1", messageText.Substring(0, 50));
+								table.set("MSGV2", messageText.Substring(50));
 							}
-							else if (text.Length <= 150)
+							else if (messageText.Length <= 150)
 							{
 								table.set("MSGNO", "013");
-								table.set("MSGV1", text.Substring(0, 50));
-								table.set("MSGV2", text.Substring(50, 50));
-								table.set("MSGV3", text.Substring(100));
+								table.set("MSGV1", messageText.Substring(0, 50));
+								table.set("MSGV2", messageText.Substring(50, 50));
+								table.set("MSGV3", messageText.Substring(100));
 							}
 							else
 							{
 								table.set("MSGNO", "013");
-								table.set("MSGV1", text.Substring(0, 50));
-								table.set("MSGV2", text.Substring(50, 50));
-								table.set("MSGV3", text.Substring(100, 50));
-								table.set("MSGV4", text.Substring(150));
+								table.set("MSGV1", messageText.Substring(0, 50));
+								table.set("MSGV2", messageText.Substring(50, 50));
+								table.set("MSGV3", messageText.Substring(100, 50));
+								table.set("MSGV4", messageText.Substring(150));
 							}
 						}
 						// A level outside these five leaves MSGTY unset for this row.

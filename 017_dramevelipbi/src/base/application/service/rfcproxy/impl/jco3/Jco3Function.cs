@@ -109,8 +109,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 					string name = reader.getName();
 					if (pritatix.lang.String.instancehelper_equals(name, "EXECUTED"))
 					{
-						bool flag = reader.getBoolean();
-						this.executed = flag;
+						bool executed = reader.getBoolean();
+						this.executed = executed;
 					}
 					else
 					{
@@ -335,20 +335,20 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		[LineNumberTable(new byte[] { 160, 148, 98, 108, 103, 101, 141, 127, 16, 127, 17, 166, 140, 133, 172, 103 })]
 		public override void setStateByXml(string xml)
 		{
-			// The prefix is 30 characters long. Adding 30 points num at the first character of the
+			// The prefix is 30 characters long. Adding 30 points encodingStart at the first character of the
 			// encoding name. For example, for the prefix followed by ISO-8859-1 and a closing
-			// quote, the slice from num to the next quote is ISO-8859-1, and it is replaced with
+			// quote, the slice from encodingStart to the next quote is ISO-8859-1, and it is replaced with
 			// utf-8. The text is then encoded as UTF-8 to match the declaration.
-			int num = pritatix.lang.String.instancehelper_indexOf(xml, "<?xml version=\"1.0\" encoding=\"");
+			int encodingStart = pritatix.lang.String.instancehelper_indexOf(xml, "<?xml version=\"1.0\" encoding=\"");
 			pritatix.io.InputStream inputStream;
-			if (num >= 0)
+			if (encodingStart >= 0)
 			{
-				num += 30;
+				encodingStart += 30;
 				// If no closing quote follows, indexOf returns -1 and the substring call throws.
-				int size = pritatix.lang.String.instancehelper_indexOf(xml, "\"", num);
+				int size = pritatix.lang.String.instancehelper_indexOf(xml, "\"", encodingStart);
 				try
 				{
-					xml = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_substring(xml, 0, num))).append("utf-8").append(pritatix.lang.String.instancehelper_substring(xml, size)).ToString();
+					xml = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_substring(xml, 0, encodingStart))).append("utf-8").append(pritatix.lang.String.instancehelper_substring(xml, size)).ToString();
 					inputStream = new pritatix.io.ByteArrayInputStream(pritatix.lang.String.instancehelper_getBytes(xml, "utf-8"));
 				}
 				catch (pritatix.io.UnsupportedEncodingException)

@@ -86,27 +86,27 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		{
 			IRfcProxyObjectDescription p = (IRfcProxyObjectDescription)objectDescription;
 			IConnectionContainer container = p.getConnectionContainer();
-			object obj;
-			string text;
+			object resource;
+			string systemAlias;
 			// A connection container takes precedence; the description's own resource and alias
 			// are used only without one.
 			if (container != null)
 			{
-				obj = container.getConnection();
-				text = container.getSystemDescription().getSystemAlias();
+				resource = container.getConnection();
+				systemAlias = container.getSystemDescription().getSystemAlias();
 			}
 			else
 			{
-				obj = p.getResource();
-				text = p.getSystemAlias();
+				resource = p.getResource();
+				systemAlias = p.getSystemAlias();
 			}
 			// Only a connector destination is accepted; any other resource, or a null one, makes
 			// this proxy report itself not applicable.
-			if (ByteCodeHelper.DynamicInstanceOf(obj, typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoDestination"))
+			if (ByteCodeHelper.DynamicInstanceOf(resource, typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoDestination"))
 			{
 				// The destination is stored before probing it, so it stays set even when the probe
 				// throws.
-				m_destination = ByteCodeHelper.DynamicCast(obj, typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoDestination");
+				m_destination = ByteCodeHelper.DynamicCast(resource, typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoDestination");
 				try
 				{
 					throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoDestination");
@@ -141,11 +141,11 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		internal virtual int getNewComponentId()
 		{
 			Jco3Proxy r = this;
-			int num = r.m_componentCounter + 1;
+			int nextId = r.m_componentCounter + 1;
 			Jco3Proxy r2 = r;
-			int num2 = num;
-			r2.m_componentCounter = num;
-			return num2;
+			int result = nextId;
+			r2.m_componentCounter = nextId;
+			return result;
 		}
 
 		public override bool hasFunction(string name)

@@ -34,8 +34,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			object nativeFunctionObject = this.description.getNativeFunctionObject();
 			// The JCo type is resolved by name at run time, so this assembly needs no compile-time
 			// reference to the connector library.
-			object obj = IKVM.Runtime.ByteCodeHelper.DynamicCast(nativeFunctionObject, typeof(Jco3ServerFunction).TypeHandle, "dramevel.conn.jco.JCoFunction");
-			jco3ServerFunction.function = new Jco3Function(null, obj);
+			object jcoFunction = IKVM.Runtime.ByteCodeHelper.DynamicCast(nativeFunctionObject, typeof(Jco3ServerFunction).TypeHandle, "dramevel.conn.jco.JCoFunction");
+			jco3ServerFunction.function = new Jco3Function(null, jcoFunction);
 		}
 		/// <summary>
 		/// Returns false rather than throwing when the native object is null or of another type,
@@ -48,8 +48,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			if (rfcServerFunctionObjectDescription.getNativeFunctionObject() != null)
 			{
 				object nativeFunctionObject = rfcServerFunctionObjectDescription.getNativeFunctionObject();
-				bool flag = IKVM.Runtime.ByteCodeHelper.DynamicInstanceOf(nativeFunctionObject, typeof(Jco3ServerFunction).TypeHandle, "dramevel.conn.jco.JCoFunction");
-				if (flag)
+				bool isJcoFunction = IKVM.Runtime.ByteCodeHelper.DynamicInstanceOf(nativeFunctionObject, typeof(Jco3ServerFunction).TypeHandle, "dramevel.conn.jco.JCoFunction");
+				if (isJcoFunction)
 				{
 					result = true;
 					return result;

@@ -28,49 +28,49 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 		private static pritatix.util.Properties convertExternalRouterString(pritatix.util.Properties parameters) {
 			pritatix.util.Properties copiedParameters = new pritatix.util.Properties();
 			copiedParameters.putAll(parameters);
-			string text = ConnectionParameter.SAP_ROUTER_EXTERNAL.getValue(parameters);
-			if (text != null && pritatix.lang.String.instancehelper_length(text) > 0) {
-				if (pritatix.lang.String.instancehelper_indexOf(text, "/H/") == -1) {
-					int num = pritatix.lang.String.instancehelper_indexOf(text, "/");
-					if (num >= 0) {
-						string name = pritatix.lang.String.instancehelper_substring(text, 0, num);
-						string value = pritatix.lang.String.instancehelper_substring(text, num + 1);
+			string routerString = ConnectionParameter.SAP_ROUTER_EXTERNAL.getValue(parameters);
+			if (routerString != null && pritatix.lang.String.instancehelper_length(routerString) > 0) {
+				if (pritatix.lang.String.instancehelper_indexOf(routerString, "/H/") == -1) {
+					int slashIndex = pritatix.lang.String.instancehelper_indexOf(routerString, "/");
+					if (slashIndex >= 0) {
+						string name = pritatix.lang.String.instancehelper_substring(routerString, 0, slashIndex);
+						string value = pritatix.lang.String.instancehelper_substring(routerString, slashIndex + 1);
 						copiedParameters.put(ConnectionParameter.APPLICATION_SERVER.getName(), name);
 						copiedParameters.put(ConnectionParameter.SYSTEM_NUMBER.getName(), value);
 					} else {
-						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("External router string is not supported (no '/' splitpoint): " + text));
+						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("External router string is not supported (no '/' splitpoint): " + routerString));
 					}
 				} else {
-					int num2 = 0;
-					int num3 = 0;
-					while (num3 >= 0) {
-						num3 = pritatix.lang.String.instancehelper_indexOf(text, "/H/", num3 + 1);
-						if (num3 >= 0) {
-							num2 = num3;
+					int lastHopIndex = 0;
+					int position = 0;
+					while (position >= 0) {
+						position = pritatix.lang.String.instancehelper_indexOf(routerString, "/H/", position + 1);
+						if (position >= 0) {
+							lastHopIndex = position;
 						}
 					}
-					if (num2 > 0) {
-						string value = pritatix.lang.String.instancehelper_substring(text, 0, num2);
+					if (lastHopIndex > 0) {
+						string value = pritatix.lang.String.instancehelper_substring(routerString, 0, lastHopIndex);
 						copiedParameters.put(ConnectionParameter.SAP_ROUTER.getName(), value);
-						string text2 = pritatix.lang.String.instancehelper_substring(text, num2 + 3);
-						num3 = pritatix.lang.String.instancehelper_indexOf(text2, "/S/33");
-						string text3 = null;
+						string serverPart = pritatix.lang.String.instancehelper_substring(routerString, lastHopIndex + 3);
+						position = pritatix.lang.String.instancehelper_indexOf(serverPart, "/S/33");
+						string gatewayHost = null;
 						string name;
-						string text4;
-						if (num3 != -1) {
-							name = pritatix.lang.String.instancehelper_substring(text2, 0, num3);
-							text4 = pritatix.lang.String.instancehelper_substring(text2, num3 + 3);
-							text3 = name;
+						string gatewayPort;
+						if (position != -1) {
+							name = pritatix.lang.String.instancehelper_substring(serverPart, 0, position);
+							gatewayPort = pritatix.lang.String.instancehelper_substring(serverPart, position + 3);
+							gatewayHost = name;
 						} else {
-							name = text2;
-							text4 = "3300";
+							name = serverPart;
+							gatewayPort = "3300";
 						}
-						string value2 = pritatix.lang.String.instancehelper_substring(text4, 2);
+						string value2 = pritatix.lang.String.instancehelper_substring(gatewayPort, 2);
 						copiedParameters.put(ConnectionParameter.APPLICATION_SERVER.getName(), name);
 						copiedParameters.put(ConnectionParameter.SYSTEM_NUMBER.getName(), value2);
-						copiedParameters.put(ConnectionParameter.GATEWAY_PORT.getName(), text4);
-						if (text3 != null) {
-							copiedParameters.put(ConnectionParameter.GATEWAY_HOST.getName(), text3);
+						copiedParameters.put(ConnectionParameter.GATEWAY_PORT.getName(), gatewayPort);
+						if (gatewayHost != null) {
+							copiedParameters.put(ConnectionParameter.GATEWAY_HOST.getName(), gatewayHost);
 						}
 					}
 				}

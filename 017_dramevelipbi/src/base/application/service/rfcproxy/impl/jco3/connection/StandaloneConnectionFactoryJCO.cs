@@ -129,8 +129,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 		{
 			// Any connection type other than "JCO" returns null without touching the cached
 			// connections.
-			string text = ConnectionParameter.CONNECTION_TYPE.getValue(systemParameters);
-			if (String.instancehelper_equals("JCO", text))
+			string connectionType = ConnectionParameter.CONNECTION_TYPE.getValue(systemParameters);
+			if (String.instancehelper_equals("JCO", connectionType))
 			{
 				this.open();
 				JCoDestination jcoDestination = (JCoDestination)this.connections.@get(alias);
@@ -228,8 +228,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 			{
 				// Reflection reads the message number without a compile-time dependency on the
 				// root cause's type. Message "171" counts as an invalid language.
-				string text = (string)Object.instancehelper_getClass(rootCause).getDeclaredMethod("getMessageNumber", new Class[0]).invoke(rootCause, new object[0]);
-				if (text != null && text.Equals("171"))
+				string messageNumber = (string)Object.instancehelper_getClass(rootCause).getDeclaredMethod("getMessageNumber", new Class[0]).invoke(rootCause, new object[0]);
+				if (messageNumber != null && messageNumber.Equals("171"))
 				{
 					return true;
 				}
