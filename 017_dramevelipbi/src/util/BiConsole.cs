@@ -105,16 +105,16 @@ namespace dramevel.ip.bi.util
  							 // replacement then adds "<PID:" before it, so continuation lines
  							 // carry the same thread id and time.
  							 replacement.__ref = new StringBuilder().append((object)PID_BR.__ref).append(prefix).ToString();
- 							 string text = pritatix.lang.String.instancehelper_replace(id.ToString(), target, replacement);
+ 							 string tagged = pritatix.lang.String.instancehelper_replace(id.ToString(), target, replacement);
  							 // Carriage returns are removed before newlines are handled, so "\r\n"
  							 // input does not leave stray "\r" inside the tagged lines.
  							 target.__ref = "\r";
  							 replacement.__ref = "";
- 							 text = pritatix.lang.String.instancehelper_replace(text, target, replacement);
+ 							 tagged = pritatix.lang.String.instancehelper_replace(tagged, target, replacement);
  							 target.__ref = "\n";
  							 replacement.__ref = "\n" + PID_START;
- 							 text = pritatix.lang.String.instancehelper_replace(text, target, replacement);
- 							 return result.append(text).append(PID_MID).append(threadId).append(PID_CLOSE).ToString();
+ 							 tagged = pritatix.lang.String.instancehelper_replace(tagged, target, replacement);
+ 							 return result.append(tagged).append(PID_MID).append(threadId).append(PID_CLOSE).ToString();
  						 }
  						// A null value still gives a complete tagged line, so the thread id shows
  						// up even with no text.
@@ -321,18 +321,18 @@ namespace dramevel.ip.bi.util
                             }
                         }
                     }
-                    string text;
+                    string line;
                     if (a is string)
                     {
-                        text = (string)a;
+                        line = (string)a;
                     }
                     else
                     {
                         // A null non-string value throws here and is then caught below, which
                         // prints it to standard output instead.
-                        text = a.ToString();
+                        line = a.ToString();
                     }
-                    stream.write(pritatix.lang.String.instancehelper_getBytes(text, "UTF-8"));
+                    stream.write(pritatix.lang.String.instancehelper_getBytes(line, "UTF-8"));
                     stream.write(lineBreak);
                     ((pritatix.io.OutputStream)stream).flush();
                 }

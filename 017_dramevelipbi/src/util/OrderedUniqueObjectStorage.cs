@@ -344,23 +344,23 @@ namespace dramevel.ip.bi.util
 		{
 			// Returns null, not an empty string, when the storage is empty.
 			string property = pritatix.lang.System2.getProperty("line.separator");
-			string text = null;
+			string joined = null;
 			int i = 0;
 			int count = this.size();
 			while (i < count)
 			{
 				string value = this.elementAt(i).ToString();
-				if (text == null)
+				if (joined == null)
 				{
-					text = value;
+					joined = value;
 				}
 				else
 				{
-					text += property + value;
+					joined += property + value;
 				}
 				i++;
 			}
-			return text;
+			return joined;
 		}
 	}
 }

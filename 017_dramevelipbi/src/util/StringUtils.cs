@@ -619,11 +619,11 @@ namespace dramevel.ip.bi.util
 		/// </summary>
 		private static long CharAscW(char c)
 		{
-			string text = String.valueOf(c);
+			string charString = String.valueOf(c);
 			byte[] bytes;
 			try
 			{
-				bytes = String.instancehelper_getBytes(text, "utf-16");
+				bytes = String.instancehelper_getBytes(charString, "utf-16");
 			}
 			catch (UnsupportedEncodingException exception)
 			{
@@ -1434,27 +1434,27 @@ namespace dramevel.ip.bi.util
 			for (int i = 0; i < chars.Length; i++)
 			{
 				char c = chars[i];
-				string text;
+				string field;
 				if (inQuotes)
 				{
 					if (c == '"')
 					{
-						text = String.instancehelper_substring(stringObject, start, i);
+						field = String.instancehelper_substring(stringObject, start, i);
 						if (biStringBuilder != null)
 						{
-							biStringBuilder.append(text);
-							text = biStringBuilder.resolve();
+							biStringBuilder.append(field);
+							field = biStringBuilder.resolve();
 							biStringBuilder.release();
 							biStringBuilder = null;
 						}
 
 						if (doTrim)
 						{
-							((List)arrayList).add(String.instancehelper_trim(text));
+							((List)arrayList).add(String.instancehelper_trim(field));
 						}
 						else
 						{
-							((List)arrayList).add(text);
+							((List)arrayList).add(field);
 						}
 
 						// start = -1 marks the field as already stored, so the next delimiter or
@@ -1465,7 +1465,7 @@ namespace dramevel.ip.bi.util
 					}
 					else if (c == '\\')
 					{
-						text = String.instancehelper_substring(stringObject, start, i);
+						field = String.instancehelper_substring(stringObject, start, i);
 						if (biStringBuilder == null)
 						{
 							biStringBuilder = UtilsExclusiveStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(StringUtils).TypeHandle));
@@ -1477,7 +1477,7 @@ namespace dramevel.ip.bi.util
 							throw Throwable.__unmap(new IllegalArgumentException());
 						}
 
-						biStringBuilder.append(text);
+						biStringBuilder.append(field);
 						char escaped = chars[i + 1];
 						if (escaped == '"')
 						{
@@ -1514,22 +1514,22 @@ namespace dramevel.ip.bi.util
 				{
 					if (start >= 0)
 					{
-						text = String.instancehelper_substring(stringObject, start, i);
+						field = String.instancehelper_substring(stringObject, start, i);
 						if (biStringBuilder != null)
 						{
-							biStringBuilder.append(text);
-							text = biStringBuilder.resolve();
+							biStringBuilder.append(field);
+							field = biStringBuilder.resolve();
 							biStringBuilder.release();
 							biStringBuilder = null;
 						}
 
 						if (doTrim)
 						{
-							((List)arrayList).add(String.instancehelper_trim(text));
+							((List)arrayList).add(String.instancehelper_trim(field));
 						}
 						else
 						{
-							((List)arrayList).add(text);
+							((List)arrayList).add(field);
 						}
 					}
 
@@ -1555,21 +1555,21 @@ namespace dramevel.ip.bi.util
 			// therefore yields a trailing "".
 			if (start >= 0)
 			{
-				string text = String.instancehelper_substring(stringObject, start);
+				string field = String.instancehelper_substring(stringObject, start);
 				if (biStringBuilder != null)
 				{
-					biStringBuilder.append(text);
-					text = biStringBuilder.resolve();
+					biStringBuilder.append(field);
+					field = biStringBuilder.resolve();
 					biStringBuilder.release();
 				}
 
 				if (doTrim)
 				{
-					((List)arrayList).add(String.instancehelper_trim(text));
+					((List)arrayList).add(String.instancehelper_trim(field));
 				}
 				else
 				{
-					((List)arrayList).add(text);
+					((List)arrayList).add(field);
 				}
 			}
 
@@ -1597,7 +1597,7 @@ namespace dramevel.ip.bi.util
 				{
 					if (inQuotes)
 					{
-						string text = String.instancehelper_substring(stringObject, start, i);
+						string field = String.instancehelper_substring(stringObject, start, i);
 						// Doubled quotes inside a quoted field stand for one literal quote. The
 						// parts are collected in the builder until the real closing quote.
 						if (i + 1 < String.instancehelper_length(stringObject) && String.instancehelper_charAt(stringObject, i + 1) == '"')
@@ -1607,7 +1607,7 @@ namespace dramevel.ip.bi.util
 								biStringBuilder = UtilsExclusiveStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(StringUtils).TypeHandle));
 							}
 
-							biStringBuilder.append(text);
+							biStringBuilder.append(field);
 							biStringBuilder.append("\"");
 							i++;
 							start = i + 1;
@@ -1616,18 +1616,18 @@ namespace dramevel.ip.bi.util
 						{
 							if (biStringBuilder != null)
 							{
-								biStringBuilder.append(text);
-								text = biStringBuilder.resolveAndRelease();
+								biStringBuilder.append(field);
+								field = biStringBuilder.resolveAndRelease();
 								biStringBuilder = null;
 							}
 
 							if (doTrim)
 							{
-								((List)arrayList).add(String.instancehelper_toCharArray(String.instancehelper_trim(text)));
+								((List)arrayList).add(String.instancehelper_toCharArray(String.instancehelper_trim(field)));
 							}
 							else
 							{
-								((List)arrayList).add(String.instancehelper_toCharArray(text));
+								((List)arrayList).add(String.instancehelper_toCharArray(field));
 							}
 
 							start = -1;
@@ -1644,21 +1644,21 @@ namespace dramevel.ip.bi.util
 				{
 					if (start >= 0)
 					{
-						string text = String.instancehelper_substring(stringObject, start, i);
+						string field = String.instancehelper_substring(stringObject, start, i);
 						if (biStringBuilder != null)
 						{
-							biStringBuilder.append(text);
-							text = biStringBuilder.resolveAndRelease();
+							biStringBuilder.append(field);
+							field = biStringBuilder.resolveAndRelease();
 							biStringBuilder = null;
 						}
 
 						if (doTrim)
 						{
-							((List)arrayList).add(String.instancehelper_toCharArray(String.instancehelper_trim(text)));
+							((List)arrayList).add(String.instancehelper_toCharArray(String.instancehelper_trim(field)));
 						}
 						else
 						{
-							((List)arrayList).add(String.instancehelper_toCharArray(text));
+							((List)arrayList).add(String.instancehelper_toCharArray(field));
 						}
 					}
 
@@ -1673,21 +1673,21 @@ namespace dramevel.ip.bi.util
 
 			if (start >= 0)
 			{
-				string text = String.instancehelper_substring(stringObject, start);
+				string field = String.instancehelper_substring(stringObject, start);
 				if (biStringBuilder != null)
 				{
-					biStringBuilder.append(text);
-					text = biStringBuilder.resolve();
+					biStringBuilder.append(field);
+					field = biStringBuilder.resolve();
 					biStringBuilder.release();
 				}
 
 				if (doTrim)
 				{
-					((List)arrayList).add(String.instancehelper_toCharArray(String.instancehelper_trim(text)));
+					((List)arrayList).add(String.instancehelper_toCharArray(String.instancehelper_trim(field)));
 				}
 				else
 				{
-					((List)arrayList).add(String.instancehelper_toCharArray(text));
+					((List)arrayList).add(String.instancehelper_toCharArray(field));
 				}
 			}
 
@@ -1717,7 +1717,7 @@ namespace dramevel.ip.bi.util
 				{
 					if (inQuotes)
 					{
-						string text = String.instancehelper_substring(stringObject, start, i);
+						string field = String.instancehelper_substring(stringObject, start, i);
 						// Looks one char ahead to tell an escaped quote from the closing one. i is
 						// advanced past the pair.
 						if (i + 1 < String.instancehelper_length(stringObject) && String.instancehelper_charAt(stringObject, i + 1) == '"')
@@ -1727,7 +1727,7 @@ namespace dramevel.ip.bi.util
 								biStringBuilder = UtilsExclusiveStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(StringUtils).TypeHandle));
 							}
 
-							biStringBuilder.append(text);
+							biStringBuilder.append(field);
 							biStringBuilder.append("\"");
 							i++;
 							start = i + 1;
@@ -1736,18 +1736,18 @@ namespace dramevel.ip.bi.util
 						{
 							if (biStringBuilder != null)
 							{
-								biStringBuilder.append(text);
-								text = biStringBuilder.resolveAndRelease();
+								biStringBuilder.append(field);
+								field = biStringBuilder.resolveAndRelease();
 								biStringBuilder = null;
 							}
 
 							if (doTrim)
 							{
-								((List)arrayList).add(String.instancehelper_trim(text));
+								((List)arrayList).add(String.instancehelper_trim(field));
 							}
 							else
 							{
-								((List)arrayList).add(text);
+								((List)arrayList).add(field);
 							}
 
 							// The quoted value is already stored. start = -1 stops the following
@@ -1766,21 +1766,21 @@ namespace dramevel.ip.bi.util
 				{
 					if (start >= 0)
 					{
-						string text = String.instancehelper_substring(stringObject, start, i);
+						string field = String.instancehelper_substring(stringObject, start, i);
 						if (biStringBuilder != null)
 						{
-							biStringBuilder.append(text);
-							text = biStringBuilder.resolveAndRelease();
+							biStringBuilder.append(field);
+							field = biStringBuilder.resolveAndRelease();
 							biStringBuilder = null;
 						}
 
 						if (doTrim)
 						{
-							((List)arrayList).add(String.instancehelper_trim(text));
+							((List)arrayList).add(String.instancehelper_trim(field));
 						}
 						else
 						{
-							((List)arrayList).add(text);
+							((List)arrayList).add(field);
 						}
 					}
 
@@ -1795,21 +1795,21 @@ namespace dramevel.ip.bi.util
 
 			if (start >= 0)
 			{
-				string text = String.instancehelper_substring(stringObject, start);
+				string field = String.instancehelper_substring(stringObject, start);
 				if (biStringBuilder != null)
 				{
-					biStringBuilder.append(text);
-					text = biStringBuilder.resolve();
+					biStringBuilder.append(field);
+					field = biStringBuilder.resolve();
 					biStringBuilder.release();
 				}
 
 				if (doTrim)
 				{
-					((List)arrayList).add(String.instancehelper_trim(text));
+					((List)arrayList).add(String.instancehelper_trim(field));
 				}
 				else
 				{
-					((List)arrayList).add(text);
+					((List)arrayList).add(field);
 				}
 			}
 

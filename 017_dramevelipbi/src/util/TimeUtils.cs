@@ -347,26 +347,26 @@ namespace dramevel.ip.bi.util
 			SimpleDateFormat simpleDateFormat = new SimpleDateFormat("mm:ss:SS");
 			simpleDateFormat.setTimeZone(TimeUtils.gmtTimeZone);
 			string[] parts = String.instancehelper_split(simpleDateFormat.format(new Date(endTimeInMs - startTimeinMs)), ":");
-			string text = "";
+			string result = "";
 			// Zero fields are left out, e.g. 65000 ms gives "01 m 05 s ". If every field is zero,
 			// "-N/A-" is returned.
 			if (!String.instancehelper_equals(parts[0], "00"))
 			{
-				text = new StringBuilder(String.valueOf(text)).append(parts[0]).append(" m ").ToString();
+				result = new StringBuilder(String.valueOf(result)).append(parts[0]).append(" m ").ToString();
 			}
 			if (!String.instancehelper_equals(parts[1], "00"))
 			{
-				text = new StringBuilder(String.valueOf(text)).append(parts[1]).append(" s ").ToString();
+				result = new StringBuilder(String.valueOf(result)).append(parts[1]).append(" s ").ToString();
 			}
 			if (!String.instancehelper_equals(parts[2], "00"))
 			{
-				text = new StringBuilder(String.valueOf(text)).append(parts[2]).append(" ms").ToString();
+				result = new StringBuilder(String.valueOf(result)).append(parts[2]).append(" ms").ToString();
 			}
-			if (String.instancehelper_length(text) == 0)
+			if (String.instancehelper_length(result) == 0)
 			{
-				text = "-N/A-";
+				result = "-N/A-";
 			}
-			return text;
+			return result;
 		}
 		
 		
@@ -377,10 +377,10 @@ namespace dramevel.ip.bi.util
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void printOutDuration(long m_start)
 		{
-			string text = TimeUtils.calculateDuration(m_start);
+			string duration = TimeUtils.calculateDuration(m_start);
 			// The end time is printed in the server's local zone, unlike the GMT duration.
 			BiConsole.@out.println(new StringBuilder("### End Time: ").append(new SimpleDateFormat("yyyy-MM-dd HH:mm:ss").format(new Date())).append(" ###").ToString());
-			BiConsole.@out.println(new StringBuilder("### Duration: ").append(text).append(" ###").ToString());
+			BiConsole.@out.println(new StringBuilder("### Duration: ").append(duration).append(" ###").ToString());
 		}
 	}
 }

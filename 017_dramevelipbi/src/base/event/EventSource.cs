@@ -134,8 +134,8 @@ namespace dramevel.ip.bi.@base.@event
         public virtual void raiseEvent(EventType eventType, IEvent causeEvent, bool excludeSelf)
         {
             // excludeSelf is handed to the helper unchanged; what it excludes is decided there.
-            bool flag = excludeSelf;
-            this.getEventSourceHelper().raiseEvent(eventType, causeEvent, flag);
+            bool exclude = excludeSelf;
+            this.getEventSourceHelper().raiseEvent(eventType, causeEvent, exclude);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]
@@ -144,8 +144,8 @@ namespace dramevel.ip.bi.@base.@event
         })]
         public virtual void raiseEvent(IEvent @event, bool excludeSelf)
         {
-            bool flag = excludeSelf;
-            this.getEventSourceHelper().raiseEvent(@event, flag);
+            bool exclude = excludeSelf;
+            this.getEventSourceHelper().raiseEvent(@event, exclude);
         }
         
     }

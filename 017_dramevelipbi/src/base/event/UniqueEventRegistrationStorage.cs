@@ -400,7 +400,7 @@ namespace dramevel.ip.bi.@base.@event
 		public override string ToString()
 		{
 			string lineSeparator = global::pritatix.lang.System2.getProperty("line.separator");
-			string text = null;
+			string result = null;
 			// The order of entries follows the map's iteration order, which is not insertion
 			// order.
 			global::pritatix.util.Iterator events = eventRegistrations.keySet().iterator();
@@ -408,19 +408,19 @@ namespace dramevel.ip.bi.@base.@event
 			{
 				object o = events.next();
 				string currentEventString = getElement(o).ToString();
-				if (text == null)
+				if (result == null)
 				{
-					text = currentEventString;
+					result = currentEventString;
 				}
 				else
 				{
 					// A line separator is added only between entries, so there is none after the
 					// last one.
-					text = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(text)).append(lineSeparator).append(currentEventString).ToString();
+					result = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(result)).append(lineSeparator).append(currentEventString).ToString();
 				}
 			}
 			// An empty storage returns null, not an empty string.
-			return text;
+			return result;
 		}
 	}
 }

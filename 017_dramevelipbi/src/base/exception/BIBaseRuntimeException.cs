@@ -153,8 +153,8 @@ namespace dramevel.ip.bi.@base.exception
 				{
 					// The category entry is always built in English, whatever locale callers later
 					// request.
-					string text = getLocalizedMessage(global::pritatix.util.Locale.ENGLISH);
-					appLocalizableText = LocalizationService.getInstance().getLocalization(global::pritatix.util.Locale.ENGLISH).getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseRuntimeException).TypeHandle), "BI_EXC_OCCURRED", new object[3] { global::pritatix.lang.Object.instancehelper_getClass(this).getSimpleName(), text, logId });
+					string englishMessage = getLocalizedMessage(global::pritatix.util.Locale.ENGLISH);
+					appLocalizableText = LocalizationService.getInstance().getLocalization(global::pritatix.util.Locale.ENGLISH).getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseRuntimeException).TypeHandle), "BI_EXC_OCCURRED", new object[3] { global::pritatix.lang.Object.instancehelper_getClass(this).getSimpleName(), englishMessage, logId });
 					category.log(SEVERITY, getLocation(), appLocalizableText);
 				}
 			}
@@ -231,11 +231,11 @@ namespace dramevel.ip.bi.@base.exception
 			global::dramevel.ip.bi.@base.service.localization.ILocalization localization = global::dramevel.ip.bi.@base.service.localization.LocalizationService.getInstance(locale2);
 			if (localization != null && classForExceptionAndLocalization != null && key != null)
 			{
-				string text;
+				string localized;
 				try
 				{
 					localizableText = localization.getLocalizableText(classForExceptionAndLocalization, key, arguments);
-					text = localizableText.format(locale2);
+					localized = localizableText.format(locale2);
 				}
 				catch (LocalizationException t)
 				{
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.@base.exception
 				}
 				// Escaped so the localized text, which may include caller arguments, can be
 				// embedded in XML or HTML output.
-				return XSSBaseEncoder.escapeXmlFull(text);
+				return XSSBaseEncoder.escapeXmlFull(localized);
 			}
 			// Reached when the localization service, class or key is null, for example before
 			// localization has been set up.
@@ -272,11 +272,11 @@ namespace dramevel.ip.bi.@base.exception
 		
 		protected internal BIBaseRuntimeException(global::pritatix.lang.Exception rootCause, bool doNotLog)
 		{
-			int num = (doNotLog ? 1 : 0);
+			int noLog = (doNotLog ? 1 : 0);
 			// The field must hold the flag before initialize runs, because initialize reads it to
 			// decide whether to log.
 			this.doNotLog = false;
-			this.doNotLog = num != 0;
+			this.doNotLog = noLog != 0;
 			initialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseRuntimeException).TypeHandle), "UNKNOWN_ERROR", new object[0], rootCause, null);
 		}
 

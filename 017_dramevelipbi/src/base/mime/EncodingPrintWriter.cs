@@ -48,9 +48,9 @@ namespace dramevel.ip.bi.@base.mime
 		{
 			try
 			{
-				int num = pritatix.lang.String.instancehelper_length(stringUtf16);
+				int length = pritatix.lang.String.instancehelper_length(stringUtf16);
 				// A null string fails on the length call, before anything is written.
-				base.write(stringUtf16, 0, num);
+				base.write(stringUtf16, 0, length);
 				((global::pritatix.io.Writer)this).flush();
 			}
 			catch (pritatix.io.IOException ex)
@@ -66,10 +66,10 @@ namespace dramevel.ip.bi.@base.mime
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 129, 99, 103, 127, 15, 102, 150 })]
 		public virtual void print(char charValue)
 		{
-			int num = charValue;
+			int code = charValue;
 			try
 			{
-				base.write(num);
+				base.write(code);
 				((global::pritatix.io.Writer)this).flush();
 			}
 			catch (pritatix.io.IOException ex)

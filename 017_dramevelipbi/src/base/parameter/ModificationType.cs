@@ -51,8 +51,8 @@ namespace dramevel.ip.bi.@base.parameter
         [LineNumberTable(new byte[] {47, 140})]
         public static bool exists(string type)
         {
-            int num = types.containsKey((object)type) ? 1 : 0;
-            return num != 0;
+            int known = types.containsKey((object)type) ? 1 : 0;
+            return known != 0;
         }
 
         [LineNumberTable(

@@ -159,11 +159,11 @@ namespace dramevel.ip.bi.@base.parameter {
 				// Each entry is printed with its own ToString and must not be null; addElement
 				// rejects null, but insertElementAt, addStorage and insertStorageAt add entries
 				// without that check.
-				string text = ((Object)this.elementAt(i)).ToString();
+				string entry = ((Object)this.elementAt(i)).ToString();
 				if (result != null) {
-					result = new pritatix.lang.StringBuilder(result).append(separator).append(text).ToString();
+					result = new pritatix.lang.StringBuilder(result).append(separator).append(entry).ToString();
 				} else {
-					result = text;
+					result = entry;
 				}
 			}
 			// An empty storage returns null, not an empty string, because result is only set once

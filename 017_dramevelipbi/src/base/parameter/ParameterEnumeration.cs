@@ -123,8 +123,8 @@ namespace dramevel.ip.bi.@base.parameter
 		{
 			// Presized to the exact count so toArray can fill this array rather than allocate
 			// another.
-			int num = collection.size();
-			IParameter[] array = new IParameter[num];
+			int count = collection.size();
+			IParameter[] array = new IParameter[count];
 			return toArray(array);
 		}
 	}
@@ -191,32 +191,32 @@ namespace dramevel.ip.bi.@base.parameter.impl
 		{
 			// Sums the sizes of each entry's parameter collection; entries with 2, 0 and 3
 			// parameters give 5.
-			int num = 0;
+			int total = 0;
 			pritatix.util.Iterator iterator = paramterListEntries.iterator();
 			while (iterator.hasNext())
 			{
 				IParamterListEntry paramterListEntry = (IParamterListEntry)iterator.next();
-				num += paramterListEntry.getParameters().size();
+				total += paramterListEntry.getParameters().size();
 			}
-			return num;
+			return total;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(96)]
 		public override bool isEmpty()
 		{
-			int num;
+			int empty;
 			// Checks through a fresh flattening iterator, so entries whose parameter collections
 			// are all empty still count as empty.
 			if (createNewIterator().hasNext())
 			{
-				num = 0;
+				empty = 0;
 			}
 			else
 			{
-				num = 1;
+				empty = 1;
 			}
-			return num != 0;
+			return empty != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

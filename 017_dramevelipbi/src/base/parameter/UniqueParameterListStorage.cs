@@ -137,8 +137,8 @@ namespace dramevel.ip.bi.@base.parameter
 	})]
 		public virtual IParameterList[] toArray()
 		{
-			int num = this.size();
-			IParameterList[] array = new IParameterList[num];
+			int count = this.size();
+			IParameterList[] array = new IParameterList[count];
 			return this.toArray(array);
 		}
 
@@ -148,8 +148,8 @@ namespace dramevel.ip.bi.@base.parameter
 	})]
 		public virtual object[] toKeyArray()
 		{
-			int num = this.size();
-			object[] array = new object[num];
+			int count = this.size();
+			object[] array = new object[count];
 			return this.toKeyArray(array);
 		}
 
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.@base.parameter
 	})]
 		public virtual bool removeElements(IParameterList parameterList)
 		{
-			int num = 0;
+			int removed = 0;
 			// Keys are copied first so entries can be removed while iterating; removing through
 			// the live key set here would disturb iteration.
 			object[] array = new object[this.size()];
@@ -184,10 +184,10 @@ namespace dramevel.ip.bi.@base.parameter
 				if (element.Equals(parameterList))
 				{
 					this.removeKey(key);
-					num = 1;
+					removed = 1;
 				}
 			}
-			return num != 0;
+			return removed != 0;
 		}
 
 		[LineNumberTable(new byte[]
@@ -211,23 +211,23 @@ namespace dramevel.ip.bi.@base.parameter
 		public override string ToString()
 		{
 			string property = System2.getProperty("line.separator");
-			string text = null;
+			string joined = null;
 			pritatix.util.Iterator iterator = this.parameterLists.keySet().iterator();
 			while (iterator.hasNext())
 			{
 				object key = iterator.next();
 				IParameterList element = this.getElement(key);
-				string text2 = element.ToString();
-				if (text == null)
+				string listText = element.ToString();
+				if (joined == null)
 				{
-					text = text2;
+					joined = listText;
 				}
 				else
 				{
-					text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(text)).append(property).append(text2).ToString();
+					joined = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(joined)).append(property).append(listText).ToString();
 				}
 			}
-			return text;
+			return joined;
 		}
 
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/HashMap<Ljava/lang/Object;Lcom/sap/ip/bi/base/parameter/IParameterList;>;")]

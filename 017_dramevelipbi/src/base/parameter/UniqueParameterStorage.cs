@@ -187,14 +187,14 @@ namespace dramevel.ip.bi.@base.parameter {
 			pritatix.util.Iterator iterator = parameters.keySet().iterator();
 			while (iterator.hasNext()) {
 				object key = (object) iterator.next();
-				string text = ((Object) getElement(key)).ToString();
+				string entry = ((Object) getElement(key)).ToString();
 				if (result == null) {
-					result = text;
+					result = entry;
 				}
 				else {
 					// A new string is built per entry, so the cost grows with the square of the
 					// number of parameters.
-					result = new pritatix.lang.StringBuilder(String.valueOf(result)).append(lineSeparator).append(text).ToString();
+					result = new pritatix.lang.StringBuilder(String.valueOf(result)).append(lineSeparator).append(entry).ToString();
 				}
 			}
 			return result;

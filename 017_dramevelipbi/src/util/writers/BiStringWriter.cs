@@ -51,8 +51,8 @@ namespace dramevel.ip.bi.util.writers {
         /// handled as the text "null", so the range must fit within those four characters.
         /// </summary>
         public virtual BiStringWriter append(string csq, int start, int end) {
-            string text = csq != null ? csq : "null";
-            write(text.Substring(start, end - start));
+            string sequence = csq != null ? csq : "null";
+            write(sequence.Substring(start, end - start));
             return this;
         }
 

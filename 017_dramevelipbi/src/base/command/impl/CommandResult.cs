@@ -152,8 +152,8 @@ namespace dramevel.ip.bi.@base.command.impl
 		public override string ToString()
 		{
 			// Shows only the result type, followed by a newline; content fields are left out.
-			string text = new StringBuilder("Result: ").append(result.ToString()).append("\n").ToString();
-			return text;
+			string description = new StringBuilder("Result: ").append(result.ToString()).append("\n").ToString();
+			return description;
 		}
 	}
 }

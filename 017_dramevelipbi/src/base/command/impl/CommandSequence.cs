@@ -148,13 +148,13 @@ namespace dramevel.ip.bi.@base.command.impl
         public static CommandSequence create(OrderedCommandStorage orderedCommandStorage)
         {
             CommandSequence commandSequence = new CommandSequence();
-            int num = 0;
+            int index = 0;
             // Storage order becomes index order, starting at 0. For three stored commands the
             // indices are 0, 1, 2.
-            for (int size = orderedCommandStorage.size(); num < size; ++num)
+            for (int size = orderedCommandStorage.size(); index < size; ++index)
             {
-                ICommand command = orderedCommandStorage.elementAt(num);
-                commandSequence.@set(command, num);
+                ICommand command = orderedCommandStorage.elementAt(index);
+                commandSequence.@set(command, index);
             }
             return commandSequence;
         }
@@ -168,13 +168,13 @@ namespace dramevel.ip.bi.@base.command.impl
         public static CommandSequence create(ICommand[] commands)
         {
             CommandSequence commandSequence = new CommandSequence();
-            int num = 0;
+            int index = 0;
             // Commands take the array position as their index. An empty array yields an empty
             // sequence.
-            for (int length = commands.Length; num < length; ++num)
+            for (int length = commands.Length; index < length; ++index)
             {
-                ICommand command = commands[num];
-                commandSequence.@set(command, num);
+                ICommand command = commands[index];
+                commandSequence.@set(command, index);
             }
             return commandSequence;
         }
@@ -265,14 +265,14 @@ namespace dramevel.ip.bi.@base.command.impl
         {
             if (this.isUnmodifiable())
                 throw new pritatix.lang.UnsupportedOperationException();
-            int num = this.getMaximumCommandIndex();
+            int commandIndex = this.getMaximumCommandIndex();
             while (commandEnumeration.hasMoreElements())
             {
                 // The counter advances before each set, so the first enumerated command goes at
                 // the maximum plus one.
-                ++num;
+                ++commandIndex;
                 ICommand command = commandEnumeration.nextElement();
-                this.@set(command, num);
+                this.@set(command, commandIndex);
             }
         }
 

@@ -146,8 +146,8 @@ namespace dramevel.ip.bi.@base.command.impl
 		public virtual ICommand[] toArray()
 		{
 			// Array sized to the current count so the list fills it without reallocating.
-			int num = size();
-			ICommand[] array = new ICommand[num];
+			int count = size();
+			ICommand[] array = new ICommand[count];
 			return toArray(array);
 		}
 
@@ -247,23 +247,23 @@ namespace dramevel.ip.bi.@base.command.impl
 			// Commands are joined by the platform line separator; an empty storage gives null, not
 			// an empty string.
 			string property = pritatix.lang.System2.getProperty("line.separator");
-			string text = null;
-			int num = 0;
-			int num2 = size();
-			while (num < num2)
+			string joined = null;
+			int index = 0;
+			int count = size();
+			while (index < count)
 			{
-				string text2 = ((pritatix.lang.Object)elementAt(num)).ToString();
-				if (text == null)
+				string element = ((pritatix.lang.Object)elementAt(index)).ToString();
+				if (joined == null)
 				{
-					text = text2;
+					joined = element;
 				}
 				else
 				{
-					text = new StringBuilder(pritatix.lang.String.valueOf((object)text)).append(property).append(text2).ToString();
+					joined = new StringBuilder(pritatix.lang.String.valueOf((object)joined)).append(property).append(element).ToString();
 				}
-				num++;
+				index++;
 			}
-			return text;
+			return joined;
 		}
 	}
 }

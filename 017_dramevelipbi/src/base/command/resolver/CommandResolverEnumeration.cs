@@ -86,8 +86,8 @@ namespace dramevel.ip.bi.@base.command.resolver
 		public virtual ICommandResolver[] toArray()
 		{
 			// The array is sized to the current count, so the elements fill it exactly.
-			int num = this.collection.size();
-			ICommandResolver[] array = new ICommandResolver[num];
+			int count = this.collection.size();
+			ICommandResolver[] array = new ICommandResolver[count];
 			return this.toArray(array);
 		}
 

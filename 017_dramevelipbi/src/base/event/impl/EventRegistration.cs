@@ -82,8 +82,8 @@ namespace dramevel.ip.bi.@base.@event.impl
 		public override string ToString()
 		{
 			pritatix.lang.StringBuilder stringBuilder = new pritatix.lang.StringBuilder("Type: ").append((object)type).append("\n").append("Listener: ");
-			string obj = ((pritatix.lang.Object)eventListener).ToString();
-			string s = stringBuilder.append(obj).append("\n").ToString();
+			string listenerText = ((pritatix.lang.Object)eventListener).ToString();
+			string s = stringBuilder.append(listenerText).append("\n").ToString();
 			return s;
 		}
 	}

@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.@base.@event.impl
 
     public void raiseEvent(IEvent @event, bool excludeSelf)
     {
-      int num1 = excludeSelf ? 1 : 0;
+      int exclude = excludeSelf ? 1 : 0;
       // While queueing is active the event is stored with its excludeSelf flag and no listener is
       // matched until the queue is flushed.
       if (isQueueEventsActive())
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.@base.@event.impl
         {
           eventQueue = new ArrayList();
         }
-        eventQueue.add((Object) new EventQueueItem(@event, num1 != 0));
+        eventQueue.add((Object) new EventQueueItem(@event, exclude != 0));
       }
       else
       {
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.@base.@event.impl
                 {
                   // With excludeSelf set, the event source is skipped even when it registered
                   // itself as a listener.
-                  if (num1 == 0 || (object) eventListener != m_eventSource)
+                  if (exclude == 0 || (object) eventListener != m_eventSource)
                   {
                     affectedListeners.add((object) eventListener);
                   }
@@ -111,10 +111,10 @@ namespace dramevel.ip.bi.@base.@event.impl
           if (affectedListeners.size() > 0)
           {
             int index1 = 0;
-            int num2 = affectedListeners.size();
+            int listenerCount = affectedListeners.size();
             // The count is taken before the loop, so listeners added to this list during dispatch
             // are not reached.
-            while (index1 < num2)
+            while (index1 < listenerCount)
             {
               ((IEventListener) affectedListeners.@get(index1)).onEvent(@event);
               ++index1;
@@ -160,8 +160,8 @@ namespace dramevel.ip.bi.@base.@event.impl
       if (m_eventRegistrations != null && m_eventRegistrations.size() > 0)
       {
         int index = 0;
-        int num = m_eventRegistrations.size();
-        while (index < num)
+        int count = m_eventRegistrations.size();
+        while (index < count)
         {
           IEventRegistration eventRegistration = (IEventRegistration) m_eventRegistrations.@get(index);
           if (eventRegistration != null)
@@ -233,11 +233,11 @@ namespace dramevel.ip.bi.@base.@event.impl
 
     public void raiseEvent(EventType eventType, IEvent causeEvent, bool excludeSelf)
     {
-      int num = excludeSelf ? 1 : 0;
+      int exclude = excludeSelf ? 1 : 0;
       if (m_eventRegistrations == null || m_eventRegistrations.size() == 0)
         return;
       IEvent @event = EventFactory.createEvent(eventType, m_eventSource, causeEvent);
-      raiseEvent(@event, num != 0);
+      raiseEvent(@event, exclude != 0);
     }
 
     public void raiseEvent(EventType eventType)
@@ -326,11 +326,11 @@ namespace dramevel.ip.bi.@base.@event.impl
 
     public void setQueueEvents(bool queueEvents)
     {
-      int num = queueEvents ? 1 : 0;
+      int queue = queueEvents ? 1 : 0;
       // Each true must be paired with a false. An extra false drives the counter below zero, which
       // also counts as inactive, so later true calls will not start queueing until it is back
       // above zero.
-      if (num != 0)
+      if (queue != 0)
         ++this.queueEvents;
       else
         --this.queueEvents;
@@ -352,8 +352,8 @@ namespace dramevel.ip.bi.@base.@event.impl
       }
       else
       {
-        Object obj = (Object) m_eventSource;
-        str = obj.ToString();
+        Object source = (Object) m_eventSource;
+        str = source.ToString();
       }
       if (m_eventRegistrations == null || m_eventRegistrations.size() == 0)
         return new StringBuilder("Source: ").append(str).ToString();
@@ -384,9 +384,9 @@ namespace dramevel.ip.bi.@base.@event.impl
       internal EventQueueItem(IEvent @event, bool excludeSelf)
         : base()
       {
-        int num = excludeSelf ? 1 : 0;
+        int exclude = excludeSelf ? 1 : 0;
         this.@event = @event;
-        this.excludeSelf = num != 0;
+        this.excludeSelf = exclude != 0;
       }
     }
   }

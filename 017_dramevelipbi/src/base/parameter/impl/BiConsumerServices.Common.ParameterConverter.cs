@@ -347,24 +347,24 @@ namespace dramevel.ip.bi.@base.parameter.impl
                 string str2 = strArray2[index];
                 int[] indices = completingList.getIndicesWithoutCopyingWithUpperCaseName(str2);
                 int[] numArray2 = indices;
-                int num5 = numArray2.Length;
-                int num6 = 0;
-                for (; num6 < num5; num6++)
+                int indexCount = numArray2.Length;
+                int indexPosition = 0;
+                for (; indexPosition < indexCount; indexPosition++)
                 {
-                    int num4 = numArray2[num6];
+                    int position = numArray2[indexPosition];
                     IParameter parameterToComplete;
-                    if (!originalList.exists(str2, num4))
+                    if (!originalList.exists(str2, position))
                     {
-                        parameterToComplete = ((IParameterList) completingList).getParameter(str2, num4).copy();
+                        parameterToComplete = ((IParameterList) completingList).getParameter(str2, position).copy();
                         // The copy is stored at the same position number as in the defaults. A
                         // default at position 3 fills position 3 even when positions 0 to 2 are
                         // empty.
-                        originalList.set(parameterToComplete, num4);
+                        originalList.set(parameterToComplete, position);
                     }
                     else
                     {
-                        parameterToComplete = originalList.getParameter(str2, num4);
-                        IParameter parameterDefault = ((IParameterList) completingList).getParameter(str2, num4);
+                        parameterToComplete = originalList.getParameter(str2, position);
+                        IParameter parameterDefault = ((IParameterList) completingList).getParameter(str2, position);
                         // Recursion happens only when the default has children. The existing
                         // parameter's child list is passed as the target, so it has to exist for
                         // this call to work.
@@ -440,13 +440,13 @@ namespace dramevel.ip.bi.@base.parameter.impl
             }
             if (parameter == null)
             {
-                string text5 = pritatix.lang.Integer.ToString(index);
-                string text2 = new pritatix.lang.StringBuilder("\n").append(this.ToString()).ToString();
+                string indexText = pritatix.lang.Integer.ToString(index);
+                string listText = new pritatix.lang.StringBuilder("\n").append(this.ToString()).ToString();
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
                 throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0007", new object[] {
             upperCaseParameterName,
-            text5,
-            text2
+            indexText,
+            listText
          }));
             }
             return parameter;
@@ -542,34 +542,34 @@ namespace dramevel.ip.bi.@base.parameter.impl
             // The map is created lazily here on the first write. Until then parameters is null,
             // and every reader treats null as an empty list.
             this.initialize();
-            object obj3 = parameter1;
-            IParameter param1 =  obj3 as IParameter;
-            if ((!(obj3 is IParameter)  && (obj3 != null)))
+            object castSource = parameter1;
+            IParameter param1 =  castSource as IParameter;
+            if ((!(castSource is IParameter)  && (castSource != null)))
                 throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.parameter.IParameter");
             // Names are keyed in upper case. "Foo", "FOO" and "foo" therefore share one entry, and
             // a later set under any of them replaces the same position.
             string str = dramevel.ip.bi.util.StringUtils.toUpperCase(param1.getName());
             IParamterListEntry paramterListEntry = (IParamterListEntry) this.parameters.get(str);
-            object obj4 = paramterListEntry;
-            if (obj4 == null)
+            object entry = paramterListEntry;
+            if (entry == null)
             {
                 // For a new name at position 0, the parameter itself becomes the map entry and no
                 // container is made. Any other first position gets a SparseParameterListEntry, so
                 // a single value at position 5 is stored without filling positions 0 to 4.
                 if (index == 0)
                 {
-                    obj4 = (IParamterListEntry) parameter1;
+                    entry = (IParamterListEntry) parameter1;
                 }
                 else
                 {
-                    obj4 = new SparseParameterListEntry();
+                    entry = new SparseParameterListEntry();
                 }
             }
-            object obj2 =  obj4;
+            object entryToSet =  entry;
             IParameter paramFObj2 = (IParameter)parameter1;
-            obj3 = obj2;
-            IParamterListEntry param4B = obj3 as IParamterListEntry;
-            if ((!(obj3 is IParamterListEntry) && (obj3 != null)))
+            castSource = entryToSet;
+            IParamterListEntry param4B = castSource as IParamterListEntry;
+            if ((!(castSource is IParamterListEntry) && (castSource != null)))
                 throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.parameter.IParamterListEntry");
             // Setting a position on an entry may hand back a different entry object, for example
             // when a lone parameter has to grow into a container. So the map must be updated from
@@ -645,21 +645,21 @@ namespace dramevel.ip.bi.@base.parameter.impl
          })]
         public virtual bool getBooleanValueWithDefault(string name, int index, bool defaultValue)
         {
-            int num = defaultValue ? 1 : 0;
+            int fallback = defaultValue ? 1 : 0;
             string str = dramevel.ip.bi.util.StringUtils.toUpperCase(name);
-            int num2;
+            int result;
             // When the parameter exists, the default is still passed along. The parameter then
             // decides whether its own value reads as a flag or falls back to the default.
             if (this.existsWithUpperCaseName(str, index))
             {
                 IParameter parameter = this.getParameterWithUpperCaseName(str, index);
-                num2 = parameter.getBooleanValueWithDefault(num != 0) ? 1 : 0;
+                result = parameter.getBooleanValueWithDefault(fallback != 0) ? 1 : 0;
             }
             else
             {
-                num2 = num;
+                result = fallback;
             }
-            return num2 != 0;
+            return result != 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] {
@@ -677,20 +677,20 @@ namespace dramevel.ip.bi.@base.parameter.impl
          })]
         public virtual int getIntValueWithDefault(string name, int index, int defaultValue)
         {
-            int num;
+            int result;
             string str = dramevel.ip.bi.util.StringUtils.toUpperCase(name);
             // As with the flag reader, a parameter that exists but holds no usable number falls
             // back to the same default.
             if (this.existsWithUpperCaseName(str, index))
             {
                 IParameter parameter = this.getParameterWithUpperCaseName(str, index);
-                num = parameter.getIntValueWithDefault(defaultValue);
+                result = parameter.getIntValueWithDefault(defaultValue);
             }
             else
             {
-                num = defaultValue;
+                result = defaultValue;
             }
-            return num;
+            return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] {
@@ -775,13 +775,13 @@ namespace dramevel.ip.bi.@base.parameter.impl
                     param = storedEntry.get(index);
                     if (param == null)
                     {
-                        string text6 = pritatix.lang.Integer.ToString(index);
-                        string text3 = new pritatix.lang.StringBuilder("\n").append(this.ToString()).ToString();
+                        string indexText = pritatix.lang.Integer.ToString(index);
+                        string listText = new pritatix.lang.StringBuilder("\n").append(this.ToString()).ToString();
                         dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
                         throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0007", new object[] {
                 upperCaseParameterName,
-                text6,
-                text3
+                indexText,
+                listText
              }));
                     }
                     // Clearing a position returns the entry that replaces it. A null result means
@@ -901,7 +901,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
          }), MethodImpl(MethodImplOptions.NoInlining)]
         private bool isEqual(IParameterList parameterListToCompare, bool considerModificationType)
         {
-            int num = considerModificationType ? 1 : 0;
+            int considerType = considerModificationType ? 1 : 0;
             if (parameterListToCompare == null)
             {
                 return false;
@@ -922,7 +922,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
                 {
                     return false;
                 }
-                if (num != 0)
+                if (considerType != 0)
                 {
                     if (!param2.isEqual( param3))
                     {
@@ -1009,18 +1009,18 @@ namespace dramevel.ip.bi.@base.parameter.impl
                 string str2 = strArray2[index];
                 int[] indices = list2.getIndices(str2);
                 int[] numArray2 = indices;
-                int num5 = numArray2.Length;
-                int num6 = 0;
-                for (; num6 < num5; num6++)
+                int indexCount = numArray2.Length;
+                int indexPosition = 0;
+                for (; indexPosition < indexCount; indexPosition++)
                 {
-                    int num4 = numArray2[num6];
-                    if (list1.exists(str2, num4))
+                    int position = numArray2[indexPosition];
+                    if (list1.exists(str2, position))
                     {
                         IParameter param2;
-                        IParameter param3 = list2.getParameter(str2, num4);
-                        if ((param2 = list1.getParameter(str2, num4)).isEqualIgnoreModificationType(param3))
+                        IParameter param3 = list2.getParameter(str2, position);
+                        if ((param2 = list1.getParameter(str2, position)).isEqualIgnoreModificationType(param3))
                         {
-                            list1.remove(str2, num4);
+                            list1.remove(str2, position);
                         }
                         else if (param2.hasChildren() && param3.hasChildren())
                         {

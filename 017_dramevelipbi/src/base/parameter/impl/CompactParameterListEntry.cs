@@ -68,11 +68,11 @@ namespace dramevel.ip.bi.@base.parameter.impl
         public virtual int[] getIndexes()
         {
             int[] array = new int[parameters.size()];
-            for (int num = 0; num < parameters.size(); num++)
+            for (int index = 0; index < parameters.size(); index++)
             {
                 // Dense storage means every position from zero to size minus one is in use, so the
                 // indexes are just 0..n-1.
-                array[num] = num;
+                array[index] = index;
             }
             return array;
         }

@@ -125,23 +125,23 @@ namespace dramevel.ip.bi.@base.parameter.impl{
   public override string ToString()
   {
     // Index 0, MERGE and non-path values are left out, so "NAME=v" is the plain form.
-    string text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(this.name)).append("=").append(this.value).ToString();
+    string result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(this.name)).append("=").append(this.value).ToString();
     if (this.index != 0)
     {
-      text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(text)).append(" - ").append(this.index).ToString();
+      result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(result)).append(" - ").append(this.index).ToString();
     }
 
     if ((object)this.modificationType != (object)dramevel.ip.bi.@base.parameter.ModificationType.MERGE)
     {
-      text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(text)).append(" - ").append(this.modificationType.ToString()).ToString();
+      result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(result)).append(" - ").append(this.modificationType.ToString()).ToString();
     }
 
     if (this.pathValue)
     {
-      text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(text)).append(" - path").ToString();
+      result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(result)).append(" - path").ToString();
     }
 
-    return text;
+    return result;
   }
 
     }

@@ -24,8 +24,8 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		[LineNumberTable(new byte[] { 159, 161, 141 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual object getAttribute(string name)
 		{
-			object obj = this.attributes.get(name);
-			return obj;
+			object value = this.attributes.get(name);
+			return value;
 		}
 
 		[LineNumberTable(new byte[]
@@ -62,11 +62,11 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual string getAttributeString(string name)
 		{
-			object obj = this.attributes.get(name);
+			object value = this.attributes.get(name);
 			string result;
-			if (obj is string)
+			if (value is string)
 			{
-				result = (string)obj;
+				result = (string)value;
 			}
 			else
 			{
@@ -85,11 +85,11 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual TriStateBool getAttributeBool(string name)
 		{
-			object obj = this.attributes.get(name);
+			object value = this.attributes.get(name);
 			TriStateBool result;
-			if (obj is TriStateBool)
+			if (value is TriStateBool)
 			{
-				result = (TriStateBool)obj;
+				result = (TriStateBool)value;
 			}
 			else
 			{
@@ -109,11 +109,11 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool getAttributeBoolWithDefalut(string name, bool defaultValue)
 		{
-			object obj = this.attributes.get(name);
+			object value = this.attributes.get(name);
 			bool result;
-			if (obj is TriStateBool)
+			if (value is TriStateBool)
 			{
-				result = ((TriStateBool)obj).getBoolean();
+				result = ((TriStateBool)value).getBoolean();
 			}
 			else
 			{
@@ -131,11 +131,11 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual Integer getAttributeInt(string name)
 		{
-			object obj = this.attributes.get(name);
+			object value = this.attributes.get(name);
 			Integer result;
-			if (obj is Integer)
+			if (value is Integer)
 			{
-				result = (Integer)obj;
+				result = (Integer)value;
 			}
 			else
 			{
@@ -153,13 +153,13 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual Double getAttributeDouble(string name)
 		{
-			object obj = this.attributes.get(name);
+			object value = this.attributes.get(name);
 			Double result;
 			// Only Integer entries are converted; a value stored as Double is not matched here and
 			// yields null.
-			if (obj is Integer)
+			if (value is Integer)
 			{
-				result = Double.valueOf(((Integer)obj).doubleValue());
+				result = Double.valueOf(((Integer)value).doubleValue());
 			}
 			else
 			{
@@ -177,11 +177,11 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int getAttributeIntWithDefalut(string name, int defaultValue)
 		{
-			object obj = this.attributes.get(name);
+			object value = this.attributes.get(name);
 			int result;
-			if (obj is Integer)
+			if (value is Integer)
 			{
-				result = ((Integer)obj).intValue();
+				result = ((Integer)value).intValue();
 			}
 			else
 			{
@@ -339,11 +339,11 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual Character getAttributeChar(string name)
 		{
-			object obj = this.attributes.get(name);
+			object value = this.attributes.get(name);
 			Character result;
-			if (obj is Character)
+			if (value is Character)
 			{
-				result = (Character)obj;
+				result = (Character)value;
 			}
 			else
 			{
@@ -375,11 +375,11 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 			Iterator iterator = this.attributes.keySet().iterator();
 			while (iterator.hasNext())
 			{
-				string text = (string)iterator.next();
+				string name = (string)iterator.next();
 				// An empty prefix matches every key and clears the whole bag.
-				if (pritatix.lang.String.instancehelper_startsWith(text, prefix))
+				if (pritatix.lang.String.instancehelper_startsWith(name, prefix))
 				{
-					arrayList.add(text);
+					arrayList.add(name);
 				}
 			}
 			iterator = arrayList.iterator();

@@ -39,18 +39,18 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual string getValue(string name)
 		{
-			string text = this.getAttributeString(name);
-			if (text == null)
+			string value = this.getAttributeString(name);
+			if (value == null)
 			{
 				IParameter parameter = this.getParameter(name);
 				if (parameter != null)
 				{
 					// The parameter value is cached, so later changes to the parameter list are
 					// not seen for this name until the attribute is removed or cleared.
-					text = this.setAttribute(name, parameter.getValue());
+					value = this.setAttribute(name, parameter.getValue());
 				}
 			}
-			return text;
+			return value;
 		}
 
 		[LineNumberTable(new byte[]
@@ -136,13 +136,13 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setParameter(IParameter parameter)
 		{
-			int num = 0;
+			int wasUnmodifiable = 0;
 			// A read-only list is copied, changed, and made read-only again, so a list shared with
 			// other bags is never altered in place.
 			if (this.parameters.isUnmodifiable())
 			{
 				this.parameters = this.parameters.copy();
-				num = 1;
+				wasUnmodifiable = 1;
 			}
 			// Removing first makes the new parameter replace an existing one of the same name
 			// instead of being added beside it.
@@ -151,7 +151,7 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 				this.parameters.remove(parameter.getName());
 			}
 			this.parameters.set(parameter);
-			if (num != 0)
+			if (wasUnmodifiable != 0)
 			{
 				this.setUnmodifiable();
 			}
@@ -289,14 +289,14 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual string getValueWithDefault(string name, string defaultValue)
 		{
-			string text = this.getValue(name);
-			if (text == null)
+			string value = this.getValue(name);
+			if (value == null)
 			{
 				// The default is stored too, so the next read of this name returns it without the
 				// fallback.
-				text = this.setAttribute(name, defaultValue);
+				value = this.setAttribute(name, defaultValue);
 			}
-			return text;
+			return value;
 		}
 
 		[LineNumberTable(new byte[]
@@ -392,14 +392,14 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void modifyParameters(IParameterList parameterList)
 		{
-			int num = 0;
+			int wasUnmodifiable = 0;
 			if (this.parameters.isUnmodifiable())
 			{
 				this.parameters = this.parameters.copy();
-				num = 1;
+				wasUnmodifiable = 1;
 			}
 			this.parameters.modify(parameterList);
-			if (num != 0)
+			if (wasUnmodifiable != 0)
 			{
 				this.setUnmodifiable();
 			}
@@ -419,14 +419,14 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual IParameter removeParameter(string name)
 		{
-			int num = 0;
+			int wasUnmodifiable = 0;
 			if (this.parameters.isUnmodifiable())
 			{
 				this.parameters = this.parameters.copy();
-				num = 1;
+				wasUnmodifiable = 1;
 			}
 			IParameter result = this.parameters.remove(name);
-			if (num != 0)
+			if (wasUnmodifiable != 0)
 			{
 				this.setUnmodifiable();
 			}

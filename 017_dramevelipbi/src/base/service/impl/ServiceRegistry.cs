@@ -61,8 +61,8 @@ namespace dramevel.ip.bi.@base.service.impl
 			{
 				classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ServiceRegistry).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = classLock);
 			try
 			{
 				string name = serviceClass.getName();
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.@base.service.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 		}
 
@@ -91,9 +91,9 @@ namespace dramevel.ip.bi.@base.service.impl
 		{
 			// The flag only chooses the message wording: true for a duplicate add, false for a
 			// missing entry.
-			bool flag = serviceAlreadyExists;
+			bool alreadyExists = serviceAlreadyExists;
 			string message;
-			if (flag)
+			if (alreadyExists)
 			{
 				message = new StringBuilder("Service ").append(serviceClassName).append(" does already exist.").ToString();
 			}
@@ -142,8 +142,8 @@ namespace dramevel.ip.bi.@base.service.impl
 			{
 				classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ServiceRegistry).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = classLock);
 			try
 			{
 				string name = serviceClass.getName();
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.@base.service.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 		}
 
@@ -173,8 +173,8 @@ namespace dramevel.ip.bi.@base.service.impl
 			{
 				classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ServiceRegistry).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = classLock);
 			try
 			{
 				string name = serviceClass.getName();
@@ -187,7 +187,7 @@ namespace dramevel.ip.bi.@base.service.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 		}
 
@@ -236,8 +236,8 @@ namespace dramevel.ip.bi.@base.service.impl
 				ServiceInfo serviceInfo = (ServiceInfo)SERVICES.get((object)serviceClassName);
 				// An unknown name throws rather than returning null; a stored null instance cannot
 				// occur because setServiceInstance removes on null.
-				object obj = (serviceInfo != null) ? serviceInfo.getServiceInstance() : throw Throwable.__unmap(createException(serviceClassName, false));
-                return obj;
+				object instance = (serviceInfo != null) ? serviceInfo.getServiceInstance() : throw Throwable.__unmap(createException(serviceClassName, false));
+                return instance;
             }
 		}
 
@@ -253,8 +253,8 @@ namespace dramevel.ip.bi.@base.service.impl
 			{
 				classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ServiceRegistry).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = classLock);
 			string result2;
 			try
 			{
@@ -271,7 +271,7 @@ namespace dramevel.ip.bi.@base.service.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 			return result2;
 		}
@@ -288,8 +288,8 @@ namespace dramevel.ip.bi.@base.service.impl
 			{
 				classLock = ikvm.runtime.Util.getClassFromTypeHandle(typeof(ServiceRegistry).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = classLock);
 			RuntimeException[] result2;
 			try
 			{
@@ -299,7 +299,7 @@ namespace dramevel.ip.bi.@base.service.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 			return result2;
 		}

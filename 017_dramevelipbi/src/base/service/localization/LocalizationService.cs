@@ -284,12 +284,12 @@ namespace dramevel.ip.bi.@base.service.localization
 			// The platform-specific key is tried first, then the plain key. "-N/A-" is the
 			// sentinel for "not found", so a stored value equal to "-N/A-" also counts as missing.
 			string key2 = dramevel.ip.bi.@base.service.localization.LocalizationService.createPlatformDependentKey(key);
-			string text = properties.getProperty(key2, "-N/A-");
-			if (text == null || pritatix.lang.String.instancehelper_equals(text, "-N/A-"))
+			string localizedText = properties.getProperty(key2, "-N/A-");
+			if (localizedText == null || pritatix.lang.String.instancehelper_equals(localizedText, "-N/A-"))
 			{
-				text = properties.getProperty(key, "-N/A-");
+				localizedText = properties.getProperty(key, "-N/A-");
 			}
-			if (text == null || pritatix.lang.String.instancehelper_equals(text, "-N/A-"))
+			if (localizedText == null || pritatix.lang.String.instancehelper_equals(localizedText, "-N/A-"))
 			{
 				// An unresolved key returns a readable "MissingResource" text instead of throwing,
 				// so callers always get a non-null string.
@@ -297,10 +297,10 @@ namespace dramevel.ip.bi.@base.service.localization
 			}
 			if (arguments != null)
 			{
-				string result = global::pritatix.text.MessageFormat.format(text, arguments);
+				string result = global::pritatix.text.MessageFormat.format(localizedText, arguments);
 				return result;
 			}
-			return text;
+			return localizedText;
 		}
 
 		public virtual global::pritatix.util.Locale getLocale()

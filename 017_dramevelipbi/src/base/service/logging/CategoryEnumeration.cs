@@ -99,10 +99,10 @@ namespace dramevel.ip.bi.@base.service.logging
 		})]
 		public virtual global::dramevel.ip.bi.@base.service.logging.ICategory[] toArray()
 		{
-			int num = collection.size();
+			int count = collection.size();
 			// Sized to the collection so toArray can fill it in place; for 3 categories it gets a
 			// length-3 array.
-			global::dramevel.ip.bi.@base.service.logging.ICategory[] array = new global::dramevel.ip.bi.@base.service.logging.ICategory[num];
+			global::dramevel.ip.bi.@base.service.logging.ICategory[] array = new global::dramevel.ip.bi.@base.service.logging.ICategory[count];
 			return toArray(array);
 		}
 

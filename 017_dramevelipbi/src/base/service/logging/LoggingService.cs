@@ -62,11 +62,11 @@ namespace dramevel.ip.bi.@base.service.logging {
         protected internal LoggingService(bool useCache)
         {
             // Reads the parameter once so the field and the branch below always agree.
-            bool flag = useCache;
-            this.useCache = flag;
+            bool caching = useCache;
+            this.useCache = caching;
             // The maps exist exactly when caching is on; getLocation and getCategory test the map
             // for null instead of reading useCache.
-            if (flag)
+            if (caching)
             {
                 this.locations = new pritatix.util.HashMap();
                 this.categories = new pritatix.util.HashMap();
@@ -91,12 +91,12 @@ namespace dramevel.ip.bi.@base.service.logging {
         [IKVM.Attributes.SignatureAttribute("<K:Ljava/lang/Object;V:Ljava/lang/Object;>(Ljava/util/Map<TK;TV;>;TK;TV;)TV;")]
         private static object updateIfMissing(pritatix.util.Map m, object k, object pv)
         {
-            object obj = m.@get(k);
+            object existing = m.@get(k);
             // A stored null is a real entry: containsKey separates "mapped to null" from "absent",
             // so a factory that returned null is cached and not called again.
-            if (obj != null || m.containsKey(k))
+            if (existing != null || m.containsKey(k))
             {
-                return obj;
+                return existing;
             }
             // Only reached when the key is absent; callers hold the map's lock, which makes the
             // check and the put one atomic step.
@@ -175,18 +175,18 @@ namespace dramevel.ip.bi.@base.service.logging {
             {
                 return this.createLocation(classForLocation, this.getLocale());
             }
-            object obj = (object)this.locations;
-            global::System.Threading.Monitor.Enter(obj);
+            object lookupLock = (object)this.locations;
+            global::System.Threading.Monitor.Enter(lookupLock);
             try
             {
                 // The map lock is held only for the lookup; createLocation runs outside it so a
                 // slow factory never blocks other callers of this service.
-                ILocation obj2 = (ILocation)this.locations.@get((object)classForLocation);
+                ILocation cached = (ILocation)this.locations.@get((object)classForLocation);
                 
-                if (obj2 != null || this.locations.containsKey((object)classForLocation))
+                if (cached != null || this.locations.containsKey((object)classForLocation))
                 {
-                    ILocation result = obj2;
-                    global::System.Threading.Monitor.Exit(obj);
+                    ILocation result = cached;
+                    global::System.Threading.Monitor.Exit(lookupLock);
                     return result;
                 }
             }
@@ -194,25 +194,25 @@ namespace dramevel.ip.bi.@base.service.logging {
             {
                 // Every exit path releases the monitor exactly once; the early return above exits
                 // itself, so this handler only runs on a thrown lookup.
-                global::System.Threading.Monitor.Exit(obj);
+                global::System.Threading.Monitor.Exit(lookupLock);
                 throw;
             }
-            global::System.Threading.Monitor.Exit(obj);
+            global::System.Threading.Monitor.Exit(lookupLock);
             ILocation loc = this.createLocation(classForLocation, this.getLocale());
-            object obj2a = (object)this.locations;
-            global::System.Threading.Monitor.Enter(obj2a);
+            object storeLock = (object)this.locations;
+            global::System.Threading.Monitor.Enter(storeLock);
             try
             {
                 // Two threads can miss the same class and both build a location; updateIfMissing
                 // keeps whichever was stored first and returns that one, so every caller for a
                 // class gets the same instance and the extra one is discarded.
                 var result = (ILocation)dramevel.ip.bi.@base.service.logging.LoggingService.updateIfMissing((pritatix.util.Map)this.locations, (object)classForLocation, (object)loc);
-                global::System.Threading.Monitor.Exit(obj2a);
+                global::System.Threading.Monitor.Exit(storeLock);
                 return result;
             }
             catch
             {
-                global::System.Threading.Monitor.Exit(obj2a);
+                global::System.Threading.Monitor.Exit(storeLock);
                 throw;
             }
         }
@@ -231,8 +231,8 @@ namespace dramevel.ip.bi.@base.service.logging {
             {
                 return this.createCategory(categoryName, this.getLocale());
             }
-            object obj = (object)this.categories;
-            global::System.Threading.Monitor.Enter(obj);
+            object lookupLock = (object)this.categories;
+            global::System.Threading.Monitor.Enter(lookupLock);
 
             try
             {
@@ -243,31 +243,31 @@ namespace dramevel.ip.bi.@base.service.logging {
                 if (category != null || this.categories.containsKey((object)categoryName))
                 {
                     ICategory result = category;
-                    global::System.Threading.Monitor.Exit(obj);
+                    global::System.Threading.Monitor.Exit(lookupLock);
                     return result;
                 }
             }
             catch
             {
-                global::System.Threading.Monitor.Exit(obj);
+                global::System.Threading.Monitor.Exit(lookupLock);
                 throw;
             }
-            global::System.Threading.Monitor.Exit(obj);
+            global::System.Threading.Monitor.Exit(lookupLock);
             ICategory value = this.createCategory(categoryName, this.getLocale());
-            object obj2 = (object)this.categories;
-            global::System.Threading.Monitor.Enter(obj2);
+            object storeLock = (object)this.categories;
+            global::System.Threading.Monitor.Enter(storeLock);
 
             try
             {
                 // Returns the cached category when another thread stored one meanwhile, not the
                 // value created just above.
                 var result = (ICategory)dramevel.ip.bi.@base.service.logging.LoggingService.updateIfMissing((pritatix.util.Map)this.categories, (object)categoryName, (object)value);
-                global::System.Threading.Monitor.Exit(obj2);
+                global::System.Threading.Monitor.Exit(storeLock);
                 return result;
             }
             catch
             {
-                global::System.Threading.Monitor.Exit(obj2);
+                global::System.Threading.Monitor.Exit(storeLock);
                 throw;
             }
         }

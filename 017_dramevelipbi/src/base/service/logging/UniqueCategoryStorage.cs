@@ -147,8 +147,8 @@ namespace dramevel.ip.bi.@base.service.logging
 		})]
 		public virtual ICategory[] toArray()
 		{
-			int num = this.size();
-			ICategory[] cat = new ICategory[num];
+			int count = this.size();
+			ICategory[] cat = new ICategory[count];
 			return this.toArray(cat);
 		}
 
@@ -161,8 +161,8 @@ namespace dramevel.ip.bi.@base.service.logging
 		})]
 		public virtual object[] toKeyArray()
 		{
-			int num = this.size();
-			object[] keys = new object[num];
+			int count = this.size();
+			object[] keys = new object[count];
 			return this.toKeyArray(keys);
 		}
 

@@ -121,15 +121,15 @@ namespace dramevel.ip.bi.util.xml.impl
 	/// </summary>
 	public override string getString()
 	{
-		string text = null;
+		string value = null;
 		for (Node child = current.getFirstChild(); child != null; child = child.getNextSibling())
 		{
 			if (child.getNodeType() == 3 || child.getNodeType() == 4)
 			{
-				text = text == null ? child.getNodeValue() : text + child.getNodeValue();
+				value = value == null ? child.getNodeValue() : value + child.getNodeValue();
 			}
 		}
-		return text;
+		return value;
 	}
 	public override bool hasChildren()
 	{

@@ -78,10 +78,10 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 			JavaUtilMap region = (JavaUtilMap)this.regions.get(regionName);
 			if (region != null)
 			{
-				DefaultCache obj;
+				DefaultCache lockObject;
 				// The shared key is changed and then used inside the same lock, so two threads
 				// cannot overwrite each other's key between set and lookup.
-				Monitor.Enter(obj = this);
+				Monitor.Enter(lockObject = this);
 				DefaultCache.CacheEntry cacheEntry;
 				try
 				{
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 				}
 				finally
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockObject);
 				}
 				if (cacheEntry != null)
 				{
@@ -110,8 +110,8 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 			JavaUtilMap region = (JavaUtilMap)this.regions.get(regionName);
 			if (region != null)
 			{
-				DefaultCache obj;
-				Monitor.Enter(obj = this);
+				DefaultCache lockObject;
+				Monitor.Enter(lockObject = this);
 				DefaultCache.CacheEntry cacheEntry;
 				try
 				{
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 				}
 				finally
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockObject);
 				}
 				if (cacheEntry != null)
 				{
@@ -150,8 +150,8 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 				this.regions.put(regionName, region);
 			}
 			
-			DefaultCache obj;
-			Monitor.Enter(obj = this);
+			DefaultCache lockObject;
+			Monitor.Enter(lockObject = this);
 			try
 			{
 				this.keyObject.setKeyElements(keys);
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 		}
 		
@@ -179,8 +179,8 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 				this.regions.put(regionName, region);
 			}
 			
-			DefaultCache obj;
-			Monitor.Enter(obj = this);
+			DefaultCache lockObject;
+			Monitor.Enter(lockObject = this);
 			try
 			{
 				this.keyObject.setCombinedKey(combinedKey);
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 		}
 		
@@ -280,16 +280,16 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 					{
 						return false;
 					}
-					object obj = this.attributes.get(entry.getKey());
+					object value = this.attributes.get(entry.getKey());
 					// A missing attribute matches only a filter value of null.
-					if (obj == null)
+					if (value == null)
 					{
 						if (entry.getValue() != null)
 						{
 							return false;
 						}
 					}
-					else if (!obj.Equals(entry.getValue()))
+					else if (!value.Equals(entry.getValue()))
 					{
 						return false;
 					}

@@ -260,13 +260,13 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 
 				try
 				{
-					object obj = factory.createConnection(alias, localizedParameters);
+					object connection = factory.createConnection(alias, localizedParameters);
 
-					if (obj != null)
+					if (connection != null)
 					{
 						string factoryType = (string) connectionFactoryTypes.get(factory);
-						IConnectionContainerBase conn = new GenericConnectionContainer(obj, descr, factory, factoryType);
-						LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.INFO, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0010_conFactory", new Object[] {pritatix.lang.Object.instancehelper_getClass(factory).getName(), pritatix.lang.Object.instancehelper_getClass(obj).getName()}));
+						IConnectionContainerBase conn = new GenericConnectionContainer(connection, descr, factory, factoryType);
+						LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.INFO, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0010_conFactory", new Object[] {pritatix.lang.Object.instancehelper_getClass(factory).getName(), pritatix.lang.Object.instancehelper_getClass(connection).getName()}));
 						return conn;
 					}
 					else

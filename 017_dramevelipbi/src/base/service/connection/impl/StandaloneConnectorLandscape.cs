@@ -44,8 +44,8 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			// All init overloads use the same lock as ConnectorLandscapeService, so only the first
 			// caller creates the process-wide instance. Later calls return it and ignore their own
 			// arguments.
-			object obj;
-			Monitor.Enter(obj = ConnectorLandscapeService.MONITOR_LOCK);
+			object lockObject;
+			Monitor.Enter(lockObject = ConnectorLandscapeService.MONITOR_LOCK);
 			bool exited = false;
 			IStandaloneConnectorLandscape result;
 			try
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 				IStandaloneConnectorLandscape result2 = (IStandaloneConnectorLandscape)ConnectorLandscapeService.getInstance();
 				// The lock is released on the normal path and then marked, so the finally block
 				// releases it only when an exception was thrown.
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 				exited = true;
 				result = result2;
 			}
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			{
 				if (!exited)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockObject);
 				}
 			}
 			return result;
@@ -88,8 +88,8 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		})]
 		public static IStandaloneConnectorLandscape init(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, string privatePathLocation, string masterSystem)
 		{
-			object obj;
-			Monitor.Enter(obj = ConnectorLandscapeService.MONITOR_LOCK);
+			object lockObject;
+			Monitor.Enter(lockObject = ConnectorLandscapeService.MONITOR_LOCK);
 			bool exited = false;
 			IStandaloneConnectorLandscape result;
 			try
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 					ConnectorLandscapeService.setInstance(instance);
 				}
 				IStandaloneConnectorLandscape result2 = (IStandaloneConnectorLandscape)ConnectorLandscapeService.getInstance();
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 				exited = true;
 				result = result2;
 			}
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			{
 				if (!exited)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockObject);
 				}
 			}
 			return result;
@@ -205,8 +205,8 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		})]
 		public static IStandaloneConnectorLandscape init(IConnectionPoolFactory connectionPoolFactory, string privatePathLocation, string masterSystem)
 		{
-			object obj;
-			Monitor.Enter(obj = ConnectorLandscapeService.MONITOR_LOCK);
+			object lockObject;
+			Monitor.Enter(lockObject = ConnectorLandscapeService.MONITOR_LOCK);
 			bool exited = false;
 			IStandaloneConnectorLandscape result;
 			try
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 					ConnectorLandscapeService.setInstance(instance);
 				}
 				IStandaloneConnectorLandscape result2 = (IStandaloneConnectorLandscape)ConnectorLandscapeService.getInstance();
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 				exited = true;
 				result = result2;
 			}
@@ -226,7 +226,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			{
 				if (!exited)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockObject);
 				}
 			}
 			return result;
@@ -419,7 +419,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		{
 			// Only a master load (isMaster true) reads master_system from the file. setSystems
 			// passes false, so adding systems that way never changes the master alias.
-			int num = isMaster ? 1 : 0;
+			int readMaster = isMaster ? 1 : 0;
 			if (arguments == null)
 			{
 				arguments = new pritatix.util.Properties();
@@ -490,23 +490,23 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 				pritatix.util.StringTokenizer stringTokenizer = new pritatix.util.StringTokenizer(property, ",;");
 				while (stringTokenizer.hasMoreTokens())
 				{
-					string text = stringTokenizer.nextToken();
+					string alias = stringTokenizer.nextToken();
 					// Each system_<alias>.properties file must exist. An IO failure is rethrown
 					// unchecked, and the remaining aliases are not loaded.
-					pritatix.util.Properties properties3 = this.readSystemProperties(privatePathLocation, systemPropertiesLocation, text);
+					pritatix.util.Properties properties3 = this.readSystemProperties(privatePathLocation, systemPropertiesLocation, alias);
 					// With OVERWRITE_ID_WITH_R3NAME set to true, the system is keyed by its R3Name
 					// instead of its alias. The file name has already been built from the original
 					// alias by this point.
 					if (arguments.getProperty("OVERWRITE_ID_WITH_R3NAME") != null && pritatix.lang.Boolean.parseBoolean(arguments.getProperty("OVERWRITE_ID_WITH_R3NAME")) && properties3.getProperty("R3Name") != null)
 					{
-						string text2 = properties3.getProperty("R3Name");
-						if (!pritatix.lang.String.instancehelper_equals(text, text2))
+						string r3Name = properties3.getProperty("R3Name");
+						if (!pritatix.lang.String.instancehelper_equals(alias, r3Name))
 						{
-							BiConsole.@out.println(new pritatix.lang.StringBuilder("System Alias for ").append(text).append(" changed to ").append(text2).ToString());
-							text = text2;
+							BiConsole.@out.println(new pritatix.lang.StringBuilder("System Alias for ").append(alias).append(" changed to ").append(r3Name).ToString());
+							alias = r3Name;
 						}
 					}
-					ISystemDescription systemDescription = this.readSystem(properties3, text, properties2, arguments);
+					ISystemDescription systemDescription = this.readSystem(properties3, alias, properties2, arguments);
 					if (systemDescription != null)
 					{
 						// A non-empty MASTER_SYSTEM argument acts as a filter, so only the system
@@ -514,16 +514,16 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 						// dropped.
 						if (property2 != null && pritatix.lang.String.instancehelper_length(property2) > 0)
 						{
-							if (pritatix.lang.String.instancehelper_equals(property2, text))
+							if (pritatix.lang.String.instancehelper_equals(property2, alias))
 							{
 								// If two aliases map to the same key, the later one replaces the
 								// earlier entry.
-								this.systemMap.put(text, systemDescription);
+								this.systemMap.put(alias, systemDescription);
 							}
 						}
 						else
 						{
-							this.systemMap.put(text, systemDescription);
+							this.systemMap.put(alias, systemDescription);
 						}
 					}
 				}
@@ -531,7 +531,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 				// string stores every system and also becomes the master alias itself.
 				if (property2 == null)
 				{
-					if (num != 0)
+					if (readMaster != 0)
 					{
 						this.masterSystemAlias = properties.getProperty("master_system");
 						// A missing master_system entry leaves the alias null without an error. A
@@ -637,8 +637,8 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			if (systemPropertiesLocations != null)
 			{
 				pritatix.lang.Class[] array = systemPropertiesLocations;
-				int num = array.Length;
-				for (int i = 0; i < num; i++)
+				int count = array.Length;
+				for (int i = 0; i < count; i++)
 				{
 					pritatix.lang.Class systemPropertiesLocation = array[i];
 					if (systemPropertiesLocation != null)
@@ -709,10 +709,10 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 				}
 				else
 				{
-					string text2 = new pritatix.lang.StringBuilder().append("system_").append(systemAlias).append(".properties").ToString();
+					string fileName = new pritatix.lang.StringBuilder().append("system_").append(systemAlias).append(".properties").ToString();
 					// With neither a path nor a class this line throws NullReferenceException,
 					// which the IOException handler does not catch.
-					inputStream = systemPropertiesLocation.getResourceAsStream(text2);
+					inputStream = systemPropertiesLocation.getResourceAsStream(fileName);
 					properties.load(inputStream);
 				}
 				result = properties;
@@ -775,12 +775,12 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			this.setUserLogin(systemAlias, systemProperties, userMappingProperties, "password", ConnectionParameter.PASSWORD);
 			// Language mapping is on by default. Only an explicit USE_LANDSCAPE_LANGUAGE that does
 			// not parse as true turns it off.
-			int num = 1;
+			int useLanguage = 1;
 			if (arguments.getProperty("USE_LANDSCAPE_LANGUAGE") != null)
 			{
-				num = (pritatix.lang.Boolean.parseBoolean(arguments.getProperty("USE_LANDSCAPE_LANGUAGE")) ? 1 : 0);
+				useLanguage = (pritatix.lang.Boolean.parseBoolean(arguments.getProperty("USE_LANDSCAPE_LANGUAGE")) ? 1 : 0);
 			}
-			if (num != 0)
+			if (useLanguage != 0)
 			{
 				this.setUserLogin(systemAlias, systemProperties, userMappingProperties, "language", ConnectionParameter.LANGUAGE);
 			}
@@ -801,15 +801,15 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		})]
 		private void setUserLogin(string systemAlias, pritatix.util.Properties systemProperties, pritatix.util.Properties userMappingProperties, string parameterName, ConnectionParameter connectionParameter)
 		{
-			string text = userMappingProperties.getProperty(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(systemAlias)).append(".").append(parameterName).ToString());
-			if (text == null)
+			string value = userMappingProperties.getProperty(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(systemAlias)).append(".").append(parameterName).ToString());
+			if (value == null)
 			{
-				text = userMappingProperties.getProperty(new pritatix.lang.StringBuilder("_DEFAULT_.").append(parameterName).ToString());
+				value = userMappingProperties.getProperty(new pritatix.lang.StringBuilder("_DEFAULT_.").append(parameterName).ToString());
 			}
 			// When neither key exists, any value already in the system file stays as it is.
-			if (text != null)
+			if (value != null)
 			{
-				systemProperties.setProperty(connectionParameter.getName(), text);
+				systemProperties.setProperty(connectionParameter.getName(), value);
 			}
 		}
 
@@ -849,8 +849,8 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/objectfactory/IObjectFactory;Lcom/sap/ip/bi/base/service/connection/IConnectionPoolFactory;[Ljava/lang/Class<*>;)Lcom/sap/ip/bi/base/service/connection/IStandaloneConnectorLandscape;")]
 		public static IStandaloneConnectorLandscape init(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class[] systemPropertiesLocations)
 		{
-			object obj;
-			Monitor.Enter(obj = ConnectorLandscapeService.MONITOR_LOCK);
+			object lockObject;
+			Monitor.Enter(lockObject = ConnectorLandscapeService.MONITOR_LOCK);
 			bool exited = false;
 			IStandaloneConnectorLandscape result;
 			try
@@ -861,7 +861,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 					ConnectorLandscapeService.setInstance(instance);
 				}
 				IStandaloneConnectorLandscape result2 = (IStandaloneConnectorLandscape)ConnectorLandscapeService.getInstance();
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 				exited = true;
 				result = result2;
 			}
@@ -869,7 +869,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			{
 				if (!exited)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockObject);
 				}
 			}
 			return result;
@@ -916,8 +916,8 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		})]
 		public static IStandaloneConnectorLandscape setStandaloneInstance(StandaloneConnectorLandscape landscape)
 		{
-			object obj;
-			Monitor.Enter(obj = ConnectorLandscapeService.MONITOR_LOCK);
+			object lockObject;
+			Monitor.Enter(lockObject = ConnectorLandscapeService.MONITOR_LOCK);
 			bool exited = false;
 			try
 			{
@@ -931,14 +931,14 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 				{
 					ConnectorLandscapeService.setInstance(null);
 				}
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 				exited = true;
 			}
 			finally
 			{
 				if (!exited)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockObject);
 				}
 			}
 			// This is read after the lock is released, so a concurrent change can be returned.

@@ -80,21 +80,21 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			// and no date is returned.
 			if (pritatix.lang.String.instancehelper_length(text) - position.getIndex() != 0)
 			{
-				int num = 1;
+				int onlyZeros = 1;
 				int i = position.getIndex();
-				int num2 = pritatix.lang.String.instancehelper_length(text);
-				while (i < num2 && num != 0)
+				int length = pritatix.lang.String.instancehelper_length(text);
+				while (i < length && onlyZeros != 0)
 				{
 					char c = pritatix.lang.String.instancehelper_charAt(text, i);
 					// Only the characters '0', '-', '.', ':', '/' and an apostrophe may appear in
 					// an empty-date text; any other character sends the text to normal parsing.
 					if (c != 48 && c != 45 && c != 46 && c != 58 && c != 47 && c != 39)
 					{
-						num = 0;
+						onlyZeros = 0;
 					}
 					i++;
 				}
-				if (num != 0)
+				if (onlyZeros != 0)
 				{
 					// Text made only of those characters is consumed whole and yields null instead
 					// of a parse error.

@@ -59,22 +59,22 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			// an error for it.
 			if (dateStr.Length - pos.getIndex() != 0)
 			{
-				bool flag = true;
-				int num = pos.getIndex();
+				bool onlyZeros = true;
+				int index = pos.getIndex();
 				int length = dateStr.Length;
-				while (num < length && flag)
+				while (index < length && onlyZeros)
 				{
 					// The allowed characters are '0', '-', '.', ':', '/' and the quote. For
 					// example, "00.00.0000" counts as empty, but "01.00.0000" goes on to normal
 					// parsing.
-					int num2 = (int)dateStr[num];
-					if (num2 != 48 && num2 != 45 && num2 != 46 && num2 != 58 && num2 != 47 && num2 != 39)
+					int code = (int)dateStr[index];
+					if (code != 48 && code != 45 && code != 46 && code != 58 && code != 47 && code != 39)
 					{
-						flag = false;
+						onlyZeros = false;
 					}
-					num++;
+					index++;
 				}
-				if (flag)
+				if (onlyZeros)
 				{
 					pos.setIndex(dateStr.Length);
 					return null;

@@ -53,16 +53,16 @@ namespace dramevel.ip.bi.@base.service.logging.impl
         {
             // Level 0 or below records only ERROR and FATAL; levels 1 to 3 add to that set, so
             // they keep recording ERROR and FATAL, and above 3 everything is recorded.
-            var flag = (severity == Severity.ERROR) || (severity == Severity.FATAL);
+            var recorded = (severity == Severity.ERROR) || (severity == Severity.FATAL);
             if (debugLevel == 1)
-                flag |= (severity == Severity.INFO);
+                recorded |= (severity == Severity.INFO);
             else if (debugLevel == 2)
-                flag |= severity == Severity.INFO || severity == Severity.WARNING;
+                recorded |= severity == Severity.INFO || severity == Severity.WARNING;
             else if (debugLevel == 3)
-                flag |= severity == Severity.INFO || severity == Severity.WARNING || severity == Severity.DEBUG;
+                recorded |= severity == Severity.INFO || severity == Severity.WARNING || severity == Severity.DEBUG;
             else if (debugLevel > 3)
-                flag = true;
-            return flag;
+                recorded = true;
+            return recorded;
         }
 
         // Takes effect on the next isActivated call; there is no range check.

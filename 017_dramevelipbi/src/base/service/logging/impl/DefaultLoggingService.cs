@@ -45,8 +45,8 @@ namespace dramevel.ip.bi.@base.service.logging.impl
 				// method.
 				lck = ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.service.logging.impl.DefaultLoggingService).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = lck);
+			object lockObject;
+			Monitor.Enter(lockObject = lck);
 			try
 			{
 				// Clearing the instance lets the next getInstanceWithDefault call install a new
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.@base.service.logging.impl
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 		}
 

@@ -113,21 +113,21 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 			StringEnumeration nameEnumeration = source.getNameEnumeration();
 			while (nameEnumeration.hasMoreElements())
 			{
-				string text = nameEnumeration.nextElement();
-				int[] indices = source.getIndices(text);
+				string name = nameEnumeration.nextElement();
+				int[] indices = source.getIndices(name);
 				for (int i = 0; i < indices.Length; i++)
 				{
 					int index = indices[i];
-					if (!target.exists(text, index))
+					if (!target.exists(name, index))
 					{
 						// Creates a placeholder so the target has a node to merge children into.
 						// The placeholder is removed again below if it ends up with no value and
 						// no children.
-						target.@set(text, (string)null, index);
+						target.@set(name, (string)null, index);
 					}
-					IParameter parameter = target.getParameter(text, index);
+					IParameter parameter = target.getParameter(name, index);
 					string value = parameter.getValue();
-					IParameter parameter2 = source.getParameter(text, index);
+					IParameter parameter2 = source.getParameter(name, index);
 					string value2 = parameter2.getValue();
 					if (value != null && value2 != null && !value2.Equals(value))
 					{
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 							// is replaced depends on the overwrite flag further down.
 							iLogging.getLocation(base.getClass()).log(Severity.ERROR, iLocalization.getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BaseObjectFactory).TypeHandle), "DefaultObjectFactory_0015", new object[]
 							{
-								text
+								name
 							}));
 						}
 					}
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 					// entry that carries nothing.
 					if (childList.isEmpty() && parameter.getValue() == null)
 					{
-						target.@remove(text, index);
+						target.@remove(name, index);
 					}
 				}
 			}
@@ -297,10 +297,10 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 					map = new HashMap(CollectionUtils.calculateHashMapSize(INITAL_CACHE_SIZE));
 					this.m_cachedClassNames.put(group, map);
 				}
-				string text = null;
+				string className = null;
 				if (map.containsKey(type))
 				{
-					text = (string)map.@get(type);
+					className = (string)map.@get(type);
 				}
 				else
 				{
@@ -315,20 +315,20 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 							if (parameter.hasChildren())
 							{
 								IParameterList childList2 = parameter.getChildList();
-								text = childList2.getParameters().nextElement().getValue();
+								className = childList2.getParameters().nextElement().getValue();
 							}
 							else
 							{
-								text = childList.getValueWithDefault(type, (string)null);
+								className = childList.getValueWithDefault(type, (string)null);
 							}
 						}
 					}
 					// This cache is shared with getClassNames(group, type), which stores a
 					// different value for typed entries that have children. Whichever method runs
 					// first decides what the other one sees.
-					map.put(type, text);
+					map.put(type, className);
 				}
-				return text;
+				return className;
 			}
 		}
 
@@ -759,17 +759,17 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 					map = new HashMap(CollectionUtils.calculateHashMapSize(INITAL_CACHE_SIZE));
 					this.m_cachedClassNames.put(group, map);
 				}
-				string text = (string)map.@get(type);
-				if (text == null)
+				string className = (string)map.@get(type);
+				if (className == null)
 				{
 					if (!map.containsKey(type))
 					{
 						if (this.m_mappings.exists(group))
 						{
 							IParameterList childList = this.m_mappings.getParameter(group).getChildList();
-							text = childList.getValueWithDefault(type, (string)null);
+							className = childList.getValueWithDefault(type, (string)null);
 						}
-						map.put(type, text);
+						map.put(type, className);
 					}
 				}
 				return map;
@@ -796,8 +796,8 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 					map2 = new HashMap(CollectionUtils.calculateHashMapSize(INITAL_CACHE_SIZE));
 					map.put(type, map2);
 				}
-				string text = (string)map2.@get(subtype);
-				if (text == null)
+				string className = (string)map2.@get(subtype);
+				if (className == null)
 				{
 					if (!map2.containsKey(subtype))
 					{
@@ -821,16 +821,16 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 										if (subtypeIndices.Length > 0)
 										{
 											int subtypeIndex = subtypeIndices[subtypeIndices.Length - 1];
-											text = childList2.getValueWithDefault(subtype, subtypeIndex, (string)null);
+											className = childList2.getValueWithDefault(subtype, subtypeIndex, (string)null);
 										}
 									}
 								}
 							}
 						}
-						map2.put(subtype, text);
+						map2.put(subtype, className);
 					}
 				}
-				return text;
+				return className;
 			}
 		}
 
@@ -854,8 +854,8 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 					map2 = new HashMap(CollectionUtils.calculateHashMapSize(INITAL_CACHE_SIZE));
 					map.put(type, map2);
 				}
-				string text = (string)map2.@get(subtype);
-				if (text == null)
+				string className = (string)map2.@get(subtype);
+				if (className == null)
 				{
 					if (!map2.containsKey(subtype))
 					{
@@ -877,13 +877,13 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 										if (subtypeIndices.Length > 0)
 										{
 											int subtypeIndex = subtypeIndices[subtypeIndices.Length - 1];
-											text = childList2.getValueWithDefault(subtype, subtypeIndex, (string)null);
+											className = childList2.getValueWithDefault(subtype, subtypeIndex, (string)null);
 										}
 									}
 								}
 							}
 						}
-						map2.put(subtype, text);
+						map2.put(subtype, className);
 					}
 				}
 				// Returns the live per-type cache map, which getClassName(group, type, subtype)
@@ -907,10 +907,10 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl
 				string className = this.getClassName(group, key);
 				if (className != null)
 				{
-					object obj = this.instantiateObject(className);
-					if (obj != null)
+					object instance = this.instantiateObject(className);
+					if (instance != null)
 					{
-						arrayList.add(obj);
+						arrayList.add(instance);
 					}
 				}
 			}

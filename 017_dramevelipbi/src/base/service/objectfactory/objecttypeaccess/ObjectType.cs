@@ -58,8 +58,8 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 				// Registering the same name again from the same host passes and returns a new
 				// ObjectType. Registering it from a different host throws error "0001" with the
 				// name.
-				string text = (string)ObjectType.types.get(name);
-				if (text != null && !global::pritatix.lang.String.instancehelper_equals((objectTypeHostingClass != null) ? objectTypeHostingClass.getName() : "null", text))
+				string hostName = (string)ObjectType.types.get(name);
+				if (hostName != null && !global::pritatix.lang.String.instancehelper_equals((objectTypeHostingClass != null) ? objectTypeHostingClass.getName() : "null", hostName))
 				{
 					BIBaseRuntimeException.ne();
 					throw global::pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(ObjectType).TypeHandle), "0001", new object[]
@@ -128,16 +128,16 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 		{
 			// Same construction as the overload without a session anchor, but the result is also
 			// set up with the given anchor before it is returned.
-			object obj = null;
+			object created = null;
 			if (this.objectDescriptionClass == null)
 			{
-				obj = new DefaultObjectDescription(this);
+				created = new DefaultObjectDescription(this);
 			}
 			else
 			{
 				try
 				{
-					obj = (IObjectDescriptionBase)this.objectDescriptionClass.getConstructor(ObjectType.EMPTY_CLASS_ARRAY).newInstance(ObjectType.EMPTY_OBJECT_ARRAY);
+					created = (IObjectDescriptionBase)this.objectDescriptionClass.getConstructor(ObjectType.EMPTY_CLASS_ARRAY).newInstance(ObjectType.EMPTY_OBJECT_ARRAY);
 				}
 				catch (global::pritatix.lang.IllegalArgumentException)
 				{
@@ -158,18 +158,18 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 				{
 				}
 			}
-			object obj2 = obj;
+			object forSetup = created;
 			ISessionAnchor sessionAnchor2;
 			IObjectDescriptionBase objectDescriptionBase;
 			// The anchor is only applied when construction succeeded. On failure an empty line is
 			// printed and null is returned.
-			if (obj2 != null)
+			if (forSetup != null)
 			{
 				sessionAnchor2 = sessionAnchor;
-				objectDescriptionBase = (obj2 as IObjectDescriptionBase);
+				objectDescriptionBase = (forSetup as IObjectDescriptionBase);
 				// The created object must implement IObjectDescriptionBase, otherwise
 				// IncompatibleClassChangeError is thrown before setup.
-				if (obj2 as IObjectDescriptionBase == null && obj2 != null)
+				if (forSetup as IObjectDescriptionBase == null && forSetup != null)
 				{
 					throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.service.objectfactory.objecttypeaccess.IObjectDescriptionBase");
 				}
@@ -179,11 +179,11 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 			{
 				BiConsole.@out.println();
 			}
-			object obj3 = obj;
-			IObjectDescription objectDescription = obj3 as IObjectDescription;
+			object forResult = created;
+			IObjectDescription objectDescription = forResult as IObjectDescription;
 			// It must also implement IObjectDescription. Implementing only the base interface
 			// fails here, after setup has already run.
-			if (obj3 as IObjectDescription == null && obj3 != null)
+			if (forResult as IObjectDescription == null && forResult != null)
 			{
 				throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.service.objectfactory.objecttypeaccess.IObjectDescription");
 			}

@@ -60,20 +60,20 @@ namespace dramevel.ip.bi.@base.service.urlgenerator.impl
 		private string getLauncherUrl(string path, IParameterList parameterList, bool defaultUrlPrefixContainsParameters)
 		{
 			int containsParameters = defaultUrlPrefixContainsParameters ? 1 : 0;
-			string text = "";
+			string query = "";
 			// A null parameter list still yields the separator, so "/web.do" becomes "/web.do?".
 			if (parameterList != null)
 			{
-				text = ParameterConverter.convertToQueryString(parameterList, "", true);
+				query = ParameterConverter.convertToQueryString(parameterList, "", true);
 			}
 			string result;
 			if (containsParameters != 0)
 			{
-				result = path + "&" + text;
+				result = path + "&" + query;
 			}
 			else
 			{
-				result = path + "?" + text;
+				result = path + "?" + query;
 			}
 			return result;
 		}
@@ -114,13 +114,13 @@ namespace dramevel.ip.bi.@base.service.urlgenerator.impl
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public override string getLauncherUrl(IParameterList parameterList, string suffix)
 		{
-			string text = this.getDefaultUrl();
+			string url = this.getDefaultUrl();
 			// Null and empty suffixes are both ignored, leaving the plain default path.
 			if (suffix != null && !pritatix.lang.String.instancehelper_equals(suffix, ""))
 			{
-				text += suffix;
+				url += suffix;
 			}
-			string result = this.getLauncherUrl(text, parameterList, this.getDefaultUrlPrefixContainsParameters());
+			string result = this.getLauncherUrl(url, parameterList, this.getDefaultUrlPrefixContainsParameters());
 			return result;
 		}
 

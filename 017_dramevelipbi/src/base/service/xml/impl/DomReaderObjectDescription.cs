@@ -61,16 +61,16 @@ namespace dramevel.ip.bi.@base.service.xml.impl
 
 		public virtual void setSupportsRemoval(bool enableRemoval)
 		{
-			int num;
-		    num = enableRemoval ? 1 : 0;
-		    removal = ((num != 0) ? true : false);
+			int removalEnabled;
+		    removalEnabled = enableRemoval ? 1 : 0;
+		    removal = ((removalEnabled != 0) ? true : false);
 		}
 
 		public virtual void setSupportsRestart(bool enableRestart)
 		{
-			int num;
-		    num = enableRestart ? 1 : 0;
-		    restart = ((num != 0) ? true : false);
+			int restartEnabled;
+		    restartEnabled = enableRestart ? 1 : 0;
+		    restart = ((restartEnabled != 0) ? true : false);
 		}
 
 		public virtual bool supportsRemoval()
