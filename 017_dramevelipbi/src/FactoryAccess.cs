@@ -33,10 +33,10 @@ public sealed class FactoryAccess : pritatix.lang.Object
 			{
 				classObject = ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.util.xml.FactoryAccess).TypeHandle);
 			}
-			object obj;
+			object lockObject;
 			// Locks on the class object, so all callers of this method are serialised with each
 			// other.
-			System.Threading.Monitor.Enter(obj = classObject);
+			System.Threading.Monitor.Enter(lockObject = classObject);
 			TransformerFactory result;
 		try
 		{
@@ -69,7 +69,7 @@ public sealed class FactoryAccess : pritatix.lang.Object
 		}
 		finally
 		{
-			System.Threading.Monitor.Exit(obj);
+			System.Threading.Monitor.Exit(lockObject);
 		}
 		return result;
 	}

@@ -107,9 +107,9 @@ namespace dramevel.ip.bi.metadata.impl {
             // the object is finished, so the flag has to be set first.
             IMdParameterReference[] array = getNestedParametersInternal();
             IMdParameterReference[] array2 = array;
-            int num = array2.Length;
+            int count = array2.Length;
             int num2 = 0;
-            for (; num2 < num; num2++) {
+            for (; num2 < count; num2++) {
                 IMdParameterReference parameterReference = array2[num2];
                 MdParameterReference mdParameterReference = (MdParameterReference) parameterReference;
                 mdParameterReference.updateParameterReference();

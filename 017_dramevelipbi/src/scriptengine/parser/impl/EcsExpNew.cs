@@ -52,8 +52,8 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 				if (((dramevel.ip.bi.scriptengine.parser.impl.EcsExpNew)this).m_parameters != null)
 				{
 					dramevel.ip.bi.scriptengine.parser.IEcsExpression[] array = ((dramevel.ip.bi.scriptengine.parser.impl.EcsExpNew)this).m_parameters;
-					int num = array.Length;
-					for (int i = 0; i < num; i++)
+					int count = array.Length;
+					for (int i = 0; i < count; i++)
 					{
 						dramevel.ip.bi.scriptengine.parser.IEcsExpression iEcsExpression = (dramevel.ip.bi.scriptengine.parser.IEcsExpression)array[i];
 						biStringBuilder.append("[");

@@ -164,11 +164,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 
 		private static string unEscapeComponent(string component)
 		{
-			int num = component.Length;
+			int count = component.Length;
 			int num2 = 0;
 			BiStringBuilder biStringBuilder = null;
 			// A trailing lone backslash is kept because the loop stops before the last character.
-			for (int i = 0; i < num - 1; i++)
+			for (int i = 0; i < count - 1; i++)
 			{
 				if (component[i] == '\\')
 				{

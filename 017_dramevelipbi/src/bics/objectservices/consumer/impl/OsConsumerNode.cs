@@ -151,8 +151,8 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 			osConsumerNode.setSystem(system);
 			ArrayList arrayList = new ArrayList();
 			IOsProviderNode[] array = children;
-			int num2 = array.Length;
-			for (int i = 0; i < num2; i++)
+			int count = array.Length;
+			for (int i = 0; i < count; i++)
 			{
 				IOsProviderNode osProviderNode = array[i];
 				OsConsumerNodeProvider value = new OsConsumerNodeProvider(accessContainer, osConsumerNode, osProviderNode, system);

@@ -44,9 +44,9 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		{
 			MokuValueException[] array = MokuValueException.values();
 			MokuValueException[] array2 = array;
-			int num = array2.Length;
+			int count = array2.Length;
 			int i = 0;
-			while (i < num)
+			while (i < count)
 			{
 				MokuValueException mokuValueException = array2[i];
 				// Comparison is on the poly side only; a null argument matches nothing and ends in

@@ -42,8 +42,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 		{
 			this.rfcProxy = rfcProxy;
 			string[] array = supportedExitTypes;
-			int num = array.Length;
-			for (int i = 0; i < num; i++)
+			int count = array.Length;
+			for (int i = 0; i < count; i++)
 			{
 				string item = array[i];
 				if (pritatix.lang.String.instancehelper_equals(IMasterDataExit.SERVICE_TYPE.getName(), item))

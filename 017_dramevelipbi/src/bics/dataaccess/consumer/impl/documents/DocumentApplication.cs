@@ -299,8 +299,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 
 		public virtual bool hasDocumentApplicationContext()
 		{
-			bool flag = this.documentApplicationContext != null;
-			return flag;
+			return this.documentApplicationContext != null;
 		}
 
 		public virtual IDocumentApplicationContext getDocumentApplicationContext()

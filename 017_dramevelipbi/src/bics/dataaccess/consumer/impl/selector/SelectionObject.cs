@@ -1261,8 +1261,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			ICharacteristicListBase characteristicListBase = CharacteristicList.createCharacteristicList(this, this.structures.Length);
 			IStructureBase[] array = this.structures;
 			int i = 0;
-			int num = array.Length;
-			while (i < num)
+			int count = array.Length;
+			while (i < count)
 			{
 				IStructureBase structureBase = array[i];
 				((IModifiableList)characteristicListBase).add((object)(ICharacteristic)((IUnmodifiableList)this.characteristics).get(structureBase.getName()));

@@ -153,9 +153,9 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			// list also yields null.
 			IOsConsumerNode[] iOsConsumerNodes = getConsumerChildren(leafTypes);
 			IOsConsumerNode[] iOsConsumerNodes2 = iOsConsumerNodes;
-			int num = iOsConsumerNodes2.Length;
+			int count = iOsConsumerNodes2.Length;
 			int i = 0;
-			while (i < num)
+			while (i < count)
 			{
 				IOsConsumerNode osConsumerNode = iOsConsumerNodes2[i];
 				if (pritatix.lang.String.instancehelper_equals(osConsumerNode.getId(), id))
@@ -179,9 +179,9 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			// returned.
 			IOsConsumerNode[] iOsConsumerNodes = getConsumerChildren(leafTypes);
 			IOsConsumerNode[] iOsConsumerNodes2 = iOsConsumerNodes;
-			int num = iOsConsumerNodes2.Length;
+			int count = iOsConsumerNodes2.Length;
 			int i = 0;
-			while (i < num)
+			while (i < count)
 			{
 				IOsConsumerNode osConsumerNode = iOsConsumerNodes2[i];
 				if ((object)osConsumerNode.getType() == (object)type && pritatix.lang.String.instancehelper_equals(osConsumerNode.getName(), name))

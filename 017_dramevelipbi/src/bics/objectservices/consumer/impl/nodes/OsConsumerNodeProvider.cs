@@ -311,9 +311,9 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
             IOsProviderNode[] osProviderNodeArray = osProviderSearchResult.getResult();
             ArrayList arrayList = new ArrayList();
             IOsProviderNode[] osProviderNodeArray2 = osProviderNodeArray;
-            int num = osProviderNodeArray2.Length;
+            int count = osProviderNodeArray2.Length;
             int index = 0;
-            while (index < num)
+            while (index < count)
             {
                 IOsProviderNode providerNode = osProviderNodeArray2[index];
                 OsConsumerNodeProvider osConsumerNodeProvider = new OsConsumerNodeProvider(getAccessContainer(), this, providerNode, systemAlias);
@@ -328,15 +328,13 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool isAdvancedSearchSupported(OsNodeTypeLeaf leafType)
         {
-            bool flag = providerNode.isAdvancedSearchSupported(leafType);
-            return flag;
+            return providerNode.isAdvancedSearchSupported(leafType);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool isSimpleSearchSupported(OsNodeTypeLeaf leafType)
         {
-            bool flag = providerNode.isSimpleSearchSupported(leafType);
-            return flag;
+            return providerNode.isSimpleSearchSupported(leafType);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -164,8 +164,8 @@ namespace dramevel.ip.bi.bics.persistence.external.objectservice.impl
 			pritatix.util.ArrayList arrayList =  new pritatix.util.ArrayList(((pritatix.util.List)iRfcTable).size());
 			iRfcTable.firstRow();
 			int i = 0;
-			int num = ((pritatix.util.List)iRfcTable).size();
-			while (i < num)
+			int count = ((pritatix.util.List)iRfcTable).size();
+			while (i < count)
 			{
 				LookupRecord lookupRecord =  new LookupRecord(this);
 				((pritatix.util.Hashtable)lookupRecord.getProperties()).put("INFO_PROVIDER", iRfcTable.getString("CUBE"));

@@ -169,9 +169,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 		public static InaDimensionType of(int id)
 		{
 			InaDimensionType[] array = InaDimensionType.values();
-			int num = array.Length;
+			int count = array.Length;
 			int i = 0;
-			while (i < num)
+			while (i < count)
 			{
 				InaDimensionType inaDimensionType = array[i];
 				bool flag = inaDimensionType.getId() == id;

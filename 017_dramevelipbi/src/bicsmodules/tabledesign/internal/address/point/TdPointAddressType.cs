@@ -45,9 +45,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 				// Falls back to a case-insensitive match against each constant's name, so
 				// "span_filtered" resolves to SPAN_FILTERED, whereas valueOf would throw for it.
 				TdPointAddressType[] array = TdPointAddressType.values();
-				int num = array.Length;
+				int count = array.Length;
 				int i = 0;
-				while (i < num)
+				while (i < count)
 				{
 					TdPointAddressType tdPointAddressType = array[i];
 					if (!pritatix.lang.String.instancehelper_equalsIgnoreCase(value, tdPointAddressType.ToString()))

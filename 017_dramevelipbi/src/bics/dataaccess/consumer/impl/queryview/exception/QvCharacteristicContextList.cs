@@ -295,8 +295,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			int i = 0;
 			// Assumes the tuple is no longer than the table built for its axis; a longer tuple
 			// indexes past the end.
-			int num = tuple.size();
-			while (i < num)
+			int count = tuple.size();
+			while (i < count)
 			{
 				if (array[i] != null && !array[i].checkMember(tuple.getElement(i)))
 				{

@@ -763,11 +763,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
                             table.firstRow();
                             // The listener count is read once before the loop, so the loop is
                             // bounded by the count at entry.
-                            int num2 = this.dataArea.listener.size();
+                            int count = this.dataArea.listener.size();
                             do {
                                 string @string = table.getString("NAME");
                                 if ((@string != null)) {
-                                    for (int i = 0; (i < num2); i = (i + 1)) {
+                                    for (int i = 0; (i < count); i = (i + 1)) {
                                         dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaAwareness dataAreaAwareness = ((dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaAwareness)(this.dataArea.listener.get(i)));
                                         if (@string.Equals(dataAreaAwareness.getUniqueName())) {
                                             dataAreaAwareness.dataChangedNotification();

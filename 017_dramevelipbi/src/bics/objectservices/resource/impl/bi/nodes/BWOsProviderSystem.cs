@@ -184,8 +184,8 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 			global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[] array = global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf.leafIntersection(supportedTypes, new global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[] { leafType });
 			global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderSearch bWOsProviderSearch = new global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderSearch(this.getApplicationBase(), this.rfcProxy);
 			global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[] array2 = array;
-			int num2 = array2.Length;
-			for (int i = 0; i < num2; i++)
+			int count = array2.Length;
+			for (int i = 0; i < count; i++)
 			{
 				global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf leafType2 = array2[i];
 				if (!((global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderNode)bWOsProviderSearch).isSimpleSearchSupported(leafType2))

@@ -93,8 +93,8 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
 			{
 				classLock = Util.getClassFromTypeHandle(typeof(SacConnectionJsonServiceFactory).TypeHandle);
 			}
-			object obj;
-			Monitor.Enter(obj = classLock);
+			object lockObject;
+			Monitor.Enter(lockObject = classLock);
 			try
 			{
 				// Passing null clears the service, after which every create method throws again.
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(lockObject);
 			}
 		}
 

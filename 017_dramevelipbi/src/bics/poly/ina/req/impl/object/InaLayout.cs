@@ -82,8 +82,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			// allDrillables.
 			PolyAxis[] array = PolyAxis.values();
 			int i = 0;
-			int num = array.Length;
-			while (i < num)
+			int count = array.Length;
+			while (i < count)
 			{
 				PolyAxis polyAxis = array[i];
 				pritatix.util.List list = this.newDimensions(polyAxis, set);
@@ -157,8 +157,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			IPolyMeasureStructure polyMeasureStructure = null;
 			PolyAxis[] array = PolyAxis.values();
 			int i = 0;
-			int num = array.Length;
-			while (i < num)
+			int count = array.Length;
+			while (i < count)
 			{
 				PolyAxis axis = array[i];
 				pritatix.util.List drillables = layout.getDrillables(axis);
@@ -587,8 +587,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			}
 			PolyAxis[] array = PolyAxis.values();
 			int i = 0;
-			int num = array.Length;
-			while (i < num)
+			int count = array.Length;
+			while (i < count)
 			{
 				PolyAxis polyAxis = array[i];
 				pritatix.util.Iterator iterator = ((pritatix.util.List)this.drillables.get(polyAxis)).iterator();

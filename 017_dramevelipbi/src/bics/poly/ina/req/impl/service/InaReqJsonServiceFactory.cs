@@ -79,15 +79,15 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.service
 			{
 				global::dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory.classLock = global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory).TypeHandle);
 			}
-			object obj;
-			global::System.Threading.Monitor.Enter(obj = global::dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory.classLock);
+			object lockObject;
+			global::System.Threading.Monitor.Enter(lockObject = global::dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory.classLock);
 			try
 			{
 				global::dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory.service = service;
 			}
 			finally
 			{
-				global::System.Threading.Monitor.Exit(obj);
+				global::System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 

@@ -195,8 +195,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		public static InaExceptionAggregationType of(global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType polyType)
 		{
 			InaExceptionAggregationType[] array = values();
-			int num = array.Length;
-			for (int i = 0; i < num; i++)
+			int count = array.Length;
+			for (int i = 0; i < count; i++)
 			{
 				InaExceptionAggregationType inaExceptionAggregationType = array[i];
 				if ((object)inaExceptionAggregationType.polyType == (object)polyType)
@@ -236,8 +236,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		public static InaExceptionAggregationType of(string key)
 		{
 			InaExceptionAggregationType[] array = values();
-			int num = array.Length;
-			for (int i = 0; i < num; i++)
+			int count = array.Length;
+			for (int i = 0; i < count; i++)
 			{
 				InaExceptionAggregationType inaExceptionAggregationType = array[i];
 				if (string.Equals(inaExceptionAggregationType.key, key))

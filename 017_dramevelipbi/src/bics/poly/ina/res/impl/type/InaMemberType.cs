@@ -90,9 +90,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		public static InaMemberType of(int type)
 		{
 			InaMemberType[] array = InaMemberType.values();
-			int num = array.Length;
+			int count = array.Length;
 			int i = 0;
-			while (i < num)
+			while (i < count)
 			{
 				InaMemberType inaMemberType = array[i];
 				bool flag = inaMemberType.key == type;

@@ -31,9 +31,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			// Checks types in declaration order and returns the first whose key set holds the key,
 			// so a key held by two types resolves to the earlier one.
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[] array = global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.values();
-			int num = array.Length;
+			int count = array.Length;
 			int i = 0;
-			while (i < num)
+			while (i < count)
 			{
 				global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType inaValueType = array[i];
 				if (!inaValueType.contains(key))

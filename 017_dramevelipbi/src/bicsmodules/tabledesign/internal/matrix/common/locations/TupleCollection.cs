@@ -198,12 +198,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// </summary>
 		private void addLineRanges(IRsAxisTuple rsAxisTuple, ITdRsAxisTuple tdRsAxisTuple, TdAxis axis, pritatix.util.List characteristics, int firstDifferentCharacteristicIndex)
 		{
-			int num = characteristics.size();
+			int count = characteristics.size();
 			// The flag is true right after a result element. Further non-structure result elements
 			// in the same tuple then only extend resultSpanInclusionRanges and are not added to
 			// tupleLineRanges.
 			bool flag = false;
-			for (int i = firstDifferentCharacteristicIndex; i < num; i++)
+			for (int i = firstDifferentCharacteristicIndex; i < count; i++)
 			{
 				IRsAxisTupleElement element = rsAxisTuple.getElement(i);
 				ITdTupleElementNatural naturalTupleElement = ((ITdTupleView)tdRsAxisTuple).getNaturalTupleElement(i);
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 					// characteristic at position i+1. The last characteristic has no next group to
 					// bound.
 					int num2 = i + 1;
-					if (num2 < num)
+					if (num2 < count)
 					{
 						TdLineRangeContainer[] array = (TdLineRangeContainer[])this.groupLineRanges.@get(axis.opposite());
 						if (array[num2] == null)

@@ -120,8 +120,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core {
             StringBuilder stringBuilder = new StringBuilder();
             string text = "";
             int[] array = virtualLineArray;
-            int num = array.Length;
-            for (int i = 0; i < num; i++) {
+            int count = array.Length;
+            for (int i = 0; i < count; i++) {
                 int i2 = array[i];
                 stringBuilder.append(text);
                 stringBuilder.append(i2);

@@ -232,8 +232,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.moment
 				{
 					ITitleState.Type[] array = this.classification;
 					int i = 0;
-					int num = array.Length;
-					while (i < num)
+					int count = array.Length;
+					while (i < count)
 					{
 						ITitleState.Type type2 = array[i];
 						if (type2 == type)

@@ -191,11 +191,11 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 			deleteAttributeMembers();
 			m_provider.refreshData();
 			global::dramevel.ip.bi.@base.application.@base.IModifiableList resultSetAttributes = m_characteristic.getResultSetAttributes();
-			int num = ((List)resultSetAttributes).size();
+			int count = ((List)resultSetAttributes).size();
 			// One attribute member is built for each result-set attribute and keyed by attribute
 			// name. Attributes that share a name overwrite earlier entries, so only the last one
 			// stays reachable through the map and the collection.
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < count; i++)
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute qvAttribute = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute)((List)resultSetAttributes).get(i);
 				global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderQvAttributeMemberMx providerAttribute = m_provider.createAttributeMemberProvider();

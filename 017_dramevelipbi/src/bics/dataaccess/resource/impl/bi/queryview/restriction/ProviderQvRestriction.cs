@@ -170,8 +170,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             // row and then advances, so the loop count comes from the size taken before the loop.
             exportTableParameter.firstRow();
             int j = 0;
-            int num2 = ((pritatix.util.List)exportTableParameter).size();
-            while (j < num2) {
+            int count = ((pritatix.util.List)exportTableParameter).size();
+            while (j < count) {
                 // An existing cell with the same ID is updated in place; only unknown IDs create a
                 // new data cell, which keeps one cell per ID.
                 dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCell dataCellByKid = providerQueryView.getDataCellByKid(((dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)exportTableParameter).getInt("ID"));

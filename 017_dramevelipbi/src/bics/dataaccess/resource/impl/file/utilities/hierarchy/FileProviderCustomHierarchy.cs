@@ -71,8 +71,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 							break;
 						}
 						dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType[] array2 = dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType.values();
-						int num = array2.Length;
-						for (int i = 0; i < num; i++)
+						int count = array2.Length;
+						for (int i = 0; i < count; i++)
 						{
 							dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType sectionType3 = array2[i];
 							if (sectionType3.isSectionStart(importer))

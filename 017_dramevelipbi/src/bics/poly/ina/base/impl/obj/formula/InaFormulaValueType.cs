@@ -111,9 +111,9 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 			// The map must be filled after allValues is set, because values() reads that array.
 			global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.valueTypeRef = new HashMap();
 			global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[] array = global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.values();
-			int num = array.Length;
+			int count = array.Length;
 			int i = 0;
-			while (i < num)
+			while (i < count)
 			{
 				global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType inaFormulaValueType = array[i];
 				// Each constant registers under its own type: BOOLEAN under BOOLEAN, NUMBER under
