@@ -78,8 +78,8 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 	characteristic.addHierarchy(fileProviderLevelHierarchy);
 	// A non-numeric count throws a number format exception, and a count larger than the columns
 	// present throws an index error.
-	int num = pritatix.lang.Integer.parseInt(elements[3]);
-	for (int i = 0; i < num; i++)
+	int levelCount = pritatix.lang.Integer.parseInt(elements[3]);
+	for (int i = 0; i < levelCount; i++)
 	{
 		string name = elements[i + 4];
 		FileProviderCharacteristic characteristicOrAttribute = characteristicInfo.getCharacteristicOrAttribute(name);
@@ -87,7 +87,7 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 	}
 	// The characteristic itself is always added as the last level, at index n, below the listed
 	// levels.
-	fileProviderLevelHierarchy.addLevel(num, characteristic);
+	fileProviderLevelHierarchy.addLevel(levelCount, characteristic);
 	}
 
 	/// <summary>
@@ -104,18 +104,18 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 	}
 	else
 	{
-		string text;
+		string referenceName;
 		// When column 3 is absent or empty, the hierarchy name is used as the reference name for
 		// locating the description.
 		if (elements.Length > 3 && !pritatix.lang.String.instancehelper_isEmpty(elements[3]))
 		{
-			text = elements[3];
+			referenceName = elements[3];
 		}
 		else
 		{
-			text = elements[1];
+			referenceName = elements[1];
 		}
-		IResource hierarchyResource = dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVHierarchyInfo.getHierarchyResource(provider, elements, text);
+		IResource hierarchyResource = dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVHierarchyInfo.getHierarchyResource(provider, elements, referenceName);
 		if (hierarchyResource == null)
 		{
 			((dramevel.ip.bi.@base.application.message.IMessageProducer)(object)provider.getApplication().getMessageManagerBase()).addMessage(Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException).TypeHandle), "HierarchyDescriptionMissing", new object[]{elements[1]});
@@ -136,14 +136,14 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 	[LineNumberTable(new byte[]{29, 123, 109, 102, 130, 123, 109, 102, 130, 115, 102, 130, 127, 18, 102, 130})]
 	private static IResource getHierarchyResource(CSVRelationalProvider provider, string[] elements, string referenceCharName)
 	{
-	string text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(referenceCharName)).append("_hierarchy").ToString();
-	IResource resource = provider.getConnection().getResource(text);
+	string resourceName = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(referenceCharName)).append("_hierarchy").ToString();
+	IResource resource = provider.getConnection().getResource(resourceName);
 	if (resource != null)
 	{
 		return resource;
 	}
-	text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(text)).append(".csv").ToString();
-	resource = provider.getConnection().getResource(text);
+	resourceName = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(resourceName)).append(".csv").ToString();
+	resource = provider.getConnection().getResource(resourceName);
 	if (resource != null)
 	{
 		return resource;

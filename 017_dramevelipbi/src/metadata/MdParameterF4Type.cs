@@ -166,8 +166,8 @@ namespace dramevel.ip.bi.metadata
         public static MdParameterF4Type create(string constant, bool isDynamicReference)
         {
             bool dynamicReference = isDynamicReference;
-            int num = dynamicReference ? 1 : 0;
-            return create(constant, constant, num != 0);
+            int dynamic = dynamicReference ? 1 : 0;
+            return create(constant, constant, dynamic != 0);
         }
 
         /// <summary>
@@ -181,11 +181,11 @@ namespace dramevel.ip.bi.metadata
         public static MdParameterF4Type create(string constant, string javaName, bool isDynamicReference)
         {
             bool dynamicReference = isDynamicReference;
-            int num = dynamicReference ? 1 : 0;
+            int dynamic = dynamicReference ? 1 : 0;
             MdParameterF4Type value = (MdParameterF4Type)f4types.get(constant);
             if (value == null)
             {
-                value = new MdParameterF4Type(constant, javaName, num != 0);
+                value = new MdParameterF4Type(constant, javaName, dynamic != 0);
                 f4types.put(constant, value);
             }
             return value;

@@ -123,9 +123,9 @@ namespace dramevel.ip.bi.metadata.impl
 		{
 			// Output is the base text, a line break in the platform's separator, then the group
 			// name.
-			string text = pritatix.lang.System2.getProperty("line.separator");
+			string lineSeparator = pritatix.lang.System2.getProperty("line.separator");
 			BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(AbstractMetadataObject).TypeHandle));
-			nextAvailable.append(base.ToString()).append(text);
+			nextAvailable.append(base.ToString()).append(lineSeparator);
 			// A missing group prints as [null] rather than failing.
 			string value = ((mdGroup != null) ? mdGroup.getName() : "[null]");
 			nextAvailable.append("  [MdGroup] = '").append(value).append("'");

@@ -160,8 +160,8 @@ nextAvailable.append("[Item]").append(property);
 nextAvailable.append(base.ToString()).append(property);
 string s=(mdGroup==null)?"[null]":mdGroup.getName();
 nextAvailable.append("  [MdGroup] = \'").append(s).append("\'").append(property);
-string text=(mdItemClass==null)?"[null]":mdItemClass.ToString();
-nextAvailable.append("  [Item Class] = \'").append(text).append("\'").append(property);
+string itemClass=(mdItemClass==null)?"[null]":mdItemClass.ToString();
+nextAvailable.append("  [Item Class] = \'").append(itemClass).append("\'").append(property);
 nextAvailable.append("  [Parameters]");
 if(parameterReferences!=null){if(parameterReferences.isEmpty())nextAvailable.append(" = [empty]");
 else{Iterator iterator=parameterReferences.elements().iterator();
@@ -177,8 +177,8 @@ nextAvailable.append("  [Defaults]");
 IParameterList defaults=this.getDefaults();
 // Defaults text is split on the line separator so each line gets the nested indent.
 if(defaults!=null&&!defaults.isEmpty()){StringTokenizer stringTokenizer=new StringTokenizer(defaults.ToString(),property);
-while(stringTokenizer.hasMoreTokens()){string text2=stringTokenizer.nextToken();
-nextAvailable.append(property).append("    ").append(text2);
+while(stringTokenizer.hasMoreTokens()){string defaultsLine=stringTokenizer.nextToken();
+nextAvailable.append(property).append("    ").append(defaultsLine);
 }
 }
 else nextAvailable.append(" = [empty]");
@@ -186,8 +186,8 @@ nextAvailable.append(property);
 nextAvailable.append("  [Intials]");
 IParameterList initials=this.getInitials();
 if(initials!=null&&!initials.isEmpty()){StringTokenizer stringTokenizer2=new StringTokenizer(initials.ToString(),property);
-while(stringTokenizer2.hasMoreTokens()){string text3=stringTokenizer2.nextToken();
-nextAvailable.append(property).append("    ").append(text3);
+while(stringTokenizer2.hasMoreTokens()){string initialsLine=stringTokenizer2.nextToken();
+nextAvailable.append(property).append("    ").append(initialsLine);
 }
 }
 else nextAvailable.append(" = [empty]");

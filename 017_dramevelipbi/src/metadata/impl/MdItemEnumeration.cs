@@ -68,8 +68,8 @@ namespace dramevel.ip.bi.metadata.impl
         {
             // Sizing the array to the current count lets the collection fill it in place when the
             // count is unchanged.
-            int num = collection.size();
-            IMdItem[] array = new IMdItem[num];
+            int count = collection.size();
+            IMdItem[] array = new IMdItem[count];
             return toArray(array);
         }
 

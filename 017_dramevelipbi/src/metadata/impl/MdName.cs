@@ -158,38 +158,38 @@ namespace dramevel.ip.bi.metadata.impl
 		/// </summary>
 		public override string ToString()
 		{
-			string text = pritatix.lang.System2.getProperty("line.separator");
+			string lineSeparator = pritatix.lang.System2.getProperty("line.separator");
 			dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.metadata.impl.MdName).TypeHandle));
-			string text2 = ((name != null) ? name : "[null]");
-			biStringBuilder.append("  [Name] = '").append(text2).append("'")
-				.append(text);
-			string text3 = getCaption(pritatix.util.Locale.ENGLISH);
-			if (text3 == null || pritatix.lang.String.instancehelper_length(text3) <= 0)
+			string nameText = ((name != null) ? name : "[null]");
+			biStringBuilder.append("  [Name] = '").append(nameText).append("'")
+				.append(lineSeparator);
+			string caption = getCaption(pritatix.util.Locale.ENGLISH);
+			if (caption == null || pritatix.lang.String.instancehelper_length(caption) <= 0)
 			{
-				text3 = "[null]";
+				caption = "[null]";
 			}
 			// Captions beginning with "Internal" or "Dummy Value" print as "[null]", the same as
 			// empty ones.
-			if (pritatix.lang.String.instancehelper_startsWith(text3, "Internal") || pritatix.lang.String.instancehelper_startsWith(text3, "Dummy Value"))
+			if (pritatix.lang.String.instancehelper_startsWith(caption, "Internal") || pritatix.lang.String.instancehelper_startsWith(caption, "Dummy Value"))
 			{
-				text3 = "[null]";
+				caption = "[null]";
 			}
-			biStringBuilder.append("    [Caption] = '").append(text3).append("'")
-				.append(text);
-			string text4 = getDescription(pritatix.util.Locale.ENGLISH);
-			if (text4 == null || pritatix.lang.String.instancehelper_length(text4) <= 0)
+			biStringBuilder.append("    [Caption] = '").append(caption).append("'")
+				.append(lineSeparator);
+			string description = getDescription(pritatix.util.Locale.ENGLISH);
+			if (description == null || pritatix.lang.String.instancehelper_length(description) <= 0)
 			{
-				text4 = "[null]";
+				description = "[null]";
 			}
-			if (pritatix.lang.String.instancehelper_startsWith(text4, "Internal") || pritatix.lang.String.instancehelper_startsWith(text4, "Dummy Value"))
+			if (pritatix.lang.String.instancehelper_startsWith(description, "Internal") || pritatix.lang.String.instancehelper_startsWith(description, "Dummy Value"))
 			{
-				text4 = "[null]";
+				description = "[null]";
 			}
-			biStringBuilder.append("    [Description] = '").append(text4).append("'")
-				.append(text);
+			biStringBuilder.append("    [Description] = '").append(description).append("'")
+				.append(lineSeparator);
 			// "Is Dynamic" only reflects whether a model is attached.
 			biStringBuilder.append("    [Is Dynamic] = '").append((mdModel != null) ? "true" : "false").append("'")
-				.append(text);
+				.append(lineSeparator);
 			if (getMdProvider() != null)
 			{
 				biStringBuilder.append("    [MdDefProvider] = ").append(pritatix.lang.Object.instancehelper_getClass((object)getMdProvider()).getCanonicalName());

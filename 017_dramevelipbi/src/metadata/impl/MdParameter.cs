@@ -82,14 +82,14 @@ namespace dramevel.ip.bi.metadata.impl {
         // are keyed by parameter name in ordered unique storage, so repeated names are handled by
         // that storage.
         public void addNestedParameterReference(string parameterName, bool mandatory) {
-            int num = mandatory ? 1 : 0;
+            int isMandatory = mandatory ? 1 : 0;
             if (finished) {
                 BIBaseRuntimeException.ne();
                 throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Internal error."));
             }
             MdParameterReference mdParameterReference = new MdParameterReference(getMdModel());
             mdParameterReference.setParameterName(parameterName);
-            mdParameterReference.setMandatory(num != 0);
+            mdParameterReference.setMandatory(isMandatory != 0);
             parameterReferences.addElement(parameterName, mdParameterReference);
         }
 
@@ -108,9 +108,9 @@ namespace dramevel.ip.bi.metadata.impl {
             IMdParameterReference[] array = getNestedParametersInternal();
             IMdParameterReference[] array2 = array;
             int count = array2.Length;
-            int num2 = 0;
-            for (; num2 < count; num2++) {
-                IMdParameterReference parameterReference = array2[num2];
+            int index = 0;
+            for (; index < count; index++) {
+                IMdParameterReference parameterReference = array2[index];
                 MdParameterReference mdParameterReference = (MdParameterReference) parameterReference;
                 mdParameterReference.updateParameterReference();
             }
@@ -250,14 +250,14 @@ namespace dramevel.ip.bi.metadata.impl {
         // Reports nested references, not parameter values, and works before or after the object is
         // finished.
         public bool hasParameters() {
-            int num;
+            int hasAny;
             if (parameterReferences.isEmpty()) {
-                num = 0;
+                hasAny = 0;
             }
             else {
-                num = 1;
+                hasAny = 1;
             }
-            return num != 0;
+            return hasAny != 0;
         }
 
         public MdParameterF4Type getF4Name() {
@@ -331,8 +331,8 @@ namespace dramevel.ip.bi.metadata.impl {
                     pritatix.util.Iterator iterator = parameterValues.elements().iterator();
                     while (iterator.hasNext()) {
                         IMdParameterValue mdParameterValue = (IMdParameterValue) iterator.next();
-                        string text = ((pritatix.lang.Object) mdParameterValue).ToString();
-                        nextAvailable.append(property).append("    ").append(text);
+                        string entry = ((pritatix.lang.Object) mdParameterValue).ToString();
+                        nextAvailable.append(property).append("    ").append(entry);
                     }
                 }
             }
@@ -349,8 +349,8 @@ namespace dramevel.ip.bi.metadata.impl {
                     pritatix.util.Iterator iterator2 = parameterReferences.elements().iterator();
                     while (iterator2.hasNext()) {
                         IMdParameterReference mdParameterReference = (IMdParameterReference) iterator2.next();
-                        string text = ((pritatix.lang.Object) mdParameterReference).ToString();
-                        nextAvailable.append(property).append("    ").append(text);
+                        string entry = ((pritatix.lang.Object) mdParameterReference).ToString();
+                        nextAvailable.append(property).append("    ").append(entry);
                     }
                 }
             }
@@ -385,14 +385,14 @@ namespace dramevel.ip.bi.metadata.impl {
         // Only the HIDDEN type makes a parameter invisible. This calls Equals on the type, so it
         // throws if no type has been set.
         public bool isVisible() {
-            int num;
+            int visible;
             if (getType().Equals(MdParameterType.HIDDEN)) {
-                num = 0;
+                visible = 0;
             }
             else {
-                num = 1;
+                visible = 1;
             }
-            return num != 0;
+            return visible != 0;
         }
 
         

@@ -93,10 +93,10 @@ namespace dramevel.ip.bi.metadata.impl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual IMdParameter[] toArray()
 		{
-			int num = this.collection.size();
+			int count = this.collection.size();
 			// Sizing the array exactly lets toArray fill it in place rather than allocate a new
 			// one; an empty collection yields an empty array.
-			IMdParameter[] array = new IMdParameter[num];
+			IMdParameter[] array = new IMdParameter[count];
 			return this.toArray(array);
 		}
 

@@ -64,8 +64,8 @@ namespace dramevel.ip.bi.metadata.impl
         public virtual IMdParameterReference[] toArray() {
             // Sizing the array exactly to the collection lets the typed toArray fill it in place
             // instead of allocating again.
-            int num = collection.size();
-            IMdParameterReference[] array = new IMdParameterReference[num];
+            int count = collection.size();
+            IMdParameterReference[] array = new IMdParameterReference[count];
             return toArray (array);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

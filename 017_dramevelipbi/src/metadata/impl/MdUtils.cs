@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.metadata.impl
 		private static void validationFailedMessage(IMdItem mdItem, IParameterList parameterList, string path, string parameterName, IMessageManagerBase messageManager)
 		{
 			MdItemClass itemClass = mdItem.getItemClass();
-			string text = itemClass.ToString();
+			string itemClassName = itemClass.ToString();
 			string name = mdItem.getName();
 			if (String.instancehelper_length(path) == 0)
 			{
@@ -202,12 +202,12 @@ namespace dramevel.ip.bi.metadata.impl
 			}
 			((IMessageProducer)messageManager).addMessage(Level.ERROR, Util.getClassFromTypeHandle(typeof(MdUtils).TypeHandle), "MdUtils_0003", new object[]
 			{
-				text,
+				itemClassName,
 				name,
 				parameterName
 			}, Util.getClassFromTypeHandle(typeof(MdUtils).TypeHandle), "MdUtils_0002", new object[]
 			{
-				text,
+				itemClassName,
 				name,
 				parameterName,
 				path
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.metadata.impl
 						}
 					}
 					MdItemClass itemClass = mdItem.getItemClass();
-					string text = itemClass.ToString();
+					string itemClassName = itemClass.ToString();
 					string itemName = mdItem.getName();
 					// The detail text starts with a newline so that the dumped list begins on its
 					// own line.
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.metadata.impl
 						name
 					}, Util.getClassFromTypeHandle(typeof(MdUtils).TypeHandle), "MdUtils_0007", new object[]
 					{
-						text,
+						itemClassName,
 						itemName,
 						name,
 						details
@@ -501,10 +501,10 @@ namespace dramevel.ip.bi.metadata.impl
 			{
 				if (validate)
 				{
-					string text = "\n";
+					string details = "\n";
 					if (parameterList != null)
 					{
-						text = new StringBuilder().append(text).append(parameterList.ToString()).ToString();
+						details = new StringBuilder().append(details).append(parameterList.ToString()).ToString();
 					}
 					((IMessageProducer)messageManager).addMessage(Level.INFO, Util.getClassFromTypeHandle(typeof(MdUtils).TypeHandle), "MdUtils_0004", new object[]
 					{
@@ -512,7 +512,7 @@ namespace dramevel.ip.bi.metadata.impl
 					}, Util.getClassFromTypeHandle(typeof(MdUtils).TypeHandle), "MdUtils_0005", new object[]
 					{
 						mdItemName,
-						text
+						details
 					});
 				}
 				return parameterList;
@@ -715,7 +715,7 @@ namespace dramevel.ip.bi.metadata.impl
 			bool isOrderedList = category == MdParameterCategory.ORDERED_LIST;
 			bool isUnorderedList = category == MdParameterCategory.UNORDERED_LIST;
 			string name = mdParameter.getName();
-			string text = null;
+			string currentValue = null;
 			IParameterList childList = null;
 			if (!parentIsOrderedList && !parentIsUnorderedList)
 			{
@@ -726,7 +726,7 @@ namespace dramevel.ip.bi.metadata.impl
 				if (defaultValue != null && (isMandatory || !object.ReferenceEquals(defaultValue, "") || (applyDefaultsCompletely && !isOrderedList && !isUnorderedList)) && !defaults.exists(name))
 				{
 					childList = defaults.set(name, defaultValue).getChildList();
-					text = defaultValue;
+					currentValue = defaultValue;
 				}
 			}
 			if (!mdParameter.hasParameters())
@@ -743,7 +743,7 @@ namespace dramevel.ip.bi.metadata.impl
 				}
 				IParameter parameter = defaults.getParameter(name);
 				childList = parameter.getChildList();
-				text = parameter.getValue();
+				currentValue = parameter.getValue();
 			}
 			bool isChoice = category == MdParameterCategory.CHOICE;
 			MdParameterType type = mdParameter.getType();
@@ -758,7 +758,7 @@ namespace dramevel.ip.bi.metadata.impl
 				if (isChoice && !isBool)
 				{
 					string childName = childParameter.getName();
-					if (!String.instancehelper_equals(childName, text))
+					if (!String.instancehelper_equals(childName, currentValue))
 					{
 						continue;
 					}
@@ -830,14 +830,14 @@ namespace dramevel.ip.bi.metadata.impl
 			string[] names = parameterList.getNames();
 			for (int i = 0; i < names.Length; i++)
 			{
-				string text = names[i];
+				string name = names[i];
 				// Indices are fetched before removal, so removing one occurrence does not disturb
 				// the loop over the others.
-				int[] indices = parameterList.getIndices(text);
+				int[] indices = parameterList.getIndices(name);
 				for (int j = 0; j < indices.Length; j++)
 				{
 					int index = indices[j];
-					IParameter parameter = parameterList.getParameter(text, index);
+					IParameter parameter = parameterList.getParameter(name, index);
 					if (parameter.hasChildren())
 					{
 						IParameterList childList = parameter.getChildList();
@@ -845,7 +845,7 @@ namespace dramevel.ip.bi.metadata.impl
 					}
 					else
 					{
-						IMdParameter mdParameter = mdModel.getMdParameter(text);
+						IMdParameter mdParameter = mdModel.getMdParameter(name);
 						if (mdParameter != null)
 						{
 							MdParameterType type = mdParameter.getType();
@@ -880,15 +880,15 @@ namespace dramevel.ip.bi.metadata.impl
 			string[] names = parameterList.getNames();
 			for (int i = 0; i < names.Length; i++)
 			{
-				string text = names[i];
-				int[] indices = parameterListImpl.getIndicesWithoutCopyingWithUpperCaseName(text);
+				string name = names[i];
+				int[] indices = parameterListImpl.getIndicesWithoutCopyingWithUpperCaseName(name);
 				for (int j = 0; j < indices.Length; j++)
 				{
 					int index = indices[j];
 					IParameter parameter;
-					if (parametersFromRequest.exists(text, index))
+					if (parametersFromRequest.exists(name, index))
 					{
-						parameter = parametersFromRequest.getParameter(text, index);
+						parameter = parametersFromRequest.getParameter(name, index);
 						if (modifyingList == null)
 						{
 							modifyingList = ParameterFactory.createParameterList();
@@ -897,7 +897,7 @@ namespace dramevel.ip.bi.metadata.impl
 					}
 					else
 					{
-						parameter = parameterList.getParameter(text, index);
+						parameter = parameterList.getParameter(name, index);
 						if (parameter.hasChildren())
 						{
 							MdUtils.mixWithParametersFromRequestRecursive(parameter.getChildList(), parametersFromRequest, mdModel);
@@ -1027,27 +1027,27 @@ namespace dramevel.ip.bi.metadata.impl
 			{
 				for (int i = 0; i < parametersFromRequestNames.Length; i++)
 				{
-					string text = parametersFromRequestNames[i];
-					IMdParameter mdParameter = mdModel.getMdParameter(text);
+					string name = parametersFromRequestNames[i];
+					IMdParameter mdParameter = mdModel.getMdParameter(name);
 					if (mdParameter == null)
 					{
 						continue;
 					}
 					MdParameterType type = mdParameter.getType();
-					IMdParameterReference parameterReference = mdItem.getParameterReference(text);
+					IMdParameterReference parameterReference = mdItem.getParameterReference(name);
 					if (parameterReference == null)
 					{
 						continue;
 					}
-					if (result.exists(text, 0))
+					if (result.exists(name, 0))
 					{
 						continue;
 					}
-					if (!parametersFromRequest.exists(text, 0))
+					if (!parametersFromRequest.exists(name, 0))
 					{
 						continue;
 					}
-					IParameter parameter = parametersFromRequest.getParameter(text, 0).copy();
+					IParameter parameter = parametersFromRequest.getParameter(name, 0).copy();
 					// Structured values, except those of HIDDEN type, must pass full validation
 					// before they are added. On failure the value is skipped without aborting the
 					// merge, though messages are still logged.

@@ -373,14 +373,14 @@ namespace dramevel.ip.bi.metadata.impl
 
             while (i < n)
             {
-                string text = this.elementAt(i).ToString();
+                string entry = this.elementAt(i).ToString();
 
                 if (builder.length() > 0)
                 {
                     builder.append(lineSeparator);
                 }
 
-                builder.append(text);
+                builder.append(entry);
                 ++i;
             }
 

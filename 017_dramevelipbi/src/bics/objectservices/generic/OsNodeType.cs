@@ -91,18 +91,18 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 			}
 			if (m_parentTypes != null)
 			{
-				bool flag = false;
+				bool isType = false;
 				OsNodeType[] array = m_parentTypes;
 				for (int i = 0; i < array.Length; i++)
 				{
 					OsNodeType osNodeType = array[i];
-					flag = osNodeType.isTypeOf(type);
-					if (flag)
+					isType = osNodeType.isTypeOf(type);
+					if (isType)
 					{
 						break;
 					}
 				}
-				return flag;
+				return isType;
 			}
 			return false;
 		}

@@ -107,25 +107,25 @@ result = this.getSelector(infoProvider);
 IVariableProcessor variableProcessor = result.getVariableProcessor();
 do
 {
-bool flag = pritatix.lang.String.instancehelper_equals("VARIABLE", domModifier.getName());
-if (flag)
+bool isVariable = pritatix.lang.String.instancehelper_equals("VARIABLE", domModifier.getName());
+if (isVariable)
 {
-string text = domModifier.getAttributeString("name");
+string variableName = domModifier.getAttributeString("name");
 // Drops the provider prefix plus one separator character. With provider "PROV", "PROV.VAR" becomes
 // "VAR".
-bool flag2 = infoProvider != null && pritatix.lang.String.instancehelper_startsWith(text, infoProvider);
-if (flag2)
+bool hasPrefix = infoProvider != null && pritatix.lang.String.instancehelper_startsWith(variableName, infoProvider);
+if (hasPrefix)
 {
-text = pritatix.lang.String.instancehelper_substring(text, pritatix.lang.String.instancehelper_length(infoProvider) + 1);
+variableName = pritatix.lang.String.instancehelper_substring(variableName, pritatix.lang.String.instancehelper_length(infoProvider) + 1);
 }
-pritatix.util.List variablesByTechnicalName = variableProcessor.getVariablesByTechnicalName(text);
-bool flag3 = variablesByTechnicalName.isEmpty();
+pritatix.util.List variablesByTechnicalName = variableProcessor.getVariablesByTechnicalName(variableName);
+bool notFound = variablesByTechnicalName.isEmpty();
 // A variable that is not found is only logged. The XML is left unchanged.
-if (flag3)
+if (notFound)
 {
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 						{
-							new pritatix.lang.StringBuilder("variable ").append(text).append(" not found").ToString()
+							new pritatix.lang.StringBuilder("variable ").append(variableName).append(" not found").ToString()
 						});
 }
 }
@@ -169,40 +169,40 @@ if (domModifier.hasChildren())
 domModifier.firstChild();
 do
 {
-bool flag = pritatix.lang.String.instancehelper_equals("CHARACTERISTIC", domModifier.getName());
-if (flag)
+bool isCharacteristic = pritatix.lang.String.instancehelper_equals("CHARACTERISTIC", domModifier.getName());
+if (isCharacteristic)
 {
-bool flag2 = domModifier.hasChildren();
-if (flag2)
+bool hasChildren = domModifier.hasChildren();
+if (hasChildren)
 {
 domModifier.firstChild();
-bool flag3 = true;
+bool searching = true;
 do
 {
-bool flag4 = pritatix.lang.String.instancehelper_equals("HIERARCHY", domModifier.getName());
-if (flag4)
+bool isHierarchy = pritatix.lang.String.instancehelper_equals("HIERARCHY", domModifier.getName());
+if (isHierarchy)
 {
-string text = domModifier.getAttributeString("name");
+string hierarchyName = domModifier.getAttributeString("name");
 // Only names shaped like "[A].[B]" are rewritten. Other names and null pass through unchanged.
-bool flag5 = text != null && pritatix.lang.String.instancehelper_matches(text, "\\[.*]\\.\\[.*\\]");
-if (flag5)
+bool isQualified = hierarchyName != null && pritatix.lang.String.instancehelper_matches(hierarchyName, "\\[.*]\\.\\[.*\\]");
+if (isQualified)
 {
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 									{
-										new pritatix.lang.StringBuilder("migrate hierarchy ").append(text).ToString()
+										new pritatix.lang.StringBuilder("migrate hierarchy ").append(hierarchyName).ToString()
 									});
 // Keeps the text between the last "[" and the last "]". For example, "[A].[B]" becomes "B".
-text = pritatix.lang.String.instancehelper_substring(text, pritatix.lang.String.instancehelper_lastIndexOf(text, "[") + 1, pritatix.lang.String.instancehelper_lastIndexOf(text, "]"));
-domModifier.addNodeAttribute("name", text);
+hierarchyName = pritatix.lang.String.instancehelper_substring(hierarchyName, pritatix.lang.String.instancehelper_lastIndexOf(hierarchyName, "[") + 1, pritatix.lang.String.instancehelper_lastIndexOf(hierarchyName, "]"));
+domModifier.addNodeAttribute("name", hierarchyName);
 }
 // Leaves the characteristic's children after the first HIERARCHY node, so at most one hierarchy
 // per characteristic is handled.
 rollBack(domModifier);
-flag3 = false;
+searching = false;
 }
 }
-while (flag3 && domModifier.next());
-if (flag3)
+while (searching && domModifier.next());
+if (searching)
 {
 rollBack(domModifier);
 }
@@ -228,8 +228,8 @@ rollBack(domModifier);
 private ISelector getSelector(string infoProvider)
 {
 ISelectorServiceDescriptionGeneric selectorServiceDescriptionGeneric = (ISelectorServiceDescriptionGeneric)IQueryView.SERVICE_TYPE_QUERY_VIEW.createServiceDescription(this.getSessionAnchor());
-bool flag = infoProvider != null;
-if (flag)
+bool hasProvider = infoProvider != null;
+if (hasProvider)
 {
 selectorServiceDescriptionGeneric.getPropertiesExt().put("INFO_PROVIDER", infoProvider);
 }
@@ -302,22 +302,22 @@ ISelector selector = this.adjustVariables(domModifier, attributeString);
 // CHARACTERISTICS can be found.
 domModifier.restart();
 this.adjustHierarchies(domModifier);
-string text = domModifier.ToString();
-bool flag = selector != null;
-if (flag)
+string inaXml = domModifier.ToString();
+bool hasSelector = selector != null;
+if (hasSelector)
 {
 // The selector is used only to look up variables. It is released once the output string exists.
 selector.destroy();
 }
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 		{
-			new pritatix.lang.StringBuilder("INA XML:").append(text).ToString()
+			new pritatix.lang.StringBuilder("INA XML:").append(inaXml).ToString()
 		});
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 		{
 			"End of BAE-INA migration"
 		});
-return text;
+return inaXml;
 }
 [HideFromJava]
 IApplication IService.getApplication()

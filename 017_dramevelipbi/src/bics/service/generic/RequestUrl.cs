@@ -65,11 +65,11 @@ namespace dramevel.ip.bi.bics.service.generic {
 			// Returns a copy, so callers cannot change the shared array of values.
 			RequestUrl[] array = _VALUES;
 			RequestUrl[] array2 = array;
-			int num = 0;
-			int num2;
-			RequestUrl[] array3 = new RequestUrl[num2 = array2.Length];
+			int start = 0;
+			int length;
+			RequestUrl[] array3 = new RequestUrl[length = array2.Length];
 			RequestUrl[] result = array3;
-			Array.Copy((Array) array, num, (Array) array3, 0, num2);
+			Array.Copy((Array) array, start, (Array) array3, 0, length);
 			return result;
 		}
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]

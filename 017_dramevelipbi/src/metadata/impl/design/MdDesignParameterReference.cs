@@ -43,10 +43,10 @@ namespace dramevel.ip.bi.metadata.impl.design
 			// Requires a parameter to be set; a null parameter would fail here.
 			nextAvailable.append("[Name] = '").append(parameter.getName()).append("'");
 			// Flags print as X when set and empty otherwise.
-			string text = ((!isVisible()) ? "" : "X");
-			nextAvailable.append(", [IsVisible] = '").append(text).append("'");
-			string text2 = ((!isMandatory()) ? "" : "X");
-			nextAvailable.append(", [IsMandatory] = '").append(text2).append("'");
+			string visibleMark = ((!isVisible()) ? "" : "X");
+			nextAvailable.append(", [IsVisible] = '").append(visibleMark).append("'");
+			string mandatoryMark = ((!isMandatory()) ? "" : "X");
+			nextAvailable.append(", [IsMandatory] = '").append(mandatoryMark).append("'");
 			return nextAvailable.resolveAndRelease();
 		}
 

@@ -62,10 +62,10 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
         [LineNumberTable(new byte[] { 159, 119, 131, 107, 103 }), Modifiers(Modifiers.Static | Modifiers.Final), MethodImpl(MethodImplOptions.NoInlining)]
         internal static IEcsAtomicValue createBoolean(bool value) {
             // The bool goes through an int and back, keeping the same value.
-            int num = value ? 1 : 0;
-            EcsAtomicValue obj = new EcsAtomicValue(EcsAtomicType.BOOLEAN);
-            obj.m_booleanValue = num != 0;
-            return obj;
+            int isTrue = value ? 1 : 0;
+            EcsAtomicValue atomicValue = new EcsAtomicValue(EcsAtomicType.BOOLEAN);
+            atomicValue.m_booleanValue = isTrue != 0;
+            return atomicValue;
         }
 
         // A null type is rejected so every value has a type that getters and conversions can
@@ -81,28 +81,28 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
 
         [LineNumberTable(new byte[] { 100, 107, 103 }), Modifiers(Modifiers.Static | Modifiers.Final), MethodImpl(MethodImplOptions.NoInlining)]
         internal static IEcsAtomicValue createLong(long value) {
-            EcsAtomicValue obj = new EcsAtomicValue(EcsAtomicType.LONG);
-            obj.m_longValue = value;
-            return obj;
+            EcsAtomicValue atomicValue = new EcsAtomicValue(EcsAtomicType.LONG);
+            atomicValue.m_longValue = value;
+            return atomicValue;
         }
 
         internal static IEcsAtomicValue createDouble(double value) {
-            EcsAtomicValue obj = new EcsAtomicValue(EcsAtomicType.DOUBLE);
-            obj.m_doubleValue = value;
-            return obj;
+            EcsAtomicValue atomicValue = new EcsAtomicValue(EcsAtomicType.DOUBLE);
+            atomicValue.m_doubleValue = value;
+            return atomicValue;
         }
 
         internal static IEcsAtomicValue createFloat(float value) {
-            EcsAtomicValue obj = new EcsAtomicValue(EcsAtomicType.FLOAT);
-            obj.m_floatValue = value;
-            return obj;
+            EcsAtomicValue atomicValue = new EcsAtomicValue(EcsAtomicType.FLOAT);
+            atomicValue.m_floatValue = value;
+            return atomicValue;
         }
 
         [LineNumberTable(new byte[] { 122, 107, 103 }), Modifiers(Modifiers.Static | Modifiers.Final), MethodImpl(MethodImplOptions.NoInlining)]
         internal static IEcsAtomicValue createInt(int value) {
-            EcsAtomicValue obj = new EcsAtomicValue(EcsAtomicType.INT);
-            obj.m_intValue = value;
-            return obj;
+            EcsAtomicValue atomicValue = new EcsAtomicValue(EcsAtomicType.INT);
+            atomicValue.m_intValue = value;
+            return atomicValue;
         }
 
         // Copies only the field for the source type; with any other type, nothing but the type is

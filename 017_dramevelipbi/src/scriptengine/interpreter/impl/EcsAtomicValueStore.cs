@@ -22,12 +22,12 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
         [LineNumberTable(new byte[] { 159, 128, 163, 112, 176, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void setBooleanValue(bool value) {
             // Rejects a value whose type differs from the register type instead of converting it.
-            int num = value ? 1 : 0;
+            int isTrue = value ? 1 : 0;
             if (m_type != EcsAtomicType.BOOLEAN) {
                 throw new IllegalStateException("Assertion: Boolean value required");
             }
 
-            m_booleanValue = num != 0;
+            m_booleanValue = isTrue != 0;
         }
 
         [LineNumberTable(new byte[] { 36, 112, 176, 103 }), MethodImpl(MethodImplOptions.NoInlining)]

@@ -199,12 +199,12 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			}
 			else if (b.Equals(EcsOperatorType.DIV))
 			{
-				int num1 = ti1;
-				int num2 = ti2;
+				int dividend = ti1;
+				int divisor = ti2;
 				// Dividing by -1 is done by negation, so int.MinValue / -1 gives int.MinValue
 				// instead of throwing OverflowException. Any other divisor goes through integer
 				// division, so 7 / 2 gives 3, -7 / 2 gives -3, and a zero divisor still throws.
-				int quotient = num2 == -1 ? -num1 : num1 / num2;
+				int quotient = divisor == -1 ? -dividend : dividend / divisor;
 				return EcsAtomicValue.createInt(quotient);
 			}
 			else
@@ -285,11 +285,11 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			}
 			else if (b.Equals(EcsOperatorType.DIV))
 			{
-				long num1 = ti1;
-				long num2 = ti2;
+				long dividend = ti1;
+				long divisor = ti2;
 				// Same rule as the int path: long.MinValue / -1 wraps to long.MinValue by negation
 				// instead of throwing.
-				long div = num2 == -1L ? -num1 : num1 / num2;
+				long div = divisor == -1L ? -dividend : dividend / divisor;
 				return EcsAtomicValue.createLong(div);
 			}
 			else

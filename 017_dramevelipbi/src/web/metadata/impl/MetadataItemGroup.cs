@@ -27,8 +27,8 @@ namespace dramevel.ip.bi.web.metadata.impl
 		{
 			// A group with a name already in the registry replaces the earlier one, so the most
 			// recently built group wins.
-			bool flag = MetadataItemGroup.s_allGroupMetadata.containsKey(name);
-			if (flag)
+			bool exists = MetadataItemGroup.s_allGroupMetadata.containsKey(name);
+			if (exists)
 			{
 				MetadataItemGroup.s_allGroupMetadata.remove(name);
 			}

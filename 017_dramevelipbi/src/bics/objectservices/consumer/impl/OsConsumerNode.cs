@@ -108,26 +108,26 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 
 		public static IOsConsumerNode createByNativePath(OsNodeType nodeType, string nativePath, bool isFolderType)
 		{
-			int num = isFolderType ? 1 : 0;
+			int folder = isFolderType ? 1 : 0;
 			OsConsumerNode osConsumerNode = new OsConsumerNode();
 			osConsumerNode.setType(nodeType);
-			osConsumerNode.setFolder(num != 0);
+			osConsumerNode.setFolder(folder != 0);
 			osConsumerNode.setNativePath(nativePath);
 			// The name is the part after the last slash: "/a/b" gives "b". With no slash,
 			// LastIndexOf returns -1 and the whole path is used.
-			string text = nativePath.Substring(nativePath.LastIndexOf('/') + 1);
-			osConsumerNode.setName(text);
-			osConsumerNode.setText(text);
-			osConsumerNode.setObjectServicesFileName(text);
+			string name = nativePath.Substring(nativePath.LastIndexOf('/') + 1);
+			osConsumerNode.setName(name);
+			osConsumerNode.setText(name);
+			osConsumerNode.setObjectServicesFileName(name);
 			return osConsumerNode;
 		}
 
 		public static IOsConsumerNode createByName(OsNodeType nodeType, string name, string description, IOsConsumerNode parent, bool isFolderType)
 		{
-			int num = isFolderType ? 1 : 0;
+			int folder = isFolderType ? 1 : 0;
 			OsConsumerNode osConsumerNode = new OsConsumerNode();
 			osConsumerNode.setType(nodeType);
-			osConsumerNode.setFolder(num != 0);
+			osConsumerNode.setFolder(folder != 0);
 			osConsumerNode.setName(name);
 			osConsumerNode.setText(description);
 			osConsumerNode.setParent(parent);
@@ -141,10 +141,10 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 		/// </summary>
 		public static IOsConsumerNode createWithChildren(IAccessContainer accessContainer, string system, OsNodeType nodeType, string name, string description, IOsProviderNode[] children, bool isFolderType)
 		{
-			int num = isFolderType ? 1 : 0;
+			int folder = isFolderType ? 1 : 0;
 			OsConsumerNode osConsumerNode = new OsConsumerNode();
 			osConsumerNode.setType(nodeType);
-			osConsumerNode.setFolder(num != 0);
+			osConsumerNode.setFolder(folder != 0);
 			osConsumerNode.setName(name);
 			osConsumerNode.setText(description);
 			osConsumerNode.setParent(null);

@@ -95,20 +95,20 @@ namespace dramevel.ip.bi.bics.persistence.views.impl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool saveView(string viewName, string viewDescription, bool overwrite, InputStream viewDefinition, ISelectorServiceDescriptionGeneric serviceDescription, ViewVisibility visibility)
 		{
-			bool flag = overwrite;
+			bool overwriteExisting = overwrite;
 			// The whole stream is collected in memory; the loop reads until read returns zero or
 			// less.
 			ByteArrayOutputStream byteArrayOutputStream = new ByteArrayOutputStream();
 			byte[] buffer = new byte[8192];
-			int num;
-			while ((num = viewDefinition.read(buffer)) > 0)
+			int bytesRead;
+			while ((bytesRead = viewDefinition.read(buffer)) > 0)
 			{
-				byteArrayOutputStream.write(buffer, 0, num);
+				byteArrayOutputStream.write(buffer, 0, bytesRead);
 			}
 			byte[] array = byteArrayOutputStream.toByteArray();
 			// The private save returns the stored name or null, which is turned into a boolean
 			// here.
-			if (saveView(viewName, viewDescription, flag, array, serviceDescription, visibility) != null)
+			if (saveView(viewName, viewDescription, overwriteExisting, array, serviceDescription, visibility) != null)
 			{
 				return true;
 			}
@@ -118,13 +118,13 @@ namespace dramevel.ip.bi.bics.persistence.views.impl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool saveView(string viewName, string viewDescription, bool overwrite, ISelector selector, ViewVisibility visibility, bool saveVariableValues)
 		{
-			bool flag = saveVariableValues;
+			bool withVariableValues = saveVariableValues;
 			bool overwrite2 = overwrite;
 			// The two flag sets differ only in whether variable values go into the state XML; 4192
 			// keeps them and 4704 leaves them out.
-			string text = ((!flag) ? selector.getStateXml(4704L) : selector.getStateXml(4192L));
+			string stateXml = ((!withVariableValues) ? selector.getStateXml(4704L) : selector.getStateXml(4192L));
 			// The state XML is sent as UTF-8 bytes.
-			if (saveView(viewName, viewDescription, overwrite2, String.instancehelper_getBytes(text, "UTF-8"), (ISelectorServiceDescriptionGeneric)selector.getServiceDescription(), visibility) != null)
+			if (saveView(viewName, viewDescription, overwrite2, String.instancehelper_getBytes(stateXml, "UTF-8"), (ISelectorServiceDescriptionGeneric)selector.getServiceDescription(), visibility) != null)
 			{
 				return true;
 			}
@@ -134,12 +134,12 @@ namespace dramevel.ip.bi.bics.persistence.views.impl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private string saveView(string viewName, string viewDescription, bool overwrite, byte[] viewDefinition, ISelectorServiceDescriptionGeneric serviceDescription, ViewVisibility visibility)
 		{
-			bool flag = overwrite;
+			bool overwriteExisting = overwrite;
 			IRfcProxy rfcProxy = base.getRfcProxy();
 			IRfcFunction iRfcFunction = rfcProxy.createFunctionWithoutGracefulFailure("BICS_CONS_SAVE_VIEW");
 			IRfcStructure importingParameters = iRfcFunction.getImportingParameters();
 			importingParameters.set("I_NAME", viewName);
-			importingParameters.set("I_OVERWRITE", flag);
+			importingParameters.set("I_OVERWRITE", overwriteExisting);
 			importingParameters.set("I_TEXT", viewDescription);
 			importingParameters.set("I_DEFINITION", viewDefinition);
 			importingParameters.set("I_VIEW_VISIBILITY", visibility.getName());
@@ -230,9 +230,9 @@ namespace dramevel.ip.bi.bics.persistence.views.impl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool saveView(string viewName, string viewDescription, bool overwrite, ISelector selector, bool saveVariableValues)
 		{
-			bool flag = saveVariableValues;
+			bool withVariableValues = saveVariableValues;
 			bool overwrite2 = overwrite;
-			return saveView(viewName, viewDescription, overwrite2, selector, ViewVisibility.PUBLIC, flag);
+			return saveView(viewName, viewDescription, overwrite2, selector, ViewVisibility.PUBLIC, withVariableValues);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -95,13 +95,13 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 		public override string ToString()
 		{
 			Group group = this;
-			string text = pritatix.lang.System2.getProperty("line.separator");
+			string lineSeparator = pritatix.lang.System2.getProperty("line.separator");
 			BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Group).TypeHandle));
-			nextAvailable.append("[Group]").append(text);
-			nextAvailable.append(base.ToString()).append(text);
+			nextAvailable.append("[Group]").append(lineSeparator);
+			nextAvailable.append(base.ToString()).append(lineSeparator);
 			// A missing item class prints as "[null]" so the output never shows an empty value.
-			string text2 = (((object)group.mdItemClass == null) ? "[null]" : ((object)group.mdItemClass).ToString());
-			nextAvailable.append("  [Item Class] = '").append(text2).append("'");
+			string itemClass = (((object)group.mdItemClass == null) ? "[null]" : ((object)group.mdItemClass).ToString());
+			nextAvailable.append("  [Item Class] = '").append(itemClass).append("'");
 			// Releases the pooled builder after producing the string, so it must not be used once
 			// this returns.
 			return nextAvailable.resolveAndRelease();

@@ -26,12 +26,12 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 		{
 			// No separator is added, so the component folder must already end with one, as in
 			// "folder/" plus "w1" giving "folder/w1.xml".
-			string text = new pritatix.lang.StringBuilder(String.valueOf((object)componentFolder)).append(widgetId).append(".xml").ToString();
-			string text2 = dramevel.ip.bi.web.metadata.definition.common.ItemDataHelper.loadDataXml(text, clazz);
+			string fileName = new pritatix.lang.StringBuilder(String.valueOf((object)componentFolder)).append(widgetId).append(".xml").ToString();
+			string xml = dramevel.ip.bi.web.metadata.definition.common.ItemDataHelper.loadDataXml(fileName, clazz);
 			dramevel.ip.bi.@base.parameter.IParameterList result;
-			if (text2 != null)
+			if (xml != null)
 			{
-				result = dramevel.ip.bi.@base.parameter.ParameterConverter.createFromXmlString(text2);
+				result = dramevel.ip.bi.@base.parameter.ParameterConverter.createFromXmlString(xml);
 			}
 			else
 			{
@@ -138,12 +138,12 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 				// widget.3.xml give keys "0" and "3".
 				for (int i = 0; i < 10; i++)
 				{
-					string text = new pritatix.lang.StringBuilder(String.valueOf((object)componentFolder)).append(widgetId).append(".").append(i).append(".xml").ToString();
-					string text2 = dramevel.ip.bi.web.metadata.definition.common.ItemDataHelper.loadDataXml(text, clazz);
-					if (text2 != null)
+					string fileName = new pritatix.lang.StringBuilder(String.valueOf((object)componentFolder)).append(widgetId).append(".").append(i).append(".xml").ToString();
+					string xml = dramevel.ip.bi.web.metadata.definition.common.ItemDataHelper.loadDataXml(fileName, clazz);
+					if (xml != null)
 					{
 						string key = String.valueOf(i);
-						orderedUniqueStringStorage.addElement(key, text2);
+						orderedUniqueStringStorage.addElement(key, xml);
 					}
 				}
 			}

@@ -30,9 +30,9 @@ namespace dramevel.ip.bi.web.metadata.definition.tools
 		public virtual void addNewItem(IMetadataProvider mdProvider, string name, string caption, string description, string caption_key, string description_key, int deliveryVersion, bool isVisible, IMdGroup mdGroup, MdItemClass mdItemClass, IMdParameterReference[] parameterReferences)
 		{
 			// The int round-trip leaves the flag unchanged: true becomes 1 and back to true.
-			int num = isVisible ? 1 : 0;
+			int visible = isVisible ? 1 : 0;
 			// The second argument is passed as null for every item built here.
-			Item item = new Item(mdProvider, null, name, caption, description, caption_key, description_key, deliveryVersion, num != 0, mdGroup, mdItemClass, parameterReferences);
+			Item item = new Item(mdProvider, null, name, caption, description, caption_key, description_key, deliveryVersion, visible != 0, mdGroup, mdItemClass, parameterReferences);
 			this.addItem(item);
 		}
 

@@ -224,10 +224,10 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(OsConsumerNodeGeneric).TypeHandle), i * 4);
 			// Walks root first so the path reads from the top down, with a separator between
 			// levels but none after the last.
-			int num = i - 1;
-			while (num >= 0)
+			int level = i - 1;
+			while (level >= 0)
 			{
-				IOsConsumerNode osConsumerNode2 = (IOsConsumerNode)arrayList.get(num);
+				IOsConsumerNode osConsumerNode2 = (IOsConsumerNode)arrayList.get(level);
 				// The root segment uses this node's hierarchy type, not the root's, so a node and
 				// its root must share a hierarchy. For a three-level chain the result is
 				// "objectservices:/" + type + "/" + child file name + "/" + this node's file name.
@@ -241,11 +241,11 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 				{
 					biStringBuilder.append(osConsumerNode2.getObjectServicesFileName());
 				}
-				if (num > 0)
+				if (level > 0)
 				{
 					biStringBuilder.append('/');
 				}
-				num--;
+				level--;
 			}
 			// Releases the pooled builder; it must not be used after this call.
 			return biStringBuilder.resolveAndRelease();

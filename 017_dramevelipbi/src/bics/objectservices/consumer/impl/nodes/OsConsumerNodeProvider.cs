@@ -172,9 +172,9 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
             }
             ArrayList arrayList = new ArrayList();
             IOsProviderNode[] osProviderNodeArray2 = osProviderNodeArray;
-            int num = osProviderNodeArray2.Length;
+            int childCount = osProviderNodeArray2.Length;
             int index = 0;
-            while (index < num)
+            while (index < childCount)
             {
                 IOsProviderNode providerNode = osProviderNodeArray2[index];
                 // Each wrapped child gets this node as parent and inherits the same access
@@ -197,10 +197,10 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
                 // above, where null is tolerated.
                 IOsProviderNode[] osProviderNodeArray3 = getAccessContainer().getMasterSystemProvider().getQueryViewsForKey(rkey, getType());
                 IOsProviderNode[] osProviderNodeArray4 = osProviderNodeArray3;
-                int num2 = osProviderNodeArray4.Length;
+                int viewCount = osProviderNodeArray4.Length;
 
                 int index2 = 0;
-                while (index2 < num2)
+                while (index2 < viewCount)
                 {
                     IOsProviderNode providerNodeView = osProviderNodeArray4[index2];
                     OsConsumerNodeProvider osConsumerNodeProvider = new OsConsumerNodeProvider(getAccessContainer(), this, providerNodeView, systemAlias);
@@ -224,8 +224,8 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool isFolder()
         {
-            int num = providerNode.isFolder() ? 1 : 0;
-            return num != 0;
+            int folder = providerNode.isFolder() ? 1 : 0;
+            return folder != 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -249,25 +249,25 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			{
 				iOsProviderNode = objectServicesProvider.createProviderVirtualNode(nodeType, name, description);
 			}
-			object obj;
+			object node;
 			if (iOsProviderNode != null)
 			{
 				// Unlike the children, this node gets the caller's parent, which may be null, not
 				// this system node.
-				obj = new OsConsumerNodeProvider(this.getAccessContainer(), parent, iOsProviderNode, this.getSystem());
+				node = new OsConsumerNodeProvider(this.getAccessContainer(), parent, iOsProviderNode, this.getSystem());
 			}
 			else
 			{
-				obj = OsConsumerNode.createByName(nodeType, name, description, parent, false);
+				node = OsConsumerNode.createByName(nodeType, name, description, parent, false);
 			}
-			object obj2 = obj;
+			object result = node;
 			// This only guards the object-typed local. Both branches already produce consumer
 			// nodes, so a null result passes through unchanged.
-			if (!(obj2 is IOsConsumerNode) && obj2 != null)
+			if (!(result is IOsConsumerNode) && result != null)
 			{
 				throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode");
 			}
-			return (IOsConsumerNode)obj2;
+			return (IOsConsumerNode)result;
 		}
 
 		[LineNumberTable(new byte[]
@@ -668,8 +668,8 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			bool result;
 			if (iOsProviderNodeSystem is IOsProviderNodeSystemPropertiesReader)
 			{
-				bool flag = ((IOsProviderNodeSystemPropertiesReader)iOsProviderNodeSystem).isReadPropertiesSupported();
-				result = flag;
+				bool supported = ((IOsProviderNodeSystemPropertiesReader)iOsProviderNodeSystem).isReadPropertiesSupported();
+				result = supported;
 			}
 			else
 			{

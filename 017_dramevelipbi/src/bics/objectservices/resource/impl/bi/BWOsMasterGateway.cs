@@ -38,16 +38,16 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi
 				global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
 				global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterNodeStructure[] viewsForKey = dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.BWOsProviderRfcFunctions.getViewsForKey(rfcProxy, sid, parentType);
 				global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterNodeStructure[] array = viewsForKey;
-				int num = array.Length;
-				int num2 = 0;
+				int count = array.Length;
+				int index = 0;
 				for (;;)
 				{
-					bool flag = num2 >= num;
-					if (flag)
+					bool done = index >= count;
+					if (done)
 					{
 						break;
 					}
-					global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterNodeStructure oMNS = array[num2];
+					global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterNodeStructure oMNS = array[index];
 					// One structure node per returned entry; every node shares this gateway's RFC
 					// proxy and application.
 					dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderStructureNode bWOsProviderStructureNode = new dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderStructureNode(this.getApplication(), rfcProxy);
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi
 					bWOsProviderStructureNode.setMasterView(global::dramevel.ip.bi.bics.objectservices.generic.OsMasterView.FOLDERS);
 					bWOsProviderStructureNode.setMasterStructure(oMNS);
 					arrayList.@add(bWOsProviderStructureNode);
-					num2++;
+					index++;
 				}
 				// Order follows the backend result; an empty result gives a zero-length array.
 				return (dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[])arrayList.toArray(new dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[0]);

@@ -69,12 +69,12 @@ namespace dramevel.ip.bi.bics.service.connection.ina.logging
             // Throws if the message, its level or its short text is null; nothing here guards
             // against that.
             global::System.String level = inaMessage.getLevel().ToString();
-            global::System.String text = inaMessage.getId();
+            global::System.String id = inaMessage.getId();
             // The text is always taken in English, whatever the user's locale, so log output stays
             // uniform.
-            global::System.String text2 = inaMessage.getShortText().getText(global::pritatix.util.Locale.ENGLISH);
+            global::System.String shortText = inaMessage.getShortText().getText(global::pritatix.util.Locale.ENGLISH);
             
-            global::System.String[] array = new global::System.String[] { level, text, text2 };
+            global::System.String[] array = new global::System.String[] { level, id, shortText };
             
             INALogger.debug(application, "INA_MESSAGE", array);
         }

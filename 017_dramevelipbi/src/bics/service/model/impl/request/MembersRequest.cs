@@ -118,14 +118,14 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
             IJsonObject iJsonObject = JsonService.newJsonObject();
             // Master data and dimension grouping read from master data; the other modes read
             // booked values.
-            string text = "Booked";
+            string readMode = "Booked";
             if (this.accessMode == AccessMode.MODE_MASTER_DATA || this.accessMode == AccessMode.MODE_DIMENSION_GROUPING)
             {
-                text = "Master";
+                readMode = "Master";
             }
-            IJsonArray dimensionsArray = this.getDimensionsArray(text);
+            IJsonArray dimensionsArray = this.getDimensionsArray(readMode);
             iJsonObject.put("Dimensions", dimensionsArray);
-            iJsonObject.put("ReadMode", text);
+            iJsonObject.put("ReadMode", readMode);
             // Blended requests carry neither access mode filters nor variables.
             if (!this.isBlendedRequest())
             {
@@ -236,20 +236,20 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
             Sorting.Direction direction = memberAccessSorting.getDirection();
             // The direction is encoded for the SortOrder field: 1 for ascending, 2 for any other
             // direction.
-            int num = (direction != Sorting.Direction.ASCENDING) ? 2 : 1;
+            int sortOrder = (direction != Sorting.Direction.ASCENDING) ? 2 : 1;
             Sorting.Type type = memberAccessSorting.getType();
             IJsonArray iJsonArray = JsonService.newJsonArray();
             IJsonObject iJsonObject = JsonService.newJsonObject();
-            string text = this.characteristic.getKeyAttributeInQuery(this.characteristic.getQueryView());
-            string text2 = this.characteristic.getTextAttributeInQuery(this.characteristic.getQueryView());
+            string keyAttribute = this.characteristic.getKeyAttributeInQuery(this.characteristic.getQueryView());
+            string textAttribute = this.characteristic.getTextAttributeInQuery(this.characteristic.getQueryView());
             // 1 means a text attribute is requested next to the key; in hierarchical display this
             // depends only on whether a hierarchy text attribute exists.
-            int num2 = this.characteristic.haveMembersText() ? 1 : 0;
+            int withText = this.characteristic.haveMembersText() ? 1 : 0;
             if (this.useHierarchicalPresentation())
             {
-                text = this.characteristic.getHierarchyKey();
-                text2 = this.characteristic.getHierarchyText();
-                num2 = ((text2 != null) ? 1 : 0);
+                keyAttribute = this.characteristic.getHierarchyKey();
+                textAttribute = this.characteristic.getHierarchyText();
+                withText = ((textAttribute != null) ? 1 : 0);
             }
             IJsonObject iJsonObject2 = JsonService.newJsonObject();
             INAQvAbstractCharacteristic iNAQvAbstractCharacteristic = this.characteristic;
@@ -257,21 +257,21 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
             // characteristic itself are left out.
             if (!this.attributesOnly)
             {
-                iJsonObject.put("Name", text);
+                iJsonObject.put("Name", keyAttribute);
                 // The key only carries the sort order when members are sorted by key on this
                 // characteristic and no hierarchy is shown; with a hierarchy the sort moves to the
                 // display key at 235.
                 if (!this.useHierarchicalPresentation() && infoObject == this.characteristic && presentation == Presentation.DISPLAY_KEY && type == Sorting.Type.MEMBERS)
                 {
-                    iJsonObject.put("SortOrder", num);
+                    iJsonObject.put("SortOrder", sortOrder);
                 }
                 iJsonArray.put(iJsonObject);
-                if (num2 != 0)
+                if (withText != 0)
                 {
-                    iJsonObject2.put("Name", text2);
+                    iJsonObject2.put("Name", textAttribute);
                     if (infoObject == this.characteristic && presentation == Presentation.TEXT && type == Sorting.Type.MEMBERS)
                     {
-                        iJsonObject2.put("SortOrder", num);
+                        iJsonObject2.put("SortOrder", sortOrder);
                     }
                     iJsonArray.put(iJsonObject2);
                 }
@@ -281,7 +281,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
                     iJsonObject3.put("Name", this.characteristic.getHierarchyDisplayKey());
                     if (infoObject == this.characteristic && presentation == Presentation.DISPLAY_KEY && type == Sorting.Type.MEMBERS)
                     {
-                        iJsonObject3.put("SortOrder", num);
+                        iJsonObject3.put("SortOrder", sortOrder);
                     }
                     iJsonArray.put(iJsonObject3);
                 }
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
                 iJsonObject4.put("Name", iNAQvAttribute.getNameInQuery());
                 if (infoObject == iNAQvAttribute && presentation == Presentation.DISPLAY_KEY && type == Sorting.Type.MEMBERS)
                 {
-                    iJsonObject4.put("SortOrder", num);
+                    iJsonObject4.put("SortOrder", sortOrder);
                 }
                 iJsonArray.put(iJsonObject4);
                 // Every attribute is cast to a characteristic here, so an attribute that is not
@@ -311,7 +311,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
                     iJsonObject5.put("Name", iNAQvAttribute.getTextAttribute());
                     if (infoObject == iNAQvAttribute && presentation == Presentation.TEXT && type == Sorting.Type.MEMBERS)
                     {
-                        iJsonObject5.put("SortOrder", num);
+                        iJsonObject5.put("SortOrder", sortOrder);
                     }
                     iJsonArray.put(iJsonObject5);
                 }

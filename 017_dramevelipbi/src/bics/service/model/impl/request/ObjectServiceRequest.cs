@@ -88,10 +88,10 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
                 SEARCH_MODE[] allValues = SEARCH_MODE.enumValues;
                 SEARCH_MODE[] array = allValues;
                 int srcOffset = 0;
-                int num;
-                SEARCH_MODE[] array2 = new SEARCH_MODE[num = array.Length];
+                int length;
+                SEARCH_MODE[] array2 = new SEARCH_MODE[length = array.Length];
                 SEARCH_MODE[] result = array2;
-                pritatix.lang.System2.arraycopy((object)allValues, srcOffset, (object)array2, 0, num);
+                pritatix.lang.System2.arraycopy((object)allValues, srcOffset, (object)array2, 0, length);
                 return result;
             }
 
@@ -405,24 +405,24 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		private IJsonObject createPackagesSelection(string packageName, bool isExcluding)
 		{
-			int num = isExcluding ? 1 : 0;
+			int excluding = isExcluding ? 1 : 0;
 			IJsonArray iJsonArray = JsonService.newJsonArray();
 			IJsonObject iJsonObject = JsonService.newJsonObject();
 			// IsExcluding is written only when it is true, so an including selection leaves out
 			// the key and relies on the server default.
-			if (num != 0)
+			if (excluding != 0)
 			{
-				iJsonObject.put("IsExcluding", num != 0);
+				iJsonObject.put("IsExcluding", excluding != 0);
 			}
-			string text = "=";
+			string comparison = "=";
 			// Only ALL with a non-empty name turns the test into a prefix match. For example
 			// "sales" becomes MATCH "sales*". Every other case keeps "=" on the name as given.
 			if (this.searchMode == ObjectServiceRequest.SEARCH_MODE.ALL && pritatix.lang.String.instancehelper_length(packageName) > 0)
 			{
-				text = "MATCH";
+				comparison = "MATCH";
 				packageName = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)packageName)).append("*").ToString();
 			}
-			iJsonObject.put("Comparison", text);
+			iJsonObject.put("Comparison", comparison);
 			iJsonObject.put("Low", packageName);
 			iJsonArray.put(iJsonObject);
 			IJsonObject iJsonObject2 = JsonService.newJsonObject();

@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 		{
 			// Starts as supported. Only a leaf type that both this node and the caller name, and
 			// that the search node rejects, turns it off.
-			int num = 1;
+			int supported = 1;
 			global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[] supportedTypes = this.getSupportedTypes();
 			// Intersecting with the supported types means a leaf type this system doesn't know
 			// gives an empty array. The loop then never runs and the result is true.
@@ -166,11 +166,11 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 			{
 				if (!((global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderNode)bWOsProviderSearch).isAdvancedSearchSupported(array[i]))
 				{
-					num = 0;
+					supported = 0;
 					break;
 				}
 			}
-			return num != 0;
+			return supported != 0;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 115, 162, 167, 145, 146, 150, 109, 98, 229, 60, 236, 72 })]
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 		{
 			// Same rule: true unless some type in the intersection is rejected, and true when the
 			// intersection is empty.
-			int num = 1;
+			int supported = 1;
 			global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[] supportedTypes = this.getSupportedTypes();
 			// At most one type can come out, because the second operand holds only leafType.
 			global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[] array = global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf.leafIntersection(supportedTypes, new global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[] { leafType });
@@ -190,11 +190,11 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 				global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf leafType2 = array2[i];
 				if (!((global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderNode)bWOsProviderSearch).isSimpleSearchSupported(leafType2))
 				{
-					num = 0;
+					supported = 0;
 					break;
 				}
 			}
-			return num != 0;
+			return supported != 0;
 		}
 		public override global::pritatix.util.Properties getProperties()
 		{
