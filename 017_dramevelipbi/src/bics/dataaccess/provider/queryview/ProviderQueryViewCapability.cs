@@ -28,8 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
 				global::pritatix.util.Map result = obj as global::pritatix.util.Map;
 				// The flag is true only for a non-null object that is not a Map. A freshly made
 				// TreeMap always passes this check.
-				bool flag = !(obj is global::pritatix.util.Map) && obj != null;
-				if (flag)
+				if (!(obj is global::pritatix.util.Map) && obj != null)
 				{
 					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
 				}

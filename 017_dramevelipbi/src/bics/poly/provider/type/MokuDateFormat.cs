@@ -74,9 +74,8 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			// Built lazily on first use and cached. Two threads racing here would each build an
 			// identical table, so the race only costs repeated work.
 			int[] array = global::dramevel.ip.bi.bics.poly.provider.type.MokuDateFormat.__switchmap_0;
-			bool flag = array != null;
 			int[] result;
-			if (flag)
+			if (array != null)
 			{
 				result = array;
 			}
@@ -193,15 +192,13 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			catch (global::dramevel.ip.bi.@base.service.formatter.ParseException ex)
 			{
 			}
-			bool flag = !parsed;
 			pritatix.util.Date result;
-			if (flag)
+			if (!parsed)
 			{
 				// A null from the JDBC handler means it could not read the string, which moves on
 				// to the last fallback.
 				date = global::dramevel.ip.bi.bics.poly.util.dateHandler.JdbcDateHandler.INSTANCE.fromDateFormat(sourceString);
-				bool flag2 = date == null;
-				if (flag2)
+				if (date == null)
 				{
 					// Last fallback: compact dates such as 20240131 are read as midnight UTC, so
 					// the result does not shift with the server's time zone.

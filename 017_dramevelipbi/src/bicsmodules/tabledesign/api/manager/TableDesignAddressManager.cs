@@ -60,8 +60,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				if (line.isVirtual() && !line2.isVirtual())
 				{
 					IRsAxisTuple rsAxisTuple = (IRsAxisTuple)getTableDesignManager().getMatrix().getColumn(point.getX()).getCustomObject();
-					bool flag = rsAxisTuple == null;
-					if (flag)
+					if (rsAxisTuple == null)
 					{
 						// No tuple is attached to the column, so there is no factor to report.
 						return 0;
@@ -71,8 +70,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				else if (!line.isVirtual() && line2.isVirtual())
 				{
 					IRsAxisTuple tuple = getTableDesignManager().getQueryView().getResultSet().getRowsAxis().getTuple(getTableDesignManager().getEngine().getResultSetView().toTdRsTupleIndex(TdAxis.ROWS, point.getY()));
-					bool flag2 = tuple == null;
-					if (flag2)
+					if (tuple == null)
 					{
 						return 0;
 					}
@@ -99,8 +97,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			while (iterator.hasNext())
 			{
 				TableDesignOperation tableDesignOperation = (TableDesignOperation)iterator.next();
-				bool flag = tableDesignOperation.getOperation().getId().ToString().Equals(id);
-				if (flag)
+				if (tableDesignOperation.getOperation().getId().ToString().Equals(id))
 				{
 					return tableDesignOperation;
 				}
@@ -144,8 +141,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		private TableDesignSemanticDataCell createDataCell(TableDesignSemanticDataCellType type, List characteristicMembers)
 		{
 			// A null list is rejected up front, before any work is done.
-			bool flag = characteristicMembers == null;
-			if (flag)
+			if (characteristicMembers == null)
 			{
 				throw new NullPointerException();
 			}
@@ -155,8 +151,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			while (iterator.hasNext())
 			{
 				IQvCharacteristicMember iqvCharacteristicMember = (IQvCharacteristicMember)iterator.next();
-				bool flag2 = iqvCharacteristicMember is ITableDesignQvCharacteristicMemberVirtual;
-				if (flag2)
+				if (iqvCharacteristicMember is ITableDesignQvCharacteristicMemberVirtual)
 				{
 					arrayList.add((ITableDesignQvCharacteristicMemberVirtual)iqvCharacteristicMember);
 					arrayList2.add(((ITableDesignQvCharacteristicMemberVirtual)iqvCharacteristicMember).getOperation());
@@ -166,8 +161,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			// caller's list straight in, so that caller sees its virtual members disappear.
 			characteristicMembers.removeAll(arrayList);
 			// At most two add-line operations are allowed, for example one on each axis.
-			bool flag3 = arrayList2.size() > 2;
-			if (flag3)
+			if (arrayList2.size() > 2)
 			{
 				throw new IllegalArgumentException("AddLineOperations cannot have more than two operations");
 			}
@@ -179,8 +173,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				ITdOperationAddLine tdOperationAddLine = (ITdOperationAddLine)((TableDesignOperationAddLine)value).getOperation();
 				// Only add-line operations that are virtual tuple elements can address a data
 				// cell; any other kind is rejected.
-				bool flag4 = tdOperationAddLine is ITdVirtualTupleElement;
-				if (flag4)
+				if (tdOperationAddLine is ITdVirtualTupleElement)
 				{
 					arrayList3.add((ITdVirtualTupleElement)tdOperationAddLine);
 				}
@@ -197,15 +190,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				// Each remaining real member is wrapped as a natural tuple element.
 				arrayList4.add(AbstractTdTupleElementNatural.getInstance(characteristicMember));
 			}
-			bool flag5 = type.Equals(TableDesignSemanticDataCellType.SINGLE);
-			if (flag5)
+			if (type.Equals(TableDesignSemanticDataCellType.SINGLE))
 			{
 				TableDesignManager tableDesignManager = this.tableDesignManager;
 				TdDataCellSingle.egl();
 				return new TableDesignSemanticDataCell(tableDesignManager, new TdDataCellSingle(arrayList4, arrayList3));
 			}
-			bool flag6 = type.Equals(TableDesignSemanticDataCellType.EXPANDING);
-			if (flag6)
+			if (type.Equals(TableDesignSemanticDataCellType.EXPANDING))
 			{
 				TableDesignManager tableDesignManager2 = this.tableDesignManager;
 				TdDataCellExpanding.gxx();
@@ -221,14 +212,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		/// </summary>
 		public virtual TableDesignSemanticPoint getPoint(IQvCharacteristicMember characteristicMember)
 		{
-			bool flag = characteristicMember == null;
-			if (flag)
+			if (characteristicMember == null)
 			{
 				throw new NullPointerException();
 			}
-			bool flag2 = characteristicMember is ITableDesignQvCharacteristicMemberVirtual;
 			TableDesignSemanticPoint result;
-			if (flag2)
+			if (characteristicMember is ITableDesignQvCharacteristicMemberVirtual)
 			{
 				result = ((TableDesignQvCharacteristicMemberVirtual)characteristicMember).getSemanticPoint();
 			}
@@ -250,19 +239,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		/// </summary>
 		public virtual TableDesignSemanticLine createTupleCombination(TableDesignSemanticTupleType tupleType, Collection characteristicMembers)
 		{
-			bool flag = characteristicMembers == null;
-			if (flag)
+			if (characteristicMembers == null)
 			{
 				throw new NullPointerException();
 			}
-			bool flag2 = characteristicMembers.size() == 0;
-			if (flag2)
+			if (characteristicMembers.size() == 0)
 			{
 				throw new IllegalArgumentException("List of characteristic members cannot be empty");
 			}
-			bool flag3 = characteristicMembers.size() == 1;
 			TableDesignSemanticLine result;
-			if (flag3)
+			if (characteristicMembers.size() == 1)
 			{
 				result = this.getLine((IQvCharacteristicMember)characteristicMembers.iterator().next());
 			}
@@ -275,8 +261,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
 		public virtual TableDesignSemanticLine getLine(IQvCharacteristicMember member)
 		{
-			bool flag = member == null;
-			if (flag)
+			if (member == null)
 			{
 				throw new NullPointerException();
 			}
@@ -297,8 +282,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			while (iterator.hasNext())
 			{
 				IQvCharacteristicMember iqvCharacteristicMember = (IQvCharacteristicMember)iterator.next();
-				bool flag = iqvCharacteristicMember is ITableDesignQvCharacteristicMemberVirtual;
-				if (flag)
+				if (iqvCharacteristicMember is ITableDesignQvCharacteristicMemberVirtual)
 				{
 					arrayList2.add((ITableDesignQvCharacteristicMemberVirtual)iqvCharacteristicMember);
 					hashSet.add(((ITableDesignQvCharacteristicMemberVirtual)iqvCharacteristicMember).getOperation());
@@ -306,8 +290,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			}
 			arrayList.removeAll(arrayList2);
 			// Only one distinct add-line operation is accepted when building a tuple combination.
-			bool flag2 = hashSet.size() > 1;
-			if (flag2)
+			if (hashSet.size() > 1)
 			{
 				throw new IllegalArgumentException("AddLineOperations cannot have more than two operations");
 			}
@@ -328,33 +311,29 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			}
 			// The natural consecutive type uses only the natural elements. The other three types
 			// also take the first virtual element.
-			bool flag3 = tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION_EXACT);
 			TableDesignSemanticLine result;
-			if (flag3)
+			if (tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION_EXACT))
 			{
 				TdTupleLine value2 = new TdTupleLine(arrayList4, (ITdVirtualTupleElement)arrayList3.get(0));
 				result = new TableDesignSemanticLine(this.tableDesignManager, value2);
 			}
 			else
 			{
-				bool flag4 = tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION_CONSECUTIVE);
-				if (flag4)
+				if (tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION_CONSECUTIVE))
 				{
 					TdTupleCombinationConsecutive value3 = new TdTupleCombinationConsecutive(arrayList4, (ITdVirtualTupleElement)arrayList3.get(0));
 					result = new TableDesignSemanticLine(this.tableDesignManager, value3);
 				}
 				else
 				{
-					bool flag5 = tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION_NATURAL_CONSECUTIVE);
-					if (flag5)
+					if (tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION_NATURAL_CONSECUTIVE))
 					{
 						TdTupleCombinationConsecutiveNatural value4 = new TdTupleCombinationConsecutiveNatural(arrayList4);
 						result = new TableDesignSemanticLine(this.tableDesignManager, value4);
 					}
 					else
 					{
-						bool flag6 = tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION);
-						if (flag6)
+						if (tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION))
 						{
 							TdTupleCombination value5 = new TdTupleCombination(arrayList4, (ITdVirtualTupleElement)arrayList3.get(0));
 							result = new TableDesignSemanticLine(this.tableDesignManager, value5);
@@ -374,16 +353,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			int getValueAsDisplayedValue = useDisplayedValue ? 1 : 0;
 			// The fixed row and column counts split the grid into a member area and a data area. A
 			// point that lies in neither area yields null.
-			bool flag = TdMatrixArea.isMemberArea(this.getFixedRowsCount(), this.getFixedColumnsCount(), point);
 			string result;
-			if (flag)
+			if (TdMatrixArea.isMemberArea(this.getFixedRowsCount(), this.getFixedColumnsCount(), point))
 			{
 				result = this.getMemberValue(point);
 			}
 			else
 			{
-				bool flag2 = TdMatrixArea.isDataCell(this.getFixedRowsCount(), this.getFixedColumnsCount(), point);
-				if (flag2)
+				if (TdMatrixArea.isDataCell(this.getFixedRowsCount(), this.getFixedColumnsCount(), point))
 				{
 					// The flag only matters for data cells; member values ignore it.
 					result = this.getDataCellValue(point, getValueAsDisplayedValue != 0);
@@ -409,8 +386,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		public virtual string getMemberValue(TdPoint point)
 		{
 			// Calling this for a point outside the member area throws instead of returning null.
-			bool flag = !TdMatrixArea.isMemberArea(this.getFixedRowsCount(), this.getFixedColumnsCount(), point);
-			if (flag)
+			if (!TdMatrixArea.isMemberArea(this.getFixedRowsCount(), this.getFixedColumnsCount(), point))
 			{
 				throw new IllegalArgumentException("Cannot get the member value of a point that is not in the member area");
 			}
@@ -440,31 +416,26 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 					{
 						ITableDesignContextElement tableDesignContextElement2 = (ITableDesignContextElement)iterator.next();
 						TdContextType contextType = tableDesignContextElement2.getContextType();
-						bool flag2 = contextType.Equals(TdContextType.CHARACTERISTIC_PRESENTATION) || contextType.Equals(TdContextType.ATTRIBUTE_PRESENTATION);
-						if (flag2)
+						if (contextType.Equals(TdContextType.CHARACTERISTIC_PRESENTATION) || contextType.Equals(TdContextType.ATTRIBUTE_PRESENTATION))
 						{
 							tableDesignContextElement = tableDesignContextElement2;
 							break;
 						}
-						bool flag3 = contextType.Equals(TdContextType.CHARACTERISTIC_MEMBER);
-						if (flag3)
+						if (contextType.Equals(TdContextType.CHARACTERISTIC_MEMBER))
 						{
 							qvCharacteristicMember = tableDesignContextElement2.getCharacteristicMember();
 						}
 					}
 					// A value is produced only when both a member and a presentation were found.
-					bool flag4 = qvCharacteristicMember != null && tableDesignContextElement != null;
-					if (flag4)
+					if (qvCharacteristicMember != null && tableDesignContextElement != null)
 					{
 						TdContextType contextType2 = tableDesignContextElement.getContextType();
 						Presentation presentation = tableDesignContextElement.getPresentation();
-						bool flag5 = contextType2.Equals(TdContextType.CHARACTERISTIC_PRESENTATION);
-						if (flag5)
+						if (contextType2.Equals(TdContextType.CHARACTERISTIC_PRESENTATION))
 						{
 							return ((IInfoObjectMember)qvCharacteristicMember).getValue(presentation);
 						}
-						bool flag6 = contextType2.Equals(TdContextType.ATTRIBUTE_PRESENTATION);
-						if (flag6)
+						if (contextType2.Equals(TdContextType.ATTRIBUTE_PRESENTATION))
 						{
 							return ((IInfoObjectMember)qvCharacteristicMember.getAttributeMember(tableDesignContextElement.getAttribute())).getValue(presentation);
 						}
@@ -519,17 +490,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		{
 			ITableDesignPropertyFormula formulaProperties = point.getFormulaProperties();
 			// A numeric formula result takes precedence over its string result.
-			bool flag = formulaProperties.isModified() && formulaProperties.getValue().getResultAsDouble() != null;
 			string result;
-			if (flag)
+			if (formulaProperties.isModified() && formulaProperties.getValue().getResultAsDouble() != null)
 			{
 				// Concat turns the boxed double into text through its ToString.
 				result = string.Concat(formulaProperties.getValue().getResultAsDouble());
 			}
 			else
 			{
-				bool flag2 = formulaProperties.isModified() && formulaProperties.getValue().getResultAsString() != null;
-				if (flag2)
+				if (formulaProperties.isModified() && formulaProperties.getValue().getResultAsString() != null)
 				{
 					result = formulaProperties.getValue().getResultAsString();
 				}
@@ -546,9 +515,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		{
 			// Valid line numbers run from 0 to one less than the axis cell count. Anything outside
 			// that range returns null rather than throwing.
-			bool flag = lineNumber >= 0 && lineNumber < this.tableDesignManager.getEngine().getMatrix().getCellCount(axis);
 			TableDesignSemanticLineModifiable result;
-			if (flag)
+			if (lineNumber >= 0 && lineNumber < this.tableDesignManager.getEngine().getMatrix().getCellCount(axis))
 			{
 				TableDesignSemanticLineModifiable.ss();
 				result = new TableDesignSemanticLineModifiable(this.tableDesignManager, axis, lineNumber);
@@ -568,16 +536,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			// virtual element. Otherwise the natural consecutive type is used.
 			foreach (IQvCharacteristicMember iqvCharacteristicMember in characteristicMembers)
 			{
-				bool flag = iqvCharacteristicMember is ITableDesignQvCharacteristicMemberVirtual;
-				if (flag)
+				if (iqvCharacteristicMember is ITableDesignQvCharacteristicMemberVirtual)
 				{
 					num = 1;
 				}
 				arrayList.add(iqvCharacteristicMember);
 			}
-			bool flag2 = num != 0;
 			TableDesignSemanticLine result;
-			if (flag2)
+			if (num != 0)
 			{
 				result = this.createTupleCombination(TableDesignSemanticTupleType.TUPLE_COMBINATION_CONSECUTIVE, arrayList);
 			}
@@ -599,8 +565,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
 		public virtual TableDesignSemanticPoint getPoint(IQvCharacteristic characteristic)
 		{
-			bool flag = characteristic == null;
-			if (flag)
+			if (characteristic == null)
 			{
 				throw new NullPointerException();
 			}
@@ -646,8 +611,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
 		public virtual TableDesignSemanticLine getLine(IQvCharacteristic characteristic)
 		{
-			bool flag = characteristic == null;
-			if (flag)
+			if (characteristic == null)
 			{
 				throw new NullPointerException();
 			}
@@ -657,8 +621,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		public virtual TableDesignOperationCellStyle createHeaderLineStyleRange(ITableDesignOperationAddLine headerline, TdSeperatedArea area, ITdCellStyle cellStyle)
 		{
 			// Only virtual header lines are accepted; any other add-line type throws.
-			bool flag = !headerline.getLineAddressType().Equals(TdLineAddressType.HEADERLINE_VIRTUAL);
-			if (flag)
+			if (!headerline.getLineAddressType().Equals(TdLineAddressType.HEADERLINE_VIRTUAL))
 			{
 				throw new IllegalArgumentException("Only Headerlines are valid inputs");
 			}
@@ -693,23 +656,20 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		{
 			// Any id that is null or not exactly 36 characters long returns null without searching
 			// the operations.
-			bool flag = id == null || id.Length != 36;
 			ITableDesignQvCharacteristicMemberVirtual result;
-			if (flag)
+			if (id == null || id.Length != 36)
 			{
 				result = null;
 			}
 			else
 			{
 				TableDesignOperation operationById = this.getOperationById(id);
-				bool flag2 = operationById != null;
-				if (flag2)
+				if (operationById != null)
 				{
 					ITdOperationInternal operation = operationById.getOperation();
 					// An operation that is not a virtual tuple element gives null, just like an
 					// unknown id.
-					bool flag3 = operation is ITdVirtualTupleElement;
-					if (flag3)
+					if (operation is ITdVirtualTupleElement)
 					{
 						ITdVirtualTupleElement tdVirtualTupleElement = (ITdVirtualTupleElement)operation;
 						result = new TableDesignQvCharacteristicMemberVirtual(this.tableDesignManager, tdVirtualTupleElement.getCharacteristic(this.tableDesignManager.getMatrixInformation()), tdVirtualTupleElement);
@@ -731,9 +691,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			// A null address list means no point exists there. Otherwise only the first address is
 			// used.
 			List pointAddresses = ((IMxGridMatrixLineAddableSemantic)this.getEngine().getMatrix()).getPointAddresses(point);
-			bool flag = pointAddresses == null;
 			TableDesignSemanticPoint result;
-			if (flag)
+			if (pointAddresses == null)
 			{
 				result = null;
 			}
@@ -752,8 +711,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
 		public virtual ITableDesignSemanticPoint getPoint(ITableDesignSemanticLine firstLine, ITableDesignSemanticLine secondLine)
 		{
-			bool flag = firstLine == null || secondLine == null;
-			if (flag)
+			if (firstLine == null || secondLine == null)
 			{
 				throw new NullPointerException();
 			}
@@ -762,8 +720,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
 		public virtual TableDesignSemanticLine getResultSpanInclusionLine(IQvCharacteristicMember member)
 		{
-			bool flag = member == null;
-			if (flag)
+			if (member == null)
 			{
 				throw new NullPointerException();
 			}
@@ -783,19 +740,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		public virtual ITableDesignSemanticLine getTupleCombination(params TdPoint[] pointList)
 		{
 			// No points gives null. A single point gives its primary line directly.
-			bool flag = pointList.Length == 0;
 			ITableDesignSemanticLine result;
-			if (flag)
+			if (pointList.Length == 0)
 			{
 				result = null;
 			}
 			else
 			{
-				bool flag2 = pointList.Length == 1;
-				if (flag2)
+				if (pointList.Length == 1)
 				{
-					bool flag3 = pointList[0] == null;
-					if (flag3)
+					if (pointList[0] == null)
 					{
 						throw new NullPointerException();
 					}
@@ -803,8 +757,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				}
 				else
 				{
-					bool flag4 = pointList.Length > 1;
-					if (flag4)
+					if (pointList.Length > 1)
 					{
 						// If several points are virtual, the last one wins. Every non-virtual
 						// primary line address is cast to a natural tuple element.
@@ -814,8 +767,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 						{
 							TableDesignSemanticLine primaryLine = this.getPoint(tdPoint.getX(), tdPoint.getY()).getPrimaryLine();
 							ITdLineAddress iTdLineAddress = (ITdLineAddress)primaryLine.getAddress();
-							bool flag5 = iTdLineAddress is ITdVirtualTupleElement;
-							if (flag5)
+							if (iTdLineAddress is ITdVirtualTupleElement)
 							{
 								iTdVirtualTupleElement = (ITdVirtualTupleElement)iTdLineAddress;
 							}
@@ -826,8 +778,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 						}
 						// Consecutive with a virtual element if one was found, otherwise purely
 						// natural.
-						bool flag6 = iTdVirtualTupleElement != null;
-						if (flag6)
+						if (iTdVirtualTupleElement != null)
 						{
 							var value = new TdTupleCombinationConsecutive(arrayList, iTdVirtualTupleElement);
 							result = new TableDesignSemanticLine(this.tableDesignManager, value);
@@ -851,19 +802,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		{
 			// Read once up front, because both combination branches need it to resolve a point.
 			IMatrixInformation matrixInformation = this.tableDesignManager.getMatrixInformation();
-			bool flag = pointList.Length == 0;
 			ITableDesignSemanticPoint result;
-			if (flag)
+			if (pointList.Length == 0)
 			{
 				result = null;
 			}
 			else
 			{
-				bool flag2 = pointList.Length == 1;
-				if (flag2)
+				if (pointList.Length == 1)
 				{
-					bool flag3 = pointList[0] == null;
-					if (flag3)
+					if (pointList[0] == null)
 					{
 						throw new NullPointerException();
 					}
@@ -871,8 +819,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				}
 				else
 				{
-					bool flag4 = pointList.Length > 1;
-					if (flag4)
+					if (pointList.Length > 1)
 					{
 						ITdVirtualTupleElement iTdVirtualTupleElement = null;
 						// Unlike getTupleCombination, natural elements are collected in a set, so
@@ -882,8 +829,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 						{
 							TableDesignSemanticLine primaryLine = this.getPoint(tdPoint.getX(), tdPoint.getY()).getPrimaryLine();
 							ITdLineAddress iTdLineAddress = (ITdLineAddress)primaryLine.getAddress();
-							bool flag5 = iTdLineAddress is ITdVirtualTupleElement;
-							if (flag5)
+							if (iTdLineAddress is ITdVirtualTupleElement)
 							{
 								iTdVirtualTupleElement = (ITdVirtualTupleElement)iTdLineAddress;
 							}
@@ -892,8 +838,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 								hashSet.add((ITdTupleElementNatural)iTdLineAddress);
 							}
 						}
-						bool flag6 = iTdVirtualTupleElement != null;
-						if (flag6)
+						if (iTdVirtualTupleElement != null)
 						{
 							var tdTupleCombinationConsecutive = new TdTupleCombinationConsecutive(hashSet, iTdVirtualTupleElement);
 							// The combination is resolved to a concrete point through the matrix

@@ -249,8 +249,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		{
 			// hasDocument, unlike the other per-cell methods, returns false instead of throwing
 			// when the cell lacks provider access.
-			bool flag = !(dataCell is IObjectProviderAccess);
-			if (flag)
+			if (!(dataCell is IObjectProviderAccess))
 			{
 				return false;
 			}
@@ -399,13 +398,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			// The value, not the key, is looked up as a tag name, and this lookup replaces the tag
 			// handler even when the key is not applicationTag.
 			IDocumentApplicationTag documentApplicationTag = getDocumentApplicationTag(value);
-			bool flag = this.providerDocumentApplication is IProviderDocumentApplicationTagHandler;
-			if (flag)
+			if (this.providerDocumentApplication is IProviderDocumentApplicationTagHandler)
 			{
 				// The key comparison ignores case. Only the applicationTag key pushes the tag down
 				// to the provider and rebuilds the handler from the tag the provider then reports.
-				bool flag2 = pritatix.lang.String.instancehelper_equalsIgnoreCase(contextTagKey, "applicationTag");
-				if (flag2)
+				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(contextTagKey, "applicationTag"))
 				{
 					IProviderDocumentApplicationTagHandler providerDocumentApplicationTagHandler = (IProviderDocumentApplicationTagHandler)this.providerDocumentApplication;
 					IProviderDocumentApplicationTag providerDocumentApplicationTag = ((DocumentApplicationTag)documentApplicationTag).getProviderDocumentApplicationTag();
@@ -434,11 +431,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			{
 				return;
 			}
-			bool flag = this.providerDocumentApplication is IProviderDocumentApplicationTagHandler;
-			if (flag)
+			if (this.providerDocumentApplication is IProviderDocumentApplicationTagHandler)
 			{
-				bool flag2 = pritatix.lang.String.instancehelper_equalsIgnoreCase(documentapplicationtag, "applicationTag");
-				if (flag2)
+				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(documentapplicationtag, "applicationTag"))
 				{
 					IProviderDocumentApplicationTagHandler providerDocumentApplicationTagHandler = (IProviderDocumentApplicationTagHandler)this.providerDocumentApplication;
 					providerDocumentApplicationTagHandler.setProviderDocumentApplicationTag(null);
@@ -463,8 +458,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			biUtil.Map obj = dataCellsByDocumentId;
 			if (obj != null)
 			{
-				bool flag = dataCellsByDocumentId.containsKey(k);
-				if (flag)
+				if (dataCellsByDocumentId.containsKey(k))
 				{
 					// Returns the live indexed list, not a copy; callers that change it change the
 					// index.
@@ -487,8 +481,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			// constant exists. Returns null when nothing matches.
 			for (int num = 0; num < IDocumentApplication.MimeType.values().Length; num++)
 			{
-				bool flag = pritatix.lang.String.instancehelper_equalsIgnoreCase(IDocumentApplication.MimeType.values()[num].name(), mimeTypeName);
-				if (flag)
+				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(IDocumentApplication.MimeType.values()[num].name(), mimeTypeName))
 				{
 					return IDocumentApplication.MimeType.values()[num];
 				}

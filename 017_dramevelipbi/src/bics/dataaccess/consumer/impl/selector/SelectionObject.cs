@@ -753,8 +753,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 					}
 					IDomReader domReader = DomReaderWriterFactory.createDomReader(getSessionAnchor(), preSelectionSpaceXml, true, true, (string)null);
 					domReader.firstChild();
-					bool flag = stateDomParser.parseSelection(selection, domReader, false);
-					if (flag)
+					if (stateDomParser.parseSelection(selection, domReader, false))
 					{
 						this.preSpaceSelection = selection;
 						return;

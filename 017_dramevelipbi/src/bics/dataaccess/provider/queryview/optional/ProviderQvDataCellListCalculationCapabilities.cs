@@ -83,8 +83,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 		{
 			// The map is created lazily here because the constructor runs during static
 			// initialization, before any field initializer would help.
-			bool flag = ProviderQvDataCellListCalculationCapabilities.instances == null;
-			if (flag)
+			if (ProviderQvDataCellListCalculationCapabilities.instances == null)
 			{
 				object obj = new pritatix.util.TreeMap();
 				ProviderQvDataCellListCalculationCapabilities.instances = (pritatix.util.Map)((obj is pritatix.util.Map || obj == null) ? obj : throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map"));

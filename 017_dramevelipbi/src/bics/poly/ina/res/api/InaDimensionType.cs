@@ -174,9 +174,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 			while (i < count)
 			{
 				InaDimensionType inaDimensionType = array[i];
-				bool flag = inaDimensionType.getId() == id;
 				InaDimensionType result;
-				if (flag)
+				if (inaDimensionType.getId() == id)
 				{
 					result = inaDimensionType;
 					return result;

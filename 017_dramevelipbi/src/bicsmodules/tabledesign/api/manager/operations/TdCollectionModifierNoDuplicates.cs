@@ -15,14 +15,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		{
 			// A null argument is rejected up front, while an empty one returns false without
 			// touching the collection.
-			bool flag = a == null;
-			if (flag)
+			if (a == null)
 			{
 				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
 			}
-			bool flag2 = a.isEmpty();
 			bool result;
-			if (flag2)
+			if (a.isEmpty())
 			{
 				result = false;
 			}
@@ -38,8 +36,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 					object a2 = iterator.next();
 					// Elements already gone, for example children removed along with an earlier
 					// parent, are skipped instead of counted.
-					bool flag3 = this.contains(a2);
-					if (flag3)
+					if (this.contains(a2))
 					{
 						int num2;
 						// Once any removal succeeds the result stays true; a later failed removal
@@ -65,8 +62,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
         {
             TdCollectionModifierNoDuplicates local = this;
             int num = 0;
-            bool flag = local.contains(a);
-            if (flag)
+            if (local.contains(a))
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation tableDesignOperation = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)((object)a);
                 // Children are removed through removeAll, so nested children are removed
@@ -130,8 +126,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation item = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)(object)iterator.next();
-				bool flag3 = local.operationCollection.contains(item);
-				if (flag3)
+				if (local.operationCollection.contains(item))
 				{
 					return false;
 				}

@@ -36,8 +36,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		    bool flag2 = isItalic;
 		    TdCellStyleFont cellStyleFont = this;
 		    // A null color or a size of -1 is rejected with IllegalArgumentException.
-		    bool flag4 = color == null || size == -1;
-		    if (flag4)
+		    if (color == null || size == -1)
 		    {
 			    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
 		    }
@@ -121,8 +120,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		    }
 		    else
 		    {
-			    bool flag = obj == null;
-			    if (flag)
+			    if (obj == null)
 			    {
 				    result = false;
 			    }
@@ -130,19 +128,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 			    {
 				    // Exact class match is required; the class is sealed, so this only rules out
 				    // other types.
-				    bool flag2 = base.getClass() != pritatix.lang.Object.instancehelper_getClass(obj);
-				    if (flag2)
+				    if (base.getClass() != pritatix.lang.Object.instancehelper_getClass(obj))
 				    {
 					    result = false;
 				    }
 				    else
 				    {
 					    TdCellStyleFont cellStyleFont = (TdCellStyleFont) obj;
-					    bool flag3 = this.fontColor == null;
-					    if (flag3)
+					    if (this.fontColor == null)
 					    {
-						    bool flag4 = cellStyleFont.fontColor != null;
-						    if (flag4)
+						    if (cellStyleFont.fontColor != null)
 						    {
 							    result = false;
 							    return result;
@@ -150,22 +145,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 					    }
 					    else
 					    {
-						    bool flag5 = !this.fontColor.Equals(cellStyleFont.fontColor);
-						    if (flag5)
+						    if (!this.fontColor.Equals(cellStyleFont.fontColor))
 						    {
 							    result = false;
 							    return result;
 						    }
 					    }
-					    bool flag6 = this.fontSize != cellStyleFont.fontSize;
-					    if (flag6)
+					    if (this.fontSize != cellStyleFont.fontSize)
 					    {
 						    result = false;
 					    }
 					    else
 					    {
-						    bool flag7 = this.bold != cellStyleFont.bold;
-						    if (flag7)
+						    if (this.bold != cellStyleFont.bold)
 						    {
 							    result = false;
 						    }
@@ -196,23 +188,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		    {
 			    // Each child element is checked by name; unknown names are skipped and a repeated
 			    // name keeps the last value.
-			    bool flag = pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.COLOR.ToString());
-			    if (flag)
+			    if (pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.COLOR.ToString()))
 			    {
 				    color = new pritatix.awt.Color((int) reader.getInt());
 			    }
-			    bool flag2 = pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.BOLD.ToString());
-			    if (flag2)
+			    if (pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.BOLD.ToString()))
 			    {
 				    boldValue = (reader.getBoolean() ? 1 : 0);
 			    }
-			    bool flag3 = pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.ITALIC.ToString());
-			    if (flag3)
+			    if (pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.ITALIC.ToString()))
 			    {
 				    italicValue = (reader.getBoolean() ? 1 : 0);
 			    }
-			    bool flag4 = pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.SIZE.ToString());
-			    if (flag4)
+			    if (pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.SIZE.ToString()))
 			    {
 				    size = (int) reader.getInt();
 			    }

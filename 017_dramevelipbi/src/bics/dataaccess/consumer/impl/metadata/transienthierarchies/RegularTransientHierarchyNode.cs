@@ -45,8 +45,7 @@ private RegularTransientHierarchyDefinition myDefinition;
             this.text = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)node.
                 getNode()).getDisplayString();
             this.myDefinition = definition;
-            bool flag = pritatix.lang.String.instancehelper_equals(node.getNodeType().getName(), (object)"1HIER_NODE_SIMPLE");
-            if (flag) {
+            if (pritatix.lang.String.instancehelper_equals(node.getNodeType().getName(), (object)"1HIER_NODE_SIMPLE")) {
                 this.nodeTypeId = "1HIER_NODE_SIMPLE";
             }
             else {
@@ -59,8 +58,7 @@ private RegularTransientHierarchyDefinition myDefinition;
             pritatix.util.Iterator iterator = node.getChildren().unmodifiableList().iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember memberChild = (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember)iterator.next();
-                bool flag2 = memberChild is dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode;
-                if (flag2) {
+                if (memberChild is dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode) {
                     this.children.@add(
                         (pritatix.lang.Object)new RegularTransientHierarchyNode(memberChild as dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode, definition, 
                         this));
@@ -139,8 +137,7 @@ private RegularTransientHierarchyDefinition myDefinition;
             this.level = level;
             // A text node with no parent sits at the top of the tree, so its level is forced to
             // the base level and the level argument is ignored.
-            bool flag = this.parent == null;
-            if (flag) {
+            if (this.parent == null) {
                 this.level = RegularTransientHierarchyDefinition.HIERARCHY_BASE_LEVEL.intValue();
             }
             pritatix.util.Iterator iterator = members.iterator();
@@ -148,15 +145,13 @@ private RegularTransientHierarchyDefinition myDefinition;
                        dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember memberChild = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)iterator.next();
                     object o = 
                     (object)this.myDefinition.getNodeByMember(memberChild);
-                    bool flag2 = (IRegularTransientHierarchyNode)o == null;
-                    if (flag2) {
+                    if ((IRegularTransientHierarchyNode)o == null) {
                         o = new RegularTransientHierarchyNode(memberChild, (IRegularTransientHierarchyNode)this, definition, this.level + 1);
                     }
                     else {
                         // The existing node must leave its old parent's children first; otherwise
                         // it would be listed under two parents.
-                        bool flag3 = ((IRegularTransientHierarchyNode)o).getParent() != null;
-                        if (flag3) {
+                        if (((IRegularTransientHierarchyNode)o).getParent() != null) {
                             ((IRegularTransientHierarchyNode)o).getParent().getChildren()
                                 .@remove(o);
                         }
@@ -167,8 +162,7 @@ private RegularTransientHierarchyDefinition myDefinition;
                         // Only the moved node's own level is set above, so every level below it is
                         // recomputed from it. For example, moving a node to level 3 sets its
                         // children to 4 and their children to 5.
-                        bool flag4 = ((IRegularTransientHierarchyNode)o).hasChildren();
-                        if (flag4) {
+                        if (((IRegularTransientHierarchyNode)o).hasChildren()) {
                             this.adjustGrandChildrenLevels((IRegularTransientHierarchyNode)o);
                         }
                     }
@@ -181,8 +175,7 @@ private RegularTransientHierarchyDefinition myDefinition;
                 // among the parent's children, so the new node goes in at index 0. Otherwise it
                 // goes in right after the preceding node, e.g. after index 2 it is inserted at 3.
                 int position = -1;
-                bool flag6 = precedingNode != null;
-                if (flag6) {
+                if (precedingNode != null) {
                     position = parentNode.getChildPosition(precedingNode);
                 }
                 parentNode.addChild((IRegularTransientHierarchyNode)this, position + 1);
@@ -211,8 +204,7 @@ private RegularTransientHierarchyDefinition myDefinition;
             this.children = ((pritatix.util.List)new pritatix.util.ArrayList());
             this.myDefinition = null;
             this.level = level;
-            bool flag = node_type_id == "1HIER_NODE_SIMPLE";
-            if (flag) {
+            if (node_type_id == "1HIER_NODE_SIMPLE") {
                 this.text = chavl;
             }
             else {
@@ -242,8 +234,7 @@ private RegularTransientHierarchyDefinition myDefinition;
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
                 childItem.setLevel(node.getLevel() + 1);
-                bool flag = childItem.hasChildren();
-                if (flag) {
+                if (childItem.hasChildren()) {
                     this.adjustGrandChildrenLevels(childItem);
                 }
             }
@@ -266,8 +257,7 @@ public virtual pritatix.util.List getChildren() {
             pritatix.util.Iterator iterator = this.getChildren().iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
-                bool flag = !childItem.isTextNodeType();
-                if (flag) {
+                if (!childItem.isTextNodeType()) {
                     leaves.@add((pritatix.lang.Object)childItem);
                 }
                 else {
@@ -291,8 +281,7 @@ public virtual pritatix.util.List getChildren() {
             pritatix.util.Iterator iterator = list.iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
-                bool flag = childItem.getMember() != null;
-                if (flag) {
+                if (childItem.getMember() != null) {
                     members.@add(
                         (pritatix.lang.Object)childItem.getMember());
                 }
@@ -329,10 +318,8 @@ public virtual pritatix.util.List getChildren() {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool hasChildren() {
             bool flag = true;
-            bool flag2 = this.children != null;
-            if (flag2) {
-                bool flag3 = !this.children.isEmpty();
-                if (flag3) {
+            if (this.children != null) {
+                if (!this.children.isEmpty()) {
                     flag = false;
                 }
             }
@@ -352,8 +339,7 @@ public virtual pritatix.util.List getChildren() {
             161, 40, 107, 114, 135})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void remove() {
-            bool flag = this.parent != null;
-            if (flag) {
+            if (this.parent != null) {
                 this.parent.getChildren().@remove(
                     (pritatix.lang.Object)this);
                 this.parent = null;
@@ -438,25 +424,20 @@ public virtual pritatix.util.List getChildren() {
             107, 2, 232, 69})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool checkConsistency() {
-            bool flag = this.hasChildren();
-            if (flag) {
-                bool flag2 = this.text == null || pritatix.lang.String.instancehelper_isEmpty(this.text);
-                if (flag2) {
+            if (this.hasChildren()) {
+                if (this.text == null || pritatix.lang.String.instancehelper_isEmpty(this.text)) {
                     return false;
                 }
             }
-            bool flag3 = this.hasChildren();
-            if (flag3) {
-                bool flag4 = this.children.contains((pritatix.lang.Object)this.parent);
-                if (flag4) {
+            if (this.hasChildren()) {
+                if (this.children.contains((pritatix.lang.Object)this.parent)) {
                     return false;
                 }
             }
             pritatix.util.Iterator iterator = this.getChildren().iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childNode = (IRegularTransientHierarchyNode)iterator.next();
-                bool flag5 = !childNode.checkConsistency();
-                if (flag5) {
+                if (!childNode.checkConsistency()) {
                     return false;
                 }
             }
@@ -469,8 +450,7 @@ public virtual pritatix.util.List getChildren() {
             160, 202, 102, 103, 124, 2, 242, 70})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int getChildPosition(IRegularTransientHierarchyNode precedingNode) {
-            bool flag = precedingNode != null;
-            if (flag) {
+            if (precedingNode != null) {
                 for (int i = 0; i < this.children.size(); i++) {
                     bool flag2 = ((IRegularTransientHierarchyNode)this.children.@get(i))
                         .Equals((pritatix.lang.Object)precedingNode);
@@ -507,13 +487,11 @@ public virtual pritatix.util.List getChildren() {
             }
 
             string memberText = null;
-            bool flag = this.isTextNodeType();
-            if (flag) {
+            if (this.isTextNodeType()) {
                 memberText = this.text;
             }
             else {
-                bool flag2 = this.member != null;
-                if (flag2) {
+                if (this.member != null) {
                     memberText = this.member.getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY);
                 }
             }
@@ -522,8 +500,7 @@ public virtual pritatix.util.List getChildren() {
             string parentText = this.parent == null ? "" : this.parent.getText();
 
             string toString = pritatix.lang.String.valueOf((object)space) + "Node: " + pritatix.lang.String.valueOf((object)memberText) + " (parent: " + pritatix.lang.String.valueOf((object)parentText) + ", level: " + this.level + ")";
-            bool flag3 = !this.children.isEmpty();
-            if (flag3) {
+            if (!this.children.isEmpty()) {
                 toString = pritatix.lang.String.valueOf((object)toString) + "\n" + space + "Children:";
                 pritatix.util.Iterator iterator = this.children.iterator();
                 while (iterator.hasNext()) {
@@ -643,115 +620,93 @@ public virtual pritatix.util.List getChildren() {
             127, 23, 162, 127, 33, 226, 53, 245, 80})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool equals(object obj) {
-            bool flag = (object)this == obj;
             bool result;
-            if (flag) {
+            if ((object)this == obj) {
                 result = true;
                 return result;
             }
-            bool flag2 = obj == null;
-            if (flag2) {
+            if (obj == null) {
                 result = false;
                 return result;
             }
-            bool flag3 = this.getClass() != pritatix.lang.Object.instancehelper_getClass(obj);
-            if (flag3) {
+            if (this.getClass() != pritatix.lang.Object.instancehelper_getClass(obj)) {
                 result = false;
                 return result;
             }
             RegularTransientHierarchyNode other = (RegularTransientHierarchyNode)obj;
-            bool flag4 = this.level != other.level;
-            if (flag4) {
+            if (this.level != other.level) {
                 result = false;
                 return result;
             }
-            bool flag5 = this.nodeTypeId != other.nodeTypeId;
-            if (flag5) {
+            if (this.nodeTypeId != other.nodeTypeId) {
                 result = false;
                 return result;
             }
-            bool flag6 = this.text == null;
-            if (flag6) {
-                bool flag7 = other.text != null;
-                if (flag7) {
+            if (this.text == null) {
+                if (other.text != null) {
                     result = false;
                     return result;
                 }
             }
             else {
-                bool flag8 = !pritatix.lang.String.instancehelper_equals(this.text, (object)other.text);
-                if (flag8) {
+                if (!pritatix.lang.String.instancehelper_equals(this.text, (object)other.text)) {
                     result = false;
                     return result;
                 }
             }
-            bool flag9 = this.member == null;
-            if (flag9) {
-                bool flag10 = other.member != null;
-                if (flag10) {
-                    result = false;
-                    return result;
-                }
-            }
-            else {
-                bool flag11 = !((pritatix.lang.Object)this.member).Equals((pritatix.lang.Object)other.member);
-                if (flag11) {
-                    result = false;
-                    return result;
-                }
-            }
-            bool flag12 = this.memberKey == null;
-            if (flag12) {
-                bool flag13 = other.memberKey != null;
-                if (flag13) {
+            if (this.member == null) {
+                if (other.member != null) {
                     result = false;
                     return result;
                 }
             }
             else {
-                bool flag14 = !pritatix.lang.String.instancehelper_equals(this.memberKey, (object)other.memberKey);
-                if (flag14) {
+                if (!((pritatix.lang.Object)this.member).Equals((pritatix.lang.Object)other.member)) {
                     result = false;
                     return result;
                 }
             }
-            bool flag15 = this.parent == null;
-            if (flag15) {
-                bool flag16 = other.parent != null;
-                if (flag16) {
+            if (this.memberKey == null) {
+                if (other.memberKey != null) {
                     result = false;
                     return result;
                 }
             }
             else {
-                bool flag17 = !((pritatix.lang.Object)this.parent).Equals((pritatix.lang.Object)other.parent);
-                if (flag17) {
+                if (!pritatix.lang.String.instancehelper_equals(this.memberKey, (object)other.memberKey)) {
                     result = false;
                     return result;
                 }
             }
-            bool flag18 = this.children.size() != other.children.size();
-            if (flag18) {
+            if (this.parent == null) {
+                if (other.parent != null) {
+                    result = false;
+                    return result;
+                }
+            }
+            else {
+                if (!((pritatix.lang.Object)this.parent).Equals((pritatix.lang.Object)other.parent)) {
+                    result = false;
+                    return result;
+                }
+            }
+            if (this.children.size() != other.children.size()) {
                 result = false;
                 return result;
             }
             for (int i = 0; i < this.children.size(); i++) {
-                bool flag19 = ((IRegularTransientHierarchyNode)this.children.@get(i)).hasChildren() != ((IRegularTransientHierarchyNode)other.children.@get(i)).hasChildren();
-                if (flag19) {
+                if (((IRegularTransientHierarchyNode)this.children.@get(i)).hasChildren() != ((IRegularTransientHierarchyNode)other.children.@get(i)).hasChildren()) {
                     result = false;
                     return result;
                 }
-                bool flag20 = ((IRegularTransientHierarchyNode)this.children.@get(i)).isTextNodeType();
-                if (flag20) {
-                    bool flag21 = !pritatix.lang.String.instancehelper_equals(((IRegularTransientHierarchyNode)this.children.@get(i)).getText(), (object)((IRegularTransientHierarchyNode)other.children.@get(i)).getText());
-                    if (flag21) {
+                if (((IRegularTransientHierarchyNode)this.children.@get(i)).isTextNodeType()) {
+                    if (!pritatix.lang.String.instancehelper_equals(((IRegularTransientHierarchyNode)this.children.@get(i)).getText(), (object)((IRegularTransientHierarchyNode)other.children.@get(i)).getText())) {
                         result = false;
                         return result;
                     }
                 }
                 else {
-                    bool flag22 = !pritatix.lang.String.instancehelper_equals(((IRegularTransientHierarchyNode)this.children.@get(i)).getMember().getDisplayString(), (object)((IRegularTransientHierarchyNode)other.children.@get(i)).getMember().getDisplayString());
-                    if (flag22) {
+                    if (!pritatix.lang.String.instancehelper_equals(((IRegularTransientHierarchyNode)this.children.@get(i)).getMember().getDisplayString(), (object)((IRegularTransientHierarchyNode)other.children.@get(i)).getMember().getDisplayString())) {
                         result = false;
                         return result;
                     }

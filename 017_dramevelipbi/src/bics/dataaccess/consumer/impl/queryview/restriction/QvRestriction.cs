@@ -300,8 +300,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			}
 			else
 			{
-				bool flag = getSupportedMembers().contains(member);
-				if (flag)
+				if (getSupportedMembers().contains(member))
 				{
 					providerRestriction.setRestrictedMember((IProviderQvStructureMember)(object)((IInfoObjectMemberBase)(object)member).getProviderMember());
 				}

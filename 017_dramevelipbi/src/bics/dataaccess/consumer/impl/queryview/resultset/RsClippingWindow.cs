@@ -70,8 +70,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
 		{
 			// The manager is told only about real changes. Setting the same value again, or any
 			// change while unregistered, causes no resync.
-			bool flag = columnCount != this.columnCount && this.callback != null;
-			if (flag)
+			if (columnCount != this.columnCount && this.callback != null)
 			{
 				this.callback.setClippingOutOfSync();
 			}
@@ -88,8 +87,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
 		{
 			// Same rule as for the column count: only a changed value sent to a registered manager
 			// marks the clipping as out of sync.
-			bool flag = rowCount != this.rowCount && this.callback != null;
-			if (flag)
+			if (rowCount != this.rowCount && this.callback != null)
 			{
 				this.callback.setClippingOutOfSync();
 			}
@@ -105,8 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
 		public virtual void setStartColumn(int column)
 		{
 			// A change of start column moves the window, so a registered manager must fetch again.
-			bool flag = column != this.startColumn && this.callback != null;
-			if (flag)
+			if (column != this.startColumn && this.callback != null)
 			{
 				this.callback.setClippingOutOfSync();
 			}
@@ -123,8 +120,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
 		{
 			// A change of start row moves the window. It is reported under the same rule as the
 			// other setters.
-			bool flag = row != this.startRow && this.callback != null;
-			if (flag)
+			if (row != this.startRow && this.callback != null)
 			{
 				this.callback.setClippingOutOfSync();
 			}

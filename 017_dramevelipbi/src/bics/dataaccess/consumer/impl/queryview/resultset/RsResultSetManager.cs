@@ -675,8 +675,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 		{
 			// refreshData and supportsDataRefresh need a loaded result set. Calling them before
 			// getResultSet throws a program error.
-			bool flag = this.resultSet == null;
-			if (flag)
+			if (this.resultSet == null)
 			{
 				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
 				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("No result set available."));
@@ -687,8 +686,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 
 		public virtual bool supportsDataRefresh()
 		{
-			bool flag = this.resultSet == null;
-			if (flag)
+			if (this.resultSet == null)
 			{
 				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
 				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("No result set available."));
@@ -751,8 +749,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 							this.inAsynchronousAccessPreparation = false;
 							// startThread may return null; in that case the caller is told no
 							// background access is running.
-							bool flag = this.asynchronousResultSetAccess != null;
-							if (flag)
+							if (this.asynchronousResultSetAccess != null)
 							{
 								result = true;
 							}
@@ -769,9 +766,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 
 		public virtual bool isResultSetLoaded()
 		{
-			bool flag = this.resultSet != null;
 			bool result;
-			if (flag)
+			if (this.resultSet != null)
 			{
 				result = true;
 			}
@@ -812,17 +808,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 		/// </summary>
 		public virtual void setResultSetSizeLimit(int limit)
 		{
-			bool flag = limit != this.resultSetSizeLimit;
-			if (flag)
+			if (limit != this.resultSetSizeLimit)
 			{
 				this.resultSetSizeLimit = limit;
-				bool flag2 = this.resultSetSizeLimit < 0;
-				if (flag2)
+				if (this.resultSetSizeLimit < 0)
 				{
 					this.resultSetSizeLimit = -1;
 				}
-				bool flag3 = this.resultSetSizeLimit > this.getResultSetSizeLimitMaximum();
-				if (flag3)
+				if (this.resultSetSizeLimit > this.getResultSetSizeLimitMaximum())
 				{
 					this.resultSetSizeLimit = this.getResultSetSizeLimitMaximum();
 				}
@@ -838,15 +831,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 		public virtual int getResultSetSizeLimitResolved()
 		{
 			int num = this.getResultSetSizeLimit();
-			bool flag = num == 0;
-			if (flag)
+			if (num == 0)
 			{
 				num = this.getResultSetSizeLimitDefault();
 			}
 			else
 			{
-				bool flag2 = num == -1;
-				if (flag2)
+				if (num == -1)
 				{
 					num = this.getResultSetSizeLimitMaximum();
 				}
@@ -974,8 +965,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 
 		public virtual void notifyResultSetChangedEvent(dramevel.ip.bi.@base.@event.IEvent raisedEvent)
 		{
-			bool flag = this.resultSet != null;
-			if (flag)
+			if (this.resultSet != null)
 			{
 				this.resultSet.onEvent(raisedEvent);
 			}
@@ -984,8 +974,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 		public virtual void notifyNumberFormatterChange()
 		{
 			this.setInvalid(IRsResultSetManagerBase.InvalidationReason.NUMBER_FORMATTER_CHANGED);
-			bool flag = this.resultSet != null;
-			if (flag)
+			if (this.resultSet != null)
 			{
 				this.resultSet.updateNumberFormatter();
 			}
@@ -994,8 +983,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 		public virtual void notifyExceptionChange(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException exception)
 		{
 			this.setInvalid(IRsResultSetManagerBase.InvalidationReason.EXCEPTION_CHANGED);
-			bool flag = this.resultSet != null;
-			if (flag)
+			if (this.resultSet != null)
 			{
 				this.resultSet.notifyExceptionChange(exception);
 			}
@@ -1008,8 +996,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 		public virtual void notifyResultSetDestroy()
 		{
 			this.setInvalid(IRsResultSetManagerBase.InvalidationReason.DESTROY);
-			bool flag = this.resultSet != null;
-			if (flag)
+			if (this.resultSet != null)
 			{
 				this.resultSet.destroy();
 				this.resultSet = null;
@@ -1019,8 +1006,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 		public virtual void notifyPredefinedMembersListChange()
 		{
 			this.setInvalid(IRsResultSetManagerBase.InvalidationReason.PREDEFINED_MEMBER_LIST_CHANGED);
-			bool flag = this.resultSet != null;
-			if (flag)
+			if (this.resultSet != null)
 			{
 				this.resultSet.notifyPredefinedMembersListChange();
 			}

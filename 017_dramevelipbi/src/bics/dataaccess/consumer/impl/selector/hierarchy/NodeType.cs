@@ -34,8 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			// Members are looked up in the hierarchy's characteristic first, so a member it
 			// already holds is reused instead of creating a second instance here.
 			ICharacteristicMember result = hierarchy.getCharacteristicBase().lookupMember(providerMember);
-			bool flag = result == null;
-			if (flag)
+			if (result == null)
 			{
 				result = (ICharacteristicMember)base.getMember(providerMember);
 			}
@@ -78,9 +77,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		/// </summary>
 		public override IInfoObjectMember createMember(IProviderInfoObjectMember providerMember)
 		{
-			bool flag = providerMember is IProviderStructureMember;
 			IInfoObjectMember result;
-			if (flag)
+			if (providerMember is IProviderStructureMember)
 			{
 				result = new StructureNode(hierarchy, (IProviderNode)providerMember);
 			}
@@ -139,8 +137,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			// same value fire no events.
 			int num = visible ? 1 : 0;
 			int num2 = this.visible ? 1 : 0;
-			bool flag = num != num2;
-			if (flag)
+			if (num != num2)
 			{
 				this.visible = (num != 0);
 				raiseEvent(EventTypes.STATE_CHANGED);
@@ -161,13 +158,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		public override IInfoObjectMember getMemberByIdentifier(MemberType memberType, string[] components)
 		{
 			IInfoObjectMember result = base.getMemberByIdentifier(memberType, components);
-			bool flag = result == null && memberType.isNode() && components.Length == 4L;
-			if (flag)
+			if (result == null && memberType.isNode() && components.Length == 4L)
 			{
 				// With four components, index 2 must equal this node type's name and index 3 is
 				// the member key.
-				bool flag2 = pritatix.lang.String.instancehelper_equals(getName(), components[2L]);
-				if (flag2)
+				if (pritatix.lang.String.instancehelper_equals(getName(), components[2L]))
 				{
 					result = getMember(components[3L]);
 				}
@@ -176,8 +171,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			{
 				// With three components the name sits at index 1 and the member key at index 2;
 				// any other length returns the base result, possibly null.
-				bool flag3 = result == null && memberType.isNode() && components.Length == 3L && pritatix.lang.String.instancehelper_equals(getName(), components[1L]);
-				if (flag3)
+				if (result == null && memberType.isNode() && components.Length == 3L && pritatix.lang.String.instancehelper_equals(getName(), components[1L]))
 				{
 					result = getMember(components[2L]);
 				}
@@ -188,9 +182,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		public virtual int getId()
 		{
 			// Provider node types that are not IObjectExt have no id, reported as -1.
-			bool flag = providerNodeType is IObjectExt;
 			int result;
-			if (flag)
+			if (providerNodeType is IObjectExt)
 			{
 				IObjectExt objectExt = (IObjectExt)providerNodeType;
 				result = objectExt.getId();
@@ -216,8 +209,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		{
 			// Events from RequestedObjects reach the base handler only while the result set is
 			// changing; all other sources always pass through.
-			bool flag = @event.getSource() is RequestedObjects;
-			if (flag)
+			if (@event.getSource() is RequestedObjects)
 			{
 				RequestedObjects requestedObjects = (RequestedObjects)@event.getSource();
 				bool flag2 = requestedObjects.isResultSetChanging();

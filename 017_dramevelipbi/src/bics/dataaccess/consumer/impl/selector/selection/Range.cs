@@ -247,8 +247,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
             }
             if (!global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getSign(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING))
                 return displayString;
-            bool flag = this.getInfoObject().getSelector().getApplication().getProperties().getBooleanValue(global::dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_IS_BYD_SYSTEM);
-            if (flag)
+            if (this.getInfoObject().getSelector().getApplication().getProperties().getBooleanValue(global::dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_IS_BYD_SYSTEM))
                 return new global::pritatix.lang.StringBuilder("<>").append(displayString).ToString();
             return new global::pritatix.lang.StringBuilder("!").append(displayString).ToString();
         }

@@ -69,8 +69,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 		[LineNumberTable(new byte[] {159, 185, 107, 166})]
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy getMdHierarchy(string name)
 		{
-			bool flag = !this.noRefreshOfHierarchies;
-			if (flag)
+			if (!this.noRefreshOfHierarchies)
 			{
 				this.resetMdHierarchyCache();
 			}
@@ -81,8 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 		[LineNumberTable(new byte[] {2, 107, 166})]
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy getMdHierarchy(string name, string version)
 		{
-			bool flag = !this.noRefreshOfHierarchies;
-			if (flag)
+			if (!this.noRefreshOfHierarchies)
 			{
 				this.resetMdHierarchyCache();
 			}
@@ -95,8 +93,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 		[LineNumberTable(new byte[] {11, 107, 166})]
 		public override global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMdHierarchies()
 		{
-			bool flag = !this.noRefreshOfHierarchies;
-			if (flag)
+			if (!this.noRefreshOfHierarchies)
 			{
 				this.resetMdHierarchyCache();
 			}
@@ -137,8 +134,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 		{
 			// The old hierarchy must come off the processor's listener list before it is replaced,
 			// or it would keep receiving variable value changes.
-			bool flag = this.hierarchy != null;
-			if (flag)
+			if (this.hierarchy != null)
 			{
 				((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.CharacteristicMemberVariable)(object)this.variable).getProcessor().unregisterEventListener(global::dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLE_VALUE_CHANGE, this.hierarchy);
 			}
@@ -151,8 +147,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 			base.setHierarchy(hierarchy);
 			// getHierarchy here may also register with the selector. The processor registration
 			// below is separate from that.
-			bool flag3 = this.getHierarchy() != null;
-			if (flag3)
+			if (this.getHierarchy() != null)
 			{
 				((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.CharacteristicMemberVariable)(object)this.variable).getProcessor().registerEventListener(global::dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLE_VALUE_CHANGE, this.getHierarchy());
 			}

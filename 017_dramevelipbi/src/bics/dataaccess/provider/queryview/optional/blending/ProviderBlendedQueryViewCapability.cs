@@ -25,8 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
 			{
 				object obj = new global::pritatix.util.TreeMap();
 				global::pritatix.util.Map result = obj as global::pritatix.util.Map;
-				bool flag = !(obj is global::pritatix.util.Map) && obj != null;
-				if (flag)
+				if (!(obj is global::pritatix.util.Map) && obj != null)
 				{
 					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
 				}

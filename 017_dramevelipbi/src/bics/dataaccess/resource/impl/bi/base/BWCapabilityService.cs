@@ -141,8 +141,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
                         dramevel.ip.bi.@base.application.service.validator.IServerCallListenerService listener = dramevel.ip.bi.@base.application.service.validator.ServerCallListenerService.getInstance();
                         if (listener != null)
                         {
-                            bool flag3 = listener.isServerCallMockOn(function);
-                            if (flag3)
+                            if (listener.isServerCallMockOn(function))
                             {
                                 bool flag4 = listener.hasServerCall(function);
                                 if (!flag4)

@@ -163,8 +163,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 					// batch entry.
 					if (text != null && iJsonObject != null)
 					{
-						bool flag = selector2.parseMetadata(iJsonObject);
-						if (flag)
+						if (selector2.parseMetadata(iJsonObject))
 						{
 							iJsonObject = null;
 						}

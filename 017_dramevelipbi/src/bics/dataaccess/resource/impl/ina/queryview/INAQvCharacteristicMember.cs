@@ -114,8 +114,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 int endIndex = num - 2;
                 displayKeyValue = global::pritatix.lang.String.instancehelper_substring(name, beginIndex, endIndex);
                 // Without a TEXT presentation the stripped key also serves as the text.
-                bool flag3 = !getInfoObject().getPresentations().contains(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
-                if (flag3)
+                if (!getInfoObject().getPresentations().contains(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT))
                 {
                     text = displayKeyValue;
                 }
@@ -164,8 +163,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         {
             // Only regular keys of INTEGER type can be read as numbers; a malformed value still
             // throws from parseInt.
-            bool flag = getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY;
-            if (flag)
+            if (getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY)
             {
                 throw new global::pritatix.lang.UnsupportedOperationException();
             }
@@ -233,8 +231,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         private global::pritatix.util.Map getAttributeMemberMap()
         {
-            bool flag = attributeMembers == null;
-            if (flag)
+            if (attributeMembers == null)
             {
                 attributeMembers = new global::pritatix.util.HashMap();
             }
@@ -307,16 +304,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         private void addAttributeNullMember(INAQvAttribute attribute, string attributeText)
         {
             global::pritatix.util.List attributes = characteristic.getAttributes();
-            bool flag = !attributes.contains(attribute);
-            if (flag)
+            if (!attributes.contains(attribute))
             {
                 throw new global::pritatix.lang.UnsupportedOperationException("Unknown attribute");
             }
             // The attribute's shared null member is stored, so setting its text here changes it
             // for every member that refers to it.
             INAQvCharacteristicMember member = attribute.getNullMember();
-            bool flag2 = attributeText != null;
-            if (flag2)
+            if (attributeText != null)
             {
                 member.setText(attributeText);
             }
@@ -326,8 +321,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         private void addAttributeMember(INAQvAttribute attribute, string attributeValue, string attributeText)
         {
             global::pritatix.util.List attributes = characteristic.getAttributes();
-            bool flag = !attributes.contains(attribute);
-            if (flag)
+            if (!attributes.contains(attribute))
             {
                 throw new global::pritatix.lang.UnsupportedOperationException("Unknown attribute");
             }
@@ -356,8 +350,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         public INAQvCharacteristicMember(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic infoObject, string memberName, string text, int memberType) : this(infoObject, memberName, text)
         {
-            bool flag = memberType == 0;
-            if (flag)
+            if (memberType == 0)
             {
                 type = global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.MEMBER;
             }
@@ -369,8 +362,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual long getLong()
         {
-            bool flag = getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY;
-            if (flag)
+            if (getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY)
             {
                 throw new global::pritatix.lang.UnsupportedOperationException();
             }
@@ -435,8 +427,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual long getTimeSpan()
         {
-            bool flag = getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN;
-            if (flag)
+            if (getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN)
             {
                 throw new global::pritatix.lang.UnsupportedOperationException();
             }
@@ -445,14 +436,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool getBoolean()
         {
-            bool flag = getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN;
-            if (flag)
+            if (getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN)
             {
                 throw new global::pritatix.lang.UnsupportedOperationException();
             }
             bool result = false;
-            bool flag2 = getMemberValueType() == global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN;
-            if (flag2)
+            if (getMemberValueType() == global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN)
             {
                 // parseBoolean yields true only for "true" regardless of case; any other name
                 // yields false.
@@ -478,8 +467,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         {
             // Attributes that the characteristic does not know are never loaded, so the result for
             // them is null unless they were added earlier.
-            bool flag = (!getAttributeMemberMap().containsKey(attribute) && characteristic.getAttributes().contains(attribute));
-            if (flag)
+            if ((!getAttributeMemberMap().containsKey(attribute) && characteristic.getAttributes().contains(attribute)))
             {
                 // A server round trip happens on the first access per attribute; later calls read
                 // the cache.
@@ -499,19 +487,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 {
                     string @string = jsonObjectWithEntry.getJSONArray("Values").getString(keyMemberIndex);
                     string text = null;
-                    bool flag = inaqvAttribute.haveMembersText();
-                    if (flag)
+                    if (inaqvAttribute.haveMembersText())
                     {
                         string textAttribute = inaqvAttribute.getTextAttribute();
                         IJsonObject jsonObjectWithEntry2 = attributesJSON.getJSONObjectWithEntry("Name", textAttribute);
-                        bool flag2 = jsonObjectWithEntry2 != null;
-                        if (flag2)
+                        if (jsonObjectWithEntry2 != null)
                         {
                             text = jsonObjectWithEntry2.getJSONArray("Values").getString(keyMemberIndex);
                         }
                     }
-                    bool flag3 = jsonObjectWithEntry.getJSONArray("ValuesException").getInt(keyMemberIndex) == 1;
-                    if (flag3)
+                    if (jsonObjectWithEntry.getJSONArray("ValuesException").getInt(keyMemberIndex) == 1)
                     {
                         addAttributeNullMember(inaqvAttribute, text);
                     }

@@ -122,10 +122,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/hierarchyDrill/IPolyDeltaDrill;>;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;>;")]
 		private pritatix.util.Set newDrillableSet(pritatix.util.List deltaDrills)
 		{
-			bool flag = deltaDrills == null || deltaDrills.isEmpty();
-			bool flag2 = flag;
 			pritatix.util.Set result;
-			if (flag2)
+			if (deltaDrills == null || deltaDrills.isEmpty())
 			{
 				result = pritatix.util.Collections.emptySet();
 			}
@@ -166,9 +164,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				while (iterator.hasNext())
 				{
 					IPolyDrillable polyDrillable = (IPolyDrillable)iterator.next();
-					bool flag = polyDrillable is IPolyMeasureStructure;
-					bool flag2 = flag;
-					if (flag2)
+					if (polyDrillable is IPolyMeasureStructure)
 					{
 						polyMeasureStructure = (IPolyMeasureStructure)polyDrillable;
 						// This break leaves only the inner loop, so the outer loop goes on to
@@ -178,15 +174,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				}
 				i++;
 			}
-			bool flag3 = polyMeasureStructure == null && this.measureStructureOfMeasureMember != null;
-			bool flag4 = flag3;
-			if (flag4)
+			if (polyMeasureStructure == null && this.measureStructureOfMeasureMember != null)
 			{
 				polyMeasureStructure = this.measureStructureOfMeasureMember;
 			}
-			bool flag5 = polyMeasureStructure == null;
 			InaMeasureStructureDerived result;
-			if (flag5)
+			if (polyMeasureStructure == null)
 			{
 				result = null;
 			}
@@ -213,9 +206,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		private IInaCondition newCondition()
 		{
 			pritatix.util.List conditions = this.resultRequest.getConditions();
-			bool flag = conditions.isEmpty();
 			IInaCondition result;
-			if (flag)
+			if (conditions.isEmpty())
 			{
 				result = null;
 			}
@@ -256,9 +248,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				IPolyDrillable polyDrillable = (IPolyDrillable)iterator.next();
 				IPolyDrillableProperties assignedProperties = this.resultRequest.getAssignedProperties(polyDrillable);
 				int num = (assignedProperties.isConditionalAggregationVisibility() ? 1 : 0);
-				bool flag = polyDrillable is IPolyMeasureStructure;
 				AbstractInaDrillableDerived value;
-				if (flag)
+				if (polyDrillable is IPolyMeasureStructure)
 				{
 					value = new InaMeasureStructureDerived((IPolyMeasureStructure)polyDrillable, layout.getMeasures(), assignedProperties, this.resultRequest.getExceptionAggregations(), this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyDrillable), this.inaCapability, num != 0);
 				}
@@ -272,8 +263,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 					pritatix.lang.Integer integer = null;
 					// A dimension gets the condition value only when it is in the condition's
 					// drill context; an empty context counts every dimension as in it.
-					bool flag3 = this.condition != null && this.isDimensionInContext(this.condition, polyDrillable.getId());
-					if (flag3)
+					if (this.condition != null && this.isDimensionInContext(this.condition, polyDrillable.getId()))
 					{
 						integer = new pritatix.lang.Integer(this.condition.getValue());
 					}
@@ -298,8 +288,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
 			pritatix.util.List measures = this.resultRequest.getLayout().getMeasures();
 			bool flag = this.resultRequest.getLayout().hasMeasureFilters();
-			bool flag2 = !measures.isEmpty() && flag;
-			if (flag2)
+			if (!measures.isEmpty() && flag)
 			{
 				string identifiablePresentation = this.getMeasureStructure().getIdentifiablePresentation();
 				string id = (this.getMeasureStructure().getHierarchy() != null) ? this.getMeasureStructure().getHierarchy().getId() : null;
@@ -322,20 +311,17 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingDataCell;>;")]
 		private pritatix.util.List newDataCellSortings()
 		{
-			bool flag = this.getMeasureStructure() == null;
 			pritatix.util.List result;
-			if (flag)
+			if (this.getMeasureStructure() == null)
 			{
 				result = null;
 			}
 			else
 			{
 				pritatix.util.List dataCellSortings = this.resultRequest.getDataCellSortings();
-				bool flag2 = this.condition == null;
-				if (flag2)
+				if (this.condition == null)
 				{
-					bool flag3 = dataCellSortings == null || dataCellSortings.isEmpty();
-					if (flag3)
+					if (dataCellSortings == null || dataCellSortings.isEmpty())
 					{
 						return null;
 					}
@@ -344,8 +330,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				// An empty string, not null, stands for a missing hierarchy here, unlike
 				// createMeasureFilters, which passes null.
 				string text = (this.getMeasureStructure().getHierarchy() == null) ? "" : this.getMeasureStructure().getHierarchy().getId();
-				bool flag4 = this.condition != null;
-				if (flag4)
+				if (this.condition != null)
 				{
 					result = pritatix.util.Collections.singletonList(new InaSortDataCell(InaDirection.of(this.condition.getOperator()), true, this.condition.getMeasure().getId(), identifiablePresentation, text, null));
 				}
@@ -383,10 +368,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		private pritatix.util.List newMemberSortings()
 		{
 			pritatix.util.List memberSortings = this.resultRequest.getMemberSortings();
-			bool flag = memberSortings == null || memberSortings.isEmpty();
-			bool flag2 = flag;
 			pritatix.util.List result;
-			if (flag2)
+			if (memberSortings == null || memberSortings.isEmpty())
 			{
 				result = null;
 			}
@@ -419,17 +402,15 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		private pritatix.util.List newDeltaDrillFilters()
 		{
 			pritatix.util.List deltaDrills = this.resultRequest.getDeltaDrills();
-			bool flag = deltaDrills.isEmpty();
 			pritatix.util.List result;
-			if (flag)
+			if (deltaDrills.isEmpty())
 			{
 				result = pritatix.util.Collections.emptyList();
 			}
 			else
 			{
 				IInaSelectionCapability selectionCapability = null;
-				bool flag2 = this.inaCapability != null;
-				if (flag2)
+				if (this.inaCapability != null)
 				{
 					selectionCapability = this.inaCapability.getSelectionCapability();
 				}
@@ -439,8 +420,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				{
 					IPolyDeltaDrill polyDeltaDrill = (IPolyDeltaDrill)iterator.next();
 					pritatix.util.List contextMembers = polyDeltaDrill.getContextMembers();
-					bool flag3 = !contextMembers.isEmpty();
-					if (flag3)
+					if (!contextMembers.isEmpty())
 					{
 						// Copied so that adding the drilled member does not alter the request's
 						// own context member list.
@@ -460,8 +440,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 								string text = null;
 								// A missing hierarchy on any level leaves the filter without a
 								// hierarchy id instead of failing.
-								bool flag5 = assignedProperties != null && assignedProperties.getHierarchyProperties() != null && assignedProperties.getHierarchyProperties().getHierarchy() != null;
-								if (flag5)
+								if (assignedProperties != null && assignedProperties.getHierarchyProperties() != null && assignedProperties.getHierarchyProperties().getHierarchy() != null)
 								{
 									text = assignedProperties.getHierarchyProperties().getHierarchy().getId();
 								}
@@ -485,9 +464,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		})]
 		private bool isDimensionInContext(IInaCondition condition, string id)
 		{
-			bool flag = condition.getDrillContextIds().isEmpty();
 			bool result;
-			if (flag)
+			if (condition.getDrillContextIds().isEmpty())
 			{
 				result = true;
 			}
@@ -497,8 +475,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				while (iterator.hasNext())
 				{
 					string contextId = (string)iterator.next();
-					bool flag2 = pritatix.lang.String.instancehelper_equals(contextId, id);
-					if (flag2)
+					if (pritatix.lang.String.instancehelper_equals(contextId, id))
 					{
 						result = true;
 						return result;
@@ -525,9 +502,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSectionDataCell;>;)Z")]
 		private bool breakGrouping(pritatix.util.List dataCellSortings)
 		{
-			bool flag = dataCellSortings.size() == 1;
 			bool result;
-			if (flag)
+			if (dataCellSortings.size() == 1)
 			{
 				result = false;
 			}
@@ -535,8 +511,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			{
 				InaDirection asc = InaDirection.of(((IPolySortingSectionDataCell)dataCellSortings.get(0)).getDirection());
 				string text = ((IPolySortingSectionDataCell)dataCellSortings.get(0)).getMeasure().getId();
-				bool flag2 = this.hasResult((IPolySortingSectionDataCell)dataCellSortings.get(0));
-				if (flag2)
+				if (this.hasResult((IPolySortingSectionDataCell)dataCellSortings.get(0)))
 				{
 					result = false;
 				}
@@ -546,20 +521,17 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 					while (i < dataCellSortings.size())
 					{
 						IPolySortingSectionDataCell polySortingSectionDataCell = (IPolySortingSectionDataCell)dataCellSortings.get(i);
-						bool flag3 = this.hasResult(polySortingSectionDataCell);
-						if (flag3)
+						if (this.hasResult(polySortingSectionDataCell))
 						{
 							result = false;
 							return result;
 						}
-						bool flag4 = !asc.Equals(InaDirection.of(polySortingSectionDataCell.getDirection()));
-						if (flag4)
+						if (!asc.Equals(InaDirection.of(polySortingSectionDataCell.getDirection())))
 						{
 							result = false;
 							return result;
 						}
-						bool flag5 = !pritatix.lang.String.instancehelper_equals(text, polySortingSectionDataCell.getMeasure().getId());
-						if (flag5)
+						if (!pritatix.lang.String.instancehelper_equals(text, polySortingSectionDataCell.getMeasure().getId()))
 						{
 							result = false;
 							return result;
@@ -595,8 +567,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				while (iterator.hasNext())
 				{
 					IInaDimension inaDimension = (IInaDimension)iterator.next();
-					bool flag = pritatix.lang.String.instancehelper_equals(inaDimension.getId(), dataCellSorting.getDimension().getId());
-					if (flag)
+					if (pritatix.lang.String.instancehelper_equals(inaDimension.getId(), dataCellSorting.getDimension().getId()))
 					{
 						return inaDimension.hasResults();
 					}
@@ -618,8 +589,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		private pritatix.util.List getInaFilters(pritatix.util.List measures, string hierarchyId)
 		{
 			IInaSelectionCapability selectionCapability = null;
-			bool flag = this.inaCapability != null;
-			if (flag)
+			if (this.inaCapability != null)
 			{
 				selectionCapability = this.inaCapability.getSelectionCapability();
 			}

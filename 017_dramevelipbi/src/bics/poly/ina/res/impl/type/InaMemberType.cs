@@ -95,9 +95,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			while (i < count)
 			{
 				InaMemberType inaMemberType = array[i];
-				bool flag = inaMemberType.key == type;
 				InaMemberType result;
-				if (flag)
+				if (inaMemberType.key == type)
 				{
 					result = inaMemberType;
 					return result;

@@ -70,8 +70,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		{
 			// A null field means the levels were never loaded. There is no locking, so concurrent
 			// first calls can each send the request.
-			bool flag = hierarchyLevels == null;
-			if (flag)
+			if (hierarchyLevels == null)
 			{
 				initializeLevels();
 			}
@@ -110,8 +109,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		public virtual List getNodeTypes()
 		{
 			// Calls getLevels, so asking for node types can also trigger the level request.
-			bool flag = nodeTypes == null;
-			if (flag)
+			if (nodeTypes == null)
 			{
 				initializeNodeTypes();
 			}

@@ -70,9 +70,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 		public virtual dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType getPolyExceptionAggregation()
 		{
 			// A null aggregation type means no exception aggregation is set, and null is returned.
-			bool flag = this.aggregationType == null;
 			dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType result;
-			if (flag)
+			if (this.aggregationType == null)
 			{
 				result = null;
 			}
@@ -117,16 +116,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setExceptionAggregationMode(dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode exceptionAggregation)
 		{
-			bool flag = !this.supportsExceptionAggregation();
-			if (flag)
+			if (!this.supportsExceptionAggregation())
 			{
 				throw new pritatix.lang.UnsupportedOperationException("check for support using supportsExceptionAggregation()!");
 			}
 			// A null mode passes the check below, so null clears the aggregation and the formula
 			// is switched back to plain formula form.
 			dramevel.ip.bi.bics.poly.provider.type.MokuExceptionAggregationType mokuExceptionAggregationType = dramevel.ip.bi.bics.poly.provider.type.MokuExceptionAggregationType.of(exceptionAggregation);
-			bool flag2 = exceptionAggregation != null && mokuExceptionAggregationType == null;
-			if (flag2)
+			if (exceptionAggregation != null && mokuExceptionAggregationType == null)
 			{
 				throw new pritatix.lang.UnsupportedOperationException("check for support using getSupportedExceptionAggregationModes()!");
 			}
@@ -138,8 +135,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 				dramevel.ip.bi.bics.poly.provider.obj.measure.formula.MokuFormula mokuFormula = (dramevel.ip.bi.bics.poly.provider.obj.measure.formula.MokuFormula)this.getMeasure();
 				// COUNT_DISTINCT becomes a counter only when counters are supported; without them
 				// it stays a formula.
-				bool flag4 = mokuExceptionAggregationType == dramevel.ip.bi.bics.poly.provider.type.MokuExceptionAggregationType.COUNT_DISTINCT && this.supportsCounters;
-				if (flag4)
+				if (mokuExceptionAggregationType == dramevel.ip.bi.bics.poly.provider.type.MokuExceptionAggregationType.COUNT_DISTINCT && this.supportsCounters)
 				{
 					mokuFormula.switchToCounter();
 				}

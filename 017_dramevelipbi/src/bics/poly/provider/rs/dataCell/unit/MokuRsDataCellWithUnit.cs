@@ -166,8 +166,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.unit
 			global::dramevel.ip.bi.bics.poly.provider.rs.dataCell.unit.MokuRsDataCellWithUnit mokuRsDataCellWithUnit = this;
 
 			// Precision exists only if the wrapped cell supports details; otherwise 0 is reported.
-			bool flag = mokuRsDataCellWithUnit.baseCell is IMokuRsDataCellDetailSupport;
-			if (flag)
+			if (mokuRsDataCellWithUnit.baseCell is IMokuRsDataCellDetailSupport)
 			{
 				return ((IMokuRsDataCellDetailSupport)mokuRsDataCellWithUnit.baseCell).getNumericalPrecision();
 			}

@@ -40,8 +40,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			{
 				flag = false;
 			}
-			bool flag2 = flag;
-			if (flag2)
+			if (flag)
 			{
 				// Only the AFTER and BEFORE positions have buckets in the new-lines map, so any
 				// other value is stored in the collection but not filed.
@@ -145,8 +144,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 				// The old name is released first so that the name-to-operation map never keeps a
 				// stale name for a renamed operation. Renaming "a" to "b" leaves only "b" in both
 				// maps.
-				bool flag = this.opToStringMap.containsKey(op);
-				if (flag)
+				if (this.opToStringMap.containsKey(op))
 				{
 					string key = (string)this.opToStringMap.get(op);
 					this.stringToOpMap.remove(key);
@@ -171,8 +169,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		{
 			// An operation without a name is a no-op, so this is safe to call for any object,
 			// including ones that were never added.
-			bool flag = this.opToStringMap.containsKey(op);
-			if (flag)
+			if (this.opToStringMap.containsKey(op))
 			{
 				// The removed name is used as the key for the reverse map so that both directions
 				// stay in step.
@@ -258,24 +255,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		})]
 		public virtual void removeFromNewLinesMap(object o)
 		{
-			bool flag = o is global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation;
-			bool flag2 = flag;
-			if (flag2)
+			if (o is global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation)
 			{
 				global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation tableDesignOperation = (global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation)o;
 				object value = tableDesignOperation.getValue();
 				// Only operations whose value is a position are looked up. The address is used as
 				// the key as it stands, so operations never filed simply find no list.
-				bool flag3 = value is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition;
-				bool flag4 = flag3;
-				if (flag4)
+				if (value is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition)
 				{
 					global::pritatix.util.Map map = (global::pritatix.util.Map)this.newLinesMap.get(tableDesignOperation.getValue());
 					global::pritatix.util.List list = (global::pritatix.util.List)map.get(tableDesignOperation.getAddress().getAddress());
 					// A missing list means the operation was never filed under that characteristic
 					// and position, and nothing needs to be removed.
-					bool flag7 = list != null;
-					if (flag7)
+					if (list != null)
 					{
 						global::pritatix.util.Collection col = list;
 						col.remove(tableDesignOperation);
@@ -308,8 +300,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			// initNewLinesMap.
 			global::pritatix.util.Map map = (global::pritatix.util.Map)this.newLinesMap.get(value);
 			global::pritatix.util.List list3 = (global::pritatix.util.List)map.get(characteristic);
-			bool flag3 = list3 == null;
-			if (flag3)
+			if (list3 == null)
 			{
 				// An unknown characteristic gives an empty list rather than null.
 				return global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation[0]);
@@ -321,8 +312,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation tableDesignOperation = (global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation)iterator.next();
-				bool flag6 = tableDesignOperation.isActive();
-				if (flag6)
+				if (tableDesignOperation.isActive())
 				{
 					list4.add(tableDesignOperation);
 				}
@@ -437,9 +427,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		{
 			// Names and new-line entries are dropped only when the inner collection actually
 			// removed the operation.
-			bool flag = this.operationCollection.remove(o);
 			bool result;
-			if (flag)
+			if (this.operationCollection.remove(o))
 			{
 				this.removeOperationName(o);
 				this.removeFromNewLinesMap(o);
@@ -470,8 +459,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			// When at least one element was removed, names and new-line entries are dropped for
 			// every element of the argument, including ones that were not present.
 			int num = (this.operationCollection.removeAll(c) ? 1 : 0);
-			bool flag = num != 0;
-			if (flag)
+			if (num != 0)
 			{
 				global::pritatix.util.Iterator iterator = c.iterator();
 				while (iterator.hasNext())
@@ -640,77 +628,65 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		{
 			// Two instances are equal when their inner collections and both name maps are equal;
 			// the new-lines map is not compared.
-			bool flag = this == obj;
 			bool result;
-			if (flag)
+			if (this == obj)
 			{
 				result = true;
 			}
 			else
 			{
-				bool flag2 = obj == null;
-				if (flag2)
+				if (obj == null)
 				{
 					result = false;
 				}
 				else
 				{
-					bool flag3 = !(obj is global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection);
-					if (flag3)
+					if (!(obj is global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection))
 					{
 						result = false;
 					}
 					else
 					{
 						global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection tdNamedOperationCollection = (global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection)obj;
-						bool flag4 = this.opToStringMap == null;
-						if (flag4)
+						if (this.opToStringMap == null)
 						{
-							bool flag5 = tdNamedOperationCollection.opToStringMap != null;
-							if (flag5)
+							if (tdNamedOperationCollection.opToStringMap != null)
 							{
 								return false;
 							}
 						}
 						else
 						{
-							bool flag6 = !((global::pritatix.lang.Object)this.opToStringMap).Equals(tdNamedOperationCollection.opToStringMap);
-							if (flag6)
+							if (!((global::pritatix.lang.Object)this.opToStringMap).Equals(tdNamedOperationCollection.opToStringMap))
 							{
 								return false;
 							}
 						}
 						global::pritatix.util.Collection collection = this.operationCollection;
-						bool flag7 = collection == null;
-						if (flag7)
+						if (collection == null)
 						{
-							bool flag8 = tdNamedOperationCollection.operationCollection != null;
-							if (flag8)
+							if (tdNamedOperationCollection.operationCollection != null)
 							{
 								return false;
 							}
 						}
 						else
 						{
-							bool flag9 = !((global::pritatix.lang.Object)collection).Equals(tdNamedOperationCollection.operationCollection);
-							if (flag9)
+							if (!((global::pritatix.lang.Object)collection).Equals(tdNamedOperationCollection.operationCollection))
 							{
 								return false;
 							}
 						}
-						bool flag10 = this.stringToOpMap == null;
-						if (flag10)
+						if (this.stringToOpMap == null)
 						{
-							bool flag11 = tdNamedOperationCollection.stringToOpMap != null;
-							if (flag11)
+							if (tdNamedOperationCollection.stringToOpMap != null)
 							{
 								return false;
 							}
 						}
 						else
 						{
-							bool flag12 = !((global::pritatix.lang.Object)this.stringToOpMap).Equals(tdNamedOperationCollection.stringToOpMap);
-							if (flag12)
+							if (!((global::pritatix.lang.Object)this.stringToOpMap).Equals(tdNamedOperationCollection.stringToOpMap))
 							{
 								return false;
 							}

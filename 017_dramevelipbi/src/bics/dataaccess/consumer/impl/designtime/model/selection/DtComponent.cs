@@ -68,8 +68,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 		{
 			// The input string is only defined when a selection line exists. Calling this method
 			// without one throws.
-			bool flag = !this.hasInputString();
-			if (flag)
+			if (!this.hasInputString())
 			{
 				object obj = new global::pritatix.lang.UnsupportedOperationException();
 				throw global::pritatix.lang.Throwable.__unmap((Exception)obj);
@@ -109,15 +108,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 		public virtual bool setInputString(string @string)
 		{
 			// A null input is ignored, and false means nothing changed.
-			bool flag = @string == null;
-			if (flag)
+			if (@string == null)
 			{
 				return false;
 			}
 			// Reapplying the current text is a no-op that returns false, which avoids needless
 			// resets.
-			bool flag2 = this.hasInputString() && global::pritatix.lang.String.instancehelper_equals(@string, this.getInputString());
-			if (flag2)
+			if (this.hasInputString() && global::pritatix.lang.String.instancehelper_equals(@string, this.getInputString()))
 			{
 				return false;
 			}
@@ -132,20 +129,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 				// applied.
 				while (iterator.hasNext())
 				{
-					bool flag3 = selOptLine != null;
-					if (flag3)
+					if (selOptLine != null)
 					{
 						return false;
 					}
 					selOptLine = (ISelOptLine)iterator.next();
 				}
-				bool flag4 = selOptLine != null;
-				if (flag4)
+				if (selOptLine != null)
 				{
 					// Special-key input is reduced to equality when the provider cannot handle
 					// special keys.
-					bool flag5 = selOptLine.getOperator() == dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.SelOptOperator.SK && !this.isSpecialKeyAware;
-					if (flag5)
+					if (selOptLine.getOperator() == dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.SelOptOperator.SK && !this.isSpecialKeyAware)
 					{
 						selOptLine.setOperator(dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.SelOptOperator.EQ);
 					}
@@ -189,27 +183,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 			// the ND operator, and some hierarchy resolves the node. For ND, High holds the node
 			// type name and Low holds the node key.
 			IDtInfoObjectMember result = null;
-			bool flag = this.infoObject is IDtCharacteristic;
-			if (flag)
+			if (this.infoObject is IDtCharacteristic)
 			{
 				IDtCharacteristic dtCharacteristic = (IDtCharacteristic)this.infoObject;
 				dramevel.ip.bi.@base.application.@base.IUnmodifiableList hierarchies = dtCharacteristic.getHierarchies();
-				bool flag2 = hierarchies.size() > 0;
-				if (flag2)
+				if (hierarchies.size() > 0)
 				{
 					for (global::pritatix.util.Iterator iterator = hierarchies.iterator(); iterator.hasNext(); )
 					{
 						IDtHierarchy dtHierarchy = (IDtHierarchy)iterator.next();
-						bool flag3 = selOptLine.getOperator() == SelOptOperator.ND;
-						if (flag3)
+						if (selOptLine.getOperator() == SelOptOperator.ND)
 						{
 							IDtNodeType dtNodeType = (IDtNodeType)dtHierarchy.getNodeTypes().get(selOptLine.getHigh());
-							bool flag4 = dtNodeType != null;
-							if (flag4)
+							if (dtNodeType != null)
 							{
 								result = dtNodeType.getMember(selOptLine.getLow(), dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY);
-								bool flag5 = result != null;
-								if (flag5)
+								if (result != null)
 								{
 									// The first hierarchy that resolves the node wins, so
 									// hierarchy order decides between duplicates.
@@ -285,29 +274,24 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 			int value = allowNode ? 1 : 0;
 			// The member must belong to this component's own info object. A null member counts as
 			// not single.
-			bool flag = member != null && member.getInfoObject() == this.getInfoObject();
-			if (flag)
+			if (member != null && member.getInfoObject() == this.getInfoObject())
 			{
-				bool flag2 = member.getType().isSingleMember();
-				if (flag2)
+				if (member.getType().isSingleMember())
 				{
 					return true;
 				}
 				// Nodes count as single only when allowNode is true.
-				bool flag3 = value != 0 && member.getType().isNode();
-				if (flag3)
+				if (value != 0 && member.getType().isNode())
 				{
 					return true;
 				}
-				bool flag4 = member.getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER;
-				if (flag4)
+				if (member.getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER)
 				{
 					IDtLiteralMember literalMember = (IDtLiteralMember)member;
 					dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = literalMember.getPresentation();
 					// A literal counts as single only when its presentation is a key that is not
 					// just a compounding part.
-					bool flag5 = presentation != null && presentation.isKeyPresentation() && !presentation.forCompoundmentOnly();
-					if (flag5)
+					if (presentation != null && presentation.isKeyPresentation() && !presentation.forCompoundmentOnly())
 					{
 						return true;
 					}

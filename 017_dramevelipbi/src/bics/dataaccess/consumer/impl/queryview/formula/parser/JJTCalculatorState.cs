@@ -22,8 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual void closeNodeScope(IFormulaParserNode n, bool condition)
 		{
-			bool flag = condition;
-			if (flag)
+			if (condition)
 			{
 				int num = this.nodeArity();
 				this.mk = ((pritatix.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();

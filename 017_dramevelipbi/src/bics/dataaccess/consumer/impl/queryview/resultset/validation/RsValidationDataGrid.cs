@@ -30,16 +30,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 		{
 			// Data cells carry their type and their highest alert priority; axis members may be
 			// written as hierarchy nodes or leaves.
-			bool flag = o is IRsDataCell;
-			if (flag)
+			if (o is IRsDataCell)
 			{
 				IRsDataCell rsDataCell = (IRsDataCell)o;
 				writer.addElement(itemValue, this.getType(o), ((IRsAlertContext)rsDataCell).getMaxAlertLevel().getAbsolutePriority());
 			}
 			else
 			{
-				bool flag2 = o is AxisObjectMember;
-				if (flag2)
+				if (o is AxisObjectMember)
 				{
 					AxisObjectMember axisObjectMember = (AxisObjectMember)o;
 					// Scaling factor members are written without an alert priority.
@@ -53,14 +51,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 						// Only characteristic members that belong to a tuple have an alert level;
 						// attribute members and members with no tuple fall through to a plain
 						// element.
-						bool flag3 = ((AxisObjectMember)o).getAxisObject().getInfoObject() is IQvCharacteristic && axisObjectMember.getTuple() != null;
-						if (flag3)
+						if (((AxisObjectMember)o).getAxisObject().getInfoObject() is IQvCharacteristic && axisObjectMember.getTuple() != null)
 						{
 							int absolutePriority = ((IRsAlertContext)axisObjectMember.getTuple()).getMaxAlertLevel().getAbsolutePriority();
 							// Hierarchy indentation is written only for the axis object at
 							// presentation position 0.
-							bool flag4 = axisObjectMember.getAxisObject().getPresentationPosition() == 0;
-							if (flag4)
+							if (axisObjectMember.getAxisObject().getPresentationPosition() == 0)
 							{
 								IRsAxisTupleElement element = axisObjectMember.getTuple().getElement((IQvCharacteristic)axisObjectMember.getAxisObject().getInfoObject());
 								Hierarchy.DrillState drillState = Hierarchy.DrillState.LEAF;
@@ -68,21 +64,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 								// Members with data entry enabled keep the LEAF state and level 0,
 								// so they end up as plain elements whatever their real drill
 								// state.
-								bool flag5 = !element.isDataEntryEnabled();
-								if (flag5)
+								if (!element.isDataEntryEnabled())
 								{
 									drillState = element.getDrillState();
 									displayLevel = element.getDisplayLevel();
 								}
-								bool flag6 = drillState == Hierarchy.DrillState.EXPANDED || drillState == Hierarchy.DrillState.DRILL_DOWN;
-								if (flag6)
+								if (drillState == Hierarchy.DrillState.EXPANDED || drillState == Hierarchy.DrillState.DRILL_DOWN)
 								{
 									writer.addNodeElement(global::pritatix.lang.String.instancehelper_trim(itemValue), displayLevel, true, this.getType(o), absolutePriority);
 								}
 								else
 								{
-									bool flag7 = drillState == Hierarchy.DrillState.COLLAPSED;
-									if (flag7)
+									if (drillState == Hierarchy.DrillState.COLLAPSED)
 									{
 										writer.addNodeElement(global::pritatix.lang.String.instancehelper_trim(itemValue), displayLevel, false, this.getType(o), absolutePriority);
 									}
@@ -90,8 +83,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 									{
 										// A leaf at level 0 is written as a plain element with its
 										// value untrimmed; deeper leaves are trimmed and indented.
-										bool flag8 = displayLevel > 0;
-										if (flag8)
+										if (displayLevel > 0)
 										{
 											writer.addLeafElement(global::pritatix.lang.String.instancehelper_trim(itemValue), displayLevel, this.getType(o), absolutePriority);
 										}
@@ -134,20 +126,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 			// Type codes written to the grid: 1 input-ready cell, 2 detail cell, 3 other cell, 4
 			// scaling factor, 5 characteristic member, 6 attribute member, 7 member within a
 			// result row, 8 caption, 0 anything else.
-			bool flag = o is IRsDataCell;
 			int result;
-			if (flag)
+			if (o is IRsDataCell)
 			{
 				IRsDataCell rsDataCell = (IRsDataCell)o;
-				bool flag2 = ((IRsDataEntry)rsDataCell).isDataEntryEnabled();
-				if (flag2)
+				if (((IRsDataEntry)rsDataCell).isDataEntryEnabled())
 				{
 					result = 1;
 				}
 				else
 				{
-					bool flag3 = rsDataCell.isDetail();
-					if (flag3)
+					if (rsDataCell.isDetail())
 					{
 						result = 2;
 					}
@@ -159,8 +148,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 			}
 			else
 			{
-				bool flag4 = o is AxisObjectMember;
-				if (flag4)
+				if (o is AxisObjectMember)
 				{
 					AxisObjectMember axisObjectMember = (AxisObjectMember)o;
 					bool scalingFactor = ((AxisObjectMember)o).getAxisObject().getScalingFactor();
@@ -172,16 +160,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 					{
 						IQvCharacteristic qvCharacteristic;
 						int num;
-						bool flag5 = ((AxisObjectMember)o).getAxisObject().getInfoObject() is IQvCharacteristic;
-						if (flag5)
+						if (((AxisObjectMember)o).getAxisObject().getInfoObject() is IQvCharacteristic)
 						{
 							qvCharacteristic = (IQvCharacteristic)((AxisObjectMember)o).getAxisObject().getInfoObject();
 							num = 5;
 						}
 						else
 						{
-							bool flag6 = ((AxisObjectMember)o).getAxisObject().getInfoObject() == null;
-							if (flag6)
+							if (((AxisObjectMember)o).getAxisObject().getInfoObject() == null)
 							{
 								result = 0;
 								return result;
@@ -200,14 +186,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 						int index = qvCharacteristic.getIndex();
 						while (i <= index)
 						{
-							bool flag7 = axisObjectMember.getTuple() == null;
-							if (flag7)
+							if (axisObjectMember.getTuple() == null)
 							{
 								break;
 							}
 							IQvCharacteristicMember characteristicMember = axisObjectMember.getTuple().getElement(i).getCharacteristicMember();
-							bool flag8 = characteristicMember != null && characteristicMember.getType() == MemberType.RESULT;
-							if (flag8)
+							if (characteristicMember != null && characteristicMember.getType() == MemberType.RESULT)
 							{
 								result = 7;
 								return result;
@@ -219,8 +203,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 				}
 				else
 				{
-					bool flag9 = o is Caption;
-					if (flag9)
+					if (o is Caption)
 					{
 						result = 8;
 					}
@@ -309,27 +292,23 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 			writer.startNewRow();
 			writer.startNewRow();
 			IQvAxis formatAxis = resultSet.getQueryView().getFormatAxis();
-			bool flag = formatAxis != null;
-			if (flag)
+			if (formatAxis != null)
 			{
 				writer.addElement("Format axis");
 				writer.addElement(formatAxis.getAxisName().getName());
 				writer.startNewRow();
 			}
 			IRsAxisTupleDataCellDetails dataCellDetails = resultSet.getDataCellDetails();
-			bool flag2 = dataCellDetails != null;
-			if (flag2)
+			if (dataCellDetails != null)
 			{
 				// Details are validated before the uniform scaling is read, so the value reflects
 				// the current state; a null or empty scaling adds no row.
-				bool flag3 = !dataCellDetails.isValid();
-				if (flag3)
+				if (!dataCellDetails.isValid())
 				{
 					dataCellDetails.validate();
 				}
 				string formattedUniformCurrencyUnitScaling = dataCellDetails.getFormattedUniformCurrencyUnitScaling();
-				bool flag4 = formattedUniformCurrencyUnitScaling != null && !formattedUniformCurrencyUnitScaling.Equals("");
-				if (flag4)
+				if (formattedUniformCurrencyUnitScaling != null && !formattedUniformCurrencyUnitScaling.Equals(""))
 				{
 					writer.addElement("Unique currency unit scaling");
 					writer.addElement(formattedUniformCurrencyUnitScaling);

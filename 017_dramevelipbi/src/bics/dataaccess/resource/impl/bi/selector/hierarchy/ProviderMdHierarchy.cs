@@ -280,8 +280,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
             Visibility result;
             if (this.mdHierarchy.hasField("DEFAULT_ALEAFNODSP"))
             {
-                bool flag = this.mdHierarchy.getBoolean("DEFAULT_ALEAFNODSP");
-                if (flag)
+                if (this.mdHierarchy.getBoolean("DEFAULT_ALEAFNODSP"))
                 {
                     result = Visibility.HIDDEN;
                     return result;

@@ -230,8 +230,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
         // capability the real operator is sent with zero LevelOffset and Depth, otherwise LIKE is
         // used.
         if (!ignoreLiterals && !commandLanguageSelection && INAQvHierarchy.hasHierarchy(this.infoObject)) {
-          bool flag = this.infoObject.getQueryView().getConnection().supportsServerCapability(INAServerCapability.CAPABILITY_HIERARCHY_TRAPEZOID_FILTER);
-          if (flag) {
+          if (this.infoObject.getQueryView().getConnection().supportsServerCapability(INAServerCapability.CAPABILITY_HIERARCHY_TRAPEZOID_FILTER)) {
             jsonObject.put("Comparison", INAConverter.convertRangeOperatorToString(this.@operator));
             jsonObject.put("LevelOffset", 0);
             jsonObject.put("Depth", 0);

@@ -40,9 +40,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		{
 			// isApplicable reads its settings from this field, so it must be set before that call.
 			this.dataCell = dataCell;
-			bool flag = this.isApplicable();
 			ListCalculationBand result;
-			if (flag)
+			if (this.isApplicable())
 			{
 				ListCalculationBand.fileFormatVersion();
 				result = new ListCalculationBand(rsAxis, this);
@@ -62,8 +61,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		{
 			// Created lazily once and then reused, so every NULL value from this calculator is the
 			// same instance.
-			bool flag = this.emptyValue == null;
-			if (flag)
+			if (this.emptyValue == null)
 			{
 				this.emptyValue = new ListCalculationValue(this, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL, true);
 			}
@@ -77,8 +75,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		public virtual ListCalculationValue getUndefinedValue()
 		{
 			// Cached like the null value: one shared UNDEFINED instance for each calculator.
-			bool flag = this.undefinedValue == null;
-			if (flag)
+			if (this.undefinedValue == null)
 			{
 				this.undefinedValue = new ListCalculationValue(this, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.UNDEFINED, true);
 			}
@@ -103,9 +100,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			this.detailCalculationDirection = this.dataCell.getDetailCalculationDirection();
 			// 1 when the columns axis has no non-structure characteristics, so there is nothing to
 			// calculate along it.
-			bool flag = this.getQueryView().getColumnsAxis().countNonStructures() == 0;
 			int num;
-			if (flag)
+			if (this.getQueryView().getColumnsAxis().countNonStructures() == 0)
 			{
 				num = 1;
 			}
@@ -113,9 +109,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			{
 				num = 0;
 			}
-			bool flag2 = this.getQueryView().getRowsAxis().countNonStructures() == 0;
 			int num2;
-			if (flag2)
+			if (this.getQueryView().getRowsAxis().countNonStructures() == 0)
 			{
 				num2 = 1;
 			}
@@ -125,13 +120,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			}
 			// HIDE needs no calculation along an axis, so only a real detail calculation or
 			// cumulation is checked against the axes.
-			bool flag3 = this.detailCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE && this.detailCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.HIDE || this.cumulation;
-			if (flag3)
+			if (this.detailCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE && this.detailCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.HIDE || this.cumulation)
 			{
 				// Both axes without characteristics: cumulation and detail calculation are dropped
 				// unless they are to be applied to results.
-				bool flag4 = num != 0 && num2 != 0 && !this.dataCell.applyDetailCalculationToResults();
-				if (flag4)
+				if (num != 0 && num2 != 0 && !this.dataCell.applyDetailCalculationToResults())
 				{
 					this.cumulation = false;
 					this.detailCalculation = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE;
@@ -141,24 +134,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 					// The chosen direction has no characteristics: cumulation is always dropped,
 					// while a direction-aware detail calculation is dropped only when it is not
 					// applied to results.
-					bool flag5 = this.detailCalculationDirection == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.CalculationDirection.COLUMNS_AXIS && num != 0;
-					if (flag5)
+					if (this.detailCalculationDirection == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.CalculationDirection.COLUMNS_AXIS && num != 0)
 					{
 						this.cumulation = false;
-						bool flag6 = this.detailCalculation.isDirectionAware() && !this.dataCell.applyDetailCalculationToResults();
-						if (flag6)
+						if (this.detailCalculation.isDirectionAware() && !this.dataCell.applyDetailCalculationToResults())
 						{
 							this.detailCalculation = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE;
 						}
 					}
 					else
 					{
-						bool flag7 = this.detailCalculationDirection == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.CalculationDirection.ROWS_AXIS && num2 != 0;
-						if (flag7)
+						if (this.detailCalculationDirection == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.CalculationDirection.ROWS_AXIS && num2 != 0)
 						{
 							this.cumulation = false;
-							bool flag8 = this.detailCalculation.isDirectionAware() && !this.dataCell.applyDetailCalculationToResults();
-							if (flag8)
+							if (this.detailCalculation.isDirectionAware() && !this.dataCell.applyDetailCalculationToResults())
 							{
 								this.detailCalculation = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE;
 							}
@@ -167,15 +156,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				}
 			}
 			// Both axes without characteristics always clear the result calculation.
-			bool flag9 = num != 0 && num2 != 0;
-			if (flag9)
+			if (num != 0 && num2 != 0)
 			{
 				this.resultCalculation = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.NONE;
 			}
 			// Nothing is left to do, so the base check is skipped and false is returned.
-			bool flag10 = this.detailCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE && this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.NONE && !this.cumulation;
 			bool result;
-			if (flag10)
+			if (this.detailCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE && this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.NONE && !this.cumulation)
 			{
 				result = false;
 			}
@@ -203,8 +190,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			int num = list.size();
 			global::pritatix.util.List list2 = rowsLevelList;
 			int num2 = list2.size();
-			bool flag = calculator is ListCalculationDetailCalculator;
-			if (flag)
+			if (calculator is ListCalculationDetailCalculator)
 			{
 				ListCalculationDetailCalculator listCalculationDetailCalculator = (ListCalculationDetailCalculator)calculator;
 				// The detail calculator needs the full level lists, not just the pair of bands it
@@ -252,12 +238,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			// Stays 0 when nothing applies; useCalculatedValues is still set to true at the end
 			// either way.
 			int result2 = 0;
-			bool flag = this.isApplicable();
-			if (flag)
+			if (this.isApplicable())
 			{
-				bool flag2 = this.detailCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.HIDE;
 				int num;
-				if (flag2)
+				if (this.detailCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.HIDE)
 				{
 					num = 1;
 				}
@@ -265,9 +249,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				{
 					num = 0;
 				}
-				bool flag3 = this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.HIDE;
 				int num2;
-				if (flag3)
+				if (this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.HIDE)
 				{
 					num2 = 1;
 				}
@@ -277,15 +260,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				}
 				// A hidden detail calculation that is applied to results, with no result
 				// calculation of its own, hides the result cells too.
-				bool flag4 = num != 0 && this.dataCell.applyDetailCalculationToResults() && this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.NONE;
-				if (flag4)
+				if (num != 0 && this.dataCell.applyDetailCalculationToResults() && this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.NONE)
 				{
 					num2 = 1;
 				}
 				// Bands are built only for real calculations; when the only job is hiding, this
 				// step is skipped.
-				bool flag5 = num == 0 && this.detailCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE || (this.resultCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.NONE || this.cumulation);
-				if (flag5)
+				if (num == 0 && this.detailCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE || (this.resultCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.NONE || this.cumulation))
 				{
 					ListCalculationBand.fileFormatVersion();
 					ListCalculationBand listCalculationBand = new ListCalculationBand(listCalculator.resultSet.getRowsAxis(), this);
@@ -299,8 +280,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 					global::pritatix.util.ArrayList arrayList2 = new global::pritatix.util.ArrayList(20);
 					arrayList2.@add(new global::pritatix.util.ArrayList(1));
 					listCalculationBand.getSubBandsPerLevel(0, arrayList2);
-					bool flag6 = num == 0 && this.detailCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE;
-					if (flag6)
+					if (num == 0 && this.detailCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE)
 					{
 						// The order matters: the detail calculation runs first, then the result
 						// calculation, and cumulation last, so each step works on the output of
@@ -311,8 +291,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 					// Whether the result calculation uses calculated values or the original values
 					// depends on the data cell setting.
 					this.useCalculatedValues = this.dataCell.isResultCalculationBasedOnCalculatedValues();
-					bool flag7 = this.resultCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.NONE;
-					if (flag7)
+					if (this.resultCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.NONE)
 					{
 						ListCalculationResultCalculator resultCalculator = new ListCalculationResultCalculator(this, this.resultCalculation);
 						this.calculateBands(resultCalculator, arrayList, arrayList2);
@@ -327,8 +306,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 						this.calculateBands(cumulationCalculator, arrayList, arrayList2);
 					}
 				}
-				bool flag8 = num != 0 || num2 != 0;
-				if (flag8)
+				if (num != 0 || num2 != 0)
 				{
 					// A single NO_PRESENTATION value is shared by every cell that gets hidden.
 					ListCalculationValue nextValue = new ListCalculationValue(this, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NO_PRESENTATION, true);
@@ -344,8 +322,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 							bool flag9 = iRsDataCellInternal.getValueException() != dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NORMAL && iRsDataCellInternal.getValueException() != dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.ZERO;
 							if (!flag9)
 							{
-								bool flag10 = (num != 0 && iRsDataCellInternal.isDetail()) || (num2 != 0 && !iRsDataCellInternal.isDetail()) || (num2 != 0 && iRsDataCellInternal.hasAggregatedData() && iRsDataCellInternal.isListCalculationResult());
-								if (flag10)
+								if ((num != 0 && iRsDataCellInternal.isDetail()) || (num2 != 0 && !iRsDataCellInternal.isDetail()) || (num2 != 0 && iRsDataCellInternal.hasAggregatedData() && iRsDataCellInternal.isListCalculationResult()))
 								{
 									iRsDataCellInternal.setListCalculationValue(nextValue);
 									// A hidden cell is no longer marked as a list calculation
@@ -391,11 +368,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		{
 			// Summation applies only in "standard" or "initial" compatibility mode, and only for
 			// SUM or SUM_ROUNDED.
-			bool flag = this.getListCalculationCompatibility() == IResultSetBaseInt.ListCalculationCompatibilityMode.standard || this.getListCalculationCompatibility() == IResultSetBaseInt.ListCalculationCompatibilityMode.initial;
-			if (flag)
+			if (this.getListCalculationCompatibility() == IResultSetBaseInt.ListCalculationCompatibilityMode.standard || this.getListCalculationCompatibility() == IResultSetBaseInt.ListCalculationCompatibilityMode.initial)
 			{
-				bool flag2 = this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.SUM || this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.SUM_ROUNDED;
-				if (flag2)
+				if (this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.SUM || this.resultCalculation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation.SUM_ROUNDED)
 				{
 					return true;
 				}

@@ -263,9 +263,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         {
             // The cell resolved in setup is preferred; when it is null it is looked up again by
             // the two tuples on every call.
-            bool flag = this.qvDataCell != null;
             dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell result;
-            if (flag)
+            if (this.qvDataCell != null)
             {
                 result = this.qvDataCell;
             }
@@ -279,9 +278,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string getFormattedCurrencyUnitScaling(dramevel.ip.bi.@base.application.@base.ValueType valueType, int scaling, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit currencyUnit, dramevel.ip.bi.@base.service.formatter.INumberFormatterBase decimalFormat)
         {
-            bool flag = valueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT;
             string result;
-            if (flag)
+            if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT)
             {
                 result = "%";
             }
@@ -289,8 +287,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             {
                 // A negative scaling with no currency or unit yields null rather than an empty
                 // string, so callers must tell "nothing to show" apart from an empty label.
-                bool flag2 = scaling < 0 && currencyUnit == null;
-                if (flag2)
+                if (scaling < 0 && currencyUnit == null)
                 {
                     result = null;
                 }
@@ -304,15 +301,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                     // For example scaling 3 without a unit gives "* 1,000" (grouping as the
                     // formatter decides), and with a unit gives "* 1,000 " followed by the unit
                     // text.
-                    bool flag3 = scaling > 0 && currencyUnit == null;
-                    if (flag3)
+                    if (scaling > 0 && currencyUnit == null)
                     {
                         result = new pritatix.lang.StringBuilder("* ").append(((dramevel.ip.bi.@base.service.formatter.INumberFormatter)decimalFormat).format(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell.RsDataCellBase.powerOf10(scaling))).ToString();
                     }
                     else
                     {
-                        bool flag4 = scaling > 0 && currencyUnit != null;
-                        if (flag4)
+                        if (scaling > 0 && currencyUnit != null)
                         {
                             result = new pritatix.lang.StringBuilder("* ")
                             .append(((dramevel.ip.bi.@base.service.formatter.INumberFormatter)decimalFormat).format(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell.RsDataCellBase.powerOf10(scaling))).append(" ")
@@ -323,8 +318,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         {
                             // Scaling of zero, or a negative scaling with a unit, shows only the
                             // unit text, or an empty string when there is none.
-                            bool flag5 = currencyUnit == null;
-                            if (flag5)
+                            if (currencyUnit == null)
                             {
                                 result = "";
                             }
@@ -357,25 +351,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException baseValueException = this.getBaseValueException();
             // NULL and NO_PRESENTATION cells display as empty text; exceptions other than NORMAL
             // and ZERO fall through to the plain value string at the end.
-            bool flag = baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL || baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NO_PRESENTATION;
             string result;
-            if (flag)
+            if (baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL || baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NO_PRESENTATION)
             {
                 result = "";
             }
             else
             {
-                bool flag2 = baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NORMAL || baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.ZERO;
-                if (flag2)
+                if (baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NORMAL || baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.ZERO)
                 {
                     dramevel.ip.bi.@base.application.@base.ValueType baseValueType = this.getBaseValueType();
-                    bool flag3 = baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NORMAL;
-                    if (flag3)
+                    if (baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NORMAL)
                     {
                         // Date, time and string values are returned as is, with no currency, unit
                         // or percent sign; this shortcut applies only to NORMAL, not ZERO.
-                        bool flag4 = baseValueType.isDateTime() || baseValueType.isString();
-                        if (flag4)
+                        if (baseValueType.isDateTime() || baseValueType.isString())
                         {
                             return this.getBaseValueString();
                         }
@@ -390,8 +380,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         string text3 = null;
                         // Zero presentation settings only apply to read-only cells; in data entry
                         // the zero keeps its unit so the user sees what is being edited.
-                        bool flag6 = baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.ZERO && !this.isDataEntryEnabled();
-                        if (flag6)
+                        if (baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.ZERO && !this.isDataEntryEnabled())
                         {
                             dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ZeroPresentation zeroPresentation = this.resultSet.getQueryView().getZeroPresentation();
                             bool flag7 = zeroPresentation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ZeroPresentation.NORMAL;
@@ -400,8 +389,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                                 // NO_CURRENCIES_UNITS keeps the number but blanks prefix and
                                 // suffix; any other non-normal setting returns the bare value
                                 // string, skipping the percent sign too.
-                                bool flag8 = zeroPresentation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ZeroPresentation.NO_CURRENCIES_UNITS;
-                                if (flag8)
+                                if (zeroPresentation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ZeroPresentation.NO_CURRENCIES_UNITS)
                                 {
                                     text = "";
                                     text2 = "";
@@ -414,8 +402,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         }
                         // A prefix starting with "1 /" marks a ratio unit; the prefix is dropped
                         // and the formatted currencies are shown after the number instead.
-                        bool flag9 = global::pritatix.lang.String.instancehelper_startsWith(text, "1 /");
-                        if (flag9)
+                        if (global::pritatix.lang.String.instancehelper_startsWith(text, "1 /"))
                         {
                             text = "";
                             text2 = baseCurrencyUnit.getFormattedCurrencies();
@@ -423,11 +410,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         // For mixed currencies or units the number is shown only if the query view
                         // allows it, and the percent sign is suppressed because the mix has no
                         // single meaning.
-                        bool flag10 = baseCurrencyUnit.isMixedCurrency() || baseCurrencyUnit.isMixedUnit();
-                        if (flag10)
+                        if (baseCurrencyUnit.isMixedCurrency() || baseCurrencyUnit.isMixedUnit())
                         {
-                            bool flag11 = this.resultSet.getQueryView().showNumbersForMixedValues();
-                            if (flag11)
+                            if (this.resultSet.getQueryView().showNumbersForMixedValues())
                             {
                                 text3 = this.getBaseValueString();
                             }
@@ -440,8 +425,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         // Prefix and suffix are joined with single spaces around the number; when
                         // the number is suppressed only the unit text remains, for example prefix
                         // and suffix with one space between them.
-                        bool flag12 = !global::pritatix.lang.String.instancehelper_equals(text, "") && !global::pritatix.lang.String.instancehelper_equals(text2, "");
-                        if (flag12)
+                        if (!global::pritatix.lang.String.instancehelper_equals(text, "") && !global::pritatix.lang.String.instancehelper_equals(text2, ""))
                         {
                             string text5;
                             bool flag7 = text3 != null;
@@ -461,8 +445,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         }
                         else
                         {
-                            bool flag13 = global::pritatix.lang.String.instancehelper_equals(text, "") && global::pritatix.lang.String.instancehelper_equals(text2, "");
-                            if (flag13)
+                            if (global::pritatix.lang.String.instancehelper_equals(text, "") && global::pritatix.lang.String.instancehelper_equals(text2, ""))
                             {
                                 bool flag7 = text3 != null;
                                 if (flag7)
@@ -476,8 +459,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                             }
                             else
                             {
-                                bool flag23 = !global::pritatix.lang.String.instancehelper_equals(text, "");
-                                if (flag23)
+                                if (!global::pritatix.lang.String.instancehelper_equals(text, ""))
                                 {
                                     bool flag7 = text3 != null;
                                     if (flag7)
@@ -515,8 +497,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                     string text4 = value2;
                     // The percent sign is appended after the unit text, separated by a space, and
                     // only when the cell is not mixed.
-                    bool flag24 = flag5 && baseValueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT;
-                    if (flag24)
+                    if (flag5 && baseValueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT)
                     {
                         text4 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text4)).append(" %").ToString();
                     }
@@ -534,16 +515,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase getAxisTuple(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis)
         {
             // Axes other than COLUMNS and ROWS have no tuple on a data cell and yield null.
-            bool flag = axis == dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS;
             dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase result;
-            if (flag)
+            if (axis == dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS)
             {
                 result = this.columnsTuple;
             }
             else
             {
-                bool flag2 = axis == dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS;
-                if (flag2)
+                if (axis == dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS)
                 {
                     result = this.rowsTuple;
                 }
@@ -606,15 +585,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             // The first threshold is kept alone in maxAlertThreshold; the list is only built once
             // a second one arrives, and then it starts with that first threshold so countAlerts
             // and getAlertThresholds see every threshold in arrival order.
-            bool flag = this.maxAlertThreshold == null;
-            if (flag)
+            if (this.maxAlertThreshold == null)
             {
                 this.maxAlertThreshold = threshold;
             }
             else
             {
-                bool flag2 = this.alertThresholds == null;
-                if (flag2)
+                if (this.alertThresholds == null)
                 {
                     this.alertThresholds = new pritatix.util.ArrayList(4);
                     this.alertThresholds.add(this.maxAlertThreshold);
@@ -623,8 +600,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                 // Only a strictly higher alert level replaces the maximum, so among thresholds of
                 // equal level the earliest one stays the maximum.
                 int num = threshold.getAlertLevel().compareTo(this.maxAlertThreshold.getAlertLevel());
-                bool flag3 = num > 0;
-                if (flag3)
+                if (num > 0)
                 {
                     this.maxAlertThreshold = threshold;
                 }
@@ -649,16 +625,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         {
             // With no maximum there are no thresholds at all; with a maximum but no list exactly
             // one threshold was set, since the list is created on the second call.
-            bool flag = this.maxAlertThreshold == null;
             int result;
-            if (flag)
+            if (this.maxAlertThreshold == null)
             {
                 result = 0;
             }
             else
             {
-                bool flag2 = this.alertThresholds == null;
-                if (flag2)
+                if (this.alertThresholds == null)
                 {
                     result = 1;
                 }
@@ -682,11 +656,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             // A single threshold is only held in maxAlertThreshold, so the list is built lazily
             // here to return it; with none set the shared empty read-only list is returned and
             // nothing is allocated.
-            bool flag = this.alertThresholds == null;
-            if (flag)
+            if (this.alertThresholds == null)
             {
-                bool flag2 = this.maxAlertThreshold == null;
-                if (flag2)
+                if (this.maxAlertThreshold == null)
                 {
                     return RsDataCellBase.emptyUnmodifiableList;
                 }
@@ -695,8 +667,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             }
             // The read-only view is cached and wraps the live list, so thresholds added later
             // through setAlertThreshold show up in a view already handed out.
-            bool flag3 = this.unmodifiableAlertThreshold == null;
-            if (flag3)
+            if (this.unmodifiableAlertThreshold == null)
             {
                 this.unmodifiableAlertThreshold = pritatix.util.Collections.unmodifiableList(this.alertThresholds);
             }
@@ -714,8 +685,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         {
             // Resetting the validation state is only allowed on cells open for data entry;
             // otherwise a runtime exception is thrown and the messages stay untouched.
-            bool flag = !this.isDataEntryEnabled();
-            if (flag)
+            if (!this.isDataEntryEnabled())
             {
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
                 throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Data Entry is not enabled: Cannot Reset Value!");
@@ -789,19 +759,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         {
             // NO_OPERATION counts as a valid value only when the query view has both NOP planning
             // and data entry enabled.
-            bool flag = valueException.isValidValue();
             bool result;
-            if (flag)
+            if (valueException.isValidValue())
             {
                 result = true;
             }
             else
             {
-                bool flag2 = valueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NO_OPERATION;
-                if (flag2)
+                if (valueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NO_OPERATION)
                 {
-                    bool flag3 = this.getQueryView().isValueExceptionNOPPlanningEnabled() && this.getQueryView().isDataEntryEnabled();
-                    if (flag3)
+                    if (this.getQueryView().isValueExceptionNOPPlanningEnabled() && this.getQueryView().isDataEntryEnabled())
                     {
                         result = true;
                     }
@@ -825,47 +792,40 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             // axis has a tuple but no counterpart exists, there is no similar cell and null is
             // returned.
             dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase axisTuple = this.getAxisTuple(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS);
-            bool flag = axisTuple != null;
-            if (flag)
+            if (axisTuple != null)
             {
                 axisTuple = axisTuple.getSimilarTuple(differences);
-                bool flag2 = axisTuple == null;
-                if (flag2)
+                if (axisTuple == null)
                 {
                     return null;
                 }
             }
             dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase axisTuple2 = this.getAxisTuple(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS);
-            bool flag3 = axisTuple2 != null;
-            if (flag3)
+            if (axisTuple2 != null)
             {
                 axisTuple2 = axisTuple2.getSimilarTuple(differences);
-                bool flag4 = axisTuple2 == null;
-                if (flag4)
+                if (axisTuple2 == null)
                 {
                     return null;
                 }
             }
             // An axis without a tuple is addressed with index 0, so a grid with one empty axis
             // still resolves to a cell.
-            bool flag5 = axisTuple != null && axisTuple2 != null;
             IRsDataCellInternal result;
-            if (flag5)
+            if (axisTuple != null && axisTuple2 != null)
             {
                 // The result set is indexed with the column index first, then the row index.
                 result = this.resultSet.getDataCell(axisTuple2.getAxisIndex(), axisTuple.getAxisIndex());
             }
             else
             {
-                bool flag6 = axisTuple != null;
-                if (flag6)
+                if (axisTuple != null)
                 {
                     result = this.resultSet.getDataCell(0, axisTuple.getAxisIndex());
                 }
                 else
                 {
-                    bool flag7 = axisTuple2 != null;
-                    if (flag7)
+                    if (axisTuple2 != null)
                     {
                         result = this.resultSet.getDataCell(axisTuple2.getAxisIndex(), 0);
                     }

@@ -47,16 +47,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		public TdTupleElementResult(IQvCharacteristicMember characteristicMember) : base()
 		{
 			ITdCharacteristicNatural tdCharacteristicNatural = TdCharacteristicNatural.getInstance(characteristicMember.getCharacteristic());
-			bool flag = tdCharacteristicNatural == null;
-			if (flag)
+			if (tdCharacteristicNatural == null)
 			{
 				System.Exception ex = new NullPointerException();
 				throw Throwable.__unmap(ex);
 			}
 			// Only result members carry their own aggregation type; any other member falls back to
 			// DEFAULT_AGGREGATION, so a plain member yields the default totals address.
-			bool flag2 = characteristicMember is IQvCharacteristicMemberResult;
-			if (flag2)
+			if (characteristicMember is IQvCharacteristicMemberResult)
 			{
 				IQvCharacteristicMemberResult iQvCharacteristicMemberResult = (IQvCharacteristicMemberResult)characteristicMember;
 				this.type = iQvCharacteristicMemberResult.getAggregationType();
@@ -114,14 +112,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		{
 			// The context is built once and cached; later calls ignore the manager passed in, so a
 			// different query view will not refresh it.
-			bool flag = this.context == null;
-			if (flag)
+			if (this.context == null)
 			{
 				TdContextElement tdContextElement;
 				// An empty characteristic has no query member to look up, so its context element
 				// carries no member and uses the empty-member context type.
-				bool flag2 = this.getCharacteristic().getLineAddressType().Equals(TdLineAddressType.CHARACTERISTIC_EMPTY) || this.getCharacteristic().getLineAddressType().Equals(TdLineAddressType.CHARACTERISTIC_EMPTY_ALTERNATIVE_AXIS);
-				if (flag2)
+				if (this.getCharacteristic().getLineAddressType().Equals(TdLineAddressType.CHARACTERISTIC_EMPTY) || this.getCharacteristic().getLineAddressType().Equals(TdLineAddressType.CHARACTERISTIC_EMPTY_ALTERNATIVE_AXIS))
 				{
 					tdContextElement = new TdContextElement(this.ToString(), null, null, null, TdContextType.EMPTY_CHARACTERISTIC_MEMBER);
 				}
@@ -147,8 +143,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		[LineNumberTable(new byte[] { 17, 104, 102, 139, 109, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public TdTupleElementResult(ITdCharacteristicNatural naturalCharacteristic, QvCharacteristicResultAggregationType resultType) : base()
 		{
-			bool flag = naturalCharacteristic == null;
-			if (flag)
+			if (naturalCharacteristic == null)
 			{
 				System.Exception ex = new NullPointerException();
 				throw Throwable.__unmap(ex);
@@ -163,9 +158,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 			// Chooses between the engine's result span and the given line container. A span on
 			// another axis means no location, so null is returned.
 			TdLineRangeContainer resultSpan = engine.getResultSpan(this);
-			bool flag = resultSpan != null && !resultSpan.getAxis().Equals(lineContainer.getAxis());
 			TdLineRangeContainer result;
-			if (flag)
+			if (resultSpan != null && !resultSpan.getAxis().Equals(lineContainer.getAxis()))
 			{
 				result = null;
 			}
@@ -179,8 +173,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 				while (iterator.hasNext())
 				{
 					Integer value = (Integer)iterator.next();
-					bool flag2 = resultSpan != null && resultSpan.getLines().contains(value);
-					if (flag2)
+					if (resultSpan != null && resultSpan.getLines().contains(value))
 					{
 						num = 1;
 						break;
@@ -188,8 +181,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 				}
 				// The span replaces the container only when they overlap; with no span or no
 				// shared line the container is returned unchanged.
-				bool flag3 = resultSpan != null && num != 0;
-				if (flag3)
+				if (resultSpan != null && num != 0)
 				{
 					result = resultSpan;
 				}
@@ -278,41 +270,35 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		public override bool equals(object obj)
 		{
 			bool result;
-			bool flag = this == obj;
-			if (flag)
+			if (this == obj)
 			{
 				result = true;
 			}
 			else
 			{
-				bool flag2 = obj == null;
-				if (flag2)
+				if (obj == null)
 				{
 					result = false;
 				}
 				else
 				{
-					bool flag3 = !(obj is TdTupleElementResult);
-					if (flag3)
+					if (!(obj is TdTupleElementResult))
 					{
 						result = false;
 					}
 					else
 					{
 						TdTupleElementResult tdTupleElementResult = (TdTupleElementResult)obj;
-						bool flag4 = this.baseFunctionality == null;
-						if (flag4)
+						if (this.baseFunctionality == null)
 						{
-							bool flag5 = tdTupleElementResult.baseFunctionality != null;
-							if (flag5)
+							if (tdTupleElementResult.baseFunctionality != null)
 							{
 								return false;
 							}
 						}
 						else
 						{
-							bool flag6 = !this.baseFunctionality.equals(tdTupleElementResult.baseFunctionality);
-							if (flag6)
+							if (!this.baseFunctionality.equals(tdTupleElementResult.baseFunctionality))
 							{
 								return false;
 							}
