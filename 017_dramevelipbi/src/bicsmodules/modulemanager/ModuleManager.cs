@@ -63,9 +63,9 @@ namespace dramevel.ip.bi.bicsmodules.modulemanager
 					string className = instance.getClassName("BICS", key);
 					Class c = instance.getClass(className);
 					ISessionAnchor sessionAnchor = queryView.getSessionAnchor();
-					ITableDesignManager.ITableDesignManagerCandidate obj = (ITableDesignManager.ITableDesignManagerCandidate)instance.instantiateObject(sessionAnchor, c);
-					obj.setQueryView(queryView);
-					setTableDesignManager(obj.build());
+					ITableDesignManager.ITableDesignManagerCandidate candidate = (ITableDesignManager.ITableDesignManagerCandidate)instance.instantiateObject(sessionAnchor, c);
+					candidate.setQueryView(queryView);
+					setTableDesignManager(candidate.build());
 				}
 			}
 			return tableDesignManager;
@@ -168,20 +168,20 @@ namespace dramevel.ip.bi.bicsmodules.modulemanager
 		/// </summary>
 		public virtual int numberOfOperations(IQvCharacteristic characteristic, bool after)
 		{
-			int num = (after ? 1 : 0);
+			int placeAfter = (after ? 1 : 0);
 			List list;
-			int num2;
-			if (num != 0)
+			int count;
+			if (placeAfter != 0)
 			{
 				list = getTableDesignManager().getOperations().getAssociatedOperations(characteristic, TdPosition.AFTER);
-				num2 = list.size();
+				count = list.size();
 			}
 			else
 			{
 				list = getTableDesignManager().getOperations().getAssociatedOperations(characteristic, TdPosition.BEFORE);
-				num2 = list.size();
+				count = list.size();
 			}
-			return num2;
+			return count;
 		}
 
 		/// <summary>
@@ -189,20 +189,20 @@ namespace dramevel.ip.bi.bicsmodules.modulemanager
 		/// </summary>
 		public virtual int numberOfOperations_Scaling(bool after)
 		{
-			int num = (after ? 1 : 0);
+			int placeAfter = (after ? 1 : 0);
 			List list;
-			int num2;
-			if (num != 0)
+			int count;
+			if (placeAfter != 0)
 			{
 				list = getTableDesignManager().getOperations().getAssociatedOperations(TdLineAddressType.CHARACTERISTIC_SCALING_FACTOR, TdPosition.AFTER);
-				num2 = list.size();
+				count = list.size();
 			}
 			else
 			{
 				list = getTableDesignManager().getOperations().getAssociatedOperations(TdLineAddressType.CHARACTERISTIC_SCALING_FACTOR, TdPosition.BEFORE);
-				num2 = list.size();
+				count = list.size();
 			}
-			return num2;
+			return count;
 		}
 
 		/// <summary>
@@ -210,20 +210,20 @@ namespace dramevel.ip.bi.bicsmodules.modulemanager
 		/// </summary>
 		public virtual int numberOfOperations_Empty(bool after)
 		{
-			int num = (after ? 1 : 0);
+			int placeAfter = (after ? 1 : 0);
 			List list;
-			int num2;
-			if (num != 0)
+			int count;
+			if (placeAfter != 0)
 			{
 				list = getTableDesignManager().getOperations().getAssociatedOperations(TdLineAddressType.CHARACTERISTIC_EMPTY, TdPosition.AFTER);
-				num2 = list.size();
+				count = list.size();
 			}
 			else
 			{
 				list = getTableDesignManager().getOperations().getAssociatedOperations(TdLineAddressType.CHARACTERISTIC_EMPTY, TdPosition.BEFORE);
-				num2 = list.size();
+				count = list.size();
 			}
-			return num2;
+			return count;
 		}
 
 		public virtual void notifyPlanningLineCountChanged()

@@ -129,10 +129,10 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 builder.write(nodeLevel.ToString());
                 builder.write(node.getNodeType().getName());
                 builder.write(member.getName());
-                string text = member.getText();
-                if (text == null || text.Length == 0)
-                    text = member.getName();
-                builder.writeLine(text);
+                string memberText = member.getText();
+                if (memberText == null || memberText.Length == 0)
+                    memberText = member.getName();
+                builder.writeLine(memberText);
                 var nodeMembers = node.getChildren();
                 for (pritatix.util.Iterator it = nodeMembers.iterator(); it.hasNext(); )
                 {
@@ -145,10 +145,10 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 builder.write((level + 1).ToString());
                 builder.write("");
                 builder.write(member.getName());
-                string text = member.getText();
-                if (text == null || text.Length == 0)
-                    text = member.getName();
-                builder.writeLine(text);
+                string memberText = member.getText();
+                if (memberText == null || memberText.Length == 0)
+                    memberText = member.getName();
+                builder.writeLine(memberText);
             }
         }
         public virtual bool supportsExport(IQueryView queryView, ICSVQueryViewExportConfiguration configuration, bool withMessage)

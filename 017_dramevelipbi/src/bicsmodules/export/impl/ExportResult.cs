@@ -30,9 +30,9 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 		{
 			// The success flag is stored once here and cannot change afterwards; the file list
 			// always starts empty.
-			int num = successful ? 1 : 0;
+			int success = successful ? 1 : 0;
 			this.exportedFiles = new pritatix.util.ArrayList();
-			this.successfull = (num != 0);
+			this.successfull = (success != 0);
 		}
 		/// <summary>
 		/// Returns null unless setExportVolume has been called.

@@ -61,11 +61,11 @@ namespace dramevel.ip.bi.bics.poly.api.util
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// Hash starts at 1 and folds cols before rows with factor 31; a null value adds 0, so
 			// two empty maps hash to 31 * 31 = 961.
-			num = 31 * num + ((cols != null) ? cols.GetHashCode() : 0);
-			return 31 * num + ((rows != null) ? rows.GetHashCode() : 0);
+			hash = 31 * hash + ((cols != null) ? cols.GetHashCode() : 0);
+			return 31 * hash + ((rows != null) ? rows.GetHashCode() : 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

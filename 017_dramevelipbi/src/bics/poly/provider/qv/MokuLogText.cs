@@ -30,11 +30,11 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// A null text hashes to 31, and two texts that are equal hash alike, which keeps
 			// equals and hashCode consistent.
-			num = 31 * num + ((text != null) ? text.GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + ((text != null) ? text.GetHashCode() : 0);
+			return hash;
 		}
 
 		[Throws(new string[] {

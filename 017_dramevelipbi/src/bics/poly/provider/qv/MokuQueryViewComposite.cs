@@ -53,11 +53,11 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// With one field this gives 31 + queryId.hashCode(), or 31 when queryId is null, so it
 			// agrees with equals.
-			num = 31 * num + ((this.queryId != null) ? this.queryId.hashCode() : 0);
-			return num;
+			hash = 31 * hash + ((this.queryId != null) ? this.queryId.hashCode() : 0);
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -117,11 +117,11 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(new byte[] { 12, 98, 127, 3 })]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// This is the prime-31 fold over the list hash. With a null list the result is 31 * 1
 			// + 0 = 31.
-			num = 31 * num + (this.elements != null ? ((pritatix.lang.Object)this.elements).GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + (this.elements != null ? ((pritatix.lang.Object)this.elements).GetHashCode() : 0);
+			return hash;
 		}
 
 		// Exposes getResultMember under the interface's return type, IPolyDimensionMemberResult.

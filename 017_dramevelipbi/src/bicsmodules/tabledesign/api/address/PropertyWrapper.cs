@@ -38,17 +38,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 		[LineNumberTable(27)]
 		public virtual bool isModified()
 		{
-			int num;
+			int modified;
 			// Any applied operation, even one whose value is null, counts as a modification.
 			if (appliedOperations.isEmpty())
 			{
-				num = 0;
+				modified = 0;
 			}
 			else
 			{
-				num = 1;
+				modified = 1;
 			}
-			return num != 0;
+			return modified != 0;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

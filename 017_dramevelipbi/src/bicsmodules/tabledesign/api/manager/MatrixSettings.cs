@@ -688,10 +688,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setNoScalingFactor(bool scalingFactor)
 		{
-			int flag = scalingFactor ? 1 : 0;
+			int noScaling = scalingFactor ? 1 : 0;
 			// The argument is forwarded unchanged despite its name. true here means "no scaling
 			// factor" in the wrapped settings.
-			settings.setNoScalingFactor(flag != 0);
+			settings.setNoScalingFactor(noScaling != 0);
 		}
 
 		[LineNumberTable(new byte[] { 158, 252, 163, 108 })]

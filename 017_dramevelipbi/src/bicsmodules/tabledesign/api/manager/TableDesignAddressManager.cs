@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
 		public virtual int getScalingFactor(TdPoint point)
 		{
-			int num = 0;
+			int scalingFactor = 0;
 			TableDesignSemanticLineModifiable line = getTableDesignManager().getAddressManager().getLine(TdAxis.ROWS, point.getY());
 			TableDesignSemanticLineModifiable line2 = getTableDesignManager().getAddressManager().getLine(TdAxis.COLUMNS, point.getX());
 			// Both grid lines must exist and be tuple lines; in every other case the scaling
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 						// No tuple is attached to the column, so there is no factor to report.
 						return 0;
 					}
-					num = rsAxisTuple.getDataCellDetails().getUniformScalingFactor();
+					scalingFactor = rsAxisTuple.getDataCellDetails().getUniformScalingFactor();
 				}
 				else if (!line.isVirtual() && line2.isVirtual())
 				{
@@ -79,11 +79,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 					// A tuple without data cell details leaves the factor at 0 instead of failing.
 					if (flag3)
 					{
-						num = dataCellDetails.getUniformScalingFactor();
+						scalingFactor = dataCellDetails.getUniformScalingFactor();
 					}
 				}
 			}
-			return num;
+			return scalingFactor;
 		}
 
 		/// <summary>
@@ -531,19 +531,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		public virtual TableDesignSemanticLine getTupleCombination(params IQvCharacteristicMember[] characteristicMembers)
 		{
 			ArrayList arrayList = new ArrayList();
-			int num = 0;
+			int hasVirtual = 0;
 			// If even one member is virtual, the consecutive type is used, which includes a
 			// virtual element. Otherwise the natural consecutive type is used.
 			foreach (IQvCharacteristicMember iqvCharacteristicMember in characteristicMembers)
 			{
 				if (iqvCharacteristicMember is ITableDesignQvCharacteristicMemberVirtual)
 				{
-					num = 1;
+					hasVirtual = 1;
 				}
 				arrayList.add(iqvCharacteristicMember);
 			}
 			TableDesignSemanticLine result;
-			if (num != 0)
+			if (hasVirtual != 0)
 			{
 				result = this.createTupleCombination(TableDesignSemanticTupleType.TUPLE_COMBINATION_CONSECUTIVE, arrayList);
 			}

@@ -335,8 +335,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
                     {
                         return "NaN";
                     }
-                    string text = formula.getFormulaStringWithVariables(getPointPresentation(formula.getVariableResults()));
-                    return text;
+                    string formulaText = formula.getFormulaStringWithVariables(getPointPresentation(formula.getVariableResults()));
+                    return formulaText;
                 }
                 return GridWriterTextNoRepeat.getCellTextStatic(matrix, x, y);
             }
@@ -362,12 +362,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
             /// </summary>
             internal override string getCellText(TableDesignMatrix matrix, int x, int y)
             {
-                string text = getCellTextStatic(matrix, x, y);
-                if (text == null)
+                string cellText = getCellTextStatic(matrix, x, y);
+                if (cellText == null)
                 {
                     return "NaN";
                 }
-                return text;
+                return cellText;
             }
         }
 
@@ -387,16 +387,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
             {
                 TableDesignPoint point = (TableDesignPoint)matrix.getPoint(x, y);
                 dramevel.ip.bi.@base.application.display.matrix.IMxGridCell baseCell = point.getBaseCell();
-                string text;
+                string cellText;
                 if (point.getTextProperties().isModified())
                 {
-                    text = (string)point.getTextProperties().getValue();
+                    cellText = (string)point.getTextProperties().getValue();
                 }
                 else
                 {
-                    text = point.getBaseCell().toPlainText();
+                    cellText = point.getBaseCell().toPlainText();
                 }
-                return decorateTextForHierarchy(baseCell, text);
+                return decorateTextForHierarchy(baseCell, cellText);
             }
 
             internal override string getCellText(TableDesignMatrix matrix, int x, int y)
@@ -439,7 +439,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
                         return "";
                     }
                 }
-                string text;
+                string cellText;
                 // A modified formula takes precedence over modified text.
                 if (point.getFormulaProperties().isModified())
                 {
@@ -447,7 +447,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
                     // An unresolvable formula shows "NaN" without checking for a parser.
                     if (formula == null || !formula.isResolvable())
                     {
-                        text = "NaN";
+                        cellText = "NaN";
                     }
                     else if (matrix.getTableDesignManager().getFormulaManager().getParserFactory() == null)
                     {
@@ -465,30 +465,30 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
                             }
                             resultsResolved = new StringBuilder().append(resultsResolved).append(result.getPointLocations().ToString()).ToString();
                         }
-                        text = new StringBuilder().append(resultsResolved).append("]").ToString();
+                        cellText = new StringBuilder().append(resultsResolved).append("]").ToString();
                     }
                     else
                     {
                         string resultText = formula.getResultAsString();
                         if (resultText == null)
                         {
-                            text = "NaN";
+                            cellText = "NaN";
                         }
                         else
                         {
-                            text = resultText;
+                            cellText = resultText;
                         }
                     }
                 }
                 else if (point.getTextProperties().isModified())
                 {
-                    text = (string)point.getTextProperties().getValue();
+                    cellText = (string)point.getTextProperties().getValue();
                 }
                 else
                 {
-                    text = point.getBaseCell().toPlainText();
+                    cellText = point.getBaseCell().toPlainText();
                 }
-                return decorateTextForHierarchy(baseCell, text);
+                return decorateTextForHierarchy(baseCell, cellText);
             }
 
             internal override string getCellText(TableDesignMatrix matrix, int x, int y)

@@ -216,11 +216,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[Signature("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/TableDesignManager;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;")]
 		public static dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, pritatix.util.Map addLineOperationsMap)
 		{
-			string text = null;
+			string operationName = null;
 			// The name attribute is optional. Without it, the operation is deserialized unnamed.
 			if (domReader.hasAttribute(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.name.ToString()))
 			{
-				text = domReader.getAttributeString(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.name.ToString());
+				operationName = domReader.getAttributeString(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.name.ToString());
 			}
 			// A null result means the element produced no operation, and the method then returns
 			// null.
@@ -230,9 +230,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 				dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation tableDesignOperation = tdOperation.toTableDesignOperation(tableDesignManager);
 				// A name that is already assigned is silently dropped rather than reused, so
 				// duplicate names in the input keep only the first one read.
-				if (tableDesignOperation != null && text != null && !tableDesignManager.getOperations().isOperationNameAssigned(text))
+				if (tableDesignOperation != null && operationName != null && !tableDesignManager.getOperations().isOperationNameAssigned(operationName))
 				{
-					tableDesignOperation.setName(text);
+					tableDesignOperation.setName(operationName);
 				}
 				return tableDesignOperation;
 			}
@@ -324,12 +324,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		{
 			// Hash uses only the wrapped operation, in step with equals. For example, a null
 			// wrapped operation gives 31 * 1 + 0 = 31.
-			int num = 1;
-			int num2 = 31;
-			int num3 = num;
-			object obj = this.baseOperation;
-			num = num2 * num3 + ((obj != null) ? ((pritatix.lang.Object)obj).GetHashCode() : 0);
-			return num;
+			int hash = 1;
+			int prime = 31;
+			int previous = hash;
+			object operation = this.baseOperation;
+			hash = prime * previous + ((operation != null) ? ((pritatix.lang.Object)operation).GetHashCode() : 0);
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]
@@ -442,13 +442,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 			public static Priority[] values()
 			{
 				Priority[] array = enumValues;
-				int num = 0;
-				int num2 = array.Length;
+				int start = 0;
+				int length = array.Length;
 				// Returns a copy, so callers cannot reorder or overwrite the shared enumValues
 				// array.
-				Priority[] array2 = new Priority[num2];
+				Priority[] array2 = new Priority[length];
 				Priority[] array3 = array2;
-				global::System.Array.Copy(array, num, array2, 0, num2);
+				global::System.Array.Copy(array, start, array2, 0, length);
 				return array3;
 			}
 

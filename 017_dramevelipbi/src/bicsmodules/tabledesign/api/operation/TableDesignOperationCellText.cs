@@ -81,13 +81,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
                                                        address, string value)
         {
             // The text object is built first, because the operation takes it as its cell payload.
-            dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text.TdCellText text =
+            dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text.TdCellText cellText =
                 createText(value);
             // The class handle of TdCellText is passed along with the object so the operation
             // knows the payload type; the handle and the object must match.
             return new dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationCellObject(address,
                 ikvm.runtime.Util.getClassFromTypeHandle(typeof (dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text.TdCellText)
-                    .TypeHandle), (ITdCellObject)text);
+                    .TypeHandle), (ITdCellObject)cellText);
         }
         
     #endregion

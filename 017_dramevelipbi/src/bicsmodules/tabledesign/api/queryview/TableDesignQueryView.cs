@@ -250,9 +250,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.queryview
         // again leaves the pivot state untouched.
         [LineNumberTable(new byte[] { 159, 116, 99, 108, 103, 134 }), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void setTableDesignEnabled(Boolean enabled) {
-            Boolean flag = enabled;
-            if (flag != this.flu) {
-                this.flu = flag != false;
+            Boolean value = enabled;
+            if (value != this.flu) {
+                this.flu = value != false;
                 this.updateState();
             }
         }

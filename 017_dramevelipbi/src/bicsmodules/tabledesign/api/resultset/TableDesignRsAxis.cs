@@ -60,20 +60,20 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		public bali.util.List getChildElementList(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement parent, int elementIndex, int fromIndex, int toIndex) {
 			// Number of tuples in the inclusive range; for example fromIndex 3 and toIndex 7 give
 			// 5. A reversed range gives less than 1 and fails at once.
-			int num = toIndex - fromIndex + 1;
-			if (num < 1) {
+			int childCount = toIndex - fromIndex + 1;
+			if (childCount < 1) {
 				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.triggerStaticInitialization();
 				throw bali.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException((new bali.lang.StringBuilder("Invalid from / to indixes: ")).append(fromIndex).append(" / ").append(toIndex).ToString()));
 			}
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement tempElement;
 			// we have pessimistic return >100 elements or
 			// the query is not loaded completely
-			if (num > 100) {
-				num = 0;
+			if (childCount > 100) {
+				childCount = 0;
 				tempElement = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTuple) this.getTuple(fromIndex)).getElement(elementIndex);
 				do {
 					if (tempElement.getParent() == parent) {
-						num++;
+						childCount++;
 					}
 					// Jumps to the deepest last descendant when it starts on a later tuple. The
 					// walk then continues after the whole subtree, instead of visiting every tuple
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 					}
 				} while (tempElement.getFirstTuple().getAxisIndex() <= toIndex);
 			}
-			bali.util.ArrayList childElements = new bali.util.ArrayList(num);
+			bali.util.ArrayList childElements = new bali.util.ArrayList(childCount);
 			// Because of inner getTupleView() calls in this function we have to assume
 			// that there wasn't any axis index defined, tested or the index changed.
 			tempElement = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTuple) this.getTuple(fromIndex)).getElement(elementIndex);

@@ -605,11 +605,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[LineNumberTable(new byte[] {161, 76, 98, 127, 3})]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// The hash depends only on the base element. A null base gives 31 * 1 + 0 = 31,
 			// matching equals, which also treats two null bases as equal.
-			num = 31 * num + (this.getBaseTupleElement() != null ? this.getBaseTupleElement().GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + (this.getBaseTupleElement() != null ? this.getBaseTupleElement().GetHashCode() : 0);
+			return hash;
 		}
 
 		[LineNumberTable(new byte[] {161, 83, 103, 130, 102, 130, 107, 130, 103, 113, 130, 107, 107, 

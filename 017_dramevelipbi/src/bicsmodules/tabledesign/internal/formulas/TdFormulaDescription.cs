@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 		public static global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.TdFormulaDescription deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map addLineOperationsMap)
 		{
 			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress tdPointAddress = null;
-			string text = null;
+			string key = null;
 			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable.TdVariableState tdVariableState = null;
 			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdOperationAddLine iTdOperationAddLine = null;
 			if (domReader.hasChildren())
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 					string name = domReader.getName();
 					if (pritatix.lang.String.instancehelper_equals(name, TdAddressDeserializer.TdDomElements.KEY.ToString()))
 					{
-						text = domReader.getString();
+						key = domReader.getString();
 					}
 					else
 					{
@@ -172,13 +172,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 				// Returns null when the key, the variable state or the address is missing. An
 				// operation is optional, and without one the constructor with a null operation is
 				// used.
-				if (text != null && tdVariableState != null && tdPointAddress != null)
+				if (key != null && tdVariableState != null && tdPointAddress != null)
 				{
 					if (iTdOperationAddLine == null)
 					{
-						return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.TdFormulaDescription(tdPointAddress, text, tdVariableState);
+						return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.TdFormulaDescription(tdPointAddress, key, tdVariableState);
 					}
-					return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.TdFormulaDescription(iTdOperationAddLine, tdPointAddress, text, tdVariableState);
+					return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.TdFormulaDescription(iTdOperationAddLine, tdPointAddress, key, tdVariableState);
 				}
 			}
 			// An element with no children also gives null rather than an exception.

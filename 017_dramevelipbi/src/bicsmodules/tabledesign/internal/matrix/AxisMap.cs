@@ -72,19 +72,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 		private global::pritatix.util.Set entrySet0()
 		{
 			global::pritatix.util.Set set = entrySetCache;
-			object obj;
+			object entrySet;
 			if (set != null)
 			{
-				obj = set;
+				entrySet = set;
 			}
 			else
 			{
 				global::pritatix.util.Set set2;
 				entrySetCache = (((set2 = new AxisMap.EntrySet(this, null)) is global::pritatix.util.Set) ? ((global::pritatix.util.Set)set2) : null);
-				obj = set2;
+				entrySet = set2;
 			}
-			object obj2 = obj;
-			return (!(obj2 is global::pritatix.util.Set) && obj2 != null) ? null : ((global::pritatix.util.Set)obj2);
+			object entrySetObject = entrySet;
+			return (!(entrySetObject is global::pritatix.util.Set) && entrySetObject != null) ? null : ((global::pritatix.util.Set)entrySetObject);
 		}
 
 		// Keys are compared by reference against the two axis constants; an unknown key or null
@@ -107,16 +107,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 		// the size is 1.
 		public override int size()
 		{
-			int num = 0;
+			int count = 0;
 			if (rowsObject != null)
 			{
-				num++;
+				count++;
 			}
 			if (columnsObject != null)
 			{
-				num++;
+				count++;
 			}
-			return num;
+			return count;
 		}
 
 		[LineNumberTable(61)]

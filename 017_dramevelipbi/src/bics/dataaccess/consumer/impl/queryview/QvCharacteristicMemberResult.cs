@@ -101,9 +101,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			// Uses the same two fields as equals, combined with the usual 31-multiplier, so equal
 			// members hash alike.
-			int num = 1;
-			num = 31 * num + ((getCharacteristic() != null) ? getCharacteristic().GetHashCode() : 0);
-			return 31 * num + ((getAggregationType() != null) ? getAggregationType().GetHashCode() : 0);
+			int hash = 1;
+			hash = 31 * hash + ((getCharacteristic() != null) ? getCharacteristic().GetHashCode() : 0);
+			return 31 * hash + ((getAggregationType() != null) ? getAggregationType().GetHashCode() : 0);
 		}
 
 		[HideFromJava]

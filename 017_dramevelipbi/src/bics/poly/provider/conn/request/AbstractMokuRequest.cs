@@ -191,14 +191,14 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             AbstractMokuRequest abstractMokuRequest = this;
             // Worked example: if every field is null the result is 0 after each step; if only
             // deltaDrills hashes to 5, the result is 5 multiplied by 31 six times.
-            int num = 1;
-            num = 31 * num + ((abstractMokuRequest.deltaDrills == null) ? 0 : ((object)abstractMokuRequest.deltaDrills).GetHashCode());
-            num = 31 * num + ((abstractMokuRequest.drillableProperties == null) ? 0 : ((object)abstractMokuRequest.drillableProperties).GetHashCode());
-            num = 31 * num + ((abstractMokuRequest.dynamicFilters == null) ? 0 : ((object)abstractMokuRequest.dynamicFilters).GetHashCode());
-            num = 31 * num + ((abstractMokuRequest.fixedFilters == null) ? 0 : ((object)abstractMokuRequest.fixedFilters).GetHashCode());
-            num = 31 * num + ((abstractMokuRequest.globalFlags == null) ? 0 : ((object)abstractMokuRequest.globalFlags).GetHashCode());
-            num = 31 * num + ((abstractMokuRequest.queryComposition == null) ? 0 : ((object)abstractMokuRequest.queryComposition).GetHashCode());
-            return 31 * num + ((abstractMokuRequest.variables == null) ? 0 : ((object)abstractMokuRequest.variables).GetHashCode());
+            int hash = 1;
+            hash = 31 * hash + ((abstractMokuRequest.deltaDrills == null) ? 0 : ((object)abstractMokuRequest.deltaDrills).GetHashCode());
+            hash = 31 * hash + ((abstractMokuRequest.drillableProperties == null) ? 0 : ((object)abstractMokuRequest.drillableProperties).GetHashCode());
+            hash = 31 * hash + ((abstractMokuRequest.dynamicFilters == null) ? 0 : ((object)abstractMokuRequest.dynamicFilters).GetHashCode());
+            hash = 31 * hash + ((abstractMokuRequest.fixedFilters == null) ? 0 : ((object)abstractMokuRequest.fixedFilters).GetHashCode());
+            hash = 31 * hash + ((abstractMokuRequest.globalFlags == null) ? 0 : ((object)abstractMokuRequest.globalFlags).GetHashCode());
+            hash = 31 * hash + ((abstractMokuRequest.queryComposition == null) ? 0 : ((object)abstractMokuRequest.queryComposition).GetHashCode());
+            return 31 * hash + ((abstractMokuRequest.variables == null) ? 0 : ((object)abstractMokuRequest.variables).GetHashCode());
         }
 
         // Two requests are equal when each of the seven fields is null in both or equal by Equals;

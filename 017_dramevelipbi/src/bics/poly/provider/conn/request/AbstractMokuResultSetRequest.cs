@@ -116,17 +116,17 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 			// The query view is left out of both hashCode and equals, so two requests on different
 			// views can compare equal.
 			AbstractMokuResultSetRequest AbstractMokuResultSetRequest = this;
-			int num = base.hashCode();
-			num = 31 * num + ((object)AbstractMokuResultSetRequest.conditions != null ? AbstractMokuResultSetRequest.conditions.GetHashCode() : 0);
-			num = 31 * num + (AbstractMokuResultSetRequest.layout != null ? AbstractMokuResultSetRequest.layout.GetHashCode() : 0);
-			num = 31 * num + ((object)AbstractMokuResultSetRequest.dataCellSortings != null ? AbstractMokuResultSetRequest.dataCellSortings.GetHashCode() : 0);
-			num = 31 * num + ((object)AbstractMokuResultSetRequest.memberSortings != null ? AbstractMokuResultSetRequest.memberSortings.GetHashCode() : 0);
-			num = 31 * num + ((object)AbstractMokuResultSetRequest.maxDataCells != null ? AbstractMokuResultSetRequest.maxDataCells.GetHashCode() : 0);
-			num = 31 * num + ((object)AbstractMokuResultSetRequest.measureAggregations != null ? AbstractMokuResultSetRequest.measureAggregations.GetHashCode() : 0);
-			num = 31 * num + ((object)AbstractMokuResultSetRequest.exceptionAggregations != null ? AbstractMokuResultSetRequest.exceptionAggregations.GetHashCode() : 0);
+			int hash = base.hashCode();
+			hash = 31 * hash + ((object)AbstractMokuResultSetRequest.conditions != null ? AbstractMokuResultSetRequest.conditions.GetHashCode() : 0);
+			hash = 31 * hash + (AbstractMokuResultSetRequest.layout != null ? AbstractMokuResultSetRequest.layout.GetHashCode() : 0);
+			hash = 31 * hash + ((object)AbstractMokuResultSetRequest.dataCellSortings != null ? AbstractMokuResultSetRequest.dataCellSortings.GetHashCode() : 0);
+			hash = 31 * hash + ((object)AbstractMokuResultSetRequest.memberSortings != null ? AbstractMokuResultSetRequest.memberSortings.GetHashCode() : 0);
+			hash = 31 * hash + ((object)AbstractMokuResultSetRequest.maxDataCells != null ? AbstractMokuResultSetRequest.maxDataCells.GetHashCode() : 0);
+			hash = 31 * hash + ((object)AbstractMokuResultSetRequest.measureAggregations != null ? AbstractMokuResultSetRequest.measureAggregations.GetHashCode() : 0);
+			hash = 31 * hash + ((object)AbstractMokuResultSetRequest.exceptionAggregations != null ? AbstractMokuResultSetRequest.exceptionAggregations.GetHashCode() : 0);
 			// 1231 and 1237 are the values Java's Boolean.hashCode gives for true and false; keep
 			// them so that hashes stay consistent with that convention.
-			return 31 * num + (AbstractMokuResultSetRequest.b_ ? 1231 : 1237);
+			return 31 * hash + (AbstractMokuResultSetRequest.b_ ? 1231 : 1237);
 		}
 
 		// Equal only if the base fields match, the other object is of this type and every field

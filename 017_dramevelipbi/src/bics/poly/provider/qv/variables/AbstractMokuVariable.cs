@@ -484,9 +484,9 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
         public override int hashCode()
         {
             // Only the name feeds the hash, matching equals below. A null name hashes to 31.
-            int num = 1;
-            num = 31 * num + ((this.name != null) ? this.name.GetHashCode() : 0);
-            return num;
+            int hash = 1;
+            hash = 31 * hash + ((this.name != null) ? this.name.GetHashCode() : 0);
+            return hash;
         }
         
         [LineNumberTable(new byte[]{160, 197, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130})]

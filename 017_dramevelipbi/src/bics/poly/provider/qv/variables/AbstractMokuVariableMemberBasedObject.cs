@@ -296,11 +296,11 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			// Equal selections give equal hashes, in step with equals, which also compares the
 			// selection.
-			num = 31 * num + ((selection != null) ? ((pritatix.lang.Object)selection).GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + ((selection != null) ? ((pritatix.lang.Object)selection).GetHashCode() : 0);
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]

@@ -201,9 +201,9 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 		{
 			// Mixes the base hash with the value hash, using 0 for a null value, so equal
 			// variables hash alike as equals requires.
-			int num = base.hashCode();
-			num = 31 * num + ((this.value != null) ? this.value.GetHashCode() : 0);
-			return num;
+			int hash = base.hashCode();
+			hash = 31 * hash + ((this.value != null) ? this.value.GetHashCode() : 0);
+			return hash;
 		}
 	
 		[LineNumberTable(new byte[]

@@ -48,13 +48,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 			{
 				return (string)this.getTextProperties().getValue();
 			}
-			string text = this.getBaseCell().toPlainText();
+			string plainText = this.getBaseCell().toPlainText();
 			// A null plain text is shown as an empty string, so callers never get null here.
-			if (text == null)
+			if (plainText == null)
 			{
 				return "";
 			}
-			return text;
+			return plainText;
 		}
 
 		ITableDesignPoint ITableDesignPoint.getTwin()

@@ -100,17 +100,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations {
 
         [LineNumberTable(new byte[] { 35, 121, 102 }), Modifiers(Modifiers.Public)]
         public override void clear() {
-            bool flag;
+            bool hadContent;
             // Clearing an empty collection changes nothing, so full change is flagged only if
             // elements were present.
             if (base.isEmpty()) {
-                flag = false;
+                hadContent = false;
             } else {
-                flag = true;
+                hadContent = true;
             }
             // This must run before base.clear, because it depends on the emptiness check made
             // before clearing.
-            fullyChangedIfTrue(flag);
+            fullyChangedIfTrue(hadContent);
             base.clear();
         }
 

@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 				// Iterates over a snapshot because removing an operation also removes its
 				// children, which may be the same collection passed in.
 				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(a);
-				int num = 0;
+				int removed = 0;
 				pritatix.util.Iterator iterator = arrayList.iterator();
 				while (iterator.hasNext())
 				{
@@ -38,21 +38,21 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 					// parent, are skipped instead of counted.
 					if (this.contains(a2))
 					{
-						int num2;
+						int updated;
 						// Once any removal succeeds the result stays true; a later failed removal
 						// does not reset it.
-						if (!this.@remove(a2) && num == 0)
+						if (!this.@remove(a2) && removed == 0)
 						{
-							num2 = 0;
+							updated = 0;
 						}
 						else
 						{
-							num2 = 1;
+							updated = 1;
 						}
-						num = num2;
+						removed = updated;
 					}
 				}
-				result = (num != 0);
+				result = (removed != 0);
 			}
 			return result;
 		}
@@ -61,35 +61,35 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		public override bool @remove(object a)
         {
             TdCollectionModifierNoDuplicates local = this;
-            int num = 0;
+            int removed = 0;
             if (local.contains(a))
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation tableDesignOperation = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)((object)a);
                 // Children are removed through removeAll, so nested children are removed
                 // recursively through this same method.
                 pritatix.util.List childrenOperations = tableDesignOperation.getChildrenOperations();
-                int num2;
-                if (!local.removeAll(childrenOperations) && num == 0)
+                int afterChildren;
+                if (!local.removeAll(childrenOperations) && removed == 0)
                 {
-                    num2 = 0;
+                    afterChildren = 0;
                 }
                 else
                 {
-                    num2 = 1;
+                    afterChildren = 1;
                 }
-                num = num2;
-                int num3;
-                if (!local.operationCollection.@remove(tableDesignOperation) && num == 0)
+                removed = afterChildren;
+                int afterSelf;
+                if (!local.operationCollection.@remove(tableDesignOperation) && removed == 0)
                 {
-                    num3 = 0;
+                    afterSelf = 0;
                 }
                 else
                 {
-                    num3 = 1;
+                    afterSelf = 1;
                 }
-                num = num3;
+                removed = afterSelf;
             }
-            return num != 0;
+            return removed != 0;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 159, 102 })]

@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		public static ITdLineAddress getLineAddress(IDomReader domReader, pritatix.util.Map addLineOperationsMap)
 		{
 			TdLineAddressType @enum = TdLineAddressType.getEnum(domReader.getAttributeString(TdDomAttributes.type.ToString()));
-			object obj = null;
+			object address = null;
 			if (@enum != null)
 			{
 				// The switch goes through lineAddressTypeSwitchMap, not the raw ordinal, so the
@@ -185,76 +185,76 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 				switch (lineAddressTypeSwitchMap()[@enum.ordinal()])
 				{
 				case 1:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicNatural).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicNatural).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 5:
-					obj = TdCharacteristicSpecial.KEY_FIGURE_STRUCTURE;
+					address = TdCharacteristicSpecial.KEY_FIGURE_STRUCTURE;
 					break;
 				case 3:
-					obj = TdCharacteristicSpecial.EMPTY;
+					address = TdCharacteristicSpecial.EMPTY;
 					break;
 				case 6:
-					obj = TdCharacteristicSpecial.SCALING_FACTOR;
+					address = TdCharacteristicSpecial.SCALING_FACTOR;
 					break;
 				case 2:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineCharacteristic).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineCharacteristic).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 4:
-					obj = TdCharacteristicSpecial.EMPTY_ALTERNATIVE_AXIS;
+					address = TdCharacteristicSpecial.EMPTY_ALTERNATIVE_AXIS;
 					break;
 				case 7:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicCombinationConsecutive).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicCombinationConsecutive).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 8:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicPresentation).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicPresentation).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 9:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicAttributePresentation).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicAttributePresentation).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 21:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdHeaderLine).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdHeaderLine).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 23:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineHeaderLine).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineHeaderLine).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 10:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(AbstractTdTupleElementNatural).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(AbstractTdTupleElementNatural).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 11:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineTupleElement).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineTupleElement).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 14:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleLine).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleLine).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				// TUPLE_COMBINATION, TUPLE_COMBINATION_NATURAL and TUPLE_COMBINATION_BASE share
 				// one target class, so the stored type alone decides nothing further at this
 				// point.
 				case 15:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleCombination).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleCombination).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 16:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleCombination).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleCombination).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 17:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleCombination).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleCombination).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 18:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineTupleCombination).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineTupleCombination).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 19:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdGroupLine).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdGroupLine).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 20:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineGroupLine).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationAddLineGroupLine).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 12:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleElementResult).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleElementResult).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 24:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(RowStaticLineAddress).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(RowStaticLineAddress).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				case 25:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ColumnStaticLineAddress).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ColumnStaticLineAddress).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				// The range types before the separator, after it and across the entire matrix all
 				// rebuild the same TdStaticLineRangeAddress class; it is left to that deserializer
@@ -262,7 +262,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 				case 26:
 				case 27:
 				case 28:
-					obj = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdStaticLineRangeAddress).TypeHandle), domReader, addLineOperationsMap);
+					address = deserialize(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdStaticLineRangeAddress).TypeHandle), domReader, addLineOperationsMap);
 					break;
 				default:
 				{
@@ -274,11 +274,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 				}
 				}
 			}
-			// When the type attribute is absent or unknown, obj stays null and null is returned
+			// When the type attribute is absent or unknown, address stays null and null is returned
 			// without any error. A non-null result that does not implement ITdLineAddress raises
 			// IncompatibleClassChangeError instead.
-			ITdLineAddress lineAddress = obj as ITdLineAddress;
-			if (obj != null && lineAddress == null)
+			ITdLineAddress lineAddress = address as ITdLineAddress;
+			if (address != null && lineAddress == null)
 			{
 				throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress");
 			}
@@ -535,9 +535,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			// values() copies the array on every call, so each lookup allocates one array of 24
 			// entries.
 			TdAddressDeserializer[] array = values();
-			for (int num = 0; num < array.Length; num++)
+			for (int index = 0; index < array.Length; index++)
 			{
-				TdAddressDeserializer tdAddressDeserializer = array[num];
+				TdAddressDeserializer tdAddressDeserializer = array[index];
 				if (tdAddressDeserializer.classType.Equals((object)classType))
 				{
 					return (ITdLineAddress)(object)classType.cast((pritatix.lang.Object)tdAddressDeserializer.deserialize(domReader, addLineOperationsMap));
@@ -744,7 +744,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		{
 			// -1 is the marker for "not found". A negative number stored in the XML is treated the
 			// same way, so only values of 0 or more come back as an Integer.
-			int num = -1;
+			int lineNumber = -1;
 			if (domReader.hasChildren())
 			{
 				domReader.firstChild();
@@ -757,7 +757,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 					{
 						try
 						{
-							num = pritatix.lang.Integer.parseInt(domReader.getString());
+							lineNumber = pritatix.lang.Integer.parseInt(domReader.getString());
 						}
 						catch (pritatix.lang.NumberFormatException)
 						{
@@ -769,9 +769,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 				while (domReader.next());
 				domReader.childrenCompleted();
 			}
-			if (num >= 0)
+			if (lineNumber >= 0)
 			{
-				return new pritatix.lang.Integer(num);
+				return new pritatix.lang.Integer(lineNumber);
 			}
 			return null;
 		}

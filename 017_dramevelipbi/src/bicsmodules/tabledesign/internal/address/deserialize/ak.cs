@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
         [IKVM.Attributes.LineNumberTable(new byte[] { 160, 127, 98, 98, 130, 107, 134, 103, 117, 135, 117, 172, 117, 105, 103, 108, 104, 101, 240, 69, 107, 134, 102, 130 })]
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/presentation/TdCharacteristicAttributePresentation;")]
         private dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation.TdCharacteristicAttributePresentation deserializedCharacteristicAttributePresentation(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map mapOfOperations) {
-            string text = null;
+            string key = null;
             dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural tdCharacteristicNatural = null;
             dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = null;
             // A node with no children yields null without moving the reader, so firstChild and
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
                 do {
                     string name = domReader.getName();
                     if (pritatix.lang.String.instancehelper_equals(name, (object)dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.KEY.ToString())) {
-                        text = domReader.getString();
+                        key = domReader.getString();
                     }
                     if (pritatix.lang.String.instancehelper_equals(name, (object)dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.PRESENTATION.ToString())) {
                         presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.@get(domReader.getString());
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
             if (tdCharacteristicNatural == null) {
                 return null;
             }
-            return new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation.TdCharacteristicAttributePresentation(tdCharacteristicNatural, text, presentation);
+            return new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation.TdCharacteristicAttributePresentation(tdCharacteristicNatural, key, presentation);
         }
         
         [IKVM.Attributes.HideFromJava]

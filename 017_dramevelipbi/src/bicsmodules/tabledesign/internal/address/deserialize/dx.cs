@@ -52,15 +52,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                 reader.firstChild();
                 do
                 {
-                    string text = reader.getName();
+                    string elementName = reader.getName();
                     // Element names are compared by exact string equality, so any other child name
                     // is skipped silently.
-                    if (pritatix.lang.String.instancehelper_equals(text, (object)TdAddressDeserializer.TdDomElements.PRESENTATION.ToString()))
+                    if (pritatix.lang.String.instancehelper_equals(elementName, (object)TdAddressDeserializer.TdDomElements.PRESENTATION.ToString()))
                     {
                         // If PRESENTATION appears more than once, the last one read wins.
                         presentation = Presentation.get(reader.getString());
                     }
-                    if (pritatix.lang.String.instancehelper_equals(text, (object)pritatix.lang.String.instancehelper_toString("ADDRESS")))
+                    if (pritatix.lang.String.instancehelper_equals(elementName, (object)pritatix.lang.String.instancehelper_toString("ADDRESS")))
                     {
                         // Nested ADDRESS children are resolved recursively through the shared
                         // deserializer, with the same operations map.

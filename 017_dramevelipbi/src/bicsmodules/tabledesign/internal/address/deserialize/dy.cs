@@ -54,8 +54,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                 reader.firstChild();
                 do
                 {
-                    string text = reader.getName();
-                    if (pritatix.lang.String.instancehelper_equals(text, (object)pritatix.lang.String.instancehelper_toString("ADDRESS")))
+                    string elementName = reader.getName();
+                    if (pritatix.lang.String.instancehelper_equals(elementName, (object)pritatix.lang.String.instancehelper_toString("ADDRESS")))
                     {
                         // Each ADDRESS child is resolved recursively; null results are skipped,
                         // not treated as errors.

@@ -123,9 +123,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 		{
 			// Follows the usual 31-based pattern, giving 31 + element hash, or 31 when there is no
 			// element, so it agrees with equals.
-			int num = 1;
-			num = 31 * num + ((this.virtualElement != null) ? this.virtualElement.GetHashCode() : 0);
-			return num;
+			int hash = 1;
+			hash = 31 * hash + ((this.virtualElement != null) ? this.virtualElement.GetHashCode() : 0);
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]

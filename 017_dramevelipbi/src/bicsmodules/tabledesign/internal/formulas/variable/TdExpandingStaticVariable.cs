@@ -109,12 +109,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 			ITdMxGridMatrix matrix = engine.getMatrix();
 			int x = inputPoint.getX();
 			int y = inputPoint.getY();
-			int num = -1;
+			int diff = -1;
 			TdAxis tdAxis = null;
 			TdAxis[] array = TdAxis.values();
-			for (int num3 = 0; num3 < array.Length; num3++)
+			for (int axisIndex = 0; axisIndex < array.Length; axisIndex++)
 			{
-				TdAxis tdAxis2 = array[num3];
+				TdAxis tdAxis2 = array[axisIndex];
 				// Only axes on which the input point has a nonzero position are probed.
 				if (inputPoint.getPosition(tdAxis2) != 0)
 				{
@@ -141,8 +141,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 						// ends the search.
 						continue;
 					}
-					num = getDiff(formulaProperties, tdAxis2, inputPoint);
-					if (num != -1)
+					diff = getDiff(formulaProperties, tdAxis2, inputPoint);
+					if (diff != -1)
 					{
 						tdAxis = tdAxis2;
 						break;
@@ -153,11 +153,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 			// returned unshifted.
 			if (tdAxis == TdAxis.ROWS)
 			{
-				intersectionPoint = new TdPoint(intersectionPoint.getX(), intersectionPoint.getY() + num);
+				intersectionPoint = new TdPoint(intersectionPoint.getX(), intersectionPoint.getY() + diff);
 			}
 			else if (tdAxis == TdAxis.COLUMNS)
 			{
-				intersectionPoint = new TdPoint(intersectionPoint.getX() + num, intersectionPoint.getY());
+				intersectionPoint = new TdPoint(intersectionPoint.getX() + diff, intersectionPoint.getY());
 			}
 			return intersectionPoint;
 		}

@@ -338,8 +338,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 		public static ITdCharacteristicNatural getLastCharacteristicOnQv(IMatrixInformation matrixInformation, TdAxis axis)
 		{
 			List characteristicsOnQueryView = matrixInformation.getCharacteristicsOnQueryView(axis);
-			int num = ((Collection)characteristicsOnQueryView).size();
-			if (num == 0)
+			int count = ((Collection)characteristicsOnQueryView).size();
+			if (count == 0)
 			{
 				return null;
 			}

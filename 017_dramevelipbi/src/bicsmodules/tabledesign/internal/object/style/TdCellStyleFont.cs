@@ -97,14 +97,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 	    ]
 	    public override int hashCode()
 	    {
-		    int num = 1;
+		    int hash = 1;
 		    // Same scheme as equals: color, size, bold, italic, with 1231 and 1237 standing for
 		    // true and false.
-		    num = 31 * num + ((this.fontColor != null) ? this.fontColor.GetHashCode() : 0);
-		    num = 31 * num + this.fontSize;
-		    num = 31 * num + ((!this.bold) ? 1237 : 1231);
-		    num = 31 * num + ((!this.italic) ? 1237 : 1231);
-		    return num;
+		    hash = 31 * hash + ((this.fontColor != null) ? this.fontColor.GetHashCode() : 0);
+		    hash = 31 * hash + this.fontSize;
+		    hash = 31 * hash + ((!this.bold) ? 1237 : 1231);
+		    hash = 31 * hash + ((!this.italic) ? 1237 : 1231);
+		    return hash;
 	    }
 
 	    [

@@ -195,10 +195,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			/// </summary>
 			public override int hashCode()
 			{
-				int num = 1;
-				num = 31 * num + this.memberIndex;
-				num = 31 * num + this.parentIndex;
-				return num;
+				int hash = 1;
+				hash = 31 * hash + this.memberIndex;
+				hash = 31 * hash + this.parentIndex;
+				return hash;
 			}
 
 			[LineNumberTable(new byte[] { 72, 103, 130, 102, 130, 113, 130, 103, 113, 130, 113, 130 })]

@@ -216,16 +216,16 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
         })]
         public override int hashCode()
         {
-            int num = base.hashCode();
-            num = 31 * num + ((aggregationTypes != null) ? ((global::pritatix.lang.Object)aggregationTypes).GetHashCode() : 0);
-            num = 31 * num + ((attributes != null) ? ((global::pritatix.lang.Object)attributes).GetHashCode() : 0);
-            num = 31 * num + ((hierarchyProperties != null) ? ((global::pritatix.lang.Object)hierarchyProperties).GetHashCode() : 0);
-            num = 31 * num + ((resultMemberAlignment != null) ? resultMemberAlignment.GetHashCode() : 0);
-            num = 31 * num + ((readMode != null) ? readMode.GetHashCode() : 0);
+            int hash = base.hashCode();
+            hash = 31 * hash + ((aggregationTypes != null) ? ((global::pritatix.lang.Object)aggregationTypes).GetHashCode() : 0);
+            hash = 31 * hash + ((attributes != null) ? ((global::pritatix.lang.Object)attributes).GetHashCode() : 0);
+            hash = 31 * hash + ((hierarchyProperties != null) ? ((global::pritatix.lang.Object)hierarchyProperties).GetHashCode() : 0);
+            hash = 31 * hash + ((resultMemberAlignment != null) ? resultMemberAlignment.GetHashCode() : 0);
+            hash = 31 * hash + ((readMode != null) ? readMode.GetHashCode() : 0);
             // The boolean adds 0 when true and 1 when false; only consistency with equals matters,
             // not the direction.
-            num = 31 * num + (conditionalAggregationVisibility ? 0 : 1);
-            return num;
+            hash = 31 * hash + (conditionalAggregationVisibility ? 0 : 1);
+            return hash;
         }
 
         [LineNumberTable(new byte[]

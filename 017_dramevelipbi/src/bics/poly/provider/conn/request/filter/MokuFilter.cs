@@ -53,9 +53,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 			// The prime-31 pattern yields 31 plus the function's hash; a function hash of 5 gives
 			// 36. Filters that are equal always get the same hash, because both methods depend
 			// only on the function.
-			int num = 1;
-			num = 31 * num + ((filterFunction == null) ? 0 : filterFunction.GetHashCode());
-			return num;
+			int hash = 1;
+			hash = 31 * hash + ((filterFunction == null) ? 0 : filterFunction.GetHashCode());
+			return hash;
 		}
 
 		[LineNumberTable(new byte[] {

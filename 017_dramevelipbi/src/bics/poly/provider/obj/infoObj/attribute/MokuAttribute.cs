@@ -365,10 +365,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		})]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// A null id contributes 0, so such an attribute hashes to 31 * 1 + 0 = 31.
-			num = 31 * num + ((id != null) ? id.GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + ((id != null) ? id.GetHashCode() : 0);
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]

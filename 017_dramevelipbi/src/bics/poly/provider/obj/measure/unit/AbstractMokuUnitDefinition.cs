@@ -158,13 +158,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.unit
 		})]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// Standard 31-based combination over the same three fields equals compares, so equal
 			// objects hash alike.
-			num = 31 * num + (((object)position != null) ? ((object)position).GetHashCode() : 0);
-			num = 31 * num + ((text != null) ? ((object)text).GetHashCode() : 0);
-			num = 31 * num + (((object)type != null) ? ((object)type).GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + (((object)position != null) ? ((object)position).GetHashCode() : 0);
+			hash = 31 * hash + ((text != null) ? ((object)text).GetHashCode() : 0);
+			hash = 31 * hash + (((object)type != null) ? ((object)type).GetHashCode() : 0);
+			return hash;
 		}
 	}
 }

@@ -47,11 +47,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.value
 		}), HideFromReflection]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// Hashes only the key, in line with equals, so values with equal keys land in the same
 			// bucket; a null key hashes to 31.
-			num = 31 * num + ((this.getValue(Presentation.KEY) != null) ? this.getValue(Presentation.KEY).GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + ((this.getValue(Presentation.KEY) != null) ? this.getValue(Presentation.KEY).GetHashCode() : 0);
+			return hash;
 		}
 
 		[HideFromReflection, LineNumberTable(new byte[]

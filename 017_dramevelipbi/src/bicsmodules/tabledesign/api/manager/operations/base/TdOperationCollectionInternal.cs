@@ -136,14 +136,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [LineNumberTable(new byte[] { 159, 191, 114, 107, 134 })]
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationSubList getSubList(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdOperationGroupType groupType)
         {
-            object obj = (pritatix.util.List)this.operations.get((object)groupType);
-            if ((object)(pritatix.util.List)obj == null)
+            object list = (pritatix.util.List)this.operations.get((object)groupType);
+            if ((object)(pritatix.util.List)list == null)
             {
-                obj = new pritatix.util.ArrayList();
+                list = new pritatix.util.ArrayList();
             }
-            object obj2 = obj;
-            pritatix.util.List subList = obj2 as pritatix.util.List;
-            if (!(obj2 is pritatix.util.List) && obj2 != null)
+            object listObject = list;
+            pritatix.util.List subList = listObject as pritatix.util.List;
+            if (!(listObject is pritatix.util.List) && listObject != null)
             {
                 throw new pritatix.lang.IncompatibleClassChangeError("bali.util.List");
             }
@@ -169,14 +169,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         public virtual int size()
         {
             pritatix.util.Collection values = this.operations.values();
-            int num = 0;
+            int total = 0;
             pritatix.util.Iterator iterator = values.iterator();
             while (iterator.hasNext())
             {
                 pritatix.util.List list = (pritatix.util.List)iterator.next();
-                num += list.size();
+                total += list.size();
             }
-            return num;
+            return total;
         }
 
         // Goes by the set, so it stays in step with the map as long as both are changed together.
@@ -314,9 +314,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [LineNumberTable(new byte[] { 160, 94, 98, 127, 3 })]
         public override int hashCode()
         {
-            int num = 1;
-            num = 31 * num + ((this.operations != null) ? this.operations.GetHashCode() : 0);
-            return num;
+            int hash = 1;
+            hash = 31 * hash + ((this.operations != null) ? this.operations.GetHashCode() : 0);
+            return hash;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -27,20 +27,20 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		{
 			// The operation is filed in the new-lines map only when the inner collection accepted
 			// it, so a rejected add leaves the map unchanged.
-			int num = (this.operationCollection.add(e) ? 1 : 0);
+			int added = (this.operationCollection.add(e) ? 1 : 0);
 			object value = e.getValue();
-			bool flag;
-			if (num != 0)
+			bool isCharacteristicLine;
+			if (added != 0)
 			{
 				// Only operations whose address points at a characteristic line count as new-line
 				// operations; other addresses are never filed.
-				flag = (e.getAddress().getAddress() is global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristic);
+				isCharacteristicLine = (e.getAddress().getAddress() is global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristic);
 			}
 			else
 			{
-				flag = false;
+				isCharacteristicLine = false;
 			}
-			if (flag)
+			if (isCharacteristicLine)
 			{
 				// Only the AFTER and BEFORE positions have buckets in the new-lines map, so any
 				// other value is stored in the collection but not filed.
@@ -48,35 +48,35 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 				{
 					global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristic itdCharacteristic = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristic)e.getAddress().getAddress();
 					global::pritatix.util.Map map = (global::pritatix.util.Map)this.newLinesMap.get(value);
-					object obj2 = (global::pritatix.util.List)map.get(itdCharacteristic);
+					object lines = (global::pritatix.util.List)map.get(itdCharacteristic);
 					// The list for a characteristic is created on first use, so each
 					// characteristic and position pair keeps one list in the order operations were
 					// added.
-					if (obj2 == null)
+					if (lines == null)
 					{
-						obj2 = new global::pritatix.util.ArrayList();
-						map.put(itdCharacteristic, obj2);
+						lines = new global::pritatix.util.ArrayList();
+						map.put(itdCharacteristic, lines);
 					}
-					object obj3 = obj2;
-					object obj4 = e;
-					object obj5 = obj3;
-					global::pritatix.util.List list = obj5 as global::pritatix.util.List;
-					bool flag3 = !(obj5 is global::pritatix.util.List);
-					if (flag3)
+					object linesRef = lines;
+					object operation = e;
+					object castSource = linesRef;
+					global::pritatix.util.List list = castSource as global::pritatix.util.List;
+					bool mismatch = !(castSource is global::pritatix.util.List);
+					if (mismatch)
 					{
-						flag3 = !(obj5 == null);
-						if (flag3)
+						mismatch = !(castSource == null);
+						if (mismatch)
 						{
 							throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.List");
 						}
 					}
-					list.add(obj4);
+					list.add(operation);
 					// Both paths return the inner collection's result; filing in the new-lines map
 					// never changes the return value.
-					return num != 0;
+					return added != 0;
 				}
 			}
-			return num != 0;
+			return added != 0;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -173,9 +173,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			{
 				// The removed name is used as the key for the reverse map so that both directions
 				// stay in step.
-				object obj = this.opToStringMap.remove(op);
+				object operationName = this.opToStringMap.remove(op);
 				global::pritatix.util.Map map = this.stringToOpMap;
-				map.remove(obj);
+				map.remove(operationName);
 			}
 		}
 
@@ -402,16 +402,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		})]
 		public virtual bool addAll(global::pritatix.util.Collection c)
 		{
-			int num = 0;
+			int added = 0;
 			global::pritatix.util.Iterator iterator = c.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation tableDesignOperation = (global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation)iterator.next();
 				// The result is true if at least one operation was accepted; the loop keeps going
 				// after the first success.
-				num = ((!this.add(tableDesignOperation)) ? num : 1);
+				added = ((!this.add(tableDesignOperation)) ? added : 1);
 			}
-			return num != 0;
+			return added != 0;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -458,8 +458,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		{
 			// When at least one element was removed, names and new-line entries are dropped for
 			// every element of the argument, including ones that were not present.
-			int num = (this.operationCollection.removeAll(c) ? 1 : 0);
-			if (num != 0)
+			int removed = (this.operationCollection.removeAll(c) ? 1 : 0);
+			if (removed != 0)
 			{
 				global::pritatix.util.Iterator iterator = c.iterator();
 				while (iterator.hasNext())
@@ -469,7 +469,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 					this.removeFromNewLinesMap(o);
 				}
 			}
-			return num != 0;
+			return removed != 0;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -588,12 +588,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		})]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// The hash uses the name maps and the inner collection but not the new-lines map,
 			// matching what equals compares.
-			num = 31 * num + (int)((this.opToStringMap != null) ? ((global::pritatix.lang.Object)this.opToStringMap).GetHashCode() : 0);
-			num = 31 * num + (int)((this.operationCollection != null) ? ((global::pritatix.lang.Object)this.operationCollection).GetHashCode() : 0);
-			return 31 * num + (int)((this.stringToOpMap != null) ? ((global::pritatix.lang.Object)this.stringToOpMap).GetHashCode() : 0);
+			hash = 31 * hash + (int)((this.opToStringMap != null) ? ((global::pritatix.lang.Object)this.opToStringMap).GetHashCode() : 0);
+			hash = 31 * hash + (int)((this.operationCollection != null) ? ((global::pritatix.lang.Object)this.operationCollection).GetHashCode() : 0);
+			return 31 * hash + (int)((this.stringToOpMap != null) ? ((global::pritatix.lang.Object)this.stringToOpMap).GetHashCode() : 0);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -81,9 +81,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
 		public override string ToString()
 		{
 			pritatix.lang.StringBuilder stringBuilder = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object) this.getLineAddressType().ToString())).append(" (");
-			pritatix.lang.Object obj = (pritatix.lang.Object) this.lineElement;
+			pritatix.lang.Object element = (pritatix.lang.Object) this.lineElement;
 			
-			return stringBuilder.append(obj.ToString()).append(")").ToString();
+			return stringBuilder.append(element.ToString()).append(")").ToString();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,9 +138,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
 		public TdHeaderLine(ITdLineAddress lineElement, bool opposite)
 			: base()
 		{
-			bool flag = opposite;
+			bool isOpposite = opposite;
 			this.lineElement = lineElement;
-			this.opposite = flag;
+			this.opposite = isOpposite;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -320,18 +320,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private int getTotalNumberOfPresentations(TdAxis axis)
 		{
-			int num = 1;
+			int total = 1;
 			for (Iterator it = matrixInformation.getCharacteristicsOnQueryView(axis).iterator(); it.hasNext();  )
 			{
 				ITdCharacteristicNatural naturalCharacteristic = (ITdCharacteristicNatural) it.next();
 				int numberOfPresentations = matrixInformation.getNumberOfPresentations(naturalCharacteristic) - 1;
 				if (numberOfPresentations > 0)
 				{
-					num += numberOfPresentations;
+					total += numberOfPresentations;
 				}
 			}
 
-			return num;
+			return total;
 		}
 		
 		

@@ -93,12 +93,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		})]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// Standard 31-based combination; for example name hash 5 and type hash 7 give
 			// (31*1+5)*31+7 = 1123. A null part counts as 0.
-			num = 31 * num + ((name != null) ? name.GetHashCode() : 0);
-			num = 31 * num + (((object)type != null) ? type.GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + ((name != null) ? name.GetHashCode() : 0);
+			hash = 31 * hash + (((object)type != null) ? type.GetHashCode() : 0);
+			return hash;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

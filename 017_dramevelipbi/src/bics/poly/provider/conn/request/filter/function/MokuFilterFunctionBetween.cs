@@ -74,13 +74,13 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 		[LineNumberTable(new byte[] {12, 98, 127, 3, 127, 3, 127, 3, 127, 3, 127, 3, 108})]
 		public override int hashCode()
 		{
-			int num = 1;
-			num = 31 * num + ((this.start != null) ? this.start.GetHashCode() : 0);
-			num = 31 * num + ((this.startSelectionType != null) ? this.startSelectionType.GetHashCode() : 0);
-			num = 31 * num + ((this.end != null) ? this.end.GetHashCode() : 0);
-			num = 31 * num + ((this.endSelectionType != null) ? this.endSelectionType.GetHashCode() : 0);
-			num = 31 * num + ((this.polyOperator != null) ? this.polyOperator.GetHashCode() : 0);
-			return 31 * num + base.hashCode();
+			int hash = 1;
+			hash = 31 * hash + ((this.start != null) ? this.start.GetHashCode() : 0);
+			hash = 31 * hash + ((this.startSelectionType != null) ? this.startSelectionType.GetHashCode() : 0);
+			hash = 31 * hash + ((this.end != null) ? this.end.GetHashCode() : 0);
+			hash = 31 * hash + ((this.endSelectionType != null) ? this.endSelectionType.GetHashCode() : 0);
+			hash = 31 * hash + ((this.polyOperator != null) ? this.polyOperator.GetHashCode() : 0);
+			return 31 * hash + base.hashCode();
 		}
 
 		[LineNumberTable(new byte[] {24, 103, 130, 102, 130, 113, 130, 103, 107, 107, 130, 118, 130, 107, 107, 130, 118, 130, 107, 107, 130, 118, 130, 113, 130, 107, 107, 130, 118, 162})]

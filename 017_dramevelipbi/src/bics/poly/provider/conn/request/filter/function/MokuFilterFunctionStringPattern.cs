@@ -133,14 +133,14 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = 1;
+			int hash = 1;
 			// This uses the list's own hash, while equals uses snippetsEquals. Patterns that
 			// equals treats as equal can still hash differently if their snippet objects hash
 			// differently.
-			num = 31 * num + ((this.patternSequence == null) ? 0 : this.patternSequence.GetHashCode());
-			num = 31 * num + ((this.lowSelectionType == null) ? 0 : this.lowSelectionType.GetHashCode());
-			num = 31 * num + ((this.polyOperator == null) ? 0 : this.polyOperator.GetHashCode());
-			return 31 * num + base.hashCode();
+			hash = 31 * hash + ((this.patternSequence == null) ? 0 : this.patternSequence.GetHashCode());
+			hash = 31 * hash + ((this.lowSelectionType == null) ? 0 : this.lowSelectionType.GetHashCode());
+			hash = 31 * hash + ((this.polyOperator == null) ? 0 : this.polyOperator.GetHashCode());
+			return 31 * hash + base.hashCode();
 		}
 
 		[LineNumberTable(new byte[]

@@ -101,11 +101,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 		[LineNumberTable(new byte[] { 38, 103, 127, 3 })]
 		public override int hashCode()
 		{
-			int num = base.hashCode();
+			int hash = base.hashCode();
 			// Standard 31-multiplier combine, with a null key adding 0; it stays consistent with
 			// equals, which compares the same key after the base fields.
-			num = 31 * num + ((attributeKey != null) ? ((object)attributeKey).GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + ((attributeKey != null) ? ((object)attributeKey).GetHashCode() : 0);
+			return hash;
 		}
 
 		[LineNumberTable(new byte[]

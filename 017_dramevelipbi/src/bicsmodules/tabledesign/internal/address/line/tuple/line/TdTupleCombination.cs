@@ -183,8 +183,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 			Iterator iterator = this.getNaturalElements().values().iterator();
 			while (iterator.hasNext())
 			{
-				object obj = iterator.next();
-				ITdTupleElementNatural tdTupleElementNatural = (ITdTupleElementNatural)obj;
+				object element = iterator.next();
+				ITdTupleElementNatural tdTupleElementNatural = (ITdTupleElementNatural)element;
 				arrayList.add(tdTupleElementNatural.getCharacteristic());
 			}
 			if (this.getVirtualElement() != null)

@@ -219,8 +219,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 						// A characteristic absent from the opposite axis yields -1, which enters
 						// the set like any other index and so still takes part in the adjacency
 						// check.
-						int num = characteristicsOnQueryView.indexOf(iTdCharacteristicNatural);
-						treeSet.add(global::pritatix.lang.Integer.valueOf(num));
+						int position = characteristicsOnQueryView.indexOf(iTdCharacteristicNatural);
+						treeSet.add(global::pritatix.lang.Integer.valueOf(position));
 					}
 				}
 				global::pritatix.util.Iterator iterator2 = set.iterator();
@@ -229,8 +229,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 					global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural iTdCharacteristicNatural2 = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)iterator2.next();
 					// Indices go into a TreeSet, so duplicates collapse and iteration is
 					// ascending; the check below relies on both.
-					int num2 = characteristicsOnQueryView.indexOf(iTdCharacteristicNatural2);
-					treeSet.add(global::pritatix.lang.Integer.valueOf(num2));
+					int position = characteristicsOnQueryView.indexOf(iTdCharacteristicNatural2);
+					treeSet.add(global::pritatix.lang.Integer.valueOf(position));
 				}
 				// With no natural elements and no virtual element, nothing can be placed, so no
 				// axis is reported.

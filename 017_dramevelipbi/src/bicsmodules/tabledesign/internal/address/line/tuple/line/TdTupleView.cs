@@ -105,18 +105,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 				[NameSig("toString", "()Lbali.lang.String;")]
 				public override string ToString()
 				{
-						int num = 0;
+						int written = 0;
 						global::pritatix.lang.StringBuilder stringBuilder = new global::pritatix.lang.StringBuilder();
 						stringBuilder.append("[");
 						global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[] array = this.naturalElements;
 						for (int i = 0; i < array.Length; i++)
 						{
 								global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural iTdTupleElementNatural = array[i];
-								num++;
+								written++;
 								stringBuilder.append(iTdTupleElementNatural.ToString());
-								// The separator is added only between natural elements; num counts
+								// The separator is added only between natural elements; written counts
 								// those already written.
-								if (this.naturalElements.Length > num)
+								if (this.naturalElements.Length > written)
 								{
 										stringBuilder.append(", ");
 								}
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 								// The separator before the virtual element is needed only when
 								// natural elements precede it. Output looks like "[a, b, pos
 								// addr]".
-								if (num > 0)
+								if (written > 0)
 								{
 										stringBuilder.append(", ");
 								}
@@ -170,27 +170,27 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 				public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural getNaturalTupleElement(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural naturalCharacteristic)
 				{
 						global::pritatix.util.List characteristics = this.getCharacteristics();
-						int num = characteristics.indexOf(naturalCharacteristic);
+						int index = characteristics.indexOf(naturalCharacteristic);
 						// The position in the opposite axis's characteristic list doubles as the
 						// index into naturalElements. A characteristic beyond the stored elements,
 						// or an empty element array, yields null rather than an exception.
-						if (num >= this.getNaturalElementCount() || this.getNaturalElementCount() == 0)
+						if (index >= this.getNaturalElementCount() || this.getNaturalElementCount() == 0)
 						{
 								return null;
 						}
 						// If no characteristics are listed on the opposite axis, the first element
 						// stands in for any requested characteristic. An unknown characteristic
 						// against a non-empty list is treated as a broken state.
-						if (num == -1 && characteristics.isEmpty())
+						if (index == -1 && characteristics.isEmpty())
 						{
 								global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural result = this.naturalElements[0];
 								return result;
 						}
-						if (num == -1)
+						if (index == -1)
 						{
 								throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException());
 						}
-						return this.naturalElements[num];
+						return this.naturalElements[index];
 				}
 
 				[MethodImpl(MethodImplOptions.NoInlining)]
@@ -310,12 +310,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 				})]
 				public override int hashCode()
 				{
-						int num = 1;
+						int hash = 1;
 						// Combines the two parts with the usual 31-multiplier scheme, starting
 						// from 1.
-						num = 31 * num + ((this.naturalElements != null) ? global::pritatix.util.Arrays.GetHashCode((object[])this.naturalElements) : 0);
-						num = 31 * num + ((this.getVirtualElement() != null) ? this.getVirtualElement().GetHashCode() : 0);
-						return num;
+						hash = 31 * hash + ((this.naturalElements != null) ? global::pritatix.util.Arrays.GetHashCode((object[])this.naturalElements) : 0);
+						hash = 31 * hash + ((this.getVirtualElement() != null) ? this.getVirtualElement().GetHashCode() : 0);
+						return hash;
 				}
 
 				[MethodImpl(MethodImplOptions.NoInlining)]

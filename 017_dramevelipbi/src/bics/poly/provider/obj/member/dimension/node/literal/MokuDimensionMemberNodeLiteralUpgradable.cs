@@ -401,11 +401,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal {
 		[IKVM.Attributes.LineNumberTable(new byte[]{160, 122, 98, 127, 8})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode() {
-			int num = 1;
+			int hash = 1;
 			// The hash depends on the current node, so it changes when tryToUpgrade replaces node.
 			// Sets or maps keyed by this object can lose it after an upgrade.
-			num = 31 * num + ((node != null) ? ((object)((IMokuDimensionMemberNode)node)).GetHashCode() : 0);
-			return num;
+			hash = 31 * hash + ((node != null) ? ((object)((IMokuDimensionMemberNode)node)).GetHashCode() : 0);
+			return hash;
 		}
 		
 		[IKVM.Attributes.LineNumberTable(new byte[]{160, 129, 103, 130, 102, 130, 107, 107, 130, 148, 103, 107, 107, 130, 123, 130})]

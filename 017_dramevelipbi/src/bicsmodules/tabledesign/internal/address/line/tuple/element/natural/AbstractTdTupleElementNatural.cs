@@ -99,8 +99,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		// deserializer; nodeTypeName is ignored for leaves.
 		public static AbstractTdTupleElementNatural getInstance(string key, string nodeTypeName, bool isLeaf, ITdCharacteristicNatural naturalCharacteristic)
 		{
-			int flag = isLeaf ? 1 : 0;
-			if (flag != 0)
+			int leaf = isLeaf ? 1 : 0;
+			if (leaf != 0)
 			{
 				return new TdTupleElementNaturalLeafLiteral(key, naturalCharacteristic);
 			}
@@ -228,9 +228,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		// equals so equal elements hash alike.
 		public override int hashCode()
 		{
-			int num = base.hashCode();
-			num = 31 * num + ((this.getKey() != null) ? this.getKey().GetHashCode() : 0);
-			return 31 * num + ((this.getNodeType() != null) ? this.getNodeType().GetHashCode() : 0);
+			int hash = base.hashCode();
+			hash = 31 * hash + ((this.getKey() != null) ? this.getKey().GetHashCode() : 0);
+			return 31 * hash + ((this.getNodeType() != null) ? this.getNodeType().GetHashCode() : 0);
 		}
 
 		public override bool equals(System.Object obj)

@@ -96,10 +96,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 			// construction.
 			if (hashCodeCache == -1)
 			{
-				int num = 1;
+				int hash = 1;
 				// Example: a characteristic hash of 7 gives 31 * 1 + 7 = 38.
-				num = 31 * num + ((naturalCharacteristic != null) ? naturalCharacteristic.GetHashCode() : 0);
-				hashCodeCache = num;
+				hash = 31 * hash + ((naturalCharacteristic != null) ? naturalCharacteristic.GetHashCode() : 0);
+				hashCodeCache = hash;
 			}
 			return hashCodeCache;
 		}

@@ -46,9 +46,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         // Equal names give equal hashes, which matches equals.
         public override int hashCode()
         {
-            int num = 1;
-            num = 31 * num + ((this.nodeTypeName == null) ? 0 : ((object)this.nodeTypeName).GetHashCode());
-            return num;
+            int hash = 1;
+            hash = 31 * hash + ((this.nodeTypeName == null) ? 0 : ((object)this.nodeTypeName).GetHashCode());
+            return hash;
         }
 
         public override bool equals(object obj)

@@ -165,9 +165,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 			}
 			else
 			{
-				// num acts as a flag: it becomes 1 as soon as any line of the container also lies
+				// overlaps acts as a flag: it becomes 1 as soon as any line of the container also lies
 				// in the span, and the loop stops there.
-				int num = 0;
+				int overlaps = 0;
 				ITdIntegerSet lines = lineContainer.getLines();
 				Iterator iterator = lines.iterator();
 				while (iterator.hasNext())
@@ -175,13 +175,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 					Integer value = (Integer)iterator.next();
 					if (resultSpan != null && resultSpan.getLines().contains(value))
 					{
-						num = 1;
+						overlaps = 1;
 						break;
 					}
 				}
 				// The span replaces the container only when they overlap; with no span or no
 				// shared line the container is returned unchanged.
-				if (resultSpan != null && num != 0)
+				if (resultSpan != null && overlaps != 0)
 				{
 					result = resultSpan;
 				}
@@ -261,9 +261,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		[LineNumberTable(new byte[] { 160, 87, 98, 127, 3 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			int num = 1;
-			num = 31 * num + ((this.baseFunctionality != null) ? this.baseFunctionality.hashCode() : 0);
-			return num;
+			int hash = 1;
+			hash = 31 * hash + ((this.baseFunctionality != null) ? this.baseFunctionality.hashCode() : 0);
+			return hash;
 		}
 
 		[LineNumberTable(new byte[] { 160, 94, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130, 113, 130 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -305,8 +305,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 						}
 						// Aggregation types are compared by reference, so equality relies on each
 						// type being a single shared instance.
-						bool flag7 = this.type != tdTupleElementResult.type;
-						result = ((!flag7) ? true : false);
+						bool typeDiffers = this.type != tdTupleElementResult.type;
+						result = ((!typeDiffers) ? true : false);
 					}
 				}
 			}
