@@ -32,16 +32,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 	    ]
 	    internal TdCellStyleFont(bool isBold, bool isItalic, pritatix.awt.Color color, int size)
 	    {
-		    bool flag = isBold;
-		    bool flag2 = isItalic;
+		    bool bold = isBold;
+		    bool italic = isItalic;
 		    TdCellStyleFont cellStyleFont = this;
 		    // A null color or a size of -1 is rejected with IllegalArgumentException.
 		    if (color == null || size == -1)
 		    {
 			    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
 		    }
-		    this.bold = flag ? true : false;
-		    this.italic = flag2 ? true : false;
+		    this.bold = bold ? true : false;
+		    this.italic = italic ? true : false;
 		    this.fontColor = color;
 		    this.fontSize = size;
 	    }
@@ -163,8 +163,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 						    }
 						    else
 						    {
-							    bool flag8 = this.italic != cellStyleFont.italic;
-							    result = !flag8;
+							    bool italicDiffers = this.italic != cellStyleFont.italic;
+							    result = !italicDiffers;
 						    }
 					    }
 				    }

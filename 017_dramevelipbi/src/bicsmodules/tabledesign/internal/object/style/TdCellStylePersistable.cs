@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 			TdStyleType tdStyleType = TdStyleType.getEnum(domReader.getAttributeString(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.subType.ToString()));
 			pritatix.awt.Color color = null;
 			TdCellStyleFont tdCellStyleFont = null;
-			int num = 0;
+			int noStyle = 0;
 			// Elements may come in any order and unknown ones are skipped. If an element repeats,
 			// the last one read wins.
 			if (domReader.hasChildren()) {
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 					if (pritatix.lang.String.instancehelper_equals(name, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.NO_STYLE_DEFINITION.ToString())) {
 						// The element's content is not read: its presence alone marks the style as
 						// having no definition.
-						num = 1;
+						noStyle = 1;
 					}
 					// The font is read only when FONT_STYLE has children. An empty FONT_STYLE
 					// leaves the font null, which makes a defined style read back as null.
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 				// so a style element without children leaves the reader's depth unchanged.
 				domReader.childrenCompleted();
 			}
-			if (num == 0) {
+			if (noStyle == 0) {
 				// A style without the no-definition marker is built only when name, type, colour
 				// and font were all read; if any one is missing the whole style reads back as null
 				// rather than partly filled.

@@ -77,12 +77,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 				for (int i = 0; i < tupleCount; i++)
 				{
 					IRsAxisTuple tuple = axis.getTuple(i);
-					int num = this.commonNumberOfElements(tuple, characteristicsOnQueryView);
+					int commonCount = this.commonNumberOfElements(tuple, characteristicsOnQueryView);
 					if (tuple.size() != 0)
 					{
-						abstractTableDesignRsAxisTuple = this.createTupleView(tuple, tdAxis, characteristicsOnQueryView, abstractTableDesignRsAxisTuple, num);
+						abstractTableDesignRsAxisTuple = this.createTupleView(tuple, tdAxis, characteristicsOnQueryView, abstractTableDesignRsAxisTuple, commonCount);
 						((ITdRsAxisTuple[])this.tupleList.@get(tdAxis))[i + startIndexForTuples] = abstractTableDesignRsAxisTuple;
-						this.addLineRanges(tuple, abstractTableDesignRsAxisTuple, tdAxis, characteristicsOnQueryView, num);
+						this.addLineRanges(tuple, abstractTableDesignRsAxisTuple, tdAxis, characteristicsOnQueryView, commonCount);
 					}
 				}
 				this.addPlanningTuples(characteristicsOnQueryView, tdAxis, startIndexForPlanningTuples, planningLineCount);
@@ -99,8 +99,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// </summary>
 		private int commonNumberOfElements(IRsAxisTuple rsAxisTuple, pritatix.util.List characteristics)
 		{
-			int num = characteristics.size();
-			for (int i = num - 1; i >= 0; i += -1)
+			int count = characteristics.size();
+			for (int i = count - 1; i >= 0; i += -1)
 			{
 				IRsAxisTupleElement element = rsAxisTuple.getElement(i);
 				IRsAxisTuple firstTuple = element.getFirstTuple();
@@ -119,13 +119,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// </summary>
 		public AbstractTableDesignRsAxisTuple createTupleView(IRsAxisTuple rsAxisTuple, TdAxis axis, pritatix.util.List characteristics, AbstractTableDesignRsAxisTuple lastTupleView, int firstDifferentCharacteristicIndex)
 		{
-			int num = characteristics.size();
+			int count = characteristics.size();
 			ITdTupleElementNatural[] array;
 			ITableDesignRsAxisTupleElement[] array2;
 			if (lastTupleView == null)
 			{
-				array = new ITdTupleElementNatural[num];
-				array2 = new ITableDesignRsAxisTupleElement[num];
+				array = new ITdTupleElementNatural[count];
+				array2 = new ITableDesignRsAxisTupleElement[count];
 			}
 			else
 			{
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 				tdTupleElementResult = (TdTupleElementResult)array[firstDifferentCharacteristicIndex - 1];
 			}
 			TableDesignRsAxisTupleWithoutVirtual tableDesignRsAxisTupleWithoutVirtual = new TableDesignRsAxisTupleWithoutVirtual(this.matrixInformation, axis, rsAxisTuple, array, array2);
-			for (int i = firstDifferentCharacteristicIndex; i < num; i++)
+			for (int i = firstDifferentCharacteristicIndex; i < count; i++)
 			{
 				ITdCharacteristicNatural characteristic = (ITdCharacteristicNatural)characteristics.get(i);
 				IQvCharacteristicMember characteristicMember = rsAxisTuple.getElement(i).getCharacteristicMember();
@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 			// The flag is true right after a result element. Further non-structure result elements
 			// in the same tuple then only extend resultSpanInclusionRanges and are not added to
 			// tupleLineRanges.
-			bool flag = false;
+			bool inResult = false;
 			for (int i = firstDifferentCharacteristicIndex; i < count; i++)
 			{
 				IRsAxisTupleElement element = rsAxisTuple.getElement(i);
@@ -221,29 +221,29 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 					{
 						tdLineRangeContainer.add(iTdLineRange);
 					}
-					if (flag && !(characteristicMember is IQvStructureMember))
+					if (inResult && !(characteristicMember is IQvStructureMember))
 					{
 						continue;
 					}
-					flag = true;
+					inResult = true;
 				}
 				else
 				{
-					flag = false;
+					inResult = false;
 					// The lines of a regular member at position i mark one group of the
 					// characteristic at position i+1. The last characteristic has no next group to
 					// bound.
-					int num2 = i + 1;
-					if (num2 < count)
+					int nextIndex = i + 1;
+					if (nextIndex < count)
 					{
 						TdLineRangeContainer[] array = (TdLineRangeContainer[])this.groupLineRanges.@get(axis.opposite());
-						if (array[num2] == null)
+						if (array[nextIndex] == null)
 						{
-							array[num2] = new TdLineRangeContainer(iTdLineRange);
+							array[nextIndex] = new TdLineRangeContainer(iTdLineRange);
 						}
 						else
 						{
-							array[num2].add(iTdLineRange);
+							array[nextIndex].add(iTdLineRange);
 						}
 					}
 				}
@@ -283,9 +283,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 				int tupleCount = this.matrixInformation.getTupleCount(axis.opposite());
 				if (tupleCount > 0)
 				{
-					int num = ((pritatix.lang.Integer)this.fixedCount.@get(axis.opposite())).intValue();
-					int endLine = num + tupleCount - 1;
-					ITdLineRange v = new TdLineRange(num, endLine, axis.opposite());
+					int startLine = ((pritatix.lang.Integer)this.fixedCount.@get(axis.opposite())).intValue();
+					int endLine = startLine + tupleCount - 1;
+					ITdLineRange v = new TdLineRange(startLine, endLine, axis.opposite());
 					((TdLineRangeContainer[])this.groupLineRanges.@get(axis))[0] = new TdLineRangeContainer(v);
 				}
 			}
@@ -373,23 +373,23 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 				ITdTupleElementNatural iTdTupleElementNatural = ((ITdTupleView)tupleView).getNaturalTupleElement(i);
 				if (!((HashMap)this.tupleLineRanges.@get(axis)).containsKey(iTdTupleElementNatural))
 				{
-					int num;
-					int num2;
+					int startLine;
+					int endLine;
 					// With BOTTOM, the lines start after the fixed lines and the result tuples.
 					// For example, fixedCount 1, 3 tuples and 2 new-entry lines give lines 4 and
 					// 5. With TOP, they start right after the fixed lines.
 					if (this.matrixInformation.getNewLinesPosition() == SharedMetadataParameter.NEW_LINES_POSITION_Value.BOTTOM)
 					{
-						num = ((pritatix.lang.Integer)this.fixedCount.@get(axis)).intValue() + this.matrixInformation.getTupleCount(axis);
-						num2 = num + this.matrixInformation.getPlanningLineCount(axis);
+						startLine = ((pritatix.lang.Integer)this.fixedCount.@get(axis)).intValue() + this.matrixInformation.getTupleCount(axis);
+						endLine = startLine + this.matrixInformation.getPlanningLineCount(axis);
 					}
 					else
 					{
-						num = ((pritatix.lang.Integer)this.fixedCount.@get(axis)).intValue();
-						num2 = num + this.matrixInformation.getPlanningLineCount(axis);
+						startLine = ((pritatix.lang.Integer)this.fixedCount.@get(axis)).intValue();
+						endLine = startLine + this.matrixInformation.getPlanningLineCount(axis);
 					}
 					TdLineRangeContainer tdLineRangeContainer = null;
-					for (int j = num; j < num2; j++)
+					for (int j = startLine; j < endLine; j++)
 					{
 						if (tdLineRangeContainer == null)
 						{

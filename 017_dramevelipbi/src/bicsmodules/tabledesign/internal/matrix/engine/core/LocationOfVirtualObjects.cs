@@ -118,14 +118,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core {
         }), NameSig("toString", "()Lbali.lang.String;")]
         public override string ToString() {
             StringBuilder stringBuilder = new StringBuilder();
-            string text = "";
+            string separator = "";
             int[] array = virtualLineArray;
             int count = array.Length;
             for (int i = 0; i < count; i++) {
                 int i2 = array[i];
-                stringBuilder.append(text);
+                stringBuilder.append(separator);
                 stringBuilder.append(i2);
-                text = ", ";
+                separator = ", ";
             }
             return stringBuilder.ToString();
         }

@@ -87,10 +87,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
             {
                 return 0;
             }
-            int num = compareLineNumber(first, second);
-            if (num != 0)
+            int byNumber = compareLineNumber(first, second);
+            if (byNumber != 0)
             {
-                return num;
+                return byNumber;
             }
             // Two real lines with the same number count as equal; only inserted lines are ordered
             // further.
@@ -98,10 +98,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
             {
                 return 0;
             }
-            int num2 = compareLineType(first, second);
-            if (num2 != 0)
+            int byType = compareLineType(first, second);
+            if (byType != 0)
             {
-                return num2;
+                return byType;
             }
             if (first is ITdLineComparableVirtual && second is ITdLineComparableVirtual)
             {

@@ -61,9 +61,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		[IKVM.Attributes.LineNumberTable(new byte[] {81, 112, 39, 200})]
 		public virtual void putAll(object[] arr)
 		{
-			foreach (object num in arr)
+			foreach (object element in arr)
 			{
-				put(num);
+				put(element);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -76,11 +76,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			{
 				return 0;
 			}
-			int num = comparator == null ? ((IComparable)key).CompareTo(node.key) : comparator.compare(key, node.key);
+			int comparison = comparator == null ? ((IComparable)key).CompareTo(node.key) : comparator.compare(key, node.key);
 
 			// Equal keys count the left subtree plus the node itself only when inclusive. For a
 			// key greater than the node, the left subtree and the node all sort below it.
-			return num < 0 ? getHeadSetSize(node.left, key, inclusive != 0) : (num > 0 ? 1 + node.getLeftSize() + getHeadSetSize(node.right, key, inclusive != 0) : (inclusive != 0 ? 1 + node.getLeftSize() : 0 + node.getLeftSize()));
+			return comparison < 0 ? getHeadSetSize(node.left, key, inclusive != 0) : (comparison > 0 ? 1 + node.getLeftSize() + getHeadSetSize(node.right, key, inclusive != 0) : (inclusive != 0 ? 1 + node.getLeftSize() : 0 + node.getLeftSize()));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/binaryTree/SubSetSumBinaryTree<TT;>.Entry<TT;>;TT;I)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/binaryTree/SubSetSumBinaryTree<TT;>.Entry<TT;>;")]
@@ -96,13 +96,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			{
 				return new SubSetSumBinaryTree.Entry(this, key);
 			}
-			int num = comparator == null ? ((IComparable)key).CompareTo(node.key) : comparator.compare(key, node.key);
+			int comparison = comparator == null ? ((IComparable)key).CompareTo(node.key) : comparator.compare(key, node.key);
 
-			if (num < 0)
+			if (comparison < 0)
 			{
 				node.left = put(node.left, key, depth + 1);
 			}
-			else if (num > 0)
+			else if (comparison > 0)
 			{
 				node.right = put(node.right, key, depth + 1);
 			}
@@ -154,17 +154,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/binaryTree/SubSetSumBinaryTree<TT;>.Entry<TT;>;I)I")]
 		private int getDepthFromNode(SubSetSumBinaryTree.Entry node, int depth)
 		{
-			int num = depth;
-			int num2 = depth;
+			int leftDepth = depth;
+			int rightDepth = depth;
 			if (node.left != null)
 			{
-				num = getDepthFromNode(node.left, depth + 1);
+				leftDepth = getDepthFromNode(node.left, depth + 1);
 			}
 			if (node.right != null)
 			{
-				num2 = getDepthFromNode(node.right, depth + 1);
+				rightDepth = getDepthFromNode(node.right, depth + 1);
 			}
-			return pritatix.lang.Math.max(num, num2);
+			return pritatix.lang.Math.max(leftDepth, rightDepth);
 		}
 		[IKVM.Attributes.LineNumberTable(new byte[] {117, 98, 135, 98, 101, 107, 98, 103, 100, 101, 103, 108, 103, 98, 231, 54, 227, 77})]
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/binaryTree/SubSetSumBinaryTree<TT;>.Entry<TT;>;)I")]
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		{
 			SubSetSumBinaryTree.Entry node = root;
 			SubSetSumBinaryTree.Entry leftNode = node.right;
-			int num = 0;
+			int length = 0;
 			// Each right rotation lifts the left child into the list, and the walk only moves on
 			// when there is no left child. Every node is counted once.
 			while (leftNode != null)
@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 				{
 					node = leftNode;
 					leftNode = leftNode.right;
-					++num;
+					++length;
 				}
 				else
 				{
@@ -192,19 +192,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 					node.right = rotate;
 				}
 			}
-			return num;
+			return length;
 		}
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/binaryTree/SubSetSumBinaryTree<TT;>.Entry<TT;>;I)V")]
 		[IKVM.Attributes.LineNumberTable(new byte[] {160, 74, 98, 103, 103, 7, 200})]
 		private void applySize(SubSetSumBinaryTree.Entry root, int size)
 		{
 			SubSetSumBinaryTree.Entry node = root;
-			int num = size;
-			while (num > 0)
+			int remaining = size;
+			while (remaining > 0)
 			{
 				node = node.right;
-				node.size = num;
-				num += -1;
+				node.size = remaining;
+				remaining += -1;
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -214,15 +214,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		{
 			// The first pass handles the nodes beyond a perfect tree. For size 10:
 			// floorLog2(11)=3, so 11-8=3 rotations, leaving 7 = 2^3-1.
-			int num = ((int)(size + 1 - pritatix.lang.Math.pow(2.0, (double)floorLog2(size + 1))));
-			compress(root, num);
-			int num2 = size - num;
+			int leaves = ((int)(size + 1 - pritatix.lang.Math.pow(2.0, (double)floorLog2(size + 1))));
+			compress(root, leaves);
+			int remaining = size - leaves;
 			// Each later pass halves the list, for example 7 gives 3 and then 1, building complete
 			// levels.
-			while (num2 > 1)
+			while (remaining > 1)
 			{
-				compress(root, ((int)pritatix.lang.Math.floor((double)num2 / 2)));
-				num2 = ((int)pritatix.lang.Math.floor((double)num2 / 2));
+				compress(root, ((int)pritatix.lang.Math.floor((double)remaining / 2)));
+				remaining = ((int)pritatix.lang.Math.floor((double)remaining / 2));
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -241,8 +241,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		private void compress(SubSetSumBinaryTree.Entry root, int count)
 		{
 			SubSetSumBinaryTree.Entry node = root;
-			int num = 1;
-			while (num <= count)
+			int step = 1;
+			while (step <= count)
 			{
 				SubSetSumBinaryTree.Entry first = node.right;
 				node.right = first.right;
@@ -251,7 +251,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 				// node's size is then recomputed from its new children.
 				node.size = first.size;
 				first.right = node.left;
-				num++;
+				step++;
 				first.size = 1 + ((first.left != null) ? first.left.size : 0) + ((first.right != null) ? first.right.size : 0);
 				node.left = first;
 			}
