@@ -111,11 +111,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		{
 			// Returns a copy, so callers that change the array leave allValues intact.
 			var qvCharacteristicResultAggregationTypeArray = allValues;
-			int num = 0;
-			int num2;
-			QvCharacteristicResultAggregationType[] qvCharacteristicResultAggregationTypeArray2 = new QvCharacteristicResultAggregationType[num2 = qvCharacteristicResultAggregationTypeArray.Length];
+			int start = 0;
+			int length;
+			QvCharacteristicResultAggregationType[] qvCharacteristicResultAggregationTypeArray2 = new QvCharacteristicResultAggregationType[length = qvCharacteristicResultAggregationTypeArray.Length];
 			QvCharacteristicResultAggregationType[] qvCharacteristicResultAggregationTypeArray3 = qvCharacteristicResultAggregationTypeArray2;
-			System2.arraycopy(qvCharacteristicResultAggregationTypeArray, num, qvCharacteristicResultAggregationTypeArray2, 0, num2);
+			System2.arraycopy(qvCharacteristicResultAggregationTypeArray, start, qvCharacteristicResultAggregationTypeArray2, 0, length);
 			return qvCharacteristicResultAggregationTypeArray3;
 		}
 

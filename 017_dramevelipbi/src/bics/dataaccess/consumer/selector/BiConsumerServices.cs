@@ -208,9 +208,9 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
             // what they receive without altering the set of constants.
             BocJsConnectionFactory[] array = _VALUES;
             int srcOffset = 0;
-            int num = array.Length;
-            BocJsConnectionFactory[] array2 = new BocJsConnectionFactory[num];
-            System.Array.Copy(array, srcOffset, array2, 0, num);
+            int length = array.Length;
+            BocJsConnectionFactory[] array2 = new BocJsConnectionFactory[length];
+            System.Array.Copy(array, srcOffset, array2, 0, length);
             return (BocJsConnectionFactory[])array2;
         }
 

@@ -88,11 +88,11 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			// Returns a copy each time, so callers cannot change the shared array.
 			PolyFilterRangeOperator[] array = allValues;
 			PolyFilterRangeOperator[] array2 = array;
-			int num = 0;
-			int num2 = array2.Length;
-			PolyFilterRangeOperator[] array3 = new PolyFilterRangeOperator[num2];
+			int start = 0;
+			int length = array2.Length;
+			PolyFilterRangeOperator[] array3 = new PolyFilterRangeOperator[length];
 			PolyFilterRangeOperator[] ret = array3;
-			System2.arraycopy(array, num, array3, 0, num2);
+			System2.arraycopy(array, start, array3, 0, length);
 			return ret;
 		}
 		

@@ -74,9 +74,9 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		public static PolyHierarchicalFilteringOption[] values()
 		{
 			PolyHierarchicalFilteringOption[] array = allValues;
-			int num = array.Length;
-			PolyHierarchicalFilteringOption[] array2 = new PolyHierarchicalFilteringOption[num];
-			pritatix.lang.System2.arraycopy(array, 0, array2, 0, num);
+			int length = array.Length;
+			PolyHierarchicalFilteringOption[] array2 = new PolyHierarchicalFilteringOption[length];
+			pritatix.lang.System2.arraycopy(array, 0, array2, 0, length);
 			return array2;
 		}
 

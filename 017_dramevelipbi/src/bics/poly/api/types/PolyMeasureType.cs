@@ -69,11 +69,11 @@ namespace dramevel.ip.bi.bics.poly.api.types
             // example, the result has length 2.
             PolyMeasureType[] array = enumValues;
             PolyMeasureType[] array2 = array;
-            int num = 0;
-            int num2;
-            PolyMeasureType[] array3 = new PolyMeasureType[num2 = array2.Length];
+            int start = 0;
+            int length;
+            PolyMeasureType[] array3 = new PolyMeasureType[length = array2.Length];
           
-            System2.arraycopy(array, num, array3, 0, num2);
+            System2.arraycopy(array, start, array3, 0, length);
           
             return array3;
         }

@@ -112,8 +112,8 @@ namespace dramevel.ip.bi.bics.poly.api.types
             // Looks the value up by its exact constant name, such as "INNER"; a name that does not
             // match, with case counting, gets the exception thrown by Enum.valueOf.
             Class enumClass = Util.getClassFromTypeHandle(typeof(PolyQueryBlendType).TypeHandle);
-            object obj = Enum.valueOf(enumClass, s);
-            return (PolyQueryBlendType)obj;
+            object value = Enum.valueOf(enumClass, s);
+            return (PolyQueryBlendType)value;
         }
 
         /// <summary>

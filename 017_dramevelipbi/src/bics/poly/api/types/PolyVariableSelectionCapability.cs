@@ -99,9 +99,9 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability[] val;
 			// Returns a fresh copy each call so callers cannot reorder or replace entries in the
 			// shared cache.
-			int num = (val = __enumValuesCache).Length;
-			global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability[] array = new global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability[num];
-			global::pritatix.lang.System2.arraycopy(val, 0, array, 0, num);
+			int length = (val = __enumValuesCache).Length;
+			global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability[] array = new global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability[length];
+			global::pritatix.lang.System2.arraycopy(val, 0, array, 0, length);
 			return array;
 		}
 

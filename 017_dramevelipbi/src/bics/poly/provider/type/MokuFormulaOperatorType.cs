@@ -1402,13 +1402,13 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		{
 			MokuFormulaOperatorType[] array;
 			MokuFormulaOperatorType[] array2 = array = MokuFormulaOperatorType.allValues;
-			int num = 0;
-			int num4;
-			MokuFormulaOperatorType[] array3 = new MokuFormulaOperatorType[num4 = array.Length];
+			int start = 0;
+			int length;
+			MokuFormulaOperatorType[] array3 = new MokuFormulaOperatorType[length = array.Length];
 			MokuFormulaOperatorType[] array4 = array3;
-			// All num4 entries are copied from index 0, so the copy has the same length and order
+			// All length entries are copied from index 0, so the copy has the same length and order
 			// as allValues.
-			bali.lang.System2.arraycopy(array2, num, array3, 0, num4);
+			bali.lang.System2.arraycopy(array2, start, array3, 0, length);
 			return array4;
 		}
 

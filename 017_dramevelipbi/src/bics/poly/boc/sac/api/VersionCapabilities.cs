@@ -153,10 +153,10 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 			// A fresh copy is returned every time, so callers may change the array without
 			// affecting the shared enumValues.
 			VersionCapabilities[] array = VersionCapabilities.enumValues;
-			int num = array.Length;
-			VersionCapabilities[] array2 = new VersionCapabilities[num];
+			int length = array.Length;
+			VersionCapabilities[] array2 = new VersionCapabilities[length];
 			VersionCapabilities[] result = array2;
-			System.Array.Copy(array, 0, array2, 0, num);
+			System.Array.Copy(array, 0, array2, 0, length);
 			return result;
 		}
 

@@ -153,7 +153,7 @@ public sealed class BoclyCapabilitiesStaticCondition : global::pritatix.lang.Enu
 	{
 		// Resolves by constant name. Any name other than "INSTANCE" throws, as the base
 		// Enum.valueOf does.
-		object obj = global::pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticCondition).TypeHandle), s);
-		return (global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticCondition)obj;
+		object value = global::pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticCondition).TypeHandle), s);
+		return (global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticCondition)value;
 	}
 }

@@ -95,10 +95,10 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		public static BoclyCapabilitiesStaticNodeId[] values()
 		{
 			BoclyCapabilitiesStaticNodeId[] array = enumValues;
-			int num = 0;
-			int num2 = array.Length;
-			BoclyCapabilitiesStaticNodeId[] array2 = new BoclyCapabilitiesStaticNodeId[num2];
-			Array.Copy(array, num, array2, 0, num2);
+			int start = 0;
+			int length = array.Length;
+			BoclyCapabilitiesStaticNodeId[] array2 = new BoclyCapabilitiesStaticNodeId[length];
+			Array.Copy(array, start, array2, 0, length);
 			BoclyCapabilitiesStaticNodeId[] array3 = array2;
 			return array3;
 		}

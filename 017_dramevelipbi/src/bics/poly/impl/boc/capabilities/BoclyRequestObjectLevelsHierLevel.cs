@@ -76,12 +76,12 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 			// enum's own constant list.
 			BoclyRequestObjectLevelsHierLevel[] array = enumValues;
 			BoclyRequestObjectLevelsHierLevel[] array2 = array;
-			int num = array.Length;
+			int length = array.Length;
 			BoclyRequestObjectLevelsHierLevel[] array3;
-			BoclyRequestObjectLevelsHierLevel[] result = array3 = new BoclyRequestObjectLevelsHierLevel[num];
+			BoclyRequestObjectLevelsHierLevel[] result = array3 = new BoclyRequestObjectLevelsHierLevel[length];
 			BoclyRequestObjectLevelsHierLevel[] array4 = array;
-			int num2 = 0;
-			System2.arraycopy(array4, num2, array3, 0, num);
+			int start = 0;
+			System2.arraycopy(array4, start, array3, 0, length);
 			return result;
 		}
 

@@ -85,11 +85,11 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 			BoclyRequestObjectLevelsHierLevelCaption[] array = allValues;
 			BoclyRequestObjectLevelsHierLevelCaption[] array2 = array;
 			int offset = 0;
-			int num;
+			int length;
 			// A fresh copy on every call, so callers cannot change the shared allValues array.
-			BoclyRequestObjectLevelsHierLevelCaption[] array3 = new BoclyRequestObjectLevelsHierLevelCaption[num = array2.Length];
+			BoclyRequestObjectLevelsHierLevelCaption[] array3 = new BoclyRequestObjectLevelsHierLevelCaption[length = array2.Length];
 			BoclyRequestObjectLevelsHierLevelCaption[] array4 = array3;
-			global::pritatix.lang.System2.arraycopy(array, offset, array3, 0, num);
+			global::pritatix.lang.System2.arraycopy(array, offset, array3, 0, length);
 			return array4;
 		}
 

@@ -85,11 +85,11 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 			// Returns a copy, so callers cannot change the shared enumValues array.
 			BoclyRequestObjectLevelsHierLevelName[] array = enumValues;
 			BoclyRequestObjectLevelsHierLevelName[] array2 = array;
-			int num = 0;
-			int num2;
-			BoclyRequestObjectLevelsHierLevelName[] array3 = new BoclyRequestObjectLevelsHierLevelName[num2 = array2.Length];
+			int start = 0;
+			int length;
+			BoclyRequestObjectLevelsHierLevelName[] array3 = new BoclyRequestObjectLevelsHierLevelName[length = array2.Length];
 			BoclyRequestObjectLevelsHierLevelName[] array4 = array3;
-			System.Array.Copy(array, num, array3, 0, num2);
+			System.Array.Copy(array, start, array3, 0, length);
 			return array4;
 		}
 

@@ -50,12 +50,12 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.service
             // cached constants list.
             BoclyServiceGateway[] array = BoclyServiceGateway.valuesArray;
             BoclyServiceGateway[] array2 = array;
-            int num = 0;
-            int num2;
+            int start = 0;
+            int length;
             BoclyServiceGateway[] array3;
-            BoclyServiceGateway[] result = array3 = new BoclyServiceGateway[num2 = array2.Length];
+            BoclyServiceGateway[] result = array3 = new BoclyServiceGateway[length = array2.Length];
             BoclyServiceGateway[] array4 = array3;
-            global::pritatix.lang.System2.arraycopy(array, num, array4, 0, num2);
+            global::pritatix.lang.System2.arraycopy(array, start, array4, 0, length);
             return result;
         }
 

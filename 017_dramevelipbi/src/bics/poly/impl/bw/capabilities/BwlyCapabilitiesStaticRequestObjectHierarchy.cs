@@ -75,11 +75,11 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 		public static BwlyCapabilitiesStaticRequestObjectHierarchy[] values()
 		{
 			BwlyCapabilitiesStaticRequestObjectHierarchy[] allValues = VALUES;
-			int num = 0;
-			int num2;
-			BwlyCapabilitiesStaticRequestObjectHierarchy[] array = new BwlyCapabilitiesStaticRequestObjectHierarchy[num2 = allValues.Length];
+			int start = 0;
+			int length;
+			BwlyCapabilitiesStaticRequestObjectHierarchy[] array = new BwlyCapabilitiesStaticRequestObjectHierarchy[length = allValues.Length];
 			BwlyCapabilitiesStaticRequestObjectHierarchy[] result = array;
-			pritatix.lang.System2.arraycopy(allValues, num, array, 0, num2);
+			pritatix.lang.System2.arraycopy(allValues, start, array, 0, length);
 			return result;
 		}
 

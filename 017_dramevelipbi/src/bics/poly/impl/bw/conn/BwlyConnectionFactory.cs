@@ -165,11 +165,11 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 			// Returns a fresh copy each call, so callers cannot change the enum's own list.
 			BwlyConnectionFactory[] array = BwlyConnectionFactory.enumValues;
 			BwlyConnectionFactory[] array2 = array;
-			int num;
-			int num2 = num = array2.Length;
-			BwlyConnectionFactory[] array3 = new BwlyConnectionFactory[num];
+			int length;
+			int count = length = array2.Length;
+			BwlyConnectionFactory[] array3 = new BwlyConnectionFactory[length];
 			BwlyConnectionFactory[] result = array3;
-			global::pritatix.lang.System2.arraycopy(array, 0, array3, 0, num2);
+			global::pritatix.lang.System2.arraycopy(array, 0, array3, 0, count);
 			return result;
 		}
 

@@ -147,11 +147,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl
 			checked
 			{
 				InaMessageChecker[] array2 = array;
-				int num = 0;
-				int num2;
-				InaMessageChecker[] array3 = new InaMessageChecker[num2 = array2.Length];
+				int start = 0;
+				int length;
+				InaMessageChecker[] array3 = new InaMessageChecker[length = array2.Length];
 				InaMessageChecker[] result = array3;
-				System2.arraycopy(array, num, array3, 0, num2);
+				System2.arraycopy(array, start, array3, 0, length);
 				return result;
 			}
 		}

@@ -252,10 +252,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 		{
 			TdOperationSubType[] array = valuesArray;
 			TdOperationSubType[] array2 = array;
-			int num = 0;
+			int start = 0;
 			TdOperationSubType[] array3 = new TdOperationSubType[array2.Length];
 			TdOperationSubType[] result = array3;
-			pritatix.lang.System2.arraycopy(array, num, array3, 0, array2.Length);
+			pritatix.lang.System2.arraycopy(array, start, array3, 0, array2.Length);
 			return result;
 		}
 

@@ -248,11 +248,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 			public static DimensionType[] values()
 			{
 				DimensionType[] array = allValues;
-				int num;
+				int length;
 				DimensionType[] array2;
-				array2 = new DimensionType[num = array.Length];
+				array2 = new DimensionType[length = array.Length];
 				DimensionType[] result = array2;
-				global::System.Array.Copy(array, 0, array2, 0, num);
+				global::System.Array.Copy(array, 0, array2, 0, length);
 				return result;
 			}
 			

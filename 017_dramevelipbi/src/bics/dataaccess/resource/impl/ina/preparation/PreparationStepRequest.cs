@@ -158,10 +158,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				PreparationStepRequest.RequestType[] array = PreparationStepRequest.RequestType.allValues;
 				PreparationStepRequest.RequestType[] array2 = array;
 				int srcPos = 0;
-				int num;
-				PreparationStepRequest.RequestType[] array3 = new PreparationStepRequest.RequestType[num = array2.Length];
+				int length;
+				PreparationStepRequest.RequestType[] array3 = new PreparationStepRequest.RequestType[length = array2.Length];
 				PreparationStepRequest.RequestType[] array4 = array3;
-				pritatix.lang.System2.arraycopy(array, srcPos, array3, 0, num);
+				pritatix.lang.System2.arraycopy(array, srcPos, array3, 0, length);
 				return array4;
 			}
 			/// <summary>

@@ -76,11 +76,11 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types
 			// The result is a fresh copy each time, so a caller that changes the array cannot
 			// reorder or replace the shared constants.
 			ModelType[] array2 = array = (ModelType[])allValues.Clone();
-			int num = 0;
-			int num2;
-			ModelType[] array3 = new ModelType[num2 = array2.Length];
+			int start = 0;
+			int length;
+			ModelType[] array3 = new ModelType[length = array2.Length];
 			ModelType[] result = array3;
-			global::pritatix.lang.System2.arraycopy(array, num, array3, 0, num2);
+			global::pritatix.lang.System2.arraycopy(array, start, array3, 0, length);
 			return result;
 		}
 

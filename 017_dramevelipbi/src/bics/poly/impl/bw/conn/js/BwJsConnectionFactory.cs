@@ -94,11 +94,11 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 		{
 			BwJsConnectionFactory[] array = BwJsConnectionFactory.enumValues;
 			BwJsConnectionFactory[] array2 = array;
-			int num;
-			int num2 = num = array2.Length;
-			BwJsConnectionFactory[] array3 = new BwJsConnectionFactory[num];
+			int length;
+			int count = length = array2.Length;
+			BwJsConnectionFactory[] array3 = new BwJsConnectionFactory[length];
 			BwJsConnectionFactory[] result = array3;
-			global::pritatix.lang.System2.arraycopy(array, 0, array3, 0, num2);
+			global::pritatix.lang.System2.arraycopy(array, 0, array3, 0, count);
 			return result;
 		}
 

@@ -57,10 +57,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.service
 		public new static InaRequestService[] values()
 		{
 			InaRequestService[] source = InaRequestService.enumValues;
-			int num = 0;
-			int num2 = source.Length;
-			InaRequestService[] array = new InaRequestService[num2];
-			Array.Copy(source, num, array, 0, num2);
+			int start = 0;
+			int length = source.Length;
+			InaRequestService[] array = new InaRequestService[length];
+			Array.Copy(source, start, array, 0, length);
 			return array;
 		}
 

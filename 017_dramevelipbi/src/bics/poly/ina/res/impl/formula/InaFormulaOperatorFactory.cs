@@ -78,11 +78,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.formula {
 			// Returns a copy, so callers cannot change the shared array of values.
 			InaFormulaOperatorFactory[] array = _VALUES;
 			InaFormulaOperatorFactory[] array2 = array;
-			int num = 0;
-			int num2;
-			InaFormulaOperatorFactory[] array3 = new InaFormulaOperatorFactory[num2 = array2.Length];
+			int start = 0;
+			int length;
+			InaFormulaOperatorFactory[] array3 = new InaFormulaOperatorFactory[length = array2.Length];
 			InaFormulaOperatorFactory[] result = array3;
-			Array.Copy((Array) array, num, (Array) array3, 0, num2);
+			Array.Copy((Array) array, start, (Array) array3, 0, length);
 			return result;
 		}
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]

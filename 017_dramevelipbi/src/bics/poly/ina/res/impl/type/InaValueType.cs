@@ -158,10 +158,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		public static global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[] values()
 		{
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[] array = global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType.valuesArray;
-			int num = 0;
-			int num2 = array.Length;
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[] array2 = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[num2];
-			global::pritatix.lang.System2.arraycopy(array, num, array2, 0, num2);
+			int start = 0;
+			int length = array.Length;
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[] array2 = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[length];
+			global::pritatix.lang.System2.arraycopy(array, start, array2, 0, length);
 			return array2;
 		}
 

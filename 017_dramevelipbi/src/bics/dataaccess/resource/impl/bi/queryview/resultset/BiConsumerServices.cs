@@ -267,11 +267,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         {
             TdAxis[] array = valuesArray;
             TdAxis[] array2 = array;
-            int num = 0;
+            int start = 0;
             TdAxis[] tdAxis;
             TdAxis[] result = tdAxis = new TdAxis[array2.Length];
             TdAxis[] array3 = result;
-            System2.arraycopy(array, num, tdAxis, 0, array2.Length);
+            System2.arraycopy(array, start, tdAxis, 0, array2.Length);
             return array3;
         }
         
@@ -375,11 +375,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention {
         {
             InaRequestType[] array = valuesArray;
             InaRequestType[] array2 = array;
-            int num = 0;
+            int start = 0;
             InaRequestType[] inaRequestType;
             InaRequestType[] result = inaRequestType = new InaRequestType[array2.Length];
             InaRequestType[] array3 = result;
-            System2.arraycopy(array, num, inaRequestType, 0, array2.Length);
+            System2.arraycopy(array, start, inaRequestType, 0, array2.Length);
             return array3;
         }
 

@@ -73,9 +73,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.capabilitie
 		public static INAQvCapabilities[] values()
 		{
 			INAQvCapabilities[] array = INAQvCapabilities.enumValues;
-			int num = array.Length;
-			INAQvCapabilities[] result = new INAQvCapabilities[num];
-			System2.arraycopy(array, 0, result, 0, num);
+			int length = array.Length;
+			INAQvCapabilities[] result = new INAQvCapabilities[length];
+			System2.arraycopy(array, 0, result, 0, length);
 			return result;
 		}
 

@@ -46,8 +46,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			int length;
 			// values returns a copy, so callers cannot change the shared array.
 			INAEmptySelectionCapabilities[] array2 = new INAEmptySelectionCapabilities[length = array.Length];
-			int num = 0;
-			System2.arraycopy(array, num, array2, 0, length);
+			int start = 0;
+			System2.arraycopy(array, start, array2, 0, length);
 			return array2;
 		}
 		

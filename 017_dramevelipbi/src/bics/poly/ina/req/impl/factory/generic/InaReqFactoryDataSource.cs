@@ -98,11 +98,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			// has length 1.
 			global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[] array = global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource.valuesArray;
 			global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[] array2 = array;
-			int num = 0;
-			int num2;
-			global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[] array3 = new global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[num2 = array2.Length];
+			int start = 0;
+			int length;
+			global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[] array3 = new global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[length = array2.Length];
 			global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[] result = array3;
-			global::pritatix.lang.System2.arraycopy(array, num, array3, 0, num2);
+			global::pritatix.lang.System2.arraycopy(array, start, array3, 0, length);
 			return result;
 		}
 

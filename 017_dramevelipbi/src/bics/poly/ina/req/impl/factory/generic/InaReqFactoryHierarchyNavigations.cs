@@ -126,12 +126,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         {
             var array = InaReqFactoryHierarchyNavigations.valuesArray;
             var array2 = array;
-            int num = 0;
-            int num2;
-            var array3 = new InaReqFactoryHierarchyNavigations[num2 = array2.Length];
+            int start = 0;
+            int length;
+            var array3 = new InaReqFactoryHierarchyNavigations[length = array2.Length];
             var result = array3;
 
-            pritatix.lang.System2.arraycopy(array, num, array3, 0, num2);
+            pritatix.lang.System2.arraycopy(array, start, array3, 0, length);
 
             return result;
         }

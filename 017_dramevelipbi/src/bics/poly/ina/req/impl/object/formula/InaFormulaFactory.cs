@@ -337,12 +337,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
         public static InaFormulaFactory[] values()
         {
             InaFormulaFactory[] array = valuesArray;
-            int num = 0;
+            int start = 0;
             int length;
             // A copy is returned so that callers cannot change the shared values array.
             InaFormulaFactory[] array2 = new InaFormulaFactory[length = array.Length];
             InaFormulaFactory[] result = array2;
-            pritatix.lang.System2.arraycopy((object)array, num, (object)array2, 0, length);
+            pritatix.lang.System2.arraycopy((object)array, start, (object)array2, 0, length);
             return result;
         }
 

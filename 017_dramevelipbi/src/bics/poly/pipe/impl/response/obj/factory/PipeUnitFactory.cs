@@ -49,11 +49,11 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory {
 			// Returns a copy, so callers cannot change the shared array of values.
 			PipeUnitFactory[] array = _VALUES;
 			PipeUnitFactory[] array2 = array;
-			int num = 0;
-			int num2;
-			PipeUnitFactory[] array3 = new PipeUnitFactory[num2 = array2.Length];
+			int start = 0;
+			int length;
+			PipeUnitFactory[] array3 = new PipeUnitFactory[length = array2.Length];
 			PipeUnitFactory[] result = array3;
-			Array.Copy((Array) array, num, (Array) array3, 0, num2);
+			Array.Copy((Array) array, start, (Array) array3, 0, length);
 			return result;
 		}
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]

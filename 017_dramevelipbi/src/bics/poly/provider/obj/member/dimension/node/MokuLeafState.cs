@@ -86,11 +86,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		{
 			MokuLeafState[] objArray = MokuLeafState.allValues;
 			MokuLeafState[] objArr = objArray;
-			int num = 0;
+			int start = 0;
 			int length;
 			MokuLeafState[] objArray6 = new MokuLeafState[length = objArr.Length];
 			MokuLeafState[] objArray7 = objArray6;
-			pritatix.lang.System2.arraycopy(objArray, num, objArray6, 0, length);
+			pritatix.lang.System2.arraycopy(objArray, start, objArray6, 0, length);
 			return objArray7;
 		}
 
