@@ -121,10 +121,10 @@ namespace dramevel.ip.bi.bics.poly.api.util
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			string text = ((rows != null) ? rows.ToString() : "null");
-			string text2 = ((cols != null) ? cols.ToString() : "null");
-			return new StringBuilder("ROWS=").append(text).append("\nCOLS=")
-				.append(text2)
+			string rowsText = ((rows != null) ? rows.ToString() : "null");
+			string colsText = ((cols != null) ? cols.ToString() : "null");
+			return new StringBuilder("ROWS=").append(rowsText).append("\nCOLS=")
+				.append(colsText)
 				.ToString();
 		}
 	}

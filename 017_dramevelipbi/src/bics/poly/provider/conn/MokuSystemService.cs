@@ -34,13 +34,13 @@ namespace dramevel.ip.bi.bics.poly.provider.conn
 				return null;
 			}
 			object connection = systemDescription.getConnection();
-			object obj;
-			if ((obj = connection as dramevel.ip.bi.bics.poly.provider.conn.MokuConnectionResource) == null)
+			object resource;
+			if ((resource = connection as dramevel.ip.bi.bics.poly.provider.conn.MokuConnectionResource) == null)
 			{
 				return null;
 			}
 
-            return ((dramevel.ip.bi.bics.poly.provider.conn.MokuConnectionResource)obj).getPolyConnectionResource();
+            return ((dramevel.ip.bi.bics.poly.provider.conn.MokuConnectionResource)resource).getPolyConnectionResource();
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(new byte[] {

@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private IMokuRsDataCell newDataCellBase(PolyValueType valueType, PolyValueException valueException, object dataCellValue, IPolyMeasure measure, bool supportsPlanning, IPolyUnitDefinition unitDefinition)
 		{
-			int num = (supportsPlanning ? 1 : 0);
+			int planning = (supportsPlanning ? 1 : 0);
 			MokuValueType type = MokuValueType.of(valueType);
 			// Formula modules are resolved to their measure through the measure factory; any other
 			// measure is cast directly and must already be an IMokuMeasure.
@@ -54,11 +54,11 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 			{
 			case 1:
 			case 3:
-				return newDataCell(type, dataCellValue, mokuMeasure, 1 == num, unitDefinition);
+				return newDataCell(type, dataCellValue, mokuMeasure, 1 == planning, unitDefinition);
 			case 2:
 				// Only a planning-capable DOUBLE cell keeps its value when null, so it can later
 				// be written; every other null cell carries no value.
-				if (1 == num && type.Equals(MokuValueType.DOUBLE))
+				if (1 == planning && type.Equals(MokuValueType.DOUBLE))
 				{
 					return new MokuRsDataCellDoublePlanningNull(((Double)type.convertIfNecessary(dataCellValue)).doubleValue(), mokuMeasure);
 				}
@@ -182,8 +182,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private IMokuRsDataCell newDataCell(MokuValueType valueType, object dataCellValue, IMokuMeasure measure, bool supportsPlanning, IPolyUnitDefinition unitDefinition)
 		{
-			int num = (supportsPlanning ? 1 : 0);
-			return valueType.newValidatedDataCell(dataCellValue, measure, 1 == num, unitDefinition);
+			int planning = (supportsPlanning ? 1 : 0);
+			return valueType.newValidatedDataCell(dataCellValue, measure, 1 == planning, unitDefinition);
 		}
 
 		[LineNumberTable(new byte[] { 159, 175, 8, 171, 103 })]
@@ -200,8 +200,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 		[LineNumberTable(new byte[] { 159, 133, 163, 111, 103, 130, 127, 12, 105, 124, 130, 115, 103, 104, 143 })]
 		public virtual IMokuRsDataCell newDataCell(PolyValueType valueType, PolyValueException valueException, object dataCellValue, IPolyMeasure measure, bool supportsPlanning, IPolyUnitDefinition unitDefinition)
 		{
-			int num = (supportsPlanning ? 1 : 0);
-			IMokuRsDataCell dataCell = newDataCellBase(valueType, valueException, dataCellValue, measure, 1 == num, unitDefinition);
+			int planning = (supportsPlanning ? 1 : 0);
+			IMokuRsDataCell dataCell = newDataCellBase(valueType, valueException, dataCellValue, measure, 1 == planning, unitDefinition);
 			if (unitDefinition == null)
 			{
 				return dataCell;
@@ -230,8 +230,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		public virtual IPolyDataCell newPolyDataCell(PolyValueType polyValueType, PolyValueException polyValueException, object objectHandle, IPolyMeasure polyMeasure, bool flag, IPolyUnitDefinition polyUnitDefinition)
 		{
-			int num = (flag ? 1 : 0);
-			return newDataCell(polyValueType, polyValueException, objectHandle, polyMeasure, 1 == num, polyUnitDefinition);
+			int planning = (flag ? 1 : 0);
+			return newDataCell(polyValueType, polyValueException, objectHandle, polyMeasure, 1 == planning, polyUnitDefinition);
 		}
 
 		[HideFromJava]

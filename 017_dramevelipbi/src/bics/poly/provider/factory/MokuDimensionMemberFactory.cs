@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [Signature("(Lcom/sap/ip/bi/bics/poly/provider/obj/member/value/IMokuMemberValue;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;ZII)Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;")]
         private dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newNode(dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue, string internalId, global::pritatix.util.List polyAttributeMembers, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember parentMember, bool isLeaf, int levelNumber, int displayLevel)
         {
-            int num = isLeaf ? 1 : 0;
+            int leaf = isLeaf ? 1 : 0;
             // The hierarchy must be an IMokuHierarchy. Any other IPolyHierarchy fails this cast
             // with an InvalidCastException before a node is created.
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy mokuHierarchy = (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)hierarchy;
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
             // by getLevel, not here.
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel mokuLevel = mokuHierarchy.getLevel(levelNumber);
             global::pritatix.util.List attributeMembers = polyAttributeMembers;
-            dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuDimensionMemberNode dimensionMemberNode = dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.MokuDimensionMemberNode.newInstance(mokuHierarchy, memberValue, internalId, attributeMembers, parent, mokuLevel, displayLevel, num != 0);
+            dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuDimensionMemberNode dimensionMemberNode = dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.MokuDimensionMemberNode.newInstance(mokuHierarchy, memberValue, internalId, attributeMembers, parent, mokuLevel, displayLevel, leaf != 0);
             // The new node is appended to its parent's children after it is built, so the parent's
             // child order follows call order. Calling this twice with the same values appends two
             // separate child nodes; nothing checks for duplicates.
@@ -72,12 +72,12 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
             // Falls back to the key presentation when the dimension has no text presentation, so a
             // dimension without texts still shows its keys. The result can still be null if the
             // key presentation is missing as well.
-            object obj1 = presentation != null ? (object)presentation : (object)this.getKeyPresentation(dimension);
-            dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation polyPresentation = obj1 as dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation;
+            object chosen = presentation != null ? (object)presentation : (object)this.getKeyPresentation(dimension);
+            dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation polyPresentation = chosen as dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation;
             // Any non-null result is expected to implement IPolyPresentation. Anything else raises
             // IncompatibleClassChangeError rather than returning null, so a null return only ever
             // means both presentations were missing.
-            if (polyPresentation == null && obj1 != null)
+            if (polyPresentation == null && chosen != null)
                 throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation");
             return polyPresentation;
         }
@@ -155,9 +155,9 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [Signature("(TDimensionT;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;ZII)Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;")]
         public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newNode(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, string internalId, global::pritatix.util.List polyAttributeMembers, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember parent, bool isLeaf, int levelNumber, int displayLevel)
         {
-            int num = isLeaf ? 1 : 0;
+            int leaf = isLeaf ? 1 : 0;
             dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue = this.newMemberValueExtended(key, displayKey, shortText, mediumText, longText, keyNotCompound, displayKeyNotCompound);
-            return this.newNode(memberValue, internalId, polyAttributeMembers, hierarchy, parent, (bool)(num != 0), levelNumber, displayLevel);
+            return this.newNode(memberValue, internalId, polyAttributeMembers, hierarchy, parent, (bool)(leaf != 0), levelNumber, displayLevel);
         }
 
         // Builds a hierarchy node from a single text. Linking to the parent follows the same rules
@@ -167,9 +167,9 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [Signature("(TDimensionT;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;ZII)Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;")]
         public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newNode(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string text, string internalId, global::pritatix.util.List polyAttributeMembers, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember parent, bool isLeaf, int levelNumber, int displayLevel)
         {
-            int num = isLeaf ? 1 : 0;
+            int leaf = isLeaf ? 1 : 0;
             dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue = this.newMemberValue(key, displayKey, text);
-            return this.newNode(memberValue, internalId, polyAttributeMembers, hierarchy, parent, (bool)(num != 0), levelNumber, displayLevel);
+            return this.newNode(memberValue, internalId, polyAttributeMembers, hierarchy, parent, (bool)(leaf != 0), levelNumber, displayLevel);
         }
 
         // Returns the measure to show for a hierarchy position. It either passes the given member
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember getMeasureConsideringHierarchyState(dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember measure, bool isCollapsed, int displayLevel)
         {
-            int num = isCollapsed ? 1 : 0;
+            int collapsed = isCollapsed ? 1 : 0;
             // Only measure nodes depend on hierarchy state. Plain measures and other members pass
             // through untouched, whatever the collapsed flag says.
             if (!(measure is dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode))
@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
             if (mokuMeasureNode.isLeaf() && mokuMeasureNode.getDisplayLevel() == displayLevel)
                 return measure;
             else
-                return (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)new dramevel.ip.bi.bics.poly.provider.obj.measure.MokuMeasureNodeWrapped(mokuMeasureNode, (bool)(num != 0), displayLevel);
+                return (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)new dramevel.ip.bi.bics.poly.provider.obj.measure.MokuMeasureNodeWrapped(mokuMeasureNode, (bool)(collapsed != 0), displayLevel);
         }
 
         // Both factories are kept for the lifetime of this object. Measure lookups are delegated

@@ -57,13 +57,13 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string newNodeId(string dimId, string hierId, string nodeName, string nodeTypeId, bool isParentChild)
 		{
-			int num = (isParentChild ? 1 : 0);
+			int parentChild = (isParentChild ? 1 : 0);
 			// Shared prefix "[D].[H]." that both forms start with.
-			string text = new pritatix.lang.StringBuilder("[").append(dimId).append("].[").append(hierId).append("].")
+			string prefix = new pritatix.lang.StringBuilder("[").append(dimId).append("].[").append(hierId).append("].")
 				.ToString();
-			if (num != 0)
+			if (parentChild != 0)
 			{
-				return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text)).append("&[")
+				return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)prefix)).append("&[")
 					.append(nodeName)
 					.append("]")
 					.ToString();
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 			{
 				return null;
 			}
-			return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text)).append("[")
+			return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)prefix)).append("[")
 				.append(nodeTypeId)
 				.append("].")
 				.append("[")

@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 			while (iterator.hasNext())
 			{
 				IInaSortingMember iInaSortingMember = (IInaSortingMember)(object)iterator.next();
-				string text = "";
+				string sortType = "";
 				IPolyPresentation presentation = iInaSortingMember.getPresentation();
 				// A presentation decides the sort type. Key is checked before text; any other
 				// presentation type gives no sort type, and the entry is dropped.
@@ -76,28 +76,28 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 				{
 					if (presentation.getPresentationType().isKey())
 					{
-						text = "MemberKey";
+						sortType = "MemberKey";
 					}
 					else if (presentation.getPresentationType().isText())
 					{
-						text = "MemberText";
+						sortType = "MemberText";
 					}
 				}
 				else if (iInaSortingMember.getDirection() == null && iInaSortingMember.getDimensionId() != null)
 				{
-					text = "Filter";
+					sortType = "Filter";
 				}
 				 IJsonObject iJsonObject = InaReqJsonServiceFactory.newJsonObject();
-				// num is 1 only for a non-null, non-empty dimension id. This is checked after the
+				// hasDimension is 1 only for a non-null, non-empty dimension id. This is checked after the
 				// sort type, so an empty id still drops an entry that has a sort type.
-				int num = (iInaSortingMember.getDimensionId() == null || String.instancehelper_isEmpty(iInaSortingMember.getDimensionId())) ? 0 : 1;
-				if (!String.instancehelper_isEmpty(text))
+				int hasDimension = (iInaSortingMember.getDimensionId() == null || String.instancehelper_isEmpty(iInaSortingMember.getDimensionId())) ? 0 : 1;
+				if (!String.instancehelper_isEmpty(sortType))
 				{
-					if (num == 0)
+					if (hasDimension == 0)
 					{
 						continue;
 					}
-					iJsonObject.put("SortType", (object)text);
+					iJsonObject.put("SortType", (object)sortType);
 					// A Filter entry has no direction, so Direction is written as null.
 					iJsonObject.put("Direction", (object)((iInaSortingMember.getDirection() != null) ? iInaSortingMember.getDirection().getJsonName() : null));
 					iJsonObject.put("Dimension", (object)iInaSortingMember.getDimensionId());

@@ -86,14 +86,14 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl
 			{
 				builder.append(new StringBuilder("Message ").append(message.getString("Number")).append("\n").ToString());
 			}
-			string text = message.getString("Text");
+			string messageText = message.getString("Text");
 			// The prefix check is ordinal, but Replace then removes every occurrence of the
 			// prefix, not just the leading one.
-			if (text.StartsWith("EPM : ", StringComparison.Ordinal))
+			if (messageText.StartsWith("EPM : ", StringComparison.Ordinal))
 			{
-				text = text.Replace("EPM : ", "");
+				messageText = messageText.Replace("EPM : ", "");
 			}
-			builder.append(text);
+			builder.append(messageText);
 		}
 		
 		[LineNumberTable(new byte[]{11, 102, 129, 109, 107, 102, 104, 140})]

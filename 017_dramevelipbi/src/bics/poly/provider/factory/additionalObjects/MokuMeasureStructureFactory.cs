@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
         [Signature("(Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;>;ZLcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)Lcom/sap/ip/bi/bics/poly/provider/obj/measure/structure/IMokuMeasureStructureNotBlended;")]
         public virtual IMokuMeasureStructureNotBlended newMeasureStructure(string id, List polyPresentations, List polyResultSetPresentations, PolyPresentationType defaultTextPresentationType, IPolyHierarchy defaultHierarchy, List hierarchies, bool isHierarchyMandatory, PolyAxis defaultAxis)
         {
-            int num = isHierarchyMandatory ? 1 : 0;
+            int hierarchyMandatory = isHierarchyMandatory ? 1 : 0;
             List polyPresentations1 = polyPresentations;
             List resultSetPresentations = polyResultSetPresentations;
 
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
               new MokuMeasureStructureWithHierarchy(this.qv, id,
                                                     measuresAndCapabilities.getMeasures(), calculationFactory,
                                                     polyPresentations1, resultSetPresentations, MokuPresentationType.of(defaultTextPresentationType),
-                                                    defaultHierarchy, hierarchies, num != 0, defaultAxis);
+                                                    defaultHierarchy, hierarchies, hierarchyMandatory != 0, defaultAxis);
         }
 
         /// <summary>

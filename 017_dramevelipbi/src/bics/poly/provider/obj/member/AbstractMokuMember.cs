@@ -54,23 +54,23 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member
 			// Text lookup order: the dimension's default presentation, then TEXT, then the key. A
 			// null default or TEXT skips straight to TEXT.
 			dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultPresentation = getDimension().getDefaultTextPresentationType();
-			string text;
+			string memberText;
 			if (defaultPresentation == null || object.ReferenceEquals(defaultPresentation, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType.TEXT))
 			{
-				text = memberValue.getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
+				memberText = memberValue.getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 			}
 			else
 			{
-				text = memberValue.getValue(defaultPresentation.getBicsPresentation());
+				memberText = memberValue.getValue(defaultPresentation.getBicsPresentation());
 				// A member may lack the preferred presentation. Fall back to TEXT rather than
 				// returning null.
-				if (text == null)
+				if (memberText == null)
 				{
-					text = memberValue.getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
+					memberText = memberValue.getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 				}
 			}
 			// getText never returns null unless the key itself is null.
-			return text != null ? text : getName();
+			return memberText != null ? memberText : getName();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

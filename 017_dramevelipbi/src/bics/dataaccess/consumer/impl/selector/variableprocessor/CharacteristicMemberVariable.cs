@@ -276,7 +276,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool setInputString(string @string, bool isStrictEarlyCorrection)
         {
-            int num1 = isStrictEarlyCorrection ? 1 : 0;
+            int strictEarlyCorrection = isStrictEarlyCorrection ? 1 : 0;
             // Returns true without any change when the selection takes no input string or the
             // string is unchanged.
             if (!this.hasInputString() || global::pritatix.lang.String.instancehelper_equals(this.getInputString(), (object)@string))
@@ -284,9 +284,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent selection = this.getSelection();
             // Both the setting step and a validation against the state capabilities must succeed;
             // the & keeps validation running even when setting failed.
-            int num2 = !((global::dramevel.ip.bi.@base.application.@base.IInputEnabled)selection).setInputString(@string, num1 != 0) ? 0 : 1;
+            int num2 = !((global::dramevel.ip.bi.@base.application.@base.IInputEnabled)selection).setInputString(@string, strictEarlyCorrection != 0) ? 0 : 1;
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.ISelectionCapabilities selectionStateCapabilities = this.getCharacteristic().getSelectionStateCapabilities();
-            int num3 = num2 & (!this.getSelection().validate(selectionStateCapabilities, true, num1 != 0) ? 0 : 1);
+            int num3 = num2 & (!this.getSelection().validate(selectionStateCapabilities, true, strictEarlyCorrection != 0) ? 0 : 1);
             return num3 != 0;
         }
 

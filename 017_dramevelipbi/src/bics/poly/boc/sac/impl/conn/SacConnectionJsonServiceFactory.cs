@@ -128,9 +128,9 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
 		{
 			SacConnectionJsonServiceFactory[] array = SacConnectionJsonServiceFactory.valuesArray;
 			// Returns a copy so callers cannot alter the shared array of constants.
-			SacConnectionJsonServiceFactory[] obj = new SacConnectionJsonServiceFactory[array.Length];
-			pritatix.lang.System2.arraycopy(array, 0, obj, 0, array.Length);
-			return obj;
+			SacConnectionJsonServiceFactory[] copy = new SacConnectionJsonServiceFactory[array.Length];
+			pritatix.lang.System2.arraycopy(array, 0, copy, 0, array.Length);
+			return copy;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -42,14 +42,14 @@ public class SacVersionOperationPublishToNew : AbstractSacVersionOperationWithPa
   [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 181, 134, 114, 114, 123, 156, 107, 178 })]
   protected internal override string makePayload()
   {
-    global::dramevel.ip.bi.bics.json.api.IJsonObject obj = global::dramevel.ip.bi.bics.poly.boc.sac.impl.conn.SacConnectionJsonServiceFactory.newJsonObject();
-    obj.put("sourceVersionId", this.version);
-    obj.put("description", this.description);
+    global::dramevel.ip.bi.bics.json.api.IJsonObject payload = global::dramevel.ip.bi.bics.poly.boc.sac.impl.conn.SacConnectionJsonServiceFactory.newJsonObject();
+    payload.put("sourceVersionId", this.version);
+    payload.put("description", this.description);
     if (this.category != null && this.category != global::dramevel.ip.bi.bics.poly.boc.sac.api.SacCategory.UNKNOWN)
-      obj.put("category", global::dramevel.ip.bi.bics.poly.boc.sac.impl.types.ModelCategory.@from(this.category).ToString());
+      payload.put("category", global::dramevel.ip.bi.bics.poly.boc.sac.impl.types.ModelCategory.@from(this.category).ToString());
     if (this.filterOutReadOnlyFacts)
-      obj.put("filterOutReadOnlyFacts", this.filterOutReadOnlyFacts);
-    return ((global::pritatix.lang.Object) obj).ToString();
+      payload.put("filterOutReadOnlyFacts", this.filterOutReadOnlyFacts);
+    return ((global::pritatix.lang.Object) payload).ToString();
   }
 
   protected internal override string getPurpose()

@@ -23,9 +23,9 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public VersionOperationResult(IVersion version, bool wasSuccessful, string errorMessage)
 		{
-			bool flag = wasSuccessful;
+			bool succeeded = wasSuccessful;
 			this.version = version;
-			this.successful = flag;
+			this.successful = succeeded;
 			this.errorMessage = errorMessage;
 		}
 		

@@ -118,8 +118,8 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types
 		public static SacType from(string modelType)
 		{
 			ModelType[] array;
-			int num2 = (array = values()).Length;
-			for (int i = 0; i < num2; i++)
+			int count = (array = values()).Length;
+			for (int i = 0; i < count; i++)
 			{
 				ModelType modelType2 = array[i];
 				if (String.instancehelper_equalsIgnoreCase(modelType2.id, modelType))

@@ -1331,14 +1331,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.api.type
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static  InaCapabilityType[] values()
         {
-            var obj = allValues;
-            var array = obj;
+            var source = allValues;
+            var array = source;
             var srcPos = 0;
             int length;
             // The copy has the same length as allValues, which is 101 entries, one per ordinal.
             var array2 = new InaCapabilityType[length = array.Length];
             var result = array2;
-            System2.arraycopy(obj, srcPos, array2, 0, length);
+            System2.arraycopy(source, srcPos, array2, 0, length);
             return result;
         }
 

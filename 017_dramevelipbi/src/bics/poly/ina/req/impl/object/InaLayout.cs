@@ -186,11 +186,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			else
 			{
 				IPolyDrillableProperties assignedProperties = this.resultRequest.getAssignedProperties(polyMeasureStructure);
-				int num2 = (assignedProperties.isConditionalAggregationVisibility() ? 1 : 0);
-				bool flag6 = num2 != 0;
+				int conditionalVisibility = (assignedProperties.isConditionalAggregationVisibility() ? 1 : 0);
+				bool conditionalAggregationVisible = conditionalVisibility != 0;
 				// This is a separate instance from the one newDimensions builds for the same
 				// structure on its axis, so state set on one is not seen on the other.
-				result = new InaMeasureStructureDerived(polyMeasureStructure, layout.getMeasures(), assignedProperties, this.resultRequest.getExceptionAggregations(), this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyMeasureStructure), this.inaCapability, flag6);
+				result = new InaMeasureStructureDerived(polyMeasureStructure, layout.getMeasures(), assignedProperties, this.resultRequest.getExceptionAggregations(), this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyMeasureStructure), this.inaCapability, conditionalAggregationVisible);
 			}
 			return result;
 		}
@@ -247,16 +247,16 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			{
 				IPolyDrillable polyDrillable = (IPolyDrillable)iterator.next();
 				IPolyDrillableProperties assignedProperties = this.resultRequest.getAssignedProperties(polyDrillable);
-				int num = (assignedProperties.isConditionalAggregationVisibility() ? 1 : 0);
+				int conditionalVisibility = (assignedProperties.isConditionalAggregationVisibility() ? 1 : 0);
 				AbstractInaDrillableDerived value;
 				if (polyDrillable is IPolyMeasureStructure)
 				{
-					value = new InaMeasureStructureDerived((IPolyMeasureStructure)polyDrillable, layout.getMeasures(), assignedProperties, this.resultRequest.getExceptionAggregations(), this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyDrillable), this.inaCapability, num != 0);
+					value = new InaMeasureStructureDerived((IPolyMeasureStructure)polyDrillable, layout.getMeasures(), assignedProperties, this.resultRequest.getExceptionAggregations(), this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyDrillable), this.inaCapability, conditionalVisibility != 0);
 				}
 				else
 				{
-					bool flag2 = polyDrillable is IPolyDimension;
-					if (!flag2)
+					bool isDimension = polyDrillable is IPolyDimension;
+					if (!isDimension)
 					{
 						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Drillable Type Unknown!"));
 					}
@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 					{
 						integer = new pritatix.lang.Integer(this.condition.getValue());
 					}
-					value = new InaDimensionDerived((IPolyDimension)polyDrillable, assignedProperties, integer, this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyDrillable), num != 0);
+					value = new InaDimensionDerived((IPolyDimension)polyDrillable, assignedProperties, integer, this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyDrillable), conditionalVisibility != 0);
 				}
 				arrayList.add(value);
 			}
@@ -287,8 +287,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		{
 			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
 			pritatix.util.List measures = this.resultRequest.getLayout().getMeasures();
-			bool flag = this.resultRequest.getLayout().hasMeasureFilters();
-			if (!measures.isEmpty() && flag)
+			bool hasMeasureFilters = this.resultRequest.getLayout().hasMeasureFilters();
+			if (!measures.isEmpty() && hasMeasureFilters)
 			{
 				string identifiablePresentation = this.getMeasureStructure().getIdentifiablePresentation();
 				string id = (this.getMeasureStructure().getHierarchy() != null) ? this.getMeasureStructure().getHierarchy().getId() : null;
@@ -329,27 +329,27 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				string identifiablePresentation = this.getMeasureStructure().getIdentifiablePresentation();
 				// An empty string, not null, stands for a missing hierarchy here, unlike
 				// createMeasureFilters, which passes null.
-				string text = (this.getMeasureStructure().getHierarchy() == null) ? "" : this.getMeasureStructure().getHierarchy().getId();
+				string hierarchyId = (this.getMeasureStructure().getHierarchy() == null) ? "" : this.getMeasureStructure().getHierarchy().getId();
 				if (this.condition != null)
 				{
-					result = pritatix.util.Collections.singletonList(new InaSortDataCell(InaDirection.of(this.condition.getOperator()), true, this.condition.getMeasure().getId(), identifiablePresentation, text, null));
+					result = pritatix.util.Collections.singletonList(new InaSortDataCell(InaDirection.of(this.condition.getOperator()), true, this.condition.getMeasure().getId(), identifiablePresentation, hierarchyId, null));
 				}
 				else
 				{
 					// The grouping flag on every entry is the inverse of breakGrouping. For
 					// example, two ascending sortings on the same measure over dimensions without
 					// results break grouping, so each entry is sent with grouping false.
-					bool flag5 = this.breakGrouping(dataCellSortings);
-					bool flag6 = !flag5;
-					int num = (flag6 ? 1 : 0);
+					bool breaks = this.breakGrouping(dataCellSortings);
+					bool keepGrouping = !breaks;
+					int grouped = (keepGrouping ? 1 : 0);
 					pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(dataCellSortings.size());
 					pritatix.util.Iterator iterator = dataCellSortings.iterator();
 					while (iterator.hasNext())
 					{
 						IPolySortingSectionDataCell polySortingSectionDataCell = (IPolySortingSectionDataCell)iterator.next();
 						// A sorting without a dimension is sent with an empty dimension id.
-						string text2 = (polySortingSectionDataCell.getDimension() == null) ? "" : polySortingSectionDataCell.getDimension().getId();
-						arrayList.add(new InaSortDataCell(InaDirection.of(polySortingSectionDataCell.getDirection()), num != 0, polySortingSectionDataCell.getMeasure().getId(), identifiablePresentation, text, text2));
+						string dimensionId = (polySortingSectionDataCell.getDimension() == null) ? "" : polySortingSectionDataCell.getDimension().getId();
+						arrayList.add(new InaSortDataCell(InaDirection.of(polySortingSectionDataCell.getDirection()), grouped != 0, polySortingSectionDataCell.getMeasure().getId(), identifiablePresentation, hierarchyId, dimensionId));
 					}
 					result = arrayList;
 				}
@@ -428,8 +428,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 						IPolyDrillable drillable = polyDeltaDrill.getMember().getDrillable();
 						// The drillable is looked up by id among the axis dimensions and cast to a
 						// dimension, so the drilled drillable must sit on an axis as a dimension.
-						bool flag4 = !((IInaDimension)this.allDrillables.get(drillable.getId())).getHierarchy().isHierarchyNavigationDeltaMode();
-						if (!flag4)
+						bool notDeltaMode = !((IInaDimension)this.allDrillables.get(drillable.getId())).getHierarchy().isHierarchyNavigationDeltaMode();
+						if (!notDeltaMode)
 						{
 							arrayList2.add(polyDeltaDrill.getMember());
 							pritatix.util.Iterator iterator2 = arrayList2.iterator();
@@ -437,14 +437,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 							{
 								IPolyDeltaDrillMember polyDeltaDrillMember = (IPolyDeltaDrillMember)iterator2.next();
 								IPolyDrillableProperties assignedProperties = this.resultRequest.getAssignedProperties(polyDeltaDrillMember.getDrillable());
-								string text = null;
+								string hierarchyId = null;
 								// A missing hierarchy on any level leaves the filter without a
 								// hierarchy id instead of failing.
 								if (assignedProperties != null && assignedProperties.getHierarchyProperties() != null && assignedProperties.getHierarchyProperties().getHierarchy() != null)
 								{
-									text = assignedProperties.getHierarchyProperties().getHierarchy().getId();
+									hierarchyId = assignedProperties.getHierarchyProperties().getHierarchy().getId();
 								}
-								InaFilterCompare inaFilterCompare = new InaFilterCompare(new DeltaDrillMemberFilter(this, polyDeltaDrillMember), text, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS, selectionCapability);
+								InaFilterCompare inaFilterCompare = new InaFilterCompare(new DeltaDrillMemberFilter(this, polyDeltaDrillMember), hierarchyId, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS, selectionCapability);
 								InaPresentationFilterStore value = new InaPresentationFilterStore(polyDeltaDrillMember.getPresentation().getId(), PolyValueType.STRING, pritatix.util.Collections.singletonList(inaFilterCompare));
 								arrayList.add(value);
 							}
@@ -510,7 +510,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			else
 			{
 				InaDirection asc = InaDirection.of(((IPolySortingSectionDataCell)dataCellSortings.get(0)).getDirection());
-				string text = ((IPolySortingSectionDataCell)dataCellSortings.get(0)).getMeasure().getId();
+				string measureId = ((IPolySortingSectionDataCell)dataCellSortings.get(0)).getMeasure().getId();
 				if (this.hasResult((IPolySortingSectionDataCell)dataCellSortings.get(0)))
 				{
 					result = false;
@@ -531,7 +531,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 							result = false;
 							return result;
 						}
-						if (!pritatix.lang.String.instancehelper_equals(text, polySortingSectionDataCell.getMeasure().getId()))
+						if (!pritatix.lang.String.instancehelper_equals(measureId, polySortingSectionDataCell.getMeasure().getId()))
 						{
 							result = false;
 							return result;

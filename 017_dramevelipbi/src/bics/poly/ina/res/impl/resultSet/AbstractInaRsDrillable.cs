@@ -29,27 +29,27 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		{
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.AbstractInaRsDrillable abstractInaRsDrillable = this;
 			global::dramevel.ip.bi.bics.json.api.IJsonArray jsonArray = abstractInaRsDrillable.dimensionValue.getJSONArray("Attributes");
-			int num = jsonArray.length();
+			int attributeCount = jsonArray.length();
 			// The two arrays are indexed like Attributes. Each slot holds the attribute's
 			// ValuesException or Values array, or null when that key is absent.
-			global::dramevel.ip.bi.bics.json.api.IJsonArray[] array = new global::dramevel.ip.bi.bics.json.api.IJsonArray[num];
-			global::dramevel.ip.bi.bics.json.api.IJsonArray[] array2 = new global::dramevel.ip.bi.bics.json.api.IJsonArray[num];
-			int num2;
+			global::dramevel.ip.bi.bics.json.api.IJsonArray[] array = new global::dramevel.ip.bi.bics.json.api.IJsonArray[attributeCount];
+			global::dramevel.ip.bi.bics.json.api.IJsonArray[] array2 = new global::dramevel.ip.bi.bics.json.api.IJsonArray[attributeCount];
+			int size;
 			// The row count comes from the node properties when given. Otherwise it is the
 			// shortest Values length across all attributes.
 			if (nodeProperties != null)
 			{
-				num2 = nodeProperties.getSize();
+				size = nodeProperties.getSize();
 			}
 			else
 			{
-				num2 = this.getSize();
+				size = this.getSize();
 			}
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding.IHanaList hanaList = global::dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding.HanaListFactory.INSTANCE.newHanaList(abstractInaRsDrillable.dimensionValue.getJSONObject("MemberTypes"), num2);
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding.IHanaList hanaList = global::dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding.HanaListFactory.INSTANCE.newHanaList(abstractInaRsDrillable.dimensionValue.getJSONObject("MemberTypes"), size);
 			// The arrays are handed over before they are filled, so the loop below fills the
 			// factory's own arrays.
-			global::dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.InaRsMemberValueFactory inaRsMemberValueFactory = new global::dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.InaRsMemberValueFactory(array, array2, hanaList, num2);
-			for (int i = 0; i < num; i++)
+			global::dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.InaRsMemberValueFactory inaRsMemberValueFactory = new global::dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.InaRsMemberValueFactory(array, array2, hanaList, size);
+			for (int i = 0; i < attributeCount; i++)
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonObject jsonObject = jsonArray.getJSONObject(i);
 				string @string = jsonObject.getString("Name");
@@ -75,10 +75,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		private int getSize()
 		{
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.AbstractInaRsDrillable abstractInaRsDrillable = this;
-			int num = 0;
+			int size = 0;
 			global::dramevel.ip.bi.bics.json.api.IJsonArray jsonArray = abstractInaRsDrillable.dimensionValue.getJSONArray("Attributes");
-			int num2 = jsonArray.length();
-			for (int i = 0; i < num2; i++)
+			int attributeCount = jsonArray.length();
+			for (int i = 0; i < attributeCount; i++)
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonObject jsonObject = jsonArray.getJSONObject(i);
 				if (!jsonObject.has("Values"))
@@ -86,13 +86,13 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 					// Any attribute without Values makes the size 0, even if others have values.
 					return 0;
 				}
-				int num3 = jsonObject.getJSONArray("Values").length();
+				int valueCount = jsonObject.getJSONArray("Values").length();
 				// Keeps the smallest length seen, with 0 treated as "unset" rather than as a
 				// minimum. For lengths 5, 3 and 4 the result is 3. A later non-empty array can
 				// replace an earlier length of 0, so for 0 then 4 the result is 4.
-				num = ((num != 0 && num3 >= num) ? num : num3);
+				size = ((size != 0 && valueCount >= size) ? size : valueCount);
 			}
-			return num;
+			return size;
 		}
 
 		protected internal global::dramevel.ip.bi.bics.json.api.IJsonObject dimension

@@ -101,13 +101,13 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			string longText = memberValueFactory.getValue(PolyPresentationType.LONG_TEXT, pos);
 			string keyNotCompound = memberValueFactory.getValue(PolyPresentationType.KEY_NOT_COMPOUND, pos);
 			string displayKeyNotCompound = memberValueFactory.getValue(PolyPresentationType.DISPLAY_KEY_NOT_COMPOUND, pos);
-			string text = memberValueFactory.getValue(PolyPresentationType.TEXT, pos);
+			string memberText = memberValueFactory.getValue(PolyPresentationType.TEXT, pos);
 			string internalId = memberValueFactory.getValue(PolyPresentationType.INTERNAL_ID, pos);
 
 			// An empty text is treated the same as no text at all.
-			if (pritatix.lang.String.instancehelper_equals("", (object) text))
+			if (pritatix.lang.String.instancehelper_equals("", (object) memberText))
 			{
-				text = null;
+				memberText = null;
 			}
 
 			// Any compound-key part or separate short, medium or long text selects the detailed
@@ -127,9 +127,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			{
 				if (internalId != null)
 				{
-					return newMember(pos, key, displayKey, orderedMembers, text, internalId);
+					return newMember(pos, key, displayKey, orderedMembers, memberText, internalId);
 				}
-				return newMember(pos, key, displayKey, orderedMembers, text);
+				return newMember(pos, key, displayKey, orderedMembers, memberText);
 
 			}
 		}

@@ -42,8 +42,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
                 {
                     // Each inner entry is an object whose "Flag" string is turned into a state
                     // value.
-                    string flag = jsonArray.getJSONObject(index2).getString("Flag");
-                    arrayList.add((object)InaInputReadinessState.of(flag));
+                    string readinessFlag = jsonArray.getJSONObject(index2).getString("Flag");
+                    arrayList.add((object)InaInputReadinessState.of(readinessFlag));
                 }
                 list.add((object)arrayList);
             }

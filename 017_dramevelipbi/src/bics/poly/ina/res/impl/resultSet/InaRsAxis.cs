@@ -32,10 +32,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		public InaRsAxis(IJsonObject axisJson, string measureStructureId, bool memberOnlyAxis)
         {
 			// The flag is kept as given; the int round trip does not change its value.
-			int num = memberOnlyAxis ? 1 : 0;
+			int memberOnly = memberOnlyAxis ? 1 : 0;
 			this.axisJson = axisJson;
 			this.measureStructureId = measureStructureId;
-			this.memberOnlyAxis = (num != 0);
+			this.memberOnlyAxis = (memberOnly != 0);
 		}
 
 		[HideFromJava]

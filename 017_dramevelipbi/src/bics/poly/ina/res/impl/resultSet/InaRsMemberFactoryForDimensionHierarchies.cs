@@ -177,13 +177,13 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
         string longText = thiz.memberValueFactory.getValue(global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType.LONG_TEXT, memberIndex);
         string keyNotCompound = thiz.memberValueFactory.getValue(global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType.KEY_NOT_COMPOUND, memberIndex);
         string displayKeyNotCompound = thiz.memberValueFactory.getValue(global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType.DISPLAY_KEY_NOT_COMPOUND, memberIndex);
-        string text = thiz.memberValueFactory.getValue(global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType.TEXT, memberIndex);
+        string memberText = thiz.memberValueFactory.getValue(global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType.TEXT, memberIndex);
         string internalId = thiz.memberValueFactory.getValue(global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType.INTERNAL_ID, memberIndex);
         // An empty text is treated like a missing one, so the text-only overloads get null rather
         // than "".
-        if (global::pritatix.lang.String.instancehelper_equals("", text))
+        if (global::pritatix.lang.String.instancehelper_equals("", memberText))
         {
-            text = null;
+            memberText = null;
         }
         
         // When none of the compound or length-specific texts exist, only the single text is passed
@@ -194,10 +194,10 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
             // shorter overload passes null for it.
             if (internalId != null)
             {
-                return newMember(memberId, key, displayKey, baked, text, internalId);
+                return newMember(memberId, key, displayKey, baked, memberText, internalId);
             }
 
-            return newMember(memberId, key, displayKey, baked, text);
+            return newMember(memberId, key, displayKey, baked, memberText);
         }
         
         if (internalId != null)

@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		{
 			// Set only when the row is collapsed, so any other drill state counts as not
 			// collapsed.
-			int num = (!(nodeProperties.getDrillState(row) != InaDrillState.COLLAPSED)) ? 1 : 0;
+			int collapsed = (!(nodeProperties.getDrillState(row) != InaDrillState.COLLAPSED)) ? 1 : 0;
 			int displayLevel = nodeProperties.getDisplayLevel(row);
 			// The internal ID is preferred when the value factory has a column for it (index 0 or
 			// more); otherwise the key is used.
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			// stands in for a real measure.
 			IPolyDrillableMember artificialResultMeasure = memberValueFactory.isNullValue(polyPresentationType, row) ? memberFactory.getArtificialResultMeasure() : memberFactory.getExistingMeasure(value);
 			// The chosen measure is then adjusted to the row's drill state and display level.
-			return memberFactory.getMeasureConsideringHierarchyState(artificialResultMeasure, num != 0, displayLevel);
+			return memberFactory.getMeasureConsideringHierarchyState(artificialResultMeasure, collapsed != 0, displayLevel);
 		}
 	}
 }

@@ -67,37 +67,37 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			// When set, a parent index is a position in memberIndices and gets replaced by that
 			// member's index; -1 marks a root and is kept. For example, parent 2 with
 			// memberIndices[2]=7 becomes 7.
-			int num = adjustParentIndex ? 1 : 0;
+			int adjust = adjustParentIndex ? 1 : 0;
 			this.adjustParentIndex = adjustParentIndex;
 			this.memberIndices = memberIndices;
 			this.parentIndices = parentIndices;
 			this.nodeLookup = new HashMap(memberIndices.size());
 			this.nodeList = new ArrayList(memberIndices.size());
 			this.ParentsMemberIndexMap = new HashMap(memberIndices.size());
-			int num2 = 0;
+			int nodeIndex = 0;
 			for (int i = 0; i < memberIndices.size(); i++)
 			{
-				int num3 = memberIndices.getInt(i);
-				int num4 = parentIndices.getInt(i);
-				if (num != 0 && num4 != -1)
+				int memberIndex = memberIndices.getInt(i);
+				int parentIndex = parentIndices.getInt(i);
+				if (adjust != 0 && parentIndex != -1)
 				{
-					num4 = memberIndices.getInt(num4);
+					parentIndex = memberIndices.getInt(parentIndex);
 				}
 				int value = drillStates.getInt(i);
-				int num5 = levels.getInt(i);
-				int num6 = displayLevels.getInt(i);
+				int level = levels.getInt(i);
+				int displayLevel = displayLevels.getInt(i);
 				// Nodes are deduplicated by the pair of member and parent, so one member under two
 				// parents gives two nodes.
-				InaRsNodeProperties.NodeKey nodeKey = new InaRsNodeProperties.NodeKey(num3, num4);
+				InaRsNodeProperties.NodeKey nodeKey = new InaRsNodeProperties.NodeKey(memberIndex, parentIndex);
 				if (!this.nodeLookup.containsKey(nodeKey))
 				{
-					InaRsNodeProperties.NodeProperties obj = new InaRsNodeProperties.NodeProperties(this, num3, num4, InaDrillState.of(value), num5, num6);
-					this.nodeList.@add(obj);
-					this.nodeLookup.put(nodeKey, pritatix.lang.Integer.valueOf(num2));
+					InaRsNodeProperties.NodeProperties node = new InaRsNodeProperties.NodeProperties(this, memberIndex, parentIndex, InaDrillState.of(value), level, displayLevel);
+					this.nodeList.@add(node);
+					this.nodeLookup.put(nodeKey, pritatix.lang.Integer.valueOf(nodeIndex));
 					// If a member appears under several parents, the position of the last node
 					// added for it wins.
-					this.ParentsMemberIndexMap.put(pritatix.lang.Integer.valueOf(num3), pritatix.lang.Integer.valueOf(num2));
-					num2++;
+					this.ParentsMemberIndexMap.put(pritatix.lang.Integer.valueOf(memberIndex), pritatix.lang.Integer.valueOf(nodeIndex));
+					nodeIndex++;
 				}
 			}
 		}

@@ -121,16 +121,16 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
         public static global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties newInstanceForRs(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable drillable, global::pritatix.lang.Integer drillLevel)
         {
             global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy mokuHierarchy = drillable.getHierarchy();
-            bool flag = mokuHierarchy != null && mokuHierarchy.isActive();
+            bool activeHierarchy = mokuHierarchy != null && mokuHierarchy.isActive();
             global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties hierarchyProperties;
             // A null drill level uses the hierarchy's own default level instead of unboxing null.
             if (drillLevel == null)
             {
-                hierarchyProperties = ((!flag) ? null : new global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties(mokuHierarchy));
+                hierarchyProperties = ((!activeHierarchy) ? null : new global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties(mokuHierarchy));
             }
             else
             {
-                hierarchyProperties = ((!flag) ? null : new global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties(mokuHierarchy, drillLevel.intValue()));
+                hierarchyProperties = ((!activeHierarchy) ? null : new global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties(mokuHierarchy, drillLevel.intValue()));
             }
             global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable presentable = getPresentable(drillable, hierarchyProperties);
             // getPresentable can return null, in which case this call throws

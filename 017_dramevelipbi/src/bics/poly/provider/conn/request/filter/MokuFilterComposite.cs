@@ -34,9 +34,9 @@ public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static IMokuFilterComposite getInstance(List componentList, PolyHierarchicalFilteringOption hierarchyOption, bool returnMeasureFilters)
   {
-    int num1 = returnMeasureFilters ? 1 : 0;
+    int withMeasureFilters = returnMeasureFilters ? 1 : 0;
     List emptyList = Collections.emptyList();
-    {IMokuFilterComposite __ret = MokuFilterComposite.getInstance(componentList, emptyList, hierarchyOption, num1 != 0);return __ret;}
+    {IMokuFilterComposite __ret = MokuFilterComposite.getInstance(componentList, emptyList, hierarchyOption, withMeasureFilters != 0);return __ret;}
   }
 
   /// <summary>
@@ -75,10 +75,10 @@ public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
   [MethodImpl(MethodImplOptions.NoInlining)]
   private static IMokuFilterComposite getInstance(List componentList, List fixedFilterList, PolyHierarchicalFilteringOption hierarchyOption, bool returnMeasureFilters)
   {
-    int num1 = returnMeasureFilters ? 1 : 0;
+    int withMeasureFilters = returnMeasureFilters ? 1 : 0;
     ArrayList arrayList = new ArrayList();
     ArrayList arrayList1 = (ArrayList) null;
-    int num2 = 0;
+    int hasMeasureFilter = 0;
     Iterator enumerator = componentList.iterator();
     while (enumerator.hasNext())
     {
@@ -106,8 +106,8 @@ public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
         {
           // The composite reports measure filters as present even when the caller asked not to
           // collect them, so hasMeasureFilters can be true while getMeasureFiltersList is empty.
-          num2 = 1;
-          if (num1 != 0)
+          hasMeasureFilter = 1;
+          if (withMeasureFilters != 0)
           {
             // The measure list is created lazily and stays null when none are collected; the
             // getter maps null to an empty list.
@@ -125,7 +125,7 @@ public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
         }
       }
     }
-    {IMokuFilterComposite __ret = new MokuFilterComposite(arrayList, fixedFilterList, arrayList1, num2 != 0);return __ret;}
+    {IMokuFilterComposite __ret = new MokuFilterComposite(arrayList, fixedFilterList, arrayList1, hasMeasureFilter != 0);return __ret;}
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]

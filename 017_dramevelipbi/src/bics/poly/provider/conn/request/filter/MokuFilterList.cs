@@ -37,9 +37,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
         {
             // The hash is 31 for a null list and 31 plus the list's hash otherwise, which keeps it
             // consistent with equals.
-            var num = 1;
-            num = 31 * num + ((filters == null) ? 0 : filters.GetHashCode());
-            return num;
+            var hash = 1;
+            hash = 31 * hash + ((filters == null) ? 0 : filters.GetHashCode());
+            return hash;
         }
 
         [LineNumberTable(new byte[]

@@ -100,10 +100,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             {
                 global::dramevel.ip.bi.@base.application.@base.IObject hierarchyProvider = ((global::dramevel.ip.bi.@base.application.@base.IObject)(iterator.next()));
                 string name = hierarchyProvider.getName();
-                string text = hierarchyProvider.getText();
+                string hierarchyText = hierarchyProvider.getText();
                 // Each hierarchy gets level count -1, the fixed levels and the shared
                 // presentations; only name and text come from the provider object.
-                global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy = ((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)(this.qv.getConnection().getFactory().getInfoObjectAncillaryFactory().newHierarchy(name, text, -1, this.newHardcodedLevels(), presentations, defaultTextPresentationType, false, false, true)));
+                global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy = ((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)(this.qv.getConnection().getFactory().getInfoObjectAncillaryFactory().newHierarchy(name, hierarchyText, -1, this.newHardcodedLevels(), presentations, defaultTextPresentationType, false, false, true)));
                 // The drillable must be attached to each new hierarchy.
                 hierarchy.setDrillable(this.drillable);
                 ((global::pritatix.util.List)(result)).add(((object)hierarchy));

@@ -91,13 +91,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 			{
 				global::dramevel.ip.bi.@base.application.@base.IObject iobject = (global::dramevel.ip.bi.@base.application.@base.IObject)(object)iterator.next();
 				string name = iobject.getName();
-				string text = iobject.getText();
+				string levelText = iobject.getText();
 				// Only a level whose name is exactly "All" (case-sensitive) is marked as the total
 				// node.
 				bool isTotalNode = String.instancehelper_equals(name, "All");
 				// The cast requires the ancillary factory to return MokuLevelCandidate objects;
 				// any other type throws InvalidCastException.
-				arrayList.add((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuLevelCandidate)(object)infoObjectAncillaryFactory.newHierarchyLevel(name, text, isTotalNode));
+				arrayList.add((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuLevelCandidate)(object)infoObjectAncillaryFactory.newHierarchyLevel(name, levelText, isTotalNode));
 			}
 			return arrayList;
 		}

@@ -64,11 +64,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             pritatix.util.Iterator iterator = this.getMembers().iterator();
             while (iterator.hasNext())
             {
-                global::dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure obj = (global::dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure)iterator.next();
+                global::dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure measure = (global::dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure)iterator.next();
                 // The type test must come first, because getLevel exists only on IMokuMeasureNode.
-                if (obj is dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode
-                    && 0 == ((dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode)obj).getLevel().getLevelNumber())
-                    ((pritatix.util.List)arrayList).add((dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode)obj);
+                if (measure is dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode
+                    && 0 == ((dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode)measure).getLevel().getLevelNumber())
+                    ((pritatix.util.List)arrayList).add((dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode)measure);
             }
             return (pritatix.util.List)arrayList;
         }

@@ -129,8 +129,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 			}
 			// Setting the current mode again is a no-op, so the formula is not switched a second
 			// time.
-			bool flag3 = mokuExceptionAggregationType == this.aggregationType;
-			if (!flag3)
+			bool unchanged = mokuExceptionAggregationType == this.aggregationType;
+			if (!unchanged)
 			{
 				dramevel.ip.bi.bics.poly.provider.obj.measure.formula.MokuFormula mokuFormula = (dramevel.ip.bi.bics.poly.provider.obj.measure.formula.MokuFormula)this.getMeasure();
 				// COUNT_DISTINCT becomes a counter only when counters are supported; without them
@@ -154,9 +154,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode getExceptionAggregationMode()
 		{
-			bool flag = this.aggregationType == null;
+			bool noAggregation = this.aggregationType == null;
 			dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode result;
-			if (flag)
+			if (noAggregation)
 			{
 				result = null;
 			}

@@ -44,11 +44,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
         /// </summary>
         public override int hashCode()
         {
-            int num1 = 1;
-            int num2 = 31 * num1 + ((object)contextDimensions == null ? 0 : contextDimensions.GetHashCode());
-            int num3 = 31 * num2 + (exceptionAggregation == null ? 0 : exceptionAggregation.GetHashCode());
-            int num4 = 31 * num3 + (measure == null ? 0 : measure.GetHashCode());
-            return num4;
+            int seed = 1;
+            int withContext = 31 * seed + ((object)contextDimensions == null ? 0 : contextDimensions.GetHashCode());
+            int withAggregation = 31 * withContext + (exceptionAggregation == null ? 0 : exceptionAggregation.GetHashCode());
+            int hash = 31 * withAggregation + (measure == null ? 0 : measure.GetHashCode());
+            return hash;
         }
 
         public override bool equals(object obj)

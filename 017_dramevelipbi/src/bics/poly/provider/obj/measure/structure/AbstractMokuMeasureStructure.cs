@@ -393,8 +393,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
                     Pattern pat = Pattern.compile(pattern, Pattern.CASE_INSENSITIVE | Pattern.UNICODE_CASE);
                     foreach (IMokuMeasure member in getValidMembers())
                     {
-                        string text = presentation != Presentation.KEY ? member.getText() : member.getName();
-                        if (pat.matcher(pritatix.lang.CharSequence.Cast(text)).matches())
+                        string memberValue = presentation != Presentation.KEY ? member.getText() : member.getName();
+                        if (pat.matcher(pritatix.lang.CharSequence.Cast(memberValue)).matches())
                         {
                             if (range.isExclude())
                             {
@@ -759,8 +759,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
 
         public virtual string getInternalMeasureText()
         {
-            String text = getQueryView().getProperties().getMeasureStructureText(DEFAULT_MEASURE_TEXT);
-            return text != null ? text : DEFAULT_MEASURE_TEXT;
+            String measureText = getQueryView().getProperties().getMeasureStructureText(DEFAULT_MEASURE_TEXT);
+            return measureText != null ? measureText : DEFAULT_MEASURE_TEXT;
         }
 
         private const String DEFAULT_MEASURE_NAME = "Measures-b0e82a87-97d3-4e37-b1af-34e27e4db582";

@@ -297,13 +297,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 		[LineNumberTable(new byte[] { 159, 92, 131, 112, 148 })]
 		public virtual bool validate(bool raiseMessages)
 		{
-			int num = raiseMessages ? 1 : 0;
+			int raise = raiseMessages ? 1 : 0;
 			// A resolved server member counts as valid without further checks.
 			if (!(member is IMokuDimensionMemberLiteral))
 			{
 				return true;
 			}
-			return ((IMokuDimensionMemberLiteral)member).validate(num != 0);
+			return ((IMokuDimensionMemberLiteral)member).validate(raise != 0);
 		}
 
 		[LineNumberTable(210)]
@@ -320,8 +320,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 		{
 			// Hash and equality depend only on the wrapped member. Both change when an upgrade
 			// swaps it, so avoid hashed collections that span an upgrade.
-			int num = 31 + ((member != null) ? ((Object)member).GetHashCode() : 0);
-			return 1 * num;
+			int hash = 31 + ((member != null) ? ((Object)member).GetHashCode() : 0);
+			return 1 * hash;
 		}
 
 		[LineNumberTable(new byte[]

@@ -297,8 +297,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         [LineNumberTable(new byte[] { 159, 106, 99, 214, 103 })]
         public virtual void setLeaf(bool isLeaf)
         {
-            int num = (isLeaf ? 1 : 0);
-            MemberType memberType = ((num == 0) ? MemberType.HIERARCHY_NODE : MemberType.MEMBER);
+            int leaf = (isLeaf ? 1 : 0);
+            MemberType memberType = ((leaf == 0) ? MemberType.HIERARCHY_NODE : MemberType.MEMBER);
             type = memberType;
         }
 

@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		{
 			// The flag goes through an int and back, so the stored value always equals the
 			// argument.
-			int num = (isExcluding ? 1 : 0);
+			int excludes = (isExcluding ? 1 : 0);
 			this.low = low;
 			this.lowSelectionType = lowSelectionType;
 			this.high = high;
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			// The operator is resolved against the selection capability here, so the result
 			// depends on the capability passed at construction.
 			this.@operator = dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaCompareOperatorType.of(@operator, inaSelectionCapability);
-			excluding = num != 0;
+			excluding = excludes != 0;
 			this.hierarchyId = hierarchyId;
 			this.hierarchicalFilteringOption = hierarchicalFilteringOption;
 		}

@@ -165,9 +165,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
             Iterator iterator = op.getArguments().iterator();
             while (iterator.hasNext())
             {
-                IInaFormulaObject obj = (IInaFormulaObject)iterator.next();
+                IInaFormulaObject argument = (IInaFormulaObject)iterator.next();
                 // Arguments keep their order, which operators that depend on position rely on.
-                iJsonArray.put(newGenericFormulaJson(obj));
+                iJsonArray.put(newGenericFormulaJson(argument));
             }
             iJsonObject2.put("Parameters", iJsonArray);
             iJsonObject.put("Function", iJsonObject2);

@@ -148,8 +148,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.@generic
         })]
 		private IJsonArray newElementsJson(List filtersList, PolyValueType valueType, bool checkHierarchy)
 		{
-			// The flag is kept as 0 or 1 and tested as num != 0 below.
-			var num = checkHierarchy ? 1 : 0;
+			// The flag is kept as 0 or 1 and tested as withHierarchy != 0 below.
+			var withHierarchy = checkHierarchy ? 1 : 0;
 			var value = InaReqJsonServiceFactory.newJsonArray();
 			Iterator iterator = filtersList.iterator();
 			while (iterator.hasNext())
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.@generic
 					objectWrapper.put("High", this.convertToString(valueType, iInaFilter.getHigh()));
 					objectWrapper.put("HighIs", this.selectionValueToString(iInaFilter.getHighSelectionType()));
 				}
-				if (num != 0)
+				if (withHierarchy != 0)
 				{
 					// The switch map turns the option's ordinal into a stable case number, so
 					// reordering the option enum does not change this mapping. Options missing

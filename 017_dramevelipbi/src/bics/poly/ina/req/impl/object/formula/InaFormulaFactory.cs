@@ -36,32 +36,32 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
         [LineNumberTable(new byte[] { 159, 169, 98, 107, 109, 112, 109, 112, 141 })]
         public dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject newFormula(dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject polyObject)
         {
-            object obj;
+            object formulaObject;
             // Constants are tested before the general operand case because a constant is also an
             // operand and would otherwise be handled by newFormulaOperand.
             if (polyObject is dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator)
             {
-                obj = newFormulaOperator((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator)(object)polyObject);
+                formulaObject = newFormulaOperator((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator)(object)polyObject);
             }
             else if (polyObject is dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperandConstant)
             {
                 // A constant at the top of a formula is wrapped in an operator, so the result is
                 // always an operator and never a bare constant.
-                obj = newFormulaOperatorWrappingConstant((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperandConstant)(object)polyObject);
+                formulaObject = newFormulaOperatorWrappingConstant((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperandConstant)(object)polyObject);
             }
             else
             {
                 // Any other kind of object gives null.
-                obj = ((!(polyObject is dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperand))
+                formulaObject = ((!(polyObject is dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperand))
                     ? null
                     : newFormulaOperand((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperand)(object)polyObject));
             }
 
-            object obj2 = obj;
-            dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject result = obj2 as dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject;
+            object castSource = formulaObject;
+            dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject result = castSource as dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject;
             // A non-null result that is not an IInaFormulaObject raises an error instead of being
             // returned silently as null.
-            if (!(obj2 is dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject) && obj2 != null)
+            if (!(castSource is dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject) && castSource != null)
             {
                 throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject");
             }
@@ -93,24 +93,24 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
                 dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject polyFormulaObject = 
                     (dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject)(object)iterator.next();
                 
-                object obj = null;
+                object operand = null;
                 if (polyFormulaObject is dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator)
                 {
-                    obj = newFormulaOperator((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator)(object)polyFormulaObject);
+                    operand = newFormulaOperator((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator)(object)polyFormulaObject);
                 }
                 else if (polyFormulaObject is dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperand)
                 {
-                    obj = newFormulaOperand((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperand)(object)polyFormulaObject);
+                    operand = newFormulaOperand((dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperand)(object)polyFormulaObject);
                 }
 
                 // If any operand converts to null, the whole operator becomes null rather than
                 // being built with a missing argument.
-                if (obj == null)
+                if (operand == null)
                 {
                     return null;
                 }
 
-                arrayList.add(obj);
+                arrayList.add(operand);
             }
 
             dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaFormulaOperatorType formulaOperatorType = 
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
             // Both rewritten types read exactly the first two arguments; fewer than two throws
             // from get, and any further ones are ignored by share and by the ABSOLUTE divisor.
             pritatix.util.List arguments6 = inaOperator.getArguments();
-            dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject arg1 = 
+            dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject firstArgument = 
                 (dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject)(object)arguments6.get(0);
             
             dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject inaFormulaObject = 
@@ -203,7 +203,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
             // Percent share gives a / |b| * 100; for example a=25, b=-200 gives -12.5.
             if (inaOperator.getOperatorType() == dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaFormulaOperatorType.PERCENT_SHARE)
             {
-                arrayList.add((object)arg1);
+                arrayList.add((object)firstArgument);
             }
             else if (inaOperator.getOperatorType() == dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaFormulaOperatorType.PERCENT_VARIANCE)
             {

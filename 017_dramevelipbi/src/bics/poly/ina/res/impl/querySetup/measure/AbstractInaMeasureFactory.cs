@@ -115,12 +115,12 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 			for (int i = 0; i < memberSize(); i++)
 			{
 				string key = getKey(i);
-				string text = getDisplayKey(i);
+				string displayKey = getDisplayKey(i);
 				// An empty or null display key falls back to the key so every measure has a
 				// display text.
-				if (text == null || text.Length == 0)
+				if (displayKey == null || displayKey.Length == 0)
 				{
-					text = key;
+					displayKey = key;
 				}
 				string measureText = getText(i);
 				IInaMeasureProperties property = measureProperties.getProperty(getMeasurePropertiesKey(key, i));
@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 				// linked to its parent and carrying a display level.
 				if (!hasParentIndices())
 				{
-					arrayList.add(measureFactory.newMeasure(key, text, measureText, internalId, valueType, null, unitDefinition, false));
+					arrayList.add(measureFactory.newMeasure(key, displayKey, measureText, internalId, valueType, null, unitDefinition, false));
 				}
 				else
 				{
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 					// Only an earlier index can be resolved here, because the parent is read from
 					// the list built so far; a parent index at or beyond i fails on get.
 					IPolyMeasure parentMeasure = (parentIndex != -1) ? (IPolyMeasure)arrayList.get(parentIndex) : null;
-					arrayList.add(measureFactory.newMeasureNode(key, text, measureText, internalId, valueType, null, unitDefinition, false, parentMeasure, displayLevel));
+					arrayList.add(measureFactory.newMeasureNode(key, displayKey, measureText, internalId, valueType, null, unitDefinition, false, parentMeasure, displayLevel));
 				}
 			}
 			return arrayList;
@@ -166,10 +166,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 				Integer integer = (Integer)iterator.next();
 				// Builds [structure id].[default hierarchy id].&[C4A#CALCn]; this needs a default
 				// hierarchy, unlike the constructor, which accepts none.
-				string text = new pritatix.lang.StringBuilder("[").append(measureStructureProperties.getId()).append("].[").append(measureStructureProperties.getHierarchies().getDefaultHierarchy().getId()).append("].&[").append("C4A#CALC").append((object)integer).append("]").ToString();
+				string reservedName = new pritatix.lang.StringBuilder("[").append(measureStructureProperties.getId()).append("].[").append(measureStructureProperties.getHierarchies().getDefaultHierarchy().getId()).append("].&[").append("C4A#CALC").append((object)integer).append("]").ToString();
 				// Appending in sorted order keeps the names in ascending number order; numbers need
 				// not start at 0 or be free of gaps.
-				arrayList.add(text);
+				arrayList.add(reservedName);
 			}
 			return arrayList;
 		}
@@ -233,16 +233,16 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 		private List newMemberIndices()
 		{
 			ArrayList arrayList = new ArrayList();
-			int num = "C4A#CALC".Length;
+			int prefixLength = "C4A#CALC".Length;
 			Iterator iterator = measureProperties.getMeasureNames().iterator();
 			while (iterator.hasNext())
 			{
-				string text = (string)iterator.next();
-				if (text.StartsWith("C4A#CALC", System.StringComparison.Ordinal))
+				string measureName = (string)iterator.next();
+				if (measureName.StartsWith("C4A#CALC", System.StringComparison.Ordinal))
 				{
 					// The suffix after the prefix must be all digits; a name such as C4A#CALCx
 					// makes Integer.valueOf throw.
-					Integer integer = Integer.valueOf(text.Substring(num));
+					Integer integer = Integer.valueOf(measureName.Substring(prefixLength));
 					arrayList.add(integer);
 				}
 			}

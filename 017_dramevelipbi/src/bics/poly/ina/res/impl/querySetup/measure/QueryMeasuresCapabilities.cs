@@ -22,12 +22,12 @@ this.reservedNames = reservedNames;
 }
 [IKVM.Attributes.LineNumberTable((ushort)20)]
 public bool useReservedNamesForRuntimeMeasureCreation() {
-    int obj;
+    int hasReserved;
     if (this.reservedNames.isEmpty())
-        obj = 0;
+        hasReserved = 0;
     else
-        obj = 1;
-    return obj != 0;
+        hasReserved = 1;
+    return hasReserved != 0;
 }
 [IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;")]
 public pritatix.util.List getReservedNamesForRuntimeMeasureCreation() {

@@ -137,8 +137,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 				if (hasCurrency())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyElement[] array = getCurrencies();
-					int num = array.Length;
-					for (int i = 0; i < num; i++)
+					int currencyCount = array.Length;
+					for (int i = 0; i < currencyCount; i++)
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyElement unit = array[i];
 						// Currencies are split by display side. Each side keeps its own numerator
@@ -169,8 +169,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 				if (hasUnit())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsUnitElement[] array2 = getUnits();
-					int num2 = array2.Length;
-					for (int j = 0; j < num2; j++)
+					int unitCount = array2.Length;
+					for (int j = 0; j < unitCount; j++)
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsUnitElement unit2 = array2[j];
 						if (unit2.getPower() != 0)
@@ -434,7 +434,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 			})]
 			public string getString(bool moveDividingLineAfter)
 			{
-				bool flag = moveDividingLineAfter;
+				bool dividingLineAfter = moveDividingLineAfter;
 				
 				// Both parts null gives "", so an empty FractionStrings and the getters' null
 				// checks agree on the empty result.
@@ -452,7 +452,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 				}
 				// With only a denominator, moveDividingLineAfter drops the leading "1": "/ h" for
 				// text shown after a number, "1 / h" otherwise.
-				if (flag)
+				if (dividingLineAfter)
 				{
 					return new pritatix.lang.StringBuilder("/ ").append(denominator.resolve()).ToString();
 				}

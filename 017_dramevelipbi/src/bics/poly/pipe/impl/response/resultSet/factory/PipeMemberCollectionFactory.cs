@@ -54,8 +54,8 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 			// All axes are visited in PolyAxis.values() order, so the filler sees them in the same
 			// order on every call.
 			PolyAxis[] polyAxisArray;
-			int num = (polyAxisArray = PolyAxis.values()).Length;
-			for (int i = 0; i < num; i++)
+			int axisCount = (polyAxisArray = PolyAxis.values()).Length;
+			for (int i = 0; i < axisCount; i++)
 			{
 				PolyAxis polyAxis = polyAxisArray[i];
 				IConnRsAxis connRsAxis = response.getAxis(polyAxis);

@@ -50,8 +50,8 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator
             // wins, so TOP or BOTTOM is returned before any later constant sharing the same number
             // operator.
             MokuFilterOperator[] localArray;
-            int num = (localArray = values()).Length;
-            for (int i = 0; i < num; i++)
+            int count = (localArray = values()).Length;
+            for (int i = 0; i < count; i++)
             {
                 MokuFilterOperator operator2 = localArray[i];
                 if (operator2.numberOperator == numberOperator)
@@ -197,8 +197,8 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator
             // Passing null returns TOP, the first constant whose range operator is null, not
             // NOT_CONTAINS_PATTERN.
             MokuFilterOperator[] localArray;
-            int num = (localArray = values()).Length;
-            for (int i = 0; i < num; i++)
+            int count = (localArray = values()).Length;
+            for (int i = 0; i < count; i++)
             {
                 MokuFilterOperator operator2 = localArray[i];
                 if (operator2.rangeOperator == rangeOperator)
@@ -216,8 +216,8 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator
         public static MokuFilterOperator of(IPolyFilterOperator filterOperator)
         {
             MokuFilterOperator[] localArray;
-            int num = (localArray = values()).Length;
-            for (int i = 0; i < num; i++)
+            int count = (localArray = values()).Length;
+            for (int i = 0; i < count; i++)
             {
                 MokuFilterOperator operator2 = localArray[i];
                 // Matches by reference, so only the exact operator instances used in the static

@@ -56,13 +56,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		{
 			// A node with attributes gets the MokuNodeWithAttributes subclass. Plain nodes use
 			// this class, whose getAttributeMembers is always empty.
-			int num = isLeaf ? 1 : 0;
+			int leaf = isLeaf ? 1 : 0;
 			// attributeMembers must not be null, since isEmpty is called on it directly.
 			if (attributeMembers.isEmpty())
 			{
-				return new MokuDimensionMemberNode(hierarchy, memberValue, internalId, parent, level, displayLevel, num != 0);
+				return new MokuDimensionMemberNode(hierarchy, memberValue, internalId, parent, level, displayLevel, leaf != 0);
 			}
-			return new MokuNodeWithAttributes(hierarchy, memberValue, internalId, attributeMembers, parent, level, displayLevel, num != 0);
+			return new MokuNodeWithAttributes(hierarchy, memberValue, internalId, attributeMembers, parent, level, displayLevel, leaf != 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(41)]

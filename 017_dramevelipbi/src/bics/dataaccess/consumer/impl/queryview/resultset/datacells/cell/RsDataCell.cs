@@ -130,10 +130,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         // resetDeltaUpdate to clear it.
         public virtual void setDeltaUpdate(bool isDeltaUpdate)
         {
-            var flag = isDeltaUpdate ? 1 : 0;
-            if (!czl && (czl ? 1 : 0) != flag)
+            var deltaUpdate = isDeltaUpdate ? 1 : 0;
+            if (!czl && (czl ? 1 : 0) != deltaUpdate)
             {
-                czl = flag != 0;
+                czl = deltaUpdate != 0;
             }
         }
 

@@ -208,18 +208,18 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTre
 			{
 				// bTail marks the last sibling: it gets the corner connector, and its descendants
 				// get blank indentation instead of a vertical bar.
-				string text = new StringBuilder().append(String.valueOf(prefix)).append((!bTail) ? "├── " : "└── ").append(getName()).append("\n").ToString();
+				string result = new StringBuilder().append(String.valueOf(prefix)).append((!bTail) ? "├── " : "└── ").append(getName()).append("\n").ToString();
 				// All children but the last are printed as non-tail. The last child is handled
 				// separately so it gets the corner connector.
-				for (int num = 0; num < list.size() - 1; num++)
+				for (int index = 0; index < list.size() - 1; index++)
 				{
-					text = new StringBuilder().append(String.valueOf(text)).append(((Node)list.get(num)).toString(new StringBuilder().append(String.valueOf(prefix)).append((!bTail) ? "│   " : "    ").ToString(), false)).ToString();
+					result = new StringBuilder().append(String.valueOf(result)).append(((Node)list.get(index)).toString(new StringBuilder().append(String.valueOf(prefix)).append((!bTail) ? "│   " : "    ").ToString(), false)).ToString();
 				}
 				if (list.size() > 0)
 				{
-					text = new StringBuilder().append(String.valueOf(text)).append(((Node)list.get(list.size() - 1)).toString(new StringBuilder().append(String.valueOf(prefix)).append((!bTail) ? "│   " : "    ").ToString(), true)).ToString();
+					result = new StringBuilder().append(String.valueOf(result)).append(((Node)list.get(list.size() - 1)).toString(new StringBuilder().append(String.valueOf(prefix)).append((!bTail) ? "│   " : "    ").ToString(), true)).ToString();
 				}
-				return text;
+				return result;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -377,18 +377,18 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTre
 			{
 				PipeTupleTree.Node node = new PipeTupleTree.Node(nodeElements[0]);
 				parentNode.list.add(node);
-				int num = 1;
+				int index = 1;
 				// Each element is nested under the previous one, forming a single-branch chain.
-				int num2 = nodeElements.Length - 1;
-				if (num <= num2)
+				int last = nodeElements.Length - 1;
+				if (index <= last)
 				{
 					do
 					{
-						PipeTupleTree.Node node2 = new PipeTupleTree.Node(nodeElements[num]);
+						PipeTupleTree.Node node2 = new PipeTupleTree.Node(nodeElements[index]);
 						node.list.add(node2);
 						node = node2;
 					}
-					while (++num <= num2);
+					while (++index <= last);
 				}
 			}
 			else

@@ -76,10 +76,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
   {
    // The leaf flag is fixed at construction; isLeaf, getDrillState and getNodeType all depend on
    // it.
-   int num = isLeaf ? 1 : 0;
+   int leaf = isLeaf ? 1 : 0;
    this.upgradableNode = upgradableNode;
    this.hierarchy = hierarchy;
-   this.fuu = num != 0;
+   this.fuu = leaf != 0;
   }
 
   [IKVM.Attributes.LineNumberTable(new byte[] {159, 176, 103, 136, 103, 137})]
