@@ -288,11 +288,11 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
         public virtual List newDataCellSortings()
         {
             ArrayList arrayList = new ArrayList();
-            // The capability flags are stored as 0/1 ints and tested against zero later. num
-            // decides whether each section names its dimension, and num2 decides whether the list
+            // The capability flags are stored as 0/1 ints and tested against zero later. byDimension
+            // decides whether each section names its dimension, and multipleSorts decides whether the list
             // is returned as built.
-            int num = this.getStaticCapabilities().getDataCellSortingCapabilities().supportsDimension() ? 1 : 0;
-            int num2 = this.getStaticCapabilities().getDataCellSortingCapabilities().supportsMultipleSorts() ? 1 : 0;
+            int byDimension = this.getStaticCapabilities().getDataCellSortingCapabilities().supportsDimension() ? 1 : 0;
+            int multipleSorts = this.getStaticCapabilities().getDataCellSortingCapabilities().supportsMultipleSorts() ? 1 : 0;
             Iterator iterator = this.getDimensions().iterator();
             while (iterator.hasNext())
             {
@@ -302,11 +302,11 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
                 {
                     continue;
                 }
-                arrayList.add(mokuResultSetSortingOfDimension.newPolyDataCellSorting(num != 0));
+                arrayList.add(mokuResultSetSortingOfDimension.newPolyDataCellSorting(byDimension != 0));
             }
             // With multiple sorts supported, or with nothing to sort, the per-dimension list is
             // returned unchanged. An empty list stays empty.
-            if (num2 != 0 || arrayList.isEmpty())
+            if (multipleSorts != 0 || arrayList.isEmpty())
             {
                 return arrayList;
             }

@@ -53,9 +53,9 @@ public abstract class AbstractMokuResultSet : pritatix.lang.Object, IMokuResultS
   /// </summary>
   public virtual int getY(int position)
   {
-    int num1 = position;
-    int num2 = colSize;
-    return num2 == -1 ? -num1 : num1 / num2;
+    int dividend = position;
+    int divisor = colSize;
+    return divisor == -1 ? -dividend : dividend / divisor;
   }
 
   public virtual AbstractMokuResultSetRequest getRequest()
@@ -69,7 +69,7 @@ public abstract class AbstractMokuResultSet : pritatix.lang.Object, IMokuResultS
   /// </summary>
   protected internal virtual void updateDrillNavigationProperties(MokuResultSetRequestBuilder requestBuilder, List deltaDrills, bool clearAggregations)
   {
-    int num = clearAggregations ? 1 : 0;
+    int clear = clearAggregations ? 1 : 0;
     Iterator iterator1 = deltaDrills.iterator();
     while (iterator1.hasNext())
     {
@@ -91,7 +91,7 @@ public abstract class AbstractMokuResultSet : pritatix.lang.Object, IMokuResultS
         drillableProperties.getAggregationTypes().clear();
         requestBuilder.getDrillableProperties().put((object) drillable, (object) drillableProperties);
       }
-      if (num != 0)
+      if (clear != 0)
         AbstractMokuResultSet.clearAggregation(requestBuilder, mokuDeltaDrill.getMember());
     }
   }
@@ -235,8 +235,8 @@ public abstract class AbstractMokuResultSet : pritatix.lang.Object, IMokuResultS
   /// </summary>
   public virtual bool containsDataCells()
   {
-    int num = !this.hasTuples(PolyAxis.ROWS) || !this.hasTuples(PolyAxis.COLUMNS) ? 0 : 1;
-    if (num == 0)
+    int hasBothAxes = !this.hasTuples(PolyAxis.ROWS) || !this.hasTuples(PolyAxis.COLUMNS) ? 0 : 1;
+    if (hasBothAxes == 0)
     {
       if (this.dataCells.isEmpty())
         return false;

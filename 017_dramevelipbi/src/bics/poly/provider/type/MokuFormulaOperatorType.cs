@@ -1801,8 +1801,8 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		public static MokuFormulaOperatorType of(global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaOperator bicsOperator)
 		{
 			MokuFormulaOperatorType[] array;
-			int num3 = (array = MokuFormulaOperatorType.values()).Length;
-			for (int i = 0; i < num3; i++)
+			int count = (array = MokuFormulaOperatorType.values()).Length;
+			for (int i = 0; i < count; i++)
 			{
 				MokuFormulaOperatorType mokuFormulaOperatorType = array[i];
 				// Comparison is by reference, so the argument must be the same instance that was
@@ -1830,8 +1830,8 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		public static MokuFormulaOperatorType of(global::dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.PolyFormulaOperatorType polyOperator)
 		{
 			MokuFormulaOperatorType[] array;
-			int num3 = (array = MokuFormulaOperatorType.values()).Length;
-			for (int i = 0; i < num3; i++)
+			int count = (array = MokuFormulaOperatorType.values()).Length;
+			for (int i = 0; i < count; i++)
 			{
 				MokuFormulaOperatorType mokuFormulaOperatorType = array[i];
 				if (mokuFormulaOperatorType.getPolyOperator() == polyOperator)

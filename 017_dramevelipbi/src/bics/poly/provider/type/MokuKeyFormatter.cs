@@ -12,8 +12,8 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[LineNumberTable(11)]
 		static MokuKeyFormatter()
 		{
-			string text = "GMT";
-			MokuKeyFormatter.gmtTimeZone = TimeZone.getTimeZone(text);
+			string timeZoneId = "GMT";
+			MokuKeyFormatter.gmtTimeZone = TimeZone.getTimeZone(timeZoneId);
 		}
 
 		[LineNumberTable(9)]

@@ -220,12 +220,12 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 		public override bool checkValue(bool noMessages)
 		{
 			AbstractMokuVariableMemberBasedObject abstractMokuVariableMemberBasedObject = this;
-			int num = noMessages ? 1 : 0;
+			int quiet = noMessages ? 1 : 0;
 			if (isInputEnabled())
 			{
 				// The mandatory check runs first; an empty non-mandatory variable then passes
 				// without further checks.
-				if (!checkMandatoryValue(num != 0))
+				if (!checkMandatoryValue(quiet != 0))
 				{
 					return false;
 				}
@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 				{
 					// The message is added only when messages are wanted; the result is false
 					// either way.
-					if (num == 0)
+					if (quiet == 0)
 					{
 						((IMessageProducer)abstractMokuVariableMemberBasedObject.dimension.getQueryView().getApplication().getMessageManager()).addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuMessage).TypeHandle), MokuMessage.VARIABLE_MISSING_METADATA.getName(), new string[]
 						{
@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 					}
 					return false;
 				}
-				return selection.validate(num == 0);
+				return selection.validate(quiet == 0);
 			}
 			return true;
 		}

@@ -40,21 +40,21 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 						throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalStateException());
 					}
 					dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember focusMember = (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember)((global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember)(object)focusMembers.get(0));
-					int num;
+					int isContext;
 					if (((dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext)(global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext)memberFilters).omitResultAndFocusNodes())
 					{
-						num = 0;
+						isContext = 0;
 					}
 					else
 					{
-						num = 1;
+						isContext = 1;
 					}
-					int num2 = num;
+					int contextMember = isContext;
 					dramevel.ip.bi.bics.poly.provider.conn.request.deltaDrill.MokuDeltaDrillMember item = new dramevel.ip.bi.bics.poly.provider.conn.request.deltaDrill.MokuDeltaDrillMember((dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember)(dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember)focusMember, ((dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember)focusMember).getDefaultSelectionPresentation());
-					// num2 is 1 when result and focus nodes are kept, so that member only narrows
+					// contextMember is 1 when result and focus nodes are kept, so that member only narrows
 					// the drill. When they are omitted, it is the member being drilled into, and
 					// its hierarchy drill level goes with it.
-					if (num2 != 0)
+					if (contextMember != 0)
 					{
 						list2.add((object)item);
 					}

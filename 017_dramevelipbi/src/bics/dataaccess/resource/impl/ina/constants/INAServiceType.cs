@@ -82,8 +82,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 		public static INAServiceType getByName([In] string name)
 		{
 			INAServiceType[] array;
-			int num = (array = INAServiceType.values()).Length;
-			for (int i = 0; i < num; i++)
+			int count = (array = INAServiceType.values()).Length;
+			for (int i = 0; i < count; i++)
 			{
 				INAServiceType iNAServiceType = array[i];
 				if (pritatix.lang.String.instancehelper_equals(iNAServiceType.getName(), name))

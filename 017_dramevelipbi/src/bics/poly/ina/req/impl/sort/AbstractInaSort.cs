@@ -22,9 +22,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.sort
 		/// </summary>
 		public AbstractInaSort(InaDirection direction, bool preserveGrouping, string dimensionId)
 		{
-			int num = preserveGrouping ? 1 : 0;
+			int keepGrouping = preserveGrouping ? 1 : 0;
 			this.direction = direction;
-			this.preserveGrouping = num != 0;
+			this.preserveGrouping = keepGrouping != 0;
 			this.dimensionId = dimensionId;
 		}
 

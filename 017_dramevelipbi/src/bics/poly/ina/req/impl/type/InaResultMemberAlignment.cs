@@ -89,8 +89,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		public static InaResultMemberAlignment of(PolyResultMemberAlignment polyAlignment)
 		{
 			InaResultMemberAlignment[] array;
-			int num = (array = values()).Length;
-			for (int i = 0; i < num; i++)
+			int count = (array = values()).Length;
+			for (int i = 0; i < count; i++)
 			{
 				InaResultMemberAlignment inaResultMemberAlignment = array[i];
 				// Matching is by reference identity against the poly constant given to each value.

@@ -148,9 +148,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		{
 			// The stored object is added to the base hash, so the hash agrees with equals, which
 			// also compares it. A null stored object adds 0.
-			int num = base.hashCode();
-			num += ((getStoredObject() == null) ? 0 : getStoredObject().GetHashCode());
-			return num;
+			int hash = base.hashCode();
+			hash += ((getStoredObject() == null) ? 0 : getStoredObject().GetHashCode());
+			return hash;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 78, 108, 130, 107, 130, 103, 107, 107, 130, 118, 130 })]

@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 			{
 				mokuRsAxisTuple = this.rs.getAxis(axis).getTuple(this.getCoordinateOnAix(axis));
 			}
-			int num = -1;
+			int coordinate = -1;
 			dramevel.ip.bi.bics.poly.provider.rs.MokuRsAxis axis2 = rsNew.getAxis(axis);
 			// The old axis has no tuples but the new one does, so there is nothing to match
 			// against and the cell cannot be placed.
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 			if (mokuRsAxisTuple == null)
 			{
 				// Both axes are empty, so the coordinate on this axis becomes 0.
-				num = 0;
+				coordinate = 0;
 			}
 			else
 			{
@@ -57,18 +57,18 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 					// first matching position wins.
 					if (mokuRsAxisTuple.equals(axis2.getTuple(i)))
 					{
-						num = i;
+						coordinate = i;
 						break;
 					}
 				}
 			}
-			if (num == -1)
+			if (coordinate == -1)
 			{
 				// No tuple on the new axis equals the old one, so the cell has no place in the new
 				// result set.
 				return null;
 			}
-			return new pritatix.lang.Integer(num);
+			return new pritatix.lang.Integer(coordinate);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/provider/rs/IMokuResultSet;TT;ZIILjava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;)V"), IKVM.Attributes.LineNumberTable(new byte[] { 159, 136, 131, 104, 104, 104, 103, 103, 103, 104 })]
