@@ -62,9 +62,9 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			{
 				// A TreeMap keeps its names sorted, so getAllConstants returns the constants by
 				// name, not in declaration order: MEMBER_ACCESS, RESULT_SET, SELECTION.
-				object obj = new global::pritatix.util.TreeMap();
-				global::pritatix.util.Map map = obj as global::pritatix.util.Map;
-				if (!(obj is global::pritatix.util.Map) && obj != null)
+				object created = new global::pritatix.util.TreeMap();
+				global::pritatix.util.Map map = created as global::pritatix.util.Map;
+				if (!(created is global::pritatix.util.Map) && created != null)
 				{
 					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
 				}

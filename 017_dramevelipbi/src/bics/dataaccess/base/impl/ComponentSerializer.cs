@@ -23,37 +23,37 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 		{
 			ArrayList arrayList = new ArrayList(3);
 			int length = serialisation.Length;
-			int num = 0;
-			int num2 = 0;
+			int backslashes = 0;
+			int start = 0;
 			for (int i = 0; i < length; i++)
 			{
 				char c = serialisation[i];
 				if (c == '/')
 				{
-					if ((num & 0x1) == 0)
+					if ((backslashes & 0x1) == 0)
 					{
-						arrayList.add(unEscapeComponent(serialisation.Substring(num2, i - num2)));
-						num2 = i + 1;
+						arrayList.add(unEscapeComponent(serialisation.Substring(start, i - start)));
+						start = i + 1;
 					}
-					num = 0;
+					backslashes = 0;
 				}
 				else
 				{
 					if (c == '\\')
 					{
-						num++;
+						backslashes++;
 					}
 					else
 					{
-						num = 0;
+						backslashes = 0;
 					}
 				}
 			}
-			// num2 never exceeds length, so the text after the last separator is always added,
+			// start never exceeds length, so the text after the last separator is always added,
 			// even if it is empty; "a/" gives ["a", ""] and "" gives [""].
-			if (num2 <= length)
+			if (start <= length)
 			{
-				arrayList.add(unEscapeComponent(serialisation.Substring(num2)));
+				arrayList.add(unEscapeComponent(serialisation.Substring(start)));
 			}
 			return (string[])arrayList.toArray((object[])new string[arrayList.size()]);
 		}
@@ -87,24 +87,24 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 
 		public static string serialize(string[] components)
 		{
-			int num = components.Length;
-			if (num == 0)
+			int count = components.Length;
+			if (count == 0)
 			{
 				// No components and one null component both give "", so the two cannot be told
 				// apart when read back.
 				return "";
 			}
-			if (num == 1)
+			if (count == 1)
 			{
 				return escapeComponent(components[0]);
 			}
-			string text = escapeComponent(components[0]);
-			for (int i = 1; i < num; i++)
+			string result = escapeComponent(components[0]);
+			for (int i = 1; i < count; i++)
 			{
-				text = new StringBuilder(pritatix.lang.String.valueOf((object)text)).append("/").append(escapeComponent(components[i]))
+				result = new StringBuilder(pritatix.lang.String.valueOf((object)result)).append("/").append(escapeComponent(components[i]))
 					.ToString();
 			}
-			return text;
+			return result;
 		}
 
 		private static string escapeComponent(string component)
@@ -113,13 +113,13 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			{
 				return "";
 			}
-			int num = component.Length;
+			int length = component.Length;
 			BiStringBuilder biStringBuilder = null;
 			// Scanning from the end lets each inserted backslash leave the indexes still to visit
 			// unchanged. "a/b" becomes "a\/b".
-			for (int num2 = num - 1; num2 >= 0; num2--)
+			for (int index = length - 1; index >= 0; index--)
 			{
-				char c = component[num2];
+				char c = component[index];
 				if (c != '/' && c != '\\')
 				{
 					continue;
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 					// without one is returned as it is.
 					biStringBuilder.append(component);
 				}
-				biStringBuilder.insert(num2, '\\');
+				biStringBuilder.insert(index, '\\');
 			}
 			if (biStringBuilder != null)
 			{
@@ -146,26 +146,26 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			{
 				return;
 			}
-			int num = component.Length;
-			// num2 is the builder length before the append, so component indexes are shifted by it
+			int length = component.Length;
+			// offset is the builder length before the append, so component indexes are shifted by it
 			// to reach the copy inside the builder.
-			int num2 = builder.length();
+			int offset = builder.length();
 			builder.append(component);
-			for (int num3 = num - 1; num3 >= 0; num3--)
+			for (int index = length - 1; index >= 0; index--)
 			{
-				char c = component[num3];
+				char c = component[index];
 				if (c != '/' && c != '\\')
 				{
 					continue;
 				}
-				builder.insert(num3 + num2, '\\');
+				builder.insert(index + offset, '\\');
 			}
 		}
 
 		private static string unEscapeComponent(string component)
 		{
 			int count = component.Length;
-			int num2 = 0;
+			int removed = 0;
 			BiStringBuilder biStringBuilder = null;
 			// A trailing lone backslash is kept because the loop stops before the last character.
 			for (int i = 0; i < count - 1; i++)
@@ -179,12 +179,12 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 					char c = component[i + 1];
 					if (c == '/' || c == '\\')
 					{
-						// num2 counts the characters already deleted, so i - num2 is the matching
+						// removed counts the characters already deleted, so i - removed is the matching
 						// position in the shortened builder; i++ skips the escaped character so
 						// "\\\\" gives one backslash.
-						biStringBuilder.deleteCharAt(i - num2);
+						biStringBuilder.deleteCharAt(i - removed);
 						i++;
-						num2++;
+						removed++;
 					}
 				}
 			}

@@ -49,10 +49,10 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			{
 				return new string[0];
 			}
-			int num = customParameters.keySet().size();
-			string[] array = new string[num];
+			int count = customParameters.keySet().size();
+			string[] array = new string[count];
 			pritatix.util.Iterator iterator = customParameters.keySet().iterator();
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < count; i++)
 			{
 				array[i] = (string)iterator.next();
 			}

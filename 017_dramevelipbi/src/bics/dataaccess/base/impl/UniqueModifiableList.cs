@@ -99,12 +99,12 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			// Walks backwards so removals never shift the entries not yet checked; an entry is
 			// dropped when an earlier equal entry exists, so the first occurrence of each value
 			// survives.
-			for (int num = size() - 1; num >= 0; num--)
+			for (int index = size() - 1; index >= 0; index--)
 			{
-				int num2 = indexOf(@get(num));
-				if (num2 != num)
+				int firstIndex = indexOf(@get(index));
+				if (firstIndex != index)
 				{
-					remove(num);
+					remove(index);
 				}
 			}
 		}
@@ -120,12 +120,12 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 		{
 			// Finds any existing copy of the element so that setting never leaves two copies in
 			// the list.
-			int num2 = indexOf(element);
+			int existing = indexOf(element);
 			// The element already sits at the index: it is removed and reinserted, and the element
 			// before it (or null at index 0) is returned rather than a replaced value.
-			if (num2 == index)
+			if (existing == index)
 			{
-				remove(num2);
+				remove(existing);
 				base.@add(index, element);
 				if (index > 0)
 				{
@@ -134,12 +134,12 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			}
 			else
 			{
-				if (num2 != -1)
+				if (existing != -1)
 				{
 					// Removing the earlier copy shifts the target one place left; example: the
 					// copy at 1 and the target 4 means the set goes to 3.
-					remove(num2);
-					if (num2 < index)
+					remove(existing);
+					if (existing < index)
 					{
 						index--;
 					}
@@ -159,10 +159,10 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 		{
 			// An existing copy is removed first so the element ends up once, at the end of the
 			// list.
-			int num = indexOf(o);
-			if (num != -1)
+			int existing = indexOf(o);
+			if (existing != -1)
 			{
-				remove(num);
+				remove(existing);
 			}
 			return base.@add(o);
 		}

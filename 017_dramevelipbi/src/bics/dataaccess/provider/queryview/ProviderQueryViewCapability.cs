@@ -24,11 +24,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
 			// constant is built.
 			if (ProviderQueryViewCapability.instances == null)
 			{
-				object obj = new global::pritatix.util.TreeMap();
-				global::pritatix.util.Map result = obj as global::pritatix.util.Map;
+				object created = new global::pritatix.util.TreeMap();
+				global::pritatix.util.Map result = created as global::pritatix.util.Map;
 				// The flag is true only for a non-null object that is not a Map. A freshly made
 				// TreeMap always passes this check.
-				if (!(obj is global::pritatix.util.Map) && obj != null)
+				if (!(created is global::pritatix.util.Map) && created != null)
 				{
 					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
 				}

@@ -111,9 +111,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional
 			ProviderMdHierarchyCapability providerMdHierarchyCapability = this;
 			if (instances == null)
 			{
-				object obj;
-				instances = (obj = new pritatix.util.TreeMap()) as pritatix.util.Map;
-				if (!(obj is pritatix.util.Map) && obj != null)
+				object created;
+				instances = (created = new pritatix.util.TreeMap()) as pritatix.util.Map;
+				if (!(created is pritatix.util.Map) && created != null)
 				{
 					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
 				}

@@ -85,8 +85,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 			// initialization, before any field initializer would help.
 			if (ProviderQvDataCellListCalculationCapabilities.instances == null)
 			{
-				object obj = new pritatix.util.TreeMap();
-				ProviderQvDataCellListCalculationCapabilities.instances = (pritatix.util.Map)((obj is pritatix.util.Map || obj == null) ? obj : throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map"));
+				object created = new pritatix.util.TreeMap();
+				ProviderQvDataCellListCalculationCapabilities.instances = (pritatix.util.Map)((created is pritatix.util.Map || created == null) ? created : throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map"));
 			}
 			// Registering an existing name again replaces the earlier instance; the TreeMap keeps
 			// the names sorted.

@@ -23,9 +23,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
 			// any initializer could run.
 			if (ProviderBlendedQueryViewCapability.instances == null)
 			{
-				object obj = new global::pritatix.util.TreeMap();
-				global::pritatix.util.Map result = obj as global::pritatix.util.Map;
-				if (!(obj is global::pritatix.util.Map) && obj != null)
+				object created = new global::pritatix.util.TreeMap();
+				global::pritatix.util.Map result = created as global::pritatix.util.Map;
+				if (!(created is global::pritatix.util.Map) && created != null)
 				{
 					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
 				}

@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			Iterator iterator = relationalProviderSupport.getRelationalQuery().getFields().iterator();
 			while (iterator.hasNext())
 			{
-				int num = 1;
+				int unassigned = 1;
 				IField iField = (IField)iterator.next();
 				// A field in both the group-by and the aggregation sets becomes both a
 				// characteristic and a key figure. Type-based classification applies only when it
@@ -157,14 +157,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 				if (set.contains(iField))
 				{
 					this.characteristics.add(new RelDefaultRoleProvider.DefaultCharacteristic(iField));
-					num = 0;
+					unassigned = 0;
 				}
 				if (collection.contains(iField))
 				{
 					this.keyfigures.add(new RelDefaultRoleProvider.DefaultKeyfigure(iField));
-					num = 0;
+					unassigned = 0;
 				}
-				if (num != 0)
+				if (unassigned != 0)
 				{
 					// Fallback by type: DOUBLE and PERCENT become key figures only. Other numeric
 					// types become both, so an integer field appears in both lists. Non-numeric

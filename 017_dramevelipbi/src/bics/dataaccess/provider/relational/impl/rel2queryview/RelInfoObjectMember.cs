@@ -169,25 +169,25 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 	  /// </summary>
 	  public virtual string getText()
 	  {
-		string text = getValue(Presentation.TEXT);
-		if (text != null)
+		string memberText = getValue(Presentation.TEXT);
+		if (memberText != null)
 		{
-		  return text;
+		  return memberText;
 		}
-		text = getValue(Presentation.LONG_TEXT);
-		if (text != null)
+		memberText = getValue(Presentation.LONG_TEXT);
+		if (memberText != null)
 		{
-		  return text;
+		  return memberText;
 		}
-		text = getValue(Presentation.MIDDLE_TEXT);
-		if (text != null)
+		memberText = getValue(Presentation.MIDDLE_TEXT);
+		if (memberText != null)
 		{
-		  return text;
+		  return memberText;
 		}
-		text = getValue(Presentation.SHORT_TEXT);
-		if (text != null)
+		memberText = getValue(Presentation.SHORT_TEXT);
+		if (memberText != null)
 		{
-		  return text;
+		  return memberText;
 		}
 		retrieveDisplayKey();
 		return presentations[Presentation.DISPLAY_KEY.getIndex()];

@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         /// </summary>
         public virtual object getProviderObjectKey()
         {
-            object obj;
+            object key;
             dramevel.ip.bi.@base.application.@base.ValueType memberValueType = this.infoObject.getMemberValueType();
             if (memberValueType == dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY || memberValueType == dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN)
             {
@@ -173,16 +173,16 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
                         // RelInfoObject.
                         RelInfoObject infoObject = (RelInfoObject)this.infoObject;
                         IFormatter formatter = infoObject.getMemberFormatter();
-                        object obj1 = formatter.parseObject(this.value);
-                        obj = obj1;
+                        object parsed = formatter.parseObject(this.value);
+                        key = parsed;
                     }
                     catch (ParseException)
                     {
                         // An unparsable display key gives a null provider key rather than an
                         // exception.
-                        obj = null;
+                        key = null;
                     }
-                    return obj;
+                    return key;
                 }
                 if (this.presentation == Presentation.KEY)
                 {

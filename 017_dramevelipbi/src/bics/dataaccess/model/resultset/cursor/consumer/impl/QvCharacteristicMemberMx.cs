@@ -106,16 +106,16 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 			}
 			// Only when the lookup by name finds nothing does it fall back to the provider's
 			// member object. If that is also null, the method returns null.
-			object obj = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)m_characteristic).getMember(name);
-			if ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)obj == null)
+			object found = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)m_characteristic).getMember(name);
+			if ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)found == null)
 			{
 				global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerIOM = m_provider.getProviderInfoObjectMember();
 				if (providerIOM != null)
 				{
-					obj = m_characteristic.getMember(providerIOM);
+					found = m_characteristic.getMember(providerIOM);
 				}
 			}
-			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)obj;
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)found;
 		}
 		public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy getHierarchy()
 		{

@@ -236,14 +236,14 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 161, 79, 135, 103, 167, 103, 162 })]
         public int getDecimalPlaces() {
-            int num = this.getQvDataCellDecimalPlaces();
-            if (num < 0) {
-                num = this.getDefaultDecimalPlaces();
+            int decimals = this.getQvDataCellDecimalPlaces();
+            if (decimals < 0) {
+                decimals = this.getDefaultDecimalPlaces();
             }
-            if (num < 0) {
-                num = 0;
+            if (decimals < 0) {
+                decimals = 0;
             }
-            return num;
+            return decimals;
         }
 		
 		

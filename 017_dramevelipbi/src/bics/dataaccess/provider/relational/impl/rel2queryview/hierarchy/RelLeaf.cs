@@ -91,8 +91,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			// The base fills the presentations first. The provider text is used only when that
 			// left TEXT null or empty, so a non-empty text from the record always wins.
 			base.setRecordDetails(record);
-			string text = this.presentations[global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT.getIndex()];
-			if (text == null || global::pritatix.lang.String.instancehelper_isEmpty(text))
+			string memberText = this.presentations[global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT.getIndex()];
+			if (memberText == null || global::pritatix.lang.String.instancehelper_isEmpty(memberText))
 			{
 				this.presentations[global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT.getIndex()] = this.providerLeaf.getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 			}

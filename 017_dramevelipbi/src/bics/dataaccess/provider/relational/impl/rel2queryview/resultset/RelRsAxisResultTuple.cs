@@ -73,11 +73,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			if (this.detailElements.isEmpty())
 			{
 				List elements = this.getElements();
-				for (int num = elements.size() - 1; num >= 0; num--)
+				for (int index = elements.size() - 1; index >= 0; index--)
 				{
-					if (!((RelRsAxisTupleElementBase)elements.get(num)).getCharacteristicMember().getType().isResult())
+					if (!((RelRsAxisTupleElementBase)elements.get(index)).getCharacteristicMember().getType().isResult())
 					{
-						List childElements = ((RelRsAxisTupleElementBase)elements.get(num)).getChildElements();
+						List childElements = ((RelRsAxisTupleElementBase)elements.get(index)).getChildElements();
 						if (childElements != null)
 						{
 							// This adds to the list kept from the constructor, which may be the

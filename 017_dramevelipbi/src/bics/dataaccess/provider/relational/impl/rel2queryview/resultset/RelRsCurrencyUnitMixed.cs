@@ -57,16 +57,16 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		public bool hasUnit()
 		{
-			int num;
+			int isUnit;
 			if (this.isCurrency)
 			{
-				num = 0;
+				isUnit = 0;
 			}
 			else
 			{
-				num = 1;
+				isUnit = 1;
 			}
-			return num != 0;
+			return isUnit != 0;
 		}
 
 		public bool isMixedCurrency()
@@ -76,16 +76,16 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		public bool isMixedUnit()
 		{
-			int num;
+			int mixed;
 			if (this.isCurrency)
 			{
-				num = 0;
+				mixed = 0;
 			}
 			else
 			{
-				num = 1;
+				mixed = 1;
 			}
-			return num != 0;
+			return mixed != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(70)]

@@ -58,22 +58,22 @@ protected internal override void maximum(Set detailDataCells)
 {
     // The flag marks that a candidate has been copied. Before that, this.value is not compared, so
     // the first accepted cell always wins.
-    bool flag = false;
+    bool found = false;
     Iterator iterator = detailDataCells.iterator();
     while (iterator.hasNext())
     {
         RelRsDataCell relRsDataCell = (RelRsDataCell)iterator.next();
         // Strictly before: on equal dates the earlier-iterated cell stays, and the order depends
         // on the Set's iteration.
-        if (this.checkDataCellForAggregation(relRsDataCell) && (!flag || this.value.before(relRsDataCell.getDate())))
+        if (this.checkDataCellForAggregation(relRsDataCell) && (!found || this.value.before(relRsDataCell.getDate())))
         {
             this.copyContent(relRsDataCell);
-            flag = true;
+            found = true;
         }
     }
     // An empty set, or one where no cell passes the aggregation check, yields a NULL cell with no
     // date.
-    if (!flag)
+    if (!found)
     {
         this.value = null;
         this.valueException = ValueException.NULL;
@@ -86,18 +86,18 @@ protected internal override void maximum(Set detailDataCells)
 /// </summary>
 protected internal override void minimum(Set detailDataCells)
 {
-    bool flag = false;
+    bool found = false;
     Iterator iterator = detailDataCells.iterator();
     while (iterator.hasNext())
     {
         RelRsDataCell relRsDataCell = (RelRsDataCell)iterator.next();
-        if (this.checkDataCellForAggregation(relRsDataCell) && (!flag || this.value.after(relRsDataCell.getDate())))
+        if (this.checkDataCellForAggregation(relRsDataCell) && (!found || this.value.after(relRsDataCell.getDate())))
         {
             this.copyContent(relRsDataCell);
-            flag = true;
+            found = true;
         }
     }
-    if (!flag)
+    if (!found)
     {
         this.value = null;
         this.valueException = ValueException.NULL;

@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			}
 			else
 			{
-				long num = 0L;
+				long total = 0L;
 				ValueException valueException = null;
 				Iterator iterator = detailDataCells.iterator();
 				while (iterator.hasNext())
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 					{
 						// Addition goes through double and back to long, so totals beyond 2^53 can
 						// lose precision.
-						num = ByteCodeHelper.d2l((double)num + relRsDataCell.getValue());
+						total = ByteCodeHelper.d2l((double)total + relRsDataCell.getValue());
 					}
 					if (valueException == null)
 					{
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				{
 					this.valueException = valueException;
 				}
-				this.value = num;
+				this.value = total;
 			}
 		}
 
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		protected internal override void minimum(Set detailDataCells)
 		{
-			int num = 0;
+			int found = 0;
 			Iterator iterator = detailDataCells.iterator();
 			while (iterator.hasNext())
 			{
@@ -90,16 +90,16 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				{
 					// The first qualifying cell is always taken, then only strictly smaller values
 					// replace it, so ties keep the earliest cell.
-					if (num == 0 || this.value > relRsDataCell.getValue())
+					if (found == 0 || this.value > relRsDataCell.getValue())
 					{
 						// Copies the whole content, including the exception, not just the value.
 						this.copyContent(relRsDataCell);
-						num = 1;
+						found = 1;
 					}
 				}
 			}
 			// No qualifying cell: the result is zero with a NULL exception.
-			if (num == 0)
+			if (found == 0)
 			{
 				this.value = 0L;
 				this.valueException = ValueException.NULL;
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		protected internal override void maximum(Set detailDataCells)
 		{
-			int num = 0;
+			int found = 0;
 			Iterator iterator = detailDataCells.iterator();
 			while (iterator.hasNext())
 			{
@@ -116,14 +116,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				if (base.checkDataCellForAggregation(relRsDataCell))
 				{
 					// Mirror of minimum: strictly larger values replace, ties keep the first.
-					if (num == 0 || this.value < relRsDataCell.getValue())
+					if (found == 0 || this.value < relRsDataCell.getValue())
 					{
 						this.copyContent(relRsDataCell);
-						num = 1;
+						found = 1;
 					}
 				}
 			}
-			if (num == 0)
+			if (found == 0)
 			{
 				this.value = 0L;
 				this.valueException = ValueException.NULL;

@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			{
 				this.valueException = ValueException.NULL;
 			}
-			long num = 0L;
+			long total = 0L;
 			Set set = detailDataCells;
 			for (Iterator iterator = set.iterator(); iterator.hasNext(); )
 			{
@@ -92,9 +92,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				{
 					continue;
 				}
-				num = (long) (num + dataCell.getValue());
+				total = (long) (total + dataCell.getValue());
 			}
-			this.value = num;
+			this.value = total;
 		}
 
 		/// <summary>
@@ -107,18 +107,18 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;>;)V")]
 		protected internal override void minimum(Set detailDataCells)
 		{
-			bool flag = false;
+			bool found = false;
 			Set set = detailDataCells;
 			for (Iterator iterator = set.iterator(); iterator.hasNext(); )
 			{
 				RelRsDataCell dataCell = (RelRsDataCell) iterator.next();
-				if (checkDataCellForAggregation(dataCell) && (!flag || this.value > dataCell.getValue()))
+				if (checkDataCellForAggregation(dataCell) && (!found || this.value > dataCell.getValue()))
 				{
 					this.copyContent(dataCell);
-					flag = true;
+					found = true;
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
 				this.value = 0L;
 				this.valueException = ValueException.NULL;
@@ -134,18 +134,18 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;>;)V")]
 		protected internal override void maximum(Set detailDataCells)
 		{
-			bool flag = false;
+			bool found = false;
 			Set set = detailDataCells;
 			for (Iterator iterator = set.iterator(); iterator.hasNext(); )
 			{
 				RelRsDataCell dataCell = (RelRsDataCell) iterator.next();
-				if (checkDataCellForAggregation(dataCell) && (!flag || this.value < dataCell.getValue()))
+				if (checkDataCellForAggregation(dataCell) && (!found || this.value < dataCell.getValue()))
 				{
 					this.copyContent(dataCell);
-					flag = true;
+					found = true;
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
 				this.value = 0L;
 				this.valueException = ValueException.NULL;

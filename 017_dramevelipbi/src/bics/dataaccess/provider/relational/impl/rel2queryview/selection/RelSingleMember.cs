@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				return null;
 			}
 			RelProviderSelectionComponent relProviderSelectionComponent = new RelProviderSelectionComponent();
-			object obj = this.member.getProviderObjectKey();
+			object key = this.member.getProviderObjectKey();
 			IField result;
 			// A literal shown as a display key is first parsed back into a key value, so the
 			// condition can use the key field. If parsing fails, the raw key is compared against
@@ -214,7 +214,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				{
 					try
 					{
-						obj = this.infoObject.getMemberFormatter().parseObject(((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember)this.member).getName());
+						key = this.infoObject.getMemberFormatter().parseObject(((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember)this.member).getName());
 						result = ((RelInfoObject)this.infoObject).getRelProviderAttribute().getKeyField();
 					}
 					catch (dramevel.ip.bi.@base.service.formatter.ParseException)
@@ -235,9 +235,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				result = ((RelInfoObject)this.infoObject).getRelProviderAttribute().getKeyField();
 			}
 			// A null key adds no condition, but the field is still returned.
-			if (obj != null)
+			if (key != null)
 			{
-				relProviderSelectionComponent.setSelection(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL, obj);
+				relProviderSelectionComponent.setSelection(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL, key);
 				components.add(relProviderSelectionComponent);
 			}
 			return result;
