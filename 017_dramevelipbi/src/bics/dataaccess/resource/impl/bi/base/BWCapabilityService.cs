@@ -110,19 +110,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
         /// </summary>
         public override bool isApplicable()
         {
-            bool flag;
+            bool applicable;
             
             if (!base.isApplicable())
             {
-                flag = false;
+                applicable = false;
             }
             else if (this.getServiceDescription().getPropertiesExt().containsKey("BW_CAPABILITIES"))
             {
-                flag = true;
+                applicable = true;
             }
             else
             {
-                bool flag2 = this.getRfcProxy().hasFunction(GET_CAPABILITIES);
+                bool hasFunction = this.getRfcProxy().hasFunction(GET_CAPABILITIES);
                 // During RFC trace replay with call mocking on, a missing recorded call for the
                 // function makes the service inapplicable, so replay does not attempt a call that
                 // was never recorded.
@@ -143,8 +143,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
                         {
                             if (listener.isServerCallMockOn(function))
                             {
-                                bool flag4 = listener.hasServerCall(function);
-                                if (!flag4)
+                                bool hasCall = listener.hasServerCall(function);
+                                if (!hasCall)
                                 {
                                     return false;
                                 }
@@ -153,10 +153,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
                     }
                 }
 
-                flag = flag2;
+                applicable = hasFunction;
             }
             
-            return flag;
+            return applicable;
         }
 
         public override void destroy()

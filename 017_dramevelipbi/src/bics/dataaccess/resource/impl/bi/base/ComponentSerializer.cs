@@ -39,10 +39,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
             // empty string.
             ArrayList arrayList = new ArrayList(3);
             int length = String.instancehelper_length(serialisation);
-            // num1 counts the backslashes right before the current character, and num2 is where
+            // backslashes counts the backslashes right before the current character, and start is where
             // the current component starts.
-            int num1 = 0;
-            int num2 = 0;
+            int backslashes = 0;
+            int start = 0;
             for (int index = 0; index < length; ++index)
             {
                 switch (String.instancehelper_charAt(serialisation, index))
@@ -51,25 +51,25 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
                         // A '/' is a separator only when an even number of backslashes comes
                         // before it. With "\\/" the two backslashes are an escaped '\', so the '/'
                         // still splits. With "\/" the '/' belongs to the component.
-                        if ((num1 & 1) == 0)
+                        if ((backslashes & 1) == 0)
                         {
-                            arrayList.@add((object)unEscapeComponent(String.instancehelper_substring(serialisation, num2, index)));
-                            num2 = index + 1;
+                            arrayList.@add((object)unEscapeComponent(String.instancehelper_substring(serialisation, start, index)));
+                            start = index + 1;
                         }
-                        num1 = 0;
+                        backslashes = 0;
                         continue;
                     case '\\':
-                        ++num1;
+                        ++backslashes;
                         continue;
                     default:
-                        num1 = 0;
+                        backslashes = 0;
                         continue;
                 }
             }
             // The text after the last separator is always added, even when it is empty, as with a
             // trailing '/'.
-            if (num2 <= length)
-                arrayList.@add((object)unEscapeComponent(String.instancehelper_substring(serialisation, num2)));
+            if (start <= length)
+                arrayList.@add((object)unEscapeComponent(String.instancehelper_substring(serialisation, start)));
             return (string[])arrayList.toArray((object[])new string[arrayList.size()]);
         }
 
@@ -113,9 +113,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
         private static string unEscapeComponent(string component)
         {
             int length = String.instancehelper_length(component);
-            // num1 counts the characters already removed, which maps an index in component to the
+            // removed counts the characters already removed, which maps an index in component to the
             // same spot in the shorter str.
-            int num1 = 0;
+            int removed = 0;
             string str = component;
             for (int index = 0; index < length - 1; ++index)
             {
@@ -124,16 +124,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
                     switch (String.instancehelper_charAt(component, index + 1))
                     {
                         case '/':
-                            str = String.valueOf((object)String.instancehelper_substring(str, 0, index - num1)) + String.instancehelper_substring(str, index - num1 + 1);
+                            str = String.valueOf((object)String.instancehelper_substring(str, 0, index - removed)) + String.instancehelper_substring(str, index - removed + 1);
                             // This skips the escaped character, so in "\\\\" each pair is reduced
                             // to a single '\' without overlapping the next pair.
                             ++index;
-                            ++num1;
+                            ++removed;
                             continue;
                         case '\\':
-                            str = String.valueOf((object)String.instancehelper_substring(str, 0, index - num1)) + String.instancehelper_substring(str, index - num1 + 1);
+                            str = String.valueOf((object)String.instancehelper_substring(str, 0, index - removed)) + String.instancehelper_substring(str, index - removed + 1);
                             ++index;
-                            ++num1;
+                            ++removed;
                             continue;
                         default:
                             continue;

@@ -36,9 +36,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		 {
 			// The object is removed first; the id row at the same index follows, so both stay the
 			// same length.
-			object obj = base.@remove(index);
+			object removed = base.@remove(index);
 			idList.removeRow(index);
-			return obj;
+			return removed;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

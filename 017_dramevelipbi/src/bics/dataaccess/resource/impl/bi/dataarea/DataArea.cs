@@ -101,8 +101,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
         public virtual bool create(bool ignoreAlreadyCreated) {
             // Repeating create on an area that is already created throws, unless
             // ignoreAlreadyCreated is true. In that case the backend call is issued again.
-            int num = System.Convert.ToInt32(ignoreAlreadyCreated);
-            if ((this.created == true) && (num == 0)) {
+            int ignoreCreated = System.Convert.ToInt32(ignoreAlreadyCreated);
+            if ((this.created == true) && (ignoreCreated == 0)) {
                 throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
             }
             // Unlike checkProperties, this lookup does not fail gracefully. A backend without the
@@ -126,9 +126,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
             structure.set("MODEL", this.properties.getModel());
             rfcFunction.execute();
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure exportingParameters = rfcFunction.getExportingParameters();
-            int num2 = System.Convert.ToInt32(exportingParameters.getBoolean("E_DATA_AREA_ERROR"));
+            int hasError = System.Convert.ToInt32(exportingParameters.getBoolean("E_DATA_AREA_ERROR"));
             // On a backend error, created stays unchanged and no work status manager is built.
-            if ((num2 != 0)) {
+            if ((hasError != 0)) {
                 return false;
             }
             this.created = true;
@@ -442,18 +442,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
                         || (this.listener.size() == 0))) {
                 return;
             }
-            bool flag = false;
+            bool syncNeeded = false;
             pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
             for (int i = 0; (i < this.listener.size()); i = (i + 1)) {
-                object obj = this.listener.get(i);
+                object entry = this.listener.get(i);
                 // A listener counts only if it implements IDataAreaPlanningStateSyncSupport.
                 // isPlanningSyncNeeded decides whether the backend call happens.
                 // needsPlanningSyncNotification decides whether the listener syncs its own state
                 // and sends its handle.
-                if ((obj is dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaPlanningStateSyncSupport)) {
-                    dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaPlanningStateSyncSupport dataAreaPlanningStateSyncSupport = ((dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaPlanningStateSyncSupport)(obj));
+                if ((entry is dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaPlanningStateSyncSupport)) {
+                    dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaPlanningStateSyncSupport dataAreaPlanningStateSyncSupport = ((dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaPlanningStateSyncSupport)(entry));
                     if (dataAreaPlanningStateSyncSupport.isPlanningSyncNeeded()) {
-                        flag = true;
+                        syncNeeded = true;
                     }
                     if (dataAreaPlanningStateSyncSupport.needsPlanningSyncNotification()) {
                         dataAreaPlanningStateSyncSupport.syncStateForPlanning();
@@ -463,7 +463,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
             }
             // The backend sync runs if any listener needs it or a restart forced it. It may run
             // with an empty handle table when no listener asked for notification.
-            if (flag || this.forcePlanningSync) {
+            if (syncNeeded || this.forcePlanningSync) {
                 dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction rfcFunction = this.getRfcProxy().createFunctionWithoutGracefulFailure(RFC_FUNCTION_PLAN_SYNC);
                 dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure tablesParameters = rfcFunction.getTablesParameters();
                 dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = tablesParameters.getTable("I_T_DATA_PROVIDER_HANDLE");
@@ -475,10 +475,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
                 }
                 // A non-null result from execute is treated as an error text and thrown. In that
                 // case forcePlanningSync stays set, so the next call retries.
-                string text = rfcFunction.execute();
-                if ((text != null)) {
+                string error = rfcFunction.execute();
+                if ((error != null)) {
                     dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                    throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(text));
+                    throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(error));
                 }
                 // This is cleared only after a successful backend sync.
                 this.forcePlanningSync = false;
@@ -743,9 +743,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
                 // The changed-data flag flips and STATE_CHANGED is raised only when the backend
                 // value differs from the cached one. Repeating the same value raises no event.
                 if (importingParameters.hasField("E_DATA_AREA_CONTAINS_DATA")) {
-                    int num = System.Convert.ToInt32(importingParameters.getBoolean("E_DATA_AREA_CONTAINS_DATA"));
-                    if ((System.Convert.ToInt32(this.dataArea.containsChangedData) != num)) {
-                        this.dataArea.containsChangedData = (num != 0);
+                    int containsData = System.Convert.ToInt32(importingParameters.getBoolean("E_DATA_AREA_CONTAINS_DATA"));
+                    if ((System.Convert.ToInt32(this.dataArea.containsChangedData) != containsData)) {
+                        this.dataArea.containsChangedData = (containsData != 0);
                         this.dataArea.raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
                     }
                 }
@@ -790,8 +790,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
                     }
                 }
                 if (importingParameters.hasField("E_COMMENTS_DELETED")) {
-                    int num3 = System.Convert.ToInt32(importingParameters.getBoolean("E_COMMENTS_DELETED"));
-                    if ((num3 != 0)) {
+                    int commentsDeleted = System.Convert.ToInt32(importingParameters.getBoolean("E_COMMENTS_DELETED"));
+                    if ((commentsDeleted != 0)) {
                         this.dataArea.hasChangeDocument = true;
                     }
                 }

@@ -42,16 +42,16 @@ internal sealed partial class ProviderDtDataCell : pritatix.lang.Object, IProvid
     internal ProviderDtDataCell(ProviderDtQuery providerDtQuery, IRfcTableRow rfcTableRow) : base()
     {
         metaData = rfcTableRow;
-        int num = ((IRfcStructure)rfcTableRow).getInt("STRUCTURE_MEMBER_ID_1");
+        int memberId = ((IRfcStructure)rfcTableRow).getInt("STRUCTURE_MEMBER_ID_1");
         // Zero, negative ids and 2000009000 are skipped, leaving the member null; any other id
         // that has no match in the structure also leaves it null through findMember.
-        if (0 < num && num != 2000009000) {
+        if (0 < memberId && memberId != 2000009000) {
         // Structure index 0 pairs with STRUCTURE_MEMBER_ID_1 and index 1 with
         // STRUCTURE_MEMBER_ID_2; swapping them would look ids up in the wrong structure.
         structureMember1 = findMember(providerDtQuery.getStructure(0), ((IRfcStructure)metaData).getInt("STRUCTURE_MEMBER_ID_1"));
     }
-        num = ((IRfcStructure)rfcTableRow).getInt("STRUCTURE_MEMBER_ID_2");
-        if (0 < num && num != 2000009000) {
+        memberId = ((IRfcStructure)rfcTableRow).getInt("STRUCTURE_MEMBER_ID_2");
+        if (0 < memberId && memberId != 2000009000) {
         structureMember2 = findMember(providerDtQuery.getStructure(1), ((IRfcStructure)metaData).getInt("STRUCTURE_MEMBER_ID_2"));
     }
     }

@@ -69,14 +69,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		})]
 		public virtual IMemberAccessMode getDefaultMemberAccessMode()
 		{
-			string text;
+			string defaultMode;
 			if (((IRfcStructure)metaData).hasField("MEMBER_ACCESS_MODE"))
 			{
-				text = ((IRfcStructure)metaData).getString("MEMBER_ACCESS_MODE");
+				defaultMode = ((IRfcStructure)metaData).getString("MEMBER_ACCESS_MODE");
 			}
 			else
 			{
-				text = ((IRfcStructure)metaData).getString("DEFAULT_MEMBER_ACCESS_MODE");
+				defaultMode = ((IRfcStructure)metaData).getString("DEFAULT_MEMBER_ACCESS_MODE");
 			}
 			global::pritatix.util.Iterator iterator = ((pritatix.util.List)memberAccessModes).iterator();
 			while (iterator.hasNext())
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 				ProviderMemberAccessMode providerMemberAccessMode = (ProviderMemberAccessMode)iterator.next();
 				// Matching compares the read-mode text with the mode's alternative name; with no
 				// match the method returns null.
-				if (pritatix.lang.String.instancehelper_equals(providerMemberAccessMode.getAlternativeName(), (object)text))
+				if (pritatix.lang.String.instancehelper_equals(providerMemberAccessMode.getAlternativeName(), (object)defaultMode))
 				{
 					return providerMemberAccessMode;
 				}

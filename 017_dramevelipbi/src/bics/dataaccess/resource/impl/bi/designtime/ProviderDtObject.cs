@@ -24,10 +24,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool hasAlternativeName()
 		{
-			string text = this.metaData.getString("ALTERNATIVE_NAME");
+			string alternativeName = this.metaData.getString("ALTERNATIVE_NAME");
 			bool result;
 			// Both null and an empty string mean there is no alternative name.
-			if (text != null && text.Length > 0)
+			if (alternativeName != null && alternativeName.Length > 0)
 			{
 				result = true;
 				return result;
@@ -78,12 +78,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		}), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
 		public override string ToString()
 		{
-			string text = this.getName();
+			string name = this.getName();
 			string result;
 			// Falls back to the default object text when the metadata has no name.
-			if (text != null)
+			if (name != null)
 			{
-				result = text;
+				result = name;
 				return result;
 			}
 			result = base.ToString();

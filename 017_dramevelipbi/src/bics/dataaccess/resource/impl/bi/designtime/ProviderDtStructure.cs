@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 
 				// Parents are linked in a second pass because a child's row may come before its
 				// parent's row; every member has to be built before getParent can find its parent.
-				int num = -1;
+				int maxLevel = -1;
 				Iterator iterator = ((List)members).iterator();
 				while (iterator.hasNext())
 				{
@@ -132,17 +132,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 					{
 						parent.addChild(providerDtStructureMember2);
 					}
-					if (providerDtStructureMember2.getLevelNumber() > num)
+					if (providerDtStructureMember2.getLevelNumber() > maxLevel)
 					{
-						num = providerDtStructureMember2.getLevelNumber();
+						maxLevel = providerDtStructureMember2.getLevelNumber();
 					}
 				}
 
 				// A hierarchy is built only when some member sits below level 0. A flat structure
 				// leaves it null, so isHierarchyAssigned is false and getHierarchies is empty.
-				if (num > 0)
+				if (maxLevel > 0)
 				{
-					hierarchy = new ProviderDtStructureHierarchy(this, metaData, num);
+					hierarchy = new ProviderDtStructureHierarchy(this, metaData, maxLevel);
 				}
 			}
 		}

@@ -57,16 +57,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 
 		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructureMember getParent()
 		{
-			int num = metaData.getInt("PARENT_ID");
+			int parentId = metaData.getInt("PARENT_ID");
 			// A PARENT_ID of 0 or equal to this member's own ID marks a root; treating a
 			// self-reference as a parent would make getLevelNumber recurse without end.
-			if (num == 0 || num == getId())
+			if (parentId == 0 || parentId == getId())
 			{
 				return null;
 			}
 			// The parent is resolved through the owning structure on each call rather than stored,
 			// so it reflects the structure's current member lookup.
-			return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructureMember)structure.getMember(num);
+			return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructureMember)structure.getMember(parentId);
 		}
 
 		internal virtual void addChild(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructureMember child)

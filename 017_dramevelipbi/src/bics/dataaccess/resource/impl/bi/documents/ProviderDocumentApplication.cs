@@ -190,13 +190,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 
 	  public virtual string getText()
 	  {
-		string text = rfcDocumentApplication.getString("TXTSH");
+		string description = rfcDocumentApplication.getString("TXTSH");
 		// The long text TXTLG is used only when the short text TXTSH is empty.
-		if ("".Equals(text, StringComparison.OrdinalIgnoreCase))
+		if ("".Equals(description, StringComparison.OrdinalIgnoreCase))
 		{
-		  text = rfcDocumentApplication.getString("TXTLG");
+		  description = rfcDocumentApplication.getString("TXTLG");
 		}
-		return text;
+		return description;
 	  }
 
 	  /// <summary>

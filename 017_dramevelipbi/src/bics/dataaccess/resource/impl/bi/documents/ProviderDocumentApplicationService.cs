@@ -58,13 +58,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 			// provider on the backend.
 			rfcFunction.getImportingParameters().set("I_DATA_PROVIDER_HANDLE", ((ProviderSelectionObject)(object)providerQueryView).getHandle());
 			importTableParameter.appendRow(iRfcStructure);
-			string text = rfcFunction.execute();
+			string error = rfcFunction.execute();
 			// execute returns null on success and an error text otherwise. Here an error is logged
 			// and then thrown.
-			if (text != null)
+			if (error != null)
 			{
-				System2.err.println("RFC error with " + text);
-				throw new BicsBaseRuntimeException(text);
+				System2.err.println("RFC error with " + error);
+				throw new BicsBaseRuntimeException(error);
 			}
 			IRfcTable exportTableParameter = rfcFunction.getExportTableParameter(rfcExportTableDocApps);
 			// An empty or missing result is still cached as an empty list. Later calls for this
@@ -336,10 +336,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 					// only. The RFC is sent once for the whole list, not once per document.
 					rfcFunction.setImportTableParameter("I_TX_COMMENTS", ((ProviderDocument)addedDocuments.get(0)).getRfcComments());
 					rfcFunction.getTablesParameters().set("I_T_INDEX_CATALOG", ((ProviderDocument)addedDocuments.get(0)).getRfcCatalogIndex());
-					string text = rfcFunction.execute();
-					if (text != null)
+					string error = rfcFunction.execute();
+					if (error != null)
 					{
-						System2.err.println("Error on writing a document. " + text);
+						System2.err.println("Error on writing a document. " + error);
 						// On failure the added documents are kept and documentsChanged stays true,
 						// so the next synchronization sends them again.
 						return;
@@ -427,13 +427,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 			}
 			// Only one backend call is made for all applications together. A non-null result is an
 			// error text, and it is raised as an exception instead of being logged.
-			string text = rfcFunction.execute();
-			if (text != null)
+			string error = rfcFunction.execute();
+			if (error != null)
 			{
 				throw new BicsResourceBwRuntimeException("DocumentApplicationErrorDataCellProcessingMessage", new object[]
 				{
 					"create",
-					text
+					error
 				});
 			}
 			IRfcTable table3 = rfcFunction.getExportingParameters().getTable("E_TS_CONTENT_BY_DOCID");

@@ -228,20 +228,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						}
 					}
 				}
-				string text = presentations[index];
+				string value = presentations[index];
 				// An empty or missing display key is shown as "#", and setValue turns a "#" key
 				// back into an empty string.
-				if (presentation.isKeyPresentation() && presentation.isDisplayPresentation() && (text == null || text.Length == 0))
+				if (presentation.isKeyPresentation() && presentation.isDisplayPresentation() && (value == null || value.Length == 0))
 				{
 					return "#";
 				}
 				// An empty text falls back to the display key, or to an empty string when the info
 				// object asks for empty text display.
-				if (presentation.isTextPresentation() && (text == null || text.Length == 0))
+				if (presentation.isTextPresentation() && (value == null || value.Length == 0))
 				{
 					return getDefaultText();
 				}
-				return text;
+				return value;
 			}
 			return null;
 		}
@@ -390,8 +390,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			{
 				throw Throwable.__unmap(new UnsupportedOperationException());
 			}
-			string text = getTrimmedValue();
-			return global::pritatix.lang.Integer.parseInt(text);
+			string trimmed = getTrimmedValue();
+			return global::pritatix.lang.Integer.parseInt(trimmed);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -399,13 +399,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		protected internal virtual string getTrimmedValue()
 		{
 			// The trimmed key loses everything up to the first space, so "2024 15" yields "15".
-			string text = global::pritatix.lang.String.instancehelper_trim(getName());
-			int num = text.IndexOf(' ');
-			if (num != -1)
+			string trimmed = global::pritatix.lang.String.instancehelper_trim(getName());
+			int spaceIndex = trimmed.IndexOf(' ');
+			if (spaceIndex != -1)
 			{
-				text = text.Substring(num + 1);
+				trimmed = trimmed.Substring(spaceIndex + 1);
 			}
-			return text;
+			return trimmed;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -435,14 +435,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		[global::IKVM.Attributes.Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;)I")]
 		public static int getPresentationMask(Collection presentations)
 		{
-			int num = 0;
+			int mask = 0;
 			Iterator iterator = presentations.iterator();
 			while (iterator.hasNext())
 			{
 				// Unlike the instance mask helper, the index is not reduced modulo 32 here.
-				num |= 1 << ((Presentation)iterator.next()).getIndex();
+				mask |= 1 << ((Presentation)iterator.next()).getIndex();
 			}
-			return num;
+			return mask;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -480,15 +480,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				attributeMembers = ObjectList.createObjectList(getApplication(), 5);
 			}
 			int id = ((ProviderAttribute)attribute).getId();
-			object obj = (IProviderAttributeMember)attributeMembers.getById(id);
-			if ((IProviderAttributeMember)obj == null)
+			object member = (IProviderAttributeMember)attributeMembers.getById(id);
+			if ((IProviderAttributeMember)member == null)
 			{
-				obj = new ProviderAttributeMember((ProviderAttribute)attribute, (ProviderCharacteristicMember)(object)this);
-				((IModifiableList)attributeMembers).add((ProviderAttributeMember)obj);
+				member = new ProviderAttributeMember((ProviderAttribute)attribute, (ProviderCharacteristicMember)(object)this);
+				((IModifiableList)attributeMembers).add((ProviderAttributeMember)member);
 			}
-			object obj2 = obj;
-			IProviderAttributeMember providerAttributeMember = obj2 as IProviderAttributeMember;
-			if (!(obj2 is IProviderAttributeMember) && obj2 != null)
+			object castSource = member;
+			IProviderAttributeMember providerAttributeMember = castSource as IProviderAttributeMember;
+			if (!(castSource is IProviderAttributeMember) && castSource != null)
 			{
 				throw new IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeMember");
 			}
@@ -580,8 +580,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			}
 			try
 			{
-				string text = getTrimmedValue();
-				return global::pritatix.lang.Double.parseDouble(text);
+				string trimmed = getTrimmedValue();
+				return global::pritatix.lang.Double.parseDouble(trimmed);
 			}
 			catch (NumberFormatException)
 			{
@@ -597,8 +597,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			{
 				throw Throwable.__unmap(new UnsupportedOperationException());
 			}
-			string text = getTrimmedValue();
-			return global::pritatix.lang.Long.parseLong(text);
+			string trimmed = getTrimmedValue();
+			return global::pritatix.lang.Long.parseLong(trimmed);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -611,8 +611,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			}
 			// Only the name is trimmed here, without dropping a prefix before a space; any text
 			// other than "true" in any case reads as false.
-			string text = global::pritatix.lang.String.instancehelper_trim(getName());
-			return global::pritatix.lang.Boolean.parseBoolean(text);
+			string trimmed = global::pritatix.lang.String.instancehelper_trim(getName());
+			return global::pritatix.lang.Boolean.parseBoolean(trimmed);
 		}
 	}
 }

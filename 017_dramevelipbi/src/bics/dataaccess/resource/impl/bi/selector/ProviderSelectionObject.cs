@@ -215,8 +215,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			reader.firstChild();
 			do
 			{
-				string text = reader.getName();
-				if (String.instancehelper_equals(text, "CHARACTERISTICS"))
+				string nodeName = reader.getName();
+				if (String.instancehelper_equals(nodeName, "CHARACTERISTICS"))
 				{
 					if (reader.hasChildren())
 					{
@@ -232,7 +232,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						reader.childrenCompleted();
 					}
 				}
-				else if (String.instancehelper_equals(text, "SELECTION_STATE"))
+				else if (String.instancehelper_equals(nodeName, "SELECTION_STATE"))
 				{
 					if (reader.hasChildren())
 					{
@@ -279,7 +279,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						reader.childrenCompleted();
 					}
 				}
-				else if (String.instancehelper_equals(text, "VARIABLES"))
+				else if (String.instancehelper_equals(nodeName, "VARIABLES"))
 				{
 					if (extractVariables && reader.hasChildren())
 					{
@@ -326,30 +326,30 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						reader.childrenCompleted();
 					}
 				}
-				else if (String.instancehelper_equals(text, "DOCUMENT_APPLICATION_ASSIGNED") && function != null && function.getImportingParameters().hasField("I_QUERY_DOC_APPL_ID"))
+				else if (String.instancehelper_equals(nodeName, "DOCUMENT_APPLICATION_ASSIGNED") && function != null && function.getImportingParameters().hasField("I_QUERY_DOC_APPL_ID"))
 				{
-					string text2 = "";
+					string applicationId = "";
 					bool isUsed = false;
-					string text3 = "";
+					string tag = "";
 					if (reader.hasChildren())
 					{
 						reader.firstChild();
-						text2 = reader.getString();
+						applicationId = reader.getString();
 						if (reader.next())
 						{
 							isUsed = reader.getBoolean();
 						}
 						if (reader.next())
 						{
-							text3 = reader.getString();
+							tag = reader.getString();
 						}
 					}
 					reader.childrenCompleted();
 					rfcDocumentApplication = function.getImportingParameters().getStructure("I_QUERY_DOC_APPL_ID");
-					rfcDocumentApplication.set("APPL_ID", text2);
+					rfcDocumentApplication.set("APPL_ID", applicationId);
 					// An empty application id is always sent as not used, whatever the saved flag
 					// says.
-					if (String.instancehelper_equals(text2, ""))
+					if (String.instancehelper_equals(applicationId, ""))
 					{
 						rfcDocumentApplication.set("IS_USED", "N");
 					}
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					{
 						rfcDocumentApplication.set("IS_USED", isUsed);
 					}
-					rfcDocumentApplication.set("TAG", text3);
+					rfcDocumentApplication.set("TAG", tag);
 				}
 			}
 			while (reader.next());
@@ -398,12 +398,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		/// </summary>
 		protected internal virtual IRfcFunction createOpenFunction(IProviderSelectorServiceDescriptionGeneric selectorDescription)
 		{
-			string text = (string)selectorDescription.getPropertiesExt().get("QUERY");
-			if (text == null)
+			string queryName = (string)selectorDescription.getPropertiesExt().get("QUERY");
+			if (queryName == null)
 			{
-				text = (string)selectorDescription.getPropertiesExt().get("SELECTION_OBJECT");
+				queryName = (string)selectorDescription.getPropertiesExt().get("SELECTION_OBJECT");
 			}
-			string text2 = (string)selectorDescription.getPropertiesExt().get("INFO_PROVIDER");
+			string infoProvider = (string)selectorDescription.getPropertiesExt().get("INFO_PROVIDER");
 			IRfcFunction rfcFunction = getRfcProxy().createFunctionWithGracefulFailure("BICS_PROV_OPEN");
 			if (rfcFunction == null)
 			{
@@ -415,30 +415,30 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			// or info-provider name is given. That flag later makes extractViewDetailsForOpen do
 			// nothing.
 			isPureMasterDataSelector = true;
-			if (text != null && String.instancehelper_length(text) > 0)
+			if (queryName != null && String.instancehelper_length(queryName) > 0)
 			{
-				importingParameters.set("I_DATA_PROVIDER_NAME", text);
-				name = text;
+				importingParameters.set("I_DATA_PROVIDER_NAME", queryName);
+				name = queryName;
 				isPureMasterDataSelector = false;
 			}
-			if (text2 != null && String.instancehelper_length(text2) > 0)
+			if (infoProvider != null && String.instancehelper_length(infoProvider) > 0)
 			{
-				importingParameters.set("I_DATA_PROVIDER_INFO_PROVIDER", text2);
+				importingParameters.set("I_DATA_PROVIDER_INFO_PROVIDER", infoProvider);
 				isPureMasterDataSelector = false;
 				if (name == null)
 				{
 					// With only an info-provider given, the name is that provider prefixed with
 					// "!". For example, provider X gives the name "!X".
-					name = "!" + text2;
+					name = "!" + infoProvider;
 				}
 			}
 			importingParameters.set("I_DATA_PROVIDER_TYPE", getDataProviderType());
 			if (selectorDescription.getPropertiesExt().containsKey("DATA_AREA"))
 			{
-				string text3 = (string)selectorDescription.getPropertiesExt().get("DATA_AREA");
-				if (text3 != null && !String.instancehelper_equals(text3, ""))
+				string dataArea = (string)selectorDescription.getPropertiesExt().get("DATA_AREA");
+				if (dataArea != null && !String.instancehelper_equals(dataArea, ""))
 				{
-					importingParameters.set("I_DATA_AREA", text3);
+					importingParameters.set("I_DATA_AREA", dataArea);
 				}
 			}
 			importingParameters.set("I_STATE_VARIABLE_MODE", "U");
@@ -546,12 +546,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 
 		private void setQueryServiceRelationWithServiceDescription(IRfcFunction function)
 		{
-			string text = (string)getServiceDescription().getPropertiesExt().get("QUERY_CDS_VIEW_NAME");
-			string text2 = (string)getServiceDescription().getPropertiesExt().get("QUERY_SERVICE_NAME");
+			string cdsViewName = (string)getServiceDescription().getPropertiesExt().get("QUERY_CDS_VIEW_NAME");
+			string serviceName = (string)getServiceDescription().getPropertiesExt().get("QUERY_SERVICE_NAME");
 			// The relation is set only when both names are non-empty.
-			if (text != null && String.instancehelper_length(text) > 0 && text2 != null && String.instancehelper_length(text2) > 0)
+			if (cdsViewName != null && String.instancehelper_length(cdsViewName) > 0 && serviceName != null && String.instancehelper_length(serviceName) > 0)
 			{
-				setQueryServiceRfcParamValues(function, text, text2);
+				setQueryServiceRfcParamValues(function, cdsViewName, serviceName);
 			}
 		}
 
@@ -676,8 +676,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						Selection.ComponentType componentType = Selection.ComponentType.get(reader.getAttributeString("type"));
 						if (componentType == Selection.ComponentType.SINGLE_MEMBER)
 						{
-							string text = null;
-							string text2 = null;
+							string low = null;
+							string nodeType = null;
 							MemberType memberType = null;
 							if (reader.hasChildren())
 							{
@@ -691,27 +691,27 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 										{
 											if (reader.hasChildren())
 											{
-												text = reader.getAttributeString("name");
+												low = reader.getAttributeString("name");
 												reader.firstChild();
 												do
 												{
 													if (String.instancehelper_equals("NODE_TYPE", reader.getName()))
 													{
-														text2 = reader.getString();
-														if (String.instancehelper_equals("1HIER_NODE_SIMPLE", text2))
+														nodeType = reader.getString();
+														if (String.instancehelper_equals("1HIER_NODE_SIMPLE", nodeType))
 														{
 															simpleHierarchyNode = true;
 														}
 													}
 												}
-												while (reader.next() && text2 == null);
+												while (reader.next() && nodeType == null);
 												reader.childrenCompleted();
 											}
 										}
 										else
 										{
-											text = extractSelectionMemberValue(reader, false);
-											if (text == null && (memberType == MemberType.FORMULA || memberType == MemberType.RESTRICTION))
+											low = extractSelectionMemberValue(reader, false);
+											if (low == null && (memberType == MemberType.FORMULA || memberType == MemberType.RESTRICTION))
 											{
 												unresolvedLocalMember = true;
 											}
@@ -723,7 +723,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 							}
 							// A hierarchy node whose NODE_TYPE is 1HIER_NODE_SIMPLE cannot be
 							// expressed as a row, so the whole characteristic is marked invalid.
-							if (text == null || simpleHierarchyNode)
+							if (low == null || simpleHierarchyNode)
 							{
 								valid = false;
 							}
@@ -733,21 +733,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 								// key-presented literal members. It is stripped here, and the row
 								// is flagged with "L" instead of an exit-variable flag. For
 								// example, "4711(LiteralMember)" becomes LOW "4711".
-								bool isLiteral = String.instancehelper_endsWith(text, LITERAL_MEMBER);
+								bool isLiteral = String.instancehelper_endsWith(low, LITERAL_MEMBER);
 								if (isLiteral)
 								{
-									text = String.instancehelper_substring(text, 0, String.instancehelper_indexOf(text, LITERAL_MEMBER));
+									low = String.instancehelper_substring(low, 0, String.instancehelper_indexOf(low, LITERAL_MEMBER));
 								}
 								selectionState.appendRow();
 								selectionState.set("NAME", attributeString);
 								selectionState.set("SIGN", "I");
 								selectionState.set("OPT", "EQ");
-								selectionState.set("LOW", text);
-								if (text2 != null)
+								selectionState.set("LOW", low);
+								if (nodeType != null)
 								{
 									// For a node member, HIGH carries the NODE_TYPE text, not an
 									// upper bound.
-									selectionState.set("HIGH", text2);
+									selectionState.set("HIGH", nodeType);
 								}
 								if (memberType == MemberType.MEMBER_EXITS || memberType == MemberType.SINGLE_MEMBER_EXIT)
 								{
@@ -761,10 +761,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						}
 						else if (componentType == Selection.ComponentType.INTERVAL || componentType == Selection.ComponentType.RANGE)
 						{
-							string text3 = "I";
-							string text4 = "BT";
-							string text5 = null;
-							string text6 = null;
+							string sign = "I";
+							string option = "BT";
+							string lowValue = null;
+							string highValue = null;
 							MemberType memberType2 = null;
 							MemberType memberType3 = null;
 							if (reader.hasChildren())
@@ -774,31 +774,31 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 									Selection.RangeOperator rangeOperator = Selection.RangeOperator.get(reader.getAttributeString("operator"));
 									if (rangeOperator == Selection.RangeOperator.EQUAL)
 									{
-										text4 = "EQ";
+										option = "EQ";
 									}
 									else if (rangeOperator == Selection.RangeOperator.BETWEEN)
 									{
-										text4 = "BT";
+										option = "BT";
 									}
 									else if (rangeOperator == Selection.RangeOperator.GREATER_EQUAL)
 									{
-										text4 = "GE";
+										option = "GE";
 									}
 									else if (rangeOperator == Selection.RangeOperator.GREATER_THAN)
 									{
-										text4 = "GT";
+										option = "GT";
 									}
 									else if (rangeOperator == Selection.RangeOperator.LESS_EQUAL)
 									{
-										text4 = "LE";
+										option = "LE";
 									}
 									else if (rangeOperator == Selection.RangeOperator.LESS_THAN)
 									{
-										text4 = "LT";
+										option = "LT";
 									}
 									else if (rangeOperator == Selection.RangeOperator.CONTAINS_PATTERN)
 									{
-										text4 = "CP";
+										option = "CP";
 									}
 									else
 									{
@@ -809,7 +809,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 								{
 									// Only EQ keeps the compound name. Every other operator
 									// prefers the uncompoundName attribute when it is present.
-									bool useUncompoundName = !String.instancehelper_equals(text4, "EQ");
+									bool useUncompoundName = !String.instancehelper_equals(option, "EQ");
 									reader.firstChild();
 									do
 									{
@@ -818,7 +818,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 										{
 											if (Selection.RangeSign.get(reader.getString()) == Selection.RangeSign.EXCLUDING)
 											{
-												text3 = "E";
+												sign = "E";
 											}
 										}
 										else if (String.instancehelper_equals("VALUE", name) || String.instancehelper_equals("LOW_VALUE", name))
@@ -847,28 +847,28 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 												{
 													if (reader.hasChildren())
 													{
-														text5 = reader.getAttributeString("name");
+														lowValue = reader.getAttributeString("name");
 														reader.firstChild();
 														do
 														{
 															if (String.instancehelper_equals("NODE_TYPE", reader.getName()))
 															{
-																text6 = reader.getString();
+																highValue = reader.getString();
 															}
 														}
-														while (reader.next() && text6 == null);
+														while (reader.next() && highValue == null);
 														reader.childrenCompleted();
 													}
 												}
 												else
 												{
 													memberType2 = MemberType.get(reader.getAttributeString("type"));
-													text5 = extractSelectionMemberValue(reader, useUncompoundName);
-													if (text5 != null && String.instancehelper_endsWith(text5, LITERAL_MEMBER))
+													lowValue = extractSelectionMemberValue(reader, useUncompoundName);
+													if (lowValue != null && String.instancehelper_endsWith(lowValue, LITERAL_MEMBER))
 													{
-														text5 = String.instancehelper_substring(text5, 0, String.instancehelper_indexOf(text5, LITERAL_MEMBER));
+														lowValue = String.instancehelper_substring(lowValue, 0, String.instancehelper_indexOf(lowValue, LITERAL_MEMBER));
 													}
-													if (text5 == null && (memberType2 == MemberType.FORMULA || memberType2 == MemberType.RESTRICTION))
+													if (lowValue == null && (memberType2 == MemberType.FORMULA || memberType2 == MemberType.RESTRICTION))
 													{
 														unresolvedLocalMember = true;
 													}
@@ -877,12 +877,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 											else
 											{
 												memberType2 = MemberType.get(reader.getAttributeString("type"));
-												text5 = extractSelectionMemberValue(reader, useUncompoundName);
-												if (text5 != null && String.instancehelper_endsWith(text5, LITERAL_MEMBER))
+												lowValue = extractSelectionMemberValue(reader, useUncompoundName);
+												if (lowValue != null && String.instancehelper_endsWith(lowValue, LITERAL_MEMBER))
 												{
-													text5 = String.instancehelper_substring(text5, 0, String.instancehelper_indexOf(text5, LITERAL_MEMBER));
+													lowValue = String.instancehelper_substring(lowValue, 0, String.instancehelper_indexOf(lowValue, LITERAL_MEMBER));
 												}
-												if (text5 == null && memberType2 == MemberType.FORMULA)
+												if (lowValue == null && memberType2 == MemberType.FORMULA)
 												{
 													unresolvedLocalMember = true;
 												}
@@ -895,10 +895,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 										else if (String.instancehelper_equals("HIGH_VALUE", name))
 										{
 											memberType3 = MemberType.get(reader.getAttributeString("type"));
-											text6 = extractSelectionMemberValue(reader, useUncompoundName);
-											if (text6 != null && String.instancehelper_endsWith(text6, LITERAL_MEMBER))
+											highValue = extractSelectionMemberValue(reader, useUncompoundName);
+											if (highValue != null && String.instancehelper_endsWith(highValue, LITERAL_MEMBER))
 											{
-												text6 = String.instancehelper_substring(text6, 0, String.instancehelper_indexOf(text6, LITERAL_MEMBER));
+												highValue = String.instancehelper_substring(highValue, 0, String.instancehelper_indexOf(highValue, LITERAL_MEMBER));
 											}
 										}
 									}
@@ -906,16 +906,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 									reader.childrenCompleted();
 									// BT needs both bounds. The single-bound operators (EQ, GE,
 									// GT, LE, LT, CP) need only LOW.
-									if (text5 != null && (!String.instancehelper_equals("BT", text4) || text6 != null))
+									if (lowValue != null && (!String.instancehelper_equals("BT", option) || highValue != null))
 									{
 										selectionState.appendRow();
 										selectionState.set("NAME", attributeString);
-										selectionState.set("SIGN", text3);
-										selectionState.set("OPT", text4);
-										selectionState.set("LOW", text5);
-										if (text6 != null)
+										selectionState.set("SIGN", sign);
+										selectionState.set("OPT", option);
+										selectionState.set("LOW", lowValue);
+										if (highValue != null)
 										{
-											selectionState.set("HIGH", text6);
+											selectionState.set("HIGH", highValue);
 										}
 										if (memberType2 == MemberType.SINGLE_MEMBER_EXIT)
 										{
@@ -1021,7 +1021,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					reader.childrenCompleted();
 				}
 			}
-			string text = null;
+			string value = null;
 			if (String.instancehelper_equals("MEMBER", reader.getName()))
 			{
 				MemberType memberType = MemberType.get(reader.getAttributeString("type"));
@@ -1032,22 +1032,22 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					{
 						if (useUncompoundName && reader.hasAttribute("uncompoundName"))
 						{
-							text = reader.getAttributeString("uncompoundName");
+							value = reader.getAttributeString("uncompoundName");
 						}
 						else
 						{
-							text = reader.getAttributeString("name");
+							value = reader.getAttributeString("name");
 						}
 					}
 				}
 				else if (MemberType.MEMBER_EXITS == memberType || MemberType.SINGLE_MEMBER_EXIT == memberType)
 				{
-					text = reader.getAttributeString("name");
+					value = reader.getAttributeString("name");
 				}
 				else if (MemberType.LITERAL_MEMBER == memberType && reader.hasChildren())
 				{
 					reader.firstChild();
-					string text2 = null;
+					string literalValue = null;
 					Presentation presentation = null;
 					do
 					{
@@ -1058,14 +1058,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						}
 						else if (String.instancehelper_equals("VALUE", name))
 						{
-							text2 = reader.getString();
+							literalValue = reader.getString();
 						}
 					}
 					while (reader.next());
 					reader.childrenCompleted();
-					if (text2 != null && presentation != null && presentation.isKeyPresentation())
+					if (literalValue != null && presentation != null && presentation.isKeyPresentation())
 					{
-						text = text2 + LITERAL_MEMBER;
+						value = literalValue + LITERAL_MEMBER;
 					}
 				}
 			}
@@ -1073,7 +1073,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			{
 				reader.childrenCompleted();
 			}
-			return text;
+			return value;
 		}
 
 		public virtual int getAbapVersion()
@@ -2130,8 +2130,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			{
 				rfcFunction.getImportingParameters().set("I_VAR_LOCAL_KF_STATIC_REFACTOR", "1");
 			}
-			string text = rfcFunction.execute();
-			if (text != null)
+			string error = rfcFunction.execute();
+			if (error != null)
 			{
 				throw new BicsProgrammErrorException();
 			}

@@ -369,14 +369,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		{
 			// Parent id 0 stands for the root; members whose parent id is 0 become top-level
 			// entries.
-			int num = 0;
+			int parentId = 0;
 			if (parentNode != null) {
-				num = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicMember)parentNode).getId();
+				parentId = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicMember)parentNode).getId();
 			}
 
 			// Only negative (node) parents or the root are expanded; a non-negative parent id
 			// returns an empty list.
-			if (num < 0 || parentNode == null) {
+			if (parentId < 0 || parentNode == null) {
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor.MemberAccessor memberAccessor = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor.MemberAccessor(table);
 				global::pritatix.util.ArrayList arrayList = null;
 				int size = nodes.size();
@@ -385,7 +385,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 					// table and nodes must stay aligned in order and length.
 					table.setRow(i);
 					int parentMemberId = memberAccessor.getParentMemberId((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)table);
-					if (parentMemberId == num) {
+					if (parentMemberId == parentId) {
 						global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember providerDtCharacteristicMember = (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember)nodes.get(i);
 						if (providerDtCharacteristicMember.getType().isNode()) {
 							// Recursion fills each child node's own children before the child is

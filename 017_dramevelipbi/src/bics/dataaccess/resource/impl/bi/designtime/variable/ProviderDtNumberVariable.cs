@@ -27,15 +27,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 			if (!((pritatix.util.List)((IRfcStructure)row).getTable("DEFAULT_VALUES")).isEmpty())
 			{
 				((IRfcStructure)row).getTable("DEFAULT_VALUES").firstRow();
-				string text;
-				text = ((IRfcStructure)((IRfcStructure)row).getTable("DEFAULT_VALUES")).getString("LOW");
+				string low;
+				low = ((IRfcStructure)((IRfcStructure)row).getTable("DEFAULT_VALUES")).getString("LOW");
 				// A null, empty or "#" LOW value counts as having no default. Any other value must
 				// parse as a double; for example "2.5" gives 2.5, and text that does not parse
 				// throws during construction.
-				if (text != null && pritatix.lang.String.instancehelper_length(text) > 0 && !pritatix.lang.String.instancehelper_equals(text, (object)"#"))
+				if (low != null && pritatix.lang.String.instancehelper_length(low) > 0 && !pritatix.lang.String.instancehelper_equals(low, (object)"#"))
 				{
 					defaultValueSet = true;
-					defaultValue = (double)pritatix.lang.Double.parseDouble(text);
+					defaultValue = (double)pritatix.lang.Double.parseDouble(low);
 				}
 			}
 		}

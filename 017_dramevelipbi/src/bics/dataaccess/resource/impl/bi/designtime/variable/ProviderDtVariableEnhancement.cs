@@ -61,14 +61,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool isDependingOn()
         {
-            int num;
+            int dependsOn;
             // Any row counts here, even rows with an empty NAME, so this can be true while
             // getDependingOnList is empty.
             if (((List)this.rfcDependingOnTable).isEmpty())
-                num = 0;
+                dependsOn = 0;
             else
-                num = 1;
-            return num != 0;
+                dependsOn = 1;
+            return dependsOn != 0;
         }
 
         [LineNumberTable(new byte[] { 159, 175, 104, 103 })]

@@ -63,8 +63,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.condition
 		{
 			// Once the condition is applied, a call without resetState keeps it applied and skips
 			// the scan. Only a reset, or a condition not yet applied, re-reads the table.
-			bool flag = resetState;
-			if (flag || !this.m_isApplied)
+			bool reset = resetState;
+			if (reset || !this.m_isApplied)
 			{
 				// Cleared before the scan so that an id missing from validIds leaves the condition
 				// not applied. An empty table also gives false.

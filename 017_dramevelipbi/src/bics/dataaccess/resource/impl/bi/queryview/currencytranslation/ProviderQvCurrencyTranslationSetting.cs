@@ -102,21 +102,21 @@ public class ProviderQvCurrencyTranslationSetting : EventSource, IProviderQvCurr
 			IRfcTable curr = function.getTablesParameters().getTable("E_T_CURRENCIES");
 			this.currencies = ModifiableList.createModifiableList(this.getSessionAnchor(), ((List) curr).size());
 			IRfcFieldAccessor key = ((IRfcStructure) curr).createFieldAccessor("WAERS");
-			IRfcFieldAccessor text = ((IRfcStructure) curr).createFieldAccessor("TXTLG");
+			IRfcFieldAccessor textField = ((IRfcStructure) curr).createFieldAccessor("TXTLG");
 			curr.beforeFirstRow();
 			while (curr.nextRow()) {
-				((IModifiableList) this.currencies).add(new ProviderQvTargetCurrency(((IRfcStructure) curr).getString(key), ((IRfcStructure) curr).getString(text)));
+				((IModifiableList) this.currencies).add(new ProviderQvTargetCurrency(((IRfcStructure) curr).getString(key), ((IRfcStructure) curr).getString(textField)));
 			}
 			// Currencies must be loaded first because each mode looks up its target currency by
 			// the TCUR name in that list.
 			IRfcTable trans = function.getTablesParameters().getTable("E_T_TRANSLATIONS");
 			key = ((IRfcStructure) trans).createFieldAccessor("CTTNM");
-			text = ((IRfcStructure) trans).createFieldAccessor("TXTLG");
+			textField = ((IRfcStructure) trans).createFieldAccessor("TXTLG");
 			IRfcFieldAccessor tcur = ((IRfcStructure) trans).createFieldAccessor("TCUR");
 			this.modes = new ArrayList(((List) trans).size());
 			trans.beforeFirstRow();
 			while (trans.nextRow()) {
-				this.modes.add(new ProviderQvCurrencyTranslationMode(this.getSessionAnchor(), ((IRfcStructure) trans).getString(key), ((IRfcStructure) trans).getString(text), (IProviderQvTargetCurrency) ((IUnmodifiableList) this.currencies).get(((IRfcStructure) trans).getString(tcur))));
+				this.modes.add(new ProviderQvCurrencyTranslationMode(this.getSessionAnchor(), ((IRfcStructure) trans).getString(key), ((IRfcStructure) trans).getString(textField), (IProviderQvTargetCurrency) ((IUnmodifiableList) this.currencies).get(((IRfcStructure) trans).getString(tcur))));
 			}
 		}
 	}

@@ -191,15 +191,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
 			while (iterator.hasNext())
 			{
 				ArrayList arrayList = new ArrayList();
-				string text = (string) iterator.next();
-				ProviderQvDataCellExceptionAggregationGroup providerQvDataCellExceptionAggregationGroup = (ProviderQvDataCellExceptionAggregationGroup) aggreModeGroups.get(text);
+				string groupName = (string) iterator.next();
+				ProviderQvDataCellExceptionAggregationGroup providerQvDataCellExceptionAggregationGroup = (ProviderQvDataCellExceptionAggregationGroup) aggreModeGroups.get(groupName);
 				Iterator iterator2 = providerQvDataCellExceptionAggregationGroup.getAggreModes().iterator();
 				while (iterator2.hasNext())
 				{
 					ProviderQvDataCellExceptionAggregationMode providerQvDataCellExceptionAggregationMode = (ProviderQvDataCellExceptionAggregationMode) iterator2.next();
 					arrayList.add(providerQvDataCellExceptionAggregationMode.getAggregationMode());
 				}
-				hashMap.put(text, arrayList);
+				hashMap.put(groupName, arrayList);
 			}
 			return hashMap;
 		}

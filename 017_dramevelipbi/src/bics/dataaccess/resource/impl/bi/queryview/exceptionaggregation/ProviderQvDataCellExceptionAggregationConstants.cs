@@ -37,26 +37,26 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
 		{
 			// Any id outside 1 to 5, including 0 and negative values, falls through the switch and
 			// yields an empty string rather than an error.
-			string text = "";
+			string name = "";
 			switch (id)
 			{
 				case 1:
-					text = "Linear Regressions";
+					name = "Linear Regressions";
 					break;
 				case 2:
-					text = "Averages";
+					name = "Averages";
 					break;
 				case 3:
-					text = "NIA (ni hier aggr)";
+					name = "NIA (ni hier aggr)";
 					break;
 				case 4:
-					text = "Multidimensional";
+					name = "Multidimensional";
 					break;
 				case 5:
-					text = "Others";
+					name = "Others";
 					break;
 			}
-			return text;
+			return name;
 		}
 
 		[LineNumberTable(new byte[]{159, 177, 135}), MethodImpl(MethodImplOptions.NoInlining)]

@@ -61,10 +61,10 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 
 	public virtual bool synchronizeServerState(bool remove)
 	{
-		int num = remove ? 1 : 0;
+		int removing = remove ? 1 : 0;
 		IRfcFunction iRfcFunction;
 		IRfcStructure importingParameters;
-		if (num != 0)
+		if (removing != 0)
 		{
 			// Removal talks to the server only when the member exists there; it always returns
 			// true and clears the id, so a later add sends member id 0.
@@ -80,11 +80,11 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 			}
 			return true;
 		}
-		int num2 = checkFormulaPartCompleteness() ? 1 : 0;
+		int complete = checkFormulaPartCompleteness() ? 1 : 0;
 		// Sends the formula only when it has no server id yet and every operand is complete, or
 		// when it changed since the last sync; a complete formula that already has an id and no
 		// changes is left alone and counts as success.
-		if ((int)this.sid == 0 && num2 != 0 || isChanged)
+		if ((int)this.sid == 0 && complete != 0 || isChanged)
 		{
 			availableOnServer = notifyServer(false);
 			return availableOnServer;
@@ -110,8 +110,8 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
             Iterator iterator = ((List)((ProviderQvFormulaOperator)(object)this.rootElement).getOperands()).iterator();
             while (iterator.hasNext())
             {
-                object obj = iterator.next();
-                if (!this.checkFormulaElementCompleteness(obj))
+                object operand = iterator.next();
+                if (!this.checkFormulaElementCompleteness(operand))
                 {
                     return false;
                 }
@@ -122,7 +122,7 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 
 	private bool notifyServer(bool checkOnly)
 	{
-		int num = checkOnly ? 1 : 0;
+		int onlyCheck = checkOnly ? 1 : 0;
 		if (rootElement == null || syncInProgress)
 		{
 			return false;
@@ -133,8 +133,8 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 		importingParameters.set("I_STRUCTURE_ID", ((IObjectExt)this.structure).getId());
 		// A check-only call always sends member id 0, so the server validates the definition
 		// without touching the stored member.
-		importingParameters.set("I_MEMBER_ID", num == 0 ? this.sid : 0);
-		importingParameters.set("I_CHECK", num != 0);
+		importingParameters.set("I_MEMBER_ID", onlyCheck == 0 ? this.sid : 0);
+		importingParameters.set("I_CHECK", onlyCheck != 0);
 		importingParameters.set("I_FORMULA_DESCRIPTION", this.description);
 		importingParameters.set("I_FORMULA_NAME", !this.hasAlternativeName() ? this.name : getAlternativeName());
 		IRfcStructure tablesParameters = iRfcFunction.getTablesParameters();
@@ -152,7 +152,7 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 		{
 			// Only a real add takes over the new member id and merges the returned data cells; a
 			// check-only call just reports whether the formula is valid.
-			if (num == 0)
+			if (onlyCheck == 0)
 			{
 				this.sid = exportingParameters.getInt("E_MEMBER_ID");
 				ProviderQueryView queryViewForFormulas = this.structure.getQueryViewForFormulas();
@@ -330,7 +330,7 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 
 	public virtual bool isValid()
 	{
-		int num = 0;
+		int hasNewFormula = 0;
 		// When the backend supports local dynamic formula sync and an operand refers to another
 		// formula that has no id yet, all pending formulas are added in one mass call first, so
 		// the check can resolve that reference. Only the first operand that refers to a formula is
@@ -351,13 +351,13 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 							ProviderQvFormula providerQvFormula = (ProviderQvFormula)((ProviderQvFormulaStructureMember)current).getMember();
 							if (providerQvFormula.getId() == 0)
 							{
-								num = 1;
+								hasNewFormula = 1;
 							}
 							break;
 						}
 					}
 				}
-				if (num != 0)
+				if (hasNewFormula != 0)
 				{
 					this.structure.executeMassAddFormulas();
 					return notifyServer(true);
@@ -558,8 +558,8 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 
 	public virtual bool setRfcValues(IRfcStructure rfcStructure, bool check, string aggregationMode, IRfcTable listOfUsedCharacteristic)
 	{
-		int num = checkFormulaPartCompleteness() ? 1 : 0;
-		if ((int)this.sid == 0 && num != 0 || isChanged)
+		int complete = checkFormulaPartCompleteness() ? 1 : 0;
+		if ((int)this.sid == 0 && complete != 0 || isChanged)
 		{
             rfcStructure.set("I_STRUCTURE_ID", ((IObjectExt)structure).getId());
 			rfcStructure.set("I_MEMBER_ID", (int)this.sid);
@@ -596,14 +596,14 @@ public class ProviderQvFormula : EventSource, IProviderQvFormula, IProviderQvStr
 		// ignoring case, gets a state-change event, so the selection notices the new server state.
 		if (this.structure.getQueryViewForFormulas().getSelectionState() != null && this.structure.getQueryViewForFormulas().getSelectionState().getCartesianProduct().getComponents() != null)
 		{
-            int num = this.structure.getQueryViewForFormulas().getSelectionState().getCartesianProduct().getComponents().size();
-			for (int i = 0; i < num; i++)
+            int componentCount = this.structure.getQueryViewForFormulas().getSelectionState().getCartesianProduct().getComponents().size();
+			for (int i = 0; i < componentCount; i++)
 			{
                 if (this.structure.getQueryViewForFormulas().getSelectionState().getCartesianProduct().getComponents().get(i) is ProviderComponentList)
 				{
                     ProviderComponentList providerComponentList = (ProviderComponentList)this.structure.getQueryViewForFormulas().getSelectionState().getCartesianProduct().getComponents().get(i);
-					int num2 = providerComponentList.size();
-					for (int j = 0; j < num2; j++)
+					int entryCount = providerComponentList.size();
+					for (int j = 0; j < entryCount; j++)
 					{
 						if (providerComponentList.get(j) is ProviderRange)
 						{

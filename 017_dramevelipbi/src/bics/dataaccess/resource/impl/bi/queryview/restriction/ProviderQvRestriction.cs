@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             172, 113
         })]
         public virtual bool addRestriction(bool check) {
-            int num = check ? 1 : 0;
+            int onlyCheck = check ? 1 : 0;
             // A restriction already marked synchronized is not sent again; refresh clears the flag
             // so the next call re-adds it.
             if (cfb) {
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure importingParameters = function.getImportingParameters();
             importingParameters.set("I_STRUCTURE_ID", ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject)providerStructure).getId());
             importingParameters.set("I_MEMBER_ID", id);
-            importingParameters.set("I_CHECK", num != 0);
+            importingParameters.set("I_CHECK", onlyCheck != 0);
             importingParameters.set("I_FORMULA_NAME", name);
             importingParameters.set("I_ORG_ELTUID", ((dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)member).getName());
             importingParameters.set("I_TEXT", text);

@@ -21,10 +21,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			 : base(queryView, currencyUnitContainer)
 		{
 			// autoRetry goes through an int and back. The outcome is just the bool passed in.
-			int num = autoRetry ? 1 : 0;
+			int retry = autoRetry ? 1 : 0;
 			
 			this.detailsContext = detailsContext;
-			this.autoRetry = (num != 0);
+			this.autoRetry = (retry != 0);
 		}
 		
 		[LineNumberTable(new byte[] { 159, 177, 106, 103 })]
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			for (int i = 0; i < 2; i++)
 			{
 				Iterator iterator = list.iterator();
-				int num = 1;
+				int index = 1;
 				while (iterator.hasNext())
 				{
 					IProviderRsDetailAccessCharacteristicContext providerRsDetailAccessCharacteristicContext = (IProviderRsDetailAccessCharacteristicContext)iterator.next();
@@ -78,9 +78,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 					}
 					IRfcTable iRfcTable2 = iRfcTable;
 					string name = "INDEX";
-					int num2 = num;
-					num++;
-					((IRfcStructure)iRfcTable2).@set(name, num2);
+					int currentIndex = index;
+					index++;
+					((IRfcStructure)iRfcTable2).@set(name, currentIndex);
 					((IRfcStructure)iRfcTable).@set("CHARACTERISTIC_ID", ((IBIProviderObject)providerRsDetailAccessCharacteristicContext.getCharacteristic()).getId());
 					// With no focus member, the row sends false and id 0 and leaves
 					// FOCUS_MEMBER_LEVEL unset.

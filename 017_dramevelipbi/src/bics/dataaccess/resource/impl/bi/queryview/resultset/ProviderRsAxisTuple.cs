@@ -28,9 +28,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		{
 			// The array is copied before wrapping, so later changes to the caller's array do not
 			// reach elements, which remains a fixed-size list.
-			int num = array.Length;
-			ProviderRsAxisTupleElement[] array2 = new ProviderRsAxisTupleElement[num];
-			pritatix.lang.System2.arraycopy(array, 0, array2, 0, num);
+			int length = array.Length;
+			ProviderRsAxisTupleElement[] array2 = new ProviderRsAxisTupleElement[length];
+			pritatix.lang.System2.arraycopy(array, 0, array2, 0, length);
 			elements = pritatix.util.Arrays.asList(array2);
 			resultSet = providerResultSet;
 		}

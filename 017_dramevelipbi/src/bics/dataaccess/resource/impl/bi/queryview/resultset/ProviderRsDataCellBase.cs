@@ -654,7 +654,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		})]
 		public virtual void setValueLock(bool keepValueDuringEntry)
 		{
-			int num = keepValueDuringEntry ? 1 : 0;
+			int keepValue = keepValueDuringEntry ? 1 : 0;
 			if (!supportsValueLocking())
 			{
 				throw UnsupportedOperationException.__unmap(new UnsupportedOperationException());
@@ -670,7 +670,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 				providerRsDataCellRareContent.setLock(providerQvDataCellLock);
 				providerRsDataCellRareContent.setIsPlanningLockChecked(true);
 			}
-			providerQvDataCellLock.setValueLock(num != 0);
+			providerQvDataCellLock.setValueLock(keepValue != 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -778,12 +778,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 
 		public virtual void setDeltaUpdate(bool isDeltaUpdate)
 		{
-			int num = isDeltaUpdate ? 1 : 0;
+			int requested = isDeltaUpdate ? 1 : 0;
 			// The flag only moves from false to true here. Once set, it stays until
 			// resetDeltaUpdate clears it.
-			if (!deltaUpdate && (deltaUpdate ? 1 : 0) != num)
+			if (!deltaUpdate && (deltaUpdate ? 1 : 0) != requested)
 			{
-				deltaUpdate = (num != 0);
+				deltaUpdate = (requested != 0);
 			}
 		}
 

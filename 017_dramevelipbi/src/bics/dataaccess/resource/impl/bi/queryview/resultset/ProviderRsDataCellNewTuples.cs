@@ -36,8 +36,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		{
 			// A fix part of -1 means no key can be formed, so -1 is returned without looking at
 			// either structure.
-			int num = getProviderDataCells( ).getFixKidPart();
-			if ( num == -1 )
+			int kid = getProviderDataCells( ).getFixKidPart();
+			if ( kid == -1 )
 			{
 				return -1;
 			}
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 				}
 				if ( null != providerQvCharacteristicMemberBase )
 				{
-					num += ( ( IBIProviderObject )( object )providerQvCharacteristicMemberBase ).getId( );
+					kid += ( ( IBIProviderObject )( object )providerQvCharacteristicMemberBase ).getId( );
 				}
 			}
 			IProviderQvCharacteristicMemberBase providerQvCharacteristicMemberBase2 = null;
@@ -95,21 +95,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 					// The second structure's member ID is scaled by getKidMultiplier() so it
 					// occupies a separate range from the first structure's ID. Example: fix part
 					// 1000, first ID 3, second ID 2, multiplier 100 gives 1000 + 3 + 200 = 1203.
-					num += ( ( IBIProviderObject )( object )providerQvCharacteristicMemberBase2 ).getId( ) * getKidMultiplier( );
+					kid += ( ( IBIProviderObject )( object )providerQvCharacteristicMemberBase2 ).getId( ) * getKidMultiplier( );
 				}
 			}
-			return num;
+			return kid;
 		}
 
 		virtual internal IRfcStructure getDataCellMask( )
 		{
-			int num = getKid( );
+			int kid = getKid( );
 			// The mask is reloaded only when the key changes. Because lastKid starts at 0, a first
 			// key of 0 returns the cached mask, which is still null at that point.
-			if ( num != lastKid )
+			if ( kid != lastKid )
 			{
-				dataCellMask = getProviderDataCells( ).getDataEntryMask( num );
-				lastKid = num;
+				dataCellMask = getProviderDataCells( ).getDataEntryMask( kid );
+				lastKid = kid;
 			}
 			return dataCellMask;
 		}
@@ -207,15 +207,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		override public bool isDataEntryEnabled( )
 		{
 			IRfcStructure iRfcStructure = getDataCellMask( );
-			bool flag = false;
+			bool enabled = false;
 			if ( null != iRfcStructure )
 			{
-				flag = getResultSet( ).getDataCellAccessor( iRfcStructure ).getInputEnabled( iRfcStructure );
+				enabled = getResultSet( ).getDataCellAccessor( iRfcStructure ).getInputEnabled( iRfcStructure );
 			}
 			// Cell-level input enablement can still be overruled by the axes. If a tuple reports
 			// data entry disabled, the cell stays enabled only while none of that tuple's members
 			// is a result member.
-			if ( flag )
+			if ( enabled )
 			{
 				ProviderRsAxisTupleBase columnsTuple = getColumnsTuple();
 				ProviderRsAxisTupleBase rowsTuple = getRowsTuple();
@@ -223,11 +223,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 				{
 					int i = 0;
 					int count = ( ( IProviderRsAxisTuple )columnsTuple ).getElements( ).size( );
-					while ( i < count && flag )
+					while ( i < count && enabled )
 					{
 						// The loop stops at the first result member, and flag stays false from
 						// then on.
-						flag = !( ( IProviderRsAxisTupleElement ) ( ( IProviderRsAxisTuple )columnsTuple ).getElements( ).get( i ) ).getCharacteristicMember( ).getType( ).isResult( );
+						enabled = !( ( IProviderRsAxisTupleElement ) ( ( IProviderRsAxisTuple )columnsTuple ).getElements( ).get( i ) ).getCharacteristicMember( ).getType( ).isResult( );
 						i++;
 					}
 				}
@@ -235,14 +235,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 				{
 					int j = 0;
 					int count2 = ( ( IProviderRsAxisTuple )rowsTuple ).getElements( ).size( );
-					while ( j < count2 && flag )
+					while ( j < count2 && enabled )
 					{
-						flag = !( ( IProviderRsAxisTupleElement ) ( ( IProviderRsAxisTuple )rowsTuple ).getElements( ).get( j ) ).getCharacteristicMember( ).getType( ).isResult( );
+						enabled = !( ( IProviderRsAxisTupleElement ) ( ( IProviderRsAxisTuple )rowsTuple ).getElements( ).get( j ) ).getCharacteristicMember( ).getType( ).isResult( );
 						j++;
 					}
 				}
 			}
-			return flag;
+			return enabled;
 		}
 
 		public override long getInt( )

@@ -186,15 +186,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			// axis is skipped.
 			ArrayList arrayList = new ArrayList();
 			getResultSet();
-			object obj = getRowsTuple();
-			if (obj != null)
+			object tuple = getRowsTuple();
+			if (tuple != null)
 			{
-				arrayList.addAll((Collection)((IProviderRRISender)obj).getMemberContext());
+				arrayList.addAll((Collection)((IProviderRRISender)tuple).getMemberContext());
 			}
-			obj = getColumnsTuple();
-			if (obj != null)
+			tuple = getColumnsTuple();
+			if (tuple != null)
 			{
-				arrayList.addAll((Collection)((IProviderRRISender)obj).getMemberContext());
+				arrayList.addAll((Collection)((IProviderRRISender)tuple).getMemberContext());
 			}
 			return arrayList;
 		}
