@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			// component is an excluding range, so that members no range matches survive; any
 			// including range or non-range component sets it to 0, and a member then needs an
 			// including match. An empty list keeps 1 and every member is returned.
-			int num = 1;
+			int onlyExcluding = 1;
 			if (componentList.size() > 0)
 			{
 				Iterator iterator = componentList.getComponents().iterator();
@@ -179,32 +179,32 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 					ProviderDtRange providerDtRange = (ProviderDtRange)iterator.next();
 					if (providerDtRange.getType() != Selection.ComponentType.RANGE || ((IProviderDtRange)providerDtRange).getSign() == Selection.RangeSign.INCLUDING)
 					{
-						num = 0;
+						onlyExcluding = 0;
 					}
 				}
 			}
 
-			int num2 = ((List)members).size();
-			ArrayList arrayList = new ArrayList(num2);
-			int num3 = 0;
+			int memberCount = ((List)members).size();
+			ArrayList arrayList = new ArrayList(memberCount);
+			int found = 0;
 			Iterator iterator2 = ((List)members).iterator();
 			while (iterator2.hasNext())
 			{
 				ProviderDtStructureMember providerDtStructureMember = (ProviderDtStructureMember)iterator2.next();
 				if (((AbstractCollection)componentList).isEmpty())
 				{
-					num3++;
+					found++;
 					((List)arrayList).add(providerDtStructureMember);
 				}
 				else
 				{
-					int num4 = num;
+					int included = onlyExcluding;
 					Iterator iterator3 = componentList.getComponents().iterator();
 					while (iterator3.hasNext())
 					{
 						ProviderDtRange providerDtRange2 = (ProviderDtRange)iterator3.next();
 						dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator @operator = providerDtRange2.getOperator();
-						int num5 = 0;
+						int matches = 0;
 						if (Selection.RangeOperator.EQUAL == @operator)
 						{
 							// A literal value matches by technical name, then by alternative name
@@ -213,15 +213,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 							IProviderDtInfoObjectMember low = providerDtRange2.getLow();
 							if (low.getType() == MemberType.LITERAL_MEMBER)
 							{
-								num5 = (String.instancehelper_equals(providerDtStructureMember.getName(), (object)low.getName()) ? 1 : 0);
-								if (num5 == 0 && providerDtStructureMember.hasAlternativeName())
+								matches = (String.instancehelper_equals(providerDtStructureMember.getName(), (object)low.getName()) ? 1 : 0);
+								if (matches == 0 && providerDtStructureMember.hasAlternativeName())
 								{
-									num5 = (String.instancehelper_equals(providerDtStructureMember.getAlternativeName(), (object)low.getName()) ? 1 : 0);
+									matches = (String.instancehelper_equals(providerDtStructureMember.getAlternativeName(), (object)low.getName()) ? 1 : 0);
 								}
 							}
 							else
 							{
-								num5 = (((object)providerDtRange2.getLow() != (object)providerDtStructureMember) ? 0 : 1);
+								matches = (((object)providerDtRange2.getLow() != (object)providerDtStructureMember) ? 0 : 1);
 							}
 						}
 						else
@@ -230,30 +230,30 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 							// regard to case, for example "beta" is between "Alpha" and "Gamma".
 							// An operator with no branch here never matches, so with that range
 							// the member is neither included nor excluded.
-							string text = providerDtStructureMember.getText();
-							string text2 = providerDtRange2.getLow().getValue(Presentation.TEXT);
+							string memberText = providerDtStructureMember.getText();
+							string lowText = providerDtRange2.getLow().getValue(Presentation.TEXT);
 							if (Selection.RangeOperator.BETWEEN == @operator)
 							{
-								string text3 = providerDtRange2.getHigh().getValue(Presentation.TEXT);
+								string highText = providerDtRange2.getHigh().getValue(Presentation.TEXT);
 								// Both bounds are inclusive: a text equal to the low or the high
 								// value counts as inside.
-								num5 = ((String.instancehelper_compareToIgnoreCase(text, text2) < 0 || String.instancehelper_compareToIgnoreCase(text, text3) > 0) ? 0 : 1);
+								matches = ((String.instancehelper_compareToIgnoreCase(memberText, lowText) < 0 || String.instancehelper_compareToIgnoreCase(memberText, highText) > 0) ? 0 : 1);
 							}
 							else if (Selection.RangeOperator.GREATER_EQUAL == @operator)
 							{
-								num5 = ((String.instancehelper_compareToIgnoreCase(text, text2) < 0) ? 0 : 1);
+								matches = ((String.instancehelper_compareToIgnoreCase(memberText, lowText) < 0) ? 0 : 1);
 							}
 							else if (Selection.RangeOperator.GREATER_THAN == @operator)
 							{
-								num5 = ((String.instancehelper_compareToIgnoreCase(text, text2) <= 0) ? 0 : 1);
+								matches = ((String.instancehelper_compareToIgnoreCase(memberText, lowText) <= 0) ? 0 : 1);
 							}
 							else if (Selection.RangeOperator.LESS_EQUAL == @operator)
 							{
-								num5 = ((String.instancehelper_compareToIgnoreCase(text, text2) > 0) ? 0 : 1);
+								matches = ((String.instancehelper_compareToIgnoreCase(memberText, lowText) > 0) ? 0 : 1);
 							}
 							else if (Selection.RangeOperator.LESS_THAN == @operator)
 							{
-								num5 = ((String.instancehelper_compareToIgnoreCase(text, text2) >= 0) ? 0 : 1);
+								matches = ((String.instancehelper_compareToIgnoreCase(memberText, lowText) >= 0) ? 0 : 1);
 							}
 							else if (Selection.RangeOperator.CONTAINS_PATTERN == @operator)
 							{
@@ -262,37 +262,37 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 								// regex syntax. Both sides are lower-cased with the English
 								// locale, and the match must cover the whole text, so "ab*"
 								// matches "ABC" but not "xABC".
-								text2 = String.instancehelper_replaceAll(text2, "\\*", ".*");
-								string pattern = String.instancehelper_toLowerCase(text2, Locale.ENGLISH);
-								object obj = String.instancehelper_toLowerCase(text, Locale.ENGLISH);
+								lowText = String.instancehelper_replaceAll(lowText, "\\*", ".*");
+								string pattern = String.instancehelper_toLowerCase(lowText, Locale.ENGLISH);
+								object lowerText = String.instancehelper_toLowerCase(memberText, Locale.ENGLISH);
 								CharSequence charSequence = default(CharSequence);
-								charSequence.__ref = obj;
-								num5 = (Pattern.matches(pattern, charSequence) ? 1 : 0);
+								charSequence.__ref = lowerText;
+								matches = (Pattern.matches(pattern, charSequence) ? 1 : 0);
 							}
 						}
 						// Ranges are tested in list order. An including match marks the member
 						// kept and goes on to later ranges; an excluding match drops it and stops
 						// at once, so an exclude placed after an include wins over that include.
-						if (num5 != 0)
+						if (matches != 0)
 						{
 							if (providerDtRange2.getSign() == Selection.RangeSign.INCLUDING)
 							{
-								num4 = 1;
+								included = 1;
 								continue;
 							}
-							num4 = 0;
+							included = 0;
 							break;
 						}
 					}
-					if (num4 != 0)
+					if (included != 0)
 					{
-						num3++;
+						found++;
 						((List)arrayList).add(providerDtStructureMember);
 					}
 				}
 				// With maxMembers above zero, the scan stops as soon as that many members have
 				// been kept. Zero or a negative value means no limit.
-				if (maxMembers > 0 && maxMembers <= num3)
+				if (maxMembers > 0 && maxMembers <= found)
 				{
 					return arrayList;
 				}

@@ -2329,8 +2329,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					importingParameters.set("I_STATE_VARIABLE_MODE", "U");
 					if (importingParameters.hasField("I_INITIALIZE_PARENT_CONTAINER"))
 					{
-						string text3 = (string)providerSelectorServiceDescriptionGeneric.getPropertiesExt().get("INITIALIZE_PARENT_CONTAINER");
-						if (String.instancehelper_equals("X", text3))
+						string initializeParent = (string)providerSelectorServiceDescriptionGeneric.getPropertiesExt().get("INITIALIZE_PARENT_CONTAINER");
+						if (String.instancehelper_equals("X", initializeParent))
 						{
 							importingParameters.set("I_INITIALIZE_PARENT_CONTAINER", true);
 						}
@@ -2341,8 +2341,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					{
 						extractViewDetailsForOpen(providerSelectorServiceDescriptionGeneric.getConsumerViewReader(), rfcFunction.getImportTableParameter("I_T_VIEW_CHARACTERISTIC_HRY"), rfcFunction.getImportTableParameter("I_T_VIEW_SELECTION_STATE"), rfcFunction.getImportTableParameter("I_T_VIEW_VARIABLE_VALUES"), true, rfcFunction);
 					}
-					string text4 = executeCreationFunctionForVariableHandling(rfcFunction, false);
-					if (text4 != null)
+					string error = executeCreationFunctionForVariableHandling(rfcFunction, false);
+					if (error != null)
 					{
 						throw new BicsProgrammErrorException();
 					}
@@ -2424,12 +2424,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				{
 					IDataAreaServiceDescription iDataAreaServiceDescription = (IDataAreaServiceDescription)IDataArea.SERVICE_TYPE.createServiceDescription((ISessionBoundObject)getApplication());
 					iDataAreaServiceDescription.setSystemAlias(getSystemDescription().getSystemAlias());
-					string text5 = (string)providerSelectorServiceDescriptionGeneric.getPropertiesExt().get("DATA_AREA");
-					if (text5 == null)
+					string dataAreaName = (string)providerSelectorServiceDescriptionGeneric.getPropertiesExt().get("DATA_AREA");
+					if (dataAreaName == null)
 					{
-						text5 = "DEFAULT";
+						dataAreaName = "DEFAULT";
 					}
-					iDataAreaServiceDescription.setName(text5);
+					iDataAreaServiceDescription.setName(dataAreaName);
 					dataArea = (IDataArea)((IServiceDescription)iDataAreaServiceDescription).createService((IServiceManagement)getApplication(), (object)this);
 					dataArea.registerDataChangedListener(this);
 				}

@@ -221,30 +221,30 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		// STATE_CHANGED is raised once, and only if at least one field actually changed.
 		public virtual void setSortByMembersPresentation(global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
 		{
-			int num = 0;
-			int num2 = 0;
+			int changed = 0;
+			int attributeId = 0;
 			if ((object)infoObject is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute)
 			{
-				num2 = ((ProviderAttribute)(object)infoObject).getId();
+				attributeId = ((ProviderAttribute)(object)infoObject).getId();
 			}
-			if (state.getInt("ATTRIBUTE_ID") != num2)
+			if (state.getInt("ATTRIBUTE_ID") != attributeId)
 			{
-				state.set("ATTRIBUTE_ID", num2);
-				num = 1;
+				state.set("ATTRIBUTE_ID", attributeId);
+				changed = 1;
 			}
 			if (state.getInt("DATA_CELL_ID") != 0)
 			{
 				state.set("DATA_CELL_ID", 0);
-				num = 1;
+				changed = 1;
 			}
 			string @string = state.getString("TYPE");
-			string text = ((!presentation.isKeyPresentation()) ? "T" : "K");
-			if (!global::pritatix.lang.String.instancehelper_equals(text, (object)@string))
+			string type = ((!presentation.isKeyPresentation()) ? "T" : "K");
+			if (!global::pritatix.lang.String.instancehelper_equals(type, (object)@string))
 			{
-				state.set("TYPE", text);
-				num = 1;
+				state.set("TYPE", type);
+				changed = 1;
 			}
-			if (num != 0)
+			if (changed != 0)
 			{
 				raiseEvent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
 			}

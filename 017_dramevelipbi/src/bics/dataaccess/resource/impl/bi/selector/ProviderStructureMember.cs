@@ -260,8 +260,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 
 		public virtual bool hasKeyfigure()
 		{
-			string text = metaData.getString("BASED_ON_NAME");
-			if (text == null || text.Length == 0)
+			string basedOnName = metaData.getString("BASED_ON_NAME");
+			if (basedOnName == null || basedOnName.Length == 0)
 			{
 				return false;
 			}
@@ -286,10 +286,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		{
 			if (keyfigure == null && hasKeyfigure())
 			{
-				string text = metaData.getString("BASED_ON_TLOGO");
-				string text2 = metaData.getString("BASED_ON_NAME");
-				string text3 = metaData.getString("BASED_ON_TEXT");
-				keyfigure = new ProviderMetaObject(text2, text3, MetaObjectType.getByName(text));
+				string tlogo = metaData.getString("BASED_ON_TLOGO");
+				string basedOnName = metaData.getString("BASED_ON_NAME");
+				string basedOnText = metaData.getString("BASED_ON_TEXT");
+				keyfigure = new ProviderMetaObject(basedOnName, basedOnText, MetaObjectType.getByName(tlogo));
 			}
 			return keyfigure;
 		}

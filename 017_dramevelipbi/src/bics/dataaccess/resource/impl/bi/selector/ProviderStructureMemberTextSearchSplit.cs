@@ -34,9 +34,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					// lowercased with the English locale, so matching ignores case and does not
 					// depend on the default locale. Pattern.matches needs the whole line to match.
 					string pattern = pritatix.lang.String.instancehelper_toLowerCase(selectionText, pritatix.util.Locale.ENGLISH);
-					CharSequence text;
-					text.__ref = pritatix.lang.String.instancehelper_toLowerCase(line, pritatix.util.Locale.ENGLISH);
-					matched = pritatix.util.regex.Pattern.matches(pattern, text);
+					CharSequence lowerLine;
+					lowerLine.__ref = pritatix.lang.String.instancehelper_toLowerCase(line, pritatix.util.Locale.ENGLISH);
+					matched = pritatix.util.regex.Pattern.matches(pattern, lowerLine);
 					if (matched) {
 						return true;
 					}

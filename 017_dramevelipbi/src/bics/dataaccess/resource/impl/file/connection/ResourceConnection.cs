@@ -45,16 +45,16 @@ string mappedName=getMappedName(resourceName);
 if(mappedName==null)return null;
 BiStringBuilder nextAvailable=BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ResourceConnection).TypeHandle));
 // The mapped name is non-null here.
-int num=mappedName.LastIndexOf('.');
-if(num==-1){nextAvailable.append(mappedName);
+int dotIndex=mappedName.LastIndexOf('.');
+if(dotIndex==-1){nextAvailable.append(mappedName);
 nextAvailable.append(postfix);
 }
-else{string text=mappedName.Substring(num+1);
-string text2=mappedName.Substring(0,num);
-nextAvailable.append(text2);
+else{string extension=mappedName.Substring(dotIndex+1);
+string baseName=mappedName.Substring(0,dotIndex);
+nextAvailable.append(baseName);
 nextAvailable.append(postfix);
 nextAvailable.append(".");
-nextAvailable.append(text);
+nextAvailable.append(extension);
 }
 // The original name is passed as null, since the built name no longer matches any requested name.
 return getLowLevelResource(null,nextAvailable.resolveAndRelease());

@@ -34,14 +34,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CSVFileImporter(BufferedReader data, char separator, bool doTrimValue)
         {
-            int num = separator;
-            int num2 = doTrimValue ? 1 : 0;
+            int separatorCode = separator;
+            int trim = doTrimValue ? 1 : 0;
             // The last assignment is the one that counts, so the flag always ends up as the value
             // passed in.
             this.doTrimValue = true;
-            this.separator = (char)num;
+            this.separator = (char)separatorCode;
             csvBufferedReader = data;
-            this.doTrimValue = num2 != 0;
+            this.doTrimValue = trim != 0;
         }
 
         [LineNumberTable(new byte[] {
@@ -51,14 +51,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal CSVFileImporter(CSVFileImporter fileImporter, char separator, bool doTrimValue)
         {
-            int num = separator;
-            int num2 = doTrimValue ? 1 : 0;
+            int separatorCode = separator;
+            int trim = doTrimValue ? 1 : 0;
             this.doTrimValue = true;
-            this.separator = (char)num;
+            this.separator = (char)separatorCode;
             // Shares the other importer's reader, so both advance the same stream and closing
             // either closes it for both.
             csvBufferedReader = fileImporter.csvBufferedReader;
-            this.doTrimValue = num2 != 0;
+            this.doTrimValue = trim != 0;
         }
 
         [LineNumberTable(new byte[] {
@@ -86,10 +86,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
         {
             // Each field becomes an index into strings, and equal values share one index. For
             // example, fields a,b,a with empty collections give indexes 0,1,0 and strings [a,b].
-            string text = readLine();
-            if (text != null)
+            string line = readLine();
+            if (line != null)
             {
-                string[] array = StringUtils.splitCsv(text, separator, doTrimValue);
+                string[] array = StringUtils.splitCsv(line, separator, doTrimValue);
                 Integer[] array2 = new Integer[array.Length];
                 for (int i = 0; i < array.Length; i++)
                 {
@@ -107,14 +107,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string[] readLineSplitted()
         {
-            string text = readLine();
-            if (text == null)
+            string line = readLine();
+            if (line == null)
             {
                 currentSplittedData = null;
             }
             else
             {
-                currentSplittedData = StringUtils.splitCsv(text, separator, doTrimValue);
+                currentSplittedData = StringUtils.splitCsv(line, separator, doTrimValue);
             }
             return currentSplittedData;
         }
@@ -170,10 +170,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
             }
             // The new index equals the list size before adding, which keeps strings and ids
             // consistent only if both are filled through this method alone.
-            int num = strings.size();
+            int id = strings.size();
             strings.add(idToAdd);
-            ids.put(idToAdd, Integer.valueOf(num));
-            return Integer.valueOf(num);
+            ids.put(idToAdd, Integer.valueOf(id));
+            return Integer.valueOf(id);
         }
     }
 }

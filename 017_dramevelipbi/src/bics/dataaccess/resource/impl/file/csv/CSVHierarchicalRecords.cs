@@ -36,8 +36,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         [LineNumberTable(new byte[] { 4, 119, 115 })]
         private Long getHashForField(IField field)
         {
-            int num = ((Integer)this.fieldPositionMap.get(field)).intValue();
-            return Long.valueOf(this.getHash(this.index, num));
+            int position = ((Integer)this.fieldPositionMap.get(field)).intValue();
+            return Long.valueOf(this.getHash(this.index, position));
         }
 
         // Flattens the record and field into one number, with the record in the upper 32 bits and
@@ -83,8 +83,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         {
             for (var i = 0; i <= this.records.size(); i++)
             {
-                var num = ((Integer)this.fieldPositionMap.get(field)).intValue();
-                var hashForField = Long.valueOf(this.getHash(i, num));
+                var position = ((Integer)this.fieldPositionMap.get(field)).intValue();
+                var hashForField = Long.valueOf(this.getHash(i, position));
 
                 this.hierarchicalRecords.remove(hashForField);
             }

@@ -116,20 +116,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         public virtual double getDouble(dramevel.ip.bi.bics.dataaccess.provider.relational.IField field)
         {
             int contentIndex = ((pritatix.lang.Integer)fieldPositionMap.get(field)).intValue();
-            string text = (string)lookupList.get(content[contentIndex].intValue());
-            text = removeSeparaters(text);
+            string value = (string)lookupList.get(content[contentIndex].intValue());
+            value = removeSeparaters(value);
             // Text that still holds other characters after the separators are removed fails here
             // with a number format exception.
-            return pritatix.lang.Double.parseDouble(text);
+            return pritatix.lang.Double.parseDouble(value);
         }
         [LineNumberTable(new byte[] { 104, 119, 126, 104 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int getInt(dramevel.ip.bi.bics.dataaccess.provider.relational.IField field)
         {
             int contentIndex = ((pritatix.lang.Integer)fieldPositionMap.get(field)).intValue();
-            string text = (string)lookupList.get(content[contentIndex].intValue());
-            text = removeSeparaters(text);
-            return pritatix.lang.Integer.parseInt(text);
+            string value = (string)lookupList.get(content[contentIndex].intValue());
+            value = removeSeparaters(value);
+            return pritatix.lang.Integer.parseInt(value);
         }
         // Returns null when the text cannot be parsed. DATE_TIME fields may carry a time zone
         // suffix, while date-only fields are shifted by the configured zone's offset.

@@ -53,18 +53,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
             {
                 // Assumes at least three dash-separated parts; a value without two dashes throws
                 // here.
-                string text = String.instancehelper_split(str, "-")[0];
-                string text2 = String.instancehelper_split(str, "-")[1];
-                string text3 = String.instancehelper_split(str, "-")[2];
-                if (text2.Length == 1)
+                string year = String.instancehelper_split(str, "-")[0];
+                string month = String.instancehelper_split(str, "-")[1];
+                string day = String.instancehelper_split(str, "-")[2];
+                if (month.Length == 1)
                 {
-                    text2 = new StringBuilder("0").append(text2).toString();
+                    month = new StringBuilder("0").append(month).toString();
                 }
-                if (text3.Length == 1)
+                if (day.Length == 1)
                 {
-                    text3 = new StringBuilder("0").append(text3).toString();
+                    day = new StringBuilder("0").append(day).toString();
                 }
-                result = new StringBuilder(text).append(text2).append(text3).toString();
+                result = new StringBuilder(year).append(month).append(day).toString();
             }
             return result;
         }
@@ -129,11 +129,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
             {
                 this.capabilities.add((object)ProviderMdHierarchyCapability.NONE_UNIQUE_LEAVES);
             }
-            string text = this.mdHierarchy.getString("DATE_FROM");
-            string text2 = this.mdHierarchy.getString("DATE_TO");
+            string dateFrom = this.mdHierarchy.getString("DATE_FROM");
+            string dateTo = this.mdHierarchy.getString("DATE_TO");
             // An end date of "9999-12-30" marks the hierarchy as time dependent and skips the
             // validity-span check entirely, so the two capabilities never appear together.
-            if ("9999-12-30".Equals(text2))
+            if ("9999-12-30".Equals(dateTo))
             {
                 this.capabilities.add((object)ProviderMdHierarchyCapability.IS_TIME_DEPENDENT);
             }
@@ -141,15 +141,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
             {
                 // "0000-00-00" and null count as no start date, and "9999-12-31" counts as no end
                 // date. A span is recorded only if at least one real bound remains.
-                if (text == null || "0000-00-00".Equals(text))
+                if (dateFrom == null || "0000-00-00".Equals(dateFrom))
                 {
-                    text = "";
+                    dateFrom = "";
                 }
-                if (text2 == null || "9999-12-31".Equals(text2) || "0000-00-00".Equals(text2))
+                if (dateTo == null || "9999-12-31".Equals(dateTo) || "0000-00-00".Equals(dateTo))
                 {
-                    text2 = "";
+                    dateTo = "";
                 }
-                if (text.Length > 0 || text2.Length > 0)
+                if (dateFrom.Length > 0 || dateTo.Length > 0)
                 {
                     this.capabilities.add((object)ProviderMdHierarchyCapability.HAS_VALIDITY_TIME_SPAN);
                 }
@@ -190,12 +190,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
             Date result;
             if (this.capabilities.contains((object)ProviderMdHierarchyCapability.HAS_VALIDITY_TIME_SPAN))
             {
-                string text = mdHierarchy.getString("DATE_FROM");
-                if (text == null || "0000-00-00".Equals(text))
+                string dateFrom = mdHierarchy.getString("DATE_FROM");
+                if (dateFrom == null || "0000-00-00".Equals(dateFrom))
                 {
-                    text = "1000-01-01";
+                    dateFrom = "1000-01-01";
                 }
-                Date date = RsbolConverter.stringToDateBegin(text);
+                Date date = RsbolConverter.stringToDateBegin(dateFrom);
                 result = date;
             }
             else
@@ -235,16 +235,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
         /// </summary>
         public virtual int getDefaultDrillLevel()
         {
-            int num = -1;
+            int drillLevel = -1;
             if (this.mdHierarchy.hasField("DEFAULT_DRILL_LEVEL"))
             {
-                num = this.mdHierarchy.getInt("DEFAULT_DRILL_LEVEL");
+                drillLevel = this.mdHierarchy.getInt("DEFAULT_DRILL_LEVEL");
             }
-            if (num < 0)
+            if (drillLevel < 0)
             {
-                num = 2;
+                drillLevel = 2;
             }
-            return num;
+            return drillLevel;
         }
 
         /// <summary>
@@ -256,8 +256,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
             Alignment result;
             if (this.mdHierarchy.hasField("DEFAULT_NODE_ALIGNMENT"))
             {
-                string text = this.mdHierarchy.getString("DEFAULT_NODE_ALIGNMENT");
-                if (text.Equals("1"))
+                string alignment = this.mdHierarchy.getString("DEFAULT_NODE_ALIGNMENT");
+                if (alignment.Equals("1"))
                 {
                     result = Alignment.BOTTOM;
                     return result;
@@ -299,16 +299,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
             bool result;
             if (this.mdHierarchy.hasField("ALEAFNODCH"))
             {
-                int num;
+                int supported;
                 if (this.mdHierarchy.getBoolean("ALEAFNODCH"))
                 {
-                    num = 0;
+                    supported = 0;
                 }
                 else
                 {
-                    num = 1;
+                    supported = 1;
                 }
-                result = (num != 0);
+                result = (supported != 0);
             }
             else
             {

@@ -76,10 +76,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			if (rootNodes == null)
 			{
 				rootNodes = new ArrayList(10);
-				Iterator obj = structure.getMembers().iterator();
-				while (obj.hasNext())
+				Iterator members = structure.getMembers().iterator();
+				while (members.hasNext())
 				{
-					object t = obj.next();
+					object t = members.next();
 					// A member is a root when it is not a hierarchy node at all or is a node
 					// without a parent.
 					if (!(t is dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode) || !((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode)t).hasParent())

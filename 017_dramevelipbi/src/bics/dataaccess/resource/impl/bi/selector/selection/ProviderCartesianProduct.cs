@@ -78,13 +78,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		{
 			// Cleared first so the adds below only fill the list and do not write rows back into
 			// the given state table.
-			bool flag = fix;
+			bool isFix = fix;
 			this.setupComponents = false;
 			this.setup(selector.getSessionAnchor(), 0);
 			this.m_selectionType = selectionType;
 			this.selector = selector;
 			this.state = state;
-			this.fix = flag;
+			this.fix = isFix;
 		}
 
 		/// <summary>

@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public ProviderComponentList(Selection.SelectionType selectionType, ProviderInfoObject infoObject, ProviderSelectionObject providerSelectionObject, IRfcTable membersSelections, bool fix, TriStateBool isSingleValueSel)
 		{
-			int num = fix ? 1 : 0;
+			int isFix = fix ? 1 : 0;
 			ProviderComponentList _ = this;
 			membersSetup = false;
 			// Runs before the fields below are assigned, so it must not depend on them.
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 				state.clear();
 			}
 			this.infoObject = infoObject;
-			this.fix = (num != 0);
+			this.fix = (isFix != 0);
 			singleValueSelection = isSingleValueSel;
 			// Members are read from state lazily on first access, not here.
 			membersSetup = false;
@@ -134,14 +134,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			// anything else raises an "Inhomogeneous component list" error.
 			if (infoObject != providerComponent.getInfoObject())
 			{
-				int num = 1;
+				int accepted = 1;
 				IProviderInfoObject providerInfoObject = providerComponent.getInfoObject();
 				if (infoObject is IProviderAttributeContainer)
 				{
 					IProviderAttributeContainer providerAttributeContainer = (IProviderAttributeContainer)infoObject;
-					num = ((!providerAttributeContainer.getAttributes().contains(providerInfoObject)) ? 1 : 0);
+					accepted = ((!providerAttributeContainer.getAttributes().contains(providerInfoObject)) ? 1 : 0);
 				}
-				if (num != 0)
+				if (accepted != 0)
 				{
 					BicsBaseRuntimeException.dky();
 					throw new BicsBaseRuntimeException("InvalidSelection", new object[]
@@ -177,7 +177,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			// notify listeners.
 			if (!membersSetup)
 			{
-				int num = getRaiseEvents() ? 1 : 0;
+				int raiseEvents = getRaiseEvents() ? 1 : 0;
 				setRaiseEvents(false);
 				// Runs while membersSetup is still false, so the table is not cleared.
 				clear();
@@ -194,33 +194,33 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 				{
 					pritatix.util.List list = infoObject.prepareForSelectionMemberAccess(state);
 					state.firstRow();
-					object obj = null;
+					object component = null;
 					// The table cursor is moved row by row; each row becomes one range, and the
 					// add below also appends to the table only after membersSetup is set, so no
 					// rows are duplicated during loading.
 					for (int i = 0; i < state.size(); i++)
 					{
-						obj = null;
-						string text = state.getString("OPERATOR");
-						if (pritatix.lang.String.instancehelper_equals("EQ", text))
+						component = null;
+						string operatorName = state.getString("OPERATOR");
+						if (pritatix.lang.String.instancehelper_equals("EQ", operatorName))
 						{
 							// EQ rows whose low value is an exit variable are skipped.
 							if (!state.getBoolean("LOW_IS_EXIT_VARIABLE"))
 							{
-								obj = new ProviderRange(infoObject, (IRfcStructure)state.getTableRow(), fix, list);
+								component = new ProviderRange(infoObject, (IRfcStructure)state.getTableRow(), fix, list);
 							}
 						}
 						else
 						{
-							obj = new ProviderRange(infoObject, (IRfcStructure)state.getTableRow(), fix, list);
+							component = new ProviderRange(infoObject, (IRfcStructure)state.getTableRow(), fix, list);
 						}
-						if (obj != null)
+						if (component != null)
 						{
-							add(obj);
+							add(component);
 						}
-						if (m_selectionType == Selection.SelectionType.SELECTION_SPACE && providerSelectionObject.getAbapVersion() >= 1009 && obj is ProviderRange)
+						if (m_selectionType == Selection.SelectionType.SELECTION_SPACE && providerSelectionObject.getAbapVersion() >= 1009 && component is ProviderRange)
 						{
-							IProviderInfoObjectMember low = ((ProviderRange)obj).getLow();
+							IProviderInfoObjectMember low = ((ProviderRange)component).getLow();
 							if (low is IProviderLiteralMember)
 							{
 								// A literal low member in the server selection space rules out a
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 				// Set even when there is no table, so later edits are mirrored only if a table
 				// exists.
 				membersSetup = true;
-				setRaiseEvents(num != 0);
+				setRaiseEvents(raiseEvents != 0);
 			}
 		}
 
@@ -301,10 +301,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			{
 				// The index is looked up before the list removal, while the element is still
 				// present, to find its matching table row.
-				int num = indexOf(o);
-				if (num >= 0)
+				int index = indexOf(o);
+				if (index >= 0)
 				{
-					state.remove(num);
+					state.remove(index);
 				}
 			}
 			return base.remove(o);
@@ -385,8 +385,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			pritatix.util.Iterator iterator = unmodifiableIterator();
 			while (iterator.hasNext())
 			{
-				object obj = iterator.next();
-				if (!(obj is ProviderComponent) || !((ProviderComponent)obj).isValid())
+				object component = iterator.next();
+				if (!(component is ProviderComponent) || !((ProviderComponent)component).isValid())
 				{
 					return false;
 				}
@@ -397,10 +397,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		[LineNumberTable(new byte[] { 159, 38, 99, 134, 107, 134, 135 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual TriStateBool isSingleMemberSelection(bool allowNode)
 		{
-			int num = allowNode ? 1 : 0;
+			int nodesAllowed = allowNode ? 1 : 0;
 			// When nodes are allowed the answer is always DEFAULT; otherwise the flag is read
 			// after setup, because loading may set it to FALSE.
-			if (num == 0)
+			if (nodesAllowed == 0)
 			{
 				if (!membersSetup)
 				{

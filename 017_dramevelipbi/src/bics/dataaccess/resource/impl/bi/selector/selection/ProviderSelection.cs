@@ -47,12 +47,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		{
 			// The flag is stored as "fix", meaning not changeable; isChangeable() returns its
 			// inverse.
-			int obj = fix ? 1 : 0;
+			int isFix = fix ? 1 : 0;
 			this.raiseEvents = true;
 			this.capabilities = ModifiableList.createModifiableList(selectionObject.getSessionAnchor());
 			this.m_selectionType = selectionType;
 			this.state = stateStorage;
-			this.fix = obj != 0;
+			this.fix = isFix != 0;
 			this.selectionObject = selectionObject;
 			// The root writes into the same state table this object exposes, so isAll() reflects
 			// the root's contents; this object then listens to the root so its changes reach
@@ -86,18 +86,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 
 		public virtual void setChangeable(bool changeable)
 		{
-			bool flag = changeable;
+			bool isChangeable = changeable;
 			ProviderSelection providerSelection = this;
-			int flag2;
-			if (flag)
+			int notChangeable;
+			if (isChangeable)
 			{
-				flag2 = 0;
+				notChangeable = 0;
 			}
 			else
 			{
-				flag2 = 1;
+				notChangeable = 1;
 			}
-			providerSelection.fix = (flag2 != 0);
+			providerSelection.fix = (notChangeable != 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -350,14 +350,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		})]
 		public virtual void onEvent(IEvent @event)
 		{
-			object obj = @event.getSourceObject();
+			object source = @event.getSourceObject();
 			// Events this object raised itself are ignored, so re-raising cannot loop back into
 			// it.
-			if (obj != this)
+			if (source != this)
 			{
-				if (obj is IProviderComponent)
+				if (source is IProviderComponent)
 				{
-					IProviderInfoObject infoObject = ((IProviderComponent)obj).getInfoObject();
+					IProviderInfoObject infoObject = ((IProviderComponent)source).getInfoObject();
 					// Structure components do not count as characteristic changes, though they
 					// still raise STATE_CHANGED below.
 					if (!(infoObject is IProviderStructure))

@@ -53,10 +53,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		{
 			// Returns true only when the call succeeds, no error or abend message is queued, and
 			// the backend reports no existing hierarchy with that name.
-			int num;
-		    num = (setHierarchy ? 1 : 0);
-		    int num2;
-		    num2 = (allowOverwrite ? 1 : 0);
+			int setActive;
+		    setActive = (setHierarchy ? 1 : 0);
+		    int overwrite;
+		    overwrite = (allowOverwrite ? 1 : 0);
 		    // Other definition types are rejected before any remote call is made.
 		    if (definition.getTransientHierarchyDefinitionType() != TransientHierarchyDefinitionType.REGULAR)
 			{
@@ -77,11 +77,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			// backends that lack them still accept the call.
 			if (importingParameters.hasField("I_SET_HIERARCHY"))
 			{
-				importingParameters.set("I_SET_HIERARCHY", num != 0);
+				importingParameters.set("I_SET_HIERARCHY", setActive != 0);
 			}
 			if (importingParameters.hasField("I_ALLOW_OVERWRITE"))
 			{
-				importingParameters.set("I_ALLOW_OVERWRITE", num2 != 0);
+				importingParameters.set("I_ALLOW_OVERWRITE", overwrite != 0);
 			}
 			// Each node becomes one row carrying its id, parent id, value, type and level. The
 			// backend rebuilds the tree from the parent ids.
@@ -99,8 +99,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 				table.appendRow(rfcStructure);
 			}
 			// A non-null result from execute is an error text.
-			string text = rfcFunction.execute();
-			if (text != null)
+			string error = rfcFunction.execute();
+			if (error != null)
 			{
 				return false;
 			}
@@ -116,11 +116,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 					return false;
 				}
 			}
-			int num3;
+			int exists;
 		    // When a hierarchy with this name already exists, no catalog entry is added and false
 		    // is returned.
-		    num3 = ((rfcFunction.getExportingParameters().getBoolean("E_EXISTS_ALREADY")) ? 1 : 0);
-		    if (num3 != 0)
+		    exists = ((rfcFunction.getExportingParameters().getBoolean("E_EXISTS_ALREADY")) ? 1 : 0);
+		    if (exists != 0)
 			{
 				return false;
 			}
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			// The new hierarchy is registered in the characteristic's metadata before any attempt
 			// to make it active.
 			providerTransientMdHierarchy = characteristic.addMdHierarchy(structure);
-			if (num != 0)
+			if (setActive != 0)
 			{
 				// Detaches the characteristic from the old hierarchy's state events before
 				// switching, so the old hierarchy stops notifying it.
@@ -173,10 +173,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(166)]
 		public virtual bool addTransientHierarchy(ITransientHierarchyDefinition definition, bool setHierarchy)
 		{
-			int num;
-		    num = (setHierarchy ? 1 : 0);
+			int setActive;
+		    setActive = (setHierarchy ? 1 : 0);
 		    // Overwriting is always allowed in this overload.
-		    return createTransientHierarchy(definition, num != 0, true);
+		    return createTransientHierarchy(definition, setActive != 0, true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 125, 108, 108, 135, 118, 140, 135, 146, 109, 103, 162 })]
@@ -189,12 +189,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			// characteristic name.
 			importingParameters.set("I_BASE_CHARACTERISTIC_NAME", characteristic.getBaseInfoObjectName());
 			importingParameters.set("I_NAME", name);
-			string text = rfcFunction.execute();
-			int num;
-		    num = ((rfcFunction.getExportingParameters().getBoolean("E_NOT_FOUND")) ? 1 : 0);
+			string error = rfcFunction.execute();
+			int notFound;
+		    notFound = ((rfcFunction.getExportingParameters().getBoolean("E_NOT_FOUND")) ? 1 : 0);
 		    // Succeeds only when there is no error text and the backend found the hierarchy. The
 		    // cached transient hierarchy is then cleared.
-		    if (text == null && num == 0)
+		    if (error == null && notFound == 0)
 			{
 				providerTransientMdHierarchy = null;
 				return true;
@@ -212,10 +212,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		})]
 		public virtual string updateTransientHierarchy(ITransientHierarchyDefinition _definition, bool setHierarchy, bool changingActiveHierarchy)
 		{
-			int num;
-		    num = (setHierarchy ? 1 : 0);
-		    int num2;
-		    num2 = (changingActiveHierarchy ? 1 : 0);
+			int setActive;
+		    setActive = (setHierarchy ? 1 : 0);
+		    int updateActive;
+		    updateActive = (changingActiveHierarchy ? 1 : 0);
 		    if (_definition.getTransientHierarchyDefinitionType() != TransientHierarchyDefinitionType.REGULAR)
 			{
 				return null;
@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			IRfcStructure importingParameters = rfcFunction.getImportingParameters();
 			importingParameters.set("I_NAME", providerRegularTransientHierarchyDefinition.getName());
 			importingParameters.set("I_CHARACTERISTIC_NAME", characteristic.getName());
-			importingParameters.set("I_SET_HIERARCHY", num != 0);
+			importingParameters.set("I_SET_HIERARCHY", setActive != 0);
 			if (importingParameters.hasField("I_UPDATE_TYPE"))
 			{
 				// "F" is sent as the update type whenever the backend declares this field.
@@ -236,7 +236,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			}
 			if (importingParameters.hasField("I_UPDATE_ACTIVE_HIERARCHY"))
 			{
-				importingParameters.set("I_UPDATE_ACTIVE_HIERARCHY", num2 != 0);
+				importingParameters.set("I_UPDATE_ACTIVE_HIERARCHY", updateActive != 0);
 			}
 			if (importingParameters.hasField("I_USE_SAME_NAME"))
 			{
@@ -255,14 +255,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 				rfcStructure.set("LEVEL", providerRegularTransientHierarchyNode.getLevel());
 				table.appendRow(rfcStructure);
 			}
-			string text = rfcFunction.execute();
-			if (text == null)
+			string error = rfcFunction.execute();
+			if (error == null)
 			{
 				IRfcStructure structure = rfcFunction.getExportingParameters().getStructure("E_S_HIERARCHY").getStructure("CATALOG_ENTRY");
 				providerTransientMdHierarchy = characteristic.addMdHierarchy(structure);
 				// The hierarchy is reassigned when the caller asks for it, or when the active
 				// hierarchy itself is being changed.
-				if (num != 0 || num2 != 0)
+				if (setActive != 0 || updateActive != 0)
 				{
 					if (characteristic.isHierarchyAssigned() && characteristic.getHierarchy() is ProviderHierarchy)
 					{
@@ -287,19 +287,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 74, 163, 108 })]
 		public virtual void setAllHierarchiesLoaded(bool loaded)
 		{
-			int num;
-		    num = (loaded ? 1 : 0);
-		    characteristic.setAllHierarchiesLoaded(num != 0);
+			int isLoaded;
+		    isLoaded = (loaded ? 1 : 0);
+		    characteristic.setAllHierarchiesLoaded(isLoaded != 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(280)]
 		public virtual bool addTransientHierarchy(ITransientHierarchyDefinition definition, bool setHierarchy, bool allowOverwrite)
 		{
-			int num;
-		    num = (setHierarchy ? 1 : 0);
-		    int num2;
-		    num2 = (allowOverwrite ? 1 : 0);
-		    return createTransientHierarchy(definition, num != 0, num2 != 0);
+			int setActive;
+		    setActive = (setHierarchy ? 1 : 0);
+		    int overwrite;
+		    overwrite = (allowOverwrite ? 1 : 0);
+		    return createTransientHierarchy(definition, setActive != 0, overwrite != 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 160, 173, 108, 108, 102, 144, 103, 108, 150, 135, 103, 109, 114, 141, 109, 142 })]

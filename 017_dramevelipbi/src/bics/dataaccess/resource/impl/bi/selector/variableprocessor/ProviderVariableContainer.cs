@@ -99,8 +99,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			pritatix.util.Iterator iterator = list.iterator();
 			while (iterator.hasNext())
 			{
-				object obj = iterator.next();
-				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase providerVariableBase = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase)obj;
+				object element = iterator.next();
+				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase providerVariableBase = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase)element;
 				providerVariableBase.addState(table, table2, table3);
 			}
 			rfcFunction.execute();
@@ -440,7 +440,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			serverInSync = true;
 			// dkt is saved here and restored after the per-variable update, so the loop and any
 			// handlers it triggers leave it unchanged.
-			int num = dkt ? 1 : 0;
+			int savedState = dkt ? 1 : 0;
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure exportingParameters = function.getExportingParameters();
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure tablesParameters = function.getTablesParameters();
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = tablesParameters.getTable("E_T_STATE_VARIABLE");
@@ -467,22 +467,22 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				table5 = exportingParameters.getTable("E_T_MEMBER_PRESENTATION");
 			}
 			dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.SelectionAccessor selectionAccess = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection.SelectionAccessor(table3, table4, table5);
-			int num2 = 0;
+			int index = 0;
 			// getVariables ensures the definitions are loaded before the loop indexes the
 			// variables list.
 			int size = getVariables().size();
-			while (num2 < size)
+			while (index < size)
 			{
-				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase providerVariableBase = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase)((pritatix.util.List)variables).get(num2);
+				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase providerVariableBase = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase)((pritatix.util.List)variables).get(index);
 				// Rows are matched by variable ID. A variable with no row in a table receives
 				// whatever the lookup returns for a missing ID.
 				dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow tableRowByFieldValue = table.getTableRowByFieldValue("ID", providerVariableBase.getId());
 				dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow tableRowByFieldValue2 = table2.getTableRowByFieldValue("ID", providerVariableBase.getId());
 				// popupMode is passed through: true from cancel, false from a regular sync.
 				providerVariableBase.notifyNewState(tableRowByFieldValue, tableRowByFieldValue2, selectionAccess, popupMode);
-				num2++;
+				index++;
 			}
-			dkt = (num != 0);
+			dkt = (savedState != 0);
 			// Listeners are told about new values before badValueCombination is refreshed, so
 			// during this event it still holds the previous result.
 			raiseEvent(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLE_VALUE_CHANGE);
@@ -622,12 +622,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setMergeVariables(bool merge)
 		{
-			int num = merge ? 1 : 0;
+			int doMerge = merge ? 1 : 0;
 			// A reset happens only when the flag actually changes, since the merge mode decides
 			// which definitions the server returns.
-			if (num != (getMergeVariables() ? 1 : 0))
+			if (doMerge != (getMergeVariables() ? 1 : 0))
 			{
-				this.merge = (num != 0);
+				this.merge = (doMerge != 0);
 				resetVariables();
 			}
 		}
@@ -684,11 +684,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 					pritatix.util.Iterator iterator = ((pritatix.util.List)variables).iterator();
 					while (iterator.hasNext())
 					{
-						object obj = iterator.next();
-						object obj2 = obj;
-						if (obj2 is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderHierarchyVariable)
+						object listener = iterator.next();
+						object target = listener;
+						if (target is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderHierarchyVariable)
 						{
-							((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderHierarchyVariable)obj2).resetObjectCache();
+							((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderHierarchyVariable)target).resetObjectCache();
 						}
 					}
 				}
@@ -1028,8 +1028,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			pritatix.util.Iterator iterator = variables.iterator();
 			while (iterator.hasNext())
 			{
-				object obj = iterator.next();
-				dramevel.ip.bi.@base.application.variables.IVariable variable = (dramevel.ip.bi.@base.application.variables.IVariable)obj;
+				object element = iterator.next();
+				dramevel.ip.bi.@base.application.variables.IVariable variable = (dramevel.ip.bi.@base.application.variables.IVariable)element;
 				if (count == 0)
 				{
 					nextAvailable.append("\n");
@@ -1065,8 +1065,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			pritatix.util.Iterator iterator = ((pritatix.util.List)variables).iterator();
 			while (iterator.hasNext())
 			{
-				object obj = iterator.next();
-				dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable processorVariable = (dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable)obj;
+				object element = iterator.next();
+				dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable processorVariable = (dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable)element;
 				if (pritatix.lang.String.instancehelper_equals(name, processorVariable.getTechnicalName()))
 				{
 					if (arrayList == null)
