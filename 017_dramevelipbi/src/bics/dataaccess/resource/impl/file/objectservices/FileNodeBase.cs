@@ -87,16 +87,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			global::pritatix.util.LinkedList list = new global::pritatix.util.LinkedList();
 			global::pritatix.util.LinkedList list2 = new global::pritatix.util.LinkedList();
 			string[] array2 = array;
-			int num;
-			int num2;
-			for (num = array2.Length, num2 = 0; num2 < num; num2++)
+			int count;
+			int index;
+			for (count = array2.Length, index = 0; index < count; index++)
 			{
-				string text = array2[num2];
-				global::pritatix.io.File file2 = new global::pritatix.io.File(file, text);
+				string fileName = array2[index];
+				global::pritatix.io.File file2 = new global::pritatix.io.File(file, fileName);
 				// Directories become folder nodes with no factory lookup and no type filtering.
 				if (file2.isDirectory())
 				{
-					list2.add(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices.FileNodeFolder(providerGateway, this, global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf.FOLDER, true, text));
+					list2.add(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices.FileNodeFolder(providerGateway, this, global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf.FOLDER, true, fileName));
 				}
 				else
 				{
@@ -117,13 +117,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 					{
 						// A file that no factory claims falls back to a plain file node. That node
 						// is returned only if FILE is among the requested types.
-						serializable = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices.FileNodeFile(providerGateway, this, global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf.FILE, text, false);
+						serializable = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices.FileNodeFile(providerGateway, this, global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf.FILE, fileName, false);
 					}
 					global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] array3 = nodeTypes;
-					object obj = serializable;
+					object node = serializable;
 					
-					global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode osProviderNode = obj as global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode;
-					if (!(obj is global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode) && obj != null)
+					global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode osProviderNode = node as global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode;
+					if (!(node is global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode) && node != null)
 					{
 						throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode");
 					}
@@ -137,17 +137,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			// them. For 2 folders and 3 matches, the array has length 5, with the files at indexes
 			// 2 to 4.
 			global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[] array4 = new global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[list2.size() + list.size()];
-			int num3 = 0;
-			while (num3 < list2.size())
+			int position = 0;
+			while (position < list2.size())
 			{
-				array4[num3] = (global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode)list2.get(num3);
-				num3++;
+				array4[position] = (global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode)list2.get(position);
+				position++;
 			}
-			num3 = 0;
-			while (num3 < list.size())
+			position = 0;
+			while (position < list.size())
 			{
-				array4[num3 + list2.size()] = (global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode)list.get(num3);
-				num3++;
+				array4[position + list2.size()] = (global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode)list.get(position);
+				position++;
 			}
 			return array4;
 		}

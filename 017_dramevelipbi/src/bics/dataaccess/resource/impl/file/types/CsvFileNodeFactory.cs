@@ -28,13 +28,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.types
 		private IOsProviderNode createProviderNode(FileSystemObjectServices fso, File file, IOsProviderNode parent)
 		{
 			FileNodeFile fileNodeFile = null;
-			string text = file.getName();
+			string fileName = file.getName();
 
 			// Files whose names fail the .csv filter yield null, so other factories can handle
 			// them.
-			if (FILTER.accept(file.getParentFile(), text))
+			if (FILTER.accept(file.getParentFile(), fileName))
 			{
-				fileNodeFile = new FileNodeFile(fso, (FileNodeBase)parent, CSV, text, false);
+				fileNodeFile = new FileNodeFile(fso, (FileNodeBase)parent, CSV, fileName, false);
 			}
 			return fileNodeFile;
 		}

@@ -43,18 +43,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.types
             {
                 // Lower-casing with a fixed English locale keeps the check case-insensitive and
                 // independent of the machine's locale, so "Sales_METADATA.csv" is skipped too.
-                string text = String.instancehelper_toLowerCase(name, Locale.ENGLISH);
-                string text2 = METADATA_SUFFIX;
+                string lowerName = String.instancehelper_toLowerCase(name, Locale.ENGLISH);
+                string suffix = METADATA_SUFFIX;
                 CharSequence charSequence = default(CharSequence);
-                charSequence.__ref = text2;
+                charSequence.__ref = suffix;
                 // The suffixes are matched anywhere in the name, not only at the end, so
                 // "a_metadata_b.csv" is also skipped.
-                if (!String.instancehelper_contains(text, charSequence))
+                if (!String.instancehelper_contains(lowerName, charSequence))
                 {
-                    string text3 = String.instancehelper_toLowerCase(name, Locale.ENGLISH);
-                    text2 = HIERARCHY_SUFFIX;
-                    charSequence.__ref = text2;
-                    if (!String.instancehelper_contains(text3, charSequence))
+                    string lowerName2 = String.instancehelper_toLowerCase(name, Locale.ENGLISH);
+                    suffix = HIERARCHY_SUFFIX;
+                    charSequence.__ref = suffix;
+                    if (!String.instancehelper_contains(lowerName2, charSequence))
                     {
                         // The parent node must be a FileNodeBase or this cast fails.
                         fileNodeFile = new FileNodeFile(fsObjectServices, (FileNodeBase)parentNode, OsNodeTypeLeaf.INFOPROVIDER, name, false);

@@ -93,10 +93,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities
                 return true;
             }
 
-            var text = value.ToString();
+            var dateText = value.ToString();
             try
             {
-                dateFormat.parse(text);
+                dateFormat.parse(dateText);
             }
             catch(ParseException)
             {

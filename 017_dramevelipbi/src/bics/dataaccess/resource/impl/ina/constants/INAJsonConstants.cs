@@ -102,10 +102,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 			{
 				// The boolean goes through an int and then a byte and comes out unchanged, so
 				// bicsDimension always equals the argument.
-				int num = @bicsDimension ? 1 : 0;
+				int isBicsDimension = @bicsDimension ? 1 : 0;
 				DimensionType _ = this;
 				this.id = id;
-				this.bicsDimension = (byte)((num != 0) ? 1 : 0) != 0;
+				this.bicsDimension = (byte)((isBicsDimension != 0) ? 1 : 0) != 0;
 				GC.KeepAlive(this);
 			}
 

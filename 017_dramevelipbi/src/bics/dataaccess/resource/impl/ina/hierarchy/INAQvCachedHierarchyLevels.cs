@@ -66,10 +66,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 			Iterator iterator = hierarchyNames.iterator();
 			while (iterator.hasNext())
 			{
-				string text = (string)iterator.next();
-				if (!this.hierarchyLevels.containsKey(text))
+				string hierarchyName = (string)iterator.next();
+				if (!this.hierarchyLevels.containsKey(hierarchyName))
 				{
-					((List)arrayList).add(text);
+					((List)arrayList).add(hierarchyName);
 				}
 			}
 			// Nothing to fetch, so no backend request is sent.

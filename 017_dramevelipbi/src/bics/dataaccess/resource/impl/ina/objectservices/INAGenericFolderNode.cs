@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 					OsNodeTypeLeaf.HANA_ATTRIBUTE_VIEW
 				};
 			}
-			int num = 0;
+			int found = 0;
 			OsNodeType[] array = leafTypes;
 			for (int i = 0; i < array.Length; i++)
 			{
@@ -69,10 +69,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 				// otherwise appended after the loop.
 				if ((object)osNodeType == OsNodeTypeLeaf.FOLDER)
 				{
-					num = 1;
+					found = 1;
 				}
 			}
-			if (num == 0)
+			if (found == 0)
 			{
 				arrayList.addAll((Collection)this.children.get(OsNodeTypeLeaf.FOLDER));
 			}

@@ -76,13 +76,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 			}
 			global::dramevel.ip.bi.bics.objectservices.generic.OsAttributeType @osAttributeType = expression.getAttribute();
 			ArrayList arrayList = new ArrayList();
-			object obj = expression.getLowValue();
+			object lowValue = expression.getLowValue();
 			// A null or empty low value yields no filter, and search then drops this expression.
-			if (obj == null || pritatix.lang.String.instancehelper_isEmpty(((pritatix.lang.Object)obj).ToString()))
+			if (lowValue == null || pritatix.lang.String.instancehelper_isEmpty(((pritatix.lang.Object)lowValue).ToString()))
 			{
 				return null;
 			}
-			string value = ((pritatix.lang.Object)obj).ToString();
+			string value = ((pritatix.lang.Object)lowValue).ToString();
 			// A name value containing "/" is split at the first slash into package and object, and
 			// both must match ("And"). For example "a.b/view" gives PackageName "*a.b*" and
 			// ObjectName "*view*".
@@ -229,22 +229,22 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 					// many entries.
 					for (int i = 0; i < @int; i++)
 					{
-						string text = jSONArray3.getString(((Integer)encodedValuesIterator.next()).intValue());
+						string objectName = jSONArray3.getString(((Integer)encodedValuesIterator.next()).intValue());
 						string name = jSONArray4.getString(((Integer)encodedValuesIterator2.next()).intValue());
-						string text2 = packageName;
+						string package = packageName;
 						if (array != null && iterator != null)
 						{
-							text2 = array.getString(((Integer)iterator.next()).intValue());
+							package = array.getString(((Integer)iterator.next()).intValue());
 						}
 						// A slash in the first value overrides the package: "pkg/obj" becomes
 						// package "pkg" and name "obj".
-						int num = pritatix.lang.String.instancehelper_indexOf(text, "/");
-						if (num >= 0)
+						int slashIndex = pritatix.lang.String.instancehelper_indexOf(objectName, "/");
+						if (slashIndex >= 0)
 						{
-							text2 = pritatix.lang.String.instancehelper_substring(text, 0, num);
-							text = pritatix.lang.String.instancehelper_substring(text, num + 1);
+							package = pritatix.lang.String.instancehelper_substring(objectName, 0, slashIndex);
+							objectName = pritatix.lang.String.instancehelper_substring(objectName, slashIndex + 1);
 						}
-						INAInfoProviderNode providerNode = new INAInfoProviderNode(this.httpConnection, this.application, text2, text, name, leafType);
+						INAInfoProviderNode providerNode = new INAInfoProviderNode(this.httpConnection, this.application, package, objectName, name, leafType);
 						arrayList.add(providerNode);
 					}
 				}
@@ -306,10 +306,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 			global::pritatix.util.Iterator iterator = lowToComparison.keySet().iterator();
 			while (iterator.hasNext())
 			{
-				string text = (string)iterator.next();
+				string low = (string)iterator.next();
 				IJsonObject jsonObject2 = JsonService.newJsonObject();
-				jsonObject2.put("Low", text);
-				jsonObject2.put("Comparison", (string)lowToComparison.get(text));
+				jsonObject2.put("Low", low);
+				jsonObject2.put("Comparison", (string)lowToComparison.get(low));
 				jsonArray.put(jsonObject2);
 			}
 			jsonObject.put("Elements", jsonArray);

@@ -54,9 +54,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 		{
 			// Locks on the state object read at entry. The field is reassigned below, but the same
 			// object is released at the end.
-			INARequest.ExecutionState obj = executor.executedState;
-			bool flag = default(bool);
-			System.Threading.Monitor.Enter(obj);
+			INARequest.ExecutionState state = executor.executedState;
+			bool locked = default(bool);
+			System.Threading.Monitor.Enter(state);
 			try
 			{
 				// Cancellation is only allowed while the batch is in the SEND state. Any other
@@ -82,16 +82,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				Boolean tRUE = Boolean.TRUE;
 				// The lock is released here on success. The flag stops the finally block from
 				// releasing it a second time.
-				System.Threading.Monitor.Exit(obj);
-				flag = true;
+				System.Threading.Monitor.Exit(state);
+				locked = true;
 				return tRUE;
 			}
 			finally
 			{
 				// Releases the lock on the throw path and on any failure while cancelling.
-				if (!flag)
+				if (!locked)
 				{
-					System.Threading.Monitor.Exit(obj);
+					System.Threading.Monitor.Exit(state);
 				}
 			}
 		}

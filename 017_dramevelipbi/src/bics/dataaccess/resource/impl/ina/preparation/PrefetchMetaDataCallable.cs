@@ -55,13 +55,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 		{
 			// Applicability is checked with the cancellation handler first. Initialization runs
 			// only for applicable views, so inapplicable ones are skipped without cost.
-			bool flag = this.queryView.isApplicable(this.cancellationHandler);
-			if (flag)
+			bool applicable = this.queryView.isApplicable(this.cancellationHandler);
+			if (applicable)
 			{
 				this.queryView.initialization();
 			}
 			// The result tells the caller whether initialization actually ran.
-			return pritatix.lang.Boolean.valueOf(flag);
+			return pritatix.lang.Boolean.valueOf(applicable);
 		}
 
 		[LineNumberTable(239)]

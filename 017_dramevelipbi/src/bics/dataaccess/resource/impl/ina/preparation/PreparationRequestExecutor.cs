@@ -147,10 +147,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 					PreparationStepRequest preparationStepRequest2 = (PreparationStepRequest) iterator4.next();
 					dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView selector2 = preparationStepRequest2.getSelector();
 					dramevel.ip.bi.@base.application.service.IServiceDescription serviceDescription = selector2.getServiceDescription();
-					string text = (string) serviceDescription.getPropertiesExt().get("INFO_PROVIDER");
-					if (text == null)
+					string providerName = (string) serviceDescription.getPropertiesExt().get("INFO_PROVIDER");
+					if (providerName == null)
 					{
-						text = (string) serviceDescription.getPropertiesExt().get("SELECTION_OBJECT");
+						providerName = (string) serviceDescription.getPropertiesExt().get("SELECTION_OBJECT");
 					}
 					// An entry is consumed only when parseMetadata returns true. On false, the
 					// same entry is offered to the next selector that has an info provider or
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 					}
 					// Steps that have neither INFO_PROVIDER nor SELECTION_OBJECT do not take a
 					// batch entry.
-					if (text != null && iJsonObject != null)
+					if (providerName != null && iJsonObject != null)
 					{
 						if (selector2.parseMetadata(iJsonObject))
 						{
@@ -317,15 +317,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			}
 			catch (pritatix.lang.Exception e)
 			{
-				bool flag = true;
+				bool allDone = true;
 				lock (this.executedState)
 				{
 					if (this.executedState == INARequest.ExecutionState.CANCELLED)
 					{
-						flag = false;
+						allDone = false;
 					}
 				}
-				if (flag)
+				if (allDone)
 				{
 					throw new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException(errorTemplate, null, e);
 				}

@@ -39,9 +39,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             while (iterator.hasNext())
             {
                 INAQvAbstractCharacteristic iNAQvAbstractCharacteristic = (INAQvAbstractCharacteristic)iterator.next();
-                bool flag = iNAQvAbstractCharacteristic.supports(ProviderQvCharacteristicCapability.AGGREGATION);
+                bool aggregates = iNAQvAbstractCharacteristic.supports(ProviderQvCharacteristicCapability.AGGREGATION);
                 // Aggregating characteristics and structures are never placed on the rows axis.
-                if (flag || iNAQvAbstractCharacteristic.isStructure())
+                if (aggregates || iNAQvAbstractCharacteristic.isStructure())
                 {
                     continue;
                 }
@@ -102,8 +102,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 INAQvAbstractCharacteristic iNAQvAbstractCharacteristic = (INAQvAbstractCharacteristic)iterator.next();
                 // Uses the same filter as the rows axis, so every characteristic put on rows is
                 // also listed here.
-                bool flag = iNAQvAbstractCharacteristic.supports(ProviderQvCharacteristicCapability.AGGREGATION);
-                if (flag || iNAQvAbstractCharacteristic.isStructure())
+                bool aggregates = iNAQvAbstractCharacteristic.supports(ProviderQvCharacteristicCapability.AGGREGATION);
+                if (aggregates || iNAQvAbstractCharacteristic.isStructure())
                 {
                     continue;
                 }

@@ -40,11 +40,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			}
 			// A missing or empty value falls back to the current time, so callers never receive
 			// null.
-			string text = this.jsonCube.getString("CreatedOn");
-			if (text != null && text.Length != 0)
+			string createdOnText = this.jsonCube.getString("CreatedOn");
+			if (createdOnText != null && createdOnText.Length != 0)
 			{
 				// Text is parsed as "yyyy-MM-dd HH:mm:ss", e.g. "2020-01-31 13:05:00".
-				this.createdOn = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(text, "yyyy-MM-dd HH:mm:ss");
+				this.createdOn = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(createdOnText, "yyyy-MM-dd HH:mm:ss");
 				return this.createdOn;
 			}
 			this.createdOn = new global::pritatix.util.Date();
@@ -58,10 +58,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				return this.updatedOn;
 			}
 			// Same rules as the creation date: cached once, current time when absent or empty.
-			string text = this.jsonCube.getString("LastDataUpdateOn");
-			if (text != null && text.Length != 0)
+			string updatedOnText = this.jsonCube.getString("LastDataUpdateOn");
+			if (updatedOnText != null && updatedOnText.Length != 0)
 			{
-				this.updatedOn = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(text, "yyyy-MM-dd HH:mm:ss");
+				this.updatedOn = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(updatedOnText, "yyyy-MM-dd HH:mm:ss");
 				return this.updatedOn;
 			}
 			this.updatedOn = new global::pritatix.util.Date();
@@ -222,10 +222,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public virtual string getText()
 		{
-			string text = this.jsonCube.getString("Description");
-			if (text != null && text.Length != 0)
+			string description = this.jsonCube.getString("Description");
+			if (description != null && description.Length != 0)
 			{
-				return text;
+				return description;
 			}
 			return this.getName();
 		}

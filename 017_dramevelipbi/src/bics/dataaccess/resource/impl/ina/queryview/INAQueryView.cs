@@ -334,18 +334,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			if (dataSource == null)
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelectorServiceDescriptionGeneric serviceDescription = (dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelectorServiceDescriptionGeneric)getServiceDescription();
-				string text = (string)serviceDescription.getPropertiesExt().get("INFO_PROVIDER");
-				if (text == null)
-					text = (string)serviceDescription.getPropertiesExt().get("SELECTION_OBJECT");
-				if (text != null)
+				string providerName = (string)serviceDescription.getPropertiesExt().get("INFO_PROVIDER");
+				if (providerName == null)
+					providerName = (string)serviceDescription.getPropertiesExt().get("SELECTION_OBJECT");
+				if (providerName != null)
 				{
 					string namespaceName = null;
 					string packageName = null;
 					if (isDwc())
-						packageName = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INACubeUtil.extractPackageName(text);
+						packageName = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INACubeUtil.extractPackageName(providerName);
 					else
-						namespaceName = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INACubeUtil.extractPackageName(text);
-					string cubeName = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INACubeUtil.extractCubeName(text);
+						namespaceName = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INACubeUtil.extractPackageName(providerName);
+					string cubeName = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INACubeUtil.extractCubeName(providerName);
 					// With a cube name present, a data source is created even when both namespace
 					// and package are null; it returns null only when the cube name is missing and
 					// at least one of them is null. The DWC branch fills the package name, the
@@ -1061,8 +1061,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				{
 					dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvDataCell dataCell = sorting.getDataCell();
 					dramevel.ip.bi.bics.json.api.IJsonObject jsonObject2 = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonObject();
-					string text = ((sorting.getDirection() != dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.ASCENDING) ? "Desc" : "Asc");
-					jsonObject2.put("Direction", text);
+					string sortDirection = ((sorting.getDirection() != dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.ASCENDING) ? "Desc" : "Asc");
+					jsonObject2.put("Direction", sortDirection);
 					// Grouping is not preserved when results are hidden or when a hierarchy breaks
 					// for result set access.
 					if (characteristic.getConsumerResultVisibility() == dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.HIDDEN || (hierarchy != null && hierarchy.hasBreakHierarchyForResultSetAccess()))

@@ -571,15 +571,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			
 			if (haveText != 0)
 			{
-				IJsonObject text = JsonService.newJsonObject();
-				text.put(@"Name", textAttribute);
+				IJsonObject textAttributeJson = JsonService.newJsonObject();
+				textAttributeJson.put(@"Name", textAttribute);
 				
 				if (presentation == Presentation.TEXT)
 				{
-					text.put(@"SortOrder", sortOrder);
+					textAttributeJson.put(@"SortOrder", sortOrder);
 				}
 				
-				attributes.put(text);
+				attributes.put(textAttributeJson);
 			}
 			
 			if (this is IProviderQvAttributeContainer)

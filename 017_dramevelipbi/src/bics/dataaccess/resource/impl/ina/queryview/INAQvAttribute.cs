@@ -59,12 +59,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             // hasText stays unset.
             if (this.textAttribute != null && !String.Equals(this.textAttribute, this.getKeyAttribute()))
             {
-                IJsonObject text = sqlCatalogs.getJSONObjectWithEntry("Name", this.textAttribute);
+                IJsonObject catalogEntry = sqlCatalogs.getJSONObjectWithEntry("Name", this.textAttribute);
                 // When the catalog has no entry for the text column, the text value type stays
                 // unset but the attribute still counts as having text.
-                if (text != null)
+                if (catalogEntry != null)
                 {
-                    String dataTypeINA = text.getString("DataType");
+                    String dataTypeINA = catalogEntry.getString("DataType");
                     this.textAttributeValueType = INAConverter.convertMemberSQLTypeToBics(dataTypeINA);
                 }
 

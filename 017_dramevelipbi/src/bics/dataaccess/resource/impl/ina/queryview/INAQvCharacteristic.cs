@@ -417,11 +417,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			for (int index = 0; index < keyValues.length(); index++)
 			{
 				string key = convertDateBasedKeys(getMemberValueType(), keyValues.getString(index));
-				string text = textValues != null ? textValues.getString(index) : key;
+				string memberText = textValues != null ? textValues.getString(index) : key;
 				INAQvCharacteristicMember member = (INAQvCharacteristicMember)getMemberCache().get(key);
 				if (member == null)
 				{
-					member = key == null || key.Length == 0 ? getEmptyMember() : new INAQvCharacteristicMember(this, key, text, 0);
+					member = key == null || key.Length == 0 ? getEmptyMember() : new INAQvCharacteristicMember(this, key, memberText, 0);
 					addMemberToCache(member);
 				}
 				if (attributes != null)

@@ -37,20 +37,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             }
             else
             {
-                bool flag = memValuType == global::dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME;
+                bool matches = memValuType == global::dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME;
                 string s;
-                if (flag)
+                if (matches)
                 {
                     // The server may send fractional seconds with more than three digits; only
                     // names matching this pattern are cut to millisecond precision before parsing.
-                    flag = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d\\d\\d-\\d\\d-\\d\\d \\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
-                    if (flag)
+                    matches = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d\\d\\d-\\d\\d-\\d\\d \\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
+                    if (matches)
                     {
                         int beginIndex = 0;
                         // The cut length is the pattern's own length, 23 characters, so
                         // "2020-01-02 03:04:05.123456" becomes "2020-01-02 03:04:05.123".
-                        int num = global::pritatix.lang.String.instancehelper_length("yyyy-MM-dd HH:mm:ss.SSS");
-                        s = global::pritatix.lang.String.instancehelper_substring(name, beginIndex, num);
+                        int length = global::pritatix.lang.String.instancehelper_length("yyyy-MM-dd HH:mm:ss.SSS");
+                        s = global::pritatix.lang.String.instancehelper_substring(name, beginIndex, length);
                         displayKeyValue = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.transformDate(s, "yyyy-MM-dd HH:mm:ss.SSS", infoObject.getCurrentDateTimeFormat(), infoObject.getQueryView().convertToLocalTimezone());
                     }
                     else
@@ -60,21 +60,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 }
                 else
                 {
-                    flag = (memValuType == global::dramevel.ip.bi.@base.application.@base.ValueType.TIME);
-                    if (flag)
+                    matches = (memValuType == global::dramevel.ip.bi.@base.application.@base.ValueType.TIME);
+                    if (matches)
                     {
                         // If the name matches neither time pattern, the source format stays the
                         // empty string and is still passed to transformDate.
                         s = "";
-                        flag = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d");
-                        if (flag)
+                        matches = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d");
+                        if (matches)
                         {
                             s = "HH:mm:ss";
                         }
                         else
                         {
-                            flag = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
-                            if (flag)
+                            matches = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
+                            if (matches)
                             {
                                 s = "HH:mm:ss.SSS";
                             }
@@ -87,17 +87,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             }
             // An empty key is shown as "##"; this runs only when no date conversion above produced
             // a display key.
-            bool flag2 = displayKeyValue == null && "".Equals(name);
-            if (flag2)
+            bool condition = displayKeyValue == null && "".Equals(name);
+            if (condition)
             {
                 displayKeyValue = "##";
                 // When the dimension has texts, an empty or null text becomes a single space so
                 // that getText does not fall back to the "##" display key.
-                flag2 = characteristic.haveMembersText();
-                if (flag2)
+                condition = characteristic.haveMembersText();
+                if (condition)
                 {
-                    flag2 = (text == null || global::pritatix.lang.String.instancehelper_isEmpty(text));
-                    if (flag2)
+                    condition = (text == null || global::pritatix.lang.String.instancehelper_isEmpty(text));
+                    if (condition)
                     {
                         text = " ";
                     }
@@ -106,12 +106,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             // Names of the form "$$/...xx" have the three-character prefix and the last two
             // characters stripped, e.g. "$$/ABC$$" gives "ABC"; a name shorter than five
             // characters would make the substring bounds invalid.
-            flag2 = (displayKeyValue == null && global::pritatix.lang.String.instancehelper_startsWith(name, "$$/"));
-            if (flag2)
+            condition = (displayKeyValue == null && global::pritatix.lang.String.instancehelper_startsWith(name, "$$/"));
+            if (condition)
             {
                 int beginIndex = 3;
-                int num = global::pritatix.lang.String.instancehelper_length(name);
-                int endIndex = num - 2;
+                int length = global::pritatix.lang.String.instancehelper_length(name);
+                int endIndex = length - 2;
                 displayKeyValue = global::pritatix.lang.String.instancehelper_substring(name, beginIndex, endIndex);
                 // Without a TEXT presentation the stripped key also serves as the text.
                 if (!getInfoObject().getPresentations().contains(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT))
@@ -151,10 +151,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         private string getTrimmedValue()
         {
             string @string = global::pritatix.lang.String.instancehelper_trim(getName());
-            int num = global::pritatix.lang.String.instancehelper_indexOf(@string, 32);
-            if (num != -1)
+            int spaceIndex = global::pritatix.lang.String.instancehelper_indexOf(@string, 32);
+            if (spaceIndex != -1)
             {
-                @string = global::pritatix.lang.String.instancehelper_substring(@string, num + 1);
+                @string = global::pritatix.lang.String.instancehelper_substring(@string, spaceIndex + 1);
             }
             return @string;
         }
@@ -177,16 +177,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string getText()
         {
-            string text = this.text;
+            string memberText = this.text;
             string result;
-            if (text != null)
+            if (memberText != null)
             {
                 result = this.text;
             }
             else
             {
-                string text2 = this.displayKeyValue;
-                if (text2 != null)
+                string displayKey = this.displayKeyValue;
+                if (displayKey != null)
                 {
                     result = this.displayKeyValue;
                 }
@@ -201,12 +201,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         public virtual string getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation memberPresentationKey)
         {
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = memberPresentationKey;
-            bool flag = presentation == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY;
+            bool matches = presentation == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY;
             string result;
-            if (flag)
+            if (matches)
             {
-                string text = this.displayKeyValue;
-                if (text != null)
+                string displayKey = this.displayKeyValue;
+                if (displayKey != null)
                 {
                     result = this.displayKeyValue;
                     return result;
@@ -216,8 +216,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             else
             {
                 presentation = memberPresentationKey;
-                flag = (presentation == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
-                if (flag)
+                matches = (presentation == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
+                if (matches)
                 {
                     result = getText();
                 }
@@ -246,19 +246,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             MembersRequest.dfi();
             MembersRequest membersRequest = new MembersRequest(characteristic, (IProviderComponent)inarange, inaqvAttribute);
             IJsonObject members = membersRequest.getMembers();
-            bool flag = members == null;
-            if (!flag)
+            bool condition = members == null;
+            if (!condition)
             {
                 IJsonArray jsonarray = members.getJSONArray("Attributes");
-                flag = (jsonarray == null);
-                if (!flag)
+                condition = (jsonarray == null);
+                if (!condition)
                 {
                     // The key attribute entry is assumed present; if it is missing, the following
                     // getJSONArray call is made on null.
                     IJsonObject jsonObjectWithEntry = JSONUtil.getExistingJSONObjectWithEntry(jsonarray, "Name", inaqvAttribute.getKeyAttribute());
                     IJsonObject jsonObjectWithEntry2 = null;
-                    flag = attribute.haveMembersText();
-                    if (flag)
+                    condition = attribute.haveMembersText();
+                    if (condition)
                     {
                         jsonObjectWithEntry2 = JSONUtil.getExistingJSONObjectWithEntry(jsonarray, "Name", inaqvAttribute.getTextAttribute());
                     }
@@ -266,36 +266,36 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                     // ValuesException is read per index in step with Values; a 1 marks a null
                     // attribute value.
                     IJsonArray jsonarray3 = JSONUtil.getExistingJSONObjectWithEntry(jsonarray, "Name", inaqvAttribute.getKeyAttribute()).getJSONArray("ValuesException");
-                    int num = 0;
-                    while (num < jsonarray2.length())
+                    int index = 0;
+                    while (index < jsonarray2.length())
                     {
-                        string text = jsonarray2.getString(num);
-                        string text2;
+                        string key = jsonarray2.getString(index);
+                        string memberText;
                         if (jsonObjectWithEntry2 == null)
                         {
-                            text2 = text;
+                            memberText = key;
                         }
                         else
                         {
                             // Text values are expected at the same index as the key values.
-                            text2 = jsonObjectWithEntry2.getJSONArray("Values").getString(num);
+                            memberText = jsonObjectWithEntry2.getJSONArray("Values").getString(index);
                         }
-                        flag = (jsonarray3.getInt(num) == 1);
-                        if (flag)
+                        condition = (jsonarray3.getInt(index) == 1);
+                        if (condition)
                         {
-                            addAttributeNullMember(inaqvAttribute, text2);
+                            addAttributeNullMember(inaqvAttribute, memberText);
                         }
                         else
                         {
-                            flag = (text == null);
-                            if (flag)
+                            condition = (key == null);
+                            if (condition)
                             {
                                 BicsProgrammErrorException.fly();
                                 throw new BicsProgrammErrorException(new global::pritatix.lang.StringBuilder("Attribute ").append(attribute.getName()).append(" of dimension ").append(((INAQvAbstractCharacteristic)characteristic).getName()).append(" not found").ToString());
                             }
-                            addAttributeMember(inaqvAttribute, text, text2);
+                            addAttributeMember(inaqvAttribute, key, memberText);
                         }
-                        num += 1;
+                        index += 1;
                     }
                 }
             }
@@ -372,9 +372,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual double getDouble()
         {
-            bool flag = getMemberValueType() == global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER;
+            bool condition = getMemberValueType() == global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER;
             double result;
-            if (flag)
+            if (condition)
             {
                 // INTEGER members are parsed through getInt, which strips the leading token up to
                 // the first space.
@@ -382,8 +382,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             }
             else
             {
-                flag = ((getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE && getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.PERCENT) || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY);
-                if (flag)
+                condition = ((getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE && getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.PERCENT) || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY);
+                if (condition)
                 {
                     throw new global::pritatix.lang.UnsupportedOperationException();
                 }
@@ -397,7 +397,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         public virtual global::pritatix.util.Date getDate()
         {
             global::dramevel.ip.bi.@base.application.@base.ValueType memberValueType = getMemberValueType();
-            string text;
+            string format;
             if (memberValueType != global::dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY)
             {
                 if (memberValueType != global::dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME)
@@ -405,18 +405,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                     throw new global::pritatix.lang.UnsupportedOperationException();
                 }
                 // The date-time pattern is chosen from the shape of the name itself.
-                text = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateTimeFormatString(name);
+                format = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateTimeFormatString(name);
             }
             else
             {
-                text = "yyyy-MM-dd";
+                format = "yyyy-MM-dd";
             }
             global::pritatix.util.Date result;
             try
             {
                 // English locale keeps parsing independent of the default locale; parse failures
                 // are rethrown as UnsupportedOperationException.
-                result = new global::pritatix.text.SimpleDateFormat(text, global::pritatix.util.Locale.ENGLISH).parse(name);
+                result = new global::pritatix.text.SimpleDateFormat(format, global::pritatix.util.Locale.ENGLISH).parse(name);
             }
             catch (global::pritatix.text.ParseException ex)
             {
@@ -478,43 +478,43 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void addAttributes(global::pritatix.util.List relevantAttributes, IJsonArray attributesJSON, int keyMemberIndex)
         {
-            int num = 0;
-            while (num < relevantAttributes.size())
+            int index = 0;
+            while (index < relevantAttributes.size())
             {
-                INAQvAttribute inaqvAttribute = (INAQvAttribute)relevantAttributes.get(num);
+                INAQvAttribute inaqvAttribute = (INAQvAttribute)relevantAttributes.get(index);
                 IJsonObject jsonObjectWithEntry = attributesJSON.getJSONObjectWithEntry("Name", inaqvAttribute.getKeyAttribute());
                 if (jsonObjectWithEntry != null)
                 {
                     string @string = jsonObjectWithEntry.getJSONArray("Values").getString(keyMemberIndex);
-                    string text = null;
+                    string value = null;
                     if (inaqvAttribute.haveMembersText())
                     {
                         string textAttribute = inaqvAttribute.getTextAttribute();
                         IJsonObject jsonObjectWithEntry2 = attributesJSON.getJSONObjectWithEntry("Name", textAttribute);
                         if (jsonObjectWithEntry2 != null)
                         {
-                            text = jsonObjectWithEntry2.getJSONArray("Values").getString(keyMemberIndex);
+                            value = jsonObjectWithEntry2.getJSONArray("Values").getString(keyMemberIndex);
                         }
                     }
                     if (jsonObjectWithEntry.getJSONArray("ValuesException").getInt(keyMemberIndex) == 1)
                     {
-                        addAttributeNullMember(inaqvAttribute, text);
+                        addAttributeNullMember(inaqvAttribute, value);
                     }
                     else
                     {
                         string attributeText;
-                        if (text == null)
+                        if (value == null)
                         {
                             attributeText = @string;
                         }
                         else
                         {
-                            attributeText = text;
+                            attributeText = value;
                         }
                         addAttributeMember(inaqvAttribute, @string, attributeText);
                     }
                 }
-                num += 1;
+                index += 1;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

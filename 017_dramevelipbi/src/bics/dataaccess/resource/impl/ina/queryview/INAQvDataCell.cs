@@ -362,11 +362,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			INAQueryView queryView = this.structureMember.getInfoObject().getQueryView();
 			IHttpConnection connection = queryView.getConnection();
-			int num = connection.supportsServerCapability(INAServerCapability.EXCEPTION_AGGREGATION_DIMS_AND_FORMULAS) ? 1 : 0;
+			int supported = connection.supportsServerCapability(INAServerCapability.EXCEPTION_AGGREGATION_DIMS_AND_FORMULAS) ? 1 : 0;
 			// Exception aggregation needs server capability for dimensions and formulas, and
 			// applies only to formula members. Any other member type, or a server without the
 			// capability, reports false.
-			if (num != 0 && this.structureMember is INAQvFormula)
+			if (supported != 0 && this.structureMember is INAQvFormula)
 			{
 				// A detail calculation other than NONE rules exception aggregation out. So calling
 				// setDetailCalculation can change what this method returns.

@@ -178,13 +178,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 return INAQvSorting.supportedTypes;
             // A characteristic on neither rows nor columns keeps the default, so data cell sorting
             // is offered for it.
-            int num = 1;
+            int possible = 1;
             if (queryView.getAxis(Axis.ROWS).getCharacteristics().contains((object)qvCharacteristic))
-                num = this.isSortByDataCellPossible((List)queryView.getAxis(Axis.ROWS).getCharacteristics()) ? 1 : 0;
+                possible = this.isSortByDataCellPossible((List)queryView.getAxis(Axis.ROWS).getCharacteristics()) ? 1 : 0;
             else if (queryView.getAxis(Axis.COLUMNS).getCharacteristics().contains((object)qvCharacteristic))
-                num = this.isSortByDataCellPossible((List)queryView.getAxis(Axis.COLUMNS).getCharacteristics()) ? 1 : 0;
+                possible = this.isSortByDataCellPossible((List)queryView.getAxis(Axis.COLUMNS).getCharacteristics()) ? 1 : 0;
             // The computed list is also cached in a field, and is replaced on every call.
-            if (num != 0)
+            if (possible != 0)
                 this.supportedServerTypes =
                     Arrays.asList(new[]
                         {
@@ -214,12 +214,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 {
                     IProviderQvCondition qvCondition = (IProviderQvCondition)iterator.next();
                     List dataCellConditions = qvCondition.getDataCellConditions();
-                    int num;
+                    int exists;
                     if (dataCellConditions.isEmpty())
-                        num = 0;
+                        exists = 0;
                     else
-                        num = 1;
-                    if (num != 0)
+                        exists = 1;
+                    if (exists != 0)
                         return true;
                 }
             }
@@ -236,10 +236,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvAbstractCharacteristic;>;)Z")]
         private bool isSortByDataCellPossible(List characteristics)
         {
-            // num1 tracks whether sorting stays possible, num2 whether any characteristic has an
+            // possible tracks whether sorting stays possible, hasHierarchy whether any characteristic has an
             // active hierarchy that is not a break hierarchy.
-            int num1 = 1;
-            int num2 = 0;
+            int possible = 1;
+            int hasHierarchy = 0;
             Visibility visibility = (Visibility)null;
             int index = 0;
             for (; index < characteristics.size(); ++index)
@@ -248,26 +248,26 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 // A hidden structure on the axis rules out data cell sorting at once.
                 if (qvCharacteristic is INAQvStructure && qvCharacteristic.getConsumerResultVisibility() == Visibility.HIDDEN)
                 {
-                    num1 = 0;
+                    possible = 0;
                     break;
                 }
                 // Once an active non-break hierarchy is seen the flag stays set for the rest of
                 // the loop.
-                if (num2 == 0)
-                    num2 = !INAQvHierarchy.hasActiveHierarchy(qvCharacteristic) || INAQvHierarchy.hasBreakHierarchy(qvCharacteristic) ? 0 : 1;
+                if (hasHierarchy == 0)
+                    hasHierarchy = !INAQvHierarchy.hasActiveHierarchy(qvCharacteristic) || INAQvHierarchy.hasBreakHierarchy(qvCharacteristic) ? 0 : 1;
                 if (visibility == null)
                     visibility = qvCharacteristic.getConsumerResultVisibility();
                 // All characteristics on the axis must share one result visibility; the first sets
                 // the reference.
                 if (qvCharacteristic.getConsumerResultVisibility() != visibility)
                 {
-                    num1 = 0;
+                    possible = 0;
                     break;
                 }
             }
             // Possible when all are visible, or all hidden with no active non-break hierarchy. An
             // empty axis leaves visibility null and yields false.
-            if (num1 == 0 || visibility != Visibility.VISIBLE && (visibility != Visibility.HIDDEN || num2 != 0))
+            if (possible == 0 || visibility != Visibility.VISIBLE && (visibility != Visibility.HIDDEN || hasHierarchy != 0))
                 index = 0;
             else
                 index = 1;

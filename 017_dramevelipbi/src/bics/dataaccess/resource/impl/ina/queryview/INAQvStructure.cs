@@ -882,10 +882,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			global::pritatix.util.Iterator iterator = names.iterator();
 			while (iterator.hasNext())
 			{
-				string text = (string) (object) iterator.next();
+				string name = (string) (object) iterator.next();
 				// An unknown name adds null, so the result always has one entry per requested
 				// name, in the same order.
-				arrayList.add(((object) (global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)(object)this.getMemberCache().get(((object) text))));
+				arrayList.add(((object) (global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)(object)this.getMemberCache().get(((object) name))));
 			}
 			return arrayList;
 		}

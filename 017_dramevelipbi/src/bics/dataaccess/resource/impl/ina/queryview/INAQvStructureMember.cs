@@ -125,8 +125,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 			this.structure = structure;
 			this.name = structureMember.getString("[Measures].[Name]");
 			this.description = structureMember.getString("[Measures].[Description]");
-			int num = structureMember.getInt("[Measures].[Aggregation]");
-			this.aggregationMode = InaAggregationMode.of(num).getBicsAggregationMode();
+			int aggregation = structureMember.getInt("[Measures].[Aggregation]");
+			this.aggregationMode = InaAggregationMode.of(aggregation).getBicsAggregationMode();
 			this.displayFolder = !structureMember.has("[Measures].[DisplayFolder]") ? "" : structureMember.getString("[Measures].[DisplayFolder]");
 			string string1 = structureMember.getString("[Measures].[SQLType]");
 			this.valueType = INAConverter.convertMeasureSQLTypeToValueType(string1);
@@ -147,25 +147,25 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 				this.currencyUnitInfo = new INACurrencyUnitInfo(this, this.getSemanticType());
 			// A missing MemberType counts as non-base, so member details are still read when the
 			// key is absent.
-			bool flag;
+			bool isDerived;
 			if (!structureMember.has("[Measures].[MemberType]")) {
-				flag = true;
+				isDerived = true;
 			}  else {
 				INAMeasureType inaMeasureType = INAMeasureType.of(structureMember.getInt("[Measures].[MemberType]"));
-				flag = inaMeasureType != INAMeasureType.BASE_MEASURE;
+				isDerived = inaMeasureType != INAMeasureType.BASE_MEASURE;
 			}
 			bool hasMemberDetails;
 			if (!structureMember.has("[Measures].[ExceptionAggregation]")) {
 				hasMemberDetails = false;
 			}  else {
-				int num2 = structureMember.getInt("[Measures].[ExceptionAggregation]");
+				int exceptionAggregation = structureMember.getInt("[Measures].[ExceptionAggregation]");
 				// An exception aggregation of 1000 counts as "none", so it alone does not cause
 				// member details to be kept.
-				hasMemberDetails = num2 != 1000;
+				hasMemberDetails = exceptionAggregation != 1000;
 			}
 			// Member details are kept only for non-base measures or ones with a real exception
 			// aggregation, and only when the server sent them.
-			this.memberDetails = (flag || hasMemberDetails) && structureMember.has("[Measures].[MemberDetails]") ? structureMember.getJSONObject("[Measures].[MemberDetails]") : (IJsonObject)null;
+			this.memberDetails = (isDerived || hasMemberDetails) && structureMember.has("[Measures].[MemberDetails]") ? structureMember.getJSONObject("[Measures].[MemberDetails]") : (IJsonObject)null;
 		}
 		
 		[LineNumberTable(217)]
@@ -216,11 +216,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 			// independent of the current culture.
 			sqlType = pritatix.lang.String.instancehelper_toUpperCase(sqlType, Locale.ENGLISH);
 			if (pritatix.lang.String.instancehelper_startsWith(sqlType, "DECIMAL(")) {
-				int num1 = pritatix.lang.String.instancehelper_indexOf(sqlType, ",");
-				int num2 = pritatix.lang.String.instancehelper_indexOf(sqlType, ")");
-				if (num1 > 0 && num2 > num1) {
+				int commaIndex = pritatix.lang.String.instancehelper_indexOf(sqlType, ",");
+				int closeIndex = pritatix.lang.String.instancehelper_indexOf(sqlType, ")");
+				if (commaIndex > 0 && closeIndex > commaIndex) {
 					try {
-						int int32 = Integer.parseInt(pritatix.lang.String.instancehelper_substring(sqlType, num1 + 1, num2));
+						int int32 = Integer.parseInt(pritatix.lang.String.instancehelper_substring(sqlType, commaIndex + 1, closeIndex));
 						return int32;
 					}  catch (NumberFormatException) {
 					}

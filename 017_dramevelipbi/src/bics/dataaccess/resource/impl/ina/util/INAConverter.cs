@@ -96,11 +96,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util {
 			    // The same formatter is reused for output, so its time zone matches the one used
 			    // for parsing.
 			    simpleDateFormat.applyPattern(toFormat);
-			    string text = simpleDateFormat.format(value);
-			    if (text == null || String.instancehelper_isEmpty(text)) {
+			    string result = simpleDateFormat.format(value);
+			    if (result == null || String.instancehelper_isEmpty(result)) {
 				    return null;
 			    }
-			    return text;
+			    return result;
 		    }
 		    catch (System.Exception e2)
 		    {
@@ -149,37 +149,37 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util {
 	    public static string checkAndTransformDateFormat(string dateString, string currentFormat) {
 		    // First the caller's format is tried, then STANDARD_DATE_FORMAT. Either way the result
 		    // uses the yyyy-MM-dd layout.
-		    string text = INAConverter.transformDate((string) dateString, (string) currentFormat, (string) INAConverter.STANDARD_DATE_FORMAT, false);
-		    if (text != null) {
-			    return text;
+		    string result = INAConverter.transformDate((string) dateString, (string) currentFormat, (string) INAConverter.STANDARD_DATE_FORMAT, false);
+		    if (result != null) {
+			    return result;
 		    }
-		    text = INAConverter.transformDate((string) dateString, (string) INAConverter.STANDARD_DATE_FORMAT, (string) INAConverter.STANDARD_DATE_FORMAT, false);
-		    if (text != null) {
-			    return text;
+		    result = INAConverter.transformDate((string) dateString, (string) INAConverter.STANDARD_DATE_FORMAT, (string) INAConverter.STANDARD_DATE_FORMAT, false);
+		    if (result != null) {
+			    return result;
 		    }
 		    // This is the fallback for loose input: "2020/1/5" or "2020-1-5" with separators, or
 		    // an eight-digit "20200105".
 		    string testpattern = "\\d\\d\\d\\d[-/]\\d\\d?[-/]\\d\\d?";
 		    string testpattern2 = "\\d\\d\\d\\d\\d\\d\\d\\d";
-		    bool flag = String.instancehelper_matches(dateString, testpattern);
-		    bool flag2 = false;
-		    if (!flag) {
-			    flag2 = String.instancehelper_matches(dateString, testpattern2);
-			    if (!flag2) {
+		    bool isDashed = String.instancehelper_matches(dateString, testpattern);
+		    bool isCompact = false;
+		    if (!isDashed) {
+			    isCompact = String.instancehelper_matches(dateString, testpattern2);
+			    if (!isCompact) {
 				    return null;
 			    }
 		    }
-		    string text2;
-		    string text3;
-		    if (flag) {
+		    string month;
+		    string day;
+		    if (isDashed) {
 			    CharSequence dash;
 			    dash.__ref = "-";
 			    // If the string contains any dash, it is split on dashes, so a string that mixes
 			    // separators splits on "-".
 			    string split = String.instancehelper_contains(dateString, dash) ? "-" : "/";
 			    string[] array = String.instancehelper_split(dateString, split);
-			    text2 = array[1];
-			    text3 = array[2];
+			    month = array[1];
+			    day = array[2];
 			    // Slashes are turned into dashes, but single digits are not padded, so "2020/1/5"
 			    // comes back as "2020-1-5".
 			    if (String.instancehelper_equals((string) split, (object) "/")) {
@@ -187,19 +187,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util {
 			    }
 		    }
 		    else {
-			    if (!flag2) {
+			    if (!isCompact) {
 				    return null;
 			    }
-			    text2 = String.instancehelper_substring(dateString, 4, 6);
-			    text3 = String.instancehelper_substring(dateString, 6, 8);
+			    month = String.instancehelper_substring(dateString, 4, 6);
+			    day = String.instancehelper_substring(dateString, 6, 8);
 			    // Example: "20200105" becomes "2020-01-05".
-			    dateString = new StringBuilder().append(String.valueOf(String.instancehelper_substring((string) dateString, 0, 4))).append("-").append(text2).append("-").append(text3).ToString();
+			    dateString = new StringBuilder().append(String.valueOf(String.instancehelper_substring((string) dateString, 0, 4))).append("-").append(month).append("-").append(day).ToString();
 		    }
-		    int num = Integer.valueOf(text2).intValue();
-		    int num2 = Integer.valueOf(text3).intValue();
+		    int monthNumber = Integer.valueOf(month).intValue();
+		    int dayNumber = Integer.valueOf(day).intValue();
 		    // Only the upper bounds are checked, so a month or day of 0 passes, and the day is not
 		    // checked against the month.
-		    if (num > 12 || num2 > 31) {
+		    if (monthNumber > 12 || dayNumber > 31) {
 			    return null;
 		    }
 		    return dateString;
@@ -407,11 +407,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util {
 		    // The output is always in the standard format without milliseconds, so any fraction is
 		    // dropped.
 		    dateFormatter.applyPattern(INAConverter.STANDARD_DATETIME_FORMAT);
-		    string text = dateFormatter.format(value);
-		    if (text == null || String.instancehelper_isEmpty(text)) {
+		    string result = dateFormatter.format(value);
+		    if (result == null || String.instancehelper_isEmpty(result)) {
 			    return null;
 		    }
-		    return text;
+		    return result;
 	    }
 	
 	    [MethodImpl(MethodImplOptions.NoInlining)]

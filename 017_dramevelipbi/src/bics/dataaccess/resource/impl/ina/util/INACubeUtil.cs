@@ -31,9 +31,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
 		public static string extractPackageName(string cubeIdentifier)
 		{
 			string str = cubeIdentifier;
-			object obj = INACubeUtil.SEPARATOR;
+			object separator = INACubeUtil.SEPARATOR;
 			CharSequence charSequence;
-			charSequence.__ref = obj;
+			charSequence.__ref = separator;
 			// Without a separator the result is null. Otherwise it is the text before the first
 			// separator: "pkg/sales" gives "pkg".
 			return String.instancehelper_contains(str, charSequence) ? String.instancehelper_split(cubeIdentifier, INACubeUtil.SEPARATOR)[0] : null;
@@ -47,9 +47,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
 		public static string extractCubeName(string cubeIdentifier)
 		{
 			string str = cubeIdentifier;
-			object obj = INACubeUtil.SEPARATOR;
+			object separator = INACubeUtil.SEPARATOR;
 			CharSequence charSequence;
-			charSequence.__ref = obj;
+			charSequence.__ref = separator;
 			// Without a separator the result is null. Otherwise it is the text between the first
 			// and second separators: "pkg/sales" gives "sales", and "a/b/c" gives "b".
 			return String.instancehelper_contains(str, charSequence) ? String.instancehelper_split(cubeIdentifier, INACubeUtil.SEPARATOR)[1] : null;

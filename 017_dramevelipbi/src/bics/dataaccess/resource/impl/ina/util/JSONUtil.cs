@@ -10,10 +10,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
 		{
 			// Gets the first object in the array whose key entry equals the given value; null
 			// means no match.
-			global::dramevel.ip.bi.bics.json.api.IJsonObject obj = jsonArray.getJSONObjectWithEntry(key, value);
-			if (obj != null)
+			global::dramevel.ip.bi.bics.json.api.IJsonObject entry = jsonArray.getJSONObjectWithEntry(key, value);
+			if (entry != null)
 			{
-				return obj;
+				return entry;
 			}
 			// When nothing matches, the error carries the key, the value and the whole array as
 			// text.

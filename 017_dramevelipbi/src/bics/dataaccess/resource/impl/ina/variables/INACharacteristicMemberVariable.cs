@@ -414,7 +414,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
         })]
         public override bool checkValue(bool noMessages)
         {
-            int num = noMessages ? 1 : 0;
+            int quiet = noMessages ? 1 : 0;
             // An optional variable with nothing selected is always valid, and no validation
             // messages are produced for it.
             if (!this.isMandatory() && ((ModifiableList)this.getSelection()).isEmpty())
@@ -423,8 +423,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
             int noMessages1 = 0;
             // noMessages is inverted here, so the second argument to validate means "messages
             // wanted".
-            int num1 = num != 0 ? 0 : 1;
-            return selection.validate(noMessages1 != 0, num1 != 0);
+            int raiseMessages = quiet != 0 ? 0 : 1;
+            return selection.validate(noMessages1 != 0, raiseMessages != 0);
         }
 
         [LineNumberTable(new byte[]
@@ -549,7 +549,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
         INACharacteristicMemberVariable characteristicMemberVariable = this;
             // The HANA literal property is read once per copy and applies to every copied
             // component.
-            int num1 = characteristicMemberVariable.characteristic.getQueryView().getApplication().getProperties().getBooleanValue("PROPERTY_LITERAL_SINGLE_MEMBER_SELECTIONS_VARIABLES_HANA", false) ? 1 : 0;
+            int literalSingleMember = characteristicMemberVariable.characteristic.getQueryView().getApplication().getProperties().getBooleanValue("PROPERTY_LITERAL_SINGLE_MEMBER_SELECTIONS_VARIABLES_HANA", false) ? 1 : 0;
             ((ModifiableList)this.getSelection()).clear();
             // The source is cast without a check, so the caller must pass another characteristic
             // member variable; any other type throws.
@@ -562,7 +562,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
                 // Each component is rebuilt through this variable's own characteristic, so the
                 // copies belong to the target and not the source.
                 INAComponent selectionComponent = (INAComponent)characteristicMemberVariable.characteristic.createSelectionComponent(inaComponent1.getType());
-                selectionComponent.copyContent(inaComponent1, num1 != 0);
+                selectionComponent.copyContent(inaComponent1, literalSingleMember != 0);
                 ((ModifiableList)this.selection).add((object)selectionComponent);
             }
         }

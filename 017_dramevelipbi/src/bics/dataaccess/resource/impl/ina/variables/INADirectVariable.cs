@@ -80,19 +80,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			if (getValueType() == dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY)
 			{
 				string dateFormatMask = getVariable().getProcessor().getApplication().getProperties().getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK);
-				string text = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.checkAndTransformDateFormat(value, dateFormatMask);
+				string transformed = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.checkAndTransformDateFormat(value, dateFormatMask);
 				// A null result means the date matches no accepted format, so the value is
 				// rejected with a warning.
-				if (text == null)
+				if (transformed == null)
 				{
 					addInvalidFormatMessage(value);
 					return false;
 				}
 				// In single mode a date accepted in another layout is rewritten to its transformed
 				// form, and listeners are told because the stored value changed.
-				if (!multipleValues && !pritatix.lang.String.instancehelper_equals(text, value))
+				if (!multipleValues && !pritatix.lang.String.instancehelper_equals(transformed, value))
 				{
-					this.text = text;
+					this.text = transformed;
 					raiseEvent(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLE_VALUE_CHANGE);
 				}
 			}

@@ -56,8 +56,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			pritatix.util.Iterator iterator = jSONArray.iterator();
 			while (iterator.hasNext())
 			{
-				object obj = iterator.next();
-				INAStaticListMember iNAStaticListMember = new INAStaticListMember((dramevel.ip.bi.bics.json.api.IJsonObject)obj, this);
+				object memberJson = iterator.next();
+				INAStaticListMember iNAStaticListMember = new INAStaticListMember((dramevel.ip.bi.bics.json.api.IJsonObject)memberJson, this);
 				// Keyed by member name, so a later option with a duplicate name replaces the
 				// earlier value while keeping the earlier position in the order.
 				staticListMembers.put(iNAStaticListMember.getName(), iNAStaticListMember);

@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
                     159, 82, 99, 98, 125, 106, 107, 117, 114, 105, 
                     231, 58, 232, 74})]
         public virtual bool checkValues(bool noMessages) {
-            bool flag = noMessages;
+            bool quiet = noMessages;
             bool value = true;
             Iterator iterator = this.variables.iterator();
             while (iterator.hasNext()) {
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
                 // The result is combined with &= rather than returned early, so one failure makes
                 // the method return false but the later variables are still checked and their
                 // hierarchy caches still reset.
-                value &= ((dramevel.ip.bi.@base.application.variables.IVariable)iProcessorVariable).checkValue(flag);
+                value &= ((dramevel.ip.bi.@base.application.variables.IVariable)iProcessorVariable).checkValue(quiet);
                 // Hierarchy-backed member variables get their hierarchy cache dropped on every
                 // check, so the next read fetches nodes that match the values just checked.
                 if (iProcessorVariable is INACharacteristicMemberVariable && dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvHierarchy.hasHierarchy(((INACharacteristicMemberVariable)iProcessorVariable).getCharacteristic())) {
@@ -155,11 +155,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
             }
             this.variables = new ArrayList(variables.length());
             this.maxProcessingPriority = 0;
-            int num = 0;
-            while (num < variables.length()) {
-                IJsonObject variableJson = (IJsonObject)variables.get(num);
+            int index = 0;
+            while (index < variables.length()) {
+                IJsonObject variableJson = (IJsonObject)variables.get(index);
                 if (INAVariableProcessor.shouldIgnoreBOCVariable(variableJson)) {
-                    num++;
+                    index++;
                     continue;
                 }
                 INAVariable iNAVariable = this.createVariable(selector, variableJson);
@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
                 // The processor listens to each variable so that a value change marks it dirty and
                 // is passed on to its own listeners through onEvent.
                 iNAVariable.registerEventListener(IVariableProcessor.VARIABLE_CHANGE, this);
-                num++;
+                index++;
             }
             // Sorting happens after all variables exist, so the comparator sees the full set, and
             // every later loop, the JSON output and name lookups follow this sorted order.
@@ -499,7 +499,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
             this.raiseEvent(IVariableProcessor.BEFORE_VARIABLES_SUBMITTED);
             // Stored as 1 or 0 so the loop can turn it off after the first clear. The property
             // defaults to true.
-            int num = this.selector.getApplication().getProperties().getBooleanValue("CLEAR_HIERARCHY_LEVELS_ON_PARAMETER_SUBMIT_HANA", true) ? 1 : 0;
+            int clearLevels = this.selector.getApplication().getProperties().getBooleanValue("CLEAR_HIERARCHY_LEVELS_ON_PARAMETER_SUBMIT_HANA", true) ? 1 : 0;
             Iterator iterator = this.variables.iterator();
             while (iterator.hasNext()) {
                 IProcessorVariable iProcessorVariable = (IProcessorVariable)iterator.next();
@@ -507,9 +507,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
                 // The hierarchy level cache is cleared at most once per submit, and only on a
                 // later submit where a changed parameter variable is found. This test must come
                 // before storeSubmittedValue, which resets the variable's changed state.
-                if (!this.neverSubmitted && num != 0 && iNAVariable.isParameter() && iNAVariable.haveValuesChangedSinceLastSubmit()) {
+                if (!this.neverSubmitted && clearLevels != 0 && iNAVariable.isParameter() && iNAVariable.haveValuesChangedSinceLastSubmit()) {
                     this.selector.getHierarchyLevels().clearCache();
-                    num = 0;
+                    clearLevels = 0;
                 }
                 iNAVariable.storeSubmittedValue();
             }

@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 			{
 				leavesMap = new pritatix.util.HashMap();
 				FileProviderNode fileProviderNode = null;
-				int num = -1;
+				int lastLevel = -1;
 				while (true)
 				{
 					string[] array = importer.readLineSplitted();
@@ -171,22 +171,22 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 					}
 					try
 					{
-						int num2 = pritatix.lang.Integer.parseInt(array[0]);
-						FileProviderLevel fileProviderLevel = (FileProviderLevel)getLevels().get(num2);
+						int level = pritatix.lang.Integer.parseInt(array[0]);
+						FileProviderLevel fileProviderLevel = (FileProviderLevel)getLevels().get(level);
 						// A row's level is the first column; the current text node is left one
 						// parent per step until it lies above that level. For example, a row at
 						// level 1 after a node at level 3 climbs three parents, to the level-0 node.
-						while (num2 <= num && fileProviderNode != null)
+						while (level <= lastLevel && fileProviderNode != null)
 						{
 							fileProviderNode = ((FileProviderHierarchyMember)fileProviderNode).getParent();
-							num--;
+							lastLevel--;
 						}
-						string text = array[1];
+						string nodeTypeName = array[1];
 						string name = array[2];
 						// An empty node type marks a leaf of the hierarchy characteristic, indexed
 						// by name; any other row is a text node that becomes the parent for the
 						// deeper rows after it.
-						if (text == null || pritatix.lang.String.instancehelper_isEmpty(text))
+						if (nodeTypeName == null || pritatix.lang.String.instancehelper_isEmpty(nodeTypeName))
 						{
 							FileProviderNodeType nodeType = getNodeType(this.characteristic.getName());
 							FileProviderHierarchyMember fileProviderHierarchyMember = fileProviderLevel.getMember(fileProviderNode, name, true, nodeType, null);
@@ -194,10 +194,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 						}
 						else
 						{
-							FileProviderNodeType nodeType2 = getNodeType(text);
+							FileProviderNodeType nodeType2 = getNodeType(nodeTypeName);
 							FileProviderHierarchyMember fileProviderHierarchyMember2 = fileProviderLevel.getMember(fileProviderNode, name, false, nodeType2, null);
 							fileProviderNode = (FileProviderNode)fileProviderHierarchyMember2;
-							num = num2;
+							lastLevel = level;
 							fileProviderHierarchyMember2.setText(array[3]);
 						}
 					}
@@ -215,20 +215,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 			FileProviderNodeType nodeType3 = getNodeType(this.characteristic.getName());
 			while (hierarchicalRecords.nextRecord())
 			{
-				string text2;
+				string key;
 				// A null key is treated as the key "#".
 				if (hierarchicalRecords.isNullValue(this.characteristic.getKeyField()))
 				{
-					text2 = "#";
+					key = "#";
 				}
 				else
 				{
-					text2 = hierarchicalRecords.getString(this.characteristic.getKeyField());
+					key = hierarchicalRecords.getString(this.characteristic.getKeyField());
 				}
-				if (leavesMap.containsKey(text2))
+				if (leavesMap.containsKey(key))
 				{
-					hierarchicalRecords.set(this.characteristic.getKeyField(), (dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember)leavesMap.get(text2));
-					((FileProviderHierarchyMember)leavesMap.get(text2)).setRecordDetails(hierarchicalRecords);
+					hierarchicalRecords.set(this.characteristic.getKeyField(), (dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember)leavesMap.get(key));
+					((FileProviderHierarchyMember)leavesMap.get(key)).setRecordDetails(hierarchicalRecords);
 				}
 				else
 				{
@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 					{
 						fileProviderNode2 = (FileProviderNode)((FileProviderLevel)getLevels().get(0)).getMember(null, "#", false, getNodeType("1HIER_REST"), null);
 					}
-					hierarchicalRecords.set(this.characteristic.getKeyField(), ((FileProviderLevel)getLevels().get(1)).getMember(fileProviderNode2, text2, true, nodeType3, hierarchicalRecords));
+					hierarchicalRecords.set(this.characteristic.getKeyField(), ((FileProviderLevel)getLevels().get(1)).getMember(fileProviderNode2, key, true, nodeType3, hierarchicalRecords));
 				}
 			}
 		}

@@ -111,20 +111,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
 			global::pritatix.util.Iterator iterator = ((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).nodeType.getPresentations().iterator();
 			while (iterator.hasNext())
 			{
-				dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation text = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)iterator.next();
-				dramevel.ip.bi.bics.dataaccess.provider.relational.IField presentationField = ((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).nodeType.getPresentationField(text);
+				dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)iterator.next();
+				dramevel.ip.bi.bics.dataaccess.provider.relational.IField presentationField = ((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).nodeType.getPresentationField(presentation);
 				if (presentationField == null)
 				{
 				}
 				else if (presentationField != ((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).nodeType.getKeyField())
 				{
-					if (((dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)text).isTextPresentation() && ((dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords)records).isNullValue(presentationField))
+					if (((dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)presentation).isTextPresentation() && ((dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords)records).isNullValue(presentationField))
 					{
-						((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).presentations[text.getIndex()] = "Not Assigned";
+						((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).presentations[presentation.getIndex()] = "Not Assigned";
 					}
 					else
 					{
-						((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).presentations[text.getIndex()] = ((dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords)records).getString(presentationField);
+						((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).presentations[presentation.getIndex()] = ((dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords)records).getString(presentationField);
 					}
 				}
 			}

@@ -467,18 +467,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 
         private IJsonObject getNoneMappingJson(INAQvAbstractCharacteristic ch)
         {
-            IJsonObject obj = JsonService.newJsonObject();
-            obj.put("DimensionName", ch.getName());
-            obj.put("LinkType", "None");
+            IJsonObject mapping = JsonService.newJsonObject();
+            mapping.put("DimensionName", ch.getName());
+            mapping.put("LinkType", "None");
 
             IJsonArray arr = JsonService.newJsonArray();
             arr.put(ch.getMappingDefinition());
-            obj.put("Mapping", arr);
+            mapping.put("Mapping", arr);
 
             // Every "None" entry carries the current preserve-members flag.
-            obj.put("PreserveMembers", this.preserveMembers);
+            mapping.put("PreserveMembers", this.preserveMembers);
 
-            return obj;
+            return mapping;
         }
 
         private IJsonObject getBlendingSourceJson(INAQueryView qv, INAQueryView.DataSourceRequestPurpose blendRequestPurpose)

@@ -210,18 +210,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                     continue;
                 }
                 string displayKey = displayKeyValues.getString(index);
-                string text = textValues != null ? textValues.getString(index) : displayKey;
+                string nodeText = textValues != null ? textValues.getString(index) : displayKey;
                 INAQvNode node;
                 // A node already in the cache is reused so that parent links held by other nodes
                 // stay valid. Only a literal node has its text refreshed, and only when the new
                 // text differs from the old one or is null.
                 if (nodeCache.containsKey(uniqueKey)) {
                     node = (INAQvNode)nodeCache.get(uniqueKey);
-                    if (node is INAQvLiteralNode && (text == null || !pritatix.lang.String.instancehelper_equals(text, node.getText()))) {
-                        node.setText(text);
+                    if (node is INAQvLiteralNode && (nodeText == null || !pritatix.lang.String.instancehelper_equals(nodeText, node.getText()))) {
+                        node.setText(nodeText);
                     }
                 } else {
-                    node = createNode(characteristic, uniqueKey, displayKey, text);
+                    node = createNode(characteristic, uniqueKey, displayKey, nodeText);
                     putInCache(uniqueKey, node);
                 }
                 // Attributes are added to both new and reused nodes, taken at the same index as
@@ -570,8 +570,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             while (iterator.hasNext()) {
                 string name = (string)iterator.next();
                 dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange range = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange((INAInfoObject)characteristic, dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER);
-                string text = pritatix.lang.String.instancehelper_equals(name, "#") ? "NOT_ASSIGNED" : name;
-                range.set(new INAQvNode(characteristic, this, name, name, text));
+                string nodeText = pritatix.lang.String.instancehelper_equals(name, "#") ? "NOT_ASSIGNED" : name;
+                range.set(new INAQvNode(characteristic, this, name, name, nodeText));
                 selection.add(range);
             }
             return selection;

@@ -154,16 +154,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.restriction
 			
 			ModifiableList components = this.restriction.getCartesianProduct().getComponents();
 			dramevel.ip.bi.bics.json.api.IJsonArray jsonArray = getSubselectionsJSON(components, useQualifiedNames);
-			dramevel.ip.bi.bics.json.api.IJsonObject obj = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonObject();
+			dramevel.ip.bi.bics.json.api.IJsonObject operand = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonObject();
 			// When no member is restricted, the last subselection is an empty object with no
 			// MeasureOperand.
 			if (this.member != null)
 			{
-				obj.put("MeasureOperand", this.member.getName(useQualifiedNames));
+				operand.put("MeasureOperand", this.member.getName(useQualifiedNames));
 			}
 			// The measure operand goes after the characteristic subselections, and all of them are
 			// joined by an And operator.
-			jsonArray.put(obj);
+			jsonArray.put(operand);
 			@operator.put("SubSelections", jsonArray);
 			@operator.put("Code", "And");
 			selectionObj.put("Operator", @operator);

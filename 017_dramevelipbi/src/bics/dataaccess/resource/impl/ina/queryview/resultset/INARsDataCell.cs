@@ -74,28 +74,28 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 				}
 				else if (valueType.isDateTime() || valueType.isDateBased())
 				{
-					string text = obj.ToString();
+					string valueText = obj.ToString();
 					pritatix.util.Date date = null;
 					if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME)
 					{
-						date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(text, "yyyy-MM-dd HH:mm:ss");
-						if (date == null && text.Length >= "yyyy-MM-dd HH:mm:ss.SSS".Length)
+						date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(valueText, "yyyy-MM-dd HH:mm:ss");
+						if (date == null && valueText.Length >= "yyyy-MM-dd HH:mm:ss.SSS".Length)
 						{
-							text = text.Substring(0, "yyyy-MM-dd HH:mm:ss.SSS".Length);
-							date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(text, "yyyy-MM-dd HH:mm:ss.SSS");
+							valueText = valueText.Substring(0, "yyyy-MM-dd HH:mm:ss.SSS".Length);
+							date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(valueText, "yyyy-MM-dd HH:mm:ss.SSS");
 						}
 					}
 					else if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY)
 					{
-						date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(text, "yyyy-MM-dd");
+						date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(valueText, "yyyy-MM-dd");
 					}
 					else if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.TIME || valueType == dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN)
 					{
-						date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(text, "HH:mm:ss");
-						if (date == null && text.Length >= "HH:mm:ss.SSS".Length)
+						date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(valueText, "HH:mm:ss");
+						if (date == null && valueText.Length >= "HH:mm:ss.SSS".Length)
 						{
-							text = text.Substring(0, "HH:mm:ss.SSS".Length);
-							date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(text, "HH:mm:ss.SSS");
+							valueText = valueText.Substring(0, "HH:mm:ss.SSS".Length);
+							date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(valueText, "HH:mm:ss.SSS");
 						}
 					}
 					if (date != null)

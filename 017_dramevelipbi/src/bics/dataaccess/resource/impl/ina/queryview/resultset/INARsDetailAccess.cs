@@ -144,14 +144,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 		[LineNumberTable(new byte[] { 159, 129, 163, 107, 135, 107, 135 })]
 		public virtual void setApplySorting(Axis axis, bool applySorting)
 		{
-			int num = (applySorting ? 1 : 0);
+			int apply = (applySorting ? 1 : 0);
 			if (axis == Axis.ROWS)
 			{
-				applySortingRows = num != 0;
+				applySortingRows = apply != 0;
 			}
 			if (axis == Axis.COLUMNS)
 			{
-				applySortingColumns = num != 0;
+				applySortingColumns = apply != 0;
 			}
 		}
 	}

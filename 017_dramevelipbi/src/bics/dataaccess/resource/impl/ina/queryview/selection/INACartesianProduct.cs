@@ -133,19 +133,19 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 			// Sub-selections without a SetOperand are skipped silently.
 			if (jsonArray.getJSONObject(i).has("SetOperand")) {
 				IJsonObject jsonObject = jsonArray.getJSONObject(i).getJSONObject("SetOperand");
-				string text = jsonObject.getString("FieldName");
-				if (jsonObject.has("Hierarchy") && jsonObject.getJSONObject("Hierarchy").has("Name") && text.Contains("[") && text.Contains("]")) {
+				string fieldName = jsonObject.getString("FieldName");
+				if (jsonObject.has("Hierarchy") && jsonObject.getJSONObject("Hierarchy").has("Name") && fieldName.Contains("[") && fieldName.Contains("]")) {
 					// When the field carries a hierarchy name and brackets, the name is cut to the
 					// characters from index 1 up to five before the end, dropping the leading
 					// character and the last five; for example a 12-character name keeps indices 1
 					// through 6.
-					text = global::pritatix.lang.String.instancehelper_substring(text, 1, text.Length - 5);
+					fieldName = global::pritatix.lang.String.instancehelper_substring(fieldName, 1, fieldName.Length - 5);
 				}
 				// Lookup by key attribute runs first; the name lookup is only a fallback when that
 				// returns null.
-				INAQvCharacteristic iNAQvCharacteristic = this.selector.getCharacteristicByKeyAttribute(text);
+				INAQvCharacteristic iNAQvCharacteristic = this.selector.getCharacteristicByKeyAttribute(fieldName);
 				if (iNAQvCharacteristic == null) {
-					iNAQvCharacteristic = this.selector.getCharacteristicByName(text);
+					iNAQvCharacteristic = this.selector.getCharacteristicByName(fieldName);
 				}
 				if (iNAQvCharacteristic != null) {
 					// An existing list for this characteristic is reused so repeated
@@ -166,7 +166,7 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 					}
 				} else {
 					BicsProgrammErrorException.fly();
-					throw new BicsProgrammErrorException("Unknown characteristic " + text);
+					throw new BicsProgrammErrorException("Unknown characteristic " + fieldName);
 				}
 			}
 		}

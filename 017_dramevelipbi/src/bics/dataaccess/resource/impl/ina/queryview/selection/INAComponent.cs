@@ -85,11 +85,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
         {
             // The clone is shallow, so the copy shares every referenced field with this instance;
             // only its attribute reference is replaced afterwards.
-            INAComponent obj = (INAComponent)clone();
+            INAComponent copy = (INAComponent)clone();
             // The kind and the flat-list flag stay as copied; only the owning attribute changes,
             // and the original keeps its own.
-            obj.infoObject = newCharacteristic;
-            return obj;
+            copy.infoObject = newCharacteristic;
+            return copy;
         }
 
         public virtual bool useConvertToFlatSelection()

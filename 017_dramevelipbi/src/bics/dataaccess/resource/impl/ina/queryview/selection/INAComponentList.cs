@@ -326,7 +326,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		private IJsonObject getJSONObject(pritatix.util.List keyComponentList, bool textComponents, bool selectHierarchyNodeChildren)
 		{
 			int selectChildren = selectHierarchyNodeChildren ? 1 : 0;
-			int text = textComponents ? 1 : 0;
+			int forTexts = textComponents ? 1 : 0;
 			// An empty group yields null, which getCombinedJSONFilter treats as "no filter".
 			if (keyComponentList == null || keyComponentList.size() == 0)
 			{
@@ -369,7 +369,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			}
 			// The FieldName branches are checked in order and the first match wins. Reordering
 			// them changes which field the server filters on.
-			if (text != 0)
+			if (forTexts != 0)
 			{
 				// Text ranges use the hierarchy text field only when every range is hierarchical
 				// and hierarchy is not disabled. Otherwise they use the plain text attribute.

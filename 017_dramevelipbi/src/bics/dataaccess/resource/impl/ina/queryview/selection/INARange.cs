@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
     /// 
     /// </returns>
     private string getMemberStringValue(IProviderInfoObjectMember member, bool ignoreLiterals, bool commandLanguageSelection) {
-      string text = !(member is INAQvStructureMember) ? member.getName() : ((INAQvStructureMember) member).getName(false);
+      string value = !(member is INAQvStructureMember) ? member.getName() : ((INAQvStructureMember) member).getName(false);
       // With ignoreLiterals set, a hierarchy node or structure member is sent by its unique key in
       // the hierarchy, and the NULL, empty and date time handling below is skipped.
       if (ignoreLiterals && !commandLanguageSelection && INAQvHierarchy.hasHierarchy(this.infoObject)) {
@@ -284,16 +284,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
           return "";
         }
         if (this.infoObject.getMemberValueType() == ValueType.DATE_TIME && member.getType() == MemberType.LITERAL_MEMBER) {
-          string convertedLiteral = INAConverter.transformTimeStampToHANATimeZone(text, this.infoObject.getCurrentDateTimeFormat(), this.getInfoObject().getQueryView().convertToLocalTimezone());
+          string convertedLiteral = INAConverter.transformTimeStampToHANATimeZone(value, this.infoObject.getCurrentDateTimeFormat(), this.getInfoObject().getQueryView().convertToLocalTimezone());
           // The converted timestamp replaces the text when conversion produced a value, or
           // whenever local timezone conversion is on, even if the result is null.
           if (convertedLiteral != null || this.getInfoObject().getQueryView().convertToLocalTimezone())
-            text = convertedLiteral;
+            value = convertedLiteral;
         }
         else if (this.isEmptyMember(member))
           return "";
       }
-      return text;
+      return value;
     }
 
     /// <summary> Checks if the value of some member is NULL.
@@ -782,7 +782,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
     }
 
     public override bool validate(bool raiseMessages) {
-      bool flag = true;
+      bool valid = true;
       // A range without low is invalid and no message is raised.
       if (this.low == null)
         return false;
@@ -795,11 +795,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
         return false;
       // Each check below combines with the result so far; once a literal check fails, later
       // literal checks are skipped.
-      flag = this.isSamePresentation(raiseMessages, flag);
+      valid = this.isSamePresentation(raiseMessages, valid);
       if (this.low.getType() == MemberType.LITERAL_MEMBER)
-        flag = flag && ((INAQvLiteralMember) this.low).checkValue(raiseMessages);
+        valid = valid && ((INAQvLiteralMember) this.low).checkValue(raiseMessages);
       if (this.high != null && this.high.getType() == MemberType.LITERAL_MEMBER)
-        flag = flag && ((INAQvLiteralMember) this.high).checkValue(raiseMessages);
+        valid = valid && ((INAQvLiteralMember) this.high).checkValue(raiseMessages);
       if (!this.isNullMemberAccepted(this.@operator) && (this.isNullMember(this.low) || this.isNullMember(this.high)))
       {
         // For string values a NULL under an operator that rejects it only gives a warning and
@@ -811,7 +811,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
             IMessageProducer producer = (IMessageProducer) ((BaseService) this.infoObject.getQueryView()).getMessageManagerBase();
             producer.addMessage(Level.WARNING, Util.getClassFromTypeHandle(typeof (INAValidationException).TypeHandle), "NULL_MEMBER_REPLACE", new object[] { this.infoObject.getName() });
           }
-          flag = true;
+          valid = true;
         }
         else
         {
@@ -820,7 +820,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
             IMessageProducer producer = (IMessageProducer) ((BaseService) this.infoObject.getQueryView()).getMessageManagerBase();
             producer.addMessage(Level.ERROR, Util.getClassFromTypeHandle(typeof (INAValidationException).TypeHandle), "NULL_MEMBER_INVALID_USAGE", new object[] { this.infoObject.getName() });
           }
-          flag = false;
+          valid = false;
         }
       }
       // This check runs after the NULL check, so an invalid empty member makes the result false in
@@ -832,9 +832,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
           IMessageProducer producer = (IMessageProducer) ((BaseService) this.infoObject.getQueryView()).getMessageManagerBase();
           producer.addMessage(Level.ERROR, Util.getClassFromTypeHandle(typeof (INAValidationException).TypeHandle), "EMPTY_MEMBER_INVALID_USAGE", new object[] { this.infoObject.getName() });
         }
-        flag = false;
+        valid = false;
       }
-      return flag;
+      return valid;
     }
 
     /// <seealso cref="Object#hashCode()"/>

@@ -86,8 +86,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.re
 			Iterator iterator = ((List)restrictions).iterator();
 			while (iterator.hasNext())
 			{
-				object obj = iterator.next();
-				INAQvRestriction inaqvRestriction = (INAQvRestriction)obj;
+				object element = iterator.next();
+				INAQvRestriction inaqvRestriction = (INAQvRestriction)element;
 				// Restrictions are checked first and assigned only if valid, the reverse order
 				// from formulas; the first invalid one ends the loop with earlier ones already
 				// assigned.
