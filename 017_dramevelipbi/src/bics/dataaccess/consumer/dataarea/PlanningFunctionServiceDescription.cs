@@ -54,12 +54,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
 		// The flag goes through an int local, but the stored value is exactly doReuse.
 		public virtual void setReusable(bool doReuse)
 		{
-			int flag;
+			int reusable;
 			if (doReuse)
-				flag = 1;
+				reusable = 1;
 			else
-				flag = 0;
-			isReusable = flag != 0;
+				reusable = 0;
+			isReusable = reusable != 0;
 		}
 		
 		public virtual bool getReusable()

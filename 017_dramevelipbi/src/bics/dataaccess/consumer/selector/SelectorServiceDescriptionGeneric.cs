@@ -104,12 +104,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector {
 				// The prefix is 30 characters long, so after adding 30 the index points at the
 				// first character of the declared encoding name. For encoding="ISO-8859-1", the
 				// substring runs from there up to the next quote and yields ISO-8859-1.
-				int num1 = String.instancehelper_indexOf(xmlString, "<?xml version=\"1.0\" encoding=\"");
-				if (num1 >= 0) {
-					num1 += 30;
-					int index = String.instancehelper_indexOf(xmlString, "\"", num1);
+				int encodingStart = String.instancehelper_indexOf(xmlString, "<?xml version=\"1.0\" encoding=\"");
+				if (encodingStart >= 0) {
+					encodingStart += 30;
+					int index = String.instancehelper_indexOf(xmlString, "\"", encodingStart);
 					try {
-						stream = new ByteArrayInputStream(String.instancehelper_getBytes(xmlString, String.instancehelper_substring(xmlString, num1, index)));
+						stream = new ByteArrayInputStream(String.instancehelper_getBytes(xmlString, String.instancehelper_substring(xmlString, encodingStart, index)));
 					} catch (UnsupportedEncodingException) {
 						stream = new ByteArrayInputStream(String.instancehelper_getBytes(xmlString, "UTF-8"));
 					}

@@ -72,8 +72,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 			}
 			// A cached null and a missing key both read as null here, so a name cached as null is
 			// requested again on each call.
-			object obj = (IInfoObjectExtension)(object)infoObjectExtensions.get((object)infoObject.getName());
-			if ((IInfoObjectExtension)obj == null)
+			object extension = (IInfoObjectExtension)(object)infoObjectExtensions.get((object)infoObject.getName());
+			if ((IInfoObjectExtension)extension == null)
 			{
 				IRfcFunction rfcFunction = rfcProxy.createFunctionWithoutGracefulFailure("BICS_CONS_MD_EXIT_EXTEND");
 				IRfcTable table = rfcFunction.getTablesParameters().getTable("I_T_INFO_OBJECT_NAMES");
@@ -85,15 +85,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 				// with no rows.
 				if (((List)table2).size() > 0)
 				{
-					obj = new AbapExitInfoObjectExtension(rfcProxy, infoObject.getName(), table2);
+					extension = new AbapExitInfoObjectExtension(rfcProxy, infoObject.getName(), table2);
 				}
-				infoObjectExtensions.put((object)infoObject.getName(), obj);
+				infoObjectExtensions.put((object)infoObject.getName(), extension);
 			}
-			object obj2 = (IInfoObjectExtension)obj;
+			object castSource = (IInfoObjectExtension)extension;
 			// The cast check throws only if the map holds something other than an extension; the
 			// map itself is never exposed.
-			IInfoObjectExtension result = (IInfoObjectExtension)((obj2 is IInfoObjectExtension) ? obj2 : null);
-			if (!(obj2 is IInfoObjectExtension) && obj2 != null)
+			IInfoObjectExtension result = (IInfoObjectExtension)((castSource is IInfoObjectExtension) ? castSource : null);
+			if (!(castSource is IInfoObjectExtension) && castSource != null)
 			{
 				throw new IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IInfoObjectExtension");
 			}
@@ -189,16 +189,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 				while (iterator.hasNext())
 				{
 					IInfoObject infoObject2 = (IInfoObject)iterator.next();
-					object obj = (IInfoObjectExtension)(object)infoObjectExtensions.get((object)infoObject2.getName());
-					if ((IInfoObjectExtension)obj == null)
+					object extension = (IInfoObjectExtension)(object)infoObjectExtensions.get((object)infoObject2.getName());
+					if ((IInfoObjectExtension)extension == null)
 					{
 						// One result table can hold rows for several InfoObjects. An extension is
 						// built only when a row carries this name; otherwise null is cached.
 						if (table.getTableRowByFieldValue("INFO_OBJECT_NAME", infoObject2.getName()) != null)
 						{
-							obj = new AbapExitInfoObjectExtension(rfcProxy, infoObject2.getName(), table);
+							extension = new AbapExitInfoObjectExtension(rfcProxy, infoObject2.getName(), table);
 						}
-						infoObjectExtensions.put((object)infoObject2.getName(), obj);
+						infoObjectExtensions.put((object)infoObject2.getName(), extension);
 					}
 				}
 			}

@@ -42,9 +42,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			// One shared context gathers the preparation steps of all query views, so they run in
 			// a single batch.
 			PreparationContext preparationContext = new PreparationContext(application);
-			for (int num = 0; num < queryViewList.size(); num++)
+			for (int index = 0; index < queryViewList.size(); index++)
 			{
-				IQueryView queryView = (IQueryView)queryViewList.get(num);
+				IQueryView queryView = (IQueryView)queryViewList.get(index);
 				if (queryView is IPreparationSupport)
 				{
 					IPreparationSupport preparationSupport = (IPreparationSupport)queryView;
@@ -57,11 +57,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			// Steps run once, after all views have registered and before any result set is read;
 			// the reads below rely on this order.
 			preparationContext.executePreparationSteps();
-			for (int num = 0; fetchResultSet && num < queryViewList.size(); num++)
+			for (int index = 0; fetchResultSet && index < queryViewList.size(); index++)
 			{
 				// Result sets are read only when fetchResultSet is set; every IQueryView is an
 				// IRsResultSetManagerSimple.
-				IQueryView queryView = (IQueryView)queryViewList.get(num);
+				IQueryView queryView = (IQueryView)queryViewList.get(index);
 				((IRsResultSetManagerSimple)queryView).getResultSet();
 			}
 		}

@@ -34,8 +34,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             // out.
             if (systemAlias != null && systemAlias.Length > 0)
             {
-                string text = selector.getApplication().getMasterSystemAlias();
-                if (text != null && !pritatix.lang.String.instancehelper_equals(text, systemAlias))
+                string masterAlias = selector.getApplication().getMasterSystemAlias();
+                if (masterAlias != null && !pritatix.lang.String.instancehelper_equals(masterAlias, systemAlias))
                 {
                     domWriter.addElement("SYSTEM_ALIAS", systemAlias);
                 }
@@ -54,9 +54,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             Iterator iterator = propertiesExt.keySet().iterator();
             while (iterator.hasNext())
             {
-                string text2 = iterator.next().ToString();
-                string data = (string)propertiesExt.get(text2);
-                domWriter.addElement(text2, data);
+                string key = iterator.next().ToString();
+                string data = (string)propertiesExt.get(key);
+                domWriter.addElement(key, data);
             }
             pritatix.util.List characteristicNames = selectorServiceDescriptionInternal.getCharacteristicNames();
             if (characteristicNames != null && characteristicNames.size() > 0)
@@ -116,9 +116,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
                     iterator = propertiesExt.keySet().iterator();
                     while (iterator.hasNext())
                     {
-                        string text3 = (string)iterator.next();
-                        string data2 = (string)propertiesExt.get(text3);
-                        domWriter.addElement(text3, data2);
+                        string key = (string)iterator.next();
+                        string data2 = (string)propertiesExt.get(key);
+                        domWriter.addElement(key, data2);
                     }
                     domWriter.nodeCompleted();
                 }

@@ -253,8 +253,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			{
 				return false;
 			}
-			object obj = this.getProviderObject(dataCell);
-			return this.providerDocumentApplication.hasDocument((IProviderRsDataCell)obj);
+			object providerObject = this.getProviderObject(dataCell);
+			return this.providerDocumentApplication.hasDocument((IProviderRsDataCell)providerObject);
 		}
 
 		/// <exception cref="Throwable" />
@@ -330,20 +330,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			// cell count stays valid while the loop runs.
 			IRsResultSetManagerSimple iRsResultSetManagerSimple = this.queryView;
 			IResultSet resultSet = iRsResultSetManagerSimple.getResultSet();
-			int num = resultSet.getAvailableDataCellCount();
-			int num2 = 0;
-			while (num2 < num)
+			int count = resultSet.getAvailableDataCellCount();
+			int index = 0;
+			while (index < count)
 			{
 				IRsResultSetManagerSimple iRsResultSetManagerSimple2 = this.queryView;
 				IResultSet resultSet2 = iRsResultSetManagerSimple2.getResultSet();
-				IRsDataCell dataCell = resultSet2.getDataCell(num2);
+				IRsDataCell dataCell = resultSet2.getDataCell(index);
 				// Cells already collected are skipped, so each cell appears once even if the
 				// result set returns the same instance at two indices.
 				if (((IDocumentsEnabled)dataCell).hasDocuments() && !((biUtil.List)arrayList).contains((object)dataCell))
 				{
 					((biUtil.List)arrayList).add((object)dataCell);
 				}
-				num2++;
+				index++;
 			}
 			return arrayList;
 		}
@@ -366,8 +366,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		public virtual bool isWriteAuthorized()
 		{
 			// Providers without document support count as write-authorized.
-			bool flag = !(this.providerDocumentApplication is IProviderDocumentSupport);
-			return flag || ((IProviderDocumentSupport)this.providerDocumentApplication).isWriteAuthorized();
+			bool unsupported = !(this.providerDocumentApplication is IProviderDocumentSupport);
+			return unsupported || ((IProviderDocumentSupport)this.providerDocumentApplication).isWriteAuthorized();
 		}
 
 		public virtual bool addDocument(IRsDataCell dataCell, pritatix.io.InputStream document, IDocumentApplication.MimeType type)
@@ -455,8 +455,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		public virtual biUtil.List getRsDataCellByIBiResourceId(int resourceId)
 		{
 			pritatix.lang.Integer k = pritatix.lang.Integer.valueOf(resourceId);
-			biUtil.Map obj = dataCellsByDocumentId;
-			if (obj != null)
+			biUtil.Map byDocumentId = dataCellsByDocumentId;
+			if (byDocumentId != null)
 			{
 				if (dataCellsByDocumentId.containsKey(k))
 				{
@@ -479,11 +479,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		{
 			// Matches the enum constant name ignoring case, for example "pdf" finds PDF if such a
 			// constant exists. Returns null when nothing matches.
-			for (int num = 0; num < IDocumentApplication.MimeType.values().Length; num++)
+			for (int index = 0; index < IDocumentApplication.MimeType.values().Length; index++)
 			{
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(IDocumentApplication.MimeType.values()[num].name(), mimeTypeName))
+				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(IDocumentApplication.MimeType.values()[index].name(), mimeTypeName))
 				{
-					return IDocumentApplication.MimeType.values()[num];
+					return IDocumentApplication.MimeType.values()[index];
 				}
 			}
 			return null;
@@ -514,8 +514,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		{
 			// The cell's own flag is checked first, and the provider is asked only when that flag
 			// allows documents.
-			bool flag = !dataCell.getDataCell().isDocumentable();
-			return !flag && this.providerDocumentApplication.isDocumentable(this.getProviderObject(dataCell));
+			bool notDocumentable = !dataCell.getDataCell().isDocumentable();
+			return !notDocumentable && this.providerDocumentApplication.isDocumentable(this.getProviderObject(dataCell));
 		}
 
 		[Signature("(Ljava/util/Map<Ljava/lang/Integer;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;>;)V")]

@@ -623,8 +623,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				int size = arrayList.size();
 				while (i < size)
 				{
-					string text = (string)arrayList.get(i);
-					this.getFormulaCapabilities().enableFormula(text);
+					string formula = (string)arrayList.get(i);
+					this.getFormulaCapabilities().enableFormula(formula);
 					i++;
 				}
 			}
@@ -726,11 +726,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (memberType == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.FOLDED_MEMBER && components.Length == 3)
 			{
-				string text = components[2];
+				string component = components[2];
 				// The third component carries the count after the "FOLDED_MEMBER_" prefix. For
 				// example, "FOLDED_MEMBER_12" yields 12. Non-numeric text makes the integer parse
 				// fail.
-				return new QvCharacteristicMemberFolded(this, pritatix.lang.Integer.valueOf(pritatix.lang.String.instancehelper_substring(text, pritatix.lang.String.instancehelper_length("FOLDED_MEMBER_"))).intValue());
+				return new QvCharacteristicMemberFolded(this, pritatix.lang.Integer.valueOf(pritatix.lang.String.instancehelper_substring(component, pritatix.lang.String.instancehelper_length("FOLDED_MEMBER_"))).intValue());
 			}
 			// Formula and single-member-exit identifiers take their name from the last component,
 			// whether there are two or three components.
@@ -1365,8 +1365,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// handled before the base lookup.
 			if (memberType == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.RESULT && components.Length == 3)
 			{
-				string text = components[2];
-				return this.getResultMember(dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.fromName(text));
+				string aggregationName = components[2];
+				return this.getResultMember(dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.fromName(aggregationName));
 			}
 			IInfoObjectMember infoObjectMember = base.getMemberByGlobalIdentifier(memberType, components);
 			if (infoObjectMember != null)
@@ -1662,10 +1662,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				this.mdHierarchies.setLocked(true);
 			}
 			dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyManager providerTransientHierarchyManager = (dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyManager)this.getProviderCharacteristic();
-			string text = providerTransientHierarchyManager.updateTransientHierarchy(regularTransientHierarchyDefinition, applyHierarchy != 0, currentlyAssigned != 0);
+			string result = providerTransientHierarchyManager.updateTransientHierarchy(regularTransientHierarchyDefinition, applyHierarchy != 0, currentlyAssigned != 0);
 			// A null name from the provider means nothing was created. The stale entry removed
 			// above is then not replaced.
-			if (text == null)
+			if (result == null)
 			{
 				return null;
 			}
@@ -1688,7 +1688,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				updatedDefinition.extractDefinitionFromHierarchy((dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IHierarchy)this.getHierarchy());
 				this.raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
 			}
-			return text;
+			return result;
 		}
 		
 		public virtual bool setDrillPathForNavigation(dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath drillPath)

@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string getBaseValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation, dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType presentationType)
         {
-            var text = default(string);
+            var value = default(string);
             if (!presentation.isCustomPresentation())
             {
                 // Members whose key type is not REGULAR_KEY are resolved here and never reach the
@@ -70,15 +70,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 // KEY, TEXT and value-type handling that follows.
                 if (providerMember is dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport)
                 {
-                    text = ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport) providerMember).getValue(presentation, presentationType);
+                    value = ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport) providerMember).getValue(presentation, presentationType);
                 }
                 else if (presentation == dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY)
                 {
-                    text = providerMember.getName();
+                    value = providerMember.getName();
                 }
                 else if (presentation == dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT)
                 {
-                    text = providerMember.getText();
+                    value = providerMember.getText();
                 }
                 else
                 {
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
                     if (valueType.isString())
                     {
-                        text = providerMember.getName();
+                        value = providerMember.getName();
                     }
                     else
                     {
@@ -108,31 +108,31 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                         // value type, and a formatter of another kind would fail the cast.
                         if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.INTEGER && !presentation.isKeyPresentation())
                         {
-                            text = ((dramevel.ip.bi.@base.service.formatter.INumberFormatter)formatter).format((long)getInt());
+                            value = ((dramevel.ip.bi.@base.service.formatter.INumberFormatter)formatter).format((long)getInt());
                         }
                         else if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.LONG && !presentation.isKeyPresentation())
                         {
-                            text = ((dramevel.ip.bi.@base.service.formatter.INumberFormatter)formatter).format(getLong());
+                            value = ((dramevel.ip.bi.@base.service.formatter.INumberFormatter)formatter).format(getLong());
                         }
                         else if ((valueType == dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE || valueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT) && !presentation.isKeyPresentation())
                         {
-                            text = ((dramevel.ip.bi.@base.service.formatter.INumberFormatter)formatter).format(getDouble());
+                            value = ((dramevel.ip.bi.@base.service.formatter.INumberFormatter)formatter).format(getDouble());
                         }
                         else if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY)
                         {
-                            text = ((dramevel.ip.bi.@base.service.formatter.ICalendarDayFormatter)formatter).format(getDate());
+                            value = ((dramevel.ip.bi.@base.service.formatter.ICalendarDayFormatter)formatter).format(getDate());
                         }
                         else if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME)
                         {
-                            text = ((dramevel.ip.bi.@base.service.formatter.IDateTimeFormatter)formatter).format(getDate());
+                            value = ((dramevel.ip.bi.@base.service.formatter.IDateTimeFormatter)formatter).format(getDate());
                         }
                         else if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN)
                         {
-                            text = ((dramevel.ip.bi.@base.service.formatter.ITimeSpanFormatter)formatter).format(getTimeSpan());
+                            value = ((dramevel.ip.bi.@base.service.formatter.ITimeSpanFormatter)formatter).format(getTimeSpan());
                         }
                         else
                         {
-                            text = providerMember.getName();
+                            value = providerMember.getName();
                         }
                     }
 
@@ -142,12 +142,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
             // Callers always get a string back from this method; a null result from a provider or
             // formatter becomes an empty string.
-            if (text == null)
+            if (value == null)
             {
                 return "";
             }
 
-            return text;
+            return value;
         }
 
         public virtual dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType getKeyType()
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual string getText()
         {
-            var text = providerMember.getText();
+            var result = providerMember.getText();
             // Members whose key type is not REGULAR_KEY skip the presentation fallback chain
             // below. When the property is on (the default), a missing text falls back to the
             // internal name; when it is off, the result is an empty string.
@@ -178,12 +178,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 var properties = getInfoObject().getSelector().getApplication().getProperties();
                 if (properties.getBooleanValue("SHOW_INTERNAL_TEXT_FOR_NULL_AND_EMPTY_MEMBERS", true))
                 {
-                    if (text == null)
+                    if (result == null)
                     {
-                        text = getName();
+                        result = getName();
                     }
 
-                    return text;
+                    return result;
                 }
                 else
                 {
@@ -195,88 +195,88 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             // and only if the info object offers that presentation. The order sets priority: text
             // variants come first, then display keys, then keys, and the raw name last. For
             // example, a member with no text and only KEY offered ends up with getValue(KEY).
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT))
                 {
                     // getValue can route through extensions, so a text supplied by an extension
                     // can win here even when the provider gives none.
-                    text = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
+                    result = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
                 }
             }
 
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.LONG_TEXT))
                 {
-                    text = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.LONG_TEXT);
+                    result = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.LONG_TEXT);
                 }
             }
 
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.MIDDLE_TEXT))
                 {
-                    text = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.MIDDLE_TEXT);
+                    result = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.MIDDLE_TEXT);
                 }
             }
 
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.SHORT_TEXT))
                 {
-                    text = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.SHORT_TEXT);
+                    result = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.SHORT_TEXT);
                 }
             }
 
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_MIXED_COMPOUNDMENT))
                 {
-                    text = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_MIXED_COMPOUNDMENT);
+                    result = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_MIXED_COMPOUNDMENT);
                 }
             }
 
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY))
                 {
-                    text = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY);
+                    result = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY);
                 }
             }
 
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_NOT_COMPOUND))
                 {
-                    text = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_NOT_COMPOUND);
+                    result = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_NOT_COMPOUND);
                 }
             }
 
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY))
                 {
-                    text = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY);
+                    result = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY);
                 }
             }
 
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY_NOT_COMPOUND))
                 {
-                    text = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY_NOT_COMPOUND);
+                    result = getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY_NOT_COMPOUND);
                 }
             }
 
             // This is the last resort, so a null result is possible only when the name itself is
             // null.
-            if (text == null || pritatix.lang.String.instancehelper_length(text) == 0)
+            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
             {
-                text = getName();
+                result = getName();
             }
 
-            return text;
+            return result;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

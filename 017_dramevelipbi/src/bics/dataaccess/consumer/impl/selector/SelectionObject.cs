@@ -287,23 +287,23 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		})]
 		private void resolveProperty(Map map, string key)
 		{
-			string text = (string)map.get((object)key);
-			if (text != null && String.instancehelper_length(text) > 0)
+			string propertyValue = (string)map.get((object)key);
+			if (propertyValue != null && String.instancehelper_length(propertyValue) > 0)
 			{
 				// The prefix check runs on an upper-cased copy, so the environment or property
 				// name taken from it is upper-cased too. A lower-case environment variable can
 				// never be matched this way.
-				string text2 = String.instancehelper_toUpperCase(text, Locale.ENGLISH);
-				if (String.instancehelper_startsWith(text2, MAGIC_EXIT_PREFIX))
+				string upper = String.instancehelper_toUpperCase(propertyValue, Locale.ENGLISH);
+				if (String.instancehelper_startsWith(upper, MAGIC_EXIT_PREFIX))
 				{
-					string value = String.instancehelper_substring(text2, String.instancehelper_length(MAGIC_EXIT_PREFIX));
-					text = System2.getenv(value);
-					if (text == null)
+					string value = String.instancehelper_substring(upper, String.instancehelper_length(MAGIC_EXIT_PREFIX));
+					propertyValue = System2.getenv(value);
+					if (propertyValue == null)
 					{
-						text = getProperties().getStringValue(value);
+						propertyValue = getProperties().getStringValue(value);
 					}
 				}
-				if (text != null)
+				if (propertyValue != null)
 				{
 					// Resolves one connection property in place. A value that begins with the
 					// prefix, compared case-insensitively, is replaced by the environment variable
@@ -313,27 +313,27 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 					// and only the part before it is kept under the key. The kept value is always
 					// stored upper-cased. For example "Q1@A=1;B" stores "Q1" under the key, adds
 					// "A"="1", and adds "B" with a null value.
-					int num = String.instancehelper_indexOf(text, 64);
-					if (num != -1)
+					int atIndex = String.instancehelper_indexOf(propertyValue, 64);
+					if (atIndex != -1)
 					{
-						string s = String.instancehelper_substring(text, num + 1);
+						string s = String.instancehelper_substring(propertyValue, atIndex + 1);
 						StringTokenizer stringTokenizer = new StringTokenizer(s, ";");
 						HashMap hashMap = new HashMap();
 						while (stringTokenizer.hasMoreTokens())
 						{
-							string text3 = stringTokenizer.nextToken();
+							string token = stringTokenizer.nextToken();
 							// Code 61 is '='. Both the key and the value are trimmed. A token with
 							// no '=' is stored whole, untrimmed, with a null value.
-							int num2 = String.instancehelper_indexOf(text3, 61);
-							if (num2 != -1)
+							int equalsIndex = String.instancehelper_indexOf(token, 61);
+							if (equalsIndex != -1)
 							{
-								string key2 = String.instancehelper_trim(String.instancehelper_substring(text3, 0, num2));
-								string value2 = String.instancehelper_trim(String.instancehelper_substring(text3, num2 + 1));
+								string key2 = String.instancehelper_trim(String.instancehelper_substring(token, 0, equalsIndex));
+								string value2 = String.instancehelper_trim(String.instancehelper_substring(token, equalsIndex + 1));
 								((Map)hashMap).put((object)key2, (object)value2);
 							}
 							else
 							{
-								((Map)hashMap).put((object)text3, (object)null);
+								((Map)hashMap).put((object)token, (object)null);
 							}
 						}
 						// The options are merged into the same map that is being resolved, so an
@@ -341,12 +341,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 						// why the caller resolves "QUERY" before "VIEW" and only then reads
 						// "VIEW".
 						map.putAll((Map)hashMap);
-						text = String.instancehelper_substring(text, 0, num);
+						propertyValue = String.instancehelper_substring(propertyValue, 0, atIndex);
 					}
 					// An empty result after the prefix lookup still reaches here and is stored as
 					// an empty string. Only a null lookup result leaves the original entry
 					// unchanged.
-					map.put((object)key, (object)String.instancehelper_toUpperCase(text, Locale.ENGLISH));
+					map.put((object)key, (object)String.instancehelper_toUpperCase(propertyValue, Locale.ENGLISH));
 				}
 			}
 		}
@@ -382,14 +382,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			IQueryViewStateEditorFactory factory = QueryViewStateEditorFactoryContainer.INSTANCE.getFactory();
 			IQueryViewStateEditor queryViewStateEditor = factory.createQueryViewStateEditor(xml);
 			string documentVersion;
-			int num;
-			int num2;
+			int major;
+			int minor;
 			try
 			{
 				documentVersion = queryViewStateEditor.getDocumentVersion();
 				string[] array = String.instancehelper_split(documentVersion, "\\.");
-				num = Integer.parseInt(array[0]);
-				num2 = Integer.parseInt(array[1]);
+				major = Integer.parseInt(array[0]);
+				minor = Integer.parseInt(array[1]);
 			}
 			catch (NullPointerException)
 			{
@@ -403,11 +403,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			{
 				return xml;
 			}
-			if (num > 3)
+			if (major > 3)
 			{
 				return xml;
 			}
-			if (num == 3 && num2 >= 1)
+			if (major == 3 && minor >= 1)
 			{
 				return xml;
 			}
@@ -467,8 +467,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 				// A non-empty "VIEW" takes the view path: the stored view supplies the provider
 				// properties, the system alias and the consumer view reader. Without it, the
 				// consumer's own properties, names and view XML are used directly.
-				string text = (string)map.get((object)"VIEW");
-				if (text != null && String.instancehelper_length(text) > 0)
+				string viewName = (string)map.get((object)"VIEW");
+				if (viewName != null && String.instancehelper_length(viewName) > 0)
 				{
                     var serviceDescriptionLocal = (IViewPersistenceServiceDescription)IViewPersistenceService.SERVICE_TYPE.createServiceDescription(getSessionAnchor());
                     serviceDescriptionLocal.setSystemAlias(systemAlias);
@@ -492,7 +492,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 						// The view XML is written into the byte buffer as a side effect of
 						// getView. That buffer is the only source for the view definition below
 						// when the service description carries no reader of its own.
-						view = service.getView(text, byteArrayOutputStream);
+						view = service.getView(viewName, byteArrayOutputStream);
 						// The persistence service is released only after a successful read. When
 						// getView throws, the IOException is wrapped with the view name and the
 						// release is skipped.
@@ -502,7 +502,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 					{
 						throw new BicsBaseRuntimeException("GetViewIOException", new object[]
 						{
-							text
+							viewName
 						}, ex);
 					}
 					if (view == null)
@@ -521,7 +521,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 						// "VIEW" and "VIEW_TEXT" are written back only when the stored view XML
 						// was used. This keeps the resolved view name even if resolveProperty
 						// rewrote the entry.
-						map.put("VIEW", text);
+						map.put("VIEW", viewName);
 						map.put("VIEW_TEXT", view.getText());
 					}
 					else
@@ -792,12 +792,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 				{
 					this.providerServiceDescription = null;
 				}
-				string text = null;
+				string systemAlias = null;
 				if (this.getSystemDescription() != null)
 				{
-					text = this.getSystemDescription().getSystemAlias();
+					systemAlias = this.getSystemDescription().getSystemAlias();
 				}
-				IProviderSelectorServiceDescriptionGeneric providerSelectorServiceDescriptionGeneric = this.createProviderServiceDescription(text, internalServiceDescription);
+				IProviderSelectorServiceDescriptionGeneric providerSelectorServiceDescriptionGeneric = this.createProviderServiceDescription(systemAlias, internalServiceDescription);
 				// This passes the field rather than the local result. On a fresh build both are
 				// the same object. When the build failed, the field may be null, and that call
 				// happens before the null check below.
@@ -869,7 +869,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 					if (variableContainer != null && variableContainer is IVariableContainer && this.preparationStepServiceForProvider.getPreparationExecutor() is PreparationServiceExecutor)
 					{
 						preparationServiceExecutor = (PreparationServiceExecutor)this.preparationStepServiceForProvider.getPreparationExecutor();
-						this.internalVariableProcessor = preparationServiceExecutor.getExternalVariableContainer(text);
+						this.internalVariableProcessor = preparationServiceExecutor.getExternalVariableContainer(systemAlias);
 					}
 				}
 				// The preparation step is dropped once used, so a later isApplicable cannot reuse
@@ -1072,10 +1072,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		})]
 		private void setDefaultStateByXml(InputStream inputStream, bool readOnly)
 		{
-			bool flag = readOnly;
+			bool isReadOnly = readOnly;
 			IStatisticEvent statisticEvent = this.startProfilingEvent("SelectionObject: Default State Deserialization");
 			IDomReader reader = DomReaderWriterFactory.createDomReader(this.getSessionAnchor(), inputStream, true, true, "BICS_VIEW");
-			this.readStateFromDom(reader, flag);
+			this.readStateFromDom(reader, isReadOnly);
 			this.endStatisticEvent(statisticEvent);
 		}
 		
@@ -1653,10 +1653,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		})]
 		public bool readStateFromDom(IDomReader domReader, bool defaultState)
 		{
-			int flag = defaultState ? 1 : 0;
+			int isDefault = defaultState ? 1 : 0;
 			IStatisticEvent statisticEvent = this.startProfilingEvent("SelectionObject: Read State Into Dom");
 			var stateDomParser = (IStateDomParser)IStateDomParser.FACTORY.instantiateObject(this.getSessionAnchor());
-			bool result = stateDomParser.parseSelector((ISelector)this, domReader, flag != 0);
+			bool result = stateDomParser.parseSelector((ISelector)this, domReader, isDefault != 0);
 			this.endStatisticEvent(statisticEvent);
 			return result;
 		}
@@ -1670,15 +1670,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void synchronizeServerStateInternal(bool allowNotExistingValues, bool preparationMode, bool validateState)
 		{
-			int flag = allowNotExistingValues ? 1 : 0;
-			int flag1 = validateState ? 1 : 0;
-			int flag2 = preparationMode ? 1 : 0;
-			this.validateStateAllowNotExistingValues(flag != 0);
-			if (flag1 != 0)
+			int allowMissing = allowNotExistingValues ? 1 : 0;
+			int validateRequested = validateState ? 1 : 0;
+			int preparing = preparationMode ? 1 : 0;
+			this.validateStateAllowNotExistingValues(allowMissing != 0);
+			if (validateRequested != 0)
 			{
 				this.optimizeHierarchy();
 			}
-			if (flag2 == 0 && this.providerSelector is IProviderServerSynchronizationSupport)
+			if (preparing == 0 && this.providerSelector is IProviderServerSynchronizationSupport)
 			{
 				((IProviderServerSynchronizationSupport)this.providerSelector).synchronizeServerState();
 			}
@@ -1691,9 +1691,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool validateStateAllowNotExistingValues(bool allowNotExistingValues)
 		{
-			int flag = allowNotExistingValues ? 1 : 0;
+			int allowMissing = allowNotExistingValues ? 1 : 0;
 			int flag1;
-			if (flag != 0)
+			if (allowMissing != 0)
 			{
 				flag1 = 0;
 			}
@@ -1701,7 +1701,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			{
 				flag1 = 1;
 			}
-			return this.validateStateInternal(flag1 != 0, flag != 0);
+			return this.validateStateInternal(flag1 != 0, allowMissing != 0);
 		}
 		
 		[LineNumberTable(new byte[]
@@ -1747,8 +1747,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		})]
 		private bool validateStateInternal(bool resetDynamicState, bool allowNotExistingValues)
 		{
-			int flag = resetDynamicState ? 1 : 0;
-			int flag2 = allowNotExistingValues ? 1 : 0;
+			int resetDynamic = resetDynamicState ? 1 : 0;
+			int allowMissing = allowNotExistingValues ? 1 : 0;
 			if (!this.stateValidated)
 			{
 				int num = 0;
@@ -1770,9 +1770,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 								int num3 = num;
 								IComponentList component2 = component;
 								ISelectionCapabilities selectionStateCapabilities = characteristic.getSelectionStateCapabilities();
-								int num4 = flag;
+								int num4 = resetDynamic;
 								int num5;
-								if (flag2 != 0)
+								if (allowMissing != 0)
 								{
 									num5 = 0;
 								}
@@ -1782,7 +1782,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 								}
 								num = (num3 | (((IComponent)component2).validate(selectionStateCapabilities, num4 != 0, num5 != 0) ? 1 : 0));
 								// Inside the size check above this term is always 0, so the
-								// empty-state flag does not come from this line.
+								// empty-state resetDynamic does not come from this line.
 								num2 |= ((((List)componentList2.getComponents()).size() != 0) ? 0 : 1);
 							}
 						}
@@ -2379,16 +2379,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			IBIResourceList documents = this.getDocuments();
 			if (documents != null)
 			{
-				int num;
+				int hasDocs;
 				if (documents.size() > 0)
 				{
-					num = 1;
+					hasDocs = 1;
 				}
 				else
 				{
-					num = 0;
+					hasDocs = 0;
 				}
-				return (byte)num != 0;
+				return (byte)hasDocs != 0;
 			}
 			return this.documentApplicationManagerService != null && this.documentApplicationManagerService.hasAssignedDocumentApplication((IQueryView)this);
 		}
@@ -3072,18 +3072,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		})]
 		public virtual bool prepareForEvent(PreparationEvent preparationEvent, IPreparationContext context)
 		{
-			int num = 0;
+			int prepared = 0;
 			if (preparationEvent == PreparationEvent.SERVICE_IS_APPLICABLE)
 			{
 				if (this.providerSelector == null)
 				{
-					string text = null;
+					string systemAlias = null;
 					if (this.getSystemDescription() != null)
 					{
-						text = this.getSystemDescription().getSystemAlias();
+						systemAlias = this.getSystemDescription().getSystemAlias();
 					}
 					ISelectorServiceDescriptionGeneric internalServiceDescription = this.getInternalServiceDescription();
-					IProviderSelectorServiceDescriptionGeneric providerSelectorServiceDescriptionGeneric = this.createProviderServiceDescription(text, internalServiceDescription);
+					IProviderSelectorServiceDescriptionGeneric providerSelectorServiceDescriptionGeneric = this.createProviderServiceDescription(systemAlias, internalServiceDescription);
 					if (providerSelectorServiceDescriptionGeneric != null)
 					{
 						PreparationServiceExecutor preparationServiceExecutor = null;
@@ -3108,7 +3108,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 						{
 							providerSelectorServiceDescriptionGeneric.setVariableContainer(((IServiceWithVariablesDescription)internalServiceDescription).getVariableContainer());
 						}
-						num = 1;
+						prepared = 1;
 					}
 				}
 			}
@@ -3117,10 +3117,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 				IPreparationSupport preparationSupport = (IPreparationSupport)this.providerSelector;
 				if (preparationSupport.supportsPreparation())
 				{
-					num = (preparationSupport.prepareForEvent(preparationEvent, context) ? 1 : 0);
+					prepared = (preparationSupport.prepareForEvent(preparationEvent, context) ? 1 : 0);
 				}
 			}
-			return num != 0;
+			return prepared != 0;
 		}
 		
 		[LineNumberTable(2526)]

@@ -352,12 +352,12 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
         [LineNumberTable(new byte[] {159, 121, 99, 103, 123, 139})]
         public static ISortingInternal createSorting(IInfoObjectBase infoObject, PresentationType presentationType, IAttributeContainer baseObject, IProviderSorting providerSorting, bool sortByHierarchy)
         {
-            int num = sortByHierarchy ? 1 : 0;
+            int byHierarchy = sortByHierarchy ? 1 : 0;
             ISessionAnchor sessionAnchor = infoObject.getSessionAnchor();
             // Instances come from the object factory for the info object's session and are set up
             // right after creation.
             ISortingInternal sorting = (ISortingInternal)ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(Sorting).TypeHandle));
-            sorting.setupSorting(infoObject, presentationType, baseObject, providerSorting, num != 0);
+            sorting.setupSorting(infoObject, presentationType, baseObject, providerSorting, byHierarchy != 0);
             return sorting;
         }
 
@@ -366,7 +366,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 			101, 183, 113, 145, 107, 107, 197, 139, 107, 139})]
         virtual public void setupSorting(IInfoObjectBase infoObject, PresentationType presentationType, IAttributeContainer baseObject, IProviderSorting providerSorting, bool sortByHierarchy)
         {
-            int num = sortByHierarchy ? 1 : 0;
+            int byHierarchy = sortByHierarchy ? 1 : 0;
             this.baseObject = baseObject;
             baseInfoObject = infoObject;
             this.presentationType = presentationType;
@@ -413,7 +413,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
                     currentDirection = this.providerSorting.getDirection();
                 }
             }
-            else if (num != 0)
+            else if (byHierarchy != 0)
             {
                 // Without a provider, hierarchy sorting is chosen when requested, and default
                 // sorting otherwise.
@@ -632,10 +632,10 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
         [LineNumberTable(new byte[] {159, 18, 163, 113, 162, 107, 162})]
         virtual public bool isConsumerSortingRequired(bool checkPredefinedMembers)
         {
-            int num = checkPredefinedMembers ? 1 : 0;
+            int checkPredefined = checkPredefinedMembers ? 1 : 0;
             // A predefined order forces consumer sorting only when the caller asks for it to be
             // checked.
-            if (num != 0 && hasPredefinedMembersOrder())
+            if (checkPredefined != 0 && hasPredefinedMembersOrder())
             {
                 return true;
             }
@@ -709,10 +709,10 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
         
         virtual public void setInDeserialization(bool inDeserialization)
         {
-            int num = inDeserialization ? 1 : 0;
+            int deserializing = inDeserialization ? 1 : 0;
             // While set, supportsSortBySelection keeps a restored SELECTION type from falling back
             // to DEFAULT.
-            inReadStateFromDom = num != 0;
+            inReadStateFromDom = deserializing != 0;
         }
     }
 }

@@ -66,10 +66,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies
             // from the static constructor before any other static setup.
             if (instances == null)
             {
-                object obj = new TreeMap();
+                object created = new TreeMap();
                 // The cast check keeps the type safe; a TreeMap that is not a Map is reported as a
                 // class change error.
-                Map map = (object) (obj) is Map ? (Map) obj : null;
+                Map map = (object) (created) is Map ? (Map) created : null;
                 if (map == null)
                 {
                     throw new IncompatibleClassChangeError("bali.util.Map");

@@ -99,8 +99,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                 pritatix.util.Iterator it = vars.iterator();
                 while (it.hasNext())
                 {
-                    dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable obj = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable)(object)it.next());
-                    this.variables.add(((object)dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable.DtVariable.createVariable(this.getCube(), obj)));
+                    dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable providerVariable = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable)(object)it.next());
+                    this.variables.add(((object)dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable.DtVariable.createVariable(this.getCube(), providerVariable)));
                 }
                 this.variables.setLocked(true);
             }
@@ -480,10 +480,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                 pritatix.util.Iterator it = this.variables.iterator();
                 while (it.hasNext())
                 {
-                    dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.variable.IDtVariable obj = ((dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.variable.IDtVariable)(object)it.next());
-                    if (obj.isInputEnabled())
+                    dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.variable.IDtVariable variable = ((dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.variable.IDtVariable)(object)it.next());
+                    if (variable.isInputEnabled())
                     {
-                        var.add(((object)(obj)));
+                        var.add(((object)(variable)));
                     }
                 }
                 if (!var.isEmpty())
@@ -581,7 +581,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         {
             // True as soon as any provider variable lists at least one dependency. The whole list
             // is still traversed.
-            int num = 0;
+            int hasDependency = 0;
             pritatix.util.List orderedVariables = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getVariablesOrderedByDependency();
             pritatix.util.Iterator iterator = orderedVariables.iterator();
             while (iterator.hasNext())
@@ -590,10 +590,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                 if (((dtVariablePro.getDependingOnList() != null) 
                             && (dtVariablePro.getDependingOnList().size() > 0)))
                 {
-                    num = 1;
+                    hasDependency = 1;
                 }
             }
-            return num != 0;
+            return hasDependency != 0;
         }
         
         

@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			checkSupportedAttribute(element);
 			// The provider object is read before the list changes, so a failing cast leaves both
 			// lists untouched.
-			IProviderDtAttribute obj = (IProviderDtAttribute)((DtObject)(DtAttribute)element).getProviderObject();
+			IProviderDtAttribute providerAttribute = (IProviderDtAttribute)((DtObject)(DtAttribute)element).getProviderObject();
 			DtAttribute dtAttribute = (DtAttribute)base.@set(index, element);
 			// A null result means no element was replaced, so there is no provider entry to
 			// remove.
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			}
 			// The provider list gets the new entry appended whatever index was used, so its order
 			// can differ from this list.
-			providerRequestedAttributes.@add(obj);
+			providerRequestedAttributes.@add(providerAttribute);
 			return dtAttribute;
 		}
 
@@ -82,8 +82,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			checkSupportedAttribute(element);
 			// The base insert runs first, so if it throws, the provider list is not changed.
 			base.@add(index, element);
-			IProviderDtAttribute obj = (IProviderDtAttribute)((DtObject)(DtAttribute)element).getProviderObject();
-			providerRequestedAttributes.@add(obj);
+			IProviderDtAttribute providerAttribute = (IProviderDtAttribute)((DtObject)(DtAttribute)element).getProviderObject();
+			providerRequestedAttributes.@add(providerAttribute);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,10 +94,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		public bool @add(IDtAttribute element)
 		{
 			checkSupportedAttribute(element);
-			IProviderDtAttribute obj = (IProviderDtAttribute)((DtObject)(DtAttribute)element).getProviderObject();
+			IProviderDtAttribute providerAttribute = (IProviderDtAttribute)((DtObject)(DtAttribute)element).getProviderObject();
 			// The provider entry is appended before the base add; the base add moves a duplicate
 			// by remove(int) below, which also drops the earlier provider entry.
-			providerRequestedAttributes.@add(obj);
+			providerRequestedAttributes.@add(providerAttribute);
 			return base.@add(element);
 		}
 
@@ -162,8 +162,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		{
 			// Rejects unsupported objects before either list is changed.
 			checkSupportedAttribute(@object);
-			IProviderDtAttribute obj = (IProviderDtAttribute)((DtObject)(DtAttribute)@object).getProviderObject();
-			providerRequestedAttributes.remove(obj);
+			IProviderDtAttribute providerAttribute = (IProviderDtAttribute)((DtObject)(DtAttribute)@object).getProviderObject();
+			providerRequestedAttributes.remove(providerAttribute);
 			return base.remove(@object);
 		}
 

@@ -169,8 +169,8 @@ private RegularTransientHierarchyDefinition myDefinition;
                     this.children.@add(o);
                 }
             // With no parent, the node is not inserted anywhere and stays detached.
-            bool flag5 = parentNode == null;
-            if (!flag5) {
+            bool isRoot = parentNode == null;
+            if (!isRoot) {
                 // The position stays -1 when there is no preceding node or when that node is not
                 // among the parent's children, so the new node goes in at index 0. Otherwise it
                 // goes in right after the preceding node, e.g. after index 2 it is inserted at 3.
@@ -304,8 +304,8 @@ public virtual pritatix.util.List getChildren() {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
                 elements.@add(
                     (pritatix.lang.Object)childItem);
-                bool flag = !childItem.hasChildren();
-                if (!flag) {
+                bool isLeaf = !childItem.hasChildren();
+                if (!isLeaf) {
                     elements.addAll((pritatix.util.Collection)
                         childItem.getElementsRecursively());
                 }
@@ -317,13 +317,13 @@ public virtual pritatix.util.List getChildren() {
         [LineNumberTable((ushort)287)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool hasChildren() {
-            bool flag = true;
+            bool isEmpty = true;
             if (this.children != null) {
                 if (!this.children.isEmpty()) {
-                    flag = false;
+                    isEmpty = false;
                 }
             }
-            return !flag;
+            return !isEmpty;
         }
         
         [LineNumberTable((ushort)375)]
@@ -368,8 +368,8 @@ public virtual pritatix.util.List getChildren() {
             pritatix.util.Iterator iterator = this.children.iterator();
             IRegularTransientHierarchyNode node;
             do {
-                bool flag = !iterator.hasNext();
-                if (!flag) {
+                bool exhausted = !iterator.hasNext();
+                if (!exhausted) {
                     node = (IRegularTransientHierarchyNode)iterator.next();
                     continue;
                 }
@@ -452,9 +452,9 @@ public virtual pritatix.util.List getChildren() {
         public virtual int getChildPosition(IRegularTransientHierarchyNode precedingNode) {
             if (precedingNode != null) {
                 for (int i = 0; i < this.children.size(); i++) {
-                    bool flag2 = ((IRegularTransientHierarchyNode)this.children.@get(i))
+                    bool matches = ((IRegularTransientHierarchyNode)this.children.@get(i))
                         .Equals((pritatix.lang.Object)precedingNode);
-                    if (flag2) {
+                    if (matches) {
                         return i;
                     }
                 }

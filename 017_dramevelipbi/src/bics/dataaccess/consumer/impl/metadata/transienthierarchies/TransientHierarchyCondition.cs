@@ -134,9 +134,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 		public virtual void setRestrictionOnLeaves(bool restrictToLeaves)
 		{
 			// Local and provider flags are set together so both report the same restriction.
-			int num = restrictToLeaves ? 1 : 0;
-			this.restrictedToLeaves = (num != 0);
-			this.providerCondition.setRestrictionOnLeaves(num != 0);
+			int leavesOnly = restrictToLeaves ? 1 : 0;
+			this.restrictedToLeaves = (leavesOnly != 0);
+			this.providerCondition.setRestrictionOnLeaves(leavesOnly != 0);
 		}
 
 		private int levelRestriction;

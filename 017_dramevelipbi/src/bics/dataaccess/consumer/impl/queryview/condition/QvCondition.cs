@@ -267,16 +267,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		{
 			// An unchangeable condition from the query design with no data cell terms is forced
 			// inactive, whatever the caller asks for.
-			int num = active ? 1 : 0;
+			int activate = active ? 1 : 0;
 			if (!isChangeable() && !hasValidTerms())
 			{
-				num = 0;
+				activate = 0;
 			}
 			// The event fires only on a real change, so repeated calls with the same value stay
 			// silent.
-			if (this.active != (num != 0))
+			if (this.active != (activate != 0))
 			{
-				this.active = (num != 0);
+				this.active = (activate != 0);
 				// Deactivating also resets the backend state to INACTIVE; activating does not set
 				// ACTIVE, which only happens once a bound provider condition reports it was
 				// applied.
@@ -315,7 +315,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		[LineNumberTable(new byte[] { 106, 130, 107, 102, 172, 101, 140, 139, 232, 59, 232, 73, 101, 114, 2, 232, 69 })]
 		public virtual bool removeInvalidTerms()
 		{
-			int num = 0;
+			int removed = 0;
 			if (dataCellConditions != null)
 			{
 				// Matches are gathered first and removed after the loop, so the list is never
@@ -333,11 +333,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 				while (!stack.empty())
 				{
 					dataCellConditions.remove(stack.pop());
-					num = 1;
+					removed = 1;
 				}
 			}
 			// True only when at least one term without a data cell was removed.
-			return num != 0;
+			return removed != 0;
 		}
 
 		[LineNumberTable(new byte[] { 109, 172, 107 })]
@@ -417,10 +417,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 			// the current state is kept, not set back to INACTIVE.
 			if (providerConditions != null)
 			{
-				int num;
-				if ((num = providerConditions.size()) > 0)
+				int count;
+				if ((count = providerConditions.size()) > 0)
 				{
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < count; i++)
 					{
 						IProviderQvCondition iProviderQvCondition = (IProviderQvCondition)providerConditions.get(i);
 						if (iProviderQvCondition.isApplied())
@@ -735,9 +735,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		})]
 		public virtual void setHierarchyLeafRestriction(IQvCharacteristic characteristic, bool restrictToLeaves)
 		{
-			int num = restrictToLeaves ? 1 : 0;
+			int leavesOnly = restrictToLeaves ? 1 : 0;
 			// Clearing the leaf restriction skips the support check and raises no event.
-			if (num == 0)
+			if (leavesOnly == 0)
 			{
 				if (characteristicLeafRestriction != null)
 				{

@@ -130,8 +130,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.currencytransla
 				Iterator iterator = providerCurrencies.iterator();
 				while (iterator.hasNext())
 				{
-					object obj = iterator.next();
-					((IModifiableList)this.currencies).add(new QvTargetCurrency((IProviderQvTargetCurrency)obj));
+					object element = iterator.next();
+					((IModifiableList)this.currencies).add(new QvTargetCurrency((IProviderQvTargetCurrency)element));
 				}
 				// Locking after filling keeps callers from changing the shared cached list through
 				// the returned reference.
@@ -170,8 +170,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.currencytransla
 				Iterator iterator = providerModes.iterator();
 				while (iterator.hasNext())
 				{
-					object obj = iterator.next();
-					((IModifiableList)this.modes).add(new QvCurrencyTranslationMode(this, (IProviderQvCurrencyTranslationMode)obj));
+					object element = iterator.next();
+					((IModifiableList)this.modes).add(new QvCurrencyTranslationMode(this, (IProviderQvCurrencyTranslationMode)element));
 				}
 				// Locked for the same reason as the currency list; every mode is built with this
 				// setting as its owner.

@@ -421,9 +421,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 					{
 						// A leaf under a node counts as one level deeper than its parent. For
 						// example, a parent at level 2 places the leaf at level 3.
-						int num = tupleElement.getParent().getCharacteristicMember().getNode().getLevel()
+						int parentLevel = tupleElement.getParent().getCharacteristicMember().getNode().getLevel()
 							.getLevelNumber() + 1;
-						result = ((num == level.getLevelNumber()) ? 1 : 0);
+						result = ((parentLevel == level.getLevelNumber()) ? 1 : 0);
 					}
 					// The value filter only narrows a member that already matched on level.
 					if (result != 0 && selection != null)

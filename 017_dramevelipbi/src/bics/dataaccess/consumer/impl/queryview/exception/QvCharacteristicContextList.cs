@@ -78,30 +78,30 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (((object)exception.getDefaultCharacteristicContextOperator() == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.CharacteristicContextOperator.RESULT))
 			{
 				IUnmodifiableList selectableCharacteristicsExt = exception.getQueryView().getSelectableCharacteristicsExt();
-				// Marks which selectable characteristics already have an explicit context; num
+				// Marks which selectable characteristics already have an explicit context; remaining
 				// counts those left. Example: 6 selectable, 2 explicit gives an array of 4.
 				bool[] array = new bool[selectableCharacteristicsExt.size()];
 				iterator = ((ModifiableList)this).iterator();
-				int num = selectableCharacteristicsExt.size();
+				int remaining = selectableCharacteristicsExt.size();
 				while (iterator.hasNext())
 				{
 					// A context whose characteristic is not selectable is skipped, so it does not
-					// reduce num.
-					int num2 = selectableCharacteristicsExt.indexOf((object)((QvCharacteristicContext)iterator.next()).getCharacteristic());
-					if (num2 >= 0)
+					// reduce remaining.
+					int index = selectableCharacteristicsExt.indexOf((object)((QvCharacteristicContext)iterator.next()).getCharacteristic());
+					if (index >= 0)
 					{
-						array[num2] = true;
-						num--;
+						array[index] = true;
+						remaining--;
 					}
 				}
 				// Rebuilt on every call, so earlier defaults are discarded. Structures are skipped
 				// below, so the array may hold null slots after defaultCharacteristicContextSize;
 				// always bound loops by that size, not the array length.
-				defaultCharacteristicContext = new QvCharacteristicContext[num];
+				defaultCharacteristicContext = new QvCharacteristicContext[remaining];
 				defaultCharacteristicContextSize = 0;
 				int i = 0;
-				int num3 = selectableCharacteristicsExt.size();
-				while (i < num3)
+				int count = selectableCharacteristicsExt.size();
+				while (i < count)
 				{
 					if (!array[i])
 					{
@@ -117,14 +117,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 					}
 					i++;
 				}
-				int num4 = 0;
-				while (num4 < defaultCharacteristicContextSize)
+				int contextIndex = 0;
+				while (contextIndex < defaultCharacteristicContextSize)
 				{
-					if (!defaultCharacteristicContext[num4].checkSelectionSpace())
+					if (!defaultCharacteristicContext[contextIndex].checkSelectionSpace())
 					{
 						return false;
 					}
-					num4++;
+					contextIndex++;
 				}
 			}
 			return true;
@@ -145,8 +145,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			}
 			// Uses the defaults from the last checkSelectionSpace; before that call the size is 0
 			// and this loop does nothing.
-			int num = defaultCharacteristicContextSize;
-			for (int i = 0; i < num; i++)
+			int count = defaultCharacteristicContextSize;
+			for (int i = 0; i < count; i++)
 			{
 				if (!defaultCharacteristicContext[i].checkSelectionState())
 				{
@@ -180,8 +180,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (((object)exception.getDefaultCharacteristicContextOperator() == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.CharacteristicContextOperator.RESULT))
 			{
 				int i = 0;
-				int num = defaultCharacteristicContextSize;
-				while (i < num)
+				int outerCount = defaultCharacteristicContextSize;
+				while (i < outerCount)
 				{
 					if (!defaultCharacteristicContext[i].checkListGeometry())
 					{
@@ -233,8 +233,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (((object)exception.getDefaultCharacteristicContextOperator() == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.CharacteristicContextOperator.RESULT))
 			{
 				int j = 0;
-				int num2 = defaultCharacteristicContextSize;
-				while (j < num2)
+				int innerCount = defaultCharacteristicContextSize;
+				while (j < innerCount)
 				{
 					if (defaultCharacteristicContext[j].memberCheckNecessary())
 					{
@@ -315,8 +315,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			Iterator iterator = ((ModifiableList)this).iterator();
 			while (iterator.hasNext())
 			{
-				object obj = iterator.next();
-				if (!((QvCharacteristicContext)obj).isWindowingCompatible())
+				object context = iterator.next();
+				if (!((QvCharacteristicContext)context).isWindowingCompatible())
 				{
 					return false;
 				}
@@ -377,7 +377,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void createInstance(string name, IStateDomParser parser, IDomReader domReader, bool defaultState)
 		{
-			int num = (defaultState ? 1 : 0);
+			int isDefault = (defaultState ? 1 : 0);
 			IQvCharacteristic characteristic = exception.getQueryView().getCharacteristic(name);
 			if (characteristic == null)
 			{
@@ -386,7 +386,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			// The context is parsed before add, so it is fully set up when add checks its
 			// exception.
 			QvCharacteristicContext qvCharacteristicContext = (QvCharacteristicContext)exception.createCharacteristicContext(characteristic);
-			parser.parseQvCharacteristicContext(qvCharacteristicContext, domReader, num != 0);
+			parser.parseQvCharacteristicContext(qvCharacteristicContext, domReader, isDefault != 0);
 			add(qvCharacteristicContext);
 		}
 

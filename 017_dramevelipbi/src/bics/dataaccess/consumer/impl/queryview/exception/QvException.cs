@@ -370,7 +370,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		/// </summary>
 		private bool applyThreshold(IRsDataCellInternal rsDataCell, QvThreshold threshold)
 		{
-			int num = 0;
+			int applies = 0;
 			if (this.structure1Context != null && this.structure1Context.hasTarget())
 			{
 				if (this.structure2Context != null && this.structure2Context.hasTarget())
@@ -401,11 +401,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 									if (this.applyAlertLevelToDataCells())
 									{
 										similarDataCell.setAlertThreshold(threshold, rsDataCell);
-										num = 1;
+										applies = 1;
 									}
 									if (this.applyThresholdToAxis(similarDataCell, rsDataCell, threshold))
 									{
-										num = 1;
+										applies = 1;
 									}
 									break;
 								}
@@ -415,11 +415,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 								if (this.applyAlertLevelToDataCells())
 								{
 									similarDataCell.setAlertThreshold(threshold, rsDataCell);
-									num = 1;
+									applies = 1;
 								}
 								if (this.applyThresholdToAxis(similarDataCell, rsDataCell, threshold))
 								{
-									num = 1;
+									applies = 1;
 								}
 							}
 						}
@@ -438,11 +438,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 							if (this.applyAlertLevelToDataCells())
 							{
 								similarDataCell2.setAlertThreshold(threshold, rsDataCell);
-								num = 1;
+								applies = 1;
 							}
 							if (this.applyThresholdToAxis(similarDataCell2, rsDataCell, threshold))
 							{
-								num = 1;
+								applies = 1;
 							}
 						}
 					}
@@ -460,11 +460,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 						if (this.applyAlertLevelToDataCells())
 						{
 							similarDataCell3.setAlertThreshold(threshold, rsDataCell);
-							num = 1;
+							applies = 1;
 						}
 						if (this.applyThresholdToAxis(similarDataCell3, rsDataCell, threshold))
 						{
-							num = 1;
+							applies = 1;
 						}
 					}
 				}
@@ -474,14 +474,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 				if (this.applyAlertLevelToDataCells())
 				{
 					rsDataCell.setAlertThreshold(threshold, rsDataCell);
-					num = 1;
+					applies = 1;
 				}
 				if (this.applyThresholdToAxis(rsDataCell, rsDataCell, threshold))
 				{
-					num = 1;
+					applies = 1;
 				}
 			}
-			return num != 0;
+			return applies != 0;
 		}
 
 		public virtual bool applyAlertLevelToDataCells()
@@ -499,14 +499,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			{
 				return false;
 			}
-			int num = 0;
+			int applies = 0;
 			if (this.targetAxis == QvExceptionConstants.AxisToApplyAlertLevels.ROWS || this.targetAxis == QvExceptionConstants.AxisToApplyAlertLevels.BOTH)
 			{
 				RsAxisTuple rsAxisTuple = (RsAxisTuple)rsDataCell1.getAxisTuple(Axis.ROWS);
 				if (rsAxisTuple != null)
 				{
 					rsAxisTuple.setAlertThreshold(threshold, rsDataCell2);
-					num = 1;
+					applies = 1;
 				}
 			}
 			if (this.targetAxis == QvExceptionConstants.AxisToApplyAlertLevels.COLUMNS || this.targetAxis == QvExceptionConstants.AxisToApplyAlertLevels.BOTH)
@@ -515,10 +515,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 				if (rsAxisTuple2 != null)
 				{
 					rsAxisTuple2.setAlertThreshold(threshold, rsDataCell2);
-					num = 1;
+					applies = 1;
 				}
 			}
-			return num != 0;
+			return applies != 0;
 		}
 
 		/// <summary>
@@ -541,16 +541,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			{
 				return false;
 			}
-			int num;
+			int supported;
 			if (qvDataCellInternal.supportsNativeListCalculation())
 			{
-				num = 0;
+				supported = 0;
 			}
 			else
 			{
-				num = 1;
+				supported = 1;
 			}
-			return num != 0;
+			return supported != 0;
 		}
 
 		public virtual IQueryView getQueryView()
@@ -569,10 +569,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		/// </summary>
 		public virtual void setActive(bool active)
 		{
-			int num = active ? 1 : 0;
-			if (num != (this.active ? 1 : 0))
+			int activate = active ? 1 : 0;
+			if (activate != (this.active ? 1 : 0))
 			{
-				if (num != 0 && !this.supportsEvaluationBeforeCalculation() && !this.evaluationAfterCalculation)
+				if (activate != 0 && !this.supportsEvaluationBeforeCalculation() && !this.evaluationAfterCalculation)
 				{
 					IMessage message = ((IMessageProducer)this.getQueryView().getMessageManagerBase()).createMessage(Level.INFO, ikvm.runtime.Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "evaluation_before_calculation_na", new object[]
 					{
@@ -582,11 +582,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 				}
 				else
 				{
-					this.active = num != 0;
+					this.active = activate != 0;
 					this.raiseEvent(EVENT_SET_ACTIVE, EventFactory.createMethodContext("setActive", new object[]
 					{
 						ikvm.runtime.Util.getClassFromTypeHandle(typeof(Boolean).TypeHandle),
-						Boolean.valueOf(num != 0)
+						Boolean.valueOf(activate != 0)
 					}));
 				}
 			}
@@ -824,14 +824,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		/// </summary>
 		public virtual void setEvaluationAfterCalculations(bool afterCalculations)
 		{
-			int num = afterCalculations ? 1 : 0;
+			int afterCalcs = afterCalculations ? 1 : 0;
 			if (this.fromQueryDesign)
 			{
 				throw new BicsBaseRuntimeException("UnsupportedOperation");
 			}
-			if (num != (this.evaluationAfterCalculation ? 1 : 0))
+			if (afterCalcs != (this.evaluationAfterCalculation ? 1 : 0))
 			{
-				if (this.active && !this.supportsEvaluationBeforeCalculation() && num == 0)
+				if (this.active && !this.supportsEvaluationBeforeCalculation() && afterCalcs == 0)
 				{
 					this.setActive(false);
 					IMessage message = ((IMessageProducer)this.getQueryView().getMessageManagerBase()).createMessage(Level.INFO, ikvm.runtime.Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "evaluation_before_calculation", new object[]
@@ -840,8 +840,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 					});
 					((IMessageProducer)this.getQueryView().getMessageManagerBase()).addMessage(message);
 				}
-				this.evaluationAfterCalculation = (num != 0);
-				this.raiseEvent(EVENT_SET_EVALUATION_AFTER_CALCS, Boolean.valueOf(num != 0));
+				this.evaluationAfterCalculation = (afterCalcs != 0);
+				this.raiseEvent(EVENT_SET_EVALUATION_AFTER_CALCS, Boolean.valueOf(afterCalcs != 0));
 			}
 		}
 
@@ -852,10 +852,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 
 		public virtual void setEvaluatedAfterScaling(bool evaluatedAfterScaling)
 		{
-			int num = evaluatedAfterScaling ? 1 : 0;
-			if ((this.evaluatedAfterScaling ? 1 : 0) != num)
+			int afterScaling = evaluatedAfterScaling ? 1 : 0;
+			if ((this.evaluatedAfterScaling ? 1 : 0) != afterScaling)
 			{
-				this.evaluatedAfterScaling = (num != 0);
+				this.evaluatedAfterScaling = (afterScaling != 0);
 				this.setChanged();
 			}
 		}
@@ -878,12 +878,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		/// </summary>
 		public virtual IQvDataCell getUniqueValueTypeDataCellContext()
 		{
-			int num = this.queryView.countStructures();
-			if (num == 0)
+			int structureCount = this.queryView.countStructures();
+			if (structureCount == 0)
 			{
 				return this.getUniqueDataCellContext();
 			}
-			if (num == 1)
+			if (structureCount == 1)
 			{
 				IQvStructureContext structureContext = this.getStructureContext(this.queryView.getStructure(0));
 				if (structureContext != null && !structureContext.isAllMembers())
@@ -897,19 +897,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 					IQvStructureMember structureMember = (IQvStructureMember)members.get(i);
 					array[i] = this.getQueryView().getDataCell(structureMember);
 				}
-				int num2 = 1;
+				int unique = 1;
 				ValueType valueType = null;
 				for (int j = 0; j < array.Length; j++)
 				{
 					IQvDataCell qvDataCell = array[j];
 					if (j > 0 && (object)valueType != (object)qvDataCell.getBaseValueType())
 					{
-						num2 = 0;
+						unique = 0;
 						break;
 					}
 					valueType = qvDataCell.getBaseValueType();
 				}
-				if (num2 != 0 && array.Length > 0)
+				if (unique != 0 && array.Length > 0)
 				{
 					return array[0];
 				}
@@ -917,7 +917,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			}
 			else
 			{
-				if (num == 2)
+				if (structureCount == 2)
 				{
 					return this.getUniqueDataCellContext();
 				}
@@ -930,12 +930,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		/// </summary>
 		public virtual IQvDataCell getUniqueScalingFactorDataCellContext()
 		{
-			int num = this.queryView.countStructures();
-			if (num == 0)
+			int structureCount = this.queryView.countStructures();
+			if (structureCount == 0)
 			{
 				return this.getUniqueDataCellContext();
 			}
-			if (num == 1)
+			if (structureCount == 1)
 			{
 				IQvStructureContext structureContext = this.getStructureContext(this.queryView.getStructure(0));
 				if (structureContext != null && !structureContext.isAllMembers())
@@ -949,19 +949,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 					IQvStructureMember structureMember = (IQvStructureMember)members.get(i);
 					array[i] = this.getQueryView().getDataCell(structureMember);
 				}
-				int num2 = 1;
+				int unique = 1;
 				int scalingFactor = 0;
 				for (int j = 0; j < array.Length; j++)
 				{
 					IQvDataCell qvDataCell = array[j];
 					if (j > 0 && scalingFactor != qvDataCell.getScalingFactor())
 					{
-						num2 = 0;
+						unique = 0;
 						break;
 					}
 					scalingFactor = qvDataCell.getScalingFactor();
 				}
-				if (num2 != 0 && array.Length > 0)
+				if (unique != 0 && array.Length > 0)
 				{
 					return array[0];
 				}
@@ -969,7 +969,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			}
 			else
 			{
-				if (num == 2)
+				if (structureCount == 2)
 				{
 					return this.getUniqueDataCellContext();
 				}
@@ -983,12 +983,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		/// </summary>
 		public virtual IQvDataCell getUniqueSignDataCellContext()
 		{
-			int num = this.queryView.countStructures();
-			if (num == 0)
+			int structureCount = this.queryView.countStructures();
+			if (structureCount == 0)
 			{
 				return this.getQueryView().getDataCell();
 			}
-			if (num == 1)
+			if (structureCount == 1)
 			{
 				List members = ((IInfoObjectMemberAccessor)this.getQueryView().getStructure(0)).getMembers();
 				IQvDataCell[] array = new IQvDataCell[members.size()];
@@ -997,7 +997,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 					IQvStructureMember structureMember = (IQvStructureMember)members.get(i);
 					array[i] = this.getQueryView().getDataCell(structureMember);
 				}
-				int num2 = 1;
+				int unique = 1;
 				int signReversal = 0;
 				for (int j = 0; j < array.Length; j++)
 				{
@@ -1006,13 +1006,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 					{
 						if (j > 0 && signReversal != (qvDataCell.hasSignReversal() ? 1 : 0))
 						{
-							num2 = 0;
+							unique = 0;
 							break;
 						}
 						signReversal = (qvDataCell.hasSignReversal() ? 1 : 0);
 					}
 				}
-				if (num2 != 0 && array.Length > 0)
+				if (unique != 0 && array.Length > 0)
 				{
 					return array[0];
 				}
@@ -1020,7 +1020,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			}
 			else
 			{
-				if (num == 2)
+				if (structureCount == 2)
 				{
 					return this.getUniqueDataCellContext();
 				}
@@ -1076,13 +1076,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 
 		public virtual void setApplyAlertLevelToDataCells(bool apply)
 		{
-			int num = apply ? 1 : 0;
+			int applyToCells = apply ? 1 : 0;
 			if (this.fromQueryDesign)
 			{
 				throw new BicsBaseRuntimeException("UnsupportedOperation");
 			}
-			this.applyToDataCells = (num != 0);
-			this.raiseEvent(EVENT_APPLY_ALERT_LEVEL_TO_DATA_CELLS, Boolean.valueOf(num != 0));
+			this.applyToDataCells = (applyToCells != 0);
+			this.raiseEvent(EVENT_APPLY_ALERT_LEVEL_TO_DATA_CELLS, Boolean.valueOf(applyToCells != 0));
 		}
 
 		public virtual bool hasAlternativeName()

@@ -219,12 +219,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			// The whole loop is timed as one profiling event; an exception thrown by a rule leaves
 			// the event unended.
 			IStatisticEvent value = statisticManagerBase.startProfilingEvent("Exception calculation");
-			int num = 0;
+			int changed = 0;
 			Iterator iterator = base.iterator();
 			while (iterator.hasNext())
 			{
 				QvException qvException = (QvException)iterator.next();
-				int num2 = qvException.isActive() ? 1 : 0;
+				int applies = qvException.isActive() ? 1 : 0;
 				// The lookup yields 1 for ALL, 2 for BEFORE_CALCULATIONS and 3 for
 				// AFTER_CALCULATIONS; ALL keeps the active flag unchanged, so every active rule is
 				// checked.
@@ -235,25 +235,25 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 				case 2:
 					// Before calculations only rules not flagged to run after calculations are
 					// checked.
-					num2 &= ((!qvException.isEvaluatedAfterCalculations()) ? 1 : 0);
+					applies &= ((!qvException.isEvaluatedAfterCalculations()) ? 1 : 0);
 					break;
 				case 3:
 					// After calculations only rules flagged to run after calculations are checked.
-					num2 &= (qvException.isEvaluatedAfterCalculations() ? 1 : 0);
+					applies &= (qvException.isEvaluatedAfterCalculations() ? 1 : 0);
 					break;
 				}
-				if (num2 != 0)
+				if (applies != 0)
 				{
 					// Every selected rule is checked even after one has reported a hit, because
 					// the results are OR-ed rather than short-circuited; a rule with side effects
 					// on the result set still runs.
-					num |= (qvException.checkResultSet(resultSet) ? 1 : 0);
+					changed |= (qvException.checkResultSet(resultSet) ? 1 : 0);
 				}
 			}
 			statisticManagerBase.endEvent(value);
 			// True when at least one checked rule reported a hit; false for an empty list or when
 			// no rule was selected.
-			return num != 0;
+			return changed != 0;
 		}
 
 		[LineNumberTable(new byte[]
@@ -268,9 +268,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		{
 			// Walks backwards because removing at an index shifts later entries; rules that are
 			// not changeable stay behind deactivated, so the list can be non-empty after clear().
-			for (int num = base.size() - 1; num >= 0; num--)
+			for (int index = base.size() - 1; index >= 0; index--)
 			{
-				this.remove(num);
+				this.remove(index);
 			}
 		}
 
@@ -286,13 +286,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void createInstance(string name, IStateDomParser parser, IDomReader domReader, bool defaultState)
 		{
-			int num = defaultState ? 1 : 0;
+			int isDefault = defaultState ? 1 : 0;
 			QvException.gxw();
 			// The new rule is owned by this view, so the add below passes the ownership check.
 			QvException @object = new QvException(this.queryView, name);
 			// The rule is filled from the saved state before it is added, so it enters the list
 			// fully configured.
-			parser.parseQvException(@object, domReader, num != 0);
+			parser.parseQvException(@object, domReader, isDefault != 0);
 			this.add(@object);
 		}
 
@@ -313,7 +313,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void objectNotListedInDom(object @object, bool defaultState)
 		{
-			int num = defaultState ? 1 : 0;
+			int isDefault = defaultState ? 1 : 0;
 			QvException qvException = (QvException)@object;
 			// Changeable rules absent from the saved state are dropped; protected ones are dropped
 			// only when loading the default state and are otherwise kept but deactivated.
@@ -322,7 +322,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 				this.remove(@object);
 				return;
 			}
-			if (num != 0)
+			if (isDefault != 0)
 			{
 				this.remove(@object);
 				return;
@@ -334,19 +334,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool setStateFromDom(int index, IStateDomParser parser, IDomReader domReader, bool defaultState)
 		{
-			int num = defaultState ? 1 : 0;
+			int isDefault = defaultState ? 1 : 0;
 			// Applies the saved state to the rule at this position; the return value is whatever
 			// the parser reports.
-			return parser.parseQvException((IQvException)base.get(index), domReader, num != 0);
+			return parser.parseQvException((IQvException)base.get(index), domReader, isDefault != 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(198)]
 		public virtual bool setStateFromDom(string name, IStateDomParser parser, IDomReader domReader, bool defaultState)
 		{
-			int num = defaultState ? 1 : 0;
+			int isDefault = defaultState ? 1 : 0;
 			// Looks the rule up by name; the result of an unknown name depends on get(name).
-			return parser.parseQvException((IQvException)this.get(name), domReader, num != 0);
+			return parser.parseQvException((IQvException)this.get(name), domReader, isDefault != 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -39,14 +39,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
         {
             // Any object in the list is cast to a formula below, so a non-formula entry found here
             // would fail the cast.
-            int num = indexOf(o);
-            if (num >= 0)
+            int index = indexOf(o);
+            if (index >= 0)
             {
                 // The selection state is cleared before the entry goes, while the formula is still
                 // reachable through the list.
                 removeFormulaFromSelectionState((dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula)o);
                 // The index overload is used so that the object overload is not re-entered.
-                this.remove(num);
+                this.remove(index);
                 return true;
             }
             else

@@ -221,12 +221,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 				FormulaDefinition.FormulaSignatureElement formulaSignatureElement2 = formulaSignatureElement;
 				if (formulaSignatureElement2 == FormulaDefinition.FormulaSignatureElement.CHARACTERISTIC_MEMBER || 	formulaSignatureElement2 == FormulaDefinition.FormulaSignatureElement.KEYFIGURE )
 				{
-					string text = ((IQvCharacteristicMember)getObject()).getText();
-					if (text == null || text.Length == 0)
+					string memberText = ((IQvCharacteristicMember)getObject()).getText();
+					if (memberText == null || memberText.Length == 0)
 					{
-						text = ((IQvCharacteristicMember)getObject()).getName();
+						memberText = ((IQvCharacteristicMember)getObject()).getName();
 					}
-					return "\"" + text + "\"";
+					return "\"" + memberText + "\"";
 				}
 				if (formulaSignatureElement2 == FormulaDefinition.FormulaSignatureElement.HIERARCHY )
 				{

@@ -273,19 +273,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 						bool flag = resultSetBase.isInSync();
 						bool result = ((QvDrillOperation)drillOperation).execute(resultSetBase);
 
-						bool flag2 = false;
+						bool added = false;
 						if (result)
 						{
 							// The operation is stored only if it applied to the result set;
 							// otherwise add returns false and the list is unchanged.
-							flag2 = base.add(drillOperation);
+							added = base.add(drillOperation);
 						}
 						// Under auto-retry the result is marked out of sync and returned at once,
 						// without verifying the other operations against a partial result.
 						if (resultSetBase.isAutoRetry())
 						{
 							resultSetBase.setOutOfSync();
-							return flag2;
+							return added;
 						}
 						// Runs after the new step was applied so that earlier operations it
 						// overrides are dropped.
@@ -305,7 +305,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 							resultSetBase.setInSync();
 						}
 
-						return flag2;
+						return added;
 					}
 					else if (axis.hasSymmetricDrillMode())
 					{
@@ -313,12 +313,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 						// member is a node; conflicting operations on that axis are removed first.
 						bool flag = verifyInSymmetricDrillMode(drillOperation, axis);
 
-						bool flag3 = false;
+						bool addedSymmetric = false;
 						if (flag)
 						{
-							flag3 = base.add(drillOperation);
+							addedSymmetric = base.add(drillOperation);
 						}
-						return flag3;
+						return addedSymmetric;
 					}
 				}
 			}

@@ -27,13 +27,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		{
 			// A negative index means the object is absent, so nothing is cleaned up and false is
 			// returned.
-			int num = indexOf(o);
-			if (0 <= num)
+			int index = indexOf(o);
+			if (0 <= index)
 			{
 				// Selection state and sorting are cleared before the entry leaves the list, while
 				// the restriction can still be matched against them.
 				removeRestrictionFromSelectionState((dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction)o);
-				base.remove(num);
+				base.remove(index);
 				return true;
 			}
 			return false;
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		private void removeRestrictionFromSelectionState(dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction iQvRestriction)
 		{
 			dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList selectionState = iQvRestriction.getCharacteristic().getSelectionState();
-			int num = 0;
+			int found = 0;
 			Iterator iterator = ((List)selectionState.getComponents()).iterator();
 			while (iterator.hasNext())
 			{
@@ -54,11 +54,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 				// removeMember from running on a selection without it.
 				if (iComponent.containsMember((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)iQvRestriction))
 				{
-					num = 1;
+					found = 1;
 					break;
 				}
 			}
-			if (num != 0)
+			if (found != 0)
 			{
 				selectionState.removeMember(iQvRestriction);
 			}
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		[LineNumberTable(new byte[] { 159, 119, 99, 104, 107, 120, 102, 112, 120, 117, 142, 101, 226, 56, 232, 76, 104, 114, 108, 112 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool removeRestriction(dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction restriction, bool forceRemoval)
 		{
-			int num = forceRemoval ? 1 : 0;
+			int force = forceRemoval ? 1 : 0;
 			List dependentMembers = getDependentMembers(restriction);
 			if (!dependentMembers.isEmpty())
 			{
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 				while (iterator.hasNext())
 				{
 					IQvCharacteristicMember iQvCharacteristicMember = (IQvCharacteristicMember)iterator.next();
-					if (num != 0)
+					if (force != 0)
 					{
 						if (object.ReferenceEquals(iQvCharacteristicMember.getType(), MemberType.FORMULA))
 						{
@@ -201,14 +201,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		[LineNumberTable(new byte[] { 159, 96, 99, 109, 107, 112, 139, 108, 112, 130 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool setStateFromDom(int index, IStateDomParser parser, IDomReader domReader, bool defaultState)
 		{
-			int num = defaultState ? 1 : 0;
+			int isDefault = defaultState ? 1 : 0;
 			IQvCharacteristicMember iQvCharacteristicMember = (IQvCharacteristicMember)get(index);
 			if (iQvCharacteristicMember is QvRestriction)
 			{
 				// The parser receives no list here because the entry already exists; the
 				// restriction is refreshed before the consumer map is updated so the map reflects
 				// parsed state.
-				bool result = parser.parseQvRestriction((QvRestriction)iQvCharacteristicMember, domReader, num != 0, null);
+				bool result = parser.parseQvRestriction((QvRestriction)iQvCharacteristicMember, domReader, isDefault != 0, null);
 				((dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction)iQvCharacteristicMember).refresh();
 				structure.updateConsumerMap(iQvCharacteristicMember);
 				structure.getQueryView().notifyStructureMemberSetupChanged();
@@ -220,11 +220,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		[LineNumberTable(new byte[] { 159, 93, 163, 109, 107, 146 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool setStateFromDom(string name, IStateDomParser parser, IDomReader domReader, bool defaultState)
 		{
-			int num = defaultState ? 1 : 0;
+			int isDefault = defaultState ? 1 : 0;
 			IQvCharacteristicMember iQvCharacteristicMember = (IQvCharacteristicMember)get(name);
 			// Unlike the index overload, this one neither refreshes, updates the consumer map nor
 			// notifies listeners.
-			return iQvCharacteristicMember is QvRestriction && parser.parseQvRestriction((QvRestriction)iQvCharacteristicMember, domReader, num != 0, null);
+			return iQvCharacteristicMember is QvRestriction && parser.parseQvRestriction((QvRestriction)iQvCharacteristicMember, domReader, isDefault != 0, null);
 		}
 
 		[HideFromJava]

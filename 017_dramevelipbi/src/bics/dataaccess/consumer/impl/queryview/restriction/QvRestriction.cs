@@ -77,10 +77,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			while (iterator.hasNext())
 			{
 				IProviderQvCharacteristicMember providerQvCharacteristicMember = (IProviderQvCharacteristicMember)(object)iterator.next();
-				object obj = null;
+				object member = null;
 				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(providerQvCharacteristicMember.getInfoObject().getName(), getCharacteristic().getName()))
 				{
-					obj = ((IInfoObjectBase)characteristic).getMember(providerQvCharacteristicMember);
+					member = ((IInfoObjectBase)characteristic).getMember(providerQvCharacteristicMember);
 				}
 				else
 				{
@@ -94,8 +94,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 						if ((object)structureCharacteristic != (object)this.characteristic)
 						{
 							QvStructure qvStructure = (QvStructure)(object)structureCharacteristic;
-							obj = qvStructure.getMember(providerQvCharacteristicMember.getName());
-							if (obj != null)
+							member = qvStructure.getMember(providerQvCharacteristicMember.getName());
+							if (member != null)
 							{
 								break;
 							}
@@ -104,9 +104,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 				}
 				// Provider members that resolve in no structure are dropped, so the result can be
 				// shorter than the provider's list, and it is empty if none resolve.
-				if (obj != null)
+				if (member != null)
 				{
-					((IModifiableList)modifiableListBase).add((object)(IQvStructureMember)obj);
+					((IModifiableList)modifiableListBase).add((object)(IQvStructureMember)member);
 				}
 			}
 			// The list is locked before it is returned so callers get it read-only. A new list is
@@ -340,7 +340,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			// every component, the key figure check and the provider check all run, and each one
 			// gets the chance to add its own user messages.
 			pritatix.util.Iterator iterator = ((pritatix.util.List)selection.getCartesianProduct().getComponents()).iterator();
-			int num = 1;
+			int valid = 1;
 			while (iterator.hasNext())
 			{
 				IComponent component = (IComponent)(object)iterator.next();
@@ -352,12 +352,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 					// types are always validated.
 					if (((pritatix.util.List)componentList.getComponents()).size() > 0)
 					{
-						num &= (component.validate(restrictionCapabilities.getSelectionCapabilities(component.getInfoObject()), true, false) ? 1 : 0);
+						valid &= (component.validate(restrictionCapabilities.getSelectionCapabilities(component.getInfoObject()), true, false) ? 1 : 0);
 					}
 				}
 				else
 				{
-					num &= (component.validate(restrictionCapabilities.getSelectionCapabilities(component.getInfoObject()), true, false) ? 1 : 0);
+					valid &= (component.validate(restrictionCapabilities.getSelectionCapabilities(component.getInfoObject()), true, false) ? 1 : 0);
 				}
 			}
 			// A missing restricted member and an unsupported one are reported as separate errors.
@@ -365,7 +365,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			// member.
 			if (providerRestriction.getRestrictedMember() == null)
 			{
-				num = 0;
+				valid = 0;
 				IMessageManagerBase messageManagerBase = (IMessageManagerBase)(object)characteristic.getSelector().getApplication().getMessageManager();
                 ((IMessageProducer) messageManagerBase).addMessage(Level.ERROR, Util.getClassFromTypeHandle(typeof (QvRestriction).TypeHandle),
                     "missing_keyfigure", new object[]
@@ -375,7 +375,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			}
 			else if (!getSupportedMembers().contains(getRestrictedMember()))
 			{
-				num = 0;
+				valid = 0;
 				IMessageManagerBase messageManagerBase = (IMessageManagerBase)(object)characteristic.getSelector().getApplication().getMessageManager();
                 ((IMessageProducer) messageManagerBase).addMessage(Level.ERROR, Util.getClassFromTypeHandle(typeof (QvRestriction).TypeHandle),
                     "invalid_keyfigure", new object[]
@@ -385,8 +385,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			}
 			// The provider's own verdict is combined last, so it can only turn a valid result into
 			// an invalid one.
-			num &= (providerRestriction.isValid() ? 1 : 0);
-			return num != 0;
+			valid &= (providerRestriction.isValid() ? 1 : 0);
+			return valid != 0;
 		}
 
 		/// <summary>

@@ -245,10 +245,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 					// restriction is not found (-1), the previous value is kept.
 					if (previousMember == null || !members.contains(previousMember))
 					{
-						int num = members.indexOf(qvRestriction);
-						if (num > 0)
+						int index = members.indexOf(qvRestriction);
+						if (index > 0)
 						{
-							previousMember = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)members.@get(num - 1);
+							previousMember = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)members.@get(index - 1);
 						}
 					}
 					qvRestriction.setPreviousMember(previousMember);

@@ -81,10 +81,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 
 		public virtual IResultSetBase getResultSet(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType type, bool enforce)
 		{
-			bool flag = enforce;
-			if (!this.isValid() || flag)
+			bool force = enforce;
+			if (!this.isValid() || force)
 			{
-				this.setRequestedResultSetType(type, flag);
+				this.setRequestedResultSetType(type, force);
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType resultSetType = this.determineNewActiveResultSetType();
 				// Cancels any preparation still flagged by getResultSetAsynchron, so a synchronous
 				// request always wins over a pending background start.
@@ -169,10 +169,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 
 		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType setRequestedResultSetType(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType resultSetType, bool enforce)
 		{
-			bool flag = enforce;
+			bool force = enforce;
 			// The requested type is fixed on the first call; later calls change it only when
 			// enforce is true.
-			if (this.requestedResultSetType == null || flag)
+			if (this.requestedResultSetType == null || force)
 			{
 				// Only providers that implement the direct result set interface can offer CURSOR
 				// or EXPORT; any other provider is always given OBJECTS.
@@ -184,12 +184,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 						// A non-empty override property replaces the default: "export" maps to
 						// EXPORT, "base" maps to CURSOR, and any other value keeps DEFAULT_TYPE.
 						string stringValue = this.queryView.getProperties().getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_RESULTSET_DEFAULT_OVERRIDE);
-						bool flag2 = stringValue != null;
-						if (flag2)
+						bool hasValue = stringValue != null;
+						if (hasValue)
 						{
-							flag2 = (pritatix.lang.String.instancehelper_length(stringValue) > 0);
+							hasValue = (pritatix.lang.String.instancehelper_length(stringValue) > 0);
 						}
-						if (flag2)
+						if (hasValue)
 						{
 							if (pritatix.lang.String.instancehelper_equals("export", stringValue))
 							{
@@ -356,7 +356,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 							dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy.IQvDrillOperationsInternal drillOperations = this.queryView.getDrillOperations();
 							if (((pritatix.util.List)drillOperations).size() > 0)
 							{
-								int num = 1;
+								int compatible = 1;
 								for (int i = 0; i < ((pritatix.util.List)drillOperations).size(); i++)
 								{
 									dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation iQvDrillOperation = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation)((pritatix.util.List)drillOperations).get(i);
@@ -365,11 +365,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 									// is enough to rule out the cursor result set.
 									if (iQvAxisInternal == null || !iQvAxisInternal.hasSymmetricDrillMode() || !iQvAxisInternal.supportsSymmetricDrill())
 									{
-										num = 0;
+										compatible = 0;
 										break;
 									}
 								}
-								if (num == 0)
+								if (compatible == 0)
 								{
 									return false;
 								}
@@ -427,22 +427,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic iQvCharacteristic = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)iterator2.next();
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy iQvHierarchy = null;
-						object obj;
+						object sorting;
 						// With an active hierarchy, that hierarchy's sorting is checked instead of
 						// the characteristic's own sorting.
 						if (iQvCharacteristic.isHierarchyAssigned() && iQvCharacteristic.getHierarchy().isActive())
 						{
 							iQvHierarchy = iQvCharacteristic.getHierarchy();
-							obj = iQvHierarchy.getResultSetSorting();
+							sorting = iQvHierarchy.getResultSetSorting();
 						}
 						else
 						{
-							obj = iQvCharacteristic.getResultSetSorting();
+							sorting = iQvCharacteristic.getResultSetSorting();
 						}
-						if (obj != null)
+						if (sorting != null)
 						{
 							bool num = true;
-							if (((IQvSortingInternal)obj).isConsumerSortingRequired(num))
+							if (((IQvSortingInternal)sorting).isConsumerSortingRequired(num))
 							{
 								result = true;
 								return result;
@@ -830,19 +830,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 		/// </summary>
 		public virtual int getResultSetSizeLimitResolved()
 		{
-			int num = this.getResultSetSizeLimit();
-			if (num == 0)
+			int limit = this.getResultSetSizeLimit();
+			if (limit == 0)
 			{
-				num = this.getResultSetSizeLimitDefault();
+				limit = this.getResultSetSizeLimitDefault();
 			}
 			else
 			{
-				if (num == -1)
+				if (limit == -1)
 				{
-					num = this.getResultSetSizeLimitMaximum();
+					limit = this.getResultSetSizeLimitMaximum();
 				}
 			}
-			return num;
+			return limit;
 		}
 
 		public virtual void onEvent(dramevel.ip.bi.@base.@event.IEvent @event)

@@ -71,9 +71,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 			{
 				qvStructureMemberCandidate = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMemberCandidate)iterator.next();
 				string alternativeName = domReader.getAttributeString("alternativeName");
-				string text = qvStructureMemberCandidate.getAlternativeName();
+				string candidateName = qvStructureMemberCandidate.getAlternativeName();
 				global::pritatix.lang.CharSequence charSequence;
-				charSequence.__ref = text;
+				charSequence.__ref = candidateName;
 				// This is a substring test, not equality. Example: an attribute "KF_SALES_2"
 				// matches a candidate named "KF_SALES", so order in the candidate list decides
 				// which one wins.
@@ -140,9 +140,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 		{
 			int @base = (defaultState ? 1 : 0);
 			// Success is judged by growth: true only if createInstance added at least one member.
-			int num = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).size();
+			int sizeBefore = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).size();
 			createInstance(name, parser, domReader, @base != 0);
-			if (num < ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).size())
+			if (sizeBefore < ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).size())
 			{
 				return true;
 			}

@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 			{
 				return command;
 			}
-			string text = (isResultSorting ? SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_RESULT.getName() : SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_CHARACTERISTIC.getName());
+			string area = (isResultSorting ? SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_RESULT.getName() : SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_CHARACTERISTIC.getName());
 			// Only the first sort-by entry gets its area set. That matches setSelectorSorting,
 			// which also reads only the first child.
 			global::dramevel.ip.bi.@base.parameter.IParameterList childList2 = childList.getParameters().nextElement().getChildList();
@@ -100,11 +100,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 			// holds exactly one PRESENTATION_AREA.
 			if (childList2.exists(SharedMetadataParameter.PRESENTATION_AREA.getName()))
 			{
-				childList2.getParameter(SharedMetadataParameter.PRESENTATION_AREA.getName()).setValue(text);
+				childList2.getParameter(SharedMetadataParameter.PRESENTATION_AREA.getName()).setValue(area);
 			}
 			else
 			{
-				childList2.set(SharedMetadataParameter.PRESENTATION_AREA.getName(), text);
+				childList2.set(SharedMetadataParameter.PRESENTATION_AREA.getName(), area);
 			}
 			return command;
 		}
@@ -156,10 +156,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 			{
 				return false;
 			}
-			bool flag = presentation_AREA_Value.Equals(SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_CHARACTERISTIC);
-			bool flag2 = presentation_AREA_Value.Equals(SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_CHARACTERISTIC_AND_RESULT);
+			bool isCharacteristicArea = presentation_AREA_Value.Equals(SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_CHARACTERISTIC);
+			bool isBothArea = presentation_AREA_Value.Equals(SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_CHARACTERISTIC_AND_RESULT);
 			// True for F4_PA_CHARACTERISTIC and for F4_PA_CHARACTERISTIC_AND_RESULT.
-			if (!flag && !flag2)
+			if (!isCharacteristicArea && !isBothArea)
 			{
 				return false;
 			}
@@ -177,11 +177,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 			{
 				return false;
 			}
-			bool flag = presentation_AREA_Value.Equals(SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_RESULT);
-			bool flag2 = presentation_AREA_Value.Equals(SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_CHARACTERISTIC_AND_RESULT);
+			bool isResultArea = presentation_AREA_Value.Equals(SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_RESULT);
+			bool isBothArea = presentation_AREA_Value.Equals(SharedMetadataParameter.PRESENTATION_AREA_Value.F4_PA_CHARACTERISTIC_AND_RESULT);
 			// True for F4_PA_RESULT and for F4_PA_CHARACTERISTIC_AND_RESULT, so the combined area
 			// counts as both characteristic and result.
-			if (!flag && !flag2)
+			if (!isResultArea && !isBothArea)
 			{
 				return false;
 			}

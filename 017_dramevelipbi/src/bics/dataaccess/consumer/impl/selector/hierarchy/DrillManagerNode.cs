@@ -79,8 +79,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
             {
                 expandedChildrenCount--;
             }
-            int num = expandedChildrenCount;
-            allChildrenLeavesOrCollapsed = num == 0;
+            int expanded = expandedChildrenCount;
+            allChildrenLeavesOrCollapsed = expanded == 0;
         }
 
         [LineNumberTable(new byte[]

@@ -155,10 +155,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     {
       // The property defaults to true, so the provider comparison runs whenever the provider
       // reports that it maintains a level cache.
-      bool flag = this.service.getApplication().getProperties().getBooleanValue("CLEAR_HIERARCHY_LEVELS_ON_PARAMETER_SUBMIT_HANA", true) && this.getProviderHierarchy().supports(ProviderMdHierarchyCapability.MAINTAINS_HIERARCHY_LEVEL_CACHE);
+      bool clearLevels = this.service.getApplication().getProperties().getBooleanValue("CLEAR_HIERARCHY_LEVELS_ON_PARAMETER_SUBMIT_HANA", true) && this.getProviderHierarchy().supports(ProviderMdHierarchyCapability.MAINTAINS_HIERARCHY_LEVEL_CACHE);
       if (this.levels == null)
         return this.populateLevelsFromProvider(this.providerHierarchy.getLevels());
-      if (flag)
+      if (clearLevels)
       {
         pritatix.util.List providerLevels = this.providerHierarchy.getLevels();
         if (((pritatix.util.List) this.levels).size() != providerLevels.size())
@@ -313,10 +313,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         pritatix.util.Iterator iterator = nodeTypes.iterator();
         while (iterator.hasNext())
         {
-          object obj = iterator.next();
-          if (obj is IProviderAttributeContainer)
+          object element = iterator.next();
+          if (element is IProviderAttributeContainer)
           {
-            IProviderAttributeContainer providerAttributeContainer = (IProviderAttributeContainer) obj;
+            IProviderAttributeContainer providerAttributeContainer = (IProviderAttributeContainer) element;
             pritatix.util.List providerAttributes = providerAttributeContainer.getAttributes();
             for (int index = 0, size = providerAttributes.size(); index < size; ++index)
             {

@@ -133,15 +133,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		[LineNumberTable(new byte[] { 159, 107, 99, 108, 103, 139, 140, 112, 139, 133, 107, 118, 103, 121, 110, 108, 105, 109, 237, 59, 232, 75, 139 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setVisible(bool visible)
 		{
-			bool flag = visible;
-			if (flag != this.visible)
+			bool show = visible;
+			if (show != this.visible)
 			{
-				this.visible = flag;
+				this.visible = show;
 				// With native support the provider does the hiding, and drill level offsets are
 				// cleared only when the hierarchy's auto-check is on.
 				if (this.providerLevelVisibilitySupport != null)
 				{
-					this.providerLevelVisibilitySupport.setVisible(flag);
+					this.providerLevelVisibilitySupport.setVisible(show);
 					if (this.hierarchy.isLevelOffsetAutoCheck())
 					{
 						this.hierarchy.clearLevelOffsetDrilLLevel();

@@ -135,11 +135,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		{
 			// Only a real change of visibility raises STATE_CHANGED, so repeated calls with the
 			// same value fire no events.
-			int num = visible ? 1 : 0;
-			int num2 = this.visible ? 1 : 0;
-			if (num != num2)
+			int show = visible ? 1 : 0;
+			int current = this.visible ? 1 : 0;
+			if (show != current)
 			{
-				this.visible = (num != 0);
+				this.visible = (show != 0);
 				raiseEvent(EventTypes.STATE_CHANGED);
 			}
 		}
@@ -212,8 +212,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			if (@event.getSource() is RequestedObjects)
 			{
 				RequestedObjects requestedObjects = (RequestedObjects)@event.getSource();
-				bool flag2 = requestedObjects.isResultSetChanging();
-				if (!flag2)
+				bool stable = requestedObjects.isResultSetChanging();
+				if (!stable)
 				{
 					return;
 				}

@@ -61,8 +61,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 				// and "c".
 				if (count == fragmentLenght)
 				{
-					string text = String.instancehelper_substring(inputString, start, pos);
-					arrayList.add((object)text);
+					string fragment = String.instancehelper_substring(inputString, start, pos);
+					arrayList.add((object)fragment);
 					start = pos + 1;
 					count = 0;
 				}
@@ -71,8 +71,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 				// separator. An empty input gives an empty array.
 				if (pos == length && start < pos)
 				{
-					string text2 = String.instancehelper_substring(inputString, start, pos);
-					arrayList.add(text2);
+					string fragment = String.instancehelper_substring(inputString, start, pos);
+					arrayList.add(fragment);
 				}
 			}
 			string[] array = new string[arrayList.size()];
@@ -80,8 +80,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 			Iterator iterator = arrayList.iterator();
 			while (iterator.hasNext())
 			{
-				string text2 = (string)iterator.next();
-				array[index] = text2;
+				string fragment = (string)iterator.next();
+				array[index] = fragment;
 				index++;
 			}
 			return array;

@@ -850,13 +850,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
     }
 
     private void jjAddStates(int start, int end) {
-      int num;
+      int index;
       do {
         jjstateSet[jjnewStateCnt++] = jjnextStates[start];
-        num = start;
+        index = start;
         start++;
       }
-      while (num != end);
+      while (index != end);
     }
 
     private void jjCheckNAdd(int state) {
@@ -867,13 +867,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
     }
 
     private void jjCheckNAddStates(int start, int end) {
-      int num;
+      int index;
       do {
         jjCheckNAdd(jjnextStates[start]);
-        num = start;
+        index = start;
         start++;
       }
-      while (num != end);
+      while (index != end);
     }
 
     private static bool jjCanMove_0(int hiByte, int i1, int i2, long l1, long l2) {

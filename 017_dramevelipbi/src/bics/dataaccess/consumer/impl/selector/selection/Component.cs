@@ -593,7 +593,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
                 MemberType memberType = member.getType();
                 if (memberType == MemberType.MEMBER || memberType == MemberType.SERVER_BASED_FORMULA || memberType == MemberType.FORMULA || memberType == MemberType.RESTRICTION)
                 {
-                    string text = literalMember.getText();
+                    string literalText = literalMember.getText();
                     string value = ((IInfoObjectMember)literalMember).getValue(literalMember.getPresentation());
                     if (value != null)
                     {
@@ -608,18 +608,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
                             return member;
                         }
                     }
-                    if (text != null)
+                    if (literalText != null)
                     {
-                        if (text.Equals(member.getName()))
+                        if (literalText.Equals(member.getName()))
                         {
                             return member;
                         }
-                        if (text.Equals(member.getValue(literalMember.getPresentation())))
+                        if (literalText.Equals(member.getValue(literalMember.getPresentation())))
                         {
                             return member;
                         }
                         // Empty text in key presentation stands for the empty-key member.
-                        if ((text.Length == 0 && literalMember.getPresentation() == dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY) && member.getKeyType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.EMPTY_KEY)
+                        if ((literalText.Length == 0 && literalMember.getPresentation() == dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY) && member.getKeyType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.EMPTY_KEY)
                         {
                             return member;
                         }

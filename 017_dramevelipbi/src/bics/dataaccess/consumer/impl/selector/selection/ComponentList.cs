@@ -105,18 +105,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 			foreach (IProviderComponent providerComponent in array)
 			{
 				ComponentType type = providerComponent.getType();
-				object obj;
+				object component;
 				if (type == ComponentType.SINGLE_MEMBER)
 				{
-					obj = SingleMember.createSingleMember(infoObject, (IProviderSingleMember)providerComponent);
+					component = SingleMember.createSingleMember(infoObject, (IProviderSingleMember)providerComponent);
 				}
 				else if (type == ComponentType.INTERVAL)
 				{
-					obj = Interval.createInterval(infoObject, (IProviderInterval)providerComponent);
+					component = Interval.createInterval(infoObject, (IProviderInterval)providerComponent);
 				}
 				else if (type == ComponentType.RANGE)
 				{
-					obj = Range.createRange(infoObject, (IProviderRange)providerComponent);
+					component = Range.createRange(infoObject, (IProviderRange)providerComponent);
 				}
 				else
 				{
@@ -125,8 +125,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 					// and the components built so far are not added.
 					throw Throwable.__unmap(new BicsBaseRuntimeException("InvalidSelection", new object[] { type }));
 				}
-				((List)arrayList).add(obj);
-				((IComponentBase)obj).registerEventListener(EventTypes.STATE_CHANGED, this);
+				((List)arrayList).add(component);
+				((IComponentBase)component).registerEventListener(EventTypes.STATE_CHANGED, this);
 			}
 			// One bulk add after conversion keeps the local order equal to the provider order,
 			// which later index-based remove and set calls depend on.
@@ -164,12 +164,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 			// A union or intersection must be the only entry. It cannot join a non-empty list, and
 			// nothing can be added after a list whose single entry is one. Example: [UNION] plus
 			// SINGLE_MEMBER is refused, and [A] plus INTERSECT is refused.
-			int num = ((List)getComponents()).size();
-			if (num > 0 && (component.getType() == ComponentType.UNION || component.getType() == ComponentType.INTERSECT))
+			int count = ((List)getComponents()).size();
+			if (count > 0 && (component.getType() == ComponentType.UNION || component.getType() == ComponentType.INTERSECT))
 			{
 				return false;
 			}
-			if (num == 1 && (((IComponent)((List)getComponents()).get(0)).getType() == ComponentType.UNION || ((IComponent)((List)getComponents()).get(0)).getType() == ComponentType.INTERSECT))
+			if (count == 1 && (((IComponent)((List)getComponents()).get(0)).getType() == ComponentType.UNION || ((IComponent)((List)getComponents()).get(0)).getType() == ComponentType.INTERSECT))
 			{
 				return false;
 			}
@@ -613,13 +613,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 				if (integerValue > 10)
 				{
 					Iterator iterator = input.iterator();
-					int num = 0;
+					int count = 0;
 					while (iterator.hasNext())
 					{
 						iterator.next();
-						num++;
+						count++;
 					}
-					if (num > integerValue)
+					if (count > integerValue)
 					{
 						// Variable characteristics are named by technical name in the warning, and
 						// all others by text.
@@ -628,7 +628,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 							((IMessageProducer)infoObject.getSelector().getMessageManagerBase()).addMessage(Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(ComponentList).TypeHandle), "BICS_DA_INPUT_SEL_LIMIT_MAX", new object[]
 							{
 								infoObject.getName(),
-								String.valueOf(num),
+								String.valueOf(count),
 								String.valueOf(integerValue)
 							});
 						}
@@ -637,7 +637,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 							((IMessageProducer)infoObject.getSelector().getMessageManagerBase()).addMessage(Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(ComponentList).TypeHandle), "BICS_DA_INPUT_SEL_LIMIT_MAX", new object[]
 							{
 								infoObject.getText(),
-								String.valueOf(num),
+								String.valueOf(count),
 								String.valueOf(integerValue)
 							});
 						}
@@ -1268,22 +1268,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 				return 0;
 			}
 			// 9999 stands for "no level yet". If it is still there at the end, the result is 0.
-			int num = 9999;
+			int minimum = 9999;
 			Iterator iterator = ((ModifiableList)this).iterator();
 			while (iterator.hasNext())
 			{
 				IComponent component = (IComponent)iterator.next();
 				int minimumLevel = component.getMinimumLevel();
-				if (num > minimumLevel)
+				if (minimum > minimumLevel)
 				{
-					num = minimumLevel;
+					minimum = minimumLevel;
 				}
 			}
-			if (num == 9999)
+			if (minimum == 9999)
 			{
-				num = 0;
+				minimum = 0;
 			}
-			return num;
+			return minimum;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -145,8 +145,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public string getDisplayString(bool omitAttributes)
 		{
-			bool flag = omitAttributes;
-			return getDisplayString(global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.SELECTION, flag);
+			bool omit = omitAttributes;
+			return getDisplayString(global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.SELECTION, omit);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 108, 131, 113, 176, 113, 127, 1, 118, 162, 208, 103, 103, 103, 172, 119, 107, 134, 109, 124, 99, 101, 194, 127, 3, 177, 118, 119, 107, 134, 109, 124, 99, 101, 194, 127, 3, 177})]
         public override bool copyContent(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent component, bool allowNotExistingValues)
-        { int num = allowNotExistingValues ? 1 : 0;
+        { int allowMissing = allowNotExistingValues ? 1 : 0;
             if (!global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getType(), (object) component.getType()))
             {
                 global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
             // otherwise the copy stops with false.
             if (member == null)
             {
-                if (num != 0)
+                if (allowMissing != 0)
                 { global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ILiteralMember literalMemberLow = this.infoObject.createPresentationLiteralMember();
                     literalMemberLow.setValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY, ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IInterval) (object) component).getLow().getName());
                     member = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember) literalMemberLow; }
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 member = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor) this.infoObject).getMember(((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IInterval) (object) component).getHigh());
                 if (member == null)
                 {
-                    if (num != 0)
+                    if (allowMissing != 0)
                     { global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ILiteralMember literalMemberHigh = this.infoObject.createPresentationLiteralMember();
                         literalMemberHigh.setValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY, ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IInterval) (object) component).getHigh().getName());
                         member = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember) literalMemberHigh; }
@@ -134,17 +134,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
         // Without a not-existing flag, values that do not exist are not allowed while reading.
         [MethodImpl(MethodImplOptions.NoInlining)] [LineNumberTable(254)]
         public override bool readStateFromDom(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, bool defaultState, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList readAheadSelection)
-        { int num = defaultState ? 1 : 0;
-            return this.readStateFromDom(domReader, num != 0, readAheadSelection, false);
+        { int isDefault = defaultState ? 1 : 0;
+            return this.readStateFromDom(domReader, isDefault != 0, readAheadSelection, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 78, 166, 118})]
         public override bool readStateFromDom(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, bool defaultState, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList readAheadSelection, bool allowNotExistingValues)
-        { int num1 = defaultState ? 1 : 0;
-            int num2 = allowNotExistingValues ? 1 : 0;
+        { int isDefault = defaultState ? 1 : 0;
+            int allowMissing = allowNotExistingValues ? 1 : 0;
             // Parsing is handed to the session's state parser, which fills this range.
-            return ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser) global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser.FACTORY.instantiateObject(this.getSessionAnchor())).parseRange(this, domReader, num1 != 0, readAheadSelection, num2 != 0);
+            return ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser) global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser.FACTORY.instantiateObject(this.getSessionAnchor())).parseRange(this, domReader, isDefault != 0, readAheadSelection, allowMissing != 0);
         }
 
         // Uses the node type's alternative name whenever one exists.
@@ -180,15 +180,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 118, 131, 112, 162, 135, 107, 170, 139, 103, 171})]
         public override bool isSingleMemberSelection(bool allowNode)
-        { int num = allowNode ? 1 : 0;
+        { int nodesAllowed = allowNode ? 1 : 0;
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getSign(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING))
                 return false;
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator rangeOperator = this.getOperator();
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) rangeOperator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.BETWEEN))
-                return base.isSingleMemberSelection(num != 0);
+                return base.isSingleMemberSelection(nodesAllowed != 0);
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) rangeOperator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL))
             { global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember low = this.getLow();
-                return this.isSingleMember(low, num != 0); }
+                return this.isSingleMember(low, nodesAllowed != 0); }
             return false;
         }
 
@@ -211,13 +211,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 93, 67, 130, 135, 107, 105, 112, 127, 8, 101, 135, 102, 166, 104, 127, 20, 108, 101, 137, 105, 136, 104, 191, 3, 104, 191, 3, 118, 252, 69, 112, 159, 2, 103, 184, 184})]
         public override string getDisplayString(global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType presentationType, bool omitAttributes)
-        { int num = omitAttributes ? 1 : 0;
+        { int omit = omitAttributes ? 1 : 0;
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator @operator = this.getOperator();
             string displayString;
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.BETWEEN))
-                displayString = base.getDisplayString(presentationType, num != 0);
+                displayString = base.getDisplayString(presentationType, omit != 0);
             else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_BETWEEN))
-                displayString = new global::pritatix.lang.StringBuilder("] ").append(base.getDisplayString(presentationType, num != 0)).append(" [").ToString();
+                displayString = new global::pritatix.lang.StringBuilder("] ").append(base.getDisplayString(presentationType, omit != 0)).append(" [").ToString();
             else
             { global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember low = this.getLow();
                 // When there is no low value, the result is an empty string, even for an excluding
@@ -231,7 +231,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 if (!global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL) && this.infoObject.isCompound() && (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) lowType, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.MEMBER) || global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) lowType, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.SERVER_BASED_FORMULA)))
                     displayString = low.getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_NOT_COMPOUND);
                 else
-                    displayString = low.getDisplayString(presentationType, num != 0);
+                    displayString = low.getDisplayString(presentationType, omit != 0);
                 displayString = this.adjustDisplayString(displayString, low);
                 int lowShift = this.getLowShift();
                 // A positive shift needs an explicit "+". A negative one already prints with its
@@ -254,8 +254,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
 
         [MethodImpl(MethodImplOptions.NoInlining)] [LineNumberTable(249)]
         public override bool readStateFromDom(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, bool defaultState)
-        { int num = defaultState ? 1 : 0;
-            return this.readStateFromDom(domReader, num != 0, (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList) null);
+        { int isDefault = defaultState ? 1 : 0;
+            return this.readStateFromDom(domReader, isDefault != 0, (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList) null);
         }
 
         // Converts this condition into an entry line. It returns null whenever the condition
@@ -504,15 +504,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 6, 102, 103, 135, 108, 102, 159, 16, 194, 107, 204, 123, 102, 159, 16, 194, 107, 123, 102, 159, 16, 194, 112, 108, 162, 113, 104, 139, 127, 29, 127, 22, 127, 26, 117, 159, 21, 108, 244, 70, 123, 102, 159, 16, 130, 194, 107, 107, 162, 102, 159, 16, 194, 107, 102, 155, 194, 107, 102, 155, 194, 107, 102, 155, 194, 255, 14, 73, 107, 102, 159, 16, 162})]
         public override bool validate(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.ISelectionCapabilities capabilities, bool raiseMessages, bool autoCorrect)
-        { int num1 = raiseMessages ? 1 : 0;
-            int num2 = autoCorrect ? 1 : 0;
+        { int raise = raiseMessages ? 1 : 0;
+            int correct = autoCorrect ? 1 : 0;
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator @operator = this.getOperator();
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember low = this.getLow();
             // An operator and a low value are both required before any other check, because every
             // later branch reads them.
             if (@operator == null || low == null)
             {
-                if (num1 != 0)
+                if (raise != 0)
                     ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "Incomplete", new object[1]
                     {
                         (object) this.infoObject.getText()
@@ -522,10 +522,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
             // BETWEEN is checked entirely by the interval logic, so the sign and capability checks
             // below do not run for it.
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.BETWEEN))
-                return base.validate(capabilities, num1 != 0, num2 != 0);
+                return base.validate(capabilities, raise != 0, correct != 0);
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getSign(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING) && !capabilities.supportsExcluding())
             {
-                if (num1 != 0)
+                if (raise != 0)
                     ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "NoExcluding", new object[1]
                     {
                         (object) this.infoObject.getText()
@@ -536,7 +536,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
             {
                 if (!capabilities.supportsNodeSelection() && low.getType().isNode())
                 {
-                    if (num1 != 0)
+                    if (raise != 0)
                         ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "NoNodes", new object[1]
                         {
                             (object) this.infoObject.getText()
@@ -545,11 +545,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 }
                 if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) low.getType(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER))
                 {
-                    if ((num1 == 0 || capabilities.supportsSingleMemberLiterals()) && !this.providerValidate(num1 != 0))
+                    if ((raise == 0 || capabilities.supportsSingleMemberLiterals()) && !this.providerValidate(raise != 0))
                         return false;
                     // The literal checks and warnings run only when messages are requested and the
                     // backend lacks single-member literals; otherwise the providerValidate above decides.
-                    if (num1 != 0 && !capabilities.supportsSingleMemberLiterals())
+                    if (raise != 0 && !capabilities.supportsSingleMemberLiterals())
                     { string name = low.getName();
                         int num3 = global::pritatix.lang.String.instancehelper_indexOf(name, 45);
                         // Warns only when the literal has a single hyphen-like split with a
@@ -571,7 +571,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                             });
                         // A literal that the provider rejects still passes when the sign is
                         // EXCLUDING, because excluding a value that does not exist has no effect.
-                        if (!this.providerValidate(num1 != 0))
+                        if (!this.providerValidate(raise != 0))
                         {
                             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getSign(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING))
                                 return true;
@@ -583,7 +583,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 // exclude nodes. This check applies to EXCLUDING conditions only.
                 if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getSign(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING) && !capabilities.supportsExcludingOfNodes() && low.getType().isNode())
                 {
-                    if (num1 != 0)
+                    if (raise != 0)
                         ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "NoExcluding", new object[1]
                         {
                             (object) this.infoObject.getText()
@@ -596,7 +596,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
             {
                 if (capabilities.supportsPattern())
                     return true;
-                if (num1 != 0)
+                if (raise != 0)
                     ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "NoPattern", new object[1]
                     {
                         (object) this.infoObject.getText()
@@ -607,19 +607,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
             // capabilities say.
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_CONTAINS_PATTERN))
             {
-                if (num1 != 0)
+                if (raise != 0)
                     ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "NoNotContainPattern");
                 return false;
             }
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_BETWEEN))
             {
-                if (num1 != 0)
+                if (raise != 0)
                     ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "NoNotBetween");
                 return false;
             }
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_EQUAL))
             {
-                if (num1 != 0)
+                if (raise != 0)
                     ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "NoNotEqual");
                 return false;
             }
@@ -627,14 +627,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
             // support and then provider validation.
             if (!capabilities.supportsRange())
             {
-                if (num1 != 0)
+                if (raise != 0)
                     ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, this.getClass(), "NoRanges", new object[1]
                     {
                         (object) this.infoObject.getText()
                     });
                 return false;
             }
-            return this.providerValidate(num1 != 0);
+            return this.providerValidate(raise != 0);
         }
 
         // Equality across component kinds. A range can equal a single member, an interval or
@@ -693,23 +693,23 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember high2 = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember) null;
                 if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) range.getOperator(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.BETWEEN) || global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) range.getOperator(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_BETWEEN))
                     high2 = range.getHigh();
-                bool flag = true;
+                bool equal = true;
                 // If low1 is null while low2 is not, the result is false. If both are null, it is
                 // true without comparing the highs or the shifts.
                 if (low1 == null && low2 != null)
-                    flag = false;
+                    equal = false;
                 else if (low1 != null)
-                { flag = ((global::pritatix.lang.Object) low1).Equals((object) low2) && this.getLowShift() == range.getLowShift();
-                    if (flag)
+                { equal = ((global::pritatix.lang.Object) low1).Equals((object) low2) && this.getLowShift() == range.getLowShift();
+                    if (equal)
                     {
                         if (high1 == null && high2 != null)
-                            flag = false;
+                            equal = false;
                         else if (high1 != null)
-                        { flag = ((global::pritatix.lang.Object) high1).Equals((object) high2) && this.getHighShift() == range.getHighShift();
+                        { equal = ((global::pritatix.lang.Object) high1).Equals((object) high2) && this.getHighShift() == range.getHighShift();
                         }
                     }
                 }
-                return flag;
+                return equal;
             }
             return false;
         }
@@ -720,7 +720,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {158, 207, 131, 103, 167, 107, 102, 187, 107, 102, 219, 167, 112, 172, 108, 194, 131, 107, 109, 112, 105, 165, 131, 112, 173, 136, 103, 231, 69, 103, 106, 101, 168, 103, 199, 107, 120, 112, 120, 112, 120, 112, 120, 112, 115, 253, 69, 107, 175})]
         protected internal override bool containsMemberComponentTypeSpecific(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member, bool resolveNodes, string memberPath)
-        { int num = resolveNodes ? 1 : 0;
+        { int resolve = resolveNodes ? 1 : 0;
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator @operator = this.getOperator();
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign rangeSign = this.getSign();
             // NOT_EQUAL and NOT_BETWEEN are rewritten as EQUAL and BETWEEN with the sign flipped.
@@ -739,11 +739,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 low = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISingleMemberExit) (object) low).getMember();
             if (low == null || member == null)
                 return false;
-            bool flag = false;
+            bool contains = false;
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL))
-                flag = this.memberContainsMember(low, member, num != 0, 0, memberPath);
+                contains = this.memberContainsMember(low, member, resolve != 0, 0, memberPath);
             else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.BETWEEN))
-                flag = base.containsMemberComponentTypeSpecific(member);
+                contains = base.containsMemberComponentTypeSpecific(member);
             else
             { global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation) null;
                 if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) low.getType(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER))
@@ -766,26 +766,26 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 // These comparisons ignore case and compare as strings, not as numbers. "10" sorts
                 // before "9", so "10" <= "9" is true here.
                 if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_EQUAL))
-                    flag = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) <= 0;
+                    contains = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) <= 0;
                 else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_THAN))
-                    flag = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) < 0;
+                    contains = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) < 0;
                 else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_EQUAL))
-                    flag = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) >= 0;
+                    contains = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) >= 0;
                 else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_THAN))
-                    flag = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) > 0;
+                    contains = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) > 0;
                 else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.CONTAINS_PATTERN))
                 { string regex = global::pritatix.lang.String.instancehelper_replaceAll(str, "\\*", ".*");
                     global::pritatix.lang.CharSequence input;
                     // The pattern match takes a CharSequence wrapper, so the member value s is
                     // placed in it here rather than passed as a plain string.
                     input.__ref = s;
-                    flag = global::pritatix.util.regex.Pattern.matches(regex, input);
+                    contains = global::pritatix.util.regex.Pattern.matches(regex, input);
                 }
             }
             // The sign is applied last, to the result of the positive test.
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) rangeSign, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING))
-                return !flag;
-            return flag;
+                return !contains;
+            return contains;
         }
 
         // An including BETWEEN leaves the decision to the interval logic. Otherwise only a

@@ -38,7 +38,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 	})]
 	public Selection(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase selector, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection providerSelection, bool bottomUpNotification)
 	{
-		int num = bottomUpNotification ? 1 : 0;
+		int bottomUp = bottomUpNotification ? 1 : 0;
 		this.selector = selector;
 		this.providerSelection = providerSelection;
 		// The provider root is cast to a cartesian product unchecked, so any other root type fails
@@ -54,7 +54,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 		}
 		// Only with bottom-up notification does this object listen to the provider, so only then
 		// do changes made directly on the provider reach onEvent and resynchronize the root.
-		if (num != 0 && providerSelection is global::dramevel.ip.bi.@base.@event.IEventSource)
+		if (bottomUp != 0 && providerSelection is global::dramevel.ip.bi.@base.@event.IEventSource)
 		{
 			((global::dramevel.ip.bi.@base.@event.IEventSource)providerSelection).registerEventListener(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
 		}
@@ -316,7 +316,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 	})]
 	public virtual bool readStateFromDom(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, bool defaultState)
 	{
-		int num = defaultState ? 1 : 0;
+		int isDefault = defaultState ? 1 : 0;
 		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser iStateDomParser = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser.FACTORY.instantiateObject(getSessionAnchor());
 		int num2 = 0;
 		// Input may arrive wrapped in a BICS_VIEW element, which is what StateSerializerHelper
@@ -327,12 +327,12 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 			domReader.firstChild();
 			num2 = 1;
 		}
-		int num3 = iStateDomParser.parseSelection(this, domReader, num != 0) ? 1 : 0;
+		int parsed = iStateDomParser.parseSelection(this, domReader, isDefault != 0) ? 1 : 0;
 		if (num2 != 0)
 		{
 			domReader.childrenCompleted();
 		}
-		return num3 != 0;
+		return parsed != 0;
 	}
 
 	public virtual object getProviderObject()

@@ -50,15 +50,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.variableprocessor.IProviderCharacteristicMemberVariable iProviderCharacteristicMemberVariable = (global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.variableprocessor.IProviderCharacteristicMemberVariable)(object)this.providerProcessorVariable;
             global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection = iProviderCharacteristicMemberVariable.getSelection();
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType type = selection.getType();
-            object obj;
+            object created;
             if ((object)type == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER)
-                obj = (object)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.SingleMember.createSingleMember(this.characteristic, (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSingleMember)(object)selection);
+                created = (object)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.SingleMember.createSingleMember(this.characteristic, (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSingleMember)(object)selection);
             else if ((object)type == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.INTERVAL)
-                obj = (object)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Interval.createInterval(this.characteristic, (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderInterval)(object)selection);
+                created = (object)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Interval.createInterval(this.characteristic, (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderInterval)(object)selection);
             else if ((object)type == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.RANGE)
-                obj = (object)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Range.createRange(this.characteristic, (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderRange)(object)selection);
+                created = (object)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Range.createRange(this.characteristic, (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderRange)(object)selection);
             else if ((object)type == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.CHARACTERISTIC_SELECTION)
-                obj = (object)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.ComponentList.createObject(((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.VariableBase)this).getSessionAnchor(), this.characteristic, (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList)(object)selection);
+                created = (object)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.ComponentList.createObject(((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.VariableBase)this).getSessionAnchor(), this.characteristic, (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList)(object)selection);
             else
             {
                 // Any component type other than the four handled above is treated as a program
@@ -66,11 +66,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                 ApplicationProgramErrorException.cvh();
                 throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::pritatix.@lang.StringBuilder().append((object)"Unsupported selection type: ").append((object)type.getName()).ToString()));
             }
-            object obj1 = obj;
-            global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent component = obj1 as global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
+            object castSource = created;
+            global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent component = castSource as global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
             // Throws only when the created object exists but is not an IComponent; a null result
             // passes through as null.
-            if (!(obj1 is global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent) && obj1 != null)
+            if (!(castSource is global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent) && castSource != null)
                 throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent");
             return component;
         }
@@ -284,10 +284,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent selection = this.getSelection();
             // Both the setting step and a validation against the state capabilities must succeed;
             // the & keeps validation running even when setting failed.
-            int num2 = !((global::dramevel.ip.bi.@base.application.@base.IInputEnabled)selection).setInputString(@string, strictEarlyCorrection != 0) ? 0 : 1;
+            int accepted = !((global::dramevel.ip.bi.@base.application.@base.IInputEnabled)selection).setInputString(@string, strictEarlyCorrection != 0) ? 0 : 1;
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.ISelectionCapabilities selectionStateCapabilities = this.getCharacteristic().getSelectionStateCapabilities();
-            int num3 = num2 & (!this.getSelection().validate(selectionStateCapabilities, true, strictEarlyCorrection != 0) ? 0 : 1);
-            return num3 != 0;
+            int valid = accepted & (!this.getSelection().validate(selectionStateCapabilities, true, strictEarlyCorrection != 0) ? 0 : 1);
+            return valid != 0;
         }
 
         [LineNumberTable(269)]
@@ -301,9 +301,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool readStateFromDom(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, bool defaultState)
         {
-            int num = defaultState ? 1 : 0;
+            int isDefault = defaultState ? 1 : 0;
             global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser stateDomParser = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser.FACTORY.instantiateObject(((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor.VariableBase)this).getSessionAnchor());
-            return stateDomParser.parseCharacteristicMemberVariable(this, domReader, num != 0);
+            return stateDomParser.parseCharacteristicMemberVariable(this, domReader, isDefault != 0);
         }
 
         [LineNumberTable(new byte[]
@@ -314,10 +314,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool processSetValueCommand(global::dramevel.ip.bi.@base.parameter.IParameterList variableValueParameterList)
         {
-            int num1 = base.processSetValueCommand(variableValueParameterList) ? 1 : 0;
+            int processed = base.processSetValueCommand(variableValueParameterList) ? 1 : 0;
             // Falls back to its own parameter handling only when the base class did not consume
             // the command.
-            if (num1 == 0 && this.supportsStringInput() && variableValueParameterList.exists(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName()))
+            if (processed == 0 && this.supportsStringInput() && variableValueParameterList.exists(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName()))
             {
                 string v1 = variableValueParameterList.getValue(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName());
                 if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INFO_OBJECT_MEMBER_VARIABLE.getName(), v1) || global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.SELECTION_BINDING_TYPE.getName(), v1))
@@ -345,7 +345,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                             // Member values from the command replace the content of the current
                             // selection.
                             this.getSelection().copyContent((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)selections);
-                            num1 = 1;
+                            processed = 1;
                         }
                         else if (childList.exists(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.SELECTION_BINDING_TYPE.getName()))
                         {
@@ -354,12 +354,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                             // invalid variable values.
                             int num3 = num2 != 0 ? 0 : 1;
                             global::dramevel.ip.bi.@base.parameter.IParameter parameter1 = childList.getParameter(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.SELECTION_BINDING_TYPE.getName());
-                            num1 = !global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command.SelectionStateCommands.getSelectionFromBindingType(parameter1, characteristic, num3 != 0) ? 0 : 1;
+                            processed = !global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command.SelectionStateCommands.getSelectionFromBindingType(parameter1, characteristic, num3 != 0) ? 0 : 1;
                         }
                     }
                 }
             }
-            return num1 != 0;
+            return processed != 0;
         }
 
         [LineNumberTable(new byte[]

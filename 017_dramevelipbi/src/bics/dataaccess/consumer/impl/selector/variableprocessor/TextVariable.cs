@@ -30,8 +30,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             pritatix.util.Iterator iterator = ((pritatix.util.List)this.getValues()).iterator();
             while (iterator.hasNext())
             {
-                string text = (string)iterator.next();
-                dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLine iSelOptLine = iSelOptLineBuilder.createSelOptLine(dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.SelOptSign.INCLUDING, dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.SelOptOperator.EQ, text, "");
+                string value = (string)iterator.next();
+                dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLine iSelOptLine = iSelOptLineBuilder.createSelOptLine(dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.SelOptSign.INCLUDING, dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.SelOptOperator.EQ, value, "");
                 iSelOptTable.add(iSelOptLine);
             }
             return iSelOptTable;

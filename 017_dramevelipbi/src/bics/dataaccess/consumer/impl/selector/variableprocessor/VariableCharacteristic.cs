@@ -122,8 +122,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects requestedObjects = ((object)@event.getSource()) as global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects;
 			// Only RequestedObjects events with no result set change under way are ignored. Every
 			// other event goes to the base handler.
-			bool flag = requestedObjects != null && !requestedObjects.isResultSetChanging();
-			if (!flag)
+			bool stable = requestedObjects != null && !requestedObjects.isResultSetChanging();
+			if (!stable)
 			{
 				base.onEvent(@event);
 			}
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 			}
 			// The earlier flag is saved, not reset to false, so nested calls leave the outer
 			// caller's setting as it was.
-			bool flag2 = this.noRefreshOfHierarchies;
+			bool noRefresh = this.noRefreshOfHierarchies;
 			// Stops the hierarchy metadata lookups made by the base setter from clearing the cache
 			// in the middle of the change.
 			this.noRefreshOfHierarchies = true;
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 			}
 			// Puts back the saved refresh setting. An exception in the base setter would skip this
 			// line and leave refresh turned off.
-			this.noRefreshOfHierarchies = flag2;
+			this.noRefreshOfHierarchies = noRefresh;
 		}
 
 		// Bridge that hands back the hierarchy under the public IHierarchy type. It goes through

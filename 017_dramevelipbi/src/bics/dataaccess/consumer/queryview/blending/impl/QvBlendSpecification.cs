@@ -105,8 +105,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 			domWriter.addElement("STATE", ((IStateSerializer)primarySource).getStateXml(98L));
 			// The type attribute records whether the primary source is itself a blended view. It
 			// must be added before nodeCompleted closes the node.
-			string text = (!(primarySource is IBlendedQueryView)) ? "QUERY" : "BLENDED_QUERY";
-			domWriter.addNodeAttribute("type", text);
+			string type = (!(primarySource is IBlendedQueryView)) ? "QUERY" : "BLENDED_QUERY";
+			domWriter.addNodeAttribute("type", type);
 			domWriter.nodeCompleted();
 			// Mappings are written after the primary source, so a reader sees the source first.
 			mappings.writeStateIntoDom(domWriter, timestamp);
@@ -155,14 +155,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 		{
 			// Valid requires a primary source, at least one mapping, and every mapping valid. All
 			// mappings are still visited after a failure.
-			int num = 1;
+			int valid = 1;
 			if (primarySource == null)
 			{
-				num = 0;
+				valid = 0;
 			}
 			if (((ModifiableList)mappings).isEmpty())
 			{
-				num = 0;
+				valid = 0;
 			}
 			else
 			{
@@ -170,10 +170,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 				while (iterator.hasNext())
 				{
 					IQvMapping mapping = (IQvMapping)iterator.next();
-					num &= (((QvMapping)mapping).isValid() ? 1 : 0);
+					valid &= (((QvMapping)mapping).isValid() ? 1 : 0);
 				}
 			}
-			return num != 0;
+			return valid != 0;
 		}
 
 		[LineNumberTable(80)]

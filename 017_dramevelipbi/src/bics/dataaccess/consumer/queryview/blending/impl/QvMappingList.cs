@@ -42,10 +42,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
             pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).iterator();
             while (iterator.hasNext())
             {
-                dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping obj = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)iterator.next();
+                dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping mappingEntry = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)iterator.next();
                 writer.addNode("MAPPING");
-                writer.addNodeAttribute("type", ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)obj).getType().name());
-                dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)obj).getSecondaryQueryView();
+                writer.addNodeAttribute("type", ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getType().name());
+                dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getSecondaryQueryView();
                 writer.addNode("TARGET", ((dramevel.ip.bi.@base.application.@base.IObject)queryView).getName());
                 // A target that is itself a blended query view is written as BLENDED_QUERY, and
                 // any other target as QUERY.
@@ -59,10 +59,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
                 writer.nodeCompleted();
                 // If there are no characteristic mappings, the CHARACTERISTIC_MAPPINGS wrapper is
                 // left out entirely instead of being written empty.
-                if (!((pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)obj).getCharacteristicMappings()).isEmpty())
+                if (!((pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getCharacteristicMappings()).isEmpty())
                 {
                     writer.addNode("CHARACTERISTIC_MAPPINGS");
-                    pritatix.util.Iterator iterator2 = ((pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)obj).getCharacteristicMappings()).iterator();
+                    pritatix.util.Iterator iterator2 = ((pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getCharacteristicMappings()).iterator();
                     while (iterator2.hasNext())
                     {
                         dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvCharacteristicMapping characteristicMapping = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvCharacteristicMapping)iterator2.next();
@@ -91,10 +91,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
             pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).iterator();
             while (iterator.hasNext())
             {
-                dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping obj = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)iterator.next();
+                dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping mappingEntry = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)iterator.next();
                 // In set, the entry being replaced is checked too. Putting a mapping back at its
                 // own index with the same target therefore throws.
-                if ((object)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)obj).getSecondaryQueryView() == (object)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mapping).getSecondaryQueryView())
+                if ((object)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getSecondaryQueryView() == (object)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mapping).getSecondaryQueryView())
                     throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException());
             }
         }

@@ -92,25 +92,25 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.util
 			{
 				return "???";
 			}
-			string text = range.getLow().getText();
+			string lowText = range.getLow().getText();
 			string name = range.getLow().getName();
-			string text2 = createElementDescription(name, text);
+			string lowDescription = createElementDescription(name, lowText);
 			// Only BETWEEN shows a high value, as "low ~ high"; every other operator describes the
 			// low value alone, e.g. "Berlin" for an EQUAL range.
 			if (range.getOperator() == RangeOperator.BETWEEN)
 			{
 				if (range.getHigh() == null)
 				{
-					return text2 + " ~ ???";
+					return lowDescription + " ~ ???";
 				}
-				string text3 = range.getHigh().getText();
+				string highText = range.getHigh().getText();
 				string name2 = range.getHigh().getName();
-				string text4 = createElementDescription(name2, text3);
-				return text2 + " ~ " + text4;
+				string highDescription = createElementDescription(name2, highText);
+				return lowDescription + " ~ " + highDescription;
 			}
 			else
 			{
-				return text2;
+				return lowDescription;
 			}
 		}
 
@@ -120,26 +120,26 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.util
 			{
 				return "???";
 			}
-			string text = interval.getLow().getText();
+			string lowText = interval.getLow().getText();
 			string name = interval.getLow().getName();
-			string str = createElementDescription(name, text);
+			string str = createElementDescription(name, lowText);
 			// An interval always has two bounds, so a missing high bound shows as "low ~ ???".
 			if (interval.getHigh() == null)
 			{
 				return str + " ~ ???";
 			}
-			string text2 = interval.getHigh().getText();
+			string highText = interval.getHigh().getText();
 			string name2 = interval.getHigh().getName();
-			string text3 = createElementDescription(name2, text2);
-			return str + " ~ " + text3;
+			string highDescription = createElementDescription(name2, highText);
+			return str + " ~ " + highDescription;
 		}
 
 		private static string createSingleMemberDescription(ISingleMember singleMember)
 		{
 			// The wrapped member is read twice and must not be null here.
-			string text = singleMember.get().getText();
+			string memberText = singleMember.get().getText();
 			string name = singleMember.get().getName();
-			return createElementDescription(name, text);
+			return createElementDescription(name, memberText);
 		}
 
 		/// <summary>
@@ -450,21 +450,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.util
 			else if (@object is IQvStructure)
 			{
 				IQvStructure iqvStructure = (IQvStructure)@object;
-				string text = iqvStructure.getText();
+				string structureText = iqvStructure.getText();
 				// A structure without its own text is named by what it holds: key figures or a
 				// plain structure.
-				if (text == null || "" == text)
+				if (structureText == null || "" == structureText)
 				{
 					if (iqvStructure.containsKeyfigures())
 					{
-						text = localization.getLocalizedString(typeof(SharedText), "keyfigures");
+						structureText = localization.getLocalizedString(typeof(SharedText), "keyfigures");
 					}
 					else
 					{
-						text = localization.getLocalizedString(typeof(SharedText), "structure");
+						structureText = localization.getLocalizedString(typeof(SharedText), "structure");
 					}
 				}
-				return text;
+				return structureText;
 			}
 			else if (@object is IQvCharacteristic)
 			{

@@ -70,8 +70,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 			// without one throws.
 			if (!this.hasInputString())
 			{
-				object obj = new global::pritatix.lang.UnsupportedOperationException();
-				throw global::pritatix.lang.Throwable.__unmap((Exception)obj);
+				object exception = new global::pritatix.lang.UnsupportedOperationException();
+				throw global::pritatix.lang.Throwable.__unmap((Exception)exception);
 			}
 			ISelOptLine inputSelOptLine = this.getInputSelOptLine();
 			// Hash signs are escaped only when the provider understands special keys.

@@ -115,20 +115,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
             {
                 return "";
             }
-            string text;
+            string displayString;
             // For compounded members the key without its compound prefix is shown, so "10/A -
             // 10/B" reads as "A - B".
             if (infoObject.isCompound() && (low.getType() == MemberType.MEMBER || low.getType() == MemberType.SERVER_BASED_FORMULA))
             {
-                text = low.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND);
+                displayString = low.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND);
             }
             else
             {
-                text = low.getDisplayString(omitAttributes);
+                displayString = low.getDisplayString(omitAttributes);
             }
             // The separator is appended before the high bound is checked; if high is missing, the
             // whole text is dropped and the result is empty.
-            text = new StringBuilder(pritatix.lang.String.valueOf(text)).append(" - ").ToString();
+            displayString = new StringBuilder(pritatix.lang.String.valueOf(displayString)).append(" - ").ToString();
             low = getHigh();
             if (low == null)
             {
@@ -136,13 +136,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
             }
             if (infoObject.isCompound() && (low.getType() == MemberType.MEMBER || low.getType() == MemberType.SERVER_BASED_FORMULA))
             {
-                text = new StringBuilder(pritatix.lang.String.valueOf(text)).append(low.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND)).ToString();
+                displayString = new StringBuilder(pritatix.lang.String.valueOf(displayString)).append(low.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND)).ToString();
             }
             else
             {
-                text = new StringBuilder(pritatix.lang.String.valueOf(text)).append(low.getDisplayString(omitAttributes)).ToString();
+                displayString = new StringBuilder(pritatix.lang.String.valueOf(displayString)).append(low.getDisplayString(omitAttributes)).ToString();
             }
-            return text;
+            return displayString;
         }
 
         protected internal override ISelOptLine getInputSelOptLine()
@@ -160,52 +160,52 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
                 {
                     return null;
                 }
-                string text = null;
+                string lowValue = null;
                 // Only ordinary members, server-based formulas and literal members give a value.
                 // Any other member type leaves the text null, and then no line is built.
                 if (low.getType() == MemberType.MEMBER || low.getType() == MemberType.SERVER_BASED_FORMULA)
                 {
                     if (low.getInfoObject().isCompound())
                     {
-                        text = low.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND);
+                        lowValue = low.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND);
                     }
                     else
                     {
-                        text = low.getValue(Presentation.DISPLAY_KEY);
+                        lowValue = low.getValue(Presentation.DISPLAY_KEY);
                     }
                 }
                 else if (low.getType() == MemberType.LITERAL_MEMBER)
                 {
-                    text = ((IDtLiteralMember)low).getText();
+                    lowValue = ((IDtLiteralMember)low).getText();
                 }
-                if (text == null)
+                if (lowValue == null)
                 {
                     return null;
                 }
-                string text2 = null;
+                string highValue = null;
                 if (high.getType() == MemberType.MEMBER || high.getType() == MemberType.SERVER_BASED_FORMULA)
                 {
                     if (high.getInfoObject().isCompound())
                     {
-                        text2 = high.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND);
+                        highValue = high.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND);
                     }
                     else
                     {
-                        text2 = high.getValue(Presentation.DISPLAY_KEY);
+                        highValue = high.getValue(Presentation.DISPLAY_KEY);
                     }
                 }
                 else if (high.getType() == MemberType.LITERAL_MEMBER)
                 {
-                    text2 = ((IDtLiteralMember)high).getText();
+                    highValue = ((IDtLiteralMember)high).getText();
                 }
-                if (text2 == null)
+                if (highValue == null)
                 {
                     return null;
                 }
                 ISelOptLineBuilder iSelOptLineBuilder = (ISelOptLineBuilder)ISelOptLineBuilder.FACTORY.instantiateObject(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)infoObject.getApplication()).getSessionAnchor());
                 // Always an including between line; its low and high match what prepareSetInput
                 // and setInput expect to read back.
-                return iSelOptLineBuilder.createSelOptLine(SelOptSign.INCLUDING, SelOptOperator.BT, text, text2);
+                return iSelOptLineBuilder.createSelOptLine(SelOptSign.INCLUDING, SelOptOperator.BT, lowValue, highValue);
             }
             finally
             {

@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
         /// </summary>
         public override bool isSingleMemberSelection(bool allowNode)
         {
-            var flag = allowNode;
+            var nodeAllowed = allowNode;
             if (getSign() == RangeSign.EXCLUDING)
             {
                 return false;
@@ -61,14 +61,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
             var operator_ = getOperator();
             if (operator_ == RangeOperator.BETWEEN)
             {
-                return base.isSingleMemberSelection(flag);
+                return base.isSingleMemberSelection(nodeAllowed);
             }
             if (operator_ != RangeOperator.EQUAL)
             {
                 return false;
             }
             var low = getLow();
-            return isSingleMember(low, flag);
+            return isSingleMember(low, nodeAllowed);
         }
 
         /// <summary>

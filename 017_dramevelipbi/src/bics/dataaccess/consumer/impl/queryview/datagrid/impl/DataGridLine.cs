@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 		}
 		
 		public virtual IDataGridLine.LineState getState(bool strictNotInitial) {
-			int flag = strictNotInitial ? 1 : 0;
+			int strict = strictNotInitial ? 1 : 0;
 			// Padding to the header count comes first, so missing columns are judged as empty
 			// cells and not ignored.
 			completeLineCells();
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 				for (Iterator enumerator = ((AbstractList) (cells)).iterator(); enumerator.hasNext(); ) {
 					var cell = (IDataGridCell) (enumerator.next());
 					if (cell != null) {
-						var cellState = cell.getState(flag != 0);
+						var cellState = cell.getState(strict != 0);
 						// The map translates a cell state's ordinal into a fixed case number, so
 						// the switch does not depend on the declared order of CellState. An
 						// unmapped state reads as 0 and falls to the default, which makes the line
@@ -155,8 +155,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 			if (cellInputValues != null && cellInputValues.Length > 0) {
 				var collection = cellInputValues;
 				for (var i = 0; i < collection.Length; i++) {
-					var text = collection[i];
-					this.cells.add((Object) (new DataGridCell((IDataGridLine) (this), text)));
+					var inputValue = collection[i];
+					this.cells.add((Object) (new DataGridCell((IDataGridLine) (this), inputValue)));
 				}
 			}
 		}
@@ -166,8 +166,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 			cells = new ArrayList();
 			if (cellInputValues != null && cellInputValues.size() > 0) {
 				for (Iterator enumerator = cellInputValues.iterator(); enumerator.hasNext(); ) {
-					string text = (string) (enumerator.next());
-					cells.add((Object) (new DataGridCell((IDataGridLine) (this), text)));
+					string inputValue = (string) (enumerator.next());
+					cells.add((Object) (new DataGridCell((IDataGridLine) (this), inputValue)));
 				}
 			}
 		}
@@ -271,7 +271,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 				return false;
 			}
 			if (index >= cells.size()) {
-				for (var num = index - cells.size() + 1; num > 0; num--) {
+				for (var missing = index - cells.size() + 1; missing > 0; missing--) {
 					cells.add(null);
 				}
 			}
@@ -289,9 +289,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 			if (index1 >= cells.size() || index2 >= cells.size()) {
 				return false;
 			}
-			var obj = (IDataGridCell) (cells.get(index1));
+			var first = (IDataGridCell) (cells.get(index1));
 			cells.set(index1, cells.get(index2));
-			cells.set(index2, (Object) (obj));
+			cells.set(index2, (Object) (first));
 			return true;
 		}
 		
@@ -301,39 +301,39 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 			if (cells == null) {
 				cells = new ArrayList();
 			}
-			var flag = 0;
+			var changed = 0;
 			if (updatedCellInputValues != null) {
 				for (var i = 0; i < updatedCellInputValues.Length; i++) {
-					var text = updatedCellInputValues[i];
+					var inputValue = updatedCellInputValues[i];
 					if (i < cells.size()) {
-						flag |= ((IDataGridCell) (cells.get(i))).updateDataCell(text) ? 1 : 0;
+						changed |= ((IDataGridCell) (cells.get(i))).updateDataCell(inputValue) ? 1 : 0;
 					} else {
-						cells.add((Object) (new DataGridCell((IDataGridLine) (this), text)));
-						flag = 1;
+						cells.add((Object) (new DataGridCell((IDataGridLine) (this), inputValue)));
+						changed = 1;
 					}
 				}
 			}
-			return flag != 0;
+			return changed != 0;
 		}
 		
 		public virtual bool updateCells(List updatedCellInputValues) {
 			if (cells == null) {
 				cells = new ArrayList();
 			}
-			var flag = 0;
+			var changed = 0;
 			if (updatedCellInputValues != null) {
 				for (var i = 0; i < updatedCellInputValues.size(); i++) {
 					// A non-string element throws a cast exception.
-					var text = (string) (updatedCellInputValues.get(i));
+					var inputValue = (string) (updatedCellInputValues.get(i));
 					if (i < cells.size()) {
-						flag |= ((IDataGridCell) (cells.get(i))).updateDataCell(text) ? 1 : 0;
+						changed |= ((IDataGridCell) (cells.get(i))).updateDataCell(inputValue) ? 1 : 0;
 					} else {
-						cells.add((Object) (new DataGridCell((IDataGridLine) (this), text)));
-						flag = 1;
+						cells.add((Object) (new DataGridCell((IDataGridLine) (this), inputValue)));
+						changed = 1;
 					}
 				}
 			}
-			return flag != 0;
+			return changed != 0;
 		}
 		
 		// Cells whose headers were already covered by an earlier cell's sibling update are
@@ -394,32 +394,32 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
 		}
 		
 		public override string ToString() {
-			var text = "";
+			var result = "";
 			if (cells != null) {
 				for (Iterator enumerator = ((AbstractList) (cells)).iterator(); enumerator.hasNext(); ) {
 					var dataGridCell = (IDataGridCell) (enumerator.next());
 					if (dataGridCell != null) {
-						var text2 = dataGridCell.ToString();
+						var cellText = dataGridCell.ToString();
 						// Each cell takes exactly 20 characters plus a bar. For example, "abc"
 						// becomes "abc" followed by 17 spaces and "|", and a null cell becomes 20
 						// spaces and "|".
-						if (String.instancehelper_length(text2) > 20) {
-							text2 = String.instancehelper_substring(text2, 0, 20);
-						} else if (String.instancehelper_length(text2) < 20) {
-							text2 = String.format("%-20.20s", new object[] {
-								text2
+						if (String.instancehelper_length(cellText) > 20) {
+							cellText = String.instancehelper_substring(cellText, 0, 20);
+						} else if (String.instancehelper_length(cellText) < 20) {
+							cellText = String.format("%-20.20s", new object[] {
+								cellText
 							});
 						}
-						text2 = $"{text2}|";
-						text = $"{text}{text2}";
+						cellText = $"{cellText}|";
+						result = $"{result}{cellText}";
 					} else {
-						text = text + String.format("%-20.20s", new object[] {
+						result = result + String.format("%-20.20s", new object[] {
 							""
 						}) + "|";
 					}
 				}
 			}
-			return text;
+			return result;
 		}
 	}
 }

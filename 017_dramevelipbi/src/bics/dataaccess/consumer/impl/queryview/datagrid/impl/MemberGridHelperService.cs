@@ -102,17 +102,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                     {
                         continue;
                     }
-                    string text = dataGridCell.getInputValue();
-                    if (text != null && header.isMemberTrim())
+                    string inputValue = dataGridCell.getInputValue();
+                    if (inputValue != null && header.isMemberTrim())
                     {
-                        text = pritatix.lang.String.instancehelper_trim(text);
+                        inputValue = pritatix.lang.String.instancehelper_trim(inputValue);
                     }
                     // The empty-value rules are checked in order: ignore and derive always skip;
                     // initial-as-default is resolved only when the client does it and client
                     // actions are on; and empty cells are otherwise resolved only with
                     // fill-unassigned-empty set. A surviving empty value becomes "#" for
                     // display-key presentations.
-                    if (text == null || text.Length == 0)
+                    if (inputValue == null || inputValue.Length == 0)
                     {
                         if (header.isIgnoreEmpty())
                         {
@@ -139,14 +139,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                         }
                         if (presentation.isKeyPresentation() && presentation.isDisplayPresentation())
                         {
-                            text = "#";
+                            inputValue = "#";
                         }
-                        if (text == null)
+                        if (inputValue == null)
                         {
-                            text = "";
+                            inputValue = "";
                         }
                     }
-                    IQvCharacteristicMember characteristicMember = characteristic.getMember(text, presentation);
+                    IQvCharacteristicMember characteristicMember = characteristic.getMember(inputValue, presentation);
                     // For compound characteristics a direct lookup can fail because the user typed
                     // only the last part or the full compounded key. Input containing "/" is read
                     // as fully compounded, other input as not compounded, and the lookup accepts
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                     if (characteristicMember == null && allowNotCompounded && characteristic.isCompound() && !presentation.isTextPresentation())
                     {
                         Presentation literalPresentation;
-                        if (this.checkIfCompounded(text))
+                        if (this.checkIfCompounded(inputValue))
                         {
                             literalPresentation = this.convertFullCompoundedPresentation(characteristic, presentation);
                         }
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                         {
                             IComponentList componentList = characteristic.createSelectionComponentList();
                             ILiteralMember literalMember = characteristic.createPresentationLiteralMember();
-                            literalMember.setValue(literalPresentation, text);
+                            literalMember.setValue(literalPresentation, inputValue);
                             componentList.addMember(literalMember);
                             List list = ((IInfoObjectMemberAccessor)characteristic).getMembers((IComponent)componentList);
                             if (list != null && list.size() == 1 && list.get(0) is IQvCharacteristicMember)
@@ -180,15 +180,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                         Presentation fallBackPresentation = header.getFallBackPresentation();
                         if (fallBackPresentation != null)
                         {
-                            characteristicMember = characteristic.getMember(text, fallBackPresentation);
+                            characteristicMember = characteristic.getMember(inputValue, fallBackPresentation);
                         }
                     }
                     // A new member is created only for non-empty, non-text input, and always as a
                     // display key literal, whatever presentation the header uses.
-                    if (characteristicMember == null && header.isNewMembersAllowed() && text.Length > 0 && !presentation.isTextPresentation())
+                    if (characteristicMember == null && header.isNewMembersAllowed() && inputValue.Length > 0 && !presentation.isTextPresentation())
                     {
                         ILiteralMember newMember = characteristic.createPresentationLiteralMember();
-                        newMember.setValue(Presentation.DISPLAY_KEY, text);
+                        newMember.setValue(Presentation.DISPLAY_KEY, inputValue);
                         characteristicMember = (IQvCharacteristicMember)newMember;
                     }
                     if (characteristicMember != null)
@@ -993,12 +993,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string getVerifiedCellInputValue(IDataGridCell cell, IDataGridHeader header, Presentation fallBackPresentation, bool doClientActions)
         {
-            string text = cell.getInputValue();
-            if (text != null && header.isMemberTrim())
+            string inputValue = cell.getInputValue();
+            if (inputValue != null && header.isMemberTrim())
             {
-                text = pritatix.lang.String.instancehelper_trim(text);
+                inputValue = pritatix.lang.String.instancehelper_trim(inputValue);
             }
-            if (text == null || text.Length == 0)
+            if (inputValue == null || inputValue.Length == 0)
             {
                 if (header.isIgnoreEmpty())
                 {
@@ -1025,14 +1025,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                 }
                 if (fallBackPresentation.isKeyPresentation() && fallBackPresentation.isDisplayPresentation())
                 {
-                    text = "#";
+                    inputValue = "#";
                 }
-                if (text == null)
+                if (inputValue == null)
                 {
-                    text = "";
+                    inputValue = "";
                 }
             }
-            return text;
+            return inputValue;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1167,40 +1167,40 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
             Iterator iterator = cellValues.iterator();
             while (iterator.hasNext())
             {
-                string text = (string)iterator.next();
-                if (text == null)
+                string cellValue = (string)iterator.next();
+                if (cellValue == null)
                 {
                     continue;
                 }
-                if (text.Length == 0)
+                if (cellValue.Length == 0)
                 {
                     continue;
                 }
                 ILiteralMember literalMember = characteristic.createPresentationLiteralMember();
                 if (!isText)
                 {
-                    if (isCompound && this.checkIfCompounded(text))
+                    if (isCompound && this.checkIfCompounded(cellValue))
                     {
-                        literalMember.setValue(customPresentation, text);
+                        literalMember.setValue(customPresentation, cellValue);
                         componentList.addMember(literalMember);
-                        if (!emptyIncluded && text.Equals("#"))
+                        if (!emptyIncluded && cellValue.Equals("#"))
                         {
                             emptyIncluded = true;
                         }
                     }
                     else if (!isCompound)
                     {
-                        literalMember.setValue(customPresentation, text);
+                        literalMember.setValue(customPresentation, cellValue);
                         componentList.addMember(literalMember);
-                        if (!emptyIncluded && text.Equals("#"))
+                        if (!emptyIncluded && cellValue.Equals("#"))
                         {
                             emptyIncluded = true;
                         }
                     }
                 }
-                else if (text != "#")
+                else if (cellValue != "#")
                 {
-                    literalMember.setValue(customPresentation, text);
+                    literalMember.setValue(customPresentation, cellValue);
                     componentList.addMember(literalMember);
                 }
             }

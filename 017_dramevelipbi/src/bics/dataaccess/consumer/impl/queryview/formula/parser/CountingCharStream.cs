@@ -38,9 +38,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		public virtual void setup(string formulaExpression)
 		{
 			StringReader stringReader = new StringReader(formulaExpression);
-			int num = String.instancehelper_length(formulaExpression);
+			int length = String.instancehelper_length(formulaExpression);
 			// The buffer size equals the formula length and positions start at line 1, column 1.
-			wrappedCharStream = new SimpleCharStream(stringReader, 1, 1, num);
+			wrappedCharStream = new SimpleCharStream(stringReader, 1, 1, length);
 			// Offsets are zero-based and reset for each new formula.
 			beginPosition = 0;
 			endPosition = 0;

@@ -24,15 +24,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		{
 			if (condition)
 			{
-				int num = this.nodeArity();
+				int arity = this.nodeArity();
 				this.mk = ((pritatix.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
 				// Children are popped last-first, so the decrementing index puts them back in
 				// source order. Example: arity 3 pops into slots 2, 1, then 0.
-				while (num-- > 0)
+				while (arity-- > 0)
 				{
 					IFormulaParserNode formulaParserNode = this.popNode();
 					formulaParserNode.jjtSetParent(n);
-					n.jjtAddChild(formulaParserNode, num);
+					n.jjtAddChild(formulaParserNode, arity);
 				}
 				n.jjtClose();
 				this.pushNode(n);
@@ -60,12 +60,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual IFormulaParserNode popNode()
 		{
-			int num = this.sp - 1;
-			int num2 = num;
-			this.sp = num;
+			int newTop = this.sp - 1;
+			int top = newTop;
+			this.sp = newTop;
 			// Popping below the current mark means the current scope has been left, so the outer
 			// mark is restored.
-			if (num2 < this.mk)
+			if (top < this.mk)
 			{
 				this.mk = ((pritatix.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
 			}

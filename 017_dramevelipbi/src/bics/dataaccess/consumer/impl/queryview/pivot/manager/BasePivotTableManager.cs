@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 				tableInterface.initMatrixBuild();
 			}
 			int returnCode = validateDataset() ? 1 : 0;
-			int num = validateRendering() ? 1 : 0;
+			int status = validateRendering() ? 1 : 0;
 			// The scaling check runs at most once per invalidateDataset call. When it asks for a
 			// refresh, the dataset and then the rendering are rebuilt a second time, and the
 			// earlier results are replaced.
@@ -84,25 +84,25 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 			{
                 validDataset = false;
 				returnCode = validateDataset() ? 1 : 0;
-				num = validateRendering() ? 1 : 0;
+				status = validateRendering() ? 1 : 0;
 			}
 			// The two flags are combined into one code. A rebuilt dataset gives 2, a rebuilt
 			// rendering alone gives 1, and no rebuild gives 0. Validating the dataset always
 			// invalidates the rendering, so a dataset rebuild always comes with a rendering
 			// rebuild.
-			if ((returnCode == 0) && (num == 0))
+			if ((returnCode == 0) && (status == 0))
 			{
-				num = 0;
+				status = 0;
 			}
 			else if (returnCode == 0)
 			{
-				num = 1;
+				status = 1;
 			}
 			else
 			{
-				num = 2;
+				status = 2;
 			}
-			return num;
+			return status;
 		}
 
 		private bool validateDataset()
@@ -390,15 +390,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 			if (isScalingCheckInitial && settings.isForceScalingFactorDisplayForNewLines())
 			{
 				isScalingCheckInitial = false;
-				int num = (settings.getNewLinesCount() > 0) ? 1 : 0;
+				int hasNewLines = (settings.getNewLinesCount() > 0) ? 1 : 0;
                 // rsSize is read in checkResultSetState. A state that reports data with a size of
                 // 0 is the case where only new lines produced data.
-                int num2 = ((resultSetState.hasData()) && rsSize == 0) ? 1 : 0;
-				int num3 = (settings.hasScalingFactors() && !settings.hasNoScalingFactor()) ? 1 : 0;
+                int emptyData = ((resultSetState.hasData()) && rsSize == 0) ? 1 : 0;
+				int scaling = (settings.hasScalingFactors() && !settings.hasNoScalingFactor()) ? 1 : 0;
 				// A refresh is needed only when no axis already shows the scaling unit in its
 				// header.
-				int num4 = (!dynamicAttributesColumns.getHasScalingUnitInHeader() && !dynamicAttributesRows.getHasScalingUnitInHeader()) ? 1 : 0;
-				if ((((num != 0) && (num2 != 0)) && (num3 != 0)) && (num4 != 0))
+				int noScalingHeader = (!dynamicAttributesColumns.getHasScalingUnitInHeader() && !dynamicAttributesRows.getHasScalingUnitInHeader()) ? 1 : 0;
+				if ((((hasNewLines != 0) && (emptyData != 0)) && (scaling != 0)) && (noScalingHeader != 0))
 				{
 					return true;
 				}

@@ -34,16 +34,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 
         public override void insert(int index, IPivotCell[] newColumn)
         {
-            int num;
+            int columnCount;
             int i;
             // On the first insert every origin column gets a pointer, so inserted columns can sit
             // between them by index.
             if (this.m_columnPointer == null)
             {
                 this.m_columnPointer = new ArrayList();
-                num = this.m_origin.getColumnCount();
+                columnCount = this.m_origin.getColumnCount();
                 i = 0;
-                while (i < num)
+                while (i < columnCount)
                 {
                     this.m_columnPointer.add(createOriginLine(i));
                     i++;

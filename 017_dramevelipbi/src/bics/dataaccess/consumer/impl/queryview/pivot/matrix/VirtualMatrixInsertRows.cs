@@ -69,18 +69,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCellFactory cellFactory = getCellFactory();
 			for (int i = 0; i < m_width; i++)
 			{
-				object obj;
+				object entry;
 				if (cells != null && i < cells.Length && cells[i] != null)
 				{
-					obj = cells[i];
+					entry = cells[i];
 				}
 				else
 				{
 					IDataPivotCell cell = cellFactory.createDataCell();
 					cell.setText("");
-					obj = cell;
+					entry = cell;
 				}
-				arrayList.add(obj);
+				arrayList.add(entry);
 			}
 			result.m_cells = (IPivotCell[])arrayList.toArray(new IPivotCell[0]);
 			return result;

@@ -328,16 +328,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
         /// </summary>
         public ITextCtrl fetchText(int x, int y) 
         {
-            ITextCtrl text;
+            ITextCtrl textCtrl;
             if (!m_recycleText.hasFreeObject()) {
-                text = (ITextCtrl)(object)m_recycleText.next((IFeatureReset)m_converterFactory.createTextControl());
-                text.setLocalId(x + "x" + y);
-                return text;
+                textCtrl = (ITextCtrl)(object)m_recycleText.next((IFeatureReset)m_converterFactory.createTextControl());
+                textCtrl.setLocalId(x + "x" + y);
+                return textCtrl;
             }
 
-            text = (ITextCtrl)(object)m_recycleText.next();
-            text.setLocalId(x + "x" + y);
-            return text;
+            textCtrl = (ITextCtrl)(object)m_recycleText.next();
+            textCtrl.setLocalId(x + "x" + y);
+            return textCtrl;
         }
         
         public ILayoutInnerContent fetchInnerContent(IDisplayElement content, bool hasFullWidth, GenericAlignment vAlign) 
@@ -641,14 +641,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
                 return null;
             }
 
-            string text = cell.getText();
+            string cellText = cell.getText();
             bool emphasized = cell.isEmphasized();
-            gridCell.setValue(text);
+            gridCell.setValue(cellText);
             ITextCtrl displayText = null;
-            if (text != null) {
+            if (cellText != null) {
                 ITextCtrl textCtrl = fetchText(x, y);
                 textContent.setTextContent(textCtrl);
-                textCtrl.setText(text);
+                textCtrl.setText(cellText);
                 // Text never wraps.
                 textCtrl.setWrapping(false);
                 if (emphasized) {

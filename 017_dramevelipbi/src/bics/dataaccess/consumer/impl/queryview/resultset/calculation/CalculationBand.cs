@@ -366,12 +366,12 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
                 for (int i = 0;
 				i < this.subObjects.size(); i++)
                 {
-                    object obj = this.subObjects.get(i);
-                    if (obj is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand)
+                    object subObject = this.subObjects.get(i);
+                    if (subObject is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand)
                     {
 						dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand
 							subBand = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand
-							)obj;
+							)subObject;
                         bool alternativeGrouping = this.hasAlternativeGrouping(this, subBand);
                         // A sub-band is kept as a unit if it has a result tuple, is a leaf, or has
                         // alternative grouping. Otherwise its own sub-bands are flattened into
@@ -397,18 +397,18 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
                     for (int i = 0;
 					i < this.subObjects.size(); i++)
                     {
-                        object obj = this.subObjects.get(i);
-                        if (obj
+                        object subObject = this.subObjects.get(i);
+                        if (subObject
                             is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand)
                         {
 							dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand
 								subBand = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand
-								)obj;
+								)subObject;
                             bool alternativeGrouping = this.hasAlternativeGrouping(this, subBand);
                             if (subBand.getResultTuple() != null || subBand.subObjects == null || alternativeGrouping)
                             {
                                 this.subBands[j++] = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand)
-                                    obj;
+                                    subObject;
                             }
                             else
                             {

@@ -184,11 +184,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				if (dataCell != null)
 				{
 					ValueException valueException2 = ((IRsDataCellCoreValues)dataCell).getValueException();
-					int num2 = (valueException2 == ValueException.NORMAL) ? 1 : 0;
-					int num3 = (valueException2 == ValueException.ZERO || valueException2 == ValueException.NULL) ? 1 : 0;
-					int num4 = (((IRsDataCellCoreValues)dataCell).getCurrencyUnit() != null && !((IRsDataCellCoreValues)dataCell).getCurrencyUnit().isEmpty()) ? 1 : 0;
-					int num5 = ((IRsDataEntry)dataCell).isDataEntryEnabled() ? 1 : 0;
-					if (num2 != 0 || ((num5 != 0 && num3 != 0) || (num5 == 0 && num3 != 0 && num4 != 0)))
+					int normal = (valueException2 == ValueException.NORMAL) ? 1 : 0;
+					int zeroOrNull = (valueException2 == ValueException.ZERO || valueException2 == ValueException.NULL) ? 1 : 0;
+					int hasUnit = (((IRsDataCellCoreValues)dataCell).getCurrencyUnit() != null && !((IRsDataCellCoreValues)dataCell).getCurrencyUnit().isEmpty()) ? 1 : 0;
+					int inputEnabled = ((IRsDataEntry)dataCell).isDataEntryEnabled() ? 1 : 0;
+					if (normal != 0 || ((inputEnabled != 0 && zeroOrNull != 0) || (inputEnabled == 0 && zeroOrNull != 0 && hasUnit != 0)))
 					{
 						formattedString = null;
 						// No provisional zero state here; the first accepted cell always sets the
@@ -219,23 +219,23 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 							{
 								valueType = null;
 							}
-							int num6 = usePlanningModeHeader() ? 1 : 0;
-							if (num6 != 0 && num5 != 0 && (currencyUnit == null || currencyUnit.isEmpty()) && num4 != 0)
+							int planningHeader = usePlanningModeHeader() ? 1 : 0;
+							if (planningHeader != 0 && inputEnabled != 0 && (currencyUnit == null || currencyUnit.isEmpty()) && hasUnit != 0)
 							{
 								currencyUnit = ((IRsDataCellCoreValues)dataCell).getCurrencyUnit();
 							}
 							// Unlike the default mode, the currency is compared even when it is
 							// null.
-							if (!differentCurrencyUnit && ((num2 != 0 || (num3 != 0 && num4 != 0)) && (currencyUnit != ((IRsDataCellCoreValues)dataCell).getCurrencyUnit())))
+							if (!differentCurrencyUnit && ((normal != 0 || (zeroOrNull != 0 && hasUnit != 0)) && (currencyUnit != ((IRsDataCellCoreValues)dataCell).getCurrencyUnit())))
 							{
-								if (num5 != 0)
+								if (inputEnabled != 0)
 								{
 									if (!((IRsDataEntry)dataCell).hasNewValue())
 									{
 										differentCurrencyUnit = true;
 										currencyUnit = null;
 									}
-									else if (num4 != 0)
+									else if (hasUnit != 0)
 									{
 										differentCurrencyUnit = true;
 										currencyUnit = null;
@@ -276,11 +276,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		})]
 		public RsAxisTupleDataCellDetails(IResultSetBaseInt resultSet, bool isValid, IRsDataCellsInternal dataCells)
 		{
-			int num = isValid ? 1 : 0;
+			int validState = isValid ? 1 : 0;
 			scalingFactor = -1;
 			this.resultSet = resultSet;
 			infoDerivedFromZero = true;
-			valid = num != 0;
+			valid = validState != 0;
 			this.dataCells = dataCells;
 			isZeroCurrencyUnitEnabled = this.resultSet.getQueryView().getProperties().getBooleanValue(IRsAxisTupleDataCellDetails.BICS_ZERO_CURRENCY_UNIT_ENABLE, false);
 			// The service description setting wins when it is "X"; otherwise the application

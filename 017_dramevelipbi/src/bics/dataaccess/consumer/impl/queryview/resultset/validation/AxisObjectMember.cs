@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			string text = null;
+			string result = null;
 			// Scaling-factor objects show the uniform currency/unit scaling text instead of member
 			// values.
 			if (this.m_axisObject.scalingFactor)
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleDataCellDetails dataCellDetails = this.m_tuple.getDataCellDetails();
 					if (dataCellDetails != null)
 					{
-						text = dataCellDetails.getFormattedUniformCurrencyUnitScaling();
+						result = dataCellDetails.getFormattedUniformCurrencyUnitScaling();
 					}
 				}
 				else
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 						{
 							dataCellDetails2.validate();
 						}
-						text = dataCellDetails2.getFormattedUniformCurrencyUnitScaling();
+						result = dataCellDetails2.getFormattedUniformCurrencyUnitScaling();
 					}
 				}
 			}
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 						{
 							if (this.m_axisObject.presentationPosition == 0)
 							{
-								text = characteristicMember.getText();
+								result = characteristicMember.getText();
 							}
 						}
 						else
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 							{
 								// Assumes presentationPosition is within the attribute's
 								// presentation list; no bound check is made here.
-								text = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)attributeMember).getValue((dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((pritatix.util.List)this.m_axisObject.infoObject.getResultSetPresentations()).get(this.m_axisObject.presentationPosition), dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET);
+								result = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)attributeMember).getValue((dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((pritatix.util.List)this.m_axisObject.infoObject.getResultSetPresentations()).get(this.m_axisObject.presentationPosition), dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET);
 							}
 						}
 					}
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 									// result branch above does.
 									if (this.m_axisObject.presentationPosition == 0)
 									{
-										text = characteristicMember.getText();
+										result = characteristicMember.getText();
 									}
 								}
 								else
@@ -167,12 +167,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 										// so level 2 gives six spaces before the marker.
 										if (!element.isDataEntryEnabled() && element.getDisplayLevel() > 0)
 										{
-											int num = 0;
+											int indent = 0;
 											int displayLevel = element.getDisplayLevel();
-											while (num < displayLevel)
+											while (indent < displayLevel)
 											{
 												biStringBuilder.append("   ");
-												num++;
+												indent++;
 											}
 										}
 										if (!element.isDataEntryEnabled())
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 										biStringBuilder.append(((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)characteristicMember).getValue(presentation, dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET));
 										// When no presentation is found the builder is not
 										// released here.
-										text = biStringBuilder.resolveAndRelease();
+										result = biStringBuilder.resolveAndRelease();
 									}
 								}
 							}
@@ -225,11 +225,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 			}
 
 			// Never returns null; every path without a value yields an empty string.
-			if (text == null)
+			if (result == null)
 			{
-				text = "";
+				result = "";
 			}
-			return text;
+			return result;
 		}
 	}
 }

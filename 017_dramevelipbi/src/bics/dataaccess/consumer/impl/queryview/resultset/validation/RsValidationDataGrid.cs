@@ -159,11 +159,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 					else
 					{
 						IQvCharacteristic qvCharacteristic;
-						int num;
+						int type;
 						if (((AxisObjectMember)o).getAxisObject().getInfoObject() is IQvCharacteristic)
 						{
 							qvCharacteristic = (IQvCharacteristic)((AxisObjectMember)o).getAxisObject().getInfoObject();
-							num = 5;
+							type = 5;
 						}
 						else
 						{
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 							// an attribute, and its container characteristic gives the index to
 							// scan up to.
 							qvCharacteristic = (IQvCharacteristic)((IQvAttribute)((AxisObjectMember)o).getAxisObject().getInfoObject()).getAttributeContainer();
-							num = 6;
+							type = 6;
 						}
 						// Scans tuple elements 0 to the characteristic's index inclusive; if any
 						// is a result member the type becomes 7. For example, with index 2 and a
@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 							}
 							i++;
 						}
-						result = num;
+						result = type;
 					}
 				}
 				else
@@ -328,14 +328,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 			{
 				writer.startNewRow();
 				writer.addElement(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(num + 1)).ToString());
-				int num2 = 0;
-				while (num2 < columnCount)
+				int column = 0;
+				while (column < columnCount)
 				{
 					// The model is indexed column first, then row.
-					object valueAt = this.model.getValueAt(num2, num);
-					string stringAt = this.model.getStringAt(num2, num);
+					object valueAt = this.model.getValueAt(column, num);
+					string stringAt = this.model.getStringAt(column, num);
 					this.writeObject(writer, valueAt, stringAt);
-					num2++;
+					column++;
 				}
 				num++;
 			}

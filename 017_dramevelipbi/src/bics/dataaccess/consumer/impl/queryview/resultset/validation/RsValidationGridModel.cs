@@ -339,18 +339,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 			}
 			if (value is dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell) {
 				 dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell dataCell = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell)value;
-				 string text = dataCell.getFormattedValue();
+				 string cellText = dataCell.getFormattedValue();
 				 dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel alertLevel = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext)dataCell).getMaxAlertLevel();
 				// Alert levels other than NORMAL are appended, e.g. "12.5" becomes "12.5 (BAD)"
 				// for a BAD level.
 				if ((object)alertLevel != null && (object)alertLevel != (object)dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel.NORMAL) {
-					text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text)).append(" (").append(alertLevel.ToString()).append(")").ToString();
+					cellText = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)cellText)).append(" (").append(alertLevel.ToString()).append(")").ToString();
 				}
 				// The "L:" prefix goes in front of any alert suffix, e.g. "L:12.5 (BAD)".
 				if (dataCell.hasListCalculationValue()) {
-					text = new pritatix.lang.StringBuilder("L:").append(text).ToString();
+					cellText = new pritatix.lang.StringBuilder("L:").append(cellText).ToString();
 				}
-				return text;
+				return cellText;
 			}
 			return ((pritatix.lang.Object)value).ToString();
 		}

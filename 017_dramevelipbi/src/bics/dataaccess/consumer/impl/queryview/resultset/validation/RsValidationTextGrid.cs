@@ -32,19 +32,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 		{
 			// A cell always takes cellWidth characters including its trailing "|". With width 6,
 			// "12" gets 3 spaces and a bar; text longer than 5 is cut to its first 5 characters.
-			int num = (cellWidth - String.instancehelper_length(text)) - 1;
-			if (num == 0)
+			int padding = (cellWidth - String.instancehelper_length(text)) - 1;
+			if (padding == 0)
 			{
 				((Writer)bw).write(new StringBuilder(String.valueOf(text)).append("|").ToString());
 			}
-			else if (num < 0)
+			else if (padding < 0)
 			{
 				((Writer)bw).write(new StringBuilder(String.valueOf(String.instancehelper_substring(text, 0, cellWidth - 1))).append("|").ToString());
 			}
 			else
 			{
 				((Writer)bw).write(text);
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < padding; i++)
 				{
 					((Writer)bw).write(" ");
 				}

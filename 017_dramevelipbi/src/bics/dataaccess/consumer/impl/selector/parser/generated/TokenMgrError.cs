@@ -72,8 +72,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
                     char c = global::pritatix.lang.String.instancehelper_charAt(str, i);
                     if (c < ' ' || c > 126)
                     {
-                        string text = new global::pritatix.lang.StringBuilder("0000").append(global::pritatix.lang.Integer.ToString(c, 16)).ToString();
-                        stringBuffer.append(new global::pritatix.lang.StringBuilder("\\u").append(global::pritatix.lang.String.instancehelper_substring(text, global::pritatix.lang.String.instancehelper_length(text) - 4, global::pritatix.lang.String.instancehelper_length(text))).ToString());
+                        string hex = new global::pritatix.lang.StringBuilder("0000").append(global::pritatix.lang.Integer.ToString(c, 16)).ToString();
+                        stringBuffer.append(new global::pritatix.lang.StringBuilder("\\u").append(global::pritatix.lang.String.instancehelper_substring(hex, global::pritatix.lang.String.instancehelper_length(hex) - 4, global::pritatix.lang.String.instancehelper_length(hex))).ToString());
                     }
                     else
                     {
@@ -92,8 +92,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
         [LineNumberTable(106)]
         protected internal static string LexicalError(bool EOFSeen, int lexState, int errorLine, int errorColumn, string errorAfter, char curChar)
         {
-            int num = curChar;
-            return new global::pritatix.lang.StringBuilder("Lexical error at line ").append(errorLine).append(", column ").append(errorColumn).append(".  Encountered: ").append(EOFSeen ? "<EOF> " : new global::pritatix.lang.StringBuilder("\"").append(addEscapes(global::pritatix.lang.String.valueOf(curChar))).append("\"").append(" (").append(num).append("), ").ToString()).append("after : \"").append(addEscapes(errorAfter)).append("\"").ToString();
+            int code = curChar;
+            return new global::pritatix.lang.StringBuilder("Lexical error at line ").append(errorLine).append(", column ").append(errorColumn).append(".  Encountered: ").append(EOFSeen ? "<EOF> " : new global::pritatix.lang.StringBuilder("\"").append(addEscapes(global::pritatix.lang.String.valueOf(curChar))).append("\"").append(" (").append(code).append("), ").ToString()).append("after : \"").append(addEscapes(errorAfter)).append("\"").ToString();
         }
 
         // Builds the message from the state of the token manager at the lexical error.

@@ -37,20 +37,20 @@ internal virtual int getFontSize() { return fontSize; }
 [IKVM.Attributes.LineNumberTable(new byte[] { 159, 132, 134, 104, 103, 103, 103, 103, 104 })]
 public TdStyleRedefinition(pritatix.awt.Color cellColor, pritatix.awt.Color fontcolor, bool bold, bool italic, int fontSize){
     // The bold and italic flags go through ints and back to bools unchanged, so true stays true.
-    int obj;
+    int isBold;
     if (bold)
-        obj = 1;
+        isBold = 1;
     else
-        obj = 0;
-    int obj2;
+        isBold = 0;
+    int isItalic;
     if (italic)
-        obj2 = 1;
+        isItalic = 1;
     else
-        obj2 = 0;
+        isItalic = 0;
     this.cellColor = cellColor;
-    this.bold = obj != 0;
+    this.bold = isBold != 0;
     this.fontcolor = fontcolor;
-    this.italic = obj2 != 0;
+    this.italic = isItalic != 0;
     this.fontSize = fontSize;
 }
 }

@@ -39,11 +39,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void set(IApplication app, IRsDataCell rsCell, CellType passiveType, int passiveIndex_X, int passiveIndex_Y, int passiveColCount, int passiveSubIndex, bool isUnitVisible, bool total, bool hasDocuments, bool noScalingFactors, bool mixedValues)
 		{
-			bool flag = hasDocuments;
-			bool flag2 = isUnitVisible;
-			bool flag3 = mixedValues;
-			bool flag4 = noScalingFactors;
-			bool flag5 = total;
+			bool documents = hasDocuments;
+			bool unitVisible = isUnitVisible;
+			bool mixed = mixedValues;
+			bool noScaling = noScalingFactors;
+			bool isTotal = total;
 			// Must come before the setters below, because reset() would otherwise wipe values set
 			// earlier in this call.
 			reset();
@@ -57,19 +57,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 				setDragDropObject(rsCell);
 				setIsDropTarget(true);
 				setDocuments(rsCell);
-				setIsDocumentSymbolVisible(flag);
-				setIsUnitVisible(flag2);
+				setIsDocumentSymbolVisible(documents);
+				setIsUnitVisible(unitVisible);
 				setCurrencyUnit(rsCell.getCurrencyUnit());
-				setDisplayMixedUnitCurrencyValue(flag3);
+				setDisplayMixedUnitCurrencyValue(mixed);
 				// Invalid values always show the formatted value. That text is the only display
 				// the result cell offers for an exception state.
 				if (!rsCell.getValueException().isValidValue())
 				{
 					setText(rsCell.getFormattedValue());
 				}
-				else if (!flag4)
+				else if (!noScaling)
 				{
-					if (flag2)
+					if (unitVisible)
 					{
 						setText(rsCell.getFormattedValue());
 					}
@@ -82,14 +82,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 				{
 					// In a non-total cell this text is replaced in the else branch just below, so
 					// both branches end with the value string.
-					if (!flag5)
+					if (!isTotal)
 					{
 						setText(rsCell.getValueString());
 					}
 					// Totals over mixed currencies or units keep the formatted text, because no
 					// single raw number stands for them. Every other case falls through to the
 					// plain value string.
-					if (flag5 && rsCell.getCurrencyUnit() != null && (rsCell.getCurrencyUnit().isMixedCurrency() || rsCell.getCurrencyUnit().isMixedUnit()))
+					if (isTotal && rsCell.getCurrencyUnit() != null && (rsCell.getCurrencyUnit().isMixedCurrency() || rsCell.getCurrencyUnit().isMixedUnit()))
 					{
 						setText(rsCell.getFormattedValue());
 					}
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 				}
 				// Applied after the read-only scheme, so a total cell always ends with the TOTAL
 				// style even when it is read-only.
-				if (flag5)
+				if (isTotal)
 				{
 					setStyleScheme(GenericSemanticCellStyle.TOTAL);
 				}
@@ -137,8 +137,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 
 		public virtual void setIsLocked(bool isLocked)
 		{
-			bool flag = isLocked;
-			fsm = flag;
+			bool locked = isLocked;
+			fsm = locked;
 		}
 
 		// This overload reads the display-mixed-values setting from the application properties
@@ -147,11 +147,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void set(IApplication app, IRsDataCell rsCell, CellType passiveType, int passiveIndex_X, int passiveIndex_Y, int passiveColCount, int passiveSubIndex, bool isUnitVisible, bool total, bool hasDocuments, bool noScalingFactors)
 		{
-			bool flag = isUnitVisible;
-			bool flag2 = total;
-			bool flag3 = hasDocuments;
-			bool flag4 = noScalingFactors;
-			set(app, rsCell, passiveType, passiveIndex_X, passiveIndex_Y, passiveColCount, passiveSubIndex, flag, flag2, flag3, flag4, app.getProperties().getBooleanValue(ApplicationProperties.PROPERTY_DISPLAY_MIXED_VALUES));
+			bool unitVisible = isUnitVisible;
+			bool isTotal = total;
+			bool documents = hasDocuments;
+			bool noScaling = noScalingFactors;
+			set(app, rsCell, passiveType, passiveIndex_X, passiveIndex_Y, passiveColCount, passiveSubIndex, unitVisible, isTotal, documents, noScaling, app.getProperties().getBooleanValue(ApplicationProperties.PROPERTY_DISPLAY_MIXED_VALUES));
 		}
 
 		// Variant with one passive index instead of an X/Y pair plus column count. The
@@ -169,10 +169,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 		})]
 		public virtual void set(IApplication app, IRsDataCell rsCell, CellType passiveType, int passiveIndex, int passiveSubIndex, bool isUnitVisible, bool total, bool hasDocuments, bool noScalingFactors)
 		{
-			bool flag = hasDocuments;
-			bool flag2 = isUnitVisible;
-			bool flag3 = noScalingFactors;
-			bool flag4 = total;
+			bool documents = hasDocuments;
+			bool unitVisible = isUnitVisible;
+			bool noScaling = noScalingFactors;
+			bool isTotal = total;
 			reset();
 			setPivotCellType(PivotCellType.DATA);
 			setStyleScheme(GenericSemanticCellStyle.STANDARD);
@@ -184,8 +184,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 				setDragDropObject(rsCell);
 				setIsDropTarget(true);
 				setDocuments(rsCell);
-				setIsDocumentSymbolVisible(flag);
-				setIsUnitVisible(flag2);
+				setIsDocumentSymbolVisible(documents);
+				setIsUnitVisible(unitVisible);
 				setCurrencyUnit(rsCell.getCurrencyUnit());
 				bool displayMixedUnitCurrencyValue = app.getProperties().getBooleanValue(ApplicationProperties.PROPERTY_DISPLAY_MIXED_VALUES);
 				setDisplayMixedUnitCurrencyValue(displayMixedUnitCurrencyValue);
@@ -193,9 +193,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 				{
 					setText(rsCell.getFormattedValue());
 				}
-				else if (!flag3)
+				else if (!noScaling)
 				{
-					if (flag2)
+					if (unitVisible)
 					{
 						setText(rsCell.getFormattedValue());
 					}
@@ -206,11 +206,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 				}
 				else
 				{
-					if (!flag4)
+					if (!isTotal)
 					{
 						setText(rsCell.getValueString());
 					}
-					if (flag4 && rsCell.getCurrencyUnit() != null && (rsCell.getCurrencyUnit().isMixedCurrency() || rsCell.getCurrencyUnit().isMixedUnit()))
+					if (isTotal && rsCell.getCurrencyUnit() != null && (rsCell.getCurrencyUnit().isMixedCurrency() || rsCell.getCurrencyUnit().isMixedUnit()))
 					{
 						setText(rsCell.getFormattedValue());
 					}
@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
 				{
 					setStyleScheme(GenericSemanticCellStyle.READ_ONLY);
 				}
-				if (flag4)
+				if (isTotal)
 				{
 					setStyleScheme(GenericSemanticCellStyle.TOTAL);
 				}

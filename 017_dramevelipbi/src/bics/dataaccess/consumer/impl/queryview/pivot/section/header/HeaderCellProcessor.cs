@@ -299,27 +299,27 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
         {
         	IQvCharacteristicMember member = cell.getCharacteristicMember();
         	if (member != null) {
-        		String text = null;
+        		String cellText = null;
         		Presentation presentation = cell.getPresentation();
         		if (cell.getTitleState().getType().isAttribute()) {
         			IAttributeMember attributeMember = cell.getAttributeMember();
         			if (attributeMember != null) {
         				if (presentation != null) {
-        					text = BicsTextHelper.getAttributeMemberText(member, attributeMember, presentation, PresentationType.RESULT_SET);
+        					cellText = BicsTextHelper.getAttributeMemberText(member, attributeMember, presentation, PresentationType.RESULT_SET);
         				}
         			}else {
         				// A totals row with no attribute member falls back to the characteristic
         				// member's text.
         				if (cell.getTitleState().getAttribute() != null && cell.getHeaderState().isTotals()) {
-        					text = BicsTextHelper.getCharacteristicMemberText(cell.getCharacteristicMember(), presentation, PresentationType.RESULT_SET);
+        					cellText = BicsTextHelper.getCharacteristicMemberText(cell.getCharacteristicMember(), presentation, PresentationType.RESULT_SET);
         				}
         			}
         		}else {
         			if (presentation != null) {
-        				text = BicsTextHelper.getCharacteristicMemberText(member, presentation, PresentationType.RESULT_SET);
+        				cellText = BicsTextHelper.getCharacteristicMemberText(member, presentation, PresentationType.RESULT_SET);
         			}
         		}
-        		cell.setText(text);
+        		cell.setText(cellText);
         	}
         }
         private static void  processHierarchy(IHeaderPivotCell cell)

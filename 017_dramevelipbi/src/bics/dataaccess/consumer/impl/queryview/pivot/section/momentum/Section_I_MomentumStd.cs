@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 					for (int attributeIndex = 0; attributeIndex < size; attributeIndex++)
 					{
 						IQvAttribute attribute = (IQvAttribute)resultSetAttributes.get(attributeIndex);
-						string text = attribute.getText();
+						string attributeText = attribute.getText();
 						titleState3 = TitleState.createCharacteristicAttributeAnchor(this.m_dataset.getAxisName(), charact, i, attribute.getName(), isHierarchy);
 						coreTitleStates.add(titleState3);
 						newLineTitleStates.add(titleState3);
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 								firstPresentationIndex = newLineTitleStates.size();
 							}
 							Presentation presentation2 = (Presentation)attributePresentations.get(presentationIndex);
-							dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState titleState6 = TitleState.createCharacteristicAttributePresentation(titleState3, titleState5, presentation2, text, isHierarchy);
+							dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState titleState6 = TitleState.createCharacteristicAttributePresentation(titleState3, titleState5, presentation2, attributeText, isHierarchy);
 							if (titleState5 == null)
 							{
 								titleState5 = titleState6;

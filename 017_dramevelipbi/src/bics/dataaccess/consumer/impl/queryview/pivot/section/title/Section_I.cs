@@ -375,12 +375,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.t
 		{
 			// Lines are cached by key, so repeated calls for the same index return the same
 			// VirtualLine instance.
-			string text = new StringBuilder("titlex_").append(x).ToString();
-			VirtualLine virtualLine = (VirtualLine)m_colLines.get(text);
+			string key = new StringBuilder("titlex_").append(x).ToString();
+			VirtualLine virtualLine = (VirtualLine)m_colLines.get(key);
 			if (virtualLine == null)
 			{
-				virtualLine = new VirtualLine(LineType.COLUMN_TUPLE, text);
-				m_colLines.put(text, virtualLine);
+				virtualLine = new VirtualLine(LineType.COLUMN_TUPLE, key);
+				m_colLines.put(key, virtualLine);
 			}
 			return virtualLine;
 		}
@@ -389,12 +389,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.t
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override IMxGridLine getRow(int y)
 		{
-			string text = new StringBuilder("titley_").append(y).ToString();
-			VirtualLine virtualLine = (VirtualLine)m_rowLines.get(text);
+			string key = new StringBuilder("titley_").append(y).ToString();
+			VirtualLine virtualLine = (VirtualLine)m_rowLines.get(key);
 			if (virtualLine == null)
 			{
-				virtualLine = new VirtualLine(LineType.ROW_TUPLE, text);
-				m_rowLines.put(text, virtualLine);
+				virtualLine = new VirtualLine(LineType.ROW_TUPLE, key);
+				m_rowLines.put(key, virtualLine);
 			}
 			return virtualLine;
 		}

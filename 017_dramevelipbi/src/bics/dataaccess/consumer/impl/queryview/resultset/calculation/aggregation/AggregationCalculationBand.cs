@@ -66,29 +66,29 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			List resultAggregationModes = (List)element.getCharacteristic().getResultAggregationModes();
 			// A result member counts for skipping only when the characteristic declares result
 			// aggregation modes; with an empty list every result element is kept.
-			int num = (member.getType().isResult() && !resultAggregationModes.isEmpty()) ? 1 : 0;
-			if (num != 0)
+			int skip = (member.getType().isResult() && !resultAggregationModes.isEmpty()) ? 1 : 0;
+			if (skip != 0)
 			{
 				// When the calculator's aggregation is among the declared modes, only the result
 				// member of that same aggregation type is kept.
 				if (resultAggregationModes.contains(calculator.getAggregation()))
 				{
-					num &= ((IQvCharacteristicMemberResult)member).getAggregationType() == calculator.getAggregation() ? 0 : 1;
+					skip &= ((IQvCharacteristicMemberResult)member).getAggregationType() == calculator.getAggregation() ? 0 : 1;
 				}
 				else
 				{
 					// Otherwise the result member for the first declared mode stands in for the
 					// aggregation, and every other result member is skipped.
-					num &= element.getCharacteristic().getResultMember((QvCharacteristicResultAggregationType)resultAggregationModes.get(0)).Equals(member) ? 0 : 1;
+					skip &= element.getCharacteristic().getResultMember((QvCharacteristicResultAggregationType)resultAggregationModes.get(0)).Equals(member) ? 0 : 1;
 				}
 			}
-			return num != 0;
+			return skip != 0;
 		}
 
 		private void addCompatibleElement(IRsAxisTupleElement element)
 		{
-			int num = isResult(element) ? 1 : 0;
-			if (num != 0)
+			int isResultElement = isResult(element) ? 1 : 0;
+			if (isResultElement != 0)
 			{
 				IRsAxisTuple resultTuple = getResultTuple(element);
 				if (resultTuple != null)
@@ -105,10 +105,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			{
 				if (element.getCharacteristic() != calculator.getCharacteristic())
 				{
-					object obj = nextObjectRoots(element);
-					if (obj != null && (obj is Iterator))
+					object roots = nextObjectRoots(element);
+					if (roots != null && (roots is Iterator))
 					{
-						addElements((Iterator)obj);
+						addElements((Iterator)roots);
 					}
 				}
 				if (element.hasChildren())
@@ -162,16 +162,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			}
 			else
 			{
-				object obj2 = nextObjectRoots(element);
-				if (obj2 != null)
+				object nextRoots = nextObjectRoots(element);
+				if (nextRoots != null)
 				{
-					if (obj2 is RsAxisTupleElementBase)
+					if (nextRoots is RsAxisTupleElementBase)
 					{
-						subObjects.add(((IRsAxisTupleElement)obj2).getFirstTuple());
+						subObjects.add(((IRsAxisTupleElement)nextRoots).getFirstTuple());
 					}
 					else
 					{
-						addElements((Iterator)obj2);
+						addElements((Iterator)nextRoots);
 					}
 				}
 			}
@@ -179,8 +179,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 
 		private void processResultElement(IRsAxisTupleElement element)
 		{
-			int num = skipResultElement(element) ? 1 : 0;
-			if (num != 0)
+			int skip = skipResultElement(element) ? 1 : 0;
+			if (skip != 0)
 			{
 				return;
 			}
@@ -214,37 +214,37 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		private void processDetailElement(IRsAxisTupleElement element)
 		{
 			Iterator childrenExt = element.getChildrenExt();
-			object obj = nextObjectRoots(element);
+			object roots = nextObjectRoots(element);
 			if (childrenExt != null && childrenExt.hasNext())
 			{
 				subObjects.add(element.getFirstTuple());
 				addElements(element.getChildrenExt());
 				// Roots that follow this element with further tuples are gathered into a band
 				// without a result, so they are counted as details and not as one result line.
-				if (obj != null && !(obj is IRsAxisTupleElement) && ((Iterator)obj).hasNext())
+				if (roots != null && !(roots is IRsAxisTupleElement) && ((Iterator)roots).hasNext())
 				{
 					AggregationCalculationBand aggregationCalculationBand = new AggregationCalculationBand(this, null);
-					aggregationCalculationBand.addElements((Iterator)obj);
+					aggregationCalculationBand.addElements((Iterator)roots);
 					subObjects.add(aggregationCalculationBand);
 				}
 			}
-			else if (obj != null && obj is IRsAxisTupleElement)
+			else if (roots != null && roots is IRsAxisTupleElement)
 			{
-				IRsAxisTupleElement iRsAxisTupleElement = (IRsAxisTupleElement)obj;
+				IRsAxisTupleElement iRsAxisTupleElement = (IRsAxisTupleElement)roots;
 				checkLeafElement(iRsAxisTupleElement);
 				subObjects.add(iRsAxisTupleElement.getFirstTuple());
 			}
-			else if (obj == null || !((Iterator)obj).hasNext())
+			else if (roots == null || !((Iterator)roots).hasNext())
 			{
 				checkLeafElement(element);
 				IQvCharacteristic characteristic = element.getCharacteristic();
 				// A hierarchy with exactly one root node counts as its own total, so no extra band
 				// is added for a conditionally shown result.
-				int num = (characteristic.isHierarchyAssigned() && characteristic.getHierarchy().isActive() && characteristic.getHierarchy().getRootNodes().size() == 1) ? 1 : 0;
-				bool flag = resultTuple == null && num == 0 && characteristic.getResultVisibility() == Visibility.CONDITIONAL;
+				int hierarchyRoot = (characteristic.isHierarchyAssigned() && characteristic.getHierarchy().isActive() && characteristic.getHierarchy().getRootNodes().size() == 1) ? 1 : 0;
+				bool conditionalResult = resultTuple == null && hierarchyRoot == 0 && characteristic.getResultVisibility() == Visibility.CONDITIONAL;
 				// An empty band without a result leaves room for a conditionally visible result
 				// line that may not be present in the rows.
-				if (flag)
+				if (conditionalResult)
 				{
 					subObjects.add(new AggregationCalculationBand(this, null));
 				}
@@ -253,7 +253,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			else
 			{
 				AggregationCalculationBand aggregationCalculationBand2 = new AggregationCalculationBand(this, null);
-				aggregationCalculationBand2.addElements((Iterator)obj);
+				aggregationCalculationBand2.addElements((Iterator)roots);
 				subObjects.add(aggregationCalculationBand2);
 			}
 		}
@@ -312,8 +312,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				// children unless their result member is skipped, which drops the whole subtree.
 				if (element.getIndex() < index)
 				{
-					int num = (element.getCharacteristicMember().getType().isResult() && skipResultElement(element)) ? 1 : 0;
-					if (num == 0)
+					int skip = (element.getCharacteristicMember().getType().isResult() && skipResultElement(element)) ? 1 : 0;
+					if (skip == 0)
 					{
 						if (calculator.isCompatible(element))
 						{
@@ -364,53 +364,53 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				// First pass sizes the array: a tuple or a band with a result takes one slot, a
 				// band without a result takes all of its own indices. For example two tuples and a
 				// resultless band with three indices give five slots.
-				int num = 0;
+				int count = 0;
 				Iterator iterator = subObjects.iterator();
 				while (iterator.hasNext())
 				{
-					object obj = iterator.next();
-					if (obj is IRsAxisTuple)
+					object subObject = iterator.next();
+					if (subObject is IRsAxisTuple)
 					{
-						num++;
+						count++;
 					}
 					else
 					{
-						AggregationCalculationBand aggregationCalculationBand = (AggregationCalculationBand)obj;
+						AggregationCalculationBand aggregationCalculationBand = (AggregationCalculationBand)subObject;
 						// A band with a result tuple is represented by that result cell alone
 						// rather than by its rows.
 						if (aggregationCalculationBand.getResultTuple() != null)
 						{
-							num++;
+							count++;
 						}
 						else
 						{
-							num += aggregationCalculationBand.getIndices(dataCell).Length;
+							count += aggregationCalculationBand.getIndices(dataCell).Length;
 						}
 					}
 				}
-				indices = new int[num];
-				int num2 = 0;
+				indices = new int[count];
+				int position = 0;
 				int i = 0;
 				int size = subObjects.size();
 				while (i < size)
 				{
-					object obj2 = subObjects.get(i);
-					if (obj2 is IRsAxisTuple)
+					object subObject = subObjects.get(i);
+					if (subObject is IRsAxisTuple)
 					{
-						indices[num2++] = ((IRsAxisTuple)obj2).getAxisIndex();
+						indices[position++] = ((IRsAxisTuple)subObject).getAxisIndex();
 					}
 					else
 					{
-						CalculationBand calculationBand = (CalculationBand)obj2;
+						CalculationBand calculationBand = (CalculationBand)subObject;
 						if (calculationBand.getResultTuple() != null)
 						{
-							indices[num2++] = calculationBand.getResultTuple().getAxisIndex();
+							indices[position++] = calculationBand.getResultTuple().getAxisIndex();
 						}
 						else
 						{
 							int[] indices = calculationBand.getIndices(dataCell);
-							pritatix.lang.System2.arraycopy(indices, 0, this.indices, num2, indices.Length);
-							num2 += indices.Length;
+							pritatix.lang.System2.arraycopy(indices, 0, this.indices, position, indices.Length);
+							position += indices.Length;
 						}
 					}
 					i++;
@@ -425,39 +425,39 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			// after the first call.
 			if (detailIndices == null)
 			{
-				int num = 0;
+				int count = 0;
 				Iterator iterator = subObjects.iterator();
 				while (iterator.hasNext())
 				{
-					object obj = iterator.next();
-					if (obj is CalculationBand)
+					object subObject = iterator.next();
+					if (subObject is CalculationBand)
 					{
-						num += ((CalculationBand)obj).getDetailIndices().Length;
+						count += ((CalculationBand)subObject).getDetailIndices().Length;
 					}
 					else
 					{
-						num++;
+						count++;
 					}
 				}
-				detailIndices = new int[num];
-				int num2 = 0;
+				detailIndices = new int[count];
+				int position = 0;
 				Iterator iterator2 = subObjects.iterator();
 				while (iterator2.hasNext())
 				{
-					object obj2 = iterator2.next();
-					if (obj2 is CalculationBand)
+					object subObject = iterator2.next();
+					if (subObject is CalculationBand)
 					{
-						int[] detailIndices = ((CalculationBand)obj2).getDetailIndices();
+						int[] detailIndices = ((CalculationBand)subObject).getDetailIndices();
 						int[] array = detailIndices;
 						for (int i = 0; i < array.Length; i++)
 						{
 							int detailIndex = array[i];
-							this.detailIndices[num2++] = detailIndex;
+							this.detailIndices[position++] = detailIndex;
 						}
 					}
 					else
 					{
-						this.detailIndices[num2++] = ((IRsAxisTuple)obj2).getAxisIndex();
+						this.detailIndices[position++] = ((IRsAxisTuple)subObject).getAxisIndex();
 					}
 				}
 			}

@@ -129,11 +129,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void calculate(IResultSetBase rs, int[] indicesToCalculate, int[] indicesToBeCalculeted)
 		{
-			int num = indicesToCalculate.Length;
-			int num2 = indicesToBeCalculeted.Length;
-			for (int i = 0; i < num2; i++)
+			int calculateCount = indicesToCalculate.Length;
+			int targetCount = indicesToBeCalculeted.Length;
+			for (int i = 0; i < targetCount; i++)
 			{
-				for (int j = 0; j < num; j++)
+				for (int j = 0; j < calculateCount; j++)
 				{
 					IRsDataCellBase dataCell = rs.getDataCell(indicesToCalculate[j], indicesToBeCalculeted[i]);
 					if (this.addDataCell(dataCell))

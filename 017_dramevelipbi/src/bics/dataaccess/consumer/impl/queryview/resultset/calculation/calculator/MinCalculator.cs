@@ -24,9 +24,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		[IKVM.Attributes.LineNumberTable(new byte[]{159, 136, 67, 105, 103})]
 		public MinCalculator(IListCalculationValueFactory valueFactory, bool nonZero) : base(valueFactory)
         {
-            int num = nonZero ? 1 : 0;
+            int skipZero = nonZero ? 1 : 0;
             MinCalculator _ = this;
-            this.nonZero = num != 0;
+            this.nonZero = skipZero != 0;
         }
 
 		[IKVM.Attributes.HideFromReflection]

@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				this.valuesList.clear();
 				this.valuesList.ensureCapacity(numberOfNotNullDataCells);
 			}
-			int num = 0;
+			int count = 0;
 			for (int i = 0; i < rows; i++)
 			{
 				for (int j = 0; j < columns; j++)
@@ -110,21 +110,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 					if (dataCells[i][j] != null && (object)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues)dataCells[i][j]).getValueException() != (object)dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NULL)
 					{
 						this.valuesList.add(dataCells[i][j]);
-						num++;
+						count++;
 					}
 				}
 			}
 			// The sort is ascending, so the loop below walks from the end to hand rank 1 to the
 			// largest value.
 			Collections.sort(this.valuesList, RankCalculator.dataCellComparator);
-			// num2 is the current rank, and num3 counts how many ties were seen since the last new
+			// rank is the current rank, and ties counts how many ties were seen since the last new
 			// rank.
-			int num2 = 1;
-			int num3 = 0;
+			int rank = 1;
+			int ties = 0;
 			ListCalculationValue listCalculationValue = this.valueFactory.createValue(ValueType.INTEGER, false);
-			listCalculationValue.setValue(num2);
+			listCalculationValue.setValue(rank);
 			IRsDataCellBase rsDataCellBase = null;
-			for (int k = num - 1; k >= 0; k--)
+			for (int k = count - 1; k >= 0; k--)
 			{
 				IRsDataCellBase rsDataCellBase2 = (IRsDataCellBase)this.valuesList.get(k);
 				if (rsDataCellBase != null)
@@ -132,20 +132,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 					// Tied cells share the same value object and so the same rank.
 					if (RankCalculator.dataCellComparator.compare(rsDataCellBase, rsDataCellBase2) == 0)
 					{
-						num3++;
+						ties++;
 					}
 					else
 					{
 						listCalculationValue = this.valueFactory.createValue(ValueType.INTEGER, false);
-						num2++;
+						rank++;
 						// Olympic ranking skips one rank for each earlier tie, so after two 9s the
 						// next value gets rank 3.
 						if (this.olympic)
 						{
-							num2 += num3;
+							rank += ties;
 						}
-						num3 = 0;
-						listCalculationValue.setValue(num2);
+						ties = 0;
+						listCalculationValue.setValue(rank);
 					}
 				}
 				rsDataCellBase2.setListCalculationValue(listCalculationValue);

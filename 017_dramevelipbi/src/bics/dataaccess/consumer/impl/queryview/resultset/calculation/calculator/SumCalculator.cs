@@ -168,17 +168,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             MILLISECONDS_PER_DAY = 86400000L;
             // Equals long.MaxValue / 86400000, which is 106751991167300 days. The -1 branch never
             // runs for this constant.
-            long num = long.MaxValue;
-            long num2 = MILLISECONDS_PER_DAY;
-            if (num2 == -1)
+            long maxDays = long.MaxValue;
+            long divisor = MILLISECONDS_PER_DAY;
+            if (divisor == -1)
             {
-                num = -num;
+                maxDays = -maxDays;
             }
             else
             {
-                num /= num2;
+                maxDays /= divisor;
             }
-            MAX_DAYS = num;
+            MAX_DAYS = maxDays;
             MAX_SECONDS = 9223372036854775L;
         }
 

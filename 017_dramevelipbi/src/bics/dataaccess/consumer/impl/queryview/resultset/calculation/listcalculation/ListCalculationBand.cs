@@ -142,22 +142,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             global::pritatix.util.Iterator iterator = element.getChildrenExt();
             // The next roots are either an iterator over further roots or a single element. Which
             // one it is decides the branch taken below.
-            object obj = nextObjectRoots(element);
+            object roots = nextObjectRoots(element);
             if (iterator != null && iterator.hasNext())
             {
                 ListCalculationBand listCalculationBand = new ListCalculationBand(element, iterator, calculator);
                 subObjects.add((object)listCalculationBand);
                 // There are more roots left, so the child band computes details only and a second
                 // band over the remaining roots is added next to it.
-                if (obj != null && !(obj is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement) && ((global::pritatix.util.Iterator)obj).hasNext())
+                if (roots != null && !(roots is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement) && ((global::pritatix.util.Iterator)roots).hasNext())
                 {
                     listCalculationBand.setUseForResultCalculation(false);
-                    ListCalculationBand listCalculationBand2 = new ListCalculationBand(element, (global::pritatix.util.Iterator)obj, calculator);
+                    ListCalculationBand listCalculationBand2 = new ListCalculationBand(element, (global::pritatix.util.Iterator)roots, calculator);
                     subObjects.add((object)listCalculationBand2);
                 }
-                else if (obj is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)
+                else if (roots is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)
                 {
-                    listCalculationBand.resultTuple = ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)obj).getFirstTuple();
+                    listCalculationBand.resultTuple = ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)roots).getFirstTuple();
                 }
                 else
                 {
@@ -167,13 +167,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                     listCalculationBand.resultTuple = element.getFirstTuple();
                 }
             }
-            else if (obj != null && obj is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)
+            else if (roots != null && roots is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)
             {
-                global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement rsAxisTupleElement = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)obj;
+                global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement rsAxisTupleElement = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)roots;
                 checkLeafElement(rsAxisTupleElement);
                 subObjects.add((object)rsAxisTupleElement.getFirstTuple());
             }
-            else if (obj == null || !((global::pritatix.util.Iterator)obj).hasNext())
+            else if (roots == null || !((global::pritatix.util.Iterator)roots).hasNext())
             {
                 checkLeafElement(element);
                 if (resultTuple == null)
@@ -203,26 +203,26 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             {
                 global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView = element.getCharacteristicMember().getQueryView();
                 // nextObjectRoots is called again to get a fresh iterator, so the next() call
-                // below does not use up obj, which is handed to the new band later.
+                // below does not use up roots, which is handed to the new band later.
                 global::pritatix.util.Iterator iterator2 = (global::pritatix.util.Iterator)nextObjectRoots(element);
-                object obj2 = (object)iterator2.next();
-                if (obj2 is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement && ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)obj2).getCharacteristicMember() is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)
+                object child = (object)iterator2.next();
+                if (child is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement && ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)child).getCharacteristicMember() is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)
                 {
                     // A band is added only when the following structure member maps to this
                     // calculator's data cell. Otherwise, and also when the query view has no
                     // structures, the element adds nothing.
                     if (queryView.getStructures() != null && queryView.getStructures().size() > 0)
                     {
-                        global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell dataCell = queryView.getDataCell((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)(object)((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)obj2).getCharacteristicMember());
+                        global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell dataCell = queryView.getDataCell((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)(object)((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)child).getCharacteristicMember());
                         if ((object)dataCell == (object)calculator.getDataCell())
                         {
-                            subObjects.add((object)new ListCalculationBand(element, (global::pritatix.util.Iterator)obj, calculator));
+                            subObjects.add((object)new ListCalculationBand(element, (global::pritatix.util.Iterator)roots, calculator));
                         }
                     }
                 }
                 else
                 {
-                    subObjects.add((object)new ListCalculationBand(element, (global::pritatix.util.Iterator)obj, calculator));
+                    subObjects.add((object)new ListCalculationBand(element, (global::pritatix.util.Iterator)roots, calculator));
                 }
             }
         }
@@ -306,8 +306,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                 // the empty indices if it accepts none.
                 if (rsAxis.getAxis().countNonStructures() == 0)
                 {
-                    int num = rsAxis.getTuplesCount();
-                    for (int index = 0; index < num; ++index)
+                    int tupleCount = rsAxis.getTuplesCount();
+                    for (int index = 0; index < tupleCount; ++index)
                     {
                         global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase tuple = rsAxis.getTuple(index);
                         if (resultSetCalculator.isCompatible((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple)tuple))

@@ -308,24 +308,24 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         })]
         public override int getScalingFactor()
         {
-            var num = 0;
+            var scalingFactor = 0;
             if (listCalculationValue == null || !listCalculationValue.isCompleted())
             {
-                num = getQvDataCellScalingFactor();
+                scalingFactor = getQvDataCellScalingFactor();
             }
             else if (listCalculationValue.useDataCellScalingAndDecimals())
             {
-                num = getQvDataCellScalingFactor();
-                if (num < 0)
+                scalingFactor = getQvDataCellScalingFactor();
+                if (scalingFactor < 0)
                 {
-                    num = listCalculationValue.getDefaultScalingFactor();
+                    scalingFactor = listCalculationValue.getDefaultScalingFactor();
                 }
             }
-            if (num < 0)
+            if (scalingFactor < 0)
             {
-                num = getDefaultScalingFactor();
+                scalingFactor = getDefaultScalingFactor();
             }
-            return num;
+            return scalingFactor;
         }
 
         // A rejected input always shows as ERROR, and a valid pending entry as NORMAL. These are
@@ -392,11 +392,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                     currencyUnitContainer.put(currencyUnitString, rsCurrencyUnit);
                 }
             }
-            var obj = rsCurrencyUnit;
-            var result = obj as global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit;
+            var unit = rsCurrencyUnit;
+            var result = unit as global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit;
             // Guards against a container entry of another type that was stored under the same key.
-            if (!(obj is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit) &&
-                obj != null)
+            if (!(unit is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit) &&
+                unit != null)
             {
                 throw new IncompatibleClassChangeError(
                     "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit");
@@ -701,8 +701,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                     }
                     else if (valueType == ValueType.TIMESPAN)
                     {
-                        var num = resultSet.getTimeSpanFormatter().parse(newValue);
-                        setValue(num);
+                        var timeSpan = resultSet.getTimeSpanFormatter().parse(newValue);
+                        setValue(timeSpan);
                     }
                     else if (valueType == ValueType.STRING)
                     {
@@ -715,17 +715,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         // With bracket sign display, "(12.5)" is parsed as 12.5 and multiplied by
                         // -1, giving -12.5. The text cannot be empty here, so the index checks are
                         // in range.
-                        var num2 = 1;
+                        var sign = 1;
                         if (resultSet.getQueryView().getSignPresentation() == SignPresentation.BRACKETS &&
                             newValue[0] ==
                             '(' && newValue[newValue.Length - 1] == ')')
                         {
-                            num2 = -1;
+                            sign = -1;
                             newValue = newValue.Substring(1, newValue.Length - 2);
                         }
                         // Goes through the numeric setValue overload, which applies the cell's own
                         // checks.
-                        setValue((resultSet.getNumberFormatter().parseDouble(newValue) * num2));
+                        setValue((resultSet.getNumberFormatter().parseDouble(newValue) * sign));
                     }
                 }
             }
@@ -962,16 +962,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         })]
         public override bool isDetail()
         {
-            var flag = true;
+            var detail = true;
             if (columnsTuple != null)
             {
-                flag = columnsTuple.isDetail();
+                detail = columnsTuple.isDetail();
             }
-            if ((rowsTuple != null) && flag)
+            if ((rowsTuple != null) && detail)
             {
-                flag = rowsTuple.isDetail();
+                detail = rowsTuple.isDetail();
             }
-            return flag;
+            return detail;
         }
 
         // A cell has aggregated data if any tuple present has members that are not base members;
@@ -987,19 +987,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             {
                 return true;
             }
-            var flag = false;
+            var aggregated = false;
             if (columnsTuple != null)
             {
-                var flag2 = columnsTuple.hasOnlyBaseMembers();
-                flag = (flag2 ? 1 : 0) == 0;
+                var columnsBase = columnsTuple.hasOnlyBaseMembers();
+                aggregated = (columnsBase ? 1 : 0) == 0;
             }
             // Stops at the first tuple that already shows aggregation.
-            if ((rowsTuple != null) && !flag)
+            if ((rowsTuple != null) && !aggregated)
             {
-                var flag3 = rowsTuple.hasOnlyBaseMembers();
-                flag = (flag3 ? 1 : 0) == 0;
+                var rowsBase = rowsTuple.hasOnlyBaseMembers();
+                aggregated = (rowsBase ? 1 : 0) == 0;
             }
-            return flag;
+            return aggregated;
         }
 
         // The list calculation's default is used only when it is completed and does not defer to
@@ -1341,28 +1341,28 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         })]
         public override int getDecimalPlaces()
         {
-            int num;
+            int decimals;
             if ((listCalculationValue == null) || !listCalculationValue.isCompleted())
             {
-                num = getBaseDecimalPlaces();
+                decimals = getBaseDecimalPlaces();
             }
             else if (listCalculationValue.useDataCellScalingAndDecimals())
             {
-                num = getQvDataCellDecimalPlaces();
-                if (num < 0)
+                decimals = getQvDataCellDecimalPlaces();
+                if (decimals < 0)
                 {
-                    num = listCalculationValue.getDefaultDecimalPlaces();
+                    decimals = listCalculationValue.getDefaultDecimalPlaces();
                 }
-                if (num < 0)
+                if (decimals < 0)
                 {
-                    num = 0;
+                    decimals = 0;
                 }
             }
             else
             {
-                num = getValueType().getDefaultDecimalPlaces();
+                decimals = getValueType().getDefaultDecimalPlaces();
             }
-            return num;
+            return decimals;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1402,16 +1402,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         })]
         public override void setValueLock(bool @lock)
         {
-            int num = @lock ? 1 : 0;
+            int locked = @lock ? 1 : 0;
             if (!supportsValueLocking())
             {
                 throw Throwable.__unmap(new UnsupportedOperationException());
             }
-            if (num != (isValueLocked() ? 1 : 0))
+            if (locked != (isValueLocked() ? 1 : 0))
             {
-                providerDataEntrySupport.setValueLock(num != 0);
+                providerDataEntrySupport.setValueLock(locked != 0);
                 resultSet.raiseEvent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.RESULT_SET_POST_PROCESSING);
-                if (num == 0)
+                if (locked == 0)
                 {
                     // Unlocking also resets the provider value checks in the result set.
                     resultSet.resetProviderValueChecks();
@@ -1453,10 +1453,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         })]
         public override void setDeleteData(bool deleteData)
         {
-            int num = deleteData ? 1 : 0;
+            int delete = deleteData ? 1 : 0;
             if (providerDataEntrySupport != null)
             {
-                providerDataEntrySupport.setDeleteData(num != 0);
+                providerDataEntrySupport.setDeleteData(delete != 0);
             }
         }
 

@@ -375,9 +375,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                     string value2;
                     if (baseCurrencyUnit != null)
                     {
-                        string text = baseCurrencyUnit.getPrefix();
-                        string text2 = baseCurrencyUnit.getSuffix();
-                        string text3 = null;
+                        string prefix = baseCurrencyUnit.getPrefix();
+                        string suffix = baseCurrencyUnit.getSuffix();
+                        string valueString = null;
                         // Zero presentation settings only apply to read-only cells; in data entry
                         // the zero keeps its unit so the user sees what is being edited.
                         if (baseValueException == dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.ZERO && !this.isDataEntryEnabled())
@@ -391,8 +391,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                                 // string, skipping the percent sign too.
                                 if (zeroPresentation == dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ZeroPresentation.NO_CURRENCIES_UNITS)
                                 {
-                                    text = "";
-                                    text2 = "";
+                                    prefix = "";
+                                    suffix = "";
                                 }
                                 else
                                 {
@@ -402,10 +402,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         }
                         // A prefix starting with "1 /" marks a ratio unit; the prefix is dropped
                         // and the formatted currencies are shown after the number instead.
-                        if (global::pritatix.lang.String.instancehelper_startsWith(text, "1 /"))
+                        if (global::pritatix.lang.String.instancehelper_startsWith(prefix, "1 /"))
                         {
-                            text = "";
-                            text2 = baseCurrencyUnit.getFormattedCurrencies();
+                            prefix = "";
+                            suffix = baseCurrencyUnit.getFormattedCurrencies();
                         }
                         // For mixed currencies or units the number is shown only if the query view
                         // allows it, and the percent sign is suppressed because the mix has no
@@ -414,43 +414,43 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         {
                             if (this.resultSet.getQueryView().showNumbersForMixedValues())
                             {
-                                text3 = this.getBaseValueString();
+                                valueString = this.getBaseValueString();
                             }
                             flag5 = false;
                         }
                         else
                         {
-                            text3 = this.getBaseValueString();
+                            valueString = this.getBaseValueString();
                         }
                         // Prefix and suffix are joined with single spaces around the number; when
                         // the number is suppressed only the unit text remains, for example prefix
                         // and suffix with one space between them.
-                        if (!global::pritatix.lang.String.instancehelper_equals(text, "") && !global::pritatix.lang.String.instancehelper_equals(text2, ""))
+                        if (!global::pritatix.lang.String.instancehelper_equals(prefix, "") && !global::pritatix.lang.String.instancehelper_equals(suffix, ""))
                         {
-                            string text5;
-                            bool flag7 = text3 != null;
+                            string prefixed;
+                            bool flag7 = valueString != null;
                             if (flag7)
                             {
-                                text5 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text)).append(" ").append(text3).ToString();
+                                prefixed = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)prefix)).append(" ").append(valueString).ToString();
                             }
                             else
                             {
-                                text5 = text;
+                                prefixed = prefix;
                             }
                             value2 = new pritatix.lang.StringBuilder(
-                            global::pritatix.lang.String.valueOf((object)text5))
+                            global::pritatix.lang.String.valueOf((object)prefixed))
                             .append(" ")
-                            .append(text2)
+                            .append(suffix)
                             .ToString();
                         }
                         else
                         {
-                            if (global::pritatix.lang.String.instancehelper_equals(text, "") && global::pritatix.lang.String.instancehelper_equals(text2, ""))
+                            if (global::pritatix.lang.String.instancehelper_equals(prefix, "") && global::pritatix.lang.String.instancehelper_equals(suffix, ""))
                             {
-                                bool flag7 = text3 != null;
+                                bool flag7 = valueString != null;
                                 if (flag7)
                                 {
-                                    value2 = text3;
+                                    value2 = valueString;
                                 }
                                 else
                                 {
@@ -459,32 +459,32 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                             }
                             else
                             {
-                                if (!global::pritatix.lang.String.instancehelper_equals(text, ""))
+                                if (!global::pritatix.lang.String.instancehelper_equals(prefix, ""))
                                 {
-                                    bool flag7 = text3 != null;
+                                    bool flag7 = valueString != null;
                                     if (flag7)
                                     {
-                                        value2 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text)).append(" ").append(text3).ToString();
+                                        value2 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)prefix)).append(" ").append(valueString).ToString();
                                     }
                                     else
                                     {
-                                        value2 = text;
+                                        value2 = prefix;
                                     }
                                 }
                                 else
                                 {
-                                    bool flag7 = text3 != null;
+                                    bool flag7 = valueString != null;
                                     if (flag7)
                                     {
                                         value2 = new pritatix.lang.StringBuilder(
-                                        global::pritatix.lang.String.valueOf((object)text3))
+                                        global::pritatix.lang.String.valueOf((object)valueString))
                                         .append(" ")
-                                        .append(text2)
+                                        .append(suffix)
                                         .ToString();
                                     }
                                     else
                                     {
-                                        value2 = text2;
+                                        value2 = suffix;
                                     }
                                 }
                             }
@@ -494,14 +494,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                     {
                         value2 = this.getBaseValueString();
                     }
-                    string text4 = value2;
+                    string formatted = value2;
                     // The percent sign is appended after the unit text, separated by a space, and
                     // only when the cell is not mixed.
                     if (flag5 && baseValueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT)
                     {
-                        text4 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)text4)).append(" %").ToString();
+                        formatted = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)formatted)).append(" %").ToString();
                     }
-                    result = text4;
+                    result = formatted;
                 }
                 else
                 {
@@ -566,9 +566,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel getMaxAlertLevel()
         {
-            bool flag = this.maxAlertThreshold == null;
+            bool noThreshold = this.maxAlertThreshold == null;
             dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel result;
-            if (flag)
+            if (noThreshold)
             {
                 result = dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel.NORMAL;
             }
@@ -599,8 +599,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                 this.alertThresholds.add(threshold);
                 // Only a strictly higher alert level replaces the maximum, so among thresholds of
                 // equal level the earliest one stays the maximum.
-                int num = threshold.getAlertLevel().compareTo(this.maxAlertThreshold.getAlertLevel());
-                if (num > 0)
+                int comparison = threshold.getAlertLevel().compareTo(this.maxAlertThreshold.getAlertLevel());
+                if (comparison > 0)
                 {
                     this.maxAlertThreshold = threshold;
                 }

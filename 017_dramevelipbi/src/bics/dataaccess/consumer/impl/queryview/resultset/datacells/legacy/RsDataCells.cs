@@ -109,12 +109,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
 		private void cacheCellWithDocuments(IRsDataCell dataCell, bool hasDocument)
 		{
-			int num = hasDocument ? 1 : 0;
+			int documents = hasDocument ? 1 : 0;
 			if (hasDocumentsMap == null)
 			{
 				hasDocumentsMap = new HashMap(size());
 			}
-			hasDocumentsMap.put(dataCell, new Boolean(num != 0));
+			hasDocumentsMap.put(dataCell, new Boolean(documents != 0));
 		}
 
 		public virtual int getDataCountColumn()
@@ -213,11 +213,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 				if (providerResultSet.containsDataCells())
 				{
 					var iterator = resultSet.getRowsAxis().getTuplesIterator();
-					bool flag = resultSet.getColumnsAxis().getAxis().isHierarchyActive();
-					bool flag2 = resultSet.getRowsAxis().getAxis().isHierarchyActive();
+					bool columnsHierarchy = resultSet.getColumnsAxis().getAxis().isHierarchyActive();
+					bool rowsHierarchy = resultSet.getRowsAxis().getAxis().isHierarchyActive();
 					RsAxisTupleBase rsAxisTupleBase = null;
 					RsAxisTupleBase rsAxisTupleBase2 = null;
-					int num = 0;
+					int cellIndex = 0;
 					Iterator dataCellRangeIterator = null;
 					if (providerResultSet is IProviderRsIteratorForDataCellsSupport)
 					{
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 						// 0..2 and rows 0..1.
 						dataCellRangeIterator = ((IProviderRsIteratorForDataCellsSupport)providerResultSet).getDataCellRangeIterator(0, 0, columns != 0 ? (columns - 1) : 0, rows != 0 ? (rows - 1) : 0);
 					}
-					int num2 = 0;
+					int counter = 0;
 					// The loop runs at least once even when rows is 0, so a result with data cells
 					// but no row tuples still fills one row; rsAxisTupleBase then stays null.
 					for (int i = 0; i < rows || i == 0; i++)
@@ -237,19 +237,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 							rsAxisTupleBase = (RsAxisTupleBase)iterator.next();
 						}
 						// A memory checkpoint every 500 rows: rows 0, 500, 1000 and so on.
-						if (num2 % 500 == 0)
+						if (counter % 500 == 0)
 						{
 							MemoryCheck.assureCheckPoint(64);
 						}
-						num2++;
+						counter++;
 						bool rowVisible = true;
-						if (flag2 && rsAxisTupleBase != null && rsAxisTupleBase.getAxisHierarchyInfo().getFocusElement() != null)
+						if (rowsHierarchy && rsAxisTupleBase != null && rsAxisTupleBase.getAxisHierarchyInfo().getFocusElement() != null)
 						{
 							// The characteristic right after the hierarchy focus element decides
 							// visibility; when its result visibility is HIDDEN the whole row is a
 							// hidden total and gets no provider value.
-							int num4 = rsAxisTupleBase.getAxisHierarchyInfo().getFocusElement().getIndex() + 1;
-							rowVisible = !(rsAxisTupleBase.size() > num4 && rsAxisTupleBase.getCharacteristic(num4).getResultVisibility() == Visibility.HIDDEN);
+							int nextIndex = rsAxisTupleBase.getAxisHierarchyInfo().getFocusElement().getIndex() + 1;
+							rowVisible = !(rsAxisTupleBase.size() > nextIndex && rsAxisTupleBase.getCharacteristic(nextIndex).getResultVisibility() == Visibility.HIDDEN);
 						}
 						var iterator2 = resultSet.getColumnsAxis().getTuplesIterator();
 						// As with rows, at least one column is filled even when columns is 0.
@@ -262,34 +262,34 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 							bool cellVisible = rowVisible;
 							if (cellVisible)
 							{
-								if (flag && rsAxisTupleBase2 != null && rsAxisTupleBase2.getAxisHierarchyInfo().getFocusElement() != null)
+								if (columnsHierarchy && rsAxisTupleBase2 != null && rsAxisTupleBase2.getAxisHierarchyInfo().getFocusElement() != null)
 								{
-									int num4 = rsAxisTupleBase2.getAxisHierarchyInfo().getFocusElement().getIndex() + 1;
-									cellVisible = !(rsAxisTupleBase2.size() > num4 && rsAxisTupleBase2.getCharacteristic(num4).getResultVisibility() == Visibility.HIDDEN);
+									int nextIndex = rsAxisTupleBase2.getAxisHierarchyInfo().getFocusElement().getIndex() + 1;
+									cellVisible = !(rsAxisTupleBase2.size() > nextIndex && rsAxisTupleBase2.getCharacteristic(nextIndex).getResultVisibility() == Visibility.HIDDEN);
 								}
 								if (cellVisible)
 								{
-									object obj;
+									object providerCell;
 									if (dataCellRangeIterator == null)
 									{
-										obj = this.providerResultSet.getDataCell(j, i);
+										providerCell = this.providerResultSet.getDataCell(j, i);
 									}
 									else
 									{
-										obj = (IProviderRsDataCell)dataCellRangeIterator.next();
+										providerCell = (IProviderRsDataCell)dataCellRangeIterator.next();
 									}
-									if ((IProviderRsDataCell)obj == null)
+									if ((IProviderRsDataCell)providerCell == null)
 									{
-										obj = new ProviderRsNullDataCell();
+										providerCell = new ProviderRsNullDataCell();
 									}
 									var rsDataCell = resultSet.allocateRsDataCell();
-									rsDataCell.setup(resultSet, (IProviderRsDataCell)obj, rsAxisTupleBase2, rsAxisTupleBase);
+									rsDataCell.setup(resultSet, (IProviderRsDataCell)providerCell, rsAxisTupleBase2, rsAxisTupleBase);
 									if (rsDataCell.hasDocuments())
 									{
 										// Cells are grouped by document id so the document
 										// application can be updated with all cells of one
 										// document at once.
-										var integer = Integer.valueOf(((IProviderRsDataCellDocuments)obj).getDocumentId());
+										var integer = Integer.valueOf(((IProviderRsDataCellDocuments)providerCell).getDocumentId());
 										if (hashMap.containsKey(integer))
 										{
 											((List)hashMap.get(integer)).add(rsDataCell);
@@ -301,16 +301,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 											hashMap.put(integer, arrayList);
 										}
 									}
-									if (obj is IProviderRsDataCellDeltaUpdateSupport)
+									if (providerCell is IProviderRsDataCellDeltaUpdateSupport)
 									{
-										rsDataCell.setDeltaUpdate(((IProviderRsDataCellDeltaUpdateSupport)obj).isDeltaUpdate());
+										rsDataCell.setDeltaUpdate(((IProviderRsDataCellDeltaUpdateSupport)providerCell).isDeltaUpdate());
 									}
 									globalUniqueDetails.addInfo(rsDataCell);
-									// num counts every cell written, visible or not, and runs row
+									// cellIndex counts every cell written, visible or not, and runs row
 									// by row, matching getIndex(column, row) = column + row *
 									// columns.
-									int num8 = num;
-									num++;
+									int num8 = cellIndex;
+									cellIndex++;
 									set(num8, rsDataCell);
 								}
 								else if (dataCellRangeIterator != null)
@@ -328,8 +328,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 							{
 								var rsDataCell3 = resultSet.allocateRsDataCell();
 								rsDataCell3.setup(resultSet, new ProviderRsNullDataCell(), rsAxisTupleBase2, rsAxisTupleBase);
-								int num9 = num;
-								num++;
+								int num9 = cellIndex;
+								cellIndex++;
 								set(num9, rsDataCell3);
 							}
 						}
@@ -394,42 +394,42 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
 		public virtual void setProviderDataCell(RsAxisTupleBase columnTuple, RsAxisTupleBase rowTuple, IProviderRsDataCell providerDataCell)
 		{
-			int num2 = getIndex((columnTuple != null) ? columnTuple.getAxisIndex() : 0,
+			int cellIndex = getIndex((columnTuple != null) ? columnTuple.getAxisIndex() : 0,
 				(rowTuple != null) ? rowTuple.getAxisIndex() : 0);
-			int num3;
-			if (num2 < 0)
+			int nextIndex;
+			if (cellIndex < 0)
 			{
 				BicsProgrammErrorException.fly();
 				throw new BicsProgrammErrorException();
 			}
 			if (resultSet.getRowsAxis().getAxis().isHierarchyActive() && rowTuple != null)
 			{
-				num3 = rowTuple.getAxisHierarchyInfo().getFocusElement().getIndex() + 1;
-				if (rowTuple.size() > num3 && rowTuple.getCharacteristic(num3).getResultVisibility() == Visibility.HIDDEN)
+				nextIndex = rowTuple.getAxisHierarchyInfo().getFocusElement().getIndex() + 1;
+				if (rowTuple.size() > nextIndex && rowTuple.getCharacteristic(nextIndex).getResultVisibility() == Visibility.HIDDEN)
 				{
 					return;
 				}
 			}
 			if (resultSet.getColumnsAxis().getAxis().isHierarchyActive() && columnTuple != null)
 			{
-				num3 = columnTuple.getAxisHierarchyInfo().getFocusElement().getIndex() + 1;
-				if (columnTuple.size() > num3 && columnTuple.getCharacteristic(num3).getResultVisibility() == Visibility.HIDDEN)
+				nextIndex = columnTuple.getAxisHierarchyInfo().getFocusElement().getIndex() + 1;
+				if (columnTuple.size() > nextIndex && columnTuple.getCharacteristic(nextIndex).getResultVisibility() == Visibility.HIDDEN)
 				{
 					return;
 				}
 			}
-			var iRsDataCellInternal = (IRsDataCellInternal) get(num2);
-			int num4 = providerDataCell is IProviderRsDataCellDataEntrySupport ? 1 : 0;
+			var iRsDataCellInternal = (IRsDataCellInternal) get(cellIndex);
+			int dataEntry = providerDataCell is IProviderRsDataCellDataEntrySupport ? 1 : 0;
 			// A null value is not replaced by another null value unless the new provider cell
 			// supports data entry.
-			if (iRsDataCellInternal != null && iRsDataCellInternal.getValueException() == ValueException.NULL && providerDataCell.getValueException() == ValueException.NULL && num4 == 0)
+			if (iRsDataCellInternal != null && iRsDataCellInternal.getValueException() == ValueException.NULL && providerDataCell.getValueException() == ValueException.NULL && dataEntry == 0)
 			{
 				return;
 			}
 			var rsDataCell = resultSet.allocateRsDataCell();
 			rsDataCell.setup(resultSet, providerDataCell, columnTuple, rowTuple);
 			globalUniqueDetails.addInfo(rsDataCell);
-			set(num2, rsDataCell);
+			set(cellIndex, rsDataCell);
 		}
 
 		public virtual IRsDataCell getDataCell(int x, int y)
@@ -441,31 +441,31 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		{
 			// A tuple enabled for data entry gets -1 as a marker, so the cell is looked up through
 			// the provider instead of the grid.
-			int num = 0;
+			int columnIndex = 0;
 			if (columnTuple != null)
 			{
 				if (columnTuple.isDataEntryEnabled())
 				{
-					num = -1;
+					columnIndex = -1;
 				}
 				else
 				{
-					num = columnTuple.getAxisIndex();
+					columnIndex = columnTuple.getAxisIndex();
 				}
 			}
-			int num2 = 0;
+			int rowIndex = 0;
 			if (rowTuple != null)
 			{
 				if (rowTuple.isDataEntryEnabled())
 				{
-					num2 = -1;
+					rowIndex = -1;
 				}
 				else
 				{
-					num2 = rowTuple.getAxisIndex();
+					rowIndex = rowTuple.getAxisIndex();
 				}
 			}
-			if (num2 < 0 || num < 0)
+			if (rowIndex < 0 || columnIndex < 0)
 			{
 				// This cast assumes the provider result set supports data entry whenever a
 				// data-entry tuple is passed.
@@ -510,7 +510,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 				}
 				return rsDataCell;
 			}
-			return getDataCellInternal(num, num2);
+			return getDataCellInternal(columnIndex, rowIndex);
 		}
 
 		[Signature("(IIII)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/datacells/IRsDataCellInternal;>;")]
@@ -666,7 +666,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			// Rows are contiguous blocks: removing rows 2..3 with 5 columns drops indices 10..19;
 			// the counters change even when the list is empty.
 			int i = first * columns;
-			int num = (last - first + 1) * columns;
+			int count = (last - first + 1) * columns;
 			rows -= last - first + 1;
 			// With no rows left the column count is reset too, so the grid counts as empty.
 			if (rows == 0)
@@ -677,7 +677,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			{
 				return;
 			}
-			remove(i, i + num - 1);
+			remove(i, i + count - 1);
 		}
 
 		public virtual void addRows(int index, int number)
@@ -697,21 +697,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
 		public virtual void removeColumnsRange(int first, int last)
 		{
-			int num = last - first + 1;
+			int count = last - first + 1;
 			if (size() == 0)
 			{
-				if (num == columns)
+				if (count == columns)
 				{
 					columns = 0;
 					rows = 0;
 				}
 				else
 				{
-					columns -= num;
+					columns -= count;
 				}
 				return;
 			}
-			if (num == columns)
+			if (count == columns)
 			{
 				clear();
 				columns = 0;
@@ -720,13 +720,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			}
 			// Each row loses the same column range, worked from the last row backwards so earlier
 			// indices are not shifted by removals.
-			int num2 = first + (rows - 1) * columns;
+			int position = first + (rows - 1) * columns;
 			for (int i = rows - 1; i >= 0; i += -1)
 			{
-				remove(num2, num2 + num - 1);
-				num2 -= columns;
+				remove(position, position + count - 1);
+				position -= columns;
 			}
-			columns -= num;
+			columns -= count;
 		}
 
 		public virtual void addColumns(int index, int number)
@@ -743,40 +743,40 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			// i walks the old layout, which used the column count before the increase.
 			int i = rows * columns - 1;
 			columns += number;
-			int num = index;
-			int num2 = index + number - 1;
-			int num3 = rows * columns - 1;
+			int first = index;
+			int last = index + number - 1;
+			int position = rows * columns - 1;
 			for (int j = rows - 1; j >= 0; j += -1)
 			{
 				for (int k = columns - 1; k >= 0; k += -1)
 				{
 					// Slots of the inserted columns are set to null; completeNullCells fills them
 					// later.
-					if (k >= num && k <= num2)
+					if (k >= first && k <= last)
 					{
-						set(num3, null);
+						set(position, null);
 					}
 					else
 					{
 						var iRsDataCellInternal = get(i);
-						set(num3, iRsDataCellInternal);
+						set(position, iRsDataCellInternal);
 						i--;
 					}
-					num3--;
+					position--;
 				}
 			}
 		}
 
 		public virtual void completeNullCells(bool force)
 		{
-			int num = force ? 1 : 0;
+			int forceAll = force ? 1 : 0;
 			var rowsAxis = resultSet.getRowsAxis();
 			var columnsAxis = resultSet.getColumnsAxis();
 			int tuplesCount = rowsAxis.getTuplesCount();
 			int tuplesCount2 = columnsAxis.getTuplesCount();
 			// With force the grid is sized to the current axis tuple counts, at least 1 x 1, and
 			// padded with nulls.
-			if (num != 0)
+			if (forceAll != 0)
 			{
 				rows = tuplesCount;
 				if (rows == 0)
@@ -801,17 +801,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 					{
 						// Index back to position: with 4 columns, index 9 is row 9 / 4 = 2 and
 						// column 9 - 8 = 1.
-						int num4 = j / columns;
-						int num9 = j - num4 * columns;
+						int row = j / columns;
+						int column = j - row * columns;
 						RsAxisTupleBase rsAxisTupleBase = null;
 						if (tuplesCount > 0)
 						{
-							rsAxisTupleBase = rowsAxis.getTuple(num4);
+							rsAxisTupleBase = rowsAxis.getTuple(row);
 						}
 						RsAxisTupleBase rsAxisTupleBase2 = null;
 						if (tuplesCount2 > 0)
 						{
-							rsAxisTupleBase2 = columnsAxis.getTuple(num9);
+							rsAxisTupleBase2 = columnsAxis.getTuple(column);
 						}
 						dataCellAccess.getQvDataCell(rsAxisTupleBase2, rsAxisTupleBase);
 						var rsDataCell = resultSet.allocateRsDataCell();
@@ -899,13 +899,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 						// shifted by +2 moves indices 3..5 to 9..11.
 						if (shift[i] != 0)
 						{
-							int num = i * columns;
-							int num2 = (i + shift[i]) * columns;
+							int source = i * columns;
+							int target = (i + shift[i]) * columns;
 							for (int j = 0; j < columns; j++)
 							{
-								set(num2, array[num]);
-								num++;
-								num2++;
+								set(target, array[source]);
+								source++;
+								target++;
 							}
 						}
 					}
@@ -919,15 +919,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 				{
 					if (shift[i] != 0)
 					{
-						int num = i;
+						int source = i;
 						// For columns a cell moves by shift[i] within each row, stepping by the
 						// column count from row to row.
-						int num3 = i + shift[i];
+						int target = i + shift[i];
 						for (int j = 0; j < rows; j++)
 						{
-							set(num3, array[num]);
-							num += columns;
-							num3 += columns;
+							set(target, array[source]);
+							source += columns;
+							target += columns;
 						}
 					}
 				}
@@ -973,14 +973,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		public override string ToString()
 		{
 			var biStringBuilder = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(RsDataCells).TypeHandle));
-			int num = 0;
+			int index = 0;
 			for (int i = 0; i < rows; i++)
 			{
 				for (int j = 0; j < columns; j++)
 				{
-					int num2 = num;
-					num++;
-					biStringBuilder.append((object)get(num2));
+					int current = index;
+					index++;
+					biStringBuilder.append((object)get(current));
 					biStringBuilder.append("|");
 				}
 				biStringBuilder.append("\n");

@@ -68,8 +68,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 		{
 			// Total cell count; it is zero if either side is zero. The int product is unchecked
 			// and wraps if it overflows.
-			int num = this.getDataCountColumn() * this.getDataCountRow();
-			return num;
+			int count = this.getDataCountColumn() * this.getDataCountRow();
+			return count;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

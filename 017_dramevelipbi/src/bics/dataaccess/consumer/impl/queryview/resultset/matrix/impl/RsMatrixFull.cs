@@ -182,22 +182,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 		{
 			// Gives the same result as getTupleCount, but it is not virtual, so subclass overrides
 			// of the per-axis counts do not change it.
-			int num = 0;
+			int count = 0;
 			if (axis == Axis.COLUMNS)
 			{
 				if (this.m_parentForColumns != null)
 				{
-					num = this.m_parentForColumns.size();
+					count = this.m_parentForColumns.size();
 				}
 			}
 			else
 			{
 				if (this.m_parentForRows != null)
 				{
-					num = this.m_parentForRows.size();
+					count = this.m_parentForRows.size();
 				}
 			}
-			return num;
+			return count;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

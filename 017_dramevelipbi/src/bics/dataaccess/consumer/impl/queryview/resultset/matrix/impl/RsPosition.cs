@@ -118,15 +118,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 		{
 			// The cast sign-extends, so a negative reference fills the high bits and does not
 			// round-trip through setEncoded.
-			long num = (long)this.m_reference;
+			long value = (long)this.m_reference;
 			if (this.m_hasAlternative)
 			{
 				// The alternative is only packed when flagged; values above 31 bits would run into
 				// the flag bit.
-				num |= (long)this.m_alternative << 32;
-				num |= RsPosition.TOP_FLAG;
+				value |= (long)this.m_alternative << 32;
+				value |= RsPosition.TOP_FLAG;
 			}
-			return num;
+			return value;
 		}
 
 		[LineNumberTable(new byte[]

@@ -189,9 +189,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			// With setContext, the compound lookup below runs while message collection is off, so
 			// a failed lookup of typed text adds no messages. Validation passes false and does not
 			// suppress them.
-			int num = setContext ? 1 : 0;
+			int withContext = setContext ? 1 : 0;
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember qvCharacteristicMember;
-			if (this.getCharacteristic().isCompound() && num != 0)
+			if (this.getCharacteristic().isCompound() && withContext != 0)
 			{
 				((dramevel.ip.bi.@base.application.message.IMessageProducer)(object)this.m_tuple.getAxis().getAxis().getQueryView().getMessageManager()).deactivateMessageCollecting();
 				qvCharacteristicMember = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)this.getCharacteristic()).getMember(@string, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY);
@@ -737,12 +737,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				// Empty or null text: the result says whether an empty entry is acceptable. Null
 				// always clears the member. An empty string clears it only when undeclared members
 				// are allowed, and otherwise keeps the old member and returns false.
-				int num = this.isUndeclaredMembersAllowed() ? 1 : 0;
-				if (characteristicMember != null && (@string == null || num != 0))
+				int undeclaredAllowed = this.isUndeclaredMembersAllowed() ? 1 : 0;
+				if (characteristicMember != null && (@string == null || undeclaredAllowed != 0))
 				{
 					this.setCharacteristicMember(null);
 				}
-				return num != 0;
+				return undeclaredAllowed != 0;
 			}
 		}
 

@@ -95,21 +95,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		})]
 		protected internal override void addNormalElement(RsAxisTupleElement tupleElement)
 		{
-			int num = tupleElement.getDisplayLevel();
+			int level = tupleElement.getDisplayLevel();
 
-			if (levelShift < 0 || num < levelShift)
-				levelShift = num;
+			if (levelShift < 0 || level < levelShift)
+				levelShift = level;
 
-			num -= levelShift;
+			level -= levelShift;
 
-			if (num > elementsLevel)
+			if (level > elementsLevel)
 			{
 				// A new level may open only one below the current deepest level. Skipping a level
 				// throws.
-				if (num - 1 != elementsLevel)
+				if (level - 1 != elementsLevel)
 				{
 					BicsProgrammErrorException.fly();
-					throw pritatix.lang.Throwable.__unmap(new BicsProgrammErrorException("Invalid new element, level to high: " + num + " but expected " + (elementsLevel + 1)));
+					throw pritatix.lang.Throwable.__unmap(new BicsProgrammErrorException("Invalid new element, level to high: " + level + " but expected " + (elementsLevel + 1)));
 				}
 				firstElement.add(tupleElement);
 
@@ -121,10 +121,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			{
 				// Returning to a shallower level closes the deeper ranges first. Then this element
 				// becomes the last at its level.
-				if (num < elementsLevel)
-					flushLevels(num);
+				if (level < elementsLevel)
+					flushLevels(level);
 
-				lastElement.set(num, tupleElement);
+				lastElement.set(level, tupleElement);
 			}
 		}
 
