@@ -1692,16 +1692,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		public virtual bool validateStateAllowNotExistingValues(bool allowNotExistingValues)
 		{
 			int allowMissing = allowNotExistingValues ? 1 : 0;
-			int flag1;
+			int resetDynamic;
 			if (allowMissing != 0)
 			{
-				flag1 = 0;
+				resetDynamic = 0;
 			}
 			else
 			{
-				flag1 = 1;
+				resetDynamic = 1;
 			}
-			return this.validateStateInternal(flag1 != 0, allowMissing != 0);
+			return this.validateStateInternal(resetDynamic != 0, allowMissing != 0);
 		}
 		
 		[LineNumberTable(new byte[]

@@ -1653,9 +1653,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 			// an exception is thrown.
 			if (isOnlySingleMembersSelection(true))
 			{
-				int num = size();
-				ArrayList arrayList = new ArrayList(num);
-				for (int i = 0; i < num; i++)
+				int count = size();
+				ArrayList arrayList = new ArrayList(count);
+				for (int i = 0; i < count; i++)
 				{
 					IComponent component = (IComponent)base.get(i);
 					if (component.isSingleMemberSelection())

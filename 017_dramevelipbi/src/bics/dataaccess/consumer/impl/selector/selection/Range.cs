@@ -551,12 +551,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                     // backend lacks single-member literals; otherwise the providerValidate above decides.
                     if (raise != 0 && !capabilities.supportsSingleMemberLiterals())
                     { string name = low.getName();
-                        int num3 = global::pritatix.lang.String.instancehelper_indexOf(name, 45);
+                        int dashIndex = global::pritatix.lang.String.instancehelper_indexOf(name, 45);
                         // Warns only when the literal has a single hyphen-like split with a
                         // character on both sides and no spaces around it. For example, "A-B" is
                         // suggested as "A - B", while "-A", "A-" and "A - B" get no interval hint.
-                        if (num3 > 0 && num3 < global::pritatix.lang.String.instancehelper_length(name) - 1 && (int) global::pritatix.lang.String.instancehelper_charAt(name, num3 - 1) != 32 && (int) global::pritatix.lang.String.instancehelper_charAt(name, num3 + 1) != 32)
-                        { string str = global::pritatix.lang.String.instancehelper_substring(name, 0, num3) + " - " + global::pritatix.lang.String.instancehelper_substring(name, num3 + 1);
+                        if (dashIndex > 0 && dashIndex < global::pritatix.lang.String.instancehelper_length(name) - 1 && (int) global::pritatix.lang.String.instancehelper_charAt(name, dashIndex - 1) != 32 && (int) global::pritatix.lang.String.instancehelper_charAt(name, dashIndex + 1) != 32)
+                        { string str = global::pritatix.lang.String.instancehelper_substring(name, 0, dashIndex) + " - " + global::pritatix.lang.String.instancehelper_substring(name, dashIndex + 1);
                             ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.WARNING, this.getClass(), "NoMasterDataInterval", new object[3]
                             {
                                 (object) this.infoObject.getText(),
